@@ -1,0 +1,89 @@
+using System;
+using System.Text;
+
+namespace SuperMap.Data.Conversion
+{
+    /// <summary>
+    /// RAW数据的结果信息类。
+    /// </summary>
+    public class ImportDataInfoRAW : ImportDataInfo
+    {
+        /// <summary>
+        /// The base class stores the raster values once, and every getter first checks the disposed
+        /// flag.
+        /// </summary>
+        internal unsafe ImportDataInfoRAW(UGC.RasterInfo* pUGRasterInfo)
+            : base(pUGRasterInfo)
+        {
+
+        }
+
+        /// <summary>
+        /// 待导入RAW数据图像的宽度。
+        /// </summary>
+        public int Width
+        {
+            get
+            {
+                // Once disposed, the getters throw instead of returning stored values.
+                if (this.m_rasterHasDisposed)
+                {
+                    throw new System.ObjectDisposedException("ImportDataInfoRAW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                // Returns the width stored when the object was built.
+                return this.m_width;
+            }
+        }
+
+        /// <summary>
+        /// 待导入RAW数据图像的高度。
+        /// </summary>
+        public int Height
+        {
+            get
+            {
+                if (this.m_rasterHasDisposed)
+                {
+                    throw new System.ObjectDisposedException("ImportDataInfoRAW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                return this.m_height;
+            }
+        }
+
+        /// <summary>
+        /// RAW数据图像的数据格式。
+        /// </summary>
+        public PixelFormat PixelFormat
+        {
+            get
+            {
+                if (this.m_rasterHasDisposed)
+                {
+                    throw new System.ObjectDisposedException("ImportDataInfoRAW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                // Returns the pixel format stored when the object was built.
+                return this.m_pixelFormat;
+            }
+        }
+
+        /// <summary>
+        /// 待导入RAW数据图像的分辨率。
+        /// <para>
+        /// 这个单位是地理坐标与屏幕像素坐标之间的比例。
+        /// 如果改变地理坐标系统的单位，则分辨率也随之变化。
+        /// </para>
+        /// </summary>
+        public double Resolution
+        {
+            get
+            {
+                if (this.m_rasterHasDisposed)
+                {
+                    throw new System.ObjectDisposedException("ImportDataInfoRAW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                // This is a stored value and does not follow later unit changes.
+                return m_resolution;
+            }
+        }
+    }
+}

@@ -1,0 +1,220 @@
+namespace SuperMap.Data.Conversion {
+    using System;
+    using System.ComponentModel;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Import settings for binary raster grid files, stored in a native parameter block reached
+    /// through m_pUGImportParams.
+    /// </summary>
+    public class ImportSettingAiBinGrid : ImportSetting {
+        /// <summary>
+        /// If any step throws before flag1 is set, the finally block disposes the partly built
+        /// object so the native block is not leaked.
+        /// </summary>
+        public ImportSettingAiBinGrid(string sourceFilePath, Datasource targetDatasource) : base() {
+            bool flag1 = false;
+            try {
+                // Initialize must run before the base setters, because they write into the native
+                // block it sets up.
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasource = targetDatasource;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingAiBinGrid(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasourceConnectionInfo = targetConnectionInfo;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copy constructor; it rejects a null argument and a source that has already been disposed
+        /// (its native block is null).
+        /// </summary>
+        public unsafe ImportSettingAiBinGrid(ImportSettingAiBinGrid importSettingAiBinGrid) : base() {
+            bool flag1 = false;
+            try {
+                if (importSettingAiBinGrid == null) {
+                    throw new ArgumentException("importSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                }
+                if (importSettingAiBinGrid.m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("importSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                this.Initialize();
+                this.Reset(importSettingAiBinGrid);
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingAiBinGrid() : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Internal copy that also fixes whether this wrapper may be disposed; the source is not
+        /// null-checked here.
+        /// </summary>
+        internal ImportSettingAiBinGrid(ImportSettingAiBinGrid importSettingAiBinGrid, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                this.Reset(importSettingAiBinGrid);
+                // Set after Reset, so the copied state cannot replace the disposable flag passed
+                // in.
+                base.m_isDisposable = isDisposable;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the format-specific native fields, then the shared base settings; the first
+        /// argument to bww is this instance's block.
+        /// </summary>
+        internal unsafe void Reset(ImportSettingAiBinGrid importSettingAiBinGrid) {
+            UGC.UGAiGridImportParams* pUGImportParams = (UGC.UGAiGridImportParams*) importSettingAiBinGrid.m_pUGImportParams;
+            UGC.UGAiGridImportParams* pSource = (UGC.UGAiGridImportParams*) this.m_pUGImportParams;
+            Module1.bww(pSource, pUGImportParams);
+            base.Reset(importSettingAiBinGrid);
+        }
+
+        /// <summary>
+        /// Whether pyramids are built on import; any nonzero native value reads as true.
+        /// </summary>
+        public unsafe bool IsPyramidBuilt {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                byte num3;
+                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                if (Module1.bwy((UGC.UGRasterImportParams*) ugimportParams2) == 0) {
+                    num3 = 0;
+                } else {
+                    num3 = 1;
+                }
+                return (num3 != 0);
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                byte num3 = value ? ((byte) 1) : ((byte) 0);
+                Module1.bwx((UGC.UGRasterImportParams*) ugimportParams2, num3);
+            }
+        }
+
+        /// <summary>
+        /// The getter can report all three modes, but the setter accepts only IgnoreNone and
+        /// IgnoreBorder.
+        /// </summary>
+        public unsafe IgnoreMode IgnoreMode {
+            get {
+                IgnoreMode borderNone;
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                // Any native value other than IgnoreSignal or IgnoreBorder reads as IgnoreNone.
+                UGC.UGRasterImportParams.IgnoreMode param1 = Module1.bxc((UGC.UGRasterImportParams*) ugimportParams2);
+                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
+                    return IgnoreMode.IgnoreSignal;
+                }
+                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder) {
+                    borderNone = IgnoreMode.IgnoreBorder;
+                    return borderNone;
+                }
+                borderNone = IgnoreMode.IgnoreNone;
+                return borderNone;
+            }
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
+                // IgnoreSignal has no case here, so setting it throws, even though the getter can
+                // return it when the native block already holds it.
+                switch (value) {
+                    case IgnoreMode.IgnoreNone:
+                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
+                        return;
+
+                    case IgnoreMode.IgnoreBorder:
+                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
+                        return;
+                }
+                throw new InvalidEnumArgumentException("value", (int) value, typeof(IgnoreMode));
+            }
+        }
+
+        /// <summary>
+        /// True only while the native import mode is Grid. Setting false stores CSV, so any other
+        /// mode held before also reads back as false.
+        /// </summary>
+        public unsafe bool ImportingAsGrid {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                // This initial CSV value is always replaced on the next line.
+                UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;
+                ipCSV = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.CSV;
+                Module1.bxe(m_pUGImportParams, (int) ipCSV);
+            }
+        }
+    }
+}

@@ -1,0 +1,136 @@
+namespace SuperMap.Data.Conversion {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Import settings for DXF model files, stored in a native parameter block reached through
+    /// m_pUGImportParams.
+    /// </summary>
+    public class ImportSettingModelDXF : ImportSetting {
+        /// <summary>
+        /// If any step throws before flag1 is set, the finally block disposes the partly built
+        /// object so the native block is not leaked.
+        /// </summary>
+        public ImportSettingModelDXF(string sourceFilePath, Datasource targetDatasource) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasource = targetDatasource;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingModelDXF(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasourceConnectionInfo = targetConnectionInfo;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copy constructor; it rejects a null argument and a source that has already been
+        /// disposed.
+        /// </summary>
+        public unsafe ImportSettingModelDXF(ImportSettingModelDXF importSettingModelDXF) : base() {
+            bool flag1 = false;
+            try {
+                if (importSettingModelDXF == null) {
+                    throw new ArgumentException("importSettingModelDXF", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                }
+                if (importSettingModelDXF.m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("importSettingModelDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                this.Initialize();
+                this.Reset(importSettingModelDXF);
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingModelDXF() : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Internal copy that also fixes whether this wrapper may be disposed; the source is not
+        /// null-checked here.
+        /// </summary>
+        internal ImportSettingModelDXF(ImportSettingModelDXF importSettingModelDXF, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                this.Reset(importSettingModelDXF);
+                base.m_isDisposable = isDisposable;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the model-specific native fields, then the shared base settings; the first
+        /// argument to cbo is this instance's block.
+        /// </summary>
+        internal unsafe void Reset(ImportSettingModelDXF importSettingModelDXF) {
+            UGC.UGModelDXFImportParams* pUGImportParams = (UGC.UGModelDXFImportParams*) importSettingModelDXF.m_pUGImportParams;
+            UGC.UGModelDXFImportParams* pSource = (UGC.UGModelDXFImportParams*) this.m_pUGImportParams;
+            Module1.cbo(pSource, pUGImportParams);
+            base.Reset(importSettingModelDXF);
+        }
+
+        /// <summary>
+        /// The getter compares the native mode with CAD, while the setter ignores value.
+        /// </summary>
+        public unsafe bool ImportingAsCAD {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingModelDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.CAD);
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingModelDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                // The same raw mode value 1 is written whether value is true or false.
+                Module1.bxe(m_pUGImportParams, 1);
+            }
+        }
+    }
+}

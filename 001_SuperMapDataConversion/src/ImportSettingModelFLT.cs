@@ -1,0 +1,134 @@
+namespace SuperMap.Data.Conversion {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Import settings for FLT model files; they share the native model parameter layout with FBX.
+    /// </summary>
+    public class ImportSettingModelFLT : ImportSetting {
+        /// <summary>
+        /// If any step throws before flag1 is set, the finally block disposes the partly built
+        /// object so the native block is not leaked.
+        /// </summary>
+        public ImportSettingModelFLT(string sourceFilePath, Datasource targetDatasource) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasource = targetDatasource;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingModelFLT(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasourceConnectionInfo = targetConnectionInfo;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copy constructor; it rejects a null argument and a source that has already been
+        /// disposed.
+        /// </summary>
+        public unsafe ImportSettingModelFLT(ImportSettingModelFLT importSettingModelFLT) : base() {
+            bool flag1 = false;
+            try {
+                if (importSettingModelFLT == null) {
+                    throw new ArgumentException("importSettingModelFLT", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                }
+                if (importSettingModelFLT.m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("importSettingModelFLT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                this.Initialize();
+                this.Reset(importSettingModelFLT);
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingModelFLT() : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Internal copy that also fixes whether this wrapper may be disposed; the source is not
+        /// null-checked here.
+        /// </summary>
+        internal ImportSettingModelFLT(ImportSettingModelFLT importSettingModelFLT, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                this.Reset(importSettingModelFLT);
+                base.m_isDisposable = isDisposable;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Uses the same generic model copy (cbi) as FBX, then copies the shared base settings.
+        /// </summary>
+        internal unsafe void Reset(ImportSettingModelFLT importSettingModelFLT) {
+            UGC.UGModelImportParams* pUGImportParams = (UGC.UGModelImportParams*) importSettingModelFLT.m_pUGImportParams;
+            UGC.UGModelImportParams* pSource = (UGC.UGModelImportParams*) this.m_pUGImportParams;
+            Module1.cbi(pSource, pUGImportParams);
+            base.Reset(importSettingModelFLT);
+        }
+
+        /// <summary>
+        /// The getter compares the native mode with CAD, while the setter ignores value.
+        /// </summary>
+        public unsafe bool ImportingAsCAD {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingModelFLT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.CAD);
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingModelFLT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                // The same raw mode value 1 is written whether value is true or false.
+                Module1.bxe(m_pUGImportParams, 1);
+            }
+        }
+    }
+}

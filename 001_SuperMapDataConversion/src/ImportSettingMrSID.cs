@@ -1,0 +1,247 @@
+namespace SuperMap.Data.Conversion {
+    using System;
+    using System.ComponentModel;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Import settings for MrSID compressed imagery, stored in a native parameter block reached
+    /// through m_pUGImportParams.
+    /// </summary>
+    public class ImportSettingMrSID : ImportSetting {
+        /// <summary>
+        /// If any step throws before flag1 is set, the finally block disposes the partly built
+        /// object so the native block is not leaked.
+        /// </summary>
+        public ImportSettingMrSID(string sourceFilePath, Datasource targetDatasource) : base() {
+            bool flag1 = false;
+            try {
+                // Initialize must run before the base setters, because they write into the native
+                // block it sets up.
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasource = targetDatasource;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingMrSID(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                base.SourceFilePath = sourceFilePath;
+                base.TargetDatasourceConnectionInfo = targetConnectionInfo;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copy constructor; it rejects a null argument and a source that has already been
+        /// disposed.
+        /// </summary>
+        public unsafe ImportSettingMrSID(ImportSettingMrSID ImportSettingMrSID) : base() {
+            bool flag1 = false;
+            try {
+                if (ImportSettingMrSID == null) {
+                    throw new ArgumentException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                }
+                if (ImportSettingMrSID.m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                this.Initialize();
+                this.Reset(ImportSettingMrSID);
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public ImportSettingMrSID() : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Internal copy that also fixes whether this wrapper may be disposed; the source is not
+        /// null-checked here.
+        /// </summary>
+        internal ImportSettingMrSID(ImportSettingMrSID importSettingMrSID, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
+            bool flag1 = false;
+            try {
+                this.Initialize();
+                this.Reset(importSettingMrSID);
+                // Set after Reset, so the copied state cannot replace the disposable flag passed
+                // in.
+                base.m_isDisposable = isDisposable;
+                flag1 = true;
+            }
+            finally {
+                if (flag1 == false) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the MrSID-specific native fields, then the shared base settings; the first
+        /// argument to cbq is this instance's block.
+        /// </summary>
+        internal unsafe void Reset(ImportSettingMrSID importSettingMrSID) {
+            UGC.UGMrSIDImportParams* pUGImportParams = (UGC.UGMrSIDImportParams*) importSettingMrSID.m_pUGImportParams;
+            UGC.UGMrSIDImportParams* pSource = (UGC.UGMrSIDImportParams*) this.m_pUGImportParams;
+            Module1.cbq(pSource, pUGImportParams);
+            base.Reset(importSettingMrSID);
+        }
+
+        /// <summary>
+        /// The setter accepts only IgnoreNone and IgnoreBorder; IgnoreSignal throws, although the
+        /// getter can still report it from the native block.
+        /// </summary>
+        public unsafe IgnoreMode IgnoreMode {
+            get {
+                IgnoreMode local1;
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                UGC.UGRasterImportParams.IgnoreMode param1 = Module1.bxc((UGC.UGRasterImportParams*) ugimportParams2);
+                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
+                    return IgnoreMode.IgnoreSignal;
+                }
+                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder) {
+                    return IgnoreMode.IgnoreBorder;
+                }
+                local1 = IgnoreMode.IgnoreNone;
+                return local1;
+            }
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
+                switch (value) {
+                    case IgnoreMode.IgnoreNone:
+                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
+                        return;
+
+                    case IgnoreMode.IgnoreBorder:
+                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
+                        return;
+                }
+                throw new InvalidEnumArgumentException("value", (int) value, typeof(IgnoreMode));
+            }
+        }
+
+        /// <summary>
+        /// Band handling is stored as two native flags: composite (bxm/bxn) and multiband
+        /// (bxo/bxp).
+        /// </summary>
+        public unsafe MultiBandImportMode MultiBandImportMode {
+            get {
+                byte num3;
+                byte num4;
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                if (Module1.bxn((UGC.UGRasterImportParams*) ugimportParams2) == 0) {
+                    num3 = 0;
+                } else {
+                    num3 = 1;
+                }
+                UGC.UGImportParams* ugimportParams3 = this.m_pUGImportParams;
+                if (Module1.bxp((UGC.UGRasterImportParams*) ugimportParams3) == 0) {
+                    num4 = 0;
+                } else {
+                    num4 = 1;
+                }
+                // Composite takes precedence when both flags are set, and neither flag set means
+                // SingleBand.
+                if (num3 != 0) {
+                    return MultiBandImportMode.Composite;
+                }
+                if (num4 != 0) {
+                    return MultiBandImportMode.MultiBand;
+                }
+                return MultiBandImportMode.SingleBand;
+            }
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
+                switch (value) {
+                    // Each case writes both flags, so at most one is ever set after a set.
+                    case MultiBandImportMode.SingleBand:
+                        Module1.bxm(ugrasterRefParams3, 0);
+                        Module1.bxo(ugrasterRefParams3, 0);
+                        return;
+
+                    case MultiBandImportMode.MultiBand:
+                        Module1.bxm(ugrasterRefParams3, 0);
+                        Module1.bxo(ugrasterRefParams3, 1);
+                        return;
+
+                    // The multiband flag is cleared before composite is turned on, so the two
+                    // flags are never set at the same time.
+                    case MultiBandImportMode.Composite:
+                        Module1.bxo(ugrasterRefParams3, 0);
+                        Module1.bxm(ugrasterRefParams3, 1);
+                        return;
+                }
+                throw new InvalidEnumArgumentException("value", (int) value, typeof(MultiBandImportMode));
+            }
+        }
+
+        /// <summary>
+        /// True only while the native import mode is Grid; setting false stores CSV, so any other
+        /// mode held before also reads back as false.
+        /// </summary>
+        public unsafe bool ImportingAsGrid {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;
+                ipCSV = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.CSV;
+                Module1.bxe(m_pUGImportParams, (int) ipCSV);
+            }
+        }
+    }
+}

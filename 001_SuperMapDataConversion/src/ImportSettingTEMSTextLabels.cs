@@ -1,0 +1,122 @@
+namespace SuperMap.Data.Conversion {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Import settings for text-label files. Besides the native block, it holds a managed
+    /// spatial-index reference that is dropped on disposal.
+    /// </summary>
+    public class ImportSettingTEMSTextLabels : ImportSetting {
+        private SpatialIndexInfo m_spatialIndexInfo;
+
+        /// <summary>
+        /// Copies the native fields, then the base settings, then the spatial index reference from
+        /// the source.
+        /// </summary>
+        internal unsafe void Reset(ImportSettingTEMSTextLabels importSettingTEMSTextLabels) {
+            UGC.UGTemsTextLabelsImportParams* pUGImportParams = (UGC.UGTemsTextLabelsImportParams*) importSettingTEMSTextLabels.m_pUGImportParams;
+            UGC.UGTemsTextLabelsImportParams* pSource = (UGC.UGTemsTextLabelsImportParams*) this.m_pUGImportParams;
+            Module1.ccy(pSource, pUGImportParams);
+            base.Reset(importSettingTEMSTextLabels);
+            // SpatialIndex is shown only with a getter here, so this assignment depends on a
+            // setter defined elsewhere in the class.
+            this.SpatialIndex = importSettingTEMSTextLabels.SpatialIndex;
+        }
+
+        /// <summary>
+        /// Drops the managed spatial-index reference before the base class clears the native
+        /// handle.
+        /// </summary>
+        internal override void ClearHandle() {
+            if (this.m_spatialIndexInfo != null) {
+                this.m_spatialIndexInfo = null;
+            }
+            base.ClearHandle();
+        }
+
+        /// <summary>
+        /// Explicit disposal of a non-disposable wrapper throws before anything is released.
+        /// </summary>
+        private void CheckAndReleaseSpatialIndex() {
+            if (!this.m_isDisposable) {
+                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+            }
+            this.ReleaseSpatialIndex();
+        }
+
+        private void ReleaseSpatialIndex() {
+            if (this.m_isDisposable && (this.m_spatialIndexInfo != null)) {
+                this.m_spatialIndexInfo = null;
+            }
+        }
+
+        /// <summary>
+        /// Throws once the native block is gone, even though the index itself is a managed field.
+        /// </summary>
+        public unsafe SpatialIndexInfo SpatialIndex {
+            get {
+                if (this.m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                return this.m_spatialIndexInfo;
+            }
+        }
+
+        /// <summary>
+        /// Whether empty datasets are still created on import; any nonzero native value reads as
+        /// true.
+        /// </summary>
+        public unsafe bool IsImportEmptyDataset {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                byte num3;
+                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                if (Module1.bxz(ugimportParams2) == 0) {
+                    num3 = 0;
+                } else {
+                    num3 = 1;
+                }
+                return (num3 != 0);
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set {
+                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
+                if (m_pUGImportParams == null) {
+                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                byte num3 = value ? ((byte) 1) : ((byte) 0);
+                Module1.bxy(ugimportParams2, num3);
+            }
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+            // On explicit disposal a non-disposable wrapper throws from
+            // CheckAndReleaseSpatialIndex, but the finally block still runs base.Dispose(true).
+            if (A_0) {
+                try {
+                    this.CheckAndReleaseSpatialIndex();
+                }
+                finally {
+                    base.Dispose(true);
+                }
+                return;
+            }
+            // The finalizer path never throws for non-disposable wrappers; it simply keeps the
+            // index reference and disposes the base.
+            try {
+                this.ReleaseSpatialIndex();
+            }
+            finally {
+                base.Dispose(false);
+            }
+        }
+    }
+}

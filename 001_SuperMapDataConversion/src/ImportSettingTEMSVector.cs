@@ -1,0 +1,148 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+namespace SuperMap.Data.Conversion
+{
+	/// <summary>
+	/// 导入TEMS（Third Generation Electronic Map System）矢量数据的设置类。
+	/// </summary>
+	public class ImportSettingTEMSVector : ImportSetting
+	{
+        /// <summary>
+        /// Managed-only state beside the native handle. It is cleared on ClearHandle and on
+        /// dispose, and copied separately in Reset.
+        /// </summary>
+        private SpatialIndexInfo m_spatialIndexInfo = null;
+        /// <summary>
+        /// 复制ImportSettingTEMSVector中的属性
+        /// </summary>
+        /// <param name="importSettingTEMSVector">ImportSettingTEMSVector</param>
+        internal unsafe void Reset(ImportSettingTEMSVector importSettingTEMSVector)
+        {
+            //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
+            IntPtr p0 = m_pUGImportParams;
+            IntPtr p1 = importSettingTEMSVector.m_pUGImportParams;
+            // The destination handle comes first and the source handle second.
+            UGCImportSettingTEMSVectorNative.UGC_CopyImportSettingTEMSVector(p0, p1);
+
+            base.Reset(importSettingTEMSVector);
+
+            // The spatial index is managed state, so it is copied after the native and base
+            // copies.
+            SpatialIndex = importSettingTEMSVector.SpatialIndex;
+        }
+        internal override void ClearHandle()
+        {
+            // Drops the managed reference before the base releases the handle.
+            if (m_spatialIndexInfo != null)
+            {
+                m_spatialIndexInfo = null;
+            }
+            base.ClearHandle();
+        }
+
+        /// <summary>
+        /// Lets corrupted-state exceptions from native code reach the try/finally blocks, so the
+        /// base Dispose still runs.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    DisposeManaged();
+                }
+                finally
+                {
+                    // Runs in finally, so the base releases its resources even when DisposeManaged
+                    // throws.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    DisposeUnmanaged();
+                }
+                finally
+                {
+                    base.Dispose(false);
+
+                }
+            }
+        }
+        private void DisposeManaged()
+        {
+            // An explicit Dispose on a non-disposable setting throws InvalidOperationException;
+            // the base Dispose still runs from finally.
+            if (!m_isDisposable)
+            {
+                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+
+            }
+            else
+            {
+                DisposeUnmanaged();
+            }
+        }
+
+        private void DisposeUnmanaged()
+        {
+            // Finalizer path: nothing is cleared unless the object is disposable.
+            if (m_isDisposable)
+            {
+                if (m_spatialIndexInfo != null)
+                {
+                    m_spatialIndexInfo = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 获取导入后创建空间索引的类型。
+        /// </summary>
+        public unsafe SpatialIndexInfo SpatialIndex
+        {
+            get
+            {
+                // Throws once the handle is gone, even though the value itself is managed.
+                if (m_pUGImportParams == IntPtr.Zero)
+                {
+                    throw new ObjectDisposedException("ImportSettingTEMSVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                return m_spatialIndexInfo;
+            }
+        }
+
+        /// <summary>
+        /// 设置或获取是否导入空的数据集
+        /// </summary>
+        public unsafe bool IsImportEmptyDataset
+        {
+            get
+            {
+                IntPtr t = m_pUGImportParams;
+                if (t == IntPtr.Zero)
+                {
+                    throw new ObjectDisposedException("ImportSettingTEMSVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                // Any nonzero native value counts as true.
+                byte tempBool = UGCImportSettingTEMSVectorNative.UGC_GetUGCTEMSVectorImportParams_isEmptyDataset(t) == 0 ? (byte)0 : (byte)1;
+                return (tempBool != 0);
+            }
+            set
+            {
+                IntPtr t = m_pUGImportParams;
+                if (t == IntPtr.Zero)
+                {
+                    throw new ObjectDisposedException("ImportSettingTEMSVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                }
+                UGCImportSettingTEMSVectorNative.UGC_SetUGCTEMSVectorImportParams_isEmptyDataset(t, value ? (byte)1 : (byte)0);
+            }
+        }
+	}
+}

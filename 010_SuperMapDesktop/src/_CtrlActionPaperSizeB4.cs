@@ -1,0 +1,82 @@
+using System;
+using System.Windows.Forms;
+using SuperMap.Desktop.Controls;
+using SuperMap.Layout;
+
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// Sets the active layout's paper size to B4.
+    /// </summary>
+    internal class _CtrlActionPaperSizeB4 : CtrlAction
+    {
+        #region Layout
+
+        public _CtrlActionPaperSizeB4()
+        {
+        }
+
+        public _CtrlActionPaperSizeB4(IBaseItem caller, IForm formClass)
+            : base(caller, formClass)
+        {
+
+        }
+        #endregion
+
+        #region 窗口操作
+        /// <summary>
+        /// B4按钮事件
+        /// </summary>
+        public override void Run()
+        {
+            try
+            {
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.mapLayout_Paper_B5);
+                // With no open layout this throws, and the exception is only logged.
+                FormLayout formLayout = _PluginLayoutView.CurrentFormLayout;
+                formLayout.MapLayoutControl.MapLayout.Paper.Size = PaperSize.B4;
+                // Redraws so the new paper size shows at once.
+                formLayout.MapLayoutControl.MapLayout.Refresh();
+            }
+            catch (Exception ex)
+            {
+                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.mapLayout_Paper_B5)
+                    ;
+            }
+
+        }
+
+        /// <summary>
+        /// B4按钮可用性查询
+        /// </summary>
+        /// <returns>返回是否可用</returns>
+        public override bool Enable()
+        {
+            bool enable = false;
+            try
+            {
+                FormLayout formLayout = _PluginLayoutView.CurrentFormLayout;
+                if (formLayout != null)
+                {
+                    enable = true;
+                }
+            }
+            catch
+            {
+            }
+            return enable;
+        }
+
+        /// <summary>
+        /// 设置按钮的选中状态
+        /// </summary>
+        /// <returns></returns>
+        public override CheckState Check()
+        {
+            // The button never shows a checked state, whatever the current paper size.
+            CheckState state = CheckState.Unchecked;
+            return state;
+        }
+        #endregion
+    }
+}

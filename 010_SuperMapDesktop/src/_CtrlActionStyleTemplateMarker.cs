@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    internal class _CtrlActionStyleTemplateMarker : _CtrlActionStyleTemplate
+    {
+        public _CtrlActionStyleTemplateMarker(IBaseItem caller, IForm formClass)
+            : base(caller, formClass)
+        {
+            // Marker templates replace the whole style and read point templates.
+            EnableType = _StyleCtrlAction.EnableType.Marker;
+            GeometryType = GeometryType.GeoPoint;
+            m_funID = FunctionID.LayoutStyleMarker;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+using SuperMap.UI;
+using SuperMap.Desktop.Commands;
+
+namespace SuperMap.Desktop
+{
+}

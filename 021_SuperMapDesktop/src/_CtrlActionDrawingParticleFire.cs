@@ -1,0 +1,52 @@
+using SuperMap.Data;
+using SuperMap.Realspace;
+using SuperMap.UI.Controls;
+using SuperMap.Desktop.Mapping;
+
+namespace SuperMap.Desktop
+{
+	/// <summary>
+	/// 绘制粒子火
+	/// </summary>
+	internal class _CtrlActionDrawingParticleFire : _CtrlActionDrawingBase
+	{
+		#region 构造函数
+        //粒子火
+		public _CtrlActionDrawingParticleFire()
+		{ }
+		/// <summary>
+		/// Binds this action to the calling menu item and form through the base constructor.
+		/// </summary>
+		public _CtrlActionDrawingParticleFire(SuperMap.UI.IBaseItem caller, SuperMap.UI.IForm formClass)
+			: base(caller, formClass)
+		{ }
+
+		#endregion
+		#region 成员函数
+
+		/// <summary>
+		/// Only CAD datasets can receive the fire effect, as it is drawn as a geometry object.
+		/// </summary>
+		protected override DatasetType[] GetTargetDatasetType()
+		{
+			DatasetType[] types = new DatasetType[] { DatasetType.CAD };
+			return types;
+		}
+
+        protected override GeometryDrawing GetGeometryDrawing()
+        {
+            return new GeometryDrawingParticleFire(FunctionID.ParticleFire);
+        }
+
+        /// <summary>
+        /// Counts each use under ParticleFire, the same ID given to the drawing, so statistics
+        /// match the function drawn.
+        /// </summary>
+        protected override void StasticRunCount()
+		{
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ParticleFire);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,23 @@
+using SuperMap.UI;
+
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// GIS数据转CAD
+    /// </summary>
+    internal class _CtrlActionGISToCAD : _CtrlActionDataConversion
+    {
+        public _CtrlActionGISToCAD(IBaseItem caller, IForm formClass)
+            : base(caller, formClass)
+        { }
+
+        public override SuperMap.Data.DataConversionType ConversionType
+        {
+            get
+            {
+                // Selects the GIS-to-CAD conversion.
+                return  SuperMap.Data.DataConversionType.DCT_GIS_CAD;
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using SuperMap.UI;
+
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// 点转面
+    /// </summary>
+    internal class _CtrlActionPointToRegion : _CtrlActionDataConversion
+    {
+        public _CtrlActionPointToRegion(IBaseItem caller, IForm formClass)
+            : base(caller, formClass)
+        { }
+
+        /// <summary>
+        /// Selects the point-to-region conversion run by the shared data conversion base.
+        /// </summary>
+        public override SuperMap.Data.DataConversionType ConversionType
+        {
+            get
+            {
+                return SuperMap.Data.DataConversionType.DCT_POINT_REGION;
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using SuperMap.Data;
+using SuperMap.UI;
+
+namespace SuperMap.Desktop
+{
+    internal class _CtrlActionSceneHorizontalDistance : _CtrlActionSceneMeasure
+    {
+
+        public _CtrlActionSceneHorizontalDistance(SuperMap.Desktop.IBaseItem caller, SuperMap.Desktop.IForm formClass)
+            : base(caller, formClass)
+        { 
+        }
+
+        /// <summary>
+        /// This command measures in SurfaceDist mode.
+        /// </summary>
+        public override MeasureType MeasureType
+        {
+            get
+            {
+                return MeasureType.SurfaceDist;
+            }
+        }
+    }
+}

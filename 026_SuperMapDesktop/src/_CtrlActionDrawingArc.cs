@@ -1,0 +1,61 @@
+using System.Windows.Forms;
+
+using SuperMap.Data;
+using SuperMap.UI;
+
+namespace SuperMap.Desktop
+{
+	/// <summary>
+	/// 绘制弧线控件动作类。
+	/// </summary>
+	internal class _CtrlActionDrawingArc : _CtrlActionDrawingBase
+	{
+		/// <summary>
+		/// 构造函数。
+		/// </summary>
+		public _CtrlActionDrawingArc() : base()
+		{
+		}
+
+		/// <summary>
+		/// 构造函数。
+		/// </summary>
+		/// <param name="caller">ICommand 接口对象，调用者。</param>
+        public _CtrlActionDrawingArc(IBaseItem caller, IForm formClass)
+            : base(caller, formClass)
+		{
+		}
+
+		/// <summary>
+		/// 获取支持绘制的数据集，返回该数据集数组
+		/// </summary>
+		/// <returns></returns>
+		protected override DatasetType[] GetTargetDatasetType()
+		{
+            // Only line-type datasets, including networks, accept arcs; region datasets are not in
+            // the list.
+            DatasetType[] datasetTypeArray = {DatasetType.CAD,DatasetType.Line,
+                                                 DatasetType.LineM,DatasetType.LineZ, 
+                                                 DatasetType.Network, DatasetType.Network3D};
+
+			return datasetTypeArray;
+		}
+
+		/// <summary>
+		/// 获取GeometryDrawing
+		/// </summary>
+		/// <returns></returns>
+		protected override GeometryDrawing GetGeometryDrawing()
+		{
+			return new GeometryDrawingArc(FunctionID.drawArc1);
+		}
+
+		/// <summary>
+		/// 统计功能运行次数
+		/// </summary>
+		protected override void StasticRunCount()
+		{
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.drawArc1);
+		}
+	}
+}

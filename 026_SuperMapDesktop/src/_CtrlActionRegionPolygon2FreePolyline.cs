@@ -1,0 +1,33 @@
+namespace SuperMap.Desktop
+{
+    using System;
+    using SuperMap.Data;
+    using SuperMap.UI;
+
+    internal class _CtrlActionRegionPolygon2FreePolyline : _CtrlActionBaseDraw
+    {
+        public _CtrlActionRegionPolygon2FreePolyline()
+        {
+        }
+
+        public _CtrlActionRegionPolygon2FreePolyline(IBaseItem caller, IForm formClass)
+            : base(caller, formClass)
+        {
+        }
+
+        /// <summary>
+        /// Region and CAD layers only; the control's multi polyline split action does the
+        /// splitting.
+        /// </summary>
+        internal override SuperMap.UI.Action MapControlAction
+        {
+            get { return SuperMap.UI.Action.MutilPolylineSplit; }
+        }
+
+        internal override bool DatasetType(Data.DatasetType datasetType)
+        {
+            bool isValid = Data.DatasetType.Region == datasetType || Data.DatasetType.CAD == datasetType;
+            return isValid;
+        }
+    }
+}

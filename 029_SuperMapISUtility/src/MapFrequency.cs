@@ -1,0 +1,20 @@
+namespace SuperMap.IS.Utility
+{
+    using System;
+    
+    /// <summary>
+    /// 地图更新频率类型
+    /// </summary>
+    [Serializable]
+    public enum MapFrequency
+    {
+        /// <summary><para>无效频度</para></summary>
+        Undefined = 0,
+        /// <summary><para>高频</para></summary>
+        High = 1,
+        /// <summary><para>正常</para></summary>
+        Normal = 2,
+        /// <summary><para>低频</para></summary>
+        Low = 3,
+    }
+}

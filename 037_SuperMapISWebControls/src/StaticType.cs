@@ -1,0 +1,2 @@
+namespace SuperMap.IS.WebControls {
+}

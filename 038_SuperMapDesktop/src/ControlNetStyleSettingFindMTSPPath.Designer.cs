@@ -1,0 +1,220 @@
+namespace SuperMap.Desktop
+{
+    partial class ControlNetStyleSettingFindMTSPPath
+    {
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.m_groupBoxLineStyleSetting = new SuperMap.Desktop.UI.UIGroupBox();
+            this.m_labelResultRoute = new SuperMap.Desktop.UI.UILabel();
+            this.m_buttonRouteStyle = new SuperMap.Desktop.UI.ButtonStyle(this.components);
+            this.m_groupBoxPointStyleSetting=new SuperMap.Desktop.UI.UIGroupBox();
+            this.m_buttonBarrierNode=new SuperMap.Desktop.UI.ButtonStyle(this.components);
+            this.m_labelBarrierNode=new SuperMap.Desktop.UI.UILabel();
+            this.m_buttonGoalStopStyle=new SuperMap.Desktop.UI.ButtonStyle(this.components);
+            this.m_labelGoalStop=new SuperMap.Desktop.UI.UILabel();
+            this.m_buttonCenterStopStyle=new SuperMap.Desktop.UI.ButtonStyle(this.components);
+            this.m_labelCenterStop=new SuperMap.Desktop.UI.UILabel();
+            this.m_groupBoxTextStyleSetting = new SuperMap.Desktop.UI.UIGroupBox();
+            this.m_buttonTextStyle = new SuperMap.Desktop.UI.ButtonStyle(this.components);
+            this.m_labelText = new SuperMap.Desktop.UI.UILabel();
+            this.m_groupBoxLineStyleSetting.SuspendLayout();
+            this.m_groupBoxPointStyleSetting.SuspendLayout();
+            this.m_groupBoxTextStyleSetting.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // m_groupBoxLineStyleSetting
+            // 
+            this.m_groupBoxLineStyleSetting.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right)));
+            this.m_groupBoxLineStyleSetting.BackColor=System.Drawing.Color.Transparent;
+            this.m_groupBoxLineStyleSetting.Controls.Add(this.m_labelResultRoute);
+            this.m_groupBoxLineStyleSetting.Controls.Add(this.m_buttonRouteStyle);
+            this.m_groupBoxLineStyleSetting.Location = new System.Drawing.Point(3, 90);
+            this.m_groupBoxLineStyleSetting.Name = "m_groupBoxLineStyleSetting";
+            this.m_groupBoxLineStyleSetting.Size = new System.Drawing.Size(451, 52);
+            this.m_groupBoxLineStyleSetting.TabIndex = 2;
+            this.m_groupBoxLineStyleSetting.TabStop = false;
+            this.m_groupBoxLineStyleSetting.Text = "LineStyleSetting";
+            // 
+            // m_labelResultRoute
+            // 
+            this.m_labelResultRoute.AutoSize=true;
+            this.m_labelResultRoute.BackColor=System.Drawing.Color.Transparent;
+            this.m_labelResultRoute.Location=new System.Drawing.Point(6,26);
+            this.m_labelResultRoute.Name="m_labelResultRoute";
+            this.m_labelResultRoute.Size=new System.Drawing.Size(41,12);
+            this.m_labelResultRoute.TabIndex=0;
+            this.m_labelResultRoute.Text="Route:";
+            // 
+            // m_buttonRouteStyle
+            // 
+            this.m_buttonRouteStyle.Location = new System.Drawing.Point(114, 20);
+            this.m_buttonRouteStyle.Name = "m_buttonRouteStyle";
+            this.m_buttonRouteStyle.Size = new System.Drawing.Size(65, 23);
+            this.m_buttonRouteStyle.TabIndex = 1;
+            this.m_buttonRouteStyle.Type = SuperMap.Desktop.UI.StyleType.Point;
+            this.m_buttonRouteStyle.UseVisualStyleBackColor = true;
+            // 
+            // m_groupBoxPointStyleSetting
+            // 
+            this.m_groupBoxPointStyleSetting.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right)));
+            this.m_groupBoxPointStyleSetting.BackColor=System.Drawing.Color.Transparent;
+            this.m_groupBoxPointStyleSetting.Controls.Add(this.m_buttonBarrierNode);
+            this.m_groupBoxPointStyleSetting.Controls.Add(this.m_labelBarrierNode);
+            this.m_groupBoxPointStyleSetting.Controls.Add(this.m_buttonGoalStopStyle);
+            this.m_groupBoxPointStyleSetting.Controls.Add(this.m_labelGoalStop);
+            this.m_groupBoxPointStyleSetting.Controls.Add(this.m_buttonCenterStopStyle);
+            this.m_groupBoxPointStyleSetting.Controls.Add(this.m_labelCenterStop);
+            this.m_groupBoxPointStyleSetting.Location = new System.Drawing.Point(3, 3);
+            this.m_groupBoxPointStyleSetting.Name = "m_groupBoxPointStyleSetting";
+            this.m_groupBoxPointStyleSetting.Size = new System.Drawing.Size(451, 81);
+            this.m_groupBoxPointStyleSetting.TabIndex = 1;
+            this.m_groupBoxPointStyleSetting.TabStop = false;
+            this.m_groupBoxPointStyleSetting.Text = "PointStyleSetting";
+            // 
+            // m_buttonBarrierNode
+            // 
+            this.m_buttonBarrierNode.Location = new System.Drawing.Point(114, 49);
+            this.m_buttonBarrierNode.Name = "m_buttonBarrierNode";
+            this.m_buttonBarrierNode.Size = new System.Drawing.Size(65, 23);
+            this.m_buttonBarrierNode.TabIndex = 5;
+            this.m_buttonBarrierNode.Type = SuperMap.Desktop.UI.StyleType.Point;
+            this.m_buttonBarrierNode.UseVisualStyleBackColor = true;
+            // 
+            // m_labelBarrierNode
+            // 
+            this.m_labelBarrierNode.AutoSize=true;
+            this.m_labelBarrierNode.BackColor=System.Drawing.Color.Transparent;
+            this.m_labelBarrierNode.Location=new System.Drawing.Point(6,54);
+            this.m_labelBarrierNode.Name="m_labelBarrierNode";
+            this.m_labelBarrierNode.Size=new System.Drawing.Size(53,12);
+            this.m_labelBarrierNode.TabIndex=4;
+            this.m_labelBarrierNode.Text="Barrier:";
+            // 
+            // m_buttonGoalStopStyle
+            // 
+            this.m_buttonGoalStopStyle.Location = new System.Drawing.Point(380, 20);
+            this.m_buttonGoalStopStyle.Name = "m_buttonGoalStopStyle";
+            this.m_buttonGoalStopStyle.Size = new System.Drawing.Size(65, 23);
+            this.m_buttonGoalStopStyle.TabIndex = 3;
+            this.m_buttonGoalStopStyle.Type = SuperMap.Desktop.UI.StyleType.Point;
+            this.m_buttonGoalStopStyle.UseVisualStyleBackColor = true;
+            // 
+            // m_labelGoalStop
+            // 
+            this.m_labelGoalStop.AutoSize=true;
+            this.m_labelGoalStop.BackColor=System.Drawing.Color.Transparent;
+            this.m_labelGoalStop.Location=new System.Drawing.Point(270,26);
+            this.m_labelGoalStop.Name="m_labelGoalStop";
+            this.m_labelGoalStop.Size=new System.Drawing.Size(35,12);
+            this.m_labelGoalStop.TabIndex=2;
+            this.m_labelGoalStop.Text="Goal:";
+            // 
+            // m_buttonCenterStopStyle
+            // 
+            this.m_buttonCenterStopStyle.Location = new System.Drawing.Point(114, 20);
+            this.m_buttonCenterStopStyle.Name = "m_buttonCenterStopStyle";
+            this.m_buttonCenterStopStyle.Size = new System.Drawing.Size(65, 23);
+            this.m_buttonCenterStopStyle.TabIndex = 1;
+            this.m_buttonCenterStopStyle.Type = SuperMap.Desktop.UI.StyleType.Point;
+            this.m_buttonCenterStopStyle.UseVisualStyleBackColor = true;
+            // 
+            // m_labelCenterStop
+            // 
+            this.m_labelCenterStop.AutoSize=true;
+            this.m_labelCenterStop.BackColor=System.Drawing.Color.Transparent;
+            this.m_labelCenterStop.Location=new System.Drawing.Point(6,26);
+            this.m_labelCenterStop.Name="m_labelCenterStop";
+            this.m_labelCenterStop.Size=new System.Drawing.Size(47,12);
+            this.m_labelCenterStop.TabIndex=0;
+            this.m_labelCenterStop.Text="Center:";
+            // 
+            // m_groupBoxTextStyleSetting
+            // 
+            this.m_groupBoxTextStyleSetting.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_groupBoxTextStyleSetting.BackColor=System.Drawing.Color.Transparent;
+            this.m_groupBoxTextStyleSetting.Controls.Add(this.m_buttonTextStyle);
+            this.m_groupBoxTextStyleSetting.Controls.Add(this.m_labelText);
+            this.m_groupBoxTextStyleSetting.Location = new System.Drawing.Point(3, 148);
+            this.m_groupBoxTextStyleSetting.Name = "m_groupBoxTextStyleSetting";
+            this.m_groupBoxTextStyleSetting.Size = new System.Drawing.Size(451, 52);
+            this.m_groupBoxTextStyleSetting.TabIndex = 3;
+            this.m_groupBoxTextStyleSetting.TabStop = false;
+            this.m_groupBoxTextStyleSetting.Text = "TextStyleSetting";
+            // 
+            // m_buttonTextStyle
+            // 
+            this.m_buttonTextStyle.Location = new System.Drawing.Point(114, 20);
+            this.m_buttonTextStyle.Name = "m_buttonTextStyle";
+            this.m_buttonTextStyle.Size = new System.Drawing.Size(65, 23);
+            this.m_buttonTextStyle.TabIndex = 1;
+            this.m_buttonTextStyle.Type = SuperMap.Desktop.UI.StyleType.Point;
+            this.m_buttonTextStyle.UseVisualStyleBackColor = true;
+            // 
+            // m_labelText
+            // 
+            this.m_labelText.AutoSize=true;
+            this.m_labelText.BackColor=System.Drawing.Color.Transparent;
+            this.m_labelText.Location=new System.Drawing.Point(6,26);
+            this.m_labelText.Name="m_labelText";
+            this.m_labelText.Size=new System.Drawing.Size(35,12);
+            this.m_labelText.TabIndex=0;
+            this.m_labelText.Text="Text:";
+            // 
+            // ControlNetStyleSettingFindMTSPPath
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.m_groupBoxTextStyleSetting);
+            this.Controls.Add(this.m_groupBoxLineStyleSetting);
+            this.Controls.Add(this.m_groupBoxPointStyleSetting);
+            this.Name = "ControlNetStyleSettingFindMTSPPath";
+            this.Size = new System.Drawing.Size(457, 206);
+            this.m_groupBoxLineStyleSetting.ResumeLayout(false);
+            this.m_groupBoxLineStyleSetting.PerformLayout();
+            this.m_groupBoxPointStyleSetting.ResumeLayout(false);
+            this.m_groupBoxPointStyleSetting.PerformLayout();
+            this.m_groupBoxTextStyleSetting.ResumeLayout(false);
+            this.m_groupBoxTextStyleSetting.PerformLayout();
+            this.ResumeLayout(false);
+        }
+        #endregion
+
+        private System.ComponentModel.IContainer components;
+
+        #region
+        private SuperMap.Desktop.UI.UIGroupBox m_groupBoxPointStyleSetting;
+        private SuperMap.Desktop.UI.UIGroupBox m_groupBoxLineStyleSetting;
+        private SuperMap.Desktop.UI.ButtonStyle m_buttonGoalStopStyle;
+        private SuperMap.Desktop.UI.UILabel m_labelGoalStop;
+        private SuperMap.Desktop.UI.ButtonStyle m_buttonCenterStopStyle;
+        private SuperMap.Desktop.UI.UILabel m_labelCenterStop;
+        private SuperMap.Desktop.UI.ButtonStyle m_buttonRouteStyle;
+        private SuperMap.Desktop.UI.UILabel m_labelResultRoute;
+        private SuperMap.Desktop.UI.ButtonStyle m_buttonBarrierNode;
+        private SuperMap.Desktop.UI.UILabel m_labelBarrierNode;
+        private SuperMap.Desktop.UI.UIGroupBox m_groupBoxTextStyleSetting;
+        private SuperMap.Desktop.UI.UILabel m_labelText;
+        private SuperMap.Desktop.UI.ButtonStyle m_buttonTextStyle;
+        #endregion
+    }
+}

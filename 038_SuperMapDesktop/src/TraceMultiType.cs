@@ -1,0 +1,15 @@
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// Values are implicit from 0; only append new members.
+    /// </summary>
+    internal enum TraceMultiType
+    {
+        None,
+        CommonUpStream,
+        CommonDownStream,
+        ConnectedEdges,
+        UnconnectedEdges,
+        MultiConnnectedLoops
+    }
+}

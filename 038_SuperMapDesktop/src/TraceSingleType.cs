@@ -1,0 +1,14 @@
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// Values are implicit from 0; only append new members.
+    /// </summary>
+    internal enum TraceSingleType
+    {
+        None,
+        TraceSingleUp,
+        TraceSingleDown,
+        TraceSingleFindSource,
+        TraceSingleFindSink
+    }
+}

@@ -1,0 +1,119 @@
+namespace SuperMap.Desktop.UI.Conversion
+{
+    partial class ImportSettingPanelSHP
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.m_uiCheckBoxImportAttributeInfo = new SuperMap.Desktop.UI.Controls.UICheckBox();
+            this.m_groupBoxTargetDatasetInfo.SuspendLayout();
+            this.m_uiGroupBoxConversionParams.SuspendLayout();
+            this.m_uiGroupBoxSourceFile.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // m_groupBoxTargetDatasetInfo
+            // 
+            this.m_groupBoxTargetDatasetInfo.Size = new System.Drawing.Size(534, 74);
+            // 
+            // m_uiComboBoxImportAsCAD
+            // 
+            this.m_uiComboBoxImportAsCAD.SupportedDatasetTypes = new SuperMap.Data.DatasetType[0];
+            this.m_uiComboBoxImportAsCAD.Visible = false;
+            // 
+            // m_uiLabelDatasetType
+            // 
+            this.m_uiLabelDatasetType.Visible = false;
+            // 
+            // m_comboBoxEncodeType
+            // 
+            this.m_comboBoxEncodeType.SupportedEncodeTypes = new SuperMap.Data.EncodeType[0];
+            // 
+            // m_uiGroupBoxConversionParams
+            // 
+            this.m_uiGroupBoxConversionParams.Controls.Add(this.m_uiCheckBoxImportAttributeInfo);
+            this.m_uiGroupBoxConversionParams.Location = new System.Drawing.Point(3, 114);
+            this.m_uiGroupBoxConversionParams.Controls.SetChildIndex(this.m_uiLabelConversionMode, 0);
+            this.m_uiGroupBoxConversionParams.Controls.SetChildIndex(this.m_uiComboBoxImportMode, 0);
+            this.m_uiGroupBoxConversionParams.Controls.SetChildIndex(this.m_uiCheckBoxImportAttributeInfo, 0);
+            // 
+            // m_uiGroupBoxSourceFile
+            // 
+            this.m_uiGroupBoxSourceFile.Location = new System.Drawing.Point(3, 171);
+            // 
+            // m_uiTextBoxSourceFile1
+            // 
+            this.m_uiTextBoxSourceFile1.Location = new System.Drawing.Point(136, 265);
+            this.m_uiTextBoxSourceFile1.Visible = false;
+            // 
+            // m_uiButtonProperty1
+            // 
+            this.m_uiButtonProperty1.Location = new System.Drawing.Point(457, 262);
+            this.m_uiButtonProperty1.Visible = false;
+            // 
+            // m_uiLabelFilePath1
+            // 
+            this.m_uiLabelFilePath1.Location = new System.Drawing.Point(9, 268);
+            this.m_uiLabelFilePath1.Visible = false;
+            // 
+            // m_uiCheckBoxCreateSpatialIndex
+            // 
+            this.m_uiCheckBoxCreateSpatialIndex.Location = new System.Drawing.Point(397, 49);
+            // 
+            // m_uiCheckBoxCreateFieldIndex
+            // 
+            this.m_uiCheckBoxCreateFieldIndex.Location = new System.Drawing.Point(265, 49);
+            // 
+            // m_uiCheckBoxImportAttributeInfo
+            // 
+            this.m_uiCheckBoxImportAttributeInfo.AutoSize = true;
+            this.m_uiCheckBoxImportAttributeInfo.BackColor = System.Drawing.Color.Transparent;
+            this.m_uiCheckBoxImportAttributeInfo.Location = new System.Drawing.Point(265, 21);
+            this.m_uiCheckBoxImportAttributeInfo.Name = "m_uiCheckBoxImportAttributeInfo";
+            this.m_uiCheckBoxImportAttributeInfo.Size = new System.Drawing.Size(138, 16);
+            this.m_uiCheckBoxImportAttributeInfo.TabIndex = 4;
+            this.m_uiCheckBoxImportAttributeInfo.Text = "ImportAttributeInfo";
+            this.m_uiCheckBoxImportAttributeInfo.UseVisualStyleBackColor = false;
+            // 
+            // ImportSettingPanelSHP
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.Name = "ImportSettingPanelSHP";
+            this.Size = new System.Drawing.Size(540, 253);
+            this.m_groupBoxTargetDatasetInfo.ResumeLayout(false);
+            this.m_groupBoxTargetDatasetInfo.PerformLayout();
+            this.m_uiGroupBoxConversionParams.ResumeLayout(false);
+            this.m_uiGroupBoxConversionParams.PerformLayout();
+            this.m_uiGroupBoxSourceFile.ResumeLayout(false);
+            this.m_uiGroupBoxSourceFile.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxImportAttributeInfo;
+    }
+}

@@ -1,0 +1,32 @@
+using SuperMap.Data.Conversion;
+
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// 导出为 TEMS 格式（矢量）
+    /// </summary>
+    class _CtrlActionExportTEMSVector : _CtrlActionExport
+    {
+        /// <summary>
+        ///构造函数
+        /// </summary>
+        public _CtrlActionExportTEMSVector()
+        {
+            // Set in both constructors because either may be used to create the export action.
+            this.m_fileType = FileType.TEMSVector;
+        }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="caller">调用者</param>
+        /// <param name="formClass">调用该Action的Form类</param>
+        public _CtrlActionExportTEMSVector(IBaseItem caller, IForm formClass)
+            : base(caller, formClass)
+        {
+            // Same type as the parameterless constructor, set after the base constructor runs.
+            this.m_fileType = FileType.TEMSVector;
+        }
+
+    }
+}

@@ -1,0 +1,50 @@
+using System.Windows.Forms;
+
+using SuperMap.Desktop.UI;
+
+using SuperMap.Desktop.UI.Conversion;
+
+using SuperMap.Data.Conversion;
+
+using SuperMap.Desktop.Controls.Commontypes;
+
+
+
+namespace SuperMap.Desktop
+
+{
+    /// <summary>
+    /// Menu action for importing TIF; the base import action uses m_fileType to pick the format.
+    /// </summary>
+    internal class _CtrlActionImportTIF : _CtrlActionImport
+
+    {
+
+
+
+        public _CtrlActionImportTIF()
+
+        {
+
+            m_fileType = FileType.TIF;
+
+        }
+
+
+
+        public _CtrlActionImportTIF(IBaseItem caller, IForm formClass)
+
+            : base(caller, formClass)
+
+        {
+
+            // Set after the base constructor runs, so base construction cannot yet see TIF.
+            m_fileType = FileType.TIF;
+
+        }
+
+
+
+    }
+
+}

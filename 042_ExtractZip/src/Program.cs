@@ -1,0 +1,122 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using System.IO.Packaging;
+namespace ExtractZip
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            try
+            {
+                // The first argument is the folder name; every later argument is rejoined with
+                // single spaces into the archive path, so an unquoted path containing spaces still
+                // arrives whole.
+                if (args.Length > 1)
+                {
+                    string name = args[0];
+                    string ZipFile = args[1];
+                    for (int i = 2; i < args.Length; i++)
+                    {
+                        ZipFile = ZipFile + " " + args[i];
+                    }
+                    var p = new Program();
+                    p.ExtractZipPackage(ZipFile, name);
+                }
+                else
+                {
+                    var p = new Program();
+                    p.ExtractZipPackage(@"E:\User\代码库\04_Desktop .NET\Desktop\fff.zip", "fff");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        void ExtractZipPackage(string zipPath, string name)
+        {
+            try
+            {
+                using (Package package = Package.Open(zipPath, FileMode.Open))
+                {
+                    System.Console.WriteLine("Opened");
+
+                    // The extension is cut only when a dot sits past position zero, e.g.
+                    // "C:\a\b.zip" becomes "C:\a\b", then the last segment is swapped for the
+                    // name, giving "C:\a\fff".
+                    int index = zipPath.LastIndexOf(".");
+                    string filepath = zipPath;
+                    if (index > 0)
+                    {
+                        filepath = zipPath.Substring(0, index);
+                    }
+                    string newFilePath = filepath.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+
+                    index = newFilePath.LastIndexOf(Path.DirectorySeparatorChar);
+                    newFilePath = newFilePath.Substring(0, index + 1) + name;
+                    // Delete failures are swallowed and retried, so this loops until the folder is
+                    // gone and never gives up on its own.
+                    while (Directory.Exists(newFilePath))
+                    {
+                        try
+                        {
+                            Directory.Delete(newFilePath, true);
+                        }
+                        catch
+                        {
+
+                        }
+
+                    }
+                    Directory.CreateDirectory(newFilePath);
+                    foreach (PackagePart part in package.GetParts())
+                    {
+
+                        var uri = part.Uri;
+                        // Part URIs start with "/", so this appends directly, e.g. "C:\a\fff" +
+                        // "/x/y.txt"; only "%20" is unescaped, other escapes stay in the file
+                        // name.
+                        string filetargetpath = newFilePath + uri.ToString();
+                        filetargetpath = filetargetpath.Replace("%20", " ");
+                        // The cut point is the later of either separator, since the folder uses
+                        // "\" and the URI uses "/".
+                        index = filetargetpath.LastIndexOf(Path.DirectorySeparatorChar);
+                        var index1 = filetargetpath.LastIndexOf(Path.AltDirectorySeparatorChar);
+                        index = index > index1 ? index : index1;
+                        string directory = filetargetpath.Substring(0, index);
+                        if (!Directory.Exists(directory))
+                        {
+                            Directory.CreateDirectory(directory);
+                        }
+                        using (var targetStream = File.Create(filetargetpath))
+                        {
+
+                            CopyStream(part.GetStream(), targetStream);
+                        }
+
+
+                    }
+
+
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        private static void CopyStream(Stream source, Stream target)
+        {
+            const int bufSize = 0x1000;
+            byte[] buf = new byte[bufSize];
+            int bytesRead = 0;
+            // Copies in 4096-byte blocks until Read returns zero; the part stream is left for the
+            // package to close.
+            while ((bytesRead = source.Read(buf, 0, bufSize)) > 0)
+                target.Write(buf, 0, bytesRead);
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+namespace SuperMap.Desktop
+{
+	/// <summary>
+	/// Enabled only when at least one data source is both writable and connected; the dialog opens
+	/// set to identity.
+	/// </summary>
+	internal class _CtrlActionIdentity : CtrlAction
+	{
+		public _CtrlActionIdentity()
+		{
+		}
+
+		public override void Run()
+		{
+			try
+			{
+				_FormOverlayAnalyst _FromOverlayAnalyst = new _FormOverlayAnalyst();
+				_FromOverlayAnalyst.OverlayAnalystType = OverlayAnalystMethod.Identity;
+				_FromOverlayAnalyst.ShowDialog();
+			}
+			catch (Exception ex)
+			{
+				// Failures are written to the output window as a stack trace instead of reaching
+				// the caller.
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+			}
+		}
+
+		public override bool Enable()
+		{
+			bool flag = false;
+			try
+			{
+				// Stops at the first writable, connected source; an empty workspace or any
+				// exception returns false.
+				for (int i = 0; i < Application.ActiveApplication.Workspace.Datasources.Count; i++)
+				{
+					if (!Application.ActiveApplication.Workspace.Datasources[i].IsReadOnly && Application.ActiveApplication.Workspace.Datasources[i].IsConnected)
+					{
+						flag = true;
+						break;
+					}
+				}
+			}
+			catch
+			{
+			}
+			return flag;
+		}
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Resources;
+using Microsoft.Win32;
+using SuperMap.UI;
+using SuperMap.UI.UniversalEdit;
+using SuperMap.Mapping;
+using SuperMap.Data;
+using SuperMap.UI.UniversalEdit.Data;
+using SuperMap.UI.UniversalEdit.TextBox;
+
+namespace SuperMap.UI
+{
+    /// <summary>
+    /// Carries the SmID values of the rows selected in a table view.
+    /// </summary>
+    internal class TabularSelectedEventArgs : EventArgs
+    {
+        private int[] m_smidList;
+
+        internal TabularSelectedEventArgs( int[] smidList )
+        {
+            m_smidList = smidList;
+        }
+
+        /// <summary>
+        /// Returns the array passed to the constructor itself, not a copy. It may be null.
+        /// </summary>
+        public int[] SelectedsSmID
+        {
+            get
+            {
+                return m_smidList;
+            }
+        }
+    }
+}

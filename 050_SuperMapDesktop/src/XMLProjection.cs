@@ -1,0 +1,27 @@
+using System.Xml;
+using SuperMap.Data;
+using SuperMap.UI.Controls;
+
+using CommonToolkit = SuperMap.Desktop.CommonToolkit;
+using SuperMap.Desktop.Properties;
+using SuperMap.Mapping;
+using ToolBar = SuperMap.UI.Controls.ToolBar;
+using SuperMap.Desktop.Controls;
+using SuperMap.Realspace;
+using SuperMap.Layout;
+
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// 地图投影系统
+    /// </summary>
+    internal class XMLProjection : XMLBase
+    {
+        /// <summary>
+        /// The XML node is ignored; nothing is read from it.
+        /// </summary>
+        public XMLProjection(XmlElement xmlNode)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Internal.AjaxPro
+{
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = false)]
+    internal class AjaxPropertyAttribute : Attribute
+    {
+    }
+}

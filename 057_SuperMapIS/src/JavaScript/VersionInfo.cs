@@ -1,0 +1,7 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion("6.0.0.0")]
+
+namespace SuperMap.IS.JavaScript
+{
+}
