@@ -1,0 +1,13 @@
+// Stand-in for System.Management.ManagementObject: one WMI instance and its properties.
+namespace System.Management
+{
+    public class ManagementObject
+    {
+        public ManagementObject()
+        {
+            Properties = new PropertyDataCollection();
+        }
+
+        public PropertyDataCollection Properties { get; private set; }
+    }
+}

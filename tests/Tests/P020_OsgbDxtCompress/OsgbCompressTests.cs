@@ -1,0 +1,71 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using OsgbDxtCompress;
+using Tests.Support;
+using Xunit;
+
+namespace Tests.P020_OsgbDxtCompress
+{
+    public class OsgbCompressTests
+    {
+        private static void Osgconv(string arguments, string workingFolder)
+        {
+            var start = new ProcessStartInfo("osgconv", arguments) { UseShellExecute = false, WorkingDirectory = workingFolder, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)typeof(OsgbCompress).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Fact]
+        public void CompressesEveryTileIntoTheMirroredFolder()
+        {
+            // A folder holding osgconv.exe, as the form looks for it below the working folder.
+            string tools = Programs.NewFolder("tools");
+            string osgconv = Path.Combine(tools, "osgconv.exe");
+            Process.Start("ln", "-s /usr/bin/osgconv \"" + osgconv + "\"").WaitForExit();
+            string source = Programs.NewFolder("source");
+            string tileFolder = Path.Combine(source, "Tile_01");
+            Directory.CreateDirectory(tileFolder);
+            File.WriteAllText(Path.Combine(tileFolder, "tri.obj"), "v 0 0 0\nv 1 0 0\nv 0 1 0\nf 1 2 3\n");
+            Osgconv("tri.obj Tile_01.osgb", tileFolder);
+            File.Delete(Path.Combine(tileFolder, "tri.obj"));
+            string destination = Programs.NewFolder("destination");
+
+            string previous = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(tools);
+            try
+            {
+                using (var form = new OsgbCompress())
+                {
+                    Field<TextBox>(form, "tb_SrcOSGBPath").Text = source;
+                    Field<TextBox>(form, "tb_DestOSGBPath").Text = destination;
+                    typeof(OsgbCompress).GetMethod("btn_Compress_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.False(Field<Button>(form, "btn_Compress").Enabled);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+
+            string converted = Path.Combine(destination, "Tile_01", "Tile_01.osgb");
+            for (int i = 0; i < 600 && !(File.Exists(converted) && new FileInfo(converted).Length > 0); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.True(File.Exists(converted));
+            Assert.True(new FileInfo(converted).Length > 0);
+        }
+    }
+}
