@@ -3,7 +3,6 @@ namespace SuperMap.IS.Utility
     using System;
     using System.Runtime.Serialization;
     using System.Security.Permissions;
-    using SuperMap.Mapping;
 
     /// <summary>
     /// <para>${utilitytype_mapoption_description}</para>
@@ -24,7 +23,7 @@ namespace SuperMap.IS.Utility
         [Obsolete]
         public System.Nullable<int> BgColor;
         /// <summary>${utilitytype_mapoption_constructor_none_BC}</summary>
-        public SuperMap.Mapping.Style BackStyle;
+        public Style BackStyle;
         /// <summary>${utilitytype_mapoption_constructor_none_A}</summary>
         public System.Nullable<bool> AntiAlias;
         /// <summary>${utilitytype_mapoption_constructor_none_FT}</summary>
@@ -69,7 +68,7 @@ namespace SuperMap.IS.Utility
             // untouched; a null source style stays null.
             if (mapOption.BackStyle != null)
             {
-                this.BackStyle = new SuperMap.Mapping.Style(mapOption.BackStyle);
+                this.BackStyle = new Style(mapOption.BackStyle);
             }
             this.VisibleTextSizeMax = mapOption.VisibleTextSizeMax;
             this.VisibleTextSizeMin = mapOption.VisibleTextSizeMin;
@@ -86,7 +85,7 @@ namespace SuperMap.IS.Utility
         private MapOption(SerializationInfo info, StreamingContext context)
         {
             this.BgColor = (int?)info.GetValue("B", typeof(int?));
-            this.BackStyle = (SuperMap.Mapping.Style)info.GetValue("BS", typeof(SuperMap.Mapping.Style));
+            this.BackStyle = (Style)info.GetValue("BS", typeof(Style));
             this.Format = (ImageFormat)info.GetValue("F", typeof(ImageFormat));
             this.Transparent = (bool?)info.GetValue("T", typeof(bool?));
             this.AntiAlias = (bool?)info.GetValue("A", typeof(bool?));
@@ -158,11 +157,11 @@ namespace SuperMap.IS.Utility
                 {
                     if (referMapOption.BackStyle != null)
                     {
-                        mapOption.BackStyle = new SuperMap.Mapping.Style(referMapOption.BackStyle);
+                        mapOption.BackStyle = new Style(referMapOption.BackStyle);
                     }
                     else
                     {
-                        mapOption.BackStyle = new SuperMap.Mapping.Style();
+                        mapOption.BackStyle = new Style();
                     }
 
                     // The brush colour and transparency are applied only to a BackStyle created

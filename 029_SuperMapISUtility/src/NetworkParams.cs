@@ -1,6 +1,5 @@
 namespace SuperMap.IS.Utility
 {
-    using SuperMap.IS.NetworkAnalyst;
     using System;
 
     /// <summary>

@@ -1,6 +1,5 @@
 namespace SuperMap.IS.Utility
 {
-    using SuperMap.Data;
     using System;
     using System.Runtime.Serialization;
     using System.Security;
