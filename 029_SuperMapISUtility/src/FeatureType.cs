@@ -28,5 +28,19 @@ namespace SuperMap.IS.Utility
 
         /// <summary>图像。</summary>
         Image = 81,
+
+        // The other web parts name the same kinds in capitals, and call a polygon a region and a missing
+        // shape Null; these names join them to the values above.
+        UNKNOWN = Unknown,
+        Null = Unknown,
+        POINT = Point,
+        GEOPOINT = Point,
+        LINE = Line,
+        POLYGON = Polygon,
+        REGION = Polygon,
+        Region = Polygon,
+        TEXT = Text,
+        CIRCLE = Circle,
+        IMAGE = Image,
     }
 }

@@ -33,7 +33,7 @@ namespace SuperMap.IS.Ajax
             string feaUrl = ReadConfig();
             //生成的url
             feaUrl = feaUrl +"&BBOX=" + bBoxStr;
-            ImageFormat formats = System.Drawing.Imaging.ImageFormat.Png;
+            System.Drawing.Imaging.ImageFormat formats = System.Drawing.Imaging.ImageFormat.Png;
             //构建一个颜色归零后的矩形
             Bitmap img = new Bitmap(tileParam.Viewer.Width, tileParam.Viewer.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             //指定一个透明色

@@ -396,7 +396,7 @@ namespace SuperMap.IS.JavaScript
         public PJCoordSys pJCoordSysDes;
         public PJCoordSys pJCoordSysSrc;
         public PJParams pJParams;
-        public PJTransMethodType pJTransMethodType;
+        public SuperMap.IS.Utility.PJTransMethodType pJTransMethodType;
         #endregion
 
         #region Convert方法

@@ -1,5 +1,4 @@
 using SuperMap.IS.Utility;
-using SuperMap.IS.WebLib;
 
 namespace SuperMap.IS.JavaScript
 {

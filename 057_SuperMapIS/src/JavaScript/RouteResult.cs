@@ -1,4 +1,3 @@
-using SuperMap.IS.WebLib;
 
 namespace SuperMap.IS.JavaScript
 {

@@ -3,7 +3,6 @@ using System.Web;
 using System.Drawing;
 using System.Resources;
 using SuperMap.IS.Utility;
-using SuperMap.IS.WebLib;
 using SuperMap.IS.AjaxControl.Utility;
 
 namespace SuperMap.IS.JavaScript

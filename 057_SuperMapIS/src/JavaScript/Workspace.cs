@@ -1,7 +1,6 @@
 using System.Web;
 using System.Collections.Generic;
 using System.IO;
-using SuperMap.IS.WebLib;
 using SuperMap.IS.Utility;
 
 namespace SuperMap.IS.JavaScript
