@@ -111,6 +111,7 @@ namespace SuperMap.IS.Ajax
                 tempQueryStrings = null;
                 tempKeys.Clear();
                 tempKeys = null;
+                receivedCount = 0;
 
                 JSONPHttpContext httpContext = new JSONPHttpContext(context);
                 httpContext.Request = new JSONPHttpRequest(queryStrings);

@@ -1,0 +1,25 @@
+using SuperMap.IS.GSQLTypes;
+using Xunit;
+using R = SuperMap.IS.Utility;
+
+namespace Tests.P057_SuperMapIS
+{
+    public class GsqlTests
+    {
+        [Fact]
+        public void PolygonTextBecomesOneGeometryWithTheRingsPointsInOrder()
+        {
+            R.Geometry geometry = ParseUtil.parsePolygon("POLYGON((0 0,4 0,4 3),(1 1,2 1))").toGeometry();
+
+            Assert.Equal(R.FeatureType.Polygon, geometry.Feature);
+            Assert.Equal(new[] { 0.0, 4, 4, 1, 2 }, System.Array.ConvertAll(geometry.Points, p => p.X));
+            Assert.Equal(new[] { 4 }, geometry.Parts);
+        }
+
+        [Fact]
+        public void TextWithoutBracketsGivesNoPolygon()
+        {
+            Assert.Null(ParseUtil.parsePolygon("POLYGON 0 0,1 1"));
+        }
+    }
+}
