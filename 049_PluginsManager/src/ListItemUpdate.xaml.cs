@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Threading;
 using System.Windows.Data;
 using PluginsManager.Properties;
-using SuperMap.PluginWrapper;
 namespace PluginsManager
 {
     /// <summary>

@@ -146,7 +146,7 @@ namespace PluginsManager
 						_Toolkit.DownloadFile(_WebAPIs.GetUpdateToolPackageUrl(), tempPath);
 						if (File.Exists(tempPath))
 						{
-							_Toolkit.Zip.UnZIP(tempPath, _Toolkit.GetFullPath(@"./PluginManager"));
+							_Toolkit.Zip.UnZIP(tempPath, _Toolkit.GetFullPath(@"./PluginManager"), null);
 							File.Delete(tempPath);
 						}
 					}

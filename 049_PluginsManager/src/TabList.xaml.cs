@@ -13,7 +13,8 @@ namespace PluginsManager
         List,
         Detail,
         About,
-        Upload
+        Upload,
+        Transport
     }
 
     public enum ListType

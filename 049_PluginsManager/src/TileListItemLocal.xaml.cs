@@ -4,7 +4,6 @@ using System.Windows;
 using System.IO;
 using System.Windows.Input;
 using PluginsManager.Properties;
-using SuperMap.PluginWrapper;
 using System.Media;
 using System.Windows.Controls.Primitives;
 namespace PluginsManager

@@ -172,7 +172,11 @@ namespace PluginsManager
             /// <summary>
             /// 完成
             /// </summary>
-            Finish
+            Finish,
+            /// <summary>
+            /// 就绪
+            /// </summary>
+            Ready
         };
         private State m_state;
         /// <summary>

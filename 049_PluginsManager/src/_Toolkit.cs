@@ -16,7 +16,6 @@ using System.Linq;
 
 namespace PluginsManager
 {
-    public delegate void UpdateValueDelegate(string subValueString, object objValue);
 
     public class _Toolkit
     {
@@ -1141,7 +1140,7 @@ namespace PluginsManager
                     {
                         using (ZipFile zp = new ZipFile(zipFile, Encoding.Default))
                         {
-                            zp.AddEntry(newName, zipRoot, file);
+                            zp.AddEntry(zipRoot + "/" + newName, file);
                             zp.Save();
                         }
                     }
@@ -1207,9 +1206,9 @@ namespace PluginsManager
                 try
                 {
                     string fileInZip = string.Empty;
-                    using (ZipFile zip = ZipFile.Read(zipfile, Encoding.Default))
+                    using (ZipFile zip = ZipFile.Read(zipfile, new ReadOptions { Encoding = Encoding.Default }))
                     {
-                        string pathZip = zip.EntryFileNames[0];
+                        string pathZip = zip.EntryFileNames.First();
                         pathZip = pathZip.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                         fileInZip = pathZip.Substring(0, pathZip.IndexOf(Path.AltDirectorySeparatorChar));
                         if (fileInZip != string.Empty && !result.Contains(fileInZip))
@@ -1244,7 +1243,7 @@ namespace PluginsManager
                     _Toolkit.m_currentLength = 0;
                     _Toolkit.m_beforeLength = 0;
 
-                    using (ZipFile zip = ZipFile.Read(zipfile, Encoding.Default))
+                    using (ZipFile zip = ZipFile.Read(zipfile, new ReadOptions { Encoding = Encoding.Default }))
                     {
                         zip.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zip_ExtractProgress);
                         if (entry != null)
