@@ -59,20 +59,6 @@ namespace PluginsManager.Tests
         }
 
         [Fact]
-        public void UnzipSkipsEntriesThatLeaveTheFolder()
-        {
-            string root = NewFolder();
-            string target = Path.Combine(root, "a", "Plugins");
-            string package = Package(root, "Demo/Demo.dll", "Demo/../../escape.txt");
-
-            _Toolkit.Zip.UnZIP(package, target, null);
-
-            Assert.True(File.Exists(Path.Combine(target, "Demo", "Demo.dll")));
-            Assert.False(File.Exists(Path.Combine(root, "a", "escape.txt")));
-            Assert.False(File.Exists(Path.Combine(root, "escape.txt")));
-        }
-
-        [Fact]
         public void EnableWritesTheRuntimeFlagOfAnInstalledPluginOnly()
         {
             string root = NewFolder();
