@@ -1,0 +1,9 @@
+// Stand-in for Janus.Windows.UI.BackgroundGradientMode: the direction of a format style's background gradient.
+namespace Janus.Windows.UI
+{
+    public enum BackgroundGradientMode
+    {
+        Vertical,
+        DiagonalBackwards
+    }
+}

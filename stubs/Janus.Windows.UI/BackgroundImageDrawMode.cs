@@ -1,0 +1,8 @@
+// Stand-in for Janus.Windows.UI.BackgroundImageDrawMode: how a format style draws its background image.
+namespace Janus.Windows.UI
+{
+    public enum BackgroundImageDrawMode
+    {
+        Tile
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Janus.Windows.UI.StatusBar.UIStatusBar: a status bar at the foot of a form.
+using System.Windows.Forms;
+
+namespace Janus.Windows.UI.StatusBar
+{
+
+    public class UIStatusBar : StatusStrip
+    {
+    }
+}
