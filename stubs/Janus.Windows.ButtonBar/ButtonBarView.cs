@@ -1,10 +1,9 @@
-// Stand-in for Janus.Windows.ButtonBar.ButtonBarView: whether a group shows large or small items.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.ButtonBar.ButtonBarView: whether a group shows its items small or large.
 namespace Janus.Windows.ButtonBar
 {
     public enum ButtonBarView
     {
+        Small,
+        Large
     }
 }

@@ -1,10 +1,11 @@
-// Stand-in for Janus.Windows.ButtonBar.DragMode: how items of a button bar can be dragged.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.ButtonBar.DragMode: how the items of a button bar can be dragged.
 namespace Janus.Windows.ButtonBar
 {
     public enum DragMode
     {
+        Manual,
+        Automatic,
+        AutomaticNoMove,
+        MoveInSameGroup
     }
 }

@@ -1,10 +1,16 @@
-// Stand-in for Janus.Windows.ButtonBar.GroupCancelEventArgs: names the group of an event that can be cancelled.
-using System;
-using System.Windows.Forms;
+// Stand-in for Janus.Windows.ButtonBar.GroupCancelEventArgs: names the group about to be selected, which a handler can cancel.
+using System.ComponentModel;
 
 namespace Janus.Windows.ButtonBar
 {
-    public class GroupCancelEventArgs : System.ComponentModel.CancelEventArgs
+
+    public class GroupCancelEventArgs : CancelEventArgs
     {
+        public GroupCancelEventArgs(ButtonBarGroup group)
+        {
+            Group = group;
+        }
+
+        public ButtonBarGroup Group { get; private set; }
     }
 }

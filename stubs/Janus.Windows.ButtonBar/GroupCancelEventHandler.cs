@@ -1,6 +1,4 @@
-// Stand-in for Janus.Windows.ButtonBar.GroupCancelEventHandler: handles an event of a group that can be cancelled.
-using System;
-
+// Stand-in for Janus.Windows.ButtonBar.GroupCancelEventHandler: handles a group about to be selected.
 namespace Janus.Windows.ButtonBar
 {
     public delegate void GroupCancelEventHandler(object sender, GroupCancelEventArgs e);

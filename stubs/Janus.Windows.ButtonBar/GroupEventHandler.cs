@@ -1,6 +1,4 @@
 // Stand-in for Janus.Windows.ButtonBar.GroupEventHandler: handles an event of a group.
-using System;
-
 namespace Janus.Windows.ButtonBar
 {
     public delegate void GroupEventHandler(object sender, GroupEventArgs e);

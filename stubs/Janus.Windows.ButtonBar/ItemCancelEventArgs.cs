@@ -1,10 +1,16 @@
-// Stand-in for Janus.Windows.ButtonBar.ItemCancelEventArgs: names the item of an event that can be cancelled.
-using System;
-using System.Windows.Forms;
+// Stand-in for Janus.Windows.ButtonBar.ItemCancelEventArgs: names the item about to be selected, which a handler can cancel.
+using System.ComponentModel;
 
 namespace Janus.Windows.ButtonBar
 {
-    public class ItemCancelEventArgs : System.ComponentModel.CancelEventArgs
+
+    public class ItemCancelEventArgs : CancelEventArgs
     {
+        public ItemCancelEventArgs(ButtonBarItem item)
+        {
+            Item = item;
+        }
+
+        public ButtonBarItem Item { get; private set; }
     }
 }

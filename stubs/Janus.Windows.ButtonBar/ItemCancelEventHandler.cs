@@ -1,6 +1,4 @@
-// Stand-in for Janus.Windows.ButtonBar.ItemCancelEventHandler: handles an event of an item that can be cancelled.
-using System;
-
+// Stand-in for Janus.Windows.ButtonBar.ItemCancelEventHandler: handles an item about to be selected.
 namespace Janus.Windows.ButtonBar
 {
     public delegate void ItemCancelEventHandler(object sender, ItemCancelEventArgs e);

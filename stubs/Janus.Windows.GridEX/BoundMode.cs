@@ -1,10 +1,9 @@
-// Stand-in for Janus.Windows.GridEX.BoundMode: whether a grid is bound to a data source.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.GridEX.BoundMode: whether a grid takes its rows from a data source or from AddItem.
 namespace Janus.Windows.GridEX
 {
     public enum BoundMode
     {
+        Bound,
+        Unbound
     }
 }

@@ -1,10 +1,8 @@
-// Stand-in for Janus.Windows.GridEX.GridEXLayout: the design-time layout of a grid.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.GridEX.GridEXLayout: the layout of a grid as set at design time.
 namespace Janus.Windows.GridEX
 {
     public class GridEXLayout
     {
+        public string LayoutString { get; set; }
     }
 }

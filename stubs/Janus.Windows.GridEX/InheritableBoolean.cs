@@ -1,10 +1,9 @@
-// Stand-in for Janus.Windows.GridEX.InheritableBoolean: a yes/no setting that can take its parent's value.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.GridEX.InheritableBoolean: a yes/no setting of a grid.
 namespace Janus.Windows.GridEX
 {
     public enum InheritableBoolean
     {
+        False,
+        True
     }
 }
