@@ -1,10 +1,8 @@
-// Stand-in for Janus.Windows.Ribbon.BackstageTab: a tab of the ribbon's start menu showing a control.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.Ribbon.BackstageTab: a tab of the ribbon's start menu, showing its panel.
 namespace Janus.Windows.Ribbon
 {
     public class BackstageTab : CommandBase
     {
+        public BackstageTabControl TabPage { get; set; }
     }
 }

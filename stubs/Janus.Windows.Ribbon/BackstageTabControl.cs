@@ -1,10 +1,10 @@
-// Stand-in for Janus.Windows.Ribbon.BackstageTabControl: the control shown by a start-menu tab.
-using System;
+// Stand-in for Janus.Windows.Ribbon.BackstageTabControl: the panel that a start-menu tab shows.
 using System.Windows.Forms;
 
 namespace Janus.Windows.Ribbon
 {
-    public class BackstageTabControl : UserControl
+
+    public class BackstageTabControl : Panel
     {
     }
 }

@@ -1,10 +1,10 @@
-// Stand-in for Janus.Windows.Ribbon.CommandBox: a ribbon box laying out its commands in a row or column.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.Ribbon.CommandBox: a ribbon box laying out the commands it holds in a row or a column.
 namespace Janus.Windows.Ribbon
 {
     public class CommandBox : CommandBase
     {
+        public BoxStyle BoxStyle { get; set; }
+
+        public int ItemsSpace { get; set; }
     }
 }

@@ -1,10 +1,16 @@
-// Stand-in for Janus.Windows.Ribbon.CommandCancelEventArgs: names the command of an event that can be cancelled.
-using System;
-using System.Windows.Forms;
+// Stand-in for Janus.Windows.Ribbon.CommandCancelEventArgs: names the command of an event that a handler can cancel.
+using System.ComponentModel;
 
 namespace Janus.Windows.Ribbon
 {
-    public class CommandCancelEventArgs : System.ComponentModel.CancelEventArgs
+
+    public class CommandCancelEventArgs : CancelEventArgs
     {
+        public CommandCancelEventArgs(CommandBase command)
+        {
+            Command = command;
+        }
+
+        public CommandBase Command { get; private set; }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for Janus.Windows.Ribbon.CommandEventHandler: handles an event of a command.
-using System;
-
 namespace Janus.Windows.Ribbon
 {
     public delegate void CommandEventHandler(object sender, CommandEventArgs e);

@@ -1,10 +1,12 @@
-// Stand-in for Janus.Windows.Ribbon.CommandSizeMode: the size a command takes in its group.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.Ribbon.CommandSizeMode: the size that a command takes in its group.
 namespace Janus.Windows.Ribbon
 {
     public enum CommandSizeMode
     {
+        SmallIcon,
+        LargeIcon,
+        Large,
+        Capsule,
+        Popup
     }
 }

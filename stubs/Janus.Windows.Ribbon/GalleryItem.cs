@@ -1,10 +1,8 @@
 // Stand-in for Janus.Windows.Ribbon.GalleryItem: one item of a ribbon gallery.
-using System;
-using System.Windows.Forms;
-
 namespace Janus.Windows.Ribbon
 {
-    public class GalleryItem
+    public class GalleryItem : CommandBase
     {
+        public GalleryItemType ItemType { get; set; }
     }
 }

@@ -1,10 +1,13 @@
-// Stand-in for Janus.Windows.Ribbon.GalleryItemType: whether a gallery item is an item or a text heading.
-using System;
-using System.Windows.Forms;
-
+// Stand-in for Janus.Windows.Ribbon.GalleryItemType: what a gallery item is: an item, a heading, a command.
 namespace Janus.Windows.Ribbon
 {
     public enum GalleryItemType
     {
+        Item,
+        Image,
+        Text,
+        Header,
+        Group,
+        Command
     }
 }

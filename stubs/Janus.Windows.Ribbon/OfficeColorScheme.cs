@@ -1,10 +1,10 @@
 // Stand-in for Janus.Windows.Ribbon.OfficeColorScheme: the colour scheme of a ribbon.
-using System;
-using System.Windows.Forms;
-
 namespace Janus.Windows.Ribbon
 {
     public enum OfficeColorScheme
     {
+        Silver,
+        Custom,
+        OneNoteLike
     }
 }

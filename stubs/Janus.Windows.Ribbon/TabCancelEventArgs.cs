@@ -1,10 +1,16 @@
-// Stand-in for Janus.Windows.Ribbon.TabCancelEventArgs: names the tab of an event that can be cancelled.
-using System;
-using System.Windows.Forms;
+// Stand-in for Janus.Windows.Ribbon.TabCancelEventArgs: names the tab about to be selected, which a handler can cancel.
+using System.ComponentModel;
 
 namespace Janus.Windows.Ribbon
 {
-    public class TabCancelEventArgs : System.ComponentModel.CancelEventArgs
+
+    public class TabCancelEventArgs : CancelEventArgs
     {
+        public TabCancelEventArgs(RibbonTab tab)
+        {
+            Tab = tab;
+        }
+
+        public RibbonTab Tab { get; private set; }
     }
 }

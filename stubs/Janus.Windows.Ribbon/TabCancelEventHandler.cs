@@ -1,6 +1,4 @@
-// Stand-in for Janus.Windows.Ribbon.TabCancelEventHandler: handles an event of a tab that can be cancelled.
-using System;
-
+// Stand-in for Janus.Windows.Ribbon.TabCancelEventHandler: handles a tab about to be selected.
 namespace Janus.Windows.Ribbon
 {
     public delegate void TabCancelEventHandler(object sender, TabCancelEventArgs e);

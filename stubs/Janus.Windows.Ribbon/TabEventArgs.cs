@@ -1,10 +1,19 @@
-// Stand-in for Janus.Windows.Ribbon.TabEventArgs: names the tab that an event happened to.
+// Stand-in for Janus.Windows.Ribbon.TabEventArgs: names the tab selected and the one selected before.
 using System;
-using System.Windows.Forms;
 
 namespace Janus.Windows.Ribbon
 {
+
     public class TabEventArgs : EventArgs
     {
+        public TabEventArgs(RibbonTab tab, RibbonTab previousTab)
+        {
+            Tab = tab;
+            PreviousTab = previousTab;
+        }
+
+        public RibbonTab Tab { get; private set; }
+
+        public RibbonTab PreviousTab { get; private set; }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for Janus.Windows.Ribbon.TabEventHandler: handles an event of a tab.
-using System;
-
 namespace Janus.Windows.Ribbon
 {
     public delegate void TabEventHandler(object sender, TabEventArgs e);

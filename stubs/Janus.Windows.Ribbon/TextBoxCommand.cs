@@ -1,10 +1,19 @@
 // Stand-in for Janus.Windows.Ribbon.TextBoxCommand: a text box of a ribbon.
-using System;
 using System.Windows.Forms;
 
 namespace Janus.Windows.Ribbon
 {
-    public class TextBoxCommand : CommandBase
+
+    public class TextBoxCommand : ContainerControlCommand
     {
+        public TextBoxCommand()
+        {
+            Control = new TextBox();
+        }
+
+        public TextBox TextBox
+        {
+            get { return Control as TextBox; }
+        }
     }
 }
