@@ -45,7 +45,7 @@ namespace SuperMap.Desktop
             }
         }
         [_CustomizeDisplayNameAttribute("String_DisplayName_CommandType"), _CustomizeDescriptionAttribute("String_Description_CommandType")]
-        public Janus.Windows.Ribbon.XMLCommandType CommandType
+        public XMLCommandType CommandType
         {
             get
             {

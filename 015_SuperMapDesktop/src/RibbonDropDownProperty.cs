@@ -229,7 +229,7 @@ namespace SuperMap.Desktop
             {
                 ControlSize result = ControlSize.Normal;
 
-                if (m_buttonNode.XMLRibbonButtonDropDown.SizeMode == Janus.Windows.Ribbon.CommandSizeMode.Large)
+                if (m_buttonNode.XMLRibbonButtonDropDown.SizeMode == CommandSizeMode.Large)
                 {
                     result = ControlSize.Large;
 

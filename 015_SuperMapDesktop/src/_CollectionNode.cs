@@ -117,9 +117,9 @@ namespace SuperMap.Desktop
         /// The ribbon loads first and the start menu last; each area is loaded into its own child
         /// node.
         /// </summary>
-        protected void LoadWorkEnvironment(Janus.Windows.Ribbon.XMLRibbon xmlRibbon, Janus.Windows.Ribbon.XMLDockBars xmlDockBars,
-            Janus.Windows.Ribbon.XMLContextMenus xmlContextMenus ,Janus.Windows.Ribbon.XMLStatusBars xmlStatusBars,
-            Janus.Windows.Ribbon.XMLStartMenu xmlStartMenu)
+        protected void LoadWorkEnvironment(XMLRibbon xmlRibbon, XMLDockBars xmlDockBars,
+            XMLContextMenus xmlContextMenus ,XMLStatusBars xmlStatusBars,
+            XMLStartMenu xmlStartMenu)
         {
             this.m_ribbonNode.LoadXMLRibbonElement(xmlRibbon);
             LoadDockBars(xmlDockBars);
@@ -128,22 +128,22 @@ namespace SuperMap.Desktop
             LoadStartMenus(xmlStartMenu);
         }
 
-        private void LoadDockBars(Janus.Windows.Ribbon.XMLDockBars xmlDockBars)
+        private void LoadDockBars(XMLDockBars xmlDockBars)
         {
             this.m_dockBarsNode.LoadXMLDockBars(xmlDockBars);
         }
 
-        private void LoadContextMenus(Janus.Windows.Ribbon.XMLContextMenus xmlContextMenus)
+        private void LoadContextMenus(XMLContextMenus xmlContextMenus)
         {
             this.m_contextMenusNode.LoadXMLContextMenus(xmlContextMenus);
         }
 
-        private void LoadStatusBars(Janus.Windows.Ribbon.XMLStatusBars xmlStatusBars)
+        private void LoadStatusBars(XMLStatusBars xmlStatusBars)
         {
             this.m_statusBarsNode.LoadXMLStatusBars(xmlStatusBars);
         }
 
-        private void LoadStartMenus(Janus.Windows.Ribbon.XMLStartMenu xmlStartMenu)
+        private void LoadStartMenus(XMLStartMenu xmlStartMenu)
         {
             this.m_startMenuNode.LoadXMLStartMenu(xmlStartMenu);            
         }

@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
                 }
             }
         }
-        public override _CustomizeNodeBase FindNodeByXMLBase(Janus.Windows.Ribbon.XMLCommandBase xmlBase)
+        public override _CustomizeNodeBase FindNodeByXMLBase(XMLCommandBase xmlBase)
         {
             _CustomizeNodeBase result = null;
             // Children are searched in tree order and the first match wins; null means no child

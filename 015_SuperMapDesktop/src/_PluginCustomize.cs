@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Janus.Windows.UI.Docking;
 using Janus.Windows.UI;
 using Janus.Windows.UI.StatusBar;
-using Janus.Windows.UI.CommandBars;
 using Janus.Windows.Ribbon;
 using System.Xml;
 using SuperMap.Desktop.Properties;

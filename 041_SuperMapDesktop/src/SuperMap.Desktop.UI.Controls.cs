@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Janus.Windows.UI;
 using SuperMap.Desktop.UI;
-using Janus.Windows.UI.CommandBars;
 using Janus.Windows.Ribbon;
 using SuperMap.Mapping;
 using SuperMap.Data;

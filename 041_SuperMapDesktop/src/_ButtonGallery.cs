@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Janus.Windows.Ribbon;
-using Janus.Windows.UI.CommandBars;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;

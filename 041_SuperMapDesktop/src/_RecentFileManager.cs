@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using CommonToolkit;
 using Janus.Windows.Ribbon;
-using Janus.Windows.UI.CommandBars;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

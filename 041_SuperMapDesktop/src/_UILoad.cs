@@ -11,7 +11,6 @@ using CommonToolkit.MenuButton;
 using CommonToolkit.ControlButton;
 using Janus.Windows.Ribbon;
 using Janus.Windows.ButtonBar;
-using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
 namespace SuperMap.Desktop
 {

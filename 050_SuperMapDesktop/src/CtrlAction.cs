@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Janus.Windows.CommandBars;
 using Janus.Windows.Ribbon;
 using Janus.Windows.UI.Dock;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Janus.Windows.UI.Docking;
 using Old = SuperMap.UI;
 
 namespace SuperMap.Desktop

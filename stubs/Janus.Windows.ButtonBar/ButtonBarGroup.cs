@@ -96,6 +96,13 @@ namespace Janus.Windows.ButtonBar
         public bool Selected
         {
             get { return ButtonBar != null && ButtonBar.SelectedGroup == this; }
+            set
+            {
+                if (value && ButtonBar != null)
+                {
+                    ButtonBar.SelectedGroup = this;
+                }
+            }
         }
 
         public Rectangle Bounds { get; internal set; }

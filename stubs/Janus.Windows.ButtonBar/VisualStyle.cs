@@ -3,6 +3,7 @@ namespace Janus.Windows.ButtonBar
 {
     public enum VisualStyle
     {
-        Office2007
+        Office2007,
+        Custom
     }
 }

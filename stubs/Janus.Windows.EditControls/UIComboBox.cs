@@ -24,6 +24,12 @@ namespace Janus.Windows.EditControls
             set { DropDownStyle = value == ComboStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
         }
 
+        public new UIComboBoxItem SelectedItem
+        {
+            get { return base.SelectedItem as UIComboBoxItem; }
+            set { base.SelectedItem = value; }
+        }
+
         public VisualStyle VisualStyle { get; set; }
 
         public OfficeColorScheme OfficeColorScheme { get; set; }

@@ -5,6 +5,7 @@ namespace Janus.Windows.GridEX
     {
         Standard,
         Office2003,
-        JustifyEdit
+        JustifyEdit,
+        Office2007
     }
 }

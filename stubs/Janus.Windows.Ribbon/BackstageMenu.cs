@@ -4,20 +4,19 @@ using System.Drawing;
 namespace Janus.Windows.Ribbon
 {
 
-    public class BackstageMenu
+    public class BackstageMenu : RibbonTab
     {
         private readonly Ribbon m_ribbon;
 
         internal BackstageMenu(Ribbon ribbon)
         {
             m_ribbon = ribbon;
+            Owner = ribbon;
             Commands = new CommandCollection(ribbon);
             Text = "File";
         }
 
         public CommandCollection Commands { get; private set; }
-
-        public string Text { get; set; }
 
         public Color BackColor { get; set; }
 

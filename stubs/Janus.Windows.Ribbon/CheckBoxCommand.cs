@@ -1,5 +1,5 @@
 // Stand-in for Janus.Windows.Ribbon.CheckBoxCommand: a check box of a ribbon.
-using System.Windows.Forms;
+using Janus.Windows.EditControls;
 
 namespace Janus.Windows.Ribbon
 {
@@ -8,12 +8,12 @@ namespace Janus.Windows.Ribbon
     {
         public CheckBoxCommand()
         {
-            Control = new CheckBox();
+            Control = new UICheckBox();
         }
 
-        public CheckBox CheckBox
+        public UICheckBox CheckBox
         {
-            get { return Control as CheckBox; }
+            get { return Control as UICheckBox; }
         }
     }
 }

@@ -84,7 +84,12 @@ namespace Janus.Windows.Ribbon
             Changed();
         }
 
-        public IEnumerator GetEnumerator()
+        public bool Contains(string key)
+    {
+        return m_commands.Exists(item => item.Key == key);
+    }
+
+    public IEnumerator GetEnumerator()
         {
             return m_commands.GetEnumerator();
         }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Janus.Windows.Ribbon
 {
 
-    public class ContainerControlCommand : CommandBase
+    public class ContainerControlCommand : ButtonCommand
     {
         private Control m_control;
         private int m_controlWidth = 100;

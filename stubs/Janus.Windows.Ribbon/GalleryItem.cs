@@ -3,6 +3,22 @@ namespace Janus.Windows.Ribbon
 {
     public class GalleryItem : CommandBase
     {
-        public GalleryItemType ItemType { get; set; }
+        public GalleryItem()
+    {
+    }
+
+    public GalleryItem(string text)
+    {
+        Text = text;
+    }
+
+    public GalleryItem(string key, string text, System.Drawing.Image image)
+    {
+        Key = key;
+        Text = text;
+        Image = image;
+    }
+
+    public GalleryItemType ItemType { get; set; }
     }
 }

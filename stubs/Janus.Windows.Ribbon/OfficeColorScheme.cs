@@ -4,7 +4,6 @@ namespace Janus.Windows.Ribbon
     public enum OfficeColorScheme
     {
         Silver,
-        Custom,
-        OneNoteLike
+        Custom
     }
 }

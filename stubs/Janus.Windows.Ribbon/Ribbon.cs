@@ -165,10 +165,6 @@ namespace Janus.Windows.Ribbon
                 {
                     owner = ((CommandBase)owner).Owner;
                 }
-                else if (owner is RibbonGroup)
-                {
-                    owner = ((RibbonGroup)owner).Tab;
-                }
                 else if (owner is RibbonTab)
                 {
                     owner = ((RibbonTab)owner).Owner;

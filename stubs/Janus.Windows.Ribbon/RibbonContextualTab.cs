@@ -18,7 +18,13 @@ namespace Janus.Windows.Ribbon
             Text = string.Empty;
         }
 
-        public RibbonTabCollection Tabs { get; private set; }
+        public RibbonContextualTab(string key)
+        : this()
+    {
+        Key = key;
+    }
+
+    public RibbonTabCollection Tabs { get; private set; }
 
         /// <summary>
         /// The forms or controls the tabs belong to.

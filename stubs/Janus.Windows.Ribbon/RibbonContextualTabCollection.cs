@@ -46,7 +46,12 @@ namespace Janus.Windows.Ribbon
             return m_tabs.Contains(tab);
         }
 
-        public void Clear()
+        public int IndexOf(RibbonContextualTab tab)
+    {
+        return m_tabs.IndexOf(tab);
+    }
+
+    public void Clear()
         {
             foreach (RibbonContextualTab tab in m_tabs)
             {
@@ -56,7 +61,12 @@ namespace Janus.Windows.Ribbon
             m_ribbon.ContentChanged();
         }
 
-        public IEnumerator GetEnumerator()
+        public bool Contains(string key)
+    {
+        return m_tabs.Exists(item => item.Key == key);
+    }
+
+    public IEnumerator GetEnumerator()
         {
             return m_tabs.GetEnumerator();
         }

@@ -79,7 +79,12 @@ namespace Janus.Windows.Ribbon
             Changed();
         }
 
-        public IEnumerator GetEnumerator()
+        public bool Contains(string key)
+    {
+        return m_groups.Exists(item => item.Key == key);
+    }
+
+    public IEnumerator GetEnumerator()
         {
             return m_groups.GetEnumerator();
         }

@@ -80,7 +80,12 @@ namespace Janus.Windows.Ribbon
             Changed();
         }
 
-        public IEnumerator GetEnumerator()
+        public bool Contains(string key)
+    {
+        return m_tabs.Exists(item => item.Key == key);
+    }
+
+    public IEnumerator GetEnumerator()
         {
             return m_tabs.GetEnumerator();
         }

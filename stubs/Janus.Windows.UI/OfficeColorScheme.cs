@@ -6,6 +6,7 @@ namespace Janus.Windows.UI
         Blue,
         Silver,
         DarkGray,
-        Custom
+        Custom,
+        OneNoteLike
     }
 }

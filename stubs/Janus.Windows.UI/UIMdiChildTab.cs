@@ -18,12 +18,10 @@ namespace Janus.Windows.UI.Dock
         public string Text
         {
             get { return Form.Text; }
+            set { Form.Text = value; }
         }
 
-        public string ToolTipText
-        {
-            get { return Form.Text; }
-        }
+        public string ToolTipText { get; set; }
 
         public void MoveTo(UIMdiTabGroup group)
         {

@@ -26,7 +26,7 @@ namespace Janus.Windows.UI.Dock
 
         public UIPanelManager PanelManager { get; internal set; }
 
-        public UIPanelGroup ParentGroup { get; internal set; }
+        public UIPanelGroup ParentGroup { get; set; }
 
         public UIFormatStyle CaptionFormatStyle { get; private set; }
 

@@ -37,6 +37,20 @@ namespace Janus.Windows.UI.Dock
                 }
                 return Panels.Count > 0 ? Panels[0] : null;
             }
+            set
+            {
+                if (m_tabs == null)
+                {
+                    return;
+                }
+                foreach (TabPage page in m_tabs.TabPages)
+                {
+                    if (page.Controls.Contains(value))
+                    {
+                        m_tabs.SelectedTab = page;
+                    }
+                }
+            }
         }
 
         /// <summary>

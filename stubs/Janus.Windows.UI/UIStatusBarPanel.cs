@@ -31,7 +31,7 @@ namespace Janus.Windows.UI.StatusBar
 
         public StatusBarPanelType PanelType { get; set; }
 
-        public StatusBarPanelAutoSize AutoSize { get; set; }
+        public System.Windows.Forms.StatusBarPanelAutoSize AutoSize { get; set; }
 
         public HorizontalAlignment Alignment { get; set; }
 
@@ -52,7 +52,7 @@ namespace Janus.Windows.UI.StatusBar
         {
             get
             {
-                int width = AutoSize == StatusBarPanelAutoSize.Contents ? TextRenderer.MeasureText(m_text, FormatStyle.Font ?? SystemFonts.StatusFont).Width + 6 : m_width;
+                int width = AutoSize == System.Windows.Forms.StatusBarPanelAutoSize.Contents ? TextRenderer.MeasureText(m_text, FormatStyle.Font ?? SystemFonts.StatusFont).Width + 6 : m_width;
                 return System.Math.Max(width, MinWidth);
             }
             set { m_width = value; }

@@ -40,7 +40,7 @@ namespace SuperMap.Desktop.UI
         private string m_defaultItemLargeImageKey = String.Empty;
         private int m_defaultItemSmallImageIndex = -1;
         private string m_defaultItemSmallImageKey = String.Empty;
-        private ButtonBarDragMode m_dragMode = ButtonBarDragMode.Automatic;
+        private DragMode m_dragMode = DragMode.Automatic;
         private ButtonBarDragStyle m_dragStyle;
         private Color m_dropLineColor = Color.Red;
         private Color m_flatBorderColor = SystemColors.ControlDark;
@@ -53,7 +53,7 @@ namespace SuperMap.Desktop.UI
         private Size m_largeImageSize = Size.Empty;
         private ButtonBarOrientation m_orientation;
         private ButtonBarScrollLocation m_scrollLocation = ButtonBarScrollLocation.ItemsLevel;
-        private ButtonBarSelectionArea m_selectionArea;
+        private SelectionArea m_selectionArea;
         private string m_settingsKey = String.Empty;
         private bool m_shadowOnHover;
         private bool m_showToolTips = true;
@@ -714,7 +714,7 @@ namespace SuperMap.Desktop.UI
 
 
         [Category("Behavior")]
-        public ButtonBarDragMode DragMode
+        public DragMode DragMode
         {
             get
             {
@@ -1124,7 +1124,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         [Description("Specifies which part of the ButtonBarItem objects will be selected when the mouse pointer moves over them.")]
         [Category("Appearance")]
-        public ButtonBarSelectionArea SelectionArea
+        public SelectionArea SelectionArea
         {
             get
             {

@@ -12,7 +12,6 @@ using SuperMap.UI.UniversalEdit.View;
 using SuperMap.UI.UniversalEdit.TextBox;
 using SuperMap.Desktop.Properties;
 using Janus.Windows.UI.Dock;
-using Janus.Windows.UI.CommandBars;
 using SuperMap.Desktop.UI;
 using System.Text;
 using System.Windows.Forms;

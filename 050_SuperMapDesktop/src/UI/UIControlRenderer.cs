@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Janus.Windows.UI.CommandBars;
 using Janus.Windows.EditControls;
 using System.Runtime.InteropServices;
 using Janus.Windows.UI.Dock;
