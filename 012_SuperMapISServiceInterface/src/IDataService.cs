@@ -49,6 +49,11 @@ namespace SuperMap.IS.ServiceInterface
         ResultSet FindNearest(MapCoord queryPoint, double maxDistance, QueryParam queryParam, MapParam mapParam);
 
         /// <summary>
+        /// 查找离输入点最近的对象，只在地图参数的可视范围内查找。
+        /// </summary>
+        ResultSet FindNearestWithBounds(MapCoord queryPoint, double maxDistance, QueryParam queryParam, MapParam mapParam);
+
+        /// <summary>
         /// 使用指定的距离值查询对象。
         /// </summary>
         /// <param name="queryPoint">查询中心点位置。</param>

@@ -97,6 +97,16 @@ namespace SuperMap.IS.ServiceInterface
         IsoRegionResult IsoRegion(string mapName, IsoRegionParam param);
 
         ///<summary>
+        /// 由点数据集的字段值插值后生成等值区域。
+        ///</summary>
+        IsoRegionResult IsoRegion(string mapName, string pointDataset, string pointValueField, InterpolateParam interpolateParam, IsoRegionParam param);
+
+        ///<summary>
+        /// 由点坐标和点值插值后生成等值区域。
+        ///</summary>
+        IsoRegionResult IsoRegion(string mapName, MapCoord[] pointPositions, double[] pointValues, InterpolateParam interpolateParam, IsoRegionParam param);
+
+        ///<summary>
         /// 栅格裁剪。
         ///</summary>
         ///<param name="mapName">地图名称。</param>

@@ -182,6 +182,11 @@ namespace SuperMap.IS.ServiceInterface
         double UpdateNodeWeight(string mapName, NetworkParams networkParams, int nodeID, int fromEdgeID, int toEdgeID, double weight);
 
         ///<summary>
+        /// 批量更新结点阻力值，返回更新后的阻力值数组。
+        ///</summary>
+        double[] UpdateNodeWeight(string mapName, NetworkParams networkParams, int[] nodeIDs, int[] fromEdgeIDs, int[] toEdgeIDs, double[] weights);
+
+        ///<summary>
         /// 更新弧段阻力值。
         ///</summary>
         ///<param name="mapName">地图名称。</param>
@@ -192,6 +197,11 @@ namespace SuperMap.IS.ServiceInterface
         ///<param name="weight">新的权值。</param>
         ///<returns>返回更新后的阻力值。</returns>
         double UpdateEdgeWeight(string mapName, NetworkParams networkParams, int edgeID, int fromNodeID, int toNodeID, double weight);
+
+        ///<summary>
+        /// 批量更新弧段阻力值，返回更新后的阻力值数组。
+        ///</summary>
+        double[] UpdateEdgeWeight(string mapName, NetworkParams networkParams, int[] edgeIDs, int[] fromNodeIDs, int[] toNodeIDs, double[] weights);
 
         /// <summary>
         /// 服务区分析（坐标列表）

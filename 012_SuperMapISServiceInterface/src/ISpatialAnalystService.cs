@@ -27,6 +27,16 @@ namespace SuperMap.IS.ServiceInterface
         ResultSet BufferQuery(BufferParam bufferParam, QueryParam queryParam, MapParam mapParam, Highlight bufferSourceHighlight);
 
         ///<summary>
+        /// 以几何对象的缓冲区进行查询。
+        ///</summary>
+        BufferQueryResult BufferQuery(Geometry[] geometries, BufferQueryParam bufferQueryParam, MapParam mapParam);
+
+        ///<summary>
+        /// 以图层中对象的缓冲区进行查询。
+        ///</summary>
+        BufferQueryResult BufferQuery(QueryLayer layer, BufferQueryParam bufferQueryParam, MapParam mapParam);
+
+        ///<summary>
         /// 利用空间查询获取几何对象的裁剪、擦除、合并等空间运算后的结果几何对象。
         ///</summary>
         ///<param name="source">待裁剪、待合并、待擦除的原始几何对象，一般必须为面对象。</param>

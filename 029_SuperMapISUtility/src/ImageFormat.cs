@@ -20,5 +20,7 @@ namespace SuperMap.IS.Utility
         TIFF = 4,
         /// <summary><para>地图输出类型为 GIF。</para></summary>
         GIF = 5,
+        /// <summary><para>背景透明的 PNG</para></summary>
+        PNG_NO_BACKGROUND = 6,
     }
 }

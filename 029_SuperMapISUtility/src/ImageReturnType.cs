@@ -9,6 +9,12 @@ namespace SuperMap.IS.Utility
         ReturnUrl = 0,
 
         /// <summary><para>GetImage 请求返回二进制流。</para></summary>
-        ReturnBinaryData = 1
+        ReturnBinaryData = 1,
+
+        /// <summary><para>GetImage 请求返回 JSON 描述，不经地图缓存。</para></summary>
+        JSON = 2,
+
+        /// <summary><para>GetImage 请求不返回图像。</para></summary>
+        NoImage = 3
     }
 }

@@ -16,5 +16,9 @@ namespace SuperMap.IS.Utility
         Normal = 2,
         /// <summary><para>低频</para></summary>
         Low = 3,
+        /// <summary><para>实时：服务端每次重新出图，不用已有的图片</para></summary>
+        Realtime = 4,
+        /// <summary><para>只出一次：同一参数的图片出过一次后直接返回它</para></summary>
+        OnceOneReturn = 5,
     }
 }

@@ -640,7 +640,7 @@ namespace SuperMap.IS.Web
 
         MapImage IMap.Zoom(double ratio)
         {
-            return ((IMap)this).Zoom(null, ratio);
+            return ((IMap)this).Zoom((MapCoord)null, ratio);
         }
 
         MapImage IMap.Pan(double offsetX, double offsetY)
@@ -686,7 +686,7 @@ namespace SuperMap.IS.Web
             mapParam.ViewBounds = new MapRect( mapRect );
             // Rectifying by view bounds lets the bounds decide the scale before it is snapped to a
             // cache level.
-            mapParam.Rectify(GetDefaultMapParamFromCache(mapParam.MapName), MapParam.RectifyType.ViewBounds);
+            mapParam.Rectify(GetDefaultMapParamFromCache(mapParam.MapName), MapParam.RectifyType.ByViewBounds);
 
             // Prefers the cached level smaller than the current scale when snapping.
             ScaleOption scaleOption = new ScaleOption(mapParam.MapScale, PreferedScale.SmallerThanOriginal);

@@ -127,7 +127,7 @@ namespace SuperMap.IS.Web
                 tempParam.Center = new MapCoord(mapParam.Center);
                 tempParam.ViewBounds = new MapRect(mapParam.MapBounds);
                 //获取理论上最小比例尺，即采用最“紧凑”的地图窗口来将当前可视范围全部容纳进去。
-                tempParam.Rectify(defaultMapParam, MapParam.RectifyType.PreferedScaleForLeveledScale);
+                tempParam.Rectify(defaultMapParam, MapParam.RectifyType.ByViewBounds);
                 minScale = tempParam.MapScale;
                 #endregion
             }

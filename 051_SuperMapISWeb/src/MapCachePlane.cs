@@ -27,7 +27,7 @@ namespace SuperMap.IS.Web
             m_CellMapParam = cellMapParam;
             m_CellMapParam.ReturnImage = true;
             m_CellMapParam.ReturnLayers = false;
-            m_CellMapParam.ImageReturnType = ImageReturnType.URL;
+            m_CellMapParam.ImageReturnType = ImageReturnType.ReturnUrl;
             m_CellMapParam.Frequency = MapFrequency.OnceOneReturn;
 
             double newW = m_MapBounds.Width / m_CellMapWidth;

@@ -838,7 +838,7 @@ namespace SuperMap.IS.Web
 
             // Moves the history cursor back. The entry becomes the session's map state, so the
             // next operation starts from the restored view.
-            Utility.MapImage mi = this.HistoryList.Previous();
+            SuperMap.IS.Utility.MapImage mi = this.HistoryList.Previous();
             if (mi == null)
             {
                 return null;
@@ -862,7 +862,7 @@ namespace SuperMap.IS.Web
                 return null;
             }
 
-            Utility.MapImage mi = this.HistoryList.Next();
+            SuperMap.IS.Utility.MapImage mi = this.HistoryList.Next();
             if (mi == null)
             {
                 return null;
@@ -2238,7 +2238,7 @@ namespace SuperMap.IS.Web
         {
             // By default the rectangle matches features that intersect it, touch it or lie within
             // it.
-            return QueryByRect(mapRect, queryParam, SpatialQueryMode.Intersect | SpatialQueryMode.Adjacent | SpatialQueryMode.Contain);
+            return QueryByRect(mapRect, queryParam, SpatialQueryMode.EdgeTouchOrAreaIntersect);
         }
 
         public ResultSet QueryByRect(MapRect mapRect, QueryParam queryParam, SpatialQueryMode mode)
@@ -4089,13 +4089,13 @@ namespace SuperMap.IS.Web
                     case StatisticMode.Min:
                         queryParam.Layers[0].ReturnFields[0] = "MIN(" + statisticsQueryParam.FieldName + ")";
                         break;
-                    case StatisticMode.StdAVP:
+                    case StatisticMode.Stdev:
                         queryParam.Layers[0].ReturnFields[0] = "STDEV(" + statisticsQueryParam.FieldName + ")";
                         break;
                     case StatisticMode.Sum:
                         queryParam.Layers[0].ReturnFields[0] = "SUM(" + statisticsQueryParam.FieldName + ")";
                         break;
-                    case StatisticMode.VAR:
+                    case StatisticMode.Var:
                         queryParam.Layers[0].ReturnFields[0] = "VAR(" + statisticsQueryParam.FieldName + ")";
                         break;
                     // Modes not listed fall back to an average.
@@ -4552,7 +4552,7 @@ namespace SuperMap.IS.Web
         /// 从Session中获取MapParam对象
         /// </summary>
         /// <returns>返回获取的MapParam对象</returns>
-        protected virtual Utility.MapParam GetMapParamFromSession()
+        protected virtual SuperMap.IS.Utility.MapParam GetMapParamFromSession()
         {
             // A state missing from both the field and the session is filled with the server's
             // default state (cached 15 seconds) and stored. This call can therefore go to the
@@ -4576,7 +4576,7 @@ namespace SuperMap.IS.Web
         /// 获取当前地图图像参数
         /// </summary>
         /// <returns>返回获取的MapImage对象</returns>
-        protected virtual Utility.MapImage GetMapImageFromSession()
+        protected virtual SuperMap.IS.Utility.MapImage GetMapImageFromSession()
         {
             // The current entry of the browsing history. Without a session this is always null.
             if (HistoryList != null)

@@ -100,14 +100,14 @@ namespace SuperMap.IS.MapCache
             keyParam.TrackingLayer = null;
             keyParam.UserToken = null;
             keyParam.Center = null;
-            keyParam.Frequency = MapFrequency.Default;
-            keyParam.ImageReturnType = ImageReturnType.Default;
+            keyParam.Frequency = MapFrequency.Undefined;
+            keyParam.ImageReturnType = ImageReturnType.ReturnUrl;
             keyParam.ViewBounds = null;
             keyParam.Viewer = null;
             // Option can be null, so the format is reset only when Option is present.
             if (skipImageFormat && keyParam.Option != null)
             {
-                keyParam.Option.Format = ImageFormat.Default;
+                keyParam.Option.Format = ImageFormat.DEFAULT;
             }
 
             if (mapParam.Layers != null)
