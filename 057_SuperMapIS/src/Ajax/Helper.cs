@@ -11,6 +11,7 @@ using SuperMap.IS.Web;
 using System.Drawing;
 using System.IO;
 using System.Drawing.Imaging;
+using ImageFormat = System.Drawing.Imaging.ImageFormat;
 using SuperMap.IS.ServiceInterface;
 using System.Reflection;
 using SuperMap.IS.MapCache;

@@ -1,0 +1,56 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+
+namespace Tests.P051_SuperMapISWeb
+{
+    /// <summary>Starts the map service stand-in (stubs/MapService) as its own process, as the README's start command does.</summary>
+    public sealed class MapServices : IDisposable
+    {
+        private readonly Process process;
+
+        public MapServices(string address, int port, string maps)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapService.exe") + "\" " + address + " " + port + " \"" + maps + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            process = Process.Start(start);
+            // The service prints one line once it listens.
+            process.StandardOutput.ReadLine();
+        }
+
+        /// <summary>A port below 10000 (the code's single-server range) free on each of the given addresses.</summary>
+        public static int FreePort(params string[] addresses)
+        {
+            var random = new Random();
+            while (true)
+            {
+                int port = random.Next(8000, 9999);
+                try
+                {
+                    foreach (string address in addresses)
+                    {
+                        var listener = new TcpListener(IPAddress.Parse(address), port);
+                        listener.Start();
+                        listener.Stop();
+                    }
+                    return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+            process.Dispose();
+        }
+    }
+}
