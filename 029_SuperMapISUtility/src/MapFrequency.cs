@@ -20,5 +20,9 @@ namespace SuperMap.IS.Utility
         Realtime = 4,
         /// <summary><para>只出一次：同一参数的图片出过一次后直接返回它</para></summary>
         OnceOneReturn = 5,
+        /// <summary><para>不更新：图片出过后不再重画</para></summary>
+        No = 6,
+        /// <summary><para>按需：请求时按当前参数出图</para></summary>
+        REQUIREMENT = 7,
     }
 }

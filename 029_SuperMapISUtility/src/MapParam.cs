@@ -906,7 +906,11 @@ namespace SuperMap.IS.Utility
 			/// <summary>
 			/// <para>${Utility_MapParam_RectifyType_ByViewBounds_D}</para>
 			/// </summary>
-			ByViewBounds
+			ByViewBounds,
+			/// <summary>
+			/// <para>以中心点为准：按中心点和比例尺重建可视范围</para>
+			/// </summary>
+			CenterAsPriority
         }
 
 		/// <summary>

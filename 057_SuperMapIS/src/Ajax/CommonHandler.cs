@@ -992,7 +992,7 @@ namespace SuperMap.IS.Ajax
             {
                 throw new Exception("the mapName does not exist.");
             }
-            MapParam mapParam = Helper.GetDefaultMapParam(map);
+            SuperMap.IS.Utility.MapParam mapParam = Helper.GetDefaultMapParam(map);
             if (mapParam != null)
             {
                 SuperMap.IS.JavaScript.MapStatus status = SuperMap.IS.JavaScript.MapStatus.ConvertFrom(mapParam);
@@ -1321,7 +1321,7 @@ namespace SuperMap.IS.Ajax
                         }
 
                         TcpMap tcp = Helper.CreateTcpMap();
-                        MapParam mapParam = new MapParam();
+                        SuperMap.IS.Utility.MapParam mapParam = new SuperMap.IS.Utility.MapParam();
                         mapParam.Layers = newlayers;
                         mapParam.MapName = map;
                         mapParam.Frequency = MapFrequency.REQUIREMENT;

@@ -49,7 +49,7 @@ namespace  SuperMap.IS.Ajax
 
             //安全验证
             string errorInfo = string.Empty;
-            if (!Helper.IsHandlerSecurity(httpContext.Request["handlerSecurity"], method, out errorInfo))
+            if (!Helper.IsHandlerSecurity(httpContext.Request["handlerSecurity"], method, ref errorInfo))
             {
                 var ex = new ExceptionEventArguments();
                 ex.error = errorInfo;

@@ -461,17 +461,17 @@ namespace SuperMap.IS.Ajax
         {
             switch (format)
             {
-                case SuperMap.IS.Utility.ImageFormat.Gif:
+                case SuperMap.IS.Utility.ImageFormat.GIF:
                     return System.Drawing.Imaging.ImageFormat.Gif;
-                case SuperMap.IS.Utility.ImageFormat.Unknown:
+                case SuperMap.IS.Utility.ImageFormat.DEFAULT:
                     return System.Drawing.Imaging.ImageFormat.Gif;
-                case SuperMap.IS.Utility.ImageFormat.Png24:
+                case SuperMap.IS.Utility.ImageFormat.PNG:
                     return System.Drawing.Imaging.ImageFormat.Png;
-                case SuperMap.IS.Utility.ImageFormat.Jpg:
+                case SuperMap.IS.Utility.ImageFormat.JPG:
                     return System.Drawing.Imaging.ImageFormat.Jpeg;
-                case SuperMap.IS.Utility.ImageFormat.Tiff:
+                case SuperMap.IS.Utility.ImageFormat.TIFF:
                     return System.Drawing.Imaging.ImageFormat.Tiff;
-                case SuperMap.IS.Utility.ImageFormat.Bmp:
+                case SuperMap.IS.Utility.ImageFormat.BMP:
                     return System.Drawing.Imaging.ImageFormat.Bmp;
                 default:
                     return System.Drawing.Imaging.ImageFormat.Png;
@@ -482,17 +482,17 @@ namespace SuperMap.IS.Ajax
         {
             switch (format)
             {
-                case SuperMap.IS.Utility.ImageFormat.Gif:
+                case SuperMap.IS.Utility.ImageFormat.GIF:
                     return "image/gif";
-                case SuperMap.IS.Utility.ImageFormat.Unknown:
+                case SuperMap.IS.Utility.ImageFormat.DEFAULT:
                     return "image/png";
-                case SuperMap.IS.Utility.ImageFormat.Png24:
+                case SuperMap.IS.Utility.ImageFormat.PNG:
                     return "image/png";
-                case SuperMap.IS.Utility.ImageFormat.Jpg:
+                case SuperMap.IS.Utility.ImageFormat.JPG:
                     return "image/jpeg";
-                case SuperMap.IS.Utility.ImageFormat.Tiff:
+                case SuperMap.IS.Utility.ImageFormat.TIFF:
                     return "image/tiff";
-                case SuperMap.IS.Utility.ImageFormat.Bmp:
+                case SuperMap.IS.Utility.ImageFormat.BMP:
                     return "image/bmp";
                 default:
                     return "image/png";

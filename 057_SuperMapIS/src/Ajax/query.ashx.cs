@@ -554,18 +554,18 @@ namespace SuperMap.IS.Ajax
                     }
                     if ("=".Equals(op) && value == 1)
                     {
-                        SpatialQueryMode aSpatialQueryMode = SpatialQueryMode.INTERSECT;
+                        SpatialQueryMode aSpatialQueryMode = SpatialQueryMode.AreaIntersect;
                         if (opName.Equals(SuperMap.IS.GSQLTypes.GSQLConstant_Fields.GEO_FUNCTION_INTERSECTS))
-                        { aSpatialQueryMode = SpatialQueryMode.INTERSECT; }
+                        { aSpatialQueryMode = SpatialQueryMode.AreaIntersect; }
                         else if (opName.Equals(SuperMap.IS.GSQLTypes.GSQLConstant_Fields.GEO_FUNCTION_CONTAINS))
-                        { aSpatialQueryMode = SpatialQueryMode.CONTAIN; }
+                        { aSpatialQueryMode = SpatialQueryMode.Containing; }
                         else if (opName.Equals(SuperMap.IS.GSQLTypes.GSQLConstant_Fields.GEO_FUNCTION_TOUCHS))
-                        { aSpatialQueryMode = SpatialQueryMode.TOUCH; }
+                        { aSpatialQueryMode = SpatialQueryMode.Touch; }
                         else if (opName.Equals(SuperMap.IS.GSQLTypes.GSQLConstant_Fields.GEO_FUNCTION_OVERLAPS))
-                        { aSpatialQueryMode = SpatialQueryMode.OVERLAP; }
+                        { aSpatialQueryMode = SpatialQueryMode.Overlap; }
                         else if (opName.Equals(SuperMap.IS.GSQLTypes.GSQLConstant_Fields.GEO_FUNCTION_WITHIN))
-                        { aSpatialQueryMode = SpatialQueryMode.WITHIN; }
-                        else { aSpatialQueryMode = SpatialQueryMode.DISJOINT; }
+                        { aSpatialQueryMode = SpatialQueryMode.ContainedBy; }
+                        else { aSpatialQueryMode = SpatialQueryMode.Disjoint; }
                         string[] paramNames = operation.ParamNames;
                         System.Collections.IList list = operation.Params;
                         if (paramNames == null || paramNames.Length < 2 || list == null || list.Count < 2)
@@ -702,7 +702,7 @@ namespace SuperMap.IS.Ajax
                 aMapCoords[i] = SuperMap.IS.JavaScript.MapCoord.ConvertTo(points[i]);
             }
             QueryParam aQueryParam = SuperMap.IS.JavaScript.QueryParam.ConvertTo(queryParam);
-            ResultSet result = tcpMap.QueryByLine(aMapCoords, aQueryParam, SpatialQueryMode.INTERSECT);
+            ResultSet result = tcpMap.QueryByLine(aMapCoords, aQueryParam, SpatialQueryMode.AreaIntersect);
             SuperMap.IS.JavaScript.ResultSet rest = SuperMap.IS.JavaScript.ResultSet.ConvertFrom(result);
             return rest;
         }
@@ -790,7 +790,7 @@ namespace SuperMap.IS.Ajax
                 aMapCoords[i] = SuperMap.IS.JavaScript.MapCoord.ConvertTo(points[i]);
             }
             QueryParam aQueryParam = SuperMap.IS.JavaScript.QueryParam.ConvertTo(queryParam);
-            ResultSet result = tcpMap.QueryByPolygon(aMapCoords, aQueryParam, SpatialQueryMode.INTERSECT);
+            ResultSet result = tcpMap.QueryByPolygon(aMapCoords, aQueryParam, SpatialQueryMode.AreaIntersect);
             SuperMap.IS.JavaScript.ResultSet rest = SuperMap.IS.JavaScript.ResultSet.ConvertFrom(result);
             return rest;
         }

@@ -22,10 +22,29 @@ namespace Internal.AjaxPro
                 return null;
             }
             object parsed = new System.Web.Script.Serialization.JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(json);
-            return Convert(parsed, type);
+            return Convert(parsed, type, null);
+        }
+
+        /// <summary>
+        /// As above, but objects are filled into the given ones (array items into the items at the same index), so
+        /// members the text leaves out keep their values. Empty text gives the given object.
+        /// </summary>
+        public static object Deserialize(string json, Type type, object existing)
+        {
+            if (string.IsNullOrEmpty(json))
+            {
+                return existing;
+            }
+            object parsed = new System.Web.Script.Serialization.JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(json);
+            return Convert(parsed, type, existing);
         }
 
         private static object Convert(object value, Type type)
+        {
+            return Convert(value, type, null);
+        }
+
+        private static object Convert(object value, Type type, object existing)
         {
             if (value == null)
             {
@@ -54,7 +73,8 @@ namespace Internal.AjaxPro
                 Array array = Array.CreateInstance(type.GetElementType(), items.Count);
                 for (int i = 0; i < items.Count; i++)
                 {
-                    array.SetValue(Convert(items[i], type.GetElementType()), i);
+                    Array old = existing as Array;
+                    array.SetValue(Convert(items[i], type.GetElementType(), old != null && i < old.Length ? old.GetValue(i) : null), i);
                 }
                 return array;
             }
@@ -63,7 +83,7 @@ namespace Internal.AjaxPro
             {
                 throw new InvalidCastException("A " + value.GetType().Name + " value cannot be read as " + type.FullName + ".");
             }
-            object result = Activator.CreateInstance(type, true);
+            object result = existing ?? Activator.CreateInstance(type, true);
             foreach (KeyValuePair<string, object> member in members)
             {
                 FieldInfo field = type.GetField(member.Key, BindingFlags.Public | BindingFlags.Instance);
