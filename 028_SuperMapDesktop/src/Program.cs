@@ -67,6 +67,8 @@ namespace SuperMap.Desktop
             }
             catch
             {
+                // A tool that fails to start would leave the status window's thread running.
+                StartClose();
             }
         }
 
