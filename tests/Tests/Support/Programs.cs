@@ -24,13 +24,14 @@ namespace Tests.Support
                     process.StandardInput.Write(input);
                 }
                 process.StandardInput.Close();
-                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                var output = process.StandardOutput.ReadToEndAsync();
+                var error = process.StandardError.ReadToEndAsync();
                 if (!process.WaitForExit(timeoutMs))
                 {
                     process.Kill();
-                    throw new TimeoutException(exeName + " did not exit: " + output);
+                    throw new TimeoutException(exeName + " did not exit");
                 }
-                return output;
+                return output.Result + error.Result;
             }
         }
 
