@@ -102,7 +102,7 @@ namespace SuperMap.Tools
 				// missed.
 				register.StepInfoManager.StepPromptChanged += new StepInfoManager.StepPromptChangedEventHandler(StepInfoManager_StepPromptChanged);
 				register.StepInfoManager.StepStatusChanged += new StepInfoManager.StepStatusChangedEventHandler(StepInfoManager_StepStatusChanged);
-				foreach (var step in register.StepInfoManager)
+				foreach (StepInfo step in register.StepInfoManager)
 				{
 					ListViewItem item = new ListViewItem(step.Name);
 					item.SubItems.Add(string.Empty);
