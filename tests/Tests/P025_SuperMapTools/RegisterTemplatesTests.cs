@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SuperMap.Tools;
@@ -19,6 +20,7 @@ namespace Tests.P025_SuperMapTools
     /// the registry's add-in open command, an SDK folder with gacutil.exe, and the toolbox installer with its
     /// settings beside the program. The made programs write their arguments to logs.
     /// </summary>
+    [Collection("Windows Forms")]
     public class RegisterTemplatesTests : IDisposable
     {
         private const string VisualStudioKey = "VisualStudio.AddIn.10.0";
@@ -85,16 +87,25 @@ namespace Tests.P025_SuperMapTools
             }
         }
 
-        /// <summary>Runs the prompt form as the program does and returns its rows as they stand when it closes.</summary>
+        /// <summary>
+        /// Runs the prompt form as the program does, on a thread of its own (a pooled thread may still hold
+        /// another test's timers), and returns its rows as they stand when it closes.
+        /// </summary>
         private static List<ListViewItem> RunForm(ToolAction action)
         {
             var rows = new List<ListViewItem>();
-            using (var form = new FormPrompt { Action = action })
+            var thread = new Thread(() =>
             {
-                var list = (ListView)typeof(FormPrompt).GetField("m_listView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                form.FormClosing += (sender, e) => rows.AddRange(list.Items.Cast<ListViewItem>());
-                Application.Run(form);
-            }
+                using (var form = new FormPrompt { Action = action })
+                {
+                    var list = (ListView)typeof(FormPrompt).GetField("m_listView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    form.FormClosing += (sender, e) => rows.AddRange(list.Items.Cast<ListViewItem>());
+                    Application.Run(form);
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
             return rows;
         }
 
