@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Tests.P020_OsgbDxtCompress
 {
+    [Collection("Windows Forms")]
     public class OsgbCompressTests
     {
         private static void Osgconv(string arguments, string workingFolder)
@@ -52,6 +53,7 @@ namespace Tests.P020_OsgbDxtCompress
                     Field<TextBox>(form, "tb_DestOSGBPath").Text = destination;
                     typeof(OsgbCompress).GetMethod("btn_Compress_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     Assert.False(Field<Button>(form, "btn_Compress").Enabled);
+                    Field<System.Windows.Forms.Timer>(form, "m_timer").Dispose();
                 }
             }
             finally
