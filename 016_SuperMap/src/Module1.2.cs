@@ -15,7 +15,6 @@ using SuperMap.UI;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true), global::System.Security.SuppressUnmanagedCodeSecurity(), MethodImpl(MethodImplOptions.Unmanaged)] internal static extern unsafe void delete(void* p0);
 
 	unsafe internal static UGC.UGImageData** ReturnImageDataPointer(UGC.UGImageData** _Arg)
 	{

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using UGC = SuperMap.Data.UGC;
+using UGC;
 using SuperMap.Data;
 
 namespace SuperMap.Mapping

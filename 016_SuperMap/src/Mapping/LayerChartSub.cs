@@ -44,12 +44,6 @@ namespace SuperMap.Mapping
 
                 return m_dataset;
             }
-            // The dataset of a sub-layer is fixed by its parent chart, so assigning one always
-            // throws.
-            set
-            {
-                throw new ObjectsRuntimeException("Don't Support Set Dataset");
-            }
         }
 
 		/// <summary>

@@ -179,7 +179,7 @@ namespace SuperMap.Mapping
             {
                 // Stores the pointer as given with no ownership transfer. IntPtr.Zero makes the
                 // theme look disposed to the checks that test the pointer.
-                m_pUGTheme = (SuperMap.Mapping.UGC.UGTheme*)(value.ToPointer());
+                m_pUGTheme = (UGC.UGTheme*)(value.ToPointer());
             }
         }
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using SuperMap.Data;
-using UGC = SuperMap.Translation.UGCore;
+using UGC;
 using System.Runtime.InteropServices;
 using System.Text;
 

@@ -2,7 +2,7 @@ using System;
 using SuperMap.Data;
 using System.Text;
 using System.Runtime.CompilerServices;
-using UGC = SuperMap.Translation.UGCore;
+using UGC;
 using System.Runtime.InteropServices;
 
 namespace SuperMap.Mapping

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
-using UGC = SuperMap.Translation.UGCore;
+using UGC;
 using SuperMap.Data;
 
 using System.Linq;

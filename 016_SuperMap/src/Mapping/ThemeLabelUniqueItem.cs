@@ -11,7 +11,7 @@ namespace SuperMap.Mapping
 	/// <summary>
 	/// ThemeLabelUniqueItem 表达标签专题图的单值专题项信息类
 	/// </summary>
-	public class ThemeLabelUniqueItem
+	public partial class ThemeLabelUniqueItem
 	{
 		/// <summary>
 		/// When this is set, the item is attached to that collection, which then holds the real

@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's NativeLayouts.KxBlock (part 016): plain, no native engine behind it.
+using System;
+
+namespace NativeLayouts
+{
+    internal unsafe struct KxBlock
+    {
+    }
+}

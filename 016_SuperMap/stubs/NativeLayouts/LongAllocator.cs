@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's NativeLayouts.LongAllocator (part 016): plain, no native engine behind it.
+using System;
+
+namespace NativeLayouts
+{
+    internal unsafe struct LongAllocator
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's NativeLayouts.NativeBlock8Bytes53 (part 016): plain, no native engine behind it.
+using System;
+
+namespace NativeLayouts
+{
+    internal unsafe struct NativeBlock8Bytes53
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's OGDC.NativeBlock32Unit92 (part 016): plain, no native engine behind it.
+using System;
+
+namespace OGDC
+{
+    internal unsafe struct NativeBlock32Unit92
+    {
+    }
+}

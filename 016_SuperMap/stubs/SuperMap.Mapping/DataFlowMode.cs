@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Mapping.DataFlowMode: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    public enum DataFlowMode
+    {
+        SocketServer,
+        SocketClient,
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Mapping.DisplayModeChart: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    public enum DisplayModeChart
+    {
+        Standard,
+        Basic,
+        Other,
+    }
+}

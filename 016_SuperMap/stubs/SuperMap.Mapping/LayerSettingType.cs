@@ -1,0 +1,14 @@
+// Stand-in for the engine's SuperMap.Mapping.LayerSettingType: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    public enum LayerSettingType
+    {
+        Vector,
+        Grid,
+        Image,
+        NetCDF,
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for the members of SuperMap.Mapping.Layers that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    unsafe partial class Layers
+    {
+        public void Add(global::SuperMap.Data.Dataset p0, object p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
+        public void Add(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.Theme p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
+        public void ReSetItemsList() { }
+        public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetMosaic p0, bool p1) { return default; }
+        public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetVector p0, global::SuperMap.Data.DatasetVector p1, bool p2) { return default; }
+        public global::SuperMap.Mapping.Layer FindLayer(string p0, ref string p1) { return default; }
+        public global::SuperMap.Mapping.LayerCache AddCache(string p0, string p1, string p2, bool p3, string p4, string p5) { return default; }
+        public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Recordset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }
+        public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Dataset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }
+        public global::SuperMap.Mapping.LayerGridAggregation AddGridAggregation(global::SuperMap.Data.Recordset p0, global::System.Drawing.Color p1, global::System.Drawing.Color p2) { return default; }
+        public global::SuperMap.Mapping.LayerGridAggregation AddGridAggregation(global::SuperMap.Data.Dataset p0, global::System.Drawing.Color p1, global::System.Drawing.Color p2) { return default; }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the members of SuperMap.Mapping.Map that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    unsafe partial class Map
+    {
+        public void Close(bool p0) { }
+        public void InitializeMap(global::SuperMap.Data.Workspace p0, object p1) { }
+        public void InitializeMap(object p0, object p1) { }
+        public void InitializeMap(object p0, global::SuperMap.UI.MapControl p1) { }
+        public void Reset(global::SuperMap.Data.Workspace p0) { }
+        internal unsafe global::System.Drawing.Size GetMapClientSize(global::UGC.UGMap* p0) { return default; }
+        public void DisposeSelf() { }
+        public void ViewEntire() { }
+        public string ToXML() { return default; }
+        public void SetClientSize(global::System.Drawing.Size p0) { }
+        public bool FromXML(string p0, global::SuperMap.Data.WorkspaceVersion p1) { return default; }
+        public bool EnsureVisible(global::SuperMap.Mapping.Layer p0, double p1) { return default; }
+        public bool EnsureVisible(global::SuperMap.Data.Recordset p0, double p1) { return default; }
+        public bool EnsureVisible(global::SuperMap.Data.Geometry p0, double p1) { return default; }
+        private partial class InternalGridSetting
+        {
+            public double HorizontalSpacing { get; set; }
+            public double VerticalSpacing { get; set; }
+        }
+    }
+}

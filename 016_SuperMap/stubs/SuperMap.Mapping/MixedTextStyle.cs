@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Mapping.MixedTextStyle: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    public class MixedTextStyle
+    {
+        internal void ClearHandle() { }
+    }
+}

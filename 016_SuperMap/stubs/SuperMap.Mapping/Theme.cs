@@ -1,0 +1,13 @@
+// Stand-in for the members of SuperMap.Mapping.Theme that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    unsafe partial class Theme
+    {
+        public bool IsDisposed { get; set; }
+        public global::SuperMap.Mapping.Theme CreateInstance(global::SuperMap.Mapping.Layer p0) { return default; }
+        public virtual bool FromXML(string p0) { return default; }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for the members of SuperMap.Mapping.ThemeCustom that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    unsafe partial class ThemeCustom
+    {
+        public void InternalDisposeImpl() { }
+        public string FillBackColorExpression { get; set; }
+        public string FillForeColorExpression { get; set; }
+        public string FillGradientAngleExpression { get; set; }
+        public string FillGradientOffsetRatioXExpression { get; set; }
+        public string FillGradientOffsetRatioYExpression { get; set; }
+        public string FillGradientModeExpression { get; set; }
+        public string FillOpaqueRateExpression { get; set; }
+        public string FillSymbolIDExpression { get; set; }
+        public string LineColorExpression { get; set; }
+        public string LineSymbolIDExpression { get; set; }
+        public string LineWidthExpression { get; set; }
+        public string MarkerAngleExpression { get; set; }
+        public string MarkerSizeExpression { get; set; }
+        public string MarkerSymbolIDExpression { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the members of SuperMap.Mapping.ThemeGraduatedSymbol that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    unsafe partial class ThemeGraduatedSymbol
+    {
+        public void InitializeManagedFields() { }
+        public void InternalDisposeImpl() { }
+        public bool IsDisposed { get; set; }
+        public string Expression { get; set; }
+        public string OffsetX { get; set; }
+        public string OffsetY { get; set; }
+        public object IsFlowEnabled { get; set; }
+    }
+}

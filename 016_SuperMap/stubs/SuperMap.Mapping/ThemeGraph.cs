@@ -1,0 +1,19 @@
+// Stand-in for the members of SuperMap.Mapping.ThemeGraph that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    unsafe partial class ThemeGraph
+    {
+        public void InitializeManagedFields() { }
+        public void CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1, global::SuperMap.Data.LinkItems p2) { }
+        public void ReleaseNative() { }
+        public bool IsDisposed { get; set; }
+        public string OffsetX { get; set; }
+        public string OffsetY { get; set; }
+        public object IsFlowEnabled { get; set; }
+        public object IsOverlapAvoided { get; set; }
+        internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGraph p0, global::System.EventArgs p1) { }
+    }
+}

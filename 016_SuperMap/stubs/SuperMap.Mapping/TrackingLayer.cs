@@ -1,0 +1,11 @@
+// Stand-in for the members of SuperMap.Mapping.TrackingLayer that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Mapping
+{
+    unsafe partial class TrackingLayer
+    {
+        public int IndexOf(string p0) { return default; }
+    }
+}

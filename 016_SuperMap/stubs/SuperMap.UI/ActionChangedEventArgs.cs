@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.UI.ActionChangedEventArgs: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.UI
+{
+    public class ActionChangedEventArgs : EventArgs
+    {
+        public ActionChangedEventArgs(global::SuperMap.UI.Action p0, global::SuperMap.UI.Action p1) { }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.UI.SnapSetting: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.UI
+{
+    public class SnapSetting
+    {
+        public SnapSetting(global::SuperMap.UI.MapControl p0) { }
+        public void Reset(global::SuperMap.UI.SnapSetting p0) { }
+    }
+}

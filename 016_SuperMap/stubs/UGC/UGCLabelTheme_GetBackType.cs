@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's UGC.UGCLabelTheme_GetBackType (part 016): plain, no native engine behind it.
+using System;
+
+namespace UGC
+{
+    internal unsafe struct UGCLabelTheme_GetBackType
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the native engine core's UGC.UGChartColorMode (part 016): plain, no native engine behind it.
+using System;
+
+namespace UGC
+{
+    internal unsafe struct UGChartColorMode
+    {
+        internal enum UGS52ColorMode
+        {
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the native engine core's .UGPrjTransListener (part 016): plain, no native engine behind it.
+using System;
+    internal unsafe struct UGPrjTransListener
+    {
+    }

@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Data.Dataset: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class Dataset
+    {
+        internal IntPtr ugcHandle { get; set; }
+        public object Type { get; set; }
+        public bool IsReadOnly { get; set; }
+        public Datasource Datasource { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the engine's SuperMap.Data.GeoStyle: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class GeoStyle
+    {
+        public static global::SuperMap.Data.GeoStyle CreateObjectsManagedInstance() { return default; }
+        public void Reset(global::SuperMap.Data.GeoStyle p0) { }
+        internal IntPtr ugcHandle { get; set; }
+        internal void ClearHandle() { }
+        public double LineWidth { get; set; }
+    }
+}

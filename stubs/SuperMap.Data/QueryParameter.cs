@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Data.QueryParameter: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class QueryParameter
+    {
+        internal void ClearHandle() { }
+        public global::SuperMap.Data.JoinItems JoinItems { get; set; }
+        public global::SuperMap.Data.LinkItems LinkItems { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the engine's SuperMap.Data.TextStyle: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class TextStyle
+    {
+        public static global::SuperMap.Data.TextStyle CreateObjectsManagedInstance() { return default; }
+        public void Reset(global::SuperMap.Data.TextStyle p0) { }
+        internal IntPtr ugcHandle { get; set; }
+        internal void ClearHandle() { }
+        public string FontName { get; set; }
+        public double FontWidth { get; set; }
+        public double FontHeight { get; set; }
+        public object ForeColor { get; set; }
+    }
+}
