@@ -3,327 +3,342 @@ using System;
 
 internal unsafe partial class Module1
 {
+        // The native allocator's free: nothing native is ever allocated here.
+        internal static unsafe void delete(void* p0) { }
+        internal static unsafe void delete(void* p0, void* p1) { }
         internal static unsafe void bqpg(global::UGC.UGRasterBandInfo* p0, global::UGC.UGRasterBandInfo* p1) { }
-        internal static unsafe void delete(global::UGC.UGRasterBandInfo* p0, global::UGC.UGRasterBandInfo* p1) { }
-        internal static unsafe global::UGC.UGTheme.UGThemeType bqhx(global::UGC.UGTheme* p0) { return default; }
-        internal static unsafe void bqpe(global::UGC.UGRasterBandInfo* p0) { }
-        internal static unsafe void bpyv(global::OGDC.OgdcPoint3D* p0) { }
         internal static unsafe void bqdo(global::UGC.UGDynamicLayerBase* p0, int p1) { }
         internal static unsafe void bqdp(global::UGC.UGDynamicLayerBase* p0, int p1) { }
         internal static unsafe void bqdq(global::UGC.UGDynamicLayerBase* p0, double p1) { }
+        internal static unsafe global::UGC.UGTheme.UGThemeType bqhx(global::UGC.UGTheme* p0) { return default; }
+        internal static unsafe void bqpe(global::UGC.UGRasterBandInfo* p0) { }
+        internal static unsafe void bpyv(global::OGDC.OgdcPoint3D* p0) { }
         internal static unsafe uint* bmts(global::NativeLayouts.UIntIterator p0, global::NativeLayouts.UIntIterator p1, uint* p2, global::NativeLayouts.UIntAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static unsafe void bmtu(uint* p0, uint* p1, uint* p2, long p3, long p4) { }
-        internal static unsafe void delete(global::UGC.UGRasterBandInfo* p0) { }
         internal static unsafe int bqej(global::UGC.UGStreamLayer* p0) { return default; }
-        internal static int bqee(object p0) { return default; }
-        internal static void bqed(object p0, int p1) { }
-        internal static unsafe void delete(global::OGDC.OgdcPoint3D* p0) { }
+        internal static unsafe int bqee(void* p0) { return default; }
+        internal static unsafe void bqed(void* p0, int p1) { }
+        internal static unsafe void bmtu(uint* p0, uint* p1, uint* p2, long p3, long p4) { }
         internal static unsafe uint* bmuh(global::NativeLayouts.NativeRecord8Byte95 p0, global::NativeLayouts.NativeRecord8Byte95 p1, uint* p2, global::NativeLayouts.UIntAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static unsafe void delete(uint* p0, uint* p1) { }
         internal static unsafe int bqel(global::UGC.UGStreamLayer* p0) { return default; }
-        internal static global::UGC.UGMessageAdapter.UGMessageAdapterType bqdv(object p0) { return default; }
-        internal static long aifw;
-        internal static void signal(int p0, long p1) { }
-        internal static long aigu;
-        internal static long aihn;
-        internal static global::UGC.UGMessageTransport.UGMessageTransportType bqef(object p0) { return default; }
-        internal static long aiii;
+        internal static unsafe global::UGC.UGMessageAdapter.UGMessageAdapterType bqdv(void* p0) { return default; }
+        internal static unsafe global::UGC.UGMessageTransport.UGMessageTransportType bqef(void* p0) { return default; }
         internal static unsafe int brfp(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static long aijc;
-        internal static unsafe void bqeh(global::UGC.UGStreamLayer* p0, double p1) { }
-        internal static long aijy;
-        internal static unsafe int bqem(global::UGC.UGStreamLayer* p0) { return default; }
-        internal static void bqdw(object p0, object p1) { }
-        internal static long ailc;
-        internal static long ailu;
-        internal static long aimm;
-        internal static long aion;
-        internal static unsafe void bqen(global::UGC.UGStreamLayer* p0, byte p1) { }
-        internal static unsafe int brel(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe int bqfx(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static int brdp(object p0) { return default; }
-        internal static int brdi(object p0) { return default; }
-        internal static int brdj(object p0) { return default; }
-        internal static unsafe int bqeo(global::UGC.UGStreamLayer* p0) { return default; }
-        internal static unsafe void bqer(global::UGC.UGStreamLayer* p0, uint p1) { }
         internal static unsafe int brip(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static void bqvy(int p0) { }
         internal static unsafe void briq(global::UGC.UGTrackingLayer* p0, byte p1) { }
-        internal static unsafe int bqes(global::UGC.UGStreamLayer* p0) { return default; }
-        internal static unsafe void bnby(global::OGDC.OgdcHistogram* p0, ulong p1, global::NativeLayouts.HistogramAllocator* p2, long p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { }
+        internal static unsafe void bqeh(global::UGC.UGStreamLayer* p0, double p1) { }
         internal static unsafe int brin(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe global::OGDC.OgdcHistogram* bncc(global::OGDC.OgdcHistogram* p0, global::OGDC.OgdcHistogram* p1, global::OGDC.OgdcHistogram* p2, global::NativeLayouts.HistogramAllocator* p3, long p4, global::NativeLayouts._Nonscalar_ptr_iterator_tag p5) { return default; }
         internal static unsafe void brio(global::UGC.UGTrackingLayer* p0, byte p1) { }
-        internal static unsafe int brfw(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe void brfv(global::UGC.UGMapEditorWnd* p0, int p1) { }
+        internal static unsafe int bqem(global::UGC.UGStreamLayer* p0) { return default; }
+        internal static unsafe void bqdw(void* p0, global::System.IntPtr p1) { }
         internal static unsafe int brir(global::UGC.UGTrackingLayer* p0) { return default; }
         internal static unsafe void bris(global::UGC.UGTrackingLayer* p0, byte p1) { }
-        internal static unsafe void bqep(global::UGC.UGStreamLayer* p0, uint p1) { }
+        internal static long aifw;
+        internal static void signal(int p0, long p1) { }
         internal static unsafe int briz(global::UGC.UGTrackingLayer* p0) { return default; }
         internal static unsafe int briv(global::UGC.UGTrackingLayer* p0, int p1, int p2) { return default; }
-        internal static unsafe int bqeq(global::UGC.UGStreamLayer* p0) { return default; }
+        internal static unsafe void bqen(global::UGC.UGStreamLayer* p0, byte p1) { }
+        internal static long aigu;
+        internal static unsafe int bqeo(global::UGC.UGStreamLayer* p0) { return default; }
         internal static unsafe int bril(global::UGC.UGTrackingLayer* p0) { return default; }
+        internal static unsafe int brel(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void* bqfx(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe int brdp(void* p0) { return default; }
+        internal static unsafe int brdi(void* p0) { return default; }
+        internal static unsafe int brdj(void* p0) { return default; }
         internal static unsafe void brim(global::UGC.UGTrackingLayer* p0, byte p1) { }
-        internal static unsafe void bpyj(global::OGDC.OgdcHistogram* p0) { }
-        internal static unsafe void delete(global::OGDC.OgdcHistogram* p0, global::OGDC.OgdcHistogram* p1) { }
+        internal static unsafe void bqer(global::UGC.UGStreamLayer* p0, uint p1) { }
         internal static unsafe int brxz(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe int brfr(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static void bqvy(int p0) { }
         internal static unsafe void brit(global::UGC.UGTrackingLayer* p0, byte p1) { }
-        internal static unsafe void brfq(global::UGC.UGMapEditorWnd* p0, byte p1) { }
+        internal static long aihn;
         internal static unsafe double bryb(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe int brfs(global::UGC.UGMapEditorWnd* p0, global::UGC.UGAlignType p1, int p2, long p3, int p4) { return default; }
+        internal static long aiii;
+        internal static unsafe int bqje(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void brjb(global::UGC.UGTrackingLayer* p0, double p1) { }
-        internal static unsafe int brft(global::UGC.UGMapEditorWnd* p0, global::UGC.UGSameType p1, int p2) { return default; }
+        internal static long aijc;
+        internal static unsafe void bqjf(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe int brjf(global::UGC.UGTrackingLayer* p0) { return default; }
         internal static unsafe int brjg(global::UGC.UGTrackingLayer* p0) { return default; }
+        internal static unsafe int bqes(global::UGC.UGStreamLayer* p0) { return default; }
+        internal static unsafe int bqrv(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqwg(global::UGC.UGTrackingLayer* p0, byte p1) { }
         internal static unsafe void bqwh(global::UGC.UGTrackingLayer* p0, byte p1) { }
-        internal static unsafe void bpyj(global::OGDC.OgdcHistogram* p0, global::OGDC.OgdcHistogram* p1) { }
-        internal static unsafe void briy(global::UGC.UGTrackingLayer* p0) { }
-        internal static unsafe int brjc(global::UGC.UGTrackingLayer* p0, byte p1) { return default; }
-        internal static unsafe int brjd(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe void bnem(global::NativeLayouts.EhpValue* p0, global::NativeLayouts.EhpValue* p1) { }
-        internal static unsafe void bndr(global::UGC.UGBlockHandle* p0) { }
-        internal static unsafe void delete(global::UGC.UGBlockHandle* p0) { }
-        internal static unsafe int brje(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe void bndt(global::UGC.UGBlockTable* p0) { }
-        internal static unsafe void delete(global::UGC.UGBlockTable* p0) { }
-        internal static unsafe int brfu(global::UGC.UGMapEditorWnd* p0, global::UGC.UGSpaceType p1, global::UGC.UGSpaceAlignType p2) { return default; }
-        internal static long ajhg;
-        internal static unsafe void bnfc(global::NativeLayouts.NativeBlock77* p0) { }
-        internal static unsafe void bqge(global::UGC.UGThemeLabel* p0, object p1) { }
-        internal static unsafe void bnfq(global::NativeLayouts.NativeBlock68* p0) { }
-        internal static unsafe void bnge(global::NativeLayouts.NativeBlock66* p0) { }
-        internal static unsafe global::UGC.UGDrawing* bqic(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int bqgr(global::UGC.UGThemeLabel* p0) { return default; }
-        internal static unsafe void bqgq(global::UGC.UGThemeLabel* p0, byte p1) { }
-        internal static int brdo(object p0) { return default; }
-        internal static unsafe double bqgp(global::UGC.UGThemeLabel* p0) { return default; }
-        internal static unsafe int bqwo(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int bqje(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe double bqgn(global::UGC.UGThemeLabel* p0) { return default; }
-        internal static unsafe double bqgt(global::UGC.UGThemeLabel* p0) { return default; }
-        internal static unsafe void bqjf(global::UGC.UGLayer* p0, int p1) { }
-        internal static void brdn(object p0, byte p1) { }
-        internal static unsafe int bqrv(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void brfv(global::UGC.UGMapEditorWnd* p0, byte p1) { }
+        internal static unsafe int brfw(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void brfv(global::UGC.UGMapEditorWnd* p0, int p1) { }
+        internal static unsafe void bqep(global::UGC.UGStreamLayer* p0, uint p1) { }
         internal static unsafe void bqrw(global::UGC.UGLayer* p0, int p1) { }
+        internal static unsafe void briy(global::UGC.UGTrackingLayer* p0) { }
         internal static unsafe int bqrx(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe int brjc(global::UGC.UGTrackingLayer* p0, byte p1) { return default; }
+        internal static long aijy;
         internal static unsafe void bqry(global::UGC.UGLayer* p0, int p1) { }
+        internal static unsafe int brjd(global::UGC.UGTrackingLayer* p0) { return default; }
+        internal static long ailc;
         internal static unsafe int bqso(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe int brje(global::UGC.UGTrackingLayer* p0) { return default; }
         internal static unsafe void bqsp(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int breu(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe int bqsk(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqzp(global::UGC.UGMap* p0, double p1, double p2, int p3) { }
-        internal static unsafe void bqsl(global::UGC.UGLayer* p0, object p1) { }
+        internal static unsafe int bqeq(global::UGC.UGStreamLayer* p0) { return default; }
+        internal static unsafe void* bqsk(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void bqge(global::UGC.UGThemeLabel* p0, global::UGC.UGThemeLabel.UGLabelType p1) { }
+        internal static unsafe void bqsl(global::UGC.UGLayer* p0, void* p1) { }
         internal static unsafe int bqsm(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void brev(global::UGC.UGMapEditorWnd* p0, int p1) { }
+        internal static unsafe int bqwo(global::UGC.UGMap* p0) { return default; }
+        internal static long ailu;
         internal static unsafe void bqsn(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int brew(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe int bqtd(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void brex(global::UGC.UGMapEditorWnd* p0, int p1) { }
-        internal static unsafe int brfc(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe void brfd(global::UGC.UGMapEditorWnd* p0, byte p1) { }
-        internal static unsafe void bqtc(global::UGC.UGLayer* p0, object p1) { }
-        internal static unsafe double brfa(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe int bqgr(global::UGC.UGThemeLabel* p0) { return default; }
+        internal static long aimm;
+        internal static unsafe void bqgq(global::UGC.UGThemeLabel* p0, byte p1) { }
+        internal static long aion;
+        internal static unsafe int brfr(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe double bqgp(global::UGC.UGThemeLabel* p0) { return default; }
+        internal static unsafe void* bqtd(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void bqzp(global::UGC.UGMap* p0, double p1, double p2, int p3) { }
+        internal static unsafe void brfq(global::UGC.UGMapEditorWnd* p0, byte p1) { }
+        internal static unsafe double bqgn(global::UGC.UGThemeLabel* p0) { return default; }
+        internal static unsafe int brfs(global::UGC.UGMapEditorWnd* p0, global::UGC.UGAlignType p1, int p2, long p3, int p4) { return default; }
+        internal static unsafe double bqgt(global::UGC.UGThemeLabel* p0) { return default; }
+        internal static unsafe int brft(global::UGC.UGMapEditorWnd* p0, global::UGC.UGSameType p1, int p2) { return default; }
+        internal static unsafe void bnby(global::OGDC.OgdcHistogram* p0, ulong p1, global::NativeLayouts.HistogramAllocator* p2, long p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { }
+        internal static unsafe global::OGDC.OgdcHistogram* bncc(global::OGDC.OgdcHistogram* p0, global::OGDC.OgdcHistogram* p1, global::OGDC.OgdcHistogram* p2, global::NativeLayouts.HistogramAllocator* p3, long p4, global::NativeLayouts._Nonscalar_ptr_iterator_tag p5) { return default; }
+        internal static unsafe int brfu(global::UGC.UGMapEditorWnd* p0, global::UGC.UGSpaceType p1, global::UGC.UGSpaceAlignType p2) { return default; }
+        internal static unsafe void bqtc(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe void bpyj(global::OGDC.OgdcHistogram* p0) { }
+        internal static unsafe int brdo(void* p0) { return default; }
         internal static unsafe global::UGC.UGDisplayMode bqtf(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void brfb(global::UGC.UGMapEditorWnd* p0, double p1) { }
-        internal static unsafe double brey(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void brdn(void* p0, byte p1) { }
+        internal static unsafe void brfv(global::UGC.UGMapEditorWnd* p0, byte p1) { }
         internal static unsafe void bqte(global::UGC.UGLayer* p0, global::UGC.UGDisplayMode p1) { }
+        internal static unsafe void bqvt(global::UGC.UGWorkspace* p0, void* p1) { }
         internal static unsafe int bqst(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqss(global::UGC.UGLayer* p0, int p1) { }
-        internal static unsafe void brez(global::UGC.UGMapEditorWnd* p0, double p1) { }
-        internal static unsafe int bqsb(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqqv(global::UGC.UGLayer* p0, object p1) { }
-        internal static unsafe void bqvt(global::UGC.UGWorkspace* p0, void* p1) { }
-        internal static unsafe double bqsw(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqsx(global::UGC.UGLayer* p0, double p1) { }
-        internal static unsafe int bqsy(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqsz(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int bqsi(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqsj(global::UGC.UGLayer* p0, object p1) { }
-        internal static unsafe double bqsc(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void bpyj(global::OGDC.OgdcHistogram* p0, global::OGDC.OgdcHistogram* p1) { }
+        internal static unsafe int breu(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void* bqsb(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void brev(global::UGC.UGMapEditorWnd* p0, int p1) { }
+        internal static unsafe void bqqv(global::UGC.UGLayer* p0, void* p1) { }
         internal static unsafe void bqwm(global::UGC.UGMap* p0, global::UGC.UGWorkspace* p1) { }
-        internal static unsafe void bqsd(global::UGC.UGLayer* p0, double p1) { }
-        internal static unsafe int bqse(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqsf(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int bqsg(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe int brew(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe double bqsw(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe double bqyk(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void bqsh(global::UGC.UGLayer* p0, byte p1) { }
+        internal static unsafe void bqsx(global::UGC.UGLayer* p0, double p1) { }
+        internal static unsafe void brex(global::UGC.UGMapEditorWnd* p0, int p1) { }
         internal static unsafe void bqyl(global::UGC.UGMap* p0, double p1) { }
-        internal static unsafe int bqta(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqtb(global::UGC.UGLayer* p0, byte p1) { }
-        internal static void brds(object p0, object p1) { }
+        internal static unsafe int bqsy(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe int brfc(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void bqsz(global::UGC.UGLayer* p0, byte p1) { }
+        internal static unsafe void bnem(global::NativeLayouts.EhpValue* p0, global::NativeLayouts.EhpValue* p1) { }
+        internal static unsafe void brfd(global::UGC.UGMapEditorWnd* p0, byte p1) { }
+        internal static unsafe void* bqsi(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void bndr(global::UGC.UGBlockHandle* p0) { }
         internal static unsafe void bqyj(global::UGC.UGMap* p0, global::UGC.UGStyle* p1) { }
+        internal static unsafe double brfa(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void bqsj(global::UGC.UGLayer* p0, void* p1) { }
         internal static unsafe uint bqxc(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void bqqk(global::UGC.UGDrawing* p0, global::UGC.UGGeometry* p1) { }
+        internal static unsafe void brfb(global::UGC.UGMapEditorWnd* p0, double p1) { }
+        internal static unsafe double bqsc(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqxd(global::UGC.UGMap* p0, int p1) { }
+        internal static unsafe double brey(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void bqsd(global::UGC.UGLayer* p0, double p1) { }
         internal static unsafe int bqxm(global::UGC.UGMap* p0) { return default; }
         internal static unsafe int bqxo(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int bqse(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void brez(global::UGC.UGMapEditorWnd* p0, double p1) { }
+        internal static unsafe void bndt(global::UGC.UGBlockTable* p0) { }
         internal static unsafe int bqxe(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int brfi(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void bqsf(global::UGC.UGLayer* p0, byte p1) { }
+        internal static long ajhg;
+        internal static unsafe int bqsg(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqxf(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe void bqwl(global::UGC.UGMap* p0) { }
-        internal static unsafe void delete(global::UGC.UGMap* p0) { }
-        internal static unsafe global::UGC.UGRasterStretchOption* bqtl(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqty(global::UGC.UGRefTranslaterListener* p0) { }
-        internal static unsafe void aots(global::NativeLayouts.NativeLayoutBlock23* p0) { }
-        internal static unsafe void bnej(global::OGDC.NativeBlock32Unit92* p0) { }
+        internal static unsafe void bnfc(global::NativeLayouts.NativeBlock77* p0) { }
+        internal static unsafe void bnfq(global::NativeLayouts.NativeBlock68* p0) { }
+        internal static unsafe void bnge(global::NativeLayouts.NativeBlock66* p0) { }
+        internal static unsafe void bqsh(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int bqxu(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe long* bngn(global::NativeLayouts.ProfileMap* p0, global::OGDC.OgdcUnicodeString* p1) { return default; }
-        internal static void delete(long p0) { }
-        internal static unsafe int brfj(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe void bpvx(global::OGDC.OgdcUnicodeString* p0) { }
-        internal static unsafe int brff(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe int brfh(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe int brfg(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe int bqta(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqxv(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void bqtb(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int bqxq(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bqxr(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void brds(void* p0, void* p1) { }
+        internal static unsafe global::UGC.UGDrawing* bqic(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bqxt(global::UGC.UGMap* p0, global::UGC.UGMapOverlapDisplayOptions* p1) { }
         internal static unsafe int bqxg(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe global::UGC.UGRasterStretchOption* bqtl(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqxh(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int bqwx(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bqww(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe int brfi(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe int bqym(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int brfj(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe void bqyn(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe int brff(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe double bqxy(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int brfh(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe void bqxz(global::UGC.UGMap* p0, double p1) { }
-        internal static unsafe int brfy(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe int bqeu(global::UGC.UGDynamicLayerBase* p0) { return default; }
-        internal static unsafe void brfx(global::UGC.UGMapEditorWnd* p0, byte p1) { }
+        internal static unsafe int brfg(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe double bqxw(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void bqdo(global::UGC.UGDynamicLayerBase* p0, byte p1) { }
         internal static unsafe void bqxx(global::UGC.UGMap* p0, double p1) { }
-        internal static unsafe int bqev(global::UGC.UGDynamicLayerBase* p0) { return default; }
         internal static unsafe int braj(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void bqdp(global::UGC.UGDynamicLayerBase* p0, byte p1) { }
         internal static unsafe void brak(global::UGC.UGMap* p0, int p1) { }
-        internal static unsafe double bqew(global::UGC.UGDynamicLayerBase* p0) { return default; }
         internal static unsafe double bqzl(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int bqex(global::UGC.UGDynamicLayerBase* p0) { return default; }
         internal static unsafe byte bqzm(global::UGC.UGMap* p0, double p1) { return default; }
-        internal static unsafe void bqey(global::UGC.UGDynamicLayerBase* p0, byte p1) { }
+        internal static unsafe int brfy(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void brfx(global::UGC.UGMapEditorWnd* p0, byte p1) { }
+        internal static unsafe int bqeu(global::UGC.UGDynamicLayerBase* p0) { return default; }
         internal static unsafe void bqzy(global::UGC.UGMap* p0, global::UGC.UGGeoRegion* p1) { }
         internal static unsafe int bqgi(global::UGC.UGThemeLabelTable* p0) { return default; }
         internal static unsafe int bqgh(global::UGC.UGThemeLabelTable* p0) { return default; }
-        internal static unsafe int bqgj(global::UGC.UGThemeLabelTable* p0, int p1, int p2) { return default; }
-        internal static unsafe global::UGC.UGThemeLabel* bqga(object p0) { return default; }
+        internal static unsafe void* bqgj(global::UGC.UGThemeLabelTable* p0, int p1, int p2) { return default; }
+        internal static unsafe global::UGC.UGThemeLabel* bqga(void* p0) { return default; }
         internal static unsafe global::UGC.UGThemeLabel.UGLabelType bqgd(global::UGC.UGThemeLabel* p0) { return default; }
+        internal static unsafe void bqdo(global::UGC.UGDynamicLayerBase* p0, byte p1) { }
         internal static unsafe int bqzw(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int bqev(global::UGC.UGDynamicLayerBase* p0) { return default; }
+        internal static unsafe void bqqk(global::UGC.UGDrawing* p0, global::UGC.UGGeometry* p1) { }
         internal static unsafe void bqzx(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void bqdp(global::UGC.UGDynamicLayerBase* p0, byte p1) { }
         internal static unsafe int bqxb(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int brfe(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
+        internal static unsafe double bqew(global::UGC.UGDynamicLayerBase* p0) { return default; }
         internal static unsafe void bqxa(global::UGC.UGMap* p0, int p1) { }
-        internal static unsafe int brfm(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
         internal static unsafe int bqye(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int brfk(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
-        internal static unsafe int brfl(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
-        internal static int bqui(int p0, int p1, int p2) { return default; }
-        internal static unsafe void brpt(global::UGC.UGThemeGridUnique* p0, object p1) { }
-        internal static unsafe int brhs(global::OGDC.OgdcUnicodeString* p0) { return default; }
-        internal static unsafe void brpr(global::UGC.UGThemeGridUnique* p0, int p1, byte p2) { }
-        internal static int brdu(object p0) { return default; }
-        internal static int brdr(object p0, object p1, object p2) { return default; }
-        internal static unsafe int brpq(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
-        internal static unsafe void brpn(global::UGC.UGThemeGridUnique* p0, int p1, object p2) { }
-        internal static unsafe int brpm(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
-        internal static unsafe void brpl(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { }
-        internal static unsafe double brpk(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
         internal static unsafe void bqyf(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe int brpv(global::UGC.UGThemeGridUnique* p0, double p1) { return default; }
-        internal static unsafe void brgb(global::UGC.UGMapEditorWnd* p0, global::UGC.UGLayer* p1, int p2, global::SuperMap.Data.GeometryType p3, int p4, byte p5, byte p6) { }
-        internal static unsafe void brgb(global::UGC.UGMapEditorWnd* p0, global::UGC.UGLayer* p1, int p2, global::SuperMap.Data.GeometryType p3, int p4, byte p5, int p6) { }
-        internal static unsafe void brgw(global::UGC.UGMapEditorWnd* p0) { }
-        internal static unsafe int brqc(global::UGC.UGThemeGridUnique* p0) { return default; }
+        internal static unsafe int bqex(global::UGC.UGDynamicLayerBase* p0) { return default; }
+        internal static unsafe void bqey(global::UGC.UGDynamicLayerBase* p0, byte p1) { }
         internal static unsafe void bqwy(global::UGC.UGMap* p0, global::UGC.UGPrjCoordSys* p1) { }
-        internal static unsafe int brps(global::UGC.UGThemeGridUnique* p0) { return default; }
-        internal static unsafe void brpt(global::UGC.UGThemeGridUnique* p0, uint p1) { }
+        internal static unsafe int brfe(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
+        internal static unsafe int brfm(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
+        internal static unsafe int brfk(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
         internal static unsafe void bral(global::UGC.UGMap* p0, global::UGC.UGResources* p1, int p2) { }
         internal static unsafe void bran(global::UGC.UGMap* p0, int p1) { }
-        internal static unsafe void broz(global::UGC.UGThemeGridRange* p0, object p1) { }
-        internal static unsafe double bqrz(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void brox(global::UGC.UGThemeGridRange* p0, int p1, byte p2) { }
-        internal static unsafe int brow(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
-        internal static unsafe void bqqt(global::UGC.UGLayer* p0, double p1) { }
-        internal static unsafe void brot(global::UGC.UGThemeGridRange* p0, int p1, object p2) { }
-        internal static unsafe int bros(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
-        internal static unsafe void brov(global::UGC.UGThemeGridRange* p0, int p1, double p2) { }
-        internal static unsafe double brou(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
-        internal static unsafe int bqsa(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void bqqu(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int brpu(global::UGC.UGThemeGridUnique* p0, double p1) { return default; }
-        internal static unsafe void brpw(global::UGC.UGThemeGridUnique* p0, double p1) { }
+        internal static unsafe int brfl(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
+        internal static unsafe void bqwl(global::UGC.UGMap* p0) { }
         internal static unsafe int bqzz(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe global::UGC.UGTheme.UGClassType brpa(global::UGC.UGThemeGridRange* p0) { return default; }
-        internal static unsafe void brpz(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { }
+        internal static unsafe void* brdu(void* p0) { return default; }
+        internal static unsafe int brdr(void* p0, void* p1, global::System.IntPtr p2) { return default; }
         internal static unsafe void braa(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe void brqa(global::UGC.UGThemeGridUnique* p0, int p1, int p2) { }
-        internal static unsafe void brqb(global::UGC.UGThemeGridUnique* p0) { }
-        internal static unsafe void brpb(global::UGC.UGThemeGridRange* p0, double p1) { }
+        internal static unsafe void bqty(global::UGC.UGRefTranslaterListener* p0) { }
+        internal static unsafe void aots(global::NativeLayouts.NativeLayoutBlock23* p0) { }
+        internal static unsafe void bnej(global::OGDC.NativeBlock32Unit92* p0) { }
+        internal static unsafe long* bngn(global::NativeLayouts.ProfileMap* p0, global::OGDC.OgdcUnicodeString* p1) { return default; }
+        internal static unsafe void brgb(global::UGC.UGMapEditorWnd* p0, global::UGC.UGLayer* p1, int p2, global::SuperMap.Data.GeometryType p3, int p4, byte p5, byte p6) { }
         internal static unsafe int brai(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void brpn(global::UGC.UGThemeGridUnique* p0, int p1, uint p2) { }
         internal static unsafe void brah(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe void broo(global::UGC.UGThemeGridRange* p0, int p1, double p2) { }
+        internal static unsafe void brgb(global::UGC.UGMapEditorWnd* p0, global::UGC.UGLayer* p1, int p2, global::SuperMap.Data.GeometryType p3, int p4, byte p5, int p6) { }
+        internal static unsafe void brgw(global::UGC.UGMapEditorWnd* p0) { }
         internal static unsafe double bqyd(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void bpvx(global::OGDC.OgdcUnicodeString* p0) { }
         internal static unsafe void bqyc(global::UGC.UGMap* p0, double p1) { }
-        internal static unsafe void bron(global::UGC.UGThemeGridRange* p0, int p1, int p2) { }
+        internal static unsafe int brhs(global::OGDC.OgdcUnicodeString* p0) { return default; }
         internal static unsafe double bqyb(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void brol(global::UGC.UGThemeGridRange* p0) { }
-        internal static unsafe int brok(global::UGC.UGThemeGridRange* p0) { return default; }
-        internal static unsafe void brot(global::UGC.UGThemeGridRange* p0, int p1, uint p2) { }
         internal static unsafe void bqya(global::UGC.UGMap* p0, double p1) { }
         internal static unsafe int bqxi(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void* bqui(int p0, int p1, int p2) { return default; }
+        internal static unsafe void brpt(global::UGC.UGThemeGridUnique* p0, void* p1) { }
         internal static unsafe void bqxj(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int brba(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void brpr(global::UGC.UGThemeGridUnique* p0, int p1, byte p2) { }
+        internal static unsafe long* bnrc(global::NativeLayouts.ForwardIterator p0, global::NativeLayouts.ForwardIterator p1, long* p2, global::NativeLayouts.LongAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
+        internal static unsafe int brpq(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
         internal static unsafe void brbb(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void brpn(global::UGC.UGThemeGridUnique* p0, int p1, void* p2) { }
+        internal static unsafe void bnre(long* p0, long* p1, long* p2, long p3, long p4) { }
         internal static unsafe int brbc(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int brpm(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
+        internal static unsafe void broz(global::UGC.UGThemeGridRange* p0, void* p1) { }
+        internal static unsafe void brpl(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { }
+        internal static unsafe void brox(global::UGC.UGThemeGridRange* p0, int p1, byte p2) { }
+        internal static unsafe double brpk(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
         internal static unsafe void brbd(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe int brow(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
+        internal static unsafe void brot(global::UGC.UGThemeGridRange* p0, int p1, void* p2) { }
+        internal static unsafe int brpv(global::UGC.UGThemeGridUnique* p0, double p1) { return default; }
         internal static unsafe double brbg(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void* bros(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
+        internal static unsafe void brov(global::UGC.UGThemeGridRange* p0, int p1, double p2) { }
+        internal static unsafe double brou(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
         internal static unsafe void brbf(global::UGC.UGMap* p0, double p1) { }
         internal static unsafe int brbh(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe long* bnrp(global::NativeLayouts.NativeRecord8Byte91 p0, global::NativeLayouts.NativeRecord8Byte91 p1, long* p2, global::NativeLayouts.LongAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
+        internal static unsafe int brqc(global::UGC.UGThemeGridUnique* p0) { return default; }
         internal static unsafe void brbi(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int bqxk(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int brps(global::UGC.UGThemeGridUnique* p0) { return default; }
         internal static unsafe void bqxl(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void brpt(global::UGC.UGThemeGridUnique* p0, uint p1) { }
         internal static unsafe global::UGC.UGChartSetting* bqwn(global::UGC.UGMap* p0) { return default; }
-        internal static int bqvh(object p0) { return default; }
-        internal static int bqvq(object p0) { return default; }
-        internal static global::SuperMap.Data.CoordSysTransMethod bqva(object p0) { return default; }
-        internal static void bquz(object p0, global::SuperMap.Data.CoordSysTransMethod p1) { }
-        internal static unsafe void bqvb(object p0, global::UGC.UGGeoTransParams* p1) { }
+        internal static unsafe global::UGC.UGTheme.UGClassType brpa(global::UGC.UGThemeGridRange* p0) { return default; }
+        internal static unsafe void* bqvh(void* p0) { return default; }
+        internal static unsafe void* bqvq(void* p0) { return default; }
+        internal static unsafe global::SuperMap.Data.CoordSysTransMethod bqva(void* p0) { return default; }
+        internal static unsafe void bquz(void* p0, global::SuperMap.Data.CoordSysTransMethod p1) { }
+        internal static unsafe double bqrz(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void bqqt(global::UGC.UGLayer* p0, double p1) { }
+        internal static unsafe void bqvb(void* p0, global::UGC.UGGeoTransParams* p1) { }
+        internal static unsafe int bqsa(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void brpb(global::UGC.UGThemeGridRange* p0, double p1) { }
         internal static unsafe int brbj(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void bqqu(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe void brbk(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int bqhh(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int brpu(global::UGC.UGThemeGridUnique* p0, double p1) { return default; }
+        internal static unsafe void brpw(global::UGC.UGThemeGridUnique* p0, double p1) { }
         internal static unsafe void bras(global::UGC.UGMap* p0, byte p1) { }
+        internal static long akgp;
+        internal static unsafe void bntm(global::NativeLayouts.EkoHandle* p0, global::NativeLayouts.EkoHandle* p1) { }
         internal static unsafe int brbo(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void bnto(global::NativeLayouts.EkoHandle* p0, global::NativeLayouts.EkoHandle* p1) { }
         internal static unsafe void brbn(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void brpz(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { }
         internal static unsafe int brbm(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void brqa(global::UGC.UGThemeGridUnique* p0, int p1, int p2) { }
         internal static unsafe void brbl(global::UGC.UGMap* p0, int p1) { }
+        internal static unsafe void bntr(global::NativeLayouts.EkpHandle* p0, global::NativeLayouts.EkpHandle* p1) { }
+        internal static unsafe void bntt(global::NativeLayouts.EkpHandle* p0, global::NativeLayouts.EkpHandle* p1) { }
         internal static unsafe int brbt(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void broo(global::UGC.UGThemeGridRange* p0, int p1, double p2) { }
+        internal static unsafe void brqb(global::UGC.UGThemeGridUnique* p0) { }
+        internal static unsafe void bntv(global::NativeLayouts.EkqHandle* p0, global::NativeLayouts.EkqHandle* p1) { }
+        internal static unsafe void bntx(global::NativeLayouts.EkqHandle* p0, global::NativeLayouts.EkqHandle* p1) { }
         internal static unsafe void brbu(global::UGC.UGMap* p0, int p1) { }
+        internal static unsafe void bntz(global::NativeLayouts.EkrHandle* p0, global::NativeLayouts.EkrHandle* p1) { }
+        internal static unsafe void bnub(global::NativeLayouts.EkrHandle* p0, global::NativeLayouts.EkrHandle* p1) { }
         internal static unsafe int brbz(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void bnuc(global::NativeLayouts.EksHandle* p0, global::NativeLayouts.EksHandle* p1) { }
+        internal static unsafe void brpn(global::UGC.UGThemeGridUnique* p0, int p1, uint p2) { }
         internal static unsafe void brca(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe global::UGC.UGMap.UGTimeTextPosition brcb(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void bron(global::UGC.UGThemeGridRange* p0, int p1, int p2) { }
         internal static unsafe void brcc(global::UGC.UGMap* p0, global::UGC.UGMap.UGTimeTextPosition p1) { }
+        internal static unsafe void bnue(global::NativeLayouts.EksHandle* p0, global::NativeLayouts.EksHandle* p1) { }
+        internal static unsafe void brol(global::UGC.UGThemeGridRange* p0) { }
+        internal static unsafe void bnws(global::NativeLayouts.EktTree* p0, global::NativeLayouts.EktTree* p1) { }
         internal static unsafe int brch(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe int brok(global::UGC.UGThemeGridRange* p0) { return default; }
+        internal static unsafe void brot(global::UGC.UGThemeGridRange* p0, int p1, uint p2) { }
         internal static unsafe void brci(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe void bqwv(global::UGC.UGMap* p0, int p1) { }
         internal static unsafe void brbe(global::UGC.UGMap* p0, int p1) { }
         internal static unsafe void brcn(global::UGC.UGMapEditorWnd* p0) { }
         internal static unsafe void bqzq(global::UGC.UGMap* p0, double p1) { }
-        internal static void bqve(object p0) { }
+        internal static unsafe void bqve(void* p0) { }
         internal static int bqtn() { return default; }
-        internal static int bqtz() { return default; }
-        internal static void bqtm(object p0, byte p1) { }
+        internal static unsafe void* bqtz() { return default; }
+        internal static unsafe void bqtm(void* p0, byte p1) { }
         internal static unsafe int bqtv(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bqtw(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void bnuz(global::NativeLayouts.EkoHandle* p0) { }
+        internal static unsafe void bnvj(global::NativeLayouts.EkpHandle* p0) { }
         internal static unsafe int brat(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void bnvs(global::NativeLayouts.EkqHandle* p0) { }
+        internal static unsafe void bnwb(global::NativeLayouts.EkrHandle* p0) { }
         internal static unsafe void brau(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void bnwy(global::UGC.UgcHandle* p0) { }
         internal static unsafe int bqyg(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bqyh(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int brav(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void braw(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int bqyy(global::UGC.UGMap* p0) { return default; }
+        internal static unsafe void bnwk(global::NativeLayouts.EksHandle* p0) { }
         internal static unsafe void bqyx(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int brcp(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe void brco(global::UGC.UGMapEditorWnd* p0, byte p1) { }
@@ -331,27 +346,6 @@ internal unsafe partial class Module1
         internal static unsafe void bqyv(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe global::UGC.UGMap.UGGridType bqyu(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bqyt(global::UGC.UGMap* p0, global::UGC.UGMap.UGGridType p1) { }
-        internal static unsafe long* bnrc(global::NativeLayouts.ForwardIterator p0, global::NativeLayouts.ForwardIterator p1, long* p2, global::NativeLayouts.LongAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static unsafe void bnre(long* p0, long* p1, long* p2, long p3, long p4) { }
-        internal static unsafe long* bnrp(global::NativeLayouts.NativeRecord8Byte91 p0, global::NativeLayouts.NativeRecord8Byte91 p1, long* p2, global::NativeLayouts.LongAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static long akgp;
-        internal static unsafe void bntm(global::NativeLayouts.EkoHandle* p0, global::NativeLayouts.EkoHandle* p1) { }
-        internal static unsafe void bnto(global::NativeLayouts.EkoHandle* p0, global::NativeLayouts.EkoHandle* p1) { }
-        internal static unsafe void bntr(global::NativeLayouts.EkpHandle* p0, global::NativeLayouts.EkpHandle* p1) { }
-        internal static unsafe void bntt(global::NativeLayouts.EkpHandle* p0, global::NativeLayouts.EkpHandle* p1) { }
-        internal static unsafe void bntv(global::NativeLayouts.EkqHandle* p0, global::NativeLayouts.EkqHandle* p1) { }
-        internal static unsafe void bntx(global::NativeLayouts.EkqHandle* p0, global::NativeLayouts.EkqHandle* p1) { }
-        internal static unsafe void bntz(global::NativeLayouts.EkrHandle* p0, global::NativeLayouts.EkrHandle* p1) { }
-        internal static unsafe void bnub(global::NativeLayouts.EkrHandle* p0, global::NativeLayouts.EkrHandle* p1) { }
-        internal static unsafe void bnuc(global::NativeLayouts.EksHandle* p0, global::NativeLayouts.EksHandle* p1) { }
-        internal static unsafe void bnue(global::NativeLayouts.EksHandle* p0, global::NativeLayouts.EksHandle* p1) { }
-        internal static unsafe void bnws(global::NativeLayouts.EktTree* p0, global::NativeLayouts.EktTree* p1) { }
-        internal static unsafe void bnuz(global::NativeLayouts.EkoHandle* p0) { }
-        internal static unsafe void bnvj(global::NativeLayouts.EkpHandle* p0) { }
-        internal static unsafe void bnvs(global::NativeLayouts.EkqHandle* p0) { }
-        internal static unsafe void bnwb(global::NativeLayouts.EkrHandle* p0) { }
-        internal static unsafe void bnwy(global::UGC.UgcHandle* p0) { }
-        internal static unsafe void bnwk(global::NativeLayouts.EksHandle* p0) { }
         internal static unsafe global::NativeLayouts.EntryNode* bobh(global::NativeLayouts.EleBuffer* p0, ulong p1, int p2) { return default; }
         internal static unsafe global::NativeLayouts.EmdNode* bobj(global::NativeLayouts.ElhBuffer* p0, ulong p1, int p2) { return default; }
         internal static unsafe global::NativeLayouts.EmiNode* bobl(global::NativeLayouts.ElmBuffer* p0, ulong p1, int p2) { return default; }

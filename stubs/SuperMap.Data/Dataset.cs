@@ -6,7 +6,7 @@ namespace SuperMap.Data
     public class Dataset
     {
         internal IntPtr ugcHandle { get; set; }
-        public object Type { get; set; }
+        public DatasetType Type { get; set; }
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
     }

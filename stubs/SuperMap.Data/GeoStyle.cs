@@ -10,5 +10,8 @@ namespace SuperMap.Data
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }
         public double LineWidth { get; set; }
+        public int LineSymbolID { get; set; }
+        public int MarkerSymbolID { get; set; }
+        public int FillSymbolID { get; set; }
     }
 }

@@ -98,7 +98,7 @@ namespace SuperMap.Mapping
         /// <summary>
         /// 可视化层使用完成后需要释放资源。
         /// </summary>
-        private void DisposeForc()
+        protected void DisposeForc()
         {
             if (!m_isDisposable)
             {

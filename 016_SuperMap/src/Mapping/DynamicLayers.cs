@@ -8,7 +8,7 @@ namespace SuperMap.Mapping
     /// <summary>
     /// 动态图层类
     /// </summary>
-    public partial class DynamicLayers : System.Collections.IEnumerable
+    public unsafe partial class DynamicLayers : System.Collections.IEnumerable
     {
         /// <summary>
         /// Set to null by ClearHandle, after which IsDisposed is true because the map reference is

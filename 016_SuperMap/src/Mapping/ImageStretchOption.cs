@@ -37,7 +37,7 @@ namespace SuperMap.Mapping
         {
             if (stretchOption != null)
             {
-                this.StretchType = stretchOption.m_ImageStretchType;
+                this.m_ImageStretchType = stretchOption.m_ImageStretchType;
 
                 this.StandardDeviationStretchFactor = stretchOption.m_StandardDeviationStretchFactor;
 

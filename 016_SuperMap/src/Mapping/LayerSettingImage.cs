@@ -128,7 +128,7 @@ namespace SuperMap.Mapping
             // images.
             this.DisplayBandIndexes = image.DisplayBandIndexes;
             this.DisplayMode = image.DisplayMode;
-            this.ColorDictionary = image.ColorDictionary;
+            this.m_clrDict = image.ColorDictionary;
             Layer layer = base.m_layer;
             if (layer != null)
             {

@@ -265,6 +265,19 @@ namespace SuperMap.Mapping
 		/// </summary>
 		public TextStyle Style
 		{
+			get
+			{
+				if (null != m_ThemeLabelRangeItems)
+				{
+					int index = m_ThemeLabelRangeItems.IndexOf(this);
+					if (-1 == index)
+					{
+						throw new ObjectDisposedException("ThemeLabelRangeItem", RS.GetString(RS.HasDisposed));
+					}
+					m_textStyle = m_ThemeLabelRangeItems.GetStyle(index);
+				}
+				return m_textStyle;
+			}
 			// When attached, the style is passed to the collection. When detached, the value is
 			// copied into this item's own style, so value stays owned by the caller.
 			set

@@ -277,6 +277,19 @@ namespace SuperMap.Mapping
 		/// </summary>
 		public TextStyle Style
 		{
+			get
+			{
+				if (null != m_ThemeLabelUniqueItems)
+				{
+					int index = m_ThemeLabelUniqueItems.IndexOf(this);
+					if (-1 == index)
+					{
+						throw new ObjectDisposedException("ThemeLabelUniqueItem", RS.GetString(RS.HasDisposed));
+					}
+					m_textStyle = m_ThemeLabelUniqueItems.GetStyle(index);
+				}
+				return m_textStyle;
+			}
 			// When attached, the collection applies the style. When detached, the value is copied
 			// into this item's own style, so the caller keeps ownership of value.
 			set

@@ -262,6 +262,19 @@ namespace SuperMap.Mapping
 		/// </summary>
 		public unsafe GeoStyle Style
 		{
+			get
+			{
+				if (null != m_themeRange)
+				{
+					int index = m_themeRange.IndexOf(this);
+					if (-1 == index)
+					{
+						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
+					}
+					m_geoStyle = m_themeRange.GetStyle(index);
+				}
+				return m_geoStyle;
+			}
 			set
 			{
 				ThemeRange themeRange = m_themeRange;

@@ -237,6 +237,19 @@ namespace SuperMap.Mapping
 		/// </summary>
 		public unsafe GeoStyle Style
 		{
+			get
+			{
+				if (null != m_themeUnique)
+				{
+					int index = m_themeUnique.IndexOf(this);
+					if (-1 == index)
+					{
+						throw new ObjectDisposedException("ThemeUniqueItem", RS.GetString(RS.HasDisposed));
+					}
+					m_style = m_themeUnique.GetStyle(index);
+				}
+				return m_style;
+			}
 			set
 			{
 				ThemeUnique themeUnique = m_themeUnique;

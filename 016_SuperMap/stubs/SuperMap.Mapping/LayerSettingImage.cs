@@ -6,7 +6,7 @@ namespace SuperMap.Mapping
 {
     unsafe partial class LayerSettingImage
     {
-        public object DisplayBandIndexes { get; set; }
+        public int[] DisplayBandIndexes { get; set; }
         public object VisibleSubLayers { get; set; }
     }
 }

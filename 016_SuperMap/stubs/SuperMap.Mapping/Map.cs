@@ -7,9 +7,7 @@ namespace SuperMap.Mapping
     unsafe partial class Map
     {
         public void Close(bool p0) { }
-        public void InitializeMap(global::SuperMap.Data.Workspace p0, object p1) { }
-        public void InitializeMap(object p0, object p1) { }
-        public void InitializeMap(object p0, global::SuperMap.UI.MapControl p1) { }
+        internal void InitializeMap(global::SuperMap.Data.Workspace p0, global::SuperMap.UI.MapControl p1) { }
         public void Reset(global::SuperMap.Data.Workspace p0) { }
         internal unsafe global::System.Drawing.Size GetMapClientSize(global::UGC.UGMap* p0) { return default; }
         public void DisposeSelf() { }

@@ -12,5 +12,6 @@ namespace SuperMap.Mapping
         public bool IsDisposed { get; set; }
         public bool AddToHead(global::SuperMap.Mapping.ThemeLabelRangeItem p0, bool p1) { return default; }
         public bool AddToTail(global::SuperMap.Mapping.ThemeLabelRangeItem p0, bool p1) { return default; }
+        public global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
     }
 }

@@ -16,5 +16,6 @@ namespace SuperMap.Mapping
         public void SetOffsetX(int p0, double p1) { }
         public double GetOffsetY(int p0) { return default; }
         public void SetOffsetY(int p0, double p1) { }
+        public global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
     }
 }

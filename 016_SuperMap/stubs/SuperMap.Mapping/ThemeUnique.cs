@@ -14,5 +14,6 @@ namespace SuperMap.Mapping
         public string GetCaption(int p0) { return default; }
         public void SetCaption(int p0, string p1) { }
         public void SetStyle(int p0, global::SuperMap.Data.GeoStyle p1) { }
+        public global::SuperMap.Data.GeoStyle GetStyle(int p0) { return default; }
     }
 }

@@ -3,18 +3,18 @@ using System;
 
 namespace UGC
 {
-    internal unsafe struct UGAlignType
+    internal enum UGAlignType
     {
-        internal static global::UGC.UGAlignType Lefts;
-        internal static global::UGC.UGAlignType Rights;
-        internal static global::UGC.UGAlignType Tops;
-        internal static global::UGC.UGAlignType Bottoms;
-        internal static global::UGC.UGAlignType HorizontalCenters;
-        internal static global::UGC.UGAlignType VerticalCenters;
-        internal static global::UGC.UGAlignType CenterHorizontal;
-        internal static global::UGC.UGAlignType CenterVertical;
-        internal static object Horizontals;
-        internal static object Verticals;
-        internal static object Groups;
+        Lefts,
+        Rights,
+        Tops,
+        Bottoms,
+        HorizontalCenters,
+        VerticalCenters,
+        CenterHorizontal,
+        CenterVertical,
+        Horizontals,
+        Verticals,
+        Groups,
     }
 }

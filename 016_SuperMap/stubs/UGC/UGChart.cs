@@ -34,7 +34,7 @@ namespace UGC
         internal static unsafe void SetLayerRepresentationEnabled(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int IsCrossroadOptimized(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetCrossroadOptimized(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int GetLayerFillmarkearOrgMode(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe global::UGC.UGGraphics.BrushOrgMode GetLayerFillmarkearOrgMode(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayerFillmarkearOrgMode(global::UGC.UGLayer* p0, global::UGC.UGGraphics.BrushOrgMode p1) { }
         internal static unsafe int IsOverlapDisplayed(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetOverlapDisplayed(global::UGC.UGLayer* p0, byte p1) { }
@@ -58,7 +58,7 @@ namespace UGC
         internal static unsafe void SetFullLabelEnabled(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int IsVisibleScale(global::UGC.UGLayer* p0, double p1, char* p2, int p3) { return default; }
         internal static unsafe int SetLayerControlLayer(global::UGC.UGLayer* p0, global::UGC.UGLayer* p1) { return default; }
-        internal static unsafe int SetLayerControlLayer(global::UGC.UGLayer* p0, object p1) { return default; }
+        internal static unsafe int SetLayerControlLayer(global::UGC.UGLayer* p0, void* p1) { return default; }
         internal static unsafe int GetLayerGridFunctionType(global::UGC.UGLayer* p0, int p1) { return default; }
         internal static unsafe void RemoveLayerGridFunction(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe int GetLayerGridFunctionCount(global::UGC.UGLayer* p0) { return default; }

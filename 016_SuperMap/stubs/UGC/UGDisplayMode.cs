@@ -3,9 +3,9 @@ using System;
 
 namespace UGC
 {
-    internal unsafe struct UGDisplayMode
+    internal enum UGDisplayMode
     {
-        internal static global::UGC.UGDisplayMode Composite;
-        internal static global::UGC.UGDisplayMode Stretched;
+        Composite,
+        Stretched,
     }
 }

@@ -6,6 +6,6 @@ namespace UGC
     internal unsafe struct UGDrawing
     {
         internal static unsafe global::UGC.UGGraphics* SetGraphics(global::UGC.UGDrawing* p0, global::UGC.UGGraphics* p1) { return default; }
-        internal static unsafe void Draw(global::UGC.UGDrawing* p0, object p1) { }
+        internal static unsafe void Draw(global::UGC.UGDrawing* p0, global::System.IntPtr p1) { }
     }
 }

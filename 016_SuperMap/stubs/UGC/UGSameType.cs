@@ -3,7 +3,7 @@ using System;
 
 namespace UGC
 {
-    internal unsafe struct UGSameType
+    internal enum UGSameType
     {
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace UGC
 {
-    internal unsafe struct UGSpaceAlignType
+    internal enum UGSpaceAlignType
     {
     }
 }

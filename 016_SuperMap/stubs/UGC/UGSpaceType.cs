@@ -3,7 +3,7 @@ using System;
 
 namespace UGC
 {
-    internal unsafe struct UGSpaceType
+    internal enum UGSpaceType
     {
     }
 }
