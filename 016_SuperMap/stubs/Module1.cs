@@ -5,6 +5,7 @@ internal unsafe partial class Module1
 {
         // The native allocator's free: nothing native is ever allocated here.
         internal static unsafe void delete(void* p0) { }
+        internal static void delete(long p0) { }
         internal static unsafe void delete(void* p0, void* p1) { }
         internal static unsafe void bqpg(global::UGC.UGRasterBandInfo* p0, global::UGC.UGRasterBandInfo* p1) { }
         internal static unsafe void bqdo(global::UGC.UGDynamicLayerBase* p0, int p1) { }
@@ -14,12 +15,12 @@ internal unsafe partial class Module1
         internal static unsafe void bqpe(global::UGC.UGRasterBandInfo* p0) { }
         internal static unsafe void bpyv(global::OGDC.OgdcPoint3D* p0) { }
         internal static unsafe uint* bmts(global::NativeLayouts.UIntIterator p0, global::NativeLayouts.UIntIterator p1, uint* p2, global::NativeLayouts.UIntAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static unsafe int bqej(global::UGC.UGStreamLayer* p0) { return default; }
+        internal static unsafe void* bqej(global::UGC.UGStreamLayer* p0) { return default; }
         internal static unsafe int bqee(void* p0) { return default; }
         internal static unsafe void bqed(void* p0, int p1) { }
         internal static unsafe void bmtu(uint* p0, uint* p1, uint* p2, long p3, long p4) { }
         internal static unsafe uint* bmuh(global::NativeLayouts.NativeRecord8Byte95 p0, global::NativeLayouts.NativeRecord8Byte95 p1, uint* p2, global::NativeLayouts.UIntAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static unsafe int bqel(global::UGC.UGStreamLayer* p0) { return default; }
+        internal static unsafe void* bqel(global::UGC.UGStreamLayer* p0) { return default; }
         internal static unsafe global::UGC.UGMessageAdapter.UGMessageAdapterType bqdv(void* p0) { return default; }
         internal static unsafe global::UGC.UGMessageTransport.UGMessageTransportType bqef(void* p0) { return default; }
         internal static unsafe int brfp(global::UGC.UGMapEditorWnd* p0) { return default; }
@@ -28,7 +29,7 @@ internal unsafe partial class Module1
         internal static unsafe void bqeh(global::UGC.UGStreamLayer* p0, double p1) { }
         internal static unsafe int brin(global::UGC.UGTrackingLayer* p0) { return default; }
         internal static unsafe void brio(global::UGC.UGTrackingLayer* p0, byte p1) { }
-        internal static unsafe int bqem(global::UGC.UGStreamLayer* p0) { return default; }
+        internal static unsafe void* bqem(global::UGC.UGStreamLayer* p0) { return default; }
         internal static unsafe void bqdw(void* p0, global::System.IntPtr p1) { }
         internal static unsafe int brir(global::UGC.UGTrackingLayer* p0) { return default; }
         internal static unsafe void bris(global::UGC.UGTrackingLayer* p0, byte p1) { }
@@ -78,9 +79,9 @@ internal unsafe partial class Module1
         internal static unsafe int brje(global::UGC.UGTrackingLayer* p0) { return default; }
         internal static unsafe void bqsp(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int bqeq(global::UGC.UGStreamLayer* p0) { return default; }
-        internal static unsafe void* bqsk(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe uint bqsk(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqge(global::UGC.UGThemeLabel* p0, global::UGC.UGThemeLabel.UGLabelType p1) { }
-        internal static unsafe void bqsl(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe void bqsl(global::UGC.UGLayer* p0, uint p1) { }
         internal static unsafe int bqsm(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe int bqwo(global::UGC.UGMap* p0) { return default; }
         internal static long ailu;
@@ -91,7 +92,7 @@ internal unsafe partial class Module1
         internal static long aion;
         internal static unsafe int brfr(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe double bqgp(global::UGC.UGThemeLabel* p0) { return default; }
-        internal static unsafe void* bqtd(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe int bqtd(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqzp(global::UGC.UGMap* p0, double p1, double p2, int p3) { }
         internal static unsafe void brfq(global::UGC.UGMapEditorWnd* p0, byte p1) { }
         internal static unsafe double bqgn(global::UGC.UGThemeLabel* p0) { return default; }
@@ -101,7 +102,7 @@ internal unsafe partial class Module1
         internal static unsafe void bnby(global::OGDC.OgdcHistogram* p0, ulong p1, global::NativeLayouts.HistogramAllocator* p2, long p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { }
         internal static unsafe global::OGDC.OgdcHistogram* bncc(global::OGDC.OgdcHistogram* p0, global::OGDC.OgdcHistogram* p1, global::OGDC.OgdcHistogram* p2, global::NativeLayouts.HistogramAllocator* p3, long p4, global::NativeLayouts._Nonscalar_ptr_iterator_tag p5) { return default; }
         internal static unsafe int brfu(global::UGC.UGMapEditorWnd* p0, global::UGC.UGSpaceType p1, global::UGC.UGSpaceAlignType p2) { return default; }
-        internal static unsafe void bqtc(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe void bqtc(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe void bpyj(global::OGDC.OgdcHistogram* p0) { }
         internal static unsafe int brdo(void* p0) { return default; }
         internal static unsafe global::UGC.UGDisplayMode bqtf(global::UGC.UGLayer* p0) { return default; }
@@ -113,9 +114,9 @@ internal unsafe partial class Module1
         internal static unsafe void bqss(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe void bpyj(global::OGDC.OgdcHistogram* p0, global::OGDC.OgdcHistogram* p1) { }
         internal static unsafe int breu(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe void* bqsb(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe uint bqsb(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void brev(global::UGC.UGMapEditorWnd* p0, int p1) { }
-        internal static unsafe void bqqv(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe void bqqv(global::UGC.UGLayer* p0, uint p1) { }
         internal static unsafe void bqwm(global::UGC.UGMap* p0, global::UGC.UGWorkspace* p1) { }
         internal static unsafe int brew(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe double bqsw(global::UGC.UGLayer* p0) { return default; }
@@ -128,11 +129,11 @@ internal unsafe partial class Module1
         internal static unsafe void bqsz(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe void bnem(global::NativeLayouts.EhpValue* p0, global::NativeLayouts.EhpValue* p1) { }
         internal static unsafe void brfd(global::UGC.UGMapEditorWnd* p0, byte p1) { }
-        internal static unsafe void* bqsi(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe uint bqsi(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bndr(global::UGC.UGBlockHandle* p0) { }
         internal static unsafe void bqyj(global::UGC.UGMap* p0, global::UGC.UGStyle* p1) { }
         internal static unsafe double brfa(global::UGC.UGMapEditorWnd* p0) { return default; }
-        internal static unsafe void bqsj(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe void bqsj(global::UGC.UGLayer* p0, uint p1) { }
         internal static unsafe uint bqxc(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void brfb(global::UGC.UGMapEditorWnd* p0, double p1) { }
         internal static unsafe double bqsc(global::UGC.UGLayer* p0) { return default; }
@@ -219,7 +220,7 @@ internal unsafe partial class Module1
         internal static unsafe void bqty(global::UGC.UGRefTranslaterListener* p0) { }
         internal static unsafe void aots(global::NativeLayouts.NativeLayoutBlock23* p0) { }
         internal static unsafe void bnej(global::OGDC.NativeBlock32Unit92* p0) { }
-        internal static unsafe long* bngn(global::NativeLayouts.ProfileMap* p0, global::OGDC.OgdcUnicodeString* p1) { return default; }
+        internal static unsafe global::UGProfileData** bngn(global::NativeLayouts.ProfileMap* p0, global::OGDC.OgdcUnicodeString* p1) { return default; }
         internal static unsafe void brgb(global::UGC.UGMapEditorWnd* p0, global::UGC.UGLayer* p1, int p2, global::SuperMap.Data.GeometryType p3, int p4, byte p5, byte p6) { }
         internal static unsafe int brai(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void brah(global::UGC.UGMap* p0, byte p1) { }
@@ -240,20 +241,18 @@ internal unsafe partial class Module1
         internal static unsafe long* bnrc(global::NativeLayouts.ForwardIterator p0, global::NativeLayouts.ForwardIterator p1, long* p2, global::NativeLayouts.LongAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
         internal static unsafe int brpq(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
         internal static unsafe void brbb(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe void brpn(global::UGC.UGThemeGridUnique* p0, int p1, void* p2) { }
         internal static unsafe void bnre(long* p0, long* p1, long* p2, long p3, long p4) { }
         internal static unsafe int brbc(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int brpm(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
-        internal static unsafe void broz(global::UGC.UGThemeGridRange* p0, void* p1) { }
+        internal static unsafe uint brpm(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
+        internal static unsafe void broz(global::UGC.UGThemeGridRange* p0, int p1) { }
         internal static unsafe void brpl(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { }
         internal static unsafe void brox(global::UGC.UGThemeGridRange* p0, int p1, byte p2) { }
         internal static unsafe double brpk(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
         internal static unsafe void brbd(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int brow(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
-        internal static unsafe void brot(global::UGC.UGThemeGridRange* p0, int p1, void* p2) { }
         internal static unsafe int brpv(global::UGC.UGThemeGridUnique* p0, double p1) { return default; }
         internal static unsafe double brbg(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void* bros(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
+        internal static unsafe uint bros(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
         internal static unsafe void brov(global::UGC.UGThemeGridRange* p0, int p1, double p2) { }
         internal static unsafe double brou(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
         internal static unsafe void brbf(global::UGC.UGMap* p0, double p1) { }
@@ -262,7 +261,7 @@ internal unsafe partial class Module1
         internal static unsafe int brqc(global::UGC.UGThemeGridUnique* p0) { return default; }
         internal static unsafe void brbi(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int bqxk(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int brps(global::UGC.UGThemeGridUnique* p0) { return default; }
+        internal static unsafe uint brps(global::UGC.UGThemeGridUnique* p0) { return default; }
         internal static unsafe void bqxl(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe void brpt(global::UGC.UGThemeGridUnique* p0, uint p1) { }
         internal static unsafe global::UGC.UGChartSetting* bqwn(global::UGC.UGMap* p0) { return default; }

@@ -17,7 +17,7 @@ using System;
         internal static unsafe int UGMapOverlapOptions_GetAllowGraphOverlap(global::UGC.UGMapOverlapOptions* p0) { return default; }
         internal static unsafe void UGMapOverlapOptions_SetAllowGraphOverlap(global::UGC.UGMapOverlapOptions* p0, byte p1) { }
         internal static unsafe int GetItemCount(global::UGC.UGThemeGraph* p0) { return default; }
-        internal static unsafe object GetItemAt(global::UGC.UGThemeGraph* p0, int p1) { return default; }
+        internal static unsafe global::UGC.UGGraphItem* GetItemAt(global::UGC.UGThemeGraph* p0, int p1) { return default; }
         internal static unsafe int GetGraphType(global::UGC.UGThemeGraph* p0) { return default; }
         internal static unsafe void SetGraphType(global::UGC.UGThemeGraph* p0, int p1) { }
         internal static unsafe double GetBarWidth(global::UGC.UGThemeGraph* p0) { return default; }
@@ -47,9 +47,9 @@ using System;
         internal static unsafe int IsNegativeDisplayed(global::UGC.UGThemeGraph* p0) { return default; }
         internal static unsafe void SetNegativeDisplayed(global::UGC.UGThemeGraph* p0, byte p1) { }
         internal static unsafe int UGTrackingLayer_GetCount(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe object GetAxesColor(global::UGC.UGThemeGraph* p0) { return default; }
+        internal static unsafe uint GetAxesColor(global::UGC.UGThemeGraph* p0) { return default; }
         internal static unsafe int UGTrackingLayer_GetVisible(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe void SetAxesColor(global::UGC.UGThemeGraph* p0, void* p1) { }
+        internal static unsafe void SetAxesColor(global::UGC.UGThemeGraph* p0, uint p1) { }
         internal static unsafe void UGTrackingLayer_SetVisible(global::UGC.UGTrackingLayer* p0, byte p1) { }
         internal static unsafe int IsAxesDisplayed(global::UGC.UGThemeGraph* p0) { return default; }
         internal static unsafe void SetAxesDisplayed(global::UGC.UGThemeGraph* p0, byte p1) { }
@@ -84,7 +84,7 @@ using System;
         internal static unsafe void SetGraduatedMode(global::UGC.UGThemeGraph* p0, int p1) { }
         internal static unsafe int IsOffsetFixed(global::UGC.UGThemeSymbol* p0) { return default; }
         internal static unsafe void SetOffsetFixed(global::UGC.UGThemeSymbol* p0, byte p1) { }
-        internal static unsafe object GetGraphOptions(global::UGC.UGThemeGraph* p0) { return default; }
+        internal static unsafe void* GetGraphOptions(global::UGC.UGThemeGraph* p0) { return default; }
         internal static unsafe int IsAllDirectionsOverlappedAvoided(global::UGC.UGThemeSymbol* p0) { return default; }
         internal static unsafe void SetAllDirectionsOverlappedAvoided(global::UGC.UGThemeSymbol* p0, byte p1) { }
         internal static unsafe int ExchangeItem(global::UGC.UGThemeGraph* p0, int p1, int p2) { return default; }
@@ -103,8 +103,8 @@ using System;
         internal static unsafe void SetGridSpecialValueTransparent(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe double GetGridSpecialValue(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetGridSpecialValue(global::UGC.UGLayer* p0, double p1) { }
-        internal static unsafe object GetGridSpecialValueColor(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetGridSpecialValueColor(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe uint GetGridSpecialValueColor(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void SetGridSpecialValueColor(global::UGC.UGLayer* p0, uint p1) { }
         internal static unsafe int GetGridImageInterpolationMode(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetGridImageInterpolationMode(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe int GetGridBackgroundTransparent(global::UGC.UGLayer* p0) { return default; }
@@ -113,12 +113,12 @@ using System;
         internal static unsafe void SetGridBackgroundReplace(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe double GetGridBackgroundValue(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetGridBackgroundValue(global::UGC.UGLayer* p0, double p1) { }
-        internal static unsafe object GetGridBackgroundColor(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetGridBackgroundColor(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe uint GetGridBackgroundColor(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void SetGridBackgroundColor(global::UGC.UGLayer* p0, uint p1) { }
         internal static unsafe int GetGridTransparent(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetGridTransparent(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe object GetGridTransparentColor(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetGridTransparentColor(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe uint GetGridTransparentColor(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void SetGridTransparentColor(global::UGC.UGLayer* p0, uint p1) { }
         internal static unsafe int GetGridTransparentColorTolerance(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetGridTransparentColorTolerance(global::UGC.UGLayer* p0, byte p1) { }
     }

@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class ColorDictionary
     {
-        public global::SuperMap.Data.ColorDictionary CreateObjectsManagedInstance() { return default; }
+        internal static global::SuperMap.Data.ColorDictionary CreateObjectsManagedInstance() { return new global::SuperMap.Data.ColorDictionary(); }
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
     }

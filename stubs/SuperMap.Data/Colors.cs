@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class Colors
     {
-        public static global::SuperMap.Data.Colors CreateObjectsManagedInstance() { return default; }
+        internal static global::SuperMap.Data.Colors CreateObjectsManagedInstance() { return new global::SuperMap.Data.Colors(); }
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
         public void Reset(global::SuperMap.Data.Colors p0) { }

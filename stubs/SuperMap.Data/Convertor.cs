@@ -5,11 +5,12 @@ namespace SuperMap.Data
 {
     public class Convertor
     {
-        public static global::System.Drawing.Color ToColor(object p0) { return default; }
-        internal static object ToUGColor(global::System.Drawing.Color p0) { return default; }
-        public static global::SuperMap.Data.ColorSpaceType ToColorSpaceType(object p0) { return default; }
-        public static object ToImgColorSpace(global::SuperMap.Data.ColorSpaceType p0) { return default; }
-        internal static object ToUGColorGradiemtType(global::SuperMap.Data.ColorGradientType p0) { return default; }
-        internal static unsafe int[] ToInt32Array(void* p0) { return default; }
+        // A native colour keeps red in the low byte, then green, blue and alpha.
+        public static global::System.Drawing.Color ToColor(uint p0) { return global::System.Drawing.Color.FromArgb((int)(p0 >> 24), (int)(p0 & 0xFF), (int)((p0 >> 8) & 0xFF), (int)((p0 >> 16) & 0xFF)); }
+        internal static uint ToUGColor(global::System.Drawing.Color p0) { return (uint)(p0.R | (p0.G << 8) | (p0.B << 16) | (p0.A << 24)); }
+        public static global::SuperMap.Data.ColorSpaceType ToColorSpaceType(int p0) { return (global::SuperMap.Data.ColorSpaceType)p0; }
+        public static int ToImgColorSpace(global::SuperMap.Data.ColorSpaceType p0) { return (int)p0; }
+        internal static int ToUGColorGradiemtType(global::SuperMap.Data.ColorGradientType p0) { return (int)p0; }
+        internal static unsafe int[] ToInt32Array(void* p0) { return new int[0]; }
     }
 }

@@ -5,6 +5,6 @@ namespace SuperMap.Data
 {
     public class Environment
     {
-        public static object DefaultMaxEqualZeroPrecision { get; set; }
+        public static double DefaultMaxEqualZeroPrecision { get; set; } = 1e-10;
     }
 }

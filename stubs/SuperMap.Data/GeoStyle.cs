@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoStyle
     {
-        public static global::SuperMap.Data.GeoStyle CreateObjectsManagedInstance() { return default; }
+        internal static global::SuperMap.Data.GeoStyle CreateObjectsManagedInstance() { return new global::SuperMap.Data.GeoStyle(); }
         public void Reset(global::SuperMap.Data.GeoStyle p0) { }
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }

@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class NetCDFVarInfo
     {
-        public static global::SuperMap.Data.NetCDFVarInfo CreateObjectsManagedInstance() { return default; }
+        internal static global::SuperMap.Data.NetCDFVarInfo CreateObjectsManagedInstance() { return new global::SuperMap.Data.NetCDFVarInfo(); }
         internal void ClearHandle() { }
         public void Reset(global::SuperMap.Data.NetCDFVarInfo p0) { }
         internal IntPtr ugcHandle { get; set; }

@@ -5,13 +5,13 @@ namespace SuperMap.Data
 {
     public class TextStyle
     {
-        public static global::SuperMap.Data.TextStyle CreateObjectsManagedInstance() { return default; }
+        internal static global::SuperMap.Data.TextStyle CreateObjectsManagedInstance() { return new global::SuperMap.Data.TextStyle(); }
         public void Reset(global::SuperMap.Data.TextStyle p0) { }
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }
         public string FontName { get; set; }
         public double FontWidth { get; set; }
         public double FontHeight { get; set; }
-        public object ForeColor { get; set; }
+        public global::System.Drawing.Color ForeColor { get; set; }
     }
 }

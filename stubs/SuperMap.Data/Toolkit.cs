@@ -13,6 +13,7 @@ namespace SuperMap.Data
         internal static unsafe bool IsLButtonDown(void* p0) { return default; }
         public static int ChartLicenseState { get; set; }
         internal static unsafe bool IsMouseInControl(void* p0) { return default; }
-        public static bool IsZero(double p0, object p1) { return default; }
+        public static bool IsZero(double value, double tolerance) { return Math.Abs(value) <= tolerance; }
+        public static bool IsZero(double value) { return IsZero(value, Environment.DefaultMaxEqualZeroPrecision); }
     }
 }

@@ -228,7 +228,7 @@ namespace SuperMap.Mapping
                 {
                     // The managed handle is cleared only after the native delete succeeds; if it
                     // fails, nothing changes and no removed event is raised.
-                    if (UGC.UGRenderManager.smLayerGroupMoveoutAndDeleteLayer(m_pLayerGroup, layer.m_pUGLayer) != 0)
+                    if (UGC.UGRenderManager.smLayerGroupMoveoutAndDeleteLayer(m_pLayerGroup, layer.ugcHandle) != 0)
                     {
                         layer.ClearHandle();
                     }
@@ -239,7 +239,7 @@ namespace SuperMap.Mapping
                 }
                 else
                 {
-                    if (UGC.UGRenderManager.smLayerGroupMoveoutLayer(m_pLayerGroup, layer.m_pUGLayer) == 0)
+                    if (UGC.UGRenderManager.smLayerGroupMoveoutLayer(m_pLayerGroup, layer.ugcHandle) == 0)
                     {
                         return;
                     }

@@ -14,7 +14,7 @@ namespace SuperMap.UI
     /// 编辑过程中的可视化要素的绘制选项，选项可以复合
     /// </summary>
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    public class EditHandleOptions
+    public unsafe class EditHandleOptions
     {
 
         EditHandleType m_options;

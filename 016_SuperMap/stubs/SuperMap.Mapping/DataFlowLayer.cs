@@ -6,6 +6,10 @@ namespace SuperMap.Mapping
 {
     unsafe partial class DataFlowLayer
     {
+        internal DataFlowLayer(global::UGC.UGDynamicLayer* pUGDynamicLayer) : base(pUGDynamicLayer)
+        {
+        }
+
         public void DisposeInternal() { }
     }
 }

@@ -9,6 +9,16 @@ namespace SuperMap.Mapping
         public void Add(global::SuperMap.Data.Dataset p0, object p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
         public void Add(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.Theme p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
         public void ReSetItemsList() { }
+
+        // The index of the first layer of the given name, -1 when there is none.
+        public int IndexOf(string name)
+        {
+            if (IsDisposed)
+            {
+                throw new ObjectDisposedException("Layers", RS.GetString(RS.HasDisposed));
+            }
+            return m_layers.FindIndex(layer => string.Equals(layer.Name, name, StringComparison.Ordinal));
+        }
         public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetMosaic p0, bool p1) { return default; }
         public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetVector p0, global::SuperMap.Data.DatasetVector p1, bool p2) { return default; }
         public global::SuperMap.Mapping.Layer FindLayer(string p0, ref string p1) { return default; }

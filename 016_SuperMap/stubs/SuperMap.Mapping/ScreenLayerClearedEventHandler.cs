@@ -4,5 +4,5 @@ using SuperMap.Data;
 
 namespace SuperMap.Mapping
 {
-    public delegate void ScreenLayerClearedEventHandler(object sender, ScreenLayerClearedEventArgs e);
+    public delegate void ScreenLayerClearedEventHandler(object sender, EventArgs e);
 }

@@ -8,10 +8,9 @@ namespace SuperMap.Mapping
     {
         public void InitializeManagedFields() { }
         public void InternalDisposeImpl() { }
-        public bool IsDisposed { get; set; }
         public string Expression { get; set; }
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }
-        public object IsFlowEnabled { get; set; }
+        public bool IsFlowEnabled { get; set; }
     }
 }

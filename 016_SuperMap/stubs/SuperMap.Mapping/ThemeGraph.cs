@@ -9,11 +9,10 @@ namespace SuperMap.Mapping
         public void InitializeManagedFields() { }
         public void CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1, global::SuperMap.Data.LinkItems p2) { }
         public void ReleaseNative() { }
-        public bool IsDisposed { get; set; }
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }
-        public object IsFlowEnabled { get; set; }
-        public object IsOverlapAvoided { get; set; }
+        public bool IsFlowEnabled { get; set; }
+        public bool IsOverlapAvoided { get; set; }
         internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGraph p0, global::System.EventArgs p1) { }
     }
 }

@@ -6,10 +6,23 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGraphItem
     {
-        public void InitializeManagedFields(bool p0) { }
-        public void InternalDisposeImpl() { }
+        private void InitializeManagedFields(bool disposable)
+        {
+            m_isDisposable = disposable;
+        }
+
+        // Nothing native is allocated here: releasing drops the wrappers and the pointer.
+        private void InternalDisposeImpl()
+        {
+            ClearHandle();
+        }
+
         public string Caption { get; set; }
         public string GraphExpression { get; set; }
-        internal void SetugcHandle(object p0) { }
+
+        internal void SetugcHandle(global::UGC.UGGraphItem* pUGGraphItem)
+        {
+            m_pUGGraphItem = pUGGraphItem;
+        }
     }
 }

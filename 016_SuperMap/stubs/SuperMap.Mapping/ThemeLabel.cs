@@ -14,7 +14,6 @@ namespace SuperMap.Mapping
         public void SetVisible(int p0, bool p1) { }
         public double GetOffsetX(int p0) { return default; }
         public void SetOffsetX(int p0, double p1) { }
-        public bool IsDisposed { get; set; }
         public int Count { get; set; }
         public double GetOffsetY(int p0) { return default; }
         public void SetOffsetY(int p0, double p1) { }
@@ -23,7 +22,8 @@ namespace SuperMap.Mapping
         public void SetStart(int p0, double p1) { }
         public global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
         public void SetStyle(int p0, global::SuperMap.Data.TextStyle p1) { }
-        public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, object p5) { return default; }
+        public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5) { return default; }
+        public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.ColorGradientType p2, global::SuperMap.Data.JoinItems p3) { return default; }
         public bool AddToHead(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }
         public bool AddToTail(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }
         internal unsafe int ThemeLabel_GetSmallGeometrySignRuleCover(global::UGC.UGThemeLabel* p0) { return default; }
@@ -35,14 +35,14 @@ namespace SuperMap.Mapping
         internal unsafe void UGCLabelTheme_Setalonglinedirection(global::UGC.UGThemeLabel* p0, int p1) { }
         internal unsafe int UGCLabelTheme_GetBackType(global::UGC.UGThemeLabel* p0) { return default; }
         internal unsafe void UGCLabelTheme_SetBackType(global::UGC.UGThemeLabel* p0, int p1) { }
-        public string IsAlongLine { get; set; }
-        public string IsAngleFixed { get; set; }
-        public string IsFlowEnabled { get; set; }
+        public bool IsAlongLine { get; set; }
+        public bool IsAngleFixed { get; set; }
+        public bool IsFlowEnabled { get; set; }
         public string LabelExpression { get; set; }
-        public string MaxLabelLength { get; set; }
+        public int MaxLabelLength { get; set; }
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }
-        public string OverLengthMode { get; set; }
+        public OverLengthLabelMode OverLengthMode { get; set; }
         public string RangeExpression { get; set; }
         public string UniqueExpression { get; set; }
     }

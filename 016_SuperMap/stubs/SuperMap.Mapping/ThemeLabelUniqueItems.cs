@@ -6,7 +6,7 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeLabelUniqueItems
     {
-        public bool IsDisposed { get; set; }
+        internal bool IsDisposed { get { return m_pUGThemeLabel == null; } }
         public string GetCaption(int p0) { return default; }
         public void SetCaption(int p0, string p1) { }
         public void SetStyle(int p0, global::SuperMap.Data.TextStyle p1) { }

@@ -6,6 +6,40 @@ namespace SuperMap.Mapping
 {
     unsafe partial class TrackingLayer
     {
-        public int IndexOf(string p0) { return default; }
+        // The native tracking layer holds the objects: with no native engine behind it, none is ever found.
+        public int IndexOf(string tag)
+        {
+            if (m_pUGTrackingLayer == null)
+            {
+                throw new ObjectDisposedException("TrackingLayer", RS.GetString(RS.HasDisposed));
+            }
+            return -1;
+        }
+
+        public bool Set(int index, Geometry geometry)
+        {
+            if (m_pUGTrackingLayer == null)
+            {
+                throw new ObjectDisposedException("TrackingLayer", RS.GetString(RS.HasDisposed));
+            }
+            if (index < 0 || index >= Count)
+            {
+                throw new ArgumentOutOfRangeException("index", RS.GetString(RS.ArgumentOutOfRange));
+            }
+            return false;
+        }
+
+        public Geometry Get(int index)
+        {
+            if (m_pUGTrackingLayer == null)
+            {
+                throw new ObjectDisposedException("TrackingLayer", RS.GetString(RS.HasDisposed));
+            }
+            if (index < 0 || index >= Count)
+            {
+                throw new ArgumentOutOfRangeException("index", RS.GetString(RS.ArgumentOutOfRange));
+            }
+            return null;
+        }
     }
 }

@@ -5,5 +5,5 @@ using SuperMap.Mapping;
 
 namespace SuperMap.UI
 {
-    public delegate void CustomDataRedoneEventHandler(object sender, CustomDataRedoneEventArgs e);
+    public delegate void CustomDataRedoneEventHandler(object sender, EditHistoryEventArgs e);
 }

@@ -5,5 +5,5 @@ using SuperMap.Mapping;
 
 namespace SuperMap.UI
 {
-    public delegate void CustomDataUndoneEventHandler(object sender, CustomDataUndoneEventArgs e);
+    public delegate void CustomDataUndoneEventHandler(object sender, EditHistoryEventArgs e);
 }

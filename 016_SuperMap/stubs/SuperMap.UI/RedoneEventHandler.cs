@@ -5,5 +5,5 @@ using SuperMap.Mapping;
 
 namespace SuperMap.UI
 {
-    public delegate void RedoneEventHandler(object sender, RedoneEventArgs e);
+    public delegate void RedoneEventHandler(object sender, EventArgs e);
 }

@@ -1,5 +1,6 @@
 // Stand-in for the engine's SuperMap.UI.TrackingLayerDrawingEventArgs: plain, only the members that callers use.
 using System;
+using System.Collections.Generic;
 using SuperMap.Data;
 using SuperMap.Mapping;
 
@@ -7,8 +8,16 @@ namespace SuperMap.UI
 {
     public class TrackingLayerDrawingEventArgs : EventArgs
     {
-        public TrackingLayerDrawingEventArgs(global::SuperMap.Mapping.TrackingLayer p0, global::System.Collections.Generic.List<global::SuperMap.Data.Geometry> p1, bool p2, global::SuperMap.Mapping.MapPainter p3) { }
+        public TrackingLayerDrawingEventArgs(TrackingLayer trackingLayer, List<Geometry> geometries, bool cancel, MapPainter painter)
+        {
+            TrackingLayer = trackingLayer;
+            Geometries = geometries;
+            Cancel = cancel;
+            Painter = painter;
+        }
+        public TrackingLayer TrackingLayer { get; }
         public bool Cancel { get; set; }
-        public object Geometries { get; set; }
+        public List<Geometry> Geometries { get; set; }
+        public MapPainter Painter { get; }
     }
 }

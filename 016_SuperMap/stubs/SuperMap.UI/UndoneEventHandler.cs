@@ -5,5 +5,5 @@ using SuperMap.Mapping;
 
 namespace SuperMap.UI
 {
-    public delegate void UndoneEventHandler(object sender, UndoneEventArgs e);
+    public delegate void UndoneEventHandler(object sender, EventArgs e);
 }

@@ -5,14 +5,14 @@ using SuperMap.Mapping;
 
 namespace SuperMap.UI
 {
-    public class VectorizationSetting
+    public unsafe class VectorizationSetting
     {
-        internal object ugcHandle { get; set; }
-        public object RasterLayer { get; set; }
-        public object AutoPan { get; set; }
+        internal void* ugcHandle { get; set; }
+        public Layer RasterLayer { get; set; }
+        public bool AutoPan { get; set; }
         public global::System.Drawing.Color BackgroundColor { get; set; }
-        public object ColorTolerance { get; set; }
+        public int ColorTolerance { get; set; }
         public object Filter { get; set; }
-        public object Smoothness { get; set; }
+        public int Smoothness { get; set; }
     }
 }

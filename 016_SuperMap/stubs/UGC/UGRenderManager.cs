@@ -5,8 +5,8 @@ namespace UGC
 {
     internal unsafe struct UGRenderManager
     {
-        internal static unsafe void* smSettingGetSpecialValueColor(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void smSettingSetSpecialValueColor(global::UGC.UGLayer* p0, void* p1) { }
+        internal static unsafe uint smSettingGetSpecialValueColor(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void smSettingSetSpecialValueColor(global::UGC.UGLayer* p0, uint p1) { }
         internal static unsafe double smSettingGetSpecialValue(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void smSettingSetSpecialValue(global::UGC.UGLayer* p0, double p1) { }
         internal static unsafe int smSettingGetBrightness(global::UGC.UGLayer* p0) { return default; }

@@ -5,5 +5,6 @@ namespace UGC
 {
     internal unsafe struct UGTextStyle
     {
+        internal byte m_bVisible;
     }
 }

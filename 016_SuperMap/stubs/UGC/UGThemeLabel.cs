@@ -169,7 +169,7 @@ namespace UGC
         internal void RemoveUnique(int p0, int p1) { }
         internal int GetUniqueVisibleAt(int p0) { return default; }
         internal void SetUniqueVisibleAt(int p0, byte p1) { }
-        internal int GetDefaultLabelStyle() { return default; }
+        internal UGTextStyle* GetDefaultLabelStyle() { return default; }
         internal int GetLabelRangeCount() { return default; }
         internal int IsRangeLabelVisibleAt(int p0) { return default; }
         internal double GetRangeAt(int p0) { return default; }
