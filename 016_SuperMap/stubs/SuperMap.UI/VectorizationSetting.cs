@@ -1,0 +1,18 @@
+// Stand-in for the engine's SuperMap.UI.VectorizationSetting: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.UI
+{
+    public unsafe class VectorizationSetting
+    {
+        internal void* ugcHandle { get; set; }
+        public Layer RasterLayer { get; set; }
+        public bool AutoPan { get; set; }
+        public global::System.Drawing.Color BackgroundColor { get; set; }
+        public int ColorTolerance { get; set; }
+        public object Filter { get; set; }
+        public int Smoothness { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the engine's SuperMap.Data.GeoStyle: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class GeoStyle
+    {
+        internal static global::SuperMap.Data.GeoStyle CreateObjectsManagedInstance() { return new global::SuperMap.Data.GeoStyle(); }
+        public void Reset(global::SuperMap.Data.GeoStyle p0) { }
+        internal IntPtr ugcHandle { get; set; }
+        internal void ClearHandle() { }
+        public double LineWidth { get; set; }
+        public int LineSymbolID { get; set; }
+        public int MarkerSymbolID { get; set; }
+        public int FillSymbolID { get; set; }
+    }
+}
