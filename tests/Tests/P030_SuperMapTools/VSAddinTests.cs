@@ -1,13 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AddinHost;
-using EnvDTE;
 using Microsoft.Win32;
 using SuperMap.Tools;
 using Tests.Support;
-using Programs = Tests.Support.Programs;
 using Xunit;
 
 namespace Tests.P030_SuperMapTools
@@ -87,9 +86,23 @@ namespace Tests.P030_SuperMapTools
                     }
                 }
             };
-            Application.Idle += idle;
-            AddinHost.Program.RunAddIn(dte, log ?? TextWriter.Null);
-            Application.Idle -= idle;
+            // The host's own UI thread: timers other tests left on a pool thread do not tick in its dialog.
+            var host = new Thread(() =>
+            {
+                Application.Idle += idle;
+                try
+                {
+                    AddinHost.Program.RunAddIn(dte, log ?? TextWriter.Null);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                Application.Idle -= idle;
+            });
+            host.SetApartmentState(ApartmentState.STA);
+            host.Start();
+            host.Join();
             if (failure != null)
             {
                 throw failure;
@@ -196,17 +209,17 @@ namespace Tests.P030_SuperMapTools
         public void AnswersOnlyItsOwnCommandRunByDefault()
         {
             var addIn = new iDesktopConnect();
-            vsCommandStatus status = vsCommandStatus.vsCommandStatusUnsupported;
+            EnvDTE.vsCommandStatus status = EnvDTE.vsCommandStatus.vsCommandStatusUnsupported;
             object text = null, varIn = null, varOut = null;
             bool handled = true;
 
-            addIn.QueryStatus("Other.Command", vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
-            addIn.Exec("Other.Command", vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
-            Assert.Equal(vsCommandStatus.vsCommandStatusUnsupported, status);
+            addIn.QueryStatus("Other.Command", EnvDTE.vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
+            addIn.Exec("Other.Command", EnvDTE.vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
+            Assert.Equal(EnvDTE.vsCommandStatus.vsCommandStatusUnsupported, status);
             Assert.False(handled);
 
             handled = true;
-            addIn.Exec("SuperMap.Tools.iDesktopConnect.AddSuperMapiDesktopReferences", vsCommandExecOption.vsCommandExecOptionShowHelp, ref varIn, ref varOut, ref handled);
+            addIn.Exec("SuperMap.Tools.iDesktopConnect.AddSuperMapiDesktopReferences", EnvDTE.vsCommandExecOption.vsCommandExecOptionShowHelp, ref varIn, ref varOut, ref handled);
             Assert.False(handled);
         }
     }
