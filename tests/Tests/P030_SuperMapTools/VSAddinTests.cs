@@ -19,14 +19,14 @@ namespace Tests.P030_SuperMapTools
     [Collection("P030 modal dialog")]
     public class VSAddinTests : IDisposable
     {
-        private const string DesktopKey = @"Software\SuperMap\Desktop";
+        private const string DesktopKey = @"Software\GIS Desktop";
         private readonly string m_bin;
         private readonly string m_history = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App.xml");
         private readonly string m_historyBefore;
 
         public VSAddinTests()
         {
-            // A desktop whose installer recorded its folder: the dialog lists the SuperMap assemblies of its Bin.
+            // A desktop whose folder part 025 recorded: the dialog lists the SuperMap assemblies of its Bin.
             string desktop = Programs.NewFolder("Desktop");
             m_bin = Path.Combine(desktop, "Bin");
             Directory.CreateDirectory(m_bin);
