@@ -1121,7 +1121,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void LayoutInvalidateCallBack(void* data)
     {
-        global::SuperMap.UI.MapLayoutControl.SendNotifyMessageW(data, 1056U, 0U, 0U);
+        global::SuperMap.UI.MapLayoutControl.SendNotifyMessageW(data, 1056, 0U, 0U);
     }
 
     /// <summary>

@@ -5,5 +5,22 @@ namespace SuperMap.Data
 {
     public struct Point2D
     {
+        private double m_x;
+        private double m_y;
+
+        public Point2D(double x, double y)
+        {
+            m_x = x;
+            m_y = y;
+        }
+
+        public double X { get { return m_x; } set { m_x = value; } }
+        public double Y { get { return m_y; } set { m_y = value; } }
+
+        public void Offset(double dx, double dy)
+        {
+            m_x += dx;
+            m_y += dy;
+        }
     }
 }

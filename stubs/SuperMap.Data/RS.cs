@@ -14,6 +14,7 @@ namespace SuperMap.Data
         internal const string Layer_InvalidAdditionalSettingType = "Layer invalid additional setting type.";
         internal const string ArgumentOutOfRange = "Argument out of range.";
         internal const string MustEqualsOrGreaterThanZero = "Must equals or greater than zero.";
+        internal const string MustEqualsOrGreaterThanOne = "Must equals or greater than one.";
         internal const string Color_MustBetween0And255 = "Color must between0 and255.";
         internal const string LayerSettingImage_OperationIsInvalidWhenLayerHasNoDatasetImageOrDatasetImageIsNotMultiBand = "Layer setting image operation is invalid when layer has no dataset image or dataset image is not multi band.";
         internal const string LayerSettingImage_ImageStretchOptionInvalid = "Layer setting image image stretch option invalid.";

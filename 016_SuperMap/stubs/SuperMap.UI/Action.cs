@@ -62,5 +62,17 @@ namespace SuperMap.UI
         MoveThemeGraph,
         MoveThemeGraduateSymbol,
         Swipe,
+        CreateArc,
+        CreateArrow,
+        CreateChord,
+        CreateFreeCurve,
+        CreateFreeRegion,
+        CreateMap,
+        CreatePolygonContinuously,
+        CreatePolylineContinuously,
+        CreateRegularPolygon,
+        CreateSector,
+        CreateStar,
+        CreateTriangle,
     }
 }

@@ -8,5 +8,6 @@ namespace SuperMap.UI
     public enum TrackMode
     {
         EditGeoMap,
+        Map,
     }
 }

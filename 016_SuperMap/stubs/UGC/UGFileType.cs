@@ -17,6 +17,12 @@ namespace UGC
         FilePng,
         FileGif,
         FileWebP,
+        // The layout part names the same codes in short.
+        BMP = FileBmp,
+        JPG = FileJpg,
+        PDF = FilePdf,
+        TIF = FileTif,
+        PNG = FilePng,
         }
     }
 }

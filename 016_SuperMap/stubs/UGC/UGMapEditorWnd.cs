@@ -5,5 +5,9 @@ namespace UGC
 {
     internal unsafe struct UGMapEditorWnd
     {
+        internal static unsafe int GetUserAction(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe void* GetLayoutEditorWnd(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe int GetLayoutViewAction(void* p0) { return default; }
+        internal static unsafe int GetEditingState(void* p0) { return default; }
     }
 }

@@ -2151,7 +2151,7 @@ namespace SuperMap.UI
 			{
 				cursor = Cursors.CreateCardinal;
 			}
-			else if (LayoutAction == Action.CreateFreePolyLine || LayoutAction == Action.CreateParallel)
+			else if (LayoutAction == Action.CreateFreePolyline || LayoutAction == Action.CreateParallel)
 			{
 				cursor = Cursors.CreateFreePolyline;
 			}
@@ -2862,7 +2862,7 @@ namespace SuperMap.UI
 							break;
 
 						case CreateStyleFree:
-							action = Action.CreateFreePolyLine;
+							action = Action.CreateFreePolyline;
 							break;
 
 						case CreateStyleCurve:

@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's NativeInterop.DakAllocator (part 036): plain, no native engine behind it.
+using System;
+
+namespace NativeInterop
+{
+    internal unsafe struct DakAllocator
+    {
+    }
+}

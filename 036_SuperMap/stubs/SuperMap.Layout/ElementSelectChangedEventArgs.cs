@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Layout.ElementSelectChangedEventArgs: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.Layout
+{
+    public class ElementSelectChangedEventArgs : EventArgs
+    {
+        public ElementSelectChangedEventArgs(int p0) { }
+    }
+}

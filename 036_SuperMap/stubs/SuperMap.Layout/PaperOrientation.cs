@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Layout.PaperOrientation: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.Layout
+{
+    public enum PaperOrientation
+    {
+        Portrait,
+        Landscape,
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Layout.PaperSize: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.Layout
+{
+    public enum PaperSize
+    {
+    }
+}
