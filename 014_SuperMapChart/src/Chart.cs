@@ -155,7 +155,7 @@ namespace SuperMap.Chart.Conversion
 			this.SetIsExportUnmatchedPoints(pUGImportParams,importSettingS57.m_pUGImportParams);
 			this.SetIsUpdateExtension(pUGImportParams,importSettingS57.m_pUGImportParams);
 			base.Reset(importSettingS57);
-			this.SpatialIndex = importSettingS57.SpatialIndex;
+			this.m_spatialIndexInfo = importSettingS57.SpatialIndex;
 		}
 
 		/// <summary> 清除自身成员变量和从基类继承过来的成员 </summary>

@@ -98,11 +98,11 @@ namespace SuperMap.Chart
                 case UGC.UGChartDatasetGroup.ChartDatasetGroupType.UGCDS57Group:
                     return ChartDatasetGroupType.S57DatasetGroup;
                 case UGC.UGChartDatasetGroup.ChartDatasetGroupType.UGCDSENCGroup:
-                    return ChartDatasetGroupType.ENCDatasetGroup;
-                // Any native group type not mapped above is reported as None, never as an
+                    return ChartDatasetGroupType.S57EditDatasetGroup;
+                // Any native group type not mapped above is reported as Unknown, never as an
                 // exception.
                 default:
-                    return ChartDatasetGroupType.None;
+                    return ChartDatasetGroupType.Unknown;
             }
         }
 

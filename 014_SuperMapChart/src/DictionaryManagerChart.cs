@@ -34,7 +34,7 @@ namespace SuperMap.Chart
                     return FeatureTypeChart.Collection;
 
                 case UGS57DefineInfo.FeatureType.AD:
-                    return FeatureTypeChart.Information;
+                    return FeatureTypeChart.Cartographic;
             }
             return FeatureTypeChart.None;
         }

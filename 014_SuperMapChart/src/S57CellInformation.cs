@@ -12,7 +12,7 @@ namespace SuperMap.Chart
 	///      S57CellInformation类封装了S-57文档中，一个标准ENC单元基本的有限信息，您可通过该类修改或获取当前地理环境设置下的这些信息。
 	/// </para>
 	///
-	public class S57CellInformation : IDisposable
+	public partial class S57CellInformation : IDisposable
 	{
 
 		#region 内部变量

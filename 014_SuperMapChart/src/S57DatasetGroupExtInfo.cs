@@ -13,7 +13,7 @@ namespace SuperMap.Chart
 	///      S57DatasetGroupExtInfo类包含与海图数据集组相关的信息。
 	/// </para>
 	///
-	public class S57DatasetGroupExtInfo : IDisposable
+	public partial class S57DatasetGroupExtInfo : IDisposable
 	{
 		#region 内部变量
 		/// <summary>

@@ -8,5 +8,8 @@ namespace SuperMap.Data
         Image,
         ImageCollection,
         WMS,
+        Point,
+        Line,
+        Region,
     }
 }

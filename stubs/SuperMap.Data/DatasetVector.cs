@@ -5,5 +5,14 @@ namespace SuperMap.Data
 {
     public class DatasetVector : Dataset
     {
+        // No records without the engine: the answer is an empty recordset.
+        public Recordset Query(Rectangle2D bounds, string attributeFilter, CursorType cursorType)
+        {
+            return new Recordset();
+        }
+        public Recordset Query(string attributeFilter, CursorType cursorType)
+        {
+            return new Recordset();
+        }
     }
 }

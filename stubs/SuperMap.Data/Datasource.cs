@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class Datasource
     {
         public bool IsReadOnly { get; set; }
+        internal IntPtr ugcHandle { get; set; }
     }
 }

@@ -28,6 +28,10 @@ namespace SuperMap.Data
         internal const string ArgumentBetweenEPAndNEP = "Argument between epand nep.";
         internal const string ThemeGridUnique_UniqueValueAlreadyExist = "Theme grid unique unique value already exist.";
         internal const string InvalidValue = "Invalid value.";
+        internal const string LengthCannotBeZero = "Length cannot be zero.";
+        internal const string UnsupportedEngineType = "Unsupported engine type.";
+        internal const string SpecifiedFileTypeIsInvalid = "Specified file type is invalid.";
+        internal const string ExportSetting_CannotSetTargetFileTypeInDerivedClass = "Export setting cannot set target file type in derived class.";
 
         internal static string GetString(string key)
         {

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class Recordset
     {
+        public int RecordCount { get { return 0; } }
     }
 }

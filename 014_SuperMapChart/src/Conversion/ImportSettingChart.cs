@@ -12,7 +12,7 @@ namespace SuperMap.Chart.Conversion
         /// Native import parameters; every public accessor throws ObjectDisposedException once this
         /// is null.
         /// </summary>
-        protected unsafe UGImportParams* m_pUGImportParams;
+        private protected unsafe UGImportParams* m_pUGImportParams;
         protected DatasourceConnectionInfo m_datasourceConnectionInfo;
         protected Datasource m_targetDatasource;
         protected PrjCoordSys m_prjCoordSys;

@@ -1,0 +1,26 @@
+// Stand-in for the engine's SuperMap.Data.DatasourceConnectionInfo: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class DatasourceConnectionInfo
+    {
+        internal IntPtr ugcHandle { get; set; }
+
+        // An owned copy that a setting keeps of the connection info that it is given.
+        internal static DatasourceConnectionInfo CreateObjectsManagedInstance(bool isDisposable)
+        {
+            return new DatasourceConnectionInfo();
+        }
+
+        internal void Reset(DatasourceConnectionInfo other)
+        {
+            this.ugcHandle = other.ugcHandle;
+        }
+
+        internal void ClearObjectsManagedHandle()
+        {
+            this.ugcHandle = IntPtr.Zero;
+        }
+    }
+}
