@@ -49,8 +49,7 @@ namespace SuperMap.Chart.Conversion
             ImportSettingChart chart = null;
             if (importSetting.SourceFileType == FileTypeChart.S57)
             {
-                // The second argument is passed as false; the subclass constructor that takes it
-                // is not shown here.
+                // The second argument is isDisposable: the copy is released by its owner only.
                 chart = new ImportSettingChartS57(importSetting as ImportSettingChartS57, false);
             }
             return chart;
