@@ -12,7 +12,7 @@ namespace SuperMap.Chart.Conversion
         /// Native import parameters; every public accessor throws ObjectDisposedException once this
         /// is null.
         /// </summary>
-        protected unsafe UGImportParams* m_pUGImportParams;
+        private protected unsafe UGImportParams* m_pUGImportParams;
         protected DatasourceConnectionInfo m_datasourceConnectionInfo;
         protected Datasource m_targetDatasource;
         protected PrjCoordSys m_prjCoordSys;
@@ -49,8 +49,7 @@ namespace SuperMap.Chart.Conversion
             ImportSettingChart chart = null;
             if (importSetting.SourceFileType == FileTypeChart.S57)
             {
-                // The second argument is passed as false; the subclass constructor that takes it
-                // is not shown here.
+                // The second argument is isDisposable: the copy is released by its owner only.
                 chart = new ImportSettingChartS57(importSetting as ImportSettingChartS57, false);
             }
             return chart;
