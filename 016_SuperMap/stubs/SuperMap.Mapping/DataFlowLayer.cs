@@ -10,6 +10,6 @@ namespace SuperMap.Mapping
         {
         }
 
-        public void DisposeInternal() { }
+        internal void DisposeInternal() { }
     }
 }

@@ -6,6 +6,6 @@ namespace SuperMap.Mapping
 {
     unsafe partial class DynamicLayer
     {
-        public void DisposeInternal() { }
+        internal void DisposeInternal() { }
     }
 }

@@ -6,6 +6,6 @@ namespace SuperMap.Mapping
 {
     unsafe partial class DynamicLayers
     {
-        public void ReSetItemsList() { }
+        internal void ReSetItemsList() { }
     }
 }

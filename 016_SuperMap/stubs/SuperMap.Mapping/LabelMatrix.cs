@@ -6,6 +6,6 @@ namespace SuperMap.Mapping
 {
     unsafe partial class LabelMatrix
     {
-        public void DisposeUnmanagedObject() { }
+        internal void DisposeUnmanagedObject() { }
     }
 }

@@ -6,6 +6,6 @@ namespace SuperMap.Mapping
 {
     unsafe partial class LabelMatrixImageCell
     {
-        public void DisposeUnmanagedObject() { }
+        internal void DisposeUnmanagedObject() { }
     }
 }

@@ -7,6 +7,6 @@ namespace SuperMap.Mapping
     unsafe partial class LabelMatrixSymbolCell
     {
         internal unsafe LabelMatrixSymbolCell(global::UGC.UGThemeLabel* p0) { }
-        public void DisposeUnmanagedObject() { }
+        internal void DisposeUnmanagedObject() { }
     }
 }

@@ -7,11 +7,14 @@ namespace SuperMap.Mapping
     unsafe partial class Layer
     {
         public string Name { get; set; }
-        internal unsafe Layer(global::UGC.UGLayer* p0, global::SuperMap.Mapping.Layers p1, global::SuperMap.Data.Dataset p2) { }
-        public void ReleaseCore() { }
+        internal unsafe Layer(global::UGC.UGLayer* pUGLayer, global::SuperMap.Mapping.Layers layers, global::SuperMap.Data.Dataset dataset) : this(pUGLayer, layers)
+        {
+            this.m_dataset = dataset;
+        }
+        internal void ReleaseCore() { }
         public static global::SuperMap.Mapping.Layer CreateLayer(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.LayerSetting p1) { return default; }
-        public void RegisterThememDrawingCallBack() { }
-        public void UnregisterThemeDrawingCallBack() { }
-        public global::SuperMap.Data.Geometry[] ThemeSymbolsToGeometrys(global::SuperMap.Data.Recordset p0) { return default; }
+        internal void RegisterThememDrawingCallBack() { }
+        internal void UnregisterThemeDrawingCallBack() { }
+        internal global::SuperMap.Data.Geometry[] ThemeSymbolsToGeometrys(global::SuperMap.Data.Recordset p0) { return default; }
     }
 }

@@ -6,6 +6,6 @@ namespace SuperMap.Mapping
 {
     unsafe partial class LayerExtensionBase
     {
-        public void ReleaseResources() { }
+        internal void ReleaseResources() { }
     }
 }

@@ -6,7 +6,7 @@ namespace SuperMap.Mapping
 {
     unsafe partial class LayerGroup
     {
-        public void FillUGOItemList() { }
+        internal void FillUGOItemList() { }
         public virtual void Insert(int index, Layer layer)
         {
             // Index -1 (or past the end) appends, as Add passes it.
@@ -14,6 +14,6 @@ namespace SuperMap.Mapping
         }
         public virtual void Remove(Layer layer) { Moveout(layer, true); }
         public int IndexOf(global::SuperMap.Mapping.LayerGroup p0) { return default; }
-        public void CppDispose() { }
+        internal void CppDispose() { }
     }
 }

@@ -6,7 +6,7 @@ namespace SuperMap.Mapping
 {
     unsafe partial class LayerMosaicGroup
     {
-        public void FillUGOItemList() { }
-        public void ReleaseResources() { }
+        internal void FillUGOItemList() { }
+        internal void ReleaseResources() { }
     }
 }

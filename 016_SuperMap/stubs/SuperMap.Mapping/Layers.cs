@@ -6,9 +6,8 @@ namespace SuperMap.Mapping
 {
     unsafe partial class Layers
     {
-        public void Add(global::SuperMap.Data.Dataset p0, object p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
-        public void Add(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.Theme p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
-        public void ReSetItemsList() { }
+        internal void Add(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.Theme p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
+        internal void ReSetItemsList() { }
 
         // The index of the first layer of the given name, -1 when there is none.
         public int IndexOf(string name)
@@ -21,7 +20,7 @@ namespace SuperMap.Mapping
         }
         public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetMosaic p0, bool p1) { return default; }
         public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetVector p0, global::SuperMap.Data.DatasetVector p1, bool p2) { return default; }
-        public global::SuperMap.Mapping.Layer FindLayer(string p0, ref string p1) { return default; }
+        internal global::SuperMap.Mapping.Layer FindLayer(string p0, ref string p1) { return default; }
         public global::SuperMap.Mapping.LayerCache AddCache(string p0, string p1, string p2, bool p3, string p4, string p5) { return default; }
         public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Recordset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }
         public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Dataset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }

@@ -6,6 +6,6 @@ namespace SuperMap.Mapping
 {
     unsafe partial class MapOverlapDisplayedOptions
     {
-        public void DisposeReallyNeverCareWetherDisposable() { }
+        internal void DisposeReallyNeverCareWetherDisposable() { }
     }
 }

@@ -7,7 +7,7 @@ namespace SuperMap.Mapping
     unsafe partial class Theme
     {
         internal bool IsDisposed { get { return m_pUGTheme == null; } }
-        public global::SuperMap.Mapping.Theme CreateInstance(global::SuperMap.Mapping.Layer p0) { return default; }
+        internal global::SuperMap.Mapping.Theme CreateInstance(global::SuperMap.Mapping.Layer p0) { return default; }
         public virtual bool FromXML(string p0) { return default; }
     }
 }

@@ -6,7 +6,7 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeCustom
     {
-        public void InternalDisposeImpl() { }
+        internal void InternalDisposeImpl() { }
         public string FillBackColorExpression { get; set; }
         public string FillForeColorExpression { get; set; }
         public string FillGradientAngleExpression { get; set; }

@@ -6,8 +6,8 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeDotDensity
     {
-        public void InitializeManagedFiled() { }
-        public void ReleaseResources() { }
+        internal void InitializeManagedFiled() { }
+        internal void ReleaseResources() { }
         public string DotExpression { get; set; }
     }
 }

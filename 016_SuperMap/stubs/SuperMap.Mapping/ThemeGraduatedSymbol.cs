@@ -6,8 +6,8 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGraduatedSymbol
     {
-        public void InitializeManagedFields() { }
-        public void InternalDisposeImpl() { }
+        internal void InitializeManagedFields() { }
+        internal void InternalDisposeImpl() { }
         public string Expression { get; set; }
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }

@@ -6,9 +6,9 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGraph
     {
-        public void InitializeManagedFields() { }
-        public void CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1, global::SuperMap.Data.LinkItems p2) { }
-        public void ReleaseNative() { }
+        internal void InitializeManagedFields() { }
+        internal void CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1, global::SuperMap.Data.LinkItems p2) { }
+        internal void ReleaseNative() { }
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }
         public bool IsFlowEnabled { get; set; }

@@ -6,13 +6,13 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGridRange
     {
-        public string GetCaption(int p0) { return default; }
-        public void SetCaption(int p0, string p1) { }
+        internal string GetCaption(int p0) { return default; }
+        internal void SetCaption(int p0, string p1) { }
         public int Count { get; set; }
-        public void ___Finalize() { }
+        internal void ___Finalize() { }
         public bool AddToHead(global::SuperMap.Mapping.ThemeGridRangeItem p0, bool p1) { return default; }
         public bool AddToTail(global::SuperMap.Mapping.ThemeGridRangeItem p0, bool p1) { return default; }
-        public void SetItemAt(int p0, bool p1, string p2, global::System.Drawing.Color p3) { }
+        internal void SetItemAt(int p0, bool p1, string p2, global::System.Drawing.Color p3) { }
         public static global::SuperMap.Mapping.ThemeGridRange MakeDefault(global::SuperMap.Data.DatasetGrid p0, global::SuperMap.Mapping.RangeMode p1, double p2, global::SuperMap.Data.ColorGradientType p3) { return default; }
         internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGridRange p0, global::System.EventArgs p1) { }
     }

@@ -6,10 +6,10 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGridUnique
     {
-        public string GetCaption(int p0) { return default; }
-        public void SetCaption(int p0, string p1) { }
+        internal string GetCaption(int p0) { return default; }
+        internal void SetCaption(int p0, string p1) { }
         internal void bvuo() { }
-        public void SetItemAt(int p0, global::SuperMap.Mapping.ThemeGridUniqueItem p1) { }
+        internal void SetItemAt(int p0, global::SuperMap.Mapping.ThemeGridUniqueItem p1) { }
         public static global::SuperMap.Mapping.ThemeGridUnique MakeDefault(global::SuperMap.Data.DatasetGrid p0, global::SuperMap.Data.ColorGradientType p1) { return default; }
         internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGridUnique p0, global::System.EventArgs p1) { }
     }

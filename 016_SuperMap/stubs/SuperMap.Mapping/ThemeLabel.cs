@@ -6,22 +6,22 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeLabel
     {
-        public string GetCaption(int p0) { return default; }
-        public void SetCaption(int p0, string p1) { }
-        public double GetEnd(int p0) { return default; }
-        public void SetEnd(int p0, double p1) { }
-        public bool GetVisible(int p0) { return default; }
-        public void SetVisible(int p0, bool p1) { }
-        public double GetOffsetX(int p0) { return default; }
-        public void SetOffsetX(int p0, double p1) { }
+        internal string GetCaption(int p0) { return default; }
+        internal void SetCaption(int p0, string p1) { }
+        internal double GetEnd(int p0) { return default; }
+        internal void SetEnd(int p0, double p1) { }
+        internal bool GetVisible(int p0) { return default; }
+        internal void SetVisible(int p0, bool p1) { }
+        internal double GetOffsetX(int p0) { return default; }
+        internal void SetOffsetX(int p0, double p1) { }
         public int Count { get; set; }
-        public double GetOffsetY(int p0) { return default; }
-        public void SetOffsetY(int p0, double p1) { }
-        public double GetStart(int p0) { return default; }
-        public void ReleaseUnmanaged() { }
-        public void SetStart(int p0, double p1) { }
-        public global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
-        public void SetStyle(int p0, global::SuperMap.Data.TextStyle p1) { }
+        internal double GetOffsetY(int p0) { return default; }
+        internal void SetOffsetY(int p0, double p1) { }
+        internal double GetStart(int p0) { return default; }
+        internal void ReleaseUnmanaged() { }
+        internal void SetStart(int p0, double p1) { }
+        internal global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
+        internal void SetStyle(int p0, global::SuperMap.Data.TextStyle p1) { }
         public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5) { return default; }
         public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.ColorGradientType p2, global::SuperMap.Data.JoinItems p3) { return default; }
         public bool AddToHead(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }

@@ -6,6 +6,6 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeLabelUniqueItem
     {
-        public void RefreshStyle(int p0) { }
+        internal void RefreshStyle(int p0) { }
     }
 }

@@ -7,15 +7,15 @@ namespace SuperMap.Mapping
     unsafe partial class ThemeLabelUniqueItems
     {
         internal bool IsDisposed { get { return m_pUGThemeLabel == null; } }
-        public string GetCaption(int p0) { return default; }
-        public void SetCaption(int p0, string p1) { }
-        public void SetStyle(int p0, global::SuperMap.Data.TextStyle p1) { }
-        public string GetUnique(int p0) { return default; }
-        public void SetUnique(int p0, string p1) { }
-        public double GetOffsetX(int p0) { return default; }
-        public void SetOffsetX(int p0, double p1) { }
-        public double GetOffsetY(int p0) { return default; }
-        public void SetOffsetY(int p0, double p1) { }
-        public global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
+        internal string GetCaption(int p0) { return default; }
+        internal void SetCaption(int p0, string p1) { }
+        internal void SetStyle(int p0, global::SuperMap.Data.TextStyle p1) { }
+        internal string GetUnique(int p0) { return default; }
+        internal void SetUnique(int p0, string p1) { }
+        internal double GetOffsetX(int p0) { return default; }
+        internal void SetOffsetX(int p0, double p1) { }
+        internal double GetOffsetY(int p0) { return default; }
+        internal void SetOffsetY(int p0, double p1) { }
+        internal global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
     }
 }

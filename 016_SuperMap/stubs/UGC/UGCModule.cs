@@ -1,12 +1,42 @@
 // Stand-in for the native engine core's UGC.UGCModule (part 016): plain, no native engine behind it.
+// A map's native layer list holds the layers it is given, keyed by the list's address, so that its count and order can be read back.
 using System;
+using System.Collections.Generic;
 
 namespace UGC
 {
     internal unsafe struct UGCModule
     {
-        internal static unsafe int UGC_UGLayersMoveTo(global::UGC.UGLayers* p0, int p1, int p2) { return default; }
-        internal static unsafe void UGC_UGLayersInsert(global::UGC.UGLayers* p0, int p1, global::UGC.UGLayer* p2) { }
+        private static readonly Dictionary<IntPtr, List<IntPtr>> s_layers = new Dictionary<IntPtr, List<IntPtr>>();
+
+        private static List<IntPtr> LayersOf(global::UGC.UGLayers* layers)
+        {
+            List<IntPtr> list;
+            if (!s_layers.TryGetValue((IntPtr)layers, out list))
+            {
+                list = new List<IntPtr>();
+                s_layers[(IntPtr)layers] = list;
+            }
+            return list;
+        }
+
+        internal static unsafe int UGC_UGLayersMoveTo(global::UGC.UGLayers* p0, int p1, int p2)
+        {
+            List<IntPtr> list = LayersOf(p0);
+            if (p1 < 0 || p1 >= list.Count || p2 < 0 || p2 >= list.Count)
+            {
+                return 0;
+            }
+            IntPtr layer = list[p1];
+            list.RemoveAt(p1);
+            list.Insert(p2, layer);
+            return 1;
+        }
+        internal static unsafe void UGC_UGLayersInsert(global::UGC.UGLayers* p0, int p1, global::UGC.UGLayer* p2)
+        {
+            List<IntPtr> list = LayersOf(p0);
+            list.Insert(Math.Min(Math.Max(p1, 0), list.Count), (IntPtr)p2);
+        }
         internal static unsafe void UGC_MapSetEditMultiLayers(global::UGC.UGLayers* p0, byte p1) { }
         internal static unsafe int UGC_MapGetEditMultiLayers(global::UGC.UGLayers* p0) { return default; }
         internal static unsafe global::UGC.UGLayerCollection* UGC_UGLayersGetLayerCollection(global::UGC.UGLayers* p0) { return default; }
@@ -16,10 +46,17 @@ namespace UGC
         internal static unsafe void UGC_UGLayerCollectionAdd(global::UGC.UGLayerCollection* p0, global::UGC.UGLayer* p1, int p2) { }
         internal static unsafe void UGC_LayersSetMapClassHandleAndEventRecord(global::UGC.UGLayers* p0, int p1, long p2) { }
         internal static unsafe void UGC_LayersSetMapClassHandleAndDrawnEventRecord(global::UGC.UGLayers* p0, int p1, long p2) { }
-        internal static unsafe int UGC_UGLayersGetCount(global::UGC.UGLayers* p0) { return default; }
-        internal static unsafe void UGC_UGLayersRemoveWithoutDestroyObject(global::UGC.UGLayers* p0, int p1, int p2, int p3) { }
-        internal static unsafe void UGC_UGLayersRemove(global::UGC.UGLayers* p0, global::UGC.UGLayer* p1) { }
-        internal static unsafe void UGC_UGLayersClear(global::UGC.UGLayers* p0) { }
+        internal static unsafe int UGC_UGLayersGetCount(global::UGC.UGLayers* p0) { return LayersOf(p0).Count; }
+        internal static unsafe void UGC_UGLayersRemoveWithoutDestroyObject(global::UGC.UGLayers* p0, int p1, int p2, int p3)
+        {
+            List<IntPtr> list = LayersOf(p0);
+            if (p1 >= 0 && p2 >= 0 && p1 + p2 <= list.Count)
+            {
+                list.RemoveRange(p1, p2);
+            }
+        }
+        internal static unsafe void UGC_UGLayersRemove(global::UGC.UGLayers* p0, global::UGC.UGLayer* p1) { LayersOf(p0).Remove((IntPtr)p1); }
+        internal static unsafe void UGC_UGLayersClear(global::UGC.UGLayers* p0) { LayersOf(p0).Clear(); }
         internal static unsafe int UGC_LayersGetExtensionTypeWhenCreateLayer(global::UGC.UGLayers* p0) { return default; }
         internal static unsafe void UGC_LayersSetExtensionTypeWhenCreateLayer(global::UGC.UGLayers* p0, int p1) { }
     }

@@ -8,17 +8,17 @@ namespace SuperMap.UI
     unsafe partial class MapLayoutControl
     {
         public global::SuperMap.UI.Action LayoutAction { get; set; }
-        public void Initialize() { }
-        public void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
-        public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
-        public void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
-        public void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
-        public void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
+        internal void Initialize() { }
+        internal void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
+        internal void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
+        internal void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
+        internal void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
+        internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
         public int ActiveGeoMapID { get; set; }
         public global::SuperMap.UI.Action MapAction { get; set; }
         public Map ActiveMap { get { return null; } }
         internal static unsafe void ComputeEditGeometries(global::SuperMap.UI.MapLayoutControl p0, int* p1, int p2, ref int[] p3, ref int p4, ref global::SuperMap.Data.Geometry[] p5) { }
-        public void DisposeInstance() { }
+        internal void DisposeInstance() { }
         public static partial class Cursors
         {
             // The action cursors are native resources: the stand-in answers the default cursor.
