@@ -7,7 +7,22 @@ namespace SuperMap.Mapping
     unsafe partial class Map
     {
         internal void Close(bool p0) { }
-        internal void InitializeMap(global::SuperMap.Data.Workspace p0, global::SuperMap.UI.MapControl p1) { }
+        // Builds the native map (the map of the control's window when there is one) and the map's wrappers over it.
+        private void InitializeMap(global::SuperMap.Data.Workspace workspace, global::SuperMap.UI.MapControl mapControl)
+        {
+            m_pMap = (global::UGC.UGMap*)NativeObject.New();
+            m_mapControl = mapControl;
+            m_selfHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
+            Reset(workspace);
+            m_trackingLayer = new TrackingLayer((global::UGC.UGTrackingLayer*)NativeObject.New());
+            m_screenLayer = new ScreenLayer((global::UGC.UGDeviceTrackingLayer*)NativeObject.New());
+            m_BkStyle = GeoStyle.CreateObjectsManagedInstance();
+            m_clipRegion = new GeoRegion();
+            m_prjCoordSys = new PrjCoordSys();
+            m_gridsetting = new GridSetting(new InternalGridSetting(m_pMap, this));
+            m_bookMarks = new BookMarks();
+            m_overlapDisplayedOptions = MapOverlapDisplayedOptions.CreateUGCManagedInstance((global::UGC.UGMapOverlapDisplayedOptions*)NativeObject.New());
+        }
         // Binds the map to its workspace and builds the wrappers of its layer collections over the native map.
         private void Reset(global::SuperMap.Data.Workspace workspace)
         {
@@ -26,6 +41,13 @@ namespace SuperMap.Mapping
         public bool EnsureVisible(global::SuperMap.Data.Geometry p0, double p1) { return default; }
         private partial class InternalGridSetting
         {
+            internal InternalGridSetting(global::UGC.UGMap* pMap, Map map)
+            {
+                m_pMapInternal = pMap;
+                m_map = map;
+                m_dashStyle = GeoStyle.CreateObjectsManagedInstance();
+                m_solidStyle = GeoStyle.CreateObjectsManagedInstance();
+            }
             public double HorizontalSpacing { get; set; }
             public double VerticalSpacing { get; set; }
         }

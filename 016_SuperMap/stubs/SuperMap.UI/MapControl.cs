@@ -6,10 +6,35 @@ namespace SuperMap.UI
 {
     unsafe partial class MapControl
     {
-        internal void InitializeMapControl() { }
+        // Builds the native map window and the control's map over it, with the control's own styles.
+        internal void InitializeMapControl()
+        {
+            this.m_pMapWnd = (global::UGC.UGMapEditorWnd*)NativeObject.New();
+            this.m_selfHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
+            this.m_map = new global::SuperMap.Mapping.Map(this);
+            this.m_vectorizationSetting = new VectorizationSetting();
+            this.m_vectorizationSetting.ugcHandle = NativeObject.New();
+            this.m_trackingStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_assistanLineStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_assistantRegionStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_defaultEditStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_editHistory = new EditHistory();
+        }
         internal static unsafe void ComputeEditGeometries(global::SuperMap.UI.MapControl p0, int* p1, int p2, ref int[] p3, ref int p4, ref global::SuperMap.Data.Geometry[] p5) { }
         internal void ChangeActinAndTrackMode(global::SuperMap.UI.Action p0) { }
-        internal void FreeNativeResources() { }
+        // Lets go of the map and the native window; afterwards the control counts as disposed.
+        internal void FreeNativeResources()
+        {
+            if (this.m_map != null)
+            {
+                this.m_map.ClearHandle();
+            }
+            if (this.m_selfHandle.IsAllocated)
+            {
+                this.m_selfHandle.Free();
+            }
+            this.m_pMapWnd = null;
+        }
         internal void DoSizeChanged() { }
         internal void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }

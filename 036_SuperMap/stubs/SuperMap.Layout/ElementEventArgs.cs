@@ -7,7 +7,14 @@ namespace SuperMap.Layout
 {
     public class ElementEventArgs : EventArgs
     {
-        public ElementEventArgs(int p0, bool p1) { }
+        public ElementEventArgs(int id, bool cancel)
+        {
+            ID = id;
+            Cancel = cancel;
+        }
+
+        // The geometry ID of the layout element.
+        public int ID { get; }
         public bool Cancel { get; set; }
     }
 }

@@ -7,6 +7,12 @@ namespace SuperMap.Layout
 {
     public class ElementSelectChangedEventArgs : EventArgs
     {
-        public ElementSelectChangedEventArgs(int p0) { }
+        public ElementSelectChangedEventArgs(int count)
+        {
+            Count = count;
+        }
+
+        // The number of selected elements.
+        public int Count { get; }
     }
 }

@@ -7,6 +7,12 @@ namespace SuperMap.Layout
 {
     public class ElementSelectedEventArgs : EventArgs
     {
-        public ElementSelectedEventArgs(int p0) { }
+        public ElementSelectedEventArgs(int count)
+        {
+            Count = count;
+        }
+
+        // The number of selected elements.
+        public int Count { get; }
     }
 }

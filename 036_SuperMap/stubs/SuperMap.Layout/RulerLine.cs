@@ -6,7 +6,25 @@ namespace SuperMap.Layout
 {
     unsafe partial class RulerLine
     {
-        internal void baau() { }
-        public RulerLine(global::SuperMap.Layout.RulerLine p0) { }
+        // Releases the line: nothing native was allocated, so only the handle is dropped.
+        internal void baau()
+        {
+            ClearHandle();
+        }
+
+        // No native engine copies the line: the copy wraps the same native line, and may be disposed.
+        public RulerLine(RulerLine rulerLine)
+        {
+            if (rulerLine == null)
+            {
+                throw new ArgumentNullException("rulerLine", RS.GetString(RS.ArgumentIsNull));
+            }
+            if (rulerLine.ugcHandle == null)
+            {
+                throw new ObjectDisposedException("rulerLine", RS.GetString(RS.HasDisposed));
+            }
+            this.m_pUGRulerLine = rulerLine.m_pUGRulerLine;
+            this.m_isDisposable = true;
+        }
     }
 }

@@ -6,6 +6,10 @@ namespace SuperMap.Layout
 {
     unsafe partial class RulerLines
     {
-        public void Add(global::SuperMap.Layout.RulerLine p0) { }
+        // AddRange has checked the line; the native layout keeps no lines here, the managed list does.
+        internal void Add(RulerLine rulerLine)
+        {
+            this.m_rulerLines.Add(rulerLine);
+        }
     }
 }

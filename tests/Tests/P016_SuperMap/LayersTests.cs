@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Tests.P016_SuperMap
 {
-    // A map's layer collection, driven through the part's own Map and Layers over native handles
-    // that are plain blocks of memory.
+    // A map's layer collection, driven through the part's own Map and Layers; layers wrap native
+    // handles that are plain blocks of memory.
     public unsafe class LayersTests
     {
         private static IntPtr NativeBlock()
@@ -17,7 +17,7 @@ namespace Tests.P016_SuperMap
 
         private static Map NewMap()
         {
-            return new Map((UGC.UGMap*)NativeBlock(), null);
+            return new Map();
         }
 
         private static Layer NewLayer(string name)
