@@ -6,7 +6,18 @@ namespace SuperMap.Data
     public class GeoStyle
     {
         internal static global::SuperMap.Data.GeoStyle CreateObjectsManagedInstance() { return new global::SuperMap.Data.GeoStyle(); }
-        public void Reset(global::SuperMap.Data.GeoStyle p0) { }
+        // Takes over every value of the given style.
+        public void Reset(global::SuperMap.Data.GeoStyle style)
+        {
+            if (style == null)
+            {
+                throw new ArgumentNullException("style", RS.GetString(RS.ArgumentIsNull));
+            }
+            LineWidth = style.LineWidth;
+            LineSymbolID = style.LineSymbolID;
+            MarkerSymbolID = style.MarkerSymbolID;
+            FillSymbolID = style.FillSymbolID;
+        }
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }
         public double LineWidth { get; set; }

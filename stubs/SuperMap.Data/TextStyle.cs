@@ -6,7 +6,18 @@ namespace SuperMap.Data
     public class TextStyle
     {
         internal static global::SuperMap.Data.TextStyle CreateObjectsManagedInstance() { return new global::SuperMap.Data.TextStyle(); }
-        public void Reset(global::SuperMap.Data.TextStyle p0) { }
+        // Takes over every value of the given style.
+        public void Reset(global::SuperMap.Data.TextStyle style)
+        {
+            if (style == null)
+            {
+                throw new ArgumentNullException("style", RS.GetString(RS.ArgumentIsNull));
+            }
+            FontName = style.FontName;
+            FontWidth = style.FontWidth;
+            FontHeight = style.FontHeight;
+            ForeColor = style.ForeColor;
+        }
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }
         public string FontName { get; set; }

@@ -7,18 +7,42 @@ namespace SuperMap.UI
 {
     unsafe partial class MapLayoutControl
     {
-        public global::SuperMap.UI.Action LayoutAction { get; set; }
-        internal void Initialize() { }
+        public global::SuperMap.UI.Action LayoutAction
+        {
+            get { return m_layoutAction; }
+            set { m_layoutAction = value; }
+        }
+        // Builds the native layout window and the layout shown in it.
+        internal void Initialize()
+        {
+            m_pUGLayoutEditorWnd = (global::UGC.UGLayoutEditorWnd*)NativeObject.New();
+            m_selfHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
+            m_mapLayout = new global::SuperMap.Layout.MapLayout();
+            m_defaultEditStyle = GeoStyle.CreateObjectsManagedInstance();
+        }
         internal void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
         internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
-        public int ActiveGeoMapID { get; set; }
-        public global::SuperMap.UI.Action MapAction { get; set; }
-        public Map ActiveMap { get { return null; } }
+        // The geometry ID of the map element being worked in, -1 while none is.
+        public int ActiveGeoMapID { get; set; } = -1;
+        public global::SuperMap.UI.Action MapAction
+        {
+            get { return m_mapAction; }
+            set { m_mapAction = value; }
+        }
+        public Map ActiveMap { get { return m_activeMap; } }
         internal static unsafe void ComputeEditGeometries(global::SuperMap.UI.MapLayoutControl p0, int* p1, int p2, ref int[] p3, ref int p4, ref global::SuperMap.Data.Geometry[] p5) { }
-        internal void DisposeInstance() { }
+        // Lets go of the native layout window; afterwards the control counts as disposed.
+        internal void DisposeInstance()
+        {
+            if (m_selfHandle.IsAllocated)
+            {
+                m_selfHandle.Free();
+            }
+            m_pUGLayoutEditorWnd = null;
+        }
         public static partial class Cursors
         {
             // The action cursors are native resources: the stand-in answers the default cursor.
