@@ -6,7 +6,11 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeDotDensity
     {
-        internal void InitializeManagedFiled() { }
+        // Builds the theme's dot style.
+        private void InitializeManagedFiled()
+        {
+            this.m_style = GeoStyle.CreateObjectsManagedInstance();
+        }
         internal void ReleaseResources() { }
         public string DotExpression { get; set; }
     }

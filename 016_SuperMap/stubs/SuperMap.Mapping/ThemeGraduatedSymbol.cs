@@ -6,7 +6,14 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGraduatedSymbol
     {
-        internal void InitializeManagedFields() { }
+        // Builds the theme's styles.
+        private void InitializeManagedFields()
+        {
+            this.m_leaderLineStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_negativeStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_zeroStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_positiveStyle = GeoStyle.CreateObjectsManagedInstance();
+        }
         internal void InternalDisposeImpl() { }
         public string Expression { get; set; }
         public string OffsetX { get; set; }

@@ -6,7 +6,15 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGraph
     {
-        internal void InitializeManagedFields() { }
+        // Builds the item wrappers over the native graph's items and the graph's styles.
+        private void InitializeManagedFields()
+        {
+            this.m_itemsList = new global::System.Collections.Generic.List<ThemeGraphItem>();
+            this.ResetItems();
+            this.m_leaderLineStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_axesTextStyle = TextStyle.CreateObjectsManagedInstance();
+            this.m_graphTextStyle = TextStyle.CreateObjectsManagedInstance();
+        }
         internal void CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1, global::SuperMap.Data.LinkItems p2) { }
         internal void ReleaseNative() { }
         public string OffsetX { get; set; }

@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.P016_SuperMap
 {
     // Theme items standing alone, outside any theme, keep their own values and check their captions.
-    public class ThemeItemTests
+    public unsafe class ThemeItemTests
     {
         [Fact]
         public void AStandaloneItemKeepsItsValuesAndACopyTakesThemOver()
@@ -32,6 +32,19 @@ namespace Tests.P016_SuperMap
             var item = new ThemeGridRangeItem();
             Assert.Throws<ArgumentException>(() => item.Caption = "   ");
             Assert.Equal("UntitledThemeGridRangeItem", item.Caption);
+        }
+
+        [Fact]
+        public void AGraphThemeRejectsItemIndexesItDoesNotHoldAndCallsOnceReleased()
+        {
+            var graph = new ThemeGraph((UGC.UGThemeGraph*)System.Runtime.InteropServices.Marshal.AllocHGlobal(64), true);
+
+            Assert.Equal(0, graph.Count);
+            Assert.Throws<ArgumentOutOfRangeException>(() => graph.ExchangeItem(0, 0));
+            Assert.Throws<ArgumentOutOfRangeException>(() => graph.Remove(-1));
+
+            graph.ClearHandle();
+            Assert.Throws<ObjectDisposedException>(() => graph.Remove(0));
         }
     }
 }
