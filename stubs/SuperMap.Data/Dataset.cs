@@ -6,6 +6,7 @@ namespace SuperMap.Data
     public class Dataset
     {
         internal IntPtr ugcHandle { get; set; }
+        public string Name { get; set; }
         public DatasetType Type { get; set; }
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }

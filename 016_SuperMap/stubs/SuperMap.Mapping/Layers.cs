@@ -6,7 +6,25 @@ namespace SuperMap.Mapping
 {
     unsafe partial class Layers
     {
-        internal void Add(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.Theme p1, bool p2, ref global::SuperMap.Mapping.Layer p3) { }
+        // Creates the native layer over the dataset and puts it at the head or the tail of the
+        // collection, named after the dataset; the public Add overloads raise LayerAdded.
+        internal void Add(global::SuperMap.Data.Dataset dataset, global::SuperMap.Mapping.Theme theme, bool addToHead, ref global::SuperMap.Mapping.Layer layer)
+        {
+            if (IsDisposed)
+            {
+                throw new ObjectDisposedException("Layers", RS.GetString(RS.HasDisposed));
+            }
+            if (dataset == null)
+            {
+                throw new ArgumentNullException("dataset", RS.GetString(RS.ArgumentIsNull));
+            }
+            global::UGC.UGLayer* pUGLayer = (global::UGC.UGLayer*)NativeObject.New();
+            layer = Layer.CreateUGCManagedIntance(pUGLayer, this, dataset);
+            layer.Name = dataset.Name;
+            int index = addToHead ? 0 : m_layers.Count;
+            global::UGC.UGCModule.UGC_UGLayersInsert((global::UGC.UGLayers*)m_map.ugcHandle, index, pUGLayer);
+            m_layers.Insert(index, layer);
+        }
         internal void ReSetItemsList() { }
 
         // The index of the first layer of the given name, -1 when there is none.

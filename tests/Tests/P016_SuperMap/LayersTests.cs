@@ -38,6 +38,26 @@ namespace Tests.P016_SuperMap
         }
 
         [Fact]
+        public void ADatasetAddedToTheMapBecomesALayerAtTheHeadOrTheTail()
+        {
+            Layers layers = new Map(new SuperMap.Data.Workspace()).Layers;
+            var added = new List<LayerAddedEventArgs>();
+            layers.LayerAdded += (sender, e) => added.Add(e);
+            var roads = new SuperMap.Data.DatasetVector { Name = "roads" };
+
+            Layer tail = layers.Add(new SuperMap.Data.DatasetVector { Name = "rivers" }, false);
+            Layer head = layers.Add(roads, true);
+
+            Assert.Equal("roads,rivers", Names(layers));
+            Assert.Same(roads, head.Dataset);
+            Assert.Same(layers, head.Layers);
+            Assert.Equal(-1, added[0].Index);
+            Assert.Equal(0, added[1].Index);
+            Assert.Same(head, added[1].Layer);
+            Assert.Throws<ArgumentException>(() => layers.Add(roads, new LayerSettingGrid(), true));
+        }
+
+        [Fact]
         public void AddedLayersAreKeptInOrderAndAnnouncedOnce()
         {
             Layers layers = NewMap().Layers;
