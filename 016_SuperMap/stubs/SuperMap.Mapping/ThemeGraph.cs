@@ -6,9 +6,17 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGraph
     {
-        public void InitializeManagedFields() { }
-        public void CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1, global::SuperMap.Data.LinkItems p2) { }
-        public void ReleaseNative() { }
+        // Builds the item wrappers over the native graph's items and the graph's styles.
+        private void InitializeManagedFields()
+        {
+            this.m_itemsList = new global::System.Collections.Generic.List<ThemeGraphItem>();
+            this.ResetItems();
+            this.m_leaderLineStyle = GeoStyle.CreateObjectsManagedInstance();
+            this.m_axesTextStyle = TextStyle.CreateObjectsManagedInstance();
+            this.m_graphTextStyle = TextStyle.CreateObjectsManagedInstance();
+        }
+        internal void CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1, global::SuperMap.Data.LinkItems p2) { }
+        internal void ReleaseNative() { }
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }
         public bool IsFlowEnabled { get; set; }
