@@ -183,6 +183,6 @@ namespace SuperMap.IS.WebControls
         }
 
 
-        protected internal static ResourceManager TextResources = new ResourceManager("SuperMap.IS.WebControls", Assembly.GetExecutingAssembly());
+        protected internal static ResourceManager TextResources = new ResourceManager("SuperMap.IS.WebControls.Resources", Assembly.GetExecutingAssembly());
     }
 }

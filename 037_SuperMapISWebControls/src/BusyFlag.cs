@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using SuperMap.IS.WebControls.Utility;
 using SuperMap.IS.WebControls.Design;
 using SuperMap.IS.Web;
-using SuperMap.IS.WebLib.Cache;
 
 namespace SuperMap.IS.WebControls
 {

@@ -708,14 +708,14 @@ namespace SuperMap.IS.WebControls
 								mapSerName[t] = mapSerName[t].Trim();
 						}
 						if (port >= 10000)
-							_cachedMapNames = ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.IS, mapSerName, port);
+							_cachedMapNames = ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.Tcp, mapSerName, port);
 						else
 							_cachedMapNames = Map.GetMapNames();
 					}
 					else
 					{
 						if (port >= 10000)
-							_cachedMapNames = ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.IS, mapServerNames, port);
+							_cachedMapNames = ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.Tcp, mapServerNames, port);
 						else
 							_cachedMapNames = Map.GetMapNames();
 					}
@@ -946,14 +946,14 @@ namespace SuperMap.IS.WebControls
 		/// <summary>
 		/// 返回地图图片的类型。
 		/// </summary>
-		[DefaultValue(ImageReturnType.Jpeg)]
+		[DefaultValue(ImageReturnType.ReturnUrl)]
 		[LocalizedDescription("MapControl_Des_ImageReturnType")]
 		public ImageReturnType ImageReturnType
 		{
 			get
 			{
 				if (this.UseCachedMap)
-					this.ImageReturnType = ImageReturnType.Jpeg;
+					this.ImageReturnType = ImageReturnType.ReturnUrl;
 				if (CurrentMapParam!=null)
 					_imageReturnType=CurrentMapParam.ImageReturnType;
 				return _imageReturnType;

@@ -3,12 +3,10 @@ using SuperMap.IS.WebControls.Utility;
 using System.Web.UI;
 using System.ComponentModel;
 using System.Web.UI.WebControls;
-using SuperMap.IS.Mapping;
 using System.Drawing.Design;
 using System.Drawing.Printing;
 using System.Drawing;
 using SuperMap.IS.Utility;
-using MapImage = SuperMap.IS.WebControls.Utility.MapImage;
 
 namespace SuperMap.IS.WebControls {
 	[DefaultProperty("MapControlID"),

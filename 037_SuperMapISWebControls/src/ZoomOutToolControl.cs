@@ -8,7 +8,6 @@ using SuperMap.IS.WebControls.Design;
 using SuperMap.IS.Utility;
 using System.Web;
 using System.Web.UI.WebControls;
-using SuperMap.IS.WebLib.Cache;
 
 namespace SuperMap.IS.WebControls
 {

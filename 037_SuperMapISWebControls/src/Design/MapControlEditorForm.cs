@@ -680,7 +680,7 @@ namespace SuperMap.IS.WebControls.Design
                         if (port >= 10000)
                         {
                             //if port >= 10000 then use remote service
-                            mapnames = Web.ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.TCP, ipAddrs, port);
+                            mapnames = Web.ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.Tcp, ipAddrs, port);
                         }
                         else
                         {
@@ -697,7 +697,7 @@ namespace SuperMap.IS.WebControls.Design
                         if (port >= 10000)
                         {
                             //if port >= 10000 then use remote service
-                            mapnames = Web.ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.TCP, addr, port);
+                            mapnames = Web.ClientAppBalancer.Instance.GetRemoteMapList(RemotingProtocol.Tcp, addr, port);
                         }
                         else
                         {

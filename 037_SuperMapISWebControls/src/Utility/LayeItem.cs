@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Collections;
 using System.Collections.Generic;
 using System.Resources;
-using SuperMap.IS.WebLib;
 using System.Globalization;
 
 namespace SuperMap.IS.WebControls.Utility

@@ -3,7 +3,6 @@ using SuperMap.IS.WebControls;
 using System.Resources;
 using System.Reflection;
 using SuperMap.IS.Utility;
-using SuperMap.IS.WebLib;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
