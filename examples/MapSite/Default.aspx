@@ -9,6 +9,7 @@
     <is:ZoomOutToolControl ID="ZoomOut" runat="server" MapControlID="MapControl1" />
     <is:PanToolControl ID="Pan" runat="server" MapControlID="MapControl1" />
     <is:ViewEntireToolControl ID="ViewEntire" runat="server" MapControlID="MapControl1" />
+    <p>Scale: <span id="scale"><%= MapControl1.ViewScale %></span></p>
   </form>
 </body>
 </html>
