@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using Tests.P051_SuperMapISWeb;
+using Tests.Support;
+
+namespace Tests.P037_SuperMapISWebControls
+{
+    /// <summary>
+    /// A copy of examples/MapSite served by xsp4 as the README starts it, against its own map service stand-in, both on free ports.
+    /// </summary>
+    public sealed class ExampleSite : IDisposable
+    {
+        private readonly MapServices service;
+        private readonly Process xsp;
+        private readonly CookieContainer cookies = new CookieContainer();
+        public readonly string Root;
+
+        public ExampleSite()
+        {
+            string examples = FindExamples();
+            int servicePort = MapServices.FreePort("127.0.0.1");
+            service = new MapServices("127.0.0.1", servicePort, "World");
+            Root = Programs.NewFolder("MapSite");
+            foreach (string file in Directory.GetFiles(examples, "*.as?x"))
+                File.Copy(file, Path.Combine(Root, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(Root, "web.config"), File.ReadAllText(Path.Combine(examples, "web.config"))
+                .Replace("key=\"MapServer_Port\" value=\"8600\"", "key=\"MapServer_Port\" value=\"" + servicePort + "\""));
+            Directory.CreateDirectory(Path.Combine(Root, "bin"));
+            foreach (string file in Directory.GetFiles(Path.Combine(examples, "bin")))
+                File.Copy(file, Path.Combine(Root, "bin", Path.GetFileName(file)));
+
+            int port = MapServices.FreePort("127.0.0.1");
+            var start = new ProcessStartInfo("mono", "bin/xsp4.exe --address 127.0.0.1 --port " + port + " --nonstop")
+            {
+                WorkingDirectory = Root,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            xsp = Process.Start(start);
+            string line;
+            while ((line = xsp.StandardOutput.ReadLine()) != null && !line.StartsWith("Listening on port", StringComparison.Ordinal))
+            {
+            }
+            Url = "http://127.0.0.1:" + port + "/";
+        }
+
+        public string Url { get; }
+
+        private static string FindExamples()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            return Path.Combine(folder, "examples", "MapSite");
+        }
+
+        public string Get(string page)
+        {
+            return Send(page, null);
+        }
+
+        /// <summary>Posts the page's own hidden fields back, with the given fields added, as the browser's form does.</summary>
+        public string PostBack(string page, string html, IDictionary<string, string> fields)
+        {
+            var form = new StringBuilder();
+            var values = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                values[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            foreach (var field in fields)
+                values[field.Key] = field.Value;
+            foreach (var value in values)
+                form.Append(HttpUtility.UrlEncode(value.Key)).Append('=').Append(HttpUtility.UrlEncode(value.Value)).Append('&');
+            return Send(page, form.ToString());
+        }
+
+        private string Send(string page, string form)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url + page);
+            request.CookieContainer = cookies;
+            request.Timeout = 180000;
+            if (form != null)
+            {
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                byte[] body = Encoding.UTF8.GetBytes(form);
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(body, 0, body.Length);
+            }
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+                return reader.ReadToEnd();
+        }
+
+        public void Dispose()
+        {
+            xsp.Kill();
+            xsp.WaitForExit();
+            xsp.Dispose();
+            service.Dispose();
+        }
+    }
+}
