@@ -13,8 +13,6 @@ using System.Web.UI.HtmlControls;
 using System.Globalization;
 using System.Xml.Serialization;
 using SuperMap.IS.Utility;
-using SuperMap.IS.ControlBase;
-using SuperMap.IS.WebControlLib;
 
 using System.Security.Permissions;
 using System.Security;

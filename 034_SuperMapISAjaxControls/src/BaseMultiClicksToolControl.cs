@@ -3,7 +3,6 @@ using System;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using SuperMap.IS.AjaxControls.Utility;
-using ConfigurationController = SuperMap.IS.AjaxControls.Utility.ConfigurationController;
 using System.Drawing.Design;
 using System.Web.UI.Design;
 using System.Globalization;

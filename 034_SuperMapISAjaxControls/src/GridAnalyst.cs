@@ -2,7 +2,6 @@ using System;
 using SuperMap.IS.Utility;
 using SuperMap.IS.Web;
 using SuperMap.IS.AjaxControls;
-using SuperMap.IS.WebLib;
 
 namespace SuperMap.IS.AjaxControls
 {

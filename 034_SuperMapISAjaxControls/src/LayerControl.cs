@@ -385,7 +385,7 @@ namespace SuperMap.IS.AjaxControls
             {
                 object headerFont = ViewState["HeaderFont"];
                 if (headerFont == null)
-                    headerFont = new Font(FontFamily.GenericSansSerif, 10);
+                    headerFont = new Font(System.Drawing.FontFamily.GenericSansSerif, 10);
                 return (Font)headerFont;
             }
             set
@@ -404,7 +404,7 @@ namespace SuperMap.IS.AjaxControls
             {
                 object itemFont = ViewState["ItemFont"];
                 if (itemFont == null)
-                    itemFont = new Font(FontFamily.GenericSansSerif, 10);
+                    itemFont = new Font(System.Drawing.FontFamily.GenericSansSerif, 10);
                 return (Font)itemFont;
             }
             set

@@ -24,7 +24,7 @@ namespace SuperMap.IS.AjaxControls
         /// <summary> 
         /// 得到或设置工具条控件绑定的地图ID 
         /// </summary> 
-        [TypeConverter(typeof(Utility.MapControlTypeConverter))]
+        [TypeConverter(typeof(MapControlTypeConverter))]
         [LocalizedDescription("ToolbarControl_Des_MapControlID")]
         public string MapControlID
         {

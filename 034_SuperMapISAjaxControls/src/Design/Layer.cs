@@ -9,7 +9,6 @@ using System.Web.UI.Design;
 using System.Globalization;
 using System.Drawing;
 using System.Drawing.Design;
-using EnvDTE;
 using System.Windows.Forms;
 using System.Resources;
 using SuperMap.IS.Utility;

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using Microsoft.Win32;
 using SuperMap.IS;
-using SuperMap.IS.WebLib;
 using SuperMap.IS.Utility;
 using SuperMap.IS.AjaxControls;
 using SuperMap.IS.AjaxControls.Design;
@@ -340,7 +339,7 @@ namespace SuperMap.IS.AjaxControls.Design
             string imgSrc = string.Empty;
             // Defaults to MarkerLayer. Theme symbols below use this value even for Text, Grid and
             // other layer types.
-            ResourceType resType = ResourceType.MarkerLayer;
+            ResourceType resType = ResourceType.SymbolLib;
             if (mapControl != null)
             {
                 // With no map control, imgSrc stays empty and the item is drawn without a symbol
@@ -353,23 +352,23 @@ namespace SuperMap.IS.AjaxControls.Design
                 {
                     imgSrc = @"images/GRID.gif";
                 }
-                else if (layer.Type == LayerType.MarkerLayer ||
-                    layer.Type == LayerType.LineLayer ||
-                    layer.Type == LayerType.FillLayer)
+                else if (layer.Type == LayerType.Point ||
+                    layer.Type == LayerType.Line ||
+                    layer.Type == LayerType.Polygon)
                 {
                     switch (layer.Type)
                     {
-                        case LayerType.MarkerLayer:
-                            resType = ResourceType.MarkerLayer;
+                        case LayerType.Point:
+                            resType = ResourceType.SymbolLib;
                             break;
-                        case LayerType.LineLayer:
-                            resType = ResourceType.LineLayer;
+                        case LayerType.Line:
+                            resType = ResourceType.LineStyleLib;
                             break;
-                        case LayerType.FillLayer:
-                            resType = ResourceType.FillLayer;
+                        case LayerType.Polygon:
+                            resType = ResourceType.FillStyleLib;
                             break;
                     }
-                    ResourceParam resourceParam = new ResourceParam(layer.Style, resType, ImageFormat.Gif);
+                    ResourceParam resourceParam = new ResourceParam(layer.Style, resType, ImageFormat.GIF);
                     imgSrc = mapControl.Map.GetResource(mapControl.MapName, resourceParam);
                 }
                 else
@@ -418,7 +417,7 @@ namespace SuperMap.IS.AjaxControls.Design
                 for (int j = 0; j < uniqueTheme.Values.Length; j++)
                 {
                     ResourceParam theParam = new ResourceParam();
-                    theParam.ImageFormat = ImageFormat.Gif;
+                    theParam.ImageFormat = ImageFormat.GIF;
                     theParam.ResourceType = resType;
                     theParam.Style = uniqueTheme.Displays[j];
                     imgSrc = mapControl.Map.GetResource(mapControl.MapName, theParam);
@@ -436,7 +435,7 @@ namespace SuperMap.IS.AjaxControls.Design
                 for (int j = 0; j < rangeTheme.Displays.Length; j++)
                 {
                     ResourceParam theParam = new ResourceParam();
-                    theParam.ImageFormat = ImageFormat.Gif;
+                    theParam.ImageFormat = ImageFormat.GIF;
                     theParam.ResourceType = resType;
                     theParam.Style = rangeTheme.Displays[j];
                     imgSrc = mapControl.Map.GetResource(mapControl.MapName, theParam);

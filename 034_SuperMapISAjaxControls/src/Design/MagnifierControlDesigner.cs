@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using SuperMap.WebControl;
 
 namespace SuperMap.IS.AjaxControls.Design
 {

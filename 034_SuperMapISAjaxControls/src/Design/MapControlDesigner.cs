@@ -11,7 +11,6 @@ using System.Web;
 using System.Globalization;
 using System.Web.Configuration;
 using System.Windows.Forms;
-using SuperMap.WebControl;
 using SuperMap.IS.AjaxControls.Utility;
 
 namespace SuperMap.IS.AjaxControls.Design

@@ -1,5 +1,4 @@
 using System;
-using SuperMap.WebControl;
 
 namespace SuperMap.IS.AjaxControls.Utility
 {

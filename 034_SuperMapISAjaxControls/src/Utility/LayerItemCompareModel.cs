@@ -1,6 +1,6 @@
 using System;using System.Collections;using System.ComponentModel;using System.Globalization;using System.Text;
-using SuperMap.IS.Utility;using SuperMap.IS.Web;using SuperMap.IS.Web.UIModel;using System.Drawing;using System.Resources;
-using SuperMap.IS.MapCache;
+using SuperMap.IS.Utility;using SuperMap.IS.Web;using System.Drawing;using System.Resources;
+
 
 namespace SuperMap.IS.AjaxControls.Utility
 {
