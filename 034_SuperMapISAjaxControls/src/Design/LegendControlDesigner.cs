@@ -337,7 +337,7 @@ namespace SuperMap.IS.AjaxControls.Design
         private string GetLayerItemHtml(Layer layer, int i)
         {
             string imgSrc = string.Empty;
-            // Defaults to MarkerLayer. Theme symbols below use this value even for Text, Grid and
+            // Defaults to the symbol library. Theme symbols below use this value even for Text, Grid and
             // other layer types.
             ResourceType resType = ResourceType.SymbolLib;
             if (mapControl != null)
