@@ -172,6 +172,24 @@ namespace SuperMap.Analyst.SpatialStatistics
                 m_bCostUnknown = value;
             }
         }
-    }
 
+        /// <summary>
+        /// Writes the function type and this function's values into the native parameter object;
+        /// after disposal there is no object left to write to.
+        /// </summary>
+        private protected override unsafe void SetSampleParameter()
+        {
+            if (m_pSamplePara == null)
+            {
+                return;
+            }
+            Module1.SetSampleFunctionType(m_pSamplePara, m_FunctionType);
+            Module1.SetTotalCost(m_pSamplePara, m_dTotalCost);
+            Module1.SetInitialCost(m_pSamplePara, m_dInitalCost);
+            Module1.SetLayeredCostFieldName(m_pSamplePara, m_strLayeredCostFieldName);
+            Module1.SetLayeredVarianceFieldName(m_pSamplePara, m_strLayeredVarianceFieldName);
+            Module1.SetCostUnknown(m_pSamplePara, m_bCostUnknown);
+            Module1.SetPopulationVariance(m_pSamplePara, m_dPopulationVariance);
+        }
+    }
 }

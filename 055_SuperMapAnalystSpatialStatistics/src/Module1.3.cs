@@ -1,7 +1,5 @@
 using SuperMap.Data;
 
-namespace SuperMap.Analyst.SpatialStatistics
-{
     internal partial class Module1
     {
         /// <summary>
@@ -1458,4 +1456,3 @@ namespace SuperMap.Analyst.SpatialStatistics
             return _Arg;
         }
     }
-}

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using SuperMap.Data;
 using UGC;
 using Array = System.Array;
+using UGSamplingInference = UGC.UGSamplingInference;
 namespace SuperMap.Analyst.SpatialStatistics
 {
 	/// <summary>

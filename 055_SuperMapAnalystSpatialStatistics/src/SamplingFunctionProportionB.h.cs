@@ -85,5 +85,21 @@ namespace SuperMap.Analyst.SpatialStatistics
                 m_dSignificanceLevel = value;
             }
         }
+
+        /// <summary>
+        /// Writes the function type and this function's values into the native parameter object;
+        /// after disposal there is no object left to write to.
+        /// </summary>
+        private protected override unsafe void SetSampleParameter()
+        {
+            if (m_pSamplePara == null)
+            {
+                return;
+            }
+            Module1.SetSampleFunctionType(m_pSamplePara, m_FunctionType);
+            Module1.SetProportion(m_pSamplePara, m_dProportion);
+            Module1.SetRelativeError(m_pSamplePara, m_dRelativeError);
+            Module1.SetSignificanceLevel(m_pSamplePara, m_dSignificanceLevel);
+        }
     }
 }

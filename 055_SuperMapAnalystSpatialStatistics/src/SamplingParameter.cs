@@ -8,7 +8,7 @@ namespace SuperMap.Analyst.SpatialStatistics
 
     public abstract class SamplingParameter : IDisposable
     {
-        protected unsafe UGSpatialSampleParameter* m_pSamplePara;
+        private protected unsafe UGSpatialSampleParameter* m_pSamplePara;
         /// <summary>
         /// These values stay in managed fields; this class does not write them to the native
         /// object.

@@ -105,5 +105,22 @@ namespace SuperMap.Analyst.SpatialStatistics
                 m_strLayeredProportionFieldName = value;
             }
         }
+
+        /// <summary>
+        /// Writes the function type and this function's values into the native parameter object;
+        /// after disposal there is no object left to write to.
+        /// </summary>
+        private protected override unsafe void SetSampleParameter()
+        {
+            if (m_pSamplePara == null)
+            {
+                return;
+            }
+            Module1.SetSampleFunctionType(m_pSamplePara, m_FunctionType);
+            Module1.SetTotalCost(m_pSamplePara, m_dTotalCost);
+            Module1.SetInitialCost(m_pSamplePara, m_dInitalCost);
+            Module1.SetLayeredCostFieldName(m_pSamplePara, m_strLayeredCostFieldName);
+            Module1.SetLayeredProportionFieldName(m_pSamplePara, m_strLayeredProportionFieldName);
+        }
     }
 }

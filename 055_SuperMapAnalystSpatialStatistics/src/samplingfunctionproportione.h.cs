@@ -88,5 +88,21 @@ namespace SuperMap.Analyst.SpatialStatistics
                 m_nPresamplingSize = value;
             }
         }
+
+        /// <summary>
+        /// Writes the function type and this function's values into the native parameter object;
+        /// after disposal there is no object left to write to.
+        /// </summary>
+        private protected override unsafe void SetSampleParameter()
+        {
+            if (m_pSamplePara == null)
+            {
+                return;
+            }
+            Module1.SetSampleFunctionType(m_pSamplePara, m_FunctionType);
+            Module1.SetPresamplingProportion(m_pSamplePara, m_dPresamplingProportion);
+            Module1.SetCoefficientOfVariation(m_pSamplePara, m_dCoefficientOfVariation);
+            Module1.SetPresamplingSize(m_pSamplePara, m_nPresamplingSize);
+        }
     }
 }

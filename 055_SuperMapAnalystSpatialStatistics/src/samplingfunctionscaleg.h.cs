@@ -92,5 +92,21 @@ namespace SuperMap.Analyst.SpatialStatistics
                 m_nPresamplingSize = value;
             }
         }
+
+        /// <summary>
+        /// Writes the function type and this function's values into the native parameter object;
+        /// after disposal there is no object left to write to.
+        /// </summary>
+        private protected override unsafe void SetSampleParameter()
+        {
+            if (m_pSamplePara == null)
+            {
+                return;
+            }
+            Module1.SetSampleFunctionType(m_pSamplePara, m_FunctionType);
+            Module1.SetPresamplingVariance(m_pSamplePara, m_dPresamplingVariance);
+            Module1.SetExpectedVariance(m_pSamplePara, m_dExpectedVariance);
+            Module1.SetPresamplingSize(m_pSamplePara, m_nPresamplingSize);
+        }
     }
 }

@@ -1,0 +1,7 @@
+// Stand-in for the native engine core's NativeLayouts.apw (part 055): plain, no native engine behind it.
+namespace NativeLayouts
+{
+    internal unsafe struct apw
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's UGC.UGErrorObj (part 055): plain, no native engine behind it.
+namespace UGC
+{
+    internal unsafe struct UGErrorObj
+    {
+        internal struct ErrorInfo
+        {
+        }
+    }
+}
