@@ -10,7 +10,10 @@ internal unsafe partial class Module1
         internal static unsafe void* Allocate(ulong p0)
         {
             void* block = (void*)Marshal.AllocHGlobal((IntPtr)(long)p0);
-            new Span<byte>(block, (int)p0).Clear();
+            for (ulong i = 0; i < p0; i++)
+            {
+                ((byte*)block)[i] = 0;
+            }
             return block;
         }
         internal static unsafe void* AllocateLarge(ulong p0) { return Allocate(p0); }
