@@ -151,7 +151,7 @@ namespace SuperMap.Plot
         /// 用于获得成员变量ugSymbolInfo的指针
         /// </summary>
         /// <returns>UGC.UGSymbolInfo类型的指针</returns>
-        public unsafe UGC.UGSymbolInfo* GetUGSymbolInfo()
+        internal unsafe UGC.UGSymbolInfo* GetUGSymbolInfo()
         {
             // Exposes the raw native pointer; it must not be used after this object is disposed.
             return m_ugSymbolInfo;

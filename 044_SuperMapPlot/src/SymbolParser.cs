@@ -71,7 +71,7 @@ namespace SuperMap.Plot
         /// <param name="symbolInfo">要删除的符号信息。</param>
         /// <param name="parent">要删除的符号信息的父项符号信息。</param>
         /// <returns>删除是否成功。</returns>
-        public bool DeleteSymbolInfo(SymbolInfo symbolInfo, SymbolInfo parent)
+        public unsafe bool DeleteSymbolInfo(SymbolInfo symbolInfo, SymbolInfo parent)
         {
             // If either argument is null, nothing is sent to the native side and the method
             // returns false.

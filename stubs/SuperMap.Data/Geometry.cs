@@ -8,5 +8,6 @@ namespace SuperMap.Data
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }
         public void SetIsDisposable(bool p0) { }
+        public int ID { get; internal set; }
     }
 }

@@ -5,5 +5,13 @@ namespace SuperMap.Data
 {
     public class Recordset
     {
+        // Without a native dataset behind it the recordset holds no records: every move and edit fails.
+        public int RecordCount { get { return 0; } }
+        public bool MoveFirst() { return false; }
+        public bool MoveNext() { return false; }
+        public Geometry GetGeometry() { return null; }
+        public bool Edit() { return false; }
+        public bool SetGeometry(Geometry geometry) { return false; }
+        public bool Update() { return false; }
     }
 }

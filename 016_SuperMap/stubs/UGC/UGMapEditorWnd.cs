@@ -5,5 +5,8 @@ namespace UGC
 {
     internal unsafe struct UGMapEditorWnd
     {
+        internal struct ChartSelectFeature
+        {
+        }
     }
 }

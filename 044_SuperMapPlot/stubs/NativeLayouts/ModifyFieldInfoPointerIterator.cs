@@ -1,0 +1,7 @@
+// Stand-in for the native engine core's NativeLayouts.ModifyFieldInfoPointerIterator (part 044): plain, no native engine behind it.
+namespace NativeLayouts
+{
+    internal unsafe struct ModifyFieldInfoPointerIterator
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the native engine core's UGC.tagWordItem (part 044): plain, no native engine behind it.
+namespace UGC
+{
+    internal unsafe struct tagWordItem
+    {
+    }
+}
