@@ -6,8 +6,10 @@ namespace SuperMap.Data
     public class Dataset
     {
         internal IntPtr ugcHandle { get; set; }
+        public string Name { get; set; }
         public DatasetType Type { get; set; }
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
+        public Rectangle2D Bounds { get; set; }
     }
 }

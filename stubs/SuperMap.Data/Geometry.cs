@@ -8,6 +8,7 @@ namespace SuperMap.Data
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }
         public void SetIsDisposable(bool p0) { }
+        public void Dispose() { ClearHandle(); }
         public int ID { get; internal set; }
     }
 }

@@ -5,8 +5,8 @@ namespace SuperMap.Data
 {
     public class Recordset
     {
-        // Without a native dataset behind it the recordset holds no records: every move and edit fails.
         public int RecordCount { get { return 0; } }
+        // Without a native dataset behind it the recordset holds no records: every move and edit fails.
         public bool MoveFirst() { return false; }
         public bool MoveNext() { return false; }
         public Geometry GetGeometry() { return null; }

@@ -6,8 +6,12 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeDotDensity
     {
-        public void InitializeManagedFiled() { }
-        public void ReleaseResources() { }
+        // Builds the theme's dot style.
+        private void InitializeManagedFiled()
+        {
+            this.m_style = GeoStyle.CreateObjectsManagedInstance();
+        }
+        internal void ReleaseResources() { }
         public string DotExpression { get; set; }
     }
 }

@@ -1,0 +1,15 @@
+// Stand-in for the members of SuperMap.Layout.RulerLines that the part uses and does not hold: plain, no native engine behind them.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Layout
+{
+    unsafe partial class RulerLines
+    {
+        // AddRange has checked the line; the native layout keeps no lines here, the managed list does.
+        internal void Add(RulerLine rulerLine)
+        {
+            this.m_rulerLines.Add(rulerLine);
+        }
+    }
+}
