@@ -9,5 +9,6 @@ namespace SuperMap.Data
         internal void ClearHandle() { }
         public void SetIsDisposable(bool p0) { }
         public void Dispose() { ClearHandle(); }
+        public int ID { get; internal set; }
     }
 }

@@ -9,5 +9,8 @@ namespace UGC
         internal static unsafe void* GetLayoutEditorWnd(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe int GetLayoutViewAction(void* p0) { return default; }
         internal static unsafe int GetEditingState(void* p0) { return default; }
+        internal struct ChartSelectFeature
+        {
+        }
     }
 }
