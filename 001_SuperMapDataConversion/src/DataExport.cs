@@ -88,7 +88,7 @@ namespace SuperMap.Data.Conversion
 			{
 				if (this.m_pUGDataExchange == null)
 				{
-					throw new System.ObjectDisposedException("DataExport", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("DataExport", RS.GetString(RS.HasDisposed));
 				}
 				return this.m_exportSettings;
 			}
@@ -96,11 +96,11 @@ namespace SuperMap.Data.Conversion
 			{
 				if (this.m_pUGDataExchange == null)
 				{
-					throw new System.ObjectDisposedException("DataExport", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("DataExport", RS.GetString(RS.HasDisposed));
 				}
 				if (value == null)
 				{
-					throw new System.ArgumentNullException("value", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+					throw new System.ArgumentNullException("value", RS.GetString(RS.ArgumentIsNull));
 				}
 				// Copies the given settings into the existing collection instead of replacing the
 				// reference, so earlier references to ExportSettings see the new contents.

@@ -136,7 +136,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (value != FileType.DWG)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

@@ -153,7 +153,7 @@ namespace SuperMap.Data.Conversion
                 // InvalidOperationException.
                 if (value != FileType.ENCS57)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

@@ -30,7 +30,7 @@ namespace SuperMap.Data.Conversion
                 else
                 {
                     // A value outside 0 to 100 throws and leaves the previous value unchanged.
-                    throw new ArgumentOutOfRangeException("value", ResourceStrings.GetString(ResourceStrings.ArgumentOutOfRange));
+                    throw new ArgumentOutOfRangeException("value", RS.GetString(RS.ArgumentOutOfRange));
                 }
             }
         }
@@ -101,7 +101,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (value != FileType.GIF)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

@@ -81,7 +81,7 @@ namespace SuperMap.Data.Conversion
                 {
                     // A value such as 101 or -1 throws ArgumentOutOfRangeException and keeps the
                     // old compression.
-                    throw new ArgumentOutOfRangeException("value", ResourceStrings.GetString(ResourceStrings.ArgumentOutOfRange));
+                    throw new ArgumentOutOfRangeException("value", RS.GetString(RS.ArgumentOutOfRange));
                 }
             }
         }
@@ -100,7 +100,7 @@ namespace SuperMap.Data.Conversion
                 // InvalidOperationException.
                 if (value != FileType.JPG)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

@@ -152,7 +152,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (value != FileType.KML)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
                 base.TargetFileType = FileType.KML;
             }

@@ -145,7 +145,7 @@ namespace SuperMap.Data.Conversion
                 // base.
                 if (value != FileType.KMZ)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
                 base.TargetFileType = FileType.KMZ;
             }

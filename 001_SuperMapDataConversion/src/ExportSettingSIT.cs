@@ -73,7 +73,7 @@ namespace SuperMap.Data.Conversion
                 // InvalidOperationException.
                 if (value != FileType.SIT)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

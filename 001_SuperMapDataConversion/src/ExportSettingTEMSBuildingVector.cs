@@ -150,7 +150,7 @@ namespace SuperMap.Data.Conversion
                 // throw InvalidOperationException.
                 if (value != FileType.TEMSBuildingVector)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

@@ -48,7 +48,7 @@ namespace SuperMap.Data.Conversion
                 // value throws InvalidOperationException.
                 if (value != FileType.TEMSClutter)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

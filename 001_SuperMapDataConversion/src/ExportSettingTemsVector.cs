@@ -149,7 +149,7 @@ namespace SuperMap.Data.Conversion
                 // InvalidOperationException.
                 if (value != FileType.TEMSVector)
                 {
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
+                    throw new InvalidOperationException(RS.GetString(RS.ExportSetting_CannotSetTargetFileTypeInDerivedClass));
                 }
             }
             get

@@ -28,7 +28,7 @@ namespace SuperMap.Data.Conversion
             UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
             if (pFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoCoverage", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoCoverage", RS.GetString(RS.HasDisposed));
             }
             // A null array throws here, before the reset, so the current fields stay as they were.
             int fieldnum = fieldinfos.Length;

@@ -30,7 +30,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
                 }
                 // The native type code is converted to the managed DatasetType enum.
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pFeatureClassDefn));
@@ -47,7 +47,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
                 }
                 // The count is read from the native definition on every read.
                 return Module1.GetRecordCount(pFeatureClassDefn);
@@ -63,7 +63,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
                 }
                 // The key is the fixed source name "Layer"; the value is its current target name,
                 // which is refreshed by Init and by renames.
@@ -73,7 +73,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
                 }
                 // The result of ChangeFieldName is discarded, so a rejected name fails silently;
                 // read the property back to check whether the rename took effect.
@@ -90,7 +90,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
                 }
                 // The key is the fixed source name "Elevation", not the current target name.
                 return this.m_targetFieldNames["Elevation"];
@@ -99,7 +99,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
                 }
                 // A failed rename is not reported, because the boolean result is ignored.
                 this.ChangeFieldName("Elevation", value);
@@ -113,7 +113,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
             }
             // Returns the filtered source fields without any target-side changes.
             return this.GetSourceFieldInfos_base();
@@ -127,7 +127,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
             }
             // Reflects the renames, exclusions and ordering applied so far.
             return this.GetTargetFieldInfos_base();
@@ -142,7 +142,7 @@ namespace SuperMap.Data.Conversion
             UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
             if (pFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
             }
             // A null array throws before the reset, so the current fields are not lost.
             int fieldnum = fieldinfos.Length;
@@ -198,7 +198,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
             }
             // Returns false if the base implementation refuses the rename.
             return this.ChangeFieldName_base(sourceFieldName, targetFieldName);
@@ -215,7 +215,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
             }
             // true excludes the field and false includes it again.
             return this.SetImportFieldState_base(fieldName, excludeField);
@@ -231,7 +231,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
             }
             // true means the field is excluded from import.
             return this.GetImportFieldState_base(fieldName);
@@ -248,7 +248,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDWG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDWG", RS.GetString(RS.HasDisposed));
             }
             // Only the positions of the two fields are swapped.
             return this.ExchangeFieldOrder_base(fieldName1, fieldName2);

@@ -29,7 +29,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
                 }
                 // The native type code is converted to the managed DatasetType enum.
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pFeatureClassDefn));
@@ -46,7 +46,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
                 }
                 // The count is read from the native definition each time and is not cached.
                 return Module1.GetRecordCount(pFeatureClassDefn);
@@ -62,7 +62,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
                 }
                 // The lookup uses the fixed source key "Layer" and returns its current target
                 // name.
@@ -72,7 +72,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
                 }
                 // The boolean result is dropped, so a refused rename is not reported to the
                 // caller.
@@ -89,7 +89,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
                 }
                 // The lookup uses the fixed source key "Elevation".
                 return this.m_targetFieldNames["Elevation"];
@@ -98,7 +98,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
                 }
                 // A failed rename goes unnoticed here, because the result is ignored.
                 this.ChangeFieldName("Elevation", value);
@@ -112,7 +112,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
             }
             // Returns the filtered source fields, with no target-side changes.
             return this.GetSourceFieldInfos_base();
@@ -126,7 +126,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
             }
             // Reflects the renames, exclusions and ordering applied so far.
             return this.GetTargetFieldInfos_base();
@@ -141,7 +141,7 @@ namespace SuperMap.Data.Conversion
             UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
             if (pFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
             }
             // A null array throws before the reset, so the existing fields are kept.
             int fieldnum = fieldinfos.Length;
@@ -196,7 +196,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
             }
             // Returns false when the base implementation refuses the rename.
             return this.ChangeFieldName_base(oldName, newName);
@@ -213,7 +213,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
             }
             // true excludes the field and false includes it again.
             return this.SetImportFieldState_base(fieldname, excludeField);
@@ -229,7 +229,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
             }
             // true means the field is excluded from import.
             return this.GetImportFieldState_base(fieldName);
@@ -246,7 +246,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoDXF", RS.GetString(RS.HasDisposed));
             }
             // Only the positions of the two fields are swapped.
             return this.ExchangeFieldOrder_base(fieldName1, fieldName2);

@@ -30,7 +30,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
                 }
                 // The native type code is converted to the managed DatasetType enum.
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pFeatureClassDefn));
@@ -47,7 +47,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
                 }
                 // The count is read from the native definition each time and is never cached.
                 return Module1.GetRecordCount(pFeatureClassDefn);
@@ -61,7 +61,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
             }
             // These are the filtered source fields, with no target-side renames or exclusions
             // applied.
@@ -76,7 +76,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
             }
             // This reflects renames, exclusions and reordering that have been applied.
             return this.GetTargetFieldInfos_base();
@@ -91,7 +91,7 @@ namespace SuperMap.Data.Conversion
             UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
             if (pFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
             }
             // A null array throws before the reset, so the existing fields are left intact.
             int fieldnum = fieldinfos.Length;
@@ -147,7 +147,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
             }
             // Returns false when the base implementation refuses the rename.
             return this.ChangeFieldName_base(sourceFieldName, targetFieldName);
@@ -164,7 +164,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
             }
             // true excludes the field and false includes it again.
             return this.SetImportFieldState_base(fieldName, excludeField);
@@ -181,7 +181,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoE00", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoE00", RS.GetString(RS.HasDisposed));
             }
             // Swaps only the positions of the two fields.
             return this.ExchangeFieldOrder_base(fieldName1, fieldName2);

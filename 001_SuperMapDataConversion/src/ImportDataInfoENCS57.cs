@@ -26,7 +26,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoENCS57", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoENCS57", RS.GetString(RS.HasDisposed));
                 }
 
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pUGFeatureClassDefn));
@@ -43,7 +43,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoENCS57", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoENCS57", RS.GetString(RS.HasDisposed));
                 }
                 return Module1.GetRecordCount(pUGFeatureClassDefn);
             }
@@ -55,7 +55,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoENCS57", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoENCS57", RS.GetString(RS.HasDisposed));
             }
             // Source fields describe the file as read.
             return GetSourceFieldInfos_base();
@@ -69,7 +69,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoENCS57", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoENCS57", RS.GetString(RS.HasDisposed));
             }
 
             return GetTargetFieldInfos_base();

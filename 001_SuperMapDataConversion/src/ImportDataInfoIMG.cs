@@ -24,7 +24,7 @@ namespace SuperMap.Data.Conversion
                 // Raster classes use a disposed flag rather than a null pointer check.
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoIMG", RS.GetString(RS.HasDisposed));
                 }
                 // Returns the width stored when the object was built.
                 return this.m_width;
@@ -40,7 +40,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoIMG", RS.GetString(RS.HasDisposed));
                 }
                 return this.m_height;
             }
@@ -55,7 +55,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoIMG", RS.GetString(RS.HasDisposed));
                 }
                 // Returns the pixel format stored when the object was built.
                 return this.m_pixelFormat;
@@ -71,7 +71,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoIMG", RS.GetString(RS.HasDisposed));
                 }
                 // Reads the private field declared above.
                 return m_bandCount;
@@ -91,7 +91,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoIMG", RS.GetString(RS.HasDisposed));
                 }
                 // This is a stored value and does not follow later unit changes.
                 return m_resolution;

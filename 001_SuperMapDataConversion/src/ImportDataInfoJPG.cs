@@ -28,7 +28,7 @@ namespace SuperMap.Data.Conversion
                 // The disposed flag is checked before any stored value is returned.
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoJPG", RS.GetString(RS.HasDisposed));
                 }
                 // Returns the width stored when the object was built.
                 return this.m_width;
@@ -44,7 +44,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoJPG", RS.GetString(RS.HasDisposed));
                 }
                 return this.m_height;
             }
@@ -59,7 +59,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoJPG", RS.GetString(RS.HasDisposed));
                 }
                 // Returns the pixel format stored when the object was built.
                 return this.m_pixelFormat;
@@ -79,7 +79,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoJPG", RS.GetString(RS.HasDisposed));
                 }
                 // This is a stored value and does not follow later unit changes.
                 return m_resolution;

@@ -29,7 +29,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
                 }
 
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pUGFeatureClassDefn));
@@ -46,7 +46,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
                 }
 
                 return Module1.GetRecordCount(pUGFeatureClassDefn);
@@ -60,7 +60,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
             }
             // Source fields describe the file as read; they are not affected by
             // SetTargetFieldInfos.
@@ -75,7 +75,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
             }
 
             // Target fields exclude SmID, so SmID never needs to be passed back to
@@ -95,7 +95,7 @@ namespace SuperMap.Data.Conversion
 
             if (pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
             }
 
             // A null array throws here, before the reset, so the existing target fields are left
@@ -165,7 +165,7 @@ namespace SuperMap.Data.Conversion
         {
             if (m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
             }
 
             // A missing source name gives false rather than an exception.
@@ -183,7 +183,7 @@ namespace SuperMap.Data.Conversion
         {
             if (m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
             }
 
             return SetImportFieldState_base(fieldName, excludeField);
@@ -200,7 +200,7 @@ namespace SuperMap.Data.Conversion
         {
             if (m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKML", RS.GetString(RS.HasDisposed));
             }
             // Fails with false unless both names exist, so a single misspelt name changes nothing.
             return ExchangeFieldOrder_base(fieldName1, fieldName2);

@@ -29,7 +29,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
                 }
 
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pUGFeatureClassDefn));
@@ -46,7 +46,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
                 }
 
                 return Module1.GetRecordCount(pUGFeatureClassDefn);
@@ -61,7 +61,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
             }
             // Source fields describe the file as read; they are not affected by
             // SetTargetFieldInfos.
@@ -76,7 +76,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
             }
 
             // Target fields exclude SmID, so SmID never needs to be passed back to
@@ -96,7 +96,7 @@ namespace SuperMap.Data.Conversion
 
             if (pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
             }
 
             // A null array throws here, before the reset, so the existing target fields are left
@@ -166,7 +166,7 @@ namespace SuperMap.Data.Conversion
         {
             if (m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
             }
 
             // A missing source name gives false rather than an exception.
@@ -184,7 +184,7 @@ namespace SuperMap.Data.Conversion
         {
             if (m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
             }
 
             return SetImportFieldState_base(fieldName, excludeField);
@@ -201,7 +201,7 @@ namespace SuperMap.Data.Conversion
         {
             if (m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoKMZ", RS.GetString(RS.HasDisposed));
             }
 
             // Fails with false unless both names exist, so a single misspelt name changes nothing.

@@ -28,7 +28,7 @@ namespace SuperMap.Data.Conversion
                 // Raster classes use a disposed flag instead of a null check on the pointer.
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoPNG", RS.GetString(RS.HasDisposed));
                 }
                 // Returns the width stored when the object was built.
                 return this.m_width;
@@ -44,7 +44,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoPNG", RS.GetString(RS.HasDisposed));
                 }
                 return this.m_height;
             }
@@ -59,7 +59,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoPNG", RS.GetString(RS.HasDisposed));
                 }
                 // Returns the pixel format stored when the object was built.
                 return this.m_pixelFormat;
@@ -79,7 +79,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_rasterHasDisposed)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoPNG", RS.GetString(RS.HasDisposed));
                 }
                 // The value is stored when the object is built, so a later change of coordinate
                 // system units is not reflected here.

@@ -27,7 +27,7 @@ namespace SuperMap.Data.Conversion
                 if (pUGFeatureClassDefn == null)
                 {
                     // The exception names ImportSettingSCV, not this class.
-                    throw new ObjectDisposedException("ImportSettingSCV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingSCV", RS.GetString(RS.HasDisposed));
                 }
 
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pUGFeatureClassDefn));
@@ -44,7 +44,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingSCV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingSCV", RS.GetString(RS.HasDisposed));
                 }
 
                 return Module1.GetRecordCount(pUGFeatureClassDefn);
@@ -59,7 +59,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportSettingSCV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportSettingSCV", RS.GetString(RS.HasDisposed));
             }
 
             // Target fields exclude SmID, so SmID never needs to be passed back to
@@ -81,7 +81,7 @@ namespace SuperMap.Data.Conversion
 
             if (pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportSettingSCV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportSettingSCV", RS.GetString(RS.HasDisposed));
             }
 
             // A null array throws here, before the reset, so the existing target fields are left

@@ -31,7 +31,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
                 }
                 // The native dataset type code is mapped to the managed DatasetType enum before it
                 // is returned.
@@ -49,7 +49,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pFeatureClassDefn == null)
                 {
-                    throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
                 }
                 // The count comes from the native definition on every read and is not cached in
                 // this object.
@@ -66,7 +66,7 @@ namespace SuperMap.Data.Conversion
             // base implementation.
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
             }
             // The returned array holds source fields, so renames and exclusions made on the target
             // side do not show up in it.
@@ -81,7 +81,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
             }
             // This reflects renames, exclusions and reordering made through the other members of
             // this class.
@@ -97,7 +97,7 @@ namespace SuperMap.Data.Conversion
             UGC.UGFeatureClassDefn* pFeatureClassDefn = this.m_pUGFeatureClassDefn;
             if (pFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
             }
             // A null array throws NullReferenceException here, before anything is reset, so the
             // existing target fields stay as they were.
@@ -160,7 +160,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
             }
             // The result is false when the rename is refused; the base implementation decides
             // which names are accepted.
@@ -178,7 +178,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
             }
             // Passing true excludes the field from import, and false includes it again.
             return this.SetImportFieldState_base(fieldName, excludeField);
@@ -195,7 +195,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new System.ObjectDisposedException("ImportDataInfoSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new System.ObjectDisposedException("ImportDataInfoSHP", RS.GetString(RS.HasDisposed));
             }
             // Only positions change; names and types of both fields remain the same.
             return this.ExchangeFieldOrder_base(fieldName1, fieldName2);

@@ -27,7 +27,7 @@ namespace SuperMap.Data.Conversion
                 // disposal throws rather than returning stale data.
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoSIT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoSIT", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_width;
@@ -43,7 +43,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoSIT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoSIT", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_height;
@@ -59,7 +59,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoSIT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoSIT", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_pixelFormat;
@@ -76,7 +76,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoSIT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoSIT", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_resolution;

@@ -19,7 +19,7 @@ namespace SuperMap.Data.Conversion
                 UGFeatureClassDefn* pUGFeatureClassDefn = base.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTAB", RS.GetString(RS.HasDisposed));
                 }
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pUGFeatureClassDefn));
             }
@@ -32,7 +32,7 @@ namespace SuperMap.Data.Conversion
                 UGFeatureClassDefn* pUGFeatureClassDefn = base.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTAB", RS.GetString(RS.HasDisposed));
                 }
                 return Module1.GetRecordCount(pUGFeatureClassDefn);
             }
@@ -80,7 +80,7 @@ namespace SuperMap.Data.Conversion
 			UGFeatureClassDefn* pUGFeatureClassDefn = m_pUGFeatureClassDefn;
 			if (pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoTAB", RS.GetString(RS.HasDisposed));
 			}
 
 			// A null array throws NullReferenceException here, after the disposal check but before
@@ -141,7 +141,7 @@ namespace SuperMap.Data.Conversion
         {
             if (base.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoTAB", RS.GetString(RS.HasDisposed));
             }
         }
     }

@@ -28,7 +28,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", RS.GetString(RS.HasDisposed));
                 }
 
                 return DatasetTypeConvertor.ToDatasetType(Module1.GetDatasetType(pUGFeatureClassDefn));
@@ -45,7 +45,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
                 if (pUGFeatureClassDefn == null)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", RS.GetString(RS.HasDisposed));
                 }
 
                 return Module1.GetRecordCount(pUGFeatureClassDefn);
@@ -60,7 +60,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", RS.GetString(RS.HasDisposed));
             }
             // Source fields describe the file as read; they are not affected by
             // SetTargetFieldInfos.
@@ -75,7 +75,7 @@ namespace SuperMap.Data.Conversion
         {
             if (this.m_pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", RS.GetString(RS.HasDisposed));
             }
 
             // Target fields exclude SmID, so SmID never needs to be passed back to
@@ -95,7 +95,7 @@ namespace SuperMap.Data.Conversion
 
             if (pUGFeatureClassDefn == null)
             {
-                throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportDataInfoTEMSBuildingVector", RS.GetString(RS.HasDisposed));
             }
 
             // A null array throws here, before the reset, so the existing target fields are left

@@ -26,7 +26,7 @@ namespace SuperMap.Data.Conversion
                 // disposal.
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_width;
@@ -42,7 +42,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_height;
@@ -58,7 +58,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_pixelFormat;
@@ -75,7 +75,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_rasterHasDisposed)
                 {
-                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportDataInfoTEMSClutter", RS.GetString(RS.HasDisposed));
                 }
 
                 return m_resolution;

@@ -66,7 +66,7 @@ namespace SuperMap.Data.Conversion
 				// before touching native memory.
 				if(this.m_pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoCSV",ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoCSV",RS.GetString(RS.HasDisposed));
 				}
 				return m_isSetTargetFieldInfosUse;
 			}
@@ -82,7 +82,7 @@ namespace SuperMap.Data.Conversion
 			{
 				if(this.m_pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 				}
 				return DatasetTypeConvertor.ToDatasetType( Module1.GetDatasetType( this.m_pUGFeatureClassDefn ) );
 			}
@@ -90,7 +90,7 @@ namespace SuperMap.Data.Conversion
 			{
 				if(this.m_pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 				}
 				// The managed enum is cast to SuperMap.Data.DatasetType, so a value of any other
 				// enum type throws InvalidCastException before native code is touched. The
@@ -111,7 +111,7 @@ namespace SuperMap.Data.Conversion
 			{
 				if(this.m_pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 				}
 				return Module1.GetRecordCount( this.m_pUGFeatureClassDefn );
 			}
@@ -126,7 +126,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			// Wraps the base array in a FieldInfos collection. The other import info classes here
 			// return the raw FieldInfo array instead.
@@ -143,7 +143,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			// Reflects custom fields after SetTargetFieldInfos, because that method replaces the
 			// native list and calls Init.
@@ -160,7 +160,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			// The flag is set before the argument is read. A null fieldinfos therefore still marks
 			// this instance as customised, and then throws at ToArray.
@@ -233,7 +233,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			// Follows the same disposal check as the other members, then defers to the base lookup
 			// by source field name.
@@ -251,7 +251,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			// The result comes from the base implementation: true when the rename was applied.
 			return base.ChangeFieldName_base( sourceFieldName, targetFieldName );
@@ -268,7 +268,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			return base.ChangeFieldType_base( sourceFieldName, targetFieldType );
 		}
@@ -284,7 +284,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			// The flag is passed through unchanged. Its meaning is decided by the base
 			// implementation.
@@ -303,7 +303,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoCSV", RS.GetString(RS.HasDisposed));
 			}
 			// Both names are passed to the base implementation, which swaps the two fields'
 			// positions in the target field order.
@@ -347,7 +347,7 @@ namespace SuperMap.Data.Conversion
 			UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 			if(pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoGML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoGML", RS.GetString(RS.HasDisposed));
 			}
 			
 			int nLen = 0;
@@ -434,7 +434,7 @@ namespace SuperMap.Data.Conversion
 				    UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 					if(pUGFeatureClassDefn == null)
 					{
-						throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+						throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 					}
 					return DatasetTypeConvertor.ToDatasetType( Module1.GetDatasetType( pUGFeatureClassDefn ) );
 				}
@@ -454,7 +454,7 @@ namespace SuperMap.Data.Conversion
 				    UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 					if(pUGFeatureClassDefn == null)
 					{
-						throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+						throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 					}
 					return Module1.GetRecordCount( pUGFeatureClassDefn );
 				}
@@ -470,7 +470,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 			}
 			// Returns the base array directly rather than wrapping it in FieldInfos.
 			return base.GetSourceFieldInfos_base();
@@ -485,7 +485,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetTargetFieldInfos_base();
 		}
@@ -500,7 +500,7 @@ namespace SuperMap.Data.Conversion
 			UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 			if(pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 			}
 			
 			int nLen = 0;
@@ -559,7 +559,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.ChangeFieldName_base( sourceFieldName, targetFieldName );
 		}
@@ -575,7 +575,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.SetImportFieldState_base( fieldName, excludeField );
 		}
@@ -592,7 +592,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoSDEVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.ExchangeFieldOrder_base( fieldName1, fieldName2 );
 		}
@@ -632,7 +632,7 @@ namespace SuperMap.Data.Conversion
 					UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 					if(pUGFeatureClassDefn == null)
 					{
-						throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+						throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 					}
 					return DatasetTypeConvertor.ToDatasetType( Module1.GetDatasetType( pUGFeatureClassDefn ) );
 				}
@@ -652,7 +652,7 @@ namespace SuperMap.Data.Conversion
 					UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 					if(pUGFeatureClassDefn == null)
 					{
-						throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+						throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 					}
 					return Module1.GetRecordCount( pUGFeatureClassDefn );
 				}
@@ -668,7 +668,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetSourceFieldInfos_base();
 		}
@@ -682,7 +682,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetTargetFieldInfos_base();
 		}
@@ -697,7 +697,7 @@ namespace SuperMap.Data.Conversion
 			UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 			if(pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 			}
 			
 			int nLen = 0;
@@ -754,7 +754,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.ChangeFieldName_base( sourceFieldName, targetFieldName );
 		}
@@ -770,7 +770,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.SetImportFieldState_base( fieldName, excludeField );
 		}
@@ -787,7 +787,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoFileGDBVector", RS.GetString(RS.HasDisposed));
 			}
 			return base.ExchangeFieldOrder_base( fieldName1, fieldName2 );
 		}
@@ -824,7 +824,7 @@ namespace SuperMap.Data.Conversion
 				UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 				if(pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 				}
 				return DatasetTypeConvertor.ToDatasetType( Module1.GetDatasetType( pUGFeatureClassDefn ) );
 			}
@@ -841,7 +841,7 @@ namespace SuperMap.Data.Conversion
 				UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 				if(pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 				}
 				return Module1.GetRecordCount( pUGFeatureClassDefn );
 			}
@@ -856,7 +856,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetSourceFieldInfos_base();
 
@@ -871,7 +871,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetTargetFieldInfos_base();
 		}
@@ -886,7 +886,7 @@ namespace SuperMap.Data.Conversion
 			UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 			if(pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 			}
 			
 			int nLen = 0;
@@ -943,7 +943,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 			}
 			// The parameters are named oldName and newName here but map to the same base call as
 			// sourceFieldName and targetFieldName in the other classes.
@@ -961,7 +961,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 			}
 			return base.SetImportFieldState_base( fieldname, excludeField );
 		}
@@ -976,7 +976,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetImportFieldState_base( fieldName );
 		}
@@ -993,7 +993,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoDGN", RS.GetString(RS.HasDisposed));
 			}
 			return base.ExchangeFieldOrder_base( fieldName1, fieldName2 );
 		}
@@ -1029,7 +1029,7 @@ namespace SuperMap.Data.Conversion
 				UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 				if(pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 				}
 				return DatasetTypeConvertor.ToDatasetType( Module1.GetDatasetType( pUGFeatureClassDefn ) );
 			}
@@ -1046,7 +1046,7 @@ namespace SuperMap.Data.Conversion
 				UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 				if(pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 				}
 				return Module1.GetRecordCount( pUGFeatureClassDefn );
 			}
@@ -1061,7 +1061,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetSourceFieldInfos_base();
 		}
@@ -1075,7 +1075,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetTargetFieldInfos_base();
 
@@ -1091,7 +1091,7 @@ namespace SuperMap.Data.Conversion
 			UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 			if(pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 			}
 			
 			int nLen = 0;
@@ -1147,7 +1147,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 			}
 			return base.ChangeFieldName_base( oldName, newName );
 		}
@@ -1163,7 +1163,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 			}
 			return base.SetImportFieldState_base( fieldname, excludeField );
 		}
@@ -1178,7 +1178,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetImportFieldState_base( fieldName );
 		}
@@ -1195,7 +1195,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoVCT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoVCT", RS.GetString(RS.HasDisposed));
 			}
 			return base.ExchangeFieldOrder_base( fieldName1, fieldName2 );
 		}
@@ -1231,7 +1231,7 @@ namespace SuperMap.Data.Conversion
 				UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 				if(pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 				}
 				return DatasetTypeConvertor.ToDatasetType( Module1.GetDatasetType( pUGFeatureClassDefn ) );
 			}
@@ -1249,7 +1249,7 @@ namespace SuperMap.Data.Conversion
 				UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 				if(pUGFeatureClassDefn == null)
 				{
-					throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 				}
 				return Module1.GetRecordCount( pUGFeatureClassDefn );
 			}
@@ -1264,7 +1264,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetSourceFieldInfos_base();
 		}
@@ -1278,7 +1278,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 			}
 			return base.GetTargetFieldInfos_base();
 		}
@@ -1293,7 +1293,7 @@ namespace SuperMap.Data.Conversion
 			UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 			if(pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 			}
 			
 			int nLen = 0;
@@ -1350,7 +1350,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 			}
 			return base.ChangeFieldName_base( sourceFieldName, targetFieldName );
 		}
@@ -1366,7 +1366,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 			}
 			return base.SetImportFieldState_base( fieldName, excludeField );
 		}
@@ -1383,7 +1383,7 @@ namespace SuperMap.Data.Conversion
 		{
 			if(this.m_pUGFeatureClassDefn == null)
 			{
-				throw new ObjectDisposedException("ImportDataInfoLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+				throw new ObjectDisposedException("ImportDataInfoLIDAR", RS.GetString(RS.HasDisposed));
 			}
 			return base.ExchangeFieldOrder_base( fieldName1, fieldName2 );
 		}

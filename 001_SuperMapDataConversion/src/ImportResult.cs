@@ -9,7 +9,7 @@ namespace SuperMap.Data.Conversion
     /// Holds the succeeded and failed import settings, and for each succeeded setting the names of
     /// the datasets and maps it created.
     /// </summary>
-    public class ImportResult : IDisposable
+    public partial class ImportResult : IDisposable
     {
         #region Fields
         private List<ImportSetting> m_succeedSettings;

@@ -3,6 +3,7 @@ namespace SuperMap.Data.Conversion
     using SuperMap.Data;
     using System;
     using System.ComponentModel;
+    using License = SuperMap.Data.License;
     using System.Runtime.InteropServices;
     using System.Runtime.ExceptionServices;
 
@@ -282,7 +283,7 @@ namespace SuperMap.Data.Conversion
         {
             if (m_pUGImportParams == null)
             {
-                throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
             }
             return null;
         }
@@ -291,7 +292,7 @@ namespace SuperMap.Data.Conversion
             if (m_pUGImportParams == null)
             {
 
-                throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
             }
             return false;
         }
@@ -394,7 +395,7 @@ namespace SuperMap.Data.Conversion
                 case FileType.ModelOpenFlight:
                     break;
                 default:
-                    throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.UnFme_UnSupportedFileType));
+                    throw new InvalidOperationException(RS.GetString(RS.UnFme_UnSupportedFileType));
             }
             return true;
         }
@@ -443,7 +444,7 @@ namespace SuperMap.Data.Conversion
             {
                 // A finalizer never reaches this throw: disposing is false on that path, so a
                 // non-disposable setting is skipped there instead of raising.
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
             this.ClearHandle();
         }
@@ -468,7 +469,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 return (UGC.UGImportParams.GetIsUseFME(m_pUGImportParams) != 0);
             }
@@ -478,7 +479,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 // The native side stores the flag as a byte, 1 for true and 0 for false; the
                 // getter treats any non-zero value as true.
@@ -493,7 +494,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 // Charset values are converted between the managed enum and the native charset
                 // code in both directions.
@@ -504,7 +505,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams.SetSourceFileCharset(m_pUGImportParams , Convertor.ToUGCCharset(value));
             }
@@ -517,7 +518,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 return EncodeTypeConvertor.ToEncodeType(UGC.UGImportParams.GetCodecType(m_pUGImportParams));
             }
@@ -526,7 +527,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams.SetCodecType(m_pUGImportParams , 
                                                  EncodeTypeConvertor.ToCodecType(value));
@@ -540,7 +541,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 return m_datasourceConnectionInfo;
             }
@@ -549,7 +550,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 if (value == null)
                 {
@@ -567,7 +568,7 @@ namespace SuperMap.Data.Conversion
                 if (value.ugcHandle == null)
                 {
                     throw new ObjectDisposedException("value",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 if (m_datasourceConnectionInfo == null)
                 {
@@ -591,7 +592,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 return m_targetDatasource;
             }
@@ -600,7 +601,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 m_targetDatasource = value;
                 // A null datasource leaves any stored connection in place, so assigning null only
@@ -623,7 +624,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 return m_prjCoordSys;
             }
@@ -632,7 +633,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 if (value == null)
                 {
@@ -646,7 +647,7 @@ namespace SuperMap.Data.Conversion
                 if (value.ugcHandle == null)
                 {
                     throw new ObjectDisposedException("value",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 // As with the connection, the coordinate system is copied into an instance owned
                 // by this setting instead of keeping the caller's reference.
@@ -666,7 +667,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 bool bShouldOverLayFeature = (UGC.UGImportParams.GetShouldOverlayFeature(m_pUGImportParams) != 0 ? true : false);
                 bool bShouldTruncateFeature = (UGC.UGImportParams.GetIsTruncateFeature(m_pUGImportParams) != 0 ? true : false);
@@ -692,7 +693,7 @@ namespace SuperMap.Data.Conversion
                 if (m_pUGImportParams == null)
                 {
                     throw new ObjectDisposedException("ImportSetting",
-                                                      ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                      RS.GetString(RS.HasDisposed));
                 }
                 // Each mode writes both flags, so a previous mode never leaves a stale flag
                 // behind; the setter can never produce the overlay-and-truncate pair.
@@ -726,7 +727,7 @@ namespace SuperMap.Data.Conversion
             if (m_pUGImportParams == null)
             {
                 throw new ObjectDisposedException("ImportSetting", 
-                                                  ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                                                  RS.GetString(RS.HasDisposed));
             }
             // These assignments go through the public setters, so a null coordinate system clears
             // the stored one, and the target info is then computed from the updated state.

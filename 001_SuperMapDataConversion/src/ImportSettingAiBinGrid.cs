@@ -54,10 +54,10 @@ namespace SuperMap.Data.Conversion {
             bool flag1 = false;
             try {
                 if (importSettingAiBinGrid == null) {
-                    throw new ArgumentException("importSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                    throw new ArgumentException("importSettingAiBinGrid", RS.GetString(RS.ArgumentIsNull));
                 }
                 if (importSettingAiBinGrid.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
                 this.Initialize();
                 this.Reset(importSettingAiBinGrid);
@@ -123,7 +123,7 @@ namespace SuperMap.Data.Conversion {
             get {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
                 byte num3;
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
@@ -138,7 +138,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
                 byte num3 = value ? ((byte) 1) : ((byte) 0);
@@ -155,7 +155,7 @@ namespace SuperMap.Data.Conversion {
                 IgnoreMode borderNone;
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
                 // Any native value other than IgnoreSignal or IgnoreBorder reads as IgnoreNone.
@@ -173,7 +173,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 // IgnoreSignal has no case here, so setting it throws, even though the getter can
@@ -200,7 +200,7 @@ namespace SuperMap.Data.Conversion {
             get {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
                 return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
             }
@@ -208,7 +208,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingAiBinGrid", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
                 // This initial CSV value is always replaced on the next line.
                 UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;

@@ -82,11 +82,11 @@ namespace SuperMap.Data.Conversion
                 if (importSettingBIL == null)
                 {
                     // Null is reported as ArgumentException, not ArgumentNullException.
-                    throw new ArgumentException("importSettingBIL", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                    throw new ArgumentException("importSettingBIL", RS.GetString(RS.ArgumentIsNull));
                 }
                 if (importSettingBIL.m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("importSettingBIL", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingBIL", RS.GetString(RS.HasDisposed));
                 }
                 // The native block must exist before Reset copies into it.
                 Initialize();
@@ -168,7 +168,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingBIL", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBIL", RS.GetString(RS.HasDisposed));
 
                 // Pyramid flag lives in the raster parameter block; nonzero means pyramids are
                 // built.
@@ -180,7 +180,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingBIL", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBIL", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bwx(((UGC.UGRasterImportParams*)p), (byte)(value ? 1 : 0));
             }
@@ -197,7 +197,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 // Maps the native mode back; any value other than signal or border reads as
@@ -221,7 +221,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only the three defined values reach native code; anything else throws

@@ -54,12 +54,12 @@ namespace SuperMap.Data.Conversion
 			{
 				if (importSettingBIP == null)
 				{
-					throw new System.ArgumentException("importSettingBIP", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+					throw new System.ArgumentException("importSettingBIP", RS.GetString(RS.ArgumentIsNull));
 				}
 
 				if(importSettingBIP.m_pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("importSettingBIP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("importSettingBIP", RS.GetString(RS.HasDisposed));
 				}
 					
 				Initialize();
@@ -130,7 +130,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("importSettingBIP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("importSettingBIP", RS.GetString(RS.HasDisposed));
 				}
 				// Any nonzero native value reads as true.
 				return (byte)((Module1.bwy((UGC.UGRasterImportParams*)pUGImportParams) != 0) ? 1 : 0) != 0;
@@ -141,7 +141,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("importSettingBIP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("importSettingBIP", RS.GetString(RS.HasDisposed));
 				}
 				Module1.bwx((UGC.UGRasterImportParams*)pUGImportParams, (byte)(value ? 1:0));
 			}
@@ -180,7 +180,7 @@ namespace SuperMap.Data.Conversion
 				}
 				else
 				{
-					throw new System.ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
 				}
 				return result;
 			}
@@ -189,7 +189,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
 				}
 				UGC.UGRasterImportParams* ptr = (UGC.UGRasterImportParams*)pUGImportParams;
 				// Only the three defined enum values are accepted; a cast integer such as

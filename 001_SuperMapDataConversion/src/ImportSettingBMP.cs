@@ -7,7 +7,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// <para>${ConversionPG.ImportSettingBMP.ImportSettingBMP_D}</para>
     /// </summary>
-    public class ImportSettingBMP : ImportSetting
+    public partial class ImportSettingBMP : ImportSetting
     {
         [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
         private static extern unsafe void CopyUGBmpImportParams(UGBmpImportParams* pThisUGImportParams, UGBmpImportParams* pThatUGImportParams);
@@ -36,7 +36,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingBMP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBMP", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only the native grid mode reads as true.
@@ -48,7 +48,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingBMP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBMP", RS.GetString(RS.HasDisposed));
                 }
                 // False writes the image mode and true writes the grid mode.
                 UGImportParams.ImportMode importMode = UGImportParams.ImportMode.AsDataset;
@@ -69,7 +69,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingBMP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBMP", RS.GetString(RS.HasDisposed));
                 }
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
                 bool b = (isPyramidBuilt == 0) ? false : true;
@@ -81,7 +81,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingBMP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBMP", RS.GetString(RS.HasDisposed));
                 }
 
                 UGRasterImportParams.SetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams, (byte)(value ? 1 : 0));
@@ -97,7 +97,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingBMP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBMP", RS.GetString(RS.HasDisposed));
                 }
 
                 MultiBandImportMode multiBandImportNodel;
@@ -120,14 +120,14 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingBMP", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingBMP", RS.GetString(RS.HasDisposed));
                 }
 
                 // Without the FME license only Composite is allowed. The check runs before any
                 // native flag is touched, so a rejected value leaves the state intact.
                 if (value != MultiBandImportMode.Composite && !HasFMELicense())
                 {
-                    throw new ArgumentException("ImportSettingBMP", ResourceStrings.GetString(ResourceStrings.OnlySupportCOMPOSITEByNotHasFME));
+                    throw new ArgumentException("ImportSettingBMP", RS.GetString(RS.OnlySupportCOMPOSITEByNotHasFME));
                 }
 
                 switch (value) 
@@ -169,7 +169,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 IgnoreMode m;
@@ -195,7 +195,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGRasterImportParams* pUGRasterImportParams = (UGRasterImportParams*)pUGImportParams;
                 switch (value)

@@ -54,11 +54,11 @@ namespace SuperMap.Data.Conversion
 			{
 				if (importSettingBSQ == null)
 				{
-					throw new System.ArgumentException("ImportSettingBSQ", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+					throw new System.ArgumentException("ImportSettingBSQ", RS.GetString(RS.ArgumentIsNull));
 				}
 				if (importSettingBSQ.m_pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingBSQ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingBSQ", RS.GetString(RS.HasDisposed));
 				}
 				Initialize();
 				this.Reset(importSettingBSQ);
@@ -123,7 +123,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingBSQ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingBSQ", RS.GetString(RS.HasDisposed));
 				}
 				return (byte)((Module1.bwy((UGC.UGRasterImportParams*)pUGImportParams) != 0) ? 1 : 0) != 0;
 			}
@@ -133,7 +133,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingBSQ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingBSQ", RS.GetString(RS.HasDisposed));
 				}
 				Module1.bwx((UGC.UGRasterImportParams*)pUGImportParams, (byte)(value ? 1:0));
 			}
@@ -172,7 +172,7 @@ namespace SuperMap.Data.Conversion
 				}
 				else
 				{
-					throw new System.ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
 				}
 				return result;
 			}
@@ -181,7 +181,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
 				}
 				UGC.UGRasterImportParams* ptr = (UGC.UGRasterImportParams*)pUGImportParams;
 				// Values outside the three named modes throw and leave the native mode untouched.

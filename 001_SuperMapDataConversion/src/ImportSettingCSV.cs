@@ -45,7 +45,7 @@ namespace SuperMap.Data.Conversion
         {
             UGC.UGImportParams* p = m_pUGImportParams;
             if (p == null)
-                throw new ObjectDisposedException("ImportSettingCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("ImportSettingCSV", RS.GetString(RS.HasDisposed));
 
             // Booleans cross to native code as a single byte, 1 or 0.
             global::Module1.byb(((UGC.UGCSVImportParams*)p), (byte)(bIsUse? 1 : 0));
@@ -58,7 +58,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
             DisposeDependency();
         }
@@ -78,7 +78,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingCSV", RS.GetString(RS.HasDisposed));
 
                 // Nonzero native byte means the first CSV row holds field names.
                 return global::Module1.byf(((UGC.UGCSVImportParams*)p)) != 0;
@@ -88,7 +88,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingCSV", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bye(((UGC.UGCSVImportParams*)p), (byte)(value ? 1 : 0));
             }
@@ -100,10 +100,19 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingCSV", RS.GetString(RS.HasDisposed));
                 }
                 // May return null when no spatial index was set or after ClearHandle.
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingCSV", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -114,7 +123,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingCSV", RS.GetString(RS.HasDisposed));
 
                 // Uses the generic base parameter accessor, so no cast to the CSV parameter type
                 // is needed.
@@ -125,7 +134,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingCSV", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingCSV", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bxy(p, (byte)(value ? 1 : 0));
             }

@@ -45,7 +45,7 @@ namespace SuperMap.Data.Conversion
         /// </summary>
         internal unsafe void Reset(ImportSettingCoverage importSetingCov)
         {
-            ThisModule.AllocImportParams((UGC.UGCoverageImportParams*) this.m_pUGImportParams, (UGC.UGCoverageImportParams*) importSetingCov.m_pUGImportParams);
+            Module1.AllocImportParams((UGC.UGCoverageImportParams*) this.m_pUGImportParams, (UGC.UGCoverageImportParams*) importSetingCov.m_pUGImportParams);
             base.Reset(importSetingCov);
             this.SpatialIndex = importSetingCov.SpatialIndex;
         }
@@ -70,7 +70,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!this.m_isDisposable)
             {
-                throw (new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.CannotDispose)));
+                throw (new ObjectDisposedException("ImportSetting", RS.GetString(RS.CannotDispose)));
             }
             this.ForceToDispose();
         }

@@ -8,7 +8,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// Import options for dBASE tables, backed by native DBF import parameters.
     /// </summary>
-    public class ImportSettingDBF : ImportSetting
+    public partial class ImportSettingDBF : ImportSetting
     {
         private SpatialIndexInfo m_spatialIndexInfo;
         internal unsafe void Reset(ImportSettingDBF importSettingDBF)

@@ -36,7 +36,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
             DisposeDependency();
         }
@@ -59,7 +59,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingDGN", RS.GetString(RS.HasDisposed));
 
                 // Only the CAD text mode reads as true; any other stored mode, including unknown
                 // ones, reads as false.
@@ -70,7 +70,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingDGN", RS.GetString(RS.HasDisposed));
 
                 // True stores the CAD text mode, false stores the single-line text mode; no third
                 // mode can be set from here.
@@ -91,9 +91,18 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingDGN", RS.GetString(RS.HasDisposed));
                 }
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingDGN", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -104,7 +113,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingDGN", RS.GetString(RS.HasDisposed));
 
                 // Nonzero native byte means empty datasets are kept.
                 return global::Module1.bxz(p) != 0;
@@ -114,7 +123,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingDGN", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingDGN", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bxy(p, (byte)(value ? 1 : 0));
             }

@@ -9,7 +9,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// DWG 导入设置类。
     /// </summary>
-    public class ImportSettingDWG : ImportSetting
+    public partial class ImportSettingDWG : ImportSetting
     {
         /// <summary>
         /// Cached managed copy of the spatial index settings; the native parameter block does not
@@ -199,6 +199,15 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSettingDWG", RS.GetString(RS.HasDisposed));
 
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingDWG", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
         

@@ -9,7 +9,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// DXF 导入设置类。 
     /// </summary>
-    public class ImportSettingDXF : ImportSetting
+    public partial class ImportSettingDXF : ImportSetting
     {
         /// <summary>
         /// Managed cache of the spatial index, kept outside the native DXF parameters and cleared
@@ -167,7 +167,6 @@ namespace SuperMap.Data.Conversion
         /// 
         public unsafe SpatialIndexInfo SpatialIndex
         {
-            // No setter here; the value is only set through Reset.
             get
             {
                 // Throws after disposal even though the returned field is managed.
@@ -175,6 +174,15 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSettingDXF", RS.GetString(RS.HasDisposed));
 
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingDXF", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
         

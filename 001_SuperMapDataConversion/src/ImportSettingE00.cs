@@ -23,7 +23,7 @@ namespace SuperMap.Data.Conversion
     /// ImportSettingE00 类为导入 E00 格式文件的参数类，使用此类可以根据需要设置导入 E00 格式文件的相关参数。
     /// </para>  
     /// </remarks>
-    public class ImportSettingE00 : ImportSetting
+    public partial class ImportSettingE00 : ImportSetting
     {
         /// <summary>
         /// This is a reference only. ClearHandle and dispose null it without disposing it.
@@ -35,7 +35,7 @@ namespace SuperMap.Data.Conversion
         /// </summary>
         internal unsafe void Reset(ImportSettingE00 importSettingE00)
         {
-            ThisModule.AllocImportParams((UGC.UGE00ImportParams*) this.m_pUGImportParams, (UGC.UGE00ImportParams*) importSettingE00.m_pUGImportParams);
+            Module1.AllocImportParams((UGC.UGE00ImportParams*) this.m_pUGImportParams, (UGC.UGE00ImportParams*) importSettingE00.m_pUGImportParams);
             base.Reset(importSettingE00);
             this.SpatialIndex = importSettingE00.SpatialIndex;
         }
@@ -56,7 +56,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!this.m_isDisposable)
             {
-                throw (new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose)));
+                throw (new InvalidOperationException(RS.GetString(RS.CannotDispose)));
             }
             this.ForceToDispose();
         }
@@ -88,9 +88,18 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingE00", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingE00", RS.GetString(RS.HasDisposed)));
                 }
                 return this.m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingE00", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -108,10 +117,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingE00", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingE00", RS.GetString(RS.HasDisposed)));
                 }
                 // Any non-zero native byte means the attributes are ignored.
-                return ThisModule.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
+                return Module1.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -119,9 +128,9 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingE00", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingE00", RS.GetString(RS.HasDisposed)));
                 }
-                ThisModule.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
             }
         }
 

@@ -54,10 +54,10 @@ namespace SuperMap.Data.Conversion {
             bool success = false;
             try {
                 if (ImportSettingECW == null) {
-                    throw new ArgumentException(ResourceStrings.GetString(ResourceStrings.ArgumentIsNull), "importSettingECW");
+                    throw new ArgumentException(RS.GetString(RS.ArgumentIsNull), "importSettingECW");
                 }
                 if (ImportSettingECW.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingECW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingECW", RS.GetString(RS.HasDisposed));
                 }
 
                 Initialize();
@@ -127,7 +127,7 @@ namespace SuperMap.Data.Conversion {
 			get {
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null) {					
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
 				}
 
 				UGC.UGRasterImportParams.IgnoreMode ignoreMode = CUtility.getUGIgnoreMode((UGC.UGRasterImportParams*)pUGImportParams);
@@ -147,7 +147,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGRasterImportParams* pUGImportParams = (UGC.UGRasterImportParams*)this.m_pUGImportParams;
                 if (pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only IgnoreNone and IgnoreBorder can be written. Any other value, IgnoreSignal
@@ -174,7 +174,7 @@ namespace SuperMap.Data.Conversion {
 			get{
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null) {                    
-                    throw new ObjectDisposedException("importSettingECW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingECW", RS.GetString(RS.HasDisposed));
                 }
 				bool multiBandToJoin = (CUtility.getUGCompositeRGB((UGC.UGRasterImportParams*)pUGImportParams) != 0);
 				bool multiBandImportMode = (CUtility.getUGMakeBandToFile((UGC.UGRasterImportParams*)this.m_pUGImportParams) != 0);
@@ -193,7 +193,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGRasterImportParams* pUGImportParams = (UGC.UGRasterImportParams*)this.m_pUGImportParams;
                 if (pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingECW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingECW", RS.GetString(RS.HasDisposed));
                 }
 
                 // Each case writes both flags, so the mode read back is always the one just
@@ -226,7 +226,7 @@ namespace SuperMap.Data.Conversion {
 			get{
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null){
-					throw new ObjectDisposedException("ImportSettingECW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportSettingECW", RS.GetString(RS.HasDisposed));
 				}
 
                 bool isGrid = (CUtility.getUGFileType((UGC.UGImportParams*)pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
@@ -238,7 +238,7 @@ namespace SuperMap.Data.Conversion {
                 UGC.UGImportParams.ImportMode importMode;
                 UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingECW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingECW", RS.GetString(RS.HasDisposed));
                 }
 
                 importMode = UGC.UGImportParams.ImportMode.iptSaveAsRaster;

@@ -47,7 +47,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
             DisposeDependency();
         }
@@ -68,9 +68,18 @@ namespace SuperMap.Data.Conversion
                 // managed.
                 if (m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingENCS57", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingENCS57", RS.GetString(RS.HasDisposed));
                 }
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingENCS57", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -81,7 +90,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingENCS57", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingENCS57", RS.GetString(RS.HasDisposed));
 
                 // The native flag is a byte; any nonzero value reads as true.
                 return global::Module1.bzs(((UGC.UGENCImportParams*)p)) != 0;
@@ -91,7 +100,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingENCS57", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingENCS57", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bzt(((UGC.UGENCImportParams*)p), (byte)(value ? 1 : 0));
             }

@@ -39,7 +39,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
 
             DisposeDependency();
@@ -90,9 +90,18 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingFileGDBVector", RS.GetString(RS.HasDisposed));
                 }
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingFileGDBVector", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -104,7 +113,7 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* p = m_pUGImportParams;
                 // The exception names an object spelling other than the class name.
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSetingGDBFVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetingGDBFVector", RS.GetString(RS.HasDisposed));
 
                 // Attribute skipping is stored on the shared base parameter block.
                 return global::Module1.bxv(p) != 0;
@@ -114,7 +123,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSetingGDBFVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetingGDBFVector", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bxu(p, (byte)(value ? 1 : 0));
             }
@@ -127,7 +136,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingFileGDBVector", RS.GetString(RS.HasDisposed));
 
                 // Nonzero native byte means empty datasets are created on import.
                 return global::Module1.bxz(p) != 0;
@@ -137,7 +146,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingFileGDBVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingFileGDBVector", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bxy(p, (byte)(value ? 1 : 0));
             }

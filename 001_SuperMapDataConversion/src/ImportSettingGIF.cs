@@ -7,7 +7,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// <para>${ConversionPG.ImportSettingGIF.ImportSettingGIF_D}</para>
     /// </summary>
-    public class ImportSettingGIF : ImportSetting
+    public partial class ImportSettingGIF : ImportSetting
     {
         [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
         private static extern unsafe void CopyUGGifImportParams(UGGifImportParams* pThisUGImportParams, UGGifImportParams* pThatUGImportParams);
@@ -36,7 +36,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGIF", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only the native grid mode reads as true.
@@ -48,7 +48,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGIF", RS.GetString(RS.HasDisposed));
                 }
                 // False writes the image mode and true writes the grid mode.
                 UGImportParams.ImportMode importMode = UGImportParams.ImportMode.AsDataset;
@@ -69,7 +69,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGIF", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native byte reads as true.
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
@@ -82,7 +82,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGIF", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only 0 or 1 is ever written to the native flag.
@@ -100,7 +100,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 IgnoreMode m;
@@ -126,7 +126,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGRasterImportParams* pUGRasterImportParams = (UGRasterImportParams*)pUGImportParams;
                 switch (value)

@@ -12,7 +12,7 @@ namespace SuperMap.Data.Conversion
 	/// <seealso cref="ImportSetting"/>  
 	/// <seealso cref="SuperMap.Data.GJBTemplateType"/>  
 
-	public class ImportSettingGJB : ImportSetting
+	public partial class ImportSettingGJB : ImportSetting
 	{
 		/// <summary>
 		/// This field is never assigned in the class, so SpatialIndex returns whatever was left in
@@ -82,6 +82,15 @@ namespace SuperMap.Data.Conversion
 				// The disposal check runs against the native params even though the value returned
 				// is a managed field.
 				return m_spatialIndexInfo;
+			}
+			set
+			{
+				if (this.m_pUGImportParams == null)
+				{
+					throw new ObjectDisposedException("ImportSettingGJB", RS.GetString(RS.HasDisposed));
+				}
+				// Kept as a reference, as the getter hands it out.
+				m_spatialIndexInfo = value;
 			}
 		}
 		#endregion

@@ -31,7 +31,7 @@ namespace SuperMap.Data.Conversion
 	/// <seealso cref="ImportSetting"/>  
 	/// <seealso cref="SuperMap.Data.GJB9121TemplateType"/>  
 	
-	public class ImportSettingGJB9121 : ImportSetting
+	public partial class ImportSettingGJB9121 : ImportSetting
 	{
 		/// <summary>
 		/// Never assigned here; SpatialIndex returns null unless something else sets this field.
@@ -100,6 +100,15 @@ namespace SuperMap.Data.Conversion
 				// The disposed check guards the managed field too, so SpatialIndex throws after
 				// release even though it reads no native memory.
 				return m_spatialIndexInfo;
+			}
+			set
+			{
+				if (this.m_pUGImportParams == null)
+				{
+					throw new ObjectDisposedException("ImportSettingGJB9121", RS.GetString(RS.HasDisposed));
+				}
+				// Kept as a reference, as the getter hands it out.
+				m_spatialIndexInfo = value;
 			}
 		}
 		#endregion

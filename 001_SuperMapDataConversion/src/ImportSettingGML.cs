@@ -42,7 +42,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.CannotDispose));
             }
             DisposeDependency();
         }
@@ -62,7 +62,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingGML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGML", RS.GetString(RS.HasDisposed));
 
                 // The empty-dataset flag lives on the base parameter block; nonzero means true.
                 return global::Module1.bxz(p) != 0;
@@ -72,7 +72,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingGML", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGML", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bxy(p, (byte)(value ? 1 : 0));
             }

@@ -43,12 +43,12 @@ namespace SuperMap.Data.Conversion
             {
                 // A null argument is reported as ArgumentException with the argument-is-null
                 // message, not as ArgumentNullException.
-                throw new ArgumentException("importSettingGRD", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                throw new ArgumentException("importSettingGRD", RS.GetString(RS.ArgumentIsNull));
             }
 
             if (importSettingGRD.m_pUGImportParams == null)
             {
-                throw new ObjectDisposedException("importSettingGRD", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("importSettingGRD", RS.GetString(RS.HasDisposed));
             }
 
             Reset(importSettingGRD);
@@ -104,7 +104,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGRD", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGRD", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native byte reads as true.
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
@@ -117,7 +117,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGRD", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGRD", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only 0 or 1 is ever written.
@@ -135,7 +135,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 IgnoreMode m;
@@ -161,7 +161,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGRasterImportParams* pUGRasterImportParams = (UGRasterImportParams*)pUGImportParams;
                 switch (value)

@@ -9,7 +9,7 @@ namespace SuperMap.Data.Conversion
 	/// <seealso cref="ImporterGRIB"/>  
 	/// <seealso cref="ImportSetting"/>  
 	
-	public class ImportSettingGRIB : ImportSetting
+	public partial class ImportSettingGRIB : ImportSetting
 	{
 		
 		#region 方法

@@ -28,7 +28,7 @@ namespace SuperMap.Data.Conversion
     /// DataImportResult result = importer.Run();
     /// </code>
     /// </example>
-    public class ImportSettingHDFS : ImportSetting
+    public partial class ImportSettingHDFS : ImportSetting
     {
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// <para>${ConversionPG.ImportSettingIMG.ImportSettingIMG_D}</para>
     /// </summary>
-    public class ImportSettingIMG : ImportSetting
+    public partial class ImportSettingIMG : ImportSetting
     {
         /// <summary>
         /// Sets the default load mode to image rather than grid. It is private and not called in
@@ -49,7 +49,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingIMG", RS.GetString(RS.HasDisposed));
                 }
 
                 // Any native import mode other than grid, including values this wrapper does not
@@ -62,7 +62,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingIMG", RS.GetString(RS.HasDisposed));
                 }
                 // Starts from the image mode so that false always writes the image mode. True
                 // overrides it with the grid mode.
@@ -84,7 +84,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingIMG", RS.GetString(RS.HasDisposed));
                 }
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
                 bool b = (isPyramidBuilt == 0) ? false : true;
@@ -99,7 +99,7 @@ namespace SuperMap.Data.Conversion
                     // This setter throws ArgumentException when the object is disposed, while the
                     // getter throws ObjectDisposedException, so callers catching only one type
                     // will miss the other.
-                    throw new ArgumentException("ImportSettingIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ArgumentException("ImportSettingIMG", RS.GetString(RS.HasDisposed));
                 }
 
                 UGRasterImportParams.SetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams, (byte)(value ? 1 : 0));
@@ -115,7 +115,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingIMG", RS.GetString(RS.HasDisposed));
                 }
 
                 MultiBandImportMode multiBandImportNodel;
@@ -139,7 +139,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingIMG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingIMG", RS.GetString(RS.HasDisposed));
                 }
                 // Each case writes both flags, so the two can never be left both on. Composite
                 // clears the split flag before setting composition.
@@ -181,7 +181,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 IgnoreMode m;
@@ -207,7 +207,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGRasterImportParams* pUGRasterImportParams = (UGRasterImportParams*)pUGImportParams;
                 switch (value)

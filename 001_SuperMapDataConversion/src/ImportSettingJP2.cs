@@ -52,10 +52,10 @@ namespace SuperMap.Data.Conversion {
             bool success = false;
             try {
                 if (importSettingJP2 == null) {
-                    throw new ArgumentException(ResourceStrings.GetString(ResourceStrings.ArgumentIsNull), "importSettingJP2");
+                    throw new ArgumentException(RS.GetString(RS.ArgumentIsNull), "importSettingJP2");
                 }
                 if (importSettingJP2.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingJP2", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingJP2", RS.GetString(RS.HasDisposed));
                 }
 
                 Initialize();
@@ -124,7 +124,7 @@ namespace SuperMap.Data.Conversion {
 			get {
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null) {
-					throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
 				}
 
                 UGC.UGRasterImportParams.IgnoreMode ignoreMode = CUtility.getUGIgnoreMode((UGC.UGRasterImportParams*)pUGImportParams);
@@ -144,7 +144,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGRasterImportParams* pUGImportParams = (UGC.UGRasterImportParams*)this.m_pUGImportParams;
                 if (pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 // IgnoreSignal cannot be written here. Only IgnoreNone and IgnoreBorder are
@@ -171,7 +171,7 @@ namespace SuperMap.Data.Conversion {
 			get {
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null) {
-					throw new ObjectDisposedException("ImportSettingJP2", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new ObjectDisposedException("ImportSettingJP2", RS.GetString(RS.HasDisposed));
 				}
                 bool isGrid = (CUtility.getUGFileType((UGC.UGImportParams*)pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
 				return isGrid;
@@ -182,7 +182,7 @@ namespace SuperMap.Data.Conversion {
                 UGC.UGImportParams.ImportMode importMode;
                 UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingJP2", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingJP2", RS.GetString(RS.HasDisposed));
                 }
 
                 importMode = UGC.UGImportParams.ImportMode.iptSaveAsRaster;

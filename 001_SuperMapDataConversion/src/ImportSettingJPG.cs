@@ -5,7 +5,7 @@ namespace SuperMap.Data.Conversion
 	/// <summary>
 	/// 导入JPG数据的设置类。
 	/// </summary>
-	public class ImportSettingJPG : ImportSetting
+	public partial class ImportSettingJPG : ImportSetting
 	{
         /// <summary>
         /// Copies the JPG-specific native parameters from the given setting into this one, then
@@ -16,8 +16,8 @@ namespace SuperMap.Data.Conversion
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
 
-            IntPtr pTempImportSetting1 = m_pUGImportParams;
-            IntPtr pTempImportSetting2 = importSettingJPG.m_pUGImportParams;
+            IntPtr pTempImportSetting1 = (IntPtr)m_pUGImportParams;
+            IntPtr pTempImportSetting2 = (IntPtr)importSettingJPG.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
             UGCImportSettingJPGNative.UGC_CopyImportSettingJPG(pTempImportSetting1, pTempImportSetting2);
             // Runs after the native copy, so the shared fields are applied last.
@@ -30,22 +30,22 @@ namespace SuperMap.Data.Conversion
 	    {
 	        get
 	        {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
 	            // A zero handle means the setting has been disposed. Every accessor checks this
 	            // before touching native memory and throws ObjectDisposedException.
 	            if (t == IntPtr.Zero)
 	            {
-	                throw new ObjectDisposedException("ImportSettingJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+	                throw new ObjectDisposedException("ImportSettingJPG", RS.GetString(RS.HasDisposed));
 	            }
                 // Any mode other than G, including D, reads as false.
                 return UGCImportParamsNative.UGC_GetUGCImportParamsImportMode(t) == (int)UGCImportParams.ImportMode.G;
 	        }
             set
 	        {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingJPG", RS.GetString(RS.HasDisposed));
                 }
                 // False selects mode D; only true selects G.
                 UGCImportParams.ImportMode iModel = UGCImportParams.ImportMode.D;
@@ -64,10 +64,10 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingJPG", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
                 byte isPyramid = (UGCImportSettingJPGNative.UGC_GetUGCRasterImportParams_isBuiltPyramid(t) == 0) ? (byte)0 : (byte)1;
@@ -75,10 +75,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingJPG", RS.GetString(RS.HasDisposed));
                 }
                 UGCImportSettingJPGNative.UGC_SetUGCRasterImportParams_isBuiltPyramid(t, value ? (byte)1 : (byte)0);
             }
@@ -92,10 +92,10 @@ namespace SuperMap.Data.Conversion
             get
             {
                 MultiBandImportMode multiBandImportMode;
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingJPG", RS.GetString(RS.HasDisposed));
                 }
                 // The RGB flag wins: when it is set the result is Composite, whatever the dataset
                 // mode holds.
@@ -113,15 +113,15 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                if (m_pUGImportParams == IntPtr.Zero)
+                if ((IntPtr)m_pUGImportParams == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingJPG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingJPG", RS.GetString(RS.HasDisposed));
                 }
                 // Without an FME license only Composite is accepted. SingleBand and MultiBand
                 // throw ArgumentException before any native value is written.
                 if (value != MultiBandImportMode.Composite && !HasFMELicense())
                 {
-                    throw new ArgumentException("ImportSettingJPG", ResourceStrings.GetString(ResourceStrings.OnlySupportCOMPOSITEByNotHasFME));
+                    throw new ArgumentException("ImportSettingJPG", RS.GetString(RS.OnlySupportCOMPOSITEByNotHasFME));
                 }
                 // Both native flags are written in every case, so the getter can map the pair back
                 // to exactly the mode that was set.
@@ -151,10 +151,10 @@ namespace SuperMap.Data.Conversion
             get
             {
                 IgnoreMode ignoreMode;
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 // Native values other than IgnoreSignal and IgnoreBorder read back as IgnoreNone
                 // rather than throwing.
@@ -175,10 +175,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 IntPtr pSetting = t;//引擎接口需要的是它父类的指针
                 switch (value)

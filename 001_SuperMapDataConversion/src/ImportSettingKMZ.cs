@@ -5,7 +5,7 @@ namespace SuperMap.Data.Conversion
 	/// <summary>
 	/// 导入KMZ数据的设置类。
 	/// </summary>
-	public class ImportSettingKMZ : ImportSetting
+	public partial class ImportSettingKMZ : ImportSetting
 	{
         /// <summary>
         /// Sets the default import mode to C, the mode that ImportingAsCAD reports as true.
@@ -23,8 +23,8 @@ namespace SuperMap.Data.Conversion
         {
             //重置新属性
             //Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
-            IntPtr p0 = settingDWG.m_pUGImportParams;
-            IntPtr p1 = m_pUGImportParams;
+            IntPtr p0 = (IntPtr)settingDWG.m_pUGImportParams;
+            IntPtr p1 = (IntPtr)m_pUGImportParams;
             // The destination handle comes first and the source handle second.
             UGCImportSettingKMZNative.UGC_CopyImportSettingKMZ(p1, p0);
             base.Reset(settingDWG);
@@ -42,22 +42,22 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr p = m_pUGImportParams;
+                IntPtr p = (IntPtr)m_pUGImportParams;
                 // A zero handle means the setting has been disposed; accessing it throws
                 // ObjectDisposedException.
                 if (p == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
                 // Only mode C reads as true.
                 return (UGCImportSettingKMLNative.UGC_GetUGCImportParamsImportMode(p) == (int)UGCImportParams.ImportMode.C);
             }
             set
             {
-                IntPtr p = m_pUGImportParams;
+                IntPtr p = (IntPtr)m_pUGImportParams;
                 if (p == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
                 // False selects mode V.
                 UGCImportParams.ImportMode mode = value ? UGCImportParams.ImportMode.C : UGCImportParams.ImportMode.V;
@@ -71,20 +71,20 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr p = m_pUGImportParams;
+                IntPtr p = (IntPtr)m_pUGImportParams;
                 if (p == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
                 // Returns true when the native flag is 0.
                 return UGCImportSettingKMZNative.UGC_isUnVisibleObjIgnored_UGCKMZImportParams(p) == 0;
             }
             set
             {
-                IntPtr p = m_pUGImportParams;
+                IntPtr p = (IntPtr)m_pUGImportParams;
                 if (p == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
                 // Writes 1 for false and 0 for true, matching the getter, so a value that is set
                 // reads back unchanged.
@@ -100,10 +100,10 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr p = m_pUGImportParams;
+                IntPtr p = (IntPtr)m_pUGImportParams;
                 if (p == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
                 byte tempBool = UGCImportSettingKMZNative.UGC_isEmptyDataset(p) == 0 ? (byte)0 : (byte)1;
@@ -111,10 +111,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr p = m_pUGImportParams;
+                IntPtr p = (IntPtr)m_pUGImportParams;
                 if (p == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingKMZ", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
                 UGCImportSettingKMZNative.UGC_setEmptyDataset(p, value ? (byte)1 : (byte)0);
             }

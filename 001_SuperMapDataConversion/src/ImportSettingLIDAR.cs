@@ -38,7 +38,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
 
             DisposeDependency();
@@ -58,9 +58,18 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingLIDAR", RS.GetString(RS.HasDisposed));
                 }
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingLIDAR", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -71,7 +80,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingLIDAR", RS.GetString(RS.HasDisposed));
 
                 // Attribute skipping uses the base parameter block, not the LiDAR-specific one.
                 return global::Module1.bxv(p) != 0;
@@ -81,7 +90,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingLIDAR", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bxu(p, (byte)(value ? 1 : 0));
             }
@@ -94,7 +103,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingLIDAR", RS.GetString(RS.HasDisposed));
 
                 // Nonzero native byte means points import as 3D.
                 return global::Module1.cax(((UGC.UGLidarImportParams*)p)) != 0;
@@ -104,7 +113,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSettingLIDAR", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingLIDAR", RS.GetString(RS.HasDisposed));
 
                 global::Module1.caw(((UGC.UGLidarImportParams*)p), (byte)(value ? 1 : 0));
             }

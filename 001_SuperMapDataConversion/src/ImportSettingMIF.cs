@@ -24,7 +24,7 @@ namespace SuperMap.Data.Conversion
     /// 各参数的使用方法及其含义已经在相关属性的使用说明中详细介绍。 
     /// </para>
     /// </remarks>
-    public class ImportSettingMIF : ImportSetting
+    public partial class ImportSettingMIF : ImportSetting
     {
         /// <summary>
         /// This class keeps only a reference to the spatial index info. ClearHandle and dispose
@@ -38,7 +38,7 @@ namespace SuperMap.Data.Conversion
         /// </summary>
         internal unsafe void Reset(ImportSettingMIF importSettingMIF)
         {
-            ThisModule.AllocImportParams((UGC.UGMifImportParams*) this.m_pUGImportParams, (UGC.UGMifImportParams*) importSettingMIF.m_pUGImportParams);
+            Module1.AllocImportParams((UGC.UGMifImportParams*) this.m_pUGImportParams, (UGC.UGMifImportParams*) importSettingMIF.m_pUGImportParams);
             base.Reset(importSettingMIF);
             this.SpatialIndex = importSettingMIF.SpatialIndex;
         }
@@ -59,7 +59,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!this.m_isDisposable)
             {
-                throw (new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose)));
+                throw (new InvalidOperationException(RS.GetString(RS.CannotDispose)));
             }
             this.ForceToDispose();
         }
@@ -100,10 +100,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingMIF", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingMIF", RS.GetString(RS.HasDisposed)));
                 }
                 // Only mode 1 reads as CAD. Any other native mode reads as attribute table mode.
-                return ThisModule.Getimport_Mode(importParams) == 1;
+                return Module1.Getimport_Mode(importParams) == 1;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -111,10 +111,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingMIF", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingMIF", RS.GetString(RS.HasDisposed)));
                 }
                 // The setter writes only 1 for CAD or 0 for attribute table mode.
-                ThisModule.Setimport_Mode(importParams, value ? 1 : 0);
+                Module1.Setimport_Mode(importParams, value ? 1 : 0);
             }
         }
 
@@ -126,14 +126,23 @@ namespace SuperMap.Data.Conversion
         /// </remarks>
         public unsafe SpatialIndexInfo SpatialIndex
         {
-            // There is no setter here. The getter returns null until the field is assigned.
+            // The getter returns null until the field is assigned.
             get
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingMIF", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingMIF", RS.GetString(RS.HasDisposed)));
                 }
                 return this.m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingMIF", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -152,10 +161,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingMIF", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingMIF", RS.GetString(RS.HasDisposed)));
                 }
                 // The native flag is a byte, and any non-zero value reads as true.
-                return ThisModule.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
+                return Module1.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -163,9 +172,9 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingMIF", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingMIF", RS.GetString(RS.HasDisposed)));
                 }
-                ThisModule.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
             }
         }
 

@@ -54,12 +54,12 @@ namespace SuperMap.Data.Conversion
 			{
 				if (ImportSettingModel3DS == null)
 				{
-					throw new System.ArgumentException("ImportSettingModel3DS", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+					throw new System.ArgumentException("ImportSettingModel3DS", RS.GetString(RS.ArgumentIsNull));
 				}
 				
 				if(ImportSettingModel3DS.m_pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModel3DS", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModel3DS", RS.GetString(RS.HasDisposed));
 				}
 						
 				Initialize();
@@ -128,7 +128,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModel3DS", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModel3DS", RS.GetString(RS.HasDisposed));
 				}
 				return (byte)((Module1.bxf(pUGImportParams) == 1) ? 1 : 0) != 0;
 			}
@@ -138,7 +138,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModel3DS", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModel3DS", RS.GetString(RS.HasDisposed));
 				}
 				UGC.UGImportParams.ImportMode opt = 0;
 				UGC.UGImportParams.ImportMode num;

@@ -51,10 +51,10 @@ namespace SuperMap.Data.Conversion {
             bool flag1 = false;
             try {
                 if (importSettingModelDXF == null) {
-                    throw new ArgumentException("importSettingModelDXF", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                    throw new ArgumentException("importSettingModelDXF", RS.GetString(RS.ArgumentIsNull));
                 }
                 if (importSettingModelDXF.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingModelDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingModelDXF", RS.GetString(RS.HasDisposed));
                 }
                 this.Initialize();
                 this.Reset(importSettingModelDXF);
@@ -118,7 +118,7 @@ namespace SuperMap.Data.Conversion {
             get {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingModelDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingModelDXF", RS.GetString(RS.HasDisposed));
                 }
                 return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.CAD);
             }
@@ -126,7 +126,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingModelDXF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingModelDXF", RS.GetString(RS.HasDisposed));
                 }
                 // The same raw mode value 1 is written whether value is true or false.
                 Module1.bxe(m_pUGImportParams, 1);

@@ -50,10 +50,10 @@ namespace SuperMap.Data.Conversion {
             bool flag1 = false;
             try {
                 if (importSettingModelFLT == null) {
-                    throw new ArgumentException("importSettingModelFLT", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                    throw new ArgumentException("importSettingModelFLT", RS.GetString(RS.ArgumentIsNull));
                 }
                 if (importSettingModelFLT.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingModelFLT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingModelFLT", RS.GetString(RS.HasDisposed));
                 }
                 this.Initialize();
                 this.Reset(importSettingModelFLT);
@@ -116,7 +116,7 @@ namespace SuperMap.Data.Conversion {
             get {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingModelFLT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingModelFLT", RS.GetString(RS.HasDisposed));
                 }
                 return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.CAD);
             }
@@ -124,7 +124,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingModelFLT", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingModelFLT", RS.GetString(RS.HasDisposed));
                 }
                 // The same raw mode value 1 is written whether value is true or false.
                 Module1.bxe(m_pUGImportParams, 1);

@@ -53,12 +53,12 @@ namespace SuperMap.Data.Conversion
 			{
 				if (importSettingModelOsg == null)
 				{
-					throw new System.ArgumentException("importSettingModelOsg", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+					throw new System.ArgumentException("importSettingModelOsg", RS.GetString(RS.ArgumentIsNull));
 				}
 
 				if(importSettingModelOsg.m_pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("importSettingModelOsg", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("importSettingModelOsg", RS.GetString(RS.HasDisposed));
 				}
 					
 				Initialize();
@@ -123,7 +123,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModelOSG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModelOSG", RS.GetString(RS.HasDisposed));
 				}
 				return (byte)((Module1.bxf(pUGImportParams) == 1) ? 1 : 0) != 0;
 			}
@@ -133,7 +133,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModelOSG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModelOSG", RS.GetString(RS.HasDisposed));
 				}
 				Module1.bxe(pUGImportParams, value ? 1 : 0);
 			}

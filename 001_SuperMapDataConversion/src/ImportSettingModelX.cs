@@ -54,12 +54,12 @@ namespace SuperMap.Data.Conversion
 			{
 				if (ImportSettingModelX == null)
 				{
-					throw new System.ArgumentException("ImportSettingModelX", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+					throw new System.ArgumentException("ImportSettingModelX", RS.GetString(RS.ArgumentIsNull));
 				}
 				
 				if(ImportSettingModelX.m_pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModelX", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModelX", RS.GetString(RS.HasDisposed));
 				}
 						
 				Initialize();
@@ -128,7 +128,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModelX", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModelX", RS.GetString(RS.HasDisposed));
 				}
 				return (byte)((Module1.bxf(pUGImportParams) == 1) ? 1 : 0) != 0;
 			}
@@ -138,7 +138,7 @@ namespace SuperMap.Data.Conversion
 				UGC.UGImportParams* pUGImportParams = this.m_pUGImportParams;
 				if (pUGImportParams == null)
 				{
-					throw new System.ObjectDisposedException("ImportSettingModelX", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+					throw new System.ObjectDisposedException("ImportSettingModelX", RS.GetString(RS.HasDisposed));
 				}
 				Module1.bxe(pUGImportParams, value ? 1 : 0);
 			}

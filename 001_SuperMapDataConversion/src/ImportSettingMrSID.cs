@@ -54,10 +54,10 @@ namespace SuperMap.Data.Conversion {
             bool flag1 = false;
             try {
                 if (ImportSettingMrSID == null) {
-                    throw new ArgumentException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                    throw new ArgumentException("importSettingMrSID", RS.GetString(RS.ArgumentIsNull));
                 }
                 if (ImportSettingMrSID.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
                 this.Initialize();
                 this.Reset(ImportSettingMrSID);
@@ -124,7 +124,7 @@ namespace SuperMap.Data.Conversion {
                 IgnoreMode local1;
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
                 UGC.UGRasterImportParams.IgnoreMode param1 = Module1.bxc((UGC.UGRasterImportParams*) ugimportParams2);
@@ -140,7 +140,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {
@@ -166,7 +166,7 @@ namespace SuperMap.Data.Conversion {
                 byte num4;
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
                 if (Module1.bxn((UGC.UGRasterImportParams*) ugimportParams2) == 0) {
@@ -193,7 +193,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {
@@ -228,7 +228,7 @@ namespace SuperMap.Data.Conversion {
             get {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
                 return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
             }
@@ -236,7 +236,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingMrSID", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;
                 ipCSV = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.CSV;

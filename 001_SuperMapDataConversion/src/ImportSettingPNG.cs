@@ -7,7 +7,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// <para>${ConversionPG.ImportSettingPNG.ImportSettingPNG_D}</para>
     /// </summary>
-    public class ImportSettingPNG : ImportSetting
+    public partial class ImportSettingPNG : ImportSetting
     {
         [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
         private static extern unsafe void CopyUGPngImportParams(UGPngImportParams* pThisUGImportParams, UGPngImportParams* pThatUGImportParams);
@@ -36,7 +36,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingPNG", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only the native grid mode reads as true. Every other mode reads as false.
@@ -48,7 +48,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingPNG", RS.GetString(RS.HasDisposed));
                 }
                 // False writes the image mode and true writes the grid mode.
                 UGImportParams.ImportMode importMode = UGImportParams.ImportMode.AsDataset;
@@ -69,7 +69,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingPNG", RS.GetString(RS.HasDisposed));
                 }
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
                 bool b = (isPyramidBuilt == 0) ? false : true;
@@ -81,7 +81,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingPNG", RS.GetString(RS.HasDisposed));
                 }
 
                 UGRasterImportParams.SetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams, (byte)(value ? 1 : 0));
@@ -99,7 +99,7 @@ namespace SuperMap.Data.Conversion
                 {
                     // Disposal is reported here as ArgumentException, not ObjectDisposedException
                     // as in the other PNG getters.
-                    throw new ArgumentException("ImportSettingPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ArgumentException("ImportSettingPNG", RS.GetString(RS.HasDisposed));
                 }
 
                 MultiBandImportMode multiBandImportNodel;
@@ -122,14 +122,14 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ArgumentException("ImportSettingPNG", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ArgumentException("ImportSettingPNG", RS.GetString(RS.HasDisposed));
                 }
 
                 // Without the FME license only Composite is accepted. Any other value throws
                 // before either native flag changes, which also covers values outside the enum.
                 if (value != MultiBandImportMode.Composite && !HasFMELicense())
                 {
-                    throw new ArgumentException("ImportSettingPNG", ResourceStrings.GetString(ResourceStrings.OnlySupportCOMPOSITEByNotHasFME));
+                    throw new ArgumentException("ImportSettingPNG", RS.GetString(RS.OnlySupportCOMPOSITEByNotHasFME));
                 }
 
                 switch (value) 
@@ -172,7 +172,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 IgnoreMode m;
@@ -198,7 +198,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGRasterImportParams* pUGRasterImportParams = (UGRasterImportParams*)pUGImportParams;
                 switch (value)

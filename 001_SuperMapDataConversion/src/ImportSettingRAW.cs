@@ -5,7 +5,7 @@ namespace SuperMap.Data.Conversion
 	/// <summary>
 	/// 导入RAW数据的设置类。
 	/// </summary>
-	public class ImportSettingRAW : ImportSetting
+	public partial class ImportSettingRAW : ImportSetting
 	{
         /// <summary>
         /// Copies the RAW-specific native parameters from the given setting into this one, then
@@ -15,8 +15,8 @@ namespace SuperMap.Data.Conversion
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
 
-            IntPtr pTempImportSetting1 = m_pUGImportParams;
-            IntPtr pTempImportSetting2 = importSettingRAW.m_pUGImportParams;
+            IntPtr pTempImportSetting1 = (IntPtr)m_pUGImportParams;
+            IntPtr pTempImportSetting2 = (IntPtr)importSettingRAW.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
             UGCImportSettingRAWNative.UGC_CopyImportSettingRAW(pTempImportSetting1, pTempImportSetting2);
             base.Reset(importSettingRAW);
@@ -29,12 +29,12 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 // A zero handle means the setting has been disposed; accessing it throws
                 // ObjectDisposedException.
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingRAW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingRAW", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
                 byte isPyramid = (UGCImportSettingRAWNative.UGC_GetUGCRasterImportParams_isBuiltPyramid(t) == 0) ? (byte)0 : (byte)1;
@@ -42,10 +42,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingRAW", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingRAW", RS.GetString(RS.HasDisposed));
                 }
                 UGCImportSettingRAWNative.UGC_SetUGCRasterImportParams_isBuiltPyramid(t, value ? (byte)1 : (byte)0);
             }
@@ -59,10 +59,10 @@ namespace SuperMap.Data.Conversion
             get
             {
                 IgnoreMode ignoreMode;
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 // Native values other than IgnoreSignal and IgnoreBorder read back as IgnoreNone.
                 var temp = UGCImportSettingRAWNative.UGC_GetUGCRasterImportParams_IgnoreMode(t);
@@ -82,10 +82,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 IntPtr pSetting = t;//引擎接口需要的是它父类的指针
                 switch (value)

@@ -9,7 +9,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     ///  UGC.UGSCVImportParams直接导入参数。
     /// </summary>
-    public unsafe class ImportSettingSCV : ImportSetting
+    public unsafe partial class ImportSettingSCV : ImportSetting
     {
         /// <summary>
         /// Copies the native SCV parameters before the shared base state; there is no managed state
@@ -28,7 +28,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
         }
 

@@ -134,7 +134,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
             DisposeDependency();
         }
@@ -153,9 +153,18 @@ namespace SuperMap.Data.Conversion
             {
                 if (m_pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingSDEVector", RS.GetString(RS.HasDisposed));
                 }
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingSDEVector", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -168,7 +177,7 @@ namespace SuperMap.Data.Conversion
                 // The object name passed here differs from the class name, so exception messages
                 // show that spelling.
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSetingSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetingSDEVector", RS.GetString(RS.HasDisposed));
 
                 // Nonzero native byte means attributes are skipped during import.
                 return global::Module1.bxv(p) != 0;
@@ -178,7 +187,7 @@ namespace SuperMap.Data.Conversion
             {
                 UGC.UGImportParams* p = m_pUGImportParams;
                 if (p == null)
-                    throw new ObjectDisposedException("ImportSetingSDEVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetingSDEVector", RS.GetString(RS.HasDisposed));
 
                 global::Module1.bxu(p, (byte)(value ? 1 : 0));
             }

@@ -24,7 +24,7 @@ namespace SuperMap.Data.Conversion
     /// 各参数的使用方法及其含义已经在相关属性的使用说明中详细介绍。 
     /// </para>  
     /// </remarks>
-    public class ImportSettingSHP : ImportSetting
+    public partial class ImportSettingSHP : ImportSetting
     {
         /// <summary>
         /// This is a reference only. ClearHandle and dispose null it without disposing it.
@@ -37,7 +37,7 @@ namespace SuperMap.Data.Conversion
         /// </summary>
         internal unsafe void Reset(ImportSettingSHP importSettingSHP)
         {
-            ThisModule.AllocImportParams((UGC.UGShapeImportParams*) this.m_pUGImportParams, (UGC.UGShapeImportParams*) importSettingSHP.m_pUGImportParams);
+            Module1.AllocImportParams((UGC.UGShapeImportParams*) this.m_pUGImportParams, (UGC.UGShapeImportParams*) importSettingSHP.m_pUGImportParams);
             base.Reset(importSettingSHP);
             this.SpatialIndex = importSettingSHP.SpatialIndex;
         }
@@ -58,7 +58,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!this.m_isDisposable)
             {
-                throw (new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose)));
+                throw (new InvalidOperationException(RS.GetString(RS.CannotDispose)));
             }
             this.ForceToDispose();
         }
@@ -91,9 +91,18 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed)));
                 }
                 return this.m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -115,10 +124,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed)));
                 }
                 // Any non-zero native byte reads as true.
-                return ThisModule.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
+                return Module1.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -126,9 +135,9 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed)));
                 }
-                ThisModule.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
             }
         }
 
@@ -158,10 +167,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed)));
                 }
                 // Any non-zero native byte reads as true.
-                return ThisModule.Getimport_IsImportNullDataset(importParams) != 0;
+                return Module1.Getimport_IsImportNullDataset(importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -169,9 +178,9 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed)));
                 }
-                ThisModule.Setimport_IsImportNullDataset(importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setimport_IsImportNullDataset(importParams, ((byte) (value ? 1 : 0)));
             }
         }
 
@@ -192,11 +201,11 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed)));
                 }
                 // The cast requires the parameter block to be a Shape parameter block, as Reset
                 // allocates it. The 3D flag is stored as a byte.
-                return ThisModule.Getbimport_as3D((UGC.UGShapeImportParams*) importParams) != 0;
+                return Module1.Getbimport_as3D((UGC.UGShapeImportParams*) importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -204,10 +213,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingSHP", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingSHP", RS.GetString(RS.HasDisposed)));
                 }
                 // This writes 1 for 3D and 0 otherwise.
-                ThisModule.Setbimport_as3D((UGC.UGShapeImportParams*) importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setbimport_as3D((UGC.UGShapeImportParams*) importParams, ((byte) (value ? 1 : 0)));
             }
         }
 

@@ -5,7 +5,7 @@ namespace SuperMap.Data.Conversion
 	/// <summary>
 	/// 导入SIT数据的设置类。
 	/// </summary>
-	public class ImportSettingSIT : ImportSetting
+	public partial class ImportSettingSIT : ImportSetting
 	{
         /// <summary>
         /// Copies the SIT-specific native parameters from the given setting into this one, then
@@ -15,8 +15,8 @@ namespace SuperMap.Data.Conversion
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
 
-            IntPtr pTempImportSetting1 = m_pUGImportParams;
-            IntPtr pTempImportSetting2 = importSettingSIT.m_pUGImportParams;
+            IntPtr pTempImportSetting1 = (IntPtr)m_pUGImportParams;
+            IntPtr pTempImportSetting2 = (IntPtr)importSettingSIT.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
             UGCImportSettingSITNative.UGC_CopyImportSettingSIT(pTempImportSetting1, pTempImportSetting2);
             base.Reset(importSettingSIT);
@@ -30,12 +30,12 @@ namespace SuperMap.Data.Conversion
             get
             {
                 IgnoreMode ignoreMode;
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 // A zero handle means the setting has been disposed; accessing it throws
                 // ObjectDisposedException.
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 // Native values other than IgnoreSignal and IgnoreBorder read back as IgnoreNone.
                 var temp = UGCImportSettingSITNative.UGC_GetUGCRasterImportParams_IgnoreMode(t);
@@ -55,10 +55,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 IntPtr pSetting = t;//引擎接口需要的是它父类的指针
                 switch (value)
@@ -86,20 +86,20 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("importSettingTIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingTIF", RS.GetString(RS.HasDisposed));
                 }
                 // Only mode G reads as true.
                 return UGCImportParamsNative.UGC_GetUGCImportParamsImportMode(t) == (int)UGCImportParams.ImportMode.G;
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("importSettingTIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingTIF", RS.GetString(RS.HasDisposed));
                 }
                 // False selects mode D; only true selects G.
                 UGCImportParams.ImportMode iModel = UGCImportParams.ImportMode.D;
@@ -118,10 +118,10 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("importSettingTIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingTIF", RS.GetString(RS.HasDisposed));
                 }
                 // Both native flags are normalised to 0 or 1, so any nonzero value counts as set.
                 byte tempBool1 = (UGCImportSettingSITNative.UGC_GetUGCTifImportParams_isTifToRGB(t) == 0) ? (byte)0 : (byte)1;
@@ -139,10 +139,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("importSettingTIF", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingTIF", RS.GetString(RS.HasDisposed));
                 }                
                 IntPtr pSetting = t;//引擎接口需要的是它父类的指针
                 // Unlike the JPG setting, no license check is made here, so all three modes are

@@ -11,7 +11,7 @@ namespace SuperMap.Data.Conversion
 	/// <seealso cref="ImporterSKP"/>  
 	/// <seealso cref="ImportSetting"/>  
 
-	public class ImportSettingSKP : ImportSetting
+	public partial class ImportSettingSKP : ImportSetting
 	{
 		
 		#region 方法

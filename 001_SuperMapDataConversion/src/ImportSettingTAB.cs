@@ -24,7 +24,7 @@ namespace SuperMap.Data.Conversion
     /// 各参数的使用方法及其含义已经在相关属性的使用说明中详细介绍。 
     /// </para>  
     /// </remarks> 
-    public class ImportSettingTAB : ImportSetting
+    public partial class ImportSettingTAB : ImportSetting
     {
         /// <summary>
         /// This is a reference only. It is dropped, not disposed, by ClearHandle and
@@ -37,7 +37,7 @@ namespace SuperMap.Data.Conversion
         /// </summary>
         internal unsafe void Reset(ImportSettingTAB importSettingTAB)
         {
-            ThisModule.AllocImportParams((UGC.UGMitabImportParams*) this.m_pUGImportParams, (UGC.UGMitabImportParams*) importSettingTAB.m_pUGImportParams);
+            Module1.AllocImportParams((UGC.UGMitabImportParams*) this.m_pUGImportParams, (UGC.UGMitabImportParams*) importSettingTAB.m_pUGImportParams);
             base.Reset(importSettingTAB);
             this.SpatialIndex = importSettingTAB.SpatialIndex;
         }
@@ -58,7 +58,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!this.m_isDisposable)
             {
-                throw (new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose)));
+                throw (new InvalidOperationException(RS.GetString(RS.CannotDispose)));
             }
             this.ForceToDispose();
         }
@@ -98,10 +98,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSetingTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSetingTAB", RS.GetString(RS.HasDisposed)));
                 }
                 // Only native mode 1 counts as CAD, so other values read as false.
-                return ThisModule.Getimport_Mode(importParams) == 1;
+                return Module1.Getimport_Mode(importParams) == 1;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -109,17 +109,17 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSetingTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSetingTAB", RS.GetString(RS.HasDisposed)));
                 }
                 // This writes 1 for CAD and 0 for attribute table mode, the same encoding the
                 // getter reads.
                 if (value)
                 {
-                    ThisModule.Setimport_Mode(importParams, 1);
+                    Module1.Setimport_Mode(importParams, 1);
                 }
                 else
                 {
-                    ThisModule.Setimport_Mode(importParams, 0);
+                    Module1.Setimport_Mode(importParams, 0);
                 }
             }
         }
@@ -143,9 +143,18 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingTAB", RS.GetString(RS.HasDisposed)));
                 }
                 return this.m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingTAB", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -163,10 +172,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSetingTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSetingTAB", RS.GetString(RS.HasDisposed)));
                 }
                 // Any non-zero byte means the attributes are ignored.
-                return ThisModule.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
+                return Module1.Getimport_IgnoreAttrFieldInfo(importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -174,9 +183,9 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSetingTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSetingTAB", RS.GetString(RS.HasDisposed)));
                 }
-                ThisModule.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setimport_IgnoreAttrFieldInfo(importParams, ((byte) (value ? 1 : 0)));
             }
         }
 
@@ -206,10 +215,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingTAB", RS.GetString(RS.HasDisposed)));
                 }
                 // Any non-zero byte means empty datasets are imported.
-                return ThisModule.Getimport_IsImportNullDataset(importParams) != 0;
+                return Module1.Getimport_IsImportNullDataset(importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -217,9 +226,9 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingTAB", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingTAB", RS.GetString(RS.HasDisposed)));
                 }
-                ThisModule.Setimport_IsImportNullDataset(importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setimport_IsImportNullDataset(importParams, ((byte) (value ? 1 : 0)));
             }
         }
 

@@ -5,7 +5,7 @@ namespace SuperMap.Data.Conversion
 	/// <summary>
 	/// 导入TEMS（Third Generation Electronic Map System）地物地貌图数据的设置类。
 	/// </summary>
-	public class ImportSettingTEMSClutter : ImportSetting
+	public partial class ImportSettingTEMSClutter : ImportSetting
 	{
         /// <summary>
         /// There are no type-specific defaults to apply.
@@ -21,8 +21,8 @@ namespace SuperMap.Data.Conversion
         internal unsafe void Reset(ImportSettingTEMSClutter importSettingTEMSClutter)
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
-            IntPtr p0 = m_pUGImportParams;
-            IntPtr p1 = importSettingTEMSClutter.m_pUGImportParams;
+            IntPtr p0 = (IntPtr)m_pUGImportParams;
+            IntPtr p1 = (IntPtr)importSettingTEMSClutter.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
             UGCImportSettingTEMSClutterNative.UGC_CopyImportSettingTEMSClutter(p0, p1);
             base.Reset(importSettingTEMSClutter);
@@ -35,12 +35,12 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 // A zero handle means the setting has been disposed; accessing it throws
                 // ObjectDisposedException.
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingTEMSClutter", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSClutter", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
                 byte isPyramid = (UGCImportSettingTEMSBuildingVectorNative.UGC_GetUGCRasterImportParams_isBuiltPyramid(t) == 0) ? (byte)0 : (byte)1;
@@ -48,10 +48,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingTEMSClutter", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSClutter", RS.GetString(RS.HasDisposed));
                 }
                 UGCImportSettingTEMSBuildingVectorNative.UGC_SetUGCRasterImportParams_isBuiltPyramid(t, value ? (byte)1 : (byte)0);
             }

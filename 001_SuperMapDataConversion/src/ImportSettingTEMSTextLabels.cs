@@ -8,7 +8,7 @@ namespace SuperMap.Data.Conversion {
     /// Import settings for text-label files. Besides the native block, it holds a managed
     /// spatial-index reference that is dropped on disposal.
     /// </summary>
-    public class ImportSettingTEMSTextLabels : ImportSetting {
+    public partial class ImportSettingTEMSTextLabels : ImportSetting {
         private SpatialIndexInfo m_spatialIndexInfo;
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace SuperMap.Data.Conversion {
         /// </summary>
         private void CheckAndReleaseSpatialIndex() {
             if (!this.m_isDisposable) {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
             this.ReleaseSpatialIndex();
         }
@@ -58,9 +58,18 @@ namespace SuperMap.Data.Conversion {
         public unsafe SpatialIndexInfo SpatialIndex {
             get {
                 if (this.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
                 }
                 return this.m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -73,7 +82,7 @@ namespace SuperMap.Data.Conversion {
             get {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
                 }
                 byte num3;
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
@@ -88,7 +97,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
                 byte num3 = value ? ((byte) 1) : ((byte) 0);

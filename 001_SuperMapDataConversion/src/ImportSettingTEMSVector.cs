@@ -7,7 +7,7 @@ namespace SuperMap.Data.Conversion
 	/// <summary>
 	/// 导入TEMS（Third Generation Electronic Map System）矢量数据的设置类。
 	/// </summary>
-	public class ImportSettingTEMSVector : ImportSetting
+	public partial class ImportSettingTEMSVector : ImportSetting
 	{
         /// <summary>
         /// Managed-only state beside the native handle. It is cleared on ClearHandle and on
@@ -21,8 +21,8 @@ namespace SuperMap.Data.Conversion
         internal unsafe void Reset(ImportSettingTEMSVector importSettingTEMSVector)
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
-            IntPtr p0 = m_pUGImportParams;
-            IntPtr p1 = importSettingTEMSVector.m_pUGImportParams;
+            IntPtr p0 = (IntPtr)m_pUGImportParams;
+            IntPtr p1 = (IntPtr)importSettingTEMSVector.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
             UGCImportSettingTEMSVectorNative.UGC_CopyImportSettingTEMSVector(p0, p1);
 
@@ -81,7 +81,7 @@ namespace SuperMap.Data.Conversion
             // the base Dispose still runs from finally.
             if (!m_isDisposable)
             {
-                throw new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose));
+                throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
 
             }
             else
@@ -110,11 +110,20 @@ namespace SuperMap.Data.Conversion
             get
             {
                 // Throws once the handle is gone, even though the value itself is managed.
-                if (m_pUGImportParams == IntPtr.Zero)
+                if ((IntPtr)m_pUGImportParams == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingTEMSVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSVector", RS.GetString(RS.HasDisposed));
                 }
                 return m_spatialIndexInfo;
+            }
+            set
+            {
+                if (this.m_pUGImportParams == null)
+                {
+                    throw new ObjectDisposedException("ImportSettingTEMSVector", RS.GetString(RS.HasDisposed));
+                }
+                // Kept as a reference, as the getter hands it out.
+                m_spatialIndexInfo = value;
             }
         }
 
@@ -125,10 +134,10 @@ namespace SuperMap.Data.Conversion
         {
             get
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingTEMSVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSVector", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
                 byte tempBool = UGCImportSettingTEMSVectorNative.UGC_GetUGCTEMSVectorImportParams_isEmptyDataset(t) == 0 ? (byte)0 : (byte)1;
@@ -136,10 +145,10 @@ namespace SuperMap.Data.Conversion
             }
             set
             {
-                IntPtr t = m_pUGImportParams;
+                IntPtr t = (IntPtr)m_pUGImportParams;
                 if (t == IntPtr.Zero)
                 {
-                    throw new ObjectDisposedException("ImportSettingTEMSVector", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingTEMSVector", RS.GetString(RS.HasDisposed));
                 }
                 UGCImportSettingTEMSVectorNative.UGC_SetUGCTEMSVectorImportParams_isEmptyDataset(t, value ? (byte)1 : (byte)0);
             }

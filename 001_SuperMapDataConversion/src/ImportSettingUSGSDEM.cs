@@ -55,10 +55,10 @@ namespace SuperMap.Data.Conversion {
             bool flag1 = false;
             try {
                 if (importSettingUSGSDEM == null) {
-                    throw new ArgumentException("importSettingUSGSDEM", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                    throw new ArgumentException("importSettingUSGSDEM", RS.GetString(RS.ArgumentIsNull));
                 }
                 if (importSettingUSGSDEM.m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("importSettingUSGSDEM", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("importSettingUSGSDEM", RS.GetString(RS.HasDisposed));
                 }
                 this.Initialize();
                 this.Reset(importSettingUSGSDEM);
@@ -127,7 +127,7 @@ namespace SuperMap.Data.Conversion {
             get {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingUSGSDEM", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingUSGSDEM", RS.GetString(RS.HasDisposed));
                 }
                 byte num3;
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
@@ -142,7 +142,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSettingUSGSDEM", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingUSGSDEM", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
                 byte num3 = value ? ((byte) 1) : ((byte) 0);
@@ -160,7 +160,7 @@ namespace SuperMap.Data.Conversion {
                 IgnoreMode local1;
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
                 UGC.UGRasterImportParams.IgnoreMode param1 = Module1.bxc((UGC.UGRasterImportParams*) ugimportParams2);
@@ -175,7 +175,7 @@ namespace SuperMap.Data.Conversion {
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {

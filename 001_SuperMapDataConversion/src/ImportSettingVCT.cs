@@ -8,7 +8,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// Import options for VCT vector files, backed by native VCT import parameters.
     /// </summary>
-    public class ImportSettingVCT : ImportSetting
+    public partial class ImportSettingVCT : ImportSetting
     {
         internal unsafe void Reset(ImportSettingVCT importSettingVCT)
         {

@@ -16,7 +16,7 @@ namespace SuperMap.Data.Conversion
     /// 使用该类可以设置导入 MapInfo 工作空间文件的目标工作空间等相关参数。    
     /// </para> 
     /// </summary>
-    public class ImportSettingWOR : ImportSetting
+    public partial class ImportSettingWOR : ImportSetting
     {
         /// <summary>
         /// The setters keep this field and the target workspace mutually exclusive. Assigning
@@ -39,7 +39,7 @@ namespace SuperMap.Data.Conversion
         {
             // Both blocks are cast to the WOR parameter type, so the copy includes the
             // WOR-specific native fields and not only the common import fields.
-            ThisModule.AllocImportParams((UGC.UGMiWorImportParams*) this.m_pUGImportParams, (UGC.UGMiWorImportParams*) importSettingWOR.m_pUGImportParams);
+            Module1.AllocImportParams((UGC.UGMiWorImportParams*) this.m_pUGImportParams, (UGC.UGMiWorImportParams*) importSettingWOR.m_pUGImportParams);
             base.Reset(importSettingWOR);
 
             // The connection info is assigned before the workspace. A non-null workspace then
@@ -66,7 +66,7 @@ namespace SuperMap.Data.Conversion
         {
             if (!this.m_isDisposable)
             {
-                throw (new InvalidOperationException(ResourceStrings.GetString(ResourceStrings.CannotDispose)));
+                throw (new InvalidOperationException(RS.GetString(RS.CannotDispose)));
             }
             this.ForceToDispose();
         }
@@ -105,7 +105,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingWOR", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingWOR", RS.GetString(RS.HasDisposed)));
                 }
                 return this.m_workspaceConnectionInfo;
             }
@@ -113,7 +113,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingWOR", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingWOR", RS.GetString(RS.HasDisposed)));
                 }
                 if (value != null)
                 {
@@ -121,7 +121,7 @@ namespace SuperMap.Data.Conversion
                     // copied.
                     if (value.ugcHandle == null)
                     {
-                        throw (new ObjectDisposedException("value", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                        throw (new ObjectDisposedException("value", RS.GetString(RS.HasDisposed)));
                     }
 
                     // The owned instance is created once and then reused by Reset on later
@@ -163,7 +163,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingWOR", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingWOR", RS.GetString(RS.HasDisposed)));
                 }
                 return this.m_targetWorkspace;
             }
@@ -171,7 +171,7 @@ namespace SuperMap.Data.Conversion
             {
                 if (this.m_pUGImportParams == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingWOR", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingWOR", RS.GetString(RS.HasDisposed)));
                 }
                 // The value is stored first. A null workspace leaves any existing connection info
                 // in place.
@@ -204,10 +204,10 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingWOR", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingWOR", RS.GetString(RS.HasDisposed)));
                 }
                 // The native flag is a byte, so any non-zero value reads as true.
-                return ThisModule.Getimport_IsImportNullDataset(importParams) != 0;
+                return Module1.Getimport_IsImportNullDataset(importParams) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -215,9 +215,9 @@ namespace SuperMap.Data.Conversion
                 UGC.UGImportParams* importParams;
                 if ((importParams = this.m_pUGImportParams) == null)
                 {
-                    throw (new ObjectDisposedException("ImportSettingWOR", ResourceStrings.GetString(ResourceStrings.HasDisposed)));
+                    throw (new ObjectDisposedException("ImportSettingWOR", RS.GetString(RS.HasDisposed)));
                 }
-                ThisModule.Setimport_IsImportNullDataset(importParams, ((byte) (value ? 1 : 0)));
+                Module1.Setimport_IsImportNullDataset(importParams, ((byte) (value ? 1 : 0)));
             }
         }
 

@@ -215,7 +215,7 @@ namespace SuperMap.Data.Conversion
 	/// Import options for GeoPackage files. The spatial index info is held on the managed side;
 	/// attribute skipping and empty-dataset import are kept in the native block.
 	/// </summary>
-	public class ImportSettingGPKG : ImportSetting
+	public partial class ImportSettingGPKG : ImportSetting
 	{
 		private SpatialIndexInfo m_spatialIndexInfo;
 
@@ -283,6 +283,15 @@ namespace SuperMap.Data.Conversion
 					throw new ObjectDisposedException(nameof(ImportSettingGPKG), RS.GetString(RS.HasDisposed));
 				}
 				return m_spatialIndexInfo;
+			}
+			set
+			{
+				if (this.m_pUGImportParams == null)
+				{
+					throw new ObjectDisposedException(nameof(ImportSettingGPKG), RS.GetString(RS.HasDisposed));
+				}
+				// Kept as a reference, as the getter hands it out.
+				m_spatialIndexInfo = value;
 			}
 		}
 
@@ -375,7 +384,7 @@ namespace SuperMap.Data.Conversion
 	/// Import options for OrangeTab files. They have the same layout and disposal rules as the
 	/// GeoPackage settings: a managed spatial index plus native attribute and empty-dataset flags.
 	/// </summary>
-	public class ImportSettingOrangeTab : ImportSetting
+	public partial class ImportSettingOrangeTab : ImportSetting
 	{
 		private SpatialIndexInfo m_spatialIndexInfo;
 
@@ -431,6 +440,15 @@ namespace SuperMap.Data.Conversion
 					throw new ObjectDisposedException(nameof(ImportSettingOrangeTab), RS.GetString(RS.HasDisposed));
 				}
 				return m_spatialIndexInfo;
+			}
+			set
+			{
+				if (this.m_pUGImportParams == null)
+				{
+					throw new ObjectDisposedException(nameof(ImportSettingOrangeTab), RS.GetString(RS.HasDisposed));
+				}
+				// Kept as a reference, as the getter hands it out.
+				m_spatialIndexInfo = value;
 			}
 		}
 
@@ -518,7 +536,7 @@ namespace SuperMap.Data.Conversion
 	/// Import options for GeoJSON files. Reset copies only the native and base fields; the managed
 	/// index reference is not taken from the source.
 	/// </summary>
-	public class ImportSettingGeoJson : ImportSetting
+	public partial class ImportSettingGeoJson : ImportSetting
 	{
 		private SpatialIndexInfo m_spatialIndexInfo;
 
@@ -657,7 +675,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// Import options for OSM files. There is no managed state, so disposal only releases the base.
     /// </summary>
-    public class ImportSettingOSM : ImportSetting
+    public partial class ImportSettingOSM : ImportSetting
     {
         /// <summary>
         /// Native OSM fields are copied first, then the base fields.
@@ -704,7 +722,7 @@ namespace SuperMap.Data.Conversion
     /// Import options for simple JSON files, with a managed spatial index and a native
     /// empty-dataset flag.
     /// </summary>
-    public class ImportSettingSimpleJson : ImportSetting
+    public partial class ImportSettingSimpleJson : ImportSetting
 	{
 		private SpatialIndexInfo m_spatialIndexInfo;
 
@@ -756,6 +774,15 @@ namespace SuperMap.Data.Conversion
 					throw new ObjectDisposedException(nameof(ImportSettingSimpleJson), RS.GetString(RS.HasDisposed));
 				}
 				return m_spatialIndexInfo;
+			}
+			set
+			{
+				if (this.m_pUGImportParams == null)
+				{
+					throw new ObjectDisposedException(nameof(ImportSettingSimpleJson), RS.GetString(RS.HasDisposed));
+				}
+				// Kept as a reference, as the getter hands it out.
+				m_spatialIndexInfo = value;
 			}
 		}
 
@@ -822,7 +849,7 @@ namespace SuperMap.Data.Conversion
 	/// Import options for personal geodatabase vector data. They hold only native flags, so
 	/// disposal reduces to releasing the base.
 	/// </summary>
-	public class ImportSettingPersonalGDBVector : ImportSetting
+	public partial class ImportSettingPersonalGDBVector : ImportSetting
 	{
 
 		unsafe internal void Reset(ImportSettingPersonalGDBVector importSettingPGDBV)
@@ -919,7 +946,7 @@ namespace SuperMap.Data.Conversion
 	/// Import options for VRT rasters. They cover import mode, pyramids, band handling and ignored
 	/// values, all in the native raster block.
 	/// </summary>
-	public class ImportSettingVRT : ImportSetting
+	public partial class ImportSettingVRT : ImportSetting
 	{
 		unsafe internal void Reset(ImportSettingVRT importSettingVRT)
 		{

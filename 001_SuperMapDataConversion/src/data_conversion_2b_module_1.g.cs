@@ -1,28 +1,7 @@
 #pragma warning disable 1591, 0105
 
-class Module1
+partial class Module1
 {
-    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void FinishFieldInfo(OGDC.OgdcFieldInfo* p0);
-
-    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    internal static extern unsafe OGDC.OgdcFieldInfo* CopyFieldInfo(OGDC.OgdcFieldInfo* p0, OGDC.OgdcFieldInfo* p1);
-
-    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    internal static extern unsafe OGDC.OgdcFieldInfo* ConstructFieldInfo(OGDC.OgdcFieldInfo* p0);
-
-    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    internal static extern unsafe int GetDatasetType(UGC.UGFeatureClassDefn* p0);
-
-    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    internal static extern unsafe int GetRecordCount(UGC.UGFeatureClassDefn* p0);
-
-    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    internal static extern unsafe byte AddFieldInfo(UGC.UGFeatureClassDefn* p0, OGDC.OgdcFieldInfo* p1);
-
-    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void ResetFieldInfos(UGC.UGFeatureClassDefn* p0);
-
     internal static SuperMap.Data.Conversion.FileType ToFileType(UGC.UGFileType.EmType type)
     {
         SuperMap.Data.Conversion.FileType _returnValue;

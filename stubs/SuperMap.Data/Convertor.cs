@@ -12,5 +12,7 @@ namespace SuperMap.Data
         public static int ToImgColorSpace(global::SuperMap.Data.ColorSpaceType p0) { return (int)p0; }
         internal static int ToUGColorGradiemtType(global::SuperMap.Data.ColorGradientType p0) { return (int)p0; }
         internal static unsafe int[] ToInt32Array(void* p0) { return new int[0]; }
+        internal static global::SuperMap.Data.Charset ToCharset(int p0) { return (global::SuperMap.Data.Charset)p0; }
+        internal static int ToUGCCharset(global::SuperMap.Data.Charset p0) { return (int)p0; }
     }
 }

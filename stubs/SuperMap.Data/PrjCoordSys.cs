@@ -6,5 +6,8 @@ namespace SuperMap.Data
     public class PrjCoordSys
     {
         internal IntPtr ugcHandle { get; set; }
+        internal void ClearObjectsManagedHandle() { }
+        internal static global::SuperMap.Data.PrjCoordSys CreateObjectsManagedInstance() { return new PrjCoordSys(); }
+        internal static void SetPrjCoordSys(global::System.IntPtr p0, global::System.IntPtr p1) { }
     }
 }

@@ -33,5 +33,9 @@ namespace SuperMap.Data
         {
             return key;
         }
+        internal const string ExportSetting_CannotSetTargetFileTypeInDerivedClass = "Export setting cannot set target file type in derived class.";
+        internal const string OnlySupportCOMPOSITEByNotHasFME = "Only composite is supported without an FME licence.";
+        internal const string SpecifiedFileTypeIsInvalid = "Specified file type is invalid.";
+        internal const string UnFme_UnSupportedFileType = "This file type is not supported without FME.";
     }
 }

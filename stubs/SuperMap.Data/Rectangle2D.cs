@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public struct Rectangle2D
     {
+        public Rectangle2D(double p0, double p1, double p2, double p3) { }
     }
 }

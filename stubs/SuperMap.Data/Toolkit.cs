@@ -15,5 +15,9 @@ namespace SuperMap.Data
         internal static unsafe bool IsMouseInControl(void* p0) { return default; }
         public static bool IsZero(double value, double tolerance) { return Math.Abs(value) <= tolerance; }
         public static bool IsZero(double value) { return IsZero(value, Environment.DefaultMaxEqualZeroPrecision); }
+        public static global::SuperMap.Data.ProductType[] GetFMEVectorLicenses() { return new global::SuperMap.Data.ProductType[0]; }
+        public static global::SuperMap.Data.ProductType[] GetFMEEsriLicenses() { return new global::SuperMap.Data.ProductType[0]; }
+        public static global::SuperMap.Data.ProductType[] GetFMERasterLicenses() { return new global::SuperMap.Data.ProductType[0]; }
+        public static global::SuperMap.Data.ProductType[] GetFMEOtherLicenses() { return new global::SuperMap.Data.ProductType[0]; }
     }
 }

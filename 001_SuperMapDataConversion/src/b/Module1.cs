@@ -231,7 +231,14 @@ namespace SuperMap.Data.Conversion
 
         DBF = 0x3d,
         JP2 = 150,
-        VCT = 0x16
+        VCT = 0x16,
+        // The formats that the export settings name and the list above lacks, numbered on from VCT.
+        EGC,
+        GEOJSON,
+        GJB5068,
+        GJB9121,
+        NetCDF,
+        PersonalGDBVector
     }
 
     public enum GMLVersion
@@ -311,7 +318,7 @@ namespace UGC
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 320)]
     [NativeCppClass]
-    internal struct UGAcadExportParams
+    internal partial struct UGAcadExportParams
     {
         private long long1;
     }
@@ -381,7 +388,7 @@ namespace OGDC
     #region OgdcFieldInfo.h
     [StructLayout(LayoutKind.Sequential, Size = 608)]
     [NativeCppClass]
-    internal struct OgdcFieldInfo
+    internal partial struct OgdcFieldInfo
     {
         private long long1;
     }

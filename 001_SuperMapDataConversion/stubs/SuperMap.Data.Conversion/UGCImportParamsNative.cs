@@ -1,0 +1,11 @@
+// Stand-in for the native engine core's SuperMap.Data.Conversion.UGCImportParamsNative (part 001): plain, no native engine behind it.
+using System;
+
+namespace SuperMap.Data.Conversion
+{
+    internal unsafe struct UGCImportParamsNative
+    {
+        internal static unsafe int UGC_GetUGCImportParamsImportMode(global::System.IntPtr p0) { return NativeBlock.Get<int>((void*)p0, "ugc_|ugcimportparamsimportmode"); }
+        internal static unsafe void UGC_SetUGCImportParamsImportMode(global::System.IntPtr p0, int p1) { NativeBlock.Set((void*)p0, "ugc_|ugcimportparamsimportmode", p1); }
+    }
+}

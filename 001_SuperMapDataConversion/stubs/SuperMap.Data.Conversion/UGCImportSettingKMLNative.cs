@@ -1,0 +1,17 @@
+// Stand-in for the native engine core's SuperMap.Data.Conversion.UGCImportSettingKMLNative (part 001): plain, no native engine behind it.
+using System;
+
+namespace SuperMap.Data.Conversion
+{
+    internal unsafe struct UGCImportSettingKMLNative
+    {
+        internal static unsafe void UGC_SetUGCImportParamsImportMode(global::UGC.UGImportParams* p0, int p1) { NativeBlock.Set(p0, "ugc_|ugcimportparamsimportmode", p1); }
+        internal static unsafe void UGC_CopyImportSettingKML(global::System.IntPtr p0, global::System.IntPtr p1) { NativeBlock.Copy((void*)p0, (void*)p1); }
+        internal static unsafe int UGC_GetUGCImportParamsImportMode(global::System.IntPtr p0) { return NativeBlock.Get<int>((void*)p0, "ugc_|ugcimportparamsimportmode"); }
+        internal static unsafe void UGC_SetUGCImportParamsImportMode(global::System.IntPtr p0, int p1) { NativeBlock.Set((void*)p0, "ugc_|ugcimportparamsimportmode", p1); }
+        internal static unsafe int UGC_isUnVisibleObjIgnored_UGCKMLImportParams(global::System.IntPtr p0) { return NativeBlock.Get<int>((void*)p0, "ugc_|unvisibleobjignored_ugckmlimportparams"); }
+        internal static unsafe void UGC_setUnVisibleObjIgnored_UGCKMLImportParams(global::System.IntPtr p0, byte p1) { NativeBlock.Set((void*)p0, "ugc_|unvisibleobjignored_ugckmlimportparams", p1); }
+        internal static unsafe int UGC_isEmptyDataset(global::System.IntPtr p0) { return NativeBlock.Get<int>((void*)p0, "ugc_|emptydataset"); }
+        internal static unsafe void UGC_setEmptyDataset(global::System.IntPtr p0, byte p1) { NativeBlock.Set((void*)p0, "ugc_|emptydataset", p1); }
+    }
+}

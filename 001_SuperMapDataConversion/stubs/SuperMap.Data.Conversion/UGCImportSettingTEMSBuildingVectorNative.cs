@@ -1,0 +1,14 @@
+// Stand-in for the native engine core's SuperMap.Data.Conversion.UGCImportSettingTEMSBuildingVectorNative (part 001): plain, no native engine behind it.
+using System;
+
+namespace SuperMap.Data.Conversion
+{
+    internal unsafe struct UGCImportSettingTEMSBuildingVectorNative
+    {
+        internal static unsafe int UGC_GetUGCRasterImportParams_isBuiltPyramid(global::System.IntPtr p0) { return NativeBlock.Get<int>((void*)p0, "ugc_|ugcrasterimportparams_isbuiltpyramid"); }
+        internal static unsafe void UGC_SetUGCRasterImportParams_isBuiltPyramid(global::System.IntPtr p0, byte p1) { NativeBlock.Set((void*)p0, "ugc_|ugcrasterimportparams_isbuiltpyramid", p1); }
+        internal static unsafe void UGC_CopyImportSettingTEMSBuildingVector(global::System.IntPtr p0, global::System.IntPtr p1) { NativeBlock.Copy((void*)p0, (void*)p1); }
+        internal static unsafe int UGC_GetUGCTEMSBldngVctrImportParams_isEmptyDataset(global::System.IntPtr p0) { return NativeBlock.Get<int>((void*)p0, "ugc_|ugctemsbldngvctrimportparams_isemptydataset"); }
+        internal static unsafe void UGC_SetUGCTEMSBldngVctrImportParams_isEmptyDataset(global::System.IntPtr p0, byte p1) { NativeBlock.Set((void*)p0, "ugc_|ugctemsbldngvctrimportparams_isemptydataset", p1); }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's SuperMap.Data.Conversion.UGCImportSettingTEMSClutterNative (part 001): plain, no native engine behind it.
+using System;
+
+namespace SuperMap.Data.Conversion
+{
+    internal unsafe struct UGCImportSettingTEMSClutterNative
+    {
+        internal static unsafe void UGC_CopyImportSettingTEMSClutter(global::System.IntPtr p0, global::System.IntPtr p1) { NativeBlock.Copy((void*)p0, (void*)p1); }
+    }
+}

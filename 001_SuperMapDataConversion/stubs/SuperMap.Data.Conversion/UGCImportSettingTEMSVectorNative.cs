@@ -1,0 +1,12 @@
+// Stand-in for the native engine core's SuperMap.Data.Conversion.UGCImportSettingTEMSVectorNative (part 001): plain, no native engine behind it.
+using System;
+
+namespace SuperMap.Data.Conversion
+{
+    internal unsafe struct UGCImportSettingTEMSVectorNative
+    {
+        internal static unsafe void UGC_CopyImportSettingTEMSVector(global::System.IntPtr p0, global::System.IntPtr p1) { NativeBlock.Copy((void*)p0, (void*)p1); }
+        internal static unsafe int UGC_GetUGCTEMSVectorImportParams_isEmptyDataset(global::System.IntPtr p0) { return NativeBlock.Get<int>((void*)p0, "ugc_|ugctemsvectorimportparams_isemptydataset"); }
+        internal static unsafe void UGC_SetUGCTEMSVectorImportParams_isEmptyDataset(global::System.IntPtr p0, byte p1) { NativeBlock.Set((void*)p0, "ugc_|ugctemsvectorimportparams_isemptydataset", p1); }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's UGC.UGCNDemImportParams (part 001): plain, no native engine behind it.
+using System;
+
+namespace UGC
+{
+    internal unsafe struct UGCNDemImportParams
+    {
+        internal static unsafe void CopyFrom(global::UGC.UGCNDemImportParams* p0, global::UGC.UGCNDemImportParams* p1) { NativeBlock.Copy(p0, p1); }
+    }
+}
