@@ -6,15 +6,14 @@ namespace SuperMap.Data.Conversion
 
     /// <summary>
     /// The members of ImportSetting that its other half and the format settings use: the native
-    /// parameter block's life, the source file and its format, the target dataset name.
+    /// parameter block's life, the source file and its format, the target dataset name. Like the
+    /// other parameters, the path and the dataset name live in the native block, so a copy of the
+    /// block (Reset) carries them.
     /// </summary>
     public abstract partial class ImportSetting
     {
         // Room for the largest native import parameter block.
         private const ulong ImportParamsSize = 0x400;
-
-        private string m_sourceFilePath = string.Empty;
-        private string m_targetDatasetName = string.Empty;
 
         // The format that each setting class imports.
         private static readonly Dictionary<Type, FileType> s_fileTypes = new Dictionary<Type, FileType>
@@ -131,7 +130,7 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                return m_sourceFilePath;
+                return UGC.UGImportParams.GetSourceFilePath(m_pUGImportParams) ?? string.Empty;
             }
             set
             {
@@ -139,7 +138,7 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                m_sourceFilePath = value ?? string.Empty;
+                UGC.UGImportParams.SetSourceFilePath(m_pUGImportParams, value ?? string.Empty);
             }
         }
 
@@ -151,7 +150,7 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                return m_targetDatasetName;
+                return UGC.UGImportParams.GetTargetDatasetName(m_pUGImportParams) ?? string.Empty;
             }
             set
             {
@@ -159,7 +158,7 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                m_targetDatasetName = value ?? string.Empty;
+                UGC.UGImportParams.SetTargetDatasetName(m_pUGImportParams, value ?? string.Empty);
             }
         }
 
@@ -199,12 +198,12 @@ namespace SuperMap.Data.Conversion
             {
                 throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
             }
-            UGC.RasterInfo* pRasterInfo = Module1.ReadRasterInfo(m_pUGImportParams, m_sourceFilePath);
+            UGC.RasterInfo* pRasterInfo = Module1.ReadRasterInfo(m_pUGImportParams, SourceFilePath);
             if (pRasterInfo == null)
             {
                 return null;
             }
-            return new ImportDataInfos(pRasterInfo, m_sourceFilePath, SourceFileType, m_targetDatasetName, targetNamePrefix);
+            return new ImportDataInfos(pRasterInfo, SourceFilePath, SourceFileType, TargetDatasetName, targetNamePrefix);
         }
     }
 }

@@ -51,6 +51,10 @@ namespace UGC
         internal static unsafe int GetShouldOverlayFeature(global::UGC.UGImportParams* p0) { return NativeBlock.Get<int>(p0, "|shouldoverlayfeature"); }
         internal static unsafe int GetIsTruncateFeature(global::UGC.UGImportParams* p0) { return NativeBlock.Get<int>(p0, "|truncatefeature"); }
         internal static unsafe void SetShouldOverlayFeature(global::UGC.UGImportParams* p0, byte p1) { NativeBlock.Set(p0, "|shouldoverlayfeature", p1); }
+        internal static unsafe string GetSourceFilePath(global::UGC.UGImportParams* p0) { return NativeBlock.Get<string>(p0, "|sourcefilepath"); }
+        internal static unsafe void SetSourceFilePath(global::UGC.UGImportParams* p0, string p1) { NativeBlock.Set(p0, "|sourcefilepath", p1); }
+        internal static unsafe string GetTargetDatasetName(global::UGC.UGImportParams* p0) { return NativeBlock.Get<string>(p0, "|targetdatasetname"); }
+        internal static unsafe void SetTargetDatasetName(global::UGC.UGImportParams* p0, string p1) { NativeBlock.Set(p0, "|targetdatasetname", p1); }
         internal static unsafe void SetIsTruncateFeature(global::UGC.UGImportParams* p0, byte p1) { NativeBlock.Set(p0, "|truncatefeature", p1); }
     }
 }
