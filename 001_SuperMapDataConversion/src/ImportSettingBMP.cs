@@ -9,9 +9,6 @@ namespace SuperMap.Data.Conversion
     /// </summary>
     public partial class ImportSettingBMP : ImportSetting
     {
-        [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
-        private static extern unsafe void CopyUGBmpImportParams(UGBmpImportParams* pThisUGImportParams, UGBmpImportParams* pThatUGImportParams);
-
         /// <summary>
         /// Copies the native BMP parameters and then the base settings. Both instances must still
         /// hold native blocks, since neither is checked here.

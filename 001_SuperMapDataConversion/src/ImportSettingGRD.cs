@@ -54,9 +54,6 @@ namespace SuperMap.Data.Conversion
             Reset(importSettingGRD);
         }
 
-        [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
-        private static extern unsafe void CopyUGGridImportParams(UGGridImportParams* pThisUGImportParams, UGGridImportParams* pThatUGImportParams);
-
         /// <summary>
         /// Runs the base construction before Initialize, so the native parameter block is expected
         /// to exist by then.

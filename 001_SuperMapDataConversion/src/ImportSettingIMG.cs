@@ -18,9 +18,6 @@ namespace SuperMap.Data.Conversion
             ImportingAsGrid = false;
         }
 
-        [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
-        private static extern unsafe void CopyUGErdasImagineImportParams(UGErdasImagineImportParams* pThisUGImportParams, UGErdasImagineImportParams* pThatUGImportParams);
-
         /// <summary>
         /// Copies the native format-specific parameters first and then the shared base settings.
         /// Both instances must still hold their native parameter blocks, because neither pointer is

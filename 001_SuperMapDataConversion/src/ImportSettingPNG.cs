@@ -9,9 +9,6 @@ namespace SuperMap.Data.Conversion
     /// </summary>
     public partial class ImportSettingPNG : ImportSetting
     {
-        [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
-        private static extern unsafe void CopyUGPngImportParams(UGPngImportParams* pThisUGImportParams, UGPngImportParams* pThatUGImportParams);
-
         /// <summary>
         /// Copies the native PNG parameters and then the base settings. Both instances must hold
         /// live native blocks, since neither is checked here.

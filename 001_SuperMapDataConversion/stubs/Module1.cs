@@ -1,5 +1,7 @@
 // Stand-in for the native engine core's functions that part 001 calls, and for the field-info functions that the
-// generated module file declared as externs (with no library named): plain, each gives the empty or failed answer.
+// generated module file declared as externs (with no library named). Allocation gives real memory (NativeBlock);
+// setters and getters that name the same value keep it in the block, copies copy the block; nothing reads or
+// writes a file, so every other function gives the empty or failed answer its callers handle.
 internal unsafe partial class Module1
 {
     internal static void FinishFieldInfo(OGDC.OgdcFieldInfo* p0) { }

@@ -5,7 +5,8 @@ namespace SuperMap.Data
 {
     public class FieldInfos
     {
-        public FieldInfos(global::SuperMap.Data.FieldInfo[] p0) { }
-        public global::SuperMap.Data.FieldInfo[] ToArray() { return default; }
+        private readonly global::SuperMap.Data.FieldInfo[] m_fieldInfos;
+        public FieldInfos(global::SuperMap.Data.FieldInfo[] p0) { m_fieldInfos = (global::SuperMap.Data.FieldInfo[])p0.Clone(); }
+        public global::SuperMap.Data.FieldInfo[] ToArray() { return (global::SuperMap.Data.FieldInfo[])m_fieldInfos.Clone(); }
     }
 }

@@ -5,6 +5,9 @@ namespace SuperMap.Data
 {
     public struct Point3D
     {
-        public Point3D(int p0, int p1, int p2) { }
+        public Point3D(double x, double y, double z) { X = x; Y = y; Z = z; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
     }
 }

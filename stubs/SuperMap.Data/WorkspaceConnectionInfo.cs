@@ -6,8 +6,9 @@ namespace SuperMap.Data
     public class WorkspaceConnectionInfo
     {
         internal void ClearObjectsManagedHandle() { }
-        internal object ugcHandle { get; set; }
-        public static global::SuperMap.Data.WorkspaceConnectionInfo CreateObjectsManagedInstance() { return default; }
-        public void Reset(global::SuperMap.Data.WorkspaceConnectionInfo p0) { }
+        internal IntPtr ugcHandle { get; set; }
+        internal static global::SuperMap.Data.WorkspaceConnectionInfo CreateObjectsManagedInstance() { return new WorkspaceConnectionInfo(); }
+        internal void Reset(global::SuperMap.Data.WorkspaceConnectionInfo p0) { Server = p0.Server; }
+        public string Server { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the native engine core's UGC.UGCNDemImportParams (part 001): plain, no native engine behind it.
+// Stand-in for the native engine core's UGC.UGCNDemImportParams (part 001): the values that its setters write live in the native block stand-in (NativeBlock), its getters read them back, its copies copy the block; nothing else is behind it.
 using System;
 
 namespace UGC

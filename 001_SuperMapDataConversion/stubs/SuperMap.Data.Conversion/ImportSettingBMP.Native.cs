@@ -1,0 +1,11 @@
+// Stand-in for the native copy that ImportSettingBMP declared for itself as a P/Invoke into the native conversion
+// library (ConversionPro.DLL_NAME), which is not here: it copies the native block stand-in (NativeBlock).
+using UGC;
+
+namespace SuperMap.Data.Conversion
+{
+    public partial class ImportSettingBMP
+    {
+        private static unsafe void CopyUGBmpImportParams(UGBmpImportParams* pThisUGImportParams, UGBmpImportParams* pThatUGImportParams) { NativeBlock.Copy(pThisUGImportParams, pThatUGImportParams); }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the native copy that ImportSettingPNG declared for itself as a P/Invoke into the native conversion
+// library (ConversionPro.DLL_NAME), which is not here: it copies the native block stand-in (NativeBlock).
+using UGC;
+
+namespace SuperMap.Data.Conversion
+{
+    public partial class ImportSettingPNG
+    {
+        private static unsafe void CopyUGPngImportParams(UGPngImportParams* pThisUGImportParams, UGPngImportParams* pThatUGImportParams) { NativeBlock.Copy(pThisUGImportParams, pThatUGImportParams); }
+    }
+}
