@@ -22,9 +22,10 @@ namespace SuperMap.Data.Conversion
         }
 
         /// <summary>
-        /// Checks the FME use and licences of every setting first, then imports every setting in order; each one that the native side imports is reported
-        /// with the datasets and maps it made, each other one as failed. A Stepped handler that
-        /// cancels stops the run before that setting.
+        /// Checks the FME use and licences of every setting first, then imports the settings in
+        /// order: each one that the native side imports is reported with the datasets and maps it
+        /// made, each other one as failed. A Stepped handler that cancels stops the run before
+        /// that setting.
         /// </summary>
         public unsafe ImportResult Run()
         {
