@@ -2,9 +2,10 @@ using System;
 
 namespace SuperMap.Data.Conversion
 {
-    // Constructors of the format settings that hold none: a new setting allocates its native
-    // parameter block; the copy that ImportSettings keeps (ImportSetting.CreateInstanse) takes the
-    // source's parameters and is marked disposable or not by its owner.
+    // Constructors that the format settings lack: a new setting (part 040 makes them through the
+    // parameterless constructor) allocates its native parameter block; the copy that ImportSettings
+    // keeps (ImportSetting.CreateInstanse) takes the source's parameters and is marked disposable or
+    // not by its owner.
     partial class ImportSettingBMP
     {
         public ImportSettingBMP()
