@@ -43,19 +43,16 @@ namespace SuperMap.Data.Conversion
             {
                 // A null argument is reported as ArgumentException with the argument-is-null
                 // message, not as ArgumentNullException.
-                throw new ArgumentException("importSettingGRD", ResourceStrings.GetString(ResourceStrings.ArgumentIsNull));
+                throw new ArgumentException("importSettingGRD", RS.GetString(RS.ArgumentIsNull));
             }
 
             if (importSettingGRD.m_pUGImportParams == null)
             {
-                throw new ObjectDisposedException("importSettingGRD", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                throw new ObjectDisposedException("importSettingGRD", RS.GetString(RS.HasDisposed));
             }
 
             Reset(importSettingGRD);
         }
-
-        [DllImport(ConversionPro.DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
-        private static extern unsafe void CopyUGGridImportParams(UGGridImportParams* pThisUGImportParams, UGGridImportParams* pThatUGImportParams);
 
         /// <summary>
         /// Runs the base construction before Initialize, so the native parameter block is expected
@@ -104,7 +101,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGRD", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGRD", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native byte reads as true.
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
@@ -117,7 +114,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSettingGRD", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSettingGRD", RS.GetString(RS.HasDisposed));
                 }
 
                 // Only 0 or 1 is ever written.
@@ -135,7 +132,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
                 IgnoreMode m;
@@ -161,7 +158,7 @@ namespace SuperMap.Data.Conversion
                 UGImportParams* pUGImportParams = this.m_pUGImportParams;
                 if (pUGImportParams == null)
                 {
-                    throw new ObjectDisposedException("ImportSetting", ResourceStrings.GetString(ResourceStrings.HasDisposed));
+                    throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGRasterImportParams* pUGRasterImportParams = (UGRasterImportParams*)pUGImportParams;
                 switch (value)

@@ -7,5 +7,10 @@ namespace SuperMap.Data
         {
             return (int)type;
         }
+
+        internal static DatasetType ToDatasetType(int type)
+        {
+            return (DatasetType)type;
+        }
     }
 }

@@ -7,6 +7,8 @@ namespace SuperMap.Data
     {
         internal IntPtr ugcHandle { get; set; }
 
+        public string Server { get; set; }
+
         // An owned copy that a setting keeps of the connection info that it is given.
         internal static DatasourceConnectionInfo CreateObjectsManagedInstance(bool isDisposable)
         {
@@ -16,6 +18,7 @@ namespace SuperMap.Data
         internal void Reset(DatasourceConnectionInfo other)
         {
             this.ugcHandle = other.ugcHandle;
+            this.Server = other.Server;
         }
 
         internal void ClearObjectsManagedHandle()

@@ -1,4 +1,6 @@
 // Stand-in for the engine's SuperMap.Data.EncodeType: the compression kinds that callers name.
+using System;
+
 namespace SuperMap.Data
 {
     public enum EncodeType

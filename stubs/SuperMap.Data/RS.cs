@@ -37,5 +37,7 @@ namespace SuperMap.Data
         {
             return key;
         }
+        internal const string OnlySupportCOMPOSITEByNotHasFME = "Only composite is supported without an FME licence.";
+        internal const string UnFme_UnSupportedFileType = "This file type is not supported without FME.";
     }
 }

@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Data.Point3D: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public struct Point3D
+    {
+        public Point3D(double x, double y, double z) { X = x; Y = y; Z = z; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the engine's SuperMap.Data.WorkspaceConnectionInfo: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class WorkspaceConnectionInfo
+    {
+        internal void ClearObjectsManagedHandle() { }
+        internal IntPtr ugcHandle { get; set; }
+        internal static global::SuperMap.Data.WorkspaceConnectionInfo CreateObjectsManagedInstance() { return new WorkspaceConnectionInfo(); }
+        internal void Reset(global::SuperMap.Data.WorkspaceConnectionInfo p0) { Server = p0.Server; }
+        public string Server { get; set; }
+    }
+}
