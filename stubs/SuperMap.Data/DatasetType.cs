@@ -8,5 +8,7 @@ namespace SuperMap.Data
         Image,
         ImageCollection,
         WMS,
+        Tabular,
+        Network3D,
     }
 }

@@ -5,5 +5,11 @@ namespace SuperMap.Data
 {
     public class DatasetVector : Dataset
     {
+        private readonly FieldInfos m_fieldInfos = new FieldInfos();
+        public FieldInfos FieldInfos { get { return m_fieldInfos; } }
+        // The point dataset of a network dataset.
+        public DatasetVector ChildDataset { get; set; }
+        // No field carries a sign without the engine: the answer is no field name.
+        public string GetFieldNameBySign(FieldSign value) { return null; }
     }
 }

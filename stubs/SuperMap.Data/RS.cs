@@ -33,5 +33,6 @@ namespace SuperMap.Data
         {
             return key;
         }
+        internal const string UnsupportedType = "Unsupported type.";
     }
 }

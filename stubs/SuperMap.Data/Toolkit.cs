@@ -15,5 +15,23 @@ namespace SuperMap.Data
         internal static unsafe bool IsMouseInControl(void* p0) { return default; }
         public static bool IsZero(double value, double tolerance) { return Math.Abs(value) <= tolerance; }
         public static bool IsZero(double value) { return IsZero(value, Environment.DefaultMaxEqualZeroPrecision); }
+        // The licence of the given products; the stand-in licence refuses every check.
+        public static License VerifyLicense(ProductType[] productTypes)
+        {
+            License license = new License();
+            foreach (ProductType productType in productTypes)
+            {
+                if (license.Connect(productType) == 0)
+                {
+                    break;
+                }
+            }
+            return license;
+        }
+        public static ProductType[] GetRealspaceNetworkAnalystLicenses() { return new ProductType[] { ProductType.RealspaceNetworkAnalyst }; }
+        public static ProductType[] GetRealspaceSpatialAnalystLicenses() { return new ProductType[] { ProductType.RealspaceSpatialAnalyst }; }
+        private static string m_lastError = string.Empty;
+        public static void ClearErrors() { m_lastError = string.Empty; }
+        public static string GetLastError() { return m_lastError; }
     }
 }

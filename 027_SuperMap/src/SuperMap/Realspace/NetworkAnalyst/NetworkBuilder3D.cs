@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SuperMap.Data;
+using License = SuperMap.Data.License;
 using System.ComponentModel;
 using System.Security;
 using System.Security.Permissions;

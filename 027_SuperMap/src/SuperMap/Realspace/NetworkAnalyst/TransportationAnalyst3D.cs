@@ -3,6 +3,7 @@ using System.Text;
 using System.Security;
 using System.ComponentModel;
 using SuperMap.Data;
+using License = SuperMap.Data.License;
 using System.Security.Permissions;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;

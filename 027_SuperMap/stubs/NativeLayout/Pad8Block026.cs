@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's NativeLayout.Pad8Block026 (part 027): plain, no native engine behind it.
+using System;
+
+namespace NativeLayout
+{
+    internal unsafe struct Pad8Block026
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's OGDC.OgdcRecordD (part 027): plain, no native engine behind it.
+using System;
+
+namespace OGDC
+{
+    internal unsafe struct OgdcRecordD
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's UGC.UGErrorObj (part 027): plain, no native engine behind it.
+using System;
+
+namespace UGC
+{
+    internal unsafe struct UGErrorObj
+    {
+        internal unsafe struct ErrorInfo { }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's UGC.UGPalette (part 027): plain, no native engine behind it.
+using System;
+
+namespace UGC
+{
+    internal unsafe struct UGPalette
+    {
+        internal unsafe struct UGPaletteEntry { }
+    }
+}

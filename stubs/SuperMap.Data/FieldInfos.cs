@@ -1,0 +1,33 @@
+// Stand-in for the engine's SuperMap.Data.FieldInfos: the fields of a vector dataset, holding what is added.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace SuperMap.Data
+{
+    public class FieldInfos : IEnumerable
+    {
+        private readonly List<FieldInfo> m_items = new List<FieldInfo>();
+
+        public int Count
+        {
+            get { return m_items.Count; }
+        }
+
+        public FieldInfo this[int index]
+        {
+            get { return m_items[index]; }
+        }
+
+        public int Add(FieldInfo fieldInfo)
+        {
+            m_items.Add(fieldInfo);
+            return m_items.Count - 1;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_items.GetEnumerator();
+        }
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in for the engine's SuperMap.Data.Point3Ds: a list of 3D points, only the members that callers use.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace SuperMap.Data
+{
+    public class Point3Ds : IEnumerable
+    {
+        private readonly List<Point3D> m_points = new List<Point3D>();
+
+        public Point3Ds()
+        {
+        }
+
+        public Point3Ds(Point3D[] points)
+        {
+            AddRange(points);
+        }
+
+        public Point3Ds(Point3Ds points)
+        {
+            if (points == null)
+            {
+                throw new ArgumentNullException("points");
+            }
+            m_points.AddRange(points.m_points);
+        }
+
+        public int Count
+        {
+            get { return m_points.Count; }
+        }
+
+        public Point3D this[int index]
+        {
+            get { return m_points[index]; }
+            set { m_points[index] = value; }
+        }
+
+        public int Add(Point3D point)
+        {
+            m_points.Add(point);
+            return m_points.Count - 1;
+        }
+
+        public int AddRange(Point3D[] points)
+        {
+            if (points == null)
+            {
+                throw new ArgumentNullException("points");
+            }
+            m_points.AddRange(points);
+            return m_points.Count;
+        }
+
+        public void Clear()
+        {
+            m_points.Clear();
+        }
+
+        public Point3D[] ToArray()
+        {
+            return m_points.ToArray();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_points.GetEnumerator();
+        }
+    }
+}
