@@ -13,7 +13,6 @@ namespace SuperMap.Realspace.ThreeDDesigner
 	using SuperMap.Data;
 #pragma warning restore 1591
 	using UGC;
-	using CLR;
 
 	/// <summary>
 	/// 三维缓存处理类。

@@ -6,7 +6,6 @@ namespace SuperMap.Realspace.ThreeDDesigner
 	using SuperMap.Data;
 
 	using UGC;
-	using CLR;
 
     /// <summary>
 	/// 模型操作类。

@@ -11,7 +11,7 @@ namespace SuperMap.Realspace.ThreeDDesigner
         /// </summary>
         static TINOperator()
         {
-            License[] NeededLicense =Toolkit.Get3DDesignerLicenses();
+            ProductType[] NeededLicense =Toolkit.Get3DDesignerLicenses();
                sm_license = Toolkit.VerifyLicense(NeededLicense);
 
       

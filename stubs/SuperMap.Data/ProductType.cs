@@ -19,5 +19,6 @@ namespace SuperMap.Data
         RealspaceEffect,
         RealspaceNetworkAnalyst,
         RealspaceSpatialAnalyst,
+        Realspace3DDesigner,
     }
 }

@@ -34,5 +34,6 @@ namespace SuperMap.Data
             return key;
         }
         internal const string UnsupportedType = "Unsupported type.";
+        internal const string Recordset_Batch_SetCountMustBeforeBegin = "The batch count must be set before the batch begins.";
     }
 }

@@ -33,5 +33,6 @@ namespace SuperMap.Data
         private static string m_lastError = string.Empty;
         public static void ClearErrors() { m_lastError = string.Empty; }
         public static string GetLastError() { return m_lastError; }
+        public static ProductType[] Get3DDesignerLicenses() { return new ProductType[] { ProductType.Realspace3DDesigner }; }
     }
 }

@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's UGC.UGModelNode (part 054): plain, no native engine behind it.
+using System;
+
+namespace UGC
+{
+    internal unsafe struct UGModelNode
+    {
+    }
+}
