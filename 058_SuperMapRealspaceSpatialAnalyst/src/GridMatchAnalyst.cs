@@ -42,6 +42,10 @@ namespace SuperMap.Realspace.SpatialAnalyst
 		/// 		</summary>
 		public static unsafe event SteppedEventHandler Stepped
 		{
+			add
+			{
+				m_stepped = (SteppedEventHandler)Delegate.Combine(m_stepped, value);
+			}
 			remove
 			{
 				m_stepped = (SteppedEventHandler)Delegate.Remove(m_stepped, value);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using SuperMap.Data;
+using License = SuperMap.Data.License;
 using SuperMap.Realspace;
 using System.ComponentModel;
 

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's UGC.UGSlopeMap (part 058): plain, each call gives the empty or failed answer.
+using System;
+
+internal static unsafe partial class UGC
+{
+    internal unsafe struct UGSlopeMap
+    {
+            internal enum DisplayMode {  }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the native engine core's UGC.UGViewDome (part 058): plain, each call gives the empty or failed answer.
+using System;
+
+internal static unsafe partial class UGC
+{
+    internal unsafe struct UGViewDome
+    {
+            internal enum UGDisplayMode {  }
+            internal enum UGDomeType {  }
+    }
+}
