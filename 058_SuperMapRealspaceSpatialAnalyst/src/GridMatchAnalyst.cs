@@ -7,7 +7,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 	/// 	<summary>
 	/// 	地形匹配分析。
 	/// 	</summary>
-	public static class GridMatchAnalyst
+	public static partial class GridMatchAnalyst
 	{
 		private static SuperMap.Data.License sm_license;
 		private static SteppedEventHandler m_stepped;

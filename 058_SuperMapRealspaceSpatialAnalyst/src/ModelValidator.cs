@@ -206,7 +206,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
             // Checks run in a fixed order, and the first one that finds errors decides the
             // returned result. Connectivity and triangle processing run for their side effects
             // only, and their result is ignored.
-            CheckResult result = null;
+            CheckResult result = new CheckResult();
 
             if (geoModel == null)
             {
@@ -287,7 +287,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                 }
             }
             // If no enabled check finds errors, this returns null.
-            return result;
+            return null;
         }
 
         /// <summary>

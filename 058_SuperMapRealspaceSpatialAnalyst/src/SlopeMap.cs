@@ -13,7 +13,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
     /// Wraps a native slope map object through a raw pointer; every member except Dispose throws
     /// ObjectDisposedException once that pointer is null.
     /// </summary>
-    public class SlopeMap : IDisposable
+    public partial class SlopeMap : IDisposable
     {
         Scene m_scene;
         

@@ -6,5 +6,8 @@ namespace SuperMap.Data
     public class Datasource
     {
         public bool IsReadOnly { get; set; }
+        internal IntPtr ugcHandle { get; set; }
+        private Datasets m_datasets;
+        public Datasets Datasets { get { return m_datasets ?? (m_datasets = new Datasets(this)); } }
     }
 }

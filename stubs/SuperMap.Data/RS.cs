@@ -35,5 +35,7 @@ namespace SuperMap.Data
         }
         internal const string UnsupportedType = "Unsupported type.";
         internal const string Recordset_Batch_SetCountMustBeforeBegin = "The batch count must be set before the batch begins.";
+        internal const string SpecifiednameAlreadyExist = "The specified name already exists.";
+        internal const string NameCannotBeNull = "The name cannot be null.";
     }
 }

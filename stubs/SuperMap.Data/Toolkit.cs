@@ -34,5 +34,29 @@ namespace SuperMap.Data
         public static void ClearErrors() { m_lastError = string.Empty; }
         public static string GetLastError() { return m_lastError; }
         public static ProductType[] Get3DDesignerLicenses() { return new ProductType[] { ProductType.Realspace3DDesigner }; }
+        // A dataset or field name: a letter or underscore first, then letters, digits or underscores, at most 30 characters.
+        public static bool IsValidFieldInfoOrDatasetName(string name, out string message)
+        {
+            message = string.Empty;
+            if (string.IsNullOrEmpty(name))
+            {
+                message = RS.GetString(RS.StringIsEmpty);
+                return false;
+            }
+            if (name.Length > 30 || !(char.IsLetter(name[0]) || name[0] == '_'))
+            {
+                message = RS.GetString(RS.ArgumentInvalid);
+                return false;
+            }
+            foreach (char c in name)
+            {
+                if (!(char.IsLetterOrDigit(c) || c == '_'))
+                {
+                    message = RS.GetString(RS.ArgumentInvalid);
+                    return false;
+                }
+            }
+            return true;
+        }
     }
 }

@@ -1,0 +1,57 @@
+// Stand-in for the engine's SuperMap.Data.Datasets: the datasets of a datasource, holding those created in it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace SuperMap.Data
+{
+    public class Datasets : IEnumerable
+    {
+        private readonly Datasource m_datasource;
+        private readonly List<Dataset> m_items = new List<Dataset>();
+
+        internal Datasets(Datasource datasource)
+        {
+            m_datasource = datasource;
+        }
+
+        public int Count
+        {
+            get { return m_items.Count; }
+        }
+
+        public Dataset this[int index]
+        {
+            get { return m_items[index]; }
+        }
+
+        // Dataset names are compared without regard to case.
+        public bool Contains(string name)
+        {
+            return m_items.Exists(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public DatasetVector Create(DatasetVectorInfo info)
+        {
+            if (info == null)
+            {
+                throw new ArgumentNullException("info");
+            }
+            if (Contains(info.Name))
+            {
+                return null;
+            }
+            DatasetVector dataset = new DatasetVector();
+            dataset.Name = info.Name;
+            dataset.Type = info.Type;
+            dataset.Datasource = m_datasource;
+            m_items.Add(dataset);
+            return dataset;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_items.GetEnumerator();
+        }
+    }
+}
