@@ -3,5 +3,5 @@ using System;
 
 internal static unsafe partial class UGRenderEnvNative
 {
-        internal static unsafe int RemoveObliquePhotoModel_OnStepped(long p0, void* p1) { return default; }
+    internal static unsafe int RemoveObliquePhotoModel_OnStepped(long p0, void* p1) { return default; }
 }

@@ -5,6 +5,6 @@ internal static unsafe partial class UGC
 {
     internal unsafe static class Geometry
     {
-            internal static unsafe global::UGC.UGGeometry* Method_GetPtr(global::System.IntPtr p0) { return default; }
+        internal static unsafe global::UGC.UGGeometry* Method_GetPtr(global::System.IntPtr p0) { return default; }
     }
 }

@@ -5,7 +5,7 @@ internal static unsafe partial class UGC
 {
     internal unsafe struct UGGridOptions
     {
-            internal enum InterpolationMethods { im_IDW, UG_GRID_Kriging }
-            internal enum VariogramMode {  }
+        internal enum InterpolationMethods { im_IDW, UG_GRID_Kriging }
+        internal enum VariogramMode { }
     }
 }

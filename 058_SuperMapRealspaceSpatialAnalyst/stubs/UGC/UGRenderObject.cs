@@ -5,6 +5,6 @@ internal static unsafe partial class UGC
 {
     internal unsafe struct UGRenderObject
     {
-            internal enum AnalysisQuality {  }
+        internal enum AnalysisQuality { }
     }
 }

@@ -5,6 +5,6 @@ internal static unsafe partial class UGC
 {
     internal unsafe struct UGSkyline
     {
-            internal enum DisplayMode {  }
+        internal enum DisplayMode { }
     }
 }

@@ -5,7 +5,7 @@ internal static unsafe partial class UGC
 {
     internal unsafe struct UGViewDome
     {
-            internal enum UGDisplayMode {  }
-            internal enum UGDomeType {  }
+        internal enum UGDisplayMode { }
+        internal enum UGDomeType { }
     }
 }
