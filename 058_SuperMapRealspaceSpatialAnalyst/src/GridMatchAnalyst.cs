@@ -7,7 +7,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 	/// 	<summary>
 	/// 	地形匹配分析。
 	/// 	</summary>
-	public static class GridMatchAnalyst
+	public static partial class GridMatchAnalyst
 	{
 		private static SuperMap.Data.License sm_license;
 		private static SteppedEventHandler m_stepped;
@@ -42,6 +42,10 @@ namespace SuperMap.Realspace.SpatialAnalyst
 		/// 		</summary>
 		public static unsafe event SteppedEventHandler Stepped
 		{
+			add
+			{
+				m_stepped = (SteppedEventHandler)Delegate.Combine(m_stepped, value);
+			}
 			remove
 			{
 				m_stepped = (SteppedEventHandler)Delegate.Remove(m_stepped, value);

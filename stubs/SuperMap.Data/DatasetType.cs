@@ -11,5 +11,7 @@ namespace SuperMap.Data
         Point,
         Line,
         Region,
+        Tabular,
+        Network3D,
     }
 }

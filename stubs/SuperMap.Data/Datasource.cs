@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         public bool IsReadOnly { get; set; }
         internal IntPtr ugcHandle { get; set; }
+        private Datasets m_datasets;
+        public Datasets Datasets { get { return m_datasets ?? (m_datasets = new Datasets(this)); } }
     }
 }

@@ -5,9 +5,18 @@ namespace SuperMap.Data
 {
     public class FieldInfo
     {
+        public FieldInfo()
+        {
+        }
+
+        public FieldInfo(string name)
+        {
+            Name = name;
+        }
+
         internal IntPtr ugcHandle { get; set; }
         public string Name { get; set; }
+        public FieldType Type { get; set; }
         public FieldInfo Clone() { return (FieldInfo)MemberwiseClone(); }
-        public global::SuperMap.Data.FieldType Type { get; set; }
     }
 }

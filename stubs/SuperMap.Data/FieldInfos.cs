@@ -1,12 +1,47 @@
-// Stand-in for the engine's SuperMap.Data.FieldInfos: plain, only the members that callers use.
+// Stand-in for the engine's SuperMap.Data.FieldInfos: the fields of a vector dataset, holding what is added.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
-    public class FieldInfos
+    public class FieldInfos : IEnumerable
     {
-        private readonly global::SuperMap.Data.FieldInfo[] m_fieldInfos;
-        public FieldInfos(global::SuperMap.Data.FieldInfo[] p0) { m_fieldInfos = (global::SuperMap.Data.FieldInfo[])p0.Clone(); }
-        public global::SuperMap.Data.FieldInfo[] ToArray() { return (global::SuperMap.Data.FieldInfo[])m_fieldInfos.Clone(); }
+        private readonly List<FieldInfo> m_items = new List<FieldInfo>();
+
+        public FieldInfos()
+        {
+        }
+
+        public FieldInfos(FieldInfo[] fieldInfos)
+        {
+            m_items.AddRange(fieldInfos);
+        }
+
+        public int Count
+        {
+            get { return m_items.Count; }
+        }
+
+        public FieldInfo this[int index]
+        {
+            get { return m_items[index]; }
+        }
+
+        public int Add(FieldInfo fieldInfo)
+        {
+            m_items.Add(fieldInfo);
+            return m_items.Count - 1;
+        }
+
+        public FieldInfo[] ToArray()
+        {
+            return m_items.ToArray();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_items.GetEnumerator();
+        }
     }
 }

@@ -39,5 +39,9 @@ namespace SuperMap.Data
         }
         internal const string OnlySupportCOMPOSITEByNotHasFME = "Only composite is supported without an FME licence.";
         internal const string UnFme_UnSupportedFileType = "This file type is not supported without FME.";
+        internal const string UnsupportedType = "Unsupported type.";
+        internal const string Recordset_Batch_SetCountMustBeforeBegin = "The batch count must be set before the batch begins.";
+        internal const string SpecifiednameAlreadyExist = "The specified name already exists.";
+        internal const string NameCannotBeNull = "The name cannot be null.";
     }
 }
