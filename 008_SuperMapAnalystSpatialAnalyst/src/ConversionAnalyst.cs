@@ -4,6 +4,7 @@ using System.Text;
 using System.ComponentModel;
 using SuperMap.Data;
 using GeoCore;
+using License = SuperMap.Data.License;
 
 namespace SuperMap.Analyst.SpatialAnalyst
 {

@@ -2,16 +2,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using CppStandardLib;
-using GeoCore.UGErrorObj;
+using static GeoCore.UGErrorObj;
 using NativeInterop;
 
 internal partial class Module1
 {
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void delete(void* p0);
-
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void avsc();
+	// delete and avsc are declared once, in Module1.cs.
 
 	/// <summary>
 	/// Frees the whole block in one call, whatever _Count is. _Ptr must be the start address that

@@ -7,11 +7,7 @@ using NativeInterop;
 
 internal partial class Module1
 {
-	[DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0);
-
-	[DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void avsc();
+	// delete and avsc are declared once, in Module1.cs.
 
 	internal unsafe static InfoAllocator* ReturnSecondInfoAllocator(InfoAllocator* self, InfoAllocator* result)
 	{

@@ -4,18 +4,7 @@ using System.Security;
 
 internal partial class Module1
 {
-    /// <summary>
-    /// Frees a block through the native delete export. Only the pointer is passed, so the Release
-    /// and Deallocate methods below drop their element count before calling it.
-    /// </summary>
-    [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* p0);
-    /// <summary>
-    /// avsc takes no arguments and returns nothing. The allocation helpers call it just before they
-    /// return null, when a count is too large or new yields null.
-    /// </summary>
-    [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern void avsc();
+    // delete and avsc are declared once, in Module1.cs.
 
     /// <summary>
     /// Moves the address in the first eight bytes of self forward by 0x28, which is 40 bytes, so

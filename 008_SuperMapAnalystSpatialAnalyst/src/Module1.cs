@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Security;
 using CppStandardLib;
-using UGC;
+using GeoCore;
 using NativeInterop;
 
 internal partial class Module1

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 
 using SuperMap.Data;
+using License = SuperMap.Data.License;
 
 namespace SuperMap.Analyst.SpatialAnalyst
 {

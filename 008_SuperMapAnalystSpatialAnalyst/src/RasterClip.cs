@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Threading;
 using SuperMap.Data;
+using License = SuperMap.Data.License;
 
 namespace SuperMap.Analyst.SpatialAnalyst
 {

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Threading;
 using SuperMap.Data;
+using License = SuperMap.Data.License;
 
 namespace SuperMap.Analyst.SpatialAnalyst
 {

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading;
 using SuperMap.Data;
+using License = SuperMap.Data.License;
 
 namespace SuperMap.Analyst.SpatialAnalyst
 {

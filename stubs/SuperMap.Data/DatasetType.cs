@@ -8,5 +8,9 @@ namespace SuperMap.Data
         Image,
         ImageCollection,
         WMS,
+        Point,
+        Line,
+        Region,
+        Grid,
     }
 }

@@ -33,5 +33,15 @@ namespace SuperMap.Data
         {
             return key;
         }
+        internal const string CanNotBeNegativeOrBothZero = "Can not be negative or both zero.";
+        internal const string DatasetNameInvalide = "Dataset name is invalid.";
+        internal const string MustBeRegion = "Must be region.";
+        internal const string MustBetween0And1 = "Must be between 0 and 1.";
+        internal const string MustBetween0And100 = "Must be between 0 and 100.";
+        internal const string NameCannotBeNull = "Name cannot be null.";
+        internal const string SpecifiednameAlreadyExist = "The specified name already exists.";
+        internal const string StatisticsFieldAndStaticsTypeCountMustEqual = "The counts of statistics fields and statistics types must be equal.";
+        internal const string TopologyProcessing_DatasetTypeMustBeLine = "Topology processing dataset type must be line.";
+        internal const string UnsupportedType = "Unsupported type.";
     }
 }

@@ -15,5 +15,38 @@ namespace SuperMap.Data
         internal static unsafe bool IsMouseInControl(void* p0) { return default; }
         public static bool IsZero(double value, double tolerance) { return Math.Abs(value) <= tolerance; }
         public static bool IsZero(double value) { return IsZero(value, Environment.DefaultMaxEqualZeroPrecision); }
+
+        // The licences that spatial analysis asks for.
+        public static ProductType[] GetSpatialLicenses() { return new ProductType[] { ProductType.SpatialAnalyst }; }
+
+        // Connects a licence for the given products; the licence stand-in refuses every one, so the licence stays unconnected.
+        public static License VerifyLicense(ProductType[] productTypes)
+        {
+            License license = new License();
+            foreach (ProductType productType in productTypes)
+            {
+                if (license.Connect(productType) == (int)SuperMapLicenseError.Succeed)
+                {
+                    break;
+                }
+            }
+            return license;
+        }
+
+        // A dataset name is a letter or underscore followed by letters, digits or underscores; otherwise error tells why.
+        public static bool IsValidDatasetName(string name, ref string error)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                error = RS.GetString(RS.NameCannotBeNull);
+                return false;
+            }
+            if (char.IsDigit(name[0]) || !System.Linq.Enumerable.All(name, c => char.IsLetterOrDigit(c) || c == '_'))
+            {
+                error = RS.GetString(RS.DatasetNameInvalide);
+                return false;
+            }
+            return true;
+        }
     }
 }

@@ -1,0 +1,8 @@
+// Stand-in for the native engine core's CppStandardLib.ModifyHandleAllocator (part 008): plain, no native engine behind it.
+using System;
+
+namespace CppStandardLib
+{
+    internal unsafe struct ModifyHandleAllocator {
+    }
+}

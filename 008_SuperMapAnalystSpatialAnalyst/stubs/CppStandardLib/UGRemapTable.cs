@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's CppStandardLib.UGRemapTable (part 008): plain, no native engine behind it.
+using System;
+
+namespace CppStandardLib
+{
+    internal unsafe struct UGRemapTable {
+        internal unsafe struct SectionType {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's GeoCore.UGGridHistogram (part 008): plain, no native engine behind it.
+using System;
+
+namespace GeoCore
+{
+    internal unsafe struct UGGridHistogram {
+        internal unsafe struct UGHistogramSegmentInfo {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's GeoCore.UGPalette (part 008): plain, no native engine behind it.
+using System;
+
+namespace GeoCore
+{
+    internal unsafe struct UGPalette {
+        internal unsafe struct UGPaletteEntry {
+        }
+    }
+}

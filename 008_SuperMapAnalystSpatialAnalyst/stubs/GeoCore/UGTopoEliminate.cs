@@ -1,0 +1,9 @@
+// Stand-in for the native engine core's GeoCore.UGTopoEliminate (part 008): plain, no native engine behind it.
+using System;
+
+namespace GeoCore
+{
+    internal unsafe struct UGTopoEliminate {
+        internal enum EliminateMode { ELIMINATEBYAREA, ELIMINATEBYBORDER, }
+    }
+}

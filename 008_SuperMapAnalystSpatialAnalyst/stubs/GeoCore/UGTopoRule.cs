@@ -1,0 +1,8 @@
+// Stand-in for the native engine core's GeoCore.UGTopoRule (part 008): plain, no native engine behind it.
+using System;
+
+namespace GeoCore
+{
+    internal unsafe struct UGTopoRule {
+    }
+}

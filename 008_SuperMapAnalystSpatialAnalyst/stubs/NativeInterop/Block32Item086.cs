@@ -1,0 +1,8 @@
+// Stand-in for the native engine core's NativeInterop.Block32Item086 (part 008): plain, no native engine behind it.
+using System;
+
+namespace NativeInterop
+{
+    internal unsafe struct Block32Item086 {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the native engine core's NativeInterop.OgdcDatasetVector (part 008): plain, no native engine behind it.
+using System;
+
+namespace NativeInterop
+{
+    internal unsafe struct OgdcDatasetVector {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the native engine core's NativeInterop.OgdcFeature (part 008): plain, no native engine behind it.
+using System;
+
+namespace NativeInterop
+{
+    internal unsafe struct OgdcFeature {
+        internal unsafe struct OgdcFieldDefine {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Analyst.SpatialAnalyst.BoundsType: plain, the members that this part and its callers name.
+using System;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public enum BoundsType
+    {
+        Intersection,
+        Union,
+        Custom,
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Analyst.SpatialAnalyst.EdgeMatchAttributeMethod: plain, the members that this part and its callers name.
+using System;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public enum EdgeMatchAttributeMethod
+    {
+        TheNotNull,
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Analyst.SpatialAnalyst.Exponent: plain, the members that this part and its callers name.
+using System;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public enum Exponent
+    {
+        ONE,
+        TWO,
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the engine's SuperMap.Analyst.SpatialAnalyst.InterpolationAlgorithmType: plain, the members that this part and its callers name.
+using System;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public enum InterpolationAlgorithmType
+    {
+        IDW,
+        Kriging,
+        SimpleKriging,
+        UniversalKriging,
+        RBF,
+        DENSITY,
+        BarrierKriging,
+    }
+}

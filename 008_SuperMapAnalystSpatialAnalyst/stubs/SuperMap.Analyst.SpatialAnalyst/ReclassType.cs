@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Analyst.SpatialAnalyst.ReclassType: plain, the members that this part and its callers name.
+using System;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public enum ReclassType
+    {
+        Range,
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the engine's SuperMap.Analyst.SpatialAnalyst.StatisticsType: plain, the members that this part and its callers name.
+using System;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public enum StatisticsType
+    {
+        MAXELEV,
+        MINELEV,
+        AVRSLOPE,
+        AVRGRADEANG,
+        ASPECT,
+        COUNTPNT,
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the engine's SuperMap.Data.CursorType: the recordset cursor kinds that callers name.
+namespace SuperMap.Data
+{
+    public enum CursorType
+    {
+        Static = 0,
+        Dynamic = 1
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the engine's SuperMap.Data.PixelFormat: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum PixelFormat
+    {
+        UBit1,
+        UBit4,
+        UBit8,
+        UBit16,
+        UBit32,
+        Single,
+        Double,
+    }
+}
