@@ -131,7 +131,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             str = null;
             // The name is checked for validity only after the prefix is added, because adding the
             // prefix can make a valid name invalid.
-            bool flag = Toolkit.IsValidDatasetName(targetDatasetName, out str);
+            bool flag = Toolkit.IsValidDatasetName(targetDatasetName, ref str);
             if (!flag)
             {
                 throw new ArgumentException(str, "targetDatasetName");

@@ -1,6 +1,7 @@
 // Stand-in for the native engine core's Module1 (part 008): plain, no native engine behind it.
 using System;
 internal unsafe partial class Module1 {
+    internal static void delete(void* p0, void* p1) { }
     internal static byte** agwl(global::CppStandardLib.BinHazel p0, global::CppStandardLib.BinHazel p1, byte** p2, global::CppStandardLib.BytePointerAllocatorRebind* p3, global::CppStandardLib._Nonscalar_ptr_iterator_tag p4) { return default; }
     internal static double avxd(global::GeoCore.UGGridOptions* p0) { return default; }
     internal static double awaj(global::GeoCore.UGSchematicHierarchical* p0) { return default; }

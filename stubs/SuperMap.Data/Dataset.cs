@@ -9,5 +9,6 @@ namespace SuperMap.Data
         public DatasetType Type { get; set; }
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class DatasetGrid : Dataset
     {
+        public PixelFormat PixelFormat { get; set; }
+        public double MinValue { get; set; }
     }
 }

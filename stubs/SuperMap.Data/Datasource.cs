@@ -6,5 +6,8 @@ namespace SuperMap.Data
     public class Datasource
     {
         public bool IsReadOnly { get; set; }
+        // The native datasource this object wraps; none stands behind it here.
+        internal IntPtr ugcHandle { get; set; }
+        public Datasets Datasets { get; } = new Datasets();
     }
 }

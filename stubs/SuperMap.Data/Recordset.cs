@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class Recordset
     {
+        public DatasetVector Dataset { get; set; }
     }
 }

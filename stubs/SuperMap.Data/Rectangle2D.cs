@@ -5,5 +5,17 @@ namespace SuperMap.Data
 {
     public struct Rectangle2D
     {
+        public Rectangle2D(double left, double bottom, double right, double top)
+        {
+            Left = left;
+            Bottom = bottom;
+            Right = right;
+            Top = top;
+        }
+
+        public double Left { get; set; }
+        public double Bottom { get; set; }
+        public double Right { get; set; }
+        public double Top { get; set; }
     }
 }

@@ -4,10 +4,8 @@ using System;
 namespace GeoCore
 {
     internal unsafe struct UGGridOptions {
-        internal unsafe struct Exponent {
-        }
+        internal enum Exponent { }
         internal enum InterpolationMethods { emDensity, emIDW, M_BARRIER, M_KRIGING, M_RBF, M_SIMPLE, M_UNIVERSAL, }
-        internal unsafe struct VariogramMode {
-        }
+        internal enum VariogramMode { }
     }
 }

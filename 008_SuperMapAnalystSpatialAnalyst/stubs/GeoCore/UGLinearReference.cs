@@ -5,6 +5,7 @@ namespace GeoCore
 {
     internal unsafe struct UGLinearReference {
         internal unsafe struct _EventsTableInfo {
+            internal int m_nCount;
         }
     }
 }

@@ -1,0 +1,16 @@
+// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.Generalization that no file holds: FeatureEnvelope with its
+// last flag. The licence check runs first; the envelopes would need the native engine, so it answers with no dataset.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public static partial class Generalization
+    {
+        public static DatasetVector FeatureEnvelope(DatasetVector sourceDataset, string targetName, Datasource targetDatasource, bool option)
+        {
+            VerifyLicense();
+            return null;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.RasterClip that no file holds: Clip. The licence check runs
+// first; clipping would need the native engine, so it answers with no dataset.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public static partial class RasterClip
+    {
+        public static Dataset Clip(Dataset sourceDataset, GeoRegion clipRegion, bool isClipInRegion, bool isExactClip, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
+    }
+}
