@@ -6,7 +6,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
 	/// Holds cellular-automata simulation options: input grids, where interim states go, and how
 	/// often they are saved, flushed and iterated.
 	/// </summary>
-	public class CellularAutomataParameter
+	public partial class CellularAutomataParameter
 	{
 		protected DatasetGrid m_CellGrid;
 		protected DatasetGrid[] m_arrSpatialVariableGrid;
@@ -208,25 +208,6 @@ namespace SuperMap.Analyst.SpatialAnalyst
 			set
 			{
 				m_nIterations = value;
-			}
-		}
-		/// <summary>
-		/// Checks the options that every simulation needs: a cell grid, positive frequencies and
-		/// iterations, and an output target when the interim states are saved.
-		/// </summary>
-		internal static void CheckParameter(CellularAutomataParameter para)
-		{
-			if (para == null || para.m_CellGrid == null)
-			{
-				throw new System.ObjectDisposedException(para == null ? "CellularAutomataParameter" : "CellularAutomataParameter.CellGrid", RS.GetString(RS.ArgumentIsNull));
-			}
-			if (para.m_nSaveFrequency <= 0 || para.m_nFlushFrequency <= 0 || para.m_nIterations <= 0)
-			{
-				throw new System.ObjectDisposedException("CellularAutomataParameter", RS.GetString(RS.MustGreaterThanZero));
-			}
-			if (para.m_bSave && (para.m_OutputDataSource == null || string.IsNullOrEmpty(para.m_strOutputDatasetName)))
-			{
-				throw new System.ObjectDisposedException("CellularAutomataParameter.OutputDataSource", RS.GetString(RS.ArgumentIsNull));
 			}
 		}
 	}

@@ -1,6 +1,8 @@
 // Stand-in for the native engine core's Module1 (part 008): plain, no native engine behind it.
 using System;
-internal unsafe partial class Module1 {
+
+internal unsafe partial class Module1
+{
     internal static void delete(void* p0, void* p1) { }
     internal static byte** agwl(global::CppStandardLib.BinHazel p0, global::CppStandardLib.BinHazel p1, byte** p2, global::CppStandardLib.BytePointerAllocatorRebind* p3, global::CppStandardLib._Nonscalar_ptr_iterator_tag p4) { return default; }
     internal static double avxd(global::GeoCore.UGGridOptions* p0) { return default; }
@@ -129,7 +131,7 @@ internal unsafe partial class Module1 {
     internal static void aqbk(global::CppStandardLib.EdgeList* p0, global::CppStandardLib.EdgeList* p1) { }
     internal static void aqca(global::CppStandardLib.NativeBlock39* p0) { }
     internal static void avvs(global::GeoCore.UGSchematicBase* p0, global::GeoCore.UGSchematicBase.ELayoutDirection p1) { }
-    internal static void avwx(global::GeoCore.UGGridOptions* p0, object p1) { }
+    internal static void avwx(global::GeoCore.UGGridOptions* p0, global::GeoCore.UGGridOptions.InterpolationMethods p1) { }
     internal static void avwz(global::GeoCore.UGGridOptions* p0) { }
     internal static void avxc(global::GeoCore.UGGridOptions* p0, double p1) { }
     internal static void awae(global::GeoCore.UGGridHistogram* p0, int p1) { }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block16Item124 {
+    internal unsafe struct Block16Item124
+    {
     }
 }

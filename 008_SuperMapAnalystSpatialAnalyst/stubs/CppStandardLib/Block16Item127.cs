@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block16Item127 {
+    internal unsafe struct Block16Item127
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block16Record07 {
+    internal unsafe struct Block16Record07
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block16Record31 {
+    internal unsafe struct Block16Record31
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block16Record65 {
+    internal unsafe struct Block16Record65
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block32Item078 {
+    internal unsafe struct Block32Item078
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block8Record21 {
+    internal unsafe struct Block8Record21
+    {
     }
 }

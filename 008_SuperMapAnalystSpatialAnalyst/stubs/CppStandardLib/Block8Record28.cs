@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block8Record28 {
+    internal unsafe struct Block8Record28
+    {
     }
 }

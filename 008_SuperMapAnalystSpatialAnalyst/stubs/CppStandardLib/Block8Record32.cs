@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Block8Record32 {
+    internal unsafe struct Block8Record32
+    {
     }
 }

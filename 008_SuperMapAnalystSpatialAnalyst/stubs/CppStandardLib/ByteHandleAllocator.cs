@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct ByteHandleAllocator {
+    internal unsafe struct ByteHandleAllocator
+    {
     }
 }

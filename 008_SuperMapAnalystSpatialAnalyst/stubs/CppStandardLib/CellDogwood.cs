@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct CellDogwood {
+    internal unsafe struct CellDogwood
+    {
     }
 }

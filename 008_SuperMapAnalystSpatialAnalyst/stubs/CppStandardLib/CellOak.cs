@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct CellOak {
+    internal unsafe struct CellOak
+    {
     }
 }

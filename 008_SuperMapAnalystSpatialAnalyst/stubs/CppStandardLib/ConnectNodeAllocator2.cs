@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct ConnectNodeAllocator2 {
+    internal unsafe struct ConnectNodeAllocator2
+    {
     }
 }

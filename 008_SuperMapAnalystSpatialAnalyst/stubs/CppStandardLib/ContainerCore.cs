@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct ContainerCore {
+    internal unsafe struct ContainerCore
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct DoubleAllocator2 {
+    internal unsafe struct DoubleAllocator2
+    {
     }
 }

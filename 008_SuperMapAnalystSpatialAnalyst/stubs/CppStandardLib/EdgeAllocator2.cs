@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct EdgeAllocator2 {
+    internal unsafe struct EdgeAllocator2
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct EdgeBufferHolder {
+    internal unsafe struct EdgeBufferHolder
+    {
     }
 }

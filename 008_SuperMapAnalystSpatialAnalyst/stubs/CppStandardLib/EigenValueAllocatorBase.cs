@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct EigenValueAllocatorBase {
+    internal unsafe struct EigenValueAllocatorBase
+    {
     }
 }

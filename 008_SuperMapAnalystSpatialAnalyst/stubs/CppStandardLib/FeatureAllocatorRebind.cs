@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct FeatureAllocatorRebind {
+    internal unsafe struct FeatureAllocatorRebind
+    {
     }
 }

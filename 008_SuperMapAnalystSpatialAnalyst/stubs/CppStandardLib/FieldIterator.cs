@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct FieldIterator {
+    internal unsafe struct FieldIterator
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct GeoRegionAllocator {
+    internal unsafe struct GeoRegionAllocator
+    {
     }
 }

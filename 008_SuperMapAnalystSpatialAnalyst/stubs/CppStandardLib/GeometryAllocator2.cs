@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct GeometryAllocator2 {
+    internal unsafe struct GeometryAllocator2
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct GroupBlockAllocator {
+    internal unsafe struct GroupBlockAllocator
+    {
     }
 }

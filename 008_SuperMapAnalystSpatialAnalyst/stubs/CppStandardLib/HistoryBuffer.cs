@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct HistoryBuffer {
+    internal unsafe struct HistoryBuffer
+    {
     }
 }

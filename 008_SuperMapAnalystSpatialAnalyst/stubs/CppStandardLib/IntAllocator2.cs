@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct IntAllocator2 {
+    internal unsafe struct IntAllocator2
+    {
     }
 }

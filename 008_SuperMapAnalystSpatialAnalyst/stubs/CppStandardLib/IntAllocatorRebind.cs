@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct IntAllocatorRebind {
+    internal unsafe struct IntAllocatorRebind
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct LaneQuince {
+    internal unsafe struct LaneQuince
+    {
     }
 }

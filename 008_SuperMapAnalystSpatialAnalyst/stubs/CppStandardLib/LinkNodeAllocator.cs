@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct LinkNodeAllocator {
+    internal unsafe struct LinkNodeAllocator
+    {
     }
 }

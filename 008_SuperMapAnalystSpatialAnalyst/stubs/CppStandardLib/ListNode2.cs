@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct ListNode2 {
+    internal unsafe struct ListNode2
+    {
     }
 }

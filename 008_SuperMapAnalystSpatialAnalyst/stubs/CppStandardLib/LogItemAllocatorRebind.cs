@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct LogItemAllocatorRebind {
+    internal unsafe struct LogItemAllocatorRebind
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct MasterBaseAllocator {
+    internal unsafe struct MasterBaseAllocator
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct MatrixIterator {
+    internal unsafe struct MatrixIterator
+    {
     }
 }

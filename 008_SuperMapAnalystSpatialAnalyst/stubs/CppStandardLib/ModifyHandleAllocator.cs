@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct ModifyHandleAllocator {
+    internal unsafe struct ModifyHandleAllocator
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NativeBlock17 {
+    internal unsafe struct NativeBlock17
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NativeBlock23 {
+    internal unsafe struct NativeBlock23
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NativeBlock31 {
+    internal unsafe struct NativeBlock31
+    {
     }
 }

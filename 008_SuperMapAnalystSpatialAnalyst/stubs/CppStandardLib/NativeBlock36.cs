@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NativeBlock36 {
+    internal unsafe struct NativeBlock36
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NativeBlock55 {
+    internal unsafe struct NativeBlock55
+    {
     }
 }

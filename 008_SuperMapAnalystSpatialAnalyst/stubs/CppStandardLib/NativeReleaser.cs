@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NativeReleaser {
+    internal unsafe struct NativeReleaser
+    {
     }
 }

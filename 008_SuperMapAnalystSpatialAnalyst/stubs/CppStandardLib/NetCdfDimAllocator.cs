@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NetCdfDimAllocator {
+    internal unsafe struct NetCdfDimAllocator
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NodeAllocator2 {
+    internal unsafe struct NodeAllocator2
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NodeAllocator4 {
+    internal unsafe struct NodeAllocator4
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NodeIteratorBase2 {
+    internal unsafe struct NodeIteratorBase2
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NodeListIterator {
+    internal unsafe struct NodeListIterator
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NodePine {
+    internal unsafe struct NodePine
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct NodeRowan {
+    internal unsafe struct NodeRowan
+    {
     }
 }

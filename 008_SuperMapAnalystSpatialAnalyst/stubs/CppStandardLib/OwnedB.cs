@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct OwnedB {
+    internal unsafe struct OwnedB
+    {
     }
 }

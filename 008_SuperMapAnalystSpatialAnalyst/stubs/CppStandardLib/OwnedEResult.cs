@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct OwnedEResult {
+    internal unsafe struct OwnedEResult
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct OwnedGResult {
+    internal unsafe struct OwnedGResult
+    {
     }
 }

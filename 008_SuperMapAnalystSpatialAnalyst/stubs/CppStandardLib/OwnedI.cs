@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct OwnedI {
+    internal unsafe struct OwnedI
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct OwnedJ {
+    internal unsafe struct OwnedJ
+    {
     }
 }

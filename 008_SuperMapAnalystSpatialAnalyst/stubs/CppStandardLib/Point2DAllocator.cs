@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Point2DAllocator {
+    internal unsafe struct Point2DAllocator
+    {
     }
 }

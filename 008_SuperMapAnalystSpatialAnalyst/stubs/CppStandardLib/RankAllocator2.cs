@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct RankAllocator2 {
+    internal unsafe struct RankAllocator2
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct RankStorage {
+    internal unsafe struct RankStorage
+    {
     }
 }

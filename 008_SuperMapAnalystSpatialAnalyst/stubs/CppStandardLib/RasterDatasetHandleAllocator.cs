@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct RasterDatasetHandleAllocator {
+    internal unsafe struct RasterDatasetHandleAllocator
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Record8Bytes17 {
+    internal unsafe struct Record8Bytes17
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Rect2DAllocator {
+    internal unsafe struct Rect2DAllocator
+    {
     }
 }

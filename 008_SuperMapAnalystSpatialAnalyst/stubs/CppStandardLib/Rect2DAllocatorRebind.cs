@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct Rect2DAllocatorRebind {
+    internal unsafe struct Rect2DAllocatorRebind
+    {
     }
 }

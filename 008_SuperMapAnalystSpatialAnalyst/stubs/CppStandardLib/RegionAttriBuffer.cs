@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct RegionAttriBuffer {
+    internal unsafe struct RegionAttriBuffer
+    {
     }
 }

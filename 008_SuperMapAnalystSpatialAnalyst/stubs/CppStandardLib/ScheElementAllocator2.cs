@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct ScheElementAllocator2 {
+    internal unsafe struct ScheElementAllocator2
+    {
     }
 }

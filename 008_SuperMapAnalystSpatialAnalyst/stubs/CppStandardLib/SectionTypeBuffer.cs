@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct SectionTypeBuffer {
+    internal unsafe struct SectionTypeBuffer
+    {
     }
 }

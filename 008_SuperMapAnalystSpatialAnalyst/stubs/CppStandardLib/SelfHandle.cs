@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct SelfHandle {
+    internal unsafe struct SelfHandle
+    {
     }
 }

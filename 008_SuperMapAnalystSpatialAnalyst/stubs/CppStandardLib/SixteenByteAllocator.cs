@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct SixteenByteAllocator {
+    internal unsafe struct SixteenByteAllocator
+    {
     }
 }

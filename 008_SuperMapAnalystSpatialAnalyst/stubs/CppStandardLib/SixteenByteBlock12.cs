@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct SixteenByteBlock12 {
+    internal unsafe struct SixteenByteBlock12
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TagAspen {
+    internal unsafe struct TagAspen
+    {
     }
 }

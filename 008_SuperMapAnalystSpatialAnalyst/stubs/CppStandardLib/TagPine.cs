@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TagPine {
+    internal unsafe struct TagPine
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TopoDTPricisionBuffer {
+    internal unsafe struct TopoDTPricisionBuffer
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock018 {
+    internal unsafe struct TwentyFourByteBlock018
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock032 {
+    internal unsafe struct TwentyFourByteBlock032
+    {
     }
 }

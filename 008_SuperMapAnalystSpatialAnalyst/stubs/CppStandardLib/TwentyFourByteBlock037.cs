@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock037 {
+    internal unsafe struct TwentyFourByteBlock037
+    {
     }
 }

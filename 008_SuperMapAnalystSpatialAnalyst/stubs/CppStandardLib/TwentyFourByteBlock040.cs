@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock040 {
+    internal unsafe struct TwentyFourByteBlock040
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock068 {
+    internal unsafe struct TwentyFourByteBlock068
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock091 {
+    internal unsafe struct TwentyFourByteBlock091
+    {
     }
 }

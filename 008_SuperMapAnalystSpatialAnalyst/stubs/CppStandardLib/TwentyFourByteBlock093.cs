@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock093 {
+    internal unsafe struct TwentyFourByteBlock093
+    {
     }
 }

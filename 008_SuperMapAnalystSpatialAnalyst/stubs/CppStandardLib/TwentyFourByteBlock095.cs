@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock095 {
+    internal unsafe struct TwentyFourByteBlock095
+    {
     }
 }

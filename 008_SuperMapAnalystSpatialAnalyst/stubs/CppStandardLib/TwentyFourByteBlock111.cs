@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct TwentyFourByteBlock111 {
+    internal unsafe struct TwentyFourByteBlock111
+    {
     }
 }

@@ -3,8 +3,10 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct UGRemapTable {
-        internal unsafe struct SectionType {
+    internal unsafe struct UGRemapTable
+    {
+        internal unsafe struct SectionType
+        {
         }
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct VectorDatasetHandleAllocator {
+    internal unsafe struct VectorDatasetHandleAllocator
+    {
     }
 }

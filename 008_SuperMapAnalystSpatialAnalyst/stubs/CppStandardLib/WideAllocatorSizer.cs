@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct WideAllocatorSizer {
+    internal unsafe struct WideAllocatorSizer
+    {
     }
 }

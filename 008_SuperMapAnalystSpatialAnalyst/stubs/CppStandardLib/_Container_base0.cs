@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct _Container_base0 {
+    internal unsafe struct _Container_base0
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct _Scalar_ptr_iterator_tag {
+    internal unsafe struct _Scalar_ptr_iterator_tag
+    {
     }
 }

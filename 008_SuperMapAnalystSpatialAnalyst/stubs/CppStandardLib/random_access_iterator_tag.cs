@@ -3,6 +3,7 @@ using System;
 
 namespace CppStandardLib
 {
-    internal unsafe struct random_access_iterator_tag {
+    internal unsafe struct random_access_iterator_tag
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGArtificialNeuralNetworkCA {
+    internal unsafe struct UGArtificialNeuralNetworkCA
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGBulkAddInfo {
+    internal unsafe struct UGBulkAddInfo
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGDBRTreeNodeItem {
+    internal unsafe struct UGDBRTreeNodeItem
+    {
     }
 }

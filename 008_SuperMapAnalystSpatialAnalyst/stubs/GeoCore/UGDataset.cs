@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGDataset {
+    internal unsafe struct UGDataset
+    {
     }
 }

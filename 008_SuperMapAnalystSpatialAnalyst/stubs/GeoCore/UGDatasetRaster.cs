@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGDatasetRaster {
+    internal unsafe struct UGDatasetRaster
+    {
     }
 }

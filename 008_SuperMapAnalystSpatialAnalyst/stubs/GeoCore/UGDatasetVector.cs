@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGDatasetVector {
+    internal unsafe struct UGDatasetVector
+    {
     }
 }

@@ -3,8 +3,15 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGDistanceMeasure {
-        internal enum enumDistanceType { MinDistance, RangeDistance, }
-        internal enum enumStatisticType { STATISTIC_COUNTPNT, STATISTIC_MAXLENG, STATISTIC_MINLENG, STATISTIC_SUMX, STATISTIC_SUMXX, STATISTIC_SUMXY, STATISTIC_SUMY, STATISTIC_SUMYY, }
+    internal unsafe struct UGDistanceMeasure
+    {
+        internal enum enumDistanceType
+        {
+            MinDistance, RangeDistance,
+        }
+        internal enum enumStatisticType
+        {
+            STATISTIC_COUNTPNT, STATISTIC_MAXLENG, STATISTIC_MINLENG, STATISTIC_SUMX, STATISTIC_SUMXX, STATISTIC_SUMXY, STATISTIC_SUMY, STATISTIC_SUMYY,
+        }
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGDynSegInfo {
+    internal unsafe struct UGDynSegInfo
+    {
     }
 }

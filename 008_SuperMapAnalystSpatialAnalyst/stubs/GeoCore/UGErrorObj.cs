@@ -3,8 +3,10 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGErrorObj {
-        internal unsafe struct ErrorInfo {
+    internal unsafe struct UGErrorObj
+    {
+        internal unsafe struct ErrorInfo
+        {
         }
     }
 }

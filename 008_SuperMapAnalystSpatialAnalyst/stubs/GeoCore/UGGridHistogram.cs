@@ -3,8 +3,10 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGGridHistogram {
-        internal unsafe struct UGHistogramSegmentInfo {
+    internal unsafe struct UGGridHistogram
+    {
+        internal unsafe struct UGHistogramSegmentInfo
+        {
         }
     }
 }

@@ -3,9 +3,17 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGGridOptions {
-        internal enum Exponent { }
-        internal enum InterpolationMethods { emDensity, emIDW, M_BARRIER, M_KRIGING, M_RBF, M_SIMPLE, M_UNIVERSAL, }
-        internal enum VariogramMode { }
+    internal unsafe struct UGGridOptions
+    {
+        internal enum Exponent
+        {
+        }
+        internal enum InterpolationMethods
+        {
+            emDensity, emIDW, M_BARRIER, M_KRIGING, M_RBF, M_SIMPLE, M_UNIVERSAL,
+        }
+        internal enum VariogramMode
+        {
+        }
     }
 }

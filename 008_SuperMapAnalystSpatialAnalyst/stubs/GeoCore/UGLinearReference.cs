@@ -3,8 +3,10 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGLinearReference {
-        internal unsafe struct _EventsTableInfo {
+    internal unsafe struct UGLinearReference
+    {
+        internal unsafe struct _EventsTableInfo
+        {
             internal int m_nCount;
         }
     }

@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGLogItem {
+    internal unsafe struct UGLogItem
+    {
     }
 }

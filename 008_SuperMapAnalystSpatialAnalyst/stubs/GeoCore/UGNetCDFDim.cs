@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGNetCDFDim {
+    internal unsafe struct UGNetCDFDim
+    {
     }
 }

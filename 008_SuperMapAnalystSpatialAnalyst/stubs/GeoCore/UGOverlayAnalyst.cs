@@ -3,7 +3,11 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGOverlayAnalyst {
-        internal enum UGOverlayMode { Clip, Erase, Identity, Intersect, Union, Update, XOR, }
+    internal unsafe struct UGOverlayAnalyst
+    {
+        internal enum UGOverlayMode
+        {
+            Clip, Erase, Identity, Intersect, Union, Update, XOR,
+        }
     }
 }

@@ -3,8 +3,10 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGPalette {
-        internal unsafe struct UGPaletteEntry {
+    internal unsafe struct UGPalette
+    {
+        internal unsafe struct UGPaletteEntry
+        {
         }
     }
 }

@@ -3,10 +3,13 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGPrincipalComponentAnalysisCA {
-        internal unsafe struct UGPrimaryComponentEigenValue {
+    internal unsafe struct UGPrincipalComponentAnalysisCA
+    {
+        internal unsafe struct UGPrimaryComponentEigenValue
+        {
         }
-        internal unsafe struct UGPrimaryComponentInfo {
+        internal unsafe struct UGPrimaryComponentInfo
+        {
         }
     }
 }

@@ -3,12 +3,16 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGSchematicCompactTree {
-        internal unsafe struct _Polygon {
+    internal unsafe struct UGSchematicCompactTree
+    {
+        internal unsafe struct _Polygon
+        {
         }
-        internal unsafe struct _Polyline {
+        internal unsafe struct _Polyline
+        {
         }
-        internal unsafe struct UGCTConnectNode {
+        internal unsafe struct UGCTConnectNode
+        {
         }
     }
 }

@@ -3,14 +3,19 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGSchematicHierarchical {
-        internal unsafe struct UGHiConnectNode {
+    internal unsafe struct UGSchematicHierarchical
+    {
+        internal unsafe struct UGHiConnectNode
+        {
         }
-        internal unsafe struct UGHiEdge {
+        internal unsafe struct UGHiEdge
+        {
         }
-        internal unsafe struct UGHiNode {
+        internal unsafe struct UGHiNode
+        {
         }
-        internal unsafe struct UGHiRank {
+        internal unsafe struct UGHiRank
+        {
         }
     }
 }

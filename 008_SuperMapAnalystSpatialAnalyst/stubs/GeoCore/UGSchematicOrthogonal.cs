@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGSchematicOrthogonal {
+    internal unsafe struct UGSchematicOrthogonal
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGTopoDTPricision {
+    internal unsafe struct UGTopoDTPricision
+    {
     }
 }

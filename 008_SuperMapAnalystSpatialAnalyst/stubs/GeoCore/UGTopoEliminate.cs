@@ -3,7 +3,11 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGTopoEliminate {
-        internal enum EliminateMode { ELIMINATEBYAREA, ELIMINATEBYBORDER, }
+    internal unsafe struct UGTopoEliminate
+    {
+        internal enum EliminateMode
+        {
+            ELIMINATEBYAREA, ELIMINATEBYBORDER,
+        }
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace GeoCore
 {
-    internal unsafe struct UGTopoRule {
+    internal unsafe struct UGTopoRule
+    {
     }
 }

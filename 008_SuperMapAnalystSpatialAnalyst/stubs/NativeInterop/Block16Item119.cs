@@ -3,6 +3,7 @@ using System;
 
 namespace NativeInterop
 {
-    internal unsafe struct Block16Item119 {
+    internal unsafe struct Block16Item119
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace NativeInterop
 {
-    internal unsafe struct Block32Item002 {
+    internal unsafe struct Block32Item002
+    {
     }
 }

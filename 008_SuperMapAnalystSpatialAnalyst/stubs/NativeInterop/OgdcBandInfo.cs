@@ -3,6 +3,7 @@ using System;
 
 namespace NativeInterop
 {
-    internal unsafe struct OgdcBandInfo {
+    internal unsafe struct OgdcBandInfo
+    {
     }
 }

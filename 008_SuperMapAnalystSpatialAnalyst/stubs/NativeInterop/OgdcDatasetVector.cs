@@ -3,6 +3,7 @@ using System;
 
 namespace NativeInterop
 {
-    internal unsafe struct OgdcDatasetVector {
+    internal unsafe struct OgdcDatasetVector
+    {
     }
 }

@@ -3,8 +3,10 @@ using System;
 
 namespace NativeInterop
 {
-    internal unsafe struct OgdcFeature {
-        internal unsafe struct OgdcFieldDefine {
+    internal unsafe struct OgdcFeature
+    {
+        internal unsafe struct OgdcFieldDefine
+        {
         }
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace NativeInterop
 {
-    internal unsafe struct OgdcRect2D {
+    internal unsafe struct OgdcRect2D
+    {
     }
 }

@@ -3,6 +3,7 @@ using System;
 
 namespace UGC
 {
-    internal unsafe struct UGRecordset {
+    internal unsafe struct UGRecordset
+    {
     }
 }
