@@ -6,7 +6,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
 	/// Holds cellular-automata simulation options: input grids, where interim states go, and how
 	/// often they are saved, flushed and iterated.
 	/// </summary>
-	public class CellularAutomataParameter
+	public partial class CellularAutomataParameter
 	{
 		protected DatasetGrid m_CellGrid;
 		protected DatasetGrid[] m_arrSpatialVariableGrid;

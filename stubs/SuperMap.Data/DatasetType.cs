@@ -13,5 +13,6 @@ namespace SuperMap.Data
         Region,
         Tabular,
         Network3D,
+        Grid,
     }
 }

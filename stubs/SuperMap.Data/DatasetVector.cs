@@ -10,15 +10,14 @@ namespace SuperMap.Data
         {
             return new Recordset();
         }
-        public Recordset Query(string attributeFilter, CursorType cursorType)
-        {
-            return new Recordset();
-        }
         private readonly FieldInfos m_fieldInfos = new FieldInfos();
         public FieldInfos FieldInfos { get { return m_fieldInfos; } }
         // The point dataset of a network dataset.
         public DatasetVector ChildDataset { get; set; }
         // No field carries a sign without the engine: the answer is no field name.
         public string GetFieldNameBySign(FieldSign value) { return null; }
+        // Without a native table behind it a query finds no records: the recordset it answers is empty.
+        public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset { Dataset = this }; }
+        public void ReleaseRecordset(Recordset recordset) { }
     }
 }

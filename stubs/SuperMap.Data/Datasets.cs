@@ -31,13 +31,14 @@ namespace SuperMap.Data
             return m_items.Exists(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
         }
 
+        // A new vector dataset of the given name and type joins the datasource; a name already held is refused.
         public DatasetVector Create(DatasetVectorInfo info)
         {
             if (info == null)
             {
                 throw new ArgumentNullException("info");
             }
-            if (Contains(info.Name))
+            if (!IsAvailableDatasetName(info.Name))
             {
                 return null;
             }
@@ -47,6 +48,13 @@ namespace SuperMap.Data
             dataset.Datasource = m_datasource;
             m_items.Add(dataset);
             return dataset;
+        }
+
+        // A name is available when it is a valid dataset name that no dataset here holds yet.
+        public bool IsAvailableDatasetName(string name)
+        {
+            string error = null;
+            return Toolkit.IsValidDatasetName(name, ref error) && !Contains(name);
         }
 
         public IEnumerator GetEnumerator()

@@ -5,5 +5,12 @@ namespace SuperMap.Data
 {
     public enum PixelFormat
     {
+        UBit1,
+        UBit4,
+        UBit8,
+        UBit16,
+        UBit32,
+        Single,
+        Double,
     }
 }

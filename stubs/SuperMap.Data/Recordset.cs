@@ -13,5 +13,6 @@ namespace SuperMap.Data
         public bool Edit() { return false; }
         public bool SetGeometry(Geometry geometry) { return false; }
         public bool Update() { return false; }
+        public DatasetVector Dataset { get; set; }
     }
 }

@@ -12,6 +12,7 @@ namespace SuperMap.Data
             Right = right;
             Top = top;
         }
+
         public double Left { get; set; }
         public double Bottom { get; set; }
         public double Right { get; set; }

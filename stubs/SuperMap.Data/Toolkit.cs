@@ -20,12 +20,17 @@ namespace SuperMap.Data
         public static global::SuperMap.Data.ProductType[] GetFMERasterLicenses() { return new global::SuperMap.Data.ProductType[0]; }
         public static global::SuperMap.Data.ProductType[] GetFMEOtherLicenses() { return new global::SuperMap.Data.ProductType[0]; }
         // The licence of the given products; the stand-in licence refuses every check.
+
+        // The licences that spatial analysis asks for.
+        public static ProductType[] GetSpatialLicenses() { return new ProductType[] { ProductType.SpatialAnalyst }; }
+
+        // Connects a licence for the given products; the licence stand-in refuses every one, so the licence stays unconnected.
         public static License VerifyLicense(ProductType[] productTypes)
         {
             License license = new License();
             foreach (ProductType productType in productTypes)
             {
-                if (license.Connect(productType) == 0)
+                if (license.Connect(productType) == (int)SuperMapLicenseError.Succeed)
                 {
                     break;
                 }
@@ -59,6 +64,22 @@ namespace SuperMap.Data
                     message = RS.GetString(RS.ArgumentInvalid);
                     return false;
                 }
+            }
+            return true;
+        }
+
+        // A dataset name is a letter or underscore followed by letters, digits or underscores; otherwise error tells why.
+        public static bool IsValidDatasetName(string name, ref string error)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                error = RS.GetString(RS.NameCannotBeNull);
+                return false;
+            }
+            if (char.IsDigit(name[0]) || !System.Linq.Enumerable.All(name, c => char.IsLetterOrDigit(c) || c == '_'))
+            {
+                error = RS.GetString(RS.DatasetNameInvalide);
+                return false;
             }
             return true;
         }
