@@ -9,5 +9,10 @@ namespace System.Management
         }
 
         public PropertyDataCollection Properties { get; private set; }
+
+        public object this[string propertyName]
+        {
+            get { return Properties[propertyName].Value; }
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace SuperMap.Data
     public class EducationLicense
     {
         public delegate void EducationLicenseLoginingHandler(EducationLicenseLoginingEventArgs args);
-        private static string DEFAULT_EDULIC_SERVER_URL = "https://eduserver.example:9583";
+        private static string DEFAULT_EDULIC_SERVER_URL = System.Configuration.ConfigurationManager.AppSettings["EducationLicenseServer"] ?? "https://eduserver.example:9583";
         //{0}：许可服务器地址
         private static string EDULIC_GET_IP_URL = "{0}/edu/api/v1/external/eduServer";
         //{0}：许可服务器IP地址
@@ -77,7 +77,7 @@ namespace SuperMap.Data
         /// <returns></returns>
         public static bool Login()
         {
-            // Uses the built-in default server address.
+            // Uses the default server address: the EducationLicenseServer setting, else the built-in one.
             return Login(DEFAULT_EDULIC_SERVER_URL);
         }
 
@@ -260,7 +260,7 @@ namespace SuperMap.Data
                 }
             }
 
-            if (Environment.Is64BitOperatingSystem)
+            if (System.Environment.Is64BitOperatingSystem)
             {
                 g_MachineInfo.OSArch = "x64";
             }
@@ -269,9 +269,9 @@ namespace SuperMap.Data
                 g_MachineInfo.OSArch = "x86";
             }
 
-            PlatformID platform_id = Environment.OSVersion.Platform;
-            int nMajor = Environment.OSVersion.Version.Major;
-            int nMinor = Environment.OSVersion.Version.Minor;
+            PlatformID platform_id = System.Environment.OSVersion.Platform;
+            int nMajor = System.Environment.OSVersion.Version.Major;
+            int nMinor = System.Environment.OSVersion.Version.Minor;
 
             // Only Windows 6.0 to 6.3 and 5.2 are named; any other version leaves OSName null.
             if (platform_id == PlatformID.Win32NT)
