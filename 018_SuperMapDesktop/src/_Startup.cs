@@ -4,7 +4,7 @@ using System.Threading;
 using System.Xml;
 using System.ComponentModel;
 using System.IO;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -20,7 +20,7 @@ using SuperMap.UI.Controls;
 using SuperMap.Desktop.Lib.Controls.ListView;
 using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI.Properties;
-using CommonToolkit = SuperMap.Desktop.UI.CommonToolkit;
+using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

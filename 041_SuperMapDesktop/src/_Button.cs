@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Xml;
 using System.IO;
 using Janus.Windows.UI;
-using static SuperMap.Desktop.UI.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Commands;
 using SuperMap.Desktop;

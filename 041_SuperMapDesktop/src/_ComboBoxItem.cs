@@ -2,8 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Design;
-using CommonToolkit;
-using CommonToolkit.ControlButton;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

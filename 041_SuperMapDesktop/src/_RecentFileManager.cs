@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using Janus.Windows.Ribbon;
 using SuperMap.Desktop.Properties;
 

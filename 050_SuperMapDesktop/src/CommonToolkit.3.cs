@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using SuperMap.Data.Conversion;
 
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Properties;
 using SuperMap.Layout;
 using SuperMap.Realspace;
 using SuperMap.UI;

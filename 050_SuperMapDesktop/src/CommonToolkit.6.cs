@@ -10,8 +10,6 @@ using SuperMap.Realspace;
 using SuperMap.UI;
 using System.Text;
 using System.Diagnostics;
-using SuperMap.UI.Controls;
-using DbgHelp;
 using SuperMap.Desktop.Properties;
 using Resources = SuperMap.Desktop.Properties.Resources;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.Command.DataConversion;
 
 namespace SuperMap.Desktop
 {

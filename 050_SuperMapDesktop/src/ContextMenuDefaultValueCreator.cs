@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SuperMap.UI.Controls;
 using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop

@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
-using CommonToolkit.Methods;
 using SuperMap.Data.Conversion;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

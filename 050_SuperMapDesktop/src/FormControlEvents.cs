@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DesktopMapLayoutControl;
 using SuperMap.Data;
 using SuperMap.Layout;
 using SuperMap.Mapping;

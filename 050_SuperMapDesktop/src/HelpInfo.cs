@@ -2,8 +2,7 @@ using System;
 using System.IO;
 
 using SuperMap.Data;
-using CommonToolkit.Methods;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 using System.Windows.Forms;
 using SuperMap.Mapping;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Drawing;
 using System.Reflection;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

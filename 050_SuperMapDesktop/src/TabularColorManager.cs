@@ -4,7 +4,7 @@ using SuperMap.Desktop;
 using System.IO;
 using System.Xml;
 using System.Drawing;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -3,7 +3,7 @@ using System.Text;
 using System.IO;
 using System.Net;
 using System.Xml;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

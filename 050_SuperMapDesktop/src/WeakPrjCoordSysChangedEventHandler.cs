@@ -1,5 +1,5 @@
-using PrjCoordSysChangedEventHandler = CommonToolkit.PrjCoordSysWrap.PrjCoordSysChangedEventHandler;
-using PrjCoordSysChangedEventArgs = CommonToolkit.PrjCoordSysWrap.PrjCoordSysChangedEventArgs;
+using PrjCoordSysChangedEventHandler = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.PrjCoordSysChangedEventHandler;
+using PrjCoordSysChangedEventArgs = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.PrjCoordSysChangedEventArgs;
 
 namespace SuperMap.Desktop
 {

@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Diagnostics;
 using SuperMap.Data;
 using SuperMap.Desktop;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

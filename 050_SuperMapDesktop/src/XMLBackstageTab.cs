@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using System.Reflection;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.IO;
 using System.Windows.Forms;
 

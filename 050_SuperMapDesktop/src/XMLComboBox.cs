@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Xml;
 
 namespace SuperMap.Desktop

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Xml;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Security.Policy;
-using CommonToolkit.Application;
-using CommonToolkit.Methods;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,12 +1,9 @@
 using System.Xml;
 using SuperMap.Data;
-using SuperMap.UI.Controls;
 
 using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using ToolBar = SuperMap.UI.Controls.ToolBar;
-using SuperMap.Desktop.Controls;
 using SuperMap.Realspace;
 using SuperMap.Layout;
 

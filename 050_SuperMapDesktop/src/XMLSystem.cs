@@ -4,8 +4,6 @@ using System.Xml;
 using System.Windows.Forms;
 
 using SuperMap.Data;
-using SuperMap.Desktop.Implement;
-using SuperMap.Desktop.Security;
 
 namespace SuperMap.Desktop
 {

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Collections.Generic;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

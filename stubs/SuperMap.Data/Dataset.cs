@@ -9,5 +9,8 @@ namespace SuperMap.Data
         public DatasetType Type { get; set; }
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
+        public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
+        public object PrjCoordSys { get; set; }
+        public string Name { get; set; }
     }
 }

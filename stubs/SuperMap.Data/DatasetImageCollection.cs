@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasetImageCollection : Dataset
     {
+        public bool Remove(string p0) { return default; }
     }
 }

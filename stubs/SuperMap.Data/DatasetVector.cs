@@ -5,5 +5,15 @@ namespace SuperMap.Data
 {
     public class DatasetVector : Dataset
     {
+        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return default; }
+        public global::SuperMap.Data.FieldInfos FieldInfos { get; set; }
+        public string TableName { get; set; }
+        public string Name { get; set; }
+        public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
+        public object EncodeType { get; set; }
+        public object PrjCoordSys { get; set; }
+        public object Charset { get; set; }
+        public object GetAvailableFieldName(object p0) { return default; }
+        public bool IsSpatialIndexTypeSupported(object p0) { return default; }
     }
 }

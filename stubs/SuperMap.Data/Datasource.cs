@@ -6,5 +6,10 @@ namespace SuperMap.Data
     public class Datasource
     {
         public bool IsReadOnly { get; set; }
+        public object Datasets { get; set; }
+        public object EngineType { get; set; }
+        public object ConnectionInfo { get; set; }
+        public object Alias { get; set; }
+        public object RootGroup { get; set; }
     }
 }

@@ -8,5 +8,9 @@ namespace SuperMap.Data
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
         public void Reset() { }
+        public GeoRegion(global::SuperMap.Data.Point2Ds p0) { }
+        public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
+        public void Dispose() { }
+        public object InnerPoint { get; set; }
     }
 }

@@ -13,5 +13,7 @@ namespace SuperMap.Data
         public int LineSymbolID { get; set; }
         public int MarkerSymbolID { get; set; }
         public int FillSymbolID { get; set; }
+        public global::System.Drawing.Color FillForeColor { get; set; }
+        public global::System.Drawing.Color LineColor { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace SuperMap.Data
 {
     public class JoinItems
     {
+        public object ToArray() { return default; }
+        public void AddRange(object p0) { }
+        public int Count { get; set; }
     }
 }

@@ -22,5 +22,6 @@ namespace SuperMap.Data
             m_x += dx;
             m_y += dy;
         }
+        public static global::SuperMap.Data.Point2D Empty { get; set; }
     }
 }

@@ -5,5 +5,28 @@ namespace SuperMap.Data
 {
     public class Recordset
     {
+        public int RecordCount { get; set; }
+        public void Close() { }
+        public void Dispose() { }
+        public global::SuperMap.Data.FieldInfos GetFieldInfos() { return default; }
+        public bool MoveTo(int p0) { return default; }
+        public bool IsEOF { get; set; }
+        public void MoveNext() { }
+        public object GetFieldValue(int p0) { return default; }
+        public bool IsReadOnly { get; set; }
+        public bool Edit() { return default; }
+        public bool SetFieldValue(string p0, object p1) { return default; }
+        public bool Update() { return default; }
+        public object GetFieldValue(string p0) { return default; }
+        public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
+        public object Batch { get; set; }
+        public object Dataset { get; set; }
+        public void SeekID(int p0) { }
+        public void SetFieldValue(int p0, object p1) { }
+        public void Delete() { }
+        public void SetGeometry(global::SuperMap.Data.Geometry p0) { }
+        public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
+        public int GetID() { return default; }
+        public bool AddNew(global::SuperMap.Data.Geometry p0, global::System.Collections.Generic.Dictionary<string, object> p1) { return default; }
     }
 }

@@ -5,5 +5,15 @@ namespace SuperMap.Data
 {
     public struct Rectangle2D
     {
+        public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) { }
+        public static global::SuperMap.Data.Rectangle2D Empty { get; set; }
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public double Right { get; set; }
+        public double Bottom { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public Rectangle2D(object p0, object p1, object p2, object p3) { }
+        public void Union(global::SuperMap.Data.Rectangle2D p0) { }
     }
 }

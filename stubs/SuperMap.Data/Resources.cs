@@ -7,5 +7,8 @@ namespace SuperMap.Data
     {
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
+        public object FillLibrary { get; set; }
+        public object LineLibrary { get; set; }
+        public object MarkerLibrary { get; set; }
     }
 }

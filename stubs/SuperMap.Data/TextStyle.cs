@@ -13,5 +13,6 @@ namespace SuperMap.Data
         public double FontWidth { get; set; }
         public double FontHeight { get; set; }
         public global::System.Drawing.Color ForeColor { get; set; }
+        public bool IsSizeFixed { get; set; }
     }
 }

@@ -15,5 +15,6 @@ namespace SuperMap.Data
         internal static unsafe bool IsMouseInControl(void* p0) { return default; }
         public static bool IsZero(double value, double tolerance) { return Math.Abs(value) <= tolerance; }
         public static bool IsZero(double value) { return IsZero(value, Environment.DefaultMaxEqualZeroPrecision); }
+        public static global::SuperMap.Data.ProductType[] GetTrialLicenses() { return default; }
     }
 }

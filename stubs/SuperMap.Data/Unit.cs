@@ -6,5 +6,17 @@ namespace SuperMap.Data
     public enum Unit
     {
         Meter,
+        Millimeter,
+        Centimeter,
+        Inch,
+        Decimeter,
+        Foot,
+        Yard,
+        Kilometer,
+        Mile,
+        ArcSecond,
+        ArcMinute,
+        Degree,
+        Radian,
     }
 }

@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public enum WorkspaceVersion
     {
         UGC60,
+        UGC70,
     }
 }

@@ -15,5 +15,6 @@ namespace SuperMap.Mapping
         public virtual void Remove(Layer layer) { Moveout(layer, true); }
         public int IndexOf(global::SuperMap.Mapping.LayerGroup p0) { return default; }
         public void CppDispose() { }
+        public string GetAvailableCaption(string p0) { return default; }
     }
 }

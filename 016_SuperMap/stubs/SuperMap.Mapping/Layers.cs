@@ -27,5 +27,6 @@ namespace SuperMap.Mapping
         public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Dataset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }
         public global::SuperMap.Mapping.LayerGridAggregation AddGridAggregation(global::SuperMap.Data.Recordset p0, global::System.Drawing.Color p1, global::System.Drawing.Color p2) { return default; }
         public global::SuperMap.Mapping.LayerGridAggregation AddGridAggregation(global::SuperMap.Data.Dataset p0, global::System.Drawing.Color p1, global::System.Drawing.Color p2) { return default; }
+        public string GetAvailableCaption(string p0) { return default; }
     }
 }

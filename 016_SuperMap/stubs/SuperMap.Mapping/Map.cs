@@ -23,5 +23,12 @@ namespace SuperMap.Mapping
             public double HorizontalSpacing { get; set; }
             public double VerticalSpacing { get; set; }
         }
+        public global::SuperMap.Data.Point2D LogicalToMap(global::SuperMap.Data.Point2D p0) { return default; }
+        public global::SuperMap.Data.Point2D MapToLogical(global::SuperMap.Data.Point2D p0) { return default; }
+        public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D p0) { return default; }
+        public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point p0) { return default; }
+        public object Center { get; set; }
+        public object ViewBounds { get; set; }
+        public global::System.Drawing.Point MapToPixel(object p0) { return default; }
     }
 }

@@ -11,5 +11,7 @@ namespace SuperMap.Mapping
         public int Count { get; set; }
         internal object ugcHandle { get; set; }
         public void ResetStyleAndIDs(global::SuperMap.Mapping.Selection p0) { }
+        public void SetStyleOptions(object p0, bool p1) { }
+        public bool IsDefaultStyleEnabled { get; set; }
     }
 }

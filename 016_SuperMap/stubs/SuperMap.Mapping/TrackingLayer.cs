@@ -41,5 +41,9 @@ namespace SuperMap.Mapping
             }
             return null;
         }
+        public void Add(global::SuperMap.Data.Geometry p0, string p1) { }
+        public object GetTag(int p0) { return default; }
+        public void Add(global::SuperMap.Data.GeoText p0, string p1) { }
+        public void Add(global::SuperMap.Data.GeoCompound p0, string p1) { }
     }
 }

@@ -12,5 +12,9 @@ namespace SuperMap.Layout
         public Workspace Workspace { get; set; }
         public void ZoomToPaper() { }
         public LayoutElements Elements { get; } = new LayoutElements();
+        public global::SuperMap.Data.Point2D LogicalToLayout(global::SuperMap.Data.Point2D p0) { return default; }
+        public global::SuperMap.Data.Point2D LayoutToLogical(global::SuperMap.Data.Point2D p0) { return default; }
+        public global::System.Drawing.Point LayoutToPixel(global::SuperMap.Data.Point2D p0) { return default; }
+        public global::SuperMap.Data.Point2D PixelToLayout(global::System.Drawing.Point p0) { return default; }
     }
 }

@@ -4,7 +4,7 @@ using SuperMap.Data;
 using System.Drawing;
 using SuperMap.UI;
 using System.ComponentModel;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

@@ -11,7 +11,7 @@ using SuperMap.UI;
 using System.Drawing.Design;
 using System.Diagnostics;
 using System.Reflection;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using ResourceManager = SuperMap.Desktop.Properties.ControlsResource;
 
 namespace SuperMap.Desktop.UI

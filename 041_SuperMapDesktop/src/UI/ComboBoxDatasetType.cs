@@ -6,7 +6,7 @@ using System.Drawing.Text;
 using System.Drawing;
 using SuperMap.Desktop.UI.Properties;
 
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

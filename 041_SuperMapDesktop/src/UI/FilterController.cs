@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System;
 using System.Collections.Generic;
 using SourceGrid.Cells.Controllers;

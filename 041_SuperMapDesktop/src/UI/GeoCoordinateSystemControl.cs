@@ -8,7 +8,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.Mapping;
 using System.Threading;
 using System.Diagnostics;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Core;
 using SuperMap.Desktop.CtrlDatasetFile;
 using ToolBar = SuperMap.Desktop.UI.ToolBar;

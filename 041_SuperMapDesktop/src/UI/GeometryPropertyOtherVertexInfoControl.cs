@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Data;

@@ -1,4 +1,4 @@
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 #pragma warning disable 1591
 namespace SuperMap.Desktop.UI
 {

@@ -9,7 +9,7 @@ using SuperMap.Data;
 using SuperMap.Realspace;
 using System.Reflection;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.ComponentModel.Design;
 using SuperMap.Desktop.Core;
 using SuperMap.Desktop;

@@ -7,7 +7,7 @@ using System.Drawing;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop.UI

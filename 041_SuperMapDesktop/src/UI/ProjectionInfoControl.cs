@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Data;
 using SuperMap.Desktop.UI.Properties;
 using System.Xml;

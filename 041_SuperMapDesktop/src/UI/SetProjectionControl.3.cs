@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using SuperMap.Data;
 using SuperMap.Desktop.UI.Properties;
 using System.Drawing;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Core.WindowSystem;
 
 namespace SuperMap.Desktop.UI

@@ -11,7 +11,7 @@ namespace SuperMap.Desktop.UI
     using System.Windows.Forms;
     using SuperMap.Data;
     using SuperMap.Desktop;
-    using SuperMap.Desktop.CommonToolkit;
+    using static SuperMap.Desktop.CommonToolkit;
     using SuperMap.Desktop.Properties;
 
     /// <summary>

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using SuperMap.Data;
 using System.Drawing;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

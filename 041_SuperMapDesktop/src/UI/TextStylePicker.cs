@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop;
 using SuperMap.Mapping;
 using SuperMap.UI;

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Enums;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;

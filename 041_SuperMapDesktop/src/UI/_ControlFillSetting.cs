@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.Controls.ControlsProperties;
 using SuperMap.Desktop.Properties;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;

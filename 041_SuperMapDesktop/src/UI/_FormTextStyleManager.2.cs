@@ -8,7 +8,7 @@ using SuperMap.Data;
 using System.IO;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI.Properties;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

@@ -9,7 +9,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Core;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.UI.Properties;
 
 

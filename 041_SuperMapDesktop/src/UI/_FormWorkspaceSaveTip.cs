@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Xml;
 using System.Drawing;
 using SuperMap.Desktop.Properties;

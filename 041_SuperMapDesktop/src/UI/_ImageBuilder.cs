@@ -6,7 +6,7 @@ using SuperMap.Realspace;
 using SuperMap.Mapping;
 using SuperMap.Desktop;
 using SuperMap.UI;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.UI.Properties;
 
 

@@ -4,7 +4,7 @@ using SuperMap.Desktop.UI.Properties;
 using SuperMap.Data;
 using System.Windows.Forms;
 using System.IO;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

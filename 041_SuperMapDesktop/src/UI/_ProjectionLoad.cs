@@ -3,7 +3,7 @@ using System.Xml;
 using System.IO;
 using SuperMap.Data;
 using SuperMap.Desktop.UI.Properties;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop.UI

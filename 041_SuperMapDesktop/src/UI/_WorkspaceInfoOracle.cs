@@ -7,7 +7,7 @@ using System.IO;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

@@ -1,6 +1,6 @@
 using SuperMap.Data;
 using SuperMap.Desktop;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using SuperMap.Data;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

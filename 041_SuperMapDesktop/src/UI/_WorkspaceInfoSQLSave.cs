@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Drawing;
 
 namespace SuperMap.Desktop.UI

@@ -2,10 +2,6 @@ using System;
 using System.ComponentModel;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.UI.UniversalEdit;
-using SuperMap.UI.UniversalEdit.Data;
-using SuperMap.UI.UniversalEdit.TextBox;
-using SuperMap.UI.UniversalEdit.Array;
 
 namespace SuperMap.Desktop.UI
 {

@@ -5,7 +5,7 @@ using Janus.Windows.EditControls;
 using System.Runtime.InteropServices;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI;
-using CommonToolkit = SuperMap.Desktop.Toolkit;
+using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

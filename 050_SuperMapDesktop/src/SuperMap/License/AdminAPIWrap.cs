@@ -91,7 +91,7 @@ namespace SuperMap.License
         /// </summary>
         /// <param name="status">状态码</param>
         /// <returns>状态码描述字符串</returns> 
-        internal static string GetErrorText(SafeNet.Sentinel.AdminStatus status)
+        internal static string GetErrorText(AdminStatus status)
         {
             string text = "";
             // Common statuses get fixed English text. Any other status uses its enum name.

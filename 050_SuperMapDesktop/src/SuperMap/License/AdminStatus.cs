@@ -7,6 +7,7 @@ namespace SuperMap.License
     public enum AdminStatus
     {
         OK = 0,
+        SUCCESS = OK,
         InsufMem = 3,
 		InvalidContext = 6001,
 		LmNotFound = 6002,

@@ -4,11 +4,8 @@ using System.Data.SqlClient;
 using System.Resources;
 using Microsoft.Win32;
 using SuperMap.UI;
-using SuperMap.UI.UniversalEdit;
 using SuperMap.Mapping;
 using SuperMap.Data;
-using SuperMap.UI.UniversalEdit.Data;
-using SuperMap.UI.UniversalEdit.TextBox;
 
 namespace SuperMap.UI
 {

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public interface IDockBar
+    {
+        string Text { get; set; }
+        bool Visible { get; set; }
+        global::System.Drawing.Point FloatingLocation { get; set; }
+        string ControlName { get; set; }
+        string AssemblyName { get; set; }
+        string HelpURL { get; set; }
+        object PluginInfo { get; set; }
+        object DockState { get; set; }
+        global::System.Windows.Forms.DockStyle DockStyle { get; set; }
+        bool AutoHide { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public interface IForm
+    {
+        bool NeedSave { get; set; }
+        bool Actived { get; set; }
+    }
+}

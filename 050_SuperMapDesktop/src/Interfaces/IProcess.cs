@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public interface IProcess
+    {
+        int ID { get; set; }
+        global::SuperMap.Desktop.IProcess GroupProcess { get; set; }
+        object ChildProcesses { get; set; }
+        object ControlProcess { get; set; }
+        global::SuperMap.Desktop.State State { get; set; }
+        global::System.Drawing.Point NodeLocation { get; set; }
+        object ProcessType { get; set; }
+        string NodeText { get; set; }
+        string AssemblyName { get; set; }
+        string ClassName { get; set; }
+        global::SuperMap.Desktop.NodeType NodeType { get; set; }
+        bool IsActive { get; set; }
+        global::System.Drawing.Bitmap FillImage { get; set; }
+        string HelpText { get; set; }
+        global::System.Drawing.Bitmap HelpImage { get; set; }
+        bool CanExecute { get; set; }
+    }
+}

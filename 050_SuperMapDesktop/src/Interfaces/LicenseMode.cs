@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public enum LicenseMode
+    {
+        NoLicense,
+        TrialVersion,
+        FormalVersion,
+    }
+}

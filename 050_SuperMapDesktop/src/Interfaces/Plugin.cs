@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public class Plugin
+    {
+        public object PluginInfo { get; set; }
+        public static global::SuperMap.Desktop.Plugin CreatePlugin(global::SuperMap.Desktop.PluginInfo p0) { return default; }
+        public void Initialize() { }
+        public void ExitInstance() { }
+    }
+}

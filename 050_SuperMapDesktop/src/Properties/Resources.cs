@@ -1,0 +1,533 @@
+namespace SuperMap.Desktop.Properties
+{
+    /// <summary>
+    /// Strongly typed access to the Resources resources (Resources.resx).
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal Resources()
+        {
+        }
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("SuperMap.Desktop.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static System.Drawing.Bitmap Image_Color_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Color_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_FillSymbol_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_FillSymbol_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_LineSymbol_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_LineSymbol_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_MarkerSymbol_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_MarkerSymbol_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_TextStyle_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_TextStyle_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Active
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Active", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Add
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Add", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_AddItem_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_AddItem_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Back
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Back", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Delete
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Delete", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Delete_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Delete_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Export
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Export", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_ExportFile
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_ExportFile", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Forward
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Forward", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Import
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Import", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MergeItems_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MergeItems_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveDown
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveDown", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveFirst
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveFirst", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveLast
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveLast", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveUp
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveUp", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_New
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_New", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Refresh
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Refresh", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Rename
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Rename", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Reverse
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Reverse", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SelectAll
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SelectAll", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SelectInverse
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SelectInverse", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SetBatch
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SetBatch", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SplitItems_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SplitItems_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_UndoSysDefault
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_UndoSysDefault", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Visible_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Visible_16", resourceCulture); }
+        }
+
+        internal static string String_AngleUnit_Degree
+        {
+            get { return ResourceManager.GetString("String_AngleUnit_Degree", resourceCulture); }
+        }
+
+        internal static string String_Button_Apply
+        {
+            get { return ResourceManager.GetString("String_Button_Apply", resourceCulture); }
+        }
+
+        internal static string String_Button_Cancel
+        {
+            get { return ResourceManager.GetString("String_Button_Cancel", resourceCulture); }
+        }
+
+        internal static string String_Button_Close
+        {
+            get { return ResourceManager.GetString("String_Button_Close", resourceCulture); }
+        }
+
+        internal static string String_Button_Next
+        {
+            get { return ResourceManager.GetString("String_Button_Next", resourceCulture); }
+        }
+
+        internal static string String_Button_OK
+        {
+            get { return ResourceManager.GetString("String_Button_OK", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_Dataset
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_Dataset", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_Datasource
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_Datasource", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_FieldName
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_FieldName", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_FieldType
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_FieldType", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_Index
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_Index", resourceCulture); }
+        }
+
+        internal static string String_Coordinate_X
+        {
+            get { return ResourceManager.GetString("String_Coordinate_X", resourceCulture); }
+        }
+
+        internal static string String_Coordinate_Y
+        {
+            get { return ResourceManager.GetString("String_Coordinate_Y", resourceCulture); }
+        }
+
+        internal static string String_Coordinate_Z
+        {
+            get { return ResourceManager.GetString("String_Coordinate_Z", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_All
+        {
+            get { return ResourceManager.GetString("String_DatasetType_All", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_CAD
+        {
+            get { return ResourceManager.GetString("String_DatasetType_CAD", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Grid
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Grid", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_GridCollection
+        {
+            get { return ResourceManager.GetString("String_DatasetType_GridCollection", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Image
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Image", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_ImageCollection
+        {
+            get { return ResourceManager.GetString("String_DatasetType_ImageCollection", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Line
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Line", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Line3D
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Line3D", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_LinkTable
+        {
+            get { return ResourceManager.GetString("String_DatasetType_LinkTable", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Model
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Model", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Network
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Network", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Network3D
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Network3D", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_ParametricLine
+        {
+            get { return ResourceManager.GetString("String_DatasetType_ParametricLine", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_ParametricRegion
+        {
+            get { return ResourceManager.GetString("String_DatasetType_ParametricRegion", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Point
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Point", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Point3D
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Point3D", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Region
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Region", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Region3D
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Region3D", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Router
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Router", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Tabular
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Tabular", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Text
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Text", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Topology
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Topology", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Unknown
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Unknown", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_WCS
+        {
+            get { return ResourceManager.GetString("String_DatasetType_WCS", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_WMS
+        {
+            get { return ResourceManager.GetString("String_DatasetType_WMS", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Millimeter
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Millimeter", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_Byte
+        {
+            get { return ResourceManager.GetString("String_EncodeType_Byte", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_Compound
+        {
+            get { return ResourceManager.GetString("String_EncodeType_Compound", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_DCT
+        {
+            get { return ResourceManager.GetString("String_EncodeType_DCT", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_Int16
+        {
+            get { return ResourceManager.GetString("String_EncodeType_Int16", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_Int24
+        {
+            get { return ResourceManager.GetString("String_EncodeType_Int24", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_Int32
+        {
+            get { return ResourceManager.GetString("String_EncodeType_Int32", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_LZW
+        {
+            get { return ResourceManager.GetString("String_EncodeType_LZW", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_None
+        {
+            get { return ResourceManager.GetString("String_EncodeType_None", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_PNG
+        {
+            get { return ResourceManager.GetString("String_EncodeType_PNG", resourceCulture); }
+        }
+
+        internal static string String_EncodeType_SGL
+        {
+            get { return ResourceManager.GetString("String_EncodeType_SGL", resourceCulture); }
+        }
+
+        internal static string String_Label_DataSource_Instance
+        {
+            get { return ResourceManager.GetString("String_Label_DataSource_Instance", resourceCulture); }
+        }
+
+        internal static string String_Label_DataSource_Server
+        {
+            get { return ResourceManager.GetString("String_Label_DataSource_Server", resourceCulture); }
+        }
+
+        internal static string String_Label_DatabaseName
+        {
+            get { return ResourceManager.GetString("String_Label_DatabaseName", resourceCulture); }
+        }
+
+        internal static string String_ListView_Detail
+        {
+            get { return ResourceManager.GetString("String_ListView_Detail", resourceCulture); }
+        }
+
+        internal static string String_ListView_LargeIcon
+        {
+            get { return ResourceManager.GetString("String_ListView_LargeIcon", resourceCulture); }
+        }
+
+        internal static string String_ListView_List
+        {
+            get { return ResourceManager.GetString("String_ListView_List", resourceCulture); }
+        }
+
+        internal static string String_ListView_SmallIcon
+        {
+            get { return ResourceManager.GetString("String_ListView_SmallIcon", resourceCulture); }
+        }
+
+        internal static string String_Message_CloseMemoryDatasource
+        {
+            get { return ResourceManager.GetString("String_Message_CloseMemoryDatasource", resourceCulture); }
+        }
+
+        internal static string String_Message_DataSource_Openfail
+        {
+            get { return ResourceManager.GetString("String_Message_DataSource_Openfail", resourceCulture); }
+        }
+
+        internal static string String_StringAlignment_Center
+        {
+            get { return ResourceManager.GetString("String_StringAlignment_Center", resourceCulture); }
+        }
+
+        internal static string String_StringAlignment_Distributed
+        {
+            get { return ResourceManager.GetString("String_StringAlignment_Distributed", resourceCulture); }
+        }
+
+        internal static string String_StringAlignment_Left
+        {
+            get { return ResourceManager.GetString("String_StringAlignment_Left", resourceCulture); }
+        }
+
+        internal static string String_StringAlignment_Right
+        {
+            get { return ResourceManager.GetString("String_StringAlignment_Right", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Add
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Add", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Delete
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Delete", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Merge
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Merge", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_SelectAll
+        {
+            get { return ResourceManager.GetString("String_ToolBar_SelectAll", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_SelectInverse
+        {
+            get { return ResourceManager.GetString("String_ToolBar_SelectInverse", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Split
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Split", resourceCulture); }
+        }
+
+        internal static string Toolbox
+        {
+            get { return ResourceManager.GetString("Toolbox", resourceCulture); }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the engine's SuperMap.Data.AltitudeMode: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum AltitudeMode
+    {
+        Absolute,
+        ClampToGround,
+        RelativeToGround,
+        ModifyTerrain,
+        ClampToObject,
+        AbsoluteUnderGround,
+        RelativeUnderGround,
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in for the engine's SuperMap.Data.Charset: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum Charset
+    {
+        ANSI,
+        Arabic,
+        Baltic,
+        ChineseBIG5,
+        Cyrillic,
+        Default,
+        EastEurope,
+        GB18030,
+        Greek,
+        Hangeul,
+        Hebrew,
+        ISO2022JP2,
+        Johab,
+        Korean,
+        MAC,
+        OEM,
+        Russian,
+        ShiftJIS,
+        Symbol,
+        Thai,
+        Turkish,
+        Unicode,
+        UTF7,
+        UTF8,
+        Vietnamese,
+        Windows1252,
+        XIA5,
+        XIA5German,
+        XIA5Norwegian,
+        XIA5Swedish,
+        GB2312,
+        ChineseBig5,
+    }
+}

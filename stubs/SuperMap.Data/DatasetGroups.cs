@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Data.DatasetGroups: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class DatasetGroups
+    {
+        public int Count { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Data.DatasetVectorInfo: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class DatasetVectorInfo
+    {
+        public string Name { get; set; }
+        public global::SuperMap.Data.DatasetType Type { get; set; }
+        public object EncodeType { get; set; }
+    }
+}

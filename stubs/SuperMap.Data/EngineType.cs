@@ -1,0 +1,27 @@
+// Stand-in for the engine's SuperMap.Data.EngineType: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum EngineType
+    {
+        UDB,
+        ImagePlugins,
+        OraclePlus,
+        OracleSpatial,
+        SQLPlus,
+        DM,
+        DB2,
+        KingBase,
+        OGC,
+        VectorFile,
+        PostgreSQL,
+        GoogleMaps,
+        SuperMapCloud,
+        REST,
+        MapWorld,
+        Baidu,
+        OSM,
+        PCI,
+    }
+}

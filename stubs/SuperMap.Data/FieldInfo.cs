@@ -1,0 +1,16 @@
+// Stand-in for the engine's SuperMap.Data.FieldInfo: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class FieldInfo
+    {
+        public string Name { get; set; }
+        public string Caption { get; set; }
+        public bool IsRequired { get; set; }
+        public bool IsSystemField { get; set; }
+        public object Type { get; set; }
+        public object DefaultValue { get; set; }
+        public int MaxLength { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Data.FillMode3D: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum FillMode3D
+    {
+        Fill,
+        Line,
+        LineAndFill,
+    }
+}

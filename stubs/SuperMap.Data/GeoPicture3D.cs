@@ -1,0 +1,9 @@
+// Stand-in for the engine's SuperMap.Data.GeoPicture3D: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class GeoPicture3D : Geometry3D
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Data.GeoPoint: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class GeoPoint : Geometry
+    {
+        public object X { get; set; }
+        public object Y { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Data.GeoPoint3D: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class GeoPoint3D : Geometry3D
+    {
+        public GeoPoint3D(object p0, object p1, int p2) { }
+        public GeoPoint3D(object p0) { }
+        public object Style3D { get; set; }
+    }
+}

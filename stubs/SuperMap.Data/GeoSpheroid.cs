@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Data.GeoSpheroid: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class GeoSpheroid
+    {
+        public object Axis { get; set; }
+        public object Flatten { get; set; }
+    }
+}

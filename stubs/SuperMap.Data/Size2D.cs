@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Data.Size2D: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public struct Size2D
+    {
+        public Size2D(double p0, double p1) { }
+    }
+}

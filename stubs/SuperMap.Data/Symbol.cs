@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Data.Symbol: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class Symbol
+    {
+        public object Type { get; set; }
+    }
+}

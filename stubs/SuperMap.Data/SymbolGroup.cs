@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Data.SymbolGroup: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class SymbolGroup
+    {
+        public string Name { get; set; }
+        public object ChildGroups { get; set; }
+        public int Count { get; set; }
+        public object Library { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Data.WorkspaceConnectionInfo: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class WorkspaceConnectionInfo
+    {
+        public object Server { get; set; }
+    }
+}

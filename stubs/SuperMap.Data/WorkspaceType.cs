@@ -1,0 +1,16 @@
+// Stand-in for the engine's SuperMap.Data.WorkspaceType: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum WorkspaceType
+    {
+        Default,
+        Oracle,
+        SQL,
+        SMW,
+        SXW,
+        SMWU,
+        SXWU,
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Realspace.Layer3DDataset: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.Realspace
+{
+    public class Layer3DDataset : Layer3D
+    {
+        public global::SuperMap.Data.DatasetVector Dataset { get; set; }
+        public object DisplayFilter { get; set; }
+    }
+}

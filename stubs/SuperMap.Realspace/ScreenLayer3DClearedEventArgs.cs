@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Realspace.ScreenLayer3DClearedEventArgs: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.Realspace
+{
+    public class ScreenLayer3DClearedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the engine's SuperMap.Realspace.ScreenLayer3DRemovedEventHandler: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.Realspace
+{
+    public delegate void ScreenLayer3DRemovedEventHandler(object sender, ScreenLayer3DRemovedEventArgs e);
+}

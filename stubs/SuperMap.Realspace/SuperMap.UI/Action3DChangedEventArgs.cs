@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.UI.Action3DChangedEventArgs: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.UI
+{
+    public class Action3DChangedEventArgs : EventArgs
+    {
+        public object OldAction { get; set; }
+        public object NewAction { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.UI.FlownEventArgs: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.UI
+{
+    public class FlownEventArgs : EventArgs
+    {
+    }
+}
