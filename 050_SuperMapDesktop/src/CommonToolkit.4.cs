@@ -482,12 +482,12 @@ namespace SuperMap.Desktop
             {
                 try
                 {
-                    if (CommonToolkit.LoadWorkEnvironmentDelegate != null)
+                    if (CommonToolkit.LoadWorkEnvironmentEvent != null)
                     {
                         LoadWorkEnvironmentEventArgs args = new LoadWorkEnvironmentEventArgs(workEnvironment);
                         // The event is raised with a null sender. Any exception thrown by a
                         // handler is swallowed.
-                        CommonToolkit.LoadWorkEnvironmentDelegate(null, args);
+                        CommonToolkit.LoadWorkEnvironmentEvent(null, args);
                     }
                 }
                 catch

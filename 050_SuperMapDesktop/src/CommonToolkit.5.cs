@@ -382,9 +382,9 @@ namespace SuperMap.Desktop
 				set
 				{
 					m_currentThemeStyle = value;
-					if (CommonToolkit.ThemeStyleChanged != null)
+					if (CommonToolkit.ThemeStyleChangedEvent != null)
 					{
-						CommonToolkit.ThemeStyleChanged.Invoke(null, new ThemeStyleChangedEventArgs(m_currentThemeStyle, value));
+						CommonToolkit.ThemeStyleChangedEvent.Invoke(null, new ThemeStyleChangedEventArgs(m_currentThemeStyle, value));
 					}
 				}
 			}

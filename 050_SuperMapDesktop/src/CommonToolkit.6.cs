@@ -155,10 +155,10 @@ namespace SuperMap.Desktop
                 {
                     // The form comes from whoever handles the event, which sets NewForm on the
                     // arguments. With no subscriber the method returns null.
-                    if (CommonToolkit.m_newWindowEvent != null)
+                    if (CommonToolkit.NewWindowEvent != null)
                     {
                         NewWindowEventArgs e = new NewWindowEventArgs(newWindowType, null);
-                        CommonToolkit.m_newWindowEvent.Invoke(null, e);
+                        CommonToolkit.NewWindowEvent.Invoke(null, e);
                         form = e.NewForm;
                     }
                 }
@@ -179,9 +179,9 @@ namespace SuperMap.Desktop
                 {
                     // Null arguments are ignored and return null instead of raising an event
                     // without arguments.
-                    if (CommonToolkit.m_newWindowEvent != null && args != null)
+                    if (CommonToolkit.NewWindowEvent != null && args != null)
                     {
-                        CommonToolkit.m_newWindowEvent.Invoke(null, args);
+                        CommonToolkit.NewWindowEvent.Invoke(null, args);
                         form = args.NewForm;
                     }
                 }
@@ -867,14 +867,14 @@ namespace SuperMap.Desktop
                 {
                     // With no subscriber, or when the handler throws, the result is true. A
                     // handler signals failure by setting Handled to false.
-                    if (CommonToolkit.m_saveWorkspaceEvent != null)
+                    if (CommonToolkit.SaveWorkspaceEvent != null)
                     {
                         SaveWorkspaceEventArgs e = new SaveWorkspaceEventArgs(
                             bSaveCurrentWorkspace,
                             bCloseAllOpenedWindows,
                             bCloseWorkspace,
                             info);
-                        CommonToolkit.m_saveWorkspaceEvent.Invoke(null, e);
+                        CommonToolkit.SaveWorkspaceEvent.Invoke(null, e);
                         bResult = e.Handled;
                     }
                 }

@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
                             BuildPyramidEventArgs tempEvent = new BuildPyramidEventArgs(dataset);
                             // The event is raised with a null sender, and Handled afterwards tells
                             // the caller whether a handler built the pyramid.
-                            buildPyramid(null, tempEvent);
+                            BuildPyramidEvent(null, tempEvent);
                             isHandled = tempEvent.Handled;
                         }
                     }

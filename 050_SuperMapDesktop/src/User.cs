@@ -5,6 +5,7 @@ using System.Net;
 using System.Xml;
 using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
+using PluginsManager;
 
 namespace SuperMap.Desktop
 {

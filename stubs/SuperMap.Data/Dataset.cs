@@ -10,7 +10,7 @@ namespace SuperMap.Data
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
-        public object PrjCoordSys { get; set; }
+        public PrjCoordSys PrjCoordSys { get; set; }
         public string Name { get; set; }
     }
 }

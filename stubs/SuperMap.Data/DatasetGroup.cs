@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class DatasetGroup
     {
+        public global::SuperMap.Data.DatasetGroups ChildGroups { get; set; }
+        public int IndexOf(string p0) { return default; }
     }
 }

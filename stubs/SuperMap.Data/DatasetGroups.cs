@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class DatasetGroups
     {
         public int Count { get; set; }
+        public DatasetGroup this[int index] { get { return null; } }
     }
 }

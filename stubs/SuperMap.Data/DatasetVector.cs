@@ -10,10 +10,11 @@ namespace SuperMap.Data
         public string TableName { get; set; }
         public string Name { get; set; }
         public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
-        public object EncodeType { get; set; }
-        public object PrjCoordSys { get; set; }
-        public object Charset { get; set; }
-        public object GetAvailableFieldName(object p0) { return default; }
+        public EncodeType EncodeType { get; set; }
+        public Charset Charset { get; set; }
+        public string GetAvailableFieldName(string p0) { return default; }
         public bool IsSpatialIndexTypeSupported(object p0) { return default; }
+        public bool UpdateField(int p0, object p1, string p2) { return default; }
+        public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }
     }
 }

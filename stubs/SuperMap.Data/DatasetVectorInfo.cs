@@ -7,6 +7,6 @@ namespace SuperMap.Data
     {
         public string Name { get; set; }
         public global::SuperMap.Data.DatasetType Type { get; set; }
-        public object EncodeType { get; set; }
+        public EncodeType EncodeType { get; set; }
     }
 }

@@ -6,10 +6,10 @@ namespace SuperMap.Data
     public class Datasource
     {
         public bool IsReadOnly { get; set; }
-        public object Datasets { get; set; }
-        public object EngineType { get; set; }
-        public object ConnectionInfo { get; set; }
-        public object Alias { get; set; }
-        public object RootGroup { get; set; }
+        public Datasets Datasets { get; set; }
+        public EngineType EngineType { get; set; }
+        public DatasourceConnectionInfo ConnectionInfo { get; set; }
+        public string Alias { get; set; }
+        public DatasetGroup RootGroup { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace SuperMap.Data
 {
     public class EditHistory
     {
-        public void Add(object p0, global::SuperMap.Data.Recordset p1, bool p2) { }
+        public void Add(EditType p0, global::SuperMap.Data.Recordset p1, bool p2) { }
     }
 }

@@ -5,8 +5,8 @@ namespace SuperMap.Data
 {
     public class EngineInfo
     {
-        public object SupportExtensions { get; set; }
-        public object EngineFamily { get; set; }
+        public string[] SupportExtensions { get; set; }
+        public EngineFamilyType EngineFamily { get; set; }
         public global::SuperMap.Data.EngineType Type { get; set; }
         public string Name { get; set; }
     }

@@ -6,9 +6,9 @@ namespace SuperMap.Data
     public class Environment
     {
         public static double DefaultMaxEqualZeroPrecision { get; set; } = 1e-10;
-        public static object CurrentLoadedEngineInfos { get; set; }
+        public static EngineInfo[] CurrentLoadedEngineInfos { get; set; }
         public static bool IsSceneAntialias { get; set; }
-        public static object SceneAntialiasValue { get; set; }
+        public static int SceneAntialiasValue { get; set; }
         public static global::SuperMap.Data.Charset CurrentCharset { get; set; }
     }
 }

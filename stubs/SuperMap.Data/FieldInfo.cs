@@ -9,8 +9,8 @@ namespace SuperMap.Data
         public string Caption { get; set; }
         public bool IsRequired { get; set; }
         public bool IsSystemField { get; set; }
-        public object Type { get; set; }
-        public object DefaultValue { get; set; }
+        public FieldType Type { get; set; }
+        public string DefaultValue { get; set; }
         public int MaxLength { get; set; }
     }
 }

@@ -11,6 +11,5 @@ namespace SuperMap.Data
         public global::SuperMap.Data.Point2D FindPointOnArc(int p0) { return default; }
         public global::SuperMap.Data.GeoStyle Style { get; set; }
         public GeoArc(object p0, double p1, double p2, double p3) { }
-        public object InnerPoint { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoPoint : Geometry
     {
-        public object X { get; set; }
-        public object Y { get; set; }
+        public double X { get; set; }
+        public double Y { get; set; }
     }
 }

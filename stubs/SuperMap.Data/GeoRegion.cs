@@ -11,6 +11,7 @@ namespace SuperMap.Data
         public GeoRegion(global::SuperMap.Data.Point2Ds p0) { }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public void Dispose() { }
-        public object InnerPoint { get; set; }
+        public Point2Ds this[int index] { get { return m_parts[index]; } }
+        private readonly System.Collections.Generic.List<Point2Ds> m_parts = new System.Collections.Generic.List<Point2Ds>();
     }
 }

@@ -1,14 +1,16 @@
-// Stand-in for the engine's SuperMap.Data.GeoRegion3D: plain, only the members that callers use.
-using System;
+// Stand-in for the engine's SuperMap.Data.GeoRegion3D: a 3D geometry made of parts (lists of 3D points) that are held as they are added.
+using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
     public class GeoRegion3D : Geometry3D
     {
-        public object Style3D { get; set; }
-        public int PartCount { get; set; }
-        public object InnerPoint3D { get; set; }
-        public GeoRegion3D(global::SuperMap.Data.Point3Ds p0) { }
-        public object InnerPoint { get; set; }
+        private readonly List<Point3Ds> m_parts = new List<Point3Ds>();
+
+        public GeoRegion3D() { }
+        public GeoRegion3D(Point3Ds points) { AddPart(points); }
+        public int PartCount { get { return m_parts.Count; } }
+        public Point3Ds this[int index] { get { return m_parts[index]; } }
+        public int AddPart(Point3Ds points) { m_parts.Add(points); return m_parts.Count - 1; }
     }
 }

@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoSpheroid
     {
-        public object Axis { get; set; }
-        public object Flatten { get; set; }
+        public double Axis { get; set; }
+        public double Flatten { get; set; }
     }
 }

@@ -5,14 +5,14 @@ namespace SuperMap.Data
 {
     public class GeoStyle3D
     {
-        public object FillSymbolID { get; set; }
-        public object LineSymbolID { get; set; }
-        public object MarkerSymbolID { get; set; }
+        public int FillSymbolID { get; set; }
+        public int LineSymbolID { get; set; }
+        public int MarkerSymbolID { get; set; }
         public global::System.Drawing.Color MarkerColor { get; set; }
         public global::System.Drawing.Color LineColor { get; set; }
         public int LineWidth { get; set; }
         public global::System.Drawing.Color FillForeColor { get; set; }
-        public object AltitudeMode { get; set; }
-        public object Clone() { return default; }
+        public AltitudeMode AltitudeMode { get; set; }
+        public GeoStyle3D Clone() { return default; }
     }
 }

@@ -6,6 +6,6 @@ namespace SuperMap.Data
     public class GeoText : Geometry
     {
         public GeoText(global::SuperMap.Data.TextPart p0) { }
-        public object TextStyle { get; set; }
+        public TextStyle TextStyle { get; set; }
     }
 }

@@ -1,15 +1,18 @@
-// Stand-in for the engine's SuperMap.Data.GeoText3D: plain, only the members that callers use.
-using System;
+// Stand-in for the engine's SuperMap.Data.GeoText3D: a 3D text made of parts that are held as they are added.
+using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
     public class GeoText3D : Geometry3D
     {
-        public GeoText3D(global::SuperMap.Data.TextPart3D p0, global::SuperMap.Data.TextStyle p1) { }
-        public global::SuperMap.Data.GeoStyle3D Style3D { get; set; }
-        public int PartCount { get; set; }
-        public void RemovePart(int p0) { }
-        public void AddPart(global::SuperMap.Data.TextPart3D p0) { }
-        public object TextStyle { get; set; }
+        private readonly List<TextPart3D> m_parts = new List<TextPart3D>();
+
+        public GeoText3D() { }
+        public GeoText3D(TextPart3D part, TextStyle style) { AddPart(part); TextStyle = style; }
+        public int PartCount { get { return m_parts.Count; } }
+        public TextPart3D this[int index] { get { return m_parts[index]; } }
+        public int AddPart(TextPart3D part) { m_parts.Add(part); return m_parts.Count - 1; }
+        public bool RemovePart(int index) { m_parts.RemoveAt(index); return true; }
+        public TextStyle TextStyle { get; set; }
     }
 }

@@ -9,11 +9,11 @@ namespace SuperMap.Data
         internal void ClearHandle() { }
         public void SetIsDisposable(bool p0) { }
         public void Dispose() { }
-        public object Bounds { get; set; }
-        public object InnerPoint { get; set; }
+        public Rectangle2D Bounds { get; set; }
+        public Point2D InnerPoint { get; set; }
         public global::SuperMap.Data.GeoRegion ToRegion(int p0) { return default; }
         public void Rotate(object p0, double p1) { }
-        public object Style { get; set; }
+        public GeoStyle Style { get; set; }
         public global::SuperMap.Data.Geometry ToLine(int p0) { return default; }
         public global::SuperMap.Data.GeoLine3D Clone() { return default; }
     }

@@ -1,10 +1,9 @@
-// Stand-in for the engine's SuperMap.Data.Geometry3D: plain, only the members that callers use.
-using System;
-
+// Stand-in for the engine's SuperMap.Data.Geometry3D: a geometry in 3D with its 3D style and inner point; plain, only the members that callers use.
 namespace SuperMap.Data
 {
     public class Geometry3D : Geometry
     {
-        public object Style3D { get; set; }
+        public GeoStyle3D Style3D { get; set; }
+        public Point3D InnerPoint3D { get; set; }
     }
 }

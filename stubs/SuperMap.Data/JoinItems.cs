@@ -5,8 +5,10 @@ namespace SuperMap.Data
 {
     public class JoinItems
     {
-        public object ToArray() { return default; }
-        public void AddRange(object p0) { }
-        public int Count { get; set; }
+        private readonly System.Collections.Generic.List<JoinItem> m_items = new System.Collections.Generic.List<JoinItem>();
+        public JoinItem[] ToArray() { return m_items.ToArray(); }
+        public void AddRange(JoinItem[] items) { m_items.AddRange(items); }
+        public int Count { get { return m_items.Count; } }
+        public JoinItem this[int index] { get { return m_items[index]; } }
     }
 }

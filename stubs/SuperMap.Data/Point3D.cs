@@ -10,7 +10,7 @@ namespace SuperMap.Data
         public double Y { get; set; }
         public Point3D(int p0, int p1, int p2) { }
         public static global::SuperMap.Data.Point3D Empty { get; set; }
-        public object Z { get; set; }
+        public double Z { get; set; }
         public Point3D(object p0, object p1, object p2) { }
     }
 }

@@ -1,14 +1,22 @@
-// Stand-in for the engine's SuperMap.Data.Point3Ds: plain, only the members that callers use.
-using System;
+// Stand-in for the engine's SuperMap.Data.Point3Ds: a list of 3D points, only the members that callers use.
+using System.Collections;
+using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
-    public class Point3Ds
+    public class Point3Ds : IEnumerable
     {
-        public void Add(global::SuperMap.Data.Point3D p0) { }
-        public int Count { get; set; }
-        public void Remove(object p0) { }
-        public void RemoveRange(int p0, object p1) { }
-        public void Clear() { }
+        private readonly List<Point3D> m_points = new List<Point3D>();
+
+        public Point3Ds() { }
+        public Point3Ds(Point3D[] points) { m_points.AddRange(points); }
+        public int Count { get { return m_points.Count; } }
+        public Point3D this[int index] { get { return m_points[index]; } set { m_points[index] = value; } }
+        public int Add(Point3D point) { m_points.Add(point); return m_points.Count - 1; }
+        public bool Remove(int index) { m_points.RemoveAt(index); return true; }
+        public int RemoveRange(int index, int count) { count = System.Math.Min(count, m_points.Count - index); m_points.RemoveRange(index, count); return count; }
+        public void Clear() { m_points.Clear(); }
+        public Point3D[] ToArray() { return m_points.ToArray(); }
+        public IEnumerator GetEnumerator() { return m_points.GetEnumerator(); }
     }
 }

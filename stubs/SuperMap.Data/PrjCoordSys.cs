@@ -6,13 +6,13 @@ namespace SuperMap.Data
     public class PrjCoordSys
     {
         internal IntPtr ugcHandle { get; set; }
-        public object Type { get; set; }
+        public PrjCoordSysType Type { get; set; }
         public global::SuperMap.Data.Unit CoordUnit { get; set; }
         public string Name { get; set; }
         public bool ToFile(string p0, object p1) { return default; }
         public bool FromFile(string p0, object p1) { return default; }
-        public object GeoCoordSys { get; set; }
-        public object Projection { get; set; }
-        public object PrjParameter { get; set; }
+        public GeoCoordSys GeoCoordSys { get; set; }
+        public Projection Projection { get; set; }
+        public PrjParameter PrjParameter { get; set; }
     }
 }

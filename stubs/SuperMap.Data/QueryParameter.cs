@@ -8,7 +8,7 @@ namespace SuperMap.Data
         internal void ClearHandle() { }
         public global::SuperMap.Data.JoinItems JoinItems { get; set; }
         public global::SuperMap.Data.LinkItems LinkItems { get; set; }
-        public object CursorType { get; set; }
+        public CursorType CursorType { get; set; }
         public bool HasGeometry { get; set; }
         public string[] ResultFields { get; set; }
         public string AttributeFilter { get; set; }

@@ -19,8 +19,8 @@ namespace SuperMap.Data
         public bool Update() { return default; }
         public object GetFieldValue(string p0) { return default; }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
-        public object Batch { get; set; }
-        public object Dataset { get; set; }
+        public BatchEditor Batch { get; set; }
+        public DatasetVector Dataset { get; set; }
         public void SeekID(int p0) { }
         public void SetFieldValue(int p0, object p1) { }
         public void Delete() { }

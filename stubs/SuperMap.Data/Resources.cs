@@ -7,8 +7,8 @@ namespace SuperMap.Data
     {
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
-        public object FillLibrary { get; set; }
-        public object LineLibrary { get; set; }
-        public object MarkerLibrary { get; set; }
+        public SymbolFillLibrary FillLibrary { get; set; }
+        public SymbolLineLibrary LineLibrary { get; set; }
+        public SymbolMarkerLibrary MarkerLibrary { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace SuperMap.Data
 {
     public class Symbol
     {
-        public object Type { get; set; }
+        public SymbolType Type { get; set; }
+        public int ID { get; set; }
     }
 }

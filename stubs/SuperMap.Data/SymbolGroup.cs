@@ -6,8 +6,9 @@ namespace SuperMap.Data
     public class SymbolGroup
     {
         public string Name { get; set; }
-        public object ChildGroups { get; set; }
+        public SymbolGroups ChildGroups { get; set; }
         public int Count { get; set; }
-        public object Library { get; set; }
+        public SymbolLibrary Library { get; set; }
+        public Symbol this[int index] { get { return null; } }
     }
 }

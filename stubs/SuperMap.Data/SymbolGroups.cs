@@ -6,5 +6,7 @@ namespace SuperMap.Data
     public class SymbolGroups
     {
         public bool Contains(string p0) { return default; }
+        public int Count { get; set; }
+        public global::SuperMap.Data.SymbolGroup Create(string p0) { return default; }
     }
 }

@@ -8,5 +8,8 @@ namespace SuperMap.Data
         public string GetLibPath() { return default; }
         public global::SuperMap.Data.SymbolGroup RootGroup { get; set; }
         public bool FromFile(string p0) { return default; }
+        public bool Contains(int p0) { return default; }
+        public void Remove(int p0) { }
+        public void Add(global::SuperMap.Data.Symbol p0, global::SuperMap.Data.SymbolGroup p1) { }
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class SymbolLineLibrary : SymbolLibrary
     {
+        public global::SuperMap.Data.Symbol FindSymbol(int p0) { return default; }
     }
 }

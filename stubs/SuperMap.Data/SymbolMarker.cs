@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class SymbolMarker : Symbol
     {
         public int Count { get; set; }
+        public SymbolMarkerStroke this[int index] { get { return null; } }
     }
 }

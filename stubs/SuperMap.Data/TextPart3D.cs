@@ -7,8 +7,8 @@ namespace SuperMap.Data
     {
         public global::SuperMap.Data.Point3D AnchorPoint { get; set; }
         public string Text { get; set; }
-        public object X { get; set; }
-        public object Y { get; set; }
-        public object Z { get; set; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
     }
 }

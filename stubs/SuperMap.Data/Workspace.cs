@@ -6,17 +6,17 @@ namespace SuperMap.Data
     public class Workspace
     {
         internal IntPtr ugcHandle { get; set; }
-        public object ConnectionInfo { get; set; }
+        public WorkspaceConnectionInfo ConnectionInfo { get; set; }
         public global::SuperMap.Data.WorkspaceClosedEventHandler Closed { get; set; }
         public bool IsModified { get; set; }
-        public object Scenes { get; set; }
+        public Scenes Scenes { get; set; }
         public void Close() { }
-        public object Type { get; set; }
+        public WorkspaceType Type { get; set; }
         public bool Save() { return default; }
-        public object Datasources { get; set; }
-        public object Resources { get; set; }
-        public object Layouts { get; set; }
-        public object Maps { get; set; }
+        public Datasources Datasources { get; set; }
+        public Resources Resources { get; set; }
+        public Layouts Layouts { get; set; }
+        public Maps Maps { get; set; }
         public void Dispose() { }
     }
 }

@@ -5,6 +5,6 @@ namespace SuperMap.Data
 {
     public class WorkspaceClosedEventArgs : EventArgs
     {
-        public object Workspace { get; set; }
+        public Workspace Workspace { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace SuperMap.Data
 {
     public class WorkspaceConnectionInfo
     {
-        public object Server { get; set; }
+        public string Server { get; set; }
     }
 }

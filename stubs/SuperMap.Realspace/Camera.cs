@@ -7,8 +7,8 @@ namespace SuperMap.Realspace
 {
     public struct Camera
     {
-        public object Longitude { get; set; }
-        public object Latitude { get; set; }
+        public double Longitude { get; set; }
+        public double Latitude { get; set; }
         public int Altitude { get; set; }
         public global::SuperMap.Data.AltitudeMode AltitudeMode { get; set; }
         public double Heading { get; set; }

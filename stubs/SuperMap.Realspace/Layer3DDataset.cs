@@ -8,6 +8,6 @@ namespace SuperMap.Realspace
     public class Layer3DDataset : Layer3D
     {
         public global::SuperMap.Data.DatasetVector Dataset { get; set; }
-        public object DisplayFilter { get; set; }
+        public QueryParameter DisplayFilter { get; set; }
     }
 }

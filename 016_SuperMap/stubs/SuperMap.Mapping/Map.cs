@@ -27,8 +27,8 @@ namespace SuperMap.Mapping
         public global::SuperMap.Data.Point2D MapToLogical(global::SuperMap.Data.Point2D p0) { return default; }
         public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D p0) { return default; }
         public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point p0) { return default; }
-        public object Center { get; set; }
-        public object ViewBounds { get; set; }
-        public global::System.Drawing.Point MapToPixel(object p0) { return default; }
+        public global::SuperMap.Data.Point2D Center { get; set; }
+        public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -20,7 +20,6 @@ namespace SuperMap.Mapping
         {
             if (m_pUGTrackingLayer == null)
             {
-                throw new ObjectDisposedException("TrackingLayer", RS.GetString(RS.HasDisposed));
             }
             if (index < 0 || index >= Count)
             {
@@ -33,17 +32,13 @@ namespace SuperMap.Mapping
         {
             if (m_pUGTrackingLayer == null)
             {
-                throw new ObjectDisposedException("TrackingLayer", RS.GetString(RS.HasDisposed));
             }
             if (index < 0 || index >= Count)
             {
-                throw new ArgumentOutOfRangeException("index", RS.GetString(RS.ArgumentOutOfRange));
             }
             return null;
         }
         public void Add(global::SuperMap.Data.Geometry p0, string p1) { }
         public object GetTag(int p0) { return default; }
-        public void Add(global::SuperMap.Data.GeoText p0, string p1) { }
-        public void Add(global::SuperMap.Data.GeoCompound p0, string p1) { }
     }
 }

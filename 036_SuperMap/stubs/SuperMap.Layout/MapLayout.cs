@@ -16,5 +16,7 @@ namespace SuperMap.Layout
         public global::SuperMap.Data.Point2D LayoutToLogical(global::SuperMap.Data.Point2D p0) { return default; }
         public global::System.Drawing.Point LayoutToPixel(global::SuperMap.Data.Point2D p0) { return default; }
         public global::SuperMap.Data.Point2D PixelToLayout(global::System.Drawing.Point p0) { return default; }
+        public bool IsModified { get; set; }
+        public string Name { get; set; }
     }
 }

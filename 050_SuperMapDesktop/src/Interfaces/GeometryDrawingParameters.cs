@@ -11,5 +11,6 @@ namespace SuperMap.Desktop
         public int Count { get; set; }
         public void RemoveAt(object p0) { }
         public void Clear() { }
+        public GeometryDrawingParameter this[int index] { get { return null; } }
     }
 }

@@ -7,11 +7,11 @@ namespace SuperMap.Desktop
 {
     public class GlobalParameters
     {
-        public static object ShowFormClosingInfo { get; set; }
+        public static bool ShowFormClosingInfo { get; set; }
         public static bool ShowWorkspaceClosingMemory { get; set; }
         public static bool ShowWorkspaceClosingInfo { get; set; }
         public static bool UseSceneAntialias { get; set; }
-        public static object SceneAntialias { get; set; }
+        public static int SceneAntialias { get; set; }
         public static string SplashFilePath { get; set; }
         public static bool AutoCheckWorkspaceVersion { get; set; }
         public static bool AutoNewWindow { get; set; }

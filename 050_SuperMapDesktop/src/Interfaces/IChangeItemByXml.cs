@@ -7,6 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IChangeItemByXml
     {
-        object XMLElements { get; set; }
+        XMLCommandBase XMLElements { get; set; }
     }
 }

@@ -13,8 +13,8 @@ namespace SuperMap.Desktop
         string ControlName { get; set; }
         string AssemblyName { get; set; }
         string HelpURL { get; set; }
-        object PluginInfo { get; set; }
-        object DockState { get; set; }
+        PluginInfo PluginInfo { get; set; }
+        Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
         global::System.Windows.Forms.DockStyle DockStyle { get; set; }
         bool AutoHide { get; set; }
     }

@@ -7,6 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IDockBarGroup
     {
-        object DockedState { get; set; }
+        Janus.Windows.UI.Dock.PanelDockState DockedState { get; set; }
     }
 }

@@ -7,6 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IFormLayout : IForm
     {
-        object MapLayoutControl { get; set; }
+        SuperMap.UI.MapLayoutControl MapLayoutControl { get; set; }
     }
 }

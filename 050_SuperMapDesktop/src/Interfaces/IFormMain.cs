@@ -7,7 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IFormMain
     {
-        object FormManager { get; set; }
-        object DockBarManager { get; set; }
+        IFormManager FormManager { get; set; }
+        IDockBarManager DockBarManager { get; set; }
     }
 }

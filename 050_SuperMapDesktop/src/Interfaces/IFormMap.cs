@@ -7,6 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IFormMap : IForm
     {
-        object MapControl { get; set; }
+        SuperMap.UI.MapControl MapControl { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IGeometryDrawingManager
     {
-        object AssistantLineStyle { get; set; }
-        object AssistantLineStyle3D { get; set; }
+        GeoStyle AssistantLineStyle { get; set; }
+        GeoStyle3D AssistantLineStyle3D { get; set; }
     }
 }

@@ -9,11 +9,11 @@ namespace SuperMap.Desktop
     {
         int ID { get; set; }
         global::SuperMap.Desktop.IProcess GroupProcess { get; set; }
-        object ChildProcesses { get; set; }
-        object ControlProcess { get; set; }
+        List<IProcess> ChildProcesses { get; set; }
+        IControlProcess ControlProcess { get; set; }
         global::SuperMap.Desktop.State State { get; set; }
         global::System.Drawing.Point NodeLocation { get; set; }
-        object ProcessType { get; set; }
+        string ProcessType { get; set; }
         string NodeText { get; set; }
         string AssemblyName { get; set; }
         string ClassName { get; set; }

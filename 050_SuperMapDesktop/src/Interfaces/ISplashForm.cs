@@ -8,6 +8,6 @@ namespace SuperMap.Desktop
     public interface ISplashForm
     {
         global::System.Drawing.Bitmap BackgroundImage { get; set; }
-        object Controls { get; set; }
+        System.Windows.Forms.Control.ControlCollection Controls { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace SuperMap.Desktop
 {
     public class Plugin
     {
-        public object PluginInfo { get; set; }
+        public PluginInfo PluginInfo { get; set; }
         public static global::SuperMap.Desktop.Plugin CreatePlugin(global::SuperMap.Desktop.PluginInfo p0) { return default; }
         public void Initialize() { }
         public void ExitInstance() { }

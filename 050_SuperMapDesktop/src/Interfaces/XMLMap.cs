@@ -7,9 +7,9 @@ namespace SuperMap.Desktop
 {
     internal class XMLMap : XMLBase
     {
-        public object Edit { get; set; }
-        public object Operation { get; set; }
-        public object Display { get; set; }
+        public XMLMapEdit Edit { get; set; }
+        public XMLMapOperation Operation { get; set; }
+        public XMLMapDisplay Display { get; set; }
         public XMLMap(global::System.Xml.XmlElement p0) { }
     }
 }

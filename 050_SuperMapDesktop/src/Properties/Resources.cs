@@ -180,9 +180,79 @@ namespace SuperMap.Desktop.Properties
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Visible_16", resourceCulture); }
         }
 
+        internal static string String_AngleSign_Degree
+        {
+            get { return ResourceManager.GetString("String_AngleSign_Degree", resourceCulture); }
+        }
+
+        internal static string String_AngleSign_Minute
+        {
+            get { return ResourceManager.GetString("String_AngleSign_Minute", resourceCulture); }
+        }
+
+        internal static string String_AngleSign_Second
+        {
+            get { return ResourceManager.GetString("String_AngleSign_Second", resourceCulture); }
+        }
+
         internal static string String_AngleUnit_Degree
         {
             get { return ResourceManager.GetString("String_AngleUnit_Degree", resourceCulture); }
+        }
+
+        internal static string String_AngleUnit_Radian
+        {
+            get { return ResourceManager.GetString("String_AngleUnit_Radian", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Acre
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Acre", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Centimeter
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Centimeter", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Decimeter
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Decimeter", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Foot
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Foot", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Inch
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Inch", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Kilometer
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Kilometer", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Meter
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Meter", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Mile
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Mile", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Millimeter
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Millimeter", resourceCulture); }
+        }
+
+        internal static string String_AreaUnit_Yard
+        {
+            get { return ResourceManager.GetString("String_AreaUnit_Yard", resourceCulture); }
         }
 
         internal static string String_Button_Apply
@@ -375,9 +445,49 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_DatasetType_WMS", resourceCulture); }
         }
 
+        internal static string String_DistanceUnit_Centimeter
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Centimeter", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Decimeter
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Decimeter", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Foot
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Foot", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Inch
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Inch", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Kilometer
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Kilometer", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Meter
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Meter", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Mile
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Mile", resourceCulture); }
+        }
+
         internal static string String_DistanceUnit_Millimeter
         {
             get { return ResourceManager.GetString("String_DistanceUnit_Millimeter", resourceCulture); }
+        }
+
+        internal static string String_DistanceUnit_Yard
+        {
+            get { return ResourceManager.GetString("String_DistanceUnit_Yard", resourceCulture); }
         }
 
         internal static string String_EncodeType_Byte
@@ -445,6 +555,36 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_Label_DatabaseName", resourceCulture); }
         }
 
+        internal static string String_LayerProperty_ImageStretchType_Gaussian
+        {
+            get { return ResourceManager.GetString("String_LayerProperty_ImageStretchType_Gaussian", resourceCulture); }
+        }
+
+        internal static string String_LayerProperty_ImageStretchType_HistogramEqualization
+        {
+            get { return ResourceManager.GetString("String_LayerProperty_ImageStretchType_HistogramEqualization", resourceCulture); }
+        }
+
+        internal static string String_LayerProperty_ImageStretchType_HistogramSpecification
+        {
+            get { return ResourceManager.GetString("String_LayerProperty_ImageStretchType_HistogramSpecification", resourceCulture); }
+        }
+
+        internal static string String_LayerProperty_ImageStretchType_MinimumMaximum
+        {
+            get { return ResourceManager.GetString("String_LayerProperty_ImageStretchType_MinimumMaximum", resourceCulture); }
+        }
+
+        internal static string String_LayerProperty_ImageStretchType_None
+        {
+            get { return ResourceManager.GetString("String_LayerProperty_ImageStretchType_None", resourceCulture); }
+        }
+
+        internal static string String_LayerProperty_ImageStretchType_StandardDeviation
+        {
+            get { return ResourceManager.GetString("String_LayerProperty_ImageStretchType_StandardDeviation", resourceCulture); }
+        }
+
         internal static string String_ListView_Detail
         {
             get { return ResourceManager.GetString("String_ListView_Detail", resourceCulture); }
@@ -475,6 +615,71 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_Message_DataSource_Openfail", resourceCulture); }
         }
 
+        internal static string String_PixelFormat_Bit16
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_Bit16", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_Bit32
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_Bit32", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_Bit64
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_Bit64", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_Bit8
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_Bit8", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_Double
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_Double", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_RGB
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_RGB", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_RGBA
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_RGBA", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_Single
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_Single", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_UBit1
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_UBit1", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_UBit16
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_UBit16", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_UBit32
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_UBit32", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_UBit4
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_UBit4", resourceCulture); }
+        }
+
+        internal static string String_PixelFormat_UBit8
+        {
+            get { return ResourceManager.GetString("String_PixelFormat_UBit8", resourceCulture); }
+        }
+
         internal static string String_StringAlignment_Center
         {
             get { return ResourceManager.GetString("String_StringAlignment_Center", resourceCulture); }
@@ -493,6 +698,11 @@ namespace SuperMap.Desktop.Properties
         internal static string String_StringAlignment_Right
         {
             get { return ResourceManager.GetString("String_StringAlignment_Right", resourceCulture); }
+        }
+
+        internal static string String_Title_CloseWorkspace
+        {
+            get { return ResourceManager.GetString("String_Title_CloseWorkspace", resourceCulture); }
         }
 
         internal static string String_ToolBar_Add
@@ -525,9 +735,19 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_ToolBar_Split", resourceCulture); }
         }
 
-        internal static string Toolbox
+        internal static string String_buttonNO
         {
-            get { return ResourceManager.GetString("Toolbox", resourceCulture); }
+            get { return ResourceManager.GetString("String_buttonNO", resourceCulture); }
+        }
+
+        internal static string String_buttonOK
+        {
+            get { return ResourceManager.GetString("String_buttonOK", resourceCulture); }
+        }
+
+        internal static string String_checkMessage
+        {
+            get { return ResourceManager.GetString("String_checkMessage", resourceCulture); }
         }
     }
 }

@@ -7,7 +7,7 @@ namespace SuperMap.UI
 {
     public class Action3DChangedEventArgs : EventArgs
     {
-        public object OldAction { get; set; }
-        public object NewAction { get; set; }
+        public Action3D OldAction { get; set; }
+        public Action3D NewAction { get; set; }
     }
 }

@@ -7,10 +7,10 @@ namespace SuperMap.UI
 {
     public class SceneControl : System.Windows.Forms.UserControl
     {
-        public object Scene { get; set; }
-        public object Action { get; set; }
-        public object Tracking { get; set; }
-        public object Tracked { get; set; }
-        public object ActionChanged { get; set; }
+        public Scene Scene { get; set; }
+        public Action3D Action { get; set; }
+        public event Tracking3DEventHandler Tracking;
+        public event Tracked3DEventHandler Tracked;
+        public event Action3DChangedEventHandler ActionChanged;
     }
 }

@@ -11,9 +11,9 @@ namespace SuperMap.UI
         public double TotalLength { get; set; }
         public double TotalArea { get; set; }
         public double CurrentHeight { get; set; }
-        public object X { get; set; }
-        public object Y { get; set; }
-        public object Z { get; set; }
-        public object Geometry { get; set; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
+        public Geometry3D Geometry { get; set; }
     }
 }

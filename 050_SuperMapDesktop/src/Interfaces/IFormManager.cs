@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public interface IFormManager
+    {
+        int Count { get; set; }
+        bool SaveAll(bool p0);
+        bool CloseAll(bool p0);
+        void CloseAll();
+        IForm this[int index] { get; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Data.BatchEditor: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class BatchEditor
+    {
+        public int MaxRecordCount { get; set; }
+        public void Begin() { }
+        public void Update() { }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Data.CoordSysTranslator: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class CoordSysTranslator
+    {
+        public static void Convert(global::SuperMap.Data.GeoRegion p0, global::SuperMap.Data.PrjCoordSys p1, global::SuperMap.Data.PrjCoordSys p2, global::SuperMap.Data.CoordSysTransParameter p3, global::SuperMap.Data.CoordSysTransMethod p4) { }
+    }
+}

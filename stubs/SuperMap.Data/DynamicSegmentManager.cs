@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Data.DynamicSegmentManager: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class DynamicSegmentManager
+    {
+        public static void GetDynamicSegmentInfos(global::SuperMap.Data.DatasetVector p0) { }
+        public static void RemoveDynamicSegmentInfos(global::SuperMap.Data.DatasetVector p0) { }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Data.Layouts: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class Layouts
+    {
+        public int Count { get; set; }
+        public void Remove(string p0) { }
+    }
+}

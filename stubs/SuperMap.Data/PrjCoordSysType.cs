@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Data.PrjCoordSysType: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum PrjCoordSysType
+    {
+        NonEarth,
+        PCS_NON_EARTH,
+        PCS_EARTH_LONGITUDE_LATITUDE,
+        EarthLongitudeLatitude,
+    }
+}

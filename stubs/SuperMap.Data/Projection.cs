@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Data.Projection: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class Projection
+    {
+        public object Type { get; set; }
+    }
+}
