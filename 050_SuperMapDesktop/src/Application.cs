@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Threading;
-using System.Windows;
 using System.Windows.Forms;
 using System.Xml;
 using SuperMap.Data;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Xml;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -431,9 +432,9 @@ namespace SuperMap.Desktop
 					// The gradient colour equals the back colour, so the panel is painted as a
 					// solid colour.
 					style.BackColorGradient = theme.BackColor;
-					style.BackgroundGradientMode = theme.BackgroundGradientMode;
+					style.BackgroundGradientMode = (Janus.Windows.UI.BackgroundGradientMode)theme.BackgroundGradientMode;
 					style.BackgroundImage = theme.BackgroundImage;
-					style.BackgroundImageDrawMode = theme.BackgroundImageDrawMode;
+					style.BackgroundImageDrawMode = (Janus.Windows.UI.BackgroundImageDrawMode)theme.BackgroundImageDrawMode;
 					style.Blend = theme.Blend;
 					style.BlendGradient = theme.BlendGradient;
 					style.Font = theme.Font;

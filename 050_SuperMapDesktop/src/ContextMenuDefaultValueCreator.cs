@@ -42,6 +42,12 @@ namespace SuperMap.Desktop
             return GetDefaultIndex(newContextMenu, m_rootParent.ContextMenus, 0);
         }
 
+        // Context menus take their key and index from the menu being added (the methods above); as a
+        // plain IDefaultValueCreator they keep the label and key given and take the first free index.
+        string IDefaultValueCreator.GetDefaultLabel(string text) { return text; }
+        string IDefaultValueCreator.GetDefaultKey(string key) { return key; }
+        int IDefaultValueCreator.GetDefaultIndex() { return GetDefaultIndex(null); }
+
         public PluginInfo GetDefaultPluginInfo()
         {
             PluginInfo pInfo = null;

@@ -6,10 +6,7 @@ using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {
-	/// <summary>
-	/// Recordset字段值修改时的 Delegate。
-	/// </summary>
-	public delegate void RecordsetFieldValueChangedEventHandler(object sender,RecordsetFieldValueChangedEventArgs e);	
+	// RecordsetFieldValueChangedEventHandler is declared once, with the other delegates in RecordsetFieldValuerEventHandler.cs.
 
 	/// <summary>
 	/// Recordset字段值修改事件的弱引用委托。

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SuperMap.Data;
 using SuperMap.UI;
+using EditType = SuperMap.Data.EditType;
 
 namespace SuperMap.Desktop
 {

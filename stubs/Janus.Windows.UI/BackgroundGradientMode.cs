@@ -3,7 +3,10 @@ namespace Janus.Windows.UI
 {
     public enum BackgroundGradientMode
     {
-        Vertical,
-        DiagonalBackwards
+        Solid = 1,
+        Vertical = 2,
+        Horizontal = 3,
+        Diagonal = 4,
+        DiagonalBackwards = 5
     }
 }

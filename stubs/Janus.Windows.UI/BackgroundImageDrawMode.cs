@@ -3,6 +3,9 @@ namespace Janus.Windows.UI
 {
     public enum BackgroundImageDrawMode
     {
-        Tile
+        None = 1,
+        Tile = 2,
+        Center = 3,
+        Stretch = 4
     }
 }

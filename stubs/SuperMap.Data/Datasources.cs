@@ -1,11 +1,18 @@
-// Stand-in for the engine's SuperMap.Data.Datasources: plain, only the members that callers use.
+// Stand-in for the engine's SuperMap.Data.Datasources: the datasources of a workspace by index or alias. Without the native engine none can be opened, so it stays empty.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
-    public class Datasources
+    public class Datasources : IEnumerable
     {
-        public int Count { get; set; }
-        public void Close(string p0) { }
+        private readonly List<Datasource> m_datasources = new List<Datasource>();
+
+        public int Count { get { return m_datasources.Count; } }
+        public Datasource this[int index] { get { return m_datasources[index]; } }
+        public Datasource this[string alias] { get { return m_datasources.Find(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)); } }
+        public bool Close(string alias) { return m_datasources.RemoveAll(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)) > 0; }
+        public IEnumerator GetEnumerator() { return m_datasources.GetEnumerator(); }
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         AddNew,
         Delete,
+        Modify,
     }
 }

@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoCoordSys
     {
-        public object GeoDatum { get; set; }
+        public GeoDatum GeoDatum { get; set; }
         public string Name { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoDatum
     {
+        public string Name { get; set; }
+        public object GeoSpheroid { get; set; }
     }
 }

@@ -1,11 +1,18 @@
-// Stand-in for the engine's SuperMap.Data.Maps: plain, only the members that callers use.
+// Stand-in for the engine's SuperMap.Data.Maps: the maps that a workspace holds, by name, each with its XML.
 using System;
+using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
     public class Maps
     {
-        public bool Remove(string p0) { return default; }
-        public int Count { get; set; }
+        private readonly List<string> m_names = new List<string>();
+        private readonly List<string> m_xmls = new List<string>();
+
+        public int Count { get { return m_names.Count; } }
+        public string this[int index] { get { return m_names[index]; } }
+        public int Add(string name, string xml) { m_names.Add(name); m_xmls.Add(xml); return m_names.Count - 1; }
+        public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
+        public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_names.RemoveAt(i); m_xmls.RemoveAt(i); return true; }
     }
 }

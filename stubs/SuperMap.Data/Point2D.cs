@@ -23,5 +23,9 @@ namespace SuperMap.Data
             m_y += dy;
         }
         public static global::SuperMap.Data.Point2D Empty { get; set; }
+        public static bool operator ==(Point2D a, Point2D b) { return a.X == b.X && a.Y == b.Y; }
+        public static bool operator !=(Point2D a, Point2D b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Point2D && this == (Point2D)obj; }
+        public override int GetHashCode() { return X.GetHashCode() ^ Y.GetHashCode(); }
     }
 }

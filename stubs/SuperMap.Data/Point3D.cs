@@ -1,16 +1,23 @@
-// Stand-in for the engine's SuperMap.Data.Point3D: plain, only the members that callers use.
+// Stand-in for the engine's SuperMap.Data.Point3D: a point in 3D, compared by its coordinates.
 using System;
 
 namespace SuperMap.Data
 {
     public struct Point3D
     {
-        public Point3D(double p0, double p1, int p2) { }
+        public Point3D(double x, double y, double z) : this()
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
         public double X { get; set; }
         public double Y { get; set; }
-        public Point3D(int p0, int p1, int p2) { }
-        public static global::SuperMap.Data.Point3D Empty { get; set; }
         public double Z { get; set; }
-        public Point3D(object p0, object p1, object p2) { }
+        public static Point3D Empty { get { return new Point3D(); } }
+        public static bool operator ==(Point3D a, Point3D b) { return a.X == b.X && a.Y == b.Y && a.Z == b.Z; }
+        public static bool operator !=(Point3D a, Point3D b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Point3D && this == (Point3D)obj; }
+        public override int GetHashCode() { return X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode(); }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Recordset
+    public class Recordset : IDisposable
     {
         public int RecordCount { get; set; }
         public void Close() { }

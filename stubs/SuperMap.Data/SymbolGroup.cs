@@ -7,8 +7,9 @@ namespace SuperMap.Data
     {
         public string Name { get; set; }
         public SymbolGroups ChildGroups { get; set; }
-        public int Count { get; set; }
+        public int Count { get { return m_symbols.Count; } }
         public SymbolLibrary Library { get; set; }
-        public Symbol this[int index] { get { return null; } }
+        public Symbol this[int index] { get { return m_symbols[index]; } }
+        private readonly System.Collections.Generic.List<Symbol> m_symbols = new System.Collections.Generic.List<Symbol>();
     }
 }

@@ -1,12 +1,17 @@
-// Stand-in for the engine's SuperMap.Data.SymbolGroups: plain, only the members that callers use.
+// Stand-in for the engine's SuperMap.Data.SymbolGroups: the child groups of a symbol group, created by name.
 using System;
+using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
     public class SymbolGroups
     {
-        public bool Contains(string p0) { return default; }
-        public int Count { get; set; }
-        public global::SuperMap.Data.SymbolGroup Create(string p0) { return default; }
+        private readonly List<SymbolGroup> m_groups = new List<SymbolGroup>();
+
+        public int Count { get { return m_groups.Count; } }
+        public SymbolGroup this[int index] { get { return m_groups[index]; } }
+        public SymbolGroup this[string name] { get { return m_groups.Find(g => g.Name == name); } }
+        public bool Contains(string name) { return this[name] != null; }
+        public SymbolGroup Create(string name) { SymbolGroup group = new SymbolGroup(); group.Name = name; m_groups.Add(group); return group; }
     }
 }

@@ -5,6 +5,6 @@ namespace SuperMap.Data
 {
     public class SymbolMarkerStroke
     {
-        public object Type { get; set; }
+        public StrokeType Type { get; set; }
     }
 }

@@ -5,5 +5,5 @@ using SuperMap.Mapping;
 
 namespace SuperMap.Realspace
 {
-    public delegate void ScreenLayer3DClearedEventHandler(object sender, ScreenLayer3DClearedEventArgs e);
+    public delegate void ScreenLayer3DClearedEventHandler(object sender, EventArgs e);
 }

@@ -74,5 +74,6 @@ namespace SuperMap.UI
         CreateSector,
         CreateStar,
         CreateTriangle,
+        SelectTrackingObjects,
     }
 }

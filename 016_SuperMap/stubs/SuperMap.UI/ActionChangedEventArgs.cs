@@ -7,6 +7,8 @@ namespace SuperMap.UI
 {
     public class ActionChangedEventArgs : EventArgs
     {
-        public ActionChangedEventArgs(global::SuperMap.UI.Action p0, global::SuperMap.UI.Action p1) { }
+        public ActionChangedEventArgs(global::SuperMap.UI.Action p0, global::SuperMap.UI.Action p1) { OldAction = p0; NewAction = p1; }
+        public global::SuperMap.UI.Action OldAction { get; private set; }
+        public global::SuperMap.UI.Action NewAction { get; private set; }
     }
 }

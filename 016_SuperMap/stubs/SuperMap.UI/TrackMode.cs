@@ -9,5 +9,7 @@ namespace SuperMap.UI
     {
         EditGeoMap,
         Map,
+        Track,
+        Edit,
     }
 }

@@ -59,6 +59,12 @@ namespace SuperMap.Desktop.UI
         FolderBrowser
     }
 
+    internal enum GroupBoxTitleType
+    {
+        None,
+        CheckBox
+    }
+
     /// <summary>
     /// Implemented by dock panels whose contents are refreshed on a timer; UpdateControl is invoked
     /// on each tick.

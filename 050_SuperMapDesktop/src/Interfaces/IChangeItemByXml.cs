@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IChangeItemByXml
+    internal interface IChangeItemByXml
     {
         XMLCommandBase XMLElements { get; set; }
     }

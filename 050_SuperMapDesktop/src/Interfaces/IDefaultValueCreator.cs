@@ -1,15 +1,17 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using SuperMap.Data;
-
 namespace SuperMap.Desktop
 {
-    public interface IDefaultValueCreator
+    /// <summary>
+    /// Gives new XML interface elements their default values: a label and a key not yet taken, the
+    /// smallest free index, and the plugin that they belong to.
+    /// </summary>
+    internal interface IDefaultValueCreator
     {
-        global::SuperMap.Desktop.PluginInfo GetDefaultPluginInfo();
-        string GetDefaultLabel(string p0);
-        string GetDefaultKey(string p0);
+        string GetDefaultLabel(string text);
+
+        string GetDefaultKey(string key);
+
         int GetDefaultIndex();
+
+        PluginInfo GetDefaultPluginInfo();
     }
 }

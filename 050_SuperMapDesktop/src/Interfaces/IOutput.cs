@@ -1,14 +1,32 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
+    /// <summary>
+    /// The output window: messages, exceptions and log lines of the desktop and its plugins.
+    /// </summary>
     public interface IOutput
     {
-        void Output(string p0, object p1);
-        void Output(global::System.Exception p0, object p1, global::SuperMap.Desktop.FunctionID p2);
-        void Output(string p0);
+        string this[int line] { get; }
+
+        int LineCount { get; }
+
+        int MaxLineCount { get; set; }
+
+        bool IsWordWrapped { get; set; }
+
+        bool IsTimePrefixAdded { get; set; }
+
+        string TimePrefixFormat { get; set; }
+
+        void Output(string message);
+
+        void Output(string message, InfoType type);
+
+        void Output(Exception ex, InfoType type, FunctionID funID);
+
+        void ClearOutput();
+
+        event OutputtingEventHandler Outputting;
     }
 }

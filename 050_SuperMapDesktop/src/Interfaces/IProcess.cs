@@ -5,11 +5,11 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IProcess
+    internal interface IProcess
     {
         int ID { get; set; }
         global::SuperMap.Desktop.IProcess GroupProcess { get; set; }
-        List<IProcess> ChildProcesses { get; set; }
+        List<IProcess> ChildProcesses { get; }
         IControlProcess ControlProcess { get; set; }
         global::SuperMap.Desktop.State State { get; set; }
         global::System.Drawing.Point NodeLocation { get; set; }
@@ -19,9 +19,9 @@ namespace SuperMap.Desktop
         string ClassName { get; set; }
         global::SuperMap.Desktop.NodeType NodeType { get; set; }
         bool IsActive { get; set; }
-        global::System.Drawing.Bitmap FillImage { get; set; }
+        global::System.Drawing.Image FillImage { get; set; }
         string HelpText { get; set; }
-        global::System.Drawing.Bitmap HelpImage { get; set; }
+        global::System.Drawing.Image HelpImage { get; set; }
         bool CanExecute { get; set; }
     }
 }

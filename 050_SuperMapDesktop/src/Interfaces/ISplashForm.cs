@@ -1,13 +1,19 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
-using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
+    /// <summary>
+    /// The splash window shown while the desktop starts.
+    /// </summary>
     public interface ISplashForm
     {
-        global::System.Drawing.Bitmap BackgroundImage { get; set; }
-        System.Windows.Forms.Control.ControlCollection Controls { get; set; }
+        Image BackgroundImage { get; set; }
+
+        Control.ControlCollection Controls { get; }
+
+        void Show();
+
+        void Close();
     }
 }

@@ -1,13 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using SuperMap.Data;
-
 namespace SuperMap.Desktop
 {
-    public interface IXMLCreator
+    /// <summary>
+    /// Creates the child elements of an XML interface element (ribbon items, menu items, dock bars)
+    /// by their command type, with the default values that its creator gives new elements.
+    /// </summary>
+    internal interface IXMLCreator
     {
-        global::SuperMap.Desktop.RibbonCommandDefaultValueCreator DefaultValueCreator { get; set; }
-        global::SuperMap.Desktop.XMLCommandBase CreateElement(global::SuperMap.Desktop.XMLCommandType p0);
+        IDefaultValueCreator DefaultValueCreator { get; set; }
+
+        XMLCommandBase CreateElement(XMLCommandType commandType);
     }
 }

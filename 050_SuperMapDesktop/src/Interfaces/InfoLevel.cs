@@ -1,12 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using SuperMap.Data;
-
 namespace SuperMap.Desktop
 {
+    /// <summary>
+    /// The level of a message written to the output window.
+    /// </summary>
     public enum InfoLevel
     {
         Debug,
+        Info,
+        Warning,
+        Error
     }
 }

@@ -1,13 +1,18 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using SuperMap.Data;
-
 namespace SuperMap.Desktop
 {
+    /// <summary>
+    /// The kind of a message written to the output window.
+    /// </summary>
     public enum InfoType
     {
-        Exception,
         Information,
+        StatusInfo,
+        Warning,
+        Warn,
+        Error,
+        Fail,
+        Failed,
+        Fatal,
+        Exception
     }
 }

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI;
 using CommonToolkit = SuperMap.Desktop.CommonToolkit;
+using FrameStyle = Janus.Windows.EditControls.FrameStyle;
 
 namespace SuperMap.Desktop.UI
 {
@@ -904,7 +905,7 @@ namespace SuperMap.Desktop.UI
                     m_tabGroupBox.FormatStyle.Blend = 1 - style.Blend;
                 }
 
-                m_tabGroupBox.FormatStyle.BackgroundGradientMode = BackgroundGradientMode.Vertical;
+                m_tabGroupBox.FormatStyle.BackgroundGradientMode = Janus.Windows.UI.BackgroundGradientMode.Vertical;
                 m_tabGroupBox.FormatStyle.ForeColorAlphaMode = AlphaMode.UseAlpha;
 
                 Bitmap image = new Bitmap(targetBounds.Width, targetBounds.Height);

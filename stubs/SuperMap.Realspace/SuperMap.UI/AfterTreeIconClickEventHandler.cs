@@ -5,5 +5,5 @@ using SuperMap.Mapping;
 
 namespace SuperMap.UI
 {
-    public delegate void AfterTreeIconClickEventHandler(object sender, AfterTreeIconClickEventArgs e);
+    public delegate void AfterTreeIconClickEventHandler(object sender, AfterIconClickEventArgs e);
 }

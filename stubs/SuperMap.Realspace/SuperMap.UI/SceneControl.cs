@@ -1,5 +1,6 @@
 // Stand-in for the engine's SuperMap.UI.SceneControl: plain, only the members that callers use.
 using System;
+using SuperMap.Realspace;
 using SuperMap.Data;
 using SuperMap.Mapping;
 
