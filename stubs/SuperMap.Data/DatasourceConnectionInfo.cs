@@ -5,6 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasourceConnectionInfo
     {
-        public object Server { get; set; }
+        public string Server { get; set; }
     }
 }

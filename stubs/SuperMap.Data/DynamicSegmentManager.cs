@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class DynamicSegmentManager
     {
-        public static void GetDynamicSegmentInfos(global::SuperMap.Data.DatasetVector p0) { }
+        public static DynamicSegmentInfo[] GetDynamicSegmentInfos(global::SuperMap.Data.DatasetVector p0) { return new DynamicSegmentInfo[0]; }
         public static void RemoveDynamicSegmentInfos(global::SuperMap.Data.DatasetVector p0) { }
     }
 }

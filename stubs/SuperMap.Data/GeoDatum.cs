@@ -6,6 +6,6 @@ namespace SuperMap.Data
     public class GeoDatum
     {
         public string Name { get; set; }
-        public object GeoSpheroid { get; set; }
+        public GeoSpheroid GeoSpheroid { get; set; }
     }
 }

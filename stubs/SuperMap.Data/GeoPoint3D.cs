@@ -7,6 +7,5 @@ namespace SuperMap.Data
     {
         public GeoPoint3D(object p0, object p1, int p2) { }
         public GeoPoint3D(object p0) { }
-        public object Style3D { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         public double Axis { get; set; }
         public double Flatten { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -13,6 +13,6 @@ namespace SuperMap.Data
         public int LineWidth { get; set; }
         public global::System.Drawing.Color FillForeColor { get; set; }
         public AltitudeMode AltitudeMode { get; set; }
-        public GeoStyle3D Clone() { return default; }
+        public GeoStyle3D Clone() { return (GeoStyle3D)MemberwiseClone(); }
     }
 }

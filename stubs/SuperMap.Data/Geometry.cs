@@ -15,6 +15,6 @@ namespace SuperMap.Data
         public void Rotate(object p0, double p1) { }
         public GeoStyle Style { get; set; }
         public global::SuperMap.Data.Geometry ToLine(int p0) { return default; }
-        public global::SuperMap.Data.GeoLine3D Clone() { return default; }
+        public virtual Geometry Clone() { return (Geometry)MemberwiseClone(); }
     }
 }

@@ -5,15 +5,15 @@ namespace SuperMap.Data
 {
     public class PrjParameter
     {
-        public object CentralMeridian { get; set; }
-        public object CentralParallel { get; set; }
+        public double CentralMeridian { get; set; }
+        public double CentralParallel { get; set; }
         public object StandardParallel1 { get; set; }
         public object StandardParallel2 { get; set; }
-        public object FalseEasting { get; set; }
-        public object FalseNorthing { get; set; }
-        public object ScaleFactor { get; set; }
-        public object Azimuth { get; set; }
-        public object FirstPointLongitude { get; set; }
-        public object SecondPointLongitude { get; set; }
+        public double FalseEasting { get; set; }
+        public double FalseNorthing { get; set; }
+        public double ScaleFactor { get; set; }
+        public double Azimuth { get; set; }
+        public double FirstPointLongitude { get; set; }
+        public double SecondPointLongitude { get; set; }
     }
 }

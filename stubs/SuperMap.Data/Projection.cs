@@ -5,6 +5,6 @@ namespace SuperMap.Data
 {
     public class Projection
     {
-        public object Type { get; set; }
+        public ProjectionType Type { get; set; }
     }
 }

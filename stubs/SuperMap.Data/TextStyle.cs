@@ -14,7 +14,7 @@ namespace SuperMap.Data
         public double FontHeight { get; set; }
         public global::System.Drawing.Color ForeColor { get; set; }
         public bool IsSizeFixed { get; set; }
-        public object Alignment { get; set; }
+        public TextAlignment Alignment { get; set; }
         public global::System.Drawing.Color BackColor { get; set; }
         public bool Outline { get; set; }
     }

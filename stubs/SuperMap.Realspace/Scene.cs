@@ -14,9 +14,9 @@ namespace SuperMap.Realspace
         public void EnsureVisible(object p0) { }
         public global::System.Drawing.Point GlobeToPixel(global::SuperMap.Data.Point3D p0) { return default; }
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0) { return default; }
-        public object TrackingLayer { get; set; }
+        public TrackingLayer3D TrackingLayer { get; set; }
         public void Refresh() { }
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return default; }
-        public object GlobalImage { get; set; }
+        public GlobalImage GlobalImage { get; set; }
     }
 }

@@ -16,5 +16,6 @@ namespace SuperMap.Mapping
         public int IndexOf(global::SuperMap.Mapping.LayerGroup p0) { return default; }
         public void CppDispose() { }
         public string GetAvailableCaption(string p0) { return default; }
+        public int IndexOf(global::SuperMap.Mapping.Layer p0) { return m_layerList == null ? -1 : m_layerList.IndexOf(p0); }
     }
 }

@@ -1,0 +1,18 @@
+// Stand-in for the engine's SuperMap.Realspace.TrackingLayer3D: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class TrackingLayer3D
+    {
+        public int IndexOf(string p0) { return default; }
+        public void Add(global::SuperMap.Data.Geometry p0, string p1) { }
+        public void Set(int p0, global::SuperMap.Data.Geometry p1) { }
+        public void Remove(int p0) { }
+        public void Add(global::SuperMap.Data.GeoText3D p0, string p1) { }
+        public void Add(global::SuperMap.Data.GeoLine3D p0, string p1) { }
+        public void Add(global::SuperMap.Data.GeoPoint3D p0, string p1) { }
+        public void Add(global::SuperMap.Data.GeoRegion3D p0, string p1) { }
+    }
+}
