@@ -1743,12 +1743,14 @@ namespace SuperMap.Desktop
         TransformInput = 131076, /*查看输入数据*/
         TransformOutput = 131077, /*查看输出数据*/
         TransformComputeError = 131078, /*执行错误*/
-        /// <summary>
-        /// This is the last member and has no trailing comma. Add a comma here before appending
-        /// another member.
-        /// </summary>
-        TransformExecute = 131079 /*执行节点*/
+        TransformExecute = 131079, /*执行节点*/
 
         #endregion
+
+        /// <summary>
+        /// The desktop's start, as the executable records it. This is the last member and has no
+        /// trailing comma. Add a comma here before appending another member.
+        /// </summary>
+        applicationActivate = 602900
     }
 }
