@@ -1,14 +1,12 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using SuperMap.Data;
-
 namespace SuperMap.Desktop
 {
+    /// <summary>
+    /// How the desktop is licensed: not at all, for a trial, or in full.
+    /// </summary>
     public enum LicenseMode
     {
         NoLicense,
         TrialVersion,
-        FormalVersion,
+        FormalVersion
     }
 }

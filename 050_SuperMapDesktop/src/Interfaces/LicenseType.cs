@@ -1,24 +1,25 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
+    /// <summary>
+    /// The desktop products that the licence grants: one edition bit and the module bits, OR-ed together.
+    /// </summary>
+    [Flags]
     public enum LicenseType
     {
-        Desktop_None,
-        Desktop_iDesktopAdvance,
-        Desktop_iDesktopProfessional,
-        Desktop_iDesktopStandard,
-        Desktop_Topology,
-        Desktop_TrafficNetwork,
-        Desktop_FacilityNetwork,
-        Desktop_Spatial,
-        Desktop_Chart,
-        Desktop_GeoProcesser,
-        Desktop_RealspaceSpatialAnalyst,
-        Desktop_RealspaceEffect,
-        Desktop_RealspaceNetworkAnalyst,
+        Desktop_None = 0,
+        Desktop_iDesktopAdvance = 1 << 0,
+        Desktop_iDesktopProfessional = 1 << 1,
+        Desktop_iDesktopStandard = 1 << 2,
+        Desktop_Topology = 1 << 3,
+        Desktop_TrafficNetwork = 1 << 4,
+        Desktop_FacilityNetwork = 1 << 5,
+        Desktop_Spatial = 1 << 6,
+        Desktop_Chart = 1 << 7,
+        Desktop_GeoProcesser = 1 << 8,
+        Desktop_RealspaceSpatialAnalyst = 1 << 9,
+        Desktop_RealspaceEffect = 1 << 10,
+        Desktop_RealspaceNetworkAnalyst = 1 << 11
     }
 }

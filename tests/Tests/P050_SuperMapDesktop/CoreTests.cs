@@ -1,0 +1,170 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Xml;
+using SuperMap.Desktop;
+using Xunit;
+using Resources = SuperMap.Desktop.Properties.CoreResources;
+
+namespace Tests.P050_SuperMapDesktop
+{
+    /// <summary>A plugin of this assembly, made by the core from a plugin configuration.</summary>
+    public class RecordingPlugin : Plugin
+    {
+        public RecordingPlugin(PluginInfo pluginInfo) : base(pluginInfo) { }
+
+        public bool Initialized { get; private set; }
+
+        public override bool Initialize()
+        {
+            Initialized = true;
+            return true;
+        }
+    }
+
+    /// <summary>A command action of this assembly, named by a ribbon button.</summary>
+    public class RecordingCtrlAction : CtrlAction
+    {
+        public static int Runs;
+
+        public RecordingCtrlAction(IBaseItem caller, IForm formClass) : base(caller, formClass) { }
+
+        public override void Run()
+        {
+            Runs++;
+        }
+    }
+
+    /// <summary>The core's jobs behind the licence check, each in a domain of its own (see DesktopDomain).</summary>
+    [Collection("Windows Forms")]
+    public class CoreTests
+    {
+        private const string Ns = "http://www.supermap.com.cn/desktop";
+
+        private static string PluginConfig()
+        {
+            return "<plugin xmlns=\"" + Ns + "\" name=\"Recording\" author=\"tests\" description=\"a plugin of the tests\" url=\"\">"
+                + "<runtime loadOrder=\"1\" assemblyName=\"Tests.dll\" className=\"Tests.P050_SuperMapDesktop.RecordingPlugin\" /></plugin>";
+        }
+
+        private static void StartApplication()
+        {
+            SuperMap.Desktop.Application.ActiveApplication = new SuperMap.Desktop.Application();
+        }
+
+        [Fact]
+        public void PluginConfigurationMakesAndLoadsThePluginItNames()
+        {
+            Assert.Equal("RecordingPlugin Recording initialized", Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            StartApplication();
+            string file = Path.Combine(Support.Programs.NewFolder("p050plugin"), "Recording.config");
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + PluginConfig());
+            Plugin plugin = _ProcessPlugin.CreatePluginFromConfigFile(file);
+            SuperMap.Desktop.Application.ActiveApplication.PluginManager.Load(plugin, -1);
+            return plugin.GetType().Name + " " + plugin.PluginInfo.Name + (((RecordingPlugin)plugin).Initialized ? " initialized" : " not initialized");
+        }
+
+        [Fact]
+        public void ConfigurationWithoutRuntimeGivesNoPlugin()
+        {
+            Assert.True(Support.DesktopDomain.Run(LoadBrokenPlugin));
+        }
+
+        private static bool LoadBrokenPlugin()
+        {
+            StartApplication();
+            string file = Path.Combine(Support.Programs.NewFolder("p050noruntime"), "Broken.config");
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><plugin xmlns=\"" + Ns + "\" name=\"Broken\" author=\"\" description=\"\" url=\"\" />");
+            return _ProcessPlugin.CreatePluginFromConfigFile(file) == null;
+        }
+
+        [Fact]
+        public void RibbonButtonBuildsAndRunsTheCtrlActionItNames()
+        {
+            Assert.Equal("Tests.P050_SuperMapDesktop.RecordingCtrlAction ran 1", Support.DesktopDomain.Run(RunRibbonButton));
+        }
+
+        private static string RunRibbonButton()
+        {
+            StartApplication();
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<toolbox><ribbon><tabs><tab id=\"Start\" label=\"Start\" index=\"0\">"
+                + "<group id=\"Tools\" label=\"Tools\" index=\"0\">"
+                + "<button id=\"Record\" label=\"Record\" index=\"0\" onAction=\"Tests.P050_SuperMapDesktop.RecordingCtrlAction\" assemblyName=\"Tests.dll\" />"
+                + "</group></tab></tabs></ribbon></toolbox>");
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(PluginConfig()));
+            ribbon.Load(document);
+            XMLCommand button = (XMLCommand)ribbon.Tabs[0].Items[0].Items[0];
+            button.BuildCtrlAction(null, null);
+            button.CtrlAction.Run();
+            return button.CtrlActionClass + " ran " + RecordingCtrlAction.Runs;
+        }
+
+        [Fact]
+        public void StatusBarAndContextMenuXmlAreRead()
+        {
+            Assert.Equal("1 status bar, 1 context menu", Support.DesktopDomain.Run(ReadStatusBarsAndMenus));
+        }
+
+        private static string ReadStatusBarsAndMenus()
+        {
+            StartApplication();
+            PluginInfo info = PluginInfo.FromConfig(PluginConfig());
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<uiDefinition><statusbars><statusbar id=\"MapBar\" formClass=\"Map\" /></statusbars>"
+                + "<contextMenus><contextMenu id=\"LayerMenu\" label=\"Layer\" /></contextMenus></uiDefinition>");
+            XMLStatusBars statusBars = new XMLStatusBars(info);
+            statusBars.Load(document);
+            XMLContextMenus contextMenus = new XMLContextMenus(info);
+            contextMenus.Load(document);
+            return statusBars.StatusBars.Count + " status bar, " + contextMenus.ContextMenus.Count + " context menu";
+        }
+
+        [Fact]
+        public void LicenceStandInRefusesSoTheLicenceIsNotAvailable()
+        {
+            Assert.Equal("NoLicense False False LicenseException", Support.DesktopDomain.Run(CheckLicence));
+        }
+
+        private static string CheckLicence()
+        {
+            StartApplication();
+            CommonToolkit.ApplicationInfoWrap.ValidateDesktopType();
+            string result = CommonToolkit.ApplicationInfoWrap.LicenseMode + " " + CommonToolkit.ApplicationInfoWrap.IsDesktop() + " " + CommonToolkit.ApplicationInfoWrap.IsLicenseAvailable();
+            try
+            {
+                SuperMap.Desktop.Application.ActiveApplication.Initialize();
+                return result + " initialized";
+            }
+            catch (LicenseException)
+            {
+                return result + " LicenseException";
+            }
+        }
+
+        [Fact]
+        public void RemainingTimeTipCountsWholeDaysThenHours()
+        {
+            Func<LicenseMode, TimeSpan, string> tip = CommonToolkit.ApplicationInfoWrap.GetLicenseRemainTimeTip;
+
+            Assert.Equal(string.Format(Resources.String_Label_SuggestionDay, 2), tip(LicenseMode.TrialVersion, TimeSpan.FromDays(2.9)));
+            Assert.Equal(string.Format(Resources.String_Label_SuggestionDay, 90), tip(LicenseMode.TrialVersion, TimeSpan.FromDays(400)));
+            Assert.Equal(string.Format(Resources.String_Label_SuggestionHour, 5), tip(LicenseMode.TrialVersion, TimeSpan.FromHours(5.7)));
+            Assert.Equal(string.Format(Resources.String_Label_SuggestionHour, 0.5), tip(LicenseMode.TrialVersion, TimeSpan.FromHours(0.46)));
+        }
+
+        [Fact]
+        public void RemainingTimeTipForExpiredOrMissingLicence()
+        {
+            Func<LicenseMode, TimeSpan, string> tip = CommonToolkit.ApplicationInfoWrap.GetLicenseRemainTimeTip;
+
+            Assert.Equal(Resources.String_Label_InvalidationSuggestion, tip(LicenseMode.TrialVersion, TimeSpan.FromHours(-1)));
+            Assert.Equal(Resources.String_Label_NoLicenseSuggestion, tip(LicenseMode.NoLicense, TimeSpan.FromDays(5)));
+            Assert.Equal(Resources.String_Label_InvalidationSuggestion, tip(LicenseMode.FormalVersion, TimeSpan.FromDays(5)));
+        }
+    }
+}
