@@ -7,5 +7,13 @@ namespace SuperMap.Desktop
 {
     public interface IBaseItem
     {
+        global::SuperMap.Desktop.ICtrlAction CtrlAction { get; set; }
+        string ID { get; set; }
+        int Index { get; set; }
+        global::SuperMap.Desktop.IBaseItem RibbonContainer { get; }
+        global::SuperMap.Desktop.IRibbonTip Tip { get; set; }
+        string Text { get; set; }
+        bool Enabled { get; set; }
+        bool Visible { get; set; }
     }
 }

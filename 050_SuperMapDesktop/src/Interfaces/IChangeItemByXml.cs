@@ -8,5 +8,6 @@ namespace SuperMap.Desktop
     internal interface IChangeItemByXml
     {
         XMLCommandBase XMLElements { get; set; }
+        void Remove(int index);
     }
 }

@@ -7,5 +7,9 @@ namespace SuperMap.Desktop
 {
     public interface IComboBoxItem
     {
+        string Text { get; set; }
+        global::System.Drawing.Bitmap Image { get; set; }
+        string Name { get; set; }
+        object Data { get; set; }
     }
 }

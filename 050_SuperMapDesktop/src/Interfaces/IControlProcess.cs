@@ -5,10 +5,13 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IControlProcess
+    internal interface IControlProcess
     {
         bool Enable { get; set; }
         bool IsReady { get; set; }
         void Run();
+        global::SuperMap.Desktop.IProcess Process { get; set; }
+        void TransferParas(global::SuperMap.Desktop.IProcess preProcess);
+        void UpdateSourceData();
     }
 }

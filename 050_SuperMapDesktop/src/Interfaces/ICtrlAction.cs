@@ -10,5 +10,8 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IBaseItem Caller { get; set; }
         string HelpURL { get; set; }
         void Run();
+        bool Enable();
+        global::System.Windows.Forms.CheckState Check();
+        global::SuperMap.Desktop.IForm FormClass { get; set; }
     }
 }

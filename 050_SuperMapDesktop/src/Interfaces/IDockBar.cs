@@ -17,5 +17,7 @@ namespace SuperMap.Desktop
         Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
         global::System.Windows.Forms.DockStyle DockStyle { get; set; }
         bool AutoHide { get; set; }
+        global::System.Windows.Forms.Control Control { get; set; }
+        void Build();
     }
 }

@@ -9,5 +9,7 @@ namespace SuperMap.Desktop
     {
         bool NeedSave { get; set; }
         bool Actived { get; set; }
+        bool FullScreen { get; set; }
+        global::SuperMap.Desktop.IStatusBar StatusBar { get; }
     }
 }

@@ -9,5 +9,11 @@ namespace SuperMap.Desktop
     {
         IFormManager FormManager { get; set; }
         IDockBarManager DockBarManager { get; set; }
+        global::SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }
+        global::SuperMap.Desktop.IRecentFileManager RecentFileManager { get; }
+        MdiFormType MdiFormType { get; set; }
+        global::SuperMap.Desktop.IMdiTabGroupManager MdiTabGroupManager { get; }
+        global::SuperMap.Desktop.IStatusBarManager StatusBarManager { get; }
+        global::SuperMap.Desktop.IContextMenuManager ContextMenuManager { get; }
     }
 }

@@ -12,5 +12,7 @@ namespace SuperMap.Desktop
         bool CloseAll(bool p0);
         void CloseAll();
         IForm this[int index] { get; }
+        global::SuperMap.Desktop.IForm ActiveForm { get; set; }
+        void BindForms(global::SuperMap.Desktop.IForm[] forms, bool autoLayoutWindows);
     }
 }

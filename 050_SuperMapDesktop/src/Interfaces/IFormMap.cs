@@ -8,5 +8,8 @@ namespace SuperMap.Desktop
     public interface IFormMap : IForm
     {
         SuperMap.UI.MapControl MapControl { get; set; }
+        object ActiveLayers { get; set; }
+        global::SuperMap.Desktop.ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
+        global::System.EventHandler ActiveLayersChanged { get; set; }
     }
 }

@@ -8,5 +8,8 @@ namespace SuperMap.Desktop
     public interface IFormScene : IForm
     {
         global::SuperMap.UI.SceneControl SceneControl { get; set; }
+        global::SuperMap.Desktop.ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
+        global::System.EventHandler ActiveLayer3DsChanged { get; set; }
+        object ActiveLayer3Ds { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IFormSuperTabular : IForm
     {
+        global::SuperMap.Desktop.UI.ISuperTabular SuperTabular { get; }
     }
 }

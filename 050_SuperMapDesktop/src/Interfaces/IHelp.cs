@@ -7,5 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IHelp
     {
+        string HelpURL { get; set; }
     }
 }

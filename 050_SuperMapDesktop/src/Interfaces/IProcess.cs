@@ -23,5 +23,16 @@ namespace SuperMap.Desktop
         string HelpText { get; set; }
         global::System.Drawing.Image HelpImage { get; set; }
         bool CanExecute { get; set; }
+        global::System.Drawing.Rectangle NodeRect { get; }
+        global::System.Drawing.Size NodeSize { get; set; }
+        bool IsReady { get; }
+        global::System.Collections.Generic.List<global::SuperMap.Desktop.IProcess> PreProcessNodes { get; }
+        string ErrorText { get; set; }
+        bool IsPreProcessNodesReady();
+        void Draw(global::System.Drawing.Graphics g, global::System.Drawing.Point mouseLocation);
+        global::System.Drawing.Font NodeFont { get; set; }
+        bool IsPreProcessNodesFinished();
+        void Run();
+        int ProgressValue { get; set; }
     }
 }

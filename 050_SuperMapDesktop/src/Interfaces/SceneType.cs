@@ -7,5 +7,7 @@ namespace SuperMap.Desktop
 {
     public enum SceneType
     {
+        GLOBE,
+        Globe,
     }
 }

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public interface IFormTransformation
+    {
+        object TargetMapControl { get; set; }
+        object ReferenceMapControl { get; set; }
+    }
+}

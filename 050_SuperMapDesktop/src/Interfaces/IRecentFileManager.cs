@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public interface IRecentFileManager
+    {
+        int Count { get; }
+    }
+}
