@@ -5022,5 +5022,103 @@ namespace SuperMap.Desktop.UI.Properties {
                 return ResourceManager.GetString("String_Yes", resourceCulture);
             }
         }
+        
+        internal static System.Drawing.Bitmap Image_Dataset_Unknown_Normal {
+            get {
+                object obj = ResourceManager.GetObject("Image_Dataset_Unknown_Normal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Dataset_WMS_Normal {
+            get {
+                object obj = ResourceManager.GetObject("Image_Dataset_WMS_Normal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_ImageCache2D {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_ImageCache2D", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_ImageLayer3DMap {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_ImageLayer3DMap", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_KMLLayer {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_KMLLayer", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_LabelUniform {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_LabelUniform", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_ModelCache {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_ModelCache", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_VectorCustom {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_VectorCustom", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_VectorModelCache_Back {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_VectorModelCache_Back", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_VectorRanges {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_VectorRanges", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DManager_VectorUnique {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DManager_VectorUnique", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer3DTree_Theme3DGraph {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer3DTree_Theme3DGraph", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer_NetPoint {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer_NetPoint", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_Layer_NetPoint3D {
+            get {
+                object obj = ResourceManager.GetObject("Image_Layer_NetPoint3D", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
