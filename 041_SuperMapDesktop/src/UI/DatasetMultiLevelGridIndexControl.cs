@@ -53,14 +53,14 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		private void ProcessUIString()
 		{
-			this.m_groupBox.Text = Properties.CoreResources.String_GroupBoxParameter;
-			this.m_labelDescription.Text = Properties.CoreResources.String_Label_Description;
-			this.m_labelGridCenter.Text = Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridCenter;
-			this.m_labelGridCenterX.Text = Properties.Resources.String_Coordinate_X;
-			this.m_labelGridCenterY.Text = Properties.Resources.String_Coordinate_Y;
-			this.m_labelGridSize0.Text = Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridSize0;
-			this.m_labelGridSize1.Text = Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridSize1;
-			this.m_labelGridSize2.Text = Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridSize2;
+			this.m_groupBox.Text = Desktop.Properties.CoreResources.String_GroupBoxParameter;
+			this.m_labelDescription.Text = Desktop.Properties.CoreResources.String_Label_Description;
+			this.m_labelGridCenter.Text = Desktop.Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridCenter;
+			this.m_labelGridCenterX.Text = Desktop.Properties.Resources.String_Coordinate_X;
+			this.m_labelGridCenterY.Text = Desktop.Properties.Resources.String_Coordinate_Y;
+			this.m_labelGridSize0.Text = Desktop.Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridSize0;
+			this.m_labelGridSize1.Text = Desktop.Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridSize1;
+			this.m_labelGridSize2.Text = Desktop.Properties.CoreResources.String_DatasetMultiLevelGridIndexControl_GridSize2;
 		}
 
 		private void InitialMultiGridLevelIndexInfo()
@@ -87,7 +87,7 @@ namespace SuperMap.Desktop.UI
 				}
 				// The description text is set on every load of the array, whatever the dataset
 				// count.
-				this.m_textBoxMTIndex.Text = Properties.CoreResources.String_MultiLevelGridIndxDescription;
+				this.m_textBoxMTIndex.Text = Desktop.Properties.CoreResources.String_MultiLevelGridIndxDescription;
 			}
 			catch
 			{ }

@@ -39,9 +39,9 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private void ProcessUIString()
         {          
-            this.m_labelMarkerAngle.Text = Properties.CoreResources.String_SymbolStyleMarkerPicker_LabelMarkerAngle;
-            this.m_labelMarkerColor.Text = Properties.CoreResources.String_SymbolStyleMarkerPicker_LabelMarkerColer;
-            this.m_labelMarkerSize.Text = Properties.CoreResources.String_SymbolStyleMarkerPicker_LabelMarkerSize;
+            this.m_labelMarkerAngle.Text = Desktop.Properties.CoreResources.String_SymbolStyleMarkerPicker_LabelMarkerAngle;
+            this.m_labelMarkerColor.Text = Desktop.Properties.CoreResources.String_SymbolStyleMarkerPicker_LabelMarkerColer;
+            this.m_labelMarkerSize.Text = Desktop.Properties.CoreResources.String_SymbolStyleMarkerPicker_LabelMarkerSize;
         }
 
         private void m_listViewSymbol_SymbolIDChanged(object sender, _SymbolIDChangedEventArgs e)

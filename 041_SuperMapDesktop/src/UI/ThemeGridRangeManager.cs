@@ -291,18 +291,18 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				this.m_toolStripButtonMerge.Image = Properties.Resources.Image_ToolButton_MergeItems_16;
-				this.m_toolStripButtonSplit.Image = Properties.Resources.Image_ToolButton_SplitItems_16;
-				this.m_toolStripButtonStyle.Image = Properties.Resources.Image_Color_16;
-				this.m_toolStripButtonVisible.Image = Properties.Resources.Image_Visible_16;
+				this.m_toolStripButtonMerge.Image = Desktop.Properties.Resources.Image_ToolButton_MergeItems_16;
+				this.m_toolStripButtonSplit.Image = Desktop.Properties.Resources.Image_ToolButton_SplitItems_16;
+				this.m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_Color_16;
+				this.m_toolStripButtonVisible.Image = Desktop.Properties.Resources.Image_Visible_16;
 				
-				this.m_toolStripButtonMerge.Text = Properties.Resources.String_ToolBar_Merge;
-				this.m_toolStripButtonSplit.Text = Properties.Resources.String_ToolBar_Split;
+				this.m_toolStripButtonMerge.Text = Desktop.Properties.Resources.String_ToolBar_Merge;
+				this.m_toolStripButtonSplit.Text = Desktop.Properties.Resources.String_ToolBar_Split;
 				this.m_toolStripButtonStyle.Text = CoreResources.String_toolStripButtonColor;
 				this.m_toolStripButtonVisible.Text = CoreResources.String_toolStripButtonVisible;
 
-				this.m_toolStripButtonMerge.ToolTipText = Properties.Resources.String_ToolBar_Merge;
-				this.m_toolStripButtonSplit.ToolTipText = Properties.Resources.String_ToolBar_Split;
+				this.m_toolStripButtonMerge.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Merge;
+				this.m_toolStripButtonSplit.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Split;
 				this.m_toolStripButtonStyle.ToolTipText = CoreResources.String_toolStripButtonColor;
 				this.m_toolStripButtonVisible.ToolTipText = CoreResources.String_toolStripButtonVisible;
 			}

@@ -171,15 +171,15 @@ namespace SuperMap.Desktop.UI
             
             this.m_dataGridViewThemeItems.CellPainting += this.m_dataGridViewThemeItems_CellPainting;
             m_toolStripButtonVisible.ToolTipText = CoreResources.String_toolStripButtonVisible;
-            m_toolStripButtonVisible.Image = Properties.Resources.Image_Visible_16;
-            m_toolStripButtonColor.Image = Properties.Resources.Image_Color_16;
+            m_toolStripButtonVisible.Image = Desktop.Properties.Resources.Image_Visible_16;
+            m_toolStripButtonColor.Image = Desktop.Properties.Resources.Image_Color_16;
             m_toolStripButtonColor.ToolTipText = CoreResources.String_Style;
             m_labelMaxValue.Text = CoreResources.String_UniqueValue;
-            m_toolStripButtonAdd.Image = Properties.Resources.Image_ToolButton_AddItem_16;
-            m_toolStripButtonDelete.Image = Properties.Resources.Image_ToolButton_Delete_16;
-            m_toolStripButtonAdd.ToolTipText = Properties.Resources.String_ToolBar_Add;
-            m_toolStripButtonDelete.ToolTipText = Properties.Resources.String_ToolBar_Delete;
-            this.m_ToolStripMenuItemRemove.Text = Properties.Resources.String_ToolBar_Delete;
+            m_toolStripButtonAdd.Image = Desktop.Properties.Resources.Image_ToolButton_AddItem_16;
+            m_toolStripButtonDelete.Image = Desktop.Properties.Resources.Image_ToolButton_Delete_16;
+            m_toolStripButtonAdd.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Add;
+            m_toolStripButtonDelete.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Delete;
+            this.m_ToolStripMenuItemRemove.Text = Desktop.Properties.Resources.String_ToolBar_Delete;
             this.m_ToolStripMenuItemModifyStyle.Text = CoreResources.String_ModifyStyle;
 
             #endregion

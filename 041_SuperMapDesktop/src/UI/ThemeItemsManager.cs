@@ -101,7 +101,7 @@ namespace SuperMap.Desktop.UI
             InitializeComponent();
 
             DataGridViewTextBoxColumn visibleColumn = new DataGridViewTextBoxColumn();
-            visibleColumn.Name = Properties.CoreResources.String_toolStripButtonVisible;
+            visibleColumn.Name = Desktop.Properties.CoreResources.String_toolStripButtonVisible;
             m_nVisibleColumn = m_dataGridViewThemeItems.Columns.Add(visibleColumn);
             visibleColumn.ReadOnly = true;
             visibleColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -110,7 +110,7 @@ namespace SuperMap.Desktop.UI
             visibleColumn.Resizable = DataGridViewTriState.False;
 
             DataGridViewTextBoxColumn styleColumn = new DataGridViewTextBoxColumn();
-            styleColumn.Name = Properties.CoreResources.String_Style;
+            styleColumn.Name = Desktop.Properties.CoreResources.String_Style;
             m_nStyleColumn = m_dataGridViewThemeItems.Columns.Add(styleColumn);
             styleColumn.ReadOnly = true;
             styleColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -119,7 +119,7 @@ namespace SuperMap.Desktop.UI
             styleColumn.Resizable = DataGridViewTriState.False;
 
             DataGridViewTextBoxColumn captionColumn = new DataGridViewTextBoxColumn();
-            captionColumn.Name = Properties.CoreResources.String_Caption;
+            captionColumn.Name = Desktop.Properties.CoreResources.String_Caption;
             m_nCaptionColumn = m_dataGridViewThemeItems.Columns.Add(captionColumn);
             captionColumn.ReadOnly = false;
             captionColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -131,18 +131,18 @@ namespace SuperMap.Desktop.UI
             m_FillDataGridView.Add(ThemeType.GridRange, new FillDataGridView(BuildThemeGridRange));
             m_FillDataGridView.Add(ThemeType.Label, new FillDataGridView(BuildThemeLabelRange));
 
-            m_toolStripButtonMerge.Image = Properties.Resources.Image_ToolButton_MergeItems_16;
-            m_toolStripButtonSplit.Image = Properties.Resources.Image_ToolButton_SplitItems_16;
-            m_ToolStripMenuItemMegre.Text = Properties.Resources.String_ToolBar_Merge;
-            m_ToolStripMenuItemSplit.Text = Properties.Resources.String_ToolBar_Split;
-            m_ToolStripMenuItemModifyStyle.Text = Properties.CoreResources.String_ModifyStyle;
-            m_toolStripButtonMerge.ToolTipText = Properties.Resources.String_ToolBar_Merge;
-            m_toolStripButtonSplit.ToolTipText = Properties.Resources.String_ToolBar_Split;
-            m_toolStripButtonVisible.Image = Properties.Resources.Image_Visible_16;
-            m_toolStripButtonVisible.ToolTipText = Properties.CoreResources.String_toolStripButtonVisible;
-            m_toolStripButtonStyle.ToolTipText = Properties.CoreResources.String_Style;
-            m_toolStripButtonStyle.Image = Properties.Resources.Image_FillSymbol_16;
-            m_labelMaxValue.Text = Properties.CoreResources.String_ItemValue;
+            m_toolStripButtonMerge.Image = Desktop.Properties.Resources.Image_ToolButton_MergeItems_16;
+            m_toolStripButtonSplit.Image = Desktop.Properties.Resources.Image_ToolButton_SplitItems_16;
+            m_ToolStripMenuItemMegre.Text = Desktop.Properties.Resources.String_ToolBar_Merge;
+            m_ToolStripMenuItemSplit.Text = Desktop.Properties.Resources.String_ToolBar_Split;
+            m_ToolStripMenuItemModifyStyle.Text = Desktop.Properties.CoreResources.String_ModifyStyle;
+            m_toolStripButtonMerge.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Merge;
+            m_toolStripButtonSplit.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Split;
+            m_toolStripButtonVisible.Image = Desktop.Properties.Resources.Image_Visible_16;
+            m_toolStripButtonVisible.ToolTipText = Desktop.Properties.CoreResources.String_toolStripButtonVisible;
+            m_toolStripButtonStyle.ToolTipText = Desktop.Properties.CoreResources.String_Style;
+            m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_FillSymbol_16;
+            m_labelMaxValue.Text = Desktop.Properties.CoreResources.String_ItemValue;
         }
 
         /// <summary>
@@ -170,23 +170,23 @@ namespace SuperMap.Desktop.UI
                     m_dataset = value;
                     if (m_dataset.Type == DatasetType.Region || m_dataset.Type == DatasetType.Region3D)
                     {
-                        m_toolStripButtonStyle.Text = Properties.CoreResources.String_Style;
-                        m_toolStripButtonStyle.Image = Properties.Resources.Image_FillSymbol_16;
+                        m_toolStripButtonStyle.Text = Desktop.Properties.CoreResources.String_Style;
+                        m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_FillSymbol_16;
                     }
                     else if (m_dataset.Type == DatasetType.Point || m_dataset.Type == DatasetType.Point3D)
                     {
-                        m_toolStripButtonStyle.Text = Properties.CoreResources.String_Style;
-                        m_toolStripButtonStyle.Image = Properties.Resources.Image_MarkerSymbol_16;
+                        m_toolStripButtonStyle.Text = Desktop.Properties.CoreResources.String_Style;
+                        m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_MarkerSymbol_16;
                     }
                     else if (m_dataset.Type == DatasetType.Grid)
                     {
-                        m_toolStripButtonStyle.Image = Properties.Resources.Image_Color_16;
-                        m_toolStripButtonStyle.Text = Properties.CoreResources.String_toolStripButtonColor;
+                        m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_Color_16;
+                        m_toolStripButtonStyle.Text = Desktop.Properties.CoreResources.String_toolStripButtonColor;
                     }
                     else
                     {
-                        m_toolStripButtonStyle.Text = Properties.CoreResources.String_Style;
-                        m_toolStripButtonStyle.Image = Properties.Resources.Image_LineSymbol_16;
+                        m_toolStripButtonStyle.Text = Desktop.Properties.CoreResources.String_Style;
+                        m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_LineSymbol_16;
                     }
                 }
             }
@@ -211,17 +211,17 @@ namespace SuperMap.Desktop.UI
                         m_numericUpDownMaxValue.DecimalPlaces = GlobalParameters.DecimalPlaces;
                         if (m_theme is ThemeRange)
                         {
-                            m_toolStripButtonStyle.Image = Properties.Resources.Image_FillSymbol_16;
+                            m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_FillSymbol_16;
                             if (m_dataset != null && m_dataset is DatasetVector)
                             {
                                 DatasetVector tempDataset = m_dataset as DatasetVector;
                                 if (tempDataset.Type == DatasetType.Point || m_dataset.Type == DatasetType.Point3D)
                                 {
-                                    m_toolStripButtonStyle.Image = Properties.Resources.Image_MarkerSymbol_16;
+                                    m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_MarkerSymbol_16;
                                 }
                                 else if (tempDataset.Type == DatasetType.Line || tempDataset.Type == DatasetType.Line3D || m_dataset.Type == DatasetType.LineM)
                                 {
-                                    m_toolStripButtonStyle.Image = Properties.Resources.Image_LineSymbol_16;
+                                    m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_LineSymbol_16;
                                 }
                             }
                             m_themeRange = m_theme as ThemeRange;
@@ -229,7 +229,7 @@ namespace SuperMap.Desktop.UI
                         }
                         else if (m_theme is ThemeLabel)
                         {
-                            m_toolStripButtonStyle.Image = Properties.Resources.Image_TextStyle_16;
+                            m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_TextStyle_16;
                             m_dataGridViewThemeItems.Columns[m_nStyleColumn].Visible = false;
                             m_textStylePickerDropDown = new TextStylePickerDropDown();
                             if (Map != null)
@@ -242,8 +242,8 @@ namespace SuperMap.Desktop.UI
                         }
                         else if (m_theme is ThemeGridRange)
                         {
-                            m_toolStripButtonStyle.Image = Properties.Resources.Image_Color_16;
-                            m_toolStripButtonStyle.Text = Properties.CoreResources.String_toolStripButtonColor;
+                            m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_Color_16;
+                            m_toolStripButtonStyle.Text = Desktop.Properties.CoreResources.String_toolStripButtonColor;
                             m_themeGridRange =m_theme  as ThemeGridRange;
                         }
                         BuildDataGridViewRows(m_theme);
@@ -770,7 +770,7 @@ namespace SuperMap.Desktop.UI
                 }
                 else
                 {
-                    string strMsg = Properties.CoreResources.String_RangTheme_Warning;
+                    string strMsg = Desktop.Properties.CoreResources.String_RangTheme_Warning;
                     MessageBox.Show(strMsg, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -831,7 +831,7 @@ namespace SuperMap.Desktop.UI
                 }
                 else
                 {
-                    string strMsg = Properties.CoreResources.String_RangTheme_Warning;
+                    string strMsg = Desktop.Properties.CoreResources.String_RangTheme_Warning;
                     MessageBox.Show(strMsg, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -893,7 +893,7 @@ namespace SuperMap.Desktop.UI
                 }
                 else
                 {
-                    string strMsg = Properties.CoreResources.String_RangTheme_Warning;
+                    string strMsg = Desktop.Properties.CoreResources.String_RangTheme_Warning;
                     MessageBox.Show(strMsg, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -1432,7 +1432,7 @@ namespace SuperMap.Desktop.UI
                         if (dValue >= dE || dValue <= dS)
                         {
                             bChecked = false;
-                            string strTip = string.Format(Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE); //字符串来表达双值示意内容
+                            string strTip = string.Format(Desktop.Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE); //字符串来表达双值示意内容
                             m_errorProvider.SetIconAlignment(m_numericUpDownMaxValue, ErrorIconAlignment.MiddleLeft); //提示符位置
                             m_errorProvider.SetError(m_numericUpDownMaxValue, strTip);//值非法，并提示
                         }
@@ -1449,7 +1449,7 @@ namespace SuperMap.Desktop.UI
                         if (dValue >= dE || dValue <= dS)
                         {
                             bChecked = false;
-                            string strTip = string.Format(Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
+                            string strTip = string.Format(Desktop.Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
                             m_errorProvider.SetIconAlignment(m_numericUpDownMaxValue, ErrorIconAlignment.MiddleLeft);
                             m_errorProvider.SetError(m_numericUpDownMaxValue, strTip);
 
@@ -1517,7 +1517,7 @@ namespace SuperMap.Desktop.UI
                         if (dValue >= dE || dValue <= dS)
                         {
                             bChecked = false;
-                            string strTip = string.Format(Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
+                            string strTip = string.Format(Desktop.Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
                             m_errorProvider.SetIconAlignment(m_numericUpDownMaxValue, ErrorIconAlignment.MiddleLeft);
                             m_errorProvider.SetError(m_numericUpDownMaxValue, strTip);
                         }
@@ -1533,7 +1533,7 @@ namespace SuperMap.Desktop.UI
                         if (dValue >= dE || dValue <= dS)
                         {
                             bChecked = false;
-                            string strTip = string.Format(Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
+                            string strTip = string.Format(Desktop.Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
                             m_errorProvider.SetIconAlignment(m_numericUpDownMaxValue, ErrorIconAlignment.MiddleLeft);
                             m_errorProvider.SetError(m_numericUpDownMaxValue, strTip);
 
@@ -1593,7 +1593,7 @@ namespace SuperMap.Desktop.UI
                         if (dValue >= dE || dValue <= dS)
                         {
                             bChecked = false;
-                            string strTip = string.Format(Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
+                            string strTip = string.Format(Desktop.Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
                             m_errorProvider.SetIconAlignment(m_numericUpDownMaxValue, ErrorIconAlignment.MiddleLeft);
                             m_errorProvider.SetError(m_numericUpDownMaxValue, strTip);
                         }
@@ -1609,7 +1609,7 @@ namespace SuperMap.Desktop.UI
                         if (dValue >= dE || dValue <= dS)
                         {
                             bChecked = false;
-                            string strTip = string.Format(Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
+                            string strTip = string.Format(Desktop.Properties.CoreResources.String_NumericMaxValueErrorInfo, dS, dE);
                             m_errorProvider.SetIconAlignment(m_numericUpDownMaxValue, ErrorIconAlignment.MiddleLeft);
                             m_errorProvider.SetError(m_numericUpDownMaxValue, strTip);
 
@@ -1732,7 +1732,7 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        image = Properties.CoreResources.Image_Layer_Unvisible16;
+                        image = Desktop.Properties.CoreResources.Image_Layer_Unvisible16;
                     }
                     Rectangle visibleRect = m_dataGridViewThemeItems.GetCellDisplayRectangle(m_nVisibleColumn, index, false);
                     if (image != null)
@@ -1824,7 +1824,7 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        image = Properties.CoreResources.Image_Layer_Unvisible16;
+                        image = Desktop.Properties.CoreResources.Image_Layer_Unvisible16;
                     }
                     if (image != null)
                     {
@@ -1871,7 +1871,7 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        image = Properties.CoreResources.Image_Layer_Unvisible16;
+                        image = Desktop.Properties.CoreResources.Image_Layer_Unvisible16;
                     }
                     if (image != null)
                     {

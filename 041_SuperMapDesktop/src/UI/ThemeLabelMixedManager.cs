@@ -119,21 +119,21 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                this.m_toolStripButtonMerge.Image = Properties.Resources.Image_ToolButton_MergeItems_16;
-                this.m_toolStripButtonSplit.Image = Properties.Resources.Image_ToolButton_SplitItems_16;
-                this.m_toolStripButtonStyle.Image = Properties.Resources.Image_TextStyle_16;
+                this.m_toolStripButtonMerge.Image = Desktop.Properties.Resources.Image_ToolButton_MergeItems_16;
+                this.m_toolStripButtonSplit.Image = Desktop.Properties.Resources.Image_ToolButton_SplitItems_16;
+                this.m_toolStripButtonStyle.Image = Desktop.Properties.Resources.Image_TextStyle_16;
 
                 this.m_toolStripButtonZoomIn.Image = CoreResources.Image_Zoomin;
                 this.m_toolStripButtonZoomOut.Image = CoreResources.Image_Zoomout;
 
-                this.m_toolStripButtonMerge.Text = Properties.Resources.String_ToolBar_Merge;
-                this.m_toolStripButtonSplit.Text = Properties.Resources.String_ToolBar_Split;
+                this.m_toolStripButtonMerge.Text = Desktop.Properties.Resources.String_ToolBar_Merge;
+                this.m_toolStripButtonSplit.Text = Desktop.Properties.Resources.String_ToolBar_Split;
                 this.m_toolStripButtonStyle.Text = CoreResources.String_TextStyle;
                 this.m_toolStripButtonZoomIn.Text = CoreResources.String_toolStripButtonZoomIn;
                 this.m_toolStripButtonZoomOut.Text = CoreResources.String_toolStripButtonZoomOut;
 
-                this.m_toolStripButtonMerge.ToolTipText = Properties.Resources.String_ToolBar_Merge;
-                this.m_toolStripButtonSplit.ToolTipText = Properties.Resources.String_ToolBar_Split;
+                this.m_toolStripButtonMerge.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Merge;
+                this.m_toolStripButtonSplit.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Split;
                 this.m_toolStripButtonStyle.ToolTipText = CoreResources.String_TextStyle;
                 this.m_toolStripButtonZoomIn.ToolTipText = CoreResources.String_toolStripButtonZoomIn;
                 this.m_toolStripButtonZoomOut.ToolTipText = CoreResources.String_toolStripButtonZoomOut;

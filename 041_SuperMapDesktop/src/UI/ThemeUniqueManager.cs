@@ -52,28 +52,28 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                this.m_toolStripButtonMarkerStyle.Image = Properties.Resources.Image_MarkerSymbol_16;
-                this.m_toolStripButtonLineStyle.Image = Properties.Resources.Image_LineSymbol_16;
-                this.m_toolStripButtonFillStyle.Image = Properties.Resources.Image_FillSymbol_16;
-                this.m_toolStripButtonVisible.Image = Properties.Resources.Image_Visible_16;
-                this.m_toolStripButtonAdd.Image = Properties.Resources.Image_ToolButton_AddItem_16;
-                this.m_toolStripButtonDelete.Image = Properties.Resources.Image_ToolButton_Delete_16;
+                this.m_toolStripButtonMarkerStyle.Image = Desktop.Properties.Resources.Image_MarkerSymbol_16;
+                this.m_toolStripButtonLineStyle.Image = Desktop.Properties.Resources.Image_LineSymbol_16;
+                this.m_toolStripButtonFillStyle.Image = Desktop.Properties.Resources.Image_FillSymbol_16;
+                this.m_toolStripButtonVisible.Image = Desktop.Properties.Resources.Image_Visible_16;
+                this.m_toolStripButtonAdd.Image = Desktop.Properties.Resources.Image_ToolButton_AddItem_16;
+                this.m_toolStripButtonDelete.Image = Desktop.Properties.Resources.Image_ToolButton_Delete_16;
 
-                this.m_toolStripButtonMarkerStyle.Text = Properties.CoreResources.String_MarkerStyle;
-                this.m_toolStripButtonLineStyle.Text = Properties.CoreResources.String_LineStyle;
-                this.m_toolStripButtonFillStyle.Text = Properties.CoreResources.String_FillStyle;
-                this.m_toolStripButtonVisible.Text = Properties.CoreResources.String_toolStripButtonVisible;
+                this.m_toolStripButtonMarkerStyle.Text = Desktop.Properties.CoreResources.String_MarkerStyle;
+                this.m_toolStripButtonLineStyle.Text = Desktop.Properties.CoreResources.String_LineStyle;
+                this.m_toolStripButtonFillStyle.Text = Desktop.Properties.CoreResources.String_FillStyle;
+                this.m_toolStripButtonVisible.Text = Desktop.Properties.CoreResources.String_toolStripButtonVisible;
 
-                this.m_toolStripButtonAdd.Text = Properties.Resources.String_ToolBar_Add;
-                this.m_toolStripButtonDelete.Text = Properties.Resources.String_ToolBar_Delete;
+                this.m_toolStripButtonAdd.Text = Desktop.Properties.Resources.String_ToolBar_Add;
+                this.m_toolStripButtonDelete.Text = Desktop.Properties.Resources.String_ToolBar_Delete;
 
-                this.m_toolStripButtonMarkerStyle.ToolTipText = Properties.CoreResources.String_MarkerStyle;
-                this.m_toolStripButtonLineStyle.ToolTipText = Properties.CoreResources.String_LineStyle;
-                this.m_toolStripButtonFillStyle.ToolTipText = Properties.CoreResources.String_FillStyle;
-                this.m_toolStripButtonVisible.ToolTipText = Properties.CoreResources.String_toolStripButtonVisible;
+                this.m_toolStripButtonMarkerStyle.ToolTipText = Desktop.Properties.CoreResources.String_MarkerStyle;
+                this.m_toolStripButtonLineStyle.ToolTipText = Desktop.Properties.CoreResources.String_LineStyle;
+                this.m_toolStripButtonFillStyle.ToolTipText = Desktop.Properties.CoreResources.String_FillStyle;
+                this.m_toolStripButtonVisible.ToolTipText = Desktop.Properties.CoreResources.String_toolStripButtonVisible;
 
-                this.m_toolStripButtonAdd.ToolTipText = Properties.Resources.String_ToolBar_Add;
-                this.m_toolStripButtonDelete.ToolTipText = Properties.Resources.String_ToolBar_Delete;
+                this.m_toolStripButtonAdd.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Add;
+                this.m_toolStripButtonDelete.ToolTipText = Desktop.Properties.Resources.String_ToolBar_Delete;
 
             }
             catch

@@ -53,7 +53,7 @@ namespace SuperMap.Desktop.UI
 			sf.Alignment = StringAlignment.Center; //水平居中
 			sf.LineAlignment = StringAlignment.Center; //垂直居中
 			sf.Trimming = StringTrimming.EllipsisCharacter; //截断显示
-			Font fontText = new Font(Properties.CoreResources.String_Font_MicrosoftYaHei, this.Font.Size);
+			Font fontText = new Font(Desktop.Properties.CoreResources.String_Font_MicrosoftYaHei, this.Font.Size);
 			RectangleF rect = new RectangleF(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width, e.ClipRectangle.Height);
 			g.DrawString(str, fontText, Brushes.Black, rect, sf);
 		}

@@ -32,10 +32,10 @@ namespace SuperMap.Desktop.UI
 
         private void ProcessUIString()
         {
-            this.m_buttonOK.Text = Properties.Resources.String_Button_OK;
-            this.m_buttonCancel.Text = Properties.Resources.String_Button_Cancel;
-            this.m_labelPrompt.Text = Properties.CoreResources.String_WorkspacePasswordPrompt;
-            this.Text = Properties.CoreResources.String_Password;
+            this.m_buttonOK.Text = Desktop.Properties.Resources.String_Button_OK;
+            this.m_buttonCancel.Text = Desktop.Properties.Resources.String_Button_Cancel;
+            this.m_labelPrompt.Text = Desktop.Properties.CoreResources.String_WorkspacePasswordPrompt;
+            this.Text = Desktop.Properties.CoreResources.String_Password;
         }
         #endregion
 

@@ -72,9 +72,9 @@ namespace SuperMap.Desktop.UI
             // keep their designer text.
             try
             {
-                this.m_buttonCancel.Text = Properties.Resources.String_Button_Cancel;
-                this.m_buttonExpressiion.Text = Properties.CoreResources.String_ThemeGraphItemExpressionPicker_ButtonExpression;
-                this.m_buttonOK.Text = Properties.Resources.String_Button_OK;
+                this.m_buttonCancel.Text = Desktop.Properties.Resources.String_Button_Cancel;
+                this.m_buttonExpressiion.Text = Desktop.Properties.CoreResources.String_ThemeGraphItemExpressionPicker_ButtonExpression;
+                this.m_buttonOK.Text = Desktop.Properties.Resources.String_Button_OK;
             }
             catch
             {}

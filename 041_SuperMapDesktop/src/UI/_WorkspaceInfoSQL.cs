@@ -42,7 +42,7 @@ namespace SuperMap.Desktop.UI
 					workspaceConnectionInfo.Password = this.m_textBoxPassword.Text;
 					workspaceConnectionInfo.Type = WorkspaceType.SQL;
 					workspaceConnectionInfo.Name = this.m_comboBoxWorkspaceName.Text;
-					workspaceConnectionInfo.Driver = Properties.CoreResources.String_SQLServer;
+					workspaceConnectionInfo.Driver = Desktop.Properties.CoreResources.String_SQLServer;
 				}
 				catch
 				{
@@ -162,11 +162,11 @@ namespace SuperMap.Desktop.UI
 				result = new Dictionary<Control, string>();
 				if (this.m_comboBoxServer.Text.Length == 0)
 				{
-					result.Add(this.m_comboBoxServer, Properties.CoreResources.String_ServerName_Empty);
+					result.Add(this.m_comboBoxServer, Desktop.Properties.CoreResources.String_ServerName_Empty);
 				}
 				if (this.m_comboBoxWorkspaceName.Text.Length == 0)
 				{
-					result.Add(this.m_comboBoxWorkspaceName, Properties.CoreResources.String_WorkspaceName_Empty);
+					result.Add(this.m_comboBoxWorkspaceName, Desktop.Properties.CoreResources.String_WorkspaceName_Empty);
 				}
 			}
 			catch
