@@ -150,6 +150,11 @@ namespace SuperMap.Desktop.Properties
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Reverse", resourceCulture); }
         }
 
+        internal static System.Drawing.Bitmap Image_ToolButton_Reverse_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Reverse_16", resourceCulture); }
+        }
+
         internal static System.Drawing.Bitmap Image_ToolButton_SelectAll
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SelectAll", resourceCulture); }
@@ -163,6 +168,16 @@ namespace SuperMap.Desktop.Properties
         internal static System.Drawing.Bitmap Image_ToolButton_SetBatch
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SetBatch", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SortAsc_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SortAsc_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SortDesc_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SortDesc_16", resourceCulture); }
         }
 
         internal static System.Drawing.Bitmap Image_ToolButton_SplitItems_16
@@ -278,6 +293,16 @@ namespace SuperMap.Desktop.Properties
         internal static string String_Button_OK
         {
             get { return ResourceManager.GetString("String_Button_OK", resourceCulture); }
+        }
+
+        internal static string String_Button_Open
+        {
+            get { return ResourceManager.GetString("String_Button_Open", resourceCulture); }
+        }
+
+        internal static string String_Button_Setting
+        {
+            get { return ResourceManager.GetString("String_Button_Setting", resourceCulture); }
         }
 
         internal static string String_ColumnHeader_Dataset
@@ -553,6 +578,16 @@ namespace SuperMap.Desktop.Properties
         internal static string String_Label_DatabaseName
         {
             get { return ResourceManager.GetString("String_Label_DatabaseName", resourceCulture); }
+        }
+
+        internal static string String_Label_Latitude
+        {
+            get { return ResourceManager.GetString("String_Label_Latitude", resourceCulture); }
+        }
+
+        internal static string String_Label_Longtitude
+        {
+            get { return ResourceManager.GetString("String_Label_Longtitude", resourceCulture); }
         }
 
         internal static string String_LayerProperty_ImageStretchType_Gaussian
