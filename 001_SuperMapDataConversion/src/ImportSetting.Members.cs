@@ -205,5 +205,15 @@ namespace SuperMap.Data.Conversion
             }
             return new ImportDataInfos(pRasterInfo, SourceFilePath, SourceFileType, TargetDatasetName, targetNamePrefix);
         }
+    
+        // The coordinate system that the source file names; no native reader opens the file here, so none is found.
+        public unsafe PrjCoordSys GetSourcePrjCoordSys()
+        {
+            if (m_pUGImportParams == null)
+            {
+                throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
+            }
+            return null;
+        }
     }
 }

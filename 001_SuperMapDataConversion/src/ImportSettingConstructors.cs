@@ -1,4 +1,5 @@
 using System;
+using SuperMap.Data;
 
 namespace SuperMap.Data.Conversion
 {
@@ -269,6 +270,14 @@ namespace SuperMap.Data.Conversion
             Initialize();
         }
 
+        public ImportSettingIMG(string sourceFilePath, Datasource targetDatasource)
+        {
+            base.Initialize();
+            Initialize();
+            this.SourceFilePath = sourceFilePath;
+            this.TargetDatasource = targetDatasource;
+        }
+
         internal ImportSettingIMG(ImportSettingIMG importSettingIMG, bool isDisposable)
         {
             base.Initialize();
@@ -360,6 +369,13 @@ namespace SuperMap.Data.Conversion
             Initialize();
         }
 
+        public ImportSettingMIF(string sourceFilePath, Datasource targetDatasource)
+        {
+            Initialize();
+            this.SourceFilePath = sourceFilePath;
+            this.TargetDatasource = targetDatasource;
+        }
+
         internal ImportSettingMIF(ImportSettingMIF importSettingMIF, bool isDisposable)
         {
             Initialize();
@@ -430,6 +446,13 @@ namespace SuperMap.Data.Conversion
             Initialize();
         }
 
+        public ImportSettingSHP(string sourceFilePath, Datasource targetDatasource)
+        {
+            Initialize();
+            this.SourceFilePath = sourceFilePath;
+            this.TargetDatasource = targetDatasource;
+        }
+
         internal ImportSettingSHP(ImportSettingSHP importSettingSHP, bool isDisposable)
         {
             Initialize();
@@ -443,6 +466,13 @@ namespace SuperMap.Data.Conversion
         public ImportSettingSIT()
         {
             Initialize();
+        }
+
+        public ImportSettingSIT(string sourceFilePath, Datasource targetDatasource)
+        {
+            Initialize();
+            this.SourceFilePath = sourceFilePath;
+            this.TargetDatasource = targetDatasource;
         }
 
         internal ImportSettingSIT(ImportSettingSIT importSettingSIT, bool isDisposable)
@@ -473,6 +503,13 @@ namespace SuperMap.Data.Conversion
         public ImportSettingTAB()
         {
             Initialize();
+        }
+
+        public ImportSettingTAB(string sourceFilePath, Datasource targetDatasource)
+        {
+            Initialize();
+            this.SourceFilePath = sourceFilePath;
+            this.TargetDatasource = targetDatasource;
         }
 
         internal ImportSettingTAB(ImportSettingTAB importSettingTAB, bool isDisposable)

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.Command.DataConversion;
 
 namespace SuperMap.Desktop
 {
@@ -36,7 +35,7 @@ namespace SuperMap.Desktop
                             BuildPyramidEventArgs tempEvent = new BuildPyramidEventArgs(dataset);
                             // The event is raised with a null sender, and Handled afterwards tells
                             // the caller whether a handler built the pyramid.
-                            buildPyramid(null, tempEvent);
+                            BuildPyramidEvent(null, tempEvent);
                             isHandled = tempEvent.Handled;
                         }
                     }

@@ -1,16 +1,12 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
-using CommonToolkit.Methods;
 using SuperMap.Data.Conversion;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {
-	/// <summary>
-	/// Recordset字段值修改时的 Delegate。
-	/// </summary>
-	public delegate void RecordsetFieldValueChangedEventHandler(object sender,RecordsetFieldValueChangedEventArgs e);	
+	// RecordsetFieldValueChangedEventHandler is declared once, with the other delegates in RecordsetFieldValuerEventHandler.cs.
 
 	/// <summary>
 	/// Recordset字段值修改事件的弱引用委托。

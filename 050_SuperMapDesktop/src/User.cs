@@ -3,8 +3,9 @@ using System.Text;
 using System.IO;
 using System.Net;
 using System.Xml;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
+using PluginsManager;
 
 namespace SuperMap.Desktop
 {

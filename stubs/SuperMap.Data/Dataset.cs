@@ -11,5 +11,6 @@ namespace SuperMap.Data
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
         public Rectangle2D Bounds { get; set; }
+        public PrjCoordSys PrjCoordSys { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace SuperMap.Data
         public Datasource Datasource { get; set; }
         public int Count { get { return m_datasets.Count; } }
         public Dataset this[int index] { get { return m_datasets[index]; } }
+        public global::SuperMap.Data.DatasetGroups ChildGroups { get; set; }
+        public int IndexOf(string p0) { return default; }
     }
 }

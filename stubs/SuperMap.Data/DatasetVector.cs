@@ -19,5 +19,14 @@ namespace SuperMap.Data
         // Without a native table behind it a query finds no records: the recordset it answers is empty.
         public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset { Dataset = this }; }
         public void ReleaseRecordset(Recordset recordset) { }
+        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return default; }
+        public string TableName { get; set; }
+        public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
+        public EncodeType EncodeType { get; set; }
+        public Charset Charset { get; set; }
+        public string GetAvailableFieldName(string p0) { return default; }
+        public bool IsSpatialIndexTypeSupported(object p0) { return default; }
+        public bool UpdateField(int p0, object p1, string p2) { return default; }
+        public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         public string Name { get; set; }
         public DatasetType Type { get; set; }
+        public EncodeType EncodeType { get; set; }
     }
 }

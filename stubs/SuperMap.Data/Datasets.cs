@@ -61,5 +61,26 @@ namespace SuperMap.Data
         {
             return m_items.GetEnumerator();
         }
+
+        public Dataset this[string name]
+        {
+            get { return m_items.Find(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase)); }
+        }
+
+        // The given name while no dataset holds it, else the name with the first free number after it.
+        public string GetAvailableDatasetName(string name)
+        {
+            string available = name;
+            for (int i = 1; Contains(available); i++)
+            {
+                available = name + "_" + i;
+            }
+            return available;
+        }
+
+        public bool Delete(string name)
+        {
+            return m_items.RemoveAll(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase)) > 0;
+        }
     }
 }

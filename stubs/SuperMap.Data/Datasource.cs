@@ -9,5 +9,9 @@ namespace SuperMap.Data
         internal IntPtr ugcHandle { get; set; }
         private Datasets m_datasets;
         public Datasets Datasets { get { return m_datasets ?? (m_datasets = new Datasets(this)); } }
+        public EngineType EngineType { get; set; }
+        public DatasourceConnectionInfo ConnectionInfo { get; set; }
+        public string Alias { get; set; }
+        public DatasetGroup RootGroup { get; set; }
     }
 }

@@ -14,6 +14,6 @@ namespace SuperMap.Data
         SGL = 6,
         LZW = 7,
         PNG = 8,
-        Compound = 9
+        Compound = 9,
     }
 }

@@ -18,5 +18,10 @@ namespace SuperMap.Data
         public string Name { get; set; }
         public FieldType Type { get; set; }
         public FieldInfo Clone() { return (FieldInfo)MemberwiseClone(); }
+        public string Caption { get; set; }
+        public bool IsRequired { get; set; }
+        public bool IsSystemField { get; set; }
+        public string DefaultValue { get; set; }
+        public int MaxLength { get; set; }
     }
 }

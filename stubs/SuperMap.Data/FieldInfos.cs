@@ -1,4 +1,5 @@
 // Stand-in for the engine's SuperMap.Data.FieldInfos: the fields of a vector dataset, holding what is added.
+// Stand-in for the engine's SuperMap.Data.FieldInfos: the fields of a dataset, by index or by name (names compare without case).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,5 +44,10 @@ namespace SuperMap.Data
         {
             return m_items.GetEnumerator();
         }
+        private readonly List<FieldInfo> m_fields = new List<FieldInfo>();
+
+        public FieldInfo this[string name] { get { int i = IndexOf(name); return i < 0 ? null : m_fields[i]; } }
+        public int IndexOf(string name) { return m_fields.FindIndex(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)); }
+        public bool Contains(string name) { return IndexOf(name) >= 0; }
     }
 }

@@ -6,5 +6,17 @@ namespace SuperMap.Data
     public enum FieldType
     {
         DOUBLE,
+        Boolean,
+        DateTime,
+        Double,
+        Byte,
+        Int16,
+        Int32,
+        Int64,
+        LongBinary,
+        Char,
+        Single,
+        Text,
+        WText,
     }
 }

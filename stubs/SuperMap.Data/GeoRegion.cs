@@ -8,5 +8,11 @@ namespace SuperMap.Data
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
         public void Reset() { }
+        public GeoRegion() { }
+        public GeoRegion(Point2Ds points) { m_parts.Add(points); }
+        public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
+        public void Dispose() { }
+        public Point2Ds this[int index] { get { return m_parts[index]; } }
+        private readonly System.Collections.Generic.List<Point2Ds> m_parts = new System.Collections.Generic.List<Point2Ds>();
     }
 }

@@ -24,5 +24,7 @@ namespace SuperMap.Data
         public int LineSymbolID { get; set; }
         public int MarkerSymbolID { get; set; }
         public int FillSymbolID { get; set; }
+        public global::System.Drawing.Color FillForeColor { get; set; }
+        public global::System.Drawing.Color LineColor { get; set; }
     }
 }

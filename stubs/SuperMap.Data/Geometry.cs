@@ -10,5 +10,12 @@ namespace SuperMap.Data
         public void SetIsDisposable(bool p0) { }
         public void Dispose() { ClearHandle(); }
         public int ID { get; internal set; }
+        public Rectangle2D Bounds { get; set; }
+        public Point2D InnerPoint { get; set; }
+        public global::SuperMap.Data.GeoRegion ToRegion(int p0) { return default; }
+        public void Rotate(object p0, double p1) { }
+        public GeoStyle Style { get; set; }
+        public global::SuperMap.Data.Geometry ToLine(int p0) { return default; }
+        public virtual Geometry Clone() { return (Geometry)MemberwiseClone(); }
     }
 }

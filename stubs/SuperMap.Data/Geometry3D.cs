@@ -1,9 +1,12 @@
 // Stand-in for the engine's SuperMap.Data.Geometry3D: the base of the 3D geometries, plain.
 using System;
 
+// Stand-in for the engine's SuperMap.Data.Geometry3D: a geometry in 3D with its 3D style and inner point; plain, only the members that callers use.
 namespace SuperMap.Data
 {
     public class Geometry3D : Geometry
     {
+        public GeoStyle3D Style3D { get; set; }
+        public Point3D InnerPoint3D { get; set; }
     }
 }

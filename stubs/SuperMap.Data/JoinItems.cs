@@ -5,5 +5,10 @@ namespace SuperMap.Data
 {
     public class JoinItems
     {
+        private readonly System.Collections.Generic.List<JoinItem> m_items = new System.Collections.Generic.List<JoinItem>();
+        public JoinItem[] ToArray() { return m_items.ToArray(); }
+        public void AddRange(JoinItem[] items) { m_items.AddRange(items); }
+        public int Count { get { return m_items.Count; } }
+        public JoinItem this[int index] { get { return m_items[index]; } }
     }
 }

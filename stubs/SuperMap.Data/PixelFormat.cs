@@ -10,6 +10,12 @@ namespace SuperMap.Data
         UBit8,
         UBit16,
         UBit32,
+        RGB,
+        RGBA,
+        Bit8,
+        Bit16,
+        Bit32,
+        Bit64,
         Single,
         Double,
     }

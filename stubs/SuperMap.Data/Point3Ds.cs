@@ -68,5 +68,7 @@ namespace SuperMap.Data
         {
             return m_points.GetEnumerator();
         }
+        public bool Remove(int index) { m_points.RemoveAt(index); return true; }
+        public int RemoveRange(int index, int count) { count = System.Math.Min(count, m_points.Count - index); m_points.RemoveRange(index, count); return count; }
     }
 }

@@ -9,5 +9,13 @@ namespace SuperMap.Data
         internal void ClearObjectsManagedHandle() { }
         internal static global::SuperMap.Data.PrjCoordSys CreateObjectsManagedInstance() { return new PrjCoordSys(); }
         internal static void SetPrjCoordSys(global::System.IntPtr p0, global::System.IntPtr p1) { }
+        public PrjCoordSysType Type { get; set; }
+        public global::SuperMap.Data.Unit CoordUnit { get; set; }
+        public string Name { get; set; }
+        public bool ToFile(string p0, object p1) { return default; }
+        public bool FromFile(string p0, object p1) { return default; }
+        public GeoCoordSys GeoCoordSys { get; set; }
+        public Projection Projection { get; set; }
+        public PrjParameter PrjParameter { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Recordset
+    public class Recordset : IDisposable
     {
         public int RecordCount { get { return 0; } }
         // Without a native dataset behind it the recordset holds no records: every move and edit fails.
@@ -14,5 +14,22 @@ namespace SuperMap.Data
         public bool SetGeometry(Geometry geometry) { return false; }
         public bool Update() { return false; }
         public DatasetVector Dataset { get; set; }
+        public void Close() { }
+        public void Dispose() { }
+        public global::SuperMap.Data.FieldInfos GetFieldInfos() { return default; }
+        public bool MoveTo(int p0) { return default; }
+        public bool IsEOF { get; set; }
+        public object GetFieldValue(int p0) { return default; }
+        public bool IsReadOnly { get; set; }
+        public bool SetFieldValue(string p0, object p1) { return default; }
+        public object GetFieldValue(string p0) { return default; }
+        public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
+        public BatchEditor Batch { get; set; }
+        public void SeekID(int p0) { }
+        public void SetFieldValue(int p0, object p1) { }
+        public void Delete() { }
+        public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
+        public int GetID() { return default; }
+        public bool AddNew(global::SuperMap.Data.Geometry p0, global::System.Collections.Generic.Dictionary<string, object> p1) { return default; }
     }
 }

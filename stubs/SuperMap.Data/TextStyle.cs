@@ -24,5 +24,9 @@ namespace SuperMap.Data
         public double FontWidth { get; set; }
         public double FontHeight { get; set; }
         public global::System.Drawing.Color ForeColor { get; set; }
+        public bool IsSizeFixed { get; set; }
+        public TextAlignment Alignment { get; set; }
+        public global::System.Drawing.Color BackColor { get; set; }
+        public bool Outline { get; set; }
     }
 }

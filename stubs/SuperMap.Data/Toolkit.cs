@@ -83,5 +83,6 @@ namespace SuperMap.Data
             }
             return true;
         }
+        public static global::SuperMap.Data.ProductType[] GetTrialLicenses() { return default; }
     }
 }

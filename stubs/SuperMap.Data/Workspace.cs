@@ -6,5 +6,17 @@ namespace SuperMap.Data
     public class Workspace
     {
         internal IntPtr ugcHandle { get; set; }
+        public WorkspaceConnectionInfo ConnectionInfo { get; set; }
+        public global::SuperMap.Data.WorkspaceClosedEventHandler Closed { get; set; }
+        public bool IsModified { get; set; }
+        public Scenes Scenes { get; set; }
+        public void Close() { }
+        public WorkspaceType Type { get; set; }
+        public bool Save() { return default; }
+        public Datasources Datasources { get; set; }
+        public Resources Resources { get; set; }
+        public Layouts Layouts { get; set; }
+        public Maps Maps { get; set; }
+        public void Dispose() { }
     }
 }

@@ -15,5 +15,7 @@ namespace SuperMap.Mapping
         public virtual void Remove(Layer layer) { Moveout(layer, true); }
         public int IndexOf(global::SuperMap.Mapping.LayerGroup p0) { return default; }
         internal void CppDispose() { }
+        public string GetAvailableCaption(string p0) { return default; }
+        public int IndexOf(global::SuperMap.Mapping.Layer p0) { return m_layerList == null ? -1 : m_layerList.IndexOf(p0); }
     }
 }

@@ -36,9 +36,9 @@ namespace SuperMap.UI
             this.m_pMapWnd = null;
         }
         internal void DoSizeChanged() { }
-        internal void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
-        internal void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
-        internal void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
+        public void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
+        public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
+        public void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
         internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseDoubleClick(global::System.Windows.Forms.MouseEventArgs p0) { }

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.Desktop
+{
+    public interface IGeometryDrawingManager
+    {
+        GeoStyle AssistantLineStyle { get; set; }
+        GeoStyle3D AssistantLineStyle3D { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// The kind of a message written to the output window.
+    /// </summary>
+    public enum InfoType
+    {
+        Information,
+        StatusInfo,
+        Warning,
+        Warn,
+        Error,
+        Fail,
+        Failed,
+        Fatal,
+        Exception
+    }
+}

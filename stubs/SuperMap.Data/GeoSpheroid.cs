@@ -1,0 +1,12 @@
+// Stand-in for the engine's SuperMap.Data.GeoSpheroid: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class GeoSpheroid
+    {
+        public double Axis { get; set; }
+        public double Flatten { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the engine's SuperMap.Data.SymbolGroup: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class SymbolGroup
+    {
+        public string Name { get; set; }
+        public SymbolGroups ChildGroups { get; set; }
+        public int Count { get { return m_symbols.Count; } }
+        public SymbolLibrary Library { get; set; }
+        public Symbol this[int index] { get { return m_symbols[index]; } }
+        private readonly System.Collections.Generic.List<Symbol> m_symbols = new System.Collections.Generic.List<Symbol>();
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the engine's SuperMap.UI.SceneControl: plain, only the members that callers use.
+using System;
+using SuperMap.Realspace;
+using SuperMap.Data;
+using SuperMap.Mapping;
+
+namespace SuperMap.UI
+{
+    public unsafe class SceneControl : System.Windows.Forms.UserControl
+    {
+        // The native scene editor window: none here.
+        internal void* ugcHandle { get; set; }
+        public Scene Scene { get; set; }
+        public Action3D Action { get; set; }
+        public event Tracking3DEventHandler Tracking;
+        public event Tracked3DEventHandler Tracked;
+        public event Action3DChangedEventHandler ActionChanged;
+    }
+}
