@@ -9,10 +9,11 @@ namespace SuperMap.Desktop
             : base(pluginInfo)
         {
             // Each edition flag is tested with a bitwise AND, so a DesktopType holding several
-            // flags passes if any one of them is listed.
-            bool isStandard = (CommonToolkit.ApplicationInfoWrap.DesktopType & SuperMap.UI.DesktopType.SuperMapDesktop) == SuperMap.UI.DesktopType.SuperMapDesktop;
-            bool isProfessional = (CommonToolkit.ApplicationInfoWrap.DesktopType &SuperMap.UI.DesktopType.SuperMapDeveloper ) == SuperMap.UI.DesktopType.SuperMapDeveloper;
-            bool isFree = (CommonToolkit.ApplicationInfoWrap.DesktopType & SuperMap.UI.DesktopType.SuperMapDesktopFree) == SuperMap.UI.DesktopType.SuperMapDesktopFree;
+            // flags passes if any one of them is listed. The licence's edition bits read as the engine's editions.
+            SuperMap.UI.DesktopType desktopType = (SuperMap.UI.DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType;
+            bool isStandard = (desktopType & SuperMap.UI.DesktopType.SuperMapDesktop) == SuperMap.UI.DesktopType.SuperMapDesktop;
+            bool isProfessional = (desktopType &SuperMap.UI.DesktopType.SuperMapDeveloper ) == SuperMap.UI.DesktopType.SuperMapDeveloper;
+            bool isFree = (desktopType & SuperMap.UI.DesktopType.SuperMapDesktopFree) == SuperMap.UI.DesktopType.SuperMapDesktopFree;
             // Throwing from the constructor stops the plug-in loading on any edition not listed
             // here.
             if (!(isStandard || isProfessional || isFree))

@@ -206,7 +206,11 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 键盘输入方式
         /// </summary>
-        Keyboard
+        Keyboard,
+        /// <summary>
+        /// 默认输入方式：鼠标在窗口中取点
+        /// </summary>
+        Default
     }
 
     /// <summary>

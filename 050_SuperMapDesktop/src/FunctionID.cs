@@ -1748,9 +1748,47 @@ namespace SuperMap.Desktop
         #endregion
 
         /// <summary>
-        /// The desktop's start, as the executable records it. This is the last member and has no
-        /// trailing comma. Add a comma here before appending another member.
+        /// The desktop's start, as the executable records it.
         /// </summary>
-        applicationActivate = 602900
+        applicationActivate = 602900,
+
+        #region 布局编辑（插件 _PluginLayoutEditor 记录的功能）
+
+        AlignCenter = 602901,
+        AlignCenters = 602902,
+        AlignLeft = 602903,
+        AlignTop = 602904,
+        AlignVCenter = 602905,
+        DrawArc3P = 602906,
+        DrawBSpline = 602907,
+        DrawFreePolyline = 602908,
+        DrawLine = 602909,
+        DrawLineCurve = 602910,
+        DrawMapRectangle = 602911,
+        DrawParallogon = 602912,
+        DrawPie = 602913,
+        DrawPoint = 602914,
+        DrawRectangle = 602915,
+        EditDelete = 602916,
+        EditPaste = 602917,
+        EqualInterval = 602918,
+        GraphicsBringToFront = 602919,
+        GraphicsMakeSameHeight = 602920,
+        GraphicsSendBackward = 602921,
+        GraphicsSendToBack = 602922,
+        GraphicsSpaceEqual = 602923,
+        LayoutJoin = 602924,
+        LayoutMapRoundRectangle = 602925,
+        LayoutNorthArrow = 602926,
+        SameWidth = 602927,
+        SetMapScale = 602928,
+        ToolsMeasureBox = 602929,
+        ToolsMeasureCircle = 602930,
+        ToolsMeasureLineParallel = 602931,
+        ToolsMeasureRegionPolygon = 602932,
+        ToolsMeasureTextAlongLineText = 602933,
+        ToolsMeasureTextNormal = 602934,
+
+        #endregion
     }
 }

@@ -17,5 +17,14 @@ namespace SuperMap.Data
         public GeoStyle Style { get; set; }
         public global::SuperMap.Data.Geometry ToLine(int p0) { return default; }
         public virtual Geometry Clone() { return (Geometry)MemberwiseClone(); }
+        // The kind of geometry, named after its class (GeoText, GeoMap, ...).
+        public GeometryType Type
+        {
+            get
+            {
+                string name = GetType().Name;
+                return Enum.IsDefined(typeof(GeometryType), name) ? (GeometryType)Enum.Parse(typeof(GeometryType), name) : default(GeometryType);
+            }
+        }
     }
 }

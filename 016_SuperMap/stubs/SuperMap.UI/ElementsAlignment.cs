@@ -15,5 +15,9 @@ namespace SuperMap.UI
         VerticalMiddles,
         CenterHorizontal,
         CenterVertical,
+        Left,
+        Top,
+        Center,
+        Middle,
     }
 }

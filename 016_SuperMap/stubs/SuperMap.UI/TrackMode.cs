@@ -11,5 +11,8 @@ namespace SuperMap.UI
         Map,
         Track,
         Edit,
+        Default,
+        TrackingRectangle,
+        Element,
     }
 }

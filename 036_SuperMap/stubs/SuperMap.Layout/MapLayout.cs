@@ -18,5 +18,9 @@ namespace SuperMap.Layout
         public global::SuperMap.Data.Point2D PixelToLayout(global::System.Drawing.Point p0) { return default; }
         public bool IsModified { get; set; }
         public string Name { get; set; }
+        public LayoutSelection Selection { get; } = new LayoutSelection();
+        // The paper over a native layout that keeps nothing: its settings read back as defaults.
+        public unsafe Paper Paper { get { return m_paper ?? (m_paper = new Paper((global::UGC.UGLayout*)NativeObject.New())); } }
+        private Paper m_paper;
     }
 }

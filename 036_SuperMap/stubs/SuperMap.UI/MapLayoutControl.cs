@@ -51,5 +51,12 @@ namespace SuperMap.UI
                 return System.Windows.Forms.Cursors.Default;
             }
         }
+        // Arranging the selected elements is the native layout window's work: with none behind it nothing is arranged.
+        public bool Align(ElementsAlignment alignment) { return false; }
+        public bool MakeSameWidth() { return false; }
+        public bool MakeSameHeight() { return false; }
+        public bool MakeSpacingEqual() { return false; }
+        public bool MakeHorizontalSpacingEqual() { return false; }
+        public bool SendBackward() { return false; }
     }
 }

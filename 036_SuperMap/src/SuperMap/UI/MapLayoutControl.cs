@@ -3111,6 +3111,7 @@ namespace SuperMap.UI
 					return m_trackMode;
 				}
 			}
+			set { m_trackMode = value; }
 		}
 
 		/// <summary>
