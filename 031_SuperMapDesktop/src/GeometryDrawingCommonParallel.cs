@@ -155,8 +155,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception error)
             {
-                // This path always logs under the DrawingParallel function ID, not m_funID.
-                Application.ActiveApplication.Output.Output(error, InfoType.Exception, SuperMap.Desktop.FunctionID.DrawingParallel);
+                Application.ActiveApplication.Output.Output(error, InfoType.Exception, m_funID);
             }
 
             return geometry;

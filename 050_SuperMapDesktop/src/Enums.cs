@@ -211,7 +211,13 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 三维
         /// </summary>
-        ThreeDimension
+        ThreeDimension,
+        // The dimensions the geometry drawings (part 031) ask for.
+        Dimension2D,
+        Dimension3D,
+        Screen,
+        Geo3D,
+        MultiplePoints3D
     }
 
     public enum DrawingParameterType
@@ -243,7 +249,22 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 数值
         /// </summary>
-        DoubleValue = 100
+        DoubleValue = 100,
+        // The inputs the geometry drawings (part 031) ask for.
+        None,
+        Invalid,
+        Point,
+        MouseInput,
+        ParameterInputNone,
+        ParameterInputBaseLengthTracking,
+        ParameterIputBaseAngleTracking,
+        LengthAngleOrLengthDirection,
+        LengthAngleOrLengthCenterRotation,
+        WidthAndHeight,
+        Size,
+        ArcAngle,
+        LeftAngle,
+        TopRightAngle
     }
 
     public enum DrawingTrackMode

@@ -11,5 +11,11 @@ namespace SuperMap.Data
         public global::SuperMap.Data.Point2D FindPointOnArc(int p0) { return default; }
         public global::SuperMap.Data.GeoStyle Style { get; set; }
         public GeoArc(object p0, double p1, double p2, double p3) { }
+        // The arc from the first point through the second to the third; its center is the center of the circle through them.
+        public GeoArc(Point2D startPoint, Point2D middlePoint, Point2D endPoint) { StartPoint = startPoint; MiddlePoint = middlePoint; EndPoint = endPoint; Center = new GeoCircle(startPoint, middlePoint, endPoint).Center; }
+        public Point2D StartPoint { get; set; }
+        public Point2D MiddlePoint { get; set; }
+        public Point2D EndPoint { get; set; }
+        public Point2D Center { get; set; }
     }
 }

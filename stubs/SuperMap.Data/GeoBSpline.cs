@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoBSpline : Geometry
     {
+        public GeoBSpline(Point2Ds controlPoints) { ControlPoints = new Point2Ds(controlPoints); }
+        public Point2Ds ControlPoints { get; private set; }
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoCardinal : Geometry
     {
+        public GeoCardinal(Point2Ds controlPoints) { ControlPoints = new Point2Ds(controlPoints); }
+        public Point2Ds ControlPoints { get; private set; }
     }
 }

@@ -5,5 +5,18 @@ namespace SuperMap.Data
 {
     public class GeoCircle : Geometry
     {
+        public GeoCircle(Point2D center, double radius) { Center = center; Radius = radius; }
+        // The circle on the diameter between the two points.
+        public GeoCircle(Point2D first, Point2D second) : this(new Point2D((first.X + second.X) / 2, (first.Y + second.Y) / 2), Math.Sqrt(Math.Pow(second.X - first.X, 2) + Math.Pow(second.Y - first.Y, 2)) / 2) { }
+        // The circle through the three points (the circumcircle of their triangle).
+        public GeoCircle(Point2D p1, Point2D p2, Point2D p3)
+        {
+            double d = 2 * (p1.X * (p2.Y - p3.Y) + p2.X * (p3.Y - p1.Y) + p3.X * (p1.Y - p2.Y));
+            double s1 = p1.X * p1.X + p1.Y * p1.Y, s2 = p2.X * p2.X + p2.Y * p2.Y, s3 = p3.X * p3.X + p3.Y * p3.Y;
+            Center = new Point2D((s1 * (p2.Y - p3.Y) + s2 * (p3.Y - p1.Y) + s3 * (p1.Y - p2.Y)) / d, (s1 * (p3.X - p2.X) + s2 * (p1.X - p3.X) + s3 * (p2.X - p1.X)) / d);
+            Radius = Math.Sqrt(Math.Pow(p1.X - Center.X, 2) + Math.Pow(p1.Y - Center.Y, 2));
+        }
+        public Point2D Center { get; set; }
+        public double Radius { get; set; }
     }
 }

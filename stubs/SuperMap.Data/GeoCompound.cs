@@ -8,5 +8,6 @@ namespace SuperMap.Data
         public void AddPart(global::SuperMap.Data.GeoLine p0) { }
         public void Rotate(object p0, double p1) { }
         public void AddPart(global::SuperMap.Data.GeoArc p0) { }
+        public void AddPart(global::SuperMap.Data.GeoPoint p0) { }
     }
 }

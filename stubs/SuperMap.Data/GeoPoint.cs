@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         public double X { get; set; }
         public double Y { get; set; }
+        public GeoPoint() { }
+        public GeoPoint(Point2D point) { X = point.X; Y = point.Y; }
     }
 }

@@ -7,5 +7,11 @@ namespace SuperMap.Data
     {
         public void Dispose() { }
         public GeoRectangle(global::SuperMap.Data.Point2D p0, double p1, double p2, int p3) { }
+        public GeoRectangle(Rectangle2D bounds, double rotation) { Bounds = bounds; Rotation = rotation; }
+        public double Rotation { get; set; }
+        // The outline of the (unrotated) bounds, closed.
+        public GeoLine ConvertToLine() { Rectangle2D b = Bounds; return new GeoLine(new Point2Ds(new Point2D[] { new Point2D(b.Left, b.Top), new Point2D(b.Right, b.Top), new Point2D(b.Right, b.Bottom), new Point2D(b.Left, b.Bottom), new Point2D(b.Left, b.Top) })); }
+        // The (unrotated) bounds as a region.
+        public GeoRegion ConvertToRegion() { Rectangle2D b = Bounds; return new GeoRegion(new Point2Ds(new Point2D[] { new Point2D(b.Left, b.Top), new Point2D(b.Right, b.Top), new Point2D(b.Right, b.Bottom), new Point2D(b.Left, b.Bottom) })); }
     }
 }

@@ -5,5 +5,12 @@ namespace SuperMap.Data
 {
     public class GeoRoundRectangle : Geometry
     {
+        public GeoRoundRectangle(Point2D center, double width, double height, double radiusX, double radiusY, double rotation) { Center = center; Width = width; Height = height; RadiusX = radiusX; RadiusY = radiusY; Rotation = rotation; }
+        public Point2D Center { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public double RadiusX { get; set; }
+        public double RadiusY { get; set; }
+        public double Rotation { get; set; }
     }
 }

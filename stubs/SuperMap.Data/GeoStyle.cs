@@ -26,5 +26,8 @@ namespace SuperMap.Data
         public int FillSymbolID { get; set; }
         public global::System.Drawing.Color FillForeColor { get; set; }
         public global::System.Drawing.Color LineColor { get; set; }
+        public int FillOpaqueRate { get; set; }
+        public Size2D MarkerSize { get; set; }
+        public double MarkerAngle { get; set; }
     }
 }

@@ -14,5 +14,6 @@ namespace SuperMap.Data
         public global::System.Drawing.Color FillForeColor { get; set; }
         public AltitudeMode AltitudeMode { get; set; }
         public GeoStyle3D Clone() { return (GeoStyle3D)MemberwiseClone(); }
+        public double MarkerSize { get; set; }
     }
 }

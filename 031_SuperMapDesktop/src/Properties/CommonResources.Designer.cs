@@ -314,5 +314,13 @@ namespace SuperMap.Desktop.Properties
                 return ResourceManager.GetString("String_UserTip_MouseClickToEndSelect", resourceCulture);
             }
         }
+
+        internal static string String_Menu_ResetDatasource
+        {
+            get
+            {
+                return ResourceManager.GetString("String_Menu_ResetDatasource", resourceCulture);
+            }
+        }
     }
 }

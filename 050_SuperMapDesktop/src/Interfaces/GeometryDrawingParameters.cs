@@ -5,12 +5,20 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public class GeometryDrawingParameters
+    /// <summary>
+    /// The parameters entered so far for a geometry drawing, in the order they were entered.
+    /// </summary>
+    public class GeometryDrawingParameters : List<GeometryDrawingParameter>
     {
-        public void Add(global::SuperMap.Desktop.GeometryDrawingParameter p0) { }
-        public int Count { get; set; }
-        public void RemoveAt(object p0) { }
-        public void Clear() { }
-        public GeometryDrawingParameter this[int index] { get { return null; } }
+        /// <summary>
+        /// The last parameter entered, or null when there is none.
+        /// </summary>
+        public GeometryDrawingParameter LastItem
+        {
+            get
+            {
+                return this.Count > 0 ? this[this.Count - 1] : null;
+            }
+        }
     }
 }

@@ -5,13 +5,29 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
+    /// <summary>
+    /// The next input a geometry drawing expects: its kind, its dimension, and the point and angle it is measured from.
+    /// </summary>
     public class ParameterInputMethod
     {
-        public object ParameterType { get; set; }
-        public object ParameterDimension { get; set; }
+        public ParameterInputMethod()
+        {
+        }
+
+        public ParameterInputMethod(DrawingParameterType parameterType)
+        {
+            this.ParameterType = parameterType;
+        }
+
+        public DrawingParameterType ParameterType { get; set; }
+        public DrawingParameterDimension ParameterDimension { get; set; }
         public global::SuperMap.Data.Point2D BasePoint2D { get; set; }
-        public global::SuperMap.Desktop.ParameterInputMethod Clone() { return default; }
         public double BaseAngle { get; set; }
         public string Tips { get; set; }
+
+        public global::SuperMap.Desktop.ParameterInputMethod Clone()
+        {
+            return (ParameterInputMethod)this.MemberwiseClone();
+        }
     }
 }
