@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 
@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
             {
                 // Failures are logged with their stack trace and not rethrown, so a failed create
                 // leaves the menu usable.
-                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.RibbonSeparator);
+                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.Separator);
             }
             catch (System.Exception ex)
             {
@@ -60,7 +60,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.RibbonButton);
+                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.Button);
             }
             catch (System.Exception ex)
             {

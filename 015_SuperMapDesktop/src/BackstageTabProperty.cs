@@ -1,4 +1,4 @@
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using System.ComponentModel;
 using System.Drawing.Design;

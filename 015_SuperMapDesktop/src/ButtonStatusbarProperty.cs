@@ -4,7 +4,7 @@ using Janus.Windows.Ribbon;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data;
 namespace SuperMap.Desktop

@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.ButtonDropDown);
+                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.ButtonDropdown);
             }
             catch (Exception ex)
             {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using SuperMap.Desktop.Controls;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop

@@ -270,7 +270,7 @@ namespace SuperMap.Desktop
             try
             {
                 // This creates a drop-down button element.
-                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.ButtonDropDown);
+                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.ButtonDropdown);
             }
             catch (System.Exception ex)
             {

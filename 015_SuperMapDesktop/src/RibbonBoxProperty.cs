@@ -1,9 +1,8 @@
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using CommonToolkit.Controls;
 using Janus.Windows.Ribbon;
 
 namespace SuperMap.Desktop

@@ -155,7 +155,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.ButtonDropDown);
+                UIPluginsTreeControl.CreateNode(this.TargetNode, XMLCommandType.ButtonDropdown);
             }
             catch (Exception ex)
             {

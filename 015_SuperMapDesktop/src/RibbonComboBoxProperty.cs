@@ -2,7 +2,7 @@ using System;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Core.UI;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop
@@ -37,11 +36,11 @@ namespace SuperMap.Desktop
 			{
 				// Errors are logged as warnings to the output window rather than shown to the
 				// user.
-				UIPluginsTreeControl.CreateNode(TargetNode, XMLCommandType.RibbonContextualTab);
+				UIPluginsTreeControl.CreateNode(TargetNode, XMLCommandType.ContextualTab);
 			}
 			catch (Exception exception)
 			{
-				SuperMap.Desktop.Application.ActiveApplication.Output.Output(exception.StackTrace, SuperMap.Desktop.Core.InfoType.Warning);
+				SuperMap.Desktop.Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Warning);
 			}		
 		}
 
@@ -53,7 +52,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception exception)
 			{
-				SuperMap.Desktop.Application.ActiveApplication.Output.Output(exception.StackTrace, SuperMap.Desktop.Core.InfoType.Warning);
+				SuperMap.Desktop.Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Warning);
 			}			
 		}
 	}

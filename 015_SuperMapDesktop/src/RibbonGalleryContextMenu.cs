@@ -84,7 +84,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UIPluginsTreeControl.CreateNode(TargetNode, XMLCommandType.ButtonDropDown);
+                UIPluginsTreeControl.CreateNode(TargetNode, XMLCommandType.ButtonDropdown);
             }
             catch (Exception ex)
             {

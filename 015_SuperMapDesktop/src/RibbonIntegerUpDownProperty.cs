@@ -205,7 +205,7 @@ namespace SuperMap.Desktop
                 if (_PluginCustomize.ActionEditable)
                 {
                     // The relative path is computed but the absolute value is what gets stored.
-                    string relativePath = global::CommonToolkit.PathWrap.GetRelativePath(value);
+                    string relativePath = CommonToolkit.PathWrap.GetRelativePath(value);
                     m_node.XMLRibbonIntegerUpDown.AssemblyFileName = value;
 
                 }

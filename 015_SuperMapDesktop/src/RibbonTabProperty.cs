@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using SuperMap.Desktop.Controls;
 using SuperMap.Desktop;
+using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop
 {

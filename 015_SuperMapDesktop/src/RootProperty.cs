@@ -9,7 +9,7 @@ using System.IO;
 
 using SuperMap.Desktop.Properties;
 using System.Reflection;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

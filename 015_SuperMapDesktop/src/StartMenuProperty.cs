@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop

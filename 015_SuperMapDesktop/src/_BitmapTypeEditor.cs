@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using SuperMap.Desktop.Properties;
 
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -1,8 +1,6 @@
 using System;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Lib;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

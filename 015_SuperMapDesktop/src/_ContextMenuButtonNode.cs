@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using SuperMap.UI;
-using SuperMap.Desktop.Commands;
 
 namespace SuperMap.Desktop
 {

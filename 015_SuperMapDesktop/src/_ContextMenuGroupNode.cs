@@ -65,7 +65,7 @@ namespace SuperMap.Desktop
 				{
 					customNode = new _ContextMenuButtonNode(xmlCommand as XMLContextMenuButton);
 				}
-				else if (commandType == XMLCommandType.ContextMenuDropDown)
+				else if (commandType == XMLCommandType.ContextMenuButtonDropDown)
 				{
 					customNode = new _ContextMenuButtonDropDownNode(xmlCommand as XMLContextMenuButtonDropdown);
 				}
@@ -75,7 +75,7 @@ namespace SuperMap.Desktop
 			{
 				// Failures are written to the output window as a warning, and the caller gets null
 				// or the half-built node.
-				Application.ActiveApplication.Output.Output(exception.StackTrace, SuperMap.Desktop.Core.InfoType.Warning);
+				Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Warning);
 			}
 			return customNode;
 		}
@@ -99,7 +99,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception exception)
 			{
-				Application.ActiveApplication.Output.Output(exception.StackTrace, SuperMap.Desktop.Core.InfoType.Warning);
+				Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Warning);
 			}
 			return result;
 		}

@@ -117,11 +117,11 @@ namespace SuperMap.Desktop
                 // The XML child is created first, and the node type is then chosen to match the
                 // two kinds the right-click menu offers.
                 XMLCommandBase xmlClone = this.m_xmlBackstageButtonDropDown.CreateElement(commandType);
-                if (commandType == XMLCommandType.RibbonButton)
+                if (commandType == XMLCommandType.Button)
                 {
                     returnCustomNode = new _BackstageTabItemNode(xmlClone as XMLRibbonButton);
                 }
-                else if (commandType == XMLCommandType.RibbonSeparator)
+                else if (commandType == XMLCommandType.Separator)
                 {
                     returnCustomNode = new _RibbonSeparatorNode(xmlClone as XMLRibbonSeparator);
                 }

@@ -77,7 +77,7 @@ namespace SuperMap.Desktop
             {
                 // The commandType argument is ignored: a context menu only ever creates a group,
                 // which matches CanPasteFrom. Any failure is logged and null is returned.
-                XMLContextMenuGroup xmlClone = this.m_xmlContextMenu.CreateElement(XMLCommandType.ContexMenuGroup) as XMLContextMenuGroup;
+                XMLContextMenuGroup xmlClone = this.m_xmlContextMenu.CreateElement(XMLCommandType.ContextMenuGroup) as XMLContextMenuGroup;
                 returnCustomNode = new _ContextMenuGroupNode(xmlClone);
                 this.AddNode(returnCustomNode);
             }

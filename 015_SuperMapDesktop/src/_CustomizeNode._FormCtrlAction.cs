@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using ResourceManager = System.ComponentModel.ComponentResourceManager;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Reflection;
 
 namespace SuperMap.Desktop

@@ -470,7 +470,7 @@ namespace SuperMap.Desktop
                             XMLRibbonGallery gallery = baseCopy.Parent as XMLRibbonGallery;
                             if (gallery != null)
                             {
-                                baseCopy.Key = gallery.GetEnabledKey(XMLCommandType.GalleryGroup, baseCopy.Key);
+                                baseCopy.Key = gallery.GetEnabledKey(XMLCommandType.GalleryItemGroup, baseCopy.Key);
                             }
                         }
                         else if (baseCopy is XMLContextMenu)
@@ -598,7 +598,7 @@ namespace SuperMap.Desktop
                 {
                     result = new _RibbonBoxNode(xmlElement as XMLRibbonBox);
                 }
-                else if (type == XMLCommandType.ButtonDropDown)
+                else if (type == XMLCommandType.ButtonDropdown)
                 {
                     result = new _RibbonButtonDropDownNode(xmlElement as XMLRibbonButtonDropdown);
                 }
@@ -618,7 +618,7 @@ namespace SuperMap.Desktop
                 {
                     result = new _RibbonGalleryNode(xmlElement as XMLRibbonGallery);
                 }
-                else if (type == XMLCommandType.GalleryGroup)
+                else if (type == XMLCommandType.GalleryItemGroup)
                 {
                     result = new _RibbonGalleryItemGroupNode(xmlElement as XMLRibbonGalleryItemGroup);
                 }
@@ -654,11 +654,11 @@ namespace SuperMap.Desktop
                 {
                     result = new _RibbonGroupNode(xmlElement as XMLRibbonGroup);
                 }
-                else if (type == XMLCommandType.Tab)
+                else if (type == XMLCommandType.RibbonTab)
                 {
                     result = new _RibbonTabNode(xmlElement as XMLRibbonTab);
                 }
-                else if (type == XMLCommandType.ApplicationMenu)
+                else if (type == XMLCommandType.StartMenu)
                 {
                 }
                 else if (type == XMLCommandType.ContextMenu)

@@ -1,7 +1,5 @@
 using System.CodeDom;
 
-using SuperMap.Desktop.Commands;
-using SuperMap.Desktop.Event;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;

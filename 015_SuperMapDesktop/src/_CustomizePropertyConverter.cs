@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using SuperMap.Desktop.Commands;
-using SuperMap.Desktop.Event;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;

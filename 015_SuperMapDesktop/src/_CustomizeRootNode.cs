@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using CommonToolkit;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Lib;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using System.Drawing.Design;
 
@@ -44,7 +42,7 @@ namespace SuperMap.Desktop
 
         #region 加载环境
 
-        public void LoadWorkEnvironment(Lib.WorkEnvironment workEnvironment, UIPluginsViewType viewType)
+        public void LoadWorkEnvironment(WorkEnvironment workEnvironment, UIPluginsViewType viewType)
         {
             // Resources from a previous load are freed before reloading.
             this.DisposeSelfResources();

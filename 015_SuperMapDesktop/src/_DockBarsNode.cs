@@ -84,7 +84,7 @@ namespace SuperMap.Desktop
                 {
                     newNodeBase = new _DockBarNode(xmlControlBase as XMLDockBar);
                 }
-                else if (commandType == XMLCommandType.DockGroup)
+                else if (commandType == XMLCommandType.DockBarGroup)
                 {
                     newNodeBase = new _DockBarGroupNode(xmlControlBase as XMLDockBarGroup);
                 }

@@ -8,7 +8,7 @@ using SuperMap.Desktop.Properties;
 using System.Drawing;
 using System.Xml;
 using System.IO;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using Janus.Windows.UI;
 using Janus.Windows.Common;
 
@@ -1199,7 +1199,7 @@ namespace SuperMap.Desktop
                     XMLCommandBase xmlBase = node.GetXMLBase();
                     if (xmlBase != null)
                     {
-                        if (xmlBase.CommandType == XMLCommandType.Tab)//选项卡
+                        if (xmlBase.CommandType == XMLCommandType.RibbonTab)//选项卡
                         {
                             XMLRibbonTab xmlTab = xmlBase as XMLRibbonTab;
                             IChangeItemByXml changeItem = GetRibbonTab(xmlTab);
@@ -1235,7 +1235,7 @@ namespace SuperMap.Desktop
                         else
                         {
                             XMLCommandBase xmlBaseParent = xmlBase.FindBaseContainer();
-                            if (xmlBaseParent.CommandType == XMLCommandType.Tab)
+                            if (xmlBaseParent.CommandType == XMLCommandType.RibbonTab)
                             {
                                 XMLRibbonTab xmlTab = xmlBaseParent as XMLRibbonTab;
                                 _RibbonTab ribbonTab = GetRibbonTab(xmlTab);

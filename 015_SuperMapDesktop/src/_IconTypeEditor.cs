@@ -6,7 +6,7 @@ using System.IO;
 using System.ComponentModel;
 using SuperMap.Desktop.Properties;
 using System.Drawing.Drawing2D;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -1,10 +1,7 @@
 using System;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Lib;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Core;
 using Janus.Windows.Common;
 using Janus.Windows.Ribbon;
 using SuperMap.Desktop.UI;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using SuperMap.UI;
-using SuperMap.Desktop.Commands;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

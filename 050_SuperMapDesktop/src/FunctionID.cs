@@ -1748,9 +1748,15 @@ namespace SuperMap.Desktop
         #endregion
 
         /// <summary>
-        /// The desktop's start, as the executable records it. This is the last member and has no
-        /// trailing comma. Add a comma here before appending another member.
+        /// The desktop's start, as the executable records it.
         /// </summary>
-        applicationActivate = 602900
+        applicationActivate = 602900,
+
+        /// <summary>
+        /// The customising plugin's commands (part 015): the customise dialog and restoring the
+        /// default configuration.
+        /// </summary>
+        Ribbon_Customize_Customize = 603000,
+        Ribbon_Customize_BackDefaultConfig = 603001
     }
 }

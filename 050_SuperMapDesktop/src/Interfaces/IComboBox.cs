@@ -7,5 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IComboBox
     {
+        IComboBoxItemCollection Items { get; }
+        string SelectedText { get; set; }
     }
 }

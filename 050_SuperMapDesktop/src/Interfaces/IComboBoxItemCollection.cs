@@ -10,5 +10,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IComboBoxItem Add(string text);
         int Count { get; }
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
+        void Clear();
     }
 }

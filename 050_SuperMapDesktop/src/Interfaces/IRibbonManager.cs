@@ -7,5 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IRibbonManager
     {
+        IBaseItem this[Type ctrlActionType] { get; }
     }
 }

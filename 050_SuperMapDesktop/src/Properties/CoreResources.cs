@@ -2769,5 +2769,15 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("SuperMap_Desktop_Startup", resourceCulture); }
         }
+
+        internal static string String_FileSpliter
+        {
+            get { return ResourceManager.GetString("String_FileSpliter", resourceCulture); }
+        }
+
+        internal static string String_CsExtension
+        {
+            get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
+        }
     }
 }
