@@ -2,6 +2,7 @@ using System;
 using SuperMap.Desktop.Properties;
 using System.ComponentModel;
 using System.Drawing.Design;
+using Janus.Windows.Ribbon;
 using System.Windows.Forms;
 
 namespace SuperMap.Desktop

@@ -235,7 +235,7 @@ namespace SuperMap.Desktop
             get
             {
                 ControlSize controlSize = ControlSize.Normal;
-                if (this.m_buttonNode.XMLRibbonColorButton.SizeMode == CommandSizeMode.LargeIcon)
+                if (this.m_buttonNode.XMLRibbonColorButton.SizeMode == CommandSizeMode.Large)
                 {
                     controlSize = ControlSize.Large;
                 }
@@ -246,11 +246,11 @@ namespace SuperMap.Desktop
             {
                 if (value == ControlSize.Normal)
                 {
-                    this.m_buttonNode.XMLRibbonColorButton.SizeMode = CommandSizeMode.LargeIcon;
+                    this.m_buttonNode.XMLRibbonColorButton.SizeMode = CommandSizeMode.Large;
                 }
                 else
                 {
-                    this.m_buttonNode.XMLRibbonColorButton.SizeMode = CommandSizeMode.SmallIcon;
+                    this.m_buttonNode.XMLRibbonColorButton.SizeMode = CommandSizeMode.Small;
                 }
             }
         }

@@ -118,12 +118,12 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortcutKey;
+                return ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortCutKeys;
             }
             set
             {
 
-                ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortcutKey = value;
+                ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortCutKeys = value;
             }
         }
 

@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
         {
             // Resources from a previous load are freed before reloading.
             this.DisposeSelfResources();
-            if (viewType == UIPluginsViewType.Application)
+            if (viewType == UIPluginsViewType.ViewType)
             {
                 this.LoadWorkEnvironment(workEnvironment.PluginInfos.ApplicationRibbon,
                     workEnvironment.PluginInfos.ApplicationDockBars,
