@@ -388,12 +388,12 @@ namespace SuperMap.Desktop
                 {
                     // The current action is stored while leaving Ctrl, so switching back to Ctrl
                     // can restore it.
-                    if (m_scriptCodeType == ScriptCodeType.Ctrl)
+                    if (m_scriptCodeType == ScriptCodeType.CtrlAction)
                     {
                         m_ctrlAction = m_onAction;
                     }
 
-                    if (value == ScriptCodeType.Local)
+                    if (value == ScriptCodeType.ScriptCode)
                     {
                         XmlDocument xmlDoc = new XmlDocument();
                         xmlDoc.XmlResolver = null;
@@ -461,11 +461,11 @@ namespace SuperMap.Desktop
                         // For local code the action becomes this CDATA marker instead of a path.
                         this.m_onAction = "![CDATA[";
                     }
-                    else if (value == ScriptCodeType.Ctrl)
+                    else if (value == ScriptCodeType.CtrlAction)
                     {
                         m_onAction = m_ctrlAction;
                     }
-                    else if (value == ScriptCodeType.File)
+                    else if (value == ScriptCodeType.CodeFile)
                     {
                         string strFilter = CustomizeResources.String_CodeFileFilter;
                         OpenFileDialog openFilrDlg = new OpenFileDialog();

@@ -507,7 +507,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         internal static ScriptCodeType GetScriptCodeType(XMLCommandBase xmlCommandBase)
         {
-            ScriptCodeType result = ScriptCodeType.None;
+            ScriptCodeType result = ScriptCodeType.CtrlAction;
             try
             {
                 XMLCommand xmlCommand = xmlCommandBase as XMLCommand;
@@ -516,7 +516,7 @@ namespace SuperMap.Desktop
                     // This marker value flags inline dynamic code rather than a file path.
                     if (!string.IsNullOrEmpty(xmlCommand.CtrlActionClass) && xmlCommand.CtrlActionClass.Equals("![CDATA["))
                     {
-                        result = ScriptCodeType.DynamicCode;
+                        result = ScriptCodeType.ScriptCode;
                     }
                     else
                     {
@@ -553,7 +553,7 @@ namespace SuperMap.Desktop
             XMLCommand xmlCommand = xmlCommandBase as XMLCommand;
             if (xmlCommand != null)
             {
-                if (scriptCodeType == ScriptCodeType.DynamicCode)
+                if (scriptCodeType == ScriptCodeType.ScriptCode)
                 {
                     // The marker is set before the editor opens, so the command counts as dynamic
                     // code even if the editor makes no change.
@@ -563,7 +563,7 @@ namespace SuperMap.Desktop
                     xmlCommand.DynamicCode = editor.DynamicCode;
                     xmlCommand.CodeType = editor.CodeType;
                 }
-                else if (scriptCodeType == ScriptCodeType.None)
+                else if (scriptCodeType == ScriptCodeType.CtrlAction)
                 {
                     xmlCommand.CtrlActionClass = string.Empty;
                 }

@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
 
                     // The script type of the command picks one of three editors: inline script,
                     // code file, or action class.
-                    if (scriptCodeType == ScriptCodeType.Javascript)
+                    if (scriptCodeType == ScriptCodeType.ScriptCode)
                     {
                         // The marker string is stored as the class name for inline code, which
                         // lives in DynamicCode. Code and type are written back however the editor
@@ -70,7 +70,7 @@ namespace SuperMap.Desktop
                         command.DynamicCode = formCodeEditor.DynamicCode;
                         command.CodeType = formCodeEditor.CodeType;
                     }
-                    else if (scriptCodeType == ScriptCodeType.File)
+                    else if (scriptCodeType == ScriptCodeType.CodeFile)
                     {
                         // The chosen file is stored as a relative path. Cancel keeps the old
                         // value.
@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
                 {
                     RootProperty rootProperty = property as RootProperty;
 
-                    if (rootProperty.DynamicCode == ScriptCodeType.Javascript)
+                    if (rootProperty.DynamicCode == ScriptCodeType.ScriptCode)
                     {
                         XmlDocument xamDocument = new XmlDocument();
                         // The script lives in the startup configuration file. Exactly one script
@@ -159,7 +159,7 @@ namespace SuperMap.Desktop
                         // The marker value tells the caller the root action is inline script.
                         objValue = "![CDATA[";
                     }
-                    else if (rootProperty.DynamicCode == ScriptCodeType.File)
+                    else if (rootProperty.DynamicCode == ScriptCodeType.CodeFile)
                     {
                         OpenFileDialog ofd = new OpenFileDialog();
                         ofd.Filter = CustomizeResources.String_CodeFileFilter;
