@@ -470,7 +470,7 @@ namespace SuperMap.Desktop
                             XMLRibbonGallery gallery = baseCopy.Parent as XMLRibbonGallery;
                             if (gallery != null)
                             {
-                                baseCopy.Key = gallery.GetEnabledKey(XMLCommandType.GalleryGroup, baseCopy.Key);
+                                baseCopy.Key = gallery.GetEnabledKey(XMLCommandType.GalleryItemGroup, baseCopy.Key);
                             }
                         }
                         else if (baseCopy is XMLContextMenu)
@@ -507,7 +507,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         internal static ScriptCodeType GetScriptCodeType(XMLCommandBase xmlCommandBase)
         {
-            ScriptCodeType result = ScriptCodeType.None;
+            ScriptCodeType result = ScriptCodeType.CtrlAction;
             try
             {
                 XMLCommand xmlCommand = xmlCommandBase as XMLCommand;
@@ -516,7 +516,7 @@ namespace SuperMap.Desktop
                     // This marker value flags inline dynamic code rather than a file path.
                     if (!string.IsNullOrEmpty(xmlCommand.CtrlActionClass) && xmlCommand.CtrlActionClass.Equals("![CDATA["))
                     {
-                        result = ScriptCodeType.DynamicCode;
+                        result = ScriptCodeType.ScriptCode;
                     }
                     else
                     {
@@ -553,7 +553,7 @@ namespace SuperMap.Desktop
             XMLCommand xmlCommand = xmlCommandBase as XMLCommand;
             if (xmlCommand != null)
             {
-                if (scriptCodeType == ScriptCodeType.DynamicCode)
+                if (scriptCodeType == ScriptCodeType.ScriptCode)
                 {
                     // The marker is set before the editor opens, so the command counts as dynamic
                     // code even if the editor makes no change.
@@ -563,7 +563,7 @@ namespace SuperMap.Desktop
                     xmlCommand.DynamicCode = editor.DynamicCode;
                     xmlCommand.CodeType = editor.CodeType;
                 }
-                else if (scriptCodeType == ScriptCodeType.None)
+                else if (scriptCodeType == ScriptCodeType.CtrlAction)
                 {
                     xmlCommand.CtrlActionClass = string.Empty;
                 }
@@ -598,7 +598,7 @@ namespace SuperMap.Desktop
                 {
                     result = new _RibbonBoxNode(xmlElement as XMLRibbonBox);
                 }
-                else if (type == XMLCommandType.ButtonDropDown)
+                else if (type == XMLCommandType.ButtonDropdown)
                 {
                     result = new _RibbonButtonDropDownNode(xmlElement as XMLRibbonButtonDropdown);
                 }
@@ -618,7 +618,7 @@ namespace SuperMap.Desktop
                 {
                     result = new _RibbonGalleryNode(xmlElement as XMLRibbonGallery);
                 }
-                else if (type == XMLCommandType.GalleryGroup)
+                else if (type == XMLCommandType.GalleryItemGroup)
                 {
                     result = new _RibbonGalleryItemGroupNode(xmlElement as XMLRibbonGalleryItemGroup);
                 }
@@ -654,11 +654,11 @@ namespace SuperMap.Desktop
                 {
                     result = new _RibbonGroupNode(xmlElement as XMLRibbonGroup);
                 }
-                else if (type == XMLCommandType.Tab)
+                else if (type == XMLCommandType.RibbonTab)
                 {
                     result = new _RibbonTabNode(xmlElement as XMLRibbonTab);
                 }
-                else if (type == XMLCommandType.ApplicationMenu)
+                else if (type == XMLCommandType.StartMenu)
                 {
                 }
                 else if (type == XMLCommandType.ContextMenu)

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using SuperMap.Desktop.Commands;
-using SuperMap.Desktop.Event;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
@@ -120,12 +118,12 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortcutKey;
+                return ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortCutKeys;
             }
             set
             {
 
-                ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortcutKey = value;
+                ((XMLRibbonButton)(m_buttonNode.GetXMLBase())).ShortCutKeys = value;
             }
         }
 

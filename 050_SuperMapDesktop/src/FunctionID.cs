@@ -1790,5 +1790,11 @@ namespace SuperMap.Desktop
         ToolsMeasureTextNormal = 602934,
 
         #endregion
+        /// <summary>
+        /// The customising plugin's commands (part 015): the customise dialog and restoring the
+        /// default configuration.
+        /// </summary>
+        Ribbon_Customize_Customize = 603000,
+        Ribbon_Customize_BackDefaultConfig = 603001
     }
 }
