@@ -10,7 +10,7 @@ namespace SuperMap.Desktop.UI
     /// <summary>
     /// Column collection whose columns can also be found by their dataset field name.
     /// </summary>
-    internal class SuperGridColumns : ColumnInfoCollection
+    internal class SuperGridColumns : SourceGrid.ColumnInfoCollection
     {
         public SuperGridColumns(SuperGrid superGrid) : base(superGrid)
         {

@@ -10,13 +10,13 @@ namespace SourceGrid.Cells.Models
     {
         #region IImage Members
 
-        private ValidatorTypeConverter imageConverter = new ValidatorTypeConverter(typeof(Image));
+        private ValidatorTypeConverter imageConverter = new ValidatorTypeConverter(typeof(System.Drawing.Image));
 
-        public Image GetImage(CellContext cellContext)
+        public System.Drawing.Image GetImage(CellContext cellContext)
         {
             object value = cellContext.Cell.Model.ValueModel.GetValue(cellContext);
             // The cell value is converted to Image by the validator rather than cast directly.
-            return (Image)imageConverter.ObjectToValue(value);
+            return (System.Drawing.Image)imageConverter.ObjectToValue(value);
         }
         #endregion
 
