@@ -17,6 +17,7 @@ namespace SourceGrid
         private readonly Cells.Controllers.ControllerContainer m_controller = new Cells.Controllers.ControllerContainer();
         private readonly Selection.SelectionBase m_selection;
         private readonly RowsBase m_rows;
+        private readonly ToolTip m_toolTip = new ToolTip();
         private readonly ColumnsBase m_columns;
 
         private int m_fixedRows;
@@ -127,6 +128,26 @@ namespace SourceGrid
                     return Range.Empty;
                 return new Range(0, 0, m_rows.Count - 1, m_columns.Count - 1);
             }
+        }
+
+        public GridSpecialKeys SpecialKeys { get; set; } = GridSpecialKeys.Default;
+
+        public ToolTip ToolTip { get { return m_toolTip; } }
+
+        /// <summary>The tool tip shown over the grid; null or empty hides it.</summary>
+        public string ToolTipText
+        {
+            get { return m_toolTip.GetToolTip(this); }
+            set { m_toolTip.SetToolTip(this, value); }
+        }
+
+        public CellPositionType GetPositionType(Position position)
+        {
+            if (position.IsEmpty())
+                return CellPositionType.Empty;
+            if (position.Row < m_fixedRows)
+                return position.Column < m_fixedColumns ? CellPositionType.FixedTopLeft : CellPositionType.FixedTop;
+            return position.Column < m_fixedColumns ? CellPositionType.FixedLeft : CellPositionType.Scrollable;
         }
 
         public Position MouseDownPosition { get { return m_mouseDownPosition; } }

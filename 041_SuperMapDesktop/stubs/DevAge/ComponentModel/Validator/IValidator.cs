@@ -8,6 +8,7 @@ namespace DevAge.ComponentModel.Validator
         event EventHandler Changed;
         bool AllowNull { get; set; }
         Type ValueType { get; set; }
+        System.Collections.ICollection StandardValues { get; set; }
         bool IsStringConversionSupported();
         string ValueToString(object value);
         string ValueToDisplayString(object value);
