@@ -1,12 +1,13 @@
-// Stands in for DevAge.Drawing.VisualElements.ColumnHeaderThemed (DevAge library not available): the header background of a column, with its sort arrow.
+// Stands in for DevAge.Drawing.VisualElements.ColumnHeaderThemed (DevAge library not available): the header background of a column, drawn like a header, with its sort arrow.
 using System;
 using System.Drawing;
 
 namespace DevAge.Drawing.VisualElements
 {
     [Serializable]
-    internal class ColumnHeaderThemed : HeaderThemed, IColumnHeader
+    internal class ColumnHeaderThemed : ColumnHeaderBase
     {
+        private readonly HeaderThemed m_look = new HeaderThemed();
         private readonly SortIndicatorThemed m_sortIndicator = new SortIndicatorThemed();
 
         public ColumnHeaderThemed()
@@ -32,7 +33,8 @@ namespace DevAge.Drawing.VisualElements
 
         protected override void OnDraw(GraphicsCache graphics, RectangleF area)
         {
-            base.OnDraw(graphics, area);
+            m_look.Style = Style;
+            m_look.Draw(graphics, area);
             if (SortStyle == HeaderSortStyle.None)
                 return;
             using (MeasureHelper measure = new MeasureHelper(graphics))
@@ -40,6 +42,16 @@ namespace DevAge.Drawing.VisualElements
                 SizeF size = m_sortIndicator.Measure(measure, area.Size);
                 m_sortIndicator.Draw(graphics, Utilities.CalculateContentRectangle(ContentAlignment.MiddleRight, RectangleF.Inflate(area, -2, 0), size));
             }
+        }
+
+        public override RectangleF GetBackgroundContentRectangle(MeasureHelper measure, RectangleF backGroundArea)
+        {
+            return m_look.GetBackgroundContentRectangle(measure, backGroundArea);
+        }
+
+        public override SizeF GetBackgroundExtent(MeasureHelper measure, SizeF contentSize)
+        {
+            return m_look.GetBackgroundExtent(measure, contentSize);
         }
     }
 }

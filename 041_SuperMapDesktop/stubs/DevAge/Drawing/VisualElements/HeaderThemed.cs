@@ -6,10 +6,8 @@ using System.Windows.Forms;
 namespace DevAge.Drawing.VisualElements
 {
     [Serializable]
-    internal class HeaderThemed : BackgroundBase, IHeader
+    internal class HeaderThemed : HeaderBase
     {
-        private ControlDrawStyle m_style = ControlDrawStyle.Normal;
-
         public HeaderThemed()
         {
         }
@@ -17,13 +15,6 @@ namespace DevAge.Drawing.VisualElements
         public HeaderThemed(HeaderThemed other)
             : base(other)
         {
-            m_style = other.m_style;
-        }
-
-        public ControlDrawStyle Style
-        {
-            get { return m_style; }
-            set { m_style = value; }
         }
 
         public override object Clone()
@@ -36,9 +27,9 @@ namespace DevAge.Drawing.VisualElements
             Rectangle rect = Rectangle.Round(area);
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
-            Color back = m_style == ControlDrawStyle.Hot ? SystemColors.ControlLight : SystemColors.Control;
+            Color back = Style == ControlDrawStyle.Hot ? SystemColors.ControlLight : SystemColors.Control;
             graphics.Graphics.FillRectangle(graphics.BrushsCache.GetBrush(back), rect);
-            ControlPaint.DrawBorder3D(graphics.Graphics, rect, m_style == ControlDrawStyle.Pressed ? Border3DStyle.SunkenOuter : Border3DStyle.RaisedInner);
+            ControlPaint.DrawBorder3D(graphics.Graphics, rect, Style == ControlDrawStyle.Pressed ? Border3DStyle.SunkenOuter : Border3DStyle.RaisedInner);
         }
 
         public override RectangleF GetBackgroundContentRectangle(MeasureHelper measure, RectangleF backGroundArea)

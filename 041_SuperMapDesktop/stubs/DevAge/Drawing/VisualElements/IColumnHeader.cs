@@ -1,8 +1,7 @@
-// Stands in for DevAge.Drawing.VisualElements.IColumnHeader (DevAge library not available): a header background of a column with its sort arrow.
+// Stands in for DevAge.Drawing.VisualElements.IColumnHeader (DevAge library not available): a header background of a column.
 namespace DevAge.Drawing.VisualElements
 {
     internal interface IColumnHeader : IHeader
     {
-        HeaderSortStyle SortStyle { get; set; }
     }
 }

@@ -1,11 +1,14 @@
-// Stands in for DevAge.Drawing.VisualElements.RowHeaderThemed (DevAge library not available): the header background of a row.
+// Stands in for DevAge.Drawing.VisualElements.RowHeaderThemed (DevAge library not available): the header background of a row, drawn like a header.
 using System;
+using System.Drawing;
 
 namespace DevAge.Drawing.VisualElements
 {
     [Serializable]
-    internal class RowHeaderThemed : HeaderThemed, IRowHeader
+    internal class RowHeaderThemed : RowHeaderBase
     {
+        private readonly HeaderThemed m_look = new HeaderThemed();
+
         public RowHeaderThemed()
         {
         }
@@ -18,6 +21,22 @@ namespace DevAge.Drawing.VisualElements
         public override object Clone()
         {
             return new RowHeaderThemed(this);
+        }
+
+        protected override void OnDraw(GraphicsCache graphics, RectangleF area)
+        {
+            m_look.Style = Style;
+            m_look.Draw(graphics, area);
+        }
+
+        public override RectangleF GetBackgroundContentRectangle(MeasureHelper measure, RectangleF backGroundArea)
+        {
+            return m_look.GetBackgroundContentRectangle(measure, backGroundArea);
+        }
+
+        public override SizeF GetBackgroundExtent(MeasureHelper measure, SizeF contentSize)
+        {
+            return m_look.GetBackgroundExtent(measure, contentSize);
         }
     }
 }

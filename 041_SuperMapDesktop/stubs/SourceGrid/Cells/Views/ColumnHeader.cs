@@ -26,7 +26,7 @@ namespace SourceGrid.Cells.Views
         protected override void PrepareView(CellContext context)
         {
             base.PrepareView(context);
-            DevAge.Drawing.VisualElements.IColumnHeader background = Background as DevAge.Drawing.VisualElements.IColumnHeader;
+            DevAge.Drawing.VisualElements.ColumnHeaderThemed background = Background as DevAge.Drawing.VisualElements.ColumnHeaderThemed;
             Models.ISortableHeader sortModel = context.Cell == null ? null : context.Cell.Model.FindModel(typeof(Models.ISortableHeader)) as Models.ISortableHeader;
             if (background != null)
                 background.SortStyle = sortModel == null ? DevAge.Drawing.HeaderSortStyle.None : sortModel.GetSortStatus(context).Style;
