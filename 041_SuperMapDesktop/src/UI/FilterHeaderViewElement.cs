@@ -14,11 +14,11 @@ namespace SuperMap.Desktop.UI
     /// </summary>
     internal class FilterHeaderViewElement : VisualElementBase
     {
-        private ButtonStyle m_buttonState;
+        private DevAge.Drawing.ButtonStyle m_buttonState;
 
         private System.Drawing.RectangleF m_drawingArea;
 
-        public ButtonStyle State
+        public DevAge.Drawing.ButtonStyle State
         {
             get
             {
@@ -48,17 +48,17 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private VisualStyleElement GetBackgroundElement()
         {
-            if (m_buttonState == ButtonStyle.Hot)
+            if (m_buttonState == DevAge.Drawing.ButtonStyle.Hot)
             {
                 return VisualStyleElement.ComboBox.DropDownButton.Hot;
             }
 
-            if (m_buttonState == ButtonStyle.Pressed)
+            if (m_buttonState == DevAge.Drawing.ButtonStyle.Pressed)
             {
                 return VisualStyleElement.ComboBox.DropDownButton.Pressed;
             }
 
-            if (m_buttonState == ButtonStyle.Disabled)
+            if (m_buttonState == DevAge.Drawing.ButtonStyle.Disabled)
             {
                 return VisualStyleElement.ComboBox.DropDownButton.Disabled;
             }
@@ -70,7 +70,7 @@ namespace SuperMap.Desktop.UI
         {
             this.AnchorArea = new AnchorArea(DevAge.Drawing.ContentAlignment.MiddleRight, false);
 
-            this.m_buttonState = ButtonStyle.Normal;
+            this.m_buttonState = DevAge.Drawing.ButtonStyle.Normal;
         }
 
         protected override SizeF OnMeasureContent(MeasureHelper measure, SizeF maxSize)
@@ -87,7 +87,7 @@ namespace SuperMap.Desktop.UI
 
             // The themed part is used only when visual styles are on and the part exists.
             // Otherwise the classic ControlPaint drawing is used.
-            if (Application.RenderWithVisualStyles && VisualStyleRenderer.IsElementDefined(visualState))
+            if (System.Windows.Forms.Application.RenderWithVisualStyles && VisualStyleRenderer.IsElementDefined(visualState))
             {
                 this.VisualStyleRender(graphics, area, visualState);
                 return;
@@ -109,15 +109,15 @@ namespace SuperMap.Desktop.UI
         {
             ButtonState buttonState;
 
-            if (m_buttonState == ButtonStyle.Disabled)
+            if (m_buttonState == DevAge.Drawing.ButtonStyle.Disabled)
             {
                 buttonState = ButtonState.Inactive;
             }
-            else if (m_buttonState == ButtonStyle.Pressed)
+            else if (m_buttonState == DevAge.Drawing.ButtonStyle.Pressed)
             {
                 buttonState = ButtonState.Pushed;
             }
-            else if (m_buttonState == ButtonStyle.Hot)
+            else if (m_buttonState == DevAge.Drawing.ButtonStyle.Hot)
             {
                 buttonState = ButtonState.Normal;
             }
@@ -130,12 +130,12 @@ namespace SuperMap.Desktop.UI
 
             // NormalDefault and Focus draw the normal button and then add a black outline or a
             // focus rectangle on top.
-            if (this.m_buttonState == ButtonStyle.NormalDefault)
+            if (this.m_buttonState == DevAge.Drawing.ButtonStyle.NormalDefault)
             {
                 graphics.Graphics.DrawRectangle(Pens.Black, Rectangle.Round(area));
             }
 
-            if (this.m_buttonState == ButtonStyle.Focus)
+            if (this.m_buttonState == DevAge.Drawing.ButtonStyle.Focus)
             {
                 using (new MeasureHelper(graphics))
                 {

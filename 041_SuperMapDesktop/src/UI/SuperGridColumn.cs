@@ -192,7 +192,7 @@ namespace SuperMap.Desktop.UI
         public static SuperGridColumn CreateRowHeaderColumn(SuperGrid grid)
         {
             //序号列用于显示记录的序号同时通过单击选择整行
-            ColumnHeader indexHeader = new ColumnHeader(Resources.String_ColumnHeader_Index); // 序号
+            SourceGrid.Cells.ColumnHeader indexHeader = new SourceGrid.Cells.ColumnHeader(SuperMap.Desktop.Properties.Resources.String_ColumnHeader_Index); // 序号
             indexHeader.View = new SuperGridColumnHeaderView();
             indexHeader.AddController(new SuperGridColumnHeaderTipController());
             indexHeader.ResizeEnabled = true;

@@ -84,7 +84,7 @@ namespace SuperMap.Desktop.UI
 				Rectangle roundedRectangle = Rectangle.Round(drawArea);
 				if (roundedRectangle.Contains(e.Location) == true)
 				{
-					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, ButtonStyle.Pressed);
+					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, DevAge.Drawing.ButtonStyle.Pressed);
 				}
 				else
 				{
@@ -197,11 +197,11 @@ namespace SuperMap.Desktop.UI
 				Rectangle roundedRectangle = Rectangle.Round(drawArea);
 				if (roundedRectangle.Contains(e.Location) == true)
 				{
-					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, ButtonStyle.Hot);
+					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, DevAge.Drawing.ButtonStyle.Hot);
 				}
 				else
 				{
-					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, ButtonStyle.Normal);
+					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, DevAge.Drawing.ButtonStyle.Normal);
 				}
 			}
 		}
@@ -212,7 +212,7 @@ namespace SuperMap.Desktop.UI
             
 			if (superGridColumnHeaderView.FilterEnabled)
 			{
-				SetFilterViewState(sender, superGridColumnHeaderView.FilterView, ButtonStyle.Normal);
+				SetFilterViewState(sender, superGridColumnHeaderView.FilterView, DevAge.Drawing.ButtonStyle.Normal);
 			}
 		}
 
@@ -234,11 +234,11 @@ namespace SuperMap.Desktop.UI
 				Rectangle roundedRectangle = Rectangle.Round(drawArea);
 				if (roundedRectangle.Contains(e.Location) == true)
 				{
-					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, ButtonStyle.Hot);
+					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, DevAge.Drawing.ButtonStyle.Hot);
 				}
 				else
 				{
-					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, ButtonStyle.Normal);
+					SetFilterViewState(sender, superGridColumnHeaderView.FilterView, DevAge.Drawing.ButtonStyle.Normal);
 				}
 			}
 		}
@@ -249,7 +249,7 @@ namespace SuperMap.Desktop.UI
 		/// <param name="cellContext">单元格</param>
 		/// <param name="filterView">filterview</param>
 		/// <param name="desState">设计的状态</param>
-		private void SetFilterViewState(CellContext cellContext, FilterHeaderViewElement filterView, ButtonStyle desState)
+		private void SetFilterViewState(CellContext cellContext, FilterHeaderViewElement filterView, DevAge.Drawing.ButtonStyle desState)
 		{
 			// Redraws only when the state really changes, so repeated mouse moves do not repaint
 			// the cell each time.

@@ -34,7 +34,6 @@ namespace SourceGrid
 
         private Position m_mouseDownPosition = Position.Empty;
         private Position m_mouseCellPosition = Position.Empty;
-        private bool m_selectingWithMouse;
         private bool m_layoutSuspended;
 
         protected GridVirtual()
@@ -51,6 +50,7 @@ namespace SourceGrid
             m_selection = new Selection.FreeSelection(this);
             m_rows = CreateRowsObject();
             m_columns = CreateColumnsObject();
+            m_controller.AddController(new Cells.Controllers.MouseSelection());
             m_layoutSuspended = false;
         }
 
@@ -324,6 +324,20 @@ namespace SourceGrid
             CustomScrollPosition = new Point(m_scrollX, line);
         }
 
+        /// <summary>Scrolls one step toward a point outside the scrollable cells (used while dragging).</summary>
+        public void ScrollOnPoint(Point point)
+        {
+            Rectangle area = CellsArea;
+            if (point.Y < FixedHeight)
+                CustomScrollPageToLine(m_firstRowOffset - 1);
+            else if (point.Y > area.Bottom)
+                CustomScrollPageToLine(m_firstRowOffset + 1);
+            if (point.X < FixedWidth)
+                CustomScrollPosition = new Point(m_scrollX - m_hScroll.SmallChange, m_firstRowOffset);
+            else if (point.X > area.Right)
+                CustomScrollPosition = new Point(m_scrollX + m_hScroll.SmallChange, m_firstRowOffset);
+        }
+
         public void ShowCell(Position position)
         {
             if (position.IsEmpty())
@@ -543,22 +557,6 @@ namespace SourceGrid
             EndEditingCell(false);
             context.Cell.Controller.OnMouseDown(context, e);
             m_controller.OnMouseDown(context, e);
-            if (e.Button != MouseButtons.Left || Cursor == Cursors.VSplit || Cursor == Cursors.HSplit)
-                return;
-            if ((ModifierKeys & Keys.Shift) == Keys.Shift && !m_selection.ActivePosition.IsEmpty())
-            {
-                m_selection.ResetSelection(true);
-                m_selection.SelectRange(new Range(m_selection.ActivePosition, position), true);
-            }
-            else if ((ModifierKeys & Keys.Control) == Keys.Control)
-            {
-                if (m_selection.Focus(position, false))
-                    m_selection.SelectCell(position, !m_selection.IsSelectedCell(position));
-            }
-            else if (m_selection.Focus(position, true))
-            {
-                m_selectingWithMouse = true;
-            }
             InvalidateCell(position);
         }
 
@@ -590,18 +588,11 @@ namespace SourceGrid
                 context.Cell.Controller.OnMouseMove(context, e);
                 m_controller.OnMouseMove(context, e);
             }
-            if (m_selectingWithMouse && e.Button == MouseButtons.Left && !position.IsEmpty() && !m_selection.ActivePosition.IsEmpty()
-                && position.Row >= m_fixedRows && position.Column >= m_fixedColumns)
-            {
-                m_selection.ResetSelection(true);
-                m_selection.SelectRange(new Range(m_selection.ActivePosition, position), true);
-            }
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            m_selectingWithMouse = false;
             Position down = m_mouseDownPosition;
             CellContext context = ContextAt(down);
             if (context.Cell != null)

@@ -22,6 +22,10 @@ namespace SourceGrid.Cells.Controllers
             m_height = height;
         }
 
+        public bool IsWidthResizing { get { return !m_resizing.IsEmpty() && m_resizingWidth; } }
+
+        public bool IsHeightResizing { get { return !m_resizing.IsEmpty() && !m_resizingWidth; } }
+
         public override void OnMouseDown(CellContext sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left)
