@@ -476,11 +476,11 @@ namespace SuperMap.Desktop.UI
                     cell = this.Columns[info.Name].GetDataCell();
                     if (info.IsSystemField || m_recordset.IsReadOnly)
                     {
-                        cell.View = SuperGridUserdefine.SystemFieldView;
+                        cell.View = SuperGridDefault.SystemFieldView;
                     }
                     else
                     {
-                        cell.View = SuperGridUserdefine.NormalView;
+                        cell.View = SuperGridDefault.NormalView;
                     }
                 }
             }

@@ -62,11 +62,11 @@ namespace SuperMap.Desktop.UI
             {
                 // The view alone marks the cell as read-only for display. EnableEdit below is what
                 // blocks editing.
-                this.View = SuperGridUserdefine.SystemFieldView;
+                this.View = SuperGridDefault.SystemFieldView;
             }
             else
             {
-                this.View = SuperGridUserdefine.NormalView;
+                this.View = SuperGridDefault.NormalView;
             }
 
             //编辑器属性初始化

@@ -102,7 +102,7 @@ namespace SuperMap.Desktop.UI
             get
             {
                 //当前列是否是一个系统列
-                if (m_valueCell.View == SuperGridUserdefine.SystemFieldView || this.Index == 0)
+                if (m_valueCell.View == SuperGridDefault.SystemFieldView || this.Index == 0)
                 {
                     return true;
                 }
@@ -118,11 +118,11 @@ namespace SuperMap.Desktop.UI
                 {
                     // Only the view changes here, and the getter reads read-only back from the
                     // view. The cell's editor is not touched.
-                    m_valueCell.View = SuperGridUserdefine.NormalView;
+                    m_valueCell.View = SuperGridDefault.NormalView;
                 }
                 else
                 {
-                    m_valueCell.View = SuperGridUserdefine.SystemFieldView;
+                    m_valueCell.View = SuperGridDefault.SystemFieldView;
                 }
             }
         }

@@ -488,7 +488,7 @@ namespace SuperMap.Desktop.UI
 }
 namespace SuperMap.Desktop.UI {
 
-	internal class SuperGridUserdefine  {
+	internal class SuperGridDefault  {
 
         /// <summary>
         /// 多选模式中记录集中最大允许选中的记录数
