@@ -28,6 +28,7 @@ namespace Tests.P033_SuperMapDesktop
         public MdiFormType MdiFormType { get; set; }
         public IMdiTabGroupManager MdiTabGroupManager { get { return null; } }
         public IStatusBarManager StatusBarManager { get { return null; } }
+        public IRibbonManager RibbonManager { get { return null; } }
         public IContextMenuManager ContextMenuManager { get { return null; } }
         public int Count { get { return 1; } set { } }
         public IForm this[int index] { get { return this; } }
