@@ -2,7 +2,7 @@ using System;
 using SuperMap.Data;
 using SuperMap.Realspace;
 using System.Windows.Forms;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -249,7 +249,8 @@ namespace SuperMap.Desktop
     public enum DrawingTrackMode
     {
         Edit = 0,
-        Track
+        Track,
+        Free
     }
 
     /// <summary>

@@ -75,5 +75,6 @@ namespace SuperMap.UI
         CreateStar,
         CreateTriangle,
         SelectTrackingObjects,
+        CreateMultiPolygon,
     }
 }

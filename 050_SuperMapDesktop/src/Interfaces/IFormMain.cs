@@ -15,5 +15,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IMdiTabGroupManager MdiTabGroupManager { get; }
         global::SuperMap.Desktop.IStatusBarManager StatusBarManager { get; }
         global::SuperMap.Desktop.IContextMenuManager ContextMenuManager { get; }
+        event EventHandler Loaded;
     }
 }

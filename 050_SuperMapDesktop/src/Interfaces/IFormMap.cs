@@ -11,5 +11,6 @@ namespace SuperMap.Desktop
         object ActiveLayers { get; set; }
         global::SuperMap.Desktop.ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
         global::System.EventHandler ActiveLayersChanged { get; set; }
+        IGeometryDrawingManager GeometryDrawingManager { get; }
     }
 }

@@ -11,5 +11,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
         global::System.EventHandler ActiveLayer3DsChanged { get; set; }
         object ActiveLayer3Ds { get; set; }
+        IGeometryDrawingManager GeometryDrawingManager { get; }
     }
 }

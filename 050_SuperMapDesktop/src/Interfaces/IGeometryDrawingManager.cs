@@ -9,5 +9,7 @@ namespace SuperMap.Desktop
     {
         GeoStyle AssistantLineStyle { get; set; }
         GeoStyle3D AssistantLineStyle3D { get; set; }
+        GeometryDrawing CurrentGeometryDrawing { get; set; }
+        DrawingTrackMode DrawingTrackMode { get; set; }
     }
 }

@@ -15,5 +15,6 @@ namespace SuperMap.UI
         public event Tracking3DEventHandler Tracking;
         public event Tracked3DEventHandler Tracked;
         public event Action3DChangedEventHandler ActionChanged;
+        public Layer3D ActiveEditableLayer { get; set; }
     }
 }
