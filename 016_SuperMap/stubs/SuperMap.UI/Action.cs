@@ -90,5 +90,6 @@ namespace SuperMap.UI
         EditPolylineToFreePolyline,
         MapScaleEdit,
         TrackElement,
+        CreateMultiPolygon,
     }
 }

@@ -16,5 +16,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IStatusBarManager StatusBarManager { get; }
         global::SuperMap.Desktop.IContextMenuManager ContextMenuManager { get; }
         IRibbonManager RibbonManager { get; }
+        event EventHandler Loaded;
     }
 }
