@@ -179,7 +179,7 @@ namespace SuperMap.Desktop
 
                     // Null is returned when the parameter is null, when the value is not a
                     // Datasource, or when the lookup throws, which is logged.
-                    if ((activePara != null) && (activePara.ProcessNode.State == SuperMap.Desktop.Core.Enum.State.Complete))
+                    if ((activePara != null) && (activePara.ProcessNode.State == SuperMap.Desktop.State.Success))
                     {
                         datasource = activePara.Value as Datasource;
                     }

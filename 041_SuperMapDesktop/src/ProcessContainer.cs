@@ -17,8 +17,6 @@ using SuperMap.Chart;
 
 using SuperMap.UI.Controls;
 
-using SuperMap.Desktop.Lib.Controls.ListView;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI.Properties;
 using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 

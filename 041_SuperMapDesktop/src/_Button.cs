@@ -7,7 +7,6 @@ using System.IO;
 using Janus.Windows.UI;
 using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Commands;
 using SuperMap.Desktop;
 using SuperMap.Mapping;
 

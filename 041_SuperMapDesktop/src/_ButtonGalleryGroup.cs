@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Xml;
 using Janus.Windows.Ribbon;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Util;
 
 namespace SuperMap.Desktop
 {

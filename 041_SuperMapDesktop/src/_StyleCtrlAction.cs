@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using SuperMap.Data;
-using SuperMap.Data.Toolkit;
+using static SuperMap.Data.Toolkit;
 using SuperMap.Mapping;
 using SuperMap.Layout;
 using SuperMap.Desktop.Properties;

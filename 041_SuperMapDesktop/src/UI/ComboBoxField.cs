@@ -7,7 +7,6 @@ namespace SuperMap.Desktop.UI
     using SuperMap.Data;
     using SuperMap.Desktop;
     using SuperMap.Desktop.Properties;
-    using SuperMap.Desktop.UI.Controls;
 
     [ToolboxBitmap(typeof(ComboBoxField), "Resources.Toolbox.ComboBoxField.png")]
     public class ComboBoxField : UIComboBox

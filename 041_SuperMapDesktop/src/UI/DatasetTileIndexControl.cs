@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using System.Reflection;
 using SuperMap.Data.Conversion;
 using SuperMap.Data;
-using SuperMap.Desktop.Utilities;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Plugin;
+using static SuperMap.Desktop.Plugin;
+using FieldInfo = SuperMap.Data.FieldInfo;
 
 namespace SuperMap.Desktop.UI
 {

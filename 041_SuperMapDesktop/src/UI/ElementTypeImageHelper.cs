@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using SuperMap.Data;
-using SuperMap.Desktop.Core;
 
 namespace SuperMap.Desktop.UI
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
 
 namespace SuperMap.Desktop.UI
 {

@@ -5,13 +5,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using SuperMap.Data;
-using SuperMap.Desktop.Mapping;
 using System.Threading;
 using System.Diagnostics;
 using static SuperMap.Desktop.CommonToolkit;
-using SuperMap.Desktop.Core;
-using SuperMap.Desktop.CtrlDatasetFile;
-using ToolBar = SuperMap.Desktop.UI.ToolBar;
 using SuperMap.UI.Analyst3D.GlobeForm;
 using SuperMap.UI.Instance3D.GlobeForm;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SuperMap.Desktop.Utilities;
 
 namespace SuperMap.Desktop.UI
 {

@@ -4,7 +4,6 @@ using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Data;
-using SuperMap.Desktop.Utilities;
 
 namespace SuperMap.Desktop.UI
 {

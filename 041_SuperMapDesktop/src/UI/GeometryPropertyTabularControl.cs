@@ -10,6 +10,7 @@ using SuperMap.Realspace;
 using System.Reflection;
 using SuperMap.Desktop.Properties;
 using static SuperMap.Desktop.CommonToolkit;
+using FieldInfo = SuperMap.Data.FieldInfo;
 
 namespace SuperMap.Desktop.UI
 {

@@ -8,9 +8,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using static SuperMap.Desktop.CommonToolkit;
 using System.ComponentModel.Design;
-using SuperMap.Desktop.Core;
 using SuperMap.Desktop;
-using SuperMap.Desktop.Windows;
 using SuperMap.Layout;
 using Geometry = SuperMap.Data.Geometry;
 

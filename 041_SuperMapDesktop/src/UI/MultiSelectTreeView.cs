@@ -8,7 +8,7 @@ namespace SuperMap.Desktop.UI
     /// <summary>
     /// 多选树
     /// </summary>
-    internal class MultiSelectTreeView : SuperMap.Desktop.UI.Controls.UITreeView
+    internal class MultiSelectTreeView : SuperMap.Desktop.UI.UITreeView
     {
         /// <summary>
         /// 选择行被改变时事件触发方法定义

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
 using System.Drawing;
 
 namespace SuperMap.Desktop.UI

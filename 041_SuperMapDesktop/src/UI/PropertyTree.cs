@@ -5,7 +5,6 @@ using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Runtime.InteropServices;
-using SuperMap.Desktop.Core.Properties;
 using SuperMap.Layout;
 using SuperMap.Desktop.UI.Properties;
 

@@ -6,7 +6,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI.Properties;
 using System.Drawing;
 using static SuperMap.Desktop.CommonToolkit;
-using SuperMap.Desktop.Core.WindowSystem;
 
 namespace SuperMap.Desktop.UI
 {

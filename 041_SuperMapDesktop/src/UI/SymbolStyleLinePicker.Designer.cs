@@ -31,9 +31,9 @@ namespace SuperMap.Desktop.UI
 		private void InitializeComponent()
 		{
             this.m_listViewSymbol = new SuperMap.Desktop.UI.SymbolListControl();
-            this.m_labelLineColor = new SuperMap.Desktop.Controls.UILabel();
-            this.m_labelLineWidth = new SuperMap.Desktop.Controls.UILabel();
-            this.m_buttonLineColor = new SuperMap.Desktop.Controls.UIButton();
+            this.m_labelLineColor = new SuperMap.Desktop.UI.UILabel();
+            this.m_labelLineWidth = new SuperMap.Desktop.UI.UILabel();
+            this.m_buttonLineColor = new SuperMap.Desktop.UI.UIButton();
             this.m_numericUpDownLineWidth = new System.Windows.Forms.NumericUpDown();
             ((System.ComponentModel.ISupportInitialize)(this.m_numericUpDownLineWidth)).BeginInit();
             this.SuspendLayout();
@@ -122,9 +122,9 @@ namespace SuperMap.Desktop.UI
 		#endregion
 
         private SymbolListControl m_listViewSymbol;
-        private SuperMap.Desktop.Controls.UILabel m_labelLineColor;
-        private SuperMap.Desktop.Controls.UILabel m_labelLineWidth;
-        private SuperMap.Desktop.Controls.UIButton m_buttonLineColor;
+        private SuperMap.Desktop.UI.UILabel m_labelLineColor;
+        private SuperMap.Desktop.UI.UILabel m_labelLineWidth;
+        private SuperMap.Desktop.UI.UIButton m_buttonLineColor;
         private NumericUpDown m_numericUpDownLineWidth;
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
 
 namespace SuperMap.Desktop.UI
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using System.ComponentModel;
-using SuperMap.Desktop.Application;
+using static SuperMap.Desktop.Application;
 using SuperMap.Desktop.UI.Properties;
 
 

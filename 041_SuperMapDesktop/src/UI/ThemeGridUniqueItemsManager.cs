@@ -8,7 +8,6 @@ using SuperMap.UI;
 using System.Drawing.Drawing2D;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.ColorTable.Models;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop.UI
 {

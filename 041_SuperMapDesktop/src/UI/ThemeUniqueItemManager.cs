@@ -8,10 +8,10 @@ using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using static SuperMap.Desktop.CommonToolkit;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using DesktopResources = SuperMap.Desktop.Properties.Resources;
+using Resources = SuperMap.Data.Resources;
 
 namespace SuperMap.Desktop.UI
 {

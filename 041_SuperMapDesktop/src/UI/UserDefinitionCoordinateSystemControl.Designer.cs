@@ -1,4 +1,3 @@
-using SuperMap.Desktop.Controls;
 
 namespace SuperMap.Desktop.UI
 {

@@ -8,7 +8,6 @@ namespace SuperMap.Desktop.UI
     using SuperMap.Desktop;
     using SuperMap.Desktop.Properties;
     using SuperMap.Desktop.UI;
-    using SuperMap.Desktop.UI.Controls;
     using SuperMap.Desktop.UI.Properties;
 
     /// <summary>

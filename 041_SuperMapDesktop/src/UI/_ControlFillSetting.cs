@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
 using static SuperMap.Desktop.CommonToolkit;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Controls.ControlsProperties;
 using SuperMap.Desktop.Properties;
 using Application = SuperMap.Desktop.Application;
 using ControlsResources = SuperMap.Desktop.UI.Properties.ControlsResources;

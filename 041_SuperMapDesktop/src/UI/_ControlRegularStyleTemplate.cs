@@ -12,7 +12,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Layout;
 using SuperMap.Mapping;
-using SuperMap.Desktop.CommonControls;
+using Resources = SuperMap.Data.Resources;
 namespace SuperMap.Desktop.UI
 {
     /// <summary>

@@ -13,6 +13,7 @@ using _Workspace = SuperMap.Data.Workspace;
 using GeoStyle = SuperMap.Data.GeoStyle;
 using GeoStyle3D = SuperMap.Data.GeoStyle3D;
 using SuperMap.Desktop;
+using Resources = SuperMap.Data.Resources;
 
 namespace SuperMap.Desktop.UI
 {

@@ -8,7 +8,6 @@ using SuperMap.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Data;
-using SuperMap.Desktop.Core;
 using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.UI.Properties;
 

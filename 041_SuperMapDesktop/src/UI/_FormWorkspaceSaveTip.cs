@@ -4,7 +4,6 @@ using static SuperMap.Desktop.CommonToolkit;
 using System.Xml;
 using System.Drawing;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Controls;
 
 namespace SuperMap.Desktop.UI
 {
@@ -40,12 +39,12 @@ namespace SuperMap.Desktop.UI
 
         private void InitializeComponent()
         {
-            this.m_buttonOK = new SuperMap.Desktop.Controls.UIButton();
-            this.m_buttonCancle = new SuperMap.Desktop.Controls.UIButton();
-            this.m_labelInfo = new SuperMap.Desktop.Controls.UILabel();
-            this.m_checkBox = new SuperMap.Desktop.Controls.UICheckBox();
-            this.m_radioButtonHeight = new SuperMap.Desktop.Controls.UIRadioButton();
-            this.m_radioButtonLower = new SuperMap.Desktop.Controls.UIRadioButton();
+            this.m_buttonOK = new SuperMap.Desktop.UI.UIButton();
+            this.m_buttonCancle = new SuperMap.Desktop.UI.UIButton();
+            this.m_labelInfo = new SuperMap.Desktop.UI.UILabel();
+            this.m_checkBox = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_radioButtonHeight = new SuperMap.Desktop.UI.UIRadioButton();
+            this.m_radioButtonLower = new SuperMap.Desktop.UI.UIRadioButton();
             this.m_pictureBox = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.m_pictureBox)).BeginInit();
             this.SuspendLayout();

@@ -4,7 +4,7 @@ namespace SuperMap.Desktop.UI
     using System.Windows.Forms;
     using System.Drawing;
     using System.ComponentModel;
-    using SuperMap.Desktop.UserConfig;
+    using static SuperMap.Desktop.UserConfig;
     using System.Diagnostics;
     using SuperMap.Desktop.UI.Properties;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using System.IO;
-using SuperMap.Desktop.Application;
+using static SuperMap.Desktop.Application;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop.UI

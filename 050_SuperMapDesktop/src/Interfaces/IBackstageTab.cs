@@ -7,5 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IBackstageTab
     {
+        string Text { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
     public interface IBaseItem
     {
         global::SuperMap.Desktop.ICtrlAction CtrlAction { get; set; }
-        string ID { get; set; }
+        string ID { get; }
         int Index { get; set; }
         global::SuperMap.Desktop.IBaseItem RibbonContainer { get; }
         global::SuperMap.Desktop.IRibbonTip Tip { get; set; }

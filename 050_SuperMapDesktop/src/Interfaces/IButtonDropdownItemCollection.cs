@@ -8,5 +8,6 @@ namespace SuperMap.Desktop
     public interface IButtonDropdownItemCollection
     {
         int Count { get; }
+        global::SuperMap.Desktop.IBaseItem this[string name] { get; }
     }
 }

@@ -7,7 +7,7 @@ namespace SuperMap.Desktop
 {
     internal interface IChangeItemByXml
     {
-        XMLCommandBase XMLElements { get; set; }
-        void Remove(int index);
+        XMLCommandBase XMLElements { get; }
+        void Remove();
     }
 }

@@ -5,10 +5,11 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IComboBoxItemCollection
+    public interface IComboBoxItemCollection : System.Collections.IEnumerable, System.Collections.IEnumerator
     {
         global::SuperMap.Desktop.IComboBoxItem Add(string text);
         int Count { get; }
+        global::SuperMap.Desktop.IComboBoxItem this[string name] { get; }
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
     }
 }

@@ -8,5 +8,6 @@ namespace SuperMap.Desktop
     public interface IContextMenu
     {
         string ID { get; }
+        bool Visible { get; set; }
     }
 }

@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IContextMenuItemCollection
+    public interface IContextMenuItemCollection : System.Collections.IEnumerable, System.Collections.IEnumerator
     {
         int Count { get; }
         int Add(global::SuperMap.Desktop.IContextMenuItem item);

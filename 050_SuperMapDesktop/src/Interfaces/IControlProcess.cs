@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
     internal interface IControlProcess
     {
         bool Enable { get; set; }
-        bool IsReady { get; set; }
+        bool IsReady { get; }
         void Run();
         global::SuperMap.Desktop.IProcess Process { get; set; }
         void TransferParas(global::SuperMap.Desktop.IProcess preProcess);

@@ -10,10 +10,10 @@ namespace SuperMap.Desktop
         string Text { get; set; }
         bool Visible { get; set; }
         global::System.Drawing.Point FloatingLocation { get; set; }
-        string ControlName { get; set; }
+        string ControlName { get; }
         string AssemblyName { get; set; }
         string HelpURL { get; set; }
-        PluginInfo PluginInfo { get; set; }
+        PluginInfo PluginInfo { get; }
         Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
         global::System.Windows.Forms.DockStyle DockStyle { get; set; }
         bool AutoHide { get; set; }

@@ -7,7 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IDockBarManager
     {
-        int Count { get; set; }
+        int Count { get; }
         IDockBar this[int index] { get; }
     }
 }

@@ -7,8 +7,8 @@ namespace SuperMap.Desktop
 {
     public interface IFormMain
     {
-        IFormManager FormManager { get; set; }
-        IDockBarManager DockBarManager { get; set; }
+        IFormManager FormManager { get; }
+        IDockBarManager DockBarManager { get; }
         global::SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }
         global::SuperMap.Desktop.IRecentFileManager RecentFileManager { get; }
         MdiFormType MdiFormType { get; set; }

@@ -7,10 +7,10 @@ namespace SuperMap.Desktop
 {
     public interface IFormManager
     {
-        int Count { get; set; }
+        int Count { get; }
         bool SaveAll(bool p0);
         bool CloseAll(bool p0);
-        void CloseAll();
+        bool CloseAll();
         IForm this[int index] { get; }
         global::SuperMap.Desktop.IForm ActiveForm { get; set; }
         void BindForms(global::SuperMap.Desktop.IForm[] forms, bool autoLayoutWindows);

@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IGalleryItem
+    public interface IGalleryItem : IBaseItem
     {
         global::System.Windows.Forms.CheckState CheckState { get; set; }
     }

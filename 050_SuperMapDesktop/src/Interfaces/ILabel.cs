@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface ILabel
+    public interface ILabel : IBaseItem
     {
     }
 }

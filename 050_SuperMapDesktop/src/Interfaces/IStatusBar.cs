@@ -10,5 +10,6 @@ namespace SuperMap.Desktop
         int Count { get; set; }
         string FormClassName { get; set; }
         bool Visible { get; set; }
+        global::SuperMap.Desktop.IBaseItem this[int index] { get; }
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface ITextBox
     {
+        bool ReadOnly { get; set; }
+        event global::System.EventHandler TextChanged;
     }
 }

@@ -1,0 +1,18 @@
+using System;
+
+namespace SuperMap.Desktop
+{
+    /// <summary>
+    /// The kind of value a drawing parameter box takes.
+    /// </summary>
+    public enum ParamType
+    {
+        X,
+        Y,
+        Z,
+        Length,
+        Angle,
+        OffsetX,
+        OffsetY
+    }
+}

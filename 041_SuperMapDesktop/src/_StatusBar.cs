@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Janus.Windows.Ribbon;
+using Janus.Windows.UI.StatusBar;
+using SuperMap.Desktop.UI;
+
+namespace SuperMap.Desktop
+{
+	/// <summary>
+	/// 状态条：一个窗口类对应的状态条项，在窗口激活时构建到界面上
+	/// </summary>
+	internal class _StatusBar : IStatusBar, IBaseItem
+	{
+		private List<IBaseItem> m_items;
+		private UIStatusBar m_uiStatusBar;
+		private string m_formClassName = string.Empty;
+		private string m_id = string.Empty;
+		private int m_index;
+		private ICtrlAction m_ctrlAction;
+		private IRibbonTip m_tip;
+		private bool m_enabled = true;
+		private bool m_visible = true;
+
+		public _StatusBar()
+		{
+			m_items = new List<IBaseItem>();
+			m_uiStatusBar = new UIStatusBar();
+			m_uiStatusBar.Dock = DockStyle.Bottom;
+		}
+
+		internal _StatusBar(XMLStatusBar xmlStatusBar)
+			: this()
+		{
+			m_formClassName = xmlStatusBar.FormClassName;
+			this.Visible = xmlStatusBar.Visible;
+		}
+
+		/// <summary>
+		/// 显示状态条项的界面控件
+		/// </summary>
+		internal UIStatusBar UIStatusBar
+		{
+			get
+			{
+				return m_uiStatusBar;
+			}
+		}
+
+		internal List<IBaseItem> Items
+		{
+			get
+			{
+				return m_items;
+			}
+		}
+
+		public IBaseItem this[int index]
+		{
+			get
+			{
+				return m_items[index];
+			}
+		}
+
+		/// <summary>
+		/// 项的个数；设为更小的值时去掉多出的项
+		/// </summary>
+		public int Count
+		{
+			get
+			{
+				return m_items.Count;
+			}
+			set
+			{
+				if (value < m_items.Count)
+				{
+					m_items.RemoveRange(value, m_items.Count - value);
+				}
+			}
+		}
+
+		public string FormClassName
+		{
+			get
+			{
+				return m_formClassName;
+			}
+			set
+			{
+				m_formClassName = value;
+			}
+		}
+
+		public bool Visible
+		{
+			get
+			{
+				return m_visible;
+			}
+			set
+			{
+				m_visible = value;
+				m_uiStatusBar.Visible = value;
+			}
+		}
+
+		internal void AddBaseItem(IBaseItem item)
+		{
+			m_items.Add(item);
+		}
+
+		internal void ClearBaseItem()
+		{
+			m_items.Clear();
+			m_uiStatusBar.Items.Clear();
+		}
+
+		/// <summary>
+		/// 把各项放到状态条上：控件项照原样放入，其余的项显示其文字
+		/// </summary>
+		internal void Build(Form form)
+		{
+			m_uiStatusBar.SuspendLayout();
+			m_uiStatusBar.Items.Clear();
+			foreach (IBaseItem item in m_items)
+			{
+				Control control = item as Control;
+				if (control == null && item is UIStatusBarPanel)
+				{
+					control = (item as UIStatusBarPanel).Control;
+				}
+				else if (control == null && item is ContainerControlCommand)
+				{
+					control = (item as ContainerControlCommand).Control;
+				}
+
+				ToolStripItem stripItem = null;
+				if (control != null)
+				{
+					stripItem = new ToolStripControlHost(control);
+				}
+				else
+				{
+					stripItem = new ToolStripStatusLabel(item.Text);
+					if (item is UIStatusBarPanel)
+					{
+						stripItem.AutoSize = false;
+						stripItem.Width = (item as UIStatusBarPanel).Width;
+					}
+				}
+				stripItem.Visible = item.Visible;
+				stripItem.Enabled = item.Enabled;
+				m_uiStatusBar.Items.Add(stripItem);
+			}
+			m_uiStatusBar.Visible = m_visible;
+			m_uiStatusBar.ResumeLayout();
+		}
+
+		/// <summary>
+		/// 按界面风格设置状态条的字体和颜色
+		/// </summary>
+		internal void OnChangeThemeStyle(ThemeStyle themeStyle)
+		{
+			if (themeStyle != null && themeStyle.PanelStyle != null
+				&& themeStyle.PanelStyle.InnerAreaStyleType == InnerAreaStyleType.InnerAreaStyle
+				&& themeStyle.PanelStyle.InnerAreaStyle != null)
+			{
+				m_uiStatusBar.Font = themeStyle.PanelStyle.InnerAreaStyle.Font;
+				m_uiStatusBar.ForeColor = themeStyle.PanelStyle.InnerAreaStyle.ForeColor;
+			}
+			else
+			{
+				m_uiStatusBar.ResetFont();
+				m_uiStatusBar.ResetForeColor();
+			}
+		}
+
+		#region IBaseItem 成员
+
+		public ICtrlAction CtrlAction
+		{
+			get
+			{
+				return m_ctrlAction;
+			}
+			set
+			{
+				m_ctrlAction = value;
+			}
+		}
+
+		public string ID
+		{
+			get
+			{
+				return m_id;
+			}
+			set
+			{
+				m_id = value;
+			}
+		}
+
+		public int Index
+		{
+			get
+			{
+				return m_index;
+			}
+			set
+			{
+				m_index = value;
+			}
+		}
+
+		public IBaseItem RibbonContainer
+		{
+			get
+			{
+				return null;
+			}
+		}
+
+		public IRibbonTip Tip
+		{
+			get
+			{
+				return m_tip;
+			}
+			set
+			{
+				m_tip = value;
+			}
+		}
+
+		public string Text
+		{
+			get
+			{
+				return m_uiStatusBar.Text;
+			}
+			set
+			{
+				m_uiStatusBar.Text = value;
+			}
+		}
+
+		public bool Enabled
+		{
+			get
+			{
+				return m_enabled;
+			}
+			set
+			{
+				m_enabled = value;
+				m_uiStatusBar.Enabled = value;
+			}
+		}
+
+		#endregion
+	}
+}
