@@ -401,5 +401,11 @@ namespace SuperMap.Desktop
 				return result;
 			}
 		}
+		/// <summary>
+		/// Does nothing, as for the other ribbon items.
+		/// </summary>
+		void IChangeItemByXml.Remove()
+		{
+		}
 	}
 }

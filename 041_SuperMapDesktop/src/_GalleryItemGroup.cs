@@ -360,5 +360,11 @@ namespace SuperMap.Desktop
         }
 
         #endregion
+        /// <summary>
+        /// Does nothing, as for the other ribbon items.
+        /// </summary>
+        void IChangeItemByXml.Remove()
+        {
+        }
     }
 }

@@ -156,7 +156,15 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 双闭的闭区间
         /// </summary>
-        BothClosed
+        BothClosed,
+        // The names the numeric text boxes and cells read for the same four ranges.
+        Close = BothClosed,
+        CloseClose = BothClosed,
+        CloseLeft = LeftClosedRightOpened,
+        CloseOpen = LeftClosedRightOpened,
+        LeftCloseRightOpen = LeftClosedRightOpened,
+        CloseRight = LeftOpenedRightClosed,
+        OpenClose = LeftOpenedRightClosed
     }
 
     /// <summary>

@@ -64,9 +64,9 @@ namespace Janus.Windows.ButtonBar
 
         public string FocusImageKey { get; set; }
 
-        public ContentAlignment ImageAlignment { get; set; }
+        public Alignment ImageAlignment { get; set; }
 
-        public ContentAlignment TextAlignment { get; set; }
+        public Alignment TextAlignment { get; set; }
 
         /// <summary>
         /// Whether the group shows its ContainerControl instead of items.

@@ -53,9 +53,9 @@ namespace Janus.Windows.ButtonBar
 
         public Cursor Cursor { get; set; }
 
-        public ContentAlignment ImageAlignment { get; set; }
+        public Alignment ImageAlignment { get; set; }
 
-        public ContentAlignment TextAlignment { get; set; }
+        public Alignment TextAlignment { get; set; }
 
         public int SmallImageIndex { get; set; }
 

@@ -12,7 +12,6 @@ using System.Drawing.Design;
 using System.Diagnostics;
 using System.Reflection;
 using static SuperMap.Desktop.CommonToolkit;
-using ResourceManager = SuperMap.Desktop.Properties.ControlsResource;
 
 namespace SuperMap.Desktop.UI
 {

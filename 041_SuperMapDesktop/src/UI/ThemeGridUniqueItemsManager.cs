@@ -7,7 +7,6 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using System.Drawing.Drawing2D;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.ColorTable.Models;
 
 namespace SuperMap.Desktop.UI
 {

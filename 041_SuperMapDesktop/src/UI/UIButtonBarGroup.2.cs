@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Janus.Windows.ButtonBar;
 
 namespace SuperMap.Desktop.UI
 {

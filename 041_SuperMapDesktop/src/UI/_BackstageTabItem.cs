@@ -514,5 +514,11 @@ namespace SuperMap.Desktop.UI
         }
 
         #endregion
+        /// <summary>
+        /// Does nothing, as for the other ribbon items.
+        /// </summary>
+        void IChangeItemByXml.Remove()
+        {
+        }
     }
 }

@@ -7,6 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IDockBarGroup
     {
-        global::SuperMap.Desktop.UIPanelDockState DockedState { get; set; }
+        global::SuperMap.Desktop.UIPanelDockState DockedState { get; }
     }
 }
