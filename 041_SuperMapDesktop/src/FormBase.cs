@@ -13,6 +13,7 @@ using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
+using UIPanel = Janus.Windows.UI.Dock.UIPanel;
 
 
 namespace SuperMap.Desktop

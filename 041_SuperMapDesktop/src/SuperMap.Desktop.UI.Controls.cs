@@ -16,6 +16,8 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using System.Diagnostics;
 using Janus.Windows.UI.StatusBar;
+using VisualStyle = Janus.Windows.UI.VisualStyle;
+using OfficeColorScheme = Janus.Windows.UI.OfficeColorScheme;
 
 namespace SuperMap.Desktop
 {

@@ -303,7 +303,7 @@ namespace SuperMap.Desktop
                 case XMLCommandType.TextBox:
                     command = new _TextBox(xmlRibbonCommand as XMLRibbonTextBox, container);
                     break;
-                case XMLCommandType.RibbonGroup:
+                case XMLCommandType.Group:
                     break;
                 case XMLCommandType.RibbonTab:
                     break;

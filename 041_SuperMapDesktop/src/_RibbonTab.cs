@@ -145,12 +145,12 @@ namespace SuperMap.Desktop
 
                     // This "if" starts a second chain, so a Button, CheckBox or ColorButton is
                     // tested against it again without matching.
-                    if (command.CommandType == XMLCommandType.ButtonBox)
+                    if (command.CommandType == XMLCommandType.Box)
                     {
                         XMLRibbonBox xmlRibbonCommand = command as XMLRibbonBox;
                         xmlRibbonCommand.PreLoadCommand();
                     }
-                    else if (command.CommandType == XMLCommandType.ButtonDropDown)
+                    else if (command.CommandType == XMLCommandType.ButtonDropdown)
                     {
                         XMLRibbonButtonDropdown xmlRibbonCommand = command as XMLRibbonButtonDropdown;
                         xmlRibbonCommand.PreLoadCommand();
@@ -170,7 +170,7 @@ namespace SuperMap.Desktop
                         XMLRibbonGalleryItem xmlRibbonCommand = command as XMLRibbonGalleryItem;
                         xmlRibbonCommand.PreLoadCommand();
                     }
-                    else if (command.CommandType == XMLCommandType.NumericWheel)
+                    else if (command.CommandType == XMLCommandType.IntegerUpDown)
                     {
                         XMLRibbonIntegerUpDown xmlRibbonCommand = command as XMLRibbonIntegerUpDown;
                         xmlRibbonCommand.PreLoadCommand();

@@ -414,7 +414,13 @@ namespace SuperMap.Desktop
         /// </summary>
         Default = 0,
         Large,
-        Small
+        Small,
+        // The names the status bar and ribbon items read for the same sizes.
+        ImageAndTextInLargeIcon = Large,
+        ImageAndTextInSmallIcon = Small,
+        Regular = Small,
+        // Between small and large (gallery buttons).
+        Middle
     }
 
     /// <summary>
@@ -438,6 +444,11 @@ namespace SuperMap.Desktop
         /// Docked is 0 and is therefore the default value of this type.
         /// </summary>
         Docked,
-        Floating
+        Floating,
+        // The names the dock bars and groups read for the same states.
+        Docking = Docked,
+        FloatingWindow = Floating,
+        // Hidden at the window edge, shown while the pointer rests on its tab.
+        AutoHide
     }
 }

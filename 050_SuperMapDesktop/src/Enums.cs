@@ -199,7 +199,10 @@ namespace SuperMap.Desktop
         Default = 0,
         ImageAndText,
         Image,
-        Text
+        Text,
+        // The names the status bar buttons read for the same styles.
+        ImageOnly = Image,
+        TextOnly = Text
     }
 
     public enum DrawingParameterDimension
@@ -258,7 +261,11 @@ namespace SuperMap.Desktop
     public enum DropDownButtonStyle
     {
         DropDown,
-        SplitButton
+        SplitButton,
+        // The name the ribbon drop-down items read for the split button.
+        DropDownButton = SplitButton,
+        // Drops its menu down when the pointer rests on it.
+        AutoPopup
     }
 
     /// <summary>

@@ -82,5 +82,16 @@ namespace Janus.Windows.ButtonBar
         {
             return !ForeColor.IsEmpty;
         }
+
+        /// <summary>
+        /// Whether the font is bold; Empty leaves the font as it is.
+        /// </summary>
+        public TriState FontBold { get; set; }
+
+        public TriState FontItalic { get; set; }
+
+        public TriState FontStrikeout { get; set; }
+
+        public TriState FontUnderline { get; set; }
     }
 }

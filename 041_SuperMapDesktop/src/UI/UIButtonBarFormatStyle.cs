@@ -213,11 +213,11 @@ namespace SuperMap.Desktop.UI
         {
             get
             {
-                return this.m_style.FontBold;
+                return (TriState)this.m_style.FontBold;
             }
             set
             {
-                this.m_style.FontBold = value;
+                this.m_style.FontBold = (Janus.Windows.ButtonBar.TriState)value;
             }
         }
 
@@ -229,11 +229,11 @@ namespace SuperMap.Desktop.UI
         {
             get
             {
-                return this.m_style.FontItalic;
+                return (TriState)this.m_style.FontItalic;
             }
             set
             {
-                this.m_style.FontItalic = value;
+                this.m_style.FontItalic = (Janus.Windows.ButtonBar.TriState)value;
             }
         }
 
@@ -279,11 +279,11 @@ namespace SuperMap.Desktop.UI
         {
             get
             {
-                return this.m_style.FontStrikeout;
+                return (TriState)this.m_style.FontStrikeout;
             }
             set
             {
-                this.m_style.FontStrikeout = value;
+                this.m_style.FontStrikeout = (Janus.Windows.ButtonBar.TriState)value;
             }
         }
 
@@ -295,11 +295,11 @@ namespace SuperMap.Desktop.UI
         {
             get
             {
-                return this.m_style.FontUnderline;
+                return (TriState)this.m_style.FontUnderline;
             }
             set
             {
-                this.m_style.FontUnderline = value;
+                this.m_style.FontUnderline = (Janus.Windows.ButtonBar.TriState)value;
             }
         }
 

@@ -515,12 +515,12 @@ namespace SuperMap.Desktop.UI
 			{
 				// The value from the Janus group is returned as a UIButtonBarView, so the two view
 				// types must stay compatible.
-				return this.m_group.View;
+				return (UIButtonBarView)this.m_group.View;
 			}
 			set
 			{
 				// Passed straight to the Janus group, which decides how the items are laid out.
-				this.m_group.View = value;
+				this.m_group.View = (ButtonBarView)value;
 			}
 		}
 

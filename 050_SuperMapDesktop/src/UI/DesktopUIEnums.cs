@@ -51,6 +51,42 @@ namespace SuperMap.Desktop.UI
         /// <summary>
         /// 采用与界面主色调的颜色
         /// </summary>
-        UseMainColor
+        UseMainColor,
+        // The names the controls read, each standing for one of the three ways above.
+        None = AsContainerPanel,
+        Default = AsContainerPanel,
+        DefaultThemeStyle = AsContainerPanel,
+        General = AsContainerPanel,
+        Inherit = AsContainerPanel,
+        NoTheme = AsContainerPanel,
+        NotUse = AsContainerPanel,
+        Simple = AsContainerPanel,
+        Flat = AsContainerPanel,
+        InnerArea = UseInnerStyle,
+        InnerArea1 = UseInnerStyle,
+        InnerAreaStyle = UseInnerStyle,
+        UseInnerAreaStyle = UseInnerStyle,
+        InheritOwner = UseInnerStyle,
+        OnlyFont = UseInnerStyle,
+        Custom = UseInnerStyle,
+        CustomStyle = UseInnerStyle,
+        CustomThemeStyle = UseInnerStyle,
+        UseCustomStyle = UseInnerStyle,
+        UserDefine = UseInnerStyle,
+        ControlStyle = UseInnerStyle,
+        ControlSuffStyle = UseInnerStyle,
+        XPStyle = UseMainColor,
+        Office = UseMainColor,
+        Office2000Style = UseMainColor,
+        VS = UseMainColor,
+        VS2005 = UseMainColor,
+        DotNet = UseMainColor,
+        IDE = UseMainColor,
+        Texture = UseMainColor,
+        ImageFile = UseMainColor,
+        Bubble = UseMainColor,
+        Ribbon = UseMainColor,
+        Desktop = UseMainColor,
+        ControlBox = UseMainColor
     }
 }
