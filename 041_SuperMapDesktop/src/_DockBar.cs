@@ -194,7 +194,7 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				m_dockState = UIPanelDockState.FloatingWindow;
+				m_dockState = UIPanelDockState.Floating;
 				if (base.DockState == Janus.Windows.UI.Dock.PanelDockState.AutoHide)
 				{
 					m_dockState = UIPanelDockState.AutoHide;
@@ -205,7 +205,7 @@ namespace SuperMap.Desktop
 			set
 			{
 				m_dockState = value;
-				if (m_dockState == UIPanelDockState.FloatingWindow)
+				if (m_dockState == UIPanelDockState.Floating)
 				{
 					base.DockState = Janus.Windows.UI.Dock.PanelDockState.Floating;
 				}
@@ -223,7 +223,7 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				if (m_dockState != UIPanelDockState.FloatingWindow)
+				if (m_dockState != UIPanelDockState.Floating)
 					return Janus.Windows.UI.Dock.PanelDockState.AutoHide;
 				else
 					return Janus.Windows.UI.Dock.PanelDockState.Floating;

@@ -112,7 +112,7 @@ namespace SuperMap.Desktop
                     if (value)
                     {
                         //当dockbar可见的时候，
-                        if (m_dockState == UIPanelDockState.Docking)
+                        if (m_dockState == UIPanelDockState.Docked)
                         {
                             base.DockState = PanelDockState.Docked;
                         }
@@ -173,7 +173,7 @@ namespace SuperMap.Desktop
                 // record back when the group is shown again.
                 if (value == Janus.Windows.UI.Dock.PanelDockState.Docked)
                 {
-                    m_dockState = UIPanelDockState.Docking;
+                    m_dockState = UIPanelDockState.Docked;
                 }
                 else
                 {

@@ -445,9 +445,6 @@ namespace SuperMap.Desktop
         /// </summary>
         Docked,
         Floating,
-        // The names the dock bars and groups read for the same states.
-        Docking = Docked,
-        FloatingWindow = Floating,
         // Hidden at the window edge, shown while the pointer rests on its tab.
         AutoHide
     }
