@@ -156,7 +156,15 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 双闭的闭区间
         /// </summary>
-        BothClosed
+        BothClosed,
+        // The names the numeric text boxes and cells read for the same four ranges.
+        Close = BothClosed,
+        CloseClose = BothClosed,
+        CloseLeft = LeftClosedRightOpened,
+        CloseOpen = LeftClosedRightOpened,
+        LeftCloseRightOpen = LeftClosedRightOpened,
+        CloseRight = LeftOpenedRightClosed,
+        OpenClose = LeftOpenedRightClosed
     }
 
     /// <summary>
@@ -410,7 +418,13 @@ namespace SuperMap.Desktop
         /// </summary>
         Default = 0,
         Large,
-        Small
+        Small,
+        // The names the status bar and ribbon items read for the same sizes.
+        ImageAndTextInLargeIcon = Large,
+        ImageAndTextInSmallIcon = Small,
+        Regular = Small,
+        // Between small and large (gallery buttons).
+        Middle
     }
 
     /// <summary>
@@ -434,6 +448,8 @@ namespace SuperMap.Desktop
         /// Docked is 0 and is therefore the default value of this type.
         /// </summary>
         Docked,
-        Floating
+        Floating,
+        // Hidden at the window edge, shown while the pointer rests on its tab.
+        AutoHide
     }
 }

@@ -8,7 +8,6 @@ namespace SuperMap.Desktop.UI
     using SuperMap.Desktop;
     using SuperMap.Desktop.Properties;
     using SuperMap.Desktop.UI;
-    using SuperMap.Desktop.UI.Controls;
     using SuperMap.Desktop.UI.Properties;
 
     /// <summary>
@@ -515,5 +514,11 @@ namespace SuperMap.Desktop.UI
         }
 
         #endregion
+        /// <summary>
+        /// Does nothing, as for the other ribbon items.
+        /// </summary>
+        void IChangeItemByXml.Remove()
+        {
+        }
     }
 }
