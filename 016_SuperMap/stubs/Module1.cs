@@ -350,4 +350,5 @@ internal unsafe partial class Module1
         internal static unsafe global::NativeLayouts.EmiNode* bobl(global::NativeLayouts.ElmBuffer* p0, ulong p1, int p2) { return default; }
         internal static unsafe global::NativeLayouts.EmmNode* bobn(global::NativeLayouts.ElqBuffer* p0, ulong p1, int p2) { return default; }
         internal static unsafe global::NativeLayouts.EmqNode* bobp(global::NativeLayouts.EluBuffer* p0, ulong p1, int p2) { return default; }
+        internal static unsafe void bqxn(global::UGC.UGMap* p0, byte p1) { }
 }

@@ -1168,6 +1168,7 @@ namespace SuperMap.Desktop
 
         /* 诊断菜单 */
         SceneDiagnosis = 398593,
+        Performance3DDiagnosis = 398594, /* 三维性能诊断 */
 
         /* 场景属性 */
         SceneName = 401665,

@@ -12,8 +12,8 @@ namespace Create3DMap
     class MyCtrlAction : CtrlAction
     {
          Workspace workspace;
-        public MyCtrlAction( IBaseItem caller )
-            : base( caller )
+        public MyCtrlAction( IBaseItem caller, IForm formClass )
+            : base( caller, formClass )
         {
             
         }

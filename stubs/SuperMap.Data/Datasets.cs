@@ -82,5 +82,24 @@ namespace SuperMap.Data
         {
             return m_items.RemoveAll(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase)) > 0;
         }
+
+        // A new vector dataset of the template's type and fields joins the datasource; a name already held is refused.
+        public Dataset CreateFromTemplate(string name, Dataset template)
+        {
+            if (template == null)
+            {
+                throw new ArgumentNullException("template");
+            }
+            DatasetVector dataset = Create(new DatasetVectorInfo { Name = name, Type = template.Type });
+            DatasetVector vector = template as DatasetVector;
+            if (dataset != null && vector != null)
+            {
+                foreach (FieldInfo field in vector.FieldInfos)
+                {
+                    dataset.FieldInfos.Add(field);
+                }
+            }
+            return dataset;
+        }
     }
 }

@@ -18,5 +18,6 @@ namespace SuperMap.Realspace
         public void Refresh() { }
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return default; }
         public GlobalImage GlobalImage { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.Generalization that no file holds: FeatureEnvelope with its
-// last flag. The licence check runs first; the envelopes would need the native engine, so it answers with no dataset.
+// last flag, and Dissolve. The licence check runs first; the envelopes and the dissolve would need the native engine, so it answers with no dataset.
 using System;
 using SuperMap.Data;
 
@@ -8,6 +8,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
     public static partial class Generalization
     {
         public static DatasetVector FeatureEnvelope(DatasetVector sourceDataset, string targetName, Datasource targetDatasource, bool option)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static DatasetVector Dissolve(DatasetVector sourceDataset, Datasource targetDatasource, string targetDatasetName, DissolveParameter dissolveParameter)
         {
             VerifyLicense();
             return null;

@@ -1648,6 +1648,15 @@ namespace SuperMap.Mapping
                 }
                 return (Module1.bqxm(m_pMap) != 0);
             }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                if (m_pMap == null)
+                {
+                    throw new System.ObjectDisposedException("Map", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+                Module1.bqxn(m_pMap, (byte)(value ? 1 : 0));
+            }
         }
 
         /// <summary>
