@@ -113,7 +113,7 @@ namespace Tests.P009_SuperMapDesktop
             public IForm ActiveForm { get { return m_form; } set { } }
             public bool SaveAll(bool p0) { return true; }
             public bool CloseAll(bool p0) { return true; }
-            public void CloseAll() { }
+            public bool CloseAll() { return true; }
             public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
         }
 

@@ -22,13 +22,15 @@ namespace Tests.P019_SuperMapDesktop
         public MdiFormType MdiFormType { get; set; }
         public IMdiTabGroupManager MdiTabGroupManager { get { return null; } }
         public IStatusBarManager StatusBarManager { get { return null; } }
+        public IRibbonManager RibbonManager { get { return null; } }
+        public event System.EventHandler Loaded { add { } remove { } }
         public IContextMenuManager ContextMenuManager { get { return null; } }
         public int Count { get { return m_forms.Count; } set { } }
         public IForm this[int index] { get { return m_forms[index]; } }
         public new IForm ActiveForm { get; set; }
         public bool SaveAll(bool p0) { return true; }
         public bool CloseAll(bool p0) { return true; }
-        public void CloseAll() { }
+        public bool CloseAll() { return true; }
         public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
     }
 
@@ -41,6 +43,7 @@ namespace Tests.P019_SuperMapDesktop
         }
 
         public SceneControl SceneControl { get; set; }
+        public IGeometryDrawingManager GeometryDrawingManager { get { return null; } }
         public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
         public System.EventHandler ActiveLayer3DsChanged { get; set; }
         public object ActiveLayer3Ds { get; set; }

@@ -36,7 +36,7 @@ namespace Tests.P033_SuperMapDesktop
         public IForm ActiveForm { get { return this; } set { } }
         public bool SaveAll(bool p0) { return true; }
         public bool CloseAll(bool p0) { return true; }
-        public void CloseAll() { }
+        public bool CloseAll() { return true; }
         public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
     }
 
