@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasetDeletingEventArgs : EventArgs
     {
+        public string DatasetName { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasetRenamedEventArgs : EventArgs
     {
+        public string NewName { get; set; }
     }
 }

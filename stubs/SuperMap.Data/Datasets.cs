@@ -82,5 +82,16 @@ namespace SuperMap.Data
         {
             return m_items.RemoveAll(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase)) > 0;
         }
+        public Datasource Datasource
+        {
+            get { return m_datasource; }
+        }
+        public event DatasetCreatedEventHandler Created;
+        public event DatasetDeletedEventHandler Deleted;
+        public event DatasetsDeletedAllEventHandler DeletedAll;
+        public event DatasetDeletingEventHandler Deleting;
+        public event DatasetsDeletingAllEventHandler DeletingAll;
+        public event DatasetRenamedEventHandler Renamed;
+        public event DatasetRenamingEventHandler Renaming;
     }
 }

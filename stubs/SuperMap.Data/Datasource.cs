@@ -13,5 +13,6 @@ namespace SuperMap.Data
         public DatasourceConnectionInfo ConnectionInfo { get; set; }
         public string Alias { get; set; }
         public DatasetGroup RootGroup { get; set; }
+        public Workspace Workspace { get; set; }
     }
 }

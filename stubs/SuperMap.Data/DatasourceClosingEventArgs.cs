@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasourceClosingEventArgs : EventArgs
     {
+        public Datasource Datasource { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasourceCreatedEventArgs : EventArgs
     {
+        public Datasource Datasource { get; set; }
     }
 }

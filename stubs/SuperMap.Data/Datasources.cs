@@ -14,5 +14,11 @@ namespace SuperMap.Data
         public Datasource this[string alias] { get { return m_datasources.Find(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)); } }
         public bool Close(string alias) { return m_datasources.RemoveAll(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)) > 0; }
         public IEnumerator GetEnumerator() { return m_datasources.GetEnumerator(); }
+        public event DatasourceAliasModifiedEventHandler AliasModified;
+        public event DatasourceAliasModifyingEventHandler AliasModifying;
+        public event DatasourceClosedEventHandler Closed;
+        public event DatasourceClosingEventHandler Closing;
+        public event DatasourceCreatedEventHandler Created;
+        public event DatasourceOpenedEventHandler Opened;
     }
 }

@@ -18,5 +18,9 @@ namespace SuperMap.Data
         public Layouts Layouts { get; set; }
         public Maps Maps { get; set; }
         public void Dispose() { }
+        public event WorkspaceClosingEventHandler Closing;
+        public event WorkspaceCreatedEventHandler Created;
+        public event WorkspaceOpenedEventHandler Opened;
+        public event WorkspaceSavedAsEventHandler SavedAs;
     }
 }

@@ -18,5 +18,6 @@ namespace SuperMap.Layout
         public global::SuperMap.Data.Point2D PixelToLayout(global::System.Drawing.Point p0) { return default; }
         public bool IsModified { get; set; }
         public string Name { get; set; }
+        public LayoutSelection Selection { get; } = new LayoutSelection();
     }
 }

@@ -1,0 +1,19 @@
+// Stand-in for the engine's SuperMap.Realspace.Feature3D: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class Feature3D
+    {
+        public int ID { get; set; }
+
+        public bool IsVisible { get; set; }
+
+        public string Description { get; set; }
+
+        public Geometry3D Geometry { get; set; }
+
+        public Camera Camera { get; set; }
+    }
+}

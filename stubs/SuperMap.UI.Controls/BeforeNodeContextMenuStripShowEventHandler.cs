@@ -1,0 +1,9 @@
+// Stand-in for the engine's SuperMap.UI.BeforeNodeContextMenuStripShowEventHandler: plain, only the members that callers use.
+using System;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.UI
+{
+    public delegate void BeforeNodeContextMenuStripShowEventHandler(object sender, BeforeNodeContextMenuStripShowEventArgs e);
+}

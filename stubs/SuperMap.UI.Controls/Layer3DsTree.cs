@@ -1,0 +1,68 @@
+// Stand-in for the engine's SuperMap.UI.Layer3DsTree: plain, only the members that callers use.
+using System;
+using System.Windows.Forms;
+using SuperMap.Realspace;
+
+namespace SuperMap.UI
+{
+    /// <summary>
+    /// The layers tree of a scene: the scene's branches of 3D layers, terrain layers and screen layers.
+    /// </summary>
+    public class Layer3DsTree : MultiSelectableTree
+    {
+        private Scene m_scene;
+        private Layer3DsTreeNodeBase m_layer3DsNode;
+
+        public Scene Scene
+        {
+            get { return m_scene; }
+            set
+            {
+                m_scene = value;
+                this.BeginUpdate();
+                this.Nodes.Clear();
+                m_layer3DsNode = null;
+                if (m_scene != null)
+                {
+                    m_layer3DsNode = new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Layer3Ds, null, Layer3DsTreeNodeDataType.GeneralLayerNode);
+                    this.Nodes.Add(m_layer3DsNode);
+                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TerrainLayers, null, Layer3DsTreeNodeDataType.TerrainLayerNode));
+                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_ScreenLayer3Ds, null, Layer3DsTreeNodeDataType.ScreenLayer3DsNode));
+                }
+                this.EndUpdate();
+                OnNodesRefreshed();
+            }
+        }
+
+        /// <summary>
+        /// The branch holding the scene's 3D layers, each under its name.
+        /// </summary>
+        public Layer3DsTreeNodeBase Layer3DsNode
+        {
+            get { return m_layer3DsNode; }
+        }
+
+        public Layer3DsTreeNodeBase FindNode(Layer3D layer3D)
+        {
+            return FindNode(this.Nodes, layer3D);
+        }
+
+        private static Layer3DsTreeNodeBase FindNode(TreeNodeCollection nodes, object data)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                Layer3DsTreeNodeBase nodeBase = node as Layer3DsTreeNodeBase;
+                if (nodeBase != null && data != null && nodeBase.GetData() == data)
+                {
+                    return nodeBase;
+                }
+                Layer3DsTreeNodeBase child = FindNode(node.Nodes, data);
+                if (child != null)
+                {
+                    return child;
+                }
+            }
+            return null;
+        }
+    }
+}

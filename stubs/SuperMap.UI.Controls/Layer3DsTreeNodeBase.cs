@@ -1,0 +1,29 @@
+// Stand-in for the engine's SuperMap.UI.Layer3DsTreeNodeBase: plain, only the members that callers use.
+using System;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.UI
+{
+    public class Layer3DsTreeNodeBase : TreeNodeBase
+    {
+        private Layer3DsTreeNodeDataType m_type;
+
+        public Layer3DsTreeNodeBase(string text, object data, Layer3DsTreeNodeDataType type)
+            : base(text, data)
+        {
+            m_type = type;
+            Name = text;
+        }
+
+        public Layer3DsTreeNodeDataType Type
+        {
+            get { return m_type; }
+        }
+
+        internal override Enum ContextMenuKey
+        {
+            get { return m_type; }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the engine's SuperMap.UI.Layer3DsTreeNodeDataType: plain, only the members that callers use.
+
+namespace SuperMap.UI
+{
+    public enum Layer3DsTreeNodeDataType
+    {
+        GeneralLayerNode = 1,
+        GeneralLayer3D = 2,
+        TerrainLayerNode = 3,
+        TerrainLayer = 4,
+        ScreenLayer3DsNode = 5,
+        Feature3D = 6,
+        Feature3DsNone = 7,
+        GeometryAttachement = 8
+    }
+}

@@ -1,0 +1,304 @@
+// Stand-in for the engine's SuperMap.UI.WorkspaceTree: plain, only the members that callers use.
+using System;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.UI
+{
+    /// <summary>
+    /// The workspace tree: a workspace node with its datasources and their datasets, and the maps,
+    /// layouts, scenes and resources of the workspace it is given.
+    /// </summary>
+    public class WorkspaceTree : MultiSelectableTree
+    {
+        private Workspace m_workspace;
+
+        public Workspace Workspace
+        {
+            get { return m_workspace; }
+            set
+            {
+                m_workspace = value;
+                FillTree();
+            }
+        }
+
+        public WorkspaceTreeNodeWorkspace WorkspaceNode
+        {
+            get { return FindRootNode(WorkspaceTreeNodeDataType.Workspace) as WorkspaceTreeNodeWorkspace; }
+        }
+
+        public WorkspaceTreeNodeBase DatasourcesNode
+        {
+            get { return FindChildNode(WorkspaceTreeNodeDataType.Datasources); }
+        }
+
+        public WorkspaceTreeNodeBase MapsNode
+        {
+            get { return FindChildNode(WorkspaceTreeNodeDataType.Maps); }
+        }
+
+        public WorkspaceTreeNodeBase LayoutsNode
+        {
+            get { return FindChildNode(WorkspaceTreeNodeDataType.Layouts); }
+        }
+
+        public WorkspaceTreeNodeBase ScenesNode
+        {
+            get { return FindChildNode(WorkspaceTreeNodeDataType.Scenes); }
+        }
+
+        public WorkspaceTreeNodeBase ResourcesNode
+        {
+            get { return FindChildNode(WorkspaceTreeNodeDataType.Resources); }
+        }
+
+        /// <summary>
+        /// Builds the whole tree again from the workspace.
+        /// </summary>
+        protected void FillTree()
+        {
+            this.BeginUpdate();
+            this.Nodes.Clear();
+            if (m_workspace != null)
+            {
+                WorkspaceTreeNodeWorkspace nodeWorkspace = BuildNodeWorkspace(null, m_workspace);
+                WorkspaceTreeNodeDatasources nodeDatasources = new WorkspaceTreeNodeDatasources(m_workspace.Datasources);
+                nodeWorkspace.Nodes.Add(nodeDatasources);
+                if (m_workspace.Datasources != null)
+                {
+                    foreach (Datasource datasource in m_workspace.Datasources)
+                    {
+                        WorkspaceTreeNodeDatasource nodeDatasource = BuildNodeDatasource(nodeDatasources, datasource, WorkspaceTreeNodeStatus.Normal);
+                        foreach (Dataset dataset in datasource.Datasets)
+                        {
+                            BuildNodeDataset(nodeDatasource, dataset, WorkspaceTreeNodeStatus.Normal);
+                        }
+                    }
+                }
+                AddNamesNode(nodeWorkspace, global::SuperMap.UI.Controls.Properties.Resources.String_Maps, WorkspaceTreeNodeDataType.Maps, WorkspaceTreeNodeDataType.Map, m_workspace.Maps == null ? 0 : m_workspace.Maps.Count, i => m_workspace.Maps[i]);
+                AddNamesNode(nodeWorkspace, global::SuperMap.UI.Controls.Properties.Resources.String_Layouts, WorkspaceTreeNodeDataType.Layouts, WorkspaceTreeNodeDataType.Layout, m_workspace.Layouts == null ? 0 : m_workspace.Layouts.Count, i => m_workspace.Layouts[i]);
+                AddNamesNode(nodeWorkspace, global::SuperMap.UI.Controls.Properties.Resources.String_Scenes, WorkspaceTreeNodeDataType.Scenes, WorkspaceTreeNodeDataType.Scene, m_workspace.Scenes == null ? 0 : m_workspace.Scenes.Count, i => m_workspace.Scenes[i]);
+                nodeWorkspace.Nodes.Add(new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Resources, m_workspace.Resources, WorkspaceTreeNodeDataType.Resources));
+                nodeWorkspace.Expand();
+            }
+            this.EndUpdate();
+            OnNodesRefreshed();
+        }
+
+        public override void RefreshNode(TreeNode node)
+        {
+            WorkspaceTreeNodeBase nodeBase = node as WorkspaceTreeNodeBase;
+            if (nodeBase != null)
+            {
+                nodeBase.UpdateNodeText();
+            }
+            base.RefreshNode(node);
+        }
+
+        public WorkspaceTreeNodeDatasources FindNodeDatasources(Workspace workspace)
+        {
+            WorkspaceTreeNodeDatasources found = null;
+            foreach (WorkspaceTreeNodeBase node in AllNodes(this.Nodes))
+            {
+                WorkspaceTreeNodeDatasources nodeDatasources = node as WorkspaceTreeNodeDatasources;
+                if (nodeDatasources != null && (workspace == null || nodeDatasources.Datasources == workspace.Datasources))
+                {
+                    found = nodeDatasources;
+                    break;
+                }
+            }
+            return found;
+        }
+
+        public WorkspaceTreeNodeDatasource FindNodeDatasource(Datasource datasource)
+        {
+            WorkspaceTreeNodeDatasource found = null;
+            foreach (WorkspaceTreeNodeBase node in AllNodes(this.Nodes))
+            {
+                WorkspaceTreeNodeDatasource nodeDatasource = node as WorkspaceTreeNodeDatasource;
+                if (nodeDatasource != null && nodeDatasource.Datasource == datasource)
+                {
+                    found = nodeDatasource;
+                    break;
+                }
+            }
+            return found;
+        }
+
+        public WorkspaceTreeNodeBase FindNodeDataset(Dataset dataset)
+        {
+            WorkspaceTreeNodeBase found = null;
+            foreach (WorkspaceTreeNodeBase node in AllNodes(this.Nodes))
+            {
+                WorkspaceTreeNodeDataset nodeDataset = node as WorkspaceTreeNodeDataset;
+                if (nodeDataset != null && nodeDataset.Dataset == dataset)
+                {
+                    found = nodeDataset;
+                    break;
+                }
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// Sets a node's status, and that of all nodes below it when asked.
+        /// </summary>
+        public void UpdateNodeStatus(WorkspaceTreeNodeBase node, WorkspaceTreeNodeStatus status, bool includeChildren)
+        {
+            if (node == null)
+            {
+                return;
+            }
+            node.NodeStatus = status;
+            if (includeChildren)
+            {
+                foreach (WorkspaceTreeNodeBase child in AllNodes(node.Nodes))
+                {
+                    child.NodeStatus = status;
+                }
+            }
+        }
+
+        protected WorkspaceTreeNodeWorkspace BuildNodeWorkspace(TreeNode nodeParent, Workspace workspace)
+        {
+            WorkspaceTreeNodeWorkspace node = new WorkspaceTreeNodeWorkspace(workspace);
+            AddNode(nodeParent, node);
+            return node;
+        }
+
+        protected WorkspaceTreeNodeDatasource BuildNodeDatasource(WorkspaceTreeNodeDatasources nodeParent, Datasource datasource, WorkspaceTreeNodeStatus nodeStatus)
+        {
+            WorkspaceTreeNodeDatasource node = new WorkspaceTreeNodeDatasource(datasource);
+            node.NodeStatus = nodeStatus;
+            AddNode(nodeParent, node);
+            return node;
+        }
+
+        protected WorkspaceTreeNodeDataset BuildNodeDataset(WorkspaceTreeNodeDatasource nodeParent, Dataset dataset, WorkspaceTreeNodeStatus nodeStatus)
+        {
+            WorkspaceTreeNodeDataset node = CreateNodeDataset(dataset);
+            node.NodeStatus = nodeStatus;
+            AddNode(nodeParent, node);
+            return node;
+        }
+
+        protected void BuildNodeDatasetNetworkChild(WorkspaceTreeNodeDataset nodeParent, DatasetVector childDataset)
+        {
+            if (childDataset != null)
+            {
+                AddNode(nodeParent, new WorkspaceTreeNodeDatasetVector(childDataset));
+            }
+        }
+
+        protected void BuildNodeTopologyDatasetRelations(WorkspaceTreeNodeDataset nodeParent, DatasetTopology dataset)
+        {
+            AddNode(nodeParent, new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TopologyDatasetRelations, dataset, WorkspaceTreeNodeDataType.TopologyDatasetRelations));
+        }
+
+        protected void BuildNodeTopologyErrorDatasets(WorkspaceTreeNodeDataset nodeParent, DatasetTopology dataset)
+        {
+            AddNode(nodeParent, new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TopologyErrorDatasets, dataset, WorkspaceTreeNodeDataType.TopologyErrorDatasets));
+        }
+
+        /// <summary>
+        /// A dataset node with no menu of its own kind takes the menu kept for all datasets.
+        /// </summary>
+        protected override ContextMenuStrip GetNodeContextMenuStrip(TreeNodeBase node)
+        {
+            ContextMenuStrip menu = base.GetNodeContextMenuStrip(node);
+            WorkspaceTreeNodeDataset nodeDataset = node as WorkspaceTreeNodeDataset;
+            if (menu == null && nodeDataset != null)
+            {
+                menu = NodeContextMenuStrips[WorkspaceTreeNodeDataType.Dataset];
+            }
+            return menu;
+        }
+
+        private static WorkspaceTreeNodeDataset CreateNodeDataset(Dataset dataset)
+        {
+            if (dataset is DatasetTopology)
+            {
+                return new WorkspaceTreeNodeDatasetTopology((DatasetTopology)dataset);
+            }
+            if (dataset is DatasetVector)
+            {
+                return dataset.Type == DatasetType.Tabular
+                    ? new WorkspaceTreeNodeDataset(dataset, WorkspaceTreeNodeDataType.DatasetTabular)
+                    : new WorkspaceTreeNodeDatasetVector((DatasetVector)dataset);
+            }
+            if (dataset is DatasetImage)
+            {
+                return new WorkspaceTreeNodeDatasetImage((DatasetImage)dataset);
+            }
+            if (dataset is DatasetGrid)
+            {
+                return new WorkspaceTreeNodeDatasetGrid((DatasetGrid)dataset);
+            }
+            return new WorkspaceTreeNodeDataset(dataset, WorkspaceTreeNodeDataType.DatasetUnknown);
+        }
+
+        private void AddNode(TreeNode nodeParent, TreeNode node)
+        {
+            if (nodeParent == null)
+            {
+                this.Nodes.Add(node);
+            }
+            else
+            {
+                nodeParent.Nodes.Add(node);
+            }
+        }
+
+        private static void AddNamesNode(TreeNode nodeParent, string text, WorkspaceTreeNodeDataType groupType, WorkspaceTreeNodeDataType itemType, int count, Func<int, string> name)
+        {
+            WorkspaceTreeNodeBase group = new WorkspaceTreeNodeBase(text, null, groupType);
+            for (int i = 0; i < count; i++)
+            {
+                group.Nodes.Add(new WorkspaceTreeNodeBase(name(i), name(i), itemType));
+            }
+            nodeParent.Nodes.Add(group);
+        }
+
+        private WorkspaceTreeNodeBase FindRootNode(WorkspaceTreeNodeDataType dataType)
+        {
+            foreach (TreeNode node in this.Nodes)
+            {
+                WorkspaceTreeNodeBase nodeBase = node as WorkspaceTreeNodeBase;
+                if (nodeBase != null && nodeBase.DataType == dataType)
+                {
+                    return nodeBase;
+                }
+            }
+            return null;
+        }
+
+        private WorkspaceTreeNodeBase FindChildNode(WorkspaceTreeNodeDataType dataType)
+        {
+            foreach (WorkspaceTreeNodeBase node in AllNodes(this.Nodes))
+            {
+                if (node.DataType == dataType)
+                {
+                    return node;
+                }
+            }
+            return null;
+        }
+
+        private static System.Collections.Generic.IEnumerable<WorkspaceTreeNodeBase> AllNodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                WorkspaceTreeNodeBase nodeBase = node as WorkspaceTreeNodeBase;
+                if (nodeBase != null)
+                {
+                    yield return nodeBase;
+                }
+                foreach (WorkspaceTreeNodeBase child in AllNodes(node.Nodes))
+                {
+                    yield return child;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+// Stand-in for the engine's SuperMap.UI.WorkspaceTreeNodeBase: plain, only the members that callers use.
+using System;
+using System.Windows.Forms;
+using SuperMap.Data;
+
+namespace SuperMap.UI
+{
+    public class WorkspaceTreeNodeBase : TreeNodeBase
+    {
+        private WorkspaceTreeNodeDataType m_dataType;
+
+        public WorkspaceTreeNodeBase(string text, object data, WorkspaceTreeNodeDataType dataType)
+            : base(text, data)
+        {
+            m_dataType = dataType;
+            NodeStatus = WorkspaceTreeNodeStatus.Normal;
+            Name = text;
+        }
+
+        public WorkspaceTreeNodeDataType DataType
+        {
+            get { return m_dataType; }
+        }
+
+        public WorkspaceTreeNodeStatus NodeStatus { get; set; }
+
+        /// <summary>
+        /// Sets the node's text again from the object it shows.
+        /// </summary>
+        public virtual void UpdateNodeText()
+        {
+        }
+
+        internal override Enum ContextMenuKey
+        {
+            get { return m_dataType; }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+// Stand-in for the engine's SuperMap.UI.WorkspaceTreeNodeDataType: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.UI
+{
+    /// <summary>
+    /// The kinds of node in the workspace tree, one bit each, so that callers can test a kind against a mask.
+    /// </summary>
+    [Flags]
+    public enum WorkspaceTreeNodeDataType : long
+    {
+        None = 0,
+        Workspace = 1L << 0,
+        Datasources = 1L << 1,
+        Datasource = 1L << 2,
+        DatasetVector = 1L << 3,
+        DatasetImage = 1L << 4,
+        DatasetGrid = 1L << 5,
+        DatasetTopology = 1L << 6,
+        DatasetImageCollection = 1L << 7,
+        DatasetTabular = 1L << 8,
+        DatasetUnknown = 1L << 9,
+        TopologyDatasetRelations = 1L << 10,
+        DatasetGroup = 1L << 11,
+        TopologyErrorDatasets = 1L << 13,
+        DatasourceConnection = 1L << 14,
+        Dataset = DatasetVector | DatasetImage | DatasetGrid | DatasetTopology | DatasetImageCollection | DatasetTabular | DatasetUnknown,
+        Maps = 1L << 32,
+        Map = 1L << 33,
+        Layouts = 1L << 34,
+        Layout = 1L << 35,
+        Scenes = 1L << 36,
+        Scene = 1L << 37,
+        Resources = 1L << 38,
+        SymbolMarker = 1L << 39,
+        SymbolLine = 1L << 40,
+        SymbolFill = 1L << 41
+    }
+}
