@@ -12,8 +12,6 @@ using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Core;
 using SuperMap.Desktop.CtrlDatasetFile;
 using ToolBar = SuperMap.Desktop.UI.ToolBar;
-using SuperMap.UI.Analyst3D.GlobeForm;
-using SuperMap.UI.Instance3D.GlobeForm;
 
 namespace SuperMap.Desktop.UI
 {

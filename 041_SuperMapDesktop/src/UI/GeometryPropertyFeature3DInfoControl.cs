@@ -7,7 +7,6 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
-using FileInfo = SuperMap.Data.FileInfo;
 
 namespace SuperMap.Desktop.UI
 {

@@ -17,9 +17,6 @@ using System.Collections;
 using SuperMap.Realspace;
 using SuperMap.Desktop.Dialog;
 using System.Text.RegularExpressions;
-using SuperMap.Chart.Custom;
-using SuperMap.Chart.Spi;
-using SuperMap.Chart.Resources;
 using SuperMap.Chart;
 
 namespace SuperMap.Desktop.UI

@@ -1,9 +1,0 @@
-// Stand-in for the engine's SuperMap.Data.FileInfo: plain, only the members that callers use.
-using System;
-
-namespace SuperMap.Data
-{
-    public class FileInfo
-    {
-    }
-}
