@@ -5,5 +5,10 @@ namespace SuperMap.Data
 {
     public class Tolerance
     {
+        public double NodeSnap { get; set; }
+        public double Dangle { get; set; }
+        public double Extend { get; set; }
+        public double SmallPolygon { get; set; }
+        public double Grain { get; set; }
     }
 }

@@ -15,5 +15,12 @@ namespace SuperMap.Realspace
         public Geometry3D Geometry { get; set; }
 
         public Camera Camera { get; set; }
+
+        /// <summary>
+        /// Writes the feature's changes back to its layer; the stand-in keeps them on the feature.
+        /// </summary>
+        public void UpdateData()
+        {
+        }
     }
 }

@@ -6,5 +6,6 @@ namespace SuperMap.Realspace
 {
     public class Theme3D
     {
+        public Theme3DType Type { get; set; }
     }
 }

@@ -13,6 +13,15 @@ namespace SuperMap.UI
     {
         private Workspace m_workspace;
 
+        public WorkspaceTree()
+        {
+        }
+
+        public WorkspaceTree(Workspace workspace)
+        {
+            this.Workspace = workspace;
+        }
+
         public Workspace Workspace
         {
             get { return m_workspace; }
@@ -265,7 +274,7 @@ namespace SuperMap.UI
             foreach (TreeNode node in this.Nodes)
             {
                 WorkspaceTreeNodeBase nodeBase = node as WorkspaceTreeNodeBase;
-                if (nodeBase != null && nodeBase.DataType == dataType)
+                if (nodeBase != null && nodeBase.NodeType == dataType)
                 {
                     return nodeBase;
                 }
@@ -277,7 +286,7 @@ namespace SuperMap.UI
         {
             foreach (WorkspaceTreeNodeBase node in AllNodes(this.Nodes))
             {
-                if (node.DataType == dataType)
+                if (node.NodeType == dataType)
                 {
                     return node;
                 }

@@ -7,19 +7,19 @@ namespace SuperMap.UI
 {
     public class WorkspaceTreeNodeBase : TreeNodeBase
     {
-        private WorkspaceTreeNodeDataType m_dataType;
+        private WorkspaceTreeNodeDataType m_nodeType;
 
-        public WorkspaceTreeNodeBase(string text, object data, WorkspaceTreeNodeDataType dataType)
+        public WorkspaceTreeNodeBase(string text, object data, WorkspaceTreeNodeDataType nodeType)
             : base(text, data)
         {
-            m_dataType = dataType;
+            m_nodeType = nodeType;
             NodeStatus = WorkspaceTreeNodeStatus.Normal;
             Name = text;
         }
 
-        public WorkspaceTreeNodeDataType DataType
+        public WorkspaceTreeNodeDataType NodeType
         {
-            get { return m_dataType; }
+            get { return m_nodeType; }
         }
 
         public WorkspaceTreeNodeStatus NodeStatus { get; set; }
@@ -33,7 +33,7 @@ namespace SuperMap.UI
 
         internal override Enum ContextMenuKey
         {
-            get { return m_dataType; }
+            get { return m_nodeType; }
         }
     }
 }

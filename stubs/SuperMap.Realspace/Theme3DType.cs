@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Realspace.Theme3DType: plain, only the members that callers use.
+
+namespace SuperMap.Realspace
+{
+    public enum Theme3DType
+    {
+        Unique = 1,
+        Range = 2,
+        Label = 3,
+        Graph = 4,
+        Custom = 5
+    }
+}
