@@ -65,6 +65,11 @@ namespace SuperMap.UI
             }
         }
 
+        /// <summary>
+        /// Whether the colour may be picked with transparency.
+        /// </summary>
+        public bool AlphaEnabled { get; set; } = true;
+
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);

@@ -19,6 +19,12 @@ namespace SuperMap.UI
             this.Controls.Add(m_workspaceTree);
         }
 
+        public WorkspaceControl(Workspace workspace)
+            : this()
+        {
+            m_workspaceTree.Workspace = workspace;
+        }
+
         public WorkspaceTree WorkspaceTree
         {
             get { return m_workspaceTree; }

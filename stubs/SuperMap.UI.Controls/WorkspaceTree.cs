@@ -224,7 +224,7 @@ namespace SuperMap.UI
             return menu;
         }
 
-        private static WorkspaceTreeNodeDataset CreateNodeDataset(Dataset dataset)
+        internal static WorkspaceTreeNodeDataset CreateNodeDataset(Dataset dataset)
         {
             if (dataset is DatasetTopology)
             {

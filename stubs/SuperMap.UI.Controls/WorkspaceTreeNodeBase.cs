@@ -25,6 +25,11 @@ namespace SuperMap.UI
         public WorkspaceTreeNodeStatus NodeStatus { get; set; }
 
         /// <summary>
+        /// The image key a caller gives the node instead of the one of its type; empty for none.
+        /// </summary>
+        public string UserType { get; set; } = string.Empty;
+
+        /// <summary>
         /// Sets the node's text again from the object it shows.
         /// </summary>
         public virtual void UpdateNodeText()

@@ -17,6 +17,18 @@ namespace SuperMap.UI
             get { return GetData() as Datasource; }
         }
 
+        /// <summary>
+        /// Builds the dataset nodes again from the datasource's datasets.
+        /// </summary>
+        public void UpdateChildNode()
+        {
+            this.Nodes.Clear();
+            foreach (Dataset dataset in Datasource.Datasets)
+            {
+                this.Nodes.Add(WorkspaceTree.CreateNodeDataset(dataset));
+            }
+        }
+
         public override void UpdateNodeText()
         {
             this.Text = Datasource.Alias;

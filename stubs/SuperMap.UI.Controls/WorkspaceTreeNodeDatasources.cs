@@ -12,6 +12,25 @@ namespace SuperMap.UI
         {
         }
 
+        /// <summary>
+        /// The node of the datasource with the given alias, or null.
+        /// </summary>
+        public WorkspaceTreeNodeDatasource this[string alias]
+        {
+            get
+            {
+                foreach (TreeNode node in this.Nodes)
+                {
+                    WorkspaceTreeNodeDatasource nodeDatasource = node as WorkspaceTreeNodeDatasource;
+                    if (nodeDatasource != null && string.Equals(nodeDatasource.Datasource.Alias, alias, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return nodeDatasource;
+                    }
+                }
+                return null;
+            }
+        }
+
         public Datasources Datasources
         {
             get { return GetData() as Datasources; }
