@@ -12,5 +12,7 @@ namespace SuperMap.Data
         ClampToObject,
         AbsoluteUnderGround,
         RelativeUnderGround,
+        ABSOLUTE,
+        RelativeToUnderground,
     }
 }

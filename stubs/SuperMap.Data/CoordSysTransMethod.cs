@@ -6,5 +6,12 @@ namespace SuperMap.Data
     public enum CoordSysTransMethod
     {
         PositionVector,
+        MTH_GEOCENTRIC_TRANSLATION,
+        MTH_COORDINATE_FRAME,
+        GeocentricTranslation,
+        Molodensky,
+        MolodenskyAbridged,
+        CoordinateFrame,
+        BursaWolf,
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         Static = 0,
         Dynamic = 1,
+        STATIC,
     }
 }

@@ -29,5 +29,6 @@ namespace SuperMap.Data
         TOPO,
         WCS,
         Model,
+        Route,
     }
 }

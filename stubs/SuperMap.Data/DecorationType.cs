@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public enum DecorationType
     {
+        Marker,
     }
 }

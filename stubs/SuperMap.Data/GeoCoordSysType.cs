@@ -5,5 +5,10 @@ namespace SuperMap.Data
 {
     public enum GeoCoordSysType
     {
+        WGS1966,
+        WGS1972,
+        WGS1972BE,
+        WGS1984,
+        UserDefined,
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public enum GeoDatumType
     {
+        UserDefined,
+        DATUM_USER_DEFINED,
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public enum GeoPrimeMeridianType
     {
+        UserDefined,
+        PRIMEMERIDIAN_USER_DEFINED,
     }
 }

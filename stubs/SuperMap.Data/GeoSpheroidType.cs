@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public enum GeoSpheroidType
     {
+        UserDefined,
+        SPHEROID_USER_DEFINED,
     }
 }

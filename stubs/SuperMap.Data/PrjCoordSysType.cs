@@ -9,5 +9,6 @@ namespace SuperMap.Data
         PCS_NON_EARTH,
         PCS_EARTH_LONGITUDE_LATITUDE,
         EarthLongitudeLatitude,
+        PCS_USER_DEFINED,
     }
 }

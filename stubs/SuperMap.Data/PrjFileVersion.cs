@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         PRJ,
         XML,
+        UGC60,
     }
 }

@@ -5,5 +5,8 @@ namespace SuperMap.Data
 {
     public enum ProjectionType
     {
+        PRJ_NONPROJECTION,
+        PrjNonProjection,
+        PRJ_ALBERS,
     }
 }

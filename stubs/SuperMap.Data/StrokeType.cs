@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         Bitmap,
         Icon,
+        RasterMarker,
+        VectorMarker,
     }
 }

@@ -6,5 +6,16 @@ namespace SuperMap.Data
     public enum TextAlignment
     {
         BottomLeft,
+        TopLeft,
+        MiddleLeft,
+        TopCenter,
+        MiddleCenter,
+        BottomCenter,
+        TopRight,
+        MiddleRight,
+        BottomRight,
+        BaselineLeft,
+        BaselineRight,
+        BaselineCenter,
     }
 }

@@ -12,5 +12,10 @@ namespace SuperMap.Data
         SXW,
         SMWU,
         SXWU,
+        UDB,
+        UDBX,
+        UDD,
+        UDDX,
+        ORACLE,
     }
 }

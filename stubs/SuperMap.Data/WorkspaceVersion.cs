@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         UGC60,
         UGC70,
+        SFC50,
+        SFC60,
     }
 }

@@ -8,5 +8,7 @@ namespace SuperMap.Realspace
     public enum PixelToGlobeMode
     {
         FixedHeight,
+        IgnoreTerrain,
+        TerrainAndModel,
     }
 }

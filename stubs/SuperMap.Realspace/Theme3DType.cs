@@ -8,6 +8,8 @@ namespace SuperMap.Realspace
         Range = 2,
         Label = 3,
         Graph = 4,
-        Custom = 5
+        Custom = 5,
+        UNIQUE,
+        RANGE,
     }
 }

@@ -75,5 +75,12 @@ namespace SuperMap.UI
         CreateStar,
         CreateTriangle,
         SelectTrackingObjects,
+        ExpandRight,
+        ExpandLeft,
+        ExpandDown,
+        ExpandUp,
+        ZoomDiagonal,
+        NullAction,
+        ZoomPan,
     }
 }

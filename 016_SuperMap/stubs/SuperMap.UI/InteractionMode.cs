@@ -10,5 +10,9 @@ namespace SuperMap.UI
         CustomAll,
         CustomMouse,
         CustomKeyboard,
+        Default,
+        View,
+        EditTrackingLayer,
+        NullMode,
     }
 }

@@ -10,5 +10,6 @@ namespace SuperMap.UI
         ContainInnerPoint,
         Intersect,
         ContainObject,
+        Disabled,
     }
 }

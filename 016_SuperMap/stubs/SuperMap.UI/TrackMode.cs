@@ -11,5 +11,6 @@ namespace SuperMap.UI
         Map,
         Track,
         Edit,
+        Default,
     }
 }
