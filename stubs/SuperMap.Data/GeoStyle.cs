@@ -26,5 +26,23 @@ namespace SuperMap.Data
         public int FillSymbolID { get; set; }
         public global::System.Drawing.Color FillForeColor { get; set; }
         public global::System.Drawing.Color LineColor { get; set; }
+        public GeoStyle() { }
+        public GeoStyle(GeoStyle style) { Reset(style); FillBackColor = style.FillBackColor; FillBackOpaque = style.FillBackOpaque; FillForeColor = style.FillForeColor; LineColor = style.LineColor; FillOpaqueRate = style.FillOpaqueRate; FillGradientMode = style.FillGradientMode; FillGradientAngle = style.FillGradientAngle; FillGradientOffsetRatioX = style.FillGradientOffsetRatioX; FillGradientOffsetRatioY = style.FillGradientOffsetRatioY; MarkerAngle = style.MarkerAngle; MarkerSize = style.MarkerSize; }
+        public GeoStyle Clone() { return new GeoStyle(this); }
+        public void Dispose() { }
+        public global::System.Drawing.Color FillBackColor { get; set; }
+        public bool FillBackOpaque { get; set; }
+        public double FillGradientAngle { get; set; }
+        public FillGradientMode FillGradientMode { get; set; }
+        public double FillGradientOffsetRatioX { get; set; }
+        public double FillGradientOffsetRatioY { get; set; }
+        public int FillOpaqueRate { get; set; } = 100;
+        public double MarkerAngle { get; set; }
+        public Size2D MarkerSize { get; set; }
+        // Reading a style from XML needs the engine: the stand-in reads nothing.
+        public bool FromXML(string xml) { return false; }
+        public void SetSymbolFill(SymbolFill symbol) { FillSymbolID = symbol == null ? 0 : symbol.ID; }
+        public void SetSymbolLine(SymbolLine symbol) { LineSymbolID = symbol == null ? 0 : symbol.ID; }
+        public void SetSymbolMarker(SymbolMarker symbol) { MarkerSymbolID = symbol == null ? 0 : symbol.ID; }
     }
 }

@@ -14,5 +14,25 @@ namespace SuperMap.Data
         public global::System.Drawing.Color FillForeColor { get; set; }
         public AltitudeMode AltitudeMode { get; set; }
         public GeoStyle3D Clone() { return (GeoStyle3D)MemberwiseClone(); }
+        public GeoStyle3D() { }
+        public GeoStyle3D(GeoStyle3D style) { if (style == null) { throw new ArgumentNullException("style"); } GeoStyle3D copy = style.Clone(); FillSymbolID = copy.FillSymbolID; LineSymbolID = copy.LineSymbolID; MarkerSymbolID = copy.MarkerSymbolID; MarkerColor = copy.MarkerColor; LineColor = copy.LineColor; LineWidth = copy.LineWidth; FillForeColor = copy.FillForeColor; AltitudeMode = copy.AltitudeMode; FillBackColor = copy.FillBackColor; FillGradientAngle = copy.FillGradientAngle; FillGradientMode = copy.FillGradientMode; FillGradientOffsetRatioX = copy.FillGradientOffsetRatioX; FillGradientOffsetRatioY = copy.FillGradientOffsetRatioY; FillMode = copy.FillMode; IsMarker3D = copy.IsMarker3D; Marker3DScaleX = copy.Marker3DScaleX; Marker3DScaleY = copy.Marker3DScaleY; Marker3DScaleZ = copy.Marker3DScaleZ; MarkerAnchorPoint = copy.MarkerAnchorPoint; MarkerFile = copy.MarkerFile; MarkerScale = copy.MarkerScale; MarkerSize = copy.MarkerSize; SideTextureFiles = copy.SideTextureFiles; TopTextureFile = copy.TopTextureFile; }
+        public global::System.Drawing.Color FillBackColor { get; set; }
+        public double FillGradientAngle { get; set; }
+        public FillGradientMode FillGradientMode { get; set; }
+        public double FillGradientOffsetRatioX { get; set; }
+        public double FillGradientOffsetRatioY { get; set; }
+        public FillMode3D FillMode { get; set; }
+        public bool IsMarker3D { get; set; }
+        public double Marker3DScaleX { get; set; } = 1;
+        public double Marker3DScaleY { get; set; } = 1;
+        public double Marker3DScaleZ { get; set; } = 1;
+        public Point2D MarkerAnchorPoint { get; set; }
+        public string MarkerFile { get; set; } = string.Empty;
+        public double MarkerScale { get; set; } = 1;
+        public double MarkerSize { get; set; }
+        public string[] SideTextureFiles { get; set; } = new string[0];
+        public string TopTextureFile { get; set; } = string.Empty;
+        // Reading a style from XML needs the engine: the stand-in reads nothing.
+        public bool FromXML(string xml) { return false; }
     }
 }
