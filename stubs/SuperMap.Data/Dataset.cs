@@ -12,5 +12,9 @@ namespace SuperMap.Data
         public Datasource Datasource { get; set; }
         public Rectangle2D Bounds { get; set; }
         public PrjCoordSys PrjCoordSys { get; set; }
+        public bool HasPrjCoordSys { get { return PrjCoordSys != null; } }
+        public bool IsOpen { get; set; }
+        public void Close() { IsOpen = false; }
+        public event SteppedEventHandler Stepped;
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasetDeletedEventArgs : EventArgs
     {
+        public string DatasetName { get; set; }
     }
 }

@@ -28,5 +28,10 @@ namespace SuperMap.Data
         public bool IsSpatialIndexTypeSupported(object p0) { return default; }
         public bool UpdateField(int p0, object p1, string p2) { return default; }
         public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }
+        public event DatasetClosingEventHandler Closing;
+        public int FieldCount { get; set; }
+        public DatasetVector ParentDataset { get; set; }
+        // Reading records needs the engine: the stand-in gives no recordset.
+        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return null; }
     }
 }

@@ -14,5 +14,8 @@ namespace SuperMap.Data
         public string Alias { get; set; }
         public DatasetGroup RootGroup { get; set; }
         public Workspace Workspace { get; set; }
+        public bool IsOpened { get; set; }
+        public PrjCoordSys PrjCoordSys { get; set; }
+        public event SteppedEventHandler Stepped;
     }
 }

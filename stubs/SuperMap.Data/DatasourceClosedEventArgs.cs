@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasourceClosedEventArgs : EventArgs
     {
+        public Datasource Datasource { get; set; }
     }
 }

@@ -25,5 +25,9 @@ namespace SuperMap.Data
         {
             this.ugcHandle = IntPtr.Zero;
         }
+        public string Alias { get; set; }
+        public string Password { get; set; }
+        public EngineType EngineType { get; set; }
+        public bool IsReadOnly { get; set; }
     }
 }

@@ -20,5 +20,7 @@ namespace SuperMap.Data
         public event DatasourceClosingEventHandler Closing;
         public event DatasourceCreatedEventHandler Created;
         public event DatasourceOpenedEventHandler Opened;
+        // Opening a datasource needs the engine: the stand-in opens none.
+        public Datasource Open(DatasourceConnectionInfo info) { return null; }
     }
 }

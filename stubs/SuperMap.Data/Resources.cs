@@ -10,5 +10,7 @@ namespace SuperMap.Data
         public SymbolFillLibrary FillLibrary { get; set; }
         public SymbolLineLibrary LineLibrary { get; set; }
         public SymbolMarkerLibrary MarkerLibrary { get; set; }
+        public Workspace Workspace { get; set; }
+        public void Dispose() { }
     }
 }

@@ -5,6 +5,8 @@ namespace SuperMap.Data
 {
     public struct Size2D
     {
-        public Size2D(double p0, double p1) { }
+        public Size2D(double p0, double p1) : this() { Width = p0; Height = p1; }
+        public double Width { get; set; }
+        public double Height { get; set; }
     }
 }

@@ -6,5 +6,15 @@ namespace SuperMap.Data
     public class SpatialIndexInfo
     {
         internal IntPtr ugcHandle { get; set; }
+        public SpatialIndexInfo() { }
+        public SpatialIndexInfo(SpatialIndexType type) { Type = type; }
+        public SpatialIndexType Type { get; set; }
+        public Point2D GridCenter { get; set; }
+        public double GridSize0 { get; set; }
+        public double GridSize1 { get; set; }
+        public double GridSize2 { get; set; }
+        public string TileField { get; set; }
+        public double TileWidth { get; set; }
+        public double TileHeight { get; set; }
     }
 }

@@ -22,5 +22,10 @@ namespace SuperMap.Data
         public event WorkspaceCreatedEventHandler Created;
         public event WorkspaceOpenedEventHandler Opened;
         public event WorkspaceSavedAsEventHandler SavedAs;
+        public string Caption { get; set; }
+        public WorkspaceVersion Version { get; set; }
+        // Opening and saving a workspace need the engine: the stand-in fails both.
+        public bool Open(WorkspaceConnectionInfo info) { return false; }
+        public bool SaveAs(WorkspaceConnectionInfo info) { return false; }
     }
 }

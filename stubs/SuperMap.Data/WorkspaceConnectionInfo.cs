@@ -10,5 +10,12 @@ namespace SuperMap.Data
         internal static global::SuperMap.Data.WorkspaceConnectionInfo CreateObjectsManagedInstance() { return new WorkspaceConnectionInfo(); }
         internal void Reset(global::SuperMap.Data.WorkspaceConnectionInfo p0) { Server = p0.Server; }
         public string Server { get; set; }
+        public string Database { get; set; }
+        public string Driver { get; set; }
+        public string Name { get; set; }
+        public string Password { get; set; }
+        public string User { get; set; }
+        public WorkspaceType Type { get; set; }
+        public WorkspaceVersion Version { get; set; }
     }
 }

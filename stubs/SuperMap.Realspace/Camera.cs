@@ -18,5 +18,8 @@ namespace SuperMap.Realspace
         public AltitudeMode AltitudeMode { get; set; }
         public double Heading { get; set; }
         public double Tilt { get; set; }
+        public Camera(double longitude, double latitude, double altitude, AltitudeMode altitudeMode) : this(longitude, latitude, altitude) { AltitudeMode = altitudeMode; }
+        public static Camera Empty { get { return new Camera(); } }
+        public bool IsEmpty { get { return Longitude == 0 && Latitude == 0 && Altitude == 0; } }
     }
 }

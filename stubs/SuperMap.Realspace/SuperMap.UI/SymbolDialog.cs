@@ -13,5 +13,10 @@ namespace SuperMap.UI
         public global::SuperMap.Data.GeoStyle Style { get; set; }
         public global::SuperMap.Data.GeoStyle3D Style3D { get; set; }
         public void Dispose() { }
+        public event GeoStyleChangedEventHandler GeoStyleChanged;
+        public event GeoStyle3DChangedEventHandler GeoStyle3DChanged;
+        public DisplaySymbolType DisplaySymbolType { get; set; }
+        // The engine's symbol dialog is not rebuilt: the stand-in shows nothing and reports a cancel.
+        public global::System.Windows.Forms.DialogResult ShowDialog() { return global::System.Windows.Forms.DialogResult.Cancel; }
     }
 }

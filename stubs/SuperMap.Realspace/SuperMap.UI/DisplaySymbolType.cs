@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.UI.DisplaySymbolType: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.UI
+{
+    [Flags]
+    public enum DisplaySymbolType
+    {
+        Text = 1,
+        Thumbnail = 2,
+        Picture = 4
+    }
+}
