@@ -8,5 +8,9 @@ namespace SuperMap.Data
         internal static global::SuperMap.Data.ColorDictionary CreateObjectsManagedInstance() { return new global::SuperMap.Data.ColorDictionary(); }
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
+        private readonly System.Collections.Generic.SortedDictionary<double, global::System.Drawing.Color> m_colors = new System.Collections.Generic.SortedDictionary<double, global::System.Drawing.Color>();
+        public int Count { get { return m_colors.Count; } }
+        public void Clear() { m_colors.Clear(); }
+        public double[] Keys() { return new System.Collections.Generic.List<double>(m_colors.Keys).ToArray(); }
     }
 }

@@ -8,5 +8,12 @@ namespace SuperMap.Data
     {
         public GeoStyle3D Style3D { get; set; }
         public Point3D InnerPoint3D { get; set; }
+        public Point3D Position { get; set; }
+        public double RotationX { get; set; }
+        public double RotationY { get; set; }
+        public double RotationZ { get; set; }
+        public double ScaleX { get; set; } = 1;
+        public double ScaleY { get; set; } = 1;
+        public double ScaleZ { get; set; } = 1;
     }
 }

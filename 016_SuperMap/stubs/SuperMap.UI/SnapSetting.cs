@@ -9,5 +9,11 @@ namespace SuperMap.UI
     {
         public SnapSetting(global::SuperMap.UI.MapControl p0) { }
         public void Reset(global::SuperMap.UI.SnapSetting p0) { }
+        public double FixedAngle { get; set; }
+        public double FixedLength { get; set; }
+        public bool IsSnappedLineBroken { get; set; }
+        public int MaxSnappedCount { get; set; }
+        public int MinSnappedLength { get; set; }
+        public int Tolerance { get; set; }
     }
 }
