@@ -31,5 +31,16 @@ namespace SuperMap.Data
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
         public int GetID() { return default; }
         public bool AddNew(global::SuperMap.Data.Geometry p0, global::System.Collections.Generic.Dictionary<string, object> p1) { return default; }
+        // A recordset needs the engine: the stand-in holds no records, so each call gives the empty or failed answer.
+        public bool CancelUpdate() { return false; }
+        public bool DeleteAll() { return false; }
+        public int FieldCount { get { return 0; } }
+        public QueryParameter GetQueryParameter() { return new QueryParameter(); }
+        public object[] GetValues() { return new object[0]; }
+        public bool SetValues(object[] values) { return false; }
+        public bool IsClosed { get; set; }
+        public bool MoveLast() { return false; }
+        public bool Refresh() { return false; }
+        public bool SetFieldValueNull(int index) { return false; }
     }
 }

@@ -7,5 +7,9 @@ namespace SuperMap.Realspace
 {
     public class Layer3D
     {
+        public Selection3D Selection { get; } = new Selection3D();
+        public Layer3DType Type { get; set; }
+        public string Name { get; set; }
+        public string Caption { get; set; }
     }
 }

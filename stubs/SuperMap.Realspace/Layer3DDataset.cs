@@ -9,5 +9,8 @@ namespace SuperMap.Realspace
     {
         public global::SuperMap.Data.DatasetVector Dataset { get; set; }
         public QueryParameter DisplayFilter { get; set; }
+        public Theme3D Theme { get; set; }
+        // Writes the layer's changes to the scene; the stand-in keeps them on the layer.
+        public void UpdateData() { }
     }
 }

@@ -1,0 +1,21 @@
+// Stand-in for the engine's SuperMap.Realspace.Layer3DType: plain, only the members that callers use.
+
+namespace SuperMap.Realspace
+{
+    public enum Layer3DType
+    {
+        Dataset,
+        DATASET,
+        DataCache,
+        Image,
+        KML,
+        KMLOrKMZ,
+        Map,
+        MAP,
+        Model,
+        SCM,
+        VectorCache,
+        VectorFile,
+        WMS
+    }
+}
