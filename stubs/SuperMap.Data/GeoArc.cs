@@ -5,11 +5,16 @@ namespace SuperMap.Data
 {
     public class GeoArc : Geometry
     {
-        public GeoArc(global::SuperMap.Data.Point2D p0, double p1, double p2, double p3) { }
+        public GeoArc(global::SuperMap.Data.Point2D p0, double p1, double p2, double p3) { Center = p0; Radius = p1; StartAngle = p2; SweepAngle = p3; }
         public global::SuperMap.Data.Point2D FindPointOnArc(double p0) { return default; }
         public void Dispose() { }
         public global::SuperMap.Data.Point2D FindPointOnArc(int p0) { return default; }
         public global::SuperMap.Data.GeoStyle Style { get; set; }
         public GeoArc(object p0, double p1, double p2, double p3) { }
+        public global::SuperMap.Data.Point2D Center { get; set; }
+        public double Radius { get; set; }
+        public double StartAngle { get; set; }
+        public double SweepAngle { get; set; }
+        public double Length { get { return Math.Abs(Radius * SweepAngle * Math.PI / 180); } }
     }
 }

@@ -5,5 +5,9 @@ namespace SuperMap.Data
 {
     public class GeoCircle : Geometry
     {
+        public global::SuperMap.Data.Point2D Center { get; set; }
+        public double Radius { get; set; }
+        public double Area { get { return Math.PI * Radius * Radius; } }
+        public double Perimeter { get { return 2 * Math.PI * Radius; } }
     }
 }

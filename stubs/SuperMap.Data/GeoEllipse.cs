@@ -5,5 +5,11 @@ namespace SuperMap.Data
 {
     public class GeoEllipse : Geometry
     {
+        public global::SuperMap.Data.Point2D Center { get; set; }
+        public double Rotation { get; set; }
+        public double SemimajorAxis { get; set; }
+        public double SemiminorAxis { get; set; }
+        public double Area { get { return Math.PI * SemimajorAxis * SemiminorAxis; } }
+        public double Perimeter { get { return GeoEllipticArc.ArcLength(SemimajorAxis, SemiminorAxis, 0, 360); } }
     }
 }

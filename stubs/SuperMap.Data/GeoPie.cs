@@ -5,5 +5,24 @@ namespace SuperMap.Data
 {
     public class GeoPie : Geometry
     {
+        public global::SuperMap.Data.Point2D Center { get; set; }
+        public double Rotation { get; set; }
+        public double SemimajorAxis { get; set; }
+        public double SemiminorAxis { get; set; }
+        public double StartAngle { get; set; }
+        public double SweepAngle { get; set; }
+        // The sector of the ellipse between the start angle and the end of the sweep (degrees).
+        public double Area { get { return Math.Abs(Sector(SweepAngle + StartAngle) - Sector(StartAngle)); } }
+        public double Perimeter { get { return GeoEllipticArc.ArcLength(SemimajorAxis, SemiminorAxis, StartAngle, SweepAngle) + RadiusAt(StartAngle) + RadiusAt(StartAngle + SweepAngle); } }
+        private double RadiusAt(double angle)
+        {
+            double t = angle * Math.PI / 180;
+            return Math.Sqrt(Math.Pow(SemimajorAxis * Math.Cos(t), 2) + Math.Pow(SemiminorAxis * Math.Sin(t), 2));
+        }
+        // Area swept from angle 0 to the given parametric angle: a*b*t/2.
+        private double Sector(double angle)
+        {
+            return SemimajorAxis * SemiminorAxis * (angle * Math.PI / 180) / 2;
+        }
     }
 }

@@ -5,5 +5,13 @@ namespace SuperMap.Data
 {
     public class GeoRoundRectangle : Geometry
     {
+        public global::SuperMap.Data.Point2D Center { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public double Rotation { get; set; }
+        public double RadiusX { get; set; }
+        public double RadiusY { get; set; }
+        public double Area { get { return Width * Height - (4 - Math.PI) * RadiusX * RadiusY; } }
+        public double Perimeter { get { return 2 * (Width + Height) - 4 * (RadiusX + RadiusY) + GeoEllipticArc.ArcLength(RadiusX, RadiusY, 0, 360); } }
     }
 }

@@ -8,6 +8,9 @@ namespace SuperMap.UI
     {
         Text = 1,
         Thumbnail = 2,
-        Picture = 4
+        Picture = 4,
+        Only2DSymbol = 8,
+        Only3DSymbol = 16,
+        All = Only2DSymbol | Only3DSymbol
     }
 }
