@@ -18,5 +18,30 @@ namespace SuperMap.Realspace
         public void Refresh() { }
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return default; }
         public GlobalImage GlobalImage { get; set; }
+        private readonly Layer3Ds m_layers = new Layer3Ds();
+        private readonly global::System.Windows.Forms.Timer m_timer = new global::System.Windows.Forms.Timer();
+        public Layer3Ds Layers { get { return m_layers; } }
+        public string Name { get; set; }
+        public Rectangle2D Bounds { get; set; }
+        public SceneType Type { get; set; }
+        public global::System.Windows.Forms.Timer Timer { get { return m_timer; } }
+        public global::SuperMap.UI.SceneControl SceneControl { get; set; }
+        public event global::SuperMap.UI.FlownEventHandler Flown;
+        public void StopFly() { }
+        // Drawing the scene needs the engine: the stand-in gives no picture.
+        public global::System.Drawing.Bitmap OutputSceneToBitmap() { return null; }
+        // The selections of the scene's layers that hold objects.
+        public Selection3D[] FindSelection(bool hasObjectsOnly)
+        {
+            global::System.Collections.Generic.List<Selection3D> selections = new global::System.Collections.Generic.List<Selection3D>();
+            foreach (Layer3D layer in m_layers)
+            {
+                if (!hasObjectsOnly || layer.Selection.Count > 0)
+                {
+                    selections.Add(layer.Selection);
+                }
+            }
+            return selections.ToArray();
+        }
     }
 }

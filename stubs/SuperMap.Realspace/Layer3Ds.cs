@@ -1,0 +1,40 @@
+// Stand-in for the engine's SuperMap.Realspace.Layer3Ds: plain, only the members that callers use.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    /// <summary>
+    /// The 3D layers of a scene; the layers come from the scene the engine opens.
+    /// </summary>
+    public class Layer3Ds : IEnumerable
+    {
+        private readonly List<Layer3D> m_layers = new List<Layer3D>();
+
+        public event Layer3DAddedEventHandler Layer3DAdded;
+        public event Layer3DRemovedEventHandler Layer3DRemoved;
+        public event Layer3DCaptionChangedEventHandler Layer3DCaptionChanged;
+        public event Layer3DEditableChangedEventHandler Layer3DEditableChanged;
+        public event Layer3DAlwaysRenderChangedEventHandler Layer3DAlwaysRenderChanged;
+        public event Layer3DSelectableChangedEventHandler Layer3DSelectableChanged;
+        public event Layer3DShadowEnabledChangedEventHandler Layer3DShadowEnabledChanged;
+        public event Layer3DVisibleChangedEventHandler Layer3DVisibleChanged;
+
+        public int Count
+        {
+            get { return m_layers.Count; }
+        }
+
+        public Layer3D this[int index]
+        {
+            get { return m_layers[index]; }
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_layers.GetEnumerator();
+        }
+    }
+}
