@@ -7,5 +7,11 @@ namespace SuperMap.Data
     {
         public PixelFormat PixelFormat { get; set; }
         public double MinValue { get; set; }
+        public int Width { get; set; }
+        public int Height { get; set; }
+        public double MaxValue { get; set; }
+        // Reading cells and their extremes needs the engine: the stand-in reads none.
+        public double GetValue(int column, int row) { return 0; }
+        public bool CalculateExtremum() { return false; }
     }
 }

@@ -10,5 +10,7 @@ namespace SuperMap.Data
         public static bool IsSceneAntialias { get; set; }
         public static int SceneAntialiasValue { get; set; }
         public static global::SuperMap.Data.Charset CurrentCharset { get; set; }
+        public static bool IsUnicodeVersion { get { return true; } }
+        public static EngineType[] CurrentLoadedEngine { get; set; } = new EngineType[0];
     }
 }

@@ -7,5 +7,8 @@ namespace SuperMap.Data
     {
         public GeoPoint3D(object p0, object p1, int p2) { }
         public GeoPoint3D(object p0) { }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
     }
 }

@@ -14,5 +14,43 @@ namespace SuperMap.Data
         public void Dispose() { }
         public Point2Ds this[int index] { get { return m_parts[index]; } }
         private readonly System.Collections.Generic.List<Point2Ds> m_parts = new System.Collections.Generic.List<Point2Ds>();
+        public int PartCount { get { return m_parts.Count; } }
+        public int AddPart(Point2Ds points) { m_parts.Add(points); return m_parts.Count - 1; }
+        // The area of all parts, each by the shoelace formula.
+        public double Area
+        {
+            get
+            {
+                double area = 0;
+                foreach (Point2Ds part in m_parts)
+                {
+                    double sum = 0;
+                    for (int i = 0; i < part.Count; i++)
+                    {
+                        Point2D a = part[i], b = part[(i + 1) % part.Count];
+                        sum += a.X * b.Y - b.X * a.Y;
+                    }
+                    area += Math.Abs(sum) / 2;
+                }
+                return area;
+            }
+        }
+        // The length of all parts' boundaries, each closed.
+        public double Perimeter
+        {
+            get
+            {
+                double length = 0;
+                foreach (Point2Ds part in m_parts)
+                {
+                    for (int i = 0; i < part.Count; i++)
+                    {
+                        Point2D a = part[i], b = part[(i + 1) % part.Count];
+                        length += Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+                    }
+                }
+                return length;
+            }
+        }
     }
 }

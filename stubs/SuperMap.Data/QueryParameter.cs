@@ -12,5 +12,7 @@ namespace SuperMap.Data
         public bool HasGeometry { get; set; }
         public string[] ResultFields { get; set; }
         public string AttributeFilter { get; set; }
+        public string[] GroupBy { get; set; }
+        public string[] OrderBy { get; set; }
     }
 }

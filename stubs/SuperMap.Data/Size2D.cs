@@ -8,5 +8,6 @@ namespace SuperMap.Data
         public Size2D(double p0, double p1) : this() { Width = p0; Height = p1; }
         public double Width { get; set; }
         public double Height { get; set; }
+        public static Size2D Empty { get { return new Size2D(0, 0); } }
     }
 }

@@ -5,5 +5,10 @@ namespace SuperMap.Data
 {
     public class SteppedEventArgs : EventArgs
     {
+        public bool Cancel { get; set; }
+        public string Message { get; set; }
+        public string Title { get; set; }
+        public int Percent { get; set; }
+        public long RemainTime { get; set; }
     }
 }

@@ -7,7 +7,8 @@ namespace SuperMap.Realspace
 {
     public class Layer3D
     {
-        public Selection3D Selection { get; } = new Selection3D();
+        private Selection3D m_selection;
+        public Selection3D Selection { get { return m_selection ?? (m_selection = new Selection3D { Layer = this }); } }
         public Layer3DType Type { get; set; }
         public string Name { get; set; }
         public string Caption { get; set; }

@@ -17,6 +17,13 @@ namespace SuperMap.Realspace
             get { return m_ids.Count; }
         }
 
+        public Layer3D Layer { get; internal set; }
+
+        public int this[int index]
+        {
+            get { return m_ids[index]; }
+        }
+
         public GeoStyle3D Style { get; set; } = new GeoStyle3D();
 
         public bool IsDefaultStyleEnabled { get; set; } = true;
