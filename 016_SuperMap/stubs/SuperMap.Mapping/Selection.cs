@@ -13,5 +13,15 @@ namespace SuperMap.Mapping
         public void ResetStyleAndIDs(global::SuperMap.Mapping.Selection p0) { }
         public void SetStyleOptions(object p0, bool p1) { }
         public bool IsDefaultStyleEnabled { get; set; }
+        // The IDs of the selected geometries; Count follows them.
+        private readonly System.Collections.Generic.List<int> m_ids = new System.Collections.Generic.List<int>();
+        public int this[int index] { get { return m_ids[index]; } }
+        public GeoStyle Style { get; set; } = new GeoStyle();
+        public int Add(int id) { if (!m_ids.Contains(id)) { m_ids.Add(id); } Count = m_ids.Count; return m_ids.IndexOf(id); }
+        public int AddRange(int[] ids) { int before = m_ids.Count; foreach (int id in ids) { if (!m_ids.Contains(id)) { m_ids.Add(id); } } Count = m_ids.Count; return m_ids.Count - before; }
+        public bool Remove(int id) { bool removed = m_ids.Remove(id); Count = m_ids.Count; return removed; }
+        public void Clear() { m_ids.Clear(); Count = 0; }
+        // The selected records; reading records needs the engine, so the stand-in gives none.
+        public Recordset ToRecordset() { return null; }
     }
 }
