@@ -15,5 +15,15 @@ namespace SuperMap.UI
         public event Tracking3DEventHandler Tracking;
         public event Tracked3DEventHandler Tracked;
         public event Action3DChangedEventHandler ActionChanged;
+        public event BubbleCloseEventHandler BubbleClose;
+        public event BubbleInitializeEventHandler BubbleInitialize;
+        public event BubbleResizeEventHandler BubbleResize;
+        public event ObjectEventHandler ObjectModified;
+        public event ObjectSelectChangedEventHandler ObjectSelectChanged;
+        public event ObjectSelectedEventHandler ObjectSelected;
+        public global::SuperMap.Realspace.Layer3D ActiveEditableLayer { get; set; }
+        // Mouse presses handed on by a bound window act as presses on this control.
+        public void DoMouseDown(System.Windows.Forms.MouseEventArgs e) { OnMouseDown(e); }
+        public void DoMouseUp(System.Windows.Forms.MouseEventArgs e) { OnMouseUp(e); }
     }
 }
