@@ -5,5 +5,8 @@ namespace SuperMap.Data
 {
     public class GeoPicture3D : Geometry3D
     {
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public string ImageFile { get; set; }
     }
 }

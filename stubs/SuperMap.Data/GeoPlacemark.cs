@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoPlacemark : Geometry3D
     {
+        public Geometry Geometry { get; set; }
+        public TextStyle NameStyle { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class Projection
     {
         public ProjectionType Type { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -11,5 +11,6 @@ namespace SuperMap.Data
         public SymbolLibrary Library { get; set; }
         public Symbol this[int index] { get { return m_symbols[index]; } }
         private readonly System.Collections.Generic.List<Symbol> m_symbols = new System.Collections.Generic.List<Symbol>();
+        public SymbolGroup Parent { get; set; }
     }
 }

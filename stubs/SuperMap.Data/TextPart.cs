@@ -6,6 +6,8 @@ namespace SuperMap.Data
     public class TextPart
     {
         public TextPart(string p0, object p1) { }
-        public TextPart(string p0, global::SuperMap.Data.Point2D p1) { }
+        public TextPart(string p0, global::SuperMap.Data.Point2D p1) { X = p1.X; Y = p1.Y; }
+        public double X { get; set; }
+        public double Y { get; set; }
     }
 }
