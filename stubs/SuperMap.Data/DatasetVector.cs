@@ -32,5 +32,9 @@ namespace SuperMap.Data
         public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset { Dataset = this, IsEOF = true, Batch = new BatchEditor() }; }
         private readonly Tolerance m_tolerance = new Tolerance();
         public Tolerance Tolerance { get { return m_tolerance; } }
+        public event DatasetClosingEventHandler Closing;
+        public int FieldCount { get; set; }
+        public DatasetVector ParentDataset { get; set; }
+        // Reading records needs the engine: the stand-in gives no recordset.
     }
 }

@@ -101,5 +101,16 @@ namespace SuperMap.Data
             }
             return dataset;
         }
+        public Datasource Datasource
+        {
+            get { return m_datasource; }
+        }
+        public event DatasetCreatedEventHandler Created;
+        public event DatasetDeletedEventHandler Deleted;
+        public event DatasetsDeletedAllEventHandler DeletedAll;
+        public event DatasetDeletingEventHandler Deleting;
+        public event DatasetsDeletingAllEventHandler DeletingAll;
+        public event DatasetRenamedEventHandler Renamed;
+        public event DatasetRenamingEventHandler Renaming;
     }
 }

@@ -13,5 +13,9 @@ namespace SuperMap.Data
         public DatasourceConnectionInfo ConnectionInfo { get; set; }
         public string Alias { get; set; }
         public DatasetGroup RootGroup { get; set; }
+        public Workspace Workspace { get; set; }
+        public bool IsOpened { get; set; }
+        public PrjCoordSys PrjCoordSys { get; set; }
+        public event SteppedEventHandler Stepped;
     }
 }

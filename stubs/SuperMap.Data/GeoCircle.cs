@@ -18,5 +18,7 @@ namespace SuperMap.Data
         }
         public Point2D Center { get; set; }
         public double Radius { get; set; }
+        public double Area { get { return Math.PI * Radius * Radius; } }
+        public double Perimeter { get { return 2 * Math.PI * Radius; } }
     }
 }

@@ -12,5 +12,7 @@ namespace SuperMap.Data
         public double SemimajorAxis { get; set; }
         public double SemiminorAxis { get; set; }
         public double Rotation { get; set; }
+        public double Area { get { return Math.PI * SemimajorAxis * SemiminorAxis; } }
+        public double Perimeter { get { return GeoEllipticArc.ArcLength(SemimajorAxis, SemiminorAxis, 0, 360); } }
     }
 }

@@ -13,5 +13,9 @@ namespace SuperMap.Data
         public GeoLine ConvertToLine() { Rectangle2D b = Bounds; return new GeoLine(new Point2Ds(new Point2D[] { new Point2D(b.Left, b.Top), new Point2D(b.Right, b.Top), new Point2D(b.Right, b.Bottom), new Point2D(b.Left, b.Bottom), new Point2D(b.Left, b.Top) })); }
         // The (unrotated) bounds as a region.
         public GeoRegion ConvertToRegion() { Rectangle2D b = Bounds; return new GeoRegion(new Point2Ds(new Point2D[] { new Point2D(b.Left, b.Top), new Point2D(b.Right, b.Top), new Point2D(b.Right, b.Bottom), new Point2D(b.Left, b.Bottom) })); }
+        public global::SuperMap.Data.Point2D Center { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        // The four corners, turned by the rotation (degrees) about the centre.
     }
 }

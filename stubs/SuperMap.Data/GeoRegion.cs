@@ -16,5 +16,43 @@ namespace SuperMap.Data
         private readonly System.Collections.Generic.List<Point2Ds> m_parts = new System.Collections.Generic.List<Point2Ds>();
         // The region's parts as the parts of a line, each closed back to its first point.
         public GeoLine ConvertToLine() { GeoLine line = new GeoLine(); foreach (Point2Ds part in m_parts) { Point2Ds points = new Point2Ds(part); if (points.Count > 0 && points[0] != points[points.Count - 1]) { points.Add(points[0]); } line.AddPart(points); } return line; }
+        public int PartCount { get { return m_parts.Count; } }
+        public int AddPart(Point2Ds points) { m_parts.Add(points); return m_parts.Count - 1; }
+        // The area of all parts, each by the shoelace formula.
+        public double Area
+        {
+            get
+            {
+                double area = 0;
+                foreach (Point2Ds part in m_parts)
+                {
+                    double sum = 0;
+                    for (int i = 0; i < part.Count; i++)
+                    {
+                        Point2D a = part[i], b = part[(i + 1) % part.Count];
+                        sum += a.X * b.Y - b.X * a.Y;
+                    }
+                    area += Math.Abs(sum) / 2;
+                }
+                return area;
+            }
+        }
+        // The length of all parts' boundaries, each closed.
+        public double Perimeter
+        {
+            get
+            {
+                double length = 0;
+                foreach (Point2Ds part in m_parts)
+                {
+                    for (int i = 0; i < part.Count; i++)
+                    {
+                        Point2D a = part[i], b = part[(i + 1) % part.Count];
+                        length += Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+                    }
+                }
+                return length;
+            }
+        }
     }
 }

@@ -12,5 +12,7 @@ namespace SuperMap.Data
         public double RadiusX { get; set; }
         public double RadiusY { get; set; }
         public double Rotation { get; set; }
+        public double Area { get { return Width * Height - (4 - Math.PI) * RadiusX * RadiusY; } }
+        public double Perimeter { get { return 2 * (Width + Height) - 4 * (RadiusX + RadiusY) + GeoEllipticArc.ArcLength(RadiusX, RadiusY, 0, 360); } }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for the engine's SuperMap.Data.Tolerance: a vector dataset's tolerances, plain values.
+// Stand-in for the engine's SuperMap.Data.Tolerance: plain, only the members that callers use.
 using System;
 
 namespace SuperMap.Data
@@ -6,5 +7,9 @@ namespace SuperMap.Data
     public class Tolerance
     {
         public double NodeSnap { get; set; }
+        public double Dangle { get; set; }
+        public double Extend { get; set; }
+        public double SmallPolygon { get; set; }
+        public double Grain { get; set; }
     }
 }

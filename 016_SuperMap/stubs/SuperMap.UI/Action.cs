@@ -91,5 +91,12 @@ namespace SuperMap.UI
         MapScaleEdit,
         TrackElement,
         CreateMultiPolygon,
+        ExpandRight,
+        ExpandLeft,
+        ExpandDown,
+        ExpandUp,
+        ZoomDiagonal,
+        NullAction,
+        ZoomPan,
     }
 }

@@ -8,8 +8,6 @@ using SuperMap.Data;
 using System.Threading;
 using System.Diagnostics;
 using static SuperMap.Desktop.CommonToolkit;
-using SuperMap.UI.Analyst3D.GlobeForm;
-using SuperMap.UI.Instance3D.GlobeForm;
 
 namespace SuperMap.Desktop.UI
 {

@@ -13,9 +13,6 @@ using SuperMap.Layout;
 using System.Collections;
 using SuperMap.Realspace;
 using System.Text.RegularExpressions;
-using SuperMap.Chart.Custom;
-using SuperMap.Chart.Spi;
-using SuperMap.Chart.Resources;
 using SuperMap.Chart;
 
 namespace SuperMap.Desktop.UI
