@@ -1796,6 +1796,45 @@ namespace SuperMap.Desktop
         /// default configuration.
         /// </summary>
         Ribbon_Customize_Customize = 603000,
-        Ribbon_Customize_BackDefaultConfig = 603001
+        Ribbon_Customize_BackDefaultConfig = 603001,
+        /// <summary>
+        /// The 3D drawing plugin's tools (part 009).
+        /// </summary>
+        CADDRAWING_ARC = 604000,
+        CADDRAWING_CARDINAL = 604001,
+        CADDRAWING_CIRCLEBYDIAMETER = 604002,
+        CADDRAWING_DIAMOND = 604003,
+        CADDRAWING_ELLIPSEBYAXIS = 604004,
+        CADDRAWING_INSCRIBEDELLIPSE = 604005,
+        CADDRAWING_LINE3D = 604006,
+        CADDRAWING_NEWORTHOGONALPOLYGON_4 = 604007,
+        CADDRAWING_PARALLELOGRAMBYLENGTHANGLE = 604008,
+        CADDRAWING_PIE = 604009,
+        CADDRAWING_POINT = 604010,
+        CADDRAWING_POLYLINE3D = 604011,
+        CADDRAWING_POLYLINEBYLENGTHANGLE = 604012,
+        CADDRAWING_RECTANGLE_2 = 604013,
+        CADDRAWING_RECTANGLE_ROUND = 604014,
+        CADDRAWING_STRAIGHTBYLENGTHANGLE = 604015,
+        Function3DGeometryDrawingArcCircle = 604016,
+        Function3DGeometryDrawingBSpline = 604017,
+        Function3DGeometryDrawingCircleByCenterLength = 604018,
+        Function3DGeometryDrawingCircleByThreePoints = 604019,
+        Function3DGeometryDrawingCircleByTwoPoints = 604020,
+        Function3DGeometryDrawingCircumCircle = 604021,
+        Function3DGeometryDrawingCommonParallel = 604022,
+        Function3DGeometryDrawingCurve = 604023,
+        Function3DGeometryDrawingEllipticArc = 604024,
+        Function3DGeometryDrawingEllipticPie = 604025,
+        Function3DGeometryDrawingLine = 604026,
+        Function3DGeometryDrawingOrthogonalPolygon = 604027,
+        Function3DGeometryDrawingParallelogram = 604028,
+        Function3DGeometryDrawingPoint3D = 604029,
+        Function3DGeometryDrawingPolyLine = 604030,
+        Function3DGeometryDrawingPolygon = 604031,
+        Function3DGeometryDrawingPolygon3D = 604032,
+        Function3DGeometryDrawingPolygonByLengthAngle = 604033,
+        Function3DGeometryDrawingRectangle = 604034,
+        Function3DGeometryDrawingRegularPolygon = 604035
     }
 }
