@@ -1,0 +1,9 @@
+using System;
+
+namespace SuperMap.Desktop.UI
+{
+    public interface IColumnInfo
+    {
+        int ColumnIndex { get; }
+    }
+}
