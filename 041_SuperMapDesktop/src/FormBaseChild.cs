@@ -1477,22 +1477,22 @@ namespace SuperMap.Desktop
 
 		private void SuperTabular_RecordsetFieldValueChanged(object sender, RecordsetFieldValueChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabularRecordsetFieldValueChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabular_RecordsetFieldValueChanged, sender, e);
 		}
 
 		private void SuperTabular_SelectionChanged(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabularSelectionChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabular_SelectionChanged, sender, e);
 		}
 
 		private void SuperTabular_RecordsetChanged(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabularRecordsetChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabular_RecordsetChanged, sender, e);
 		}
 
 		private void SuperTabular_MouseUp(object sender, MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabularMouseUp, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SuperTabular_MouseUp, sender, e);
 		}
 		
 		#endregion

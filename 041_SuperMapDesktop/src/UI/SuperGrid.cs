@@ -382,7 +382,7 @@ namespace SuperMap.Desktop.UI
 
                     if (dResult == DialogResult.Yes)
                     {
-                        Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularEdit_DeleteRecord);
+                        Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularRemoveRow);
                         // The IDs are queried into a separate dynamic recordset so that deletion
                         // does not move the bound recordset's cursor. That cursor is refreshed
                         // afterwards.

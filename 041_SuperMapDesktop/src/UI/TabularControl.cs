@@ -1908,7 +1908,7 @@ namespace SuperMap.Desktop.UI
                 if (m_dataGridView.SelectedCells.Count > 0
                     && MessageBox.Show(CoreResources.String_TabularRemoveRow_Warning, CoreResources.String_TabularRemoveRow_WarningTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    SuperMap.Desktop.Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularDeleteRows);
+                    SuperMap.Desktop.Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularRemoveRow);
                     // Selected records are deleted through a separate dynamic query by ID, and the
                     // displayed recordset is then refreshed.
                     Recordset recordset = this.Recordset.Dataset.Query(this.SelectionIDs, CursorType.Dynamic);

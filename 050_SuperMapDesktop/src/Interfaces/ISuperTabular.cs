@@ -10,5 +10,8 @@ namespace SuperMap.Desktop.UI
         event global::SuperMap.Desktop.RecordsetFieldValueChangedEventHandler RecordsetFieldValueChanged;
         event global::System.EventHandler RecordsetChanged;
         event global::System.Windows.Forms.MouseEventHandler MouseUp;
+        ICollectionBase<IColumnInfo> SelectedFullColumns { get; }
+        ICollectionBase<IRowInfo> SelectedFullRows { get; }
+        ICollectionBase<ICellInfo> SelectedCells { get; }
     }
 }
