@@ -449,7 +449,7 @@ namespace SuperMap.Desktop
 
 				// 实现子窗口非激活化时，不能影响MainForm中的功能区的当前选定的Tab页
 				mainForm.Ribbon.SelectedTabChanged -= new Janus.Windows.Ribbon.TabEventHandler(Ribbon_SelectedTabChanged);
-				mainForm.SendFormControlEvent(FormControlEvents.EventType.Deactivated, sender, e);
+				mainForm.SendFormControlEvent(FormControlEvents.EventType.Deactivate, sender, e);
 
 				if (m_statusBar != null)
 				{
@@ -466,7 +466,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Closing, sender, e);
+				((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FormClosing, sender, e);
 			}
 			catch (Exception ex)
 			{
@@ -496,7 +496,7 @@ namespace SuperMap.Desktop
 					}
 				}
 
-				((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Closed, sender, e);
+				((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FormClosed, sender, e);
 			}
 			catch (Exception ex)
 			{
@@ -1122,181 +1122,181 @@ namespace SuperMap.Desktop
 		#region *****************************FormMap事件执行**********************************
 		private void FormMap_ActiveLayersChanging(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ActiveLayersChanging, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FormMap_ActiveLayersChanging, sender, e);
 		}
 
 		private void FormMap_ActiveLayersChanged(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ActiveLayersChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FormMap_ActiveLayersChanged, sender, e);
 		}
 		private void MapControl_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlMouseClick, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_MouseClick, sender, e);
 		}
 		private void MapControl_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlMouseDoubleClick, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_MouseDoubleClick, sender, e);
 		}
 		private void MapControl_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlMouseMove, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_MouseMove, sender, e);
 		}
 		private void MapControl_ActionChanged(object sender, SuperMap.UI.ActionChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlActionChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_ActionChanged, sender, e);
 		}
 		private void MapControl_ActionCursorChanging(object sender, SuperMap.UI.ActionCursorChangingEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlActionCursorChanging, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_ActionCursorChanging, sender, e);
 		}
 		private void MapControl_EditHandleBegin(object sender, SuperMap.UI.EditHandleEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlEditHandleBegin, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_EditHandleBegin, sender, e);
 		}
 		private void MapControl_EditHandleFinish(object sender, SuperMap.UI.EditHandleEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlEditHandleFinish, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_EditHandleFinish, sender, e);
 		}
 		private void MapControl_EditHandleMove(object sender, SuperMap.UI.EditHandleEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlEditHandleMove, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_EditHandleMove, sender, e);
 		}
 		private void MapControl_GeometryAdded(object sender, SuperMap.UI.GeometryEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlGeometryAdded, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_GeometryAdded, sender, e);
 		}
 		private void MapControl_GeometryDeleting(object sender, SuperMap.UI.GeometryEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlGeometryDeleting, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_GeometryDeleting, sender, e);
 		}
 		private void MapControl_GeometryDeleted(object sender, SuperMap.UI.GeometryEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlGeometryDeleted, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_GeometryDeleted, sender, e);
 		}
 		private void MapControl_GeometryModified(object sender, SuperMap.UI.GeometryEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlGeometryModified, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_GeometryModified, sender, e);
 		}
 		private void MapControl_GeometryModifying(object sender, SuperMap.UI.GeometryEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlGeometryModifying, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_GeometryModifying, sender, e);
 		}
 		private void MapControl_GeometrySelectChanged(object sender, SuperMap.UI.GeometrySelectChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlGeometrySelectChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_GeometrySelectChanged, sender, e);
 		}
 		private void MapControl_GeometrySelected(object sender, SuperMap.UI.GeometrySelectedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlGeometrySelected, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_GeometrySelected, sender, e);
 		}
 		private void MapControl_PointInputed(object sender, SuperMap.UI.PointInputEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlPointInputed, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_PointInputed, sender, e);
 		}
 		private void MapControl_Redone(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlRedone, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_Redone, sender, e);
 		}
 		private void MapControl_Undone(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlUndone, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_Undone, sender, e);
 		}
 		private void MapControl_Tracking(object sender, SuperMap.UI.TrackingEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlTracking, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_Tracking, sender, e);
 		}
 		private void MapControl_Tracked(object sender, SuperMap.UI.TrackedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlTracked, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_Tracked, sender, e);
 		}
 		private void MapControl_Paint(object sender, PaintEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControlPaint, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapControl_Paint, sender, e);
 		}
 
 		private void Map_Opened(object sender, SuperMap.UI.MapOpenedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapOpened, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_Opened, sender, e);
 		}
 		private void Map_Closed(object sender, SuperMap.UI.MapClosedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapClosed, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_Closed, sender, e);
 		}
 		private void Map_DrawContinuing(object sender, SuperMap.UI.MapDrawContinuingEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapDrawContinuing, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_DrawContinuing, sender, e);
 		}
 		private void Map_Drawing(object sender, SuperMap.UI.MapDrawingEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapDrawing, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_Drawing, sender, e);
 		}
 		private void Map_Drawn(object sender, SuperMap.UI.MapDrawnEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapDrawn, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_Drawn, sender, e);
 		}
 		private void Map_Stepped(object sender, SuperMap.Data.SteppedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapStepped, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_Stepped, sender, e);
 		}
 		private void Map_TrackingLayerDrawing(object sender, SuperMap.UI.TrackingLayerDrawingEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapTrackingLayerDrawing, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_TrackingLayerDrawing, sender, e);
 		}
 		private void Map_TrackingLayerDrawn(object sender, SuperMap.UI.TrackingLayerDrawnEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapTrackingLayerDrawn, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_TrackingLayerDrawn, sender, e);
 		}
 		private void Map_VisibleScalesChanged(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapVisibleScalesChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_VisibleScalesChanged, sender, e);
 		}
 		private void Map_VisibleScalesEnabledChanged(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapVisibleScalesEnabledChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Map_VisibleScalesEnabledChanged, sender, e);
 		}
 		private void Layers_LayerAdded(object sender, SuperMap.Mapping.LayerAddedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerAdded, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerAdded, sender, e);
 		}
 		private void Layers_LayerCaptionChanged(object sender, SuperMap.Mapping.LayerCaptionChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerCaptionChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerCaptionChanged, sender, e);
 		}
 		private void Layers_LayerDrawing(object sender, SuperMap.Mapping.LayerDrawingEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerDrawing, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerDrawing, sender, e);
 		}
 		private void Layers_LayerDrawn(object sender, SuperMap.Mapping.LayerDrawnEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerDrawn, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerDrawn, sender, e);
 		}
 		private void Layers_LayerRemoving(object sender, SuperMap.Mapping.LayerRemovingEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerRemoving, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerRemoving, sender, e);
 		}
 		private void Layers_LayerRemoved(object sender, SuperMap.Mapping.LayerRemovedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerRemoved, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerRemoved, sender, e);
 		}
 		private void Layers_LayersCleared(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayersCleared, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayersCleared, sender, e);
 		}
 		private void Layers_LayerSelectableChanged(object sender, SuperMap.Mapping.LayerSelectableChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerSelectableChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerSelectableChanged, sender, e);
 		}
 		private void Layers_LayerEditableChanged(object sender, SuperMap.Mapping.LayerEditableChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerEditableChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerEditableChanged, sender, e);
 		}
 		private void Layers_LayerSnapableChanged(object sender, SuperMap.Mapping.LayerSnapableChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerSnapableChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerSnapableChanged, sender, e);
 		}
 		private void Layers_LayerVisibleChanged(object sender, SuperMap.Mapping.LayerVisibleChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayerVisibleChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_LayerVisibleChanged, sender, e);
 		}
 
 		#endregion
@@ -1304,119 +1304,119 @@ namespace SuperMap.Desktop
 		#region *****************************FormScene事件执行********************************
 		private void FormScene_ActiveLayer3DsChanging(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ActiveLayer3DsChanging, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FormScene_ActiveLayer3DsChanging, sender, e);
 		}
 		private void FormScene_ActiveLayer3DsChanged(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ActiveLayer3DsChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FormScene_ActiveLayer3DsChanged, sender, e);
 		}
 		private void SceneControl_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlMouseClick, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_MouseClick, sender, e);
 		}
 		private void SceneControl_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlMouseDoubleClick, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_MouseDoubleClick, sender, e);
 		}
 		private void SceneControl_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlMouseMove, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_MouseMove, sender, e);
 		}
 		private void SceneControl_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlMouseDown, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_MouseDown, sender, e);
 		}
 		private void SceneControl_ActionChanged(object sender, SuperMap.UI.Action3DChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlActionChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_ActionChanged, sender, e);
 		}
 		private void SceneControl_BubbleInitialize(object sender, SuperMap.UI.BubbleEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlBubbleInitialize, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_BubbleInitialize, sender, e);
 		}
 		private void SceneControl_BubbleResize(object sender, SuperMap.UI.BubbleEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlBubbleResize, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_BubbleResize, sender, e);
 		}
 		private void SceneControl_BubbleClose(object sender, SuperMap.UI.BubbleEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlBubbleClose, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_BubbleClose, sender, e);
 		}
 		private void SceneControl_ObjectModified(object sender, SuperMap.UI.ObjectEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlObjectModified, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_ObjectModified, sender, e);
 		}
 		private void SceneControl_ObjectSelectChanged(object sender, SuperMap.UI.ObjectSelectChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlObjectSelectChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_ObjectSelectChanged, sender, e);
 		}
 		private void SceneControl_ObjectSelected(object sender, SuperMap.UI.ObjectSelectedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlObjectSelected, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_ObjectSelected, sender, e);
 		}
 		private void SceneControl_Tracking(object sender, SuperMap.UI.Tracking3DEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlTracking, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_Tracking, sender, e);
 		}
 		private void SceneControl_Tracked(object sender, SuperMap.UI.Tracked3DEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControlTracked, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneControl_Tracked, sender, e);
 		}
 		private void Scene_Opened(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneOpened, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Scene_Opened, sender, e);
 		}
 		private void Scene_Flown(object sender, SuperMap.UI.FlownEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneFlown, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Scene_Flown, sender, e);
 		}
 		private void Scene_Closed(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneClosed, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Scene_Closed, sender, e);
 		}
 		private void Layers_Layer3DAdded(object sender, SuperMap.Realspace.Layer3DAddedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DAdded, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DAdded, sender, e);
 		}
 		private void Layers_Layer3DAlwaysRenderChanged(object sender, SuperMap.Realspace.Layer3DAlwaysRenderChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DAlwaysRenderChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DAlwaysRenderChanged, sender, e);
 		}
 		private void Layers_Layer3DCaptionChanged(object sender, SuperMap.Realspace.Layer3DCaptionChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DCaptionChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DCaptionChanged, sender, e);
 		}
 		private void Layers_Layer3DEditableChanged(object sender, SuperMap.Realspace.Layer3DEditableChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DEditableChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DEditableChanged, sender, e);
 		}
 		private void Layers_Layer3DRemoved(object sender, SuperMap.Realspace.Layer3DRemovedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DRemoved, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DRemoved, sender, e);
 		}
 		private void Layers_Layer3DSelectableChanged(object sender, SuperMap.Realspace.Layer3DSelectableChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DSelectableChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DSelectableChanged, sender, e);
 		}
 		private void Layers_Layer3DShadowEnabledChanged(object sender, SuperMap.Realspace.Layer3DShadowEnabledChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DShadowEnabledChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DShadowEnabledChanged, sender, e);
 		}
 		private void Layers_Layer3DVisibleChanged(object sender, SuperMap.Realspace.Layer3DVisibleChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneLayer3DVisibleChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.Layers_Layer3DVisibleChanged, sender, e);
 		}
 		private void FlyManager_PropertiesChanged(object sender, SuperMap.Realspace.PropertiesChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneFlyManagerPropertiesChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FlyManager_PropertiesChanged, sender, e);
 		}
 		private void FlyManager_StatusChanged(object sender, SuperMap.Realspace.StatusChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneFlyManagerStatusChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FlyManager_StatusChanged, sender, e);
 		}
 		private void FlyManager_StopArrived(object sender, SuperMap.Realspace.StopArrivedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.SceneFlyManagerStopArrived, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.FlyManager_StopArrived, sender, e);
 		}
 		
 		#endregion
@@ -1424,51 +1424,51 @@ namespace SuperMap.Desktop
 		#region *****************************FormLayout事件执行********************************
 		private void MapLayout_Drawn(object sender, SuperMap.UI.MapLayoutDrawnEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutDrawn, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayout_Drawn, sender, e);
 		}
 		private void MapLayoutControl_Paint(object sender, PaintEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlPaint, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_Paint, sender, e);
 		}
 		private void MapLayoutControl_LayoutCenterChanged(object sender, EventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlLayoutCenterChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_LayoutCenterChanged, sender, e);
 		}
 		private void MapLayoutControl_LayoutZoomRatioRangeChanged(object sender, DesktopMapLayoutControl.LayoutZoomRatioRangeChangedArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlLayoutZoomRatioRangeChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_LayoutZoomRatioRangeChanged, sender, e);
 		}
 		private void MapLayoutControl_ElementAdded(object sender, SuperMap.Layout.ElementEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlElementAdded, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_ElementAdded, sender, e);
 		}
 		private void MapLayoutControl_ElementDeleting(object sender, SuperMap.Layout.ElementEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlElementDeleting, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_ElementDeleting, sender, e);
 		}
 		private void MapLayoutControl_ElementDeleted(object sender, SuperMap.Layout.ElementEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlElementDeleted, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_ElementDeleted, sender, e);
 		}
 		private void MapLayoutControl_ElementModifying(object sender, SuperMap.Layout.ElementEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlElementModifying, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_ElementModifying, sender, e);
 		}
 		private void MapLayoutControl_ElementModified(object sender, SuperMap.Layout.ElementEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlElementModified, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_ElementModified, sender, e);
 		}
 		private void MapLayoutControl_ElementSelectChanged(object sender, SuperMap.Layout.ElementSelectChangedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlElementSelectChanged, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_ElementSelectChanged, sender, e);
 		}
 		private void MapLayoutControl_ElementSelected(object sender, SuperMap.Layout.ElementSelectedEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlElementSelected, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_ElementSelected, sender, e);
 		}
 		private void MapLayoutControl_EditHandleMove(object sender, SuperMap.UI.EditHandleEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControlEditHandleMove, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.MapLayoutControl_EditHandleMove, sender, e);
 		}
 		
 		#endregion
@@ -1499,22 +1499,22 @@ namespace SuperMap.Desktop
 
 		private void TargetMapControl_MouseMove(object sender, MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.TargetMapControlMouseMove, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.TargetMapControl_MouseMove, sender, e);
 		}
 
 		private void TargetMapControl_Paint(object sender, PaintEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.TargetMapControlPaint, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.TargetMapControl_Paint, sender, e);
 		}
 
 		private void ReferenceMapControl_MouseMove(object sender, MouseEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ReferenceMapControlMouseMove, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ReferenceMapControl_MouseMove, sender, e);
 		}
 
 		private void ReferenceMapControl_Paint(object sender, PaintEventArgs e)
 		{
-			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ReferenceMapControlPaint, sender, e);
+			((FormBase)Application.ActiveApplication.MainForm).SendFormControlEvent(FormControlEvents.EventType.ReferenceMapControl_Paint, sender, e);
 		}
 
 		private void RegisterEvents()
