@@ -433,8 +433,8 @@ namespace SuperMap.Desktop
             {
                 foreach (RibbonGroup group in m_ribbon.SelectedTab.Groups)
                 {
-                    SendFormControlEvent(group as IBaseItem, FormControlEvents.EventType.Active, sender, sendArgs);
-                    SendFormControlEvent(group.Commands, FormControlEvents.EventType.Active, sender, sendArgs);
+                    SendFormControlEvent(group as IBaseItem, FormControlEvents.EventType.Ribbon_SelectedTabChanged, sender, sendArgs);
+                    SendFormControlEvent(group.Commands, FormControlEvents.EventType.Ribbon_SelectedTabChanged, sender, sendArgs);
                 }
             }
         }
@@ -685,7 +685,7 @@ namespace SuperMap.Desktop
 
         private void WorkspaceTree_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            this.SendFormControlEvent(FormControlEvents.EventType.SelectionChanged, sender, e);
+            this.SendFormControlEvent(FormControlEvents.EventType.WorkspaceTree_SelectionChanged, sender, e);
         }
 
         protected override void OnShown(EventArgs e)
