@@ -601,7 +601,7 @@ namespace SuperMap.Desktop.UI
                             this.ClearMapSelection(formMap);
                             Rectangle2D rectangle = Rectangle2D.Empty;
 
-                            List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
+                            List<Layer> layers = SuperMap.Desktop.CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
                             foreach (Layer layer in layers)
                             {
                                 if (layer != null && layer.Selection != null)
@@ -655,9 +655,9 @@ namespace SuperMap.Desktop.UI
                                         {
                                             recordset = layer.Selection.ToRecordset();
                                             UnionRectangle(recordset, ref rectangle);
-                                            CommonToolkit.ReleaseRecordset(ref recordset);
+                                            SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
                                         }
-                                        CommonToolkit.ReleaseRecordset(ref bindRecord);
+                                        SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref bindRecord);
                                         formMap.MapControl.Map.Refresh();
                                         // Only the first matching layer of each map gets the
                                         // selection.
@@ -673,7 +673,7 @@ namespace SuperMap.Desktop.UI
                                             layer.Selection.AddRange(ids);
                                             recordset = layer.Selection.ToRecordset();
                                             UnionRectangle(recordset, ref rectangle);
-                                            CommonToolkit.ReleaseRecordset(ref recordset);
+                                            SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
                                             formMap.MapControl.Map.Refresh();
                                             break;
                                         }
@@ -721,7 +721,7 @@ namespace SuperMap.Desktop.UI
                                             layer3DDataset.Selection.UpdateData();
                                             recordset = layer3DDataset.Selection.ToRecordset();
                                             UnionRectangle(recordset, ref rectangle);
-                                            CommonToolkit.ReleaseRecordset(ref recordset);
+                                            SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
                                             break;
                                         }
                                     }
@@ -742,7 +742,7 @@ namespace SuperMap.Desktop.UI
                                             layer3DDataset.Selection.UpdateData();
                                             recordset = layer3DDataset.Selection.ToRecordset();
                                             UnionRectangle(recordset, ref rectangle);
-                                            CommonToolkit.ReleaseRecordset(ref recordset);
+                                            SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
                                             break;
                                         }
                                     }
@@ -762,7 +762,7 @@ namespace SuperMap.Desktop.UI
                                                 layer3DMap.Selection.AddRange(ids);
                                                 recordset = layer3DMap.Map.Layers[i].Selection.ToRecordset();
                                                 UnionRectangle(recordset, ref rectangle);
-                                                CommonToolkit.ReleaseRecordset(ref recordset);
+                                                SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
                                                 finded = true;
                                                 break;
                                             }
@@ -813,7 +813,7 @@ namespace SuperMap.Desktop.UI
             }
             // The release runs after the try, so a recordset is still released if an exception
             // left it open mid-loop.
-            CommonToolkit.ReleaseRecordset(ref recordset);
+            SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
         }
 
         private void TabularControl_RowDeleted(object sender, EventArgs e)
@@ -1028,7 +1028,7 @@ namespace SuperMap.Desktop.UI
                 //三维转二维，选择效果生效
                 foreach (IFormMap formMap in this.m_formMaplist)
                 {
-                    List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
+                    List<Layer> layers = SuperMap.Desktop.CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
                     foreach (Layer layer in layers)
                     {
                         if (layer != null && layer.Selection != null)
@@ -1363,7 +1363,7 @@ namespace SuperMap.Desktop.UI
                     MapControl mapControl = sender as MapControl;
                     List<Layer> selectedLayers = new List<Layer>();
 
-                    List<Layer> layers = CommonToolkit.MapWrap.GetLayers(mapControl.Map);
+                    List<Layer> layers = SuperMap.Desktop.CommonToolkit.MapWrap.GetLayers(mapControl.Map);
                     foreach (Layer layer in layers)
                     {
                         if (layer != null && layer.Selection != null)
@@ -1434,7 +1434,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                List<Layer> layers = CommonToolkit.MapWrap.GetLayers(map.MapControl.Map);
+                List<Layer> layers = SuperMap.Desktop.CommonToolkit.MapWrap.GetLayers(map.MapControl.Map);
                 foreach (Layer layer in layers)
                 {
                     if (layer != null && layer.Selection != null && layer.Dataset == selectedLayer.Dataset)
@@ -1641,7 +1641,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                List<Layer> layers = CommonToolkit.MapWrap.GetLayers(map.MapControl.Map);
+                List<Layer> layers = SuperMap.Desktop.CommonToolkit.MapWrap.GetLayers(map.MapControl.Map);
                 foreach (Layer layer in layers)
                 {
                     if (layer != null && layer.Selection != null)

@@ -144,7 +144,7 @@ namespace SuperMap.Desktop.UI
                     {
                         style = this.Style as SuperMap.Data.GeoStyle;
                     }
-                    this.m_symbolDialog = CommonToolkit.FormWrap.InitSymbolDialog(SuperMap.Desktop.Application.ActiveApplication.Workspace.Resources, this.GetSymbolType(), style, false);
+                    this.m_symbolDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(SuperMap.Desktop.Application.ActiveApplication.Workspace.Resources, this.GetSymbolType(), style, false);
                     this.m_symbolDialog.GeoStyleChanged += new SuperMap.UI.GeoStyleChangedEventHandler(this.m_symbolDialog_GeoStyleChanged);
                     // Style updates while the dialog is open, through GeoStyleChanged, not through
                     // the dialog's return value.

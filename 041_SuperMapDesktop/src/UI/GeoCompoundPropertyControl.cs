@@ -72,7 +72,7 @@ namespace SuperMap.Desktop.UI
                 if (m_geoCompound != null)
                 {
                     // The type name is always the compound type, whatever the part geometries are.
-                    this.m_textBoxGeometryType.Text = CommonToolkit.GeometryTypeWrap.GetGeometryTypeName(GeometryType.GeoCompound);
+                    this.m_textBoxGeometryType.Text = SuperMap.Desktop.CommonToolkit.GeometryTypeWrap.GetGeometryTypeName(GeometryType.GeoCompound);
                     this.m_textBoxPartCount.Text = m_geoCompound.PartCount.ToString();
                     // The vertex total is summed over all parts by the vertex control helper, not
                     // read from a single part.

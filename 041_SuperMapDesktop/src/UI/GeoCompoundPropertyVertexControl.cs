@@ -320,7 +320,7 @@ namespace SuperMap.Desktop.UI
                 this.m_currentGeoCompound = this.GetGeometry() as GeoCompound;
                 if (this.m_currentGeoCompound != null)
                 {
-                    this.m_textBoxGeometryType.Text = CommonToolkit.GeometryTypeWrap.GetGeometryTypeName(GeometryType.GeoCompound);
+                    this.m_textBoxGeometryType.Text = SuperMap.Desktop.CommonToolkit.GeometryTypeWrap.GetGeometryTypeName(GeometryType.GeoCompound);
                     this.m_textBoxPartCount.Text = this.m_currentGeoCompound.PartCount.ToString();
                     this.m_textBoxTotalNodeCount.Text = ComputeTotalNodeCount(this.m_currentGeoCompound).ToString();
 

@@ -226,7 +226,7 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				GeoDatumType[] geoDatumTypeList = CommonToolkit.PrjCoordSysWrap.GetGeoDatumTypeList();
+				GeoDatumType[] geoDatumTypeList = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.GetGeoDatumTypeList();
 				ComboBoxItem item = null;
 				for (int i = 0; i < geoDatumTypeList.Length; i++)
 				{
@@ -249,7 +249,7 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				GeoPrimeMeridianType[] geoPrimeMeridianTypeList = CommonToolkit.PrjCoordSysWrap.GetGeoPrimeMeridianTypeList();
+				GeoPrimeMeridianType[] geoPrimeMeridianTypeList = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.GetGeoPrimeMeridianTypeList();
 				ComboBoxItem item = null;
 				for (int i = 0; i < geoPrimeMeridianTypeList.Length; i++)
 				{
@@ -273,7 +273,7 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				GeoSpheroidType[] geoSpheroidTypeList = CommonToolkit.PrjCoordSysWrap.GetGeoSpheroidTypeList();
+				GeoSpheroidType[] geoSpheroidTypeList = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.GetGeoSpheroidTypeList();
 				ComboBoxItem item = null;
 				for (int i = 0; i < geoSpheroidTypeList.Length; i++)
 				{
@@ -396,7 +396,7 @@ namespace SuperMap.Desktop.UI
 			try
 			{
 				// A unit with no distance name yields null, so callers must skip null items.
-				string str = CommonToolkit.UnitWrap.GetDistanceUnitName(unitType);
+				string str = SuperMap.Desktop.CommonToolkit.UnitWrap.GetDistanceUnitName(unitType);
 				if (str.Length != 0)
 				{
 					item = new ComboBoxItem(unitType, str);

@@ -114,9 +114,9 @@ namespace SuperMap.Desktop.UI
             this.m_isEditalbe = true;
 
             // 设置高度模式下拉项
-            this.m_comboBoxStyleAltitudeMode.Items.Add(CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
-            this.m_comboBoxStyleAltitudeMode.Items.Add(CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.ClampToGround));
-            this.m_comboBoxStyleAltitudeMode.Items.Add(CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
+            this.m_comboBoxStyleAltitudeMode.Items.Add(SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
+            this.m_comboBoxStyleAltitudeMode.Items.Add(SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.ClampToGround));
+            this.m_comboBoxStyleAltitudeMode.Items.Add(SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
 
             this.IsModified = false;
 
@@ -778,7 +778,7 @@ namespace SuperMap.Desktop.UI
 
                     this.m_textBoxNumericWithHeaderArrayScale.Values = new object[] { this.CloneGeometry.ScaleX, this.CloneGeometry.ScaleY, this.CloneGeometry.ScaleZ };
                     this.m_textBoxNumericWithHeaderArrayRotation.Values = new object[] { this.CloneGeometry.RotationX, this.CloneGeometry.RotationY, this.CloneGeometry.RotationZ };
-                    this.m_comboBoxStyleAltitudeMode.Text = CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(this.CloneGeometry.Style3D.AltitudeMode);
+                    this.m_comboBoxStyleAltitudeMode.Text = SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(this.CloneGeometry.Style3D.AltitudeMode);
                     this.m_TextBoxDescription.Text = this.m_feature3D.Description;
 
                     if (!this.CloneCamera.IsEmpty)
@@ -875,7 +875,7 @@ namespace SuperMap.Desktop.UI
         private void m_comboBoxStyleAltitudeMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Changing the mode edits the clone only. Z is enabled without checking IsEditable.
-            this.CloneGeometry.Style3D.AltitudeMode = CommonToolkit.AltitudeModeWrap.GetAltitudeMode(m_comboBoxStyleAltitudeMode.Text);
+            this.CloneGeometry.Style3D.AltitudeMode = SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeMode(m_comboBoxStyleAltitudeMode.Text);
             this.IsModified = true;
             if (this.CloneGeometry.Style3D.AltitudeMode != AltitudeMode.ClampToGround)
             {

@@ -66,10 +66,10 @@ namespace SuperMap.Desktop.UI
             this.Disposed += new EventHandler(GeometryPropertyPlacemarkSpacialInfoControl_Disposed);
 
             // These four items are the only altitude modes the drop-down list can show or return.
-            this.m_comboBoxStyleAltitudeMode.Items.Add(CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.Absolute));
-            this.m_comboBoxStyleAltitudeMode.Items.Add(CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.ClampToGround));
-            this.m_comboBoxStyleAltitudeMode.Items.Add(CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.RelativeToGround));
-            this.m_comboBoxStyleAltitudeMode.Items.Add(CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.RelativeToUnderground));
+            this.m_comboBoxStyleAltitudeMode.Items.Add(SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.Absolute));
+            this.m_comboBoxStyleAltitudeMode.Items.Add(SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.ClampToGround));
+            this.m_comboBoxStyleAltitudeMode.Items.Add(SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.RelativeToGround));
+            this.m_comboBoxStyleAltitudeMode.Items.Add(SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(SuperMap.Data.AltitudeMode.RelativeToUnderground));
 
             this.m_isModified = false;
             this.m_isEditalbe = true;
@@ -475,7 +475,7 @@ namespace SuperMap.Desktop.UI
                 // Setting Text on the drop-down list selects the matching item and raises
                 // SelectedIndexChanged. Its IsModified assignment is ignored here because
                 // m_isFillValue is still set.
-                this.m_comboBoxStyleAltitudeMode.Text = CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(CloneGeometry.Style3D.AltitudeMode);
+                this.m_comboBoxStyleAltitudeMode.Text = SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(CloneGeometry.Style3D.AltitudeMode);
             }
             catch
             {
@@ -562,7 +562,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private void m_comboBoxStyleAltitudeMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.CloneGeometry.Style3D.AltitudeMode = CommonToolkit.AltitudeModeWrap.GetAltitudeMode(this.m_comboBoxStyleAltitudeMode.Text);
+            this.CloneGeometry.Style3D.AltitudeMode = SuperMap.Desktop.CommonToolkit.AltitudeModeWrap.GetAltitudeMode(this.m_comboBoxStyleAltitudeMode.Text);
             this.IsModified = true;
             if (CloneGeometry.Style3D.AltitudeMode != AltitudeMode.ClampToGround)
             {

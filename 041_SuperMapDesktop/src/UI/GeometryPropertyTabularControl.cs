@@ -304,7 +304,7 @@ namespace SuperMap.Desktop.UI
                     m_dataGridView[this.m_clmFieldAlia.Index, i].Value = fi.Caption;
 
                     // 字段类型。
-                    m_dataGridView[this.m_clmFieldType.Index, i].Value = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fi.Type);
+                    m_dataGridView[this.m_clmFieldType.Index, i].Value = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(fi.Type);
 
                     // 是否必填。
                     if (fi.IsRequired)
@@ -677,7 +677,7 @@ namespace SuperMap.Desktop.UI
                             m_dataGridView[this.m_clmFieldAlia.Index, i].Value = fi.Caption;
 
                             // 字段类型。
-                            m_dataGridView[this.m_clmFieldType.Index, i].Value = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fi.Type);
+                            m_dataGridView[this.m_clmFieldType.Index, i].Value = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(fi.Type);
 
                             // 是否必填。
                             if (fi.IsRequired)

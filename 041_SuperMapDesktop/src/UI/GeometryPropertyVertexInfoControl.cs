@@ -1229,7 +1229,7 @@ namespace SuperMap.Desktop.UI
                     m_comboBoxCurrentPart.Enabled = true;
                 }
 
-                this.m_textBoxGeometryType.Text = CommonToolkit.GeometryTypeWrap.GetGeometryTypeName(m_currentGeometry.Type);
+                this.m_textBoxGeometryType.Text = SuperMap.Desktop.CommonToolkit.GeometryTypeWrap.GetGeometryTypeName(m_currentGeometry.Type);
 
                 // 1 GeoRegion
                 if (this.m_currentGeometry is GeoRegion)

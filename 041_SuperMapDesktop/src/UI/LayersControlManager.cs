@@ -112,7 +112,7 @@ namespace SuperMap.Desktop.UI
                 m_toolStripButtonMapGrading.Image = ControlsResources.Image_MapGrading;
                 // The theme is applied at start-up so the tree matches the current style before
                 // any ChangeThemeStyle notification arrives.
-                ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                ChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
         }
 
@@ -168,7 +168,7 @@ namespace SuperMap.Desktop.UI
                         // The layer-name match option is shown only when the active tree is a 2D
                         // LayersTree.
                         AddSearchLayerNameDropDownItem();
-                        ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                        ChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
                     }
                 }
                 else
@@ -221,7 +221,7 @@ namespace SuperMap.Desktop.UI
                         m_tree = m_LayersControl.Layer3DsTree;
                         RegistEvent();
                         AddSearchLayerNameDropDownItem();
-                        ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                        ChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
                     }
                 }
                 else
@@ -957,7 +957,7 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        CommonToolkit.MapWrap.AddLayer(layersTree.Map, layer.ParentGroup, layerGroup);
+                        SuperMap.Desktop.CommonToolkit.MapWrap.AddLayer(layersTree.Map, layer.ParentGroup, layerGroup);
                     }
                     LayersTreeNodeBase node1 = layersTree.SelectedNodes[0] as LayersTreeNodeBase;
                     layersTree.LabelEdit = true;

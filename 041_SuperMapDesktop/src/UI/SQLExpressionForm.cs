@@ -455,7 +455,7 @@ namespace SuperMap.Desktop.UI
                             string datasetName = datasetVector.Name;
                             string typeName = string.Empty;
                             FieldType fieldType = datasetVector.FieldInfos[j].Type;
-                            typeName = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
+                            typeName = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
 
                             // With m_onlyFieldName false, names are written as "Dataset.Field".
                             // For example, dataset Roads with field Width gives "Roads.Width".
@@ -519,7 +519,7 @@ namespace SuperMap.Desktop.UI
                         bool isFillField = !isSystemField || (isSystemField && m_IsSupportSystemField);
                         if (isFillField && fieldTypes.Contains(fieldType))
                         {
-                            typeName = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
+                            typeName = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
                             datasetName = datasetName + "." + datasetVector.FieldInfos[j].Name;
 
                             this.m_listViewFieldInfo.Items.Add(datasetName);
@@ -553,7 +553,7 @@ namespace SuperMap.Desktop.UI
 
                         if (isFillField)
                         {
-                            string typeName = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
+                            string typeName = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
                             string recordsetName = fieldinfos[j].Name;
 
                             this.m_listViewFieldInfo.Items.Add(recordsetName);
@@ -587,7 +587,7 @@ namespace SuperMap.Desktop.UI
                         // empty fieldTypes list leaves the field list empty.
                         if (isFillField && fieldTypes.Contains(fieldType))
                         {
-                            string typeName = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
+                            string typeName = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldType);
                             string recordsetName = fieldinfos[j].Name;
 
                             // Table-qualified names replace the plain field name only when the

@@ -955,7 +955,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                DialogResult dr = CommonToolkit.PrjCoordSysWrap.ExportPrjInfoToFile(m_prjCoordSys);
+                DialogResult dr = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.ExportPrjInfoToFile(m_prjCoordSys);
                 if (dr == DialogResult.Yes)
                 {
                     MessageBox.Show(ControlsResources.String_ExportPrjInfoFile_Success, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

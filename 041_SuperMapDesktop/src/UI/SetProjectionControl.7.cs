@@ -79,7 +79,7 @@ namespace SuperMap.Desktop.UI {
 			try {
 				// If the file cannot be read, no coordinate system is set and the callback is not
 				// raised.
-				m_prjCoordSys = CommonToolkit.PrjCoordSysWrap.GetPrjCoordSysFromFile(m_currentFavoriteNode.Tag.ToString());
+				m_prjCoordSys = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.GetPrjCoordSysFromFile(m_currentFavoriteNode.Tag.ToString());
 				if (m_prjCoordSys != null && ai != null) {
 					ai(this, e);
 				}

@@ -81,14 +81,14 @@ namespace SuperMap.Desktop.UI
             // The current theme is applied before subscribing, so the box is styled even if the
             // theme never changes; the handler is removed again when the handle is destroyed, so a
             // recreated handle does not subscribe twice.
-            OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
             base.OnHandleCreated(e);
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
             this.m_renderer = null;
             base.OnHandleDestroyed(e);
         }
@@ -153,7 +153,7 @@ namespace SuperMap.Desktop.UI
                             return;
                         }
 
-                        if ((null != CommonToolkit.ThemeStyleWrap.CurrentThemeStyle) && (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType != InnerAreaStyleType.None))
+                        if ((null != SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle) && (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType != InnerAreaStyleType.None))
                         {
                             Graphics g = Graphics.FromHdc(hdc);
                             // The focused box takes the pressed colour of the theme renderer and

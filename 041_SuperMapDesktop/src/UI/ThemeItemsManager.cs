@@ -688,7 +688,7 @@ namespace SuperMap.Desktop.UI
             catch
             {
             }
-            CommonToolkit.ReleaseRecordset(ref recordset);
+            SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
             return canSplit;
         }
 
@@ -1264,7 +1264,7 @@ namespace SuperMap.Desktop.UI
             {
                 try
                 {
-                    smSymbolDialog = CommonToolkit.FormWrap.InitSymbolDialog(m_resources == null ? Application.ActiveApplication.Workspace.Resources : m_resources, CommonToolkit.ToSymbolType(symbolType), style, true);
+                    smSymbolDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(m_resources == null ? Application.ActiveApplication.Workspace.Resources : m_resources, CommonToolkit.ToSymbolType(symbolType), style, true);
                     smSymbolDialog.GeoStyleChanged += m_symbolStylePickerDropDown_GeoStyleChanged;
                     Form parentContainer = Application.ActiveApplication.MainForm as Form;
                     (Application.ActiveApplication.MainForm as Form).Cursor = Cursors.WaitCursor;
@@ -1954,7 +1954,7 @@ namespace SuperMap.Desktop.UI
                 ThemeRangeItem item = m_themeRange[nIndex];
                 bool bSet = false;
                 _SymbolType symbolType = _SymbolType.None;
-                int itemDimension = CommonToolkit.DatasetWrap.GetDatasetDimension(m_dataset.Type);
+                int itemDimension = SuperMap.Desktop.CommonToolkit.DatasetWrap.GetDatasetDimension(m_dataset.Type);
                 switch (itemDimension)
                 {
                     case (int)SuperMap.Desktop.DimensionType.Point:

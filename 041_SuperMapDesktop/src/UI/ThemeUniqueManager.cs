@@ -307,7 +307,7 @@ namespace SuperMap.Desktop.UI
                 finally
                 {
                     // The recordset is released here whether reading succeeded or not.
-                    CommonToolkit.ReleaseRecordset(ref recordset);
+                    SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref recordset);
                 }
             }
             catch
@@ -477,7 +477,7 @@ namespace SuperMap.Desktop.UI
                 // Dimension 2 is used for region datasets: a double-click at x 51..82 picks a fill
                 // symbol, and one at x 32..63 picks a line symbol; the fill test runs first, so it
                 // wins in the overlap at x 51..63.
-                int dimension = CommonToolkit.DatasetWrap.GetDatasetDimension(this.m_datasetVector.Type);
+                int dimension = SuperMap.Desktop.CommonToolkit.DatasetWrap.GetDatasetDimension(this.m_datasetVector.Type);
                 if (dimension == 2)
                 {
                     symbolType = _SymbolType.Fill;
@@ -655,7 +655,7 @@ namespace SuperMap.Desktop.UI
             {
                 // The panel's Resources property is used when set; otherwise the workspace
                 // resources are used.
-                symbol = CommonToolkit.FormWrap.InitSymbolDialog(this.m_resources != null ? this.m_resources : Application.ActiveApplication.Workspace.Resources, CommonToolkit.ToSymbolType(symbolType), style, true);
+                symbol = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(this.m_resources != null ? this.m_resources : Application.ActiveApplication.Workspace.Resources, CommonToolkit.ToSymbolType(symbolType), style, true);
                 symbol.GeoStyleChanged += new GeoStyleChangedEventHandler(m_symbolStylePickerDropDown_GeoStyleChanged);
 
                 Form form = Application.ActiveApplication.MainForm as Form;

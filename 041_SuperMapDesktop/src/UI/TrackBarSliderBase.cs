@@ -250,9 +250,9 @@ namespace SuperMap.Desktop.UI
 			Rectangle sliderBounds = this.GetSliderBounds();
 			// Uses the current theme's button renderer when an application and theme exist.
 			// Otherwise it falls back to a plain sky-blue block with a bevel.
-			if (Application.ActiveApplication != null && CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+			if (Application.ActiveApplication != null && SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
 			{
-				CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.ControlRenderer.DrawButton(graphics, sliderBounds, this.m_sliderState == _ButtonState.Hot, this.m_sliderState == _ButtonState.Pressed, this.m_sliderState == _ButtonState.disabled);
+				SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.ControlRenderer.DrawButton(graphics, sliderBounds, this.m_sliderState == _ButtonState.Hot, this.m_sliderState == _ButtonState.Pressed, this.m_sliderState == _ButtonState.disabled);
 			}
 			else
 			{

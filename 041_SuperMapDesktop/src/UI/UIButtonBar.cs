@@ -140,12 +140,12 @@ namespace SuperMap.Desktop.UI
             this.Controls.Add(this.m_buttonBar);
 
             // 订阅主题样式改变的化，同步更改按钮的风格
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(this._Toolkit_ThemeStyleChangedEvent);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(this._Toolkit_ThemeStyleChangedEvent);
             // The current theme is applied once right away, because the event only fires on later
             // changes. If no theme has been set yet, the bar keeps its Office2007 defaults.
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
-                this.ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                this.ChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
         }
 
@@ -1518,7 +1518,7 @@ namespace SuperMap.Desktop.UI
         #region 资源回收时实现的动作
         void _ButtonBar_Disposed(object sender, EventArgs e)
         {
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(this._Toolkit_ThemeStyleChangedEvent);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(this._Toolkit_ThemeStyleChangedEvent);
         }
         #endregion
 

@@ -39,7 +39,7 @@ namespace SuperMap.Desktop.UI
 				ControlStyles.OptimizedDoubleBuffer, true);
 
 			//设置主题使用
-			m_mainThemeStyle = CommonToolkit.ThemeStyleWrap.CurrentThemeStyle;
+			m_mainThemeStyle = SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle;
 
 			// 设置颜色
 			m_baseBackColor = this.BackColor;
@@ -293,14 +293,14 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		protected override void OnHandleCreated(EventArgs e)
 		{
-			if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+			if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
 			{
-				this.OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+				this.OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
 			}
 			// Subscribes once per handle. OnHandleDestroyed removes the handler, so a recreated
 			// handle does not add a second subscription. The current theme is applied first so the
 			// first paint already uses it.
-			CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
+			SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
 			base.OnHandleCreated(e);
 		}
 		/// <summary>
@@ -310,7 +310,7 @@ namespace SuperMap.Desktop.UI
 		{
 			// A new delegate for the same instance method compares equal, so this removes the
 			// handler added in OnHandleCreated.
-			CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
+			SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
 			base.OnHandleDestroyed(e);
 		}
 		/// <summary>

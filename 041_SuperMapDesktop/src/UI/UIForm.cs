@@ -32,7 +32,7 @@ namespace SuperMap.Desktop.UI
         {
             this.InitializeComponent();
             //如果外观支持皮肤(目前皮肤支持Office2007,Office2010)
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
                 m_officeFormAdorner = new OfficeFormAdorner(new Container());
                 m_officeFormAdorner.EnableGlassEffect = false;
@@ -68,9 +68,9 @@ namespace SuperMap.Desktop.UI
                 
                 // The adorner exists only when a theme was present at construction; the skin is
                 // applied here so the first layout uses the themed font, and again in OnShown.
-                if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+                if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
                 {
-                    this.OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                    this.OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace SuperMap.Desktop.UI
 			this.LocalizeResources();
             // Subscription happens at load, not construction, so forms that are built but never
             // shown register no handler.
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
 			base.OnLoad(e);
             // Idle updates begin only after the base load handlers have run.
             this.InitializeIdleEvent(true);
@@ -141,7 +141,7 @@ namespace SuperMap.Desktop.UI
         {
             // Unsubscribing from the static theme event lets the closed form be collected; the
             // handler added in OnLoad would otherwise keep it alive.
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
             // Setting null disposes the current background image through the override above.
             this.BackgroundImage = null;
             base.OnClosed(e);
@@ -159,11 +159,11 @@ namespace SuperMap.Desktop.UI
         protected override void OnShown(EventArgs e)
         {
             //如果外观支持皮肤(目前皮肤支持Office2007,Office2010)
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
                 // Reapplied on show so a skin changed between construction and display takes
                 // effect.
-                this.OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                this.OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
 
             base.OnShown(e);

@@ -196,15 +196,15 @@ namespace SuperMap.Desktop.UI
         protected override void OnHandleCreated(EventArgs e)
         {
             // 更改字体和前景色
-            this.OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
+            this.OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
 
             base.OnHandleCreated(e);
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(this.OnThemeStyleChanged);
             base.OnHandleDestroyed(e);
         }
 
@@ -217,7 +217,7 @@ namespace SuperMap.Desktop.UI
             base.OnParentChanged(e);
 
             // 更改字体和前景色
-            this.OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+            this.OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
         }
 
         #endregion

@@ -28,10 +28,10 @@ namespace SuperMap.Desktop.UI
         {
             // The current theme is applied as soon as a handle exists, and later theme changes are
             // then received.
-            OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+            OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             // HandleCreated can run more than once, for example when the handle is recreated. Each
             // run subscribes again.
-            CommonToolkit.ThemeStyleChangedEvent += OnThemeStyleChanged;
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += OnThemeStyleChanged;
             base.OnHandleCreated(e);
         }
 
@@ -44,7 +44,7 @@ namespace SuperMap.Desktop.UI
         {
             // Unsubscribes from the static event so that the label is not kept alive by it after
             // disposal.
-            CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
             base.Dispose(disposing);
         }
 

@@ -51,7 +51,7 @@ namespace SuperMap.Desktop.UI
 
             // Subscribed here and again on handle creation; OnHandleCreated removes the handler
             // before adding it, so only one copy stays active.
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace SuperMap.Desktop.UI
         {
             // A static event keeps the panel alive until this handler is removed, so removal must
             // happen on dispose.
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
             base.Dispose(disposing);
         }
 
@@ -73,11 +73,11 @@ namespace SuperMap.Desktop.UI
         protected override void OnParentChanged(EventArgs e)
         {
             base.OnParentChanged(e);
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
                 // A theme may change while the panel has no parent, so the current theme is
                 // applied again whenever the panel is re-parented.
-                OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
         }
 
@@ -87,8 +87,8 @@ namespace SuperMap.Desktop.UI
         /// <param name="e"></param>
         protected override void OnHandleCreated(EventArgs e)
         {
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
             base.OnHandleCreated(e);
         }
 
@@ -98,7 +98,7 @@ namespace SuperMap.Desktop.UI
         /// <param name="e"></param>
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
             base.OnHandleDestroyed(e);
         }
 

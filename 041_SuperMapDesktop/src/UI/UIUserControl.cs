@@ -104,7 +104,7 @@ namespace SuperMap.Desktop.UI
                 // Subscribes at construction so theme changes reach the control even before its
                 // handle exists; the Disposed handler removes it so the static event stops holding
                 // the control.
-                CommonToolkit.ThemeStyleChangedEvent += OnThemeStyleChanged;
+                SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += OnThemeStyleChanged;
                 this.Disposed += new EventHandler(UIUserControl_Disposed);
             }
             catch
@@ -117,7 +117,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
+                SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
             }
             catch
             {
@@ -131,10 +131,10 @@ namespace SuperMap.Desktop.UI
             try
             {
                 // 先移除再添加，保证事件只响应一次
-                CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
+                SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
                 // Removing first keeps a single subscription, since the constructor already added
                 // one and handles can be recreated several times.
-                CommonToolkit.ThemeStyleChangedEvent += OnThemeStyleChanged;
+                SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += OnThemeStyleChanged;
 
                 base.OnHandleCreated(e);
             }
@@ -151,7 +151,7 @@ namespace SuperMap.Desktop.UI
             {
                 // Unsubscribes while no handle exists; OnHandleCreated subscribes again if the
                 // handle is recreated.
-                CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
+                SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= OnThemeStyleChanged;
 
                 base.OnHandleDestroyed(e);
             }
@@ -170,7 +170,7 @@ namespace SuperMap.Desktop.UI
             {
                 // Reparenting can change IsInHost, so the current theme is reapplied immediately
                 // instead of waiting for the next theme change.
-                this.OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                this.OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
             catch (Exception)
             {

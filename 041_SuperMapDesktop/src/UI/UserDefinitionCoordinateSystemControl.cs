@@ -195,7 +195,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                ProjectionType[] prjTypes = CommonToolkit.PrjCoordSysWrap.GetProjectionTypeList();
+                ProjectionType[] prjTypes = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.GetProjectionTypeList();
                 ComboBoxItem comboBoxItem = null;
                 for (int nItemCount = 0; nItemCount < prjTypes.Length; nItemCount++)
                 {
@@ -218,9 +218,9 @@ namespace SuperMap.Desktop.UI
         internal void AddControl(GeoCoordinateSystemControl control)
         {
             m_groupBoxGCS.Controls.Add(control);
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
-                if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType == InnerAreaStyleType.Texture)
+                if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType == InnerAreaStyleType.Texture)
                 {
 
                     // With a textured inner area, the geographic control is docked to the bottom
@@ -245,7 +245,7 @@ namespace SuperMap.Desktop.UI
             ComboBoxItem item = null;
             try
             {
-                string strName = CommonToolkit.UnitWrap.GetDistanceUnitName(unitType);
+                string strName = SuperMap.Desktop.CommonToolkit.UnitWrap.GetDistanceUnitName(unitType);
                 // An empty name gives a null item, and the caller still adds it.
                 if (strName.Length != 0)
                 {
@@ -406,7 +406,7 @@ namespace SuperMap.Desktop.UI
                 }
                 // The unit is matched by display name, so the names must match those built by
                 // BuildComboBoxItemObject. If none matches, the previous selection stays.
-                nFindIndex = m_comboBoxUnitType.FindString(CommonToolkit.UnitWrap.GetDistanceUnitName(unitInitialize));
+                nFindIndex = m_comboBoxUnitType.FindString(SuperMap.Desktop.CommonToolkit.UnitWrap.GetDistanceUnitName(unitInitialize));
                 if (nFindIndex != -1)
                 {
                     m_comboBoxUnitType.SelectedIndex = nFindIndex;

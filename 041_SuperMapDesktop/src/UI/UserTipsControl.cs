@@ -150,7 +150,7 @@ namespace SuperMap.Desktop.UI
         {
             // Detaches from the static theme event so the shared toolkit stops holding this
             // instance.
-            CommonToolkit.ThemeStyleChangedEvent -= CommonToolkit_ThemeStyleChangedEvent;
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= CommonToolkit_ThemeStyleChangedEvent;
         }
 
         /// <summary>
@@ -273,8 +273,8 @@ namespace SuperMap.Desktop.UI
             this.MouseLeaveClose = false;
 
             //皮肤变化
-            ChangedThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
-            CommonToolkit.ThemeStyleChangedEvent += CommonToolkit_ThemeStyleChangedEvent;
+            ChangedThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += CommonToolkit_ThemeStyleChangedEvent;
 
             this.Disposed += UserTipsControl_Disposed;
         }

@@ -36,7 +36,7 @@ namespace SuperMap.Desktop.UI
                 m_timer.Dispose();
             }
             base.Dispose(disposing);
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
         }
 
         #region 工ControlManager 的成员变量

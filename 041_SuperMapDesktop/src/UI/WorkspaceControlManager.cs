@@ -26,12 +26,12 @@ namespace SuperMap.Desktop.UI
                 this.Workspace = Application.ActiveApplication.Workspace;
                 this.Initilize();
                 // The event is static, so it holds this control until Dispose unsubscribes.
-                CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+                SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
                 // With no current theme, the control keeps its default fonts and colors until the
                 // theme event fires.
-                if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+                if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
                 {
-                    this.ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                    this.ChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
                 }
             }
         }
@@ -47,10 +47,10 @@ namespace SuperMap.Desktop.UI
             // Initilize must follow InitializeComponent because it adds the toolbar items created
             // there and reads the query box font.
             this.Initilize();
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
-                this.ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                this.ChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
         }
     }

@@ -197,10 +197,10 @@ namespace SuperMap.Desktop.UI
         protected override void OnHandleCreated(EventArgs e)
         {
             // handle已经创建了，但是Visible还没有设置
-            this.OnChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+            this.OnChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             // Paired with the removal in OnHandleDestroyed; a handle recreated later subscribes
             // again, so each handle holds one subscription.
-            CommonToolkit.ThemeStyleChangedEvent += this.OnThemeStyleChanged;
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += this.OnThemeStyleChanged;
 
             base.OnHandleCreated(e);
         }
@@ -211,7 +211,7 @@ namespace SuperMap.Desktop.UI
         /// <param name="e"></param>
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            CommonToolkit.ThemeStyleChangedEvent -= this.OnThemeStyleChanged;
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= this.OnThemeStyleChanged;
             base.OnHandleDestroyed(e);
         }
 

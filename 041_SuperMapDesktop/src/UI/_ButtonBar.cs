@@ -64,10 +64,10 @@ namespace SuperMap.Desktop.UI
             // Subscribing first and then applying the current theme means the bar starts in the
             // active style and follows later changes; with no current theme it keeps the Janus
             // defaults until the first event.
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
-                ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                ChangeThemeStyle(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
 		}
 
@@ -80,7 +80,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
 		private void _ButtonBar_Disposed(object sender, System.EventArgs e)
 		{
-			CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+			SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
 		}
 
         /// <summary>

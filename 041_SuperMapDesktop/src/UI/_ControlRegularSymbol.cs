@@ -1112,7 +1112,7 @@ namespace SuperMap.Desktop.UI
                     symbol = this.m_symbolGeoStyle;
                 }
                 //展示层调用方式自定义符号
-                symDialog = CommonToolkit.FormWrap.InitSymbolDialog(this.Resouces, CommonToolkit.ToSymbolType(this.SymbolType), symbol, true);
+                symDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(this.Resouces, CommonToolkit.ToSymbolType(this.SymbolType), symbol, true);
                 // The dialog's display type is saved here and put back after the dialog closes, so
                 // this picker's filter does not carry over.
                 SuperMap.UI.DisplaySymbolType tmpDisplayType = symDialog.DisplaySymbolType;

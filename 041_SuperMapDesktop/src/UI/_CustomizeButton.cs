@@ -27,10 +27,10 @@ namespace SuperMap.Desktop.UI
         {
             // Applies the current theme before subscribing, so the button starts out themed
             // without waiting for a change event.
-            OnThemeStyleChanded(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+            OnThemeStyleChanded(SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             // Subscribes to a static event, which keeps this button alive until Dispose removes
             // the handler.
-            CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
         }
 
         void _Toolkit_ThemeStyleChangedEvent(object sender, ThemeStyleChangedEventArgs args)
@@ -42,7 +42,7 @@ namespace SuperMap.Desktop.UI
         {
             // Unsubscribes even when called from the finalizer (disposing false), because the
             // static event would otherwise keep firing on a dead control.
-            CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
 
             // The cached grey image is created by this class, so it is disposed here. The image
             // from Image is left alone.

@@ -169,7 +169,7 @@ namespace SuperMap.Desktop.UI
                         m_mapControlPreView.Map.Refresh();
                         // Each geometry read from the tracking layer is a separate object and is
                         // released after use.
-                        CommonToolkit.ReleaseGeometry(ref geometry);
+                        SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geometry);
                     }
                 }
             }
@@ -234,7 +234,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.FontName = selectedItem;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
 
                 }
             }
@@ -287,7 +287,7 @@ namespace SuperMap.Desktop.UI
                             double heihgt = FontConvert.MapHeightToFontSize(text.TextStyle.FontHeight, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
                             this.m_comboBoxFontSize.Value = Math.Round(heihgt, 2);                            
                         }
-                        CommonToolkit.ReleaseGeometry(ref text);
+                        SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                     }
                     // This runs after every size edit, including rejected ones, so OK reflects the
                     // current error state.
@@ -314,7 +314,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Alignment = (TextAlignment)(this.m_comboBoxAlignment.SelectedItem as ComboBoxItem).Data;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
 
                 }
             }
@@ -338,7 +338,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Rotation = setValue;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -418,7 +418,7 @@ namespace SuperMap.Desktop.UI
                             this.m_errorProvider.SetError(this.m_numericUpDownFontHeight, strMessage);
 
                         }
-                        CommonToolkit.ReleaseGeometry(ref text);
+                        SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                     }
                     // The error set or cleared above decides whether OK is enabled.
                     CheckButtonOKEnabled();
@@ -449,7 +449,7 @@ namespace SuperMap.Desktop.UI
 
                     text.TextStyle.FontWidth = nWidth / 10;
                     MapControlPreView(text.TextStyle);
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -474,7 +474,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.ForeColor = m_colorButtonForeColor.Color;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -494,7 +494,7 @@ namespace SuperMap.Desktop.UI
                     GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
                     text.TextStyle.BackColor = m_colorButtonBackColor.Color;
                     MapControlPreView(text.TextStyle);
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -551,7 +551,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Bold = isChecked;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -573,7 +573,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Strikeout = isChecked;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -595,7 +595,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Italic = isChecked;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -617,7 +617,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Underline = isChecked;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -639,7 +639,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Shadow = isChecked;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -716,7 +716,7 @@ namespace SuperMap.Desktop.UI
 
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -738,7 +738,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.Outline = isChecked;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch
@@ -762,7 +762,7 @@ namespace SuperMap.Desktop.UI
                     text.TextStyle.BackOpaque = !isChecked;
                     MapControlPreView(text.TextStyle);
 
-                    CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
                 }
             }
             catch

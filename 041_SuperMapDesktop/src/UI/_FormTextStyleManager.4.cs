@@ -579,7 +579,7 @@ namespace SuperMap.Desktop.UI
                 }
                 // The stored FontHeight is in map units; it is converted to a font size for
                 // display using the available map control and the fixed-size flag.
-                double doublefontSize = CommonToolkit.FontWrap.MapHeightToFontSize(textStyle.FontHeight, GetAvaliableControl(), textStyle.IsSizeFixed);
+                double doublefontSize = SuperMap.Desktop.CommonToolkit.FontWrap.MapHeightToFontSize(textStyle.FontHeight, GetAvaliableControl(), textStyle.IsSizeFixed);
                 m_comboBoxFontSize.Value = Math.Round(doublefontSize, 2);
                
                 //对齐方式
@@ -594,7 +594,7 @@ namespace SuperMap.Desktop.UI
                 // The height box shows the font size divided by m_heightToSizeRatio, the same
                 // ratio used for the fixed-size cap above.
                 m_numericUpDownFontHeight.Value = Convert.ToDecimal(doublefontSize / m_heightToSizeRatio);
-                m_numericUpDownFontWidth.Value = Convert.ToDecimal(CommonToolkit.FontWrap.MapWidthToFontWidth(textStyle.FontWidth, GetAvaliableControl(), textStyle.IsSizeFixed));
+                m_numericUpDownFontWidth.Value = Convert.ToDecimal(SuperMap.Desktop.CommonToolkit.FontWrap.MapWidthToFontWidth(textStyle.FontWidth, GetAvaliableControl(), textStyle.IsSizeFixed));
                 m_numericUpDownRotation.Value = Convert.ToDecimal(textStyle.Rotation);
             }
             catch

@@ -516,7 +516,7 @@ namespace SuperMap.Desktop.UI
 
             try
             {
-                symbolPicker = CommonToolkit.FormWrap.InitSymbolDialog(
+                symbolPicker = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(
                     this.m_resources != null ? this.m_resources : Application.ActiveApplication.Workspace.Resources,
                     CommonToolkit.ToSymbolType(symbolType), geoStyle, true);
 

@@ -120,7 +120,7 @@ namespace SuperMap.Desktop.UI
 					// state is cleared before CloseAll.
 					if (Application.ActiveApplication.MainForm.FormManager.Count > 0)
 					{
-						CommonToolkit.FormWrap.SetWindowsNeedSaveState(false);
+						SuperMap.Desktop.CommonToolkit.FormWrap.SetWindowsNeedSaveState(false);
 						Application.ActiveApplication.MainForm.FormManager.CloseAll();
 					}
 

@@ -132,7 +132,7 @@ namespace SuperMap.Desktop.UI
 			this.m_regularSymbolListView.GeoStyleChanged += new GeoStyleChangedEventHandler(this.m_regularSymbolListView_GeoStyleChanged);
 			this.m_regularSymbolListView.GeoStyle3DChanged += new GeoStyle3DChangedEventHandler(this.m_regularSymbolListView_GeoStyle3DChanged);
 			ToolStripControlHost toolStripControlHost = new ToolStripControlHost(this.m_regularSymbolListView);
-			toolStripControlHost.Font = CommonToolkit.ThemeStyleWrap.GetRibbonFont();
+			toolStripControlHost.Font = SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.GetRibbonFont();
 			toolStripControlHost.Size = new Size(this.m_regularSymbolListView.Size.Width, this.m_regularSymbolListView.Size.Height);
 			base.Items.Add(toolStripControlHost);
 			this.Closing += new ToolStripDropDownClosingEventHandler(this._RecentlySymbolPickerDropDown_Closing);

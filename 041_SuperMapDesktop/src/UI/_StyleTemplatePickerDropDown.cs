@@ -26,7 +26,7 @@ namespace SuperMap.Desktop.UI
             m_styleTemplateControl.StylePathChanged += new StylePathChangedEventHandler(m_styleTemplateControl_StylePathChanged);
 
             ToolStripControlHost styleTemplateHost = new ToolStripControlHost(m_styleTemplateControl);
-            styleTemplateHost.Font = CommonToolkit.ThemeStyleWrap.GetRibbonFont();
+            styleTemplateHost.Font = SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.GetRibbonFont();
             styleTemplateHost.Size = new Size(m_styleTemplateControl.Size.Width, m_styleTemplateControl.Size.Height);
             Items.Add(styleTemplateHost);
             this.Closing += new ToolStripDropDownClosingEventHandler(_StyleTemplatePickerDropDown_Closing);

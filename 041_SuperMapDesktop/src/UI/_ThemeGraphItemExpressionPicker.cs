@@ -211,7 +211,7 @@ namespace SuperMap.Desktop.UI
 
 
                 // 获取所有的字段
-                FieldInfoExCollection fieldInfoExs = CommonToolkit.RecordsetWrap.GetJoinFieldInfoExCollection(this.m_layer);
+                FieldInfoExCollection fieldInfoExs = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldInfoExCollection(this.m_layer);
 
                 //获取与数据集字段相关联的所有的关联字段
                 for (int i = 0; fieldInfoExs != null && i < fieldInfoExs.Count; i++)
@@ -298,7 +298,7 @@ namespace SuperMap.Desktop.UI
                     JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
 
                     List<string> joinNames = null;
-                    recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(datasetVector, true, joinItems, ref joinNames);
+                    recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(datasetVector, true, joinItems, ref joinNames);
 
                     // 创建表达式对话框
                     expression = new SQLExpressionForm(recordset, m_filterFieldTypes, joinNames);
@@ -308,7 +308,7 @@ namespace SuperMap.Desktop.UI
                 {
                     DatasetVector datasetVector = (this.m_layer as Realspace.Layer3DDataset).Dataset as DatasetVector;
 
-                    recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer, true);
+                    recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer, true);
 
                     // 创建表达式对话框
                     expression = new SQLExpressionForm(recordset, m_filterFieldTypes);

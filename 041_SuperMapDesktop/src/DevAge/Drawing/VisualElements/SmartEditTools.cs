@@ -840,8 +840,8 @@ namespace SuperMap.Desktop.UI
         {
             // The VS2005 style hands painting to the base Button; any other style draws through
             // the renderer, and nothing is drawn when there is no renderer.
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null &&
-                CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType == InnerAreaStyleType.VS2005)
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null &&
+                SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType == InnerAreaStyleType.VS2005)
             {
                 //IE8下面:执行default的onpaint会导致报错.
                 try
