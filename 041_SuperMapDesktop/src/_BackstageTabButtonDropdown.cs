@@ -130,7 +130,7 @@ namespace SuperMap.Desktop
 				{
 					// A missing or non-numeric index is ignored and the item keeps its default
 					// Index.
-					item.Index = CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
+					item.Index = UI.CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
 				}
 				catch
 				{

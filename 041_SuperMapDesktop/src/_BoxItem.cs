@@ -315,7 +315,7 @@ internal class _BoxItem : CommandBox, IBox, IBaseItem, IChangeItemByXml
             item.ID = xmlInfo.GetAttribute("id");
             item.Text = xmlInfo.GetAttribute("label");
 
-            item.Index = CommonToolkit.ConvertStringToInt(xmlInfo.GetAttribute("index"));
+            item.Index = UI.CommonToolkit.ConvertStringToInt(xmlInfo.GetAttribute("index"));
 
             item.CustomProperty = xmlInfo.GetAttribute("customProperty");
         }

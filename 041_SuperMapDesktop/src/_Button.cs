@@ -321,7 +321,7 @@ namespace SuperMap.Desktop
 				try
 				{
 					// A missing or bad index attribute leaves Index at 0.
-					item.Index = ConvertStringToInt(itemNode.GetAttribute("index"));
+					item.Index = UI.CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
 				}
 				catch
 				{

@@ -445,7 +445,7 @@ namespace SuperMap.Desktop
                 try
                 {
                     // A missing or malformed index attribute leaves Index at 0.
-                    buttonDropdown.Index = CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
+                    buttonDropdown.Index = UI.CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
                 }
                 catch
                 {

@@ -75,7 +75,7 @@ namespace SuperMap.Desktop
                 try
                 {
                     // 可以没有这个索引
-                    group.Index = CommonToolkit.ConvertStringToInt(galleryGroupNode.GetAttribute("index"));
+                    group.Index = UI.CommonToolkit.ConvertStringToInt(galleryGroupNode.GetAttribute("index"));
                 }
                 catch
                 {

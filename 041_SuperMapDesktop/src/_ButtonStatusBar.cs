@@ -139,7 +139,7 @@ namespace SuperMap.Desktop
                 try
                 {
                     // A missing or unparsable index is swallowed, and Index stays 0.
-                    button.Index = CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
+                    button.Index = UI.CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
                 }
                 catch
                 {

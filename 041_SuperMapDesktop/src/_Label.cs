@@ -203,7 +203,7 @@ namespace SuperMap.Desktop
 				item = new _Label();
 				item.ID = itemNode.GetAttribute("id");
 				item.Text = itemNode.GetAttribute("label");
-				((IBaseItem)item).Index = CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
+				((IBaseItem)item).Index = UI.CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
 
 				_Button.SetScreenTip(item, itemNode);
 
