@@ -590,7 +590,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal static void OpenWorkEnvironment(string filePath, string passWord, bool isReadOnly = false)
         {
-            FunctionID funID = FunctionID.Invalid;
+            FunctionID funID = FunctionID.None;
             try
             {
                 // Extension comparison is lower-case, so ".SMWU" is treated like ".smwu".
@@ -604,7 +604,7 @@ namespace SuperMap.Desktop
                     connectInfo.Password = passWord;
                     connectInfo.Type = CommonToolkit.WorkspaceTypeWrap.GetWorkspaceTypeByFileExt(Path.GetExtension(filePath));
 
-                    funID = FunctionID.OpenWorkspace;
+                    funID = FunctionID.OpenFileWorkspace;
                     Application.ActiveApplication.UserInfoManage.FunctionRun(funID);
 
                     OpenWorkspaceResult result = OpenWorkspace(connectInfo, true);
@@ -677,7 +677,7 @@ namespace SuperMap.Desktop
                                 // password the user types replaces passWord and is tried first on
                                 // the files that follow.
                                 bool passwordWorry = false;
-                                funID = FunctionID.OpenDatasource;
+                                funID = FunctionID.OpenFileDatasource;
                                 Application.ActiveApplication.UserInfoManage.FunctionRun(funID);
 
                                 datasource = OpenFileDatasource(strName, passWord, false, true, out passwordWorry);
@@ -728,7 +728,7 @@ namespace SuperMap.Desktop
                             if (!isExist)
                             {
                                 bool passwordWorry = false;
-                                funID = FunctionID.OpenDatasource;
+                                funID = FunctionID.OpenFileDatasource;
                                 Application.ActiveApplication.UserInfoManage.FunctionRun(funID);
                                 datasource = OpenFileDatasource(filePath, passWord, false, true, out passwordWorry);
                                 if (datasource == null)
@@ -785,7 +785,7 @@ namespace SuperMap.Desktop
             {
                 if (CommonToolkit.WorkspaceWrap.CloseWorkspace())
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.OpenWorkspace);
+                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.OpenFileWorkspace);
                     Cursor.Current = Cursors.WaitCursor;
                     Toolkit.ClearErrors();
                     bool bOpen = false;
@@ -977,7 +977,7 @@ namespace SuperMap.Desktop
                         // instead.
                         if (result != OpenWorkspaceResult.WrongPassword)
                         {
-                            Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenWorkspace);
+                            Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenFileWorkspace);
                         }
                     }
 
@@ -991,7 +991,7 @@ namespace SuperMap.Desktop
                         case WorkspaceType.UDBX:
                             if (result == OpenWorkspaceResult.Succeed)
                             {
-                                AddWorkspaceFileToRecentFile(info.Server, FunctionID.OpenWorkspace);
+                                AddWorkspaceFileToRecentFile(info.Server, FunctionID.OpenFileWorkspace);
                             }
                             break;
                         default:
@@ -1004,16 +1004,16 @@ namespace SuperMap.Desktop
                 }
                 if (result == OpenWorkspaceResult.Succeed)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OpenWorkspace);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OpenFileWorkspace);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.OpenWorkspace);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.OpenFileWorkspace);
                 }
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenWorkspace);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenFileWorkspace);
             }
             finally
             {
@@ -1117,12 +1117,12 @@ namespace SuperMap.Desktop
                     info.IsReadOnly = fileInfo.IsReadOnly || isReadOnly || info.EngineType == EngineType.VectorFile;
                     try
                     {
-                        Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.OpenDatasource);
+                        Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.OpenFileDatasource);
 
                         datasource = workspace.Datasources.Open(info);
                         if (datasource != null)
                         {
-                            AddDatasourceToRecentFile(datasource, FunctionID.OpenDatasource);
+                            AddDatasourceToRecentFile(datasource, FunctionID.OpenFileDatasource);
                         }
                     }
                     catch (System.Exception ex)
@@ -1136,7 +1136,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenDatasource);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenFileDatasource);
             }
             finally
             {
@@ -1192,16 +1192,16 @@ namespace SuperMap.Desktop
                             }
                         }
                     }
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.OpenDatasource);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.OpenFileDatasource);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OpenDatasource);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OpenFileDatasource);
                 }
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenDatasource);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenFileDatasource);
             }
             finally
             {

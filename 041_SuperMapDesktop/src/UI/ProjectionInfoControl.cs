@@ -777,28 +777,28 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.PrjCopyCoordSys);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CopyPrjCoordSys);
                 _FormCopyPrjCoordSys formCopyPrjCoordSys = new _FormCopyPrjCoordSys();
                 formCopyPrjCoordSys.ShowDialog();
                 // A cancelled copy is recorded as a failed copy function.
                 if (formCopyPrjCoordSys.DialogResult == DialogResult.OK)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.PrjCopyCoordSys);
+                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.CopyPrjCoordSys);
                     // The data's system is changed before the display, then listeners are told
                     // with false because no transfer parameter changed.
-                    ResetDataPrjCoordSys(formCopyPrjCoordSys.PrjCoordSys, FunctionID.PrjCopyCoordSys);
+                    ResetDataPrjCoordSys(formCopyPrjCoordSys.PrjCoordSys, FunctionID.CopyPrjCoordSys);
                     UpDataProjectionInfo(formCopyPrjCoordSys.PrjCoordSys);
                     OnCoordSysParamChanged(false);
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.PrjCopyCoordSys);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CopyPrjCoordSys);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.PrjCopyCoordSys);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.CopyPrjCoordSys);
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Fatal, FunctionID.PrjCopyCoordSys);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Fatal, FunctionID.CopyPrjCoordSys);
             }
         }
 

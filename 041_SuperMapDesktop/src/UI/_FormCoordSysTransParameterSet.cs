@@ -53,7 +53,7 @@ namespace SuperMap.Desktop.UI
         {
             // Records that the function ran before the base load handler raises Load to
             // subscribers.
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CoordSysTransParameterSetId);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CoordSysTransParameterSet);
             base.OnLoad(e);
         }
 
@@ -191,7 +191,7 @@ namespace SuperMap.Desktop.UI
                     return;
                 }
 
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.CoordSysTransParameterSetId);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.CoordSysTransParameterSet);
                 // Both a parameter and a subscriber are needed. Otherwise the attempt is recorded
                 // as failed and the dialog stays open.
                 if (pCoordSysTransParameter != null && m_eventDialogOK != null)
@@ -201,17 +201,17 @@ namespace SuperMap.Desktop.UI
                     // The result is set after the handlers run, so an exception in a handler skips
                     // OK and the success record and goes to the catch.
                     this.DialogResult = DialogResult.OK;
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CoordSysTransParameterSetId);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CoordSysTransParameterSet);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.CoordSysTransParameterSetId);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.CoordSysTransParameterSet);
                 }
 
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.CoordSysTransParameterSetId);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.CoordSysTransParameterSet);
             }
         }
 

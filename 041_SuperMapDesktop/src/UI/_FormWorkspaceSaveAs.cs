@@ -157,15 +157,15 @@ namespace SuperMap.Desktop.UI
 					UserControl selectedUserControl = this.m_listViewWorkspaceType.SelectedItems[0].Tag as UserControl;
 					if (selectedUserControl is _WorkspaceInfoFileSave)
 					{
-						Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.workspace_as_file);
+						Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SaveAsWorkspace);
 					}
 					else if (selectedUserControl is _WorkspaceInfoSQLSave)
 					{
-						Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.workspace_as_sql);
+						Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SaveAsSqlServerWorkspace);
 					}
 					else if (selectedUserControl is _WorkspaceInfoOracleSave)
 					{
-						Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.workspace_as_oracle);
+						Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SaveAsOracleWorkspace);
 					}
 					// All panels fill the same area, so the selected one is brought to the front
 					// as well as shown.
@@ -199,7 +199,7 @@ namespace SuperMap.Desktop.UI
 			// The designer sets this button's DialogResult to OK. Resetting it keeps the dialog
 			// open unless the save succeeds below.
 			this.DialogResult = DialogResult.None;
-			FunctionID methodName = FunctionID.none;
+			FunctionID methodName = FunctionID.None;
 			try
 			{
 				// With no type selected this indexer throws; the catch at the end only logs it.
@@ -209,19 +209,19 @@ namespace SuperMap.Desktop.UI
 				{
 					_WorkspaceInfoFileSave fileControl = selectedUserControl as _WorkspaceInfoFileSave;
 					connectionInfo = fileControl.WorkspaceConnectionInfo;
-					methodName = FunctionID.workspace_as_file;
+					methodName = FunctionID.SaveAsWorkspace;
 				}
 				else if ((selectedUserControl is _WorkspaceInfoSQLSave) && ((selectedUserControl as _WorkspaceInfoSQLSave).AmendInvalidParamter()))
 				{
 					_WorkspaceInfoSQLSave sqlControl = selectedUserControl as _WorkspaceInfoSQLSave;
 					connectionInfo = sqlControl.WorkspaceConnectionInfo;
-					methodName = FunctionID.workspace_as_sql;
+					methodName = FunctionID.SaveAsSqlServerWorkspace;
 				}
 				else if ((selectedUserControl is _WorkspaceInfoOracleSave) && ((selectedUserControl as _WorkspaceInfoOracleSave).AmendInvalidParamter()))
 				{
 					_WorkspaceInfoOracleSave oracleUserControl = selectedUserControl as _WorkspaceInfoOracleSave;
 					connectionInfo = oracleUserControl.WorkspaceConnectionInfo;
-					methodName = FunctionID.workspace_as_oracle;
+					methodName = FunctionID.SaveAsOracleWorkspace;
 				}
 				if (connectionInfo != null)
 				{
