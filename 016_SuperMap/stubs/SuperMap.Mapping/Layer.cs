@@ -16,5 +16,6 @@ namespace SuperMap.Mapping
         internal void RegisterThememDrawingCallBack() { }
         internal void UnregisterThemeDrawingCallBack() { }
         internal global::SuperMap.Data.Geometry[] ThemeSymbolsToGeometrys(global::SuperMap.Data.Recordset p0) { return default; }
+        public string Caption { get; set; }
     }
 }

@@ -17,5 +17,10 @@ namespace SuperMap.Mapping
         internal void CppDispose() { }
         public string GetAvailableCaption(string p0) { return default; }
         public int IndexOf(global::SuperMap.Mapping.Layer p0) { return m_layerList == null ? -1 : m_layerList.IndexOf(p0); }
+        public LayerGroup(string caption)
+        {
+            this.m_layerList = new global::System.Collections.Generic.List<Layer>();
+            this.Caption = caption;
+        }
     }
 }

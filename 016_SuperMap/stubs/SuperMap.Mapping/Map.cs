@@ -58,5 +58,6 @@ namespace SuperMap.Mapping
         public global::SuperMap.Data.Point2D Center { get; set; }
         public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
         public string Name { get; set; }
+        public Rectangle2D Bounds { get; set; }
     }
 }

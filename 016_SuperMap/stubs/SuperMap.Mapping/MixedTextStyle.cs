@@ -7,5 +7,7 @@ namespace SuperMap.Mapping
     public class MixedTextStyle
     {
         internal void ClearHandle() { }
+        public TextStyle[] Styles { get; set; }
+        public int[] SplitIndexes { get; set; }
     }
 }

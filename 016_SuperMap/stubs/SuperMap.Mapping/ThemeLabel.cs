@@ -45,5 +45,28 @@ namespace SuperMap.Mapping
         public OverLengthLabelMode OverLengthMode { get; set; }
         public string RangeExpression { get; set; }
         public string UniqueExpression { get; set; }
+        public LabelMatrix Labels { get; set; }
+        public MixedTextStyle UniformMixedStyle { get; set; }
+        // Splits range index at value: the lower half keeps style1/caption1, the upper half gets style2/caption2.
+        public bool Split(int index, double splitValue, TextStyle style1, string caption1, TextStyle style2, string caption2)
+        {
+            if (m_themeLabelItems == null || index < 0 || index >= m_themeLabelItems.Count) return false;
+            ThemeLabelItem item = m_themeLabelItems[index];
+            if (splitValue <= item.Start || splitValue >= item.End) return false;
+            m_themeLabelItems[index] = new ThemeLabelItem(item.Start, splitValue, style1, caption1);
+            m_themeLabelItems.Insert(index + 1, new ThemeLabelItem(splitValue, item.End, style2, caption2));
+            Count = m_themeLabelItems.Count;
+            return true;
+        }
+        // Merges count ranges from index into one spanning them all.
+        public bool Merge(int index, int count, TextStyle style, string caption)
+        {
+            if (m_themeLabelItems == null || index < 0 || count < 2 || index + count > m_themeLabelItems.Count) return false;
+            double start = m_themeLabelItems[index].Start, end = m_themeLabelItems[index + count - 1].End;
+            m_themeLabelItems.RemoveRange(index, count);
+            m_themeLabelItems.Insert(index, new ThemeLabelItem(start, end, style, caption));
+            Count = m_themeLabelItems.Count;
+            return true;
+        }
     }
 }

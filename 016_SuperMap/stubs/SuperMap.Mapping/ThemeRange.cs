@@ -17,5 +17,29 @@ namespace SuperMap.Mapping
         public void SetCaption(int p0, string p1) { }
         public void SetStyle(int p0, global::SuperMap.Data.GeoStyle p1) { }
         public global::SuperMap.Data.GeoStyle GetStyle(int p0) { return default; }
+        private readonly System.Collections.Generic.List<ThemeRangeItem> m_items = new System.Collections.Generic.List<ThemeRangeItem>();
+        public int Count { get { return m_items.Count; } }
+        public ThemeRangeItem this[int index] { get { return m_items[index]; } }
+        public double Precision { get; set; }
+        public string RangeExpression { get; set; }
+        // Splits item index at value: the lower half keeps style1/caption1, the upper half gets style2/caption2.
+        public bool Split(int index, double splitValue, GeoStyle style1, string caption1, GeoStyle style2, string caption2)
+        {
+            if (index < 0 || index >= m_items.Count) return false;
+            ThemeRangeItem item = m_items[index];
+            if (splitValue <= item.Start || splitValue >= item.End) return false;
+            m_items[index] = new ThemeRangeItem(item.Start, splitValue, style1, caption1);
+            m_items.Insert(index + 1, new ThemeRangeItem(splitValue, item.End, style2, caption2));
+            return true;
+        }
+        // Merges count items from index into one spanning them all.
+        public bool Merge(int index, int count, GeoStyle style, string caption)
+        {
+            if (index < 0 || count < 2 || index + count > m_items.Count) return false;
+            double start = m_items[index].Start, end = m_items[index + count - 1].End;
+            m_items.RemoveRange(index, count);
+            m_items.Insert(index, new ThemeRangeItem(start, end, style, caption));
+            return true;
+        }
     }
 }

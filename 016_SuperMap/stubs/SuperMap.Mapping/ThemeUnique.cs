@@ -15,5 +15,34 @@ namespace SuperMap.Mapping
         public void SetCaption(int p0, string p1) { }
         public void SetStyle(int p0, global::SuperMap.Data.GeoStyle p1) { }
         public global::SuperMap.Data.GeoStyle GetStyle(int p0) { return default; }
+        private readonly System.Collections.Generic.List<ThemeUniqueItem> m_items = new System.Collections.Generic.List<ThemeUniqueItem>();
+        public ThemeUnique() { }
+        public ThemeUnique(ThemeUnique theme)
+        {
+            if (theme == null) return;
+            for (int i = 0; i < theme.Count; i++) m_items.Add(new ThemeUniqueItem(theme[i]));
+            DefaultStyle = theme.DefaultStyle;
+            IsDefaultStyleVisible = theme.IsDefaultStyleVisible;
+            UniqueExpression = theme.UniqueExpression;
+        }
+        public int Count { get { return m_items.Count; } }
+        public ThemeUniqueItem this[int index] { get { return m_items[index]; } }
+        public int Add(ThemeUniqueItem item) { m_items.Add(item); return m_items.Count - 1; }
+        public bool Insert(int index, ThemeUniqueItem item)
+        {
+            if (index < 0 || index > m_items.Count) return false;
+            m_items.Insert(index, item);
+            return true;
+        }
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_items.Count) return false;
+            m_items.RemoveAt(index);
+            return true;
+        }
+        public void Clear() { m_items.Clear(); }
+        public GeoStyle DefaultStyle { get; set; }
+        public bool IsDefaultStyleVisible { get; set; }
+        public string UniqueExpression { get; set; }
     }
 }

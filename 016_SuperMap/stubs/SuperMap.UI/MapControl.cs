@@ -51,5 +51,9 @@ namespace SuperMap.UI
                 return System.Windows.Forms.Cursors.Default;
             }
         }
+        public global::SuperMap.Data.EditHistory EditHistory { get { return this.m_editHistory; } }
+        public bool RefreshAtTracked { get; set; }
+        public bool RefreshInInvalidArea { get; set; }
+        public int SelectionPixelTolerance { get; set; }
     }
 }
