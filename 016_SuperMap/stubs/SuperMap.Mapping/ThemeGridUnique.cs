@@ -12,5 +12,15 @@ namespace SuperMap.Mapping
         internal void SetItemAt(int p0, global::SuperMap.Mapping.ThemeGridUniqueItem p1) { }
         public static global::SuperMap.Mapping.ThemeGridUnique MakeDefault(global::SuperMap.Data.DatasetGrid p0, global::SuperMap.Data.ColorGradientType p1) { return default; }
         internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGridUnique p0, global::System.EventArgs p1) { }
+        public ThemeGridUnique() : this((global::UGC.UGThemeGridUnique*)NativeObject.New(), true) { }
+        public ThemeGridUnique(ThemeGridUnique theme) : this()
+        {
+            if (theme == null) return;
+            for (int i = 0; i < theme.Count; i++) Add(new ThemeGridUniqueItem(theme[i]));
+            DefaultColor = theme.DefaultColor;
+            SpecialValue = theme.SpecialValue;
+            SpecialValueColor = theme.SpecialValueColor;
+            IsSpecialValueTransparent = theme.IsSpecialValueTransparent;
+        }
     }
 }
