@@ -7,5 +7,35 @@ namespace SuperMap.Data
     {
         public GeoDatum GeoDatum { get; set; }
         public string Name { get; set; }
+        public GeoCoordSys() { }
+        public GeoCoordSys(GeoCoordSys geoCoordSys)
+        {
+            if (geoCoordSys == null) return;
+            GeoDatum = geoCoordSys.GeoDatum;
+            Name = geoCoordSys.Name;
+            GeoPrimeMeridian = geoCoordSys.GeoPrimeMeridian;
+            Type = geoCoordSys.Type;
+            CoordUnit = geoCoordSys.CoordUnit;
+            SpatialRefType = geoCoordSys.SpatialRefType;
+        }
+        public GeoCoordSys(GeoCoordSysType type, GeoSpatialRefType spatialRefType)
+        {
+            Type = type;
+            SpatialRefType = spatialRefType;
+            CoordUnit = Unit.Degree;
+        }
+        public GeoCoordSys(GeoDatum geoDatum, GeoPrimeMeridian geoPrimeMeridian, GeoSpatialRefType spatialRefType, Unit coordUnit, string name)
+        {
+            GeoDatum = geoDatum;
+            GeoPrimeMeridian = geoPrimeMeridian;
+            SpatialRefType = spatialRefType;
+            CoordUnit = coordUnit;
+            Name = name;
+            Type = GeoCoordSysType.UserDefined;
+        }
+        public GeoCoordSysType Type { get; set; }
+        public Unit CoordUnit { get; set; }
+        public GeoPrimeMeridian GeoPrimeMeridian { get; set; }
+        public GeoSpatialRefType SpatialRefType { get; set; }
     }
 }

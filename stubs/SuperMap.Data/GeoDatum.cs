@@ -7,5 +7,14 @@ namespace SuperMap.Data
     {
         public string Name { get; set; }
         public GeoSpheroid GeoSpheroid { get; set; }
+        public GeoDatum() { }
+        public GeoDatum(GeoDatumType type) { Type = type; }
+        public GeoDatum(GeoSpheroid geoSpheroid, string name)
+        {
+            GeoSpheroid = geoSpheroid;
+            Name = name;
+            Type = GeoDatumType.UserDefined;
+        }
+        public GeoDatumType Type { get; set; }
     }
 }

@@ -8,5 +8,15 @@ namespace SuperMap.Data
         public double Axis { get; set; }
         public double Flatten { get; set; }
         public string Name { get; set; }
+        public GeoSpheroid() { }
+        public GeoSpheroid(GeoSpheroidType type) { Type = type; }
+        public GeoSpheroid(double axis, double flatten, string name)
+        {
+            Axis = axis;
+            Flatten = flatten;
+            Name = name;
+            Type = GeoSpheroidType.UserDefined;
+        }
+        public GeoSpheroidType Type { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace SuperMap.Data
     public class JoinItem
     {
         public string ForeignTable { get; set; }
+        public string Name { get; set; }
+        public string JoinFilter { get; set; }
+        public JoinType JoinType { get; set; }
     }
 }

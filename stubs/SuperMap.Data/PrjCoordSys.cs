@@ -17,5 +17,15 @@ namespace SuperMap.Data
         public GeoCoordSys GeoCoordSys { get; set; }
         public Projection Projection { get; set; }
         public PrjParameter PrjParameter { get; set; }
+        public PrjCoordSys() { }
+        public PrjCoordSys(PrjCoordSysType type) { Type = type; }
+        public PrjCoordSys(GeoCoordSys geoCoordSys, Projection projection, PrjParameter prjParameter, string name)
+        {
+            GeoCoordSys = geoCoordSys;
+            Projection = projection;
+            PrjParameter = prjParameter;
+            Name = name;
+            Type = PrjCoordSysType.PCS_USER_DEFINED;
+        }
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         public ProjectionType Type { get; set; }
         public string Name { get; set; }
+        public Projection() { }
+        public Projection(ProjectionType type) { Type = type; }
     }
 }

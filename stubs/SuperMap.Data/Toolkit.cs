@@ -84,5 +84,8 @@ namespace SuperMap.Data
             return true;
         }
         public static global::SuperMap.Data.ProductType[] GetTrialLicenses() { return default; }
+        // No engine records errors here, so there are none to report.
+        public static ErrorInfo[] GetLastErrors(int count) { return new ErrorInfo[0]; }
+        public static ErrorInfo[] GetAllErrors() { return new ErrorInfo[0]; }
     }
 }
