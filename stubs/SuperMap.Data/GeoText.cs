@@ -5,7 +5,13 @@ namespace SuperMap.Data
 {
     public class GeoText : Geometry
     {
-        public GeoText(global::SuperMap.Data.TextPart p0) { }
+        public GeoText(global::SuperMap.Data.TextPart p0) { AddPart(p0); }
         public TextStyle TextStyle { get; set; }
+        private readonly System.Collections.Generic.List<TextPart> m_parts = new System.Collections.Generic.List<TextPart>();
+        public GeoText() { }
+        public GeoText(TextPart part, TextStyle textStyle) { AddPart(part); TextStyle = textStyle; }
+        public int AddPart(TextPart part) { m_parts.Add(part); return m_parts.Count - 1; }
+        public TextPart GetPart(int index) { return m_parts[index]; }
+        public int PartCount { get { return m_parts.Count; } }
     }
 }
