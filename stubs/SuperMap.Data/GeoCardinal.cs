@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         public GeoCardinal(Point2Ds controlPoints) { ControlPoints = new Point2Ds(controlPoints); }
         public Point2Ds ControlPoints { get; private set; }
+        // The curve through the control points is drawn by the engine; without it there is no length.
+        public double Length { get { return 0; } }
     }
 }

@@ -5,5 +5,8 @@ namespace SuperMap.Data
 {
     public class GeoChord : Geometry
     {
+        // The chord's shape is computed by the engine; without it there is no area or perimeter.
+        public double Area { get { return 0; } }
+        public double Perimeter { get { return 0; } }
     }
 }

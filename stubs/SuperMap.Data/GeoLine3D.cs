@@ -14,5 +14,20 @@ namespace SuperMap.Data
         public int PartCount { get { return m_parts.Count; } }
         public Point3Ds this[int index] { get { return m_parts[index]; } }
         public int AddPart(Point3Ds points) { m_parts.Add(points); return m_parts.Count - 1; }
+        // Sum of the straight segments of every part.
+        public double Length
+        {
+            get
+            {
+                double length = 0;
+                foreach (Point3Ds part in m_parts)
+                    for (int i = 1; i < part.Count; i++)
+                    {
+                        double dx = part[i].X - part[i - 1].X, dy = part[i].Y - part[i - 1].Y, dz = part[i].Z - part[i - 1].Z;
+                        length += System.Math.Sqrt(dx * dx + dy * dy + dz * dz);
+                    }
+                return length;
+            }
+        }
     }
 }

@@ -9,5 +9,32 @@ namespace SuperMap.Data
         public int PartCount { get { return m_parts.Count; } }
         public PointMs this[int index] { get { return m_parts[index]; } }
         public int AddPart(PointMs points) { m_parts.Add(points); return m_parts.Count - 1; }
+        // Plane length of every part's segments.
+        public double Length
+        {
+            get
+            {
+                double length = 0;
+                foreach (PointMs part in m_parts)
+                    for (int i = 1; i < part.Count; i++)
+                    {
+                        double dx = part[i].X - part[i - 1].X, dy = part[i].Y - part[i - 1].Y;
+                        length += System.Math.Sqrt(dx * dx + dy * dy);
+                    }
+                return length;
+            }
+        }
+        // The same parts without their measures.
+        public GeoLine ConvertToLine()
+        {
+            GeoLine line = new GeoLine();
+            foreach (PointMs part in m_parts)
+            {
+                Point2Ds points = new Point2Ds();
+                for (int i = 0; i < part.Count; i++) points.Add(new Point2D(part[i].X, part[i].Y));
+                line.AddPart(points);
+            }
+            return line;
+        }
     }
 }

@@ -9,5 +9,6 @@ namespace SuperMap.Data
         public double Y { get; set; }
         public GeoPoint() { }
         public GeoPoint(Point2D point) { X = point.X; Y = point.Y; }
+        public GeoPoint(double x, double y) { X = x; Y = y; }
     }
 }

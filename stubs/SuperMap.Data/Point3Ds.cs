@@ -70,5 +70,11 @@ namespace SuperMap.Data
         }
         public bool Remove(int index) { m_points.RemoveAt(index); return true; }
         public int RemoveRange(int index, int count) { count = System.Math.Min(count, m_points.Count - index); m_points.RemoveRange(index, count); return count; }
+        public bool Insert(int index, Point3D point)
+        {
+            if (index < 0 || index > m_points.Count) return false;
+            m_points.Insert(index, point);
+            return true;
+        }
     }
 }
