@@ -22,5 +22,6 @@ namespace SuperMap.Data
         public event DatasourceOpenedEventHandler Opened;
         // Opening a datasource needs the engine: the stand-in opens none.
         public Datasource Open(DatasourceConnectionInfo info) { return null; }
+        public bool Contains(string alias) { return this[alias] != null; }
     }
 }

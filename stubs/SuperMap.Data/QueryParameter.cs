@@ -14,5 +14,18 @@ namespace SuperMap.Data
         public string AttributeFilter { get; set; }
         public string[] GroupBy { get; set; }
         public string[] OrderBy { get; set; }
+        public QueryParameter() { }
+        public QueryParameter(QueryParameter queryParameter)
+        {
+            if (queryParameter == null) return;
+            JoinItems = queryParameter.JoinItems;
+            LinkItems = queryParameter.LinkItems;
+            CursorType = queryParameter.CursorType;
+            HasGeometry = queryParameter.HasGeometry;
+            ResultFields = queryParameter.ResultFields;
+            AttributeFilter = queryParameter.AttributeFilter;
+            GroupBy = queryParameter.GroupBy;
+            OrderBy = queryParameter.OrderBy;
+        }
     }
 }

@@ -27,5 +27,7 @@ namespace SuperMap.Data
         // Opening and saving a workspace need the engine: the stand-in fails both.
         public bool Open(WorkspaceConnectionInfo info) { return false; }
         public bool SaveAs(WorkspaceConnectionInfo info) { return false; }
+        // Listing the workspaces a database holds needs the engine: the stand-in finds none.
+        public static string[] GetWorkspaceName(WorkspaceConnectionInfo info) { return new string[0]; }
     }
 }
