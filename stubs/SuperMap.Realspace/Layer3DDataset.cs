@@ -12,5 +12,6 @@ namespace SuperMap.Realspace
         public Theme3D Theme { get; set; }
         // Writes the layer's changes to the scene; the stand-in keeps them on the layer.
         public void UpdateData() { }
+        public Layer3DSetting AdditionalSetting { get; set; }
     }
 }

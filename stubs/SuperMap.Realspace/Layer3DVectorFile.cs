@@ -6,5 +6,10 @@ namespace SuperMap.Realspace
 {
     public class Layer3DVectorFile : Layer3D
     {
+        public Layer3DSetting AdditionalSetting { get; set; }
+        public Layer3DVectorFileDataType DataType { get; set; }
+        // The file's fields and the selected objects' values are read by the engine: the stand-in has none.
+        public FieldInfos GetFieldInfos() { return new FieldInfos(); }
+        public object GetFieldValueOfSelectedObject(int index) { return null; }
     }
 }

@@ -43,5 +43,13 @@ namespace SuperMap.Realspace
             }
             return selections.ToArray();
         }
+        private readonly FlyManager m_flyManager = new FlyManager();
+        private readonly TerrainLayers m_terrainLayers = new TerrainLayers();
+        private readonly ScreenLayer3D m_screenLayer = new ScreenLayer3D();
+        public event SceneOpenedEventHandler Opened;
+        public event SceneClosedEventHandler Closed;
+        public FlyManager FlyManager { get { return m_flyManager; } }
+        public TerrainLayers TerrainLayers { get { return m_terrainLayers; } }
+        public ScreenLayer3D ScreenLayer { get { return m_screenLayer; } }
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Realspace.Layer3DSettingVector: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class Layer3DSettingVector : Layer3DSetting
+    {
+        public GeoStyle3D Style { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the engine's SuperMap.Realspace.Layer3DVectorFileDataType: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public enum Layer3DVectorFileDataType
+    {
+        Point,
+        Line,
+        Region,
+        Text,
+        Model,
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's SuperMap.Realspace.TerrainLayer: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class TerrainLayer
+    {
+        public string DataName { get; set; }
+    }
+}

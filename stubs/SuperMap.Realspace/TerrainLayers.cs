@@ -1,0 +1,13 @@
+// Stand-in for the engine's SuperMap.Realspace.TerrainLayers: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class TerrainLayers
+    {
+        private readonly System.Collections.Generic.List<TerrainLayer> m_layers = new System.Collections.Generic.List<TerrainLayer>();
+        public int Count { get { return m_layers.Count; } }
+        public TerrainLayer this[int index] { get { return m_layers[index]; } }
+    }
+}
