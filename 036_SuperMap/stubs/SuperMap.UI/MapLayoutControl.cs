@@ -58,5 +58,7 @@ namespace SuperMap.UI
         public bool MakeSpacingEqual() { return false; }
         public bool MakeHorizontalSpacingEqual() { return false; }
         public bool SendBackward() { return false; }
+        public EditHistory EditHistory { get { return m_editHistory; } }
+        public event EventHandler LayoutCenterChanged;
     }
 }
