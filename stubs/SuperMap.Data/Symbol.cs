@@ -11,5 +11,7 @@ namespace SuperMap.Data
         public SymbolLibrary Library { get; set; }
         // Gives the symbol another ID; the stand-in has no library index to update, whatever the flag.
         public bool SetID(int id, bool updateReferences) { ID = id; return true; }
+        // Drawing a symbol needs the engine: the stand-in draws nothing.
+        public bool Draw(global::System.Drawing.Bitmap bitmap, Geometry geometry) { return false; }
     }
 }

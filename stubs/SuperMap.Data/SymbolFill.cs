@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class SymbolFill : Symbol
     {
+        public int Count { get; set; }
     }
 }

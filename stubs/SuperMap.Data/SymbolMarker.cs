@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         public int Count { get; set; }
         public SymbolMarkerStroke this[int index] { get { return null; } }
+        // Turning a geometry into marker strokes needs the engine: the stand-in makes none.
+        public bool FromGeometry(GeoCompound geometry, Rectangle2D bounds) { return false; }
     }
 }
