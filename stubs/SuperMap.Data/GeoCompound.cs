@@ -25,5 +25,6 @@ namespace SuperMap.Data
         }
         public Geometry GetPart(int index) { return m_parts[index]; }
         public int PartCount { get { return m_parts.Count; } }
+        public Geometry this[int index] { get { return m_parts[index]; } }
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoModel : Geometry3D
     {
+        // Drawing the model needs the engine: the stand-in leaves the picture as it is.
+        public bool GetModelImage(global::System.Drawing.Bitmap bitmap, GeoStyle3D style) { return false; }
     }
 }

@@ -13,5 +13,6 @@ namespace SuperMap.Data
         public int AddPart(TextPart part) { m_parts.Add(part); return m_parts.Count - 1; }
         public TextPart GetPart(int index) { return m_parts[index]; }
         public int PartCount { get { return m_parts.Count; } }
+        public TextPart this[int index] { get { return m_parts[index]; } }
     }
 }

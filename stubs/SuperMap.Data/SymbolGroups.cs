@@ -14,5 +14,6 @@ namespace SuperMap.Data
         public bool Contains(string name) { return this[name] != null; }
         public SymbolGroup Create(string name) { SymbolGroup group = new SymbolGroup(); group.Name = name; m_groups.Add(group); return group; }
         public bool Remove(string name) { return m_groups.RemoveAll(g => g.Name == name) > 0; }
+        public IEnumerator<SymbolGroup> GetEnumerator() { return m_groups.GetEnumerator(); }
     }
 }

@@ -87,5 +87,8 @@ namespace SuperMap.Data
         // No engine records errors here, so there are none to report.
         public static ErrorInfo[] GetLastErrors(int count) { return new ErrorInfo[0]; }
         public static ErrorInfo[] GetAllErrors() { return new ErrorInfo[0]; }
+        // Drawing a geometry needs the engine: the stand-in draws nothing.
+        public static bool Draw(Geometry geometry, Resources resources, global::System.Drawing.Graphics graphics) { return false; }
+        public static bool Draw(Geometry geometry, Resources resources, global::System.Drawing.Bitmap bitmap) { return false; }
     }
 }

@@ -9,5 +9,6 @@ namespace SuperMap.Mapping
         internal void ClearHandle() { }
         public TextStyle[] Styles { get; set; }
         public int[] SplitIndexes { get; set; }
+        public bool IsSeparatorEnabled { get; set; }
     }
 }
