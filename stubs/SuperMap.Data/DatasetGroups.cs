@@ -7,5 +7,9 @@ namespace SuperMap.Data
     {
         public int Count { get; set; }
         public DatasetGroup this[int index] { get { return null; } }
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++) yield return this[i];
+        }
     }
 }
