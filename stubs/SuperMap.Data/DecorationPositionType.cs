@@ -6,6 +6,7 @@ namespace SuperMap.Data
     public enum DecorationPositionType
     {
         Start,
+        Middle,
         End,
     }
 }
