@@ -16,6 +16,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using System.Diagnostics;
 using Janus.Windows.UI.StatusBar;
+using FieldInfo = System.Reflection.FieldInfo;
 using VisualStyle = Janus.Windows.UI.VisualStyle;
 using OfficeColorScheme = Janus.Windows.UI.OfficeColorScheme;
 

@@ -258,7 +258,7 @@ namespace SuperMap.Desktop
             ((_IntegerUpDownControl)m_hStyleControl).EnabledChanged += new EventHandler(_IntegerUpDown_EnabledChanged);
             m_vStyleControl = new _NumericUpDown();
             // Any style other than horizontal selects the vertical control.
-            if (m_xmlRibbonCommand.UpDownStyle == UpDownStyle.horizontal)
+            if (m_xmlRibbonCommand.UpDownStyle == UpDownStyle.Horizontal)
             {
                 m_integerUpDownControl = m_hStyleControl;
             }
@@ -631,7 +631,7 @@ namespace SuperMap.Desktop
             {
                 // The active control is picked again from the XML style before the values are
                 // copied. Only values that differ are written: step, maximum, minimum, then value.
-                if (m_xmlRibbonCommand.UpDownStyle == UpDownStyle.horizontal)
+                if (m_xmlRibbonCommand.UpDownStyle == UpDownStyle.Horizontal)
                 {
                     m_integerUpDownControl = m_hStyleControl;
                 }

@@ -22,6 +22,7 @@ using System.Drawing.Drawing2D;
 using SuperMap.Data.Conversion;
 using System.Xml;
 using System.IO;
+using EditType = SuperMap.Data.EditType;
 
 namespace SuperMap.Desktop
 {
@@ -611,7 +612,7 @@ namespace SuperMap.Desktop
 
                     // After a workspace opens, all open child windows are closed, since they
                     // belong to the previous workspace.
-                    if (result == OpenWorkspaceResult.Succeed)
+                    if (result == OpenWorkspaceResult.Successed)
                     {
                         if (Application.ActiveApplication.MainForm.FormManager.Count > 0)
                         {
@@ -623,7 +624,7 @@ namespace SuperMap.Desktop
                         // Prompts again only while the password is wrong. A null from the input
                         // box (cancel) ends the loop as Cancel. Any other failure leaves the loop
                         // at once.
-                        while (result == OpenWorkspaceResult.WrongPassword)
+                        while (result == OpenWorkspaceResult.Failed_Password_Wrong)
                         {
                             string WSpassWord = UI.FormInput.ShowInputBox(CoreResources.String_Prompt, CoreResources.String_WorkspacePasswordPrompt, true);
                             if (WSpassWord != null)
@@ -633,18 +634,18 @@ namespace SuperMap.Desktop
                             }
                             else
                             {
-                                result = OpenWorkspaceResult.Cancel;
+                                result = OpenWorkspaceResult.Failed_Cancel;
                             }
                         }
                     }
 
-                    if (result != OpenWorkspaceResult.Succeed)
+                    if (result != OpenWorkspaceResult.Successed)
                     {
                         try
                         {
                             // On Cancel the current workspace is left open. On other failures it
                             // is closed, so a half-opened workspace does not stay loaded.
-                            if (result != OpenWorkspaceResult.Cancel)
+                            if (result != OpenWorkspaceResult.Failed_Cancel)
                             {
                                 Application.ActiveApplication.Workspace.Close();
                             }
@@ -655,7 +656,7 @@ namespace SuperMap.Desktop
                             Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
                         }
                         string strInfo = string.Format(CoreResources.String_OpenWorkspaceFailed, filePath);
-                        if (result == OpenWorkspaceResult.WrongPassword)
+                        if (result == OpenWorkspaceResult.Failed_Password_Wrong)
                         {
                             strInfo = string.Format(UI.Properties.ControlsResources.String_OpenWorkspaceFailed_WrongPassword, filePath);
                         }
@@ -780,7 +781,7 @@ namespace SuperMap.Desktop
         {
             // Starts as WrongPassword, so an open that fails with no matching error entry is
             // reported as a wrong password.
-            OpenWorkspaceResult result = OpenWorkspaceResult.WrongPassword;
+            OpenWorkspaceResult result = OpenWorkspaceResult.Failed_Password_Wrong;
             try
             {
                 if (CommonToolkit.WorkspaceWrap.CloseWorkspace())
@@ -878,7 +879,7 @@ namespace SuperMap.Desktop
                         bOpen = Application.ActiveApplication.Workspace.Open(info);
                         if (bOpen)
                         {
-                            result = OpenWorkspaceResult.Succeed;
+                            result = OpenWorkspaceResult.Successed;
 
                             #region 设置只读模式
 
@@ -934,13 +935,13 @@ namespace SuperMap.Desktop
                                     {
                                         Application.ActiveApplication.Output.Output(infos[i].Message, InfoType.StatusInfo);
                                     }
-                                    result = OpenWorkspaceResult.WrongPassword;
+                                    result = OpenWorkspaceResult.Failed_Password_Wrong;
                                     break;
                                 }
                                 else
                                 {
                                     Application.ActiveApplication.Output.Output(infos[i].Message, InfoType.StatusInfo);
-                                    result = OpenWorkspaceResult.Failed;
+                                    result = OpenWorkspaceResult.Failed_UnKnow;
                                 }
                             }
                         }
@@ -962,20 +963,20 @@ namespace SuperMap.Desktop
                                 {
                                     if (!first)
                                         Application.ActiveApplication.Output.Output(infos[i].Message, InfoType.StatusInfo);
-                                    result = OpenWorkspaceResult.WrongPassword;
+                                    result = OpenWorkspaceResult.Failed_Password_Wrong;
                                     break;
                                 }
                                 else
                                 {
                                     Application.ActiveApplication.Output.Output(infos[i].Message, InfoType.StatusInfo);
-                                    result = OpenWorkspaceResult.Failed;
+                                    result = OpenWorkspaceResult.Failed_UnKnow;
                                 }
                             }
                         }
 
                         // Password failures are not logged as exceptions; the caller prompts
                         // instead.
-                        if (result != OpenWorkspaceResult.WrongPassword)
+                        if (result != OpenWorkspaceResult.Failed_Password_Wrong)
                         {
                             Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenFileWorkspace);
                         }
@@ -989,7 +990,7 @@ namespace SuperMap.Desktop
                         case WorkspaceType.UDDX:
                         case WorkspaceType.UDB:
                         case WorkspaceType.UDBX:
-                            if (result == OpenWorkspaceResult.Succeed)
+                            if (result == OpenWorkspaceResult.Successed)
                             {
                                 AddWorkspaceFileToRecentFile(info.Server, FunctionID.OpenFileWorkspace);
                             }
@@ -1000,9 +1001,9 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    result = OpenWorkspaceResult.Cancel;
+                    result = OpenWorkspaceResult.Failed_Cancel;
                 }
-                if (result == OpenWorkspaceResult.Succeed)
+                if (result == OpenWorkspaceResult.Successed)
                 {
                     Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OpenFileWorkspace);
                 }
@@ -1870,24 +1871,24 @@ namespace SuperMap.Desktop
         {
             // Defaults to MAP, so a form of unknown kind is reported as a map window. Both table
             // kinds map to TABULAR.
-            NewWindowType winType = NewWindowType.MAP;
+            NewWindowType winType = NewWindowType.WindowType_Map;
             try
             {
                 if (form is IFormMap)
                 {
-                    winType = NewWindowType.MAP;
+                    winType = NewWindowType.WindowType_Map;
                 }
                 else if (form is IFormLayout)
                 {
-                    winType = NewWindowType.LAYOUT;
+                    winType = NewWindowType.WindowType_Layout;
                 }
                 else if (form is IFormScene)
                 {
-                    winType = NewWindowType.SCENE;
+                    winType = NewWindowType.WindowType_Scene;
                 }
                 else if (form is IFormTabular || form is IFormSuperTabular)
                 {
-                    winType = NewWindowType.TABULAR;
+                    winType = NewWindowType.WindowType_Tabular;
                 }
             }
             catch

@@ -134,7 +134,13 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 执行失败
         /// </summary>
-        Fail = 5
+        Fail = 5,
+        // The states the process container's nodes pass through.
+        NotReady,
+        Running,
+        ReadyAndRun,
+        ReadyAndTrue,
+        Cancel
     }
     /// <summary>
     /// 运算符类型
@@ -245,7 +251,11 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 连接线
         /// </summary>
-        Link
+        Link,
+        // The process container's node kinds.
+        Process,
+        Data,
+        System
     }
 
     /// <summary>
@@ -385,7 +395,15 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 浮点型
         /// </summary>
-        Double
+        Double,
+        // The names the text boxes and combo boxes read for the same three types.
+        String = Normal,
+        StringType = Normal,
+        Int = Integer,
+        IntValue = Integer,
+        IntegerType = Integer,
+        DoubleType = Double,
+        DoubleValue = Double
     }
 
     /// <summary>

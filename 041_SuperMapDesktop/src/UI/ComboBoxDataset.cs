@@ -7,6 +7,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.UI;
 using SuperMap.Chart;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop.UI
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using SuperMap.Data;
 using System.ComponentModel;
 using SuperMap.UI;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop.UI
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop.UI
 {

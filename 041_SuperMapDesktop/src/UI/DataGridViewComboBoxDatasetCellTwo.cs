@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data;
+using Environment = System.Environment;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop.UI
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SuperMap.Data;
 using System.Windows.Forms;
 using System.Drawing;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop.UI
 {

@@ -11,6 +11,7 @@ using ThemeStyleWrap = SuperMap.Desktop.CommonToolkit.ThemeStyleWrap;
 
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop.UI
 {

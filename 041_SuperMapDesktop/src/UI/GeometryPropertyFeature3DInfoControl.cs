@@ -7,6 +7,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop.UI
 {

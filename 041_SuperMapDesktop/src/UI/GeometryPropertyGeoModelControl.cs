@@ -7,6 +7,7 @@ using System.IO;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Data;
 using SuperMap.Realspace;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop.UI
 {

@@ -9,6 +9,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop.UI
 {

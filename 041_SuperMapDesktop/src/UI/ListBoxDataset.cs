@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
 using SuperMap.UI;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop.UI
 {

@@ -8,6 +8,7 @@ namespace SuperMap.Desktop.UI
     using SuperMap.Data;
     using SuperMap.UI;
     using System.Collections.Generic;
+    using StringAlignment = System.Drawing.StringAlignment;
 
 	/// <summary>
 	/// Owner-drawn list of data sources showing a storage-type icon and the alias. Every item must

@@ -8,6 +8,7 @@ using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.UI;
+using Environment = System.Environment;
 
 namespace SuperMap.Desktop.UI
 {

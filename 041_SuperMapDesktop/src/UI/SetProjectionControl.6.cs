@@ -14,6 +14,7 @@ using System.Collections;
 using SuperMap.Realspace;
 using System.Text.RegularExpressions;
 using SuperMap.Chart;
+using Environment = System.Environment;
 
 namespace SuperMap.Desktop.UI
 {

@@ -9,6 +9,7 @@ using System.Drawing;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 
 namespace SuperMap.Desktop.UI

@@ -8,6 +8,7 @@ namespace SuperMap.Desktop.UI
     using SuperMap.Data;
     using SuperMap.Desktop.Properties;
     using SuperMap.Mapping;
+    using Resources = SuperMap.Desktop.Properties.Resources;
 
     internal class ThemeLabelRangeManager : UIUserControl
     {

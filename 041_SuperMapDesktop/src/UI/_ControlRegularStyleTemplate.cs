@@ -12,6 +12,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Layout;
 using SuperMap.Mapping;
+using EditType = SuperMap.Data.EditType;
 using Resources = SuperMap.Data.Resources;
 namespace SuperMap.Desktop.UI
 {

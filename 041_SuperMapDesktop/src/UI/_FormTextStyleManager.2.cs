@@ -8,6 +8,7 @@ using SuperMap.Data;
 using System.IO;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI.Properties;
+using Environment = System.Environment;
 using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI

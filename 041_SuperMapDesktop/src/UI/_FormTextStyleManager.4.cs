@@ -12,6 +12,7 @@ namespace SuperMap.Desktop.UI
     using SuperMap.Mapping;
     using SuperMap.Desktop;
     using SuperMap.Desktop.UI.Properties;
+    using Environment = System.Environment;
 
     internal partial class _FormTextStyleManager : UIForm
     {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data;
 using SuperMap.Desktop.UI.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop.UI
 {

@@ -4,6 +4,7 @@ using SuperMap.Desktop.UI.Properties;
 using SuperMap.Data;
 using System.Windows.Forms;
 using System.IO;
+using Environment = System.Environment;
 using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI

@@ -3,6 +3,7 @@ using System.Xml;
 using System.IO;
 using SuperMap.Data;
 using SuperMap.Desktop.UI.Properties;
+using Environment = System.Environment;
 using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI

@@ -7,6 +7,7 @@ using System.IO;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
