@@ -267,7 +267,15 @@ namespace SuperMap.Desktop
         Size,
         ArcAngle,
         LeftAngle,
-        TopRightAngle
+        TopRightAngle,
+        // The names part 041's drawing parameter controls read.
+        MapPoint = Coordinate,
+        LineLengthAngle = LengthAngle,
+        LineLength = Length,
+        LineAngle = Angle,
+        RectWidthHeight = WidthHeight,
+        RectOffSet = Offset,
+        Message
     }
 
     public enum DrawingTrackMode

@@ -1835,6 +1835,28 @@ namespace SuperMap.Desktop
         Function3DGeometryDrawingPolygon3D = 604032,
         Function3DGeometryDrawingPolygonByLengthAngle = 604033,
         Function3DGeometryDrawingRectangle = 604034,
-        Function3DGeometryDrawingRegularPolygon = 604035
+        Function3DGeometryDrawingRegularPolygon = 604035,
+        // The functions part 041's forms and controls report.
+        EditLayersOnly,
+        FormProcessContainer,
+        FormWorkspaceOpen,
+        PrjExportFile,
+        RegularSymbol2DFill,
+        RegularSymbol2DLine,
+        RegularSymbol2DMarker,
+        RegularSymbol3DFill,
+        RegularSymbol3DLine,
+        RegularSymbol3DMarker,
+        SelectableLayersOnly,
+        SnapLayersOnly,
+        StyleTemplatePicker_TextSymbolLibraryManager,
+        ThreeDEditLayersOnly,
+        ThreeDSelectableLayersOnly,
+        ThreeDVisibleLayersOnly,
+        TilteSettingProjectionFormName,
+        VisibleLayersOnly,
+        WindowItemsCreateGroup,
+        WindowItemsHZCompose,
+        WindowItemsVerzGroup
     }
 }

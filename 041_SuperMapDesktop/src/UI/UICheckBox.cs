@@ -7,5 +7,16 @@ namespace SuperMap.Desktop.UI
     /// </summary>
     public class UICheckBox : CheckBox
     {
+        /// <summary>
+        /// How the box shows its information text.
+        /// </summary>
+        public enum InformationType
+        {
+            None
+        }
+
+        public InformationType InformationMode { get; set; }
+
+        public string InformationText { get; set; }
     }
 }
