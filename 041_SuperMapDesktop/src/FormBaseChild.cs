@@ -363,7 +363,7 @@ namespace SuperMap.Desktop
 			catch (Exception ex)
 			{
 				// 异常信息输出
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 		}
 
@@ -432,7 +432,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception error)
 			{
-				Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -458,7 +458,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -470,7 +470,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -500,7 +500,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -650,7 +650,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception error)
 			{
-				Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -730,7 +730,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -768,7 +768,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -819,7 +819,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -900,7 +900,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception error)
 			{
-				Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -920,7 +920,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 			}
 		}
 
@@ -1020,7 +1020,7 @@ namespace SuperMap.Desktop
 				}
 				catch (Exception error)
 				{
-					Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.UI.InfoType.Exception); 
+					Application.ActiveApplication.Output.Output(error.StackTrace, SuperMap.Desktop.InfoType.Exception); 
 				}
 			}
 		}

@@ -19,11 +19,11 @@ namespace SuperMap.Desktop
             // Starts true, so DropList reads true before any drop-down has been attempted.
             this.m_dropList = true;
 
-            if (UI.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
-                ChangeThemeStyle(UI.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
+                ChangeThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
             }
-            UI.CommonToolkit.ThemeStyleChangedEvent += new UI.ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+            CommonToolkit.ThemeStyleChangedEvent += new UI.ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
         }
 
         private void _Toolkit_ThemeStyleChangedEvent(object sender, UI.ThemeStyleChangedEventArgs args)
@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
             base.Dispose(disposing);
             // Unsubscribes from the static theme event; otherwise that event would keep this
             // control referenced and keep restyling it after disposal.
-            UI.CommonToolkit.ThemeStyleChangedEvent -= new UI.ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
+            CommonToolkit.ThemeStyleChangedEvent -= new UI.ThemeStyleChangedEventHandler(_Toolkit_ThemeStyleChangedEvent);
         }
 
         protected void ChangeThemeStyle(UI.ThemeStyle themeStyle)

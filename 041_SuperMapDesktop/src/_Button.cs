@@ -300,7 +300,7 @@ namespace SuperMap.Desktop
 						tooltip = tooltip.Replace(@"\r", "\r");
 						tooltip = tooltip.Replace(@"\n", "\n");
 						item.Tip.Text = tooltip;
-						item.Tip.Image = ImageWrap.GetBitmapFromPath(xmlCommand.TooltipImageFile);
+						item.Tip.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(xmlCommand.TooltipImageFile);
 					}
 				}
 			}
@@ -370,7 +370,7 @@ namespace SuperMap.Desktop
 				d = d.Replace(@"\r", "\r");
 				d = d.Replace(@"\n", "\n");
 				command.SuperTipSettings.Text = d;
-				command.SuperTipSettings.Image = ImageWrap.GetBitmapFromPath(itemNode.GetAttribute("screenTipImage"));
+				command.SuperTipSettings.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(itemNode.GetAttribute("screenTipImage"));
 			}
 		}
 
@@ -413,10 +413,10 @@ namespace SuperMap.Desktop
 					btnItem.SizeStyle = SizeStyle.Small;
 				}
 				string image = itemNode.GetAttribute("image");
-				btnItem.Image = ImageWrap.GetBitmapFromPath(image);
+				btnItem.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(image);
 				// The large image is found by naming convention, so "a.png" becomes "a.large.png".
 				string path = Path.ChangeExtension(image, ".large" + Path.GetExtension(image));
-				btnItem.LargeImage = ImageWrap.GetBitmapFromPath(path);
+				btnItem.LargeImage = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(path);
 				if (itemNode.GetAttribute("checkState").ToLower().Equals("true"))
 				{
 					btnItem.CheckState = CheckState.Checked;

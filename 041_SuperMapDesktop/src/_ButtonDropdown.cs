@@ -602,12 +602,12 @@ namespace SuperMap.Desktop
                 }
 
                 string imageFileName = itemNode.GetAttribute("image");
-                btnDropdown.Image = CommonToolkit.ImageWrap.GetBitmapFromPath(imageFileName);
+                btnDropdown.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(imageFileName);
 
                 // The large image sits beside the small one with ".large" before the extension:
                 // "a.png" gives "a.large.png".
                 string largeImageFileName = Path.ChangeExtension(imageFileName, ".large" + Path.GetExtension(imageFileName));
-                btnDropdown.LargeImage = CommonToolkit.ImageWrap.GetBitmapFromPath(largeImageFileName);
+                btnDropdown.LargeImage = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(largeImageFileName);
 
                 if (itemNode.GetAttribute("checkState").Equals("true", StringComparison.CurrentCultureIgnoreCase))
                 {

@@ -544,7 +544,7 @@ namespace SuperMap.Desktop
             {
                 btnItem.Text = itemNode.GetAttribute("label");
                 Bitmap image = new Bitmap(16, 16);
-                Bitmap subBitmap = CommonToolkit.ImageWrap.GetBitmapFromPath(itemNode.GetAttribute("image"));
+                Bitmap subBitmap = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(itemNode.GetAttribute("image"));
                 if (itemNode.GetAttribute("image") != string.Empty && subBitmap != null)
                 {
                     using (Graphics graphics = Graphics.FromImage(image))

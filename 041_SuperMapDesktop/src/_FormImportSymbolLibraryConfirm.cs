@@ -49,7 +49,7 @@ namespace SuperMap.Desktop
 
         private void InitializeResources()
         {
-            this.Text = CommonToolkit.GetMessageBoxTitle();
+            this.Text = global::SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle();
 
             this.m_label.Text = ControlsResources.String_Msg_ImportSymbolLibraryConfirm;
             this.m_buttonYes.Text = ControlsResources.String_Yes;

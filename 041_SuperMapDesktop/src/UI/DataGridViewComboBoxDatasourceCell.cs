@@ -223,7 +223,7 @@ namespace SuperMap.Desktop.UI
                     if (ds.Alias == name)
                     {
                         SuperMap.Data.EngineType engineType = ds.EngineType;
-                        string imageKey = SuperMap.UI.WorkspaceManagerImageList.GetImageKeyDatasource(engineType, SuperMap.UI.WorkspaceTreeNodeStatus.None);
+                        string imageKey = SuperMap.Desktop.UI.WorkspaceManagerImageList.GetImageKeyDatasource(engineType, SuperMap.UI.WorkspaceTreeNodeStatus.None);
                         // The icon key depends on the engine type, and a key with no resource
                         // gives null rather than an error.
                         image = SuperMap.Desktop.UI.Properties.ControlsResources.ResourceManager.GetObject(imageKey) as Image;

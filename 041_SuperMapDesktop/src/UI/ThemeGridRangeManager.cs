@@ -379,7 +379,7 @@ namespace SuperMap.Desktop.UI
 					imageRect = new Rectangle(32, 0, 32, row.Height * (e.RowIndex + 1));
 					if (imageRect.Contains(mousePoint))
 					{
-						SuperMap.Desktop.ColorDropDown colorD = new SuperMap.Desktop.ColorDropDown(true);
+						SuperMap.Desktop.UI.ColorDropDown colorD = new SuperMap.Desktop.UI.ColorDropDown(true);
 						// The range item travels in Tag so the ColorChanged handler knows which
 						// range to recolour.
 						colorD.Tag = currentItem;
@@ -400,7 +400,7 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				SuperMap.Desktop.ColorDropDown current = sender as SuperMap.Desktop.ColorDropDown;
+				SuperMap.Desktop.UI.ColorDropDown current = sender as SuperMap.Desktop.UI.ColorDropDown;
 				ThemeGridRangeItem currentItem = current.Tag as ThemeGridRangeItem;
 				currentItem.Color = current.Color;
 
@@ -962,7 +962,7 @@ namespace SuperMap.Desktop.UI
 				DataGridViewRow selectedDataGridViewRow = this.m_dataGridViewRange.SelectedRows[0];
 				ThemeGridRangeItem currentItem = m_themeGridRange[selectedDataGridViewRow.Index];
 				currentColor = currentItem.Color;
-				SuperMap.Desktop.ColorDropDown colorD = new SuperMap.Desktop.ColorDropDown(true);
+				SuperMap.Desktop.UI.ColorDropDown colorD = new SuperMap.Desktop.UI.ColorDropDown(true);
 				colorD.Color = currentColor;
 				colorD.ColorChanged += colorDropDown_ColorChanged_StripButtonStyle;
 
@@ -977,7 +977,7 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				SuperMap.Desktop.ColorDropDown current = sender as SuperMap.Desktop.ColorDropDown;
+				SuperMap.Desktop.UI.ColorDropDown current = sender as SuperMap.Desktop.UI.ColorDropDown;
 				foreach (DataGridViewRow item in this.m_dataGridViewRange.SelectedRows)
 				{
 					m_themeGridRange[item.Index].Color = current.Color;

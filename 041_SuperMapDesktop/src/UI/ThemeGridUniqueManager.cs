@@ -332,7 +332,7 @@ namespace SuperMap.Desktop.UI
                     if (rtVisible.Contains(p))
                     {
                         //弹出颜色选择
-                        SuperMap.Desktop.ColorDropDown2 col = new ColorDropDown2(true);                        
+                        SuperMap.Desktop.UI.ColorDropDown2 col = new ColorDropDown2(true);                        
                         // The SelectedColorChanged handler reads the target row from CurrentCell,
                         // not from Tag, to choose between DefaultColor and an item.
                         col.Tag = item;
@@ -637,7 +637,7 @@ namespace SuperMap.Desktop.UI
                     item = this.m_themeGridUnique[row.Index - 1];
                     color = item.Color;
                 } 
-                SuperMap.Desktop.ColorDropDown2 col = new ColorDropDown2(true);                
+                SuperMap.Desktop.UI.ColorDropDown2 col = new ColorDropDown2(true);                
                 col.SelectedColor = color;
                 col.SelectedColorChanged += new EventHandler(colorDropDown_SelectedColorChanged_ButtonColor);
                 col.Show(Cursor.Position);

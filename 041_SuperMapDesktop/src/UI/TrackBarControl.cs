@@ -229,7 +229,7 @@ namespace SuperMap.Desktop.UI
             // 
             // m_sliderTrackBar
             // 
-            this.m_sliderTrackBar.AxisSituation = SuperMap.Desktop._AxisSituation.middle;
+            this.m_sliderTrackBar.AxisSituation = SuperMap.Desktop.UI._AxisSituation.middle;
             this.m_sliderTrackBar.Location = new System.Drawing.Point(4, 11);
             this.m_sliderTrackBar.Name = "m_sliderTrackBar";
             this.m_sliderTrackBar.Size = new System.Drawing.Size(229, 20);

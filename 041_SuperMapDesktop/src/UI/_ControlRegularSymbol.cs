@@ -1285,7 +1285,7 @@ namespace SuperMap.Desktop.UI
             this.m_listViewSymbol.Size = new System.Drawing.Size(274, 328);
             this.m_listViewSymbol.SymbolGroup = null;
             this.m_listViewSymbol.SymbolID = -1;
-            this.m_listViewSymbol.SymbolType = SuperMap.Desktop._SymbolType.None;
+            this.m_listViewSymbol.SymbolType = SuperMap.Desktop.UI._SymbolType.None;
             this.m_listViewSymbol.TabIndex = 2;
             this.m_listViewSymbol.UseCompatibleStateImageBehavior = false;
             this.m_listViewSymbol.VirtualMode = true;

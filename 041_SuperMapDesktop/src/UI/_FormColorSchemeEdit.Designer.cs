@@ -321,7 +321,7 @@ namespace SuperMap.Desktop.UI
             // 
             this.m_textBoxSaveSchemeMatchFile.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxSaveSchemeMatchFile.Description = "";
-            this.m_textBoxSaveSchemeMatchFile.FileDialogType = SuperMap.Desktop.CommonToolkit.FileDialogType.Save;
+            this.m_textBoxSaveSchemeMatchFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Save;
             this.m_textBoxSaveSchemeMatchFile.Filter = "";
             this.m_textBoxSaveSchemeMatchFile.InitialDirectory = null;
             this.m_textBoxSaveSchemeMatchFile.Location = new System.Drawing.Point(411, 70);

@@ -358,7 +358,7 @@ namespace SuperMap.Desktop.UI
             //
             this.m_textBoxWithButtonSrcFormFile.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxWithButtonSrcFormFile.Description = "";
-            this.m_textBoxWithButtonSrcFormFile.FileDialogType = SuperMap.Desktop.FileDialogType.Open;
+            this.m_textBoxWithButtonSrcFormFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_textBoxWithButtonSrcFormFile.Filter = "";
             this.m_textBoxWithButtonSrcFormFile.InitialDirectory = null;
             this.m_textBoxWithButtonSrcFormFile.Location = new System.Drawing.Point(134, 75);
@@ -466,7 +466,7 @@ namespace SuperMap.Desktop.UI
             //
             this.m_textBoxWithButtonTarFromFile.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxWithButtonTarFromFile.Description = "";
-            this.m_textBoxWithButtonTarFromFile.FileDialogType = SuperMap.Desktop.FileDialogType.Open;
+            this.m_textBoxWithButtonTarFromFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_textBoxWithButtonTarFromFile.Filter = "";
             this.m_textBoxWithButtonTarFromFile.InitialDirectory = null;
             this.m_textBoxWithButtonTarFromFile.Location = new System.Drawing.Point(134, 75);

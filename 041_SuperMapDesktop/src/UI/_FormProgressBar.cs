@@ -271,7 +271,7 @@ namespace SuperMap.Desktop.UI
             this.m_isFormLoaded = false;
             // ShowDialog runs on this new thread, so the form's handle and message loop belong to
             // it. Calls from other threads have to marshal, as Close() does.
-            System.Threading.Thread thread = CommonToolkit.ThreadWrap.CreateThread(new System.Threading.ThreadStart(ShowProgress));
+            System.Threading.Thread thread = global::SuperMap.Desktop.CommonToolkit.ThreadWrap.CreateThread(new System.Threading.ThreadStart(ShowProgress));
             thread.Start();
         }
 

@@ -166,7 +166,7 @@ namespace SuperMap.Desktop.UI
         public _FormWorkspaceSaveTip()
         {
             this.InitializeComponent();
-            this.Text = SuperMap.Desktop.CommonToolkit.CommonToolkit.GetMessageBoxTitle();
+            this.Text = SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle();
             this.m_labelInfo.Text = SuperMap.Desktop.Properties.CoreResources.String_WorkspaceSave_Confirm;
             this.m_buttonOK.Text = SuperMap.Desktop.Properties.Resources.String_Button_OK;
             this.m_buttonCancle.Text = SuperMap.Desktop.Properties.Resources.String_Button_Cancel;

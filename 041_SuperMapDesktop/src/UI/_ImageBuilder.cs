@@ -281,7 +281,7 @@ namespace SuperMap.Desktop.UI
 			
 			try
 			{
-				int imageIndex = ImageWrap.GetDatasetImageIndexByType(dtType);
+				int imageIndex = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dtType);
                 // An index outside the image list throws. The catch then builds a blank
                 // unknown-type image.
                 image__1 = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[imageIndex];

@@ -295,7 +295,7 @@ namespace SuperMap.Desktop.UI
                 if (this.m_layer is Layer)
                 {
                     DatasetVector datasetVector = (this.m_layer as Layer).Dataset as DatasetVector;
-                    JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
+                    JoinItems joinItems = global::SuperMap.Desktop.CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
 
                     List<string> joinNames = null;
                     recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(datasetVector, true, joinItems, ref joinNames);
