@@ -95,7 +95,7 @@ namespace SuperMap.Desktop
                 // Only user edits in the focused box count. An end value below the begin value is
                 // rejected here, so the clamp below never runs; the Validated handler later
                 // restores the stored maximum.
-                if (this.m_textBoxEndValue.Focused && this.m_textBoxEndValue.CurrentErrorType == UI.TextBoxNumeric.ValueErrorType.NoError && this.m_textBoxEndValue.Value >= this.m_minValue)
+                if (this.m_textBoxEndValue.Focused && this.m_textBoxEndValue.CurrentErrorType == UI.TextBoxNumeric.ErrorType.ET_NONE && this.m_textBoxEndValue.Value >= this.m_minValue)
                 {
                     this.m_maxValue = this.m_textBoxEndValue.Value;
 
@@ -127,7 +127,7 @@ namespace SuperMap.Desktop
                 // Unlike the end box, a begin value above the end is accepted and pushes the end
                 // up. Example: range 2..5, typing 8 gives 8..8, raising MaxValueChanged before
                 // MinValueChanged.
-                if (this.m_textBoxBeginValue.Focused && this.m_textBoxBeginValue.CurrentErrorType == UI.TextBoxNumeric.ValueErrorType.NoError)
+                if (this.m_textBoxBeginValue.Focused && this.m_textBoxBeginValue.CurrentErrorType == UI.TextBoxNumeric.ErrorType.ET_NONE)
                 {
                     this.m_minValue = this.m_textBoxBeginValue.Value;
                     if (this.m_minValue > this.m_maxValue)
@@ -160,7 +160,7 @@ namespace SuperMap.Desktop
                 // On leaving the end box, an invalid or rejected entry is replaced by the last
                 // accepted maximum. Example: range 3..10, typing 1 leaves the box showing 10
                 // again.
-                if (this.m_textBoxEndValue.CurrentErrorType != UI.TextBoxNumeric.ValueErrorType.NoError)
+                if (this.m_textBoxEndValue.CurrentErrorType != UI.TextBoxNumeric.ErrorType.ET_NONE)
                 {
                     this.m_textBoxEndValue.Value = this.m_maxValue;
                 }
@@ -181,7 +181,7 @@ namespace SuperMap.Desktop
             {
                 // The begin box is only reset on an error, since every valid entry has already
                 // been stored as the minimum.
-                if (this.m_textBoxBeginValue.CurrentErrorType != UI.TextBoxNumeric.ValueErrorType.NoError)
+                if (this.m_textBoxBeginValue.CurrentErrorType != UI.TextBoxNumeric.ErrorType.ET_NONE)
                 {
                     this.m_textBoxBeginValue.Value = this.m_minValue;
                 }

@@ -291,7 +291,7 @@ namespace SuperMap.Desktop
 					}
 					else if (!string.IsNullOrEmpty(tooltip))
 					{
-						item.Tip.HeaderText = UndefinedWrap.RemoveTipHeaderPuncta(xmlCommand.Label);
+						item.Tip.HeaderText = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(xmlCommand.Label);
 					}
 					if (!string.IsNullOrEmpty(tooltip))
 					{
@@ -358,12 +358,12 @@ namespace SuperMap.Desktop
 			// SuperTipSettings and removes header punctuation in both branches.
 			if (!b.Equals(""))
 			{
-				string label = UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
+				string label = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
 				command.SuperTipSettings.HeaderText = label + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_Start + b + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_End;
 			}
 			else if (!d.Equals(""))
 			{
-				command.SuperTipSettings.HeaderText = UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
+				command.SuperTipSettings.HeaderText = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
 			}
 			if (!d.Equals(""))
 			{

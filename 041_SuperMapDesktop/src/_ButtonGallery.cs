@@ -387,13 +387,13 @@ namespace SuperMap.Desktop
             // screen tip; otherwise a header is set only when screen tip text exists.
             if (!keystring.Equals(""))
             {
-                string headerText = UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
+                string headerText = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
 
                 command.SuperTipSettings.HeaderText = headerText + Properties.CoreResources.String_ShortCutString_Start + keystring + Properties.CoreResources.String_ShortCutString_End;
             }
             else if (!screenTipText.Equals(""))
             {
-                command.SuperTipSettings.HeaderText = UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
+                command.SuperTipSettings.HeaderText = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
             }
 
             if (!screenTipText.Equals(""))

@@ -830,6 +830,12 @@ namespace SuperMap.Desktop
                 return result;
             }
             #endregion
+
+            /// <summary>
+            /// The file extensions of a file datasource and of its companion file.
+            /// </summary>
+            internal const string UDBExt = ".udb";
+            internal const string UDDExt = ".udd";
         }
 
         #endregion

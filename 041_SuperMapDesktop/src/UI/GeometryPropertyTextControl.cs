@@ -1120,7 +1120,7 @@ namespace SuperMap.Desktop.UI
                     // The map height is written only when the conversion gives a non-zero height
                     // and the size box reports a correct format. Otherwise the style keeps its old
                     // height.
-                    if (mapFontHeight != 0 && m_comboBoxSize.CurrentErrorType == ComboBoxNumeric.ErrorType.CorrectFormat)
+                    if (mapFontHeight != 0 && m_comboBoxSize.CurrentErrorType == ComboBoxNumeric.ErrorType.ET_NONE)
                     {
                         m_initial = true;
 
@@ -1590,7 +1590,7 @@ namespace SuperMap.Desktop.UI
             {
                 // Apply follows only the size box's format state. Other field errors enable and
                 // disable Apply in their own handlers.
-                if (this.m_comboBoxSize.CurrentErrorType != ComboBoxNumeric.ErrorType.CorrectFormat)
+                if (this.m_comboBoxSize.CurrentErrorType != ComboBoxNumeric.ErrorType.ET_NONE)
                 {
                     this.m_customizeButtonApply.Enabled = false;
                 }

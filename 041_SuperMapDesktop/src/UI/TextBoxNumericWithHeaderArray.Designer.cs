@@ -248,7 +248,7 @@ namespace SuperMap.Desktop.UI
                 bool result = false;
                 for (int i = 0; i < m_controls.Count; i++)
                 {
-                    if (m_controls[i].ErrorType != TextBoxNumericWithHeader.NumericTextError.None)
+                    if (m_controls[i].ErrorType != TextBoxNumeric.ErrorType.ET_NONE)
                     {
                         result = true;
                         break;

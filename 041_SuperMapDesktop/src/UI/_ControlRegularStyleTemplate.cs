@@ -516,16 +516,16 @@ namespace SuperMap.Desktop.UI
                 switch (symbolType)
                 {
                     case _SymbolType.Fill:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoRegion);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoRegion);
                         break;
                     case _SymbolType.Line:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoLine);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoLine);
                         break;
                     case _SymbolType.Marker:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoPoint);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoPoint);
                         break;
                     case _SymbolType.Text:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoText);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoText);
                         break;
                     default:
                         break;

@@ -195,7 +195,7 @@ namespace SuperMap.Desktop.UI
                         // reports no error. A parse exception skips CheckOkEnabled, because the
                         // handler swallows it.
                         uint intervalColorCount = uint.Parse(this.m_textBoxIntervalColorCount.Text);
-                        if (this.m_textBoxIntervalColorCount.CurrentErrorType == NumericErrorType.NET_NONE)
+                        if (this.m_textBoxIntervalColorCount.CurrentErrorType == TextBoxNumeric.ErrorType.ET_NONE)
                         {
                             m_tempColorScheme.IntervalColorCount = intervalColorCount;
                             UpdateColorRampPreview();
@@ -682,7 +682,7 @@ namespace SuperMap.Desktop.UI
             // and no error showing on either the count box or the path box.
             this.m_buttonOk.Enabled = (m_dataGridView.Rows.Count > 1
                 && this.m_textBoxSaveSchemeMatchFile.Text.Length != 0
-                && this.m_textBoxIntervalColorCount.CurrentErrorType == NumericErrorType.NET_NONE)
+                && this.m_textBoxIntervalColorCount.CurrentErrorType == TextBoxNumeric.ErrorType.ET_NONE)
                 && bNoError(m_textBoxIntervalColorCount)
                 && bNoError(m_textBoxSaveSchemeMatchFile);
         }

@@ -607,7 +607,7 @@ namespace SuperMap.Desktop.UI
 			{
 				// Conversion needs both systems and source X and Y values that pass validation.
 				// Every path that changes a system or the input rechecks this.
-				if (m_sourcePrjCoordSys != null && m_targetPrjCoordSys != null && m_textBoxSrcX.CurrentErrorType == TextBoxNumeric.ErrorType.Normal && m_textBoxSrcY.CurrentErrorType == TextBoxNumeric.ErrorType.Normal)
+				if (m_sourcePrjCoordSys != null && m_targetPrjCoordSys != null && m_textBoxSrcX.CurrentErrorType == TextBoxNumeric.ErrorType.ET_NONE && m_textBoxSrcY.CurrentErrorType == TextBoxNumeric.ErrorType.ET_NONE)
 				{
 					m_buttonConversion.Enabled = true;
 				}

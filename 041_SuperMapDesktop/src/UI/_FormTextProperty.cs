@@ -272,7 +272,7 @@ namespace SuperMap.Desktop.UI
 
                             // The height box and the preview change only when the size box reports
                             // no range error. The sample keeps its last valid height otherwise.
-                            if (this.m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.NoError)
+                            if (this.m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.ET_NONE)
                             {
                                 m_errorProvider.Clear();
                                 // This keeps the height box in step with the ratio: size 12 gives
@@ -816,7 +816,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                this.m_buttonOk.Enabled = m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.NoError
+                this.m_buttonOk.Enabled = m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.ET_NONE
                     && string.IsNullOrEmpty(m_errorProvider.GetError(m_numericUpDownFontHeight));
             }
             catch (Exception ec)

@@ -325,7 +325,7 @@ namespace SuperMap.Desktop.UI
             {
                 // OK is enabled only when the font size passes the combo box's range check and the
                 // height box has no error text.
-                m_buttonOk.Enabled = m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.Passed && string.IsNullOrEmpty(m_errorProvider.GetError(m_numericUpDownFontHeight));
+                m_buttonOk.Enabled = m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.ET_NONE && string.IsNullOrEmpty(m_errorProvider.GetError(m_numericUpDownFontHeight));
             }
             catch (Exception ex)
             {
