@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
 
         void m_function_FunctionCompleted(object sender, FunctionCompletedEventArgs e)
         {
-            if (e.CompletedState == FunctionCompletedState.Finished)
+            if (e.CompletedState == FunctionCompletedState.Success)
             {
                 // Finished sets the bar to 100 and Cancelled sets it to 0. Any other state leaves
                 // the display unchanged.
@@ -40,7 +40,7 @@ namespace SuperMap.Desktop
                 // message.
                 m_formTaskManager.NotifyIcom.ShowBalloonTip(1000, m_function.Name + "执行成功。", m_function.Name + "执行成功。", ToolTipIcon.None);
             }
-            else if (e.CompletedState == FunctionCompletedState.Cancelled)
+            else if (e.CompletedState == FunctionCompletedState.Cancel)
             {
                 InvokeRefresh(e.Function.Name + "操作已取消。",  0);
             }

@@ -14,7 +14,10 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 仅仅放一行控件或图片
         /// </summary>
-        None = 4
+        None = 4,
+        // The control box modes part 041's forms switch between.
+        Custom,
+        Theme
     }
 
     /// <summary>
@@ -140,7 +143,10 @@ namespace SuperMap.Desktop
         Running,
         ReadyAndRun,
         ReadyAndTrue,
-        Cancel
+        Cancel,
+        Executing,
+        Finished,
+        Lose
     }
     /// <summary>
     /// 运算符类型
@@ -255,7 +261,8 @@ namespace SuperMap.Desktop
         // The process container's node kinds.
         Process,
         Data,
-        System
+        System,
+        Node
     }
 
     /// <summary>

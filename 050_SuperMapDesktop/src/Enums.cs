@@ -87,7 +87,9 @@ namespace SuperMap.Desktop
         /// </summary>
         ButtonDropDown = 0,
         Button,
-        Separator
+        Separator,
+        // A bar of items inside the drop-down (part 041's drop-down item collection).
+        ItemBar
     }
 
     /// <summary>
@@ -96,7 +98,10 @@ namespace SuperMap.Desktop
     internal enum ButtonDropDownMode
     {
         SplitBoundsClicked,
-        ClientBoundsClicked
+        ClientBoundsClicked,
+        // The modes part 041's drop-down button sets: a button with a menu arrow, or a menu alone.
+        ButtonAndMenu,
+        MenuOnly
     }
 
     /// <summary>

@@ -145,7 +145,8 @@ namespace SuperMap.Desktop.UI
     internal enum OptionType
     {
         SetSymbolStyle,
-        SetSelectionStyle
+        SetSelectionStyle,
+        SetThemeItemStyle
     }
 
     internal enum ProgressFormAction

@@ -351,7 +351,7 @@ namespace SuperMap.Desktop.UI
 				{
 					result = new Rectangle(10, base.ClientRectangle.Height / 2 - 5, width, 10);
 				}
-				else if (this.m_axisSituation == _AxisSituation.top)
+				else if (this.m_axisSituation == _AxisSituation.Top)
 				{
 					result = new Rectangle(10, 5, width, 10);
 				}

@@ -118,13 +118,13 @@ namespace SuperMap.Desktop.UI
                     UserConfig.IsAutoLogin = this.m_checkBoxAutoLogin.Checked;
                     UserConfig.SaveToFile();
                 }
-                else if (respondMessage.StateCode == StateCode.UserNameNotExist)
+                else if (respondMessage.StateCode == StateCode.UserNoExisting)
                 {
                     this.m_errorProvider.Clear();
                     this.m_errorProvider.SetError(this.m_textBoxUserName, respondMessage.Message);
                     Application.ActiveApplication.Output.Output(respondMessage.Message);
                 }
-                else if (respondMessage.StateCode == StateCode.PasswordWrong)
+                else if (respondMessage.StateCode == StateCode.ErrorPassword)
                 {
                     this.m_errorProvider.Clear();
                     this.m_errorProvider.SetError(this.m_textBoxPassword, respondMessage.Message);
