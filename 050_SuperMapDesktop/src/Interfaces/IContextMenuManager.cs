@@ -8,5 +8,7 @@ namespace SuperMap.Desktop
     public interface IContextMenuManager
     {
         int Count { get; }
+        IContextMenu this[string id] { get; }
+        IContextMenu this[int index] { get; }
     }
 }

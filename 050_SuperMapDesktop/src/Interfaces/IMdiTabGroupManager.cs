@@ -10,5 +10,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IMdiChildTab FindMdiTab(global::System.Windows.Forms.Form childForm);
         void NewMdiTabGroup();
         int Count { get; }
+        IMdiTabGroup this[int index] { get; }
     }
 }

@@ -8,5 +8,7 @@ namespace SuperMap.Desktop
     public interface IRecentFileManager
     {
         int Count { get; }
+        IRecentFileGroup this[string groupTitle] { get; }
+        IRecentFileGroup this[int index] { get; }
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IStatusBarManager
     {
+        IStatusBar this[int index] { get; }
+        IStatusBar this[string formClassName] { get; }
     }
 }
