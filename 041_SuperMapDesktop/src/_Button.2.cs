@@ -51,9 +51,9 @@ namespace SuperMap.Desktop
                 {
                     Style = this.m_xmlRibbonCommand.Style;
                 }
-                if (SizeStyle != this.m_xmlRibbonCommand.SizeMode)
+                if (SizeStyle != (SizeStyle)this.m_xmlRibbonCommand.SizeMode)
                 {
-                    SizeStyle = this.m_xmlRibbonCommand.SizeMode;
+                    SizeStyle = (SizeStyle)this.m_xmlRibbonCommand.SizeMode;
                 }
             }
             catch (Exception exception)

@@ -232,7 +232,7 @@ namespace SuperMap.Desktop
 			}
 			this.LargeImage = xmlRibbonCommand.LargeImage;
 			this.Style = xmlRibbonCommand.Style;
-			this.SizeStyle = xmlRibbonCommand.SizeMode;
+			this.SizeStyle = (SizeStyle)xmlRibbonCommand.SizeMode;
 			XMLRibbonButton ribbonCommand = this.m_xmlRibbonCommand;
 			// The action must be built after the visual state is set, because it receives this
 			// button.

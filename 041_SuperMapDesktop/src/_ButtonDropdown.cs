@@ -396,7 +396,7 @@ namespace SuperMap.Desktop
 
             this.LargeImage = xmlRibbonCommand.LargeImage;
 
-            this.SizeStyle = xmlRibbonCommand.SizeMode;
+            this.SizeStyle = (SizeStyle)xmlRibbonCommand.SizeMode;
             base.Visible = xmlRibbonCommand.Visible;
             this.AutoChangeAction = xmlRibbonCommand.AutoChangeAction;
             // A drop-down nested inside another drop-down is always forced to the plain DropDown
@@ -742,9 +742,9 @@ namespace SuperMap.Desktop
                 }
 
                 // 设置按钮的样式
-                if (this.SizeStyle != m_xmlRibbonCommand.SizeMode)
+                if (this.SizeStyle != (SizeStyle)m_xmlRibbonCommand.SizeMode)
                 {
-                    this.SizeStyle = m_xmlRibbonCommand.SizeMode;
+                    this.SizeStyle = (SizeStyle)m_xmlRibbonCommand.SizeMode;
                 }
             }
             catch (Exception exception)

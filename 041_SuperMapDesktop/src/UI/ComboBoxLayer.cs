@@ -66,7 +66,7 @@ namespace SuperMap.Desktop.UI {
 					e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 					e.Graphics.FillRectangle(new System.Drawing.SolidBrush(e.BackColor), e.Bounds);
 					Layer layer = this.ItemObjectToLayer(base.Items[e.Index] as ComboBoxItem);
-					System.Drawing.Image image = this._ImageBuilder.BuildImage(layer);
+					System.Drawing.Image image = _ImageBuilder.BuildImage(layer);
 					System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle();
 					rectangle.Location = new System.Drawing.Point(e.Bounds.Location.X, e.Bounds.Location.Y);
 					// The icon is drawn as a square whose side is the item height, so a 20-pixel

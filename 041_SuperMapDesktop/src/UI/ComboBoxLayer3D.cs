@@ -101,7 +101,7 @@ namespace SuperMap.Desktop.UI
 
                     Layer3DDataset layer = this.ItemObjectToLayer(this.Items[e.Index] as ComboBoxItem);
 
-                    Image image = this._ImageBuilder.BuildImage(layer);
+                    Image image = _ImageBuilder.BuildImage(layer);
                     Rectangle rect = new Rectangle();
                     rect.Location = new Point(e.Bounds.Location.X, e.Bounds.Location.Y);
                     // The icon is a square whose side equals the item height. For a 16-pixel row

@@ -95,11 +95,11 @@ namespace SuperMap.Desktop.UI
         {
             if (register)
             {
-                Application.Idle += new EventHandler(this.Application_Idle);
+                System.Windows.Forms.Application.Idle += new EventHandler(this.Application_Idle);
             }
             else
             {
-                Application.Idle -= new EventHandler(this.Application_Idle);
+                System.Windows.Forms.Application.Idle -= new EventHandler(this.Application_Idle);
             }
         }
         private void Application_Idle(object sender, EventArgs e)
