@@ -206,6 +206,24 @@ namespace SuperMap.Desktop.UI
 		}
 
 		/// <summary>
+		/// The look of the inner Janus bar; without one (design time) it reads as the default.
+		/// </summary>
+		public Janus.Windows.UI.VisualStyle VisualStyle
+		{
+			get
+			{
+				return this.m_uiProgressBar != null ? this.m_uiProgressBar.VisualStyle : default(Janus.Windows.UI.VisualStyle);
+			}
+			set
+			{
+				if (this.m_uiProgressBar != null)
+				{
+					this.m_uiProgressBar.VisualStyle = value;
+				}
+			}
+		}
+
+		/// <summary>
 		/// UIProgressBar 默认构造函数
 		/// </summary>
 		public UIProgressBar()
