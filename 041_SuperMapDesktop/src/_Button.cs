@@ -232,7 +232,7 @@ namespace SuperMap.Desktop
 			}
 			this.LargeImage = xmlRibbonCommand.LargeImage;
 			this.Style = xmlRibbonCommand.Style;
-			this.SizeStyle = xmlRibbonCommand.SizeMode;
+			this.SizeStyle = (SizeStyle)xmlRibbonCommand.SizeMode;
 			XMLRibbonButton ribbonCommand = this.m_xmlRibbonCommand;
 			// The action must be built after the visual state is set, because it receives this
 			// button.
@@ -291,7 +291,7 @@ namespace SuperMap.Desktop
 					}
 					else if (!string.IsNullOrEmpty(tooltip))
 					{
-						item.Tip.HeaderText = UndefinedWrap.RemoveTipHeaderPuncta(xmlCommand.Label);
+						item.Tip.HeaderText = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(xmlCommand.Label);
 					}
 					if (!string.IsNullOrEmpty(tooltip))
 					{
@@ -300,7 +300,7 @@ namespace SuperMap.Desktop
 						tooltip = tooltip.Replace(@"\r", "\r");
 						tooltip = tooltip.Replace(@"\n", "\n");
 						item.Tip.Text = tooltip;
-						item.Tip.Image = ImageWrap.GetBitmapFromPath(xmlCommand.TooltipImageFile);
+						item.Tip.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(xmlCommand.TooltipImageFile);
 					}
 				}
 			}
@@ -358,19 +358,19 @@ namespace SuperMap.Desktop
 			// SuperTipSettings and removes header punctuation in both branches.
 			if (!b.Equals(""))
 			{
-				string label = UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
+				string label = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
 				command.SuperTipSettings.HeaderText = label + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_Start + b + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_End;
 			}
 			else if (!d.Equals(""))
 			{
-				command.SuperTipSettings.HeaderText = UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
+				command.SuperTipSettings.HeaderText = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
 			}
 			if (!d.Equals(""))
 			{
 				d = d.Replace(@"\r", "\r");
 				d = d.Replace(@"\n", "\n");
 				command.SuperTipSettings.Text = d;
-				command.SuperTipSettings.Image = ImageWrap.GetBitmapFromPath(itemNode.GetAttribute("screenTipImage"));
+				command.SuperTipSettings.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(itemNode.GetAttribute("screenTipImage"));
 			}
 		}
 
@@ -413,10 +413,10 @@ namespace SuperMap.Desktop
 					btnItem.SizeStyle = SizeStyle.Small;
 				}
 				string image = itemNode.GetAttribute("image");
-				btnItem.Image = ImageWrap.GetBitmapFromPath(image);
+				btnItem.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(image);
 				// The large image is found by naming convention, so "a.png" becomes "a.large.png".
 				string path = Path.ChangeExtension(image, ".large" + Path.GetExtension(image));
-				btnItem.LargeImage = ImageWrap.GetBitmapFromPath(path);
+				btnItem.LargeImage = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(path);
 				if (itemNode.GetAttribute("checkState").ToLower().Equals("true"))
 				{
 					btnItem.CheckState = CheckState.Checked;

@@ -396,7 +396,7 @@ namespace SuperMap.Desktop
 
             this.LargeImage = xmlRibbonCommand.LargeImage;
 
-            this.SizeStyle = xmlRibbonCommand.SizeMode;
+            this.SizeStyle = (SizeStyle)xmlRibbonCommand.SizeMode;
             base.Visible = xmlRibbonCommand.Visible;
             this.AutoChangeAction = xmlRibbonCommand.AutoChangeAction;
             // A drop-down nested inside another drop-down is always forced to the plain DropDown
@@ -602,12 +602,12 @@ namespace SuperMap.Desktop
                 }
 
                 string imageFileName = itemNode.GetAttribute("image");
-                btnDropdown.Image = CommonToolkit.ImageWrap.GetBitmapFromPath(imageFileName);
+                btnDropdown.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(imageFileName);
 
                 // The large image sits beside the small one with ".large" before the extension:
                 // "a.png" gives "a.large.png".
                 string largeImageFileName = Path.ChangeExtension(imageFileName, ".large" + Path.GetExtension(imageFileName));
-                btnDropdown.LargeImage = CommonToolkit.ImageWrap.GetBitmapFromPath(largeImageFileName);
+                btnDropdown.LargeImage = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(largeImageFileName);
 
                 if (itemNode.GetAttribute("checkState").Equals("true", StringComparison.CurrentCultureIgnoreCase))
                 {
@@ -742,9 +742,9 @@ namespace SuperMap.Desktop
                 }
 
                 // 设置按钮的样式
-                if (this.SizeStyle != m_xmlRibbonCommand.SizeMode)
+                if (this.SizeStyle != (SizeStyle)m_xmlRibbonCommand.SizeMode)
                 {
-                    this.SizeStyle = m_xmlRibbonCommand.SizeMode;
+                    this.SizeStyle = (SizeStyle)m_xmlRibbonCommand.SizeMode;
                 }
             }
             catch (Exception exception)

@@ -14,7 +14,10 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 仅仅放一行控件或图片
         /// </summary>
-        None = 4
+        None = 4,
+        // The control box modes part 041's forms switch between.
+        Custom,
+        Theme
     }
 
     /// <summary>
@@ -134,7 +137,16 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 执行失败
         /// </summary>
-        Fail = 5
+        Fail = 5,
+        // The states the process container's nodes pass through.
+        NotReady,
+        Running,
+        ReadyAndRun,
+        ReadyAndTrue,
+        Cancel,
+        Executing,
+        Finished,
+        Lose
     }
     /// <summary>
     /// 运算符类型
@@ -245,7 +257,12 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 连接线
         /// </summary>
-        Link
+        Link,
+        // The process container's node kinds.
+        Process,
+        Data,
+        System,
+        Node
     }
 
     /// <summary>
@@ -385,7 +402,15 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 浮点型
         /// </summary>
-        Double
+        Double,
+        // The names the text boxes and combo boxes read for the same three types.
+        String = Normal,
+        StringType = Normal,
+        Int = Integer,
+        IntValue = Integer,
+        IntegerType = Integer,
+        DoubleType = Double,
+        DoubleValue = Double
     }
 
     /// <summary>

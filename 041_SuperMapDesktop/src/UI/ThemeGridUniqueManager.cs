@@ -9,6 +9,7 @@ using System.Drawing;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 
 namespace SuperMap.Desktop.UI
@@ -331,7 +332,7 @@ namespace SuperMap.Desktop.UI
                     if (rtVisible.Contains(p))
                     {
                         //弹出颜色选择
-                        SuperMap.Desktop.ColorDropDown2 col = new ColorDropDown2(true);                        
+                        SuperMap.Desktop.UI.ColorDropDown2 col = new ColorDropDown2(true);                        
                         // The SelectedColorChanged handler reads the target row from CurrentCell,
                         // not from Tag, to choose between DefaultColor and an item.
                         col.Tag = item;
@@ -636,7 +637,7 @@ namespace SuperMap.Desktop.UI
                     item = this.m_themeGridUnique[row.Index - 1];
                     color = item.Color;
                 } 
-                SuperMap.Desktop.ColorDropDown2 col = new ColorDropDown2(true);                
+                SuperMap.Desktop.UI.ColorDropDown2 col = new ColorDropDown2(true);                
                 col.SelectedColor = color;
                 col.SelectedColorChanged += new EventHandler(colorDropDown_SelectedColorChanged_ButtonColor);
                 col.Show(Cursor.Position);

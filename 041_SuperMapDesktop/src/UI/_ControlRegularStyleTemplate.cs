@@ -12,6 +12,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Layout;
 using SuperMap.Mapping;
+using EditType = SuperMap.Data.EditType;
 using Resources = SuperMap.Data.Resources;
 namespace SuperMap.Desktop.UI
 {
@@ -515,16 +516,16 @@ namespace SuperMap.Desktop.UI
                 switch (symbolType)
                 {
                     case _SymbolType.Fill:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoRegion);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoRegion);
                         break;
                     case _SymbolType.Line:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoLine);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoLine);
                         break;
                     case _SymbolType.Marker:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoPoint);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoPoint);
                         break;
                     case _SymbolType.Text:
-                        title = CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoText);
+                        title = global::SuperMap.Desktop.CommonToolkit.UndefinedWrap.GetStyleTemplateString(SuperMap.Data.GeometryType.GeoText);
                         break;
                     default:
                         break;
