@@ -20,7 +20,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             // Uses EnableForGeometry, unlike the line width item, which uses EnableForSelection.
-            EnableType = _StyleCtrlAction.EnableType.EnableForGeometry;
+            EnableType = _StyleCtrlAction.EnableType.Region;
 
             m_funID = FunctionID.LayoutFillColor;
         }
@@ -102,7 +102,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillBackOpaque(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.EnableForGeometry;
+            EnableType = _StyleCtrlAction.EnableType.Region;
 
             m_funID = FunctionID.LayoutFillBackOpaque;
         }
@@ -200,7 +200,7 @@ namespace SuperMap.Desktop
                 // If Caller is not an IComboBox, the exception is swallowed here and EnableType
                 // and m_funID are not set.
                 combobox.TextType = TextType.Double;
-                EnableType = _StyleCtrlAction.EnableType.EnableForSelection;
+                EnableType = _StyleCtrlAction.EnableType.Line;
 
                 m_funID = FunctionID.LayoutLineWidth;
             }

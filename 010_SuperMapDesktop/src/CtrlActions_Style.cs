@@ -21,9 +21,9 @@ namespace SuperMap.Desktop
 		{
 			// Both EnableType and GeometryType are set, so the base template action applies only
 			// to line geometries.
-			this.EnableType = EnableType.Line;
+			this.EnableType = _StyleCtrlAction.EnableType.Line;
 			this.GeometryType = GeometryType.GeoLine;
-			m_funID = FunctionIDs.SetToLineDirectlyAction;
+			m_funID = FunctionID.SetToLineDirectlyAction;
 		}
 	}
 	#endregion
@@ -40,8 +40,8 @@ namespace SuperMap.Desktop
             :
             base(caller, formClass)
         {
-            this.EnableType = EnableType.Marker;
-            m_funID = FunctionIDs.PointColorAction;
+            this.EnableType = _StyleCtrlAction.EnableType.Point;
+            m_funID = FunctionID.PointColorAction;
         }
 
         /// <summary>

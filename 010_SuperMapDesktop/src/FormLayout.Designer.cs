@@ -9,7 +9,6 @@ using System.ComponentModel;
 using DesktopResources = SuperMap.Desktop.Properties.LayoutViewResources;
 using Rectangle = SuperMap.Data.Rectangle2D;
 using Action = SuperMap.UI.Action;
-using SuperMap.Desktop.Core.Windows;
 
 namespace SuperMap.Desktop
 {
@@ -130,7 +129,7 @@ namespace SuperMap.Desktop
                     this.GeometryPropertyManager.ShowGeometryProperty(true);
                 }
 
-                if (Application.ActiveApplication.MainForm.MdiFormType == MdiFormType.TableLayout)
+                if (Application.ActiveApplication.MainForm.MdiFormType == MdiFormType.MdiTab)
                 {
                     this.BringToFront();
                 }
@@ -146,7 +145,7 @@ namespace SuperMap.Desktop
             try
             {
                 FormBase formBase = Application.ActiveApplication.MainForm.FormManager.ActiveForm as FormBase;
-                if (Application.ActiveApplication.MainForm.MdiFormType != MdiFormType.TableLayout)
+                if (Application.ActiveApplication.MainForm.MdiFormType != MdiFormType.MdiTab)
                 {
                     IDockBar dockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_MapLayoutPropertyContainer)];
                     if (dockBar != null && dockBar.Visible)
@@ -215,7 +214,7 @@ namespace SuperMap.Desktop
                 object fileData = e.Data.GetData(DataFormats.FileDrop);
                 // 打开工作环境
                 WorkspaceTreeDragData dragData = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
-                if (dragData != null && (dragData.DataType == WorkspaceType.WorkspaceConnection || (dragData.DataType & WorkspaceType.Node) != 0 || dragData.DataType == WorkspaceType.Workspace || dragData.DataType == WorkspaceType.WorkspaceFolder))
+                if (dragData != null && (dragData.DataType == WorkspaceTreeNodeDataType.WorkspaceConnection || (dragData.DataType & WorkspaceTreeNodeDataType.Node) != 0 || dragData.DataType == WorkspaceTreeNodeDataType.Workspace || dragData.DataType == WorkspaceTreeNodeDataType.WorkspaceFolder))
                 {
                     SuperMap.Desktop.UI.CommonToolkit.OpenWorkspaceTreeDragData(dragData);
                     this.Cursor = Cursors.Default;
@@ -277,7 +276,7 @@ namespace SuperMap.Desktop
             {
                 //加载文件名和文件夹
                 WorkspaceTreeDragData dragData = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
-                if (dragData != null && dragData.DataType == WorkspaceType.Workspace)
+                if (dragData != null && dragData.DataType == WorkspaceTreeNodeDataType.Workspace)
                 {
                     e.Effect = DragDropEffects.Move;
                 }

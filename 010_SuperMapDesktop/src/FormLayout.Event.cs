@@ -10,7 +10,6 @@ using SuperMap.Desktop.Properties;
 using Rectangle = SuperMap.Data.Rectangle2D;
 using DesktopResources = SuperMap.Desktop.Properties.LayoutViewResources;
 using Action = SuperMap.UI.Action;
-using SuperMap.Desktop.Core.Windows;
 
 namespace SuperMap.Desktop
 {
@@ -892,13 +891,13 @@ namespace SuperMap.Desktop
 
         /// <summary>
         /// Maps the current layout action to the usage-statistics ID. Actions not listed give
-        /// FunctionID.Null.
+        /// FunctionID.None.
         /// </summary>
         private FunctionID FunctionID
         {
             get
             {
-                SuperMap.Desktop.FunctionID functionID = SuperMap.Desktop.FunctionID.Null;
+                SuperMap.Desktop.FunctionID functionID = SuperMap.Desktop.FunctionID.None;
                 switch (this.m_mapLayoutControl.LayoutAction)
                 {
                     case Action.CreateGrids:

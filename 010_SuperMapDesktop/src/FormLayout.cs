@@ -9,7 +9,6 @@ using SuperMap.UI;
 using System.ComponentModel;
 using DesktopResources = SuperMap.Desktop.Properties.LayoutViewResources;
 using Rectangle = SuperMap.Data.Rectangle2D;
-using SuperMap.Desktop.Core.Windows;
 
 namespace SuperMap.Desktop
 {

@@ -287,7 +287,7 @@ namespace SuperMap.Desktop
 
                 SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
                 this.m_recentlySymbolPicker.Resources = resources;
-                this.m_recentlySymbolPicker.SymbolType = _SymbolType.LinSymbol;
+                this.m_recentlySymbolPicker.SymbolType = _SymbolType.Line;
 
                 if (geoStyle != null)
                 {

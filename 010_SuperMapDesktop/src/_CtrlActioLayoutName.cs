@@ -2,16 +2,9 @@ using System;
 using SuperMap.Data;
 using SuperMap.Layout;
 using SuperMap.Desktop.Properties;
-using SuperMap.ToolKit.UI.Action;
 using System.Windows.Forms;
-using SuperMap.Desktop.FormMap;
 using SuperMap.UI;
-using SuperMap.Desktop.Platform.DataProvider.DataItem;
-using SuperMap.Desktop.UI.Controls;
-using SuperMap.Desktop.UI.Docking;
-using SuperMap.Desktop.UI.Controls.DataControl;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Toolkit;
 
 namespace SuperMap.Desktop
 {
@@ -72,7 +65,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
         }
 
@@ -94,7 +87,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
         }
 
@@ -112,7 +105,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
         }
     }

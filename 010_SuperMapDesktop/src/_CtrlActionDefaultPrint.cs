@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Dialog;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
@@ -45,7 +43,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.mapLayout_Print);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.mapLayout_Print);
             }
         }
         /// <summary>

@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
         {
             // Uses the fill-property variant of the base enable check; m_funID is the ID logged by
             // Run.
-            this.EnableType = _StyleCtrlAction.EnableType.CheckFillProperty;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
             this.m_funID = FunctionID.MapFillBackColorFuncId;
         }
 

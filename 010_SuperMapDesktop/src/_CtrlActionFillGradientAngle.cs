@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Enums;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {
@@ -17,7 +14,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillGradientAngle(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.Arc;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
             this.m_funID = FunctionID.mapLayout_Style_FillGradientAngle;
         }
 
@@ -33,7 +30,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -56,7 +53,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
 
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, this.m_funID);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, this.m_funID);
             }
         }
 
@@ -70,7 +67,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
             return style;

@@ -4,7 +4,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop;
 
@@ -36,7 +35,7 @@ namespace SuperMap.Desktop
                     item.Text = GetGradientTypeName(Convert.ToInt32(gradentTypes.GetValue(i)));
                     combox.Items.Add(item);
                 }
-                this.EnableType = _StyleCtrlAction.EnableType.GeoStyle;
+                this.EnableType = _StyleCtrlAction.EnableType.Region;
                 m_funID = FunctionID.Layout_FillGradientMode;
             }
             catch
@@ -178,7 +177,7 @@ namespace SuperMap.Desktop
             }
             catch(System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
             return style;
         }
@@ -198,7 +197,7 @@ namespace SuperMap.Desktop
             }
             catch(System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
         }
     }

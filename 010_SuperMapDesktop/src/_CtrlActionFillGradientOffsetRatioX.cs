@@ -18,7 +18,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillGradientOffsetRatioX(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.Line;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
             this.m_funID = FunctionID.FillSymbolGradientOffsetRatioX;
         }
 

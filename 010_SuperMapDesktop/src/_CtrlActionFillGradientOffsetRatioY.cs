@@ -19,7 +19,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillGradientOffsetRatioY(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.GeoSelect;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
             this.m_funID = FunctionID.FunctionID_LayoutFillGradientOffsetRatioY;
         }
         #endregion

@@ -3,14 +3,8 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
-using SuperMap.ToolKit.UI.Action;
-using SuperMap.ToolKit.UI.ActionStyle;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls.DataControl;
-using SuperMap.Desktop.Platform.DataProvider.DataItem;
-using SuperMap.Desktop.Toolkit;
 
 namespace SuperMap.Desktop
 {
@@ -23,7 +17,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillMore(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.GeoStyle;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
         }
 
         /// <summary>
@@ -38,7 +32,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
             return style;
         }
@@ -69,7 +63,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
             finally
             {

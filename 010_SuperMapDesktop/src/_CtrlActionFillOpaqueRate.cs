@@ -11,7 +11,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillOpaqueRate(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.FillEable;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
             this.m_funID = FunctionID.LayoutViewFillOpaqueRate;
         }
 

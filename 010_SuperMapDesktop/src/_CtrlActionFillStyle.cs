@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SuperMap.Desktop.Interface;
-using SuperMap.Desktop.FormControlEvents;
 
 namespace SuperMap.Desktop
 {

@@ -27,8 +27,8 @@ namespace SuperMap.Desktop
             weakHandler.RemoveDelegateCode = (weakEventHandler) => dropdown.DropDown -= weakEventHandler;
             button.DropDown += (EventHandler)weakHandler;
 
-            this.EnableType = _StyleCtrlAction.EnableType.Fill;
-            m_funID = _FunID.ButtonFillSymbol;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
+            m_funID = FunctionID.ButtonFillSymbol;
         }
 
         void m_symbolPicker_GeoStyleChanged(object sender, GeoStyleChangedEventArgs e)

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

@@ -1,5 +1,4 @@
 using System;
-using SuperMap.Desktop.Controls;
 using SuperMap.UI;
 
 namespace SuperMap.Desktop
@@ -29,7 +28,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 

@@ -3,7 +3,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop;
 namespace SuperMap.Desktop
 {

@@ -29,23 +29,23 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(_FunID.ButtonGeometryProperty);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ButtonGeometryProperty);
                 FormLayout formLayout = Application.ActiveForm as FormLayout;
                 IDockBar dockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(PropertyControl)];
                 // Only opens the panel when it is hidden; an already visible panel is left as it
                 // is.
                 if (!dockBar.Visible)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionStart(_FunID.ButtonGeometryProperty);
+                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ButtonGeometryProperty);
                     formLayout.GeometryPropertyManager.ShowGeometryProperty(true);
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(_FunID.ButtonGeometryProperty);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ButtonGeometryProperty);
                     
                 }
 
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, _FunID.ButtonGeometryProperty);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ButtonGeometryProperty);
             }
         }
         public override bool Enable()

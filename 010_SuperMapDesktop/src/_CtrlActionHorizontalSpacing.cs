@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.FormControlEvents;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Layout;
 using SuperMap.UI;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Utilities;
 using SuperMap.UI;
 
 namespace SuperMap.Desktop

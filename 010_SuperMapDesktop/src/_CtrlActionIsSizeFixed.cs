@@ -4,10 +4,8 @@ using SuperMap.Data;
 using SuperMap.Layout;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.FormMap;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {
@@ -47,7 +45,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
         }
 

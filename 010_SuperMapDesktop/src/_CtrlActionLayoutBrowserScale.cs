@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Layout;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             ITextBox textBox = caller as ITextBox;
-            textBox.TextType = TextType.Method;
+            textBox.TextType = TextType.Double;
         }
 
         public override void Run()
@@ -69,7 +69,7 @@ namespace SuperMap.Desktop
             try
             {
                 ITextBox textBox = this.Caller as ITextBox;
-                textBox.TextType = TextType.Method;
+                textBox.TextType = TextType.Double;
 
                 FormLayout fLayout = Application.ActiveForm as FormLayout;
                 textBox.Text = fLayout.MapLayoutControl.MapLayout.Center.X.ToString("F6");

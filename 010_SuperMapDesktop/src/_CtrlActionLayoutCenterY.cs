@@ -17,7 +17,7 @@ namespace SuperMap.Desktop
 		{
 
 			ITextBox itembox = caller as ITextBox;
-			itembox.TextType = TextType.Float;
+			itembox.TextType = TextType.Double;
 
 		}
 

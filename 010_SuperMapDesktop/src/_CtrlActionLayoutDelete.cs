@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 
@@ -53,7 +52,7 @@ namespace SuperMap.Desktop
                     // A node that is not a WorkspaceTreeNodeBase casts to null and throws here,
                     // which leaves the command disabled.
                     SuperMap.UI.WorkspaceTreeNodeBase node = workspaceControl.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase;
-                    if (node.NodeType == SuperMap.UI.NodeType.MapLayout)
+                    if (node.NodeType == SuperMap.UI.WorkspaceTreeNodeDataType.Layout)
                     {
                         enable = true;
                     }

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
@@ -34,7 +32,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.mapLayout_Rename);
                 WorkspaceControlManager workspaceControl = UI.CommonToolkit.GetWorkspaceManager();
                 WorkspaceTreeNodeBase node = workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase;
-                if (node.NodeType == SuperMap.UI.NodeType.MapLayout)
+                if (node.NodeType == WorkspaceTreeNodeDataType.Layout)
                 {
                     // TreeNode.BeginEdit throws unless the tree's LabelEdit is true, so it is
                     // switched on first.
@@ -44,7 +42,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.mapLayout_Rename);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.mapLayout_Rename);
             }
         }
 
@@ -58,7 +56,7 @@ namespace SuperMap.Desktop
                 // node.
                 if (workspaceContrl.SelectedNodes.Length == 1)
                 {
-                    enable = ((workspaceContrl.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase).NodeType == SuperMap.UI.NodeType.MapLayout);
+                    enable = ((workspaceContrl.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Layout);
                 }
             }
             catch

@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LayoutSaveAs);
 
-                Forms.IFormMain mainFrame = Application.ActiveApplication.MainForm as Forms.IFormMain;
+                IFormMain mainFrame = Application.ActiveApplication.MainForm as IFormMain;
 
                 WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 // Uses the first selected node; Enable allows the command only when exactly one
@@ -82,7 +82,7 @@ namespace SuperMap.Desktop
                 {
                     // Any other node type or a multiple selection leaves the command disabled.
                     isEnable = ((SuperMap.UI.WorkspaceTreeNodeBase)workspaceControl.SelectedNodes[0]).NodeType ==
-                               NodeType.LayoutNode;
+                               WorkspaceTreeNodeDataType.Layout;
                 }
             }
             catch

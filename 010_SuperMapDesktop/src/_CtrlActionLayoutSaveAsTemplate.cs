@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
                 SuperMap.UI.WorkspaceControl workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 if (workspace.SelectedNodes.Length == 1)
                 {
-                    enable = ((workspace.SelectedNodes[0]) as SuperMap.UI.WorkspaceTreeNodeBase).NodeType == SuperMap.UI.WorkspaceTreeNodeType.Layout;
+                    enable = ((workspace.SelectedNodes[0]) as SuperMap.UI.WorkspaceTreeNodeBase).NodeType == SuperMap.UI.WorkspaceTreeNodeDataType.Layout;
                 }
             }
             catch { }

@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LayoutSortByNameFuncId);
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LayoutSortByNameFuncId);
 
-                WorkspaceControl workspaceControl = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControl workspaceControl = UI.CommonToolkit.GetWorkspaceManager();
                 // Only the children of the layouts node are reordered.
                 workspaceControl.WorkspaceTree.SortNodes(workspaceControl.WorkspaceTree.LayoutsNode, new _LayoutNameCompare());
 
@@ -77,7 +77,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                WorkspaceControl workspaceControl = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControl workspaceControl = UI.CommonToolkit.GetWorkspaceManager();
                 // Enabled only when the layouts node exists and is visible in the tree.
                 if (workspaceControl.WorkspaceTree.LayoutsNode != null)
                 {

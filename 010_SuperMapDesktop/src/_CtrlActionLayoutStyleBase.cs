@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, _FunID.ButtonMarkerColor);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ButtonMarkerColor);
             }
 
         }
@@ -80,7 +80,7 @@ namespace SuperMap.Desktop
                 try
                 {
                     FormLayout formLayout = Application.ActiveForm as FormLayout;
-                    if (EnableType == _StyleCtrlAction.EnableType.Marker)
+                    if (EnableType == _StyleCtrlAction.EnableType.Point)
                     {
                         m_currentStyle = formLayout.StyleCtrlAction.CurrentMarkStyleUI;
                     }
@@ -88,7 +88,7 @@ namespace SuperMap.Desktop
                     {
                         m_currentStyle = formLayout.StyleCtrlAction.CurrentLineStyleUI;
                     }
-                    else if (EnableType == _StyleCtrlAction.EnableType.Fill)
+                    else if (EnableType == _StyleCtrlAction.EnableType.Region)
                     {
                         m_currentStyle = formLayout.StyleCtrlAction.CurrentFillSytleUI;
                     }

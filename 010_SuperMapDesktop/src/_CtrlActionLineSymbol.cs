@@ -32,7 +32,7 @@ namespace SuperMap.Desktop
             weakHandler.RemoveDelegateCode = handler => dropdownButton.DropDown -= handler;
             dropdownButton.DropDown += (EventHandler)(WeakDelegate<EventHandler>)weakHandler;
             // The style base class uses this to decide when the command is enabled.
-            this.EnableType = EnableType.Polygon;
+            this.EnableType = _StyleCtrlAction.EnableType.Line;
             this.m_funID = FunctionID.LayoutLineSymbol;
         }
 
@@ -82,7 +82,7 @@ namespace SuperMap.Desktop
                 Resources resources = Application.ActiveApplication.Workspace.Resources;
                 m_recentlySymbolPicker.Resources = resources;
 
-                m_recentlySymbolPicker.SymbolType = _SymbolType.LineSymbol;
+                m_recentlySymbolPicker.SymbolType = _SymbolType.Line;
                 if (CurrentStyle != null)
                 {
                     // Cloned, so editing in the picker does not change the current style until

@@ -4,7 +4,6 @@ using SuperMap.Data;
 using SuperMap.Layout;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.FormMap;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -47,7 +46,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
 
             }
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Interface;
 using SuperMap.Layout;
 using SuperMap.UI;
 using SuperMap.Data;

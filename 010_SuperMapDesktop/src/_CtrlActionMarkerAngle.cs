@@ -15,8 +15,8 @@ namespace SuperMap.Desktop
             try
             {
                 IComboBox combobox = this.Caller as IComboBox;
-                combobox.TextType = TextType.DigitDem;
-                this.EnableType = _StyleCtrlAction.EnableType.LineSymbolEable;
+                combobox.TextType = TextType.Double;
+                this.EnableType = _StyleCtrlAction.EnableType.Point;
                 this.m_funID = FunctionID.LayoutViewMarkerAngle;
             }
             catch

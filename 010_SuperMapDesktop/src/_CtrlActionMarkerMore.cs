@@ -1,7 +1,5 @@
 using System;
 using SuperMap.Data;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using System.Windows.Forms;
@@ -16,7 +14,7 @@ namespace SuperMap.Desktop
         public _CtrlActionMarkerMore(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.V;
+            this.EnableType = _StyleCtrlAction.EnableType.Point;
         }
 
         /// <summary>
@@ -31,7 +29,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
             return style;
@@ -64,7 +62,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             finally
             {

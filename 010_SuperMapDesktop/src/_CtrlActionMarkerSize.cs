@@ -1,9 +1,5 @@
 using System;
 using SuperMap.Data;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Dialog;
-using SuperMap.Desktop.UI.Controls;
-using SuperMap.Desktop.Utilities;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop
@@ -16,10 +12,10 @@ namespace SuperMap.Desktop
         public _CtrlActionMarkerSize(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.V;
+            this.EnableType = _StyleCtrlAction.EnableType.Point;
             IComboBox comboBox = this.Caller as IComboBox;
             // The combo box accepts doubles, matching the parse in Run.
-            comboBox.TextType = UI.Enums.TextType.Double;
+            comboBox.TextType = TextType.Double;
             this.m_funID = FunctionID.mapLayout_Style_MarkerSize;
         }
 
@@ -45,7 +41,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
             return style;
@@ -83,7 +79,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, this.m_funID);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, this.m_funID);
             }
         }
 

@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
 		{
 			IButtonDropDown dropdownButton = this.Caller as IButtonDropDown;
 			dropdownButton.DropDown += dropdownButton_DropDown;
-            this.EnableType = _StyleCtrlAction.EnableType.None;
+            this.EnableType = _StyleCtrlAction.EnableType.Point;
             this.m_funID = FunctionID.ModifyStyleSample;
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using CommonToolkit;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
@@ -31,7 +30,7 @@ namespace SuperMap.Desktop
 
                 // Starts from the caption of the workspace layouts node. The name actually used is
                 // whatever GetAvailableLayoutName returns for it.
-                string strLayoutName = LayoutWrap.GetAvailableLayoutName(CoreResources.String_WorkspaceNodeCaptionLayouts, false);
+                string strLayoutName = CommonToolkit.LayoutWrap.GetAvailableLayoutName(CoreResources.String_WorkspaceNodeCaptionLayouts, false);
 
                 
                 Run(strLayoutName);

@@ -5,7 +5,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop;
 
@@ -71,7 +70,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Data.InfoType.Error, FunctionID.Layout_NextViewIndex);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Error, FunctionID.Layout_NextViewIndex);
             }
         }
 

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Dialog;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Utilities;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop
@@ -47,7 +44,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.mapLayout_Paper_Color);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.mapLayout_Paper_Color);
             }
         }
 
@@ -100,7 +97,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.mapLayout_ParseElements);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.mapLayout_ParseElements);
             }
         }
     }

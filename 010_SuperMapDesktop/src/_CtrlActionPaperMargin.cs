@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
                 {
                     // Shown instead of changing anything when the margins would not fit on the
                     // paper.
-                    MessageBox.Show(SuperMap.Desktop.Properties.LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(SuperMap.Desktop.Properties.LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)
@@ -130,7 +130,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    MessageBox.Show(SuperMap.Desktop.Properties.LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(SuperMap.Desktop.Properties.LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Content;
-using SuperMap.Desktop.Dialog;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
@@ -39,16 +36,16 @@ namespace SuperMap.Desktop
                 FormLayout formLayout = _PluginLayoutView.CurrentFormLayout;
                 // Nothing is done when the paper is already vertical, so repeated clicks leave the
                 // margins alone.
-                if (formLayout.MapLayoutControl.MapLayout.Paper.Orientation != PaperOrientation.Vertical)
+                if (formLayout.MapLayoutControl.MapLayout.Paper.Orientation != PaperOrientation.Portrait)
                 {
                     PaperMargin paperMargin = formLayout.MapLayoutControl.MapLayout.Paper.Margin;
                     // Snapshot taken before the orientation change, built from the old values in
                     // the order Top, Bottom, Left, Right.
                     PaperMargin tempPaperMargin = new PaperMargin(paperMargin.Top, paperMargin.Bottom, paperMargin.Left, paperMargin.Right);
                     
-                    formLayout.MapLayoutControl.MapLayout.Paper.Orientation = PaperOrientation.Vertical;
+                    formLayout.MapLayoutControl.MapLayout.Paper.Orientation = PaperOrientation.Portrait;
                     // The printer is set too, so printed output matches the page shown.
-                    formLayout.MapLayoutControl.MapLayout.Printer.Orientation = PaperOrientation.Vertical;
+                    formLayout.MapLayoutControl.MapLayout.Printer.Orientation = PaperOrientation.Portrait;
                     // Assigned last, so it replaces whatever margin the orientation change leaves.
                     formLayout.MapLayoutControl.MapLayout.Paper.Margin = tempPaperMargin;
                 }
@@ -56,7 +53,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.mapLayout_Paper_Vertical);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.mapLayout_Paper_Vertical);
             }          
         }
 
@@ -84,7 +81,7 @@ namespace SuperMap.Desktop
             {
                 FormLayout formLayout = _PluginLayoutView.CurrentFormLayout;
                 // With no layout open this throws, and the button shows unchecked.
-                if (formLayout.MapLayoutControl.MapLayout.Paper.Orientation == PaperOrientation.Vertical)
+                if (formLayout.MapLayoutControl.MapLayout.Paper.Orientation == PaperOrientation.Portrait)
                 {
                     state = CheckState.Checked;
                 }

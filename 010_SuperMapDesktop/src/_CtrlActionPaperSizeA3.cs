@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
 using SuperMap.Layout;
 using SuperMap.UI;
 
@@ -41,7 +40,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.mapLayout_Paper_B5)
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.mapLayout_Paper_B5)
                     ;
             }
 

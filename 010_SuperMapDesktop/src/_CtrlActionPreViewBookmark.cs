@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
             bool isEnable = false;
             try
             {
-                var mainFrame = Application.ActiveApplication.MainForm as Forms.IFormMain;
+                var mainFrame = Application.ActiveApplication.MainForm as IFormMain;
                 var childForm = _PluginLayoutView.CurrentFormLayout;
                 // Enabled only when there is an earlier bound to go back to and no map inside the
                 // layout is active, which is marked by -1.
@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LayoutViewBookmarkPreview);
-                var mainFrame = Application.ActiveApplication.MainForm as Forms.IFormMain;
+                var mainFrame = Application.ActiveApplication.MainForm as IFormMain;
                 var childForm = _PluginLayoutView.CurrentFormLayout;
                 // Step back first; the list selection and view bounds then follow the manager's
                 // new current bookmark.

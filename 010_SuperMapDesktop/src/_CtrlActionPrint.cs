@@ -4,10 +4,8 @@ using SuperMap.Data;
 using SuperMap.UI;
 using SuperMap.Layout;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.FormMap;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {
@@ -40,7 +38,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Data.InfoType.Error, FunctionID.Layout_PrintSet);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Error, FunctionID.Layout_PrintSet);
             }
         }
 

@@ -83,7 +83,7 @@ namespace SuperMap.Desktop
                     style.LineSymbolID = geoStyleXml.LineSymbolID;
                     style.LineWidth = geoStyleXml.LineWidth;
                 }
-                else if (this.EnableType == _StyleCtrlAction.EnableType.Fill)
+                else if (this.EnableType == _StyleCtrlAction.EnableType.Region)
                 {
                     // Fill elements take the whole template but keep their own line settings. The
                     // copy is made first because style is replaced by the clone.
@@ -123,7 +123,7 @@ namespace SuperMap.Desktop
                     style.LineSymbolID = geoStyleXml.LineSymbolID;
                     style.LineWidth = geoStyleXml.LineWidth;                   
                 }
-                else if (this.EnableType == _StyleCtrlAction.EnableType.Fill)
+                else if (this.EnableType == _StyleCtrlAction.EnableType.Region)
                 {
                     GeoStyle geoStyleTemp = new GeoStyle(style);
                     style.FromXML(xml);

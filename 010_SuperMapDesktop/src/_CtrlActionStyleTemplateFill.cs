@@ -17,7 +17,7 @@ namespace SuperMap.Desktop
         {
             // Fill templates apply to regions, so the geometry type is set to region alongside the
             // fill enable type.
-            EnableType = _StyleCtrlAction.EnableType.Fill;
+            EnableType = _StyleCtrlAction.EnableType.Region;
             GeometryType = SuperMap.Data.GeometryType.GeoRegion;
             m_funID = FunctionID.ToolboxStyleTemplateFill;
         }

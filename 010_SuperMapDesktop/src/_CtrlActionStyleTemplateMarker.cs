@@ -9,7 +9,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             // Marker templates replace the whole style and read point templates.
-            EnableType = _StyleCtrlAction.EnableType.Marker;
+            EnableType = _StyleCtrlAction.EnableType.Point;
             GeometryType = GeometryType.GeoPoint;
             m_funID = FunctionID.LayoutStyleMarker;
         }

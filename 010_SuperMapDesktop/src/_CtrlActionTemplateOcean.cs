@@ -5,7 +5,6 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop
@@ -50,7 +49,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Data.InfoType.Error, FunctionID.Layout_TextOcean);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Error, FunctionID.Layout_TextOcean);
             }
         }
     }

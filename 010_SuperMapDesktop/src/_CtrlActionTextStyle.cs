@@ -178,7 +178,7 @@ namespace SuperMap.Desktop
                             bool isModify=false;
                             for (int j = 0; j < gc.PartCount; j++)
                             {
-                                if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.GeoText, gc[j]))
+                                if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.Text, gc[j]))
                                 {
                                     GeoText geoText = gc[j] as GeoText;
                                     // The return value is ignored; this relies on ChangeTextStyle
@@ -192,7 +192,7 @@ namespace SuperMap.Desktop
                                 formLayout.MapLayoutControl.MapLayout.Elements.SetGeometry(newGeo);
                             }
                         }
-                        else if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.GeoText, newGeo))
+                        else if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.Text, newGeo))
                         {
                             GeoText activeGeoText = newGeo as GeoText;
                             // Plain text elements get the fully changed style object rather than a
@@ -216,7 +216,7 @@ namespace SuperMap.Desktop
                 }
                 catch (Exception ex)
                 {
-                    Application.ActiveApplication.Output.Output(ex, InfoType.Exception, _FunID.ButtonTextStyle);
+                    Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ButtonTextStyle);
                 }
             }
         }
@@ -271,7 +271,7 @@ namespace SuperMap.Desktop
 
         public override void Run()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionRun(_FunID.ButtonTextStyle);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ButtonTextStyle);
             // Passing null runs ChangeTextStyle with no data; the base version returns the style
             // unchanged.
             SetTextStyle(null);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.UI;
 using SuperMap.Layout;
 
@@ -32,7 +31,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
             return style;
         }

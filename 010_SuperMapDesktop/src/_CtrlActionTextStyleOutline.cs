@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.Manager;
 
 #endregion
 

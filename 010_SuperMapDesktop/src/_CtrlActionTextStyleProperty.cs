@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
 
 using SuperMap.Data;
 using SuperMap.UI;
@@ -39,7 +38,7 @@ namespace SuperMap.Desktop
                 // so it opens on text style.
                 if (dockBar.Visible == false)
                 {
-                    property.CurrentNodeType = PropertyTreeNodeType.TextStyleNode;
+                    property.CurrentNodeType = PropertyTreeNodeType.GeoTextInfo;
                     currentLayout.GeometryPropertyManager.ShowGeometryProperty(true);
                 }
                 else
@@ -48,17 +47,17 @@ namespace SuperMap.Desktop
                     // the node when it is not already on text style, avoiding a needless reset.
                     if (property.LeftControl is GeometryPropertyTreeMapLayoutControl)
                     {
-                        if (property.CurrentNodeType != PropertyTreeNodeType.TextStyleNode)
+                        if (property.CurrentNodeType != PropertyTreeNodeType.GeoTextInfo)
                         {
-                            property.CurrentNodeType = PropertyTreeNodeType.TextStyleNode;
-                            (property.LeftControl as GeometryPropertyTreeMapLayoutControl).ResetSelectedNode(PropertyTreeNodeType.TextStyleNode);
+                            property.CurrentNodeType = PropertyTreeNodeType.GeoTextInfo;
+                            (property.LeftControl as GeometryPropertyTreeMapLayoutControl).ResetSelectedNode(PropertyTreeNodeType.GeoTextInfo);
                         }
                     }
                     else
                     {
                         // Visible panel showing some other control: switch it back to the layout
                         // geometry properties on the text style node.
-                        property.CurrentNodeType = PropertyTreeNodeType.TextStyleNode;
+                        property.CurrentNodeType = PropertyTreeNodeType.GeoTextInfo;
                         currentLayout.GeometryPropertyManager.ShowGeometryProperty(true);
                     }
                 }

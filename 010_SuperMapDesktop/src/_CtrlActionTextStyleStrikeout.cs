@@ -1,6 +1,5 @@
 using System;
 using SuperMap.Data;
-using SuperMap.Desktop.Controls;
 using System.Windows.Forms;
 
 namespace SuperMap.Desktop
@@ -30,7 +29,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
             return style;

@@ -5,7 +5,6 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop
@@ -38,7 +37,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Data.InfoType.Error, FunctionID.Layout_GridMeshSpace);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Error, FunctionID.Layout_GridMeshSpace);
             }
         }
 
@@ -69,7 +68,7 @@ namespace SuperMap.Desktop
             return ck;
         }
 
-        public override void Ribbon_SelectedTabChanged(object sender, SuperMap.Desktop.UI.FormControlEvents.TabEventArgs e)
+        public override void Ribbon_SelectedTabChanged(object sender, FormControlEvents.TabEventArgs e)
         {
             UpdateControl();
         }
@@ -95,7 +94,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Data.InfoType.Error, FunctionID.Layout_GridMeshType);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Error, FunctionID.Layout_GridMeshType);
             }
         }
     }

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Interface;
-using SuperMap.Desktop.FormControlEvents;
 using SuperMap.Layout;
 using SuperMap.UI;
 

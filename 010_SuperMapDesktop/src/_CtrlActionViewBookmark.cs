@@ -198,15 +198,15 @@ namespace SuperMap.Desktop
             try
             {
                 FormLayout formLayout = _PluginLayoutView.CurrentFormLayout;
-                if (e.Result != Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.BUTTON_NORMAL))
+                if (e.Result != Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.button_empty))
                 {
-                    if (e.Result == Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.BUTTON_ADD))
+                    if (e.Result == Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.button_add))
                     {
                         functionID = FunctionID.MapViewBookmarkAdd;
                         Application.ActiveApplication.UserInfoManage.FunctionRun(functionID);
                         RecordViewBounds();
                     }
-                    else if (e.Result == Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.BUTTON_REMOVE))
+                    else if (e.Result == Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.button_del))
                     {
                         functionID = FunctionID.MapViewBookmarkRemoveCurrent;
                         Application.ActiveApplication.UserInfoManage.FunctionRun(functionID);
@@ -216,12 +216,12 @@ namespace SuperMap.Desktop
                         viewBoundsManager.RemoveViewBookmark(viewBoundsManager.CurrentBoundsBookmarkIndex);
                         formLayout.ViewBookmark.SelectedItemIndex = formLayout.ViewBookmarkManager.CurrentBoundsBookmarkIndex;
                     }
-                    else if (e.Result == Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.BUTTON_MANAGE))
+                    else if (e.Result == Convert.ToInt32(_ViewBookmark.BUTTON_TYPE.button_manager))
                     {
                         functionID = FunctionID.MapViewBookmarkManage;
                         Application.ActiveApplication.UserInfoManage.FunctionRun(functionID);
                         _FormViewBookmarkManager boundsManager = new _FormViewBookmarkManager();
-                        boundsManager.ViewBookmarkType = _FormViewBookmarkManager.BookmarkType.Layout;
+                        boundsManager.ViewBookmarkType = _FormViewBookmarkManager.BookmarkType.Type_Layout;
                         boundsManager.ViewBookmark = formLayout.ViewBookmarkManager;
                         boundsManager.ShowDialog(Application.ActiveForm as IWin32Window);
                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(functionID);

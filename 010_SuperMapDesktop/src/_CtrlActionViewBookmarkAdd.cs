@@ -5,9 +5,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Platform.DataProvider.DataItem;
 using System.Drawing.Design;
 
 namespace SuperMap.Desktop
@@ -37,7 +35,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
         }
 
@@ -103,7 +101,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Error);
             }
         }
     }

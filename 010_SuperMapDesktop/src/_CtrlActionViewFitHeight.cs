@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls;
 using SuperMap.UI;
 
 namespace SuperMap.Desktop
@@ -30,7 +29,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, UI.InfoType.Exception, FunctionID.layout_View_ZoomToPaperHeitht);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.layout_View_ZoomToPaperHeitht);
             }
         }
 

@@ -43,7 +43,7 @@ namespace SuperMap.Desktop
         {
             Text = LayoutViewResources.String_FormLayoutSetting_Text;
             m_buttonCancel.Text = SuperMap.Desktop.Properties.Resources.String_Button_Cancel;
-            m_buttonOK.Text = Resources.String_Button_OK;
+            m_buttonOK.Text = Properties.Resources.String_Button_OK;
         }
 
         /// <summary>

@@ -199,7 +199,7 @@ namespace SuperMap.Desktop
             this.m_textBoxSeparatorX.MaxValue = 20000000D;
             this.m_textBoxSeparatorX.MinValue = 0D;
             this.m_textBoxSeparatorX.Name = "m_textBoxSeparatorX";
-            this.m_textBoxSeparatorX.RangeType = RangeType.MinEqualMaxEqual;
+            this.m_textBoxSeparatorX.RangeType = RangeType.BothClosed;
             this.m_textBoxSeparatorX.Size = new System.Drawing.Size(134, 21);
             this.m_textBoxSeparatorX.TabIndex = 6;
             this.m_textBoxSeparatorX.Text = "50000";
@@ -215,7 +215,7 @@ namespace SuperMap.Desktop
             this.m_textBoxSeparatorY.MaxValue = 20000000D;
             this.m_textBoxSeparatorY.MinValue = 0D;
             this.m_textBoxSeparatorY.Name = "m_textBoxSeparatorY";
-            this.m_textBoxSeparatorY.RangeType = RangeType.MinEqualMaxEqual;
+            this.m_textBoxSeparatorY.RangeType = RangeType.BothClosed;
             this.m_textBoxSeparatorY.Size = new System.Drawing.Size(134, 21);
             this.m_textBoxSeparatorY.TabIndex = 7;
             this.m_textBoxSeparatorY.Text = "50000";

@@ -96,8 +96,8 @@ namespace SuperMap.Desktop
                 this.uiLabel2.Text = LayoutViewResources.String_Unit_meter;
                 this.uiLabel3.Text = LayoutViewResources.String_FormMapGridSetting_labelOtherSettings;
 
-                this.m_buttonOK.Text = Resources.String_Button_OK;
-                this.m_buttonCancel.Text = Resources.String_Button_Cancel;
+                this.m_buttonOK.Text = Properties.Resources.String_Button_OK;
+                this.m_buttonCancel.Text = Properties.Resources.String_Button_Cancel;
 
                 //基本设置
                 this.m_groupBoxBasicSettings.Text = LayoutViewResources.String_FormMapGridSetting_GroupBasicText;
@@ -327,8 +327,8 @@ namespace SuperMap.Desktop
             {
                 // Metre spacing relies on TextBoxNumeric's own range check of 0 to 20000000
                 // inclusive.
-                if (m_textBoxSeparatorX.CurrentErrorType != TextBoxNumeric.ErrorType.None ||
-                    m_textBoxSeparatorY.CurrentErrorType != TextBoxNumeric.ErrorType.None)
+                if (m_textBoxSeparatorX.CurrentErrorType != TextBoxNumeric.ErrorType.ET_NONE ||
+                    m_textBoxSeparatorY.CurrentErrorType != TextBoxNumeric.ErrorType.ET_NONE)
                 {
                     isEnabled = false;
                 }

@@ -105,8 +105,8 @@ namespace SuperMap.Desktop
 		{
 			base.Text = LayoutViewResources.String_FormMapSelect_Text;
 			m_labelSelectMap.Text = LayoutViewResources.String_FormMapSelect_LabelSelectMap;
-			m_buttonOK.Text = Resources.String_Button_OK;
-			m_buttonCancle.Text = Resources.String_Button_Cancel;
+			m_buttonOK.Text = Properties.Resources.String_Button_OK;
+			m_buttonCancle.Text = Properties.Resources.String_Button_Cancel;
 		}
 
 		/// <summary>

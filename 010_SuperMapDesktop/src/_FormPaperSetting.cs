@@ -121,7 +121,7 @@ namespace SuperMap.Desktop
                     mapLayout.Paper.Size = m_userControlPaperSize.PaperSize;
 
                     // Width and height are copied only for CustomPaper.
-                    if (mapLayout.Paper.Size == PaperSize.CustomPaper)
+                    if (mapLayout.Paper.Size == PaperSize.UserDefined)
                     {
                         mapLayout.Paper.Width = m_userControlPaperSize.SizeValue.Width;
                         mapLayout.Paper.Height = m_userControlPaperSize.SizeValue.Height;

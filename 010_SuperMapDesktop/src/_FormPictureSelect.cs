@@ -6,7 +6,6 @@ using System.IO;
 
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {
@@ -95,7 +94,7 @@ namespace SuperMap.Desktop
 
             this.m_textBoxWithButtonPath.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxWithButtonPath.Description = "";
-            this.m_textBoxWithButtonPath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.OpenFileDialog;
+            this.m_textBoxWithButtonPath.FileDialogType = FileDialogType.Open;
             this.m_textBoxWithButtonPath.Filter = "";
             this.m_textBoxWithButtonPath.InitialDirectory = null;
             this.m_textBoxWithButtonPath.Location = new System.Drawing.Point(78, 21);
@@ -209,7 +208,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, UI.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 

@@ -139,7 +139,7 @@ namespace SuperMap.Desktop
 					printer.PaperSize = this.m_userControlPaperSize.PaperSize;
 					// Width and height are written only for a custom size. A standard size keeps
 					// the dimensions the printer holds for it.
-					if (printer.PaperSize == SuperMap.Layout.PaperSize.Custom)
+					if (printer.PaperSize == SuperMap.Layout.PaperSize.UserDefined)
 					{						
 						printer.PaperWidth = this.m_userControlPaperSize.SizeValue.Width;
 						printer.PaperHeight = this.m_userControlPaperSize.SizeValue.Height;
@@ -161,7 +161,7 @@ namespace SuperMap.Desktop
 					else
 					{
 						MessageBox.Show(Desktop.Properties.LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, 
-							CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+							UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 				}
 				// The result is set only if the writes above did not throw. On an exception the

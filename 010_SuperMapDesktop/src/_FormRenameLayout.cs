@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
-using CommonToolkit;
 
 namespace SuperMap.Desktop
 {
@@ -107,8 +106,8 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this.m_buttonCancel.Text = Resources.String_Button_Cancel;
-                this.m_buttonCertain.Text = Resources.String_Button_OK;
+                this.m_buttonCancel.Text = Properties.Resources.String_Button_Cancel;
+                this.m_buttonCertain.Text = Properties.Resources.String_Button_OK;
                 this.m_labelLayoutName.Text = LayoutViewResources.String_FormRenameLayout_LabelLayoutName;
                 this.Text = LayoutViewResources.String_FormRenameLayout_FormText;
             }
@@ -129,7 +128,7 @@ namespace SuperMap.Desktop
         private void m_buttonCertain_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.None;
-            string newLayoutName = LayoutWrap.GetAvailableLayoutName(this.m_textBoxLayoutName.Text, false);
+            string newLayoutName = CommonToolkit.LayoutWrap.GetAvailableLayoutName(this.m_textBoxLayoutName.Text, false);
             if (newLayoutName.Equals(this.m_textBoxLayoutName.Text))
             {
                 this.DialogResult = DialogResult.OK;

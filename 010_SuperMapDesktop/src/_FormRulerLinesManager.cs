@@ -11,8 +11,6 @@ using SuperMap.UI.Controls;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
-using SuperMap.Desktop.Controls;
 
 
 namespace SuperMap.Desktop
@@ -77,20 +75,20 @@ namespace SuperMap.Desktop
                m_nColumnRulerLineNumber = m_dataGridView.Columns.IndexOf(this.m_ColumnRulerLineNumber);
                m_nColumnRulerLinePosition = m_dataGridView.Columns.IndexOf(this.m_ColumnRulerLinePosition);
                m_nColumnRulerLineType = m_dataGridView.Columns.IndexOf(this.m_ColumnRulerLineType);
-               this.m_buttonOK.Text = Resources.String_Button_OK;
-               this.m_buttonCancel.Text = Resources.String_Button_Cancel;
+               this.m_buttonOK.Text = Properties.Resources.String_Button_OK;
+               this.m_buttonCancel.Text = Properties.Resources.String_Button_Cancel;
                this.m_toolStripButtonAdd.Text = LayoutViewResources.String_Button_Add;
-               this.m_toolStripButtonRemove.Text = Resources.String_ToolBar_Delete;
-               this.m_toolStripButtonSelectAll.Text = Resources.String_ToolBar_SelectAll;
-               this.m_toolStripButtonSelectInvert.Text = Resources.String_ToolBar_SelectInverse;
+               this.m_toolStripButtonRemove.Text = Properties.Resources.String_ToolBar_Delete;
+               this.m_toolStripButtonSelectAll.Text = Properties.Resources.String_ToolBar_SelectAll;
+               this.m_toolStripButtonSelectInvert.Text = Properties.Resources.String_ToolBar_SelectInverse;
                this.m_toolStripButtonAdd.ToolTipText = LayoutViewResources.String_Button_Add;
-               this.m_toolStripButtonRemove.ToolTipText = Resources.String_ToolBar_Delete;
-               this.m_toolStripButtonSelectAll.ToolTipText = Resources.String_ToolBar_SelectAll;
-               this.m_toolStripButtonSelectInvert.ToolTipText = Resources.String_ToolBar_SelectInverse;
-               this.m_toolStripButtonAdd.Image = Resources.Image_ToolButton_Add;
-               this.m_toolStripButtonRemove.Image = Resources.Image_ToolButton_Delete;
-               this.m_toolStripButtonSelectAll.Image = Resources.Image_ToolButton_SelectAll;
-               this.m_toolStripButtonSelectInvert.Image = Resources.Image_ToolButton_SelectInverse;
+               this.m_toolStripButtonRemove.ToolTipText = Properties.Resources.String_ToolBar_Delete;
+               this.m_toolStripButtonSelectAll.ToolTipText = Properties.Resources.String_ToolBar_SelectAll;
+               this.m_toolStripButtonSelectInvert.ToolTipText = Properties.Resources.String_ToolBar_SelectInverse;
+               this.m_toolStripButtonAdd.Image = Properties.Resources.Image_ToolButton_Add;
+               this.m_toolStripButtonRemove.Image = Properties.Resources.Image_ToolButton_Delete;
+               this.m_toolStripButtonSelectAll.Image = Properties.Resources.Image_ToolButton_SelectAll;
+               this.m_toolStripButtonSelectInvert.Image = Properties.Resources.Image_ToolButton_SelectInverse;
            }
            catch (Exception ex)
            {
@@ -112,7 +110,7 @@ namespace SuperMap.Desktop
            // enables and disables it by that index.
            m_ContextmenuStripRulerLines.Items.Add(toolStripSeparator1);
            toolStrMenuItem = new ToolStripMenuItem();
-           toolStrMenuItem.Text = Resources.String_ToolBar_Delete;
+           toolStrMenuItem.Text = Properties.Resources.String_ToolBar_Delete;
            toolStrMenuItem.Click += new EventHandler(RolerLine_Delete);
            m_ContextmenuStripRulerLines.Items.Add(toolStrMenuItem);
        }

@@ -78,23 +78,23 @@ namespace SuperMap.Desktop
             this.m_textBoxLegendTitle.TextChanged += new EventHandler(m_textBoxLegendTitle_TextChanged);
 
             this.m_textBoxWidth.MinValue = 0.0;
-            this.m_textBoxWidth.ValueType = TextBoxNumeric.NumericType.Numeric;
+            this.m_textBoxWidth.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
             this.m_textBoxWidth.KeyPress += new KeyPressEventHandler(m_textBoxWidth_KeyPress);
             this.m_textBoxWidth.LostFocus += new EventHandler(m_textBoxWidth_LostFocus);
             this.m_textBoxWidth.TextChanged += new EventHandler(m_textBoxWidth_TextChanged);
 
             this.m_textBoxHeight.MinValue = 0.0;
-            this.m_textBoxHeight.ValueType = TextBoxNumeric.NumericType.Numeric;
+            this.m_textBoxHeight.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
             this.m_textBoxHeight.KeyPress += new KeyPressEventHandler(m_textBoxHeight_KeyPress);
             this.m_textBoxHeight.LostFocus += new EventHandler(m_textBoxHeight_LostFocus);
             this.m_textBoxHeight.TextChanged += new EventHandler(m_textBoxHeight_TextChanged);
 
-            this.m_textBoxPositionX.ValueType = TextBoxNumeric.NumericType.Numeric;
+            this.m_textBoxPositionX.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
             this.m_textBoxPositionX.KeyPress += new KeyPressEventHandler(m_textBoxPositionX_KeyPress);
             this.m_textBoxPositionX.LostFocus += new EventHandler(m_textBoxPositionX_LostFocus);
             this.m_textBoxPositionX.TextChanged += new EventHandler(m_textBoxPositionX_TextChanged);
 
-            this.m_textBoxPositionY.ValueType = TextBoxNumeric.NumericType.Numeric;
+            this.m_textBoxPositionY.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
             this.m_textBoxPositionY.KeyPress += new KeyPressEventHandler(m_textBoxPositionY_KeyPress);
             this.m_textBoxPositionY.LostFocus += new EventHandler(m_textBoxPositionY_LostFocus);
             this.m_textBoxPositionY.TextChanged += new EventHandler(m_textBoxPositionY_TextChanged);

@@ -156,10 +156,10 @@ namespace SuperMap.Desktop
                 // 获取属性控件的类型。
                 switch (nodeType)
                 {
-                    case PropertyTreeNodeType.SpacialInfo:
+                    case PropertyTreeNodeType.GeoSpacialInfo:
                         result = typeof(GeometryPropertySpacialInfoControl);
                         break;
-                    case PropertyTreeNodeType.VerticesInfo:
+                    case PropertyTreeNodeType.GeoVertexInfo:
                         // Each vertex editor matches a family of geometry types. A type outside
                         // every branch leaves the result null, and UpdatePropertyControl then
                         // creates no editor.
@@ -179,22 +179,22 @@ namespace SuperMap.Desktop
                             result = typeof(GeometryPropertyVertexInfoControl);
                         }
                         break;
-                    case PropertyTreeNodeType.Feature3DInfo:
+                    case PropertyTreeNodeType.GeoFeature3D:
                         result = typeof(GeometryPropertyFeature3DInfoControl);
                         break;
-                    case PropertyTreeNodeType.MapInfo:
+                    case PropertyTreeNodeType.GeoLayoutMapInfo:
                         result = typeof(_GeometryPropertyMapInfoControl);
                         break;
-                    case PropertyTreeNodeType.ScaleInfo:
+                    case PropertyTreeNodeType.GeoLayoutMapScale:
                         result = typeof(_GeometryPropertyScaleControl);
                         break;
-                    case PropertyTreeNodeType.LegendInfo:
+                    case PropertyTreeNodeType.GeoLayoutMapLegend:
                         result = typeof(_GeometryPropertyLegendControl);
                         break;
-                    case PropertyTreeNodeType.NorthArrowInfo:
+                    case PropertyTreeNodeType.GeoLayoutMapNorthArrow:
                         result = typeof(_GeometryPropertyNorthArrowControl);
                         break;
-                    case PropertyTreeNodeType.TextInfo:
+                    case PropertyTreeNodeType.GeoTextInfo:
                         result = typeof(GeometryPropertyTextControl);
                         break;
                     default:

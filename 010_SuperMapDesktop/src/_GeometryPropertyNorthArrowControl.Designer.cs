@@ -147,7 +147,7 @@ namespace SuperMap.Desktop
             this.m_textBoxFilePath.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxFilePath.BackColor = System.Drawing.Color.Transparent;
             this.m_textBoxFilePath.Description = "";
-            this.m_textBoxFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.OpenFileDialog;
+            this.m_textBoxFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_textBoxFilePath.Filter = "";
             this.m_textBoxFilePath.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_textBoxFilePath.InitialDirectory = null;

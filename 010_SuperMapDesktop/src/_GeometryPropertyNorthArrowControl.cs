@@ -67,14 +67,14 @@ namespace SuperMap.Desktop
                 // the controls in code therefore does not resize the element.
                 this.m_textBoxFilePath.TextChanged += new EventHandler(m_textBoxFilePath_TextChanged);
                 this.m_textBoxFilePath.Filter = LayoutViewResources.String_SelectPictureFilter;
-                this.m_textBoxFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.OpenFileDialog;
+                this.m_textBoxFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
 
-                this.m_textBoxHeight.ValueType = SuperMap.Desktop.UI.TextBoxNumeric.NumericType.Double;
+                this.m_textBoxHeight.ValueType = SuperMap.Desktop.UI.TextBoxNumeric.NumericType.NT_DOUBLE;
                 this.m_textBoxHeight.MinValue = 0;
                 m_textBoxHeight.LostFocus += new EventHandler(m_textBoxHeight_LostFocus);
                 m_textBoxHeight.TextChanged += new EventHandler(m_textBoxHeight_TextChanged);
 
-                m_textBoxWidth.ValueType = SuperMap.Desktop.UI.TextBoxNumeric.NumericType.Double;
+                m_textBoxWidth.ValueType = SuperMap.Desktop.UI.TextBoxNumeric.NumericType.NT_DOUBLE;
                 m_textBoxWidth.MinValue = 0;
                 m_textBoxWidth.LostFocus += new EventHandler(m_textBoxWidth_LostFocus);
                 m_textBoxWidth.TextChanged += new EventHandler(m_textBoxWidth_TextChanged);
@@ -310,7 +310,7 @@ namespace SuperMap.Desktop
                     e.Graphics.DrawImage(image, imageRect);
                     // Vertical centring only; the text stays left-aligned in its rectangle.
                     StringFormat stringFormat = new StringFormat();
-                    stringFormat.LineAlignment = StringAlignment.Center;
+                    stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
 
                     using (Brush brush = new SolidBrush(e.ForeColor))
                     {

@@ -147,7 +147,7 @@ namespace SuperMap.Desktop
             this.m_buttonFont.Click += new EventHandler(m_buttonFont_Click);
             this.m_buttonFont.DropDown += new EventHandler(m_buttonFont_DropDown);
             this.m_comboBoxMapScaleType.DrawItem += new DrawItemEventHandler(this.m_comboBoxMapScaleType_DrawItem);
-            this.m_textBoxHeight.ValueType = UI.TextBoxNumeric.NumericType.Double;
+            this.m_textBoxHeight.ValueType = UI.TextBoxNumeric.NumericType.NT_DOUBLE;
             this.m_textBoxHeight.MinValue = 0;
             this.m_textBoxHeight.KeyPress += new KeyPressEventHandler(m_textBoxHeight_KeyPress);
             this.m_textBoxHeight.LostFocus += new EventHandler(m_textBoxHeight_LostFocus);

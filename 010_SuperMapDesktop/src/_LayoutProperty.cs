@@ -167,7 +167,7 @@ namespace SuperMap.Desktop
                 this.m_labelLayoutBackGroudColor.Text = LayoutViewResources.String_LayoutProperty_LayoutFillColor;
                 this.m_checkBoxAutoRefresh.Text = LayoutViewResources.String_LayoutProperty_AutoRefresh;
                 //显示相关
-                this.m_buttonApply.Text = Resources.String_Button_Apply;
+                this.m_buttonApply.Text = Properties.Resources.String_Button_Apply;
             }
             catch (Exception ex)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.Core;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Layout;
@@ -98,7 +97,7 @@ namespace SuperMap.Desktop
                 this.m_mapLayoutPreview.Paper.Size = mapLayout.Paper.Size;
                 // Standard paper sizes carry their own dimensions; only Custom needs the width and
                 // height copied explicitly.
-                if (mapLayout.Paper.Size == PaperSize.Custom)
+                if (mapLayout.Paper.Size == PaperSize.UserDefined)
                 {
                     this.m_mapLayoutPreview.Paper.Width = mapLayout.Paper.Width;
                     this.m_mapLayoutPreview.Paper.Height = mapLayout.Paper.Height;

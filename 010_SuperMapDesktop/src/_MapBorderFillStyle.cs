@@ -54,7 +54,7 @@ namespace SuperMap.Desktop
             // The filter and dialog type given here replace the empty values set in
             // InitializeComponent.
             this.m_textBoxImageFilePath.Filter = LayoutViewResources.String_SelectPictureFilter;
-            this.m_textBoxImageFilePath.FileDialogType = UI.FileDialogType.OpenFileDialog;
+            this.m_textBoxImageFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_buttonTextStyle.DropDown += new EventHandler(m_buttonTextStyle_DropDown);
             // The error provider is created in code and is not added to components, so Dispose
             // does not release it.
@@ -733,7 +733,7 @@ namespace SuperMap.Desktop
             this.m_textBoxImageFilePath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.m_textBoxImageFilePath.Description = "";
-            this.m_textBoxImageFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.OpenFileDialog;
+            this.m_textBoxImageFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_textBoxImageFilePath.Filter = "";
             this.m_textBoxImageFilePath.InitialDirectory = null;
             this.m_textBoxImageFilePath.Location = new System.Drawing.Point(23, 41);

@@ -158,7 +158,7 @@ namespace SuperMap.Desktop
                     m_sizeValue = value;
                     try
                     {
-                        if (m_currentPaperSize == PaperSize.Custom)
+                        if (m_currentPaperSize == PaperSize.UserDefined)
                         {
                             m_mapLayoutPreview.Paper.Height = m_sizeValue.Height;
                             m_mapLayoutPreview.Paper.Width = m_sizeValue.Width;
@@ -300,7 +300,7 @@ namespace SuperMap.Desktop
                 }
 
                 //自定义纸张的高宽取值
-                if (m_currentPaperSize == PaperSize.Custom)
+                if (m_currentPaperSize == PaperSize.UserDefined)
                 {
                     // Custom dimensions must go on after Paper.Size is assigned above. Otherwise
                     // the named size would overwrite them.
@@ -353,7 +353,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                             MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, CommonToolkit.GetMessageBoxTitle(),
+                             MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, UI.CommonToolkit.GetMessageBoxTitle(),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }                       
                         break;
@@ -372,7 +372,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, CommonToolkit.GetMessageBoxTitle(),
+                            MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, UI.CommonToolkit.GetMessageBoxTitle(),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         break;
@@ -390,7 +390,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, CommonToolkit.GetMessageBoxTitle(),
+                            MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, UI.CommonToolkit.GetMessageBoxTitle(),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         break;
@@ -408,7 +408,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, CommonToolkit.GetMessageBoxTitle(),
+                            MessageBox.Show(LayoutViewResources.String_FormPaperSetting_MessageBoxMaginInvalid, UI.CommonToolkit.GetMessageBoxTitle(),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         break;                   
@@ -718,7 +718,7 @@ namespace SuperMap.Desktop
                 m_mapLayoutPreview.Paper.Size = paperSize;
 
                 // The branch tests the field m_currentPaperSize, not the paperSize parameter.
-                if(m_currentPaperSize != PaperSize.Custom)
+                if(m_currentPaperSize != PaperSize.UserDefined)
                 {
                     sizeTemp.Width = Convert.ToInt32(m_mapLayoutPreview.Paper.Width);
                     sizeTemp.Height = Convert.ToInt32(m_mapLayoutPreview.Paper.Height);

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
-using BarManagerLib;
 
 namespace SuperMap.Desktop
 {
@@ -35,11 +33,11 @@ namespace SuperMap.Desktop
         /// A dropped layouts node carries a list of layout names. Each name opens an existing
         /// layout or brings its window to the front, and none is created.
         /// </summary>
-        void _Toolkit_WorkspaceTreeDragDataEvent(object sender, CommonToolkit.WorkspaceTreeDragDataEventArgs e)
+        void _Toolkit_WorkspaceTreeDragDataEvent(object sender, UI.CommonToolkit.WorkspaceTreeDragDataEventArgs e)
         {
             try
             {
-                if (e.WorkspaceTreeDragData.DataType == WorkspaceTreeNodeType.LayoutsNode)
+                if (e.WorkspaceTreeDragData.DataType == WorkspaceTreeNodeDataType.Layout)
                 {
                     List<string> strArray = e.WorkspaceTreeDragData.Data as List<string>;
                     for (int i = 0; i < strArray.Count; i++)
@@ -58,7 +56,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if (e.NewWindowType == NewWindowType.Layout)
+                if (e.NewWindowType == NewWindowType.WindowType_Layout)
                 {
                     Layouts layouts = Application.ActiveApplication.Workspace.Layouts;
                     // The name is built from the layouts caption resource. ShowLayout makes it
@@ -98,11 +96,11 @@ namespace SuperMap.Desktop
                     // in the workspace. This keeps the title lookup below from matching an
                     // existing window.
                     strLayoutName = Application.ActiveApplication.Workspace.Layouts.GetAvailableLayoutName(strLayoutName);
-                    functionID = FunctionIDs.New_LayoutView;
+                    functionID = FunctionID.New_LayoutView;
                 }
                 else
                 {
-                    functionID = FunctionIDs.Open_LayoutView;
+                    functionID = FunctionID.Open_LayoutView;
                 }
                 // FunctionRun is recorded on every call, including when an open window is only
                 // activated. FunctionStart and FunctionSuccess are recorded only when a new window
@@ -110,7 +108,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun(functionID);
                 // Windows are matched by title, so opening a layout that is already shown
                 // activates that window instead of creating a second one.
-                Form form = _Toolkit.GetFormByTitle(strLayoutName, NewWindowType.Layout);
+                Form form = _Toolkit.GetFormByTitle(strLayoutName, NewWindowType.WindowType_Layout);
                 if (form == null)
                 {
                     Application.ActiveApplication.UserInfoManage.FunctionStart(functionID);
@@ -190,7 +188,7 @@ namespace SuperMap.Desktop
                 // The workspace tree handlers are attached only after the main window has loaded,
                 // because the tree may not exist yet when Initialize runs.
                 Application.ActiveApplication.MainForm.Loaded += new EventHandler(MainForm_Loaded);
-                CommonToolkit.WorkspaceTreeDragDataEvent += this._Toolkit_WorkspaceTreeDragDataEvent;
+                UI.CommonToolkit.WorkspaceTreeDragDataEvent += this._Toolkit_WorkspaceTreeDragDataEvent;
                 CommonToolkit.NewWindowEvent += new CommonToolkit.NewWindowEventHandler(_Toolkit_NewWindowEvent);
             }
             catch (Exception ex)
@@ -205,7 +203,7 @@ namespace SuperMap.Desktop
             // Removing a newly created delegate still works, because delegates are equal when they
             // share the same target and method.
             Application.ActiveApplication.MainForm.Loaded -= new EventHandler(MainForm_Loaded);
-            CommonToolkit.WorkspaceTreeDragDataEvent -= this._Toolkit_WorkspaceTreeDragDataEvent;
+            UI.CommonToolkit.WorkspaceTreeDragDataEvent -= this._Toolkit_WorkspaceTreeDragDataEvent;
             CommonToolkit.NewWindowEvent -= new CommonToolkit.NewWindowEventHandler(_Toolkit_NewWindowEvent);
             return true;
         }
@@ -222,7 +220,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                WorkspaceControl workspaceControl = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControl workspaceControl = UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceControl != null && workspaceControl.WorkspaceTree != null)
                 {
                     // Each handler is removed before it is added, so if Loaded fires more than
@@ -257,7 +255,7 @@ namespace SuperMap.Desktop
                         // A direct cast is used here, so a node of another type throws and is
                         // logged by the catch block.
                         WorkspaceTreeNodeBase workspaceNode = (WorkspaceTreeNodeBase)node;
-                        if (workspaceNode.NodeType == WorkspaceTreeNodeType.LayoutsNode)
+                        if (workspaceNode.NodeType == WorkspaceTreeNodeDataType.Layout)
                         {
                             OpenLayout(workspaceNode.GetData() as string);
                         }
@@ -284,7 +282,7 @@ namespace SuperMap.Desktop
                     {
                         TreeNode node = workspaceControl.SelectedNodes[i];
                         WorkspaceTreeNodeBase workspaceNode = (WorkspaceTreeNodeBase)node;
-                        if (workspaceNode.NodeType == WorkspaceTreeNodeType.LayoutsNode)
+                        if (workspaceNode.NodeType == WorkspaceTreeNodeDataType.Layout)
                         {
                             OpenLayout(workspaceNode.GetData() as string);
                         }

@@ -21,13 +21,13 @@ namespace SuperMap.Desktop
         {
             InitializeComponent();
             //初始化控件上得数据范围
-            this.m_textBoxFrom.ValueType = TextBoxNumeric.NumericType.Integer;
+            this.m_textBoxFrom.ValueType = TextBoxNumeric.NumericType.NT_INTEGER;
             // The From and To boxes and the copies spinner share the same 1 to m_limitCount range,
             // and GetPrinterSettingParm checks the same bounds again before anything is handed on.
             this.m_textBoxFrom.MaxValue = this.m_limitCount;
             this.m_textBoxFrom.MinValue = 1;
 
-            this.m_textBoxTo.ValueType = TextBoxNumeric.NumericType.Integer;
+            this.m_textBoxTo.ValueType = TextBoxNumeric.NumericType.NT_INTEGER;
             this.m_textBoxTo.MaxValue = this.m_limitCount; 
             this.m_textBoxTo.MinValue = 1;
 
@@ -455,7 +455,7 @@ namespace SuperMap.Desktop
                 if ( m_textBoxFrom.Value < 1 || m_textBoxFrom.Value > m_limitCount)
                 {
                     bReturn = false;
-                    MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeInfo, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeInfo, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 
                 if (bReturn == true)
@@ -463,7 +463,7 @@ namespace SuperMap.Desktop
                     if (m_textBoxTo.Value < 1 || m_textBoxTo.Value > m_limitCount)
                     {
                         bReturn = false;
-                        MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeInfo, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeInfo, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
 
@@ -471,7 +471,7 @@ namespace SuperMap.Desktop
                 if ((bReturn == true) && m_textBoxTo.Value < m_textBoxFrom.Value)
                 {
                     bReturn = false;
-                    MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeReverse, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeReverse, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
                 if (bReturn == true)
@@ -479,7 +479,7 @@ namespace SuperMap.Desktop
                     if (m_numericUpDownCopies.Value < 1 || m_numericUpDownCopies.Value > m_limitCount)
                     {
                         bReturn = false;
-                        MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeInfo, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(LayoutViewResources.String_PrinterSetting_MessageBoxRangeInfo, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
 

@@ -27,10 +27,10 @@ namespace SuperMap.Desktop
             this.m_buttonMouseSelect.Enabled = false;
             // All four edge fields use the layout numeric type, so edges are entered and shown in
             // layout units, not map coordinates.
-            this.m_textBoxBoundsTop.ValueType = TextBoxNumeric.NumericType.LayoutReal;
-            this.m_textBoxBoundsBottom.ValueType = TextBoxNumeric.NumericType.LayoutReal;
-            this.m_textBoxBoundsLeft.ValueType = TextBoxNumeric.NumericType.LayoutReal;
-            this.m_textBoxBoundsRight.ValueType = TextBoxNumeric.NumericType.LayoutReal;
+            this.m_textBoxBoundsTop.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
+            this.m_textBoxBoundsBottom.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
+            this.m_textBoxBoundsLeft.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
+            this.m_textBoxBoundsRight.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
         }
         #region 内部事件
         private void _SelectBounds_Load(object sender, EventArgs e)
@@ -225,7 +225,7 @@ namespace SuperMap.Desktop
                 // return value and, where bResult is still false, the message box.
                 if (!bResult)
                 {
-                    MessageBox.Show(Properties.LayoutViewResources.String_SelectBounds_MessageBoxBoundsSettingInvalid, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Properties.LayoutViewResources.String_SelectBounds_MessageBoxBoundsSettingInvalid, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             return bResult;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Utilities;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop
@@ -28,7 +27,7 @@ namespace SuperMap.Desktop
 					// With nothing selected, or when the first node is not a template element, a
 					// new blank layout is created instead.
 					if (workspaceManager.SelectedNodes.Length == 0 ||
-						(workspaceManager.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType != SuperMap.UI.WorkspaceTreeNodeType.TemplateElement)
+						(workspaceManager.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType != WorkspaceTreeNodeDataType.TemplateElement)
 					{
 						/// 调用公共CtrlAction打开一个新的布局
 						IBaseItem baseItem = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionNewLayout)];
@@ -72,7 +71,7 @@ namespace SuperMap.Desktop
                     strLayoutName = CommonToolkit.LayoutWrap.GetAvailableLayoutName(strLayoutName, false);
 				}
 				
-				Form existedFormLayout = _Toolkit.GetFormByTitle(strLayoutName, NewWindowType.Layout);
+				Form existedFormLayout = _Toolkit.GetFormByTitle(strLayoutName, NewWindowType.WindowType_Layout);
 
                 if (existedFormLayout == null)
                 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SuperMap.Utilities;
 using SuperMap.Layout;
 
 namespace SuperMap.Desktop

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.UI;
-using SuperMap.Utilities;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Utilities;
 using SuperMap.Desktop.Properties;
 using SuperMap.Layout;
 using SuperMap.Desktop;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Utilities;
 using SuperMap.UI;
 
 namespace SuperMap.Desktop
@@ -16,7 +15,7 @@ namespace SuperMap.Desktop
 		{
 			// NullEnabled lets this action run with no current style, in which case a default
 			// GeoStyle is used.
-			EnableType = _StyleCtrlAction.EnableType.NullEnabled;
+			EnableType = _StyleCtrlAction.EnableType.Line;
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using SuperMap.Utilities;
 using SuperMap.Layout;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;

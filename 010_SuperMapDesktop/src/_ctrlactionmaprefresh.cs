@@ -5,7 +5,6 @@ using SuperMap.Layout;
 using SuperMap.Data;
 using SuperMap.UI;
 using SuperMap.Mapping;
-using SuperMap.Utilities;
 
 namespace SuperMap.Desktop
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using SuperMap.Mapping;
-using SuperMap.Utilities;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Data;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Utilities;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop
@@ -46,7 +45,7 @@ namespace SuperMap.Desktop
 				if (workspaceManager.SelectedNodes.Length >= 1)
 				{
 					// Only the first selected node is checked. The rest are passed on as they are.
-					enable = (workspaceManager.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == SuperMap.UI.WorkspaceTreeNodeType.TemplateElement;
+					enable = (workspaceManager.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.TemplateElement;
 				}
 			}
 			catch

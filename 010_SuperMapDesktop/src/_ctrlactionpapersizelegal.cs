@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Utilities;
 using SuperMap.Layout;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;

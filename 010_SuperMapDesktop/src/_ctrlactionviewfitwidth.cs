@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Utilities;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop;
 using SuperMap.Mapping;

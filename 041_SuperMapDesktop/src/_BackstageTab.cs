@@ -137,5 +137,10 @@ namespace SuperMap.Desktop
 				base.TabPage.Controls.Add(value);
 			}
 		}
+		// Where the tab's page stands on the screen, empty while it has none.
+		public System.Drawing.Rectangle DesktopBounds
+		{
+			get { return base.TabPage == null ? System.Drawing.Rectangle.Empty : base.TabPage.RectangleToScreen(base.TabPage.ClientRectangle); }
+		}
 	}
 }

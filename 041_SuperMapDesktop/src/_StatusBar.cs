@@ -263,5 +263,10 @@ namespace SuperMap.Desktop
 		}
 
 		#endregion
+		// Where the status bar stands on the screen.
+		public System.Drawing.Rectangle DesktopBounds
+		{
+			get { return m_uiStatusBar.RectangleToScreen(m_uiStatusBar.ClientRectangle); }
+		}
 	}
 }

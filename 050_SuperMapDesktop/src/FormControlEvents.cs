@@ -373,7 +373,7 @@ namespace SuperMap.Desktop
                 case EventType.MapLayoutControl_LayoutZoomRatioRangeChanged:
                     // MapLayoutControl_LayoutZoomRatioRangeChanged is the only layout event here
                     // whose arguments use the Args suffix rather than EventArgs.
-                    MapLayoutControl_LayoutZoomRatioRangeChanged(sender, e as LayoutZoomRatioRangeChangedArgs);
+                    MapLayoutControl_LayoutZoomRatioRangeChanged(sender, e as DesktopMapLayoutControl.LayoutZoomRatioRangeChangedArgs);
                     break;
                 case EventType.MapLayoutControl_ElementAdded:
                     MapLayoutControl_ElementAdded(sender, e as ElementEventArgs);
@@ -614,7 +614,7 @@ namespace SuperMap.Desktop
         /// </summary>
         /// <param name="sender">Object that fires the event.</param>
         /// <param name="e">Event Parameters.</param>
-        public virtual void MapLayoutControl_LayoutZoomRatioRangeChanged(object sender, LayoutZoomRatioRangeChangedArgs e)
+        public virtual void MapLayoutControl_LayoutZoomRatioRangeChanged(object sender, DesktopMapLayoutControl.LayoutZoomRatioRangeChangedArgs e)
         { }
 
         /// <summary>

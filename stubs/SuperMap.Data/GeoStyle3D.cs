@@ -20,8 +20,8 @@ namespace SuperMap.Data
         public global::System.Drawing.Color FillBackColor { get; set; }
         public double FillGradientAngle { get; set; }
         public FillGradientMode FillGradientMode { get; set; }
-        public double FillGradientOffsetRatioX { get; set; }
-        public double FillGradientOffsetRatioY { get; set; }
+        public int FillGradientOffsetRatioX { get; set; }
+        public int FillGradientOffsetRatioY { get; set; }
         public FillMode3D FillMode { get; set; }
         public bool IsMarker3D { get; set; }
         public double Marker3DScaleX { get; set; } = 1;

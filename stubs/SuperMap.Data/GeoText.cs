@@ -14,5 +14,7 @@ namespace SuperMap.Data
         public TextPart GetPart(int index) { return m_parts[index]; }
         public int PartCount { get { return m_parts.Count; } }
         public TextPart this[int index] { get { return m_parts[index]; } }
+        // The text of all parts, one line each.
+        public string Text { get { return string.Join("\r\n", m_parts.ConvertAll(p => p.Text)); } }
     }
 }

@@ -73,5 +73,7 @@ namespace SuperMap.Data
         GEOPARAMETRICREGIONCOMPOUND,
         REV_GEOMULTIPOINT,
         REV_GEOMULTIPOINT3D,
+        GeoArtText,
+        GeoMapGrid,
     }
 }

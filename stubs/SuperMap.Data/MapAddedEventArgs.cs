@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class MapAddedEventArgs : EventArgs
     {
+        public MapAddedEventArgs(string mapName) { MapName = mapName; }
+        public string MapName { get; }
     }
 }

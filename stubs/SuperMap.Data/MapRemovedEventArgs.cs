@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class MapRemovedEventArgs : EventArgs
     {
+        public MapRemovedEventArgs(string mapName) { MapName = mapName; }
+        public string MapName { get; }
     }
 }

@@ -15,5 +15,9 @@ namespace SuperMap.Data
         public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
         public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_names.RemoveAt(i); m_xmls.RemoveAt(i); return true; }
         public int IndexOf(string name) { return m_names.IndexOf(name); }
+        public event MapAddedEventHandler Added;
+        public event MapRemovedEventHandler Removed;
+        public string GetMapXML(string name) { return GetXML(name); }
+        public System.Collections.Generic.IEnumerator<string> GetEnumerator() { return m_names.GetEnumerator(); }
     }
 }

@@ -27,5 +27,6 @@ namespace SuperMap.Data
             Name = name;
             Type = PrjCoordSysType.PCS_USER_DEFINED;
         }
+        public bool FromXML(string xml) { return false; }
     }
 }

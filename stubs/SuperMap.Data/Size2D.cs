@@ -9,5 +9,6 @@ namespace SuperMap.Data
         public double Width { get; set; }
         public double Height { get; set; }
         public static Size2D Empty { get { return new Size2D(0, 0); } }
+        public bool IsEmpty { get { return Width == 0 && Height == 0; } }
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Data
         Center,
         Right,
         Distributed,
+        Distribute = Distributed,
     }
 }

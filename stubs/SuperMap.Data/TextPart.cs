@@ -11,5 +11,6 @@ namespace SuperMap.Data
         public double Y { get; set; }
         public string Text { get; set; }
         public double Rotation { get; set; }
+        public TextPart() { }
     }
 }

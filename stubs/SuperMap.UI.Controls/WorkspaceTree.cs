@@ -309,5 +309,7 @@ namespace SuperMap.UI
                 }
             }
         }
+        // Puts the children of the node in the order the comparer gives.
+        public void SortNodes(WorkspaceTreeNodeBase node, System.Collections.Generic.IComparer<WorkspaceTreeNodeBase> comparer) { System.Collections.Generic.List<WorkspaceTreeNodeBase> children = new System.Collections.Generic.List<WorkspaceTreeNodeBase>(); foreach (TreeNode child in node.Nodes) { children.Add((WorkspaceTreeNodeBase)child); } children.Sort(comparer); node.Nodes.Clear(); node.Nodes.AddRange(children.ToArray()); }
     }
 }

@@ -34,6 +34,10 @@ namespace SuperMap.UI
         Resources = 1L << 38,
         SymbolMarker = 1L << 39,
         SymbolLine = 1L << 40,
-        SymbolFill = 1L << 41
+        SymbolFill = 1L << 41,
+        WorkspaceConnection = 1L << 42,
+        WorkspaceFolder = 1L << 43,
+        Node = 1L << 44,
+        TemplateElement = 1L << 45
     }
 }

@@ -14,5 +14,7 @@ namespace SuperMap.Layout
 
         // The number of selected elements.
         public int Count { get; }
+        public ElementSelectChangedEventArgs(ElementSelectChangedType type) { Type = type; }
+        public ElementSelectChangedType Type { get; }
     }
 }

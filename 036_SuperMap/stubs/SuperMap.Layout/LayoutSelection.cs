@@ -11,5 +11,7 @@ namespace SuperMap.Layout
         public int Count { get { return m_ids.Count; } }
 
         public int this[int index] { get { return m_ids[index]; } }
+        public void Add(int id) { if (!m_ids.Contains(id)) { m_ids.Add(id); } }
+        public void Clear() { m_ids.Clear(); }
     }
 }

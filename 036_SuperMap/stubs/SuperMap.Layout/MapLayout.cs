@@ -22,5 +22,40 @@ namespace SuperMap.Layout
         // The paper over a native layout that keeps nothing: its settings read back as defaults.
         public unsafe Paper Paper { get { return m_paper ?? (m_paper = new Paper((global::UGC.UGLayout*)NativeObject.New())); } }
         private Paper m_paper;
+        public MapLayout() { }
+        public MapLayout(Workspace workspace) { Workspace = workspace; }
+        public GeoStyle BackgroundStyle { get; set; } = new GeoStyle();
+        public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
+        public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
+        public void Dispose() { }
+        // Reading and writing a layout's XML is the native engine's work: nothing is read, the XML is empty.
+        public bool FromXML(string xml) { return false; }
+        public string ToXML() { return string.Empty; }
+        public bool LoadTemplate(string fileName) { return false; }
+        public bool SaveAsTemplate(string fileName) { return false; }
+        // Opens a layout that the workspace holds, by name.
+        public bool Open(string name) { if (Workspace == null || Workspace.Layouts.IndexOf(name) < 0) { return false; } Name = name; return FromXML(Workspace.Layouts.GetXML(name)); }
+        // Hit-testing elements needs the native layout: no element is hit.
+        public LayoutSelection HitTest(global::SuperMap.Data.Point2D point, double tolerance) { return new LayoutSelection(); }
+        public int HorizontalPaperCount { get; set; } = 1;
+        public int VerticalPaperCount { get; set; } = 1;
+        public global::System.Drawing.Size ImageSize { get; set; }
+        public bool IsLineAntialias { get; set; }
+        public bool IsOverlapDisplayed { get; set; }
+        public double ZoomRatio { get; set; } = 1.0;
+        public double MaxZoomRatio { get; set; } = 4.0;
+        public double MinZoomRatio { get; set; } = 0.1;
+        public void ZoomToPaperWidth() { }
+        public void ZoomToPaperHeight() { }
+        public bool PrintPreview { get; set; }
+        public Printer Printer { get; } = new Printer();
+        // The layout drawn into a picture of ImageSize: no native layout draws on it, so it stays blank.
+        public global::System.Drawing.Bitmap OutputLayoutToBitmap() { return new global::System.Drawing.Bitmap(Math.Max(1, ImageSize.Width), Math.Max(1, ImageSize.Height)); }
+        public unsafe Ruler Ruler { get { return m_ruler ?? (m_ruler = new Ruler((global::UGC.UGLayout*)NativeObject.New())); } }
+        private Ruler m_ruler;
+        public unsafe RulerSetting RulerSetting { get { return m_rulerSetting ?? (m_rulerSetting = new RulerSetting((global::UGC.UGLayout*)NativeObject.New())); } }
+        private RulerSetting m_rulerSetting;
+        public unsafe RulerLines RulerLines { get { if (m_rulerLines == null) { m_rulerLines = new RulerLines((global::UGC.UGLayout*)NativeObject.New()); m_rulerLines.InitializeList(); } return m_rulerLines; } }
+        private RulerLines m_rulerLines;
     }
 }

@@ -12,5 +12,6 @@ namespace SuperMap.Layout
             public virtual double HorizontalSpacing { get; set; }
             public virtual double VerticalSpacing { get; set; }
         }
+        public global::System.Drawing.Color BackgroundColor { get; set; } = global::System.Drawing.Color.White;
     }
 }

@@ -7,5 +7,14 @@ namespace SuperMap.Layout
 {
     public enum PaperSize
     {
+        A3,
+        A4,
+        A5,
+        B4,
+        B5,
+        Letter,
+        Legal,
+        Tabloid,
+        UserDefined,
     }
 }

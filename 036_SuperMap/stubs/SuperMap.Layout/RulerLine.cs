@@ -26,5 +26,8 @@ namespace SuperMap.Layout
             this.m_pUGRulerLine = rulerLine.m_pUGRulerLine;
             this.m_isDisposable = true;
         }
+        // A new line on no native layout: its position is kept here.
+        public RulerLine(double position, RulerLineType type) : this((global::UGC.UGRulerLine*)NativeObject.New()) { Position = position; this.m_isDisposable = true; }
+        public double Position { get; set; }
     }
 }

@@ -11,5 +11,7 @@ namespace SuperMap.Layout
         {
             this.m_rulerLines.Add(rulerLine);
         }
+        // The managed list of lines, which RulerLines' constructor leaves unset.
+        internal void InitializeList() { this.m_rulerLines = new System.Collections.Generic.List<RulerLine>(); }
     }
 }

@@ -60,5 +60,8 @@ namespace SuperMap.UI
         public bool SendBackward() { return false; }
         public EditHistory EditHistory { get { return m_editHistory; } }
         public event EventHandler LayoutCenterChanged;
+        public bool IsGridSnapable { get; set; }
+        public bool RefreshAtTracked { get; set; }
+        public bool RefreshInInvalidArea { get; set; }
     }
 }

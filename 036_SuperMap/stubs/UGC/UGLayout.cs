@@ -37,5 +37,7 @@ namespace UGC
         internal static unsafe void SetPaperGridSnappable(global::UGC.UGLayout* p0, byte p1) { }
         internal static unsafe void RemoveRulerLines(global::UGC.UGLayout* p0, int p1, int p2) { }
         internal static unsafe void RemoveAllRulerLines(global::UGC.UGLayout* p0) { }
+        internal static unsafe void SetRulerDistance(global::UGC.UGLayout* p0, double p1) { }
+        internal static unsafe void SetRulerSize(global::UGC.UGLayout* p0, double p1) { }
     }
 }

@@ -8,5 +8,6 @@ namespace SuperMap.Desktop
     public interface IButtonGallery
     {
         string CustomProperty { get; set; }
+        global::System.Drawing.Bitmap Image { get; set; }
     }
 }

@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         IComboBoxItemCollection Items { get; }
         string SelectedText { get; set; }
+        global::SuperMap.Desktop.TextType TextType { get; set; }
     }
 }

@@ -7,6 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IFormLayout : IForm
     {
-        SuperMap.UI.MapLayoutControl MapLayoutControl { get; set; }
+        DesktopMapLayoutControl MapLayoutControl { get; }
+        bool Save();
     }
 }

@@ -8,5 +8,6 @@ namespace SuperMap.Desktop
     public interface IGalleryItem : IBaseItem
     {
         global::System.Windows.Forms.CheckState CheckState { get; set; }
+        string CustomProperty { get; set; }
     }
 }

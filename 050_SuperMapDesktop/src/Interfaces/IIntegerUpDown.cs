@@ -7,5 +7,8 @@ namespace SuperMap.Desktop
 {
     public interface IIntegerUpDown
     {
+        int Maximum { get; set; }
+        int Minimum { get; set; }
+        int Value { get; set; }
     }
 }

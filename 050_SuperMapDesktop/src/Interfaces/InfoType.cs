@@ -13,6 +13,8 @@ namespace SuperMap.Desktop
         Fail,
         Failed,
         Fatal,
-        Exception
+        Exception,
+        Info,
+        Debug
     }
 }

@@ -20,6 +20,7 @@ namespace SuperMap.Desktop
         Desktop_GeoProcesser = 1 << 8,
         Desktop_RealspaceSpatialAnalyst = 1 << 9,
         Desktop_RealspaceEffect = 1 << 10,
-        Desktop_RealspaceNetworkAnalyst = 1 << 11
+        Desktop_RealspaceNetworkAnalyst = 1 << 11,
+        Desktop_CloudAnalyst = 1 << 12
     }
 }

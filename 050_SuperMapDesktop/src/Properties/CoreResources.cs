@@ -2779,5 +2779,30 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
+
+        internal static string String_FilterStyleTemplate
+        {
+            get { return ResourceManager.GetString("String_FilterStyleTemplate", resourceCulture); }
+        }
+
+        internal static string String_OpenFileDialogTitle_InputTemplet
+        {
+            get { return ResourceManager.GetString("String_OpenFileDialogTitle_InputTemplet", resourceCulture); }
+        }
+
+        internal static string String_SaveFileDialogTitle_OutputTemplet
+        {
+            get { return ResourceManager.GetString("String_SaveFileDialogTitle_OutputTemplet", resourceCulture); }
+        }
+
+        internal static string String_UserTemplet
+        {
+            get { return ResourceManager.GetString("String_UserTemplet", resourceCulture); }
+        }
+
+        internal static string String_WorkspaceNodeCaptionLayouts
+        {
+            get { return ResourceManager.GetString("String_WorkspaceNodeCaptionLayouts", resourceCulture); }
+        }
     }
 }

@@ -65,7 +65,7 @@ namespace SuperMap.Layout
         }
 
         /// <summary>
-        /// 获取纸张的宽度
+        /// 获取或设置纸张的宽度
         /// </summary>
         public unsafe double Width
         {
@@ -87,10 +87,26 @@ namespace SuperMap.Layout
                 }
                 return rulerDistance;
             }
+            set
+            {
+                UGLayout* pLayout = this.m_pUGLayout;
+                if (pLayout == null)
+                {
+                    throw new ObjectDisposedException("Paper", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+                if (Orientation == PaperOrientation.Landscape)
+                {
+                    UGC.UGLayout.SetRulerSize(pLayout, value);
+                }
+                else
+                {
+                    UGC.UGLayout.SetRulerDistance(pLayout, value);
+                }
+            }
         }
 
         /// <summary>
-        /// 获取纸张的高度
+        /// 获取或设置纸张的高度
         /// </summary>
         public unsafe double Height
         {
@@ -111,6 +127,22 @@ namespace SuperMap.Layout
                     rulerSize = UGC.UGLayout.GetRulerDistance(this.m_pUGLayout);
                 }
                 return rulerSize;
+            }
+            set
+            {
+                UGLayout* pLayout = this.m_pUGLayout;
+                if (pLayout == null)
+                {
+                    throw new ObjectDisposedException("Paper", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+                if (Orientation == PaperOrientation.Landscape)
+                {
+                    UGC.UGLayout.SetRulerDistance(pLayout, value);
+                }
+                else
+                {
+                    UGC.UGLayout.SetRulerSize(pLayout, value);
+                }
             }
         }
 
