@@ -93,5 +93,21 @@ namespace Janus.Windows.ButtonBar
         public TriState FontStrikeout { get; set; }
 
         public TriState FontUnderline { get; set; }
+
+        public BackgroundGradientMode BackgroundGradientMode { get; set; }
+
+        public string FontName { get; set; }
+
+        public float FontSize { get; set; }
+
+        public void ResetBackgroundGradientMode()
+        {
+            BackgroundGradientMode = default(BackgroundGradientMode);
+        }
+
+        public bool ShouldSerializeBackgroundGradientMode()
+        {
+            return BackgroundGradientMode != default(BackgroundGradientMode);
+        }
     }
 }

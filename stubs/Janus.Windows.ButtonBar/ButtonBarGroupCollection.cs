@@ -77,5 +77,13 @@ namespace Janus.Windows.ButtonBar
         {
             return m_groups.GetEnumerator();
         }
+
+        /// <summary>
+        /// The first group with the key, null when none has it.
+        /// </summary>
+        public ButtonBarGroup this[string key]
+        {
+            get { return m_groups.Find(group => group.Key == key); }
+        }
     }
 }

@@ -90,5 +90,13 @@ namespace Janus.Windows.ButtonBar
         {
             return m_items.GetEnumerator();
         }
+
+        /// <summary>
+        /// The first item with the key, null when none has it.
+        /// </summary>
+        public ButtonBarItem this[string key]
+        {
+            get { return m_items.Find(item => item.Key == key); }
+        }
     }
 }

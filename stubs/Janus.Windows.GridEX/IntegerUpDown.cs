@@ -29,5 +29,11 @@ namespace Janus.Windows.GridEX.EditControls
         public Image Image { get; set; }
 
         public VisualStyle VisualStyle { get; set; }
+
+        public new int Increment
+        {
+            get { return (int)base.Increment; }
+            set { base.Increment = value; }
+        }
     }
 }

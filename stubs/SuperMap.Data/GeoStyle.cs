@@ -37,8 +37,8 @@ namespace SuperMap.Data
         public bool FillBackOpaque { get; set; }
         public double FillGradientAngle { get; set; }
         public FillGradientMode FillGradientMode { get; set; }
-        public double FillGradientOffsetRatioX { get; set; }
-        public double FillGradientOffsetRatioY { get; set; }
+        public int FillGradientOffsetRatioX { get; set; }
+        public int FillGradientOffsetRatioY { get; set; }
         // Reading a style from XML needs the engine: the stand-in reads nothing.
         public bool FromXML(string xml) { return false; }
         public void SetSymbolFill(SymbolFill symbol) { FillSymbolID = symbol == null ? 0 : symbol.ID; }

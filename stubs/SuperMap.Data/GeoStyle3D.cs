@@ -10,7 +10,7 @@ namespace SuperMap.Data
         public int MarkerSymbolID { get; set; }
         public global::System.Drawing.Color MarkerColor { get; set; }
         public global::System.Drawing.Color LineColor { get; set; }
-        public int LineWidth { get; set; }
+        public double LineWidth { get; set; }
         public global::System.Drawing.Color FillForeColor { get; set; }
         public AltitudeMode AltitudeMode { get; set; }
         public GeoStyle3D Clone() { return (GeoStyle3D)MemberwiseClone(); }
@@ -20,8 +20,8 @@ namespace SuperMap.Data
         public global::System.Drawing.Color FillBackColor { get; set; }
         public double FillGradientAngle { get; set; }
         public FillGradientMode FillGradientMode { get; set; }
-        public double FillGradientOffsetRatioX { get; set; }
-        public double FillGradientOffsetRatioY { get; set; }
+        public int FillGradientOffsetRatioX { get; set; }
+        public int FillGradientOffsetRatioY { get; set; }
         public FillMode3D FillMode { get; set; }
         public bool IsMarker3D { get; set; }
         public double Marker3DScaleX { get; set; } = 1;

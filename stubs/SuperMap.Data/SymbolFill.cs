@@ -5,6 +5,9 @@ namespace SuperMap.Data
 {
     public class SymbolFill : Symbol
     {
-        public int Count { get; set; }
+        public int Count { get { return m_items.Count; } }
+        // The items the fill is made of; the engine reads them from the library file, the stand-in holds none.
+        private readonly System.Collections.Generic.List<SymbolFillBase> m_items = new System.Collections.Generic.List<SymbolFillBase>();
+        public SymbolFillBase this[int index] { get { return m_items[index]; } }
     }
 }

@@ -10,7 +10,7 @@ namespace SuperMap.Data
         public bool FromFile(string p0) { return default; }
         public bool Contains(int p0) { return default; }
         public void Remove(int p0) { }
-        public void Add(global::SuperMap.Data.Symbol p0, global::SuperMap.Data.SymbolGroup p1) { }
+        public int Add(global::SuperMap.Data.Symbol p0, global::SuperMap.Data.SymbolGroup p1) { return AddTo(p0, p1); }
         public void Clear()
         {
             if (RootGroup != null) RootGroup.ClearSymbols();
@@ -46,5 +46,23 @@ namespace SuperMap.Data
         }
         // Writing a library file needs the engine: the stand-in writes none.
         public bool ToFile(string fileName) { return false; }
+        // Adds the symbol to the root group; answers the ID it holds.
+        public int Add(Symbol symbol) { return AddTo(symbol, null); }
+        // Adds the symbol to the group (the root group when none is given), under a free ID when its own is taken or unset.
+        private int AddTo(Symbol symbol, SymbolGroup group)
+        {
+            if (symbol == null) throw new ArgumentNullException("symbol");
+            if (RootGroup == null) RootGroup = new SymbolGroup { Library = this };
+            if (group == null) group = RootGroup;
+            if (symbol.ID <= 0 || FindSymbol(symbol.ID) != null)
+            {
+                int id = 1;
+                while (FindSymbol(id) != null) id++;
+                symbol.ID = id;
+            }
+            symbol.Library = this;
+            group.AddSymbol(symbol);
+            return symbol.ID;
+        }
     }
 }

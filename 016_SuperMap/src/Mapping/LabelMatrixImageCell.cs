@@ -144,6 +144,16 @@ namespace SuperMap.Mapping
 
                 return Module1.bqgp(pUGImageLabel);
             }
+            set
+            {
+                UGC.UGThemeLabel* pUGImageLabel = m_pThemeLabel;
+                if (pUGImageLabel == null)
+                {
+                    throw new System.ObjectDisposedException("LabelMatrixImageCell", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+
+                Module1.SetImageLabelWidth(pUGImageLabel, value);
+            }
         }
 
         /// <summary>
@@ -161,6 +171,16 @@ namespace SuperMap.Mapping
 
                 return Module1.bqgn(pUGImageLabel);
             }
+            set
+            {
+                UGC.UGThemeLabel* pUGImageLabel = m_pThemeLabel;
+                if (pUGImageLabel == null)
+                {
+                    throw new System.ObjectDisposedException("LabelMatrixImageCell", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+
+                Module1.SetImageLabelHeight(pUGImageLabel, value);
+            }
         }
 
         /// <summary>
@@ -177,6 +197,16 @@ namespace SuperMap.Mapping
                 }
 
                 return Module1.bqgt(pUGImageLabel);
+            }
+            set
+            {
+                UGC.UGThemeLabel* pUGImageLabel = m_pThemeLabel;
+                if (pUGImageLabel == null)
+                {
+                    throw new System.ObjectDisposedException("LabelMatrixImageCell", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+
+                Module1.SetImageLabelRotation(pUGImageLabel, value);
             }
         }
 

@@ -1463,6 +1463,19 @@ namespace SuperMap.Mapping
         [Browsable(false)]
         public unsafe global::SuperMap.Data.Resources Resources
         {
+            get
+            {
+                if (m_pMap == null)
+                {
+                    throw new System.ObjectDisposedException("Map", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+                // The wrapper over the map's resources is made on first read and again after each set.
+                if (m_resources == null)
+                {
+                    m_resources = CreateResourcesWrapper();
+                }
+                return m_resources;
+            }
             set
             {
                 if (m_pMap == null)

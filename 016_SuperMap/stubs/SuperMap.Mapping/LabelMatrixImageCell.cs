@@ -7,5 +7,7 @@ namespace SuperMap.Mapping
     unsafe partial class LabelMatrixImageCell
     {
         internal void DisposeUnmanagedObject() { }
+        // The field that holds each label's image path.
+        public string PathField { get; set; }
     }
 }

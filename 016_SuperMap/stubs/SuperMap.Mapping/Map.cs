@@ -59,5 +59,7 @@ namespace SuperMap.Mapping
         public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
         public string Name { get; set; }
         public Rectangle2D Bounds { get; set; }
+        // The wrapper over the native map's resources: the native stand-in keeps none, so it holds no symbol libraries.
+        private global::SuperMap.Data.Resources CreateResourcesWrapper() { return new global::SuperMap.Data.Resources(); }
     }
 }

@@ -15,5 +15,7 @@ namespace SuperMap.UI
         public int MaxSnappedCount { get; set; }
         public int MinSnappedLength { get; set; }
         public int Tolerance { get; set; }
+        // Snap settings of no map control, as the designer makes them.
+        public SnapSetting() { }
     }
 }

@@ -131,8 +131,8 @@ namespace SuperMap.Desktop.UI
 						// The palette is private in the base class and reachable only by
 						// reflection, so this breaks if that field is renamed; a null result makes
 						// the Insert below throw.
-						FieldInfo field = type.BaseType.GetField("m_colorDropDownMain", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
-						m_colorDropDownMain = field.GetValue(this) as ToolStripDropDown;
+						FieldInfo @field = type.BaseType.GetField("m_colorDropDownMain", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
+						m_colorDropDownMain = @field.GetValue(this) as ToolStripDropDown;
 
 						ColorDropDownItemTransparent item = new ColorDropDownItemTransparent();
 						item.Margin = new Padding(5, 2, 5, 2);

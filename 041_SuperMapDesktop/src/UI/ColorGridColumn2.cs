@@ -107,7 +107,7 @@ namespace SuperMap.Desktop.UI
             Pen borderPen = new Pen(Color.FromArgb(197, 197, 197));
 
             m_columnHeader.Draw(graphics);
-            if (this.m_columnHeader.State == ColorGridColumnHeaderState.Normal)
+            if (this.m_columnHeader.State == ColorCellState2.Normal)
             {
                 graphics.DrawRectangle(borderPen, m_columnHeader.Bounds);
             }

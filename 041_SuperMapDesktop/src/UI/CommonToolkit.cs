@@ -2040,12 +2040,12 @@ namespace SuperMap.Desktop.UI
                                     {
                                         if (dataset.Type == DatasetType.Point)
                                         {
-                                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer_NetPoint;
+                                            image = ControlsResources.Image_Layer_NetPoint;
                                             break;
                                         }
                                         else if (dataset.Type == DatasetType.Point3D)
                                         {
-                                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer_NetPoint3D;
+                                            image = ControlsResources.Image_Layer_NetPoint3D;
                                             break;
                                         }
                                         break;
@@ -2067,23 +2067,23 @@ namespace SuperMap.Desktop.UI
                             }
                             break;
                         case Layer3DType.Image:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_ImageCache2D;
+                            image = ControlsResources.Image_Layer3DManager_ImageCache2D;
                             break;
                         case Layer3DType.KML:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_KMLLayer;
+                            image = ControlsResources.Image_Layer3DManager_KMLLayer;
                             break;
                         case Layer3DType.Map:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_ImageLayer3DMap;
+                            image = ControlsResources.Image_Layer3DManager_ImageLayer3DMap;
                             break;
                         case Layer3DType.Model:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_ModelCache;
+                            image = ControlsResources.Image_Layer3DManager_ModelCache;
                             break;
                         case Layer3DType.VectorFile:
                             // Model vector files use the model cache icon. Other data types map to
                             // the matching 2D dataset type, and Point is the fallback.
                             if ((layer3D as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.Model)
                             {
-                                image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_ModelCache;
+                                image = ControlsResources.Image_Layer3DManager_ModelCache;
                             }
                             else
                             {
@@ -2110,11 +2110,11 @@ namespace SuperMap.Desktop.UI
                             Bitmap bigImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
                             Graphics g = Graphics.FromImage(bigImage);
                             g.DrawImage(image, new System.Drawing.Rectangle(0, 0, IMAGEWIDTH, IMAGEWIDTH));
-                            g.DrawImage(SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_VectorModelCache_Back, new System.Drawing.Rectangle(0, 0, IMAGEWIDTH, IMAGEWIDTH));
+                            g.DrawImage(ControlsResources.Image_Layer3DManager_VectorModelCache_Back, new System.Drawing.Rectangle(0, 0, IMAGEWIDTH, IMAGEWIDTH));
                             image = bigImage;
                             break;
                         case Layer3DType.WMS:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Dataset_WMS_Normal;
+                            image = ControlsResources.Image_Dataset_WMS_Normal;
                             break;
                     }
                 }
@@ -2140,19 +2140,19 @@ namespace SuperMap.Desktop.UI
                     switch (type)
                     {
                         case Theme3DType.Custom:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_VectorCustom;
+                            image = ControlsResources.Image_Layer3DManager_VectorCustom;
                             break;
                         case Theme3DType.Graph:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DTree_Theme3DGraph;
+                            image = ControlsResources.Image_Layer3DTree_Theme3DGraph;
                             break;
                         case Theme3DType.Label:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_LabelUniform;
+                            image = ControlsResources.Image_Layer3DManager_LabelUniform;
                             break;
                         case Theme3DType.Range:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_VectorRanges;
+                            image = ControlsResources.Image_Layer3DManager_VectorRanges;
                             break;
                         case Theme3DType.Unique:
-                            image = SuperMap.UI.Properties.ControlsResources.Image_Layer3DManager_VectorUnique;
+                            image = ControlsResources.Image_Layer3DManager_VectorUnique;
                             break;
                     }
                 }
@@ -2170,7 +2170,7 @@ namespace SuperMap.Desktop.UI
             private static Bitmap BuildUnknownLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle, Color backColor)
             {
                 // The arguments are ignored, and the same resource image is always returned.
-                return SuperMap.UI.Properties.ControlsResources.Image_Dataset_Unknown_Normal;
+                return ControlsResources.Image_Dataset_Unknown_Normal;
             }
         }
 

@@ -128,11 +128,11 @@ namespace SuperMap.Desktop.UI
         {
             get
             {
-                return this.m_style.BackgroundGradientMode;
+                return (BackgroundGradientMode)this.m_style.BackgroundGradientMode;
             }
             set
             {
-                this.m_style.BackgroundGradientMode = value;
+                this.m_style.BackgroundGradientMode = (Janus.Windows.ButtonBar.BackgroundGradientMode)value;
             }
         }
 

@@ -18,5 +18,10 @@ namespace SuperMap.Desktop.UI
         public InformationType InformationMode { get; set; }
 
         public string InformationText { get; set; }
+
+        /// <summary>
+        /// Whether the box sits in a ribbon.
+        /// </summary>
+        public bool IsInRibbon { get; set; }
     }
 }

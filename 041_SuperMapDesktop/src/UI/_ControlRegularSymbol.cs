@@ -25,7 +25,7 @@ namespace SuperMap.Desktop.UI
         #region 变量定义
 
         private _RecentlySymbolPickerDropDown m_symbolPickerDropDown;
-        private _Button m_buttonManageLibrary;
+        private System.Windows.Forms.Button m_buttonManageLibrary;
         private PictureBox pictureBox1;
 
         /// <summary>

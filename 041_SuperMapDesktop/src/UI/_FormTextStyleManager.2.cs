@@ -766,7 +766,7 @@ namespace SuperMap.Desktop.UI
 							double size = m_comboBoxFontSize.Value;
 
 							dFontHeightOrg = FontWrap.FontSizeToMapHeight(size, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
-							if ( m_comboBoxFontSize.CurrentErrorType == ErrorType.None )
+							if ( m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.ET_NONE )
 							{
 								m_errorProvider.Clear();
 								// The height box shows size divided by the ratio; for example size

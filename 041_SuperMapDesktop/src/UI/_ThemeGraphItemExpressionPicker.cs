@@ -298,7 +298,7 @@ namespace SuperMap.Desktop.UI
                     JoinItems joinItems = global::SuperMap.Desktop.CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
 
                     List<string> joinNames = null;
-                    recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(datasetVector, true, joinItems, ref joinNames);
+                    recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(datasetVector, true, joinItems, out joinNames);
 
                     // 创建表达式对话框
                     expression = new SQLExpressionForm(recordset, m_filterFieldTypes, joinNames);

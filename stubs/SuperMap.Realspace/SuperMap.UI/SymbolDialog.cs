@@ -18,5 +18,7 @@ namespace SuperMap.UI
         public DisplaySymbolType DisplaySymbolType { get; set; }
         // The engine's symbol dialog is not rebuilt: the stand-in shows nothing and reports a cancel.
         public global::System.Windows.Forms.DialogResult ShowDialog() { return global::System.Windows.Forms.DialogResult.Cancel; }
+        // The engine's symbol dialog is not rebuilt: shown over an owner, the stand-in shows nothing either and reports a cancel.
+        public global::System.Windows.Forms.DialogResult ShowDialog(global::System.Windows.Forms.IWin32Window owner) { return ShowDialog(); }
     }
 }
