@@ -1,11 +1,10 @@
 // Stand-in for the engine's SuperMap.UI.SymbolLibraryControl: the library control is not rebuilt; its helpers that carry inline markers over between libraries are.
 using System.Collections.Generic;
-using System.Windows.Forms;
 using SuperMap.Data;
 
 namespace SuperMap.UI
 {
-    public class SymbolLibraryControl : UserControl
+    public class SymbolLibraryControl
     {
         // Copies the inline markers that the line symbols of the group (and its child groups) use from the source library into the target one, and points the symbols at the copies.
         public static void CheckLineLibUsedInlineMarkers(SymbolGroup group, Dictionary<int, int> idAntitheses, SymbolMarkerLibrary inlineMarkerLibDes, SymbolMarkerLibrary inlineMarkerLibSrc)

@@ -6,7 +6,7 @@ using SuperMap.Data;
 
 namespace SuperMap.UI
 {
-    public class SymbolLibraryDialog : Form
+    public class SymbolLibraryDialog
     {
         // Shows nothing and answers as a cancelled dialog does: no symbol IDs, the list left as it was.
         public static List<int> ShowDialogSelectingSymbol(Point location, Resources resources, SymbolType symbolType, ref List<Symbol> selectedSymbols, IWin32Window owner)
