@@ -16,6 +16,7 @@ namespace SuperMap.Desktop
         UserNoExisting=2001,
         ErrorPassword = 2002,
         ErrorUserNotActivate = 2028,
-        Exception = 3000
+        Exception = 3000,
+        WrongUrl
     }
 }

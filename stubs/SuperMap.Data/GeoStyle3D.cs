@@ -10,7 +10,7 @@ namespace SuperMap.Data
         public int MarkerSymbolID { get; set; }
         public global::System.Drawing.Color MarkerColor { get; set; }
         public global::System.Drawing.Color LineColor { get; set; }
-        public int LineWidth { get; set; }
+        public double LineWidth { get; set; }
         public global::System.Drawing.Color FillForeColor { get; set; }
         public AltitudeMode AltitudeMode { get; set; }
         public GeoStyle3D Clone() { return (GeoStyle3D)MemberwiseClone(); }

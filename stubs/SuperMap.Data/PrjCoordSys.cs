@@ -27,5 +27,15 @@ namespace SuperMap.Data
             Name = name;
             Type = PrjCoordSysType.PCS_USER_DEFINED;
         }
+        // A copy of another system's values.
+        public PrjCoordSys(PrjCoordSys prjCoordSys)
+        {
+            Type = prjCoordSys.Type;
+            CoordUnit = prjCoordSys.CoordUnit;
+            Name = prjCoordSys.Name;
+            GeoCoordSys = prjCoordSys.GeoCoordSys;
+            Projection = prjCoordSys.Projection;
+            PrjParameter = prjCoordSys.PrjParameter;
+        }
     }
 }

@@ -7,8 +7,8 @@ namespace SuperMap.Data
     {
         public double CentralMeridian { get; set; }
         public double CentralParallel { get; set; }
-        public object StandardParallel1 { get; set; }
-        public object StandardParallel2 { get; set; }
+        public double StandardParallel1 { get; set; }
+        public double StandardParallel2 { get; set; }
         public double FalseEasting { get; set; }
         public double FalseNorthing { get; set; }
         public double ScaleFactor { get; set; }

@@ -25,8 +25,8 @@ namespace SuperMap.Data
         public object GetFieldValue(string p0) { return default; }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
-        public void SeekID(int p0) { }
-        public void SetFieldValue(int p0, object p1) { }
+        public bool SeekID(int p0) { return false; }
+        public bool SetFieldValue(int p0, object p1) { return false; }
         public void Delete() { }
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
         public int GetID() { return default; }
@@ -42,5 +42,6 @@ namespace SuperMap.Data
         public bool MoveLast() { return false; }
         public bool Refresh() { return false; }
         public bool SetFieldValueNull(int index) { return false; }
+        public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
     }
 }

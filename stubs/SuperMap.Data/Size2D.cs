@@ -9,5 +9,9 @@ namespace SuperMap.Data
         public double Width { get; set; }
         public double Height { get; set; }
         public static Size2D Empty { get { return new Size2D(0, 0); } }
+        public static bool operator ==(Size2D a, Size2D b) { return a.Width == b.Width && a.Height == b.Height; }
+        public static bool operator !=(Size2D a, Size2D b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Size2D && this == (Size2D)obj; }
+        public override int GetHashCode() { return Width.GetHashCode() ^ Height.GetHashCode(); }
     }
 }

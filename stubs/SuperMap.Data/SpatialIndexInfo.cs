@@ -16,5 +16,17 @@ namespace SuperMap.Data
         public string TileField { get; set; }
         public double TileWidth { get; set; }
         public double TileHeight { get; set; }
+        // A copy of another index setting's values.
+        public SpatialIndexInfo(SpatialIndexInfo spatialIndexInfo)
+        {
+            Type = spatialIndexInfo.Type;
+            GridCenter = spatialIndexInfo.GridCenter;
+            GridSize0 = spatialIndexInfo.GridSize0;
+            GridSize1 = spatialIndexInfo.GridSize1;
+            GridSize2 = spatialIndexInfo.GridSize2;
+            TileField = spatialIndexInfo.TileField;
+            TileWidth = spatialIndexInfo.TileWidth;
+            TileHeight = spatialIndexInfo.TileHeight;
+        }
     }
 }

@@ -9,6 +9,6 @@ namespace SuperMap.Data
         public string Message { get; set; }
         public string Title { get; set; }
         public int Percent { get; set; }
-        public long RemainTime { get; set; }
+        public TimeSpan RemainTime { get; set; }
     }
 }

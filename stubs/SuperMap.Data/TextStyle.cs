@@ -32,7 +32,7 @@ namespace SuperMap.Data
         public TextStyle(TextStyle style) { if (style == null) { throw new ArgumentNullException("style"); } TextStyle copy = (TextStyle)style.MemberwiseClone(); Reset(copy); FontName = copy.FontName; FontWidth = copy.FontWidth; FontHeight = copy.FontHeight; ForeColor = copy.ForeColor; IsSizeFixed = copy.IsSizeFixed; Alignment = copy.Alignment; BackColor = copy.BackColor; Outline = copy.Outline; AlignmentString = copy.AlignmentString; BackOpaque = copy.BackOpaque; Bold = copy.Bold; FontScale = copy.FontScale; Italic = copy.Italic; ItalicAngle = copy.ItalicAngle; OpaqueRate = copy.OpaqueRate; Rotation = copy.Rotation; Shadow = copy.Shadow; Strikeout = copy.Strikeout; Underline = copy.Underline; Weight = copy.Weight; }
         public TextStyle Clone() { return new TextStyle(this); }
         public void Dispose() { }
-        public string AlignmentString { get; set; }
+        public StringAlignment AlignmentString { get; set; }
         public bool BackOpaque { get; set; }
         public bool Bold { get; set; }
         public double FontScale { get; set; } = 1;

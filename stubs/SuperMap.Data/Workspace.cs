@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Workspace
+    public class Workspace : IDisposable
     {
         internal IntPtr ugcHandle { get; set; }
         public WorkspaceConnectionInfo ConnectionInfo { get; set; }

@@ -375,9 +375,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                // Only closing the bar list prompts for unsaved edits; other close types pass
+                // Only closing the property bar prompts for unsaved edits; other bars pass
                 // through untouched.
-                if (!e.Cancel && (e.Type == CommonToolkit.DockControlBarClosingEventArgs.TargetType.BarListClose))
+                if (!e.Cancel && (e.Type == DockControlBarType.Type_Properties))
                 {
                     if (this.SavePreSelectedControlInfo() == DialogResult.Cancel)
                     {

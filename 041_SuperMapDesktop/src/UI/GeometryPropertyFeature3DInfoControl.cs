@@ -238,8 +238,8 @@ namespace SuperMap.Desktop.UI
 
         private void _Toolkit_DockControlBarClosingEvent(object sender, CommonToolkit.DockControlBarClosingEventArgs e)
         {
-            // The same prompt, shown only when the dock bar's owning form is closing.
-            if (this.IsModified && !e.Cancel && e.Type == DockControlBarClosingType.Form)
+            // The same prompt, shown only when the property bar is closing.
+            if (this.IsModified && !e.Cancel && e.Type == DockControlBarType.Type_Properties)
             {
                 DialogResult result = MessageBox.Show(ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
 

@@ -135,7 +135,7 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		protected override void OnDataChanged() {
 			base.OnDataChanged();
-			m_currentGeoModel = cc.Clone() as SuperMap.Data.GeoModel;
+			m_currentGeoModel = m_geometry.Clone() as SuperMap.Data.GeoModel;
 			UpdateModelInfo(false);
 		}
 
@@ -156,9 +156,9 @@ namespace SuperMap.Desktop.UI
 			try {
 				if (save) {
 					m_currentGeoModel.Position = new SuperMap.Data.Point3D(m_textBoxPositionX.Value, m_textBoxPositionY.Value, m_textBoxPositionZ.Value);
-					cc = m_currentGeoModel.Clone();
+					m_geometry = m_currentGeoModel.Clone();
 					GeometryPropertyEventArgs args = new GeometryPropertyEventArgs();
-					args.Geometry = cc;
+					args.Geometry = m_geometry;
 					RaiseGeometryPropertyChangedEvent(args);
 				} else {
 					// Cleared before the boxes are filled and set again afterwards, so loading

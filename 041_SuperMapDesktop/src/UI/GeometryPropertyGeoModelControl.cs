@@ -145,7 +145,7 @@ namespace SuperMap.Desktop.UI
             {
                 if (this.IsModified)
                 {
-                    if (e.Type == CommonToolkit.DockControlBarClosingType.Closing)
+                    if (e.Type == DockControlBarType.Type_Properties)
                     {
                         DialogResult dialogResult = DialogResult.Yes;
 

@@ -173,9 +173,9 @@ namespace SuperMap.Desktop.UI
         //当数据进行修改后提示用户是否保存
         void _Toolkit_DockControlBarClosingEvent(object sender, CommonToolkit.DockControlBarClosingEventArgs e)
         {
-            // The same prompt as above, raised only when a dock bar is about to auto-hide and
+            // The same prompt as above, raised only when the property bar is about to close and
             // edits are pending.
-            if ((e.Cancel != true) && this.IsModified && (e.Type == CommonToolkit.DockControlChangingType.AutoHide))
+            if ((e.Cancel != true) && this.IsModified && (e.Type == DockControlBarType.Type_Properties))
             {
                 DialogResult dialogResult = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
                 if (dialogResult == DialogResult.Yes)

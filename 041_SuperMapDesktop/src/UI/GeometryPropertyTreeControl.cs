@@ -913,7 +913,7 @@ namespace SuperMap.Desktop.UI
             {
                 // An event that another handler has already cancelled is left cancelled without
                 // prompting again.
-                if (!e.Cancel && e.Type == CommonToolkit.CommonEvent.TreeViewToPropertyType && e.LeftControl is GeometryPropertyTreeControl && SavePreSelectedControlInfo() == System.Windows.Forms.DialogResult.Cancel)
+                if (!e.Cancel && e.Type == DockControlBarType.Type_Properties && e.LeftControl is GeometryPropertyTreeControl && SavePreSelectedControlInfo() == System.Windows.Forms.DialogResult.Cancel)
                 {
                     e.Cancel = true;
                 }

@@ -18,6 +18,8 @@ namespace SuperMap.Desktop.UI
         private List<int> m_selectedRows = new List<int>();
 
         private Geometry m_currentGeometry;
+        // The clone handed to listeners with the last saved vertices.
+        private Geometry g_CloneGeomtry;
 
         public GeometryPropertyVertexInfoControl()
         {
@@ -376,7 +378,7 @@ namespace SuperMap.Desktop.UI
                         int partindex = m_comboBoxCurrentPart.SelectedIndex;
                         // Text rows are looked up by row index here, not by the combo index used
                         // on push. FillVertexInfoData shows a single row for text.
-                        GeoPoint geopoint = geotext[e.RowIndex];
+                        TextPart geopoint = geotext[e.RowIndex];
 
                         if (e.ColumnIndex == 1)
                         {

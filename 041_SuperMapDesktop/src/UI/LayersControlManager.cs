@@ -1343,6 +1343,26 @@ namespace SuperMap.Desktop.UI
         }
         #endregion
 
+        /// <summary>
+        /// Collects the nodes under collection whose text matches filter, as the workspace
+        /// manager's search does, expanding the parent of each match.
+        /// </summary>
+        private void SearchChildNodes(TreeNodeCollection collection, string filter, ref List<TreeNode> searchedList)
+        {
+            foreach (TreeNode node in collection)
+            {
+                if (WorkspaceControlManager.MatchFilter(node.Text, filter, m_toolStripMenuItemWholeWord.Checked, m_toolStripMenuItemCase.Checked))
+                {
+                    searchedList.Add(node);
+                    if (node.Parent != null)
+                    {
+                        node.Parent.Expand();
+                    }
+                }
+                SearchChildNodes(node.Nodes, filter, ref searchedList);
+            }
+        }
+
         #region 搜索相关
         private void AddSearchLayerNameDropDownItem()
         {

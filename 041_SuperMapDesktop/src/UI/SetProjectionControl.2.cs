@@ -238,7 +238,7 @@ namespace SuperMap.Desktop.UI
             {
                 // The startup file path is relative and is resolved through GetFullPathName before
                 // loading.
-                string path = this.GetFullPathName("../Configuration/SuperMap.Desktop.Startup.xml");
+                string path = GetFullPathName("../Configuration/SuperMap.Desktop.Startup.xml");
                 XmlDocument xmlStartup = new XmlDocument();
                 // With no resolver, the load does not fetch external DTDs or entities named in the
                 // file.

@@ -1022,14 +1022,14 @@ namespace SuperMap.Desktop.UI
                     else
                     {                       
                         // Applying needs a chosen coordinate system, m_bSelectedData and a
-                        // subscribed m_awakeParent. The callback runs only after the user answers
+                        // subscribed ApplySelectedPrjCoordSys. The callback runs only after the user answers
                         // Yes.
-                        if (m_bSelectedData && m_prjCoordSys != null && m_awakeParent != null)
+                        if (m_bSelectedData && m_prjCoordSys != null && ApplySelectedPrjCoordSys != null)
                         {
                             string mess = ControlsResources.String_message_Apply;
                             if (MessageBox.Show(mess, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                               this. m_awakeParent(this, e);
+                               this.ApplySelectedPrjCoordSys(this, e);
                             }
                         }
                     }

@@ -248,9 +248,9 @@ namespace SuperMap.Desktop.UI
 
                         // Listeners are told after m_bEnable is refreshed, so they read the new
                         // selection state.
-                        if (SelectedItemChange != null)
+                        if (SelectIndexChanged != null)
                         {
-                            SelectedItemChange(this, new System.EventArgs());
+                            SelectIndexChanged(this, new System.EventArgs());
                         }
                     }
                 }

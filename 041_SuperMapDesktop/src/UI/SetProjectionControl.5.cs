@@ -897,9 +897,9 @@ namespace SuperMap.Desktop.UI
 				{
 					m_toolStripButtonApply.Visible = m_bSelectedData;
 				}
-				if (ah != null)
+				if (SelectIndexChanged != null)
 				{
-					ah(this, new EventArgs());
+					SelectIndexChanged(this, new EventArgs());
 				}
 			}
 			catch

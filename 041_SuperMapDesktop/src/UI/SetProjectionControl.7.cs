@@ -80,8 +80,8 @@ namespace SuperMap.Desktop.UI {
 				// If the file cannot be read, no coordinate system is set and the callback is not
 				// raised.
 				m_prjCoordSys = SuperMap.Desktop.CommonToolkit.PrjCoordSysWrap.GetPrjCoordSysFromFile(m_currentFavoriteNode.Tag.ToString());
-				if (m_prjCoordSys != null && ai != null) {
-					ai(this, e);
+				if (m_prjCoordSys != null && ApplySelectedPrjCoordSys != null) {
+					ApplySelectedPrjCoordSys(this, e);
 				}
 			} catch {
 			}
@@ -349,10 +349,10 @@ namespace SuperMap.Desktop.UI {
 			try {
 				// Applying needs selected data, a loaded coordinate system and a subscriber, and
 				// it applies only after the user confirms.
-				if (m_bSelectedData && m_prjCoordSys != null && ai != null) {
+				if (m_bSelectedData && m_prjCoordSys != null && ApplySelectedPrjCoordSys != null) {
 					string strMessage = ControlsResources.String_message_Apply;
 					if (MessageBox.Show(strMessage, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo) == DialogResult.Yes) {
-						ai(this, e);
+						ApplySelectedPrjCoordSys(this, e);
 					}
 				}
 			} catch {

@@ -1077,7 +1077,7 @@ namespace SuperMap.Desktop.UI
 					this.m_uniqueItemsAddManager.SortItemDesc();
 				}
 
-				this.m_themeUnique = this.m_uniqueItemsAddManager.ThemeUnique;
+				this.m_themeUnique = this.m_uniqueItemsAddManager.ThemeUnique as ThemeUnique;
 				this.BuildDataGridViewRows();
 
 				//刷新图层
@@ -1262,7 +1262,7 @@ namespace SuperMap.Desktop.UI
 				// Follows the same handover as sorting, where the manager reverses the colours and
 				// its theme becomes the current one.
 				this.m_uniqueItemsAddManager.ReverseColorScheme();
-				this.m_themeUnique = this.m_uniqueItemsAddManager.ThemeUnique;
+				this.m_themeUnique = this.m_uniqueItemsAddManager.ThemeUnique as ThemeUnique;
 				this.BuildDataGridViewRows();
 
 				//刷新图层

@@ -744,7 +744,7 @@ namespace SuperMap.Desktop.UI
         /// <summary>
         /// 返回一个值，指示 text 是否符合由 filter、matchWholeWords、matchCase 设定的条件
         /// </summary>
-        private static bool MatchFilter(string text, string filter, bool matchWholeWords, bool matchCase)
+        internal static bool MatchFilter(string text, string filter, bool matchWholeWords, bool matchCase)
         {
             if (!matchCase)
             {

@@ -10,7 +10,7 @@ namespace SuperMap.Desktop
         global::SuperMap.UI.SceneControl SceneControl { get; set; }
         global::SuperMap.Desktop.ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
         global::System.EventHandler ActiveLayer3DsChanged { get; set; }
-        object ActiveLayer3Ds { get; set; }
+        global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
         IGeometryDrawingManager GeometryDrawingManager { get; }
     }
 }

@@ -129,7 +129,7 @@ namespace Tests.P009_SuperMapDesktop
         private sealed class MapWindow : Window, IFormMap
         {
             public MapControl MapControl { get; set; }
-            public object ActiveLayers { get; set; }
+            public global::SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
             public ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
             public EventHandler ActiveLayersChanged { get; set; }
         }
@@ -139,7 +139,7 @@ namespace Tests.P009_SuperMapDesktop
             public SceneControl SceneControl { get; set; }
             public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
             public EventHandler ActiveLayer3DsChanged { get; set; }
-            public object ActiveLayer3Ds { get; set; }
+            public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
         }
 
         private sealed class DrawingManager : IGeometryDrawingManager

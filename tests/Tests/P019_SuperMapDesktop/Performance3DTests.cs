@@ -46,7 +46,7 @@ namespace Tests.P019_SuperMapDesktop
         public IGeometryDrawingManager GeometryDrawingManager { get { return null; } }
         public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
         public System.EventHandler ActiveLayer3DsChanged { get; set; }
-        public object ActiveLayer3Ds { get; set; }
+        public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
         public bool NeedSave { get; set; }
         public bool Actived { get; set; }
         public bool FullScreen { get; set; }

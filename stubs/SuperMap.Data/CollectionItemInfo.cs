@@ -1,0 +1,9 @@
+// Stand-in for the engine's SuperMap.Data.CollectionItemInfo: one item of an image or grid collection dataset; plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class CollectionItemInfo
+    {
+    }
+}
