@@ -103,6 +103,17 @@ namespace SuperMap.Desktop
         private System.Threading.CancellationTokenSource m_cts;
         private _FormTaskManager m_formTaskManager;
         private IFunction m_function;
+
+        /// <summary>
+        /// Runs the function on a worker thread with a fresh token source, which pause and cancel
+        /// then cancel.
+        /// </summary>
+        private void Execute()
+        {
+            m_cts = new System.Threading.CancellationTokenSource();
+            m_buttonPause.Text = "暂停";
+            System.Threading.Tasks.Task.Factory.StartNew(m_function.Execute, m_cts.Token);
+        }
     }
 
 

@@ -671,9 +671,9 @@ namespace SuperMap.Desktop
 				style.BackColor = theme.BackColor;
 				style.BackColorAlphaMode = Janus.Windows.UI.AlphaMode.UseAlpha;
 				style.BackColorGradient = theme.BackColorGradient;
-				style.BackgroundGradientMode = theme.BackgroundGradientMode;
+				style.BackgroundGradientMode = (Janus.Windows.UI.BackgroundGradientMode)theme.BackgroundGradientMode;
 				style.BackgroundImage = theme.BackgroundImage;
-				style.BackgroundImageDrawMode = theme.BackgroundImageDrawMode;
+				style.BackgroundImageDrawMode = (Janus.Windows.UI.BackgroundImageDrawMode)theme.BackgroundImageDrawMode;
 				style.Blend = theme.Blend;
 				style.BlendGradient = theme.BlendGradient;
 				style.Font = theme.Font;

@@ -119,11 +119,11 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				return this.Style;
+				return (SizeStyle)this.Style;
 			}
 			set
 			{
-				this.Style = value;
+				this.Style = (Janus.Windows.Ribbon.CommandStyle)value;
 			}
 		}
 
@@ -131,12 +131,12 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				return this.Style;
+				return (DisplayStyle)this.Style;
 
 			}
 			set
 			{
-				this.Style = value;
+				this.Style = (Janus.Windows.Ribbon.CommandStyle)value;
 
 			}
 		}

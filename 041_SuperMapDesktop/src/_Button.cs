@@ -54,11 +54,11 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				return base.SizeStyle;
+				return (SizeStyle)base.SizeStyle;
 			}
 			set
 			{
-				base.SizeStyle = value;
+				base.SizeStyle = (Janus.Windows.Ribbon.CommandSizeMode)value;
 			}
 		}
 
@@ -66,11 +66,11 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				return this.Style;
+				return (DisplayStyle)this.Style;
 			}
 			set
 			{
-				this.Style = value;
+				this.Style = (Janus.Windows.Ribbon.CommandStyle)value;
 			}
 		}
 

@@ -65,11 +65,11 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return base.SizeStyle;
+                return (SizeStyle)base.SizeStyle;
             }
             set
             {
-                base.SizeStyle = value;
+                base.SizeStyle = (Janus.Windows.Ribbon.CommandSizeMode)value;
             }
         }
 
@@ -80,11 +80,11 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return base.Style;
+                return (DisplayStyle)base.Style;
             }
             set
             {
-                base.Style = value;
+                base.Style = (Janus.Windows.Ribbon.CommandStyle)value;
             }
         }
 

@@ -212,11 +212,11 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return this.Style;
+                return (DisplayStyle)this.Style;
             }
             set
             {
-                this.Style = value;
+                this.Style = (Janus.Windows.Ribbon.CommandStyle)value;
             }
         }
 

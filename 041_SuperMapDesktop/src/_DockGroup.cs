@@ -237,7 +237,7 @@ namespace SuperMap.Desktop
                 this.m_tempSize = m_xmlDockBarGroup.Size;
                 this.FloatingSize = m_tempSize;
                 this.Size = CalculateSize(m_tempSize);
-                this.DockState = m_xmlDockBarGroup.DockState;
+                this.DockState = (Janus.Windows.UI.Dock.PanelDockState)m_xmlDockBarGroup.DockState;
 
                 #endregion 设置属性
 

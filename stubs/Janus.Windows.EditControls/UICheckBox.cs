@@ -15,5 +15,20 @@ namespace Janus.Windows.EditControls
         public Color OfficeCustomColor { get; set; }
 
         public bool ShowFocusRectangle { get; set; }
+        private readonly UIFormatStyle m_formatStyle = new UIFormatStyle();
+
+        public UIFormatStyle FormatStyle
+        {
+            get { return m_formatStyle; }
+        }
+
+        /// <summary>
+        /// The format style's fore colour when it is set, else the box's own.
+        /// </summary>
+        public override Color ForeColor
+        {
+            get { return m_formatStyle.ForeColor.IsEmpty ? base.ForeColor : m_formatStyle.ForeColor; }
+            set { base.ForeColor = value; }
+        }
     }
 }

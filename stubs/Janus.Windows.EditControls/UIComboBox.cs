@@ -83,5 +83,22 @@ namespace Janus.Windows.EditControls
                 SelectedItemChanged(this, e);
             }
         }
+
+        private UIComboBoxItemCollection m_items;
+
+        /// <summary>
+        /// The items of the box, read back as UIComboBoxItem.
+        /// </summary>
+        public new UIComboBoxItemCollection Items
+        {
+            get
+            {
+                if (m_items == null)
+                {
+                    m_items = new UIComboBoxItemCollection(base.Items);
+                }
+                return m_items;
+            }
+        }
     }
 }

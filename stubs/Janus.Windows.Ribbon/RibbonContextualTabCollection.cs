@@ -70,5 +70,13 @@ namespace Janus.Windows.Ribbon
         {
             return m_tabs.GetEnumerator();
         }
+
+        /// <summary>
+        /// The first item with the key, or null.
+        /// </summary>
+        public RibbonContextualTab this[string key]
+        {
+            get { return m_tabs.Find(item => item.Key == key); }
+        }
     }
 }

@@ -96,5 +96,13 @@ namespace Janus.Windows.Ribbon
                 m_tab.Ribbon.ContentChanged();
             }
         }
+
+        /// <summary>
+        /// The first item with the key, or null.
+        /// </summary>
+        public RibbonGroup this[string key]
+        {
+            get { return m_groups.Find(item => item.Key == key); }
+        }
     }
 }

@@ -98,5 +98,13 @@ namespace Janus.Windows.Ribbon
                 ribbon.ContentChanged();
             }
         }
+
+        /// <summary>
+        /// The first item with the key, or null.
+        /// </summary>
+        public RibbonTab this[string key]
+        {
+            get { return m_tabs.Find(item => item.Key == key); }
+        }
     }
 }

@@ -179,5 +179,13 @@ namespace Janus.Windows.UI.Dock
             }
             base.Dispose(disposing);
         }
+
+        /// <summary>
+        /// The window that holds the panel while it floats; null until it first floats.
+        /// </summary>
+        public Form FloatingWindow
+        {
+            get { return m_floatingWindow; }
+        }
     }
 }

@@ -149,11 +149,15 @@ namespace Janus.Windows.UI.Dock
             if (added)
             {
                 panel.PanelManager = this;
+                panel.Enter += Panel_Enter;
+                panel.Leave += Panel_Leave;
                 panel.ApplyDock();
             }
             else
             {
                 panel.PanelManager = null;
+                panel.Enter -= Panel_Enter;
+                panel.Leave -= Panel_Leave;
                 if (panel.Parent == m_containerControl && m_containerControl != null)
                 {
                     m_containerControl.Controls.Remove(panel);
@@ -230,6 +234,27 @@ namespace Janus.Windows.UI.Dock
             else if (tab.Group != null)
             {
                 tab.Group.SelectedTab = tab;
+            }
+        }
+
+        public event PanelActionEventHandler PanelActivated;
+
+        public event PanelActionEventHandler PanelDeactivate;
+
+        // A panel is activated when the focus enters it and deactivated when the focus leaves it.
+        private void Panel_Enter(object sender, EventArgs e)
+        {
+            if (PanelActivated != null)
+            {
+                PanelActivated(this, new PanelActionEventArgs((UIPanelBase)sender));
+            }
+        }
+
+        private void Panel_Leave(object sender, EventArgs e)
+        {
+            if (PanelDeactivate != null)
+            {
+                PanelDeactivate(this, new PanelActionEventArgs((UIPanelBase)sender));
             }
         }
     }

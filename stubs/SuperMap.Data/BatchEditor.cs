@@ -1,12 +1,15 @@
-// Stand-in for the engine's SuperMap.Data.BatchEditor: plain, only the members that callers use.
+// Stand-in for the engine's SuperMap.Data.Recordset.BatchEditor: plain, only the members that callers use.
 using System;
 
 namespace SuperMap.Data
 {
-    public class BatchEditor
+    public partial class Recordset
     {
-        public int MaxRecordCount { get; set; }
-        public void Begin() { }
-        public void Update() { }
+        public class BatchEditor
+        {
+            public int MaxRecordCount { get; set; }
+            public void Begin() { }
+            public void Update() { }
+        }
     }
 }

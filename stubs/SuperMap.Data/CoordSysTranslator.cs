@@ -9,5 +9,7 @@ namespace SuperMap.Data
         // Projecting points needs the engine: the stand-in projects none.
         public static bool Forward(Point2Ds points, PrjCoordSys prjCoordSys) { return false; }
         public static bool Inverse(Point2Ds points, PrjCoordSys prjCoordSys) { return false; }
+        // Converting points between coordinate systems needs the engine: the stand-in converts none.
+        public static bool Convert(Point2Ds points, PrjCoordSys sourcePrjCoordSys, PrjCoordSys targetPrjCoordSys, CoordSysTransParameter parameter, CoordSysTransMethod method) { return false; }
     }
 }

@@ -29,12 +29,13 @@ namespace SuperMap.Data
         public bool UpdateField(int p0, object p1, string p2) { return default; }
         public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }
         // Without a native table a dataset holds no records: the recordset answered is empty and at its end; batch edits change nothing.
-        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset { Dataset = this, IsEOF = true, Batch = new BatchEditor() }; }
+        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset { Dataset = this, IsEOF = true, Batch = new Recordset.BatchEditor() }; }
         private readonly Tolerance m_tolerance = new Tolerance();
         public Tolerance Tolerance { get { return m_tolerance; } }
         public event DatasetClosingEventHandler Closing;
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
+        public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
     }
 }

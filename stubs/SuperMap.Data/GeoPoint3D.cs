@@ -5,7 +5,7 @@ namespace SuperMap.Data
 {
     public class GeoPoint3D : Geometry3D
     {
-        public GeoPoint3D(object p0, object p1, int p2) { }
+        public GeoPoint3D(double x, double y, double z) { X = x; Y = y; Z = z; }
         public GeoPoint3D(object p0) { }
         public double X { get; set; }
         public double Y { get; set; }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Recordset : IDisposable
+    public partial class Recordset : IDisposable
     {
         public int RecordCount { get { return 0; } }
         // Without a native dataset behind it the recordset holds no records: every move and edit fails.
@@ -25,7 +25,7 @@ namespace SuperMap.Data
         public object GetFieldValue(string p0) { return default; }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
-        public void SeekID(int p0) { }
+        public bool SeekID(int p0) { return false; }
         public void SetFieldValue(int p0, object p1) { }
         public void Delete() { }
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }

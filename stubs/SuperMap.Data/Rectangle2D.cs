@@ -29,5 +29,21 @@ namespace SuperMap.Data
         public Rectangle2D(object p0, object p1, object p2, object p3) { }
         public void Union(global::SuperMap.Data.Rectangle2D p0) { }
         public Point2D Center { get { return new Point2D((Left + Right) / 2, (Bottom + Top) / 2); } }
+        // Two rectangles are equal when their four edges are.
+        public static bool operator ==(Rectangle2D left, Rectangle2D right)
+        {
+            return left.Left == right.Left && left.Bottom == right.Bottom && left.Right == right.Right && left.Top == right.Top;
+        }
+        public static bool operator !=(Rectangle2D left, Rectangle2D right) { return !(left == right); }
+        public override bool Equals(object obj) { return obj is Rectangle2D && this == (Rectangle2D)obj; }
+        public override int GetHashCode() { return Left.GetHashCode() ^ Bottom.GetHashCode() ^ Right.GetHashCode() ^ Top.GetHashCode(); }
+        // The rectangle spanned by two corner points.
+        public Rectangle2D(Point2D corner1, Point2D corner2)
+            : this(Math.Min(corner1.X, corner2.X), Math.Min(corner1.Y, corner2.Y), Math.Max(corner1.X, corner2.X), Math.Max(corner1.Y, corner2.Y)) { }
+        // Points on an edge count as inside.
+        public bool Contains(Point2D point)
+        {
+            return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top;
+        }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Workspace
+    public class Workspace : System.ComponentModel.Component
     {
         internal IntPtr ugcHandle { get; set; }
         public WorkspaceConnectionInfo ConnectionInfo { get; set; }

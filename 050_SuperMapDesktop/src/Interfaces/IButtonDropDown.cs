@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IButtonDropDown
+    public interface IButtonDropDown : IBaseItem
     {
         global::SuperMap.Desktop.ICtrlAction CtrlAction { get; set; }
         string ID { get; set; }

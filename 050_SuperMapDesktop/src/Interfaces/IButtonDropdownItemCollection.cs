@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         int Count { get; }
         global::SuperMap.Desktop.IBaseItem this[string name] { get; }
+        global::SuperMap.Desktop.IBaseItem this[int index] { get; }
     }
 }

@@ -12,5 +12,7 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IComboBoxItem this[string name] { get; }
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
         void Clear();
+        void Add(global::SuperMap.Desktop.IComboBoxItem item);
+        global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
     }
 }

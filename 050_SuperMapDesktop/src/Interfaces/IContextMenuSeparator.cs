@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IContextMenuSeparator : IBaseItem
+    public interface IContextMenuSeparator : IContextMenuItem
     {
     }
 }

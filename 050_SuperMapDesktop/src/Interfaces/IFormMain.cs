@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IFormMain
+    public interface IFormMain : IForm
     {
         IFormManager FormManager { get; }
         IDockBarManager DockBarManager { get; }

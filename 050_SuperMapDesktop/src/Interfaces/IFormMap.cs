@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
     public interface IFormMap : IForm
     {
         SuperMap.UI.MapControl MapControl { get; set; }
-        object ActiveLayers { get; set; }
+        global::SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
         global::SuperMap.Desktop.ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
         global::System.EventHandler ActiveLayersChanged { get; set; }
         IGeometryDrawingManager GeometryDrawingManager { get; }

@@ -7,7 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IFormTransformation
     {
-        object TargetMapControl { get; set; }
-        object ReferenceMapControl { get; set; }
+        global::SuperMap.Desktop.DesktopMapControl TargetMapControl { get; set; }
+        global::SuperMap.Desktop.DesktopMapControl ReferenceMapControl { get; set; }
     }
 }

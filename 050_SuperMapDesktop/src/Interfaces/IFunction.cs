@@ -15,5 +15,7 @@ namespace SuperMap.Desktop
         void Cancel();
 
         event FunctionCompletedEventHandler FunctionCompleted;
+
+        void Execute();
     }
 }

@@ -5,7 +5,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
-    public interface IRibbonTab
+    public interface IRibbonTab : IBaseItem
     {
     }
 }

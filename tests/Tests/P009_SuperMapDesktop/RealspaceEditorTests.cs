@@ -109,6 +109,11 @@ namespace Tests.P009_SuperMapDesktop
             public IRibbonManager RibbonManager { get { return null; } }
             public IContextMenuManager ContextMenuManager { get { return null; } }
             public int Count { get { return 1; } set { } }
+            public System.Collections.IEnumerator GetEnumerator() { yield return m_form; }
+            public bool NeedSave { get; set; }
+            public bool Actived { get; set; }
+            public bool FullScreen { get; set; }
+            public IStatusBar StatusBar { get { return null; } }
             public IForm this[int index] { get { return m_form; } }
             public IForm ActiveForm { get { return m_form; } set { } }
             public bool SaveAll(bool p0) { return true; }
@@ -129,7 +134,7 @@ namespace Tests.P009_SuperMapDesktop
         private sealed class MapWindow : Window, IFormMap
         {
             public MapControl MapControl { get; set; }
-            public object ActiveLayers { get; set; }
+            public SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
             public ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
             public EventHandler ActiveLayersChanged { get; set; }
         }

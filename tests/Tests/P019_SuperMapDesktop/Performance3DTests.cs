@@ -26,6 +26,11 @@ namespace Tests.P019_SuperMapDesktop
         public event System.EventHandler Loaded { add { } remove { } }
         public IContextMenuManager ContextMenuManager { get { return null; } }
         public int Count { get { return m_forms.Count; } set { } }
+        public System.Collections.IEnumerator GetEnumerator() { return m_forms.GetEnumerator(); }
+        public bool NeedSave { get; set; }
+        public bool Actived { get; set; }
+        public bool FullScreen { get; set; }
+        public IStatusBar StatusBar { get { return null; } }
         public IForm this[int index] { get { return m_forms[index]; } }
         public new IForm ActiveForm { get; set; }
         public bool SaveAll(bool p0) { return true; }
