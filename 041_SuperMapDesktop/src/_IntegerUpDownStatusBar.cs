@@ -6,7 +6,7 @@ namespace SuperMap.Desktop
     /// <summary>
     /// A whole-number up-down box on the status bar; a change of its value runs its action.
     /// </summary>
-    internal class _IntegerUpDownStatusBar : Janus.Windows.GridEX.IntegerUpDown, IIntegerUpDown, IBaseItem
+    internal class _IntegerUpDownStatusBar : Janus.Windows.GridEX.EditControls.IntegerUpDown, IIntegerUpDown, IBaseItem
     {
         private ICtrlAction m_ctrlAction;
         private int m_index;

@@ -7,6 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IFormLayout : IForm
     {
-        SuperMap.UI.MapLayoutControl MapLayoutControl { get; set; }
+        global::SuperMap.Desktop.DesktopMapLayoutControl MapLayoutControl { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace Tests.P033_SuperMapDesktop
     /// <summary>A layout window of the desktop: the layout control the plugin's commands work on.</summary>
     public class LayoutWindow : IFormLayout, IFormMain, IFormManager
     {
-        public MapLayoutControl MapLayoutControl { get; set; } = new MapLayoutControl();
+        public DesktopMapLayoutControl MapLayoutControl { get; set; } = new DesktopMapLayoutControl();
         public bool NeedSave { get; set; }
         public bool Actived { get; set; } = true;
         public bool FullScreen { get; set; }
