@@ -458,13 +458,5 @@ namespace SuperMap.Desktop
             }
         }
         #endregion
-
-        public System.Collections.IEnumerator GetEnumerator()
-        {
-            for (int i = 0; i < this.Count; i++)
-            {
-                yield return this[i];
-            }
-        }
     }
 }

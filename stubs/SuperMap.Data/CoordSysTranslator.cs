@@ -9,7 +9,9 @@ namespace SuperMap.Data
         // Projecting points needs the engine: the stand-in projects none.
         public static bool Forward(Point2Ds points, PrjCoordSys prjCoordSys) { return false; }
         public static bool Inverse(Point2Ds points, PrjCoordSys prjCoordSys) { return false; }
-        // Converting points between coordinate systems needs the engine: the stand-in converts none.
+        // Converting a dataset or points between coordinate systems needs the engine: nothing is converted.
+        public static bool Convert(Dataset dataset, PrjCoordSys targetPrjCoordSys, CoordSysTransParameter parameter, CoordSysTransMethod method) { return false; }
+        public static Dataset Convert(Dataset dataset, PrjCoordSys targetPrjCoordSys, Datasource targetDatasource, string targetDatasetName, CoordSysTransParameter parameter, CoordSysTransMethod method) { return null; }
         public static bool Convert(Point2Ds points, PrjCoordSys sourcePrjCoordSys, PrjCoordSys targetPrjCoordSys, CoordSysTransParameter parameter, CoordSysTransMethod method) { return false; }
     }
 }

@@ -26,7 +26,7 @@ namespace SuperMap.Data
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
         public bool SeekID(int p0) { return false; }
-        public void SetFieldValue(int p0, object p1) { }
+        public bool SetFieldValue(int p0, object p1) { return false; }
         public void Delete() { }
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
         public int GetID() { return default; }

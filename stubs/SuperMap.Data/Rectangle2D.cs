@@ -22,6 +22,11 @@ namespace SuperMap.Data
         {
             return Left <= other.Right && other.Left <= Right && Bottom <= other.Top && other.Bottom <= Top;
         }
+        // Points on an edge count as inside.
+        public bool Contains(Point2D point)
+        {
+            return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top;
+        }
         public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) { }
         public static global::SuperMap.Data.Rectangle2D Empty { get; set; }
         public double Width { get; set; }
@@ -29,21 +34,11 @@ namespace SuperMap.Data
         public Rectangle2D(object p0, object p1, object p2, object p3) { }
         public void Union(global::SuperMap.Data.Rectangle2D p0) { }
         public Point2D Center { get { return new Point2D((Left + Right) / 2, (Bottom + Top) / 2); } }
-        // Two rectangles are equal when their four edges are.
-        public static bool operator ==(Rectangle2D left, Rectangle2D right)
-        {
-            return left.Left == right.Left && left.Bottom == right.Bottom && left.Right == right.Right && left.Top == right.Top;
-        }
-        public static bool operator !=(Rectangle2D left, Rectangle2D right) { return !(left == right); }
+        // Two opposite corners, in either order.
+        public Rectangle2D(Point2D p0, Point2D p1) : this(Math.Min(p0.X, p1.X), Math.Min(p0.Y, p1.Y), Math.Max(p0.X, p1.X), Math.Max(p0.Y, p1.Y)) { }
+        public static bool operator ==(Rectangle2D a, Rectangle2D b) { return a.Left == b.Left && a.Bottom == b.Bottom && a.Right == b.Right && a.Top == b.Top; }
+        public static bool operator !=(Rectangle2D a, Rectangle2D b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Rectangle2D && this == (Rectangle2D)obj; }
         public override int GetHashCode() { return Left.GetHashCode() ^ Bottom.GetHashCode() ^ Right.GetHashCode() ^ Top.GetHashCode(); }
-        // The rectangle spanned by two corner points.
-        public Rectangle2D(Point2D corner1, Point2D corner2)
-            : this(Math.Min(corner1.X, corner2.X), Math.Min(corner1.Y, corner2.Y), Math.Max(corner1.X, corner2.X), Math.Max(corner1.Y, corner2.Y)) { }
-        // Points on an edge count as inside.
-        public bool Contains(Point2D point)
-        {
-            return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top;
-        }
     }
 }

@@ -21,13 +21,8 @@ namespace SuperMap.Realspace
         public Camera(double longitude, double latitude, double altitude, AltitudeMode altitudeMode) : this(longitude, latitude, altitude) { AltitudeMode = altitudeMode; }
         public static Camera Empty { get { return new Camera(); } }
         public bool IsEmpty { get { return Longitude == 0 && Latitude == 0 && Altitude == 0; } }
-        // Two cameras are equal when their place, altitude mode and view are.
-        public static bool operator ==(Camera left, Camera right)
-        {
-            return left.Longitude == right.Longitude && left.Latitude == right.Latitude && left.Altitude == right.Altitude
-                && left.AltitudeMode == right.AltitudeMode && left.Heading == right.Heading && left.Tilt == right.Tilt;
-        }
-        public static bool operator !=(Camera left, Camera right) { return !(left == right); }
+        public static bool operator ==(Camera a, Camera b) { return a.Longitude == b.Longitude && a.Latitude == b.Latitude && a.Altitude == b.Altitude && a.AltitudeMode == b.AltitudeMode && a.Heading == b.Heading && a.Tilt == b.Tilt; }
+        public static bool operator !=(Camera a, Camera b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Camera && this == (Camera)obj; }
         public override int GetHashCode() { return Longitude.GetHashCode() ^ Latitude.GetHashCode() ^ Altitude.GetHashCode(); }
     }

@@ -22,7 +22,7 @@ namespace SuperMap.Layout
         // The paper over a native layout that keeps nothing: its settings read back as defaults.
         public unsafe Paper Paper { get { return m_paper ?? (m_paper = new Paper((global::UGC.UGLayout*)NativeObject.New())); } }
         private Paper m_paper;
-        // Drawing the layout needs the engine: the stand-in never draws, so Drawn is never raised.
-        public event global::SuperMap.UI.MapLayoutDrawnEventHandler Drawn { add { } remove { } }
+        // Raised by the layout after it draws; with no native engine behind it, the stand-in never draws.
+        public event global::SuperMap.UI.MapLayoutDrawnEventHandler Drawn;
     }
 }

@@ -9,6 +9,6 @@ namespace SuperMap.Desktop
     {
         int Count { get; }
         IDockBar this[int index] { get; }
-        IDockBar this[global::System.Type controlType] { get; }
+        IDockBar this[Type controlType] { get; }
     }
 }

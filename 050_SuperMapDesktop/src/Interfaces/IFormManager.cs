@@ -14,6 +14,5 @@ namespace SuperMap.Desktop
         IForm this[int index] { get; }
         global::SuperMap.Desktop.IForm ActiveForm { get; set; }
         void BindForms(global::SuperMap.Desktop.IForm[] forms, bool autoLayoutWindows);
-        global::System.Collections.IEnumerator GetEnumerator();
     }
 }

@@ -109,7 +109,6 @@ namespace Tests.P009_SuperMapDesktop
             public IRibbonManager RibbonManager { get { return null; } }
             public IContextMenuManager ContextMenuManager { get { return null; } }
             public int Count { get { return 1; } set { } }
-            public System.Collections.IEnumerator GetEnumerator() { yield return m_form; }
             public bool NeedSave { get; set; }
             public bool Actived { get; set; }
             public bool FullScreen { get; set; }

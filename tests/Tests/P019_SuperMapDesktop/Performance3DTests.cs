@@ -26,7 +26,6 @@ namespace Tests.P019_SuperMapDesktop
         public event System.EventHandler Loaded { add { } remove { } }
         public IContextMenuManager ContextMenuManager { get { return null; } }
         public int Count { get { return m_forms.Count; } set { } }
-        public System.Collections.IEnumerator GetEnumerator() { return m_forms.GetEnumerator(); }
         public bool NeedSave { get; set; }
         public bool Actived { get; set; }
         public bool FullScreen { get; set; }

@@ -32,7 +32,6 @@ namespace Tests.P033_SuperMapDesktop
         public event EventHandler Loaded { add { } remove { } }
         public IContextMenuManager ContextMenuManager { get { return null; } }
         public int Count { get { return 1; } set { } }
-        public System.Collections.IEnumerator GetEnumerator() { yield return this; }
         public IForm this[int index] { get { return this; } }
         public IForm ActiveForm { get { return this; } set { } }
         public bool SaveAll(bool p0) { return true; }
