@@ -133,7 +133,7 @@ namespace Tests.P009_SuperMapDesktop
         private sealed class MapWindow : Window, IFormMap
         {
             public MapControl MapControl { get; set; }
-            public SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
+            public global::SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
             public ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
             public EventHandler ActiveLayersChanged { get; set; }
         }
