@@ -1,0 +1,71 @@
+using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
+using Xunit;
+
+namespace Tests.P041_SuperMapDesktop
+{
+    /// <summary>
+    /// The desktop controls' own input rules: numeric text boxes and field-name boxes.
+    /// </summary>
+    [Collection("Windows Forms")]
+    public class ControlInputTests
+    {
+        [Fact]
+        public void NumericBoxChecksItsRangeByItsEnds()
+        {
+            using (TextBoxNumeric box = new TextBoxNumeric())
+            {
+                int errors = 0;
+                box.ErrorInputed += (sender, e) => errors++;
+                box.RangeType = RangeType.CloseOpen;
+                box.MinValue = 0;
+                box.MaxValue = 10;
+
+                box.Value = 0;
+                Assert.Equal(TextBoxNumeric.ErrorType.ET_NONE, box.CurrentErrorType);
+                box.Value = 10;
+                Assert.Equal(TextBoxNumeric.ErrorType.ET_GREAT_THAN_MAX, box.CurrentErrorType);
+                box.Value = -0.5;
+                Assert.Equal(TextBoxNumeric.ErrorType.ET_LESS_THAN_MIN, box.CurrentErrorType);
+                Assert.Equal(2, errors);
+            }
+        }
+
+        [Fact]
+        public void NumericBoxTakesBackTextThatIsNoNumberOfItsType()
+        {
+            using (TextBoxNumeric box = new TextBoxNumeric())
+            {
+                box.ValueType = TextBoxNumeric.NumericType.NT_INTEGER;
+                box.Text = "3.9";
+                Assert.Equal("3", box.Text);
+                box.Text = "12";
+                box.AppendText("x");
+                Assert.Equal("12", box.Text);
+
+                box.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
+                box.DecimalDigits = 2;
+                box.NeedLimitDecimalDigits = false;
+                box.Text = "1.5";
+                box.AppendText("23");
+                Assert.Equal("1.5", box.Text);
+                Assert.Equal(1.5, box.Value);
+            }
+        }
+
+        [Fact]
+        public void FieldNameBoxRefusesReservedAndMalformedNames()
+        {
+            using (TextBoxFieldName box = new TextBoxFieldName())
+            {
+                foreach (string name in new[] { "SmArea", "_name", "1st", "double", "a b", new string('a', 31) })
+                {
+                    box.Text = name;
+                    Assert.True(box.IsError, name);
+                }
+                box.Text = "Area_1";
+                Assert.False(box.IsError);
+            }
+        }
+    }
+}
