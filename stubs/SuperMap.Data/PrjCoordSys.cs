@@ -28,5 +28,15 @@ namespace SuperMap.Data
             Type = PrjCoordSysType.PCS_USER_DEFINED;
         }
         public bool FromXML(string xml) { return false; }
+        // A copy of another system's values.
+        public PrjCoordSys(PrjCoordSys prjCoordSys)
+        {
+            Type = prjCoordSys.Type;
+            CoordUnit = prjCoordSys.CoordUnit;
+            Name = prjCoordSys.Name;
+            GeoCoordSys = prjCoordSys.GeoCoordSys;
+            Projection = prjCoordSys.Projection;
+            PrjParameter = prjCoordSys.PrjParameter;
+        }
     }
 }

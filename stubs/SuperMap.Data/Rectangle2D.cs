@@ -22,6 +22,11 @@ namespace SuperMap.Data
         {
             return Left <= other.Right && other.Left <= Right && Bottom <= other.Top && other.Bottom <= Top;
         }
+        // Points on an edge count as inside.
+        public bool Contains(Point2D point)
+        {
+            return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top;
+        }
         public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) { }
         public static global::SuperMap.Data.Rectangle2D Empty { get; set; }
         public double Width { get; set; }
@@ -33,6 +38,8 @@ namespace SuperMap.Data
         public bool IsEmpty { get { return Right <= Left || Top <= Bottom; } }
         // Whether the other rectangle lies wholly inside this one.
         public bool Contains(Rectangle2D other) { return other.Left >= Left && other.Right <= Right && other.Bottom >= Bottom && other.Top <= Top; }
+        // Two opposite corners, in either order.
+        public Rectangle2D(Point2D p0, Point2D p1) : this(Math.Min(p0.X, p1.X), Math.Min(p0.Y, p1.Y), Math.Max(p0.X, p1.X), Math.Max(p0.Y, p1.Y)) { }
         public static bool operator ==(Rectangle2D a, Rectangle2D b) { return a.Left == b.Left && a.Bottom == b.Bottom && a.Right == b.Right && a.Top == b.Top; }
         public static bool operator !=(Rectangle2D a, Rectangle2D b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Rectangle2D && this == (Rectangle2D)obj; }

@@ -57,5 +57,7 @@ namespace SuperMap.Layout
         private RulerSetting m_rulerSetting;
         public unsafe RulerLines RulerLines { get { if (m_rulerLines == null) { m_rulerLines = new RulerLines((global::UGC.UGLayout*)NativeObject.New()); m_rulerLines.InitializeList(); } return m_rulerLines; } }
         private RulerLines m_rulerLines;
+        // Raised by the layout after it draws; with no native engine behind it, the stand-in never draws.
+        public event global::SuperMap.UI.MapLayoutDrawnEventHandler Drawn;
     }
 }

@@ -1,12 +1,13 @@
 using System;
+using System.Drawing;
 
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// A ribbon button that picks a colour: the commands read and set its colour.
+    /// A ribbon or status bar button that holds a colour the user picks; its action reads the colour.
     /// </summary>
     public interface IColorButton
     {
-        global::System.Drawing.Color Color { get; set; }
+        Color Color { get; set; }
     }
 }

@@ -13,5 +13,6 @@ namespace SuperMap.Desktop
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
         void Clear();
         void Add(global::SuperMap.Desktop.IComboBoxItem item);
+        global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
     }
 }
