@@ -31,8 +31,8 @@ namespace SuperMap.Desktop
 
             // These are static events that are never unsubscribed, so every instance created stays
             // reachable and keeps reacting to them.
-            CommonToolkit.DockControlBarClosingEvent += new CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
-            CommonToolkit.PropertyControlDataChangingEvent += new CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+            UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace SuperMap.Desktop
                     {
                         // A Cancel result goes back to the caller, which uses it to stop the node
                         // switch or the panel close.
-                        result = MessageBox.Show(ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
+                        result = MessageBox.Show(ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
                         if (result == DialogResult.Yes)
                         {
                             // Yes re-runs the setter for the node type being left, with bSave
@@ -271,13 +271,13 @@ namespace SuperMap.Desktop
             return result;
         }
 
-        private void _Toolkit_DockControlBarClosingEvent(object sender, CommonToolkit.DockControlBarClosingEventArgs e)
+        private void _Toolkit_DockControlBarClosingEvent(object sender, UI.CommonToolkit.DockControlBarClosingEventArgs e)
         {
             try
             {
                 // The event reaches every instance, so the prompt only happens for a left-panel
                 // close that is not already cancelled and whose left control is this tree type.
-                if (!e.Cancel && e.Type == DockControlBarType.LeftClose)
+                if (!e.Cancel && e.Type == DockControlBarType.PropertyControl)
                 {
                     if (e.LeftControl is DatasetGridPropertyTreeControl)
                     {
@@ -293,7 +293,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
         }
-        private void _Toolkit_PropertyControlDataChaningEvent(object sender, CommonToolkit.PropertyControlChangingEventArgs e)
+        private void _Toolkit_PropertyControlDataChaningEvent(object sender, UI.CommonToolkit.PropertyControlChangingEventArgs e)
         {
             try
             {

@@ -313,7 +313,7 @@ namespace SuperMap.Desktop
             {
                 // Runs only for an uncancelled close of the left dock bar that holds a tree of
                 // this type.
-                if (!e.Cancel && e.Type == DockControlBarType.Left && e.LeftControl is DatasetImageCollectionPropertyTreeControl)
+                if (!e.Cancel && e.Type == DockControlBarType.PropertyControl && e.LeftControl is DatasetImageCollectionPropertyTreeControl)
                 {
                     //主窗口属性面板已经关闭，但在关闭的时候需要判断是否保存
                     if (SavePreSelectedControlInfo() == DialogResult.Cancel)

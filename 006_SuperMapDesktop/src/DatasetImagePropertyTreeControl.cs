@@ -9,7 +9,6 @@ using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {
@@ -30,8 +29,8 @@ namespace SuperMap.Desktop
             m_setPropertyControlDelegates.Add(PropertyTreeNodeType.Projection, SetProjectionInfoControl);
             // These handlers are attached to static events, so every instance of this tree
             // receives every close or change request.
-            CommonToolkit.DockControlBarClosingEvent += new CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
-            CommonToolkit.PropertyControlDataChangingEvent += new CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);   
+            UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+            UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);   
         }
 
         //初始化树节点		
@@ -245,7 +244,7 @@ namespace SuperMap.Desktop
                     DataPropertyControl preSelectedControl = this.ParentPropertyControl.RightControl as DataPropertyControl;
                     if (preSelectedControl != null && preSelectedControl.IsModifyed)
                     {
-                        dialogResult = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
+                        dialogResult = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
                         if (dialogResult == DialogResult.Yes)
                         {
                             SetPropertyControlDelegate method;
@@ -276,14 +275,14 @@ namespace SuperMap.Desktop
         /// 树控件关闭时应该先判断这个控件是否是已修改的且没保存的。
         /// 如果修改了没保存，那么弹出要求保存的提示。
         /// </summary>
-        void _Toolkit_DockControlBarClosingEvent(object sender, CommonToolkit.DockControlBarClosingEventArgs e)
+        void _Toolkit_DockControlBarClosingEvent(object sender, UI.CommonToolkit.DockControlBarClosingEventArgs e)
         {
             try
             {
                 // The closing event is raised for every subscribed instance, so only the
                 // left-panel close of an image property tree is handled, and an earlier cancel is
                 // left alone.
-                if (!e.Cancel && e.Type==DockControlBarType.LeftControl && (e.LeftControl as DatasetImagePropertyTreeControl != null))
+                if (!e.Cancel && e.Type==DockControlBarType.PropertyControl && (e.LeftControl as DatasetImagePropertyTreeControl != null))
                 {
                     if (this.SavePreSelectedControlInfo() == DialogResult.Cancel)
                     {
@@ -298,7 +297,7 @@ namespace SuperMap.Desktop
         }
 
         //关闭树节点前的操作
-        void _Toolkit_PropertyControlDataChaningEvent(object sender, CommonToolkit.PropertyControlChangingEventArgs e)
+        void _Toolkit_PropertyControlDataChaningEvent(object sender, UI.CommonToolkit.PropertyControlChangingEventArgs e)
         {
             try
             {

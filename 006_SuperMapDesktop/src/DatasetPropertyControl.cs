@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
 

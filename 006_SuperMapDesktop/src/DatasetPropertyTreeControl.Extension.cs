@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 
 // ReSharper disable CheckNamespace
 namespace SuperMap.Desktop

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 
 // ReSharper disable CheckNamespace
 namespace SuperMap.Desktop
@@ -23,8 +22,8 @@ namespace SuperMap.Desktop
 
             // These are static toolkit events, so this instance is kept alive by them and receives
             // every close and data-change notification.
-            CommonToolkit.DockControlBarClosingEvent += new CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
-            CommonToolkit.PropertyControlDataChangingEvent += new CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+            UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
         }
 
         /// <summary>
@@ -127,7 +126,7 @@ namespace SuperMap.Desktop
                     {
                         // The prompt appears only when the right panel is a DataPropertyControl
                         // with IsModifyed set.
-                        result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
+                        result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
                         if (result == DialogResult.Yes)
                         {
                             // Yes saves through the same delegate used for display, with bSave
@@ -151,13 +150,13 @@ namespace SuperMap.Desktop
             return result;
         }
 
-        private void _Toolkit_DockControlBarClosingEvent(object sender, CommonToolkit.DockControlBarClosingEventArgs e)
+        private void _Toolkit_DockControlBarClosingEvent(object sender, UI.CommonToolkit.DockControlBarClosingEventArgs e)
         {
             try
             {
                 // Skips closings another handler already cancelled and docking bars of other
                 // types.
-                if (!e.Cancel && e.Type == DockControlBarType.DatasetProperty)
+                if (!e.Cancel && e.Type == DockControlBarType.PropertyControl)
                 {
                     // Cancel in the dialog keeps the docking bar open.
                     if (SavePreSelectedControlInfo() == DialogResult.Cancel)
@@ -172,7 +171,7 @@ namespace SuperMap.Desktop
             }
         }
 
-        private void _Toolkit_PropertyControlDataChaningEvent(object sender, CommonToolkit.PropertyControlChangingEventArgs e)
+        private void _Toolkit_PropertyControlDataChaningEvent(object sender, UI.CommonToolkit.PropertyControlChangingEventArgs e)
         {
             try
             {

@@ -31,8 +31,8 @@ namespace SuperMap.Desktop
 
 			// These subscriptions go to static events, so every instance stays reachable from them
 			// and keeps answering closing and switching requests.
-			SuperMap.Desktop.UI.CommonToolkit.DockControlBarClosingEvent += new CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
-			SuperMap.Desktop.UI.CommonToolkit.PropertyControlDataChangingEvent += new CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+			SuperMap.Desktop.UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+			SuperMap.Desktop.UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
 		}
 
 		/// <summary>
@@ -278,7 +278,7 @@ namespace SuperMap.Desktop
 					{
 						if (propertyControl.IsModifyed)
 						{
-							result = MessageBox.Show(ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
+							result = MessageBox.Show(ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel);
 							if (result == DialogResult.Yes)
 							{
 								SetPropertyControlDelegate setPropertyControlDelegate = m_setPropertyControlDelegates[nodeType];
@@ -303,13 +303,13 @@ namespace SuperMap.Desktop
 		}
 
 
-		private void _Toolkit_DockControlBarClosingEvent(object sender, CommonToolkit.DockControlBarClosingEventArgs e)
+		private void _Toolkit_DockControlBarClosingEvent(object sender, UI.CommonToolkit.DockControlBarClosingEventArgs e)
 		{
 			try
 			{
 				// Only reacts when no earlier handler has already cancelled and the closing bar is
 				// this tree control.
-				if ((!e.Cancel) && e.Type == DockControlBarType.LeftContorl)
+				if ((!e.Cancel) && e.Type == DockControlBarType.PropertyControl)
 				{
 					if (e.LeftControl is DatasetVectorPropertyTreeControl)
 					{
@@ -327,7 +327,7 @@ namespace SuperMap.Desktop
 			}
 		}
 
-		private void _Toolkit_PropertyControlDataChaningEvent(object sender, CommonToolkit.PropertyControlChangingEventArgs e)
+		private void _Toolkit_PropertyControlDataChaningEvent(object sender, UI.CommonToolkit.PropertyControlChangingEventArgs e)
 		{
 			try
 			{

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using CommonToolkit;
 using SuperMap.Chart;
 
 namespace SuperMap.Desktop
@@ -596,7 +595,7 @@ namespace SuperMap.Desktop
                     // group. Any exception from the lookup yields false.
                     ChartDatasetGroupType type = SuperMap.Chart.ChartDatasetGroup.GetChartDatasetGroupType(datasetGroup);
 
-                    if (type == ChartDatasetGroupType.ChartIntegrationDatasetGroup || type == ChartDatasetGroupType.ChartSeriesDatasetGroup)
+                    if (type == ChartDatasetGroupType.S57DatasetGroup || type == ChartDatasetGroupType.S57EditDatasetGroup)
                     {
                         result = true;
                     }

@@ -1,3 +1,5 @@
+using SuperMap.Desktop.UI;
+
 namespace SuperMap.Desktop
 {
     /// <summary>

@@ -64,8 +64,8 @@ namespace SuperMap.Desktop
 
             // These are static events on CommonToolkit, so every instance created adds its own
             // handler.
-            CommonToolkit.DockControlBarClosingEvent += new CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
-            CommonToolkit.PropertyControlDataChangingEvent += new CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+            UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
 
         }
 
@@ -304,7 +304,7 @@ namespace SuperMap.Desktop
             {
                 // Reacts only when nobody has cancelled yet, the data bar is closing, and its left
                 // control is a vector property tree.
-                if (!e.Cancel && e.Type == DockControlBarType.Data && e.LeftControl is DatasetVectorPropertyTreeControl)
+                if (!e.Cancel && e.Type == DockControlBarType.PropertyControl && e.LeftControl is DatasetVectorPropertyTreeControl)
                 {
                     if (this.SavePreSelectedControlInfo() == DialogResult.Cancel)
                     {
@@ -321,7 +321,7 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 控件数据改变事件
         /// </summary>
-        private void _Toolkit_PropertyControlDataChaningEvent(object sender, CommonToolkit.PropertyControlChangingEventArgs e)
+        private void _Toolkit_PropertyControlDataChaningEvent(object sender, UI.CommonToolkit.PropertyControlChangingEventArgs e)
         {
             try
             {

@@ -1435,7 +1435,7 @@ namespace SuperMap.Desktop
 					if (datasetVector.PrjCoordSys != null && datasetVector.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
 					{
 						//局部场景窗口
-						formScene = Application.ActiveApplication.CreateSceneWindow(SuperMap.Realspace.SceneType.Local);
+						formScene = Application.ActiveApplication.CreateSceneWindow(SuperMap.Desktop.SceneType.Local);
 					}
 					else
 					{

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -312,7 +313,7 @@ namespace SuperMap.Desktop
                 // The prompt is raised only when no earlier handler has cancelled and the left-top
                 // bar is closing with no left control to replace it.
                 if (!e.Cancel
-                    && (e.Type == DockControlBarType.LeftTop)
+                    && (e.Type == DockControlBarType.PropertyControl)
                     && (e.LeftControl == null))
                 {
                     if (SavePreSelectedControlInfo() == DialogResult.Cancel)

@@ -143,7 +143,7 @@ namespace SuperMap.Desktop
                 // The prompt is raised only when no earlier handler has cancelled and the incoming
                 // left-top control is a DatasetVectorPropertyTreeControl.
                 if (!e.Cancel
-                    && (e.Type == DockControlBarType.LeftTop)
+                    && (e.Type == DockControlBarType.PropertyControl)
                     && (e.LeftControl is DatasetVectorPropertyTreeControl))
                 {
                     if (SavePreSelectedControlInfo() == DialogResult.Cancel)

@@ -4,7 +4,6 @@ using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Enums;
 
 namespace SuperMap.Desktop
 {

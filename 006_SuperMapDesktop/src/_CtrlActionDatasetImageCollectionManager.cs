@@ -7,7 +7,6 @@ using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;
 using SuperMap.Realspace;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Enums;
 
 
 namespace SuperMap.Desktop
@@ -33,7 +32,7 @@ namespace SuperMap.Desktop
                     // Only the first selected node is used. If nothing is selected, the exception
                     // is caught and its stack trace is logged.
                     WorkspaceTreeNodeBase node = spaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase;
-                    if (node.NodeType == WorkspaceTreeNodeType.DATASET_IMAGECOLLECTION)
+                    if (node.NodeType == WorkspaceTreeNodeDataType.DatasetImageCollection)
                     {
                         DatasetImageCollection imageCollection = node.GetData() as DatasetImageCollection;
                         if (imageCollection != null)

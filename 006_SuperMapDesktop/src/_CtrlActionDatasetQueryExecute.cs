@@ -1,7 +1,6 @@
 using System;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Enums;
 
 namespace SuperMap.Desktop
 {

@@ -2,8 +2,6 @@ using System;
 using SuperMap.Data;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
-using SuperMap.Desktop.Enums;
 
 namespace SuperMap.Desktop
 {

@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
             {
                 _FormDatasourceOpen formDatasourceOpen = new _FormDatasourceOpen();
                 // Limits the dialog to database engine sources.
-                formDatasourceOpen.OpenType = DatasourceType.DatabaseEngine;
+                formDatasourceOpen.OpenType = DatasourceType.DataBase;
 
                 // The dialog is placed at the mouse pointer.
                 System.Drawing.Point locationDBMS = Cursor.Position;

@@ -45,7 +45,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                SuperMap.UI.WorkspaceControl workspaceManager = CommonToolkit.GetWorkspaceManager();
+                SuperMap.UI.WorkspaceControl workspaceManager = UI.CommonToolkit.GetWorkspaceManager();
                 // Acts only when exactly one node is selected and it is a datasource node.
                 if (workspaceManager.SelectedNodes.Length == 1)
                 {
@@ -99,7 +99,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                SuperMap.UI.WorkspaceControl workspaceManager = CommonToolkit.GetWorkspaceManager();
+                SuperMap.UI.WorkspaceControl workspaceManager = UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceManager.SelectedNodes.Length == 1)
                 {
                     SuperMap.UI.WorkspaceTreeNodeBase workspaceTreeNode = workspaceManager.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase ;

@@ -44,7 +44,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                WorkspaceControlManager manager = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControlManager manager = UI.CommonToolkit.GetWorkspaceManager();
                 if (manager != null && manager.WorkspaceTree != null)
                 {
                     manager.WorkspaceTree.SelectionChanged += new SelectionChangedEventHandler(WorkspaceTree_SelectionChanged);
@@ -66,7 +66,7 @@ namespace SuperMap.Desktop
                 if (dockBar != null && dockBar.Visible == true && e.SelectedNodes.Length > 0)
                 {
                     WorkspaceTreeNodeBase node = e.SelectedNodes[0] as WorkspaceTreeNodeBase;
-                    if (node != null && (node.NodeType & WorkspaceTreeNodeType.Datasource) == WorkspaceTreeNodeType.Datasource)
+                    if (node != null && (node.NodeType & WorkspaceTreeNodeDataType.Datasource) == WorkspaceTreeNodeDataType.Datasource)
                     {
                         // The flag stops a selection-driven refresh from being counted as a user
                         // FunctionRun, and it is reset after Run returns.
@@ -126,7 +126,7 @@ namespace SuperMap.Desktop
                 // handled, the panel is left as it is and no success is recorded.
                 if (rightControl != null && rightControl.IsModifyed)
                 {
-                    handled = CommonToolkit.SendPropertyControlDataChangingEvent(propertyControl.LeftControl);
+                    handled = UI.CommonToolkit.SendPropertyControlDataChangingEvent(propertyControl.LeftControl);
                 }
                 if (handled == false)
                 {

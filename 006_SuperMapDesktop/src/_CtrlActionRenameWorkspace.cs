@@ -4,7 +4,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Realspace;
-using SuperMap.Desktop.IO;
 
 namespace SuperMap.Desktop
 {
@@ -20,7 +19,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				SuperMap.UI.WorkspaceControl manager = CommonToolkit.GetWorkspaceManager();
+				SuperMap.UI.WorkspaceControl manager = UI.CommonToolkit.GetWorkspaceManager();
 
 				// A strong reference to the handler is held in a field, presumably because the
 				// wrapper keeps only a weak one; without the field the handler could be collected.
@@ -48,7 +47,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				SuperMap.UI.WorkspaceControl manager = CommonToolkit.GetWorkspaceManager();
+				SuperMap.UI.WorkspaceControl manager = UI.CommonToolkit.GetWorkspaceManager();
 			}
 			catch { }
 		}
@@ -57,7 +56,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				SuperMap.UI.WorkspaceControl manager = CommonToolkit.GetWorkspaceManager();
+				SuperMap.UI.WorkspaceControl manager = UI.CommonToolkit.GetWorkspaceManager();
 			}
 			catch (System.Exception ex)
 			{
@@ -85,7 +84,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				SuperMap.UI.WorkspaceControl manager = CommonToolkit.GetWorkspaceManager();
+				SuperMap.UI.WorkspaceControl manager = UI.CommonToolkit.GetWorkspaceManager();
 			}
 			catch (System.Exception ex)
 			{

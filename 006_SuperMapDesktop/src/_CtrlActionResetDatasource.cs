@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
 using System;
-using SuperMap.Desktop.FileAnalyst;
 
 namespace SuperMap.Desktop
 {
@@ -214,9 +213,9 @@ namespace SuperMap.Desktop
                 fileDialog.Multiselect = true;
                 fileDialog.CheckFileExists = true;
 
-                EngineInfo[] engineInfos = _Toolkit.DatasourceWrap.GetLoadedFileEngines();
-                FileEngineInfo[] fileEngines = _Toolkit.DatasourceWrap.BuildFileEngineFilter(engineInfos);
-                fileDialog.Filter = _Toolkit.DatasourceWrap.BuildLoadedFileEngineFilter(fileEngines);
+                EngineInfo[] engineInfos = CommonToolkit.DatasourceWrap.GetLoadedFileEngines();
+                FileEngineInfo[] fileEngines = CommonToolkit.DatasourceWrap.BuildFileEngineFilter(engineInfos);
+                fileDialog.Filter = CommonToolkit.DatasourceWrap.BuildLoadedFileEngineFilter(fileEngines);
                 fileDialog.ShowReadOnly = true;
                 // This overrides the Multiselect = true set above, so FileNames holds one entry
                 // and the summary message below is never reached.
@@ -229,7 +228,7 @@ namespace SuperMap.Desktop
                     int failedDatasourceCount = 0;
                     DatasourceConnectionInfo connectionInfo = new DatasourceConnectionInfo();
                     connectionInfo.Server = fileDialog.FileName;
-                    connectionInfo.EngineType = _Toolkit.EngineTypeWrap.GetEngineType(System.IO.Path.GetExtension(connectionInfo.Server));
+                    connectionInfo.EngineType = CommonToolkit.EngineTypeWrap.GetEngineType(System.IO.Path.GetExtension(connectionInfo.Server));
                     // A fresh free alias is needed only for the dialog's default; the password
                     // retries reuse the old alias.
                     connectionInfo.Alias = Toolkit.GetAvailableDatasourceAlias(System.IO.Path.GetFileNameWithoutExtension(connectionInfo.Server));

@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
                 // lines touching none of the object lines.
                 m_QueryDatasetDatasetType = DatasetType.Line;
                 m_QueryObjectsDatasetType = DatasetType.Line;
-                m_SpatialQueryMode = SpatialQueryMode.DISJOINT;
+                m_SpatialQueryMode = SpatialQueryMode.Disjoint;
             }
             catch (System.Exception exception)
             {

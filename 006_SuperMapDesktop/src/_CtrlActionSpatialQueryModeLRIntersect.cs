@@ -1,6 +1,5 @@
 using System;
 using SuperMap.Data;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

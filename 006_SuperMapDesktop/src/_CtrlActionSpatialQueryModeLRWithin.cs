@@ -16,7 +16,7 @@ namespace SuperMap.Desktop
                 // reverse of the left line, right region naming.
                 m_QueryDatasetDatasetType = DatasetType.Region;
                 m_QueryObjectsDatasetType = DatasetType.Line;
-                m_SpatialQueryMode = SpatialQueryMode.WITHIN;
+                m_SpatialQueryMode = SpatialQueryMode.Within;
             }
             catch (System.Exception exception)
             {

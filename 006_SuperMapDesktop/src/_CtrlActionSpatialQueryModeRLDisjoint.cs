@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
                 // disjoint keeps lines sharing no point with the regions.
                 m_QueryDatasetDatasetType = DatasetType.Line;
                 m_QueryObjectsDatasetType = DatasetType.Region;
-                m_SpatialQueryMode = SpatialQueryMode.DISJOINT;
+                m_SpatialQueryMode = SpatialQueryMode.Disjoint;
             }
             catch (System.Exception exception)
             {

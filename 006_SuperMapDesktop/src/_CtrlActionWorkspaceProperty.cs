@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
             {
                 // The workspace tree is only looked up once the main form has loaded, which is why
                 // the subscription waits for Loaded.
-                WorkspaceControlManager workspaceManager = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControlManager workspaceManager = UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceManager != null && workspaceManager.WorkspaceTree != null)
                 {
                     workspaceManager.WorkspaceTree.SelectionChanged += WorkspaceTree_SelectionChanged;
@@ -72,7 +72,7 @@ namespace SuperMap.Desktop
                     WorkspaceTreeNodeBase node = e.SelectedNodes[0] as WorkspaceTreeNodeBase;
                     // NodeType is tested with a mask, so nodes that carry the workspace flag
                     // alongside other flags also match.
-                    if (node != null && (node.NodeType & TreeNodeType.WorkspaceTreeNode) == TreeNodeType.WorkspaceTreeNode)
+                    if (node != null && (node.NodeType & WorkspaceTreeNodeDataType.Workspace) == WorkspaceTreeNodeDataType.Workspace)
                     {
                         Run();
                     }
@@ -100,7 +100,7 @@ namespace SuperMap.Desktop
                 bool cancel = false;
                 if (dataPropertyControl != null && dataPropertyControl.IsModifyed)
                 {
-                    cancel = CommonToolkit.SendPropertyControlDataChangingEvent(myPropertyControl.LeftControl);
+                    cancel = UI.CommonToolkit.SendPropertyControlDataChangingEvent(myPropertyControl.LeftControl);
                 }
 
                 if (!cancel)

@@ -22,7 +22,7 @@ namespace SuperMap.Desktop
             {
                 m_bInited = true;
                 this.m_newWorkspaceConnectionInfo = null;
-                SuperMap.Desktop.UI.CommonToolkit.SaveWorkspaceEvent += new SuperMap.Desktop.UI.CommonToolkit.SaveWorkspaceEventHandler(_Toolkit_SaveWorkspaceEvent);
+                SuperMap.Desktop.CommonToolkit.SaveWorkspaceEvent += new SuperMap.Desktop.CommonToolkit.SaveWorkspaceEventHandler(_Toolkit_SaveWorkspaceEvent);
             }
         }
 
@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
         /// are closed only when no save was asked for or the save returned OK; otherwise Handled is
         /// set to false.
         /// </summary>
-        private void _Toolkit_SaveWorkspaceEvent(object sender, SuperMap.Desktop.UI.CommonToolkit.SaveWorkspaceEventArgs e)
+        private void _Toolkit_SaveWorkspaceEvent(object sender, SuperMap.Desktop.CommonToolkit.SaveWorkspaceEventArgs e)
         {
             try
             {

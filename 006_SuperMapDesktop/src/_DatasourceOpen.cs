@@ -7,9 +7,9 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using System.IO;
 using Microsoft.Win32;
-using CommonToolkit;
 using SuperMap.Realspace;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -764,7 +764,7 @@ namespace SuperMap.Desktop
 
         /// <summary>
         /// Fills the server list for the engine type. SQLPlus and PostgreSQL use the rows of
-        /// DatasourceWrap.CurrentDataTable and only load when m_loadServerName is false. Oracle
+        /// CommonToolkit.DatasourceWrap.CurrentDataTable and only load when m_loadServerName is false. Oracle
         /// scans tnsnames.ora files every time.
         /// </summary>
         private void InitializeComboBoxServer()
@@ -776,7 +776,7 @@ namespace SuperMap.Desktop
                     if (!m_loadServerName)
                     {
                         m_ComboBoxServer.Items.Clear();
-                        DataTable dtServerName = DatasourceWrap.CurrentDataTable;
+                        DataTable dtServerName = CommonToolkit.DatasourceWrap.CurrentDataTable;
                         foreach (DataRow row in dtServerName.Rows)
                         {
                             // Only the first column is used. Duplicate values are listed once.
@@ -826,7 +826,7 @@ namespace SuperMap.Desktop
                     if (!m_loadServerName)
                     {
                         m_ComboBoxServer.Items.Clear();
-                        DataTable dtServerName = DatasourceWrap.CurrentDataTable;
+                        DataTable dtServerName = CommonToolkit.DatasourceWrap.CurrentDataTable;
                         foreach (DataRow row in dtServerName.Rows)
                         {
                             if (!m_ComboBoxServer.Items.Contains(row[0]))

@@ -278,7 +278,7 @@ namespace SuperMap.Desktop
             try
             {
                 // If OpenType is neither Database nor Web, nothing is preselected.
-                if (this.m_openType == DatasourceType.Database)
+                if (this.m_openType == DatasourceType.DataBase)
                 {
                     // Preference order is OraclePlus, OracleSpatial, MySQL. SQLPlus is the
                     // fallback even when it is not loaded.

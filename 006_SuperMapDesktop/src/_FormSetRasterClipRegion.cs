@@ -8,6 +8,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

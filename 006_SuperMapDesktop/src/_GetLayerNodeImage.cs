@@ -7,7 +7,7 @@ using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -110,7 +110,7 @@ namespace SuperMap.Desktop
                 if (!m_registerClose)
                 {
                     //获取主窗口
-                    IMainForm mainForm = Application.ActiveApplication.MainForm;
+                    IFormMain mainForm = Application.ActiveApplication.MainForm;
                     Form formMain = mainForm as Form;
                     this.WeakCancelDelegate = new CancelEventHandler(this.formMain_Closing);
                     WeakCancelEventHandler weakHandler = new WeakCancelEventHandler(this.WeakCancelDelegate);
@@ -251,5 +251,23 @@ namespace SuperMap.Desktop
         /// </summary>
         private static bool m_registerClose = false;
         #endregion
+
+        /// <summary>
+        /// Shows the symbol library of the workspace's resources, opened on the symbols of the given type.
+        /// </summary>
+        internal static void ShowSymbolLibrary(SymbolType symbolType)
+        {
+            SymbolDialog symbolDialog = new SymbolDialog();
+            try
+            {
+                symbolDialog.Resources = Application.ActiveApplication.Workspace.Resources;
+                symbolDialog.Type = symbolType;
+                symbolDialog.ShowDialog();
+            }
+            finally
+            {
+                symbolDialog.Dispose();
+            }
+        }
     }
 }

@@ -16,5 +16,9 @@ namespace SuperMap.Data
         public bool IsOpen { get; set; }
         public void Close() { IsOpen = false; }
         public event SteppedEventHandler Stepped;
+        public string Description { get; set; }
+        public EncodeType EncodeType { get; set; }
+        public bool HasVersion { get; set; }
+        public string TableName { get; set; }
     }
 }

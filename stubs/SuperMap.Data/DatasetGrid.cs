@@ -13,5 +13,11 @@ namespace SuperMap.Data
         // Reading cells and their extremes needs the engine: the stand-in reads none.
         public double GetValue(int column, int row) { return 0; }
         public bool CalculateExtremum() { return false; }
+        public GeoRegion ClipRegion { get; set; }
+        public Colors ColorTable { get; set; }
+        public bool HasPyramid { get; set; }
+        public double NoValue { get; set; }
+        // Moving a grid needs the engine: the stand-in keeps its bounds.
+        public bool SetGeoReference(Rectangle2D bounds) { return false; }
     }
 }

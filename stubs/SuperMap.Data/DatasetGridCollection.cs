@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class DatasetGridCollection : Dataset
     {
         public bool Remove(string p0) { return default; }
+        public GeoRegion ClipRegion { get; set; }
     }
 }

@@ -6,5 +6,16 @@ namespace SuperMap.Data
     public class DatasetImage : Dataset
     {
         public int BandCount { get; set; }
+        public GeoRegion ClipRegion { get; set; }
+        public bool HasPyramid { get; set; }
+        public int Width { get; set; }
+        public int Height { get; set; }
+        private readonly System.Collections.Generic.Dictionary<int, double> m_noData = new System.Collections.Generic.Dictionary<int, double>();
+        public double GetNoData(int band) { double value; return m_noData.TryGetValue(band, out value) ? value : 0; }
+        public void SetNoData(double value, int band) { m_noData[band] = value; }
+        // Band formats are read from the image by the engine: the stand-in reports the default one.
+        public PixelFormat GetPixelFormat(int band) { return default(PixelFormat); }
+        // Moving an image needs the engine: the stand-in keeps its bounds.
+        public bool SetGeoReference(Rectangle2D bounds) { return false; }
     }
 }

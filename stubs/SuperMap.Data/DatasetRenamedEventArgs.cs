@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class DatasetRenamedEventArgs : EventArgs
     {
         public string NewName { get; set; }
+        public string OldName { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace SuperMap.Data
 {
     public class DatasetRenamingEventArgs : EventArgs
     {
+        public string OldName { get; set; }
+        public string NewName { get; set; }
+        public bool Cancel { get; set; }
     }
 }

@@ -36,5 +36,9 @@ namespace SuperMap.Data
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
+        public bool IsAvailableFieldName(string name) { return !string.IsNullOrEmpty(name) && char.IsLetter(name[0]) && System.Linq.Enumerable.All(name, c => char.IsLetterOrDigit(c) || c == '_'); }
+        public bool IsFileCache { get; set; }
+        public int RecordCount { get; set; }
+        public SpatialIndexType SpatialIndexType { get; set; }
     }
 }

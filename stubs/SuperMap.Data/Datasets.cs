@@ -112,5 +112,18 @@ namespace SuperMap.Data
         public event DatasetsDeletingAllEventHandler DeletingAll;
         public event DatasetRenamedEventHandler Renamed;
         public event DatasetRenamingEventHandler Renaming;
+        // Renaming keeps the dataset and gives it the new name when that name is free.
+        public bool Rename(string name, string newName)
+        {
+            Dataset dataset = this[name];
+            if (dataset == null || !IsAvailableDatasetName(newName))
+            {
+                return false;
+            }
+            dataset.Name = newName;
+            return true;
+        }
+        // Creating an image collection needs the engine: the stand-in creates none.
+        public DatasetImageCollection CreateImageCollection(DatasetImageCollectionInfo info) { return null; }
     }
 }

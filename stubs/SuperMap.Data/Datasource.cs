@@ -17,5 +17,13 @@ namespace SuperMap.Data
         public bool IsOpened { get; set; }
         public PrjCoordSys PrjCoordSys { get; set; }
         public event SteppedEventHandler Stepped;
+        public string Description { get; set; }
+        public bool IsAutoConnect { get; set; }
+        // Whether the connection to the data is alive is the engine's to tell: the stand-in keeps none.
+        public bool IsConnected { get; set; }
+        // Changing the password and saving a query result need the engine: the stand-in fails both.
+        public bool ChangePassword(string oldPassword, string newPassword) { return false; }
+        public DatasetVector RecordsetToDataset(Recordset recordset, string name) { return null; }
+        public void Refresh() { }
     }
 }

@@ -23,5 +23,16 @@ namespace SuperMap.Data
         // Opening a datasource needs the engine: the stand-in opens none.
         public Datasource Open(DatasourceConnectionInfo info) { return null; }
         public bool Contains(string alias) { return this[alias] != null; }
+        // A new alias is taken when no other datasource holds it.
+        public bool ModifyAlias(string oldAlias, string newAlias)
+        {
+            Datasource datasource = this[oldAlias];
+            if (datasource == null || string.IsNullOrEmpty(newAlias) || (this[newAlias] != null && this[newAlias] != datasource))
+            {
+                return false;
+            }
+            datasource.Alias = newAlias;
+            return true;
+        }
     }
 }

@@ -51,5 +51,14 @@ namespace SuperMap.Data
         public bool Contains(string name) { return IndexOf(name) >= 0; }
         // The fields carry no sign in the stand-in, so no field answers to one.
         public string GetFieldNameBySign(FieldSign sign) { return string.Empty; }
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_items.Count)
+            {
+                return false;
+            }
+            m_items.RemoveAt(index);
+            return true;
+        }
     }
 }

@@ -27,5 +27,8 @@ namespace SuperMap.Data
             GroupBy = queryParameter.GroupBy;
             OrderBy = queryParameter.OrderBy;
         }
+        public object SpatialQueryObject { get; set; }
+        public SpatialQueryMode SpatialQueryMode { get; set; }
+        public void Dispose() { }
     }
 }

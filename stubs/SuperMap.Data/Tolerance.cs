@@ -11,5 +11,7 @@ namespace SuperMap.Data
         public double Extend { get; set; }
         public double SmallPolygon { get; set; }
         public double Grain { get; set; }
+        // The defaults come from the dataset's bounds in the engine: the stand-in clears them.
+        public void SetDefault() { NodeSnap = 0; Dangle = 0; Extend = 0; SmallPolygon = 0; Grain = 0; }
     }
 }

@@ -90,5 +90,8 @@ namespace SuperMap.Data
         // Drawing a geometry needs the engine: the stand-in draws nothing.
         public static bool Draw(Geometry geometry, Resources resources, global::System.Drawing.Graphics graphics) { return false; }
         public static bool Draw(Geometry geometry, Resources resources, global::System.Drawing.Bitmap bitmap) { return false; }
+        public static ErrorInfo[] GetLastErrors(ErrorLevel level) { return new ErrorInfo[0]; }
+        // The alias is free when no datasource of any open workspace holds it; the stand-in keeps no workspaces, so the name is free as given.
+        public static string GetAvailableDatasourceAlias(string alias) { return alias; }
     }
 }

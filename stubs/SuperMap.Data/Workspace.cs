@@ -29,5 +29,10 @@ namespace SuperMap.Data
         public bool SaveAs(WorkspaceConnectionInfo info) { return false; }
         // Listing the workspaces a database holds needs the engine: the stand-in finds none.
         public static string[] GetWorkspaceName(WorkspaceConnectionInfo info) { return new string[0]; }
+        public string Description { get; set; }
+        public event EventHandler Disposed;
+        // Changing the password and deleting a stored workspace need the engine: the stand-in fails both.
+        public bool ChangePassword(string oldPassword, string newPassword) { return false; }
+        public static bool DeleteWorkspace(WorkspaceConnectionInfo info) { return false; }
     }
 }

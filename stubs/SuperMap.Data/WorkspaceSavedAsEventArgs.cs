@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class WorkspaceSavedAsEventArgs : EventArgs
     {
+        public Workspace Workspace { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace SuperMap.Realspace
         public Layer3DType Type { get; set; }
         public string Name { get; set; }
         public string Caption { get; set; }
+        // Reloading the layer's data needs the engine: the stand-in has nothing to reload.
+        public void UpdateData() { }
     }
 }

@@ -36,5 +36,16 @@ namespace SuperMap.Realspace
         {
             return m_layers.GetEnumerator();
         }
+        // The new layer shows the dataset with the setting; it goes on top or at the bottom.
+        public Layer3D Add(SuperMap.Data.Dataset dataset, Layer3DSetting setting, bool addToHead)
+        {
+            Layer3DDataset layer = new Layer3DDataset();
+            layer.Dataset = dataset as SuperMap.Data.DatasetVector;
+            layer.AdditionalSetting = setting;
+            layer.Name = dataset == null ? string.Empty : dataset.Name + "@" + (dataset.Datasource == null ? string.Empty : dataset.Datasource.Alias);
+            layer.Caption = layer.Name;
+            m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            return layer;
+        }
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Realspace
     public class TerrainLayer
     {
         public string DataName { get; set; }
+        public SuperMap.Data.Dataset Dataset { get; set; }
     }
 }

@@ -9,5 +9,6 @@ namespace SuperMap.Realspace
         private readonly System.Collections.Generic.List<TerrainLayer> m_layers = new System.Collections.Generic.List<TerrainLayer>();
         public int Count { get { return m_layers.Count; } }
         public TerrainLayer this[int index] { get { return m_layers[index]; } }
+        public System.Collections.IEnumerator GetEnumerator() { return m_layers.GetEnumerator(); }
     }
 }

@@ -35,5 +35,9 @@ namespace SuperMap.UI
             get { return m_workspaceTree.Workspace; }
             set { m_workspaceTree.Workspace = value; }
         }
+        public TreeNode[] SelectedNodes
+        {
+            get { return m_workspaceTree.SelectedNodes; }
+        }
     }
 }

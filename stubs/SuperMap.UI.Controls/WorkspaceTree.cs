@@ -309,5 +309,58 @@ namespace SuperMap.UI
                 }
             }
         }
+        // Orders the child nodes of a node by the comparer, keeping the nodes themselves.
+        public void SortNodes(TreeNode node, System.Collections.Generic.IComparer<WorkspaceTreeNodeBase> comparer)
+        {
+            if (node == null || comparer == null)
+            {
+                return;
+            }
+            System.Collections.Generic.List<WorkspaceTreeNodeBase> children = new System.Collections.Generic.List<WorkspaceTreeNodeBase>();
+            foreach (TreeNode child in node.Nodes)
+            {
+                WorkspaceTreeNodeBase childBase = child as WorkspaceTreeNodeBase;
+                if (childBase != null)
+                {
+                    children.Add(childBase);
+                }
+            }
+            System.Collections.Generic.List<WorkspaceTreeNodeBase> sorted = new System.Collections.Generic.List<WorkspaceTreeNodeBase>(children);
+            for (int i = 1; i < sorted.Count; i++)
+            {
+                WorkspaceTreeNodeBase current = sorted[i];
+                int j = i - 1;
+                while (j >= 0 && comparer.Compare(sorted[j], current) > 0)
+                {
+                    sorted[j + 1] = sorted[j];
+                    j--;
+                }
+                sorted[j + 1] = current;
+            }
+            this.BeginUpdate();
+            foreach (WorkspaceTreeNodeBase child in children)
+            {
+                child.Remove();
+            }
+            foreach (WorkspaceTreeNodeBase child in sorted)
+            {
+                node.Nodes.Add(child);
+            }
+            this.EndUpdate();
+        }
+
+        // Hiding a group takes its node out of the tree that the workspace filled.
+        public bool MapsNodeVisible { get { return MapsNode != null; } set { SetNodeVisible(MapsNode, value); } }
+        public bool LayoutsNodeVisible { get { return LayoutsNode != null; } set { SetNodeVisible(LayoutsNode, value); } }
+        public bool ScenesNodeVisible { get { return ScenesNode != null; } set { SetNodeVisible(ScenesNode, value); } }
+        public bool ResourcesNodeVisible { get { return ResourcesNode != null; } set { SetNodeVisible(ResourcesNode, value); } }
+
+        private static void SetNodeVisible(TreeNode node, bool visible)
+        {
+            if (!visible && node != null)
+            {
+                node.Remove();
+            }
+        }
     }
 }

@@ -34,6 +34,14 @@ namespace SuperMap.UI
         Resources = 1L << 38,
         SymbolMarker = 1L << 39,
         SymbolLine = 1L << 40,
-        SymbolFill = 1L << 41
+        SymbolFill = 1L << 41,
+        DatasetGroupNode = DatasetGroup,
+        DatasetNode = Datasource,
+        DatasourceNode = Datasource,
+        DatasetAll = Dataset,
+        DatasetPointRegion = 1L << 15,
+        SymbolMarkerLibrary = SymbolMarker,
+        SymbolLineLibrary = SymbolLine,
+        SymbolFillLibrary = SymbolFill,
     }
 }

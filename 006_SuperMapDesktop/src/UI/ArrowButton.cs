@@ -3,7 +3,6 @@ namespace SuperMap.Desktop.UI
     using System.Windows.Forms.VisualStyles;
     using System.Windows.Forms;
     using System.ComponentModel;
-    using SuperMap.Desktop.UI.Controls;
     using SuperMap.Desktop.UI.Properties;
     using System.Drawing;
 

@@ -1463,6 +1463,16 @@ namespace SuperMap.Mapping
         [Browsable(false)]
         public unsafe global::SuperMap.Data.Resources Resources
         {
+            get
+            {
+                if (m_pMap == null)
+                {
+                    throw new System.ObjectDisposedException("Map", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+
+                // The cached wrapper of the map's own resources; null when the map has none of its own.
+                return m_resources;
+            }
             set
             {
                 if (m_pMap == null)

@@ -19,5 +19,6 @@ namespace SuperMap.Mapping
         Grid,
         Lable3D,
         Theme3DLable,
+        Graduated,
     }
 }

@@ -49,14 +49,16 @@ namespace SuperMap.Desktop.UI
         Type_Workspace,
         Type_Legend,
         Type_Output,
-        Type_Layout_Map
+        Type_Layout_Map,
+        PropertyControl,
     }
 
     public enum FileDialogType
     {
         Open,
         Save,
-        FolderBrowser
+        FolderBrowser,
+        FolderDialog = FolderBrowser,
     }
 
     internal enum GroupBoxTitleType
@@ -153,7 +155,9 @@ namespace SuperMap.Desktop.UI
     {
         Pause,
         Continue,
-        Cancel
+        Cancel,
+        UserCancel = Cancel,
+        CANCELING = Cancel,
     }
 
     internal enum PropertyTreeNodeType
@@ -181,7 +185,25 @@ namespace SuperMap.Desktop.UI
         DatasetVectorProperty,
         DatasetVectorPropertyStructs,
         DatasourceProperty,
-        ProjectionInfo
+        ProjectionInfo,
+        DatasetPropertyType,
+        DatasetGridPropertyType,
+        PrjCoordSysPropertyType,
+        PropertyInfo,
+        ImageCollectionInfo,
+        Info,
+        Image,
+        Projection,
+        PropertyInformation,
+        ProjectionInformation,
+        DataBaseInformation,
+        DatasetVectorInformation,
+        DatasetVectorStructsInformation,
+        DatasourceInfo,
+        PrjCoordSysInfo,
+        ImageInfo,
+        GridInfo,
+        VectorDatasetInfo,
     }
 
     internal delegate void RowCheckBoxClickedHandler(bool state);

@@ -25,7 +25,12 @@ namespace SuperMap.Desktop.UI
         public enum PanelPosition
         {
             Left = 1,
-            Right = 2
+            Right = 2,
+            RightContaint = Right,
+            RightPanel = Right,
+            DataArea = Right,
+            RightTop = Right,
+            PanelLeft = Left,
         }
 
         // 控件发送了变化事件

@@ -26,7 +26,8 @@ namespace SuperMap.Desktop.UI
             NT_UINTEGER = 4,
             NT_INTEGER = 1,
             //实型
-            NT_DOUBLE = 2
+            NT_DOUBLE = 2,
+            Double = NT_DOUBLE,
         }
 
         /// <summary>
@@ -53,7 +54,8 @@ namespace SuperMap.Desktop.UI
             /// <summary>
             /// 表示输入了非法的数据类型。
             /// </summary>
-            ET_VALUETYPE_NOTMATCH = 4
+            ET_VALUETYPE_NOTMATCH = 4,
+            None = ET_NONE,
         }
 
         /// <summary>

@@ -21,13 +21,15 @@ namespace SuperMap.Desktop.UI
             Manual,
             Automatic,
             AutomaticNoMove,
-            MoveInSameGroup
+            MoveInSameGroup,
+            BilocationDragFalse,
         }
 
         internal enum ButtonBarSelectionMethod
         {
             FullItem,
             Image,
+            Single,
         }
 
         #endregion

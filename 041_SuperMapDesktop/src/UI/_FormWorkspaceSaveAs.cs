@@ -300,6 +300,9 @@ namespace SuperMap.Desktop.UI
 			Type_Oracle = 1,
 			Type_SQL = 2,
 			Type_PGSQL = 3,
+		    WorkspaceSaveAs = Type_File,
+		    Oracle = Type_Oracle,
+		    SqlWorkspace = Type_SQL,
 		}
 	}
 }

@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         IComboBoxItemCollection Items { get; }
         string SelectedText { get; set; }
+        event global::System.EventHandler DropDown;
     }
 }

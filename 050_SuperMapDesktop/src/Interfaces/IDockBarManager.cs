@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         int Count { get; }
         IDockBar this[int index] { get; }
+        IDockBar this[Type controlType] { get; }
     }
 }

@@ -8,5 +8,6 @@ namespace SuperMap.Desktop.UI
         int[] SelectionIDs { get; set; }
         event global::System.EventHandler SelectionChanged;
         event global::SuperMap.Desktop.RecordsetFieldValueChangedEventHandler RecordsetFieldValueChanged;
+        event global::System.EventHandler RecordsetChanged;
     }
 }

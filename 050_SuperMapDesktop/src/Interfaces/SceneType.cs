@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         GLOBE,
         Globe,
+        Local,
     }
 }

@@ -2779,5 +2779,95 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Image_Layer_CAD
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_CAD", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_LineM
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_LineM", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_Net
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_Net", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_TextLayer
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_TextLayer", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_ThemeDotdensity
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeDotdensity", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_ThemeGraduated
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeGraduated", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_ThemeGraph
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeGraph", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_ThemeLabel
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeLabel", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_ThemeRange
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeRange", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_Layer_ThemeUnique
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeUnique", resourceCulture); }
+        }
+
+        internal static string String_AliasError
+        {
+            get { return ResourceManager.GetString("String_AliasError", resourceCulture); }
+        }
+
+        internal static string String_ChangePassword
+        {
+            get { return ResourceManager.GetString("String_ChangePassword", resourceCulture); }
+        }
+
+        internal static string String_CheckBox_AutoConnect
+        {
+            get { return ResourceManager.GetString("String_CheckBox_AutoConnect", resourceCulture); }
+        }
+
+        internal static string String_ConnectFail
+        {
+            get { return ResourceManager.GetString("String_ConnectFail", resourceCulture); }
+        }
+
+        internal static string String_DataSource_ReadOnly
+        {
+            get { return ResourceManager.GetString("String_DataSource_ReadOnly", resourceCulture); }
+        }
+
+        internal static string String_ErrorProvider_DatasourceExisting
+        {
+            get { return ResourceManager.GetString("String_ErrorProvider_DatasourceExisting", resourceCulture); }
+        }
+
+        internal static string String_Label_Key
+        {
+            get { return ResourceManager.GetString("String_Label_Key", resourceCulture); }
+        }
+
+        internal static string String_OpenDatasource
+        {
+            get { return ResourceManager.GetString("String_OpenDatasource", resourceCulture); }
+        }
     }
 }

@@ -784,5 +784,35 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_checkMessage", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_AddDataset
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_AddDataset", resourceCulture); }
+        }
+
+        internal static string String_Label_DataSource_ServerType
+        {
+            get { return ResourceManager.GetString("String_Label_DataSource_ServerType", resourceCulture); }
+        }
+
+        internal static string String_Label_DataSource_ServiceAddress
+        {
+            get { return ResourceManager.GetString("String_Label_DataSource_ServiceAddress", resourceCulture); }
+        }
+
+        internal static string String_Label_Datasource_Alias
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource_Alias", resourceCulture); }
+        }
+
+        internal static string String_Label_Datasource_OpenMode
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource_OpenMode", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Remove
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Remove", resourceCulture); }
+        }
     }
 }

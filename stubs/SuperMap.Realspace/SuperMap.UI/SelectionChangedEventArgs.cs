@@ -7,5 +7,6 @@ namespace SuperMap.UI
 {
     public class SelectionChangedEventArgs : EventArgs
     {
+        public System.Windows.Forms.TreeNode[] SelectedNodes { get; set; }
     }
 }

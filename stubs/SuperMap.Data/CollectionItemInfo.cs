@@ -1,0 +1,15 @@
+// Stand-in for the engine's SuperMap.Data.CollectionItemInfo (an item of an image collection): plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class CollectionItemInfo
+    {
+        public string Alias { get; set; }
+        public bool IsFileType { get; set; }
+        public string Name { get; set; }
+        public int Order { get; set; }
+        public string Path { get; set; }
+        public string ErrorInfo { get; set; }
+    }
+}
