@@ -1082,7 +1082,7 @@ namespace SuperMap.Desktop
         {
             // This handler is subscribed only while AddItemsToDatasetInternal runs inside
             // m_formProgressBar.
-            this.m_formProgressBar.UpdateProgress(e.Title, e.Message, e.Percent, e.RemainTime);
+            this.m_formProgressBar.UpdateProgress(e.Title, e.Message, e.Percent, TimeSpan.FromSeconds(e.RemainTime));
         }
 
         /// <summary>
@@ -1098,7 +1098,7 @@ namespace SuperMap.Desktop
                 {
                     this.m_formProgressBarTotal.UpdateProgress(e.Title, e.Message, e.Percent,
                         string.Empty, e.Percent,
-                        string.Empty, e.RemainTime);
+                        string.Empty, TimeSpan.FromSeconds(e.RemainTime));
                 }
             }
             catch (Exception ex)

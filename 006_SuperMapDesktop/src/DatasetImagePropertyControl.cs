@@ -24,7 +24,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNoData.ValueChanged += new Desktop.UI.TextBoxNumeric.ValueChangedEventHandler(m_textBoxNoData_ValueChanged);
             this.m_buttonSetClipRegion.Click += new EventHandler(m_buttonSetClipRegion_Click);
             this.m_buttonRemoveClipRegion.Click += new EventHandler(m_buttonRemoveClipRegion_Click);
-            this.m_toolStripDropDown = new _CustomizeToolStripDropDown();
+            this.m_toolStripDropDown = new UI._CustomizeToolStripDropDown();
             this.m_datasetImagePropertyMultiBandInfo = new DatasetImagePropertyMultiBandInfo();
             this.m_toolStripControlHost = new ToolStripControlHost(this.m_datasetImagePropertyMultiBandInfo);
             this.m_toolStripDropDown.Items.Add(this.m_toolStripControlHost);

@@ -255,7 +255,7 @@ namespace SuperMap.Desktop
                         {
                             Application.ActiveApplication.Workspace.Datasources.Close(strAlias);
                         }
-                        datasource = _Toolkit.OpenFileDatasource(connectionInfo.Server, string.Empty, fileDialog.ReadOnlyChecked, true, ref bExistPass);
+                        datasource = _Toolkit.OpenFileDatasource(connectionInfo.Server, string.Empty, fileDialog.ReadOnlyChecked, true, out bExistPass);
                         if (datasource == null)
                         {
                             bool bCancel = false;
@@ -277,7 +277,7 @@ namespace SuperMap.Desktop
                                 }
                                 else
                                 {
-                                    datasource = _Toolkit.OpenFileDatasource(connectionInfo.Server, pass, false, false, ref bExistPass);
+                                    datasource = _Toolkit.OpenFileDatasource(connectionInfo.Server, pass, false, false, out bExistPass);
                                 }
                             }
                         }

@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
             {
                 // The current workspace is closed only when ContinueWork returns No; any other
                 // result leaves it open.
-                if (_SaveWorkspacePrompt.ContinueWork() == DialogResult.No)
+                if (_SaveWorkspacePrompt.ContinueWork(null) == DialogResult.No)
                 {
                     Application.ActiveApplication.Workspace.Close();
                 }

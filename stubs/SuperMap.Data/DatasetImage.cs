@@ -17,5 +17,7 @@ namespace SuperMap.Data
         public PixelFormat GetPixelFormat(int band) { return default(PixelFormat); }
         // Moving an image needs the engine: the stand-in keeps its bounds.
         public bool SetGeoReference(Rectangle2D bounds) { return false; }
+        // Band names are read from the image by the engine: the stand-in's bands have none.
+        public string this[int band] { get { return string.Empty; } }
     }
 }

@@ -34,5 +34,6 @@ namespace SuperMap.Data
             datasource.Alias = newAlias;
             return true;
         }
+        public int IndexOf(string alias) { return m_datasources.FindIndex(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)); }
     }
 }

@@ -29,5 +29,9 @@ namespace SuperMap.Data
         public Rectangle2D(object p0, object p1, object p2, object p3) { }
         public void Union(global::SuperMap.Data.Rectangle2D p0) { }
         public Point2D Center { get { return new Point2D((Left + Right) / 2, (Bottom + Top) / 2); } }
+        public static bool operator ==(Rectangle2D a, Rectangle2D b) { return a.Left == b.Left && a.Bottom == b.Bottom && a.Right == b.Right && a.Top == b.Top; }
+        public static bool operator !=(Rectangle2D a, Rectangle2D b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Rectangle2D && this == (Rectangle2D)obj; }
+        public override int GetHashCode() { return Left.GetHashCode() ^ Bottom.GetHashCode() ^ Right.GetHashCode() ^ Top.GetHashCode(); }
     }
 }

@@ -17,5 +17,17 @@ namespace SuperMap.Data
         public string User { get; set; }
         public WorkspaceType Type { get; set; }
         public WorkspaceVersion Version { get; set; }
+        public WorkspaceConnectionInfo() { }
+        public WorkspaceConnectionInfo(WorkspaceConnectionInfo info)
+        {
+            Server = info.Server;
+            Database = info.Database;
+            Driver = info.Driver;
+            Name = info.Name;
+            Password = info.Password;
+            User = info.User;
+            Type = info.Type;
+            Version = info.Version;
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace SuperMap.Realspace
 {
     public class Layer3DDataset : Layer3D
     {
-        public global::SuperMap.Data.DatasetVector Dataset { get; set; }
+        public global::SuperMap.Data.Dataset Dataset { get; set; }
         public QueryParameter DisplayFilter { get; set; }
         public Theme3D Theme { get; set; }
         // Writes the layer's changes to the scene; the stand-in keeps them on the layer.

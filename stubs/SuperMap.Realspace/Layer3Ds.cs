@@ -40,7 +40,7 @@ namespace SuperMap.Realspace
         public Layer3D Add(SuperMap.Data.Dataset dataset, Layer3DSetting setting, bool addToHead)
         {
             Layer3DDataset layer = new Layer3DDataset();
-            layer.Dataset = dataset as SuperMap.Data.DatasetVector;
+            layer.Dataset = dataset;
             layer.AdditionalSetting = setting;
             layer.Name = dataset == null ? string.Empty : dataset.Name + "@" + (dataset.Datasource == null ? string.Empty : dataset.Datasource.Alias);
             layer.Caption = layer.Name;

@@ -176,7 +176,7 @@ namespace SuperMap.UI
             return node;
         }
 
-        protected WorkspaceTreeNodeDatasource BuildNodeDatasource(WorkspaceTreeNodeDatasources nodeParent, Datasource datasource, WorkspaceTreeNodeStatus nodeStatus)
+        public WorkspaceTreeNodeDatasource BuildNodeDatasource(WorkspaceTreeNodeDatasources nodeParent, Datasource datasource, WorkspaceTreeNodeStatus nodeStatus)
         {
             WorkspaceTreeNodeDatasource node = new WorkspaceTreeNodeDatasource(datasource);
             node.NodeStatus = nodeStatus;
@@ -184,7 +184,7 @@ namespace SuperMap.UI
             return node;
         }
 
-        protected WorkspaceTreeNodeDataset BuildNodeDataset(WorkspaceTreeNodeDatasource nodeParent, Dataset dataset, WorkspaceTreeNodeStatus nodeStatus)
+        public WorkspaceTreeNodeDataset BuildNodeDataset(WorkspaceTreeNodeDatasource nodeParent, Dataset dataset, WorkspaceTreeNodeStatus nodeStatus)
         {
             WorkspaceTreeNodeDataset node = CreateNodeDataset(dataset);
             node.NodeStatus = nodeStatus;

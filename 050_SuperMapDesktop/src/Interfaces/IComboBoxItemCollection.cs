@@ -8,6 +8,7 @@ namespace SuperMap.Desktop
     public interface IComboBoxItemCollection : System.Collections.IEnumerable, System.Collections.IEnumerator
     {
         global::SuperMap.Desktop.IComboBoxItem Add(string text);
+        void Add(global::SuperMap.Desktop.IComboBoxItem item);
         int Count { get; }
         global::SuperMap.Desktop.IComboBoxItem this[string name] { get; }
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
