@@ -1469,8 +1469,11 @@ namespace SuperMap.Mapping
                 {
                     throw new System.ObjectDisposedException("Map", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
                 }
-
-                // The cached wrapper of the map's own resources; null when the map has none of its own.
+                // The wrapper over the map's resources is made on first read and again after each set.
+                if (m_resources == null)
+                {
+                    m_resources = CreateResourcesWrapper();
+                }
                 return m_resources;
             }
             set
