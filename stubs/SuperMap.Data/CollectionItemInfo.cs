@@ -1,4 +1,4 @@
-// Stand-in for the engine's SuperMap.Data.CollectionItemInfo (an item of an image collection): plain, only the members that callers use.
+// Stand-in for the engine's SuperMap.Data.CollectionItemInfo: one item of an image or grid collection dataset; plain, only the members that callers use.
 using System;
 
 namespace SuperMap.Data
