@@ -1,0 +1,292 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
+using SuperMap.UI;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P006_SuperMapDesktop
+{
+    /// <summary>The data view plugin as the desktop joins it: its .config in the work environment and the commands it names.</summary>
+    [Collection("Windows Forms")]
+    public class DataViewTests
+    {
+        private static string ConfigFile()
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.DataView.config");
+        }
+
+        // A desktop with a main window whose dock bars hold the workspace manager, writing to a recording output.
+        private static MainWindow Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            MainWindow window = new MainWindow();
+            DesktopApplication.ActiveApplication.MainForm = window;
+            return window;
+        }
+
+        // The command that the plugin's .config puts on the ribbon under the id, built as the ribbon builds it.
+        private static ICtrlAction Command(string id, IBaseItem caller = null)
+        {
+            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(ConfigFile()));
+            info.ParseUI();
+            XMLCommand command = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().Single(c => c.Key == "DataView" + id);
+            command.BuildCtrlAction(caller, null);
+            return command.CtrlAction;
+        }
+
+        private static Datasource NewDatasource(string alias, params string[] datasets)
+        {
+            Datasource datasource = new Datasource { Alias = alias };
+            foreach (string name in datasets)
+            {
+                datasource.Datasets.Create(new DatasetVectorInfo { Name = name, Type = DatasetType.Point });
+            }
+            return datasource;
+        }
+
+        [Fact]
+        public void WorkEnvironmentConfigNamesThePluginWhoseConstructorStopsAtTheLicence()
+        {
+            Assert.Equal("SuperMap.Desktop.DataView.dll, default config is the file, created without rename listener, 1 exception written",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start();
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginDataView");
+            string text = File.ReadAllText(ConfigFile());
+            _PluginDataView plugin = (_PluginDataView)Plugin.CreatePlugin(info);
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            return info.AssemblyName + ", default config is " + (plugin.GetDefaultConfigString() == text ? "the file" : "another text")
+                + ", created " + (plugin.RenameDatasetEventManager == null ? "without" : "with") + " rename listener, "
+                + output.Lines.Count(l => l.StartsWith("Exception")) + " exception written";
+        }
+
+        [Fact]
+        public void ReadOnlyCommandTogglesTheOneActiveDataset()
+        {
+            Assert.Equal("none False, two False, one True, read-only True Checked, again False Unchecked", Support.DesktopDomain.Run(ToggleReadOnly));
+        }
+
+        private static string ToggleReadOnly()
+        {
+            Start();
+            Datasource datasource = NewDatasource("Data", "Roads", "Towns");
+            ICtrlAction readOnly = Command("DatasetReadOnly");
+            DesktopApplication.ActiveDatasets = new Dataset[0];
+            string result = "none " + readOnly.Enable();
+            DesktopApplication.ActiveDatasets = new[] { datasource.Datasets[0], datasource.Datasets[1] };
+            result += ", two " + readOnly.Enable();
+            DesktopApplication.ActiveDatasets = new[] { datasource.Datasets[0] };
+            result += ", one " + readOnly.Enable();
+            readOnly.Run();
+            result += ", read-only " + datasource.Datasets[0].IsReadOnly + " " + readOnly.Check();
+            readOnly.Run();
+            return result + ", again " + datasource.Datasets[0].IsReadOnly + " " + readOnly.Check();
+        }
+
+        [Fact]
+        public void DatasourceReadOnlyIsNeverEnabledAndShowsTheActiveDatasourceOrTheFirstDatasetsOne()
+        {
+            Assert.Equal("enabled False, datasource Checked, dataset's datasource Checked, writable Unchecked", Support.DesktopDomain.Run(DatasourceReadOnly));
+        }
+
+        private static string DatasourceReadOnly()
+        {
+            Start();
+            Datasource readOnly = NewDatasource("ReadOnly", "Roads");
+            readOnly.IsReadOnly = true;
+            Datasource writable = NewDatasource("Writable", "Towns");
+            ICtrlAction command = Command("DatasourceReadOnly");
+            DesktopApplication.ActiveDatasources = new[] { readOnly };
+            string result = "enabled " + command.Enable() + ", datasource " + command.Check();
+            DesktopApplication.ActiveDatasources = new Datasource[0];
+            DesktopApplication.ActiveDatasets = new[] { readOnly.Datasets[0] };
+            result += ", dataset's datasource " + command.Check();
+            DesktopApplication.ActiveDatasets = new[] { writable.Datasets[0] };
+            return result + ", writable " + command.Check();
+        }
+
+        [Fact]
+        public void SortByNameOrdersTheDatasetsOfEachSelectedDatasource()
+        {
+            Assert.Equal("enabled True, Airports Roads Towns, on a dataset node False", Support.DesktopDomain.Run(SortByName));
+        }
+
+        private static string SortByName()
+        {
+            MainWindow window = Start();
+            Datasource datasource = NewDatasource("Data", "Towns", "Airports", "Roads");
+            WorkspaceTree tree = window.WorkspaceManager.WorkspaceTree;
+            WorkspaceTreeNodeDatasource node = tree.BuildNodeDatasource(null, datasource, WorkspaceTreeNodeStatus.Normal);
+            foreach (Dataset dataset in datasource.Datasets)
+            {
+                tree.BuildNodeDataset(node, dataset, WorkspaceTreeNodeStatus.Normal);
+            }
+            tree.SelectedNodes = new TreeNode[] { node };
+            ICtrlAction sort = Command("DatasetSortName");
+            string result = "enabled " + sort.Enable();
+            sort.Run();
+            result += ", " + string.Join(" ", node.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            tree.SelectedNodes = new TreeNode[] { node.Nodes[0] };
+            return result + ", on a dataset node " + sort.Enable();
+        }
+
+        [Fact]
+        public void SortByTypeOrdersDatasetsByTheirTypeAndPutsGroupsLast()
+        {
+            Assert.Equal("Towns Roads Regions Group", Support.DesktopDomain.Run(SortByType));
+        }
+
+        private static string SortByType()
+        {
+            MainWindow window = Start();
+            Datasource datasource = new Datasource { Alias = "Data" };
+            datasource.Datasets.Create(new DatasetVectorInfo { Name = "Regions", Type = DatasetType.Region });
+            datasource.Datasets.Create(new DatasetVectorInfo { Name = "Towns", Type = DatasetType.Point });
+            datasource.Datasets.Create(new DatasetVectorInfo { Name = "Roads", Type = DatasetType.Line });
+            WorkspaceTree tree = window.WorkspaceManager.WorkspaceTree;
+            WorkspaceTreeNodeDatasource node = tree.BuildNodeDatasource(null, datasource, WorkspaceTreeNodeStatus.Normal);
+            node.Nodes.Add(new WorkspaceTreeNodeDatasetGroup(new DatasetGroup { Name = "Group" }));
+            foreach (Dataset dataset in datasource.Datasets)
+            {
+                tree.BuildNodeDataset(node, dataset, WorkspaceTreeNodeStatus.Normal);
+            }
+            tree.SelectedNodes = new TreeNode[] { node };
+            Command("DatasetSortType").Run();
+            return string.Join(" ", node.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
+        public void SpatialQueryModeCommandsStayDisabled()
+        {
+            Assert.Equal("46 modes, 0 enabled", Support.DesktopDomain.Run(SpatialQueryModes));
+        }
+
+        private static string SpatialQueryModes()
+        {
+            Start();
+            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(ConfigFile()));
+            info.ParseUI();
+            XMLCommand[] modes = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().Where(c => c.CtrlActionClass.StartsWith("SuperMap.Desktop._CtrlActionSpatialQueryMode")).ToArray();
+            int enabled = 0;
+            foreach (XMLCommand mode in modes)
+            {
+                mode.BuildCtrlAction(null, null);
+                enabled += mode.CtrlAction.Enable() ? 1 : 0;
+            }
+            return (modes.Length - 1) + " modes, " + enabled + " enabled";
+        }
+
+        [Fact]
+        public void DatasetNameBoxShowsTheNameAndKeepsAReadOnlyDatasetsName()
+        {
+            Assert.Equal("empty box shows Roads; read-only: Roads kept, box Roads, 1 message; datasource read-only: Roads kept, box Roads",
+                Support.DesktopDomain.Run(RenameDataset));
+        }
+
+        private static string RenameDataset()
+        {
+            Start();
+            Datasource datasource = NewDatasource("Data", "Roads");
+            Dataset roads = datasource.Datasets[0];
+            DesktopApplication.ActiveDatasets = new[] { roads };
+            TextBox box = new TextBox { Text = string.Empty };
+            ICtrlAction command = Command("DatasetName", box);
+            command.Run();
+            string result = "empty box shows " + box.Text;
+            roads.IsReadOnly = true;
+            box.Text = "Rivers";
+            command.Run();
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            result += "; read-only: " + roads.Name + " kept, box " + box.Text + ", " + output.Lines.Count(l => l.StartsWith("Message")) + " message";
+            roads.IsReadOnly = false;
+            datasource.IsReadOnly = true;
+            box.Text = "Rivers";
+            command.Run();
+            return result + "; datasource read-only: " + roads.Name + " kept, box " + box.Text;
+        }
+
+        /// <summary>A ribbon text box as the commands read their caller.</summary>
+        private sealed class TextBox : IBaseItem, ITextBox
+        {
+            public ICtrlAction CtrlAction { get; set; }
+            public string ID { get { return "TextBox"; } }
+            public int Index { get; set; }
+            public IBaseItem RibbonContainer { get { return null; } }
+            public IRibbonTip Tip { get; set; }
+            public string Text { get; set; }
+            public bool Enabled { get; set; }
+            public bool Visible { get; set; }
+            public bool ReadOnly { get; set; }
+            public event EventHandler TextChanged { add { } remove { } }
+        }
+
+        /// <summary>The desktop's main window as far as the commands reach it: no windows, and the workspace manager docked.</summary>
+        private sealed class MainWindow : IFormMain, IFormManager, IDockBarManager
+        {
+            private WorkspaceControlManager m_workspaceManager;
+
+            public WorkspaceControlManager WorkspaceManager
+            {
+                get { return m_workspaceManager ?? (m_workspaceManager = new WorkspaceControlManager()); }
+            }
+
+            public event EventHandler Loaded;
+            public IFormManager FormManager { get { return this; } set { } }
+            public IDockBarManager DockBarManager { get { return this; } set { } }
+            public SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }
+            public IRecentFileManager RecentFileManager { get { return null; } }
+            public MdiFormType MdiFormType { get; set; }
+            public IMdiTabGroupManager MdiTabGroupManager { get { return null; } }
+            public IStatusBarManager StatusBarManager { get { return null; } }
+            public IRibbonManager RibbonManager { get { return null; } }
+            public IContextMenuManager ContextMenuManager { get { return null; } }
+            public int Count { get { return 0; } set { } }
+            public bool NeedSave { get; set; }
+            public bool Actived { get; set; }
+            public bool FullScreen { get; set; }
+            public IStatusBar StatusBar { get { return null; } }
+            IForm IFormManager.this[int index] { get { return null; } }
+            public IForm ActiveForm { get { return null; } set { } }
+            public bool SaveAll(bool p0) { return true; }
+            public bool CloseAll(bool p0) { return true; }
+            public bool CloseAll() { return true; }
+            public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+            int IDockBarManager.Count { get { return 1; } }
+            IDockBar IDockBarManager.this[int index] { get { return new DockBar(WorkspaceManager); } }
+            IDockBar IDockBarManager.this[Type controlType] { get { return controlType == typeof(WorkspaceControlManager) ? new DockBar(WorkspaceManager) : null; } }
+        }
+
+        private sealed class DockBar : IDockBar
+        {
+            public DockBar(Control control) { Control = control; }
+            public string Text { get; set; }
+            public bool Visible { get; set; } = true;
+            public System.Drawing.Point FloatingLocation { get; set; }
+            public string ControlName { get { return Control.GetType().FullName; } }
+            public string AssemblyName { get; set; }
+            public string HelpURL { get; set; }
+            public PluginInfo PluginInfo { get { return null; } }
+            public Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
+            public DockStyle DockStyle { get; set; }
+            public bool AutoHide { get; set; }
+            public Control Control { get; set; }
+            public void Build() { }
+        }
+    }
+}
