@@ -169,6 +169,51 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
+        public void SortByRecordCountPutsTheSmallerDatasetsFirst()
+        {
+            Assert.Equal("Villages Towns Cities", Support.DesktopDomain.Run(SortByRecordCount));
+        }
+
+        private static string SortByRecordCount()
+        {
+            MainWindow window = Start();
+            Datasource datasource = NewDatasource("Data", "Cities", "Villages", "Towns");
+            int[] counts = { 30, 5, 12 };
+            WorkspaceTree tree = window.WorkspaceManager.WorkspaceTree;
+            WorkspaceTreeNodeDatasource node = tree.BuildNodeDatasource(null, datasource, WorkspaceTreeNodeStatus.Normal);
+            for (int i = 0; i < counts.Length; i++)
+            {
+                ((DatasetVector)datasource.Datasets[i]).RecordCount = counts[i];
+                tree.BuildNodeDataset(node, datasource.Datasets[i], WorkspaceTreeNodeStatus.Normal);
+            }
+            tree.SelectedNodes = new TreeNode[] { node };
+            Command("DatasetSortRecordsCount").Run();
+            return string.Join(" ", node.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
+        public void DatasourceSortByNameOrdersTheDatasourcesNodeWhichNeedsAWorkspaceToBeEnabled()
+        {
+            Assert.Equal("enabled False, Alpha Beta Gamma", Support.DesktopDomain.Run(SortDatasources));
+        }
+
+        private static string SortDatasources()
+        {
+            MainWindow window = Start();
+            WorkspaceTree tree = window.WorkspaceManager.WorkspaceTree;
+            WorkspaceTreeNodeDatasources datasources = new WorkspaceTreeNodeDatasources(new Datasources());
+            tree.Nodes.Add(datasources);
+            foreach (string alias in new[] { "Gamma", "Alpha", "Beta" })
+            {
+                tree.BuildNodeDatasource(datasources, new Datasource { Alias = alias }, WorkspaceTreeNodeStatus.Normal);
+            }
+            ICtrlAction sort = Command("DatasourceSortName");
+            string result = "enabled " + sort.Enable();
+            sort.Run();
+            return result + ", " + string.Join(" ", datasources.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
         public void SpatialQueryModeCommandsStayDisabled()
         {
             Assert.Equal("46 modes, 0 enabled", Support.DesktopDomain.Run(SpatialQueryModes));
