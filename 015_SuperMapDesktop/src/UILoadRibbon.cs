@@ -98,12 +98,12 @@ namespace SuperMap.Desktop
                 // derives from it, since the more general test would then capture it.
                 if (xmlItem is XMLBackstageButtonDropdown)
                 {
-                    result = new _BackstageTabButtonDropdown(ribbon, xmlItem as XMLBackstageButtonDropdown);
+                    result = new _BackstageTabButtonDropdown(ribbon, xmlItem as XMLBackstageButtonDropdown, null);
                 }
                 else if (xmlItem is XMLRibbonButton)
                 {
                     // Start-menu buttons are shown without an image.
-                    result = new _Button(xmlItem as XMLRibbonButton);
+                    result = new _Button(xmlItem as XMLRibbonButton, null);
                     (result as _Button).Image = null; 
                 }
                 else if (xmlItem is XMLRibbonSeparator)
@@ -111,7 +111,7 @@ namespace SuperMap.Desktop
                 }
                 else if (xmlItem is XMLBackstageTab)
                 {
-                    result = new _BackstageTab(xmlItem as XMLBackstageTab);
+                    result = new _BackstageTab(xmlItem as XMLBackstageTab, null);
                 }
 
                 #endregion

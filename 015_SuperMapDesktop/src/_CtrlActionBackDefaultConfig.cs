@@ -1,4 +1,5 @@
 using System;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {
@@ -16,8 +17,8 @@ namespace SuperMap.Desktop
         {
             try
             {
-                bool isDesktop = (CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktop) == DesktopType.SuperMapDesktop;
-                bool isMultiply = (CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktopMultiply) == DesktopType.SuperMapDesktopMultiply;
+                bool isDesktop = ((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktop) == DesktopType.SuperMapDesktop;
+                bool isMultiply = ((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktopMultiply) == DesktopType.SuperMapDesktopMultiply;
                 if (!isDesktop && !isMultiply)
                 {
                     System.Windows.Forms.MessageBox.Show(SuperMap.Desktop.Properties.CoreResources.String_LicenseError, SuperMap.Desktop.Properties.CoreResources.String_LicenseErrorTitle,

@@ -1,4 +1,5 @@
 using System;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {
@@ -14,8 +15,8 @@ namespace SuperMap.Desktop
         {
             // The license flags are tested as bits. Either the desktop or the multiply flag is
             // enough to continue.
-            bool isDesktop = (CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktop) == DesktopType.SuperMapDesktop;
-            bool isMultiply = (CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktopMultiply) == DesktopType.SuperMapDesktopMultiply;
+            bool isDesktop = ((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktop) == DesktopType.SuperMapDesktop;
+            bool isMultiply = ((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.SuperMapDesktopMultiply) == DesktopType.SuperMapDesktopMultiply;
             if (!isDesktop && !isMultiply)
             {
                 System.Windows.Forms.MessageBox.Show(SuperMap.Desktop.Properties.CoreResources.String_LicenseError, SuperMap.Desktop.Properties.CoreResources.String_LicenseErrorTitle,

@@ -1,4 +1,5 @@
 using System;
+using static SuperMap.Desktop.CommonToolkit;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 
@@ -31,8 +32,8 @@ namespace SuperMap.Desktop
             {
                 // Switching environments needs a Super or Basic edition flag; either bit is
                 // enough.
-                bool isSuper = (CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Super) == DesktopType.Super;
-                bool isBasic = (CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Basic) == DesktopType.Basic;
+                bool isSuper = ((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Super) == DesktopType.Super;
+                bool isBasic = ((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Basic) == DesktopType.Basic;
                 if (!isSuper && !isBasic)
                 {
                     MessageBox.Show(CoreResources.String_LicenseError, CoreResources.String_LicenseErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -817,7 +817,7 @@ namespace SuperMap.Desktop
                         if (node is _RibbonGroupNode)//组
                         {
                             _RibbonGroup group = new _RibbonGroup((xmlBase as XMLRibbonGroup), ribbonTab);
-                            ribbonTab.Groups.Insert(index, group);
+                            ((RibbonTab)ribbonTab).Groups.Insert(index, group);
                         }
                         else if (node is _RibbonComboBoxItemNode)//ComboBoxItem
                         {
@@ -871,7 +871,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            if (xmlBase.Parent.CommandType == XMLCommandType.BackstageButtonDropdown)
+                            if (xmlBase.Parent.CommandType == XMLCommandType.BackstageButtonDropDown)
                             {
                                 XMLBackstageButtonDropdown xmlDropdown = xmlBase.Parent as XMLBackstageButtonDropdown;
                                 if (xmlDropdown != null)
@@ -1012,12 +1012,12 @@ namespace SuperMap.Desktop
                         _RibbonTab ribbonTab = GetRibbonTab(xmlGroup.Parent as XMLRibbonTab);
                         if (ribbonTab != null)
                         {
-                            for (int i = 0; i < ribbonTab.Groups.Count; i++)
+                            for (int i = 0; i < ((RibbonTab)ribbonTab).Groups.Count; i++)
                             {
                                 IChangeItemByXml changeItemByXml = ribbonTab.Groups[i] as IChangeItemByXml;
                                 if (changeItemByXml.XMLElements == xmlGroup)
                                 {
-                                    ribbonTab.Groups.Remove(changeItemByXml as _RibbonGroup);
+                                    ((RibbonTab)ribbonTab).Groups.Remove(changeItemByXml as _RibbonGroup);
                                     break;
                                 }
                             }

@@ -390,5 +390,9 @@ namespace SuperMap.Desktop
         void IChangeItemByXml.Remove()
         {
         }
+
+        public void RefreshProperties()
+        {
+        }
     }
 }

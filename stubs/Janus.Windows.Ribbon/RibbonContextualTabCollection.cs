@@ -70,5 +70,11 @@ namespace Janus.Windows.Ribbon
         {
             return m_tabs.GetEnumerator();
         }
+
+        /// <summary>The contextual tab with this key, or null.</summary>
+        public RibbonContextualTab this[string key]
+        {
+            get { return m_tabs.Find(item => item.Key == key); }
+        }
     }
 }

@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         XMLCommandBase XMLElements { get; }
         void Remove();
+        void RefreshProperties();
     }
 }

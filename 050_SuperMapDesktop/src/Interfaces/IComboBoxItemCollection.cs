@@ -12,5 +12,8 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IComboBoxItem this[string name] { get; }
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
         void Clear();
+        global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
+        void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
+        void RemoveAt(int index);
     }
 }
