@@ -14,5 +14,7 @@ namespace SuperMap.Desktop
         void Clear();
         void Add(global::SuperMap.Desktop.IComboBoxItem item);
         global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
+        void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
+        void RemoveAt(int index);
     }
 }

@@ -2869,5 +2869,10 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_OpenDatasource", resourceCulture); }
         }
+
+        internal static string String_Customize_Title
+        {
+            get { return ResourceManager.GetString("String_Customize_Title", resourceCulture); }
+        }
     }
 }
