@@ -19,5 +19,16 @@ namespace SuperMap.Data
         public WorkspaceVersion Version { get; set; }
         public WorkspaceConnectionInfo(string server) { Server = server; }
         public WorkspaceConnectionInfo() { }
+        public WorkspaceConnectionInfo(WorkspaceConnectionInfo info)
+        {
+            Server = info.Server;
+            Database = info.Database;
+            Driver = info.Driver;
+            Name = info.Name;
+            Password = info.Password;
+            User = info.User;
+            Type = info.Type;
+            Version = info.Version;
+        }
     }
 }

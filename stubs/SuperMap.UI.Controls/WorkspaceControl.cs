@@ -35,7 +35,6 @@ namespace SuperMap.UI
             get { return m_workspaceTree.Workspace; }
             set { m_workspaceTree.Workspace = value; }
         }
-        public TreeNode[] SelectedNodes { get { return m_workspaceTree.SelectedNodes; } }
     
         private ToolStrip m_workspaceToolBar;
         private ToolStrip m_workspaceTreeNodeFinderBar;
@@ -127,6 +126,11 @@ namespace SuperMap.UI
                     nodeWorkspace.Nodes.RemoveAt(i);
                 }
             }
+        }
+
+        public TreeNode[] SelectedNodes
+        {
+            get { return m_workspaceTree.SelectedNodes; }
         }
     }
 }

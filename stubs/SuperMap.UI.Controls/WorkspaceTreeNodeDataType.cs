@@ -38,6 +38,14 @@ namespace SuperMap.UI
         WorkspaceConnection = 1L << 42,
         WorkspaceFolder = 1L << 43,
         Node = 1L << 44,
-        TemplateElement = 1L << 45
+        TemplateElement = 1L << 45,
+        DatasetGroupNode = DatasetGroup,
+        DatasetNode = Datasource,
+        DatasourceNode = Datasource,
+        DatasetAll = Dataset,
+        DatasetPointRegion = 1L << 15,
+        SymbolMarkerLibrary = SymbolMarker,
+        SymbolLineLibrary = SymbolLine,
+        SymbolFillLibrary = SymbolFill,
     }
 }

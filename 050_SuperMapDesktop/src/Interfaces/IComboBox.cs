@@ -10,5 +10,6 @@ namespace SuperMap.Desktop
         IComboBoxItemCollection Items { get; }
         string SelectedText { get; set; }
         global::SuperMap.Desktop.TextType TextType { get; set; }
+        event global::System.EventHandler DropDown;
     }
 }

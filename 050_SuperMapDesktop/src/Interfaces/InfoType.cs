@@ -14,7 +14,10 @@ namespace SuperMap.Desktop
         Failed,
         Fatal,
         Exception,
+        Debug,
+        Message,
         Info,
-        Debug
+        Succeed,
+        Succeeded,
     }
 }
