@@ -10,7 +10,7 @@ namespace SuperMap.Desktop
 	using SuperMap.Desktop.UI;
 	using SuperMap.Desktop.Properties;
 	using System.Drawing;
-	using CommonToolkit;
+	using static CommonToolkit;
 
 	/// <summary>
 	/// Routes help requests to the separate SuperMap.Desktop.HelperForm process. Requests come from
@@ -152,7 +152,7 @@ namespace SuperMap.Desktop
 		private static void ShowHelp(HelpInfo helpInfo)
 		{
 			// 遍历当前进程窗体
-			string strTarget = CommonToolkit.GetMessageBoxTitle() + CoreResources.String_MessageBox_Help;
+			string strTarget = SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle() + CoreResources.String_MessageBox_Help;
 			// The title must match the viewer's window title exactly. Zero means the window was
 			// not found.
 			Int32 iTarget = FindWindow(null, strTarget);		// 获取附属成员窗体
@@ -215,7 +215,7 @@ namespace SuperMap.Desktop
                             //创建帮助窗体是需要一个时间，创建完成以后才可以相关窗体的弹出处理
                             Point curPoint = Cursor.Position;
                             m_tempPoint = new Point(curPoint.X, Cursor.Position.Y);
-                            string strMessage = CommonToolkit.GetMessageBoxTitle();
+                            string strMessage = SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle();
                             strMessage += CoreResources.String_MessageBox_Help;
                             DateTime startTime = DateTime.Now;            //记录该进程开始创建的时间
                             // Waits at most 5 seconds for the viewer window. DoEvents keeps the UI

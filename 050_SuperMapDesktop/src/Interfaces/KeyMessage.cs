@@ -5,7 +5,9 @@ using SuperMap.Data;
 
 namespace SuperMap.Desktop
 {
+    /// <summary>The window message a keyboard hook reports a key with.</summary>
     public enum KeyMessage
     {
+        KeyUp = 0x0101
     }
 }

@@ -2780,6 +2780,11 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
 
+        internal static string String_MessageBox_Help
+        {
+            get { return ResourceManager.GetString("String_MessageBox_Help", resourceCulture); }
+        }
+
         internal static string String_Customize_Title
         {
             get { return ResourceManager.GetString("String_Customize_Title", resourceCulture); }
