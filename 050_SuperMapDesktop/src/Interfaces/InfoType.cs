@@ -14,6 +14,9 @@ namespace SuperMap.Desktop
         Failed,
         Fatal,
         Exception,
-        Message
+        Message,
+        Info,
+        Succeed,
+        Succeeded,
     }
 }
