@@ -62,7 +62,7 @@ namespace Tests.P005_SuperMapDesktop
         [Fact]
         public void TemplatesAreInstalledBesideTheRegisteredIdeWhichIsSetUpAndRemovedAgain()
         {
-            string ide = Path.Combine(Path.GetTempPath(), "ide" + Guid.NewGuid().ToString("N"));
+            string ide = Ide();
             Directory.CreateDirectory(ide);
             string program = Path.Combine(ide, "devenv");
             File.WriteAllText(program, "#!/bin/sh\n");
@@ -73,7 +73,7 @@ namespace Tests.P005_SuperMapDesktop
             }
             try
             {
-                Assert.Equal("True|Message: " + program + " /setup|True True|False False", Support.DesktopDomain.Run(() => InstallAndRemove(ide)));
+                Assert.Equal("True|Message: " + program + " /setup|True True|False False", Support.DesktopDomain.Run(InstallAndRemove));
             }
             finally
             {
@@ -82,8 +82,15 @@ namespace Tests.P005_SuperMapDesktop
             }
         }
 
-        private static string InstallAndRemove(string ide)
+        // The folder a development environment is installed in, as the registry names it.
+        private static string Ide()
         {
+            return Path.Combine(Path.GetTempPath(), "HelperTestsIde");
+        }
+
+        private static string InstallAndRemove()
+        {
+            string ide = Ide();
             string project = Path.Combine(ide, "ProjectTemplates", "CSharp", "SuperMap", "SuperMapDesktopPlugin.zip");
             string item = Path.Combine(ide, "ItemTemplates", "CSharp", "SuperMap", "CtrlAction.zip");
             ICtrlAction register = Command("RegisterTemplate");
