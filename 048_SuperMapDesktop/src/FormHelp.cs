@@ -474,7 +474,7 @@ namespace SuperMap.Desktop
 
         void FormHelp_Load(object sender, EventArgs e)
         {
-            this.Text = CommonToolkit.GetMessageBoxTitle() + SuperMap.Desktop.Properties.CoreResources.String_MessageBox_Help;
+            this.Text = SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle() + SuperMap.Desktop.Properties.CoreResources.String_MessageBox_Help;
             m_tabPageContent.Text = HelperFormResources.String_Content;
             m_tabPageIndex.Text = HelperFormResources.String_Index;
             m_webBack.Text = HelperFormResources.String_Back;
