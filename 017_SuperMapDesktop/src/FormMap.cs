@@ -11,15 +11,16 @@ using System.Xml;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using Action = SuperMap.UI.Action;
 using Application = SuperMap.Desktop.Application;
 using GeoText = SuperMap.Data.GeoText;
-using Resources = SuperMap.Data.Resources;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SelectionMode = SuperMap.UI.SelectionMode;
+using ColorDropDown = SuperMap.UI.ColorDropDown;
+using EditType = SuperMap.Data.EditType;
 
 namespace SuperMap.Desktop
 {
@@ -4590,7 +4591,7 @@ namespace SuperMap.Desktop
             {
                 if (layer.Dataset != null)
                 {
-                    Resources resources = null;
+                    SuperMap.Data.Resources resources = null;
                     SymbolType symbolType = SymbolType.Marker;
                     DisplaySymbolType displayType = DisplaySymbolType.All;
 

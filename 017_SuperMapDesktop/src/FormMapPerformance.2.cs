@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charts;
 
 using SuperMap.Mapping;
 using SuperMap.UI;

@@ -879,7 +879,7 @@ namespace SuperMap.Desktop
 		/// 重置图表
 		/// </summary>
 		/// <param name="chart">图表。</param>
-		private void ResetChartView(Chart chart)
+		private void ResetChartView(System.Windows.Forms.DataVisualization.Charting.Chart chart)
 		{
 			try
 			{
@@ -939,7 +939,7 @@ namespace SuperMap.Desktop
 		/// <param name="toolTipsQuery"> 地图查询性能工具提示数组 </param>
 		/// <param name="toolTipsDrawing"> 地图描绘性能工具提示数组 </param>
 		/// <param name="toolTipsSum"> 地图查询描绘性能之和工具提示数组 </param>
-		private void UpdateChartView(Chart chart, string[] xTitles, double[] valueQuery, double[] valueDrawing, double[] valueSum, string[] propertiesQuery, string[] propertiesDrawing, string[] propertiesSum, string[] toolTipsQuery, string[] toolTipsDrawing, string[] toolTipsSum)
+		private void UpdateChartView(System.Windows.Forms.DataVisualization.Charting.Chart chart, string[] xTitles, double[] valueQuery, double[] valueDrawing, double[] valueSum, string[] propertiesQuery, string[] propertiesDrawing, string[] propertiesSum, string[] toolTipsQuery, string[] toolTipsDrawing, string[] toolTipsSum)
 		{
 			try
 			{
@@ -1019,7 +1019,7 @@ namespace SuperMap.Desktop
 		/// <param name="values">数值列表。</param>
 		/// <param name="propertiesList">属性。</param>
 		/// <param name="toolTipList">提示列表。</param>
-		private void UpdateChartView(Chart chart, string[] xTitles, List<double[]> values, List<string[]> propertiesList, List<string[]> toolTipList)
+		private void UpdateChartView(System.Windows.Forms.DataVisualization.Charting.Chart chart, string[] xTitles, List<double[]> values, List<string[]> propertiesList, List<string[]> toolTipList)
 		{
 			// ReSharper disable PossiblyMistakenUseOfParamsMethod
 			try

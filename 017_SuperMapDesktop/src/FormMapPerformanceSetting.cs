@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
-using SuperMap.Desktop.Utilties;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

@@ -8,7 +8,6 @@ namespace SuperMap.Desktop
 	using SuperMap.Desktop.Controls;
 	using SuperMap.Mapping;
 	using SuperMap.UI;
-	using SuperMap.Desktop.IO;
 
 	/// <summary>
 	/// Supplies the property tabs shown for one node of the layers tree; the class itself adds

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Mapping;
 
 namespace SuperMap.Desktop

@@ -1,3 +1,4 @@
+using Resources = SuperMap.Desktop.Properties.Resources;
 namespace SuperMap.Desktop
 {
     using System;

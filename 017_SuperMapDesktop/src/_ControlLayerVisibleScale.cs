@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 using SuperMap.Data;
 using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Integrations.Provider;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Utilities;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

@@ -6,6 +6,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data;
 using SuperMap.Mapping;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

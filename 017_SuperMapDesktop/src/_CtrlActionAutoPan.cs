@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Common;
 
 namespace SuperMap.Desktop
 {

@@ -2,8 +2,6 @@ using System;
 using SuperMap.UI;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.UI.CommonToolkit.ControlsEx;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.UI;
 using System.Collections.Generic;
 namespace SuperMap.Desktop

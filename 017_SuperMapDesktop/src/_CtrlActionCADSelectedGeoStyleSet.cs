@@ -1,6 +1,5 @@
 using System;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Data;

@@ -4,6 +4,7 @@ using SuperMap.Data;
 using SuperMap.UI;
 using SuperMap.Realspace;
 using SuperMap.Desktop.Properties;
+using EditType = SuperMap.Data.EditType;
 
 namespace SuperMap.Desktop
 {

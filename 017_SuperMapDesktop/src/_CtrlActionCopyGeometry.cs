@@ -2,7 +2,6 @@ namespace SuperMap.Desktop
 {
 	using System;
 	using System.Windows.Forms;
-	using SuperMap.Desktop.IO;
 
 	/// <summary>
 	/// Copies the current selection through the active map control.

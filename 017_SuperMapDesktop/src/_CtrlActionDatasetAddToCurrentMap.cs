@@ -53,12 +53,12 @@ namespace SuperMap.Desktop
             m_current = this;
             // Removing before adding keeps a second construction from attaching the static handler
             // twice.
-            CommonToolkit.WorkspaceTreeDragDataEvent -= new CommonToolkit.WorkspaceTreeDragDataEventHandler(_Toolkit_WorkspaceTreeDragDataEvent);
-            CommonToolkit.WorkspaceTreeDragDataEvent += new CommonToolkit.WorkspaceTreeDragDataEventHandler(_Toolkit_WorkspaceTreeDragDataEvent);
+            UI.CommonToolkit.WorkspaceTreeDragDataEvent -= new UI.CommonToolkit.WorkspaceTreeDragDataEventHandler(_Toolkit_WorkspaceTreeDragDataEvent);
+            UI.CommonToolkit.WorkspaceTreeDragDataEvent += new UI.CommonToolkit.WorkspaceTreeDragDataEventHandler(_Toolkit_WorkspaceTreeDragDataEvent);
             
         }
 
-        private static void _Toolkit_WorkspaceTreeDragDataEvent(object sender, CommonToolkit.WorkspaceTreeDragDataEventArgs e)
+        private static void _Toolkit_WorkspaceTreeDragDataEvent(object sender, UI.CommonToolkit.WorkspaceTreeDragDataEventArgs e)
         {
             try
             {
@@ -166,7 +166,7 @@ namespace SuperMap.Desktop
 
                 bool needRefreshMap = false;
 
-                LayersTree layersTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                LayersTree layersTree = UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 List<Dataset> listDatasetsNeedBuidPyramids = new List<Dataset>();
                 List<Dataset> listDatasetsNormal = new List<Dataset>();
                 foreach (Dataset dataset in listDatasets)
@@ -368,7 +368,7 @@ namespace SuperMap.Desktop
 
         public void Dispose()
         {
-            CommonToolkit.WorkspaceTreeDragDataEvent -= new CommonToolkit.WorkspaceTreeDragDataEventHandler(_Toolkit_WorkspaceTreeDragDataEvent);
+            UI.CommonToolkit.WorkspaceTreeDragDataEvent -= new UI.CommonToolkit.WorkspaceTreeDragDataEventHandler(_Toolkit_WorkspaceTreeDragDataEvent);
         }
 
         #endregion

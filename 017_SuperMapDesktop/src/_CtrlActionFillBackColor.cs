@@ -3,7 +3,6 @@ namespace SuperMap.Desktop
 	using System;
 	using System.Windows.Forms;
 	using SuperMap.Data;
-	using SuperMap.Desktop.IO;
 
 	/// <summary>
 	/// Colour button command that sets the fill back colour of selected region geometries.

@@ -5,7 +5,6 @@ using System.Drawing;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
-using SuperMap.Desktop._Timer;
 
 namespace SuperMap.Desktop
 {

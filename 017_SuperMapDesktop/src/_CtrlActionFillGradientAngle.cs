@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Localization;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Desktop;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Dialog;
 
 
 namespace SuperMap.Desktop

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SuperMap.Mapping;
 using SuperMap.UI;
-using SuperMap.Desktop.Action;
 
 namespace SuperMap.Desktop
 {

@@ -6,7 +6,6 @@ using System.IO;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Common;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

@@ -5,6 +5,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
 using System.IO;
 using SuperMap.UI;
+using EditType = SuperMap.Data.EditType;
 
 namespace SuperMap.Desktop
 {

@@ -3,10 +3,8 @@ using SuperMap.UI;
 using System.Windows.Forms;
 using SuperMap.Data;
 using System.IO;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.Realspace;
-using SuperMap.Desktop.UI.CommonToolkit.ControlsEx;
 using System.Diagnostics;
 
 namespace SuperMap.Desktop

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Mapping;
 using SuperMap.UI;
 

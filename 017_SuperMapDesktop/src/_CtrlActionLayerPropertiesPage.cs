@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Localization;
 using SuperMap.Mapping;
 using SuperMap.Desktop;
 

@@ -5,7 +5,6 @@ using SuperMap.UI;
 using SuperMap.Mapping;
 using System.Drawing;
 using System.Windows.Forms;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Data;
 
 namespace SuperMap.Desktop

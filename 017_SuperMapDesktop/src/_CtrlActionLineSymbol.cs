@@ -2,7 +2,6 @@ namespace SuperMap.Desktop
 {
 	using System;
 	using System.Windows.Forms;
-	using SuperMap.Desktop.IO;
 	using SuperMap.Desktop.UI;
 	using SuperMap.UI;
 

@@ -4,7 +4,6 @@ namespace SuperMap.Desktop
 	using System.Windows.Forms;
 	using SuperMap.Mapping;
 	using SuperMap.UI;
-	using SuperMap.Desktop.IO;
 	using SuperMap.Desktop.UI;
 
 

@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.Properties;
 using SuperMap.Realspace;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

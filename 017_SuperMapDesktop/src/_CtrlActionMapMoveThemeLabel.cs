@@ -1,7 +1,6 @@
 using System;
 
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop;
 using SuperMap.Mapping;
 using System.Windows.Forms;

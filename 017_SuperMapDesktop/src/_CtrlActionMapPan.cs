@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Localization;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop

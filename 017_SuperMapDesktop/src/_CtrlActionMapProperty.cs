@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Events;
 
 namespace SuperMap.Desktop
 {

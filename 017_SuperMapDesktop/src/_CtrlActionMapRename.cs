@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Desktop.Action;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.FormAttribute;
 
 namespace SuperMap.Desktop
 {

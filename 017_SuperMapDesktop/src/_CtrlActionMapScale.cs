@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Desktop.FormControlEvents;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

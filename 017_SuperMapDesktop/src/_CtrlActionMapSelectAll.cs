@@ -5,7 +5,6 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop;
 
 

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using SuperMap.UI;
 using System;
+using Action = SuperMap.UI.Action;
 
 namespace SuperMap.Desktop
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.UI;
 using SuperMap.Desktop;
-using SuperMap.Desktop.Reports;
 
 
 namespace SuperMap.Desktop

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop;
 
 

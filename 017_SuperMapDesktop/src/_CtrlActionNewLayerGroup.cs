@@ -3,7 +3,6 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.UI.Properties;
 
 namespace SuperMap.Desktop

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 

@@ -9,7 +9,6 @@ using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Core;
-using SuperMap.Desktop.Core.Properties;
 
 namespace SuperMap.Desktop
 {

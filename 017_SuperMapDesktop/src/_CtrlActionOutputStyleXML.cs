@@ -7,11 +7,9 @@ using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.UI.Controls.KnowledgeBase;
 using System.Drawing;
 using SuperMap.UI;
 using SuperMap.Desktop;
-using SuperMap.Desktop.ChartView;
 
 namespace SuperMap.Desktop
 {

@@ -5,7 +5,6 @@ using SuperMap.Mapping;
 
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.Core;
-using SuperMap.Desktop.Core.Properties;
 
 namespace SuperMap.Desktop
 {

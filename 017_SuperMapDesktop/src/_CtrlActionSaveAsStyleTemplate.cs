@@ -1,6 +1,5 @@
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Mapping;
 using SuperMap.UI;

@@ -6,6 +6,7 @@ using System.IO;
 using SuperMap.UI;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
+using ImageType = SuperMap.Mapping.ImageType;
 
 namespace SuperMap.Desktop
 {

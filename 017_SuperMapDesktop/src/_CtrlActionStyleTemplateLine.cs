@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Data;
-using SuperMap.Desktop.UI.Style;
 
 namespace SuperMap.Desktop
 {

@@ -6,7 +6,6 @@ using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Desktop.Controls;
 using System.Drawing;
 

@@ -3,7 +3,6 @@ using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using System.Windows.Forms;
-using SuperMap.Desktop.UI.CommonToolkit;
 namespace SuperMap.Desktop
 {
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Mapping;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 

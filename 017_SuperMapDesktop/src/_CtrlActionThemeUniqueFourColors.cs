@@ -1,7 +1,6 @@
 using System;
 using SuperMap.Mapping;
 using SuperMap.UI;
-using SuperMap.UI.Objects;
 using SuperMap.Data;
 using System.Windows.Forms;
 using System.Drawing;

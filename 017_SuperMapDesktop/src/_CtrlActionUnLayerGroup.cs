@@ -1,7 +1,6 @@
 using System;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Event;
 
 namespace SuperMap.Desktop
 {

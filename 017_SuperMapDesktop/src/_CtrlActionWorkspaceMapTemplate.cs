@@ -6,11 +6,8 @@ using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.UI.Controls.KnowledgeBase;
 using SuperMap.UI;
 using SuperMap.Desktop;
-using SuperMap.Desktop.ChartView;
-using SuperMap.Desktop.Plugin.Map;
 
 namespace SuperMap.Desktop
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
+using Size = System.Drawing.Size;
 
 namespace SuperMap.Desktop
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
+using EditType = SuperMap.Data.EditType;
 
 namespace SuperMap.Desktop
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 namespace SuperMap.Desktop {
     internal class _FormDisplayBandIndexes : UIForm {
         /// <summary>

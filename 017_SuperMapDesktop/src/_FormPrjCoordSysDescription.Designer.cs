@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.UI;
 

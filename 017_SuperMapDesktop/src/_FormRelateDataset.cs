@@ -5,6 +5,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
 using System.ComponentModel;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.UI.Controls;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Mapping;
 using SuperMap.Data;
 namespace SuperMap.Desktop {

@@ -5,7 +5,6 @@ using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.UI;
 
 

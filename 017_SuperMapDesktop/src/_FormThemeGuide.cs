@@ -12,6 +12,7 @@ using SuperMap.Mapping;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

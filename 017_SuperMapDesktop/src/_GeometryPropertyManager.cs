@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SuperMap.Desktop.UI;
 using System.Reflection;
 using System.Windows.Forms.DataVisualization.Charting;
+using Point3D = SuperMap.Data.Point3D;
 
 namespace SuperMap.Desktop
 {

@@ -7,7 +7,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
+using Resources = SuperMap.Desktop.Properties.Resources;
 namespace SuperMap.Desktop
 {
     /// <summary>

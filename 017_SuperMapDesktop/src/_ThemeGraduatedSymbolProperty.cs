@@ -6,7 +6,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using CommonToolkit;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using CommonToolkit;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;

@@ -8,7 +8,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Data;
 using SuperMap.UI;
 using SuperMap.Mapping;
-using SuperMap.Desktop.UI.CommonToolkit;
+using ColorButton = SuperMap.Desktop.UI.ColorButton;
 namespace SuperMap.Desktop
 {
 	/// <summary>

@@ -13,7 +13,6 @@ using Color = System.Drawing.Color;
 using Resources = SuperMap.Desktop.Properties.Resources;
 using System.Diagnostics;
 using SuperMap.Mapping;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Controls.Commontoolkit;
-using SuperMap.UI.Commontoolkit;
 using SuperMap.Data;
 
 namespace SuperMap.Desktop

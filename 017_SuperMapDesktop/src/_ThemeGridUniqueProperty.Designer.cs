@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Desktop.UI.Controls.Helper;
 
 namespace SuperMap.Desktop
 {

@@ -3,9 +3,7 @@ using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls.Helper;
 
 namespace SuperMap.Desktop
 {

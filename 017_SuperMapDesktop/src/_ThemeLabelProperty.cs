@@ -7,9 +7,9 @@ using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.UI.Controls;
-using SuperMap.Desktop.Lang;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -718,28 +718,7 @@ namespace SuperMap.Desktop
         #endregion //Method
     }
 
-    /// <summary>
-    /// 刷新专题图的事件参数类
-    /// </summary>
-    public class RefreshEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Carries the layer whose theme should be applied. It is set once at construction and is
-        /// read-only after.
-        /// </summary>
-        private Layer layer;
-        public RefreshEventArgs(Layer layer)
-        {
-            this.layer = layer;
-        }
-        public Layer Layer
-        {
-            get
-            {
-                return this.layer;
-            }
-        }
-    }
+    // RefreshEventArgs stands in ThemeLabelEventArgs.cs (with the ThemeLayer its handlers read); built from there.
 
     /// <summary>
     /// 刷新专题图的事件

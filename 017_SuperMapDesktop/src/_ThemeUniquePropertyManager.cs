@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SuperMap.Desktop.Controls.Commontoolkit;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.Properties;
-using SuperMap.UI.Commontoolkit;
 using SuperMap.Data;
 using SuperMap.Mapping;
 

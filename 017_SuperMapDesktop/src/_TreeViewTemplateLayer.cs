@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SuperMap.Desktop.Events;
 using SuperMap.Mapping;
 
 namespace SuperMap.Desktop

@@ -26,7 +26,28 @@ namespace SuperMap.Desktop
             Point,
             Line,
             Region,
-            Text
+            Text,
+            AllGeometry,
+            AreaStyle,
+            EXISTREGIONLAYER,
+            Fill,
+            FillEnabel,
+            Geometry,
+            InUserStyle,
+            IntegerStyle,
+            Layer,
+            LineOrRegion,
+            LineStyle,
+            Mark,
+            NOTNULL,
+            OnlySelectMap,
+            PointStyle,
+            RegionGeometry,
+            Regions,
+            SelectGeometryElement,
+            Selecting,
+            StyleRenderer,
+            ValueAboveZero
         };
 
         private IFormMap m_formMap;

@@ -230,7 +230,9 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 默认输入方式：鼠标在窗口中取点
         /// </summary>
-        Default
+        Default,
+        Normal,
+        ParameterEdit
     }
 
     /// <summary>
@@ -262,7 +264,9 @@ namespace SuperMap.Desktop
         Process,
         Data,
         System,
-        Node
+        Node,
+        MapNode,
+        MapsNode
     }
 
     /// <summary>
@@ -340,7 +344,9 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 属性窗口
         /// </summary>
-        WindowType_Tabular
+        WindowType_Tabular,
+        Map,
+        Map2D
     }
 
     /// <summary>
@@ -383,7 +389,8 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 量算平距
         /// </summary>
-        HorizontalDistance
+        HorizontalDistance,
+        Line
     }
 
     /// <summary>
@@ -404,6 +411,9 @@ namespace SuperMap.Desktop
         /// </summary>
         Double,
         // The names the text boxes and combo boxes read for the same three types.
+        DoubleText,
+        Float,
+        Number,
         String = Normal,
         StringType = Normal,
         Int = Integer,

@@ -176,7 +176,8 @@ namespace SuperMap.Desktop
         /// 场景
         /// PRJ_SCENE
         /// </summary>
-        PRJ_SCENE
+        PRJ_SCENE,
+        CurrentMap
     }
 
     public enum DatasourceType

@@ -486,7 +486,9 @@ namespace SuperMap.Desktop
             SuperTabular_RecordsetFieldValueChanged, SuperTabular_SelectionChanged,
             SuperTabular_RecordsetChanged, SuperTabular_MouseUp,
             TargetMapControl_MouseMove, TargetMapControl_Paint,
-            ReferenceMapControl_MouseMove, ReferenceMapControl_Paint
+            ReferenceMapControl_MouseMove, ReferenceMapControl_Paint,
+            ActiveLayersChanged,
+            ActiveLayersChanging
         }
 
         /// <summary>

@@ -8,5 +8,7 @@ namespace SuperMap.Data
         GreenWhite,
         RandomColor,
         Terrain,
+        Rainbow,
+        YellowRed
     }
 }

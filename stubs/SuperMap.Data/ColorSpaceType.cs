@@ -12,5 +12,6 @@ namespace SuperMap.Data
         YCC,
         CMYK,
         RGBA,
+        ARGB
     }
 }

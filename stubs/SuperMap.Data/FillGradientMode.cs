@@ -8,6 +8,11 @@ namespace SuperMap.Data
         Linear,
         Radial,
         Conical,
-        Square
+        Square,
+        CONICAL = Conical,
+        LINEAR = Linear,
+        NONE = None,
+        RADIAL = Radial,
+        SQUARE = Square
     }
 }

@@ -18,5 +18,9 @@ namespace SuperMap.Data
         Bit64,
         Single,
         Double,
+        DOUBLE = Double,
+        SINGLE = Single,
+        UBIT1 = UBit1,
+        UBIT4 = UBit4
     }
 }

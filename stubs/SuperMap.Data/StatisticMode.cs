@@ -6,5 +6,8 @@ namespace SuperMap.Data
     public enum StatisticMode
     {
         Max,
+        Average,
+        Min,
+        MAX = Max
     }
 }

@@ -11,5 +11,6 @@ namespace SuperMap.Data
         Line3D,
         Marker,
         Marker3D,
+        Point
     }
 }

@@ -25,7 +25,7 @@ namespace SuperMap.UI
                     for (int i = 0; i < m_map.Layers.Count; i++)
                     {
                         Layer layer = m_map.Layers[i];
-                        this.Nodes.Add(new LayersTreeNodeBase(layer.ToString(), layer, LayersTreeNodeDataType.Layer));
+                        this.Nodes.Add(layer is LayerGroup ? new LayersTreeNodeLayerGroup((LayerGroup)layer) : new LayersTreeNodeLayer(layer));
                     }
                 }
                 this.EndUpdate();

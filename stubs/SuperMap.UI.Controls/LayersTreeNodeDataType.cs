@@ -11,6 +11,9 @@ namespace SuperMap.UI
         PredefinedPlanarOtherTheme = 4,
         PredefinedPlanarOtherThemeChild = 5,
         PredefinedPlanarVectorStatTheme = 6,
-        PredefinedPlanarVectorStatThemeChild = 7
+        PredefinedPlanarVectorStatThemeChild = 7,
+        HotlinkLayer,
+        Label,
+        ThemeUniform
     }
 }

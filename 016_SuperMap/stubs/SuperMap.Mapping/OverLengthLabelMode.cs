@@ -9,5 +9,8 @@ namespace SuperMap.Mapping
         None,
         Omit,
         NewLine,
+        DEFAULT,
+        NEWLINE = NewLine,
+        OMIT = Omit
     }
 }

@@ -19,5 +19,9 @@ namespace SuperMap.Mapping
         Grid,
         Lable3D,
         Theme3DLable,
+        Dot,
+        Parameter,
+        RangeGrid,
+        UniqueGrid
     }
 }

@@ -98,5 +98,17 @@ namespace SuperMap.UI
         ZoomDiagonal,
         NullAction,
         ZoomPan,
+        CreateRegionTracking,
+        GeometrySelect,
+        GridSurfaceAnalysis,
+        GridValueTableCollect,
+        SelectByCircle,
+        SelectByLine,
+        SelectByPolygon,
+        SelectByPolyline,
+        SelectByRectangle,
+        SelectSubCircle,
+        SelectTrack,
+        TextEdit
     }
 }

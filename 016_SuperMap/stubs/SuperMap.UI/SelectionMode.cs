@@ -11,5 +11,6 @@ namespace SuperMap.UI
         Intersect,
         ContainObject,
         Disabled,
+        ContainCentroid
     }
 }

@@ -18,5 +18,8 @@ namespace SuperMap.UI
         LineWithVertical,
         LineWithParallel,
         LineWithPerpendicular,
+        LineWithHorizontalOrVertical,
+        LineWithIntersection,
+        PointWithHorizontalOrVertical
     }
 }

@@ -2,30 +2,30 @@ namespace SuperMap.Desktop.UI
 {
     partial class FormSymbolFill
     {
-        private CommonUI.UIGroupBox gradientGroup;
-        private CommonUI.UIComboBox m_ComboBoxGStyle;
-        private CommonUI.UILabel m_labelGStyle;
-        private CommonUI.UILabel label9;
+        private UIGroupBox gradientGroup;
+        private UIComboBox m_ComboBoxGStyle;
+        private UILabel m_labelGStyle;
+        private UILabel label9;
         private System.Windows.Forms.NumericUpDown m_numericUpDownYOffset;
-        private CommonUI.UILabel m_labelYOffset;
+        private UILabel m_labelYOffset;
         private System.Windows.Forms.NumericUpDown m_NumericUpDownOffsetAngle;
-        private CommonUI.UILabel m_labelOffsetAngle;
-        private CommonUI.UILabel label7;
+        private UILabel m_labelOffsetAngle;
+        private UILabel label7;
         private System.Windows.Forms.NumericUpDown m_numericUpDownXOffset;
-        private CommonUI.UILabel m_lablelXOffset;
-        private CommonUI.UIButton m_buttonLineStyleSet;
-        private CommonUI.UICheckBox m_checkBoxFillGradient;
-        private CommonUI.UIGroupBox opaqueGroup;
-        private CommonUI.UILabel label5;
-        private CommonUI.UILabel m_labelOpaqueRate;
-        private CommonUI.UICheckBox m_checkBoxOpaque;
-        private CommonUI.UILabel m_labelBackOpaque;
-        private CommonUI.UIGroupBox m_groupBoxColor;
+        private UILabel m_lablelXOffset;
+        private UIButton m_buttonLineStyleSet;
+        private UICheckBox m_checkBoxFillGradient;
+        private UIGroupBox opaqueGroup;
+        private UILabel label5;
+        private UILabel m_labelOpaqueRate;
+        private UICheckBox m_checkBoxOpaque;
+        private UILabel m_labelBackOpaque;
+        private UIGroupBox m_groupBoxColor;
         private ColorButton m_colorButtonBackColor;
-        private CommonUI.UILabel m_labBackeColor;
+        private UILabel m_labBackeColor;
         private ColorButton m_colorButtonForeColor;
         private System.Windows.Forms.NumericUpDown m_numerivUpDownOpaqueRate;
-        private CommonUI.UILabel m_labelForeColor;
+        private UILabel m_labelForeColor;
 
         #region Windows 窗体设计器生成的代码
 
@@ -35,30 +35,30 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private void InitializeComponent()
         {
-            this.gradientGroup = new SuperMap.Desktop.UI.CommonUI.UIGroupBox();
-            this.m_ComboBoxGStyle = new SuperMap.Desktop.UI.CommonUI.UIComboBox();
-            this.m_labelGStyle = new SuperMap.Desktop.UI.CommonUI.UILabel();
-            this.label9 = new SuperMap.Desktop.UI.CommonUI.UILabel();
+            this.gradientGroup = new SuperMap.Desktop.UI.UIGroupBox();
+            this.m_ComboBoxGStyle = new SuperMap.Desktop.UI.UIComboBox();
+            this.m_labelGStyle = new SuperMap.Desktop.UI.UILabel();
+            this.label9 = new SuperMap.Desktop.UI.UILabel();
             this.m_numericUpDownYOffset = new System.Windows.Forms.NumericUpDown();
-            this.m_labelYOffset = new SuperMap.Desktop.UI.CommonUI.UILabel();
+            this.m_labelYOffset = new SuperMap.Desktop.UI.UILabel();
             this.m_NumericUpDownOffsetAngle = new System.Windows.Forms.NumericUpDown();
-            this.m_labelOffsetAngle = new SuperMap.Desktop.UI.CommonUI.UILabel();
-            this.label7 = new SuperMap.Desktop.UI.CommonUI.UILabel();
+            this.m_labelOffsetAngle = new SuperMap.Desktop.UI.UILabel();
+            this.label7 = new SuperMap.Desktop.UI.UILabel();
             this.m_numericUpDownXOffset = new System.Windows.Forms.NumericUpDown();
-            this.m_lablelXOffset = new SuperMap.Desktop.UI.CommonUI.UILabel();
-            this.m_buttonLineStyleSet = new SuperMap.Desktop.UI.CommonUI.UIButton();
-            this.m_checkBoxFillGradient = new SuperMap.Desktop.UI.CommonUI.UICheckBox();
-            this.opaqueGroup = new SuperMap.Desktop.UI.CommonUI.UIGroupBox();
+            this.m_lablelXOffset = new SuperMap.Desktop.UI.UILabel();
+            this.m_buttonLineStyleSet = new SuperMap.Desktop.UI.UIButton();
+            this.m_checkBoxFillGradient = new SuperMap.Desktop.UI.UICheckBox();
+            this.opaqueGroup = new SuperMap.Desktop.UI.UIGroupBox();
             this.m_numerivUpDownOpaqueRate = new System.Windows.Forms.NumericUpDown();
-            this.label5 = new SuperMap.Desktop.UI.CommonUI.UILabel();
-            this.m_labelOpaqueRate = new SuperMap.Desktop.UI.CommonUI.UILabel();
-            this.m_checkBoxOpaque = new SuperMap.Desktop.UI.CommonUI.UICheckBox();
-            this.m_labelBackOpaque = new SuperMap.Desktop.UI.CommonUI.UILabel();
-            this.m_groupBoxColor = new SuperMap.Desktop.UI.CommonUI.UIGroupBox();
+            this.label5 = new SuperMap.Desktop.UI.UILabel();
+            this.m_labelOpaqueRate = new SuperMap.Desktop.UI.UILabel();
+            this.m_checkBoxOpaque = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_labelBackOpaque = new SuperMap.Desktop.UI.UILabel();
+            this.m_groupBoxColor = new SuperMap.Desktop.UI.UIGroupBox();
             this.m_colorButtonBackColor = new SuperMap.Desktop.UI.ColorButton();
-            this.m_labBackeColor = new SuperMap.Desktop.UI.CommonUI.UILabel();
+            this.m_labBackeColor = new SuperMap.Desktop.UI.UILabel();
             this.m_colorButtonForeColor = new SuperMap.Desktop.UI.ColorButton();
-            this.m_labelForeColor = new SuperMap.Desktop.UI.CommonUI.UILabel();
+            this.m_labelForeColor = new SuperMap.Desktop.UI.UILabel();
             this.m_findBox.SuspendLayout();
             this.gradientGroup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.m_numericUpDownYOffset)).BeginInit();

@@ -135,7 +135,9 @@ namespace SuperMap.Desktop.UI
     public enum IntervalColorBuildMethod
     {
         ICBM_GRADIENT,
-        ICBM_RANDOM
+        ICBM_RANDOM,
+        AverageInterval,
+        EvenHue
     }
 
     internal delegate void KMLFeature3DChangedEventHandler(object sender, KMLFeature3DChangedEventArgs e);
@@ -146,7 +148,13 @@ namespace SuperMap.Desktop.UI
     {
         SetSymbolStyle,
         SetSelectionStyle,
-        SetThemeItemStyle
+        SetThemeItemStyle,
+        CADLine,
+        CADPoint,
+        Fill,
+        ModifyOnly,
+        OnlyApply,
+        SectedStyle
     }
 
     internal enum ProgressFormAction
@@ -181,7 +189,12 @@ namespace SuperMap.Desktop.UI
         DatasetVectorProperty,
         DatasetVectorPropertyStructs,
         DatasourceProperty,
-        ProjectionInfo
+        ProjectionInfo,
+        Geometry,
+        GeometryModel2D,
+        SpacialInfo,
+        Tabular,
+        Text
     }
 
     internal delegate void RowCheckBoxClickedHandler(bool state);
@@ -308,6 +321,14 @@ namespace SuperMap.Desktop.UI
         Text,
         Marker3D,
         Line3D,
-        Fill3D
+        Fill3D,
+        FillSymbol,
+        LineSymbol,
+        MarkerLineFill,
+        MarkerSymbol,
+        Point,
+        Polygon,
+        ThemeFill,
+        Unknown
     }
 }

@@ -12,7 +12,9 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         public enum InformationType
         {
-            None
+            None,
+            Manual,
+            MouseOver
         }
 
         public InformationType InformationMode { get; set; }

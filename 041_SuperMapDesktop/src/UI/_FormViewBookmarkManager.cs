@@ -14,7 +14,8 @@ namespace SuperMap.Desktop.UI
         internal enum BookmarkType
         {
             Type_Map,
-            Type_Layout
+            Type_Layout,
+            Add
         }
 
 

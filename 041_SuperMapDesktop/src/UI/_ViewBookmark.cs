@@ -19,6 +19,10 @@ namespace SuperMap.Desktop.UI
             button_del = -2,
             button_manager = -1,
             button_bookmark = 0,
+            ADD,
+            DELETE,
+            EDIT,
+            LIST
         }
 
         public delegate void BookmarkButtonClickedEventHandler(object sender, BookmarkButtonClickedEventArgs e);

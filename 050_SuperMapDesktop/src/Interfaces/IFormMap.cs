@@ -2,15 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data;
+using SuperMap.Mapping;
 
 namespace SuperMap.Desktop
 {
     public interface IFormMap : IForm
     {
-        SuperMap.UI.MapControl MapControl { get; set; }
-        object ActiveLayers { get; set; }
-        global::SuperMap.Desktop.ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
-        global::System.EventHandler ActiveLayersChanged { get; set; }
+        DesktopMapControl MapControl { get; }
+        Layer[] ActiveLayers { get; set; }
+        event ActiveLayersChangingEventHandler ActiveLayersChanging;
+        event EventHandler ActiveLayersChanged;
         IGeometryDrawingManager GeometryDrawingManager { get; }
     }
 }

@@ -13,6 +13,10 @@ namespace SuperMap.Desktop
         Fail,
         Failed,
         Fatal,
-        Exception
+        Exception,
+        Description,
+        Info,
+        Message,
+        Prompt
     }
 }

@@ -13,6 +13,7 @@ namespace SuperMap.Desktop
         TabbedMdi,
         WindowsMdi,
         MdiNormalFormChild,
-        MdiMultiGroupFormChild
+        MdiMultiGroupFormChild,
+        DockingWindows
     }
 }

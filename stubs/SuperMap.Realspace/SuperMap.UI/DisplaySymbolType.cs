@@ -11,6 +11,14 @@ namespace SuperMap.UI
         Picture = 4,
         Only2DSymbol = 8,
         Only3DSymbol = 16,
-        All = Only2DSymbol | Only3DSymbol
+        All = Only2DSymbol | Only3DSymbol,
+        CAD,
+        FillLine,
+        Gallery,
+        PointLineFill,
+        StrokeFont,
+        Tabular,
+        TotalLine,
+        TreeFill
     }
 }

@@ -55,7 +55,7 @@ namespace Tests.P009_SuperMapDesktop
         private static string RunFreePolyline()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
-            MapWindow map = new MapWindow { Actived = true, MapControl = new MapControl() };
+            MapWindow map = new MapWindow { Actived = true, MapControl = new DesktopMapControl() };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(map);
             PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(ConfigFile()));
             info.ParseUI();
@@ -128,10 +128,10 @@ namespace Tests.P009_SuperMapDesktop
 
         private sealed class MapWindow : Window, IFormMap
         {
-            public MapControl MapControl { get; set; }
-            public object ActiveLayers { get; set; }
-            public ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
-            public EventHandler ActiveLayersChanged { get; set; }
+            public DesktopMapControl MapControl { get; set; }
+            public SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
+            public event ActiveLayersChangingEventHandler ActiveLayersChanging;
+            public event EventHandler ActiveLayersChanged;
         }
 
         private sealed class SceneWindow : Window, IFormScene

@@ -1,7 +1,6 @@
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
