@@ -808,7 +808,7 @@ namespace SuperMap.Desktop
                         this.Controller.MaxVisibleScale = ScaleWrap.ConvertStringToScaleValue(this.m_comboBoxWithTextBoxMaxVisibleScale.Items[this.m_comboBoxWithTextBoxMaxVisibleScale.SelectedIndex].ToString());
                         this.m_comboBoxWithTextBoxMaxVisibleScale.Text = this.m_comboBoxWithTextBoxMaxVisibleScale.Items[this.m_comboBoxWithTextBoxMaxVisibleScale.SelectedIndex].ToString();
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
                 // This runs outside the m_isInitial guard, so the min list is narrowed even when
                 // the max changes while the controls are being filled.
@@ -843,7 +843,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxWithTextBoxMaxVisibleScale.Text = convertText;
                         this.Controller.MaxVisibleScale = ScaleWrap.ConvertStringToScaleValue(scaleText);
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
             }
             catch (System.Exception ex)
@@ -879,7 +879,7 @@ namespace SuperMap.Desktop
                         this.Controller.MinVisibleScale = ScaleWrap.ConvertStringToScaleValue(this.m_comboBoxWithTextBoxMinVisibleScale.Items[this.m_comboBoxWithTextBoxMinVisibleScale.SelectedIndex].ToString());
                         this.m_comboBoxWithTextBoxMinVisibleScale.Text = this.m_comboBoxWithTextBoxMinVisibleScale.Items[this.m_comboBoxWithTextBoxMinVisibleScale.SelectedIndex].ToString();
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
                 // This runs outside the guard as well, so the max list always follows the current
                 // minimum.
@@ -956,7 +956,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxWithTextBoxMinVisibleScale.Text = convertText;
                         this.Controller.MinVisibleScale = ScaleWrap.ConvertStringToScaleValue(scaleText);
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
             }
             catch (System.Exception ex)

@@ -412,7 +412,7 @@ namespace SuperMap.Desktop
                         return;
                     }
                     this.m_isMessageBoxShowing = true;
-                    DialogResult dialogResult = MessageBox.Show(MapViewResources.String_LayerProperty_Message, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
+                    DialogResult dialogResult = MessageBox.Show(MapViewResources.String_LayerProperty_Message, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                     if (dialogResult == DialogResult.Cancel)
                     {
                         // The Cancel answer is passed back to the caller, for example to stop the

@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DV_CADPointSelectedGeoStyleSet);
                 FormMap formMap = Application.ActiveForm as FormMap;
-                LayersTree layerTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                LayersTree layerTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 
                 SuperMap.Mapping.Layer selectedLayer = null;
                 // Stops at the first node that yields a layer; if none does, the next dereference
@@ -111,7 +111,7 @@ namespace SuperMap.Desktop
                 FormMap formMap = Application.ActiveForm as FormMap;
                 if (formMap != null)
                 {
-                    LayersTree layerTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                    LayersTree layerTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     if (layerTree != null)
                     {
                         for (int i = 0; i < layerTree.SelectedNodes.Length; i++)

@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CADRegionSelectedGeoStyleSet);
 				FormMap formMap = Application.ActiveForm as FormMap;
-				LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+				LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 				Layer tempLayer = null;
 				// The first selected node with a Layer supplies the style shown in the dialog as
 				// its starting value.
@@ -110,7 +110,7 @@ namespace SuperMap.Desktop
 				FormMap formMap = Application.ActiveForm as FormMap;
 				if (formMap != null)
 				{
-					LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+					LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 					if (layersTree != null)
 					{
 						for (int i = 0; i < layersTree.SelectedNodes.Length; i++)

@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
 				FormMap formMap = Application.ActiveForm as FormMap;
 				if (formMap != null)
 				{
-					LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+					LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 					if (layersTree != null)
 					{
 						// Stops at the first selected layer whose dataset is CAD; any other

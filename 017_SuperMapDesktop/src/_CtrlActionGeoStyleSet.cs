@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
                     return false;
                 }
 
-                LayersTree myLayersTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                LayersTree myLayersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 
                 if (myLayersTree == null)
                 {

@@ -39,7 +39,7 @@ namespace SuperMap.Desktop
                     Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.DV_StyleXMLInput);
 
                     FormMap formMap = Application.ActiveForm as FormMap;
-                    LayersTree layerTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                    LayersTree layerTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     // Assumes at least one selected node; with none, indexing throws and the
                     // exception is written to the output window.
                     LayersTreeNodeLayer layerNode = layerTree.SelectedNodes[0] as LayersTreeNodeLayer;
@@ -89,7 +89,7 @@ namespace SuperMap.Desktop
             SuperMap.Mapping.Layer layer = null;
             try
             {
-                LayersTree layerTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                LayersTree layerTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 LayersTreeNodeLayer layerNode = layerTree.SelectedNodes[0] as LayersTreeNodeLayer;
                 layer = layerNode.GetData() as SuperMap.Mapping.Layer;
                 if (layer.Dataset.Type != DatasetType.Point
@@ -113,7 +113,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                LayersTree layerTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                LayersTree layerTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 
                 // Enabled only for exactly one selected node whose layer has a supported dataset
                 // type.

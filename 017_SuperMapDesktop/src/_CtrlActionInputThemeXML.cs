@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
                     Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.InputThemeXML);
 
                     FormMap currentMap = Application.ActiveForm as FormMap;
-                    LayersTree tree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                    LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     // Relies on Enable having made sure exactly one layer node is selected.
                     LayersTreeNodeLayer nodeLayer = tree.SelectedNodes[0] as LayersTreeNodeLayer;
 
@@ -220,7 +220,7 @@ namespace SuperMap.Desktop
                             bool isExpressionExist = ExpressionIsExist(dataset, str);
                             if (!isExpressionExist)
                             {
-                                MessageBox.Show(MapViewResources.String_ThemeExpressionIsExist, CommonToolkit.GetMessageBoxTitle());
+                                MessageBox.Show(MapViewResources.String_ThemeExpressionIsExist, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle());
                                 // Only one warning is shown, however many expressions fail.
                                 break;
                             }
@@ -276,7 +276,7 @@ namespace SuperMap.Desktop
                 FormMap currentMap = Application.ActiveForm as FormMap;
                 if (currentMap != null)
                 {
-                    LayersTree tree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                    LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     if (tree != null && tree.SelectedNodes.Length == 1)
                     {
                         LayersTreeNodeLayer nodeLayer = tree.SelectedNodes[0] as LayersTreeNodeLayer;

@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
 							layer.MaxVisibleScale = layer.MinVisibleScale;
 						}
 						// The tree node is refreshed so it shows the new scale range.
-						LayersTreeWarp.RefreshTreeNode(layer);
+						SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNode(layer);
 					}
 					formMap.MapControl.Map.Refresh();
 				}

@@ -33,7 +33,7 @@ namespace SuperMap.Desktop
                 // Run relies on Enable having required exactly one selected node whose data is a
                 // layer with a dataset or a non-empty group.
                 FormMap formMap = _PluginMapView.CurrentFormMap;
-                LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+                LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 LayersTreeNodeBase layerNodeBase = layersTree.SelectedNodes[0] as LayersTreeNodeBase;
                 Rectangle2D viewBounds = Rectangle2D.Empty;
                 // LayerGroup is tested before Layer because a group is also a Layer (Enable casts
@@ -71,7 +71,7 @@ namespace SuperMap.Desktop
             try
             {
                 FormMap formMap = _PluginMapView.CurrentFormMap;
-                LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+                LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 if (layersTree.SelectedNodes.Length == 1)
                 {
                     LayersTreeNodeBase layerNodeBase = layersTree.SelectedNodes[0] as LayersTreeNodeBase;

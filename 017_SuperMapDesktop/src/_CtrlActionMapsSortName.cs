@@ -19,7 +19,7 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapView_Maps_SortName);
 
-				WorkspaceControl workspaceManager = CommonToolkit.GetWorkspaceManager();
+				WorkspaceControl workspaceManager = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
 
 				if (workspaceManager.SelectedNodes.Length > 0)
 				{
@@ -47,7 +47,7 @@ namespace SuperMap.Desktop
 			bool enable = false;
 			try
 			{
-				WorkspaceControl workspaceManager = CommonToolkit.GetWorkspaceManager();
+				WorkspaceControl workspaceManager = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
 				// With one map or none there is nothing to reorder, so the command stays disabled.
 				if (Application.ActiveApplication.Workspace.Maps.Count > 1)
 				{

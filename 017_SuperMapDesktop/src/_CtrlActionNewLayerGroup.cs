@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+                LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 // A caption not yet used in the map, based on the unnamed-group resource text, so
                 // repeated use does not create duplicate names.
                 string strAvailableCaption = layersTree.Map.Layers.GetAvailableCaption(ControlsResources.String_LayerGroup_UnNamed);

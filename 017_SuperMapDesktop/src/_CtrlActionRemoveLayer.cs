@@ -43,7 +43,7 @@ namespace SuperMap.Desktop
                 FormMap formMap = Application.ActiveForm as FormMap;
                 if (formMap != null)
                 {
-                    LayersTree tree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                    LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     if (tree != null)
                     {
                         foreach (TreeNode item in tree.SelectedNodes)

@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				object activeForm = Application.ActiveForm;
-				LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+				LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 				LayersTreeNodeLayer layerNode = ((MultiSelectableTree)layersTree).SelectedNodes[0] as LayersTreeNodeLayer;
 				layer = ((TreeNodeBase)layerNode).GetData() as Layer;
 				// Network and LineM datasets are accepted here and saved as line templates by Run.
@@ -128,7 +128,7 @@ namespace SuperMap.Desktop
 			bool result = false;
 			try
 			{
-				LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+				LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 				// The selection count is checked as well because GetSelectedLayer looks only at
 				// the first selected node.
 				result = GetSelectedLayer() != null && ((MultiSelectableTree)layersTree).SelectedNodes.Length == 1;

@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
 				FormMap formMap = Application.ActiveForm as FormMap;
 				if (formMap != null)
 				{
-					LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+					LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 					// The command is enabled only with exactly one selected node, and that node
 					// must be a layer node. Multiple selections or non-layer nodes disable it.
 					if (layersTree != null && layersTree.SelectedNodes.Length == 1 && layersTree.SelectedNodes[0] is LayersTreeNodeLayer)

@@ -185,7 +185,7 @@ namespace SuperMap.Desktop
                     }
                     else
                     {
-                        MessageBox.Show(CoreResources.String_DatasetMakeThemeUniqueFailed, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(CoreResources.String_DatasetMakeThemeUniqueFailed, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
                 else
@@ -197,7 +197,7 @@ namespace SuperMap.Desktop
                         recordset.Dispose();
                     }
                     string strText = string.Format(MapViewResources.String_FieldNullMakeTheme, dataset.Name, dataset.Datasource.Alias);
-                    MessageBox.Show(strText, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(strText, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)

@@ -330,7 +330,7 @@ namespace SuperMap.Desktop {
                 }
 
                 m_map.Refresh();
-                SuperMap.UI.LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+                SuperMap.UI.LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 layersTree.RefreshNode(layersTree.FindNode(this.m_layer));
             }
             catch {

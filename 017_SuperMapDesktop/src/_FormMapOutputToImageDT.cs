@@ -529,14 +529,14 @@ namespace SuperMap.Desktop
                 // The bounds, datasource and resolution are fixed into fields before the work
                 // starts, so the export uses the values shown when OK was pressed.
                 this.SetParamerter();
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // This blocks until OutputMapToDatasetImage returns, and reports cancellation
                 // through m_progressForm.IsCancel.
                 bool result = this.m_progressForm.DoWork(this.OutputMapToDatasetImage);
                 // The workspace tree is refreshed even when the export fails or is cancelled.
                 if (Application.ActiveDatasources.Length > 0)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(Application.ActiveDatasources[0]);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(Application.ActiveDatasources[0]);
                 }
                 if (result)
                 {

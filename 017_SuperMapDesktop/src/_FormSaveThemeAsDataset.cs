@@ -132,7 +132,7 @@ namespace SuperMap.Desktop
             {
                 if (this.m_comboBoxResultDatasource != null && this.m_comboBoxResultDatasource.Items.Count > 0)
                 {
-                    LayersTree tree = LayersTreeWarp.GetLayersTree();
+                    LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     LayersTreeNodeLayer menuNode = tree.SelectedNodes[0] as LayersTreeNodeLayer;
                     Layer layer = menuNode.GetData() as Layer;
 
@@ -206,7 +206,7 @@ namespace SuperMap.Desktop
 
                     FormMap formMap = Application.ActiveForm as FormMap;
 
-                    LayersTree tree = LayersTreeWarp.GetLayersTree();
+                    LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     LayersTreeNodeLayer menuNode = tree.SelectedNodes[0] as LayersTreeNodeLayer;
                     Layer layer = menuNode.GetData() as Layer;
                     Map map = formMap.MapControl.Map;

@@ -163,8 +163,8 @@ namespace SuperMap.Desktop
 					string strIndex = this.m_comboBoxExpression.Text;
 					// As in the selection handler, only a joined field name gets its maximum as
 					// the base value; other text sets it to 0.
-					dicFieldsInfo = RecordsetWrap.GetJoinFieldNamesAndFieldInfo(m_layer);
-					dicDatasourceVector = RecordsetWrap.GetJoinFieldNamesAndDataset(m_layer);
+					dicFieldsInfo = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldNamesAndFieldInfo(m_layer);
+					dicDatasourceVector = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldNamesAndDataset(m_layer);
 					//根据索引表达式更新基础值
 					if (dicDatasourceVector.ContainsKey(strIndex))
 					{
@@ -350,7 +350,7 @@ namespace SuperMap.Desktop
 				{
 					// For map units, the label shows the coordinate unit of the map's projection,
 					// looked up in UnitWrap's name table.
-					string unit = UnitWrap.DistanceUnitNames[m_formMap.MapControl.Map.PrjCoordSys.CoordUnit];
+					string unit = SuperMap.Desktop.CommonToolkit.UnitWrap.DistanceUnitNames[m_formMap.MapControl.Map.PrjCoordSys.CoordUnit];
 					m_labelUnitX.Text = unit;
 					m_labelUnitY.Text = unit;
 				}
@@ -372,8 +372,8 @@ namespace SuperMap.Desktop
 
 				// The field infos and names are read as parallel lists: index k in one matches
 				// index k in the other. Only Int16, Int32, Single and Double fields are offered.
-				List<FieldInfo> joinFieldInfo = RecordsetWrap.GetJoinFieldInfos(this.m_layer);
-				List<string> joinFieldNames = RecordsetWrap.GetJoinFieldNames(this.m_layer);
+				List<FieldInfo> joinFieldInfo = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldInfos(this.m_layer);
+				List<string> joinFieldNames = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldNames(this.m_layer);
 				bool isExpressionExist = false;
 
 				for (int k = 0; joinFieldInfo != null && k < joinFieldInfo.Count; k++)
@@ -592,9 +592,9 @@ namespace SuperMap.Desktop
 						fieldTypeFilters.Add(FieldType.Single);
 
 						// 连接属性字段
-						JoinItems joinItems = LayerWrap.GetJoinItems(m_layer);
+						JoinItems joinItems = SuperMap.Desktop.CommonToolkit.LayerWrap.GetJoinItems(m_layer);
 						List<string> listFieldNames;
-						recordset = RecordsetWrap.GetJoinRecordset(m_layer.Dataset as DatasetVector, true, joinItems, out listFieldNames);
+						recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer.Dataset as DatasetVector, true, joinItems, out listFieldNames);
 						SQLExpressionForm exprForm = new SQLExpressionForm(recordset, fieldTypeFilters, listFieldNames);
 						exprForm.SQLSentence = sqlExpression;
 						if (exprForm.ShowDialog() == DialogResult.OK)
@@ -625,8 +625,8 @@ namespace SuperMap.Desktop
 					{
 						if (!sqlExpression.Equals(m_theme.Expression))
 						{
-							dicFieldsInfo = RecordsetWrap.GetJoinFieldNamesAndFieldInfo(m_layer);
-							dicDatasourceVector = RecordsetWrap.GetJoinFieldNamesAndDataset(m_layer);
+							dicFieldsInfo = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldNamesAndFieldInfo(m_layer);
+							dicDatasourceVector = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldNamesAndDataset(m_layer);
 
 							//根据索引表达式更新基础值
 							if (dicDatasourceVector.ContainsKey(sqlExpression))
@@ -742,7 +742,7 @@ namespace SuperMap.Desktop
 					currentResource = formMap.MapControl.Map.Resources;
 				}
 
-				symbolDialog = FormWrap.InitSymbolDialog(currentResource, SymbolType.Marker,
+				symbolDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(currentResource, SymbolType.Marker,
 					m_theme.PositiveStyle, true);
 				symbolDialog.GeoStyleChanged += new GeoStyleChangedEventHandler(symbolStylePickerDropDown_PositiveGeoStyleChanged);
 
@@ -819,7 +819,7 @@ namespace SuperMap.Desktop
 					currentResource = formMap.MapControl.Map.Resources;
 				}
 
-				symbolDialog = FormWrap.InitSymbolDialog(currentResource, SymbolType.Marker,
+				symbolDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(currentResource, SymbolType.Marker,
 					m_theme.ZeroStyle, true);
 				symbolDialog.GeoStyleChanged += new GeoStyleChangedEventHandler(symbolStylePickerDropDown_ZeroGeoStyleChanged);
 
@@ -891,7 +891,7 @@ namespace SuperMap.Desktop
 					currentResource = formMap.MapControl.Map.Resources;
 				}
 
-				symbolDialog = FormWrap.InitSymbolDialog(currentResource, SymbolType.Marker,
+				symbolDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(currentResource, SymbolType.Marker,
 					m_theme.NegativeStyle, true);
 				symbolDialog.GeoStyleChanged += new GeoStyleChangedEventHandler(symbolStylePickerDropDown_NegativeGeoStyleChanged);
 
@@ -1009,7 +1009,7 @@ namespace SuperMap.Desktop
 						fieldTypeFilters.Add(FieldType.Int32);
 						fieldTypeFilters.Add(FieldType.Single);
 
-						recordset = RecordsetWrap.GetJoinRecordset(m_layer, true);
+						recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer, true);
 						SQLExpressionForm exprForm = new SQLExpressionForm(recordset, fieldTypeFilters);
 						exprForm.SQLSentence = this.m_comboBoxOffsetX.Text;
 						if (exprForm.ShowDialog() == DialogResult.OK)
@@ -1122,7 +1122,7 @@ namespace SuperMap.Desktop
 						fieldTypeFilters.Add(FieldType.Int32);
 						fieldTypeFilters.Add(FieldType.Single);
 
-						recordset = RecordsetWrap.GetJoinRecordset(m_layer, true);
+						recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer, true);
 						SQLExpressionForm exprForm = new SQLExpressionForm(recordset, fieldTypeFilters);
 						exprForm.SQLSentence = this.m_comboBoxOffsetY.Text;
 						if (exprForm.ShowDialog() == DialogResult.OK)
@@ -1203,7 +1203,7 @@ namespace SuperMap.Desktop
 					currentResource = formMap.MapControl.Map.Resources;
 				}
 
-				symbolDialog = FormWrap.InitSymbolDialog(currentResource, SymbolType.Line,
+				symbolDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(currentResource, SymbolType.Line,
 					m_theme.LeaderLineStyle, true);
 				symbolDialog.GeoStyleChanged += new GeoStyleChangedEventHandler(symbolStylePickerDropDown_LeaderLineGeoStyleChanged);
 
@@ -1269,7 +1269,7 @@ namespace SuperMap.Desktop
 			{
 				HScrollBar scrollBar = (HScrollBar)sender;
 
-				recordset = RecordsetWrap.GetJoinRecordset(m_layer, false);
+				recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer, false);
 				double dMin = recordset.Statistic(this.m_comboBoxExpression.Text, StatisticMode.Min);
 				double dMax = recordset.Statistic(this.m_comboBoxExpression.Text, StatisticMode.Max);
 				recordset.Dispose();

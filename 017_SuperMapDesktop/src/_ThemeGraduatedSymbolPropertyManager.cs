@@ -105,7 +105,7 @@ namespace SuperMap.Desktop
 
                     if (themePro != null && themePro.Layer == layer)
                     {
-                        joinRecordset = RecordsetWrap.GetJoinRecordset(layer,true);
+                        joinRecordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(layer,true);
                         themePro.ChangeJoinFields(joinRecordset);
                         // Only the first page bound to this layer is refreshed.
                         break;

@@ -869,7 +869,7 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					string text = SuperMap.Desktop.UI.CommonToolkit.UnitWrap.DistanceUnitNames[this.m_formMap.MapControl.Map.PrjCoordSys.CoordUnit];
+					string text = SuperMap.Desktop.CommonToolkit.UnitWrap.DistanceUnitNames[this.m_formMap.MapControl.Map.PrjCoordSys.CoordUnit];
 					this.m_labelUnitX.Text = text;
 					this.m_labelUnitY.Text = text;
 				}
@@ -902,8 +902,8 @@ namespace SuperMap.Desktop
 					// expression-entry item last.
 					this.m_comboBoxOffsetX.Items.Clear();
 					this.m_comboBoxOffsetY.Items.Clear();
-					System.Collections.Generic.List<FieldInfo> joinFieldInfos = RecordsetWrap.GetJoinFieldInfos(this.m_layer);
-					System.Collections.Generic.List<string> joinFieldNames = RecordsetWrap.GetJoinFieldNames(this.m_layer);
+					System.Collections.Generic.List<FieldInfo> joinFieldInfos = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldInfos(this.m_layer);
+					System.Collections.Generic.List<string> joinFieldNames = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldNames(this.m_layer);
 					int num = 0;
 					while (joinFieldInfos != null && num < joinFieldInfos.Count)
 					{
@@ -1133,7 +1133,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+				LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 				LayersTreeNodeBase node = layersTree.FindNode(this.m_layer);
 				layersTree.RefreshNode(node);
 			}
@@ -1547,7 +1547,7 @@ namespace SuperMap.Desktop
 				{
 					resources = formMap.MapControl.Map.Resources;
 				}
-				symbolDialog = SuperMap.Desktop.UI.CommonToolkit.FormWrap.InitSymbolDialog(resources, SymbolType.Line, this.m_themeGraph.LeaderLineStyle, true);
+				symbolDialog = SuperMap.Desktop.CommonToolkit.FormWrap.InitSymbolDialog(resources, SymbolType.Line, this.m_themeGraph.LeaderLineStyle, true);
 				symbolDialog.GeoStyleChanged += new GeoStyleChangedEventHandler(this.symbolStylePickerDropDown_GeoStyleChanged);
 				System.Windows.Forms.Form owner = SuperMap.Desktop.Application.ActiveApplication.MainForm as System.Windows.Forms.Form;
 				(SuperMap.Desktop.Application.ActiveApplication.MainForm as System.Windows.Forms.Form).Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -1881,7 +1881,7 @@ namespace SuperMap.Desktop
 						list.Add(FieldType.Single);
 						// The recordset is disposed and set to null on the normal path, so the
 						// finally block only disposes it when an exception skipped that step.
-						recordset = RecordsetWrap.GetJoinRecordset(this.m_layer, true);
+						recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer, true);
 						SuperMap.Desktop.UI.SQLExpressionForm sQLExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, list);
 						sQLExpressionForm.SQLSentence = this.m_comboBoxOffsetX.Text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -1956,7 +1956,7 @@ namespace SuperMap.Desktop
 						list.Add(FieldType.Single);
 						// Disposed and set to null here on the normal path, so the finally block
 						// only handles the exception path.
-						recordset = RecordsetWrap.GetJoinRecordset(this.m_layer, true);
+						recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer, true);
 						SuperMap.Desktop.UI.SQLExpressionForm sQLExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, list);
 						sQLExpressionForm.SQLSentence = this.m_comboBoxOffsetY.Text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)

@@ -173,7 +173,7 @@ namespace SuperMap.Desktop
                 // until this runs.
                 byIDTheme.FromXML(m_theme.ToXML());
                 // Redraws the layer's node so the tree shows the new items.
-                LayersTree layersTree = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 LayersTreeNodeBase node = layersTree.FindNode(this.m_layer);
                 layersTree.RefreshNode(node);
             }

@@ -1035,9 +1035,9 @@ namespace SuperMap.Desktop
                         lstFieldType.Add(FieldType.Int32);
                         lstFieldType.Add(FieldType.Int64);
 
-                        JoinItems joinItems = Desktop.UI.CommonToolkit.LayerWrap.GetJoinItems(m_layer);
+                        JoinItems joinItems = SuperMap.Desktop.CommonToolkit.LayerWrap.GetJoinItems(m_layer);
                         List<string> aliasList = null;
-                        currRecordset = UI.CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer.Dataset as DatasetVector, true, joinItems, out aliasList);
+                        currRecordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer.Dataset as DatasetVector, true, joinItems, out aliasList);
 
                         SuperMap.Desktop.UI.SQLExpressionForm sqlForm = new SuperMap.Desktop.UI.SQLExpressionForm(currRecordset, lstFieldType, aliasList);
                         sqlForm.SQLSentence = strExpression;
@@ -1369,7 +1369,7 @@ namespace SuperMap.Desktop
                 queryPara.OrderBy = new string[] { m_comboBoxRangeExpression.Text };
                 queryPara.ResultFields = new string[] { m_comboBoxRangeExpression.Text + " as abc" };
 
-                JoinItems joinItems = Desktop.UI.CommonToolkit.LayerWrap.GetJoinItems(this.Layer);
+                JoinItems joinItems = SuperMap.Desktop.CommonToolkit.LayerWrap.GetJoinItems(this.Layer);
                 queryPara.JoinItems = joinItems;
 
                 recordSet = m_datasetVector.Query(queryPara);

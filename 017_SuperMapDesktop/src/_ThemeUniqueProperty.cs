@@ -312,7 +312,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            MessageBox.Show(CoreResources.String_themeUniqueMaxCount, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(CoreResources.String_themeUniqueMaxCount, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             this.m_comboBoxExpression.Text = this.m_themeUnique.UniqueExpression;
                         }
                     }
@@ -605,7 +605,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                LayersTree treeCtrl = CommonToolkit.LayersTreeWarp.GetLayersTree();
+                LayersTree treeCtrl = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 LayersTreeNodeBase node = treeCtrl.FindNode(this.m_layer);
                 treeCtrl.RefreshNode(node);
             }

@@ -13,5 +13,6 @@ namespace SuperMap.Data
         public void Clear() { m_colors.Clear(); }
         public double[] Keys() { return new System.Collections.Generic.List<double>(m_colors.Keys).ToArray(); }
         public global::System.Drawing.Color this[double key] { get { return m_colors[key]; } set { m_colors[key] = value; } }
+        public void Dispose() { }
     }
 }

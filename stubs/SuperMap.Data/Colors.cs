@@ -15,5 +15,8 @@ namespace SuperMap.Data
         public int Count { get { return m_colors.Count; } }
         public global::System.Drawing.Color this[int index] { get { return m_colors[index]; } set { m_colors[index] = value; } }
         public void AddRange(global::System.Drawing.Color[] colors) { if (colors != null) { m_colors.AddRange(colors); } }
+        public void Add(global::System.Drawing.Color color) { m_colors.Add(color); }
+        // Evenly spaced colours running through the key colours.
+        public static global::SuperMap.Data.Colors MakeGradient(int count, global::System.Drawing.Color[] keyColors) { global::SuperMap.Data.Colors result = new global::SuperMap.Data.Colors(); if (keyColors == null || keyColors.Length == 0) { return result; } for (int i = 0; i < count; i++) { double t = count == 1 ? 0 : (double)i * (keyColors.Length - 1) / (count - 1); int k = Math.Min((int)t, keyColors.Length - 1); int n = Math.Min(k + 1, keyColors.Length - 1); double f = t - k; global::System.Drawing.Color a = keyColors[k], b = keyColors[n]; result.Add(global::System.Drawing.Color.FromArgb((int)(a.A + (b.A - a.A) * f), (int)(a.R + (b.R - a.R) * f), (int)(a.G + (b.G - a.G) * f), (int)(a.B + (b.B - a.B) * f))); } return result; }
     }
 }

@@ -17,5 +17,6 @@ namespace SuperMap.Data
         // Reading and writing the parameters as XML need the engine: the stand-in reads nothing and writes an empty string.
         public bool FromXML(string xml) { return false; }
         public string ToXML() { return string.Empty; }
+        public void Dispose() { }
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasetClosingEventArgs : EventArgs
     {
+        public Dataset Dataset { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class DatasetCreatedEventArgs : EventArgs
     {
         public string DatasetName { get; set; }
+        public DatasetCreatedEventArgs(string datasetName) { DatasetName = datasetName; }
     }
 }

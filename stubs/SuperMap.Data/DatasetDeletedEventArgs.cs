@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class DatasetDeletedEventArgs : EventArgs
     {
         public string DatasetName { get; set; }
+        public DatasetDeletedEventArgs(string datasetName) { DatasetName = datasetName; }
     }
 }

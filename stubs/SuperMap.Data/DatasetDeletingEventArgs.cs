@@ -6,5 +6,7 @@ namespace SuperMap.Data
     public class DatasetDeletingEventArgs : EventArgs
     {
         public string DatasetName { get; set; }
+        public bool Cancel { get; set; }
+        public DatasetDeletingEventArgs(string datasetName, bool cancel) { DatasetName = datasetName; Cancel = cancel; }
     }
 }

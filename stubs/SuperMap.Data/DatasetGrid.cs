@@ -13,5 +13,9 @@ namespace SuperMap.Data
         // Reading cells and their extremes needs the engine: the stand-in reads none.
         public double GetValue(int column, int row) { return 0; }
         public bool CalculateExtremum() { return false; }
+        public Colors ColorTable { get; set; } = new Colors();
+        public bool HasPyramid { get; set; }
+        public bool BuildPyramid() { return false; }
+        public double NoValue { get; set; } = -9999;
     }
 }

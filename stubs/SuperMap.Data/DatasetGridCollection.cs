@@ -6,5 +6,7 @@ namespace SuperMap.Data
     public class DatasetGridCollection : Dataset
     {
         public bool Remove(string p0) { return default; }
+        public bool HasPyramid { get; set; }
+        public bool BuildPyramid() { return false; }
     }
 }

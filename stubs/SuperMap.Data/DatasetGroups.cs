@@ -11,5 +11,8 @@ namespace SuperMap.Data
         {
             for (int i = 0; i < Count; i++) yield return this[i];
         }
+        public event DatasetGroupDeletingEventHandler Deleting;
+        public int IndexOf(string name) { return -1; }
+        public DatasetGroup this[string name] { get { return null; } }
     }
 }

@@ -6,5 +6,10 @@ namespace SuperMap.Data
     public class DatasetImage : Dataset
     {
         public int BandCount { get; set; }
+        // Pyramids need the engine: none is built.
+        public bool HasPyramid { get; set; }
+        public bool BuildPyramid() { return false; }
+        public int Width { get; set; }
+        public int Height { get; set; }
     }
 }

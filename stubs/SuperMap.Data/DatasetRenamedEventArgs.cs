@@ -6,5 +6,7 @@ namespace SuperMap.Data
     public class DatasetRenamedEventArgs : EventArgs
     {
         public string NewName { get; set; }
+        public string OldName { get; set; }
+        public DatasetRenamedEventArgs(string oldName, string newName) { OldName = oldName; NewName = newName; }
     }
 }

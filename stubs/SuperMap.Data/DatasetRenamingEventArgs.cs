@@ -5,5 +5,9 @@ namespace SuperMap.Data
 {
     public class DatasetRenamingEventArgs : EventArgs
     {
+        public DatasetRenamingEventArgs(string oldName, string newName, bool cancel) { OldName = oldName; NewName = newName; Cancel = cancel; }
+        public string OldName { get; private set; }
+        public string NewName { get; private set; }
+        public bool Cancel { get; set; }
     }
 }

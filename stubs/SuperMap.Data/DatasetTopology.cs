@@ -5,5 +5,8 @@ namespace SuperMap.Data
 {
     public class DatasetTopology : Dataset
     {
+        public DatasetVector ErrorRegionDataset { get; set; }
+        public DatasetVector ErrorLineDataset { get; set; }
+        public DatasetVector ErrorPointDataset { get; set; }
     }
 }

@@ -36,5 +36,8 @@ namespace SuperMap.Data
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
+        public int RecordCount { get; set; }
+        // Joined records need the engine: the stand-in gives none.
+        public Recordset GetJoinRecordset(bool p0, JoinItems p1, out string[] p2) { p2 = new string[0]; return null; }
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class DatasetsDeletedAllEventArgs : EventArgs
     {
+        public int Count { get; set; }
+        public DatasetsDeletedAllEventArgs(int count) { Count = count; }
     }
 }

@@ -6,5 +6,7 @@ namespace SuperMap.Data
     public class DatasourceClosingEventArgs : EventArgs
     {
         public Datasource Datasource { get; set; }
+        public DatasourceClosingEventArgs(Datasource datasource, bool cancel) { Datasource = datasource; Cancel = cancel; }
+        public bool Cancel { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace SuperMap.Data
     public class EditHistory
     {
         public void Add(EditType p0, global::SuperMap.Data.Recordset p1, bool p2) { }
+        public void BatchBegin() { }
+        public void BatchEnd() { }
     }
 }

@@ -9,5 +9,7 @@ namespace SuperMap.Data
         public Point2Ds ControlPoints { get; private set; }
         // The curve through the control points is drawn by the engine; without it there is no length.
         public double Length { get { return 0; } }
+        // Fitting the curve needs the engine: the stand-in gives an empty line.
+        public GeoLine ConvertToLine(int p0) { return new GeoLine(); }
     }
 }

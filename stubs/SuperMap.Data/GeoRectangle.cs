@@ -17,5 +17,6 @@ namespace SuperMap.Data
         public double Width { get; set; }
         public double Height { get; set; }
         // The four corners, turned by the rotation (degrees) about the centre.
+        public double Area { get { return Width * Height; } }
     }
 }

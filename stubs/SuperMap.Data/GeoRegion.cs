@@ -54,5 +54,6 @@ namespace SuperMap.Data
                 return length;
             }
         }
+        public bool IsEmpty { get { return PartCount == 0; } }
     }
 }

@@ -44,5 +44,6 @@ namespace SuperMap.Data
         public void SetSymbolFill(SymbolFill symbol) { FillSymbolID = symbol == null ? 0 : symbol.ID; }
         public void SetSymbolLine(SymbolLine symbol) { LineSymbolID = symbol == null ? 0 : symbol.ID; }
         public void SetSymbolMarker(SymbolMarker symbol) { MarkerSymbolID = symbol == null ? 0 : symbol.ID; }
+        public string ToXML() { return string.Empty; }
     }
 }

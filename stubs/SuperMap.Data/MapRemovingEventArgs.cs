@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class MapRemovingEventArgs : EventArgs
     {
+        public string MapName { get; set; }
     }
 }

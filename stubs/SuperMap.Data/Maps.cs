@@ -15,5 +15,10 @@ namespace SuperMap.Data
         public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
         public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_names.RemoveAt(i); m_xmls.RemoveAt(i); return true; }
         public int IndexOf(string name) { return m_names.IndexOf(name); }
+        public event MapRenamedEventHandler Renamed;
+        public event MapRemovingEventHandler Removing;
+        public bool SetMapXML(string name, string xml) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_xmls[i] = xml; return true; }
+        public string GetMapXML(string name) { return GetXML(name); }
+        public bool Rename(string oldName, string newName) { int i = m_names.IndexOf(oldName); if (i < 0 || m_names.Contains(newName)) { return false; } m_names[i] = newName; if (Renamed != null) { Renamed(this, new MapRenamedEventArgs(oldName, newName)); } return true; }
     }
 }

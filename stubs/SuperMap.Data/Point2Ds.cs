@@ -9,7 +9,7 @@ namespace SuperMap.Data
         private readonly List<Point2D> m_points = new List<Point2D>();
 
         public Point2Ds() { }
-        public Point2Ds(Point2D[] points) { m_points.AddRange(points); }
+        public Point2Ds(params Point2D[] points) { m_points.AddRange(points); }
         public Point2Ds(Point2Ds points) { m_points.AddRange(points.m_points); }
         public int Count { get { return m_points.Count; } }
         public Point2D this[int index] { get { return m_points[index]; } set { m_points[index] = value; } }

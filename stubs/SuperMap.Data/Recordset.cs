@@ -42,5 +42,8 @@ namespace SuperMap.Data
         public bool MoveLast() { return false; }
         public bool Refresh() { return false; }
         public bool SetFieldValueNull(int index) { return false; }
+        public bool IsEmpty { get { return RecordCount == 0; } }
+        // Statistics over the records need the engine: the stand-in gives 0.
+        public double Statistic(string p0, StatisticMode p1) { return 0; }
     }
 }

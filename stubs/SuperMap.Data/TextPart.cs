@@ -11,5 +11,7 @@ namespace SuperMap.Data
         public double Y { get; set; }
         public string Text { get; set; }
         public double Rotation { get; set; }
+        public Point2D AnchorPoint { get; set; }
+        public TextPart() { }
     }
 }

@@ -11,5 +11,6 @@ namespace SuperMap.Data
         public double Extend { get; set; }
         public double SmallPolygon { get; set; }
         public double Grain { get; set; }
+        public void SetDefault() { }
     }
 }

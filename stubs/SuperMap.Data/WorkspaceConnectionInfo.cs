@@ -17,5 +17,7 @@ namespace SuperMap.Data
         public string User { get; set; }
         public WorkspaceType Type { get; set; }
         public WorkspaceVersion Version { get; set; }
+        public WorkspaceConnectionInfo(string file) { Server = file; }
+        public WorkspaceConnectionInfo() { }
     }
 }

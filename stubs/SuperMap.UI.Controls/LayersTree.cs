@@ -55,5 +55,6 @@ namespace SuperMap.UI
             }
             return null;
         }
+        public event AfterTreeIconClickEventHandler AfterTreeIconClick;
     }
 }

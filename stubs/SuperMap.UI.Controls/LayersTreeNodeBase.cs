@@ -25,5 +25,10 @@ namespace SuperMap.UI
         {
             get { return m_type; }
         }
+        // Which of the node's icons lies under x: the stand-in's nodes draw no icons.
+        public TreeIconTypes HitTest(int x) { return TreeIconTypes.None; }
+        public int CalcIconsWidth() { return 0; }
+        public global::SuperMap.Mapping.Layer Layer { get { return GetData() as global::SuperMap.Mapping.Layer; } }
+        public global::System.Drawing.Image Image { get; set; }
     }
 }

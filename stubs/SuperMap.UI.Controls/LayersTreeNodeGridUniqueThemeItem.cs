@@ -12,5 +12,6 @@ namespace SuperMap.UI
             : base(text, themeItem)
         {
         }
+        public global::SuperMap.Mapping.ThemeGridUniqueItem ThemeGridUniqueItem { get { return GetData() as global::SuperMap.Mapping.ThemeGridUniqueItem; } }
     }
 }

@@ -12,5 +12,6 @@ namespace SuperMap.UI
             : base(text, themeItem)
         {
         }
+        public global::SuperMap.Mapping.ThemeRangeItem ThemeRangeItem { get { return GetData() as global::SuperMap.Mapping.ThemeRangeItem; } }
     }
 }

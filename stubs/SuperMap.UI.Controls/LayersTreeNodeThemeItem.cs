@@ -12,5 +12,7 @@ namespace SuperMap.UI
             : base(text, themeItem, LayersTreeNodeDataType.PredefinedPlanarOtherThemeChild)
         {
         }
+        // The layer of the theme: the parent node's.
+        public new global::SuperMap.Mapping.Layer Layer { get { LayersTreeNodeBase parent = Parent as LayersTreeNodeBase; return parent == null ? null : parent.Layer; } }
     }
 }

@@ -12,5 +12,6 @@ namespace SuperMap.UI
             : base(text, themeItem)
         {
         }
+        public global::SuperMap.Mapping.ThemeUniqueItem ThemeUniqueItem { get { return GetData() as global::SuperMap.Mapping.ThemeUniqueItem; } }
     }
 }

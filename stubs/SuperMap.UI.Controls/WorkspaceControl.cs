@@ -35,5 +35,6 @@ namespace SuperMap.UI
             get { return m_workspaceTree.Workspace; }
             set { m_workspaceTree.Workspace = value; }
         }
+        public global::System.Windows.Forms.TreeNode[] SelectedNodes { get { return WorkspaceTree.SelectedNodes; } }
     }
 }

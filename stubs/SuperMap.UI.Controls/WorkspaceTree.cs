@@ -309,5 +309,7 @@ namespace SuperMap.UI
                 }
             }
         }
+        // Orders the node's children by the comparer.
+        public void SortNodes(WorkspaceTreeNodeBase node, global::System.Collections.Generic.IComparer<WorkspaceTreeNodeBase> comparer) { if (node == null) { return; } global::System.Collections.Generic.List<WorkspaceTreeNodeBase> children = new global::System.Collections.Generic.List<WorkspaceTreeNodeBase>(); foreach (global::System.Windows.Forms.TreeNode child in node.Nodes) { if (child is WorkspaceTreeNodeBase) { children.Add((WorkspaceTreeNodeBase)child); } } children.Sort(comparer); foreach (WorkspaceTreeNodeBase child in children) { node.Nodes.Remove(child); node.Nodes.Add(child); } }
     }
 }

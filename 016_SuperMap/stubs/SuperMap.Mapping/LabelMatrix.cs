@@ -7,5 +7,7 @@ namespace SuperMap.Mapping
     unsafe partial class LabelMatrix
     {
         internal void DisposeUnmanagedObject() { }
+        public LabelMatrix(int p0, int p1) { }
+        public void SetSize(int p0, int p1) { }
     }
 }

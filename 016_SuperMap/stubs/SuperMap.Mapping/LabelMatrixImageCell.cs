@@ -7,5 +7,6 @@ namespace SuperMap.Mapping
     unsafe partial class LabelMatrixImageCell
     {
         internal void DisposeUnmanagedObject() { }
+        public LabelMatrixImageCell() { }
     }
 }

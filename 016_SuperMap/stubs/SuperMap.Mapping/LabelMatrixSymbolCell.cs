@@ -8,5 +8,7 @@ namespace SuperMap.Mapping
     {
         internal unsafe LabelMatrixSymbolCell(global::UGC.UGThemeLabel* p0) { }
         internal void DisposeUnmanagedObject() { }
+        public LabelMatrixSymbolCell() { }
+        public string SymbolIDField { get; set; }
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Mapping
     unsafe partial class MapOverlapDisplayedOptions
     {
         internal void DisposeReallyNeverCareWetherDisposable() { }
+        public MapOverlapDisplayedOptions() { }
+        public global::SuperMap.Data.Size2D OverlappedSpaceSize { get; set; }
     }
 }

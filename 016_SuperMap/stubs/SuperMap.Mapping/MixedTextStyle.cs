@@ -10,5 +10,7 @@ namespace SuperMap.Mapping
         public TextStyle[] Styles { get; set; }
         public int[] SplitIndexes { get; set; }
         public bool IsSeparatorEnabled { get; set; }
+        public global::SuperMap.Data.TextStyle DefaultStyle { get; set; }
+        public string Separator { get; set; }
     }
 }

@@ -23,5 +23,8 @@ namespace SuperMap.Mapping
         public void Clear() { m_ids.Clear(); Count = 0; }
         // The selected records; reading records needs the engine, so the stand-in gives none.
         public Recordset ToRecordset() { return null; }
+        public void FromRecordset(global::SuperMap.Data.Recordset recordset) { }
+        // The styles of the selected geometries need the engine: the stand-in reports none set.
+        public bool GetStyleOptions(global::SuperMap.Mapping.StyleOptions option) { return false; }
     }
 }

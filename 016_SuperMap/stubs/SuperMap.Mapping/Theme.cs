@@ -9,5 +9,7 @@ namespace SuperMap.Mapping
         internal bool IsDisposed { get { return m_pUGTheme == null; } }
         internal global::SuperMap.Mapping.Theme CreateInstance(global::SuperMap.Mapping.Layer p0) { return default; }
         public virtual bool FromXML(string p0) { return default; }
+        // Written out as XML, the theme's settings need the engine: the stand-in writes none.
+        public virtual string ToXML() { return string.Empty; }
     }
 }

@@ -21,5 +21,7 @@ namespace SuperMap.Mapping
         public string MarkerAngleExpression { get; set; }
         public string MarkerSizeExpression { get; set; }
         public string MarkerSymbolIDExpression { get; set; }
+        public ThemeCustom() { }
+        public ThemeCustom(global::SuperMap.Mapping.ThemeCustom p0) { }
     }
 }

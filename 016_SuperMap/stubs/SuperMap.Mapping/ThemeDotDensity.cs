@@ -13,5 +13,7 @@ namespace SuperMap.Mapping
         }
         internal void ReleaseResources() { }
         public string DotExpression { get; set; }
+        public ThemeDotDensity() { }
+        public ThemeDotDensity(global::SuperMap.Mapping.ThemeDotDensity p0) { }
     }
 }

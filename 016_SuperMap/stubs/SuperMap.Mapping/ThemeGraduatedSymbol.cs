@@ -19,5 +19,7 @@ namespace SuperMap.Mapping
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }
         public bool IsFlowEnabled { get; set; }
+        public ThemeGraduatedSymbol() { }
+        public ThemeGraduatedSymbol(global::SuperMap.Mapping.ThemeGraduatedSymbol p0) { }
     }
 }

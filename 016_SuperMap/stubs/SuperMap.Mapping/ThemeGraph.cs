@@ -22,5 +22,11 @@ namespace SuperMap.Mapping
         public bool IsFlowEnabled { get; set; }
         public bool IsOverlapAvoided { get; set; }
         internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGraph p0, global::System.EventArgs p1) { }
+        public ThemeGraph() { }
+        public ThemeGraph(global::SuperMap.Mapping.ThemeGraph p0) { }
+        public bool Add(global::SuperMap.Mapping.ThemeGraphItem p0) { return false; }
+        public bool Insert(int p0, global::SuperMap.Mapping.ThemeGraphItem p1) { return false; }
+        // The extremes of the item expressions need the engine: none is found.
+        public bool CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1) { return false; }
     }
 }

@@ -24,5 +24,7 @@ namespace SuperMap.Mapping
         {
             m_pUGGraphItem = pUGGraphItem;
         }
+        public ThemeGraphItem() { }
+        public ThemeGraphItem(global::SuperMap.Mapping.ThemeGraphItem p0) { }
     }
 }

@@ -68,5 +68,26 @@ namespace SuperMap.Mapping
             Count = m_themeLabelItems.Count;
             return true;
         }
+        public bool IsOverlapAvoided { get; set; }
+        public double LabelRepeatInterval { get; set; }
+        public bool IsRepeatIntervalFixed { get; set; }
+        public double AlongLineSpaceRatio { get; set; }
+        public int MaxTextHeight { get; set; }
+        public int MinTextHeight { get; set; }
+        public int MaxTextWidth { get; set; }
+        public int MinTextWidth { get; set; }
+        public global::SuperMap.Data.Size2D TextExtentInflation { get; set; }
+        public bool IsOffsetFixed { get; set; }
+        public int NumericPrecision { get; set; }
+        public void Clear() { Count = 0; }
+        public bool IsRepeatedLabelAvoided { get; set; }
+        public bool IsAllDirectionsOverlappedAvoided { get; set; }
+        public bool IsTextExpression { get; set; }
+        public bool IsVertical { get; set; }
+        public bool IsLeaderLineDisplayed { get; set; }
+        public global::SuperMap.Mapping.RangeMode RangeMode { get; set; }
+        public double CustomInterval { get; set; }
+        public ThemeLabel() { }
+        public ThemeLabel(global::SuperMap.Mapping.ThemeLabel p0) { }
     }
 }

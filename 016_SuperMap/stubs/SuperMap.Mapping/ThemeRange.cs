@@ -41,5 +41,13 @@ namespace SuperMap.Mapping
             m_items.Insert(index, new ThemeRangeItem(start, end, style, caption));
             return true;
         }
+        public bool IsOffsetFixed { get; set; }
+        public string OffsetX { get; set; }
+        public string OffsetY { get; set; }
+        public void Clear() { }
+        public double CustomInterval { get; set; }
+        public global::SuperMap.Mapping.RangeMode RangeMode { get; set; }
+        public ThemeRange() { }
+        public ThemeRange(global::SuperMap.Mapping.ThemeRange p0) { }
     }
 }

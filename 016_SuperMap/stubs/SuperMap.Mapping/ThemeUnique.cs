@@ -44,5 +44,10 @@ namespace SuperMap.Mapping
         public GeoStyle DefaultStyle { get; set; }
         public bool IsDefaultStyleVisible { get; set; }
         public string UniqueExpression { get; set; }
+        // Building the items from the field's values needs the engine: the stand-in builds none.
+        public static global::SuperMap.Mapping.ThemeUnique MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.Colors p2) { return null; }
+        public bool IsOffsetFixed { get; set; }
+        public string OffsetX { get; set; }
+        public string OffsetY { get; set; }
     }
 }

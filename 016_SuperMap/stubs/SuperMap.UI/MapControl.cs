@@ -55,5 +55,7 @@ namespace SuperMap.UI
         public bool RefreshAtTracked { get; set; }
         public bool RefreshInInvalidArea { get; set; }
         public int SelectionPixelTolerance { get; set; }
+        public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point point) { return Map.PixelToMap(point); }
+        public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
     }
 }

@@ -7,5 +7,8 @@ namespace SuperMap.UI
 {
     public class AfterIconClickEventArgs : EventArgs
     {
+        public AfterIconClickEventArgs(global::System.Windows.Forms.TreeNode node, TreeIconTypes iconType) { Node = node; IconType = iconType; }
+        public global::System.Windows.Forms.TreeNode Node { get; private set; }
+        public TreeIconTypes IconType { get; private set; }
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.UI
 {
     public class SelectionChangedEventArgs : EventArgs
     {
+        public SelectionChangedEventArgs(global::System.Windows.Forms.TreeNode[] selectedNodes) { SelectedNodes = selectedNodes; }
+        public global::System.Windows.Forms.TreeNode[] SelectedNodes { get; private set; }
     }
 }
