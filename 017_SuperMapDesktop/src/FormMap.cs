@@ -2027,8 +2027,8 @@ namespace SuperMap.Desktop
                 {
                     // Workspace tree drags are accepted when they carry any dataset kind or a
                     // local load.
-                    if ((fileDataTable.DataType & WorkspaceDragDataType.AllDataset) != WorkspaceDragDataType.Unknown ||
-                        fileDataTable.DataType == WorkspaceDragDataType.LocalLoad)
+                    if ((fileDataTable.DataType & WorkspaceTreeNodeDataType.AllDataset) != WorkspaceTreeNodeDataType.Unknown ||
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.LocalLoad)
                     {
                         e.Effect = DragDropEffects.Move;
                     }
@@ -2123,7 +2123,7 @@ namespace SuperMap.Desktop
                 // Dragged datasets are added through the ribbon's add-to-current-map action. The
                 // window is activated first so that this window counts as the current map.
                 if (fileDataTable != null &&
-                    (fileDataTable.DataType & WorkspaceDragDataType.AllDataset) != WorkspaceDragDataType.Unknown)
+                    (fileDataTable.DataType & WorkspaceTreeNodeDataType.AllDataset) != WorkspaceTreeNodeDataType.Unknown)
                 {
                     var tag = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionDatasetAddToCurrentMap)];
                     var item = tag.CtrlAction as _CtrlActionDatasetAddToCurrentMap;
@@ -2136,11 +2136,11 @@ namespace SuperMap.Desktop
                 else
                 {
                     if (fileDataTable != null &&
-                        fileDataTable.DataType == WorkspaceDragDataType.LocalLoad ||
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.LocalLoad ||
                         fileDataTable != null &&
-                        fileDataTable.DataType == WorkspaceDragDataType.SourceType ||
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.SourceType ||
                         fileDataTable != null &&
-                        fileDataTable.DataType == WorkspaceDragDataType.SourceFiles)
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.SourceFiles)
                     {
                         SuperMap.Desktop.UI.CommonToolkit.OpenWorkspaceTreeDragData(fileDataTable);
                     }
@@ -2890,7 +2890,7 @@ namespace SuperMap.Desktop
                             m_mapControl.Action == Action.SelectCircle)
                         {
                             if (m_mapControl.TrackMode == TrackMode.Edit && EditState.EditAction ==
-                                _EditActionType.None && m_isTextBoxLostFocus == false)
+                                EditStateAction.None && m_isTextBoxLostFocus == false)
                             {
                                 ShowContextMenu(e);
                             }

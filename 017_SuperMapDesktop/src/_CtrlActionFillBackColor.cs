@@ -12,7 +12,7 @@ namespace SuperMap.Desktop
 		public _CtrlActionFillBackColor(IBaseItem caller, IForm formClass)
 			: base(caller, formClass)
 		{
-			EnableType = EnableType.RegionGeometry;
+			EnableType = _StyleCtrlAction.EnableType.RegionGeometry;
 
 			this.RefreshUI();
 		}
@@ -21,14 +21,14 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleFillBackColor);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.GlobalGeoStyleFillBackColor);
 				System.Windows.Forms.Form activeForm = Application.ActiveForm;
 				IColorButton c = this.Caller as IColorButton;
 				SetEnableGeoStyle(c.Color);
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.IO.InfoType.Exception, SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleFillBackColor);
+				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, SuperMap.Desktop.FunctionID.GlobalGeoStyleFillBackColor);
 			}
 		}
 
@@ -40,7 +40,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.IO.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 
 			return style;

@@ -18,7 +18,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             // Applies only to region selections.
-            EnableType = EnableType.Regions;
+            EnableType = _StyleCtrlAction.EnableType.Regions;
             RefreshUI();
         }
 

@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillOpaqueRate(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = EnableType.EXISTREGIONLAYER;
+            EnableType = _StyleCtrlAction.EnableType.EXISTREGIONLAYER;
             RefreshUI();
         }
 

@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
                    dropdownButton.DropDown -= weakEventHandler;
                };
             dropdownButton.DropDown += (EventHandler)weakHandler;
-            EnableType = EnableType.Geometry;
+            EnableType = _StyleCtrlAction.EnableType.Geometry;
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
 				dropdownButton.DropDown -= weakHandler;
 			};
 			dropdownButton.DropDown += (EventHandler)weakEventHandler.Delegate;
-			EnableType = EnableType.SelectGeometryElement;
+			EnableType = _StyleCtrlAction.EnableType.SelectGeometryElement;
 		}
 
 		private bool m_isChangeAll;
@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.IO.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 
 			return style;
@@ -136,7 +136,7 @@ namespace SuperMap.Desktop
 
 		public override void Run()
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleLineSymbol);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.GlobalGeoStyleLineSymbol);
 			dropdownButton_DropDown(this, new EventArgs());
 		}
 

@@ -17,7 +17,7 @@ namespace SuperMap.Desktop
 				// Makes the combo accept only numeric text, which Run then parses as a double.
 				combo.TextType = TextType.DoubleText;
 
-				EnableType = EnableType.SelectGeometryElement;
+				EnableType = _StyleCtrlAction.EnableType.SelectGeometryElement;
 
 				this.RefreshUI();
 			}
@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.IO.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 
 			return style;
@@ -56,7 +56,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleLineWidth);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.GlobalGeoStyleLineWidth);
 				IComboBox combo = this.Caller as IComboBox;
 				// The -1 starting value makes the finally block fall back to the current width
 				// when parsing fails.
@@ -93,7 +93,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.IO.InfoType.Exception, SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleLineWidth);
+				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, SuperMap.Desktop.FunctionID.GlobalGeoStyleLineWidth);
 			}
 		}
 	}

@@ -60,7 +60,7 @@ namespace SuperMap.Desktop
 					return;
 				}
 
-				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.MapGrading);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.MapGrading);
 				SuperMap.Mapping.Map map = null;
 				//当前活动窗体是地图
 				IFormMap fMap = Application.ActiveForm as IFormMap;

@@ -63,7 +63,7 @@ namespace SuperMap.Desktop
                 if (workspaceControl.SelectedNodes.Length == 1)
                 {
                     // Enabled only for exactly one selected node of type Maps.
-                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeType.Maps;
+                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Maps;
                 }
             }
             catch

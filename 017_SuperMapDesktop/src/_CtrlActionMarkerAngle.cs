@@ -16,7 +16,7 @@ namespace SuperMap.Desktop
 				IComboBox combo = this.Caller as IComboBox;
 				combo.TextType = TextType.DoubleText;
 
-				EnableType = EnableType.AllGeometry;
+				EnableType = _StyleCtrlAction.EnableType.AllGeometry;
 
 				this.RefreshUI();
 			}
@@ -45,7 +45,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.IO.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 
 			return style;
@@ -53,7 +53,7 @@ namespace SuperMap.Desktop
 
 		public override void Run()
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleMarkerAngle);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.GlobalGeoStyleMarkerAngle);
 			IComboBox combo = this.Caller as IComboBox;
 			double angle = 0;
 			try
@@ -70,7 +70,7 @@ namespace SuperMap.Desktop
 				// Unparseable text is replaced in the combo by the current style's angle before
 				// the error is reported.
 				SetUIStyle();
-				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.IO.InfoType.Exception, SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleMarkerAngle);
+				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, SuperMap.Desktop.FunctionID.GlobalGeoStyleMarkerAngle);
 			}
 		}
 	}

@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
                     WorkspaceTreeNodeBase node = workspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase;
                     // A node that is not a WorkspaceTreeNodeBase makes node null and throws,
                     // ending the loop.
-                    if (node.NodeType == WorkspaceTreeNodeType.Maps)
+                    if (node.NodeType == WorkspaceTreeNodeDataType.Maps)
                     {
                         (item.CtrlAction as _CtrlActionNewMap).Run(node.Text);
                     }
@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
                 {
                     // Only the first selected node is checked, so the command can be enabled with
                     // non-map nodes selected later.
-                    enable = (workspaceTree.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeType.Maps;
+                    enable = (workspaceTree.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Maps;
                 }
             }
             catch

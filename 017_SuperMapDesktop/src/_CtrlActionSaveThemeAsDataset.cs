@@ -24,7 +24,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.ThemeSaveAsDataset);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.ThemeSaveAsDataset);
 				_FormSaveThemeAsDataset form = new _FormSaveThemeAsDataset();
 				form.ShowDialog();
 			}
@@ -49,7 +49,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.IO.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 
 			return layer;

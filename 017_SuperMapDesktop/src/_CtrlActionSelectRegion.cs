@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				// Records the command use before switching the action.
-				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.GlobalGeometrySelect);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.GlobalGeometrySelect);
 				FormMap fmap = _PluginMapView.CurrentFormMap;
 				// Throws when no map window is current; the catch only reports it, and Enable
 				// keeps the command off in that case.
@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.IO.InfoType.Exception, SuperMap.Desktop.IO.FunctionID.GlobalGeometrySelect);
+				Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, SuperMap.Desktop.FunctionID.GlobalGeometrySelect);
 			}
 		}
 

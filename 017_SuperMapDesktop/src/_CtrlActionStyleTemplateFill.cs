@@ -11,7 +11,7 @@ namespace SuperMap.Desktop
         public _CtrlActionStyleTemplateFill(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = EnableType.Geometry;
+            EnableType = _StyleCtrlAction.EnableType.Geometry;
 
             GeometryType = GeometryType.GeoRegion;
             funID = FunctionID.FillStyleTemplate;

@@ -44,7 +44,7 @@ namespace SuperMap.Desktop
                 {
                     // Only a single node of type Maps enables the command; a missing workspace
                     // control or node falls to the catch and stays disabled.
-                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeType.Maps;
+                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Maps;
                 }
             }
             catch

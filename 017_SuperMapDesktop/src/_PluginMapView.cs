@@ -84,7 +84,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if ((e.WorkspaceTreeDragData.DataType) == WorkspaceTreeNodeType.Maps)
+                if ((e.WorkspaceTreeDragData.DataType) == WorkspaceTreeNodeDataType.Maps)
                 {
                     List<string> names = e.WorkspaceTreeDragData.Data as List<string>;
                     ShowMap(names.ToArray());
@@ -455,7 +455,7 @@ namespace SuperMap.Desktop
                 // double-click path relies on the click having selected a node.
                 WorkspaceTreeNodeBase node = workspaceManager.SelectedNodes[0] as WorkspaceTreeNodeBase;
                 // True when the node type holds only dataset flags and is not a map node.
-                if ((node.NodeType & WorkspaceTreeNodeType.Dataset) == node.NodeType && (node.NodeType & WorkspaceTreeNodeType.Dataset) != WorkspaceTreeNodeType.Map)
+                if ((node.NodeType & WorkspaceTreeNodeDataType.Dataset) == node.NodeType && (node.NodeType & WorkspaceTreeNodeDataType.Dataset) != WorkspaceTreeNodeDataType.Map)
                 {
                     foreach (Dataset dataset in Application.ActiveDatasets)
                     {
@@ -479,7 +479,7 @@ namespace SuperMap.Desktop
                         }
                     }
                 }
-                else if (node.NodeType == WorkspaceTreeNodeType.Maps)
+                else if (node.NodeType == WorkspaceTreeNodeDataType.Maps)
                 {
                     Form formMainForm = Application.ActiveApplication.MainForm as Form;
                     if (formMainForm != null)

@@ -472,7 +472,7 @@ namespace SuperMap.Desktop
             SymbolDialog form = null;
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
                 IFormMap formMap = Application.ActiveForm as IFormMap;
                 if (formMap.MapControl.Map.Resources != null)
                 {

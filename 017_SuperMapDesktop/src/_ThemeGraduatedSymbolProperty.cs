@@ -732,7 +732,7 @@ namespace SuperMap.Desktop
 			SymbolDialog symbolDialog = null;
 			try
 			{
-				Resources currentResource = Application.ActiveApplication.Workspace.Resources;
+				SuperMap.Data.Resources currentResource = Application.ActiveApplication.Workspace.Resources;
 				IFormMap formMap = Application.ActiveForm as IFormMap;
 
 				// Map resources are used when the map has them; otherwise the workspace resources
@@ -811,7 +811,7 @@ namespace SuperMap.Desktop
 			SymbolDialog symbolDialog = null;
 			try
 			{
-				Resources currentResource = Application.ActiveApplication.Workspace.Resources;
+				SuperMap.Data.Resources currentResource = Application.ActiveApplication.Workspace.Resources;
 				IFormMap formMap = Application.ActiveForm as IFormMap;
 
 				if (formMap.MapControl.Map.Resources != null)
@@ -883,7 +883,7 @@ namespace SuperMap.Desktop
 			SymbolDialog symbolDialog = null;
 			try
 			{
-				Resources currentResource = Application.ActiveApplication.Workspace.Resources;
+				SuperMap.Data.Resources currentResource = Application.ActiveApplication.Workspace.Resources;
 				IFormMap formMap = Application.ActiveForm as IFormMap;
 
 				if (formMap.MapControl.Map.Resources != null)
@@ -1195,7 +1195,7 @@ namespace SuperMap.Desktop
 			SymbolDialog symbolDialog = null;
 			try
 			{
-				Resources currentResource = Application.ActiveApplication.Workspace.Resources;
+				SuperMap.Data.Resources currentResource = Application.ActiveApplication.Workspace.Resources;
 				IFormMap formMap = Application.ActiveForm as IFormMap;
 
 				if (formMap.MapControl.Map.Resources != null)

@@ -237,6 +237,14 @@ namespace SuperMap.Mapping
                 // callers must check the runtime type.
                 return m_cells[column, row];
 			}
+			set
+			{
+				if (m_themeLabelTable == null)
+				{
+				    throw new System.ObjectDisposedException("LabelMatrix", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+				}
+				m_cells[column, row] = value;
+			}
 		}
 		/// <summary>
 		/// <para>${mapping_LabelMatrix_attribute_ColumnCountDescription}</para>

@@ -244,6 +244,14 @@ namespace SuperMap.Mapping
                 }
                 return this.m_dataset;
             }
+            set
+            {
+                if (this.IsDisposed)
+                {
+                    throw new ObjectDisposedException("Layer", RS.GetString(RS.HasDisposed));
+                }
+                this.m_dataset = value;
+            }
         }
         /// <summary>
         /// 图层查询参数对象。<br/>
@@ -257,6 +265,14 @@ namespace SuperMap.Mapping
                     throw new ObjectDisposedException("Layer", RS.GetString(RS.HasDisposed));
                 }
                 return this.m_queryParameter;
+            }
+            set
+            {
+                if (this.IsDisposed)
+                {
+                    throw new ObjectDisposedException("Layer", RS.GetString(RS.HasDisposed));
+                }
+                this.m_queryParameter = value;
             }
         }
 
@@ -312,6 +328,14 @@ namespace SuperMap.Mapping
                     throw new ObjectDisposedException("Layer", RS.GetString(RS.HasDisposed));
                 }
                 return UGC.UGChart.IsLayerSelectable(this.m_pUGLayer) != 0;
+            }
+            set
+            {
+                if (this.IsDisposed)
+                {
+                    throw new ObjectDisposedException("Layer", RS.GetString(RS.HasDisposed));
+                }
+                UGC.UGChart.SetLayerSelectable(this.m_pUGLayer, value ? (byte)1 : (byte)0);
             }
         }
         public unsafe bool IsSnapable
@@ -392,6 +416,14 @@ namespace SuperMap.Mapping
                     throw new ObjectDisposedException("Layer", RS.GetString(RS.HasDisposed));
                 }
                 return UGC.UGChart.IsLayerVisible(this.m_pUGLayer) != 0;
+            }
+            set
+            {
+                if (this.IsDisposed)
+                {
+                    throw new ObjectDisposedException("Layer", RS.GetString(RS.HasDisposed));
+                }
+                UGC.UGChart.SetLayerVisible(this.m_pUGLayer, value ? (byte)1 : (byte)0);
             }
         }
         public unsafe bool IsAntialias

@@ -1496,6 +1496,19 @@ namespace SuperMap.Mapping
                     m_resources = null;
                 }
             }
+            get
+            {
+                if (m_pMap == null)
+                {
+                    throw new System.ObjectDisposedException("Map", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+                // A map that holds no resources of its own draws with its workspace's.
+                if (m_resources == null && m_workspace != null)
+                {
+                    return m_workspace.Resources;
+                }
+                return m_resources;
+            }
         }
 
         /// <summary>

@@ -268,6 +268,14 @@ namespace SuperMap.Mapping
                 }
                 return m_uniformStyle;
             }
+            set
+            {
+                if (IsDisposed)
+                {
+                    throw new ObjectDisposedException("ThemeLabel", RS.GetString(RS.HasDisposed));
+                }
+                m_uniformStyle = value;
+            }
         }
 
         /// <summary>
@@ -486,6 +494,14 @@ namespace SuperMap.Mapping
                     throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeLabel");
                 }
                 return m_backStyle;
+            }
+            set
+            {
+                if (IsDisposed)
+                {
+                    throw new ObjectDisposedException("ThemeLabel", RS.GetString(RS.HasDisposed));
+                }
+                m_backStyle = value;
             }
         }
 

@@ -49,5 +49,7 @@ namespace SuperMap.Mapping
         public global::SuperMap.Mapping.RangeMode RangeMode { get; set; }
         public ThemeRange() { }
         public ThemeRange(global::SuperMap.Mapping.ThemeRange p0) { }
+        // Breaking the expression's values into ranges needs the engine: the stand-in makes none.
+        public static global::SuperMap.Mapping.ThemeRange MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5, double p6) { return null; }
     }
 }

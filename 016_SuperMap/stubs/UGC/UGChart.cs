@@ -62,5 +62,7 @@ namespace UGC
         internal static unsafe int GetLayerGridFunctionType(global::UGC.UGLayer* p0, int p1) { return default; }
         internal static unsafe void RemoveLayerGridFunction(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe int GetLayerGridFunctionCount(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe void SetLayerVisible(global::UGC.UGLayer* p0, byte p1) { }
+        internal static unsafe void SetLayerSelectable(global::UGC.UGLayer* p0, byte p1) { }
     }
 }

@@ -322,8 +322,8 @@ namespace SuperMap.Desktop.UI
                 this.m_comboBoxGroupTree.TreeView.ImageIndex = 0;
                 this.m_comboBoxGroupTree.TreeView.AfterSelect += new TreeViewEventHandler(this.TreeView_AfterSelect);
                 this.m_picturePanelPreview.OnPainted += new EventHandler<PaintEventArgs>(this.PreviewPanel_OnPainted);
-                this.m_buttonOK.Text = Properties.Resources.String_Button_OK;
-                this.m_btnCancel.Text = Properties.Resources.String_Button_Cancel;
+                this.m_buttonOK.Text = SuperMap.Desktop.Properties.Resources.String_Button_OK;
+                this.m_btnCancel.Text = SuperMap.Desktop.Properties.Resources.String_Button_Cancel;
                 this.Load += FormSymbolBase_Load;
             }
             catch (Exception ex)

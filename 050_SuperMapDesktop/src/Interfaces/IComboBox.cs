@@ -9,5 +9,8 @@ namespace SuperMap.Desktop
     {
         IComboBoxItemCollection Items { get; }
         string SelectedText { get; set; }
+        TextType TextType { get; set; }
+        int SelectedIndex { get; set; }
+        event global::System.EventHandler TextChanged;
     }
 }

@@ -12,5 +12,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IComboBoxItem this[string name] { get; }
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
         void Clear();
+        void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
     }
 }

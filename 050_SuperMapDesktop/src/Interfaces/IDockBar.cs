@@ -19,5 +19,6 @@ namespace SuperMap.Desktop
         bool AutoHide { get; set; }
         global::System.Windows.Forms.Control Control { get; set; }
         void Build();
+        void Active();
     }
 }

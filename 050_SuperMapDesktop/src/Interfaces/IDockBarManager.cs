@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         int Count { get; }
         IDockBar this[int index] { get; }
+        event global::System.EventHandler<global::System.ComponentModel.CancelEventArgs> DockBarClosingEvent;
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IIntegerUpDown
     {
+        int Value { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace SuperMap.Desktop
     public interface IMdiTabGroup
     {
         int GroupIndex { get; }
+        IMdiChildTab SelectedTab { get; }
+        int TabCount { get; }
     }
 }

@@ -9,5 +9,7 @@ namespace SuperMap.Desktop
     {
         bool ReadOnly { get; set; }
         event global::System.EventHandler TextChanged;
+        string Text { get; set; }
+        TextType TextType { get; set; }
     }
 }

@@ -2779,5 +2779,50 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
+
+        internal static string String_DatasetMakeThemeUniqueFailed
+        {
+            get { return ResourceManager.GetString("String_DatasetMakeThemeUniqueFailed", resourceCulture); }
+        }
+
+        internal static string String_FilterStyleTemplate
+        {
+            get { return ResourceManager.GetString("String_FilterStyleTemplate", resourceCulture); }
+        }
+
+        internal static string String_Font_Song
+        {
+            get { return ResourceManager.GetString("String_Font_Song", resourceCulture); }
+        }
+
+        internal static string String_OpenFileDialogTitle_InputTemplet
+        {
+            get { return ResourceManager.GetString("String_OpenFileDialogTitle_InputTemplet", resourceCulture); }
+        }
+
+        internal static string String_SaveFileDialogTitle_OutputTemplet
+        {
+            get { return ResourceManager.GetString("String_SaveFileDialogTitle_OutputTemplet", resourceCulture); }
+        }
+
+        internal static string String_SelectionCount
+        {
+            get { return ResourceManager.GetString("String_SelectionCount", resourceCulture); }
+        }
+
+        internal static string String_ThemeImageType
+        {
+            get { return ResourceManager.GetString("String_ThemeImageType", resourceCulture); }
+        }
+
+        internal static string String_UserTemplet
+        {
+            get { return ResourceManager.GetString("String_UserTemplet", resourceCulture); }
+        }
+
+        internal static string String_themeUniqueMaxCount
+        {
+            get { return ResourceManager.GetString("String_themeUniqueMaxCount", resourceCulture); }
+        }
     }
 }

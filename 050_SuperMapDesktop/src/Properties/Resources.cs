@@ -784,5 +784,105 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_checkMessage", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_AddScale
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_AddScale", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_DefaultScale
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_DefaultScale", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveDown_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveDown_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveFirst_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveFirst_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveLast_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveLast_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_MoveUp_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_MoveUp_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Setting
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Setting", resourceCulture); }
+        }
+
+        internal static string String_Label_Dataset
+        {
+            get { return ResourceManager.GetString("String_Label_Dataset", resourceCulture); }
+        }
+
+        internal static string String_Label_Datasource
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
+        }
+
+        internal static string String_Label_EncodeType
+        {
+            get { return ResourceManager.GetString("String_Label_EncodeType", resourceCulture); }
+        }
+
+        internal static string String_Label_Resolution
+        {
+            get { return ResourceManager.GetString("String_Label_Resolution", resourceCulture); }
+        }
+
+        internal static string String_PrjCoordSys_LongitudeLatitude
+        {
+            get { return ResourceManager.GetString("String_PrjCoordSys_LongitudeLatitude", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Export
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Export", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Import
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Import", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveDown
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveDown", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveFirst
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveFirst", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveLast
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveLast", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveUp
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveUp", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Remove
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Remove", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_RemoveAll
+        {
+            get { return ResourceManager.GetString("String_ToolBar_RemoveAll", resourceCulture); }
+        }
     }
 }
