@@ -2210,7 +2210,7 @@ namespace SuperMap.Desktop
             Datasources_Closing(null, new DatasourceClosingEventArgs(sender as Datasource, false));
         }
 
-        private void Datasets_Deleting(object sender, DatasetDeletingEventArgs e)
+        private void Datasets_Deleting(object sender, SuperMap.Data.DatasetDeletingEventArgs e)
         {
             try
             {

@@ -90,7 +90,7 @@ namespace SuperMap.Desktop
                 m_recentlySymbolPicker = new _RecentlySymbolPickerDropDown();
                 m_recentlySymbolPicker.Workspace = Application.ActiveApplication.Workspace;
                 m_recentlySymbolPicker.GeoStyleChanged += new GeoStyleChangedEventHandler(m_symbolPicker_GeoStyleChanged);
-                Resources resource = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resource = Application.ActiveApplication.Workspace.Resources;
                 IFormMap formMap = Application.ActiveForm as IFormMap;
                 if (formMap.MapControl.Map.Resources != null)
                 {

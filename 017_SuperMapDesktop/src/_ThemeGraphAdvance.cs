@@ -1541,7 +1541,7 @@ namespace SuperMap.Desktop
 			SuperMap.UI.SymbolDialog symbolDialog = null;
 			try
 			{
-				Resources resources = SuperMap.Desktop.Application.ActiveApplication.Workspace.Resources;
+				SuperMap.Data.Resources resources = SuperMap.Desktop.Application.ActiveApplication.Workspace.Resources;
 				IFormMap formMap = SuperMap.Desktop.Application.ActiveForm as IFormMap;
 				if (formMap.MapControl.Map.Resources != null)
 				{

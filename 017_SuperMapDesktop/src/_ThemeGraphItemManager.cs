@@ -888,7 +888,7 @@ namespace SuperMap.Desktop
 
                     // The symbol library set through Resouces is preferred; the workspace
                     // resources are the fallback.
-                    Resources currentResource = m_resouces != null ? m_resouces : Application.ActiveApplication.Workspace.Resources;
+                    SuperMap.Data.Resources currentResource = m_resouces != null ? m_resouces : Application.ActiveApplication.Workspace.Resources;
                     symbolDialog = CommonToolkit.FormWrap.InitSymbolDialog(currentResource,SymbolType.Fill, geoStyle, true);
                     symbolDialog.GeoStyleChanged += new SuperMap.UI.GeoStyleChangedEventHandler(fillPicker_GeoStyleChanged);
                     System.Windows.Forms.Form mainFrm = Application.ActiveApplication.MainForm as System.Windows.Forms.Form;

@@ -1016,7 +1016,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 
@@ -1078,7 +1078,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 
@@ -1177,7 +1177,7 @@ namespace SuperMap.Desktop
             SuperMap.UI.SymbolDialog lineSymbolDropDown = null;
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 
@@ -1217,7 +1217,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 

@@ -89,6 +89,15 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
+        /// After the layer was bound to another dataset: the theme panel reads its field lists
+        /// again from the layer.
+        /// </summary>
+        internal static void UpdateDatasetFields(Layer layer, DatasetVector dataset)
+        {
+            UpdateControl(layer);
+        }
+
+        /// <summary>
         /// The folder of the theme templates of a kind: Templates/Theme/&lt;kind&gt;/ beside the
         /// desktop's Bin folder.
         /// </summary>

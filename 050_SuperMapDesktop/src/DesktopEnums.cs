@@ -176,7 +176,10 @@ namespace SuperMap.Desktop
         CloseOpen = LeftClosedRightOpened,
         LeftCloseRightOpen = LeftClosedRightOpened,
         CloseRight = LeftOpenedRightClosed,
-        OpenClose = LeftOpenedRightClosed
+        OpenClose = LeftOpenedRightClosed,
+        MinEqualMaxEqual = BothClosed,
+        MinEqual = LeftClosedRightOpened,
+        GreaterOrEqual = LeftClosedRightOpened
     }
 
     /// <summary>

@@ -2015,6 +2015,12 @@ namespace SuperMap.Desktop
         thememodify_id,
         undefine,
         zhuXiaoCaoZuo,
-        点选操作_画线命令ID
+        点选操作_画线命令ID,
+        GlobalGeoStyleFillBackColor,
+        GlobalGeoStyleLineSymbol,
+        GlobalGeoStyleLineWidth,
+        GlobalGeoStyleMarkerAngle,
+        GlobalGeometrySelect,
+        ThemeSaveAsDataset
     }
 }

@@ -14,5 +14,6 @@ namespace SuperMap.Data
         public double[] Keys() { return new System.Collections.Generic.List<double>(m_colors.Keys).ToArray(); }
         public global::System.Drawing.Color this[double key] { get { return m_colors[key]; } set { m_colors[key] = value; } }
         public void Dispose() { }
+        public global::System.Drawing.Color[] Colors() { return new System.Collections.Generic.List<global::System.Drawing.Color>(m_colors.Values).ToArray(); }
     }
 }

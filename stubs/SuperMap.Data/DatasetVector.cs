@@ -39,5 +39,8 @@ namespace SuperMap.Data
         public int RecordCount { get; set; }
         // Joined records need the engine: the stand-in gives none.
         public Recordset GetJoinRecordset(bool p0, JoinItems p1, out string[] p2) { p2 = new string[0]; return null; }
+        // Spatial queries need the engine's index: the records found are none.
+        public Recordset Query(Geometry p0, double p1, CursorType p2) { return new Recordset { Dataset = this }; }
+        public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset { Dataset = this }; }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class GeoPoint : Geometry
+    public class GeoPoint : Geometry, IDisposable
     {
         public double X { get; set; }
         public double Y { get; set; }

@@ -55,5 +55,6 @@ namespace SuperMap.Data
             }
         }
         public bool IsEmpty { get { return PartCount == 0; } }
+        public string ToXML() { return string.Empty; }
     }
 }

@@ -14,5 +14,7 @@ namespace SuperMap.Data
         public TextPart GetPart(int index) { return m_parts[index]; }
         public int PartCount { get { return m_parts.Count; } }
         public TextPart this[int index] { get { return m_parts[index]; } }
+        // Laying text along a line needs the engine: none is made.
+        public static GeoText MakeAlongLineText(string p0, GeoLine p1) { return null; }
     }
 }

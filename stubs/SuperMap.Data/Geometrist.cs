@@ -27,5 +27,12 @@ namespace SuperMap.Data
         }
         // Without the engine's geometry, overlap is judged by the two bounds meeting.
         public static bool HasOverlap(Geometry first, Geometry second) { return first != null && second != null && first.Bounds.HasIntersection(second.Bounds); }
+        // Comparing, erasing and splitting geometries needs the engine's geometry: no answer is found.
+        public static bool HasCommonPoint(Geometry p0, Geometry p1) { return false; }
+        public static bool IsIdentical(Geometry p0, Geometry p1) { return false; }
+        public static Geometry Erase(Geometry p0, Geometry p1) { return null; }
+        public static GeoLine[] SplitLine(GeoLine p0, GeoPoint p1, double p2) { return null; }
+        // The points where the two polylines' segments cross.
+        public static Point2D[] IntersectPolyLine(Point2Ds line1, Point2Ds line2) { System.Collections.Generic.List<Point2D> result = new System.Collections.Generic.List<Point2D>(); for (int i = 0; i + 1 < line1.Count; i++) { for (int j = 0; j + 1 < line2.Count; j++) { Point2D a = line1[i], b = line1[i + 1], c = line2[j], d = line2[j + 1]; double den = (b.X - a.X) * (d.Y - c.Y) - (b.Y - a.Y) * (d.X - c.X); if (den == 0) { continue; } double t = ((c.X - a.X) * (d.Y - c.Y) - (c.Y - a.Y) * (d.X - c.X)) / den; double u = ((c.X - a.X) * (b.Y - a.Y) - (c.Y - a.Y) * (b.X - a.X)) / den; if (t >= 0 && t <= 1 && u >= 0 && u <= 1) { result.Add(new Point2D(a.X + t * (b.X - a.X), a.Y + t * (b.Y - a.Y))); } } } return result.ToArray(); }
     }
 }

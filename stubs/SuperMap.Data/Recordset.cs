@@ -25,7 +25,7 @@ namespace SuperMap.Data
         public object GetFieldValue(string p0) { return default; }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
-        public void SeekID(int p0) { }
+        public bool SeekID(int p0) { return false; }
         public void SetFieldValue(int p0, object p1) { }
         public void Delete() { }
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }

@@ -29,6 +29,15 @@ namespace SuperMap.Data
         public Rectangle2D(object p0, object p1, object p2, object p3) { }
         public void Union(global::SuperMap.Data.Rectangle2D p0) { }
         public Point2D Center { get { return new Point2D((Left + Right) / 2, (Bottom + Top) / 2); } }
-        public bool IsEmpty { get { return Width <= 0 || Height <= 0; } }
+        public bool IsEmpty { get { return Right <= Left || Top <= Bottom; } }
+        // Shrinks this rectangle to its overlap with the other; an empty one when they do not meet.
+        public void Intersect(Rectangle2D other) { double l = Math.Max(Left, other.Left), r = Math.Min(Right, other.Right), b = Math.Max(Bottom, other.Bottom), t = Math.Min(Top, other.Top); if (l > r || b > t) { Left = Right = Bottom = Top = 0; } else { Left = l; Right = r; Bottom = b; Top = t; } }
+        public Rectangle2D(Point2D leftBottom, Point2D rightTop) : this(Math.Min(leftBottom.X, rightTop.X), Math.Min(leftBottom.Y, rightTop.Y), Math.Max(leftBottom.X, rightTop.X), Math.Max(leftBottom.Y, rightTop.Y)) { }
+        // Points on the edges count as inside.
+        public bool Contains(Point2D point) { return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top; }
+        public static bool operator ==(Rectangle2D a, Rectangle2D b) { return a.Left == b.Left && a.Bottom == b.Bottom && a.Right == b.Right && a.Top == b.Top; }
+        public static bool operator !=(Rectangle2D a, Rectangle2D b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Rectangle2D && this == (Rectangle2D)obj; }
+        public override int GetHashCode() { return Left.GetHashCode() ^ Bottom.GetHashCode() ^ Right.GetHashCode() ^ Top.GetHashCode(); }
     }
 }

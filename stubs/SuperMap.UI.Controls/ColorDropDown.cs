@@ -96,5 +96,6 @@ namespace SuperMap.UI
                 }
             }
         }
+        public ColorDropDown(bool p0) : this() { }
     }
 }

@@ -35,6 +35,11 @@ namespace SuperMap.UI
         SymbolMarker = 1L << 39,
         SymbolLine = 1L << 40,
         SymbolFill = 1L << 41,
-        MapName
+        MapName = Map,
+        Unknown = None,
+        AllDataset = Dataset,
+        LocalLoad = 1L << 42,
+        SourceType = 1L << 43,
+        SourceFiles = 1L << 44
     }
 }

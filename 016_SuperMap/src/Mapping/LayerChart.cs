@@ -333,5 +333,8 @@ namespace SuperMap.Mapping
 
 			}
 		}
+		// The chart objects selected on the layer; selecting on charts needs the engine, so none are.
+		public ChartObjectInfo[] SelectionInfos { get { return new ChartObjectInfo[0]; } }
+		public void ClearSelections() { }
 	}
 }

@@ -17,5 +17,16 @@ namespace SuperMap.Mapping
         internal void UnregisterThemeDrawingCallBack() { }
         internal global::SuperMap.Data.Geometry[] ThemeSymbolsToGeometrys(global::SuperMap.Data.Recordset p0) { return default; }
         public string Caption { get; set; }
+        public int OpaqueRate { get; set; } = 100;
+        // Hit testing needs the engine's geometry: nothing is hit.
+        public global::SuperMap.Mapping.Selection HitTest(global::SuperMap.Data.Point2D p0, double p1) { return null; }
+        public global::SuperMap.Data.Rectangle2D Bounds { get { return Dataset == null ? new global::SuperMap.Data.Rectangle2D() : Dataset.Bounds; } }
+        public string RepresentationField { get; set; }
+        public bool FromXML(string p0) { return false; }
+        public string ToXML() { return string.Empty; }
+        public global::SuperMap.Data.DatasetVector ThemeToDatasetVector(global::SuperMap.Data.Datasource p0, string p1) { return null; }
+        public global::SuperMap.Data.JoinItems GetJoinItems() { return DisplayFilter == null ? new global::SuperMap.Data.JoinItems() : DisplayFilter.JoinItems; }
+        // Hit testing labels needs the engine: nothing is hit and no label is found.
+        public bool HitTest(global::SuperMap.Data.Point2D p0, double p1, ref System.Collections.Generic.List<global::SuperMap.Data.GeoText> p2) { return false; }
     }
 }

@@ -59,5 +59,14 @@ namespace SuperMap.Mapping
         public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
         public string Name { get; set; }
         public Rectangle2D Bounds { get; set; }
+        // Opening a stored map needs the engine's map reader: none opens.
+        public bool Open(string p0) { return false; }
+        public double[] VisibleScales { get; set; } = new double[0];
+        public string GetLastProfilingResult() { return string.Empty; }
+        // Drawing the map to a file, picture or image dataset needs the engine's renderer: nothing is drawn.
+        public bool OutputMapToFile(string p0, global::SuperMap.Mapping.ImageType p1, int p2, global::SuperMap.Data.Rectangle2D p3, bool p4) { return false; }
+        public global::System.Drawing.Bitmap OutputMapToBitmap() { return null; }
+        public global::SuperMap.Data.DatasetImage OutputMapToDatasetImage(global::SuperMap.Data.Datasource p0, string p1, double p2, global::SuperMap.Data.Rectangle2D p3, global::SuperMap.Data.EncodeType p4) { return null; }
+        public global::SuperMap.Data.Rectangle2D CustomBounds { get; set; }
     }
 }

@@ -38,7 +38,7 @@ namespace SuperMap.Mapping
             }
             return null;
         }
-        public void Add(global::SuperMap.Data.Geometry p0, string p1) { }
+        public int Add(global::SuperMap.Data.Geometry p0, string p1) { return -1; }
         public object GetTag(int p0) { return default; }
     }
 }

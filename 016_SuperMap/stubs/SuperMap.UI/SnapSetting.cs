@@ -15,5 +15,9 @@ namespace SuperMap.UI
         public int MaxSnappedCount { get; set; }
         public int MinSnappedLength { get; set; }
         public int Tolerance { get; set; }
+        public SnapSetting() { }
+        private readonly System.Collections.Generic.Dictionary<global::SuperMap.UI.SnapMode, bool> m_modes = new System.Collections.Generic.Dictionary<global::SuperMap.UI.SnapMode, bool>();
+        // Whether snapping of the kind is on.
+        public bool this[global::SuperMap.UI.SnapMode mode] { get { bool on; return m_modes.TryGetValue(mode, out on) && on; } set { m_modes[mode] = value; } }
     }
 }

@@ -56,7 +56,10 @@ namespace SuperMap.Desktop.UI
             /// <summary>
             /// 单精度浮点数值类型
             /// </summary>
-            NT_SINGLE = 5    //单精度浮点数
+            NT_SINGLE = 5, //单精度浮点数
+            // The names part 017 reads: any number, and the double.
+            自适应 = NT_NOTNUMERIC,
+            Double = NT_DOUBLE
 
         }
 

@@ -26,7 +26,14 @@ namespace SuperMap.Desktop.UI
             NT_UINTEGER = 4,
             NT_INTEGER = 1,
             //实型
-            NT_DOUBLE = 2
+            NT_DOUBLE = 2,
+            // The names part 017 reads for the same types.
+            Int = NT_INTEGER,
+            Int32 = NT_INTEGER,
+            Integer = NT_INTEGER,
+            IntegerWithoutSign = NT_UINTEGER,
+            Double = NT_DOUBLE,
+            Float = NT_DOUBLE
         }
 
         /// <summary>
@@ -53,7 +60,12 @@ namespace SuperMap.Desktop.UI
             /// <summary>
             /// 表示输入了非法的数据类型。
             /// </summary>
-            ET_VALUETYPE_NOTMATCH = 4
+            ET_VALUETYPE_NOTMATCH = 4,
+            // The names part 017 reads for no error.
+            None = ET_NONE,
+            NONE = ET_NONE,
+            RightValue = ET_NONE,
+            Correct = ET_NONE
         }
 
         /// <summary>

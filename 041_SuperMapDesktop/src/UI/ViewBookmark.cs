@@ -21,5 +21,6 @@ namespace SuperMap.Desktop.UI
         public Image Miniature { get; set; }
 
         public DateTime BookmarkCreatedDataTime { get; set; }
+        public double Rotation { get; set; }
     }
 }

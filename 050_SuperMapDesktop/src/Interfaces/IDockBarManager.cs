@@ -10,5 +10,6 @@ namespace SuperMap.Desktop
         int Count { get; }
         IDockBar this[int index] { get; }
         event global::System.EventHandler<global::System.ComponentModel.CancelEventArgs> DockBarClosingEvent;
+        IDockBar this[global::System.Type controlType] { get; }
     }
 }

@@ -148,6 +148,7 @@ namespace Tests.P009_SuperMapDesktop
             public GeoStyle3D AssistantLineStyle3D { get; set; }
             public GeometryDrawing CurrentGeometryDrawing { get; set; }
             public DrawingTrackMode DrawingTrackMode { get; set; }
+            public ParameterInputMode ParameterInputMode { get; set; }
         }
     }
 }
