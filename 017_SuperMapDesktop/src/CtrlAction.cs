@@ -186,7 +186,7 @@ namespace SuperMap.Desktop
 			{
 				// The active form is read but not used, because the check state depends only on
 				// the global MapMeasure type.
-				Form form = Application.ActiveForm;					
+				Form form = Application.ActiveForm as Form;					
                 result = MapMeasure.MeasureType == MeasureType.Line ? CheckState.Checked : CheckState.Unchecked;
 			}
 			catch

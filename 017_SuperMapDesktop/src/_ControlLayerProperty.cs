@@ -683,17 +683,17 @@ namespace SuperMap.Desktop
         }
         #endregion
         #region 刷新datasource事件
-        private void Datasets_Renamed(object sender, DatasetRenamedEventArgs e)
+        private void Datasets_Renamed(object sender, SuperMap.Data.DatasetRenamedEventArgs e)
         {
             this.RefreshComboBoxDataset(sender, e);
         }
 
-        private void Datasets_Deleted(object sender, DatasetDeletedEventArgs e)
+        private void Datasets_Deleted(object sender, SuperMap.Data.DatasetDeletedEventArgs e)
         {
             this.RefreshComboBoxDataset(sender, e);
         }
 
-        private void Datasets_Created(object sender, DatasetCreatedEventArgs e)
+        private void Datasets_Created(object sender, SuperMap.Data.DatasetCreatedEventArgs e)
         {
             this.RefreshComboBoxDataset(sender, e);
         }
@@ -708,33 +708,33 @@ namespace SuperMap.Desktop
             {
                 // All three dataset events come here, and the argument type decides whether an
                 // item is renamed, removed or added.
-                if (e is DatasetRenamedEventArgs)
+                if (e is SuperMap.Data.DatasetRenamedEventArgs)
                 {
                     for (int i = 0; i < this.m_comboBoxDataset.Items.Count; i++)
                     {
                         ComboBoxItem cItem = this.m_comboBoxDataset.Items[i] as ComboBoxItem;
                         // Items are matched by name, so a rename changes only the item that has
                         // the old name.
-                        if (cItem.Name == (e as DatasetRenamedEventArgs).OldName)
+                        if (cItem.Name == (e as SuperMap.Data.DatasetRenamedEventArgs).OldName)
                         {
-                            cItem.Name = (e as DatasetRenamedEventArgs).NewName;
+                            cItem.Name = (e as SuperMap.Data.DatasetRenamedEventArgs).NewName;
                         }
                     }
                 }
-                else if (e is DatasetDeletedEventArgs)
+                else if (e is SuperMap.Data.DatasetDeletedEventArgs)
                 {
                     for (int i = 0; i < this.m_comboBoxDataset.Items.Count; i++)
                     {
                         ComboBoxItem cItem = this.m_comboBoxDataset.Items[i] as ComboBoxItem;
-                        if (cItem.Name == (e as DatasetDeletedEventArgs).DatasetName)
+                        if (cItem.Name == (e as SuperMap.Data.DatasetDeletedEventArgs).DatasetName)
                         {
                             this.m_comboBoxDataset.Remove(cItem.Name);
                         }
                     }
                 }
-                else if (e is DatasetCreatedEventArgs)
+                else if (e is SuperMap.Data.DatasetCreatedEventArgs)
                 {
-                    DatasetCreatedEventArgs args = e as DatasetCreatedEventArgs;
+                    SuperMap.Data.DatasetCreatedEventArgs args = e as SuperMap.Data.DatasetCreatedEventArgs;
                     Datasource datasource = (sender as Datasets).Datasource;
                     // Only a dataset created in the datasource that the combo currently lists is
                     // added; creations in other datasources are ignored.

@@ -1,4 +1,3 @@
-using Resources = SuperMap.Desktop.Properties.Resources;
 namespace SuperMap.Desktop
 {
     using System;
@@ -9,6 +8,7 @@ namespace SuperMap.Desktop
     using SuperMap.Desktop.UI;
     using SuperMap.Mapping;
     using SuperMap.UI;
+    using Resources = SuperMap.Desktop.Properties.Resources;
     /// <summary>
     /// 内嵌的图层属性容器
     /// </summary>

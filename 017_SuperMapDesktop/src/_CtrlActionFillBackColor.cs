@@ -22,7 +22,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.GlobalGeoStyleFillBackColor);
-				System.Windows.Forms.Form activeForm = Application.ActiveForm;
+				System.Windows.Forms.Form activeForm = Application.ActiveForm as System.Windows.Forms.Form;
 				IColorButton c = this.Caller as IColorButton;
 				SetEnableGeoStyle(c.Color);
 			}

@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                (this.Caller as IIntegerUpDown).Value = this.CurrentStyle.FillGradientOffsetRatioX;
+                (this.Caller as IIntegerUpDown).Value = (int)this.CurrentStyle.FillGradientOffsetRatioX;
             }
             catch
             {

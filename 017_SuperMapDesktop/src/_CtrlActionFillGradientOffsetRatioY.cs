@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                (this.Caller as IIntegerUpDown).Value = this.CurrentStyle.FillGradientOffsetRatioY;
+                (this.Caller as IIntegerUpDown).Value = (int)this.CurrentStyle.FillGradientOffsetRatioY;
             }
             catch (Exception ex)
             {

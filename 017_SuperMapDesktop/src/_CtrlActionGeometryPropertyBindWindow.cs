@@ -79,7 +79,7 @@ namespace SuperMap.Desktop
                 // Enabled only for a map window with a non-empty selection on an active layer.
                 if (Application.ActiveForm is SuperMap.Desktop.IFormMap)
                 {
-                    List<SuperMap.Mapping.Layer> selectableLayers = (Application.ActiveForm as IFormMap).ActiveLayers;
+                    List<SuperMap.Mapping.Layer> selectableLayers = new List<SuperMap.Mapping.Layer>((Application.ActiveForm as IFormMap).ActiveLayers);
                     foreach (Layer layer in selectableLayers)
                     {
                         if (layer.Selection != null && layer.Selection.Count > 0)

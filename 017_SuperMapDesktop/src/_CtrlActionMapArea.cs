@@ -20,7 +20,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun((FunctionID)332549);
-                MapMeasure.BeginMeasure(SuperMap.UI.MeasureType.Area);
+                MapMeasure.BeginMeasure(MeasureType.Area);
             }
             catch (Exception ex)
             {
@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
                 IForm activeForm = Application.ActiveForm;
                 // Checked only while the measure mode is Area, so the button tracks the shared
                 // measure state.
-                if (MapMeasure.MeasureType == SuperMap.UI.MeasureType.Area)
+                if (MapMeasure.MeasureType == MeasureType.Area)
                 {
                     cs = CheckState.Checked;
                 }

@@ -109,7 +109,7 @@ namespace SuperMap.Desktop
 					SuperMap.UI.WorkspaceControl ws = Desktop.UI.CommonToolkit.GetWorkspaceManager();
 					for (int i = 0; i < ws.WorkspaceTree.SelectedNodes.Length; i++)
 					{
-						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == NodeType.MapNode)
+						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Map)
 						{
 							string mapName = ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).GetData()).ToString();
 							map = GetMapByName(mapName);
@@ -191,7 +191,7 @@ namespace SuperMap.Desktop
 					SuperMap.UI.WorkspaceControl ws = Desktop.UI.CommonToolkit.GetWorkspaceManager();
 					for (int i = 0; i < ws.WorkspaceTree.SelectedNodes.Length; i++)
 					{
-						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == NodeType.MapNode)
+						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Map)
 						{
 							enable = true;
 							break;

@@ -22,7 +22,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.WorkspaceTreeSaveAs);
 
-                MainForm mainForm = Application.ActiveApplication.MainForm;
+                IFormMain mainForm = Application.ActiveApplication.MainForm;
                 WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 WorkspaceTreeNodeBase selectedNode = workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase;
                 SuperMap.Data.Maps mapDataset = Application.ActiveApplication.Workspace.Maps;

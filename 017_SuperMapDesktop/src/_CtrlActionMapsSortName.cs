@@ -53,7 +53,7 @@ namespace SuperMap.Desktop
 				{
 					// The maps node must be the first selected node; with nothing selected the
 					// index throws, the empty catch swallows it and the command stays disabled.
-					enable = (((WorkspaceTreeNodeBase)workspaceManager.SelectedNodes[0]).NodeType == NodeType.MapsNode);
+					enable = (((WorkspaceTreeNodeBase)workspaceManager.SelectedNodes[0]).NodeType == WorkspaceTreeNodeDataType.Maps);
 				}
 			}
 			catch

@@ -36,12 +36,12 @@ namespace SuperMap.Desktop
         {
             if (m_target == null)
             {
-                return Delegate.CreateDelegate(typeof(T), m_method) as T;
+                return System.Delegate.CreateDelegate(typeof(T), m_method) as T;
             }
             object target = m_target.Target;
             if (target != null)
             {
-                return Delegate.CreateDelegate(typeof(T), target, m_method) as T;
+                return System.Delegate.CreateDelegate(typeof(T), target, m_method) as T;
             }
             if (RemoveDelegateCode != null && m_delegate != null)
             {
@@ -59,5 +59,6 @@ namespace SuperMap.Desktop
             }
             return weak.m_delegate;
         }
+        public T Delegate { get { return GetDelegate(); } }
     }
 }

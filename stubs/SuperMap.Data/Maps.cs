@@ -20,5 +20,7 @@ namespace SuperMap.Data
         public bool SetMapXML(string name, string xml) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_xmls[i] = xml; return true; }
         public string GetMapXML(string name) { return GetXML(name); }
         public bool Rename(string oldName, string newName) { int i = m_names.IndexOf(oldName); if (i < 0 || m_names.Contains(newName)) { return false; } m_names[i] = newName; if (Renamed != null) { Renamed(this, new MapRenamedEventArgs(oldName, newName)); } return true; }
+        public System.Collections.IEnumerator GetEnumerator() { return m_names.GetEnumerator(); }
+        public int Add(string name, string xml, WorkspaceVersion version) { return Add(name, xml); }
     }
 }

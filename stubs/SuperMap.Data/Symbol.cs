@@ -13,5 +13,8 @@ namespace SuperMap.Data
         public bool SetID(int id, bool updateReferences) { ID = id; return true; }
         // Drawing a symbol needs the engine: the stand-in draws nothing.
         public bool Draw(global::System.Drawing.Bitmap bitmap, Geometry geometry) { return false; }
+        // Drawing a symbol needs the engine's renderer: nothing is drawn.
+        public bool Draw(global::System.Drawing.Graphics graphics, Point2Ds points, GeoStyle style) { return false; }
+        public bool Draw(global::System.Drawing.Bitmap bitmap, Point2Ds points, GeoStyle style) { return false; }
     }
 }

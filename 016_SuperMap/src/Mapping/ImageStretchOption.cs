@@ -162,7 +162,7 @@ namespace SuperMap.Mapping
         /// 获取或设置拉伸类型。
         /// </para>
         /// </summary>
-        public ImageStretchType StretchType
+        public unsafe ImageStretchType StretchType
         {
             get
             {
@@ -179,6 +179,14 @@ namespace SuperMap.Mapping
                     }
                 }
                 return m_ImageStretchType;
+            }
+            set
+            {
+                if (m_layer != null && m_layer.ugcHandle == null)
+                {
+                    throw new System.ObjectDisposedException("ImageStretchOption", RS.GetString(RS.HasDisposed));
+                }
+                m_ImageStretchType = value;
             }
         }
 

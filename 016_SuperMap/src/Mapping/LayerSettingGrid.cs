@@ -279,6 +279,14 @@ namespace SuperMap.Mapping
                 }
                 throw new ObjectDisposedException("LayerSettingGrid", RS.GetString(RS.HasDisposed));
             }
+            set
+            {
+                if (this.m_clrDict == null || this.m_clrDict.ugcHandle == null)
+                {
+                    throw new ObjectDisposedException("LayerSettingGrid", RS.GetString(RS.HasDisposed));
+                }
+                this.m_clrDict = value;
+            }
         }
 
         /// <summary>
@@ -333,6 +341,14 @@ namespace SuperMap.Mapping
                     return this.m_colors;
                 }
                 throw new ObjectDisposedException("LayerSettingGrid", RS.GetString(RS.HasDisposed));
+            }
+            set
+            {
+                if (this.m_colors == null || this.m_colors.ugcHandle == null)
+                {
+                    throw new ObjectDisposedException("LayerSettingGrid", RS.GetString(RS.HasDisposed));
+                }
+                this.m_colors = value;
             }
         }
 

@@ -104,8 +104,8 @@ namespace SuperMap.Desktop.UI
                     // NumericUpDown default applies, and the angle box allows 0 to 360.
                     this.m_numerivUpDownOpaqueRate.Value = geoStyle.FillOpaqueRate;
                     this.m_NumericUpDownOffsetAngle.Value = System.Convert.ToDecimal(geoStyle.FillGradientAngle);
-                    this.m_numericUpDownXOffset.Value = geoStyle.FillGradientOffsetRatioX;
-                    this.m_numericUpDownYOffset.Value = geoStyle.FillGradientOffsetRatioY;
+                    this.m_numericUpDownXOffset.Value = (decimal)geoStyle.FillGradientOffsetRatioX;
+                    this.m_numericUpDownYOffset.Value = (decimal)geoStyle.FillGradientOffsetRatioY;
                     if (geoStyle.FillGradientMode == FillGradientMode.None)
                     {
                         // Setting Checked fires m_fillGradientCheck_CheckedChanged, which writes

@@ -13,5 +13,7 @@ namespace SuperMap.Desktop
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
         void Clear();
         void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
+        global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
+        void Add(global::SuperMap.Desktop.IComboBoxItem item);
     }
 }

@@ -13,5 +13,7 @@ namespace SuperMap.Desktop
         event ActiveLayersChangingEventHandler ActiveLayersChanging;
         event EventHandler ActiveLayersChanged;
         IGeometryDrawingManager GeometryDrawingManager { get; }
+        bool Save();
+        event SavingEventHandler Saving;
     }
 }

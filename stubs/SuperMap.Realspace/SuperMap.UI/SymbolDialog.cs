@@ -20,5 +20,6 @@ namespace SuperMap.UI
         public global::System.Windows.Forms.DialogResult ShowDialog() { return global::System.Windows.Forms.DialogResult.Cancel; }
         public static bool UsingDefaultSize { get; set; }
         public static bool UsingDefaultColor { get; set; }
+        public global::System.Windows.Forms.DialogResult ShowDialog(global::System.Windows.Forms.IWin32Window owner) { return ShowDialog(); }
     }
 }

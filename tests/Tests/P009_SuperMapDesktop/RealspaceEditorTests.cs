@@ -132,6 +132,8 @@ namespace Tests.P009_SuperMapDesktop
             public SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
             public event ActiveLayersChangingEventHandler ActiveLayersChanging;
             public event EventHandler ActiveLayersChanged;
+            public bool Save() { return true; }
+            public event SavingEventHandler Saving;
         }
 
         private sealed class SceneWindow : Window, IFormScene
