@@ -3612,7 +3612,7 @@ namespace SuperMap.Desktop
                     // datasets, the 2nd at 50 % gives ((2 - 1) * 100 + 50) / 4 = 37. The division
                     // is integer division when Percent is an int, and m_totalCount must be
                     // non-zero, which holds because DoBuildPyramid sets it before any step fires.
-                    this.m_progressForm.UpdateProgress(MapViewResources.String_Text_BuildPyramid, e.Message, e.Percent, string.Format(MapViewResources.String_Message_BuildingDatasetPyramid, dataName), ((m_currentNum - 1) * 100 + e.Percent) / m_totalCount, e.RemainTime);
+                    this.m_progressForm.UpdateProgress(MapViewResources.String_Text_BuildPyramid, e.Message, e.Percent, string.Format(MapViewResources.String_Message_BuildingDatasetPyramid, dataName), ((m_currentNum - 1) * 100 + e.Percent) / m_totalCount, TimeSpan.FromSeconds(e.RemainTime));
                 }
                 // Cancelling the current build also sets m_cancelProgress, so the DoBuildPyramid
                 // loop skips every remaining dataset rather than only this one. With no progress

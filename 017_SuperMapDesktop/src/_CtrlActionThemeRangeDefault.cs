@@ -151,7 +151,7 @@ namespace SuperMap.Desktop
             {
                 JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(layer);
                 Dictionary<string, string> joinFieldPair = null;
-                recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(layer.Dataset as DatasetVector, false, joinItems, ref joinFieldPair);
+                recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(layer.Dataset as DatasetVector, false, joinItems, out joinFieldPair);
                 
                 string field = GetDefaultField(recordset);
                 

@@ -628,7 +628,7 @@ namespace SuperMap.Desktop
             {
                 if (this.m_progressForm != null)
                 {
-                    this.m_progressForm.UpdateProgress(this.Text, e.Message, e.Percent, e.RemainTime);
+                    this.m_progressForm.UpdateProgress(this.Text, e.Message, e.Percent, TimeSpan.FromSeconds(e.RemainTime));
                 }
                 // The export is cancelled when the user cancels or when no progress form exists to
                 // report to.

@@ -727,7 +727,7 @@ namespace SuperMap.Desktop
 						list.Add(FieldType.Single);
 						SuperMap.Data.JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
 						List<string> list2 = null;
-						recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as SuperMap.Data.DatasetVector, false, joinItems, ref list2);
+						recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as SuperMap.Data.DatasetVector, false, joinItems, out list2);
 						SQLExpressionForm sQLExpressionForm = new SQLExpressionForm(recordset, list, list2);
 						sQLExpressionForm.SQLSentence = text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)

@@ -254,7 +254,7 @@ namespace SuperMap.Desktop
                         allowedFieldTypes.Add(FieldType.WText);
                         JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
                         List<string> joinFieldNames = null;
-                        recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as DatasetVector, false, joinItems, ref joinFieldNames);
+                        recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as DatasetVector, false, joinItems, out joinFieldNames);
                         SQLExpressionForm form = new SQLExpressionForm(recordset, allowedFieldTypes, joinFieldNames);
                         form.SQLSentence = str;
                         if (form.ShowDialog() == DialogResult.OK)

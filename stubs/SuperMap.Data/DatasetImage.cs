@@ -11,5 +11,8 @@ namespace SuperMap.Data
         public bool BuildPyramid() { return false; }
         public int Width { get; set; }
         public int Height { get; set; }
+        private readonly System.Collections.Generic.List<string> m_bandNames = new System.Collections.Generic.List<string>();
+        // The name of the band at the index.
+        public string this[int index] { get { return index < m_bandNames.Count ? m_bandNames[index] : string.Empty; } }
     }
 }

@@ -42,5 +42,6 @@ namespace SuperMap.Data
         // Spatial queries need the engine's index: the records found are none.
         public Recordset Query(Geometry p0, double p1, CursorType p2) { return new Recordset { Dataset = this }; }
         public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset { Dataset = this }; }
+        public Recordset GetJoinRecordset(bool p0, JoinItems p1, out System.Collections.Generic.List<string> p2) { p2 = new System.Collections.Generic.List<string>(); return null; }
     }
 }

@@ -32,5 +32,7 @@ namespace SuperMap.Data
                 return length;
             }
         }
+        // Turns the line around: its parts in the other order, each part's points reversed.
+        public void Reverse() { m_parts.Reverse(); foreach (Point2Ds part in m_parts) { Point2D[] points = part.ToArray(); global::System.Array.Reverse(points); part.Clear(); foreach (Point2D point in points) { part.Add(point); } } }
     }
 }

@@ -45,5 +45,7 @@ namespace SuperMap.Data
         public bool IsEmpty { get { return RecordCount == 0; } }
         // Statistics over the records need the engine: the stand-in gives 0.
         public double Statistic(string p0, StatisticMode p1) { return 0; }
+        // Writing field values needs the engine's records: nothing is written.
+        public bool SetValues(System.Collections.Generic.Dictionary<string, object> p0) { return false; }
     }
 }

@@ -103,5 +103,7 @@ namespace SuperMap.UI
                 args.ContextMenuStrip.Show(this, e.Location);
             }
         }
+        // Refreshes the node, and its child nodes too when asked.
+        public void RefreshNode(TreeNode node, bool includeChildren) { RefreshNode(node); if (includeChildren) { foreach (TreeNode child in node.Nodes) { RefreshNode(child, true); } } }
     }
 }

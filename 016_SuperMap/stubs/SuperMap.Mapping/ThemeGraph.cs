@@ -24,7 +24,7 @@ namespace SuperMap.Mapping
         internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGraph p0, global::System.EventArgs p1) { }
         public ThemeGraph() { }
         public ThemeGraph(global::SuperMap.Mapping.ThemeGraph p0) { }
-        public bool Add(global::SuperMap.Mapping.ThemeGraphItem p0) { return false; }
+        public int Add(global::SuperMap.Mapping.ThemeGraphItem p0) { return -1; }
         public bool Insert(int p0, global::SuperMap.Mapping.ThemeGraphItem p1) { return false; }
         // The extremes of the item expressions need the engine: none is found.
         public bool CalculateExtremum(global::SuperMap.Data.Dataset p0, global::SuperMap.Data.JoinItems p1) { return false; }

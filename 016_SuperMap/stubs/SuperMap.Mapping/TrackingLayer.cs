@@ -40,5 +40,7 @@ namespace SuperMap.Mapping
         }
         public int Add(global::SuperMap.Data.Geometry p0, string p1) { return -1; }
         public object GetTag(int p0) { return default; }
+        // Removing by tag needs the engine's tracking layer: nothing is removed.
+        public bool Remove(string tag) { return false; }
     }
 }
