@@ -73,7 +73,7 @@ namespace SuperMap.Desktop
 				this.m_styleTemplatePickerDropDown.Resources = resources;
 				// Symbol type and template folder both follow m_geometryType, so a subclass must
 				// set it before the picker opens.
-				SymbolType symbolType = _ControlRegularStyleTemplate.GetSymbolType(this.m_geometryType);
+				var symbolType = _ControlRegularStyleTemplate.GetSymbolType(this.m_geometryType);
 				this.m_styleTemplatePickerDropDown.SymbolType = symbolType;
 				string symbolPath = CommonToolkit.PathWrap.GetTemplateFilePathRoot(this.m_geometryType);
 				this.m_styleTemplatePickerDropDown.StyleTemplatePath = symbolPath;

@@ -137,5 +137,7 @@ namespace SuperMap.Desktop
 				base.TabPage.Controls.Add(value);
 			}
 		}
+		// Always Rectangle.Empty, as for the other backstage tabs.
+		public System.Drawing.Rectangle DesktopBounds { get { return System.Drawing.Rectangle.Empty; } }
 	}
 }

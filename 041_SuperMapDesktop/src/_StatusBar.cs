@@ -263,5 +263,7 @@ namespace SuperMap.Desktop
 		}
 
 		#endregion
+		// The status bar is no single control on screen: always Rectangle.Empty.
+		public System.Drawing.Rectangle DesktopBounds { get { return System.Drawing.Rectangle.Empty; } }
 	}
 }

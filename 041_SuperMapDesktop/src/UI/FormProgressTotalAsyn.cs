@@ -35,6 +35,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         public void UpdateProgress(string title, string message, int percent, string totalMessage, int totalPercent, TimeSpan remainTime)
         {
+            this.RaiseCancelBuilding();
             this.UpdateProgress(title, message, percent, remainTime);
             if (this.InvokeRequired)
             {
@@ -48,6 +49,25 @@ namespace SuperMap.Desktop.UI
         {
             this.m_labelTotalMessage.Text = totalMessage;
             this.m_progressBarTotal.Value = totalPercent > 100 ? 100 : totalPercent;
+        }
+
+        /// <summary>
+        /// Raised once, at the first progress update after the user asked to cancel, so the work
+        /// can stop between its steps.
+        /// </summary>
+        public event EventHandler<System.ComponentModel.CancelEventArgs> CancelBuilding;
+        private bool m_cancelBuildingRaised;
+
+        private void RaiseCancelBuilding()
+        {
+            if (this.IsCancel && !this.m_cancelBuildingRaised)
+            {
+                this.m_cancelBuildingRaised = true;
+                if (this.CancelBuilding != null)
+                {
+                    this.CancelBuilding(this, new System.ComponentModel.CancelEventArgs(true));
+                }
+            }
         }
     }
 }
