@@ -234,8 +234,10 @@ namespace SuperMap.Desktop
         /// 默认输入方式：鼠标在窗口中取点
         /// </summary>
         Default,
-        Normal,
-        ParameterEdit
+        Normal = 1 << 3,
+        ParameterEdit = 1 << 4,
+        Coordinate = 1 << 5,
+        Text = 1 << 6
     }
 
     /// <summary>

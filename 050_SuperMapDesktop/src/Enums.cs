@@ -226,7 +226,9 @@ namespace SuperMap.Desktop
         Dimension3D,
         Screen,
         Geo3D,
-        MultiplePoints3D
+        MultiplePoints3D,
+        LongLat,
+        PlaneXY
     }
 
     public enum DrawingParameterType
@@ -275,6 +277,14 @@ namespace SuperMap.Desktop
         LeftAngle,
         TopRightAngle,
         // The names part 041's drawing parameter controls read.
+        ArcRadius,
+        ExceptLastStepAngleByVirtualForm,
+        ExtendBySpareGeometry,
+        FixedRectangle,
+        InputAssistant2,
+        Normal,
+        OffsetLastTwoStepLengthByVirtualPoint,
+        Rectangle,
         MapPoint = Coordinate,
         LineLengthAngle = LengthAngle,
         LineLength = Length,
@@ -288,7 +298,9 @@ namespace SuperMap.Desktop
     {
         Edit = 0,
         Track,
-        Free
+        Free,
+        Distributed,
+        TrackPoints
     }
 
     /// <summary>

@@ -10,5 +10,7 @@ namespace SuperMap.Realspace
         FixedHeight,
         IgnoreTerrain,
         TerrainAndModel,
+        AccurateHeight,
+        QuickHeight
     }
 }

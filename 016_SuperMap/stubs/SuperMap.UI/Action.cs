@@ -109,6 +109,8 @@ namespace SuperMap.UI
         SelectByRectangle,
         SelectSubCircle,
         SelectTrack,
-        TextEdit
+        TextEdit,
+        SetClipRegion,
+        Zoom
     }
 }

@@ -14,6 +14,7 @@ namespace SuperMap.UI
         View,
         EditTrackingLayer,
         NullMode,
-        Pan
+        Pan,
+        MapAndLegend
     }
 }

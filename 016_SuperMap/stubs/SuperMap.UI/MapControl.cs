@@ -57,5 +57,8 @@ namespace SuperMap.UI
         public int SelectionPixelTolerance { get; set; }
         public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point point) { return Map.PixelToMap(point); }
         public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
+        // Undoing and redoing edits needs the engine's edit history: nothing is undone.
+        public bool Undo() { return false; }
+        public bool Redo() { return false; }
     }
 }
