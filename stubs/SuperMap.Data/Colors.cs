@@ -16,9 +16,25 @@ namespace SuperMap.Data
         public global::System.Drawing.Color this[int index] { get { return m_colors[index]; } set { m_colors[index] = value; } }
         public void AddRange(global::System.Drawing.Color[] colors) { if (colors != null) { m_colors.AddRange(colors); } }
         public void Add(global::System.Drawing.Color color) { m_colors.Add(color); }
-        // Evenly spaced colours running through the key colours.
-        public static global::SuperMap.Data.Colors MakeGradient(int count, global::System.Drawing.Color[] keyColors) { global::SuperMap.Data.Colors result = new global::SuperMap.Data.Colors(); if (keyColors == null || keyColors.Length == 0) { return result; } for (int i = 0; i < count; i++) { double t = count == 1 ? 0 : (double)i * (keyColors.Length - 1) / (count - 1); int k = Math.Min((int)t, keyColors.Length - 1); int n = Math.Min(k + 1, keyColors.Length - 1); double f = t - k; global::System.Drawing.Color a = keyColors[k], b = keyColors[n]; result.Add(global::System.Drawing.Color.FromArgb((int)(a.A + (b.A - a.A) * f), (int)(a.R + (b.R - a.R) * f), (int)(a.G + (b.G - a.G) * f), (int)(a.B + (b.B - a.B) * f))); } return result; }
         // Evenly spaced colours through the key colours of the gradient kind, reversed when asked.
         public static global::SuperMap.Data.Colors MakeGradient(int count, ColorGradientType type, bool reverse) { global::System.Drawing.Color[] keys; switch (type) { case ColorGradientType.Rainbow: keys = new global::System.Drawing.Color[] { global::System.Drawing.Color.Red, global::System.Drawing.Color.Orange, global::System.Drawing.Color.Yellow, global::System.Drawing.Color.Green, global::System.Drawing.Color.Blue, global::System.Drawing.Color.Indigo, global::System.Drawing.Color.Violet }; break; case ColorGradientType.YellowRed: keys = new global::System.Drawing.Color[] { global::System.Drawing.Color.Yellow, global::System.Drawing.Color.Red }; break; case ColorGradientType.GreenWhite: keys = new global::System.Drawing.Color[] { global::System.Drawing.Color.Green, global::System.Drawing.Color.White }; break; case ColorGradientType.Terrain: keys = new global::System.Drawing.Color[] { global::System.Drawing.Color.DarkGreen, global::System.Drawing.Color.Khaki, global::System.Drawing.Color.SaddleBrown, global::System.Drawing.Color.White }; break; default: keys = new global::System.Drawing.Color[] { global::System.Drawing.Color.Black, global::System.Drawing.Color.White }; break; } if (reverse) { global::System.Array.Reverse(keys); } return MakeGradient(count, keys); }
+        // Count colours running evenly through the key colours, from the first to the last.
+        public static Colors MakeGradient(int count, global::System.Drawing.Color[] gradientColors)
+        {
+            Colors colors = new Colors();
+            if (count <= 0 || gradientColors == null || gradientColors.Length == 0) return colors;
+            for (int i = 0; i < count; i++)
+            {
+                double position = count == 1 ? 0 : (double)i * (gradientColors.Length - 1) / (count - 1);
+                int index = Math.Min((int)position, gradientColors.Length - 1);
+                global::System.Drawing.Color from = gradientColors[index];
+                global::System.Drawing.Color to = gradientColors[Math.Min(index + 1, gradientColors.Length - 1)];
+                double t = position - index;
+                colors.m_colors.Add(global::System.Drawing.Color.FromArgb(
+                    (int)Math.Round(from.A + (to.A - from.A) * t), (int)Math.Round(from.R + (to.R - from.R) * t),
+                    (int)Math.Round(from.G + (to.G - from.G) * t), (int)Math.Round(from.B + (to.B - from.B) * t)));
+            }
+            return colors;
+        }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class CoordSysTransParameter
+    public class CoordSysTransParameter : IDisposable
     {
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }

@@ -29,7 +29,7 @@ namespace SuperMap.Data
         public bool UpdateField(int p0, object p1, string p2) { return default; }
         public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }
         // Without a native table a dataset holds no records: the recordset answered is empty and at its end; batch edits change nothing.
-        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset { Dataset = this, IsEOF = true, Batch = new BatchEditor() }; }
+        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset { Dataset = this, IsEOF = true, Batch = new Recordset.BatchEditor() }; }
         private readonly Tolerance m_tolerance = new Tolerance();
         public Tolerance Tolerance { get { return m_tolerance; } }
         public event DatasetClosingEventHandler Closing;
@@ -43,5 +43,6 @@ namespace SuperMap.Data
         public Recordset Query(Geometry p0, double p1, CursorType p2) { return new Recordset { Dataset = this }; }
         public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset { Dataset = this }; }
         public Recordset GetJoinRecordset(bool p0, JoinItems p1, out System.Collections.Generic.List<string> p2) { p2 = new System.Collections.Generic.List<string>(); return null; }
+        public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Recordset : IDisposable
+    public partial class Recordset : IDisposable
     {
         public int RecordCount { get { return 0; } }
         // Without a native dataset behind it the recordset holds no records: every move and edit fails.
@@ -26,7 +26,7 @@ namespace SuperMap.Data
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
         public bool SeekID(int p0) { return false; }
-        public void SetFieldValue(int p0, object p1) { }
+        public bool SetFieldValue(int p0, object p1) { return false; }
         public void Delete() { }
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
         public int GetID() { return default; }
@@ -45,7 +45,6 @@ namespace SuperMap.Data
         public bool IsEmpty { get { return RecordCount == 0; } }
         // Statistics over the records need the engine: the stand-in gives 0.
         public double Statistic(string p0, StatisticMode p1) { return 0; }
-        // Writing field values needs the engine's records: nothing is written.
-        public bool SetValues(System.Collections.Generic.Dictionary<string, object> p0) { return false; }
+        public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
     }
 }

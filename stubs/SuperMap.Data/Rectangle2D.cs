@@ -22,6 +22,11 @@ namespace SuperMap.Data
         {
             return Left <= other.Right && other.Left <= Right && Bottom <= other.Top && other.Bottom <= Top;
         }
+        // Points on an edge count as inside.
+        public bool Contains(Point2D point)
+        {
+            return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top;
+        }
         public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) { }
         public static global::SuperMap.Data.Rectangle2D Empty { get; set; }
         public double Width { get; set; }
@@ -32,9 +37,8 @@ namespace SuperMap.Data
         public bool IsEmpty { get { return Right <= Left || Top <= Bottom; } }
         // Shrinks this rectangle to its overlap with the other; an empty one when they do not meet.
         public void Intersect(Rectangle2D other) { double l = Math.Max(Left, other.Left), r = Math.Min(Right, other.Right), b = Math.Max(Bottom, other.Bottom), t = Math.Min(Top, other.Top); if (l > r || b > t) { Left = Right = Bottom = Top = 0; } else { Left = l; Right = r; Bottom = b; Top = t; } }
-        public Rectangle2D(Point2D leftBottom, Point2D rightTop) : this(Math.Min(leftBottom.X, rightTop.X), Math.Min(leftBottom.Y, rightTop.Y), Math.Max(leftBottom.X, rightTop.X), Math.Max(leftBottom.Y, rightTop.Y)) { }
-        // Points on the edges count as inside.
-        public bool Contains(Point2D point) { return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top; }
+        // Two opposite corners, in either order.
+        public Rectangle2D(Point2D p0, Point2D p1) : this(Math.Min(p0.X, p1.X), Math.Min(p0.Y, p1.Y), Math.Max(p0.X, p1.X), Math.Max(p0.Y, p1.Y)) { }
         public static bool operator ==(Rectangle2D a, Rectangle2D b) { return a.Left == b.Left && a.Bottom == b.Bottom && a.Right == b.Right && a.Top == b.Top; }
         public static bool operator !=(Rectangle2D a, Rectangle2D b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Rectangle2D && this == (Rectangle2D)obj; }

@@ -8,5 +8,7 @@ namespace SuperMap.Mapping
     {
         internal void DisposeUnmanagedObject() { }
         public LabelMatrixImageCell() { }
+        // The field that holds each label's image path.
+        public string PathField { get; set; }
     }
 }

@@ -68,5 +68,7 @@ namespace SuperMap.Mapping
         public global::System.Drawing.Bitmap OutputMapToBitmap() { return null; }
         public global::SuperMap.Data.DatasetImage OutputMapToDatasetImage(global::SuperMap.Data.Datasource p0, string p1, double p2, global::SuperMap.Data.Rectangle2D p3, global::SuperMap.Data.EncodeType p4) { return null; }
         public global::SuperMap.Data.Rectangle2D CustomBounds { get; set; }
+        // The wrapper over the native map's resources: the native stand-in keeps none, so it holds no symbol libraries.
+        private global::SuperMap.Data.Resources CreateResourcesWrapper() { return new global::SuperMap.Data.Resources(); }
     }
 }

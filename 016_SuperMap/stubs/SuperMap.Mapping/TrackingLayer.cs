@@ -40,7 +40,11 @@ namespace SuperMap.Mapping
         }
         public int Add(global::SuperMap.Data.Geometry p0, string p1) { return -1; }
         public object GetTag(int p0) { return default; }
-        // Removing by tag needs the engine's tracking layer: nothing is removed.
-        public bool Remove(string tag) { return false; }
+        // Removes the first object with the tag; a tag that is not found gives false.
+        public bool Remove(string tag)
+        {
+            int index = IndexOf(tag);
+            return index >= 0 && Remove(index);
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace SuperMap.UI
         public int MaxSnappedCount { get; set; }
         public int MinSnappedLength { get; set; }
         public int Tolerance { get; set; }
+        // Snap settings of no map control, as the designer makes them.
         public SnapSetting() { }
         private readonly System.Collections.Generic.Dictionary<global::SuperMap.UI.SnapMode, bool> m_modes = new System.Collections.Generic.Dictionary<global::SuperMap.UI.SnapMode, bool>();
         // Whether snapping of the kind is on.

@@ -4,9 +4,9 @@ using System.Drawing;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// 颜色按钮: a ribbon or menu item that holds the colour the user picked.
+    /// A ribbon or status bar button that holds a colour the user picks; its action reads the colour.
     /// </summary>
-    public interface IColorButton : IBaseItem
+    public interface IColorButton
     {
         Color Color { get; set; }
     }

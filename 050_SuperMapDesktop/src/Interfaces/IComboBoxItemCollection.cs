@@ -12,8 +12,9 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IComboBoxItem this[string name] { get; }
         void Remove(global::SuperMap.Desktop.IComboBoxItem item);
         void Clear();
-        void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
-        global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
         void Add(global::SuperMap.Desktop.IComboBoxItem item);
+        global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
+        void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
+        void RemoveAt(int index);
     }
 }

@@ -2824,5 +2824,10 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_themeUniqueMaxCount", resourceCulture); }
         }
+
+        internal static string String_Customize_Title
+        {
+            get { return ResourceManager.GetString("String_Customize_Title", resourceCulture); }
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace SuperMap.UI
         public global::System.Windows.Forms.DialogResult ShowDialog() { return global::System.Windows.Forms.DialogResult.Cancel; }
         public static bool UsingDefaultSize { get; set; }
         public static bool UsingDefaultColor { get; set; }
+        // The engine's symbol dialog is not rebuilt: shown over an owner, the stand-in shows nothing either and reports a cancel.
         public global::System.Windows.Forms.DialogResult ShowDialog(global::System.Windows.Forms.IWin32Window owner) { return ShowDialog(); }
     }
 }

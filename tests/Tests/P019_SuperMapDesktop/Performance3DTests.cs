@@ -26,6 +26,10 @@ namespace Tests.P019_SuperMapDesktop
         public event System.EventHandler Loaded { add { } remove { } }
         public IContextMenuManager ContextMenuManager { get { return null; } }
         public int Count { get { return m_forms.Count; } set { } }
+        public bool NeedSave { get; set; }
+        public bool Actived { get; set; }
+        public bool FullScreen { get; set; }
+        public IStatusBar StatusBar { get { return null; } }
         public IForm this[int index] { get { return m_forms[index]; } }
         public new IForm ActiveForm { get; set; }
         public bool SaveAll(bool p0) { return true; }
@@ -46,7 +50,7 @@ namespace Tests.P019_SuperMapDesktop
         public IGeometryDrawingManager GeometryDrawingManager { get { return null; } }
         public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
         public System.EventHandler ActiveLayer3DsChanged { get; set; }
-        public object ActiveLayer3Ds { get; set; }
+        public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
         public bool NeedSave { get; set; }
         public bool Actived { get; set; }
         public bool FullScreen { get; set; }
