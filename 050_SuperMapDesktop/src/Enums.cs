@@ -277,21 +277,22 @@ namespace SuperMap.Desktop
         LeftAngle,
         TopRightAngle,
         // The names part 041's drawing parameter controls read.
-        ArcRadius,
-        ExceptLastStepAngleByVirtualForm,
-        ExtendBySpareGeometry,
-        FixedRectangle,
-        InputAssistant2,
-        Normal,
-        OffsetLastTwoStepLengthByVirtualPoint,
-        Rectangle,
         MapPoint = Coordinate,
         LineLengthAngle = LengthAngle,
         LineLength = Length,
         LineAngle = Angle,
         RectWidthHeight = WidthHeight,
         RectOffSet = Offset,
-        Message
+        Message,
+        // The inputs part 031's map drawing manager asks for.
+        ArcRadius = 200,
+        ExceptLastStepAngleByVirtualForm = 201,
+        ExtendBySpareGeometry = 202,
+        FixedRectangle = 203,
+        InputAssistant2 = 204,
+        Normal = 205,
+        OffsetLastTwoStepLengthByVirtualPoint = 206,
+        Rectangle = 207
     }
 
     public enum DrawingTrackMode

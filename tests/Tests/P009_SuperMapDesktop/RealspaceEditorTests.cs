@@ -109,6 +109,10 @@ namespace Tests.P009_SuperMapDesktop
             public IRibbonManager RibbonManager { get { return null; } }
             public IContextMenuManager ContextMenuManager { get { return null; } }
             public int Count { get { return 1; } set { } }
+            public bool NeedSave { get; set; }
+            public bool Actived { get; set; }
+            public bool FullScreen { get; set; }
+            public IStatusBar StatusBar { get { return null; } }
             public IForm this[int index] { get { return m_form; } }
             public IForm ActiveForm { get { return m_form; } set { } }
             public bool SaveAll(bool p0) { return true; }
@@ -129,7 +133,7 @@ namespace Tests.P009_SuperMapDesktop
         private sealed class MapWindow : Window, IFormMap
         {
             public DesktopMapControl MapControl { get; set; }
-            public SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
+            public global::SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
             public event ActiveLayersChangingEventHandler ActiveLayersChanging;
             public event EventHandler ActiveLayersChanged;
             public bool Save() { return true; }
@@ -141,7 +145,7 @@ namespace Tests.P009_SuperMapDesktop
             public SceneControl SceneControl { get; set; }
             public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
             public EventHandler ActiveLayer3DsChanged { get; set; }
-            public object ActiveLayer3Ds { get; set; }
+            public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
         }
 
         private sealed class DrawingManager : IGeometryDrawingManager
