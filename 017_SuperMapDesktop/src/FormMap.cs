@@ -11,15 +11,16 @@ using System.Xml;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using Action = SuperMap.UI.Action;
 using Application = SuperMap.Desktop.Application;
 using GeoText = SuperMap.Data.GeoText;
-using Resources = SuperMap.Data.Resources;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SelectionMode = SuperMap.UI.SelectionMode;
+using ColorDropDown = SuperMap.UI.ColorDropDown;
+using EditType = SuperMap.Data.EditType;
 
 namespace SuperMap.Desktop
 {
@@ -2026,8 +2027,8 @@ namespace SuperMap.Desktop
                 {
                     // Workspace tree drags are accepted when they carry any dataset kind or a
                     // local load.
-                    if ((fileDataTable.DataType & WorkspaceDragDataType.AllDataset) != WorkspaceDragDataType.Unknown ||
-                        fileDataTable.DataType == WorkspaceDragDataType.LocalLoad)
+                    if ((fileDataTable.DataType & WorkspaceTreeNodeDataType.AllDataset) != WorkspaceTreeNodeDataType.Unknown ||
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.LocalLoad)
                     {
                         e.Effect = DragDropEffects.Move;
                     }
@@ -2122,7 +2123,7 @@ namespace SuperMap.Desktop
                 // Dragged datasets are added through the ribbon's add-to-current-map action. The
                 // window is activated first so that this window counts as the current map.
                 if (fileDataTable != null &&
-                    (fileDataTable.DataType & WorkspaceDragDataType.AllDataset) != WorkspaceDragDataType.Unknown)
+                    (fileDataTable.DataType & WorkspaceTreeNodeDataType.AllDataset) != WorkspaceTreeNodeDataType.Unknown)
                 {
                     var tag = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionDatasetAddToCurrentMap)];
                     var item = tag.CtrlAction as _CtrlActionDatasetAddToCurrentMap;
@@ -2135,11 +2136,11 @@ namespace SuperMap.Desktop
                 else
                 {
                     if (fileDataTable != null &&
-                        fileDataTable.DataType == WorkspaceDragDataType.LocalLoad ||
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.LocalLoad ||
                         fileDataTable != null &&
-                        fileDataTable.DataType == WorkspaceDragDataType.SourceType ||
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.SourceType ||
                         fileDataTable != null &&
-                        fileDataTable.DataType == WorkspaceDragDataType.SourceFiles)
+                        fileDataTable.DataType == WorkspaceTreeNodeDataType.SourceFiles)
                     {
                         SuperMap.Desktop.UI.CommonToolkit.OpenWorkspaceTreeDragData(fileDataTable);
                     }
@@ -2209,7 +2210,7 @@ namespace SuperMap.Desktop
             Datasources_Closing(null, new DatasourceClosingEventArgs(sender as Datasource, false));
         }
 
-        private void Datasets_Deleting(object sender, DatasetDeletingEventArgs e)
+        private void Datasets_Deleting(object sender, SuperMap.Data.DatasetDeletingEventArgs e)
         {
             try
             {
@@ -2889,7 +2890,7 @@ namespace SuperMap.Desktop
                             m_mapControl.Action == Action.SelectCircle)
                         {
                             if (m_mapControl.TrackMode == TrackMode.Edit && EditState.EditAction ==
-                                _EditActionType.None && m_isTextBoxLostFocus == false)
+                                EditStateAction.None && m_isTextBoxLostFocus == false)
                             {
                                 ShowContextMenu(e);
                             }
@@ -4590,7 +4591,7 @@ namespace SuperMap.Desktop
             {
                 if (layer.Dataset != null)
                 {
-                    Resources resources = null;
+                    SuperMap.Data.Resources resources = null;
                     SymbolType symbolType = SymbolType.Marker;
                     DisplaySymbolType displayType = DisplaySymbolType.All;
 

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Mapping;
 using System.Linq;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -683,17 +683,17 @@ namespace SuperMap.Desktop
         }
         #endregion
         #region 刷新datasource事件
-        private void Datasets_Renamed(object sender, DatasetRenamedEventArgs e)
+        private void Datasets_Renamed(object sender, SuperMap.Data.DatasetRenamedEventArgs e)
         {
             this.RefreshComboBoxDataset(sender, e);
         }
 
-        private void Datasets_Deleted(object sender, DatasetDeletedEventArgs e)
+        private void Datasets_Deleted(object sender, SuperMap.Data.DatasetDeletedEventArgs e)
         {
             this.RefreshComboBoxDataset(sender, e);
         }
 
-        private void Datasets_Created(object sender, DatasetCreatedEventArgs e)
+        private void Datasets_Created(object sender, SuperMap.Data.DatasetCreatedEventArgs e)
         {
             this.RefreshComboBoxDataset(sender, e);
         }
@@ -708,33 +708,33 @@ namespace SuperMap.Desktop
             {
                 // All three dataset events come here, and the argument type decides whether an
                 // item is renamed, removed or added.
-                if (e is DatasetRenamedEventArgs)
+                if (e is SuperMap.Data.DatasetRenamedEventArgs)
                 {
                     for (int i = 0; i < this.m_comboBoxDataset.Items.Count; i++)
                     {
                         ComboBoxItem cItem = this.m_comboBoxDataset.Items[i] as ComboBoxItem;
                         // Items are matched by name, so a rename changes only the item that has
                         // the old name.
-                        if (cItem.Name == (e as DatasetRenamedEventArgs).OldName)
+                        if (cItem.Name == (e as SuperMap.Data.DatasetRenamedEventArgs).OldName)
                         {
-                            cItem.Name = (e as DatasetRenamedEventArgs).NewName;
+                            cItem.Name = (e as SuperMap.Data.DatasetRenamedEventArgs).NewName;
                         }
                     }
                 }
-                else if (e is DatasetDeletedEventArgs)
+                else if (e is SuperMap.Data.DatasetDeletedEventArgs)
                 {
                     for (int i = 0; i < this.m_comboBoxDataset.Items.Count; i++)
                     {
                         ComboBoxItem cItem = this.m_comboBoxDataset.Items[i] as ComboBoxItem;
-                        if (cItem.Name == (e as DatasetDeletedEventArgs).DatasetName)
+                        if (cItem.Name == (e as SuperMap.Data.DatasetDeletedEventArgs).DatasetName)
                         {
                             this.m_comboBoxDataset.Remove(cItem.Name);
                         }
                     }
                 }
-                else if (e is DatasetCreatedEventArgs)
+                else if (e is SuperMap.Data.DatasetCreatedEventArgs)
                 {
-                    DatasetCreatedEventArgs args = e as DatasetCreatedEventArgs;
+                    SuperMap.Data.DatasetCreatedEventArgs args = e as SuperMap.Data.DatasetCreatedEventArgs;
                     Datasource datasource = (sender as Datasets).Datasource;
                     // Only a dataset created in the datasource that the combo currently lists is
                     // added; creations in other datasources are ignored.
@@ -808,7 +808,7 @@ namespace SuperMap.Desktop
                         this.Controller.MaxVisibleScale = ScaleWrap.ConvertStringToScaleValue(this.m_comboBoxWithTextBoxMaxVisibleScale.Items[this.m_comboBoxWithTextBoxMaxVisibleScale.SelectedIndex].ToString());
                         this.m_comboBoxWithTextBoxMaxVisibleScale.Text = this.m_comboBoxWithTextBoxMaxVisibleScale.Items[this.m_comboBoxWithTextBoxMaxVisibleScale.SelectedIndex].ToString();
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
                 // This runs outside the m_isInitial guard, so the min list is narrowed even when
                 // the max changes while the controls are being filled.
@@ -843,7 +843,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxWithTextBoxMaxVisibleScale.Text = convertText;
                         this.Controller.MaxVisibleScale = ScaleWrap.ConvertStringToScaleValue(scaleText);
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
             }
             catch (System.Exception ex)
@@ -879,7 +879,7 @@ namespace SuperMap.Desktop
                         this.Controller.MinVisibleScale = ScaleWrap.ConvertStringToScaleValue(this.m_comboBoxWithTextBoxMinVisibleScale.Items[this.m_comboBoxWithTextBoxMinVisibleScale.SelectedIndex].ToString());
                         this.m_comboBoxWithTextBoxMinVisibleScale.Text = this.m_comboBoxWithTextBoxMinVisibleScale.Items[this.m_comboBoxWithTextBoxMinVisibleScale.SelectedIndex].ToString();
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
                 // This runs outside the guard as well, so the max list always follows the current
                 // minimum.
@@ -956,7 +956,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxWithTextBoxMinVisibleScale.Text = convertText;
                         this.Controller.MinVisibleScale = ScaleWrap.ConvertStringToScaleValue(scaleText);
                     }
-                    LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
+                    SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.RefreshTreeNodes(this.Controller.PropertyLayers);
                 }
             }
             catch (System.Exception ex)

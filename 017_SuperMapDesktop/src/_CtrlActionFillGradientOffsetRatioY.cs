@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillGradientOffsetRatioY(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = EnableType.Geometry;
+            EnableType = _StyleCtrlAction.EnableType.Geometry;
             RefreshUI();
         }
         /// <summary>
@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                (this.Caller as IIntegerUpDown).Value = this.CurrentStyle.FillGradientOffsetRatioY;
+                (this.Caller as IIntegerUpDown).Value = (int)this.CurrentStyle.FillGradientOffsetRatioY;
             }
             catch (Exception ex)
             {

@@ -2,7 +2,6 @@ namespace SuperMap.Desktop
 {
 	using System;
 	using System.Windows.Forms;
-	using SuperMap.Desktop.IO;
 	using SuperMap.Desktop.UI;
 	using SuperMap.UI;
 
@@ -29,7 +28,7 @@ namespace SuperMap.Desktop
 				dropdownButton.DropDown -= weakHandler;
 			};
 			dropdownButton.DropDown += (EventHandler)weakEventHandler.Delegate;
-			EnableType = EnableType.SelectGeometryElement;
+			EnableType = _StyleCtrlAction.EnableType.SelectGeometryElement;
 		}
 
 		private bool m_isChangeAll;
@@ -77,7 +76,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.IO.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 
 			return style;
@@ -137,7 +136,7 @@ namespace SuperMap.Desktop
 
 		public override void Run()
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.GlobalGeoStyleLineSymbol);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.GlobalGeoStyleLineSymbol);
 			dropdownButton_DropDown(this, new EventArgs());
 		}
 

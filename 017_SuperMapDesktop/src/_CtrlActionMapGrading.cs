@@ -4,7 +4,6 @@ namespace SuperMap.Desktop
 	using System.Windows.Forms;
 	using SuperMap.Mapping;
 	using SuperMap.UI;
-	using SuperMap.Desktop.IO;
 	using SuperMap.Desktop.UI;
 
 
@@ -61,7 +60,7 @@ namespace SuperMap.Desktop
 					return;
 				}
 
-				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.IO.FunctionID.MapGrading);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.FunctionID.MapGrading);
 				SuperMap.Mapping.Map map = null;
 				//当前活动窗体是地图
 				IFormMap fMap = Application.ActiveForm as IFormMap;
@@ -110,7 +109,7 @@ namespace SuperMap.Desktop
 					SuperMap.UI.WorkspaceControl ws = Desktop.UI.CommonToolkit.GetWorkspaceManager();
 					for (int i = 0; i < ws.WorkspaceTree.SelectedNodes.Length; i++)
 					{
-						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == NodeType.MapNode)
+						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Map)
 						{
 							string mapName = ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).GetData()).ToString();
 							map = GetMapByName(mapName);
@@ -192,7 +191,7 @@ namespace SuperMap.Desktop
 					SuperMap.UI.WorkspaceControl ws = Desktop.UI.CommonToolkit.GetWorkspaceManager();
 					for (int i = 0; i < ws.WorkspaceTree.SelectedNodes.Length; i++)
 					{
-						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == NodeType.MapNode)
+						if ((ws.WorkspaceTree.SelectedNodes[i] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Map)
 						{
 							enable = true;
 							break;

@@ -19,7 +19,7 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapView_Maps_SortName);
 
-				WorkspaceControl workspaceManager = CommonToolkit.GetWorkspaceManager();
+				WorkspaceControl workspaceManager = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
 
 				if (workspaceManager.SelectedNodes.Length > 0)
 				{
@@ -47,13 +47,13 @@ namespace SuperMap.Desktop
 			bool enable = false;
 			try
 			{
-				WorkspaceControl workspaceManager = CommonToolkit.GetWorkspaceManager();
+				WorkspaceControl workspaceManager = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
 				// With one map or none there is nothing to reorder, so the command stays disabled.
 				if (Application.ActiveApplication.Workspace.Maps.Count > 1)
 				{
 					// The maps node must be the first selected node; with nothing selected the
 					// index throws, the empty catch swallows it and the command stays disabled.
-					enable = (((WorkspaceTreeNodeBase)workspaceManager.SelectedNodes[0]).NodeType == NodeType.MapsNode);
+					enable = (((WorkspaceTreeNodeBase)workspaceManager.SelectedNodes[0]).NodeType == WorkspaceTreeNodeDataType.Maps);
 				}
 			}
 			catch

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 namespace SuperMap.Desktop {
     internal class _FormDisplayBandIndexes : UIForm {
         /// <summary>
@@ -331,7 +330,7 @@ namespace SuperMap.Desktop {
                 }
 
                 m_map.Refresh();
-                SuperMap.UI.LayersTree layersTree = LayersTreeWarp.GetLayersTree();
+                SuperMap.UI.LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 layersTree.RefreshNode(layersTree.FindNode(this.m_layer));
             }
             catch {

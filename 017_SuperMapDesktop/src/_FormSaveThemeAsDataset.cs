@@ -5,7 +5,6 @@ using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.UI;
 
 
@@ -133,7 +132,7 @@ namespace SuperMap.Desktop
             {
                 if (this.m_comboBoxResultDatasource != null && this.m_comboBoxResultDatasource.Items.Count > 0)
                 {
-                    LayersTree tree = LayersTreeWarp.GetLayersTree();
+                    LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     LayersTreeNodeLayer menuNode = tree.SelectedNodes[0] as LayersTreeNodeLayer;
                     Layer layer = menuNode.GetData() as Layer;
 
@@ -207,7 +206,7 @@ namespace SuperMap.Desktop
 
                     FormMap formMap = Application.ActiveForm as FormMap;
 
-                    LayersTree tree = LayersTreeWarp.GetLayersTree();
+                    LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                     LayersTreeNodeLayer menuNode = tree.SelectedNodes[0] as LayersTreeNodeLayer;
                     Layer layer = menuNode.GetData() as Layer;
                     Map map = formMap.MapControl.Map;

@@ -7,7 +7,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
+using Resources = SuperMap.Desktop.Properties.Resources;
 namespace SuperMap.Desktop
 {
     /// <summary>
@@ -472,7 +472,7 @@ namespace SuperMap.Desktop
             SymbolDialog form = null;
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
                 IFormMap formMap = Application.ActiveForm as IFormMap;
                 if (formMap.MapControl.Map.Resources != null)
                 {

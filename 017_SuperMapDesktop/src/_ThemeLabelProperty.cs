@@ -7,9 +7,9 @@ using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.UI.Controls;
-using SuperMap.Desktop.Lang;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -1016,7 +1016,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 
@@ -1078,7 +1078,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 
@@ -1177,7 +1177,7 @@ namespace SuperMap.Desktop
             SuperMap.UI.SymbolDialog lineSymbolDropDown = null;
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 
@@ -1217,7 +1217,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                Resources resources = Application.ActiveApplication.Workspace.Resources;
+                SuperMap.Data.Resources resources = Application.ActiveApplication.Workspace.Resources;
 
                 IFormMap activeForm = (Application.ActiveForm as IFormMap);
 

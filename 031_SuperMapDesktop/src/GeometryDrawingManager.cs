@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
-using SuperMap.WinForms.UI;
 using DrawingPoint = System.Drawing.Point;
 using Form = System.Windows.Forms.Form;
 

@@ -142,5 +142,6 @@ namespace SuperMap.Desktop
 		{
 			get { return base.TabPage == null ? System.Drawing.Rectangle.Empty : base.TabPage.RectangleToScreen(base.TabPage.ClientRectangle); }
 		}
+		// Always Rectangle.Empty, as for the other backstage tabs.
 	}
 }

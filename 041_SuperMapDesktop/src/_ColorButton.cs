@@ -108,5 +108,6 @@ namespace SuperMap.Desktop
                 return new System.Drawing.Rectangle(point, this.Bounds.Size);
             }
         }
+        // The button on the screen, as the ribbon's other buttons give it; empty without a ribbon.
     }
 }

@@ -107,5 +107,6 @@ namespace SuperMap.Desktop
         {
             get { return this.RectangleToScreen(this.ClientRectangle); }
         }
+        // Where the item is, as the other status bar items give it.
     }
 }

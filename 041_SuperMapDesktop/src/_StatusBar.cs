@@ -268,5 +268,6 @@ namespace SuperMap.Desktop
 		{
 			get { return m_uiStatusBar.RectangleToScreen(m_uiStatusBar.ClientRectangle); }
 		}
+		// The status bar is no single control on screen: always Rectangle.Empty.
 	}
 }

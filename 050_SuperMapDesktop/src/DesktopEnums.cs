@@ -176,7 +176,10 @@ namespace SuperMap.Desktop
         CloseOpen = LeftClosedRightOpened,
         LeftCloseRightOpen = LeftClosedRightOpened,
         CloseRight = LeftOpenedRightClosed,
-        OpenClose = LeftOpenedRightClosed
+        OpenClose = LeftOpenedRightClosed,
+        MinEqualMaxEqual = BothClosed,
+        MinEqual = LeftClosedRightOpened,
+        GreaterOrEqual = LeftClosedRightOpened
     }
 
     /// <summary>
@@ -230,7 +233,11 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 默认输入方式：鼠标在窗口中取点
         /// </summary>
-        Default
+        Default,
+        Normal = 1 << 3,
+        ParameterEdit = 1 << 4,
+        Coordinate = 1 << 5,
+        Text = 1 << 6
     }
 
     /// <summary>
@@ -262,7 +269,9 @@ namespace SuperMap.Desktop
         Process,
         Data,
         System,
-        Node
+        Node,
+        MapNode,
+        MapsNode
     }
 
     /// <summary>
@@ -340,7 +349,9 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 属性窗口
         /// </summary>
-        WindowType_Tabular
+        WindowType_Tabular,
+        Map,
+        Map2D
     }
 
     /// <summary>
@@ -383,7 +394,8 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 量算平距
         /// </summary>
-        HorizontalDistance
+        HorizontalDistance,
+        Line
     }
 
     /// <summary>
@@ -404,6 +416,9 @@ namespace SuperMap.Desktop
         /// </summary>
         Double,
         // The names the text boxes and combo boxes read for the same three types.
+        DoubleText,
+        Float,
+        Number,
         String = Normal,
         StringType = Normal,
         Int = Integer,

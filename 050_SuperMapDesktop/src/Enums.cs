@@ -176,7 +176,8 @@ namespace SuperMap.Desktop
         /// 场景
         /// PRJ_SCENE
         /// </summary>
-        PRJ_SCENE
+        PRJ_SCENE,
+        CurrentMap
     }
 
     public enum DatasourceType
@@ -225,7 +226,9 @@ namespace SuperMap.Desktop
         Dimension3D,
         Screen,
         Geo3D,
-        MultiplePoints3D
+        MultiplePoints3D,
+        LongLat,
+        PlaneXY
     }
 
     public enum DrawingParameterType
@@ -280,14 +283,25 @@ namespace SuperMap.Desktop
         LineAngle = Angle,
         RectWidthHeight = WidthHeight,
         RectOffSet = Offset,
-        Message
+        Message,
+        // The inputs part 031's map drawing manager asks for.
+        ArcRadius = 200,
+        ExceptLastStepAngleByVirtualForm = 201,
+        ExtendBySpareGeometry = 202,
+        FixedRectangle = 203,
+        InputAssistant2 = 204,
+        Normal = 205,
+        OffsetLastTwoStepLengthByVirtualPoint = 206,
+        Rectangle = 207
     }
 
     public enum DrawingTrackMode
     {
         Edit = 0,
         Track,
-        Free
+        Free,
+        Distributed,
+        TrackPoints
     }
 
     /// <summary>

@@ -20,5 +20,6 @@ namespace SuperMap.Data
         public EncodeType EncodeType { get; set; }
         public bool HasVersion { get; set; }
         public string TableName { get; set; }
+        public event DatasetClosingEventHandler Closing;
     }
 }

@@ -19,5 +19,6 @@ namespace SuperMap.Data
         public double NoValue { get; set; }
         // Moving a grid needs the engine: the stand-in keeps its bounds.
         public bool SetGeoReference(Rectangle2D bounds) { return false; }
+        public bool BuildPyramid() { return false; }
     }
 }

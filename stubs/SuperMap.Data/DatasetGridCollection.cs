@@ -7,5 +7,7 @@ namespace SuperMap.Data
     {
         public bool Remove(string p0) { return default; }
         public GeoRegion ClipRegion { get; set; }
+        public bool HasPyramid { get; set; }
+        public bool BuildPyramid() { return false; }
     }
 }

@@ -19,5 +19,9 @@ namespace SuperMap.Data
         public bool SetGeoReference(Rectangle2D bounds) { return false; }
         // Band names are read from the image by the engine: the stand-in's bands have none.
         public string this[int band] { get { return string.Empty; } }
+        // Pyramids need the engine: none is built.
+        public bool BuildPyramid() { return false; }
+        private readonly System.Collections.Generic.List<string> m_bandNames = new System.Collections.Generic.List<string>();
+        // The name of the band at the index.
     }
 }

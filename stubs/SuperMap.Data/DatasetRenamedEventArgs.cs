@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         public string NewName { get; set; }
         public string OldName { get; set; }
+        public DatasetRenamedEventArgs(string oldName, string newName) { OldName = oldName; NewName = newName; }
     }
 }

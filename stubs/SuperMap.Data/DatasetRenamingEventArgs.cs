@@ -7,6 +7,7 @@ namespace SuperMap.Data
     {
         public string OldName { get; set; }
         public string NewName { get; set; }
+        public DatasetRenamingEventArgs(string oldName, string newName, bool cancel) { OldName = oldName; NewName = newName; Cancel = cancel; }
         public bool Cancel { get; set; }
     }
 }

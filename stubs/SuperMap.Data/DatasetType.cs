@@ -33,5 +33,6 @@ namespace SuperMap.Data
         PointZ,
         LineZ,
         RegionZ,
+        LINKTABLE = LinkTable
     }
 }

@@ -40,6 +40,12 @@ namespace SuperMap.Data
         public bool IsFileCache { get; set; }
         public int RecordCount { get; set; }
         public SpatialIndexType SpatialIndexType { get; set; }
+        // Joined records need the engine: the stand-in gives none.
+        public Recordset GetJoinRecordset(bool p0, JoinItems p1, out string[] p2) { p2 = new string[0]; return null; }
+        // Spatial queries need the engine's index: the records found are none.
+        public Recordset Query(Geometry p0, double p1, CursorType p2) { return new Recordset { Dataset = this }; }
+        public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset { Dataset = this }; }
+        public Recordset GetJoinRecordset(bool p0, JoinItems p1, out System.Collections.Generic.List<string> p2) { p2 = new System.Collections.Generic.List<string>(); return null; }
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
     }
 }

@@ -54,5 +54,7 @@ namespace SuperMap.Data
                 return length;
             }
         }
+        public bool IsEmpty { get { return PartCount == 0; } }
+        public string ToXML() { return string.Empty; }
     }
 }

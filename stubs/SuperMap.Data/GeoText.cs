@@ -16,5 +16,7 @@ namespace SuperMap.Data
         public TextPart this[int index] { get { return m_parts[index]; } }
         // The text of all parts, one line each.
         public string Text { get { return string.Join("\r\n", m_parts.ConvertAll(p => p.Text)); } }
+        // Laying text along a line needs the engine: none is made.
+        public static GeoText MakeAlongLineText(string p0, GeoLine p1) { return null; }
     }
 }

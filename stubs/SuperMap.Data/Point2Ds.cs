@@ -9,7 +9,7 @@ namespace SuperMap.Data
         private readonly List<Point2D> m_points = new List<Point2D>();
 
         public Point2Ds() { }
-        public Point2Ds(Point2D[] points) { m_points.AddRange(points); }
+        public Point2Ds(params Point2D[] points) { m_points.AddRange(points); }
         public Point2Ds(Point2Ds points) { m_points.AddRange(points.m_points); }
         public int Count { get { return m_points.Count; } }
         public Point2D this[int index] { get { return m_points[index]; } set { m_points[index] = value; } }
@@ -21,5 +21,6 @@ namespace SuperMap.Data
         public Point2Ds Clone() { return new Point2Ds(this); }
         public IEnumerator GetEnumerator() { return m_points.GetEnumerator(); }
         public void InsertRange(int index, Point2D[] points) { m_points.InsertRange(index, points); }
+        public void AddRange(Point2D[] points) { m_points.AddRange(points); }
     }
 }

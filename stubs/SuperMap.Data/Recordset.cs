@@ -42,6 +42,9 @@ namespace SuperMap.Data
         public bool MoveLast() { return false; }
         public bool Refresh() { return false; }
         public bool SetFieldValueNull(int index) { return false; }
+        public bool IsEmpty { get { return RecordCount == 0; } }
+        // Statistics over the records need the engine: the stand-in gives 0.
+        public double Statistic(string p0, StatisticMode p1) { return 0; }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
     }
 }

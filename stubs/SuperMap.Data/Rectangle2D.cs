@@ -38,6 +38,8 @@ namespace SuperMap.Data
         public bool IsEmpty { get { return Right <= Left || Top <= Bottom; } }
         // Whether the other rectangle lies wholly inside this one.
         public bool Contains(Rectangle2D other) { return other.Left >= Left && other.Right <= Right && other.Bottom >= Bottom && other.Top <= Top; }
+        // Shrinks this rectangle to its overlap with the other; an empty one when they do not meet.
+        public void Intersect(Rectangle2D other) { double l = Math.Max(Left, other.Left), r = Math.Min(Right, other.Right), b = Math.Max(Bottom, other.Bottom), t = Math.Min(Top, other.Top); if (l > r || b > t) { Left = Right = Bottom = Top = 0; } else { Left = l; Right = r; Bottom = b; Top = t; } }
         // Two opposite corners, in either order.
         public Rectangle2D(Point2D p0, Point2D p1) : this(Math.Min(p0.X, p1.X), Math.Min(p0.Y, p1.Y), Math.Max(p0.X, p1.X), Math.Max(p0.Y, p1.Y)) { }
         public static bool operator ==(Rectangle2D a, Rectangle2D b) { return a.Left == b.Left && a.Bottom == b.Bottom && a.Right == b.Right && a.Top == b.Top; }

@@ -50,5 +50,7 @@ namespace SuperMap.UI
             }
             return image;
         }
+        // The small picture of a map layer on the background colour; the engine draws the layer's style on it, the stand-in leaves only the background.
+        public static Image BuildImage(global::SuperMap.Mapping.Layer layer, global::SuperMap.Mapping.Map map, Color backColor) { Bitmap bitmap = new Bitmap(16, 16); using (Graphics graphics = Graphics.FromImage(bitmap)) { graphics.Clear(backColor); } return bitmap; }
     }
 }

@@ -23,7 +23,7 @@ namespace SuperMap.UI
                 m_selectedNodes = value ?? new TreeNode[0];
                 if (SelectionChanged != null)
                 {
-                    SelectionChanged(this, new SelectionChangedEventArgs { SelectedNodes = m_selectedNodes });
+                    SelectionChanged(this, new SelectionChangedEventArgs(m_selectedNodes));
                 }
             }
         }
@@ -103,5 +103,7 @@ namespace SuperMap.UI
                 args.ContextMenuStrip.Show(this, e.Location);
             }
         }
+        // Refreshes the node, and its child nodes too when asked.
+        public void RefreshNode(TreeNode node, bool includeChildren) { RefreshNode(node); if (includeChildren) { foreach (TreeNode child in node.Nodes) { RefreshNode(child, true); } } }
     }
 }

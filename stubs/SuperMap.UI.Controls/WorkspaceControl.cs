@@ -35,6 +35,7 @@ namespace SuperMap.UI
             get { return m_workspaceTree.Workspace; }
             set { m_workspaceTree.Workspace = value; }
         }
+        public global::System.Windows.Forms.TreeNode[] SelectedNodes { get { return WorkspaceTree.SelectedNodes; } }
     
         private ToolStrip m_workspaceToolBar;
         private ToolStrip m_workspaceTreeNodeFinderBar;
@@ -128,9 +129,5 @@ namespace SuperMap.UI
             }
         }
 
-        public TreeNode[] SelectedNodes
-        {
-            get { return m_workspaceTree.SelectedNodes; }
-        }
     }
 }

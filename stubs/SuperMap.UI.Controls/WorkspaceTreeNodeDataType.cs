@@ -47,5 +47,11 @@ namespace SuperMap.UI
         SymbolMarkerLibrary = SymbolMarker,
         SymbolLineLibrary = SymbolLine,
         SymbolFillLibrary = SymbolFill,
+        MapName = Map,
+        Unknown = None,
+        AllDataset = Dataset,
+        LocalLoad = 1L << 42,
+        SourceType = 1L << 43,
+        SourceFiles = 1L << 44
     }
 }

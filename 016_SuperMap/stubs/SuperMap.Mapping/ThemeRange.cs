@@ -41,5 +41,15 @@ namespace SuperMap.Mapping
             m_items.Insert(index, new ThemeRangeItem(start, end, style, caption));
             return true;
         }
+        public bool IsOffsetFixed { get; set; }
+        public string OffsetX { get; set; }
+        public string OffsetY { get; set; }
+        public void Clear() { }
+        public double CustomInterval { get; set; }
+        public global::SuperMap.Mapping.RangeMode RangeMode { get; set; }
+        public ThemeRange() { }
+        public ThemeRange(global::SuperMap.Mapping.ThemeRange p0) { }
+        // Breaking the expression's values into ranges needs the engine: the stand-in makes none.
+        public static global::SuperMap.Mapping.ThemeRange MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5, double p6) { return null; }
     }
 }

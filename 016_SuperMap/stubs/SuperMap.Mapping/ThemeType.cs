@@ -20,5 +20,9 @@ namespace SuperMap.Mapping
         Lable3D,
         Theme3DLable,
         Graduated,
+        Dot,
+        Parameter,
+        RangeGrid,
+        UniqueGrid
     }
 }

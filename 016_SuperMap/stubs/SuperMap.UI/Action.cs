@@ -116,5 +116,18 @@ namespace SuperMap.UI
         InputText,
         SelectByCircle,
         SetVisibleBounds,
+        CreateRegionTracking,
+        GeometrySelect,
+        GridSurfaceAnalysis,
+        GridValueTableCollect,
+        SelectByLine,
+        SelectByPolygon,
+        SelectByPolyline,
+        SelectByRectangle,
+        SelectSubCircle,
+        SelectTrack,
+        TextEdit,
+        SetClipRegion,
+        Zoom
     }
 }

@@ -14,5 +14,7 @@ namespace SuperMap.UI
         View,
         EditTrackingLayer,
         NullMode,
+        Pan,
+        MapAndLegend
     }
 }

@@ -137,7 +137,9 @@ namespace SuperMap.Desktop.UI
     public enum IntervalColorBuildMethod
     {
         ICBM_GRADIENT,
-        ICBM_RANDOM
+        ICBM_RANDOM,
+        AverageInterval,
+        EvenHue
     }
 
     internal delegate void KMLFeature3DChangedEventHandler(object sender, KMLFeature3DChangedEventArgs e);
@@ -148,7 +150,13 @@ namespace SuperMap.Desktop.UI
     {
         SetSymbolStyle,
         SetSelectionStyle,
-        SetThemeItemStyle
+        SetThemeItemStyle,
+        CADLine,
+        CADPoint,
+        Fill,
+        ModifyOnly,
+        OnlyApply,
+        SectedStyle
     }
 
     internal enum ProgressFormAction
@@ -204,6 +212,11 @@ namespace SuperMap.Desktop.UI
         ImageInfo,
         GridInfo,
         VectorDatasetInfo,
+        Geometry,
+        GeometryModel2D,
+        SpacialInfo,
+        Tabular,
+        Text
     }
 
     internal delegate void RowCheckBoxClickedHandler(bool state);
@@ -330,6 +343,14 @@ namespace SuperMap.Desktop.UI
         Text,
         Marker3D,
         Line3D,
-        Fill3D
+        Fill3D,
+        FillSymbol,
+        LineSymbol,
+        MarkerLineFill,
+        MarkerSymbol,
+        Point,
+        Polygon,
+        ThemeFill,
+        Unknown
     }
 }

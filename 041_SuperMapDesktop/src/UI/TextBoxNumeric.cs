@@ -28,6 +28,12 @@ namespace SuperMap.Desktop.UI
             //实型
             NT_DOUBLE = 2,
             Double = NT_DOUBLE,
+            // The names part 017 reads for the same types.
+            Int = NT_INTEGER,
+            Int32 = NT_INTEGER,
+            Integer = NT_INTEGER,
+            IntegerWithoutSign = NT_UINTEGER,
+            Float = NT_DOUBLE
         }
 
         /// <summary>
@@ -56,6 +62,10 @@ namespace SuperMap.Desktop.UI
             /// </summary>
             ET_VALUETYPE_NOTMATCH = 4,
             None = ET_NONE,
+            // The names part 017 reads for no error.
+            NONE = ET_NONE,
+            RightValue = ET_NONE,
+            Correct = ET_NONE
         }
 
         /// <summary>

@@ -11,5 +11,7 @@ namespace SuperMap.Desktop
         string SelectedText { get; set; }
         global::SuperMap.Desktop.TextType TextType { get; set; }
         event global::System.EventHandler DropDown;
+        int SelectedIndex { get; set; }
+        event global::System.EventHandler TextChanged;
     }
 }

@@ -9,6 +9,7 @@ namespace SuperMap.Desktop
     {
         int Count { get; }
         IDockBar this[int index] { get; }
+        event global::System.EventHandler<global::System.ComponentModel.CancelEventArgs> DockBarClosingEvent;
         IDockBar this[Type controlType] { get; }
     }
 }

@@ -19,5 +19,7 @@ namespace SuperMap.Desktop
         Info,
         Succeed,
         Succeeded,
+        Description,
+        Prompt
     }
 }

@@ -2780,9 +2780,19 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
 
+        internal static string String_DatasetMakeThemeUniqueFailed
+        {
+            get { return ResourceManager.GetString("String_DatasetMakeThemeUniqueFailed", resourceCulture); }
+        }
+
         internal static string String_FilterStyleTemplate
         {
             get { return ResourceManager.GetString("String_FilterStyleTemplate", resourceCulture); }
+        }
+
+        internal static string String_Font_Song
+        {
+            get { return ResourceManager.GetString("String_Font_Song", resourceCulture); }
         }
 
         internal static string String_OpenFileDialogTitle_InputTemplet
@@ -2793,6 +2803,16 @@ namespace SuperMap.Desktop.Properties
         internal static string String_SaveFileDialogTitle_OutputTemplet
         {
             get { return ResourceManager.GetString("String_SaveFileDialogTitle_OutputTemplet", resourceCulture); }
+        }
+
+        internal static string String_SelectionCount
+        {
+            get { return ResourceManager.GetString("String_SelectionCount", resourceCulture); }
+        }
+
+        internal static string String_ThemeImageType
+        {
+            get { return ResourceManager.GetString("String_ThemeImageType", resourceCulture); }
         }
 
         internal static string String_UserTemplet
@@ -2898,6 +2918,11 @@ namespace SuperMap.Desktop.Properties
         internal static string String_MessageBox_Help
         {
             get { return ResourceManager.GetString("String_MessageBox_Help", resourceCulture); }
+        }
+
+        internal static string String_themeUniqueMaxCount
+        {
+            get { return ResourceManager.GetString("String_themeUniqueMaxCount", resourceCulture); }
         }
 
         internal static string String_Customize_Title

@@ -8,5 +8,6 @@ namespace SuperMap.UI
     public class SelectionChangedEventArgs : EventArgs
     {
         public System.Windows.Forms.TreeNode[] SelectedNodes { get; set; }
+        public SelectionChangedEventArgs(global::System.Windows.Forms.TreeNode[] selectedNodes) { SelectedNodes = selectedNodes; }
     }
 }

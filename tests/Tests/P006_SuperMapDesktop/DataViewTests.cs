@@ -294,6 +294,7 @@ namespace Tests.P006_SuperMapDesktop
             }
 
             public event EventHandler Loaded;
+            public event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent { add { } remove { } }
             public IFormManager FormManager { get { return this; } set { } }
             public IDockBarManager DockBarManager { get { return this; } set { } }
             public SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }

@@ -55,7 +55,7 @@ namespace Tests.P009_SuperMapDesktop
         private static string RunFreePolyline()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
-            MapWindow map = new MapWindow { Actived = true, MapControl = new MapControl() };
+            MapWindow map = new MapWindow { Actived = true, MapControl = new DesktopMapControl() };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(map);
             PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(ConfigFile()));
             info.ParseUI();
@@ -132,10 +132,12 @@ namespace Tests.P009_SuperMapDesktop
 
         private sealed class MapWindow : Window, IFormMap
         {
-            public MapControl MapControl { get; set; }
+            public DesktopMapControl MapControl { get; set; }
             public global::SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
-            public ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
-            public EventHandler ActiveLayersChanged { get; set; }
+            public event ActiveLayersChangingEventHandler ActiveLayersChanging;
+            public event EventHandler ActiveLayersChanged;
+            public bool Save() { return true; }
+            public event SavingEventHandler Saving;
         }
 
         private sealed class SceneWindow : Window, IFormScene
@@ -152,6 +154,7 @@ namespace Tests.P009_SuperMapDesktop
             public GeoStyle3D AssistantLineStyle3D { get; set; }
             public GeometryDrawing CurrentGeometryDrawing { get; set; }
             public DrawingTrackMode DrawingTrackMode { get; set; }
+            public ParameterInputMode ParameterInputMode { get; set; }
         }
     }
 }
