@@ -1,5 +1,4 @@
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Map.Extensions;
 using SuperMap.UI;
 
 namespace SuperMap.Desktop

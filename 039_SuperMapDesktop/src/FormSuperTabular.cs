@@ -103,7 +103,7 @@ namespace SuperMap.Desktop
         {
             if (!m_isRunFunctionClose)
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SuperTabularIsClosing);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DatasetTabularClose);
             }
         }
 
@@ -112,7 +112,7 @@ namespace SuperMap.Desktop
             try
             {
                 _Toolkit.ResetLayersControlManagerData();
-                if (Application.ActiveApplication.MainForm.MdiFormType == MdiFormType.SDIMDI)
+                if (Application.ActiveApplication.MainForm.MdiFormType == MdiFormType.SDI)
                 {
                     this.BringToFront();
                 }

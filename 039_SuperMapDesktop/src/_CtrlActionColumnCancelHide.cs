@@ -32,7 +32,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				base.Run();
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.tabularColumnCancelHide);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularColumnCancelHide);
 				
 				IFormSuperTabular formTabular = Application.ActiveForm as IFormSuperTabular;
 				// This restores every hidden field at once, not only the selected ones.
@@ -42,7 +42,7 @@ namespace SuperMap.Desktop
 			{
 				// Errors are reported together with the function ID rather than as a bare stack
 				// trace.
-				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.tabularColumnCancelHide);
+				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.TabularColumnCancelHide);
 			}
 		}
 

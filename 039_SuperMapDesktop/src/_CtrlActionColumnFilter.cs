@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
             try
             {
                 base.Run();
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.Filter);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularColumnFilter);
                 IFormSuperTabular superTabular = Application.ActiveForm as IFormSuperTabular;
                 // A working copy of the filtered indexes is edited and then assigned back as a new
                 // array in one step.
@@ -60,7 +60,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.Filter);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularColumnFilter);
             }
         }
 

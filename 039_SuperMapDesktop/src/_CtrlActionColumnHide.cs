@@ -32,7 +32,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				base.Run();
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.tabularColumnHide);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularColumnHide);
 				
 				IFormSuperTabular formTabular = Application.ActiveForm as IFormSuperTabular;
 				// Fields are hidden by the names of the selected fields.
@@ -40,7 +40,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception e)
 			{
-				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.tabularColumnHide);
+				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.TabularColumnHide);
 			}
 		}
 

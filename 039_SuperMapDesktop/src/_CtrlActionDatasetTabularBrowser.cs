@@ -41,9 +41,9 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // The drag handler is entered for vector, raster and network drags, but only
+                // The drag handler is entered for dataset drags (vector, tabular, raster), but only
                 // datasets of type Tabular are opened.
-                if ((e.WorkspaceTreeDragData.DataType & (DragDataType.VectorDataset | DragDataType.RasterDataset | DragDataType.NetworkDataset)) != 0)
+                if ((e.WorkspaceTreeDragData.DataType & (SuperMap.UI.WorkspaceTreeNodeDataType.DatasetVector | SuperMap.UI.WorkspaceTreeNodeDataType.DatasetTabular | SuperMap.UI.WorkspaceTreeNodeDataType.DatasetImage | SuperMap.UI.WorkspaceTreeNodeDataType.DatasetGrid)) != 0)
                 {
                     List<Dataset> ieSelectedObjects = e.WorkspaceTreeDragData.Data as List<Dataset>;
                     foreach (Dataset dt in ieSelectedObjects)

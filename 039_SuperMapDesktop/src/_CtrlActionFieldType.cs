@@ -4,7 +4,6 @@ using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.FormControlEvents;
 
 namespace SuperMap.Desktop
 {

@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
             {
                 // base.Run runs first, before usage is recorded and the dialog opens.
                 base.Run();
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.OutPutDataset);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularOutputDataset);
                 IFormSuperTabular superTabular = Application.ActiveForm as IFormSuperTabular;
                 _FormOutputDataset formOutputDataset = new _FormOutputDataset();
                 // Passing the selected IDs lets the dialog export only the selected records; the

@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
             try
             {
                 base.Run();
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SortOrderDescending);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularSortOrderDescending);
                 IFormSuperTabular form = Application.ActiveForm as IFormSuperTabular;
                 UI.SuperTabular supertabular = form.SuperTabular as UI.SuperTabular;
                 // Sorts descending using the SortOrder enum from System.Data.SqlClient.
@@ -29,7 +29,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SortOrderDescending);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularSortOrderDescending);
             }
             finally
             {

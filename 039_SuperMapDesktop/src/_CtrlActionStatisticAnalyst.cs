@@ -107,7 +107,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return FunctionID.NoFunctionID;
+                return FunctionID.None;
             }
         }
 
@@ -310,8 +310,8 @@ namespace SuperMap.Desktop
             {
                 base.Run();
 
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SuperTabularUndo);
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.SuperTabularUndo);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularUndo);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularUndo);
 
                 IFormSuperTabular childFrom = Application.ActiveForm as IFormSuperTabular;
                 // Undo returning false is recorded as a failed run of the function, not as an
@@ -320,16 +320,16 @@ namespace SuperMap.Desktop
 
                 if (result)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.SuperTabularUndo);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularUndo);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.SuperTabularUndo);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.TabularUndo);
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SuperTabularUndo);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularUndo);
             }
         }
 

@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
 
         protected override FunctionID FunID
         {
-            get { return FunctionID.StatisticAnalystAverage; }
+            get { return FunctionID.TabularStatisticAnalystAverage; }
         }
 
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
 {
@@ -25,8 +26,8 @@ namespace SuperMap.Desktop
             try
             {
                 base.Run();
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CountOfValue);
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.CountOfValue);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularStatisticAnalystCountOfValue);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularStatisticAnalystCountOfValue);
                 IFormSuperTabular form = Application.ActiveForm as IFormSuperTabular;
                 int count = 0;
                 string menuName = string.Empty;
@@ -109,12 +110,12 @@ namespace SuperMap.Desktop
                 {
                     MessageBox.Show(menuName, Desktop.Properties.TabularViewResources.String_MessageBoxText_Statistic);
                 }
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CountOfValue);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularStatisticAnalystCountOfValue);
             }
 
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.CountOfValue);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularStatisticAnalystCountOfValue);
             }
             finally
             {

@@ -15,7 +15,7 @@ namespace SuperMap.Desktop
         public _CtrlActionStatisticAnalystMax(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            m_statisticMode = StatisticMode.MAX;
+            m_statisticMode = StatisticMode.Max;
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return FunctionID.StatisticAnalystMax;
+                return FunctionID.TabularStatisticAnalystMax;
             }
         }
     }

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				return FunctionID.statisticAnalystMin;
+				return FunctionID.TabularStatisticAnalystMin;
 			}
 		}
 	}

@@ -15,7 +15,7 @@ namespace SuperMap.Desktop
         public _CtrlActionStatisticAnalystStdDeviation(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            m_statisticMode = StatisticMode.STDDEVIATION;
+            m_statisticMode = StatisticMode.StdDeviation;
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return FunctionID.StatisticAnalystStdDeviation;
+                return FunctionID.TabularStatisticAnalystStdDeviation;
             }
         }
     }

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				return FunctionID.statisticAnalystVariance;
+				return FunctionID.TabularStatisticAnalystVariance;
 			}
 		}
 	}

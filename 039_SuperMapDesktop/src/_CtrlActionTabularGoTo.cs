@@ -33,7 +33,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				base.Run();
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.tabularGoTo);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularGoTo);
 				
 				IFormSuperTabular formTabular = Application.ActiveForm as IFormSuperTabular;
 
@@ -44,7 +44,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception e)
 			{
-				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.tabularGoTo);
+				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.TabularGoTo);
 			}
 		}
 

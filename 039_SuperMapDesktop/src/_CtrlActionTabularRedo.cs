@@ -33,27 +33,27 @@ namespace SuperMap.Desktop
 			try
 			{
 				base.Run();
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.tabularRedo);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularRedo);
 				// FunctionRun and FunctionStart are recorded first. Then exactly one of success or
 				// failure is recorded, depending on the result of Redo. An exception skips both
 				// and is only logged.
-				Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.tabularRedo);
+				Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularRedo);
 
 				IFormSuperTabular formTabular = Application.ActiveForm as IFormSuperTabular;
 				bool success = formTabular.SuperTabular.Redo();
 
 				if (success)
 				{
-					Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.tabularRedo);
+					Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularRedo);
 				}
 				else
 				{
-					Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.tabularRedo);
+					Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.TabularRedo);
 				}
 			}
 			catch (Exception e)
 			{
-				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.tabularRedo);
+				Application.ActiveApplication.Output.Output(e, InfoType.Error, FunctionID.TabularRedo);
 			}
 		}
 

@@ -94,7 +94,7 @@ namespace SuperMap.Desktop
             {
                 base.Run();
 
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SuperTabularSortAsc);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularSortOrderAscending);
 
                 IFormSuperTabular childFrom = Application.ActiveForm as IFormSuperTabular;
                 SuperTabular superTabular = childFrom.SuperTabular as SuperTabular;
@@ -104,7 +104,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SuperTabularSortAsc);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularSortOrderAscending);
             }
             finally
             {

@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
 				base.Run();
 				// The usage record is written before the form lookup, so it is logged even when no
 				// tabular window is active.
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.tabularUpdataColumn);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.TabularUpdataColumn);
 				
 				// If the active form is not a tabular form, "as" yields null and the next line
 				// throws. The catch below then writes the stack trace to the output window.

@@ -93,13 +93,13 @@ namespace SuperMap.Desktop
             this.m_textBoxNumericWidth.MaxValue = 2147483647D;
             this.m_textBoxNumericWidth.MinValue = 2D;
             this.m_textBoxNumericWidth.Name = "m_textBoxNumericWidth";
-            this.m_textBoxNumericWidth.RangeType = RangeType.MinEqualMaxEqual;
+            this.m_textBoxNumericWidth.RangeType = RangeType.BothClosed;
             this.m_textBoxNumericWidth.Size = new Size(131, 21);
             this.m_textBoxNumericWidth.TabIndex = 5;
             this.m_textBoxNumericWidth.Text = "";
             this.m_textBoxNumericWidth.TextAlign = HorizontalAlignment.Left;
             this.m_textBoxNumericWidth.Value = 0D;
-            this.m_textBoxNumericWidth.ValueType = TextBoxNumeric.NumericType.Integer;
+            this.m_textBoxNumericWidth.ValueType = TextBoxNumeric.NumericType.NT_INTEGER;
             this.m_textBoxNumericWidth.TextChanged += new EventHandler(this.m_textBoxNumericWidth_TextChanged);
             // 
             // m_buttonOK
@@ -391,7 +391,7 @@ namespace SuperMap.Desktop
         {
             // An empty or out-of-range value blocks OK only while the typed-width option is
             // chosen; the other two options ignore the box.
-            if ((this.m_textBoxNumericWidth.CurrentErrorType != TextBoxNumeric.ErrorType.None) || 
+            if ((this.m_textBoxNumericWidth.CurrentErrorType != TextBoxNumeric.ErrorType.ET_NONE) || 
                this.m_textBoxNumericWidth.Text == string.Empty)
             {
                 if (this.m_radioButtonInputWidth.Checked)

@@ -7,6 +7,7 @@ using System.Drawing;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Desktop.Properties;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop
 {
@@ -492,7 +493,7 @@ namespace SuperMap.Desktop
 		/// </summary>
 		private void m_buttonOK_Click(object sender, EventArgs e)
 		{
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TV_OutputToDataset);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularOutputDataset);
 			// Keeps the dialog open while exporting; the OK button's DialogResult would otherwise
 			// close it even when creation fails.
 			this.DialogResult = DialogResult.None;
@@ -579,17 +580,17 @@ namespace SuperMap.Desktop
 					}
 					this.DialogResult = DialogResult.OK;
 					Application.ActiveApplication.Output.Output(string.Format(TabularViewResources.String_OutputDataset_Success, datasetVector.Datasource.Alias, datasetVector.Name));
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TV_OutputToDataset);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularOutputDataset);
 				}
 				else
 				{
 					Application.ActiveApplication.Output.Output(string.Format(TabularViewResources.String_OutputDataset_Failed, this.m_textBoxDataset.Text.Trim()));
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.TV_OutputToDataset);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.TabularOutputDataset);
 				}
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TV_OutputToDataset);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularOutputDataset);
 			}
 			finally
 			{

@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
             // 
             this.m_textBoxWithButton.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxWithButton.Description = "";
-            this.m_textBoxWithButton.FileDialogType = SuperMap.Desktop.UI.FileDialogType.SaveFileDialog;
+            this.m_textBoxWithButton.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Save;
             this.m_textBoxWithButton.Filter = "";
             this.m_textBoxWithButton.InitialDirectory = null;
             this.m_textBoxWithButton.Location = new System.Drawing.Point(71, 49);

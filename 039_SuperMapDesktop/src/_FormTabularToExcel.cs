@@ -9,6 +9,7 @@ using System.IO;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
+using Resources = SuperMap.Desktop.Properties.Resources;
 namespace SuperMap.Desktop
 {
     public partial class _FormTabularToExcel : UI.UIForm
@@ -82,7 +83,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private void InitialControls()
         {
-            m_textBoxWithButton.FileDialogType = UI.FileDialogType.FolderBrowserDialog;
+            m_textBoxWithButton.FileDialogType = UI.FileDialogType.FolderBrowser;
         }
         private void m_buttonOK_Click(object sender, EventArgs e)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
 {
@@ -355,7 +356,7 @@ namespace SuperMap.Desktop
             // 
             this.m_textBoxWithButtonSecondField.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxWithButtonSecondField.Description = "";
-            this.m_textBoxWithButtonSecondField.FileDialogType = SuperMap.Desktop.UI.FileDialogType.OpenFile;
+            this.m_textBoxWithButtonSecondField.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_textBoxWithButtonSecondField.Filter = "";
             this.m_textBoxWithButtonSecondField.InitialDirectory = null;
             this.m_textBoxWithButtonSecondField.Location = new System.Drawing.Point(108, 157);
@@ -933,7 +934,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TabularUpdataColumn);
             }
 
             Cursor.Current = cursorold;
@@ -1715,7 +1716,7 @@ namespace SuperMap.Desktop
             TabularEditHistory.SetFieldValueStruct[] setFieldStruct = null;
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularUpdataColumn);
                 recordset.Batch.MaxRecordCount = Con_ResultRecordCount;
                 recordset.Batch.Begin();
                 int index = 0;
@@ -1762,7 +1763,7 @@ namespace SuperMap.Desktop
                     recordset.Batch.Update();
                     TabularEditHistory.SetFieldValueStructList setFieldStructList = new TabularEditHistory.SetFieldValueStructList(setFieldStruct);
                     this.m_tabularControl.TabularEditHistory.AddHistory(setFieldStructList);
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularView_EditUpdateFields);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularUpdataColumn);
                 }
                 else
                 {
@@ -1921,7 +1922,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularUpdataColumn);
                 TabularEditHistory.SetFieldValueStruct[] setFieldStruct = null;
                 recordset.Batch.MaxRecordCount = Con_ResultRecordCount;
                 recordset.Batch.Begin();
@@ -1990,7 +1991,7 @@ namespace SuperMap.Desktop
 
                 TabularEditHistory.SetFieldValueStructList setFieldStructList = new TabularEditHistory.SetFieldValueStructList(setFieldStruct);
                 this.m_tabularControl.TabularEditHistory.AddHistory(setFieldStructList);
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularUpdataColumn);
             }
             catch (Exception ex)
             {
@@ -2002,7 +2003,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularUpdataColumn);
                 TabularEditHistory.SetFieldValueStruct[] setFieldStruct = null;
                 recordset.Batch.MaxRecordCount = Con_ResultRecordCount;
                 recordset.Batch.Begin();
@@ -2073,7 +2074,7 @@ namespace SuperMap.Desktop
                 recordset.Batch.Update();
                 TabularEditHistory.SetFieldValueStructList setFieldStructList = new TabularEditHistory.SetFieldValueStructList(setFieldStruct);
                 this.m_tabularControl.TabularEditHistory.AddHistory(setFieldStructList);
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularUpdataColumn);
             }
             catch (Exception ex)
             {
@@ -2236,7 +2237,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TabularUpdataColumn);
                 TabularEditHistory.SetFieldValueStruct[] setFieldStruct = null;
                 recordset.Batch.MaxRecordCount = Con_ResultRecordCount;
                 recordset.Batch.Begin();
@@ -2312,7 +2313,7 @@ namespace SuperMap.Desktop
                 recordset.Batch.Update();
                 TabularEditHistory.SetFieldValueStructList setFieldStructList = new TabularEditHistory.SetFieldValueStructList(setFieldStruct);
                 this.m_tabularControl.TabularEditHistory.AddHistory(setFieldStructList);
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularView_EditUpdateFields);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TabularUpdataColumn);
             }
             catch (Exception ex)
             {

@@ -3,7 +3,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using System.Drawing.Drawing2D;
-using CommonToolkit;
 
 
 namespace SuperMap.Desktop

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
@@ -79,9 +78,9 @@ namespace SuperMap.Desktop
                 if (e.Button == MouseButtons.Left && workspaceTree.SelectedNodes.Length > 0)
                 {
                     SuperMap.UI.WorkspaceTreeNodeBase node = workspaceTree.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase;
-                    // NodeType is a flag set, so a mask test is used; only nodes carrying the
-                    // DatasetProp flag open a table.
-                    if ((node.NodeType & SuperMap.UI.WorkspaceTreeNodeType.DatasetProp) == SuperMap.UI.WorkspaceTreeNodeType.DatasetProp)
+                    // NodeType is a flag set, so a mask test is used; only tabular dataset nodes
+                    // open a table.
+                    if ((node.NodeType & SuperMap.UI.WorkspaceTreeNodeDataType.DatasetTabular) == SuperMap.UI.WorkspaceTreeNodeDataType.DatasetTabular)
                     {
                         ShowWorkspaceManagerSelectedNodeWithTabular();
                     }
@@ -97,7 +96,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if (e.NewWindowType == NewWindowType.Tabular)
+                if (e.NewWindowType == NewWindowType.WindowType_Tabular)
                 {
                     // This answers the application's request for a new tabular window; the form
                     // that was created, or null if creating it failed, is passed back through the
@@ -174,7 +173,7 @@ namespace SuperMap.Desktop
                 if (e.KeyCode == Keys.Return && workspaceTree.SelectedNodes.Length > 0)
                 {
                     SuperMap.UI.WorkspaceTreeNodeBase node = workspaceTree.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase;
-                    if ((node.NodeType & SuperMap.UI.WorkspaceTreeNodeType.DatasetProp) == SuperMap.UI.WorkspaceTreeNodeType.DatasetProp)
+                    if ((node.NodeType & SuperMap.UI.WorkspaceTreeNodeDataType.DatasetTabular) == SuperMap.UI.WorkspaceTreeNodeDataType.DatasetTabular)
                     {
                         ShowWorkspaceManagerSelectedNodeWithTabular();
                     }

@@ -263,5 +263,16 @@ namespace SuperMap.Desktop
 		}
 
 		#endregion
+
+		/// <summary>
+		/// 通过命令类型获取状态条项：第一个其命令是该类型的项，没有则为 null
+		/// </summary>
+		public IBaseItem this[Type ctrlActionType]
+		{
+			get
+			{
+				return m_items.Find(item => item.CtrlAction != null && item.CtrlAction.GetType() == ctrlActionType);
+			}
+		}
 	}
 }

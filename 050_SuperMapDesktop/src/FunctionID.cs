@@ -1857,6 +1857,8 @@ namespace SuperMap.Desktop
         VisibleLayersOnly,
         WindowItemsCreateGroup,
         WindowItemsHZCompose,
-        WindowItemsVerzGroup
+        WindowItemsVerzGroup,
+        LayerManager_OpenAttributeBindWindow,
+        _3DLayerManager_OpenAttributeBindWindow
     }
 }

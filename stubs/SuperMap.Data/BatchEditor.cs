@@ -10,6 +10,8 @@ namespace SuperMap.Data
             public int MaxRecordCount { get; set; }
             public void Begin() { }
             public void Update() { }
+            // Nothing is held back by the stand-in, so cancelling drops nothing.
+            public void Cancel() { }
         }
     }
 }

@@ -30,5 +30,8 @@ namespace SuperMap.Data
         WCS,
         Model,
         Route,
+        PointZ,
+        LineZ,
+        RegionZ,
     }
 }

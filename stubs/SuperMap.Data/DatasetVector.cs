@@ -37,5 +37,9 @@ namespace SuperMap.Data
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
+        public int RecordCount { get; set; }
+        // Appending records and computing bounds need the engine: nothing is appended.
+        public bool Append(Recordset recordset) { return false; }
+        public bool Append(Recordset recordset, string[] sourceFields, string[] targetFields) { return false; }
     }
 }

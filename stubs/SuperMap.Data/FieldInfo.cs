@@ -23,5 +23,15 @@ namespace SuperMap.Data
         public bool IsSystemField { get; set; }
         public string DefaultValue { get; set; }
         public int MaxLength { get; set; }
+        public FieldInfo(FieldInfo fieldInfo)
+        {
+            Name = fieldInfo.Name;
+            Type = fieldInfo.Type;
+            Caption = fieldInfo.Caption;
+            IsRequired = fieldInfo.IsRequired;
+            IsSystemField = fieldInfo.IsSystemField;
+            DefaultValue = fieldInfo.DefaultValue;
+            MaxLength = fieldInfo.MaxLength;
+        }
     }
 }

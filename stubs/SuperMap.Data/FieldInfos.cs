@@ -44,12 +44,14 @@ namespace SuperMap.Data
         {
             return m_items.GetEnumerator();
         }
-        private readonly List<FieldInfo> m_fields = new List<FieldInfo>();
+        // The lookups by name read the same fields that are added and counted.
+        private List<FieldInfo> m_fields { get { return m_items; } }
 
         public FieldInfo this[string name] { get { int i = IndexOf(name); return i < 0 ? null : m_fields[i]; } }
         public int IndexOf(string name) { return m_fields.FindIndex(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)); }
         public bool Contains(string name) { return IndexOf(name) >= 0; }
         // The fields carry no sign in the stand-in, so no field answers to one.
         public string GetFieldNameBySign(FieldSign sign) { return string.Empty; }
+        public void AddRange(FieldInfo[] fieldInfos) { m_items.AddRange(fieldInfos); }
     }
 }

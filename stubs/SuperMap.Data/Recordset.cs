@@ -43,5 +43,7 @@ namespace SuperMap.Data
         public bool Refresh() { return false; }
         public bool SetFieldValueNull(int index) { return false; }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
+        // Statistics over the records need the engine: the stand-in answers 0.
+        public double Statistic(string fieldName, StatisticMode mode) { return 0; }
     }
 }

@@ -6,5 +6,10 @@ namespace SuperMap.Data
     public enum StatisticMode
     {
         Max,
+        Average,
+        Min,
+        Sum,
+        StdDeviation,
+        Variance,
     }
 }

@@ -37,5 +37,7 @@ namespace SuperMap.Desktop
         public static int MaxVisibleNodeCount { get; set; }
         public static global::SuperMap.Desktop.InfoType OutputInfoType { get; set; }
         public static bool ShowSplash { get; set; }
+        public static bool UseRebackTimes { get; set; }
+        public static bool UseRebackItemCount { get; set; }
     }
 }

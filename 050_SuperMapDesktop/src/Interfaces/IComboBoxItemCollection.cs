@@ -14,5 +14,6 @@ namespace SuperMap.Desktop
         void Clear();
         void Add(global::SuperMap.Desktop.IComboBoxItem item);
         global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
+        bool Contains(string text);
     }
 }

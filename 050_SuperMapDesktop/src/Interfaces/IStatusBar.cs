@@ -11,5 +11,6 @@ namespace SuperMap.Desktop
         string FormClassName { get; set; }
         bool Visible { get; set; }
         global::SuperMap.Desktop.IBaseItem this[int index] { get; }
+        global::SuperMap.Desktop.IBaseItem this[Type ctrlActionType] { get; }
     }
 }

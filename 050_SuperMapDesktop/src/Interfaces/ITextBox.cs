@@ -9,5 +9,6 @@ namespace SuperMap.Desktop
     {
         bool ReadOnly { get; set; }
         event global::System.EventHandler TextChanged;
+        string Text { get; set; }
     }
 }
