@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Janus.Windows.Ribbon
 {
 
-    public class OfficeFormAdorner : Component
+    public class OfficeFormAdorner : Component, ISupportInitialize
     {
         private Font m_titleBarFont;
 
@@ -37,5 +37,8 @@ namespace Janus.Windows.Ribbon
             get { return m_titleBarFont ?? (Form != null ? Form.Font : SystemFonts.CaptionFont); }
             set { m_titleBarFont = value; }
         }
+        // The designer brackets the settings with these; nothing waits for them.
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }

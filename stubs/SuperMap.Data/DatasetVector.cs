@@ -19,7 +19,8 @@ namespace SuperMap.Data
         // Without a native table behind it a query finds no records: the recordset it answers is empty.
         public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset { Dataset = this }; }
         public void ReleaseRecordset(Recordset recordset) { }
-        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return default; }
+        // As the other queries: without a native table the recordset answered holds no records.
+        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return new Recordset { Dataset = this }; }
         public string TableName { get; set; }
         public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
         public EncodeType EncodeType { get; set; }

@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+using FieldInfo = SuperMap.Data.FieldInfo;
+
+namespace Tests.P039_SuperMapDesktop
+{
+    /// <summary>The desktop's main window for the tests: its window list holds the given windows; the ribbon holds no command.</summary>
+    public class TabularMainForm : Form, IFormMain, IFormManager, IRibbonManager
+    {
+        public readonly List<IForm> Forms = new List<IForm>();
+
+        public IFormManager FormManager { get { return this; } set { } }
+        public IDockBarManager DockBarManager { get; set; }
+        public SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }
+        public IRecentFileManager RecentFileManager { get { return null; } }
+        public MdiFormType MdiFormType { get; set; }
+        public IMdiTabGroupManager MdiTabGroupManager { get { return null; } }
+        public IStatusBarManager StatusBarManager { get { return null; } }
+        public IRibbonManager RibbonManager { get { return this; } }
+        public IBaseItem this[Type ctrlActionType] { get { return null; } }
+        public event EventHandler Loaded { add { } remove { } }
+        public IContextMenuManager ContextMenuManager { get; } = new _ContextMenuManager();
+        public int Count { get { return Forms.Count; } set { } }
+        public bool NeedSave { get; set; }
+        public bool Actived { get; set; }
+        public bool FullScreen { get; set; }
+        public IStatusBar StatusBar { get { return null; } }
+        public IForm this[int index] { get { return Forms[index]; } }
+        public new IForm ActiveForm { get; set; }
+        public bool SaveAll(bool p0) { return true; }
+        public bool CloseAll(bool p0) { return true; }
+        public bool CloseAll() { return true; }
+        public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+    }
+
+    /// <summary>A table window of the desktop: the desktop's table control showing a recordset.</summary>
+    public class TableWindow : IFormSuperTabular
+    {
+        public TableWindow(Recordset recordset)
+        {
+            Table = new SuperMap.Desktop.UI.SuperTabular();
+            Table.Recordset = recordset;
+        }
+
+        public SuperMap.Desktop.UI.SuperTabular Table { get; private set; }
+        public SuperMap.Desktop.UI.ISuperTabular SuperTabular { get { return Table; } }
+        public bool NeedSave { get; set; }
+        public bool Actived { get; set; } = true;
+        public bool FullScreen { get; set; }
+        public IStatusBar StatusBar { get { return null; } }
+    }
+
+    /// <summary>The attribute table plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
+    [Collection("Windows Forms")]
+    public class TabularViewTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.TabularView.config");
+        }
+
+        private static TabularMainForm Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            TabularMainForm main = new TabularMainForm();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            return main;
+        }
+
+        // The desktop with one table window, active, showing the fields SmID (system), Height and Name.
+        private static TableWindow StartWithTable()
+        {
+            TabularMainForm main = Start();
+            TableWindow window = new TableWindow(Table("Roads", DatasetType.Line).Query(new QueryParameter()));
+            main.Forms.Add(window);
+            return window;
+        }
+
+        private static string Hidden(TableWindow window)
+        {
+            return window.Table.HiddenColumns.Length == 0 ? "none hidden" : "hidden " + string.Join(" ", window.Table.HiddenColumns);
+        }
+
+        // The command of the plugin's .config with this id: a ribbon button, a context menu item or a status bar item.
+        private static ICtrlAction Command(string id)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            PluginInfo info = PluginInfo.FromConfig(document.DocumentElement.OuterXml);
+            XMLRibbon ribbon = new XMLRibbon(info);
+            ribbon.Load(document);
+            XMLContextMenus menus = new XMLContextMenus(info);
+            menus.Load(document);
+            IEnumerable<XMLCommandBase> commands = Enumerable.Range(0, ribbon.Tabs[0].Items.Count).Select(g => ribbon.Tabs[0].Items[g])
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => (XMLCommandBase)group.Items[c]))
+                .Concat(Enumerable.Range(0, menus.ContextMenus.Count).Select(m => menus.ContextMenus[m]).SelectMany(m => m.Groups)
+                    .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => (XMLCommandBase)group.Items[c])));
+            XMLCommand command = commands.OfType<XMLCommand>().Single(c => c.Key == id);
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        private static DatasetVector Table(string name, DatasetType type)
+        {
+            Datasource datasource = new Datasource();
+            DatasetVector dataset = new DatasetVector { Name = name, Type = type, Datasource = datasource };
+            dataset.FieldInfos.Add(new FieldInfo("SmID") { Type = FieldType.Int32, IsSystemField = true });
+            dataset.FieldInfos.Add(new FieldInfo("Height") { Type = FieldType.Double });
+            dataset.FieldInfos.Add(new FieldInfo("Name") { Type = FieldType.Text });
+            return dataset;
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefuses()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginTabularView, default config is the file, not loaded, LicenseException", Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start();
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = PluginInfo.FromConfig(new XmlDocument { InnerXml = text }.DocumentElement.OuterXml);
+            string result = info.ClassName + ", default config is "
+                + (SuperMap.Desktop.Properties.TabularViewResources.SuperMap_Desktop_TabularView == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded");
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void BrowseIsOfferedWhileAVectorDatasetIsActive()
+        {
+            Assert.Equal("none False, image False, image and tabular True, line True", Support.DesktopDomain.Run(BrowseEnabled));
+        }
+
+        private static string BrowseEnabled()
+        {
+            Start();
+            ICtrlAction browse = Command("TabularViewBrowse");
+            Dataset image = new Dataset { Name = "Photo", Type = DatasetType.Image };
+            List<string> result = new List<string>();
+            foreach (var active in new[] { new { Name = "none", Datasets = new Dataset[0] }, new { Name = "image", Datasets = new Dataset[] { image } },
+                new { Name = "image and tabular", Datasets = new Dataset[] { image, Table("Owners", DatasetType.Tabular) } }, new { Name = "line", Datasets = new Dataset[] { Table("Roads", DatasetType.Line) } } })
+            {
+                DesktopApplication.ActiveDatasets = active.Datasets;
+                result.Add(active.Name + " " + browse.Enable());
+            }
+            return string.Join(", ", result);
+        }
+
+        [Fact]
+        public void HideSystemFieldsHidesTheSystemColumnsOfOpenTablesAndShowsThemAgain()
+        {
+            Assert.Equal("Unchecked none hidden, Checked hidden 1, Unchecked none hidden", Support.DesktopDomain.Run(HideSystemFields));
+        }
+
+        private static string HideSystemFields()
+        {
+            TableWindow window = StartWithTable();
+            ICtrlAction hide = Command("TabularViewHideSysFields");
+            string result = hide.Check() + " " + Hidden(window);
+            hide.Run();
+            result += ", " + hide.Check() + " " + Hidden(window);
+            hide.Run();
+            return result + ", " + hide.Check() + " " + Hidden(window);
+        }
+
+        [Fact]
+        public void HideColumnsHidesTheSelectedColumnAndShowHiddenBringsEveryColumnBack()
+        {
+            Assert.Equal("nothing selected: hide False; Height selected: hide True, hidden 2, show True; none hidden", Support.DesktopDomain.Run(HideColumns));
+        }
+
+        private static string HideColumns()
+        {
+            TableWindow window = StartWithTable();
+            ICtrlAction hide = Command("TabularViewColumnHide"), show = Command("TabularViewColumnCancelHide");
+            string result = "nothing selected: hide " + hide.Enable();
+            // Columns are counted from the first field; the grid's own columns also count its header column, from which HiddenColumns counts.
+            window.Table.SelectColumns(new[] { 1 });
+            result += "; Height selected: hide " + hide.Enable();
+            hide.Run();
+            result += ", " + Hidden(window) + ", show " + show.Enable();
+            show.Run();
+            return result + "; " + Hidden(window);
+        }
+
+        [Fact]
+        public void EachStatisticCommandComputesItsOwnMode()
+        {
+            Assert.Equal("Average: Average, Max: Maximum, Min: Minimum, Variance: Variance, StdDeviation: Standard deviation",
+                Support.DesktopDomain.Run(StatisticModes));
+        }
+
+        private static string StatisticModes()
+        {
+            StartWithTable();
+            return string.Join(", ", new[] { "Average", "Max", "Min", "Variance", "StdDeviation" }.Select(id =>
+            {
+                StatisticMode mode = ((_CtrlActionStatisticAnalyst)Command("TabularView" + id)).StatisticMode;
+                return mode + ": " + _CtrlActionStatisticAnalyst.GetStatisticModeName(mode);
+            }));
+        }
+
+        [Fact]
+        public void StatisticsNeedExactlyOneVisibleSelectedColumn()
+        {
+            Assert.Equal("none False, one True, two False, one hidden after another False", Support.DesktopDomain.Run(StatisticEnabled));
+        }
+
+        private static string StatisticEnabled()
+        {
+            TableWindow window = StartWithTable();
+            ICtrlAction deviation = Command("TabularViewStdDeviation");
+            string result = "none " + deviation.Enable();
+            window.Table.SelectColumns(new[] { 1 });
+            result += ", one " + deviation.Enable();
+            window.Table.SelectColumns(new[] { 1, 2 });
+            result += ", two " + deviation.Enable();
+            window.Table.HideFields(new[] { "SmID", "Height", "Name" });
+            window.Table.SelectColumns(new[] { 2 });
+            return result + ", one hidden after another " + deviation.Enable();
+        }
+
+        [Fact]
+        public void UndoAndRedoAreOfferedOnlyWithEditsToTakeBack()
+        {
+            Assert.Equal("no table: undo False, redo False; table without edits: undo False, redo False", Support.DesktopDomain.Run(UndoRedo));
+        }
+
+        private static string UndoRedo()
+        {
+            Start();
+            ICtrlAction undo = Command("TabularViewUndo"), redo = Command("TabularViewRedo");
+            string result = "no table: undo " + undo.Enable() + ", redo " + redo.Enable();
+            StartWithTable();
+            return result + "; table without edits: undo " + undo.Enable() + ", redo " + redo.Enable();
+        }
+    }
+}
