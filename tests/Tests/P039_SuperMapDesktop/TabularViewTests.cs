@@ -122,6 +122,7 @@ namespace Tests.P039_SuperMapDesktop
             dataset.FieldInfos.Add(new FieldInfo("SmID") { Type = FieldType.Int32, IsSystemField = true });
             dataset.FieldInfos.Add(new FieldInfo("Height") { Type = FieldType.Double });
             dataset.FieldInfos.Add(new FieldInfo("Name") { Type = FieldType.Text });
+            dataset.FieldInfos.Add(new FieldInfo("Photo") { Type = FieldType.LongBinary });
             return dataset;
         }
 
@@ -240,9 +241,28 @@ namespace Tests.P039_SuperMapDesktop
             result += ", one " + deviation.Enable();
             window.Table.SelectColumns(new[] { 1, 2 });
             result += ", two " + deviation.Enable();
-            window.Table.HideFields(new[] { "SmID", "Height", "Name" });
+            window.Table.HideFields(new[] { "SmID", "Height", "Name", "Photo" });
             window.Table.SelectColumns(new[] { 2 });
             return result + ", one hidden after another " + deviation.Enable();
+        }
+
+        [Fact]
+        public void CopyTakesWholeColumnsUnlessAllOfThemAreBinary()
+        {
+            Assert.Equal("nothing False, Height True, Photo False, Photo and Name True", Support.DesktopDomain.Run(CopyEnabled));
+        }
+
+        private static string CopyEnabled()
+        {
+            TableWindow window = StartWithTable();
+            ICtrlAction copy = Command("TabularViewCopy");
+            string result = "nothing " + copy.Enable();
+            window.Table.SelectColumns(new[] { 1 });
+            result += ", Height " + copy.Enable();
+            window.Table.SelectColumns(new[] { 3 });
+            result += ", Photo " + copy.Enable();
+            window.Table.SelectColumns(new[] { 3, 2 });
+            return result + ", Photo and Name " + copy.Enable();
         }
 
         [Fact]
