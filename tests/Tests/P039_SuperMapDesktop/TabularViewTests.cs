@@ -56,7 +56,34 @@ namespace Tests.P039_SuperMapDesktop
         public bool NeedSave { get; set; }
         public bool Actived { get; set; } = true;
         public bool FullScreen { get; set; }
-        public IStatusBar StatusBar { get { return null; } }
+        public IStatusBar StatusBar { get; } = new TableStatusBar();
+    }
+
+    /// <summary>A table window's status bar: the column chosen for statistics and the box showing the statistic.</summary>
+    public class TableStatusBar : IStatusBar
+    {
+        public readonly StatusItem Column = new StatusItem(), Statistic = new StatusItem();
+
+        public int Count { get { return 2; } set { } }
+        public string FormClassName { get; set; }
+        public bool Visible { get; set; } = true;
+        public IBaseItem this[int index] { get { return index == 0 ? Column : Statistic; } }
+        public IBaseItem this[Type ctrlActionType]
+        {
+            get { return ctrlActionType == typeof(_CtrlActionStatusBarColumn) ? Column : ctrlActionType == typeof(_CtrlActionStatusBarColumnStatistic) ? Statistic : null; }
+        }
+    }
+
+    /// <summary>A status bar box: a text box that also offers its text as a combo box's choice.</summary>
+    public class StatusItem : TextBox, IBaseItem, IComboBox
+    {
+        public ICtrlAction CtrlAction { get; set; }
+        public string ID { get { return Name; } }
+        public int Index { get; set; }
+        public IBaseItem RibbonContainer { get { return null; } }
+        public IRibbonTip Tip { get; set; }
+        public IComboBoxItemCollection Items { get { return null; } }
+        public new string SelectedText { get; set; } = string.Empty;
     }
 
     /// <summary>The attribute table plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
@@ -120,8 +147,8 @@ namespace Tests.P039_SuperMapDesktop
             Datasource datasource = new Datasource();
             DatasetVector dataset = new DatasetVector { Name = name, Type = type, Datasource = datasource };
             dataset.FieldInfos.Add(new FieldInfo("SmID") { Type = FieldType.Int32, IsSystemField = true });
-            dataset.FieldInfos.Add(new FieldInfo("Height") { Type = FieldType.Double });
-            dataset.FieldInfos.Add(new FieldInfo("Name") { Type = FieldType.Text });
+            dataset.FieldInfos.Add(new FieldInfo("Height") { Type = FieldType.Double, Caption = string.Empty });
+            dataset.FieldInfos.Add(new FieldInfo("Name") { Type = FieldType.Text, Caption = "Owner" });
             dataset.FieldInfos.Add(new FieldInfo("Photo") { Type = FieldType.LongBinary });
             return dataset;
         }
@@ -224,6 +251,28 @@ namespace Tests.P039_SuperMapDesktop
                 StatisticMode mode = ((_CtrlActionStatisticAnalyst)Command("TabularView" + id)).StatisticMode;
                 return mode + ": " + _CtrlActionStatisticAnalyst.GetStatisticModeName(mode);
             }));
+        }
+
+        [Fact]
+        public void StatisticOfTheChosenColumnIsShownInTheStatusBarForNumericFieldsOnly()
+        {
+            Assert.Equal("Height (Field type double), Standard deviation: 0.00 | Height (Field type double), Maximum: 0.00 | This column cannot be summarised.",
+                Support.DesktopDomain.Run(StatisticInStatusBar));
+        }
+
+        private static string StatisticInStatusBar()
+        {
+            TableWindow window = StartWithTable();
+            GlobalParameters.DecimalPlaces = 2;
+            TableStatusBar statusBar = (TableStatusBar)window.StatusBar;
+            List<string> shown = new List<string>();
+            foreach (string[] run in new[] { new[] { "Height", "StdDeviation" }, new[] { "Height", "Max" }, new[] { "Name", "Max" } })
+            {
+                statusBar.Column.SelectedText = run[0];
+                Command("TabularView" + run[1]).Run();
+                shown.Add(statusBar.Statistic.Text);
+            }
+            return string.Join(" | ", shown);
         }
 
         [Fact]
