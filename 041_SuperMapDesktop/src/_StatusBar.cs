@@ -269,5 +269,16 @@ namespace SuperMap.Desktop
 			get { return m_uiStatusBar.RectangleToScreen(m_uiStatusBar.ClientRectangle); }
 		}
 		// The status bar is no single control on screen: always Rectangle.Empty.
+
+		/// <summary>
+		/// 通过命令类型获取状态条项：第一个其命令是该类型的项，没有则为 null
+		/// </summary>
+		public IBaseItem this[Type ctrlActionType]
+		{
+			get
+			{
+				return m_items.Find(item => item.CtrlAction != null && item.CtrlAction.GetType() == ctrlActionType);
+			}
+		}
 	}
 }

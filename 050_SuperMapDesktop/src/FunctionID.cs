@@ -2201,5 +2201,7 @@ namespace SuperMap.Desktop
         GlobalGeoStyleMarkerAngle,
         GlobalGeometrySelect,
         ThemeSaveAsDataset
+        LayerManager_OpenAttributeBindWindow,
+        _3DLayerManager_OpenAttributeBindWindow
     }
 }

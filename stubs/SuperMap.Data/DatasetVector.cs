@@ -19,7 +19,8 @@ namespace SuperMap.Data
         // Without a native table behind it a query finds no records: the recordset it answers is empty.
         public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset { Dataset = this }; }
         public void ReleaseRecordset(Recordset recordset) { }
-        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return default; }
+        // As the other queries: without a native table the recordset answered holds no records.
+        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return new Recordset { Dataset = this }; }
         public string TableName { get; set; }
         public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
         public EncodeType EncodeType { get; set; }
@@ -47,5 +48,9 @@ namespace SuperMap.Data
         public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset { Dataset = this }; }
         public Recordset GetJoinRecordset(bool p0, JoinItems p1, out System.Collections.Generic.List<string> p2) { p2 = new System.Collections.Generic.List<string>(); return null; }
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
+        public int RecordCount { get; set; }
+        // Appending records and computing bounds need the engine: nothing is appended.
+        public bool Append(Recordset recordset) { return false; }
+        public bool Append(Recordset recordset, string[] sourceFields, string[] targetFields) { return false; }
     }
 }

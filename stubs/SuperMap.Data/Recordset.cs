@@ -16,7 +16,8 @@ namespace SuperMap.Data
         public DatasetVector Dataset { get; set; }
         public void Close() { }
         public void Dispose() { }
-        public global::SuperMap.Data.FieldInfos GetFieldInfos() { return default; }
+        // A recordset has the fields of the dataset it was taken from.
+        public global::SuperMap.Data.FieldInfos GetFieldInfos() { return Dataset == null ? null : Dataset.FieldInfos; }
         public bool MoveTo(int p0) { return default; }
         public bool IsEOF { get; set; }
         public object GetFieldValue(int p0) { return default; }
@@ -46,5 +47,7 @@ namespace SuperMap.Data
         // Statistics over the records need the engine: the stand-in gives 0.
         public double Statistic(string p0, StatisticMode p1) { return 0; }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
+        // Statistics over the records need the engine: the stand-in answers 0.
+        public double Statistic(string fieldName, StatisticMode mode) { return 0; }
     }
 }

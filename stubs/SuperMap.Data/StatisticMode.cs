@@ -9,5 +9,8 @@ namespace SuperMap.Data
         Average,
         Min,
         MAX = Max
+        Sum,
+        StdDeviation,
+        Variance,
     }
 }

@@ -16,5 +16,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IComboBoxItem this[int index] { get; }
         void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
         void RemoveAt(int index);
+        bool Contains(string text);
     }
 }
