@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls.ComboBox;
+using SuperMap.Desktop.UI;
 
 #pragma warning disable 1591
 namespace SuperMap.Desktop.UI

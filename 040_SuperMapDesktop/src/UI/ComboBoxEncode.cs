@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SuperMap.Data;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop.UI
 {

@@ -42,11 +42,11 @@ namespace SuperMap.Desktop.UI.Conversion
             this.components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.m_dataGridViewImport = new System.Windows.Forms.DataGridView();
-            this.m_checkBoxCloseAfterEnd = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_buttonImport = new SuperMap.Desktop.UI.Controls.UIButton();
-            this.m_buttonClose = new SuperMap.Desktop.UI.Controls.UIButton();
-            this.groupBox1 = new SuperMap.Desktop.UI.Controls.UIGroupBox();
-            this.toolStrip1 = new SuperMap.Desktop.UI.Controls.UIToolStrip(this.components);
+            this.m_checkBoxCloseAfterEnd = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_buttonImport = new SuperMap.Desktop.UI.UIButton();
+            this.m_buttonClose = new SuperMap.Desktop.UI.UIButton();
+            this.groupBox1 = new SuperMap.Desktop.UI.UIGroupBox();
+            this.toolStrip1 = new SuperMap.Desktop.UI.UIToolStrip(this.components);
             this.m_toolStripSplitButtonAddFile = new System.Windows.Forms.ToolStripSplitButton();
             this.m_toolStripMenuSelectFile = new System.Windows.Forms.ToolStripMenuItem();
             this.m_toolStripMenuItemTEMSBuildingVector = new System.Windows.Forms.ToolStripMenuItem();
@@ -57,7 +57,7 @@ namespace SuperMap.Desktop.UI.Conversion
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.m_toolStripButtonSelectAll = new System.Windows.Forms.ToolStripButton();
             this.m_toolStripButtonSelectInverse = new System.Windows.Forms.ToolStripButton();
-            this.m_panelParamContainer = new SuperMap.Desktop.UI.Controls.UIPanel();
+            this.m_panelParamContainer = new SuperMap.Desktop.UI.UIPanel();
             this.m_clmOriginalData = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.m_clmFileType = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.m_clmState = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -299,12 +299,12 @@ namespace SuperMap.Desktop.UI.Conversion
 
         private System.Windows.Forms.DataGridView m_dataGridViewImport;
 
-        private SuperMap.Desktop.UI.Controls.UICheckBox m_checkBoxCloseAfterEnd;
-        private SuperMap.Desktop.UI.Controls.UIButton m_buttonImport;
-        private SuperMap.Desktop.UI.Controls.UIButton m_buttonClose;
+        private SuperMap.Desktop.UI.UICheckBox m_checkBoxCloseAfterEnd;
+        private SuperMap.Desktop.UI.UIButton m_buttonImport;
+        private SuperMap.Desktop.UI.UIButton m_buttonClose;
 
-        private SuperMap.Desktop.UI.Controls.UIGroupBox groupBox1;
-        private SuperMap.Desktop.UI.Controls.UIToolStrip toolStrip1;
+        private SuperMap.Desktop.UI.UIGroupBox groupBox1;
+        private SuperMap.Desktop.UI.UIToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton m_toolStripButtonDelete;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton m_toolStripButtonSelectAll;
@@ -313,7 +313,7 @@ namespace SuperMap.Desktop.UI.Conversion
         private System.Windows.Forms.ToolStripMenuItem m_toolStripMenuSelectFile;
         private System.Windows.Forms.ToolStripMenuItem m_toolStripMenuItemTEMSBuildingVector;
         private System.Windows.Forms.ToolStripMenuItem m_toolStripMenuItemTEMSVector;
-        private SuperMap.Desktop.UI.Controls.UIPanel m_panelParamContainer;
+        private SuperMap.Desktop.UI.UIPanel m_panelParamContainer;
         private System.Windows.Forms.ToolStripMenuItem m_toolStripMenuItemfileGDBVector;
         private System.Windows.Forms.ToolStripMenuItem m_toolStripMenuItem3DSDirectory;
         private System.Windows.Forms.DataGridViewTextBoxColumn m_clmOriginalData;

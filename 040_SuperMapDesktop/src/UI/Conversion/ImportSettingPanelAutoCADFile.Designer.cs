@@ -7,15 +7,15 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         protected TextBoxNumeric m_uiTextBoxCurveSegment;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxBlockAsPoint;
-        protected SuperMap.Desktop.UI.Controls.UILabel m_uiLabelCurveSegment;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxByLayer;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxExternalData;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxInvisibleLayer;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxBlockAttribute;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxKeepLWPWidth;
-        private SuperMap.Desktop.UI.Controls.UICheckBox m_checkBoxKeepingParametricPart;
-        private SuperMap.Desktop.UI.Controls.UICheckBox m_checkBoxImportAs3D;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxBlockAsPoint;
+        protected SuperMap.Desktop.UI.UILabel m_uiLabelCurveSegment;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxByLayer;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxExternalData;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxInvisibleLayer;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxBlockAttribute;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxKeepLWPWidth;
+        private SuperMap.Desktop.UI.UICheckBox m_checkBoxKeepingParametricPart;
+        private SuperMap.Desktop.UI.UICheckBox m_checkBoxImportAs3D;
         /// <summary> 
         /// 清理所有正在使用的资源。
         /// </summary>
@@ -38,15 +38,15 @@ namespace SuperMap.Desktop.UI.Conversion
         private void InitializeComponent()
         {
             this.m_uiTextBoxCurveSegment = new SuperMap.Desktop.TextBoxNumeric();
-            this.m_uiCheckBoxBlockAsPoint = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiLabelCurveSegment = new SuperMap.Desktop.UI.Controls.UILabel();
-            this.m_uiCheckBoxByLayer = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxExternalData = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxInvisibleLayer = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxBlockAttribute = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxKeepLWPWidth = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_checkBoxImportAs3D = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_checkBoxKeepingParametricPart = new SuperMap.Desktop.UI.Controls.UICheckBox();
+            this.m_uiCheckBoxBlockAsPoint = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiLabelCurveSegment = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiCheckBoxByLayer = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxExternalData = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxInvisibleLayer = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxBlockAttribute = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxKeepLWPWidth = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_checkBoxImportAs3D = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_checkBoxKeepingParametricPart = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop.UI.Conversion
 {

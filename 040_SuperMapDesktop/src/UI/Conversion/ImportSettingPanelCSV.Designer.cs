@@ -192,9 +192,9 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiLabelSeparator = new SuperMap.Desktop.UI.Conversion.UILabel();
-            this.m_uiTextBoxSeparator = new SuperMap.Desktop.UI.Conversion.UITextBox();
-            this.m_uiCheckBoxFirstRowIsField = new SuperMap.Desktop.UI.Conversion.UICheckBox();
+            this.m_uiLabelSeparator = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiTextBoxSeparator = new SuperMap.Desktop.UI.UITextBox();
+            this.m_uiCheckBoxFirstRowIsField = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();

@@ -136,12 +136,12 @@ namespace SuperMap.Desktop.UI.Conversion
             ComboBoxItem comboBoxItem1 = new ComboBoxItem();
             ComboBoxItem comboBoxItem2 = new ComboBoxItem();
             ComboBoxItem comboBoxItem3 = new ComboBoxItem();
-            this.m_uiCheckBoxIsPyramidBuilt = new SuperMap.Desktop.UI.Conversion.UICheckBox();
-            this.m_uiGroupBoxIgnoreSetting = new SuperMap.Desktop.UI.Conversion.UIGroupBox();
+            this.m_uiCheckBoxIsPyramidBuilt = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiGroupBoxIgnoreSetting = new SuperMap.Desktop.UI.UIGroupBox();
             this.m_uiComboBoxIgnoreMode = new SuperMap.Desktop.UI.Conversion.ComboBoxIgnoreMode();
-            this.m_uiLabelIgnoreValues = new SuperMap.Desktop.UI.Conversion.UILabel();
-            this.m_uiLabelIgnoreMode = new SuperMap.Desktop.UI.Conversion.UILabel();
-            this.m_uiButtonIgnoreValues = new SuperMap.Desktop.UI.Conversion.UIButton();
+            this.m_uiLabelIgnoreValues = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiLabelIgnoreMode = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiButtonIgnoreValues = new SuperMap.Desktop.UI.UIButton();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();

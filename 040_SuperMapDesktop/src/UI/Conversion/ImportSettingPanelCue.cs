@@ -63,7 +63,7 @@ namespace SuperMap.Desktop.UI.Conversion
         //组件设计器生成的代码
         private void InitializeComponent()
         {
-            this.m_uiLabel = new SuperMap.Desktop.UI.Conversion.UILabel();
+            this.m_uiLabel = new SuperMap.Desktop.UI.UILabel();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();

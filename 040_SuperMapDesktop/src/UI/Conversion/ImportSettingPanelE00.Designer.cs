@@ -27,7 +27,7 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiCheckBoxIsAttributeIgnored = new SuperMap.Desktop.UI.Conversion.UICheckBox();
+            this.m_uiCheckBoxIsAttributeIgnored = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();
@@ -115,6 +115,6 @@ namespace SuperMap.Desktop.UI.Conversion
 
         #endregion
 
-        private SuperMap.Desktop.UI.Conversion.UICheckBox m_uiCheckBoxIsAttributeIgnored;
+        private SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxIsAttributeIgnored;
     }
 }

@@ -3,7 +3,7 @@ using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.CommonControls;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 using System.Windows.Forms;
 
 namespace SuperMap.Desktop.UI.Conversion

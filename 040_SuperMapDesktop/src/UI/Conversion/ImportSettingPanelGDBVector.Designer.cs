@@ -6,7 +6,7 @@ namespace SuperMap.Desktop.UI.Conversion
         /// 必需的设计器变量。
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private SuperMap.Desktop.UICheckBox m_uiCheckBoxIsAttributeIgnored;
+        private SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxIsAttributeIgnored;
 
         /// <summary> 
         /// 清理所有正在使用的资源。
@@ -59,7 +59,7 @@ namespace SuperMap.Desktop.UI.Conversion
             SuperMap.Desktop.UI.ComboBoxItem comboBoxItem28 = new SuperMap.Desktop.UI.ComboBoxItem();
             SuperMap.Desktop.UI.ComboBoxItem comboBoxItem29 = new SuperMap.Desktop.UI.ComboBoxItem();
             SuperMap.Desktop.UI.ComboBoxItem comboBoxItem30 = new SuperMap.Desktop.UI.ComboBoxItem();
-            this.m_uiCheckBoxIsAttributeIgnored = new SuperMap.Desktop.UICheckBox();
+            this.m_uiCheckBoxIsAttributeIgnored = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();

@@ -175,7 +175,7 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiCheckBoxImportInvisibleObject = new SuperMap.Desktop.UI.Conversion.UICheckBox();
+            this.m_uiCheckBoxImportInvisibleObject = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();

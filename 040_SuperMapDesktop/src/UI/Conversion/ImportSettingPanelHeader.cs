@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop.UI.Conversion
 {

@@ -1,4 +1,4 @@
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop.UI.Conversion
 {

@@ -28,7 +28,7 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiCheckBoxImportAttributeInfo = new SuperMap.Desktop.UI.Conversion.UICheckBox();
+            this.m_uiCheckBoxImportAttributeInfo = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();
@@ -106,6 +106,6 @@ namespace SuperMap.Desktop.UI.Conversion
 
         #endregion
 
-        private SuperMap.Desktop.UI.Conversion.UICheckBox m_uiCheckBoxImportAttributeInfo;
+        private SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxImportAttributeInfo;
     }
 }

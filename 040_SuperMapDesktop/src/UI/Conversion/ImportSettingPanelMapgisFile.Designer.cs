@@ -28,8 +28,8 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiLabelColorIndexFile = new SuperMap.Desktop.UI.Conversion.UILabel();
-            this.m_uiTextBoxColorIndexFile = new SuperMap.Desktop.UI.Conversion.UITextBoxWithButton();
+            this.m_uiLabelColorIndexFile = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiTextBoxColorIndexFile = new SuperMap.Desktop.UI.UITextBoxWithButton();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();
@@ -124,7 +124,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
         #endregion
 
-        private SuperMap.Desktop.UI.Conversion.UILabel m_uiLabelColorIndexFile;
-        protected SuperMap.Desktop.UI.Conversion.UITextBoxWithButton m_uiTextBoxColorIndexFile;
+        private SuperMap.Desktop.UI.UILabel m_uiLabelColorIndexFile;
+        protected SuperMap.Desktop.UI.UITextBoxWithButton m_uiTextBoxColorIndexFile;
     }
 }

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.UI.Controls;

@@ -24,15 +24,15 @@ namespace SuperMap.Desktop.UI.Conversion
         private static string m_propertyNameIgnoreValues = "IgnoreValues";
 
         private IContainer components;
-        private SuperMap.UI.UILabel m_uiLabelMultiBandImportMode;
-        private SuperMap.Desktop.UI.Controls.ComboBoxMultiBandImportMode m_comboBoxMultiBandImportMode;
-        protected SuperMap.Desktop.UITextBoxWithButton m_uiTextBoxWorldFilePath;
-        protected SuperMap.UI.UILabel m_uiLabelWordFilePath;
+        private SuperMap.Desktop.UI.UILabel m_uiLabelMultiBandImportMode;
+        private SuperMap.Desktop.UI.ComboBoxMultiBandImportMode m_comboBoxMultiBandImportMode;
+        protected SuperMap.Desktop.UI.UITextBoxWithButton m_uiTextBoxWorldFilePath;
+        protected SuperMap.Desktop.UI.UILabel m_uiLabelWordFilePath;
         private SuperMap.Desktop.UI.UIGroupBox m_uiGroupBoxIgnoreSetting;
-        private SuperMap.Desktop.UI.Controls.ComboBoxIgnoreMode m_uiComboBoxIgnoreMode;
-        private SuperMap.UI.UILabel m_uiLabelIgnoreValues;
-        private SuperMap.UI.UILabel m_uiLabelIgnoreMode;
-        private SuperMap.UI.UIButton m_uiButtonIgnoreValues;
+        private SuperMap.Desktop.UI.Conversion.ComboBoxIgnoreMode m_uiComboBoxIgnoreMode;
+        private SuperMap.Desktop.UI.UILabel m_uiLabelIgnoreValues;
+        private SuperMap.Desktop.UI.UILabel m_uiLabelIgnoreMode;
+        private SuperMap.Desktop.UI.UIButton m_uiButtonIgnoreValues;
 
         public ImportSettingPanelMrSID()
         {
@@ -420,15 +420,15 @@ namespace SuperMap.Desktop.UI.Conversion
             ComboBoxItem comboBoxItem4 = new ComboBoxItem();
             ComboBoxItem comboBoxItem5 = new ComboBoxItem();
             ComboBoxItem comboBoxItem6 = new ComboBoxItem();
-            this.m_uiLabelMultiBandImportMode = new SuperMap.UI.UILabel();
-            this.m_comboBoxMultiBandImportMode = new SuperMap.Desktop.UI.Controls.ComboBoxMultiBandImportMode();
-            this.m_uiTextBoxWorldFilePath = new SuperMap.Desktop.UITextBoxWithButton();
-            this.m_uiLabelWordFilePath = new SuperMap.UI.UILabel();
+            this.m_uiLabelMultiBandImportMode = new SuperMap.Desktop.UI.UILabel();
+            this.m_comboBoxMultiBandImportMode = new SuperMap.Desktop.UI.ComboBoxMultiBandImportMode();
+            this.m_uiTextBoxWorldFilePath = new SuperMap.Desktop.UI.UITextBoxWithButton();
+            this.m_uiLabelWordFilePath = new SuperMap.Desktop.UI.UILabel();
             this.m_uiGroupBoxIgnoreSetting = new SuperMap.Desktop.UI.UIGroupBox();
-            this.m_uiComboBoxIgnoreMode = new SuperMap.Desktop.UI.Controls.ComboBoxIgnoreMode();
-            this.m_uiLabelIgnoreValues = new SuperMap.UI.UILabel();
-            this.m_uiLabelIgnoreMode = new SuperMap.UI.UILabel();
-            this.m_uiButtonIgnoreValues = new SuperMap.UI.UIButton();
+            this.m_uiComboBoxIgnoreMode = new SuperMap.Desktop.UI.Conversion.ComboBoxIgnoreMode();
+            this.m_uiLabelIgnoreValues = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiLabelIgnoreMode = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiButtonIgnoreValues = new SuperMap.Desktop.UI.UIButton();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();
@@ -515,7 +515,7 @@ namespace SuperMap.Desktop.UI.Conversion
             // 
             this.m_uiTextBoxWorldFilePath.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_uiTextBoxWorldFilePath.Description = ConversionResources.String;
-            this.m_uiTextBoxWorldFilePath.FileDialogType = SuperMap.Desktop.UI.Controls.FileDialogType.FileOpen;
+            this.m_uiTextBoxWorldFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.FileOpen;
             this.m_uiTextBoxWorldFilePath.Filter = ConversionResources.String;
             this.m_uiTextBoxWorldFilePath.InitialDirectory = null;
             this.m_uiTextBoxWorldFilePath.Location = new System.Drawing.Point(118, 47);

@@ -1,7 +1,7 @@
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

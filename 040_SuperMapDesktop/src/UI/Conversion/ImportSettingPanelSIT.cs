@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop.UI.Conversion
 {

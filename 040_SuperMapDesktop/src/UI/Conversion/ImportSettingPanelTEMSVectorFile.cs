@@ -10,7 +10,7 @@ namespace SuperMap.Desktop.UI.Conversion
 	{
 		private System.ComponentModel.IContainer components = null;
 
-		public override SuperMap.Desktop.DataFileInfo[] DataFileInfos
+		public override SuperMap.Desktop.UI.Conversion.DataFileInfo[] DataFileInfos
 		{
 			set
 			{

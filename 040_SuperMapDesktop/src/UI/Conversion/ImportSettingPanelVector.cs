@@ -42,15 +42,15 @@ namespace SuperMap.Desktop.UI.Conversion
         private static string m_propertyNameUnvisibleObjectIgnored = "UnvisibleObjectIgnored";
 
         private System.ComponentModel.IContainer components = null;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxKeepAttribData;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxOnlyVisibleObject;
-        protected Control.TextBoxNumeric m_uiTextBoxCurveSegment;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxBlockAsPoint;
-        protected SuperMap.Desktop.UI.Controls.UILabel m_uiLabelCurveSegment;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxByLayer;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxExternalData;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxInvisibleLayer;
-        protected SuperMap.Desktop.UI.Controls.UICheckBox m_uiCheckBoxKeepLWPWidth;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxKeepAttribData;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxOnlyVisibleObject;
+        protected TextBoxNumeric m_uiTextBoxCurveSegment;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxBlockAsPoint;
+        protected SuperMap.Desktop.UI.UILabel m_uiLabelCurveSegment;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxByLayer;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxExternalData;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxInvisibleLayer;
+        protected SuperMap.Desktop.UI.UICheckBox m_uiCheckBoxKeepLWPWidth;
         #endregion
 
         #region 初始化
@@ -742,15 +742,15 @@ namespace SuperMap.Desktop.UI.Conversion
 
         private void InitializeComponent()
         {
-            this.m_uiCheckBoxKeepAttribData = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxOnlyVisibleObject = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiTextBoxCurveSegment = new Control.TextBoxNumeric();
-            this.m_uiCheckBoxBlockAsPoint = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiLabelCurveSegment = new SuperMap.Desktop.UI.Controls.UILabel();
-            this.m_uiCheckBoxByLayer = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxExternalData = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxInvisibleLayer = new SuperMap.Desktop.UI.Controls.UICheckBox();
-            this.m_uiCheckBoxKeepLWPWidth = new SuperMap.Desktop.UI.Controls.UICheckBox();
+            this.m_uiCheckBoxKeepAttribData = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxOnlyVisibleObject = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiTextBoxCurveSegment = new TextBoxNumeric();
+            this.m_uiCheckBoxBlockAsPoint = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiLabelCurveSegment = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiCheckBoxByLayer = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxExternalData = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxInvisibleLayer = new SuperMap.Desktop.UI.UICheckBox();
+            this.m_uiCheckBoxKeepLWPWidth = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();
@@ -887,7 +887,7 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_uiTextBoxCurveSegment.TabIndex = 3;
             this.m_uiTextBoxCurveSegment.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.m_uiTextBoxCurveSegment.Value = 0D;
-            this.m_uiTextBoxCurveSegment.ValueType = Control.TextBoxNumeric.NumericType.Double;
+            this.m_uiTextBoxCurveSegment.ValueType = TextBoxNumeric.NumericType.Double;
             // 
             // m_uiCheckBoxBlockAsPoint
             // 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Core;
 
 namespace SuperMap.Desktop.UI.Conversion

@@ -5,10 +5,9 @@ using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using System.Runtime.InteropServices;
-using SuperMap.Desktop.CommonToolkit.Utilities;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI.Properties;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Core;
 
 namespace SuperMap.Desktop.UI.Conversion
