@@ -9,7 +9,7 @@ namespace SuperMap.Data.Conversion
     /// Settings for one export task: the source object, target path and type, overwrite flag,
     /// charset and field names to skip. Format-specific subclasses add their own options.
     /// </summary>
-    public class ExportSetting
+    public partial class ExportSetting
     {
         #region Fields
         private object m_sourceData;

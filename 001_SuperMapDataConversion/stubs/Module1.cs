@@ -145,4 +145,6 @@ internal unsafe partial class Module1
     internal static unsafe int GetRasterHeight(global::UGC.RasterInfo* p0) { return NativeBlock.Get<int>(p0, "|rasterheight"); }
     internal static unsafe int GetRasterPixelFormat(global::UGC.RasterInfo* p0) { return NativeBlock.Get<int>(p0, "|rasterpixelformat"); }
     internal static unsafe double GetRasterResolution(global::UGC.RasterInfo* p0) { return NativeBlock.Get<double>(p0, "|rasterresolution"); }
+    // The native exchange lists the file types it can write the source data to; none stands here.
+    internal static int[] GetSupportedExportFileTypes(object p0) { return new int[0]; }
 }

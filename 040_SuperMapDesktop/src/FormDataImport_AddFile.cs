@@ -86,13 +86,13 @@ namespace SuperMap.Desktop
 	{
 		public _CtrlActionImportTEMSBuildingVector()
 		{
-			this.m_fileType = FileType.ExchangeTEMSBuildingVector;
+			this.m_fileType = FileType.TEMSBuildingVector;
 		}
 
 		public _CtrlActionImportTEMSBuildingVector(IBaseItem caller, IForm formClass)
 			: base(caller, formClass)
 		{
-			this.m_fileType = FileType.ExchangeTEMSBuildingVector;
+			this.m_fileType = FileType.TEMSBuildingVector;
 		}
 	}
 

@@ -401,7 +401,7 @@ namespace SuperMap.Desktop
             // 
             this.m_textBoxWithButtonWorldFile.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxWithButtonWorldFile.Description = global::SuperMap.Desktop.Properties.ConversionResources.String;
-            this.m_textBoxWithButtonWorldFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.FolderBrowserDialog;
+            this.m_textBoxWithButtonWorldFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.FolderBrowser;
             this.m_textBoxWithButtonWorldFile.Filter = global::SuperMap.Desktop.Properties.ConversionResources.String;
             this.m_textBoxWithButtonWorldFile.InitialDirectory = null;
             this.m_textBoxWithButtonWorldFile.Location = new System.Drawing.Point(12, 69);

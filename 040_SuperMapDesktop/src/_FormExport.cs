@@ -17,6 +17,8 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml;
 using DataTable = System.Data.DataTable;
 using Color = System.Drawing.Color;
+using Resources = SuperMap.Desktop.Properties.Resources;
+using Environment = System.Environment;
 
 namespace SuperMap.Desktop
 {
@@ -136,7 +138,7 @@ namespace SuperMap.Desktop
 
                 // Overrides the designer's folder browser: the world file is a file, so an
                 // open-file dialog is used.
-                m_textBoxWithButtonWorldFile.FileDialogType = FileDialogType.OpenFileDialog;
+                m_textBoxWithButtonWorldFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
                 m_textBoxWithButtonWorldFile.Filter = ConversionResources.String_FilterWorldFilePath;
                 m_textBoxWithButtonWorldFile.Title = ConversionResources.String_ImportImageGridParamControl_OpenWorldFile;
 
@@ -218,7 +220,7 @@ namespace SuperMap.Desktop
                         GetCorrespondingExportSettingE00
                     },
                     {
-                        FileType.Excel,
+                        DataFileTypeInfo.ExcelType,
                         GetCorrespondingExportSettingExcel
                     }
                 };
@@ -634,69 +636,69 @@ namespace SuperMap.Desktop
                     functionID = FunctionID.None;
                     break;
                 case FileType.DWG:
-                    functionID = FunctionID.DWGExport;
+                    functionID = FunctionID.ExportDWG;
                     break;
                 case FileType.DXF:
-                    functionID = FunctionID.DXFExport;
+                    functionID = FunctionID.ExportDXF;
                     break;
                 case FileType.VCT:
                     functionID = FunctionID.VCTExport;
                     break;
                 case FileType.E00:
-                    functionID = FunctionID.E00Export;
+                    functionID = FunctionID.ExportE00;
                     break;
                 case FileType.SHP:
-                    functionID = FunctionID.SHPExport;
+                    functionID = FunctionID.ExportSHP;
                     break;
                 case FileType.TAB:
-                    functionID = FunctionID.MapInfoTabExport;
+                    functionID = FunctionID.ExportTAB;
                     break;
                 case FileType.MIF:
-                    functionID = FunctionID.MapInfoMifExport;
+                    functionID = FunctionID.ExportMIF;
                     break;
                 case FileType.WOR:
-                    functionID = FunctionID.WORExport;
+                    functionID = FunctionID.ExportWOR;
                     break;
                 case FileType.DGN:
-                    functionID = FunctionID.DGNExport;
+                    functionID = FunctionID.ExportDGN;
                     break;
                 case FileType.GJB:
                     functionID = FunctionID.GJBExport;
                     break;
                 case FileType.FileGDBVector:
-                    functionID = FunctionID.FileGDBVectorExport;
+                    functionID = FunctionID.ExportFileGDBVector;
                     break;
                 case FileType.TEMSVector:
-                    functionID = FunctionID.TEMSVectorExport;
+                    functionID = FunctionID.ExportTEMSVector;
                     break;
                 case FileType.TEMSBuildingVector:
-                    functionID = FunctionID.TEMSBuildingVectorExport;
+                    functionID = FunctionID.ExportTEMSBuildingVector;
                     break;
                 case FileType.GML:
-                    functionID = FunctionID.GMLExport;
+                    functionID = FunctionID.ExportGML;
                     break;
                 case FileType.KML:
-                    functionID = FunctionID.KMLExport;
+                    functionID = FunctionID.ExportKML;
                     break;
                 case FileType.KMZ:
-                    functionID = FunctionID.KMZExport;
+                    functionID = FunctionID.ExportKMZ;
                     break;
                 case FileType.MAPGIS:
-                    functionID = FunctionID.MAPGISExport;
+                    functionID = FunctionID.ExportMAPGIS;
                     break;
                 case FileType.PersonalGDBVector:
                     functionID = FunctionID.PersonalGDBVectorExport;
                     break;
                 case FileType.CSV:
-                    functionID = FunctionID.CSVExport;
+                    functionID = FunctionID.ExportCSV;
                     break;
-                case FileType.Excel:
-                    functionID = FunctionID.ExcelImport;
+                case DataFileTypeInfo.ExcelType:
+                    functionID = FunctionID.ImportFileExcel;
                     break;
                 case FileType.SimpleJson:
                     functionID = FunctionID.SimpleJsonExport;
                     break;
-                case FileType.GeoJson:
+                case FileType.GEOJSON:
                     functionID = FunctionID.GeoJsonExport;
                     break;
                 case FileType.OSM:
@@ -706,52 +708,52 @@ namespace SuperMap.Desktop
                     functionID = FunctionID.GPXExport;
                     break;
                 case FileType.IMG:
-                    functionID = FunctionID.IMGExport;
+                    functionID = FunctionID.ExportIMG;
                     break;
                 case FileType.TIF:
-                    functionID = FunctionID.TIFFExport;
+                    functionID = FunctionID.ExportTIF;
                     break;
                 case FileType.BMP:
-                    functionID = FunctionID.BMPExport;
+                    functionID = FunctionID.ExportBMP;
                     break;
                 case FileType.JPG:
-                    functionID = FunctionID.JPGExport;
+                    functionID = FunctionID.ExportJPG;
                     break;
                 case FileType.PNG:
-                    functionID = FunctionID.PNGExport;
+                    functionID = FunctionID.ExportPNG;
                     break;
                 case FileType.GIF:
-                    functionID = FunctionID.GIFExport;
+                    functionID = FunctionID.ExportGIF;
                     break;
                 case FileType.MrSID:
                     functionID = FunctionID.MrSIDExport;
                     break;
                 case FileType.GRD:
-                    functionID = FunctionID.GrdExport;
+                    functionID = FunctionID.ExportGRD;
                     break;
                 case FileType.ECW:
                     functionID = FunctionID.ECWExport;
                     break;
                 case FileType.BIL:
-                    functionID = FunctionID.BILExport;
+                    functionID = FunctionID.ExportBIL;
                     break;
                 case FileType.TEMSClutter:
-                    functionID = FunctionID.TEMSClutterExport;
+                    functionID = FunctionID.ExportTEMSClutter;
                     break;
                 case FileType.USGSDEM:
-                    functionID = FunctionID.USGSDEMExport;
+                    functionID = FunctionID.ExportUSGSDEM;
                     break;
                 case FileType.GBDEM:
-                    functionID = FunctionID.GBDEMExport;
+                    functionID = FunctionID.ExportGBDEM;
                     break;
                 case FileType.LIDAR:
-                    functionID = FunctionID.LIDARExport;
+                    functionID = FunctionID.ExportLIDAR;
                     break;
                 case FileType.SIT:
-                    functionID = FunctionID.SITExport;
+                    functionID = FunctionID.ExportSIT;
                     break;
                 case FileType.ModelX:
-                    functionID = FunctionID.Model3DExport;
+                    functionID = FunctionID.ExportModelX;
                     break;
                 case FileType.Model3DS:
                     functionID = FunctionID.Model3DSExport;
@@ -849,7 +851,7 @@ namespace SuperMap.Desktop
 
                             // Excel goes through the OpenXML writer in this class, not the
                             // conversion engine.
-                            if (exportSetting.TargetFileType == FileType.Excel)
+                            if (exportSetting.TargetFileType == DataFileTypeInfo.ExcelType)
                             {
                                 succeedExcel = DoExportExcel(exportSetting);
                             }
@@ -893,7 +895,7 @@ namespace SuperMap.Desktop
                         //导出后状态更新。
                         try
                         {
-                            if (exportSetting.TargetFileType == FileType.Excel)
+                            if (exportSetting.TargetFileType == DataFileTypeInfo.ExcelType)
                             {
                                 if (!this.m_progressForm.IsCancel)
                                 {
@@ -1436,7 +1438,7 @@ namespace SuperMap.Desktop
                 }
                 // A new progress form is created per run. DoWork runs DoExport and returns its
                 // result.
-                this.m_progressForm = CommonToolkit.CreateProgressFormTotal<bool>(this.Text, false);
+                this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressFormTotal<bool>(this.Text, false);
                 this.m_progressForm.CancelBuilding += new EventHandler<CancelEventArgs>(m_progressForm_CancelBuilding);
                 {
                     bool succeed = this.m_progressForm.DoWork(this.DoExport);
@@ -2557,7 +2559,7 @@ namespace SuperMap.Desktop
                             || dataset.Type == DatasetType.Text || dataset.Type == DatasetType.Network || dataset.Type == DatasetType.Network3D || dataset.Type == DatasetType.LineM
                             || dataset.Type == DatasetType.Model)
                         {
-                            supportedFileTypeList.Add(FileType.Excel);
+                            supportedFileTypeList.Add(DataFileTypeInfo.ExcelType);
                         }
 
                         //非Datasettype滤过版本初始化显示

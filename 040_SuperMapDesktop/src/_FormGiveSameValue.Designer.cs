@@ -64,7 +64,7 @@ namespace SuperMap.Desktop
             this.m_textBoxWithButtonPath.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right));
             this.m_textBoxWithButtonPath.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.m_textBoxWithButtonPath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.OpenFileDialog;
+            this.m_textBoxWithButtonPath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_textBoxWithButtonPath.InitialDirectory = null;
             this.m_textBoxWithButtonPath.Location = new System.Drawing.Point(142, 63);
             this.m_textBoxWithButtonPath.MultiSelect = false;

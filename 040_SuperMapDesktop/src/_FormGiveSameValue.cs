@@ -130,7 +130,7 @@ namespace SuperMap.Desktop
             InitializeComponent();
             // The path box selects a folder, not a file, because one target folder is applied to
             // every dataset.
-            m_textBoxWithButtonPath.FileDialogType = FileDialogType.FolderBrowserDialog;
+            m_textBoxWithButtonPath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.FolderBrowser;
             // Every editable control starts disabled and is only enabled by ticking its check box,
             // so untouched settings stay as they are.
             m_textBoxWithButtonPath.Enabled = false;

@@ -5,6 +5,7 @@ using System.Drawing;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -1857,6 +1857,22 @@ namespace SuperMap.Desktop
         VisibleLayersOnly,
         WindowItemsCreateGroup,
         WindowItemsHZCompose,
-        WindowItemsVerzGroup
+        WindowItemsVerzGroup,
+        // The imports and exports part 040's dialogs report that the blocks above lack.
+        DataImportVCT,
+        DataImportGJB,
+        DataImportGeoJson,
+        DataImportSimpleJson,
+        DataImportPersonalGDBVector,
+        VCTExport,
+        ECWExport,
+        GJBExport,
+        GPXExport,
+        GeoJsonExport,
+        OSMExport,
+        PersonalGDBVectorExport,
+        SimpleJsonExport,
+        MrSIDExport,
+        Model3DSExport
     }
 }

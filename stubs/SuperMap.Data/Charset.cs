@@ -37,5 +37,6 @@ namespace SuperMap.Data
         XIA5Swedish,
         GB2312,
         ChineseBig5,
+        ASCII,
     }
 }

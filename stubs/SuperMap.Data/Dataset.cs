@@ -16,5 +16,6 @@ namespace SuperMap.Data
         public bool IsOpen { get; set; }
         public void Close() { IsOpen = false; }
         public event SteppedEventHandler Stepped;
+        public EncodeType EncodeType { get; set; }
     }
 }

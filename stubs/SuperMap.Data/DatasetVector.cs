@@ -37,5 +37,9 @@ namespace SuperMap.Data
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
+        public int RecordCount { get; set; }
+        // Building indexes needs the engine: nothing is built.
+        public bool BuildFieldIndex(string[] fieldNames, string indexName) { return false; }
+        public bool BuildSpatialIndex(SpatialIndexType type) { return false; }
     }
 }

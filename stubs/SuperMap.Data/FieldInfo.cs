@@ -23,5 +23,6 @@ namespace SuperMap.Data
         public bool IsSystemField { get; set; }
         public string DefaultValue { get; set; }
         public int MaxLength { get; set; }
+        public FieldInfo(string name, FieldType type) { Name = name; Type = type; }
     }
 }

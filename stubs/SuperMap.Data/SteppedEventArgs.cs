@@ -10,5 +10,8 @@ namespace SuperMap.Data
         public string Title { get; set; }
         public int Percent { get; set; }
         public TimeSpan RemainTime { get; set; }
+        public SteppedEventArgs() { }
+        public SteppedEventArgs(int percent, TimeSpan remainTime, string title, string message, string subTitle) { Percent = percent; RemainTime = remainTime; Title = title; Message = message; SubTitle = subTitle; }
+        public string SubTitle { get; set; }
     }
 }

@@ -238,7 +238,14 @@ namespace SuperMap.Data.Conversion
         GJB5068,
         GJB9121,
         NetCDF,
-        PersonalGDBVector
+        PersonalGDBVector,
+        // The formats that part 040's import and export dialogs name and the list above lacks, numbered on.
+        GJB,
+        SimpleJson,
+        OSM,
+        GPX,
+        SDB,
+        RAM
     }
 
     public enum GMLVersion

@@ -38,7 +38,7 @@ namespace SuperMap.Desktop.UI
 				// One item per value of Data.Charset, shown by its name from CharsetWrap.
 				foreach (SuperMap.Data.Charset charset in assemblies)
 				{
-					items.Add(new ComboBoxItem(charset, CommonToolkit.CharsetWrap.GetCharsetName(charset)));
+					items.Add(new ComboBoxItem(charset, SuperMap.Desktop.CommonToolkit.CharsetWrap.GetCharsetName(charset)));
 				}
 
 				this.Items.AddRange(items.ToArray());

@@ -40,11 +40,11 @@ namespace SuperMap.Desktop.UI
                     // The list is cleared first so a recreated handle does not add the three modes
                     // twice.
                     base.Items.Clear();
-                    ComboBoxItem item = new ComboBoxItem(ImportMode.None, Properties.ConversionResources.String_FormImport_None);
+                    ComboBoxItem item = new ComboBoxItem(ImportMode.None, SuperMap.Desktop.Properties.ConversionResources.String_FormImport_None);
                     base.Items.Add(item);
-                    item = new ComboBoxItem(ImportMode.Append, Properties.ConversionResources.String_FormImport_Append);
+                    item = new ComboBoxItem(ImportMode.Append, SuperMap.Desktop.Properties.ConversionResources.String_FormImport_Append);
                     base.Items.Add(item);
-                    item = new ComboBoxItem(ImportMode.Overwrite, Properties.ConversionResources.String_FormImport_OverWrite);
+                    item = new ComboBoxItem(ImportMode.Overwrite, SuperMap.Desktop.Properties.ConversionResources.String_FormImport_OverWrite);
                     base.Items.Add(item);
                 }
             }

@@ -49,5 +49,25 @@ namespace SuperMap.Desktop.UI
             this.m_labelTotalMessage.Text = totalMessage;
             this.m_progressBarTotal.Value = totalPercent > 100 ? 100 : totalPercent;
         }
+
+        /// <summary>
+        /// Raised when closing the window would cancel the unfinished job; a listener may keep it running (Cancel).
+        /// </summary>
+        public event EventHandler<System.ComponentModel.CancelEventArgs> CancelBuilding;
+
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        {
+            if (this.DialogResult != DialogResult.OK && this.CancelBuilding != null)
+            {
+                System.ComponentModel.CancelEventArgs args = new System.ComponentModel.CancelEventArgs();
+                this.CancelBuilding(this, args);
+                if (args.Cancel)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+            }
+            base.OnClosing(e);
+        }
     }
 }

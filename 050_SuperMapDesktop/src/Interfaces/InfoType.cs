@@ -13,6 +13,7 @@ namespace SuperMap.Desktop
         Fail,
         Failed,
         Fatal,
-        Exception
+        Exception,
+        Dialog
     }
 }

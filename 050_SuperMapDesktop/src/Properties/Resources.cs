@@ -784,5 +784,65 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_checkMessage", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Setting
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Setting", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_AddDataset
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_AddDataset", resourceCulture); }
+        }
+
+        internal static string String_Label_TargetDatasource
+        {
+            get { return ResourceManager.GetString("String_Label_TargetDatasource", resourceCulture); }
+        }
+
+        internal static string String_Label_ResultDataset
+        {
+            get { return ResourceManager.GetString("String_Label_ResultDataset", resourceCulture); }
+        }
+
+        internal static string String_Label_EncodeType
+        {
+            get { return ResourceManager.GetString("String_Label_EncodeType", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_ResultSetting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ResultSetting", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Remove
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Remove", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Advanced
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Advanced", resourceCulture); }
+        }
+
+        internal static string String_Button_Import
+        {
+            get { return ResourceManager.GetString("String_Button_Import", resourceCulture); }
+        }
+
+        internal static string String_Button_Export
+        {
+            get { return ResourceManager.GetString("String_Button_Export", resourceCulture); }
+        }
+
+        internal static string String_CheckBox_CloseDialog
+        {
+            get { return ResourceManager.GetString("String_CheckBox_CloseDialog", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_ParamSetting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ParamSetting", resourceCulture); }
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace SuperMap.Desktop.UI.Conversion
 			this.Items.Clear();
 			try
 			{
-				ComboBoxItem item = new ComboBoxItem(SuperMap.Data.Conversion.IgnoreMode.None, GetImportModeName(SuperMap.Data.Conversion.IgnoreMode.None));
+				ComboBoxItem item = new ComboBoxItem(SuperMap.Data.Conversion.IgnoreMode.IgnoreNone, GetImportModeName(SuperMap.Data.Conversion.IgnoreMode.IgnoreNone));
 				this.Items.Add(item);
 
 				item = new ComboBoxItem(SuperMap.Data.Conversion.IgnoreMode.IgnoreBorder, GetImportModeName(SuperMap.Data.Conversion.IgnoreMode.IgnoreBorder));
@@ -53,7 +53,7 @@ namespace SuperMap.Desktop.UI.Conversion
 			switch (mode)
 			{
 				// Any mode not listed below yields an empty name.
-				case IgnoreMode.None:
+				case IgnoreMode.IgnoreNone:
 					name = ConversionResources.String_ComboBoxIgnoreMode_IgnoreNone;
 					break;
 				case IgnoreMode.IgnoreBorder:
@@ -73,7 +73,7 @@ namespace SuperMap.Desktop.UI.Conversion
 		{
 			get
 			{
-				IgnoreMode mode = IgnoreMode.None;
+				IgnoreMode mode = IgnoreMode.IgnoreNone;
 				try
 				{
 					// With no selection the cast fails and is swallowed, so the getter falls back

@@ -66,8 +66,8 @@ namespace SuperMap.Desktop.UI.Conversion
                 m_fileTypeNames.Add(FileType.MIF, ConversionResources.String_FileTypeMIF);
                 m_fileTypeNames.Add(FileType.WOR, ConversionResources.String_FileTypeWOR);
                 m_fileTypeNames.Add(FileType.LIDAR, ConversionResources.String_FileTypeLIDAR);
-                m_fileTypeNames.Add(FileType.TEMS, ConversionResources.String_FileTypeTEMSVector);
-                m_fileTypeNames.Add(FileType.TEMSBUILDING, ConversionResources.String_FileTypeTEMSBuildingVector);
+                m_fileTypeNames.Add(FileType.TEMSVector, ConversionResources.String_FileTypeTEMSVector);
+                m_fileTypeNames.Add(FileType.TEMSBuildingVector, ConversionResources.String_FileTypeTEMSBuildingVector);
                 m_fileTypeNames.Add(FileType.KML, ConversionResources.String_FileTypeKML);
                 m_fileTypeNames.Add(FileType.KMZ, ConversionResources.String_FileTypeKMZ);
                 m_fileTypeNames.Add(FileType.SCV, ConversionResources.String_FileTypeSCV);
@@ -75,7 +75,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
                 // 影像
                 m_fileTypeNames.Add(FileType.IMG, ConversionResources.String_FileTypeIMG);
-                m_fileTypeNames.Add(FileType.SID, ConversionResources.String_FileTypeSID);
+                m_fileTypeNames.Add(FileType.MrSID, ConversionResources.String_FileTypeSID);
                 m_fileTypeNames.Add(FileType.TIF, ConversionResources.String_FileTypeTIF);
                 m_fileTypeNames.Add(FileType.BMP, ConversionResources.String_FileTypeBMP);
                 m_fileTypeNames.Add(FileType.JPG, ConversionResources.String_FileTypeJPG);
@@ -83,21 +83,21 @@ namespace SuperMap.Desktop.UI.Conversion
                 m_fileTypeNames.Add(FileType.GIF, ConversionResources.String_FileTypeGIF);
                 m_fileTypeNames.Add(FileType.BIL, ConversionResources.String_FileTypeBIL);
                 m_fileTypeNames.Add(FileType.BIP, ConversionResources.String_FileTypeBIP);
-                m_fileTypeNames.Add(FileType.GRID, ConversionResources.String_FileTypeGRID);
+                m_fileTypeNames.Add(FileType.ArcInfoBinGrid, ConversionResources.String_FileTypeGRID);
                 m_fileTypeNames.Add(FileType.GBDEM, ConversionResources.String_FileTypeGBDEM);
                 m_fileTypeNames.Add(FileType.USGSDEM, ConversionResources.String_FileTypeUSGSDEM);
-                m_fileTypeNames.Add(FileType.TEMSCLUTTER, ConversionResources.String_FileTypeTEMSClutter);
+                m_fileTypeNames.Add(FileType.TEMSClutter, ConversionResources.String_FileTypeTEMSClutter);
                 m_fileTypeNames.Add(FileType.BSQ, ConversionResources.String_FileTypeBSQ);
                 m_fileTypeNames.Add(FileType.RAM, ConversionResources.String_FileTypeRAM);
                 m_fileTypeNames.Add(FileType.SIT, ConversionResources.String_FileTypeSIT);
 
                 // 模型
-                m_fileTypeNames.Add(FileType.MODEL3DS, ConversionResources.String_FileTypeModel3DS);
-                m_fileTypeNames.Add(FileType.MODELX, ConversionResources.String_FileTypeModelX);
-                m_fileTypeNames.Add(FileType.OSGB, ConversionResources.String_FileTypeOSGB);
-                m_fileTypeNames.Add(FileType.MODELDXF, ConversionResources.String_FileTypeModelDXF);
-                m_fileTypeNames.Add(FileType.MODELFBX, ConversionResources.String_FileTypeModelFBX);
-                m_fileTypeNames.Add(FileType.MODELFLT, ConversionResources.String_FileTypeModelFLT);
+                m_fileTypeNames.Add(FileType.Model3DS, ConversionResources.String_FileTypeModel3DS);
+                m_fileTypeNames.Add(FileType.ModelX, ConversionResources.String_FileTypeModelX);
+                m_fileTypeNames.Add(FileType.ModelOSG, ConversionResources.String_FileTypeOSGB);
+                m_fileTypeNames.Add(FileType.ModelDXF, ConversionResources.String_FileTypeModelDXF);
+                m_fileTypeNames.Add(FileType.ModelFBX, ConversionResources.String_FileTypeModelFBX);
+                m_fileTypeNames.Add(FileType.ModelOpenFlight, ConversionResources.String_FileTypeModelFLT);
             }
             catch (Exception ex)
             {

@@ -307,7 +307,7 @@ namespace SuperMap.Desktop.UI.Conversion
             // Output is "prefix" + "*.dgn;*.shp;" + "|Dgn Files(*.dgn)|*.dgn"... The all-formats
             // part keeps a trailing ';', and the rest alternates display text and pattern, as a
             // file dialog Filter expects.
-            string filerText = Properties.ConversionResources.String_FormImport_FilterAllFilesPrefix;
+            string filerText = SuperMap.Desktop.Properties.ConversionResources.String_FormImport_FilterAllFilesPrefix;
 
             for (int i = 0; i < m_dataFileTypes.Count; i++)
             {

@@ -20,6 +20,7 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using System.Reflection;
 using System.Data;
 using System.Data.OleDb;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop.UI.Conversion
 {
@@ -41,7 +42,7 @@ namespace SuperMap.Desktop.UI.Conversion
         /// <summary>
         /// 默认导入文件类型
         /// </summary>
-        private FileType m_defaultFileType = FileType.UNKNOWN;
+        private FileType m_defaultFileType = FileType.None;
         /// <summary>
         /// 支持的类型集合
         /// </summary>
@@ -925,7 +926,7 @@ namespace SuperMap.Desktop.UI.Conversion
                                                                         if (numberingFormtats.Any((nf) => ((NumberingFormat)nf).NumberFormatId == numberFormId))
                                                                         {
                                                                             numberingFormtats = styleSheet.NumberingFormats;
-                                                                            formatCode = numberingFormtats.First((nf) => ((NumberingFormat)nf).NumberFormatId == numberFormId).FormatCode;
+                                                                            formatCode = ((NumberingFormat)numberingFormtats.First((nf) => ((NumberingFormat)nf).NumberFormatId == numberFormId)).FormatCode;
                                                                             findSuccess = true;
                                                                         }
                                                                     }
@@ -1694,8 +1695,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Data.Conversion.ImportSettingTIF);
             m_supportFileTypes.Add(dfti);
 
-            //TEMSClutter *.b;*.bil FileType.GRIDBIL TEMS栅格格式
-            dfti = new DataFileTypeInfo(FileType.GRIDBIL);
+            //TEMSClutter *.b;*.bil FileType.TEMSClutter TEMS栅格格式
+            dfti = new DataFileTypeInfo(FileType.TEMSClutter);
             dfti.FileExt = "*.b;*.bil";
             dfti.FileCaption = ConversionResources.String_FormImport_GRID;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1707,8 +1708,8 @@ namespace SuperMap.Desktop.UI.Conversion
 
 
 
-            //TEMSBUILDINGVECTOR Directory FileType.TEMSBUILDINGVECTOR TEMS 建筑物矢量文件
-            dfti = new DataFileTypeInfo(FileType.TEMSBUILDINGVECTOR);
+            //TEMSBUILDINGVECTOR Directory FileType.TEMSBuildingVector TEMS 建筑物矢量文件
+            dfti = new DataFileTypeInfo(FileType.TEMSBuildingVector);
             // Folder types have no extension. They are only reached through the folder menu items,
             // never through file filters or drops.
             dfti.FileExt = "";
@@ -1720,7 +1721,7 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Desktop.ImportSettingCustomTEMSBuildingVector);
             m_supportFileTypes.Add(dfti);
 
-            dfti = new DataFileTypeInfo(FileType.TEMSVECTOR);
+            dfti = new DataFileTypeInfo(FileType.TEMSVector);
             dfti.FileExt = "";
             dfti.FileCaption = string.Empty;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1730,8 +1731,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Desktop.ImportSettingCustomTEMSVector);
             m_supportFileTypes.Add(dfti);
 
-            //WOR *.wor FileType.MAPINFOWOR MAPINFO WOR
-            dfti = new DataFileTypeInfo(FileType.MAPINFOWOR);
+            //WOR *.wor FileType.WOR MAPINFO WOR
+            dfti = new DataFileTypeInfo(FileType.WOR);
             dfti.FileExt = "*.wor";
             dfti.FileCaption = ConversionResources.String_FormImport_MapInfo;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1741,8 +1742,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Data.Conversion.ImportSettingWOR);
             m_supportFileTypes.Add(dfti);
 
-            //OSGB *.osgb FileType.OSGB 模型文件
-            dfti = new DataFileTypeInfo(FileType.OSGB);
+            //OSGB *.osgb FileType.ModelOSG 模型文件
+            dfti = new DataFileTypeInfo(FileType.ModelOSG);
             dfti.FileExt = "*.osgb";
             dfti.FileCaption = ConversionResources.String_FormImport_FilterModel;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1752,8 +1753,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Desktop.ImportSettingCustomModelOSG);
             m_supportFileTypes.Add(dfti);
 
-            //XLSX *.xlsx FileType.XLSX Excel文件
-            dfti = new DataFileTypeInfo(FileType.XLSX);
+            //XLSX *.xlsx DataFileTypeInfo.ExcelType Excel文件
+            dfti = new DataFileTypeInfo(DataFileTypeInfo.ExcelType);
             dfti.FileExt = "*.xlsx";
             dfti.FileCaption = ConversionResources.String_FormImport_MicroSoft;
             // XLSX uses its own reader instead of DataImport, and reports its outcome through
@@ -1776,8 +1777,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Desktop.ImportSettingCustomE00);
             m_supportFileTypes.Add(dfti);
 
-            //FILEGDBVector Directory FileType.FILEGDBVECTOR ARCGIS 矢量文件
-            dfti = new DataFileTypeInfo(FileType.FILEGDBVECTOR);
+            //FILEGDBVector Directory FileType.FileGDBVector ARCGIS 矢量文件
+            dfti = new DataFileTypeInfo(FileType.FileGDBVector);
             dfti.FileExt = "";
             dfti.FileCaption = string.Empty;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1798,8 +1799,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Data.Conversion.ImportSettingUSGSDEM);
             m_supportFileTypes.Add(dfti);
 
-            //SID *.sid FileType.MRSID GRID栅格文件
-            dfti = new DataFileTypeInfo(FileType.MRSID);
+            //SID *.sid FileType.MrSID GRID栅格文件
+            dfti = new DataFileTypeInfo(FileType.MrSID);
             dfti.FileExt = "*.sid";
             dfti.FileCaption = ConversionResources.String_FormImport_GRID;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1809,8 +1810,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Data.Conversion.ImportSettingMrSID);
             m_supportFileTypes.Add(dfti);
 
-            //3DS *.3ds FileType.MODEL3DS 模型文件
-            dfti = new DataFileTypeInfo(FileType.MODEL3DS);
+            //3DS *.3ds FileType.Model3DS 模型文件
+            dfti = new DataFileTypeInfo(FileType.Model3DS);
             dfti.FileExt = "*.3ds";
             dfti.FileCaption = ConversionResources.String_FormImport_FilterModel;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1820,8 +1821,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Desktop.ImportSettingCustomModel3DS);
             m_supportFileTypes.Add(dfti);
 
-            //X *.x FileType.MODELX 模型文件
-            dfti = new DataFileTypeInfo(FileType.MODELX);
+            //X *.x FileType.ModelX 模型文件
+            dfti = new DataFileTypeInfo(FileType.ModelX);
             dfti.FileExt = "*.x";
             dfti.FileCaption = ConversionResources.String_FormImport_FilterModel;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1831,8 +1832,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Data.Conversion.ImportSettingModelX);
             m_supportFileTypes.Add(dfti);
 
-            //DXF *.dxf FileType.MODELDXF 模型文件
-            dfti = new DataFileTypeInfo(FileType.MODELDXF);
+            //DXF *.dxf FileType.ModelDXF 模型文件
+            dfti = new DataFileTypeInfo(FileType.ModelDXF);
             dfti.FileExt = "*.dxf";
             dfti.FileCaption = ConversionResources.String_FormImport_CAD;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -1842,8 +1843,8 @@ namespace SuperMap.Desktop.UI.Conversion
             dfti.ImportSettingType = typeof(SuperMap.Data.Conversion.ImportSettingModelDXF);
             m_supportFileTypes.Add(dfti);
 
-            //FLT *.flt FileType.MODELFLT 模型文件
-            dfti = new DataFileTypeInfo(FileType.MODELFLT);
+            //FLT *.flt FileType.ModelOpenFlight 模型文件
+            dfti = new DataFileTypeInfo(FileType.ModelOpenFlight);
             dfti.FileExt = "*.flt";
             dfti.FileCaption = ConversionResources.String_FormImport_FilterModel;
             dfti.ImportFunction = DefaultDataImportFunction;
@@ -2097,7 +2098,7 @@ namespace SuperMap.Desktop.UI.Conversion
                         ConversionResources.String_Message_SpatialIndexTitle, String.Format(ConversionResources.String_Message_SpatialIndexMessage, datasetVector.Name), "");
                     this.OnStepped(this, steppedEventArgs);
                     SpatialIndexInfo spatialIndexInfo = new SpatialIndexInfo();
-                    SpatialIndexType spatialIndexType = SpatialIndexType.NONE;
+                    SpatialIndexType spatialIndexType = SpatialIndexType.None;
                     // The first supported type that is not NONE is used. If none is found, NONE is
                     // passed to BuildSpatialIndex.
                     List<SpatialIndexType> datasetIndexTypes = SuperMap.Desktop.CommonToolkit.DatasetWrap.GetDatasetSupportSpatialIndexTypes(datasetVector);
@@ -2105,7 +2106,7 @@ namespace SuperMap.Desktop.UI.Conversion
                     {
                         for (int m = 0; m < datasetIndexTypes.Count; ++m)
                         {
-                            if (datasetIndexTypes[m] != SpatialIndexType.NONE)
+                            if (datasetIndexTypes[m] != SpatialIndexType.None)
                             {
                                 spatialIndexType = datasetIndexTypes[m];
                                 break;
@@ -2135,7 +2136,7 @@ namespace SuperMap.Desktop.UI.Conversion
                         // A failure on a dataset under 1000 records with a non-QuadTree type is
                         // logged as the small-data case "<1000". Any other failure is logged as
                         // "failed".
-                        if (datasetVector.RecordCount < MaxRecords && spatialIndexInfo.Type != SpatialIndexType.QuadTree)
+                        if (datasetVector.RecordCount < MaxRecords && spatialIndexInfo.Type != SpatialIndexType.QTree)
                         {
                             this.m_resultDatasetVectorInfo[datasetVector] = "<1000";
                             message = String.Format(ConversionResources.String_Message_BuildSpatialIndexError, datasetVector.Name);
@@ -2238,7 +2239,7 @@ namespace SuperMap.Desktop.UI.Conversion
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                m_progressForm = SuperMap.Desktop.CommonToolkit.CommonToolkit.CreateProgressFormTotal<bool>(ConversionResources.String_Form_ImportProgress, false);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressFormTotal<bool>(ConversionResources.String_Form_ImportProgress, false);
                 m_progressForm.CancelBuilding += new EventHandler<CancelEventArgs>(m_progressForm_CancelBuilding);
                 bool isSuccess = m_progressForm.DoWork(this.DoImport);
                 // Listeners receive every row's file info, including files that failed or were
@@ -2283,127 +2284,127 @@ namespace SuperMap.Desktop.UI.Conversion
             switch (type)
             {
                 case FileType.DWG:
-                    funid = FunctionID.DataImportDWG;
+                    funid = FunctionID.ImportDWG;
                     break;
                 case FileType.DXF:
-                    funid = FunctionID.DataImportDXF;
+                    funid = FunctionID.ImportDXF;
                     break;
-                case FileType.AIBINCOV:
-                    funid = FunctionID.DataImportAIBinCov;
+                case FileType.COVERAGE:
+                    funid = FunctionID.ImportCOVERAGE;
                     break;
                 case FileType.E00:
-                    funid = FunctionID.DataImportE00;
+                    funid = FunctionID.ImportE00;
                     break;
                 case FileType.SHP:
-                    funid = FunctionID.DataImportSHP;
+                    funid = FunctionID.ImportSHP;
                     break;
                 case FileType.TAB:
-                    funid = FunctionID.DataImportTAB;
+                    funid = FunctionID.ImportTAB;
                     break;
                 case FileType.MIF:
-                    funid = FunctionID.DataImportMIF;
+                    funid = FunctionID.ImportMIF;
                     break;
-                case FileType.MAPINFOWOR:
-                    funid = FunctionID.DataImportWOR;
+                case FileType.WOR:
+                    funid = FunctionID.ImportWOR;
                     break;
                 case FileType.DGN:
-                    funid = FunctionID.DataImportDGN;
+                    funid = FunctionID.ImportDGN;
                     break;
                 case FileType.LIDAR:
-                    funid = FunctionID.DataImportLIDAR;
+                    funid = FunctionID.ImportLIDAR;
                     break;
                 case FileType.VCT:
                     funid = FunctionID.DataImportVCT;
                     break;
-                case FileType.TEMSVECTOR:
-                    funid = FunctionID.DataImportTEMSVector;
+                case FileType.TEMSVector:
+                    funid = FunctionID.ImportTEMSVector;
                     break;
-                case FileType.TEMSBUILDINGVECTOR:
-                    funid = FunctionID.DataImportTEMSBuildingVector;
+                case FileType.TEMSBuildingVector:
+                    funid = FunctionID.ImportTEMSBuildingVector;
                     break;
                 case FileType.GJB:
                     funid = FunctionID.DataImportGJB;
                     break;
                 case FileType.KML:
-                    funid = FunctionID.DataImportKML;
+                    funid = FunctionID.ImportKML;
                     break;
                 case FileType.KMZ:
-                    funid = FunctionID.DataImportKMZ;
+                    funid = FunctionID.ImportKMZ;
                     break;
                 case FileType.MAPGIS:
-                    funid = FunctionID.DataImportMAPGIS;
+                    funid = FunctionID.ImportMAPGIS;
                     break;
                 case FileType.SCV:
-                    funid = FunctionID.DataImportSCV;
+                    funid = FunctionID.ImportSCV;
                     break;
                 case FileType.CSV:
-                    funid = FunctionID.DataImportCSV;
+                    funid = FunctionID.ImportCSV;
                     break;
-                case FileType.XLSX:
-                    funid = FunctionID.DataImportXLSX;
+                case DataFileTypeInfo.ExcelType:
+                    funid = FunctionID.ImportFileExcel;
                     break;
                 case FileType.GEOJSON:
                     funid = FunctionID.DataImportGeoJson;
                     break;
-                case FileType.SIMPLEJSON:
+                case FileType.SimpleJson:
                     funid = FunctionID.DataImportSimpleJson;
                     break;
-                case FileType.FILEGDBVECTOR:
-                    funid = FunctionID.DataImportFileGDBVector;
+                case FileType.FileGDBVector:
+                    funid = FunctionID.ImportFileGDBVector;
                     break;
-                case FileType.PERSONALGDBVECTOR:
+                case FileType.PersonalGDBVector:
                     funid = FunctionID.DataImportPersonalGDBVector;
                     break;
                 case FileType.IMG:
-                    funid = FunctionID.DataImportIMGGrid;
+                    funid = FunctionID.ImportIMG;
                     break;
                 case FileType.TIF:
-                    funid = FunctionID.DataImportTIF;
+                    funid = FunctionID.ImportTIF;
                     break;
                 case FileType.BMP:
-                    funid = FunctionID.DataImportBMP;
+                    funid = FunctionID.ImportBMP;
                     break;
                 case FileType.JPG:
-                    funid = FunctionID.DataImportJPGGrid;
+                    funid = FunctionID.ImportJPG;
                     break;
                 case FileType.PNG:
-                    funid = FunctionID.DataImportPNGGrid;
+                    funid = FunctionID.ImportPNG;
                     break;
                 case FileType.GIF:
-                    funid = FunctionID.DataImportGIF;
+                    funid = FunctionID.ImportGIF;
                     break;
                 case FileType.BIL:
-                    funid = FunctionID.DataImportBIL;
+                    funid = FunctionID.ImportBIL;
                     break;
                 case FileType.GRD:
-                    funid = FunctionID.DataImportGRD;
+                    funid = FunctionID.ImportGRD;
                     break;
                 case FileType.GBDEM:
-                    funid = FunctionID.DataImportDEMGB;
+                    funid = FunctionID.ImportGBDEM;
                     break;
                 case FileType.USGSDEM:
-                    funid = FunctionID.DataImportDEM;
+                    funid = FunctionID.ImportUSGSDEM;
                     break;
-                case FileType.GRIDBIL:
-                    funid = FunctionID.DataImportTEMSClutter;
+                case FileType.TEMSClutter:
+                    funid = FunctionID.ImportTEMSClutter;
                     break;
                 case FileType.BIP:
-                    funid = FunctionID.DataImportBIP;
+                    funid = FunctionID.ImportBIP;
                     break;
                 case FileType.BSQ:
-                    funid = FunctionID.DataImportBSQ;
+                    funid = FunctionID.ImportBSQ;
                     break;
                 case FileType.RAW:
-                    funid = FunctionID.dataImportRAW;
+                    funid = FunctionID.ImportRAW;
                     break;
                 case FileType.SIT:
-                    funid = FunctionID.DataImportSIT;
+                    funid = FunctionID.ImportSIT;
                     break;
-                case FileType.MODELX:
-                    funid = FunctionID.DataImportModelX;
+                case FileType.ModelX:
+                    funid = FunctionID.ImportModelX;
                     break;
-                case FileType.OSGB:
-                    funid = FunctionID.DataImportOSGB;
+                case FileType.ModelOSG:
+                    funid = FunctionID.ImportModelOSG;
                     break;
                 default:
                     break;
@@ -2636,7 +2637,7 @@ namespace SuperMap.Desktop.UI.Conversion
                 // exception or a cancel.
                 for (int i = 0; i < targetDss.Count; ++i)
                 {
-                    SuperMap.Desktop.CommonToolkit.CommonToolkit.InvokeRefreshWorkspaceTree(targetDss[i]);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(targetDss[i]);
                 }
                 #endregion
             }
@@ -2650,7 +2651,7 @@ namespace SuperMap.Desktop.UI.Conversion
         {
             try
             {
-                WorkspaceControlManager wm = SuperMap.Desktop.CommonToolkit.CommonToolkit.GetWorkspaceManager();
+                WorkspaceControlManager wm = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 if (wm != null && wm.WorkspaceTree != null)
                 {
                     WorkspaceTree tree = wm.WorkspaceTree;
@@ -2948,7 +2949,7 @@ namespace SuperMap.Desktop.UI.Conversion
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.Multiselect = true;
                 openFileDialog.Filter = this.m_supportFileTypes.BuildFilters();
-                if (m_defaultFileType == FileType.UNKNOWN)
+                if (m_defaultFileType == FileType.None)
                 {
                     openFileDialog.FilterIndex = 1;
                 }
@@ -2963,7 +2964,7 @@ namespace SuperMap.Desktop.UI.Conversion
                     if (openFileDialog.FilterIndex == 1)
                     {
 
-                        m_defaultFileType = FileType.UNKNOWN;
+                        m_defaultFileType = FileType.None;
 
                     }
                     else
@@ -3226,7 +3227,7 @@ namespace SuperMap.Desktop.UI.Conversion
                 // combo has a single entry.
                 if (dfti.NameType == FileNameType.Folder)
                 {
-                    dfi.SupportTypeInfos = new DataFileTypeInfo[]{new DataFileTypeInfo(FileType.UNKNOWN)
+                    dfi.SupportTypeInfos = new DataFileTypeInfo[]{new DataFileTypeInfo(FileType.None)
                         {
                             FileExt=string.Empty,
                             FileTypeDescription=dfti.FileTypeDescription
@@ -3319,11 +3320,11 @@ namespace SuperMap.Desktop.UI.Conversion
             Type type = typeof(ImportSetting);
             try
             {
-                if (this.m_defaultFileType == FileType.TEMSBUILDINGVECTOR)
+                if (this.m_defaultFileType == FileType.TEMSBuildingVector)
                 {
                     type = typeof(ImportSettingTEMSBuildingVector);
                 }
-                else if (this.m_defaultFileType == FileType.TEMSVECTOR)
+                else if (this.m_defaultFileType == FileType.TEMSVector)
                 {
                     type = typeof(ImportSettingTEMSVector);
                 }
@@ -3470,7 +3471,7 @@ namespace SuperMap.Desktop.UI.Conversion
         #region 选择目录下所有文件
         private void m_toolStripMenuFindFile_Click(object sender, EventArgs e)
         {
-            this.Add3DSDirectoryFile(FileType.MODEL3DS);
+            this.Add3DSDirectoryFile(FileType.Model3DS);
         }
         #endregion
 
@@ -3483,17 +3484,17 @@ namespace SuperMap.Desktop.UI.Conversion
 
         private void m_toolStripMenuItemTEMSVector_Click(object sender, EventArgs e)
         {
-            this.AddDirectoryFile(FileType.TEMSVECTOR);
+            this.AddDirectoryFile(FileType.TEMSVector);
         }
 
         private void m_toolStripMenuItemTEMSBuildingVector_Click(object sender, EventArgs e)
         {
-            this.AddDirectoryFile(FileType.TEMSBUILDINGVECTOR);
+            this.AddDirectoryFile(FileType.TEMSBuildingVector);
         }
 
         private void m_toolStripMenuItem3DSDirectory_Click(object sender, EventArgs e)
         {
-            this.Add3DSDirectoryFile(FileType.MODEL3DS);
+            this.Add3DSDirectoryFile(FileType.Model3DS);
         }
         #endregion
 
@@ -3724,7 +3725,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
         private void m_toolStripMenuItemfileGDBVector_Click(object sender, EventArgs e)
         {
-            this.AddDirectoryFile(FileType.FILEGDBVECTOR);
+            this.AddDirectoryFile(FileType.FileGDBVector);
         }
         #endregion
     }

@@ -37,7 +37,7 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiTextBoxCurveSegment = new SuperMap.Desktop.TextBoxNumeric();
+            this.m_uiTextBoxCurveSegment = new SuperMap.Desktop.UI.TextBoxNumeric();
             this.m_uiCheckBoxBlockAsPoint = new SuperMap.Desktop.UI.UICheckBox();
             this.m_uiLabelCurveSegment = new SuperMap.Desktop.UI.UILabel();
             this.m_uiCheckBoxByLayer = new SuperMap.Desktop.UI.UICheckBox();
@@ -125,7 +125,7 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_uiTextBoxCurveSegment.TabIndex = 3;
             this.m_uiTextBoxCurveSegment.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.m_uiTextBoxCurveSegment.Value = 0D;
-            this.m_uiTextBoxCurveSegment.ValueType = TextBoxNumeric.NumericType.Integer;
+            this.m_uiTextBoxCurveSegment.ValueType = TextBoxNumeric.NumericType.NT_INTEGER;
             // 
             // m_uiCheckBoxBlockAsPoint
             // 

@@ -20,7 +20,7 @@ namespace SuperMap.Desktop.UI.Conversion
             : base()
         {
             InitializeComponent();
-            ProcessUIString(Properties.ConversionResources.String_FormImportCSV_Text);
+            ProcessUIString(SuperMap.Desktop.Properties.ConversionResources.String_FormImportCSV_Text);
             RegistEvent();
         }
 
@@ -30,8 +30,8 @@ namespace SuperMap.Desktop.UI.Conversion
 
             try
             {
-                this.m_uiLabelSeparator.Text = Properties.ConversionResources.String_Label_Separator;
-                this.m_uiCheckBoxFirstRowIsField.Text = Properties.ConversionResources.String_ImportSettingPanel_Checkbox_FirstRowisField;
+                this.m_uiLabelSeparator.Text = SuperMap.Desktop.Properties.ConversionResources.String_Label_Separator;
+                this.m_uiCheckBoxFirstRowIsField.Text = SuperMap.Desktop.Properties.ConversionResources.String_ImportSettingPanel_Checkbox_FirstRowisField;
             }
             catch (Exception ex)
             {

@@ -38,7 +38,7 @@ namespace SuperMap.Desktop.UI.Conversion
                     FileType fileType = m_dataFileInfos[0].TypeInfo.FileType;
                     switch (fileType)
                     {
-                        case FileType.ESRIGRID:
+                        case FileType.ArcInfoBinGrid:
                             text = ConversionResources.String_FormImportGRD_Text;
                             break;
                         case FileType.RAW:
@@ -78,7 +78,7 @@ namespace SuperMap.Desktop.UI.Conversion
                 FileType fileType = m_dataFileInfos[0].TypeInfo.FileType;
                 switch (fileType)
                 {
-                    case FileType.ESRIGRID:
+                    case FileType.ArcInfoBinGrid:
                         text = ConversionResources.String_FormImportGRD_Text;
                         break;
                     case FileType.RAW:
@@ -229,13 +229,13 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_uiComboBoxIgnoreMode.BackColor = System.Drawing.SystemColors.Window;
             this.m_uiComboBoxIgnoreMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_uiComboBoxIgnoreMode.FormattingEnabled = true;
-            comboBoxItem1.Data = IgnoreMode.None;
+            comboBoxItem1.Data = IgnoreMode.IgnoreNone;
             comboBoxItem1.Image = null;
             comboBoxItem1.Name = "不忽略";
-            comboBoxItem2.Data = IgnoreMode.TransparentRow;
+            comboBoxItem2.Data = IgnoreMode.IgnoreBorder;
             comboBoxItem2.Image = null;
             comboBoxItem2.Name = "按扫描线忽略";
-            comboBoxItem3.Data = IgnoreMode.TransparentValue;
+            comboBoxItem3.Data = IgnoreMode.IgnoreSignal;
             comboBoxItem3.Image = null;
             comboBoxItem3.Name = "按值忽略";
             this.m_uiComboBoxIgnoreMode.Items.AddRange(new object[] {
@@ -244,7 +244,7 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem3});
             this.m_uiComboBoxIgnoreMode.Location = new System.Drawing.Point(118, 22);
             this.m_uiComboBoxIgnoreMode.Name = "m_uiComboBoxIgnoreMode";
-            this.m_uiComboBoxIgnoreMode.SelectedImportMode = SuperMap.Data.Conversion.IgnoreMode.None;
+            this.m_uiComboBoxIgnoreMode.SelectedImportMode = SuperMap.Data.Conversion.IgnoreMode.IgnoreNone;
             this.m_uiComboBoxIgnoreMode.Size = new System.Drawing.Size(132, 20);
             this.m_uiComboBoxIgnoreMode.TabIndex = 1;
             this.m_uiComboBoxIgnoreMode.Visible = false;

@@ -19,7 +19,7 @@ namespace SuperMap.Desktop.UI.Conversion
         {
             InitializeComponent();
             this.InitializeEncodeType();
-            this.ProcessUIString(Properties.ConversionResources.String_FormImportE00_Text);
+            this.ProcessUIString(SuperMap.Desktop.Properties.ConversionResources.String_FormImportE00_Text);
             this.RegistEvent();
         }
 
@@ -29,7 +29,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
             try
             {
-                m_uiCheckBoxIsAttributeIgnored.Text = Properties.ConversionResources.String_ImportSettingPanel_Checkbox_IsAttributeIgnored;
+                m_uiCheckBoxIsAttributeIgnored.Text = SuperMap.Desktop.Properties.ConversionResources.String_ImportSettingPanel_Checkbox_IsAttributeIgnored;
             }
             catch (Exception exp)
             {

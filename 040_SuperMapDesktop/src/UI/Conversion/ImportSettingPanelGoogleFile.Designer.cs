@@ -35,14 +35,14 @@ namespace SuperMap.Desktop.UI.Conversion
                     SuperMap.Data.Conversion.FileType type = m_dataFileInfos[0].TypeInfo.FileType;
                     switch (type)
                     {
-                        case Data.Conversion.FileType.GOOGLE_KML:
-                            text = Properties.ConversionResources.String_FormImportKML_Text;
+                        case Data.Conversion.FileType.KML:
+                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKML_Text;
                             break;
-                        case Data.Conversion.FileType.GOOGLE_KMZ:
-                            text = Properties.ConversionResources.String_FormImportKMZ_Text;
+                        case Data.Conversion.FileType.KMZ:
+                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKMZ_Text;
                             break;
                         default:
-                            text = Properties.ConversionResources.String_FormImportKML_Text;
+                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKML_Text;
                             break;
                     }
                     this.m_importSettingPanelHeader.Text = text;
@@ -58,7 +58,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
             try
             {
-                this.m_uiCheckBoxImportInvisibleObject.Text = Properties.ConversionResources.String_ImportVectorParamControl_CheckBoxUnvisibleObject;
+                this.m_uiCheckBoxImportInvisibleObject.Text = SuperMap.Desktop.Properties.ConversionResources.String_ImportVectorParamControl_CheckBoxUnvisibleObject;
             }
             catch (Exception ex)
             {

@@ -91,7 +91,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
             // With no current theme style nothing is painted at all, leaving only the design-time
             // outline if any.
-            if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
+            if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle != null)
             {
                 // The width is split in half so the two gradients meet at the middle, for example
                 // 600 gives two halves of 300.
@@ -102,10 +102,10 @@ namespace SuperMap.Desktop.UI.Conversion
                 Rectangle rightRect = new Rectangle(leftRect.Right, bounds.Top, bounds.Width - leftRect.Right, bounds.Height);
 
                 // 重绘背景
-                if (CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType != InnerAreaStyleType.None)
+                if (SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.InnerAreaStyleType != InnerAreaStyleType.None)
                 {
                     //内部TabPage非空时，背景色不能再使用容器背景色
-                    Color backColor = CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.ControlRenderer.RenderColor;
+                    Color backColor = SuperMap.Desktop.CommonToolkit.ThemeStyleWrap.CurrentThemeStyle.PanelStyle.ControlRenderer.RenderColor;
 
                     LinearGradientBrush lgbTemp;
 

@@ -143,9 +143,9 @@ namespace SuperMap.Desktop.UI.Conversion
 							{
 								this.m_comboBoxMultiBandImportMode.SelectedImportMode = propertyMode;
 							}
-							else if (DataFileInfo.CantainMultiBandImportMode(modes, MultiBandImportMode.SingleBandCombine))
+							else if (DataFileInfo.CantainMultiBandImportMode(modes, MultiBandImportMode.Composite))
 							{
-								this.m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.SingleBandCombine;
+								this.m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.Composite;
 							}
 							else if (DataFileInfo.CantainMultiBandImportMode(modes, MultiBandImportMode.MultiBand))
 							{
@@ -322,13 +322,13 @@ namespace SuperMap.Desktop.UI.Conversion
 			this.m_comboBoxMultiBandImportMode.BackColor = System.Drawing.SystemColors.Control;
 			this.m_comboBoxMultiBandImportMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_comboBoxMultiBandImportMode.FormattingEnabled = true;
-			comboBoxItem1.Data = MultiBandImportMode.MultiBands;
+			comboBoxItem1.Data = MultiBandImportMode.SingleBand;
 			comboBoxItem1.Image = null;
 			comboBoxItem1.Name = "多个单波段";
 			comboBoxItem2.Data = MultiBandImportMode.MultiBand;
 			comboBoxItem2.Image = null;
 			comboBoxItem2.Name = "多波段";
-			comboBoxItem3.Data = MultiBandImportMode.SingleBandCombine;
+			comboBoxItem3.Data = MultiBandImportMode.Composite;
 			comboBoxItem3.Image = null;
 			comboBoxItem3.Name = "合成波段";
 			this.m_comboBoxMultiBandImportMode.Items.AddRange(new object[] {

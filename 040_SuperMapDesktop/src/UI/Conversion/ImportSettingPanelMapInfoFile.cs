@@ -62,7 +62,7 @@ namespace SuperMap.Desktop.UI.Conversion
             base.ProcessUIString(headerCaption);
             try
             {
-                this.m_uiCheckBoxImportAttributeInfo.Text = Properties.ConversionResources.String_ImportSettingPanel_Checkbox_KeepAttrib;
+                this.m_uiCheckBoxImportAttributeInfo.Text = SuperMap.Desktop.Properties.ConversionResources.String_ImportSettingPanel_Checkbox_KeepAttrib;
             }
             catch (Exception exp)
             {

@@ -94,7 +94,7 @@ namespace SuperMap.Desktop.UI.Conversion
             // 
             this.m_uiTextBoxColorIndexFile.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_uiTextBoxColorIndexFile.Description = "";
-            this.m_uiTextBoxColorIndexFile.FileDialogType = SuperMap.Desktop.UI.Conversion.FileDialogType.OpenFileDialog;
+            this.m_uiTextBoxColorIndexFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_uiTextBoxColorIndexFile.Filter = "";
             this.m_uiTextBoxColorIndexFile.InitialDirectory = null;
             this.m_uiTextBoxColorIndexFile.Location = new System.Drawing.Point(118, 46);

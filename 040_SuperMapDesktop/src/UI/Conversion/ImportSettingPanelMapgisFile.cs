@@ -17,7 +17,7 @@ namespace SuperMap.Desktop.UI.Conversion
             InitializeComponent();
             this.InitializeEncodeType();
             this.InitializeComboBoxImportAsCAD();
-            this.ProcessUIString(Properties.ConversionResources.String_FormImportMAPGIS_Text);
+            this.ProcessUIString(SuperMap.Desktop.Properties.ConversionResources.String_FormImportMAPGIS_Text);
             this.RegistEvent();
         }
 
@@ -26,7 +26,7 @@ namespace SuperMap.Desktop.UI.Conversion
             base.ProcessUIString(headerCaption);
             try
             {
-                m_uiLabelColorIndexFile.Text = Properties.ConversionResources.String_ImportVectorParamControl_LabelColorIndexFile;
+                m_uiLabelColorIndexFile.Text = SuperMap.Desktop.Properties.ConversionResources.String_ImportVectorParamControl_LabelColorIndexFile;
             }
             catch (Exception exp)
             {

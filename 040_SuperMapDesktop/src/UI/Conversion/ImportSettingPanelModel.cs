@@ -63,22 +63,22 @@ namespace SuperMap.Desktop.UI.Conversion
                     string caption = string.Empty;
                     switch (fileType)
                     {
-                        case FileType._3DS:
+                        case FileType.Model3DS:
                             caption = ConversionResources.String_FormImport3DS_Text;
                             break;
-                        case FileType.OSG:
+                        case FileType.ModelOSG:
                             caption = ConversionResources.String_FormImportOSG_Text;
                             break;
-                        case FileType.MODEL:
+                        case FileType.ModelX:
                             caption = ConversionResources.String_FormImportModelX_Text;
                             break;
-                        case FileType.FBX:
+                        case FileType.ModelFBX:
                             caption = ConversionResources.String_FormImportModelFBX_Text;
                             break;
                         case FileType.DXF:
                             caption = ConversionResources.String_FormImportModelDXF_Text;
                             break;
-                        case FileType.FLT:
+                        case FileType.ModelOpenFlight:
                             caption = ConversionResources.String_FormImportModelFLT_Text;
                             break;
                     }

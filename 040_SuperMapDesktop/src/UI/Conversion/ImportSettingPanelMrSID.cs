@@ -515,7 +515,7 @@ namespace SuperMap.Desktop.UI.Conversion
             // 
             this.m_uiTextBoxWorldFilePath.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_uiTextBoxWorldFilePath.Description = ConversionResources.String;
-            this.m_uiTextBoxWorldFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.FileOpen;
+            this.m_uiTextBoxWorldFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_uiTextBoxWorldFilePath.Filter = ConversionResources.String;
             this.m_uiTextBoxWorldFilePath.InitialDirectory = null;
             this.m_uiTextBoxWorldFilePath.Location = new System.Drawing.Point(118, 47);

@@ -74,7 +74,7 @@ namespace SuperMap.Desktop.UI.Conversion
             SuperMap.Desktop.UI.ComboBoxItem comboBoxItem1 = new SuperMap.Desktop.UI.ComboBoxItem();
             SuperMap.Desktop.UI.ComboBoxItem comboBoxItem2 = new SuperMap.Desktop.UI.ComboBoxItem();
             SuperMap.Desktop.UI.ComboBoxItem comboBoxItem3 = new SuperMap.Desktop.UI.ComboBoxItem();
-            this.m_comboBoxMultiBandImportMode = new SuperMap.Desktop.UI.Conversion.ComboBoxMultiBandImportMode();
+            this.m_comboBoxMultiBandImportMode = new SuperMap.Desktop.UI.ComboBoxMultiBandImportMode();
             this.m_uiLabelMultiBandImportMode = new SuperMap.Desktop.UI.UILabel();
             this.m_uiTextBoxPassword = new SuperMap.Desktop.UI.UITextBox();
             this.m_uiLabelPassword = new SuperMap.Desktop.UI.UILabel();
@@ -153,13 +153,13 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_comboBoxMultiBandImportMode.BackColor = System.Drawing.SystemColors.Control;
             this.m_comboBoxMultiBandImportMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_comboBoxMultiBandImportMode.FormattingEnabled = true;
-            comboBoxItem1.Data = SuperMap.Data.Conversion.MultiBandImportMode.Multi;
+            comboBoxItem1.Data = SuperMap.Data.Conversion.MultiBandImportMode.SingleBand;
             comboBoxItem1.Image = null;
             comboBoxItem1.Name = "多个单波段";
-            comboBoxItem2.Data = SuperMap.Data.Conversion.MultiBandImportMode.Whole;
+            comboBoxItem2.Data = SuperMap.Data.Conversion.MultiBandImportMode.MultiBand;
             comboBoxItem2.Image = null;
             comboBoxItem2.Name = "多波段";
-            comboBoxItem3.Data = SuperMap.Data.Conversion.MultiBandImportMode.Single;
+            comboBoxItem3.Data = SuperMap.Data.Conversion.MultiBandImportMode.Composite;
             comboBoxItem3.Image = null;
             comboBoxItem3.Name = "合成波段";
             this.m_comboBoxMultiBandImportMode.Items.AddRange(new object[] {
@@ -169,7 +169,7 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_comboBoxMultiBandImportMode.Location = new System.Drawing.Point(396, 19);
             this.m_comboBoxMultiBandImportMode.Margin = new System.Windows.Forms.Padding(2);
             this.m_comboBoxMultiBandImportMode.Name = "m_comboBoxMultiBandImportMode";
-            this.m_comboBoxMultiBandImportMode.SelectedImportMode = SuperMap.Data.Conversion.MultiBandImportMode.Whole;
+            this.m_comboBoxMultiBandImportMode.SelectedImportMode = SuperMap.Data.Conversion.MultiBandImportMode.MultiBand;
             this.m_comboBoxMultiBandImportMode.Size = new System.Drawing.Size(132, 20);
             this.m_comboBoxMultiBandImportMode.TabIndex = 5;
             // 
@@ -207,7 +207,7 @@ namespace SuperMap.Desktop.UI.Conversion
             // 
             this.m_uiTextBoxWorldFilePath.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_uiTextBoxWorldFilePath.Description = SuperMap.Desktop.Properties.ConversionResources.String;
-            this.m_uiTextBoxWorldFilePath.FileDialogType = SuperMap.Desktop.FileDialogType.FileBrowser;
+            this.m_uiTextBoxWorldFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_uiTextBoxWorldFilePath.Filter = SuperMap.Desktop.Properties.ConversionResources.String;
             this.m_uiTextBoxWorldFilePath.InitialDirectory = null;
             this.m_uiTextBoxWorldFilePath.Location = new System.Drawing.Point(118, 76);
@@ -384,13 +384,13 @@ namespace SuperMap.Desktop.UI.Conversion
                             }
                             else
                             {
-                                if (DataFileInfo.CantainMultiBandImportMode(supportMultiBandImportModes, MultiBandImportMode.Single))
+                                if (DataFileInfo.CantainMultiBandImportMode(supportMultiBandImportModes, MultiBandImportMode.Composite))
                                 {
-                                    this.m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.Single;
+                                    this.m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.Composite;
                                 }
-                                else if (DataFileInfo.CantainMultiBandImportMode(supportMultiBandImportModes, MultiBandImportMode.Whole))
+                                else if (DataFileInfo.CantainMultiBandImportMode(supportMultiBandImportModes, MultiBandImportMode.MultiBand))
                                 {
-                                    this.m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.Whole;
+                                    this.m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.MultiBand;
                                 }
                                 else
                                 {

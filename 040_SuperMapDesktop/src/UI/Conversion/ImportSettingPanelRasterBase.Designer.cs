@@ -214,7 +214,7 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem8.Data = SuperMap.Data.Conversion.ImportMode.Append;
             comboBoxItem8.Image = null;
             comboBoxItem8.Name = global::SuperMap.Desktop.Properties.ConversionResources.String_FormImport_Append;
-            comboBoxItem9.Data = SuperMap.Data.Conversion.ImportMode.OverWrite;
+            comboBoxItem9.Data = SuperMap.Data.Conversion.ImportMode.Overwrite;
             comboBoxItem9.Image = null;
             comboBoxItem9.Name = global::SuperMap.Desktop.Properties.ConversionResources.String_FormImport_OverWrite;
             this.m_uiComboBoxImportMode.Items.AddRange(new object[] {
@@ -349,7 +349,7 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem3.Data = SuperMap.Data.Charset.OEM;
             comboBoxItem3.Image = null;
             comboBoxItem3.Name = "ASCII (OEM)";
-            comboBoxItem4.Data = SuperMap.Data.Charset.Big5;
+            comboBoxItem4.Data = SuperMap.Data.Charset.ChineseBIG5;
             comboBoxItem4.Image = null;
             comboBoxItem4.Name = "CHINESE_BIG5";
             comboBoxItem5.Data = SuperMap.Data.Charset.GB18030;
@@ -358,22 +358,22 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem6.Data = SuperMap.Data.Charset.Cyrillic;
             comboBoxItem6.Image = null;
             comboBoxItem6.Name = "Cyrillic (Windows)";
-            comboBoxItem10.Data = SuperMap.Data.Charset.IA5;
+            comboBoxItem10.Data = SuperMap.Data.Charset.XIA5;
             comboBoxItem10.Image = null;
             comboBoxItem10.Name = "IA5";
-            comboBoxItem11.Data = SuperMap.Data.Charset.IA5German;
+            comboBoxItem11.Data = SuperMap.Data.Charset.XIA5German;
             comboBoxItem11.Image = null;
             comboBoxItem11.Name = "IA5 (German)";
-            comboBoxItem12.Data = SuperMap.Data.Charset.IA5Norwegian;
+            comboBoxItem12.Data = SuperMap.Data.Charset.XIA5Norwegian;
             comboBoxItem12.Image = null;
             comboBoxItem12.Name = "IA5 (Norwegian)";
-            comboBoxItem13.Data = SuperMap.Data.Charset.IA5Swedish;
+            comboBoxItem13.Data = SuperMap.Data.Charset.XIA5Swedish;
             comboBoxItem13.Image = null;
             comboBoxItem13.Name = "IA5 (Swedish)";
             comboBoxItem14.Data = SuperMap.Data.Charset.ISO2022JP2;
             comboBoxItem14.Image = null;
             comboBoxItem14.Name = "ISO2022JP2";
-            comboBoxItem15.Data = SuperMap.Data.Charset.Mac;
+            comboBoxItem15.Data = SuperMap.Data.Charset.MAC;
             comboBoxItem15.Image = null;
             comboBoxItem15.Name = "Mac";
             comboBoxItem16.Data = SuperMap.Data.Charset.Unicode;
@@ -400,7 +400,7 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem23.Data = SuperMap.Data.Charset.Hangeul;
             comboBoxItem23.Image = null;
             comboBoxItem23.Name = "朝鲜文 (Hangeul)";
-            comboBoxItem24.Data = SuperMap.Data.Charset.EasternEurope;
+            comboBoxItem24.Data = SuperMap.Data.Charset.EastEurope;
             comboBoxItem24.Image = null;
             comboBoxItem24.Name = "东欧";
             comboBoxItem25.Data = SuperMap.Data.Charset.Russian;

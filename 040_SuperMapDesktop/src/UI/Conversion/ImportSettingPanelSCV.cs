@@ -15,7 +15,7 @@ namespace SuperMap.Desktop.UI.Conversion
 			InitializeComponent();
 
 			InitializeEncodeType();
-			ProcessUIString(Properties.ConversionResources.String_FormImportSCV_Text);
+			ProcessUIString(SuperMap.Desktop.Properties.ConversionResources.String_FormImportSCV_Text);
 			this.RegistEvent();
 		}
 

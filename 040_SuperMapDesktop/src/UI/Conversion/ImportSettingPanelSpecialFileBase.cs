@@ -58,13 +58,13 @@ namespace SuperMap.Desktop.UI.Conversion
 			this.m_uiComboBoxImportMode.FormattingEnabled = true;
 			comboBoxItem1.Data = ImportMode.None;
 			comboBoxItem1.Image = null;
-			comboBoxItem1.Name = Properties.ConversionResources.String_FormImport_None;
+			comboBoxItem1.Name = SuperMap.Desktop.Properties.ConversionResources.String_FormImport_None;
 			comboBoxItem2.Data = ImportMode.Append;
 			comboBoxItem2.Image = null;
-			comboBoxItem2.Name = Properties.ConversionResources.String_FormImport_Append;
+			comboBoxItem2.Name = SuperMap.Desktop.Properties.ConversionResources.String_FormImport_Append;
 			comboBoxItem3.Data = ImportMode.Overwrite;
 			comboBoxItem3.Image = null;
-			comboBoxItem3.Name = Properties.ConversionResources.String_FormImport_OverWrite;
+			comboBoxItem3.Name = SuperMap.Desktop.Properties.ConversionResources.String_FormImport_OverWrite;
 			this.m_uiComboBoxImportMode.Items.AddRange(new object[] {
 				comboBoxItem1,
 				comboBoxItem2,
@@ -147,8 +147,8 @@ namespace SuperMap.Desktop.UI.Conversion
 				// Labels are set here from resources, replacing the English defaults given in
 				// InitializeComponent.
 				this.m_importSettingPanelHeader.Text = headerCaption;
-				this.m_uiLabelDatasource.Text = Properties.Resources.String_Label_TargetDatasource;
-				this.m_uiLabelConversionMode.Text = Properties.ConversionResources.String_FormImport_LabelImportMode;
+				this.m_uiLabelDatasource.Text = SuperMap.Desktop.Properties.Resources.String_Label_TargetDatasource;
+				this.m_uiLabelConversionMode.Text = SuperMap.Desktop.Properties.ConversionResources.String_FormImport_LabelImportMode;
 			}
 			catch (System.Exception ex)
 			{

@@ -147,9 +147,9 @@ namespace SuperMap.Desktop.UI.Conversion
                                 {
                                     m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.Composite;
                                 }
-                                else if (DataFileInfo.CantainMultiBandImportMode(multiBandImportMode, MultiBandImportMode.MultiBandDataset))
+                                else if (DataFileInfo.CantainMultiBandImportMode(multiBandImportMode, MultiBandImportMode.MultiBand))
                                 {
-                                    m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.MultiBandDataset;
+                                    m_comboBoxMultiBandImportMode.SelectedImportMode = MultiBandImportMode.MultiBand;
                                 }
                                 else
                                 {
@@ -347,10 +347,10 @@ namespace SuperMap.Desktop.UI.Conversion
 
             this.m_comboBoxMultiBandImportMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_comboBoxMultiBandImportMode.FormattingEnabled = true;
-            comboBoxItem1.Data = SuperMap.Data.Conversion.MultiBandImportMode.MultiBands;
+            comboBoxItem1.Data = SuperMap.Data.Conversion.MultiBandImportMode.SingleBand;
             comboBoxItem1.Image = null;
             comboBoxItem1.Name = "多个单波段";
-            comboBoxItem2.Data = SuperMap.Data.Conversion.MultiBandImportMode.MultiBandDataset;
+            comboBoxItem2.Data = SuperMap.Data.Conversion.MultiBandImportMode.MultiBand;
             comboBoxItem2.Image = null;
             comboBoxItem2.Name = "多波段";
             comboBoxItem3.Data = SuperMap.Data.Conversion.MultiBandImportMode.Composite;
@@ -363,7 +363,7 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_comboBoxMultiBandImportMode.Location = new System.Drawing.Point(396, 19);
             this.m_comboBoxMultiBandImportMode.Margin = new System.Windows.Forms.Padding(2);
             this.m_comboBoxMultiBandImportMode.Name = "m_comboBoxMultiBandImportMode";
-            this.m_comboBoxMultiBandImportMode.SelectedImportMode = SuperMap.Data.Conversion.MultiBandImportMode.MultiBandDataset;
+            this.m_comboBoxMultiBandImportMode.SelectedImportMode = SuperMap.Data.Conversion.MultiBandImportMode.MultiBand;
             this.m_comboBoxMultiBandImportMode.Size = new System.Drawing.Size(132, 20);
             this.m_comboBoxMultiBandImportMode.TabIndex = 3;
 
@@ -381,7 +381,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
             this.m_uiTextBoxWorldFilePath.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_uiTextBoxWorldFilePath.Description = ConversionResources.String;
-            this.m_uiTextBoxWorldFilePath.FileDialogType = FileDialogType.File;
+            this.m_uiTextBoxWorldFilePath.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_uiTextBoxWorldFilePath.Filter = ConversionResources.String;
             this.m_uiTextBoxWorldFilePath.InitialDirectory = null;
             this.m_uiTextBoxWorldFilePath.Location = new System.Drawing.Point(118, 46);

@@ -128,13 +128,13 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_uiComboBoxIgnoreMode.BackColor = System.Drawing.SystemColors.Window;
             this.m_uiComboBoxIgnoreMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_uiComboBoxIgnoreMode.FormattingEnabled = true;
-            comboBoxItem1.Data = SuperMap.Data.Conversion.IgnoreMode.None;
+            comboBoxItem1.Data = SuperMap.Data.Conversion.IgnoreMode.IgnoreNone;
             comboBoxItem1.Image = null;
             comboBoxItem1.Name = "不忽略";
-            comboBoxItem2.Data = SuperMap.Data.Conversion.IgnoreMode.ByLine;
+            comboBoxItem2.Data = SuperMap.Data.Conversion.IgnoreMode.IgnoreBorder;
             comboBoxItem2.Image = null;
             comboBoxItem2.Name = "按扫描线忽略";
-            comboBoxItem3.Data = SuperMap.Data.Conversion.IgnoreMode.ByValue;
+            comboBoxItem3.Data = SuperMap.Data.Conversion.IgnoreMode.IgnoreSignal;
             comboBoxItem3.Image = null;
             comboBoxItem3.Name = "按值忽略";
             this.m_uiComboBoxIgnoreMode.Items.AddRange(new object[] {
@@ -143,7 +143,7 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem3});
             this.m_uiComboBoxIgnoreMode.Location = new System.Drawing.Point(118, 22);
             this.m_uiComboBoxIgnoreMode.Name = "m_uiComboBoxIgnoreMode";
-            this.m_uiComboBoxIgnoreMode.SelectedImportMode = SuperMap.Data.Conversion.IgnoreMode.None;
+            this.m_uiComboBoxIgnoreMode.SelectedImportMode = SuperMap.Data.Conversion.IgnoreMode.IgnoreNone;
             this.m_uiComboBoxIgnoreMode.Size = new System.Drawing.Size(132, 20);
             this.m_uiComboBoxIgnoreMode.TabIndex = 13;
             this.m_uiComboBoxIgnoreMode.Visible = false;

@@ -181,7 +181,7 @@ namespace SuperMap.Desktop.UI.Conversion
             // files, so the loop stops at the first match.
             foreach (DataFileInfo item in this.m_dataFileInfos)
             {
-                if (item.TypeInfo.FileType == FileType.MID)
+                if (item.TypeInfo.FileType == FileType.MIF)
                 {
                     this.RemoveImportModeAppend();
                     break;
@@ -887,7 +887,7 @@ namespace SuperMap.Desktop.UI.Conversion
             this.m_uiTextBoxCurveSegment.TabIndex = 3;
             this.m_uiTextBoxCurveSegment.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.m_uiTextBoxCurveSegment.Value = 0D;
-            this.m_uiTextBoxCurveSegment.ValueType = TextBoxNumeric.NumericType.Double;
+            this.m_uiTextBoxCurveSegment.ValueType = TextBoxNumeric.NumericType.NT_DOUBLE;
             // 
             // m_uiCheckBoxBlockAsPoint
             // 

@@ -351,7 +351,7 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem11.Data = Charset.ISO2022JP2;
             comboBoxItem11.Image = null;
             comboBoxItem11.Name = "ISO2022JP2";
-            comboBoxItem12.Data = Charset.Mac;
+            comboBoxItem12.Data = Charset.MAC;
             comboBoxItem12.Image = null;
             comboBoxItem12.Name = "Mac";
             comboBoxItem13.Data = Charset.Unicode;
