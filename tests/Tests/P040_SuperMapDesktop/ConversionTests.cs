@@ -197,5 +197,48 @@ namespace Tests.P040_SuperMapDesktop
             Assert.Equal(DataFileTypeInfo.ExcelType, DataFileTypeInfo.GetFileTypeByDescription("Excel File"));
             Assert.Equal(SuperMap.Data.Conversion.FileType.None, DataFileTypeInfo.GetFileTypeByDescription("Unknown File"));
         }
+
+        [Fact]
+        public void ExportOfASelectedVectorDatasetOffersExcel()
+        {
+            Assert.Equal("_FormExport: Excel File/False/Not Conversion/Roads/.\\; output: ", DesktopDomain.Run(ExportSelectedDataset));
+        }
+
+        private static string ExportSelectedDataset()
+        {
+            RecordingOutput output = Start();
+            Datasource datasource = new Datasource { Alias = "City", EngineType = EngineType.UDB };
+            SuperMap.Desktop.Application.ActiveDatasets = new Dataset[] { datasource.Datasets.Create(new DatasetVectorInfo { Name = "Roads", Type = DatasetType.Line }) };
+            return RunAndClose(Command(null, "ConversionExportContextMenu"), Rows) + "; output: " + string.Join("|", output.Lines);
+        }
+
+        // The rows of the dialog's grid (';' between them), their cells' values after the dataset's picture separated by '/'.
+        private static string Rows(Control control)
+        {
+            DataGridView grid = control as DataGridView;
+            if (grid != null)
+            {
+                string rows = "";
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    string cells = "";
+                    for (int i = 1; i < row.Cells.Count; i++)
+                    {
+                        cells += (i > 1 ? "/" : "") + row.Cells[i].FormattedValue;
+                    }
+                    rows += (rows.Length > 0 ? "; " : "") + cells;
+                }
+                return rows;
+            }
+            foreach (Control child in control.Controls)
+            {
+                string rows = Rows(child);
+                if (rows != null)
+                {
+                    return rows;
+                }
+            }
+            return control is Form ? "no grid" : null;
+        }
     }
 }
