@@ -2203,5 +2203,21 @@ namespace SuperMap.Desktop
         ThemeSaveAsDataset
         LayerManager_OpenAttributeBindWindow,
         _3DLayerManager_OpenAttributeBindWindow
+        // The imports and exports part 040's dialogs report that the blocks above lack.
+        DataImportVCT,
+        DataImportGJB,
+        DataImportGeoJson,
+        DataImportSimpleJson,
+        DataImportPersonalGDBVector,
+        VCTExport,
+        ECWExport,
+        GJBExport,
+        GPXExport,
+        GeoJsonExport,
+        OSMExport,
+        PersonalGDBVectorExport,
+        SimpleJsonExport,
+        MrSIDExport,
+        Model3DSExport
     }
 }

@@ -21,5 +21,6 @@ namespace SuperMap.Data
         public bool HasVersion { get; set; }
         public string TableName { get; set; }
         public event DatasetClosingEventHandler Closing;
+        public EncodeType EncodeType { get; set; }
     }
 }

@@ -34,5 +34,8 @@ namespace SuperMap.Data
         LineZ,
         RegionZ,
         LINKTABLE = LinkTable
+        LineZ,
+        PointZ,
+        RegionZ,
     }
 }

@@ -52,5 +52,8 @@ namespace SuperMap.Data
         // Appending records and computing bounds need the engine: nothing is appended.
         public bool Append(Recordset recordset) { return false; }
         public bool Append(Recordset recordset, string[] sourceFields, string[] targetFields) { return false; }
+        // Building indexes needs the engine: nothing is built.
+        public bool BuildFieldIndex(string[] fieldNames, string indexName) { return false; }
+        public bool BuildSpatialIndex(SpatialIndexType type) { return false; }
     }
 }

@@ -33,5 +33,6 @@ namespace SuperMap.Data
             DefaultValue = fieldInfo.DefaultValue;
             MaxLength = fieldInfo.MaxLength;
         }
+        public FieldInfo(string name, FieldType type) { Name = name; Type = type; }
     }
 }

@@ -21,5 +21,6 @@ namespace SuperMap.Desktop
         Succeeded,
         Description,
         Prompt
+        Dialog
     }
 }

@@ -853,6 +853,19 @@ namespace SuperMap.Desktop.Properties
         internal static string String_Label_Datasource
         {
             get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
+        internal static System.Drawing.Bitmap Image_ToolButton_AddDataset
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_AddDataset", resourceCulture); }
+        }
+
+        internal static string String_Label_TargetDatasource
+        {
+            get { return ResourceManager.GetString("String_Label_TargetDatasource", resourceCulture); }
+        }
+
+        internal static string String_Label_ResultDataset
+        {
+            get { return ResourceManager.GetString("String_Label_ResultDataset", resourceCulture); }
         }
 
         internal static string String_Label_EncodeType
@@ -898,6 +911,9 @@ namespace SuperMap.Desktop.Properties
         internal static string String_ToolBar_MoveUp
         {
             get { return ResourceManager.GetString("String_ToolBar_MoveUp", resourceCulture); }
+        internal static string String_GroupBox_ResultSetting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ResultSetting", resourceCulture); }
         }
 
         internal static string String_ToolBar_Remove
@@ -908,6 +924,29 @@ namespace SuperMap.Desktop.Properties
         internal static string String_ToolBar_RemoveAll
         {
             get { return ResourceManager.GetString("String_ToolBar_RemoveAll", resourceCulture); }
+        internal static string String_ToolBar_Advanced
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Advanced", resourceCulture); }
+        }
+
+        internal static string String_Button_Import
+        {
+            get { return ResourceManager.GetString("String_Button_Import", resourceCulture); }
+        }
+
+        internal static string String_Button_Export
+        {
+            get { return ResourceManager.GetString("String_Button_Export", resourceCulture); }
+        }
+
+        internal static string String_CheckBox_CloseDialog
+        {
+            get { return ResourceManager.GetString("String_CheckBox_CloseDialog", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_ParamSetting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ParamSetting", resourceCulture); }
         }
     }
 }

@@ -20,7 +20,7 @@ namespace SuperMap.Desktop.UI.Conversion
             : base()
         {
             InitializeComponent();
-            ProcessUIString(Properties.ConversionResources.String_FormImportCSV_Text);
+            ProcessUIString(SuperMap.Desktop.Properties.ConversionResources.String_FormImportCSV_Text);
             RegistEvent();
         }
 
@@ -30,8 +30,8 @@ namespace SuperMap.Desktop.UI.Conversion
 
             try
             {
-                this.m_uiLabelSeparator.Text = Properties.ConversionResources.String_Label_Separator;
-                this.m_uiCheckBoxFirstRowIsField.Text = Properties.ConversionResources.String_ImportSettingPanel_Checkbox_FirstRowisField;
+                this.m_uiLabelSeparator.Text = SuperMap.Desktop.Properties.ConversionResources.String_Label_Separator;
+                this.m_uiCheckBoxFirstRowIsField.Text = SuperMap.Desktop.Properties.ConversionResources.String_ImportSettingPanel_Checkbox_FirstRowisField;
             }
             catch (Exception ex)
             {
@@ -192,9 +192,9 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiLabelSeparator = new SuperMap.Desktop.UI.Conversion.UILabel();
-            this.m_uiTextBoxSeparator = new SuperMap.Desktop.UI.Conversion.UITextBox();
-            this.m_uiCheckBoxFirstRowIsField = new SuperMap.Desktop.UI.Conversion.UICheckBox();
+            this.m_uiLabelSeparator = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiTextBoxSeparator = new SuperMap.Desktop.UI.UITextBox();
+            this.m_uiCheckBoxFirstRowIsField = new SuperMap.Desktop.UI.UICheckBox();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();

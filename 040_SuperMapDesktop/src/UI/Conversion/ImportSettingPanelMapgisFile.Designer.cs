@@ -28,8 +28,8 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_uiLabelColorIndexFile = new SuperMap.Desktop.UI.Conversion.UILabel();
-            this.m_uiTextBoxColorIndexFile = new SuperMap.Desktop.UI.Conversion.UITextBoxWithButton();
+            this.m_uiLabelColorIndexFile = new SuperMap.Desktop.UI.UILabel();
+            this.m_uiTextBoxColorIndexFile = new SuperMap.Desktop.UI.UITextBoxWithButton();
             this.m_groupBoxTargetDatasetInfo.SuspendLayout();
             this.m_uiGroupBoxConversionParams.SuspendLayout();
             this.m_uiGroupBoxSourceFile.SuspendLayout();
@@ -94,7 +94,7 @@ namespace SuperMap.Desktop.UI.Conversion
             // 
             this.m_uiTextBoxColorIndexFile.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_uiTextBoxColorIndexFile.Description = "";
-            this.m_uiTextBoxColorIndexFile.FileDialogType = SuperMap.Desktop.UI.Conversion.FileDialogType.OpenFileDialog;
+            this.m_uiTextBoxColorIndexFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_uiTextBoxColorIndexFile.Filter = "";
             this.m_uiTextBoxColorIndexFile.InitialDirectory = null;
             this.m_uiTextBoxColorIndexFile.Location = new System.Drawing.Point(118, 46);
@@ -124,7 +124,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
         #endregion
 
-        private SuperMap.Desktop.UI.Conversion.UILabel m_uiLabelColorIndexFile;
-        protected SuperMap.Desktop.UI.Conversion.UITextBoxWithButton m_uiTextBoxColorIndexFile;
+        private SuperMap.Desktop.UI.UILabel m_uiLabelColorIndexFile;
+        protected SuperMap.Desktop.UI.UITextBoxWithButton m_uiTextBoxColorIndexFile;
     }
 }

@@ -1,11 +1,12 @@
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
+using SuperMap.Desktop.UI;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop.UI.Conversion
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.Core;
 
 namespace SuperMap.Desktop.UI.Conversion
@@ -351,7 +351,7 @@ namespace SuperMap.Desktop.UI.Conversion
             comboBoxItem11.Data = Charset.ISO2022JP2;
             comboBoxItem11.Image = null;
             comboBoxItem11.Name = "ISO2022JP2";
-            comboBoxItem12.Data = Charset.Mac;
+            comboBoxItem12.Data = Charset.MAC;
             comboBoxItem12.Image = null;
             comboBoxItem12.Name = "Mac";
             comboBoxItem13.Data = Charset.Unicode;
