@@ -3,6 +3,7 @@ using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;
+using Action = SuperMap.UI.Action;
 
 namespace SuperMap.Desktop
 {

@@ -6,6 +6,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
+using StringAlignment = SuperMap.Data.StringAlignment;
 
 namespace SuperMap.Desktop
 {

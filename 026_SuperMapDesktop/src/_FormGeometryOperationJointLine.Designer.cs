@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using CommonToolkit = SuperMap.Desktop.CommonToolkit.CommonToolkit;
+using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 using System.ComponentModel;
 using System.Drawing;
 using SuperMap.Desktop.UI;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using CommonToolkit = SuperMap.Desktop.CommonToolkit.CommonToolkit;
+using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

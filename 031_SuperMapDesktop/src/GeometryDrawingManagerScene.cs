@@ -351,7 +351,7 @@ namespace SuperMap.Desktop
                         Layer3DDataset layer = m_sceneControl.ActiveEditableLayer as Layer3DDataset;
                         // In a non-Globe scene, a CAD layer's vector style is set to a fixed green
                         // and marker size 6 before the shape is stored.
-                        if (layer.AdditionalSetting.Type == Layer3DSettingType.Vector && m_sceneControl.Scene.Type != SceneType.Globe && layer.Dataset.Type == DatasetType.CAD)
+                        if (layer.AdditionalSetting.Type == Layer3DSettingType.Vector && m_sceneControl.Scene.Type != SuperMap.Realspace.SceneType.Globe && layer.Dataset.Type == DatasetType.CAD)
                         {
                             (layer.AdditionalSetting as Layer3DSettingVector).Style.MarkerColor = Color.MediumSeaGreen;
                             (layer.AdditionalSetting as Layer3DSettingVector).Style.LineColor = Color.MediumSeaGreen;
@@ -416,7 +416,7 @@ namespace SuperMap.Desktop
                             // dataset units.
                             if (currSCoor != null && currSCoor.Type != PrjCoordSysType.NonEarth
                                 && currSCoor.Type != PrjCoordSysType.EarthLongitudeLatitude
-                                && m_sceneControl.Scene.Type == SceneType.Globe)
+                                && m_sceneControl.Scene.Type == SuperMap.Realspace.SceneType.Globe)
                             {
                                 Point2Ds points = new Point2Ds();
                                 points.Add(new Point2D(point.X, point.Y));
@@ -437,7 +437,7 @@ namespace SuperMap.Desktop
                             PrjCoordSys currSCoor = (layer as Layer3DDataset).Dataset.PrjCoordSys;
                             if (currSCoor != null && currSCoor.Type != PrjCoordSysType.NonEarth
                                 && currSCoor.Type != PrjCoordSysType.EarthLongitudeLatitude
-                                && m_sceneControl.Scene.Type == SceneType.Globe)
+                                && m_sceneControl.Scene.Type == SuperMap.Realspace.SceneType.Globe)
                             {
                                 // The Screen path's parameter is projected here, after
                                 // InputManager has built it, so both Point2D and Point3D carry
@@ -527,7 +527,7 @@ namespace SuperMap.Desktop
                     // The preview is stored in projected dataset units, but a Globe scene draws in
                     // longitude and latitude, so it is inverse projected; 3D shapes lose their Z
                     // and become flat lines at height 0.
-                    if (currSCoor != null && currSCoor.Type != PrjCoordSysType.NonEarth && currSCoor.Type != PrjCoordSysType.EarthLongitudeLatitude && m_sceneControl.Scene.Type == SceneType.Globe)
+                    if (currSCoor != null && currSCoor.Type != PrjCoordSysType.NonEarth && currSCoor.Type != PrjCoordSysType.EarthLongitudeLatitude && m_sceneControl.Scene.Type == SuperMap.Realspace.SceneType.Globe)
                     {
                         if (finalGeo is Geometry3D)
                         {
@@ -550,7 +550,7 @@ namespace SuperMap.Desktop
                 }
                 // In an Orbit scene a 2D line is redrawn as a red 3D line with absolute altitude
                 // at height 0 so it shows up in the scene.
-                if (finalGeo.Type == GeometryType.GeoLine && m_sceneControl.Scene.Type == SceneType.Orbit)
+                if (finalGeo.Type == GeometryType.GeoLine && m_sceneControl.Scene.Type == SuperMap.Realspace.SceneType.Orbit)
                 {
                     isNew = true;
                     Point2Ds ps = (finalGeo as GeoLine)[0];
@@ -641,7 +641,7 @@ namespace SuperMap.Desktop
                                 // Unlike MouseMove, this path reads PrjCoordSys without a null
                                 // check.
                                 if (prj.Type != PrjCoordSysType.EarthLongitudeLatitude && prj.Type != PrjCoordSysType.NonEarth
-                                    && m_sceneControl.Scene.Type == SceneType.Globe)
+                                    && m_sceneControl.Scene.Type == SuperMap.Realspace.SceneType.Globe)
                                 {
                                     Point2Ds points = new Point2Ds();
                                     points.Add(new Point2D(point.X, point.Y));
@@ -713,7 +713,7 @@ namespace SuperMap.Desktop
                         var activeLayer = this.m_sceneControl.ActiveEditableLayer as Layer3DDataset;
                         if (activeLayer.AdditionalSetting.Type == Layer3DSettingType.Vector)
                         {
-                            if (m_sceneControl.Scene.Type != SceneType.Globe && activeLayer.Dataset.Type == DatasetType.CAD)
+                            if (m_sceneControl.Scene.Type != SuperMap.Realspace.SceneType.Globe && activeLayer.Dataset.Type == DatasetType.CAD)
                             {
                                 (activeLayer.AdditionalSetting as Layer3DSettingVector).Style.MarkerColor = Color.MediumSeaGreen;
                                 (activeLayer.AdditionalSetting as Layer3DSettingVector).Style.LineColor = Color.MediumSeaGreen;

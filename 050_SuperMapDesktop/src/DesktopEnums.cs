@@ -230,7 +230,15 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 默认输入方式：鼠标在窗口中取点
         /// </summary>
-        Default
+        Default,
+        /// <summary>
+        /// 坐标值输入方式 (part 031's drawing managers)
+        /// </summary>
+        Coordinate,
+        /// <summary>
+        /// 参数文本输入方式
+        /// </summary>
+        Text
     }
 
     /// <summary>

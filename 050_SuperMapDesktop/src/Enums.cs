@@ -280,14 +280,24 @@ namespace SuperMap.Desktop
         LineAngle = Angle,
         RectWidthHeight = WidthHeight,
         RectOffSet = Offset,
-        Message
+        Message,
+        // The inputs part 031's map drawing manager tells apart.
+        ExtendBySpareGeometry,
+        InputAssistant2,
+        Normal,
+        OffsetLastTwoStepLengthByVirtualPoint,
+        ExceptLastStepAngleByVirtualForm
     }
 
     public enum DrawingTrackMode
     {
         Edit = 0,
         Track,
-        Free
+        Free,
+        // The tracking modes part 031's drawing managers start in and test for.
+        TrackPoints,
+        Distributed,
+        Area_CS
     }
 
     /// <summary>

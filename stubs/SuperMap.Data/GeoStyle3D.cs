@@ -34,5 +34,8 @@ namespace SuperMap.Data
         public string TopTextureFile { get; set; } = string.Empty;
         // Reading a style from XML needs the engine: the stand-in reads nothing.
         public bool FromXML(string xml) { return false; }
+        public double ExtendedHeight { get; set; }
+        public double BottomAltitude { get; set; }
+        public void Dispose() { }
     }
 }

@@ -15,7 +15,7 @@ namespace SuperMap.Data
         public global::SuperMap.Data.GeoRegion ToRegion(int p0) { return default; }
         public void Rotate(object p0, double p1) { }
         public GeoStyle Style { get; set; }
-        public global::SuperMap.Data.Geometry ToLine(int p0) { return default; }
+        public global::SuperMap.Data.GeoLine ToLine(int p0) { return default; }
         public virtual Geometry Clone() { return (Geometry)MemberwiseClone(); }
         // The kind of geometry, named after its class (GeoText, GeoMap, ...).
         public GeometryType Type

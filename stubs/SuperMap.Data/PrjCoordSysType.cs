@@ -10,5 +10,6 @@ namespace SuperMap.Data
         PCS_EARTH_LONGITUDE_LATITUDE,
         EarthLongitudeLatitude,
         PCS_USER_DEFINED,
+        LonLat,
     }
 }

@@ -29,5 +29,7 @@ namespace SuperMap.Data
         public Rectangle2D(object p0, object p1, object p2, object p3) { }
         public void Union(global::SuperMap.Data.Rectangle2D p0) { }
         public Point2D Center { get { return new Point2D((Left + Right) / 2, (Bottom + Top) / 2); } }
+        // Points on the edges count as inside.
+        public bool Contains(Point2D point) { return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top; }
     }
 }

@@ -6,5 +6,6 @@ namespace SuperMap.Realspace
 {
     public abstract class Layer3DSetting
     {
+        public abstract Layer3DSettingType Type { get; }
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Realspace
     public class Layer3DSettingVector : Layer3DSetting
     {
         public GeoStyle3D Style { get; set; }
+        public override Layer3DSettingType Type { get { return Layer3DSettingType.Vector; } }
     }
 }

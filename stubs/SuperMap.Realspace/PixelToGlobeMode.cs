@@ -10,5 +10,6 @@ namespace SuperMap.Realspace
         FixedHeight,
         IgnoreTerrain,
         TerrainAndModel,
+        TerrainAndRegularGrid,
     }
 }

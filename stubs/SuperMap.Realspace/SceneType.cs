@@ -6,6 +6,7 @@ namespace SuperMap.Realspace
     {
         Globe,
         GLOBE,
-        Flat
+        Flat,
+        Orbit,
     }
 }

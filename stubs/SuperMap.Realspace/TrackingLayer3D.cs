@@ -14,5 +14,6 @@ namespace SuperMap.Realspace
         public void Add(global::SuperMap.Data.GeoLine3D p0, string p1) { }
         public void Add(global::SuperMap.Data.GeoPoint3D p0, string p1) { }
         public void Add(global::SuperMap.Data.GeoRegion3D p0, string p1) { }
+        public void Clear() { }
     }
 }

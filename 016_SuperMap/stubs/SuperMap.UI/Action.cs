@@ -98,5 +98,7 @@ namespace SuperMap.UI
         ZoomDiagonal,
         NullAction,
         ZoomPan,
+        Zoom,
+        SetClipRegion,
     }
 }

@@ -14,5 +14,6 @@ namespace SuperMap.UI
         View,
         EditTrackingLayer,
         NullMode,
+        MapAndLegend,
     }
 }

@@ -39,7 +39,7 @@ namespace SuperMap.UI
         public void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
         public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
         public void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
-        internal void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
+        public void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
         internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseDoubleClick(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void RefreshEx(global::SuperMap.Data.Rectangle2D p0) { }
@@ -55,5 +55,9 @@ namespace SuperMap.UI
         public bool RefreshAtTracked { get; set; }
         public bool RefreshInInvalidArea { get; set; }
         public int SelectionPixelTolerance { get; set; }
+        // Undoing and redoing edits needs the native edit history: nothing is undone or redone.
+        public bool Undo() { return false; }
+        public bool Redo() { return false; }
+        public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
     }
 }

@@ -16,5 +16,6 @@ namespace SuperMap.UI
         Pan,
         Select,
         Default,
+        Pan3D,
     }
 }

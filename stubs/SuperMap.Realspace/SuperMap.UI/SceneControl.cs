@@ -25,5 +25,7 @@ namespace SuperMap.UI
         // Mouse presses handed on by a bound window act as presses on this control.
         public void DoMouseDown(System.Windows.Forms.MouseEventArgs e) { OnMouseDown(e); }
         public void DoMouseUp(System.Windows.Forms.MouseEventArgs e) { OnMouseUp(e); }
+        public TrackMode3D TrackMode { get; set; }
+        public bool IsCursorCustomized { get; set; }
     }
 }

@@ -1,0 +1,9 @@
+// Stand-in for the engine's SuperMap.Data.ResampleType: plain, only the members that callers use.
+namespace SuperMap.Data
+{
+    public enum ResampleType
+    {
+        RTBend,
+        RTGeneral
+    }
+}
