@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using SuperMap.Data;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Desktop.UI;
 using System.Windows.Forms;
 using SuperMap.Desktop;

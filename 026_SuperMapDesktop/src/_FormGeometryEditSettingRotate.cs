@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 

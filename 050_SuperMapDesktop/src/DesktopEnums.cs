@@ -176,7 +176,14 @@ namespace SuperMap.Desktop
         CloseOpen = LeftClosedRightOpened,
         LeftCloseRightOpen = LeftClosedRightOpened,
         CloseRight = LeftOpenedRightClosed,
-        OpenClose = LeftOpenedRightClosed
+        OpenClose = LeftOpenedRightClosed,
+        // The names part 026's settings forms read.
+        None = BothOpen,
+        Open = BothOpen,
+        ExcludeMinExcludeMax = BothOpen,
+        OpenLeft = LeftOpenedRightClosed,
+        Closed = BothClosed,
+        ALL = BothClosed
     }
 
     /// <summary>
@@ -238,7 +245,14 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 参数文本输入方式
         /// </summary>
-        Text
+        Text,
+        // The input modes part 026's map editing commands set.
+        ADT,
+        Disable,
+        Grid,
+        QuickSelect,
+        // The mode part 009's drawing options set when parameter input is on.
+        Enable,
     }
 
     /// <summary>

@@ -225,7 +225,9 @@ namespace SuperMap.Desktop
         Dimension3D,
         Screen,
         Geo3D,
-        MultiplePoints3D
+        MultiplePoints3D,
+        // The name part 026's line drawings read.
+        D2 = Dimension2D
     }
 
     public enum DrawingParameterType
@@ -286,7 +288,11 @@ namespace SuperMap.Desktop
         InputAssistant2,
         Normal,
         OffsetLastTwoStepLengthByVirtualPoint,
-        ExceptLastStepAngleByVirtualForm
+        ExceptLastStepAngleByVirtualForm,
+        // The inputs part 026's drawings ask for.
+        Movement,
+        Point2D,
+        Unknown,
     }
 
     public enum DrawingTrackMode
@@ -297,7 +303,12 @@ namespace SuperMap.Desktop
         // The tracking modes part 031's drawing managers start in and test for.
         TrackPoints,
         Distributed,
-        Area_CS
+        Area_CS,
+        // The tracking modes part 026's map editing commands set.
+        Drawing,
+        DrawingNotTrackRectangle,
+        DynamicLine,
+        FirstPoint,
     }
 
     /// <summary>

@@ -30,5 +30,8 @@ namespace SuperMap.Data
         WCS,
         Model,
         Route,
+        LineZ,
+        PointZ,
+        RegionZ,
     }
 }

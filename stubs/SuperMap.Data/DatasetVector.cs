@@ -36,5 +36,8 @@ namespace SuperMap.Data
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
+        // Appending records and computing bounds need the engine: nothing is appended.
+        public bool Append(Recordset recordset) { return false; }
+        public Rectangle2D ComputeBounds() { return Rectangle2D.Empty; }
     }
 }

@@ -6,5 +6,10 @@ namespace SuperMap.Data
     public class EditHistory
     {
         public void Add(EditType p0, global::SuperMap.Data.Recordset p1, bool p2) { }
+        // Edits are not recorded without the engine: a batch holds nothing to undo.
+        public void BatchBegin() { }
+        public void BatchEnd() { }
+        public void BatchCancel() { }
+        public void Clear() { }
     }
 }

@@ -51,5 +51,6 @@ namespace SuperMap.Data
         public bool Contains(string name) { return IndexOf(name) >= 0; }
         // The fields carry no sign in the stand-in, so no field answers to one.
         public string GetFieldNameBySign(FieldSign sign) { return string.Empty; }
+        public void AddRange(FieldInfo[] fieldInfos) { m_items.AddRange(fieldInfos); }
     }
 }

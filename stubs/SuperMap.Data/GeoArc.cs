@@ -21,5 +21,7 @@ namespace SuperMap.Data
         public double StartAngle { get; set; }
         public double SweepAngle { get; set; }
         public double Length { get { return Math.Abs(Radius * SweepAngle * Math.PI / 180); } }
+        // Turning the curve into a line needs the engine: the stand-in gives none.
+        public GeoLine ConvertToLine(int segmentCount) { return null; }
     }
 }

@@ -8,5 +8,7 @@ namespace SuperMap.Data
         // The chord's shape is computed by the engine; without it there is no area or perimeter.
         public double Area { get { return 0; } }
         public double Perimeter { get { return 0; } }
+        // Turning the curve into a line needs the engine: the stand-in gives none.
+        public GeoLine ConvertToLine(int segmentCount) { return null; }
     }
 }

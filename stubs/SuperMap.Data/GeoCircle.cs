@@ -20,5 +20,16 @@ namespace SuperMap.Data
         public double Radius { get; set; }
         public double Area { get { return Math.PI * Radius * Radius; } }
         public double Perimeter { get { return 2 * Math.PI * Radius; } }
+        // The circle as a region of segmentCount points on its rim.
+        public GeoRegion ConvertToRegion(int segmentCount)
+        {
+            Point2Ds points = new Point2Ds();
+            for (int i = 0; i < segmentCount; i++)
+            {
+                double angle = 2 * Math.PI * i / segmentCount;
+                points.Add(new Point2D(Center.X + Radius * Math.Cos(angle), Center.Y + Radius * Math.Sin(angle)));
+            }
+            return new GeoRegion(points);
+        }
     }
 }

@@ -9,5 +9,7 @@ namespace SuperMap.Data
         public Point2Ds ControlPoints { get; private set; }
         // The curve through the control points is drawn by the engine; without it there is no length.
         public double Length { get { return 0; } }
+        // Turning the curve into a line needs the engine: the stand-in gives none.
+        public GeoLine ConvertToLine(int segmentCount) { return null; }
     }
 }

@@ -14,5 +14,7 @@ namespace SuperMap.Data
         public double Rotation { get; set; }
         public double Area { get { return Math.PI * SemimajorAxis * SemiminorAxis; } }
         public double Perimeter { get { return GeoEllipticArc.ArcLength(SemimajorAxis, SemiminorAxis, 0, 360); } }
+        // Turning the shape into a region needs the engine: the stand-in gives none.
+        public GeoRegion ConvertToRegion(int segmentCount) { return null; }
     }
 }

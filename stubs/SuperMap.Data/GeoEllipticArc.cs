@@ -30,5 +30,7 @@ namespace SuperMap.Data
             }
             return length;
         }
+        // Turning the curve into a line needs the engine: the stand-in gives none.
+        public GeoLine ConvertToLine(int segmentCount) { return null; }
     }
 }

@@ -13,7 +13,7 @@ namespace SuperMap.Data
         public GeoLine() { }
         public GeoLine(Point2Ds points) { AddPart(points); }
         public int PartCount { get { return m_parts.Count; } }
-        public Point2Ds this[int index] { get { return m_parts[index]; } }
+        public Point2Ds this[int index] { get { return m_parts[index]; } set { m_parts[index] = value; } }
         public int AddPart(Point2Ds points) { m_parts.Add(points); return m_parts.Count - 1; }
 
         /// <summary>The length of all parts, segment by segment.</summary>
@@ -31,6 +31,35 @@ namespace SuperMap.Data
                 }
                 return length;
             }
+        }
+        public bool IsEmpty { get { return m_parts.Count == 0; } }
+        // Whether the point lies within the tolerance of one of the line's segments.
+        public bool HitTest(Point2D point, double tolerance)
+        {
+            foreach (Point2Ds part in m_parts)
+            {
+                for (int i = 1; i < part.Count; i++)
+                {
+                    Point2D foot = Geometrist.ComputePerpendicularPosition(point, part[i - 1], part[i]);
+                    if (!Geometrist.IsPointOnLine(foot, part[i - 1], part[i], false)) { foot = Distance(point, part[i - 1]) < Distance(point, part[i]) ? part[i - 1] : part[i]; }
+                    if (Distance(point, foot) <= tolerance) { return true; }
+                }
+            }
+            return false;
+        }
+        private static double Distance(Point2D a, Point2D b) { return Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y)); }
+        // Turns every part round, and the order of the parts with them.
+        public bool Reverse()
+        {
+            if (m_parts.Count == 0) { return false; }
+            m_parts.Reverse();
+            for (int i = 0; i < m_parts.Count; i++)
+            {
+                Point2D[] points = m_parts[i].ToArray();
+                Array.Reverse(points);
+                m_parts[i] = new Point2Ds(points);
+            }
+            return true;
         }
     }
 }

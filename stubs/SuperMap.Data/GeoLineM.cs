@@ -36,5 +36,7 @@ namespace SuperMap.Data
             }
             return line;
         }
+        public GeoLineM() { }
+        public GeoLineM(PointMs points) { AddPart(points); }
     }
 }

@@ -25,5 +25,7 @@ namespace SuperMap.Data
         {
             return SemimajorAxis * SemiminorAxis * (angle * Math.PI / 180) / 2;
         }
+        // Turning the shape into a region needs the engine: the stand-in gives none.
+        public GeoRegion ConvertToRegion(int segmentCount) { return null; }
     }
 }

@@ -12,7 +12,7 @@ namespace SuperMap.Data
         public GeoRegion(Point2Ds points) { m_parts.Add(points); }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public void Dispose() { }
-        public Point2Ds this[int index] { get { return m_parts[index]; } }
+        public Point2Ds this[int index] { get { return m_parts[index]; } set { m_parts[index] = value; } }
         private readonly System.Collections.Generic.List<Point2Ds> m_parts = new System.Collections.Generic.List<Point2Ds>();
         // The region's parts as the parts of a line, each closed back to its first point.
         public GeoLine ConvertToLine() { GeoLine line = new GeoLine(); foreach (Point2Ds part in m_parts) { Point2Ds points = new Point2Ds(part); if (points.Count > 0 && points[0] != points[points.Count - 1]) { points.Add(points[0]); } line.AddPart(points); } return line; }

@@ -14,5 +14,7 @@ namespace SuperMap.Data
         public double Rotation { get; set; }
         public double Area { get { return Width * Height - (4 - Math.PI) * RadiusX * RadiusY; } }
         public double Perimeter { get { return 2 * (Width + Height) - 4 * (RadiusX + RadiusY) + GeoEllipticArc.ArcLength(RadiusX, RadiusY, 0, 360); } }
+        // Turning the shape into a region needs the engine: the stand-in gives none.
+        public GeoRegion ConvertToRegion(int segmentCount) { return null; }
     }
 }

@@ -27,5 +27,28 @@ namespace SuperMap.Data
         }
         // Without the engine's geometry, overlap is judged by the two bounds meeting.
         public static bool HasOverlap(Geometry first, Geometry second) { return first != null && second != null && first.Bounds.HasIntersection(second.Bounds); }
+        // Splitting, clipping and overlaying geometries need the engine: the stand-in gives no result.
+        public static GeoLine[] SplitLine(GeoLine line, GeoPoint point, double tolerance) { return null; }
+        public static Point2D[] IntersectPolyLine(Point2Ds first, Point2Ds second) { return new Point2D[0]; }
+        public static Geometry Union(Geometry first, Geometry second) { return null; }
+        public static Geometry Intersect(Geometry first, Geometry second) { return null; }
+        public static Geometry XOR(Geometry first, Geometry second) { return null; }
+        public static bool IsWithin(Geometry geometry, Geometry other) { return false; }
+        // Whether the line through start1 and end1 runs parallel to the one through start2 and end2.
+        public static bool IsParallel(Point2D start1, Point2D end1, Point2D start2, Point2D end2)
+        {
+            return Math.Abs((end1.X - start1.X) * (end2.Y - start2.Y) - (end1.Y - start1.Y) * (end2.X - start2.X)) <= 1e-10;
+        }
+        // The crossing point of two segments (of the two whole lines when extended is set); Point2D.Empty when they do not cross.
+        public static Point2D IntersectLine(Point2D start1, Point2D end1, Point2D start2, Point2D end2, bool extended)
+        {
+            double dx1 = end1.X - start1.X, dy1 = end1.Y - start1.Y, dx2 = end2.X - start2.X, dy2 = end2.Y - start2.Y;
+            double denominator = dx1 * dy2 - dy1 * dx2;
+            if (Math.Abs(denominator) <= 1e-10) { return Point2D.Empty; }
+            double t = ((start2.X - start1.X) * dy2 - (start2.Y - start1.Y) * dx2) / denominator;
+            double u = ((start2.X - start1.X) * dy1 - (start2.Y - start1.Y) * dx1) / denominator;
+            if (!extended && (t < -1e-10 || t > 1 + 1e-10 || u < -1e-10 || u > 1 + 1e-10)) { return Point2D.Empty; }
+            return new Point2D(start1.X + t * dx1, start1.Y + t * dy1);
+        }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Geometry
+    public class Geometry : IDisposable
     {
         internal IntPtr ugcHandle { get; set; }
         internal void ClearHandle() { }

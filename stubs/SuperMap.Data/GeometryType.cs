@@ -73,5 +73,8 @@ namespace SuperMap.Data
         GEOPARAMETRICREGIONCOMPOUND,
         REV_GEOMULTIPOINT,
         REV_GEOMULTIPOINT3D,
+        GEOPATH,
+        Line,
+        Network,
     }
 }

@@ -21,5 +21,6 @@ namespace SuperMap.Data
         public Point2Ds Clone() { return new Point2Ds(this); }
         public IEnumerator GetEnumerator() { return m_points.GetEnumerator(); }
         public void InsertRange(int index, Point2D[] points) { m_points.InsertRange(index, points); }
+        public void AddRange(Point2D[] points) { m_points.AddRange(points); }
     }
 }

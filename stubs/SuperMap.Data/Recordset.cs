@@ -25,7 +25,7 @@ namespace SuperMap.Data
         public object GetFieldValue(string p0) { return default; }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
-        public void SeekID(int p0) { }
+        public bool SeekID(int p0) { return false; }
         public void SetFieldValue(int p0, object p1) { }
         public void Delete() { }
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
@@ -42,5 +42,10 @@ namespace SuperMap.Data
         public bool MoveLast() { return false; }
         public bool Refresh() { return false; }
         public bool SetFieldValueNull(int index) { return false; }
+        public object GetObject(string fieldName) { return GetFieldValue(fieldName); }
+        // Statistics over the records need the engine: the stand-in answers 0.
+        public double Statistic(string fieldName, StatisticMode mode) { return 0; }
+        public bool MovePrev() { return false; }
+        public bool IsBOF { get { return true; } }
     }
 }

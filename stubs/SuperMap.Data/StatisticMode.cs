@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public enum StatisticMode
     {
         Max,
+        SUM,
     }
 }

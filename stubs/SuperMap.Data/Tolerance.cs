@@ -11,5 +11,7 @@ namespace SuperMap.Data
         public double Extend { get; set; }
         public double SmallPolygon { get; set; }
         public double Grain { get; set; }
+        // The default tolerances follow from the dataset's bounds in the engine: the stand-in keeps the values it has.
+        public void SetDefault() { }
     }
 }

@@ -12,5 +12,6 @@ namespace SuperMap.Realspace
         public Layer3DType Type { get; set; }
         public string Name { get; set; }
         public string Caption { get; set; }
+        public bool IsEditable { get; set; }
     }
 }

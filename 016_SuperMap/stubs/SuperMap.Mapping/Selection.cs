@@ -23,5 +23,9 @@ namespace SuperMap.Mapping
         public void Clear() { m_ids.Clear(); Count = 0; }
         // The selected records; reading records needs the engine, so the stand-in gives none.
         public Recordset ToRecordset() { return null; }
+        public Selection() { }
+        // A copy of another selection's dataset, IDs and style.
+        public Selection(Selection selection) { Dataset = selection.Dataset; AddRange(selection.m_ids.ToArray()); Style = selection.Style; }
+        public void Dispose() { Clear(); }
     }
 }

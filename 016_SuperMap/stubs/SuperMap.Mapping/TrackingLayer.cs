@@ -40,5 +40,11 @@ namespace SuperMap.Mapping
         }
         public void Add(global::SuperMap.Data.Geometry p0, string p1) { }
         public object GetTag(int p0) { return default; }
+        // Removes the object with the tag, if there is one.
+        public bool Remove(string tag)
+        {
+            int index = IndexOf(tag);
+            return index >= 0 && Remove(index);
+        }
     }
 }

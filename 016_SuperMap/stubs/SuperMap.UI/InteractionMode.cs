@@ -15,5 +15,6 @@ namespace SuperMap.UI
         EditTrackingLayer,
         NullMode,
         MapAndLegend,
+        SingleRegion,
     }
 }

@@ -59,5 +59,6 @@ namespace SuperMap.UI
         public bool Undo() { return false; }
         public bool Redo() { return false; }
         public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
+        public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D point) { return this.m_map.MapToPixel(point); }
     }
 }

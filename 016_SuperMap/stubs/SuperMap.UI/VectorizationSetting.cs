@@ -12,7 +12,10 @@ namespace SuperMap.UI
         public bool AutoPan { get; set; }
         public global::System.Drawing.Color BackgroundColor { get; set; }
         public int ColorTolerance { get; set; }
-        public object Filter { get; set; }
+        public double Filter { get; set; }
         public int Smoothness { get; set; }
+        public VectorizationSetting() { }
+        // A copy of another setting's values.
+        public VectorizationSetting(VectorizationSetting setting) { RasterLayer = setting.RasterLayer; AutoPan = setting.AutoPan; BackgroundColor = setting.BackgroundColor; ColorTolerance = setting.ColorTolerance; Filter = setting.Filter; Smoothness = setting.Smoothness; }
     }
 }

@@ -26,7 +26,14 @@ namespace SuperMap.Desktop.UI
             NT_UINTEGER = 4,
             NT_INTEGER = 1,
             //实型
-            NT_DOUBLE = 2
+            NT_DOUBLE = 2,
+            // The names part 026's settings forms read.
+            Integer = NT_INTEGER,
+            INT = NT_INTEGER,
+            Int = NT_INTEGER,
+            Double = NT_DOUBLE,
+            DoubleType = NT_DOUBLE,
+            Float = NT_DOUBLE
         }
 
         /// <summary>
@@ -53,7 +60,11 @@ namespace SuperMap.Desktop.UI
             /// <summary>
             /// 表示输入了非法的数据类型。
             /// </summary>
-            ET_VALUETYPE_NOTMATCH = 4
+            ET_VALUETYPE_NOTMATCH = 4,
+            // The names part 026's settings forms read.
+            None = ET_NONE,
+            NONE = ET_NONE,
+            NoError = ET_NONE
         }
 
         /// <summary>

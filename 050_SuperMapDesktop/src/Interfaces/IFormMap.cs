@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Data;
+using SuperMap.Mapping;
 
 namespace SuperMap.Desktop
 {
     public interface IFormMap : IForm
     {
         SuperMap.UI.MapControl MapControl { get; set; }
-        object ActiveLayers { get; set; }
+        Layer[] ActiveLayers { get; set; }
         global::SuperMap.Desktop.ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
         global::System.EventHandler ActiveLayersChanged { get; set; }
         IGeometryDrawingManager GeometryDrawingManager { get; }

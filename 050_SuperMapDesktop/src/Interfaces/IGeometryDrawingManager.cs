@@ -11,5 +11,6 @@ namespace SuperMap.Desktop
         GeoStyle3D AssistantLineStyle3D { get; set; }
         GeometryDrawing CurrentGeometryDrawing { get; set; }
         DrawingTrackMode DrawingTrackMode { get; set; }
+        ParameterInputMode ParameterInputMode { get; set; }
     }
 }

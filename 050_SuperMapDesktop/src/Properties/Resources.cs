@@ -784,5 +784,20 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_checkMessage", resourceCulture); }
         }
+
+        internal static string String_Label_Datasource
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
+        }
+
+        internal static string String_Label_Dataset
+        {
+            get { return ResourceManager.GetString("String_Label_Dataset", resourceCulture); }
+        }
+
+        internal static string String_Label_EncodeType
+        {
+            get { return ResourceManager.GetString("String_Label_EncodeType", resourceCulture); }
+        }
     }
 }

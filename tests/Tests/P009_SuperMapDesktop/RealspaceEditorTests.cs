@@ -129,7 +129,7 @@ namespace Tests.P009_SuperMapDesktop
         private sealed class MapWindow : Window, IFormMap
         {
             public MapControl MapControl { get; set; }
-            public object ActiveLayers { get; set; }
+            public SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
             public ActiveLayersChangingEventHandler ActiveLayersChanging { get; set; }
             public EventHandler ActiveLayersChanged { get; set; }
         }
@@ -148,6 +148,7 @@ namespace Tests.P009_SuperMapDesktop
             public GeoStyle3D AssistantLineStyle3D { get; set; }
             public GeometryDrawing CurrentGeometryDrawing { get; set; }
             public DrawingTrackMode DrawingTrackMode { get; set; }
+            public ParameterInputMode ParameterInputMode { get; set; }
         }
     }
 }
