@@ -48,7 +48,9 @@ namespace Tests.P031_SuperMapDesktop
             GeometryDrawing drawing = new GeometryDrawingCircleByCenterRadius(FunctionID.MapDrawingCircleByCenterLength);
             drawing.Step(Point(3, 4));
             ParameterInputMethod next = drawing.GetNextParameterInputMethod();
-            string result = string.Format(CultureInfo.InvariantCulture, "{0} from ({1},{2}); ", next.ParameterType, next.BasePoint2D.X, next.BasePoint2D.Y);
+            // Length and LineLength are one value, so which name ToString gives is not fixed.
+            string type = next.ParameterType == DrawingParameterType.Length ? "Length" : next.ParameterType.ToString();
+            string result = string.Format(CultureInfo.InvariantCulture, "{0} from ({1},{2}); ", type, next.BasePoint2D.X, next.BasePoint2D.Y);
             result += "tracking " + Circle(drawing.GetTrackingGeometry(Length(5, 4, 2)).ResultGeoemtry as GeoCircle) + "; ";
             drawing.Step(Length(8, 4, 5));
             result += (drawing.IsCompleted ? "complete " : "open ") + Circle(drawing.GetGeometry() as GeoCircle) + "; ";
