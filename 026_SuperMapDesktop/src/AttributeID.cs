@@ -6,5 +6,6 @@ namespace SuperMap.Desktop
     internal static class AttributeID
     {
         internal const int ID_EDITOR_GEOMETRY_PASTE = (int)FunctionID.MapPasteGeometry;
+        internal const int ID_STYLE_BRUS = (int)FunctionID.MapStyleBrush;
     }
 }

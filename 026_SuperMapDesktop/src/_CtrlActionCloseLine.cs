@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SuperMap.Mapping;
 using SuperMap.UI;
+using Action = SuperMap.UI.Action;
 using SuperMap.Data;
 
 namespace SuperMap.Desktop

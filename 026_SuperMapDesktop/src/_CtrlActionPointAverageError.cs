@@ -5,6 +5,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Mapping;
 using SuperMap.Data;
+using Action = SuperMap.UI.Action;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

@@ -13,6 +13,8 @@ namespace SuperMap.Desktop
         Length,
         Angle,
         OffsetX,
-        OffsetY
+        OffsetY,
+        // The parameter part 026's offset command asks for.
+        DoubleDeltaY,
     }
 }

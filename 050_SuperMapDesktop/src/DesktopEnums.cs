@@ -432,7 +432,9 @@ namespace SuperMap.Desktop
         IntValue = Integer,
         IntegerType = Integer,
         DoubleType = Double,
-        DoubleValue = Double
+        DoubleValue = Double,
+        // The type part 026's offset distance box reads.
+        DoubleText,
     }
 
     /// <summary>

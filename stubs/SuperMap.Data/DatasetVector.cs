@@ -39,5 +39,6 @@ namespace SuperMap.Data
         // Appending records and computing bounds need the engine: nothing is appended.
         public bool Append(Recordset recordset) { return false; }
         public Rectangle2D ComputeBounds() { return Rectangle2D.Empty; }
+        public Recordset Query(Rectangle2D bounds, CursorType cursorType) { return Query(bounds, string.Empty, cursorType); }
     }
 }

@@ -8,5 +8,6 @@ namespace SuperMap.Data
         AddNew,
         Delete,
         Modify,
+        Add,
     }
 }

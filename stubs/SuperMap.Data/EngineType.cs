@@ -23,5 +23,6 @@ namespace SuperMap.Data
         Baidu,
         OSM,
         PCI,
+        MySQL,
     }
 }

@@ -52,5 +52,6 @@ namespace SuperMap.Data
         // The fields carry no sign in the stand-in, so no field answers to one.
         public string GetFieldNameBySign(FieldSign sign) { return string.Empty; }
         public void AddRange(FieldInfo[] fieldInfos) { m_items.AddRange(fieldInfos); }
+        public void Dispose() { }
     }
 }

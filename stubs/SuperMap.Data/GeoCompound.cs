@@ -25,7 +25,7 @@ namespace SuperMap.Data
         }
         public Geometry GetPart(int index) { return m_parts[index]; }
         public int PartCount { get { return m_parts.Count; } }
-        public Geometry this[int index] { get { return m_parts[index]; } }
+        public Geometry this[int index] { get { return m_parts[index]; } set { m_parts[index] = value; } }
         // Taking a compound apart needs the engine: the stand-in gives no parts.
         public Geometry[] Divide(bool isRecursive) { return new Geometry[0]; }
     }

@@ -61,5 +61,30 @@ namespace SuperMap.Data
             }
             return true;
         }
+        // The point at the distance along the line from its start, segment by segment; Point2D.Empty past its end.
+        public Point2D FindPointOnLineByDistance(double distance)
+        {
+            foreach (Point2Ds part in m_parts)
+            {
+                for (int i = 1; i < part.Count; i++)
+                {
+                    double length = Distance(part[i - 1], part[i]);
+                    if (distance <= length && length > 0)
+                    {
+                        double t = distance / length;
+                        return new Point2D(part[i - 1].X + t * (part[i].X - part[i - 1].X), part[i - 1].Y + t * (part[i].Y - part[i - 1].Y));
+                    }
+                    distance -= length;
+                }
+            }
+            return Point2D.Empty;
+        }
+        // The parts as the rings of a region.
+        public GeoRegion ConvertToRegion()
+        {
+            GeoRegion region = new GeoRegion();
+            foreach (Point2Ds part in m_parts) { region.AddPart(new Point2Ds(part)); }
+            return region;
+        }
     }
 }

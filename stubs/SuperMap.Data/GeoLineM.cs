@@ -38,5 +38,18 @@ namespace SuperMap.Data
         }
         public GeoLineM() { }
         public GeoLineM(PointMs points) { AddPart(points); }
+        // Turns every part round, and the order of the parts with them.
+        public bool Reverse()
+        {
+            if (m_parts.Count == 0) { return false; }
+            m_parts.Reverse();
+            for (int i = 0; i < m_parts.Count; i++)
+            {
+                PointMs reversed = new PointMs();
+                for (int j = m_parts[i].Count - 1; j >= 0; j--) { reversed.Add(m_parts[i][j]); }
+                m_parts[i] = reversed;
+            }
+            return true;
+        }
     }
 }

@@ -54,5 +54,7 @@ namespace SuperMap.Data
                 return length;
             }
         }
+        // Decomposing a region into protected parts needs the engine: the stand-in gives none.
+        public GeoRegion[] ProtectedDecompose() { return new GeoRegion[0]; }
     }
 }

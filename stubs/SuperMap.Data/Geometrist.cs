@@ -28,7 +28,7 @@ namespace SuperMap.Data
         // Without the engine's geometry, overlap is judged by the two bounds meeting.
         public static bool HasOverlap(Geometry first, Geometry second) { return first != null && second != null && first.Bounds.HasIntersection(second.Bounds); }
         // Splitting, clipping and overlaying geometries need the engine: the stand-in gives no result.
-        public static GeoLine[] SplitLine(GeoLine line, GeoPoint point, double tolerance) { return null; }
+        public static GeoLine[] SplitLine(GeoLine line, Geometry splitter, double tolerance) { return null; }
         public static Point2D[] IntersectPolyLine(Point2Ds first, Point2Ds second) { return new Point2D[0]; }
         public static Geometry Union(Geometry first, Geometry second) { return null; }
         public static Geometry Intersect(Geometry first, Geometry second) { return null; }
@@ -50,5 +50,14 @@ namespace SuperMap.Data
             if (!extended && (t < -1e-10 || t > 1 + 1e-10 || u < -1e-10 || u > 1 + 1e-10)) { return Point2D.Empty; }
             return new Point2D(start1.X + t * dx1, start1.Y + t * dy1);
         }
+        public static bool SplitRegion(GeoRegion source, Geometry splitter, GeoRegion first, GeoRegion second) { return false; }
+        public static Geometry Erase(Geometry geometry, Geometry eraser) { return null; }
+        public static Geometry Resample(Geometry geometry, ResampleType type, double tolerance) { return null; }
+        public static Point2Ds Smooth(Point2Ds points, int smoothness) { return null; }
+        public static GeoArc ComputeFillet(Point2D start1, Point2D end1, Point2D start2, Point2D end2, double radius) { return null; }
+        public static bool CanContain(Geometry container, Geometry geometry) { return false; }
+        public static bool HasTouch(Geometry first, Geometry second) { return false; }
+        public static bool HasCommonPoint(Geometry first, Geometry second) { return false; }
+        public static bool IsIdentical(Geometry first, Geometry second) { return false; }
     }
 }

@@ -26,5 +26,8 @@ namespace SuperMap.Data
                 return Enum.IsDefined(typeof(GeometryType), name) ? (GeometryType)Enum.Parse(typeof(GeometryType), name) : default(GeometryType);
             }
         }
+        // Moving and mirroring a geometry's own points need the engine's geometry: the stand-in leaves it as it is.
+        public virtual void Offset(double dx, double dy) { }
+        public virtual Geometry Mirror(Point2D start, Point2D end) { return null; }
     }
 }

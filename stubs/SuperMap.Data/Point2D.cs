@@ -27,5 +27,6 @@ namespace SuperMap.Data
         public static bool operator !=(Point2D a, Point2D b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Point2D && this == (Point2D)obj; }
         public override int GetHashCode() { return X.GetHashCode() ^ Y.GetHashCode(); }
+        public bool IsEmpty { get { return this == Empty; } }
     }
 }

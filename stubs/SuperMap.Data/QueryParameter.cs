@@ -27,5 +27,7 @@ namespace SuperMap.Data
             GroupBy = queryParameter.GroupBy;
             OrderBy = queryParameter.OrderBy;
         }
+        public SpatialQueryMode SpatialQueryMode { get; set; }
+        public object SpatialQueryObject { get; set; }
     }
 }

@@ -17,5 +17,7 @@ namespace SuperMap.Mapping
         internal void UnregisterThemeDrawingCallBack() { }
         internal global::SuperMap.Data.Geometry[] ThemeSymbolsToGeometrys(global::SuperMap.Data.Recordset p0) { return default; }
         public string Caption { get; set; }
+        // Finding the objects under a point needs the engine: the stand-in finds none.
+        public Selection HitTest(global::SuperMap.Data.Point2D point, double tolerance) { return null; }
     }
 }

@@ -60,5 +60,6 @@ namespace SuperMap.UI
         public bool Redo() { return false; }
         public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
         public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D point) { return this.m_map.MapToPixel(point); }
+        public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point point) { return this.m_map.PixelToMap(point); }
     }
 }

@@ -14,5 +14,6 @@ namespace SuperMap.UI
         Default,
         TrackingRectangle,
         Element,
+        None,
     }
 }

@@ -181,7 +181,9 @@ namespace SuperMap.Desktop.UI
         DatasetVectorProperty,
         DatasetVectorPropertyStructs,
         DatasourceProperty,
-        ProjectionInfo
+        ProjectionInfo,
+        // The node part 026's text style property command shows.
+        GeometryGraph,
     }
 
     internal delegate void RowCheckBoxClickedHandler(bool state);

@@ -12,5 +12,8 @@ namespace SuperMap.Desktop
         GeometryDrawing CurrentGeometryDrawing { get; set; }
         DrawingTrackMode DrawingTrackMode { get; set; }
         ParameterInputMode ParameterInputMode { get; set; }
+        event EventHandler<DrawingTrackingEventArgs> DrawingTracking;
+        event EventHandler<DrawingTrackedEventArgs> DrawingTracked;
+        event EventHandler<DrawingChangedEventArgs> DrawingChanged;
     }
 }

@@ -2779,5 +2779,10 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
+
+        internal static string String_Success
+        {
+            get { return ResourceManager.GetString("String_Success", resourceCulture); }
+        }
     }
 }

@@ -149,6 +149,9 @@ namespace Tests.P009_SuperMapDesktop
             public GeometryDrawing CurrentGeometryDrawing { get; set; }
             public DrawingTrackMode DrawingTrackMode { get; set; }
             public ParameterInputMode ParameterInputMode { get; set; }
+            public event EventHandler<DrawingTrackingEventArgs> DrawingTracking;
+            public event EventHandler<DrawingTrackedEventArgs> DrawingTracked;
+            public event EventHandler<DrawingChangedEventArgs> DrawingChanged;
         }
     }
 }
