@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Recordset : IDisposable
+    public partial class Recordset : IDisposable
     {
         public int RecordCount { get { return 0; } }
         // Without a native dataset behind it the recordset holds no records: every move and edit fails.
@@ -26,7 +26,7 @@ namespace SuperMap.Data
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
         public bool SeekID(int p0) { return false; }
-        public void SetFieldValue(int p0, object p1) { }
+        public bool SetFieldValue(int p0, object p1) { return false; }
         public void Delete() { }
         public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
         public int GetID() { return default; }
@@ -47,5 +47,6 @@ namespace SuperMap.Data
         public double Statistic(string fieldName, StatisticMode mode) { return 0; }
         public bool MovePrev() { return false; }
         public bool IsBOF { get { return true; } }
+        public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
     }
 }

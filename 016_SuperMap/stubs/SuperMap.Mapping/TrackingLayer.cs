@@ -40,7 +40,7 @@ namespace SuperMap.Mapping
         }
         public void Add(global::SuperMap.Data.Geometry p0, string p1) { }
         public object GetTag(int p0) { return default; }
-        // Removes the object with the tag, if there is one.
+        // Removes the first object with the tag; a tag that is not found gives false.
         public bool Remove(string tag)
         {
             int index = IndexOf(tag);

@@ -77,7 +77,7 @@ namespace SuperMap.Desktop
 			}
 			else
 			{
-				MessageBox.Show(ControlsResources.String_FormEdgeCount_Error, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(ControlsResources.String_FormEdgeCount_Error, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.m_textBoxEdgeCount.Focus();
 			}
 		}
