@@ -91,8 +91,41 @@ namespace Tests.P009_SuperMapDesktop
                 enabled("not a dataset layer", new Layer3D()), enabled("none", null));
         }
 
+        [Fact]
+        public void DrawingOptionsOfferParameterInputOnlyForAnEditableLayerAndHandItToTheWindows()
+        {
+            Assert.Equal("not editable False, editable True; checked True Enable; unchecked False Disable", Support.DesktopDomain.Run(ToggleParameterInput));
+        }
+
+        private static string ToggleParameterInput()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            GlobalParameters.ParameterEdit = false;
+            Layer3D layer = new Layer3D();
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl { ActiveEditableLayer = layer } };
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
+            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(ConfigFile()));
+            info.ParseUI();
+            XMLCommand button = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().Single(c => c.CtrlActionClass == "SuperMap.Desktop._CtrlActionSceneEditOption");
+            button.BuildCtrlAction(null, scene);
+            System.Windows.Forms.Control options = (System.Windows.Forms.Control)button.CtrlAction.GetType().GetField("m_optiaonsControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button.CtrlAction);
+            System.Windows.Forms.CheckBox parameterInput = (System.Windows.Forms.CheckBox)options.Controls.Find("m_checkBoxKeyBoardParameterInput", true)[0];
+            button.CtrlAction.Run();
+            string result = "not editable " + parameterInput.Enabled;
+            layer.IsEditable = true;
+            button.CtrlAction.Run();
+            result += ", editable " + parameterInput.Enabled;
+            parameterInput.Checked = true;
+            result += "; checked " + GlobalParameters.ParameterEdit + " " + scene.GeometryDrawingManager.ParameterInputMode;
+            parameterInput.Checked = false;
+            return result + "; unchecked " + GlobalParameters.ParameterEdit + " " + scene.GeometryDrawingManager.ParameterInputMode;
+        }
+
         /// <summary>The desktop's main window as far as the actions reach it: the one window it holds.</summary>
-        private sealed class MainWindow : IFormMain, IFormManager
+        internal sealed class MainWindow : IFormMain, IFormManager
         {
             private readonly IForm m_form;
 
@@ -121,7 +154,7 @@ namespace Tests.P009_SuperMapDesktop
             public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
         }
 
-        private class Window : IForm
+        internal class Window : IForm
         {
             public bool NeedSave { get; set; }
             public bool Actived { get; set; }
@@ -130,7 +163,7 @@ namespace Tests.P009_SuperMapDesktop
             public IGeometryDrawingManager GeometryDrawingManager { get; } = new DrawingManager();
         }
 
-        private sealed class MapWindow : Window, IFormMap
+        internal sealed class MapWindow : Window, IFormMap
         {
             public MapControl MapControl { get; set; }
             public global::SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
@@ -138,7 +171,7 @@ namespace Tests.P009_SuperMapDesktop
             public EventHandler ActiveLayersChanged { get; set; }
         }
 
-        private sealed class SceneWindow : Window, IFormScene
+        internal sealed class SceneWindow : Window, IFormScene
         {
             public SceneControl SceneControl { get; set; }
             public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
@@ -146,7 +179,7 @@ namespace Tests.P009_SuperMapDesktop
             public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
         }
 
-        private sealed class DrawingManager : IGeometryDrawingManager
+        internal sealed class DrawingManager : IGeometryDrawingManager
         {
             public GeoStyle AssistantLineStyle { get; set; }
             public GeoStyle3D AssistantLineStyle3D { get; set; }
