@@ -104,24 +104,69 @@ namespace Tests.P009_SuperMapDesktop
             Layer3D layer = new Layer3D();
             SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl { ActiveEditableLayer = layer } };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
+            XMLCommand button = Command("SuperMap.Desktop._CtrlActionSceneEditOption", scene);
+            System.Windows.Forms.Control options = (System.Windows.Forms.Control)button.CtrlAction.GetType().GetField("m_optiaonsControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button.CtrlAction);
+            System.Windows.Forms.CheckBox parameterInput = (System.Windows.Forms.CheckBox)options.Controls.Find("m_checkBoxKeyBoardParameterInput", true)[0];
+            button.CtrlAction.Run();
+            string result = "not editable " + parameterInput.Enabled;
+            ((System.Windows.Forms.ToolStripDropDown)options.Parent).Close();
+            layer.IsEditable = true;
+            button.CtrlAction.Run();
+            result += ", editable " + parameterInput.Enabled;
+            ((System.Windows.Forms.ToolStripDropDown)options.Parent).Close();
+            parameterInput.Checked = true;
+            result += "; checked " + GlobalParameters.ParameterEdit + " " + scene.GeometryDrawingManager.ParameterInputMode;
+            parameterInput.Checked = false;
+            return result + "; unchecked " + GlobalParameters.ParameterEdit + " " + scene.GeometryDrawingManager.ParameterInputMode;
+        }
+
+        [Fact]
+        public void RegularPolygonAsksForTheEdgeCountAndDrawsOnlyWithThreeOrMore()
+        {
+            Assert.Equal("2: none, Information: The value you input is invalid!; 5: GeometryDrawingRegularPolygon with 5 edges", Support.DesktopDomain.Run(DrawRegularPolygon));
+        }
+
+        private static string DrawRegularPolygon()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl() };
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
+            XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingRegularPolygon", scene);
+            // The edge count dialog is answered from a timer while it shows, as a user would type and press OK.
+            string answer = "2";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "_FormRegularPolygonEdgeCount");
+                if (form != null)
+                {
+                    form.Controls.OfType<System.Windows.Forms.TextBox>().Single().Text = answer;
+                    form.AcceptButton.PerformClick();
+                }
+            };
+            timer.Start();
+            button.CtrlAction.Run();
+            string result = "2: " + (scene.GeometryDrawingManager.CurrentGeometryDrawing == null ? "none" : "drawn") + ", " + output.Lines.LastOrDefault();
+            answer = "5";
+            button.CtrlAction.Run();
+            timer.Dispose();
+            GeometryDrawingRegularPolygon drawing = scene.GeometryDrawingManager.CurrentGeometryDrawing as GeometryDrawingRegularPolygon;
+            return result + "; 5: " + (drawing == null ? "none" : drawing.GetType().Name + " with " + drawing.EdgeCount + " edges");
+        }
+
+        // The ribbon command of the work environment's .config whose CtrlAction is the class, built for the window.
+        private static XMLCommand Command(string ctrlActionClass, IForm window)
+        {
             PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(ConfigFile()));
             info.ParseUI();
             XMLCommand button = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
                 .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
                 .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
-                .OfType<XMLCommand>().Single(c => c.CtrlActionClass == "SuperMap.Desktop._CtrlActionSceneEditOption");
-            button.BuildCtrlAction(null, scene);
-            System.Windows.Forms.Control options = (System.Windows.Forms.Control)button.CtrlAction.GetType().GetField("m_optiaonsControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button.CtrlAction);
-            System.Windows.Forms.CheckBox parameterInput = (System.Windows.Forms.CheckBox)options.Controls.Find("m_checkBoxKeyBoardParameterInput", true)[0];
-            button.CtrlAction.Run();
-            string result = "not editable " + parameterInput.Enabled;
-            layer.IsEditable = true;
-            button.CtrlAction.Run();
-            result += ", editable " + parameterInput.Enabled;
-            parameterInput.Checked = true;
-            result += "; checked " + GlobalParameters.ParameterEdit + " " + scene.GeometryDrawingManager.ParameterInputMode;
-            parameterInput.Checked = false;
-            return result + "; unchecked " + GlobalParameters.ParameterEdit + " " + scene.GeometryDrawingManager.ParameterInputMode;
+                .OfType<XMLCommand>().Single(c => c.CtrlActionClass == ctrlActionClass);
+            button.BuildCtrlAction(null, window);
+            return button;
         }
 
         /// <summary>The desktop's main window as far as the actions reach it: the one window it holds.</summary>
