@@ -5,5 +5,11 @@ namespace SuperMap.Data
 {
     public class CollectionItemInfo
     {
+        public string Alias { get; set; }
+        public bool IsFileType { get; set; }
+        public string Name { get; set; }
+        public int Order { get; set; }
+        public string Path { get; set; }
+        public string ErrorInfo { get; set; }
     }
 }

@@ -30,8 +30,8 @@ namespace SuperMap.Data
         WCS,
         Model,
         Route,
-        LineZ,
         PointZ,
+        LineZ,
         RegionZ,
     }
 }

@@ -36,6 +36,10 @@ namespace SuperMap.Data
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
+        public bool IsAvailableFieldName(string name) { return !string.IsNullOrEmpty(name) && char.IsLetter(name[0]) && System.Linq.Enumerable.All(name, c => char.IsLetterOrDigit(c) || c == '_'); }
+        public bool IsFileCache { get; set; }
+        public int RecordCount { get; set; }
+        public SpatialIndexType SpatialIndexType { get; set; }
         // Appending records and computing bounds need the engine: nothing is appended.
         public bool Append(Recordset recordset) { return false; }
         public Rectangle2D ComputeBounds() { return Rectangle2D.Empty; }

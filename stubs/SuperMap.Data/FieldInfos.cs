@@ -51,6 +51,15 @@ namespace SuperMap.Data
         public bool Contains(string name) { return IndexOf(name) >= 0; }
         // The fields carry no sign in the stand-in, so no field answers to one.
         public string GetFieldNameBySign(FieldSign sign) { return string.Empty; }
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_items.Count)
+            {
+                return false;
+            }
+            m_items.RemoveAt(index);
+            return true;
+        }
         public void AddRange(FieldInfo[] fieldInfos) { m_items.AddRange(fieldInfos); }
         public void Dispose() { }
     }

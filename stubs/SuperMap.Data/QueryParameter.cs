@@ -27,7 +27,8 @@ namespace SuperMap.Data
             GroupBy = queryParameter.GroupBy;
             OrderBy = queryParameter.OrderBy;
         }
-        public SpatialQueryMode SpatialQueryMode { get; set; }
         public object SpatialQueryObject { get; set; }
+        public SpatialQueryMode SpatialQueryMode { get; set; }
+        public void Dispose() { }
     }
 }

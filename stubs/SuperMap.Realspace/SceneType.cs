@@ -7,6 +7,7 @@ namespace SuperMap.Realspace
         Globe,
         GLOBE,
         Flat,
+        Local,
         Orbit,
     }
 }

@@ -127,5 +127,10 @@ namespace SuperMap.UI
                 }
             }
         }
+
+        public TreeNode[] SelectedNodes
+        {
+            get { return m_workspaceTree.SelectedNodes; }
+        }
     }
 }

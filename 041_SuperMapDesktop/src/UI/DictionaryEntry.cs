@@ -49,14 +49,16 @@ namespace SuperMap.Desktop.UI
         Type_Workspace,
         Type_Legend,
         Type_Output,
-        Type_Layout_Map
+        Type_Layout_Map,
+        PropertyControl,
     }
 
     public enum FileDialogType
     {
         Open,
         Save,
-        FolderBrowser
+        FolderBrowser,
+        FolderDialog = FolderBrowser,
     }
 
     internal enum GroupBoxTitleType
@@ -153,7 +155,9 @@ namespace SuperMap.Desktop.UI
     {
         Pause,
         Continue,
-        Cancel
+        Cancel,
+        UserCancel = Cancel,
+        CANCELING = Cancel,
     }
 
     internal enum PropertyTreeNodeType
@@ -182,6 +186,24 @@ namespace SuperMap.Desktop.UI
         DatasetVectorPropertyStructs,
         DatasourceProperty,
         ProjectionInfo,
+        DatasetPropertyType,
+        DatasetGridPropertyType,
+        PrjCoordSysPropertyType,
+        PropertyInfo,
+        ImageCollectionInfo,
+        Info,
+        Image,
+        Projection,
+        PropertyInformation,
+        ProjectionInformation,
+        DataBaseInformation,
+        DatasetVectorInformation,
+        DatasetVectorStructsInformation,
+        DatasourceInfo,
+        PrjCoordSysInfo,
+        ImageInfo,
+        GridInfo,
+        VectorDatasetInfo,
         // The node part 026's text style property command shows.
         GeometryGraph,
     }

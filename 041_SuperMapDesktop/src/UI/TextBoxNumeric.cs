@@ -27,11 +27,11 @@ namespace SuperMap.Desktop.UI
             NT_INTEGER = 1,
             //实型
             NT_DOUBLE = 2,
+            Double = NT_DOUBLE,
             // The names part 026's settings forms read.
             Integer = NT_INTEGER,
             INT = NT_INTEGER,
             Int = NT_INTEGER,
-            Double = NT_DOUBLE,
             DoubleType = NT_DOUBLE,
             Float = NT_DOUBLE
         }
@@ -61,8 +61,8 @@ namespace SuperMap.Desktop.UI
             /// 表示输入了非法的数据类型。
             /// </summary>
             ET_VALUETYPE_NOTMATCH = 4,
-            // The names part 026's settings forms read.
             None = ET_NONE,
+            // The names part 026's settings forms read.
             NONE = ET_NONE,
             NoError = ET_NONE
         }
