@@ -180,6 +180,13 @@ namespace SuperMap.Desktop
         MinEqualMaxEqual = BothClosed,
         MinEqual = LeftClosedRightOpened,
         GreaterOrEqual = LeftClosedRightOpened
+        // The names part 026's settings forms read.
+        None = BothOpen,
+        Open = BothOpen,
+        ExcludeMinExcludeMax = BothOpen,
+        OpenLeft = LeftOpenedRightClosed,
+        Closed = BothClosed,
+        ALL = BothClosed
     }
 
     /// <summary>
@@ -238,6 +245,21 @@ namespace SuperMap.Desktop
         ParameterEdit = 1 << 4,
         Coordinate = 1 << 5,
         Text = 1 << 6
+        /// <summary>
+        /// 坐标值输入方式 (part 031's drawing managers)
+        /// </summary>
+        Coordinate,
+        /// <summary>
+        /// 参数文本输入方式
+        /// </summary>
+        Text,
+        // The input modes part 026's map editing commands set.
+        ADT,
+        Disable,
+        Grid,
+        QuickSelect,
+        // The mode part 009's drawing options set when parameter input is on.
+        Enable,
     }
 
     /// <summary>
@@ -425,7 +447,9 @@ namespace SuperMap.Desktop
         IntValue = Integer,
         IntegerType = Integer,
         DoubleType = Double,
-        DoubleValue = Double
+        DoubleValue = Double,
+        // The type part 026's offset distance box reads.
+        DoubleText,
     }
 
     /// <summary>

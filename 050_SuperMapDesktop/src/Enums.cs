@@ -229,6 +229,8 @@ namespace SuperMap.Desktop
         MultiplePoints3D,
         LongLat,
         PlaneXY
+        // The name part 026's line drawings read.
+        D2 = Dimension2D
     }
 
     public enum DrawingParameterType
@@ -293,6 +295,16 @@ namespace SuperMap.Desktop
         Normal = 205,
         OffsetLastTwoStepLengthByVirtualPoint = 206,
         Rectangle = 207
+        // The inputs part 031's map drawing manager tells apart.
+        ExtendBySpareGeometry,
+        InputAssistant2,
+        Normal,
+        OffsetLastTwoStepLengthByVirtualPoint,
+        ExceptLastStepAngleByVirtualForm,
+        // The inputs part 026's drawings ask for.
+        Movement,
+        Point2D,
+        Unknown,
     }
 
     public enum DrawingTrackMode
@@ -302,6 +314,15 @@ namespace SuperMap.Desktop
         Free,
         Distributed,
         TrackPoints
+        // The tracking modes part 031's drawing managers start in and test for.
+        TrackPoints,
+        Distributed,
+        Area_CS,
+        // The tracking modes part 026's map editing commands set.
+        Drawing,
+        DrawingNotTrackRectangle,
+        DynamicLine,
+        FirstPoint,
     }
 
     /// <summary>

@@ -47,6 +47,10 @@ namespace SuperMap.Data
         public Recordset Query(Geometry p0, double p1, CursorType p2) { return new Recordset { Dataset = this }; }
         public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset { Dataset = this }; }
         public Recordset GetJoinRecordset(bool p0, JoinItems p1, out System.Collections.Generic.List<string> p2) { p2 = new System.Collections.Generic.List<string>(); return null; }
+        // Appending records and computing bounds need the engine: nothing is appended.
+        public bool Append(Recordset recordset) { return false; }
+        public Rectangle2D ComputeBounds() { return Rectangle2D.Empty; }
+        public Recordset Query(Rectangle2D bounds, CursorType cursorType) { return Query(bounds, string.Empty, cursorType); }
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
         public int RecordCount { get; set; }
         // Appending records and computing bounds need the engine: nothing is appended.

@@ -9,5 +9,7 @@ namespace SuperMap.Data
         // Edits between BatchBegin and BatchEnd count as one step; the stand-in keeps no history, so there is nothing to group.
         public void BatchBegin() { }
         public void BatchEnd() { }
+        public void BatchCancel() { }
+        public void Clear() { }
     }
 }

@@ -62,5 +62,6 @@ namespace SuperMap.Data
             return true;
         }
         public void AddRange(FieldInfo[] fieldInfos) { m_items.AddRange(fieldInfos); }
+        public void Dispose() { }
     }
 }

@@ -11,5 +11,7 @@ namespace SuperMap.Data
         public double Length { get { return 0; } }
         // Fitting the curve needs the engine: the stand-in gives an empty line.
         public GeoLine ConvertToLine(int p0) { return new GeoLine(); }
+        // Turning the curve into a line needs the engine: the stand-in gives none.
+        public GeoLine ConvertToLine(int segmentCount) { return null; }
     }
 }

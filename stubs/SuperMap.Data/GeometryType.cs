@@ -75,5 +75,8 @@ namespace SuperMap.Data
         REV_GEOMULTIPOINT3D,
         GeoArtText,
         GeoMapGrid,
+        GEOPATH,
+        Line,
+        Network,
     }
 }

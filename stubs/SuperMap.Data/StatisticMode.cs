@@ -12,5 +12,6 @@ namespace SuperMap.Data
         Sum,
         StdDeviation,
         Variance,
+        SUM,
     }
 }

@@ -14,5 +14,6 @@ namespace SuperMap.Realspace
         public string Caption { get; set; }
         // Reloading the layer's data needs the engine: the stand-in has nothing to reload.
         public void UpdateData() { }
+        public bool IsEditable { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace SuperMap.Realspace
         TerrainAndModel,
         AccurateHeight,
         QuickHeight
+        TerrainAndRegularGrid,
     }
 }

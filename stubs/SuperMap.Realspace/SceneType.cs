@@ -8,5 +8,6 @@ namespace SuperMap.Realspace
         GLOBE,
         Flat,
         Local,
+        Orbit,
     }
 }

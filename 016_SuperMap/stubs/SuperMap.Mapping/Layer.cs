@@ -28,5 +28,7 @@ namespace SuperMap.Mapping
         public global::SuperMap.Data.JoinItems GetJoinItems() { return DisplayFilter == null ? new global::SuperMap.Data.JoinItems() : DisplayFilter.JoinItems; }
         // Hit testing labels needs the engine: nothing is hit and no label is found.
         public bool HitTest(global::SuperMap.Data.Point2D p0, double p1, ref System.Collections.Generic.List<global::SuperMap.Data.GeoText> p2) { return false; }
+        // Finding the objects under a point needs the engine: the stand-in finds none.
+        public Selection HitTest(global::SuperMap.Data.Point2D point, double tolerance) { return null; }
     }
 }

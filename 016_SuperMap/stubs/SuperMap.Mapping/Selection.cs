@@ -26,5 +26,9 @@ namespace SuperMap.Mapping
         public void FromRecordset(global::SuperMap.Data.Recordset recordset) { }
         // The styles of the selected geometries need the engine: the stand-in reports none set.
         public bool GetStyleOptions(global::SuperMap.Mapping.StyleOptions option) { return false; }
+        public Selection() { }
+        // A copy of another selection's dataset, IDs and style.
+        public Selection(Selection selection) { Dataset = selection.Dataset; AddRange(selection.m_ids.ToArray()); Style = selection.Style; }
+        public void Dispose() { Clear(); }
     }
 }

@@ -16,5 +16,7 @@ namespace SuperMap.UI
         NullMode,
         Pan,
         MapAndLegend
+        MapAndLegend,
+        SingleRegion,
     }
 }

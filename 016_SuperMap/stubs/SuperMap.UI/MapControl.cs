@@ -39,7 +39,7 @@ namespace SuperMap.UI
         public void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
         public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
         public void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
-        internal void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
+        public void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
         internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseDoubleClick(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void RefreshEx(global::SuperMap.Data.Rectangle2D p0) { }
@@ -60,5 +60,11 @@ namespace SuperMap.UI
         // Undoing and redoing edits needs the engine's edit history: nothing is undone.
         public bool Undo() { return false; }
         public bool Redo() { return false; }
+        // Undoing and redoing edits needs the native edit history: nothing is undone or redone.
+        public bool Undo() { return false; }
+        public bool Redo() { return false; }
+        public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
+        public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D point) { return this.m_map.MapToPixel(point); }
+        public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point point) { return this.m_map.PixelToMap(point); }
     }
 }

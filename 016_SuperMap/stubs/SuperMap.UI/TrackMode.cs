@@ -15,5 +15,6 @@ namespace SuperMap.UI
         TrackingRectangle,
         Element,
         Jump,
+        None,
     }
 }

@@ -217,6 +217,8 @@ namespace SuperMap.Desktop.UI
         SpacialInfo,
         Tabular,
         Text
+        // The node part 026's text style property command shows.
+        GeometryGraph,
     }
 
     internal delegate void RowCheckBoxClickedHandler(bool state);

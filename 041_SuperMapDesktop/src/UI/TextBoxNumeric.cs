@@ -33,6 +33,11 @@ namespace SuperMap.Desktop.UI
             Int32 = NT_INTEGER,
             Integer = NT_INTEGER,
             IntegerWithoutSign = NT_UINTEGER,
+            // The names part 026's settings forms read.
+            Integer = NT_INTEGER,
+            INT = NT_INTEGER,
+            Int = NT_INTEGER,
+            DoubleType = NT_DOUBLE,
             Float = NT_DOUBLE
         }
 
@@ -66,6 +71,9 @@ namespace SuperMap.Desktop.UI
             NONE = ET_NONE,
             RightValue = ET_NONE,
             Correct = ET_NONE
+            // The names part 026's settings forms read.
+            NONE = ET_NONE,
+            NoError = ET_NONE
         }
 
         /// <summary>

@@ -2932,5 +2932,10 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_toolStripButtonAdvanced", resourceCulture); }
         }
+
+        internal static string String_Success
+        {
+            get { return ResourceManager.GetString("String_Success", resourceCulture); }
+        }
     }
 }

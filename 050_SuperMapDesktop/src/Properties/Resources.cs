@@ -947,6 +947,19 @@ namespace SuperMap.Desktop.Properties
         internal static string String_GroupBox_ParamSetting
         {
             get { return ResourceManager.GetString("String_GroupBox_ParamSetting", resourceCulture); }
+        internal static string String_Label_Datasource
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
+        }
+
+        internal static string String_Label_Dataset
+        {
+            get { return ResourceManager.GetString("String_Label_Dataset", resourceCulture); }
+        }
+
+        internal static string String_Label_EncodeType
+        {
+            get { return ResourceManager.GetString("String_Label_EncodeType", resourceCulture); }
         }
     }
 }
