@@ -72,7 +72,7 @@ namespace SuperMap.Desktop
             {
                 // Theme colour is allowed only when the desktop type includes the Internet or
                 // Office flag; otherwise a licence error is shown and nothing changes.
-                bool flag = ((CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Internet) == DesktopType.Internet) || ((CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Office) == DesktopType.Office);
+                bool flag = (((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Internet) == DesktopType.Internet) || (((DesktopType)CommonToolkit.ApplicationInfoWrap.DesktopType & DesktopType.Office) == DesktopType.Office);
                 if (!flag)
                 {
                     MessageBox.Show(CoreResources.String_LicenseError, CoreResources.String_LicenseErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -278,7 +278,7 @@ namespace SuperMap.Desktop
                     // The flag is cleared before the modal box so that activation during or after
                     // the prompt does not show it a second time.
                     this.m_isChangedByPluginManager = false;
-                    MessageBox.Show(FrameResources.String_NeedReloadWorkEnv, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
+                    MessageBox.Show(FrameResources.String_NeedReloadWorkEnv, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
                     // Setting the active name to the current environment reloads it from storage.
                     Application.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironmentName = _XMLTag.g_strWorkEnvironment;
                 }
@@ -389,7 +389,7 @@ namespace SuperMap.Desktop
                 WorkspaceTreeDragData data = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
                 // 0x1bf8 is a mask of dataset DataType flags; a dataset, scene, map collection or
                 // layout dragged from the workspace tree is accepted as a move.
-                if ((data != null) && (((((long) data.DataType) & 0x1bf8L) != 0L) || (data.DataType == DataType.Scene) || (data.DataType == DataType.MapCollection) || (data.DataType == DataType.Layout)))
+                if ((data != null) && (((((long) data.DataType) & 0x1bf8L) != 0L) || (data.DataType == WorkspaceTreeNodeDataType.Scene) || (data.DataType == WorkspaceTreeNodeDataType.Map) || (data.DataType == WorkspaceTreeNodeDataType.Layout)))
                 {
                     e.Effect = DragDropEffects.Move;
                 }
@@ -434,7 +434,7 @@ namespace SuperMap.Desktop
             try
             {
                 WorkspaceTreeDragData data = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
-                if ((data != null) && (((((long) data.DataType) & 0x1bf8L) != 0L) || (data.DataType == DataType.Scene) || (data.DataType == DataType.MapCollection) || (data.DataType == DataType.Layout)))
+                if ((data != null) && (((((long) data.DataType) & 0x1bf8L) != 0L) || (data.DataType == WorkspaceTreeNodeDataType.Scene) || (data.DataType == WorkspaceTreeNodeDataType.Map) || (data.DataType == WorkspaceTreeNodeDataType.Layout)))
                 {
                     e.Effect = DragDropEffects.Move;
                 }
@@ -481,14 +481,14 @@ namespace SuperMap.Desktop
             {
                 object data = e.Data.GetData(DataFormats.FileDrop);
                 WorkspaceTreeDragData data2 = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
-                if ((data2 != null) && ((((data2.DataType == DataType.Scene) || ((((long) data2.DataType) & 0x1bf8L) != 0L)) || (data2.DataType == DataType.Layout)) || (data2.DataType == DataType.MapCollection)))
+                if ((data2 != null) && ((((data2.DataType == WorkspaceTreeNodeDataType.Scene) || ((((long) data2.DataType) & 0x1bf8L) != 0L)) || (data2.DataType == WorkspaceTreeNodeDataType.Layout)) || (data2.DataType == WorkspaceTreeNodeDataType.Map)))
                 {
-                    WorkspaceControl workspaceManager = CommonToolkit.GetWorkspaceManager();
+                    WorkspaceControl workspaceManager = UI.CommonToolkit.GetWorkspaceManager();
                     // A tree item dropped back over the workspace manager is ignored, so dragging
                     // within the tree opens nothing.
                     if (!workspaceManager.Bounds.Contains(workspaceManager.PointToClient(new Point(e.X, e.Y))))
                     {
-                        CommonToolkit.OpenWorkspaceTreeDragData(data2);
+                        UI.CommonToolkit.OpenWorkspaceTreeDragData(data2);
                     }
                 }
                 else
@@ -655,7 +655,7 @@ namespace SuperMap.Desktop
                 }
                 // Listeners of the closing event decide whether the dock bar may close; when they
                 // return true it stays open.
-                e.Cancel = CommonToolkit.SendDockControlBarClosingEvent(layers, control);
+                e.Cancel = UI.CommonToolkit.SendDockControlBarClosingEvent(layers, control);
             }
             catch
             {

@@ -262,7 +262,7 @@ namespace SuperMap.Desktop
 		{
 			// 向文本框添加信息
 			this.AppendText(message);
-			this.AppendText(Environment.NewLine);
+			this.AppendText(System.Environment.NewLine);
 			string[] lines = this.Lines;
 			if (lines.Length > this.m_maxLineCount)
 			{
@@ -420,13 +420,13 @@ namespace SuperMap.Desktop
 					Outputting(this, e);
 					if (!e.Cancel)
 					{
-						message = e.Message + Environment.NewLine;
+						message = e.Message + System.Environment.NewLine;
 						File.AppendAllText(strFilePath, message);
 					}
 				}
 				else
 				{
-					message = message + Environment.NewLine;
+					message = message + System.Environment.NewLine;
 					File.AppendAllText(strFilePath, message);
 				}
 			}

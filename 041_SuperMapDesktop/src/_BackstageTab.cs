@@ -137,5 +137,11 @@ namespace SuperMap.Desktop
 				base.TabPage.Controls.Add(value);
 			}
 		}
+
+		// A backstage tab, like a ribbon tab, has no place of its own on the screen.
+		public System.Drawing.Rectangle DesktopBounds
+		{
+			get { return new System.Drawing.Rectangle(); }
+		}
 	}
 }

@@ -263,5 +263,11 @@ namespace SuperMap.Desktop
 		}
 
 		#endregion
+
+		// The status bar's place on the screen.
+		public Rectangle DesktopBounds
+		{
+			get { return m_uiStatusBar == null ? new Rectangle() : m_uiStatusBar.RectangleToScreen(m_uiStatusBar.ClientRectangle); }
+		}
 	}
 }

@@ -22,6 +22,7 @@ namespace SuperMap.Desktop
         internal static string MapUploadURL = g_DefaultRoot + "mapupload";
         internal static string MapUploadInfoURL = g_DefaultRoot + "mapupload/info";
         internal static string MapUploadPositionURL = g_DefaultRoot + "mapupload/position";
+        internal static string ProductCenterURL = g_DefaultRoot + "products";
 
         internal static void Load()
         {

@@ -1857,6 +1857,11 @@ namespace SuperMap.Desktop
         VisibleLayersOnly,
         WindowItemsCreateGroup,
         WindowItemsHZCompose,
-        WindowItemsVerzGroup
+        WindowItemsVerzGroup,
+        frame,
+        // The names the frame plugin (part 002) logs its theme and window-binding commands under.
+        MODIFYTHEMESTYLE_THEMESTYLECOLOR = ThemeStyleColor,
+        ThemeLightset = ThemeStyle,
+        BindWindows = BindBrowse
     }
 }

@@ -6,5 +6,7 @@ namespace SuperMap.Data
     public class DatasetImageCollection : Dataset
     {
         public bool Remove(string p0) { return default; }
+        // The items of the collection; without the native engine none is read, so it holds none.
+        public CollectionItemInfo[] GetItemInfos() { return new CollectionItemInfo[0]; }
     }
 }

@@ -17,5 +17,6 @@ namespace SuperMap.Data
         public bool IsOpened { get; set; }
         public PrjCoordSys PrjCoordSys { get; set; }
         public event SteppedEventHandler Stepped;
+        public event DatasourceDisconnectedEventHandler Disconnected;
     }
 }

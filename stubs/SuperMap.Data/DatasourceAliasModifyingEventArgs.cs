@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasourceAliasModifyingEventArgs : EventArgs
     {
+        public bool Cancel { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class DatasourceClosedEventArgs : EventArgs
     {
         public Datasource Datasource { get; set; }
+        public string Alias { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class DatasourceDisconnectedEventArgs : EventArgs
     {
+        public Datasource Datasource { get; set; }
     }
 }

@@ -12,5 +12,9 @@ namespace SuperMap.Data
         public static global::SuperMap.Data.Charset CurrentCharset { get; set; }
         public static bool IsUnicodeVersion { get { return true; } }
         public static EngineType[] CurrentLoadedEngine { get; set; } = new EngineType[0];
+        public static string FileCacheFolder { get; set; } = string.Empty;
+        // The engine's default: one thread for each processor of this machine.
+        public static int OMPNumThreads { get; set; } = System.Environment.ProcessorCount;
+        public static long AnalystMemorySize { get; set; }
     }
 }

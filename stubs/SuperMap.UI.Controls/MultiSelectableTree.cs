@@ -23,7 +23,7 @@ namespace SuperMap.UI
                 m_selectedNodes = value ?? new TreeNode[0];
                 if (SelectionChanged != null)
                 {
-                    SelectionChanged(this, new SelectionChangedEventArgs());
+                    SelectionChanged(this, new SelectionChangedEventArgs { SelectedNodes = m_selectedNodes });
                 }
             }
         }

@@ -264,7 +264,7 @@ namespace SuperMap.UI
             WorkspaceTreeNodeBase group = new WorkspaceTreeNodeBase(text, null, groupType);
             for (int i = 0; i < count; i++)
             {
-                group.Nodes.Add(new WorkspaceTreeNodeBase(name(i), name(i), itemType));
+                group.Nodes.Add(NameNode(name(i), itemType));
             }
             nodeParent.Nodes.Add(group);
         }
@@ -308,6 +308,67 @@ namespace SuperMap.UI
                     yield return child;
                 }
             }
+        }
+
+        private readonly System.Collections.Generic.Dictionary<InteractionType, Delegate> m_interactions = new System.Collections.Generic.Dictionary<InteractionType, Delegate>();
+
+        /// <summary>
+        /// The handlers that a caller puts in place of the tree's own answer to a drag or a key: DragEventHandler for
+        /// the drag kinds, KeyEventHandler for the key kinds (Delete and F2 on a node).
+        /// </summary>
+        public System.Collections.Generic.Dictionary<InteractionType, Delegate> Interactions
+        {
+            get { return m_interactions; }
+        }
+
+        private bool RunInteraction(InteractionType type, EventArgs e)
+        {
+            Delegate handler;
+            if (!m_interactions.TryGetValue(type, out handler) || handler == null)
+            {
+                return false;
+            }
+            handler.DynamicInvoke(this, e);
+            return true;
+        }
+
+        protected override void OnDragEnter(DragEventArgs drgevent)
+        {
+            if (!RunInteraction(InteractionType.DragEnter, drgevent))
+            {
+                base.OnDragEnter(drgevent);
+            }
+        }
+
+        protected override void OnDragDrop(DragEventArgs drgevent)
+        {
+            if (!RunInteraction(InteractionType.DragDrop, drgevent))
+            {
+                base.OnDragDrop(drgevent);
+            }
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            InteractionType type = e.KeyCode == Keys.Delete ? InteractionType.KeyUpDelete : InteractionType.KeyUpLabelEdit;
+            if ((e.KeyCode != Keys.Delete && e.KeyCode != Keys.F2) || !RunInteraction(type, e))
+            {
+                base.OnKeyUp(e);
+            }
+        }
+
+        // The node of one map, layout or scene name, of the node class of its kind.
+        private static WorkspaceTreeNodeBase NameNode(string name, WorkspaceTreeNodeDataType itemType)
+        {
+            if (itemType == WorkspaceTreeNodeDataType.Map)
+            {
+                return new WorkspaceTreeNodeMapName(name, name);
+            }
+            if (itemType == WorkspaceTreeNodeDataType.Layout)
+            {
+                return new WorkspaceTreeNodeLayoutName(name, name);
+            }
+            return new WorkspaceTreeNodeSceneName(name, name);
         }
     }
 }

@@ -40,5 +40,17 @@ namespace SuperMap.UI
         {
             get { return m_nodeType; }
         }
+
+        /// <summary>
+        /// The workspace of the tree that holds the node, or null while it is in none.
+        /// </summary>
+        public Workspace Workspace
+        {
+            get
+            {
+                WorkspaceTree tree = this.TreeView as WorkspaceTree;
+                return tree == null ? null : tree.Workspace;
+            }
+        }
     }
 }

@@ -34,6 +34,13 @@ namespace SuperMap.UI
         Resources = 1L << 38,
         SymbolMarker = 1L << 39,
         SymbolLine = 1L << 40,
-        SymbolFill = 1L << 41
+        SymbolFill = 1L << 41,
+        ImageName = 1L << 42,
+        GridName = 1L << 43,
+        // Other names the callers give the same kinds.
+        DatasetGird = DatasetGrid,
+        MapName = Map,
+        LayoutName = Layout,
+        SceneName = Scene
     }
 }

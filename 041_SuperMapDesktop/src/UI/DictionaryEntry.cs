@@ -49,7 +49,9 @@ namespace SuperMap.Desktop.UI
         Type_Workspace,
         Type_Legend,
         Type_Output,
-        Type_Layout_Map
+        Type_Layout_Map,
+        PropertyControl,
+        Layers
     }
 
     public enum FileDialogType

@@ -13,5 +13,13 @@ namespace SuperMap.Desktop.UI
         {
             this.m_optionsForm = optionsForm;
         }
+
+        /// <summary>
+        /// 添加选项页：列在对话框左侧的选项列表中
+        /// </summary>
+        public void Add(OptionBase option)
+        {
+            this.m_optionsForm.ListBoxOptions.Items.Add(option);
+        }
     }
 }

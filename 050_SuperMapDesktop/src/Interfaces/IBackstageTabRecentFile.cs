@@ -7,5 +7,6 @@ namespace SuperMap.Desktop
 {
     public interface IBackstageTabRecentFile : IBackstageTab, IBaseItem
     {
+        void UpdateRecentFileBackstageTab();
     }
 }

@@ -15,5 +15,6 @@ namespace SuperMap.Desktop
         string Text { get; set; }
         bool Enabled { get; set; }
         bool Visible { get; set; }
+        System.Drawing.Rectangle DesktopBounds { get; }
     }
 }

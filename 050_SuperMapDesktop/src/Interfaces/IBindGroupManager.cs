@@ -10,5 +10,7 @@ namespace SuperMap.Desktop
         void Clear();
         void Add(global::SuperMap.Desktop.IBindGroup bindGroup);
         void Remove(global::SuperMap.Desktop.IBindGroup bindGroup);
+        int Count { get; }
+        global::SuperMap.Desktop.IBindGroup this[int index] { get; }
     }
 }

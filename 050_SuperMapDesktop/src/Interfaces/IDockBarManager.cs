@@ -9,5 +9,7 @@ namespace SuperMap.Desktop
     {
         int Count { get; }
         IDockBar this[int index] { get; }
+        IDockBar this[Type controlType] { get; }
+        event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent;
     }
 }

@@ -14,5 +14,6 @@ namespace SuperMap.Desktop
         IForm this[int index] { get; }
         global::SuperMap.Desktop.IForm ActiveForm { get; set; }
         void BindForms(global::SuperMap.Desktop.IForm[] forms, bool autoLayoutWindows);
+        void LayoutMdi(MdiLayout mdiLayout);
     }
 }

@@ -8,6 +8,7 @@ namespace SuperMap.Desktop
         Debug,
         Info,
         Warning,
-        Error
+        Error,
+        Exception
     }
 }

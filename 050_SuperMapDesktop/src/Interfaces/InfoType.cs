@@ -13,6 +13,10 @@ namespace SuperMap.Desktop
         Fail,
         Failed,
         Fatal,
-        Exception
+        Exception,
+        Message,
+        Info,
+        Debug,
+        None
     }
 }

@@ -7,6 +7,12 @@ namespace SuperMap.Desktop
     {
         NoLicense,
         TrialVersion,
-        FormalVersion
+        FormalVersion,
+        Professional,
+        Personal,
+        Lease,
+        Trial,
+        Commercial,
+        CommercialTrial
     }
 }

@@ -13,6 +13,11 @@ namespace SuperMap.Desktop
         TabbedMdi,
         WindowsMdi,
         MdiNormalFormChild,
-        MdiMultiGroupFormChild
+        MdiMultiGroupFormChild,
+        // The frame's names for the three window modes that FormBase lays out (tabbed, windows, split groups).
+        Normal = MdiWindows,
+        Tab = MdiTab,
+        TabbedDocument = MdiTab,
+        SplitContainer = MdiMultiGroupFormChild
     }
 }

@@ -2779,5 +2779,70 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
+
+        internal static string String_TechnicSupport_Link
+        {
+            get { return ResourceManager.GetString("String_TechnicSupport_Link", resourceCulture); }
+        }
+
+        internal static string String_LicenseTip
+        {
+            get { return ResourceManager.GetString("String_LicenseTip", resourceCulture); }
+        }
+
+        internal static string String_Label_TrialProductType
+        {
+            get { return ResourceManager.GetString("String_Label_TrialProductType", resourceCulture); }
+        }
+
+        internal static string String_Label_Contact
+        {
+            get { return ResourceManager.GetString("String_Label_Contact", resourceCulture); }
+        }
+
+        internal static string String_Label_Website
+        {
+            get { return ResourceManager.GetString("String_Label_Website", resourceCulture); }
+        }
+
+        internal static string String_AboutProduct
+        {
+            get { return ResourceManager.GetString("String_AboutProduct", resourceCulture); }
+        }
+
+        internal static string String_Copyright
+        {
+            get { return ResourceManager.GetString("String_Copyright", resourceCulture); }
+        }
+
+        internal static string String_Label_TechnicSupport
+        {
+            get { return ResourceManager.GetString("String_Label_TechnicSupport", resourceCulture); }
+        }
+
+        internal static string String_Button_BuyNow
+        {
+            get { return ResourceManager.GetString("String_Button_BuyNow", resourceCulture); }
+        }
+
+        internal static string String_Button_BuyLater
+        {
+            get { return ResourceManager.GetString("String_Button_BuyLater", resourceCulture); }
+        }
+
+        internal static string String_ProductName
+        {
+            get { return ResourceManager.GetString("String_ProductName", resourceCulture); }
+        }
+
+        internal static string String_Label_VersionCheck
+        {
+            get { return ResourceManager.GetString("String_Label_VersionCheck", resourceCulture); }
+        }
+
+        internal static string String_LinkLabel_ProductCenter
+        {
+            get { return ResourceManager.GetString("String_LinkLabel_ProductCenter", resourceCulture); }
+        }
     }
 }

@@ -87,6 +87,7 @@ namespace SuperMap.Desktop.UI
         Bubble = UseMainColor,
         Ribbon = UseMainColor,
         Desktop = UseMainColor,
-        ControlBox = UseMainColor
+        ControlBox = UseMainColor,
+        InnerAreaStyleE = UseInnerStyle
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.UI
 {
     public class SelectionChangedEventArgs : EventArgs
     {
+        // The nodes selected in the tree after the change.
+        public global::System.Windows.Forms.TreeNode[] SelectedNodes { get; set; } = new global::System.Windows.Forms.TreeNode[0];
     }
 }

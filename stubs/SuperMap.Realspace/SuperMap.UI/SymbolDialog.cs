@@ -18,5 +18,7 @@ namespace SuperMap.UI
         public DisplaySymbolType DisplaySymbolType { get; set; }
         // The engine's symbol dialog is not rebuilt: the stand-in shows nothing and reports a cancel.
         public global::System.Windows.Forms.DialogResult ShowDialog() { return global::System.Windows.Forms.DialogResult.Cancel; }
+        // Whether the dialogs open at their default size rather than the size last used.
+        public static bool UsingDefaultSize { get; set; }
     }
 }

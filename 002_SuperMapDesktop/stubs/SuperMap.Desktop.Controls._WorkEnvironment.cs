@@ -1,0 +1,7 @@
+// Stands in for the namespace SuperMap.Desktop.Controls._WorkEnvironment, which SuperMap.Desktop.Frame.cs imports and of which it calls nothing.
+namespace SuperMap.Desktop.Controls._WorkEnvironment
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
