@@ -115,6 +115,7 @@ namespace Tests.P009_SuperMapDesktop
             public bool CloseAll(bool p0) { return true; }
             public bool CloseAll() { return true; }
             public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+            public void LayoutMdi(System.Windows.Forms.MdiLayout mdiLayout) { }
         }
 
         private class Window : IForm

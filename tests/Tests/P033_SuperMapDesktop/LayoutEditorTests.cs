@@ -38,6 +38,7 @@ namespace Tests.P033_SuperMapDesktop
         public bool CloseAll(bool p0) { return true; }
         public bool CloseAll() { return true; }
         public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+        public void LayoutMdi(System.Windows.Forms.MdiLayout mdiLayout) { }
     }
 
     /// <summary>The layout editing plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
