@@ -6,5 +6,8 @@ namespace SuperMap.Data
     public class EditHistory
     {
         public void Add(EditType p0, global::SuperMap.Data.Recordset p1, bool p2) { }
+        // Edits between BatchBegin and BatchEnd count as one step; the stand-in keeps no history, so there is nothing to group.
+        public void BatchBegin() { }
+        public void BatchEnd() { }
     }
 }
