@@ -3,7 +3,7 @@ using System;
 
 namespace SuperMap.Data
 {
-    public class Recordset : IDisposable
+    public partial class Recordset : IDisposable
     {
         public int RecordCount { get { return 0; } }
         // Without a native dataset behind it the recordset holds no records: every move and edit fails.

@@ -22,6 +22,11 @@ namespace SuperMap.Data
         {
             return Left <= other.Right && other.Left <= Right && Bottom <= other.Top && other.Bottom <= Top;
         }
+        // Points on an edge count as inside.
+        public bool Contains(Point2D point)
+        {
+            return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top;
+        }
         public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) { }
         public static global::SuperMap.Data.Rectangle2D Empty { get; set; }
         public double Width { get; set; }

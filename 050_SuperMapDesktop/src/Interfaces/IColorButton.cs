@@ -1,11 +1,12 @@
+using System;
 using System.Drawing;
 
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// A ribbon button that picks a colour; its command reads and sets the colour shown.
+    /// A ribbon or status bar button that holds a colour the user picks; its action reads the colour.
     /// </summary>
-    public interface IColorButton : IBaseItem
+    public interface IColorButton
     {
         Color Color { get; set; }
     }

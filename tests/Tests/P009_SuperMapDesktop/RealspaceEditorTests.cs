@@ -109,6 +109,10 @@ namespace Tests.P009_SuperMapDesktop
             public IRibbonManager RibbonManager { get { return null; } }
             public IContextMenuManager ContextMenuManager { get { return null; } }
             public int Count { get { return 1; } set { } }
+            public bool NeedSave { get; set; }
+            public bool Actived { get; set; }
+            public bool FullScreen { get; set; }
+            public IStatusBar StatusBar { get { return null; } }
             public IForm this[int index] { get { return m_form; } }
             public IForm ActiveForm { get { return m_form; } set { } }
             public bool SaveAll(bool p0) { return true; }
