@@ -9,7 +9,7 @@ using Janus.Windows.Common;
 namespace Janus.Windows.Ribbon
 {
 
-    public class Ribbon : Control
+    public class Ribbon : Control, ISupportInitialize
     {
         private const int GroupsHeight = 96;
         private readonly ToolStrip m_tabStrip;
@@ -483,6 +483,17 @@ namespace Janus.Windows.Ribbon
                 item.TextImageRelation = TextImageRelation.ImageAboveText;
                 item.ImageScaling = ToolStripItemImageScaling.None;
             }
+        }
+
+        // A designer's initialisation: the layout waits until it ends (part 041's FormBase).
+        public void BeginInit()
+        {
+            this.SuspendLayout();
+        }
+
+        public void EndInit()
+        {
+            this.ResumeLayout();
         }
     }
 }

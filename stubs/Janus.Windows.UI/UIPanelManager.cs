@@ -9,7 +9,7 @@ using Janus.Windows.UI;
 namespace Janus.Windows.UI.Dock
 {
 
-    public class UIPanelManager : Component
+    public class UIPanelManager : Component, ISupportInitialize
     {
         private ContainerControl m_containerControl;
         private readonly List<UIMdiTabGroup> m_mdiTabGroups = new List<UIMdiTabGroup>();
@@ -255,6 +255,23 @@ namespace Janus.Windows.UI.Dock
             if (PanelDeactivate != null)
             {
                 PanelDeactivate(this, new PanelActionEventArgs((UIPanelBase)sender));
+            }
+        }
+
+        // A designer's initialisation: the container's layout waits until it ends (part 041's FormBase).
+        public void BeginInit()
+        {
+            if (m_containerControl != null)
+            {
+                m_containerControl.SuspendLayout();
+            }
+        }
+
+        public void EndInit()
+        {
+            if (m_containerControl != null)
+            {
+                m_containerControl.ResumeLayout();
             }
         }
     }
