@@ -223,7 +223,7 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void OutputWindowWritesMessagesWithTheTimeShowingItselfAndItsCommandHidesAndShowsIt()
         {
-            Assert.Equal("registered, [time] Flood loaded, shown by the message, hidden, shown", DesktopDomain.Run(Output));
+            Assert.Equal("registered, [0000-00-00 00:00:00] Flood loaded, shown by the message, hidden, shown", DesktopDomain.Run(Output));
         }
 
         private static string Output()
@@ -233,9 +233,8 @@ namespace Tests.P002_SuperMapDesktop
             string result = DesktopApplication.ActiveApplication.Output == output ? "registered" : "not registered";
             DockBar bar = new DockBar { Visible = false, Control = output };
             main.DockBars[typeof(_Output)] = bar;
-            output.TimePrefixFormat = "'time'";
             output.Output("Flood loaded", InfoType.Information);
-            result += ", " + output[output.LineCount - 2] + (bar.Visible ? ", shown by the message" : ", hidden");
+            result += ", " + System.Text.RegularExpressions.Regex.Replace(output[output.LineCount - 2], "[0-9]", "0") + (bar.Visible ? ", shown by the message" : ", hidden");
             ICtrlAction action = Command("Frame_Output");
             action.Run();
             result += bar.Visible ? ", shown" : ", hidden";
@@ -271,6 +270,24 @@ namespace Tests.P002_SuperMapDesktop
             MainWindow main = StartWithWindows(new Window());
             Command("Frame_SwitchChartEditMode").Run();
             return "closed with saving " + main.ClosedWithSaving;
+        }
+
+        [Fact]
+        public void EnvironmentOptionsPageRenamesTheMainWindowOnOkAndReportsWhatItCannotSave()
+        {
+            Assert.Equal("Flood Study, Flood Study, Message: The value entered is out of range.", DesktopDomain.Run(EnvironmentOptions));
+        }
+
+        private static string EnvironmentOptions()
+        {
+            RecordingOutput output = new RecordingOutput();
+            _FormMain form = StartWithFrameWindow(output);
+            DesktopOptionEnvironment page = new DesktopOptionEnvironment();
+            ((TextBox)typeof(DesktopOptionEnvironment).GetField("m_textBoxDesktopName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = "Flood Study";
+            output.Lines.Clear();
+            // OK on the options dialog: its pages save; the engine's settings file (SuperMap.xml) is not beside the desktop.
+            typeof(SuperMap.Desktop.UI.OptionsForm).GetMethod("m_buttonOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new SuperMap.Desktop.UI.OptionsForm(), new object[] { null, EventArgs.Empty });
+            return GlobalParameters.DesktopTitle + ", " + form.Text + ", " + output.Lines.Last();
         }
 
         [Fact]
