@@ -15,6 +15,7 @@ namespace SuperMap.Desktop
     using SuperMap.Desktop.UI.Events;
     using SuperMap.Mapping;
     using SuperMap.UI;
+    using DesktopType = SuperMap.Desktop.CommonToolkit.DesktopType;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.Enums;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Mapping;
 using SuperMap.UI;
 namespace SuperMap.Desktop
@@ -24,7 +24,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNoData.ValueChanged += new Desktop.UI.TextBoxNumeric.ValueChangedEventHandler(m_textBoxNoData_ValueChanged);
             this.m_buttonSetClipRegion.Click += new EventHandler(m_buttonSetClipRegion_Click);
             this.m_buttonRemoveClipRegion.Click += new EventHandler(m_buttonRemoveClipRegion_Click);
-            this.m_toolStripDropDown = new _CustomizeToolStripDropDown();
+            this.m_toolStripDropDown = new UI._CustomizeToolStripDropDown();
             this.m_datasetImagePropertyMultiBandInfo = new DatasetImagePropertyMultiBandInfo();
             this.m_toolStripControlHost = new ToolStripControlHost(this.m_datasetImagePropertyMultiBandInfo);
             this.m_toolStripDropDown.Items.Add(this.m_toolStripControlHost);

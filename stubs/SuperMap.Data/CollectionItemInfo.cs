@@ -8,6 +8,10 @@ namespace SuperMap.Data
     /// </summary>
     public class CollectionItemInfo
     {
+        public CollectionItemInfo()
+        {
+        }
+
         public CollectionItemInfo(string name, string alias, string path, int order, bool isFileType)
         {
             Name = name;
@@ -17,10 +21,11 @@ namespace SuperMap.Data
             IsFileType = isFileType;
         }
 
-        public string Name { get; private set; }
-        public string Alias { get; private set; }
-        public string Path { get; private set; }
-        public int Order { get; private set; }
-        public bool IsFileType { get; private set; }
+        public string Alias { get; set; }
+        public bool IsFileType { get; set; }
+        public string Name { get; set; }
+        public int Order { get; set; }
+        public string Path { get; set; }
+        public string ErrorInfo { get; set; }
     }
 }

@@ -36,6 +36,10 @@ namespace SuperMap.Data
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
+        public bool IsAvailableFieldName(string name) { return !string.IsNullOrEmpty(name) && char.IsLetter(name[0]) && System.Linq.Enumerable.All(name, c => char.IsLetterOrDigit(c) || c == '_'); }
+        public bool IsFileCache { get; set; }
+        public int RecordCount { get; set; }
+        public SpatialIndexType SpatialIndexType { get; set; }
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
     }
 }

@@ -5,6 +5,7 @@ namespace SuperMap.Data
 {
     public class DatasourceAliasModifyingEventArgs : EventArgs
     {
+        public Datasource Datasource { get; set; }
         public bool Cancel { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace SuperMap.UI
     public class WorkspaceTreeNodeDatasetGroup : WorkspaceTreeNodeBase
     {
         public WorkspaceTreeNodeDatasetGroup(DatasetGroup datasetGroup)
-            : base(datasetGroup == null ? string.Empty : datasetGroup.Name, datasetGroup, WorkspaceTreeNodeDataType.DatasetGroup)
+            : base(datasetGroup.Name, datasetGroup, WorkspaceTreeNodeDataType.DatasetGroup)
         {
         }
 

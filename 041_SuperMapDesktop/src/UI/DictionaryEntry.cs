@@ -58,7 +58,8 @@ namespace SuperMap.Desktop.UI
     {
         Open,
         Save,
-        FolderBrowser
+        FolderBrowser,
+        FolderDialog = FolderBrowser,
     }
 
     internal enum GroupBoxTitleType
@@ -155,7 +156,9 @@ namespace SuperMap.Desktop.UI
     {
         Pause,
         Continue,
-        Cancel
+        Cancel,
+        UserCancel = Cancel,
+        CANCELING = Cancel,
     }
 
     internal enum PropertyTreeNodeType
@@ -183,7 +186,25 @@ namespace SuperMap.Desktop.UI
         DatasetVectorProperty,
         DatasetVectorPropertyStructs,
         DatasourceProperty,
-        ProjectionInfo
+        ProjectionInfo,
+        DatasetPropertyType,
+        DatasetGridPropertyType,
+        PrjCoordSysPropertyType,
+        PropertyInfo,
+        ImageCollectionInfo,
+        Info,
+        Image,
+        Projection,
+        PropertyInformation,
+        ProjectionInformation,
+        DataBaseInformation,
+        DatasetVectorInformation,
+        DatasetVectorStructsInformation,
+        DatasourceInfo,
+        PrjCoordSysInfo,
+        ImageInfo,
+        GridInfo,
+        VectorDatasetInfo,
     }
 
     internal delegate void RowCheckBoxClickedHandler(bool state);

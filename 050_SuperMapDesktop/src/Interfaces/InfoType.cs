@@ -17,6 +17,8 @@ namespace SuperMap.Desktop
         Message,
         Info,
         Debug,
-        None
+        None,
+        Succeed,
+        Succeeded,
     }
 }
