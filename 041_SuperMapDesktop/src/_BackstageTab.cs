@@ -137,11 +137,10 @@ namespace SuperMap.Desktop
 				base.TabPage.Controls.Add(value);
 			}
 		}
-
-		// A backstage tab, like a ribbon tab, has no place of its own on the screen.
+		// Where the tab's page stands on the screen, empty while it has none.
 		public System.Drawing.Rectangle DesktopBounds
 		{
-			get { return new System.Drawing.Rectangle(); }
+			get { return base.TabPage == null ? System.Drawing.Rectangle.Empty : base.TabPage.RectangleToScreen(base.TabPage.ClientRectangle); }
 		}
 	}
 }

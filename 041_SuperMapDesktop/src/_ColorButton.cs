@@ -95,19 +95,17 @@ namespace SuperMap.Desktop
             get { return this.m_tip; }
             set { this.m_tip = value; }
         }
-
-        // Its place on the screen, as a ribbon button gives it: empty without a ribbon.
-        public Rectangle DesktopBounds
+        // Where the button stands on the screen: its ribbon bounds in screen coordinates, empty without a ribbon.
+        public System.Drawing.Rectangle DesktopBounds
         {
             get
             {
                 if (this.Ribbon == null)
                 {
-                    return Rectangle.Empty;
+                    return System.Drawing.Rectangle.Empty;
                 }
-                Rectangle bounds = this.Bounds;
-                Point point = this.Ribbon.PointToScreen(new Point(bounds.X, bounds.Y));
-                return new Rectangle(point.X, point.Y, bounds.Width, bounds.Height);
+                System.Drawing.Point point = this.Ribbon.PointToScreen(this.Bounds.Location);
+                return new System.Drawing.Rectangle(point, this.Bounds.Size);
             }
         }
     }

@@ -76,11 +76,10 @@ namespace SuperMap.Desktop
             get { return this.m_tip; }
             set { this.m_tip = value; }
         }
-
-        // Its place, as the other status bar items give it.
+        // Where the item stands on the screen.
         public System.Drawing.Rectangle DesktopBounds
         {
-            get { return this.Bounds; }
+            get { return this.RectangleToScreen(this.ClientRectangle); }
         }
     }
 }

@@ -263,11 +263,10 @@ namespace SuperMap.Desktop
 		}
 
 		#endregion
-
-		// The status bar's place on the screen.
-		public Rectangle DesktopBounds
+		// Where the status bar stands on the screen.
+		public System.Drawing.Rectangle DesktopBounds
 		{
-			get { return m_uiStatusBar == null ? new Rectangle() : m_uiStatusBar.RectangleToScreen(m_uiStatusBar.ClientRectangle); }
+			get { return m_uiStatusBar.RectangleToScreen(m_uiStatusBar.ClientRectangle); }
 		}
 	}
 }

@@ -9,6 +9,7 @@ namespace SuperMap.Desktop
     {
         IComboBoxItemCollection Items { get; }
         string SelectedText { get; set; }
+        global::SuperMap.Desktop.TextType TextType { get; set; }
         event global::System.EventHandler DropDown;
     }
 }

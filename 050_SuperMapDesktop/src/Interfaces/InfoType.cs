@@ -14,11 +14,11 @@ namespace SuperMap.Desktop
         Failed,
         Fatal,
         Exception,
+        Debug,
         Message,
         Info,
-        Debug,
-        None,
         Succeed,
         Succeeded,
+        None
     }
 }

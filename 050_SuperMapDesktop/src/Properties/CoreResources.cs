@@ -2780,6 +2780,31 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
 
+        internal static string String_FilterStyleTemplate
+        {
+            get { return ResourceManager.GetString("String_FilterStyleTemplate", resourceCulture); }
+        }
+
+        internal static string String_OpenFileDialogTitle_InputTemplet
+        {
+            get { return ResourceManager.GetString("String_OpenFileDialogTitle_InputTemplet", resourceCulture); }
+        }
+
+        internal static string String_SaveFileDialogTitle_OutputTemplet
+        {
+            get { return ResourceManager.GetString("String_SaveFileDialogTitle_OutputTemplet", resourceCulture); }
+        }
+
+        internal static string String_UserTemplet
+        {
+            get { return ResourceManager.GetString("String_UserTemplet", resourceCulture); }
+        }
+
+        internal static string String_WorkspaceNodeCaptionLayouts
+        {
+            get { return ResourceManager.GetString("String_WorkspaceNodeCaptionLayouts", resourceCulture); }
+        }
+
         internal static System.Drawing.Bitmap Image_Layer_CAD
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_CAD", resourceCulture); }
@@ -2868,6 +2893,11 @@ namespace SuperMap.Desktop.Properties
         internal static string String_OpenDatasource
         {
             get { return ResourceManager.GetString("String_OpenDatasource", resourceCulture); }
+        }
+
+        internal static string String_MessageBox_Help
+        {
+            get { return ResourceManager.GetString("String_MessageBox_Help", resourceCulture); }
         }
 
         internal static string String_Customize_Title

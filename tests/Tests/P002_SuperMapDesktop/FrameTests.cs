@@ -356,11 +356,13 @@ namespace Tests.P002_SuperMapDesktop
             public bool AutoHide { get; set; }
             public Control Control { get; set; }
             public void Build() { }
+            public void Active() { }
         }
 
         private sealed class GalleryItem : IGalleryItem
         {
             public CheckState CheckState { get; set; }
+            public string CustomProperty { get; set; }
             public ICtrlAction CtrlAction { get; set; }
             public string ID { get { return Text; } }
             public int Index { get; set; }

@@ -279,6 +279,7 @@ namespace Tests.P006_SuperMapDesktop
             public bool Visible { get; set; }
             public bool ReadOnly { get; set; }
             public event EventHandler TextChanged { add { } remove { } }
+            public TextType TextType { get; set; }
             public System.Drawing.Rectangle DesktopBounds { get { return System.Drawing.Rectangle.Empty; } }
         }
 
@@ -335,6 +336,7 @@ namespace Tests.P006_SuperMapDesktop
             public bool AutoHide { get; set; }
             public Control Control { get; set; }
             public void Build() { }
+            public void Active() { }
         }
     }
 }

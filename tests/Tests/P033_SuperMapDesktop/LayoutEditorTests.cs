@@ -16,6 +16,7 @@ namespace Tests.P033_SuperMapDesktop
     {
         public DesktopMapLayoutControl MapLayoutControl { get; set; } = new DesktopMapLayoutControl();
         public bool NeedSave { get; set; }
+        public bool Save() { return false; }
         public bool Actived { get; set; } = true;
         public bool FullScreen { get; set; }
         public IStatusBar StatusBar { get { return null; } }
