@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
+using DesktopType = SuperMap.Desktop.CommonToolkit.DesktopType;
 namespace SuperMap.Desktop
 {
     internal class _CtrlActionThemeStyleSetting:CtrlAction

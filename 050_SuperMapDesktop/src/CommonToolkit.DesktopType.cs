@@ -16,7 +16,12 @@ namespace SuperMap.Desktop
             SuperMapDesktop = LicenseType.Desktop_iDesktopAdvance,
             Professional = LicenseType.Desktop_iDesktopProfessional,
             SuperMapDesktopMultiply = LicenseType.Desktop_iDesktopProfessional,
-            Basic = LicenseType.Desktop_iDesktopStandard
+            Basic = LicenseType.Desktop_iDesktopStandard,
+            // The frame plugin's names (part 002): its theme commands' editions, and products with bits of their
+            // own, which the licence's desktop type sets only when it grants them.
+            Standard = LicenseType.Desktop_iDesktopStandard,
+            Internet = 1 << 12,
+            Office = 1 << 13
         }
     }
 }

@@ -2315,5 +2315,10 @@ namespace SuperMap.Desktop
         unionGeometry,
         vectorlizeregion,
         xorGeometry
+        frame,
+        // The names the frame plugin (part 002) logs its theme and window-binding commands under.
+        MODIFYTHEMESTYLE_THEMESTYLECOLOR = ThemeStyleColor,
+        ThemeLightset = ThemeStyle,
+        BindWindows = BindBrowse
     }
 }

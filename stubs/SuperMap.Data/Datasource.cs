@@ -25,5 +25,6 @@ namespace SuperMap.Data
         public bool ChangePassword(string oldPassword, string newPassword) { return false; }
         public DatasetVector RecordsetToDataset(Recordset recordset, string name) { return null; }
         public void Refresh() { }
+        public event DatasourceDisconnectedEventHandler Disconnected;
     }
 }

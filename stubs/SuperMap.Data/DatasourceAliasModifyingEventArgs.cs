@@ -6,5 +6,6 @@ namespace SuperMap.Data
     public class DatasourceAliasModifyingEventArgs : EventArgs
     {
         public Datasource Datasource { get; set; }
+        public bool Cancel { get; set; }
     }
 }

@@ -53,5 +53,12 @@ namespace SuperMap.UI
         LocalLoad = 1L << 42,
         SourceType = 1L << 43,
         SourceFiles = 1L << 44
+        ImageName = 1L << 42,
+        GridName = 1L << 43,
+        // Other names the callers give the same kinds.
+        DatasetGird = DatasetGrid,
+        MapName = Map,
+        LayoutName = Layout,
+        SceneName = Scene
     }
 }

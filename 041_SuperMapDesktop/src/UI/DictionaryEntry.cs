@@ -51,6 +51,7 @@ namespace SuperMap.Desktop.UI
         Type_Output,
         Type_Layout_Map,
         PropertyControl,
+        Layers
     }
 
     public enum FileDialogType

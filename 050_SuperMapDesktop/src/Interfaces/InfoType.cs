@@ -22,5 +22,6 @@ namespace SuperMap.Desktop
         Description,
         Prompt
         Dialog
+        None
     }
 }

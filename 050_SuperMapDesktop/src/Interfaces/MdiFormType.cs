@@ -15,5 +15,10 @@ namespace SuperMap.Desktop
         MdiNormalFormChild,
         MdiMultiGroupFormChild,
         DockingWindows
+        // The frame's names for the three window modes that FormBase lays out (tabbed, windows, split groups).
+        Normal = MdiWindows,
+        Tab = MdiTab,
+        TabbedDocument = MdiTab,
+        SplitContainer = MdiMultiGroupFormChild
     }
 }

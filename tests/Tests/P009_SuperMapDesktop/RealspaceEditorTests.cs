@@ -197,6 +197,7 @@ namespace Tests.P009_SuperMapDesktop
             public bool CloseAll(bool p0) { return true; }
             public bool CloseAll() { return true; }
             public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+            public void LayoutMdi(System.Windows.Forms.MdiLayout mdiLayout) { }
         }
 
         internal class Window : IForm
