@@ -179,7 +179,7 @@ namespace SuperMap.Desktop
         OpenClose = LeftOpenedRightClosed,
         MinEqualMaxEqual = BothClosed,
         MinEqual = LeftClosedRightOpened,
-        GreaterOrEqual = LeftClosedRightOpened
+        GreaterOrEqual = LeftClosedRightOpened,
         // The names part 026's settings forms read.
         None = BothOpen,
         Open = BothOpen,
@@ -244,15 +244,13 @@ namespace SuperMap.Desktop
         Normal = 1 << 3,
         ParameterEdit = 1 << 4,
         Coordinate = 1 << 5,
-        Text = 1 << 6
+        Text = 1 << 6,
         /// <summary>
         /// 坐标值输入方式 (part 031's drawing managers)
         /// </summary>
-        Coordinate,
         /// <summary>
         /// 参数文本输入方式
         /// </summary>
-        Text,
         // The input modes part 026's map editing commands set.
         ADT,
         Disable,
@@ -449,7 +447,6 @@ namespace SuperMap.Desktop
         DoubleType = Double,
         DoubleValue = Double,
         // The type part 026's offset distance box reads.
-        DoubleText,
     }
 
     /// <summary>

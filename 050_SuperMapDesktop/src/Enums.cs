@@ -228,7 +228,7 @@ namespace SuperMap.Desktop
         Geo3D,
         MultiplePoints3D,
         LongLat,
-        PlaneXY
+        PlaneXY,
         // The name part 026's line drawings read.
         D2 = Dimension2D
     }
@@ -294,13 +294,8 @@ namespace SuperMap.Desktop
         InputAssistant2 = 204,
         Normal = 205,
         OffsetLastTwoStepLengthByVirtualPoint = 206,
-        Rectangle = 207
+        Rectangle = 207,
         // The inputs part 031's map drawing manager tells apart.
-        ExtendBySpareGeometry,
-        InputAssistant2,
-        Normal,
-        OffsetLastTwoStepLengthByVirtualPoint,
-        ExceptLastStepAngleByVirtualForm,
         // The inputs part 026's drawings ask for.
         Movement,
         Point2D,
@@ -313,10 +308,8 @@ namespace SuperMap.Desktop
         Track,
         Free,
         Distributed,
-        TrackPoints
-        // The tracking modes part 031's drawing managers start in and test for.
         TrackPoints,
-        Distributed,
+        // The tracking modes part 031's drawing managers start in and test for.
         Area_CS,
         // The tracking modes part 026's map editing commands set.
         Drawing,

@@ -2200,9 +2200,9 @@ namespace SuperMap.Desktop
         GlobalGeoStyleLineWidth,
         GlobalGeoStyleMarkerAngle,
         GlobalGeometrySelect,
-        ThemeSaveAsDataset
+        ThemeSaveAsDataset,
         LayerManager_OpenAttributeBindWindow,
-        _3DLayerManager_OpenAttributeBindWindow
+        _3DLayerManager_OpenAttributeBindWindow,
         // The imports and exports part 040's dialogs report that the blocks above lack.
         DataImportVCT,
         DataImportGJB,
@@ -2218,7 +2218,7 @@ namespace SuperMap.Desktop
         PersonalGDBVectorExport,
         SimpleJsonExport,
         MrSIDExport,
-        Model3DSExport
+        Model3DSExport,
         // The functions part 026's map editing commands report.
         BreakLineByLength,
         CBMCOLVERERROR,
@@ -2314,7 +2314,7 @@ namespace SuperMap.Desktop
         undo,
         unionGeometry,
         vectorlizeregion,
-        xorGeometry
+        xorGeometry,
         frame,
         // The names the frame plugin (part 002) logs its theme and window-binding commands under.
         MODIFYTHEMESTYLE_THEMESTYLECOLOR = ThemeStyleColor,

@@ -36,7 +36,6 @@ namespace SuperMap.Data
             }
             return colors;
         }
-        public void Add(global::System.Drawing.Color color) { m_colors.Add(color); }
         public bool Remove(int index) { if (index < 0 || index >= m_colors.Count) { return false; } m_colors.RemoveAt(index); return true; }
     }
 }

@@ -21,6 +21,5 @@ namespace SuperMap.Data
         public bool HasVersion { get; set; }
         public string TableName { get; set; }
         public event DatasetClosingEventHandler Closing;
-        public EncodeType EncodeType { get; set; }
     }
 }

@@ -33,9 +33,6 @@ namespace SuperMap.Data
         PointZ,
         LineZ,
         RegionZ,
-        LINKTABLE = LinkTable
-        LineZ,
-        PointZ,
-        RegionZ,
+        LINKTABLE = LinkTable,
     }
 }

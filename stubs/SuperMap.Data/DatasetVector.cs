@@ -50,11 +50,8 @@ namespace SuperMap.Data
         // Appending records and computing bounds need the engine: nothing is appended.
         public bool Append(Recordset recordset) { return false; }
         public Rectangle2D ComputeBounds() { return Rectangle2D.Empty; }
-        public Recordset Query(Rectangle2D bounds, CursorType cursorType) { return Query(bounds, string.Empty, cursorType); }
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
-        public int RecordCount { get; set; }
         // Appending records and computing bounds need the engine: nothing is appended.
-        public bool Append(Recordset recordset) { return false; }
         public bool Append(Recordset recordset, string[] sourceFields, string[] targetFields) { return false; }
         // Building indexes needs the engine: nothing is built.
         public bool BuildFieldIndex(string[] fieldNames, string indexName) { return false; }

@@ -12,6 +12,5 @@ namespace SuperMap.Data
         // Fitting the curve needs the engine: the stand-in gives an empty line.
         public GeoLine ConvertToLine(int p0) { return new GeoLine(); }
         // Turning the curve into a line needs the engine: the stand-in gives none.
-        public GeoLine ConvertToLine(int segmentCount) { return null; }
     }
 }

@@ -33,7 +33,7 @@ namespace SuperMap.Data
             }
         }
         // Turns the line around: its parts in the other order, each part's points reversed.
-        public void Reverse() { m_parts.Reverse(); foreach (Point2Ds part in m_parts) { Point2D[] points = part.ToArray(); global::System.Array.Reverse(points); part.Clear(); foreach (Point2D point in points) { part.Add(point); } } }
+        public bool Reverse() { m_parts.Reverse(); foreach (Point2Ds part in m_parts) { Point2D[] points = part.ToArray(); global::System.Array.Reverse(points); part.Clear(); foreach (Point2D point in points) { part.Add(point); } } return true; }
         public bool IsEmpty { get { return m_parts.Count == 0; } }
         // Whether the point lies within the tolerance of one of the line's segments.
         public bool HitTest(Point2D point, double tolerance)
@@ -51,18 +51,6 @@ namespace SuperMap.Data
         }
         private static double Distance(Point2D a, Point2D b) { return Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y)); }
         // Turns every part round, and the order of the parts with them.
-        public bool Reverse()
-        {
-            if (m_parts.Count == 0) { return false; }
-            m_parts.Reverse();
-            for (int i = 0; i < m_parts.Count; i++)
-            {
-                Point2D[] points = m_parts[i].ToArray();
-                Array.Reverse(points);
-                m_parts[i] = new Point2Ds(points);
-            }
-            return true;
-        }
         // The point at the distance along the line from its start, segment by segment; Point2D.Empty past its end.
         public Point2D FindPointOnLineByDistance(double distance)
         {

@@ -36,7 +36,6 @@ namespace SuperMap.Data
         public static Point2D[] IntersectPolyLine(Point2Ds line1, Point2Ds line2) { System.Collections.Generic.List<Point2D> result = new System.Collections.Generic.List<Point2D>(); for (int i = 0; i + 1 < line1.Count; i++) { for (int j = 0; j + 1 < line2.Count; j++) { Point2D a = line1[i], b = line1[i + 1], c = line2[j], d = line2[j + 1]; double den = (b.X - a.X) * (d.Y - c.Y) - (b.Y - a.Y) * (d.X - c.X); if (den == 0) { continue; } double t = ((c.X - a.X) * (d.Y - c.Y) - (c.Y - a.Y) * (d.X - c.X)) / den; double u = ((c.X - a.X) * (b.Y - a.Y) - (c.Y - a.Y) * (b.X - a.X)) / den; if (t >= 0 && t <= 1 && u >= 0 && u <= 1) { result.Add(new Point2D(a.X + t * (b.X - a.X), a.Y + t * (b.Y - a.Y))); } } } return result.ToArray(); }
         // Splitting, clipping and overlaying geometries need the engine: the stand-in gives no result.
         public static GeoLine[] SplitLine(GeoLine line, Geometry splitter, double tolerance) { return null; }
-        public static Point2D[] IntersectPolyLine(Point2Ds first, Point2Ds second) { return new Point2D[0]; }
         public static Geometry Union(Geometry first, Geometry second) { return null; }
         public static Geometry Intersect(Geometry first, Geometry second) { return null; }
         public static Geometry XOR(Geometry first, Geometry second) { return null; }
@@ -58,13 +57,10 @@ namespace SuperMap.Data
             return new Point2D(start1.X + t * dx1, start1.Y + t * dy1);
         }
         public static bool SplitRegion(GeoRegion source, Geometry splitter, GeoRegion first, GeoRegion second) { return false; }
-        public static Geometry Erase(Geometry geometry, Geometry eraser) { return null; }
         public static Geometry Resample(Geometry geometry, ResampleType type, double tolerance) { return null; }
         public static Point2Ds Smooth(Point2Ds points, int smoothness) { return null; }
         public static GeoArc ComputeFillet(Point2D start1, Point2D end1, Point2D start2, Point2D end2, double radius) { return null; }
         public static bool CanContain(Geometry container, Geometry geometry) { return false; }
         public static bool HasTouch(Geometry first, Geometry second) { return false; }
-        public static bool HasCommonPoint(Geometry first, Geometry second) { return false; }
-        public static bool IsIdentical(Geometry first, Geometry second) { return false; }
     }
 }

@@ -11,6 +11,5 @@ namespace SuperMap.Data
         EarthLongitudeLatitude,
         PCS_USER_DEFINED,
         LonLat = EarthLongitudeLatitude,
-        LonLat,
     }
 }

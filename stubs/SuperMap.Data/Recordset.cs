@@ -48,11 +48,9 @@ namespace SuperMap.Data
         public double Statistic(string p0, StatisticMode p1) { return 0; }
         public object GetObject(string fieldName) { return GetFieldValue(fieldName); }
         // Statistics over the records need the engine: the stand-in answers 0.
-        public double Statistic(string fieldName, StatisticMode mode) { return 0; }
         public bool MovePrev() { return false; }
         public bool IsBOF { get { return true; } }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
         // Statistics over the records need the engine: the stand-in answers 0.
-        public double Statistic(string fieldName, StatisticMode mode) { return 0; }
     }
 }

@@ -8,10 +8,10 @@ namespace SuperMap.Data
         Max,
         Average,
         Min,
-        MAX = Max
         Sum,
         StdDeviation,
         Variance,
-        SUM,
+        MAX = Max,
+        SUM = Sum,
     }
 }

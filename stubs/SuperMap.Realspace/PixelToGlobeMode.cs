@@ -11,7 +11,7 @@ namespace SuperMap.Realspace
         IgnoreTerrain,
         TerrainAndModel,
         AccurateHeight,
-        QuickHeight
+        QuickHeight,
         TerrainAndRegularGrid,
     }
 }

@@ -52,12 +52,11 @@ namespace SuperMap.UI
         AllDataset = Dataset,
         LocalLoad = 1L << 42,
         SourceType = 1L << 43,
-        SourceFiles = 1L << 44
+        SourceFiles = 1L << 44,
         ImageName = 1L << 42,
         GridName = 1L << 43,
         // Other names the callers give the same kinds.
         DatasetGird = DatasetGrid,
-        MapName = Map,
         LayoutName = Layout,
         SceneName = Scene
     }

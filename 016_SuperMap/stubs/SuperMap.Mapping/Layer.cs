@@ -29,6 +29,5 @@ namespace SuperMap.Mapping
         // Hit testing labels needs the engine: nothing is hit and no label is found.
         public bool HitTest(global::SuperMap.Data.Point2D p0, double p1, ref System.Collections.Generic.List<global::SuperMap.Data.GeoText> p2) { return false; }
         // Finding the objects under a point needs the engine: the stand-in finds none.
-        public Selection HitTest(global::SuperMap.Data.Point2D point, double tolerance) { return null; }
     }
 }

@@ -128,9 +128,7 @@ namespace SuperMap.UI
         SelectTrack,
         TextEdit,
         SetClipRegion,
-        Zoom
         Zoom,
-        SetClipRegion,
         BreakMultiple,
         Browse,
         ContinueClick,

@@ -15,7 +15,6 @@ namespace SuperMap.UI
         EditTrackingLayer,
         NullMode,
         Pan,
-        MapAndLegend
         MapAndLegend,
         SingleRegion,
     }

@@ -61,10 +61,6 @@ namespace SuperMap.UI
         public bool Undo() { return false; }
         public bool Redo() { return false; }
         // Undoing and redoing edits needs the native edit history: nothing is undone or redone.
-        public bool Undo() { return false; }
-        public bool Redo() { return false; }
-        public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
         public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D point) { return this.m_map.MapToPixel(point); }
-        public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point point) { return this.m_map.PixelToMap(point); }
     }
 }

@@ -217,7 +217,7 @@ namespace SuperMap.Desktop.UI
         GeometryModel2D,
         SpacialInfo,
         Tabular,
-        Text
+        Text,
         // The node part 026's text style property command shows.
         GeometryGraph,
     }

@@ -68,23 +68,6 @@ namespace SuperMap.Desktop.UI
                     this.CancelBuilding(this, new System.ComponentModel.CancelEventArgs(true));
                 }
             }
-        /// Raised when closing the window would cancel the unfinished job; a listener may keep it running (Cancel).
-        /// </summary>
-        public event EventHandler<System.ComponentModel.CancelEventArgs> CancelBuilding;
-
-        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
-        {
-            if (this.DialogResult != DialogResult.OK && this.CancelBuilding != null)
-            {
-                System.ComponentModel.CancelEventArgs args = new System.ComponentModel.CancelEventArgs();
-                this.CancelBuilding(this, args);
-                if (args.Cancel)
-                {
-                    e.Cancel = true;
-                    return;
-                }
-            }
-            base.OnClosing(e);
         }
     }
 }

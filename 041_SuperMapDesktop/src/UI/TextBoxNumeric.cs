@@ -34,9 +34,7 @@ namespace SuperMap.Desktop.UI
             Integer = NT_INTEGER,
             IntegerWithoutSign = NT_UINTEGER,
             // The names part 026's settings forms read.
-            Integer = NT_INTEGER,
             INT = NT_INTEGER,
-            Int = NT_INTEGER,
             DoubleType = NT_DOUBLE,
             Float = NT_DOUBLE
         }
@@ -70,9 +68,8 @@ namespace SuperMap.Desktop.UI
             // The names part 017 reads for no error.
             NONE = ET_NONE,
             RightValue = ET_NONE,
-            Correct = ET_NONE
+            Correct = ET_NONE,
             // The names part 026's settings forms read.
-            NONE = ET_NONE,
             NoError = ET_NONE
         }
 

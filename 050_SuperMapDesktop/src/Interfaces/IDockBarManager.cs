@@ -11,6 +11,5 @@ namespace SuperMap.Desktop
         IDockBar this[int index] { get; }
         event global::System.EventHandler<global::System.ComponentModel.CancelEventArgs> DockBarClosingEvent;
         IDockBar this[Type controlType] { get; }
-        event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent;
     }
 }

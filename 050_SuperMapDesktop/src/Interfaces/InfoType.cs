@@ -20,8 +20,8 @@ namespace SuperMap.Desktop
         Succeed,
         Succeeded,
         Description,
-        Prompt
-        Dialog
+        Prompt,
+        Dialog,
         None
     }
 }

@@ -14,7 +14,7 @@ namespace SuperMap.Desktop
         WindowsMdi,
         MdiNormalFormChild,
         MdiMultiGroupFormChild,
-        DockingWindows
+        DockingWindows,
         // The frame's names for the three window modes that FormBase lays out (tabbed, windows, split groups).
         Normal = MdiWindows,
         Tab = MdiTab,

@@ -2928,6 +2928,8 @@ namespace SuperMap.Desktop.Properties
         internal static string String_Customize_Title
         {
             get { return ResourceManager.GetString("String_Customize_Title", resourceCulture); }
+        }
+
         internal static string String_toolStripButtonAdvanced
         {
             get { return ResourceManager.GetString("String_toolStripButtonAdvanced", resourceCulture); }

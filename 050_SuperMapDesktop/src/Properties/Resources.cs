@@ -853,10 +853,8 @@ namespace SuperMap.Desktop.Properties
         internal static string String_Label_Datasource
         {
             get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
-        internal static System.Drawing.Bitmap Image_ToolButton_AddDataset
-        {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_AddDataset", resourceCulture); }
         }
+
 
         internal static string String_Label_TargetDatasource
         {
@@ -911,6 +909,8 @@ namespace SuperMap.Desktop.Properties
         internal static string String_ToolBar_MoveUp
         {
             get { return ResourceManager.GetString("String_ToolBar_MoveUp", resourceCulture); }
+        }
+
         internal static string String_GroupBox_ResultSetting
         {
             get { return ResourceManager.GetString("String_GroupBox_ResultSetting", resourceCulture); }
@@ -924,6 +924,8 @@ namespace SuperMap.Desktop.Properties
         internal static string String_ToolBar_RemoveAll
         {
             get { return ResourceManager.GetString("String_ToolBar_RemoveAll", resourceCulture); }
+        }
+
         internal static string String_ToolBar_Advanced
         {
             get { return ResourceManager.GetString("String_ToolBar_Advanced", resourceCulture); }
@@ -947,19 +949,9 @@ namespace SuperMap.Desktop.Properties
         internal static string String_GroupBox_ParamSetting
         {
             get { return ResourceManager.GetString("String_GroupBox_ParamSetting", resourceCulture); }
-        internal static string String_Label_Datasource
-        {
-            get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
         }
 
-        internal static string String_Label_Dataset
-        {
-            get { return ResourceManager.GetString("String_Label_Dataset", resourceCulture); }
-        }
 
-        internal static string String_Label_EncodeType
-        {
-            get { return ResourceManager.GetString("String_Label_EncodeType", resourceCulture); }
-        }
+
     }
 }

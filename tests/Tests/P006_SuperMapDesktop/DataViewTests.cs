@@ -316,7 +316,6 @@ namespace Tests.P006_SuperMapDesktop
             public bool CloseAll() { return true; }
             public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
             public void LayoutMdi(MdiLayout mdiLayout) { }
-            public event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent { add { } remove { } }
             int IDockBarManager.Count { get { return 1; } }
             IDockBar IDockBarManager.this[int index] { get { return new DockBar(WorkspaceManager); } }
             IDockBar IDockBarManager.this[Type controlType] { get { return controlType == typeof(WorkspaceControlManager) ? new DockBar(WorkspaceManager) : null; } }

@@ -12,6 +12,7 @@ namespace Tests.P017_SuperMapDesktop
     /// <summary>The desktop's main window with no window open.</summary>
     public class EmptyMainWindow : IFormMain, IFormManager
     {
+        public void LayoutMdi(System.Windows.Forms.MdiLayout mdiLayout) { }
         public IFormManager FormManager { get { return this; } set { } }
         public IDockBarManager DockBarManager { get; set; }
         public SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }

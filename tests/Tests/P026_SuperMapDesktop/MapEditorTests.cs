@@ -34,7 +34,7 @@ namespace Tests.P026_SuperMapDesktop
         private static string DrawLine()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
-            Doubles.MapWindow map = new Doubles.MapWindow { Actived = true, MapControl = new MapControl() };
+            Doubles.MapWindow map = new Doubles.MapWindow { Actived = true, MapControl = new DesktopMapControl() };
             DesktopApplication.ActiveApplication.MainForm = new Doubles.MainWindow(map);
             XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingLine");
             button.BuildCtrlAction(null, map);

@@ -84,6 +84,10 @@ namespace Tests.P039_SuperMapDesktop
         public IRibbonTip Tip { get; set; }
         public IComboBoxItemCollection Items { get { return null; } }
         public new string SelectedText { get; set; } = string.Empty;
+        public System.Drawing.Rectangle DesktopBounds { get { return Bounds; } }
+        public event EventHandler DropDown { add { } remove { } }
+        public int SelectedIndex { get; set; }
+        public TextType TextType { get; set; }
     }
 
     /// <summary>The attribute table plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
@@ -249,7 +253,8 @@ namespace Tests.P039_SuperMapDesktop
             return string.Join(", ", new[] { "Average", "Max", "Min", "Variance", "StdDeviation" }.Select(id =>
             {
                 StatisticMode mode = ((_CtrlActionStatisticAnalyst)Command("TabularView" + id)).StatisticMode;
-                return mode + ": " + _CtrlActionStatisticAnalyst.GetStatisticModeName(mode);
+                // The command's mode is compared by value: the engine's enum gives some modes two names.
+                return (mode == (StatisticMode)Enum.Parse(typeof(StatisticMode), id) ? id : mode.ToString()) + ": " + _CtrlActionStatisticAnalyst.GetStatisticModeName(mode);
             }));
         }
 
