@@ -9,7 +9,7 @@ using SuperMap.Realspace;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.Desktop.Properties;
 
-using CommonToolkit = SuperMap.Desktop.Properties.CommonToolkit;
+using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {
@@ -31,55 +31,7 @@ namespace SuperMap.Desktop
         Update
     }   
 
-    /// <summary>
-    /// Plain carrier for a finished drawing. It disposes nothing, so whoever raises or handles the
-    /// event decides who frees the geometry and bitmap.
-    /// </summary>
-    public class GeometryDrawnEventArgs : EventArgs
-    {
-        /// <summary>
-        /// 绘制的几何对象
-        /// </summary>
-        private Geometry m_geometry;
-        /// <summary>
-        /// 位图
-        /// </summary>
-        private Bitmap m_bitmap;
-        /// <summary>
-        /// 名字
-        /// </summary>
-        private string m_name;
-
-        public Geometry Geometry
-        {
-            get { return m_geometry; }
-            set { m_geometry = value; }
-        }
-
-        public Bitmap Bitmap
-        {
-            get
-            {
-                return m_bitmap;
-            }
-            set
-            {
-                m_bitmap = value;
-            }
-        }
-
-        public string Name
-        {
-            get
-            {
-                return m_name;
-            }
-            set
-            {
-                m_name = value;
-            }
-        }
-    }
+    // GeometryDrawnEventArgs stood here a second time; the copy that _DrawGeometryOnScene.cs constructs is built.
 
     /// <summary>
     /// Handlers receive the drawn geometry together with its preview bitmap and display name.

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

@@ -7,7 +7,6 @@ namespace SuperMap.Desktop
     using SuperMap.UI;
     using SuperMap.Data;
     using SuperMap.Mapping;
-    using SuperMap.Desktop.Controls;
     using SuperMap.Realspace.SpatialAnalyst;
     using SuperMap.Desktop.Properties;
 

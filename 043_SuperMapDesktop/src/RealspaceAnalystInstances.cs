@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SuperMap.Realspace.SpatialAnalyst;
-using SuperMap.UI.Controls.SpatialAnalyst;
 namespace SuperMap.Desktop
 {
     /// <summary>

@@ -12,7 +12,6 @@ using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.UI;
 using SuperMap.UI.Controls;
 
-using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

@@ -5,7 +5,6 @@ namespace SuperMap.Desktop
     using System.Windows.Forms;
     using SuperMap.Data;
     using SuperMap.Realspace;
-    using SuperMap.Realspace.SpatialAnalyst.Sightline;
 
     internal partial class RealspaceSpatialAnalystControlsContainer : SuperMap.Desktop.UI.UIUserControl
     {

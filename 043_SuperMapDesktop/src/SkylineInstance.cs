@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using System.Drawing;
-using SuperMap.Desktop.Core;
-using SuperMap.Mapping.Spatial;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;

@@ -1,5 +1,4 @@
 using System;
-using SuperMap.Desktop.SpatialAnalyst;
 
 
 namespace SuperMap.Desktop

@@ -5,7 +5,6 @@ namespace SuperMap.Desktop
 
     using Data=SuperMap.Data;
     using Mapping = SuperMap.Mapping;
-    using SuperMap.Desktop.Control;
 
     /// <summary>
     /// 分级统计分析菜单按钮

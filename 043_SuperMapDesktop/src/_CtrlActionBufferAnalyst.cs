@@ -6,7 +6,6 @@ namespace SuperMap.Desktop
     using Data=SuperMap.Data;
     using Mapping = SuperMap.Mapping;
 
-    using SuperMap.Desktop.Control;
     using SuperMap.Desktop;
 
     /// <summary>

@@ -5,7 +5,6 @@ namespace SuperMap.Desktop
     using SuperMap.Data;
     using Mapping = SuperMap.Mapping;
     using SuperMap.UI;
-    using SuperMap.Desktop.Control;
 
     /// <summary>
     /// 绘制区域查找最大最小值菜单项

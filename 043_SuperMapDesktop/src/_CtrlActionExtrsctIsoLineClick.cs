@@ -8,6 +8,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using SuperMap.UI;
+using Action = SuperMap.UI.Action;
 
 namespace SuperMap.Desktop
 {

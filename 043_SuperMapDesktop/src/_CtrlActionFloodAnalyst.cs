@@ -1,5 +1,4 @@
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.RealspaceSpatialAnalystControls;
 using System;
 
 namespace SuperMap.Desktop

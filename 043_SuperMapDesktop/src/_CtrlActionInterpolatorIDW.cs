@@ -1,7 +1,6 @@
 namespace SuperMap.Desktop
 {
     using System;
-    using SuperMap.Desktop.Control;
     using SuperMap.Analyst.SpatialAnalyst;
     using SuperMap.UI;
     using SuperMap.Data;

@@ -9,7 +9,7 @@ using SuperMap.Data;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.Desktop.Properties;
 using SuperMap.Realspace;
-using CommonToolkit = SuperMap.Desktop.Properties.CommonToolkit;
+using CommonToolkit = SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

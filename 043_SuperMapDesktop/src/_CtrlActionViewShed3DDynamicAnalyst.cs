@@ -1,6 +1,5 @@
 namespace SuperMap.Desktop
 {
-    using SuperMap.Desktop.Control;
 
     /// <summary>
     /// 动态可视域

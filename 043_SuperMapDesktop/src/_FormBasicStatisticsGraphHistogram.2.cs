@@ -7,7 +7,6 @@ using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.UI.Controls;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
-using SuperMap.Desktop.Analyst.SpatialAnalyst;
 
 namespace SuperMap.Desktop
 {

@@ -8,9 +8,7 @@ using System.ComponentModel.Design;
 
 using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
-using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.Analyst.SpatialAnalyst;
 
 namespace SuperMap.Desktop
 {

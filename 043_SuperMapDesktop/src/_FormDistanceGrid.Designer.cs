@@ -5,7 +5,6 @@ using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SpatialAnalystResources = SuperMap.Desktop.Properties.SpatialAnalystResources;
 using ControlsResources = SuperMap.Desktop.Properties.Resources;
 

@@ -3,9 +3,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using SuperMap.Data;
-using SuperMap.Desktop.Enums;
-using SuperMap.Desktop.Event;
-using SuperMap.Desktop.Interface;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 

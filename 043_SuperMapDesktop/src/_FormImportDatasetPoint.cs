@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Docking;
 using SuperMap.Desktop.UI;
 using SuperMap.UI.Controls;
 using SuperMap.Mapping;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
-using SuperMap.Desktop.UI.CommonToolkit;
 namespace SuperMap.Desktop
 {
     internal partial class _FormImportViewDataset : UIForm

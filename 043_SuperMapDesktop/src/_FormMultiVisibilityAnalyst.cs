@@ -16,7 +16,6 @@ namespace SuperMap.Desktop
     using SuperMap.UI;
     using Action = SuperMap.UI.Action;
     using Size = System.Drawing.Size;
-    using SuperMap.Desktop.CommonToolkit;
     using SuperMap.Desktop.UI;
 
     internal class _FormMultiVisibilityAnalyst : SuperMap.Desktop.UI.UIForm

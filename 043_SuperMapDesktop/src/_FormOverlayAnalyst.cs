@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using Ctrls = SuperMap.Desktop.UI.Controls;
 using SuperMap.Data;
 using System.IO.Ports;
 

@@ -6,7 +6,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
-using Ctrls = SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

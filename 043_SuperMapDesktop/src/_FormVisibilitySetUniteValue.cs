@@ -163,13 +163,13 @@ namespace SuperMap.Desktop
 			}
 		}
 
-		internal SuperMap.Analyst.SpatialAnalyst.VisibilityRole Role
+		internal VisibilityRole Role
 		{
 			get
 			{
 				// Throws if no item is selected, since the cast of a null item yields null before
 				// Data is read.
-				return (SuperMap.Analyst.SpatialAnalyst.VisibilityRole)((SuperMap.Desktop.UI.ComboBoxItem)(this.m_comboBoxRole.SelectedItem)).Data;
+				return (VisibilityRole)((SuperMap.Desktop.UI.ComboBoxItem)(this.m_comboBoxRole.SelectedItem)).Data;
 			}
 			set
 			{
@@ -182,8 +182,8 @@ namespace SuperMap.Desktop
 		public _FormVisibilitySetUniteValue()
 		{
 			this.InitializeComponent();
-			SuperMap.Desktop.UI.ComboBoxItem item1 = new SuperMap.Desktop.UI.ComboBoxItem(SuperMap.Analyst.SpatialAnalyst.VisibilityRole.Observer, Properties.SpatialAnalystResources.String_SurfaceAnalyst_Visibility_Unite_comboBoxRole0);
-			SuperMap.Desktop.UI.ComboBoxItem item2 = new SuperMap.Desktop.UI.ComboBoxItem(SuperMap.Analyst.SpatialAnalyst.VisibilityRole.Observered, Properties.SpatialAnalystResources.String_SurfaceAnalyst_Visibility_Unite_comboBoxRole1);
+			SuperMap.Desktop.UI.ComboBoxItem item1 = new SuperMap.Desktop.UI.ComboBoxItem(VisibilityRole.Observer, Properties.SpatialAnalystResources.String_SurfaceAnalyst_Visibility_Unite_comboBoxRole0);
+			SuperMap.Desktop.UI.ComboBoxItem item2 = new SuperMap.Desktop.UI.ComboBoxItem(VisibilityRole.Observered, Properties.SpatialAnalystResources.String_SurfaceAnalyst_Visibility_Unite_comboBoxRole1);
 			this.m_comboBoxRole.Items.Add(item1);
 			this.m_comboBoxRole.Items.Add(item2);
 		}

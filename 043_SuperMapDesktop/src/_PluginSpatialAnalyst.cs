@@ -31,10 +31,10 @@ namespace SuperMap.Desktop
             : base(pluginInfo)
         {
             //如果是桌面版本，并且有空间分析模块，则用户可以使用dll,否则抛出异常
-            LicenseType desktopType = CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.WorkstationPlus;
-            LicenseType moduleType = CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.SpatialAnalyst;
+            LicenseType desktopType = CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.Desktop_iDesktopProfessional;
+            LicenseType moduleType = CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.Desktop_Spatial;
             if ((!CommonToolkit.ApplicationInfoWrap.IsDesktop())
-                || (desktopType != LicenseType.WorkstationPlus && moduleType != LicenseType.SpatialAnalyst))
+                || (desktopType != LicenseType.Desktop_iDesktopProfessional && moduleType != LicenseType.Desktop_Spatial))
             {
                 // Throwing from the constructor keeps the plugin from loading.
                 throw new LicenseException(typeof(SuperMap.Desktop.Application));

@@ -1,7 +1,6 @@
 namespace SuperMap.Desktop
 {
     using SuperMap.Data;
-    using SuperMap.Desktop.Control;
     using SuperMap.Desktop.UI;
 
     /// <summary>

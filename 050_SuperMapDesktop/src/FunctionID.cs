@@ -1896,6 +1896,7 @@ namespace SuperMap.Desktop
         WorkspaceOpenOracle,
         WorkspaceOpenSpatialDB,
         WorkspaceSaveAsSQLID,
-        WorkspaceSaveID
+        WorkspaceSaveID,
+        SpatialAnalyst_GridAnalystSetting
     }
 }

@@ -27,5 +27,7 @@ namespace SuperMap.Data
         }
         // Without the engine's geometry, overlap is judged by the two bounds meeting.
         public static bool HasOverlap(Geometry first, Geometry second) { return first != null && second != null && first.Bounds.HasIntersection(second.Bounds); }
+        // The union of two geometries needs the engine's geometry: none here.
+        public static Geometry Union(Geometry first, Geometry second) { return null; }
     }
 }

@@ -814,5 +814,15 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_ToolBar_Remove", resourceCulture); }
         }
+
+        internal static string String_Label_Dataset
+        {
+            get { return ResourceManager.GetString("String_Label_Dataset", resourceCulture); }
+        }
+
+        internal static string String_Label_Resolution
+        {
+            get { return ResourceManager.GetString("String_Label_Resolution", resourceCulture); }
+        }
     }
 }
