@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Analyst.SpatialAnalyst;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P043_SuperMapDesktop
+{
+    /// <summary>The spatial analysis plugin as the desktop joins it: its .config in the work environment, its commands and the grid analysis settings form.</summary>
+    [Collection("Windows Forms")]
+    public class SpatialAnalystTests
+    {
+        [Fact]
+        public void WorkEnvironmentConfigNamesThePluginWhichTheLicenceStandInRefuses()
+        {
+            Assert.Equal("SuperMap.Desktop.SpatialAnalyst.dll, default config names it, LicenseException", Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginSpatialAnalyst");
+            string defaultConfig = PluginInfo.FromConfig(SuperMap.Desktop.Properties.SpatialAnalystResources.SuperMap_Desktop_SpatialAnalyst).ClassName == info.ClassName ? "names it" : "names another";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return "plugin made";
+            }
+            catch (TargetInvocationException e)
+            {
+                return info.AssemblyName + ", default config " + defaultConfig + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void CommandsOfTheConfigAreOffWithoutAWorkspace()
+        {
+            Assert.Equal("_CtrlActionGridAnalystSetting False, _CtrlActionFindExtremum False, _CtrlActionSlopeAndAspect False", Support.DesktopDomain.Run(CommandsEnabled));
+        }
+
+        private static string CommandsEnabled()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.SpatialAnalyst.config");
+            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(file));
+            info.ParseUI();
+            XMLCommand[] buttons = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().ToArray();
+            return string.Join(", ", buttons.Select(button =>
+            {
+                button.BuildCtrlAction(null, null);
+                return button.CtrlAction.GetType().Name + " " + button.CtrlAction.Enable();
+            }));
+        }
+
+        [Fact]
+        public void GridSettingsOkHandsTheSettingsOnAndKeepsBoundsOnlyWhenOrdered()
+        {
+            Assert.Equal("Custom 0,0,10,5 2.5 same True; Custom 0,0,10,5 2.5", Support.DesktopDomain.Run(ConfirmSettings));
+        }
+
+        private static string ConfirmSettings()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            using (_FormGridAnalystSetting form = new _FormGridAnalystSetting())
+            {
+                Func<string, object> field = name => typeof(_FormGridAnalystSetting).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Action<string, double> set = (name, value) => ((SuperMap.Desktop.UI.TextBoxNumeric)field(name)).Value = value;
+                Func<string> ok = () =>
+                {
+                    typeof(_FormGridAnalystSetting).GetMethod("m_buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                    TerrainAnalystSetting terrain = CalculationTerrain.AnalystSetting;
+                    GridAnalystSetting grid = DistanceAnalyst.AnalystSetting;
+                    return grid.BoundsType + " " + grid.Bounds.Left + "," + grid.Bounds.Bottom + "," + grid.Bounds.Right + "," + grid.Bounds.Top + " " + grid.CellSize;
+                };
+                set("m_textBoxBoundsLeft", 0); set("m_textBoxBoundsBottom", 0); set("m_textBoxBoundsRight", 10); set("m_textBoxBoundsTop", 5);
+                set("m_textBoxCellSize", 2.5);
+                string first = ok();
+                bool same = CalculationTerrain.AnalystSetting.Bounds.Equals(DistanceAnalyst.AnalystSetting.Bounds) && CalculationTerrain.AnalystSetting.CellSize == 2.5;
+                set("m_textBoxBoundsLeft", 20);
+                return first + " same " + same + "; " + ok();
+            }
+        }
+
+        [Fact]
+        public void GridSettingsCellSizeOfZeroOrLessTurnsOkOff()
+        {
+            Assert.Equal("-1 False, 0 False, 3 True", Support.DesktopDomain.Run(CheckCellSize));
+        }
+
+        private static string CheckCellSize()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            using (_FormGridAnalystSetting form = new _FormGridAnalystSetting())
+            {
+                Func<string, Control> field = name => (Control)typeof(_FormGridAnalystSetting).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                SuperMap.Desktop.UI.TextBoxNumeric cellSize = (SuperMap.Desktop.UI.TextBoxNumeric)field("m_textBoxCellSize");
+                cellSize.Enabled = true;
+                return string.Join(", ", new double[] { -1, 0, 3 }.Select(value =>
+                {
+                    cellSize.Value = value;
+                    typeof(_FormGridAnalystSetting).GetMethod("m_textBoxCellSize_TextChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cellSize, EventArgs.Empty });
+                    return value + " " + field("m_buttonOk").Enabled;
+                }));
+            }
+        }
+    }
+}
