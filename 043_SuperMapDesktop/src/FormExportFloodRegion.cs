@@ -9,6 +9,7 @@ namespace SuperMap.Desktop
     using SuperMap.Mapping;
     using SuperMap.Realspace.SpatialAnalyst;
     using SuperMap.Desktop.Properties;
+    using Resources = SuperMap.Desktop.Properties.Resources;
 
     partial class FormExportFloodRegion : SuperMap.Desktop.UI.UIForm
     {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;

@@ -1,5 +1,6 @@
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using System;
 using System.ComponentModel;
 using System.Drawing;

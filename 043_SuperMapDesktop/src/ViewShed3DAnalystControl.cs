@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
 using SuperMap.Realspace;

@@ -5,6 +5,7 @@ using System.Globalization;
 using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

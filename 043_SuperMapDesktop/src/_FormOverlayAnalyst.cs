@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Data;
 using System.IO.Ports;
 

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
 

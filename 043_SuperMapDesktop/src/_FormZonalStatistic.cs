@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

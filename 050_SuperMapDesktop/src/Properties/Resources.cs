@@ -824,5 +824,125 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_Label_Resolution", resourceCulture); }
         }
+
+        internal static string String_CheckBox_CloseDialog
+        {
+            get { return ResourceManager.GetString("String_CheckBox_CloseDialog", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_ParamSetting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ParamSetting", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_ResultData
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ResultData", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_ResultSetting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ResultSetting", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_SourceData
+        {
+            get { return ResourceManager.GetString("String_GroupBox_SourceData", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_TargetData
+        {
+            get { return ResourceManager.GetString("String_GroupBox_TargetData", resourceCulture); }
+        }
+
+        internal static string String_Label_Altitude
+        {
+            get { return ResourceManager.GetString("String_Label_Altitude", resourceCulture); }
+        }
+
+        internal static string String_Label_Datasource
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
+        }
+
+        internal static string String_Label_MaxValue
+        {
+            get { return ResourceManager.GetString("String_Label_MaxValue", resourceCulture); }
+        }
+
+        internal static string String_Label_MinValue
+        {
+            get { return ResourceManager.GetString("String_Label_MinValue", resourceCulture); }
+        }
+
+        internal static string String_Label_NoValue
+        {
+            get { return ResourceManager.GetString("String_Label_NoValue", resourceCulture); }
+        }
+
+        internal static string String_Label_PixelFormat
+        {
+            get { return ResourceManager.GetString("String_Label_PixelFormat", resourceCulture); }
+        }
+
+        internal static string String_Label_TargetDataset
+        {
+            get { return ResourceManager.GetString("String_Label_TargetDataset", resourceCulture); }
+        }
+
+        internal static string String_Label_TargetDatasource
+        {
+            get { return ResourceManager.GetString("String_Label_TargetDatasource", resourceCulture); }
+        }
+
+        internal static string String_TerrainInterpolateType_IDW
+        {
+            get { return ResourceManager.GetString("String_TerrainInterpolateType_IDW", resourceCulture); }
+        }
+
+        internal static string String_TerrainInterpolateType_Kriging
+        {
+            get { return ResourceManager.GetString("String_TerrainInterpolateType_Kriging", resourceCulture); }
+        }
+
+        internal static string String_TerrainInterpolateType_TIN
+        {
+            get { return ResourceManager.GetString("String_TerrainInterpolateType_TIN", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Advanced
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Advanced", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Export
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Export", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Import
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Import", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Export_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Export_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SelectAll_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SelectAll_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_SelectInverse_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SelectInverse_16", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Setting
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Setting", resourceCulture); }
+        }
     }
 }
