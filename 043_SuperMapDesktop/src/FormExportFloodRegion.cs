@@ -7,9 +7,9 @@ namespace SuperMap.Desktop
     using SuperMap.UI;
     using SuperMap.Data;
     using SuperMap.Mapping;
-    using SuperMap.Desktop.Controls;
     using SuperMap.Realspace.SpatialAnalyst;
     using SuperMap.Desktop.Properties;
+    using Resources = SuperMap.Desktop.Properties.Resources;
 
     partial class FormExportFloodRegion : SuperMap.Desktop.UI.UIForm
     {

@@ -4,9 +4,9 @@ using System.Globalization;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
-using Ctrls = SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

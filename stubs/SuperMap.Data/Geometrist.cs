@@ -62,5 +62,6 @@ namespace SuperMap.Data
         public static GeoArc ComputeFillet(Point2D start1, Point2D end1, Point2D start2, Point2D end2, double radius) { return null; }
         public static bool CanContain(Geometry container, Geometry geometry) { return false; }
         public static bool HasTouch(Geometry first, Geometry second) { return false; }
+        // The union of two geometries needs the engine's geometry: none here.
     }
 }
