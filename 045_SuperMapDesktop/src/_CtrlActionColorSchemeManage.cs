@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using SuperMap.Desktop.Action;
-using SuperMap.Desktop.VectorEditor.ClientTools;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop;
-using SuperMap.UI.Action;
 using SuperMap.UI;
 
 namespace SuperMap.Desktop

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.UI.Controls;
 using SuperMap.Data;
-using SuperMap.Desktop.VectorEditor.ClientTools;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

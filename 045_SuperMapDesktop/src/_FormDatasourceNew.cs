@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.IO;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using System.ComponentModel.Design;
 using SuperMap.Desktop.Properties;
 

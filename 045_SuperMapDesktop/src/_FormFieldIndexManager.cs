@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
 using System.Collections.Generic;
 using SuperMap.Data;
 namespace SuperMap.Desktop

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
-using CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.Core;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using ComboBox = System.Windows.Forms.ComboBox;
-using CommonToolkit;
 
 namespace SuperMap.Desktop
 {
