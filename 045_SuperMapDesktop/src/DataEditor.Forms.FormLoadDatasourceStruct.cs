@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

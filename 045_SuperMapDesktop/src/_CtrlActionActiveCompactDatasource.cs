@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CompactDataSource);
-                WorkspaceControlManager workControlManager = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControlManager workControlManager = UI.CommonToolkit.GetWorkspaceManager();
                 if (workControlManager != null)
                 {
                     // One selected node compacts in place with a progress dialog; several open the
@@ -62,7 +62,7 @@ namespace SuperMap.Desktop
                             {
                                 string message = string.Format(DataViewResources.String_CompactDatasourceTip, ds.Alias);
                                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-                                DialogResult result = MessageBox.Show(message, CommonToolkit.GetMessageBoxTitle(), buttons);
+                                DialogResult result = MessageBox.Show(message, UI.CommonToolkit.GetMessageBoxTitle(), buttons);
                                 if (result == DialogResult.Yes)
                                 {
                                     // Closing is done only after the user answers Yes; answering
@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
                                     ((Form)Application.ActiveApplication.MainForm).Cursor = Cursors.WaitCursor;
                                     // The second argument is passed as true; the progress form
                                     // runs DoCompact and returns its result.
-                                    m_progressForm = CommonToolkit.CreateProgressForm<bool>(DataEditorResources.String_FormCompactDatasource_Title, true);
+                                    m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(DataEditorResources.String_FormCompactDatasource_Title, true);
                                     bool result = m_progressForm.DoWork(DoCompact);
                                     // A false result, including a cancel, logs neither success nor
                                     // failure.
@@ -94,7 +94,7 @@ namespace SuperMap.Desktop
                                         // Refreshes and compacts ActiveDatasources[0], not
                                         // necessarily the tree node checked above, so both rely on
                                         // the selection matching.
-                                        CommonToolkit.InvokeRefreshWorkspaceTree(Application.ActiveDatasources[0]);
+                                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(Application.ActiveDatasources[0]);
                                         string message = string.Format(DataEditorResources.String_FormCompactDatasource_CompactDatasourceSuccessMessage, ds.Alias);
                                         Application.ActiveApplication.Output.Output(message);
                                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CompactDataSource);

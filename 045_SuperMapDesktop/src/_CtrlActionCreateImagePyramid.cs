@@ -242,7 +242,7 @@ namespace SuperMap.Desktop
                         // If collection items are selected in the workspace manager, a pyramid is
                         // built for each selected item instead of for the whole collection.
                         var datasetImageCollection = dataset as DatasetImageCollection;
-                        var workspaceManage = CommonToolkit.GetWorkspaceManager();
+                        var workspaceManage = UI.CommonToolkit.GetWorkspaceManager();
                         // Item mode checks neither HasPyramid nor the read-only flags; every item
                         // that resolves by alias is built.
                         if (workspaceManage.IsCollectionItemsSelected())
@@ -310,7 +310,7 @@ namespace SuperMap.Desktop
                     else if (dataset.Type == DatasetType.GridCollection)
                     {
                         var datasetGridCollection = dataset as DatasetGridCollection;
-                        var workspaceManage = CommonToolkit.GetWorkspaceManager();
+                        var workspaceManage = UI.CommonToolkit.GetWorkspaceManager();
                         // All items of one collection share a single m_currentNum slot. With 2
                         // datasets where the second is a collection of 3 items, each item's
                         // progress maps onto 50 to 100 percent.

@@ -45,7 +45,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     string info = string.Format(DataViewResources.String_InfoDatasetOpened, dataset.Name);
-                    DialogResult dr = MessageBox.Show(info, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    DialogResult dr = MessageBox.Show(info, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                     if (dr == DialogResult.Yes)
                     {
                         // 选择yes，关闭数据集
@@ -195,7 +195,7 @@ namespace SuperMap.Desktop
 
         private bool IsRemoveCollectionItemsPyramid()
         {
-            var manager = CommonToolkit.GetWorkspaceManager();
+            var manager = UI.CommonToolkit.GetWorkspaceManager();
             bool result = false;
             if (manager != null)
             {

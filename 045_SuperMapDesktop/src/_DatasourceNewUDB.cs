@@ -5,6 +5,7 @@ using SuperMap.Data;
 using SuperMap.UI.Controls;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 namespace SuperMap.Desktop
 {
     internal partial class _DatasourceNewUDB : _DatasourceInfo

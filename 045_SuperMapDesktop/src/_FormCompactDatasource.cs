@@ -8,6 +8,7 @@ using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

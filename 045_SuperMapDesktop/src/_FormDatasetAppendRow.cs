@@ -812,7 +812,7 @@ namespace SuperMap.Desktop
 				try
 				{
 					this.Cursor = Cursors.WaitCursor;
-					this.m_progressForm = CommonToolkit.CreateProgressFormTotal<bool>( this.Text, true );
+					this.m_progressForm = UI.CommonToolkit.CreateProgressFormTotal<bool>( this.Text, true );
 					this.m_progressForm.CancelBuilding += new EventHandler<CancelEventArgs>( m_formProgressTotal_CancelBuilding );
 
 					bool doResult = this.m_progressForm.DoWork( this.AppendRows );

@@ -8,6 +8,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -92,8 +93,8 @@ namespace SuperMap.Desktop
 			m_imageList.Images.Add(DatasetType.ImageCollection.ToString(), ControlsResources.Image_DatasetImageCollection_Normal);
 			m_imageList.Images.Add(DatasetType.GridCollection.ToString(), ControlsResources.Image_DatasetGridCollection_Normal);
 			// Shared lists for the dataset and datasource icons in the image-and-text cells,
-			// indexed through CommonToolkit.ImageWrap.
-			m_datasetImageList = CommonToolkit.ImageWrap.DatasetTypeImageList;
+			// indexed through UI.CommonToolkit.ImageWrap.
+			m_datasetImageList = UI.CommonToolkit.ImageWrap.DatasetTypeImageList;
 			m_datasourceImageList = CommonToolkit.ImageWrap.DatasourceTypeImageList;
 			SetButtonEnable();
 			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.datasetPyramidManager);

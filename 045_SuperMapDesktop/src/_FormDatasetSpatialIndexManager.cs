@@ -113,7 +113,7 @@ namespace SuperMap.Desktop
                             {
                                 string message = string.Format(Desktop.Properties.DataViewResources.String_InfoDatasetOpened, info.Dataset.Name);
                                 _FormMessageBox messageBox = new _FormMessageBox();
-                                messageBox.Text = CommonToolkit.GetMessageBoxTitle();
+                                messageBox.Text = UI.CommonToolkit.GetMessageBoxTitle();
                                 messageBox.Information = message;
                                 // The box starts ticked, so by default the first answer is reused
                                 // for every remaining open dataset.

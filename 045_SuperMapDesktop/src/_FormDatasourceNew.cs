@@ -12,6 +12,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using System.ComponentModel.Design;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -5,6 +5,8 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using ComboBox = System.Windows.Forms.ComboBox;
+using Resources = SuperMap.Desktop.Properties.Resources;
+using static SuperMap.Desktop.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

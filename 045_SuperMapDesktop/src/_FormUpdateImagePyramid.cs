@@ -214,7 +214,7 @@ namespace SuperMap.Desktop
                         {
                             string info = string.Format(datasetOpened, dataset.Name);
 
-                            DialogResult result = MessageBox.Show(info, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                            DialogResult result = MessageBox.Show(info, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                             if (result == DialogResult.Yes)
                             {
                                 dataset.Close();
@@ -247,7 +247,7 @@ namespace SuperMap.Desktop
                                 else
                                 {
                                     string info = string.Format(noPyramid, dataset.Datasource.Alias, dataset.Name);
-                                    if (MessageBox.Show(info, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel) == DialogResult.OK)
+                                    if (MessageBox.Show(info, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel) == DialogResult.OK)
                                     {
                                         dataSetImage.BuildPyramid();
                                         hasBuilded = true;
@@ -275,7 +275,7 @@ namespace SuperMap.Desktop
                                 else
                                 {
                                     string info = string.Format(noPyramid, dataset.Datasource.Alias, dataset.Name);
-                                    if (MessageBox.Show(info, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel) == DialogResult.OK)
+                                    if (MessageBox.Show(info, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel) == DialogResult.OK)
                                     {
                                         dataSetGrid.BuildPyramid();
                                         hasBuilded = true;
