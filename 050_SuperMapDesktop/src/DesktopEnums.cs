@@ -176,7 +176,10 @@ namespace SuperMap.Desktop
         CloseOpen = LeftClosedRightOpened,
         LeftCloseRightOpen = LeftClosedRightOpened,
         CloseRight = LeftOpenedRightClosed,
-        OpenClose = LeftOpenedRightClosed
+        OpenClose = LeftOpenedRightClosed,
+        // The names part 045 reads: a range open at both ends, and one above its minimum.
+        Open = BothOpen,
+        Greater = LeftOpenedRightClosed
     }
 
     /// <summary>

@@ -176,7 +176,9 @@ namespace SuperMap.Desktop
         /// 场景
         /// PRJ_SCENE
         /// </summary>
-        PRJ_SCENE
+        PRJ_SCENE,
+        // The name part 045 reads for datasets (their data, as PRJ_DATA).
+        Dataset = PRJ_DATA
     }
 
     public enum DatasourceType

@@ -37,5 +37,13 @@ namespace SuperMap.Data
         XIA5Swedish,
         GB2312,
         ChineseBig5,
+        Xia5 = XIA5,
+        Xia5German = XIA5German,
+        Xia5Norwegian = XIA5Norwegian,
+        Xia5Swedish = XIA5Swedish,
+        xIA5 = XIA5,
+        xIA5German = XIA5German,
+        xIA5Norwegian = XIA5Norwegian,
+        xIA5Swedish = XIA5Swedish,
     }
 }

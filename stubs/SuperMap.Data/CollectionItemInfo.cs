@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class CollectionItemInfo
     {
+        public string Alias { get; set; }
+        public bool IsFileType { get; set; }
     }
 }

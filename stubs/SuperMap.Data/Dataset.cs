@@ -16,5 +16,7 @@ namespace SuperMap.Data
         public bool IsOpen { get; set; }
         public void Close() { IsOpen = false; }
         public event SteppedEventHandler Stepped;
+        public EncodeType EncodeType { get; set; }
+        public bool HasPyramid { get; set; }
     }
 }

@@ -13,5 +13,10 @@ namespace SuperMap.Data
         // Reading cells and their extremes needs the engine: the stand-in reads none.
         public double GetValue(int column, int row) { return 0; }
         public bool CalculateExtremum() { return false; }
+        public bool BuildPyramid() { return false; }
+        public bool RemovePyramid() { return false; }
+        public GeoRegion ClipRegion { get; set; }
+        // Updating a pyramid needs the engine: the stand-in updates none.
+        public bool UpdatePyramid(Rectangle2D bounds) { return false; }
     }
 }

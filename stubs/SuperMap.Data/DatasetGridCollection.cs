@@ -6,5 +6,9 @@ namespace SuperMap.Data
     public class DatasetGridCollection : Dataset
     {
         public bool Remove(string p0) { return default; }
+        public bool BuildPyramid() { return false; }
+        public bool RemovePyramid() { return false; }
+        // The collection holds no sub-datasets without the engine.
+        public DatasetGrid GetDataset(string alias) { return null; }
     }
 }

@@ -14,5 +14,6 @@ namespace SuperMap.Data
         public Dataset this[int index] { get { return m_datasets[index]; } }
         public global::SuperMap.Data.DatasetGroups ChildGroups { get; set; }
         public int IndexOf(string p0) { return default; }
+        public DatasetGroup Parent { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace SuperMap.Data
     public class DatasetImageCollection : Dataset
     {
         public bool Remove(string p0) { return default; }
+        public bool BuildPyramid() { return false; }
+        public bool RemovePyramid() { return false; }
+        public DatasetImage GetDataset(string alias) { return null; }
     }
 }

@@ -30,5 +30,9 @@ namespace SuperMap.Data
         WCS,
         Model,
         Route,
+        LineZ,
+        PointZ,
+        RegionZ,
+        Template,
     }
 }

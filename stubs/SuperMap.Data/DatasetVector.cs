@@ -37,5 +37,20 @@ namespace SuperMap.Data
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
+        public SpatialIndexType SpatialIndexType { get; set; }
+        // Building a spatial index is the engine's work: the stand-in builds none.
+        public bool BuildSpatialIndex(SpatialIndexType type) { return false; }
+        // Field indexes are kept by name (index name to field name); an index needs a name not yet held and fields the dataset has.
+        private readonly System.Collections.Generic.Dictionary<string, string> m_fieldIndexes = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public System.Collections.Generic.Dictionary<string, string> GetFieldIndexes() { return new System.Collections.Generic.Dictionary<string, string>(m_fieldIndexes); }
+        public bool BuildFieldIndex(string[] fieldNames, string indexName) { if (string.IsNullOrEmpty(indexName) || fieldNames == null || fieldNames.Length == 0 || m_fieldIndexes.ContainsKey(indexName)) { return false; } foreach (string fieldName in fieldNames) { if (FieldInfos.IndexOf(fieldName) < 0) { return false; } } m_fieldIndexes[indexName] = string.Join(",", fieldNames); return true; }
+        public bool DropFieldIndex(string indexName) { return indexName != null && m_fieldIndexes.Remove(indexName); }
+        public int RecordCount { get; set; }
+        // Bounds come from the records, which live in the engine: the stand-in keeps the bounds it has.
+        public Rectangle2D ComputeBounds() { return Bounds; }
+        // Appending records needs the engine: the stand-in appends none.
+        public bool Append(Recordset recordset) { return false; }
+        // The source fields join this dataset under their target names; the values, joined through the link fields, live in the engine.
+        public bool AppendFields(DatasetVector source, string sourceLinkField, string targetLinkField, string[] sourceFields, string[] targetFields) { if (source == null || sourceFields == null || targetFields == null || sourceFields.Length != targetFields.Length) { return false; } for (int i = 0; i < sourceFields.Length; i++) { int index = source.FieldInfos.IndexOf(sourceFields[i]); if (index < 0 || FieldInfos.IndexOf(targetFields[i]) >= 0) { return false; } } for (int i = 0; i < sourceFields.Length; i++) { FieldInfo field = source.FieldInfos[source.FieldInfos.IndexOf(sourceFields[i])].Clone(); field.Name = targetFields[i]; FieldInfos.Add(field); } return true; }
     }
 }

@@ -112,5 +112,11 @@ namespace SuperMap.Data
         public event DatasetsDeletingAllEventHandler DeletingAll;
         public event DatasetRenamedEventHandler Renamed;
         public event DatasetRenamingEventHandler Renaming;
+        public bool Rename(string oldName, string newName) { Dataset dataset = this[oldName]; if (dataset == null || !IsAvailableDatasetName(newName)) { return false; } dataset.Name = newName; return true; }
+        // New raster datasets join the datasource with the size and format they are given; a name already held is refused.
+        public DatasetImageCollection CreateImageCollection(string name) { return Add(new DatasetImageCollection { Name = name, Type = DatasetType.ImageCollection }); }
+        public DatasetImage Create(DatasetImageInfo info) { return Add(new DatasetImage { Name = info.Name, Type = DatasetType.Image, Width = info.Width, Height = info.Height, BandCount = info.BandCount, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
+        public DatasetGrid Create(DatasetGridInfo info) { return Add(new DatasetGrid { Name = info.Name, Type = DatasetType.Grid, Width = info.Width, Height = info.Height, PixelFormat = info.PixelFormat, MinValue = info.MinValue, MaxValue = info.MaxValue, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
+        private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; m_items.Add(dataset); return dataset; }
     }
 }

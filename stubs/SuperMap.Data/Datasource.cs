@@ -17,5 +17,8 @@ namespace SuperMap.Data
         public bool IsOpened { get; set; }
         public PrjCoordSys PrjCoordSys { get; set; }
         public event SteppedEventHandler Stepped;
+        public Unit CoordUnit { get; set; }
+        // A vector dataset is copied as a new dataset of its type and fields (records live in the engine); other kinds need the engine and are not copied.
+        public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType) { return source is DatasetVector ? Datasets.CreateFromTemplate(name, source) : null; }
     }
 }

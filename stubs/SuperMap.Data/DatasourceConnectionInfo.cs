@@ -29,5 +29,10 @@ namespace SuperMap.Data
         public string Password { get; set; }
         public EngineType EngineType { get; set; }
         public bool IsReadOnly { get; set; }
+        public string Database { get; set; }
+        public string Driver { get; set; }
+        public string User { get; set; }
+        public bool IsAutoConnect { get; set; }
+        public bool IsOpenLinkTable { get; set; }
     }
 }

@@ -23,5 +23,10 @@ namespace SuperMap.Data
         Baidu,
         OSM,
         PCI,
+        IServerRest,
+        ImageOlePlugins,
+        MDB,
+        Memory,
+        MySQL,
     }
 }

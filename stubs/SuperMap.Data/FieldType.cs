@@ -42,5 +42,6 @@ namespace SuperMap.Data
         NONE,
         TABLE,
         TEXT,
+        Geometry,
     }
 }

@@ -10,5 +10,7 @@ namespace SuperMap.Data
         public string Title { get; set; }
         public int Percent { get; set; }
         public TimeSpan RemainTime { get; set; }
+        public SteppedEventArgs() { }
+        public SteppedEventArgs(int percent, int remainTime, string title, string message, string description) { Percent = percent; RemainTime = TimeSpan.FromSeconds(remainTime); Title = title; Message = message; }
     }
 }

@@ -90,5 +90,7 @@ namespace SuperMap.Data
         // Drawing a geometry needs the engine: the stand-in draws nothing.
         public static bool Draw(Geometry geometry, Resources resources, global::System.Drawing.Graphics graphics) { return false; }
         public static bool Draw(Geometry geometry, Resources resources, global::System.Drawing.Bitmap bitmap) { return false; }
+        // Compacting rewrites the datasource's files in the engine: the stand-in compacts none.
+        public static bool CompactDatasource(Datasource datasource) { return false; }
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Data
 {
     public class WorkspaceOpenedEventArgs : EventArgs
     {
+        public Workspace Workspace { get; set; }
     }
 }

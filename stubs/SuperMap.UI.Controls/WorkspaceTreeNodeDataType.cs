@@ -34,6 +34,7 @@ namespace SuperMap.UI
         Resources = 1L << 38,
         SymbolMarker = 1L << 39,
         SymbolLine = 1L << 40,
-        SymbolFill = 1L << 41
+        SymbolFill = 1L << 41,
+        WorkspaceDatasource = Datasource
     }
 }

@@ -40,7 +40,8 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         Dataset = 1,
         Group = 2,
-        Hidden = 4
+        Hidden = 4,
+        Dialog = 8
     }
 
     internal enum DockControlBarType

@@ -26,7 +26,10 @@ namespace SuperMap.Desktop.UI
             NT_UINTEGER = 4,
             NT_INTEGER = 1,
             //实型
-            NT_DOUBLE = 2
+            NT_DOUBLE = 2,
+            // The names part 045 reads: whole numbers above zero.
+            Positive = NT_UINTEGER,
+            UInt = NT_UINTEGER
         }
 
         /// <summary>
@@ -53,7 +56,10 @@ namespace SuperMap.Desktop.UI
             /// <summary>
             /// 表示输入了非法的数据类型。
             /// </summary>
-            ET_VALUETYPE_NOTMATCH = 4
+            ET_VALUETYPE_NOTMATCH = 4,
+            // The names part 045 reads for no error.
+            None = ET_NONE,
+            OK = ET_NONE
         }
 
         /// <summary>

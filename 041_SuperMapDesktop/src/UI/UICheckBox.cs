@@ -12,7 +12,9 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         public enum InformationType
         {
-            None
+            None,
+            Prompt,
+            Text
         }
 
         public InformationType InformationMode { get; set; }

@@ -21,13 +21,15 @@ namespace SuperMap.Desktop.UI
             Manual,
             Automatic,
             AutomaticNoMove,
-            MoveInSameGroup
+            MoveInSameGroup,
+            ToolTipText
         }
 
         internal enum ButtonBarSelectionMethod
         {
             FullItem,
             Image,
+            Multiple,
         }
 
         #endregion

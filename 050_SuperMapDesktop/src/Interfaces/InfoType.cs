@@ -13,6 +13,11 @@ namespace SuperMap.Desktop
         Fail,
         Failed,
         Fatal,
-        Exception
+        Exception,
+        Info,
+        Log,
+        Normal,
+        Question,
+        Success
     }
 }

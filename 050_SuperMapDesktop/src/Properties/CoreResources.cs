@@ -2779,5 +2779,60 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_CsExtension", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Image_DatasetTemplate
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_DatasetTemplate", resourceCulture); }
+        }
+
+        internal static string String_AddToCurrentMap
+        {
+            get { return ResourceManager.GetString("String_AddToCurrentMap", resourceCulture); }
+        }
+
+        internal static string String_AddToNewMap
+        {
+            get { return ResourceManager.GetString("String_AddToNewMap", resourceCulture); }
+        }
+
+        internal static string String_AliasError
+        {
+            get { return ResourceManager.GetString("String_AliasError", resourceCulture); }
+        }
+
+        internal static string String_Control_CreateType
+        {
+            get { return ResourceManager.GetString("String_Control_CreateType", resourceCulture); }
+        }
+
+        internal static string String_Label_TemplateDataset
+        {
+            get { return ResourceManager.GetString("String_Label_TemplateDataset", resourceCulture); }
+        }
+
+        internal static string String_Label_TemplateDatasource
+        {
+            get { return ResourceManager.GetString("String_Label_TemplateDatasource", resourceCulture); }
+        }
+
+        internal static string String_Message_Failed
+        {
+            get { return ResourceManager.GetString("String_Message_Failed", resourceCulture); }
+        }
+
+        internal static string String_Message_Succeed
+        {
+            get { return ResourceManager.GetString("String_Message_Succeed", resourceCulture); }
+        }
+
+        internal static string String_UnAddToMap
+        {
+            get { return ResourceManager.GetString("String_UnAddToMap", resourceCulture); }
+        }
+
+        internal static string String_toolStripButtonAdvanced
+        {
+            get { return ResourceManager.GetString("String_toolStripButtonAdvanced", resourceCulture); }
+        }
     }
 }

@@ -784,5 +784,170 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_checkMessage", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Setting
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Setting", resourceCulture); }
+        }
+
+        internal static string String_CheckBox_CloseDialog
+        {
+            get { return ResourceManager.GetString("String_CheckBox_CloseDialog", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_DatasetType
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_DatasetType", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_EncodeType
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_EncodeType", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_SourceDataset
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_SourceDataset", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_SourceDatasource
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_SourceDatasource", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_TargetDataset
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_TargetDataset", resourceCulture); }
+        }
+
+        internal static string String_ColumnHeader_TargetDatasource
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_TargetDatasource", resourceCulture); }
+        }
+
+        internal static string String_DatasetType_Template
+        {
+            get { return ResourceManager.GetString("String_DatasetType_Template", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_ResultSetting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_ResultSetting", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_SourceData
+        {
+            get { return ResourceManager.GetString("String_GroupBox_SourceData", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_TargetData
+        {
+            get { return ResourceManager.GetString("String_GroupBox_TargetData", resourceCulture); }
+        }
+
+        internal static string String_Label_BandCount
+        {
+            get { return ResourceManager.GetString("String_Label_BandCount", resourceCulture); }
+        }
+
+        internal static string String_Label_Charset
+        {
+            get { return ResourceManager.GetString("String_Label_Charset", resourceCulture); }
+        }
+
+        internal static string String_Label_ColumnNum
+        {
+            get { return ResourceManager.GetString("String_Label_ColumnNum", resourceCulture); }
+        }
+
+        internal static string String_Label_Dataset
+        {
+            get { return ResourceManager.GetString("String_Label_Dataset", resourceCulture); }
+        }
+
+        internal static string String_Label_Datasource
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource", resourceCulture); }
+        }
+
+        internal static string String_Label_Datasource_Alias
+        {
+            get { return ResourceManager.GetString("String_Label_Datasource_Alias", resourceCulture); }
+        }
+
+        internal static string String_Label_EncodeType
+        {
+            get { return ResourceManager.GetString("String_Label_EncodeType", resourceCulture); }
+        }
+
+        internal static string String_Label_MaxValue
+        {
+            get { return ResourceManager.GetString("String_Label_MaxValue", resourceCulture); }
+        }
+
+        internal static string String_Label_MinValue
+        {
+            get { return ResourceManager.GetString("String_Label_MinValue", resourceCulture); }
+        }
+
+        internal static string String_Label_PixelFormat
+        {
+            get { return ResourceManager.GetString("String_Label_PixelFormat", resourceCulture); }
+        }
+
+        internal static string String_Label_ResolutionX
+        {
+            get { return ResourceManager.GetString("String_Label_ResolutionX", resourceCulture); }
+        }
+
+        internal static string String_Label_ResolutionY
+        {
+            get { return ResourceManager.GetString("String_Label_ResolutionY", resourceCulture); }
+        }
+
+        internal static string String_Label_RowNum
+        {
+            get { return ResourceManager.GetString("String_Label_RowNum", resourceCulture); }
+        }
+
+        internal static string String_Label_SourceDatasource
+        {
+            get { return ResourceManager.GetString("String_Label_SourceDatasource", resourceCulture); }
+        }
+
+        internal static string String_Label_TargetDatasource
+        {
+            get { return ResourceManager.GetString("String_Label_TargetDatasource", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Advanced
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Advanced", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveDown
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveDown", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveFirst
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveFirst", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveLast
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveLast", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_MoveUp
+        {
+            get { return ResourceManager.GetString("String_ToolBar_MoveUp", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Remove
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Remove", resourceCulture); }
+        }
     }
 }

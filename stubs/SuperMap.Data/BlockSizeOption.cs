@@ -1,0 +1,14 @@
+// Stand-in for the engine's SuperMap.Data.BlockSizeOption: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public enum BlockSizeOption
+    {
+        BS_64,
+        BS_128,
+        BS_256,
+        BS_512,
+        BS_1024,
+    }
+}

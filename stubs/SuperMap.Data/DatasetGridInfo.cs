@@ -1,0 +1,19 @@
+// Stand-in for the engine's SuperMap.Data.DatasetGridInfo: plain, only the members that callers use.
+using System;
+
+namespace SuperMap.Data
+{
+    public class DatasetGridInfo
+    {
+        public string Name { get; set; }
+        public BlockSizeOption BlockSizeOption { get; set; }
+        public Rectangle2D Bounds { get; set; }
+        public EncodeType EncodeType { get; set; }
+        public PixelFormat PixelFormat { get; set; }
+        public int Width { get; set; }
+        public int Height { get; set; }
+        public double MinValue { get; set; }
+        public double MaxValue { get; set; }
+        public double NoValue { get; set; }
+    }
+}
