@@ -441,13 +441,13 @@ namespace SuperMap.Desktop
                 {
                     if (this.UpdateParams())
                     {
-                        this.m_progressForm = CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
+                        this.m_progressForm = UI.CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
                         this.m_progressForm.CancelBuilding += new EventHandler<System.ComponentModel.CancelEventArgs>(m_progressForm_CancelBuilding);
                         this.m_progressForm.DoWork(CloneDatasource);
                         // Runs after DoWork returns, and whether or not the copy succeeded, so
                         // datasets created before a failure or a cancel also appear in the
                         // workspace tree.
-                        CommonToolkit.InvokeRefreshWorkspaceTree(this.m_targetDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_targetDatasource);
                         // The dialog closes with OK even when some datasets failed; the failures
                         // are reported only through the output window.
                         this.DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun((FunctionID)78086);
-                Form activeMainForm = Application.ActiveApplication.MainForm;
+                Form activeMainForm = Application.ActiveApplication.MainForm as Form;
                 SuperMap.UI.WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceControl != null)
                 {

@@ -95,7 +95,7 @@ namespace SuperMap.Desktop
 			// Shared lists for the dataset and datasource icons in the image-and-text cells,
 			// indexed through UI.CommonToolkit.ImageWrap.
 			m_datasetImageList = UI.CommonToolkit.ImageWrap.DatasetTypeImageList;
-			m_datasourceImageList = CommonToolkit.ImageWrap.DatasourceTypeImageList;
+			m_datasourceImageList = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList;
 			SetButtonEnable();
 			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.datasetPyramidManager);
 		}
@@ -182,7 +182,7 @@ namespace SuperMap.Desktop
 						else
 						{
 							string text = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset.Name);
-							DialogResult dialogResult = MessageBox.Show(text, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+							DialogResult dialogResult = MessageBox.Show(text, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 							if (dialogResult == DialogResult.Yes)
 							{
 								dataset.Close();
@@ -199,7 +199,7 @@ namespace SuperMap.Desktop
 				// refreshes, as below.
 				if (m_datasets.Count > 0)
 				{
-					m_progressForm = CommonToolkit.CreateProgressFormTotal<bool>(Text, true);
+					m_progressForm = UI.CommonToolkit.CreateProgressFormTotal<bool>(Text, true);
 					m_progressForm.CancelBuilding += m_progressForm_CancelBuilding;
 					// DoWork is used as the blocking point. The lines after it assume building has
 					// finished and refresh the grid from the new pyramid state.
@@ -580,7 +580,7 @@ namespace SuperMap.Desktop
 					if (dataset2.Datasource.ConnectionInfo.EngineType != EngineType.ImagePlugins && dataset2.IsOpen)
 					{
 						string text = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset2.Name);
-						DialogResult dialogResult = MessageBox.Show(text, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+						DialogResult dialogResult = MessageBox.Show(text, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 						if (dialogResult == DialogResult.Yes)
 						{
 							dataset2.Close();
@@ -768,9 +768,9 @@ namespace SuperMap.Desktop
 					// object twice makes only one row.
 					if (!HasDatasetInGridView(dataset))
 					{
-						int datasetImageIndexByType = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
+						int datasetImageIndexByType = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
 						Image value = m_datasetImageList.Images[datasetImageIndexByType];
-						int datasourceImageIndexByType = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
+						int datasourceImageIndexByType = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
 						Image value2 = m_datasourceImageList.Images[datasourceImageIndexByType];
 						m_dataGridViewDataset.Rows.Add(1);
 						// The type column reads m_imageList by the DatasetType name, so its keys

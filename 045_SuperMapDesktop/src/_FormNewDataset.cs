@@ -1017,7 +1017,7 @@ namespace SuperMap.Desktop
                     case NewDatasetType.ParametricLine:
                     case NewDatasetType.ParametricRegion:
                         vectInfo = new DatasetVectorInfo();
-                        vectInfo.Type = info.NewDatasetType;
+                        vectInfo.Type = (DatasetType)Enum.Parse(typeof(DatasetType), info.NewDatasetType.ToString());
                         vectInfo.Name = info.DesDatasetname;
                         dataset = desDatasource.Datasets.Create(vectInfo);
                         break;
@@ -1025,7 +1025,7 @@ namespace SuperMap.Desktop
                     case NewDatasetType.Region:
                     case NewDatasetType.Line:
                         vectInfo = new DatasetVectorInfo();
-                        vectInfo.Type = info.NewDatasetType;
+                        vectInfo.Type = (DatasetType)Enum.Parse(typeof(DatasetType), info.NewDatasetType.ToString());
                         vectInfo.Name = info.DesDatasetname;
                         vectInfo.EncodeType = info.EncodeType;
                         dataset = desDatasource.Datasets.Create(vectInfo);

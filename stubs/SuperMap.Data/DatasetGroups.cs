@@ -11,5 +11,7 @@ namespace SuperMap.Data
         {
             for (int i = 0; i < Count; i++) yield return this[i];
         }
+        // Groups are kept by the engine: the stand-in holds none to delete.
+        public bool Delete(string name, bool isDeleteDatasets) { return false; }
     }
 }

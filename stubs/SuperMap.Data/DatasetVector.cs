@@ -52,5 +52,6 @@ namespace SuperMap.Data
         public bool Append(Recordset recordset) { return false; }
         // The source fields join this dataset under their target names; the values, joined through the link fields, live in the engine.
         public bool AppendFields(DatasetVector source, string sourceLinkField, string targetLinkField, string[] sourceFields, string[] targetFields) { if (source == null || sourceFields == null || targetFields == null || sourceFields.Length != targetFields.Length) { return false; } for (int i = 0; i < sourceFields.Length; i++) { int index = source.FieldInfos.IndexOf(sourceFields[i]); if (index < 0 || FieldInfos.IndexOf(targetFields[i]) >= 0) { return false; } } for (int i = 0; i < sourceFields.Length; i++) { FieldInfo field = source.FieldInfos[source.FieldInfos.IndexOf(sourceFields[i])].Clone(); field.Name = targetFields[i]; FieldInfos.Add(field); } return true; }
+        public bool BuildSpatialIndex(SpatialIndexInfo info) { return false; }
     }
 }

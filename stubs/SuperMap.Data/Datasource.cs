@@ -20,5 +20,6 @@ namespace SuperMap.Data
         public Unit CoordUnit { get; set; }
         // A vector dataset is copied as a new dataset of its type and fields (records live in the engine); other kinds need the engine and are not copied.
         public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType) { return source is DatasetVector ? Datasets.CreateFromTemplate(name, source) : null; }
+        public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType, Charset charset) { return CopyDataset(source, name, encodeType); }
     }
 }

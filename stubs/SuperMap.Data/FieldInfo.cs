@@ -23,5 +23,6 @@ namespace SuperMap.Data
         public bool IsSystemField { get; set; }
         public string DefaultValue { get; set; }
         public int MaxLength { get; set; }
+        public FieldInfo(FieldInfo fieldInfo) { Name = fieldInfo.Name; Type = fieldInfo.Type; Caption = fieldInfo.Caption; IsRequired = fieldInfo.IsRequired; DefaultValue = fieldInfo.DefaultValue; MaxLength = fieldInfo.MaxLength; }
     }
 }

@@ -127,5 +127,6 @@ namespace SuperMap.UI
                 }
             }
         }
+        public TreeNode[] SelectedNodes { get { return m_workspaceTree.SelectedNodes; } }
     }
 }

@@ -338,6 +338,10 @@ namespace SuperMap.Desktop.UI
                     this.m_workStatus = WorkStatus.Cancelling;
                     this.m_buttonCancel.Enabled = false;
                     this.m_buttonCancel.Text = ControlsResources.String_Canceling;
+                    if (this.CancelBuilding != null)
+                    {
+                        this.CancelBuilding(this, new CancelEventArgs());
+                    }
                 });
                 // Passing the token means a cancel requested before the task body starts keeps the
                 // body from running at all.
@@ -645,5 +649,10 @@ namespace SuperMap.Desktop.UI
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        /// <summary>
+        /// Raised when the job is asked to cancel (the Cancel button or closing the form).
+        /// </summary>
+        public event EventHandler<CancelEventArgs> CancelBuilding;
     }
 }

@@ -1644,6 +1644,12 @@ namespace SuperMap.Desktop.Properties
 				return ResourceManager.GetString("SuperMap_Desktop_DataEditor", resourceCulture);
 			}
 		}
+
+		internal static string String_FollowedWithSameOperation {
+			get {
+				return ResourceManager.GetString("String_FollowedWithSameOperation", resourceCulture);
+			}
+		}
 		#endregion
 	}
 
