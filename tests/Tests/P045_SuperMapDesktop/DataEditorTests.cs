@@ -1,0 +1,219 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P045_SuperMapDesktop
+{
+    /// <summary>The desktop's main window with no document windows open.</summary>
+    public class EmptyMainWindow : IFormMain, IFormManager
+    {
+        public bool NeedSave { get; set; }
+        public bool Actived { get; set; } = true;
+        public bool FullScreen { get; set; }
+        public IStatusBar StatusBar { get { return null; } }
+        public IFormManager FormManager { get { return this; } set { } }
+        public IDockBarManager DockBarManager { get; set; }
+        public SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }
+        public IRecentFileManager RecentFileManager { get { return null; } }
+        public MdiFormType MdiFormType { get; set; }
+        public IMdiTabGroupManager MdiTabGroupManager { get { return null; } }
+        public IStatusBarManager StatusBarManager { get { return null; } }
+        public IRibbonManager RibbonManager { get { return null; } }
+        public event EventHandler Loaded { add { } remove { } }
+        public IContextMenuManager ContextMenuManager { get { return null; } }
+        public int Count { get { return 0; } set { } }
+        public IForm this[int index] { get { return null; } }
+        public IForm ActiveForm { get { return null; } set { } }
+        public bool SaveAll(bool p0) { return true; }
+        public bool CloseAll(bool p0) { return true; }
+        public bool CloseAll() { return true; }
+        public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+    }
+
+    /// <summary>The data editing plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
+    [Collection("Windows Forms")]
+    public class DataEditorTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.DataEditor.config");
+        }
+
+        private static Support.RecordingOutput Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new EmptyMainWindow();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            return output;
+        }
+
+        // The command that the .config puts in the ribbon group DataEditor<group> under the id DataEditor<id>, built as the ribbon builds it.
+        private static ICtrlAction Command(string group, string id)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items["DataEditor" + group].Items["DataEditor" + id];
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        private static Datasource NewDatasource(string alias, bool readOnly)
+        {
+            return new Datasource { Alias = alias, IsReadOnly = readOnly, ConnectionInfo = new DatasourceConnectionInfo { Alias = alias, EngineType = EngineType.UDB } };
+        }
+
+        private static T Add<T>(Datasource datasource, T dataset, string name, DatasetType type) where T : Dataset
+        {
+            dataset.Name = name;
+            dataset.Type = type;
+            dataset.Datasource = datasource;
+            return dataset;
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginDataEditor, default config is the file, loaded, 45 of 45 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start();
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginDataEditor");
+            Assembly assembly = typeof(SuperMap.Desktop.Properties.DataEditorResources).Assembly;
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.ClassName + ", default config is "
+                + (SuperMap.Desktop.Properties.DataEditorResources.SuperMap_Desktop_DataEditor == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void CommandsOnTheWorkspacesDatasourcesStayDisabledWhileTheCoreHoldsNoWorkspace()
+        {
+            Assert.Equal("new point False, field index False, spatial index False", Support.DesktopDomain.Run(WithoutWorkspace));
+        }
+
+        private static string WithoutWorkspace()
+        {
+            Start();
+            return "new point " + Command("NewDataset", "NewDatasetPoint").Enable() + ", field index " + Command("Index", "FieldIndexManager").Enable()
+                + ", spatial index " + Command("Index", "SpatialIndex").Enable();
+        }
+
+        [Fact]
+        public void RecomputingBoundsTakesTheWritableVectorDatasetsOnly()
+        {
+            Assert.Equal("tabular only False, mixed True; Normal: Dataset compute bounds: Roads@Data", Support.DesktopDomain.Run(RecomputeBounds));
+        }
+
+        private static string RecomputeBounds()
+        {
+            Support.RecordingOutput output = Start();
+            Datasource data = NewDatasource("Data", false), readOnly = NewDatasource("Archive", true);
+            Dataset table = Add(data, new DatasetVector(), "Table", DatasetType.Tabular);
+            Dataset roads = Add(data, new DatasetVector(), "Roads", DatasetType.Line);
+            Dataset towns = Add(readOnly, new DatasetVector(), "Towns", DatasetType.Point);
+            Dataset image = Add(data, new DatasetImage(), "Photo", DatasetType.Image);
+            ICtrlAction command = Command("Dataset", "DatasetReComputeBounds");
+            DesktopApplication.ActiveDatasets = new[] { table };
+            string result = "tabular only " + command.Enable();
+            DesktopApplication.ActiveDatasets = new[] { table, towns, image, roads };
+            result += ", mixed " + command.Enable();
+            command.Run();
+            return result + "; " + string.Join(" | ", output.Lines);
+        }
+
+        [Fact]
+        public void ResettingTheClipRegionClearsItOnWritableRastersOnly()
+        {
+            Assert.Equal("unclipped False, clipped True; image cleared True, grid cleared True, read-only grid kept True", Support.DesktopDomain.Run(ResetClipRegion));
+        }
+
+        private static string ResetClipRegion()
+        {
+            Start();
+            Datasource data = NewDatasource("Data", false), readOnly = NewDatasource("Archive", true);
+            DatasetImage image = Add(data, new DatasetImage(), "Photo", DatasetType.Image);
+            DatasetGrid grid = Add(data, new DatasetGrid(), "Height", DatasetType.Grid);
+            DatasetGrid kept = Add(readOnly, new DatasetGrid(), "OldHeight", DatasetType.Grid);
+            ICtrlAction command = Command("Dataset", "ResetClipRegion");
+            DesktopApplication.ActiveDatasets = new Dataset[] { image, grid, kept };
+            string result = "unclipped " + command.Enable();
+            image.ClipRegion = new GeoRegion();
+            grid.ClipRegion = new GeoRegion();
+            kept.ClipRegion = new GeoRegion();
+            result += ", clipped " + command.Enable();
+            command.Run();
+            return result + "; image cleared " + (image.ClipRegion == null) + ", grid cleared " + (grid.ClipRegion == null) + ", read-only grid kept " + (kept.ClipRegion != null);
+        }
+
+        [Fact]
+        public void CreatingPyramidsBuildsThoseOfWritableRastersThatHaveNone()
+        {
+            Assert.Equal("Question: Create image pyramid failed: Photo", Support.DesktopDomain.Run(CreatePyramids));
+        }
+
+        private static string CreatePyramids()
+        {
+            Support.RecordingOutput output = Start();
+            Datasource data = NewDatasource("Data", false), readOnly = NewDatasource("Archive", true);
+            DatasetImage photo = Add(data, new DatasetImage(), "Photo", DatasetType.Image);
+            DatasetGrid built = Add(data, new DatasetGrid(), "Height", DatasetType.Grid);
+            built.HasPyramid = true;
+            DatasetImage archived = Add(readOnly, new DatasetImage(), "OldPhoto", DatasetType.Image);
+            DesktopApplication.ActiveDatasets = new Dataset[] { photo, built, archived };
+            Command("Pyramid", "CreateImagePyramid").Run();
+            // The stand-in engine builds no pyramid: the one dataset tried is reported as failed.
+            return string.Join(" | ", output.Lines);
+        }
+
+        [Fact]
+        public void CalculatingExtremaNeedsAWritableFirstDatasetAndReportsEachGrid()
+        {
+            Assert.Equal("read-only False, writable True; Success: Calculate extremum failed: Height | Success: Calculate extremum failed: Depth",
+                Support.DesktopDomain.Run(CalculateExtremum));
+        }
+
+        private static string CalculateExtremum()
+        {
+            Support.RecordingOutput output = Start();
+            Datasource data = NewDatasource("Data", false);
+            DatasetGrid height = Add(data, new DatasetGrid(), "Height", DatasetType.Grid), depth = Add(data, new DatasetGrid(), "Depth", DatasetType.Grid);
+            ICtrlAction command = Command("Dataset", "CalculateExtremum");
+            height.IsReadOnly = true;
+            DesktopApplication.ActiveDatasets = new Dataset[] { height, depth };
+            string result = "read-only " + command.Enable();
+            height.IsReadOnly = false;
+            result += ", writable " + command.Enable();
+            command.Run();
+            return result + "; " + string.Join(" | ", output.Lines);
+        }
+    }
+}
