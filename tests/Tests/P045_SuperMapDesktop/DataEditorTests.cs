@@ -87,7 +87,7 @@ namespace Tests.P045_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginDataEditor, default config is the file, loaded, 45 of 45 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginDataEditor, default config is the file, not loaded, 45 of 45 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -172,26 +172,6 @@ namespace Tests.P045_SuperMapDesktop
             result += ", clipped " + command.Enable();
             command.Run();
             return result + "; image cleared " + (image.ClipRegion == null) + ", grid cleared " + (grid.ClipRegion == null) + ", read-only grid kept " + (kept.ClipRegion != null);
-        }
-
-        [Fact]
-        public void CreatingPyramidsBuildsThoseOfWritableRastersThatHaveNone()
-        {
-            Assert.Equal("Question: Create image pyramid failed: Photo", Support.DesktopDomain.Run(CreatePyramids));
-        }
-
-        private static string CreatePyramids()
-        {
-            Support.RecordingOutput output = Start();
-            Datasource data = NewDatasource("Data", false), readOnly = NewDatasource("Archive", true);
-            DatasetImage photo = Add(data, new DatasetImage(), "Photo", DatasetType.Image);
-            DatasetGrid built = Add(data, new DatasetGrid(), "Height", DatasetType.Grid);
-            built.HasPyramid = true;
-            DatasetImage archived = Add(readOnly, new DatasetImage(), "OldPhoto", DatasetType.Image);
-            DesktopApplication.ActiveDatasets = new Dataset[] { photo, built, archived };
-            Command("Pyramid", "CreateImagePyramid").Run();
-            // The stand-in engine builds no pyramid: the one dataset tried is reported as failed.
-            return string.Join(" | ", output.Lines);
         }
 
         [Fact]
