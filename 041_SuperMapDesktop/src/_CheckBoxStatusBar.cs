@@ -81,5 +81,10 @@ namespace SuperMap.Desktop
             get { return this.m_tip; }
             set { this.m_tip = value; }
         }
+        // Where the item stands on the screen.
+        public System.Drawing.Rectangle DesktopBounds
+        {
+            get { return this.RectangleToScreen(this.ClientRectangle); }
+        }
     }
 }

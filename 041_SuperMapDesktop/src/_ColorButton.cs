@@ -95,5 +95,18 @@ namespace SuperMap.Desktop
             get { return this.m_tip; }
             set { this.m_tip = value; }
         }
+        // Where the button stands on the screen: its ribbon bounds in screen coordinates, empty without a ribbon.
+        public System.Drawing.Rectangle DesktopBounds
+        {
+            get
+            {
+                if (this.Ribbon == null)
+                {
+                    return System.Drawing.Rectangle.Empty;
+                }
+                System.Drawing.Point point = this.Ribbon.PointToScreen(this.Bounds.Location);
+                return new System.Drawing.Rectangle(point, this.Bounds.Size);
+            }
+        }
     }
 }

@@ -7,5 +7,9 @@ namespace SuperMap.Data
     {
         public string Alias { get; set; }
         public bool IsFileType { get; set; }
+        public string Name { get; set; }
+        public int Order { get; set; }
+        public string Path { get; set; }
+        public string ErrorInfo { get; set; }
     }
 }

@@ -18,5 +18,8 @@ namespace SuperMap.Data
         public event SteppedEventHandler Stepped;
         public EncodeType EncodeType { get; set; }
         public bool HasPyramid { get; set; }
+        public string Description { get; set; }
+        public bool HasVersion { get; set; }
+        public string TableName { get; set; }
     }
 }

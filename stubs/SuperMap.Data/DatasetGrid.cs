@@ -18,5 +18,10 @@ namespace SuperMap.Data
         public GeoRegion ClipRegion { get; set; }
         // Updating a pyramid needs the engine: the stand-in updates none.
         public bool UpdatePyramid(Rectangle2D bounds) { return false; }
+        public Colors ColorTable { get; set; }
+        public bool HasPyramid { get; set; }
+        public double NoValue { get; set; }
+        // Moving a grid needs the engine: the stand-in keeps its bounds.
+        public bool SetGeoReference(Rectangle2D bounds) { return false; }
     }
 }

@@ -10,5 +10,6 @@ namespace SuperMap.Data
         public bool RemovePyramid() { return false; }
         // The collection holds no sub-datasets without the engine.
         public DatasetGrid GetDataset(string alias) { return null; }
+        public GeoRegion ClipRegion { get; set; }
     }
 }

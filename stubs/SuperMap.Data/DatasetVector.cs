@@ -36,8 +36,11 @@ namespace SuperMap.Data
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
-        public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
+        public bool IsAvailableFieldName(string name) { return !string.IsNullOrEmpty(name) && char.IsLetter(name[0]) && System.Linq.Enumerable.All(name, c => char.IsLetterOrDigit(c) || c == '_'); }
+        public bool IsFileCache { get; set; }
+        public int RecordCount { get; set; }
         public SpatialIndexType SpatialIndexType { get; set; }
+        public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
         // Building a spatial index is the engine's work: the stand-in builds none.
         public bool BuildSpatialIndex(SpatialIndexType type) { return false; }
         // Field indexes are kept by name (index name to field name); an index needs a name not yet held and fields the dataset has.
@@ -45,7 +48,6 @@ namespace SuperMap.Data
         public System.Collections.Generic.Dictionary<string, string> GetFieldIndexes() { return new System.Collections.Generic.Dictionary<string, string>(m_fieldIndexes); }
         public bool BuildFieldIndex(string[] fieldNames, string indexName) { if (string.IsNullOrEmpty(indexName) || fieldNames == null || fieldNames.Length == 0 || m_fieldIndexes.ContainsKey(indexName)) { return false; } foreach (string fieldName in fieldNames) { if (FieldInfos.IndexOf(fieldName) < 0) { return false; } } m_fieldIndexes[indexName] = string.Join(",", fieldNames); return true; }
         public bool DropFieldIndex(string indexName) { return indexName != null && m_fieldIndexes.Remove(indexName); }
-        public int RecordCount { get; set; }
         // Bounds come from the records, which live in the engine: the stand-in keeps the bounds it has.
         public Rectangle2D ComputeBounds() { return Bounds; }
         // Appending records needs the engine: the stand-in appends none.

@@ -21,5 +21,13 @@ namespace SuperMap.Data
         // A vector dataset is copied as a new dataset of its type and fields (records live in the engine); other kinds need the engine and are not copied.
         public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType) { return source is DatasetVector ? Datasets.CreateFromTemplate(name, source) : null; }
         public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType, Charset charset) { return CopyDataset(source, name, encodeType); }
+        public string Description { get; set; }
+        public bool IsAutoConnect { get; set; }
+        // Whether the connection to the data is alive is the engine's to tell: the stand-in keeps none.
+        public bool IsConnected { get; set; }
+        // Changing the password and saving a query result need the engine: the stand-in fails both.
+        public bool ChangePassword(string oldPassword, string newPassword) { return false; }
+        public DatasetVector RecordsetToDataset(Recordset recordset, string name) { return null; }
+        public void Refresh() { }
     }
 }

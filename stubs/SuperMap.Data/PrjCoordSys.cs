@@ -27,6 +27,7 @@ namespace SuperMap.Data
             Name = name;
             Type = PrjCoordSysType.PCS_USER_DEFINED;
         }
+        public bool FromXML(string xml) { return false; }
         // A copy of another system's values.
         public PrjCoordSys(PrjCoordSys prjCoordSys)
         {

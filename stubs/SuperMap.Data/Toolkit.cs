@@ -92,5 +92,8 @@ namespace SuperMap.Data
         public static bool Draw(Geometry geometry, Resources resources, global::System.Drawing.Bitmap bitmap) { return false; }
         // Compacting rewrites the datasource's files in the engine: the stand-in compacts none.
         public static bool CompactDatasource(Datasource datasource) { return false; }
+        public static ErrorInfo[] GetLastErrors(ErrorLevel level) { return new ErrorInfo[0]; }
+        // The alias is free when no datasource of any open workspace holds it; the stand-in keeps no workspaces, so the name is free as given.
+        public static string GetAvailableDatasourceAlias(string alias) { return alias; }
     }
 }

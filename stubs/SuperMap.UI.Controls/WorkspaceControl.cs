@@ -127,6 +127,10 @@ namespace SuperMap.UI
                 }
             }
         }
-        public TreeNode[] SelectedNodes { get { return m_workspaceTree.SelectedNodes; } }
+
+        public TreeNode[] SelectedNodes
+        {
+            get { return m_workspaceTree.SelectedNodes; }
+        }
     }
 }

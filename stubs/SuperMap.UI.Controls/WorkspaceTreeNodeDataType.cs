@@ -35,6 +35,18 @@ namespace SuperMap.UI
         SymbolMarker = 1L << 39,
         SymbolLine = 1L << 40,
         SymbolFill = 1L << 41,
-        WorkspaceDatasource = Datasource
+        WorkspaceDatasource = Datasource,
+        WorkspaceConnection = 1L << 42,
+        WorkspaceFolder = 1L << 43,
+        Node = 1L << 44,
+        TemplateElement = 1L << 45,
+        DatasetGroupNode = DatasetGroup,
+        DatasetNode = Datasource,
+        DatasourceNode = Datasource,
+        DatasetAll = Dataset,
+        DatasetPointRegion = 1L << 15,
+        SymbolMarkerLibrary = SymbolMarker,
+        SymbolLineLibrary = SymbolLine,
+        SymbolFillLibrary = SymbolFill,
     }
 }

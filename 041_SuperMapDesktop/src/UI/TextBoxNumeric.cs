@@ -29,7 +29,8 @@ namespace SuperMap.Desktop.UI
             NT_DOUBLE = 2,
             // The names part 045 reads: whole numbers above zero.
             Positive = NT_UINTEGER,
-            UInt = NT_UINTEGER
+            UInt = NT_UINTEGER,
+            Double = NT_DOUBLE,
         }
 
         /// <summary>
@@ -59,7 +60,7 @@ namespace SuperMap.Desktop.UI
             ET_VALUETYPE_NOTMATCH = 4,
             // The names part 045 reads for no error.
             None = ET_NONE,
-            OK = ET_NONE
+            OK = ET_NONE,
         }
 
         /// <summary>

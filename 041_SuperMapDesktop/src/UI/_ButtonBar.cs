@@ -22,7 +22,8 @@ namespace SuperMap.Desktop.UI
             Automatic,
             AutomaticNoMove,
             MoveInSameGroup,
-            ToolTipText
+            ToolTipText,
+            BilocationDragFalse,
         }
 
         internal enum ButtonBarSelectionMethod
@@ -30,6 +31,7 @@ namespace SuperMap.Desktop.UI
             FullItem,
             Image,
             Multiple,
+            Single,
         }
 
         #endregion

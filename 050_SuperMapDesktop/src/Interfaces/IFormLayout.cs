@@ -7,6 +7,7 @@ namespace SuperMap.Desktop
 {
     public interface IFormLayout : IForm
     {
-        global::SuperMap.Desktop.DesktopMapLayoutControl MapLayoutControl { get; set; }
+        DesktopMapLayoutControl MapLayoutControl { get; }
+        bool Save();
     }
 }

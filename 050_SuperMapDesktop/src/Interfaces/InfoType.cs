@@ -18,6 +18,10 @@ namespace SuperMap.Desktop
         Log,
         Normal,
         Question,
-        Success
+        Success,
+        Debug,
+        Message,
+        Succeed,
+        Succeeded,
     }
 }
