@@ -2118,5 +2118,6 @@ namespace SuperMap.Desktop
         WorkspaceOpenSpatialDB,
         WorkspaceSaveAsSQLID,
         WorkspaceSaveID,
+        CreateDatasetImageCollection
     }
 }

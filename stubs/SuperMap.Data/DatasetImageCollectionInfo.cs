@@ -5,5 +5,10 @@ namespace SuperMap.Data
 {
     public class DatasetImageCollectionInfo
     {
+        public string Name { get; set; }
+        public EncodeType EncodeType { get; set; }
+        public BlockSizeOption BlockSizeOption { get; set; }
+        public int BandCount { get; set; }
+        public PixelFormat PixelFormat { get; set; }
     }
 }

@@ -30,6 +30,7 @@ namespace SuperMap.Desktop.UI
             // The names part 045 reads: whole numbers above zero.
             Positive = NT_UINTEGER,
             UInt = NT_UINTEGER,
+            Int = NT_INTEGER,
             Double = NT_DOUBLE,
         }
 
@@ -61,6 +62,7 @@ namespace SuperMap.Desktop.UI
             // The names part 045 reads for no error.
             None = ET_NONE,
             OK = ET_NONE,
+            Normal = ET_NONE,
         }
 
         /// <summary>

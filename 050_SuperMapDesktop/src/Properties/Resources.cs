@@ -969,5 +969,15 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_ToolBar_Remove", resourceCulture); }
         }
+
+        internal static string String_Label_NoValue
+        {
+            get { return ResourceManager.GetString("String_Label_NoValue", resourceCulture); }
+        }
+
+        internal static string String_GroupBox_Setting
+        {
+            get { return ResourceManager.GetString("String_GroupBox_Setting", resourceCulture); }
+        }
     }
 }

@@ -87,7 +87,7 @@ namespace Tests.P045_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginDataEditor, default config is the file, not loaded, 45 of 45 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginDataEditor, default config is the file, not loaded, 46 of 46 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
