@@ -10,9 +10,9 @@ using System.ComponentModel;
 using System.IO;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using System.ComponentModel.Design;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -186,7 +186,9 @@ namespace SuperMap.Desktop
         ExcludeMinExcludeMax = BothOpen,
         OpenLeft = LeftOpenedRightClosed,
         Closed = BothClosed,
-        ALL = BothClosed
+        ALL = BothClosed,
+        // The names part 045 reads: a range open at both ends, and one above its minimum.
+        Greater = LeftOpenedRightClosed
     }
 
     /// <summary>

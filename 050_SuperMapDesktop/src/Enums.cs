@@ -177,7 +177,9 @@ namespace SuperMap.Desktop
         /// PRJ_SCENE
         /// </summary>
         PRJ_SCENE,
-        CurrentMap
+        CurrentMap,
+        // The name part 045 reads for datasets (their data, as PRJ_DATA).
+        Dataset = PRJ_DATA
     }
 
     public enum DatasourceType

@@ -6,8 +6,11 @@ namespace SuperMap.Data
     public class DatasetGridCollection : Dataset
     {
         public bool Remove(string p0) { return default; }
+        public bool BuildPyramid() { return false; }
+        public bool RemovePyramid() { return false; }
+        // The collection holds no sub-datasets without the engine.
+        public DatasetGrid GetDataset(string alias) { return null; }
         public GeoRegion ClipRegion { get; set; }
         public bool HasPyramid { get; set; }
-        public bool BuildPyramid() { return false; }
     }
 }

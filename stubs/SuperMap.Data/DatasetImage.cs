@@ -6,10 +6,13 @@ namespace SuperMap.Data
     public class DatasetImage : Dataset
     {
         public int BandCount { get; set; }
+        public bool BuildPyramid() { return false; }
+        public bool RemovePyramid() { return false; }
         public GeoRegion ClipRegion { get; set; }
-        public bool HasPyramid { get; set; }
+        public bool UpdatePyramid(Rectangle2D bounds) { return false; }
         public int Width { get; set; }
         public int Height { get; set; }
+        public bool HasPyramid { get; set; }
         private readonly System.Collections.Generic.Dictionary<int, double> m_noData = new System.Collections.Generic.Dictionary<int, double>();
         public double GetNoData(int band) { double value; return m_noData.TryGetValue(band, out value) ? value : 0; }
         public void SetNoData(double value, int band) { m_noData[band] = value; }
@@ -20,7 +23,6 @@ namespace SuperMap.Data
         // Band names are read from the image by the engine: the stand-in's bands have none.
         public string this[int band] { get { return string.Empty; } }
         // Pyramids need the engine: none is built.
-        public bool BuildPyramid() { return false; }
         private readonly System.Collections.Generic.List<string> m_bandNames = new System.Collections.Generic.List<string>();
         // The name of the band at the index.
     }

@@ -6,6 +6,9 @@ namespace SuperMap.Data
     public class DatasetImageCollection : Dataset
     {
         public bool Remove(string p0) { return default; }
+        public bool BuildPyramid() { return false; }
+        public bool RemovePyramid() { return false; }
+        public DatasetImage GetDataset(string alias) { return null; }
         private readonly System.Collections.Generic.List<CollectionItemInfo> m_items = new System.Collections.Generic.List<CollectionItemInfo>();
         private readonly System.Collections.Generic.Dictionary<int, double> m_noData = new System.Collections.Generic.Dictionary<int, double>();
         public int Count { get { return m_items.Count; } }
@@ -24,8 +27,6 @@ namespace SuperMap.Data
         public double GetNoData(int band) { double value; return m_noData.TryGetValue(band, out value) ? value : 0; }
         public void SetNoData(double value, int band) { m_noData[band] = value; }
         // Pyramids and synchronising with the files need the engine: the stand-in fails them.
-        public bool BuildPyramid() { return false; }
-        public bool RemovePyramid() { return false; }
         public bool Synchronize() { return false; }
     }
 }

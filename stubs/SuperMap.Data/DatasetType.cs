@@ -30,9 +30,10 @@ namespace SuperMap.Data
         WCS,
         Model,
         Route,
-        PointZ,
         LineZ,
+        PointZ,
         RegionZ,
         LINKTABLE = LinkTable,
+        Template,
     }
 }

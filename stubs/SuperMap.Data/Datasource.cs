@@ -17,6 +17,10 @@ namespace SuperMap.Data
         public bool IsOpened { get; set; }
         public PrjCoordSys PrjCoordSys { get; set; }
         public event SteppedEventHandler Stepped;
+        public Unit CoordUnit { get; set; }
+        // A vector dataset is copied as a new dataset of its type and fields (records live in the engine); other kinds need the engine and are not copied.
+        public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType) { return source is DatasetVector ? Datasets.CreateFromTemplate(name, source) : null; }
+        public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType, Charset charset) { return CopyDataset(source, name, encodeType); }
         public string Description { get; set; }
         public bool IsAutoConnect { get; set; }
         // Whether the connection to the data is alive is the engine's to tell: the stand-in keeps none.

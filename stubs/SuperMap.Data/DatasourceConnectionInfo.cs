@@ -31,8 +31,8 @@ namespace SuperMap.Data
         public bool IsReadOnly { get; set; }
         public string Database { get; set; }
         public string Driver { get; set; }
+        public string User { get; set; }
         public bool IsAutoConnect { get; set; }
         public bool IsOpenLinkTable { get; set; }
-        public string User { get; set; }
     }
 }

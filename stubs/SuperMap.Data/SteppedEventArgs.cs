@@ -13,5 +13,6 @@ namespace SuperMap.Data
         public SteppedEventArgs() { }
         public SteppedEventArgs(int percent, TimeSpan remainTime, string title, string message, string subTitle) { Percent = percent; RemainTime = remainTime; Title = title; Message = message; SubTitle = subTitle; }
         public string SubTitle { get; set; }
+        public SteppedEventArgs(int percent, int remainTime, string title, string message, string description) { Percent = percent; RemainTime = TimeSpan.FromSeconds(remainTime); Title = title; Message = message; }
     }
 }

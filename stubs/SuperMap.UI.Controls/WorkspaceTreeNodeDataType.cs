@@ -35,6 +35,7 @@ namespace SuperMap.UI
         SymbolMarker = 1L << 39,
         SymbolLine = 1L << 40,
         SymbolFill = 1L << 41,
+        WorkspaceDatasource = Datasource,
         WorkspaceConnection = 1L << 42,
         WorkspaceFolder = 1L << 43,
         Node = 1L << 44,

@@ -27,9 +27,12 @@ namespace SuperMap.Desktop.UI
             NT_INTEGER = 1,
             //实型
             NT_DOUBLE = 2,
+            // The names part 045 reads: whole numbers above zero.
+            Positive = NT_UINTEGER,
+            UInt = NT_UINTEGER,
+            Int = NT_INTEGER,
             Double = NT_DOUBLE,
             // The names part 017 reads for the same types.
-            Int = NT_INTEGER,
             Int32 = NT_INTEGER,
             Integer = NT_INTEGER,
             IntegerWithoutSign = NT_UINTEGER,
@@ -64,13 +67,16 @@ namespace SuperMap.Desktop.UI
             /// 表示输入了非法的数据类型。
             /// </summary>
             ET_VALUETYPE_NOTMATCH = 4,
+            // The names part 045 reads for no error.
             None = ET_NONE,
             // The names part 017 reads for no error.
             NONE = ET_NONE,
             RightValue = ET_NONE,
             Correct = ET_NONE,
             // The names part 026's settings forms read.
-            NoError = ET_NONE
+            NoError = ET_NONE,
+            OK = ET_NONE,
+            Normal = ET_NONE,
         }
 
         /// <summary>

@@ -14,7 +14,9 @@ namespace SuperMap.Desktop.UI
         {
             None,
             Manual,
-            MouseOver
+            MouseOver,
+            Prompt,
+            Text
         }
 
         public InformationType InformationMode { get; set; }

@@ -22,6 +22,7 @@ namespace SuperMap.Desktop.UI
             Automatic,
             AutomaticNoMove,
             MoveInSameGroup,
+            ToolTipText,
             BilocationDragFalse,
         }
 
@@ -29,6 +30,7 @@ namespace SuperMap.Desktop.UI
         {
             FullItem,
             Image,
+            Multiple,
             Single,
         }
 

@@ -2785,6 +2785,21 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_DatasetMakeThemeUniqueFailed", resourceCulture); }
         }
 
+        internal static System.Drawing.Bitmap Image_DatasetTemplate
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_DatasetTemplate", resourceCulture); }
+        }
+
+        internal static string String_AddToCurrentMap
+        {
+            get { return ResourceManager.GetString("String_AddToCurrentMap", resourceCulture); }
+        }
+
+        internal static string String_AddToNewMap
+        {
+            get { return ResourceManager.GetString("String_AddToNewMap", resourceCulture); }
+        }
+
         internal static string String_FilterStyleTemplate
         {
             get { return ResourceManager.GetString("String_FilterStyleTemplate", resourceCulture); }
@@ -2880,6 +2895,41 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_AliasError", resourceCulture); }
         }
 
+        internal static string String_Control_CreateType
+        {
+            get { return ResourceManager.GetString("String_Control_CreateType", resourceCulture); }
+        }
+
+        internal static string String_Label_TemplateDataset
+        {
+            get { return ResourceManager.GetString("String_Label_TemplateDataset", resourceCulture); }
+        }
+
+        internal static string String_Label_TemplateDatasource
+        {
+            get { return ResourceManager.GetString("String_Label_TemplateDatasource", resourceCulture); }
+        }
+
+        internal static string String_Message_Failed
+        {
+            get { return ResourceManager.GetString("String_Message_Failed", resourceCulture); }
+        }
+
+        internal static string String_Message_Succeed
+        {
+            get { return ResourceManager.GetString("String_Message_Succeed", resourceCulture); }
+        }
+
+        internal static string String_UnAddToMap
+        {
+            get { return ResourceManager.GetString("String_UnAddToMap", resourceCulture); }
+        }
+
+        internal static string String_toolStripButtonAdvanced
+        {
+            get { return ResourceManager.GetString("String_toolStripButtonAdvanced", resourceCulture); }
+        }
+
         internal static string String_ChangePassword
         {
             get { return ResourceManager.GetString("String_ChangePassword", resourceCulture); }
@@ -2930,10 +2980,6 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_Customize_Title", resourceCulture); }
         }
 
-        internal static string String_toolStripButtonAdvanced
-        {
-            get { return ResourceManager.GetString("String_toolStripButtonAdvanced", resourceCulture); }
-        }
 
         internal static string String_Success
         {
