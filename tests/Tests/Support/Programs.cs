@@ -31,7 +31,8 @@ namespace Tests.Support
                     process.Kill();
                     throw new TimeoutException(exeName + " did not exit");
                 }
-                return output.Result + error.Result;
+                // The X library's own warning on a virtual display without locale support is not the program's output.
+                return (output.Result + error.Result).Replace("Could not set X locale modifiers\n", "");
             }
         }
 
