@@ -146,11 +146,11 @@ namespace SuperMap.Desktop
             {
                 if (FormSetting.Setting is ChamferSetting)
                 {
-                    Application.ActiveApplication.Output.Output(exception, OutputType.Important, FunctionID.Chamfer);
+                    Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.Chamfer);
                 }
                 else if (FormSetting.Setting is FilletSetting)
                 {
-                    Application.ActiveApplication.Output.Output(exception, OutputType.Important, FunctionID.Round);
+                    Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.Round);
                 }
             }
             finally

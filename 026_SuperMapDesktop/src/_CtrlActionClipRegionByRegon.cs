@@ -39,7 +39,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return EditStateAction.ClipRegionByRegon;
+                return EditStateAction.ClipRegionByRegion;
             }
         }
 

@@ -67,7 +67,7 @@ namespace SuperMap.Desktop
 
         protected override EditStateAction EidtAction
         {
-            get { return EditStateAction.CopyObject; }
+            get { return EditStateAction.CopyObj; }
         }
 
         protected virtual GeometryDrawing GetDrawingAction()

@@ -99,14 +99,14 @@ namespace SuperMap.Desktop
                 var functionID = FunctionID.MapEditorOverallDelete;
                 Application.ActiveApplication.UserInfoManage.FunctionRun(functionID);
                 var formMap = Application.ActiveForm as FormMap;
-                if (formMap.EditState.EditAction == EditStateAction.DeleteOverall)
+                if (formMap.EditState.EditAction == EditStateAction.DeleteGeometry)
                 {
-                    formMap.EditState.EditAction = EditStateAction.Select;
+                    formMap.EditState.EditAction = EditStateAction.None;
                 }
                 else
                 {
                     formMap.MapControl.Action = Action.Select2;
-                    formMap.EditState.EditAction = EditStateAction.DeleteOverall;
+                    formMap.EditState.EditAction = EditStateAction.DeleteGeometry;
 
                     // Each handler subscribed here is removed in UnRegister when the action or the
                     // edit state changes.
@@ -210,7 +210,7 @@ namespace SuperMap.Desktop
             var formMap = (FormMap)Application.ActiveForm;
             if (e.Button == MouseButtons.Right)
             {
-                formMap.EditState.EditAction = EditStateAction.Select;
+                formMap.EditState.EditAction = EditStateAction.None;
                 return;
             }
             // BatchBegin and BatchEnd wrap every layer's delete, so one undo restores all of them;
@@ -294,9 +294,9 @@ namespace SuperMap.Desktop
 
                 // reset mapcontrol cursor
                 MapControl.Cursors.Select2 = this.m_beforeCursor;
-                if ((Application.ActiveForm as FormMap).EditState.EditAction == EditStateAction.DeleteOverall)
+                if ((Application.ActiveForm as FormMap).EditState.EditAction == EditStateAction.DeleteGeometry)
                 {
-                    (Application.ActiveForm as FormMap).EditState.EditAction = EditStateAction.Select;
+                    (Application.ActiveForm as FormMap).EditState.EditAction = EditStateAction.None;
                 }
             }
             catch (Exception ex)
@@ -336,9 +336,9 @@ namespace SuperMap.Desktop
             CheckState state = CheckState.Unchecked;
             try
             {
-                Form formMapForm = Application.ActiveForm;
+                Form formMapForm = Application.ActiveForm as Form;
                 if (formMapForm is FormMap &&
-                    (formMapForm as FormMap).EditState.EditAction == EditStateAction.DeleteOverall)
+                    (formMapForm as FormMap).EditState.EditAction == EditStateAction.DeleteGeometry)
                 {
                     state = CheckState.Checked;
                 }

@@ -43,7 +43,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return EditStateAction.NONE;
+                return EditStateAction.None;
             }
         }
 
@@ -103,7 +103,7 @@ namespace SuperMap.Desktop
             // has taken over keeps its own state.
             if (formMap.EditState.EditAction == EidtAction)
             {
-                formMap.EditState.EditAction = EditStateAction.NONE;
+                formMap.EditState.EditAction = EditStateAction.None;
             }
             formMap.MapControl.Action = SuperMap.UI.Action.Select2;
             formMap.MapControl.TrackMode = TrackMode.Edit;

@@ -24,7 +24,7 @@ namespace SuperMap.Desktop
         public _CtrlActionLineBreak(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            CurrentEditState = EditStateAction.LineBreak;
+            CurrentEditState = EditStateAction.Break;
             EditMapAction = Action.CreatePoint;
             TrackingTag = g_strBreakLayer;
         }

@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
             m_baseLine = null;
             m_desLine = null;
             m_desDataset = null;
-            this.CurrentEditState = EditStateAction.LineTrim;
+            this.CurrentEditState = EditStateAction.Trim;
             this.EditMapAction = Action.Select2;
             this.TrackingTag = g_strTrimLayer;
             m_funID = (FunctionID)353033;

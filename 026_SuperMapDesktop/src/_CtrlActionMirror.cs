@@ -50,7 +50,7 @@ namespace SuperMap.Desktop
 
         protected override EditStateAction EidtAction
         {
-            get { return EditStateAction.Mirror; }
+            get { return EditStateAction.GeometryMirror; }
         }
 
 

@@ -51,7 +51,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return EditStateAction.GeometryEditControllerMoveObj;
+                return EditStateAction.MoveObj;
             }
         }
 

@@ -68,7 +68,7 @@ namespace SuperMap.Desktop
 
             // Run only attaches the mouse handlers when the form's edit action equals this state,
             // so the two must agree.
-            this.CurrentEditState = EditStateAction.OffsetOverall;
+            this.CurrentEditState = EditStateAction.Offset;
             this.EditMapAction = SuperMap.UI.Action.Select2;
             this.TrackingTag = g_strOffsetLayer;
 
@@ -628,7 +628,7 @@ namespace SuperMap.Desktop
             var checkState = CheckState.Unchecked;
             try
             {
-                if ((Application.ActiveForm as FormMap).EditState.EditAction == EditStateAction.OffsetOverall)
+                if ((Application.ActiveForm as FormMap).EditState.EditAction == EditStateAction.Offset)
                 {
                     checkState = CheckState.Checked;
                 }

@@ -61,7 +61,7 @@ namespace SuperMap.Desktop
             {
                 if (Application.ActiveForm is FormMap)
                 {
-                    if ((Application.ActiveForm as FormMap).EditState.EditAction == EditStateAction.GeometryOffset)
+                    if ((Application.ActiveForm as FormMap).EditState.EditAction == EditStateAction.Offset)
                     {
                         enable = true;
                     }

@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return EditStateAction.PointsAvgError;
+                return EditStateAction.PointsAverageError;
             }
         }
 

@@ -222,9 +222,9 @@ namespace SuperMap.Desktop
 					map.MapControl.MouseUp -= new MouseEventHandler(this.MapControl_MouseUp);
 					map.MapControl.MouseEnter -= new EventHandler(this.MapControl_MouseEnter);
 					map.MapControl.MouseLeave -= new EventHandler(this.MapControl_MouseLeave);
-					// Setting Selected is done after unhooking the state-change handler so this
+					// Setting None is done after unhooking the state-change handler so this
 					// change does not re-enter EndEdit.
-					map.EditState.EditAction = EditStateAction.Selected;
+					map.EditState.EditAction = EditStateAction.None;
 
 					MapControl.Cursors.Arrow = this.m_beforeArrowCursor;
 				    MapControl.Cursors.Select2 = this.m_beforeSelectCursor;

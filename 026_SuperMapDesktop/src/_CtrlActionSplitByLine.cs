@@ -70,7 +70,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return EditStateAction.Split;
+                return EditStateAction.SplitByLine;
             }
         }
 

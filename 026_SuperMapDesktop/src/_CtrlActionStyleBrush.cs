@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
                 {
                     //双击：固定
                     this.m_isFix = true;
-                    if (formMap.EditState.EditAction != EditStateAction.StyleReset)
+                    if (formMap.EditState.EditAction != EditStateAction.StyleBrush)
                     {
                         this.BeginEdit();
                         Application.ActiveApplication.UserInfoManage.FunctionRun((FunctionID)AttributeID.ID_STYLE_BRUS);
@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
                     // A single click on an active brush turns it off; otherwise it starts a
                     // one-shot brush that ends after the next selection change.
                     this.m_isFix = false;
-                    if (formMap.EditState.EditAction == EditStateAction.StyleReset)
+                    if (formMap.EditState.EditAction == EditStateAction.StyleBrush)
                     {
                         this.EndEdit();
                     }
@@ -247,7 +247,7 @@ namespace SuperMap.Desktop
                     {
                 this.m_checked = true;
                 FormMap formMap = Application.ActiveForm as FormMap;
-                formMap.EditState.EditAction = EditStateAction.StyleReset;
+                formMap.EditState.EditAction = EditStateAction.StyleBrush;
                 formMap.MapControl.Action = Action.Select2;
                                         // The previous cursors are saved before the swap so
                                         // EndEdit can put them back.

@@ -117,7 +117,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override void Run()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionRun(Constraint.AllTextStyleRun);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapTextStyle);
             this.SetTextStyle(null);
         }
 
@@ -177,7 +177,7 @@ namespace SuperMap.Desktop
                     foreach (Layer layer in activeForm.ActiveLayers)
                     {
                         if (layer.IsEditable && layer.Dataset != null && !(layer.Dataset.IsReadOnly) &&
-                            (layer.Selection.Count > 0) && _StyleCtrlAction.IsEnableLayer(_StyleCtrlAction.EnableType.RecordsetEditable, layer))
+                            (layer.Selection.Count > 0) && _StyleCtrlAction.IsEnableLayer(_StyleCtrlAction.EnableType.Text, layer))
                         {
                             // 获得当前Layer中选择几何对象信息
                             recordset = layer.Selection.ToRecordset();//会有替换而非删除总数不变的状况同时回退时若不再是文本图层则会报错
@@ -199,7 +199,7 @@ namespace SuperMap.Desktop
                                         bool isEnable = false;
                                         for (int partCount = 0; partCount < gc.PartCount; partCount++)
                                         {
-                                            if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.RecordsetEditable, gc[partCount]))
+                                            if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.Text, gc[partCount]))
                                             {
                                                 GeoText textGeometry = gc[partCount] as GeoText;
                                                 // ChangeTextStyle changes the part's style object in
@@ -223,7 +223,7 @@ namespace SuperMap.Desktop
                                     // This runs even after the compound branch because it is an if
                                     // and not an else if. The enable check decides whether a
                                     // compound qualifies here.
-                                    if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.RecordsetEditable, geometry))
+                                    if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.Text, geometry))
                                     {
                                         GeoText textGeometry = geometry as GeoText;
                                         ChangeTextStyle(textGeometry.TextStyle, changeData);
@@ -254,11 +254,11 @@ namespace SuperMap.Desktop
                 }
                 catch (Exception ex)
                 {
-                    Application.ActiveApplication.Output.Output(ex, InfoType.Exception, Constraint.AllTextStyleRun);
+                    Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.MapTextStyle);
                 }
                 finally
                 {
-                    Helper.ReleaseRecordset(ref recordset);
+                    CommonToolkit.ReleaseRecordset(ref recordset);
                 }
             }
         }
@@ -338,7 +338,7 @@ namespace SuperMap.Desktop
                         bool isEnable = false;
                         for (int partCount = 0; partCount < gc.PartCount; partCount++)
                         {
-                            if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.RecordsetEditable, gc[partCount]))
+                            if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.Text, gc[partCount]))
                             {
                                 GeoText textGeometry = gc[partCount] as GeoText;
                                 ChangeTextStyle(textGeometry.TextStyle, changeData);
@@ -353,7 +353,7 @@ namespace SuperMap.Desktop
                             refreshMap = true;
                         }
                     }
-                    else if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.RecordsetEditable, geometry))
+                    else if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.Text, geometry))
                     {
                         GeoText textGeometry = geometry as GeoText;
                         ChangeTextStyle(textGeometry.TextStyle, changeData);
