@@ -1,28 +1,126 @@
+extern alias MapEditor;
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
 using SuperMap.Desktop;
 using SuperMap.UI;
 using Xunit;
 using DesktopApplication = SuperMap.Desktop.Application;
 using Doubles = Tests.P009_SuperMapDesktop.RealspaceEditorTests;
+using MapEditorResources = MapEditor::SuperMap.Desktop.Properties.MapEditorResources;
 
 namespace Tests.P026_SuperMapDesktop
 {
     /// <summary>
-    /// The map editor as the desktop joins it: its .config in the work environment names its commands, which the core
-    /// builds from the ribbon XML and runs on a map window (the test doubles of part 009's tests).
+    /// The map editor as the desktop joins it: its .config in the work environment names the plugin and its commands, which
+    /// the core builds from the ribbon XML and runs on a map window (part 017's own, or the test doubles of part 009's tests).
     /// </summary>
     [Collection("Windows Forms")]
     public class MapEditorTests
     {
-        private static XMLCommand Command(string ctrlActionClass)
+        private static string ConfigFile()
         {
-            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.MapEditor.config")));
-            info.ParseUI();
-            return Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
-                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
-                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
-                .OfType<XMLCommand>().Single(c => c.CtrlActionClass == ctrlActionClass);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.MapEditor.config");
+        }
+
+        // Every command of the ribbon, those in drop-downs and galleries included, as the core reads them from the .config.
+        private static List<XMLCommand> Commands()
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            List<XMLCommand> commands = new List<XMLCommand>();
+            for (int g = 0; g < ribbon.Tabs[0].Items.Count; g++)
+            {
+                XMLRibbonCommandCollection items = ribbon.Tabs[0].Items[g].Items;
+                for (int c = 0; c < items.Count; c++)
+                {
+                    commands.Add(items[c]);
+                    XMLRibbonButtonDropdown dropdown = items[c] as XMLRibbonButtonDropdown;
+                    for (int i = 0; dropdown != null && i < dropdown.Items.Count; i++)
+                    {
+                        commands.Add((XMLCommand)dropdown.Items[i]);
+                    }
+                    XMLRibbonGallery gallery = items[c] as XMLRibbonGallery;
+                    for (int i = 0; gallery != null && i < gallery.ItemGroups.Count; i++)
+                    {
+                        for (int j = 0; j < gallery.ItemGroups[i].Items.Count; j++)
+                        {
+                            commands.Add(gallery.ItemGroups[i].Items[j]);
+                        }
+                    }
+                }
+            }
+            return commands.Where(c => c.CtrlActionClass.Length > 0).ToList();
+        }
+
+        private static ICtrlAction Command(string ctrlActionClass, IForm form)
+        {
+            XMLCommand command = Commands().Single(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
+            command.BuildCtrlAction(null, form);
+            return command.CtrlAction;
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginMapEditor, default config is the file, not loaded, 177 of 177 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new P045_SuperMapDesktop.EmptyMainWindow();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginMapEditor");
+            Assembly assembly = typeof(MapEditorResources).Assembly;
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.ClassName + ", default config is " + (MapEditorResources.SuperMap_Desktop_MapEditor == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void TheCoreBuildsTheCommandsAndTheyWaitForAMapWindowWithAnEditableLayer()
+        {
+            // The drop-downs and the offset box read their ribbon item when built, which the core hands them only in a running ribbon.
+            Assert.Equal("177 commands, not built: MapEditor_StyleTemplateText,MapEditor_DrawState,MapEditor_OffsetDistance; enabled without a map window: ; with an empty map window: _CtrlActionMultiSelect", Support.DesktopDomain.Run(BuildCommands));
+        }
+
+        private static string BuildCommands()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            MainWindow main = new MainWindow();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            List<XMLCommand> commands = Commands();
+            foreach (XMLCommand command in commands)
+            {
+                command.BuildCtrlAction(null, null);
+            }
+            List<ICtrlAction> built = commands.Where(c => c.CtrlAction != null).Select(c => c.CtrlAction).ToList();
+            string result = commands.Count + " commands, not built: " + string.Join(",", commands.Where(c => c.CtrlAction == null).Select(c => c.Key))
+                + "; enabled without a map window: " + string.Join(",", built.Where(c => c.Enable()).Select(c => c.GetType().Name));
+            main.ActiveForm = new FormMap();
+            result += "; with an empty map window: " + string.Join(",", built.Where(c => c.Enable()).Select(c => c.GetType().Name));
+            return result;
         }
 
         [Fact]
@@ -36,12 +134,85 @@ namespace Tests.P026_SuperMapDesktop
             DesktopApplication.ActiveApplication = new DesktopApplication();
             Doubles.MapWindow map = new Doubles.MapWindow { Actived = true, MapControl = new DesktopMapControl() };
             DesktopApplication.ActiveApplication.MainForm = new Doubles.MainWindow(map);
-            XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingLine");
-            button.BuildCtrlAction(null, map);
-            string before = button.CtrlAction.Check().ToString();
-            button.CtrlAction.Run();
+            ICtrlAction line = Command("_CtrlActionDrawingLine", map);
+            string before = line.Check().ToString();
+            line.Run();
             IGeometryDrawingManager manager = map.GeometryDrawingManager;
-            return before + "; " + manager.CurrentGeometryDrawing.GetType().Name + " " + manager.DrawingTrackMode + " " + button.CtrlAction.Check();
+            return before + "; " + manager.CurrentGeometryDrawing.GetType().Name + " " + manager.DrawingTrackMode + " " + line.Check();
+        }
+
+        [Fact]
+        public void DeleteCommandTogglesTheMapWindowsEditState()
+        {
+            Assert.Equal("Unchecked; DeleteGeometry Checked; None Unchecked", Support.DesktopDomain.Run(ToggleDelete));
+        }
+
+        private static string ToggleDelete()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            MainWindow main = new MainWindow();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            FormMap map = new FormMap();
+            main.ActiveForm = map;
+            ICtrlAction delete = Command("_CtrlActionDeleteGeometry", map);
+            string result = delete.Check().ToString();
+            delete.Run();
+            result += "; " + map.EditState.EditAction + " " + delete.Check();
+            delete.Run();
+            return result + "; " + map.EditState.EditAction + " " + delete.Check();
+        }
+
+        /// <summary>The desktop's main window holding one document window, with no tab groups.</summary>
+        private sealed class MainWindow : IFormMain, IFormManager, IMdiTabGroupManager
+        {
+            public IForm ActiveForm { get; set; }
+            public void LayoutMdi(MdiLayout mdiLayout) { }
+            public bool NeedSave { get; set; }
+            public bool Actived { get; set; } = true;
+            public bool FullScreen { get; set; }
+            public IStatusBar StatusBar { get { return null; } }
+            public IFormManager FormManager { get { return this; } set { } }
+            public IDockBarManager DockBarManager { get; set; }
+            public SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }
+            public IRecentFileManager RecentFileManager { get { return null; } }
+            public MdiFormType MdiFormType { get; set; }
+            public IMdiTabGroupManager MdiTabGroupManager { get { return this; } }
+            public IStatusBarManager StatusBarManager { get { return null; } }
+            public IRibbonManager RibbonManager { get { return null; } }
+            public event EventHandler Loaded { add { } remove { } }
+            public IContextMenuManager ContextMenuManager { get; } = new _ContextMenuManager();
+            public int Count { get { return ActiveForm == null ? 0 : 1; } set { } }
+            public IForm this[int index] { get { return ActiveForm; } }
+            public bool SaveAll(bool p0) { return true; }
+            public bool CloseAll(bool p0) { return true; }
+            public bool CloseAll() { return true; }
+            public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+            int IMdiTabGroupManager.Count { get { return 0; } }
+            IMdiTabGroup IMdiTabGroupManager.this[int index] { get { return null; } }
+            public IMdiChildTab FindMdiTab(Form childForm) { return null; }
+            public void NewMdiTabGroup() { }
+        }
+
+        [Fact]
+        public void RotateSettingsRefuseAZeroAngle()
+        {
+            Assert.Equal("15: True, 0: False, -30: True", Support.DesktopDomain.Run(RotateAngles));
+        }
+
+        private static string RotateAngles()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            using (MapEditor::SuperMap.Desktop._FormGeometryEditSettingRotate form = new MapEditor::SuperMap.Desktop._FormGeometryEditSettingRotate())
+            {
+                Control ok = form.Controls.Find("m_buttonOK", true).Single();
+                string result = "15: " + ok.Enabled;
+                form.Parameter = 0;
+                result += ", 0: " + ok.Enabled;
+                form.Parameter = -30;
+                return result + ", -30: " + ok.Enabled;
+            }
         }
     }
 }
