@@ -163,6 +163,28 @@ namespace Tests.P026_SuperMapDesktop
             return result + "; " + map.EditState.EditAction + " " + delete.Check();
         }
 
+        [Fact]
+        public void AlignmentCommandWaitsForATextStyleAndSetsItsAlignment()
+        {
+            Assert.Equal("no text style: False; a text style: True, MiddleRight MiddleRight", Support.DesktopDomain.Run(AlignText));
+        }
+
+        private static string AlignText()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            MainWindow main = new MainWindow();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            FormMap map = new FormMap();
+            main.ActiveForm = map;
+            ICtrlAction align = Command("_CtrlActionTextStyleMiddleRight", map);
+            string result = "no text style: " + align.Enable();
+            map.StyleCtrlAction.CurrentTextStyleUI = new SuperMap.Data.TextStyle();
+            result += "; a text style: " + align.Enable();
+            align.Run();
+            return result + ", " + map.CurrentTextStyle.Alignment + " " + map.StyleCtrlAction.CurrentTextStyleUI.Alignment;
+        }
+
         /// <summary>The desktop's main window holding one document window, with no tab groups.</summary>
         private sealed class MainWindow : IFormMain, IFormManager, IMdiTabGroupManager
         {
