@@ -69,7 +69,7 @@ namespace Tests.P026_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginMapEditor, default config is the file, not loaded, 177 of 177 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginMapEditor, default config is the file, not loaded, 179 of 179 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -101,7 +101,7 @@ namespace Tests.P026_SuperMapDesktop
         public void TheCoreBuildsTheCommandsAndTheyWaitForAMapWindowWithAnEditableLayer()
         {
             // The drop-downs and the offset box read their ribbon item when built, which the core hands them only in a running ribbon.
-            Assert.Equal("177 commands, not built: MapEditor_StyleTemplateText,MapEditor_DrawState,MapEditor_OffsetDistance; enabled without a map window: ; with an empty map window: _CtrlActionMultiSelect", Support.DesktopDomain.Run(BuildCommands));
+            Assert.Equal("179 commands, not built: MapEditor_StyleTemplateText,MapEditor_DrawState,MapEditor_OffsetDistance; enabled without a map window: ; with an empty map window: _CtrlActionMultiSelect", Support.DesktopDomain.Run(BuildCommands));
         }
 
         private static string BuildCommands()
