@@ -43,6 +43,11 @@ namespace SuperMap.UI
             };
         }
 
+        public static ColorLibrary ColorLibrary
+        {
+            get { return ColorDropDown.ColorLibrary; }
+        }
+
         public static string XmlFilePath
         {
             get { return ColorDropDown.XmlFilePath; }

@@ -20,5 +20,21 @@ namespace SuperMap.UI
         {
             get { return m_colors; }
         }
+
+        /// <summary>
+        /// Writes the library's colours to an XML file, one ARGB value a colour, in their order.
+        /// </summary>
+        public bool ToFile(string fileName)
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = document.CreateElement("ColorLibrary");
+            document.AppendChild(root);
+            foreach (Color color in m_colors)
+            {
+                root.AppendChild(document.CreateElement("Color")).InnerText = color.ToArgb().ToString();
+            }
+            document.Save(fileName);
+            return true;
+        }
     }
 }
