@@ -2,9 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using SuperMap.Data;
 using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
 using Xunit;
 using DesktopApplication = SuperMap.Desktop.Application;
 
@@ -88,7 +90,7 @@ namespace Tests.P045_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginDataEditor, default config is the file, not loaded, 46 of 46 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginDataEditor, default config is the file, not loaded, 48 of 48 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -195,6 +197,100 @@ namespace Tests.P045_SuperMapDesktop
             result += ", writable " + command.Enable();
             command.Run();
             return result + "; " + string.Join(" | ", output.Lines);
+        }
+
+        // Runs the command; while its dialog shows, the timer hands the dialog to answer, which presses its buttons as a user would.
+        private static void RunAnswering(ICtrlAction command, Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            command.Run();
+            timer.Dispose();
+        }
+
+        private static Control Find(Control parent, Func<Control, bool> match)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Control found = match(child) ? child : Find(child, match);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheColorLibraryDialogEditsTheSharedLibraryWhichIsSavedToItsFile()
+        {
+            Assert.Equal("ColorLibraryDialog lists 12; saved 11 colours, first ff000000", Support.DesktopDomain.Run(EditColorLibrary));
+        }
+
+        private static string EditColorLibrary()
+        {
+            Start();
+            string file = Path.GetTempFileName();
+            SuperMap.UI.ColorButton.XmlFilePath = file;
+            string shown = null;
+            RunAnswering(Command("System", "ColorLibrary"), dialog =>
+            {
+                ListBox colors = (ListBox)Find(dialog, c => c is ListBox);
+                shown = dialog.GetType().Name + " lists " + colors.Items.Count;
+                colors.SelectedIndex = 0;
+                ((Button)Find(dialog, c => c.Text == "Remove")).PerformClick();
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            XmlDocument saved = new XmlDocument();
+            saved.Load(file);
+            File.Delete(file);
+            XmlNodeList values = saved.DocumentElement.ChildNodes;
+            return shown + "; saved " + values.Count + " colours, first " + int.Parse(values[0].InnerText).ToString("x8");
+        }
+
+        [Fact]
+        public void TheColorSchemeManagerListsTheSchemesAndWritesBackWhatIsLeft()
+        {
+            Assert.Equal("_FormColorSchemeManage: Warm, Cool; kept Cool, file lists 1, combo boxes told True", Support.DesktopDomain.Run(ManageColorSchemes));
+        }
+
+        private static string ManageColorSchemes()
+        {
+            Start();
+            ColorSchemeManager manager = ColorSchemeManager.Manager;
+            manager.Clear();
+            foreach (string name in new[] { "Warm", "Cool" })
+            {
+                ColorScheme scheme = new ColorScheme { Name = name, FilePath = Path.Combine(Path.GetTempPath(), name + ".SCS") };
+                scheme.KeyColors.AddRange(new[] { System.Drawing.Color.Red, System.Drawing.Color.Blue });
+                manager.Add(scheme);
+            }
+            bool told = false;
+            ColorSchemeManager.ColorSchemeManagerChanged += delegate { told = true; };
+            string shown = null;
+            RunAnswering(Command("System", "ColorSchemeManage"), dialog =>
+            {
+                DataGridView grid = (DataGridView)Find(dialog, c => c is DataGridView);
+                shown = dialog.GetType().Name + ": " + string.Join(", ", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                ToolStrip tools = (ToolStrip)Find(dialog, c => c is ToolStrip);
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == SuperMap.Desktop.UI.Properties.ControlsResources.String_RemoveColorScheme).PerformClick();
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            XmlDocument file = new XmlDocument();
+            file.Load(ColorSchemeManager.m_colorSchemeManagerFilePath);
+            return shown + "; kept " + string.Join(", ", manager.ColorSchemeList.Select(s => s.Name)) + ", file lists "
+                + file.GetElementsByTagName("DataBlock")[0].ChildNodes.Count + ", combo boxes told " + told;
         }
     }
 }
