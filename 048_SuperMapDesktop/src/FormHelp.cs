@@ -664,7 +664,8 @@ namespace SuperMap.Desktop
                 if (!this.m_alreadyLoaded)
                 {
                     this.m_contentTree.Nodes.Clear();
-                    this.m_indexList.Items.Clear();
+                    // The index list is virtual: its items are m_virualItems.
+                    this.m_virualItems.Clear();
                     this.m_controlsHelp.Clear();
 
                     // Each top-level subfolder of the help directory is one help book, and only

@@ -4,6 +4,7 @@ namespace SuperMap.Desktop
 {
     /// <summary>
     /// The help viewer's start: the help plugin starts SuperMap.Desktop.HelperForm.exe and finds its window by title.
+    /// The viewer loads its contents and index from the help books before it shows.
     /// </summary>
     internal static class _Startup
     {
@@ -11,7 +12,9 @@ namespace SuperMap.Desktop
         private static void Main()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
-            System.Windows.Forms.Application.Run(new FormHelp());
+            FormHelp form = new FormHelp();
+            form.LoadHelp();
+            System.Windows.Forms.Application.Run(form);
         }
     }
 }
