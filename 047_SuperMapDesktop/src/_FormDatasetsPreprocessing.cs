@@ -635,7 +635,7 @@ namespace SuperMap.Desktop
             {
                 // The progress form is kept in a field so the Stepped handler, which runs during
                 // DoWork, can reach it.
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 
                 if (m_progressForm.DoWork(DoWork))
                 {

@@ -1,4 +1,5 @@
 using SuperMap.Data;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Data.Topology;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
@@ -414,7 +415,7 @@ namespace SuperMap.Desktop
                         Application.ActiveApplication.Output.Output(string.Format(TopologyResource.String_RegionToBorderLineSuccess, srcDatasetVector.Name));
                         // Refreshes the workspace tree for the target datasource so the new line
                         // dataset is shown in it.
-                        CommonToolkit.InvokeRefreshWorkspaceTree(targetDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(targetDatasource);
                     }
                     else
                     {
@@ -668,7 +669,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                m_progressForm = CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
                 m_progressForm.DoWork(DoWork);
             }
             catch (Exception ex)

@@ -7,6 +7,7 @@ namespace SuperMap.Desktop
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Resources = SuperMap.Desktop.Properties.Resources;
 
     internal class _FormRegionToBorderLineSetBatch : UIForm
     {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using SuperMap.Data;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using System.Windows.Forms;
 using System.Drawing;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data.Topology;
-using SuperMap.Desktop.UI.Controls;
 using CommonToolkit = SuperMap.Desktop.UI.CommonToolkit;
 
 namespace SuperMap.Desktop
@@ -1139,7 +1139,7 @@ namespace SuperMap.Desktop
                 m_progressForm.DoWork(TopoHandle);
 				if (this.m_dataGridViewTopoRule.Rows.Count > 0)
 				{
-					CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
+					UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
 				}
 			}
 			catch (Exception ex)
@@ -1176,11 +1176,11 @@ namespace SuperMap.Desktop
 					DataGridViewRow row = new DataGridViewRow();
 					row.Cells.Add(new DataGridViewImageAndTextCell
 						{ StringValue = entity.DesDataset.Name,
-						ImageValue = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[CommonToolkit.ImageWrap.GetDatasetImageIndexByType(entity.DesDataset.Type)] });
+						ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(entity.DesDataset.Type)] });
 
 					row.Cells.Add(new DataGridViewImageAndTextCell 
 						{ StringValue = entity.DesDataset.Datasource.Alias,
-						ImageValue = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(entity.DesDataset.Datasource.EngineType)] });
+						ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(entity.DesDataset.Datasource.EngineType)] });
 
 					row.Cells.Add(new DataGridViewTextBoxCell
 						{
@@ -1287,12 +1287,12 @@ namespace SuperMap.Desktop
 						row.Cells.Add(new DataGridViewImageAndTextCell
 						{
 							StringValue = dataset.Name,
-							ImageValue = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type)],
+							ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type)],
 						});
 						row.Cells.Add(new DataGridViewImageAndTextCell
 						{ 
 							StringValue = dataset.Datasource.Alias ,
-							ImageValue = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType)],
+							ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType)],
 						})
 						;
 						row.Cells.Add(new DataGridViewTextBoxCell

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using SuperMap.Data;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Data.Topology;
 using SuperMap.Mapping;
 using SuperMap.UI;
@@ -157,7 +158,7 @@ namespace SuperMap.Desktop
                     if (sourceDataset != null && sourceDataset.IsOpen)
                     {
                         DialogResult dialogshow = MessageBox.Show(string.Format(TopologyResources.String_DatasetOpen,
-                        sourceDataset.Name), CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
+                        sourceDataset.Name), UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
                         if (dialogshow == DialogResult.Yes)
                         {
                             // The source dataset must be closed before BuildRegions reads it;
@@ -171,14 +172,14 @@ namespace SuperMap.Desktop
                     }
 
 
-                    this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                    this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                     Cursor = Cursors.WaitCursor;
                     // DoCreate runs inside the progress form; true only when BuildRegions returned
                     // a dataset. On false, or when the user declines to close the open source
                     // dataset, the dialog stays open so the user can change inputs and retry.
                     if (m_progressForm.DoWork(DoCreate))
                     {
-                        CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxTargetDatasource.SelectedDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxTargetDatasource.SelectedDatasource);
 
                         DialogResult = DialogResult.OK;
                     }

@@ -1,5 +1,6 @@
 using System;
 using SuperMap.Data;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
@@ -418,7 +419,7 @@ namespace SuperMap.Desktop
 					// close it, the run is abandoned and the dialog stays open.
 					if (dataset.IsOpen)
 					{
-						if (MessageBox.Show(string.Format(TopologyResources.String_DatasetOpen, dataset.Name), CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo) == DialogResult.Yes)
+						if (MessageBox.Show(string.Format(TopologyResources.String_DatasetOpen, dataset.Name), UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo) == DialogResult.Yes)
 						{
 							dataset.Close();
 						}
@@ -427,7 +428,7 @@ namespace SuperMap.Desktop
 							return;
 						}
 					}
-					this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+					this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 					this.Cursor = Cursors.WaitCursor;
 					// The dialog closes with OK only when DoWork returns true. On failure or
 					// cancel the dialog stays open so the user can adjust settings and retry.

@@ -7,7 +7,6 @@ using System.Drawing.Text;
 using SuperMap.Data;
 using System.Diagnostics;
 
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
 using SuperMap.Data.Topology;

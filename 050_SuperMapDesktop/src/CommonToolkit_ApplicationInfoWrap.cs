@@ -26,6 +26,14 @@ namespace SuperMap.Desktop
                 get { return m_DesktopType; }
             }
 
+            /// <summary>
+            /// The desktop modules that a plugin's licence check reads (part 047): a bit of its own, set only when the licence grants it.
+            /// </summary>
+            internal static class DesktopModule
+            {
+                internal const LicenseType DesktopDemo = (LicenseType)(1 << 16);
+            }
+
             internal static LicenseMode LicenseMode
             {
                 get { return g_LicenseMode; }

@@ -188,7 +188,10 @@ namespace SuperMap.Desktop
         Closed = BothClosed,
         ALL = BothClosed,
         // The names part 045 reads: a range open at both ends, and one above its minimum.
-        Greater = LeftOpenedRightClosed
+        Greater = LeftOpenedRightClosed,
+        // The names part 047 reads: a range closed at its start, and one closed at both ends.
+        Start = LeftClosedRightOpened,
+        Range = BothClosed
     }
 
     /// <summary>

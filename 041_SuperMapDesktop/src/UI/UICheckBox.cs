@@ -16,7 +16,11 @@ namespace SuperMap.Desktop.UI
             Manual,
             MouseOver,
             Prompt,
-            Text
+            Text,
+            // The kinds of tip part 047 shows beside a box.
+            WarningTip,
+            Question,
+            Help
         }
 
         public InformationType InformationMode { get; set; }

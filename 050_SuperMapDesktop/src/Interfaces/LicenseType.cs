@@ -21,6 +21,12 @@ namespace SuperMap.Desktop
         Desktop_RealspaceSpatialAnalyst = 1 << 9,
         Desktop_RealspaceEffect = 1 << 10,
         Desktop_RealspaceNetworkAnalyst = 1 << 11,
-        Desktop_CloudAnalyst = 1 << 12
+        Desktop_CloudAnalyst = 1 << 12,
+        // The edition names part 047's checks read, on the licence's edition bits; editions and configurations
+        // with bits of their own, which the licence's desktop type sets only when it grants them.
+        Professional = Desktop_iDesktopProfessional,
+        Ultimate = Desktop_iDesktopAdvance,
+        Enterprise = 1 << 14,
+        CustomConfig = 1 << 15
     }
 }

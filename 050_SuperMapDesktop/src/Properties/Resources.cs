@@ -1127,5 +1127,36 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_GroupBox_Setting", resourceCulture); }
         }
+    
+
+        internal static string String_Label_Tolerance
+        {
+            get { return ResourceManager.GetString("String_Label_Tolerance", resourceCulture); }
+        }
+
+        internal static string String_Button_Advance
+        {
+            get { return ResourceManager.GetString("String_Button_Advance", resourceCulture); }
+        }
+
+        internal static string String_Message_SubProgress
+        {
+            get { return ResourceManager.GetString("String_Message_SubProgress", resourceCulture); }
+        }
+
+        internal static string String_Message_TotalProgress
+        {
+            get { return ResourceManager.GetString("String_Message_TotalProgress", resourceCulture); }
+        }
+
+        internal static string String_Form_SetBatch
+        {
+            get { return ResourceManager.GetString("String_Form_SetBatch", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_SetBatch
+        {
+            get { return ResourceManager.GetString("String_ToolBar_SetBatch", resourceCulture); }
+        }
     }
 }
