@@ -2,7 +2,6 @@ using System;
 using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.UI;
-using SuperMap.UI.Controls;
 
 namespace SuperMap.Desktop
 {

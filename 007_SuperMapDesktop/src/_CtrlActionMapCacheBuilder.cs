@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Data.TileStorage;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
@@ -46,7 +45,7 @@ namespace SuperMap.Desktop
                 WorkspaceControl workspaceControl = UI.CommonToolkit.GetWorkspaceManager();
                 // Enables only when the first selected tree node is a 3D map cache; other selected
                 // nodes are ignored.
-                if (workspaceControl.WorkspaceTree.SelectedNodes.Length > 0 && (workspaceControl.WorkspaceTree.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeType.Map3DCache)
+                if (workspaceControl.WorkspaceTree.SelectedNodes.Length > 0 && (workspaceControl.WorkspaceTree.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Map3DCache)
                 {
                     enable = true;
                 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SuperMap.Data.Processing;
-using SuperMap.Desktop.Interface;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;

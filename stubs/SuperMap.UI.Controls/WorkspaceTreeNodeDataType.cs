@@ -56,6 +56,7 @@ namespace SuperMap.UI
         SourceFiles = 1L << 44,
         ImageName = 1L << 42,
         GridName = 1L << 43,
+        Map3DCache = 1L << 46,
         // Other names the callers give the same kinds.
         DatasetGird = DatasetGrid,
         LayoutName = Layout,
