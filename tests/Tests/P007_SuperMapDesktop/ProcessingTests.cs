@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
+using SuperMap.UI;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+using MainWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow;
+using MapWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow;
+using SceneWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.SceneWindow;
+
+namespace Tests.P007_SuperMapDesktop
+{
+    /// <summary>The processing plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
+    [Collection("Windows Forms")]
+    public class ProcessingTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.Processing.config");
+        }
+
+        // The command of the .config's ribbon tab <tab>, group <group>, id <id>, built as the ribbon builds it.
+        private static ICtrlAction Command(int tab, string group, string id)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            XMLCommand command = (XMLCommand)ribbon.Tabs[tab].Items[group].Items[id];
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        private static void Start(IForm activeForm, IDockBarManager dockBars)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(activeForm) { DockBarManager = dockBars };
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginProcessing, default config is the file, not loaded, 2 of 2 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start(null, null);
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginProcessing");
+            Assembly assembly = typeof(SuperMap.Desktop.Properties.ProcessingResources).Assembly;
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.ClassName + ", default config is "
+                + (SuperMap.Desktop.Properties.ProcessingResources.SuperMap_Desktop_Processing == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void MapWindowCacheCommandIsEnabledOnAMapWindowOnly()
+        {
+            Assert.Equal("map True, scene False, none False", Support.DesktopDomain.Run(WindowCommand));
+        }
+
+        private static string WindowCommand()
+        {
+            string result = "";
+            foreach (IForm window in new IForm[] { new MapWindow { Actived = true }, new SceneWindow { Actived = true }, null })
+            {
+                Start(window, null);
+                result += (result.Length == 0 ? "" : ", ") + (window == null ? "none" : window is IFormMap ? "map" : "scene") + " "
+                    + Command(1, "ProcessingMapCache", "ProcessingWindowMapCacheBuilder").Enable();
+            }
+            return result;
+        }
+
+        [Fact]
+        public void MapCacheCommandNeedsAMapCacheNodeSelectedAndNoCacheWindowOpen()
+        {
+            Assert.Equal("map cache node True, map node False, window open False", Support.DesktopDomain.Run(TreeCommand));
+        }
+
+        private static string TreeCommand()
+        {
+            DockBars dockBars = new DockBars();
+            Start(null, dockBars);
+            ICtrlAction command = Command(0, "ProcessingCache", "ProcessingMapCacheBuilder");
+            WorkspaceTree tree = dockBars.Manager.WorkspaceTree;
+            tree.SelectedNodes = new TreeNode[] { new WorkspaceTreeNodeBase("Cache", null, WorkspaceTreeNodeDataType.Map3DCache) };
+            string result = "map cache node " + command.Enable();
+            tree.SelectedNodes = new TreeNode[] { new WorkspaceTreeNodeBase("World", null, WorkspaceTreeNodeDataType.Map) };
+            result += ", map node " + command.Enable();
+            tree.SelectedNodes = new TreeNode[] { new WorkspaceTreeNodeBase("Cache", null, WorkspaceTreeNodeDataType.Map3DCache) };
+            _CtrlActionCacheBuilderMap.m_formCacheBuilderMap = new Form();
+            return result + ", window open " + command.Enable();
+        }
+
+        /// <summary>The main window's dock bars: the workspace manager alone.</summary>
+        private sealed class DockBars : IDockBarManager, IDockBar
+        {
+            private WorkspaceControlManager m_manager;
+            public WorkspaceControlManager Manager { get { return m_manager ?? (m_manager = new WorkspaceControlManager()); } }
+            public int Count { get { return 1; } }
+            public IDockBar this[int index] { get { return this; } }
+            public IDockBar this[Type controlType] { get { return controlType == typeof(WorkspaceControlManager) ? this : null; } }
+            public event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent { add { } remove { } }
+            public string Text { get; set; }
+            public bool Visible { get; set; }
+            public System.Drawing.Point FloatingLocation { get; set; }
+            public string ControlName { get { return typeof(WorkspaceControlManager).FullName; } }
+            public string AssemblyName { get; set; }
+            public string HelpURL { get; set; }
+            public PluginInfo PluginInfo { get { return null; } }
+            public Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
+            public DockStyle DockStyle { get; set; }
+            public bool AutoHide { get; set; }
+            public Control Control { get { return Manager; } set { } }
+            public void Build() { }
+            public void Active() { }
+        }
+    }
+}
