@@ -6,7 +6,6 @@ using SuperMap.Data;
 using System.Xml;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using SuperMap.Desktop.Core;
 using SuperMap.Mapping;
 using SuperMap.UI;
 

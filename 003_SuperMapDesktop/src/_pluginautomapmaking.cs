@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using SuperMap.Desktop.Plugins;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
@@ -20,8 +19,8 @@ namespace SuperMap.Desktop
             : base(pluginInfo)
         {
             //设计版和开发版可以使用制图功能
-            bool isRunTime = (CommonToolkit.ApplicationInfoWrap.DesktopType & DeskopType.Runtime) == DeskopType.Runtime;
-            bool isDeveloper = (CommonToolkit.ApplicationInfoWrap.DesktopType & DeskopType.Developer) == DeskopType.Developer;
+            bool isRunTime = (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.DesktopTypeWrap.Runtime) == CommonToolkit.DesktopTypeWrap.Runtime;
+            bool isDeveloper = (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.DesktopTypeWrap.Developer) == CommonToolkit.DesktopTypeWrap.Developer;
             if ((!isDeveloper) && (!isRunTime))
             {
                 // Other desktop editions fail at plugin load with a LicenseException.

@@ -2476,6 +2476,7 @@ namespace SuperMap.Desktop
         surfaceMeasure_volume,
         surfacePathLineCreateResult,
         功能统计量绘线距离,
-        CreateDatasetImageCollection
+        CreateDatasetImageCollection,
+        MapMake_LabelFieldManager
     }
 }

@@ -2865,6 +2865,11 @@ namespace SuperMap.Desktop.Properties
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeDotdensity", resourceCulture); }
         }
 
+        internal static System.Drawing.Bitmap Image_Layer_ThemeLabelUniform
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeLabelUniform", resourceCulture); }
+        }
+
         internal static System.Drawing.Bitmap Image_Layer_ThemeGraduated
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layer_ThemeGraduated", resourceCulture); }
