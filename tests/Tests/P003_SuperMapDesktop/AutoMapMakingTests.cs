@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+using MainWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow;
+using MapWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow;
+using SceneWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.SceneWindow;
+
+namespace Tests.P003_SuperMapDesktop
+{
+    /// <summary>The map-making plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
+    [Collection("Windows Forms")]
+    public class AutoMapMakingTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.AutoMapMaking.config");
+        }
+
+        private static ICtrlAction LabelFieldManager(IForm activeForm)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(activeForm);
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items["AutoMapMakingLabel"].Items["AutoMapMakingLabelFieldManager"];
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginAutoMapMaking, default config is the file, not loaded, 1 of 1 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            LabelFieldManager(null);
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginAutoMapMaking");
+            Assembly assembly = typeof(SuperMap.Desktop.Properties.AutoMapMakingResources).Assembly;
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.ClassName + ", default config is "
+                + (SuperMap.Desktop.Properties.AutoMapMakingResources.SuperMap_Desktop_AutoMapMaking == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void LabelFieldManagerIsEnabledOnAMapWindowOnly()
+        {
+            Assert.Equal("map True, scene False, none False", Support.DesktopDomain.Run(() =>
+                "map " + LabelFieldManager(new MapWindow { Actived = true }).Enable()
+                + ", scene " + LabelFieldManager(new SceneWindow { Actived = true }).Enable()
+                + ", none " + LabelFieldManager(null).Enable()));
+        }
+
+        [Fact]
+        public void LabelFieldManagerOpensOnTheWindowsMapAndHasNothingToApplyWithoutLabelLayers()
+        {
+            Assert.Equal("opened on the window's map, 0 label layers, apply False, ok False", Support.DesktopDomain.Run(OpenLabelFieldManager));
+        }
+
+        private static string OpenLabelFieldManager()
+        {
+            MapWindow window = new MapWindow { Actived = true, MapControl = new DesktopMapControl() };
+            LabelFieldManager(window).Run();
+            _FormLabelFieldManager form = System.Windows.Forms.Application.OpenForms.OfType<_FormLabelFieldManager>().Single();
+            try
+            {
+                DataGridView layers = (DataGridView)Field(form, "m_dataGridViewLayers");
+                return (form.CurrentMap == window.MapControl.Map ? "opened on the window's map" : "opened on another map")
+                    + ", " + layers.RowCount + " label layers, apply " + ((Control)Field(form, "m_buttonApply")).Enabled
+                    + ", ok " + ((Control)Field(form, "m_buttonOK")).Enabled;
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+    }
+}
