@@ -33,6 +33,12 @@ namespace SuperMap.Desktop
         /// <summary>
         /// Cancel always starts false. Only a listener sets it.
         /// </summary>
+        // The preload reports its percentage alone (as the other version of this class took it).
+        internal MapPreloadProgressChangedEventArgs(int progress)
+            : this(progress, string.Empty)
+        {
+        }
+
         internal MapPreloadProgressChangedEventArgs(int progress, string message)
         {
             this.progress = progress;

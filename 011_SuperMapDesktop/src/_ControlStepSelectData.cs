@@ -145,7 +145,7 @@ namespace SuperMap.Desktop
                 #region 从工作空间目录树中获取待发布的地图和场景
                 if (result)
 				{
-					WorkspaceControlManager workspaceManager = CommonToolkit.GetWorkspaceManager();
+					WorkspaceControlManager workspaceManager = UI.CommonToolkit.GetWorkspaceManager();
 					SuperMap.UI.WorkspaceTree workspaceTree = workspaceManager.WorkspaceTree;
 					System.Collections.Generic.List<string> listMap = new System.Collections.Generic.List<string>();
 					System.Collections.Generic.List<string> listScene = new System.Collections.Generic.List<string>();

@@ -93,9 +93,9 @@ namespace SuperMap.Desktop
 
             if (saved)
             {
-                if (SuperMap.Desktop.UI.CommonToolkit.DatasourceWrap.IsContianMemoryDatasource(Application.ActiveApplication.Workspace))
+                if (CommonToolkit.DatasourceWrap.IsContianMemoryDatasource(Application.ActiveApplication.Workspace))
                 {
-                    string[] memoryDatasources = SuperMap.Desktop.UI.CommonToolkit.DatasourceWrap.GetMemoryDatasources(Application.ActiveApplication.Workspace);
+                    string[] memoryDatasources = CommonToolkit.DatasourceWrap.GetMemoryDatasources(Application.ActiveApplication.Workspace);
                     string temp = string.Empty;
 
                     // Joins all names but the last with "、" and appends the last, e.g. {"a","b"}
@@ -118,13 +118,13 @@ namespace SuperMap.Desktop
                     else
                     {
                         // Memory datasources are closed when the user answers Yes.
-                        SuperMap.Desktop.UI.CommonToolkit.DatasourceWrap.CloseMemoryDatasource();
+                        CommonToolkit.DatasourceWrap.CloseMemoryDatasource();
                     }
                 }
 
                 if (saveMemory)
                 {
-                    if (SuperMap.Desktop.UI.CommonToolkit.WorkspaceWrap.IsWorkspaceModified())
+                    if (CommonToolkit.WorkspaceWrap.IsWorkspaceModified())
                     {
                         DialogResult result = MessageBox.Show(SuperMap.Desktop.Properties.CoreResources.String_SaveWorkspacePrompt, SuperMap.Desktop.Properties.CoreResources.String_SaveWorkspace, MessageBoxButtons.YesNo);
 

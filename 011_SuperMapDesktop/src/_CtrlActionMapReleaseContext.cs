@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                WorkspaceControlManager workspaceControlManager = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControlManager workspaceControlManager = UI.CommonToolkit.GetWorkspaceManager();
 
                 SuperMap.UI.WorkspaceTree workspaceTree = workspaceControlManager.WorkspaceTree;
 

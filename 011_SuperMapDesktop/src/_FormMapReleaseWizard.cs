@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
             uiLabel1.Text = NetServicesResources.String_iMapRelease_StepWelcome;
             uiLabel1.Font = new Font(NetServicesResources.String_iMapRelease_StepWelcomeFontName, 12, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
             m_panelHeader.BackgroundImage = NetServicesResources.Image_iDesktopReleaseHeader;
-            m_buttonCancel.Text = Resources.String_Button_Cancel;
+            m_buttonCancel.Text = Properties.Resources.String_Button_Cancel;
             m_buttonNext.Text = NetServicesResources.String_iMapRelease_NextStep;
             m_buttonPre.Text = NetServicesResources.String_iMapRelease_PreStep;
         }
@@ -123,7 +123,7 @@ namespace SuperMap.Desktop
                     // the returned result is not checked.
                     m_currentStep.Save();
 
-                    m_formProgress = CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
+                    m_formProgress = UI.CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
                     // DoWork runs under the progress form; the wizard closes only when publishing
                     // finished without cancel or exception.
                     bool isSuccessful = m_formProgress.DoWork(DoWork);
@@ -249,7 +249,7 @@ namespace SuperMap.Desktop
             {
                 if(!m_currentStep.Save())
                 {
-                    MessageBox.Show(NetServicesResources.String_iMapRelease_UnKownError, CommonToolkit.GetMessageBoxTitle());
+                    MessageBox.Show(NetServicesResources.String_iMapRelease_UnKownError, UI.CommonToolkit.GetMessageBoxTitle());
                     return;
                 }
             }

@@ -338,11 +338,11 @@ namespace SuperMap.Desktop
                     {
                         // A valid package starts with one top-level directory entry such as
                         // "name/". The .mcf config is looked for only inside it.
-                        string sDir = zip.Entries[0].FileName;
+                        string sDir = zip[0].FileName;
                         int pos = sDir.IndexOf('/');
                         if (pos != -1)
                         {
-                            if (pos == sDir.LastIndexOf('/') && zip.Entries[0].IsDirectory)
+                            if (pos == sDir.LastIndexOf('/') && zip[0].IsDirectory)
                             {
                                 var de = zip.SelectEntries("*.mcf", sDir.Remove(pos));
                                 if (de.Count > 0)

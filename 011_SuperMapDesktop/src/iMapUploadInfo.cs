@@ -234,18 +234,18 @@ namespace SuperMap.Desktop
                         // The first entry has to be the single top folder, e.g. "name/", where the
                         // only slash is the last character. A zip that doesn't fit this still
                         // returns true but loads no images.
-                        string directoryName = zip.Entries[0].FileName;
+                        string directoryName = zip[0].FileName;
 
                         //允许获取图片的条件：文件结构符合 uploadname/[Manifest.xml][logo.xxx][/preview/img1....]，logo.xxx及/preview/imgs非必须
 
                         int index = directoryName.IndexOf('/');
-                        if ((index != -1) && (index == directoryName.LastIndexOf('/')) && zip.Entries[0].IsDirectory)
+                        if ((index != -1) && (index == directoryName.LastIndexOf('/')) && zip[0].IsDirectory)
                         {
                             // 读取logo
                             string logo = string.Empty;
                             for (int i = 0; i < zip.EntryFileNames.Count; i++)
                             {
-                                string fileName = zip.EntryFileNames[i];
+                                string fileName = zip[i].FileName;
                                 // This is a case-insensitive substring match, so the first entry
                                 // whose path contains "logo." anywhere is taken as the logo.
                                 if (fileName.ToLower().Contains("logo."))

@@ -13,6 +13,7 @@ namespace SuperMap.Desktop
     /// <param name="sender"></param>
     /// <param name="e"></param>
     internal delegate void FunctionCompletedEventHandler(object sender, FunctionCompletedEventArgs e);
+    internal delegate void FunctionProgressEventHandler(object sender, FunctionProgressEventArgs e);
 
     /// <summary>
     /// 三维的工作空间激活的图层发生变化时执行的事件

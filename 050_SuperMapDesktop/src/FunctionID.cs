@@ -2477,6 +2477,7 @@ namespace SuperMap.Desktop
         surfacePathLineCreateResult,
         功能统计量绘线距离,
         CreateDatasetImageCollection,
-        MapMake_LabelFieldManager
+        MapMake_LabelFieldManager,
+        MapReleasePivot
     }
 }

@@ -12,6 +12,7 @@ namespace SuperMap.Data.Processing
         MixedFiles,
         MONGODB,
         SCISDB,
+        Map,
         KReg
     }
 }

@@ -9,6 +9,17 @@ namespace SuperMap.Data
 
         public string Server { get; set; }
 
+        public DatasourceConnectionInfo()
+        {
+        }
+
+        public DatasourceConnectionInfo(string server, string alias, string password)
+        {
+            this.Server = server;
+            this.Alias = alias;
+            this.Password = password;
+        }
+
         // An owned copy that a setting keeps of the connection info that it is given.
         internal static DatasourceConnectionInfo CreateObjectsManagedInstance(bool isDisposable)
         {

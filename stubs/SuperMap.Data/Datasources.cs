@@ -12,6 +12,7 @@ namespace SuperMap.Data
         public int Count { get { return m_datasources.Count; } }
         public Datasource this[int index] { get { return m_datasources[index]; } }
         public Datasource this[string alias] { get { return m_datasources.Find(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)); } }
+        public void CloseAll() { m_datasources.Clear(); }
         public bool Close(string alias) { return m_datasources.RemoveAll(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)) > 0; }
         public IEnumerator GetEnumerator() { return m_datasources.GetEnumerator(); }
         public event DatasourceAliasModifiedEventHandler AliasModified;

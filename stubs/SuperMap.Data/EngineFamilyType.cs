@@ -8,5 +8,6 @@ namespace SuperMap.Data
         File,
         Database,
         Web,
+        WEB = Web,
     }
 }

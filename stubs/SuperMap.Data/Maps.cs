@@ -15,6 +15,7 @@ namespace SuperMap.Data
         public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
         public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_names.RemoveAt(i); m_xmls.RemoveAt(i); if (Removed != null) { Removed(this, new MapRemovedEventArgs(name)); } return true; }
         public int IndexOf(string name) { return m_names.IndexOf(name); }
+        public void Clear() { m_names.Clear(); m_xmls.Clear(); }
         public event MapAddedEventHandler Added;
         public event MapRemovedEventHandler Removed;
         public string GetMapXML(string name) { return GetXML(name); }

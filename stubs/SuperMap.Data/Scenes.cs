@@ -15,5 +15,7 @@ namespace SuperMap.Data
         public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
         public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_names.RemoveAt(i); m_xmls.RemoveAt(i); return true; }
         public int IndexOf(string name) { return m_names.IndexOf(name); }
+        public string GetSceneXML(string name) { return GetXML(name); }
+        public void Clear() { m_names.Clear(); m_xmls.Clear(); }
     }
 }

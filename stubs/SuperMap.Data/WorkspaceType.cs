@@ -6,6 +6,7 @@ namespace SuperMap.Data
     public enum WorkspaceType
     {
         Default,
+        DEFAULT = Default,
         Oracle,
         SQL,
         SMW,

@@ -19,6 +19,37 @@ namespace SuperMap.Realspace
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return default; }
         public GlobalImage GlobalImage { get; set; }
         public string Name { get; set; }
+        private readonly Workspace m_workspace;
+
+        public Scene()
+        {
+        }
+
+        public Scene(Workspace workspace)
+        {
+            m_workspace = workspace;
+        }
+
+        // Opens a scene of the workspace by name; its XML is what the workspace holds for it.
+        public bool Open(string name)
+        {
+            if (m_workspace == null || m_workspace.Scenes == null || m_workspace.Scenes.IndexOf(name) < 0)
+            {
+                return false;
+            }
+            Name = name;
+            return true;
+        }
+
+        public string ToXML()
+        {
+            return m_workspace == null || m_workspace.Scenes == null || Name == null ? string.Empty : m_workspace.Scenes.GetXML(Name);
+        }
+
+        public void Close()
+        {
+            Name = null;
+        }
         private readonly Layer3Ds m_layers = new Layer3Ds();
         private readonly global::System.Windows.Forms.Timer m_timer = new global::System.Windows.Forms.Timer();
         public Layer3Ds Layers { get { return m_layers; } }

@@ -6,6 +6,7 @@ namespace SuperMap.Realspace
 {
     public class TerrainLayer
     {
+        public string Name { get; set; }
         public string DataName { get; set; }
         public SuperMap.Data.Dataset Dataset { get; set; }
     }

@@ -61,6 +61,8 @@ namespace SuperMap.Desktop.UI
         Save,
         FolderBrowser,
         FolderDialog = FolderBrowser,
+        OpenFile = Open,
+        FileOpenDialog = Open,
     }
 
     internal enum GroupBoxTitleType

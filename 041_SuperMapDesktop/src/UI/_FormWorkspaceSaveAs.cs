@@ -303,6 +303,7 @@ namespace SuperMap.Desktop.UI
 		    WorkspaceSaveAs = Type_File,
 		    Oracle = Type_Oracle,
 		    SqlWorkspace = Type_SQL,
+		    Default = Type_File,
 		}
 	}
 }

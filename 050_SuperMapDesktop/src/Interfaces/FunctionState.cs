@@ -6,6 +6,8 @@ namespace SuperMap.Desktop
     internal enum FunctionState
     {
         Running,
+        // The name the map release (part 011) gives the running state.
+        Runing = Running,
         Paused
     }
 }
