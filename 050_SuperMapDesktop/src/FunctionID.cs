@@ -2514,6 +2514,8 @@ namespace SuperMap.Desktop
         TopoRuleRegionNoSelfIntersection,
         TopoRuleVertexDistanceGreaterThanTolerance,
         TopoRuleVertexMatchWithEachOther,
-        topoLine
+        topoLine,
+        MapMake_LabelFieldManager,
+        MapReleasePivot
     }
 }
