@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
 
         protected override GeometryDrawing GetGeometryDrawing()
         {
-            return new GeometryDrawingParticleExplode(FunctionID.ParticleExplode);
+            return new GeometryDrawingParticleExplode(FunctionID.SceneDrawingParticleExplode);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void StasticRunCount()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ParticleExplode);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleExplode);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
 
         protected override GeometryDrawing GetGeometryDrawing()
         {
-            return new GeometryDrawingParticleFire(FunctionID.ParticleFire);
+            return new GeometryDrawingParticleFire(FunctionID.SceneDrawingParticleFire);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void StasticRunCount()
 		{
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ParticleFire);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleFire);
 		}
 
 		#endregion

@@ -22,12 +22,12 @@ namespace SuperMap.Desktop
 		protected override GeometryDrawing GetGeometryDrawing()
 		{
 			// Fire and smoke are placed at a point and counted under their own function ID.
-			return new GeometryDrawingParticleFireSmoke(FunctionID.ParticleFireSmoke);
+			return new GeometryDrawingParticleFireSmoke(FunctionID.SceneDrawingParticleFireSmoke);
 		}
 
 		protected override void StasticRunCount()
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ParticleFireSmoke);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleFireSmoke);
 		}
 	}
 }

@@ -29,12 +29,12 @@ namespace SuperMap.Desktop
         {
             // The same function ID is passed to the drawing and used for the run count, so both
             // refer to one function entry.
-            return new GeometryDrawingParticleFirework(FunctionID.特效对象_烟火);
+            return new GeometryDrawingParticleFirework(FunctionID.SceneDrawingParticleFirework);
         }
 
         protected override void StasticRunCount()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.特效对象_烟火);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleFirework);
         }
     }
 }

@@ -22,12 +22,12 @@ namespace SuperMap.Desktop
 		protected override GeometryDrawing GetGeometryDrawing()
 		{
 			// Counted under the fountain function ID both at run time and on success or failure.
-			return new GeometryDrawingParticleFountain(FunctionID.ParticleFountain);
+			return new GeometryDrawingParticleFountain(FunctionID.SceneDrawingParticleFountain);
 		}
 
 		protected override void StasticRunCount()
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ParticleFountain);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleFountain);
 		}
 	}
 }

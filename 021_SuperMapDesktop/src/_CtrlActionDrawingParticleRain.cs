@@ -22,12 +22,12 @@ namespace SuperMap.Desktop
 		protected override GeometryDrawing GetGeometryDrawing()
 		{
 			// Rain is counted under its own function ID at run time and on completion.
-			return new GeometryDrawingParticleRain(FunctionID.ParticleRain);
+			return new GeometryDrawingParticleRain(FunctionID.SceneDrawingParticleRain);
 		}
 
 		protected override void StasticRunCount()
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ParticleRain);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleRain);
 		}
 	}
 }

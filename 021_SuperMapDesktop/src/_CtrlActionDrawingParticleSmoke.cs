@@ -24,12 +24,12 @@ namespace SuperMap.Desktop
 
         protected override GeometryDrawing GetGeometryDrawing()
         {
-            return new GeometryDrawingParticleSmoke(FunctionID.特效对象_烟雾);
+            return new GeometryDrawingParticleSmoke(FunctionID.SceneDrawingParticleSmoke);
         }
 
         protected override void StasticRunCount()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.特效对象_烟雾);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleSmoke);
         }
     }
 }

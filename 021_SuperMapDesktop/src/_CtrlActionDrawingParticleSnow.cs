@@ -1,7 +1,6 @@
 using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.UI.Controls;
-using SuperMap.Desktop.Mapping;
 
 namespace SuperMap.Desktop
 {
@@ -18,7 +17,7 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public _CtrlActionDrawingParticleSnow()
 		{ }
-		public _CtrlActionDrawingParticleSnow(SuperMap.UI.IBaseItem caller, SuperMap.UI.IForm formClass)
+		public _CtrlActionDrawingParticleSnow(IBaseItem caller, IForm formClass)
 			: base(caller, formClass)
 		{ }
 
@@ -38,7 +37,7 @@ namespace SuperMap.Desktop
 
         protected override GeometryDrawing GetGeometryDrawing()
         {
-            return new GeometryDrawingParticleSnow(FunctionID.ParticleSnow);
+            return new GeometryDrawingParticleSnow(FunctionID.SceneDrawingParticleSnow);
         }
 
         /// <summary>
@@ -47,7 +46,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void StasticRunCount()
 		{
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ParticleSnow);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleSnow);
 		}
 
 		#endregion

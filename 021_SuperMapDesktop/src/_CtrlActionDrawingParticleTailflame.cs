@@ -24,12 +24,12 @@ namespace SuperMap.Desktop
 
         protected override GeometryDrawing GetGeometryDrawing()
         {
-            return new GeometryDrawingParticleTailflame(FunctionID.特效对象_尾焰);
+            return new GeometryDrawingParticleTailflame(FunctionID.SceneDrawingParticleTailflame);
         }
 
         protected override void StasticRunCount()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.特效对象_尾焰);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneDrawingParticleTailflame);
         }
     }
 }

@@ -260,6 +260,10 @@ namespace SuperMap.Desktop
         QuickSelect,
         // The mode part 009's drawing options set when parameter input is on.
         Enable,
+        // The inputs part 021's options switch between: points on the window, or typed parameters.
+        General,
+        OnMap,
+        Dialog,
     }
 
     /// <summary>

@@ -318,6 +318,8 @@ namespace SuperMap.Desktop
         DrawingNotTrackRectangle,
         DynamicLine,
         FirstPoint,
+        // The tracking mode part 021's particle drawing tools set and test for.
+        DrawingTools,
     }
 
     /// <summary>

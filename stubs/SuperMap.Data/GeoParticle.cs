@@ -5,5 +5,21 @@ namespace SuperMap.Data
 {
     public class GeoParticle : Geometry3D
     {
+        // The particle system stands over the middle of the region's first outline.
+        public GeoParticle(ParticleType type, GeoRegion region)
+        {
+            Point2Ds points = region.PartCount > 0 ? region[0] : new Point2Ds();
+            double x = 0, y = 0;
+            for (int i = 0; i < points.Count; i++) { x += points[i].X; y += points[i].Y; }
+            Position = points.Count == 0 ? new Point3D() : new Point3D(x / points.Count, y / points.Count, 0);
+        }
+
+        public GeoParticle(ParticleType type, GeoRegion3D region)
+        {
+            Point3Ds points = region.PartCount > 0 ? region[0] : new Point3Ds();
+            double x = 0, y = 0, z = 0;
+            for (int i = 0; i < points.Count; i++) { x += points[i].X; y += points[i].Y; z += points[i].Z; }
+            Position = points.Count == 0 ? new Point3D() : new Point3D(x / points.Count, y / points.Count, z / points.Count);
+        }
     }
 }

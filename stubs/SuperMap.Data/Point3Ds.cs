@@ -76,5 +76,12 @@ namespace SuperMap.Data
             m_points.Insert(index, point);
             return true;
         }
+
+        public Point2Ds ToPoint2Ds()
+        {
+            Point2Ds points = new Point2Ds();
+            foreach (Point3D point in m_points) points.Add(new Point2D(point.X, point.Y));
+            return points;
+        }
     }
 }
