@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using SuperMap.Desktop;
+using Application = SuperMap.Desktop.Application;
 using SuperMap.Desktop.UI;
 
 namespace ImportTxt
