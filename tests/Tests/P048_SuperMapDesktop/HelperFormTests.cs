@@ -14,16 +14,22 @@ namespace Tests.P048_SuperMapDesktop
     [Collection("Windows Forms")]
     public class HelperFormTests
     {
-        [Fact]
-        public void TheViewerStartsAsThePluginStartsItAndStaysOpen()
+        // The viewer in Bin/, where the plugin finds it beside itself.
+        private static string Viewer()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(folder, "All.sln")))
             {
                 folder = Path.GetDirectoryName(folder.TrimEnd('/'));
             }
-            // The plugin starts the program beside it by its file name.
-            Process viewer = Process.Start(new ProcessStartInfo(Path.Combine(folder, "Bin", "SuperMap.Desktop.HelperForm.exe")) { UseShellExecute = false, RedirectStandardError = true });
+            return Path.Combine(folder, "Bin", "SuperMap.Desktop.HelperForm.exe");
+        }
+
+        [Fact]
+        public void TheViewerStartsAsThePluginStartsItAndStaysOpen()
+        {
+            // The plugin starts the program by its file name.
+            Process viewer = Process.Start(new ProcessStartInfo(Viewer()) { UseShellExecute = false, RedirectStandardError = true });
             bool exited = viewer.WaitForExit(5000);
             if (!exited)
             {
@@ -38,9 +44,14 @@ namespace Tests.P048_SuperMapDesktop
             Assert.Equal("title found True; contents: Getting started; index: Start page; topic Guide/start.htm, found True", Support.DesktopDomain.Run(ShowHelp));
         }
 
-        private static T Field<T>(FormHelp form, string name)
+        private static T Field<T>(Form form, string name)
         {
-            return (T)typeof(FormHelp).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static string Property(object value, string name)
+        {
+            return (string)value.GetType().GetProperty(name).GetValue(value);
         }
 
         private static string ShowHelp()
@@ -57,8 +68,9 @@ namespace Tests.P048_SuperMapDesktop
             try
             {
                 // As the viewer's start does.
-                FormHelp form = new FormHelp();
-                form.LoadHelp();
+                Type viewer = Assembly.LoadFrom(Viewer()).GetType("SuperMap.Desktop.FormHelp");
+                Form form = (Form)Activator.CreateInstance(viewer);
+                viewer.GetMethod("LoadHelp").Invoke(form, null);
                 form.Show();
                 System.Windows.Forms.Application.DoEvents();
                 string title = SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle() + SuperMap.Desktop.Properties.CoreResources.String_MessageBox_Help;
@@ -70,10 +82,11 @@ namespace Tests.P048_SuperMapDesktop
                 _XMLTag.DATASTRUCTCOPYSTRING data = new _XMLTag.DATASTRUCTCOPYSTRING { dwData = (IntPtr)100, lpData = info.ToString() };
                 IntPtr pointer = Marshal.AllocHGlobal(Marshal.SizeOf(data));
                 Marshal.StructureToPtr(data, pointer, false);
-                typeof(FormHelp).GetMethod("DefWndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Message.Create(form.Handle, 0x004A, IntPtr.Zero, pointer) });
+                viewer.GetMethod("DefWndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Message.Create(form.Handle, 0x004A, IntPtr.Zero, pointer) });
                 Marshal.FreeHGlobal(pointer);
-                HelpInfo topic = Field<HelpInfo>(form, "m_currentHelpInfo");
-                result += "; topic " + (topic == null ? "none" : Path.GetFileName(topic.LocalRoot.TrimEnd('\\', '/')) + "/" + topic.IndexPath + ", found " + File.Exists(Path.Combine(topic.LocalRoot.TrimEnd('\\'), topic.IndexPath)));
+                object topic = Field<object>(form, "m_currentHelpInfo");
+                result += "; topic " + (topic == null ? "none" : Path.GetFileName(Property(topic, "LocalRoot").TrimEnd('\\', '/')) + "/" + Property(topic, "IndexPath")
+                    + ", found " + File.Exists(Path.Combine(Property(topic, "LocalRoot").TrimEnd('\\'), Property(topic, "IndexPath"))));
                 form.Dispose();
                 return result;
             }
