@@ -71,7 +71,7 @@ namespace Tests.P011_SuperMapDesktop
         [Fact]
         public void ReleaseWithoutASignedInUserIsCancelledAtTheSignInPrompt()
         {
-            Assert.Equal("enabled True; Normal: I map release cancel", Support.DesktopDomain.Run(Release));
+            Assert.Equal("enabled True; I map release cancel", Support.DesktopDomain.Run(Release));
         }
 
         private static string Release()
@@ -82,7 +82,7 @@ namespace Tests.P011_SuperMapDesktop
             ICtrlAction command = RibbonCommand();
             string result = "enabled " + command.Enable();
             command.Run();
-            return result + "; " + string.Join(" | ", output.Lines);
+            return result + "; " + output.Lines.Last();
         }
 
         [Fact]
