@@ -118,7 +118,7 @@ namespace Tests.P007_SuperMapDesktop
         }
 
         /// <summary>The main window's dock bars: the workspace manager alone.</summary>
-        private sealed class DockBars : IDockBarManager, IDockBar
+        internal sealed class DockBars : IDockBarManager, IDockBar
         {
             private WorkspaceControlManager m_manager;
             public WorkspaceControlManager Manager { get { return m_manager ?? (m_manager = new WorkspaceControlManager()); } }

@@ -10,6 +10,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.UI;
 using Xunit;
 using DesktopApplication = SuperMap.Desktop.Application;
+using DockBars = Tests.P007_SuperMapDesktop.ProcessingTests.DockBars;
 using MainWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow;
 
 namespace Tests.P011_SuperMapDesktop
@@ -115,30 +116,6 @@ namespace Tests.P011_SuperMapDesktop
                 + ", scene " + enabled(new[] { tree.ScenesNode.Nodes[0] })
                 + ", maps node " + enabled(new TreeNode[] { tree.MapsNode })
                 + ", two maps " + enabled(new[] { tree.MapsNode.Nodes[0], tree.MapsNode.Nodes[1] });
-        }
-
-        /// <summary>The main window's dock bars: the workspace manager alone.</summary>
-        private sealed class DockBars : IDockBarManager, IDockBar
-        {
-            private WorkspaceControlManager m_manager;
-            public WorkspaceControlManager Manager { get { return m_manager ?? (m_manager = new WorkspaceControlManager()); } }
-            public int Count { get { return 1; } }
-            public IDockBar this[int index] { get { return this; } }
-            public IDockBar this[Type controlType] { get { return controlType == typeof(WorkspaceControlManager) ? this : null; } }
-            public event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent { add { } remove { } }
-            public string Text { get; set; }
-            public bool Visible { get; set; }
-            public System.Drawing.Point FloatingLocation { get; set; }
-            public string ControlName { get { return typeof(WorkspaceControlManager).FullName; } }
-            public string AssemblyName { get; set; }
-            public string HelpURL { get; set; }
-            public PluginInfo PluginInfo { get { return null; } }
-            public Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
-            public DockStyle DockStyle { get; set; }
-            public bool AutoHide { get; set; }
-            public Control Control { get { return Manager; } set { } }
-            public void Build() { }
-            public void Active() { }
         }
     }
 }
