@@ -49,10 +49,10 @@ namespace SuperMap.Desktop
 			{
 				// Both handlers require the Base Advanced or Professional flag in the desktop type
 				// bit mask; otherwise a licence error is shown and nothing opens.
-				bool isBaseAdvance = (CommonToolkit.ApplicationInfoWrap.DesktopType & SuperMap.Desktop.SuperMapDesktopType.BaseVersionAdvanced)
-					== SuperMap.Desktop.SuperMapDesktopType.BaseVersionAdvanced;
-				bool isProfessional = (CommonToolkit.ApplicationInfoWrap.DesktopType & SuperMap.Desktop.SuperMapDesktopType.Professional)
-					== SuperMap.Desktop.SuperMapDesktopType.Professional;
+				bool isBaseAdvance = (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.DesktopTypeWrap.Analyst)
+					== CommonToolkit.DesktopTypeWrap.Analyst;
+				bool isProfessional = (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.DesktopTypeWrap.Professional)
+					== CommonToolkit.DesktopTypeWrap.Professional;
 				if (!isBaseAdvance && !isProfessional)
 				{
 					System.Windows.Forms.MessageBox.Show(Desktop.Properties.CoreResources.String_LicenseError,
@@ -82,10 +82,10 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				bool isBaseAdvance = (CommonToolkit.ApplicationInfoWrap.DesktopType & SuperMap.Desktop.SuperMapDesktopType.BaseVersionAdvanced)
-					== SuperMap.Desktop.SuperMapDesktopType.BaseVersionAdvanced;
-				bool isProfessional = (CommonToolkit.ApplicationInfoWrap.DesktopType & SuperMap.Desktop.SuperMapDesktopType.Professional)
-					== SuperMap.Desktop.SuperMapDesktopType.Professional;
+				bool isBaseAdvance = (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.DesktopTypeWrap.Analyst)
+					== CommonToolkit.DesktopTypeWrap.Analyst;
+				bool isProfessional = (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.DesktopTypeWrap.Professional)
+					== CommonToolkit.DesktopTypeWrap.Professional;
 				if (!isBaseAdvance && !isProfessional)
 				{
 					System.Windows.Forms.MessageBox.Show(Desktop.Properties.CoreResources.String_LicenseError,
