@@ -6,7 +6,8 @@ namespace SuperMap.Data
     public class QueryParameter
     {
         internal void ClearHandle() { }
-        public global::SuperMap.Data.JoinItems JoinItems { get; set; }
+        // A new query parameter joins no table: its join items are an empty collection.
+        public global::SuperMap.Data.JoinItems JoinItems { get; set; } = new JoinItems();
         public global::SuperMap.Data.LinkItems LinkItems { get; set; }
         public CursorType CursorType { get; set; }
         public bool HasGeometry { get; set; }

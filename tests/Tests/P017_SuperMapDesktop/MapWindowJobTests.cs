@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using SuperMap.Mapping;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P017_SuperMapDesktop
+{
+    /// <summary>
+    /// The map window plugin's jobs in the desktop's own main window with a map window the plugin opened,
+    /// each command built from the .config by the core, each check in a domain of its own.
+    /// </summary>
+    [Collection("Windows Forms")]
+    public class MapWindowJobTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.MapView.config");
+        }
+
+        // The desktop's main window, shown, with the output kept.
+        private static Support.RecordingOutput Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            FormBase main = new FormBase();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            main.Show();
+            return output;
+        }
+
+        // A map window opened by the plugin, holding a layer over each dataset, the first ones active.
+        private static FormMap OpenMap(string name, int active, params Dataset[] datasets)
+        {
+            FormMap window = (FormMap)_PluginMapView.ShowMap(name);
+            List<Layer> layers = datasets.Select(d => window.MapControl.Map.Layers.Add(d, true)).ToList();
+            window.ActiveLayers = layers.Take(active).ToArray();
+            return window;
+        }
+
+        private static DatasetVector Vector(string name, DatasetType type, params string[] fields)
+        {
+            DatasetVector dataset = new DatasetVector { Name = name, Type = type, Datasource = new Datasource { Alias = "Data" } };
+            dataset.FieldInfos.Add(new FieldInfo("SmID") { IsSystemField = true });
+            foreach (string field in fields)
+            {
+                dataset.FieldInfos.Add(new FieldInfo(field));
+            }
+            return dataset;
+        }
+
+        // The command under this id in a ribbon group or the maps menu of the .config, built as the core builds it.
+        private static ICtrlAction Command(string id)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            PluginInfo info = PluginInfo.FromConfig(document.DocumentElement.OuterXml);
+            XMLRibbon ribbon = new XMLRibbon(info);
+            ribbon.Load(document);
+            XMLContextMenus menus = new XMLContextMenus(info);
+            menus.Load(document);
+            XmlElement item = document.GetElementsByTagName("*").Cast<XmlElement>().First(e => e.GetAttribute("id") == id);
+            XmlElement group = (XmlElement)item.ParentNode, tab = (XmlElement)group.ParentNode;
+            XMLCommand command = tab.Name == "tab"
+                ? (XMLCommand)ribbon.Tabs[tab.GetAttribute("id")].Items[group.GetAttribute("id")].Items[id]
+                : (XMLCommand)menus.ContextMenus[0].Groups[0].Items[id];
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        // Runs the command; the modal window it shows is described and closed from a timer, as a user would close it.
+        private static string RunAndClose(ICtrlAction command, Func<Form, string> describe)
+        {
+            string shown = "no dialog";
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (form != null)
+                {
+                    timer.Stop();
+                    shown = describe(form);
+                    form.Close();
+                }
+            };
+            timer.Start();
+            command.Run();
+            timer.Dispose();
+            return shown;
+        }
+
+        [Fact]
+        public void MapGradingAsksForAMapAndRefusesOutsideTheGradingEditions()
+        {
+            Assert.Equal("without a map False, with a map True; License error title", Support.DesktopDomain.Run(MapGrading));
+        }
+
+        private static string MapGrading()
+        {
+            Start();
+            ICtrlAction command = Command("MapViewMapGrading");
+            string result = "without a map " + command.Enable();
+            OpenMap("Roads", 1, Vector("Roads", DatasetType.Line));
+            result += ", with a map " + command.Enable();
+            // The licence stand-in grants no edition: the command tells so instead of opening the grading dialog.
+            return result + "; " + RunAndClose(command, f => f.Text);
+        }
+
+        [Fact]
+        public void DefaultUniqueThemeTakesTheFieldOfTheFirstKnownNameOnAVectorLayer()
+        {
+            Assert.Equal("image False, vector True; field GBID; no dialog; layers 2", Support.DesktopDomain.Run(UniqueTheme));
+        }
+
+        private static string UniqueTheme()
+        {
+            Start();
+            ICtrlAction command = Command("MapViewThemeUniqueDefault");
+            DatasetImage image = new DatasetImage { Name = "Photo", Type = DatasetType.Image };
+            FormMap window = OpenMap("Photo", 1, image);
+            string result = "image " + command.Enable();
+            Layer roads = window.MapControl.Map.Layers.Add(Vector("Roads", DatasetType.Line, "WIDTH", "NAME_CODE", "GBID"), true);
+            // The layer's display filter as the engine answers it: no joined tables.
+            roads.DisplayFilter = new QueryParameter();
+            window.ActiveLayers = new[] { roads };
+            result += ", vector " + command.Enable();
+            result += "; field " + ((_CtrlActionThemeUniqueDefault)command).GetDefaultLabelField(roads, FunctionID.ThemeUniqueWithOneClick);
+            // The engine stand-in makes no theme from a dataset without records: nothing is asked and no theme layer is added.
+            result += "; " + RunAndClose(command, f => f.Text);
+            return result + "; layers " + window.MapControl.Map.Layers.Count;
+        }
+
+        [Fact]
+        public void LayersManagerShowsTheActiveMapsLayers()
+        {
+            Assert.Equal("_FormLayersManager, its tree on the window's map True", Support.DesktopDomain.Run(LayersManager));
+        }
+
+        private static string LayersManager()
+        {
+            Start();
+            ICtrlAction command = Command("MapViewLayersManager");
+            FormMap window = OpenMap("Towns", 1, Vector("Roads", DatasetType.Line), Vector("Towns", DatasetType.Point));
+            return RunAndClose(command, f => f.GetType().Name + ", its tree on the window's map " + (((_FormLayersManager)f).LayersTree.Map == window.MapControl.Map));
+        }
+
+        [Fact]
+        public void MeasuringOneQuantityUnchecksTheOthers()
+        {
+            Assert.Equal("distance: Checked Unchecked; area: Unchecked Checked; clear False", Support.DesktopDomain.Run(Measuring));
+        }
+
+        private static string Measuring()
+        {
+            Start();
+            OpenMap("Roads", 1, Vector("Roads", DatasetType.Line));
+            ICtrlAction distance = Command("MapViewMapDistance"), area = Command("MapViewMapArea"), clear = Command("MapViewMeasureClear");
+            distance.Run();
+            string result = "distance: " + distance.Check() + " " + area.Check();
+            area.Run();
+            result += "; area: " + distance.Check() + " " + area.Check();
+            return result + "; clear " + clear.Enable();
+        }
+    }
+}
