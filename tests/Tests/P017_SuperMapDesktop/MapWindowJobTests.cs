@@ -143,6 +143,47 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void DefaultRangeThemeFallsBackToTheAreaFieldWhenNoNumericFieldHoldsValues()
+        {
+            Assert.Equal("no active layer False, region True; field SmArea; no dialog; layers 1", Support.DesktopDomain.Run(RangeTheme));
+        }
+
+        private static string RangeTheme()
+        {
+            Start();
+            ICtrlAction command = Command("MapViewThemeRangeDefault");
+            DatasetVector lakes = Vector("Lakes", DatasetType.Region, "NAME", "ELEV");
+            lakes.FieldInfos.Add(new FieldInfo("SmArea", FieldType.Double) { IsSystemField = true });
+            lakes.FieldInfos["ELEV"].Type = FieldType.Double;
+            FormMap window = OpenMap("Lakes", 0, lakes);
+            Layer layer = window.MapControl.Map.Layers[0];
+            layer.DisplayFilter = new QueryParameter();
+            string result = "no active layer " + command.Enable();
+            window.ActiveLayers = new[] { layer };
+            result += ", region " + command.Enable();
+            // The stand-in dataset holds no records, so ELEV, though numeric and of a preferred name, has no values.
+            result += "; field " + ((_CtrlActionThemeRangeDefault)command).GetDefaultField(lakes.Query(new QueryParameter()));
+            result += "; " + RunAndClose(command, f => f.Text);
+            return result + "; layers " + window.MapControl.Map.Layers.Count;
+        }
+
+        [Fact]
+        public void SavingAMapAsANewOneTakesOnlyANonEmptyLawfulName()
+        {
+            Assert.Equal("empty False, blank False, with a bar False, plain True", Support.DesktopDomain.Run(SaveAsName));
+        }
+
+        private static string SaveAsName()
+        {
+            Start();
+            _FormSaveAsMap form = new _FormSaveAsMap();
+            Control ok = (Control)form.AcceptButton;
+            Func<string, bool> accepts = name => { form.MapName = name; return ok.Enabled; };
+            form.MapName = "Roads";
+            return "empty " + accepts("") + ", blank " + accepts("   ") + ", with a bar " + accepts("Roads|Rivers") + ", plain " + accepts("Roads 2");
+        }
+
+        [Fact]
         public void LayersManagerShowsTheActiveMapsLayers()
         {
             Assert.Equal("_FormLayersManager, its tree on the window's map True", Support.DesktopDomain.Run(LayersManager));
