@@ -8,7 +8,6 @@ using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using System.Drawing.Drawing2D;
 using SuperMap.Chart;
-using SuperMap.Desktop.Core;
 
 namespace SuperMap.Desktop
 {

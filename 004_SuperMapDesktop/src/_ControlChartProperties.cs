@@ -7,7 +7,7 @@ using SuperMap.Chart;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.UI.Controls;
-using SuperMap.Desktop.Windows;
+using ColourModeChart = SuperMap.Mapping.ColourModeChart;
 
 namespace SuperMap.Desktop
 {

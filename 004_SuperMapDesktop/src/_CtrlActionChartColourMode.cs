@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using FormControlEvents = SuperMap.Desktop.UI.FormControl.Events;
 
 namespace SuperMap.Desktop
 {

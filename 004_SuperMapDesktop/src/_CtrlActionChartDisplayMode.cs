@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SuperMap.Desktop.Commom.Action;
-using SuperMap.Desktop.Controls.Framework;
-using SuperMap.Desktop.FormControlEvents;
+using static SuperMap.Desktop.FormControlEvents;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
 using SuperMap.UI;

@@ -1,6 +1,4 @@
 using System;
-using SuperMap.Desktop.Mapping;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.UI;
 
 namespace SuperMap.Desktop
@@ -47,7 +45,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.RibbonUIFactory_ChartDisplayComboBox_OnTextChanged);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayType);
                 IComboBox comboBox = this.Caller as IComboBox;
                 FormMap formMap =  _PluginMapView.CurrentFormMap;
                 if (formMap.MapControl.Map.ChartSetting.DisplayTypeName != comboBox.SelectedText)
@@ -58,7 +56,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.RibbonUIFactory_ChartDisplayComboBox_OnTextChanged);
+                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.ChartDisplayType);
             }
         }
 

@@ -1,4 +1,4 @@
-using SuperMap.Desktop.FormControlEvents;
+using static SuperMap.Desktop.FormControlEvents;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SuperMap.Desktop.Mapping.Commom;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
 using SuperMap.UI;

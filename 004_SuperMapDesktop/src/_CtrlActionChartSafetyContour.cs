@@ -77,7 +77,7 @@ namespace SuperMap.Desktop
                 // outside the parse reach the output window.
                 try
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SafetyContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSafetyContour);
                     double newValue = Convert.ToDouble(comboBox.SelectedText);
                     // The map is written and redrawn only when the parsed depth differs from the
                     // current one.
@@ -94,7 +94,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SafetyContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSafetyContour);
             }
         }
 

@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
                 // form.
                 try
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ShallowContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartShallowContour);
                     double newValue = Convert.ToDouble(comboBox.SelectedText);
                     // Refreshes only when the depth changes. For example, entering 5 while the map
                     // already holds 5 does nothing.
@@ -95,7 +95,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ShallowContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartShallowContour);
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using FormControlEvents = SuperMap.Desktop.UI.FormControl.Events;
 
 namespace SuperMap.Desktop
 {
@@ -280,7 +279,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ContourLabelFont);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartContourLabelFont);
                 IComboBox comboBox = Caller as IComboBox;
                 FormMap mapForm = _PluginMapView.CurrentFormMap;
                 // The map is refreshed only when the name actually changes, which avoids a redraw
@@ -293,7 +292,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ContourLabelFont);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartContourLabelFont);
             }
         }
 

@@ -256,7 +256,7 @@ namespace SuperMap.Desktop
 			try
 			{
 
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ContourLabelFontSize);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartContourLabelFontSize);
 				IComboBox comboBox = Caller as IComboBox;
 				
 
@@ -281,7 +281,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ContourLabelFontSize);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartContourLabelFontSize);
 			}
 		}
 

@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DepthColorMode);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDepthColorMode);
                 IFormMap mapForm = Application.ActiveForm as IFormMap;
                 bool istwoshades = false;
                 IComboBox comboBox = Caller as IComboBox;
@@ -75,7 +75,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DepthColorMode);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDepthColorMode);
             }
 		}
 

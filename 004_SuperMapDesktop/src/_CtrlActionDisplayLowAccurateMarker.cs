@@ -19,7 +19,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DisplayLowAccurateMarker);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayLowAccurateMarker);
                 IFormMap formMap = Application.ActiveForm as IFormMap;
 
                 // Only redraws the map; no setting is changed by this command.
@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DisplayLowAccurateMarker);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayLowAccurateMarker);
             }
         }
 

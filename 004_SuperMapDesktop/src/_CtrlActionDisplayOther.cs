@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayOther);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayOhter);
                 FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
                 // Redraws only when the mode actually changes, so repeat clicks cost no refresh.
                 if (formMap.MapControl.Map.ChartSetting.DisplayModeChart != DisplayModeChart.Other)
@@ -38,7 +38,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayOther);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayOhter);
             }
         }
 

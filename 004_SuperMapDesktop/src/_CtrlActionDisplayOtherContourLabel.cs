@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DisplayOtherContourLabel);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayOtherContourLabel);
                 IFormMap mapForm = Application.ActiveForm as IFormMap;
 
                 // Inverts the current flag, so each run flips the labels on or off.
@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DisplayOtherContourLabel);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayOtherContourLabel);
             }
 		}
 

@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DisplaySafetyContourLabel);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplaySafetyContourLabel);
 				IFormMap formMap = Application.ActiveForm as IFormMap;
 
 				// Each click inverts the current safety contour label setting, then the map is
@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DisplaySafetyContourLabel);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplaySafetyContourLabel);
 			}
 		}
 

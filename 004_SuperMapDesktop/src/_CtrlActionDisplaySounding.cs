@@ -1,6 +1,5 @@
 using System;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Lang;
 using SuperMap.Chart;
 using SuperMap.Data;
 
@@ -20,7 +19,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.L057_DisplayAdditionalSounding_Undetermined);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplaySounding);
                 IFormMap iFormMap = Application.ActiveForm as IFormMap;
                 // Flips DisplaySounding, then always redraws, even if nothing else changed.
                 if (iFormMap.MapControl.Map.ChartSetting.DisplaySounding)
@@ -35,7 +34,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.L057_DisplayAdditionalSounding_Undetermined);
+                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.ChartDisplaySounding);
             }
         }
 

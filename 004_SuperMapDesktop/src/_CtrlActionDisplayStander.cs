@@ -1,6 +1,5 @@
 using System;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Lang;
 using SuperMap.Chart;
 using SuperMap.Data;
 
@@ -25,7 +24,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.L055_DisplayStander_Undetermined);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayStander);
                 // Uses the plugin's current map, not Application.ActiveForm as the other actions
                 // do.
                 FormMap formMap = _PluginMapView.CurrentFormMap;
@@ -39,7 +38,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.L055_DisplayStander_Undetermined);
+                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.ChartDisplayStander);
             }
         }
 

@@ -20,7 +20,7 @@ namespace SuperMap.Desktop
 			try
 			{
 
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DisplayTextMessage);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayTextMessage);
 
 				IFormMap formMap = Application.ActiveForm as IFormMap;
 					
@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
 			{
 				// Any failure, including no active map form, is reported to the output window
 				// instead of reaching the caller.
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DisplayTextMessage);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayTextMessage);
 			}
 		}
 

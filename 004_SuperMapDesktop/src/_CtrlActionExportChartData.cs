@@ -32,7 +32,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.OutputChartFunID);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ExportChartData);
                 _FormExportChartData formExportChartData = new _FormExportChartData();
                 formExportChartData.ShowDialog();
             }

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using SuperMap.Desktop.Dialog;
-using SuperMap.Desktop.Mapping.Commom.Action;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
 using SuperMap.UI;

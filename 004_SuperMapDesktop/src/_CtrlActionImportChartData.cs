@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.Chart.Conversion;
 

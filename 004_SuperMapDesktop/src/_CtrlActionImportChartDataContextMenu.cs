@@ -205,7 +205,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapChartDepthUnit);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDepthUnit);
                 FormMap pFormMap = _PluginMapView.CurrentFormMap;
                 IComboBox pComboBox = Caller as IComboBox;
                 string depthUnit = CommonToolkit.UnitWrap.GetDistanceUnitName(pFormMap.MapControl.Map.ChartSetting.DepthUnit);
@@ -222,7 +222,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception exception)
             {
-                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.MapChartDepthUnit);
+                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.ChartDepthUnit);
             }
         }
 

@@ -20,16 +20,16 @@ namespace SuperMap.Desktop
             {
                 // Run and start are recorded before loading; success is recorded only if loading
                 // does not throw.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CtrlActionLoadChartSymbolLib);
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.CtrlActionLoadChartSymbolLib);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LoadChartSymbolLib);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LoadChartSymbolLib);
                 CommonToolkit.SymbolLibraryWrap.LoadChartSymbolLib(true);
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CtrlActionLoadChartSymbolLib);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.LoadChartSymbolLib);
             }
             catch (Exception exception) 
             {            		
                 // On failure the exception is logged with the function ID, and no success is
                 // recorded.
-                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.CtrlActionLoadChartSymbolLib);
+                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.LoadChartSymbolLib);
             }
         }
         public override bool Enable()

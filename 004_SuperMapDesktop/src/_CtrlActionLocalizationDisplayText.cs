@@ -1,7 +1,6 @@
 using System;
 using SuperMap.Mapping;
 using SuperMap.Chart;
-using SuperMap.Desktop.Lang;
 using SuperMap.Data;
 
 namespace SuperMap.Desktop
@@ -26,7 +25,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.L059_LocalizationDisplayText_Undetermined);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartLocalizationDisplayText);
                 // If the active form is not an IFormMap this throws, and the catch below logs it.
                 IFormMap iFormMap = Application.ActiveForm as IFormMap;
                 // Each run flips the current value rather than setting a fixed one.
@@ -35,7 +34,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.L059_LocalizationDisplayText_Undetermined);
+                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.ChartLocalizationDisplayText);
             }
         }
 

@@ -2,7 +2,7 @@ using System;
 using SuperMap.Mapping;
 using SuperMap.Chart;
 using SuperMap.Data;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 
 
 namespace SuperMap.Desktop
@@ -75,13 +75,13 @@ namespace SuperMap.Desktop
             mainForm.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartStartMapFunID);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapChartOpen);
 
                 System.Windows.Forms.Form formMap = _Toolkit.GetFormByTitle(strMapName, NewWindowType.MapType);
                 if (formMap == null)
                 {
 
-                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ChartStartMapFunID);
+                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.MapChartOpen);
                     Workspace wrok = Application.ActiveApplication.Workspace;
 
                     // The new window opens in the normal state only when the currently active
@@ -98,11 +98,11 @@ namespace SuperMap.Desktop
                 {
                     formMap.Activate();
                 }
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ChartStartMapFunID);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.MapChartOpen);
             }
             catch (Exception e)
             {
-                Application.ActiveApplication.Output.Output(e, InfoType.Exception, FunctionID.ChartStartMapFunID);
+                Application.ActiveApplication.Output.Output(e, InfoType.Exception, FunctionID.MapChartOpen);
             }
             mainForm.Cursor = System.Windows.Forms.Cursors.Default;
         }

@@ -52,7 +52,7 @@ namespace SuperMap.Desktop
             try
             {
 
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SimplifiedMarker);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSimplifiedMarker);
                 IFormMap mapForm = Application.ActiveForm as IFormMap;
                 bool issetsimplifed = false;
                 IComboBox comboBox = Caller as IComboBox;
@@ -73,7 +73,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SimplifiedMarker);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSimplifiedMarker);
             }
 		}
 

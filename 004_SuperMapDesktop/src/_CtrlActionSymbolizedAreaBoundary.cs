@@ -1,7 +1,7 @@
 using System;
 using SuperMap.Mapping;
 using System.Windows.Forms;
-using SuperMap.Desktop.FormControlEvents;
+using static SuperMap.Desktop.FormControlEvents;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop
@@ -54,7 +54,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.L060_SymbolizedAreaBoundary_Undetermined);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSymbolizedAreaBoundary);
                 IFormMap iFormMap = Application.ActiveForm as IFormMap;
                 bool isSymbolizedAreaBoundary = false;
                 IComboBox comboBox = this.Caller as IComboBox;
@@ -73,7 +73,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.L060_SymbolizedAreaBoundary_Undetermined);
+                Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, FunctionID.ChartSymbolizedAreaBoundary);
             }
         }
 

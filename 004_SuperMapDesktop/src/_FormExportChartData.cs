@@ -559,7 +559,7 @@ namespace SuperMap.Desktop
                     // are reported row by row inside DoExportChart and do not count here.
                     if (result.FailedSettings.Length == 0 && this.m_checkBoxAutoClose.Checked)
                     {
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Export_Chart);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ExportChartData);
                         this.DialogResult = DialogResult.OK;
                         this.Close();
                     }
@@ -570,12 +570,12 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Export_Chart);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.ExportChartData);
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.Export_Chart);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ExportChartData);
             }
         }
 

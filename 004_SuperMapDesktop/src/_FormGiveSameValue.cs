@@ -91,7 +91,7 @@ namespace SuperMap.Desktop
             InitializeComponent();
             // The path box picks a folder, replacing the file dialog type set in
             // InitializeComponent.
-            this.m_textBoxWithButtonPath.FileDialogType = FileDialogType.FolderOpenFileDialog;
+            this.m_textBoxWithButtonPath.FileDialogType = FileDialogType.FolderBrowser;
             this.m_textBoxWithButtonPath.Enabled = false;
             this.m_comboBoxExportType.Enabled = false;
             this.m_radioNotOver.Enabled = false;
@@ -266,7 +266,7 @@ namespace SuperMap.Desktop
             // 
             this.m_textBoxWithButtonPath.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.m_textBoxWithButtonPath.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.m_textBoxWithButtonPath.FileDialogType = FileDialogType.OpenFileDialog;
+            this.m_textBoxWithButtonPath.FileDialogType = FileDialogType.Open;
             this.m_textBoxWithButtonPath.InitialDirectory = null;
             this.m_textBoxWithButtonPath.Location = new Point(142, 63);
             this.m_textBoxWithButtonPath.MultiSelect = false;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Chart.Conversion;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {
@@ -440,7 +439,7 @@ namespace SuperMap.Desktop
 
                     if (result.FailedSettings.Length == 0 && this.m_checkBoxAutoClose.Checked)
                     {
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ChartImport);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ImportChartData);
                         this.DialogResult = DialogResult.OK;
                         this.Close();
                     }
@@ -451,12 +450,12 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.ChartImport);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.ImportChartData);
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartImport);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ImportChartData);
             }
         }
 
@@ -470,7 +469,7 @@ namespace SuperMap.Desktop
             ImportResultChart result = null;
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ChartImport);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ImportChartData);
                 DataImportChart dataImport = new DataImportChart();
                 ImportSettingChartS57 setting = null;
 

@@ -1,9 +1,6 @@
-using CommonToolkit.PropertyGrids;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.UI;
 using SuperMap.Chart.Conversion;
 using SuperMap.Mapping;
@@ -11,7 +8,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop
@@ -124,7 +120,7 @@ namespace SuperMap.Desktop
             | System.Windows.Forms.AnchorStyles.Right)));
             this.m_textBoxSelectSrcFile.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_textBoxSelectSrcFile.Description = "";
-            this.m_textBoxSelectSrcFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.OpenFileDialog;
+            this.m_textBoxSelectSrcFile.FileDialogType = SuperMap.Desktop.UI.FileDialogType.Open;
             this.m_textBoxSelectSrcFile.Filter = "";
             this.m_textBoxSelectSrcFile.InitialDirectory = null;
             this.m_textBoxSelectSrcFile.Location = new System.Drawing.Point(89, 6);

@@ -1,9 +1,6 @@
-using CommonToolkit.PropertyGrids;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.UI;
 using SuperMap.Chart.Conversion;
 using SuperMap.Mapping;
@@ -11,7 +8,6 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop	
@@ -304,7 +300,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if (this.m_formProgress.ProgressFormAction == ProgressFormAction.Cancelled)
+                if (this.m_formProgress.ProgressFormAction == ProgressFormAction.Cancel)
                 {
                     this.m_formProgress.ProgressMessage = "...";
                     e.Cancel = true;

@@ -9,5 +9,7 @@ namespace SuperMap.Mapping
         Day_Bright,
         Dusk,
         Night,
+        // The name part 004's chart commands read for the day mode.
+        DayBright = Day_Bright,
     }
 }

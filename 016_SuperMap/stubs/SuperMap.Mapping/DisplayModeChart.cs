@@ -9,5 +9,8 @@ namespace SuperMap.Mapping
         Standard,
         Basic,
         Other,
+        // The names part 004's chart commands read: the standard display, and the simplified one.
+        Routine = Standard,
+        Simplified,
     }
 }

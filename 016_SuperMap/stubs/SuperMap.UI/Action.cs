@@ -190,5 +190,10 @@ namespace SuperMap.UI
         Vectorize,
         Vectorlize,
         VertexAdjust,
+        // The map actions part 004's chart object command tells apart.
+        SelectBlock,
+        SelectMultiPart,
+        SelectPoints,
+        RectZoomOut,
     }
 }
