@@ -1,0 +1,55 @@
+extern alias ChartModule;
+using System;
+using System.IO;
+using System.Linq;
+using SuperMap.Desktop;
+using Xunit;
+using Chart = ChartModule::SuperMap.Desktop;
+using DesktopApplication = SuperMap.Desktop.Application;
+using ColourModeChart = SuperMap.Mapping.ColourModeChart;
+
+namespace Tests.P004_SuperMapDesktop
+{
+    /// <summary>The nautical chart plugin as the desktop joins it: its .config in the work environment, its ribbon commands.</summary>
+    [Collection("Windows Forms")]
+    public class ChartModuleTests
+    {
+        [Fact]
+        public void ConfigNamesThePluginAndItsCommandsWhichStayOffWithoutAChartMap()
+        {
+            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 19 of 34 built, none enabled", Support.DesktopDomain.Run(BuildCommands));
+        }
+
+        private static string BuildCommands()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginChartModule");
+            string defaultConfig = PluginInfo.FromConfig(Chart.Properties.ChartModuleResources.SuperMap_Desktop_ChartModule).ClassName == info.ClassName ? "names it" : "names another";
+            info.ParseUI();
+            XMLCommand[] commands = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().ToArray();
+            // Of the 23 built classes on the tab, four combo box commands hook their combo box when made, so without one they are not made.
+            // The commands act on the active map window (part 017's FormMap) when its map holds a chart layer; there is none.
+            XMLCommand[] built = commands.Where(c => c.BuildCtrlAction(null, null) && c.CtrlAction != null).ToArray();
+            return info.AssemblyName + ", default config " + defaultConfig + "; " + built.Length + " of " + commands.Length + " built, "
+                + (built.Any(c => c.CtrlAction.Enable()) ? "some enabled" : "none enabled");
+        }
+
+        [Fact]
+        public void ColourModesAreNamedBothWaysAndAnUnknownNameIsDayBright()
+        {
+            Assert.Equal("Day bright DayBright, Dusk Dusk, Night Night; unknown DayBright", Support.DesktopDomain.Run(ColourModes));
+        }
+
+        private static string ColourModes()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            string result = string.Join(", ", new[] { ColourModeChart.DayBright, ColourModeChart.Dusk, ColourModeChart.Night }
+                .Select(mode => Chart._CtrlActionChartColourMode.GetChartColorModeName(mode))
+                .Select(name => name + " " + Chart._CtrlActionChartColourMode.GetChartColorMode(name)));
+            return result + "; unknown " + Chart._CtrlActionChartColourMode.GetChartColorMode("Noon");
+        }
+    }
+}
