@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using SuperMap.Realspace;
 using SuperMap.Data;
 using System.IO;
-using SuperMap.Desktop.UI.CommonToolkit;
+using static SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.UI;
 using System.Windows.Forms;
 

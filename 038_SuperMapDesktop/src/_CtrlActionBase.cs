@@ -3,7 +3,6 @@ using SuperMap.Mapping;
 using SuperMap.Analyst.NetworkAnalyst;
 using SuperMap.Realspace.NetworkAnalyst;
 using SuperMap.Realspace;
-using CommonToolkit;
 using SuperMap.Desktop.IO;
 
 namespace SuperMap.Desktop

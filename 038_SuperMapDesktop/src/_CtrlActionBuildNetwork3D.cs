@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using CommonToolkit;
 
 namespace SuperMap.Desktop
 {

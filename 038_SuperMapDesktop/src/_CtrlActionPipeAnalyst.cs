@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using SuperMap.UI;
 using CommonToolkit = SuperMap.Desktop.UI.CommonToolkit;
-using ApplicationInfoWrap = SuperMap.Desktop.UI.CommonToolkit.ApplicationInfoWrap;
+using ApplicationInfoWrap = SuperMap.Desktop.CommonToolkit.ApplicationInfoWrap;
 
 namespace SuperMap.Desktop
 {

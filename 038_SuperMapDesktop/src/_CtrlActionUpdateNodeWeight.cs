@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
-using SuperMap.Desktop.NetworkAnalyst;
+using static SuperMap.Desktop.NetworkAnalyst;
 using SuperMap.Desktop.Mapping;
 using SuperMap.Mapping;
 using SuperMap.Analyst.NetworkAnalyst;

@@ -6,7 +6,7 @@ using System.Linq;
 using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.Realspace.NetworkAnalyst;
-using SuperMap.Desktop.NetworkAnalyst;
+using static SuperMap.Desktop.NetworkAnalyst;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;

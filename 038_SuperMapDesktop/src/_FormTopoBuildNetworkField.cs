@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.CommonToolkit;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.UI.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Data;
 
 

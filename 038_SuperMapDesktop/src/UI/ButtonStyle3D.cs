@@ -4,7 +4,7 @@ using System.Drawing;
 using SuperMap.Data;
 using SuperMap.UI;
 using System.Windows.Forms;
-using SuperMap.Desktop.CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Desktop.UI.Properties;
 
 namespace SuperMap.Desktop.UI

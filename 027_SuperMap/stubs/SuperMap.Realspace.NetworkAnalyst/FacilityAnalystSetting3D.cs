@@ -1,0 +1,7 @@
+// Stand-in for the engine's SuperMap.Realspace.NetworkAnalyst.FacilityAnalystSetting3D, which part 038 uses and no part holds: the members it calls.
+namespace SuperMap.Realspace.NetworkAnalyst
+{
+    public class FacilityAnalystSetting3D
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the namespace SuperMap.MapWorld, which _CtrlActionFindCriticalElement.cs, _CtrlActionFindLocation.cs, _CtrlActionFindPath3D.cs import(s) and of which nothing is called:
+// the namespace stands in with this one empty type.
+namespace SuperMap.MapWorld
+{
+    internal static class MapWorldNamespace
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the GIS engine's PathGuideItem (SuperMap.Analyst.NetworkAnalyst), which no part holds: the members that part 038 calls.
+namespace SuperMap.Analyst.NetworkAnalyst
+{
+    public class PathGuideItem
+    {
+    }
+}

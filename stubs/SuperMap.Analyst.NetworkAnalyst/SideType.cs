@@ -1,0 +1,11 @@
+// Stand-in for the GIS engine's SideType (SuperMap.Analyst.NetworkAnalyst), which no part holds: the values that part 038 names.
+namespace SuperMap.Analyst.NetworkAnalyst
+{
+    public enum SideType
+    {
+        None,
+        Left,
+        Right,
+        Middle
+    }
+}
