@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Analyst.NetworkAnalyst;
 using SuperMap.Data;
-using SuperMap.Desktop.Action;
 using SuperMap.Desktop.Core.Commom;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;

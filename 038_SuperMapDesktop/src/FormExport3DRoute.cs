@@ -269,12 +269,12 @@ namespace SuperMap.Desktop
 
                 // Must be assigned before DoWork starts; otherwise the Stepped handler sees null
                 // and cancels the save.
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 bool result = this.m_progressForm.DoWork(DoExport);
                 if (result == true)
                 {
                     // 刷新工作空间树
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.Datasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.Datasource);
                     // Only a successful save sets the result. A failed or cancelled save leaves
                     // the dialog open for another try.
                     this.DialogResult = DialogResult.OK;

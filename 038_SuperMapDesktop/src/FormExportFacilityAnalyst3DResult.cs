@@ -276,12 +276,12 @@ namespace SuperMap.Desktop
 
                 // Must be created before DoWork, since DoExport and the Stepped handler both read
                 // m_progressForm.
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 
                 bool result = this.m_progressForm.DoWork(new Func<bool>(DoExport));
                 // 刷新工作空间
-                CommonToolkit.InvokeRefreshWorkspaceTree(this.m_edgeDatasource);
-                CommonToolkit.InvokeRefreshWorkspaceTree(this.m_nodeDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_edgeDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_nodeDatasource);
                 // On failure or cancel the dialog stays open so the user can adjust the inputs and
                 // try again.
                 if (result)

@@ -463,7 +463,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // This call returns DoExport's result, which stays false on exception or missing
                 // input.
                 bool isResultSuccess = this.m_progressForm.DoWork(this.DoExport);
@@ -471,8 +471,8 @@ namespace SuperMap.Desktop
                 // Both datasources are refreshed whether the export succeeded, failed or was
                 // cancelled, because a partly written dataset may already exist. They hold
                 // whatever DoExport last read from the combo boxes.
-                CommonToolkit.InvokeRefreshWorkspaceTree(this.m_edgeDatasource);
-                CommonToolkit.InvokeRefreshWorkspaceTree(this.m_nodeDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_edgeDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_nodeDatasource);
 
                 // The dialog result is set to OK only when DoExport reports success.
                 if (isResultSuccess)

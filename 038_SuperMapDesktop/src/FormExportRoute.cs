@@ -140,12 +140,12 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // DialogResult is set only after a successful export, so a failed or cancelled run
                 // leaves the dialog open for another try.
                 if (this.m_progressForm.DoWork(new Func<bool>(this.DoExport)))
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.Datasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.Datasource);
                     this.DialogResult = DialogResult.OK;
                 }
             }

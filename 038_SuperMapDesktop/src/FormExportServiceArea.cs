@@ -227,19 +227,19 @@ namespace SuperMap.Desktop
             {
                 this.Cursor = Cursors.WaitCursor;
 
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // DoExport runs under the progress form, and its bool result is returned here. A
                 // caught exception inside DoExport yields false, so the workspace tree is
                 // refreshed and the dialog closed only after a completed save.
                 bool success = m_progressForm.DoWork(DoExport);
                 if (success)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.RouteDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.RouteDatasource);
                     // When both results go to the same datasource, its tree is refreshed only
                     // once.
                     if (this.RouteDatasource != this.RegionDatasource)
                     {
-                        CommonToolkit.InvokeRefreshWorkspaceTree(this.RegionDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.RegionDatasource);
                     }
                     this.DialogResult = DialogResult.OK;
                 }

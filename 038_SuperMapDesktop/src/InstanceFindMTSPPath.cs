@@ -358,7 +358,7 @@ namespace SuperMap.Desktop
 					}
                     saveResult = false;
 				}
-                CommonToolkit.InvokeRefreshWorkspaceTree(this.NetLayer.NetEnvironment.TargetDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.NetLayer.NetEnvironment.TargetDatasource);
 			}
 			catch (Exception error)
 			{

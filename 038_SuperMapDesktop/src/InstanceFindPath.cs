@@ -2,7 +2,6 @@ using System;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Analyst.NetworkAnalyst;
-using SuperMap.Desktop.Mapping;
 using System.Collections.Generic;
 
 namespace SuperMap.Desktop

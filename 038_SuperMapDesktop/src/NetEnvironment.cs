@@ -10,6 +10,8 @@ namespace SuperMap.Desktop
     /// </summary>
     internal class NetEnvironment : INetworkAnalystSetting
     {
+        // The system ID field of every dataset, by which an element is queried.
+        internal const string Const_SMID = "SMID";
         //公路交通系统网络分析设置
         private TransportationAnalystSetting m_transportationAnalystSetting;
         //管网系统网络分析设置

@@ -1005,7 +1005,7 @@ namespace SuperMap.Desktop
                 if (queryResult != null && movingGeometry != null)
                 {
                     //如果是结点，则使用结点内点代替点击点
-                    if (activeElement.RelatedType == ElementType.Node)
+                    if (activeElement.RelatedType == NeededGeometryType.Node)
                     {
                         hitPoint = queryResult.RelatedGeometry.InnerPoint;
                     }

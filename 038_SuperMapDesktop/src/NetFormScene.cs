@@ -898,7 +898,7 @@ namespace SuperMap.Desktop
                 string fieldName = ActiveNetLayer3D.NetEnvironment.EdgeIDField;
                 // Node-based elements snap to the node dataset and its node ID field; all other
                 // elements use the edge dataset and the edge ID field.
-                if (activeElement.RelatedType == NeededGeometryType.NetNode)
+                if (activeElement.RelatedType == NeededGeometryType.Node)
                 {
                     datasetVector = datasetVector.ChildDataset;
                     fieldName = ActiveNetLayer3D.NetEnvironment.NodeIDField;
@@ -909,7 +909,7 @@ namespace SuperMap.Desktop
                 if (network3DNearestQueryResult != null && movingGeometry != null)
                 {
                     Geometry3D relatedGeometry = null;
-                    if (activeElement.RelatedType == NeededGeometryType.NetNode)
+                    if (activeElement.RelatedType == NeededGeometryType.Node)
                     {
                         if (network3DNearestQueryResult.RelatedGeometry.Type == GeometryType.GeoCompound)
                         {

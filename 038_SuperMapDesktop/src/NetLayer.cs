@@ -510,7 +510,7 @@ namespace SuperMap.Desktop
             if (currentDataset != null)
             {
                 string relatedField = this.NetEnvironment.EdgeIDField;
-                if (relatedType == NeededGeometryType.NodeID)
+                if (relatedType == NeededGeometryType.Node)
                 {
                     currentDataset = currentDataset.ChildDataset;
                     relatedField = this.NetEnvironment.NodeIDField;

@@ -559,7 +559,7 @@ namespace SuperMap.Desktop
                     // the output and no progress form is opened.
                     if (this.ActiveNetInstance.Check())
                     {
-                        this.m_progressForm = CommonToolkit.CreateProgressForm<NetAnalystResult3D>(NetInstance3D.GetCaptionOfInstance(this.ActiveNetInstance.InstanceType), true);
+                        this.m_progressForm = UI.CommonToolkit.CreateProgressForm<NetAnalystResult3D>(NetInstance3D.GetCaptionOfInstance(this.ActiveNetInstance.InstanceType), true);
                         // DoWork runs DoAnalyse and returns its result. A null result means the
                         // run failed, was cancelled through the Stepped handler, or there was no
                         // instance, so the flight setup below is skipped in that case.
@@ -2901,7 +2901,7 @@ namespace SuperMap.Desktop
                         (Application.ActiveForm as IFormScene).SceneControl.Scene.Layers.Remove(index);
                         // The layer tree is refreshed so the removed guide layer also disappears
                         // from the layers panel. A missing layer tree is tolerated.
-                        var layerTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                        var layerTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                         if (layerTree != null)
                         {
                             layerTree.Refresh();

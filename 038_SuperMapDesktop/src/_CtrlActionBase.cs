@@ -144,8 +144,8 @@ namespace SuperMap.Desktop
                 {
                     // The 2D analysis needs either the developer or the runtime package bit; one
                     // is enough.
-                    if ((CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.LicenseType.DeveloperPackage) != CommonToolkit.LicenseType.DeveloperPackage
-                        && (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.LicenseType.RuntimePackage) != CommonToolkit.LicenseType.RuntimePackage)
+                    if ((CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.DeveloperPackage) != LicenseType.DeveloperPackage
+                        && (CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.RuntimePackage) != LicenseType.RuntimePackage)
                     {
                         System.Windows.Forms.MessageBox.Show(SuperMap.Desktop.Properties.CoreResources.String_LicenseError, SuperMap.Desktop.Properties.CoreResources.String_LicenseErrorTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
@@ -174,7 +174,7 @@ namespace SuperMap.Desktop
                 {
                     // The 3D analysis needs every bit of DevelopmentAddWeb set in the desktop
                     // licence type.
-                    if ((CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.LicenseType.DevelopmentAddWeb) != CommonToolkit.LicenseType.DevelopmentAddWeb)
+                    if ((CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.DevelopmentAddWeb) != LicenseType.DevelopmentAddWeb)
                     {
                         System.Windows.Forms.MessageBox.Show(SuperMap.Desktop.Properties.CoreResources.String_LicenseError, SuperMap.Desktop.Properties.CoreResources.String_LicenseErrorTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }

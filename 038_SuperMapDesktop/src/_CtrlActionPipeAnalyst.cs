@@ -68,7 +68,7 @@ namespace SuperMap.Desktop
             bool isExisted = this.IsDefaultFieldExisted();
             if (!isExisted)
             {
-                MessageBox.Show(NetworkAnalystResources.String_Msg_SuggestBuildPipe, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
+                MessageBox.Show(NetworkAnalystResources.String_Msg_SuggestBuildPipe, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
             }
 
             base.Run();

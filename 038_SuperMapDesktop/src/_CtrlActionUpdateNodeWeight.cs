@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using static SuperMap.Desktop.NetworkAnalyst;
-using SuperMap.Desktop.Mapping;
 using SuperMap.Mapping;
 using SuperMap.Analyst.NetworkAnalyst;
 using SuperMap.Desktop.UI;

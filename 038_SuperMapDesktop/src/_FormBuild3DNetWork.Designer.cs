@@ -1239,10 +1239,10 @@ namespace SuperMap.Desktop
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
-				m_progressForm = CommonToolkit.CreateProgressForm<bool>(Text, true);
+				m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(Text, true);
 				if (m_progressForm.DoWork(DoBuild))
 				{
-					CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultTargetDatasource.SelectedDatasource);
+					UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultTargetDatasource.SelectedDatasource);
 					DialogResult = DialogResult.OK;
 				}
 			}

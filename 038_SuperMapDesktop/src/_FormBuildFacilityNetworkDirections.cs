@@ -1115,7 +1115,7 @@ namespace SuperMap.Desktop
             
             // DoBuild runs through the progress window. The window is kept in a field so that
             // NetworkBuilder_Stepped can update it and read its cancel state.
-            this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+            this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
             this.m_progressForm.DoWork(this.DoBuild);
         }
         
@@ -1140,7 +1140,7 @@ namespace SuperMap.Desktop
                         if (m_sourceDataset.IsOpen || m_sourceDataset.ChildDataset.IsOpen)
                         {
                             canUpdate = false;
-                            DialogResult promptResult = MessageBox.Show(string.Format(NetworkAnalystResources.String_BuildFacility_MessageDatasetIsOpen, this.m_sourceDataset.Name), CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel);
+                            DialogResult promptResult = MessageBox.Show(string.Format(NetworkAnalystResources.String_BuildFacility_MessageDatasetIsOpen, this.m_sourceDataset.Name), UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel);
                             if (promptResult == DialogResult.OK)
                             {
                                 this.m_sourceDataset.Close();

@@ -102,10 +102,10 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 if (m_progressForm.DoWork(new Func<bool>(DoBuild)))
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxDatasource.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxDatasource.SelectedDatasource);
                     this.DialogResult = DialogResult.OK;
                 }
             }

@@ -175,11 +175,11 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 if (m_progressForm.DoWork(DoCheck))
                 {
                     // Refreshes the tree of the selected datasource even when nothing was saved.
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxDatasource.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxDatasource.SelectedDatasource);
                     this.DialogResult = DialogResult.OK;
                 }
             }

@@ -316,7 +316,7 @@ namespace SuperMap.Desktop
                     }
                 }
 
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 Layer3DsTreeNodeBase layer3DsTreeNode = null;
                 // Looks for the KML layer's node only under the second top-level node of the layer
                 // tree.

@@ -516,7 +516,7 @@ namespace SuperMap.Desktop
 
                     try
                     {
-                        m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                        m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                         pipeBuilder.Stepped += pipeBuilder_Stepped;
                         // DoWork runs Build under the progress window; pipeBuilder_Stepped must
                         // already be attached, or the window gets no updates and cancelling it

@@ -179,17 +179,17 @@ namespace SuperMap.Desktop
 					{
 						index = m_dataGridViewDataset.Rows.Add();
 						this.m_dataGridViewDataset[this.ColumnID.Index, index].Value = index + 1;
-						int datasetImageIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
-						int datasourceImageIndex = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
-						this.m_dataGridViewDataset[this.ColumnDataSet.Index, index].Value = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
-						(this.m_dataGridViewDataset[this.ColumnDataSet.Index, index] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
+						int datasetImageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
+						int datasourceImageIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
+						this.m_dataGridViewDataset[this.ColumnDataSet.Index, index].Value = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
+						(this.m_dataGridViewDataset[this.ColumnDataSet.Index, index] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
 						(this.m_dataGridViewDataset[this.ColumnDataSet.Index, index] as DataGridViewImageAndTextCell).StringValue = dataset.Name;
 						// The row Tag holds the dataset and the datasource cell Tag holds its
 						// datasource; the build, tolerance and field code read them back from
 						// there, not from the shown text.
 						this.m_dataGridViewDataset.Rows[index].Tag = dataset as DatasetVector;
-						this.m_dataGridViewDataset[this.ColumnDataSource.Index, index].Value = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
-						(this.m_dataGridViewDataset[this.ColumnDataSource.Index, index] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
+						this.m_dataGridViewDataset[this.ColumnDataSource.Index, index].Value = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
+						(this.m_dataGridViewDataset[this.ColumnDataSource.Index, index] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
 						(this.m_dataGridViewDataset[this.ColumnDataSource.Index, index] as DataGridViewImageAndTextCell).StringValue = dataset.Datasource.Alias;
 						this.m_dataGridViewDataset[this.ColumnDataSource.Index, index].Tag = dataset.Datasource;
 
@@ -346,14 +346,14 @@ namespace SuperMap.Desktop
 							this.m_dataGridViewDataset[this.ColumnID.Index, rowIndex].Value = this.m_dataGridViewDataset[this.ColumnID.Index, rowIndex].RowIndex + 1;
 							this.m_dataGridViewDataset.Rows[rowIndex].Selected = true;
 							this.m_dataGridViewDataset[this.ColumnID.Index, rowIndex].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-							int datasetImageIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(array[i].Type);
-							int datasourceImageIndex = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(array[i].Datasource.EngineType);
-							this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex].Value = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
-							(this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
+							int datasetImageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(array[i].Type);
+							int datasourceImageIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(array[i].Datasource.EngineType);
+							this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
+							(this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
 							(this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = array[i].Name;
 							this.m_dataGridViewDataset.Rows[rowIndex].Tag = array[i] as DatasetVector;
-							this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex].Value = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
-							(this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
+							this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
+							(this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
 							(this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = array[i].Datasource.Alias;
 							this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex].Tag = array[i].Datasource;
 						}
@@ -724,14 +724,14 @@ namespace SuperMap.Desktop
 			{
 				this.Cursor = Cursors.WaitCursor;
 				// 显示以及运行进度条
-				this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+				this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 				// DoBuild runs inside the progress form, and only a true result refreshes the
 				// workspace tree and closes the dialog with OK; on failure the dialog stays open
 				// for another try.
 				Boolean isSuccessBuild = this.m_progressForm.DoWork(new Func<bool>(this.DoBuild));
 				if (isSuccessBuild)
 				{
-					CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxDataSource.SelectedDatasource);
+					UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxDataSource.SelectedDatasource);
 					this.DialogResult = System.Windows.Forms.DialogResult.OK;
 				}
 			}

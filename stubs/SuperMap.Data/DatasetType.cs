@@ -35,5 +35,6 @@ namespace SuperMap.Data
         RegionZ,
         LINKTABLE = LinkTable,
         Template,
+        NetworkPoint,
     }
 }

@@ -34,6 +34,7 @@ namespace SuperMap.Data
         private readonly Tolerance m_tolerance = new Tolerance();
         public Tolerance Tolerance { get { return m_tolerance; } }
         public event DatasetClosingEventHandler Closing;
+        public event DatasetClosedEventHandler Closed;
         public int FieldCount { get; set; }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace SuperMap.Data
 {
-    public class FieldInfos : IEnumerable
+    public class FieldInfos : IEnumerable<FieldInfo>
     {
         private readonly List<FieldInfo> m_items = new List<FieldInfo>();
 
@@ -40,7 +40,12 @@ namespace SuperMap.Data
             return m_items.ToArray();
         }
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<FieldInfo> GetEnumerator()
+        {
+            return m_items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
         {
             return m_items.GetEnumerator();
         }

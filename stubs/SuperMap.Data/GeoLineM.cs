@@ -51,5 +51,26 @@ namespace SuperMap.Data
             }
             return true;
         }
+        // The least and greatest measure of all the points.
+        public double MinM { get { double m = double.MaxValue; foreach (PointMs part in m_parts) for (int i = 0; i < part.Count; i++) m = Math.Min(m, part[i].M); return m; } }
+        public double MaxM { get { double m = double.MinValue; foreach (PointMs part in m_parts) for (int i = 0; i < part.Count; i++) m = Math.Max(m, part[i].M); return m; } }
+        // The point at the given plane distance along the parts from the start (the last point beyond the end).
+        public Point2D FindPointOnLineByDistance(double distance)
+        {
+            Point2D last = Point2D.Empty;
+            foreach (PointMs part in m_parts)
+                for (int i = 0; i < part.Count; i++)
+                {
+                    Point2D point = new Point2D(part[i].X, part[i].Y);
+                    if (i > 0)
+                    {
+                        double dx = point.X - last.X, dy = point.Y - last.Y, step = Math.Sqrt(dx * dx + dy * dy);
+                        if (step > 0 && distance <= step) { return new Point2D(last.X + dx * distance / step, last.Y + dy * distance / step); }
+                        distance -= step;
+                    }
+                    last = point;
+                }
+            return last;
+        }
     }
 }

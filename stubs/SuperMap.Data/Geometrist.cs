@@ -63,5 +63,19 @@ namespace SuperMap.Data
         public static bool CanContain(Geometry container, Geometry geometry) { return false; }
         public static bool HasTouch(Geometry first, Geometry second) { return false; }
         // The union of two geometries needs the engine's geometry: none here.
+        // The shortest distance from the point to the segment from start to end.
+        public static double DistanceToLineSegment(Point2D point, Point2D start, Point2D end)
+        {
+            return DistanceToLineSegment(new Point3D(point.X, point.Y, 0), new Point3D(start.X, start.Y, 0), new Point3D(end.X, end.Y, 0));
+        }
+        public static double DistanceToLineSegment(Point3D point, Point3D start, Point3D end)
+        {
+            double dx = end.X - start.X, dy = end.Y - start.Y, dz = end.Z - start.Z, lengthSquared = dx * dx + dy * dy + dz * dz;
+            double t = lengthSquared == 0 ? 0 : Math.Max(0, Math.Min(1, ((point.X - start.X) * dx + (point.Y - start.Y) * dy + (point.Z - start.Z) * dz) / lengthSquared));
+            double fx = start.X + t * dx - point.X, fy = start.Y + t * dy - point.Y, fz = start.Z + t * dz - point.Z;
+            return Math.Sqrt(fx * fx + fy * fy + fz * fz);
+        }
+        // Whether the 3D point lies on the segment from start to end.
+        public static bool IsPointOnLineSegment(Point3D point, Point3D start, Point3D end) { return DistanceToLineSegment(point, start, end) <= 1e-10; }
     }
 }

@@ -52,5 +52,11 @@ namespace SuperMap.Data
         public bool IsBOF { get { return true; } }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
         // Statistics over the records need the engine: the stand-in answers 0.
+        // Typed reads and writes of one field, through the field's value.
+        public int GetInt32(string fieldName) { return Convert.ToInt32(GetFieldValue(fieldName)); }
+        public double GetDouble(string fieldName) { return Convert.ToDouble(GetFieldValue(fieldName)); }
+        public string GetString(string fieldName) { return Convert.ToString(GetFieldValue(fieldName)); }
+        public bool SetInt32(string fieldName, int value) { return SetFieldValue(fieldName, value); }
+        public bool SetString(string fieldName, string value) { return SetFieldValue(fieldName, value); }
     }
 }

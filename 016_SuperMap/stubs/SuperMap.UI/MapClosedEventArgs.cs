@@ -7,5 +7,6 @@ namespace SuperMap.UI
 {
     public class MapClosedEventArgs : EventArgs
     {
+        public global::SuperMap.Mapping.Map Map { get; set; }
     }
 }

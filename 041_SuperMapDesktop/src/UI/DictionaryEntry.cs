@@ -242,7 +242,20 @@ namespace SuperMap.Desktop.UI
         Text,
         Marker,
         Line,
-        Fill
+        Fill,
+        Point,
+        MarkerStyle,
+        LineStyle,
+        TextStyle,
+        GeoCompound,
+        GeoStyle,
+        BackgroundOnly,
+        EdgeStyle,
+        Region,
+        PointStyle,
+        MarkerSymbol,
+        AreaFill,
+        RegionStyle
     }
 
     internal delegate void SymbolAddedEventHandler(object sender, SymbolAddedEventArgs e);

@@ -26,6 +26,8 @@ namespace SuperMap.Desktop
         Description,
         Prompt,
         Dialog,
-        None
+        None,
+        Candidate,
+        FatalError
     }
 }

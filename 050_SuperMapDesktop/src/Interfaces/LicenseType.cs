@@ -21,6 +21,21 @@ namespace SuperMap.Desktop
         Desktop_RealspaceSpatialAnalyst = 1 << 9,
         Desktop_RealspaceEffect = 1 << 10,
         Desktop_RealspaceNetworkAnalyst = 1 << 11,
-        Desktop_CloudAnalyst = 1 << 12
+        Desktop_CloudAnalyst = 1 << 12,
+        LicenseTypeTaiyuan = 1 << 13,
+        LicenseTypeProfessional = 1 << 14,
+        LicenseTypeDeveloper = 1 << 15,
+        LicenseTypeAnalyst = 1 << 16,
+        LicenseTypeProfessionalMultiViewer = 1 << 17,
+        LicenseTypeAnalysisProfessional = 1 << 18,
+        GEOEDITNetType = 1 << 19,
+        Flash = 1 << 20,
+        Professional = 1 << 21,
+        CommunityBMapSeer = 1 << 22,
+        ProductAerial = 1 << 23,
+        ProductComplete = 1 << 24,
+        DeveloperPackage = 1 << 25,
+        RuntimePackage = 1 << 26,
+        DevelopmentAddWeb = 1 << 27
     }
 }

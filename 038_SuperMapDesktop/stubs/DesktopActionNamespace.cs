@@ -1,8 +1,0 @@
-// Stand-in for the namespace SuperMap.Desktop.Action, which ControlNetStyleSettingFindTSPPath.cs import(s) and of which nothing is called:
-// the namespace stands in with this one empty type.
-namespace SuperMap.Desktop.Action
-{
-    internal static class DesktopActionNamespace
-    {
-    }
-}
