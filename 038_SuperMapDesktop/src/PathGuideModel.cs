@@ -52,6 +52,9 @@ namespace SuperMap.Desktop
             }
         }
 
+        // No model chosen yet: the fly-through starts from this until the settings pick one.
+        internal static readonly PathGuideModel None = new PathGuideModel(PathGuideModelType.None);
+
         internal PathGuideModelType ModelType { get; private set; }
         /// <summary>
         /// Settable so a user-defined model can be given a file after construction; name and type

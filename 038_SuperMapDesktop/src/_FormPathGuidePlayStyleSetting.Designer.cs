@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
             // 
             this.m_textBoxSumWeight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.m_textBoxSumWeight.BackColor = System.Drawing.SystemColors.Control;
-            this.m_textBoxSumWeight.DecimalDigits = ((long)(22));
+            this.m_textBoxSumWeight.DecimalDigits = ((int)(22));
             this.m_textBoxSumWeight.Information = "";
             this.m_textBoxSumWeight.Location = new System.Drawing.Point(172, 12);
             this.m_textBoxSumWeight.Name = "m_textBoxSumWeight";
@@ -98,7 +98,7 @@ namespace SuperMap.Desktop
             // m_textBoxSumTime
             // 
             this.m_textBoxSumTime.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.m_textBoxSumTime.DecimalDigits = ((long)(22));
+            this.m_textBoxSumTime.DecimalDigits = ((int)(22));
             this.m_textBoxSumTime.Information = "";
             this.m_textBoxSumTime.Location = new System.Drawing.Point(172, 39);
             this.m_textBoxSumTime.Name = "m_textBoxSumTime";
@@ -142,7 +142,7 @@ namespace SuperMap.Desktop
             // 
             // m_textBoxSpeed
             // 
-            this.m_textBoxSpeed.DecimalDigits = ((long)(22));
+            this.m_textBoxSpeed.DecimalDigits = ((int)(22));
             this.m_textBoxSpeed.Information = "";
             this.m_textBoxSpeed.Location = new System.Drawing.Point(172, 66);
             this.m_textBoxSpeed.Name = "m_textBoxSpeed";

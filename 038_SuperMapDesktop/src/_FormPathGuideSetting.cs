@@ -436,11 +436,11 @@ namespace SuperMap.Desktop
 			// With MinValue 0 and RangeType Greater, only values strictly above zero count as
 			// valid, and invalid input disables OK.
 			m_textBoxSumTime.MinValue = 0;
-			m_textBoxSumTime.RangeType = SuperMap.Desktop.UI.RangeType.Greater;
+			m_textBoxSumTime.RangeType = SuperMap.Desktop.RangeType.Greater;
 			m_textBoxSumWeight.Value = m_sumDistance;
 			m_textBoxSumTime.Value = m_sumtime;
 			m_textBoxSpeed.MinValue = 0;
-			m_textBoxSpeed.RangeType = SuperMap.Desktop.UI.RangeType.Greater;
+			m_textBoxSpeed.RangeType = SuperMap.Desktop.RangeType.Greater;
 			m_textBoxSpeed.Value=m_speed;
 
 			#region 添加下拉列表项

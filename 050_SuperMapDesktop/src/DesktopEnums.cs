@@ -177,6 +177,7 @@ namespace SuperMap.Desktop
         LeftCloseRightOpen = LeftClosedRightOpened,
         CloseRight = LeftOpenedRightClosed,
         OpenClose = LeftOpenedRightClosed,
+        Bigger = LeftOpenedRightClosed,
         MinEqualMaxEqual = BothClosed,
         MinEqual = LeftClosedRightOpened,
         GreaterOrEqual = LeftClosedRightOpened,

@@ -14,5 +14,6 @@ namespace SuperMap.Data
         RelativeUnderGround,
         ABSOLUTE,
         RelativeToUnderground,
+        AbsoluteAboveGround,
     }
 }

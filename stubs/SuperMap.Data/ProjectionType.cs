@@ -8,5 +8,6 @@ namespace SuperMap.Data
         PRJ_NONPROJECTION,
         PrjNonProjection,
         PRJ_ALBERS,
+        PRJ_PLAN,
     }
 }

@@ -10,5 +10,7 @@ namespace SuperMap.Data
         public double X { get; set; }
         public double Y { get; set; }
         public double Z { get; set; }
+        public TextPart3D() { }
+        public TextPart3D(string text, Point3D anchorPoint) { Text = text; AnchorPoint = anchorPoint; X = anchorPoint.X; Y = anchorPoint.Y; Z = anchorPoint.Z; }
     }
 }

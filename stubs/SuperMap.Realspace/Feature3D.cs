@@ -22,5 +22,6 @@ namespace SuperMap.Realspace
         public void UpdateData()
         {
         }
+        public string Name { get; set; }
     }
 }

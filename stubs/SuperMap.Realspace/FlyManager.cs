@@ -9,5 +9,14 @@ namespace SuperMap.Realspace
         public event PropertiesChangedEventHandler PropertiesChanged;
         public event StatusChangedEventHandler StatusChanged;
         public event StopArrivedEventHandler StopArrived;
+        private readonly Routes m_routes = new Routes();
+        public Routes Routes { get { return m_routes; } }
+        public double Duration { get; set; }
+        public FlyStatus Status { get; private set; }
+        // Flying moves the scene's camera, which needs the engine: the stand-in only keeps the status.
+        public void Play() { Status = FlyStatus.Play; }
+        public void Pause() { Status = FlyStatus.Pause; }
+        public void Stop() { Status = FlyStatus.Stop; }
+        public void Update() { }
     }
 }

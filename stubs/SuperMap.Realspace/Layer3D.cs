@@ -15,5 +15,7 @@ namespace SuperMap.Realspace
         // Reloading the layer's data needs the engine: the stand-in has nothing to reload.
         public void UpdateData() { }
         public bool IsEditable { get; set; }
+        public bool IsVisible { get; set; }
+        public bool IsDisposed { get; set; }
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Realspace
 {
     public class Layer3DCaptionChangedEventArgs : EventArgs
     {
+        public string OldCaption { get; set; }
+        public string NewCaption { get; set; }
     }
 }

@@ -3,5 +3,6 @@ namespace SuperMap.Realspace
 {
     public class Layer3DKML : Layer3D
     {
+        public Feature3Ds Features { get; } = new Feature3Ds();
     }
 }

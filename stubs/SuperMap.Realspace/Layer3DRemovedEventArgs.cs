@@ -7,5 +7,6 @@ namespace SuperMap.Realspace
 {
     public class Layer3DRemovedEventArgs : EventArgs
     {
+        public string Name { get; set; }
     }
 }

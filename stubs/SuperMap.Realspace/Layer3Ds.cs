@@ -47,5 +47,21 @@ namespace SuperMap.Realspace
             m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
             return layer;
         }
+        // The index of the layer of that name, or -1.
+        public int IndexOf(string name) { return m_layers.FindIndex(l => l.Name == name); }
+        public bool Remove(string name) { return Remove(IndexOf(name)); }
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_layers.Count) { return false; }
+            m_layers.RemoveAt(index);
+            return true;
+        }
+        // The new layer shows the dataset with the theme, at the index.
+        public Layer3D Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
+        {
+            Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name };
+            m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
+            return layer;
+        }
     }
 }

@@ -11,5 +11,6 @@ namespace SuperMap.Realspace
         Custom = 5,
         UNIQUE,
         RANGE,
+        CustomModel,
     }
 }

@@ -3,5 +3,8 @@ namespace SuperMap.Realspace.NetworkAnalyst
 {
     public class FacilityAnalystResult3D
     {
+        public int[] Edges { get; set; }
+        public int[] Nodes { get; set; }
+        public double Cost { get; set; }
     }
 }

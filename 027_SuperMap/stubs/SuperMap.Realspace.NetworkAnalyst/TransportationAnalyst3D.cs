@@ -30,5 +30,8 @@ namespace SuperMap.Realspace.NetworkAnalyst
             UnManaged.Memory.Delete(m_pUGPathAnalyst);
             m_pUGPathAnalyst = null;
         }
+        // Path finding and checking need the loaded native network: the stand-in answers no result.
+        public TransportationAnalystResult3D FindPath(TransportationAnalystParameter3D parameter) { return null; }
+        public TransportationAnalystCheckResult3D Check() { return null; }
     }
 }

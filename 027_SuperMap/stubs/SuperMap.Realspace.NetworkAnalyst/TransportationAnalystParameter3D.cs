@@ -10,5 +10,6 @@ namespace SuperMap.Realspace.NetworkAnalyst
         {
             get { return m_pUGAnalyseParams; }
         }
+        public string WeightName { get; set; }
     }
 }

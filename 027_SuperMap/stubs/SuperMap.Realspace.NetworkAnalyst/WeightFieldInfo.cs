@@ -3,5 +3,8 @@ namespace SuperMap.Realspace.NetworkAnalyst
 {
     public class WeightFieldInfo
     {
+        public string Name { get; set; }
+        public string FTWeightField { get; set; }
+        public string TFWeightField { get; set; }
     }
 }

@@ -17,5 +17,8 @@ namespace SuperMap.UI
         Select,
         Default,
         Pan3D,
+        CreatePoint,
+        SelectPoint,
+        None,
     }
 }

@@ -194,9 +194,16 @@ namespace SuperMap.Realspace.NetworkAnalyst
                 {
                     throw new ObjectDisposedException("TransportationAnalystParameter3D", RS.GetString(RS.HasDisposed));
                 }
-                // The list is returned directly, so callers change the stops in place; it stays
-                // null unless set elsewhere.
+                // The list is returned directly, so callers change the stops in place.
                 return m_points;
+            }
+            set
+            {
+                if (m_pUGAnalyseParams == null)
+                {
+                    throw new ObjectDisposedException("TransportationAnalystParameter3D", RS.GetString(RS.HasDisposed));
+                }
+                m_points = value;
             }
         }
 

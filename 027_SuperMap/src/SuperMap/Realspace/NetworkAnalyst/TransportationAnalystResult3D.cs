@@ -7,7 +7,7 @@ namespace SuperMap.Realspace.NetworkAnalyst
     /// <summary>
     /// 三维网络分析结果类
     /// </summary>
-    public unsafe class TransportationAnalystResult3D : IDisposable
+    public unsafe partial class TransportationAnalystResult3D : IDisposable
     {
         #region 字段
 

@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Data.PlayMode: plain, only the members that callers use.
+namespace SuperMap.Data
+{
+    public enum PlayMode
+    {
+        Once,
+        Loop,
+        Forward
+    }
+}
