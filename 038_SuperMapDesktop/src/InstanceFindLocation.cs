@@ -130,7 +130,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             finally
             {
@@ -193,7 +193,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             finally
             {
@@ -257,7 +257,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             return element;
         }
@@ -342,7 +342,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
         /// <summary>
@@ -845,7 +845,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
         /// <summary>
@@ -900,7 +900,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
         /// <summary>
@@ -1025,7 +1025,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             finally
             {

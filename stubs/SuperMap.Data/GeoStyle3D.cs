@@ -37,5 +37,8 @@ namespace SuperMap.Data
         public double ExtendedHeight { get; set; }
         public double BottomAltitude { get; set; }
         public void Dispose() { }
+        public double Marker3DRotateX { get; set; }
+        public double Marker3DRotateY { get; set; }
+        public double Marker3DRotateZ { get; set; }
     }
 }

@@ -18,5 +18,11 @@ namespace SuperMap.Data
         public string Text { get { return string.Join("\r\n", m_parts.ConvertAll(p => p.Text)); } }
         // Laying text along a line needs the engine: none is made.
         public static GeoText MakeAlongLineText(string p0, GeoLine p1) { return null; }
+        public bool RemovePart(int index)
+        {
+            if (index < 0 || index >= m_parts.Count) { return false; }
+            m_parts.RemoveAt(index);
+            return true;
+        }
     }
 }

@@ -76,5 +76,7 @@ namespace SuperMap.Data
             m_points.Insert(index, point);
             return true;
         }
+        // A new list of the same points.
+        public Point3Ds Clone() { Point3Ds copy = new Point3Ds(); foreach (Point3D point in m_points) { copy.Add(point); } return copy; }
     }
 }

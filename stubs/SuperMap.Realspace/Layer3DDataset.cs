@@ -13,5 +13,6 @@ namespace SuperMap.Realspace
         // Writes the layer's changes to the scene; the stand-in keeps them on the layer.
         public void UpdateData() { }
         public Layer3DSetting AdditionalSetting { get; set; }
+        public int TileWidth { get; set; }
     }
 }

@@ -61,6 +61,7 @@ namespace SuperMap.Desktop.UI
         Save,
         FolderBrowser,
         FolderDialog = FolderBrowser,
+        SaveFileDialog = Save,
     }
 
     internal enum GroupBoxTitleType
@@ -168,6 +169,7 @@ namespace SuperMap.Desktop.UI
         Cancel,
         UserCancel = Cancel,
         CANCELING = Cancel,
+        Stop = Cancel,
     }
 
     internal enum PropertyTreeNodeType

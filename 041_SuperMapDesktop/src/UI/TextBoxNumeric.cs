@@ -73,6 +73,8 @@ namespace SuperMap.Desktop.UI
             NONE = ET_NONE,
             RightValue = ET_NONE,
             Correct = ET_NONE,
+            Succeed = ET_NONE,
+            Success = ET_NONE,
             // The names part 026's settings forms read.
             NoError = ET_NONE,
             OK = ET_NONE,

@@ -16,7 +16,12 @@ namespace SuperMap.Desktop.UI
             Manual,
             MouseOver,
             Prompt,
-            Text
+            Text,
+            ByClick,
+            Symbol,
+            Message,
+            Info,
+            Default,
         }
 
         public InformationType InformationMode { get; set; }

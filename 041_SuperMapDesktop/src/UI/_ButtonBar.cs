@@ -24,6 +24,8 @@ namespace SuperMap.Desktop.UI
             MoveInSameGroup,
             ToolTipText,
             BilocationDragFalse,
+            ScrollBar,
+            DragItem,
         }
 
         internal enum ButtonBarSelectionMethod
@@ -32,6 +34,8 @@ namespace SuperMap.Desktop.UI
             Image,
             Multiple,
             Single,
+            Radio,
+            Click,
         }
 
         #endregion
@@ -429,6 +433,12 @@ namespace SuperMap.Desktop.UI
         /// <summary>
         /// Add an ordinary button
         /// </summary>
+		// An item added without saying otherwise is enabled.
+		internal void AddItem(string groupName, string itemName, int imageIndex, object tag)
+		{
+			this.AddItem(groupName, itemName, imageIndex, tag, true);
+		}
+
 		internal void AddItem(string groupName, string itemName, int imageIndex, object tag,bool enabled)
 		{
 			// An unknown group name gives a null group, and the resulting exception is swallowed,

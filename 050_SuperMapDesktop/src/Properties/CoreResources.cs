@@ -3050,5 +3050,25 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_LinkLabel_ProductCenter", resourceCulture); }
         }
+        internal static string String_Control_ResultData
+        {
+            get { return ResourceManager.GetString("String_Control_ResultData", resourceCulture); }
+        }
+        internal static string String_SrcData
+        {
+            get { return ResourceManager.GetString("String_SrcData", resourceCulture); }
+        }
+        internal static string String_NodeAnimation_Model_Male
+        {
+            get { return ResourceManager.GetString("String_NodeAnimation_Model_Male", resourceCulture); }
+        }
+        internal static string String_NodeAnimation_Model_Female
+        {
+            get { return ResourceManager.GetString("String_NodeAnimation_Model_Female", resourceCulture); }
+        }
+        internal static string String_NodeAnimation_Model_Car
+        {
+            get { return ResourceManager.GetString("String_NodeAnimation_Model_Car", resourceCulture); }
+        }
     }
 }
