@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using SuperMap.UI;
 using CommonToolkit = SuperMap.Desktop.UI.CommonToolkit;
-using ApplicationInfoWrap = SuperMap.Desktop.UI.CommonToolkit.ApplicationInfoWrap;
+using ApplicationInfoWrap = SuperMap.Desktop.CommonToolkit.ApplicationInfoWrap;
 
 namespace SuperMap.Desktop
 {
@@ -68,7 +68,7 @@ namespace SuperMap.Desktop
             bool isExisted = this.IsDefaultFieldExisted();
             if (!isExisted)
             {
-                MessageBox.Show(NetworkAnalystResources.String_Msg_SuggestBuildPipe, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
+                MessageBox.Show(NetworkAnalystResources.String_Msg_SuggestBuildPipe, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
             }
 
             base.Run();

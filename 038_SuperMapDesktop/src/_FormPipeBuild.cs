@@ -6,7 +6,7 @@ using System.Linq;
 using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.Realspace.NetworkAnalyst;
-using SuperMap.Desktop.NetworkAnalyst;
+using static SuperMap.Desktop.NetworkAnalyst;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
@@ -516,7 +516,7 @@ namespace SuperMap.Desktop
 
                     try
                     {
-                        m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                        m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                         pipeBuilder.Stepped += pipeBuilder_Stepped;
                         // DoWork runs Build under the progress window; pipeBuilder_Stepped must
                         // already be attached, or the window gets no updates and cancelling it

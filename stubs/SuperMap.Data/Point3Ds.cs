@@ -83,5 +83,7 @@ namespace SuperMap.Data
             foreach (Point3D point in m_points) points.Add(new Point2D(point.X, point.Y));
             return points;
         }
+        // A new list of the same points.
+        public Point3Ds Clone() { Point3Ds copy = new Point3Ds(); foreach (Point3D point in m_points) { copy.Add(point); } return copy; }
     }
 }

@@ -63,6 +63,7 @@ namespace SuperMap.Desktop.UI
         FolderDialog = FolderBrowser,
         OpenFile = Open,
         FileOpenDialog = Open,
+        SaveFileDialog = Save,
     }
 
     internal enum GroupBoxTitleType
@@ -170,6 +171,7 @@ namespace SuperMap.Desktop.UI
         Cancel,
         UserCancel = Cancel,
         CANCELING = Cancel,
+        Stop = Cancel,
     }
 
     internal enum PropertyTreeNodeType
@@ -244,7 +246,20 @@ namespace SuperMap.Desktop.UI
         Text,
         Marker,
         Line,
-        Fill
+        Fill,
+        Point,
+        MarkerStyle,
+        LineStyle,
+        TextStyle,
+        GeoCompound,
+        GeoStyle,
+        BackgroundOnly,
+        EdgeStyle,
+        Region,
+        PointStyle,
+        MarkerSymbol,
+        AreaFill,
+        RegionStyle
     }
 
     internal delegate void SymbolAddedEventHandler(object sender, SymbolAddedEventArgs e);

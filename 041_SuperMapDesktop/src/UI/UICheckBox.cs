@@ -20,7 +20,12 @@ namespace SuperMap.Desktop.UI
             // The kinds of tip part 047 shows beside a box.
             WarningTip,
             Question,
-            Help
+            Help,
+            ByClick,
+            Symbol,
+            Message,
+            Info,
+            Default
         }
 
         public InformationType InformationMode { get; set; }

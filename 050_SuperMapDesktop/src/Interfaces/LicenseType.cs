@@ -26,7 +26,21 @@ namespace SuperMap.Desktop
         // with bits of their own, which the licence's desktop type sets only when it grants them.
         Professional = Desktop_iDesktopProfessional,
         Ultimate = Desktop_iDesktopAdvance,
-        Enterprise = 1 << 14,
-        CustomConfig = 1 << 15
+        Enterprise = 1 << 28,
+        CustomConfig = 1 << 29,
+        LicenseTypeTaiyuan = 1 << 13,
+        LicenseTypeProfessional = 1 << 14,
+        LicenseTypeDeveloper = 1 << 15,
+        LicenseTypeAnalyst = 1 << 16,
+        LicenseTypeProfessionalMultiViewer = 1 << 17,
+        LicenseTypeAnalysisProfessional = 1 << 18,
+        GEOEDITNetType = 1 << 19,
+        Flash = 1 << 20,
+        CommunityBMapSeer = 1 << 22,
+        ProductAerial = 1 << 23,
+        ProductComplete = 1 << 24,
+        DeveloperPackage = 1 << 25,
+        RuntimePackage = 1 << 26,
+        DevelopmentAddWeb = 1 << 27
     }
 }
