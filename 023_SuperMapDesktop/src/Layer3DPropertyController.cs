@@ -6,24 +6,7 @@ using System.Windows.Forms;
 
 namespace SuperMap.Desktop
 {
-    /// <summary>
-    /// 对于不同属性得状态
-    /// </summary>
-    internal enum PropertyControlState
-    {
-        /// <summary>
-        /// 正常
-        /// </summary>
-        Normal,
-        /// <summary>
-        /// 多个对象不一致
-        /// </summary>
-        MultiValue,
-        /// <summary>
-        /// 对象不支持此属性
-        /// </summary>
-        NotEnable = 4
-    }
+    // PropertyControlState stands once, in _CtrlEnums.cs.
 
     /// <summary>
     /// 对图层属性进行操作得控制器

@@ -7,6 +7,7 @@ using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

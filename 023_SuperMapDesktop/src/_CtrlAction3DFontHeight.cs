@@ -5,7 +5,6 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Realspace;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

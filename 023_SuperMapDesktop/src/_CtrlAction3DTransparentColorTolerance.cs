@@ -10,7 +10,7 @@ namespace SuperMap.Desktop
     /// </summary>
     internal class _CtrlAction3DTransparentColorTolerance : CtrlAction
     {
-        public _CtrlAction3DTransparentColorTolerance(UI.IBaseItem caller, UI.IForm formClass)
+        public _CtrlAction3DTransparentColorTolerance(IBaseItem caller, IForm formClass)
             :base(caller,formClass)
         {
         }

@@ -47,7 +47,7 @@ namespace SuperMap.Desktop
                 {
                     // The terrain layer is read from the tree only when there is not exactly one
                     // active 3D layer.
-                    Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                    Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                     if (layer3DsTree != null)
                     {
                         Layer3DsTreeNodeBase theNode = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;

@@ -9,7 +9,7 @@ namespace SuperMap.Desktop
     /// </summary>
     internal class _CtrlActionExtendedHeight : _CtrlActionGeoStyle3D
     {
-        public _CtrlActionExtendedHeight(UI.IBaseItem caller, UI.IForm formClass):base(caller,formClass)
+        public _CtrlActionExtendedHeight(IBaseItem caller, IForm formClass):base(caller,formClass)
         {
         }
 

@@ -72,7 +72,7 @@ namespace SuperMap.Desktop
                 // Any index other than 1 is treated as normal display.
                 bool selectedSketchMode = caller.SelectedIndex == 1;
                 bool needRefresh = false;
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layer3DsTree != null)
                 {
                     TreeNode[] selectedNodes = layer3DsTree.SelectedNodes;
@@ -109,7 +109,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layer3DsTree != null)
                 {
                     foreach (TreeNode node in layer3DsTree.SelectedNodes)

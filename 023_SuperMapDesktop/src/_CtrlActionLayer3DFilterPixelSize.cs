@@ -32,7 +32,7 @@ namespace SuperMap.Desktop
             {
                 if (this.Enable())
                 {
-                    Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                    Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                     if (layer3DsTree != null)
                     {
                         TreeNode[] tvns = layer3DsTree.SelectedNodes;
@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
                 {
                     IComboBox theComboBox = Caller as IComboBox;
 
-                    Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                    Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                     if (layer3DsTree != null)
                     {
                         TreeNode[] tvns = layer3DsTree.SelectedNodes;
@@ -138,7 +138,7 @@ namespace SuperMap.Desktop
 
                 IComboBox theComboBox = (Caller as IComboBox);
 
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 TreeNode[] tvns = layer3DsTree.SelectedNodes;
                 if (tvns.Length == 1)
                 {
@@ -226,7 +226,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layer3DsTree != null)
                 {
                     TreeNode[] tns = layer3DsTree.SelectedNodes;

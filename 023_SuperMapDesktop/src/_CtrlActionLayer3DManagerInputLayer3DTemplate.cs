@@ -6,7 +6,6 @@ using SuperMap.Desktop.Properties;
 using System.IO;
 using SuperMap.Data;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
 
 namespace SuperMap.Desktop
 {

@@ -39,7 +39,7 @@ namespace SuperMap.Desktop
 				{
 					Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LayerThemeRead);
 					IFormScene formScene = Application.ActiveForm as IFormScene;
-					SuperMap.UI.Layer3DsTree selectableTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+					SuperMap.UI.Layer3DsTree selectableTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 					if (selectableTree != null)
 					{
 						SuperMap.UI.Layer3DsTreeNodeBase node = selectableTree.SelectedNode as SuperMap.UI.Layer3DsTreeNodeBase;
@@ -300,7 +300,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				//选中节点为三维图层节点
-				SuperMap.UI.Layer3DsTree selectableTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				SuperMap.UI.Layer3DsTree selectableTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				if (selectableTree != null)
 				{
 					SuperMap.UI.Layer3DsTreeNodeBase node = selectableTree.SelectedNode as SuperMap.UI.Layer3DsTreeNodeBase;

@@ -1,7 +1,7 @@
 using System;
 using SuperMap.Data;
 using SuperMap.Realspace;
-using SuperMap.Desktop.UI.CommonToolkit;
+using LayersTreeWarp = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp;
 using E3DUI = SuperMap.UI;
 
 namespace SuperMap.Desktop

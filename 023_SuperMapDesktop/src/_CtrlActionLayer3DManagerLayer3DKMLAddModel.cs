@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneState_OpenModelFile);
-                Layer3DsTree layerTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layerTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 Layer3DsTreeNodeBase curNode = layerTree.SelectedNode as Layer3DsTreeNodeBase;
                 Layer3DsTreeNodeBase treeNode = curNode;
                 // When a single feature is selected, the models go into its parent collection

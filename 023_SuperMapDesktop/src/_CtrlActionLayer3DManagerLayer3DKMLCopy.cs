@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
                 // selection still counts as a success.
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.Layer3D_KML_Copy);//数据统计
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Layer3D_KML_Copy);
-                Layer3DsTree layerTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layerTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layerTree != null && layerTree.SelectedNodes.Length > 0)
                 {
                     List<Layer3DsTreeNodeBase> nodes = new List<Layer3DsTreeNodeBase>();

@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
 			try
 			{		
 				IDockBar dock = Application.ActiveApplication.MainForm.DockBarManager[typeof(SuperMap.Desktop.UI.LayersControlManager)] as IDockBar;
-				SuperMap.UI.Layer3DsTree layers3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				SuperMap.UI.Layer3DsTree layers3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				Layer3DsTreeNodeBase layerTree = layers3DsTree.SelectedNode as Layer3DsTreeNodeBase;
 				IFormScene formScene = Application.ActiveApplication.MainForm.FormManager.ActiveForm as IFormScene;
 				Scene scene = formScene.SceneControl.Scene;
@@ -81,7 +81,7 @@ namespace SuperMap.Desktop
 			bool enable = false;
 			try
 			{
-				Layer3DsTree tree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				Layer3DsTree tree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				if (tree != null && tree.SelectedNode != null)
 				{
 					Layer3DsTreeNodeBase layerTree = tree.SelectedNode as Layer3DsTreeNodeBase;					

@@ -1,6 +1,6 @@
 using System;
 using SuperMap.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
+using LayersTreeWarp = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp;
 using SuperMap.Data;
 using SuperMap.Realspace;
 using System.Windows.Forms;

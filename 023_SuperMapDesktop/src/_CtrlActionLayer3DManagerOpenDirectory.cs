@@ -22,7 +22,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 Layer3DsTreeNodeBase layer3DsTreeNode = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;
                 // Stays empty for any other node type, so the existence check below ends the
                 // action.
@@ -65,7 +65,7 @@ namespace SuperMap.Desktop
             bool enbable = false;
             try
             {
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if(layer3DsTree != null && layer3DsTree.SelectedNodes.Length==1)
                 {
                     Layer3DsTreeNodeBase layer3DsTreeNode = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;

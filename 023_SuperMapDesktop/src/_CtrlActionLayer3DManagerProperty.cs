@@ -33,7 +33,7 @@ namespace SuperMap.Desktop
 			{
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.fidLayer3DProperty);
                 FormScene formScene = Application.ActiveForm as FormScene;
-                SuperMap.UI.Layer3DsTree layers3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                SuperMap.UI.Layer3DsTree layers3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 Layer3DsTreeNodeBase layer3 = layers3DsTree.SelectedNode as Layer3DsTreeNodeBase;
 
                 //设置KML属性
@@ -94,7 +94,7 @@ namespace SuperMap.Desktop
 			bool enable = false;
 			try
 			{
-                SuperMap.UI.Layer3DsTree layers3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                SuperMap.UI.Layer3DsTree layers3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layers3DsTree != null)
 				{
                     Layer3DsTreeNodeBase layer3DNodeBase = layers3DsTree.SelectedNode as Layer3DsTreeNodeBase;

@@ -1,5 +1,5 @@
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.CommonToolkit;
+using LayersTreeWarp = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using System;

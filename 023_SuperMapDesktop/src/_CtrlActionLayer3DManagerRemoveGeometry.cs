@@ -1,7 +1,6 @@
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using System;

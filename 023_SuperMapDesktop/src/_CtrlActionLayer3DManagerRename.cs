@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.RealspaceLayerManagerRename);
 
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 Layer3DsTreeNodeBase selectedTreeNode = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;
 
                 // Label editing has to be enabled on the tree before BeginEdit, or the edit does
@@ -42,7 +42,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 
                 // Enabled only when exactly one node is selected, because a rename works on one
                 // node.

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layer3DsTree != null && layer3DsTree.SelectedNodes.Length == 1)
                 {
                     Layer3DsTreeNodeBase layer3DsTreeNode = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;
@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layer3DsTree != null && layer3DsTree.SelectedNodes.Length == 1)
                 {
                     Layer3DsTreeNodeBase layer3DsTreeNode = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;

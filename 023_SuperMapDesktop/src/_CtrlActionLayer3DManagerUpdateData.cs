@@ -11,7 +11,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-                SuperMap.UI.Layer3DsTree host = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                SuperMap.UI.Layer3DsTree host = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				TreeNode[] selectNodes = host.SelectedNodes;
                 SuperMap.UI.Layer3DsTreeNodeBase node;
 				Layer3D layer3D;

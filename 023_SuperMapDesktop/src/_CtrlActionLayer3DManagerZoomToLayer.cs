@@ -2,7 +2,7 @@ using System;
 using SuperMap.UI;
 using SuperMap.Realspace;
 using SuperMap.Data;
-using SuperMap.Desktop.UI.CommonToolkit;
+using LayersTreeWarp = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

@@ -38,7 +38,7 @@ namespace SuperMap.Desktop
             try
             {
 
-                Layer3DsTree tree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree tree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 
 
 
@@ -66,7 +66,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                Layer3DsTree layertree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layertree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 
                 //取得选择的节点
                 if (layertree != null)

@@ -82,7 +82,7 @@ namespace SuperMap.Desktop
                     base.Run();
 
                     this.UpdateControl();
-                    Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                    Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                     if (layer3DsTree != null)
                     {
                         layer3DsTree.RefreshNode(layer3DsTree.SelectedNode as Layer3DsTreeNodeBase);

@@ -1,5 +1,4 @@
 using SuperMap.Data;
-using SuperMap.Desktop.CommonToolkit;
 using SuperMap.Realspace;
 using System;
 using System.Drawing;
@@ -11,7 +10,7 @@ namespace SuperMap.Desktop
     /// </summary>
     internal class _CtrlActionMarker3DOpacity : _CtrlActionGeoStyle3D
     {
-        public _CtrlActionMarker3DOpacity(UI.IBaseItem caller, UI.IForm formClass)
+        public _CtrlActionMarker3DOpacity(IBaseItem caller, IForm formClass)
             :base(caller, formClass)
         {
             InitializeComponent();

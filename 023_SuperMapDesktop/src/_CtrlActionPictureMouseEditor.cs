@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.FunctionID_Scene3DLayerPicMouseEditor);
 				IFormScene formScene = Application.ActiveForm as IFormScene;
-				Layer3DsTree controlLayer3DTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				Layer3DsTree controlLayer3DTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				// Only the first selected tree node is used; its index addresses the picture in
 				// the screen layer.
 				Layer3DsTreeNodeBase node = controlLayer3DTree.SelectedNodes[0] as Layer3DsTreeNodeBase;
@@ -50,7 +50,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				IForm form = Application.ActiveForm;
-				Layer3DsTree controlLayer3DTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				Layer3DsTree controlLayer3DTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				if (controlLayer3DTree != null && controlLayer3DTree.SelectedNodes != null && controlLayer3DTree.SelectedNodes.Length > 0)
 				{
 					Layer3DsTreeNodeBase node = controlLayer3DTree.SelectedNodes[0] as Layer3DsTreeNodeBase;
@@ -82,7 +82,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				IFormScene formScene = Application.ActiveForm as IFormScene;
-				Layer3DsTree controlLayer3DTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				Layer3DsTree controlLayer3DTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				if (controlLayer3DTree != null)
 				{
 					// With no node selected this throws, and the catch returns Unchecked.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.FormControlEvents;
 using SuperMap.Data;
 using System.Windows.Forms;
 

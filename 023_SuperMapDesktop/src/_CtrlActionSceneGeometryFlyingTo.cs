@@ -6,7 +6,6 @@ namespace SuperMap.Desktop
 	using SuperMap.Data;
 	using SuperMap.Realspace;
 	using SuperMap.Desktop.Service;
-	using SuperMap.Desktop.Environment;
 	using SuperMap.Desktop.UI;
 
 	/// <summary>

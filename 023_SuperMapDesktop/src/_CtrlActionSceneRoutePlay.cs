@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SuperMap.Desktop.FormControlEvents;
 using SuperMap.Desktop.Properties;
 using SuperMap.Realspace;
 

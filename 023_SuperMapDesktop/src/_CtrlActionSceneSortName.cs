@@ -51,7 +51,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneSortByName);
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.SceneSortByName);
-                WorkspaceControl workspaceControl = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControl workspaceControl = UI.CommonToolkit.GetWorkspaceManager();
 
                 // Sorts the children of the first selected node, which is assumed to be the scenes
                 // node.

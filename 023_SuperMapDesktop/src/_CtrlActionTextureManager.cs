@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SuperMap.Realspace;
 using System.Windows.Forms;
-using SuperMap.Desktop.UI.CommonToolkit;
+using LayersTreeWarp = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp;
 using SuperMap.Data;
 
 namespace SuperMap.Desktop

@@ -65,7 +65,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SettingUnderGroundMode);
-				SuperMap.UI.Layer3DsTree selectableTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				SuperMap.UI.Layer3DsTree selectableTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				if (selectableTree != null)
 				{
 					TreeNode[] selectedNodes = selectableTree.SelectedNodes;
@@ -186,7 +186,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				//选择节点为三维图层节点，模式设置为：实体、地表地下
-				SuperMap.UI.Layer3DsTree selectableTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+				SuperMap.UI.Layer3DsTree selectableTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 				if (selectableTree != null)
 				{
 					TreeNode[] selectedNodes = selectableTree.SelectedNodes;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
+using LayersTreeWarp = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using DrawingPoint = System.Drawing.Point;

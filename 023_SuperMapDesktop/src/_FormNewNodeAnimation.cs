@@ -432,7 +432,7 @@ namespace SuperMap.Desktop
                 featureModel.Camera = camera;
 
                 m_features.Insert(0, featureModel);
-                Layer3DsTree layerTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                Layer3DsTree layerTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 layerTree.SelectedNode = this.m_selectedTreeNode;
                 Layer3DsTreeNodeBase layerTreeParentNode = layerTree.SelectedNode as Layer3DsTreeNodeBase;
                 Layer3DsTreeNodeBase newNode = layerTreeParentNode;

@@ -768,7 +768,7 @@ namespace SuperMap.Desktop
                                 }
                                 else if (selection3D.Layer is Layer3DKML)
                                 {
-                                    Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                                    Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                                     if (layer3DsTree != null && layer3DsTree.SelectedNode != null)
                                     {
                                         Layer3DsTreeNodeBase layer3DsTreeNodeBase = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;
@@ -797,7 +797,7 @@ namespace SuperMap.Desktop
                                             this.AddTrackToTrackingLayer(line, nodeAnimationInstance.Key);
                                         }
 
-                                        Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                                        Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                                         System.Windows.Forms.TreeNode treeNode = null;
                                         // Nodes[1] is taken to be the group that holds the scene
                                         // layers. The node for the current layer is found there so

@@ -184,7 +184,7 @@ namespace SuperMap.Desktop
 
                         // The layer tree may not exist yet, so tree events are hooked only when it
                         // is found.
-                        Layer3DsTree tree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                        Layer3DsTree tree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                         if (tree != null)
                         {
                             tree.SelectionChanged += new SelectionChangedEventHandler(layer3DsTree_SelectionChanged);
@@ -211,7 +211,7 @@ namespace SuperMap.Desktop
                         (m_formScene as Form).Activated -= new EventHandler(formScene_Activated);
                         (m_formScene as Form).FormClosed -= new FormClosedEventHandler(_KmlPropertiesContainer_FormClosed);
 
-                        Layer3DsTree tree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                        Layer3DsTree tree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                         if (tree != null)
                         {
                             tree.SelectionChanged -= new SelectionChangedEventHandler(layer3DsTree_SelectionChanged);
@@ -389,7 +389,7 @@ namespace SuperMap.Desktop
                     if (!m_isModelControlFocus && (e.SelectedNodes != null) && (e.SelectedNodes.Length == 1) &&
                         (e.SelectedNodes[0] is Layer3DsTreeNodeFeature3D) && (m_currentFeature3Ds.Count == 0) && (m_currentFeature3Ds[0] == ((e.SelectedNodes[0] as Layer3DsTreeNodeFeature3D).Feature3D)))
                     {
-                        Layer3DsTree layer3DsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                        Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 
                         List<Feature3D> feature3Ds = new List<Feature3D>();
                         if (layer3DsTree != null && layer3DsTree.SelectedNode != null)

@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
                     return;
                 }
 
-                SuperMap.UI.Layer3DsTree layers3DTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                SuperMap.UI.Layer3DsTree layers3DTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 foreach (NodeAnimationInstance instance in m_nodeAnimationInstances)
                 {
                     // Instances whose model file already resolves to the same full path are

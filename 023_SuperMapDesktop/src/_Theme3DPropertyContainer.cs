@@ -477,7 +477,7 @@ namespace SuperMap.Desktop
                     if (layer != null && layer.Dataset != null)
                     {
                         this.ShowThemePropertyManager(layer);
-                        SuperMap.UI.Layer3DsTree layer3dsTree = CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+                        SuperMap.UI.Layer3DsTree layer3dsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 
                         if (layer3dsTree != null)
                         {

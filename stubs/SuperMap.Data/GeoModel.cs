@@ -7,5 +7,8 @@ namespace SuperMap.Data
     {
         // Drawing the model needs the engine: the stand-in leaves the picture as it is.
         public bool GetModelImage(global::System.Drawing.Bitmap bitmap, GeoStyle3D style) { return false; }
+        public string Name { get; set; }
+        // Reading a model file needs the 3D engine: the stand-in reads none.
+        public bool FromFile(string fileName) { return false; }
     }
 }

@@ -11,5 +11,6 @@ namespace SuperMap.Data
         EarthLongitudeLatitude,
         PCS_USER_DEFINED,
         LonLat = EarthLongitudeLatitude,
+        None,
     }
 }

@@ -8,6 +8,8 @@ namespace SuperMap.Realspace
     {
         public int ID { get; set; }
 
+        public string Name { get; set; }
+
         public bool IsVisible { get; set; }
 
         public string Description { get; set; }

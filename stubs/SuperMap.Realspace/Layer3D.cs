@@ -15,5 +15,17 @@ namespace SuperMap.Realspace
         // Reloading the layer's data needs the engine: the stand-in has nothing to reload.
         public void UpdateData() { }
         public bool IsEditable { get; set; }
+        public bool IsVisible { get; set; }
+        public bool IsSelectable { get; set; }
+        public double MinVisibleAltitude { get; set; }
+        public double MaxVisibleAltitude { get; set; }
+        public double MinObjectVisibleDistance { get; set; }
+        public double MaxObjectVisibleDistance { get; set; }
+        public bool IsShadowEnabled { get; set; }
+        public ShadowType ShadowType { get; set; }
+        public string DataName { get; set; }
+        public Rectangle2D Bounds { get; set; }
+        private Feature3Ds m_features;
+        public Feature3Ds Features { get { return m_features ?? (m_features = new Feature3Ds()); } }
     }
 }

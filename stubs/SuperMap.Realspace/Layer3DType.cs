@@ -16,6 +16,8 @@ namespace SuperMap.Realspace
         SCM,
         VectorCache,
         VectorFile,
-        WMS
+        WMS,
+        MODEL,
+        VECTORFILE
     }
 }

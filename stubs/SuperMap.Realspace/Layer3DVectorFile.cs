@@ -11,5 +11,8 @@ namespace SuperMap.Realspace
         // The file's fields and the selected objects' values are read by the engine: the stand-in has none.
         public FieldInfos GetFieldInfos() { return new FieldInfos(); }
         public object GetFieldValueOfSelectedObject(int index) { return null; }
+        public GeoStyle3D Style { get; set; }
+        private readonly System.Collections.Generic.List<GeoModel> m_models = new System.Collections.Generic.List<GeoModel>();
+        public void AddGeoModels(GeoModel[] models) { m_models.AddRange(models); }
     }
 }

@@ -47,5 +47,26 @@ namespace SuperMap.Realspace
             m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
             return layer;
         }
+
+        public int IndexOf(string name)
+        {
+            return m_layers.FindIndex(layer => layer.Name == name);
+        }
+
+        public bool Remove(string name)
+        {
+            int index = IndexOf(name);
+            if (index < 0)
+            {
+                return false;
+            }
+            m_layers.RemoveAt(index);
+            return true;
+        }
+
+        public void Clear()
+        {
+            m_layers.Clear();
+        }
     }
 }

@@ -51,5 +51,8 @@ namespace SuperMap.Realspace
         public FlyManager FlyManager { get { return m_flyManager; } }
         public TerrainLayers TerrainLayers { get { return m_terrainLayers; } }
         public ScreenLayer3D ScreenLayer { get { return m_screenLayer; } }
+        public bool IsCrossVisible { get; set; }
+        // Writing a scene's description needs the 3D engine: the stand-in writes none.
+        public string ToXML() { return string.Empty; }
     }
 }

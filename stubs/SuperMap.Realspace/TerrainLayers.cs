@@ -10,5 +10,6 @@ namespace SuperMap.Realspace
         public int Count { get { return m_layers.Count; } }
         public TerrainLayer this[int index] { get { return m_layers[index]; } }
         public System.Collections.IEnumerator GetEnumerator() { return m_layers.GetEnumerator(); }
+        public void Clear() { m_layers.Clear(); }
     }
 }

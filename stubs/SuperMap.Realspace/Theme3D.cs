@@ -7,5 +7,8 @@ namespace SuperMap.Realspace
     public class Theme3D
     {
         public Theme3DType Type { get; set; }
+        public object ThemeDataLayer3D { get; set; }
+        // Writing a theme's description needs the 3D engine: the stand-in writes none.
+        public string ToXML() { return string.Empty; }
     }
 }

@@ -25,5 +25,23 @@ namespace SuperMap.UI
         {
             get { return m_type; }
         }
+
+        /// <summary>
+        /// Takes the node out of its tree.
+        /// </summary>
+        public void Delete(bool isDeleteData)
+        {
+            Remove();
+        }
+
+        /// <summary>
+        /// The 3D layer that the node shows, or that of the nearest parent that shows one.
+        /// </summary>
+        public SuperMap.Realspace.Layer3D GetLayer3D()
+        {
+            SuperMap.Realspace.Layer3D layer = GetData() as SuperMap.Realspace.Layer3D;
+            Layer3DsTreeNodeBase parent = Parent as Layer3DsTreeNodeBase;
+            return layer != null || parent == null ? layer : parent.GetLayer3D();
+        }
     }
 }

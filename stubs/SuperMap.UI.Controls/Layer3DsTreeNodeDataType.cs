@@ -11,6 +11,21 @@ namespace SuperMap.UI
         ScreenLayer3DsNode = 5,
         Feature3D = 6,
         Feature3DsNone = 7,
-        GeometryAttachement = 8
+        GeometryAttachement = 8,
+        Terrain,
+        TerrainLayer3D,
+        DatasetImageLayer3D,
+        Layer3D,
+        Layer3DDataset,
+        Layer3DProperty,
+        LAYER,
+        GEOMETRY,
+        LAYER3DS_SCREENLAYERIMAGE,
+        LAYER3DS_SCREENLAYERROOT,
+        Feature3Ds,
+        Feature3DsGroup,
+        FeaturesChildNode,
+        FeaturesParentNode,
+        Symbol3DDataset
     }
 }

@@ -11,7 +11,7 @@ namespace SuperMap.Desktop.UI
 	/// </summary>
 	/// <param name="sender">事件触发者。</param>
 	/// <param name="e">事件的参数。</param>
-	internal delegate void GeoPicture3DChangedEventHandler(object sender, EventArgs e);
+	// GeoPicture3DChangedEventHandler stands once, in _Theme3DEvent.cs.
 
     /// <summary>
     /// Property dialog for one GeoPicture3D, either an item of the scene's screen layer

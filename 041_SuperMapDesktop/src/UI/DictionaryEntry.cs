@@ -61,6 +61,8 @@ namespace SuperMap.Desktop.UI
         Save,
         FolderBrowser,
         FolderDialog = FolderBrowser,
+        OpenFileDialog = Open,
+        SaveFileDialog = Save,
     }
 
     internal enum GroupBoxTitleType

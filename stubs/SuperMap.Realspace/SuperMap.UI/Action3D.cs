@@ -17,5 +17,7 @@ namespace SuperMap.UI
         Select,
         Default,
         Pan3D,
+        Null,
+        PanSelect
     }
 }

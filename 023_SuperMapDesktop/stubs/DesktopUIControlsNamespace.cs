@@ -1,0 +1,8 @@
+// Stand-in for the namespace SuperMap.Desktop.UI.Controls, which part 023's files import and of which they call nothing:
+// the namespace stands in with this one empty type.
+namespace SuperMap.Desktop.UI.Controls
+{
+    internal static class DesktopUIControlsNamespace
+    {
+    }
+}

@@ -1,0 +1,62 @@
+// Stand-in for the engine's SuperMap.Realspace.Feature3Ds: plain, only the members that callers use;
+// the features and groups it holds are kept, KML files are neither read nor written.
+using System;
+using System.Collections.Generic;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class Feature3Ds
+    {
+        private readonly List<object> m_items = new List<object>();
+
+        public string Name { get; set; }
+
+        public int Count { get { return m_items.Count; } }
+
+        public Feature3D Add(Feature3D feature)
+        {
+            m_items.Add(feature);
+            return feature;
+        }
+
+        public Feature3Ds Insert(int index, Feature3Ds group)
+        {
+            m_items.Insert(index, group);
+            return group;
+        }
+
+        public bool Remove(int index)
+        {
+            m_items.RemoveAt(index);
+            return true;
+        }
+
+        public void Clear()
+        {
+            m_items.Clear();
+        }
+
+        /// <summary>
+        /// The feature of the given ID among the features and, with AllFeatures, the groups' features.
+        /// </summary>
+        public Feature3D FindFeature(int id, Feature3DSearchOption option)
+        {
+            foreach (object item in m_items)
+            {
+                Feature3D feature = item is Feature3Ds ? (item as Feature3Ds).FindFeature(id, option) : item as Feature3D;
+                if (feature != null && feature.ID == id)
+                {
+                    return feature;
+                }
+            }
+            return null;
+        }
+
+        // Writing KML needs the 3D engine: the stand-in writes no file.
+        public bool ToKMLFile(string fileName)
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the engine's SuperMap.Realspace.RouteStop: plain, only the members that callers use.
+using System;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class RouteStop
+    {
+    }
+}
