@@ -17,7 +17,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UI.ITextBox expandTextBox = this.Caller as UI.ITextBox;
+                ITextBox expandTextBox = this.Caller as ITextBox;
                 // Cleared first so a disabled or failing state leaves the box empty rather than
                 // showing the previous layer's value.
                 expandTextBox.Text = string.Empty;
@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UI.ITextBox tbExtendedHeight = this.Caller as UI.ITextBox;
+                ITextBox tbExtendedHeight = this.Caller as ITextBox;
                 // Text that is not a number makes double.Parse throw; the exception is logged and
                 // the style is left unchanged.
                 if (CurrentGeoStyle3D.ExtendedHeight != double.Parse(tbExtendedHeight.Text))

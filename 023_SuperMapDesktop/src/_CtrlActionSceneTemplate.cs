@@ -71,8 +71,8 @@ namespace SuperMap.Desktop
             try
             {
                 //三维场景的XML
-                string tmpXml = @"<?xml version=""1.0"" encoding=""utf-8""?>" + Environment.NewLine +
-                                  "<SceneTemplate xmlns:sml=\"http://www.supermap.com.cn/desktop\">" + Environment.NewLine +
+                string tmpXml = @"<?xml version=""1.0"" encoding=""utf-8""?>" + System.Environment.NewLine +
+                                  "<SceneTemplate xmlns:sml=\"http://www.supermap.com.cn/desktop\">" + System.Environment.NewLine +
                                           sceneXML + "</SceneTemplate>";
                 XmlDocument xmlDoc = new XmlDocument();
                 // A null resolver stops external entities and DTDs from being fetched while the

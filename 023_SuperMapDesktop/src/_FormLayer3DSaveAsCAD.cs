@@ -6,6 +6,7 @@ namespace SuperMap.Desktop
 
     using SuperMap.Data;
     using SuperMap.Desktop.Properties;
+    using Resources = SuperMap.Desktop.Properties.Resources;
     using SuperMap.Realspace;
     using SuperMap.Desktop.UI;
 

@@ -17,6 +17,13 @@ namespace SuperMap.Desktop
             this.ValueChanged += new EventHandler(_IntegerUpDownStatusBar_ValueChanged);
         }
 
+        public void Initialize(int minValue, int maxValue, int value)
+        {
+            this.Minimum = minValue;
+            this.Maximum = maxValue;
+            this.Value = value;
+        }
+
         private void _IntegerUpDownStatusBar_ValueChanged(object sender, EventArgs e)
         {
             try

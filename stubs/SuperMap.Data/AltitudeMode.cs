@@ -14,5 +14,9 @@ namespace SuperMap.Data
         RelativeUnderGround,
         ABSOLUTE,
         RelativeToUnderground,
+        None,
+        Clamp2Terrain,
+        AbsoluteUnderground,
+        RelativeToGroundUnderground
     }
 }

@@ -130,5 +130,16 @@ namespace SuperMap.Data
         }
         // Creating an image collection needs the engine: the stand-in creates none.
         public DatasetImageCollection CreateImageCollection(DatasetImageCollectionInfo info) { return null; }
+
+        // The position of the dataset of that name, compared without regard to case; -1 if none.
+        public int IndexOf(string name)
+        {
+            return m_items.FindIndex(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public bool Delete(int index)
+        {
+            return index >= 0 && index < m_items.Count && Delete(m_items[index].Name);
+        }
     }
 }

@@ -12,6 +12,7 @@ namespace SuperMap.Data
         public GeoLine3D() { }
         public GeoLine3D(Point3Ds points) { AddPart(points); }
         public int PartCount { get { return m_parts.Count; } }
+        public bool IsEmpty { get { return m_parts.Count == 0; } }
         public Point3Ds this[int index] { get { return m_parts[index]; } }
         public int AddPart(Point3Ds points) { m_parts.Add(points); return m_parts.Count - 1; }
         // Sum of the straight segments of every part.

@@ -10,5 +10,8 @@ namespace SuperMap.Data
         public string Name { get; set; }
         // Reading a model file needs the 3D engine: the stand-in reads none.
         public bool FromFile(string fileName) { return false; }
+        private readonly NodeAnimation m_nodeAnimation = new NodeAnimation();
+        public NodeAnimation NodeAnimation { get { return m_nodeAnimation; } }
+        public BoundingBox BoundingBox { get; set; }
     }
 }

@@ -8,5 +8,15 @@ namespace SuperMap.Data
         public double Width { get; set; }
         public double Height { get; set; }
         public string ImageFile { get; set; }
+        public GeoPicture3D() { }
+        public GeoPicture3D(string imageFile, Point3D position, double width, double height, float heading)
+        {
+            ImageFile = imageFile;
+            Position = position;
+            Width = width;
+            Height = height;
+            Heading = heading;
+        }
+        public double Heading { get; set; }
     }
 }

@@ -7,5 +7,8 @@ namespace SuperMap.Data
     {
         public Geometry Geometry { get; set; }
         public TextStyle NameStyle { get; set; }
+        public GeoPlacemark() { }
+        public GeoPlacemark(string name, Geometry geometry) { Name = name; Geometry = geometry; }
+        public string Name { get; set; }
     }
 }

@@ -37,5 +37,16 @@ namespace SuperMap.Data
         public double ExtendedHeight { get; set; }
         public double BottomAltitude { get; set; }
         public void Dispose() { }
+        public double TilingU { get; set; }
+        public double TilingV { get; set; }
+        // Writing a style's description needs the engine: the stand-in writes none.
+        public string ToXML() { return string.Empty; }
+        public double TopTilingU { get; set; }
+        public double TopTilingV { get; set; }
+        public TextureRepeatMode TextureRepeatMode { get; set; }
+        public TextureRepeatMode TopTextureRepeatMode { get; set; }
+        public double Marker3DRotateX { get; set; }
+        public double Marker3DRotateY { get; set; }
+        public double Marker3DRotateZ { get; set; }
     }
 }

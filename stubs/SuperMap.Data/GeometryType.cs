@@ -78,5 +78,7 @@ namespace SuperMap.Data
         GEOPATH,
         Line,
         Network,
+        GEOPLACEMARK,
+        GEOBOX
     }
 }

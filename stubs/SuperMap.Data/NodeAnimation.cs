@@ -5,5 +5,19 @@ namespace SuperMap.Data
 {
     public class NodeAnimation
     {
+        private GeoLine3D m_track;
+
+        /// <summary>
+        /// The path that the model follows; none until one is set.
+        /// </summary>
+        public GeoLine3D GetTrack()
+        {
+            return m_track;
+        }
+
+        public void SetTrack(GeoLine3D track)
+        {
+            m_track = track;
+        }
     }
 }

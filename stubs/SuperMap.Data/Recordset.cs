@@ -52,5 +52,7 @@ namespace SuperMap.Data
         public bool IsBOF { get { return true; } }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
         // Statistics over the records need the engine: the stand-in answers 0.
+        public string GetString(string fieldName) { return Convert.ToString(GetFieldValue(fieldName)); }
+        public bool GetBoolean(string fieldName) { return Convert.ToBoolean(GetFieldValue(fieldName)); }
     }
 }

@@ -5,5 +5,8 @@ namespace SuperMap.Data
 {
     public class SceneRenamedEventArgs : EventArgs
     {
+        public SceneRenamedEventArgs(string oldName, string newName) { OldName = oldName; NewName = newName; }
+        public string OldName { get; private set; }
+        public string NewName { get; private set; }
     }
 }

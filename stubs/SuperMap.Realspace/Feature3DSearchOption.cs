@@ -4,6 +4,7 @@ namespace SuperMap.Realspace
 {
     public enum Feature3DSearchOption
     {
-        AllFeatures
+        AllFeatures,
+        None
     }
 }

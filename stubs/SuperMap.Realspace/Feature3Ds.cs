@@ -58,5 +58,11 @@ namespace SuperMap.Realspace
         {
             return false;
         }
+
+        public Feature3D Insert(int index, Feature3D feature)
+        {
+            m_items.Insert(index, feature);
+            return feature;
+        }
     }
 }

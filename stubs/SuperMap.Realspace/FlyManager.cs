@@ -9,5 +9,8 @@ namespace SuperMap.Realspace
         public event PropertiesChangedEventHandler PropertiesChanged;
         public event StatusChangedEventHandler StatusChanged;
         public event StopArrivedEventHandler StopArrived;
+        private readonly Routes m_routes = new Routes();
+        public double PlayRate { get; set; }
+        public Routes Routes { get { return m_routes; } }
     }
 }

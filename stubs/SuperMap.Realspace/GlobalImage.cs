@@ -9,5 +9,6 @@ namespace SuperMap.Realspace
         public int ExcavationRegionCount { get; set; }
         public void ClearExcavationRegions() { }
         public int IndexOfExcavationRegion(string p0) { return default; }
+        public int Transparency { get; set; }
     }
 }

@@ -6,6 +6,9 @@ namespace SuperMap.Realspace
     {
         Vector,
         Image,
-        Grid
+        Grid,
+        VECTOR = Vector,
+        IMAGE = Image,
+        GRID = Grid
     }
 }

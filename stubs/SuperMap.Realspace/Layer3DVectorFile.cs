@@ -14,5 +14,7 @@ namespace SuperMap.Realspace
         public GeoStyle3D Style { get; set; }
         private readonly System.Collections.Generic.List<GeoModel> m_models = new System.Collections.Generic.List<GeoModel>();
         public void AddGeoModels(GeoModel[] models) { m_models.AddRange(models); }
+        // The stand-in holds no features of a vector file: none are found.
+        public Feature3D[] GetFeature3Ds(int[] ids) { return new Feature3D[0]; }
     }
 }

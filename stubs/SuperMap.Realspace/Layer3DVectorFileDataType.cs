@@ -11,5 +11,6 @@ namespace SuperMap.Realspace
         Region,
         Text,
         Model,
+        REGION = Region
     }
 }

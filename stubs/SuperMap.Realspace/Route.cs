@@ -6,5 +6,8 @@ namespace SuperMap.Realspace
 {
     public class Route
     {
+        private readonly System.Collections.Generic.List<RouteStop> m_stops = new System.Collections.Generic.List<RouteStop>();
+        public string Name { get; set; }
+        public System.Collections.Generic.List<RouteStop> Stops { get { return m_stops; } }
     }
 }

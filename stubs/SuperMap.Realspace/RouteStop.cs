@@ -6,5 +6,7 @@ namespace SuperMap.Realspace
 {
     public class RouteStop
     {
+        public string Name { get; set; }
+        public bool IsExcluded { get; set; }
     }
 }

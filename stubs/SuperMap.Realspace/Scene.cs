@@ -54,5 +54,10 @@ namespace SuperMap.Realspace
         public bool IsCrossVisible { get; set; }
         // Writing a scene's description needs the 3D engine: the stand-in writes none.
         public string ToXML() { return string.Empty; }
+        private readonly Underground m_underground = new Underground();
+        public Underground Underground { get { return m_underground; } }
+        public bool IsModified { get; set; }
+        // Flying around a geometry needs the 3D engine: the stand-in's camera stays where it is.
+        public void FlyCircle(Geometry geometry, double speedRatio) { }
     }
 }

@@ -6,5 +6,6 @@ namespace SuperMap.Realspace
 {
     public class SceneOverlapDisplayedOptions
     {
+        public Size2D OverlappedSpaceSize { get; set; }
     }
 }

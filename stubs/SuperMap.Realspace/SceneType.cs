@@ -9,5 +9,7 @@ namespace SuperMap.Realspace
         Flat,
         Local,
         Orbit,
+        LOCAL = Local,
+        NonEarth
     }
 }

@@ -13,5 +13,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.IButtonDropdownItemCollection Items { get; }
         global::System.Windows.Forms.CheckState CheckState { get; set; }
         event global::System.EventHandler DropDown;
+        global::System.Drawing.Bitmap Image { get; set; }
     }
 }

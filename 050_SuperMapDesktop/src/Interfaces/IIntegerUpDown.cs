@@ -10,5 +10,6 @@ namespace SuperMap.Desktop
         int Maximum { get; set; }
         int Minimum { get; set; }
         int Value { get; set; }
+        void Initialize(int minValue, int maxValue, int value);
     }
 }
