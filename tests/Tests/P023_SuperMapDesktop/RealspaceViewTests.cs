@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
+using SuperMap.Realspace;
+using SuperMap.UI;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+using Tests.P009_SuperMapDesktop;
+
+namespace Tests.P023_SuperMapDesktop
+{
+    /// <summary>The 3D scene window plugin as the desktop joins it: its .config in the work environment, its ribbon and context menu commands.</summary>
+    [Collection("Windows Forms")]
+    public class RealspaceViewTests
+    {
+        private static PluginInfo Config()
+        {
+            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.RealspaceView.config")));
+            info.ParseUI();
+            return info;
+        }
+
+        // Every command of the .config, ribbon and context menus, as the core's XML classes read them.
+        private static List<XMLCommand> Commands(PluginInfo info)
+        {
+            List<XMLCommand> commands = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c])).OfType<XMLCommand>().ToList();
+            XMLContextMenuCollection menus = info.ContextMenuDefines.ContextMenus;
+            commands.AddRange(Enumerable.Range(0, menus.Count).SelectMany(m => menus[m].Groups)
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c])).OfType<XMLCommand>());
+            return commands;
+        }
+
+        private static ICtrlAction Command(string ctrlActionClass, IBaseItem caller, IForm window)
+        {
+            XMLCommand command = Commands(Config()).Single(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
+            command.BuildCtrlAction(caller, window);
+            return command.CtrlAction;
+        }
+
+        private static RealspaceEditorTests.SceneWindow Scene(bool withLayers)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            RealspaceEditorTests.SceneWindow scene = new RealspaceEditorTests.SceneWindow
+            {
+                Actived = true,
+                SceneControl = new SceneControl { Scene = new Scene { GlobalImage = new GlobalImage() } }
+            };
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene, withLayers);
+            return scene;
+        }
+
+        [Fact]
+        public void WorkEnvironmentConfigNamesThePluginWhoseClassIsNotBuilt()
+        {
+            Assert.Equal("SuperMap.Desktop.RealspaceView.dll, default config names it, TypeLoadException", Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginRealspaceView");
+            string defaultConfig = PluginInfo.FromConfig(SuperMap.Desktop.Properties.RealspaceViewResources.SuperMap_Desktop_RealspaceView).ClassName == info.ClassName ? "names it" : "names another";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return "plugin made";
+            }
+            catch (Exception e)
+            {
+                return info.AssemblyName + ", default config " + defaultConfig + ", " + e.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
+        {
+            Assert.Equal("56 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+        }
+
+        private static string BuildAll()
+        {
+            RealspaceEditorTests.SceneWindow scene = Scene(false);
+            List<XMLCommand> commands = Commands(Config());
+            string[] failed = commands.Where(c => !c.BuildCtrlAction(new Item(), scene) || c.CtrlAction == null).Select(c => c.CtrlActionClass).ToArray();
+            return commands.Count + " commands, not built: " + string.Join(", ", failed);
+        }
+
+        [Fact]
+        public void ShadowTypeCommandsSetAndCheckTheSelectedLayers()
+        {
+            Assert.Equal("All All, all Checked, none Unchecked; ShadowTypeNone ShadowTypeNone Checked", Support.DesktopDomain.Run(SetShadows));
+        }
+
+        private static string SetShadows()
+        {
+            Scene(true);
+            Layer3DsTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+            Layer3D first = new Layer3D(), second = new Layer3D();
+            tree.SelectedNodes = new TreeNode[] { LayerNode(tree, first), LayerNode(tree, second) };
+            tree.SelectedNode = tree.SelectedNodes[0];
+            ICtrlAction all = Command("_CtrlActionLayer3DShadowTypeAll", null, null);
+            ICtrlAction none = Command("_CtrlActionLayer3DShadowTypeNone", null, null);
+            all.Run();
+            string result = first.ShadowType + " " + second.ShadowType + ", all " + all.Check() + ", none " + none.Check();
+            none.Run();
+            return result + "; " + first.ShadowType + " " + second.ShadowType + " " + none.Check();
+        }
+
+        [Fact]
+        public void ClearVisibleAltitudeResetsTheSelectedLayersOnly()
+        {
+            Assert.Equal("0-0, 0-0, 100-5000", Support.DesktopDomain.Run(ClearAltitudes));
+        }
+
+        private static string ClearAltitudes()
+        {
+            Scene(true);
+            Layer3DsTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+            Layer3D[] layers = Enumerable.Range(0, 3).Select(i => new Layer3D { MinVisibleAltitude = 100, MaxVisibleAltitude = 5000 }).ToArray();
+            TreeNode[] nodes = layers.Select(layer => LayerNode(tree, layer)).ToArray();
+            tree.SelectedNodes = new TreeNode[] { nodes[0], nodes[1] };
+            Command("_CtrlActionLayer3DManagerClearVisibleAltitude", null, null).Run();
+            return string.Join(", ", layers.Select(layer => layer.MinVisibleAltitude + "-" + layer.MaxVisibleAltitude));
+        }
+
+        [Fact]
+        public void GlobalImageTransparencyFollowsItsBoxOnlyWhileTheUndergroundShows()
+        {
+            Assert.Equal("hidden False, shown True; 40 40; activated 25", Support.DesktopDomain.Run(SetTransparency));
+        }
+
+        private static string SetTransparency()
+        {
+            RealspaceEditorTests.SceneWindow scene = Scene(false);
+            Item box = new Item();
+            ICtrlAction action = Command("_CtrlActionGlobalImageTransparency", box, scene);
+            string result = "hidden " + action.Enable();
+            scene.SceneControl.Scene.Underground.IsVisible = true;
+            result += ", shown " + action.Enable();
+            box.Value = 40;
+            action.Run();
+            result += "; " + box.Value + " " + scene.SceneControl.Scene.GlobalImage.Transparency;
+            scene.SceneControl.Scene.GlobalImage.Transparency = 25;
+            ((CtrlAction)action).Activated(scene, EventArgs.Empty);
+            return result + "; activated " + box.Value;
+        }
+
+        [Fact]
+        public void CameraPositionCheckBoxShowsTheSceneCross()
+        {
+            Assert.Equal("True Checked, False Unchecked", Support.DesktopDomain.Run(ShowCross));
+        }
+
+        private static string ShowCross()
+        {
+            RealspaceEditorTests.SceneWindow scene = Scene(false);
+            Item box = new Item { CheckState = CheckState.Checked };
+            ICtrlAction action = Command("_CtrlActionSceneRouteShowCameraPostion", box, scene);
+            action.Run();
+            string result = scene.SceneControl.Scene.IsCrossVisible + " " + action.Check();
+            box.CheckState = CheckState.Unchecked;
+            action.Run();
+            return result + ", " + scene.SceneControl.Scene.IsCrossVisible + " " + action.Check();
+        }
+
+        private static TreeNode LayerNode(Layer3DsTree tree, Layer3D layer)
+        {
+            Layer3DsTreeNodeBase node = new Layer3DsTreeNodeBase("layer", layer, Layer3DsTreeNodeDataType.Layer3D);
+            tree.Nodes.Add(node);
+            return node;
+        }
+
+        /// <summary>A ribbon item as the commands read their caller: a whole-number box, a check box or a drop-down button.</summary>
+        private sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown
+        {
+            public ICtrlAction CtrlAction { get; set; }
+            public string ID { get; set; } = "item";
+            public int Index { get; set; }
+            public IBaseItem RibbonContainer { get { return null; } }
+            public IRibbonTip Tip { get; set; }
+            public string Text { get; set; }
+            public bool Enabled { get; set; }
+            public bool Visible { get; set; }
+            public System.Drawing.Rectangle DesktopBounds { get { return System.Drawing.Rectangle.Empty; } }
+            public int Maximum { get; set; } = 100;
+            public int Minimum { get; set; }
+            public int Value { get; set; }
+            public CheckState CheckState { get; set; }
+            public void Initialize(int minValue, int maxValue, int value) { Minimum = minValue; Maximum = maxValue; Value = value; }
+            public DropDownButtonStyle DropDownStyle { get; set; }
+            public IButtonDropdownItemCollection Items { get { return null; } }
+            public System.Drawing.Bitmap Image { get; set; }
+            public event EventHandler DropDown { add { } remove { } }
+        }
+
+        /// <summary>The main window as far as the commands reach it: one scene window, no context menus and, when asked, the layer manager docked.</summary>
+        private sealed class MainWindow : IFormMain, IFormManager, IDockBarManager, IContextMenuManager
+        {
+            private readonly IForm m_form;
+            private readonly bool m_withLayers;
+            private LayersControlManager m_layers;
+
+            // Made when first asked for, as the desktop builds its dock bars: it reads the main window's context menus.
+            private LayersControlManager Layers
+            {
+                get { return m_withLayers ? m_layers ?? (m_layers = new LayersControlManager()) : null; }
+            }
+
+            public MainWindow(IForm form, bool withLayers)
+            {
+                m_form = form;
+                m_withLayers = withLayers;
+            }
+
+            public event EventHandler Loaded;
+            public event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent { add { } remove { } }
+            public IFormManager FormManager { get { return this; } set { } }
+            public IDockBarManager DockBarManager { get { return this; } set { } }
+            public SuperMap.Desktop.UI.ThemeStyle ThemeStyle { get; set; }
+            public IRecentFileManager RecentFileManager { get { return null; } }
+            public MdiFormType MdiFormType { get; set; }
+            public IMdiTabGroupManager MdiTabGroupManager { get { return null; } }
+            public IStatusBarManager StatusBarManager { get { return null; } }
+            public IRibbonManager RibbonManager { get { return null; } }
+            public IContextMenuManager ContextMenuManager { get { return this; } }
+            int IContextMenuManager.Count { get { return 0; } }
+            IContextMenu IContextMenuManager.this[string id] { get { return null; } }
+            IContextMenu IContextMenuManager.this[int index] { get { return null; } }
+            public int Count { get { return 1; } set { } }
+            public bool NeedSave { get; set; }
+            public bool Actived { get; set; }
+            public bool FullScreen { get; set; }
+            public IStatusBar StatusBar { get { return null; } }
+            IForm IFormManager.this[int index] { get { return m_form; } }
+            public IForm ActiveForm { get { return m_form; } set { } }
+            public bool SaveAll(bool p0) { return true; }
+            public bool CloseAll(bool p0) { return true; }
+            public bool CloseAll() { return true; }
+            public void BindForms(IForm[] forms, bool autoLayoutWindows) { }
+            public void LayoutMdi(MdiLayout mdiLayout) { }
+            int IDockBarManager.Count { get { return m_withLayers ? 1 : 0; } }
+            IDockBar IDockBarManager.this[int index] { get { return new DockBar(Layers); } }
+            IDockBar IDockBarManager.this[Type controlType] { get { return controlType == typeof(LayersControlManager) && m_withLayers ? new DockBar(Layers) : null; } }
+        }
+
+        private sealed class DockBar : IDockBar
+        {
+            public DockBar(Control control) { Control = control; }
+            public string Text { get; set; }
+            public bool Visible { get; set; } = true;
+            public System.Drawing.Point FloatingLocation { get; set; }
+            public string ControlName { get { return Control.GetType().FullName; } }
+            public string AssemblyName { get; set; }
+            public string HelpURL { get; set; }
+            public PluginInfo PluginInfo { get { return null; } }
+            public Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
+            public DockStyle DockStyle { get; set; }
+            public bool AutoHide { get; set; }
+            public Control Control { get; set; }
+            public void Build() { }
+            public void Active() { }
+        }
+    }
+}
