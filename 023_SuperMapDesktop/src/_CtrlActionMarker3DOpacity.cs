@@ -1,4 +1,5 @@
 using SuperMap.Data;
+using ColorWrap = SuperMap.Desktop.CommonToolkit.ColorWrap;
 using SuperMap.Realspace;
 using System;
 using System.Drawing;
@@ -24,7 +25,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UI.IIntegerUpDown integerUpDown = this.Caller as UI.IIntegerUpDown;
+                IIntegerUpDown integerUpDown = this.Caller as IIntegerUpDown;
                 // The box shows transparency, the inverse of opacity: an opaque rate of 100
                 // displays as 0 and 0 displays as 100.
                 integerUpDown.Initialize(0, 100, 100 - ColorWrap.GetOpaqueRateFromAlpha(CurrentGeoStyle3D.MarkerColor.A));
@@ -51,7 +52,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UI.IIntegerUpDown caller = this.Caller as UI.IIntegerUpDown;
+                IIntegerUpDown caller = this.Caller as IIntegerUpDown;
                 // The box value is turned back into an opaque rate before converting to alpha, so
                 // this mirrors UpdateControl.
                 int newAlpha = ColorWrap.GetAlphaFromOpaqueRate(100 - caller.Value);

@@ -450,7 +450,7 @@ namespace SuperMap.Desktop
                 }
                 // Every pixel that still has the background colour becomes transparent. Any symbol
                 // pixels that happen to have exactly that colour will disappear too.
-                image.MakeTransparent(backColor);
+                ((Bitmap)image).MakeTransparent(backColor);
                 imageG.Dispose();
 
             }
@@ -537,7 +537,7 @@ namespace SuperMap.Desktop
                     default:
                         break;
                 }
-                image.MakeTransparent(backColor);
+                ((Bitmap)image).MakeTransparent(backColor);
                 imageG.Dispose();
 
             }

@@ -17,6 +17,11 @@ namespace SuperMap.Data
         None,
         Clamp2Terrain,
         AbsoluteUnderground,
-        RelativeToGroundUnderground
+        RelativeToGroundUnderground,
+        NONE = None,
+        ABSOLUTE_HIGH,
+        ABSOLUTE_DEPTH,
+        RELATIVE_HIGH,
+        RELATIVE_DEPTH
     }
 }

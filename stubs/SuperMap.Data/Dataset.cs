@@ -8,6 +8,7 @@ namespace SuperMap.Data
         internal IntPtr ugcHandle { get; set; }
         public string Name { get; set; }
         public DatasetType Type { get; set; }
+        public DatasetVector AsDatasetVector() { return this as DatasetVector; }
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
         public Rectangle2D Bounds { get; set; }

@@ -8,5 +8,9 @@ namespace SuperMap.Data
         Fill,
         Line,
         LineAndFill,
+        FILL = Fill,
+        LINE = Line,
+        FILLANDLINE = LineAndFill,
+        Spike
     }
 }

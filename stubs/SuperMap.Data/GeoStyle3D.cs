@@ -48,5 +48,10 @@ namespace SuperMap.Data
         public double Marker3DRotateX { get; set; }
         public double Marker3DRotateY { get; set; }
         public double Marker3DRotateZ { get; set; }
+        public bool IsFiletEnabled { get; set; }
+        public bool IsMarkerSizeFixed { get; set; }
+        public bool IsTessellated { get; set; }
+        public bool MarkerBillboardMode { get; set; }
+        public int TubeSides { get; set; }
     }
 }

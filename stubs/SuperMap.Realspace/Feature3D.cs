@@ -24,5 +24,11 @@ namespace SuperMap.Realspace
         public void UpdateData()
         {
         }
+
+        // Writing KML needs the 3D engine: the stand-in writes no file.
+        public bool ToKMLFile(string fileName)
+        {
+            return false;
+        }
     }
 }

@@ -27,5 +27,8 @@ namespace SuperMap.Realspace
         public Rectangle2D Bounds { get; set; }
         private Feature3Ds m_features;
         public Feature3Ds Features { get { return m_features ?? (m_features = new Feature3Ds()); } }
+        public bool IsSketchMode { get; set; }
+        public int FilterPixelSize { get; set; }
+        public bool IsDisposed { get; set; }
     }
 }

@@ -16,5 +16,6 @@ namespace SuperMap.Realspace
         public event SteppedEventHandler Stepped;
         // Turning a 3D layer into a vector dataset needs the 3D engine: the stand-in makes none.
         public bool ToDatasetVector(Datasource datasource, string name) { return false; }
+        public double TileWidth { get; set; }
     }
 }

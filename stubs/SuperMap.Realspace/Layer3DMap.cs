@@ -7,5 +7,10 @@ namespace SuperMap.Realspace
     public class Layer3DMap : Layer3D
     {
         public global::SuperMap.Mapping.Map Map { get; set; }
+        public int OpaqueRate { get; set; }
+        public bool IsTransparent { get; set; }
+        public global::System.Drawing.Color TransparentColor { get; set; }
+        public int TransparentColorTolerance { get; set; }
+        public bool RenderingWithMultiResolution { get; set; }
     }
 }

@@ -8,5 +8,9 @@ namespace SuperMap.Realspace
     {
         public GeoStyle3D Style { get; set; }
         public override Layer3DSettingType Type { get { return Layer3DSettingType.Vector; } }
+        public uint UpdateSize { get; set; }
+        public string ExtendedHeightField { get; set; }
+        public string BottomAltitudeField { get; set; }
+        public bool IsDisposed { get; set; }
     }
 }

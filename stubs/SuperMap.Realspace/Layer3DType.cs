@@ -18,6 +18,15 @@ namespace SuperMap.Realspace
         VectorFile,
         WMS,
         MODEL,
-        VECTORFILE
+        VECTORFILE,
+        MARKERLAYER3D,
+        IMAGELAYER3D,
+        TERRAINLAYER3D,
+        VECTORLAYER3D,
+        OSGBMODELLAYER3D,
+        ImageFile,
+        GeoScene,
+        GroupLayer,
+        CityBuilding
     }
 }

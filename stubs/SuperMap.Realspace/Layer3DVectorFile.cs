@@ -16,5 +16,9 @@ namespace SuperMap.Realspace
         public void AddGeoModels(GeoModel[] models) { m_models.AddRange(models); }
         // The stand-in holds no features of a vector file: none are found.
         public Feature3D[] GetFeature3Ds(int[] ids) { return new Feature3D[0]; }
+        public bool IsLOD { get; set; }
+        public double PreloadRange { get; set; }
+        public System.Collections.Generic.Dictionary<int, double> BestLOD { get; set; }
+        public double TileWidth { get; set; }
     }
 }

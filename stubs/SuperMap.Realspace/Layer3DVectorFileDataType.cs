@@ -11,6 +11,11 @@ namespace SuperMap.Realspace
         Region,
         Text,
         Model,
-        REGION = Region
+        REGION = Region,
+        POINT = Point,
+        LINE = Line,
+        MODEL = Model,
+        Image,
+        pnts
     }
 }

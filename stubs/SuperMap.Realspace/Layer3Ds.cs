@@ -68,5 +68,29 @@ namespace SuperMap.Realspace
         {
             m_layers.Clear();
         }
+
+        /// <summary>
+        /// A layer of the given type over a file, under the given name, at the top or the bottom.
+        /// </summary>
+        public Layer3D Add(string dataName, Layer3DType type, bool addToHead, string layerName)
+        {
+            Layer3D layer = type == Layer3DType.KML ? new Layer3DKML() : new Layer3D();
+            layer.Type = type;
+            layer.DataName = dataName;
+            layer.Name = layerName;
+            layer.Caption = layerName;
+            m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            return layer;
+        }
+
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_layers.Count)
+            {
+                return false;
+            }
+            m_layers.RemoveAt(index);
+            return true;
+        }
     }
 }

@@ -6,8 +6,8 @@ namespace SuperMap.Realspace
 {
     public class Route
     {
-        private readonly System.Collections.Generic.List<RouteStop> m_stops = new System.Collections.Generic.List<RouteStop>();
+        private readonly RouteStops m_stops = new RouteStops();
         public string Name { get; set; }
-        public System.Collections.Generic.List<RouteStop> Stops { get { return m_stops; } }
+        public RouteStops Stops { get { return m_stops; } }
     }
 }

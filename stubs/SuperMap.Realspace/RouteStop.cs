@@ -8,5 +8,9 @@ namespace SuperMap.Realspace
     {
         public string Name { get; set; }
         public bool IsExcluded { get; set; }
+        public StopMode Mode { get; set; }
+        public double Duration { get; set; }
+        public double WaitTime { get; set; }
+        public double RotationDuration { get; set; }
     }
 }

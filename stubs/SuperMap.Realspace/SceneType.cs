@@ -10,6 +10,8 @@ namespace SuperMap.Realspace
         Local,
         Orbit,
         LOCAL = Local,
-        NonEarth
+        NonEarth,
+        SPHERE,
+        PLANE
     }
 }

@@ -9,5 +9,6 @@ namespace SuperMap.Realspace
         public string DataName { get; set; }
         public SuperMap.Data.Dataset Dataset { get; set; }
         public Rectangle2D Bounds { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -11,5 +11,14 @@ namespace SuperMap.Realspace
         public TerrainLayer this[int index] { get { return m_layers[index]; } }
         public System.Collections.IEnumerator GetEnumerator() { return m_layers.GetEnumerator(); }
         public void Clear() { m_layers.Clear(); }
+        public int IndexOf(string name) { return m_layers.FindIndex(layer => layer.Name == name); }
+        public TerrainLayer Add(string dataName, bool addToHead, string layerName)
+        {
+            TerrainLayer layer = new TerrainLayer { DataName = dataName, Name = layerName };
+            m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            return layer;
+        }
+        // The password of an encrypted cache is checked by the 3D engine: the stand-in keeps none.
+        public TerrainLayer Add(string dataName, bool addToHead, string layerName, string password) { return Add(dataName, addToHead, layerName); }
     }
 }

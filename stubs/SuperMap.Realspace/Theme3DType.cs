@@ -11,5 +11,10 @@ namespace SuperMap.Realspace
         Custom = 5,
         UNIQUE,
         RANGE,
+        LABEL = Label,
+        GRAPH = Graph,
+        WALL,
+        GraduatedSymbol,
+        UniformGrid
     }
 }

@@ -357,6 +357,9 @@ namespace SuperMap.Desktop.UI
         Point,
         Polygon,
         ThemeFill,
-        Unknown
+        Unknown,
+        Points,
+        Lines,
+        Regions
     }
 }

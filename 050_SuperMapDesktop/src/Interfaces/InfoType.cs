@@ -26,6 +26,7 @@ namespace SuperMap.Desktop
         Description,
         Prompt,
         Dialog,
-        None
+        None,
+        InvalidValue
     }
 }
