@@ -80,14 +80,16 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("56 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("69 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
         {
             RealspaceEditorTests.SceneWindow scene = Scene(false);
             List<XMLCommand> commands = Commands(Config());
-            string[] failed = commands.Where(c => !c.BuildCtrlAction(new Item(), scene) || c.CtrlAction == null).Select(c => c.CtrlActionClass).ToArray();
+            // Each command gets a caller of its kind, as the ribbon hands its own items: combo boxes the desktop's status bar box.
+            Func<XMLCommand, IBaseItem> caller = c => c is XMLRibbonComboBox ? new _ComboBoxStatusBar(Janus.Windows.EditControls.ComboStyle.DropDownList, "combo") : (IBaseItem)new Item();
+            string[] failed = commands.Where(c => !c.BuildCtrlAction(caller(c), scene) || c.CtrlAction == null).Select(c => c.CtrlActionClass).ToArray();
             return commands.Count + " commands, not built: " + string.Join(", ", failed);
         }
 
