@@ -171,6 +171,55 @@ namespace Tests.P023_SuperMapDesktop
             return result + ", " + scene.SceneControl.Scene.IsCrossVisible + " " + action.Check();
         }
 
+        [Fact]
+        public void FillColourIsOfferedForRegionLayersAndKeepsTheFillAlpha()
+        {
+            Assert.Equal("point False, region True; shown 128 0,0,255; run 128 255,0,0, button 128 255,0,0", Support.DesktopDomain.Run(SetFillColour));
+        }
+
+        private static string SetFillColour()
+        {
+            RealspaceEditorTests.SceneWindow scene = Scene(false);
+            Item button = new Item();
+            CtrlAction action = (CtrlAction)Command("_CtrlActionFill3DColor", button, scene);
+            Func<SuperMap.Data.DatasetType, GeoStyle3DLayer> show = type =>
+            {
+                GeoStyle3DLayer layer = new GeoStyle3DLayer(type);
+                scene.ActiveLayer3Ds = new Layer3D[] { layer };
+                action.Activated(scene, EventArgs.Empty);
+                return layer;
+            };
+            show(SuperMap.Data.DatasetType.Point);
+            string result = "point " + action.Enable();
+            GeoStyle3DLayer region = show(SuperMap.Data.DatasetType.Region);
+            result += ", region " + action.Enable() + "; shown " + Argb(button.Color);
+            button.Color = System.Drawing.Color.Red;
+            action.Run();
+            System.Drawing.Color fill = region.Style.FillForeColor;
+            button.Color = System.Drawing.Color.Empty;
+            action.Activated(scene, EventArgs.Empty);
+            return result + "; run " + Argb(fill) + ", button " + Argb(button.Color);
+        }
+
+        private static string Argb(System.Drawing.Color color)
+        {
+            return color.A + " " + color.R + "," + color.G + "," + color.B;
+        }
+
+        /// <summary>A 3D layer over a vector dataset of the given type, drawn with a half-transparent blue fill.</summary>
+        private sealed class GeoStyle3DLayer : Layer3DDataset
+        {
+            public GeoStyle3DLayer(SuperMap.Data.DatasetType type)
+            {
+                Type = Layer3DType.DATASET;
+                Dataset = new SuperMap.Data.DatasetVector { Type = type };
+                Style = new SuperMap.Data.GeoStyle3D { FillForeColor = System.Drawing.Color.FromArgb(128, System.Drawing.Color.Blue) };
+                AdditionalSetting = new Layer3DSettingVector { Style = Style };
+            }
+
+            public SuperMap.Data.GeoStyle3D Style { get; private set; }
+        }
+
         private static TreeNode LayerNode(Layer3DsTree tree, Layer3D layer)
         {
             Layer3DsTreeNodeBase node = new Layer3DsTreeNodeBase("layer", layer, Layer3DsTreeNodeDataType.Layer3D);
@@ -178,8 +227,8 @@ namespace Tests.P023_SuperMapDesktop
             return node;
         }
 
-        /// <summary>A ribbon item as the commands read their caller: a whole-number box, a check box or a drop-down button.</summary>
-        private sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown
+        /// <summary>A ribbon item as the commands read their caller: a whole-number box, a check box, a drop-down or a colour button.</summary>
+        private sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown, IColorButton
         {
             public ICtrlAction CtrlAction { get; set; }
             public string ID { get; set; } = "item";
@@ -198,6 +247,7 @@ namespace Tests.P023_SuperMapDesktop
             public DropDownButtonStyle DropDownStyle { get; set; }
             public IButtonDropdownItemCollection Items { get { return null; } }
             public System.Drawing.Bitmap Image { get; set; }
+            public System.Drawing.Color Color { get; set; }
             public event EventHandler DropDown { add { } remove { } }
         }
 
