@@ -31,23 +31,23 @@ namespace SuperMap.Desktop
                         if (layer3dDataset.AdditionalSetting.Type == Layer3DSettingType.Image)
                         {
                             Layer3DSettingImage setting = layer3dDataset.AdditionalSetting as Layer3DSettingImage;
-                            setting.TransparentColorTolerance = (this.Caller as UI.IIntegerUpDown).Value;
+                            setting.TransparentColorTolerance = (this.Caller as IIntegerUpDown).Value;
                         }
                         else if (layer3dDataset.AdditionalSetting.Type == Layer3DSettingType.Grid)
                         {
                             Layer3DSettingGrid setting = layer3dDataset.AdditionalSetting as Layer3DSettingGrid;
-                            setting.TransparentColorTolerance = (this.Caller as UI.IIntegerUpDown).Value;
+                            setting.TransparentColorTolerance = (this.Caller as IIntegerUpDown).Value;
                         }
                     }
                     else if (layer3d is Layer3DImageFile)
                     {
                         Layer3DImageFile file = currentForm.ActiveLayer3Ds[0] as Layer3DImageFile;
-                        file.TransparentColorTolerance = (this.Caller as UI.IIntegerUpDown).Value;
+                        file.TransparentColorTolerance = (this.Caller as IIntegerUpDown).Value;
                     }
                     else if (layer3d is Layer3DMap)
                     {
                         Layer3DMap map = currentForm.ActiveLayer3Ds[0] as Layer3DMap;
-                        map.TransparentColorTolerance = (this.Caller as UI.IIntegerUpDown).Value;
+                        map.TransparentColorTolerance = (this.Caller as IIntegerUpDown).Value;
                     }
                 }
           
@@ -113,23 +113,23 @@ namespace SuperMap.Desktop
                         if (layer3DDataset.AdditionalSetting.Type == Layer3DSettingType.Image)
                         {
                             Layer3DSettingImage setting = layer3DDataset.AdditionalSetting as Layer3DSettingImage;
-                            (this.Caller as UI.IIntegerUpDown).Value = setting.TransparentColorTolerance;
+                            (this.Caller as IIntegerUpDown).Value = setting.TransparentColorTolerance;
                         }
                         else if (layer3DDataset.AdditionalSetting.Type == Layer3DSettingType.Grid)
                         {
                             Layer3DSettingGrid setting = layer3DDataset.AdditionalSetting as Layer3DSettingGrid;
-                            (this.Caller as UI.IIntegerUpDown).Value = setting.TransparentColorTolerance;
+                            (this.Caller as IIntegerUpDown).Value = setting.TransparentColorTolerance;
                         }
                     }
                     else if (currentForm.ActiveLayer3Ds[0] is Layer3DImageFile)
                     {
                         Layer3DImageFile file = currentForm.ActiveLayer3Ds[0] as Layer3DImageFile;
-                        (this.Caller as UI.IIntegerUpDown).Value = file.TransparentColorTolerance;
+                        (this.Caller as IIntegerUpDown).Value = file.TransparentColorTolerance;
                     }
                     else if (currentForm.ActiveLayer3Ds[0] is Layer3DMap)
                     {
                         Layer3DMap map = currentForm.ActiveLayer3Ds[0] as Layer3DMap;
-                        (this.Caller as UI.IIntegerUpDown).Value = map.TransparentColorTolerance;
+                        (this.Caller as IIntegerUpDown).Value = map.TransparentColorTolerance;
                     }
                 }
             }

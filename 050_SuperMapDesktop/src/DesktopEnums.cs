@@ -449,6 +449,8 @@ namespace SuperMap.Desktop
         DoubleType = Double,
         DoubleValue = Double,
         // The type part 026's offset distance box reads.
+        // The plain text that part 023's distance boxes read (to show "INF").
+        Text = Normal,
     }
 
     /// <summary>

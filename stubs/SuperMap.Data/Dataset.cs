@@ -9,6 +9,7 @@ namespace SuperMap.Data
         public string Name { get; set; }
         public DatasetType Type { get; set; }
         public DatasetVector AsDatasetVector() { return this as DatasetVector; }
+        public bool IsDisposed { get; set; }
         public bool IsReadOnly { get; set; }
         public Datasource Datasource { get; set; }
         public Rectangle2D Bounds { get; set; }

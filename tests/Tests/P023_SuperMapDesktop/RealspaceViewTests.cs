@@ -80,7 +80,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("69 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("75 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
