@@ -6,6 +6,21 @@ namespace SuperMap.Realspace
 {
     public class Feature3D
     {
+        public Feature3D()
+        {
+        }
+
+        // A copy of the feature's values; the geometry and camera are shared.
+        public Feature3D(Feature3D feature)
+        {
+            ID = feature.ID;
+            Name = feature.Name;
+            IsVisible = feature.IsVisible;
+            Description = feature.Description;
+            Geometry = feature.Geometry;
+            Camera = feature.Camera;
+        }
+
         public int ID { get; set; }
 
         public string Name { get; set; }

@@ -64,5 +64,26 @@ namespace SuperMap.Realspace
             m_items.Insert(index, feature);
             return feature;
         }
+
+        public bool Remove(Feature3D feature)
+        {
+            return m_items.Remove(feature);
+        }
+
+        public bool Remove(Feature3Ds group)
+        {
+            return m_items.Remove(group);
+        }
+
+        // KML text needs the 3D engine: the stand-in writes none and reads nothing from it.
+        public string ToKML()
+        {
+            return string.Empty;
+        }
+
+        public bool FromKML(string kml)
+        {
+            return false;
+        }
     }
 }

@@ -80,7 +80,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("75 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("79 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -129,6 +129,26 @@ namespace Tests.P023_SuperMapDesktop
             tree.SelectedNodes = new TreeNode[] { nodes[0], nodes[1] };
             Command("_CtrlActionLayer3DManagerClearVisibleAltitude", null, null).Run();
             return string.Join(", ", layers.Select(layer => layer.MinVisibleAltitude + "-" + layer.MaxVisibleAltitude));
+        }
+
+        [Fact]
+        public void KmlCopyKeepsCopiesOfTheSelectedFeaturesForPasting()
+        {
+            Assert.Equal("1 copied: Feature3D Tower, a copy True", Support.DesktopDomain.Run(CopyFeature));
+        }
+
+        private static string CopyFeature()
+        {
+            Scene(true);
+            Layer3DsTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+            Feature3D feature = new Feature3D { ID = 7, Name = "Tower" };
+            Layer3DsTreeNodeFeature3D node = new Layer3DsTreeNodeFeature3D(feature);
+            tree.Nodes.Add(node);
+            tree.SelectedNodes = new TreeNode[] { node };
+            Command("_CtrlActionLayer3DManagerLayer3DKMLCopy", null, null).Run();
+            Layer3DsTreeNodeBase[] copied = _Toolkit.CopyLayer3DsTreeNodes;
+            Feature3D copy = copied[0].GetData() as Feature3D;
+            return copied.Length + " copied: " + copied[0].Type + " " + copy.Name + ", a copy " + (copy != feature && copy.ID == feature.ID);
         }
 
         [Fact]
