@@ -15,5 +15,14 @@ namespace SuperMap.Data
         ABSOLUTE,
         RelativeToUnderground,
         AbsoluteAboveGround,
+        None,
+        Clamp2Terrain,
+        AbsoluteUnderground,
+        RelativeToGroundUnderground,
+        NONE = None,
+        ABSOLUTE_HIGH,
+        ABSOLUTE_DEPTH,
+        RELATIVE_HIGH,
+        RELATIVE_DEPTH
     }
 }

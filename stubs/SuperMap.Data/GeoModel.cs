@@ -10,5 +10,7 @@ namespace SuperMap.Data
         public NodeAnimation NodeAnimation { get; } = new NodeAnimation();
         // Reading a model file needs the engine: the stand-in reads nothing.
         public bool FromFile(string fileName) { return false; }
+        public string Name { get; set; }
+        public BoundingBox BoundingBox { get; set; }
     }
 }

@@ -40,5 +40,18 @@ namespace SuperMap.Data
         public double Marker3DRotateX { get; set; }
         public double Marker3DRotateY { get; set; }
         public double Marker3DRotateZ { get; set; }
+        public double TilingU { get; set; }
+        public double TilingV { get; set; }
+        // Writing a style's description needs the engine: the stand-in writes none.
+        public string ToXML() { return string.Empty; }
+        public double TopTilingU { get; set; }
+        public double TopTilingV { get; set; }
+        public TextureRepeatMode TextureRepeatMode { get; set; }
+        public TextureRepeatMode TopTextureRepeatMode { get; set; }
+        public bool IsFiletEnabled { get; set; }
+        public bool IsMarkerSizeFixed { get; set; }
+        public bool IsTessellated { get; set; }
+        public bool MarkerBillboardMode { get; set; }
+        public int TubeSides { get; set; }
     }
 }

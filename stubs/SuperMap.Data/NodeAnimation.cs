@@ -1,14 +1,30 @@
 // Stand-in for the engine's SuperMap.Data.NodeAnimation: plain, only the members that callers use.
+using System;
+
 namespace SuperMap.Data
 {
     public class NodeAnimation
     {
+        private GeoLine3D m_track;
+
+        /// <summary>
+        /// The path that the model follows; none until one is set.
+        /// </summary>
+        public GeoLine3D GetTrack()
+        {
+            return m_track;
+        }
+
+        // The animation runs along the line: its length is the line's.
+        public void SetTrack(GeoLine3D track)
+        {
+            m_track = track;
+            Length = track == null ? 0 : track.Length;
+        }
         public PlayMode PlayMode { get; set; }
         public bool IsEnabled { get; set; }
         public double TimePostition { get; set; }
         public double Length { get; private set; }
         public event System.EventHandler<TimePositionChangedEventArgs> TimePositionChanged;
-        // The animation runs along the line: its length is the line's.
-        public void SetTrack(GeoLine3D track) { Length = track == null ? 0 : track.Length; }
     }
 }

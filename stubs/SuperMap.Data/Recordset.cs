@@ -58,5 +58,6 @@ namespace SuperMap.Data
         public string GetString(string fieldName) { return Convert.ToString(GetFieldValue(fieldName)); }
         public bool SetInt32(string fieldName, int value) { return SetFieldValue(fieldName, value); }
         public bool SetString(string fieldName, string value) { return SetFieldValue(fieldName, value); }
+        public bool GetBoolean(string fieldName) { return Convert.ToBoolean(GetFieldValue(fieldName)); }
     }
 }

@@ -6,7 +6,24 @@ namespace SuperMap.Realspace
 {
     public class Feature3D
     {
+        public Feature3D()
+        {
+        }
+
+        // A copy of the feature's values; the geometry and camera are shared.
+        public Feature3D(Feature3D feature)
+        {
+            ID = feature.ID;
+            Name = feature.Name;
+            IsVisible = feature.IsVisible;
+            Description = feature.Description;
+            Geometry = feature.Geometry;
+            Camera = feature.Camera;
+        }
+
         public int ID { get; set; }
+
+        public string Name { get; set; }
 
         public bool IsVisible { get; set; }
 
@@ -22,6 +39,11 @@ namespace SuperMap.Realspace
         public void UpdateData()
         {
         }
-        public string Name { get; set; }
+
+        // Writing KML needs the 3D engine: the stand-in writes no file.
+        public bool ToKMLFile(string fileName)
+        {
+            return false;
+        }
     }
 }

@@ -1,4 +1,6 @@
-// Stand-in for the engine's SuperMap.Realspace.Feature3Ds: the features of a KML layer, holding what is added.
+// Stand-in for the engine's SuperMap.Realspace.Feature3Ds: plain, only the members that callers use;
+// the features and groups it holds are kept, KML files are neither read nor written.
+using System;
 using System.Collections.Generic;
 using SuperMap.Data;
 
@@ -6,13 +8,83 @@ namespace SuperMap.Realspace
 {
     public class Feature3Ds
     {
-        private readonly List<Feature3D> m_features = new List<Feature3D>();
-        public int Count { get { return m_features.Count; } }
-        public Feature3D Add(Geometry3D geometry) { Feature3D feature = new Feature3D { Geometry = geometry }; m_features.Add(feature); return feature; }
-        public Feature3D Add(Feature3D feature) { m_features.Add(feature); return feature; }
-        public void Insert(int index, Feature3D feature) { m_features.Insert(index, feature); }
-        public void Clear() { m_features.Clear(); }
-        // Writing KML needs the engine's KML writer: the stand-in writes no file.
-        public bool ToKMLFile(string fileName) { return false; }
+        private readonly List<object> m_items = new List<object>();
+
+        public string Name { get; set; }
+
+        public int Count { get { return m_items.Count; } }
+
+        public Feature3D Add(Feature3D feature)
+        {
+            m_items.Add(feature);
+            return feature;
+        }
+
+        public Feature3Ds Insert(int index, Feature3Ds group)
+        {
+            m_items.Insert(index, group);
+            return group;
+        }
+
+        public bool Remove(int index)
+        {
+            m_items.RemoveAt(index);
+            return true;
+        }
+
+        public void Clear()
+        {
+            m_items.Clear();
+        }
+
+        /// <summary>
+        /// The feature of the given ID among the features and, with AllFeatures, the groups' features.
+        /// </summary>
+        public Feature3D FindFeature(int id, Feature3DSearchOption option)
+        {
+            foreach (object item in m_items)
+            {
+                Feature3D feature = item is Feature3Ds ? (item as Feature3Ds).FindFeature(id, option) : item as Feature3D;
+                if (feature != null && feature.ID == id)
+                {
+                    return feature;
+                }
+            }
+            return null;
+        }
+
+        // Writing KML needs the 3D engine: the stand-in writes no file.
+        public bool ToKMLFile(string fileName)
+        {
+            return false;
+        }
+
+        public Feature3D Insert(int index, Feature3D feature)
+        {
+            m_items.Insert(index, feature);
+            return feature;
+        }
+
+        public bool Remove(Feature3D feature)
+        {
+            return m_items.Remove(feature);
+        }
+
+        public bool Remove(Feature3Ds group)
+        {
+            return m_items.Remove(group);
+        }
+
+        // KML text needs the 3D engine: the stand-in writes none and reads nothing from it.
+        public string ToKML()
+        {
+            return string.Empty;
+        }
+
+        public bool FromKML(string kml)
+        {
+            return false;
+        }
+        public Feature3D Add(Geometry3D geometry) { Feature3D feature = new Feature3D { Geometry = geometry }; m_items.Add(feature); return feature; }
     }
 }

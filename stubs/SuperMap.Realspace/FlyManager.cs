@@ -18,5 +18,6 @@ namespace SuperMap.Realspace
         public void Pause() { Status = FlyStatus.Pause; }
         public void Stop() { Status = FlyStatus.Stop; }
         public void Update() { }
+        public double PlayRate { get; set; }
     }
 }

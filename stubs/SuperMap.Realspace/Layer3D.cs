@@ -17,5 +17,18 @@ namespace SuperMap.Realspace
         public bool IsEditable { get; set; }
         public bool IsVisible { get; set; }
         public bool IsDisposed { get; set; }
+        public bool IsSelectable { get; set; }
+        public double MinVisibleAltitude { get; set; }
+        public double MaxVisibleAltitude { get; set; }
+        public double MinObjectVisibleDistance { get; set; }
+        public double MaxObjectVisibleDistance { get; set; }
+        public bool IsShadowEnabled { get; set; }
+        public ShadowType ShadowType { get; set; }
+        public string DataName { get; set; }
+        public Rectangle2D Bounds { get; set; }
+        private Feature3Ds m_features;
+        public Feature3Ds Features { get { return m_features ?? (m_features = new Feature3Ds()); } }
+        public bool IsSketchMode { get; set; }
+        public int FilterPixelSize { get; set; }
     }
 }

@@ -14,5 +14,8 @@ namespace SuperMap.Realspace
         public void UpdateData() { }
         public Layer3DSetting AdditionalSetting { get; set; }
         public int TileWidth { get; set; }
+        public event SteppedEventHandler Stepped;
+        // Turning a 3D layer into a vector dataset needs the 3D engine: the stand-in makes none.
+        public bool ToDatasetVector(Datasource datasource, string name) { return false; }
     }
 }

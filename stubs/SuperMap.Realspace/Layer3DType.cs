@@ -16,6 +16,17 @@ namespace SuperMap.Realspace
         SCM,
         VectorCache,
         VectorFile,
-        WMS
+        WMS,
+        MODEL,
+        VECTORFILE,
+        MARKERLAYER3D,
+        IMAGELAYER3D,
+        TERRAINLAYER3D,
+        VECTORLAYER3D,
+        OSGBMODELLAYER3D,
+        ImageFile,
+        GeoScene,
+        GroupLayer,
+        CityBuilding
     }
 }

@@ -63,5 +63,27 @@ namespace SuperMap.Realspace
             m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
             return layer;
         }
+
+
+
+        public void Clear()
+        {
+            m_layers.Clear();
+        }
+
+        /// <summary>
+        /// A layer of the given type over a file, under the given name, at the top or the bottom.
+        /// </summary>
+        public Layer3D Add(string dataName, Layer3DType type, bool addToHead, string layerName)
+        {
+            Layer3D layer = type == Layer3DType.KML ? new Layer3DKML() : new Layer3D();
+            layer.Type = type;
+            layer.DataName = dataName;
+            layer.Name = layerName;
+            layer.Caption = layerName;
+            m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            return layer;
+        }
+
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for the engine's SuperMap.Realspace.Route: plain, only the members that callers use.
+using System;
 using System.Collections.Generic;
 using SuperMap.Data;
 
@@ -6,18 +7,19 @@ namespace SuperMap.Realspace
 {
     public class Route
     {
+        private readonly RouteStops m_stops = new RouteStops();
         public string Name { get; set; }
+        public RouteStops Stops { get { return m_stops; } }
         public bool IsFlyingLoop { get; set; }
-        public List<RouteStop> Stops { get; } = new List<RouteStop>();
         // One stop at each point of the line, looking at it from above.
         public bool FromGeoLine3D(GeoLine3D line)
         {
-            Stops.Clear();
+            m_stops.Clear();
             if (line == null) { return false; }
             for (int i = 0; i < line.PartCount; i++)
                 for (int j = 0; j < line[i].Count; j++)
-                    Stops.Add(new RouteStop { Camera = new Camera(line[i][j].X, line[i][j].Y, line[i][j].Z) });
-            return Stops.Count > 0;
+                    m_stops.Add(new RouteStop { Camera = new Camera(line[i][j].X, line[i][j].Y, line[i][j].Z) });
+            return m_stops.Count > 0;
         }
     }
 }

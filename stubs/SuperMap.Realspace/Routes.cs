@@ -1,13 +1,31 @@
-// Stand-in for the engine's SuperMap.Realspace.Routes: the fly manager's routes by name, holding what is added.
+// Stand-in for the engine's SuperMap.Realspace.Routes: plain, only the members that callers use.
+using System.Collections;
 using System.Collections.Generic;
 
 namespace SuperMap.Realspace
 {
-    public class Routes
+    public class Routes : IEnumerable
     {
         private readonly List<Route> m_routes = new List<Route>();
-        public Route CurrentRoute { get { return m_routes.Count == 0 ? null : m_routes[m_routes.Count - 1]; } }
-        public int Add(Route route) { m_routes.Add(route); return m_routes.Count - 1; }
+
+        private Route m_currentRoute;
+        // The route set as current, else the last one added.
+        public Route CurrentRoute { get { return m_currentRoute ?? (m_routes.Count == 0 ? null : m_routes[m_routes.Count - 1]); } set { m_currentRoute = value; } }
+
+        public int Count { get { return m_routes.Count; } }
+
+        public Route this[int index] { get { return m_routes[index]; } }
+
+        public int Add(Route route)
+        {
+            m_routes.Add(route);
+            return m_routes.Count - 1;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_routes.GetEnumerator();
+        }
         public bool Contains(string name) { return m_routes.Exists(r => r.Name == name); }
         public bool Remove(string name) { return m_routes.RemoveAll(r => r.Name == name) > 0; }
     }

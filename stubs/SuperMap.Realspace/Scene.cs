@@ -82,5 +82,12 @@ namespace SuperMap.Realspace
         public FlyManager FlyManager { get { return m_flyManager; } }
         public TerrainLayers TerrainLayers { get { return m_terrainLayers; } }
         public ScreenLayer3D ScreenLayer { get { return m_screenLayer; } }
+        public bool IsCrossVisible { get; set; }
+        // Writing a scene's description needs the 3D engine: the stand-in writes none.
+        private readonly Underground m_underground = new Underground();
+        public Underground Underground { get { return m_underground; } }
+        public bool IsModified { get; set; }
+        // Flying around a geometry needs the 3D engine: the stand-in's camera stays where it is.
+        public void FlyCircle(Geometry geometry, double speedRatio) { }
     }
 }

@@ -9,5 +9,9 @@ namespace SuperMap.Realspace
         Flat,
         Local,
         Orbit,
+        LOCAL = Local,
+        NonEarth,
+        SPHERE,
+        PLANE
     }
 }

@@ -12,5 +12,10 @@ namespace SuperMap.Realspace
         UNIQUE,
         RANGE,
         CustomModel,
+        LABEL = Label,
+        GRAPH = Graph,
+        WALL,
+        GraduatedSymbol,
+        UniformGrid
     }
 }

@@ -64,6 +64,7 @@ namespace SuperMap.Desktop.UI
         OpenFile = Open,
         FileOpenDialog = Open,
         SaveFileDialog = Save,
+        OpenFileDialog = Open,
     }
 
     internal enum GroupBoxTitleType
@@ -372,6 +373,9 @@ namespace SuperMap.Desktop.UI
         Point,
         Polygon,
         ThemeFill,
-        Unknown
+        Unknown,
+        Points,
+        Lines,
+        Regions
     }
 }

@@ -28,6 +28,7 @@ namespace SuperMap.Desktop
         Dialog,
         None,
         Candidate,
-        FatalError
+        FatalError,
+        InvalidValue
     }
 }

@@ -20,5 +20,7 @@ namespace SuperMap.UI
         CreatePoint,
         SelectPoint,
         None,
+        Null,
+        PanSelect
     }
 }
