@@ -169,7 +169,7 @@ namespace SuperMap.Desktop
             this.m_comboBoxDissolveType.Information = "";
             this.m_comboBoxDissolveType.Location = new System.Drawing.Point(126, 15);
             this.m_comboBoxDissolveType.Name = "m_comboBoxDissolveType";
-            this.m_comboBoxDissolveType.SelectedEventDissolveType = SuperMap.Analyst.SpatialAnalyst.EventDissolveType.Intersect;
+            this.m_comboBoxDissolveType.SelectedEventDissolveType = SuperMap.Analyst.SpatialAnalyst.EventDissolveType.EventConcatenate;
             this.m_comboBoxDissolveType.Size = new System.Drawing.Size(233, 20);
             this.m_comboBoxDissolveType.Sorted = true;
             this.m_comboBoxDissolveType.TabIndex = 1;

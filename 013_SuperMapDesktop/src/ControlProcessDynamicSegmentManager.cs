@@ -9,6 +9,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -109,20 +110,20 @@ namespace SuperMap.Desktop
 			{
 				// Run and Start are recorded on every double-click. Success is recorded only when
 				// a cell row was hit and opened.
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LinearReferencing);
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LinearReferencing);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DynamicSegmentManager);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.DynamicSegmentManager);
 				DataGridView.HitTestInfo hitTestInfoCurrent = this.m_dataGridViewDynamicRelations.HitTest(e.X, e.Y);
 				// Double-clicks on headers or empty space, where RowIndex is negative, open
 				// nothing.
 				if (hitTestInfoCurrent != null && hitTestInfoCurrent.Type == DataGridViewHitTestType.Cell && hitTestInfoCurrent.RowIndex >= 0)
 				{
 					BindWindows(this.m_dataGridViewDynamicRelations.Rows[hitTestInfoCurrent.RowIndex].Tag as DynamicSegmentInfo);
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.LinearReferencing);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.DynamicSegmentManager);
 				}
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.LinearReferencing);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DynamicSegmentManager);
 			}
 		}
 
@@ -307,19 +308,19 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LinearReferencing);
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LinearReferencing);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DynamicSegmentManager);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.DynamicSegmentManager);
                 // Edit opens a link only when exactly one row is selected. SelectionChanged
                 // enables the button on that same rule.
                 if (this.m_dataGridViewDynamicRelations.SelectedRows.Count == 1)
                 {
                     BindWindows(this.m_dataGridViewDynamicRelations.SelectedRows[0].Tag as DynamicSegmentInfo);
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.LinearReferencing);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.DynamicSegmentManager);
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.LinearReferencing);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DynamicSegmentManager);
             }
         }
         #endregion

@@ -42,7 +42,7 @@ namespace SuperMap.Desktop
             {
                 m_ResultEventsParameter.ResultEventType = GetResultEventType();
                 m_CheckBoxRemoveZoreLengthEvents.Enabled = true;
-                if (m_ResultEventsParameter.ResultEventType == EventType.Point)
+                if (m_ResultEventsParameter.ResultEventType == EventType.PointEvent)
                 {
                     m_CheckBoxRemoveZoreLengthEvents.Enabled = false;
                 }
@@ -190,7 +190,7 @@ namespace SuperMap.Desktop
                 m_OverlayEventsParameter.ResetDataset(m_InputEventsParameter.Parameter.EventDataset);
             }
             m_ResultEventsParameter.ResultEventType = GetResultEventType();
-            if (m_ResultEventsParameter.ResultEventType == EventType.Point)
+            if (m_ResultEventsParameter.ResultEventType == EventType.PointEvent)
             {
                 m_CheckBoxRemoveZoreLengthEvents.Enabled = false;
                 return;
@@ -216,7 +216,7 @@ namespace SuperMap.Desktop
                 }
             }
             m_ResultEventsParameter.ResultEventType = GetResultEventType();
-            if (m_ResultEventsParameter.ResultEventType == EventType.Point)
+            if (m_ResultEventsParameter.ResultEventType == EventType.PointEvent)
             {
                 m_CheckBoxRemoveZoreLengthEvents.Enabled = false;
                 return;
@@ -326,21 +326,21 @@ namespace SuperMap.Desktop
         /// </summary>
         private EventType GetResultEventType()
         {
-            EventType eventType = EventType.Point;
+            EventType eventType = EventType.PointEvent;
             try
             {
                 if (GetEventOverlayTypeByName(m_ComboBoxOverlayType.Text) == EventOverlayType.Intersect)
                 {
-                    if (m_InputEventsParameter.Parameter.Type == EventType.Line && m_OverlayEventsParameter.Parameter.Type == EventType.Line)
+                    if (m_InputEventsParameter.Parameter.Type == EventType.LineEvent && m_OverlayEventsParameter.Parameter.Type == EventType.LineEvent)
                     {
-                        eventType = EventType.Line;
+                        eventType = EventType.LineEvent;
                     }
                 }
                 else if (GetEventOverlayTypeByName(m_ComboBoxOverlayType.Text) == EventOverlayType.Union)
                 {
-                    if (m_InputEventsParameter.Parameter.Type != EventType.Point || m_OverlayEventsParameter.Parameter.Type != EventType.Point)
+                    if (m_InputEventsParameter.Parameter.Type != EventType.PointEvent || m_OverlayEventsParameter.Parameter.Type != EventType.PointEvent)
                     {
-                        eventType = EventType.Line;
+                        eventType = EventType.LineEvent;
                     }
                 }
             }
@@ -359,7 +359,7 @@ namespace SuperMap.Desktop
         private bool IsFieldNameRepeated(RouteEventsParameter parameter)
         {
             bool isRepeated = false;
-            if (parameter.Type == EventType.Line)
+            if (parameter.Type == EventType.LineEvent)
             {
                 if (string.Equals(parameter.RouteIDField, parameter.MeasureStartField, StringComparison.CurrentCultureIgnoreCase)
                     || string.Equals(parameter.RouteIDField, parameter.MeasureEndField, StringComparison.CurrentCultureIgnoreCase)
@@ -368,7 +368,7 @@ namespace SuperMap.Desktop
                     isRepeated = true;
                 }
             }
-            if (parameter.Type == EventType.Point && string.Equals(parameter.RouteIDField, parameter.MeasureField, StringComparison.CurrentCultureIgnoreCase))
+            if (parameter.Type == EventType.PointEvent && string.Equals(parameter.RouteIDField, parameter.MeasureField, StringComparison.CurrentCultureIgnoreCase))
             {
                 isRepeated = true;
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SuperMap.UI;
+using Action = SuperMap.UI.Action;
 
 namespace SuperMap.Desktop
 {

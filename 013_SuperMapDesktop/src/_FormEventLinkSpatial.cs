@@ -456,8 +456,8 @@ namespace SuperMap.Desktop
 		{
 			// 地图中添加数据集
 			this.m_eventTable = segmentInfo.GetDataset(DynamicSegmentRole.EventTable);
-			this.m_routeDataset = segmentInfo.GetDataset(DynamicSegmentRole.RouteDataset);
-			this.m_eventResult = segmentInfo.GetDataset(DynamicSegmentRole.EventResult);
+			this.m_routeDataset = segmentInfo.GetDataset(DynamicSegmentRole.RouteData);
+			this.m_eventResult = segmentInfo.GetDataset(DynamicSegmentRole.SpatialData);
 			CommonToolkit.MapWrap.AddDatasetToMap(m_mapControlSpatialData.Map, m_routeDataset, true);
 			CommonToolkit.MapWrap.AddDatasetToMap(m_mapControlSpatialData.Map, m_eventResult, true);
 

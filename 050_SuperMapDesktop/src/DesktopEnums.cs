@@ -293,7 +293,8 @@ namespace SuperMap.Desktop
         System,
         Node,
         MapNode,
-        MapsNode
+        MapsNode,
+        LinkNode
     }
 
     /// <summary>

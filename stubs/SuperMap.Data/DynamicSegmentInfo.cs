@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class DynamicSegmentInfo
     {
+        // The datasets of a link are kept by the native engine, which this stand-in does not hold.
+        public DatasetVector GetDataset(DynamicSegmentRole role) { return null; }
     }
 }

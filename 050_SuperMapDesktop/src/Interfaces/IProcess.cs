@@ -34,5 +34,7 @@ namespace SuperMap.Desktop
         bool IsPreProcessNodesFinished();
         void Run();
         int ProgressValue { get; set; }
+        void AddPreProcessNode(IProcess processNode);
+        List<NodeParameter> NodeParameters { get; }
     }
 }

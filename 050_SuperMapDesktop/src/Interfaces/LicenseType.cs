@@ -21,6 +21,11 @@ namespace SuperMap.Desktop
         Desktop_RealspaceSpatialAnalyst = 1 << 9,
         Desktop_RealspaceEffect = 1 << 10,
         Desktop_RealspaceNetworkAnalyst = 1 << 11,
-        Desktop_CloudAnalyst = 1 << 12
+        Desktop_CloudAnalyst = 1 << 12,
+        // The editions and the desktop-helper grant that the linear referencing plugin's check asks for.
+        Professional = Desktop_iDesktopProfessional,
+        Premium = 1 << 13,
+        Ultimate = 1 << 14,
+        IsSupportSMDesktopHelper = 1 << 15
     }
 }
