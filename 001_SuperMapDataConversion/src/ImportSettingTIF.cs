@@ -9,7 +9,7 @@ namespace SuperMap.Data.Conversion
     /// <summary>
     /// TIFF 导入设置类。
     /// </summary>
-    public class ImportSettingTIF : ImportSetting
+    public partial class ImportSettingTIF : ImportSetting
     {
         /// <summary>
         /// 使用指定的源文件路径和目标数据源初始化 TIFF 的导入设置类 ImportSettingTIF 的新实例。 

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Mapping;
 using SuperMap;
 
 namespace SuperMap.Desktop

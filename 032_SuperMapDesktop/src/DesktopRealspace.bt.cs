@@ -4,7 +4,6 @@ using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop

@@ -4,7 +4,6 @@ using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

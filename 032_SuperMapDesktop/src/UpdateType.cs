@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Mapping;

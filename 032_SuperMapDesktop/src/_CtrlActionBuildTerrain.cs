@@ -38,14 +38,14 @@ namespace SuperMap.Desktop
 
                 // Usage is recorded only after the licence check passes, so refused attempts are
                 // never counted.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SpatialApplicationBuildTerrainID);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.BuildTerrain);
 
                 _FormBuildTerrain form = new _FormBuildTerrain();
                 form.ShowDialog();
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SpatialApplicationBuildTerrainID);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.BuildTerrain);
             }
         }
 

@@ -32,7 +32,7 @@ namespace SuperMap.Desktop
 					return;
 				}
 				// The usage record is written only after the licence check passes.
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.GridMatch);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.GridMatchAnalyst);
 				_FormGridMatchAnalyst frmAgent = new _FormGridMatchAnalyst();
 				frmAgent.ShowDialog();
 			}

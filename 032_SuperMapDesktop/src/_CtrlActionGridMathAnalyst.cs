@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
 
                 // Usage is recorded only after the licence check passes, so refused attempts are
                 // not logged here.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID._CtrlActionGridMathAnalyst);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.GridMathAnalyst);
                 _FormGridMathAnalyst form = new _FormGridMathAnalyst();
                 form.ShowDialog();
             }

@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
 
                 // Usage is recorded under the reclassification ID only once the licence check has
                 // passed.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SpatialAnalystReclassID);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.Reclass);
 
                 _FormReclass form = new _FormReclass();
                 form.ShowDialog();

@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
 			{
 				// Recorded under the FieldCalculate function ID. No licence check is done before
 				// the dialog opens.
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.FieldCalculate);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.UpdateProperty);
 				_FormUpdateProperty frmUpdateProperty = new _FormUpdateProperty();
 				frmUpdateProperty.ShowDialog();
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
-using SuperMap.Desktop.Control;
 
 namespace SuperMap.Desktop
 {

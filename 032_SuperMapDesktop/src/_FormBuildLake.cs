@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -245,7 +246,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // The dialog result becomes OK only when DoWork returns true for DoBuild.
                 if (m_progressForm.DoWork(DoBuild))
                 {
@@ -320,7 +321,7 @@ namespace SuperMap.Desktop
 			{
 				// The numeric box must be valid even in field mode, because its error state is
 				// checked regardless of which radio button is chosen.
-				this.m_buttonOK.Enabled = this.m_datasetDEM != null && this.m_datasetLake != null && this.m_textBoxAltitudeValue.CurrentErrorType == TextBoxNumeric.ErrorType.Success;
+				this.m_buttonOK.Enabled = this.m_datasetDEM != null && this.m_datasetLake != null && this.m_textBoxAltitudeValue.CurrentErrorType == TextBoxNumeric.ErrorType.ET_NONE;
 			}
 			catch (System.Exception ex)
 			{
@@ -375,7 +376,7 @@ namespace SuperMap.Desktop
                 // Every FunctionStart here is matched by exactly one FunctionSuccess or
                 // FunctionFailed below, except when an exception skips both and is reported to
                 // Output instead.
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TerrainBuilderBuildLake);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.BuildLake);
                 TerrainBuilder.Stepped += new SteppedEventHandler(TerrainBuilder_Stepped);
                 // The radio button decides the overload: field mode passes the field name, which
                 // can be the empty first entry, and value mode passes the number from the text
@@ -391,16 +392,16 @@ namespace SuperMap.Desktop
 
                 if (isSuccess)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.TerrainBuilderBuildLake);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.BuildLake);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.TerrainBuilderBuildLake);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.BuildLake);
                 }
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TerrainBuilderBuildLake);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.BuildLake);
             }
             finally
             {

@@ -217,8 +217,8 @@ namespace SuperMap.Desktop
 
         private void InitializeImageList()
         {
-            this.m_datasetImageList = CommonToolkit.ImageWrap.DatasetTypeImageList;
-            this.m_datasourceImageList = CommonToolkit.ImageWrap.DatasourceTypeImageList;
+            this.m_datasetImageList = UI.CommonToolkit.ImageWrap.DatasetTypeImageList;
+            this.m_datasourceImageList = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList;
         }
 
         private void InitializeParameterValue()
@@ -671,12 +671,12 @@ namespace SuperMap.Desktop
         private void m_buttonOK_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+            this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
             try
             {
                 if (m_progressForm.DoWork(DoBuild))
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
                     this.DialogResult = DialogResult.OK;
                 }
             }
@@ -971,11 +971,11 @@ namespace SuperMap.Desktop
 
                 DataGridViewImageAndTextCell datasetCell = row.Cells["DatasetColumn"] as DataGridViewImageAndTextCell;
                 datasetCell.StringValue = dataset.Name;
-                int imageIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
+                int imageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
                 datasetCell.ImageValue = this.m_datasetImageList.Images[imageIndex];
                 DataGridViewImageAndTextCell datasourceCell = row.Cells["DatasourceColumn"] as DataGridViewImageAndTextCell;
                 datasourceCell.StringValue = dataset.Datasource.Alias;
-                int sourceTypeIndex = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
+                int sourceTypeIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
                 datasourceCell.ImageValue = this.m_datasourceImageList.Images[sourceTypeIndex];
 
                 DataGridViewComboBoxCell fieldCell = row.Cells["FieldColumn"] as DataGridViewComboBoxCell;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -61,8 +62,8 @@ namespace SuperMap.Desktop
 			this.m_columnCombineModeIndex = this.m_columnCombineMode.Index;
 			this.m_columnDeleteSingleRegionIndex = this.m_columnDeleteSingleRegion.Index;
 			this.m_selectedIndexList = new List<int>();
-			this.m_datasourceImageList = CommonToolkit.ImageWrap.DatasourceTypeImageList;
-			this.m_datasetImageList = CommonToolkit.ImageWrap.DatasetTypeImageList;
+			this.m_datasourceImageList = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList;
+			this.m_datasetImageList = UI.CommonToolkit.ImageWrap.DatasetTypeImageList;
 		}
 
 		/// <summary>
@@ -783,8 +784,8 @@ namespace SuperMap.Desktop
 
 				// The image indexes come from the engine type and dataset type and index into the
 				// shared image lists taken in the constructor.
-				int datasourceImageIndex = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
-				int datasetImageIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
+				int datasourceImageIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
+				int datasetImageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
 
 				(this.m_dataGridViewformCombinLittlePolygon[this.m_columnDatasetIndex, rowIndex] as DataGridViewImageAndTextCell).StringValue = dataset.Name;
 				(this.m_dataGridViewformCombinLittlePolygon[this.m_columnDatasetIndex, rowIndex] as DataGridViewImageAndTextCell).ImageValue = this.m_datasetImageList.Images[datasetImageIndex];

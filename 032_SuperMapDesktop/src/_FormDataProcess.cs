@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using System.Collections.Generic;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.UI;
 using System.Drawing;
 using SuperMap.Mapping;
@@ -128,7 +129,7 @@ namespace SuperMap.Desktop
 
         public override void Run()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.HighFunction);
+            Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.RasterUpdate);
 
             _FormRasterUpdate formrasterupdate = new _FormRasterUpdate();
             formrasterupdate.ShowDialog();
@@ -177,7 +178,7 @@ namespace SuperMap.Desktop
                     return;
                 }
 
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.StandardFunction);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.BuildLake);
 
                 _FormBuildLake formBuildLake = new _FormBuildLake();
                 formBuildLake.ShowDialog();

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.Realspace.SpatialAnalyst;
 using DataProcess = SuperMap.Desktop.Properties.DataProcessResources;
@@ -1014,10 +1015,10 @@ namespace SuperMap.Desktop
                 // DoWork runs Dissolve with the progress form shown and returns its bool. Only on
                 // true is the workspace tree refreshed for the result datasource and the dialog
                 // closed with OK.
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 if (m_progressForm.DoWork(new Func<bool>(Dissolve)))
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
             }

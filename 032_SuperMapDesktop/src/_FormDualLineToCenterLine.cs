@@ -6,7 +6,6 @@ using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Mapping;
 using SuperMap.UI;
 
@@ -481,7 +480,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                m_progressForm = CommonToolkit.CreateProgressForm<DatasetVector>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<DatasetVector>(this.Text, true);
                 // DoWork runs through the progress window. It reads the control values, so the
                 // dialog must stay open until it returns.
                 DatasetVector datasetResult = m_progressForm.DoWork(this.DoWork);
@@ -489,7 +488,7 @@ namespace SuperMap.Desktop
                 {
                     // The workspace tree for the target datasource is refreshed only when a
                     // dataset came back.
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxTarDatasource.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxTarDatasource.SelectedDatasource);
                     // The result is shown on a map only when a dataset came back and the box is
                     // ticked.
                     if (this.m_checkBoxAddToMap.Checked)

@@ -3,6 +3,7 @@ using SuperMap.Data;
 using SuperMap.Realspace.SpatialAnalyst;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -328,7 +329,7 @@ namespace SuperMap.Desktop
 
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Desktop_GridMatchAnalyst);
+				Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.GridMatchAnalyst);
 				// Stepped is a static event, so this handler must be removed in the finally block
 				// below. Otherwise each run would add another subscription and later runs would
 				// report progress more than once.
@@ -343,7 +344,7 @@ namespace SuperMap.Desktop
 				{
 					successed = true;
 					Application.ActiveApplication.Output.Output(string.Format(DataProcessResources.String_GridMatchAnalyst_OutputSuccess, m_targetDatasetName));
-					Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Desktop_GridMatchAnalyst);
+					Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.GridMatchAnalyst);
 				}
 				else
 				{
@@ -354,13 +355,13 @@ namespace SuperMap.Desktop
 					else
 					{
 						Application.ActiveApplication.Output.Output(string.Format(DataProcessResources.String_GridMatchAnalyst_OutputFalse, m_targetDatasetName));
-						Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Desktop_GridMatchAnalyst);
+						Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GridMatchAnalyst);
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.Desktop_GridMatchAnalyst);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GridMatchAnalyst);
 			}
 			finally
 			{
@@ -375,20 +376,20 @@ namespace SuperMap.Desktop
 		{
 			this.Cursor = Cursors.WaitCursor;
 
-			m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+			m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 			try
 			{
 				// DoWork runs DoMatch and returns its result. Only a true result refreshes the
 				// tree and closes the dialog with OK; a cancel or failure leaves the dialog open.
 				if (m_progressForm.DoWork(DoMatch))
 				{
-					CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxTargetDatasource.SelectedDatasource);
+					UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxTargetDatasource.SelectedDatasource);
 					this.DialogResult = DialogResult.OK;
 				}
 			}
 			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.Desktop_GridMatchAnalyst);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GridMatchAnalyst);
 			}
 			finally
 			{
@@ -464,7 +465,7 @@ namespace SuperMap.Desktop
 			if (m_sourceDatasetGrid == null || m_sourceDatasetVector == null || m_targetDatasource == null
 				|| !m_targetDatasource.Datasets.IsAvailableDatasetName(m_targetDatasetName) || m_comboBoxDEMDataset.Items.Count == 0 || m_comboBoxVectorDataset.Items.Count == 0
 				|| m_comboBoxDEMDatasource.Items.Count == 0 || m_comboBoxVectorDatasource.Items.Count == 0 || m_comboBoxTargetDatasource.Items.Count == 0
-				|| m_textBoxEXP.CurrentErrorType != TextBoxNumeric.ErrorType.NoneError || m_textBoxRadius.CurrentErrorType != TextBoxNumeric.ErrorType.NoneError)
+				|| m_textBoxEXP.CurrentErrorType != TextBoxNumeric.ErrorType.ET_NONE || m_textBoxRadius.CurrentErrorType != TextBoxNumeric.ErrorType.ET_NONE)
 			{
 				m_buttonOK.Enabled = false;
 			}

@@ -7,6 +7,7 @@ using System.Xml;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
 
@@ -72,7 +73,7 @@ namespace SuperMap.Desktop
                     foreach (TreeNode dataset in datasource.Nodes)
                     {
                         WorkspaceTreeNodeBase node = dataset as WorkspaceTreeNodeBase;
-                        if (node != null && node.NodeType != NodeDataType.GridDataset)
+                        if (node != null && node.NodeType != WorkspaceTreeNodeDataType.DatasetGrid)
                         {
                             removeNodes.Add(dataset);
                         }
@@ -179,7 +180,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if ((e.Node as WorkspaceTreeNodeBase).NodeType == NodeDataType.GridDataset)
+                if ((e.Node as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.DatasetGrid)
                 {
                     this.m_expressionBuilder.NeedRefreshFormat = true;
                     string datasourceAlias = e.Node.Parent.Text;
@@ -320,7 +321,7 @@ namespace SuperMap.Desktop
             bool result = false;
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.dataProcessGridMathAnalyst);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.GridMathAnalyst);
                 DatasetGrid resultDataset = null;
                 // MathAnalyst is used through static members, so the Stepped handler is attached
                 // for each run and detached in the finally block. This keeps repeated runs from
@@ -341,20 +342,20 @@ namespace SuperMap.Desktop
                     result = true;
                     Application.ActiveApplication.Output.Output(string.Format(DataProcessResources.String_MathAnalyst_Succeed, this.m_textBoxResultDatasetName.Text), InfoType.Information);
 
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.dataProcessGridMathAnalyst);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.GridMathAnalyst);
                 }
                 else
                 {
                     Application.ActiveApplication.Output.Output(string.Format(DataProcessResources.String_MathAnalyst_Failed, this.m_textBoxResultDatasetName.Text), InfoType.Information);
 
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.dataProcessGridMathAnalyst);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GridMathAnalyst);
                 }
             }
             catch (Exception ex)
             {
                 // An exception leaves result false, so the progress form reports failure and the
                 // dialog stays open.
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.dataProcessGridMathAnalyst);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GridMathAnalyst);
             }
             finally
             {
@@ -380,7 +381,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.dataProcessGridMathAnalyst);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GridMathAnalyst);
             }
             finally
             {

@@ -7,7 +7,6 @@ using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

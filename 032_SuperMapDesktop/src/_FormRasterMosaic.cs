@@ -6,7 +6,6 @@ using SuperMap.Desktop.UI;
 
 using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
-using SuperMap.Desktop.UI.Controls;
 
 namespace SuperMap.Desktop
 {

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -420,8 +420,8 @@ namespace SuperMap.Desktop
             InitializeResources();
             InitializeDesDatasets();
 
-            m_datasetImageList = ImageWrap.DatasetTypeImageList;
-            m_datasourceImageList = ImageWrap.DatasourceTypeImageList;
+            m_datasetImageList = UI.CommonToolkit.ImageWrap.DatasetTypeImageList;
+            m_datasourceImageList = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList;
         }
 
         private void m_comboBoxDesDatasources_SelectionChangeCommitted(object sender, EventArgs e)
@@ -1103,9 +1103,9 @@ namespace SuperMap.Desktop
 
                         // m_datasetImageList and m_datasourceImageList are set in the Load
                         // handler. This method relies on Load having run first.
-                        imageIndex = ImageWrap.GetDatasetImageIndexByType(dataset.Type);
+                        imageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
                         datasetImage = m_datasetImageList.Images[imageIndex];
-                        index = ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
+                        index = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
                         datasourceImage = m_datasourceImageList.Images[index];
                         rowIndex = m_dataGridView.Rows.Add();
                         isAddDataset = true;

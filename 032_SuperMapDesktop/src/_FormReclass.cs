@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
 
@@ -510,13 +511,13 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // The reclass runs through the progress form. The workspace tree is only
                 // refreshed, and the dialog only closed with OK, when DoReclass reports success.
                 if (this.m_progressForm.DoWork(new System.Func<bool>(this.DoReclass)))
                 {
                     //更新数据源节点
-                    CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
                     this.DialogResult = DialogResult.OK;
                 }
             }
@@ -1110,7 +1111,7 @@ namespace SuperMap.Desktop
             bool isSuccess = false;
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ReclassID);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Reclass);
                 DatasetGrid sourceDataset = m_comboBoxSourceDataset.SelectedDataset as DatasetGrid;
                 ReclassMappingTable table = GetReclassMappingTable();
                 ReclassPixelFormat pixelFormat = (ReclassPixelFormat)((m_comboBoxDataType.SelectedItem as ComboBoxItem).Data);
@@ -1135,18 +1136,18 @@ namespace SuperMap.Desktop
                     isSuccess = true;
                     Application.ActiveApplication.Output.Output(string.Format(Properties.DataProcessResources.String_ReclassSuccess,
                         this.m_comboBoxSourceDataset.SelectedDataset.Name, this.m_comboBoxSourceDataset.SelectedDataset.Name));
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ReclassID);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Reclass);
                 }
                 else
                 {
                     Application.ActiveApplication.Output.Output(string.Format(Properties.DataProcessResources.String_ReclassFaild,
                         this.m_comboBoxSourceDataset.SelectedDataset.Name));
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.ReclassID);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Reclass);
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex,InfoType.Exception,FunctionID.ReclassID);
+                Application.ActiveApplication.Output.Output(ex,InfoType.Exception,FunctionID.Reclass);
             }
             finally
             {

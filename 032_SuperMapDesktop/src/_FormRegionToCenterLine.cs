@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;

@@ -5,6 +5,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using System.Drawing;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -188,18 +189,18 @@ namespace SuperMap.Desktop
                                 int rowIndex = m_dataGridViewDataset.Rows.Add();
                                 m_dataGridViewDataset[m_columnID.Index, rowIndex].Value = rowIndex + 1;
 
-                                int datasetImageListIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
-                                int datasourceImageListIndex = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
+                                int datasetImageListIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
+                                int datasourceImageListIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
 
-                                m_dataGridViewDataset[m_columnDataset.Index, rowIndex].Value = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
-                                (m_dataGridViewDataset[m_columnDataset.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
+                                m_dataGridViewDataset[m_columnDataset.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
+                                (m_dataGridViewDataset[m_columnDataset.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
                                 (m_dataGridViewDataset[m_columnDataset.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = dataset.Name;
                                 // The row keeps the dataset object itself, and DoSmooth reads it
                                 // back from the Tag. The name and alias cells are only for display
                                 // and duplicate checks.
                                 m_dataGridViewDataset.Rows[rowIndex].Tag = dataset as DatasetVector;
-                                m_dataGridViewDataset[m_columnDatasource.Index, rowIndex].Value = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
-                                (m_dataGridViewDataset[m_columnDatasource.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
+                                m_dataGridViewDataset[m_columnDatasource.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
+                                (m_dataGridViewDataset[m_columnDatasource.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
                                 (m_dataGridViewDataset[m_columnDatasource.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = dataset.Datasource.Alias;
 
                                 (m_dataGridViewDataset[m_columnSmoothRatio.Index, rowIndex] as DataGridViewNumbricTextBoxCell).CellValueType = DataGridViewNumbricTextBoxCell.NumericType.Int;
@@ -256,14 +257,14 @@ namespace SuperMap.Desktop
                                 m_dataGridViewDataset[m_columnID.Index, rowIndex].Value = m_dataGridViewDataset[m_columnID.Index, rowIndex].RowIndex + 1;
                                 m_dataGridViewDataset[m_columnID.Index, rowIndex].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-                                int datasetImageListIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(item.Type);
-                                int datasourceImageListIndex = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(item.Datasource.EngineType);
-                                m_dataGridViewDataset[m_columnDataset.Index, rowIndex].Value = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
-                                (m_dataGridViewDataset[m_columnDataset.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
+                                int datasetImageListIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(item.Type);
+                                int datasourceImageListIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(item.Datasource.EngineType);
+                                m_dataGridViewDataset[m_columnDataset.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
+                                (m_dataGridViewDataset[m_columnDataset.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageListIndex];
                                 (m_dataGridViewDataset[m_columnDataset.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = item.Name;
                                 m_dataGridViewDataset.Rows[rowIndex].Tag = item as DatasetVector;
-                                m_dataGridViewDataset[m_columnDatasource.Index, rowIndex].Value = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
-                                (m_dataGridViewDataset[m_columnDatasource.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
+                                m_dataGridViewDataset[m_columnDatasource.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
+                                (m_dataGridViewDataset[m_columnDatasource.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageListIndex];
                                 (m_dataGridViewDataset[m_columnDatasource.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = item.Datasource.Alias;
 
                                 (m_dataGridViewDataset[m_columnSmoothRatio.Index, rowIndex] as DataGridViewNumbricTextBoxCell).CellValueType = DataGridViewNumbricTextBoxCell.NumericType.Int;
@@ -462,12 +463,12 @@ namespace SuperMap.Desktop
                 this.Cursor = Cursors.WaitCursor;
                 // The second argument to CreateProgressForm is true. DoWork runs DoSmooth under
                 // this progress window.
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 m_progressForm.DoWork(DoSmooth);
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DataProcess_Smooth);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.Smooth);
             }
             finally
             {
@@ -498,7 +499,7 @@ namespace SuperMap.Desktop
 
                 // FunctionStart is recorded once for the whole run, while success or failure is
                 // recorded once per dataset.
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.DataProcess_Smooth);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Smooth);
 
                 for (int index = 0; index < m_dataGridViewDataset.RowCount; index++)
                 {
@@ -527,14 +528,14 @@ namespace SuperMap.Desktop
                     if (smoothResult)
                     {
                         Application.ActiveApplication.Output.Output(string.Format(DataProcessResources.String_SmoothSuccess, datasetVector.Name));
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.DataProcess_Smooth);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Smooth);
                     }
                     else
                     {
                         //记录最后的结果，发生了失败需要把结果记录下来
                         smoothAllSuccess = true;
                         Application.ActiveApplication.Output.Output(string.Format(DataProcessResources.String_SmoothFailed, datasetVector.Name));
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.DataProcess_Smooth);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Smooth);
                         //可能会有IsCancel为true同时m_progressForm已经被释放的情况，如果为null则一定IsCancel为true。
                         if (m_progressForm == null || m_progressForm.IsCancel)
                         {
@@ -547,7 +548,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 success = false;
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DataProcess_Smooth);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.Smooth);
             }
 
             return success;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
-using SuperMap.Desktop.CtrlAction.DataConversion;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.UI;
 using SuperMap.Mapping;
 

@@ -351,12 +351,12 @@ namespace SuperMap.Desktop
 								this.m_dataGridViewDataset.Rows[this.m_dataGridViewDataset.RowCount - 1].Cells["m_columnDataset"] = new DataGridViewImageAndTextCell()
 								{
 									StringValue = dt.Name,
-									ImageValue = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dt.Type)]
+									ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dt.Type)]
 								};
 								this.m_dataGridViewDataset.Rows[this.m_dataGridViewDataset.RowCount - 1].Cells["m_columnDatasource"] = new DataGridViewImageAndTextCell()
 								{
 									StringValue = dt.Datasource.Alias,
-									ImageValue = CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dt.Datasource.EngineType)]
+									ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dt.Datasource.EngineType)]
 								};
 
 								if (!needClear)

@@ -188,7 +188,9 @@ namespace SuperMap.Desktop
         Closed = BothClosed,
         ALL = BothClosed,
         // The names part 045 reads: a range open at both ends, and one above its minimum.
-        Greater = LeftOpenedRightClosed
+        Greater = LeftOpenedRightClosed,
+        // The name part 032's grid match form reads for a value above its minimum of 0.
+        Positive = LeftOpenedRightClosed
     }
 
     /// <summary>

@@ -2476,6 +2476,11 @@ namespace SuperMap.Desktop
         surfaceMeasure_volume,
         surfacePathLineCreateResult,
         功能统计量绘线距离,
-        CreateDatasetImageCollection
+        CreateDatasetImageCollection,
+        // The data processing plugin's records.
+        ImportGridDataset_FromRaster,
+        DataProcess,
+        FunctionPolygonMergingLittlePolygon_Start,
+        _CtrlAcitonDataAdhere
     }
 }

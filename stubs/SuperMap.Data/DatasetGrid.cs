@@ -13,6 +13,8 @@ namespace SuperMap.Data
         // Reading cells and their extremes needs the engine: the stand-in reads none.
         public double GetValue(int column, int row) { return 0; }
         public bool CalculateExtremum() { return false; }
+        // Updating cells from another grid is the native engine's work: nothing is updated.
+        public bool Update(DatasetGrid dataset) { return false; }
         public bool BuildPyramid() { return false; }
         public bool RemovePyramid() { return false; }
         public GeoRegion ClipRegion { get; set; }

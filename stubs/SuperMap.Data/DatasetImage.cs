@@ -8,6 +8,8 @@ namespace SuperMap.Data
         public int BandCount { get; set; }
         public bool BuildPyramid() { return false; }
         public bool RemovePyramid() { return false; }
+        // Updating pixels from another image is the native engine's work: nothing is updated.
+        public bool Update(DatasetImage dataset) { return false; }
         public GeoRegion ClipRegion { get; set; }
         public bool UpdatePyramid(Rectangle2D bounds) { return false; }
         public int Width { get; set; }

@@ -5,6 +5,8 @@ namespace SuperMap.Data
 {
     public class DatasetVectorInfo
     {
+        public DatasetVectorInfo() { }
+        public DatasetVectorInfo(string name, DatasetType type) { Name = name; Type = type; }
         public string Name { get; set; }
         public DatasetType Type { get; set; }
         public EncodeType EncodeType { get; set; }

@@ -55,6 +55,19 @@ namespace SuperMap.Data
             }
         }
         public bool IsEmpty { get { return PartCount == 0; } }
+        // Whether the point lies inside the region (parts counted even-odd, so holes stay out) or within the tolerance of its edge.
+        public bool HitTest(Point2D point, double tolerance)
+        {
+            bool inside = false;
+            foreach (Point2Ds part in m_parts)
+            {
+                for (int i = 0, j = part.Count - 1; i < part.Count; j = i++)
+                {
+                    if ((part[i].Y > point.Y) != (part[j].Y > point.Y) && point.X < (part[j].X - part[i].X) * (point.Y - part[i].Y) / (part[j].Y - part[i].Y) + part[i].X) { inside = !inside; }
+                }
+            }
+            return inside || ConvertToLine().HitTest(point, tolerance);
+        }
         public string ToXML() { return string.Empty; }
         // Decomposing a region into protected parts needs the engine: the stand-in gives none.
         public GeoRegion[] ProtectedDecompose() { return new GeoRegion[0]; }

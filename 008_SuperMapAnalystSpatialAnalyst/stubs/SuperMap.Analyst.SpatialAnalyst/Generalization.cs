@@ -13,6 +13,19 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return null;
         }
 
+        // Centre lines of regions need the native engine: the licence is checked, then no line and no dataset come back.
+        public static GeoLine RegionToCenterLine(GeoRegion region, Point2D startPoint, Point2D endPoint)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static DatasetVector RegionToCenterLine(Recordset recordset, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
+
         public static DatasetVector Dissolve(DatasetVector sourceDataset, Datasource targetDatasource, string targetDatasetName, DissolveParameter dissolveParameter)
         {
             VerifyLicense();

@@ -8,5 +8,10 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Sum,
         Average,
         Maximum,
+        Max,
+        Min,
+        Mean,
+        First,
+        Last,
     }
 }

@@ -26,6 +26,23 @@ namespace SuperMap.Desktop
         Professional = Desktop_iDesktopProfessional,
         Premium = 1 << 13,
         Ultimate = 1 << 14,
-        IsSupportSMDesktopHelper = 1 << 15
+        IsSupportSMDesktopHelper = 1 << 15,
+        // The editions and modules that the data processing plugin's checks ask for.
+        Advanced = 1 << 16,
+        Standard = 1 << 17,
+        DataProcess = 1 << 18,
+        ProfessionalAnalyst = 1 << 19,
+        UGC = 1 << 20,
+        InformationProcessing = 1 << 21,
+        ProfessionalRealspace = 1 << 22,
+        Platinum = 1 << 23,
+        Developer = 1 << 24,
+        DesktopPro = 1 << 25,
+        DesktopAnalyst = 1 << 26,
+        ThreeDExtension = 1 << 27,
+        SpatialAnalyst = 1 << 28,
+        Server = 1 << 29,
+        Plot = 1 << 30,
+        Desktop = 1 << 31
     }
 }

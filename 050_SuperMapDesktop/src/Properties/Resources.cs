@@ -745,6 +745,11 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_ToolBar_Add", resourceCulture); }
         }
 
+        internal static string String_ToolBar_AddFile
+        {
+            get { return ResourceManager.GetString("String_ToolBar_AddFile", resourceCulture); }
+        }
+
         internal static string String_ToolBar_Delete
         {
             get { return ResourceManager.GetString("String_ToolBar_Delete", resourceCulture); }
