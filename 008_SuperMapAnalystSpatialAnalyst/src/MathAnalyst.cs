@@ -16,7 +16,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// 通过该类的方法可以对单个栅格数据集进行数学运算（幂函数、对数函数、指数函数和三角函数运算等），也可以将两个栅格数据集
     /// 相加、相减、相乘、相除、查赋值等；还可以将两个栅格数据集的每个栅格单元进行与、或和异或等逻辑运算。
     /// </remarks>
-    public static class MathAnalyst
+    public static partial class MathAnalyst
     {
         /// <summary>
         /// license

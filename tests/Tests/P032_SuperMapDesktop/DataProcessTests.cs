@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P032_SuperMapDesktop
+{
+    /// <summary>The data processing plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
+    [Collection("Windows Forms")]
+    public class DataProcessTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.DataProcess.config");
+        }
+
+        private static Support.RecordingOutput Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new P045_SuperMapDesktop.EmptyMainWindow();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            return output;
+        }
+
+        // The command that the .config puts under the id DataProcess<id>, on the ribbon or on the grid dataset menu, built as the core builds it.
+        private static ICtrlAction Command(string id)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            PluginInfo info = PluginInfo.FromConfig(document.DocumentElement.OuterXml);
+            XmlElement item = document.GetElementsByTagName("button").Cast<XmlElement>().Single(e => e.GetAttribute("id") == "DataProcess" + id);
+            XmlElement group = (XmlElement)item.ParentNode;
+            XMLCommand command;
+            if (group.ParentNode.Name == "tab")
+            {
+                XMLRibbon ribbon = new XMLRibbon(info);
+                ribbon.Load(document);
+                command = (XMLCommand)ribbon.Tabs["DataProcess"].Items[group.GetAttribute("id")].Items[item.GetAttribute("id")];
+            }
+            else
+            {
+                XMLContextMenus menus = new XMLContextMenus(info);
+                menus.Load(document);
+                command = (XMLCommand)menus.ContextMenus[0].Groups[0].Items[item.GetAttribute("id")];
+            }
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 8 of 8 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start();
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginDataProcess");
+            Assembly assembly = Assembly.Load("SuperMap.Desktop.DataProcess");
+            string defaultConfig = new System.Resources.ResourceManager("SuperMap.Desktop.Properties.DataProcessResources", assembly).GetString("SuperMap_Desktop_DataProcess");
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.ClassName + ", default config is " + (defaultConfig == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void WorkspaceCommandsStayDisabledWhileTheCoreHoldsNoWorkspace()
+        {
+            Assert.Equal("BuildTerrain False, BuildLake False, GridMatchAnalyst False, RasterUpdate False, TrunkCenterLine False, CalculateGeographicLengthAndArea False; 1 line reported",
+                Support.DesktopDomain.Run(WithoutWorkspace));
+        }
+
+        private static string WithoutWorkspace()
+        {
+            Support.RecordingOutput output = Start();
+            string[] ids = { "BuildTerrain", "BuildLake", "GridMatchAnalyst", "RasterUpdate", "TrunkCenterLine", "CalculateGeographicLengthAndArea" };
+            string result = string.Join(", ", ids.Select(id => id + " " + Command(id).Enable()));
+            return result + "; " + output.Lines.Count + " line reported";
+        }
+
+        [Fact]
+        public void BrowsingAGridAsATableFollowsTheFirstActiveDataset()
+        {
+            Assert.Equal("none False, vector first False, grid first True", Support.DesktopDomain.Run(BrowseGridTabular));
+        }
+
+        private static string BrowseGridTabular()
+        {
+            Start();
+            ICtrlAction command = Command("MenuBrowseGridTabular");
+            Datasource data = new Datasource { Alias = "Data" };
+            DatasetGrid grid = new DatasetGrid { Name = "Height", Type = DatasetType.Grid, Datasource = data };
+            DatasetVector roads = new DatasetVector { Name = "Roads", Type = DatasetType.Line, Datasource = data };
+            DesktopApplication.ActiveDatasets = new Dataset[0];
+            string result = "none " + command.Enable();
+            DesktopApplication.ActiveDatasets = new Dataset[] { roads, grid };
+            result += ", vector first " + command.Enable();
+            DesktopApplication.ActiveDatasets = new Dataset[] { grid, roads };
+            return result + ", grid first " + command.Enable();
+        }
+    }
+}
