@@ -8,7 +8,7 @@ using SuperMap.Data;
 
 namespace SuperMap.Analyst.SpatialAnalyst
 {
-    public static class GeneralizeAnalyst
+    public static partial class GeneralizeAnalyst
     {
         private static SuperMap.Data.License sm_license;
         private static GridAnalystSetting m_gridAnalystSetting;

@@ -248,7 +248,7 @@ namespace SuperMap.Desktop
             this.m_textBoxCellSize.Location = new System.Drawing.Point(102, 47);
             this.m_textBoxCellSize.MinValue = 0;
             this.m_textBoxCellSize.Name = "m_textBoxCellSize";
-            this.m_textBoxCellSize.RangeType = SuperMap.Desktop.UI.RangeType.MinValueLessThan;
+            this.m_textBoxCellSize.RangeType = SuperMap.Desktop.RangeType.MinValueLessThan;
             this.m_textBoxCellSize.Size = new System.Drawing.Size(163, 21);
             this.m_textBoxCellSize.TabIndex = 8;
             this.m_textBoxCellSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;

@@ -190,7 +190,10 @@ namespace SuperMap.Desktop
         // The names part 045 reads: a range open at both ends, and one above its minimum.
         Greater = LeftOpenedRightClosed,
         // The name part 032's grid match form reads for a value above its minimum of 0.
-        Positive = LeftOpenedRightClosed
+        Positive = LeftOpenedRightClosed,
+        // The names part 032's grid resample form reads: a cell size above its minimum, and one from its minimum up.
+        MinValueLessThan = LeftOpenedRightClosed,
+        NoneMax = LeftClosedRightOpened
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ namespace Tests.P032_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 9 of 9 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 10 of 10 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -91,14 +91,14 @@ namespace Tests.P032_SuperMapDesktop
         [Fact]
         public void WorkspaceCommandsStayDisabledWhileTheCoreHoldsNoWorkspace()
         {
-            Assert.Equal("BuildTerrain False, BuildLake False, GridMatchAnalyst False, RasterUpdate False, GridMathAnalyst False, TrunkCenterLine False, CalculateGeographicLengthAndArea False; 1 line reported",
+            Assert.Equal("BuildTerrain False, BuildLake False, GridMatchAnalyst False, RasterUpdate False, GridMathAnalyst False, GridResample False, TrunkCenterLine False, CalculateGeographicLengthAndArea False; 1 line reported",
                 Support.DesktopDomain.Run(WithoutWorkspace));
         }
 
         private static string WithoutWorkspace()
         {
             Support.RecordingOutput output = Start();
-            string[] ids = { "BuildTerrain", "BuildLake", "GridMatchAnalyst", "RasterUpdate", "GridMathAnalyst", "TrunkCenterLine", "CalculateGeographicLengthAndArea" };
+            string[] ids = { "BuildTerrain", "BuildLake", "GridMatchAnalyst", "RasterUpdate", "GridMathAnalyst", "GridResample", "TrunkCenterLine", "CalculateGeographicLengthAndArea" };
             string result = string.Join(", ", ids.Select(id => id + " " + Command(id).Enable()));
             return result + "; " + output.Lines.Count + " line reported";
         }
