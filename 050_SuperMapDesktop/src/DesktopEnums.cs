@@ -193,7 +193,10 @@ namespace SuperMap.Desktop
         Positive = LeftOpenedRightClosed,
         // The names part 032's grid resample form reads: a cell size above its minimum, and one from its minimum up.
         MinValueLessThan = LeftOpenedRightClosed,
-        NoneMax = LeftClosedRightOpened
+        NoneMax = LeftClosedRightOpened,
+        // The names part 047 reads: a range closed at its start, and one closed at both ends.
+        Start = LeftClosedRightOpened,
+        Range = BothClosed
     }
 
     /// <summary>
@@ -265,6 +268,10 @@ namespace SuperMap.Desktop
         QuickSelect,
         // The mode part 009's drawing options set when parameter input is on.
         Enable,
+        // The inputs part 021's options switch between: points on the window, or typed parameters.
+        General,
+        OnMap,
+        Dialog,
     }
 
     /// <summary>

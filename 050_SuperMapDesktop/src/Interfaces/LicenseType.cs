@@ -22,27 +22,31 @@ namespace SuperMap.Desktop
         Desktop_RealspaceEffect = 1 << 10,
         Desktop_RealspaceNetworkAnalyst = 1 << 11,
         Desktop_CloudAnalyst = 1 << 12,
-        // The editions and the desktop-helper grant that the linear referencing plugin's check asks for.
+        // The edition names part 047's checks read, on the licence's edition bits; editions and configurations
+        // with bits of their own, which the licence's desktop type sets only when it grants them.
         Professional = Desktop_iDesktopProfessional,
+        Ultimate = Desktop_iDesktopAdvance,
+        Enterprise = 1 << 14,
+        CustomConfig = 1 << 15,
+        // The editions and grants that the linear referencing and data processing plugins' checks read: on the licence's
+        // edition and module bits where the name says which, else with bits of their own.
         Premium = 1 << 13,
-        Ultimate = 1 << 14,
-        IsSupportSMDesktopHelper = 1 << 15,
-        // The editions and modules that the data processing plugin's checks ask for.
-        Advanced = 1 << 16,
-        Standard = 1 << 17,
-        DataProcess = 1 << 18,
-        ProfessionalAnalyst = 1 << 19,
-        UGC = 1 << 20,
-        InformationProcessing = 1 << 21,
-        ProfessionalRealspace = 1 << 22,
-        Platinum = 1 << 23,
-        Developer = 1 << 24,
-        DesktopPro = 1 << 25,
-        DesktopAnalyst = 1 << 26,
-        ThreeDExtension = 1 << 27,
-        SpatialAnalyst = 1 << 28,
-        Server = 1 << 29,
-        Plot = 1 << 30,
-        Desktop = 1 << 31
+        IsSupportSMDesktopHelper = 1 << 16,
+        Advanced = Desktop_iDesktopAdvance,
+        Standard = Desktop_iDesktopStandard,
+        SpatialAnalyst = Desktop_Spatial,
+        DataProcess = 1 << 17,
+        ProfessionalAnalyst = 1 << 18,
+        UGC = 1 << 19,
+        InformationProcessing = 1 << 20,
+        ProfessionalRealspace = 1 << 21,
+        Platinum = 1 << 22,
+        Developer = 1 << 23,
+        DesktopPro = 1 << 24,
+        DesktopAnalyst = 1 << 25,
+        ThreeDExtension = 1 << 26,
+        Server = 1 << 27,
+        Plot = 1 << 28,
+        Desktop = 1 << 29
     }
 }
