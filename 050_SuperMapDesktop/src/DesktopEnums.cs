@@ -190,6 +190,11 @@ namespace SuperMap.Desktop
         ALL = BothClosed,
         // The names part 045 reads: a range open at both ends, and one above its minimum.
         Greater = LeftOpenedRightClosed,
+        // The name part 032's grid match form reads for a value above its minimum of 0.
+        Positive = LeftOpenedRightClosed,
+        // The names part 032's grid resample form reads: a cell size above its minimum, and one from its minimum up.
+        MinValueLessThan = LeftOpenedRightClosed,
+        NoneMax = LeftClosedRightOpened,
         // The names part 047 reads: a range closed at its start, and one closed at both ends.
         Start = LeftClosedRightOpened,
         Range = BothClosed
@@ -301,7 +306,8 @@ namespace SuperMap.Desktop
         System,
         Node,
         MapNode,
-        MapsNode
+        MapsNode,
+        LinkNode
     }
 
     /// <summary>

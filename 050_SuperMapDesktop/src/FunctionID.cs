@@ -2477,6 +2477,11 @@ namespace SuperMap.Desktop
         surfacePathLineCreateResult,
         功能统计量绘线距离,
         CreateDatasetImageCollection,
+        // The data processing plugin's records.
+        ImportGridDataset_FromRaster,
+        DataProcess,
+        FunctionPolygonMergingLittlePolygon_Start,
+        _CtrlAcitonDataAdhere,
         // The topology plugin (part 047): its line processing and its check rules.
         LineTopoFunctionID,
         TopoRuleLineCoveredByLineClass,

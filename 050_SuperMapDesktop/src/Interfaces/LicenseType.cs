@@ -41,6 +41,26 @@ namespace SuperMap.Desktop
         ProductComplete = 1 << 24,
         DeveloperPackage = 1 << 25,
         RuntimePackage = 1 << 26,
-        DevelopmentAddWeb = 1 << 27
+        DevelopmentAddWeb = 1 << 27,
+        // The editions and grants that the linear referencing and data processing plugins' checks read: on the licence's
+        // edition and module bits where the name says which, else with bits of their own.
+        Premium = 1 << 13,
+        IsSupportSMDesktopHelper = 1 << 16,
+        Advanced = Desktop_iDesktopAdvance,
+        Standard = Desktop_iDesktopStandard,
+        SpatialAnalyst = Desktop_Spatial,
+        DataProcess = 1 << 17,
+        ProfessionalAnalyst = 1 << 18,
+        UGC = 1 << 19,
+        InformationProcessing = 1 << 20,
+        ProfessionalRealspace = 1 << 21,
+        Platinum = 1 << 22,
+        Developer = 1 << 23,
+        DesktopPro = 1 << 24,
+        DesktopAnalyst = 1 << 25,
+        ThreeDExtension = 1 << 26,
+        Server = 1 << 27,
+        Plot = 1 << 28,
+        Desktop = 1 << 29
     }
 }
