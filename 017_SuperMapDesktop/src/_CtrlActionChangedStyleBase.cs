@@ -61,9 +61,9 @@ namespace SuperMap.Desktop
                     if (Application.ActiveForm is FormMap)
                     {
                         FormMap activeForm = Application.ActiveForm as FormMap;
-                        // EnableType must be set before the first read; a value other than Mark,
-                        // Line or Fill yields null.
-                        if (this.EnableType == _StyleCtrlAction.EnableType.Mark)
+                        // EnableType must be set before the first read; a value other than Point,
+                        // Line or Region yields null.
+                        if (this.EnableType == _StyleCtrlAction.EnableType.Point)
                         {
                             this.m_currentStyle = activeForm.StyleCtrlAction.CurrentMarkStyleUI;
                         }
@@ -71,7 +71,7 @@ namespace SuperMap.Desktop
                         {
                             this.m_currentStyle = activeForm.StyleCtrlAction.CurrentLineStyleUI;
                         }
-                        else if (this.EnableType == _StyleCtrlAction.EnableType.Fill)
+                        else if (this.EnableType == _StyleCtrlAction.EnableType.Region)
                         {
                             this.m_currentStyle = activeForm.StyleCtrlAction.CurrentFillSytleUI;
                         }

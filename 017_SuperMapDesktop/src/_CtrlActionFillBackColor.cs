@@ -12,7 +12,7 @@ namespace SuperMap.Desktop
 		public _CtrlActionFillBackColor(IBaseItem caller, IForm formClass)
 			: base(caller, formClass)
 		{
-			EnableType = _StyleCtrlAction.EnableType.RegionGeometry;
+			EnableType = _StyleCtrlAction.EnableType.Region;
 
 			this.RefreshUI();
 		}

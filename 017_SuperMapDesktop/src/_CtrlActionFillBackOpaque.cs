@@ -18,7 +18,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             // Applies only to region selections.
-            EnableType = _StyleCtrlAction.EnableType.Regions;
+            EnableType = _StyleCtrlAction.EnableType.Region;
             RefreshUI();
         }
 

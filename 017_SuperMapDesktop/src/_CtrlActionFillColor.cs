@@ -14,7 +14,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             // Enabled only while a user style is in effect, not a theme style.
-            this.EnableType = _StyleCtrlAction.EnableType.InUserStyle;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
             this.RefreshUI();
         }
 

@@ -14,7 +14,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillGradientAngle(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.IntegerStyle;
+            EnableType = _StyleCtrlAction.EnableType.Region;
             RefreshUI();
         }
 

@@ -44,7 +44,7 @@ namespace SuperMap.Desktop
                 }
 
                 // Must be set before RefreshUI, since CurrentStyle picks the fill style by it.
-                this.EnableType = _StyleCtrlAction.EnableType.Fill;
+                this.EnableType = _StyleCtrlAction.EnableType.Region;
                 this.RefreshUI();
             }
             catch

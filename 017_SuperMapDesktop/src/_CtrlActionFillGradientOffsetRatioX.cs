@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             // Sets the enable rule before RefreshUI, because RefreshUI may depend on it.
-            this.EnableType = _StyleCtrlAction.EnableType.ValueAboveZero;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
             this.RefreshUI();
         }
 

@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillGradientOffsetRatioY(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.Geometry;
+            EnableType = _StyleCtrlAction.EnableType.Region;
             RefreshUI();
         }
         /// <summary>

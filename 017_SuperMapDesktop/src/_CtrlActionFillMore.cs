@@ -19,7 +19,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillMore(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.FillEnabel;
+            this.EnableType = _StyleCtrlAction.EnableType.Region;
         }
 
         private void UpDataStyle(GeoStyle style)

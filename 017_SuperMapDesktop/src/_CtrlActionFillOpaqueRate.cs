@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
         public _CtrlActionFillOpaqueRate(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.EXISTREGIONLAYER;
+            EnableType = _StyleCtrlAction.EnableType.Region;
             RefreshUI();
         }
 

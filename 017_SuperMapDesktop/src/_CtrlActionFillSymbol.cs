@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
                    dropdownButton.DropDown -= weakEventHandler;
                };
             dropdownButton.DropDown += (EventHandler)weakHandler;
-            EnableType = _StyleCtrlAction.EnableType.Geometry;
+            EnableType = _StyleCtrlAction.EnableType.Region;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
         public _CtrlActionLineColor(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.LineOrRegion;
+            this.EnableType = _StyleCtrlAction.EnableType.Line;
             // Called after EnableType is set so the first refresh uses the line-or-region rule.
             RefreshUI();
         }

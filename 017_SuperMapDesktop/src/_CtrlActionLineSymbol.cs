@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
 				dropdownButton.DropDown -= weakHandler;
 			};
 			dropdownButton.DropDown += (EventHandler)weakEventHandler.Delegate;
-			EnableType = _StyleCtrlAction.EnableType.SelectGeometryElement;
+			EnableType = _StyleCtrlAction.EnableType.Line;
 		}
 
 		private bool m_isChangeAll;

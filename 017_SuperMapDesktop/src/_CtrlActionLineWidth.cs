@@ -17,7 +17,7 @@ namespace SuperMap.Desktop
 				// Makes the combo accept only numeric text, which Run then parses as a double.
 				combo.TextType = TextType.DoubleText;
 
-				EnableType = _StyleCtrlAction.EnableType.SelectGeometryElement;
+				EnableType = _StyleCtrlAction.EnableType.Line;
 
 				this.RefreshUI();
 			}

@@ -16,7 +16,7 @@ namespace SuperMap.Desktop
 				IComboBox combo = this.Caller as IComboBox;
 				combo.TextType = TextType.DoubleText;
 
-				EnableType = _StyleCtrlAction.EnableType.AllGeometry;
+				EnableType = _StyleCtrlAction.EnableType.Point;
 
 				this.RefreshUI();
 			}

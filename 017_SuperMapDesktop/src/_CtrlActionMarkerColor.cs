@@ -10,7 +10,7 @@ namespace SuperMap.Desktop
         public _CtrlActionMarkerColor(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.NOTNULL;
+            EnableType = _StyleCtrlAction.EnableType.Point;
             RefreshUI();
         }
 

@@ -17,7 +17,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             // The command is enabled only when the active form is a map.
-            this.EnableType = _StyleCtrlAction.EnableType.OnlySelectMap;
+            this.EnableType = _StyleCtrlAction.EnableType.Point;
         }
 
 

@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
         public _CtrlActionMarkerOpaqueRate(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.StyleRenderer;
+            EnableType = _StyleCtrlAction.EnableType.Point;
             this.RefreshUI();
         }
         protected override void SetUIStyle()

@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
         public _CtrlActionMarkerSize(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.NOTNULL;
+            EnableType = _StyleCtrlAction.EnableType.Point;
 
             IComboBox combboBox = caller as IComboBox;
             // Limits the combo box text to double values before the first refresh shows the

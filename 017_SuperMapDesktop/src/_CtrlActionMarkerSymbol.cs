@@ -29,7 +29,7 @@ namespace SuperMap.Desktop
             // collected.
             weakEventHander.RemoveDelegateCode = (weakEventHandler) => { dropdownButton.DropDown -= weakEventHandler; };
             dropdownButton.DropDown += weakEventHander;
-            base.EnableType = _StyleCtrlAction.EnableType.Selecting;
+            base.EnableType = _StyleCtrlAction.EnableType.Point;
         }
 
         /// <summary>

@@ -97,13 +97,13 @@ namespace SuperMap.Desktop
 				// Line mode copies only the line colour, symbol and width. Area mode takes the
 				// picked style but keeps the feature's own line settings. Any other mode replaces
 				// the whole style.
-				if (base.EnableType == _StyleCtrlAction.EnableType.LineStyle)
+				if (base.EnableType == _StyleCtrlAction.EnableType.Line)
 				{
 					style.LineColor = geoStyle.LineColor;
 					style.LineSymbolID = geoStyle.LineSymbolID;
 					style.LineWidth = geoStyle.LineWidth;
 				}
-				else if (base.EnableType == _StyleCtrlAction.EnableType.AreaStyle)
+				else if (base.EnableType == _StyleCtrlAction.EnableType.Region)
 				{
 					// Copy taken before style is reassigned, so the feature's original line
 					// settings survive.

@@ -11,7 +11,7 @@ namespace SuperMap.Desktop
         public _CtrlActionStyleTemplateFill(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            EnableType = _StyleCtrlAction.EnableType.Geometry;
+            EnableType = _StyleCtrlAction.EnableType.Region;
 
             GeometryType = GeometryType.GeoRegion;
             funID = FunctionID.FillStyleTemplate;

@@ -14,7 +14,7 @@ namespace SuperMap.Desktop
         public _CtrlActionStyleTemplateLine(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            this.EnableType = _StyleCtrlAction.EnableType.Layer;
+            this.EnableType = _StyleCtrlAction.EnableType.Line;
             this.GeometryType = SuperMap.Data.GeometryType.GEOLINE;
             // This function ID is the one the base style template action uses for its output and
             // tracking.

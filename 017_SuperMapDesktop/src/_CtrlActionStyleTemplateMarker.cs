@@ -16,7 +16,7 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public _CtrlActionStyleTemplateMarker(IBaseItem caller, IForm formClass) : base(caller, formClass)
 		{
-			base.EnableType = _StyleCtrlAction.EnableType.PointStyle;
+			base.EnableType = _StyleCtrlAction.EnableType.Point;
 			base.GeometryType = GeometryType.GeoPoint;
 			this.funID = FunctionID.CtrlActionStyleTemplateMarkerModel;
 		}

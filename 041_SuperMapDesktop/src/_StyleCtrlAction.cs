@@ -26,28 +26,7 @@ namespace SuperMap.Desktop
             Point,
             Line,
             Region,
-            Text,
-            AllGeometry,
-            AreaStyle,
-            EXISTREGIONLAYER,
-            Fill,
-            FillEnabel,
-            Geometry,
-            InUserStyle,
-            IntegerStyle,
-            Layer,
-            LineOrRegion,
-            LineStyle,
-            Mark,
-            NOTNULL,
-            OnlySelectMap,
-            PointStyle,
-            RegionGeometry,
-            Regions,
-            SelectGeometryElement,
-            Selecting,
-            StyleRenderer,
-            ValueAboveZero
+            Text
         };
 
         private IFormMap m_formMap;
