@@ -10,6 +10,8 @@ namespace SuperMap.Mapping
         internal unsafe Layer(global::UGC.UGLayer* pUGLayer, global::SuperMap.Mapping.Layers layers, global::SuperMap.Data.Dataset dataset) : this(pUGLayer, layers)
         {
             this.m_dataset = dataset;
+            // The engine gives a layer over a vector dataset the vector setting its style is read from.
+            this.m_layerSetting = dataset is global::SuperMap.Data.DatasetVector ? new LayerSettingVector() : null;
         }
         internal void ReleaseCore() { }
         public static global::SuperMap.Mapping.Layer CreateLayer(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.LayerSetting p1) { return default; }

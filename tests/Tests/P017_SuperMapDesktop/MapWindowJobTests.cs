@@ -214,5 +214,42 @@ namespace Tests.P017_SuperMapDesktop
             result += "; area: " + distance.Check() + " " + area.Check();
             return result + "; clear " + clear.Enable();
         }
+
+        [Fact]
+        public void StyleCommandsFollowTheKindOfTheActiveLayerAndSetItsStyle()
+        {
+            Assert.Equal("points: marker True, line False, fill False; regions: marker False, line True, fill True; fill colour Red", Support.DesktopDomain.Run(Styles));
+        }
+
+        private static string Styles()
+        {
+            Start();
+            ICtrlAction marker = Command("MapViewMarkerMore"), line = Command("MapViewLineColor"), fill = Command("MapViewFillColor");
+            FormMap window = OpenMap("Towns", 1, Vector("Towns", DatasetType.Point), Vector("Lakes", DatasetType.Region));
+            Func<string> enabled = () => "marker " + marker.Enable() + ", line " + line.Enable() + ", fill " + fill.Enable();
+            string result = "points: " + enabled();
+            Layer lakes = window.MapControl.Map.Layers[window.MapControl.Map.Layers.IndexOf("Lakes")];
+            window.ActiveLayers = new[] { lakes };
+            result += "; regions: " + enabled();
+            // The fill colour command takes the colour its ribbon button holds.
+            ((CtrlAction)fill).Caller = new ColorButton { Color = System.Drawing.Color.Red };
+            fill.Run();
+            return result + "; fill colour " + ((LayerSettingVector)lakes.AdditionalSetting).Style.FillForeColor.Name;
+        }
+
+        /// <summary>A ribbon colour button as the style commands read their caller.</summary>
+        private sealed class ColorButton : IBaseItem, IColorButton
+        {
+            public System.Drawing.Color Color { get; set; }
+            public ICtrlAction CtrlAction { get; set; }
+            public string ID { get { return "ColorButton"; } }
+            public int Index { get; set; }
+            public IBaseItem RibbonContainer { get { return null; } }
+            public IRibbonTip Tip { get; set; }
+            public string Text { get; set; }
+            public bool Enabled { get; set; }
+            public bool Visible { get; set; }
+            public System.Drawing.Rectangle DesktopBounds { get { return System.Drawing.Rectangle.Empty; } }
+        }
     }
 }
