@@ -7,6 +7,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

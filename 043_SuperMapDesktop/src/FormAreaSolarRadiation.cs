@@ -553,7 +553,7 @@ namespace SuperMap.Desktop
                 {
                     // The workspace tree is refreshed for the datasource holding the new total
                     // grid so the results appear.
-                    CommonToolkit.InvokeRefreshWorkspaceTree(solarRadiationResult.TotalDatasetGrid.Datasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(solarRadiationResult.TotalDatasetGrid.Datasource);
                     DialogResult = DialogResult.OK;
                 }
             }

@@ -7,6 +7,7 @@ using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -543,7 +544,7 @@ namespace SuperMap.Desktop
                 this.Cursor = Cursors.WaitCursor;
 
                 // 执行分析并设置HillShad返回值,默认为失败
-                this.m_progressForm = CommonToolkit.CreateProgressForm<DatasetGrid>(this.Text, true);
+                this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<DatasetGrid>(this.Text, true);
                 // DoWork runs DoAnalyse under the progress form. A null result covers a failure, a
                 // cancel and an exception caught inside DoAnalyse.
                 DatasetGrid result = this.m_progressForm.DoWork(DoAnalyse);
@@ -555,7 +556,7 @@ namespace SuperMap.Desktop
                 // actually created.
                 if (result != null)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_targetDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_targetDatasource);
                     this.DialogResult = DialogResult.OK;
                 }
             }

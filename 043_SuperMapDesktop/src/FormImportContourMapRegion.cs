@@ -4,6 +4,7 @@ using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -190,7 +190,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                m_progressForm = CommonToolkit.CreateProgressForm<Dataset>(Text, true);                
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<Dataset>(Text, true);                
                 m_densityParam = new DensityAnalystParameter();
                 Rectangle2D bounds = new Rectangle2D();
                 bounds.Bottom = m_textBoxBoundsBottom.Value;
@@ -207,7 +207,7 @@ namespace SuperMap.Desktop
                 Dataset result = m_progressForm.DoWork(DoAnalyst);
                 if (result != null)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(result.Datasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(result.Datasource);
                 }
 
             }

@@ -10,6 +10,7 @@ namespace SuperMap.Desktop
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Resources = SuperMap.Desktop.Properties.Resources;
 
     /// <summary>
     /// Dialog that builds an orthographic image from a grid dataset, using a colour table keyed by
@@ -499,7 +500,7 @@ namespace SuperMap.Desktop
                             this.m_noValueColor = this.m_uiButtonNoValueColor.Color;
                             SuperMap.Data.Colors colors = this.m_colors.ToColorDictionary();
                             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                            this.m_progressForm = CommonToolkit.CreateProgressForm<SuperMap.Data.DatasetImage>(this.Text, true);
+                            this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<SuperMap.Data.DatasetImage>(this.Text, true);
                             // Runs DoAnalyse behind the cancellable progress window and returns
                             // its result. Null means the calculation failed or was cancelled.
                             SuperMap.Data.DatasetImage image = this.m_progressForm.DoWork(new Func<SuperMap.Data.DatasetImage>(this.DoAnalyse));
@@ -518,7 +519,7 @@ namespace SuperMap.Desktop
                             // result dataset exists. On failure the dialog stays open.
                             if (image != null)
                             {
-                                CommonToolkit.InvokeRefreshWorkspaceTree(this.m_targetDatasource);
+                                SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_targetDatasource);
                                 base.DialogResult = System.Windows.Forms.DialogResult.OK;
                             }
                         }

@@ -7,6 +7,7 @@ using System.Drawing;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Environment = System.Environment;
 
 namespace SuperMap.Desktop
 {

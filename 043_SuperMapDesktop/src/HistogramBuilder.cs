@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
+using Environment = System.Environment;
 
 namespace SuperMap.Desktop
 {

@@ -6,6 +6,7 @@ using SuperMap.UI;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop;
+using InterpolationAlgorithmType = SuperMap.Analyst.SpatialAnalyst.InterpolationAlgorithmType;
 
 namespace SuperMap.Desktop
 {

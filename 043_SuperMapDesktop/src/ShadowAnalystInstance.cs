@@ -486,7 +486,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                MessageBox.Show(SpatialAnalystResources.String_RealspaceSpatialAnalyst_Message_ShadowAnalystError, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(SpatialAnalystResources.String_RealspaceSpatialAnalyst_Message_ShadowAnalystError, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             catch (Exception ex)
             {

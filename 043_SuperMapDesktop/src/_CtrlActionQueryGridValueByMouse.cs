@@ -10,6 +10,7 @@ using Color = System.Drawing.Color;
 using Point = System.Drawing.Point;
 using Action = SuperMap.UI.Action;
 using SuperMap.UI;
+using Environment = System.Environment;
 
 namespace SuperMap.Desktop
 {

@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
 			{
 				// Failures are written to the output window instead of being thrown, so the
 				// command never interrupts the host.
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
 			}
 		}
 

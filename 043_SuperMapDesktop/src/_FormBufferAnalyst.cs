@@ -9,6 +9,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -439,7 +439,7 @@ namespace SuperMap.Desktop
                 }
                 if (result)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_currentResultDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_currentResultDatasource);
                     // The warning is logged only after a successful run. Aspect computed on
                     // longitude and latitude grids is reported to depend on the z factor, so the
                     // source grid name is given to the user.
@@ -606,7 +606,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // DoWork runs CalculateAspect under the progress form. The dialog closes with OK
                 // only when it returns true. On failure or cancel the dialog stays open so the
                 // user can change the input.

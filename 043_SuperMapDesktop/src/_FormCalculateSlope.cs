@@ -239,7 +239,7 @@ namespace SuperMap.Desktop
                 }
                 if (result)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(m_currentResultDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_currentResultDatasource);
                     // The geographic-coordinate warning is logged only after a successful run. It
                     // names the source grid whose coordinate system is longitude/latitude.
                     if (datasetGrid.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
@@ -455,7 +455,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // DoWork runs CalculateSlope and returns its result. The dialog closes with OK
                 // only on true. On false it stays open so the user can change the inputs and
                 // retry.

@@ -292,7 +292,7 @@ namespace SuperMap.Desktop
                 this.Cursor = Cursors.WaitCursor;
 
                 //使用进度条窗体
-                m_progressForm = CommonToolkit.CreateProgressForm<DatasetGrid>(Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<DatasetGrid>(Text, true);
                 // DoWork runs DoAnalyse and hands back its DatasetGrid. A null result with
                 // IsCancel false means the analysis failed. That error was already written to
                 // output in DoAnalyse, so nothing more is reported here.
@@ -300,7 +300,7 @@ namespace SuperMap.Desktop
                 if (datasetResult != null)
                 {
 
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
                     // Setting DialogResult closes the dialog only on success. On cancel or failure
                     // the form stays open so the user can change the settings and try again.
                     this.DialogResult = DialogResult.OK;

@@ -7,6 +7,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using Rectangle2D = SuperMap.Data.Rectangle2D;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -5,6 +5,7 @@ using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -126,7 +127,7 @@ namespace SuperMap.Desktop
                 Cursor = Cursors.WaitCursor;
                 // A new progress form is created on each click, and the Stepped handler reads it
                 // through this field.
-                m_progressForm = CommonToolkit.CreateProgressForm<DatasetGrid>(Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<DatasetGrid>(Text, true);
                 // DoWork runs DoAnalyse under the progress form and hands back its result. Null
                 // covers cancel, failure and a caught exception.
                 var result = m_progressForm.DoWork(DoAnalyse);
@@ -135,7 +136,7 @@ namespace SuperMap.Desktop
                 // open so the user can change inputs and retry.
                 if (result != null)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
                     DialogResult = DialogResult.OK;
                 }
             }

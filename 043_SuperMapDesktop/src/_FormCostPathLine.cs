@@ -8,6 +8,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -59,7 +60,7 @@ namespace SuperMap.Desktop
                 // or failure record, except when the analysis returns no result.
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.SpatialAnalyst_Cost_PathLine);
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<PathLineResult>(this.Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<PathLineResult>(this.Text, true);
                 PathLineResult pathLine = m_progressForm.DoWork(DoAnalyse);
                 if (pathLine != null)
                 {
@@ -71,7 +72,7 @@ namespace SuperMap.Desktop
                     {
                         // The workspace tree is refreshed before the result is shown, so the new
                         // dataset appears there too.
-                        CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
+                        SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
                         this.DialogResult = System.Windows.Forms.DialogResult.OK;
                         ShowResult(resultDataset, pathLine.Cost);
                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.SpatialAnalyst_Cost_PathLine);

@@ -12,6 +12,7 @@ namespace SuperMap.Desktop
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Resources = SuperMap.Desktop.Properties.Resources;
 
     /// <summary>
     /// Cut/fill inverse dialog: for a grid dataset and a target volume, it computes the level at

@@ -11,6 +11,7 @@ using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using SuperMap.Desktop;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

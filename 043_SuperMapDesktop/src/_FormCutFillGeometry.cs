@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using SuperMap.Realspace;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -773,11 +773,11 @@ namespace SuperMap.Desktop
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				m_progressForm = CommonToolkit.CreateProgressForm<DistanceAnalystResult>(Text, true);
+				m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<DistanceAnalystResult>(Text, true);
 				DistanceAnalystResult distanceAnalystResult = m_progressForm.DoWork(DoAnalyse);
 				if (distanceAnalystResult != null)
 				{
-				    CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
+				    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
 				    this.DialogResult = DialogResult.OK;
 				}
 			}

@@ -8,6 +8,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 
 namespace SuperMap.Desktop

@@ -10,6 +10,7 @@ using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI.Controls;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -724,7 +725,7 @@ namespace SuperMap.Desktop
                 //检查最大值和最小值个数
                 if (Math.Max(this.MaxValueCount, this.MinValueCount) == 0)
                 {
-                    MessageBox.Show(SpatialAnalystResources.String_FindExtremum_ValueCountError, CommonToolkit.GetMessageBoxTitle());
+                    MessageBox.Show(SpatialAnalystResources.String_FindExtremum_ValueCountError, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle());
                     return;
                 }
 
@@ -733,7 +734,7 @@ namespace SuperMap.Desktop
 
                 // DoFind runs through the progress form; m_progressForm must be set before it
                 // starts, because the Stepped handler reads it.
-                m_progressForm = CommonToolkit.CreateProgressForm<Dictionary<int, ExtremumInfo>>(this.Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<Dictionary<int, ExtremumInfo>>(this.Text, true);
                 result = m_progressForm.DoWork(this.DoFind);//执行后台操作
                 // An empty or null result leaves the dialog open and writes no dataset.
                 if (result != null && result.Count > 0)

@@ -10,6 +10,7 @@ using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -312,7 +313,7 @@ namespace SuperMap.Desktop
 						// keeps the previous dataset.
 						if (datasetG.Width > 3000 || datasetG.Height > 3000)
 						{
-                            if (!m_isFirstOpen && MessageBox.Show(string.Format(SpatialAnalystResources.String_IsStatisticContinue, datasetG.Name), CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes)
+                            if (!m_isFirstOpen && MessageBox.Show(string.Format(SpatialAnalystResources.String_IsStatisticContinue, datasetG.Name), SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes)
 							{
 								OKNext = false;
 							}

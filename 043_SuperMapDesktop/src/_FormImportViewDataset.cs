@@ -142,7 +142,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -207,7 +207,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -228,7 +228,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -277,7 +277,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -292,7 +292,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -319,7 +319,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -334,7 +334,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -351,7 +351,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -366,7 +366,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -399,7 +399,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
 
@@ -422,7 +422,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.InfoType.Error);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Error);
             }
         }
     }

@@ -10,6 +10,7 @@ using SuperMap.Mapping;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Analyst.SpatialAnalyst;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

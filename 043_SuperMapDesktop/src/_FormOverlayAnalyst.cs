@@ -75,7 +75,7 @@ namespace SuperMap.Desktop
                 {
                     // The workspace tree is refreshed for the result's datasource before the
                     // dialog result is set.
-                    CommonToolkit.InvokeRefreshWorkspaceTree(result.Dataset.Datasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(result.Dataset.Datasource);
                     // Setting DialogResult closes the modal dialog, which happens only on success.
                     // After a failure the dialog stays open so the user can adjust and retry.
                     DialogResult = DialogResult.OK;

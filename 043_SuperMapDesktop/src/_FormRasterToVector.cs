@@ -11,6 +11,7 @@ using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

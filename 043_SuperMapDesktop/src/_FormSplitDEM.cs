@@ -355,7 +355,7 @@ namespace SuperMap.Desktop
                 // The wait cursor is reset in the finally block, even if the split or the refresh
                 // throws.
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // DoWork runs DoClip and returns its result. The dialog closes with OK and the
                 // workspace tree is refreshed when the split succeeded or when the user cancelled.
                 // Otherwise the dialog stays open so the user can change the inputs.
@@ -363,7 +363,7 @@ namespace SuperMap.Desktop
                 {
                     // The tree is refreshed for the datasource currently selected in the combo
                     // box, which holds the new datasets.
-                    CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxResultDatasource.SelectedDatasource);
                     
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }

@@ -460,14 +460,14 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                this.m_progressForm = CommonToolkit.CreateProgressForm<DatasetVector>(this.Text, true);
+                this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<DatasetVector>(this.Text, true);
                 // DoWork runs DoAnalyse under the progress form and returns its result. Null means
                 // failure or cancel; the dialog then stays open, and the workspace tree is not
                 // refreshed.
                 DatasetVector temp = m_progressForm.DoWork(DoAnalyse);
                 if (temp != null)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
                     // The dialog closes with OK only after a result dataset was written.
                     this.DialogResult = DialogResult.OK;
                 }

@@ -7,6 +7,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -415,7 +416,7 @@ namespace SuperMap.Desktop
                 // fails, is cancelled or throws.
                 this.Cursor = Cursors.WaitCursor;
 
-                this.m_progressForm = CommonToolkit.CreateProgressForm<DatasetGrid>(this.Text, true);
+                this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<DatasetGrid>(this.Text, true);
                 // DoWork runs DoAnalyse behind the cancellable progress window and returns its
                 // grid. The result is null on failure, on an exception inside DoAnalyse, or when
                 // the user cancels.
@@ -425,7 +426,7 @@ namespace SuperMap.Desktop
                 // appears, and DialogResult OK closes the dialog.
                 if (dataset != null)
                 {
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
+                    SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
                     this.DialogResult = DialogResult.OK;
                     string protocol = String.Format(SpatialAnalystResources.String_StatisticNeighbour_Successed, this.m_param.SourceDataset.Name);
                     Application.ActiveApplication.Output.Output(protocol);

@@ -10,6 +10,7 @@ namespace SuperMap.Desktop
     using SuperMap.Desktop.Properties;
     using SuperMap.Desktop.UI;
     using ScrollEventArgs = System.Windows.Forms.ScrollEventArgs;
+    using Resources = SuperMap.Desktop.Properties.Resources;
     #endregion
     /// <summary>
     ///  内部窗口:基于点的表面分析
@@ -358,7 +359,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 m_progressForm.DoWork(new Func<bool>(m_progressForm_DoWork));
             }
             catch (Exception ex)
@@ -420,7 +421,7 @@ namespace SuperMap.Desktop
                 SurfaceAnalyst.Stepped -= new SteppedEventHandler(SurfaceAnalyst_Stepped);
                 // The workspace tree is refreshed on success, failure and cancel alike, because
                 // the target datasource may have changed in any of these cases.
-                CommonToolkit.InvokeRefreshWorkspaceTree(m_toDatasource);
+                SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_toDatasource);
             }
             return isSuccessed;
         }

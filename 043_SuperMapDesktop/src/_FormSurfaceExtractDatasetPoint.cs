@@ -624,11 +624,11 @@ namespace SuperMap.Desktop
 			bool result = false;
 			try
 			{
-				this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+				this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 				result = this.m_progressForm.DoWork(this.DoWork);
 				if (result)
 				{
-					CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxTarDatasource.SelectedDatasource);
+					SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxTarDatasource.SelectedDatasource);
 				}
 			}
 			catch (Exception exception)

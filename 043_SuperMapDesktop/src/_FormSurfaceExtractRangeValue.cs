@@ -2,6 +2,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using System;
 using System.Collections.Generic;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -44,7 +45,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -62,7 +63,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -95,7 +96,7 @@ namespace SuperMap.Desktop
                 }
                 catch (System.Exception ex)
                 {
-                    SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                    SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
                 }
                 return enable;
             }
@@ -121,7 +122,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
             return resultCount;
         }
@@ -157,7 +158,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
             return isoSpan;
         }
@@ -202,7 +203,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
             return span;
         }
@@ -231,7 +232,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -261,7 +262,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
             return isoValues;
         }
@@ -282,7 +283,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -297,7 +298,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -309,7 +310,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -321,7 +322,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -339,7 +340,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -357,7 +358,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -371,7 +372,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.UI.Docking.DockingOutputWindow.InfoType.Exception);
+                SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
         #endregion

@@ -6,6 +6,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Realspace;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -1034,7 +1035,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+				this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 				m_progressForm.DoWork(DoSurfaceAnalyst);
 			}
 			catch (Exception ex)
@@ -1123,7 +1124,7 @@ namespace SuperMap.Desktop
 				SurfaceAnalyst.Stepped -= SurfaceAnalyst_Stepped;
 				// The workspace tree is refreshed even after a failure or cancel, since a partial
 				// output dataset may have been created in the target datasource.
-				CommonToolkit.InvokeRefreshWorkspaceTree(this.m_toDatasource);
+				SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_toDatasource);
 			}
 			return result;
 		}

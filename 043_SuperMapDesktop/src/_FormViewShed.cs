@@ -12,6 +12,7 @@ using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.Desktop.Properties;
 using System.Diagnostics;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

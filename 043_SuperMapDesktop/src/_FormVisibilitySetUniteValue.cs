@@ -213,7 +213,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Utilities.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Utilities.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 		}
 
@@ -245,7 +245,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Utilities.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 		}
 		private void m_comboBoxRole_SelectedValueChanged(object sender, System.EventArgs e)
@@ -256,7 +256,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Utilities.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 		}
 
@@ -270,7 +270,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Utilities.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Utilities.InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
 		}
 	}

@@ -9,6 +9,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Mapping;
 using SuperMap.UI;
 using CommonToolkit = SuperMap.Desktop.CommonToolkit;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -8,6 +8,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using SuperMap.Mapping;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -23,5 +23,7 @@ namespace SuperMap.Data
         public double NoValue { get; set; }
         // Moving a grid needs the engine: the stand-in keeps its bounds.
         public bool SetGeoReference(Rectangle2D bounds) { return false; }
+        // The cell (column, row) that holds the point, from the bounds and the cell count.
+        public System.Drawing.Point XYToGrid(Point2D point) { return new System.Drawing.Point(Width == 0 ? 0 : (int)((point.X - Bounds.Left) / (Bounds.Width / Width)), Height == 0 ? 0 : (int)((Bounds.Top - point.Y) / (Bounds.Height / Height))); }
     }
 }

@@ -25,5 +25,9 @@ namespace SuperMap.Data
         // Pyramids need the engine: none is built.
         private readonly System.Collections.Generic.List<string> m_bandNames = new System.Collections.Generic.List<string>();
         // The name of the band at the index.
+        // The pixel (column, row) that holds the point, from the bounds and the pixel count.
+        public System.Drawing.Point XYToImage(Point2D point) { return new System.Drawing.Point(Width == 0 ? 0 : (int)((point.X - Bounds.Left) / (Bounds.Width / Width)), Height == 0 ? 0 : (int)((Bounds.Top - point.Y) / (Bounds.Height / Height))); }
+        // Pixel values are read by the engine: the stand-in answers 0.
+        public double GetValue(int column, int row, int band) { return 0; }
     }
 }

@@ -8,5 +8,7 @@ namespace SuperMap.Data
         public string Name { get; set; }
         public DatasetType Type { get; set; }
         public EncodeType EncodeType { get; set; }
+        public DatasetVectorInfo() { }
+        public DatasetVectorInfo(string name, DatasetType type) { Name = name; Type = type; }
     }
 }

@@ -58,5 +58,6 @@ namespace SuperMap.Data
         public string ToXML() { return string.Empty; }
         // Decomposing a region into protected parts needs the engine: the stand-in gives none.
         public GeoRegion[] ProtectedDecompose() { return new GeoRegion[0]; }
+        public bool FromXML(string xml) { return false; }
     }
 }

@@ -38,5 +38,6 @@ namespace SuperMap.Data
             Projection = prjCoordSys.Projection;
             PrjParameter = prjCoordSys.PrjParameter;
         }
+        public string ToXML() { return string.Empty; }
     }
 }

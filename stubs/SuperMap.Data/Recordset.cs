@@ -52,5 +52,9 @@ namespace SuperMap.Data
         public bool IsBOF { get { return true; } }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
         // Statistics over the records need the engine: the stand-in answers 0.
+        public bool GetBoolean(string fieldName) { return Convert.ToBoolean(GetFieldValue(fieldName)); }
+        public int GetInt32(string fieldName) { return Convert.ToInt32(GetFieldValue(fieldName)); }
+        public double GetDouble(string fieldName) { return Convert.ToDouble(GetFieldValue(fieldName)); }
+        public string GetString(string fieldName) { return Convert.ToString(GetFieldValue(fieldName)); }
     }
 }

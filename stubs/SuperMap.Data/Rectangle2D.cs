@@ -46,5 +46,6 @@ namespace SuperMap.Data
         public static bool operator !=(Rectangle2D a, Rectangle2D b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Rectangle2D && this == (Rectangle2D)obj; }
         public override int GetHashCode() { return Left.GetHashCode() ^ Bottom.GetHashCode() ^ Right.GetHashCode() ^ Top.GetHashCode(); }
+        public bool Contains(double x, double y) { return Contains(new Point2D(x, y)); }
     }
 }

@@ -10,5 +10,15 @@ namespace SuperMap.Realspace
         public int Count { get { return m_layers.Count; } }
         public TerrainLayer this[int index] { get { return m_layers[index]; } }
         public System.Collections.IEnumerator GetEnumerator() { return m_layers.GetEnumerator(); }
+        public event TerrainLayerAddedEventHandler Added;
+        public event TerrainLayerRemovedEventHandler Removed;
+        public event TerrainLayerVisibleChangedEventHandler TerrainLayerVisibleChanged;
+        public TerrainLayer Add(Dataset dataset, bool addToHead)
+        {
+            TerrainLayer layer = new TerrainLayer { Dataset = dataset, DataName = dataset == null ? null : dataset.Name + "@" + dataset.Datasource.Alias };
+            m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            Added?.Invoke(this, new TerrainLayerAddedEventArgs { Layer = layer });
+            return layer;
+        }
     }
 }

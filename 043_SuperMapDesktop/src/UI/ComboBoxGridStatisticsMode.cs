@@ -300,34 +300,34 @@ namespace SuperMap.Desktop.UI
             switch (gridStatisticsMode)
             {
                 case GridStatisticsMode.Min:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Min;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Min;
                     break;
                 case GridStatisticsMode.Max:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Max;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Max;
                     break;
                 case GridStatisticsMode.Mean:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Mean;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Mean;
                     break;
                 case GridStatisticsMode.Stdev:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Stdev;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Stdev;
                     break;
                 case GridStatisticsMode.Sum:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Sum;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Sum;
                     break;
                 case GridStatisticsMode.Variety:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Variety;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Variety;
                     break;
                 case GridStatisticsMode.Range:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Range;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Range;
                     break;
                 case GridStatisticsMode.Majority:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Majority;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Majority;
                     break;
                 case GridStatisticsMode.Minority:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Minority;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Minority;
                     break;
                 case GridStatisticsMode.Median:
-                    name = Properties.SpatialAnalystResources.String_GridStatisticsMode_Median;
+                    name = SuperMap.Desktop.Properties.SpatialAnalystResources.String_GridStatisticsMode_Median;
                     break;
                 // Modes not listed here get an empty display name.
                 default:

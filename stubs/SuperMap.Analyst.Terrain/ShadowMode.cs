@@ -1,0 +1,10 @@
+// Stands in for the engine's ShadowMode (SuperMap.Analyst.SpatialAnalyst.ShadowMode).
+namespace SuperMap.Analyst.SpatialAnalyst
+{
+    public enum ShadowMode
+    {
+        Illumination,
+        Shadow,
+        IlluminationAndShadow
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the engine's SuperMap.Realspace.TerrainLayerVisibleChangedEventHandler.
+
+namespace SuperMap.Realspace
+{
+    public delegate void TerrainLayerVisibleChangedEventHandler(object sender, TerrainLayerVisibleChangedEventArgs e);
+}
