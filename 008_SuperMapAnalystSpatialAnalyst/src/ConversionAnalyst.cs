@@ -11,7 +11,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// <summary>
     /// 表层转换分析类
     /// </summary>
-    public static class ConversionAnalyst
+    public static partial class ConversionAnalyst
     {
         /// <summary>
         /// Resolved once in the static constructor and reused, so each call checks the same licence

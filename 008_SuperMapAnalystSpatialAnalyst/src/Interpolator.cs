@@ -15,7 +15,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// <summary>
     ///	 <para>栅格插值分析类</para>
     /// </summary> 
-    public static class Interpolator
+    public static partial class Interpolator
     {
         /// <summary>
         /// license

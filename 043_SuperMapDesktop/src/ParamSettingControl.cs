@@ -313,11 +313,11 @@ namespace SuperMap.Desktop
                 // check these limits through CurrentErrorType.
                 this.m_textBoxDirection.MinValue = -180;
                 this.m_textBoxDirection.MaxValue = 180;
-                this.m_textBoxDirection.RangeType = SuperMap.Desktop.UI.RangeType.ValueInRange;
+                this.m_textBoxDirection.RangeType = SuperMap.Desktop.RangeType.ValueInRange;
 
                 this.m_textBoxPitch.MinValue = -90;
                 this.m_textBoxPitch.MaxValue = 90;
-                this.m_textBoxPitch.RangeType = SuperMap.Desktop.UI.RangeType.ValueInRange;
+                this.m_textBoxPitch.RangeType = SuperMap.Desktop.RangeType.ValueInRange;
             }
             catch (Exception ex)
             {

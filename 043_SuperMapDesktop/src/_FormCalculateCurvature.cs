@@ -257,7 +257,7 @@ namespace SuperMap.Desktop
             this.m_textBoxZFactor.MaxValue = 2147483647D;
             this.m_textBoxZFactor.MinValue = 0D;
             this.m_textBoxZFactor.Name = "m_textBoxZFactor";
-            this.m_textBoxZFactor.RangeType = SuperMap.Desktop.UI.RangeType.Minimum;
+            this.m_textBoxZFactor.RangeType = SuperMap.Desktop.RangeType.Minimum;
             this.m_textBoxZFactor.Size = new System.Drawing.Size(159, 21);
             this.m_textBoxZFactor.TabIndex = 6;
             this.m_textBoxZFactor.Text = "1";

@@ -213,7 +213,7 @@ namespace SuperMap.Desktop
 			this.m_textBoxCellSize.Location = new System.Drawing.Point(87, 47);
 			this.m_textBoxCellSize.MinValue = 0;
 			this.m_textBoxCellSize.Name = "m_textBoxCellSize";
-			this.m_textBoxCellSize.RangeType = SuperMap.Desktop.UI.RangeType.LeftClose;
+			this.m_textBoxCellSize.RangeType = SuperMap.Desktop.RangeType.LeftClose;
 			this.m_textBoxCellSize.Size = new System.Drawing.Size(144, 21);
 			this.m_textBoxCellSize.TabIndex = 3;
 			this.m_textBoxCellSize.Text = "1";

@@ -188,7 +188,36 @@ namespace SuperMap.Desktop
         Closed = BothClosed,
         ALL = BothClosed,
         // The names part 045 reads: a range open at both ends, and one above its minimum.
-        Greater = LeftOpenedRightClosed
+        Greater = LeftOpenedRightClosed,
+        // The names part 043 reads for the same four ranges.
+        All = BothClosed,
+        ClosedRange = BothClosed,
+        MinMax = BothClosed,
+        Min_Max = BothClosed,
+        MinToMax = BothClosed,
+        MinimumAndMaximum = BothClosed,
+        ValueInRange = BothClosed,
+        Range = BothClosed,
+        BETWEEN = BothClosed,
+        IntegerValidRange = BothClosed,
+        Default = BothClosed,
+        MaxExclusive = LeftClosedRightOpened,
+        LeftClose = LeftClosedRightOpened,
+        Minimum = LeftClosedRightOpened,
+        Min = LeftClosedRightOpened,
+        MoreThanOrEqualMin = LeftClosedRightOpened,
+        Ge = LeftClosedRightOpened,
+        NOLESSTHAN = LeftClosedRightOpened,
+        MinExclusive = LeftOpenedRightClosed,
+        RightClose = LeftOpenedRightClosed,
+        LeftOpen = LeftOpenedRightClosed,
+        RightInclude = LeftOpenedRightClosed,
+        MinNotEqual = LeftOpenedRightClosed,
+        MoreThanMin = LeftOpenedRightClosed,
+        LargeThanMin = LeftOpenedRightClosed,
+        IntergerPositive = LeftOpenedRightClosed,
+        OnlyRightRange = LeftOpenedRightClosed,
+        NotEqual = BothOpen
     }
 
     /// <summary>

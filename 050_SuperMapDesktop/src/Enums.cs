@@ -318,6 +318,10 @@ namespace SuperMap.Desktop
         DrawingNotTrackRectangle,
         DynamicLine,
         FirstPoint,
+        // The modes part 043's analysis forms set and test for.
+        None,
+        DrawingEnding,
+        GeometryDefined,
     }
 
     /// <summary>

@@ -21,6 +21,10 @@ namespace SuperMap.Data
         DOUBLE = Double,
         SINGLE = Single,
         UBIT1 = UBit1,
-        UBIT4 = UBit4
+        UBIT4 = UBit4,
+        BIT1 = UBit1,
+        BIT8 = Bit8,
+        BIT16 = Bit16,
+        BIT32 = Bit32
     }
 }

@@ -12,6 +12,7 @@ namespace SuperMap.Realspace
         public Layer3DType Type { get; set; }
         public string Name { get; set; }
         public string Caption { get; set; }
+        public bool IsVisible { get; set; } = true;
         // Reloading the layer's data needs the engine: the stand-in has nothing to reload.
         public void UpdateData() { }
         public bool IsEditable { get; set; }

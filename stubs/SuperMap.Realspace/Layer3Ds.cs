@@ -37,7 +37,7 @@ namespace SuperMap.Realspace
             return m_layers.GetEnumerator();
         }
         // The new layer shows the dataset with the setting; it goes on top or at the bottom.
-        public Layer3D Add(SuperMap.Data.Dataset dataset, Layer3DSetting setting, bool addToHead)
+        public Layer3DDataset Add(SuperMap.Data.Dataset dataset, Layer3DSetting setting, bool addToHead)
         {
             Layer3DDataset layer = new Layer3DDataset();
             layer.Dataset = dataset;

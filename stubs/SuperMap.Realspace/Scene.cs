@@ -16,6 +16,8 @@ namespace SuperMap.Realspace
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0) { return default; }
         public TrackingLayer3D TrackingLayer { get; set; }
         public void Refresh() { }
+        // Terrain heights come from the engine's terrain: the stand-in's ground lies at 0.
+        public double GetAltitude(double longitude, double latitude) { return 0; }
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return default; }
         public GlobalImage GlobalImage { get; set; }
         public string Name { get; set; }

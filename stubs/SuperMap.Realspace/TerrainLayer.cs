@@ -8,5 +8,7 @@ namespace SuperMap.Realspace
     {
         public string DataName { get; set; }
         public SuperMap.Data.Dataset Dataset { get; set; }
+        public string Caption { get; set; }
+        public bool IsVisible { get; set; } = true;
     }
 }

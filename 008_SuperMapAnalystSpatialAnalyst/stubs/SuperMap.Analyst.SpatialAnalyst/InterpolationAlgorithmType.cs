@@ -12,5 +12,10 @@ namespace SuperMap.Analyst.SpatialAnalyst
         RBF,
         DENSITY,
         BarrierKriging,
+        // The names part 043 reads for the same algorithms.
+        KRIGING = Kriging,
+        Krig = Kriging,
+        SIMPLEKRIGING = SimpleKriging,
+        UNIVERSALKRIGING = UniversalKriging,
     }
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     {
         Cell,
         MapUnit,
+        // The name part 043 reads for the cell unit.
+        CellUnit = Cell,
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.RasterClip that no file holds: Clip. The licence check runs
-// first; clipping would need the native engine, so it answers with no dataset.
+// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.RasterClip that no file holds: Clip and Split. The licence check runs
+// first; clipping would need the native engine, so it answers with no dataset (Split: false).
 using System;
 using SuperMap.Data;
 
@@ -11,6 +11,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
         {
             VerifyLicense();
             return null;
+        }
+
+        public static bool Split(DatasetGrid sourceDataset, GeoLine splitLine, Datasource targetDatasource, string leftDatasetName, string rightDatasetName)
+        {
+            VerifyLicense();
+            return false;
         }
     }
 }

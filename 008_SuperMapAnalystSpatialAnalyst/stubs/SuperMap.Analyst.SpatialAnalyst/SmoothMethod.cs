@@ -8,5 +8,10 @@ namespace SuperMap.Analyst.SpatialAnalyst
         None,
         BSpline,
         Polish,
+        // The names part 043 reads for the same methods; INVALID is no smoothing.
+        NONE = None,
+        INVALID = None,
+        BSPLINE = BSpline,
+        POLISH = Polish,
     }
 }

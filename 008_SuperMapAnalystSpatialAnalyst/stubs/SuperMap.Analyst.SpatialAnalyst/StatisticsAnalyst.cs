@@ -1,5 +1,5 @@
-// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.StatisticsAnalyst that no file holds: the forms with a
-// function type. The licence check runs first; the statistics would need the native engine, so they answer with nothing.
+// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.StatisticsAnalyst that no file holds: the forms with a function type, neighbourhood and zonal statistics.
+// The licence check runs first; the statistics would need the native engine, so they answer with nothing.
 using System;
 using SuperMap.Data;
 
@@ -14,6 +14,18 @@ namespace SuperMap.Analyst.SpatialAnalyst
         }
 
         public static BasicStatisticsAnalystResult BasicStatistics(DatasetGrid sourceDataset, FunctionType functionType)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static DatasetGrid NeighbourStatistics(NeighbourStatisticsParameter parameter)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static ZonalStatisticsAnalystResult ZonalStatisticsOnRasterValue(ZonalStatisticsAnalystParameter parameter)
         {
             VerifyLicense();
             return null;

@@ -26,7 +26,10 @@ namespace SuperMap.Desktop.UI
             // 布尔型
             Boolean = 0x05,// 5
             // 所有字段
-            All = 7// 7
+            All = 7,// 7
+            // The names part 043 reads for text and numeric fields.
+            String = Text,
+            Number_Double = Numeric
         }
 
         private int m_dropDownWidth;

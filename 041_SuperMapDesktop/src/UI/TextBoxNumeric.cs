@@ -39,7 +39,13 @@ namespace SuperMap.Desktop.UI
             // The names part 026's settings forms read.
             INT = NT_INTEGER,
             DoubleType = NT_DOUBLE,
-            Float = NT_DOUBLE
+            Float = NT_DOUBLE,
+            // The names part 043 reads.
+            Decimal = NT_DOUBLE,
+            IntegerUnsigned = NT_UINTEGER,
+            PInteger = NT_UINTEGER,
+            Positive_plus_zero_Int = NT_UINTEGER,
+            Positive_plus_zero = NT_UINTEGER
         }
 
         /// <summary>
@@ -77,6 +83,14 @@ namespace SuperMap.Desktop.UI
             NoError = ET_NONE,
             OK = ET_NONE,
             Normal = ET_NONE,
+            // The names part 043 reads.
+            NoERR = ET_NONE,
+            Nothing = ET_NONE,
+            LegalInput = ET_NONE,
+            NormalText = ET_NONE,
+            Success = ET_NONE,
+            LessThanMin = ET_LESS_THAN_MIN,
+            MoreThanMax = ET_GREAT_THAN_MAX,
         }
 
         /// <summary>

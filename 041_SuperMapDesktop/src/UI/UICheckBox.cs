@@ -16,7 +16,9 @@ namespace SuperMap.Desktop.UI
             Manual,
             MouseOver,
             Prompt,
-            Text
+            Text,
+            // The name part 043 reads for no information shown.
+            Hide = None
         }
 
         public InformationType InformationMode { get; set; }
