@@ -39,20 +39,82 @@ namespace Tests.P043_SuperMapDesktop
         [Fact]
         public void CommandsOfTheConfigAreOffWithoutAWorkspace()
         {
-            Assert.Equal("_CtrlActionGridAnalystSetting False, _CtrlActionFindExtremum False, _CtrlActionSlopeAndAspect False", Support.DesktopDomain.Run(CommandsEnabled));
+            Assert.Equal("_CtrlActionGridAnalystSetting False, _CtrlActionFindExtremum False, _CtrlActionSlopeAndAspect False, _CtrlActionCalculateAspect False, "
+                + "_CtrlActionCalculateCurvature False, _CtrlActionExtrsctIsoLineSpecify False, _CtrlActionExtrsctIsoRegionAll False, _CtrlActionBufferAnalyst False, "
+                + "_CtrlActionMultiBufferAnalyst False, _CtrlActionNeighbourStatistics False", Support.DesktopDomain.Run(CommandsEnabled));
+        }
+
+        // The buttons of the plugin's .config in the work environment, read as the core reads them.
+        private static XMLCommand[] ConfigButtons()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.SpatialAnalyst.config");
+            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(file));
+            info.ParseUI();
+            return Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().ToArray();
+        }
+
+        [Fact]
+        public void CurvatureTurnsOnForAnActiveGridWithoutAWorkspace()
+        {
+            Assert.Equal("Grid True, Point False", Support.DesktopDomain.Run(CurvatureEnabled));
+        }
+
+        private static string CurvatureEnabled()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            ICtrlAction command = ConfigButtons().Select(button =>
+            {
+                button.BuildCtrlAction(null, null);
+                return button.CtrlAction;
+            }).Single(action => action is _CtrlActionCalculateCurvature);
+            return string.Join(", ", new[] { SuperMap.Data.DatasetType.Grid, SuperMap.Data.DatasetType.Point }.Select(type =>
+            {
+                DesktopApplication.ActiveDatasets = new SuperMap.Data.Dataset[] { new SuperMap.Data.DatasetGrid { Name = "dem", Type = type } };
+                return type + " " + command.Enable();
+            }));
+        }
+
+        [Fact]
+        public void MultiBufferOkNeedsARadiusAndFourToTwoHundredSegments()
+        {
+            Assert.Equal("no radius False, 3 False, 4 True, 200 True, 201 False", Support.DesktopDomain.Run(CheckMultiBuffer));
+        }
+
+        private static string CheckMultiBuffer()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            using (_FormMultiBufferAnalyst form = new _FormMultiBufferAnalyst())
+            {
+                Func<string, object> field = name => typeof(_FormMultiBufferAnalyst).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Func<string> ok = () =>
+                {
+                    typeof(_FormMultiBufferAnalyst).GetMethod("CheckButtonOKEnabled", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    return ((Control)field("m_buttonOK")).Enabled.ToString();
+                };
+                typeof(_FormMultiBufferAnalyst).GetMethod("_FormMultiBufferAnalyst_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                ((CheckBox)field("m_checkBoxBufferRecordsetOnly")).Checked = true;
+                SuperMap.Desktop.UI.TextBoxNumeric segments = (SuperMap.Desktop.UI.TextBoxNumeric)field("m_textBoxSemicircleLineSegment");
+                segments.Value = 100;
+                System.Collections.Generic.List<double> radiuses = (System.Collections.Generic.List<double>)field("m_radiuses");
+                radiuses.Clear();
+                string result = "no radius " + ok();
+                radiuses.Add(10);
+                foreach (int count in new[] { 3, 4, 200, 201 })
+                {
+                    segments.Value = count;
+                    result += ", " + count + " " + ok();
+                }
+                return result;
+            }
         }
 
         private static string CommandsEnabled()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.SpatialAnalyst.config");
-            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(file));
-            info.ParseUI();
-            XMLCommand[] buttons = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
-                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
-                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
-                .OfType<XMLCommand>().ToArray();
-            return string.Join(", ", buttons.Select(button =>
+            return string.Join(", ", ConfigButtons().Select(button =>
             {
                 button.BuildCtrlAction(null, null);
                 return button.CtrlAction.GetType().Name + " " + button.CtrlAction.Enable();
