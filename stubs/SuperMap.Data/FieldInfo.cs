@@ -34,5 +34,6 @@ namespace SuperMap.Data
             MaxLength = fieldInfo.MaxLength;
         }
         public FieldInfo(string name, FieldType type) { Name = name; Type = type; }
+        public void Dispose() { }
     }
 }

@@ -56,5 +56,7 @@ namespace SuperMap.Data
         public int GetInt32(string fieldName) { return Convert.ToInt32(GetFieldValue(fieldName)); }
         public double GetDouble(string fieldName) { return Convert.ToDouble(GetFieldValue(fieldName)); }
         public string GetString(string fieldName) { return Convert.ToString(GetFieldValue(fieldName)); }
+        public float GetSingle(string fieldName) { return Convert.ToSingle(GetFieldValue(fieldName)); }
+        public float GetSingle(int index) { return Convert.ToSingle(GetFieldValue(index)); }
     }
 }

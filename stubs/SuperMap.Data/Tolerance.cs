@@ -13,5 +13,7 @@ namespace SuperMap.Data
         public double Grain { get; set; }
         // The defaults come from the dataset's bounds in the engine: the stand-in clears them.
         public void SetDefault() { NodeSnap = 0; Dangle = 0; Extend = 0; SmallPolygon = 0; Grain = 0; }
+        public bool IsEmpty { get { return NodeSnap == 0 && Dangle == 0 && Extend == 0 && SmallPolygon == 0 && Grain == 0; } }
+        public void SetEmpty() { NodeSnap = 0; Dangle = 0; Extend = 0; SmallPolygon = 0; Grain = 0; }
     }
 }

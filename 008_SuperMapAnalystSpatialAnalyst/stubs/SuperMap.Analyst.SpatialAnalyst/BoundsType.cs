@@ -8,5 +8,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Intersection,
         Union,
         Custom,
+        // The name part 043 reads for the bounds the user gives.
+        User = Custom,
     }
 }

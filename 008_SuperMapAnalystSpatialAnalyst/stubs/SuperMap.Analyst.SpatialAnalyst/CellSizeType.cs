@@ -8,5 +8,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Min,
         Max,
         Custom,
+        // The name part 043 reads for the cell size the user gives.
+        User = Custom,
     }
 }
