@@ -58,5 +58,11 @@ namespace SuperMap.Data
         public string GetString(string fieldName) { return Convert.ToString(GetFieldValue(fieldName)); }
         public float GetSingle(string fieldName) { return Convert.ToSingle(GetFieldValue(fieldName)); }
         public float GetSingle(int index) { return Convert.ToSingle(GetFieldValue(index)); }
+        public short GetInt16(string fieldName) { return Convert.ToInt16(GetFieldValue(fieldName)); }
+        public long GetInt64(string fieldName) { return Convert.ToInt64(GetFieldValue(fieldName)); }
+        public double GetDouble(int index) { return Convert.ToDouble(GetFieldValue(index)); }
+        public short GetInt16(int index) { return Convert.ToInt16(GetFieldValue(index)); }
+        public int GetInt32(int index) { return Convert.ToInt32(GetFieldValue(index)); }
+        public long GetInt64(int index) { return Convert.ToInt64(GetFieldValue(index)); }
     }
 }

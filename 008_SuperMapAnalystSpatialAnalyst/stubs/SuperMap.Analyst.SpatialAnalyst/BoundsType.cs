@@ -10,5 +10,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Custom,
         // The name part 043 reads for the bounds the user gives.
         User = Custom,
+        // The bounds of the source data, which part 043's interpolation form tests for.
+        SourceData,
     }
 }

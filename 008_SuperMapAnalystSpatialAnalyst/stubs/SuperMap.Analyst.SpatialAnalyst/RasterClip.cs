@@ -13,7 +13,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return null;
         }
 
-        public static bool Split(DatasetGrid sourceDataset, GeoLine splitLine, Datasource targetDatasource, string leftDatasetName, string rightDatasetName)
+        public static bool Split(Dataset sourceDataset, GeoLine splitLine, Datasource targetDatasource, string leftDatasetName, string rightDatasetName)
         {
             VerifyLicense();
             return false;

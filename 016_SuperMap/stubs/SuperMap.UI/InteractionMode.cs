@@ -17,5 +17,7 @@ namespace SuperMap.UI
         Pan,
         MapAndLegend,
         SingleRegion,
+        // The names part 043 reads.
+        Edit,
     }
 }

@@ -5,6 +5,9 @@ namespace SuperMap.UI
     public enum TrackMode3D
     {
         None,
-        Track
+        Track,
+        // The names part 043 reads.
+        Edit,
+        Untrack,
     }
 }
