@@ -40,8 +40,9 @@ namespace Tests.P043_SuperMapDesktop
         public void CommandsOfTheConfigAreOffWithoutAWorkspace()
         {
             Assert.Equal("_CtrlActionGridAnalystSetting False, _CtrlActionFindExtremum False, _CtrlActionSlopeAndAspect False, _CtrlActionCalculateAspect False, "
-                + "_CtrlActionCalculateCurvature False, _CtrlActionExtrsctIsoLineSpecify False, _CtrlActionExtrsctIsoRegionAll False, _CtrlActionBufferAnalyst False, "
-                + "_CtrlActionMultiBufferAnalyst False, _CtrlActionNeighbourStatistics False", Support.DesktopDomain.Run(CommandsEnabled));
+                + "_CtrlActionCalculateCurvature False, _CtrlActionExtrsctIsoLineSpecify False, _CtrlActionExtrsctIsoRegionAll False, _CtrlActionDrawRegionFindExtremum False, "
+                + "_CtrlActionBufferAnalyst False, _CtrlActionMultiBufferAnalyst False, _CtrlActionNeighbourStatistics False, _CtrlActionClip False, _CtrlActionErase False, "
+                + "_CtrlActionIdentity False, _CtrlActionIntersect False, _CtrlActionUnion False, _CtrlActionUpdate False, _CtrlActionXOR False", Support.DesktopDomain.Run(CommandsEnabled));
         }
 
         // The buttons of the plugin's .config in the work environment, read as the core reads them.
