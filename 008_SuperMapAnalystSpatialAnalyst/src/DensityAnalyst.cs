@@ -32,7 +32,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// </overload>
     /// </overloadList>
     /// <seealso cref="SuperMap.Analyst.SpatialAnalyst.DensityAnalystParameter"/> 
-    public static class DensityAnalyst
+    public static partial class DensityAnalyst
     {
         #region ExtendGrids
         /// <summary>

@@ -11,7 +11,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// <summary>
     /// 距离分析类
     /// </summary>
-    public static class DistanceAnalyst
+    public static partial class DistanceAnalyst
     {
         #region ExtendGrids
         /// <summary>

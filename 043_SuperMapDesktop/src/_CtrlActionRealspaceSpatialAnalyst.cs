@@ -24,7 +24,7 @@ namespace SuperMap.Desktop
 
             // The licence is a bit-flag set, so the Realspace bit is masked out and compared on
             // its own; other licence bits never affect the result.
-            if ((CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.Realspace) != LicenseType.Realspace)
+            if ((CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.Desktop_RealspaceSpatialAnalyst) != LicenseType.Desktop_RealspaceSpatialAnalyst)
             {
                 result = false;
             }

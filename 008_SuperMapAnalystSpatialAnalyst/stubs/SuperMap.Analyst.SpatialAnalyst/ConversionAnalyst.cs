@@ -1,5 +1,5 @@
-// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.ConversionAnalyst that no file holds: ThinRaster. The licence
-// check runs first; thinning would need the native engine, so it answers with no dataset.
+// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.ConversionAnalyst that no file holds: ThinRaster and RasterToVector. The
+// licence check runs first; thinning and vectorising would need the native engine, so it answers with no dataset.
 using SuperMap.Data;
 
 namespace SuperMap.Analyst.SpatialAnalyst
@@ -7,6 +7,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
     public static partial class ConversionAnalyst
     {
         public static Dataset ThinRaster(Dataset sourceDataset, long backOrNoValue, double backOrNoValueTolerance, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static DatasetVector RasterToVector(ConversionAnalystParameter parameter)
         {
             VerifyLicense();
             return null;
