@@ -42,7 +42,8 @@ namespace Tests.P043_SuperMapDesktop
             Assert.Equal("_CtrlActionGridAnalystSetting False, _CtrlActionFindExtremum False, _CtrlActionSlopeAndAspect False, _CtrlActionCalculateAspect False, "
                 + "_CtrlActionCalculateCurvature False, _CtrlActionExtrsctIsoLineSpecify False, _CtrlActionExtrsctIsoRegionAll False, _CtrlActionDrawRegionFindExtremum False, "
                 + "_CtrlActionBufferAnalyst False, _CtrlActionMultiBufferAnalyst False, _CtrlActionNeighbourStatistics False, _CtrlActionClip False, _CtrlActionErase False, "
-                + "_CtrlActionIdentity False, _CtrlActionIntersect False, _CtrlActionUnion False, _CtrlActionUpdate False, _CtrlActionXOR False", Support.DesktopDomain.Run(CommandsEnabled));
+                + "_CtrlActionIdentity False, _CtrlActionIntersect False, _CtrlActionUnion False, _CtrlActionUpdate False, _CtrlActionXOR False, "
+                + "_CtrlActionConvertToVector False, CtrlActionKernelDensity False", Support.DesktopDomain.Run(CommandsEnabled));
         }
 
         // The buttons of the plugin's .config in the work environment, read as the core reads them.
@@ -75,6 +76,27 @@ namespace Tests.P043_SuperMapDesktop
             {
                 DesktopApplication.ActiveDatasets = new SuperMap.Data.Dataset[] { new SuperMap.Data.DatasetGrid { Name = "dem", Type = type } };
                 return type + " " + command.Enable();
+            }));
+        }
+
+        [Fact]
+        public void ConvertToVectorTurnsOnForAnActiveWritableDatasource()
+        {
+            Assert.Equal("writable True, read-only False", Support.DesktopDomain.Run(ConvertToVectorEnabled));
+        }
+
+        private static string ConvertToVectorEnabled()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            ICtrlAction command = ConfigButtons().Select(button =>
+            {
+                button.BuildCtrlAction(null, null);
+                return button.CtrlAction;
+            }).Single(action => action is _CtrlActionConvertToVector);
+            return string.Join(", ", new[] { false, true }.Select(readOnly =>
+            {
+                DesktopApplication.ActiveDatasources = new[] { new SuperMap.Data.Datasource { Alias = "data", IsReadOnly = readOnly } };
+                return (readOnly ? "read-only " : "writable ") + command.Enable();
             }));
         }
 
@@ -115,6 +137,7 @@ namespace Tests.P043_SuperMapDesktop
         private static string CommandsEnabled()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
             return string.Join(", ", ConfigButtons().Select(button =>
             {
                 button.BuildCtrlAction(null, null);
