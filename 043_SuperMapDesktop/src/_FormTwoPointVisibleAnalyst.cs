@@ -303,7 +303,7 @@ namespace SuperMap.Desktop
             {
                 // The usage record is opened here and closed below with either FunctionSuccess or
                 // FunctionFailed.
-                Application.ActiveApplication.UserInfoManage.FunctionStart((int)FunctionID.FunctionID_VisibilityAnalyst);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.FunctionID_VisibilityAnalyst);
 
                 SuperMap.Mapping.TrackingLayer trackingLayer = formMap.MapControl.Map.TrackingLayer;
 
@@ -322,7 +322,7 @@ namespace SuperMap.Desktop
                 // A null result means IsVisible threw inside CalculateIsVisibility.
                 if (visibleResult1 != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess((int)FunctionID.FunctionID_VisibilityAnalyst);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.FunctionID_VisibilityAnalyst);
                     if (visibleResult1.Visible)
                     {
                         // This sets the style on the line object supplied through SourceLine
@@ -378,7 +378,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     Application.ActiveApplication.Output.Output(SuperMap.Desktop.Properties.SpatialAnalystResources.String_SurfaceAnalyst_Visibility_AnalystFailed);
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed((int)FunctionID.FunctionID_VisibilityAnalyst);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FunctionID_VisibilityAnalyst);
                 }
             }
             catch (Exception ex)
@@ -420,12 +420,12 @@ namespace SuperMap.Desktop
 
                 if (visibleResult1 != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess((int)FunctionID.FunctionID_VisibilityAnalyst);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.FunctionID_VisibilityAnalyst);
                     ShownLineToScene(formScene, visibleResult1, fromPoint, toPoint);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed((int)FunctionID.FunctionID_VisibilityAnalyst);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FunctionID_VisibilityAnalyst);
                 }
             }
             catch (Exception ex)

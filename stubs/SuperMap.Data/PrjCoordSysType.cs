@@ -11,5 +11,9 @@ namespace SuperMap.Data
         EarthLongitudeLatitude,
         PCS_USER_DEFINED,
         LonLat = EarthLongitudeLatitude,
+        // The names part 043 reads for the geographic (longitude/latitude) system.
+        Earth = EarthLongitudeLatitude,
+        EarthLongitude_Latitude = EarthLongitudeLatitude,
+        Geographic = EarthLongitudeLatitude,
     }
 }

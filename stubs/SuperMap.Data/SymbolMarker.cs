@@ -9,5 +9,6 @@ namespace SuperMap.Data
         public SymbolMarkerStroke this[int index] { get { return null; } }
         // Turning a geometry into marker strokes needs the engine: the stand-in makes none.
         public bool FromGeometry(GeoCompound geometry, Rectangle2D bounds) { return false; }
+        public Point2D BasePoint { get; set; }
     }
 }

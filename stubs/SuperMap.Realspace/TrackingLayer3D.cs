@@ -15,5 +15,9 @@ namespace SuperMap.Realspace
         public void Add(global::SuperMap.Data.GeoPoint3D p0, string p1) { }
         public void Add(global::SuperMap.Data.GeoRegion3D p0, string p1) { }
         public void Clear() { }
+        // Like IndexOf, the stand-in keeps no geometry: it holds none.
+        public int Count { get { return 0; } }
+        public global::SuperMap.Data.Geometry Get(int index) { return null; }
+        public string GetTag(int index) { return string.Empty; }
     }
 }
