@@ -37,5 +37,6 @@ namespace SuperMap.Data
         public double ExtendedHeight { get; set; }
         public double BottomAltitude { get; set; }
         public void Dispose() { }
+        public bool IsMarkerSizeFixed { get; set; }
     }
 }
