@@ -197,7 +197,35 @@ namespace SuperMap.Desktop
         NoneMax = LeftClosedRightOpened,
         // The names part 047 reads: a range closed at its start, and one closed at both ends.
         Start = LeftClosedRightOpened,
-        Range = BothClosed
+        Range = BothClosed,
+        // The names part 043 reads for the same four ranges.
+        All = BothClosed,
+        ClosedRange = BothClosed,
+        MinMax = BothClosed,
+        Min_Max = BothClosed,
+        MinToMax = BothClosed,
+        MinimumAndMaximum = BothClosed,
+        ValueInRange = BothClosed,
+        BETWEEN = BothClosed,
+        IntegerValidRange = BothClosed,
+        Default = BothClosed,
+        MaxExclusive = LeftClosedRightOpened,
+        LeftClose = LeftClosedRightOpened,
+        Minimum = LeftClosedRightOpened,
+        Min = LeftClosedRightOpened,
+        MoreThanOrEqualMin = LeftClosedRightOpened,
+        Ge = LeftClosedRightOpened,
+        NOLESSTHAN = LeftClosedRightOpened,
+        MinExclusive = LeftOpenedRightClosed,
+        RightClose = LeftOpenedRightClosed,
+        LeftOpen = LeftOpenedRightClosed,
+        RightInclude = LeftOpenedRightClosed,
+        MinNotEqual = LeftOpenedRightClosed,
+        MoreThanMin = LeftOpenedRightClosed,
+        LargeThanMin = LeftOpenedRightClosed,
+        IntergerPositive = LeftOpenedRightClosed,
+        OnlyRightRange = LeftOpenedRightClosed,
+        NotEqual = BothOpen
     }
 
     /// <summary>

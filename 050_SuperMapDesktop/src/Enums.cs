@@ -321,6 +321,10 @@ namespace SuperMap.Desktop
         FirstPoint,
         // The tracking mode part 021's particle drawing tools set and test for.
         DrawingTools,
+        // The modes part 043's analysis forms set and test for.
+        None,
+        DrawingEnding,
+        GeometryDefined,
     }
 
     /// <summary>

@@ -12,5 +12,9 @@ namespace SuperMap.Data
         PCS_USER_DEFINED,
         LonLat = EarthLongitudeLatitude,
         None,
+        // The names part 043 reads for the geographic (longitude/latitude) system.
+        Earth = EarthLongitudeLatitude,
+        EarthLongitude_Latitude = EarthLongitudeLatitude,
+        Geographic = EarthLongitudeLatitude,
     }
 }

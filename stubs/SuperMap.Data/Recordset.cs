@@ -59,5 +59,13 @@ namespace SuperMap.Data
         public bool SetInt32(string fieldName, int value) { return SetFieldValue(fieldName, value); }
         public bool SetString(string fieldName, string value) { return SetFieldValue(fieldName, value); }
         public bool GetBoolean(string fieldName) { return Convert.ToBoolean(GetFieldValue(fieldName)); }
+        public float GetSingle(string fieldName) { return Convert.ToSingle(GetFieldValue(fieldName)); }
+        public float GetSingle(int index) { return Convert.ToSingle(GetFieldValue(index)); }
+        public short GetInt16(string fieldName) { return Convert.ToInt16(GetFieldValue(fieldName)); }
+        public long GetInt64(string fieldName) { return Convert.ToInt64(GetFieldValue(fieldName)); }
+        public double GetDouble(int index) { return Convert.ToDouble(GetFieldValue(index)); }
+        public short GetInt16(int index) { return Convert.ToInt16(GetFieldValue(index)); }
+        public int GetInt32(int index) { return Convert.ToInt32(GetFieldValue(index)); }
+        public long GetInt64(int index) { return Convert.ToInt64(GetFieldValue(index)); }
     }
 }

@@ -15,5 +15,7 @@ namespace SuperMap.Realspace
         public Color TransparentColor { get; set; }
         public int TransparentColorTolerance { get; set; }
         public bool RenderingWithMultiResolution { get; set; }
+        public bool IsSpecialValueTransparent { get; set; }
+        public double SpecialValue { get; set; }
     }
 }

@@ -20,5 +20,15 @@ namespace SuperMap.Realspace
         }
         // The password of an encrypted cache is checked by the 3D engine: the stand-in keeps none.
         public TerrainLayer Add(string dataName, bool addToHead, string layerName, string password) { return Add(dataName, addToHead, layerName); }
+        public event TerrainLayerAddedEventHandler Added;
+        public event TerrainLayerRemovedEventHandler Removed;
+        public event TerrainLayerVisibleChangedEventHandler TerrainLayerVisibleChanged;
+        public TerrainLayer Add(Dataset dataset, bool addToHead)
+        {
+            TerrainLayer layer = new TerrainLayer { Dataset = dataset, DataName = dataset == null ? null : dataset.Name + "@" + dataset.Datasource.Alias };
+            m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            Added?.Invoke(this, new TerrainLayerAddedEventArgs { Layer = layer });
+            return layer;
+        }
     }
 }

@@ -8,5 +8,9 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Intersection,
         Union,
         Custom,
+        // The name part 043 reads for the bounds the user gives.
+        User = Custom,
+        // The bounds of the source data, which part 043's interpolation form tests for.
+        SourceData,
     }
 }

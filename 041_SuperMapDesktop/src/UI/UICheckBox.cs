@@ -25,7 +25,9 @@ namespace SuperMap.Desktop.UI
             Symbol,
             Message,
             Info,
-            Default
+            Default,
+            // The name part 043 reads for no information shown.
+            Hide = None
         }
 
         public InformationType InformationMode { get; set; }
