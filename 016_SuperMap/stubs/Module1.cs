@@ -351,6 +351,7 @@ internal unsafe partial class Module1
         internal static unsafe global::NativeLayouts.EmmNode* bobn(global::NativeLayouts.ElqBuffer* p0, ulong p1, int p2) { return default; }
         internal static unsafe global::NativeLayouts.EmqNode* bobp(global::NativeLayouts.EluBuffer* p0, ulong p1, int p2) { return default; }
         internal static unsafe void bqxn(global::UGC.UGMap* p0, byte p1) { }
+        internal static unsafe void bqxp(global::UGC.UGMap* p0, byte p1) { }
         // The image label's size and rotation as the image cells of a label matrix set them; the native stand-in keeps nothing.
         internal static unsafe void SetImageLabelWidth(global::UGC.UGThemeLabel* p0, double p1) { }
         internal static unsafe void SetImageLabelHeight(global::UGC.UGThemeLabel* p0, double p1) { }

@@ -892,11 +892,20 @@ namespace SuperMap.Mapping
                 }
                 // True only when both bqxm and bqxo report nonzero, the same calls that
                 // IsLineAntialias and IsTextAntialias read. For example, line antialiasing on and
-                // text antialiasing off gives false. This property has no setter.
+                // text antialiasing off gives false.
                 if (Module1.bqxm(m_pMap) != 0 && Module1.bqxo(m_pMap) != 0)
                     return true;
                 else
                     return false;
+            }
+            set
+            {
+                if (m_pMap == null)
+                {
+                    throw new System.ObjectDisposedException("Map", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                }
+                Module1.bqxn(m_pMap, (byte)(value ? 1 : 0));
+                Module1.bqxp(m_pMap, (byte)(value ? 1 : 0));
             }
         }
 
