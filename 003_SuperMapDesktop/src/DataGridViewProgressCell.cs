@@ -21,6 +21,11 @@ namespace SuperMap.Desktop
             this.ReadOnly = true;
         }
 
+        /// <summary>
+        /// The status written on the bar.
+        /// </summary>
+        public string Text { get; set; }
+
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
             // A null value is shown as 0 so the bar and the percentage text still paint for empty
@@ -67,12 +72,12 @@ namespace SuperMap.Desktop
             graphics.DrawPath(borderPen, progRoundRect.GetPath(progRect, isSharpRect));
 
             //在进度条上绘制字符串
-            SizeF progStringSize = graphics.MeasureString("", cellStyle.Font);
+            SizeF progStringSize = graphics.MeasureString(this.Text, cellStyle.Font);
             // Text is centred vertically on the bar height, which is the cell height less 2.
             float stringY = cellBounds.Y + progRect.Height / 2 - (float)progStringSize.Height / 2 + 1;
             // Each string is drawn twice, 0.4 pixels apart, to give a shadowed look.
-            graphics.DrawString("", cellStyle.Font, Brushes.Gray, new PointF(progRect.X + 1, stringY + 0.2f));
-            graphics.DrawString("", cellStyle.Font, new SolidBrush(cellStyle.SelectionForeColor), new PointF(progRect.X, stringY - 0.2f));
+            graphics.DrawString(this.Text, cellStyle.Font, Brushes.Gray, new PointF(progRect.X + 1, stringY + 0.2f));
+            graphics.DrawString(this.Text, cellStyle.Font, new SolidBrush(cellStyle.SelectionForeColor), new PointF(progRect.X, stringY - 0.2f));
 
             //绘制编辑状态下的编辑框
             if (this.DataGridView.EditingControl != null)

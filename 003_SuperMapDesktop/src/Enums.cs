@@ -41,12 +41,21 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 植被与土质
         /// </summary>
-        VegetationAndSoilProperty
+        VegetationAndSoilProperty,
+        TEXT
     }
 
     /// <summary>
     /// GB2006 is the first member and so the default value of this type.
     /// </summary>
+    internal enum WizardIndex
+    {
+        SetScaleAndSelectData,
+        PreProcess,
+        MatchAndCheck,
+        RanderMap
+    }
+
     internal enum GBType
     {
         GB2006,

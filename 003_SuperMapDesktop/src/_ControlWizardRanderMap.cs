@@ -953,7 +953,7 @@ namespace SuperMap.Desktop
                     {
                         // The colour list has exactly themeUnique.Count entries, so colors[i]
                         // below is paired with item i by position.
-                        if (colorScheme.IntervalColorBuildMethod == IntervalColorBuildMethod.Gradient)
+                        if (colorScheme.IntervalColorBuildMethod == IntervalColorBuildMethod.ICBM_GRADIENT)
                         {
                             colors = SuperMap.Data.Colors.MakeGradient(themeUnique.Count, colorScheme.KeyColors.ToArray());
                         }
@@ -1021,7 +1021,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    MessageBox.Show(CoreResources.String_themeUniqueMaxCount, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(CoreResources.String_themeUniqueMaxCount, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             catch

@@ -156,7 +156,7 @@ namespace SuperMap.Desktop
                 try
                 {
                     Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.AUTOMAP);
-                    m_progressForm = CommonToolkit.CreateProgressForm<AutoMap>(AutoMapMakingResources.String_Form_MapMakingWizard, true);
+                    m_progressForm = UI.CommonToolkit.CreateProgressForm<AutoMap>(AutoMapMakingResources.String_Form_MapMakingWizard, true);
                     autoMap = m_progressForm.DoWork(DoMake);
 
                     if (autoMap != null)

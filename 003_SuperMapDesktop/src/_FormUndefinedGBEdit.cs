@@ -297,7 +297,7 @@ namespace SuperMap.Desktop
                                 // When several dictionary elements map to the same feature type,
                                 // only the first one is kept. UNDEF entries are never used as
                                 // targets.
-                                if (featureType != FeatureType.UNDEF && !featureCodeElements.ContainsKey(featureType))
+                                if (featureType != FeatureType.Undefined && !featureCodeElements.ContainsKey(featureType))
                                 {
                                     featureCodeElements.Add(featureType, featureCodeElement);
                                 }
@@ -919,7 +919,7 @@ namespace SuperMap.Desktop
                 m_toolStripMenuItemImport.Text = Properties.AutoMapMakingResources.String_Button_Import;
                 foreach (KeyValuePair<FeatureType, string> item in FeatureTypeWrap.FeatureTypes)
                 {
-                    if (item.Key != FeatureType.UNDEF)
+                    if (item.Key != FeatureType.Undefined)
                     {
                         m_columnFeatureClass.Items.Add(item.Value);
                     }

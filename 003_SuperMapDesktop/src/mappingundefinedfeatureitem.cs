@@ -52,7 +52,7 @@ namespace SuperMap.Desktop
                 // The first decimal digit of GB selects the feature type; a negative GB fails the
                 // parse and falls back to BaseLocation.
                 FeatureType featureType = (FeatureType)int.Parse(str[0].ToString());
-                if (featureType != FeatureType.Unknown && FeatureTypeWrap.FeatureTypes.ContainsKey(featureType))
+                if (featureType != FeatureType.Undefined && FeatureTypeWrap.FeatureTypes.ContainsKey(featureType))
                 {
                     m_featureType = featureType;
                 }

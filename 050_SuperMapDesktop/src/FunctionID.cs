@@ -2516,6 +2516,9 @@ namespace SuperMap.Desktop
         TopoRuleVertexMatchWithEachOther,
         topoLine,
         MapMake_LabelFieldManager,
-        MapReleasePivot
+        MapReleasePivot,
+        AUTOMAP,
+        MapMake_AutoMapMaking,
+        SmartMapping_AttributeApply
     }
 }

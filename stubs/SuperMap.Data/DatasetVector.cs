@@ -28,6 +28,7 @@ namespace SuperMap.Data
         public string GetAvailableFieldName(string p0) { return default; }
         public bool IsSpatialIndexTypeSupported(object p0) { return default; }
         public bool UpdateField(int p0, object p1, string p2) { return default; }
+        public bool UpdateField(string p0, object p1, string p2) { return default; }
         public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }
         // Without a native table a dataset holds no records: the recordset answered is empty and at its end; batch edits change nothing.
         public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset { Dataset = this, IsEOF = true, Batch = new Recordset.BatchEditor() }; }

@@ -25,5 +25,7 @@ namespace SuperMap.Data
         public bool SetMapXML(string name, string xml) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_xmls[i] = xml; return true; }
         public bool Rename(string oldName, string newName) { int i = m_names.IndexOf(oldName); if (i < 0 || m_names.Contains(newName)) { return false; } m_names[i] = newName; if (Renamed != null) { Renamed(this, new MapRenamedEventArgs(oldName, newName)); } return true; }
         public int Add(string name, string xml, WorkspaceVersion version) { return Add(name, xml); }
+        // A name no map holds yet: the name itself, else the name with the first free _1, _2 ... suffix.
+        public string GetAvailableMapName(string name) { string result = name; for (int i = 1; m_names.Contains(result); i++) { result = name + "_" + i; } return result; }
     }
 }

@@ -49,6 +49,8 @@ namespace SuperMap.Data
         public object GetObject(string fieldName) { return GetFieldValue(fieldName); }
         // Statistics over the records need the engine: the stand-in answers 0.
         public bool MovePrev() { return false; }
+        public int GetInt32(string fieldName) { return Convert.ToInt32(GetFieldValue(fieldName)); }
+        public bool SetInt32(int index, int value) { return SetFieldValue(index, value); }
         public bool IsBOF { get { return true; } }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
         // Statistics over the records need the engine: the stand-in answers 0.

@@ -46,6 +46,7 @@ namespace SuperMap.Mapping
         public string UniqueExpression { get; set; }
         // Building the items from the field's values needs the engine: the stand-in builds none.
         public static global::SuperMap.Mapping.ThemeUnique MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.Colors p2) { return null; }
+        public static global::SuperMap.Mapping.ThemeUnique MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.ColorGradientType p2, global::SuperMap.Data.JoinItems p3) { return null; }
         public bool IsOffsetFixed { get; set; }
         public string OffsetX { get; set; }
         public string OffsetY { get; set; }

@@ -240,6 +240,11 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_AutoColor", resourceCulture); }
         }
 
+        internal static string String_AutoMapMaking_SymbolDictionaryPathRoot
+        {
+            get { return ResourceManager.GetString("String_AutoMapMaking_SymbolDictionaryPathRoot", resourceCulture); }
+        }
+
         internal static string String_AutoMapMaking_DictionaryPathRoot
         {
             get { return ResourceManager.GetString("String_AutoMapMaking_DictionaryPathRoot", resourceCulture); }
