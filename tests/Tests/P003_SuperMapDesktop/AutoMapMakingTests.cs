@@ -30,6 +30,11 @@ namespace Tests.P003_SuperMapDesktop
 
         private static ICtrlAction LabelFieldManager(IForm activeForm)
         {
+            return Command(activeForm, "AutoMapMakingLabel", "AutoMapMakingLabelFieldManager");
+        }
+
+        private static ICtrlAction Command(IForm activeForm, string group, string button)
+        {
             DesktopApplication.ActiveApplication = new DesktopApplication();
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(activeForm);
             DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
@@ -37,7 +42,7 @@ namespace Tests.P003_SuperMapDesktop
             document.Load(ConfigFile());
             XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
             ribbon.Load(document);
-            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items["AutoMapMakingLabel"].Items["AutoMapMakingLabelFieldManager"];
+            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items[group].Items[button];
             command.BuildCtrlAction(null, null);
             return command.CtrlAction;
         }
@@ -45,7 +50,7 @@ namespace Tests.P003_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAutoMapMaking, default config is the file, not loaded, 1 of 1 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAutoMapMaking, default config is the file, not loaded, 2 of 2 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -102,6 +107,26 @@ namespace Tests.P003_SuperMapDesktop
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MapMakingWizardStepsFromTheScalePageToPreProcessingWhichHoldsNextWithoutData()
+        {
+            Assert.Equal("command found, page 0 of 4, back False; page 1, back True, next False", Support.DesktopDomain.Run(StepWizard));
+        }
+
+        private static string StepWizard()
+        {
+            string found = Command(null, "AutoMapMakingWizard", "AutoMapMakingMapMakingWizard") is _CtrlActionAutoMapMaking ? "command found" : "command missing";
+            using (_FormMapMakingWizard wizard = new _FormMapMakingWizard())
+            {
+                Control.ControlCollection pages = ((Control)Field(wizard, "m_panelWizard")).Controls;
+                string result = found + ", page " + pages.Cast<Control>().ToList().FindIndex(c => c.Visible) + " of " + pages.Count
+                    + ", back " + ((Control)Field(wizard, "m_buttonBack")).Enabled;
+                typeof(_FormMapMakingWizard).GetMethod("m_buttonNext_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, new object[] { null, EventArgs.Empty });
+                return result + "; page " + pages.Cast<Control>().ToList().FindIndex(c => c.Visible)
+                    + ", back " + ((Control)Field(wizard, "m_buttonBack")).Enabled + ", next " + ((Control)Field(wizard, "m_buttonNext")).Enabled;
             }
         }
 
