@@ -121,6 +121,7 @@ namespace Tests.P003_SuperMapDesktop
             string found = Command(null, "AutoMapMakingWizard", "AutoMapMakingMapMakingWizard") is _CtrlActionAutoMapMaking ? "command found" : "command missing";
             using (_FormMapMakingWizard wizard = new _FormMapMakingWizard())
             {
+                wizard.Show();
                 Control.ControlCollection pages = ((Control)Field(wizard, "m_panelWizard")).Controls;
                 string result = found + ", page " + pages.Cast<Control>().ToList().FindIndex(c => c.Visible) + " of " + pages.Count
                     + ", back " + ((Control)Field(wizard, "m_buttonBack")).Enabled;
