@@ -8,12 +8,10 @@ using SuperMap.Data;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
-using SuperMap.Data.TileStorage;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.Data.Processing;
 using System.Linq;
-using SuperMap.Desktop.IO;
 
 namespace SuperMap.Desktop
 {

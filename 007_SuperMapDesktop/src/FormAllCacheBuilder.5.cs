@@ -6,15 +6,9 @@ using System.IO;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Data.Processing;
-using SuperMap.Data.TileStorage;
-using SuperMap.Desktop.Enums;
-using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.UI;
-using SuperMap.Interop;
 using SuperMap.UI.Controls;
-using SuperMap.Desktop.Lang;
 
 namespace SuperMap.Desktop
 {

@@ -12,5 +12,7 @@ namespace SuperMap.Data.Processing
         public int UpdateSize { get; set; }
         public CacheImageSize ImageSize { get; set; }
         public CompressedTextureType CompressedTextureType { get; set; }
+        public GeoRegion ClipRegion { get; set; }
+        public int SampleSize { get; set; }
     }
 }
