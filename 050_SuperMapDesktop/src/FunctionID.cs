@@ -2653,6 +2653,9 @@ namespace SuperMap.Desktop
         realSpace3DMarker3DSize,
         scene_FillColor,
         scene_FillMode,
-        scene_layer3dManager_zoomToLayer
+        scene_layer3dManager_zoomToLayer,
+        AUTOMAP,
+        MapMake_AutoMapMaking,
+        SmartMapping_AttributeApply
     }
 }
