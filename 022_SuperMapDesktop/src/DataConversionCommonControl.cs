@@ -5,10 +5,11 @@ using System.Linq;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
+using static SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.Controls.Temp;
 using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using SuperMap.Data;
 using System.Windows.Forms;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.CommonToolkit;
+using static SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop

@@ -8,9 +8,10 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
 using SuperMap.Desktop.Core;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Data.Processing;
 using SuperMap.Desktop.UI.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

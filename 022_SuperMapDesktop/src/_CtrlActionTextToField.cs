@@ -3,7 +3,7 @@ using SuperMap.UI;
 using SuperMap.Mapping;
 using System.Windows.Forms;
 using SuperMap.Data.Conversion;
-using SuperMap.Desktop.FormControlEvents;
+using static SuperMap.Desktop.FormControlEvents;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop

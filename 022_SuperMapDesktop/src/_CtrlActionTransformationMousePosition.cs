@@ -3,6 +3,7 @@ using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.UI;
 using CommonToolkit = SuperMap.Desktop.CommonToolkit;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -9,6 +9,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Data;
 using SuperMap.Data.Conversion;
 using SuperMap.Mapping;
+using Environment = System.Environment;
 
 namespace SuperMap.Desktop
 {

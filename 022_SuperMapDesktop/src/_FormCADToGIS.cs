@@ -8,6 +8,7 @@ namespace SuperMap.Desktop
     using SuperMap.Desktop.Properties;
     using SuperMap.Desktop.UI;
     using SuperMap.UI;
+    using Resources = SuperMap.Desktop.Properties.Resources;
 
     public partial class _FormCADToGIS : UIForm
     {

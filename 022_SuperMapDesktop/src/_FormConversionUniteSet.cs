@@ -11,6 +11,7 @@ using SuperMap.Desktop.Enums;
 using SuperMap.UI;
 using SuperMap.UI.Controls;
 using SuperMap.Data.Processing;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 
 

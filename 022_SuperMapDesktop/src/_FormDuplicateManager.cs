@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 
 namespace SuperMap.Desktop

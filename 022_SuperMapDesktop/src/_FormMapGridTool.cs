@@ -11,6 +11,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Controls.SymbolDialogs;
 using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.Commom;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

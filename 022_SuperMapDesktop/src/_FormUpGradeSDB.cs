@@ -248,7 +248,7 @@ namespace SuperMap.Desktop
                     // message.
                     int lastIndex = noticeString.LastIndexOf("\r\n");
                     noticeString = noticeString.Substring(0, lastIndex);
-                    MessageBox.Show(noticeString, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(noticeString, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
@@ -311,7 +311,7 @@ namespace SuperMap.Desktop
                         if (!isDoAsTheSame)
                         {
                             _FormMessageBox formMessageBox = new _FormMessageBox();
-                            formMessageBox.Text = CommonToolkit.GetMessageBoxTitle();
+                            formMessageBox.Text = UI.CommonToolkit.GetMessageBoxTitle();
                             formMessageBox.Information = string.Format(AssistanceResources.String_UpGradeSDB_MessageUDBExist, targetFilePath);
                             formMessageBox.CheckBoxName = AssistanceResources.String_UpGradeSDB_MessageUDBExist_DoAsTheSame;
                             formMessageBox.NameYes = AssistanceResources.String_UpGradeSDB_MessageUDB_ButtonYes;
@@ -461,7 +461,7 @@ namespace SuperMap.Desktop
                 {
                     if (taskContents.Count > 0)
                     {
-                        DialogResult result = MessageBox.Show(AssistanceResources.String_UpGradeSDB_MessageTaskNotComplete, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel);
+                        DialogResult result = MessageBox.Show(AssistanceResources.String_UpGradeSDB_MessageTaskNotComplete, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel);
                         if (result == DialogResult.OK)
                         {
                             m_isInterrupt = true;
@@ -474,7 +474,7 @@ namespace SuperMap.Desktop
                     }
                     else if (m_CurrentProcess != null && !m_CurrentProcess.HasExited)
                     {
-                        DialogResult result = MessageBox.Show(AssistanceResources.String_UpGradeSDB_MessageTaskNotComplete, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel);
+                        DialogResult result = MessageBox.Show(AssistanceResources.String_UpGradeSDB_MessageTaskNotComplete, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel);
                         if (result == DialogResult.OK)
                         {
                             m_isInterrupt = true;
@@ -782,7 +782,7 @@ namespace SuperMap.Desktop
                     if (sdbCount == 0)
                     {
                         m_isExistSDB = false;
-                        MessageBox.Show(AssistanceResources.String_UpGradeSDB_MessageWsHasNoSDB, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(AssistanceResources.String_UpGradeSDB_MessageWsHasNoSDB, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     else
                     {

@@ -27,6 +27,13 @@ namespace SuperMap.Data
         // Opening and saving a workspace need the engine: the stand-in fails both.
         public bool Open(WorkspaceConnectionInfo info) { return false; }
         public bool SaveAs(WorkspaceConnectionInfo info) { return false; }
+        // The datasources the workspace file names: the stand-in reads no file, so those it holds open.
+        public DatasourceConnectionInfo[] GetSaveedDatasourceInfos()
+        {
+            DatasourceConnectionInfo[] infos = new DatasourceConnectionInfo[Datasources == null ? 0 : Datasources.Count];
+            for (int i = 0; i < infos.Length; i++) infos[i] = Datasources[i].ConnectionInfo;
+            return infos;
+        }
         // Listing the workspaces a database holds needs the engine: the stand-in finds none.
         public static string[] GetWorkspaceName(WorkspaceConnectionInfo info) { return new string[0]; }
         public string Description { get; set; }

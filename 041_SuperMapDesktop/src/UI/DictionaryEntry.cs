@@ -61,6 +61,7 @@ namespace SuperMap.Desktop.UI
         Save,
         FolderBrowser,
         FolderDialog = FolderBrowser,
+        OpenFolder = FolderBrowser,
         OpenFile = Open,
         FileOpenDialog = Open,
     }
