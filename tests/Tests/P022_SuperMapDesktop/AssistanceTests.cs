@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using SuperMap.UpdateNotifier;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P022_SuperMapDesktop
+{
+    /// <summary>The assistance plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
+    [Collection("Windows Forms")]
+    public class AssistanceTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.Assistance.config");
+        }
+
+        private static void Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P045_SuperMapDesktop.EmptyMainWindow();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+        }
+
+        // The command that the .config puts in the ribbon group <group> under the id Assistance<id>, built as the ribbon builds it.
+        private static ICtrlAction Command(string group, string id)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items[group].Items["Assistance" + id];
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 8 of 8 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start();
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginAssistance");
+            Assembly assembly = typeof(SuperMap.Desktop.Properties.AssistanceResources).Assembly;
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.ClassName + ", default config is "
+                + (SuperMap.Desktop.Properties.AssistanceResources.SuperMap_Desktop_Assistance == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void DuplicateManagerTakesOneActiveUdbOrOracleDatasourceAndTheFieldIndexAWorkspace()
+        {
+            Assert.Equal("none False, one UDB True, one other False, two False; field index False",
+                Support.DesktopDomain.Run(EnableRules));
+        }
+
+        private static string EnableRules()
+        {
+            Start();
+            ICtrlAction duplicate = Command("AssistanceVersion", "DuplicateManager");
+            Datasource udb = new Datasource { Alias = "A", EngineType = EngineType.UDB };
+            Datasource other = new Datasource { Alias = "B", EngineType = EngineType.Memory };
+            string result = "none " + duplicate.Enable();
+            DesktopApplication.ActiveDatasources = new[] { udb };
+            result += ", one UDB " + duplicate.Enable();
+            DesktopApplication.ActiveDatasources = new[] { other };
+            result += ", one other " + duplicate.Enable();
+            DesktopApplication.ActiveDatasources = new[] { udb, udb };
+            result += ", two " + duplicate.Enable();
+            return result + "; field index " + Command("AssistanceData", "FieldIndexManager").Enable();
+        }
+
+        [Fact]
+        public void UpdateIsNeededOnlyWhenTheFirstDifferingPartOfTheVersionIsGreater()
+        {
+            Assert.True(VersionCheck.NeedToUpate("7.0.0.1", "7.0.1.0"));
+            Assert.False(VersionCheck.NeedToUpate("7.1.0.0", "7.0.9.9"));
+            Assert.False(VersionCheck.NeedToUpate("7.0.1.0", "7.0.1.0"));
+            Assert.True(VersionCheck.NeedToUpate(string.Empty, "7.0.0.1"));
+        }
+    }
+}
