@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
         public _CtrlActionDuplicateCheckout()
         {
         }
-        public _CtrlActionDuplicateCheckout(SuperMap.UI.IBaseItem caller, SuperMap.UI.IForm formClass)
+        public _CtrlActionDuplicateCheckout(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
         }

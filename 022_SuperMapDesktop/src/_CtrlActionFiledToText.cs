@@ -11,7 +11,7 @@ namespace SuperMap.Desktop
         /// </summary>
         /// <param name="caller"></param>
         /// <param name="formClass"></param>
-        public _CtrlActionFiledToText(SuperMap.Desktop.UI.IBaseItem caller, SuperMap.Desktop.UI.IForm formClass)
+        public _CtrlActionFiledToText(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
         }

@@ -12,7 +12,7 @@ namespace SuperMap.Desktop
         public _CtrlActionSelectedMarketColor()
         {
         }
-        public _CtrlActionSelectedMarketColor(SuperMap.Desktop.UI.IBaseItem caller, SuperMap.Desktop.UI.IForm formClass)
+        public _CtrlActionSelectedMarketColor(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
             // Runs at construction to show the current colour, so it assumes the caller is a

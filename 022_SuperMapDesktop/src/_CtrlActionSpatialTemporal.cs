@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
         {
         }
 
-        public _CtrlActionSpatialTemporal(SuperMap.Desktop.UI.IBaseItem caller, SuperMap.Desktop.UI.IForm formClass)
+        public _CtrlActionSpatialTemporal(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
 

@@ -12,7 +12,7 @@ namespace SuperMap.Desktop
         public _CtrlActionVersionManager()
         {
         }
-        public _CtrlActionVersionManager(SuperMap.UI.IBaseItem caller, SuperMap.UI.IForm formClass)
+        public _CtrlActionVersionManager(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
         }

@@ -47,7 +47,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 8 of 8 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 9 of 9 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
