@@ -2,7 +2,6 @@ using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.UI.Controls;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.RealspaceView;
 
 namespace SuperMap.Desktop
 {

@@ -1,7 +1,6 @@
 using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.UI.Controls;
-using SuperMap.Desktop.Mapping;
 
 namespace SuperMap.Desktop
 {
@@ -17,7 +16,7 @@ namespace SuperMap.Desktop
 		/// <summary>
 		/// Binds this action to the calling menu item and form through the base constructor.
 		/// </summary>
-		public _CtrlActionDrawingParticleFire(SuperMap.UI.IBaseItem caller, SuperMap.UI.IForm formClass)
+		public _CtrlActionDrawingParticleFire(IBaseItem caller, IForm formClass)
 			: base(caller, formClass)
 		{ }
 

@@ -6,7 +6,7 @@ namespace SuperMap.Desktop
     using SuperMap.Realspace;
 
     /// <summary>
-    /// Drawing action for custom 3D particle points into CAD datasets. It passes FunctionID.NONE
+    /// Drawing action for custom 3D particle points into CAD datasets. It passes FunctionID.None
     /// and overrides no run counting.
     /// </summary>
     internal class _CtrlActionDrawingParticlePoint3D : _CtrlActionDrawingBase
@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
 
         protected override GeometryDrawing GetGeometryDrawing()
         {
-            return new GeometryDrawingParticleCustomPoint3D(FunctionID.NONE);
+            return new GeometryDrawingParticleCustomPoint3D(FunctionID.None);
         }
     }
 }

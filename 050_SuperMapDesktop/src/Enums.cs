@@ -233,7 +233,9 @@ namespace SuperMap.Desktop
         LongLat,
         PlaneXY,
         // The name part 026's line drawings read.
-        D2 = Dimension2D
+        D2 = Dimension2D,
+        // The dimension part 021's point particle drawings ask for.
+        WholePoint3D
     }
 
     public enum DrawingParameterType
@@ -303,6 +305,8 @@ namespace SuperMap.Desktop
         Movement,
         Point2D,
         Unknown,
+        // The input part 021's point particle drawings ask for (X, Y and Z together).
+        WholePoint,
     }
 
     public enum DrawingTrackMode

@@ -36,5 +36,6 @@ namespace SuperMap.Data
         LINKTABLE = LinkTable,
         Template,
         NetworkPoint,
+        Particle,
     }
 }

@@ -698,6 +698,8 @@ namespace SuperMap.Desktop.Properties
         internal static string String_ToolStripButtonRemove { get { return ResourceManager.GetString("String_ToolStripButtonRemove", Culture); } }
         internal static string String_ToolStripButtonSave { get { return ResourceManager.GetString("String_ToolStripButtonSave", Culture); } }
         internal static string String_ToolStripItem_More { get { return ResourceManager.GetString("String_ToolStripItem_More", Culture); } }
+        internal static string String_TreeItem_ParticleEmitter { get { return ResourceManager.GetString("String_TreeItem_ParticleEmitter", Culture); } }
+        internal static string String_TreeItem_ParticleSystem { get { return ResourceManager.GetString("String_TreeItem_ParticleSystem", Culture); } }
         internal static string String_ToolStrip_Delete { get { return ResourceManager.GetString("String_ToolStrip_Delete", Culture); } }
         internal static string String_ToolStrip_DrawLine { get { return ResourceManager.GetString("String_ToolStrip_DrawLine", Culture); } }
         internal static string String_ToolStrip_SelectLine { get { return ResourceManager.GetString("String_ToolStrip_SelectLine", Culture); } }
