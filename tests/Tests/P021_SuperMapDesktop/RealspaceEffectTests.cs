@@ -82,6 +82,35 @@ namespace Tests.P021_SuperMapDesktop
         }
 
         [Fact]
+        public void FireIsOneClickedPointMadeANamedParticleSystem()
+        {
+            Assert.Equal("CAD True, Region False; Checked DrawingTools GeometryDrawingParticleFire WholePoint WholePoint3D; empty point False; "
+                + "GeoParticle at 10,20,30 Absolute, Particle system 1 / Particle emitter 1", Support.DesktopDomain.Run(DrawFire));
+        }
+
+        private static string DrawFire()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl() };
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
+            XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingParticleFire", scene);
+            scene.SceneControl.ActiveEditableLayer = new Layer3DDataset { Dataset = new DatasetVector { Type = DatasetType.Region } };
+            string result = "Region " + button.CtrlAction.Enable();
+            scene.SceneControl.ActiveEditableLayer = new Layer3DDataset { Dataset = new DatasetVector { Type = DatasetType.CAD } };
+            result = "CAD " + button.CtrlAction.Enable() + ", " + result;
+            button.CtrlAction.Run();
+            GeometryDrawing drawing = scene.GeometryDrawingManager.CurrentGeometryDrawing;
+            ParameterInputMethod input = drawing.GetNextParameterInputMethod();
+            result += "; " + button.CtrlAction.Check() + " " + scene.GeometryDrawingManager.DrawingTrackMode + " " + drawing.GetType().Name
+                + " " + input.ParameterType + " " + input.ParameterDimension;
+            result += "; empty point " + drawing.Step(new GeometryDrawingParameter { Point3D = Point3D.Empty });
+            drawing.Step(new GeometryDrawingParameter { Point3D = new Point3D(10, 20, 30), Point2D = new Point2D(10, 20) });
+            GeoParticle particle = (GeoParticle)drawing.GetGeometry();
+            return result + "; GeoParticle at " + particle.Position.X + "," + particle.Position.Y + "," + particle.Position.Z + " " + particle.Style3D.AltitudeMode
+                + ", " + particle.ParticleSystems[0].Name + " / " + particle.ParticleSystems[0].GetEmitter(0).Name;
+        }
+
+        [Fact]
         public void ParameterInputTogglesBetweenDialogAndMapForEveryWindowOnlyOnAnEditableLayer()
         {
             Assert.Equal("not editable False, editable True; Checked Dialog; Unchecked OnMap", Support.DesktopDomain.Run(ToggleDrawState));
