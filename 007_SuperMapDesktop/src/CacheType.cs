@@ -26,6 +26,10 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 场景缓存
         /// </summary>
-        SceneCache = 4
+        SceneCache = 4,
+        /// <summary>
+        /// 纹理缓存
+        /// </summary>
+        TextureCache = 5
     }
 }

@@ -6,6 +6,7 @@ using SuperMap.Data;
 using SuperMap.Data.Processing;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using System.ComponentModel;

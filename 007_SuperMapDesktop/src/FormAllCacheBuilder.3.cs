@@ -119,7 +119,7 @@ namespace SuperMap.Desktop
                         }
                     }
 
-                    string str2 = this.GetStorageTypeString(CacheBuilderScene.StorageType);
+                    string str2 = GetStorageTypeString(CacheBuilderScene.StorageType);
                     this.m_comboBox_SceneStorageType.Text = str2;
 
                     this.SetBuildPreCacheCheckBoxState();
@@ -284,7 +284,7 @@ namespace SuperMap.Desktop
                         }
                     }
 
-                    string str1 = this.GetStorageTypeString(obj.StorageType);
+                    string str1 = GetStorageTypeString(obj.StorageType);
 
                     // The storage type is selected by comparing display strings, so the item text
                     // must equal what GetStorageTypeString returns.
@@ -506,7 +506,7 @@ namespace SuperMap.Desktop
                         string hintString = string.Empty;
                         if (m_cancelBuild)
                         {
-                            hintString = Resources.String_Operate_Cancel;
+                            hintString = Properties.Resources.String_Operate_Cancel;
                         }
                         else
                         {
@@ -830,7 +830,7 @@ namespace SuperMap.Desktop
                 if (string.IsNullOrEmpty(cacheName))
                 {
                     name_is_law = false;
-                    System.Windows.Forms.MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsEmpty, CommonToolkit.GetMessageBoxTitle());
+                    System.Windows.Forms.MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsEmpty, UI.CommonToolkit.GetMessageBoxTitle());
                     return name_is_law;
                 }
 
@@ -844,13 +844,13 @@ namespace SuperMap.Desktop
                         if (cacheName.EndsWith("."))
                         {
                             name_is_law = false;
-                            System.Windows.Forms.MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsNotLaw, CommonToolkit.GetMessageBoxTitle());
+                            System.Windows.Forms.MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsNotLaw, UI.CommonToolkit.GetMessageBoxTitle());
                             break;
                         }
                         if (cacheName.Contains(lawlessCodeValue.ToString()))
                         {
                             name_is_law = false;
-                            System.Windows.Forms.MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsNotLaw, CommonToolkit.GetMessageBoxTitle());
+                            System.Windows.Forms.MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsNotLaw, UI.CommonToolkit.GetMessageBoxTitle());
                             break;
                         }
                     }
@@ -873,7 +873,7 @@ namespace SuperMap.Desktop
                                 if (n_item.Equals(cacheName))
                                 {
                                     string str = string.Format(ProcessingResources.String_CacheBuilder3D_MessageFolderIsExist, n_item);
-                                    System.Windows.Forms.MessageBox.Show(str, CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
+                                    System.Windows.Forms.MessageBox.Show(str, UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
                                     name_is_law = false;
                                     break;
                                 }
@@ -893,7 +893,7 @@ namespace SuperMap.Desktop
                                 {
                                     string str = string.Format(ProcessingResources.String_SceneCacheBuilder_MessageFolderIsExist, n_item);
 
-                                    DialogResult result1 = System.Windows.Forms.MessageBox.Show(str, CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
+                                    DialogResult result1 = System.Windows.Forms.MessageBox.Show(str, UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
                                     // The box has only an OK button, so this branch always runs
                                     // once a match is found.
                                     if (result1 == System.Windows.Forms.DialogResult.OK)
@@ -912,6 +912,36 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             return name_is_law;
+        }
+
+        /// <summary>
+        /// Ends picking a clip region: undoes what RegsiterMapAndSceneControl set up (handlers, map
+        /// actions and track modes, scene actions and drawers) and shows this dialog again.
+        /// </summary>
+        private void AfterSetClipRegion()
+        {
+            Deregister();
+            if (m_scenesRestore != null)
+            {
+                foreach (KeyValuePair<IFormScene, Action3D> pair in m_scenesRestore)
+                {
+                    pair.Key.SceneControl.Action = pair.Value;
+                }
+                m_scenesRestore.Clear();
+            }
+            if (m_sceneDraws != null)
+            {
+                foreach (_DrawGeoRectangleOnScene sceneDraw in m_sceneDraws.Values)
+                {
+                    sceneDraw.UnRegisterSceneControlEvents();
+                }
+                m_sceneDraws.Clear();
+            }
+            if (m_beforeStore != null)
+            {
+                m_beforeStore.Clear();
+            }
+            Show();
         }
 
         /// <summary>

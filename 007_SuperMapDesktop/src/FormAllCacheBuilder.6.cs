@@ -7,6 +7,7 @@ using SuperMap.Data;
 using SuperMap.Data.Processing;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Realspace;
 using System.Drawing.Drawing2D;
 

@@ -87,7 +87,7 @@ namespace SuperMap.Desktop
             // Tracked is ignored while the control is in Pan3D.
             if (m_sceneControl.Action != SuperMap.UI.Action3D.Pan3D)
             {
-                m_geometry3D = e.Geometry;
+                m_geometry3D = e.Geometry as SuperMap.Data.Geometry3D;
                 // The shape sits on the tracking layer while listeners run and is removed right
                 // after they return.
                 AddGeomeryToTrackingLayer(m_geometry3D, false);

@@ -727,6 +727,7 @@ namespace SuperMap.Desktop
 
         MapCacheBuilder = 267009,
         AllCacheBuilder = 267265,
+        Tool_CacheBuilder3D,
         MapGrading = 267521,
         AutoMapMaking = 268033,
         LabelFieldManager = 268034,

@@ -3,6 +3,13 @@ namespace SuperMap.Data.Processing
 {
     public enum CompressedTextureType
     {
-        DXTC6
+        DXTC6,
+        S3TC,
+        RGBA_DXT3,
+        PVRTC_L2,
+        ETC1_RGB,
+        Pvr4ThreeQuarter,
+        Pvr4,
+        Dxt
     }
 }

@@ -13,5 +13,6 @@ namespace SuperMap.Data
         MolodenskyAbridged,
         CoordinateFrame,
         BursaWolf,
+        MTH_POSITION_VECTOR,
     }
 }

@@ -27,6 +27,7 @@ namespace SuperMap.Data
         public Charset Charset { get; set; }
         public string GetAvailableFieldName(string p0) { return default; }
         public bool IsSpatialIndexTypeSupported(object p0) { return default; }
+        public bool IsSpatialIndexDirty { get; set; }
         public bool UpdateField(int p0, object p1, string p2) { return default; }
         public bool UpdateField(string p0, object p1, string p2) { return default; }
         public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }

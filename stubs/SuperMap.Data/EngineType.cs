@@ -42,5 +42,6 @@ namespace SuperMap.Data
         Dameng,
         ArcSDE,
         ArcGIS,
+        IMAGEPLUGINS,
     }
 }

@@ -10,5 +10,7 @@ namespace SuperMap.Data
         WGS1972BE,
         WGS1984,
         UserDefined,
+        GCS_WGS_1984,
+        Wgs1984,
     }
 }

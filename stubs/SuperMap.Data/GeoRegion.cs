@@ -10,6 +10,7 @@ namespace SuperMap.Data
         public void Reset() { }
         public GeoRegion() { }
         public GeoRegion(Point2Ds points) { m_parts.Add(points); }
+        public GeoRegion(GeoRegion region) { foreach (Point2Ds part in region.m_parts) { m_parts.Add(new Point2Ds(part)); } Bounds = region.Bounds; }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public void Dispose() { }
         public Point2Ds this[int index] { get { return m_parts[index]; } set { m_parts[index] = value; } }

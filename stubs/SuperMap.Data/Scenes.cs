@@ -17,5 +17,6 @@ namespace SuperMap.Data
         public int IndexOf(string name) { return m_names.IndexOf(name); }
         public string GetSceneXML(string name) { return GetXML(name); }
         public void Clear() { m_names.Clear(); m_xmls.Clear(); }
+        public IEnumerator<string> GetEnumerator() { return m_names.GetEnumerator(); }
     }
 }

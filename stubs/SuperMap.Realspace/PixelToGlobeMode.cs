@@ -13,5 +13,6 @@ namespace SuperMap.Realspace
         AccurateHeight,
         QuickHeight,
         TerrainAndRegularGrid,
+        Terrain,
     }
 }

@@ -21,7 +21,9 @@ namespace SuperMap.Realspace
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return default; }
         public GlobalImage GlobalImage { get; set; }
         public string Name { get; set; }
-        private readonly Workspace m_workspace;
+        private Workspace m_workspace;
+        private string m_xml;
+        public Workspace Workspace { get { return m_workspace; } set { m_workspace = value; } }
 
         public Scene()
         {
@@ -45,12 +47,28 @@ namespace SuperMap.Realspace
 
         public string ToXML()
         {
+            if (m_workspace == null && m_xml != null)
+            {
+                return m_xml;
+            }
             return m_workspace == null || m_workspace.Scenes == null || Name == null ? string.Empty : m_workspace.Scenes.GetXML(Name);
         }
 
         public void Close()
         {
             Name = null;
+        }
+
+        // Loads a scene description; the stand-in keeps the XML, which ToXML gives back.
+        public bool FromXML(string xml)
+        {
+            m_xml = xml;
+            return true;
+        }
+
+        public void Dispose()
+        {
+            Close();
         }
         private readonly Layer3Ds m_layers = new Layer3Ds();
         private readonly global::System.Windows.Forms.Timer m_timer = new global::System.Windows.Forms.Timer();

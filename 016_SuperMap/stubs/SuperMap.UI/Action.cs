@@ -214,5 +214,8 @@ namespace SuperMap.UI
         SelectByClipRegion,
         SelectFeature,
         SelectMulti,
+        // The names part 007 reads.
+        DrawRectangle2D,
+        DrawFreehand,
     }
 }

@@ -61,6 +61,7 @@ namespace SuperMap.Desktop.UI
         Save,
         FolderBrowser,
         FolderDialog = FolderBrowser,
+        FolderBrowserDialog = FolderBrowser,
         OpenFile = Open,
         FileOpenDialog = Open,
         SaveFileDialog = Save,

@@ -17,6 +17,7 @@ namespace SuperMap.Desktop.UI
             MouseOver,
             Prompt,
             Text,
+            Icon,
             // The kinds of tip part 047 shows beside a box.
             WarningTip,
             Question,

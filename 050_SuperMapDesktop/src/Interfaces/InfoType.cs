@@ -14,6 +14,7 @@ namespace SuperMap.Desktop
         Failed,
         Fatal,
         Exception,
+        Tip,
         Info,
         Log,
         Normal,

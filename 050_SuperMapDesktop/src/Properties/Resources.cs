@@ -195,6 +195,11 @@ namespace SuperMap.Desktop.Properties
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Visible_16", resourceCulture); }
         }
 
+        internal static string String_Operate_Cancel
+        {
+            get { return ResourceManager.GetString("String_Operate_Cancel", resourceCulture); }
+        }
+
         internal static string String_AngleSign_Degree
         {
             get { return ResourceManager.GetString("String_AngleSign_Degree", resourceCulture); }

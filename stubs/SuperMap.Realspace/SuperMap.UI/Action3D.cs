@@ -57,5 +57,8 @@ namespace SuperMap.UI
         SelectSingle,
         Undefine3D,
         ZoomOut,
+        // The names part 007 reads.
+        DrawPolygon,
+        SelectVectorObject,
     }
 }
