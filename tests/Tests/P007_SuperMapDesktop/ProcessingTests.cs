@@ -117,6 +117,44 @@ namespace Tests.P007_SuperMapDesktop
             return result + ", window open " + command.Enable();
         }
 
+        [Fact]
+        public void DrawingAClipRegionTakesOverTheMapWindowsUntilOneCloses()
+        {
+            Assert.Equal("picking Track, dialog hidden; map closed Edit, dialog shown",
+                Support.DesktopDomain.Run(PickClipRegion));
+        }
+
+        private static string PickClipRegion()
+        {
+            MapForm map = new MapForm();
+            map.MapControl.TrackMode = SuperMap.UI.TrackMode.Edit;
+            Start(map, null);
+            map.Show();
+            FormAllCacheBuilder builder = new FormAllCacheBuilder();
+            builder.Show();
+            typeof(FormAllCacheBuilder).GetMethod("m_buttonDrawBounds_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(builder, new object[] { null, EventArgs.Empty });
+            string result = "picking " + map.MapControl.TrackMode + ", dialog " + (builder.Visible ? "shown" : "hidden");
+            map.Close();
+            return result + "; map closed " + map.MapControl.TrackMode + ", dialog " + (builder.Visible ? "shown" : "hidden");
+        }
+
+        /// <summary>A map window that is a form, as the desktop's are.</summary>
+        internal sealed class MapForm : Form, IFormMap
+        {
+            public DesktopMapControl MapControl { get; } = new DesktopMapControl();
+            public SuperMap.Mapping.Layer[] ActiveLayers { get; set; }
+            public event ActiveLayersChangingEventHandler ActiveLayersChanging { add { } remove { } }
+            public event EventHandler ActiveLayersChanged { add { } remove { } }
+            public IGeometryDrawingManager GeometryDrawingManager { get { return null; } }
+            public bool Save() { return true; }
+            public event SavingEventHandler Saving { add { } remove { } }
+            public bool NeedSave { get; set; }
+            public bool Actived { get; set; }
+            public bool FullScreen { get; set; }
+            public IStatusBar StatusBar { get { return null; } }
+        }
+
         /// <summary>The main window's dock bars: the workspace manager alone.</summary>
         internal sealed class DockBars : IDockBarManager, IDockBar
         {
