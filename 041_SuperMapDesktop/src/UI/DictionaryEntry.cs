@@ -62,6 +62,7 @@ namespace SuperMap.Desktop.UI
         FolderBrowser,
         FolderDialog = FolderBrowser,
         OpenFolder = FolderBrowser,
+        FolderBrowserDialog = FolderBrowser,
         OpenFile = Open,
         FileOpenDialog = Open,
         SaveFileDialog = Save,
