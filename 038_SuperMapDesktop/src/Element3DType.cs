@@ -53,6 +53,8 @@ namespace SuperMap.Desktop
         ResultPoint = 51,
         ResultLine = 52,
         ResultRoute = 53,
-        ResultRegion = 54
+        ResultRegion = 54,
+        // Every kind: the scene window shows no tip for it.
+        All = 100
     }
 }

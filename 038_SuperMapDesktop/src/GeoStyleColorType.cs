@@ -10,6 +10,8 @@ namespace SuperMap.Desktop
     internal enum GeoStyleColorType
     {
         LineColor = 0,
-        FillColor = 1
+        FillColor = 1,
+        // The border keeps its line colour while the rest of the style changes.
+        BorderColor = 2
     }
 }

@@ -81,7 +81,7 @@ namespace SuperMap.Desktop
 						{
 							geometry3D.Style3D.AltitudeMode = this.NetLayer.GetLayerAltitudeMode();
 						}
-						parentElement.NetElements[0].Geometry = NetInstance3D.GetShownGeometry(parentElement.NetElements[0].Caption, geometry3D);
+						parentElement.NetElements[0].Geometry = GetShownGeometry(parentElement.NetElements[0].Caption, geometry3D);
 						parentElement.NetElements[0].RelatedID = relatedID;
 						parentElement.NetElements.UpdateElement(parentElement.NetElements[0]);
 						result = parentElement.NetElements[0];
@@ -121,7 +121,7 @@ namespace SuperMap.Desktop
 							{
 								geometry3D.Style3D.AltitudeMode = this.NetLayer.GetLayerAltitudeMode();
 							}
-							netElement3D.Geometry = NetInstance3D.GetShownGeometry(netElement3D.Caption, geometry3D);
+							netElement3D.Geometry = GetShownGeometry(netElement3D.Caption, geometry3D);
 							netElement3D.RelatedID = relatedID;
 							parentElement.NetElements.Add(netElement3D);
 							break;

@@ -214,7 +214,7 @@ namespace SuperMap.Desktop
                                 Dictionary<string, object> values = new Dictionary<string, object>();
                                 int[][] stopIndexes = analystResult.StopIndexes;
                                 double[][] stopWeights = analystResult.StopWeights;
-                                string[] routeName = analystResult.Routes;
+                                GeoLine3D[] routeName = analystResult.Routes;
                                 reSet.Batch.Begin();
                                 // For a route with stops at indexes [2, 0, 1] there are 2 records:
                                 // 2→0 and 0→1, with costs stopWeights[i][0] and stopWeights[i][1].

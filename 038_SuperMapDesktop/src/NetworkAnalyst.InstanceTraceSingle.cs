@@ -221,7 +221,7 @@ namespace SuperMap.Desktop
                     if (form is IFormMap)
                     {
                         IFormMap formMap = form as IFormMap;
-                        List<Layer> layers = SuperMap.Desktop.Utilties.CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
+                        List<Layer> layers = SuperMap.Desktop.CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
                         foreach (Layer layer in layers)
                         {
                             if (layer.Dataset == datasetVector && layer.AdditionalSetting is LayerSettingVector)

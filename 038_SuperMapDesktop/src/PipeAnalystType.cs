@@ -19,6 +19,8 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 从弧段开始查找管线，并可以求取到达管线的最小花费权值
         /// </summary>
-        TraceDownFromEdge = 4
+        TraceDownFromEdge = 4,
+        // The analysis the rule of the parameter chooses (a new parameter's default).
+        IsUsedRule = 8
     }
 }

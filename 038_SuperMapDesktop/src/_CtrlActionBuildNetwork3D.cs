@@ -20,7 +20,7 @@ namespace SuperMap.Desktop
             {
                 // DesktopType is a flag set, so the Flash bit must be set. If it is not, an error
                 // is shown and the dialog never opens.
-                if ((ApplicationInfoWrap.DesktopType & LicenseType.Flash) != LicenseType.Flash)
+                if ((CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.Flash) != LicenseType.Flash)
                 {
                     MessageBox.Show(CoreResources.String_LicenseError, CoreResources.String_LicenseErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

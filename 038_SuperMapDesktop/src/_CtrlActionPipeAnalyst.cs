@@ -105,9 +105,9 @@ namespace SuperMap.Desktop
             // library is saved although only the marker and line libraries are imported.
             try
             {
-                string markerLibraryPath = CommonToolkit.SymbolLibraryWrap.GetSymbolMarkerLibraryPath();
-                string lineLibraryPath = CommonToolkit.SymbolLibraryWrap.GetSymbolLineLibraryPath();
-                string fillLibraryPath = CommonToolkit.SymbolLibraryWrap.GetSymbolFillLibraryPath();
+                string markerLibraryPath = SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.GetSymbolMarkerLibraryPath();
+                string lineLibraryPath = SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.GetSymbolLineLibraryPath();
+                string fillLibraryPath = SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.GetSymbolFillLibraryPath();
 
                 Application.ActiveApplication.Workspace.Resources.MarkerLibrary.ToFile(markerLibraryPath);
                 Application.ActiveApplication.Workspace.Resources.LineLibrary.ToFile(lineLibraryPath);
@@ -129,11 +129,11 @@ namespace SuperMap.Desktop
                 // that directory.
                 string markerLibraryPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, m_markerLibPath);
                 markerLibraryPath = Path.GetFullPath(markerLibraryPath);
-                CommonToolkit.SymbolLibraryWrap.ImportSymbolLibrary(Application.ActiveApplication.Workspace.Resources.MarkerLibrary, markerLibraryPath, isOverride);
+                SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.ImportSymbolLibrary(Application.ActiveApplication.Workspace.Resources.MarkerLibrary, markerLibraryPath, isOverride);
 
                 string lineLibraryPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, m_lineLibPath);
                 lineLibraryPath = Path.GetFullPath(lineLibraryPath);
-                CommonToolkit.SymbolLibraryWrap.ImportSymbolLibrary(Application.ActiveApplication.Workspace.Resources.LineLibrary, lineLibraryPath, isOverride);
+                SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.ImportSymbolLibrary(Application.ActiveApplication.Workspace.Resources.LineLibrary, lineLibraryPath, isOverride);
             }
             catch (Exception exception)
             {

@@ -221,8 +221,8 @@ namespace SuperMap.Desktop
 		private void InitializeResources()
 		{
 			this.Text = NetworkAnalystResources.String_FormNetStyleSetting_Title;
-			this.m_buttonOK.Text = Resources.String_Button_OK;
-			this.m_buttonCancel.Text = Resources.String_Button_Cancel;
+			this.m_buttonOK.Text = SuperMap.Desktop.Properties.Resources.String_Button_OK;
+			this.m_buttonCancel.Text = SuperMap.Desktop.Properties.Resources.String_Button_Cancel;
 		}
 
 		private void RegisterEvents()

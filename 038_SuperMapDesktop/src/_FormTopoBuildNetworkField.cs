@@ -4,6 +4,7 @@ using SuperMap.Desktop.Properties;
 using static SuperMap.Desktop.UI.CommonToolkit;
 using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Data;
+using SuperMap.Desktop.UI;
 
 
 namespace SuperMap.Desktop

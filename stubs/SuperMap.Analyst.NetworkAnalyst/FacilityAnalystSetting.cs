@@ -6,6 +6,12 @@ namespace SuperMap.Analyst.NetworkAnalyst
     public class FacilityAnalystSetting
     {
         public FacilityAnalystSetting() { WeightFieldInfos = new WeightFieldInfos(); }
+        // A copy of the setting.
+        public FacilityAnalystSetting(FacilityAnalystSetting setting)
+        {
+            NetworkDataset = setting.NetworkDataset; EdgeIDField = setting.EdgeIDField; FNodeIDField = setting.FNodeIDField; TNodeIDField = setting.TNodeIDField;
+            NodeIDField = setting.NodeIDField; DirectionField = setting.DirectionField; Tolerance = setting.Tolerance; WeightFieldInfos = setting.WeightFieldInfos;
+        }
         public DatasetVector NetworkDataset { get; set; }
         public string EdgeIDField { get; set; }
         public string FNodeIDField { get; set; }

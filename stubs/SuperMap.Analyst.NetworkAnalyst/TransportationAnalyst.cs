@@ -22,8 +22,8 @@ namespace SuperMap.Analyst.NetworkAnalyst
         public TransportationAnalystResult FindClosestFacility(TransportationAnalystParameter parameter, Point2D eventPoint, int facilityCount, bool isFromEvent, double maxWeight) { return null; }
         public ServiceAreaResult FindServiceArea(TransportationAnalystParameter parameter, double[] weights, bool isFromCenter, bool isCenterMutuallyExclusive) { return null; }
         public LocationAnalystResult FindLocation(LocationAnalystParameter parameter) { return null; }
-        public int[] FindCriticalNodes(int fromNode, int toNode) { return new int[0]; }
-        public int[] FindCriticalEdges(int fromNode, int toNode) { return new int[0]; }
+        public System.Collections.Generic.List<int> FindCriticalNodes(int fromNode, int toNode) { return new System.Collections.Generic.List<int>(); }
+        public System.Collections.Generic.List<int> FindCriticalEdges(int fromNode, int toNode) { return new System.Collections.Generic.List<int>(); }
         public bool UpdateEdgeWeight(int edgeID, int fromNodeID, int toNodeID, string weightName, double weight) { return false; }
         public bool UpdateTurnNodeWeight(int nodeID, int fromEdgeID, int toEdgeID, string turnWeightField, double weight) { return false; }
         public void Dispose() { }

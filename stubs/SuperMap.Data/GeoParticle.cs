@@ -5,6 +5,15 @@ namespace SuperMap.Data
 {
     public class GeoParticle : Geometry3D
     {
+        // The engine builds the particle systems when it renders: none here.
+        public System.Collections.Generic.List<ParticleSystem> ParticleSystems { get; } = new System.Collections.Generic.List<ParticleSystem>();
+
+        // The particle system stands at the point.
+        public GeoParticle(ParticleType type, GeoPoint3D point)
+        {
+            Position = new Point3D(point.X, point.Y, point.Z);
+        }
+
         // The particle system stands over the middle of the region's first outline.
         public GeoParticle(ParticleType type, GeoRegion region)
         {
@@ -21,5 +30,18 @@ namespace SuperMap.Data
             for (int i = 0; i < points.Count; i++) { x += points[i].X; y += points[i].Y; z += points[i].Z; }
             Position = points.Count == 0 ? new Point3D() : new Point3D(x / points.Count, y / points.Count, z / points.Count);
         }
+    }
+
+    public class ParticleSystem
+    {
+        private readonly System.Collections.Generic.List<ParticleEmitter> m_emitters = new System.Collections.Generic.List<ParticleEmitter>();
+        public int EmittersCount { get { return m_emitters.Count; } }
+        public ParticleEmitter GetEmitter(int index) { return m_emitters[index]; }
+    }
+
+    public class ParticleEmitter
+    {
+        public double MaxParticleLifeTime { get; set; }
+        public double MinParticleLifeTime { get; set; }
     }
 }

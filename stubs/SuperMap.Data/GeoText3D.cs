@@ -14,5 +14,7 @@ namespace SuperMap.Data
         public int AddPart(TextPart3D part) { m_parts.Add(part); return m_parts.Count - 1; }
         public bool RemovePart(int index) { m_parts.RemoveAt(index); return true; }
         public TextStyle TextStyle { get; set; }
+        // The parts' texts, one a line.
+        public string Text { get { return string.Join(System.Environment.NewLine, m_parts.ConvertAll(p => p.Text).ToArray()); } }
     }
 }

@@ -16,6 +16,29 @@ namespace SuperMap.Data
             double t = ((point.X - start.X) * dx + (point.Y - start.Y) * dy) / lengthSquared;
             return new Point2D(start.X + t * dx, start.Y + t * dy);
         }
+        // The same foot in 3D.
+        public static Point3D ComputePerpendicularPosition(Point3D point, Point3D start, Point3D end)
+        {
+            double dx = end.X - start.X, dy = end.Y - start.Y, dz = end.Z - start.Z, lengthSquared = dx * dx + dy * dy + dz * dz;
+            if (lengthSquared == 0) { return start; }
+            double t = ((point.X - start.X) * dx + (point.Y - start.Y) * dy + (point.Z - start.Z) * dz) / lengthSquared;
+            return new Point3D(start.X + t * dx, start.Y + t * dy, start.Z + t * dz);
+        }
+        // The line's length in metres: in longitude and latitude along the great circle (radius 6378137), else in the plane.
+        public static double ComputeLength(GeoLine3D line, PrjCoordSys coordSys)
+        {
+            if (coordSys == null || coordSys.Type != PrjCoordSysType.EarthLongitudeLatitude) { return line.Length; }
+            double length = 0, r = Math.PI / 180;
+            for (int p = 0; p < line.PartCount; p++)
+                for (int i = 1; i < line[p].Count; i++)
+                {
+                    Point3D a = line[p][i - 1], b = line[p][i];
+                    double h = Math.Pow(Math.Sin((b.Y - a.Y) * r / 2), 2) + Math.Cos(a.Y * r) * Math.Cos(b.Y * r) * Math.Pow(Math.Sin((b.X - a.X) * r / 2), 2);
+                    double d = 2 * 6378137 * Math.Asin(Math.Sqrt(h));
+                    length += Math.Sqrt(d * d + (b.Z - a.Z) * (b.Z - a.Z));
+                }
+            return length;
+        }
         // The perpendicular from the point to the line through start and end.
         public static GeoLine ComputePerpendicular(Point2D point, Point2D start, Point2D end) { return new GeoLine(new Point2Ds(new Point2D[] { point, ComputePerpendicularPosition(point, start, end) })); }
         // Whether the point lies on the segment from start to end (with its ends unless extended is set, on the whole line).

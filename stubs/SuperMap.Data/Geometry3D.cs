@@ -15,5 +15,11 @@ namespace SuperMap.Data
         public double ScaleX { get; set; } = 1;
         public double ScaleY { get; set; } = 1;
         public double ScaleZ { get; set; } = 1;
+        // Moves the position and the inner point.
+        public virtual void Offset(double dx, double dy, double dz)
+        {
+            Position = new Point3D(Position.X + dx, Position.Y + dy, Position.Z + dz);
+            InnerPoint3D = new Point3D(InnerPoint3D.X + dx, InnerPoint3D.Y + dy, InnerPoint3D.Z + dz);
+        }
     }
 }

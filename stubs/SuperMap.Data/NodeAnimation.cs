@@ -24,7 +24,7 @@ namespace SuperMap.Data
         public PlayMode PlayMode { get; set; }
         public bool IsEnabled { get; set; }
         public double TimePostition { get; set; }
-        public double Length { get; private set; }
+        public double Length { get; set; }
         public event System.EventHandler<TimePositionChangedEventArgs> TimePositionChanged;
     }
 }

@@ -17,6 +17,9 @@ namespace SuperMap.Data
         public double X { get { return m_x; } set { m_x = value; } }
         public double Y { get { return m_y; } set { m_y = value; } }
 
+        // A pixel position taken as a point.
+        public static implicit operator Point2D(System.Drawing.Point point) { return new Point2D(point.X, point.Y); }
+
         public void Offset(double dx, double dy)
         {
             m_x += dx;

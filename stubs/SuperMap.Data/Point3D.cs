@@ -11,6 +11,7 @@ namespace SuperMap.Data
         public double Y { get; set; }
         public double Z { get; set; }
         public static Point3D Empty { get { return new Point3D(); } }
+        public bool IsEmpty { get { return this == Empty; } }
         public static bool operator ==(Point3D a, Point3D b) { return a.X == b.X && a.Y == b.Y && a.Z == b.Z; }
         public static bool operator !=(Point3D a, Point3D b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Point3D && this == (Point3D)obj; }

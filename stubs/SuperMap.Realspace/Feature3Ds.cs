@@ -14,6 +14,9 @@ namespace SuperMap.Realspace
 
         public int Count { get { return m_items.Count; } }
 
+        // A feature or a group, in the order they were added.
+        public object this[int index] { get { return m_items[index]; } }
+
         public Feature3D Add(Feature3D feature)
         {
             m_items.Add(feature);

@@ -5,7 +5,7 @@ using SuperMap.Mapping;
 
 namespace SuperMap.Realspace
 {
-    public class Layer3DAddedEventArgs : EventArgs
+    public class Layer3DAddedEventArgs : Layer3DEventArgs
     {
     }
 }

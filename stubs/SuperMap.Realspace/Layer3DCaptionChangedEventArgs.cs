@@ -5,7 +5,7 @@ using SuperMap.Mapping;
 
 namespace SuperMap.Realspace
 {
-    public class Layer3DCaptionChangedEventArgs : EventArgs
+    public class Layer3DCaptionChangedEventArgs : Layer3DEventArgs
     {
         public string OldCaption { get; set; }
         public string NewCaption { get; set; }

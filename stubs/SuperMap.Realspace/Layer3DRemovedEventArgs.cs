@@ -5,7 +5,7 @@ using SuperMap.Mapping;
 
 namespace SuperMap.Realspace
 {
-    public class Layer3DRemovedEventArgs : EventArgs
+    public class Layer3DRemovedEventArgs : Layer3DEventArgs
     {
         public string Name { get; set; }
     }

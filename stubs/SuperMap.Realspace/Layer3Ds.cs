@@ -32,6 +32,20 @@ namespace SuperMap.Realspace
             get { return m_layers[index]; }
         }
 
+        // The layer of that name, or null.
+        public Layer3D this[string name]
+        {
+            get { int index = IndexOf(name); return index < 0 ? null : m_layers[index]; }
+        }
+
+        // The new layer shows the dataset with the theme; it goes on top or at the bottom.
+        public Layer3DDataset Add(SuperMap.Data.Dataset dataset, Theme3D theme, bool addToHead)
+        {
+            Layer3DDataset layer = Add(dataset, (Layer3DSetting)null, addToHead);
+            layer.Theme = theme;
+            return layer;
+        }
+
         public IEnumerator GetEnumerator()
         {
             return m_layers.GetEnumerator();

@@ -11,6 +11,11 @@ namespace SuperMap.Realspace
         public string Name { get; set; }
         public RouteStops Stops { get { return m_stops; } }
         public bool IsFlyingLoop { get; set; }
+        public bool IsLinesVisible { get; set; } = true;
+        public bool IsStopsVisible { get; set; } = true;
+        public bool IsAltitudeFixed { get; set; }
+        public bool IsHeadingFixed { get; set; }
+        public bool IsTiltFixed { get; set; }
         // One stop at each point of the line, looking at it from above.
         public bool FromGeoLine3D(GeoLine3D line)
         {

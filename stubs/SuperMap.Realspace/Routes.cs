@@ -16,6 +16,8 @@ namespace SuperMap.Realspace
 
         public Route this[int index] { get { return m_routes[index]; } }
 
+        public Route this[string name] { get { return m_routes.Find(r => r.Name == name); } }
+
         public int Add(Route route)
         {
             m_routes.Add(route);

@@ -8,6 +8,12 @@ namespace SuperMap.Realspace
     /// <summary>
     /// The IDs of the selected objects of a 3D layer.
     /// </summary>
+    public class BoundingSphere
+    {
+        public Point3D Center { get; set; }
+        public double Radius { get; set; }
+    }
+
     public class Selection3D
     {
         private readonly List<int> m_ids = new List<int>();
@@ -27,6 +33,9 @@ namespace SuperMap.Realspace
         public GeoStyle3D Style { get; set; } = new GeoStyle3D();
 
         public bool IsDefaultStyleEnabled { get; set; } = true;
+
+        // The sphere round the selected features: the engine computes it from their geometries, here it stays empty.
+        public BoundingSphere BoundingSphere { get; } = new BoundingSphere();
 
         public int Add(int id)
         {

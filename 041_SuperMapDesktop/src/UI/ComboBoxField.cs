@@ -29,7 +29,12 @@ namespace SuperMap.Desktop.UI
             All = 7,// 7
             // The names part 043 reads for text and numeric fields.
             String = Text,
-            Number_Double = Numeric
+            Number_Double = Numeric,
+            // The modes part 038's centre import names.
+            SystemFieldID = 0x08,
+            LinkID = 0x09,
+            FieldMustConform = 0x0A,
+            FieldMustConformSystem = 0x0B
         }
 
         private int m_dropDownWidth;
