@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P038_SuperMapDesktop
+{
+    /// <summary>The network analysis plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
+    [Collection("Windows Forms")]
+    public class NetWorkAnalystPluginTests
+    {
+        private static string ConfigFile()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            return Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.NetWorkAnalyst.config");
+        }
+
+        private static void Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P045_SuperMapDesktop.EmptyMainWindow();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+        }
+
+        [Fact]
+        public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginNetWorkAnalyst, default config is the file, not loaded, 31 of 31 commands found, 3 dock controls found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start();
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginNetWorkAnalyst");
+            Assembly assembly = typeof(SuperMap.Desktop.Properties.NetworkAnalystResources).Assembly;
+            XmlElement[] elements = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>().ToArray();
+            string[] commands = elements.Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string[] controls = elements.Select(e => e.GetAttribute("control")).Where(a => a.Length > 0).ToArray();
+            string result = info.ClassName + ", default config is "
+                + (SuperMap.Desktop.Properties.NetworkAnalystResources.SuperMap_Desktop_NetWorkAnalyst == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found"
+                + ", " + controls.Count(c => typeof(System.Windows.Forms.Control).IsAssignableFrom(assembly.GetType(c))) + " dock controls found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void EveryCommandBuildsAndOnlyTheNetworkIndependentOnesAreEnabledWithoutAMapWindow()
+        {
+            Assert.Equal("2 tabs, 31 built, enabled: SetTurnTable UpdateEdgeWeight UpdateNodeWeight AnalystParameterControl AnalystParameter AnalystSetting",
+                Support.DesktopDomain.Run(BuildCommands));
+        }
+
+        // The commands' analysis manager starts with the first command and follows the main window's
+        // active map or scene window: with none, the commands that need a network layer wait.
+        private static string BuildCommands()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P019_SuperMapDesktop.TestMainForm();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            XmlDocument document = new XmlDocument();
+            document.Load(ConfigFile());
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            XMLCommand[] commands = Enumerable.Range(0, ribbon.Tabs.Count).Select(t => ribbon.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().ToArray();
+            foreach (XMLCommand command in commands)
+            {
+                command.BuildCtrlAction(null, null);
+            }
+            return ribbon.Tabs.Count + " tabs, " + commands.Count(c => c.CtrlAction != null) + " built, enabled: "
+                + string.Join(" ", commands.Where(c => c.CtrlAction != null && c.CtrlAction.Enable()).Select(c => c.CtrlActionClass.Replace("SuperMap.Desktop._CtrlAction", "")));
+        }
+    }
+}
