@@ -4,5 +4,7 @@ namespace SuperMap.Data
     public class ParticleEmitter
     {
         public string Name { get; set; }
+        public double MaxParticleLifeTime { get; set; }
+        public double MinParticleLifeTime { get; set; }
     }
 }
