@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
             }
             catch(Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Enum.InfoType.Fatal);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Fatal);
             }
             return result;
         }

@@ -7,6 +7,7 @@ namespace SuperMap.Desktop
     using SuperMap.Analyst.TerrainAnalyst;
     using SuperMap.Data;
     using SuperMap.Desktop.Properties;
+    using Resources = SuperMap.Desktop.Properties.Resources;
     using SuperMap.Desktop.UI;
 
     /// <summary>
@@ -314,7 +315,7 @@ namespace SuperMap.Desktop
                 {
                     this.m_basinGrid.Value = directionResult;
                     this.m_process.State = State.Finished;
-                    CommonToolkit.InvokeRefreshWorkspaceTree(srcDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(srcDatasource);
                     info = string.Format(HydrologyAnalystResources.String_ExcuteSuccess, HydrologyAnalystResources.String_Basin, datsetname, time);
                     Application.ActiveApplication.Output.Output(info, InfoType.Information);
                     Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Basin);

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.Data;
 using SuperMap.Analyst.TerrainAnalyst;
@@ -142,7 +143,7 @@ namespace SuperMap.Desktop
             {
                 // Reading this property also reports the function as run, so every readiness check
                 // is counted.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DirectionAnalyst);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.FlowAccumulation);
                 bool isReady = true;
 
                 // GiveUpPassOn is recomputed on every readiness check, so a change of selection
@@ -389,7 +390,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.DirectionAnalyst);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.FlowAccumulation);
             string info = string.Empty;
 
             try
@@ -419,7 +420,7 @@ namespace SuperMap.Desktop
                     this.m_process.ErrorText += HydrologyAnalystResources.String_DirectionIsNull;
 
                     Application.ActiveApplication.Output.Output(this.m_process.ErrorText, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.DirectionAnalyst);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FlowAccumulation);
                 }
                 else
                 {
@@ -439,11 +440,11 @@ namespace SuperMap.Desktop
                         // can take it as input.
                         this.m_acumulationGrid.Value = result;
                         this.m_process.State = State.Succeeded;
-                        CommonToolkit.InvokeRefreshWorkspaceTree(resultDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(resultDatasource);
 
                         info = string.Format(HydrologyAnalystResources.String_ExcuteSuccess, HydrologyAnalystResources.String_FlowAccumulation, resultName, timerTotal);
                         Application.ActiveApplication.Output.Output(info, InfoType.Information);
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.DirectionAnalyst);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.FlowAccumulation);
                     }
                     else
                     {
@@ -452,13 +453,13 @@ namespace SuperMap.Desktop
 
                         Application.ActiveApplication.Output.Output(info, InfoType.Information);
                         this.m_process.ErrorText += info;
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.DirectionAnalyst);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FlowAccumulation);
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DirectionAnalyst);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.FlowAccumulation);
                 this.m_process.State = State.Failed;
                 info = string.Format(HydrologyAnalystResources.String_ExcuteFailed, HydrologyAnalystResources.String_FlowAccumulation);
                 // Error text is appended, not replaced, so earlier messages for this step are

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.TerrainAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -183,7 +184,7 @@ namespace SuperMap.Desktop
             {
                  // This runs on every IsReady read, before any checks, so it also runs when the
                  // control is not ready.
-                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.eTerrainFunction);   
+                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.FlowDirection);   
               
                 bool isReady = true;
                 NodeParameter parameter = Application.ActiveApplication.ProcessManager.GetTransferParaByID(this.m_sourceDatasource.ID);
@@ -373,7 +374,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.eTerrainFunction);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.FlowDirection);
             string info = string.Empty;
 
             try
@@ -400,7 +401,7 @@ namespace SuperMap.Desktop
                     m_process.ErrorText += SuperMap.Desktop.Properties.HydrologyAnalystResources.String_SourceDatasetIsNull;
                     Application.ActiveApplication.Output.Output(m_process.ErrorText, InfoType.Dialog);
 
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.eTerrainFunction);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FlowDirection);
                     return;
                 }
                 //执行流向分析
@@ -450,7 +451,7 @@ namespace SuperMap.Desktop
                     info = string.Format(SuperMap.Desktop.Properties.HydrologyAnalystResources.String_ExcuteSuccess, SuperMap.Desktop.Properties.HydrologyAnalystResources.String_FlowDirection, exceuteResultName, sec);
                     Application.ActiveApplication.Output.Output(info, InfoType.Dialog);
 
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.eTerrainFunction);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.FlowDirection);
                 }
                 else
                 {
@@ -459,12 +460,12 @@ namespace SuperMap.Desktop
                     Application.ActiveApplication.Output.Output(info, InfoType.Dialog);
                     m_process.ErrorText += info;
 
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.eTerrainFunction);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FlowDirection);
                 }
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.eTerrainFunction);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.FlowDirection);
 
                 m_process.State = State.Failed;
                 info = string.Format(SuperMap.Desktop.Properties.HydrologyAnalystResources.String_ExcuteFailed, SuperMap.Desktop.Properties.HydrologyAnalystResources.String_FlowDirection);

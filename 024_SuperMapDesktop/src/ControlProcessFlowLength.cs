@@ -7,6 +7,7 @@ namespace SuperMap.Desktop
     using SuperMap.Analyst.TerrainAnalyst;
     using SuperMap.Data;
     using SuperMap.Desktop.Properties;
+    using Resources = SuperMap.Desktop.Properties.Resources;
     using SuperMap.Desktop.UI;
 
     /// <summary>
@@ -485,7 +486,7 @@ namespace SuperMap.Desktop
             get
             {
                 // This is called on every readiness check, not once per run.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.FLOWLENGTH);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.FlowLength);
                 bool ready = true;
 
                 // 源数据集
@@ -710,7 +711,7 @@ namespace SuperMap.Desktop
         // 执行
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.FLOWLENGTH);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.FlowLength);
 
             string executed = string.Empty;
             try
@@ -750,7 +751,7 @@ namespace SuperMap.Desktop
                     m_process.State = State.Failed;
                     m_process.ErrorText += HydrologyAnalystResources.String_DirectionIsNull;
                     Application.ActiveApplication.Output.Output(m_process.ErrorText, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FLOWLENGTH);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FlowLength);
                     return;
                 }
 
@@ -768,11 +769,11 @@ namespace SuperMap.Desktop
                     // Success is marked Completed here, while other checks in this panel look for
                     // Succeed.
                     m_process.State = State.Completed;
-                    CommonToolkit.InvokeRefreshWorkspaceTree(this.m_ComboBoxResultDatasouce.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_ComboBoxResultDatasouce.SelectedDatasource);
 
                     executed = string.Format(HydrologyAnalystResources.String_ExcuteSuccess, HydrologyAnalystResources.String_FlowLength, UnReturntText, totalTime);
                     Application.ActiveApplication.Output.Output(executed, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.FLOWLENGTH);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.FlowLength);
                 }
                 else
                 {
@@ -780,12 +781,12 @@ namespace SuperMap.Desktop
                     executed = string.Format(HydrologyAnalystResources.String_ExcuteFailed, HydrologyAnalystResources.String_FlowLength);
                     Application.ActiveApplication.Output.Output(executed, InfoType.Information);
                     m_process.ErrorText += executed;
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FLOWLENGTH);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.FlowLength);
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.FLOWLENGTH);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.FlowLength);
 
                 m_process.State = State.Failed;
                 executed = string.Format(HydrologyAnalystResources.String_ExcuteFailed, HydrologyAnalystResources.String_FlowLength);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -121,7 +122,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.GetStreamProcess); ;
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.GetStream); ;
                 bool isReady = true;
                 NodeParameter AccumGridTemp = Application.ActiveApplication.ProcessManager.GetTransferParaByID(m_accumulateDatasource.ID);
                 if (AccumGridTemp != null && AccumGridTemp.ProcessNode.State == State.Finished && m_ComboBoxAccumulateDatasource.SelectedDatasource == AccumGridTemp.Value as Datasource)
@@ -158,7 +159,7 @@ namespace SuperMap.Desktop
 
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.GetStreamProcess);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.GetStream);
             string messageInfo = "";
             try
             {
@@ -192,9 +193,9 @@ namespace SuperMap.Desktop
                     {
                         m_streamGrid.Value = result;
                         m_process.State = State.Succeed;
-                        CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
                         Application.ActiveApplication.Output.Output(String.Format(HydrologyAnalystResources.String_GetStream_Succeed, availableDatasetName, runtime), InfoType.Normal);
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.GetStreamProcess);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.GetStream);
                     }
                     else
                     {
@@ -202,17 +203,17 @@ namespace SuperMap.Desktop
                         messageInfo = HydrologyAnalystResources.String_GetStream_Failed;
                         Application.ActiveApplication.Output.Output(messageInfo, InfoType.Normal);
                         m_process.ErrorText += messageInfo;
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GetStreamProcess);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GetStream);
                     }
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GetStreamProcess);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GetStream);
                 }
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GetStreamProcess);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GetStream);
                 m_process.State = State.Failured;
                 messageInfo = HydrologyAnalystResources.String_GetStream_Failed;
                 // The exception message is appended to any error text already on the process, for

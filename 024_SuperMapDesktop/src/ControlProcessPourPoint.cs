@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SuperMap.Analyst.TerrainAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -196,7 +197,7 @@ namespace SuperMap.Desktop
             {
                 // Every read of IsReady is recorded as a run of this function before any check is
                 // made, so reading the property has a side effect beyond returning the flag.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.NodePourPoint);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.PourPoint);
                 bool result = true;
                 //判断直接获取数据源
                 NodeParameter nodeParameter = Application.ActiveApplication.ProcessManager.GetTransferParaByID(m_sourceDatasource.ID);
@@ -368,7 +369,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.NodePourPoint);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.PourPoint);
             string result = String.Empty;
             try
             {
@@ -397,7 +398,7 @@ namespace SuperMap.Desktop
                     m_process.State = State.Fail;
                     m_process.ErrorText = m_process.ErrorText + HydrologyAnalystResources.String_DirectionIsNull;
                     Application.ActiveApplication.Output.Output(m_process.ErrorText, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.NodePourPoint);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.PourPoint);
                     return;
                 }
                 if (flowAccumulationGrid == null)
@@ -405,7 +406,7 @@ namespace SuperMap.Desktop
                     m_process.State = State.Fail;
                     m_process.ErrorText = m_process.ErrorText + HydrologyAnalystResources.String_AccumulateIsNull;
                     Application.ActiveApplication.Output.Output(m_process.ErrorText, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.NodePourPoint);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.PourPoint);
                     return;
                 }
 
@@ -425,10 +426,10 @@ namespace SuperMap.Desktop
                 {
                     m_pourPointGrid.Value = pourPointsResult;
                     m_process.State = State.Success;
-                    CommonToolkit.InvokeRefreshWorkspaceTree(resultDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(resultDatasource);
                     result = string.Format(HydrologyAnalystResources.String_ExcuteSuccess, HydrologyAnalystResources.String_PourPoints, resultNameSuccess, useTimes);
                     Application.ActiveApplication.Output.Output(result, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.NodePourPoint);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.PourPoint);
 
                 }
                 else
@@ -437,13 +438,13 @@ namespace SuperMap.Desktop
                     result = string.Format(HydrologyAnalystResources.String_ExcuteFailed, HydrologyAnalystResources.String_PourPoints);
                     Application.ActiveApplication.Output.Output(result, InfoType.Information);
                     m_process.ErrorText = m_process.ErrorText + result;
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.NodePourPoint);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.PourPoint);
                 }
 
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.NodePourPoint);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.PourPoint);
                 m_process.State = SuperMap.Desktop.State.Fail;
                 result = string.Format(HydrologyAnalystResources.String_ExcuteFailed, HydrologyAnalystResources.String_PourPoints);
                 m_process.ErrorText = m_process.ErrorText + result + "（" + ex.Message + "）";

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.Analyst.TerrainAnalyst;
 
@@ -999,7 +1000,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected virtual FunctionID FunctionID
         {
-            get { return FunctionID.HydrologyStreamLink; }
+            get { return FunctionID.StreamLink; }
         }
 
         /// <summary>
@@ -1062,7 +1063,7 @@ namespace SuperMap.Desktop
                     
                     // CurrentOperateMessage is set inside DoWork, after StreamLink returns.
                     caption = string.Format(HydrologyAnalystResources.String_ExcuteSuccess, CurrentOperateMessage, tempResultName, usedTime);
-                    CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxTargetDatasource.SelectedDatasource);
+                    UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxTargetDatasource.SelectedDatasource);
                     Application.ActiveApplication.Output.Output(caption, InfoType.Information);
                     Application.ActiveApplication.UserInfoManage.FunctionSuccess(this.FunctionID);
                 }

@@ -6,8 +6,8 @@ using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Analyst.TerrainAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
 using HydrologyAnalyst = SuperMap.Analyst.TerrainAnalyst.HydrologyAnalyst;
 using System.Drawing;
 using System.Diagnostics;
@@ -171,7 +171,7 @@ namespace SuperMap.Desktop
             {
                 // Reading IsReady also records a function-run event, so each query of readiness is
                 // counted.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.拓扑处理_汇流分析_汇水区域分析);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.Watershed);
                 bool isReady = true;
 
                 // 处理直接数据和临时数据
@@ -366,7 +366,7 @@ namespace SuperMap.Desktop
 
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.拓扑处理_汇流分析_汇水区域分析);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Watershed);
             string info = string.Empty;
             try
             {
@@ -391,14 +391,14 @@ namespace SuperMap.Desktop
                     this.m_process.State = State.Failed;
                     this.m_process.ErrorText += HydrologyAnalystResources.String_DirectionIsNull;
                     Application.ActiveApplication.Output.Output(this.m_process.ErrorText, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.拓扑处理_汇流分析_汇水区域分析);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Watershed);
                 }
                 else if (pourPointGrid == null && this.m_ComboBoxPourPointsDataset.SelectedDataset == null)
                 {
                     this.m_process.State = State.Failed;
                     this.m_process.ErrorText += HydrologyAnalystResources.String_PourPointsIsNull;
                     Application.ActiveApplication.Output.Output(this.m_process.ErrorText, InfoType.Information);
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.拓扑处理_汇流分析_汇水区域分析);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Watershed);
                 }
                 else
                 {
@@ -475,7 +475,7 @@ namespace SuperMap.Desktop
                         UI.CommonToolkit.InvokeRefreshWorkspaceTree(resultDatasource);
                         info = string.Format(HydrologyAnalystResources.String_ExcuteSuccess, HydrologyAnalystResources.String_Watershed, watershedGrid.Name, time);
                         Application.ActiveApplication.Output.Output(info, InfoType.Information);
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.拓扑处理_汇流分析_汇水区域分析);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Watershed);
                     }
                     else
                     {
@@ -483,13 +483,13 @@ namespace SuperMap.Desktop
                         info = string.Format(HydrologyAnalystResources.String_ExcuteFailed, HydrologyAnalystResources.String_Watershed);
                         Application.ActiveApplication.Output.Output(info, InfoType.Information);
                         this.m_process.ErrorText += info;
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.拓扑处理_汇流分析_汇水区域分析);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Watershed);
                     }
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.拓扑处理_汇流分析_汇水区域分析);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.Watershed);
                 this.m_process.State = State.Failed;
                 info = string.Format(HydrologyAnalystResources.String_ExcuteFailed, HydrologyAnalystResources.String_Watershed);
                 // ErrorText is appended to, not replaced, so messages from earlier failed runs

@@ -2,7 +2,6 @@ using System;
 using SuperMap.Desktop;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Enum;
 
 using SuperMap.Data;
 using System.ComponentModel;

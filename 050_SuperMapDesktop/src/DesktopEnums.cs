@@ -146,7 +146,21 @@ namespace SuperMap.Desktop
         Cancel,
         Executing,
         Finished,
-        Lose
+        Lose,
+        // The names part 024's hydrology steps read for the same states.
+        Failed = Fail,
+        Failured = Fail,
+        Finish = Finished,
+        Succeed = Finished,
+        Succeeded = Finished,
+        Completed = Finished,
+        StandBy = Finished,
+        Start = Ready,
+        ParameterSet = Ready,
+        ParametersSetted = Ready,
+        UnReady = NotReady,
+        Waitting = NotReady,
+        NoValidate = NotReady
     }
     /// <summary>
     /// 运算符类型
@@ -335,7 +349,9 @@ namespace SuperMap.Desktop
         Node,
         MapNode,
         MapsNode,
-        LinkNode
+        LinkNode,
+        // The name part 024 reads for its link nodes.
+        THIS_IS_PROCESS_LINK = LinkNode
     }
 
     /// <summary>
@@ -390,7 +406,13 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 枚举型
         /// </summary>
-        Enum
+        Enum,
+        // The names part 024's hydrology steps read: any dataset, and the grid and datasource kinds.
+        Dataset,
+        Grid = DatasetGrid,
+        GridDataset = DatasetGrid,
+        DatasetGridDefine = DatasetGrid,
+        DatasourceDefine = Datasource
     }
 
     /// <summary>

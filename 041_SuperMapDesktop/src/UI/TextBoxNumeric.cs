@@ -57,6 +57,8 @@ namespace SuperMap.Desktop.UI
             /// 表示无错误。
             /// </summary>
             ET_NONE = 0,
+            // The name part 024 reads for no error.
+            Null = ET_NONE,
             /// <summary>
             /// 表示数值低于输入的最小值。
             /// </summary>

@@ -26,6 +26,8 @@ namespace SuperMap.Desktop.UI
             Message,
             Info,
             Default,
+            // The tip kind part 024 shows beside its weight box.
+            TipsInformation,
             // The name part 043 reads for no information shown.
             Hide = None
         }
