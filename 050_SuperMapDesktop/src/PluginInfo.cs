@@ -1100,6 +1100,10 @@ namespace SuperMap.Desktop
             m_startMenu = new XMLStartMenu(this);
             m_startMenu.Load(xmlDocument);
 
+            // The processes section goes to the application's process manager, where the workflow
+            // commands find the nodes they place.
+            Application.ActiveApplication.ProcessManager.LoadProcesses(this);
+
             return true;
         }
 

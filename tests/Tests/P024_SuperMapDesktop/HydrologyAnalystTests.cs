@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using SuperMap.Analyst.TerrainAnalyst;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P024_SuperMapDesktop
+{
+    /// <summary>The hydrology plugin as the desktop joins it: its .config in the work environment, its command and the workflow it lays out.</summary>
+    [Collection("Windows Forms")]
+    public class HydrologyAnalystTests
+    {
+        private static string ConfigFile()
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.HydrologyAnalyst.config");
+        }
+
+        private static Support.RecordingOutput Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new P045_SuperMapDesktop.EmptyMainWindow();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            return output;
+        }
+
+        // The command as the core builds it from the work environment's plugin information.
+        private static ICtrlAction Command()
+        {
+            WorkEnvironment environment = new WorkEnvironment("Default");
+            environment.InitializePluginInfos();
+            PluginInfo info = environment.PluginInfos.Cast<PluginInfo>().Single(p => p.ClassName == "SuperMap.Desktop._PluginHydrologyAnalyst");
+            XMLCommand command = (XMLCommand)info.RibbonDefine.Tabs["SpatialAnalyst"].Items["SpatialAnalystHydrologyGroup"].Items["SpatialAnalystHydrologyAnalyst"];
+            command.BuildCtrlAction(null, null);
+            return command.CtrlAction;
+        }
+
+        [Fact]
+        public void WorkEnvironmentConfigNamesThePluginWhichTheLicenceStandInRefuses()
+        {
+            Assert.Equal("SuperMap.Desktop.HydrologyAnalyst.dll, default config is the file, not loaded, 1 of 1 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            Start();
+            string text = File.ReadAllText(ConfigFile());
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginHydrologyAnalyst");
+            Assembly assembly = Assembly.Load("SuperMap.Desktop.HydrologyAnalyst");
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.AssemblyName + ", default config is "
+                + (SuperMap.Desktop.Properties.HydrologyAnalystResources.SuperMap_Desktop_HydrologyAnalyst == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void CommandStaysOffWhileTheCoreHoldsNoWorkspace()
+        {
+            Assert.Equal("False", Support.DesktopDomain.Run(() => { Start(); return Command().Enable().ToString(); }));
+        }
+
+        [Fact]
+        public void RunLaysOutTheWorkflowFromTheConfiguredStepsOnce()
+        {
+            Assert.Equal("Hydrology analysis: 11 steps, 20 lines, active FillSink, FillSink at {X=200,Y=40}, Watershed after FlowDirection+PourPoint; again: 11 steps, 20 lines; 0 failures",
+                Support.DesktopDomain.Run(RunWorkflow));
+        }
+
+        private static string RunWorkflow()
+        {
+            Support.RecordingOutput output = Start();
+            ICtrlAction action = Command();
+            action.Run();
+            FormProcessContainer form = FormProcessContainer.GetFormProcessContainer();
+            WorkWindow window = form.ActiveWorkWindow;
+            IProcess[] steps = window.VisiableProcessNodes.Where(n => !string.IsNullOrEmpty(n.ProcessType)).ToArray();
+            IProcess watershed = steps.Single(n => n.ProcessType == "Watershed");
+            string result = window.Caption + ": " + steps.Length + " steps, " + window.ProcessLines.Count + " lines, active "
+                + string.Join("+", steps.Where(n => n.IsActive).Select(n => n.ProcessType))
+                + ", FillSink at " + steps.Single(n => n.ProcessType == "FillSink").NodeLocation
+                + ", Watershed after " + string.Join("+", watershed.PreProcessNodes.Select(n => n.ProcessType));
+            action.Run();
+            result += "; again: " + form.ActiveWorkWindow.VisiableProcessNodes.Count(n => !string.IsNullOrEmpty(n.ProcessType)) + " steps, " + form.ActiveWorkWindow.ProcessLines.Count + " lines";
+            form.Close();
+            return result + "; " + output.Lines.Count(l => l.StartsWith("Exception: ") || l.StartsWith("Error: ")) + " failures";
+        }
+
+        [Fact]
+        public void StreamOrderBoxOffersBothOrdersAndFallsBackToShreve()
+        {
+            Assert.Equal("Shreve, Strahler; Strahler; unknown: Shreve", Support.DesktopDomain.Run(StreamOrderBox));
+        }
+
+        private static string StreamOrderBox()
+        {
+            Start();
+            using (ComboBoxStreamOrderType box = new ComboBoxStreamOrderType())
+            {
+                box.SelectedStreamOrderType = StreamOrderType.Strahler;
+                string names = string.Join(", ", box.Items.Cast<object>().Select(i => i.ToString()));
+                string chosen = box.SelectedStreamOrderType.ToString();
+                box.SelectedStreamOrderType = (StreamOrderType)0;
+                return names + "; " + chosen + "; unknown: " + box.SelectedStreamOrderType;
+            }
+        }
+    }
+}
