@@ -102,6 +102,30 @@ namespace Tests.P024_SuperMapDesktop
         }
 
         [Fact]
+        public void StepsWithoutASourceDatasourceAreNotReady()
+        {
+            Assert.Equal("FlowDirection False, FlowAccumulation False, FlowLength False, Basin False, PourPoint False, Watershed False, GetStream False, StreamLink False, StreamOrder False, StreamToLine False",
+                Support.DesktopDomain.Run(StepsReady));
+        }
+
+        // Each step's control as the process container makes it when its node is clicked, asked whether it can run.
+        private static string StepsReady()
+        {
+            Start();
+            Command().Run();
+            FormProcessContainer form = FormProcessContainer.GetFormProcessContainer();
+            string result = string.Join(", ", form.ActiveWorkWindow.VisiableProcessNodes.Where(n => !string.IsNullOrEmpty(n.ProcessType) && n.ProcessType != "FillSink").Select(n =>
+            {
+                ControlProcessBase control = (ControlProcessBase)DesktopApplication.ActiveApplication.ProcessManager.CreateControlProcess(n.AssemblyName, n.ClassName);
+                control.ProcessContainer = form.ProcessContainer;
+                control.Process = n;
+                return n.ProcessType + " " + control.IsReady;
+            }));
+            form.Close();
+            return result;
+        }
+
+        [Fact]
         public void StreamOrderBoxOffersBothOrdersAndFallsBackToShreve()
         {
             Assert.Equal("Shreve, Strahler; Strahler; unknown: Shreve", Support.DesktopDomain.Run(StreamOrderBox));
