@@ -67,7 +67,7 @@ namespace SuperMap.Desktop
 			// 0.4.
 			this.m_textBoxParameter.MinValue = 0;
 			this.m_textBoxParameter.RangeType = RangeType.OpenLeft;
-			this.m_resampleType = Data.ResampleType.RTBend;
+			this.m_resampleType = Data.ResampleType.Bend;
 
 			this.InitializeResources();
 			// Setting SelectedIndex to 0 raises SelectedIndexChanged, which sets m_resampleType to
@@ -299,11 +299,11 @@ namespace SuperMap.Desktop
 			{
 				if (this.m_comboBoxResampleType.SelectedIndex == 0)
 				{
-					this.m_resampleType = Data.ResampleType.RTBend;
+					this.m_resampleType = Data.ResampleType.Bend;
 				}
 				else
 				{
-					this.m_resampleType = Data.ResampleType.RTGeneral;
+					this.m_resampleType = Data.ResampleType.Generalize;
 				}
 			}
 			catch (System.Exception ex)

@@ -546,7 +546,7 @@ namespace SuperMap.Desktop
 				if (this.m_messageBoxForm == null)
 				{
 					this.m_messageBoxForm = new _FormMessageBox();
-					this.m_messageBoxForm.Text = CommonToolkit.GetMessageBoxTitle();
+					this.m_messageBoxForm.Text = UI.CommonToolkit.GetMessageBoxTitle();
 					this.m_messageBoxForm.TopMost = true;
 				}
 			}

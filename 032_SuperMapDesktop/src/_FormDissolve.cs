@@ -9,6 +9,7 @@ using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using SuperMap.Realspace.SpatialAnalyst;
 using DataProcess = SuperMap.Desktop.Properties.DataProcessResources;
+using DesktopType = SuperMap.Desktop.LicenseType;
 
 namespace SuperMap.Desktop
 {

@@ -619,7 +619,7 @@ namespace SuperMap.Desktop
 				{
                     this.Cursor = Cursors.WaitCursor;
 
-                    this.m_progressForm = CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
+                    this.m_progressForm = UI.CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
                     this.m_progressForm.CancelBuilding += new EventHandler<CancelEventArgs>(m_progressForm_CancelBuilding);
 
                     // 数据处理

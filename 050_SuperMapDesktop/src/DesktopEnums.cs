@@ -225,7 +225,11 @@ namespace SuperMap.Desktop
         LargeThanMin = LeftOpenedRightClosed,
         IntergerPositive = LeftOpenedRightClosed,
         OnlyRightRange = LeftOpenedRightClosed,
-        NotEqual = BothOpen
+        NotEqual = BothOpen,
+        // The names part 032 reads: a smoothness closed at both ends, and a minimum width below its maximum.
+        Both = BothClosed,
+        Less = LeftClosedRightOpened,
+        GreaterThanEqual = LeftClosedRightOpened
     }
 
     /// <summary>

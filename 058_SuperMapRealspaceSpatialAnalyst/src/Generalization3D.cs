@@ -6,7 +6,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 	/// 三维综合操作类,提供了三维矢量综合所需要的方法
 	/// </summary>
 	/// <seealso cref="DissolveParameter3D" />
-	public static class Generalization3D
+	public static partial class Generalization3D
 	{
 		private static SuperMap.Data.License sm_license;
 		private static SteppedEventHandler m_stepped;

@@ -68,5 +68,10 @@ namespace SuperMap.Data
         // The source fields join this dataset under their target names; the values, joined through the link fields, live in the engine.
         public bool AppendFields(DatasetVector source, string sourceLinkField, string targetLinkField, string[] sourceFields, string[] targetFields) { if (source == null || sourceFields == null || targetFields == null || sourceFields.Length != targetFields.Length) { return false; } for (int i = 0; i < sourceFields.Length; i++) { int index = source.FieldInfos.IndexOf(sourceFields[i]); if (index < 0 || FieldInfos.IndexOf(targetFields[i]) >= 0) { return false; } } for (int i = 0; i < sourceFields.Length; i++) { FieldInfo field = source.FieldInfos[source.FieldInfos.IndexOf(sourceFields[i])].Clone(); field.Name = targetFields[i]; FieldInfos.Add(field); } return true; }
         public bool BuildSpatialIndex(SpatialIndexInfo info) { return false; }
+        // Resampling, smoothing and spatial field updates run over the native geometry: with no records behind the stand-in nothing is changed, and the answer is false.
+        public int PointCount { get; set; }
+        public bool Resample(ResampleInformation information, bool showProgress, bool saveSmallGeometry) { return false; }
+        public bool Smooth(int smoothness, bool showProgress) { return false; }
+        public bool UpdateFields(Dataset source, SpatialRelationType relation, string[] sourceFields, string[] targetFields, AttributeStatisticsType type, bool isBorderNotContained, string statisticsItemField, bool selectedOnly) { return false; }
     }
 }

@@ -68,5 +68,8 @@ namespace SuperMap.Data
         public short GetInt16(int index) { return Convert.ToInt16(GetFieldValue(index)); }
         public int GetInt32(int index) { return Convert.ToInt32(GetFieldValue(index)); }
         public long GetInt64(int index) { return Convert.ToInt64(GetFieldValue(index)); }
+        // Spatial field updates run in the engine: nothing is updated and no step is raised.
+        public event SteppedEventHandler Stepped;
+        public bool UpdateFields(Dataset source, SpatialRelationType relation, string[] sourceFields, string[] targetFields, AttributeStatisticsType type, bool isBorderNotContained, string statisticsItemField, bool selectedOnly) { return false; }
     }
 }

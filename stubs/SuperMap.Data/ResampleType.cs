@@ -3,7 +3,9 @@ namespace SuperMap.Data
 {
     public enum ResampleType
     {
-        RTBend,
-        RTGeneral
+        Bend,
+        Generalize,
+        RTBend = Bend,
+        RTGeneral = Generalize
     }
 }

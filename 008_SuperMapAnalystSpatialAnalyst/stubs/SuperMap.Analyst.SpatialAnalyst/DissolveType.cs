@@ -7,5 +7,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
     {
         Single,
         Multi,
+        // The names part 032's dissolve form reads: combining into one multi-part object without dissolving, and Multi.
+        OnlyMultiPart,
+        MultiPart = Multi,
     }
 }

@@ -31,5 +31,18 @@ namespace SuperMap.Analyst.SpatialAnalyst
             VerifyLicense();
             return null;
         }
+
+        // Centre lines of double lines and merging small polygons need the native engine: the licence is checked, then no dataset and no merge.
+        public static DatasetVector DualLineToCenterLine(Recordset recordset, double maxWidth, double minWidth, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static bool Eliminate(DatasetVector dataset, double regionTolerance, double vertexTolerance, EliminateMode mode, bool isDeleteSingleRegion)
+        {
+            VerifyLicense();
+            return false;
+        }
     }
 }

@@ -59,7 +59,10 @@ namespace SuperMap.Desktop.UI
             NT_SINGLE = 5, //单精度浮点数
             // The names part 017 reads: any number, and the double.
             自适应 = NT_NOTNUMERIC,
-            Double = NT_DOUBLE
+            Double = NT_DOUBLE,
+            // The names part 032 reads for the 32-bit integer.
+            Int = NT_INTEGER,
+            Integer = NT_INTEGER
 
         }
 

@@ -27,7 +27,9 @@ namespace SuperMap.Desktop.UI
             Info,
             Default,
             // The name part 043 reads for no information shown.
-            Hide = None
+            Hide = None,
+            // The name part 032 reads for a box that shows its information text.
+            WithInformation = Text
         }
 
         public InformationType InformationMode { get; set; }

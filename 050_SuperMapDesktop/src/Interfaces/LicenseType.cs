@@ -59,6 +59,8 @@ namespace SuperMap.Desktop
         DesktopPro = 1 << 24,
         DesktopAnalyst = 1 << 25,
         ThreeDExtension = 1 << 26,
+        // The name part 032's dissolve form reads for the 3D edition.
+        Desktop3D = ThreeDExtension,
         Server = 1 << 27,
         Plot = 1 << 28,
         Desktop = 1 << 29
