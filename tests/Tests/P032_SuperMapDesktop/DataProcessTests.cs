@@ -61,7 +61,7 @@ namespace Tests.P032_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 10 of 10 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 15 of 15 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -101,6 +101,29 @@ namespace Tests.P032_SuperMapDesktop
             string[] ids = { "BuildTerrain", "BuildLake", "GridMatchAnalyst", "RasterUpdate", "GridMathAnalyst", "GridResample", "TrunkCenterLine", "CalculateGeographicLengthAndArea" };
             string result = string.Join(", ", ids.Select(id => id + " " + Command(id).Enable()));
             return result + "; " + output.Lines.Count + " line reported";
+        }
+
+        [Fact]
+        public void VectorCommandsFollowTheWorkspacesDatasourcesAndDatasets()
+        {
+            Assert.Equal("read-only lines: VectorResample False, Dissolve True, RegionToCenterLine False, UpdateProperty True, DataAdhere False; "
+                + "writable with regions: VectorResample True, Dissolve True, RegionToCenterLine True, UpdateProperty True, DataAdhere True",
+                Support.DesktopDomain.Run(VectorCommands));
+        }
+
+        private static string VectorCommands()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource data = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Data", EngineType = EngineType.Memory });
+            data.IsReadOnly = true;
+            data.Datasets.Create(new DatasetVectorInfo("Roads", DatasetType.Line));
+            string[] ids = { "VectorResample", "Dissolve", "RegionToCenterLine", "UpdateProperty", "DataAdhere" };
+            string result = "read-only lines: " + string.Join(", ", ids.Select(id => id + " " + Command(id).Enable()));
+            data.IsReadOnly = false;
+            data.Datasets.Create(new DatasetVectorInfo("Parcels", DatasetType.Region));
+            return result + "; writable with regions: " + string.Join(", ", ids.Select(id => id + " " + Command(id).Enable()));
         }
 
         [Fact]
