@@ -50,7 +50,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// segValues.Segments = segArray;          //重构Segments
     /// </code>
     /// </summary>
-    public class ReclassMappingTable
+    public partial class ReclassMappingTable
     {
         private ReclassSegment[] m_Segments;
         private ReclassType m_Type;

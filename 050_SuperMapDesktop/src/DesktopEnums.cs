@@ -229,7 +229,10 @@ namespace SuperMap.Desktop
         // The names part 032 reads: a smoothness closed at both ends, and a minimum width below its maximum.
         Both = BothClosed,
         Less = LeftClosedRightOpened,
-        GreaterThanEqual = LeftClosedRightOpened
+        GreaterThanEqual = LeftClosedRightOpened,
+        // The names part 032's reclass form reads: an interval open at both ends, and a cell value with no bounds of its own (the cell's bounds default to all values).
+        Exclusive = BothOpen,
+        SingleValue = BothClosed
     }
 
     /// <summary>

@@ -6,5 +6,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     public enum ReclassType
     {
         Range,
+        // Each single value of the grid mapped to a new value (part 032's reclass form).
+        Unique,
     }
 }

@@ -145,6 +145,16 @@ namespace SuperMap.Desktop.Properties
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Rename", resourceCulture); }
         }
 
+        internal static System.Drawing.Bitmap Image_ToolButton_SplitRow
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_SplitRow", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_UnionRow
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_UnionRow", resourceCulture); }
+        }
+
         internal static System.Drawing.Bitmap Image_ToolButton_Reverse
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Reverse", resourceCulture); }

@@ -61,7 +61,7 @@ namespace Tests.P032_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 15 of 15 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 16 of 16 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -104,10 +104,10 @@ namespace Tests.P032_SuperMapDesktop
         }
 
         [Fact]
-        public void VectorCommandsFollowTheWorkspacesDatasourcesAndDatasets()
+        public void VectorAndReclassCommandsFollowTheWorkspacesDatasourcesAndDatasets()
         {
-            Assert.Equal("read-only lines: VectorResample False, Dissolve True, RegionToCenterLine False, UpdateProperty True, DataAdhere False; "
-                + "writable with regions: VectorResample True, Dissolve True, RegionToCenterLine True, UpdateProperty True, DataAdhere True",
+            Assert.Equal("read-only lines: VectorResample False, Dissolve True, RegionToCenterLine False, UpdateProperty True, DataAdhere False, Reclass True; "
+                + "writable with regions: VectorResample True, Dissolve True, RegionToCenterLine True, UpdateProperty True, DataAdhere True, Reclass True",
                 Support.DesktopDomain.Run(VectorCommands));
         }
 
@@ -119,7 +119,7 @@ namespace Tests.P032_SuperMapDesktop
             Datasource data = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Data", EngineType = EngineType.Memory });
             data.IsReadOnly = true;
             data.Datasets.Create(new DatasetVectorInfo("Roads", DatasetType.Line));
-            string[] ids = { "VectorResample", "Dissolve", "RegionToCenterLine", "UpdateProperty", "DataAdhere" };
+            string[] ids = { "VectorResample", "Dissolve", "RegionToCenterLine", "UpdateProperty", "DataAdhere", "Reclass" };
             string result = "read-only lines: " + string.Join(", ", ids.Select(id => id + " " + Command(id).Enable()));
             data.IsReadOnly = false;
             data.Datasets.Create(new DatasetVectorInfo("Parcels", DatasetType.Region));
