@@ -7,7 +7,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// DOC_NAMESPACE_RASTERMOSAIC_DESCRIPTION
     /// </para>
     /// </summary>
-    public static class RasterMosaic
+    public static partial class RasterMosaic
     {
         #region 字段
         /// <summary>

@@ -6,6 +6,7 @@ using SuperMap.Desktop.UI;
 
 using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop
 {
@@ -931,7 +932,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.MosaicDatsetID);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.RasterMosaic);
                 // At least two datasets, a non-empty name and no name error are required. If the
                 // check fails, nothing is reported and the function-start record has no matching
                 // success or failure.
@@ -941,7 +942,7 @@ namespace SuperMap.Desktop
                     if (IsAreaIllegal())
                     {
                         Application.ActiveApplication.Output.Output(Desktop.Properties.DataProcessResources.String_MosaicResultMessage_AreaError);
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.MosaicDatsetID);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.RasterMosaic);
                         return;
                     }
                     m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
@@ -950,7 +951,7 @@ namespace SuperMap.Desktop
                     {
                         UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_comboBoxDatasource.SelectedDatasource);
                         Application.ActiveApplication.Output.Output(Desktop.Properties.DataProcessResources.String_MosaicResultMessage_Success);
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.MosaicDatsetID);                        
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.RasterMosaic);                        
                         // The form closes only after success and only when auto-close is ticked.
                         // Otherwise it stays open so the user can run another mosaic.
                         if (m_checkBoxAutoCloseDialog.Checked)
@@ -960,7 +961,7 @@ namespace SuperMap.Desktop
                     }
                     else
                     {
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.MosaicDatsetID);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.RasterMosaic);
                     }
                 }                
             }
@@ -1785,7 +1786,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.MosaicDatsetID);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.RasterMosaic);
             }
             finally
             {
