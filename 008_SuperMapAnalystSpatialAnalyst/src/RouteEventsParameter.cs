@@ -12,7 +12,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// <summary>
     /// <para>路由事件参数类。</para>
     /// </summary> 
-    public class RouteEventsParameter : IDisposable
+    public partial class RouteEventsParameter : IDisposable
     {
         /// <summary>
         /// Raw native pointer, null after Free; callers must not keep it past Dispose.
@@ -133,6 +133,10 @@ namespace SuperMap.Analyst.SpatialAnalyst
             get
             {
                 return m_eventDataset;
+            }
+            set
+            {
+                m_eventDataset = value;
             }
         }
               

@@ -1,10 +1,17 @@
-// Stand-in for the native engine core's UGLocatingInfoNative (part 008): plain, no native engine behind it.
+// Stand-in for the native engine core's UGLocatingInfoNative (part 008): no native engine behind it. The events table block
+// is real zeroed memory, so what the parameter writes there it reads back; a copy carries it over.
 using System;
+using System.Runtime.InteropServices;
 
 internal unsafe struct UGLocatingInfoNative
 {
-    internal static global::GeoCore.UGLinearReference._EventsTableInfo* New_UGC__EventsTableInfo() { return default; }
-    internal static void Delete(global::GeoCore.UGLinearReference._EventsTableInfo* p0) { }
-    internal static void UGC__EventsTableInfo_Copy(global::GeoCore.UGLinearReference._EventsTableInfo* p0, global::GeoCore.UGLinearReference._EventsTableInfo* p1) { }
+    internal static global::GeoCore.UGLinearReference._EventsTableInfo* New_UGC__EventsTableInfo()
+    {
+        global::GeoCore.UGLinearReference._EventsTableInfo* block = (global::GeoCore.UGLinearReference._EventsTableInfo*)Marshal.AllocHGlobal(sizeof(global::GeoCore.UGLinearReference._EventsTableInfo));
+        *block = default(global::GeoCore.UGLinearReference._EventsTableInfo);
+        return block;
+    }
+    internal static void Delete(global::GeoCore.UGLinearReference._EventsTableInfo* p0) { Marshal.FreeHGlobal((IntPtr)p0); }
+    internal static void UGC__EventsTableInfo_Copy(global::GeoCore.UGLinearReference._EventsTableInfo* p0, global::GeoCore.UGLinearReference._EventsTableInfo* p1) { *p0 = *p1; }
     internal static void UGC__EventsTableInfo_Free(global::GeoCore.UGLinearReference._EventsTableInfo* p0) { }
 }

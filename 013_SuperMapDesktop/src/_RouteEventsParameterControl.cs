@@ -7,6 +7,7 @@ using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -247,11 +248,11 @@ namespace SuperMap.Desktop
 
 					// Start and end defaults follow the event type held in the parameter, which
 					// may differ from the defaults SetDefaultMeasureField sets for the same type.
-					if (this.Parameter.Type == EventType.Point)
+					if (this.Parameter.Type == EventType.PointEvent)
 					{
 						m_comboBoxMeasureStartField.DefaultMeasureField = "pointm";
 					}
-					else if (this.Parameter.Type == EventType.Line)
+					else if (this.Parameter.Type == EventType.LineEvent)
 					{
 						m_comboBoxMeasureStartField.DefaultMeasureField = "from";
 						m_comboBoxMeasureEndField.DefaultMeasureField = "to";
@@ -323,11 +324,11 @@ namespace SuperMap.Desktop
 				// Point events keep their single measure in MeasureField and line events use
 				// MeasureStartField, so the start combo box reports under a different type for
 				// each.
-				if (m_comboBoxEventType.SelectedEventType == EventType.Line)
+				if (m_comboBoxEventType.SelectedEventType == EventType.LineEvent)
 				{
 					SendParameterChanged(RouteEventsParameterType.MeasureStartField, this.Parameter.MeasureStartField);
 				}
-				else if (m_comboBoxEventType.SelectedEventType == EventType.Point)
+				else if (m_comboBoxEventType.SelectedEventType == EventType.PointEvent)
 				{
 					SendParameterChanged(RouteEventsParameterType.MeasureField, this.Parameter.MeasureField);
 				}
@@ -376,7 +377,7 @@ namespace SuperMap.Desktop
 					return;
 				}
 
-				if (m_comboBoxEventType.SelectedEventType == EventType.Line)
+				if (m_comboBoxEventType.SelectedEventType == EventType.LineEvent)
 				{
 					if (m_comboBoxMeasureStartField.SelectedMeasureField == string.Empty || m_comboBoxMeasureEndField.SelectedMeasureField == string.Empty)
 					{
@@ -385,7 +386,7 @@ namespace SuperMap.Desktop
 					}
 				}
 
-				if (m_comboBoxEventType.SelectedEventType == EventType.Point && m_comboBoxMeasureStartField.SelectedMeasureField == string.Empty)
+				if (m_comboBoxEventType.SelectedEventType == EventType.PointEvent && m_comboBoxMeasureStartField.SelectedMeasureField == string.Empty)
 				{
 					m_isError = true;
 					return;
@@ -422,14 +423,14 @@ namespace SuperMap.Desktop
 		/// </summary>
 		private void SetMeasureFieldsParam()
 		{
-			if (m_comboBoxEventType.SelectedEventType == EventType.Line)
+			if (m_comboBoxEventType.SelectedEventType == EventType.LineEvent)
 			{
 				m_comboBoxMeasureEndField.Enabled = true;
 				this.Parameter.MeasureField = string.Empty;
 				this.Parameter.MeasureStartField = m_comboBoxMeasureStartField.SelectedMeasureField;
 				this.Parameter.MeasureEndField = m_comboBoxMeasureEndField.SelectedMeasureField;
 			}
-			else if (m_comboBoxEventType.SelectedEventType == EventType.Point)
+			else if (m_comboBoxEventType.SelectedEventType == EventType.PointEvent)
 			{
 				// Point events use only the start combo box, so the end combo box is disabled
 				// rather than hidden.
@@ -442,12 +443,12 @@ namespace SuperMap.Desktop
 
 		private void SetDefaultMeasureField()
 		{
-			if (m_comboBoxEventType.SelectedEventType == EventType.Line)
+			if (m_comboBoxEventType.SelectedEventType == EventType.LineEvent)
 			{
 				m_comboBoxMeasureStartField.DefaultMeasureField = "fromm";
 				m_comboBoxMeasureEndField.DefaultMeasureField = "tom";
 			}
-			else if (m_comboBoxEventType.SelectedEventType == EventType.Point)
+			else if (m_comboBoxEventType.SelectedEventType == EventType.PointEvent)
 			{
 				m_comboBoxMeasureStartField.DefaultMeasureField = "pointm";
 			}
@@ -455,12 +456,12 @@ namespace SuperMap.Desktop
 
 		private void SetMeasureLabelText()
 		{
-			if (m_comboBoxEventType.SelectedEventType == EventType.Line)
+			if (m_comboBoxEventType.SelectedEventType == EventType.LineEvent)
 			{
 				m_labelMeasureEndField.Text = LinearReferencingResources.String_Label_EndField;
 				m_labelMeasureStartField.Text = LinearReferencingResources.String_Label_StartField;
 			}
-			else if (m_comboBoxEventType.SelectedEventType == EventType.Point)
+			else if (m_comboBoxEventType.SelectedEventType == EventType.PointEvent)
 			{
 				// For point events the end label keeps its text while its combo box is disabled,
 				// and the start label is renamed to the single measure field.
@@ -770,7 +771,7 @@ namespace SuperMap.Desktop
 			this.m_comboBoxEventType.FormattingEnabled = true;
 			this.m_comboBoxEventType.Location = new Point(121, 65);
 			this.m_comboBoxEventType.Name = "m_comboBoxEventType";
-			this.m_comboBoxEventType.SelectedEventType = EventType.Point;
+			this.m_comboBoxEventType.SelectedEventType = EventType.PointEvent;
 			this.m_comboBoxEventType.Size = new Size(121, 20);
 			this.m_comboBoxEventType.Sorted = true;
 			this.m_comboBoxEventType.TabIndex = 5;
