@@ -208,6 +208,8 @@ namespace SuperMap.Desktop
                         pluginInfo.ConfigLocation = file;
                         pluginInfo.ParseUI();
                         this.m_pluginInfos.Add(pluginInfo);
+                        // The processes section, kept in the same UI definition, joins the workflow's nodes.
+                        Application.ActiveApplication.ProcessManager.LoadProcesses(pluginInfo);
                     }
                 }
                 catch (Exception ex)

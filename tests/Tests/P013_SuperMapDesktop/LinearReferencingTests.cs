@@ -41,6 +41,20 @@ namespace Tests.P013_SuperMapDesktop
         }
 
         [Fact]
+        public void LoadingTheWorkEnvironmentJoinsTheManagersProcessNodeToItsGroup()
+        {
+            Assert.Equal("Linear Referencing > Dynamic Segment Management (SuperMap.Desktop.ControlProcessDynamicSegmentManager)", Support.DesktopDomain.Run(LoadProcesses));
+        }
+
+        private static string LoadProcesses()
+        {
+            Start();
+            new WorkEnvironment("Default").InitializePluginInfos();
+            IProcess node = SuperMap.Desktop.Application.ActiveApplication.ProcessManager.ProcessNodes.Single(p => p.ProcessType == "DynamicSegementManagement");
+            return node.GroupProcess.NodeText + " > " + node.NodeText + " (" + node.ClassName + ")";
+        }
+
+        [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
             Assert.Equal("SuperMap.Desktop._PluginLinearReferencing, default config is the file, not loaded, 6 of 6 commands found, LicenseException",
