@@ -352,14 +352,14 @@ namespace SuperMap.Desktop
 		private bool IsFieldNameRepeated(RouteEventsParameter parameter)
 		{
 			bool result = false;
-			if (parameter.Type == EventType.LINE_EVENT)
+			if (parameter.Type == EventType.LineEvent)
 			{
 				if (string.Equals(parameter.RouteIDField, parameter.MeasureStartField, System.StringComparison.CurrentCultureIgnoreCase) || string.Equals(parameter.RouteIDField, parameter.MeasureEndField, System.StringComparison.CurrentCultureIgnoreCase) || string.Equals(parameter.MeasureStartField, parameter.MeasureEndField, System.StringComparison.CurrentCultureIgnoreCase))
 				{
 					result = true;
 				}
 			}
-			if (parameter.Type == EventType.POINT_EVENT && string.Equals(parameter.RouteIDField, parameter.MeasureField, System.StringComparison.CurrentCultureIgnoreCase))
+			if (parameter.Type == EventType.PointEvent && string.Equals(parameter.RouteIDField, parameter.MeasureField, System.StringComparison.CurrentCultureIgnoreCase))
 			{
 				result = true;
 			}

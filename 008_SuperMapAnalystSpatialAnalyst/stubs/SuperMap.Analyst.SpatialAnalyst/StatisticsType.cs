@@ -11,5 +11,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
         AVRGRADEANG,
         ASPECT,
         COUNTPNT,
+        // The names part 013's route event dissolve reads for the statistics of a field.
+        FIRST,
+        LAST,
+        MAX,
+        MIN,
+        SUM,
+        MEAN,
     }
 }
