@@ -30,7 +30,9 @@ namespace SuperMap.Desktop.UI
             // The tip kind part 024 shows beside its weight box.
             TipsInformation,
             // The name part 043 reads for no information shown.
-            Hide = None
+            Hide = None,
+            // The name part 032 reads for a box that shows its information text.
+            WithInformation = Text
         }
 
         public InformationType InformationMode { get; set; }
