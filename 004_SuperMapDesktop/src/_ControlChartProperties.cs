@@ -239,7 +239,7 @@ namespace SuperMap.Desktop
         {
             switch (displayModeChart)
             {
-                case DisplayModeChart.Base:
+                case DisplayModeChart.Basic:
                     this.m_comboBoxDisplayMode.SelectedIndex = 0;
                     break;
                 case DisplayModeChart.Standard:
@@ -325,9 +325,9 @@ namespace SuperMap.Desktop
             this.m_comboBoxDepthColorMode.Items.Add(new ComboBoxItem<bool>(true, SuperMap.Desktop.Properties.ChartModuleResources.String_ChartProperty_TwoShades));
 
             this.m_comboBoxDepthUnit.Items.Clear();
-            this.m_comboBoxDepthUnit.Items.Add(new ComboBoxItem<Unit>(Unit.Decimeter, Resources.String_DistanceUnit_Decimeter));
-            this.m_comboBoxDepthUnit.Items.Add(new ComboBoxItem<Unit>(Unit.Meter, Resources.String_DistanceUnit_Meter));
-            this.m_comboBoxDepthUnit.Items.Add(new ComboBoxItem<Unit>(Unit.Inch, Resources.String_DistanceUnit_Inch));
+            this.m_comboBoxDepthUnit.Items.Add(new ComboBoxItem<Unit>(Unit.Decimeter, SuperMap.Desktop.Properties.Resources.String_DistanceUnit_Decimeter));
+            this.m_comboBoxDepthUnit.Items.Add(new ComboBoxItem<Unit>(Unit.Meter, SuperMap.Desktop.Properties.Resources.String_DistanceUnit_Meter));
+            this.m_comboBoxDepthUnit.Items.Add(new ComboBoxItem<Unit>(Unit.Inch, SuperMap.Desktop.Properties.Resources.String_DistanceUnit_Inch));
 
             // The four depth lists offer preset values only. Their combo boxes accept free text,
             // which the Validated handlers parse.
@@ -357,7 +357,7 @@ namespace SuperMap.Desktop
 
             // The order must stay Base, Standard, Other to match InitializeComboBoxDisplayMode.
             this.m_comboBoxDisplayMode.Items.Clear();
-            this.m_comboBoxDisplayMode.Items.Add(new ComboBoxItem<DisplayModeChart>(DisplayModeChart.Base, SuperMap.Desktop.Properties.ChartModuleResources.String_ChartProperty_DisplayModeBasic));
+            this.m_comboBoxDisplayMode.Items.Add(new ComboBoxItem<DisplayModeChart>(DisplayModeChart.Basic, SuperMap.Desktop.Properties.ChartModuleResources.String_ChartProperty_DisplayModeBasic));
             this.m_comboBoxDisplayMode.Items.Add(new ComboBoxItem<DisplayModeChart>(DisplayModeChart.Standard, SuperMap.Desktop.Properties.ChartModuleResources.String_ChartProperty_DisplayModeStandard));
             this.m_comboBoxDisplayMode.Items.Add(new ComboBoxItem<DisplayModeChart>(DisplayModeChart.Other, SuperMap.Desktop.Properties.ChartModuleResources.String_ChartProperty_DisplayModeOther));
         }
@@ -662,11 +662,11 @@ namespace SuperMap.Desktop
                 // without throwing.
                 _FormChartDisplaySetting frmSetting = new _FormChartDisplaySetting();
                 frmSetting.ShowDialog();
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displaySetting);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplaySetting);
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displaySetting);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplaySetting);
             }
         }
 
@@ -684,7 +684,7 @@ namespace SuperMap.Desktop
                 // marks a pending change for Apply.
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displayMode);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayBasic);
 
                     if (IsAutoRefresh)
                     {
@@ -704,7 +704,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displayMode);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayBasic);
             }
         }
 
@@ -719,7 +719,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displayOtherContourLabel);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayOtherContourLabel);
 
                     if (IsAutoRefresh)
                     {
@@ -734,7 +734,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displayOtherContourLabel);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayOtherContourLabel);
             }
         }
 
@@ -749,7 +749,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displaySafetyContourLabel);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplaySafetyContourLabel);
 
                     if (IsAutoRefresh)
                     {
@@ -764,7 +764,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displaySafetyContourLabel);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplaySafetyContourLabel);
             }
         }
 
@@ -779,7 +779,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_minVisibleScaleEnabled);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartMinVisibleScaleEnabled);
 
                     if (IsAutoRefresh)
                     {
@@ -794,7 +794,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_minVisibleScaleEnabled);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartMinVisibleScaleEnabled);
             }
         }
 
@@ -809,7 +809,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displayLowAccurateMarker);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayLowAccurateMarker);
 
                     if (IsAutoRefresh)
                     {
@@ -824,7 +824,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displayLowAccurateMarker);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayLowAccurateMarker);
             }
         }
 
@@ -839,7 +839,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_localizationDisplayText);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartLocalizationDisplayText);
 
                     if (IsAutoRefresh)
                     {
@@ -854,7 +854,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_localizationDisplayText);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartLocalizationDisplayText);
             }
         }
 
@@ -869,7 +869,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displayTextMessage);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayTextMessage);
 
                     if (IsAutoRefresh)
                     {
@@ -887,7 +887,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displayTextMessage);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayTextMessage);
             }
         }
 
@@ -902,7 +902,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displayCellName);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayCellName);
 
                     if (IsAutoRefresh)
                     {
@@ -917,7 +917,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displayCellName);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayCellName);
             }
         }
 
@@ -932,7 +932,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_displaySounding);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplaySounding);
                     if (IsAutoRefresh)
                     {
                         ChartSetting.DisplaySounding = this.m_checkBoxDisplaySounding.Checked;
@@ -946,7 +946,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_displaySounding);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplaySounding);
             }
         }
 
@@ -961,7 +961,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_display_isShowMetaObject);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayMetaObject);
                     if (IsAutoRefresh)
                     {
                         ChartSetting.IsDisplayMetaObject = this.m_checkBoxIsShowMetaObject.Checked;
@@ -975,7 +975,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_display_isShowMetaObject);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayMetaObject);
             }
         }
 
@@ -990,7 +990,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_deepContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDeepContour);
 
                     if (IsAutoRefresh)
                     {
@@ -1007,7 +1007,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_deepContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDeepContour);
             }
         }
         /// <summary>
@@ -1023,7 +1023,7 @@ namespace SuperMap.Desktop
                 // one checks ChartSetting first.
                 if (!m_isInitial && this.ChartSetting != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_deepContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDeepContour);
 
                     double value = ChartSetting.DeepContour;
                     try
@@ -1053,7 +1053,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_deepContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDeepContour);
             }
         }
         /// <summary>
@@ -1067,7 +1067,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_shallowContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartShallowContour);
 
                     if (IsAutoRefresh)
                     {
@@ -1082,7 +1082,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_shallowContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartShallowContour);
             }
         }
         /// <summary>
@@ -1096,7 +1096,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial && this.ChartSetting != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_shallowContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartShallowContour);
 
                     double value = ChartSetting.ShallowContour;
                     try
@@ -1122,7 +1122,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_shallowContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartShallowContour);
             }
         }
         /// <summary>
@@ -1136,7 +1136,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_safetyContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSafetyContour);
 
                     if (IsAutoRefresh)
                     {
@@ -1151,7 +1151,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_safetyContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSafetyContour);
             }
         }
         /// <summary>
@@ -1165,7 +1165,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial && this.ChartSetting != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_safetyContour);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSafetyContour);
 
                     double value = ChartSetting.SafetyContour;
                     try
@@ -1191,7 +1191,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_safetyContour);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSafetyContour);
             }
         }
         /// <summary>
@@ -1205,7 +1205,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_safetyDepth);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSafetyDepth);
 
                     if (IsAutoRefresh)
                     {
@@ -1220,7 +1220,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_safetyDepth);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSafetyDepth);
             }
         }
         /// <summary>
@@ -1234,7 +1234,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial && this.ChartSetting != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_safetyDepth);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSafetyDepth);
 
                     double value = ChartSetting.SafetyDepth;
                     try
@@ -1262,7 +1262,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_safetyDepth);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSafetyDepth);
             }
         }
 
@@ -1277,7 +1277,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_depthUnit);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDepthUnit);
 
                     if (IsAutoRefresh)
                     {
@@ -1292,7 +1292,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_depthUnit);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDepthUnit);
             }
         }
         /// <summary>
@@ -1306,7 +1306,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_depthColorMode);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDepthColorMode);
 
                     if (IsAutoRefresh)
                     {
@@ -1321,7 +1321,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_depthColorMode);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDepthColorMode);
             }
         }
         /// <summary>
@@ -1335,7 +1335,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_areaBoundaryShowType);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSymbolizedAreaBoundary);
 
                     if (IsAutoRefresh)
                     {
@@ -1350,7 +1350,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_areaBoundaryShowType);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSymbolizedAreaBoundary);
             }
         }
         /// <summary>
@@ -1364,7 +1364,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_depthPointShowType);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartSimplifiedMarker);
 
                     if (IsAutoRefresh)
                     {
@@ -1379,7 +1379,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_depthPointShowType);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartSimplifiedMarker);
             }
         }
         /// <summary>
@@ -1393,7 +1393,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_colorMode);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartColourMode);
 
                     if (IsAutoRefresh)
                     {
@@ -1408,7 +1408,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_colorMode);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartColourMode);
             }
         }
         /// <summary>
@@ -1422,7 +1422,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_fontSize);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartContourLabelFontSize);
 
                     if (IsAutoRefresh)
                     {
@@ -1437,7 +1437,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_fontSize);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartContourLabelFontSize);
             }
         }
 
@@ -1447,7 +1447,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial && this.ChartSetting != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_fontSize);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartContourLabelFontSize);
 
                     double value = ChartSetting.FontSize;
                     try
@@ -1481,7 +1481,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_fontSize);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartContourLabelFontSize);
             }
         }
         /// <summary>
@@ -1495,7 +1495,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_font);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartContourLabelFont);
 
                     if (IsAutoRefresh)
                     {
@@ -1512,7 +1512,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_font);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartContourLabelFont);
             }
         }
         /// <summary>
@@ -1526,7 +1526,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_displayType);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayType);
 
                     if (IsAutoRefresh)
                     {
@@ -1544,7 +1544,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_displayType);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayType);
             }
         }
         /// <summary>
@@ -1558,7 +1558,7 @@ namespace SuperMap.Desktop
             {
                 if (!m_isInitial && this.ChartSetting != null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.chartModule_setting_displayType);
+                    Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayType);
 
                     if (IsAutoRefresh)
                     {
@@ -1574,7 +1574,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.chartModule_setting_displayType);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ChartDisplayType);
             }
         }
         /// <summary>

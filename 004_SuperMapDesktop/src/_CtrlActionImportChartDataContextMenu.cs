@@ -97,8 +97,8 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.OpenMapChartCurrentWnd);
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.OpenMapChartCurrentWnd);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapChartOpen);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.MapChartOpen);
                 FormMap pFormMap = _PluginMapView.CurrentFormMap;
                 string mapName = string.Empty;
                 bool openSuccess = false;
@@ -119,7 +119,7 @@ namespace SuperMap.Desktop
                     }
                     catch (Exception exception)
                     {
-                        Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.OpenMapChartCurrentWnd);
+                        Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.MapChartOpen);
                     }
 
                     // openSuccess stays true after the first success, so the name is set even if a
@@ -129,11 +129,11 @@ namespace SuperMap.Desktop
                         pFormMap.MapName = mapName;
                     }
                 }
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OpenMapChartCurrentWnd);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.MapChartOpen);
             }
             catch (Exception exception)
             {
-                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.OpenMapChartCurrentWnd);
+                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.MapChartOpen);
             }
         }
 

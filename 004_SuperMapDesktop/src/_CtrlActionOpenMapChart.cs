@@ -77,7 +77,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapChartOpen);
 
-                System.Windows.Forms.Form formMap = _Toolkit.GetFormByTitle(strMapName, NewWindowType.MapType);
+                System.Windows.Forms.Form formMap = _Toolkit.GetFormByTitle(strMapName, NewWindowType.WindowType_Map);
                 if (formMap == null)
                 {
 

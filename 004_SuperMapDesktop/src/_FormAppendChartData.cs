@@ -90,7 +90,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    MessageBox.Show(ChartModuleResources.String_SrcChartDataUnexist, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(ChartModuleResources.String_SrcChartDataUnexist, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch

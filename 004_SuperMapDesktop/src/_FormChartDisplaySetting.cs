@@ -491,7 +491,7 @@ namespace SuperMap.Desktop
 			this.m_ColumnDisplayStyle.HeaderText = Properties.MapViewResources.String_LayerControl_Visible;
 			this.m_ColumnSelectStyle.HeaderText = Properties.MapViewResources.String_LayerControl_Selectable;
 			this.m_ColumnObjectStyle.HeaderText = Properties.ChartModuleResources.String_ObjectType;
-			this.m_toolStripLabelSearch.Text =Properties.CoreResources.String_Label_SymbolSearch;
+			this.m_toolStripLabelSearch.Text =UI.Properties.ControlsResources.String_Label_SymbolSearch;
 			this.Text = Properties.ChartModuleResources.String_ObjectFeatureSettings;
 			this.m_okButton.Text = Properties.Resources.String_Button_OK;
 			this.m_cancelButton.Text = Properties.Resources.String_Button_Cancel;

@@ -147,14 +147,14 @@ namespace SuperMap.Desktop
                     {
                         message = String.Format(Properties.ChartModuleResources.String_ImportChartSuccess, setting.SourceFilePath);
                         Application.ActiveApplication.Output.Output(message, InfoType.Message);
-                        CommonToolkit.InvokeRefreshWorkspaceTree(setting.TargetDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(setting.TargetDatasource);
                     }
 
                     foreach (ImportSettingChart setting in result.FailedSettings)
                     {
                         message = String.Format(Properties.ChartModuleResources.String_ImportChartFailed, setting.SourceFilePath);
                         Application.ActiveApplication.Output.Output(message, InfoType.Message);
-                        CommonToolkit.InvokeRefreshWorkspaceTree(setting.TargetDatasource);
+                        UI.CommonToolkit.InvokeRefreshWorkspaceTree(setting.TargetDatasource);
                     }
                 }
                 else
@@ -428,7 +428,7 @@ namespace SuperMap.Desktop
             DateTime beginTime = DateTime.Now;
             try
             {
-                m_formProgress = CommonToolkit.CreateProgressFormTotal<ImportResultChart>(this.Text, false);
+                m_formProgress = UI.CommonToolkit.CreateProgressFormTotal<ImportResultChart>(this.Text, false);
                 ImportResultChart result = m_formProgress.DoWork(new Func<ImportResultChart>(DoImportChart));
                 if (result != null)
                 {

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SuperMap.Mapping;
 using SuperMap.Chart;
+using SuperMap.UI;
 
 namespace SuperMap.Desktop
 {
@@ -23,10 +24,10 @@ namespace SuperMap.Desktop
            : base(pluginInfo)
         {
             Toolkit.CurrentProduction = SuperMapProduction.DESKTOP;
-            // A bitwise AND keeps only the chart bits. The result equals CHART only when every
-            // CHART bit is present in DesktopType.
-            LicenseType type = CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.CHART;
-            if (type != LicenseType.CHART)
+            // A bitwise AND keeps only the chart bits. The result equals Desktop_Chart only when every
+            // Desktop_Chart bit is present in DesktopType.
+            LicenseType type = CommonToolkit.ApplicationInfoWrap.DesktopType & LicenseType.Desktop_Chart;
+            if (type != LicenseType.Desktop_Chart)
             {
                 throw new LicenseException(typeof(SuperMap.Desktop.Application));
             }
@@ -90,7 +91,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                WorkspaceControlManager workspaceControlManager = CommonToolkit.GetWorkspaceManager();
+                WorkspaceControlManager workspaceControlManager = UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceControlManager != null && workspaceControlManager.WorkspaceTree != null)
                 {
                     workspaceControlManager.WorkspaceTree.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(WorkspaceTree_NodeMouseDoubleClick);
@@ -149,12 +150,12 @@ namespace SuperMap.Desktop
             {
                 // FunctionStart is reported only when a new window is created. FunctionSuccess is
                 // reported in both branches.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.OpenMapExplorer);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapChartOpen);
                 // A map window with the same title is activated instead of opening a second one.
-                Form existForm = _Toolkit.GetFormByTitle(strName, NewWindowType.MAP);
+                Form existForm = _Toolkit.GetFormByTitle(strName, NewWindowType.WindowType_Map);
                 if (existForm == null)
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.OpenMapExplorer);
+                    Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.MapChartOpen);
                     Workspace workspace = Application.ActiveApplication.Workspace;
                     FormMap formMap = new FormMap(strName);
                     // The new window opens in Normal state only when the current active child is
@@ -169,11 +170,11 @@ namespace SuperMap.Desktop
                 {
                     existForm.Activate();
                 }
-                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OpenMapExplorer);
+                Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.MapChartOpen);
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.OpenMapExplorer);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.MapChartOpen);
             }
             mainForm.Cursor = Cursors.Default;
         }
@@ -188,7 +189,7 @@ namespace SuperMap.Desktop
                 Form mainForm = Application.ActiveApplication.MainForm as Form;
                 if (mainForm != null)
                 {
-                    WorkspaceControlManager workspaceControlManager = CommonToolkit.GetWorkspaceManager();
+                    WorkspaceControlManager workspaceControlManager = UI.CommonToolkit.GetWorkspaceManager();
                     List<DatasetGroup> datasetGroups = new List<DatasetGroup>();
                     foreach (WorkspaceTreeNodeBase node in workspaceControlManager.WorkspaceTree.SelectedNodes)
                     {

@@ -18,6 +18,15 @@ namespace SuperMap.Chart
         }
 
         /// <summary>
+        /// The object class of an S-57 acronym (part 004's display setting form names classes by it). The native
+        /// object catalogue stands nowhere, so the class carries the acronym as its names.
+        /// </summary>
+        public static FeatureInfoSpec GetFeatureInfoSpec(string acronym)
+        {
+            return new FeatureInfoSpec { Acronym = acronym, Name = acronym, LocalName = acronym };
+        }
+
+        /// <summary>
         /// Any native value outside the four listed cases maps to None.
         /// </summary>
         internal static FeatureTypeChart ToFeatureType(UGS57DefineInfo.FeatureType eType)

@@ -13,6 +13,7 @@ namespace SuperMap.Data
         }
         public event DatasetGroupDeletingEventHandler Deleting;
         public int IndexOf(string name) { return -1; }
+        public bool Contains(string name) { return IndexOf(name) >= 0; }
         public DatasetGroup this[string name] { get { return null; } }
         // Groups are kept by the engine: the stand-in holds none to delete.
         public bool Delete(string name, bool isDeleteDatasets) { return false; }

@@ -12,6 +12,7 @@ namespace SuperMap.Data
         internal static unsafe bool IsMButtonDown(void* p0) { return default; }
         internal static unsafe bool IsLButtonDown(void* p0) { return default; }
         public static int ChartLicenseState { get; set; }
+        public static SuperMapProduction CurrentProduction { get; set; }
         internal static unsafe bool IsMouseInControl(void* p0) { return default; }
         public static bool IsZero(double value, double tolerance) { return Math.Abs(value) <= tolerance; }
         public static bool IsZero(double value) { return IsZero(value, Environment.DefaultMaxEqualZeroPrecision); }

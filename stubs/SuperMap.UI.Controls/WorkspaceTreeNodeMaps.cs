@@ -10,5 +10,7 @@ namespace SuperMap.UI
             : base(global::SuperMap.UI.Controls.Properties.Resources.String_Maps, maps, WorkspaceTreeNodeDataType.Maps)
         {
         }
+
+        public Maps Maps { get { return GetData() as Maps; } }
     }
 }

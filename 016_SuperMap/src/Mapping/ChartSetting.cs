@@ -21,6 +21,12 @@ namespace SuperMap.Mapping
 	{
 		private unsafe UGC.UGChartSetting* m_pChartSetting;
 		private GeoStyle m_selectionStyle;
+		// The contour label font and the display type name part 004's chart panel reads and sets.
+		public string FontName { get; set; }
+		public string DisplayTypeName { get; set; }
+		// Which S-57 object classes (by acronym) are shown and selectable; part 004's display setting form edits them.
+		public System.Collections.Generic.Dictionary<string, bool> DisplayableFeature { get; set; } = new System.Collections.Generic.Dictionary<string, bool>();
+		public System.Collections.Generic.Dictionary<string, bool> SelectableFeature { get; set; } = new System.Collections.Generic.Dictionary<string, bool>();
 		/// <summary>
 		/// Returns the raw native pointer, which is null once ClearHandle has run or when the
 		/// parameterless constructor was used.

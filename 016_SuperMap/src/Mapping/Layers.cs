@@ -1462,6 +1462,19 @@ namespace SuperMap.Mapping
         }
 
         /// <summary>
+        /// Adds the chart layer of a chart dataset group (part 004's chart commands call it). The native
+        /// chart layer has no stand-in here, so no layer is made: null is returned and the map is unchanged.
+        /// </summary>
+        public LayerChart AddChart(SuperMap.Data.DatasetGroup datasetGroup, bool addToHead)
+        {
+            if (datasetGroup == null)
+            {
+                throw new ArgumentNullException("datasetGroup", RS.GetString(RS.ArgumentIsNull));
+            }
+            return null;
+        }
+
+        /// <summary>
         ///<para>Description: 添加热力图图层到图层集合的最前，返回图层对象。</para>
         ///<para>Remarks：</para>
 		///<para>若将其他图幅数据集中的图层添加到当前图层集合，则在此之后需要调用 ReSetItemsList 方法将图幅图层集合中的图层添加到当前图层集合中。</para>

@@ -7,5 +7,6 @@ namespace SuperMap.Mapping
     public class ChartObjectInfo
     {
         internal void ClearHandle() { }
+        public string Acronym { get; set; }
     }
 }

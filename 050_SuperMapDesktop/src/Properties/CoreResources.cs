@@ -30,6 +30,11 @@ namespace SuperMap.Desktop.Properties
             set { resourceCulture = value; }
         }
 
+        internal static string String_RefreshAtOnce
+        {
+            get { return ResourceManager.GetString("String_RefreshAtOnce", resourceCulture); }
+        }
+
         internal static System.Drawing.Icon Icon_LayoutWindow
         {
             get { return (System.Drawing.Icon)ResourceManager.GetObject("Icon_LayoutWindow", resourceCulture); }
