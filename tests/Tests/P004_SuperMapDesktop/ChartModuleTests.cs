@@ -2,6 +2,8 @@ extern alias ChartModule;
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Xml;
 using SuperMap.Desktop;
 using Xunit;
 using Chart = ChartModule::SuperMap.Desktop;
@@ -15,9 +17,45 @@ namespace Tests.P004_SuperMapDesktop
     public class ChartModuleTests
     {
         [Fact]
+        public void TheLoaderFindsThePluginWhichTheLicenceRefuses()
+        {
+            Assert.Equal("SuperMap.Desktop._PluginChartModule, default config is the file, not loaded, 31 of 35 commands found, LicenseException",
+                Support.DesktopDomain.Run(LoadPlugin));
+        }
+
+        private static string LoadPlugin()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "All.sln")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            string file = Path.Combine(folder, "WorkEnvironment", "Default", "SuperMap.Desktop.ChartModule.config");
+            string text = File.ReadAllText(file);
+            PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginChartModule");
+            Assembly assembly = typeof(Chart.Properties.ChartModuleResources).Assembly;
+            string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
+                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+            string result = info.ClassName + ", default config is "
+                + (Chart.Properties.ChartModuleResources.SuperMap_Desktop_ChartModule == text ? "the file" : "another text")
+                + (_ProcessPlugin.CreatePluginFromConfigFile(file) == null ? ", not loaded" : ", loaded")
+                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+            try
+            {
+                Plugin.CreatePlugin(info);
+                return result + ", created";
+            }
+            catch (TargetInvocationException e)
+            {
+                return result + ", " + e.InnerException.GetType().Name;
+            }
+        }
+
+        [Fact]
         public void ConfigNamesThePluginAndItsCommandsWhichStayOffWithoutAChartMap()
         {
-            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 19 of 34 built, none enabled", Support.DesktopDomain.Run(BuildCommands));
+            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 26 of 34 built, none enabled", Support.DesktopDomain.Run(BuildCommands));
         }
 
         private static string BuildCommands()
@@ -30,7 +68,7 @@ namespace Tests.P004_SuperMapDesktop
                 .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
                 .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
                 .OfType<XMLCommand>().ToArray();
-            // Of the 23 built classes on the tab, four combo box commands hook their combo box when made, so without one they are not made.
+            // Of the 30 built classes on the tab, four combo box commands hook their combo box when made, so without one they are not made.
             // The commands act on the active map window (part 017's FormMap) when its map holds a chart layer; there is none.
             XMLCommand[] built = commands.Where(c => c.BuildCtrlAction(null, null) && c.CtrlAction != null).ToArray();
             return info.AssemblyName + ", default config " + defaultConfig + "; " + built.Length + " of " + commands.Length + " built, "
