@@ -22,7 +22,7 @@ namespace SuperMap.Desktop
                 // does not throw.
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LoadChartSymbolLib);
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LoadChartSymbolLib);
-                CommonToolkit.SymbolLibraryWrap.LoadChartSymbolLib(true);
+                UI.CommonToolkit.SymbolLibraryWrap.LoadChartSymbolLib(true);
                 Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.LoadChartSymbolLib);
             }
             catch (Exception exception) 
