@@ -55,7 +55,7 @@ namespace Tests.P004_SuperMapDesktop
         [Fact]
         public void ConfigNamesThePluginAndItsCommandsWhichStayOffWithoutAChartMap()
         {
-            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 27 of 34 built, none enabled", Support.DesktopDomain.Run(BuildCommands));
+            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 27 of 34 built, 1 enabled", Support.DesktopDomain.Run(BuildCommands));
         }
 
         private static string BuildCommands()
@@ -69,10 +69,11 @@ namespace Tests.P004_SuperMapDesktop
                 .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
                 .OfType<XMLCommand>().ToArray();
             // Of the 31 built classes on the tab, four combo box commands hook their combo box when made, so without one they are not made.
-            // The commands act on the active map window (part 017's FormMap) when its map holds a chart layer; there is none.
+            // The commands act on the active map window (part 017's FormMap) when its map holds a chart layer, or on the workspace's
+            // datasources; there are none. Only the chart symbol library loader is always on.
             XMLCommand[] built = commands.Where(c => c.BuildCtrlAction(null, null) && c.CtrlAction != null).ToArray();
             return info.AssemblyName + ", default config " + defaultConfig + "; " + built.Length + " of " + commands.Length + " built, "
-                + (built.Any(c => c.CtrlAction.Enable()) ? "some enabled" : "none enabled");
+                + built.Count(c => c.CtrlAction.Enable()) + " enabled";
         }
 
         [Fact]
