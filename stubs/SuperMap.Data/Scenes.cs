@@ -13,7 +13,9 @@ namespace SuperMap.Data
         public string this[int index] { get { return m_names[index]; } }
         public int Add(string name, string xml) { m_names.Add(name); m_xmls.Add(xml); return m_names.Count - 1; }
         public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
-        public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_names.RemoveAt(i); m_xmls.RemoveAt(i); return true; }
+        public event SceneRemovingEventHandler Removing;
+        public event SceneRenamedEventHandler Renamed;
+        public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } if (Removing != null) { Removing(this, new SceneRemovingEventArgs(name)); } m_names.RemoveAt(i); m_xmls.RemoveAt(i); return true; }
         public int IndexOf(string name) { return m_names.IndexOf(name); }
         public string GetSceneXML(string name) { return GetXML(name); }
         public void Clear() { m_names.Clear(); m_xmls.Clear(); }

@@ -12,6 +12,7 @@ namespace SuperMap.Realspace
         LOCAL = Local,
         NonEarth,
         SPHERE,
-        PLANE
+        PLANE,
+        GlobeUnProjected
     }
 }

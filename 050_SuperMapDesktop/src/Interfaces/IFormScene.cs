@@ -7,10 +7,11 @@ namespace SuperMap.Desktop
 {
     public interface IFormScene : IForm
     {
-        global::SuperMap.UI.SceneControl SceneControl { get; set; }
-        global::SuperMap.Desktop.ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
-        global::System.EventHandler ActiveLayer3DsChanged { get; set; }
+        DesktopSceneControl SceneControl { get; }
+        event global::SuperMap.Desktop.ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging;
+        event global::System.EventHandler ActiveLayer3DsChanged;
         global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
         IGeometryDrawingManager GeometryDrawingManager { get; }
+        bool Save();
     }
 }

@@ -8,6 +8,9 @@ namespace SuperMap.UI
 {
     public unsafe class SceneControl : System.Windows.Forms.UserControl
     {
+        public SceneControl() { }
+        // A control with its own scene of the given type.
+        public SceneControl(SceneType sceneType) { Scene = new Scene { Type = sceneType }; }
         // The native scene editor window: none here.
         internal void* ugcHandle { get; set; }
         public Scene Scene { get; set; }

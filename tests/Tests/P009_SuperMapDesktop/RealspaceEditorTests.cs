@@ -78,7 +78,7 @@ namespace Tests.P009_SuperMapDesktop
         private static string CheckEnabled()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
-            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl() };
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new DesktopSceneControl() };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
             _CtrlActionDrawingBase action = new _CtrlActionDrawingFreePolyline(null, scene);
             Func<string, Layer3D, string> enabled = (name, layer) =>
@@ -102,7 +102,7 @@ namespace Tests.P009_SuperMapDesktop
             DesktopApplication.ActiveApplication = new DesktopApplication();
             GlobalParameters.ParameterEdit = false;
             Layer3D layer = new Layer3D();
-            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl { ActiveEditableLayer = layer } };
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new DesktopSceneControl { ActiveEditableLayer = layer } };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
             XMLCommand button = Command("SuperMap.Desktop._CtrlActionSceneEditOption", scene);
             System.Windows.Forms.Control options = (System.Windows.Forms.Control)button.CtrlAction.GetType().GetField("m_optiaonsControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button.CtrlAction);
@@ -131,7 +131,7 @@ namespace Tests.P009_SuperMapDesktop
             DesktopApplication.ActiveApplication = new DesktopApplication();
             Support.RecordingOutput output = new Support.RecordingOutput();
             DesktopApplication.ActiveApplication.Output = output;
-            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl() };
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new DesktopSceneControl() };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
             XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingRegularPolygon", scene);
             // The edge count dialog is answered from a timer while it shows, as a user would type and press OK.
@@ -221,10 +221,11 @@ namespace Tests.P009_SuperMapDesktop
 
         internal sealed class SceneWindow : Window, IFormScene
         {
-            public SceneControl SceneControl { get; set; }
-            public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
-            public EventHandler ActiveLayer3DsChanged { get; set; }
+            public DesktopSceneControl SceneControl { get; set; }
+            public event ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging;
+            public event EventHandler ActiveLayer3DsChanged;
             public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
+            public bool Save() { return true; }
         }
 
         internal sealed class DrawingManager : IGeometryDrawingManager

@@ -43,14 +43,15 @@ namespace Tests.P019_SuperMapDesktop
     {
         public TestSceneWindow(string sceneName)
         {
-            SceneControl = new SceneControl { Scene = sceneName == null ? null : new Scene { Name = sceneName } };
+            SceneControl = new DesktopSceneControl { Scene = sceneName == null ? null : new Scene { Name = sceneName } };
         }
 
-        public SceneControl SceneControl { get; set; }
+        public DesktopSceneControl SceneControl { get; set; }
         public IGeometryDrawingManager GeometryDrawingManager { get { return null; } }
-        public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
-        public System.EventHandler ActiveLayer3DsChanged { get; set; }
+        public event ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging;
+        public event System.EventHandler ActiveLayer3DsChanged;
         public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
+        public bool Save() { return true; }
         public bool NeedSave { get; set; }
         public bool Actived { get; set; }
         public bool FullScreen { get; set; }

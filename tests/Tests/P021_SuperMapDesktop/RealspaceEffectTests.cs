@@ -55,7 +55,7 @@ namespace Tests.P021_SuperMapDesktop
         private static string DrawRain()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
-            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl() };
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new DesktopSceneControl() };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
             XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingParticleRain", scene);
             Func<string, Layer3D, string> enabled = (name, layer) =>
@@ -92,7 +92,7 @@ namespace Tests.P021_SuperMapDesktop
             DesktopApplication.ActiveApplication = new DesktopApplication();
             GlobalParameters.ParameterEdit = false;
             Layer3D layer = new Layer3D();
-            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl { ActiveEditableLayer = layer } };
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new DesktopSceneControl { ActiveEditableLayer = layer } };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
             XMLCommand button = Command("SuperMap.Desktop._CtrlActionSceneDrawState", scene);
             string result = "not editable " + button.CtrlAction.Enable();
@@ -114,7 +114,7 @@ namespace Tests.P021_SuperMapDesktop
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
             GlobalParameters.ParameterEdit = false;
-            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new SceneControl { ActiveEditableLayer = new Layer3D { IsEditable = true } } };
+            SceneWindow scene = new SceneWindow { Actived = true, SceneControl = new DesktopSceneControl { ActiveEditableLayer = new Layer3D { IsEditable = true } } };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
             // The drop-down that the options command shows under its ribbon button.
             Effect._SceneDrawParticleOptionsDropDown dropDown = new Effect._SceneDrawParticleOptionsDropDown();

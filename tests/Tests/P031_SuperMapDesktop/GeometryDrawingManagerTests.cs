@@ -21,17 +21,18 @@ namespace Tests.P031_SuperMapDesktop
             public bool Actived { get; set; }
             public bool FullScreen { get; set; }
             public IStatusBar StatusBar { get { return null; } }
-            public SceneControl SceneControl { get; set; }
-            public ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging { get; set; }
-            public EventHandler ActiveLayer3DsChanged { get; set; }
+            public DesktopSceneControl SceneControl { get; set; }
+            public event ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging;
+            public event EventHandler ActiveLayer3DsChanged;
             public Layer3D[] ActiveLayer3Ds { get; set; }
+            public bool Save() { return true; }
             public IGeometryDrawingManager GeometryDrawingManager { get; set; }
         }
 
         private static GeometryDrawingManagerScene NewManager()
         {
             Application.ActiveApplication = new Application();
-            SceneWindow window = new SceneWindow { SceneControl = new SceneControl { Scene = new Scene { TrackingLayer = new TrackingLayer3D() } } };
+            SceneWindow window = new SceneWindow { SceneControl = new DesktopSceneControl { Scene = new Scene { TrackingLayer = new TrackingLayer3D() } } };
             return new GeometryDrawingManagerScene(window);
         }
 

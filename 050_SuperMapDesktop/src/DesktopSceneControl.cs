@@ -1,0 +1,21 @@
+using SuperMap.Realspace;
+using SuperMap.UI;
+
+namespace SuperMap.Desktop
+{
+	/// <summary>
+	/// The SceneControl of the desktop's scene window, a globe or a scene of the given type.
+	/// </summary>
+	public class DesktopSceneControl : SceneControl
+	{
+		public DesktopSceneControl()
+			: base(SceneType.GlobeUnProjected)
+		{
+		}
+
+		public DesktopSceneControl(SceneType sceneType)
+			: base(sceneType)
+		{
+		}
+	}
+}
