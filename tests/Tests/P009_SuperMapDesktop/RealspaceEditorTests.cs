@@ -225,7 +225,8 @@ namespace Tests.P009_SuperMapDesktop
             public event ActiveLayer3DsChangingEventHandler ActiveLayer3DsChanging;
             public event EventHandler ActiveLayer3DsChanged;
             public global::SuperMap.Realspace.Layer3D[] ActiveLayer3Ds { get; set; }
-            public bool Save() { return true; }
+            public int Saved { get; private set; }
+            public bool Save() { Saved++; return true; }
         }
 
         internal sealed class DrawingManager : IGeometryDrawingManager

@@ -80,7 +80,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("79 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("80 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -171,6 +171,21 @@ namespace Tests.P023_SuperMapDesktop
             scene.SceneControl.Scene.GlobalImage.Transparency = 25;
             ((CtrlAction)action).Activated(scene, EventArgs.Empty);
             return result + "; activated " + box.Value;
+        }
+
+        [Fact]
+        public void SaveSceneSavesTheActiveSceneWindow()
+        {
+            Assert.Equal("enabled True, saved 1", Support.DesktopDomain.Run(SaveScene));
+        }
+
+        private static string SaveScene()
+        {
+            RealspaceEditorTests.SceneWindow scene = Scene(false);
+            ICtrlAction action = Command("_CtrlActionSceneSave", new Item(), scene);
+            string result = "enabled " + action.Enable();
+            action.Run();
+            return result + ", saved " + scene.Saved;
         }
 
         [Fact]
