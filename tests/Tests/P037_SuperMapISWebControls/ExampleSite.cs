@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web;
 using Tests.P051_SuperMapISWeb;
 using Tests.Support;
@@ -19,6 +20,7 @@ namespace Tests.P037_SuperMapISWebControls
         private readonly MapServices service;
         private readonly Process xsp;
         private readonly CookieContainer cookies = new CookieContainer();
+        private readonly StringBuilder output = new StringBuilder();
         public readonly string Root;
 
         public ExampleSite()
@@ -41,12 +43,22 @@ namespace Tests.P037_SuperMapISWebControls
                 WorkingDirectory = Root,
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                RedirectStandardError = true,
             };
             xsp = Process.Start(start);
-            string line;
-            while ((line = xsp.StandardOutput.ReadLine()) != null && !line.StartsWith("Listening on port", StringComparison.Ordinal))
+            // The server's output is kept, so that a server that stopped says why.
+            var listening = new ManualResetEventSlim();
+            xsp.OutputDataReceived += (sender, e) =>
             {
-            }
+                lock (output)
+                    output.AppendLine(e.Data);
+                if (e.Data == null || e.Data.StartsWith("Listening on port", StringComparison.Ordinal))
+                    listening.Set();
+            };
+            xsp.ErrorDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
+            xsp.BeginOutputReadLine();
+            xsp.BeginErrorReadLine();
+            listening.Wait();
             Url = "http://127.0.0.1:" + port + "/";
         }
 
@@ -92,17 +104,32 @@ namespace Tests.P037_SuperMapISWebControls
                 using (Stream stream = request.GetRequestStream())
                     stream.Write(body, 0, body.Length);
             }
-            using (var response = (HttpWebResponse)request.GetResponse())
-            using (var reader = new StreamReader(response.GetResponseStream()))
-                return reader.ReadToEnd();
+            try
+            {
+                using (var response = (HttpWebResponse)request.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                    return reader.ReadToEnd();
+            }
+            catch (WebException e) when (xsp.HasExited)
+            {
+                lock (output)
+                    throw new InvalidOperationException("xsp4 stopped (exit code " + xsp.ExitCode + "):\n" + output, e);
+            }
         }
 
         public void Dispose()
         {
-            xsp.Kill();
-            xsp.WaitForExit();
-            xsp.Dispose();
-            service.Dispose();
+            try
+            {
+                if (!xsp.HasExited)
+                    xsp.Kill();
+                xsp.WaitForExit();
+                xsp.Dispose();
+            }
+            finally
+            {
+                service.Dispose();
+            }
         }
     }
 }

@@ -10,6 +10,8 @@ namespace Tests.P051_SuperMapISWeb
     public sealed class MapServices : IDisposable
     {
         private readonly Process process;
+        // One generator for all: two made at the same tick would hand out the same ports to fixtures built side by side.
+        private static readonly Random random = new Random();
 
         public MapServices(string address, int port, string maps)
         {
@@ -26,10 +28,11 @@ namespace Tests.P051_SuperMapISWeb
         /// <summary>A port below 10000 (the code's single-server range) free on each of the given addresses.</summary>
         public static int FreePort(params string[] addresses)
         {
-            var random = new Random();
             while (true)
             {
-                int port = random.Next(8000, 9999);
+                int port;
+                lock (random)
+                    port = random.Next(8000, 9999);
                 try
                 {
                     foreach (string address in addresses)
@@ -48,7 +51,8 @@ namespace Tests.P051_SuperMapISWeb
 
         public void Dispose()
         {
-            process.Kill();
+            if (!process.HasExited)
+                process.Kill();
             process.WaitForExit();
             process.Dispose();
         }
