@@ -7,5 +7,6 @@ namespace SuperMap.Data
         public double Tolerance { get; set; }
         public double VertexInterval { get; set; }
         public bool IsTopologyPreprocess { get; set; }
+        public double Angle { get; set; }
     }
 }

@@ -6,6 +6,8 @@ namespace SuperMap.Data
         Bend,
         Generalize,
         RTBend = Bend,
-        RTGeneral = Generalize
+        RTGeneral = Generalize,
+        // Corner keeping (part 032's building resample).
+        Angle
     }
 }

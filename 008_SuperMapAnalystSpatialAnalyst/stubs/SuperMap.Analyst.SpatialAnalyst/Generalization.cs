@@ -44,5 +44,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
             VerifyLicense();
             return false;
         }
+
+        // Aggregating near regions needs the native engine: the licence is checked, then no dataset.
+        public static DatasetVector AggregatePolygon(DatasetVector sourceDataset, double distance, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
     }
 }

@@ -2809,5 +2809,41 @@ namespace SuperMap.Desktop.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        internal static string String_AggregatePolygon {
+            get {
+                return ResourceManager.GetString("String_AggregatePolygon", resourceCulture);
+            }
+        }
+        
+        internal static string String_AggregatePolygon_Failed {
+            get {
+                return ResourceManager.GetString("String_AggregatePolygon_Failed", resourceCulture);
+            }
+        }
+        
+        internal static string String_AggregatePolygon_Succeed {
+            get {
+                return ResourceManager.GetString("String_AggregatePolygon_Succeed", resourceCulture);
+            }
+        }
+        
+        internal static string String_Label_AggregateDistance {
+            get {
+                return ResourceManager.GetString("String_Label_AggregateDistance", resourceCulture);
+            }
+        }
+        
+        internal static string String_ResampleBuilding {
+            get {
+                return ResourceManager.GetString("String_ResampleBuilding", resourceCulture);
+            }
+        }
+        
+        internal static string String_ResamplePound {
+            get {
+                return ResourceManager.GetString("String_ResamplePound", resourceCulture);
+            }
+        }
     }
 }

@@ -2,9 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using SuperMap.Data;
 using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
 using Xunit;
 using DesktopApplication = SuperMap.Desktop.Application;
 
@@ -61,7 +63,7 @@ namespace Tests.P032_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 16 of 16 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginDataProcess, default config is the file, not loaded, 19 of 19 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -145,6 +147,112 @@ namespace Tests.P032_SuperMapDesktop
             result += ", vector first " + command.Enable();
             DesktopApplication.ActiveDatasets = new Dataset[] { grid, roads };
             return result + ", grid first " + command.Enable();
+        }
+
+        // A workspace with a writable datasource holding building regions and roads, and a read-only one.
+        private static Support.RecordingOutput StartWithBuildings()
+        {
+            Support.RecordingOutput output = Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource data = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Data", EngineType = EngineType.Memory });
+            data.Datasets.Create(new DatasetVectorInfo("Buildings", DatasetType.Region));
+            data.Datasets.Create(new DatasetVectorInfo("Roads", DatasetType.Line));
+            workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Reference", EngineType = EngineType.Memory }).IsReadOnly = true;
+            return output;
+        }
+
+        // Runs the command answering its dialog; a dialog left open after the answer is closed, a failed answer fails the test.
+        private static void RunAnswering(ICtrlAction command, Action<Form> answer)
+        {
+            Exception failure = null;
+            P045_SuperMapDesktop.DataEditorTests.RunAnswering(command, dialog =>
+            {
+                try
+                {
+                    answer(dialog);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                if (dialog.DialogResult == DialogResult.None)
+                {
+                    dialog.Close();
+                }
+            });
+            if (failure != null)
+            {
+                throw failure;
+            }
+        }
+
+        // The dialog's own lists (datasets, resample types), beside its datasource lists.
+        private static UIComboBox[] Lists(Form dialog)
+        {
+            return dialog.Controls.OfType<UIComboBox>().Where(c => c.GetType() == typeof(UIComboBox)).ToArray();
+        }
+
+        [Fact]
+        public void AggregatingPolygonsChecksItsParametersThenAsksTheEngineForANewDataset()
+        {
+            Assert.Equal("enabled True; sources Data Reference, targets Data, regions Buildings; OK True, distance 0 False, result name Buildings_1 True; "
+                + "Exception: No licence is available (code 1). | Aggregating Buildings failed",
+                Support.DesktopDomain.Run(AggregatePolygon));
+        }
+
+        private static string AggregatePolygon()
+        {
+            Support.RecordingOutput output = StartWithBuildings();
+            ICtrlAction command = Command("AggregatePolygon");
+            string result = "enabled " + command.Enable() + "; ";
+            RunAnswering(command, dialog =>
+            {
+                ComboBoxDatasource[] datasources = dialog.Controls.OfType<ComboBoxDatasource>().ToArray();
+                TextBoxNumeric distance = dialog.Controls.OfType<TextBoxNumeric>().Single();
+                TextBoxDatasetName name = dialog.Controls.OfType<TextBoxDatasetName>().Single();
+                result += "sources " + string.Join(" ", datasources[0].Items.Cast<object>()) + ", targets " + string.Join(" ", datasources[1].Items.Cast<object>())
+                    + ", regions " + string.Join(" ", Lists(dialog)[0].Items.Cast<object>())
+                    + "; OK " + ((Button)dialog.AcceptButton).Enabled;
+                distance.Value = 0;
+                result += ", distance 0 " + ((Button)dialog.AcceptButton).Enabled;
+                distance.Value = 5;
+                name.Text = "Buildings";
+                result += ", result name " + name.Text + " " + ((Button)dialog.AcceptButton).Enabled + "; ";
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            return result + string.Join(" | ", output.Lines);
+        }
+
+        [Fact]
+        public void ResamplingPoundAndBuildingsChecksToleranceAndCornerAngleThenResamplesInPlace()
+        {
+            Assert.Equal("ResamplePound: Buildings Roads, types 2, angle off, OK True, tolerance 0 False; "
+                + "ResampleBuilding: Buildings, types 3, angle on, OK True, angle 180 False; Resample output failed | Resample output failed",
+                Support.DesktopDomain.Run(Resample));
+        }
+
+        private static string Resample()
+        {
+            Support.RecordingOutput output = StartWithBuildings();
+            string result = "";
+            foreach (string id in new[] { "ResamplePound", "ResampleBuilding" })
+            {
+                RunAnswering(Command(id), dialog =>
+                {
+                    TextBoxNumeric[] values = dialog.Controls.OfType<TextBoxNumeric>().ToArray();
+                    Button ok = (Button)dialog.AcceptButton;
+                    result += id + ": " + string.Join(" ", Lists(dialog)[0].Items.Cast<object>()) + ", types " + Lists(dialog)[1].Items.Count
+                        + ", angle " + (values[1].Enabled ? "on" : "off") + ", OK " + ok.Enabled;
+                    TextBoxNumeric checkedValue = values[1].Enabled ? values[1] : values[0];
+                    double kept = checkedValue.Value;
+                    checkedValue.Value = values[1].Enabled ? 180 : 0;
+                    result += (values[1].Enabled ? ", angle 180 " : ", tolerance 0 ") + ok.Enabled + "; ";
+                    checkedValue.Value = kept;
+                    ok.PerformClick();
+                });
+            }
+            return result + string.Join(" | ", output.Lines);
         }
     }
 }

@@ -200,7 +200,7 @@ namespace Tests.P045_SuperMapDesktop
         }
 
         // Runs the command; while its dialog shows, the timer hands the dialog to answer, which presses its buttons as a user would.
-        private static void RunAnswering(ICtrlAction command, Action<Form> answer)
+        internal static void RunAnswering(ICtrlAction command, Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
