@@ -643,7 +643,7 @@ namespace SuperMap.Desktop
                             this.button.Visible = false;
 
                             //判断当前属性值的类型:数值还是字符串/枚举类型，还是多选类型
-                            if (attribute.AttributeType == AttributeTypeChart.MultiEnum)
+                            if (attribute.AttributeType == AttributeTypeChart.List)
                             {
                                 this.listText.Visible = true;
                                 this.button.Visible = true;
@@ -665,7 +665,7 @@ namespace SuperMap.Desktop
                                 }
                                 this.listText.Location = new System.Drawing.Point(0, 0);
                             }
-                            else if (attribute.AttributeType == AttributeTypeChart.SingleEnum)
+                            else if (attribute.AttributeType == AttributeTypeChart.Enumerated)
                             {
                                 this.combobox.Visible = true;
                                 this.combobox.Width = panel.Width;
@@ -688,7 +688,7 @@ namespace SuperMap.Desktop
                                 }
                                 this.combobox.Location = new System.Drawing.Point(0, 1);
                             }
-                            else if (attribute.AttributeType == AttributeTypeChart.Double || attribute.AttributeType == AttributeTypeChart.Int)
+                            else if (attribute.AttributeType == AttributeTypeChart.Float || attribute.AttributeType == AttributeTypeChart.Integer)
                             {
                                 this.numerictextbox.Visible = true;
                                 this.numerictextbox.Width = panel.Width;
@@ -702,7 +702,7 @@ namespace SuperMap.Desktop
                                 this.numerictextbox.Focus();
                                 this.numerictextbox.Location = new System.Drawing.Point(0, 0);
                             }
-                            else if (attribute.AttributeType == AttributeTypeChart.IntString || attribute.AttributeType == AttributeTypeChart.TextString)
+                            else if (attribute.AttributeType == AttributeTypeChart.CodedString || attribute.AttributeType == AttributeTypeChart.FreeText)
                             {
                                 this.stringtextbox.Visible = true;
                                 this.stringtextbox.Width = panel.Width;
@@ -784,14 +784,14 @@ namespace SuperMap.Desktop
                                 {
                                     m_chartObjectInfo.SetS57AttributeValue(attribute.Acronym, null);
                                 }
-                                else if (attributeS57.AttributeType == AttributeTypeChart.Int)
+                                else if (attributeS57.AttributeType == AttributeTypeChart.Integer)
                                 {
                                     // Text that does not parse as a number throws here. That stops
                                     // the loop, so later rows are not applied and one general
                                     // failure message is logged.
                                     m_chartObjectInfo.SetS57AttributeValue(attribute.Acronym, Convert.ToInt32(value));
                                 }
-                                else if (attributeS57.AttributeType == AttributeTypeChart.Double)
+                                else if (attributeS57.AttributeType == AttributeTypeChart.Float)
                                 {
                                     m_chartObjectInfo.SetS57AttributeValue(attribute.Acronym, Convert.ToDouble(value));
                                 }

@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
                 m_treeView.AfterSelect += new TreeViewEventHandler(m_treeView_AfterSelect);
                 m_treeView.BeforeSelect += new TreeViewCancelEventHandler(m_treeView_BeforeSelect);
                 TreeNode tempNode = m_treeView.Nodes.Add(SuperMap.Desktop.Properties.ChartModuleResources.String_ChartObjectInfo);
-                tempNode.Tag = SuperMap.Desktop.UI.PropertyTreeNodeType.ChartObjectInfo;
+                tempNode.Tag = SuperMap.Desktop.UI.PropertyTreeNodeType.ChartObjectProperty;
                 tempNode.ImageIndex = 4;
                 tempNode.SelectedImageIndex = 4;
             }
@@ -167,7 +167,7 @@ namespace SuperMap.Desktop
                 m_treeNode = e.Node;
                 // Always ChartObjectInfo, so every node with a Tag, including the root and layer
                 // nodes, gets the same right-hand control.
-                PropertyTreeNodeType type = PropertyTreeNodeType.ChartObjectInfo;
+                PropertyTreeNodeType type = PropertyTreeNodeType.ChartObjectProperty;
 
                 if (e.Node.Tag != null)
                 {
@@ -258,7 +258,7 @@ namespace SuperMap.Desktop
             {
                 switch (type)
                 {
-                    case PropertyTreeNodeType.ChartObjectInfo:
+                    case PropertyTreeNodeType.ChartObjectProperty:
                         theType = typeof(ChartObjectPropertyControl);
                         break;
                     default:

@@ -8,6 +8,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using System.Drawing.Drawing2D;
 using SuperMap.Chart;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -580,8 +581,8 @@ namespace SuperMap.Desktop
         private void SetDefaultFilterTypes()
         {
             m_chartDatasetGroupTypes.Clear();
-            m_chartDatasetGroupTypes.Add(ChartDatasetGroupType.Pie);
-            m_chartDatasetGroupTypes.Add(ChartDatasetGroupType.Bar);
+            m_chartDatasetGroupTypes.Add(ChartDatasetGroupType.S57DatasetGroup);
+            m_chartDatasetGroupTypes.Add(ChartDatasetGroupType.S57EditDatasetGroup);
         }
 
         private void m_btnOk_Click(object sender, EventArgs e)

@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
                 {
                     for (int i = 0; i < Application.ActiveDatasetGroups.Length; i++)
                     {
-                        if (ChartDatasetGroup.GetChartDatasetGroupType(Application.ActiveDatasetGroups[i]) == ChartDatasetGroupType.SeaChart)
+                        if (ChartDatasetGroup.GetChartDatasetGroupType(Application.ActiveDatasetGroups[i]) == ChartDatasetGroupType.S57DatasetGroup)
                         {
                             isEnable = true;
                             break;

@@ -264,7 +264,7 @@ namespace SuperMap.Desktop
                 // non-zero compilation scale are added.
                 foreach (DatasetGroup item in Application.ActiveDatasetGroups)
                 {
-                    if (item != null && ChartDatasetGroup.GetChartDatasetGroupType(item) == ChartDatasetGroupType.S57)
+                    if (item != null && ChartDatasetGroup.GetChartDatasetGroupType(item) == ChartDatasetGroupType.S57DatasetGroup)
                     {
                         // The ChartDatasetGroup wrapper is disposed straight after the scale
                         // check. The grid keeps the plain DatasetGroup.
@@ -298,7 +298,7 @@ namespace SuperMap.Desktop
                 // adding throws.
                 this.m_isInitialize = true;
 
-                if (ChartDatasetGroup.GetChartDatasetGroupType(datasetGroup) == ChartDatasetGroupType.S57)
+                if (ChartDatasetGroup.GetChartDatasetGroupType(datasetGroup) == ChartDatasetGroupType.S57DatasetGroup)
                 {
                     using (S57DatasetGroupExtInfo ecdg = new S57DatasetGroupExtInfo(datasetGroup))
                     {
@@ -315,7 +315,7 @@ namespace SuperMap.Desktop
                             m_dataGridViewFiles[this.m_nDatasourceColumn, index].Tag = datasetGroup;
                             m_dataGridViewFiles[this.m_nOverwriteColumn, index].Value = false;
                             m_dataGridViewFiles[this.m_nTypeColumn, index].Value = "000文件";
-                            string exePath = Environment.CurrentDirectory;
+                            string exePath = System.Environment.CurrentDirectory;
                             // IndexOf starting at Length-2 looks for a backslash among the last
                             // two characters, e.g. "C:\" becomes "C:". The join below then adds
                             // exactly one separator.
@@ -355,7 +355,7 @@ namespace SuperMap.Desktop
                 // Unlike the double-click path, this browser is limited to S57 groups.
                 FormDatasetGroupBrowse formBrowser = new FormDatasetGroupBrowse
                 {
-                    ChartDatasetGroupTypes = new ChartDatasetGroupType[] { ChartDatasetGroupType.S57 }
+                    ChartDatasetGroupTypes = new ChartDatasetGroupType[] { ChartDatasetGroupType.S57DatasetGroup }
                 };
 
                 if (formBrowser.ShowDialog() == DialogResult.OK)
@@ -590,7 +590,7 @@ namespace SuperMap.Desktop
             ExportResultChart resultCharts = null;
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Import_Chart);
+                Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ExportChartData);
                 for (int i = 0; i < this.m_dataGridViewFiles.Rows.Count; i++)
                 {
                     DataGridViewRow data = this.m_dataGridViewFiles.Rows[i];

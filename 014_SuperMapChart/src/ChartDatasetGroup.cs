@@ -107,6 +107,65 @@ namespace SuperMap.Chart
         }
 
         /// <summary>
+        /// The chart group of the given dataset group, by its chart type; null for a group that is no chart one.
+        /// </summary>
+        public static ChartDatasetGroup CreateInstance(DatasetGroup datasetGroup)
+        {
+            ChartDatasetGroupType type = GetChartDatasetGroupType(datasetGroup);
+            ChartDatasetGroup result;
+            if (type == ChartDatasetGroupType.S57DatasetGroup)
+            {
+                S57DatasetGroup group = new S57DatasetGroup();
+                group.m_selfHandle = System.Runtime.InteropServices.GCHandle.Alloc(group);
+                result = group;
+            }
+            else if (type == ChartDatasetGroupType.S57EditDatasetGroup)
+            {
+                S57EditDatasetGroup group = new S57EditDatasetGroup();
+                group.m_selfHandle = System.Runtime.InteropServices.GCHandle.Alloc(group);
+                result = group;
+            }
+            else
+            {
+                return null;
+            }
+            result.m_datasetGroup = datasetGroup;
+            result.m_datasource = datasetGroup.Datasource;
+            return result;
+        }
+
+        /// <summary>
+        /// The compilation scale of the chart, kept in the group's S-57 extension information.
+        /// </summary>
+        public long CompilationScale
+        {
+            get
+            {
+                using (S57DatasetGroupExtInfo extInfo = new S57DatasetGroupExtInfo(m_datasetGroup))
+                {
+                    return extInfo.ChartScale;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The vector datasets of the group, in its order.
+        /// </summary>
+        public DatasetVector[] GetFeatureDatasets()
+        {
+            System.Collections.Generic.List<DatasetVector> result = new System.Collections.Generic.List<DatasetVector>();
+            for (int i = 0; i < m_datasetGroup.Count; i++)
+            {
+                DatasetVector dataset = m_datasetGroup[i] as DatasetVector;
+                if (dataset != null)
+                {
+                    result.Add(dataset);
+                }
+            }
+            return result.ToArray();
+        }
+
+        /// <summary>
         /// <para type="description">返回构造海图数据集分组对象时所依据的分组。</para>
         /// </summary>
         public DatasetGroup DatasetGroup

@@ -27,6 +27,15 @@ namespace SuperMap.Chart
         }
 
         /// <summary>
+        /// The S-57 attribute of an acronym (part 004's property forms). The native attribute catalogue stands
+        /// nowhere, so the attribute carries the acronym as its names, no type and no expected inputs.
+        /// </summary>
+        public static AttributeS57 GetAttributeS57(string acronym)
+        {
+            return new AttributeS57 { Acronym = acronym, Name = acronym, LocalName = acronym, AttributeExpectedInputs = new AttributeExpectedInputsS57[0] };
+        }
+
+        /// <summary>
         /// Any native value outside the four listed cases maps to None.
         /// </summary>
         internal static FeatureTypeChart ToFeatureType(UGS57DefineInfo.FeatureType eType)

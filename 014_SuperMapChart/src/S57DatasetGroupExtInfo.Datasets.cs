@@ -19,6 +19,14 @@ namespace SuperMap.Chart
 		}
 
 		/// <summary>
+		/// The cell name of the chart: its group is named after the cell (S57EditDatasetGroup.CellInformation).
+		/// </summary>
+		public string ChartCellName
+		{
+			get { return m_datasetGroup.Name; }
+		}
+
+		/// <summary>
 		/// 矢量边数据集；分组中没有时为 null。
 		/// </summary>
 		public unsafe Dataset VectorEdgeDataset

@@ -135,6 +135,11 @@ namespace SuperMap.Desktop.Properties
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Layers", resourceCulture); }
         }
 
+        internal static System.Drawing.Bitmap Image_Resources_Normal
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Resources_Normal", resourceCulture); }
+        }
+
         internal static System.Drawing.Bitmap Image_Map_Normal
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_Map_Normal", resourceCulture); }

@@ -830,6 +830,11 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_ColumnHeader_SourceDataset", resourceCulture); }
         }
 
+        internal static string String_ColumnHeader_SourceData
+        {
+            get { return ResourceManager.GetString("String_ColumnHeader_SourceData", resourceCulture); }
+        }
+
         internal static string String_ColumnHeader_SourceDatasource
         {
             get { return ResourceManager.GetString("String_ColumnHeader_SourceDatasource", resourceCulture); }

@@ -19,7 +19,7 @@ namespace Tests.P004_SuperMapDesktop
         [Fact]
         public void TheLoaderFindsThePluginWhichTheLicenceRefuses()
         {
-            Assert.Equal("SuperMap.Desktop._PluginChartModule, default config is the file, not loaded, 32 of 35 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginChartModule, default config is the file, not loaded, 35 of 35 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -55,7 +55,7 @@ namespace Tests.P004_SuperMapDesktop
         [Fact]
         public void ConfigNamesThePluginAndItsCommandsWhichStayOffWithoutAChartMap()
         {
-            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 27 of 34 built, 1 enabled", Support.DesktopDomain.Run(BuildCommands));
+            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 30 of 34 built, 1 enabled", Support.DesktopDomain.Run(BuildCommands));
         }
 
         private static string BuildCommands()
@@ -68,8 +68,8 @@ namespace Tests.P004_SuperMapDesktop
                 .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
                 .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
                 .OfType<XMLCommand>().ToArray();
-            // Of the 31 built classes on the tab, four combo box commands hook their combo box when made, so without one they are not made.
-            // The commands act on the active map window (part 017's FormMap) when its map holds a chart layer, or on the workspace's
+            // Of the 34 commands on the tab, four combo box commands hook their combo box when made, so without one they are not made.
+            // The commands act on the active map window (part 017's FormMap) when its map holds a chart layer (or a chart selection), on the active chart dataset groups, or on the workspace's
             // datasources; there are none. Only the chart symbol library loader is always on.
             XMLCommand[] built = commands.Where(c => c.BuildCtrlAction(null, null) && c.CtrlAction != null).ToArray();
             return info.AssemblyName + ", default config " + defaultConfig + "; " + built.Length + " of " + commands.Length + " built, "
