@@ -387,7 +387,7 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Same rule as the numeric box, for IntString and TextString attributes.
+        /// Same rule as the numeric box, for CodedString and FreeText attributes.
         /// </summary>
         void stringtextbox_TextChanged(object sender, EventArgs e)
         {
