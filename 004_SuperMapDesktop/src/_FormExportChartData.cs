@@ -314,7 +314,7 @@ namespace SuperMap.Desktop
                             // back from here, not from the displayed name.
                             m_dataGridViewFiles[this.m_nDatasourceColumn, index].Tag = datasetGroup;
                             m_dataGridViewFiles[this.m_nOverwriteColumn, index].Value = false;
-                            m_dataGridViewFiles[this.m_nTypeColumn, index].Value = "000文件";
+                            m_dataGridViewFiles[this.m_nTypeColumn, index].Value = Properties.ChartModuleResources.String_Item_000File;
                             string exePath = System.Environment.CurrentDirectory;
                             // IndexOf starting at Length-2 looks for a backslash among the last
                             // two characters, e.g. "C:\" becomes "C:". The join below then adds
