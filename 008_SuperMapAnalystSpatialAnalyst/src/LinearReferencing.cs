@@ -9,7 +9,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// <summary>
     ///	 <para>线性定位静态参数。</para>
     /// </summary> 
-    public static class LinearReferencing
+    public static partial class LinearReferencing
     {
         /// <summary>
         /// Static and process-wide, so every subscriber sees progress from all linear-referencing

@@ -9,6 +9,7 @@ using SuperMap.UI;
 using SuperMap.Analyst.SpatialAnalyst;
 using LinearReferencingResources = SuperMap.Desktop.Properties.LinearReferencingResources;
 using SuperMap.Mapping;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -38,7 +39,7 @@ namespace SuperMap.Desktop
             get
             {
                 //埋点：FunctionID：Function_CalibrateRoutes
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.Function_CalibrateRoutes);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CalibrateRoutes);
                 bool ready = true;
                 // Ready needs a route dataset, a route ID field, point route ID and measure
                 // fields, a tolerance with no input error, and a valid result name. The point
@@ -296,7 +297,7 @@ namespace SuperMap.Desktop
         protected override void Execute()
         {
             //埋点：FunctionID：Function_CalibrateRoutes
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Function_CalibrateRoutes);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.CalibrateRoutes);
             bool result = true;
             //描述执行结果的字符串
             string strExcuteResult = string.Empty;
@@ -333,7 +334,7 @@ namespace SuperMap.Desktop
                                     {
                                         result = false;
                                         //埋点：FunctionID：Function_CalibrateRoutes
-                                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Function_CalibrateRoutes);
+                                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.CalibrateRoutes);
                                         // The return still runs the finally block, which sees
                                         // result == false.
                                         return; 
@@ -403,7 +404,7 @@ namespace SuperMap.Desktop
                     // the user never saw.
                     this.m_textBoxResultDatasetName.Text = this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.GetAvailableDatasetName(this.m_textBoxResultDatasetName.Text);
                     //埋点：FunctionID：Function_CalibrateRoutes
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Function_CalibrateRoutes);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CalibrateRoutes);
                 }
                 else
                 {
@@ -415,13 +416,13 @@ namespace SuperMap.Desktop
                     m_process.ErrorText += strExcuteResult;
 
                     //埋点：FunctionID：Function_CalibrateRoutes
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Function_CalibrateRoutes);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.CalibrateRoutes);
                 }
             }
             catch (Exception exception)
             {
                 //埋点：FunctionID：Function_CalibrateRoutes
-                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.Function_CalibrateRoutes);
+                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.CalibrateRoutes);
                 m_process.State = State.Failed;
                 strExcuteResult = string.Format(LinearReferencingResources.String_CalibrateRouteFailed, this.m_comboBoxRouteDataset.SelectedDataset.Name);
                 // ErrorText grows with each failed run because text is appended.
@@ -594,12 +595,12 @@ namespace SuperMap.Desktop
                 comboBox.Items.Add(item);
 
                 item = new ComboBoxItem();
-                item.Data = SuperMap.Data.Unit.Minute;
+                item.Data = SuperMap.Data.Unit.ArcMinute;
                 item.Name = Resources.String_AngleUnit_Minute;
                 comboBox.Items.Add(item);
 
                 item = new ComboBoxItem();
-                item.Data = SuperMap.Data.Unit.Second;
+                item.Data = SuperMap.Data.Unit.ArcSecond;
                 item.Name = Resources.String_AngleUnit_Second;
                 comboBox.Items.Add(item);
 

@@ -6,6 +6,7 @@ using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -207,7 +208,7 @@ namespace SuperMap.Desktop
         protected override void Execute()
         {
             //功能埋点
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.RouteEventsDissolve);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.DissolveRouteEvents);
 
             string information = string.Empty;
             try
@@ -276,7 +277,7 @@ namespace SuperMap.Desktop
                         // again does not target the table just created.
                         this.m_textBoxTargetDataset.Text = this.m_comboBoxTargetDatasource.SelectedDatasource.Datasets.GetAvailableDatasetName(this.m_textBoxTargetDataset.Text);
                         //功能埋点
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.RouteEventsDissolve);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.DissolveRouteEvents);
                     }
                     else
                     {
@@ -285,7 +286,7 @@ namespace SuperMap.Desktop
                         Application.ActiveApplication.Output.Output(information);
                         m_process.ErrorText += information;
                         //功能埋点
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.RouteEventsDissolve);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.DissolveRouteEvents);
                     }
 
                   
@@ -295,7 +296,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 //功能埋点
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.RouteEventsDissolve);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.DissolveRouteEvents);
                 m_process.State = State.Error;
                 // This rebuilds the failure text from the input control rather than from param,
                 // because the exception may have been thrown before param was read.
@@ -331,7 +332,7 @@ namespace SuperMap.Desktop
             get
             {
                 // 功能埋点
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.RouteEventsDissolve);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DissolveRouteEvents);
 
                 bool result = true;
 

@@ -297,7 +297,7 @@ namespace SuperMap.Desktop
             this.m_textBoxRatio.Information = "";
             this.m_textBoxRatio.Location = new System.Drawing.Point(136, 42);
             this.m_textBoxRatio.Name = "m_textBoxRatio";
-            this.m_textBoxRatio.RangeType = SuperMap.Desktop.UI.RangeType.Greater;
+            this.m_textBoxRatio.RangeType = SuperMap.Desktop.RangeType.Greater;
             this.m_textBoxRatio.Size = new System.Drawing.Size(244, 21);
             this.m_textBoxRatio.TabIndex = 3;
             this.m_textBoxRatio.Text = "1";

@@ -44,7 +44,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LRGenerateRoutes);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.GenerateRoutes);
             bool isRefreshControl = true;
             string info = string.Empty;
             try
@@ -54,7 +54,7 @@ namespace SuperMap.Desktop
                 // isRefreshControl stays true. On the early return it is never removed.
                 LinearReferencing.Stepped += new SteppedEventHandler(LinearReferencing_Stepped);
                 GenerateRoutesParameter parameter = new GenerateRoutesParameter();
-                switch ((Analyst.GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data)
+                switch ((GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data)
                 {
                     case GenerateType.ByPoint:
                         parameter.DatasetPoint = this.m_comboBoxPointDataset.SelectedDataset as DatasetVector;
@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
                                             // to Normal. The wait cursor and progress handler are
                                             // left as they are.
                                             isRefreshControl = false;
-                                            Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.LRGenerateRoutes);
+                                            Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GenerateRoutes);
                                             return;
                                         }
                                     }
@@ -117,7 +117,7 @@ namespace SuperMap.Desktop
                 }
                 // The type is read again after the switch, so it matches the branch that filled
                 // the fields.
-                parameter.Type = (Analyst.GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data;
+                parameter.Type = (GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data;
                 parameter.IgnoringGaps = this.m_checkBoxIgnoringGaps.Checked;
                 parameter.OutputDatasource = m_comboBoxRouteDatasource.SelectedDatasource;
                 // The name is made available once more at run time, in case the typed name was
@@ -155,7 +155,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxLineRouteField.SelectedItem = parameter.LineRouteIDField;
                         info = string.Format(SuperMap.Desktop.Properties.LinearReferencingResources.String_GenerateRoutesSuccess, this.m_comboBoxLineDataset.SelectedDataset.Name, resultDataset.Name);
                         Application.ActiveApplication.Output.Output(info);
-                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.LRGenerateRoutes);
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.GenerateRoutes);
                     }
                     else
                     {
@@ -163,13 +163,13 @@ namespace SuperMap.Desktop
                         info = string.Format(SuperMap.Desktop.Properties.LinearReferencingResources.String_GenerateRoutesFailed, this.m_comboBoxLineDataset.SelectedDataset.Name);
                         Application.ActiveApplication.Output.Output(info);
                         m_process.ErrorText += info;
-                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.LRGenerateRoutes);
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GenerateRoutes);
                     }
                 }
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.LRGenerateRoutes);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GenerateRoutes);
                 m_process.State = State.Failed;
                 // If the exception came from a null line dataset, building this message throws
                 // again, outside this catch.
@@ -273,9 +273,9 @@ namespace SuperMap.Desktop
         {
             try
             {
-                switch ((Analyst.GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data)
+                switch ((GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data)
                 {
-                    case Analyst.GenerateType.ByPoint:
+                    case GenerateType.ByPoint:
                         // ByPoint shows the point group. The panel becomes 5 pixels taller than
                         // the group, and the result group sits 5 pixels below the panel.
                         this.m_panelPointDtInfo.Size = new Size(this.m_panelPointDtInfo.Width, this.m_groupBoxPointDataset.Height + 5);
@@ -286,7 +286,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxEndField.Enabled = false;
                         this.m_labelEndField.Enabled = false;
                         break;
-                    case Analyst.GenerateType.ByDoubleFields:
+                    case GenerateType.ByDoubleFields:
                         // The other types collapse the panel to zero height and move the result
                         // group to the panel's spot.
                         this.m_panelPointDtInfo.Size = new Size(this.m_panelPointDtInfo.Width, 0);
@@ -297,7 +297,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxEndField.Enabled = true;
                         this.m_labelEndField.Enabled = true;
                         break;
-                    case Analyst.GenerateType.BySingleField:
+                    case GenerateType.BySingleField:
                         this.m_panelPointDtInfo.Size = new Size(this.m_panelPointDtInfo.Width, 0);
                         this.m_groupBoxRouteDataset.Location = this.m_panelPointDtInfo.Location;
                         this.m_groupBoxPointDataset.Enabled = false;
@@ -306,7 +306,7 @@ namespace SuperMap.Desktop
                         this.m_comboBoxEndField.Enabled = true;
                         this.m_labelEndField.Enabled = true;
                         break;
-                    case Analyst.GenerateType.ByLength:
+                    case GenerateType.ByLength:
                         this.m_panelPointDtInfo.Size = new Size(this.m_panelPointDtInfo.Width, 0);
                         this.m_groupBoxRouteDataset.Location = this.m_panelPointDtInfo.Location;
                         this.m_groupBoxPointDataset.Enabled = false;

@@ -93,7 +93,7 @@ namespace SuperMap.Desktop
             {
                 // Reports a run of the generate-routes function on every read, so frequent polling
                 // reports many runs.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.LRGenerateRoutes);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.GenerateRoutes);
                 bool isReady = true;
                 try
                 {
@@ -111,9 +111,9 @@ namespace SuperMap.Desktop
                     }
                     // If no generate type is selected, the cast throws. The empty catch swallows
                     // it, and readiness keeps whatever the first check set.
-                    switch ((Analyst.GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data)
+                    switch ((GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data)
                     {
-                        case Analyst.GenerateType.ByPoint:
+                        case GenerateType.ByPoint:
                             // ByPoint needs a point dataset, route ID and measure field
                             // candidates, and ratio and tolerance inside their allowed ranges.
                             if (this.m_comboBoxPointDataset.Items.Count <= 0
@@ -125,13 +125,13 @@ namespace SuperMap.Desktop
                                 isReady = false;
                             }
                             break;
-                        case Analyst.GenerateType.ByDoubleFields:
+                        case GenerateType.ByDoubleFields:
                             if (this.m_comboBoxStartField.Items.Count <= 0 || this.m_comboBoxEndField.Items.Count <= 0)
                             {
                                 isReady = false;
                             }
                             break;
-                        case Analyst.GenerateType.BySingleField:
+                        case GenerateType.BySingleField:
                             // BySingleField only reads the end field, so only that list must be
                             // non-empty.
                             if (this.m_comboBoxEndField.Items.Count <= 0)

@@ -5,6 +5,7 @@ using SuperMap.Desktop.UI;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -551,7 +552,7 @@ namespace SuperMap.Desktop
                 // This getter has a side effect: it records a function run and rewrites every
                 // GiveUpPassOn flag. Execute relies on those flags being current, so IsReady must
                 // be read before running.
-                Application.ActiveApplication.UserInfoManage.FunctionRun(SuperMap.Desktop.UserModel.FunctionID.GenerateSpatialData);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.GenerateSpatialData);
 
                 bool isReady = true;
 
@@ -1207,7 +1208,7 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Execute()
         {
-            Application.ActiveApplication.UserInfoManage.FunctionStart(SuperMap.Desktop.UserModel.FunctionID.GenerateSpatialData);
+            Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.GenerateSpatialData);
 
             string msg = string.Empty;
             GenerateSpatialDataParameter param = null;
@@ -1283,11 +1284,11 @@ namespace SuperMap.Desktop
                     //生成成功后，下一个默认名称
                     m_TextBoxResultDataset.Text = m_comboBoxEventTableDatasource.SelectedDatasource.Datasets.GetAvailableDatasetName(m_defaultResultName);
 
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(SuperMap.Desktop.UserModel.FunctionID.GenerateSpatialData);
+                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.GenerateSpatialData);
                 }
                 else
                 {
-                    Application.ActiveApplication.UserInfoManage.FunctionFailed(SuperMap.Desktop.UserModel.FunctionID.GenerateSpatialData);
+                    Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.GenerateSpatialData);
                     m_process.State = State.Fail;
                     msg = string.Format(LinearReferencingResources.String_GenerateSpatialDataFailed, m_comboBoxEventTableDataset.Text, param.OutputDatasetName);
                     Application.ActiveApplication.Output.Output(msg, InfoType.Information);
@@ -1298,7 +1299,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, SuperMap.Desktop.UserModel.FunctionID.GenerateSpatialData);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.GenerateSpatialData);
                 m_process.State = State.Fail;
                 // param stays null if an exception is thrown before line 1653, for example inside
                 // GetRouteDataset or GetEventDataset. In that case, reading

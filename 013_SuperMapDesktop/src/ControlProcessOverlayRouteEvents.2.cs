@@ -6,6 +6,7 @@ using SuperMap.Data;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 namespace SuperMap.Desktop
 {
     partial class ControlProcessOverlayRouteEvents : ControlProcessBase
@@ -101,7 +102,7 @@ namespace SuperMap.Desktop
                     {
                         _FormMessageBox messageBox = new _FormMessageBox();
                         messageBox.IsCheckBoxVisible = false;
-                        messageBox.Text = CommonToolkit.GetMessageBoxTitle();
+                        messageBox.Text = UI.CommonToolkit.GetMessageBoxTitle();
                         messageBox.Information = warning;
                         // Only an explicit No stops the run. Any other dialog result continues
                         // with the repeated fields.
@@ -123,7 +124,7 @@ namespace SuperMap.Desktop
                         if (result != null)
                         {
                             m_process.State = State.Completed;
-                            CommonToolkit.InvokeRefreshWorkspaceTree(resultDatasource);
+                            UI.CommonToolkit.InvokeRefreshWorkspaceTree(resultDatasource);
                             message = string.Format(LinearReferencingResources.String_OverlayEventTable_Success, inputDatasetName, overlayDatasetName);
                             Application.ActiveApplication.Output.Output(message, InfoType.Information);
                             // Proposes the next free name after the one just used, so a repeated

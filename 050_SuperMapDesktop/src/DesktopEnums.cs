@@ -160,7 +160,14 @@ namespace SuperMap.Desktop
         ParametersSetted = Ready,
         UnReady = NotReady,
         Waitting = NotReady,
-        NoValidate = NotReady
+        NoValidate = NotReady,
+        // The names part 013's linear referencing steps read: a step run and read back, its parameters set again or
+        // changed after a run, not yet set, and no state.
+        Readed = Finished,
+        Paramseted = Ready,
+        Modified = Ready,
+        Unready = NotReady,
+        Normal = None
     }
     /// <summary>
     /// 运算符类型
@@ -419,7 +426,14 @@ namespace SuperMap.Desktop
         Grid = DatasetGrid,
         GridDataset = DatasetGrid,
         DatasetGridDefine = DatasetGrid,
-        DatasourceDefine = Datasource
+        DatasourceDefine = Datasource,
+        // The names part 013's linear referencing steps read: a field name, and the datasets and datasources they hand on.
+        Field = Dataset + 1,
+        FieldInfo = Field,
+        DatasetInfo = Dataset,
+        InputDataset = Dataset,
+        DatasourceInfo = Datasource,
+        InputDatasource = Datasource
     }
 
     /// <summary>

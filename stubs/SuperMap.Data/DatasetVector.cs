@@ -74,5 +74,8 @@ namespace SuperMap.Data
         public bool Resample(ResampleInformation information, bool showProgress, bool saveSmallGeometry) { return false; }
         public bool Smooth(int smoothness, bool showProgress) { return false; }
         public bool UpdateFields(Dataset source, SpatialRelationType relation, string[] sourceFields, string[] targetFields, AttributeStatisticsType type, bool isBorderNotContained, string statisticsItemField, bool selectedOnly) { return false; }
+        // The records the linear referencing stand-ins (part 008) read and write, each a geometry and its values by field name. The
+        // engine keeps records natively; the recordsets above do not read these.
+        public System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)> Records { get; } = new System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)>();
     }
 }

@@ -235,6 +235,16 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_AngleUnit_Radian", resourceCulture); }
         }
 
+        internal static string String_AngleUnit_Minute
+        {
+            get { return ResourceManager.GetString("String_AngleUnit_Minute", resourceCulture); }
+        }
+
+        internal static string String_AngleUnit_Second
+        {
+            get { return ResourceManager.GetString("String_AngleUnit_Second", resourceCulture); }
+        }
+
         internal static string String_AreaUnit_Acre
         {
             get { return ResourceManager.GetString("String_AreaUnit_Acre", resourceCulture); }
