@@ -118,6 +118,7 @@ namespace SuperMap.Desktop
                 // The type is read again after the switch, so it matches the branch that filled
                 // the fields.
                 parameter.Type = (GenerateType)(this.m_comboBoxGererateType.SelectedItem as ComboBoxItem).Data;
+                parameter.LineRouteIDField = this.m_comboBoxLineRouteField.Text;
                 parameter.IgnoringGaps = this.m_checkBoxIgnoringGaps.Checked;
                 parameter.OutputDatasource = m_comboBoxRouteDatasource.SelectedDatasource;
                 // The name is made available once more at run time, in case the typed name was

@@ -25,7 +25,8 @@ namespace SuperMap.Data
         public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
         public EncodeType EncodeType { get; set; }
         public Charset Charset { get; set; }
-        public string GetAvailableFieldName(string p0) { return default; }
+        // The given name while no field holds it, else the name with the first free number after it.
+        public string GetAvailableFieldName(string p0) { string name = p0; for (int i = 1; FieldInfos.Contains(name); i++) { name = p0 + "_" + i; } return name; }
         public bool IsSpatialIndexTypeSupported(object p0) { return default; }
         public bool IsSpatialIndexDirty { get; set; }
         public bool UpdateField(int p0, object p1, string p2) { return default; }

@@ -44,7 +44,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
                 double start = 0, end = length;
                 if (parameter.Type == GenerateType.BySingleField)
                 {
-                    end = route.Sum(r => Convert.ToDouble(Value(r.Values, parameter.MeasureField)));
+                    end = route.Sum(r => Convert.ToDouble(Value(r.Values, parameter.MeasureEndField)));
                 }
                 else if (parameter.Type == GenerateType.ByDoubleFields)
                 {

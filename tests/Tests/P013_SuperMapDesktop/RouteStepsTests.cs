@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BindingFlags = System.Reflection.BindingFlags;
+using System.Windows.Forms;
+using System.Xml;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P013_SuperMapDesktop
+{
+    /// <summary>The route and event steps of the dynamic segmentation workflow, each made from its node as the process container makes it, on a memory datasource.</summary>
+    [Collection("Windows Forms")]
+    public class RouteStepsTests
+    {
+        private static Datasource Start()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.MainForm = new P045_SuperMapDesktop.EmptyMainWindow();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            new WorkEnvironment("Default").InitializePluginInfos();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            return workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Roads", EngineType = EngineType.Memory });
+        }
+
+        private static DatasetVector Dataset(Datasource datasource, string name, DatasetType type, params string[] fields)
+        {
+            DatasetVector dataset = datasource.Datasets.Create(new DatasetVectorInfo(name, type));
+            // Open in the engine: the dataset boxes pass over datasets without a native handle.
+            typeof(Dataset).GetProperty("ugcHandle", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dataset, new IntPtr(1));
+            foreach (string field in fields)
+            {
+                dataset.FieldInfos.Add(new FieldInfo(field) { Type = FieldType.Int32 });
+            }
+            return dataset;
+        }
+
+        private static GeoLine Line(params double[] xy)
+        {
+            Point2Ds points = new Point2Ds();
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                points.Add(new Point2D(xy[i], xy[i + 1]));
+            }
+            return new GeoLine(points);
+        }
+
+        // The step's control as the process container makes it for the workflow's node, shown so that it fills its boxes.
+        private static ControlProcessBase Step(string processType)
+        {
+            IProcess node = DesktopApplication.ActiveApplication.ProcessManager.ProcessNodes.Single(p => p.ProcessType == processType);
+            ControlProcessBase control = (ControlProcessBase)DesktopApplication.ActiveApplication.ProcessManager.CreateControlProcess(node.AssemblyName, node.ClassName);
+            control.ProcessContainer = new ProcessContainer();
+            control.Process = node;
+            node.ControlProcess = control;
+            Form form = new Form();
+            form.Controls.Add(control);
+            form.Show();
+            return control;
+        }
+
+        // A box of the step's panel, to pick from as the user does.
+        private static ComboBox Box(ControlProcessBase control, string name)
+        {
+            return (ComboBox)control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+        }
+
+        private static string Measures(DatasetVector routes)
+        {
+            return string.Join("; ", routes.Records.Select(r => r.Values["RouteID"] + ": " + string.Join(",",
+                Enumerable.Range(0, ((GeoLineM)r.Geometry).PartCount).SelectMany(i => ((GeoLineM)r.Geometry)[i].Cast<PointM>()).Select(p => p.M))));
+        }
+
+        private static GeoLineM Route(params double[] xym)
+        {
+            PointMs points = new PointMs();
+            for (int i = 0; i < xym.Length; i += 3)
+            {
+                points.Add(new PointM(xym[i], xym[i + 1], xym[i + 2]));
+            }
+            return new GeoLineM(points);
+        }
+
+        private static Dictionary<string, object> Values(params object[] pairs)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                values.Add((string)pairs[i], pairs[i + 1]);
+            }
+            return values;
+        }
+
+        // Two points of route 1 set its measures; route 2, without points, keeps those of its length.
+        private static Datasource LinesAndMarks()
+        {
+            Datasource datasource = Start();
+            DatasetVector lines = Dataset(datasource, "Lines", DatasetType.Line, "RouteID");
+            lines.Records.Add((Line(0, 0, 3, 4, 3, 10), Values("RouteID", 1)));
+            lines.Records.Add((Line(0, 0, 10, 0), Values("RouteID", 2)));
+            DatasetVector marks = Dataset(datasource, "Marks", DatasetType.Point, "RouteID", "M");
+            marks.Records.Add((new GeoPoint { X = 0, Y = 0 }, Values("RouteID", 1, "M", 0)));
+            marks.Records.Add((new GeoPoint { X = 3, Y = 4 }, Values("RouteID", 1, "M", 50)));
+            return datasource;
+        }
+
+        private static string Run(ControlProcessBase control, Datasource datasource, string result)
+        {
+            string ready = control.Process.IsReady.ToString();
+            control.Process.Run();
+            return ready + " " + control.Process.State + ": " + (datasource.Datasets[result] == null ? "no " + result : Measures((DatasetVector)datasource.Datasets[result]));
+        }
+
+        [Fact]
+        public void GeneratingRoutesByPointsMeasuresEachRouteFromItsPoints()
+        {
+            Assert.Equal("True Success: 1: 0,50,110; 2: 0,10", Support.DesktopDomain.Run(GenerateRoutes));
+        }
+
+        private static string GenerateRoutes()
+        {
+            Datasource datasource = LinesAndMarks();
+            ControlProcessBase control = Step("GenerateRoutes");
+            Box(control, "m_comboBoxPointMeasureField").SelectedItem = "M";
+            return Run(control, datasource, "Routes");
+        }
+
+        [Fact]
+        public void CalibratingRoutesByDistanceSetsTheMeasuresBetweenThePoints()
+        {
+            Assert.Equal("True Success: 1: 0,50,110; 2: 0,10", Support.DesktopDomain.Run(CalibrateRoutes));
+        }
+
+        private static string CalibrateRoutes()
+        {
+            Datasource datasource = LinesAndMarks();
+            DatasetVector routes = Dataset(datasource, "Routes", DatasetType.LineM, "RouteID");
+            routes.Records.Add((Route(0, 0, 0, 3, 4, 1, 3, 10, 2), Values("RouteID", 1)));
+            routes.Records.Add((Route(0, 0, 0, 10, 0, 10), Values("RouteID", 2)));
+            ControlProcessBase control = Step("CalibrateRoutes");
+            Box(control, "m_comboBoxPointMeasureField").SelectedItem = "M";
+            return Run(control, datasource, "Routes_1");
+        }
+
+        [Fact]
+        public void GeneratingSpatialDataLocatesEachEventOnItsRouteByMeasure()
+        {
+            Assert.Equal("True Success: SpatialData 7 at 2.5,0", Support.DesktopDomain.Run(GenerateSpatialData));
+        }
+
+        private static string GenerateSpatialData()
+        {
+            Datasource datasource = Start();
+            DatasetVector routes = Dataset(datasource, "Routes", DatasetType.LineM, "RouteID");
+            routes.Records.Add((Route(0, 0, 0, 10, 0, 100), Values("RouteID", 7)));
+            DatasetVector events = Dataset(datasource, "Accidents", DatasetType.Tabular, "RouteID", "M");
+            events.Records.Add((null, Values("RouteID", 7, "M", 25)));
+            events.Records.Add((null, Values("RouteID", 8, "M", 25)));
+            ControlProcessBase control = Step("GenerateSpatialData");
+            Box(control, "m_comboBoxFromMField").SelectedItem = "M";
+            string ready = control.Process.IsReady.ToString();
+            control.Process.Run();
+            DatasetVector located = datasource.Datasets["SpatialData"] as DatasetVector;
+            return ready + " " + control.Process.State + ": " + (located == null ? "nothing" : located.Name + " "
+                + string.Join("; ", located.Records.Select(r => r.Values["RouteID"] + " at " + ((GeoPoint)r.Geometry).X + "," + ((GeoPoint)r.Geometry).Y)));
+        }
+
+        [Fact]
+        public void StepsAreReadyOnlyWithTheDataTheirTypeNeeds()
+        {
+            Assert.Equal("GenerateRoutes by point without points False, by length True; CalibrateRoutes without routes False; GenerateSpatialData without an event table False",
+                Support.DesktopDomain.Run(StepsReady));
+        }
+
+        private static string StepsReady()
+        {
+            Datasource datasource = Start();
+            Dataset(datasource, "Lines", DatasetType.Line, "RouteID");
+            Dataset(datasource, "Routes", DatasetType.LineM, "RouteID");
+            ControlProcessBase routes = Step("GenerateRoutes");
+            string result = "GenerateRoutes by point without points " + routes.IsReady;
+            Box(routes, "m_comboBoxGererateType").SelectedIndex = 0;
+            result += ", by length " + routes.IsReady;
+            datasource.Datasets.Delete("Routes");
+            return result + "; CalibrateRoutes without routes " + Step("CalibrateRoutes").IsReady
+                + "; GenerateSpatialData without an event table " + Step("GenerateSpatialData").IsReady;
+        }
+    }
+}
