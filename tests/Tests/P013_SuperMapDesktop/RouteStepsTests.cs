@@ -23,7 +23,9 @@ namespace Tests.P013_SuperMapDesktop
             new WorkEnvironment("Default").InitializePluginInfos();
             Workspace workspace = new Workspace { Datasources = new Datasources() };
             typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
-            return workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Roads", EngineType = EngineType.Memory });
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Roads", EngineType = EngineType.Memory });
+            datasource.IsConnected = true;
+            return datasource;
         }
 
         private static DatasetVector Dataset(Datasource datasource, string name, DatasetType type, params string[] fields)
@@ -187,6 +189,34 @@ namespace Tests.P013_SuperMapDesktop
             datasource.Datasets.Delete("Routes");
             return result + "; CalibrateRoutes without routes " + Step("CalibrateRoutes").IsReady
                 + "; GenerateSpatialData without an event table " + Step("GenerateSpatialData").IsReady;
+        }
+
+        [Fact]
+        public void DynamicSegmentationLaysOutTheStepsInOrder()
+        {
+            Assert.Equal("True Dynamic segment: GenerateRoutes* after , CalibrateRoutes after , GenerateEventTable after GenerateRoutes, OverlayRouteEvents after , "
+                + "DissolveRouteEvents after , GenerateSpatialData after GenerateRoutes+GenerateEventTable, DynamicSegementManagement after ; 19 lines; 0 failures",
+                Support.DesktopDomain.Run(Workflow));
+        }
+
+        private static string Workflow()
+        {
+            Start();
+            XmlDocument document = new XmlDocument();
+            document.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.LinearReferencing.config"));
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            XMLCommand command = (XMLCommand)ribbon.Tabs["LinearReferencing"].Items["LinearReferencingDynamicSegment"].Items["LinearReferencingDynamicSegmentManagement"];
+            command.BuildCtrlAction(null, null);
+            string result = command.CtrlAction.Enable().ToString();
+            command.CtrlAction.Run();
+            FormProcessContainer form = FormProcessContainer.GetFormProcessContainer();
+            IProcess[] steps = form.ActiveWorkWindow.VisiableProcessNodes.Where(n => !string.IsNullOrEmpty(n.ProcessType)).ToArray();
+            result += " " + form.ActiveWorkWindow.Caption + ": " + string.Join(", ", steps.Select(n => n.ProcessType + (n.IsActive ? "*" : "") + " after " + string.Join("+", n.PreProcessNodes.Select(p => p.ProcessType))))
+                + "; " + form.ActiveWorkWindow.ProcessLines.Count + " lines; "
+                + ((Support.RecordingOutput)DesktopApplication.ActiveApplication.Output).Lines.Count(l => l.StartsWith("Exception: ") || l.StartsWith("Error: ")) + " failures";
+            form.Close();
+            return result;
         }
     }
 }
