@@ -21,6 +21,7 @@ namespace Tests.P013_SuperMapDesktop
             DesktopApplication.ActiveApplication.MainForm = new P045_SuperMapDesktop.EmptyMainWindow();
             DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
             new WorkEnvironment("Default").InitializePluginInfos();
+            // The core makes its workspace only behind the licence: the test hands it one, with a writable memory datasource.
             Workspace workspace = new Workspace { Datasources = new Datasources() };
             typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
             Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Roads", EngineType = EngineType.Memory });
