@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
             Initialize();
             m_comboBoxEventDataset.DatasetTypes = new DatasetType[] { DatasetType.Point, DatasetType.Line };
             m_comboBoxEventDataset.Datasource = m_comboBoxEventDatasource.SelectedDatasource;
-            m_comboBoxRouteDataset.DatasetTypes = new DatasetType[] { DatasetType.Route };
+            m_comboBoxRouteDataset.DatasetTypes = new DatasetType[] { DatasetType.LineM };
             m_comboBoxRouteDataset.Datasource = m_comboBoxRouteDatasource.SelectedDatasource;
         }
         #endregion
@@ -1113,7 +1113,7 @@ namespace SuperMap.Desktop
                 {
                     // The pass-on dataset is added by caption so it can be shown before it exists
                     // in the datasource.
-                    this.m_comboBoxRouteDataset.SetPassOnDataset(transferPara.Caption, DatasetType.Route);
+                    this.m_comboBoxRouteDataset.SetPassOnDataset(transferPara.Caption, DatasetType.LineM);
                     if (this.m_sourceRouteDataset.Value != null
                         && m_sourceRouteDataset.ProcessNode.State == State.Finish)
                     {
@@ -1244,7 +1244,7 @@ namespace SuperMap.Desktop
             this.m_param = new GenerateEventTableParameter();
             this.m_errorProvider = new ErrorProvider();
             this.m_eventDatasetTypes = new List<DatasetType>() { DatasetType.Point, DatasetType.Line };
-            this.m_routeDatasetTypes = new List<DatasetType>() { DatasetType.Route };
+            this.m_routeDatasetTypes = new List<DatasetType>() { DatasetType.LineM };
         }
 
         private void InitializeParameters()
@@ -1446,7 +1446,7 @@ namespace SuperMap.Desktop
         {
             this.m_comboBoxRouteIDField.Items.Clear();
             DatasetVector dataset = this.m_comboBoxRouteDataset.SelectedDataset as DatasetVector;
-            if (dataset != null && dataset.Type == DatasetType.Route)
+            if (dataset != null && dataset.Type == DatasetType.LineM)
             {
                 for (int i = 0; i < dataset.FieldCount; i++)
                 {
@@ -1672,7 +1672,7 @@ namespace SuperMap.Desktop
                     this.m_comboBoxRouteDataset.AutoSelectActiveDataset = false;
 
                     this.m_comboBoxRouteDataset.Datasource = this.m_comboBoxRouteDatasource.SelectedDatasource;
-                    this.m_comboBoxRouteDataset.SetPassOnDataset(transferPara.Caption, DatasetType.Route);
+                    this.m_comboBoxRouteDataset.SetPassOnDataset(transferPara.Caption, DatasetType.LineM);
                     if (this.m_sourceRouteDataset.Value != null)
                     {
                         this.m_comboBoxRouteDataset.SelectedDataset =
@@ -1695,7 +1695,7 @@ namespace SuperMap.Desktop
                             Dataset dataset = currentDatasource.Datasets[datasetName];
                             // Only route datasets are added, matching the types the route list
                             // accepts.
-                            if (dataset.Type == DatasetType.Route)
+                            if (dataset.Type == DatasetType.LineM)
                             {
                                 this.m_comboBoxRouteDataset.Add(dataset);
                             }

@@ -1,7 +1,8 @@
 // Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.LinearReferencing that no file holds: the analyses part 013's steps run, on
 // the records the stand-in datasets hold (DatasetVector.Records), in plane units. Generating routes (measures along each route's lines,
-// by length, from one or two fields, or calibrated by points), calibrating routes and generating spatial data (events located on their
-// routes by measure) do the work; the event table, overlay and dissolve of route events need the engine: no result.
+// by length, from one or two fields, or calibrated by points), calibrating routes, generating spatial data (events located on their
+// routes by measure) and the event table (points located along the routes) do the work; the overlay and dissolve of route events need
+// the engine: no result.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -132,9 +133,53 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return result;
         }
 
+        // Each point of the event dataset on the routes within the search radius of it (only the closest when asked): a record of the
+        // route's ID and the measure where the point falls on it, with its distance and the point's values when asked. Line features
+        // need the engine: no record.
         public static DatasetVector GenerateEventTable(DatasetVector routeDataset, GenerateEventTableParameter parameter)
         {
-            return null;
+            if (routeDataset == null || parameter == null || parameter.EventDataset == null)
+            {
+                return null;
+            }
+            string routeIDField = string.IsNullOrEmpty(parameter.OutputDatasetRouteField) ? parameter.RouteIDField : parameter.OutputDatasetRouteField;
+            DatasetVector result = CreateResult(parameter.OutputDatasource, parameter.OutputDatasetName, DatasetType.Tabular, routeIDField);
+            if (result == null)
+            {
+                return null;
+            }
+            result.FieldInfos.Add(new FieldInfo(parameter.MeasureField));
+            if (parameter.HasDistanceField)
+            {
+                result.FieldInfos.Add(new FieldInfo("Distance"));
+            }
+            foreach (FieldInfo field in parameter.RetainingAllFields ? parameter.EventDataset.FieldInfos.Where(f => !result.FieldInfos.Contains(f.Name)) : new FieldInfo[0])
+            {
+                result.FieldInfos.Add(field.Clone());
+            }
+            foreach (var item in parameter.EventDataset.Records.Where(r => r.Geometry is GeoPoint))
+            {
+                var found = routeDataset.Records.Where(r => r.Geometry is GeoLineM).Select(r =>
+                {
+                    GeoLineM line = (GeoLineM)r.Geometry;
+                    double measure;
+                    double distance = Project(line, MeasuresOf(line), (GeoPoint)item.Geometry, out measure);
+                    return (RouteID: Value(r.Values, parameter.RouteIDField), Distance: distance, Measure: measure);
+                }).Where(f => f.Distance <= parameter.SearchRadius).OrderBy(f => f.Distance).ToList();
+                foreach (var route in parameter.FindingClosestRoute ? found.Take(1) : found)
+                {
+                    Dictionary<string, object> values = item.Values.Where(v => parameter.RetainingAllFields && result.FieldInfos.Contains(v.Key)).ToDictionary(v => v.Key, v => v.Value);
+                    values[routeIDField] = route.RouteID;
+                    values[parameter.MeasureField] = route.Measure;
+                    if (parameter.HasDistanceField)
+                    {
+                        values["Distance"] = route.Distance;
+                    }
+                    result.Records.Add((null, values));
+                }
+            }
+            result.RecordCount = result.Records.Count;
+            return result;
         }
 
         public static DatasetVector OverlayRouteEvents(RouteEventsParameter inputParameter, RouteEventsParameter overlayParameter, EventOverlayType overlayType, Datasource outputDatasource, string outputDatasetName, RouteEventsParameter outputParameter, double tolerance, bool isKeepAllFields, bool isRetainZeroLengthEvents)
@@ -181,6 +226,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return distances.ToArray();
         }
 
+        private static double[] MeasuresOf(GeoLineM line)
+        {
+            return Enumerable.Range(0, line.PartCount).SelectMany(i => line[i].Cast<PointM>().Select(p => p.M)).ToArray();
+        }
+
         private static void SetMeasures(GeoLineM line, double[] measures)
         {
             int k = 0;
@@ -213,29 +263,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
         {
             double[] distances = Distances(line, options.IgnoringGaps);
             bool byDistance = options.RouteCalibrationMode == CalibrateMode.ByDistance;
-            double[] keys = byDistance ? distances : Enumerable.Range(0, line.PartCount).SelectMany(i => line[i].Cast<PointM>().Select(p => p.M)).ToArray();
+            double[] keys = byDistance ? distances : MeasuresOf(line);
             List<KeyValuePair<double, double>> marks = new List<KeyValuePair<double, double>>();
             foreach (var record in points.Records.Where(r => r.Geometry is GeoPoint && Equals(Value(r.Values, pointRouteIDField), routeID)))
             {
-                GeoPoint point = (GeoPoint)record.Geometry;
-                double best = double.MaxValue, key = 0;
-                int k = 0;
-                for (int i = 0; i < line.PartCount; i++, k++)
-                {
-                    for (int j = 1; j < line[i].Count; j++, k++)
-                    {
-                        PointM a = line[i][j - 1], b = line[i][j];
-                        double dx = b.X - a.X, dy = b.Y - a.Y, length2 = dx * dx + dy * dy;
-                        double t = length2 == 0 ? 0 : Math.Max(0, Math.Min(1, ((point.X - a.X) * dx + (point.Y - a.Y) * dy) / length2));
-                        double distance = Math.Sqrt(Math.Pow(a.X + t * dx - point.X, 2) + Math.Pow(a.Y + t * dy - point.Y, 2));
-                        if (distance < best)
-                        {
-                            best = distance;
-                            key = keys[k] + t * (keys[k + 1] - keys[k]);
-                        }
-                    }
-                }
-                if (best <= options.Tolerance)
+                double key;
+                if (Project(line, keys, (GeoPoint)record.Geometry, out key) <= options.Tolerance)
                 {
                     marks.Add(new KeyValuePair<double, double>(key, Convert.ToDouble(Value(record.Values, measureField))));
                 }
@@ -256,6 +289,30 @@ namespace SuperMap.Analyst.SpatialAnalyst
                 return from.Key == to.Key ? from.Value : from.Value + (key - from.Key) * (to.Value - from.Value) / (to.Key - from.Key);
             }).ToArray());
             return true;
+        }
+
+        // The distance from the point to the line, and the key (distance along it, or measure) where its nearest point falls.
+        private static double Project(GeoLineM line, double[] keys, GeoPoint point, out double key)
+        {
+            double best = double.MaxValue;
+            key = 0;
+            int k = 0;
+            for (int i = 0; i < line.PartCount; i++, k++)
+            {
+                for (int j = 1; j < line[i].Count; j++, k++)
+                {
+                    PointM a = line[i][j - 1], b = line[i][j];
+                    double dx = b.X - a.X, dy = b.Y - a.Y, length2 = dx * dx + dy * dy;
+                    double t = length2 == 0 ? 0 : Math.Max(0, Math.Min(1, ((point.X - a.X) * dx + (point.Y - a.Y) * dy) / length2));
+                    double distance = Math.Sqrt(Math.Pow(a.X + t * dx - point.X, 2) + Math.Pow(a.Y + t * dy - point.Y, 2));
+                    if (distance < best)
+                    {
+                        best = distance;
+                        key = keys[k] + t * (keys[k + 1] - keys[k]);
+                    }
+                }
+            }
+            return best;
         }
 
         // The point of the route at the measure, between the two points of a segment whose measures hold it; null when none does.

@@ -32,8 +32,9 @@ namespace Tests.P013_SuperMapDesktop
         private static DatasetVector Dataset(Datasource datasource, string name, DatasetType type, params string[] fields)
         {
             DatasetVector dataset = datasource.Datasets.Create(new DatasetVectorInfo(name, type));
-            // Open in the engine: the dataset boxes pass over datasets without a native handle.
+            // Open in the engine, with its coordinate system: the dataset boxes pass over datasets without a native handle.
             typeof(Dataset).GetProperty("ugcHandle", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dataset, new IntPtr(1));
+            dataset.PrjCoordSys = new PrjCoordSys(PrjCoordSysType.NonEarth) { CoordUnit = Unit.Meter };
             foreach (string field in fields)
             {
                 dataset.FieldInfos.Add(new FieldInfo(field) { Type = FieldType.Int32 });
@@ -169,6 +170,30 @@ namespace Tests.P013_SuperMapDesktop
             DatasetVector located = datasource.Datasets["SpatialData"] as DatasetVector;
             return ready + " " + control.Process.State + ": " + (located == null ? "nothing" : located.Name + " "
                 + string.Join("; ", located.Records.Select(r => r.Values["RouteID"] + " at " + ((GeoPoint)r.Geometry).X + "," + ((GeoPoint)r.Geometry).Y)));
+        }
+
+        // The stop on route 7 is found there at its measure; the one far off both routes finds none.
+        [Fact]
+        public void GeneratingAnEventTableLocatesEachPointAlongTheRoutes()
+        {
+            Assert.Equal("True Success: EventTable Distance=0, PointM=20, RouteID=7, Seats=40", Support.DesktopDomain.Run(GenerateEventTable));
+        }
+
+        private static string GenerateEventTable()
+        {
+            Datasource datasource = Start();
+            DatasetVector routes = Dataset(datasource, "Routes", DatasetType.LineM, "RouteID");
+            routes.Records.Add((Route(0, 0, 0, 10, 0, 100), Values("RouteID", 7)));
+            routes.Records.Add((Route(0, 5, 0, 10, 5, 50), Values("RouteID", 8)));
+            DatasetVector stops = Dataset(datasource, "Stops", DatasetType.Point, "Seats");
+            stops.Records.Add((new GeoPoint { X = 2, Y = 0 }, Values("Seats", 40)));
+            stops.Records.Add((new GeoPoint { X = 4, Y = 20 }, Values("Seats", 20)));
+            ControlProcessBase control = Step("GenerateEventTable");
+            string ready = control.Process.IsReady.ToString();
+            control.Process.Run();
+            DatasetVector table = datasource.Datasets.Cast<Dataset>().Except(new Dataset[] { routes, stops }).FirstOrDefault() as DatasetVector;
+            return ready + " " + control.Process.State + ": " + (table == null ? "nothing" : table.Name + " "
+                + string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
         }
 
         [Fact]
