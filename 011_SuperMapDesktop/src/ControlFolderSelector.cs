@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using SuperMap.Desktop.Properties;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using SuperMap.Data;
 
 namespace SuperMap.Desktop

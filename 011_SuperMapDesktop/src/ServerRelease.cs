@@ -7,7 +7,7 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using Ionic.Zip;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
@@ -741,7 +741,7 @@ namespace SuperMap.Desktop
 				if (this.m_connectionInfo.Type == WorkspaceType.SXWU || this.m_connectionInfo.Type == WorkspaceType.SXW || this.m_connectionInfo.Type == WorkspaceType.SMWU || this.m_connectionInfo.Type == WorkspaceType.SMW)
 				{
 					string text = string.Empty;
-					if (this.m_hostType == _FormServerRelease.HostType.IServer)
+					if (this.m_hostType == _FormServerRelease.HostType.LocalHost)
 					{
 						text = this.m_connectionInfo.Server.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 					}
@@ -761,7 +761,7 @@ namespace SuperMap.Desktop
 					}
 					stringBuilder.Append("\"");
 				}
-				else if (this.m_connectionInfo.Type == WorkspaceType.ORACLE || this.m_connectionInfo.Type == WorkspaceType.SqlPlus)
+				else if (this.m_connectionInfo.Type == WorkspaceType.ORACLE || this.m_connectionInfo.Type == WorkspaceType.SQL)
 				{
 					string text2 = this.m_connectionInfo.Server.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 					string str = string.Empty;
@@ -771,7 +771,7 @@ namespace SuperMap.Desktop
 						str = "ORACLE";
 						text3 = "null";
 					}
-					else if (this.m_connectionInfo.Type == WorkspaceType.SqlPlus)
+					else if (this.m_connectionInfo.Type == WorkspaceType.SQL)
 					{
 						str = "SQL";
 						text3 = this.m_connectionInfo.Driver;

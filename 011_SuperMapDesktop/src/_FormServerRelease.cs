@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using System.IO;
 using System.Linq;
 

@@ -53,7 +53,7 @@ namespace Tests.P011_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginAndTheCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginNetServices, loaded, 2 of 2 commands found, created", Support.DesktopDomain.Run(LoadPlugin));
+            Assert.Equal("SuperMap.Desktop._PluginNetServices, loaded, 3 of 3 commands found, created", Support.DesktopDomain.Run(LoadPlugin));
         }
 
         private static string LoadPlugin()
