@@ -743,11 +743,11 @@ namespace SuperMap.Desktop
 					string text = string.Empty;
 					if (this.m_hostType == _FormServerRelease.HostType.LocalHost)
 					{
-						text = this.m_connectionInfo.Server.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+						text = this.m_connectionInfo.Server.Replace('\\', '/');
 					}
 					else
 					{
-						text = this.m_remoteFilePath.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+						text = this.m_remoteFilePath.Replace('\\', '/');
 					}
 					if (string.IsNullOrEmpty(this.m_connectionInfo.Password))
 					{
@@ -763,7 +763,7 @@ namespace SuperMap.Desktop
 				}
 				else if (this.m_connectionInfo.Type == WorkspaceType.ORACLE || this.m_connectionInfo.Type == WorkspaceType.SQL)
 				{
-					string text2 = this.m_connectionInfo.Server.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+					string text2 = this.m_connectionInfo.Server.Replace('\\', '/');
 					string str = string.Empty;
 					string text3 = "null";
 					if (this.m_connectionInfo.Type == WorkspaceType.ORACLE)

@@ -871,9 +871,15 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ServerRelease);
                 serverRelease.FunctionProgress += serverRelease_FunctionProgress;
                 bool releaseResult = serverRelease.Release();
-                // The dialog is hidden as soon as Release returns, whether it succeeded or failed.
-                // The finally block then disposes it.
-                m_formProgress.Visible = false;
+                // The dialog is closed as soon as Release returns, whether it succeeded or failed.
+                // The finally block then disposes it. It belongs to its own thread, so it is closed
+                // there, once that thread has made it, and that thread ends before this form goes on.
+                while (!m_formProgress.IsHandleCreated && thread.IsAlive)
+                {
+                    Thread.Sleep(10);
+                }
+                m_formProgress.Invoke(new MethodInvoker(m_formProgress.Close));
+                thread.Join();
                 if (releaseResult)
                 {
                     // The remote host is saved only after a successful release, so a failed host

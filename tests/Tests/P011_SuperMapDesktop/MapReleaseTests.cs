@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,7 @@ using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 using DesktopApplication = SuperMap.Desktop.Application;
 using DockBars = Tests.P007_SuperMapDesktop.ProcessingTests.DockBars;
 using MainWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow;
@@ -38,14 +40,14 @@ namespace Tests.P011_SuperMapDesktop
             return output;
         }
 
-        // The ribbon's map release command, built as the ribbon builds it.
-        private static ICtrlAction RibbonCommand()
+        // A command of the ribbon's release group, built as the ribbon builds it.
+        private static ICtrlAction RibbonCommand(string key = "NetServicesMapRelease")
         {
             XmlDocument document = new XmlDocument();
             document.Load(ConfigFile());
             XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
             ribbon.Load(document);
-            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items["NetServicesRelease"].Items["NetServicesMapRelease"];
+            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items["NetServicesRelease"].Items[key];
             command.BuildCtrlAction(null, null);
             return command.CtrlAction;
         }
@@ -116,6 +118,196 @@ namespace Tests.P011_SuperMapDesktop
                 + ", scene " + enabled(new[] { tree.ScenesNode.Nodes[0] })
                 + ", maps node " + enabled(new TreeNode[] { tree.MapsNode })
                 + ", two maps " + enabled(new[] { tree.MapsNode.Nodes[0], tree.MapsNode.Nodes[1] });
+        }
+
+        // A workspace file World/World.smwu with its datasource in World/Data, and a map.
+        private static string NewWorkspace(string folder)
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "World", "Data"));
+            string path = Path.Combine(folder, "World", "World.smwu");
+            File.WriteAllText(path, "workspace");
+            File.WriteAllText(Path.Combine(folder, "World", "Data", "World.udb"), "data");
+            Workspace workspace = new Workspace { Type = WorkspaceType.SMWU, Datasources = new Datasources(), Maps = new Maps(), Scenes = new Scenes(), Layouts = new Layouts(),
+                ConnectionInfo = new WorkspaceConnectionInfo { Type = WorkspaceType.SMWU, Server = path } };
+            workspace.Maps.Add("World", "");
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            return path;
+        }
+
+        // Runs the command; when the form of type T shows, answer gets it, as a user would.
+        private static void RunAnswering<T>(ICtrlAction command, Action<T> answer) where T : Form
+        {
+            Timer timer = Answer(answer);
+            command.Run();
+            timer.Dispose();
+        }
+
+        private static Timer Answer<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    answer(form);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static Control Find(Control parent, string name)
+        {
+            return parent.Controls.Find(name, true).Single();
+        }
+
+        // Fills the release dialog (remote host or this machine) and presses Release; the folder selector that follows is confirmed.
+        private static void Release(_FormServerRelease form, string host, int port, string password)
+        {
+            ((RadioButton)Find(form, host == null ? "m_radioButtonLocalHost" : "m_radioButtonRemoteHost")).Checked = true;
+            if (host != null)
+            {
+                Find(form, "m_textBoxHost").Text = host;
+            }
+            Find(form, "m_textBoxPort").Text = port.ToString();
+            Find(form, "m_textBoxAdminName").Text = "admin";
+            Find(form, "m_textBoxAdminPassword").Text = password;
+            using (Answer<_FormFolderSelector>(selector => selector.AcceptButton.PerformClick()))
+            {
+                ((Button)Find(form, "m_buttonRelease")).PerformClick();
+            }
+        }
+
+        private static string Released(Func<string, int, Support.RecordingOutput, string> release)
+        {
+            Support.RecordingOutput output = Start(null);
+            string folder = Path.Combine(Path.GetTempPath(), "P011-" + Guid.NewGuid().ToString("N"));
+            int port = Tests.P051_SuperMapISWeb.MapServices.FreePort("127.0.0.1");
+            ReleaseServer.Program server = ReleaseServer.Program.Start("127.0.0.1", port, Path.Combine(folder, "server", "webapps", "bin"), "admin", "secret");
+            string directory = System.Environment.CurrentDirectory;
+            // The release packs the data below the current folder.
+            System.Environment.CurrentDirectory = Directory.CreateDirectory(folder).FullName;
+            try
+            {
+                return release(folder, port, output).Replace(port.ToString(), "PORT");
+            }
+            finally
+            {
+                server.Stop();
+                System.Environment.CurrentDirectory = directory;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ServerReleaseUploadsTheWorkspaceFolderToTheMapServerAndListsTheServices()
+        {
+            Assert.Equal("on the server World.smwu, World.udb; I server message release success; I server services type rest map:http://127.0.0.1:PORT/services/World/restmap",
+                Support.DesktopDomain.Run(ReleaseToRemoteServer));
+        }
+
+        private static string ReleaseToRemoteServer()
+        {
+            return Released((folder, port, output) =>
+            {
+                NewWorkspace(folder);
+                RunAnswering<_FormServerRelease>(RibbonCommand("NetServicesServerRelease"), form => Release(form, "127.0.0.1", port, "secret"));
+                string[] files = Directory.GetFiles(Path.Combine(folder, "server", "Desktop"), "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(f => f).ToArray();
+                return "on the server " + string.Join(", ", files) + "; " + output.Lines.Single(l => l.StartsWith("I server message release success")).Split(':')[0]
+                    + "; " + output.Lines.Last();
+            });
+        }
+
+        [Fact]
+        public void ReleaseOnThisMachineWithAWrongPasswordFailsAsUnauthorized()
+        {
+            Assert.Equal("I server message status code unauthorized | I server message release faild", Support.DesktopDomain.Run(ReleaseUnauthorized));
+        }
+
+        private static string ReleaseUnauthorized()
+        {
+            return Released((folder, port, output) =>
+            {
+                NewWorkspace(folder);
+                RunAnswering<_FormServerRelease>(RibbonCommand("NetServicesServerRelease"), form => Release(form, null, port, "wrong"));
+                return string.Join(" | ", output.Lines.Skip(output.Lines.Count - 2));
+            });
+        }
+
+        [Fact]
+        public void ReleaseNeedsAServiceTheAdministratorAndForARemoteHostItsNameAndDataBesideTheWorkspace()
+        {
+            Assert.Equal("empty False, filled True, no service False, remote without host False, remote True, data elsewhere False", Support.DesktopDomain.Run(ReleaseButtonRule));
+        }
+
+        private static string ReleaseButtonRule()
+        {
+            Start(null);
+            string folder = Path.Combine(Path.GetTempPath(), "P011-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                NewWorkspace(folder);
+                Func<WorkspaceInfo, Action<_FormServerRelease>, bool> enabled = (info, fill) =>
+                {
+                    using (_FormServerRelease form = new _FormServerRelease(info))
+                    {
+                        fill(form);
+                        return Find(form, "m_buttonRelease").Enabled;
+                    }
+                };
+                Action<_FormServerRelease> admin = form => { Find(form, "m_textBoxAdminName").Text = "admin"; Find(form, "m_textBoxAdminPassword").Text = "secret"; };
+                Action<_FormServerRelease> remote = form => { admin(form); ((RadioButton)Find(form, "m_radioButtonRemoteHost")).Checked = true; Find(form, "m_textBoxHost").Text = ""; };
+                WorkspaceInfo info = WorkspaceInfo.CurrentWorkspaceInfo;
+                string result = "empty " + enabled(info, form => { }) + ", filled " + enabled(info, admin)
+                    + ", no service " + enabled(info, form => { admin(form); ((CheckBox)Find(form, "m_checkBoxMap")).Checked = false; })
+                    + ", remote without host " + enabled(info, remote)
+                    + ", remote " + enabled(info, form => { remote(form); Find(form, "m_textBoxHost").Text = "127.0.0.1"; });
+                Datasource datasource = new Datasource { EngineType = EngineType.UDB, ConnectionInfo = new DatasourceConnectionInfo { Server = Path.Combine(folder, "World", "Data", "World.udb") } };
+                // The stand-in's datasources open none: the UDB datasource joins its list as an opened one would.
+                ((List<Datasource>)typeof(Datasources).GetField("m_datasources", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DesktopApplication.ActiveApplication.Workspace.Datasources)).Add(datasource);
+                return result + ", data elsewhere " + enabled(WorkspaceInfo.CurrentWorkspaceInfo, form => { remote(form); Find(form, "m_textBoxHost").Text = "127.0.0.1"; });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void FolderSelectorChecksTheGivenPathsAndKeepsWhatTheUserChecks()
+        {
+            Assert.Equal("listed Data, Maps, .hidden (hidden Yes), World.smwu, World.udb; checked Data, World.smwu; after the user: Maps; World.smwu, .hidden", Support.DesktopDomain.Run(SelectFolders));
+        }
+
+        private static string SelectFolders()
+        {
+            Start(null);
+            string folder = Path.Combine(Path.GetTempPath(), "P011-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string work = Path.GetDirectoryName(NewWorkspace(folder));
+                Directory.CreateDirectory(Path.Combine(work, "Maps"));
+                File.WriteAllText(Path.Combine(work, ".hidden"), "");
+                File.WriteAllText(Path.Combine(work, "World.udb"), "");
+                using (_FormFolderSelector form = new _FormFolderSelector(work, new List<string> { Path.Combine(work, "Data") }, new List<string> { Path.Combine(work, "World.smwu") }))
+                {
+                    ListView list = (ListView)Find(form, "m_listView");
+                    Func<string, ListViewItem> item = name => list.Items.Cast<ListViewItem>().Single(i => i.Text == name);
+                    string result = "listed " + string.Join(", ", list.Items.Cast<ListViewItem>().OrderBy(i => i.Group.Name).ThenBy(i => i.Text, StringComparer.Ordinal)
+                            .Select(i => i.Text + (i.Text == ".hidden" ? " (hidden " + i.SubItems[3].Text + ")" : "")))
+                        + "; checked " + string.Join(", ", list.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Text).OrderBy(t => t));
+                    item("Data").Checked = false;
+                    item("Maps").Checked = true;
+                    item(".hidden").Checked = true;
+                    return result + "; after the user: " + string.Join(", ", form.Directories.Select(Path.GetFileName)) + "; " + string.Join(", ", form.Files.Select(Path.GetFileName));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }
