@@ -7,7 +7,7 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using CommonToolkit;
+using static SuperMap.Desktop.CommonToolkit;
 using Ionic.Zip;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
@@ -741,13 +741,13 @@ namespace SuperMap.Desktop
 				if (this.m_connectionInfo.Type == WorkspaceType.SXWU || this.m_connectionInfo.Type == WorkspaceType.SXW || this.m_connectionInfo.Type == WorkspaceType.SMWU || this.m_connectionInfo.Type == WorkspaceType.SMW)
 				{
 					string text = string.Empty;
-					if (this.m_hostType == _FormServerRelease.HostType.IServer)
+					if (this.m_hostType == _FormServerRelease.HostType.LocalHost)
 					{
-						text = this.m_connectionInfo.Server.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+						text = this.m_connectionInfo.Server.Replace('\\', '/');
 					}
 					else
 					{
-						text = this.m_remoteFilePath.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+						text = this.m_remoteFilePath.Replace('\\', '/');
 					}
 					if (string.IsNullOrEmpty(this.m_connectionInfo.Password))
 					{
@@ -761,9 +761,9 @@ namespace SuperMap.Desktop
 					}
 					stringBuilder.Append("\"");
 				}
-				else if (this.m_connectionInfo.Type == WorkspaceType.ORACLE || this.m_connectionInfo.Type == WorkspaceType.SqlPlus)
+				else if (this.m_connectionInfo.Type == WorkspaceType.ORACLE || this.m_connectionInfo.Type == WorkspaceType.SQL)
 				{
-					string text2 = this.m_connectionInfo.Server.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+					string text2 = this.m_connectionInfo.Server.Replace('\\', '/');
 					string str = string.Empty;
 					string text3 = "null";
 					if (this.m_connectionInfo.Type == WorkspaceType.ORACLE)
@@ -771,7 +771,7 @@ namespace SuperMap.Desktop
 						str = "ORACLE";
 						text3 = "null";
 					}
-					else if (this.m_connectionInfo.Type == WorkspaceType.SqlPlus)
+					else if (this.m_connectionInfo.Type == WorkspaceType.SQL)
 					{
 						str = "SQL";
 						text3 = this.m_connectionInfo.Driver;
