@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Data.Processing;
 using SuperMap.Desktop.UI;
-using SuperMap.Desktop.UI.Controls;
-using SuperMap.Desktop.UI.Map.Enums;
 using SuperMap.Mapping;
 using System.Collections.Generic;
 using SuperMap.UI;

@@ -101,7 +101,7 @@ namespace SuperMap.Desktop
 		/// </summary>
         private void FormMapCacheBuilder_Load(object sender, EventArgs e)
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapCacheCreate);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapCacheBuilder);
 
 			// This assumes the active form is a map window. Otherwise the cast gives null, and it
 			// is up to DoGeometrySelected what happens then.
@@ -153,7 +153,7 @@ namespace SuperMap.Desktop
 		{
 			if (isTrue)
 			{
-				m_toolStripButtonAddScale.ToolTipText = ProcessingResources.String_CacheBuilder3D_ButtonAddScale + Environment.NewLine + ProcessingResources.String_CacheBuilder3D_ButtonAddScaleTip + Environment.NewLine + ProcessingResources.String_NoUserDefined;
+				m_toolStripButtonAddScale.ToolTipText = ProcessingResources.String_CacheBuilder3D_ButtonAddScale + System.Environment.NewLine + ProcessingResources.String_CacheBuilder3D_ButtonAddScaleTip + System.Environment.NewLine + ProcessingResources.String_NoUserDefined;
 				return;
 			}
 			m_toolStripButtonAddScale.ToolTipText = ProcessingResources.String_CacheBuilder3D_ButtonAddScale;
@@ -336,7 +336,7 @@ namespace SuperMap.Desktop
                     }
                     else
                     {
-                        System.Windows.Forms.MessageBox.Show(ProcessingResources.String_Message_MongoVersionError, CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                        System.Windows.Forms.MessageBox.Show(ProcessingResources.String_Message_MongoVersionError, UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                         // The flag is set around the programmatic selection so that the
                         // selection-change handling can tell it apart from a user choice.
                         m_isInitilized = true;

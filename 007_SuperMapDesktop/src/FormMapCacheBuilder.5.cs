@@ -275,7 +275,7 @@ namespace SuperMap.Desktop
 				if (cacheName == null || cacheName.Length == 0)
 				{
 					isLaw = false;
-					MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsEmpty, CommonToolkit.GetMessageBoxTitle());
+					MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsEmpty, UI.CommonToolkit.GetMessageBoxTitle());
 				}
 
 				else if(cacheName.Length > 0)
@@ -283,7 +283,7 @@ namespace SuperMap.Desktop
 					isLaw = _Toolkit.IsLawName(cacheName, true);
 					if (!isLaw)
 					{
-						MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsNotLaw, CommonToolkit.GetMessageBoxTitle());
+						MessageBox.Show(ProcessingResources.String_CacheBuilder3D_MessageCacheNameIsNotLaw, UI.CommonToolkit.GetMessageBoxTitle());
 					}
 				}
 
@@ -301,7 +301,7 @@ namespace SuperMap.Desktop
 							if (name.Equals(cacheName))
 							{
 								string messageTemp = string.Format(ProcessingResources.String_CacheBuilder3D_MessageFolderIsExist, name);
-								MessageBox.Show(messageTemp, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
+								MessageBox.Show(messageTemp, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK);
 								isLaw = false;
 								break;
 							}
@@ -755,7 +755,7 @@ namespace SuperMap.Desktop
                 GeoRegion region = new GeoRegion();
                 List<Layer> layers = new List<Layer>();
                 PrjCoordSys prjCoordSys = null;
-                List<Layer> selectableLayers = _CacheBuilderBase.MapWrap.GetLayers(mapControl.Map);
+                List<Layer> selectableLayers = CommonToolkit.MapWrap.GetLayers(mapControl.Map);
                 foreach (Layer layer in selectableLayers)
                 {
                     if (layer.Selection != null && layer.Selection.Count > 0)

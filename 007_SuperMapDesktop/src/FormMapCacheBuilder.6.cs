@@ -8,7 +8,6 @@ using SuperMap.UI;
 using SuperMap.Data;
 using SuperMap.Data.Processing;
 using SuperMap.Desktop.Controls;
-using SuperMap.Desktop.Controls.UI;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;

@@ -9,6 +9,7 @@ using SuperMap.Mapping;
 using SuperMap.Data.Processing;
 using SuperMap.Data.TileStorage;
 using SuperMap.Desktop.Properties;
+using SuperMap.Desktop.UI;
 using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
@@ -683,7 +684,7 @@ namespace SuperMap.Desktop
                             this.Cursor = Cursors.WaitCursor;
 
                             //开启线程
-                            Action actionCache = new Action(() =>
+                            System.Action actionCache = new System.Action(() =>
                             {
                                 try
                                 {

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
                 // other version stops here with a message and no dialog.
                 if (m_params.Version != MapCacheVersion.FiftyRC1)
                 {
-                    MessageBox.Show(ProcessingResources.String_Message_ExportConfigInfoError, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(ProcessingResources.String_Message_ExportConfigInfoError, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
                 SaveFileDialog fileDialog = new SaveFileDialog();

@@ -1,20 +1,10 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Resources;
-using SuperMap.Data.Toolkit.MapCache;
-using SuperMap.Data.Geometrical;
-using SuperMap.Data.Toolkit;
 using SuperMap.Data;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Environment;
-using SuperMap.Desktop.Framework.Panel.Controls;
-using SuperMap.Desktop.Controls.Geometry;
-using SuperMap.Desktop.Framework.Application;
 using SuperMap.Desktop.Controls;
 using System.Windows.Forms.Design;
-using SuperMap.Desktop.Framework.Tools.GeometricalTools.Panels;
-using SuperMap.Desktop.UI.Controls;
-using SuperMap.Desktop.Framework;
 using SuperMap.Desktop;
 
 namespace SuperMap.Desktop

@@ -54,6 +54,24 @@ namespace SuperMap.Desktop
             return enable;
         }
 
+        /// <summary>
+        /// Opens the map cache window on the map of the selected map cache node; it stays in the shared field until it closes.
+        /// </summary>
+        public override void Run()
+        {
+            try
+            {
+                FormMapCacheBuilder form = new FormMapCacheBuilder(UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree.SelectedNodes[0].Text);
+                form.FormClosed += new FormClosedEventHandler(m_formCacheBuilderMap_FormClosed);
+                _CtrlActionCacheBuilderMap.m_formCacheBuilderMap = form;
+                form.Show();
+            }
+            catch (Exception exception)
+            {
+                Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+            }
+        }
+
         public override CheckState Check()
         {
             // The command has no toggle state, so it always reports unchecked.

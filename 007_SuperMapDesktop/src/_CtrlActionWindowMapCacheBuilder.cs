@@ -90,6 +90,24 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
+        /// Opens the map cache window on the active map window's map; it stays in the shared field until it closes.
+        /// </summary>
+        public override void Run()
+        {
+            try
+            {
+                FormMapCacheBuilder form = new FormMapCacheBuilder((Application.ActiveForm as IFormMap).MapControl.Map.Name);
+                form.FormClosed += new FormClosedEventHandler(m_formCacheBuilderMap_FormClosed);
+                _CtrlActionCacheBuilderMap.m_formCacheBuilderMap = form;
+                form.Show();
+            }
+            catch (Exception exception)
+            {
+                Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+            }
+        }
+
+        /// <summary>
         /// 目前不需要被选中方法，写了空方法 
         /// </summary>
         /// <returns>没有返回值</returns>

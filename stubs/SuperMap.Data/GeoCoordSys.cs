@@ -7,6 +7,7 @@ namespace SuperMap.Data
     {
         public GeoDatum GeoDatum { get; set; }
         public string Name { get; set; }
+        public GeoSpatialRefType GeoSpatialRefType { get; set; }
         public GeoCoordSys() { }
         public GeoCoordSys(GeoCoordSys geoCoordSys)
         {

@@ -4,5 +4,6 @@ namespace SuperMap.Data
     public enum GeoSpatialRefType
     {
         SpatialRefEarthLongitudeLatitude,
+        Spheroid,
     }
 }

@@ -34,6 +34,20 @@ namespace SuperMap.Desktop.Properties
             }
         }
         
+        internal static System.Drawing.Bitmap Image_ToolButton_ExportScale {
+            get {
+                object obj = ResourceManager.GetObject("Image_ToolButton_ExportScale", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Image_ToolButton_ImportScale {
+            get {
+                object obj = ResourceManager.GetObject("Image_ToolButton_ImportScale", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap Contain_LL {
             get {
                 object obj = ResourceManager.GetObject("Contain_LL", resourceCulture);

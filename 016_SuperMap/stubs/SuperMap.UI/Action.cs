@@ -217,5 +217,6 @@ namespace SuperMap.UI
         // The names part 007 reads.
         DrawRectangle2D,
         DrawFreehand,
+        SelectMap,
     }
 }
