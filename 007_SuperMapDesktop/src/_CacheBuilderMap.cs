@@ -14,6 +14,12 @@ namespace SuperMap.Desktop
     {
         private MapCacheBuilder m_cacheBuilder = new MapCacheBuilder();
 
+        internal _CacheBuilderMap()
+        {
+            m_cacheBuilder.OutputFolder = DefaultFolder;
+            m_cacheBuilder.StorageType = StorageType.MixedFiles;
+        }
+
         internal override CacheType CacheType
         {
             get { return CacheType.MapCache; }

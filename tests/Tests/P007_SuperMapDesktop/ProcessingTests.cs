@@ -139,6 +139,48 @@ namespace Tests.P007_SuperMapDesktop
             return result + "; map closed " + map.MapControl.TrackMode + ", dialog " + (builder.Visible ? "shown" : "hidden");
         }
 
+        // A map window on the map "World", 1 km square in metres.
+        private static MapForm World()
+        {
+            MapForm map = new MapForm { Actived = true };
+            map.MapControl.Map.Name = "World";
+            map.MapControl.Map.Bounds = new SuperMap.Data.Rectangle2D(0, 0, 1000, 1000);
+            return map;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static string Shown(Form window)
+        {
+            return window == null ? "none" : window.GetType().Name + " on " + Field<TextBox>(window, "m_textBoxCacheName").Text
+                + (window.Visible ? " shown" : " hidden");
+        }
+
+        [Fact]
+        public void BothMapCacheCommandsOpenTheMapCacheWindowOnTheirMapUntilItCloses()
+        {
+            Assert.Equal("map window: FormMapCacheBuilder on World shown, closed none; map cache node: FormMapCacheBuilder on World shown",
+                Support.DesktopDomain.Run(OpenMapCache));
+        }
+
+        private static string OpenMapCache()
+        {
+            MapForm map = World();
+            DockBars dockBars = new DockBars();
+            Start(map, dockBars);
+            map.Show();
+            Command(1, "ProcessingMapCache", "ProcessingWindowMapCacheBuilder").Run();
+            string result = "map window: " + Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap);
+            _CtrlActionCacheBuilderMap.m_formCacheBuilderMap.Close();
+            result += ", closed " + Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap);
+            dockBars.Manager.WorkspaceTree.SelectedNodes = new TreeNode[] { new WorkspaceTreeNodeBase("World", null, WorkspaceTreeNodeDataType.Map3DCache) };
+            Command(0, "ProcessingCache", "ProcessingMapCacheBuilder").Run();
+            return result + "; map cache node: " + Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap);
+        }
+
         /// <summary>A map window that is a form, as the desktop's are.</summary>
         internal sealed class MapForm : Form, IFormMap
         {
