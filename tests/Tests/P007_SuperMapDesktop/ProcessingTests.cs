@@ -181,6 +181,58 @@ namespace Tests.P007_SuperMapDesktop
             return result + "; map cache node: " + Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap);
         }
 
+        [Fact]
+        public void BuildingTheMapCacheChecksFolderNameAndPasswordThenWritesAFolderPerScaleAndTheConfigFile()
+        {
+            Assert.Equal("unmade folder: Map cache failFolder un create; no name: Map cache failName empty; "
+                + "unconfirmed password: Map cache failPasseorf unconfirm; built: Map cache success, "
+                + "scales 14764 7382 3691 1845, config bounds 0,0,1000,1000",
+                Support.DesktopDomain.Run(BuildMapCache));
+        }
+
+        private static string BuildMapCache()
+        {
+            MapForm map = World();
+            Start(map, null);
+            map.Show();
+            FormMapCacheBuilder window = new FormMapCacheBuilder("World");
+            window.Show();
+            string folder = Path.Combine(Path.GetTempPath(), "p007-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "file"), "");
+            _CacheBuilderMap parameters = Field<_CacheBuilderMap>(window, "m_params");
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            Func<string, string> build = name =>
+            {
+                typeof(FormMapCacheBuilder).GetMethod("BuildMapCache", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+                return name + ": " + output.Lines.Last().Substring("Normal: ".Length);
+            };
+            try
+            {
+                Field<TextBox>(window, "m_textBoxCacheName").Text = "Tiles";
+                Field<Control>(window, "m_textBoxOutputFolder").Text = Path.Combine(folder, "file", "cache");
+                string result = build("unmade folder");
+                Field<Control>(window, "m_textBoxOutputFolder").Text = folder;
+                Field<TextBox>(window, "m_textBoxCacheName").Text = "";
+                result += "; " + build("no name");
+                Field<TextBox>(window, "m_textBoxCacheName").Text = "Tiles";
+                parameters.Password = "secret";
+                result += "; " + build("unconfirmed password");
+                parameters.Confirm = "secret";
+                // Without the progress window shown, its step handler stops the build.
+                Field<CheckBox>(window, "m_checkBoxDisplayProgressForm").Checked = false;
+                result += "; " + build("built") + ", scales " + string.Join(" ", Directory.GetDirectories(Path.Combine(folder, "Tiles"))
+                    .Select(d => Path.GetFileName(d)).OrderByDescending(d => int.Parse(d)));
+                XmlDocument config = new XmlDocument();
+                config.Load(Path.Combine(folder, "Tiles", "Tiles.sci"));
+                return result + ", config bounds " + config.DocumentElement["Bounds"].InnerText;
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>A map window that is a form, as the desktop's are.</summary>
         internal sealed class MapForm : Form, IFormMap
         {
