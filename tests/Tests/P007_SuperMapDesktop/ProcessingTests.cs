@@ -233,6 +233,33 @@ namespace Tests.P007_SuperMapDesktop
             }
         }
 
+        [Fact]
+        public void ARectangleDrawnOnTheMapBecomesTheCacheBoundsAndHandsTheMapBack()
+        {
+            Assert.Equal("drawing Track, window hidden; drawn bounds 100,100,400,300, map Edit, window shown",
+                Support.DesktopDomain.Run(DrawCacheBounds));
+        }
+
+        private static string DrawCacheBounds()
+        {
+            MapForm map = World();
+            map.MapControl.TrackMode = SuperMap.UI.TrackMode.Edit;
+            Start(map, null);
+            map.Show();
+            FormMapCacheBuilder window = new FormMapCacheBuilder("World");
+            window.Show();
+            typeof(FormMapCacheBuilder).GetMethod("m_buttonDrawBounds_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window, new object[] { null, EventArgs.Empty });
+            string result = "drawing " + map.MapControl.TrackMode + ", window " + (window.Visible ? "shown" : "hidden");
+            SuperMap.Data.GeoRegion rectangle = _CacheBuilderBase.GeometryFromRect(new SuperMap.Data.Rectangle2D(100, 100, 400, 300));
+            ((SuperMap.Data.Geometry)rectangle).Bounds = new SuperMap.Data.Rectangle2D(100, 100, 400, 300);
+            typeof(SuperMap.UI.MapControl).GetMethod("OnTracked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(map.MapControl, new object[] { new SuperMap.UI.TrackedEventArgs(rectangle, 0, 0, 0, 0) });
+            SuperMap.Data.Rectangle2D bounds = Field<_CacheBuilderMap>(window, "m_params").Bounds;
+            return result + "; drawn bounds " + bounds.Left + "," + bounds.Bottom + "," + bounds.Right + "," + bounds.Top
+                + ", map " + map.MapControl.TrackMode + ", window " + (window.Visible ? "shown" : "hidden");
+        }
+
         /// <summary>A map window that is a form, as the desktop's are.</summary>
         internal sealed class MapForm : Form, IFormMap
         {
