@@ -11,6 +11,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Data.TileStorage;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -257,39 +258,39 @@ namespace SuperMap.Desktop
 			m_groupBoxProperties.Text = ProcessingResources.String_CacheBuilder3D_PictureProperties;
 			m_groupBoxOutputInfo.Text = ProcessingResources.String_CacheBuilder3D_GroupBoxOutputInfo;
 			// 工具条
-			m_toolStripSplitButtonExport.Text = Properties.Resources.String_ToolBar_Export;
-			m_toolStripSplitButtonExport.Image = Properties.Resources.Image_ToolButton_Export;
-			m_toolStripSplitButtonImport.Text = Properties.Resources.String_ToolBar_Import;
-			m_toolStripSplitButtonImport.Image = Properties.Resources.Image_ToolButton_Import;
+			m_toolStripSplitButtonExport.Text = Resources.String_ToolBar_Export;
+			m_toolStripSplitButtonExport.Image = Resources.Image_ToolButton_Export;
+			m_toolStripSplitButtonImport.Text = Resources.String_ToolBar_Import;
+			m_toolStripSplitButtonImport.Image = Resources.Image_ToolButton_Import;
 
 			m_importConfiurationToolStripMenuItem.Image = ProcessingResources.Image_ToolButton_ImportScale;
 			m_importConfiurationToolStripMenuItem.Text = ProcessingResources.String_ImportConfiguration;
 			m_exportConfigurationToolStripMenuItem.Image = ProcessingResources.Image_ToolButton_ExportScale;
 			m_exportConfigurationToolStripMenuItem.Text = ProcessingResources.String_ExportConfiguration;
-			m_importXMLToolStripMenuItem.Image = Properties.Resources.Image_ToolButton_DefaultScale;
+			m_importXMLToolStripMenuItem.Image = Resources.Image_ToolButton_DefaultScale;
 			m_importXMLToolStripMenuItem.Text = ProcessingResources.String_ImportScale;
-			m_exportXMLToolStripMenuItem.Image = Properties.Resources.Image_ToolButton_DefaultScale;
+			m_exportXMLToolStripMenuItem.Image = Resources.Image_ToolButton_DefaultScale;
 			m_exportXMLToolStripMenuItem.Text = ProcessingResources.String_ExportScale;
 			
 			
-			m_toolStripButtonDefaultScale.Image = Properties.Resources.Image_ToolButton_DefaultScale;
-			m_toolStripButtonAddScale.Image = Properties.Resources.Image_ToolButton_AddScale;
-			m_toolStripButtonRemoveScale.Image = Properties.Resources.Image_ToolButton_Delete;
-			m_toolStripButtonSelectAllScale.Image = Properties.Resources.Image_ToolButton_SelectAll;
-			m_toolStripButtonSelectInvertScale.Image = Properties.Resources.Image_ToolButton_SelectInverse;
+			m_toolStripButtonDefaultScale.Image = Resources.Image_ToolButton_DefaultScale;
+			m_toolStripButtonAddScale.Image = Resources.Image_ToolButton_AddScale;
+			m_toolStripButtonRemoveScale.Image = Resources.Image_ToolButton_Delete;
+			m_toolStripButtonSelectAllScale.Image = Resources.Image_ToolButton_SelectAll;
+			m_toolStripButtonSelectInvertScale.Image = Resources.Image_ToolButton_SelectInverse;
 			m_toolStripMenuItemaddScale.Text = ProcessingResources.String_CacheBuilder3D_ButtonAddScale;
 			m_toolStripMenuItemaddDefaultScale.Text = ProcessingResources.String_CacheBuilder3D_DefaultScales;
-			m_toolStripMenuItemaddScale.Image = Properties.Resources.Image_ToolButton_AddScale;
-			m_toolStripMenuItemaddDefaultScale.Image = Properties.Resources.Image_ToolButton_DefaultScale;
-			m_toolStripDropDownButtonAddscale.Image = Properties.Resources.Image_ToolButton_AddScale;
+			m_toolStripMenuItemaddScale.Image = Resources.Image_ToolButton_AddScale;
+			m_toolStripMenuItemaddDefaultScale.Image = Resources.Image_ToolButton_DefaultScale;
+			m_toolStripDropDownButtonAddscale.Image = Resources.Image_ToolButton_AddScale;
 			m_toolStripDropDownButtonAddscale.Text = ProcessingResources.String_CacheBuilder3D_ButtonAddScale;
 			m_toolStripButtonDefaultScale.ToolTipText = ProcessingResources.String_CacheBuilder3D_DefaultScales;
 			m_toolStripButtonAddScale.ToolTipText = ProcessingResources.String_CacheBuilder3D_ButtonAddScale;
-			m_toolStripButtonRemoveScale.ToolTipText = Properties.Resources.String_ToolBar_Remove;
-			m_toolStripButtonSelectAllScale.ToolTipText = Properties.Resources.String_ToolBar_SelectAll;
-			m_toolStripButtonSelectInvertScale.ToolTipText = Properties.Resources.String_ToolBar_SelectInverse;
+			m_toolStripButtonRemoveScale.ToolTipText = Resources.String_ToolBar_Remove;
+			m_toolStripButtonSelectAllScale.ToolTipText = Resources.String_ToolBar_SelectAll;
+			m_toolStripButtonSelectInvertScale.ToolTipText = Resources.String_ToolBar_SelectInverse;
 
-			m_ColumnNumber.HeaderText = Properties.Resources.String_ColumnHeader_Index;
+			m_ColumnNumber.HeaderText = Resources.String_ColumnHeader_Index;
 			m_ColumnLevels.HeaderText = ProcessingResources.String_CacheBuilder3D_ColumnLevel;
 			m_ColumnScale.HeaderText = ProcessingResources.String_CacheBuilder3D_ColumnScale;
 			m_ColumnCaption.HeaderText = ProcessingResources.String_CacheBuilder3D_ColumnCaption;
@@ -307,7 +308,7 @@ namespace SuperMap.Desktop
 
 			//选项
 			m_checkBoxIsTransparent.Text = ProcessingResources.String_CacheBuilder3D_IsTransparent;
-			m_checkBoxAutoCloseDialog.Text = Properties.Resources.String_CheckBox_CloseDialog;
+			m_checkBoxAutoCloseDialog.Text = Resources.String_CheckBox_CloseDialog;
 			m_checkBoxDisplayProgressForm.Text = ProcessingResources.String_DisplayProgressForm;
 			m_checkBoxFilterSelectedLyr.Text = ProcessingResources.String_CacheBuilder3D_FilterSelectLayer;
 			// Button
@@ -319,7 +320,7 @@ namespace SuperMap.Desktop
 			m_buttonIndexSelectObject.Text = ProcessingResources.String_CacheBuilder3D_ButtonGeometryBounds;
 			// 按钮
 			m_buttonBuild.Text = ProcessingResources.String_CacheBuilder3D_ButtonBuild;
-			m_buttonCancel.Text = Properties.Resources.String_Button_Cancel;
+			m_buttonCancel.Text = Resources.String_Button_Cancel;
 			// 标签
 			m_labelCacheVersion.Text = ProcessingResources.String_CacheBuilder3D_LabelCacheStrategy;
 			m_labelStorageType.Text = ProcessingResources.String_CacheBuilder3D_StorageType;
