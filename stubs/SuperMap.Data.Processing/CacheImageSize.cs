@@ -3,11 +3,11 @@ namespace SuperMap.Data.Processing
 {
     public enum CacheImageSize
     {
-        Size256 = 256,
         Size64 = 64,
         Size128 = 128,
         Size512 = 512,
         Size1024 = 1024,
-        Size2048 = 2048
+        Size2048 = 2048,
+        Size256 = 256
     }
 }
