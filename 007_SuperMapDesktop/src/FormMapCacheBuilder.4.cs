@@ -11,6 +11,7 @@ using SuperMap.Mapping;
 using SuperMap.UI;
 using SuperMap.Data.TileStorage;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -262,9 +263,9 @@ namespace SuperMap.Desktop
 			m_toolStripSplitButtonImport.Text = Resources.String_ToolBar_Import;
 			m_toolStripSplitButtonImport.Image = Resources.Image_ToolButton_Import;
 
-			m_importConfiurationToolStripMenuItem.Image = Resources.Image_ToolButton_ImportScale;
+			m_importConfiurationToolStripMenuItem.Image = ProcessingResources.Image_ToolButton_ImportScale;
 			m_importConfiurationToolStripMenuItem.Text = ProcessingResources.String_ImportConfiguration;
-			m_exportConfigurationToolStripMenuItem.Image = Resources.Image_ToolButton_ExportScale;
+			m_exportConfigurationToolStripMenuItem.Image = ProcessingResources.Image_ToolButton_ExportScale;
 			m_exportConfigurationToolStripMenuItem.Text = ProcessingResources.String_ExportConfiguration;
 			m_importXMLToolStripMenuItem.Image = Resources.Image_ToolButton_DefaultScale;
 			m_importXMLToolStripMenuItem.Text = ProcessingResources.String_ImportScale;
@@ -446,6 +447,20 @@ namespace SuperMap.Desktop
 				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
 		}
+		/// <summary>
+		/// Ends picking a region on the maps: undoes what DrawRegion and the select buttons set up
+		/// (handlers off, each map's Action and TrackMode restored) and shows this window again.
+		/// </summary>
+		private void AfterSetClipRegion()
+		{
+			UnRegister();
+			if (m_beforeStore != null)
+			{
+				m_beforeStore.Clear();
+			}
+			Show();
+		}
+
 		/// <summary>
 		/// 对地图比例尺进行排序
 		/// </summary>

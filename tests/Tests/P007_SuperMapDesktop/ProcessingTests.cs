@@ -139,6 +139,127 @@ namespace Tests.P007_SuperMapDesktop
             return result + "; map closed " + map.MapControl.TrackMode + ", dialog " + (builder.Visible ? "shown" : "hidden");
         }
 
+        // A map window on the map "World", 1 km square in metres.
+        private static MapForm World()
+        {
+            MapForm map = new MapForm { Actived = true };
+            map.MapControl.Map.Name = "World";
+            map.MapControl.Map.Bounds = new SuperMap.Data.Rectangle2D(0, 0, 1000, 1000);
+            return map;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static string Shown(Form window)
+        {
+            return window == null ? "none" : window.GetType().Name + " on " + Field<TextBox>(window, "m_textBoxCacheName").Text
+                + (window.Visible ? " shown" : " hidden");
+        }
+
+        [Fact]
+        public void BothMapCacheCommandsOpenTheMapCacheWindowOnTheirMapUntilItCloses()
+        {
+            Assert.Equal("map window: FormMapCacheBuilder on World shown, closed none; map cache node: FormMapCacheBuilder on World shown",
+                Support.DesktopDomain.Run(OpenMapCache));
+        }
+
+        private static string OpenMapCache()
+        {
+            MapForm map = World();
+            DockBars dockBars = new DockBars();
+            Start(map, dockBars);
+            map.Show();
+            Command(1, "ProcessingMapCache", "ProcessingWindowMapCacheBuilder").Run();
+            string result = "map window: " + Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap);
+            _CtrlActionCacheBuilderMap.m_formCacheBuilderMap.Close();
+            result += ", closed " + Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap);
+            dockBars.Manager.WorkspaceTree.SelectedNodes = new TreeNode[] { new WorkspaceTreeNodeBase("World", null, WorkspaceTreeNodeDataType.Map3DCache) };
+            Command(0, "ProcessingCache", "ProcessingMapCacheBuilder").Run();
+            return result + "; map cache node: " + Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap);
+        }
+
+        [Fact]
+        public void BuildingTheMapCacheChecksFolderNameAndPasswordThenWritesAFolderPerScaleAndTheConfigFile()
+        {
+            Assert.Equal("unmade folder: Map cache failFolder un create; no name: Map cache failName empty; "
+                + "unconfirmed password: Map cache failPasseorf unconfirm; built: Map cache success, "
+                + "scales 14764 7382 3691 1845, config bounds 0,0,1000,1000",
+                Support.DesktopDomain.Run(BuildMapCache));
+        }
+
+        private static string BuildMapCache()
+        {
+            MapForm map = World();
+            Start(map, null);
+            map.Show();
+            FormMapCacheBuilder window = new FormMapCacheBuilder("World");
+            window.Show();
+            string folder = Path.Combine(Path.GetTempPath(), "p007-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "file"), "");
+            _CacheBuilderMap parameters = Field<_CacheBuilderMap>(window, "m_params");
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            Func<string, string> build = name =>
+            {
+                typeof(FormMapCacheBuilder).GetMethod("BuildMapCache", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+                return name + ": " + output.Lines.Last().Substring("Normal: ".Length);
+            };
+            try
+            {
+                Field<TextBox>(window, "m_textBoxCacheName").Text = "Tiles";
+                Field<Control>(window, "m_textBoxOutputFolder").Text = Path.Combine(folder, "file", "cache");
+                string result = build("unmade folder");
+                Field<Control>(window, "m_textBoxOutputFolder").Text = folder;
+                Field<TextBox>(window, "m_textBoxCacheName").Text = "";
+                result += "; " + build("no name");
+                Field<TextBox>(window, "m_textBoxCacheName").Text = "Tiles";
+                parameters.Password = "secret";
+                result += "; " + build("unconfirmed password");
+                parameters.Confirm = "secret";
+                // Without the progress window shown, its step handler stops the build.
+                Field<CheckBox>(window, "m_checkBoxDisplayProgressForm").Checked = false;
+                result += "; " + build("built") + ", scales " + string.Join(" ", Directory.GetDirectories(Path.Combine(folder, "Tiles"))
+                    .Select(d => Path.GetFileName(d)).OrderByDescending(d => int.Parse(d)));
+                XmlDocument config = new XmlDocument();
+                config.Load(Path.Combine(folder, "Tiles", "Tiles.sci"));
+                return result + ", config bounds " + config.DocumentElement["Bounds"].InnerText;
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ARectangleDrawnOnTheMapBecomesTheCacheBoundsAndHandsTheMapBack()
+        {
+            Assert.Equal("drawing Track, window hidden; drawn bounds 100,100,400,300, map Edit, window shown",
+                Support.DesktopDomain.Run(DrawCacheBounds));
+        }
+
+        private static string DrawCacheBounds()
+        {
+            MapForm map = World();
+            map.MapControl.TrackMode = SuperMap.UI.TrackMode.Edit;
+            Start(map, null);
+            map.Show();
+            FormMapCacheBuilder window = new FormMapCacheBuilder("World");
+            window.Show();
+            typeof(FormMapCacheBuilder).GetMethod("m_buttonDrawBounds_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window, new object[] { null, EventArgs.Empty });
+            string result = "drawing " + map.MapControl.TrackMode + ", window " + (window.Visible ? "shown" : "hidden");
+            SuperMap.Data.GeoRegion rectangle = _CacheBuilderBase.GeometryFromRect(new SuperMap.Data.Rectangle2D(100, 100, 400, 300));
+            ((SuperMap.Data.Geometry)rectangle).Bounds = new SuperMap.Data.Rectangle2D(100, 100, 400, 300);
+            typeof(SuperMap.UI.MapControl).GetMethod("OnTracked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(map.MapControl, new object[] { new SuperMap.UI.TrackedEventArgs(rectangle, 0, 0, 0, 0) });
+            SuperMap.Data.Rectangle2D bounds = Field<_CacheBuilderMap>(window, "m_params").Bounds;
+            return result + "; drawn bounds " + bounds.Left + "," + bounds.Bottom + "," + bounds.Right + "," + bounds.Top
+                + ", map " + map.MapControl.TrackMode + ", window " + (window.Visible ? "shown" : "hidden");
+        }
+
         /// <summary>A map window that is a form, as the desktop's are.</summary>
         internal sealed class MapForm : Form, IFormMap
         {
