@@ -61,6 +61,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return 0;
         }
 
+        // No native engine: the volume is not computed, which its callers read as a failure.
+        public static double ComputeSurfaceVolume(DatasetGrid sourceDataset, GeoRegion region, double baseValue)
+        {
+            return -1;
+        }
+
         public static ExtremumInfo FindExtremum(DatasetGrid sourceDataset, GeoRegion region, int count)
         {
             return null;

@@ -25,6 +25,18 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return null;
         }
 
+        public static DatasetGrid CommonStatistics(DatasetGrid sourceDataset, DatasetGrid[] compareDatasets, StatisticsCompareType compareType, bool isIgnoreNoValue, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static DatasetGrid CommonStatistics(DatasetGrid sourceDataset, double compareValue, StatisticsCompareType compareType, bool isIgnoreNoValue, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
+
         public static ZonalStatisticsAnalystResult ZonalStatisticsOnRasterValue(ZonalStatisticsAnalystParameter parameter)
         {
             VerifyLicense();
