@@ -7,6 +7,8 @@ using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Desktop;
 using InterpolationAlgorithmType = SuperMap.Analyst.SpatialAnalyst.InterpolationAlgorithmType;
+using SearchMode = SuperMap.Analyst.SpatialAnalyst.SearchMode;
+using VariogramMode = SuperMap.Analyst.SpatialAnalyst.VariogramMode;
 
 namespace SuperMap.Desktop
 {

@@ -5,6 +5,7 @@ using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

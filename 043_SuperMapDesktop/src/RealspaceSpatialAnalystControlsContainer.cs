@@ -11,6 +11,7 @@ using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 
 namespace SuperMap.Desktop

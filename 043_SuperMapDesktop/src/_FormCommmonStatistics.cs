@@ -6,6 +6,7 @@ using SuperMap.Desktop.UI;
 using SuperMap.Analyst.SpatialAnalyst;
 
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

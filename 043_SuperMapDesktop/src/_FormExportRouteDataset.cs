@@ -8,6 +8,7 @@ using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.Analyst.SpatialAnalyst;
 using SuperMap.Mapping;
 using SuperMap.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

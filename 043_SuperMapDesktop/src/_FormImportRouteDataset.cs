@@ -155,7 +155,7 @@ namespace SuperMap.Desktop
                 if (this.m_comboBoxDistance.SelectedIndex == -1)
                 {
                     string str = m_comboBoxDistance.Text;
-                    if (CommonToolkit.ConversionWarp.IsCanConvert(str, FieldType.Double))
+                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(str, FieldType.Double))
                     {
                         this.m_distance = str;
                     }

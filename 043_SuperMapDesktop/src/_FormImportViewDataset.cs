@@ -239,7 +239,7 @@ namespace SuperMap.Desktop
             if (m_comboBoxDirection.SelectedIndex == -1 && !string.IsNullOrEmpty(m_comboBoxDirection.Text))
             {
                 string strTemp = m_comboBoxDirection.Text;
-                if (ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
+                if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
                 {
                     m_direction = strTemp;
                 }
@@ -261,7 +261,7 @@ namespace SuperMap.Desktop
                 if (m_comboBoxPicth.SelectedIndex == -1 && !string.IsNullOrEmpty(m_comboBoxPicth.Text))
                 {
                     string strTemp = m_comboBoxPicth.Text;
-                    if (ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
+                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
                     {
                         m_pitch = strTemp;
                     }
@@ -303,7 +303,7 @@ namespace SuperMap.Desktop
                 if (m_comboBoxDistance.SelectedIndex == -1 && !string.IsNullOrEmpty(m_comboBoxDistance.Text))
                 {
                     string strTemp = m_comboBoxDistance.Text;
-                    if (ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
+                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
                     {
                         m_distance = strTemp;
                     }

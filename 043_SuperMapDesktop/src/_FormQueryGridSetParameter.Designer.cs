@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNumericZfactor.Location = new System.Drawing.Point(115, 25);
             this.m_textBoxNumericZfactor.MinValue = 0;
             this.m_textBoxNumericZfactor.Name = "m_textBoxNumericZfactor";
-            this.m_textBoxNumericZfactor.RangeType = SuperMap.Desktop.UI.TextBoxNumeric.Range.GreaterThanOrEqualTo;
+            this.m_textBoxNumericZfactor.RangeType = SuperMap.Desktop.RangeType.GreaterThanOrEqualTo;
             this.m_textBoxNumericZfactor.Size = new System.Drawing.Size(130, 21);
             this.m_textBoxNumericZfactor.TabIndex = 2;
             this.m_textBoxNumericZfactor.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;

@@ -191,6 +191,8 @@ namespace SuperMap.Desktop
         LeftCloseRightOpen = LeftClosedRightOpened,
         CloseRight = LeftOpenedRightClosed,
         OpenClose = LeftOpenedRightClosed,
+        // The name part 043 reads for "at least the minimum".
+        GreaterThanOrEqualTo = LeftClosedRightOpened,
         Bigger = LeftOpenedRightClosed,
         MinEqualMaxEqual = BothClosed,
         MinEqual = LeftClosedRightOpened,

@@ -12,5 +12,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         User = Custom,
         // The bounds of the source data, which part 043's interpolation form tests for.
         SourceData,
+        // The name part 043's interpolation control reads for the joined bounds.
+        Join = Union,
     }
 }

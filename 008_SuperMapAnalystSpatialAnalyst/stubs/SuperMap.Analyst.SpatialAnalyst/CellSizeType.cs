@@ -10,5 +10,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Custom,
         // The name part 043 reads for the cell size the user gives.
         User = Custom,
+        // The names part 043's distance grid form reads for the same sizes.
+        Value = Custom,
+        Maximum = Max,
+        Minimum = Min,
+        // The geometric and arithmetic mean of the sources' cell sizes, which part 043's interpolation control tests for.
+        Geometric,
+        Arithmetic,
     }
 }

@@ -17,5 +17,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Krig = Kriging,
         SIMPLEKRIGING = SimpleKriging,
         UNIVERSALKRIGING = UniversalKriging,
+        Density = DENSITY,
+        // The spline interpolation part 043's interpolation control tests for.
+        Spline,
     }
 }

@@ -9,5 +9,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
         QuadTree,
         KdTreeFixedCount,
         KdTreeFixedRadius,
+        // The names part 043 reads for the same modes.
+        QUADTREE = QuadTree,
+        KDTREE_FIXED_COUNT = KdTreeFixedCount,
     }
 }

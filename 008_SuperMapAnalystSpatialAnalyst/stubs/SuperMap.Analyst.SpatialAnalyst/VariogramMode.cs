@@ -8,5 +8,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         SPHERICAL,
         EXPONENTIAL,
         GAUSSIAN,
+        // The mode part 043's interpolation control starts every kriging with.
+        OLS,
     }
 }

@@ -30,6 +30,9 @@ namespace SuperMap.Desktop.UI
             // The names part 043 reads for text and numeric fields.
             String = Text,
             Number_Double = Numeric,
+            // The names part 043 reads for numeric fields and for the integer zone fields it suggests.
+            NumberFieldsOnly = Numeric,
+            SuggestField = NumericInteger,
             // The modes part 038's centre import names.
             SystemFieldID = 0x08,
             LinkID = 0x09,

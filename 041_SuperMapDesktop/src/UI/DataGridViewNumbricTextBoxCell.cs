@@ -63,6 +63,9 @@ namespace SuperMap.Desktop.UI
             // The names part 032 reads for the 32-bit integer.
             Int = NT_INTEGER,
             Integer = NT_INTEGER
+            ,
+            // The name part 043 reads for any number.
+            Number = NT_DOUBLE
 
         }
 

@@ -175,6 +175,20 @@ namespace SuperMap.Desktop.UI
         UserCancel = Cancel,
         CANCELING = Cancel,
         Stop = Cancel,
+        // The names part 043 reads for the same actions, and the steps it waits for that this progress form never raises.
+        ProgressPause = Pause,
+        ProgressStart = Continue,
+        ProgressRunning = Continue,
+        ProgressStop = Cancel,
+        ProgressCancel = Cancel,
+        Close,
+        CloseProgress,
+        ProgressClosed,
+        ProgressEnd,
+        StartInvoking,
+        EndInvoking,
+        WaitCursor,
+        NormalCursor,
     }
 
     internal enum PropertyTreeNodeType

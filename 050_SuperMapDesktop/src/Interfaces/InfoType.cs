@@ -31,5 +31,8 @@ namespace SuperMap.Desktop
         Candidate,
         FatalError,
         InvalidValue
+        ,
+        // The important message part 043 writes.
+        Impentant
     }
 }

@@ -62,6 +62,7 @@ namespace SuperMap.Desktop.UI
         NotUse = AsContainerPanel,
         Simple = AsContainerPanel,
         Flat = AsContainerPanel,
+        FormFlat = AsContainerPanel,
         InnerArea = UseInnerStyle,
         InnerArea1 = UseInnerStyle,
         InnerAreaStyle = UseInnerStyle,
@@ -73,6 +74,9 @@ namespace SuperMap.Desktop.UI
         CustomThemeStyle = UseInnerStyle,
         UseCustomStyle = UseInnerStyle,
         UserDefine = UseInnerStyle,
+        ApplyForm = UseMainColor,
+        // The 2013 panel style part 043's histogram tests for; no theme sets it.
+        Style2013,
         ControlStyle = UseInnerStyle,
         ControlSuffStyle = UseInnerStyle,
         XPStyle = UseMainColor,
