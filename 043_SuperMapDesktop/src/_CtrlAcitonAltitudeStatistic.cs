@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.DEMAltitudeStatistic);
-                SuperMap.Desktop.SpatialAnalyst._FormStatisticAltitude formStatisticAltitude = new SuperMap.Desktop.SpatialAnalyst._FormStatisticAltitude();
+                _FormStatisticAltitude formStatisticAltitude = new _FormStatisticAltitude();
                 formStatisticAltitude.ShowDialog();
             }
             catch (System.Exception ex)

@@ -49,7 +49,7 @@ namespace SuperMap.Desktop
                 mapForm.MapControl.Map.TrackingLayer.Clear();
                 // Any selection tracking is cleared, and the map switches to vertex selection
                 // before the measurement is taken.
-                mapForm.MapControl.Action = UI.Action.SelectVertex;
+                mapForm.MapControl.Action = SuperMap.UI.Action.SelectVertex;
 
                 (Application.ActiveApplication.MainForm as Form).Cursor = Cursors.WaitCursor;
 

@@ -13,5 +13,7 @@ namespace SuperMap.Data
         Variance,
         MAX = Max,
         SUM = Sum,
+        // The name part 043 reads for the average.
+        Mean = Average,
     }
 }

@@ -17,5 +17,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
             VerifyLicense();
             return null;
         }
+
+        public static DatasetGrid VectorToRaster(ConversionAnalystParameter parameter)
+        {
+            VerifyLicense();
+            return null;
+        }
     }
 }

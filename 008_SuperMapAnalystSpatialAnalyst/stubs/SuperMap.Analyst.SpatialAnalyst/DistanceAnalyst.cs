@@ -17,5 +17,17 @@ namespace SuperMap.Analyst.SpatialAnalyst
             VerifyLicense();
             return null;
         }
+
+        public static DatasetGrid CostPath(Dataset sourceDataset, DatasetGrid distanceDataset, DatasetGrid directionDataset, ComputeType computeType, Datasource targetDatasource, string targetDatasetName)
+        {
+            VerifyLicense();
+            return null;
+        }
+
+        public static DistanceAnalystResult CostDistance(DistanceAnalystParameter parameter)
+        {
+            VerifyLicense();
+            return null;
+        }
     }
 }

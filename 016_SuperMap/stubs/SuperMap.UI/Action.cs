@@ -217,5 +217,7 @@ namespace SuperMap.UI
         // The names part 007 reads.
         DrawRectangle2D,
         DrawFreehand,
+        // The vertex selection part 043 sets before a surface measure.
+        SelectVertex,
     }
 }

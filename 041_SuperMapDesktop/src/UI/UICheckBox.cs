@@ -31,6 +31,7 @@ namespace SuperMap.Desktop.UI
             TipsInformation,
             // The name part 043 reads for no information shown.
             Hide = None,
+            HelpInformation = Help,
             // The name part 032 reads for a box that shows its information text.
             WithInformation = Text
         }
