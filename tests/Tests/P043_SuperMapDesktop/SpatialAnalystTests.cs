@@ -39,11 +39,17 @@ namespace Tests.P043_SuperMapDesktop
         [Fact]
         public void CommandsOfTheConfigAreOffWithoutAWorkspace()
         {
-            Assert.Equal("_CtrlActionGridAnalystSetting False, _CtrlActionFindExtremum False, _CtrlActionSlopeAndAspect False, _CtrlActionCalculateAspect False, "
-                + "_CtrlActionCalculateCurvature False, _CtrlActionExtrsctIsoLineSpecify False, _CtrlActionExtrsctIsoRegionAll False, _CtrlActionDrawRegionFindExtremum False, "
-                + "_CtrlActionBufferAnalyst False, _CtrlActionMultiBufferAnalyst False, _CtrlActionNeighbourStatistics False, _CtrlActionClip False, _CtrlActionErase False, "
-                + "_CtrlActionIdentity False, _CtrlActionIntersect False, _CtrlActionUnion False, _CtrlActionUpdate False, _CtrlActionXOR False, "
-                + "_CtrlActionConvertToVector False, CtrlActionKernelDensity False", Support.DesktopDomain.Run(CommandsEnabled));
+            Assert.Equal(string.Join(", ", new[] { "_CtrlActionGridAnalystSetting", "_CtrlActionFindExtremum", "_CtrlActionSlopeAndAspect", "_CtrlActionCalculateAspect",
+                "_CtrlActionCalculateCurvature", "_CtrlActionExtrsctIsoLineSpecify", "_CtrlActionExtrsctIsoRegionAll", "_CtrlActionDrawRegionFindExtremum",
+                "_CtrlActionExtrsctIsoLineClick", "_CtrlActionSurfaceExtractDatasetPoint", "_CtrlActionCutFillWithDatasetGrid",
+                "_CtrlActionBufferAnalyst", "_CtrlActionMultiBufferAnalyst", "_CtrlActionNeighbourStatistics", "_CtrlActionBasicStatistics", "_CtrlActionGraphHistogram",
+                "_CtrlActionZonalStatistic", "_CtrlAcitonAltitudeStatistic", "_CtrlActionClip", "_CtrlActionErase",
+                "_CtrlActionIdentity", "_CtrlActionIntersect", "_CtrlActionUnion", "_CtrlActionUpdate", "_CtrlActionXOR",
+                "_CtrlActionConvertToVector", "CtrlActionKernelDensity", "_CtrlActionConvertToGrid", "_CtrlActionQueryGridParameter",
+                "_CtrlActionDrawLineSurfaceDistance", "_CtrlActionSelectLineSurfaceDistance", "_CtrlActionSelectedLineSurfaceDistance", "_CtrlActionDrawRegionSurfaceArea",
+                "_CtrlActionSelectRegionSurfaceArea", "_CtrlActionSurfaceAreaBySelectedRegion", "_CtrlActionDrawRegionSurfaceVolumn", "_CtrlActionSelectRegionSurfaceVolumn",
+                "_CtrlActionSurfaceVolumnBySelectedRegion", "_CtrlActionInterpolatorIDW", "_CtrlActionInterpolatorKriging", "_CtrlActionInterpolatorUniversalKriging",
+                "_CtrlActionDistanceGrid", "_CtrlActionCostPath" }.Select(name => name + (name == "_CtrlActionQueryGridParameter" ? " True" : " False"))), Support.DesktopDomain.Run(CommandsEnabled));
         }
 
         // The buttons of the plugin's .config in the work environment, read as the core reads them.
@@ -163,7 +169,7 @@ namespace Tests.P043_SuperMapDesktop
                     typeof(_FormGridAnalystSetting).GetMethod("m_buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
                     TerrainAnalystSetting terrain = CalculationTerrain.AnalystSetting;
                     GridAnalystSetting grid = DistanceAnalyst.AnalystSetting;
-                    return grid.BoundsType + " " + grid.Bounds.Left + "," + grid.Bounds.Bottom + "," + grid.Bounds.Right + "," + grid.Bounds.Top + " " + grid.CellSize;
+                    return (grid.BoundsType == SuperMap.Analyst.SpatialAnalyst.BoundsType.Custom ? "Custom" : grid.BoundsType.ToString()) + " " + grid.Bounds.Left + "," + grid.Bounds.Bottom + "," + grid.Bounds.Right + "," + grid.Bounds.Top + " " + grid.CellSize;
                 };
                 set("m_textBoxBoundsLeft", 0); set("m_textBoxBoundsBottom", 0); set("m_textBoxBoundsRight", 10); set("m_textBoxBoundsTop", 5);
                 set("m_textBoxCellSize", 2.5);
@@ -194,6 +200,57 @@ namespace Tests.P043_SuperMapDesktop
                     typeof(_FormGridAnalystSetting).GetMethod("m_textBoxCellSize_TextChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cellSize, EventArgs.Empty });
                     return value + " " + field("m_buttonOk").Enabled;
                 }));
+            }
+        }
+
+        [Fact]
+        public void PointExportSettingsNeedAWritableDatasourceAndBothNames()
+        {
+            Assert.Equal("none False, writable True, no field False, read-only False", Support.DesktopDomain.Run(CheckPointExport));
+        }
+
+        private static string CheckPointExport()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            using (_FormSetExportDatasetPoint form = new _FormSetExportDatasetPoint())
+            {
+                Func<string, Control> field = name => (Control)typeof(_FormSetExportDatasetPoint).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                SuperMap.Desktop.UI.ComboBoxDatasource datasources = (SuperMap.Desktop.UI.ComboBoxDatasource)field("m_comboBoxDatasource");
+                string result = "none " + field("m_buttonOK").Enabled;
+                SuperMap.Data.Datasource writable = new SuperMap.Data.Datasource { Alias = "data" };
+                datasources.Add(writable);
+                datasources.Add(new SuperMap.Data.Datasource { Alias = "archive", IsReadOnly = true });
+                datasources.SelectedIndex = 0;
+                result += ", writable " + field("m_buttonOK").Enabled + (form.SelectedDatasource == writable ? "" : " (other datasource)");
+                field("m_textBoxZFieldName").Text = " ";
+                result += ", no field " + field("m_buttonOK").Enabled;
+                field("m_textBoxZFieldName").Text = "Z";
+                datasources.SelectedIndex = 1;
+                return result + ", read-only " + field("m_buttonOK").Enabled;
+            }
+        }
+
+        [Fact]
+        public void LayerSelectionListsOnlyThreeDimensionalRegionLayersAndHandsBackTheChecked()
+        {
+            Assert.Equal("buildings, roofs; OK roofs", Support.DesktopDomain.Run(SelectLayers));
+        }
+
+        private static string SelectLayers()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            SuperMap.Realspace.Scene scene = new SuperMap.Realspace.Scene();
+            foreach (var layer in new[] { Tuple.Create("buildings", SuperMap.Data.DatasetType.Region3D), Tuple.Create("roads", SuperMap.Data.DatasetType.Line3D), Tuple.Create("roofs", SuperMap.Data.DatasetType.Region3D) })
+            {
+                scene.Layers.Add(new SuperMap.Data.DatasetVector { Name = layer.Item1, Type = layer.Item2 }, (SuperMap.Realspace.Layer3DSetting)null, false).Caption = layer.Item1;
+            }
+            using (FormSelectLayers form = new FormSelectLayers(scene))
+            {
+                CheckedListBox list = form.Controls.OfType<CheckedListBox>().Single();
+                string result = string.Join(", ", list.Items.Cast<string>());
+                list.SetItemChecked(1, true);
+                typeof(FormSelectLayers).GetMethod("m_buttonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                return result + "; " + form.DialogResult + " " + string.Join(", ", form.Layers.Select(l => l.Dataset.Name));
             }
         }
     }
