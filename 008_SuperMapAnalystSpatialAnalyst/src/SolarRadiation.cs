@@ -10,7 +10,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// DOC_SOLARRADIATION_DESCRIPTION
     /// </para>
     /// </summary>
-    public static class SolarRadiation
+    public static partial class SolarRadiation
     {
 
         #region 字段

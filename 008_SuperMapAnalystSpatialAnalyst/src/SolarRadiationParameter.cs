@@ -10,7 +10,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
     /// DOC_CLASS_SOLARRADIATIONPARAMETER_DESCRIPTION
     /// </para>
     /// </summary>
-    public class SolarRadiationParameter : IDisposable
+    public partial class SolarRadiationParameter : IDisposable
     {
         #region 字段
         /// <summary>

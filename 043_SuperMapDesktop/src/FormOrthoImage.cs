@@ -498,7 +498,7 @@ namespace SuperMap.Desktop
                         else
                         {
                             this.m_noValueColor = this.m_uiButtonNoValueColor.Color;
-                            SuperMap.Data.Colors colors = this.m_colors.ToColorDictionary();
+                            SuperMap.Data.ColorDictionary colors = this.m_colors.ToColorDictionary();
                             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                             this.m_progressForm = SuperMap.Desktop.UI.CommonToolkit.CreateProgressForm<SuperMap.Data.DatasetImage>(this.Text, true);
                             // Runs DoAnalyse behind the cancellable progress window and returns

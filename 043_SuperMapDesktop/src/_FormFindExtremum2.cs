@@ -1184,7 +1184,7 @@ namespace SuperMap.Desktop
 
                         // maxCount counts down once per written point, so at most MaxValueCount
                         // maxima are written. For example, a limit of 2 with 5 points writes 2.
-                        foreach (var maxPoint in item.Value.MaxPoints)
+                        foreach (Point2D maxPoint in item.Value.MaxPoints)
                         {
                             if (maxCount <= 0)
                             {
@@ -1209,7 +1209,7 @@ namespace SuperMap.Desktop
                             maxCount--;
                         }
 
-                        foreach (var minPoint in item.Value.MinPoints)
+                        foreach (Point2D minPoint in item.Value.MinPoints)
                         {
                             if (minCount <= 0)
                             {
@@ -1280,7 +1280,7 @@ namespace SuperMap.Desktop
                                 Application.ActiveApplication.Output.Output(message);
                             }
 
-                            foreach (var maxPoint in info.MaxPoints)
+                            foreach (Point2D maxPoint in info.MaxPoints)
                             {
                                 if (maxCount <= 0)
                                 {
@@ -1300,7 +1300,7 @@ namespace SuperMap.Desktop
                                 maxCount--;
                             }
 
-                            foreach (var minPoint in info.MinPoints)
+                            foreach (Point2D minPoint in info.MinPoints)
                             {
                                 if (minCount <= 0)
                                 {

@@ -6,6 +6,7 @@ namespace SuperMap.Data
     public class CoordSysTranslator
     {
         public static void Convert(global::SuperMap.Data.GeoRegion p0, global::SuperMap.Data.PrjCoordSys p1, global::SuperMap.Data.PrjCoordSys p2, global::SuperMap.Data.CoordSysTransParameter p3, global::SuperMap.Data.CoordSysTransMethod p4) { }
+        public static void Convert(Geometry geometry, PrjCoordSys sourcePrjCoordSys, PrjCoordSys targetPrjCoordSys, CoordSysTransParameter parameter, CoordSysTransMethod method) { }
         // Projecting points needs the engine: the stand-in projects none.
         public static bool Forward(Point2Ds points, PrjCoordSys prjCoordSys) { return false; }
         public static bool Inverse(Point2Ds points, PrjCoordSys prjCoordSys) { return false; }

@@ -43,5 +43,7 @@ namespace SuperMap.Data
         ArcSDE,
         ArcGIS,
         IMAGEPLUGINS,
+        // The HDFS image engine part 043's profile step leaves out of its result datasources.
+        HDFSImage,
     }
 }

@@ -20,6 +20,22 @@ namespace SuperMap.Data
         public double Radius { get; set; }
         public double Area { get { return Math.PI * Radius * Radius; } }
         public double Perimeter { get { return 2 * Math.PI * Radius; } }
+        // The circle as "x y radius" (invariant culture), read back by FromXML.
+        public string ToXML() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:R} {1:R} {2:R}", Center.X, Center.Y, Radius); }
+        public bool FromXML(string xml)
+        {
+            string[] parts = (xml ?? string.Empty).Split(' ');
+            double x, y, radius;
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
+            if (parts.Length != 3 || !double.TryParse(parts[0], System.Globalization.NumberStyles.Float, culture, out x)
+                || !double.TryParse(parts[1], System.Globalization.NumberStyles.Float, culture, out y) || !double.TryParse(parts[2], System.Globalization.NumberStyles.Float, culture, out radius))
+            {
+                return false;
+            }
+            Center = new Point2D(x, y);
+            Radius = radius;
+            return true;
+        }
         // The circle as a region of segmentCount points on its rim.
         public GeoRegion ConvertToRegion(int segmentCount)
         {

@@ -7,6 +7,8 @@ namespace SuperMap.Data
     {
         public void AddPart(global::SuperMap.Data.GeoLine p0) { AddPart((Geometry)p0); }
         public void Rotate(object p0, double p1) { }
+        // The engine's symbol XML is not read: the compound stays as it is.
+        public bool FromXML(string xml) { return false; }
         public void AddPart(global::SuperMap.Data.GeoArc p0) { AddPart((Geometry)p0); }
         public void AddPart(global::SuperMap.Data.GeoPoint p0) { AddPart((Geometry)p0); }
         private readonly System.Collections.Generic.List<Geometry> m_parts = new System.Collections.Generic.List<Geometry>();

@@ -9,6 +9,7 @@ namespace SuperMap.Data
 
         public GeoText3D() { }
         public GeoText3D(TextPart3D part, TextStyle style) { AddPart(part); TextStyle = style; }
+        public GeoText3D(TextPart3D part) { AddPart(part); }
         public int PartCount { get { return m_parts.Count; } }
         public TextPart3D this[int index] { get { return m_parts[index]; } }
         public int AddPart(TextPart3D part) { m_parts.Add(part); return m_parts.Count - 1; }

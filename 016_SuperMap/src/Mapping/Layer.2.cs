@@ -690,6 +690,8 @@ namespace SuperMap.Mapping
                 // Returns a copy of the list, so changing the array does not alter the layer.
                 return this.m_valueExpressions.ToArray();
             }
+            // Part 043's map clip copies the expressions from one layer to the next.
+            set { this.m_valueExpressions = new List<string>(value); }
         }
 
         /// <summary>

@@ -7,6 +7,8 @@ namespace SuperMap.Mapping
     unsafe partial class Layer
     {
         public string Name { get; set; }
+        public GeoRegion ClipRegion { get; set; }
+        public string Description { get; set; }
         internal unsafe Layer(global::UGC.UGLayer* pUGLayer, global::SuperMap.Mapping.Layers layers, global::SuperMap.Data.Dataset dataset) : this(pUGLayer, layers)
         {
             this.m_dataset = dataset;
