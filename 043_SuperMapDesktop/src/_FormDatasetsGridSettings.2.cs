@@ -11,11 +11,10 @@ namespace SuperMap.Desktop
     public partial class _FormDatasetsGridSettings
     {
         /// <summary>
-        /// 初始化DataGridView：每个数据集一行（排除的数据集除外）
+        /// 初始化DataGridView：列表中每个数据集一行
         /// </summary>
         private void InitializeDataGridView()
         {
-            ExcludeDatasetFormDataGridView();
             this.m_dataGridViewDatasetsGrid.Rows.Clear();
             if (this.m_listDatasetsGrid != null)
             {

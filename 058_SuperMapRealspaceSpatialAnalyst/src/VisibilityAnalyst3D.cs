@@ -13,7 +13,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
     /// 可见性分析
     /// </summary>
     [Obsolete]
-    public static class VisibilityAnalyst3D
+    public static partial class VisibilityAnalyst3D
     {
         #region Licence相关
 

@@ -7,7 +7,8 @@ namespace SuperMap.Realspace
     public class TrackingLayer3D
     {
         public int IndexOf(string p0) { return default; }
-        public void Add(global::SuperMap.Data.Geometry p0, string p1) { }
+        // The index the geometry would take; the stand-in keeps none (-1), as its Count says.
+        public int Add(global::SuperMap.Data.Geometry p0, string p1) { return -1; }
         public void Set(int p0, global::SuperMap.Data.Geometry p1) { }
         public void Remove(int p0) { }
         public void Add(global::SuperMap.Data.GeoText3D p0, string p1) { }

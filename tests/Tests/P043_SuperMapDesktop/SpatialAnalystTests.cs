@@ -39,17 +39,21 @@ namespace Tests.P043_SuperMapDesktop
         [Fact]
         public void CommandsOfTheConfigAreOffWithoutAWorkspace()
         {
-            Assert.Equal(string.Join(", ", new[] { "_CtrlActionGridAnalystSetting", "_CtrlActionFindExtremum", "_CtrlActionSlopeAndAspect", "_CtrlActionCalculateAspect",
-                "_CtrlActionCalculateCurvature", "_CtrlActionExtrsctIsoLineSpecify", "_CtrlActionExtrsctIsoRegionAll", "_CtrlActionDrawRegionFindExtremum",
-                "_CtrlActionExtrsctIsoLineClick", "_CtrlActionSurfaceExtractDatasetPoint", "_CtrlActionCutFillWithDatasetGrid",
-                "_CtrlActionBufferAnalyst", "_CtrlActionMultiBufferAnalyst", "_CtrlActionNeighbourStatistics", "_CtrlActionBasicStatistics", "_CtrlActionGraphHistogram",
-                "_CtrlActionZonalStatistic", "_CtrlAcitonAltitudeStatistic", "_CtrlActionClip", "_CtrlActionErase",
-                "_CtrlActionIdentity", "_CtrlActionIntersect", "_CtrlActionUnion", "_CtrlActionUpdate", "_CtrlActionXOR",
-                "_CtrlActionConvertToVector", "CtrlActionKernelDensity", "_CtrlActionConvertToGrid", "_CtrlActionQueryGridParameter",
-                "_CtrlActionDrawLineSurfaceDistance", "_CtrlActionSelectLineSurfaceDistance", "_CtrlActionSelectedLineSurfaceDistance", "_CtrlActionDrawRegionSurfaceArea",
-                "_CtrlActionSelectRegionSurfaceArea", "_CtrlActionSurfaceAreaBySelectedRegion", "_CtrlActionDrawRegionSurfaceVolumn", "_CtrlActionSelectRegionSurfaceVolumn",
-                "_CtrlActionSurfaceVolumnBySelectedRegion", "_CtrlActionInterpolatorIDW", "_CtrlActionInterpolatorKriging", "_CtrlActionInterpolatorUniversalKriging",
-                "_CtrlActionDistanceGrid", "_CtrlActionCostPath" }.Select(name => name + (name == "_CtrlActionQueryGridParameter" ? " True" : " False"))), Support.DesktopDomain.Run(CommandsEnabled));
+            Assert.Equal(string.Join(", ", new[] {
+                "_CtrlActionGridAnalystSetting", "_CtrlActionFindExtremum", "_CtrlActionSlopeAndAspect", "_CtrlActionCalculateAspect", "_CtrlActionCalculateCurvature",
+                "_CtrlActionExtrsctIsoLineSpecify", "_CtrlActionExtrsctIsoRegionAll", "_CtrlActionDrawRegionFindExtremum", "_CtrlActionExtrsctIsoLineClick",
+                "_CtrlActionSurfaceExtractDatasetPoint", "_CtrlActionCutFillWithDatasetGrid", "_CtrlActionSelectRegionFindExtremum", "_CtrlActionCutFillAltitude",
+                "_CtrlActionCutFillWithGeometry", "_CtrlActionCalculateProfile", "_CtrlActionSolarRadiation", "_CtrlActionSurfacePathLine", "_CtrlActionBufferAnalyst",
+                "_CtrlActionMultiBufferAnalyst", "_CtrlActionNeighbourStatistics", "_CtrlActionBasicStatistics", "_CtrlActionGraphHistogram",
+                "_CtrlActionZonalStatistic", "_CtrlAcitonAltitudeStatistic", "_CtrlAcitonCommonStatistics", "_CtrlActionClip", "_CtrlActionErase", "_CtrlActionIdentity",
+                "_CtrlActionIntersect", "_CtrlActionUnion", "_CtrlActionUpdate", "_CtrlActionXOR", "_CtrlActionConvertToVector", "CtrlActionKernelDensity",
+                "_CtrlActionConvertToGrid", "_CtrlActionQueryGridParameter", "_CtrlActionQueryGridValueByMouse", "_CtrlActionQuerySlopAndSlopDirectionValue",
+                "_CtrlActionDrawLineSurfaceDistance", "_CtrlActionSelectLineSurfaceDistance", "_CtrlActionSelectedLineSurfaceDistance",
+                "_CtrlActionDrawRegionSurfaceArea", "_CtrlActionSelectRegionSurfaceArea", "_CtrlActionSurfaceAreaBySelectedRegion", "_CtrlActionDrawRegionSurfaceVolumn",
+                "_CtrlActionSelectRegionSurfaceVolumn", "_CtrlActionSurfaceVolumnBySelectedRegion", "_CtrlActionInterpolatorIDW", "_CtrlActionInterpolatorKriging",
+                "_CtrlActionInterpolatorUniversalKriging", "_CtrlActionDistanceGrid", "_CtrlActionCostPath", "_CtrlActionViewShed", "_CtrlActionVisibilityLine",
+                "_CtrlActionMultiVisibility", "_CtrlActionSceneVisibility", "_CtrlActionMapClip", "_CtrlActionMapClipSelect", "_CtrlActionMapClipRectangle",
+                "_CtrlActionMapClipCircle", "_CtrlActionMapClipPolygon" }.Select(name => name + (name == "_CtrlActionQueryGridParameter" ? " True" : " False"))), Support.DesktopDomain.Run(CommandsEnabled));
         }
 
         // The buttons of the plugin's .config in the work environment, read as the core reads them.
@@ -252,6 +256,60 @@ namespace Tests.P043_SuperMapDesktop
                 typeof(FormSelectLayers).GetMethod("m_buttonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
                 return result + "; " + form.DialogResult + " " + string.Join(", ", form.Layers.Select(l => l.Dataset.Name));
             }
+        }
+
+        [Fact]
+        public void ComparisonGridListLeavesOutTheSourceGridAndHandsBackItsRows()
+        {
+            Assert.Equal("empty OK False; rows a@data, b@data; OK True; handed back a, b", Support.DesktopDomain.Run(CompareGrids));
+        }
+
+        private static string CompareGrids()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            SuperMap.Data.Datasource data = new SuperMap.Data.Datasource { Alias = "data" };
+            Func<string, SuperMap.Data.DatasetGrid> grid = name => new SuperMap.Data.DatasetGrid { Name = name, Type = SuperMap.Data.DatasetType.Grid, Datasource = data };
+            SuperMap.Data.DatasetGrid source = grid("dem");
+            using (_FormDatasetsGridSettings form = new _FormDatasetsGridSettings())
+            {
+                Func<string, object> field = name => typeof(_FormDatasetsGridSettings).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Action<string> call = name => typeof(_FormDatasetsGridSettings).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                call("_FormDatasetsGrid_Load");
+                string result = "empty OK " + ((Control)field("m_buttonOK")).Enabled;
+                form.ListDatasetsGrid = new System.Collections.Generic.List<SuperMap.Data.DatasetGrid> { grid("a"), source, grid("b") };
+                form.ExcludeDataset = source;
+                call("_FormDatasetsGrid_Load");
+                DataGridView rows = (DataGridView)field("m_dataGridViewDatasetsGrid");
+                result += "; rows " + string.Join(", ", rows.Rows.Cast<DataGridViewRow>().Select(row => ((SuperMap.Desktop.UI.DataGridViewImageAndTextCell)row.Cells[1]).StringValue + "@" + ((SuperMap.Desktop.UI.DataGridViewImageAndTextCell)row.Cells[2]).StringValue));
+                result += "; OK " + ((Control)field("m_buttonOK")).Enabled;
+                call("m_buttonOK_Click");
+                return result + "; handed back " + string.Join(", ", form.ListDatasetsGrid.Select(d => d.Name));
+            }
+        }
+
+        [Fact]
+        public void ViewshedCommandOpensItsWindowAndARunOrAnotherVisibilityToolClosesIt()
+        {
+            Assert.Equal("open Checked, run again Unchecked, reopened Checked, stopped Unchecked", Support.DesktopDomain.Run(ToggleViewshed));
+        }
+
+        private static string ToggleViewshed()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            _CtrlActionViewShed command = (_CtrlActionViewShed)ConfigButtons().Select(button =>
+            {
+                button.BuildCtrlAction(null, null);
+                return button.CtrlAction;
+            }).Single(action => action is _CtrlActionViewShed);
+            command.Run();
+            string result = "open " + command.Check();
+            command.Run();
+            result += ", run again " + command.Check();
+            command.Run();
+            result += ", reopened " + command.Check();
+            command.SetUnchecked();
+            return result + ", stopped " + command.Check();
         }
     }
 }
