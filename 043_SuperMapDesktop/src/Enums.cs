@@ -65,6 +65,12 @@ namespace SuperMap.Desktop
         /// 从文件导入
         /// </summary>
         FromFile
+        ,
+        // The names the 3D instances read for drawing the route by hand.
+        MouseDragging = Draw,
+        KeyboardOrMouse = Draw,
+        Sketch = Draw,
+        DrawObject = Draw
     }
 
     /// <summary>

@@ -5,6 +5,7 @@ using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.Realspace.SpatialAnalyst;
 using SuperMap.Desktop.Properties;
+using SuperMap.Desktop.UI;
 using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop

@@ -85,6 +85,9 @@ namespace SuperMap.Realspace.SpatialAnalyst
             Face = 1,
             Arrow = 2,
             Face_And_Arrow = 3
+            ,
+            // The name part 043 reads for face and arrow.
+            FaceArrow = Face_And_Arrow
         }
 
         /// <summary>

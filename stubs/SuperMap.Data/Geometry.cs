@@ -29,5 +29,14 @@ namespace SuperMap.Data
         // Moving and mirroring a geometry's own points need the engine's geometry: the stand-in leaves it as it is.
         public virtual void Offset(double dx, double dy) { }
         public virtual Geometry Mirror(Point2D start, Point2D end) { return null; }
+        // A geometry made of parts is empty while it holds none (part 043's 3D analyses test drawn regions).
+        public bool IsEmpty
+        {
+            get
+            {
+                System.Reflection.PropertyInfo parts = GetType().GetProperty("PartCount");
+                return parts != null && (int)parts.GetValue(this, null) == 0;
+            }
+        }
     }
 }

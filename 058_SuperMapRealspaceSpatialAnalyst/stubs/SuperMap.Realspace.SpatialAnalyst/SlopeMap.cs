@@ -12,5 +12,13 @@ namespace SuperMap.Realspace.SpatialAnalyst
             m_scene = scene;
             m_pUGSlopeMap = (UGC.UGSlopeMap*)NativeZero.New();
         }
+
+        // The area the slope map covers, kept as set (part 043's slope analysis). No native analysis: nothing is built or
+        // cleared, and a point's slope and direction read 0.
+        public Rectangle2D CoverageArea { get; set; }
+        public bool Build() { return false; }
+        public void Clear() { }
+        public double GetSlopeValue(Point3D point) { return 0; }
+        public double GetSlopeDirectionValue(Point3D point) { return 0; }
     }
 }
