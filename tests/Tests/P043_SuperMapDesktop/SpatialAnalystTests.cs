@@ -311,5 +311,27 @@ namespace Tests.P043_SuperMapDesktop
             command.SetUnchecked();
             return result + ", stopped " + command.Check();
         }
+
+        [Fact]
+        public void MapClipTurnsOnForAnActiveMapHoldingALayer()
+        {
+            Assert.Equal("no map False, empty map False, a layer True", Support.DesktopDomain.Run(MapClipEnabled));
+        }
+
+        private static string MapClipEnabled()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            ICtrlAction command = ConfigButtons().Select(button =>
+            {
+                button.BuildCtrlAction(null, null);
+                return button.CtrlAction;
+            }).Single(action => action is _CtrlActionMapClip);
+            string result = "no map " + command.Enable();
+            Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow map = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow { MapControl = new DesktopMapControl(), Actived = true };
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow(map);
+            result += ", empty map " + command.Enable();
+            map.MapControl.Map.Layers.Add(new SuperMap.Data.DatasetVector { Name = "parcels", Type = SuperMap.Data.DatasetType.Region }, true);
+            return result + ", a layer " + command.Enable();
+        }
     }
 }
