@@ -15,7 +15,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         Maximum = Max,
         Minimum = Min,
         // The geometric and arithmetic mean of the sources' cell sizes, which part 043's interpolation control tests for.
-        Geometric,
-        Arithmetic,
+        Geometric = 3,
+        Arithmetic = 4,
     }
 }

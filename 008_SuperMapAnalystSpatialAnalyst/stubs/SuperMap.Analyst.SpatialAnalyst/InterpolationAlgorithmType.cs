@@ -19,6 +19,6 @@ namespace SuperMap.Analyst.SpatialAnalyst
         UNIVERSALKRIGING = UniversalKriging,
         Density = DENSITY,
         // The spline interpolation part 043's interpolation control tests for.
-        Spline,
+        Spline = BarrierKriging + 1,
     }
 }
