@@ -218,5 +218,7 @@ namespace SuperMap.UI
         DrawRectangle2D,
         DrawFreehand,
         SelectMap,
+        // The vertex selection part 043 sets before a surface measure.
+        SelectVertex,
     }
 }

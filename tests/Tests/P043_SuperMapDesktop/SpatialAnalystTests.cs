@@ -39,11 +39,21 @@ namespace Tests.P043_SuperMapDesktop
         [Fact]
         public void CommandsOfTheConfigAreOffWithoutAWorkspace()
         {
-            Assert.Equal("_CtrlActionGridAnalystSetting False, _CtrlActionFindExtremum False, _CtrlActionSlopeAndAspect False, _CtrlActionCalculateAspect False, "
-                + "_CtrlActionCalculateCurvature False, _CtrlActionExtrsctIsoLineSpecify False, _CtrlActionExtrsctIsoRegionAll False, _CtrlActionDrawRegionFindExtremum False, "
-                + "_CtrlActionBufferAnalyst False, _CtrlActionMultiBufferAnalyst False, _CtrlActionNeighbourStatistics False, _CtrlActionClip False, _CtrlActionErase False, "
-                + "_CtrlActionIdentity False, _CtrlActionIntersect False, _CtrlActionUnion False, _CtrlActionUpdate False, _CtrlActionXOR False, "
-                + "_CtrlActionConvertToVector False, CtrlActionKernelDensity False", Support.DesktopDomain.Run(CommandsEnabled));
+            Assert.Equal(string.Join(", ", new[] {
+                "_CtrlActionGridAnalystSetting", "_CtrlActionFindExtremum", "_CtrlActionSlopeAndAspect", "_CtrlActionCalculateAspect", "_CtrlActionCalculateCurvature",
+                "_CtrlActionExtrsctIsoLineSpecify", "_CtrlActionExtrsctIsoRegionAll", "_CtrlActionDrawRegionFindExtremum", "_CtrlActionExtrsctIsoLineClick",
+                "_CtrlActionSurfaceExtractDatasetPoint", "_CtrlActionCutFillWithDatasetGrid", "_CtrlActionSelectRegionFindExtremum", "_CtrlActionCutFillAltitude",
+                "_CtrlActionCutFillWithGeometry", "_CtrlActionCalculateProfile", "_CtrlActionSolarRadiation", "_CtrlActionSurfacePathLine", "_CtrlActionBufferAnalyst",
+                "_CtrlActionMultiBufferAnalyst", "_CtrlActionNeighbourStatistics", "_CtrlActionBasicStatistics", "_CtrlActionGraphHistogram",
+                "_CtrlActionZonalStatistic", "_CtrlAcitonAltitudeStatistic", "_CtrlAcitonCommonStatistics", "_CtrlActionClip", "_CtrlActionErase", "_CtrlActionIdentity",
+                "_CtrlActionIntersect", "_CtrlActionUnion", "_CtrlActionUpdate", "_CtrlActionXOR", "_CtrlActionConvertToVector", "CtrlActionKernelDensity",
+                "_CtrlActionConvertToGrid", "_CtrlActionQueryGridParameter", "_CtrlActionQueryGridValueByMouse", "_CtrlActionQuerySlopAndSlopDirectionValue",
+                "_CtrlActionDrawLineSurfaceDistance", "_CtrlActionSelectLineSurfaceDistance", "_CtrlActionSelectedLineSurfaceDistance",
+                "_CtrlActionDrawRegionSurfaceArea", "_CtrlActionSelectRegionSurfaceArea", "_CtrlActionSurfaceAreaBySelectedRegion", "_CtrlActionDrawRegionSurfaceVolumn",
+                "_CtrlActionSelectRegionSurfaceVolumn", "_CtrlActionSurfaceVolumnBySelectedRegion", "_CtrlActionInterpolatorIDW", "_CtrlActionInterpolatorKriging",
+                "_CtrlActionInterpolatorUniversalKriging", "_CtrlActionDistanceGrid", "_CtrlActionCostPath", "_CtrlActionViewShed", "_CtrlActionVisibilityLine",
+                "_CtrlActionMultiVisibility", "_CtrlActionSceneVisibility", "_CtrlActionMapClip", "_CtrlActionMapClipSelect", "_CtrlActionMapClipRectangle",
+                "_CtrlActionMapClipCircle", "_CtrlActionMapClipPolygon" }.Select(name => name + (name == "_CtrlActionQueryGridParameter" ? " True" : " False"))), Support.DesktopDomain.Run(CommandsEnabled));
         }
 
         // The buttons of the plugin's .config in the work environment, read as the core reads them.
@@ -163,7 +173,7 @@ namespace Tests.P043_SuperMapDesktop
                     typeof(_FormGridAnalystSetting).GetMethod("m_buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
                     TerrainAnalystSetting terrain = CalculationTerrain.AnalystSetting;
                     GridAnalystSetting grid = DistanceAnalyst.AnalystSetting;
-                    return grid.BoundsType + " " + grid.Bounds.Left + "," + grid.Bounds.Bottom + "," + grid.Bounds.Right + "," + grid.Bounds.Top + " " + grid.CellSize;
+                    return (grid.BoundsType == SuperMap.Analyst.SpatialAnalyst.BoundsType.Custom ? "Custom" : grid.BoundsType.ToString()) + " " + grid.Bounds.Left + "," + grid.Bounds.Bottom + "," + grid.Bounds.Right + "," + grid.Bounds.Top + " " + grid.CellSize;
                 };
                 set("m_textBoxBoundsLeft", 0); set("m_textBoxBoundsBottom", 0); set("m_textBoxBoundsRight", 10); set("m_textBoxBoundsTop", 5);
                 set("m_textBoxCellSize", 2.5);
@@ -195,6 +205,133 @@ namespace Tests.P043_SuperMapDesktop
                     return value + " " + field("m_buttonOk").Enabled;
                 }));
             }
+        }
+
+        [Fact]
+        public void PointExportSettingsNeedAWritableDatasourceAndBothNames()
+        {
+            Assert.Equal("none False, writable True, no field False, read-only False", Support.DesktopDomain.Run(CheckPointExport));
+        }
+
+        private static string CheckPointExport()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            using (_FormSetExportDatasetPoint form = new _FormSetExportDatasetPoint())
+            {
+                Func<string, Control> field = name => (Control)typeof(_FormSetExportDatasetPoint).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                SuperMap.Desktop.UI.ComboBoxDatasource datasources = (SuperMap.Desktop.UI.ComboBoxDatasource)field("m_comboBoxDatasource");
+                string result = "none " + field("m_buttonOK").Enabled;
+                SuperMap.Data.Datasource writable = new SuperMap.Data.Datasource { Alias = "data" };
+                datasources.Add(writable);
+                datasources.Add(new SuperMap.Data.Datasource { Alias = "archive", IsReadOnly = true });
+                datasources.SelectedIndex = 0;
+                result += ", writable " + field("m_buttonOK").Enabled + (form.SelectedDatasource == writable ? "" : " (other datasource)");
+                field("m_textBoxZFieldName").Text = " ";
+                result += ", no field " + field("m_buttonOK").Enabled;
+                field("m_textBoxZFieldName").Text = "Z";
+                datasources.SelectedIndex = 1;
+                return result + ", read-only " + field("m_buttonOK").Enabled;
+            }
+        }
+
+        [Fact]
+        public void LayerSelectionListsOnlyThreeDimensionalRegionLayersAndHandsBackTheChecked()
+        {
+            Assert.Equal("buildings, roofs; OK roofs", Support.DesktopDomain.Run(SelectLayers));
+        }
+
+        private static string SelectLayers()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            SuperMap.Realspace.Scene scene = new SuperMap.Realspace.Scene();
+            foreach (var layer in new[] { Tuple.Create("buildings", SuperMap.Data.DatasetType.Region3D), Tuple.Create("roads", SuperMap.Data.DatasetType.Line3D), Tuple.Create("roofs", SuperMap.Data.DatasetType.Region3D) })
+            {
+                scene.Layers.Add(new SuperMap.Data.DatasetVector { Name = layer.Item1, Type = layer.Item2 }, (SuperMap.Realspace.Layer3DSetting)null, false).Caption = layer.Item1;
+            }
+            using (FormSelectLayers form = new FormSelectLayers(scene))
+            {
+                CheckedListBox list = form.Controls.OfType<CheckedListBox>().Single();
+                string result = string.Join(", ", list.Items.Cast<string>());
+                list.SetItemChecked(1, true);
+                typeof(FormSelectLayers).GetMethod("m_buttonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                return result + "; " + form.DialogResult + " " + string.Join(", ", form.Layers.Select(l => l.Dataset.Name));
+            }
+        }
+
+        [Fact]
+        public void ComparisonGridListLeavesOutTheSourceGridAndHandsBackItsRows()
+        {
+            Assert.Equal("empty OK False; rows a@data, b@data; OK True; handed back a, b", Support.DesktopDomain.Run(CompareGrids));
+        }
+
+        private static string CompareGrids()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            SuperMap.Data.Datasource data = new SuperMap.Data.Datasource { Alias = "data" };
+            Func<string, SuperMap.Data.DatasetGrid> grid = name => new SuperMap.Data.DatasetGrid { Name = name, Type = SuperMap.Data.DatasetType.Grid, Datasource = data };
+            SuperMap.Data.DatasetGrid source = grid("dem");
+            using (_FormDatasetsGridSettings form = new _FormDatasetsGridSettings())
+            {
+                Func<string, object> field = name => typeof(_FormDatasetsGridSettings).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Action<string> call = name => typeof(_FormDatasetsGridSettings).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                call("_FormDatasetsGrid_Load");
+                string result = "empty OK " + ((Control)field("m_buttonOK")).Enabled;
+                form.ListDatasetsGrid = new System.Collections.Generic.List<SuperMap.Data.DatasetGrid> { grid("a"), source, grid("b") };
+                form.ExcludeDataset = source;
+                call("_FormDatasetsGrid_Load");
+                DataGridView rows = (DataGridView)field("m_dataGridViewDatasetsGrid");
+                result += "; rows " + string.Join(", ", rows.Rows.Cast<DataGridViewRow>().Select(row => ((SuperMap.Desktop.UI.DataGridViewImageAndTextCell)row.Cells[1]).StringValue + "@" + ((SuperMap.Desktop.UI.DataGridViewImageAndTextCell)row.Cells[2]).StringValue));
+                result += "; OK " + ((Control)field("m_buttonOK")).Enabled;
+                call("m_buttonOK_Click");
+                return result + "; handed back " + string.Join(", ", form.ListDatasetsGrid.Select(d => d.Name));
+            }
+        }
+
+        [Fact]
+        public void ViewshedCommandOpensItsWindowAndARunOrAnotherVisibilityToolClosesIt()
+        {
+            Assert.Equal("open Checked, run again Unchecked, reopened Checked, stopped Unchecked", Support.DesktopDomain.Run(ToggleViewshed));
+        }
+
+        private static string ToggleViewshed()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            _CtrlActionViewShed command = (_CtrlActionViewShed)ConfigButtons().Select(button =>
+            {
+                button.BuildCtrlAction(null, null);
+                return button.CtrlAction;
+            }).Single(action => action is _CtrlActionViewShed);
+            command.Run();
+            string result = "open " + command.Check();
+            command.Run();
+            result += ", run again " + command.Check();
+            command.Run();
+            result += ", reopened " + command.Check();
+            command.SetUnchecked();
+            return result + ", stopped " + command.Check();
+        }
+
+        [Fact]
+        public void MapClipTurnsOnForAnActiveMapHoldingALayer()
+        {
+            Assert.Equal("no map False, empty map False, a layer True", Support.DesktopDomain.Run(MapClipEnabled));
+        }
+
+        private static string MapClipEnabled()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            ICtrlAction command = ConfigButtons().Select(button =>
+            {
+                button.BuildCtrlAction(null, null);
+                return button.CtrlAction;
+            }).Single(action => action is _CtrlActionMapClip);
+            string result = "no map " + command.Enable();
+            Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow map = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow { MapControl = new DesktopMapControl(), Actived = true };
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow(map);
+            result += ", empty map " + command.Enable();
+            map.MapControl.Map.Layers.Add(new SuperMap.Data.DatasetVector { Name = "parcels", Type = SuperMap.Data.DatasetType.Region }, true);
+            return result + ", a layer " + command.Enable();
         }
     }
 }
