@@ -186,7 +186,7 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         /// <summary>The desktop's main window holding one document window, with no tab groups.</summary>
-        private sealed class MainWindow : IFormMain, IFormManager, IMdiTabGroupManager
+        internal sealed class MainWindow : IFormMain, IFormManager, IMdiTabGroupManager
         {
             public IForm ActiveForm { get; set; }
             public void LayoutMdi(MdiLayout mdiLayout) { }
