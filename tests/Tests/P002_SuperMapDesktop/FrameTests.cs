@@ -243,6 +243,36 @@ namespace Tests.P002_SuperMapDesktop
         }
 
         [Fact]
+        public void WorkEnvironmentRegistersTheWorkspaceTreeShownAndItsCommandHidesAndShowsIt()
+        {
+            Assert.Equal("True Checked, Unchecked, Checked; WorkspaceControlManager in Workspace Manager from SuperMap.Desktop.Frame",
+                DesktopDomain.Run(() => ToggleDockBar("Frame_WorkspaceManager", () => SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager())));
+        }
+
+        [Fact]
+        public void WorkEnvironmentRegistersTheLayersManagerShownAndTheLayerManagerCommandHidesAndShowsIt()
+        {
+            Assert.Equal("True Checked, Unchecked, Checked; LayersControlManager in Layer Manager from SuperMap.Desktop.Frame",
+                DesktopDomain.Run(() => ToggleDockBar("Frame_LegendControl", () => SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersControlManager())));
+        }
+
+        // The frame's command toggling a dock bar of the work environment's merged configurations (enabled, checked, run twice),
+        // then the bar's control as the helpers of the controls' assembly build it, and the bar and configuration holding it.
+        private static string ToggleDockBar(string id, Func<Control> control)
+        {
+            IDockBarManager bars = Tests.P006_SuperMapDesktop.PropertyDockBarTests.StartWithWorkEnvironmentDockBars().DockBarManager;
+            ICtrlAction action = Command(id);
+            string result = action.Enable() + " " + action.Check();
+            action.Run();
+            result += ", " + action.Check();
+            action.Run();
+            result += ", " + action.Check();
+            Control built = control();
+            Tests.P006_SuperMapDesktop.PropertyDockBarTests.DockBar bar = (Tests.P006_SuperMapDesktop.PropertyDockBarTests.DockBar)bars[built.GetType()];
+            return result + "; " + built.GetType().Name + " in " + bar.Text + " from " + bar.Xml.PluginInfoList[0].Name;
+        }
+
+        [Fact]
         public void ThemeGalleryItemGivesTheMainWindowItsThemeAndIsCheckedForIt()
         {
             Assert.Equal("Black, Checked, other Unchecked", DesktopDomain.Run(Themes));

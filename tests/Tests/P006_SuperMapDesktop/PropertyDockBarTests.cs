@@ -25,17 +25,23 @@ namespace Tests.P006_SuperMapDesktop
             Assert.Equal("Properties from SuperMap.Desktop.DataView, hidden, not built; hidden, PropertyControl on GeometryGraph, empty", Support.DesktopDomain.Run(Fill));
         }
 
-        private static string Fill()
+        /// <summary>The desktop with a main window holding the work environment's configurations' dock bars, merged as the core merges them.</summary>
+        internal static MainWindow StartWithWorkEnvironmentDockBars()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
             DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
-            // The work environment's configurations with their dock bars merged as the core merges them for the main window.
             WorkEnvironment environment = new WorkEnvironment("Default");
             environment.InitializePluginInfos();
             DockBars bars = new DockBars();
             bars.AddRange(new WorkEnvironment(environment).PluginInfos.ApplicationDockBars.DockBars.OfType<XMLDockBar>().Select(x => new DockBar(x)));
             MainWindow main = new MainWindow { DockBarManager = bars };
             DesktopApplication.ActiveApplication.MainForm = main;
+            return main;
+        }
+
+        private static string Fill()
+        {
+            MainWindow main = StartWithWorkEnvironmentDockBars();
             IDockBar bar = main.DockBarManager[typeof(PropertyControl)];
             XMLDockBar xml = ((DockBar)bar).Xml;
             string result = bar.Text + " from " + xml.PluginInfoList[0].Name + (bar.Visible ? ", shown" : ", hidden") + (bar.Control == null ? ", not built" : ", built");
@@ -62,7 +68,7 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         /// <summary>A dock bar of the main window without its native panel: built, it holds the control that the core makes from its XML.</summary>
-        private sealed class DockBar : IDockBar
+        internal sealed class DockBar : IDockBar
         {
             public DockBar(XMLDockBar xml) { Xml = xml; Visible = xml.Visible; }
             public XMLDockBar Xml { get; }
