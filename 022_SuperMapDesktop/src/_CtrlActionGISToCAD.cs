@@ -11,12 +11,12 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         { }
 
-        public override SuperMap.Data.DataConversionType ConversionType
+        public override DataConversionType ConversionType
         {
             get
             {
                 // Selects the GIS-to-CAD conversion.
-                return  SuperMap.Data.DataConversionType.DCT_GIS_CAD;
+                return  DataConversionType.DCT_GIS_CAD;
             }
         }
     }

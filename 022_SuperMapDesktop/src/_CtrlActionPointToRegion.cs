@@ -14,11 +14,11 @@ namespace SuperMap.Desktop
         /// <summary>
         /// Selects the point-to-region conversion run by the shared data conversion base.
         /// </summary>
-        public override SuperMap.Data.DataConversionType ConversionType
+        public override DataConversionType ConversionType
         {
             get
             {
-                return SuperMap.Data.DataConversionType.DCT_POINT_REGION;
+                return DataConversionType.DCT_POINT_REGION;
             }
         }
     }

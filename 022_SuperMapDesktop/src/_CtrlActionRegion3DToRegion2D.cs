@@ -9,12 +9,12 @@ namespace SuperMap.Desktop
 
         }
 
-        public override SuperMap.Data.DataConversionType ConversionType
+        public override DataConversionType ConversionType
         {
             get
             {
                 // Selects the 3D region to 2D region conversion.
-                return SuperMap.Data.DataConversionType.DCT_3DREGION_2DREGION;
+                return DataConversionType.DCT_3DREGION_2DREGION;
             }
         }
     }

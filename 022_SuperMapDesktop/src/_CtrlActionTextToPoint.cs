@@ -11,12 +11,12 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         { }
 
-        public override SuperMap.Data.DataConversionType ConversionType
+        public override DataConversionType ConversionType
         {
             get
             {
                 // Selects the text-to-point conversion run by the shared data conversion base.
-                return SuperMap.Data.DataConversionType.DCT_TEXT_POINT;
+                return DataConversionType.DCT_TEXT_POINT;
             }
         }
     }

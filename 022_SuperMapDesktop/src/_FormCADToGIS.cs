@@ -856,7 +856,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                 // The shared conversion routine reports progress and checks for cancel through
                 // this form, so it must be set before DoWork starts.
                 _DataConversion.FormProgress = this.m_progressForm;
@@ -866,7 +866,7 @@ namespace SuperMap.Desktop
                 this.m_isSuspend = this.m_progressForm.IsCancel;
 
                 // 刷新工作空间管理器中数据源的结点
-                CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxDesDatasource.SelectedDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxDesDatasource.SelectedDatasource);
             }
             catch (Exception ex)
             {

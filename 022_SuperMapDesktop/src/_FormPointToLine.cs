@@ -158,7 +158,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                m_progressForm = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
 
                 if (m_progressForm.DoWork(DoConversion))
                 {
@@ -179,7 +179,7 @@ namespace SuperMap.Desktop
                     string infoString = string.Format(AssistanceResources.String_PointToLineFailed, this.m_srcDataset.Name, this.m_resultDatasetName);
                     Application.ActiveApplication.Output.Output(infoString);
                 }
-                CommonToolkit.InvokeRefreshWorkspaceTree(m_desDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(m_desDatasource);
             }
             catch (Exception exception)
             {

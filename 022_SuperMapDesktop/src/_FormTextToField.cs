@@ -402,7 +402,7 @@ namespace SuperMap.Desktop
                     this.StartConversionMessage(); 
                     DateTime startTime = DateTime.Now;
 
-                    m_formProgress = CommonToolkit.CreateProgressForm<bool>(this.Text, true);
+                    m_formProgress = UI.CommonToolkit.CreateProgressForm<bool>(this.Text, true);
                     // The shared _DataConversion.FormProgress must be set before DoWork so the
                     // conversion reports into this run's progress window rather than an earlier
                     // one.

@@ -74,5 +74,8 @@ namespace SuperMap.Data
         public bool Resample(ResampleInformation information, bool showProgress, bool saveSmallGeometry) { return false; }
         public bool Smooth(int smoothness, bool showProgress) { return false; }
         public bool UpdateFields(Dataset source, SpatialRelationType relation, string[] sourceFields, string[] targetFields, AttributeStatisticsType type, bool isBorderNotContained, string statisticsItemField, bool selectedOnly) { return false; }
+        // A new field joins the dataset's field list; CreateFields adds each of a list.
+        public bool CreateField(FieldInfo fieldInfo) { return fieldInfo != null && FieldInfos.IndexOf(fieldInfo.Name) < 0 && FieldInfos.Add(fieldInfo) >= 0; }
+        public bool CreateFields(FieldInfos fieldInfos) { bool result = fieldInfos.Count > 0; foreach (FieldInfo fieldInfo in fieldInfos) { result = CreateField(fieldInfo) && result; } return result; }
     }
 }

@@ -30,5 +30,9 @@ namespace SuperMap.Data
         public DatasetVector RecordsetToDataset(Recordset recordset, string name) { return null; }
         public void Refresh() { }
         public event DatasourceDisconnectedEventHandler Disconnected;
+        // Building a point or text dataset from another dataset's records needs the engine: the stand-in builds none.
+        public DatasetVector FieldToPointDataset(DatasetVector source, string name, string xField, string yField) { return null; }
+        public DatasetVector LabelToTextDataset(DatasetVector source, string name, string textField, TextStyle textStyle) { return null; }
+        public DatasetVector InnerPointToDataset(DatasetVector source, string name) { return null; }
     }
 }

@@ -10,5 +10,6 @@ namespace SuperMap.Data
         public double Perimeter { get { return 0; } }
         // Turning the curve into a line needs the engine: the stand-in gives none.
         public GeoLine ConvertToLine(int segmentCount) { return null; }
+        public GeoRegion ConvertToRegion(int segmentCount) { return null; }
     }
 }

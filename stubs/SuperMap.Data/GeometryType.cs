@@ -42,6 +42,8 @@ namespace SuperMap.Data
         GeoRectangle,
         GeoRegion3D,
         GeoRoundRectangle,
+        GeoRect = GeoRectangle,
+        GeoRoundRect = GeoRoundRectangle,
         GeoSphere,
         GeoText3D,
         GeoParametricLineCompound,

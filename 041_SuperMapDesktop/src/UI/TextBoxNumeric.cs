@@ -59,6 +59,9 @@ namespace SuperMap.Desktop.UI
             ET_NONE = 0,
             // The name part 024 reads for no error.
             Null = ET_NONE,
+            // The names part 022 reads for no error.
+            NotError = ET_NONE,
+            NoneError = ET_NONE,
             /// <summary>
             /// 表示数值低于输入的最小值。
             /// </summary>

@@ -30,6 +30,7 @@ namespace SuperMap.Desktop
         None,
         Candidate,
         FatalError,
+        Important,
         InvalidValue
     }
 }

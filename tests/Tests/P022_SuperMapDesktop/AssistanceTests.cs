@@ -2,12 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.UpdateNotifier;
 using Xunit;
 using DesktopApplication = SuperMap.Desktop.Application;
+using FieldInfo = SuperMap.Data.FieldInfo;
 
 namespace Tests.P022_SuperMapDesktop
 {
@@ -47,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 9 of 9 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 30 of 30 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -104,6 +106,62 @@ namespace Tests.P022_SuperMapDesktop
             Assert.False(VersionCheck.NeedToUpate("7.1.0.0", "7.0.9.9"));
             Assert.False(VersionCheck.NeedToUpate("7.0.1.0", "7.0.1.0"));
             Assert.True(VersionCheck.NeedToUpate(string.Empty, "7.0.0.1"));
+        }
+        // Runs the command; while its dialog shows, the timer hands it to answer.
+        private static void RunAnswering(ICtrlAction command, Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            command.Run();
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void AGeometryConversionOpensTheSharedConversionDialog()
+        {
+            Assert.Equal("_FormCommonDataConversion", Support.DesktopDomain.Run(OpenConversion));
+        }
+
+        private static string OpenConversion()
+        {
+            Start();
+            string shown = "none";
+            RunAnswering(Command("AssistanceConversion", "LineToRegion"), dialog =>
+            {
+                shown = dialog.GetType().Name;
+                dialog.Close();
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void AConversionResultTakesTheSourcesUserFieldsItLacks()
+        {
+            Assert.Equal("Name, Kind, Height", Support.DesktopDomain.Run(CreateFields));
+        }
+
+        private static string CreateFields()
+        {
+            Start();
+            DatasetVector result = new DatasetVector();
+            result.FieldInfos.Add(new FieldInfo("Name", FieldType.Text));
+            FieldInfos source = new FieldInfos();
+            source.Add(new FieldInfo("SmID", FieldType.Int32) { IsSystemField = true });
+            source.Add(new FieldInfo("NAME", FieldType.Text));
+            source.Add(new FieldInfo("Kind", FieldType.Text));
+            source.Add(new FieldInfo("SmUserID", FieldType.Int32));
+            source.Add(new FieldInfo("Height", FieldType.Double));
+            SuperMap.Desktop._DataConversion.CreatFields(result, source, false, FunctionID.DataConversion_Text_TextToField);
+            return string.Join(", ", result.FieldInfos.ToArray().Select(f => f.Name));
         }
     }
 }
