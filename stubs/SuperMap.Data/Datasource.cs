@@ -30,6 +30,8 @@ namespace SuperMap.Data
         public DatasetVector RecordsetToDataset(Recordset recordset, string name) { return null; }
         public void Refresh() { }
         public event DatasourceDisconnectedEventHandler Disconnected;
+        // Set where the datasource holds versions; the engine leaves it empty otherwise.
+        public VersionManager VersionManager { get; set; }
         // Building a point or text dataset from another dataset's records needs the engine: the stand-in builds none.
         public DatasetVector FieldToPointDataset(DatasetVector source, string name, string xField, string yField) { return null; }
         public DatasetVector LabelToTextDataset(DatasetVector source, string name, string textField, TextStyle textStyle) { return null; }

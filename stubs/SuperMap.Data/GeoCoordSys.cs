@@ -37,5 +37,6 @@ namespace SuperMap.Data
         public Unit CoordUnit { get; set; }
         public GeoPrimeMeridian GeoPrimeMeridian { get; set; }
         public GeoSpatialRefType SpatialRefType { get; set; }
+        public GeoSpatialRefType GeoSpatialRefType { get { return SpatialRefType; } set { SpatialRefType = value; } }
     }
 }

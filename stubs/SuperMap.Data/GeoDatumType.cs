@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         UserDefined,
         DATUM_USER_DEFINED,
+        Datum_WGS1984,
     }
 }

@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         UserDefined,
         PRIMEMERIDIAN_USER_DEFINED,
+        PrimeMeridian_Greenwich,
     }
 }

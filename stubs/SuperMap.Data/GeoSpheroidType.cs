@@ -7,5 +7,6 @@ namespace SuperMap.Data
     {
         UserDefined,
         SPHEROID_USER_DEFINED,
+        Sphere_WGS1984,
     }
 }

@@ -49,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 30 of 30 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 36 of 36 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -162,6 +162,31 @@ namespace Tests.P022_SuperMapDesktop
             source.Add(new FieldInfo("Height", FieldType.Double));
             SuperMap.Desktop._DataConversion.CreatFields(result, source, false, FunctionID.DataConversion_Text_TextToField);
             return string.Join(", ", result.FieldInfos.ToArray().Select(f => f.Name));
+        }
+        [Fact]
+        public void RegisteringVersionsTheSelectedVectorAndGridDatasetsAndTheCommandsSwapOver()
+        {
+            Assert.Equal("image False, vector and grid True; Dataset regist success: Roads | Dataset regist success: Height; register False, unregister True; "
+                + "Dataset unregist success: Roads | Dataset unregist success: Height; register True", Support.DesktopDomain.Run(RegisterVersions));
+        }
+
+        private static string RegisterVersions()
+        {
+            Start();
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            Datasource data = new Datasource { Alias = "Data", EngineType = EngineType.OraclePlus, VersionManager = new VersionManager() };
+            Dataset roads = new DatasetVector { Name = "Roads", Datasource = data }, height = new DatasetGrid { Name = "Height", Datasource = data };
+            ICtrlAction register = Command("AssistanceVersion", "RegisterDataset"), unregister = Command("AssistanceVersion", "UnRegisterDataset");
+            DesktopApplication.ActiveDatasources = new[] { data };
+            DesktopApplication.ActiveDatasets = new Dataset[] { roads, new DatasetImage { Name = "Photo", Datasource = data } };
+            string result = "image " + register.Enable();
+            DesktopApplication.ActiveDatasets = new[] { roads, height };
+            result += ", vector and grid " + register.Enable();
+            register.Run();
+            result += "; " + string.Join(" | ", output.Lines) + "; register " + register.Enable() + ", unregister " + unregister.Enable();
+            output.Lines.Clear();
+            unregister.Run();
+            return result + "; " + string.Join(" | ", output.Lines) + "; register " + register.Enable();
         }
     }
 }
