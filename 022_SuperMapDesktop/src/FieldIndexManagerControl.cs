@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SuperMap.Desktop.UI;
 using static SuperMap.Desktop.UI.CommonToolkit;
 using SuperMap.Desktop.Properties;
+using StringAlignment = System.Drawing.StringAlignment;
 
 namespace SuperMap.Desktop
 {

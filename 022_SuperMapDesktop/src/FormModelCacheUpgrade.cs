@@ -805,7 +805,7 @@ namespace SuperMap.Desktop
                 // DoWork runs DoUpgrade under the progress form, and its return value is what the
                 // auto-close decision uses. m_formProgress must be assigned before DoWork runs,
                 // because the step handlers read it.
-                this.m_formProgress = CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
+                this.m_formProgress = UI.CommonToolkit.CreateProgressFormTotal<bool>(this.Text, true);
                 bool result = this.m_formProgress.DoWork(new Func<bool>(this.DoUpgrade));
                 // The dialog closes automatically only when at least one file upgraded and the
                 // checkbox is checked.

@@ -21,6 +21,21 @@ namespace SuperMap.Desktop
 
         }
 
+        // Opens the upgrade form, as the model convert command opens its own; nothing else opened it.
+        public override void Run()
+        {
+            try
+            {
+                m_formCacheUpgrade = new FormModelCacheUpgrade();
+                m_formCacheUpgrade.FormClosed += new FormClosedEventHandler(m_formCacheUpgrade_FormClosed);
+                m_formCacheUpgrade.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+            }
+        }
+
         /// <summary>
         /// 模型缓存升级界面关闭事件
         /// </summary>

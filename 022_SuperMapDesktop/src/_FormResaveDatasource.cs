@@ -79,7 +79,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 // Construction errors are reported by message and the dialog still opens.
-                Application.ActiveApplication.Output.Output(ex.Message, SuperMap.Desktop.Core.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.Message, InfoType.Exception);
             }
         }
         /// <summary>
@@ -130,7 +130,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.Message, SuperMap.Desktop.Core.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.Message, InfoType.Exception);
             }
         }
         /// <summary>
@@ -149,7 +149,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.Message, SuperMap.Desktop.Core.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.Message, InfoType.Exception);
             }
         }
         /// <summary>
@@ -174,7 +174,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.Message, SuperMap.Desktop.Core.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.Message, InfoType.Exception);
             }
         }
 

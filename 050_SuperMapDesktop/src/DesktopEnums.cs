@@ -212,6 +212,8 @@ namespace SuperMap.Desktop
         // The names part 047 reads: a range closed at its start, and one closed at both ends.
         Start = LeftClosedRightOpened,
         Range = BothClosed,
+        // The name part 022's map grid form reads: a range open at both ends.
+        OpenedLowerAndHigher = BothOpen,
         // The names part 043 reads for the same four ranges.
         All = BothClosed,
         ClosedRange = BothClosed,

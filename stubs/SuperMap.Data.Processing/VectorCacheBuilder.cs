@@ -11,5 +11,7 @@ namespace SuperMap.Data.Processing
         public bool IsBuildLOD { get; set; }
         public double SimplificationPercent { get; set; }
         public double TileWidth { get; set; }
+        // Reading a cache's configuration file needs the engine: the stand-in reads none.
+        public bool FromConfigFile(string fileName) { return false; }
     }
 }

@@ -141,5 +141,10 @@ namespace SuperMap.Data
         {
             return index >= 0 && index < m_items.Count && Delete(m_items[index].Name);
         }
+        public bool DeleteAll()
+        {
+            m_items.Clear();
+            return true;
+        }
     }
 }

@@ -12,5 +12,7 @@ namespace SuperMap.Data
         public bool FromFile(string fileName) { return false; }
         public string Name { get; set; }
         public BoundingBox BoundingBox { get; set; }
+        // Writing the model out needs the engine: the stand-in writes nothing.
+        public bool ToSGM(string fileName) { return false; }
     }
 }

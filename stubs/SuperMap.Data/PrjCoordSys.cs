@@ -39,5 +39,6 @@ namespace SuperMap.Data
             PrjParameter = prjCoordSys.PrjParameter;
         }
         public string ToXML() { return string.Empty; }
+        public global::SuperMap.Data.Unit DistanceUnit { get; set; }
     }
 }

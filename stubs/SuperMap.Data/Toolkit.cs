@@ -96,5 +96,15 @@ namespace SuperMap.Data
         public static ErrorInfo[] GetLastErrors(ErrorLevel level) { return new ErrorInfo[0]; }
         // The alias is free when no datasource of any open workspace holds it; the stand-in keeps no workspaces, so the name is free as given.
         public static string GetAvailableDatasourceAlias(string alias) { return alias; }
+        // The encodings a dataset of the type can be stored with: grids and images have their raster encodings, vectors their coordinate widths.
+        public static EncodeType[] GetEncodeType(DatasetType type)
+        {
+            switch (type)
+            {
+                case DatasetType.Grid: return new[] { EncodeType.None, EncodeType.SGL, EncodeType.LZW };
+                case DatasetType.Image: return new[] { EncodeType.None, EncodeType.DCT, EncodeType.PNG, EncodeType.LZW };
+                default: return new[] { EncodeType.None, EncodeType.Byte, EncodeType.Int16, EncodeType.Int24, EncodeType.Int32 };
+            }
+        }
     }
 }

@@ -8,6 +8,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
         RJMLast,
         RJMMax,
         RJMMin,
-        RJMMean
+        FirstItem = RJMFirst,
+        LastItem = RJMLast,
+        Max = RJMMax,
+        Min = RJMMin,
+        RJMMean,
+        Mean = RJMMean
     }
 }

@@ -63,6 +63,8 @@ namespace SuperMap.Desktop.UI
         FolderDialog = FolderBrowser,
         OpenFolder = FolderBrowser,
         FolderBrowserDialog = FolderBrowser,
+        // The name part 022 reads for choosing a coordinate system file.
+        SmFileChoose = Open,
         OpenFile = Open,
         FileOpenDialog = Open,
         SaveFileDialog = Save,

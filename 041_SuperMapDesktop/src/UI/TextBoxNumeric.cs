@@ -45,6 +45,8 @@ namespace SuperMap.Desktop.UI
             IntegerUnsigned = NT_UINTEGER,
             PInteger = NT_UINTEGER,
             Positive_plus_zero_Int = NT_UINTEGER,
+            // The name part 022's map grid form reads.
+            UnsignedInterger = NT_UINTEGER,
             Positive_plus_zero = NT_UINTEGER
         }
 
@@ -62,6 +64,7 @@ namespace SuperMap.Desktop.UI
             // The names part 022 reads for no error.
             NotError = ET_NONE,
             NoneError = ET_NONE,
+            NO_ERROR = ET_NONE,
             /// <summary>
             /// 表示数值低于输入的最小值。
             /// </summary>

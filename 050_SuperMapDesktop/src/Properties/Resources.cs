@@ -1178,5 +1178,45 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_ToolBar_SetBatch", resourceCulture); }
         }
+
+        internal static string String_Label_Bottom
+        {
+            get { return ResourceManager.GetString("String_Label_Bottom", resourceCulture); }
+        }
+
+        internal static string String_Label_Right
+        {
+            get { return ResourceManager.GetString("String_Label_Right", resourceCulture); }
+        }
+
+        internal static string String_Label_Left
+        {
+            get { return ResourceManager.GetString("String_Label_Left", resourceCulture); }
+        }
+
+        internal static string String_Label_Top
+        {
+            get { return ResourceManager.GetString("String_Label_Top", resourceCulture); }
+        }
+
+        internal static string String_Label_LongtitudeOrX
+        {
+            get { return ResourceManager.GetString("String_Label_LongtitudeOrX", resourceCulture); }
+        }
+
+        internal static string String_Label_LatitudeOrY
+        {
+            get { return ResourceManager.GetString("String_Label_LatitudeOrY", resourceCulture); }
+        }
+
+        internal static string String_Label_AltitudeOrZ
+        {
+            get { return ResourceManager.GetString("String_Label_AltitudeOrZ", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_BatchAdd
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_BatchAdd", resourceCulture); }
+        }
     }
 }

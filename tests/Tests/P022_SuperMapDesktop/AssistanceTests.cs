@@ -49,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 36 of 36 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 42 of 42 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -187,6 +187,72 @@ namespace Tests.P022_SuperMapDesktop
             output.Lines.Clear();
             unregister.Run();
             return result + "; " + string.Join(" | ", output.Lines) + "; register " + register.Enable();
+        }
+        [Fact]
+        public void TheModelCommandsOpenTheirForms()
+        {
+            Assert.Equal("FormModelConvert, FormModelCacheUpgrade, FormGenerateConfigFile", Support.DesktopDomain.Run(OpenModelForms));
+        }
+
+        private static string OpenModelForms()
+        {
+            Start();
+            return string.Join(", ", new[] { "ModelConvert", "ModelUpgrade", "GenerateConfigFile" }.Select(id =>
+            {
+                string shown = "none";
+                RunAnswering(Command("AssistanceModel", id), dialog =>
+                {
+                    shown = dialog.GetType().Name;
+                    dialog.Close();
+                });
+                return shown;
+            }));
+        }
+
+        [Fact]
+        public void TheConfigFileTakesFoldersHoldingTheirOwnOsgbFileAndANameNotYetUsed()
+        {
+            Assert.Equal("1 row Tile_01.osgb, target the parent; name taken False, free True", Support.DesktopDomain.Run(GenerateConfigFile));
+        }
+
+        private static string GenerateConfigFile()
+        {
+            Start();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "Tile_01"));
+            Directory.CreateDirectory(Path.Combine(folder, "Tile_02"));
+            File.WriteAllText(Path.Combine(folder, "Tile_01", "Tile_01.osgb"), string.Empty);
+            File.WriteAllText(Path.Combine(folder, "Tile_02", "Tile_02.OSGB"), string.Empty);
+            File.WriteAllText(Path.Combine(folder, "Taken.scp"), string.Empty);
+            string result = null;
+            RunAnswering(Command("AssistanceModel", "GenerateConfigFile"), dialog =>
+            {
+                dialog.GetType().GetMethod("AddFolder", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { folder });
+                DataGridView rows = (DataGridView)Find(dialog, c => c is DataGridView);
+                Control target = Find(dialog, c => c.Name == "m_textBoxTarFolder"), name = Find(dialog, c => c.Name == "m_textBoxTarName");
+                Button ok = (Button)Find(dialog, c => c.Name == "m_buttonOK");
+                result = rows.RowCount + " row " + Path.GetFileName((string)rows.Rows[0].Tag) + ", target " + (target.Text == folder ? "the parent" : target.Text);
+                name.Text = "Taken";
+                result += "; name taken " + ok.Enabled;
+                name.Text = "Free";
+                result += ", free " + ok.Enabled;
+                dialog.Close();
+            });
+            Directory.Delete(folder, true);
+            return result;
+        }
+
+        private static Control Find(Control parent, Func<Control, bool> match)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Control found = match(child) ? child : Find(child, match);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
     }
 }
