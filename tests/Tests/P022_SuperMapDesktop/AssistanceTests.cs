@@ -49,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 42 of 42 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 43 of 43 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -253,6 +253,40 @@ namespace Tests.P022_SuperMapDesktop
                 }
             }
             return null;
+        }
+        [Fact]
+        public void AColourAddedInTheColourManagerIsListedWithItsHexAndHslValues()
+        {
+            Assert.Equal("1 row: Sea 0080FF 210 100 50", Support.DesktopDomain.Run(AddColour));
+        }
+
+        private static string AddColour()
+        {
+            Start();
+            string row = null;
+            RunAnswering(Command("AssistanceTools", "ColorManager"), manager =>
+            {
+                Timer editorTimer = new Timer { Interval = 100 };
+                editorTimer.Tick += delegate
+                {
+                    Form editor = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != manager);
+                    if (editor != null)
+                    {
+                        editorTimer.Stop();
+                        Find(editor, c => c.Name == "m_textBoxName").Text = "Sea";
+                        Find(editor, c => c.Name == "m_buttonColor").BackColor = System.Drawing.Color.FromArgb(0, 128, 255);
+                        ((Button)editor.AcceptButton).PerformClick();
+                    }
+                };
+                editorTimer.Start();
+                ToolStrip tools = (ToolStrip)Find(manager, c => c is ToolStrip);
+                tools.Items["m_toolStripButtonAdd"].PerformClick();
+                editorTimer.Dispose();
+                DataGridView colours = (DataGridView)Find(manager, c => c is DataGridView);
+                row = colours.RowCount + " row: " + string.Join(" ", Enumerable.Range(2, 5).Select(i => colours.Rows[0].Cells[i].Value));
+                manager.Close();
+            });
+            return row;
         }
     }
 }
