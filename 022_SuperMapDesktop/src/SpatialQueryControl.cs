@@ -8,6 +8,7 @@ using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
@@ -2928,7 +2929,7 @@ namespace SuperMap.Desktop
             try
             {
                 m_comboBoxSaveInDatasource.Items.Clear();
-                foreach (var item in Application.ActiveApplication.Workspace.Datasources)
+                foreach (Datasource item in Application.ActiveApplication.Workspace.Datasources)
                 {
                     // Only writable, connected datasources are offered as save targets.
                     if (!item.IsReadOnly && item.IsConnected)

@@ -11,6 +11,7 @@ namespace SuperMap.Data
         FILL = Fill,
         LINE = Line,
         FILLANDLINE = LineAndFill,
+        SOLIDANDFRAME = LineAndFill,
         Spike
     }
 }

@@ -16,6 +16,7 @@ namespace SuperMap.Data
         public DatasetVector Dataset { get; set; }
         public void Close() { }
         public void Dispose() { }
+        public void ReleaseHandle() { }
         // A recordset has the fields of the dataset it was taken from.
         public global::SuperMap.Data.FieldInfos GetFieldInfos() { return Dataset == null ? null : Dataset.FieldInfos; }
         public bool MoveTo(int p0) { return default; }

@@ -6,6 +6,7 @@ namespace SuperMap.Realspace
     {
         Dataset,
         DATASET,
+        DATASETLAYER3D = Dataset,
         DataCache,
         Image,
         KML,

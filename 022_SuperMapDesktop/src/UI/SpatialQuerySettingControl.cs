@@ -1224,7 +1224,7 @@ namespace SuperMap.Desktop.UI
 				if (this.m_currentForm != null && m_currentForm is IFormMap)
 				{
 					IFormMap formMap = this.m_currentForm as IFormMap;
-					List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
+					List<Layer> layers = Desktop.CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
 					foreach (Layer layer in layers)
 					{
 						// Searching layers must have a non-empty selection and a point, line,
@@ -2335,7 +2335,7 @@ namespace SuperMap.Desktop.UI
 				bool isNeedNew = false;
 				if (temp != null)
 				{
-					List<Layer> layers = CommonToolkit.MapWrap.GetLayers(temp.MapControl.Map);
+					List<Layer> layers = Desktop.CommonToolkit.MapWrap.GetLayers(temp.MapControl.Map);
 					foreach (Layer layer in layers)
 					{
 						// Existing selections on every layer are cleared first, so only this
@@ -2373,7 +2373,7 @@ namespace SuperMap.Desktop.UI
 								{
 									if (isNeedNew)
 									{
-										newCaption = CommonToolkit.MapWrap.GetAvailableMapName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
+										newCaption = Desktop.CommonToolkit.MapWrap.GetAvailableMapName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
 										(temp as Form).Text = newCaption;
 									}
 								}
@@ -2470,7 +2470,7 @@ namespace SuperMap.Desktop.UI
 								{
 									if (isNeedNew)
 									{
-										newCaption = CommonToolkit.MapWrap.GetAvailableMapName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
+										newCaption = Desktop.CommonToolkit.MapWrap.GetAvailableMapName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
 										(temp as Form).Text = newCaption;
 									}
 								}
@@ -2592,7 +2592,7 @@ namespace SuperMap.Desktop.UI
 					}
 					if (layer == null)
 					{
-						layer = CommonToolkit.MapWrap.AddDatasetToMap(formMap.MapControl.Map, searchedDataset, true);
+						layer = Desktop.CommonToolkit.MapWrap.AddDatasetToMap(formMap.MapControl.Map, searchedDataset, true);
 					}
 					if (layer != null && smIDs.Count > 0)
 					{

@@ -31,6 +31,7 @@ namespace SuperMap.Desktop
         Candidate,
         FatalError,
         Important,
+        Hint,
         InvalidValue
     }
 }
