@@ -869,7 +869,7 @@ namespace SuperMap.Desktop
 			this.m_textBoxRotation = new TextBoxNumeric();
 			this.m_textBoxItalicAngle = new TextBoxNumeric();
 			this.m_groupBoxMarginItems.SuspendLayout();
-			this.pictureBox1.BeginInit();
+			((ISupportInitialize)this.pictureBox1).BeginInit();
 			this.m_groupBoxFontEffect.SuspendLayout();
 			base.SuspendLayout();
 			this.m_treeViewMarginItems.Dock = DockStyle.Fill;
@@ -1170,7 +1170,7 @@ namespace SuperMap.Desktop
 			base.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "文本风格设置";
 			this.m_groupBoxMarginItems.ResumeLayout(false);
-			this.pictureBox1.EndInit();
+			((ISupportInitialize)this.pictureBox1).EndInit();
 			this.m_groupBoxFontEffect.ResumeLayout(false);
 			this.m_groupBoxFontEffect.PerformLayout();
 			base.ResumeLayout(false);

@@ -9,9 +9,9 @@ namespace SuperMap.Data
         WGS1972,
         WGS1972BE,
         WGS1984,
-        GCS_UNKOWN_UNUSUAL_MERIDIAN,
         UserDefined,
         GCS_WGS_1984,
         Wgs1984,
+        GCS_UNKOWN_UNUSUAL_MERIDIAN,
     }
 }

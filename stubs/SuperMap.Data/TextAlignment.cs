@@ -17,5 +17,8 @@ namespace SuperMap.Data
         BaselineLeft,
         BaselineRight,
         BaselineCenter,
+        BaseLineLeft = BaselineLeft,
+        BaseLineRight = BaselineRight,
+        BaseLineCenter = BaselineCenter,
     }
 }

@@ -5,8 +5,8 @@ namespace SuperMap.Realspace
     public enum Layer3DType
     {
         Dataset,
-        DATASET,
         DATASETLAYER3D = Dataset,
+        DATASET,
         DataCache,
         Image,
         KML,

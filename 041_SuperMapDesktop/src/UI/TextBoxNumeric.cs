@@ -65,6 +65,7 @@ namespace SuperMap.Desktop.UI
             NotError = ET_NONE,
             NoneError = ET_NONE,
             NO_ERROR = ET_NONE,
+            Empty = ET_NONE,
             /// <summary>
             /// 表示数值低于输入的最小值。
             /// </summary>
