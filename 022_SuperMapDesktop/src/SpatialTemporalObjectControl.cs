@@ -6,6 +6,7 @@ using SuperMap.Data;
 using SuperMap.Data.Processing;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {

@@ -49,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 45 of 45 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 46 of 46 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -287,6 +287,40 @@ namespace Tests.P022_SuperMapDesktop
                 manager.Close();
             });
             return row;
+        }
+        [Fact]
+        public void ASpatioTemporalObjectIsSavedOnceItHasANameAFileNameAndAnExistingFolder()
+        {
+            Assert.Equal("named True, unnamed False, missing folder False; saved Trip", Support.DesktopDomain.Run(SaveSpatioTemporalObject));
+        }
+
+        private static string SaveSpatioTemporalObject()
+        {
+            Start();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string result = null;
+            RunAnswering(Command("AssistanceTools", "SpatialTemporal"), dialog =>
+            {
+                Control path = Find(dialog, c => c.Name == "m_textBoxWithButton"), file = Find(dialog, c => c.Name == "m_TextBoxFileName"), name = Find(dialog, c => c.Name == "m_textBoxName");
+                Button save = (Button)Find(dialog, c => c.Name == "m_buttonSave");
+                file.Text = "Trips";
+                name.Text = "Trip";
+                path.Text = folder;
+                result = "named " + save.Enabled;
+                name.Text = string.Empty;
+                result += ", unnamed " + save.Enabled;
+                name.Text = "Trip";
+                path.Text = Path.Combine(folder, "missing");
+                result += ", missing folder " + save.Enabled;
+                path.Text = folder;
+                save.PerformClick();
+                dialog.Close();
+            });
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Path.Combine(folder, "Trips.xml"));
+            Directory.Delete(folder, true);
+            return result + "; saved " + saved.DocumentElement.GetAttribute("name");
         }
     }
 }
