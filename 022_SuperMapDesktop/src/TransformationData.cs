@@ -548,9 +548,9 @@ namespace SuperMap.Desktop
             {
                
                
-                this.m_progressForm = CommonToolkit.CreateProgressForm<bool>(AssistanceResources.String_transformationFormTitle, true);
+                this.m_progressForm = UI.CommonToolkit.CreateProgressForm<bool>(AssistanceResources.String_transformationFormTitle, true);
                 result = this.m_progressForm.DoWork(DoWork);
-                CommonToolkit.InvokeRefreshWorkspaceTree(this.ResaveDatasource);
+                UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.ResaveDatasource);
                 
             }
             catch (Exception ex)
@@ -611,7 +611,7 @@ namespace SuperMap.Desktop
             {
                 if (this.OriginalPoints.Count != this.ReferPoints.Count)
                 {
-                    MessageBox.Show(AssistanceResources.String_Transform_UnableOutput, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(AssistanceResources.String_Transform_UnableOutput, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {

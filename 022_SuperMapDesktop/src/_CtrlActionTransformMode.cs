@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
         public _CtrlActionTransformMode()
         {
         }
-        public _CtrlActionTransformMode(SuperMap.UI.IBaseItem caller, SuperMap.UI.IForm formClass)
+        public _CtrlActionTransformMode(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
         }

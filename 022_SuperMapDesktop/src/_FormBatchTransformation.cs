@@ -544,8 +544,8 @@ namespace SuperMap.Desktop
                             row.Cells.Add(datasetCell);
 
                             //在控件中设置imagelist
-                            System.Windows.Forms.ImageList datasetImageList = CommonToolkit.ImageWrap.DatasetTypeImageList;
-                            int datasetImageIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
+                            System.Windows.Forms.ImageList datasetImageList = UI.CommonToolkit.ImageWrap.DatasetTypeImageList;
+                            int datasetImageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
                             System.Drawing.Image datasetImage = datasetImageList.Images[datasetImageIndex];
 
                             DataGridViewImageAndTextCell dataGvdTypedatasetImage = new DataGridViewImageAndTextCell();
@@ -558,9 +558,9 @@ namespace SuperMap.Desktop
                             #region 数据集所在数据源及其图标
 
                             //获得数据集所在数据源及其图标 
-                            m_datasourceImageList = CommonToolkit.ImageWrap.DatasourceTypeImageList;
+                            m_datasourceImageList = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList;
 
-                            int datasourceImageIndex = CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
+                            int datasourceImageIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
                             DataGridViewImageAndTextCell dataGvdTypedatasourceImage = new DataGridViewImageAndTextCell();
                             dataGvdTypedatasourceImage.StringValue = dataset.Datasource.Alias;
                             dataGvdTypedatasourceImage.ImageValue = m_datasourceImageList.Images[datasourceImageIndex];

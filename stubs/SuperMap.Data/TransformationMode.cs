@@ -9,5 +9,6 @@ namespace SuperMap.Data
         Rect,
         Linear,
         Square,
+        Rectify,
     }
 }
