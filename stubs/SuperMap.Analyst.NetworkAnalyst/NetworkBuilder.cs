@@ -8,6 +8,7 @@ namespace SuperMap.Analyst.NetworkAnalyst
     {
         public static event SteppedEventHandler Stepped;
 
+        public static DatasetVector BuildNetwork(DatasetVector[] lineDatasets, DatasetVector[] pointDatasets, Datasource outputDatasource, string networkDatasetName, NetworkSplitMode splitMode, double tolerance) { return BuildNetwork(lineDatasets, pointDatasets, null, null, outputDatasource, networkDatasetName, splitMode, tolerance); }
         public static DatasetVector BuildNetwork(DatasetVector[] lineDatasets, DatasetVector[] pointDatasets, string[] lineFieldsToKeep, string[] pointFieldsToKeep, Datasource outputDatasource, string networkDatasetName, NetworkSplitMode splitMode, double tolerance)
         {
             return null;

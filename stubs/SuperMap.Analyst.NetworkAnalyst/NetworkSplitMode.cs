@@ -4,7 +4,10 @@ namespace SuperMap.Analyst.NetworkAnalyst
     public enum NetworkSplitMode
     {
         NotSplit,
+        NoSplit = NotSplit,
         LineSplitLine,
-        PointSplitLine
+        LineSplitByPointAndLine = LineSplitLine,
+        PointSplitLine,
+        LineSplitByPoint = PointSplitLine
     }
 }

@@ -32,6 +32,8 @@ namespace SuperMap.Desktop
         FatalError,
         Important,
         Hint,
+        Busy,
+        PromptMessage,
         InvalidValue
     }
 }
