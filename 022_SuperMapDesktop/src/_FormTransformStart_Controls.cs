@@ -10,6 +10,7 @@ using System.Diagnostics;
 using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
+using Resources = SuperMap.Desktop.Properties.Resources;
 
 namespace SuperMap.Desktop
 {
