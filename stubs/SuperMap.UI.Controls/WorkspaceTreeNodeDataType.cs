@@ -59,6 +59,9 @@ namespace SuperMap.UI
         Map3DCache = 1L << 46,
         // Other names the callers give the same kinds.
         DatasetGird = DatasetGrid,
+        VectorDataset = DatasetVector,
+        ImageDataset = DatasetImage,
+        GridDataset = DatasetGrid,
         LayoutName = Layout,
         SceneName = Scene
     }
