@@ -78,5 +78,8 @@ namespace SuperMap.Data
         // The records the linear referencing stand-ins (part 008) read and write, each a geometry and its values by field name. The
         // engine keeps records natively; the recordsets above do not read these.
         public System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)> Records { get; } = new System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)>();
+        // A new field joins the dataset's field list; CreateFields adds each of a list.
+        public bool CreateField(FieldInfo fieldInfo) { return fieldInfo != null && FieldInfos.IndexOf(fieldInfo.Name) < 0 && FieldInfos.Add(fieldInfo) >= 0; }
+        public bool CreateFields(FieldInfos fieldInfos) { bool result = fieldInfos.Count > 0; foreach (FieldInfo fieldInfo in fieldInfos) { result = CreateField(fieldInfo) && result; } return result; }
     }
 }

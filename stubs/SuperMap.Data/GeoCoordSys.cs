@@ -7,7 +7,6 @@ namespace SuperMap.Data
     {
         public GeoDatum GeoDatum { get; set; }
         public string Name { get; set; }
-        public GeoSpatialRefType GeoSpatialRefType { get; set; }
         public GeoCoordSys() { }
         public GeoCoordSys(GeoCoordSys geoCoordSys)
         {
@@ -38,5 +37,6 @@ namespace SuperMap.Data
         public Unit CoordUnit { get; set; }
         public GeoPrimeMeridian GeoPrimeMeridian { get; set; }
         public GeoSpatialRefType SpatialRefType { get; set; }
+        public GeoSpatialRefType GeoSpatialRefType { get { return SpatialRefType; } set { SpatialRefType = value; } }
     }
 }

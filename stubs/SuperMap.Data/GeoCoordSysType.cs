@@ -12,5 +12,6 @@ namespace SuperMap.Data
         UserDefined,
         GCS_WGS_1984,
         Wgs1984,
+        GCS_UNKOWN_UNUSUAL_MERIDIAN,
     }
 }

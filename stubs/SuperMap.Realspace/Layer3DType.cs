@@ -5,6 +5,7 @@ namespace SuperMap.Realspace
     public enum Layer3DType
     {
         Dataset,
+        DATASETLAYER3D = Dataset,
         DATASET,
         DataCache,
         Image,

@@ -45,6 +45,8 @@ namespace SuperMap.Desktop.UI
             IntegerUnsigned = NT_UINTEGER,
             PInteger = NT_UINTEGER,
             Positive_plus_zero_Int = NT_UINTEGER,
+            // The name part 022's map grid form reads.
+            UnsignedInterger = NT_UINTEGER,
             Positive_plus_zero = NT_UINTEGER
         }
 
@@ -59,6 +61,11 @@ namespace SuperMap.Desktop.UI
             ET_NONE = 0,
             // The name part 024 reads for no error.
             Null = ET_NONE,
+            // The names part 022 reads for no error.
+            NotError = ET_NONE,
+            NoneError = ET_NONE,
+            NO_ERROR = ET_NONE,
+            Empty = ET_NONE,
             /// <summary>
             /// 表示数值低于输入的最小值。
             /// </summary>

@@ -30,6 +30,10 @@ namespace SuperMap.Desktop
         None,
         Candidate,
         FatalError,
+        Important,
+        Hint,
+        Busy,
+        PromptMessage,
         InvalidValue
         ,
         // The important message part 043 writes.

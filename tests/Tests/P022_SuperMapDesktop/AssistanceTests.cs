@@ -2,12 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.UpdateNotifier;
 using Xunit;
 using DesktopApplication = SuperMap.Desktop.Application;
+using FieldInfo = SuperMap.Data.FieldInfo;
 
 namespace Tests.P022_SuperMapDesktop
 {
@@ -47,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 9 of 9 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 47 of 47 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -104,6 +106,221 @@ namespace Tests.P022_SuperMapDesktop
             Assert.False(VersionCheck.NeedToUpate("7.1.0.0", "7.0.9.9"));
             Assert.False(VersionCheck.NeedToUpate("7.0.1.0", "7.0.1.0"));
             Assert.True(VersionCheck.NeedToUpate(string.Empty, "7.0.0.1"));
+        }
+        // Runs the command; while its dialog shows, the timer hands it to answer.
+        private static void RunAnswering(ICtrlAction command, Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            command.Run();
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void AGeometryConversionOpensTheSharedConversionDialog()
+        {
+            Assert.Equal("_FormCommonDataConversion", Support.DesktopDomain.Run(OpenConversion));
+        }
+
+        private static string OpenConversion()
+        {
+            Start();
+            string shown = "none";
+            RunAnswering(Command("AssistanceConversion", "LineToRegion"), dialog =>
+            {
+                shown = dialog.GetType().Name;
+                dialog.Close();
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void AConversionResultTakesTheSourcesUserFieldsItLacks()
+        {
+            Assert.Equal("Name, Kind, Height", Support.DesktopDomain.Run(CreateFields));
+        }
+
+        private static string CreateFields()
+        {
+            Start();
+            DatasetVector result = new DatasetVector();
+            result.FieldInfos.Add(new FieldInfo("Name", FieldType.Text));
+            FieldInfos source = new FieldInfos();
+            source.Add(new FieldInfo("SmID", FieldType.Int32) { IsSystemField = true });
+            source.Add(new FieldInfo("NAME", FieldType.Text));
+            source.Add(new FieldInfo("Kind", FieldType.Text));
+            source.Add(new FieldInfo("SmUserID", FieldType.Int32));
+            source.Add(new FieldInfo("Height", FieldType.Double));
+            SuperMap.Desktop._DataConversion.CreatFields(result, source, false, FunctionID.DataConversion_Text_TextToField);
+            return string.Join(", ", result.FieldInfos.ToArray().Select(f => f.Name));
+        }
+        [Fact]
+        public void RegisteringVersionsTheSelectedVectorAndGridDatasetsAndTheCommandsSwapOver()
+        {
+            Assert.Equal("image False, vector and grid True; Dataset regist success: Roads | Dataset regist success: Height; register False, unregister True; "
+                + "Dataset unregist success: Roads | Dataset unregist success: Height; register True", Support.DesktopDomain.Run(RegisterVersions));
+        }
+
+        private static string RegisterVersions()
+        {
+            Start();
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            Datasource data = new Datasource { Alias = "Data", EngineType = EngineType.OraclePlus, VersionManager = new VersionManager() };
+            Dataset roads = new DatasetVector { Name = "Roads", Datasource = data }, height = new DatasetGrid { Name = "Height", Datasource = data };
+            ICtrlAction register = Command("AssistanceVersion", "RegisterDataset"), unregister = Command("AssistanceVersion", "UnRegisterDataset");
+            DesktopApplication.ActiveDatasources = new[] { data };
+            DesktopApplication.ActiveDatasets = new Dataset[] { roads, new DatasetImage { Name = "Photo", Datasource = data } };
+            string result = "image " + register.Enable();
+            DesktopApplication.ActiveDatasets = new[] { roads, height };
+            result += ", vector and grid " + register.Enable();
+            register.Run();
+            result += "; " + string.Join(" | ", output.Lines) + "; register " + register.Enable() + ", unregister " + unregister.Enable();
+            output.Lines.Clear();
+            unregister.Run();
+            return result + "; " + string.Join(" | ", output.Lines) + "; register " + register.Enable();
+        }
+        [Fact]
+        public void TheModelCommandsOpenTheirForms()
+        {
+            Assert.Equal("FormModelConvert, FormModelCacheUpgrade, FormGenerateConfigFile", Support.DesktopDomain.Run(OpenModelForms));
+        }
+
+        private static string OpenModelForms()
+        {
+            Start();
+            return string.Join(", ", new[] { "ModelConvert", "ModelUpgrade", "GenerateConfigFile" }.Select(id =>
+            {
+                string shown = "none";
+                RunAnswering(Command("AssistanceModel", id), dialog =>
+                {
+                    shown = dialog.GetType().Name;
+                    dialog.Close();
+                });
+                return shown;
+            }));
+        }
+
+        [Fact]
+        public void TheConfigFileTakesFoldersHoldingTheirOwnOsgbFileAndANameNotYetUsed()
+        {
+            Assert.Equal("1 row Tile_01.osgb, target the parent; name taken False, free True", Support.DesktopDomain.Run(GenerateConfigFile));
+        }
+
+        private static string GenerateConfigFile()
+        {
+            Start();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "Tile_01"));
+            Directory.CreateDirectory(Path.Combine(folder, "Tile_02"));
+            File.WriteAllText(Path.Combine(folder, "Tile_01", "Tile_01.osgb"), string.Empty);
+            File.WriteAllText(Path.Combine(folder, "Tile_02", "Tile_02.OSGB"), string.Empty);
+            File.WriteAllText(Path.Combine(folder, "Taken.scp"), string.Empty);
+            string result = null;
+            RunAnswering(Command("AssistanceModel", "GenerateConfigFile"), dialog =>
+            {
+                dialog.GetType().GetMethod("AddFolder", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { folder });
+                DataGridView rows = (DataGridView)Find(dialog, c => c is DataGridView);
+                Control target = Find(dialog, c => c.Name == "m_textBoxTarFolder"), name = Find(dialog, c => c.Name == "m_textBoxTarName");
+                Button ok = (Button)Find(dialog, c => c.Name == "m_buttonOK");
+                result = rows.RowCount + " row " + Path.GetFileName((string)rows.Rows[0].Tag) + ", target " + (target.Text == folder ? "the parent" : target.Text);
+                name.Text = "Taken";
+                result += "; name taken " + ok.Enabled;
+                name.Text = "Free";
+                result += ", free " + ok.Enabled;
+                dialog.Close();
+            });
+            Directory.Delete(folder, true);
+            return result;
+        }
+
+        private static Control Find(Control parent, Func<Control, bool> match)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Control found = match(child) ? child : Find(child, match);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+        [Fact]
+        public void AColourAddedInTheColourManagerIsListedWithItsHexAndHslValues()
+        {
+            Assert.Equal("1 row: Sea 0080FF 210 100 50", Support.DesktopDomain.Run(AddColour));
+        }
+
+        private static string AddColour()
+        {
+            Start();
+            string row = null;
+            RunAnswering(Command("AssistanceTools", "ColorManager"), manager =>
+            {
+                Timer editorTimer = new Timer { Interval = 100 };
+                editorTimer.Tick += delegate
+                {
+                    Form editor = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != manager);
+                    if (editor != null)
+                    {
+                        editorTimer.Stop();
+                        Find(editor, c => c.Name == "m_textBoxName").Text = "Sea";
+                        Find(editor, c => c.Name == "m_buttonColor").BackColor = System.Drawing.Color.FromArgb(0, 128, 255);
+                        ((Button)editor.AcceptButton).PerformClick();
+                    }
+                };
+                editorTimer.Start();
+                ToolStrip tools = (ToolStrip)Find(manager, c => c is ToolStrip);
+                tools.Items["m_toolStripButtonAdd"].PerformClick();
+                editorTimer.Dispose();
+                DataGridView colours = (DataGridView)Find(manager, c => c is DataGridView);
+                row = colours.RowCount + " row: " + string.Join(" ", Enumerable.Range(2, 5).Select(i => colours.Rows[0].Cells[i].Value));
+                manager.Close();
+            });
+            return row;
+        }
+        [Fact]
+        public void ASpatioTemporalObjectIsSavedOnceItHasANameAFileNameAndAnExistingFolder()
+        {
+            Assert.Equal("named True, unnamed False, missing folder False; saved Trip", Support.DesktopDomain.Run(SaveSpatioTemporalObject));
+        }
+
+        private static string SaveSpatioTemporalObject()
+        {
+            Start();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string result = null;
+            RunAnswering(Command("AssistanceTools", "SpatialTemporal"), dialog =>
+            {
+                Control path = Find(dialog, c => c.Name == "m_textBoxWithButton"), file = Find(dialog, c => c.Name == "m_TextBoxFileName"), name = Find(dialog, c => c.Name == "m_textBoxName");
+                Button save = (Button)Find(dialog, c => c.Name == "m_buttonSave");
+                file.Text = "Trips";
+                name.Text = "Trip";
+                path.Text = folder;
+                result = "named " + save.Enabled;
+                name.Text = string.Empty;
+                result += ", unnamed " + save.Enabled;
+                name.Text = "Trip";
+                path.Text = Path.Combine(folder, "missing");
+                result += ", missing folder " + save.Enabled;
+                path.Text = folder;
+                save.PerformClick();
+                dialog.Close();
+            });
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Path.Combine(folder, "Trips.xml"));
+            Directory.Delete(folder, true);
+            return result + "; saved " + saved.DocumentElement.GetAttribute("name");
         }
     }
 }
