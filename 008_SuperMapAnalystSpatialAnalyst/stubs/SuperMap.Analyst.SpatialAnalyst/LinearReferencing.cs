@@ -1,8 +1,7 @@
 // Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.LinearReferencing that no file holds: the analyses part 013's steps run, on
 // the records the stand-in datasets hold (DatasetVector.Records), in plane units. Generating routes (measures along each route's lines,
 // by length, from one or two fields, or calibrated by points), calibrating routes, generating spatial data (events located on their
-// routes by measure) and the event table (points located along the routes) do the work; the overlay and dissolve of route events need
-// the engine: no result.
+// routes by measure), the event table (points located along the routes) and the overlay and dissolve of route event tables do the work.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -182,14 +181,164 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return result;
         }
 
+        // The events of the two tables on the same route, cut at every measure where one of them starts or ends: each piece that
+        // events of both tables hold (intersect) or of either (union) becomes an event with their values when all fields are kept.
+        // Line events come out when both tables (intersect) or one of them (union) hold lines; a piece no longer than the tolerance
+        // counts as of zero length and is left out unless those are kept.
         public static DatasetVector OverlayRouteEvents(RouteEventsParameter inputParameter, RouteEventsParameter overlayParameter, EventOverlayType overlayType, Datasource outputDatasource, string outputDatasetName, RouteEventsParameter outputParameter, double tolerance, bool isKeepAllFields, bool isRetainZeroLengthEvents)
         {
-            return null;
+            if (inputParameter == null || overlayParameter == null || inputParameter.EventDataset == null || overlayParameter.EventDataset == null || outputParameter == null)
+            {
+                return null;
+            }
+            bool union = overlayType == EventOverlayType.Union;
+            bool line = union ? inputParameter.Type == EventType.LineEvent || overlayParameter.Type == EventType.LineEvent
+                : inputParameter.Type == EventType.LineEvent && overlayParameter.Type == EventType.LineEvent;
+            DatasetVector result = CreateEventResult(outputDatasource, outputDatasetName, outputParameter, inputParameter, line, isKeepAllFields ? new[] { inputParameter, overlayParameter } : new RouteEventsParameter[0]);
+            if (result == null)
+            {
+                return null;
+            }
+            var events = Events(inputParameter).Select(e => (Table: 0, e.RouteID, e.From, e.To, e.Values)).Concat(Events(overlayParameter).Select(e => (Table: 1, e.RouteID, e.From, e.To, e.Values)));
+            foreach (var route in events.GroupBy(e => e.RouteID))
+            {
+                double[] marks = route.SelectMany(e => new[] { e.From, e.To }).Distinct().OrderBy(m => m).ToArray();
+                var pieces = route.Where(e => e.From == e.To).Select(e => (From: e.From, To: e.To)).Distinct();
+                if (line)
+                {
+                    pieces = pieces.Concat(marks.Skip(1).Select((m, i) => (From: marks[i], To: m))).OrderBy(p => p.From).ThenBy(p => p.To);
+                }
+                foreach (var piece in pieces.Where(p => !line || isRetainZeroLengthEvents || p.To - p.From > tolerance))
+                {
+                    var held = route.Where(e => e.From - tolerance <= piece.From && piece.To <= e.To + tolerance && (e.From < e.To || piece.From == piece.To)).ToList();
+                    var first = held.Where(e => e.Table == 0).Select(e => e.Values).DefaultIfEmpty(union ? new Dictionary<string, object>() : null);
+                    var second = held.Where(e => e.Table == 1).Select(e => e.Values).DefaultIfEmpty(union ? new Dictionary<string, object>() : null);
+                    foreach (var values in first.SelectMany(a => second.Select(b => new[] { a, b })).Where(v => v[0] != null && v[1] != null && (v[0].Count > 0 || v[1].Count > 0)))
+                    {
+                        AddEvent(result, outputParameter, inputParameter, line, route.Key, piece.From, piece.To, values);
+                    }
+                }
+            }
+            result.RecordCount = result.Records.Count;
+            return result;
         }
 
+        // The events with equal values of the dissolve fields on the same route, merged: end to end ones (concatenate) or those
+        // that overlap or meet (overlap), within the tolerance; point events at the same measure. Each merged event holds the
+        // dissolve fields and the statistics asked of the other fields.
         public static DatasetVector DissolveRouteEvents(RouteEventsParameter inputParameter, string[] dissolveFields, EventDissolveType dissolveType, Datasource outputDatasource, string outputDatasetName, RouteEventsParameter outputParameter, string[] statisticsFields, StatisticsType[] statisticsTypes, double tolerance)
         {
-            return null;
+            if (inputParameter == null || inputParameter.EventDataset == null || outputParameter == null || dissolveFields == null)
+            {
+                return null;
+            }
+            bool line = inputParameter.Type == EventType.LineEvent;
+            DatasetVector result = CreateEventResult(outputDatasource, outputDatasetName, outputParameter, inputParameter, line, new RouteEventsParameter[0]);
+            if (result == null)
+            {
+                return null;
+            }
+            foreach (string field in dissolveFields.Concat(statisticsFields ?? new string[0]).Distinct().Where(f => !result.FieldInfos.Contains(f)))
+            {
+                result.FieldInfos.Add(inputParameter.EventDataset.FieldInfos[field].Clone());
+            }
+            foreach (var group in Events(inputParameter).GroupBy(e => e.RouteID + "\u0001" + string.Join("\u0001", dissolveFields.Select(f => Value(e.Values, f)))))
+            {
+                var merged = new List<List<(object RouteID, double From, double To, Dictionary<string, object> Values)>>();
+                foreach (var item in group.OrderBy(e => e.From).ThenBy(e => e.To))
+                {
+                    var last = merged.LastOrDefault();
+                    double end = last == null ? 0 : last.Max(e => e.To);
+                    if (last != null && (line ? (dissolveType == EventDissolveType.EventConcatenate ? Math.Abs(item.From - end) <= tolerance : item.From <= end + tolerance) : item.From - end <= tolerance))
+                    {
+                        last.Add(item);
+                    }
+                    else
+                    {
+                        merged.Add(new List<(object, double, double, Dictionary<string, object>)> { item });
+                    }
+                }
+                foreach (var events in merged)
+                {
+                    Dictionary<string, object> values = dissolveFields.ToDictionary(f => f, f => Value(events[0].Values, f));
+                    for (int i = 0; statisticsFields != null && i < statisticsFields.Length; i++)
+                    {
+                        values[statisticsFields[i]] = Statistic(events.Select(e => Value(e.Values, statisticsFields[i])).ToList(), statisticsTypes[i]);
+                    }
+                    AddEvent(result, outputParameter, inputParameter, line, events[0].RouteID, events.Min(e => e.From), events.Max(e => e.To), new[] { values });
+                }
+            }
+            result.RecordCount = result.Records.Count;
+            return result;
+        }
+
+        private static object Statistic(List<object> values, StatisticsType type)
+        {
+            switch (type)
+            {
+                case StatisticsType.FIRST: return values[0];
+                case StatisticsType.LAST: return values[values.Count - 1];
+                case StatisticsType.MAX: return values.Max(v => Convert.ToDouble(v));
+                case StatisticsType.MIN: return values.Min(v => Convert.ToDouble(v));
+                case StatisticsType.SUM: return values.Sum(v => Convert.ToDouble(v));
+                default: return values.Average(v => Convert.ToDouble(v));
+            }
+        }
+
+        // The events of the parameter's table: route ID and measures (a point event's twice), with the record's values.
+        private static IEnumerable<(object RouteID, double From, double To, Dictionary<string, object> Values)> Events(RouteEventsParameter parameter)
+        {
+            bool line = parameter.Type == EventType.LineEvent;
+            return parameter.EventDataset.Records.Select(r => (Value(r.Values, parameter.RouteIDField),
+                Convert.ToDouble(Value(r.Values, line ? parameter.MeasureStartField : parameter.MeasureField)),
+                Convert.ToDouble(Value(r.Values, line ? parameter.MeasureEndField : parameter.MeasureField)), r.Values));
+        }
+
+        // The result event table: the route ID and measure fields the output parameter names (those of the input where it names
+        // none), and the other fields of the tables whose fields are kept.
+        private static DatasetVector CreateEventResult(Datasource datasource, string name, RouteEventsParameter output, RouteEventsParameter input, bool line, RouteEventsParameter[] kept)
+        {
+            DatasetVector result = CreateResult(datasource, name, DatasetType.Tabular, Name(output.RouteIDField, input.RouteIDField));
+            if (result != null)
+            {
+                foreach (string field in line ? new[] { Name(output.MeasureStartField, input.MeasureStartField, input.MeasureField), Name(output.MeasureEndField, input.MeasureEndField, input.MeasureField) } : new[] { Name(output.MeasureField, input.MeasureField, input.MeasureStartField) })
+                {
+                    result.FieldInfos.Add(new FieldInfo(field) { Type = FieldType.Double });
+                }
+                foreach (RouteEventsParameter table in kept)
+                {
+                    foreach (FieldInfo field in table.EventDataset.FieldInfos.Where(f => !result.FieldInfos.Contains(f.Name) && !new[] { table.RouteIDField, table.MeasureField, table.MeasureStartField, table.MeasureEndField }.Contains(f.Name)))
+                    {
+                        result.FieldInfos.Add(field.Clone());
+                    }
+                }
+            }
+            return result;
+        }
+
+        private static void AddEvent(DatasetVector result, RouteEventsParameter output, RouteEventsParameter input, bool line, object routeID, double from, double to, Dictionary<string, object>[] sources)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            foreach (var value in sources.SelectMany(v => v).Where(v => result.FieldInfos.Contains(v.Key) && !values.ContainsKey(v.Key)))
+            {
+                values[value.Key] = value.Value;
+            }
+            values[Name(output.RouteIDField, input.RouteIDField)] = routeID;
+            if (line)
+            {
+                values[Name(output.MeasureStartField, input.MeasureStartField, input.MeasureField)] = from;
+                values[Name(output.MeasureEndField, input.MeasureEndField, input.MeasureField)] = to;
+            }
+            else
+            {
+                values[Name(output.MeasureField, input.MeasureField, input.MeasureStartField)] = from;
+            }
+            result.Records.Add((null, values));
+        }
+
+        private static string Name(params string[] names)
+        {
+            return names.FirstOrDefault(n => !string.IsNullOrEmpty(n));
         }
 
         private static DatasetVector CreateResult(Datasource datasource, string name, DatasetType type, string routeIDField)

@@ -217,6 +217,93 @@ namespace Tests.P013_SuperMapDesktop
                 + "; GenerateSpatialData without an event table " + Step("GenerateSpatialData").IsReady;
         }
 
+        // Line events of one table on a route, picked as the user does in an event table panel.
+        private static DatasetVector LineEvents(Datasource datasource, string name, string field, params int[] routeFromToValue)
+        {
+            DatasetVector events = Dataset(datasource, name, DatasetType.Tabular, "RouteID", "FromM", "ToM", field);
+            for (int i = 0; i < routeFromToValue.Length; i += 4)
+            {
+                events.Records.Add((null, Values("RouteID", routeFromToValue[i], "FromM", routeFromToValue[i + 1], "ToM", routeFromToValue[i + 2], field, routeFromToValue[i + 3])));
+            }
+            return events;
+        }
+
+        private static void PickLineEvents(ControlProcessBase control, string panel)
+        {
+            object events = control.GetType().GetField(panel, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            object type = events.GetType().GetField("m_comboBoxEventType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(events);
+            type.GetType().GetProperty("SelectedEventType").SetValue(type, SuperMap.Analyst.SpatialAnalyst.EventType.LineEvent);
+        }
+
+        private static string Table(ControlProcessBase control, Datasource datasource, string name)
+        {
+            string ready = control.Process.IsReady.ToString();
+            control.Process.Run();
+            DatasetVector table = datasource.Datasets[name] as DatasetVector;
+            return ready + " " + control.Process.State + ": " + (table == null ? "no " + name : string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
+        }
+
+        // The pavement's two stretches each meet the speed limit on part of it.
+        [Fact]
+        public void OverlayingTwoLineEventTablesIntersectsTheirMeasureRanges()
+        {
+            Assert.Equal("True Completed: FromM=5, Kind=1, RouteID=1, Speed=50, ToM=10; FromM=10, Kind=2, RouteID=1, Speed=50, ToM=20", Support.DesktopDomain.Run(OverlayRouteEvents));
+        }
+
+        private static string OverlayRouteEvents()
+        {
+            Datasource datasource = Start();
+            LineEvents(datasource, "Pavement", "Kind", 1, 0, 10, 1, 1, 10, 30, 2, 2, 0, 5, 1);
+            LineEvents(datasource, "Limits", "Speed", 1, 5, 20, 50);
+            ControlProcessBase control = Step("OverlayRouteEvents");
+            PickLineEvents(control, "m_InputEventsParameter");
+            PickLineEvents(control, "m_OverlayEventsParameter");
+            return Table(control, datasource, "OverlayEventTable");
+        }
+
+        // The stretches of one kind that meet end to end become one; the one after a gap and the one of another kind stay.
+        [Fact]
+        public void DissolvingLineEventsConcatenatesThoseOfEqualValues()
+        {
+            Assert.Equal("True Success: FromM=0, Kind=1, RouteID=1, ToM=20; FromM=25, Kind=1, RouteID=1, ToM=30; FromM=30, Kind=2, RouteID=1, ToM=40", Support.DesktopDomain.Run(DissolveRouteEvents));
+        }
+
+        private static string DissolveRouteEvents()
+        {
+            Datasource datasource = Start();
+            LineEvents(datasource, "Pavement", "Kind", 1, 10, 20, 1, 1, 0, 10, 1, 1, 25, 30, 1, 1, 30, 40, 2);
+            ControlProcessBase control = Step("DissolveRouteEvents");
+            PickLineEvents(control, "m_routeEventsParameterControl");
+            Check(control, "Kind");
+            return Table(control, datasource, "DissolveRouteEventTable");
+        }
+
+        // Ticks the dissolve field's row as the user's click does.
+        private static void Check(ControlProcessBase control, string field)
+        {
+            DataGridView grid = (DataGridView)control.GetType().GetField("m_dataGridViewDissolveFields", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            DataGridViewCell cell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["m_fieldName"].Value == field).Cells["m_selected"];
+            cell.GetType().GetProperty("Checked").SetValue(cell, true);
+        }
+
+        [Fact]
+        public void OverlayNeedsASecondEventTableAndDissolveADissolveField()
+        {
+            Assert.Equal("OverlayRouteEvents with one table False, with two True; DissolveRouteEvents without a field False, with one True", Support.DesktopDomain.Run(OverlayAndDissolveReady));
+        }
+
+        private static string OverlayAndDissolveReady()
+        {
+            Datasource datasource = Start();
+            LineEvents(datasource, "Pavement", "Kind");
+            string result = "OverlayRouteEvents with one table " + Step("OverlayRouteEvents").IsReady;
+            LineEvents(datasource, "Limits", "Speed");
+            ControlProcessBase dissolve = Step("DissolveRouteEvents");
+            result += ", with two " + Step("OverlayRouteEvents").IsReady + "; DissolveRouteEvents without a field " + dissolve.IsReady;
+            Check(dissolve, "Kind");
+            return result + ", with one " + dissolve.IsReady;
+        }
+
         [Fact]
         public void DynamicSegmentationLaysOutTheStepsInOrder()
         {
