@@ -133,8 +133,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
         }
 
         // Each point of the event dataset on the routes within the search radius of it (only the closest when asked): a record of the
-        // route's ID and the measure where the point falls on it, with its distance and the point's values when asked. Line features
-        // need the engine: no record.
+        // route's ID and the measure where the point falls on it, with its distance and the point's values when asked. A line feature
+        // is located by its two ends (both within the radius): the measures where its start and its end fall.
         public static DatasetVector GenerateEventTable(DatasetVector routeDataset, GenerateEventTableParameter parameter)
         {
             if (routeDataset == null || parameter == null || parameter.EventDataset == null)
@@ -147,7 +147,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 return null;
             }
-            result.FieldInfos.Add(new FieldInfo(parameter.MeasureField));
+            bool line = parameter.EventDataset.Records.Any(r => r.Geometry is GeoLine);
+            foreach (string field in line ? new[] { parameter.MeasureStartField, parameter.MeasureEndField } : new[] { parameter.MeasureField })
+            {
+                result.FieldInfos.Add(new FieldInfo(field));
+            }
             if (parameter.HasDistanceField)
             {
                 result.FieldInfos.Add(new FieldInfo("Distance"));
@@ -156,20 +160,29 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 result.FieldInfos.Add(field.Clone());
             }
-            foreach (var item in parameter.EventDataset.Records.Where(r => r.Geometry is GeoPoint))
+            foreach (var item in parameter.EventDataset.Records.Where(r => line ? r.Geometry is GeoLine && ((GeoLine)r.Geometry).PartCount > 0 : r.Geometry is GeoPoint))
             {
+                GeoPoint[] ends = line ? new[] { ((GeoLine)item.Geometry)[0][0], ((GeoLine)item.Geometry)[((GeoLine)item.Geometry).PartCount - 1][((GeoLine)item.Geometry)[((GeoLine)item.Geometry).PartCount - 1].Count - 1] }.Select(p => new GeoPoint { X = p.X, Y = p.Y }).ToArray() : new[] { (GeoPoint)item.Geometry };
                 var found = routeDataset.Records.Where(r => r.Geometry is GeoLineM).Select(r =>
                 {
-                    GeoLineM line = (GeoLineM)r.Geometry;
-                    double measure;
-                    double distance = Project(line, MeasuresOf(line), (GeoPoint)item.Geometry, out measure);
-                    return (RouteID: Value(r.Values, parameter.RouteIDField), Distance: distance, Measure: measure);
+                    GeoLineM route = (GeoLineM)r.Geometry;
+                    double[] measures = new double[ends.Length];
+                    double distance = ends.Select((end, i) => Project(route, MeasuresOf(route), end, out measures[i])).Max();
+                    return (RouteID: Value(r.Values, parameter.RouteIDField), Distance: distance, Measures: measures);
                 }).Where(f => f.Distance <= parameter.SearchRadius).OrderBy(f => f.Distance).ToList();
                 foreach (var route in parameter.FindingClosestRoute ? found.Take(1) : found)
                 {
                     Dictionary<string, object> values = item.Values.Where(v => parameter.RetainingAllFields && result.FieldInfos.Contains(v.Key)).ToDictionary(v => v.Key, v => v.Value);
                     values[routeIDField] = route.RouteID;
-                    values[parameter.MeasureField] = route.Measure;
+                    if (line)
+                    {
+                        values[parameter.MeasureStartField] = route.Measures[0];
+                        values[parameter.MeasureEndField] = route.Measures[1];
+                    }
+                    else
+                    {
+                        values[parameter.MeasureField] = route.Measures[0];
+                    }
                     if (parameter.HasDistanceField)
                     {
                         values["Distance"] = route.Distance;

@@ -196,6 +196,28 @@ namespace Tests.P013_SuperMapDesktop
                 + string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
         }
 
+        // A pipe along route 7 is located by its two ends.
+        [Fact]
+        public void GeneratingAnEventTableLocatesLineFeaturesByTheirEnds()
+        {
+            Assert.Equal("True Success: EventTable Distance=0, FromM=20, RouteID=7, Size=3, ToM=50", Support.DesktopDomain.Run(GenerateLineEventTable));
+        }
+
+        private static string GenerateLineEventTable()
+        {
+            Datasource datasource = Start();
+            DatasetVector routes = Dataset(datasource, "Routes", DatasetType.LineM, "RouteID");
+            routes.Records.Add((Route(0, 0, 0, 10, 0, 100), Values("RouteID", 7)));
+            DatasetVector pipes = Dataset(datasource, "Pipes", DatasetType.Line, "Size");
+            pipes.Records.Add((Line(2, 0, 5, 0), Values("Size", 3)));
+            ControlProcessBase control = Step("GenerateEventTable");
+            string ready = control.Process.IsReady.ToString();
+            control.Process.Run();
+            DatasetVector table = datasource.Datasets.Cast<Dataset>().Except(new Dataset[] { routes, pipes }).FirstOrDefault() as DatasetVector;
+            return ready + " " + control.Process.State + ": " + (table == null ? "nothing" : table.Name + " "
+                + string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
+        }
+
         [Fact]
         public void StepsAreReadyOnlyWithTheDataTheirTypeNeeds()
         {
