@@ -188,10 +188,16 @@ namespace Tests.P013_SuperMapDesktop
             DatasetVector stops = Dataset(datasource, "Stops", DatasetType.Point, "Seats");
             stops.Records.Add((new GeoPoint { X = 2, Y = 0 }, Values("Seats", 40)));
             stops.Records.Add((new GeoPoint { X = 4, Y = 20 }, Values("Seats", 20)));
+            return EventTable(datasource, routes, stops);
+        }
+
+        // Runs the event table step and gives the new table's records.
+        private static string EventTable(Datasource datasource, params Dataset[] sources)
+        {
             ControlProcessBase control = Step("GenerateEventTable");
             string ready = control.Process.IsReady.ToString();
             control.Process.Run();
-            DatasetVector table = datasource.Datasets.Cast<Dataset>().Except(new Dataset[] { routes, stops }).FirstOrDefault() as DatasetVector;
+            DatasetVector table = datasource.Datasets.Cast<Dataset>().Except(sources).FirstOrDefault() as DatasetVector;
             return ready + " " + control.Process.State + ": " + (table == null ? "nothing" : table.Name + " "
                 + string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
         }
@@ -210,12 +216,7 @@ namespace Tests.P013_SuperMapDesktop
             routes.Records.Add((Route(0, 0, 0, 10, 0, 100), Values("RouteID", 7)));
             DatasetVector pipes = Dataset(datasource, "Pipes", DatasetType.Line, "Size");
             pipes.Records.Add((Line(2, 0, 5, 0), Values("Size", 3)));
-            ControlProcessBase control = Step("GenerateEventTable");
-            string ready = control.Process.IsReady.ToString();
-            control.Process.Run();
-            DatasetVector table = datasource.Datasets.Cast<Dataset>().Except(new Dataset[] { routes, pipes }).FirstOrDefault() as DatasetVector;
-            return ready + " " + control.Process.State + ": " + (table == null ? "nothing" : table.Name + " "
-                + string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
+            return EventTable(datasource, routes, pipes);
         }
 
         [Fact]
