@@ -1,8 +1,7 @@
 // Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.LinearReferencing that no file holds: the analyses part 013's steps run, on
 // the records the stand-in datasets hold (DatasetVector.Records), in plane units. Generating routes (measures along each route's lines,
 // by length, from one or two fields, or calibrated by points), calibrating routes, generating spatial data (events located on their
-// routes by measure) and the event table (points located along the routes) do the work; the overlay and dissolve of route events need
-// the engine: no result.
+// routes by measure), the event table (points located along the routes) and the overlay and dissolve of route event tables do the work.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -134,8 +133,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
         }
 
         // Each point of the event dataset on the routes within the search radius of it (only the closest when asked): a record of the
-        // route's ID and the measure where the point falls on it, with its distance and the point's values when asked. Line features
-        // need the engine: no record.
+        // route's ID and the measure where the point falls on it, with its distance and the point's values when asked. A line feature
+        // is located by its two ends (both within the radius): the measures where its start and its end fall.
         public static DatasetVector GenerateEventTable(DatasetVector routeDataset, GenerateEventTableParameter parameter)
         {
             if (routeDataset == null || parameter == null || parameter.EventDataset == null)
@@ -148,7 +147,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 return null;
             }
-            result.FieldInfos.Add(new FieldInfo(parameter.MeasureField));
+            bool line = parameter.EventDataset.Records.Any(r => r.Geometry is GeoLine);
+            foreach (string field in line ? new[] { parameter.MeasureStartField, parameter.MeasureEndField } : new[] { parameter.MeasureField })
+            {
+                result.FieldInfos.Add(new FieldInfo(field));
+            }
             if (parameter.HasDistanceField)
             {
                 result.FieldInfos.Add(new FieldInfo("Distance"));
@@ -157,20 +160,29 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 result.FieldInfos.Add(field.Clone());
             }
-            foreach (var item in parameter.EventDataset.Records.Where(r => r.Geometry is GeoPoint))
+            foreach (var item in parameter.EventDataset.Records.Where(r => line ? r.Geometry is GeoLine && ((GeoLine)r.Geometry).PartCount > 0 : r.Geometry is GeoPoint))
             {
+                GeoPoint[] ends = line ? new[] { ((GeoLine)item.Geometry)[0][0], ((GeoLine)item.Geometry)[((GeoLine)item.Geometry).PartCount - 1][((GeoLine)item.Geometry)[((GeoLine)item.Geometry).PartCount - 1].Count - 1] }.Select(p => new GeoPoint { X = p.X, Y = p.Y }).ToArray() : new[] { (GeoPoint)item.Geometry };
                 var found = routeDataset.Records.Where(r => r.Geometry is GeoLineM).Select(r =>
                 {
-                    GeoLineM line = (GeoLineM)r.Geometry;
-                    double measure;
-                    double distance = Project(line, MeasuresOf(line), (GeoPoint)item.Geometry, out measure);
-                    return (RouteID: Value(r.Values, parameter.RouteIDField), Distance: distance, Measure: measure);
+                    GeoLineM route = (GeoLineM)r.Geometry;
+                    double[] measures = new double[ends.Length];
+                    double distance = ends.Select((end, i) => Project(route, MeasuresOf(route), end, out measures[i])).Max();
+                    return (RouteID: Value(r.Values, parameter.RouteIDField), Distance: distance, Measures: measures);
                 }).Where(f => f.Distance <= parameter.SearchRadius).OrderBy(f => f.Distance).ToList();
                 foreach (var route in parameter.FindingClosestRoute ? found.Take(1) : found)
                 {
                     Dictionary<string, object> values = item.Values.Where(v => parameter.RetainingAllFields && result.FieldInfos.Contains(v.Key)).ToDictionary(v => v.Key, v => v.Value);
                     values[routeIDField] = route.RouteID;
-                    values[parameter.MeasureField] = route.Measure;
+                    if (line)
+                    {
+                        values[parameter.MeasureStartField] = route.Measures[0];
+                        values[parameter.MeasureEndField] = route.Measures[1];
+                    }
+                    else
+                    {
+                        values[parameter.MeasureField] = route.Measures[0];
+                    }
                     if (parameter.HasDistanceField)
                     {
                         values["Distance"] = route.Distance;
@@ -182,14 +194,164 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return result;
         }
 
+        // The events of the two tables on the same route, cut at every measure where one of them starts or ends: each piece that
+        // events of both tables hold (intersect) or of either (union) becomes an event with their values when all fields are kept.
+        // Line events come out when both tables (intersect) or one of them (union) hold lines; a piece no longer than the tolerance
+        // counts as of zero length and is left out unless those are kept.
         public static DatasetVector OverlayRouteEvents(RouteEventsParameter inputParameter, RouteEventsParameter overlayParameter, EventOverlayType overlayType, Datasource outputDatasource, string outputDatasetName, RouteEventsParameter outputParameter, double tolerance, bool isKeepAllFields, bool isRetainZeroLengthEvents)
         {
-            return null;
+            if (inputParameter == null || overlayParameter == null || inputParameter.EventDataset == null || overlayParameter.EventDataset == null || outputParameter == null)
+            {
+                return null;
+            }
+            bool union = overlayType == EventOverlayType.Union;
+            bool line = union ? inputParameter.Type == EventType.LineEvent || overlayParameter.Type == EventType.LineEvent
+                : inputParameter.Type == EventType.LineEvent && overlayParameter.Type == EventType.LineEvent;
+            DatasetVector result = CreateEventResult(outputDatasource, outputDatasetName, outputParameter, inputParameter, line, isKeepAllFields ? new[] { inputParameter, overlayParameter } : new RouteEventsParameter[0]);
+            if (result == null)
+            {
+                return null;
+            }
+            var events = Events(inputParameter).Select(e => (Table: 0, e.RouteID, e.From, e.To, e.Values)).Concat(Events(overlayParameter).Select(e => (Table: 1, e.RouteID, e.From, e.To, e.Values)));
+            foreach (var route in events.GroupBy(e => e.RouteID))
+            {
+                double[] marks = route.SelectMany(e => new[] { e.From, e.To }).Distinct().OrderBy(m => m).ToArray();
+                var pieces = route.Where(e => e.From == e.To).Select(e => (From: e.From, To: e.To)).Distinct();
+                if (line)
+                {
+                    pieces = pieces.Concat(marks.Skip(1).Select((m, i) => (From: marks[i], To: m))).OrderBy(p => p.From).ThenBy(p => p.To);
+                }
+                foreach (var piece in pieces.Where(p => !line || isRetainZeroLengthEvents || p.To - p.From > tolerance))
+                {
+                    var held = route.Where(e => e.From - tolerance <= piece.From && piece.To <= e.To + tolerance && (e.From < e.To || piece.From == piece.To)).ToList();
+                    var first = held.Where(e => e.Table == 0).Select(e => e.Values).DefaultIfEmpty(union ? new Dictionary<string, object>() : null);
+                    var second = held.Where(e => e.Table == 1).Select(e => e.Values).DefaultIfEmpty(union ? new Dictionary<string, object>() : null);
+                    foreach (var values in first.SelectMany(a => second.Select(b => new[] { a, b })).Where(v => v[0] != null && v[1] != null && (v[0].Count > 0 || v[1].Count > 0)))
+                    {
+                        AddEvent(result, outputParameter, inputParameter, line, route.Key, piece.From, piece.To, values);
+                    }
+                }
+            }
+            result.RecordCount = result.Records.Count;
+            return result;
         }
 
+        // The events with equal values of the dissolve fields on the same route, merged: end to end ones (concatenate) or those
+        // that overlap or meet (overlap), within the tolerance; point events at the same measure. Each merged event holds the
+        // dissolve fields and the statistics asked of the other fields.
         public static DatasetVector DissolveRouteEvents(RouteEventsParameter inputParameter, string[] dissolveFields, EventDissolveType dissolveType, Datasource outputDatasource, string outputDatasetName, RouteEventsParameter outputParameter, string[] statisticsFields, StatisticsType[] statisticsTypes, double tolerance)
         {
-            return null;
+            if (inputParameter == null || inputParameter.EventDataset == null || outputParameter == null || dissolveFields == null)
+            {
+                return null;
+            }
+            bool line = inputParameter.Type == EventType.LineEvent;
+            DatasetVector result = CreateEventResult(outputDatasource, outputDatasetName, outputParameter, inputParameter, line, new RouteEventsParameter[0]);
+            if (result == null)
+            {
+                return null;
+            }
+            foreach (string field in dissolveFields.Concat(statisticsFields ?? new string[0]).Distinct().Where(f => !result.FieldInfos.Contains(f)))
+            {
+                result.FieldInfos.Add(inputParameter.EventDataset.FieldInfos[field].Clone());
+            }
+            foreach (var group in Events(inputParameter).GroupBy(e => e.RouteID + "\u0001" + string.Join("\u0001", dissolveFields.Select(f => Value(e.Values, f)))))
+            {
+                var merged = new List<List<(object RouteID, double From, double To, Dictionary<string, object> Values)>>();
+                foreach (var item in group.OrderBy(e => e.From).ThenBy(e => e.To))
+                {
+                    var last = merged.LastOrDefault();
+                    double end = last == null ? 0 : last.Max(e => e.To);
+                    if (last != null && (line ? (dissolveType == EventDissolveType.EventConcatenate ? Math.Abs(item.From - end) <= tolerance : item.From <= end + tolerance) : item.From - end <= tolerance))
+                    {
+                        last.Add(item);
+                    }
+                    else
+                    {
+                        merged.Add(new List<(object, double, double, Dictionary<string, object>)> { item });
+                    }
+                }
+                foreach (var events in merged)
+                {
+                    Dictionary<string, object> values = dissolveFields.ToDictionary(f => f, f => Value(events[0].Values, f));
+                    for (int i = 0; statisticsFields != null && i < statisticsFields.Length; i++)
+                    {
+                        values[statisticsFields[i]] = Statistic(events.Select(e => Value(e.Values, statisticsFields[i])).ToList(), statisticsTypes[i]);
+                    }
+                    AddEvent(result, outputParameter, inputParameter, line, events[0].RouteID, events.Min(e => e.From), events.Max(e => e.To), new[] { values });
+                }
+            }
+            result.RecordCount = result.Records.Count;
+            return result;
+        }
+
+        private static object Statistic(List<object> values, StatisticsType type)
+        {
+            switch (type)
+            {
+                case StatisticsType.FIRST: return values[0];
+                case StatisticsType.LAST: return values[values.Count - 1];
+                case StatisticsType.MAX: return values.Max(v => Convert.ToDouble(v));
+                case StatisticsType.MIN: return values.Min(v => Convert.ToDouble(v));
+                case StatisticsType.SUM: return values.Sum(v => Convert.ToDouble(v));
+                default: return values.Average(v => Convert.ToDouble(v));
+            }
+        }
+
+        // The events of the parameter's table: route ID and measures (a point event's twice), with the record's values.
+        private static IEnumerable<(object RouteID, double From, double To, Dictionary<string, object> Values)> Events(RouteEventsParameter parameter)
+        {
+            bool line = parameter.Type == EventType.LineEvent;
+            return parameter.EventDataset.Records.Select(r => (Value(r.Values, parameter.RouteIDField),
+                Convert.ToDouble(Value(r.Values, line ? parameter.MeasureStartField : parameter.MeasureField)),
+                Convert.ToDouble(Value(r.Values, line ? parameter.MeasureEndField : parameter.MeasureField)), r.Values));
+        }
+
+        // The result event table: the route ID and measure fields the output parameter names (those of the input where it names
+        // none), and the other fields of the tables whose fields are kept.
+        private static DatasetVector CreateEventResult(Datasource datasource, string name, RouteEventsParameter output, RouteEventsParameter input, bool line, RouteEventsParameter[] kept)
+        {
+            DatasetVector result = CreateResult(datasource, name, DatasetType.Tabular, Name(output.RouteIDField, input.RouteIDField));
+            if (result != null)
+            {
+                foreach (string field in line ? new[] { Name(output.MeasureStartField, input.MeasureStartField, input.MeasureField), Name(output.MeasureEndField, input.MeasureEndField, input.MeasureField) } : new[] { Name(output.MeasureField, input.MeasureField, input.MeasureStartField) })
+                {
+                    result.FieldInfos.Add(new FieldInfo(field) { Type = FieldType.Double });
+                }
+                foreach (RouteEventsParameter table in kept)
+                {
+                    foreach (FieldInfo field in table.EventDataset.FieldInfos.Where(f => !result.FieldInfos.Contains(f.Name) && !new[] { table.RouteIDField, table.MeasureField, table.MeasureStartField, table.MeasureEndField }.Contains(f.Name)))
+                    {
+                        result.FieldInfos.Add(field.Clone());
+                    }
+                }
+            }
+            return result;
+        }
+
+        private static void AddEvent(DatasetVector result, RouteEventsParameter output, RouteEventsParameter input, bool line, object routeID, double from, double to, Dictionary<string, object>[] sources)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            foreach (var value in sources.SelectMany(v => v).Where(v => result.FieldInfos.Contains(v.Key) && !values.ContainsKey(v.Key)))
+            {
+                values[value.Key] = value.Value;
+            }
+            values[Name(output.RouteIDField, input.RouteIDField)] = routeID;
+            if (line)
+            {
+                values[Name(output.MeasureStartField, input.MeasureStartField, input.MeasureField)] = from;
+                values[Name(output.MeasureEndField, input.MeasureEndField, input.MeasureField)] = to;
+            }
+            else
+            {
+                values[Name(output.MeasureField, input.MeasureField, input.MeasureStartField)] = from;
+            }
+            result.Records.Add((null, values));
+        }
+
+        private static string Name(params string[] names)
+        {
+            return names.FirstOrDefault(n => !string.IsNullOrEmpty(n));
         }
 
         private static DatasetVector CreateResult(Datasource datasource, string name, DatasetType type, string routeIDField)
