@@ -578,7 +578,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.REGION);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Region);
 
 					if (desDataset != null)
 					{
@@ -652,7 +652,7 @@ namespace SuperMap.Desktop
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
                     //创建线数据集
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.LINE);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Line);
 
                     // Both operands test the same value; the condition is the same as a single
                     // null check.
@@ -724,7 +724,7 @@ namespace SuperMap.Desktop
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
 					// 将线网数据集转换为线数据集
-                    desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.LINE);
+                    desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Line);
 
 					if (desDataset != null)
 					{
@@ -919,7 +919,7 @@ namespace SuperMap.Desktop
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
 					// 将线数据集转换为点数据集
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.POINT);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Point);
 
 					if (desDataset != null)
 					{
@@ -982,7 +982,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.POINT);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Point);
 
 					if (desDataset != null)
 					{
@@ -1046,7 +1046,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.POINT);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Point);
 
 					if (desDataset != null)
 					{
@@ -1109,7 +1109,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.POINT);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Point);
 
 					if (desDataset != null)
 					{
@@ -1173,7 +1173,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.LINE);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Line);
 
 					if (desDataset != null)
 					{
@@ -1237,7 +1237,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.REGION);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Region);
 
 					if (desDataset != null)
 					{
@@ -1301,7 +1301,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.POINT3D);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Point3D);
 
 					if (desDataset != null)
 					{
@@ -1364,7 +1364,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.LINE3D);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Line3D);
 
 					if (desDataset != null)
 					{
@@ -1427,7 +1427,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.REGION3D);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Region3D);
 
 					if (desDataset != null)
 					{
@@ -1490,7 +1490,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.POINT);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Point);
 
 					if (desDataset != null)
 					{
@@ -1553,7 +1553,7 @@ namespace SuperMap.Desktop
 					
 					DataConversionResultInfo info = conversionList[i];
 					this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.TEXT);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Text);
 
 					if (desDataset != null)
 					{
@@ -1618,7 +1618,7 @@ namespace SuperMap.Desktop
 					
                     DataConversionResultInfo info = conversionList[i];
                     this.UpdataProcess(info.DesDatasetName, info.SrcDataset.Name, i + 1, datasetCount);
-                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.LINE);
+                    DatasetVector desDataset = CommonToolkit.DatasetWrap.CreatDatasetVector(info.SrcDataset, info.DesDatasource, info.DesDatasetName, DatasetType.Line);
 
                     if (desDataset != null)
                     {
@@ -1689,7 +1689,7 @@ namespace SuperMap.Desktop
 
                     // The line dataset is created directly with the source's encode type rather
                     // than through CreatDatasetVector.
-                    DatasetVectorInfo datasetVectorInfo = new DatasetVectorInfo(info.DesDatasetName, DatasetType.LINE);
+                    DatasetVectorInfo datasetVectorInfo = new DatasetVectorInfo(info.DesDatasetName, DatasetType.Line);
                     datasetVectorInfo.EncodeType = info.SrcDataset.EncodeType;
                     DatasetVector desDataset = info.DesDatasource.Datasets.Create(datasetVectorInfo);
                     // The target takes the source projection so the lines built from the points

@@ -37,12 +37,5 @@ namespace SuperMap.Data
         Template,
         NetworkPoint,
         Particle,
-        POINT = Point,
-        LINE = Line,
-        REGION = Region,
-        POINT3D = Point3D,
-        LINE3D = Line3D,
-        REGION3D = Region3D,
-        TEXT = Text,
     }
 }
