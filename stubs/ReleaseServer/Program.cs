@@ -1,11 +1,14 @@
 // Stand-in for the map server that part 011's server release (ServerRelease) publishes to: over HTTP, on the address and
 // port of its settings or arguments, it gives the administrator a token, takes the uploaded workspace package (unpacked
 // under its working folder), publishes a workspace file as the services asked for and answers them at their addresses.
+// For part 011's map release wizard (iMapReleaseData) it also takes a signed-in user's map package in chunks under
+// imap/ and, once whole, unpacks it and publishes the maps and scenes its AtlasInfo.mcf names.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
@@ -25,6 +28,7 @@ namespace ReleaseServer
         private readonly HashSet<string> m_uploadTasks = new HashSet<string>();
         // The address path of each published service, with the service type and the workspace file it serves.
         private readonly Dictionary<string, string> m_services = new Dictionary<string, string>();
+        private int m_lastPackage;
 
         /// <summary>mono ReleaseServer.exe [address] [port] [folder]: the arguments override the settings of ReleaseServer.exe.config.</summary>
         public static void Main(string[] args)
@@ -32,8 +36,9 @@ namespace ReleaseServer
             string address = args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Address"];
             int port = int.Parse(args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["Port"]);
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, args.Length > 2 ? args[2] : ConfigurationManager.AppSettings["Folder"]);
-            Start(address, port, folder, ConfigurationManager.AppSettings["AdminName"], ConfigurationManager.AppSettings["AdminPassword"]);
-            Console.WriteLine("Map server stand-in on http://{0}:{1}/, working folder {2}", address, port, folder);
+            int mapPort = int.Parse(ConfigurationManager.AppSettings["MapPort"]);
+            Start(address, port, folder, ConfigurationManager.AppSettings["AdminName"], ConfigurationManager.AppSettings["AdminPassword"], mapPort);
+            Console.WriteLine("Map server stand-in on http://{0}:{1}/ and :{2}/, working folder {3}", address, port, mapPort, folder);
             Thread.Sleep(Timeout.Infinite);
         }
 
@@ -44,7 +49,8 @@ namespace ReleaseServer
             m_adminPassword = adminPassword;
         }
 
-        public static Program Start(string address, int port, string folder, string adminName, string adminPassword)
+        /// <summary>mapPort: a second port the map release wizard's uploads reach (its CommonURL addresses); 0 for none.</summary>
+        public static Program Start(string address, int port, string folder, string adminName, string adminPassword, int mapPort = 0)
         {
             Program server = new Program(folder, adminName, adminPassword);
             Directory.CreateDirectory(server.m_folder);
@@ -53,6 +59,10 @@ namespace ReleaseServer
             {
                 // The dialog names this machine "localhost".
                 server.m_listener.Prefixes.Add(string.Format("http://localhost:{0}/", port));
+            }
+            if (mapPort > 0)
+            {
+                server.m_listener.Prefixes.Add(string.Format("http://{0}:{1}/", address, mapPort));
             }
             server.m_listener.Start();
             new Thread(server.Serve) { IsBackground = true }.Start();
@@ -99,6 +109,11 @@ namespace ReleaseServer
         {
             HttpListenerRequest request = context.Request;
             string path = request.Url.AbsolutePath;
+            if (path.StartsWith("/mapupload"))
+            {
+                MapUpload(context, path);
+                return;
+            }
             if (request.HttpMethod == "GET")
             {
                 string service;
@@ -252,6 +267,66 @@ namespace ReleaseServer
                 list.Add(new XElement("Service", new XElement("type", type), new XElement("url", "http://" + context.Request.Url.Authority + address)));
             }
             Reply(context, 201, "application/xml", list.ToString());
+        }
+
+        // The wizard asks for a package id (an answer without "id" means not signed in), then posts the package in chunks,
+        // each a multipart part named "<id>.zip" with the headers Total and Position; the answer is "position:N" or, once
+        // whole, "complete" and on the next lines the addresses of the published maps and scenes.
+        private void MapUpload(HttpListenerContext context, string path)
+        {
+            HttpListenerRequest request = context.Request;
+            if (string.IsNullOrEmpty(request.Headers["Cookie"]))
+            {
+                Reply(context, 200, "application/xml", "<result><message>Sign in first.</message></result>");
+                return;
+            }
+            if (path == "/mapupload/info")
+            {
+                Reply(context, 200, "application/xml", string.Format("<result><id>{0}</id></result>", Interlocked.Increment(ref m_lastPackage)));
+                return;
+            }
+            MemoryStream body = new MemoryStream();
+            request.InputStream.CopyTo(body);
+            byte[] data = body.ToArray();
+            string head = Encoding.UTF8.GetString(data, 0, Math.Max(0, IndexOf(data, Encoding.ASCII.GetBytes("\r\n\r\n"), 0)));
+            int name = head.IndexOf("filename=\"") + 10;
+            string id = Path.GetFileNameWithoutExtension(head.Substring(name, head.IndexOf('"', name) - name));
+            string package = Path.Combine(m_folder, "imap", id + ".zip");
+            long total = long.Parse(request.Headers["Total"]);
+            long position = long.Parse(request.Headers["Position"]);
+            int start = head.Length + 4;
+            int end = IndexOf(data, Encoding.ASCII.GetBytes("\r\n--" + request.ContentType.Substring(request.ContentType.IndexOf("boundary=") + 9) + "--"), start);
+            Directory.CreateDirectory(Path.GetDirectoryName(package));
+            using (FileStream file = new FileStream(package, position == 0 ? FileMode.Create : FileMode.OpenOrCreate))
+            {
+                file.Position = Math.Min(position, file.Length);
+                file.Write(data, start, end - start);
+                position = file.Length;
+            }
+            Reply(context, 200, "text/plain", position < total ? "position:" + position : "complete\n" + PublishPackage(package, request.Url.Authority));
+        }
+
+        private string PublishPackage(string package, string authority)
+        {
+            string folder = Path.ChangeExtension(package, null);
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+            ZipFile.ExtractToDirectory(package, folder);
+            string config = Directory.GetFiles(folder, "AtlasInfo.mcf", SearchOption.AllDirectories)[0];
+            XElement root = XElement.Load(config);
+            List<string> addresses = new List<string>();
+            foreach (XElement item in root.Descendants().Where(e => e.Name.LocalName == "Map" || e.Name.LocalName == "Scene"))
+            {
+                string address = string.Format("/imap/{0}/{1}s/{2}", Path.GetFileName(folder), item.Name.LocalName.ToLowerInvariant(), item.Value);
+                lock (m_services)
+                {
+                    m_services[address] = item.Name.LocalName + " " + item.Value + " of " + root.Elements().First(e => e.Name.LocalName == "Name").Value + ", " + Path.GetDirectoryName(config);
+                }
+                addresses.Add("http://" + authority + address);
+            }
+            return string.Join("\n", addresses);
         }
 
         private static int IndexOf(byte[] data, byte[] pattern, int start)

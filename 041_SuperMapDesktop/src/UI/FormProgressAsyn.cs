@@ -353,14 +353,14 @@ namespace SuperMap.Desktop.UI
                     return this.m_work();
                 }, token);
                 // The continuation is posted to the UI context captured here. DoWork is reached
-                // from OnShown, so that context is the form's thread. The result, DialogResult and
-                // Completed are all set in one callback. The modal loop acts on DialogResult only
-                // after the callback returns, so OnClosing already sees Completed.
+                // from OnShown, so that context is the form's thread. Completed is set before
+                // DialogResult: under Mono setting DialogResult closes the modal form at once, and
+                // OnClosing must already see Completed (else the close is refused and the dialog stays).
                 task.ContinueWith(delegate(Task<TResult> resultTask)
                 {
                     this.m_result = resultTask.Result;
-                    this.DialogResult = DialogResult.OK;
                     this.m_workStatus = WorkStatus.Completed;
+                    this.DialogResult = DialogResult.OK;
                 }, TaskScheduler.FromCurrentSynchronizationContext());
                 task.Start();
             }
@@ -370,8 +370,8 @@ namespace SuperMap.Desktop.UI
                 // or progress update is processed until it returns, and the Cancel button cannot
                 // be clicked meanwhile.
                 this.m_result = this.m_work();
-                this.DialogResult = DialogResult.OK;
                 this.m_workStatus = WorkStatus.Completed;
+                this.DialogResult = DialogResult.OK;
             }
         }
         /// <summary>

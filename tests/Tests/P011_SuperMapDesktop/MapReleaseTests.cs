@@ -182,10 +182,10 @@ namespace Tests.P011_SuperMapDesktop
 
         private static string Released(Func<string, int, Support.RecordingOutput, string> release)
         {
-            Support.RecordingOutput output = Start(null);
+            Support.RecordingOutput output = Start(new DockBars());
             string folder = Path.Combine(Path.GetTempPath(), "P011-" + Guid.NewGuid().ToString("N"));
             int port = Tests.P051_SuperMapISWeb.MapServices.FreePort("127.0.0.1");
-            ReleaseServer.Program server = ReleaseServer.Program.Start("127.0.0.1", port, Path.Combine(folder, "server", "webapps", "bin"), "admin", "secret");
+            ReleaseServer.Program server = ReleaseServer.Program.Start("127.0.0.1", port, Path.Combine(folder, "server", "webapps", "bin"), "admin", "secret", port);
             string directory = System.Environment.CurrentDirectory;
             // The release packs the data below the current folder.
             System.Environment.CurrentDirectory = Directory.CreateDirectory(folder).FullName;
@@ -218,6 +218,98 @@ namespace Tests.P011_SuperMapDesktop
                 return "on the server " + string.Join(", ", files) + "; " + output.Lines.Single(l => l.StartsWith("I server message release success")).Split(':')[0]
                     + "; " + output.Lines.Last();
             });
+        }
+
+        [Fact]
+        public void MapReleaseWizardUploadsTheMapPackageWhichTheMapServerPublishes()
+        {
+            Assert.Equal("Message map release success; imap/1: AtlasInfo.mcf, logo.png; Map World of World map, PORT",
+                Support.DesktopDomain.Run(ReleaseThroughTheWizard));
+        }
+
+        private static string ReleaseThroughTheWizard()
+        {
+            return Released((folder, port, output) =>
+            {
+                // The setting the wizard reads: its upload addresses, pointed at the stand-in's port.
+                string urls = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Configuration/SuperMap.Desktop.URL.xml");
+                Directory.CreateDirectory(Path.GetDirectoryName(urls));
+                Func<string, string> url = name => string.Format("<{0} url=\"{1}\" />", name, ((string)typeof(CommonURL).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Replace(":8049/", ":" + port + "/"));
+                File.WriteAllText(urls, "<URL>" + url("MapUploadInfoURL") + url("MapUploadURL") + url("MapUploadPositionURL") + "</URL>");
+                CommonURL.Load();
+                File.Delete(urls);
+                NewWorkspace(folder);
+                WorkspaceTree tree = ((DockBars)DesktopApplication.ActiveApplication.MainForm.DockBarManager).Manager.WorkspaceTree;
+                tree.Workspace = DesktopApplication.ActiveApplication.Workspace;
+                tree.SelectedNodes = new[] { tree.MapsNode.Nodes[0] };
+                UserConfig.User = new User { ID = "7", Cookie = "session=7" };
+                RunAnswering<_FormMapReleaseWizard>(RibbonCommand(), wizard =>
+                {
+                    Button next = (Button)Find(wizard, "m_buttonNext");
+                    for (int step = 0; step < 4; step++)
+                    {
+                        next.PerformClick();
+                    }
+                    foreach (string box in new[] { "m_textBoxCaption", "m_textBoxDescription", "m_textBoxDetail" })
+                    {
+                        Find(wizard, box).Text = "World map";
+                    }
+                    next.PerformClick();
+                });
+                Directory.Delete(iMapReleaseData.CacheRootPathFull, true);
+                string package = Path.Combine(folder, "server", "webapps", "bin", "imap", "1");
+                string files = string.Join(", ", Directory.GetFiles(package, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(f => f));
+                string service = new System.Net.WebClient().DownloadString("http://127.0.0.1:" + port + "/imap/1/maps/World");
+                return output.Lines.Last() + "; imap/1: " + files + "; " + service.Substring(0, service.IndexOf(',') + 1) + " PORT";
+            });
+        }
+
+        [Fact]
+        public void WizardGoesOnOnlyWithAMapOrSceneAndWithCaptionDescriptionAndDetail()
+        {
+            Assert.Equal("no map False; a map True, undescribed False, described True", Support.DesktopDomain.Run(WizardRules));
+        }
+
+        private static string WizardRules()
+        {
+            Start(new DockBars());
+            string folder = Path.Combine(Path.GetTempPath(), "P011-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                NewWorkspace(folder);
+                // Next from the disclaimer and the data step, then says whether Next is open on the map step.
+                Func<_FormMapReleaseWizard, string> mapStep = wizard =>
+                {
+                    wizard.Show();
+                    Button next = (Button)Find(wizard, "m_buttonNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    return next.Enabled.ToString();
+                };
+                string result;
+                using (_FormMapReleaseWizard wizard = new _FormMapReleaseWizard())
+                {
+                    result = "a map " + mapStep(wizard);
+                    Button next = (Button)Find(wizard, "m_buttonNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    result += ", undescribed " + next.Enabled;
+                    foreach (string box in new[] { "m_textBoxCaption", "m_textBoxDescription", "m_textBoxDetail" })
+                    {
+                        Find(wizard, box).Text = "World map";
+                    }
+                    result += ", described " + next.Enabled;
+                }
+                DesktopApplication.ActiveApplication.Workspace.Maps.Clear();
+                using (_FormMapReleaseWizard wizard = new _FormMapReleaseWizard())
+                {
+                    return "no map " + mapStep(wizard) + "; " + result;
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
