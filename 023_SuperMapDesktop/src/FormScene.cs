@@ -1,3 +1,4 @@
+extern alias MapView;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,6 +14,8 @@ using SuperMap.Mapping;
 using System.Threading;
 using SuperMap.Desktop.Properties;
 using Timer = System.Windows.Forms.Timer;
+
+using _ControlThemePropertyDockBar = MapView::SuperMap.Desktop._ControlThemePropertyDockBar;
 
 namespace SuperMap.Desktop
 {
@@ -380,7 +383,7 @@ namespace SuperMap.Desktop
                     // The file holds only layer and terrain fragments, so it is wrapped in an XML
                     // declaration and a SceneTemplate root that declares the sml prefix; without
                     // that prefix declaration the sml: tags would not parse.
-                    string contents = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + Environment.NewLine + "<SceneTemplate xmlns:sml=\"http://www.supermap.com.cn/desktop\">" + Environment.NewLine + File.ReadAllText(frameDataPath) + "</SceneTemplate>";
+                    string contents = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + System.Environment.NewLine + "<SceneTemplate xmlns:sml=\"http://www.supermap.com.cn/desktop\">" + System.Environment.NewLine + File.ReadAllText(frameDataPath) + "</SceneTemplate>";
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
                     xmlDoc.LoadXml(contents);
@@ -487,7 +490,7 @@ namespace SuperMap.Desktop
                     //刷新
                     this.SceneControl.Refresh();
                 }
-                else if (e.KeyData == System.Windows.Forms.Keys.F6 && (Application.ActiveApplication.MainForm as FormBase).MdiFormType == MdiFormType.TabDocument)
+                else if (e.KeyData == System.Windows.Forms.Keys.F6 && (Application.ActiveApplication.MainForm as FormBase).MdiFormType == MdiFormType.TabbedDocument)
                 {
                     SceneControl.Scene.ViewEntire();
                 }
@@ -999,7 +1002,7 @@ namespace SuperMap.Desktop
                         else if (nodeBase.Type == Layer3DsTreeNodeDataType.GeoPicture3D && nodeBase.Parent != null)
                         {
                             Layer3DsTreeNodeBase node = nodeBase.Parent as Layer3DsTreeNodeBase;
-                            if (node != null && node.Type == Layer3DsTreeNodeDataType.Layer)
+                            if (node != null && node.Type == Layer3DsTreeNodeDataType.LAYER)
                             {
                                 UpdateGeoPictur3DProperty(nodeBase as Layer3DsTreeNodeGeometry);
                             }
@@ -1953,7 +1956,7 @@ namespace SuperMap.Desktop
                 WorkspaceTreeDragData treeDragData = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
                 // DataType is a flag set, so vector, grid and image drags are tested with a
                 // bitwise mask; datasources and maps are compared exactly.
-                if (treeDragData != null && ((treeDragData.DataType == WorkspaceTreeDragDataType.Datasources) || (treeDragData.DataType & (WorkspaceTreeDragDataType.DatasetVector | WorkspaceTreeDragDataType.DatasetGrid | WorkspaceTreeDragDataType.DatasetImage)) != WorkspaceTreeDragDataType.None ||(treeDragData.DataType== WorkspaceTreeDragDataType.Maps)))
+                if (treeDragData != null && ((treeDragData.DataType == WorkspaceTreeNodeDataType.Datasources) || (treeDragData.DataType & (WorkspaceTreeNodeDataType.DatasetVector | WorkspaceTreeNodeDataType.DatasetGrid | WorkspaceTreeNodeDataType.DatasetImage)) != WorkspaceTreeNodeDataType.None ||(treeDragData.DataType== WorkspaceTreeNodeDataType.Maps)))
                 {
                     bool isEngineTypeTiff = false;
                     Dataset ds = treeDragData.Data as Dataset;
@@ -2030,7 +2033,7 @@ namespace SuperMap.Desktop
                 WorkspaceTreeDragData treeDragData = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
                 // Adding works from the workspace tree's current selection, not from the drag
                 // payload.
-                if (treeDragData != null && ((treeDragData.DataType & (WorkspaceTreeDragDataType.DatasetVector | WorkspaceTreeDragDataType.DatasetGrid | WorkspaceTreeDragDataType.DatasetImage)) != WorkspaceTreeDragDataType.None))
+                if (treeDragData != null && ((treeDragData.DataType & (WorkspaceTreeNodeDataType.DatasetVector | WorkspaceTreeNodeDataType.DatasetGrid | WorkspaceTreeNodeDataType.DatasetImage)) != WorkspaceTreeNodeDataType.None))
                 {
                     Dataset dataset = treeDragData.Data as Dataset;
                     this.AddDatasetsToScene(funID);
@@ -2043,13 +2046,13 @@ namespace SuperMap.Desktop
                     }
                     m_sceneControl.Focus();
                 }
-                else if (treeDragData != null && treeDragData.DataType == WorkspaceTreeDragDataType.Maps)
+                else if (treeDragData != null && treeDragData.DataType == WorkspaceTreeNodeDataType.Maps)
                 {
                     List<string> mapNames = treeDragData.Data as List<string>;
                     funID = FunctionID.addMapIntoSceneMenu;
                     AddMaptoScene(mapNames, funID);
                 }
-                else if (treeDragData != null && (treeDragData.DataType == WorkspaceTreeDragDataType.Datasource || treeDragData.DataType == WorkspaceTreeDragDataType.Datasources))
+                else if (treeDragData != null && (treeDragData.DataType == WorkspaceTreeNodeDataType.Datasource || treeDragData.DataType == WorkspaceTreeNodeDataType.Datasources))
                 {
                     SuperMap.Desktop.UI.CommonToolkit.OpenWorkspaceTreeDragData(treeDragData);
                 }
@@ -2497,7 +2500,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     // Baidu map datasets get an extra warning on failure.
-                    if (dataset.Datasource.EngineType == EngineType.BaiduMap)
+                    if (dataset.Datasource.EngineType == EngineType.BaiduMaps)
                     { 
                         Application.ActiveApplication.Output.Output(string.Format(RealspaceViewResources.String_MSG_BaiduMapsDatasetAddFailed, dataset.Name, dataset.Datasource.Alias),InfoType.Warning) ;
                     }
@@ -2525,7 +2528,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    if (dataset.Datasource.EngineType == EngineType.BaiduMap)
+                    if (dataset.Datasource.EngineType == EngineType.BaiduMaps)
                     {
                         Application.ActiveApplication.Output.Output(string.Format(RealspaceViewResources.String_MSG_BaiduMapsDatasetAddFailed, dataset.Name, dataset.Datasource.Alias), InfoType.Warning);
                     }
@@ -3133,7 +3136,7 @@ namespace SuperMap.Desktop
             {
                 IForm activeForm = Application.ActiveApplication.MainForm.FormManager.ActiveForm;
                 // In tab mode switching tabs keeps the shared panels; otherwise they are cleared.
-                if ((Application.ActiveApplication.MainForm as FormBase).MdiFormType != MdiFormType.TabDocument)
+                if ((Application.ActiveApplication.MainForm as FormBase).MdiFormType != MdiFormType.TabbedDocument)
                 {
                     //当前Form没关闭
                     IDockBar windowsItem = Application.ActiveApplication.MainForm.DockBarManager[typeof(LayersControlManager)];
@@ -3184,7 +3187,7 @@ namespace SuperMap.Desktop
                     windowsItem.Active();
                 }
                 // In tab mode the window is brought to front on activation.
-                if ((Application.ActiveApplication.MainForm as FormBase).MdiFormType == MdiFormType.TabDocument)
+                if ((Application.ActiveApplication.MainForm as FormBase).MdiFormType == MdiFormType.TabbedDocument)
                 {
                     (this as Form).BringToFront();
                 }

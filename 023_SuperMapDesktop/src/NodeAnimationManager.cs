@@ -42,7 +42,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -101,7 +101,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -155,7 +155,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -191,7 +191,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -215,7 +215,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -282,7 +282,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
         }
@@ -320,7 +320,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             return bFind;
         }
@@ -361,7 +361,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             return instance;
         }
@@ -392,7 +392,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Data.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
             return result;

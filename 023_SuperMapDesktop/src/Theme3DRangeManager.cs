@@ -261,7 +261,7 @@ namespace SuperMap.Desktop
 			// m_toolStripButtonTextureSetting
 			// 
 			this.m_toolStripButtonTextureSetting.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.m_toolStripButtonTextureSetting.Image = SuperMap.Desktop.Properties.Resources.Image_ToolButton_Setting_16;
+			this.m_toolStripButtonTextureSetting.Image = SuperMap.Desktop.Properties.Resources.Image_ToolButton_Setting;
 			this.m_toolStripButtonTextureSetting.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.m_toolStripButtonTextureSetting.Name = "m_toolStripButtonTextureSetting";
 			this.m_toolStripButtonTextureSetting.Size = new System.Drawing.Size(23, 22);

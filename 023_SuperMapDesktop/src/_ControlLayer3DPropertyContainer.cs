@@ -6,6 +6,7 @@ using SuperMap.UI;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Data;
 
 namespace SuperMap.Desktop

@@ -9,6 +9,7 @@ using SuperMap.Realspace;
 using SuperMap.Data;
 
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 
 namespace SuperMap.Desktop
@@ -90,7 +91,7 @@ namespace SuperMap.Desktop
         private void InitializeResources()
         {
             this.m_toolStripButtonAdd.ToolTipText = RealspaceViewResources.String_ToolStripButtonAdd;
-            this.m_toolStripButtonAdd.Image = Resources.Image_ToolButton_AddItem;
+            this.m_toolStripButtonAdd.Image = Resources.Image_ToolButton_AddItem_16;
             this.m_toolStripButtonRemove.ToolTipText = RealspaceViewResources.String_ToolStripButtonRemove;
             this.m_toolStripButtonRemove.Image = Resources.Image_ToolButton_Delete;
             this.m_toolStripButtonSave.ToolTipText = RealspaceViewResources.String_ToolStripButtonSave;

@@ -361,7 +361,7 @@ namespace SuperMap.Desktop
 								// NeedSave is cleared so closing the window does not prompt to
 								// save.
 								m_formScene.NeedSave = false;
-                                Application.ActiveApplication.MainForm.FormManager.Close(m_formScene);
+                                (Application.ActiveApplication.MainForm.FormManager as _FormManager).Close(m_formScene);
                                 // m_formScene is swapped directly, bypassing the FormScene setter,
                                 // so no UnRegisterEvents/RegisterEvents pair runs for the new
                                 // window.
@@ -375,7 +375,7 @@ namespace SuperMap.Desktop
 								// scene is reopened by name in a new window.
 								m_formScene.Save();
 								m_formScene.NeedSave = false;
-                                Application.ActiveApplication.MainForm.FormManager.Close(m_formScene);
+                                (Application.ActiveApplication.MainForm.FormManager as _FormManager).Close(m_formScene);
                                 _PluginRealspaceView.ShowScene(sceneName, 0);
 							}
 						}
@@ -777,7 +777,7 @@ namespace SuperMap.Desktop
 
                     // The panel's own weak handler receives this broadcast too, which refreshes
                     // the projection tab text and the reference point group.
-                    CommonToolkit.PrjCoordSysWrap.SendPrjCoordSysChanged(frmSet.CurrentPrjCoordSys, DataType.Scene);
+                    CommonToolkit.PrjCoordSysWrap.SendPrjCoordSysChanged(frmSet.CurrentPrjCoordSys, DataType.PRJ_SCENE);
 					this.IsModified = true;
 				}
 			}
@@ -799,7 +799,7 @@ namespace SuperMap.Desktop
 				if (this.m_autoRefresh)
 				{                    
 					m_formScene.SceneControl.Scene.PrjCoordSys = prjCoordSys;
-                    CommonToolkit.PrjCoordSysWrap.SendPrjCoordSysChanged(prjCoordSys, DataType.Scene);
+                    CommonToolkit.PrjCoordSysWrap.SendPrjCoordSysChanged(prjCoordSys, DataType.PRJ_SCENE);
 				}
 				else
 				{
@@ -823,7 +823,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				// The broadcast is shared with other data types. Only scene changes apply here.
-				if (e.DataType == DataType.Scene)
+				if (e.DataType == DataType.PRJ_SCENE)
 				{
 					this.UpdatePrjCoordSysInfo(e.PrjCoordSys);
 					this.m_groupBoxReferenceGeodeticPoint.Enabled = (e.PrjCoordSys == null) || (e.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH);
@@ -1870,7 +1870,7 @@ namespace SuperMap.Desktop
             this.m_textBoxEyeAngle.DecimalDigits = 22;
             this.m_textBoxEyeAngle.Location = new System.Drawing.Point(111, 94);
             this.m_textBoxEyeAngle.Name = "m_textBoxEyeAngle";
-            this.m_textBoxEyeAngle.RangeType = SuperMap.Desktop.UI.RangeType.MinInclude;
+            this.m_textBoxEyeAngle.RangeType = SuperMap.Desktop.RangeType.MinInclude;
             this.m_textBoxEyeAngle.Size = new System.Drawing.Size(161, 21);
             this.m_textBoxEyeAngle.TabIndex = 7;
             this.m_textBoxEyeAngle.Text = "-0.012";
@@ -1901,7 +1901,7 @@ namespace SuperMap.Desktop
             this.m_textBoxTerrainExaggeration.Location = new System.Drawing.Point(119, 88);
             this.m_textBoxTerrainExaggeration.MinValue = 0;
             this.m_textBoxTerrainExaggeration.Name = "m_textBoxTerrainExaggeration";
-            this.m_textBoxTerrainExaggeration.RangeType = SuperMap.Desktop.UI.RangeType.MinInclude;
+            this.m_textBoxTerrainExaggeration.RangeType = SuperMap.Desktop.RangeType.MinInclude;
             this.m_textBoxTerrainExaggeration.Size = new System.Drawing.Size(145, 21);
             this.m_textBoxTerrainExaggeration.TabIndex = 7;
             this.m_textBoxTerrainExaggeration.Text = "1";

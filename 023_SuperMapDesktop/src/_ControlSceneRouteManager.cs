@@ -8,6 +8,7 @@ namespace SuperMap.Desktop
 
     using SuperMap.Data;
     using SuperMap.Desktop.Properties;
+    using Resources = SuperMap.Desktop.Properties.Resources;
     using SuperMap.Desktop.UI;
     using SuperMap.Mapping;
     using SuperMap.Realspace;
@@ -1384,7 +1385,7 @@ namespace SuperMap.Desktop
                     if (currentIndex != -1)
                     {
                         string confirMsg = string.Format(RealspaceViewResources.String_DeleteSceneRoute_Confim, this.CurrentSceneRoute.Name);
-                        DialogResult delResult = MessageBox.Show(confirMsg, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                        DialogResult delResult = MessageBox.Show(confirMsg, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                         if (delResult == DialogResult.Yes)
                         {
                             // The play rate goes back to 1 so the next route does not inherit the
@@ -1592,7 +1593,7 @@ namespace SuperMap.Desktop
                         if (currentIndex != -1)
                         {
                             string confirMsg = string.Format(RealspaceViewResources.String_DeleteSceneRoute_Confim, this.CurrentSceneRoute.Name);
-                            DialogResult delResult = MessageBox.Show(confirMsg, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                            DialogResult delResult = MessageBox.Show(confirMsg, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                             if (delResult == DialogResult.Yes)
                             {
                                 this.CurrentFlyManager.Routes.Remove(currentIndex);

@@ -1523,7 +1523,7 @@ namespace SuperMap.Desktop
                 // below logs it. The first selected item's style is the baseline, and
                 // symbolDialog_GeoStyle3DChanged compares against it.
                 m_originGeoStyle = new GeoStyle3D(Theme3DGraph[selectedItems.Keys[0]].UniformStyle);
-                symbolDialog = CommonToolkit.FormWrap.InitSymbolDialog(Application.ActiveApplication.Workspace.Resources, SuperMap.Data.SymbolType.FILL, m_originGeoStyle, true);
+                symbolDialog = CommonToolkit.FormWrap.InitSymbolDialog(Application.ActiveApplication.Workspace.Resources, SuperMap.Data.SymbolType.Fill, m_originGeoStyle, true);
                 symbolDialog.FillSettingOpaqueControlEnabled = true;
                 symbolDialog.GeoStyle3DChanged += new SuperMap.UI.GeoStyle3DChangedEventHandler(this.symbolDialog_GeoStyle3DChanged);
                 Form mainForm = Application.ActiveApplication.MainForm as Form;
@@ -1781,7 +1781,7 @@ namespace SuperMap.Desktop
                 // Makes one colour for each chosen expression, either as a gradient or as random
                 // colours from the scheme's key colours, depending on how the scheme builds
                 // interval colours.
-                if (scheme.IntervalColorBuildMethod == IntervalColorBuildMethod.Gradient)
+                if (scheme.IntervalColorBuildMethod == IntervalColorBuildMethod.ICBM_GRADIENT)
                 {
                     colors = Colors.MakeGradient(expressions.Count, scheme.KeyColors.ToArray());
                 }

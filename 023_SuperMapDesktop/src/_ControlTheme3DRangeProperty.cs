@@ -166,12 +166,12 @@ namespace SuperMap.Desktop
 
 				//建立方法
 				m_comboBoxRangeMethod.Items.Clear();
-				m_comboBoxRangeMethod.Items.Add(this.GetRangeMode3DName(RangeMode3D.Equalinterval));
-				m_comboBoxRangeMethod.Items.Add(this.GetRangeMode3DName(RangeMode3D.SquareRoot));
-				m_comboBoxRangeMethod.Items.Add(this.GetRangeMode3DName(RangeMode3D.StdDeviation));
-				m_comboBoxRangeMethod.Items.Add(this.GetRangeMode3DName(RangeMode3D.Logarithm));
-				m_comboBoxRangeMethod.Items.Add(this.GetRangeMode3DName(RangeMode3D.Quantile));
-				m_comboBoxRangeMethod.Items.Add(this.GetRangeMode3DName(RangeMode3D.CustomInterval));
+				m_comboBoxRangeMethod.Items.Add(GetRangeMode3DName(RangeMode3D.Equalinterval));
+				m_comboBoxRangeMethod.Items.Add(GetRangeMode3DName(RangeMode3D.SquareRoot));
+				m_comboBoxRangeMethod.Items.Add(GetRangeMode3DName(RangeMode3D.StdDeviation));
+				m_comboBoxRangeMethod.Items.Add(GetRangeMode3DName(RangeMode3D.Logarithm));
+				m_comboBoxRangeMethod.Items.Add(GetRangeMode3DName(RangeMode3D.Quantile));
+				m_comboBoxRangeMethod.Items.Add(GetRangeMode3DName(RangeMode3D.CustomInterval));
 				this.m_comboBoxRangeMethod.SelectedIndex = 0;
 				// This seeds the method to fall back to when a later choice is rejected for
 				// negative values.
@@ -537,7 +537,7 @@ namespace SuperMap.Desktop
 					{
 						string strMessage = string.Empty;
 						strMessage = String.Format(RealspaceViewResources.String_MakeTheme_Error1, rangeExpression, rangeMethod);
-						MessageBox.Show(strMessage, CommonToolkit.GetMessageBoxTitle());
+						MessageBox.Show(strMessage, UI.CommonToolkit.GetMessageBoxTitle());
 						// The previous expression is reselected by a prefix match through
 						// FindString.
 						this.m_comboBoxRangeExpression.SelectedIndex = this.m_comboBoxRangeExpression.FindString(preExpression);
@@ -1056,7 +1056,7 @@ namespace SuperMap.Desktop
 				{
 					string strMessage = string.Empty;
 					strMessage = String.Format(RealspaceViewResources.String_MakeTheme_Error1, m_themeRange3D.RangeExpression, rangeMethod);
-					MessageBox.Show(strMessage, CommonToolkit.GetMessageBoxTitle());
+					MessageBox.Show(strMessage, UI.CommonToolkit.GetMessageBoxTitle());
 					// The method box is put back to the last accepted method. m_preRangeMethod is
 					// updated only on success, further down.
 					this.m_comboBoxRangeMethod.SelectedIndex = this.m_comboBoxRangeMethod.FindString(m_preRangeMethod);

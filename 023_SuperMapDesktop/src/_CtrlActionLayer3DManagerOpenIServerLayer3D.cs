@@ -21,7 +21,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun((int)FunctionID.d3LayersIServerLayer);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.d3LayersIServerLayer);
 				// The dialog is modal and takes care of opening the layer itself.
 				_FormOpenIServerLayer3D form = new _FormOpenIServerLayer3D();
 				form.ShowDialog();

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using FormControlEvents = SuperMap.UI.FormControlEvents;
+using FormControlEvents = SuperMap.Desktop.FormControlEvents;
 using SuperMap.UI;
 using SuperMap.Data;
 

@@ -1,5 +1,4 @@
 using System;
-using SuperMap.Desktop.UI.Controls.FileTreeView;
 
 namespace SuperMap.Desktop
 {

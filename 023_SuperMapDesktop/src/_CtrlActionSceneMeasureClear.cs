@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
 			catch (System.Exception ex)
 			{
 
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, (int)FunctionID.formScene);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.formScene);
 			}
 		}
 

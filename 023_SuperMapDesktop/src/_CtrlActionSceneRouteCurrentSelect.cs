@@ -144,7 +144,7 @@ namespace SuperMap.Desktop
 			{
 				if (!m_runFromPropertiesChanged)
 				{
-					Application.ActiveApplication.UserInfoManage.FunctionRun((int)FunctionID.sceneRouteCurrentSelect);
+					Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneRouteCurrentSelect);
 				}
 				if (m_isRunExcute)
 				{
@@ -156,7 +156,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, (int)FunctionID.sceneRouteCurrentSelect);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SceneRouteCurrentSelect);
 			}
 		}
 

@@ -72,17 +72,17 @@ namespace SuperMap.Desktop
 			base.Run();
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun((int)FunctionID.sceneRouteSave);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneRouteSave);
 				if (NeedSave)
 				{
 					if (FlyPath.Length > 0)
 					{
-						Application.ActiveApplication.UserInfoManage.FunctionStart((int)FunctionID.sceneRouteSave);
+						Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.SceneRouteSave);
 						ResetSelectedRouteStops();
 						CurrentFlyManager.Routes.ToFile(FlyPath);
 
 						NeedSave = false;
-						Application.ActiveApplication.UserInfoManage.FunctionSuccess((int)FunctionID.sceneRouteSave);
+						Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.SceneRouteSave);
 					}
 					else
 					{
@@ -94,19 +94,19 @@ namespace SuperMap.Desktop
 						saveFileDialog.FileName = "NewSceneRoutes.fpf";
 						if (saveFileDialog.ShowDialog() == DialogResult.OK)
 						{
-							Application.ActiveApplication.UserInfoManage.FunctionStart((int)FunctionID.sceneRouteSave);
+							Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.SceneRouteSave);
 							ResetSelectedRouteStops();
 							CurrentFlyManager.Routes.ToFile(saveFileDialog.FileName);
 							FlyPath = saveFileDialog.FileName;
 							NeedSave = false;
-							Application.ActiveApplication.UserInfoManage.FunctionSuccess((int)FunctionID.sceneRouteSave);
+							Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.SceneRouteSave);
 						}
 					}
 				}
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, (int)FunctionID.sceneRouteSave);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SceneRouteSave);
 			}
 		}
 

@@ -20,7 +20,7 @@ namespace SuperMap.Desktop
 			base.Run();
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun((int)FunctionID.sceneRouteShowLine);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.sceneRouteShowLine);
 				// The caller is assumed to be a check box; its state after the click decides
 				// whether route lines are shown.
 				ICheckBox item = Caller as ICheckBox;
@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, (int)FunctionID.sceneRouteShowLine);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.sceneRouteShowLine);
 			}
 		}
 

@@ -77,7 +77,7 @@ namespace SuperMap.Desktop
                     m_recentlySymbolPicker.IsShowSymbol2D = false;
                 }
                 m_recentlySymbolPicker.Resources = resources;
-                m_recentlySymbolPicker.SymbolType = _SymbolType.Fille3D;
+                m_recentlySymbolPicker.SymbolType = _SymbolType.Fill3D;
                 m_recentlySymbolPicker.GeoStyle3D = CurrentGeoStyle3D;
                 IBaseItem item = this.Caller;
                 // Opens just below the ribbon button.

@@ -38,7 +38,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, (int)FunctionID.symbol3DLine);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SceneSymbol3DLine);
             }
         }
 
@@ -65,7 +65,7 @@ namespace SuperMap.Desktop
 
 		public override void Run()
 		{
-			Application.ActiveApplication.UserInfoManage.FunctionRun((int)FunctionID.symbol3DLine);
+			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneSymbol3DLine);
 			dropdownButton_DropDown(this, new EventArgs());
 		}
 

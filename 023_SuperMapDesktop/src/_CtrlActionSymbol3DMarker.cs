@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
                 }
 
                 this.m_recentlySymbolPicker.Resources = resources;
-                this.m_recentlySymbolPicker.SymbolType = _SymbolType.MarkSymbol;
+                this.m_recentlySymbolPicker.SymbolType = _SymbolType.MarkerSymbol;
                 this.m_recentlySymbolPicker.GeoStyle3D = this.CurrentGeoStyle3D;
                 IBaseItem caller = base.Caller;
                 this.m_recentlySymbolPicker.Show(caller.DesktopBounds.Left, caller.DesktopBounds.Bottom);

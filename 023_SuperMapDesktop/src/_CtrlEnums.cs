@@ -33,7 +33,10 @@ namespace SuperMap.Desktop
         Normal = 1,
         ImageAndGrid = 2,
         Vector = 4,
-        OSGB = 5
+        OSGB = 5,
+        CityModel,
+        OBRITO,
+        Terrain
     }
     /// <summary>
     /// Custom is fixed at 10, away from the built-in models, so that new built-in ones can be added
@@ -44,6 +47,7 @@ namespace SuperMap.Desktop
         Male,
         Female,
         Car,
-        Custom = 10
+        Custom = 10,
+        Man
     }
 }

@@ -34,6 +34,7 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 汽车
         /// </summary>
-        car
+        car,
+        None
     }
 }

@@ -9,7 +9,6 @@ using SuperMap.Realspace;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Mapping;
 using SuperMap.UI;
 
 

@@ -9,7 +9,8 @@ using SuperMap.Realspace;
 using SuperMap.UI;
 using SuperMap.Desktop.Properties;
 using System.Drawing;
-using CommonToolkit;
+using AltitudeModeWrap = SuperMap.Desktop.CommonToolkit.AltitudeModeWrap;
+using FillMode3DWrap = SuperMap.Desktop.CommonToolkit.FillMode3DWrap;
 using SuperMap.Mapping;
 
 namespace SuperMap.Desktop

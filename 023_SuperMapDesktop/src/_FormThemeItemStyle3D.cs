@@ -565,7 +565,7 @@ namespace SuperMap.Desktop
                             }
                             break;
 
-                        case _SymbolType.LinetSymbol:
+                        case _SymbolType.LineSymbol:
                             if (m_checkBoxLineColor.Checked)
                             {
                                 geoStyle.LineColor = m_geoStyle.LineColor;
@@ -660,7 +660,7 @@ namespace SuperMap.Desktop
             try
             {
                 bool isMarkerSymbolType = (m_symbolType == _SymbolType.MarkerSymbol);
-                bool isLineSymbolType = (m_symbolType == _SymbolType.LinetSymbol);
+                bool isLineSymbolType = (m_symbolType == _SymbolType.LineSymbol);
                 bool isFillSymbolType = (m_symbolType == _SymbolType.FillSymbol);
 
                 this.m_checkBoxMarkType.Enabled = isMarkerSymbolType;
@@ -747,7 +747,7 @@ namespace SuperMap.Desktop
                     Point dropDownPosition = System.Windows.Forms.Cursor.Position;
                     dropDownPosition = this.m_buttonSetStyle.PointToClient(dropDownPosition);
 
-                    CustomizeToolStripDropDown dropDown = new CustomizeToolStripDropDown();
+                    UI._CustomizeToolStripDropDown dropDown = new UI._CustomizeToolStripDropDown();
 
                     // Every opening starts from a new style with a blue marker color, so the
                     // picker does not show the previous choice.

@@ -668,9 +668,9 @@ namespace SuperMap.Desktop
 				this.DockBarAutoHidingDelegate = new EventHandler<CancelEventArgs>(DockBarManager_DockBarAutoHidingEvent);
 				this.WeakDockBarAutoHidingDelegate = new TWeakEventHandler<CancelEventArgs>(this.DockBarAutoHidingDelegate)
 				{
-					RemoveDelegateCode = weakEventHandler => Application.ActiveApplication.MainForm.DockBarManager.DockBarAutoHidingEvent -= weakEventHandler
+					RemoveDelegateCode = weakEventHandler => (Application.ActiveApplication.MainForm.DockBarManager as _DockBarManager).DockBarAutoHidingEvent -= weakEventHandler
 				};
-				Application.ActiveApplication.MainForm.DockBarManager.DockBarAutoHidingEvent += this.WeakDockBarAutoHidingDelegate;
+				(Application.ActiveApplication.MainForm.DockBarManager as _DockBarManager).DockBarAutoHidingEvent += this.WeakDockBarAutoHidingDelegate;
 				// The right-control handler is attached only if the panel's control has already
 				// been built; it is not removed in UnRegisterEvents.
 				IDockBar dockbar = Application.ActiveApplication.MainForm.DockBarManager[typeof(PropertyControl)];
@@ -696,7 +696,7 @@ namespace SuperMap.Desktop
 			this.m_formScene.Activated -= new EventHandler(m_formScene_Activated);
 			this.m_formScene.Deactivate -= new EventHandler(m_formScene_Deactivate);
 			Application.ActiveApplication.MainForm.DockBarManager.DockBarClosingEvent -= this.WeakDockBarClosingDelegate;
-			Application.ActiveApplication.MainForm.DockBarManager.DockBarAutoHidingEvent -= this.WeakDockBarAutoHidingDelegate;
+			(Application.ActiveApplication.MainForm.DockBarManager as _DockBarManager).DockBarAutoHidingEvent -= this.WeakDockBarAutoHidingDelegate;
 		}
 
 		private void SceneControl_ObjectModified(object sender, ObjectEventArgs e)

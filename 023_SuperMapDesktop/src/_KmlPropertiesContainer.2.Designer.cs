@@ -411,7 +411,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNumericBottomAltitude.Location = new System.Drawing.Point(99, 46);
             this.m_textBoxNumericBottomAltitude.MinValue = 0D;
             this.m_textBoxNumericBottomAltitude.Name = "m_textBoxNumericBottomAltitude";
-            this.m_textBoxNumericBottomAltitude.RangeType = SuperMap.Desktop.UI.RangeType.Discrete;
+            this.m_textBoxNumericBottomAltitude.RangeType = SuperMap.Desktop.RangeType.Discrete;
             this.m_textBoxNumericBottomAltitude.Size = new System.Drawing.Size(156, 21);
             this.m_textBoxNumericBottomAltitude.TabIndex = 13;
             this.m_textBoxNumericBottomAltitude.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
@@ -515,7 +515,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNumericWithHeaderArrayRotation.MaxValue = double.MaxValue;
             this.m_textBoxNumericWithHeaderArrayRotation.MinValue = double.MinValue;
             this.m_textBoxNumericWithHeaderArrayRotation.Name = "m_textBoxNumericWithHeaderArrayRotation";
-            this.m_textBoxNumericWithHeaderArrayRotation.RangeType = SuperMap.Desktop.UI.RangeType.AllReal;
+            this.m_textBoxNumericWithHeaderArrayRotation.RangeType = SuperMap.Desktop.RangeType.AllReal;
             this.m_textBoxNumericWithHeaderArrayRotation.Size = new System.Drawing.Size(156, 21);
             this.m_textBoxNumericWithHeaderArrayRotation.TabIndex = 11;
             this.m_textBoxNumericWithHeaderArrayRotation.Values = new object[] {
@@ -552,7 +552,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNumericWithHeaderArrayScale.MaxValue = double.MaxValue;
             this.m_textBoxNumericWithHeaderArrayScale.MinValue = 0D;
             this.m_textBoxNumericWithHeaderArrayScale.Name = "m_textBoxNumericWithHeaderArrayScale";
-            this.m_textBoxNumericWithHeaderArrayScale.RangeType = SuperMap.Desktop.UI.RangeType.Positve;
+            this.m_textBoxNumericWithHeaderArrayScale.RangeType = SuperMap.Desktop.RangeType.Positive;
             this.m_textBoxNumericWithHeaderArrayScale.Size = new System.Drawing.Size(156, 21);
             this.m_textBoxNumericWithHeaderArrayScale.TabIndex = 9;
             this.m_textBoxNumericWithHeaderArrayScale.Values = new object[] {
@@ -718,7 +718,7 @@ namespace SuperMap.Desktop
             this.m_textBoxTextStyleFontScale.Location = new System.Drawing.Point(117, 188);
             this.m_textBoxTextStyleFontScale.MinValue = 0D;
             this.m_textBoxTextStyleFontScale.Name = "m_textBoxTextStyleFontScale";
-            this.m_textBoxTextStyleFontScale.RangeType = SuperMap.Desktop.UI.RangeType.Continuous;
+            this.m_textBoxTextStyleFontScale.RangeType = SuperMap.Desktop.RangeType.Continuous;
             this.m_textBoxTextStyleFontScale.Size = new System.Drawing.Size(138, 21);
             this.m_textBoxTextStyleFontScale.TabIndex = 14;
             this.m_textBoxTextStyleFontScale.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
@@ -784,7 +784,7 @@ namespace SuperMap.Desktop
             this.m_textBoxMarkerIconScale.MaxValue = 100D;
             this.m_textBoxMarkerIconScale.MinValue = 0D;
             this.m_textBoxMarkerIconScale.Name = "m_textBoxMarkerIconScale";
-            this.m_textBoxMarkerIconScale.RangeType = SuperMap.Desktop.UI.RangeType.Positve;
+            this.m_textBoxMarkerIconScale.RangeType = SuperMap.Desktop.RangeType.Positive;
             this.m_textBoxMarkerIconScale.Size = new System.Drawing.Size(138, 21);
             this.m_textBoxMarkerIconScale.TabIndex = 8;
             this.m_textBoxMarkerIconScale.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
@@ -847,7 +847,7 @@ namespace SuperMap.Desktop
             this.m_numericTextBoxHeight.MinValue = 0D;
             this.m_numericTextBoxHeight.Name = "m_numericTextBoxHeight";
             this.m_numericTextBoxHeight.NeedLimitDecimalDigits = false;
-            this.m_numericTextBoxHeight.RangeType = SuperMap.Desktop.UI.RangeType.Positve;
+            this.m_numericTextBoxHeight.RangeType = SuperMap.Desktop.RangeType.Positive;
             this.m_numericTextBoxHeight.Size = new System.Drawing.Size(139, 21);
             this.m_numericTextBoxHeight.TabIndex = 5;
             this.m_numericTextBoxHeight.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
@@ -873,7 +873,7 @@ namespace SuperMap.Desktop
             this.m_numericTextBoxWidth.MinValue = 0D;
             this.m_numericTextBoxWidth.Name = "m_numericTextBoxWidth";
             this.m_numericTextBoxWidth.NeedLimitDecimalDigits = false;
-            this.m_numericTextBoxWidth.RangeType = SuperMap.Desktop.UI.RangeType.Positve;
+            this.m_numericTextBoxWidth.RangeType = SuperMap.Desktop.RangeType.Positive;
             this.m_numericTextBoxWidth.Size = new System.Drawing.Size(139, 21);
             this.m_numericTextBoxWidth.TabIndex = 3;
             this.m_numericTextBoxWidth.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
@@ -941,7 +941,7 @@ namespace SuperMap.Desktop
             this.m_textBoxLineWidth.Location = new System.Drawing.Point(116, 76);
             this.m_textBoxLineWidth.MinValue = 0D;
             this.m_textBoxLineWidth.Name = "m_textBoxLineWidth";
-            this.m_textBoxLineWidth.RangeType = SuperMap.Desktop.UI.RangeType.Positve;
+            this.m_textBoxLineWidth.RangeType = SuperMap.Desktop.RangeType.Positive;
             this.m_textBoxLineWidth.Size = new System.Drawing.Size(139, 21);
             this.m_textBoxLineWidth.TabIndex = 5;
             this.m_textBoxLineWidth.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;

@@ -9,7 +9,6 @@ using System.IO;
 using System.Drawing.Design;
 using System.Resources;
 using System.ComponentModel.Design.Serialization;
-using SuperMap.Desktop.UI.Toolbox;
 using SuperMap.UI;
 using SuperMap.Data;
 using System.ComponentModel.Design;
@@ -18,9 +17,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using SuperMap.Realspace;
 using SuperMap.Mapping;
-using SuperMap.Desktop.Mapping;
-using SuperMap.Desktop.Realspace.SymbolDialogs;
-using SuperMap.Desktop.Core.Tree;
 
 namespace SuperMap.Desktop
 {

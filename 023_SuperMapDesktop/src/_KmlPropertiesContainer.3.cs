@@ -33,7 +33,7 @@ namespace SuperMap.Desktop
 
             this.m_buttonClearSceneCamera.Click += new System.EventHandler(this.m_buttonClearSceneCamera_Click);
             this.m_buttonSceneCamera.Click += new System.EventHandler(this.m_buttonSceneCamera_Click);
-            CommonToolkit.DockControlBarClosingEvent += new CommonToolkit.DockControlBarClosingEventHandler(this._Toolkit_DockControlBarClosingEvent);
+            UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(this._Toolkit_DockControlBarClosingEvent);
 
             this.m_buttonMarkerIconFile.Click += new System.EventHandler(this.m_buttonMarkerIconFile_Click);
             this.m_buttonClearMarkerIconFile.Click += new System.EventHandler(this.m_buttonClearMarkerIconFile_Click);
@@ -63,7 +63,7 @@ namespace SuperMap.Desktop
         {
             // Unhooks the static toolkit event. Otherwise the disposed panel stays referenced and
             // keeps receiving close notifications.
-            CommonToolkit.DockControlBarClosingEvent -= new CommonToolkit.DockControlBarClosingEventHandler(this._Toolkit_DockControlBarClosingEvent);
+            UI.CommonToolkit.DockControlBarClosingEvent -= new UI.CommonToolkit.DockControlBarClosingEventHandler(this._Toolkit_DockControlBarClosingEvent);
         }
 
         #endregion
@@ -413,7 +413,7 @@ namespace SuperMap.Desktop
 
         #endregion
 
-        private void _Toolkit_DockControlBarClosingEvent(object sender, CommonToolkit.DockControlBarClosingEventArgs e)
+        private void _Toolkit_DockControlBarClosingEvent(object sender, UI.CommonToolkit.DockControlBarClosingEventArgs e)
         {
             // Asks to apply pending edits only when the panel closes in manual mode with a layer
             // and features selected. Both answers clear IsModified, so the prompt is not repeated.
@@ -421,7 +421,7 @@ namespace SuperMap.Desktop
             {
                 if (e.Type == DockControlBarType.Close && !this.IsAutoRefresh && this.m_currentLayer != null && this.m_currentFeature3Ds.Count > 0)
                 {
-                    DialogResult result = System.Windows.Forms.MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
+                    DialogResult result = System.Windows.Forms.MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
                     switch (result)
                     {
                         case DialogResult.Yes:

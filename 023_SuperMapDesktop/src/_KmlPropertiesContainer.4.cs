@@ -11,7 +11,6 @@ namespace SuperMap.Desktop
 	using SuperMap.Desktop.Properties;
 	using SuperMap.UI;
 	using SuperMap.Desktop.UI.Controls;
-	using SuperMap.Desktop.Controls.ColorPicker;
 
 	public partial class _KmlPropertiesContainer : SuperMap.Desktop.UI.UIUserControl
 	{
@@ -48,7 +47,7 @@ namespace SuperMap.Desktop
 
             // Only an item whose Data equals the current altitude mode is selected. If none
             // matches, the previous selection stays.
-            foreach (ComboBoxItemObject item in this.m_comboBoxStyleAltitudeMode.Items)
+            foreach (ComboBoxItem<object> item in this.m_comboBoxStyleAltitudeMode.Items)
             {
                 if ((AltitudeMode)item.Data == featureGeometry.Style3D.AltitudeMode)
                 {
@@ -91,7 +90,7 @@ namespace SuperMap.Desktop
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
 
-                ComboBoxItemObject item = (ComboBoxItemObject)this.m_comboBoxStyleAltitudeMode.SelectedItem;
+                ComboBoxItem<object> item = (ComboBoxItem<object>)this.m_comboBoxStyleAltitudeMode.SelectedItem;
 				geometry3D.Style3D.AltitudeMode = (AltitudeMode)item.Data;
 				CurrentFeature3Ds[i].UpdateData();
 			}
@@ -114,7 +113,7 @@ namespace SuperMap.Desktop
 
 				// Rotation is written only to pictures and models. Other geometry types are left
 				// alone but still get UpdateData.
-				if (geometry3D.Type == GeometryType.GEOPICTURE3D ||
+				if (geometry3D.Type == GeometryType.GeoPicture3D ||
 					geometry3D.Type == GeometryType.GEOMODEL)//模型
 				{
 					// An empty axis box means that axis is left unchanged, so a mixed selection
@@ -150,7 +149,7 @@ namespace SuperMap.Desktop
 
 				// Scale follows the same rule as rotation: only pictures and models, and an empty
 				// axis box leaves that axis alone.
-				if (geometry3D.Type == GeometryType.GEOPICTURE3D ||
+				if (geometry3D.Type == GeometryType.GeoPicture3D ||
 					geometry3D.Type == GeometryType.GEOMODEL)//模型
 				{
 					if (m_textBoxNumericWithHeaderArrayScale.Texts[0] != string.Empty)
@@ -337,7 +336,7 @@ namespace SuperMap.Desktop
 
 				// Fill color applies to regions and pictures only. The color's alpha is written as
 				// passed.
-				if (geometry3D.Type == GeometryType.GEOREGION3D || geometry3D.Type == GeometryType.GEOPICTURE3D)
+				if (geometry3D.Type == GeometryType.GEOREGION3D || geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					geometry3D.Style3D.FillForeColor = color;
 				}
@@ -356,7 +355,7 @@ namespace SuperMap.Desktop
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3D.Type == GeometryType.GEOREGION3D || geometry3D.Type == GeometryType.GEOPICTURE3D)
+				if (geometry3D.Type == GeometryType.GEOREGION3D || geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					// Opacity is a percentage from 0 to 100 turned into alpha and rounded. For
 					// example, 50 gives 50*255/100+0.5 = 128 and 100 gives 255. The feature's own
@@ -385,7 +384,7 @@ namespace SuperMap.Desktop
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
 
-				if (geometry3D.Type == GeometryType.GEOPICTURE3D)
+				if (geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					geoPicture3D = geometry3D as GeoPicture3D;
 					// Width and height come straight from the boxes, with no checks on their
@@ -410,7 +409,7 @@ namespace SuperMap.Desktop
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3D.Type == GeometryType.GEOPICTURE3D)
+				if (geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					geoPicture3D = geometry3D as GeoPicture3D;
 					geoPicture3D.ImageFile = this.m_textBoxImageFilePath.Text;
@@ -431,7 +430,7 @@ namespace SuperMap.Desktop
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3D.Type == GeometryType.GEOPICTURE3D)
+				if (geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					geoPicture3D = geometry3D as GeoPicture3D;
 					geoPicture3D.Width = this.m_numericTextBoxWidth.Value;
@@ -452,7 +451,7 @@ namespace SuperMap.Desktop
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3D.Type == GeometryType.GEOPICTURE3D)
+				if (geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					geoPicture3D = geometry3D as GeoPicture3D;
 					geoPicture3D.Height = this.m_numericTextBoxHeight.Value;
@@ -822,7 +821,7 @@ namespace SuperMap.Desktop
 					if (geometry3D.Style3D != null)
 					{
 						// Features set to CLAMPTOGROUND keep their base altitude.
-						if (geometry3D.Style3D.AltitudeMode != AltitudeMode.CLAMPTOGROUND)
+						if (geometry3D.Style3D.AltitudeMode != AltitudeMode.ClampToGround)
 						{
 							geometry3D.Style3D.BottomAltitude = this.m_textBoxNumericBottomAltitude.Value;
 						}

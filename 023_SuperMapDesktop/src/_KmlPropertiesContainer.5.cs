@@ -77,7 +77,7 @@ namespace SuperMap.Desktop
                     // This cast assumes the combo box has a selected item whose Data holds an
                     // AltitudeMode. With no selection the cast throws, and any of the remaining
                     // updates would not run.
-                    AltitudeMode altitudeMode = (AltitudeMode)(((ComboBoxItemObject)m_comboBoxStyleAltitudeMode.SelectedItem).Data);
+                    AltitudeMode altitudeMode = (AltitudeMode)(((ComboBoxItem<object>)m_comboBoxStyleAltitudeMode.SelectedItem).Data);
 
                     this.UpdateFeature3DAltitudeMode(altitudeMode);
                 }
@@ -247,7 +247,7 @@ namespace SuperMap.Desktop
                         // shown, edits are pending, and auto refresh is off.
                         if (m_currentLayer != null && m_currentFeature3Ds.Count > 0 && IsModified && !IsAutoRefresh)
                         {
-                            DialogResult result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
+                            DialogResult result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
 
                             // The box offers only Yes and No, and neither answer sets e.Cancel, so
                             // this handler never stops the form from closing.
@@ -460,7 +460,7 @@ namespace SuperMap.Desktop
                         {
                             if (m_currentLayer != null && m_currentFeature3Ds.Count > 0 && IsModified && !IsAutoRefresh)
                             {
-                                DialogResult result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
+                                DialogResult result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
 
                                 switch (result)
                                 {
@@ -522,7 +522,7 @@ namespace SuperMap.Desktop
                     {
                         for (int i = 0; i < parentNode.Nodes.Count; i++)
                         {
-                            if ((parentNode.Nodes[i] as Layer3DsTreeNodeBase).Type == Layer3DsTreeNodeDataType.Feature3ds)
+                            if ((parentNode.Nodes[i] as Layer3DsTreeNodeBase).Type == Layer3DsTreeNodeDataType.Feature3Ds)
                             {
                                 nodeNeed = GetFeature3DsTreeNode(parentNode.Nodes[i] as Layer3DsTreeNodeBase, feature3D);
                             }
@@ -534,7 +534,7 @@ namespace SuperMap.Desktop
                         }
                     }
                 }
-                else if (parentNode.Type == Layer3DsTreeNodeDataType.Feature3ds)
+                else if (parentNode.Type == Layer3DsTreeNodeDataType.Feature3Ds)
                 {
                     if (IsExistFeature(parentNode.GetData() as Feature3Ds, feature3D))
                     {
@@ -615,7 +615,7 @@ namespace SuperMap.Desktop
                         for (int i = 0; i < parentNode.Nodes.Count; i++)
                         {
                             Layer3DsTreeNodeBase node = parentNode.Nodes[i] as Layer3DsTreeNodeBase;
-                            if (node.Type == Layer3DsTreeNodeDataType.Feature3ds)
+                            if (node.Type == Layer3DsTreeNodeDataType.Feature3Ds)
                             {
                                 nodeNeed = GetFeature3DsTreeNode(node, feature3Ds);
                                 if (nodeNeed != null)
@@ -639,7 +639,7 @@ namespace SuperMap.Desktop
                         for (int i = 0; i < parentNode.Nodes.Count; i++)
                         {
                             Layer3DsTreeNodeBase node = parentNode.Nodes[i] as Layer3DsTreeNodeBase;
-                            if (node.Type == Layer3DsTreeNodeDataType.Feature3ds)
+                            if (node.Type == Layer3DsTreeNodeDataType.Feature3Ds)
                             {
                                 if ((node.GetData() as Feature3Ds).Equals(feature3Ds))
                                 {
@@ -680,7 +680,7 @@ namespace SuperMap.Desktop
                 // owning layer, and null is returned.
                 if (treeNode.Parent != null)
                 {
-                    if (treeNode.Type == Layer3DsTreeNodeDataType.Feature3D || treeNode.Type == Layer3DsTreeNodeDataType.Feature3ds)
+                    if (treeNode.Type == Layer3DsTreeNodeDataType.Feature3D || treeNode.Type == Layer3DsTreeNodeDataType.Feature3Ds)
                     {
                         Layer3DsTreeNodeBase pNode = treeNode.Parent as Layer3DsTreeNodeBase;
                         if (pNode.Type == Layer3DsTreeNodeDataType.Layer3D)
@@ -727,7 +727,7 @@ namespace SuperMap.Desktop
                         // them. The result of the dialog does not stop the refresh below.
                         if (m_currentLayer != null && m_currentFeature3Ds.Count > 0 && IsModified && !IsAutoRefresh)
                         {
-                            DialogResult result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
+                            DialogResult result = MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo);
 
                             switch (result)
                             {

@@ -186,7 +186,7 @@ namespace SuperMap.Desktop
 
 						// The combo item's Data holds the AltitudeMode; the cast assumes an item
 						// is selected.
-						SuperMap.UI.ComboBoxItemObject altitudeModeItem = m_comboBoxStyleAltitudeMode.SelectedItem as SuperMap.UI.ComboBoxItemObject;
+						SuperMap.Desktop.UI.ComboBoxItem<object> altitudeModeItem = m_comboBoxStyleAltitudeMode.SelectedItem as SuperMap.Desktop.UI.ComboBoxItem<object>;
 						// Mixed altitude modes disable both the mode and the bottom altitude,
 						// because one bottom altitude cannot apply to different modes; it is
 						// compared only when the modes agree.

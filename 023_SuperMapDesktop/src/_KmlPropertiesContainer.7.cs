@@ -129,7 +129,7 @@ namespace SuperMap.Desktop
                         m_trackBarPlay.Value = instance.NodeAnimation.TimePostition;
 
                         // 循环播放
-                        m_checkBoxPlayCycle.Checked = instance.NodeAnimation.PlayMode == PlayMode.LOOP;
+                        m_checkBoxPlayCycle.Checked = instance.NodeAnimation.PlayMode == PlayMode.Loop;
 
                         // 有轨迹，且正在播放时
                         if (instance.Track != null && instance.NodeAnimation.IsEnabled
@@ -330,7 +330,7 @@ namespace SuperMap.Desktop
 
                         if (bPlayMode)
                         {
-                            if (tempInstance.NodeAnimation.PlayMode == PlayMode.LOOP)
+                            if (tempInstance.NodeAnimation.PlayMode == PlayMode.Loop)
                             {
                                 m_checkBoxPlayCycle.CheckState = CheckState.Checked;
                             }

@@ -9,11 +9,11 @@ using SuperMap.Data;
 using SuperMap.Realspace;
 using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
+using ControlsResources = SuperMap.Desktop.UI.Properties.ControlsResources;
 using SuperMap.UI;
 using SuperMap.Desktop.UI;
-using MapEditorArgs = SuperMap.Desktop.UI.MapEditorSelectionChangedEventArgs;
 using System.IO;
-using SuperMap.Desktop.RealSpace;
 using Control = System.Windows.Forms.Control;
 
 namespace SuperMap.Desktop
@@ -176,11 +176,11 @@ namespace SuperMap.Desktop
             RegisterKmlPropertiesContainerEvents();
             // Each item keeps the AltitudeMode as its Data. The altitude mode handler casts
             // item.Data back to AltitudeMode, so every item added here must carry one.
-            ComboBoxItemObject item = new ComboBoxItemObject(AltitudeMode.ClampToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.ClampToGround));
+            ComboBoxItem<object> item = new ComboBoxItem<object>(AltitudeMode.ClampToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.ClampToGround));
             m_comboBoxStyleAltitudeMode.Items.Add(item);
-            item = new ComboBoxItemObject(AltitudeMode.RelativeToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
+            item = new ComboBoxItem<object>(AltitudeMode.RelativeToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
             m_comboBoxStyleAltitudeMode.Items.Add(item);
-            item = new ComboBoxItemObject(AltitudeMode.Absolute, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
+            item = new ComboBoxItem<object>(AltitudeMode.Absolute, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
             m_comboBoxStyleAltitudeMode.Items.Add(item);
             InitializeModelComboBox();
             // Position X and Y are limited to longitude and latitude ranges in degrees, from -180
@@ -334,7 +334,7 @@ namespace SuperMap.Desktop
                         // it.
                         geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
                     }
-                    ComboBoxItemObject item = m_comboBoxStyleAltitudeMode.SelectedItem as ComboBoxItemObject;
+                    ComboBoxItem<object> item = m_comboBoxStyleAltitudeMode.SelectedItem as ComboBoxItem<object>;
                     // Bottom altitude is only editable when the mode is not ClampToGround, because
                     // a clamped feature follows the terrain.
                     if ((AltitudeMode)item.Data != AltitudeMode.ClampToGround)

@@ -1,3 +1,4 @@
+extern alias MapView;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
@@ -10,6 +11,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+
+using _ControlThemePropertyDockBar = MapView::SuperMap.Desktop._ControlThemePropertyDockBar;
 
 namespace SuperMap.Desktop
 {
@@ -115,7 +118,7 @@ namespace SuperMap.Desktop
             try
             {
                 // Only scene nodes are handled here; other drag data types pass through untouched.
-                if (e.WorkspaceTreeDragData.DataType == WorkspaceTreeNodeType.SCENENODE)
+                if (e.WorkspaceTreeDragData.DataType == WorkspaceTreeNodeDataType.Scene)
                 {
                     // For scene nodes the payload is a list of scene names, opened one after
                     // another; an existing window is activated instead of duplicated.
@@ -141,7 +144,7 @@ namespace SuperMap.Desktop
             {
                 // Only scene window requests are handled; the created form is handed back through
                 // e.NewForm.
-                if (e.NewWindowType == NewWindowType.SCENE)
+                if (e.NewWindowType == NewWindowType.WindowType_Scene)
                 {
                     // A SceneType parameter selects the overload that can build a flat or globe
                     // scene; otherwise the default scene type is used.
@@ -196,7 +199,7 @@ namespace SuperMap.Desktop
             {
                 // An empty name is also looked up, so a window titled with an empty string would
                 // be reused instead of a new scene.
-                Form existForm = _Toolkit.GetFormByTitle(sceneName, NewWindowType.SCENE);
+                Form existForm = _Toolkit.GetFormByTitle(sceneName, NewWindowType.WindowType_Scene);
                 if (existForm == null)
                 {
                     Workspace workspace = Application.ActiveApplication.Workspace;
@@ -273,7 +276,7 @@ namespace SuperMap.Desktop
             mainForm.Cursor = Cursors.WaitCursor;
             try
             {
-                Form existForm = _Toolkit.GetFormByTitle(sceneName, NewWindowType.SCENE);
+                Form existForm = _Toolkit.GetFormByTitle(sceneName, NewWindowType.WindowType_Scene);
                 if (existForm == null)
                 {
                     Workspace workspace = Application.ActiveApplication.Workspace;
@@ -531,7 +534,7 @@ namespace SuperMap.Desktop
                     WorkspaceTreeNodeBase selectedNode = wst.SelectedNodes[0] as WorkspaceTreeNodeBase;//当前只存在一个节点
                     // Node type is tested as a flag, so any type that includes the scene bit opens
                     // a scene.
-                    if (((selectedNode.NodeType) & WorkspaceTreeNodeType.SCENENODE) == WorkspaceTreeNodeType.SCENENODE)
+                    if (((selectedNode.NodeType) & WorkspaceTreeNodeDataType.Scene) == WorkspaceTreeNodeDataType.Scene)
                     {
                         ShowScene((selectedNode as TreeNode).Text, 0);
                     }
@@ -553,7 +556,7 @@ namespace SuperMap.Desktop
                 if (e.KeyCode == Keys.Return && workspaceControl.SelectedNodes.Length > 0)//单击回车同时选中了结点
                 {
                     WorkspaceTreeNodeBase selectedNode = workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase;//当前只存在一个节点
-                    if (((selectedNode.NodeType) & WorkspaceTreeNodeType.SCENENODE) == WorkspaceTreeNodeType.SCENENODE)
+                    if (((selectedNode.NodeType) & WorkspaceTreeNodeDataType.Scene) == WorkspaceTreeNodeDataType.Scene)
                     {
                         ShowScene((selectedNode as TreeNode).Text, 0);
                     }

@@ -1,3 +1,4 @@
+extern alias MapView;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +9,8 @@ using SuperMap.Data;
 using SuperMap.Desktop.UI;
 using SuperMap.Realspace;
 using SuperMap.Mapping;
+
+using _ControlThemePropertyDockBar = MapView::SuperMap.Desktop._ControlThemePropertyDockBar;
 
 namespace SuperMap.Desktop
 {
@@ -201,7 +204,7 @@ namespace SuperMap.Desktop
                         if (record == null || record.RecordCount > 3000)
                         {
                             create = false;
-                            MessageBox.Show(SuperMap.Desktop.Properties.CoreResources.String_themeUniqueMaxCount, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(SuperMap.Desktop.Properties.CoreResources.String_themeUniqueMaxCount, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                     catch (Exception ex)

@@ -246,7 +246,15 @@ namespace SuperMap.Desktop
         GreaterThanEqual = LeftClosedRightOpened,
         // The names part 032's reclass form reads: an interval open at both ends, and a cell value with no bounds of its own (the cell's bounds default to all values).
         Exclusive = BothOpen,
-        SingleValue = BothClosed
+        SingleValue = BothClosed,
+        // The names part 023 reads: both ends included, the minimum included, the right end closed, and no bounds.
+        Include = BothClosed,
+        Minimum_Include = MinEqual,
+        MinInclude = MinEqual,
+        RightRange = LeftOpenedRightClosed,
+        AllReal = None,
+        Continuous = None,
+        Discrete = None
     }
 
     /// <summary>
@@ -322,6 +330,7 @@ namespace SuperMap.Desktop
         General,
         OnMap,
         Dialog,
+        Parameter
     }
 
     /// <summary>
@@ -444,7 +453,8 @@ namespace SuperMap.Desktop
         /// </summary>
         WindowType_Tabular,
         Map,
-        Map2D
+        Map2D,
+        New
     }
 
     /// <summary>

@@ -102,7 +102,8 @@ namespace SuperMap.Desktop
         ClientBoundsClicked,
         // The modes part 041's drop-down button sets: a button with a menu arrow, or a menu alone.
         ButtonAndMenu,
-        MenuOnly
+        MenuOnly,
+        ShowMenu
     }
 
     /// <summary>

@@ -488,7 +488,9 @@ namespace SuperMap.Desktop
             TargetMapControl_MouseMove, TargetMapControl_Paint,
             ReferenceMapControl_MouseMove, ReferenceMapControl_Paint,
             ActiveLayersChanged,
-            ActiveLayersChanging
+            ActiveLayersChanging,
+            ActiveLayerChanged,
+            BeforeActiveLayerChanged
         }
 
         /// <summary>

@@ -37,5 +37,13 @@ namespace SuperMap.Data
             return colors;
         }
         public bool Remove(int index) { if (index < 0 || index >= m_colors.Count) { return false; } m_colors.RemoveAt(index); return true; }
-    }
+            // Count colours picked at random.
+        public static Colors MakeRandom(int count)
+        {
+            Colors colors = new Colors();
+            System.Random random = new System.Random();
+            for (int i = 0; i < count; i++) colors.Add(global::System.Drawing.Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+            return colors;
+        }
+}
 }

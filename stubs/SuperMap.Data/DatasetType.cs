@@ -37,5 +37,10 @@ namespace SuperMap.Data
         Template,
         NetworkPoint,
         Particle,
+        LineEPS,
+        NetworkModel,
+        PointEPS,
+        RegionEPS,
+        TOPOREGIONZ
     }
 }

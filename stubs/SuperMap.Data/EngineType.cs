@@ -43,5 +43,6 @@ namespace SuperMap.Data
         ArcSDE,
         ArcGIS,
         IMAGEPLUGINS,
+        Raster
     }
 }

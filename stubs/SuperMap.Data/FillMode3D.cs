@@ -11,6 +11,8 @@ namespace SuperMap.Data
         FILL = Fill,
         LINE = Line,
         FILLANDLINE = LineAndFill,
-        Spike
+        Spike,
+        POINT,
+        SolidWireframe
     }
 }

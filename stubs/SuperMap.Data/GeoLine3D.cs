@@ -30,5 +30,7 @@ namespace SuperMap.Data
                 return length;
             }
         }
-    }
+        // Writing a geometry's description needs the engine: the stand-in writes none.
+        public string ToXML() { return string.Empty; }
+}
 }

@@ -51,7 +51,7 @@ namespace SuperMap.Data
         public bool IsFiletEnabled { get; set; }
         public bool IsMarkerSizeFixed { get; set; }
         public bool IsTessellated { get; set; }
-        public bool MarkerBillboardMode { get; set; }
+        public MarkerBillboardMode MarkerBillboardMode { get; set; }
         public int TubeSides { get; set; }
     }
 }

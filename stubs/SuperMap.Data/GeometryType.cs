@@ -79,6 +79,7 @@ namespace SuperMap.Data
         Line,
         Network,
         GEOPLACEMARK,
-        GEOBOX
+        GEOBOX,
+        GeoParticle
     }
 }

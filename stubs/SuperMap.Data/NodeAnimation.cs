@@ -16,6 +16,7 @@ namespace SuperMap.Data
         }
 
         // The animation runs along the line: its length is the line's.
+        public void SetTrack(Geometry3D track) { SetTrack(track as GeoLine3D); }
         public void SetTrack(GeoLine3D track)
         {
             m_track = track;
@@ -25,6 +26,6 @@ namespace SuperMap.Data
         public bool IsEnabled { get; set; }
         public double TimePostition { get; set; }
         public double Length { get; set; }
-        public event System.EventHandler<TimePositionChangedEventArgs> TimePositionChanged;
+        public event TimePositionChangedEventHandler TimePositionChanged;
     }
 }

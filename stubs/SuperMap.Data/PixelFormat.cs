@@ -25,6 +25,7 @@ namespace SuperMap.Data
         BIT1 = UBit1,
         BIT8 = Bit8,
         BIT16 = Bit16,
-        BIT32 = Bit32
+        BIT32 = Bit32,
+        BIT4
     }
 }

@@ -5,6 +5,10 @@ namespace SuperMap.Data
     {
         Once,
         Loop,
-        Forward
+        Forward,
+        Constant,
+        Cycle,
+        OnceOnly,
+        SINGLE
     }
 }

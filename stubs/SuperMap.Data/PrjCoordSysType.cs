@@ -16,5 +16,6 @@ namespace SuperMap.Data
         Earth = EarthLongitudeLatitude,
         EarthLongitude_Latitude = EarthLongitudeLatitude,
         Geographic = EarthLongitudeLatitude,
+        WGS1984UTM50N
     }
 }

@@ -20,5 +20,6 @@ namespace SuperMap.Data
         public string GetSceneXML(string name) { return GetXML(name); }
         public void Clear() { m_names.Clear(); m_xmls.Clear(); }
         public IEnumerator<string> GetEnumerator() { return m_names.GetEnumerator(); }
-    }
+            public bool SetSceneXML(string name, string xml) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_xmls[i] = xml; return true; }
+}
 }

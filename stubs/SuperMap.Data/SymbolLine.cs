@@ -16,5 +16,6 @@ namespace SuperMap.Data
         // The items the line is made of; the engine reads them from the library file, the stand-in holds none.
         private readonly System.Collections.Generic.List<SymbolLineBase> m_items = new System.Collections.Generic.List<SymbolLineBase>();
         public SymbolLineBase this[int index] { get { return m_items[index]; } }
-    }
+            public global::System.Drawing.Bitmap GetThumbnail() { return new global::System.Drawing.Bitmap(1, 1); }
+}
 }

@@ -5,6 +5,9 @@ namespace SuperMap.Realspace
     public enum Feature3DSearchOption
     {
         AllFeatures,
-        None
+        None,
+        Attribute,
+        ByFeatureID,
+        Default
     }
 }

@@ -19,5 +19,7 @@ namespace SuperMap.Realspace
         public void Stop() { Status = FlyStatus.Stop; }
         public void Update() { }
         public double PlayRate { get; set; }
-    }
+            public int CurrentStopIndex { get; set; }
+        public double Progress { get; set; }
+}
 }

@@ -6,5 +6,15 @@ namespace SuperMap.Realspace
         Stop,
         Play,
         Pause
-    }
+            ,
+        Closed = Stop,
+        Stopped = Stop,
+        STOP = Stop,
+        STOPPED = Stop,
+        Ready = Stop,
+        Opened = Play,
+        FLYING = Play,
+        PAUSE = Pause,
+        PAUSED = Pause
+}
 }

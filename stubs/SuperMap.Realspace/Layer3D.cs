@@ -8,7 +8,7 @@ namespace SuperMap.Realspace
     public class Layer3D
     {
         private Selection3D m_selection;
-        public Selection3D Selection { get { return m_selection ?? (m_selection = new Selection3D { Layer = this }); } }
+        public Selection3D Selection { get { return m_selection ?? (m_selection = new Selection3D { Layer = this }); } set { m_selection = value; } }
         public Layer3DType Type { get; set; }
         public string Name { get; set; }
         public string Caption { get; set; }

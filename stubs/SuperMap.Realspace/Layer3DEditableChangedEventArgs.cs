@@ -7,5 +7,8 @@ namespace SuperMap.Realspace
 {
     public class Layer3DEditableChangedEventArgs : EventArgs
     {
-    }
+            public Layer3DEditableChangedEventArgs(Layer3D layer, bool isEditable) { Layer = layer; IsEditable = isEditable; }
+        public Layer3D Layer { get; private set; }
+        public bool IsEditable { get; private set; }
+}
 }

@@ -6,5 +6,7 @@ namespace SuperMap.Realspace
     {
         // The stand-in holds no models: none are found.
         public Feature3D[] GetModels(int[] ids) { return new Feature3D[0]; }
-    }
+            // Writing changed models back needs the engine's model store: the stand-in keeps none.
+        public bool ModifyModels(Feature3D[] features) { return false; }
+}
 }

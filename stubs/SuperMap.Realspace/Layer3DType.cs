@@ -27,6 +27,10 @@ namespace SuperMap.Realspace
         ImageFile,
         GeoScene,
         GroupLayer,
-        CityBuilding
+        CityBuilding,
+        FILE_VECTOR,
+        File,
+        OSGB,
+        OSGBModel
     }
 }

@@ -7,5 +7,8 @@ namespace SuperMap.Realspace
 {
     public class Layer3DVisibleChangedEventArgs : EventArgs
     {
-    }
+            public Layer3DVisibleChangedEventArgs(Layer3D layer, bool isVisible) { Layer = layer; IsVisible = isVisible; }
+        public Layer3D Layer { get; private set; }
+        public bool IsVisible { get; private set; }
+}
 }

@@ -99,5 +99,11 @@ namespace SuperMap.Realspace
             return layer;
         }
 
-    }
+            public Layer3D Insert(int index, SuperMap.Data.Dataset dataset, Layer3DSetting setting)
+        {
+            Layer3D layer = Insert(index, dataset, (Theme3D)null);
+            return layer;
+        }
+        public Layer3D Add(string dataName, Layer3DType type, bool addToHead) { return Add(dataName, type, addToHead, dataName); }
+}
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Realspace
 {
     public class PropertiesChangedEventArgs : EventArgs
     {
-    }
+            public PropertiesChangedEventArgs(FlyEventType eventType) { EventType = eventType; }
+        public FlyEventType EventType { get; private set; }
+}
 }

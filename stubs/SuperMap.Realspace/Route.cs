@@ -26,5 +26,8 @@ namespace SuperMap.Realspace
                     m_stops.Add(new RouteStop { Camera = new Camera(line[i][j].X, line[i][j].Y, line[i][j].Z) });
             return m_stops.Count > 0;
         }
-    }
+            public double Speed { get; set; }
+        public bool IsFlyAlongTheRoute { get; set; }
+        public GeoStyle3D DefaultStyle { get; set; }
+}
 }

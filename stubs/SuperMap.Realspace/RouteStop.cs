@@ -13,5 +13,19 @@ namespace SuperMap.Realspace
         public double WaitTime { get; set; }
         public double RotationDuration { get; set; }
         public Camera Camera { get; set; }
-    }
+            private readonly System.Collections.Generic.List<RotationItem> m_rotationItems = new System.Collections.Generic.List<RotationItem>();
+        public RouteStop() { }
+        public RouteStop(RouteStop stop)
+        {
+            Name = stop.Name; IsExcluded = stop.IsExcluded; Mode = stop.Mode; Duration = stop.Duration; WaitTime = stop.WaitTime;
+            RotationDuration = stop.RotationDuration; Camera = stop.Camera; Speed = stop.Speed; AngularSpeed = stop.AngularSpeed;
+            IsSlowTurning = stop.IsSlowTurning; TurnTime = stop.TurnTime; m_rotationItems.AddRange(stop.m_rotationItems);
+        }
+        public double Speed { get; set; }
+        public double AngularSpeed { get; set; }
+        public bool IsSlowTurning { get; set; }
+        public double TurnTime { get; set; }
+        public System.Collections.Generic.List<RotationItem> RotationItems { get { return m_rotationItems; } }
+        public GeoStyle3D Style { get; set; } = new GeoStyle3D();
+}
 }

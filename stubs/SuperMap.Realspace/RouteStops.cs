@@ -32,5 +32,20 @@ namespace SuperMap.Realspace
         {
             m_stops.Clear();
         }
-    }
+            public bool Insert(int index, RouteStop stop)
+        {
+            if (index < 0 || index > m_stops.Count) return false;
+            m_stops.Insert(index, stop);
+            return true;
+        }
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_stops.Count) return false;
+            m_stops.RemoveAt(index);
+            return true;
+        }
+        public RouteStop this[string name] { get { return m_stops.Find(stop => stop.Name == name); } }
+        public bool Remove(string name) { return Remove(IndexOf(name)); }
+        public bool Contains(string name) { return IndexOf(name) >= 0; }
+}
 }

@@ -30,5 +30,22 @@ namespace SuperMap.Realspace
         }
         public bool Contains(string name) { return m_routes.Exists(r => r.Name == name); }
         public bool Remove(string name) { return m_routes.RemoveAll(r => r.Name == name) > 0; }
-    }
+            public int CurrentRouteIndex
+        {
+            get { return m_routes.IndexOf(CurrentRoute); }
+            set { m_currentRoute = value >= 0 && value < m_routes.Count ? m_routes[value] : null; }
+        }
+        public int IndexOf(string name) { return m_routes.FindIndex(r => r.Name == name); }
+        public void Clear() { m_routes.Clear(); m_currentRoute = null; }
+        // Writing and reading route files needs the engine's route format: the stand-in writes and reads none.
+        public bool ToFile(string fileName) { return false; }
+        public bool FromFile(string fileName) { return false; }
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_routes.Count) return false;
+            if (m_currentRoute == m_routes[index]) m_currentRoute = null;
+            m_routes.RemoveAt(index);
+            return true;
+        }
+}
 }

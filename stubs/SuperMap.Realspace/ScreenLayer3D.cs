@@ -14,5 +14,19 @@ namespace SuperMap.Realspace
         public bool IsVisible { get; set; }
         public Geometry Get(int index) { return m_geometries[index]; }
         public void Clear() { m_geometries.Clear(); m_selected.Clear(); }
-    }
+            public event ScreenLayer3DVisibleChangedEventHandler VisibleChanged;
+        public event ScreenLayer3DGeometryChangedEventHandler GeometryChanged;
+        public event ScreenLayer3DSelectedIndexChangedEventHandler SelectedIndexChanged;
+        public event ScreenLayer3DRemovedEventHandler Removed;
+        public event ScreenLayer3DClearedEventHandler Cleared;
+        public ScreenCoordinateUnit XUnit { get; set; }
+        public ScreenCoordinateUnit YUnit { get; set; }
+        public int Add(Geometry geometry, string tag) { m_geometries.Add(geometry); m_selected.Add(false); return m_geometries.Count - 1; }
+        public bool Set(int index, Geometry geometry)
+        {
+            if (index < 0 || index >= m_geometries.Count) return false;
+            m_geometries[index] = geometry;
+            return true;
+        }
+}
 }

@@ -7,5 +7,7 @@ namespace SuperMap.Realspace
 {
     public class ScreenLayer3DRemovedEventArgs : EventArgs
     {
-    }
+            public ScreenLayer3DRemovedEventArgs(int index) { Index = index; }
+        public int Index { get; private set; }
+}
 }

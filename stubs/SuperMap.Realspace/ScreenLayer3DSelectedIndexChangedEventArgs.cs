@@ -7,5 +7,8 @@ namespace SuperMap.Realspace
 {
     public class ScreenLayer3DSelectedIndexChangedEventArgs : EventArgs
     {
-    }
+            public ScreenLayer3DSelectedIndexChangedEventArgs(int index, bool isSelected) { Index = index; IsSelected = isSelected; }
+        public int Index { get; private set; }
+        public bool IsSelected { get; private set; }
+}
 }

@@ -7,5 +7,8 @@ namespace SuperMap.Realspace
 {
     public class StatusChangedEventArgs : EventArgs
     {
-    }
+            public StatusChangedEventArgs(FlyStatus preStatus, FlyStatus currentStatus) { PreStatus = preStatus; CurrentStatus = currentStatus; }
+        public FlyStatus PreStatus { get; private set; }
+        public FlyStatus CurrentStatus { get; private set; }
+}
 }

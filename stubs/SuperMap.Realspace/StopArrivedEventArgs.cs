@@ -7,5 +7,7 @@ namespace SuperMap.Realspace
 {
     public class StopArrivedEventArgs : EventArgs
     {
-    }
+            public StopArrivedEventArgs(RouteStop routeStop) { RouteStop = routeStop; }
+        public RouteStop RouteStop { get; private set; }
+}
 }

@@ -30,5 +30,11 @@ namespace SuperMap.Realspace
             Added?.Invoke(this, new TerrainLayerAddedEventArgs { Layer = layer });
             return layer;
         }
-    }
+            public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_layers.Count) return false;
+            m_layers.RemoveAt(index);
+            return true;
+        }
+}
 }

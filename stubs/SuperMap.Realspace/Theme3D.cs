@@ -7,8 +7,10 @@ namespace SuperMap.Realspace
     public class Theme3D
     {
         public Theme3DType Type { get; set; }
-        public object ThemeDataLayer3D { get; set; }
+        public Layer3DDataset ThemeDataLayer3D { get; set; }
         // Writing a theme's description needs the 3D engine: the stand-in writes none.
         public string ToXML() { return string.Empty; }
+        // Reading a theme's description needs the 3D engine: the stand-in reads none.
+        public bool FromXML(string xml) { return false; }
     }
 }

@@ -13,5 +13,17 @@ namespace SuperMap.Realspace
         public string Marker3DScaleXExpression { get; set; }
         public string Marker3DScaleYExpression { get; set; }
         public string Marker3DScaleZExpression { get; set; }
+        public string BillboardModeExpression { get; set; }
+        public string BottomAltitudeExpression { get; set; }
+        public string ExtendedHeightExpression { get; set; }
+        public string FillForeColorExpression { get; set; }
+        public string FillModeExpression { get; set; }
+        public string FillSymbolIDExpression { get; set; }
+        public string LineColorExpression { get; set; }
+        public string LineWidthExpression { get; set; }
+        public string MarkerColorExpression { get; set; }
+        public string MarkerFileExpression { get; set; }
+        public string MarkerScaleExpression { get; set; }
+        public bool IsDisposed { get; set; }
     }
 }

@@ -16,6 +16,8 @@ namespace SuperMap.Realspace
         GRAPH = Graph,
         WALL,
         GraduatedSymbol,
-        UniformGrid
+        UniformGrid,
+        CUSTOM = Custom,
+        THEME3DGRAPH = Graph
     }
 }

@@ -5,5 +5,6 @@ namespace SuperMap.Realspace
     public class Underground
     {
         public bool IsVisible { get; set; }
-    }
+            public double Depth { get; set; }
+}
 }

@@ -64,5 +64,20 @@ namespace SuperMap.UI
             }
             return null;
         }
-    }
+            public event AfterTreeIconClickEventHandler AfterTreeIconClick;
+        public Layer3DsTreeNodeBase[] FindNode(string text)
+        {
+            System.Collections.Generic.List<Layer3DsTreeNodeBase> found = new System.Collections.Generic.List<Layer3DsTreeNodeBase>();
+            FindNodes(this.Nodes, text, found);
+            return found.ToArray();
+        }
+        private static void FindNodes(TreeNodeCollection nodes, string text, System.Collections.Generic.List<Layer3DsTreeNodeBase> found)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Text == text && node is Layer3DsTreeNodeBase) found.Add((Layer3DsTreeNodeBase)node);
+                FindNodes(node.Nodes, text, found);
+            }
+        }
+}
 }

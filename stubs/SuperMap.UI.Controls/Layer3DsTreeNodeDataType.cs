@@ -26,6 +26,12 @@ namespace SuperMap.UI
         Feature3DsGroup,
         FeaturesChildNode,
         FeaturesParentNode,
-        Symbol3DDataset
+        Symbol3DDataset,
+        Dataset,
+        GeoPicture3D,
+        TerrainLayers,
+        Theme3DItem,
+        Theme3DRangeItem,
+        Theme3DUniqueItem
     }
 }

@@ -9,5 +9,9 @@ namespace SuperMap.UI
             : base(feature3D == null ? string.Empty : (feature3D.Name ?? string.Empty), feature3D, Layer3DsTreeNodeDataType.Feature3D)
         {
         }
-    }
+            public Feature3D Feature3D
+        {
+            get { return GetData() as Feature3D; }
+        }
+}
 }

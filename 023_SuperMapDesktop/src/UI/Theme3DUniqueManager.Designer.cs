@@ -38,8 +38,8 @@ namespace SuperMap.Desktop.UI
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Theme3DUniqueManager));
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-			this.m_panelToolbar = new SuperMap.Desktop.UI.Controls.UIPanel();
-			this.m_toolStrip = new SuperMap.Desktop.UI.Controls.UIToolStrip(this.components);
+			this.m_panelToolbar = new SuperMap.Desktop.UI.UIPanel();
+			this.m_toolStrip = new SuperMap.Desktop.UI.UIToolStrip(this.components);
 			this.m_toolStripButtonVisible = new System.Windows.Forms.ToolStripButton();
 			this.m_toolStripButtonMarkerStyle = new System.Windows.Forms.ToolStripButton();
 			this.m_toolStripButtonLineStyle = new System.Windows.Forms.ToolStripButton();
@@ -49,9 +49,9 @@ namespace SuperMap.Desktop.UI
 			this.m_toolStripComboBoxValue = new System.Windows.Forms.ToolStripComboBox();
 			this.m_toolStripButtonAdd = new System.Windows.Forms.ToolStripButton();
 			this.m_toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
-			this.m_panelUnique = new SuperMap.Desktop.UI.Controls.UIPanel();
-			this.m_textBoxUniqueValue = new SuperMap.Desktop.UI.Controls.UITextBox();
-			this.m_labelUniqueValue = new SuperMap.Desktop.UI.Controls.UILabel();
+			this.m_panelUnique = new SuperMap.Desktop.UI.UIPanel();
+			this.m_textBoxUniqueValue = new SuperMap.Desktop.UI.UITextBox();
+			this.m_labelUniqueValue = new SuperMap.Desktop.UI.UILabel();
 			this.m_dataGridViewRange = new System.Windows.Forms.DataGridView();
 			this.m_ColumnVisible = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.m_columnStyle3D = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -144,7 +144,7 @@ namespace SuperMap.Desktop.UI
 			// m_toolStripButtonTextureSetting
 			// 
 			this.m_toolStripButtonTextureSetting.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.m_toolStripButtonTextureSetting.Image = global::SuperMap.Desktop.Properties.Resources.Image_ToolButton_Setting_16;
+			this.m_toolStripButtonTextureSetting.Image = global::SuperMap.Desktop.Properties.Resources.Image_ToolButton_Setting;
 			this.m_toolStripButtonTextureSetting.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.m_toolStripButtonTextureSetting.Name = "m_toolStripButtonTextureSetting";
 			this.m_toolStripButtonTextureSetting.Size = new System.Drawing.Size(23, 27);

@@ -956,7 +956,7 @@ namespace SuperMap.Desktop.UI
 					}
 
 					bool symbolDialogValid = false;
-					int datasetDimension = CommonToolkit.DatasetWrap.GetDatasetDimension(m_datasetVector.Type);
+					int datasetDimension = Desktop.CommonToolkit.DatasetWrap.GetDatasetDimension(m_datasetVector.Type);
 					_SymbolType symboltype = _SymbolType.MarkerSymbol;
 					// 数据集维度符号类型，嘤嘤嘤
 					switch (datasetDimension)
@@ -1218,7 +1218,7 @@ namespace SuperMap.Desktop.UI
 				{
 					// A single point row uses the drop-down picker on a clone. Other dataset types
 					// edit through the modal symbol dialog.
-					if (CommonToolkit.DatasetWrap.GetDatasetDimension(m_datasetVector.Type) == 0)
+					if (Desktop.CommonToolkit.DatasetWrap.GetDatasetDimension(m_datasetVector.Type) == 0)
 					{
 						Point pos = System.Windows.Forms.Cursor.Position;
 						pos = this.m_dataGridViewRange.PointToClient(pos);
@@ -1290,7 +1290,7 @@ namespace SuperMap.Desktop.UI
 			{
 				if (style != null)
 				{
-					symDialog = CommonToolkit.FormWrap.InitSymbolDialog(SuperMap.Desktop.Application.ActiveApplication.Workspace.Resources, CommonToolkit.ToSymbolType(symbolType), style, true);
+					symDialog = Desktop.CommonToolkit.FormWrap.InitSymbolDialog(SuperMap.Desktop.Application.ActiveApplication.Workspace.Resources, CommonToolkit.ToSymbolType(symbolType), style, true);
 					symDialog.FillSettingOpaqueControlEnabled = true;
 					//用动态挂共享事件的方式。
 					symDialog.GeoStyle3DChanged += new GeoStyle3DChangedEventHandler(symbolDialog_GeoStyle3DChanged);
@@ -1584,7 +1584,7 @@ namespace SuperMap.Desktop.UI
 			try
 			{
 				// 数据集维度符号类型，嘤嘤嘤
-				int datasetDimension = CommonToolkit.DatasetWrap.GetDatasetDimension(m_datasetVector.Type);
+				int datasetDimension = Desktop.CommonToolkit.DatasetWrap.GetDatasetDimension(m_datasetVector.Type);
 				_SymbolType symboltype = _SymbolType.MarkerSymbol;
 				// 数据集维度符号类型，嘤嘤嘤
 				switch (datasetDimension)

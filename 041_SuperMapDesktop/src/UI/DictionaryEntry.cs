@@ -52,7 +52,8 @@ namespace SuperMap.Desktop.UI
         Type_Output,
         Type_Layout_Map,
         PropertyControl,
-        Layers
+        Layers,
+        Close
     }
 
     public enum FileDialogType
@@ -67,6 +68,7 @@ namespace SuperMap.Desktop.UI
         FileOpenDialog = Open,
         SaveFileDialog = Save,
         OpenFileDialog = Open,
+        File
     }
 
     internal enum GroupBoxTitleType
@@ -228,6 +230,13 @@ namespace SuperMap.Desktop.UI
         Text,
         // The node part 026's text style property command shows.
         GeometryGraph,
+        Type3DPicture,
+        TypeFeature3DInfo,
+        TypeGeoModelInfo,
+        TypeSpacialInfo,
+        TypeTabularInfo,
+        TypeVectorFileObjInfo,
+        TypeVertexInfo
     }
 
     internal delegate void RowCheckBoxClickedHandler(bool state);
@@ -378,6 +387,13 @@ namespace SuperMap.Desktop.UI
         Unknown,
         Points,
         Lines,
-        Regions
+        Regions,
+        FaceType,
+        FillPatternSymbol,
+        LayerType,
+        LinePatternSymbol,
+        PointIconType,
+        PointSymbol,
+        PointType
     }
 }

@@ -45,7 +45,10 @@ namespace SuperMap.Desktop.UI
             IntegerUnsigned = NT_UINTEGER,
             PInteger = NT_UINTEGER,
             Positive_plus_zero_Int = NT_UINTEGER,
-            Positive_plus_zero = NT_UINTEGER
+            Positive_plus_zero = NT_UINTEGER,
+            // The names part 023 reads.
+            Numeric = NT_DOUBLE,
+            PositiveDecimal = NT_DOUBLE
         }
 
         /// <summary>

@@ -3085,5 +3085,17 @@ namespace SuperMap.Desktop.Properties
         {
             get { return ResourceManager.GetString("String_NodeAnimation_Model_Car", resourceCulture); }
         }
-    }
+            internal static System.Drawing.Icon Icon_FlatSceneWindow
+        {
+            get { return (System.Drawing.Icon)ResourceManager.GetObject("Icon_FlatSceneWindow", resourceCulture); }
+        }
+        internal static string String_MarkerScale
+        {
+            get { return ResourceManager.GetString("String_MarkerScale", resourceCulture); }
+        }
+        internal static string String_MarkerIcon
+        {
+            get { return ResourceManager.GetString("String_MarkerIcon", resourceCulture); }
+        }
+}
 }

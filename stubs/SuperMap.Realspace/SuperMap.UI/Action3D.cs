@@ -60,5 +60,21 @@ namespace SuperMap.UI
         // The names part 007 reads.
         DrawPolygon,
         SelectVectorObject,
+        CutTerrain,
+        DragModel,
+        DynamicView,
+        EditLine,
+        EditModelParticle,
+        EditModelParticleMultiInput,
+        EditPoint,
+        EditRegion,
+        FlyKeepView,
+        KmlTracking,
+        MoveModel,
+        MoveTerrain,
+        RecordLine3D,
+        RotateModel,
+        ScaleModel,
+        SelectModel
     }
 }

@@ -7,5 +7,8 @@ namespace SuperMap.UI
 {
     public class ObjectEventArgs : EventArgs
     {
-    }
+            public ObjectEventArgs(SuperMap.Realspace.Layer3D layer, int id) { Layer = layer; ID = id; }
+        public SuperMap.Realspace.Layer3D Layer { get; private set; }
+        public int ID { get; private set; }
+}
 }

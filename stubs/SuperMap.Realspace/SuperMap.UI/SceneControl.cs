@@ -30,5 +30,12 @@ namespace SuperMap.UI
         public void DoMouseUp(System.Windows.Forms.MouseEventArgs e) { OnMouseUp(e); }
         public TrackMode3D TrackMode { get; set; }
         public bool IsCursorCustomized { get; set; }
-    }
+            private readonly NavigationControl m_navigationControl = new NavigationControl();
+        public NavigationControl NavigationControl { get { return m_navigationControl; } }
+        public bool IsStatusBarVisible { get; set; }
+        public bool IsFPSVisible { get; set; }
+        public bool IsAlwaysUpdate { get; set; }
+        public bool IsKeyboardNavigationEnabled { get; set; } = true;
+        public bool IsMouseNavigationEnabled { get; set; } = true;
+}
 }

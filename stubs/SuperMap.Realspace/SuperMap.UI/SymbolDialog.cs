@@ -23,5 +23,6 @@ namespace SuperMap.UI
         // The engine's symbol dialog is not rebuilt: shown over an owner, the stand-in shows nothing either and reports a cancel.
         public global::System.Windows.Forms.DialogResult ShowDialog(global::System.Windows.Forms.IWin32Window owner) { return ShowDialog(); }
         // Whether the dialogs open at their default size rather than the size last used.
-    }
+            public bool FillSettingOpaqueControlEnabled { get; set; }
+}
 }

@@ -9,5 +9,6 @@ namespace SuperMap.UI
         // The names part 043 reads.
         Edit,
         Untrack,
+        Default
     }
 }

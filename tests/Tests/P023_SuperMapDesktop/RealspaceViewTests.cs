@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
@@ -56,9 +57,9 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         [Fact]
-        public void WorkEnvironmentConfigNamesThePluginWhoseClassIsNotBuilt()
+        public void WorkEnvironmentConfigNamesThePluginWhichTheLicenceRefuses()
         {
-            Assert.Equal("SuperMap.Desktop.RealspaceView.dll, default config names it, TypeLoadException", Support.DesktopDomain.Run(LoadPlugin));
+            Assert.Equal("SuperMap.Desktop.RealspaceView.dll, default config names it, LicenseException", Support.DesktopDomain.Run(LoadPlugin));
         }
 
         private static string LoadPlugin()
@@ -71,9 +72,9 @@ namespace Tests.P023_SuperMapDesktop
                 Plugin.CreatePlugin(info);
                 return "plugin made";
             }
-            catch (Exception e)
+            catch (TargetInvocationException e)
             {
-                return info.AssemblyName + ", default config " + defaultConfig + ", " + e.GetType().Name;
+                return info.AssemblyName + ", default config " + defaultConfig + ", " + e.InnerException.GetType().Name;
             }
         }
 

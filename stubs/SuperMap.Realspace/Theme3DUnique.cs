@@ -1,0 +1,36 @@
+// Stand-in for the engine's SuperMap.Realspace.Theme3DUnique: a 3D theme of unique values, its items kept in a list; plain, only the members that callers use.
+using System.Collections.Generic;
+using SuperMap.Data;
+
+namespace SuperMap.Realspace
+{
+    public class Theme3DUnique : Theme3D
+    {
+        private readonly List<Theme3DUniqueItem> m_items = new List<Theme3DUniqueItem>();
+        public Theme3DUnique() { Type = Theme3DType.Unique; DefaultStyle = new GeoStyle3D(); }
+        public Theme3DUnique(Theme3DUnique theme) : this()
+        {
+            UniqueExpression = theme.UniqueExpression;
+            DefaultStyle = theme.DefaultStyle;
+            IsDefaultModellingStyleEnabled = theme.IsDefaultModellingStyleEnabled;
+            foreach (Theme3DUniqueItem item in theme.m_items) m_items.Add(new Theme3DUniqueItem(item));
+        }
+        public string UniqueExpression { get; set; }
+        public GeoStyle3D DefaultStyle { get; set; }
+        public bool IsDefaultModellingStyleEnabled { get; set; }
+        public int Count { get { return m_items.Count; } }
+        public Theme3DUniqueItem this[int index] { get { return m_items[index]; } }
+        public int Add(Theme3DUniqueItem item) { m_items.Add(item); return m_items.Count - 1; }
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_items.Count) return false;
+            m_items.RemoveAt(index);
+            return true;
+        }
+        public void Clear() { m_items.Clear(); }
+        public void Dispose() { m_items.Clear(); }
+        // Reading the expression's values needs the engine: the stand-in makes none.
+        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression) { return null; }
+        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression, ColorGradientType colorGradientType) { return null; }
+    }
+}
