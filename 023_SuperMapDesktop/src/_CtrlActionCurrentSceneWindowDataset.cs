@@ -118,7 +118,7 @@ namespace SuperMap.Desktop
                                         && dataset.Type != DatasetType.TOPOTABULAR
                                         && dataset.Type != DatasetType.NETWORKTABULAR
                                         && dataset.Type != DatasetType.LINEMTABLURA
-                                        && dataset.Type!=DatasetType.NetWorkModel)
+                                        && dataset.Type!=DatasetType.NetworkModel)
                                     {
                                         enable = true;
                                         break;

@@ -95,7 +95,7 @@ namespace SuperMap.Desktop
 									}
 									if (!isExist)
 									{
-										MessageBox.Show(RealspaceViewResources.String_ThemeExpressionIsExist, CommonToolkit.GetMessageBoxTitle());
+										MessageBox.Show(RealspaceViewResources.String_ThemeExpressionIsExist, UI.CommonToolkit.GetMessageBoxTitle());
 									}
 								}
 
@@ -168,7 +168,7 @@ namespace SuperMap.Desktop
 									}
 									if (!isExist)
 									{
-										MessageBox.Show(RealspaceViewResources.String_ThemeExpressionIsExist, CommonToolkit.GetMessageBoxTitle());
+										MessageBox.Show(RealspaceViewResources.String_ThemeExpressionIsExist, UI.CommonToolkit.GetMessageBoxTitle());
 									}
 								}
 
@@ -310,7 +310,7 @@ namespace SuperMap.Desktop
 						if (layer3D != null)
 						{
 							//创建图层的数据集类型为：POINT、LINE、REGION（含三维）、LINEM、NETWORK 等
-							if (layer3D.Dataset.Type == DatasetType.POINT || layer3D.Dataset.Type == DatasetType.POINT3D || layer3D.Dataset.Type == DatasetType.LINE || layer3D.Dataset.Type == DatasetType.LINE3D || layer3D.Dataset.Type == DatasetType.REGION || layer3D.Dataset.Type == DatasetType.REGION3D || layer3D.Dataset.Type == DatasetType.LINEM || layer3D.Dataset.Type == DatasetType.NETWORK || (int)layer3D.Dataset.Type == 149)
+							if (layer3D.Dataset.Type == DatasetType.Point || layer3D.Dataset.Type == DatasetType.Point3D || layer3D.Dataset.Type == DatasetType.Line || layer3D.Dataset.Type == DatasetType.Line3D || layer3D.Dataset.Type == DatasetType.Region || layer3D.Dataset.Type == DatasetType.Region3D || layer3D.Dataset.Type == DatasetType.LineM || layer3D.Dataset.Type == DatasetType.Network || (int)layer3D.Dataset.Type == 149)
 							{
 								enable = true;
 							}

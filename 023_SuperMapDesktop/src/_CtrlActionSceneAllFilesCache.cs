@@ -188,7 +188,7 @@ namespace SuperMap.Desktop
                         // Each file becomes a layer named after the file without its extension.
                         // The toolkit supplies a name not yet used among the scene's layers.
                         string availableName = _RealspaceToolkit.GetAvailableLayer3DName(formScene.SceneControl.Scene.Layers, Path.GetFileNameWithoutExtension(strFileName));
-                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.IMAGE, true, availableName, password);
+                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.Image, true, availableName, password);
 
                         isSusceed = (null != Layer ? true : false);
                         break;
@@ -205,7 +205,7 @@ namespace SuperMap.Desktop
 
                         // Model and text vector files keep their own style. Only other vector data
                         // types get a new style, and region data gets the region style.
-                        if (Layer != null && (Layer as Layer3DVectorFile).DataType != Layer3DVectorFileDataType.MODEL && (Layer as Layer3DVectorFile).DataType != Layer3DVectorFileDataType.TEXT)
+                        if (Layer != null && (Layer as Layer3DVectorFile).DataType != Layer3DVectorFileDataType.MODEL && (Layer as Layer3DVectorFile).DataType != Layer3DVectorFileDataType.Text)
                         {
                             (Layer as Layer3DVectorFile).Style = (formScene as FormScene).NewLayerStyle((Layer as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.REGION);
                         }
@@ -231,7 +231,7 @@ namespace SuperMap.Desktop
                         break;
 					default:
                         string availableName2 = _RealspaceToolkit.GetAvailableLayer3DName(formScene.SceneControl.Scene.Layers, Path.GetFileNameWithoutExtension(strFileName));
-                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.IMAGE, true, availableName2, password);
+                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.Image, true, availableName2, password);
 
                         isSusceed = (null != Layer ? true : false);
                         break;

@@ -20,7 +20,7 @@ namespace SuperMap.Desktop
 		{
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.scene_pan);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ScenePan);
                 // The cast to the concrete FormScene means a non-FormScene scene form yields null
                 // here, and the resulting exception is logged.
                 IFormScene formScene = Application.ActiveForm as FormScene;
@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.scene_pan);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.ScenePan);
             }
         }
 

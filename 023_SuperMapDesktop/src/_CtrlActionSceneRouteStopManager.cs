@@ -9,7 +9,7 @@ namespace SuperMap.Desktop
             base.Run();
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.sceneRouteStopManager);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneRouteStopManager);
                 // With no current route, runs the new-route action instead of opening the stop
                 // manager.
                 if (base.CurrentSceneRoute == null)
@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception exception)
             {
-                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.sceneRouteStopManager);
+                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.SceneRouteStopManager);
             }
         }
 

@@ -22,7 +22,7 @@ namespace SuperMap.Desktop
 			base.Run();
 			try
 			{
-				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.sceneRouteTimeLength);
+				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneRouteTimeLength);
 				ITextBox item = Caller as ITextBox;
 				double timeLength = 0;
 				// 点击确定后首先判断输入框是否为空
@@ -71,7 +71,7 @@ namespace SuperMap.Desktop
 			catch (System.Exception ex)
 			{
                 UpdateValue();
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.sceneRouteTimeLength);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SceneRouteTimeLength);
 			}
 		}
 

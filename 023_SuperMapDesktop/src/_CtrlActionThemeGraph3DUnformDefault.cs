@@ -100,7 +100,7 @@ namespace SuperMap.Desktop
                 SuperMap.Desktop.UI.ColorScheme colorScheme = SuperMap.Desktop.UI.ComboBoxColorScheme.GetAllColorSchemes()[21];
 
                 Colors colors = null;
-                if (colorScheme.IntervalColorBuildMethod == SuperMap.Desktop.UI.IntervalColorBuildMethod.Gradient)
+                if (colorScheme.IntervalColorBuildMethod == SuperMap.Desktop.UI.IntervalColorBuildMethod.ICBM_GRADIENT)
                 {
                     // If no numeric field was found, result is still null here, so reading Count
                     // throws; the catch below logs it and null is returned.

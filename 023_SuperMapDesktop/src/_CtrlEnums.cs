@@ -36,7 +36,8 @@ namespace SuperMap.Desktop
         OSGB = 5,
         CityModel,
         OBRITO,
-        Terrain
+        Terrain,
+        MixedLayers
     }
     /// <summary>
     /// Custom is fixed at 10, away from the built-in models, so that new built-in ones can be added

@@ -307,7 +307,7 @@ namespace SuperMap.Desktop
                         // keeping its Z.
                         model.FromFile(dv.Cells[3].Value as string);
                         model.Style3D = new GeoStyle3D();
-                        model.Style3D.AltitudeMode = AltitudeMode.RELATIVETOGROUND;
+                        model.Style3D.AltitudeMode = AltitudeMode.RelativeToGround;
                         Point3D point = model.Position;
                         point.X = System.Convert.ToDouble(dv.Cells[1].Value);
                         point.Y = System.Convert.ToDouble(dv.Cells[2].Value);
@@ -319,7 +319,7 @@ namespace SuperMap.Desktop
                         camera.Longitude = point.X;
                         camera.Latitude = point.Y;
                         camera.Altitude = model.BoundingBox.Upper.Z + 100;
-                        camera.AltitudeMode = AltitudeMode.RELATIVETOGROUND;
+                        camera.AltitudeMode = AltitudeMode.RelativeToGround;
                         camera.Tilt = 70;
 
                         feature3D.Name = dv.Cells[0].Value as string;
@@ -344,7 +344,7 @@ namespace SuperMap.Desktop
                         GeoModel geoModel = new GeoModel();
                         geoModel.FromFile(dv.Cells[3].Value as string);
                         geoModel.Style3D = new GeoStyle3D();
-                        geoModel.Style3D.AltitudeMode = AltitudeMode.RELATIVETOGROUND;
+                        geoModel.Style3D.AltitudeMode = AltitudeMode.RelativeToGround;
                         Point3D point = geoModel.Position;
                         point.X = System.Convert.ToDouble(dv.Cells[1].Value);
                         point.Y = System.Convert.ToDouble(dv.Cells[2].Value);

@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(
-                    exception.StackTrace, SuperMap.Desktop.Enum.InfoType.Exception);
+                    exception.StackTrace, InfoType.Exception);
             }
 
         }
@@ -103,7 +103,7 @@ namespace SuperMap.Desktop
                 // The OK button carries DialogResult.OK, so the dialog still closes with OK after
                 // an exception here. The style may then be null or partly filled.
                 Application.ActiveApplication.Output.Output(
-                    ex.StackTrace, SuperMap.Desktop.Enum.InfoType.Exception);
+                    ex.StackTrace, InfoType.Exception);
             }
         }
         /// <summary>
@@ -161,7 +161,7 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(
-                    exception.StackTrace, SuperMap.Desktop.Enum.InfoType.Exception);
+                    exception.StackTrace, InfoType.Exception);
             }
 
         }
@@ -211,7 +211,7 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(
-                    exception.StackTrace, SuperMap.Desktop.Enum.InfoType.Exception);
+                    exception.StackTrace, InfoType.Exception);
             }
         }
         #endregion
@@ -243,7 +243,7 @@ namespace SuperMap.Desktop
             catch (Exception e)
             {
                 Application.ActiveApplication.Output.Output(
-                e.StackTrace, SuperMap.Desktop.Enum.InfoType.Exception);
+                e.StackTrace, InfoType.Exception);
             }
         }
         /// <summary>

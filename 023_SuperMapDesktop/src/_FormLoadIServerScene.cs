@@ -9,6 +9,7 @@ using SuperMap.Desktop.Enums;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Controls;
 using SuperMap.Desktop.Properties;
+using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI.Controls;
 using FileDialogType = SuperMap.Desktop.UI.FileDialogType;
 using Rectangle = System.Drawing.Rectangle;

@@ -285,7 +285,7 @@ namespace SuperMap.Desktop
             this.m_TextBoxPointX.MaxValue = 180;
             this.m_TextBoxPointX.MinValue = -180;
             this.m_TextBoxPointX.Name = "m_TextBoxPointX";
-            this.m_TextBoxPointX.RangeType = RangeType.Between;
+            this.m_TextBoxPointX.RangeType = RangeType.BETWEEN;
             this.m_TextBoxPointX.Size = new System.Drawing.Size(159, 21);
             this.m_TextBoxPointX.TabIndex = 1;
             this.m_TextBoxPointX.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
@@ -316,7 +316,7 @@ namespace SuperMap.Desktop
             this.m_TextBoxTilt.MaxLength = 90;
             this.m_TextBoxTilt.MinValue = 0;
             this.m_TextBoxTilt.Name = "m_TextBoxTilt";
-            this.m_TextBoxTilt.RangeType = RangeType.Between;
+            this.m_TextBoxTilt.RangeType = RangeType.BETWEEN;
             this.m_TextBoxTilt.Size = new System.Drawing.Size(159, 21);
             this.m_TextBoxTilt.TabIndex = 3;
             this.m_TextBoxTilt.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;

@@ -531,7 +531,7 @@ namespace SuperMap.Desktop
 
 							if (!isvalide)
 							{
-								MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, CommonToolkit.GetMessageBoxTitle());
+								MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, UI.CommonToolkit.GetMessageBoxTitle());
 							}
 						}
 					}
@@ -566,7 +566,7 @@ namespace SuperMap.Desktop
 
 								if (!isvalide)
 								{
-									MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, CommonToolkit.GetMessageBoxTitle());
+									MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, UI.CommonToolkit.GetMessageBoxTitle());
 								}
 							}
 						}

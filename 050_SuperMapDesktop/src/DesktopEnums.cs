@@ -254,7 +254,8 @@ namespace SuperMap.Desktop
         RightRange = LeftOpenedRightClosed,
         AllReal = None,
         Continuous = None,
-        Discrete = None
+        Discrete = None,
+        AboveZero = Positive
     }
 
     /// <summary>
@@ -367,7 +368,8 @@ namespace SuperMap.Desktop
         MapsNode,
         LinkNode,
         // The name part 024 reads for its link nodes.
-        THIS_IS_PROCESS_LINK = LinkNode
+        THIS_IS_PROCESS_LINK = LinkNode,
+        SceneNode
     }
 
     /// <summary>
@@ -454,7 +456,8 @@ namespace SuperMap.Desktop
         WindowType_Tabular,
         Map,
         Map2D,
-        New
+        New,
+        Win32
     }
 
     /// <summary>
@@ -498,7 +501,8 @@ namespace SuperMap.Desktop
         /// 量算平距
         /// </summary>
         HorizontalDistance,
-        Line
+        Line,
+        WindyArea
     }
 
     /// <summary>

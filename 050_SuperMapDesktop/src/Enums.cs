@@ -181,7 +181,8 @@ namespace SuperMap.Desktop
         PRJ_SCENE,
         CurrentMap,
         // The name part 045 reads for datasets (their data, as PRJ_DATA).
-        Dataset = PRJ_DATA
+        Dataset = PRJ_DATA,
+        ShpDataSource
     }
 
     public enum DatasourceType

@@ -23,6 +23,9 @@ namespace SuperMap.Data
         ABSOLUTE_HIGH,
         ABSOLUTE_DEPTH,
         RELATIVE_HIGH,
-        RELATIVE_DEPTH
+        RELATIVE_DEPTH,
+        CancelClampToTerrain,
+        EPOLYGONSBM,
+        OUTTERPOLYGON
     }
 }

@@ -41,6 +41,9 @@ namespace SuperMap.Data
         NetworkModel,
         PointEPS,
         RegionEPS,
-        TOPOREGIONZ
+        TOPOREGIONZ,
+        LINEMTABLURA,
+        NETWORKTABULAR,
+        TOPOTABULAR
     }
 }

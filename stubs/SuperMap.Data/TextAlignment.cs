@@ -17,5 +17,6 @@ namespace SuperMap.Data
         BaselineLeft,
         BaselineRight,
         BaselineCenter,
+        Middle
     }
 }

@@ -8,6 +8,8 @@ namespace SuperMap.Realspace
         None,
         Attribute,
         ByFeatureID,
-        Default
+        Default,
+        ID,
+        IDandFocus
     }
 }

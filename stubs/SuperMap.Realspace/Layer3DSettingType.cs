@@ -9,6 +9,7 @@ namespace SuperMap.Realspace
         Grid,
         VECTOR = Vector,
         IMAGE = Image,
-        GRID = Grid
+        GRID = Grid,
+        NORMAL
     }
 }

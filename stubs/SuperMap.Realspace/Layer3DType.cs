@@ -31,6 +31,23 @@ namespace SuperMap.Realspace
         FILE_VECTOR,
         File,
         OSGB,
-        OSGBModel
+        OSGBModel,
+        DATASETIMAGE,
+        FEATURE,
+        FILE3D,
+        ISERVERGRAPHICS,
+        ISERVERTILE,
+        LAYER3DDATABASE,
+        LAYER3DMODEL,
+        LAYER3DSTREAM_IMAGE,
+        LAYER3DVECTOR_FILE,
+        OBRITO_Layer,
+        OBRITO_TileLayer,
+        OSGBModle,
+        PARTICLE_IMAGE,
+        RuleObject,
+        TERRAIN,
+        TerrainStratum,
+        TiledImage
     }
 }

@@ -16,6 +16,12 @@ namespace SuperMap.Realspace
         LINE = Line,
         MODEL = Model,
         Image,
-        pnts
+        pnts,
+        FILE3D,
+        Fill3D,
+        Line3D,
+        Marker3D,
+        PIPELINE,
+        SUB_PIPLINE
     }
 }

@@ -32,6 +32,18 @@ namespace SuperMap.UI
         TerrainLayers,
         Theme3DItem,
         Theme3DRangeItem,
-        Theme3DUniqueItem
+        Theme3DUniqueItem,
+        DatasetVector,
+        DefaultFeature3DClass,
+        DefaultScreenLayer3D,
+        DefaultTheme3DRangeItem,
+        DefaultTheme3DUniqueItem,
+        Feature,
+        KMLHotSpot,
+        KMLNodeAnimations,
+        KMLNodes,
+        Layer3DKML,
+        Layer3DPOI,
+        ScreenLayer3D
     }
 }

@@ -60,6 +60,10 @@ namespace SuperMap.UI
         // Other names the callers give the same kinds.
         DatasetGird = DatasetGrid,
         LayoutName = Layout,
-        SceneName = Scene
+        SceneName = Scene,
+        GridDatasetNode,
+        ImageDatasetNode,
+        VectorDatasetNode,
+        WorkSpaceNode
     }
 }

@@ -75,6 +75,10 @@ namespace SuperMap.UI
         RecordLine3D,
         RotateModel,
         ScaleModel,
-        SelectModel
+        SelectModel,
+        Addvertex,
+        LayerSelect,
+        OSkyline,
+        PanSelect3D
     }
 }

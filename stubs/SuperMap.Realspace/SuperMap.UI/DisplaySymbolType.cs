@@ -19,6 +19,8 @@ namespace SuperMap.UI
         StrokeFont,
         Tabular,
         TotalLine,
-        TreeFill
+        TreeFill,
+        Fill3D,
+        Line3D
     }
 }
