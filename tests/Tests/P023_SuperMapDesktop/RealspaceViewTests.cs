@@ -81,17 +81,91 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("80 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("144 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
         {
             RealspaceEditorTests.SceneWindow scene = Scene(false);
             List<XMLCommand> commands = Commands(Config());
-            // Each command gets a caller of its kind, as the ribbon hands its own items: combo boxes the desktop's status bar box.
-            Func<XMLCommand, IBaseItem> caller = c => c is XMLRibbonComboBox ? new _ComboBoxStatusBar(Janus.Windows.EditControls.ComboStyle.DropDownList, "combo") : (IBaseItem)new Item();
+            // Each command gets a caller of its kind, as the ribbon hands its own items: combo boxes the desktop's status bar box, holding the config's items.
+            Func<XMLCommand, IBaseItem> caller = c =>
+            {
+                XMLRibbonComboBox config = c as XMLRibbonComboBox;
+                if (config == null)
+                {
+                    return new Item();
+                }
+                _ComboBoxStatusBar box = new _ComboBoxStatusBar(Janus.Windows.EditControls.ComboStyle.DropDownList, "combo");
+                foreach (XMLRibbonComboBoxItem item in config.Items)
+                {
+                    ((IComboBox)box).Items.Add(item.Text);
+                }
+                return box;
+            };
             string[] failed = commands.Where(c => !c.BuildCtrlAction(caller(c), scene) || c.CtrlAction == null).Select(c => c.CtrlActionClass).ToArray();
             return commands.Count + " commands, not built: " + string.Join(", ", failed);
+        }
+
+        private static FormScene SceneWindow(string name)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            FormScene form = new FormScene(name);
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(form, false);
+            return form;
+        }
+
+        [Fact]
+        public void NewRouteIsNamedAfterTheTakenNamesAndBecomesCurrent()
+        {
+            Assert.Equal("2 routes, current 1, new name taken False", Support.DesktopDomain.Run(NewRoutes));
+        }
+
+        private static string NewRoutes()
+        {
+            FormScene form = SceneWindow("Scene1");
+            ICtrlAction action = Command("_CtrlActionSceneRouteNew", new Item(), form);
+            action.Run();
+            action.Run();
+            Routes routes = form.SceneControl.Scene.FlyManager.Routes;
+            return routes.Count + " routes, current " + routes.CurrentRouteIndex + ", new name taken " + (routes[0].Name == routes[1].Name);
+        }
+
+        [Fact]
+        public void SunButtonTogglesTheSunOfTheActiveScene()
+        {
+            Assert.Equal("True False", Support.DesktopDomain.Run(ToggleSun));
+        }
+
+        private static string ToggleSun()
+        {
+            FormScene form = SceneWindow("Scene1");
+            ICtrlAction action = Command("_CtrlActionSceneSunVisible", new Item(), form);
+            action.Run();
+            string result = form.SceneControl.Scene.Sun.IsVisible.ToString();
+            action.Run();
+            return result + " " + form.SceneControl.Scene.Sun.IsVisible;
+        }
+
+        [Fact]
+        public void UndergroundDepthTakesANumberNotBelowZero()
+        {
+            Assert.Equal("120; -5 kept 120 shown 120; abc shown 120", Support.DesktopDomain.Run(SetDepth));
+        }
+
+        private static string SetDepth()
+        {
+            FormScene form = SceneWindow("Scene1");
+            Item box = new Item { Text = "120" };
+            ICtrlAction action = Command("_CtrlActionSceneUndergroundDepth", box, form);
+            action.Run();
+            string result = form.SceneControl.Scene.Underground.Depth.ToString();
+            box.Text = "-5";
+            action.Run();
+            result += "; -5 kept " + form.SceneControl.Scene.Underground.Depth + " shown " + box.Text;
+            box.Text = "abc";
+            action.Run();
+            return result + "; abc shown " + box.Text;
         }
 
         [Fact]
@@ -264,8 +338,14 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         /// <summary>A ribbon item as the commands read their caller: a whole-number box, a check box, a drop-down or a colour button.</summary>
-        private sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown, IColorButton
+        private sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown, IColorButton, ITextBox, IButton
         {
+            public bool ReadOnly { get; set; }
+            public event EventHandler TextChanged { add { } remove { } }
+            public TextType TextType { get; set; }
+            public DisplayStyle DisplayStyle { get; set; }
+            public System.Drawing.Bitmap LargeImage { get; set; }
+            public SizeStyle SizeStyle { get; set; }
             public ICtrlAction CtrlAction { get; set; }
             public string ID { get; set; } = "item";
             public int Index { get; set; }
