@@ -9,7 +9,6 @@ using SuperMap.Realspace;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.UI.Controls;
 using SuperMap.Desktop.Properties;
-using SuperMap.Desktop.Mapping;
 using SuperMap.UI;
 
 
@@ -532,7 +531,7 @@ namespace SuperMap.Desktop
 
 							if (!isvalide)
 							{
-								MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, CommonToolkit.GetMessageBoxTitle());
+								MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, UI.CommonToolkit.GetMessageBoxTitle());
 							}
 						}
 					}
@@ -567,7 +566,7 @@ namespace SuperMap.Desktop
 
 								if (!isvalide)
 								{
-									MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, CommonToolkit.GetMessageBoxTitle());
+									MessageBox.Show(SuperMap.Desktop.Properties.RealspaceViewResources.String_ThemeExpressionIsExist, UI.CommonToolkit.GetMessageBoxTitle());
 								}
 							}
 						}

@@ -257,7 +257,16 @@ namespace SuperMap.Desktop
         GreaterThanEqual = LeftClosedRightOpened,
         // The names part 032's reclass form reads: an interval open at both ends, and a cell value with no bounds of its own (the cell's bounds default to all values).
         Exclusive = BothOpen,
-        SingleValue = BothClosed
+        SingleValue = BothClosed,
+        // The names part 023 reads: both ends included, the minimum included, the right end closed, and no bounds.
+        Include = BothClosed,
+        Minimum_Include = MinEqual,
+        MinInclude = MinEqual,
+        RightRange = LeftOpenedRightClosed,
+        AllReal = None,
+        Continuous = None,
+        Discrete = None,
+        AboveZero = Positive
     }
 
     /// <summary>
@@ -333,6 +342,7 @@ namespace SuperMap.Desktop
         General,
         OnMap,
         Dialog,
+        Parameter
     }
 
     /// <summary>
@@ -369,7 +379,8 @@ namespace SuperMap.Desktop
         MapsNode,
         LinkNode,
         // The name part 024 reads for its link nodes.
-        THIS_IS_PROCESS_LINK = LinkNode
+        THIS_IS_PROCESS_LINK = LinkNode,
+        SceneNode
     }
 
     /// <summary>
@@ -462,7 +473,9 @@ namespace SuperMap.Desktop
         /// </summary>
         WindowType_Tabular,
         Map,
-        Map2D
+        Map2D,
+        New,
+        Win32
     }
 
     /// <summary>
@@ -506,7 +519,8 @@ namespace SuperMap.Desktop
         /// 量算平距
         /// </summary>
         HorizontalDistance,
-        Line
+        Line,
+        WindyArea
     }
 
     /// <summary>

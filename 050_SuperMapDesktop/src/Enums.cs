@@ -102,7 +102,8 @@ namespace SuperMap.Desktop
         ClientBoundsClicked,
         // The modes part 041's drop-down button sets: a button with a menu arrow, or a menu alone.
         ButtonAndMenu,
-        MenuOnly
+        MenuOnly,
+        ShowMenu
     }
 
     /// <summary>
@@ -180,7 +181,8 @@ namespace SuperMap.Desktop
         PRJ_SCENE,
         CurrentMap,
         // The name part 045 reads for datasets (their data, as PRJ_DATA).
-        Dataset = PRJ_DATA
+        Dataset = PRJ_DATA,
+        ShpDataSource
     }
 
     public enum DatasourceType

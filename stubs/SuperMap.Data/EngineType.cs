@@ -45,5 +45,6 @@ namespace SuperMap.Data
         IMAGEPLUGINS,
         // The HDFS image engine part 043's profile step leaves out of its result datasources.
         HDFSImage,
+        Raster
     }
 }

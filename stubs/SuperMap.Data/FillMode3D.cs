@@ -12,6 +12,8 @@ namespace SuperMap.Data
         LINE = Line,
         FILLANDLINE = LineAndFill,
         SOLIDANDFRAME = LineAndFill,
-        Spike
+        Spike,
+        POINT,
+        SolidWireframe
     }
 }

@@ -81,6 +81,7 @@ namespace SuperMap.Data
         Line,
         Network,
         GEOPLACEMARK,
-        GEOBOX
+        GEOBOX,
+        GeoParticle
     }
 }

@@ -20,5 +20,6 @@ namespace SuperMap.Data
         BaseLineLeft = BaselineLeft,
         BaseLineRight = BaselineRight,
         BaseLineCenter = BaselineCenter,
+        Middle
     }
 }

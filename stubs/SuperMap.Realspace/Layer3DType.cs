@@ -28,6 +28,27 @@ namespace SuperMap.Realspace
         ImageFile,
         GeoScene,
         GroupLayer,
-        CityBuilding
+        CityBuilding,
+        FILE_VECTOR,
+        File,
+        OSGB,
+        OSGBModel,
+        DATASETIMAGE,
+        FEATURE,
+        FILE3D,
+        ISERVERGRAPHICS,
+        ISERVERTILE,
+        LAYER3DDATABASE,
+        LAYER3DMODEL,
+        LAYER3DSTREAM_IMAGE,
+        LAYER3DVECTOR_FILE,
+        OBRITO_Layer,
+        OBRITO_TileLayer,
+        OSGBModle,
+        PARTICLE_IMAGE,
+        RuleObject,
+        TERRAIN,
+        TerrainStratum,
+        TiledImage
     }
 }

@@ -26,6 +26,24 @@ namespace SuperMap.UI
         Feature3DsGroup,
         FeaturesChildNode,
         FeaturesParentNode,
-        Symbol3DDataset
+        Symbol3DDataset,
+        Dataset,
+        GeoPicture3D,
+        TerrainLayers,
+        Theme3DItem,
+        Theme3DRangeItem,
+        Theme3DUniqueItem,
+        DatasetVector,
+        DefaultFeature3DClass,
+        DefaultScreenLayer3D,
+        DefaultTheme3DRangeItem,
+        DefaultTheme3DUniqueItem,
+        Feature,
+        KMLHotSpot,
+        KMLNodeAnimations,
+        KMLNodes,
+        Layer3DKML,
+        Layer3DPOI,
+        ScreenLayer3D
     }
 }

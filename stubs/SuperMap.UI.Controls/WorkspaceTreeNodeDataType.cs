@@ -63,6 +63,10 @@ namespace SuperMap.UI
         ImageDataset = DatasetImage,
         GridDataset = DatasetGrid,
         LayoutName = Layout,
-        SceneName = Scene
+        SceneName = Scene,
+        GridDatasetNode,
+        ImageDatasetNode,
+        VectorDatasetNode,
+        WorkSpaceNode
     }
 }

@@ -47,7 +47,10 @@ namespace SuperMap.Desktop.UI
             Positive_plus_zero_Int = NT_UINTEGER,
             // The name part 022's map grid form reads.
             UnsignedInterger = NT_UINTEGER,
-            Positive_plus_zero = NT_UINTEGER
+            Positive_plus_zero = NT_UINTEGER,
+            // The names part 023 reads.
+            Numeric = NT_DOUBLE,
+            PositiveDecimal = NT_DOUBLE
         }
 
         /// <summary>
