@@ -22,7 +22,11 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 第一人称
         /// </summary>
-        FirstPersonCamera
+        FirstPersonCamera,
+        /// <summary>
+        /// 三维视图（the skyline's third view, which its instance reads and no file names otherwise）
+        /// </summary>
+        ThreeView
     }
 
     /// <summary>

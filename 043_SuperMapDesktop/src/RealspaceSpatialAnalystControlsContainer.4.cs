@@ -5,6 +5,8 @@ namespace SuperMap.Desktop
     using System.Windows.Forms;
     using SuperMap.Data;
     using SuperMap.Realspace;
+    using SuperMap.Desktop.Properties;
+    using SightlineResult = SuperMap.Realspace.SpatialAnalyst.Sightline.SightlineResult;
 
     internal partial class RealspaceSpatialAnalystControlsContainer : SuperMap.Desktop.UI.UIUserControl
     {

@@ -773,7 +773,7 @@ namespace SuperMap.Desktop
                 m_sceneControl.ActionChanged -= new SuperMap.UI.Action3DChangedEventHandler(m_sceneControl_ActionChanged);
                 if (m_sceneControl.Action == Action3D.DrawGeoRegion3D)
                 {
-                    Geometry3D geometry3D = e.Geometry;
+                    Geometry3D geometry3D = e.Geometry as Geometry3D;
                     GeoRegion3D geoRegion3D = geometry3D as GeoRegion3D;
 
                     // A region is only analysed when its first part has more than three points.

@@ -1530,7 +1530,7 @@ namespace SuperMap.Desktop
         /// <param name="point">点坐标</param>
         /// <param name="name">标识名</param>
         /// <param name="isVisible">是否可见</param>
-        public bool AddTargetPoint(Data.Point3D point, string name, bool isVisible,bool isDragDrop)
+        public bool AddTargetPoint(Data.Point3D point, string name, bool isVisible,bool isDragDrop = false)
         {
             // Exceptions are logged but still return true. False is returned only for duplicate
             // coordinates.

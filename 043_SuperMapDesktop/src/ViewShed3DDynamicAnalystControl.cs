@@ -377,6 +377,12 @@ namespace SuperMap.Desktop
         /// Keeps the play tool strip near the horizontal centre of the border box. The offset of 23
         /// is about half of the strip's width of 49.
         /// </summary>
+        // A change of the selected layers is read again into the panel (no file held this handler).
+        private void layer3DsTree_SelectionChanged(object sender, SuperMap.UI.SelectionChangedEventArgs e)
+        {
+            this.UpdateData();
+        }
+
         private void ViewShed3DDynamicAnalystControl_SizeChanged(object sender, EventArgs e)
         {
             try

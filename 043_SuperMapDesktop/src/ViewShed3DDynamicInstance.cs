@@ -1081,6 +1081,7 @@ namespace SuperMap.Desktop
             {
                 return this.m_modelType;
             }
+            set { this.m_modelType = value; }
         }
 
         /// <summary>
@@ -1360,7 +1361,7 @@ namespace SuperMap.Desktop
                     {
                         //移除其它的Track图层的对象
                         this.RemoveRouteFromTrackLayer();
-                        this.AddRouteToDataset(e.Geometry);
+                        this.AddRouteToDataset(e.Geometry as Geometry3D);
                         if (this.m_sceneControl.Scene.Type == SceneType.Globe)
                         {
                             PrjCoordSys destPrjCoordSys = new PrjCoordSys();

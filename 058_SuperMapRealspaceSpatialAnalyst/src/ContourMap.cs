@@ -49,8 +49,10 @@ namespace SuperMap.Realspace.SpatialAnalyst
 		/// 		等高线分析的范围。
 		/// 		</summary>
 		/// 		<value>等高线分析范围</value>
+		SuperMap.Data.Geometry m_coverageRegion;
 		public unsafe SuperMap.Data.Geometry CoverageRegion
 		{
+			get { return m_coverageRegion; }
 			set
 			{
 				if (m_pUGContourMap == null)
@@ -64,6 +66,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 					// the managed geometry into a native one.
 					UGC.UGGeometry* pGeometry = UGC.UGCollisionAnalysis_convert2Geometry((UGC.UGGeometry*)value.ugcHandle);
 					UGC.UGContourMap_setRegion(m_pUGContourMap, pGeometry);
+					m_coverageRegion = value;
 				}
 			}
 		}
@@ -277,7 +280,10 @@ namespace SuperMap.Realspace.SpatialAnalyst
 			/// <summary> <para>线显示。</para> </summary>
 			Line,
 			/// <summary> <para>面与线组合显示。</para> </summary>
-			Face_And_Line
+			Face_And_Line,
+			FaceAndLine = Face_And_Line,
+			Color,
+			COVERAGE
 		}
 	}
 }

@@ -163,6 +163,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 
                 return TimeSpan.FromMinutes(-offset);
             }
+            set { UGC.UGGeometry3DAPI.Instance.SetShadowQueryBaseUtcOffset(m_pUGShadowQueryPoints, -(int)value.TotalMinutes); }
         }
 
         /// <summary>
@@ -185,6 +186,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                 int interval = UGC.UGGeometry3DAPI.Instance.GetShadowKeyTimeInterval(UGC.UGGeometry3DAPI.Instance.GetShadowQueryKeyTimes(pUGShadowQueryPoints));
                 return TimeSpan.FromMinutes(interval);
             }
+            set { UGC.UGGeometry3DAPI.Instance.SetShadowKeyTimeInterval(UGC.UGGeometry3DAPI.Instance.GetShadowQueryKeyTimes(m_pUGShadowQueryPoints), (int)value.TotalMinutes); }
         }
         /// <summary>
         /// 获取或设置颜色表对象
@@ -220,8 +222,10 @@ namespace SuperMap.Realspace.SpatialAnalyst
         /// 设置分析的查询区域，可以通过设置查询区域来限定分析的范围。
         /// </para>
         /// </summary>
+        Geometry3D m_queryRegion;
         unsafe public Geometry3D QueryRegion
         {
+            get { return m_queryRegion; }
             set
             {
                 if (m_pUGShadowQueryPoints == null)
@@ -232,6 +236,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                 // change or be disposed afterwards. A null value throws.
                 UGC.UGGeometry3D* ugPointGeometry = (UGC.UGGeometry3D*)Module1.CloneNormalObjUGCType2FromGeometry((UGC.UGGeometry*)value.ugcHandle);
                 UGC.UGGeometry3DAPI.Instance.SetShadowQueryPolygonOrRegion(m_pUGShadowQueryPoints, ugPointGeometry);
+                m_queryRegion = value;
             }
         }
 

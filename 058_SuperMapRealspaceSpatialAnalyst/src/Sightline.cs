@@ -128,6 +128,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                     throw (new ObjectDisposedException("Sightline", RS.GetString(RS.HasDisposed)));
                 return m_viewPosition;
             }
+            set { m_viewPosition = value; }
         }
         
         /// <summary>

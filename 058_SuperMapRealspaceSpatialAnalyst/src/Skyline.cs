@@ -56,6 +56,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                 // The native color is converted to a System.Drawing.Color on every read.
                 return (SpaceConvertor.ToSystemColor(UGC.UGGeometry3DAPI.Instance.GetSkylineColor(pUGSkyline)));
             }
+            set { UGC.UGGeometry3DAPI.Instance.SetSkylineColor(m_pUGSkyline, (uint)value.ToArgb()); }
         }
 
         /// <summary>
@@ -72,6 +73,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                 }
                 return (UGC.UGGeometry3DAPI.Instance.GetSkylineDirection(pUGSkyline));
             }
+            set { UGC.UGGeometry3DAPI.Instance.SetSkylineDirection(m_pUGSkyline, value); }
         }
 
         /// <summary>
@@ -88,6 +90,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                 }
                 return (UGC.UGGeometry3DAPI.Instance.GetSkylinePitch(pUGSkyline));
             }
+            set { UGC.UGGeometry3DAPI.Instance.SetSkylinePitch(m_pUGSkyline, value); }
         }
 
         /// <summary>

@@ -53,8 +53,10 @@ namespace SuperMap.Realspace.SpatialAnalyst
         /// <summary>
         /// 坡度专题图覆盖的区域范围，覆盖范围不作区域外的坡度图绘制
         /// </summary>
+        Geometry m_coverageRegion;
         public unsafe Geometry CoverageRegion
         {
+            get { return m_coverageRegion; }
             set
             {
                 if (this.m_pUGSlopeMap == null)
@@ -69,6 +71,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
                     // Only the native pointer of the geometry is handed over, so the caller must
                     // keep the Geometry alive and undisposed while the native side may use it.
                     UGC.SlopeMap.Method_SetCoverageRegion(this.m_pUGSlopeMap, pUGGeometry);
+                    m_coverageRegion = value;
                 }
             }
         }

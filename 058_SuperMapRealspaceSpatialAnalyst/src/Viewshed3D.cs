@@ -55,6 +55,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 				// setter.
 				return SpaceConvertor.ToSystemColor(UGViewShed3DNative.UGC__UGViewShed3D_GetVisibleAreaColor(pUGViewShed3D));
 			}
+			set { UGViewShed3DNative.UGC__UGViewShed3D_SetVisibleAreaColor(m_pUGViewShed3D, (uint)value.ToArgb()); }
 		}
 
 		/// <summary>
@@ -73,6 +74,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 
 				return SpaceConvertor.ToSystemColor(UGViewShed3DNative.UGC__UGViewShed3D_GetHiddenAreaColor(pUGViewShed3D));
 			}
+			set { UGViewShed3DNative.UGC__UGViewShed3D_SetHiddenAreaColor(m_pUGViewShed3D, (uint)value.ToArgb()); }
 		}
 
 		/// <summary>
@@ -267,6 +269,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 				}
 				return SpaceConvertor.ToSystemColor(UGViewShed3DNative.UGC__UGViewShed3D_GetHintLineColor(pUGViewShed3D));
 			}
+			set { UGViewShed3DNative.UGC__UGViewShed3D_SetHintLineColor(m_pUGViewShed3D, (uint)value.ToArgb()); }
 		}
 
 		/// <summary>

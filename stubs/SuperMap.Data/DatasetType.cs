@@ -37,5 +37,14 @@ namespace SuperMap.Data
         Template,
         NetworkPoint,
         Particle,
+        LineEPS,
+        NetworkModel,
+        PointEPS,
+        RegionEPS,
+        TOPOREGIONZ,
+        LINEMTABLURA,
+        NETWORKTABULAR,
+        TOPOTABULAR,
+        PointEllipse
     }
 }

@@ -5,5 +5,10 @@ namespace SuperMap.Data
 {
     public class GeoCircle3D : Geometry3D
     {
+        public GeoCircle3D() { }
+        // A circle about a centre, both kept as given (part 043's dynamic viewshed).
+        public GeoCircle3D(Point3D center, double radius) { Center = center; Radius = radius; }
+        public Point3D Center { get; set; }
+        public double Radius { get; set; }
     }
 }

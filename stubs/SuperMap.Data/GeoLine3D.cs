@@ -11,6 +11,7 @@ namespace SuperMap.Data
 
         public GeoLine3D() { }
         public GeoLine3D(Point3Ds points) { AddPart(points); }
+        public GeoLine3D(GeoLine3D line) { for (int i = 0; i < line.PartCount; i++) AddPart(line[i]); }
         public int PartCount { get { return m_parts.Count; } }
         public bool IsEmpty { get { return m_parts.Count == 0; } }
         public Point3Ds this[int index] { get { return m_parts[index]; } }
@@ -30,5 +31,7 @@ namespace SuperMap.Data
                 return length;
             }
         }
-    }
+        // Writing a geometry's description needs the engine: the stand-in writes none.
+        public string ToXML() { return string.Empty; }
+}
 }

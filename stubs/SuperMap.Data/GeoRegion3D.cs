@@ -48,5 +48,6 @@ namespace SuperMap.Data
                 return perimeter;
             }
         }
-    }
+        public GeoRegion3D(GeoRegion3D region) { for (int i = 0; i < region.PartCount; i++) AddPart(region[i]); }
+}
 }

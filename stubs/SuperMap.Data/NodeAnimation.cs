@@ -16,6 +16,7 @@ namespace SuperMap.Data
         }
 
         // The animation runs along the line: its length is the line's.
+        public void SetTrack(Geometry3D track) { SetTrack(track as GeoLine3D); }
         public void SetTrack(GeoLine3D track)
         {
             m_track = track;
@@ -25,6 +26,10 @@ namespace SuperMap.Data
         public bool IsEnabled { get; set; }
         public double TimePostition { get; set; }
         public double Length { get; set; }
-        public event System.EventHandler<TimePositionChangedEventArgs> TimePositionChanged;
+        public event TimePositionChangedEventHandler TimePositionChanged;
+        // Where the animated node stands and looks (part 043's dynamic viewshed); no renderer moves it, so these stay as set.
+        public Point3D Postition { get; set; }
+        public double Direction { get; set; }
+        public double Pitch { get; set; }
     }
 }

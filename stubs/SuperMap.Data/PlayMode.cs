@@ -5,6 +5,13 @@ namespace SuperMap.Data
     {
         Once,
         Loop,
-        Forward
+        Forward,
+        Constant,
+        Cycle,
+        OnceOnly,
+        SINGLE,
+        // The names part 043 reads: play once, play again and again.
+        OnceMode = Once,
+        ReplayMode = Loop
     }
 }

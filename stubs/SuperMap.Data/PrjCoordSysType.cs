@@ -16,5 +16,7 @@ namespace SuperMap.Data
         Earth = EarthLongitudeLatitude,
         EarthLongitude_Latitude = EarthLongitudeLatitude,
         Geographic = EarthLongitudeLatitude,
+        WGS1984UTM50N,
+        SphereMercator
     }
 }

@@ -5,5 +5,7 @@ namespace SuperMap.Data
 {
     public class TimePositionChangedEventArgs : EventArgs
     {
-    }
+            public TimePositionChangedEventArgs(double timePosition) { TimePosition = timePosition; }
+        public double TimePosition { get; private set; }
+}
 }

@@ -5,6 +5,12 @@ namespace SuperMap.Realspace
     public enum Feature3DSearchOption
     {
         AllFeatures,
-        None
+        None,
+        Attribute,
+        ByFeatureID,
+        Default,
+        ID,
+        IDandFocus,
+        ExactName
     }
 }

@@ -56,6 +56,18 @@ namespace SuperMap.Realspace
             return null;
         }
 
+        // The features of the given name, the groups' included (part 043's dynamic viewshed finds its model by name).
+        public Feature3D[] FindFeature(string name, Feature3DSearchOption option)
+        {
+            List<Feature3D> found = new List<Feature3D>();
+            foreach (object item in m_items)
+            {
+                if (item is Feature3Ds) found.AddRange((item as Feature3Ds).FindFeature(name, option));
+                else if (item is Feature3D && (item as Feature3D).Name == name) found.Add(item as Feature3D);
+            }
+            return found.ToArray();
+        }
+
         // Writing KML needs the 3D engine: the stand-in writes no file.
         public bool ToKMLFile(string fileName)
         {

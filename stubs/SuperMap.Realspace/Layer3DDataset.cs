@@ -13,7 +13,7 @@ namespace SuperMap.Realspace
         // Writes the layer's changes to the scene; the stand-in keeps them on the layer.
         public void UpdateData() { }
         public Layer3DSetting AdditionalSetting { get; set; }
-        public int TileWidth { get; set; }
+        public double TileWidth { get; set; }
         public event SteppedEventHandler Stepped;
         // Turning a 3D layer into a vector dataset needs the 3D engine: the stand-in makes none.
         public bool ToDatasetVector(Datasource datasource, string name) { return false; }

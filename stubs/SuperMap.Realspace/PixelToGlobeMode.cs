@@ -14,5 +14,6 @@ namespace SuperMap.Realspace
         QuickHeight,
         TerrainAndRegularGrid,
         Terrain,
+        TerrainAndRegion,
     }
 }

@@ -109,5 +109,36 @@ namespace SuperMap.Realspace
         public bool IsModified { get; set; }
         // Flying around a geometry needs the 3D engine: the stand-in's camera stays where it is.
         public void FlyCircle(Geometry geometry, double speedRatio) { }
-    }
+            private readonly Sun m_sun = new Sun();
+        private readonly LatLonGrid m_latLonGrid = new LatLonGrid();
+        private readonly Atmosphere m_atmosphere = new Atmosphere();
+        private readonly Ocean m_ocean = new Ocean();
+        private readonly SceneOverlapDisplayedOptions m_overlapDisplayedOptions = new SceneOverlapDisplayedOptions();
+        public Sun Sun { get { return m_sun; } }
+        public LatLonGrid LatLonGrid { get { return m_latLonGrid; } }
+        public Atmosphere Atmosphere { get { return m_atmosphere; } }
+        public Ocean Ocean { get { return m_ocean; } }
+        public SceneOverlapDisplayedOptions OverlapDisplayedOptions { get { return m_overlapDisplayedOptions; } }
+        public PrjCoordSys PrjCoordSys { get; set; }
+        public Point3D ReferenceGeodeticPoint { get; set; }
+        public Camera FirstPersonCamera { get; set; }
+        public double CameraFOV { get; set; }
+        public double TerrainExaggeration { get; set; } = 1;
+        public bool IsStereoEnabled { get; set; }
+        public StereoMode StereoMode { get; set; }
+        public ParallaxMode ParallaxMode { get; set; }
+        public double StereoEyeAngle { get; set; }
+        public double StereoEyeSeparation { get; set; }
+        public bool IsOverlapDisplayed { get; set; }
+        public bool IsScaleLegendVisible { get; set; }
+        // The stand-in draws nothing, so its drawing environment is never wanting.
+        public static bool IsEnvironmentValid { get { return true; } }
+        public void ViewEntire() { }
+        // Opening a scene of a map server needs the server: the stand-in opens none.
+        public bool Open(string serverUrl, string sceneName) { return false; }
+        // The terrain's height range (part 043's contour and flood analyses): no terrain is loaded, so both read 0.
+        public class TerrainInfo { public double MinAltitude { get; set; } public double MaxAltitude { get; set; } }
+        public TerrainInfo GetTerrainInfo() { return new TerrainInfo(); }
+        public void EnsureVisible(object bounds, ZoomStyle style) { }
+}
 }

@@ -5,6 +5,7 @@ namespace SuperMap.Realspace
     {
         ShadowTypeNone,
         Selection,
-        All
+        All,
+        NONE = ShadowTypeNone
     }
 }

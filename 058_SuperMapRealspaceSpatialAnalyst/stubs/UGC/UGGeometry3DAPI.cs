@@ -6,6 +6,11 @@ internal static unsafe partial class UGC
     internal unsafe class UGGeometry3DAPI
     {
         internal static readonly UGGeometry3DAPI Instance = new UGGeometry3DAPI();
+        internal unsafe int SetSkylineColor(void* p0, uint p1) { return default; }
+        internal unsafe int SetSkylineDirection(void* p0, double p1) { return default; }
+        internal unsafe int SetSkylinePitch(void* p0, double p1) { return default; }
+        internal unsafe int SetShadowQueryBaseUtcOffset(void* p0, int p1) { return default; }
+        internal unsafe int SetShadowKeyTimeInterval(int p0, int p1) { return default; }
         internal unsafe int CheckConnectivity(void* p0, byte p1) { return default; }
         internal unsafe int CheckTriangles(void* p0, byte p1) { return default; }
         internal unsafe int GetProfileExtendHeight(void* p0) { return default; }
