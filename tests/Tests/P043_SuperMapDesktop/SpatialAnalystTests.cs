@@ -53,7 +53,9 @@ namespace Tests.P043_SuperMapDesktop
                 "_CtrlActionSelectRegionSurfaceVolumn", "_CtrlActionSurfaceVolumnBySelectedRegion", "_CtrlActionInterpolatorIDW", "_CtrlActionInterpolatorKriging",
                 "_CtrlActionInterpolatorUniversalKriging", "_CtrlActionDistanceGrid", "_CtrlActionCostPath", "_CtrlActionViewShed", "_CtrlActionVisibilityLine",
                 "_CtrlActionMultiVisibility", "_CtrlActionSceneVisibility", "_CtrlActionMapClip", "_CtrlActionMapClipSelect", "_CtrlActionMapClipRectangle",
-                "_CtrlActionMapClipCircle", "_CtrlActionMapClipPolygon" }.Select(name => name + (name == "_CtrlActionQueryGridParameter" ? " True" : " False"))), Support.DesktopDomain.Run(CommandsEnabled));
+                "_CtrlActionMapClipCircle", "_CtrlActionMapClipPolygon", "_CtrlActionSlopeAnalyst", "_CtrlActionContourMapAnalyst", "_CtrlActionFloodAnalyst",
+                "_CtrlActionSightlineAnalyst", "_CtrlActionViewshed3DAnalyst", "_CtrlActionViewShed3DDynamicAnalyst", "_CtrlActionShadowAnalyst",
+                "_CtrlActionProfileAnalyst", "_CtrlActionSkylineAnalyst" }.Select(name => name + (name == "_CtrlActionQueryGridParameter" ? " True" : " False"))), Support.DesktopDomain.Run(CommandsEnabled));
         }
 
         // The buttons of the plugin's .config in the work environment, read as the core reads them.
