@@ -98,6 +98,42 @@ namespace Tests.P043_SuperMapDesktop
             return result + "; first again: " + listed();
         }
 
+        [Fact]
+        public void ASightLineAnalysesOnlyVisibleTargetsAndRefusesAPointItHolds()
+        {
+            Assert.Equal("visible True, hidden True, again False; analysed 1, held a|b", Support.DesktopDomain.Run(SightlineTargets));
+        }
+
+        private static string SightlineTargets()
+        {
+            SceneWindow scene = new SceneWindow { Actived = true };
+            RealspaceSpatialAnalystControlsContainer container = Start(scene);
+            container.CurrentFormScene = scene;
+            SightlineInstance sightline = (SightlineInstance)container.CreateAnalystInstance(RealspaceSpatialAnalystType.SightLine, "Sight 1");
+            string result = "visible " + sightline.AddTargetPoint(new SuperMap.Data.Point3D(1, 2, 3), "a", true);
+            result += ", hidden " + sightline.AddTargetPoint(new SuperMap.Data.Point3D(4, 5, 6), "b", false);
+            result += ", again " + sightline.AddTargetPoint(new SuperMap.Data.Point3D(1, 2, 3), "c", true);
+            result += "; analysed " + sightline.Sightline.GetTargetPointCount() + ", held " + string.Join("|", sightline.TargetPointsInfo.Values);
+            return result;
+        }
+
+        [Fact]
+        public void ExportAsDatasetWritesANewDatasetOfTheTypeInGlobeScenesInSphericalMercator()
+        {
+            Assert.Equal("Barriers Point3D SphereMercator, Skyline Line3D NonEarth, again none", Support.DesktopDomain.Run(ExportAsDataset));
+        }
+
+        private static string ExportAsDataset()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            SuperMap.Data.Datasource datasource = new SuperMap.Data.Datasource { Alias = "results" };
+            System.Collections.Generic.List<SuperMap.Data.Geometry> points = new System.Collections.Generic.List<SuperMap.Data.Geometry> { new SuperMap.Data.GeoPoint3D(new SuperMap.Data.Point3D(1, 2, 3)) };
+            SuperMap.Data.DatasetVector globe = new FormExportAsDataset(SuperMap.Data.DatasetType.Point3D, SceneType.Globe, points).Export(datasource, "Barriers");
+            SuperMap.Data.DatasetVector flat = new FormExportAsDataset(SuperMap.Data.DatasetType.Line3D, SceneType.Flat, points).Export(datasource, "Skyline");
+            SuperMap.Data.DatasetVector taken = new FormExportAsDataset(SuperMap.Data.DatasetType.Line3D, SceneType.Flat, points).Export(datasource, "Skyline");
+            return globe.Name + " " + globe.Type + " " + globe.PrjCoordSys.Type + ", " + flat.Name + " " + flat.Type + " " + flat.PrjCoordSys.Type + ", again " + (taken == null ? "none" : "made");
+        }
+
         // The desktop with a main window holding the scene window and the 3D analysis panel as its dock bar.
         private static RealspaceSpatialAnalystControlsContainer Start(SceneWindow scene)
         {
