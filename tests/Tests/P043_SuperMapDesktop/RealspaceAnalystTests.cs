@@ -134,6 +134,23 @@ namespace Tests.P043_SuperMapDesktop
             return globe.Name + " " + globe.Type + " " + globe.PrjCoordSys.Type + ", " + flat.Name + " " + flat.Type + " " + flat.PrjCoordSys.Type + ", again " + (taken == null ? "none" : "made");
         }
 
+        [Fact]
+        public void ASkylineStandsOnItsTypeNodeAndTheFirstOneStays()
+        {
+            Assert.Equal("children 0, on the node Sky 1", Support.DesktopDomain.Run(Skylines));
+        }
+
+        private static string Skylines()
+        {
+            SceneWindow scene = new SceneWindow { Actived = true };
+            RealspaceSpatialAnalystControlsContainer container = Start(scene);
+            container.CurrentFormScene = scene;
+            container.CreateAnalystInstance(RealspaceSpatialAnalystType.SkyLine, "Sky 1");
+            container.CreateAnalystInstance(RealspaceSpatialAnalystType.SkyLine, "Sky 2");
+            TreeNode node = container.GetAnalaystTypeNode(RealspaceSpatialAnalystType.SkyLine);
+            return "children " + node.Nodes.Count + ", on the node " + ((RealspaceAnalystInstance)node.Tag).Name;
+        }
+
         // The desktop with a main window holding the scene window and the 3D analysis panel as its dock bar.
         private static RealspaceSpatialAnalystControlsContainer Start(SceneWindow scene)
         {
