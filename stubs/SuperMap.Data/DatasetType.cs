@@ -44,6 +44,7 @@ namespace SuperMap.Data
         TOPOREGIONZ,
         LINEMTABLURA,
         NETWORKTABULAR,
-        TOPOTABULAR
+        TOPOTABULAR,
+        PointEllipse
     }
 }

@@ -27,5 +27,9 @@ namespace SuperMap.Data
         public double TimePostition { get; set; }
         public double Length { get; set; }
         public event TimePositionChangedEventHandler TimePositionChanged;
+        // Where the animated node stands and looks (part 043's dynamic viewshed); no renderer moves it, so these stay as set.
+        public Point3D Postition { get; set; }
+        public double Direction { get; set; }
+        public double Pitch { get; set; }
     }
 }

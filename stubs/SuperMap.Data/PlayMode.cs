@@ -9,6 +9,9 @@ namespace SuperMap.Data
         Constant,
         Cycle,
         OnceOnly,
-        SINGLE
+        SINGLE,
+        // The names part 043 reads: play once, play again and again.
+        OnceMode = Once,
+        ReplayMode = Loop
     }
 }

@@ -10,6 +10,7 @@ namespace SuperMap.Realspace
         ByFeatureID,
         Default,
         ID,
-        IDandFocus
+        IDandFocus,
+        ExactName
     }
 }

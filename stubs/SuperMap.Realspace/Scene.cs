@@ -136,5 +136,9 @@ namespace SuperMap.Realspace
         public void ViewEntire() { }
         // Opening a scene of a map server needs the server: the stand-in opens none.
         public bool Open(string serverUrl, string sceneName) { return false; }
+        // The terrain's height range (part 043's contour and flood analyses): no terrain is loaded, so both read 0.
+        public class TerrainInfo { public double MinAltitude { get; set; } public double MaxAltitude { get; set; } }
+        public TerrainInfo GetTerrainInfo() { return new TerrainInfo(); }
+        public void EnsureVisible(object bounds, ZoomStyle style) { }
 }
 }
