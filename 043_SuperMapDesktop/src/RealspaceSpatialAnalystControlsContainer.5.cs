@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
                 // other than none; otherwise a warning box is shown and no dataset is read.
                 foreach (Realspace.Layer3D layer3d in m_currentFormScene.SceneControl.Scene.Layers)
                 {
-                    if (layer3d.IsShadowEnabled && layer3d.ShadowType != ShadowType.NONE)
+                    if (layer3d.IsShadowEnabled && layer3d.ShadowType != ShadowType.ShadowTypeNone)
                     {
                         isAccepted = true;
                         break;

@@ -5,7 +5,6 @@ namespace SuperMap.Realspace
     {
         ShadowTypeNone,
         Selection,
-        All,
-        NONE = ShadowTypeNone
+        All
     }
 }
