@@ -81,7 +81,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 // Only the stack trace is written to the output window.
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Core.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 
@@ -105,7 +105,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.Core.InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
         }
 

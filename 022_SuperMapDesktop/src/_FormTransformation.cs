@@ -274,6 +274,7 @@ namespace SuperMap.Desktop
             {
                 return m_mapControlTarget;
             }
+            set { m_mapControlTarget = value; }
         }
 
         public DesktopMapControl ReferenceMapControl
@@ -282,6 +283,7 @@ namespace SuperMap.Desktop
             {
                 return m_mapControlReference;
             }
+            set { m_mapControlReference = value; }
         }
 
         internal TransformationData TransData

@@ -554,6 +554,8 @@ namespace SuperMap.Desktop
         // The type part 026's offset distance box reads.
         // The plain text that part 023's distance boxes read (to show "INF").
         Text = Normal,
+        // The coordinate value box part 022 reads (a double).
+        XYZ = Double,
     }
 
     /// <summary>

@@ -199,7 +199,9 @@ namespace SuperMap.Desktop
     {
         Degree,
         DDMMSS,
-        Radian
+        Radian,
+        // The decimal degrees part 022 reads.
+        DddFormat = Degree
     }
 
     /// <summary>

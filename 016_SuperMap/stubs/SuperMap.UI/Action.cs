@@ -220,5 +220,8 @@ namespace SuperMap.UI
         SelectMap,
         // The vertex selection part 043 sets before a surface measure.
         SelectVertex,
+        // The actions part 022's transformation window lets pass.
+        ViewEntire,
+        SetViewBounds,
     }
 }

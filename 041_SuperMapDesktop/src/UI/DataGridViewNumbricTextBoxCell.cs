@@ -65,7 +65,9 @@ namespace SuperMap.Desktop.UI
             Integer = NT_INTEGER
             ,
             // The name part 043 reads for any number.
-            Number = NT_DOUBLE
+            Number = NT_DOUBLE,
+            // The name part 022's transformation window reads for any double, signed or not.
+            AllDouble = NT_DOUBLE
 
         }
 

@@ -13,5 +13,6 @@ namespace SuperMap.Desktop
         event global::System.EventHandler DropDown;
         int SelectedIndex { get; set; }
         event global::System.EventHandler TextChanged;
+        global::SuperMap.Desktop.IComboBoxItem SelectedItem { get; set; }
     }
 }

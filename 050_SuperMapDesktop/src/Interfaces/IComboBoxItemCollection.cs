@@ -17,5 +17,6 @@ namespace SuperMap.Desktop
         void Insert(int index, global::SuperMap.Desktop.IComboBoxItem item);
         void RemoveAt(int index);
         bool Contains(string text);
+        void AddRange(global::SuperMap.Desktop.IComboBoxItem[] items);
     }
 }

@@ -73,6 +73,8 @@ namespace SuperMap.Desktop.UI
         CustomStyle = UseInnerStyle,
         CustomThemeStyle = UseInnerStyle,
         UseCustomStyle = UseInnerStyle,
+        // Part 022's transformation window: the inner area's own font and colour.
+        FormStyle = UseInnerStyle,
         UserDefine = UseInnerStyle,
         ApplyForm = UseMainColor,
         // The 2013 panel style part 043's histogram tests for; no theme sets it.

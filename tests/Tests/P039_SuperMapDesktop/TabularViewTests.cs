@@ -88,6 +88,7 @@ namespace Tests.P039_SuperMapDesktop
         public event EventHandler DropDown { add { } remove { } }
         public int SelectedIndex { get; set; }
         public TextType TextType { get; set; }
+        public IComboBoxItem SelectedItem { get; set; }
     }
 
     /// <summary>The attribute table plugin joined to the desktop by its .config, each check in a domain of its own.</summary>
