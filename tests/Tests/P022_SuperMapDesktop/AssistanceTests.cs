@@ -35,13 +35,13 @@ namespace Tests.P022_SuperMapDesktop
         }
 
         // The command that the .config puts in the ribbon group <group> under the id Assistance<id>, built as the ribbon builds it.
-        private static ICtrlAction Command(string group, string id)
+        private static ICtrlAction Command(string group, string id, int tab = 0)
         {
             XmlDocument document = new XmlDocument();
             document.Load(ConfigFile());
             XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
             ribbon.Load(document);
-            XMLCommand command = (XMLCommand)ribbon.Tabs[0].Items[group].Items["Assistance" + id];
+            XMLCommand command = (XMLCommand)ribbon.Tabs[tab].Items[group].Items["Assistance" + id];
             command.BuildCtrlAction(null, null);
             return command.CtrlAction;
         }
@@ -49,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 47 of 47 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 77 of 77 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -321,6 +321,54 @@ namespace Tests.P022_SuperMapDesktop
             saved.Load(Path.Combine(folder, "Trips.xml"));
             Directory.Delete(folder, true);
             return result + "; saved " + saved.DocumentElement.GetAttribute("name");
+        }
+        [Fact]
+        public void TheRegistrationCommandOpensItsStartDialogAndNoWindowWhenCancelled()
+        {
+            Assert.Equal("_FormTransformStart, 0 windows", Support.DesktopDomain.Run(OpenRegistration));
+        }
+
+        private static string OpenRegistration()
+        {
+            Start();
+            string shown = "none";
+            RunAnswering(Command("AssistanceTools", "Transformation"), dialog =>
+            {
+                shown = dialog.GetType().Name;
+                ((Button)Find(dialog, c => c.Name == "m_buttonCancel")).PerformClick();
+            });
+            return shown + ", " + System.Windows.Forms.Application.OpenForms.OfType<_FormTransformation>().Count() + " windows";
+        }
+
+        [Fact]
+        public void ControlPointsComeBackFromTheirFileAndEachModeTakesItsNumberOfPairs()
+        {
+            Assert.Equal("read True: (0 0)>(10 10) (1 1)>(11 11); rectify True, linear False, offset False; no dataset False", Support.DesktopDomain.Run(CheckControlPoints));
+        }
+
+        private static string CheckControlPoints()
+        {
+            Start();
+            TransformationData points = new TransformationData(), data = new TransformationData();
+            for (int i = 0; i < 2; i++)
+            {
+                points.OriginalPoints.Add(new Point2D(i, i));
+                points.ReferPoints.Add(new Point2D(i + 10, i + 10));
+            }
+            string file = Path.GetTempFileName();
+            points.Output(file);
+            string result = "read " + data.Input(File.ReadAllText(file), false) + ": "
+                + string.Join(" ", data.OriginalPoints.Zip(data.ReferPoints, (o, r) => "(" + o.X + " " + o.Y + ")>(" + r.X + " " + r.Y + ")"));
+            File.Delete(file);
+            data.OriginalDataset = new DatasetVector { Name = "Roads", Type = DatasetType.Point };
+            foreach (TransformationMode mode in new[] { TransformationMode.Rectify, TransformationMode.Linear, TransformationMode.Offset })
+            {
+                data.TransformMode = mode;
+                result += (mode == TransformationMode.Rectify ? "; " : ", ") + mode.ToString().ToLower() + " " + data.CanComputeErrors;
+            }
+            data.TransformMode = TransformationMode.Rectify;
+            data.OriginalDataset = null;
+            return result + "; no dataset " + data.CanComputeErrors;
         }
     }
 }
