@@ -49,7 +49,7 @@ namespace Tests.P022_SuperMapDesktop
         [Fact]
         public void ConfigurationNamesThePluginWhichTheLicenceRefusesAndCommandsItHolds()
         {
-            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 77 of 77 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginAssistance, default config is the file, not loaded, 78 of 78 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -369,6 +369,28 @@ namespace Tests.P022_SuperMapDesktop
             data.TransformMode = TransformationMode.Rectify;
             data.OriginalDataset = null;
             return result + "; no dataset " + data.CanComputeErrors;
+        }
+        [Fact]
+        public void TheNavigationCompilerNeedsADatasourceAndOpensItsDialog()
+        {
+            Assert.Equal("empty False, with a datasource True, FormNavigationDataCompiler", Support.DesktopDomain.Run(OpenNavigationCompiler));
+        }
+
+        private static string OpenNavigationCompiler()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            ICtrlAction command = Command("AssistanceTools", "NavigationDataCompiler");
+            string result = "empty " + command.Enable();
+            workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Roads", EngineType = EngineType.Memory });
+            result += ", with a datasource " + command.Enable();
+            RunAnswering(command, dialog =>
+            {
+                result += ", " + dialog.GetType().Name;
+                dialog.Close();
+            });
+            return result;
         }
     }
 }
