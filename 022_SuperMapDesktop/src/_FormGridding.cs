@@ -2,6 +2,7 @@ using System;
 using SuperMap.Data;
 using SuperMap.UI;
 using Geometry = SuperMap.Data.Geometry;
+using StringAlignment = System.Drawing.StringAlignment;
 using SuperMap.Mapping;
 using SuperMap.Realspace;
 using SuperMap.Analyst.SpatialAnalyst;

@@ -17,6 +17,7 @@ namespace SuperMap.Data
         public bool HasPrjCoordSys { get { return PrjCoordSys != null; } }
         public bool IsOpen { get; set; }
         public void Close() { IsOpen = false; }
+        public bool Open() { IsOpen = true; return true; }
         public event SteppedEventHandler Stepped;
         public EncodeType EncodeType { get; set; }
         public bool HasPyramid { get; set; }

@@ -21,6 +21,7 @@ namespace SuperMap.Data
         public string Caption { get; set; }
         public bool IsRequired { get; set; }
         public bool IsSystemField { get; set; }
+        public bool IsZeroLengthAllowed { get; set; }
         public string DefaultValue { get; set; }
         public int MaxLength { get; set; }
         public FieldInfo(FieldInfo fieldInfo)

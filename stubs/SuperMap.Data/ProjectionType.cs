@@ -9,5 +9,9 @@ namespace SuperMap.Data
         PrjNonProjection,
         PRJ_ALBERS,
         PRJ_PLAN,
+        // The projections part 022's gridding dialog tells apart.
+        TransverseMercator,
+        GaussKruger,
+        Mercator,
     }
 }
