@@ -128,7 +128,7 @@ namespace SuperMap.Desktop
                 WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceControl.SelectedNodes.Length > 0)
                 {
-                    enable = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeType.SCENE_CATEGORY_NODE;
+                    enable = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Scenes;
                 }
             }
             catch

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
                 IFormMain formMain = Application.ActiveApplication.MainForm;
                 foreach (WorkspaceTreeNodeBase parentNode in manager.SelectedNodes)
                 {
-                    _PluginRealspaceView.ShowScene(parentNode.Text, SceneType.Globe);
+                    _PluginRealspaceView.ShowScene(parentNode.Text, SceneType.Globe, 0);
                 }
             }
             catch (Exception ex)
@@ -54,7 +54,7 @@ namespace SuperMap.Desktop
                 {
                     // Only the first selected node is checked to be a scene, while Run opens a
                     // window for every selected node.
-                    enable = ((manager.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType==WorkspaceTreeNodeType.Scene);
+                    enable = ((manager.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType==WorkspaceTreeNodeDataType.Scene);
                 }
             }
             catch

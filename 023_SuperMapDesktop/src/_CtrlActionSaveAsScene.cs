@@ -67,7 +67,7 @@ namespace SuperMap.Desktop
                 if (manager.SelectedNodes.Length == 1)
                 {
                     WorkspaceTreeNodeBase parentNode = manager.SelectedNodes[0] as WorkspaceTreeNodeBase;
-                    enable = (parentNode.NodeType == WorkspaceTreeNodeType.Scene);
+                    enable = (parentNode.NodeType == WorkspaceTreeNodeDataType.Scene);
                 }
             }
             catch

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
                 foreach (TreeNode item in workspaceControl.SelectedNodes)
                 {
                     WorkspaceTreeNodeBase treeNode = item as WorkspaceTreeNodeBase;
-                    if (treeNode != null && treeNode.NodeType == (long)WorkspaceTreeNodeDateType.SceneNode)
+                    if (treeNode != null && treeNode.NodeType == WorkspaceTreeNodeDataType.Scene)
                     {
                         scenesName.Add((treeNode as WorkspaceTreeNodeBase).GetData() as string);
                     }
@@ -56,7 +56,7 @@ namespace SuperMap.Desktop
                     // Only the first selected node decides whether the command is enabled, so a
                     // mixed selection is enabled when it starts with a scene node.
                     WorkspaceTreeNodeBase treeNode = workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase;
-                    if (treeNode.NodeType == (long)WorkspaceTreeNodeDateType.SceneNode)
+                    if (treeNode.NodeType == WorkspaceTreeNodeDataType.Scene)
                         enable = true; 
                 }
             }

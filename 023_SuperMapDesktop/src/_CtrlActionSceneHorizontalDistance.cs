@@ -12,13 +12,13 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// This command measures in SurfaceDist mode.
+        /// This command measures in HorizontalDistance mode.
         /// </summary>
         public override MeasureType MeasureType
         {
             get
             {
-                return MeasureType.SurfaceDist;
+                return MeasureType.HorizontalDistance;
             }
         }
     }

@@ -73,7 +73,7 @@ namespace SuperMap.Desktop
                 WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceControl.SelectedNodes.Length == 1)
                 {
-                    enable = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == NodeType.SceneNode;
+                    enable = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Scene;
                 }
             }
             catch

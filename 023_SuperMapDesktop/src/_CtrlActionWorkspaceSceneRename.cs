@@ -109,7 +109,7 @@ namespace SuperMap.Desktop
                 // Enabled only with exactly one node selected, and it must be a scene.
                 if (workspaceMgr.SelectedNodes.Length == 1)
                 {
-                    enable = (workspaceMgr.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == NodeDataType.Scene;
+                    enable = (workspaceMgr.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Scene;
                 }
             }
             catch

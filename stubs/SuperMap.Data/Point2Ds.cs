@@ -22,5 +22,7 @@ namespace SuperMap.Data
         public IEnumerator GetEnumerator() { return m_points.GetEnumerator(); }
         public void InsertRange(int index, Point2D[] points) { m_points.InsertRange(index, points); }
         public void AddRange(Point2D[] points) { m_points.AddRange(points); }
+        // The same points at height 0.
+        public Point3Ds ToPoint3Ds() { Point3Ds points = new Point3Ds(); foreach (Point2D point in m_points) { points.Add(new Point3D(point.X, point.Y, 0)); } return points; }
     }
 }

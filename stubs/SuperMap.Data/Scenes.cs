@@ -21,5 +21,8 @@ namespace SuperMap.Data
         public void Clear() { m_names.Clear(); m_xmls.Clear(); }
         public IEnumerator<string> GetEnumerator() { return m_names.GetEnumerator(); }
             public bool SetSceneXML(string name, string xml) { int i = m_names.IndexOf(name); if (i < 0) { return false; } m_xmls[i] = xml; return true; }
+        public string GetSceneXML(int index) { return m_xmls[index]; }
+        // Renames a held scene to a name not yet taken, and tells the Renamed listeners.
+        public bool Rename(string oldName, string newName) { int i = m_names.IndexOf(oldName); if (i < 0 || string.IsNullOrEmpty(newName) || m_names.Contains(newName)) { return false; } m_names[i] = newName; if (Renamed != null) { Renamed(this, new SceneRenamedEventArgs(oldName, newName)); } return true; }
 }
 }

@@ -45,5 +45,7 @@ namespace SuperMap.Realspace
         {
             return false;
         }
+        // The stand-in holds no engine handle: nothing to free.
+        public void Dispose() { }
     }
 }

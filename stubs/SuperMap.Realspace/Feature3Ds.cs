@@ -102,5 +102,6 @@ namespace SuperMap.Realspace
         }
         public Feature3D Add(Geometry3D geometry) { Feature3D feature = new Feature3D { Geometry = geometry }; m_items.Add(feature); return feature; }
             public bool RemoveAt(int index) { return Remove(index); }
+        public bool IsVisible { get; set; }
 }
 }

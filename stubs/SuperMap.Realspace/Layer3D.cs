@@ -30,5 +30,8 @@ namespace SuperMap.Realspace
         public Feature3Ds Features { get { return m_features ?? (m_features = new Feature3Ds()); } }
         public bool IsSketchMode { get; set; }
         public int FilterPixelSize { get; set; }
+        // Writing and reading a layer description need the 3D engine: empty and false.
+        public string ToXML() { return string.Empty; }
+        public bool FromXML(string xml) { return false; }
     }
 }

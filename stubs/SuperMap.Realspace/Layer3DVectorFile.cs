@@ -20,5 +20,6 @@ namespace SuperMap.Realspace
         public double PreloadRange { get; set; }
         public System.Collections.Generic.Dictionary<int, double> BestLOD { get; set; }
         public double TileWidth { get; set; }
+        public bool IsQuickRender { get; set; }
     }
 }
