@@ -81,7 +81,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("144 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("157 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -171,7 +171,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void ShadowTypeCommandsSetAndCheckTheSelectedLayers()
         {
-            Assert.Equal("All All, all Checked, none Unchecked; ShadowTypeNone ShadowTypeNone Checked", Support.DesktopDomain.Run(SetShadows));
+            Assert.Equal("All All, all Checked, none Unchecked; None None Checked", Support.DesktopDomain.Run(SetShadows));
         }
 
         private static string SetShadows()
@@ -183,10 +183,12 @@ namespace Tests.P023_SuperMapDesktop
             tree.SelectedNode = tree.SelectedNodes[0];
             ICtrlAction all = Command("_CtrlActionLayer3DShadowTypeAll", null, null);
             ICtrlAction none = Command("_CtrlActionLayer3DShadowTypeNone", null, null);
+            // ShadowType names its first value twice (ShadowTypeNone, NONE): the values are printed by name here.
+            Func<Layer3D, string> shadow = layer => layer.ShadowType == ShadowType.All ? "All" : layer.ShadowType == ShadowType.Selection ? "Selection" : "None";
             all.Run();
-            string result = first.ShadowType + " " + second.ShadowType + ", all " + all.Check() + ", none " + none.Check();
+            string result = shadow(first) + " " + shadow(second) + ", all " + all.Check() + ", none " + none.Check();
             none.Run();
-            return result + "; " + first.ShadowType + " " + second.ShadowType + " " + none.Check();
+            return result + "; " + shadow(first) + " " + shadow(second) + " " + none.Check();
         }
 
         [Fact]
@@ -330,6 +332,72 @@ namespace Tests.P023_SuperMapDesktop
             public SuperMap.Data.GeoStyle3D Style { get; private set; }
         }
 
+        [Fact]
+        public void SceneNodeCommandsAreEnabledOnTheirWorkspaceNodesOnly()
+        {
+            Assert.Equal("scene True True True True True False, scenes node False False False False False True", Support.DesktopDomain.Run(SceneNodeEnabling));
+        }
+
+        private static string SceneNodeEnabling()
+        {
+            WorkspaceTree tree = WorkspaceWithScenes("Globe", "City");
+            ICtrlAction[] commands = new[] { "NewSceneWindow", "WorkspaceSceneRename", "SceneDelete", "SaveAsScene", "SceneTemplateFromSceneNode", "LoadSceneTemplate" }
+                .Select(name => Command("_CtrlAction" + name, null, null)).ToArray();
+            Func<TreeNode, string> enabled = node => { tree.SelectedNodes = new[] { node }; return string.Join(" ", commands.Select(c => c.Enable())); };
+            return "scene " + enabled(tree.ScenesNode.Nodes[0]) + ", scenes node " + enabled(tree.ScenesNode);
+        }
+
+        [Fact]
+        public void WorkspaceSceneRenameDropsSpacesAndRefusesATakenOrUnchangedName()
+        {
+            Assert.Equal("True False False; NewGlobe City", Support.DesktopDomain.Run(RenameScene));
+        }
+
+        private static string RenameScene()
+        {
+            WorkspaceTree tree = WorkspaceWithScenes("Globe", "City");
+            WorkspaceTreeNodeBase node = (WorkspaceTreeNodeBase)tree.ScenesNode.Nodes[0];
+            string result = _CtrlActionWorkspaceSceneRename.Rename("New Globe", node) + " "
+                + _CtrlActionWorkspaceSceneRename.Rename("City", new WorkspaceTreeNodeBase("NewGlobe", "NewGlobe", WorkspaceTreeNodeDataType.Scene)) + " "
+                + _CtrlActionWorkspaceSceneRename.Rename("City ", new WorkspaceTreeNodeBase("City", "City", WorkspaceTreeNodeDataType.Scene));
+            SuperMap.Data.Scenes scenes = DesktopApplication.ActiveApplication.Workspace.Scenes;
+            return result + "; " + scenes[0] + " " + scenes[1];
+        }
+
+        // A workspace holding the scenes (set as the core sets it past the licence) in the workspace manager's tree.
+        private static WorkspaceTree WorkspaceWithScenes(params string[] names)
+        {
+            Scene(false);
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Maps = new SuperMap.Data.Maps(), Scenes = new SuperMap.Data.Scenes(), Layouts = new SuperMap.Data.Layouts(), Datasources = new SuperMap.Data.Datasources() };
+            foreach (string name in names) { workspace.Scenes.Add(name, string.Empty); }
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            WorkspaceTree tree = ((MainWindow)DesktopApplication.ActiveApplication.MainForm).Workspace.WorkspaceTree;
+            tree.Workspace = workspace;
+            return tree;
+        }
+
+        [Fact]
+        public void VisibilityFollowsTheFocusedNodeForTheWholeSelection()
+        {
+            Assert.Equal("False False; True True", Support.DesktopDomain.Run(ToggleVisibility));
+        }
+
+        private static string ToggleVisibility()
+        {
+            Scene(true);
+            Layer3DsTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+            Layer3D shown = new Layer3D { IsVisible = true }, hidden = new Layer3D { IsVisible = false };
+            tree.SelectedNodes = new TreeNode[] { LayerNode(tree, shown), LayerNode(tree, hidden) };
+            tree.SelectedNode = tree.SelectedNodes[0];
+            ICtrlAction visible = Command("_CtrlActionLayer3DManagerVisible", null, null);
+            visible.Run();
+            string result = shown.IsVisible + " " + hidden.IsVisible;
+            visible.Run();
+            return result + "; " + shown.IsVisible + " " + hidden.IsVisible;
+        }
+
         private static TreeNode LayerNode(Layer3DsTree tree, Layer3D layer)
         {
             Layer3DsTreeNodeBase node = new Layer3DsTreeNodeBase("layer", layer, Layer3DsTreeNodeDataType.Layer3D);
@@ -380,6 +448,9 @@ namespace Tests.P023_SuperMapDesktop
                 get { return m_withLayers ? m_layers ?? (m_layers = new LayersControlManager()) : null; }
             }
 
+            private WorkspaceControlManager m_workspace;
+            public WorkspaceControlManager Workspace { get { return m_workspace ?? (m_workspace = new WorkspaceControlManager()); } }
+
             public MainWindow(IForm form, bool withLayers)
             {
                 m_form = form;
@@ -414,7 +485,7 @@ namespace Tests.P023_SuperMapDesktop
             public void LayoutMdi(MdiLayout mdiLayout) { }
             int IDockBarManager.Count { get { return m_withLayers ? 1 : 0; } }
             IDockBar IDockBarManager.this[int index] { get { return new DockBar(Layers); } }
-            IDockBar IDockBarManager.this[Type controlType] { get { return controlType == typeof(LayersControlManager) && m_withLayers ? new DockBar(Layers) : null; } }
+            IDockBar IDockBarManager.this[Type controlType] { get { return controlType == typeof(WorkspaceControlManager) ? new DockBar(Workspace) : controlType == typeof(LayersControlManager) && m_withLayers ? new DockBar(Layers) : null; } }
         }
 
         private sealed class DockBar : IDockBar
