@@ -42,7 +42,7 @@ namespace SuperMap.Desktop
                 SuperMap.Realspace.Selection3D selection3D = selections[0];
                 if (selection3D.Layer is SuperMap.Realspace.Layer3DKML)
                 {
-                    SuperMap.Realspace.Feature3D feature = selection3D.Layer.Features.FindFeature((SuperMap.Realspace.Feature3DIDType)selection3D[0], SuperMap.Realspace.Feature3DSearchOption.ID);
+                    SuperMap.Realspace.Feature3D feature = selection3D.Layer.Features.FindFeature(selection3D[0], SuperMap.Realspace.Feature3DSearchOption.ID);
                     SuperMap.Data.Geometry geometry = feature.Geometry;
                     // KML placemarks can nest, so unwrap until the inner geometry is reached.
                     while (geometry is SuperMap.Data.GeoPlacemark)
@@ -279,7 +279,7 @@ namespace SuperMap.Desktop
                         SuperMap.Realspace.Selection3D selection3D = selections[0];
                         if (selection3D.Layer is SuperMap.Realspace.Layer3DKML)
                         {
-                            SuperMap.Realspace.Feature3D feature = selection3D.Layer.Features.FindFeature((SuperMap.Realspace.Feature3DIDType)selection3D[0], SuperMap.Realspace.Feature3DSearchOption.ID);
+                            SuperMap.Realspace.Feature3D feature = selection3D.Layer.Features.FindFeature(selection3D[0], SuperMap.Realspace.Feature3DSearchOption.ID);
                             SuperMap.Data.Geometry geometry = feature.Geometry;
                             while (geometry is SuperMap.Data.GeoPlacemark)
                             {

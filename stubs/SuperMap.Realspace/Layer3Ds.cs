@@ -105,5 +105,7 @@ namespace SuperMap.Realspace
             return layer;
         }
         public Layer3D Add(string dataName, Layer3DType type, bool addToHead) { return Add(dataName, type, addToHead, dataName); }
+        // A password-protected file opens as any other in the stand-in.
+        public Layer3D Add(string dataName, Layer3DType type, bool addToHead, string layerName, string password) { return Add(dataName, type, addToHead, layerName); }
 }
 }

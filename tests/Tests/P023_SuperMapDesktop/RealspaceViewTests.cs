@@ -81,7 +81,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("157 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("161 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -166,6 +166,22 @@ namespace Tests.P023_SuperMapDesktop
             box.Text = "abc";
             action.Run();
             return result + "; abc shown " + box.Text;
+        }
+
+        [Fact]
+        public void DigAndWindyAreEnabledOnlyWhileTheUndergroundShows()
+        {
+            Assert.Equal("hidden False False, shown True True", Support.DesktopDomain.Run(ExcavationEnabling));
+        }
+
+        private static string ExcavationEnabling()
+        {
+            FormScene form = SceneWindow("Scene1");
+            ICtrlAction dig = Command("_CtrlActionSceneDig", null, form), windy = Command("_CtrlActionSceneWindy", null, form);
+            form.SceneControl.Scene.Underground.IsVisible = false;
+            string result = "hidden " + dig.Enable() + " " + windy.Enable();
+            form.SceneControl.Scene.Underground.IsVisible = true;
+            return result + ", shown " + dig.Enable() + " " + windy.Enable();
         }
 
         [Fact]
