@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
                 FormScene formScene = Application.ActiveForm as FormScene;
                 // This throws when nothing is selected or the active form is not a FormScene. The
                 // outer catch logs it under this function ID.
-                TreeNodeBase treeNodeBase = formScene.Layer3DsTree.SelectedNodes[0]; 
+                TreeNodeBase treeNodeBase = formScene.Layer3DsTree.SelectedNodes[0] as TreeNodeBase; 
 
                 Layer3DDataset layer3d = GetSelectedLayer3D();
 

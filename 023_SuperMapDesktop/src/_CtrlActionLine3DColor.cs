@@ -56,7 +56,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, FunctionID.LineSymbolSetting);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.LineSymbolSetting);
             }
         }
 

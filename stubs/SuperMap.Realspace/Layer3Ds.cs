@@ -71,7 +71,7 @@ namespace SuperMap.Realspace
             return true;
         }
         // The new layer shows the dataset with the theme, at the index.
-        public Layer3D Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
+        public Layer3DDataset Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
         {
             Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name };
             m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
