@@ -123,7 +123,7 @@ namespace SuperMap.Desktop
                             enable = true;
                             break;
                         }
-                        if ((file != null) && (file.DataType == GeoDataType.MODEL))
+                        if ((file != null) && (file.DataType == Layer3DVectorFileDataType.MODEL))
                         {
                             enable = true;
                             break;

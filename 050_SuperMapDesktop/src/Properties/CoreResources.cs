@@ -2115,6 +2115,11 @@ namespace SuperMap.Desktop.Properties
             get { return ResourceManager.GetString("String_Save", resourceCulture); }
         }
 
+        internal static string String_SaveAs
+        {
+            get { return ResourceManager.GetString("String_SaveAs", resourceCulture); }
+        }
+
         internal static string String_SaveWorkspace
         {
             get { return ResourceManager.GetString("String_SaveWorkspace", resourceCulture); }

@@ -81,7 +81,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("169 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("171 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -182,6 +182,30 @@ namespace Tests.P023_SuperMapDesktop
             string result = "hidden " + dig.Enable() + " " + windy.Enable();
             form.SceneControl.Scene.Underground.IsVisible = true;
             return result + ", shown " + dig.Enable() + " " + windy.Enable();
+        }
+
+        [Fact]
+        public void DisplayModeSketchesTheSelectedLayersAndShowsTheFocusedOne()
+        {
+            Assert.Equal("True True False; shown 0", Support.DesktopDomain.Run(SketchLayers));
+        }
+
+        private static string SketchLayers()
+        {
+            Scene(true);
+            Layer3DsTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
+            Layer3D[] layers = Enumerable.Range(0, 3).Select(i => new Layer3D()).ToArray();
+            TreeNode[] nodes = layers.Select(layer => LayerNode(tree, layer)).ToArray();
+            tree.SelectedNodes = new TreeNode[] { nodes[0], nodes[1] };
+            _ComboBoxStatusBar box = new _ComboBoxStatusBar(Janus.Windows.EditControls.ComboStyle.DropDownList, "combo");
+            ((IComboBox)box).Items.Add("Normal");
+            ((IComboBox)box).Items.Add("Sketch");
+            ((IComboBox)box).SelectedIndex = 1;
+            ICtrlAction mode = Command("_CtrlActionLayer3DDisplayMode", box, null);
+            mode.Run();
+            string result = string.Join(" ", layers.Select(layer => layer.IsSketchMode));
+            ((_CtrlActionLayer3DDisplayMode)mode).UpdateControl(layers[2]);
+            return result + "; shown " + ((IComboBox)box).SelectedIndex;
         }
 
         [Fact]
