@@ -71,7 +71,7 @@ namespace SuperMap.Realspace
             return true;
         }
         // The new layer shows the dataset with the theme, at the index.
-        public Layer3D Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
+        public Layer3DDataset Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
         {
             Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name };
             m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
@@ -105,5 +105,7 @@ namespace SuperMap.Realspace
             return layer;
         }
         public Layer3D Add(string dataName, Layer3DType type, bool addToHead) { return Add(dataName, type, addToHead, dataName); }
+        // A password-protected file opens as any other in the stand-in.
+        public Layer3D Add(string dataName, Layer3DType type, bool addToHead, string layerName, string password) { return Add(dataName, type, addToHead, layerName); }
 }
 }
