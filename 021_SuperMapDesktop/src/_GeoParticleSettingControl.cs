@@ -92,9 +92,9 @@ namespace SuperMap.Desktop
             this.m_comboBoxStyleAltitudeMode.Items.Clear();
             UI.ComboBoxItem comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.ClampToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.ClampToGround));
             this.m_comboBoxStyleAltitudeMode.Items.Add(comboBoxItem);
-            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.RelativeToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
+            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.RelativeToSeaLevel, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
             this.m_comboBoxStyleAltitudeMode.Items.Add(comboBoxItem);
-            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.RelativeToSeaLevel, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
+            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.RelativeToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
             this.m_comboBoxStyleAltitudeMode.Items.Add(comboBoxItem);
 
             this.m_comboBoxDataFrom.Items.Clear();

@@ -11,7 +11,11 @@ namespace SuperMap.Desktop
         /// </summary>
         Clamp,
         Absolute,
-        Relative
+        Relative,
+        // The names part 021's particle page reads.
+        ClampToGround = Clamp,
+        RelativeToSeaLevel = Absolute,
+        RelativeToGround = Relative
     }
 
     /// <summary>

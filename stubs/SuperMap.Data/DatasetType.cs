@@ -37,6 +37,7 @@ namespace SuperMap.Data
         Template,
         NetworkPoint,
         Particle,
+        PARTICLE = Particle,
         LineEPS,
         NetworkModel,
         PointEPS,

@@ -5,5 +5,11 @@ namespace SuperMap.Data
 {
     public class ParticleSystems : List<ParticleSystem>
     {
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= Count) { return false; }
+            RemoveAt(index);
+            return true;
+        }
     }
 }

@@ -104,7 +104,7 @@ namespace SuperMap.Desktop.UI
                             break;
                         case DialogResult.No:
                             //将原属性恢复
-                            CommonToolkit.ReleaseGeometry(ref m_particleClone);
+                            SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref m_particleClone);
                             // A fresh clone replaces the edited one. The tree is not rebuilt, so
                             // the loops below assume the new clone has the same number of systems
                             // and emitters as the existing nodes. An extra node in the clone would
@@ -491,7 +491,7 @@ namespace SuperMap.Desktop.UI
                 GeoParticle geoParticle = m_treeViewRout.SelectedNode.Tag as GeoParticle;
                 if (scene != null && geoParticle != null)
                 {
-                    CommonToolkit.SceneWrap.FlyToObject(scene.SceneControl.Scene, geoParticle, 0);
+                    SuperMap.Desktop.CommonToolkit.SceneWrap.FlyToObject(scene.SceneControl.Scene, geoParticle, 0);
                 }
             }
             catch (System.Exception ex)

@@ -50,7 +50,9 @@ namespace SuperMap.Desktop.UI
             Positive_plus_zero = NT_UINTEGER,
             // The names part 023 reads.
             Numeric = NT_DOUBLE,
-            PositiveDecimal = NT_DOUBLE
+            PositiveDecimal = NT_DOUBLE,
+            // The name part 021 reads.
+            IntegerType = NT_INTEGER
         }
 
         /// <summary>

@@ -79,6 +79,7 @@ namespace SuperMap.UI
         Addvertex,
         LayerSelect,
         OSkyline,
-        PanSelect3D
+        PanSelect3D,
+        SelectEditable3D
     }
 }
