@@ -25,9 +25,10 @@ namespace Tests.P021_SuperMapDesktop
         }
 
         [Fact]
-        public void WorkEnvironmentConfigNamesThePluginWhoseClassWaitsForThe3DView()
+        public void WorkEnvironmentConfigNamesThePluginItsCommandsAndPanelAndTheLicenceRefusesThePlugin()
         {
-            Assert.Equal("SuperMap.Desktop.RealspaceEffect.dll, default config names it, not made", Support.DesktopDomain.Run(LoadPlugin));
+            Assert.Equal("SuperMap.Desktop.RealspaceEffect.dll, default config names it, refused LicenseException; 14 commands; panel SuperMap.Desktop._ParticlePropertiesContainer",
+                Support.DesktopDomain.Run(LoadPlugin));
         }
 
         private static string LoadPlugin()
@@ -35,14 +36,87 @@ namespace Tests.P021_SuperMapDesktop
             DesktopApplication.ActiveApplication = new DesktopApplication();
             PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginRealspaceEffect");
             string defaultConfig = PluginInfo.FromConfig(Effect.Properties.RealspaceEffectResources.SuperMap_Desktop_RealspaceEffect).ClassName == info.ClassName ? "names it" : "names another";
+            string result;
             try
             {
-                return Plugin.CreatePlugin(info) == null ? info.AssemblyName + ", default config " + defaultConfig + ", not made" : "plugin made";
+                result = Plugin.CreatePlugin(info) == null ? "not made" : "plugin made";
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                return info.AssemblyName + ", default config " + defaultConfig + ", not made";
+                while (e.InnerException != null) { e = e.InnerException; }
+                result = "refused " + e.GetType().Name;
             }
+            info.ParseUI();
+            int commands = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .Sum(group => group.Items.Count);
+            XMLDockBars bars = info.DockBarDefines;
+            return info.AssemblyName + ", default config " + defaultConfig + ", " + result + "; " + commands + " commands; panel "
+                + string.Join(", ", Enumerable.Range(0, bars.DockBars.Count).Select(i => ((XMLDockBar)bars.DockBars[i]).ControlClass));
+        }
+
+        [Fact]
+        public void StyleManagerShowsThePanelThatEditsACopyOfTheSceneWindowsParticle()
+        {
+            Assert.Equal("hidden False; shown True; tree Particle: S 1 [Em 1]; added emitter Em 2, copy 2, particle 1",
+                Support.DesktopDomain.Run(ShowParticle));
+        }
+
+        private static string ShowParticle()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            FormScene form = new FormScene("Scene1");
+            Tests.P019_SuperMapDesktop.TestMainForm main = new Tests.P019_SuperMapDesktop.TestMainForm(form);
+            DesktopApplication.ActiveApplication.MainForm = main;
+            Panel panel = new Panel();
+            main.DockBarManager = panel;
+            string result = "hidden " + panel.Visible;
+            Command("SuperMap.Desktop._CtrlActionParticleStyleManager", form).CtrlAction.Run();
+            result += "; shown " + panel.Visible;
+            // The particle manager that the plugin gives each scene window, showing a fire's particle.
+            GeoParticle particle = new GeoParticle(ParticleType.ParticleFire, new GeoPoint3D(10, 20, 30));
+            particle.ParticleSystems[0].Name = "S 1";
+            particle.ParticleSystems[0].GetEmitter(0).Name = "Em 1";
+            new Effect._GeoParticlePropertyManager(form).ShowGeometryProperty(particle);
+            System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)panel.Control.Controls.Find("m_treeViewRout", true)[0];
+            System.Windows.Forms.TreeNode root = tree.Nodes[0];
+            result += "; tree " + root.Text + ": " + string.Join(", ", root.Nodes.Cast<System.Windows.Forms.TreeNode>()
+                .Select(n => n.Text + " [" + string.Join(", ", n.Nodes.Cast<System.Windows.Forms.TreeNode>().Select(e => e.Text)) + "]"));
+            tree.SelectedNode = root.Nodes[0];
+            MethodInfo addEmitter = typeof(Effect.UI.ParticlePropertiesManager).GetMethod("AddParticleEmitter", BindingFlags.NonPublic | BindingFlags.Instance);
+            addEmitter.Invoke(FindManager(panel.Control), null);
+            ParticleSystem copy = (ParticleSystem)root.Nodes[0].Tag;
+            return result + "; added emitter " + root.Nodes[0].Nodes[1].Text + ", copy " + copy.EmittersCount + ", particle " + particle.ParticleSystems[0].EmittersCount;
+        }
+
+        private static System.Windows.Forms.Control FindManager(System.Windows.Forms.Control control)
+        {
+            if (control is Effect.UI.ParticlePropertiesManager) { return control; }
+            return control.Controls.Cast<System.Windows.Forms.Control>().Select(FindManager).FirstOrDefault(c => c != null);
+        }
+
+        /// <summary>The main window's dock bars: the particle properties panel alone, made when built as the desktop makes it.</summary>
+        private sealed class Panel : IDockBarManager, IDockBar
+        {
+            public int Count { get { return 1; } }
+            public IDockBar this[int index] { get { return this; } }
+            public IDockBar this[Type controlType] { get { return controlType == typeof(Effect._ParticlePropertiesContainer) ? this : null; } }
+            public event EventHandler<System.ComponentModel.CancelEventArgs> DockBarClosingEvent { add { } remove { } }
+            public string Text { get; set; }
+            public bool Visible { get; set; }
+            public System.Drawing.Point FloatingLocation { get; set; }
+            public string ControlName { get { return typeof(Effect._ParticlePropertiesContainer).FullName; } }
+            public string AssemblyName { get; set; }
+            public string HelpURL { get; set; }
+            public PluginInfo PluginInfo { get { return null; } }
+            public Janus.Windows.UI.Dock.PanelDockState DockState { get; set; }
+            public System.Windows.Forms.DockStyle DockStyle { get; set; }
+            public bool AutoHide { get; set; }
+            public System.Windows.Forms.Control Control { get; set; }
+            public void Build() { Control = Control ?? new Effect._ParticlePropertiesContainer(); }
+            public void Active() { }
         }
 
         [Fact]
@@ -85,7 +159,7 @@ namespace Tests.P021_SuperMapDesktop
         public void FireIsOneClickedPointMadeANamedParticleSystem()
         {
             Assert.Equal("CAD True, Region False; Checked DrawingTools GeometryDrawingParticleFire WholePoint WholePoint3D; empty point False; "
-                + "GeoParticle at 10,20,30 Absolute, Particle system 1 / Particle emitter 1", Support.DesktopDomain.Run(DrawFire));
+                + "GeoParticle at 10,20,30 Absolute, S 1 / Em 1", Support.DesktopDomain.Run(DrawFire));
         }
 
         private static string DrawFire()
