@@ -64,22 +64,12 @@ namespace Tests.P021_SuperMapDesktop
 
         private static string ShowParticle()
         {
-            DesktopApplication.ActiveApplication = new DesktopApplication();
-            Support.RecordingOutput output = new Support.RecordingOutput();
-            DesktopApplication.ActiveApplication.Output = output;
-            FormScene form = new FormScene("Scene1");
-            Tests.P019_SuperMapDesktop.TestMainForm main = new Tests.P019_SuperMapDesktop.TestMainForm(form);
-            DesktopApplication.ActiveApplication.MainForm = main;
-            Panel panel = new Panel();
-            main.DockBarManager = panel;
+            Panel panel;
+            FormScene form = Start(out panel);
             string result = "hidden " + panel.Visible;
             Command("SuperMap.Desktop._CtrlActionParticleStyleManager", form).CtrlAction.Run();
             result += "; shown " + panel.Visible;
-            // The particle manager that the plugin gives each scene window, showing a fire's particle.
-            GeoParticle particle = new GeoParticle(ParticleType.ParticleFire, new GeoPoint3D(10, 20, 30));
-            particle.ParticleSystems[0].Name = "S 1";
-            particle.ParticleSystems[0].GetEmitter(0).Name = "Em 1";
-            new Effect._GeoParticlePropertyManager(form).ShowGeometryProperty(particle);
+            GeoParticle particle = Show(form);
             System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)panel.Control.Controls.Find("m_treeViewRout", true)[0];
             System.Windows.Forms.TreeNode root = tree.Nodes[0];
             result += "; tree " + root.Text + ": " + string.Join(", ", root.Nodes.Cast<System.Windows.Forms.TreeNode>()
@@ -89,6 +79,55 @@ namespace Tests.P021_SuperMapDesktop
             addEmitter.Invoke(FindManager(panel.Control), null);
             ParticleSystem copy = (ParticleSystem)root.Nodes[0].Tag;
             return result + "; added emitter " + root.Nodes[0].Nodes[1].Text + ", copy " + copy.EmittersCount + ", particle " + particle.ParticleSystems[0].EmittersCount;
+        }
+
+        [Fact]
+        public void EmitterPageShowsTheRateWithinTheLimitOfTheEmittersType()
+        {
+            Assert.Equal("point 120 of 2000; region 120 of 5000", Support.DesktopDomain.Run(EmitterPage));
+        }
+
+        private static string EmitterPage()
+        {
+            Panel panel;
+            FormScene form = Start(out panel);
+            Show(form);
+            System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)panel.Control.Controls.Find("m_treeViewRout", true)[0];
+            System.Windows.Forms.TreeNode emitterNode = tree.Nodes[0].Nodes[0].Nodes[0];
+            ParticleEmitter emitter = (ParticleEmitter)emitterNode.Tag;
+            emitter.EmissionRate = 120;
+            // The tree reports selections once it has its window, as it does in the shown panel.
+            tree.Handle.ToString();
+            tree.SelectedNode = emitterNode;
+            SuperMap.Desktop.UI.TextBoxNumeric rate = (SuperMap.Desktop.UI.TextBoxNumeric)panel.Control.Controls.Find("m_numericTextBoxParticleDensity", true)[0];
+            string result = "point " + rate.Value + " of " + rate.MaxValue;
+            emitter.EmitterType = EmitterType.Region;
+            tree.SelectedNode = tree.Nodes[0];
+            tree.SelectedNode = emitterNode;
+            return result + "; region " + rate.Value + " of " + rate.MaxValue;
+        }
+
+        // The desktop with a real scene window and a main window whose only dock bar is the particle properties panel.
+        private static FormScene Start(out Panel panel)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            FormScene form = new FormScene("Scene1");
+            Tests.P019_SuperMapDesktop.TestMainForm main = new Tests.P019_SuperMapDesktop.TestMainForm(form);
+            DesktopApplication.ActiveApplication.MainForm = main;
+            panel = new Panel();
+            main.DockBarManager = panel;
+            return form;
+        }
+
+        // A fire's particle shown by the particle manager that the plugin gives each scene window.
+        private static GeoParticle Show(FormScene form)
+        {
+            GeoParticle particle = new GeoParticle(ParticleType.ParticleFire, new GeoPoint3D(10, 20, 30));
+            particle.ParticleSystems[0].Name = "S 1";
+            particle.ParticleSystems[0].GetEmitter(0).Name = "Em 1";
+            new Effect._GeoParticlePropertyManager(form).ShowGeometryProperty(particle);
+            return particle;
         }
 
         private static System.Windows.Forms.Control FindManager(System.Windows.Forms.Control control)
