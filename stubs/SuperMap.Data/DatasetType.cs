@@ -37,7 +37,6 @@ namespace SuperMap.Data
         Template,
         NetworkPoint,
         Particle,
-        PARTICLE = Particle,
         LineEPS,
         NetworkModel,
         PointEPS,
