@@ -90,11 +90,11 @@ namespace SuperMap.Desktop
 
             // 属性面板中高度模式控件的相关属性
             this.m_comboBoxStyleAltitudeMode.Items.Clear();
-            UI.ComboBoxItem comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.ClampToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.ClampToGround));
+            UI.ComboBoxItem comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.Clamp, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.ClampToGround));
             this.m_comboBoxStyleAltitudeMode.Items.Add(comboBoxItem);
-            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.RelativeToSeaLevel, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
+            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.Absolute, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.Absolute));
             this.m_comboBoxStyleAltitudeMode.Items.Add(comboBoxItem);
-            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.RelativeToGround, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
+            comboBoxItem = new UI.ComboBoxItem(DesktopAltitudeMode.Relative, CommonToolkit.AltitudeModeWrap.GetAltitudeModeName(AltitudeMode.RelativeToGround));
             this.m_comboBoxStyleAltitudeMode.Items.Add(comboBoxItem);
 
             this.m_comboBoxDataFrom.Items.Clear();

@@ -11,11 +11,7 @@ namespace SuperMap.Desktop
         /// </summary>
         Clamp,
         Absolute,
-        Relative,
-        // The names part 021's particle page reads.
-        ClampToGround = Clamp,
-        RelativeToSeaLevel = Absolute,
-        RelativeToGround = Relative
+        Relative
     }
 
     /// <summary>
