@@ -226,7 +226,7 @@ namespace SuperMap.Desktop
             this.m_textBoxMaxCount.Text = "1";
             this.m_textBoxMaxCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.m_textBoxMaxCount.Value = 1;
-            this.m_textBoxMaxCount.ValueType = SuperMap.Desktop.UI.TextBoxNumeric.NumericType.IntegerType;
+            this.m_textBoxMaxCount.ValueType = SuperMap.Desktop.UI.TextBoxNumeric.NumericType.Integer;
             // 
             // m_textBoxParticleWidth
             // 

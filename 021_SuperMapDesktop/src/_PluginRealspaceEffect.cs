@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
 			base(pluginInfo)
 		{
 			// Loading fails with a license exception outside the Professional desktop edition.
-			if (!CommonToolkit.ApplicationInfoWrap.IsDesktop() || (CommonToolkit.ApplicationInfoWrap.DesktopType & SuperMapDesktopType.Professional) != SuperMapDesktopType.Professional)
+			if (!CommonToolkit.ApplicationInfoWrap.IsDesktop() || (CommonToolkit.ApplicationInfoWrap.DesktopType & CommonToolkit.DesktopTypeWrap.Professional) != CommonToolkit.DesktopTypeWrap.Professional)
 			{
 				throw new LicenseException(typeof(SuperMap.Desktop.Application));
 			}

@@ -50,9 +50,7 @@ namespace SuperMap.Desktop.UI
             Positive_plus_zero = NT_UINTEGER,
             // The names part 023 reads.
             Numeric = NT_DOUBLE,
-            PositiveDecimal = NT_DOUBLE,
-            // The name part 021 reads.
-            IntegerType = NT_INTEGER
+            PositiveDecimal = NT_DOUBLE
         }
 
         /// <summary>
