@@ -41,7 +41,8 @@ internal unsafe partial class Module1
         internal static long aigu;
         internal static unsafe int bqeo(global::UGC.UGStreamLayer* p0) { return default; }
         internal static unsafe int bril(global::UGC.UGTrackingLayer* p0) { return default; }
-        internal static unsafe int brel(global::UGC.UGMapEditorWnd* p0) { return default; }
+        // The native window's user action, as MapControl.ChangeActinAndTrackMode keeps it.
+        internal static unsafe int brel(global::UGC.UGMapEditorWnd* p0) { return *(int*)p0; }
         internal static unsafe void* bqfx(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe int brdp(void* p0) { return default; }
         internal static unsafe int brdi(void* p0) { return default; }

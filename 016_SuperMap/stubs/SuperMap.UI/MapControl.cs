@@ -21,7 +21,13 @@ namespace SuperMap.UI
             this.m_editHistory = new EditHistory();
         }
         internal static unsafe void ComputeEditGeometries(global::SuperMap.UI.MapControl p0, int* p1, int p2, ref int[] p3, ref int p4, ref global::SuperMap.Data.Geometry[] p5) { }
-        internal void ChangeActinAndTrackMode(global::SuperMap.UI.Action p0) { }
+        // Keeps the action in the native window, where CheckAction reads it back (Module1.brel): its native map action where one converts, else its own number.
+        internal void ChangeActinAndTrackMode(global::SuperMap.UI.Action p0)
+        {
+            int code = (int)p0;
+            try { code = (int)global::SuperMap.Mapping.MappingConvertor.ToUGAction(p0); } catch (global::System.ComponentModel.InvalidEnumArgumentException) { }
+            *(int*)this.m_pMapWnd = code;
+        }
         // Lets go of the map and the native window; afterwards the control counts as disposed.
         internal void FreeNativeResources()
         {
