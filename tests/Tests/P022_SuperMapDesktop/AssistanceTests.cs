@@ -341,6 +341,40 @@ namespace Tests.P022_SuperMapDesktop
         }
 
         [Fact]
+        public void TheRegistrationWindowOpensOnOkAndListsTheControlPointsAddedAndRemoved()
+        {
+            Assert.Equal("Pan, added 2 rows, 1 left", Support.DesktopDomain.Run(RegisterOnWindow));
+        }
+
+        private static string RegisterOnWindow()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Survey", EngineType = EngineType.Memory });
+            datasource.Datasets.Create(new DatasetVectorInfo { Name = "Roads", Type = DatasetType.Line });
+            datasource.Datasets.Create(new DatasetVectorInfo { Name = "Towns", Type = DatasetType.Point });
+            RunAnswering(Command("AssistanceTools", "Transformation"), dialog => ((Button)Find(dialog, c => c.Name == "m_buttonOK")).PerformClick());
+            _FormTransformation window = System.Windows.Forms.Application.OpenForms.OfType<_FormTransformation>().Single();
+            DataGridView grid = (DataGridView)Find(window, c => c.Name == "m_dataGridViewInfo");
+            TransformationData points = new TransformationData();
+            for (int i = 0; i < 2; i++)
+            {
+                points.OriginalPoints.Add(new Point2D(i, i));
+                points.ReferPoints.Add(new Point2D(i + 10, i + 10));
+            }
+            string file = Path.GetTempFileName();
+            points.Output(file);
+            window.Input(file);
+            File.Delete(file);
+            string result = window.CurrentAction + ", added " + grid.RowCount + " rows";
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            window.DeleteSelectRows();
+            return result + ", " + grid.RowCount + " left";
+        }
+
+        [Fact]
         public void ControlPointsComeBackFromTheirFileAndEachModeTakesItsNumberOfPairs()
         {
             Assert.Equal("read True: (0 0)>(10 10) (1 1)>(11 11); rectify True, linear False, offset False; no dataset False", Support.DesktopDomain.Run(CheckControlPoints));
