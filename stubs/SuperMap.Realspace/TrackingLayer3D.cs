@@ -20,5 +20,7 @@ namespace SuperMap.Realspace
         public int Count { get { return 0; } }
         public global::SuperMap.Data.Geometry Get(int index) { return null; }
         public string GetTag(int index) { return string.Empty; }
+        // Like Set, the stand-in keeps no geometry, so there is no tag to change.
+        public void SetTag(int index, string tag) { }
     }
 }
