@@ -88,6 +88,30 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
+        /// Adds the copied features and feature folders at the end of the target folder, or of the
+        /// KML layer's features.
+        /// </summary>
+        private void FillLayer3DKML(List<Layer3DsTreeNodeBase> nodes, Layer3DsTreeNodeBase destinationNode)
+        {
+            Feature3Ds features = destinationNode.Type == Layer3DsTreeNodeDataType.FeaturesParentNode ? destinationNode.GetData() as Feature3Ds : (destinationNode.GetData() as Layer3D).Features;
+            foreach (Layer3DsTreeNodeBase node in nodes)
+            {
+                if (node.Type == Layer3DsTreeNodeDataType.Feature3D)
+                {
+                    features.Add(new Feature3D(node.GetData() as Feature3D));
+                }
+                else if (node.Type == Layer3DsTreeNodeDataType.Feature3Ds)
+                {
+                    Feature3Ds group = node.GetData() as Feature3Ds;
+                    Feature3Ds groupCopy = new Feature3Ds();
+                    groupCopy.FromKML(group.ToKML());
+                    groupCopy.Name = group.Name;
+                    features.Insert(features.Count, groupCopy);
+                }
+            }
+        }
+
+        /// <summary>
         /// Walks up the parents until a node carries a Layer3D; returns null at the root.
         /// </summary>
         private  Layer3D GetLayer3D(Layer3DsTreeNodeBase node)
