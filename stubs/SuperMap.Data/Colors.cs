@@ -45,5 +45,16 @@ namespace SuperMap.Data
             for (int i = 0; i < count; i++) colors.Add(global::System.Drawing.Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
             return colors;
         }
+        public Colors(Colors colors) { if (colors != null) { m_colors.AddRange(colors.m_colors); } }
+        // Count colours picked at random along the gradient through the key colours.
+        public static Colors MakeRandom(int count, global::System.Drawing.Color[] keyColors)
+        {
+            if (keyColors == null || keyColors.Length == 0) return MakeRandom(count);
+            Colors gradient = MakeGradient(256, keyColors);
+            Colors colors = new Colors();
+            System.Random random = new System.Random();
+            for (int i = 0; i < count; i++) colors.Add(gradient[random.Next(gradient.Count)]);
+            return colors;
+        }
 }
 }

@@ -12,5 +12,11 @@ namespace SuperMap.Realspace
         public string ExtendedHeightField { get; set; }
         public string BottomAltitudeField { get; set; }
         public bool IsDisposed { get; set; }
+        public string SideTextureField { get; set; }
+        public string TilingUField { get; set; }
+        public string TilingVField { get; set; }
+        public string TopTextureField { get; set; }
+        public string TopTilingUField { get; set; }
+        public string TopTilingVField { get; set; }
     }
 }
