@@ -5,9 +5,9 @@ namespace SuperMap.Desktop
 	internal class HSLColorSlider : ColorSlider
 	{
 	  
-		private HSLColor m_selectedColor = new HSLColor();
+		private UI.ColorHSL m_selectedColor = new UI.ColorHSL();
 
-		public HSLColor SelectedHSLColor
+		public UI.ColorHSL SelectedHSLColor
 		{
 			set
 			{
@@ -15,8 +15,8 @@ namespace SuperMap.Desktop
 					return;
 
 				m_selectedColor = value;
-				this.Color2 = Color.FromArgb(255, value.Color);
-				this.Percent = (float)m_selectedColor.Lightness;
+				this.Color2 = Color.FromArgb(255, value.ToColor());
+				this.Percent = (float)m_selectedColor.L;
 				this.Refresh();
 			}
 			
@@ -29,7 +29,7 @@ namespace SuperMap.Desktop
 		protected override void SetPercent(PointF mousepoint)
 		{
 			float percent = GetPercent(mousepoint);
-			m_selectedColor.Lightness = percent;
+			m_selectedColor.L = percent;
 			base.SetPercent(mousepoint);
 			this.Refresh();
 		}
@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
 		protected override void SetPercent(float percent)
 		{
 			// Callers pass a 0–100 value while Lightness takes a fraction, so 40 becomes 0.4.
-			m_selectedColor.Lightness = percent / 100;
+			m_selectedColor.L = percent / 100;
 			base.SetPercent(percent);
 			SelectedHSLColor = m_selectedColor;
 		}
