@@ -58,13 +58,13 @@ namespace Tests.P022_SuperMapDesktop
             Start();
             string text = File.ReadAllText(ConfigFile());
             PluginInfo info = _ProcessPlugin.ProcessConfig().Single(p => p.ClassName == "SuperMap.Desktop._PluginAssistance");
-            Assembly assembly = typeof(SuperMap.Desktop.Properties.AssistanceResources).Assembly;
             string[] commands = new XmlDocument { InnerXml = text }.GetElementsByTagName("*").Cast<XmlElement>()
-                .Select(e => e.GetAttribute("onAction")).Where(a => a.Length > 0).Distinct().ToArray();
+                .Where(e => e.GetAttribute("onAction").Length > 0)
+                .Select(e => e.GetAttribute("onAction") + ", " + Path.GetFileNameWithoutExtension(e.GetAttribute("assemblyName"))).Distinct().ToArray();
             string result = info.ClassName + ", default config is "
                 + (SuperMap.Desktop.Properties.AssistanceResources.SuperMap_Desktop_Assistance == text ? "the file" : "another text")
                 + (_ProcessPlugin.CreatePluginFromConfigFile(ConfigFile()) == null ? ", not loaded" : ", loaded")
-                + ", " + commands.Count(c => assembly.GetType(c) != null) + " of " + commands.Length + " commands found";
+                + ", " + commands.Count(c => Type.GetType(c) != null) + " of " + commands.Length + " commands found";
             try
             {
                 Plugin.CreatePlugin(info);
