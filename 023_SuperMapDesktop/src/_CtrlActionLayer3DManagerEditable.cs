@@ -108,7 +108,7 @@ namespace SuperMap.Desktop
             bool bIsUsable = false;
             try
             {
-                IBaseItem itemVisible = GetVisibleMenuItem((this.Caller as IContextMenuItem).Menu);
+                IBaseItem itemVisible = GetVisibleMenuItem((this.Caller as _ContextMenuItem).Menu);
                 CheckState checkState = itemVisible.CtrlAction.Check();
                 // Editing is offered only while the Visible command in the same menu reports every
                 // selected node as visible.

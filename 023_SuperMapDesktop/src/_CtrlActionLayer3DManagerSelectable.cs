@@ -86,7 +86,7 @@ namespace SuperMap.Desktop
 			{
 				// The toggle is enabled only while the sibling visibility item in the same context
 				// menu reports Checked, that is, while every selected layer is visible.
-				IBaseItem VisibleMenu = GetVisibleMenuItem((Caller as IContextMenuItem).Menu);
+				IBaseItem VisibleMenu = GetVisibleMenuItem((Caller as _ContextMenuItem).Menu);
 				CheckState state = VisibleMenu.CtrlAction.Check();
 				if (state == CheckState.Checked)
 				{

@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
                 if (!m_bInited)
                 {
                     m_bInited = true;
-                    CommonToolkit.ShowLayersManagerEvent += new CommonToolkit.ShowLayersManagerEventHandle(_Toolkit_ShowLayer3DsManagerEvent);
+                    UI.CommonToolkit.ShowLayersManagerEvent += new UI.CommonToolkit.ShowLayersManagerEventHandle(_Toolkit_ShowLayer3DsManagerEvent);
                 }
             }
             catch

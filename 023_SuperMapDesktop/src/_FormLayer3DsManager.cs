@@ -6,6 +6,7 @@ using SuperMap.Desktop.Properties;
 using Resources = SuperMap.Desktop.Properties.Resources;
 using SuperMap.Desktop.UI;
 using LayersTreeWarp = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp;
+using ImageWrap = SuperMap.Desktop.UI.CommonToolkit.ImageWrap;
 using SuperMap.Realspace;
 using SuperMap.UI;
 using DrawingPoint = System.Drawing.Point;
@@ -891,7 +892,7 @@ namespace SuperMap.Desktop
                 }
                 else if (layer3DType == DesktopLayer3DType.Vector)
                 {
-                    control = new _ControlLayer3DVector();
+                    control = new _ControlLayer3DVectorProperty();
                 }
                 else//混合类型
                 {
@@ -1435,7 +1436,7 @@ namespace SuperMap.Desktop
             try
             {
                 bool isVectorFile = targetLayer.Type == Layer3DType.VECTORFILE;
-                bool isVectorFileShp = isVectorFile && (targetLayer as Layer3DVectorFile).DataType == DataType.ShpDataSource;
+                bool isVectorFileShp = isVectorFile && (targetLayer as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.ShpDataSource;
                 if (isVectorFileShp)
                 {
                     // TryGetValue writes 0 to its out value on a missing key, so an absent LOD key
@@ -1624,7 +1625,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     // Non-vector datasets are added with no additional setting.
-                    layer3DDataset = scene.Layers.Add(dataset, null, false);
+                    layer3DDataset = scene.Layers.Add(dataset, (Layer3DSetting)null, false);
                 }
             }
             catch (Exception ex)

@@ -85,6 +85,19 @@ namespace SuperMap.Realspace
             m_layers.Clear();
         }
 
+        public bool Contains(string name) { return IndexOf(name) >= 0; }
+        // The layer at the index is taken out and put in at the target index.
+        public bool MoveTo(int index, int targetIndex)
+        {
+            if (index < 0 || index >= m_layers.Count || targetIndex < 0 || targetIndex >= m_layers.Count) { return false; }
+            Layer3D layer = m_layers[index];
+            m_layers.RemoveAt(index);
+            m_layers.Insert(targetIndex, layer);
+            return true;
+        }
+        public bool MoveUp(int index) { return MoveTo(index, index - 1); }
+        public bool MoveDown(int index) { return MoveTo(index, index + 1); }
+
         /// <summary>
         /// A layer of the given type over a file, under the given name, at the top or the bottom.
         /// </summary>

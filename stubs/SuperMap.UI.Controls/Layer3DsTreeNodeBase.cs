@@ -14,6 +14,8 @@ namespace SuperMap.UI
         {
             m_type = type;
             Name = text;
+            // The node also carries its object as its Tag, where callers read a layer node's layer.
+            Tag = data;
         }
 
         public Layer3DsTreeNodeDataType Type

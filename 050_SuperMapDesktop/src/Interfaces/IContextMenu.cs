@@ -10,5 +10,6 @@ namespace SuperMap.Desktop
         string ID { get; }
         bool Visible { get; set; }
         void Show(Control control, int x, int y);
+        IContextMenuItemCollection Items { get; }
     }
 }

@@ -18,7 +18,7 @@ namespace Tests.P023_SuperMapDesktop
     [Collection("Windows Forms")]
     public class RealspaceViewTests
     {
-        private static PluginInfo Config()
+        internal static PluginInfo Config()
         {
             PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.RealspaceView.config")));
             info.ParseUI();
@@ -26,7 +26,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         // Every command of the .config, ribbon and context menus, as the core's XML classes read them.
-        private static List<XMLCommand> Commands(PluginInfo info)
+        internal static List<XMLCommand> Commands(PluginInfo info)
         {
             List<XMLCommand> commands = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
                 .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
@@ -37,14 +37,14 @@ namespace Tests.P023_SuperMapDesktop
             return commands;
         }
 
-        private static ICtrlAction Command(string ctrlActionClass, IBaseItem caller, IForm window)
+        internal static ICtrlAction Command(string ctrlActionClass, IBaseItem caller, IForm window)
         {
             XMLCommand command = Commands(Config()).Single(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
             command.BuildCtrlAction(caller, window);
             return command.CtrlAction;
         }
 
-        private static RealspaceEditorTests.SceneWindow Scene(bool withLayers)
+        internal static RealspaceEditorTests.SceneWindow Scene(bool withLayers)
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
             RealspaceEditorTests.SceneWindow scene = new RealspaceEditorTests.SceneWindow
@@ -81,7 +81,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("179 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("182 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -107,7 +107,7 @@ namespace Tests.P023_SuperMapDesktop
             return commands.Count + " commands, not built: " + string.Join(", ", failed);
         }
 
-        private static FormScene SceneWindow(string name)
+        internal static FormScene SceneWindow(string name)
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
             FormScene form = new FormScene(name);
@@ -438,7 +438,7 @@ namespace Tests.P023_SuperMapDesktop
             return result + "; " + shown.IsVisible + " " + hidden.IsVisible;
         }
 
-        private static TreeNode LayerNode(Layer3DsTree tree, Layer3D layer)
+        internal static TreeNode LayerNode(Layer3DsTree tree, Layer3D layer)
         {
             Layer3DsTreeNodeBase node = new Layer3DsTreeNodeBase("layer", layer, Layer3DsTreeNodeDataType.Layer3D);
             tree.Nodes.Add(node);
@@ -446,7 +446,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         /// <summary>A ribbon item as the commands read their caller: a whole-number box, a check box, a drop-down or a colour button.</summary>
-        private sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown, IColorButton, ITextBox, IButton
+        internal sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown, IColorButton, ITextBox, IButton
         {
             public bool ReadOnly { get; set; }
             public event EventHandler TextChanged { add { } remove { } }
