@@ -59,23 +59,60 @@ namespace Tests.P023_SuperMapDesktop
         {
             FormScene window = RealspaceViewTests.SceneWindow("Scene1");
             Layer3Ds layers = window.SceneControl.Scene.Layers;
-            _FormLayer3DsManager manager = new _FormLayer3DsManager(window);
-            // The engine copies the scene by its XML; the stand-in keeps no layers in XML, so the copy gets the same layers here.
-            Scene copy = (Scene)Field(manager, "m_currentScene");
             foreach (string name in new[] { "A", "B", "C" })
             {
                 layers.Add(name, Layer3DType.Image, false, name);
-                copy.Layers.Add(name, Layer3DType.Image, false, name);
             }
-            manager.Show();
-            ListView list = (ListView)Field(manager, "m_listViewLayers");
-            list.Items[0].Selected = false;
-            list.Items[2].Selected = true;
+            _FormLayer3DsManager manager = Manager(window, 2);
             ((ToolStripButton)Field(manager, "m_toolStripButtonMoveFirst")).PerformClick();
             string result = "changed " + ((Button)Field(manager, "m_buttonApply")).Enabled + ", scene " + Names(layers);
             ((Button)Field(manager, "m_buttonOK")).PerformClick();
             manager.Close();
             return result + "; after OK " + Names(layers);
+        }
+
+        [Fact]
+        public void ManagerRemovesTheSelectedLayerFromTheSceneOnOkNotOnCancel()
+        {
+            Assert.Equal("after Cancel A B C; after OK A C", Support.DesktopDomain.Run(Remove));
+        }
+
+        private static string Remove()
+        {
+            FormScene window = RealspaceViewTests.SceneWindow("Scene1");
+            Layer3Ds layers = window.SceneControl.Scene.Layers;
+            foreach (string name in new[] { "A", "B", "C" })
+            {
+                layers.Add(name, Layer3DType.Image, false, name);
+            }
+            string result = "after Cancel ";
+            foreach (string button in new[] { "m_buttonCancle", "m_buttonOK" })
+            {
+                _FormLayer3DsManager manager = Manager(window, 1);
+                ((ToolStripButton)Field(manager, "m_toolStripButtonRemove")).PerformClick();
+                ((Button)Field(manager, button)).PerformClick();
+                manager.Close();
+                result += Names(layers) + (button == "m_buttonOK" ? "" : "; after OK ");
+            }
+            return result;
+        }
+
+        // The manager shown on the scene window with the layer at the index selected.
+        private static _FormLayer3DsManager Manager(FormScene window, int selected)
+        {
+            _FormLayer3DsManager manager = new _FormLayer3DsManager(window);
+            // The engine copies the scene by its XML; the stand-in keeps no layers in XML, so the copy gets the same layers here.
+            Scene copy = (Scene)Field(manager, "m_currentScene");
+            Layer3Ds layers = window.SceneControl.Scene.Layers;
+            for (int i = 0; i < layers.Count; i++)
+            {
+                copy.Layers.Add(layers[i].Name, layers[i].Type, false, layers[i].Name);
+            }
+            manager.Show();
+            ListView list = (ListView)Field(manager, "m_listViewLayers");
+            list.Items[0].Selected = false;
+            list.Items[selected].Selected = true;
+            return manager;
         }
 
         private static object Field(object owner, string name)
