@@ -198,7 +198,7 @@ namespace SuperMap.Desktop
                     else if (layer.Type == Layer3DType.FILE_VECTOR)
                     {
                         Layer3DVectorFile layerVectorFile = layer as Layer3DVectorFile;
-                        if (layerVectorFile.DataType != Layer3DVectorDataType.fvdtCAD && layerVectorFile.Style.AltitudeMode != AltitudeMode.NONE)
+                        if (layerVectorFile.DataType != Layer3DVectorFileDataType.CAD && layerVectorFile.Style.AltitudeMode != AltitudeMode.NONE)
                         {
                             this.m_sideEnabledLayers.Add(layer);
                             this.m_topEnabledLayers.Add(layer);

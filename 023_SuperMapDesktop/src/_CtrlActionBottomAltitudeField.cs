@@ -93,7 +93,7 @@ namespace SuperMap.Desktop
                         {
                             // Only a single selection fills the list. With several layers selected
                             // the box keeps only the text the user typed.
-                            if (_CtrlActionCurrentLayer3DSetting.CurrentLayerType == Layer3DType.DATASET && _CtrlActionCurrentLayer3DSetting.CurrentLayer3DDataset != null)
+                            if (this.CurrentLayerType == Layer3DType.DATASET && this.CurrentLayer3DDataset != null)
                             {
                                 IFormScene scene = Application.ActiveForm as IFormScene;
                                 // Reads the first active layer rather than the tree node, so it
@@ -121,7 +121,7 @@ namespace SuperMap.Desktop
                                     }
                                 }
                             }
-                            else if (_CtrlActionCurrentLayer3DSetting.CurrentLayerType == Layer3DType.VECTORFILE && _CtrlActionCurrentLayer3DSetting.CurrentLayer3DVectorFile != null)
+                            else if (this.CurrentLayerType == Layer3DType.VECTORFILE && this.CurrentLayer3DVectorFile != null)
                             {
                                 IFormScene scene = Application.ActiveForm as IFormScene;
                                 Layer3DVectorFile layer = scene.ActiveLayer3Ds[0] as Layer3DVectorFile;
@@ -254,7 +254,7 @@ namespace SuperMap.Desktop
                     {
                         GeoStyle3D style = null;
                         Layer3D layer = scene.ActiveLayer3Ds[0];
-                        style = new GeoStyle3D(_CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector.Style);
+                        style = new GeoStyle3D(this.CurrentLayer3DSettingVector.Style);
                         // Text that matches a list entry is treated as a field name. The fixed
                         // altitude is reset to 0 so the field alone decides the height.
                         if (comboBox.Items.Contains(comboBox.SelectedText))
@@ -262,12 +262,12 @@ namespace SuperMap.Desktop
                             if (style.BottomAltitude != 0)
                             {
                                 style.BottomAltitude = 0;
-                                _CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector.Style = style;
+                                this.CurrentLayer3DSettingVector.Style = style;
                                 flag = true;
                             }
-                            if (_CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector != null && _CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector.BottomAltitudeField != comboBox.SelectedText)
+                            if (this.CurrentLayer3DSettingVector != null && this.CurrentLayer3DSettingVector.BottomAltitudeField != comboBox.SelectedText)
                             {
-                                _CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector.BottomAltitudeField = comboBox.SelectedText;
+                                this.CurrentLayer3DSettingVector.BottomAltitudeField = comboBox.SelectedText;
                                 flag = true;
                             }
                         }
@@ -292,9 +292,9 @@ namespace SuperMap.Desktop
                             // On the first numeric entry after a field was bound, only the field
                             // is cleared and the number is not applied. The style is updated on a
                             // later run once the field is already empty.
-                            if (_CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector != null && _CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector.BottomAltitudeField != string.Empty)
+                            if (this.CurrentLayer3DSettingVector != null && this.CurrentLayer3DSettingVector.BottomAltitudeField != string.Empty)
                             {
-                                _CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector.BottomAltitudeField = string.Empty;
+                                this.CurrentLayer3DSettingVector.BottomAltitudeField = string.Empty;
                                 flag = true;
                             }
                             else if (style != null)
@@ -303,7 +303,7 @@ namespace SuperMap.Desktop
                                 {
                                     style.BottomAltitude = number;
                                 }
-                                _CtrlActionCurrentLayer3DSetting.CurrentLayer3DSettingVector.Style = style;
+                                this.CurrentLayer3DSettingVector.Style = style;
                                 flag = true;
                             }
                         }

@@ -1,6 +1,7 @@
 namespace SuperMap.Desktop
 {
     using System;
+    using SuperMap.Data;
     using SuperMap.Realspace;
     using SuperMap.UI;
 
@@ -162,7 +163,7 @@ namespace SuperMap.Desktop
                         foreach (System.Windows.Forms.TreeNode objectNode in nodes)
                         {
                             SuperMap.UI.Layer3DsTreeNodeBase node = (SuperMap.UI.Layer3DsTreeNodeBase)objectNode;
-                            Realspace.Layer3D object3d = ((UI.TreeNodeBase)node).GetData() as Realspace.Layer3D;
+                            Realspace.Layer3D object3d = ((SuperMap.UI.TreeNodeBase)node).GetData() as Realspace.Layer3D;
 
                             if (object3d != null)
                             {

@@ -2,6 +2,7 @@ namespace SuperMap.Desktop
 {
 	using System;
 	using System.Windows.Forms;
+	using SuperMap.Data;
 	using SuperMap.Realspace;
 	using SuperMap.UI;
 
@@ -30,14 +31,14 @@ namespace SuperMap.Desktop
                 if (layer3DsTree != null && layer3DsTree.SelectedNodes.Length > 1)
                 {
                     System.Windows.Forms.TreeNode[] nodes = layer3DsTree.SelectedNodes;
-                    Realspace.Layer3D width = ((UI.TreeNodeBase)nodes[0] as UI.Layer3DsTreeNodeBase).GetData() as Realspace.Layer3D;
+                    Realspace.Layer3D width = ((SuperMap.UI.TreeNodeBase)nodes[0] as SuperMap.UI.Layer3DsTreeNodeBase).GetData() as Realspace.Layer3D;
 
                     Data.GeoStyle3D geoStyle3D = _RealspaceToolkit.GetGeoStyle3DFromLayer3D(width);
                     if (geoStyle3D != null)
                     {
                         for (int i = 0; i < nodes.Length; i++)
                         {
-                            Realspace.Layer3D height = ((UI.TreeNodeBase)nodes[i] as UI.Layer3DsTreeNodeBase).GetData() as Realspace.Layer3D;
+                            Realspace.Layer3D height = ((SuperMap.UI.TreeNodeBase)nodes[i] as SuperMap.UI.Layer3DsTreeNodeBase).GetData() as Realspace.Layer3D;
                             Data.GeoStyle3D currenGeoStyle3D = _RealspaceToolkit.GetGeoStyle3DFromLayer3D(height);
                             if (currenGeoStyle3D != null)
                             {
@@ -304,8 +305,8 @@ namespace SuperMap.Desktop
                         // supported for multiple layers.
                         foreach (System.Windows.Forms.TreeNode node in layer3DsTree.SelectedNodes)
                         {
-                            UI.Layer3DsTreeNodeBase tnb = (UI.Layer3DsTreeNodeBase)node;
-                            Realspace.Layer3D layer3d = ((UI.TreeNodeBase)tnb).GetData() as Realspace.Layer3D;
+                            SuperMap.UI.Layer3DsTreeNodeBase tnb = (SuperMap.UI.Layer3DsTreeNodeBase)node;
+                            Realspace.Layer3D layer3d = ((SuperMap.UI.TreeNodeBase)tnb).GetData() as Realspace.Layer3D;
                             if (layer3d != null)
                             {
                                 if (layer3d.Type == Realspace.Layer3DType.DATASET)
@@ -359,7 +360,7 @@ namespace SuperMap.Desktop
 			}
             catch (System.Exception ex)
 			{
-                Application.ActiveApplication.Output.Output(ex, FunctionID.AltitudeEnpand3D);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.AltitudeEnpand3D);
 			}
         }
 
@@ -397,7 +398,7 @@ namespace SuperMap.Desktop
                     foreach (System.Windows.Forms.TreeNode objectNode in nodes)
                     {
                         SuperMap.UI.Layer3DsTreeNodeBase node = (SuperMap.UI.Layer3DsTreeNodeBase)objectNode;
-                        Realspace.Layer3DDataset dataset = ((UI.TreeNodeBase)node).GetData() as Realspace.Layer3DDataset;
+                        Realspace.Layer3DDataset dataset = ((SuperMap.UI.TreeNodeBase)node).GetData() as Realspace.Layer3DDataset;
                         if (dataset != null)
                         {
                             if (dataset.Theme != null && dataset.Theme.Type == Realspace.Theme3DType.LABEL)
@@ -406,7 +407,7 @@ namespace SuperMap.Desktop
                                 break;
                             }
                         }
-                        Realspace.Layer3DVectorFile file = ((UI.TreeNodeBase)node).GetData() as Realspace.Layer3DVectorFile;
+                        Realspace.Layer3DVectorFile file = ((SuperMap.UI.TreeNodeBase)node).GetData() as Realspace.Layer3DVectorFile;
                         if (file != null)
                         {
                             if (file.DataType == Realspace.Layer3DVectorFileDataType.Image)

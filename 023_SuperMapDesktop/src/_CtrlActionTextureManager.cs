@@ -151,7 +151,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Application.ActiveApplication.UserInfoManage.FunctionRun(UIResources.FunctionIDDefine.CtrlActionTextureManager);
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SceneTextureManager);
                 SuperMap.UI.Layer3DsTree layer3DsTree = LayersTreeWarp.GetLayer3DsTree();
                 if (layer3DsTree != null)
                 {
@@ -177,7 +177,7 @@ namespace SuperMap.Desktop
             }
             catch(Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, UIResources.FunctionIDDefine.CtrlActionTextureManager);
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.SceneTextureManager);
             }
         }
 
@@ -246,7 +246,7 @@ namespace SuperMap.Desktop
                         {
                             Layer3DVectorFile layer3DVectorFile = layer3D as Layer3DVectorFile;
 
-                            if (layer3DVectorFile != null && layer3DVectorFile.Style != null && layer3DVectorFile.DataType != VectorDataType.Tile && layer3DVectorFile.Style.AltitudeMode != AltitudeMode.ClampToGround && layer3DVectorFile.Style.AltitudeMode != AltitudeMode.OUTTERPOLYGON && layer3DVectorFile.Style.AltitudeMode != AltitudeMode.EPOLYGONSBM)
+                            if (layer3DVectorFile != null && layer3DVectorFile.Style != null && layer3DVectorFile.DataType != Layer3DVectorFileDataType.Tile && layer3DVectorFile.Style.AltitudeMode != AltitudeMode.ClampToGround && layer3DVectorFile.Style.AltitudeMode != AltitudeMode.OUTTERPOLYGON && layer3DVectorFile.Style.AltitudeMode != AltitudeMode.EPOLYGONSBM)
                             {
                                 enable = true;
                                 break;

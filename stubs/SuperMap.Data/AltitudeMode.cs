@@ -26,6 +26,7 @@ namespace SuperMap.Data
         RELATIVE_DEPTH,
         CancelClampToTerrain,
         EPOLYGONSBM,
-        OUTTERPOLYGON
+        OUTTERPOLYGON,
+        ShapeFile
     }
 }

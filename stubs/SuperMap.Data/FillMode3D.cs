@@ -14,6 +14,7 @@ namespace SuperMap.Data
         SOLIDANDFRAME = LineAndFill,
         Spike,
         POINT,
-        SolidWireframe
+        SolidWireframe,
+        Solid
     }
 }

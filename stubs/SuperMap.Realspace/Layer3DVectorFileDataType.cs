@@ -22,6 +22,8 @@ namespace SuperMap.Realspace
         Line3D,
         Marker3D,
         PIPELINE,
-        SUB_PIPLINE
+        SUB_PIPLINE,
+        Tile,
+        CAD
     }
 }
