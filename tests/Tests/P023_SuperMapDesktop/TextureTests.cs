@@ -70,6 +70,33 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         [Fact]
+        public void SideTilingKeepsTheUVRatioRefusesANegativeAndBindsANumericField()
+        {
+            Assert.Equal("6 3; -1 shown 6; field Height, keep ratio False False", Support.DesktopDomain.Run(TileSides));
+        }
+
+        private static string TileSides()
+        {
+            SceneMainForm main = Start();
+            _ControlTextureManager manager = new _ControlTextureManager(main.Scene);
+            Func<string, Control> find = name => manager.Controls.Find(name, true).Single();
+            Layer3DDataset layer = Layer(DatasetType.Region, AltitudeMode.Absolute, new FieldInfo("Height", FieldType.Double));
+            Style(layer).TilingU = 4;
+            Style(layer).TilingV = 2;
+            manager.Layer3Ds = new Layer3D[] { layer };
+            CheckBox keep = (CheckBox)find("m_checkBoxKeepSideUVScale");
+            Control u = find("m_comboBoxSideTilingU");
+            keep.Checked = true;
+            u.Text = "6";
+            string result = Style(layer).TilingU + " " + Style(layer).TilingV;
+            u.Text = "-1";
+            result += "; -1 shown " + u.Text;
+            u.Text = "Height";
+            Layer3DSettingVector setting = (Layer3DSettingVector)layer.AdditionalSetting;
+            return result + "; field " + setting.TilingUField + ", keep ratio " + keep.Enabled + " " + keep.Checked;
+        }
+
+        [Fact]
         public void AltitudeModeSetsTheSelectedLayersAndOutlinesTheFillOfClampedOnes()
         {
             Assert.Equal("5 modes; ClampToGround True, ClampToGround True", Support.DesktopDomain.Run(ClampLayers));
