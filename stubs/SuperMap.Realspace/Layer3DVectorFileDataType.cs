@@ -24,6 +24,8 @@ namespace SuperMap.Realspace
         PIPELINE,
         SUB_PIPLINE,
         // A vector file over a shapefile data source.
-        ShpDataSource
+        ShpDataSource,
+        Tile,
+        CAD
     }
 }
