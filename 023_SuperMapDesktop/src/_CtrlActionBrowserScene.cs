@@ -201,12 +201,12 @@ namespace SuperMap.Desktop
                     }
                     // A selection that is neither a map nor a scene, or an empty one, opens an
                     // empty scene.
-                    if ((workspaceControl.SelectedNodes.Length == 0) || (((workspaceTreeNode.NodeType != WorkspaceTreeNodeType.CatalogNode) && (workspaceTreeNode.NodeType != WorkspaceTreeNodeType.SceneCatalogNode))))
+                    if ((workspaceControl.SelectedNodes.Length == 0) || (((workspaceTreeNode.NodeType != WorkspaceTreeNodeDataType.Map) && (workspaceTreeNode.NodeType != WorkspaceTreeNodeDataType.Scene))))
                     {
                         //打开空场景窗口
                         _PluginRealspaceView.ShowScene(string.Empty, sceneType, 1);
                     }
-                    else if (workspaceTreeNode.NodeType == WorkspaceTreeNodeType.CatalogNode)
+                    else if (workspaceTreeNode.NodeType == WorkspaceTreeNodeDataType.Map)
                     {
                         if (bNewWindow)
                         {
@@ -231,13 +231,13 @@ namespace SuperMap.Desktop
                         //执行添加Map的相关操作
                         formScene.AddMaptoScene(functionID);
                     }
-                    else if (workspaceTreeNode.NodeType == WorkspaceTreeNodeType.SceneCatalogNode)
+                    else if (workspaceTreeNode.NodeType == WorkspaceTreeNodeDataType.Scene)
                     {
                         //遍历所有选中的场景节点
                         foreach (TreeNode treeNode in workspaceControl.SelectedNodes)
                         {
                             SuperMap.UI.WorkspaceTreeNodeBase treeNodeItem = (SuperMap.UI.WorkspaceTreeNodeBase)treeNode;
-                            if (treeNodeItem.NodeType == WorkspaceTreeNodeType.SceneCatalogNode)
+                            if (treeNodeItem.NodeType == WorkspaceTreeNodeDataType.Scene)
                             {
                                 // Each selected scene node opens its saved scene by name;
                                 // non-scene nodes mixed into the selection are skipped.

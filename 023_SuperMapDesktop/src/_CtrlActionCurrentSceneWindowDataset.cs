@@ -66,15 +66,15 @@ namespace SuperMap.Desktop
                         // 数据源节点没有选中 or 当前场景无窗口 
                         WorkspaceTreeNodeBase info = workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase;
                         if (count == 0 || workspaceControl.SelectedNodes.Length < 1 ||
-                            (info.NodeType & (WorkspaceTreeNodeType.DATASET_CATEGORY_NODE | WorkspaceTreeNodeType.DATASET_NODE)) == 0 &&
-                            info.NodeType != WorkspaceTreeNodeType.TERRAINDATASOURCE_NODE)
+                            (info.NodeType & WorkspaceTreeNodeDataType.Dataset) == 0 &&
+                            info.NodeType != WorkspaceTreeNodeDataType.TerrainDatasource)
                         {
                             enable = false;
                         }
                         else if (count != 0 && workspaceControl.SelectedNodes.Length > 0)
                         {
                             // （1）选中的是数据子节点
-                            if ((info.NodeType & (WorkspaceTreeNodeType.DATASET_CATEGORY_NODE | WorkspaceTreeNodeType.DATASET_NODE)) != 0)
+                            if ((info.NodeType & WorkspaceTreeNodeDataType.Dataset) != 0)
                             {
                                 // The first non-tabular dataset ends the loop and enables the
                                 // command. Tabular, network-model and similar types never enable
@@ -126,7 +126,7 @@ namespace SuperMap.Desktop
                                 }
                             }
                             // （2）选中的是地形数据源节点
-                            else if ((info.NodeType == WorkspaceTreeNodeType.TERRAINDATASOURCE_NODE) && (scene.SceneControl.Scene.Type != Realspace.SceneType.LOCAL))
+                            else if ((info.NodeType == WorkspaceTreeNodeDataType.TerrainDatasource) && (scene.SceneControl.Scene.Type != Realspace.SceneType.LOCAL))
                             {
                                 enable = true;
                             }

@@ -34,7 +34,7 @@ namespace SuperMap.Desktop
             {
                 SuperMap.UI.WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 SuperMap.UI.WorkspaceTreeNodeBase node = workspaceControl.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase;
-                result = workspaceControl.SelectedNodes.Length == 1 && node.NodeType == WorkspaceTreeNodeType.WorkspaceNode;
+                result = workspaceControl.SelectedNodes.Length == 1 && node.NodeType == WorkspaceTreeNodeDataType.Workspace;
             }
             catch (System.Exception ex)
             {

@@ -58,17 +58,17 @@ namespace SuperMap.Desktop
 					// grid bits), a datasource node or a workspace node; only the first node's
 					// type is checked.
 					if (sceneCount != 0 || datasetFrom.SelectedNodes.Length < 1
-						|| ((firstNode.NodeType) & (((WorkspaceTreeNodeDataType.ImageDatasetNode)
-						| WorkspaceTreeNodeDataType.VectorDatasetNode)
-						| WorkspaceTreeNodeDataType.GridDatasetNode)) == 0
-						&& firstNode.NodeType != WorkspaceTreeNodeDataType.DatasourceNode && firstNode.NodeType != WorkspaceTreeNodeDataType.WorkSpaceNode)
+						|| ((firstNode.NodeType) & (((WorkspaceTreeNodeDataType.DatasetImage)
+						| WorkspaceTreeNodeDataType.DatasetVector)
+						| WorkspaceTreeNodeDataType.DatasetGrid)) == 0
+						&& firstNode.NodeType != WorkspaceTreeNodeDataType.DatasourceNode && firstNode.NodeType != WorkspaceTreeNodeDataType.Workspace)
 					{
 						enable = false;
 					}
 					else if (sceneCount == 0 && datasetFrom.SelectedNodes.Length > 0)
 					{
 						if (((datasetFrom.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType
-							& ((WorkspaceTreeNodeDataType.ImageDatasetNode | WorkspaceTreeNodeDataType.VectorDatasetNode) | WorkspaceTreeNodeDataType.GridDatasetNode)) != 0)
+							& ((WorkspaceTreeNodeDataType.DatasetImage | WorkspaceTreeNodeDataType.DatasetVector) | WorkspaceTreeNodeDataType.DatasetGrid)) != 0)
 						{
 							// The loop stops at the first dataset that decides the result, so
 							// later selected datasets are never examined once one is accepted.
@@ -122,7 +122,7 @@ namespace SuperMap.Desktop
 							enable = true;
 						}
 						//工作空间
-						else if ((datasetFrom.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.WorkSpaceNode)
+						else if ((datasetFrom.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Workspace)
 						{
 						    enable = true;
 						}
@@ -175,15 +175,15 @@ namespace SuperMap.Desktop
 
 					// Unlike the globe version, a datasource node is not accepted here, so only
 					// dataset and workspace selections can enable the flat scene.
-					if (sceneCount != 0 || (fileNode.NodeType & (WorkspaceTreeNodeDataType.ImageDatasetNode | WorkspaceTreeNodeDataType.VectorDatasetNode | WorkspaceTreeNodeDataType.GridDatasetNode)) == 0
-						&& fileNode.NodeType != WorkspaceTreeNodeDataType.WorkSpaceNode)
+					if (sceneCount != 0 || (fileNode.NodeType & (WorkspaceTreeNodeDataType.DatasetImage | WorkspaceTreeNodeDataType.DatasetVector | WorkspaceTreeNodeDataType.DatasetGrid)) == 0
+						&& fileNode.NodeType != WorkspaceTreeNodeDataType.Workspace)
 					{
 						enable = false;
 					}
 					else if (sceneCount == 0 && datasetFrom.SelectedNodes.Length > 0)
 					{
 						if (((datasetFrom.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType 
-							& (WorkspaceTreeNodeDataType.ImageDatasetNode | WorkspaceTreeNodeDataType.VectorDatasetNode | WorkspaceTreeNodeDataType.GridDatasetNode)) != 0)
+							& (WorkspaceTreeNodeDataType.DatasetImage | WorkspaceTreeNodeDataType.DatasetVector | WorkspaceTreeNodeDataType.DatasetGrid)) != 0)
 						{
 							for (int i = 0; i < datasetFrom.SelectedNodes.Length; i++)
 							{
@@ -224,7 +224,7 @@ namespace SuperMap.Desktop
 							}
 						}
 						//工作空间
-						else if ((datasetFrom.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.WorkSpaceNode)
+						else if ((datasetFrom.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Workspace)
 						{
 							enable = true;
 						}

@@ -2785,5 +2785,6 @@ namespace SuperMap.Desktop
         sceneBrowserScene,
         sceneRouteShowLine,
         scene_createThemeRange3d,
+        OSGBSlice,
     }
 }

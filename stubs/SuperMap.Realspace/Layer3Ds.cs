@@ -107,5 +107,7 @@ namespace SuperMap.Realspace
         public Layer3D Add(string dataName, Layer3DType type, bool addToHead) { return Add(dataName, type, addToHead, dataName); }
         // A password-protected file opens as any other in the stand-in.
         public Layer3D Add(string dataName, Layer3DType type, bool addToHead, string layerName, string password) { return Add(dataName, type, addToHead, layerName); }
+        // A layer of a map server's 3D service needs the server: the stand-in opens none.
+        public Layer3D Add(string serverUrl, Layer3DType type, string layerName, bool addToHead) { return null; }
 }
 }

@@ -5,7 +5,7 @@ using SuperMap.Mapping;
 
 namespace SuperMap.Realspace
 {
-    public class Scene
+    public class Scene : IDisposable
     {
         public global::SuperMap.Realspace.Camera Camera { get; set; }
         public void Fly(global::SuperMap.Realspace.Camera p0, int p1) { }

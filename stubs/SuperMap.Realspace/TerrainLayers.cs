@@ -20,6 +20,8 @@ namespace SuperMap.Realspace
         }
         // The password of an encrypted cache is checked by the 3D engine: the stand-in keeps none.
         public TerrainLayer Add(string dataName, bool addToHead, string layerName, string password) { return Add(dataName, addToHead, layerName); }
+        // A terrain layer of a map server's 3D service needs the server: the stand-in opens none.
+        public TerrainLayer Add(string serverUrl, string layerName) { return null; }
         public event TerrainLayerAddedEventHandler Added;
         public event TerrainLayerRemovedEventHandler Removed;
         public event TerrainLayerVisibleChangedEventHandler TerrainLayerVisibleChanged;

@@ -57,6 +57,7 @@ namespace SuperMap.UI
         ImageName = 1L << 42,
         GridName = 1L << 43,
         Map3DCache = 1L << 46,
+        TerrainDatasource = 1L << 47,
         // Other names the callers give the same kinds.
         DatasetGird = DatasetGrid,
         VectorDataset = DatasetVector,

@@ -14,5 +14,6 @@ namespace SuperMap.Desktop
         global::SuperMap.Desktop.SizeStyle SizeStyle { get; set; }
         int Index { get; set; }
         string Text { get; set; }
+        global::SuperMap.Desktop.IRibbonTip Tip { get; set; }
     }
 }

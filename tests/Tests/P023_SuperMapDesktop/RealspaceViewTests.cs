@@ -37,14 +37,14 @@ namespace Tests.P023_SuperMapDesktop
             return commands;
         }
 
-        private static ICtrlAction Command(string ctrlActionClass, IBaseItem caller, IForm window)
+        internal static ICtrlAction Command(string ctrlActionClass, IBaseItem caller, IForm window)
         {
             XMLCommand command = Commands(Config()).Single(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
             command.BuildCtrlAction(caller, window);
             return command.CtrlAction;
         }
 
-        private static RealspaceEditorTests.SceneWindow Scene(bool withLayers)
+        internal static RealspaceEditorTests.SceneWindow Scene(bool withLayers)
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
             RealspaceEditorTests.SceneWindow scene = new RealspaceEditorTests.SceneWindow
@@ -81,7 +81,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("179 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("192 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -107,7 +107,7 @@ namespace Tests.P023_SuperMapDesktop
             return commands.Count + " commands, not built: " + string.Join(", ", failed);
         }
 
-        private static FormScene SceneWindow(string name)
+        internal static FormScene SceneWindow(string name)
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
             FormScene form = new FormScene(name);
@@ -405,7 +405,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         // A workspace holding the scenes (set as the core sets it past the licence) in the workspace manager's tree.
-        private static WorkspaceTree WorkspaceWithScenes(params string[] names)
+        internal static WorkspaceTree WorkspaceWithScenes(params string[] names)
         {
             Scene(false);
             Support.RecordingOutput output = new Support.RecordingOutput();
@@ -446,7 +446,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         /// <summary>A ribbon item as the commands read their caller: a whole-number box, a check box, a drop-down or a colour button.</summary>
-        private sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown, IColorButton, ITextBox, IButton
+        internal sealed class Item : IBaseItem, IIntegerUpDown, ICheckBox, IButtonDropDown, IColorButton, ITextBox, IButton
         {
             public bool ReadOnly { get; set; }
             public event EventHandler TextChanged { add { } remove { } }
@@ -476,7 +476,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         /// <summary>The main window as far as the commands reach it: one scene window, no context menus and, when asked, the layer manager docked.</summary>
-        private sealed class MainWindow : IFormMain, IFormManager, IDockBarManager, IContextMenuManager
+        internal sealed class MainWindow : IFormMain, IFormManager, IDockBarManager, IContextMenuManager
         {
             private readonly IForm m_form;
             private readonly bool m_withLayers;
