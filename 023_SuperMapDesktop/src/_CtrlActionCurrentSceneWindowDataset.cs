@@ -16,7 +16,7 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Delegates to the browse-scene action with a GLOBE type, and does so only when that
+        /// Delegates to the browse-scene action with the scene window's globe type, and does so only when that
         /// action is currently enabled.
         /// </summary>
         public override void Run()
@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
                 IBaseItem item = mainForm.RibbonManager[typeof(_CtrlActionBrowserScene)];
                 if (item.CtrlAction.Enable())
                 {
-                    (item.CtrlAction as _CtrlActionBrowserScene).Run(false, Realspace.SceneType.GLOBE);
+                    (item.CtrlAction as _CtrlActionBrowserScene).Run(false, Realspace.SceneType.GlobeUnProjected);
                 }
             }
             catch (Exception ex)
@@ -103,12 +103,12 @@ namespace SuperMap.Desktop
                                     // Geographic coordinate systems need a globe scene, and
                                     // non-earth coordinate systems need a non-globe scene. A
                                     // mismatch disables the command.
-                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && scene.SceneControl.Scene.Type != Realspace.SceneType.GLOBE)
+                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && scene.SceneControl.Scene.Type != Realspace.SceneType.GlobeUnProjected)
                                     {
                                         enable = false;
                                         break;
                                     }
-                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && scene.SceneControl.Scene.Type == Realspace.SceneType.GLOBE)
+                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && scene.SceneControl.Scene.Type == Realspace.SceneType.GlobeUnProjected)
                                     {
                                         enable = false;
                                         break;

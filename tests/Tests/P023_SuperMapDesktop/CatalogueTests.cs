@@ -77,7 +77,6 @@ namespace Tests.P023_SuperMapDesktop
         private static string CurrentWindowEnabling()
         {
             FormScene form = RealspaceViewTests.SceneWindow("Scene1");
-            form.SceneControl.Scene.Type = SceneType.GLOBE;
             WorkspaceTree tree = Tree();
             ICtrlAction current = Command("_CtrlActionCurrentSceneWindowDataset", null, form);
             Func<Dataset, string> enabled = dataset => { tree.SelectedNodes = new[] { Node(tree, dataset, WorkspaceTreeNodeDataType.DatasetVector) }; return current.Enable().ToString(); };
