@@ -69,6 +69,24 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         [Fact]
+        public void BrowseSceneStandsOnTheStartTabWhereTheCatalogueCommandsFindIt()
+        {
+            Assert.Equal("Start: Frame_Windows True, scene group SuperMap.Desktop._CtrlActionBrowserScene", Support.DesktopDomain.Run(StartTab));
+        }
+
+        // The work environment's ribbon, merged as the core merges it: the catalogue commands look the browse command up by type on the main tabs.
+        private static string StartTab()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            WorkEnvironment environment = new WorkEnvironment("Default");
+            environment.InitializePluginInfos();
+            XMLRibbonTab start = (XMLRibbonTab)new WorkEnvironment(environment).PluginInfos.ApplicationRibbon.Tabs["Frame_Start"];
+            XMLCommand browse = (XMLCommand)start.Items["RealspaceView_StartScene"].Items["RealspaceView_BrowserScene"];
+            return start.Label + ": Frame_Windows " + (start.Items["Frame_Windows"] != null) + ", scene group " + browse.CtrlActionClass;
+        }
+
+        [Fact]
         public void CurrentSceneWindowTakesDatasetsOfItsSceneTypeOnly()
         {
             Assert.Equal("longitude/latitude True, planar False, tabular False", Support.DesktopDomain.Run(CurrentWindowEnabling));
