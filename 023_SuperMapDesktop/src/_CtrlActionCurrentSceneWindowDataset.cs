@@ -16,7 +16,7 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Delegates to the browse-scene action with a GLOBE type, and does so only when that
+        /// Delegates to the browse-scene action with the scene window's globe type, and does so only when that
         /// action is currently enabled.
         /// </summary>
         public override void Run()
@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
                 IBaseItem item = mainForm.RibbonManager[typeof(_CtrlActionBrowserScene)];
                 if (item.CtrlAction.Enable())
                 {
-                    (item.CtrlAction as _CtrlActionBrowserScene).Run(false, Realspace.SceneType.GLOBE);
+                    (item.CtrlAction as _CtrlActionBrowserScene).Run(false, Realspace.SceneType.GlobeUnProjected);
                 }
             }
             catch (Exception ex)
@@ -66,15 +66,15 @@ namespace SuperMap.Desktop
                         // 数据源节点没有选中 or 当前场景无窗口 
                         WorkspaceTreeNodeBase info = workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase;
                         if (count == 0 || workspaceControl.SelectedNodes.Length < 1 ||
-                            (info.NodeType & (WorkspaceTreeNodeType.DATASET_CATEGORY_NODE | WorkspaceTreeNodeType.DATASET_NODE)) == 0 &&
-                            info.NodeType != WorkspaceTreeNodeType.TERRAINDATASOURCE_NODE)
+                            (info.NodeType & WorkspaceTreeNodeDataType.Dataset) == 0 &&
+                            info.NodeType != WorkspaceTreeNodeDataType.TerrainDatasource)
                         {
                             enable = false;
                         }
                         else if (count != 0 && workspaceControl.SelectedNodes.Length > 0)
                         {
                             // （1）选中的是数据子节点
-                            if ((info.NodeType & (WorkspaceTreeNodeType.DATASET_CATEGORY_NODE | WorkspaceTreeNodeType.DATASET_NODE)) != 0)
+                            if ((info.NodeType & WorkspaceTreeNodeDataType.Dataset) != 0)
                             {
                                 // The first non-tabular dataset ends the loop and enables the
                                 // command. Tabular, network-model and similar types never enable
@@ -103,12 +103,12 @@ namespace SuperMap.Desktop
                                     // Geographic coordinate systems need a globe scene, and
                                     // non-earth coordinate systems need a non-globe scene. A
                                     // mismatch disables the command.
-                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && scene.SceneControl.Scene.Type != Realspace.SceneType.GLOBE)
+                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && scene.SceneControl.Scene.Type != Realspace.SceneType.GlobeUnProjected)
                                     {
                                         enable = false;
                                         break;
                                     }
-                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && scene.SceneControl.Scene.Type == Realspace.SceneType.GLOBE)
+                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && scene.SceneControl.Scene.Type == Realspace.SceneType.GlobeUnProjected)
                                     {
                                         enable = false;
                                         break;
@@ -126,7 +126,7 @@ namespace SuperMap.Desktop
                                 }
                             }
                             // （2）选中的是地形数据源节点
-                            else if ((info.NodeType == WorkspaceTreeNodeType.TERRAINDATASOURCE_NODE) && (scene.SceneControl.Scene.Type != Realspace.SceneType.LOCAL))
+                            else if ((info.NodeType == WorkspaceTreeNodeDataType.TerrainDatasource) && (scene.SceneControl.Scene.Type != Realspace.SceneType.LOCAL))
                             {
                                 enable = true;
                             }

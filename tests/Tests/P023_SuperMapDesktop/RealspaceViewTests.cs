@@ -81,7 +81,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("187 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("201 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
@@ -405,7 +405,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         // A workspace holding the scenes (set as the core sets it past the licence) in the workspace manager's tree.
-        private static WorkspaceTree WorkspaceWithScenes(params string[] names)
+        internal static WorkspaceTree WorkspaceWithScenes(params string[] names)
         {
             Scene(false);
             Support.RecordingOutput output = new Support.RecordingOutput();
@@ -476,7 +476,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         /// <summary>The main window as far as the commands reach it: one scene window, no context menus and, when asked, the layer manager docked.</summary>
-        private sealed class MainWindow : IFormMain, IFormManager, IDockBarManager, IContextMenuManager
+        internal sealed class MainWindow : IFormMain, IFormManager, IDockBarManager, IContextMenuManager
         {
             private readonly IForm m_form;
             private readonly bool m_withLayers;
