@@ -376,7 +376,7 @@ namespace SuperMap.Desktop
             // "Mv" means a vector-file layer whose data type is Model. BestLOD and PreloadRange
             // are enabled only for this kind of layer.
             bool isMv = (layer3d0 is Layer3DVectorFile
-                && (layer3d0 as Layer3DVectorFile).DataType == SuperMap.Realspace.DataType.Model);
+                && (layer3d0 as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.Model);
             bool isVectorFile = layer3d0 is Layer3DVectorFile;
             bool isDaset = layer3d0 is Layer3DDataset;
 
@@ -452,7 +452,7 @@ namespace SuperMap.Desktop
                 layer3d0 = layer3Ds[i];
 
                 isMv = (layer3d0 is Layer3DVectorFile
-                    && (layer3d0 as Layer3DVectorFile).DataType == SuperMap.Realspace.DataType.Model);
+                    && (layer3d0 as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.Model);
                 isVectorFile = layer3d0 is Layer3DVectorFile;
                 isDaset = layer3d0 is Layer3DDataset;
 
@@ -780,14 +780,14 @@ namespace SuperMap.Desktop
             {
                 Layer3D layer3d = Layer3Ds[0];
                 bool isMv = layer3d is Layer3DVectorFile
-                    && (layer3d as Layer3DVectorFile).DataType == SuperMap.Realspace.DataType.Model;
+                    && (layer3d as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.Model;
                 if (isMv)
                 {
                     for (int i = 1; i < Layer3Ds.Length; i++)
                     {
                         layer3d = Layer3Ds[i];
                         isMv = layer3d is Layer3DVectorFile
-                          && (layer3d as Layer3DVectorFile).DataType == SuperMap.Realspace.DataType.Model;
+                          && (layer3d as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.Model;
                         if (!isMv)
                         {
                             // Stops at the first layer that is not Mv, so isMv ends false and the
@@ -837,7 +837,7 @@ namespace SuperMap.Desktop
             {
                 Layer3D layer3d = layer3Ds[0];
                 bool isMv = layer3d is Layer3DVectorFile
-                    && (layer3d as Layer3DVectorFile).DataType == SuperMap.Realspace.DataType.Model;
+                    && (layer3d as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.Model;
 
                 m_preIsLOD = !isMv;
 
@@ -852,7 +852,7 @@ namespace SuperMap.Desktop
                     layer3d = layer3Ds[i];
 
                     isMv = layer3d is Layer3DVectorFile
-                      && (layer3d as Layer3DVectorFile).DataType == SuperMap.Realspace.DataType.Model;
+                      && (layer3d as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.Model;
 
                     if (m_preIsLOD != null && m_preIsLOD.Value)
                     {

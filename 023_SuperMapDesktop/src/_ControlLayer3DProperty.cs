@@ -172,13 +172,92 @@ namespace SuperMap.Desktop
     /// </summary>
     internal class _ControlLayer3DVectorProperty : _ControlLayer3DProperty
     {
+        protected UIGroupBox m_groupBoxVector;
+        protected UIGroupBox m_groupBoxModel;
+        protected UILabel m_labelStyle;
+        protected UIButton m_buttonStyle;
+        protected UIComboBox m_comboBoxMinVisibleDistance;
+        protected UIComboBox m_comboBoxMaxVisibleDistance;
+        protected UITextBox m_textBoxFilterPixelSize;
+        protected UITextBox m_textBoxBestLOD1;
+        protected UITextBox m_textBoxBestLOD2;
+        protected UITrackBarTextBox m_trackBarTextBoxPreloadRange;
+
         public _ControlLayer3DVectorProperty()
         {
+            m_groupBoxVector = new UIGroupBox();
+            m_groupBoxModel = new UIGroupBox();
+            m_labelStyle = new UILabel();
+            m_buttonStyle = new UIButton();
+            m_comboBoxMinVisibleDistance = new UIComboBox();
+            m_comboBoxMaxVisibleDistance = new UIComboBox();
+            m_textBoxFilterPixelSize = new UITextBox();
+            m_textBoxBestLOD1 = new UITextBox();
+            m_textBoxBestLOD2 = new UITextBox();
+            m_trackBarTextBoxPreloadRange = new UITrackBarTextBox();
+            m_groupBoxVector.Text = "Vector";
+            m_groupBoxModel.Text = "Model";
+            m_labelStyle.Text = "Style";
+            m_buttonStyle.Text = "...";
+            // The style row shows only where a page (_ControlLayer3DVector) places it.
+            m_labelStyle.Visible = false;
+            m_buttonStyle.Visible = false;
+            m_trackBarTextBoxPreloadRange.MaxValue = int.MaxValue;
+            m_groupBoxVector.Controls.AddRange(new Control[] { m_comboBoxMinVisibleDistance, m_comboBoxMaxVisibleDistance, m_textBoxFilterPixelSize, m_labelStyle, m_buttonStyle });
+            m_groupBoxModel.Controls.AddRange(new Control[] { m_textBoxBestLOD1, m_textBoxBestLOD2, m_trackBarTextBoxPreloadRange });
+            Controls.AddRange(new Control[] { m_groupBoxVector, m_groupBoxModel });
+            double distance;
+            int pixelSize;
+            m_comboBoxMinVisibleDistance.TextChanged += delegate { if (!m_isInitial && double.TryParse(m_comboBoxMinVisibleDistance.Text, out distance)) { VectorController.MinObjectVisibleDistance = distance; IsModified = true; } };
+            m_comboBoxMaxVisibleDistance.TextChanged += delegate { if (!m_isInitial && double.TryParse(m_comboBoxMaxVisibleDistance.Text, out distance)) { VectorController.MaxObjectVisibleDistance = distance; IsModified = true; } };
+            m_textBoxFilterPixelSize.TextChanged += delegate { if (!m_isInitial && int.TryParse(m_textBoxFilterPixelSize.Text, out pixelSize)) { VectorController.FilterPixelSize = pixelSize; IsModified = true; } };
+            // A distance the controller refuses (the near one not below the far one) leaves the page unmodified.
+            m_textBoxBestLOD1.TextChanged += delegate { if (!m_isInitial && double.TryParse(m_textBoxBestLOD1.Text, out distance) && VectorController.SetBestLOD(0, distance)) { IsModified = true; } };
+            m_textBoxBestLOD2.TextChanged += delegate { if (!m_isInitial && double.TryParse(m_textBoxBestLOD2.Text, out distance) && VectorController.SetBestLOD(1, distance)) { IsModified = true; } };
+            m_trackBarTextBoxPreloadRange.TextChanged += delegate { if (!m_isInitial) { VectorController.PreloadRange = m_trackBarTextBoxPreloadRange.Value; IsModified = true; } };
         }
 
         public _ControlLayer3DVectorProperty(_ControlLayer3DPropertyContainer container)
             : this()
         {
+        }
+
+        public override Layer3DPropertyController Controller
+        {
+            get
+            {
+                if (m_controller == null)
+                {
+                    m_controller = new Layer3DVectorPropertyController();
+                }
+                return m_controller;
+            }
+        }
+
+        public Layer3DVectorPropertyController VectorController
+        {
+            get { return Controller as Layer3DVectorPropertyController; }
+        }
+
+        protected override void OnSetControlsValue(params Layer3D[] layers)
+        {
+            base.OnSetControlsValue(layers);
+            Layer3DVectorPropertyController controller = VectorController;
+            SetText(m_comboBoxMinVisibleDistance, controller.PropertyStateMinObjectVisibleDistance, controller.MinObjectVisibleDistance);
+            SetText(m_comboBoxMaxVisibleDistance, controller.PropertyStateMaxObjectVisibleDistance, controller.MaxObjectVisibleDistance);
+            SetText(m_textBoxFilterPixelSize, controller.PropertyStateFilterPixelSize, controller.FilterPixelSize);
+            SetText(m_textBoxBestLOD1, controller.PropertyStateBestLOD1, controller.PropertyStateBestLOD1 == PropertyControlState.Normal ? controller.GetBestLOD(0) : (double?)null);
+            SetText(m_textBoxBestLOD2, controller.PropertyStateBestLOD2, controller.PropertyStateBestLOD2 == PropertyControlState.Normal ? controller.GetBestLOD(1) : (double?)null);
+            SetText(m_trackBarTextBoxPreloadRange, controller.PropertyStatePreloadRange, null);
+            m_trackBarTextBoxPreloadRange.Text = controller.PropertyStatePreloadRange == PropertyControlState.Normal && controller.PreloadRange.HasValue ? ((int)controller.PreloadRange.Value).ToString() : string.Empty;
+            m_buttonStyle.Enabled = controller.PropertyStateGeoStyle != PropertyControlState.NotEnable;
+        }
+
+        // Normal shows the common value, MultiValue an empty box, NotEnable a disabled one.
+        private static void SetText(Control control, PropertyControlState state, object value)
+        {
+            control.Enabled = state != PropertyControlState.NotEnable;
+            control.Text = state == PropertyControlState.Normal && value != null ? value.ToString() : string.Empty;
         }
     }
 }

@@ -329,7 +329,7 @@ namespace SuperMap.Desktop
                     // holding a number.
                     if (textBoxCell.Value.ToString().Trim().Length > 0)
                     {
-                        if (textBoxCell.CurrentErrorType == DataGridViewNumbricTextBoxCell.ErrorType.None)
+                        if (textBoxCell.CurrentErrorType == DataGridViewNumbricTextBoxCell.ErrorType.ET_NONE)
                         {
                             value = textBoxCell.Value;
                             if (datasetGrid.PixelFormat != PixelFormat.DOUBLE && datasetGrid.PixelFormat != PixelFormat.SINGLE)

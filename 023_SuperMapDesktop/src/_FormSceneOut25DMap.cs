@@ -851,7 +851,7 @@ namespace SuperMap.Desktop
             {
                 // Invalid X or Y input falls back to the center of the full scene bounds, even if
                 // another area option is selected.
-                if (m_TextBoxPointY.CurrentErrorType != UI.TextBoxNumeric.ErrorType.Valid)
+                if (m_TextBoxPointY.CurrentErrorType != UI.TextBoxNumeric.ErrorType.ET_NONE)
                 {
                     m_TextBoxPointY.Value = this.GetSceneBounds().Center.Y;
                 }
@@ -867,7 +867,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if (m_TextBoxPointX.CurrentErrorType != UI.TextBoxNumeric.ErrorType.Valid)
+                if (m_TextBoxPointX.CurrentErrorType != UI.TextBoxNumeric.ErrorType.ET_NONE)
                 {
                     m_TextBoxPointX.Value = this.GetSceneBounds().Center.X;
                 }

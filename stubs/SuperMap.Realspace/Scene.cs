@@ -140,5 +140,7 @@ namespace SuperMap.Realspace
         public class TerrainInfo { public double MinAltitude { get; set; } public double MaxAltitude { get; set; } }
         public TerrainInfo GetTerrainInfo() { return new TerrainInfo(); }
         public void EnsureVisible(object bounds, ZoomStyle style) { }
+        // Rendering the scene to a 2.5D map image needs the engine's renderer: the stand-in writes none.
+        public bool Output25DMap(string path, Point3D insertPoint, Rectangle2D bounds, double resolution, double heading, double tilt, double cameraHeight) { return false; }
 }
 }

@@ -1233,5 +1233,15 @@ namespace SuperMap.Desktop.Properties
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_BatchAdd", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Image_ToolButton_Setting_16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Image_ToolButton_Setting_16", resourceCulture); }
+        }
+
+        internal static string String_ToolBar_Insert
+        {
+            get { return ResourceManager.GetString("String_ToolBar_Insert", resourceCulture); }
+        }
     }
 }
