@@ -1,0 +1,239 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using SuperMap.Realspace;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+using SceneWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.SceneWindow;
+using MainWindow = Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow;
+
+namespace Tests.P023_SuperMapDesktop
+{
+    /// <summary>The vector layer property page, the grid colour table form and the 2.5D map output of the 3D scene window plugin.</summary>
+    [Collection("Windows Forms")]
+    public class LayerPageAndOutputTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static Support.RecordingOutput Start(SceneWindow scene)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene);
+            return output;
+        }
+
+        // A model file layer, as the vector page reads it: visible distances, pixel filter, LOD distances and preload range.
+        private static Layer3DVectorFile Model(double maxDistance)
+        {
+            return new Layer3DVectorFile
+            {
+                Type = Layer3DType.VectorFile, DataType = Layer3DVectorFileDataType.Model, AdditionalSetting = new Layer3DSettingVector(),
+                MinObjectVisibleDistance = 10, MaxObjectVisibleDistance = maxDistance, FilterPixelSize = 3,
+                IsLOD = true, BestLOD = new Dictionary<int, double> { { 0, 100 }, { 1, 1000 } }, PreloadRange = 50
+            };
+        }
+
+        [Fact]
+        public void LayerPropertyContainerShowsTheVectorPageWhichWritesToTheSelectedLayers()
+        {
+            Assert.Equal("_ControlLayer3DVectorProperty: min 10 max  lod 100/1000 preload 50; min 20 20", Support.DesktopDomain.Run(VectorPage));
+        }
+
+        private static string VectorPage()
+        {
+            Layer3DVectorFile first = Model(500), second = Model(800);
+            Start(null);
+            // The container keeps a page for each kind of layer, auto-applying as its box is ticked, and fills the one of the selected layers' kind.
+            _ControlLayer3DPropertyContainer container = _ControlLayer3DPropertyContainer.Layer3DPropertyContainer;
+            _ControlLayer3DProperty page = Field<Dictionary<DesktopLayer3DType, _ControlLayer3DProperty>>(container, "m_controlLayerPropertyManager")[_RealspaceToolkit.GetDesktopLayer3DType(first)];
+            page.SetControlsValue(first, second);
+            Func<string, string> text = name => Field<Control>(page, name).Text;
+            string result = page.GetType().Name + ": min " + text("m_comboBoxMinVisibleDistance") + " max " + text("m_comboBoxMaxVisibleDistance") + " lod " + text("m_textBoxBestLOD1") + "/" + text("m_textBoxBestLOD2")
+                + " preload " + Field<SuperMap.Desktop.UI.UITrackBarTextBox>(page, "m_trackBarTextBoxPreloadRange").Text;
+            Field<Control>(page, "m_comboBoxMinVisibleDistance").Text = "20";
+            return result + "; min " + first.MinObjectVisibleDistance + " " + second.MinObjectVisibleDistance;
+        }
+
+        [Fact]
+        public void VectorPageRefusesANearLodDistanceNotBelowTheFarOneAndDisablesModelBoxesForOtherLayers()
+        {
+            Assert.Equal("2000: modified False, layer 100; 200: modified True, layer 200; dataset lod False preload False style True", Support.DesktopDomain.Run(LodRules));
+        }
+
+        private static string LodRules()
+        {
+            Layer3DVectorFile first = Model(500), second = Model(500);
+            Start(new SceneWindow());
+            _ControlLayer3DVectorProperty page = new _ControlLayer3DVectorProperty { IsAutoRefresh = true };
+            page.SetControlsValue(first, second);
+            Control near = Field<Control>(page, "m_textBoxBestLOD1");
+            near.Text = "2000";
+            string result = "2000: modified " + page.IsModified + ", layer " + second.BestLOD[0];
+            near.Text = "200";
+            result += "; 200: modified " + page.IsModified + ", layer " + second.BestLOD[0];
+            Layer3DDataset dataset = new Layer3DDataset { Type = Layer3DType.Dataset, Dataset = new DatasetVector { Type = DatasetType.Region }, AdditionalSetting = new Layer3DSettingVector { Style = new GeoStyle3D() }, DisplayFilter = new QueryParameter() };
+            page.SetControlsValue(dataset);
+            return result + "; dataset lod " + near.Enabled + " preload " + Field<Control>(page, "m_trackBarTextBoxPreloadRange").Enabled + " style " + Field<Control>(page, "m_buttonStyle").Enabled;
+        }
+
+        // A layer over a grid from 0 to 100, shown with the colours (and the value table) given.
+        private static Layer3DDataset Grid(int colours, params double[] values)
+        {
+            Colors table = new Colors();
+            for (int i = 0; i < colours; i++)
+            {
+                table.Add(System.Drawing.Color.FromArgb(i * 40, 0, 0));
+            }
+            return new Layer3DDataset
+            {
+                Type = Layer3DType.Dataset, Dataset = new DatasetGrid { Type = DatasetType.Grid, MinValue = 0, MaxValue = 100, PixelFormat = PixelFormat.DOUBLE },
+                AdditionalSetting = new Layer3DSettingGrid { ColorTable = table, GridValueTable = values.ToList() }
+            };
+        }
+
+        private static string Values(_FormLayer3DGridColorTable form)
+        {
+            DataGridView grid = Field<DataGridView>(form, "m_dataGridView");
+            return string.Join(" ", grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[2].Value));
+        }
+
+        [Fact]
+        public void GridColourTableSpreadsTheGridRangeOverTheColoursAndWritesBothTablesOnOk()
+        {
+            Assert.Equal("0 25 50 75 100; OK: 5 colours, values 0 25 50 75 100", Support.DesktopDomain.Run(ColourTable));
+        }
+
+        private static string ColourTable()
+        {
+            Layer3DDataset layer = Grid(5);
+            Start(new SceneWindow());
+            _FormLayer3DGridColorTable form = new _FormLayer3DGridColorTable { Layer = layer };
+            string result = Values(form);
+            form.GetType().GetMethod("m_buttonOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Layer3DSettingGrid setting = (Layer3DSettingGrid)layer.AdditionalSetting;
+            return result + "; " + form.DialogResult + ": " + setting.ColorTable.Count + " colours, values " + string.Join(" ", setting.GridValueTable);
+        }
+
+        [Fact]
+        public void GridColourTableShowsAStoredValueTableAndOneColourAtTheMinimum()
+        {
+            Assert.Equal("stored 5 7 9; one 0", Support.DesktopDomain.Run(ColourTableRules));
+        }
+
+        private static string ColourTableRules()
+        {
+            Start(new SceneWindow());
+            _FormLayer3DGridColorTable form = new _FormLayer3DGridColorTable { Layer = Grid(3, 5, 7, 9) };
+            string result = "stored " + Values(form);
+            form.Layer = Grid(1);
+            return result + "; one " + Values(form);
+        }
+
+        // A globe scene window whose one layer covers 10..30 by 20..40.
+        private static SceneWindow Globe(out Support.RecordingOutput output, SceneType type, bool withLayer)
+        {
+            Scene scene = new Scene { Type = type, TrackingLayer = new TrackingLayer3D() };
+            if (withLayer)
+            {
+                scene.Layers.Add(new DatasetVector { Name = "Roads", Type = DatasetType.Region }, (Layer3DSetting)new Layer3DSettingVector(), true).Bounds = new Rectangle2D(10, 20, 30, 40);
+            }
+            SceneWindow window = new SceneWindow { Actived = true, SceneControl = new DesktopSceneControl { Scene = scene } };
+            output = Start(window);
+            return window;
+        }
+
+        private static string OnDialog(Action run, Func<Form, string> describe)
+        {
+            string shown = "no dialog";
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (form != null)
+                {
+                    timer.Stop();
+                    shown = describe(form);
+                    form.Close();
+                }
+            };
+            timer.Start();
+            run();
+            timer.Dispose();
+            return shown;
+        }
+
+        [Fact]
+        public void Output25DMapOpensOnGlobesWithLayersAndStaysOpenWhenTheEngineWritesNoMap()
+        {
+            Assert.Equal("empty False flat False globe True; point 20,30 OK True; after OK open True, failed True", Support.DesktopDomain.Run(Output25DMap));
+        }
+
+        private static string Output25DMap()
+        {
+            Support.RecordingOutput output;
+            SceneWindow empty = Globe(out output, SceneType.Globe, false);
+            ICtrlAction action = RealspaceViewCommands.Command("_CtrlActionSceneOutput25DMap", empty);
+            string result = "empty " + action.Enable();
+            Globe(out output, SceneType.Flat, true);
+            result += " flat " + action.Enable();
+            Globe(out output, SceneType.Globe, true);
+            result += " globe " + action.Enable() + "; ";
+            return result + OnDialog(action.Run, form =>
+            {
+                Button ok = Field<Button>(form, "m_uiButtonOK");
+                string shown = "point " + Field<SuperMap.Desktop.UI.TextBoxNumeric>(form, "m_TextBoxPointX").Value + "," + Field<SuperMap.Desktop.UI.TextBoxNumeric>(form, "m_TextBoxPointY").Value + " OK " + ok.Enabled;
+                ok.PerformClick();
+                return shown + "; after OK open " + (form.DialogResult == DialogResult.None) + ", failed " + output.Lines.Contains(SuperMap.Desktop.Properties.RealspaceViewResources.String_FormSceneOut25DMap_OutputFailInfo);
+            });
+        }
+
+        [Fact]
+        public void Output25DMapTakesOnlyATiffFileInAFolderAndAnAreaDrawnByMouse()
+        {
+            Assert.Equal("tif False, tiff True; mouse area False", Support.DesktopDomain.Run(OutputRules));
+        }
+
+        private static string OutputRules()
+        {
+            Support.RecordingOutput output;
+            SceneWindow window = Globe(out output, SceneType.Globe, true);
+            _FormSceneOut25DMap form = new _FormSceneOut25DMap { SceneControl = window.SceneControl };
+            Control path = Field<Control>(form, "m_textBoxWithButton");
+            Control ok = Field<Control>(form, "m_uiButtonOK");
+            path.Text = Path.Combine(Path.GetTempPath(), "scene.tif");
+            string result = "tif " + ok.Enabled;
+            path.Text = Path.Combine(Path.GetTempPath(), "scene.tiff");
+            result += ", tiff " + ok.Enabled;
+            Field<RadioButton>(form, "m_radioButtonMouseDraw").Checked = true;
+            return result + "; mouse area " + ok.Enabled;
+        }
+    }
+
+    /// <summary>Builds a command of the plugin's work-environment .config as the core's XML classes do.</summary>
+    internal static class RealspaceViewCommands
+    {
+        public static ICtrlAction Command(string ctrlActionClass, IForm window)
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.RealspaceView.config"));
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
+            ribbon.Load(document);
+            XMLCommand command = Enumerable.Range(0, ribbon.Tabs.Count).Select(t => ribbon.Tabs[t])
+                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
+                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
+                .OfType<XMLCommand>().Single(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
+            command.BuildCtrlAction(null, window);
+            return command.CtrlAction;
+        }
+    }
+}
