@@ -202,7 +202,6 @@ namespace SuperMap.Desktop
             // The style row shows only where a page (_ControlLayer3DVector) places it.
             m_labelStyle.Visible = false;
             m_buttonStyle.Visible = false;
-            m_trackBarTextBoxPreloadRange.MaxValue = int.MaxValue;
             m_groupBoxVector.Controls.AddRange(new Control[] { m_comboBoxMinVisibleDistance, m_comboBoxMaxVisibleDistance, m_textBoxFilterPixelSize, m_labelStyle, m_buttonStyle });
             m_groupBoxModel.Controls.AddRange(new Control[] { m_textBoxBestLOD1, m_textBoxBestLOD2, m_trackBarTextBoxPreloadRange });
             Controls.AddRange(new Control[] { m_groupBoxVector, m_groupBoxModel });
