@@ -892,7 +892,7 @@ namespace SuperMap.Desktop
                 }
                 else if (layer3DType == DesktopLayer3DType.Vector)
                 {
-                    control = new _ControlLayer3DVectorProperty();
+                    control = new _ControlLayer3DVector();
                 }
                 else//混合类型
                 {
