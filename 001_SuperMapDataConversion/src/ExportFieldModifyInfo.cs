@@ -38,7 +38,7 @@ namespace SuperMap.Data.Conversion
             this.m_strFieldName = String.Empty;
             // A new field-modify setting defaults to a DOUBLE field with precision and scale 0.
             // Callers must set the type explicitly for any other kind of field.
-            this.m_nFieldType = FieldType.DOUBLE;
+            this.m_nFieldType = FieldType.Double;
             this.m_nPrecision = 0;
             this.m_nScale = 0;
         }

@@ -461,7 +461,7 @@ namespace SuperMap.Desktop
             m_items = new List<ImageCollectionItem>();
             // Plain raster formats carry no projection, so they are all compared against this one
             // non-earth system. Files of those types therefore only match each other.
-            m_noneEarthPrjCoordSys = new PrjCoordSys(PrjCoordSysType.PCS_NON_EARTH);
+            m_noneEarthPrjCoordSys = new PrjCoordSys(PrjCoordSysType.NonEarth);
 
             this.m_dataGridView.SelectionChanged += new EventHandler(this.m_dataGridView_SelectionChanged);
             this.m_dataGridView.CellValueNeeded += new DataGridViewCellValueEventHandler(this.m_dataGridView_CellValueNeeded);

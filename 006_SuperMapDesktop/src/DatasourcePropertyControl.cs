@@ -325,12 +325,12 @@ namespace SuperMap.Desktop
                     case EngineType.SQLPlus:
                     case EngineType.DM:
                     case EngineType.DB2:
-                    case EngineType.Kingbase:
+                    case EngineType.KingBase:
                     case EngineType.OGC:
                     case EngineType.PostgreSQL:
                     case EngineType.GoogleMaps:
                     case EngineType.SuperMapCloud:
-                    case EngineType.Rest:
+                    case EngineType.REST:
                     case EngineType.MapWorld:
                         str = ds.ConnectionInfo.Server;
                         // Database and User are appended with "/" only when they are not empty.

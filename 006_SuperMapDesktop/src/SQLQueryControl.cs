@@ -1432,7 +1432,7 @@ namespace SuperMap.Desktop
 				{
 					// A non-earth coordinate system needs a local scene; any other dataset opens a
 					// globe scene.
-					if (datasetVector.PrjCoordSys != null && datasetVector.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+					if (datasetVector.PrjCoordSys != null && datasetVector.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
 					{
 						//局部场景窗口
 						formScene = Application.ActiveApplication.CreateSceneWindow(SuperMap.Realspace.SceneType.Local);

@@ -87,7 +87,7 @@ namespace SuperMap.Desktop
                         {
                             ReloadOGCDatasource(conn);
                         }
-                        else if (conn.EngineType == EngineType.IServerREST)
+                        else if (conn.EngineType == EngineType.iServerREST)
                         {
                             ReloadiServerRestDatasource(conn);
                         }

@@ -102,7 +102,7 @@ namespace SuperMap.Desktop
                 EngineType.DB2, EngineEnabled[EngineType.DB2]);
             this.m_ButtonBar.AddItem(DataViewResources.String_OpenDataBase, DataViewResources.String_KingBase,
                 m_ImageList.Images.IndexOfKey(DataViewResources.String_KingBase),
-                EngineType.KINGBASE, EngineEnabled[EngineType.KINGBASE]);
+                EngineType.KingBase, EngineEnabled[EngineType.KingBase]);
             this.m_ButtonBar.AddItem(DataViewResources.String_OpenDataBase, DataViewResources.String_ArcSDE,
                 m_ImageList.Images.IndexOfKey(DataViewResources.String_ArcSDE),
                 EngineType.SDEPlus, EngineEnabled[EngineType.SDEPlus]);
@@ -179,7 +179,7 @@ namespace SuperMap.Desktop
                 case EngineType.Dameng:
                     id = FunctionID.DataBaseDameng;
                     break;
-                case EngineType.KINGBASE:
+                case EngineType.KingBase:
                     id = FunctionID.DataBaseKingBase;
                     break;
                 case EngineType.OraclePlus:

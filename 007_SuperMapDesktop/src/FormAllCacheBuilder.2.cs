@@ -41,7 +41,7 @@ namespace SuperMap.Desktop
                 connection = new DatasourceConnectionInfo();
                 connection.Server = path;
                 connection.Password = password;
-                connection.EngineType = EngineType.IMAGEPLUGINS;
+                connection.EngineType = EngineType.ImagePlugins;
                 datasource = workspace.Datasources.Open(connection);
 
             }
@@ -863,7 +863,7 @@ namespace SuperMap.Desktop
 
             //地图是否定义投影控制
             if (map.PrjCoordSys != null &&
-                map.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH &&
+                map.PrjCoordSys.Type != PrjCoordSysType.NonEarth &&
                 map.PrjCoordSys.GeoCoordSys != null &&
                 map.PrjCoordSys.GeoCoordSys.Type == GeoCoordSysType.GCS_WGS_1984)
             {

@@ -359,7 +359,7 @@ namespace SuperMap.Desktop
                     // model caches are built in that system whatever the source data uses.
                     PrjCoordSys sceneControlPcs = new PrjCoordSys();
                     sceneControlPcs.Type = PrjCoordSysType.EarthLongitudeLatitude;
-                    sceneControlPcs.GeoCoordSys = new GeoCoordSys(GeoCoordSysType.Wgs1984, GeoSpatialRefType.SpatialRefEarthLongitudeLatitude);
+                    sceneControlPcs.GeoCoordSys = new GeoCoordSys(GeoCoordSysType.WGS1984, GeoSpatialRefType.SpatialRefEarthLongitudeLatitude);
                     // region may still be null here, in which case SetGeoRegion does nothing.
                     SetGeoRegion(region, regionPcs, sceneControlPcs);
                     CommonToolkit.ReleaseGeometry(ref region);

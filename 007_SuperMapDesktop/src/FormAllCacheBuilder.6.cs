@@ -288,7 +288,7 @@ namespace SuperMap.Desktop
                 points.Add(new Point2D(beforeBounds.Right, beforeBounds.Top));
                 // Points are converted back from projected coordinates only when the system is a
                 // real projection; longitude/latitude and non-earth systems are used as they are.
-                if (prjCoordSys != null && (prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH))
+                if (prjCoordSys != null && (prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && prjCoordSys.Type != PrjCoordSysType.NonEarth))
                 {
                     CoordSysTranslator.Inverse(points, prjCoordSys);
                 }

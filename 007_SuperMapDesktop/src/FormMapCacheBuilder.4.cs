@@ -550,7 +550,7 @@ namespace SuperMap.Desktop
                 // disabled.
                 if (m_params != null && m_params.Version == MapCacheVersion.Version50
                     && m_params.Map.PrjCoordSys != null && m_params.Map.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude
-                    && m_params.Map.PrjCoordSys.GeoCoordSys != null && m_params.Map.PrjCoordSys.GeoCoordSys.Type == GeoCoordSysType.Wgs1984
+                    && m_params.Map.PrjCoordSys.GeoCoordSys != null && m_params.Map.PrjCoordSys.GeoCoordSys.Type == GeoCoordSysType.WGS1984
                     && m_params.Map.PrjCoordSys.GeoCoordSys.GeoSpatialRefType == GeoSpatialRefType.Spheroid)
                 {
                     isEnable = true;

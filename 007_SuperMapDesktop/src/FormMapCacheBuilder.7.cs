@@ -557,7 +557,7 @@ namespace SuperMap.Desktop
                             // with a message; the first match ends the loop.
                             if (item.Dataset.Datasource.EngineType == EngineType.GoogleMaps ||
                                 item.Dataset.Datasource.EngineType == EngineType.SuperMapCloud ||
-                                item.Dataset.Datasource.EngineType == EngineType.Rest ||
+                                item.Dataset.Datasource.EngineType == EngineType.REST ||
                                 item.Dataset.Datasource.EngineType == EngineType.MapWorld ||
                                 item.Dataset.Datasource.EngineType == EngineType.BaiduMaps ||
                                 item.Dataset.Datasource.EngineType == EngineType.OpenStreetMaps)

@@ -280,7 +280,7 @@ namespace SuperMap.Desktop
 
                 // A null coordinate system skips the conversion as well, leaving the rectangle's
                 // own coordinates in the region.
-                if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+                if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && prjCoordSys.Type != PrjCoordSysType.NonEarth)
                 {
                     CoordSysTranslator.Inverse(boundPoints, prjCoordSys);
                 }

@@ -86,8 +86,8 @@ namespace SuperMap.Desktop
 
         internal override TilingMode TilingMode
         {
-            get { return m_cacheBuilder.DynamicPrjCoordSysType == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE ? TilingMode.Globe : TilingMode.Local; }
-            set { m_cacheBuilder.DynamicPrjCoordSysType = value == TilingMode.Globe ? PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE : PrjCoordSysType.PCS_NON_EARTH; }
+            get { return m_cacheBuilder.DynamicPrjCoordSysType == PrjCoordSysType.EarthLongitudeLatitude ? TilingMode.Globe : TilingMode.Local; }
+            set { m_cacheBuilder.DynamicPrjCoordSysType = value == TilingMode.Globe ? PrjCoordSysType.EarthLongitudeLatitude : PrjCoordSysType.NonEarth; }
         }
 
         internal Scene Scene

@@ -172,7 +172,7 @@ namespace SuperMap.Desktop
             {
                 TilingMode tiling = TilingMode.Globe;
 
-                if (this.m_cacheBuilder.DynamicPrjCoordSysType == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (this.m_cacheBuilder.DynamicPrjCoordSysType == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     tiling = TilingMode.Globe;
                 }
@@ -191,11 +191,11 @@ namespace SuperMap.Desktop
                 {
                     if (value == TilingMode.Globe)
                     {
-                        m_cacheBuilder.DynamicPrjCoordSysType = PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE;
+                        m_cacheBuilder.DynamicPrjCoordSysType = PrjCoordSysType.EarthLongitudeLatitude;
                     }
                     else
                     {
-                        m_cacheBuilder.DynamicPrjCoordSysType = PrjCoordSysType.PCS_NON_EARTH;
+                        m_cacheBuilder.DynamicPrjCoordSysType = PrjCoordSysType.NonEarth;
                     }
 
                     m_cacheBuilder.ComputeOutputScales();

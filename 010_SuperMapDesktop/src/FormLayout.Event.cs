@@ -930,7 +930,7 @@ namespace SuperMap.Desktop
                     case Action.CreatePolygon:
                         functionID = SuperMap.Desktop.FunctionID.LayoutCreatePolygon;
                         break;
-                    case Action.CreatePolyLine:
+                    case Action.CreatePolyline:
                         functionID = SuperMap.Desktop.FunctionID.LayoutCreatePolyLine;
                         break;
                     case Action.CreatePolyLineArrow:

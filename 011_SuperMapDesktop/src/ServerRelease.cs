@@ -761,12 +761,12 @@ namespace SuperMap.Desktop
 					}
 					stringBuilder.Append("\"");
 				}
-				else if (this.m_connectionInfo.Type == WorkspaceType.ORACLE || this.m_connectionInfo.Type == WorkspaceType.SQL)
+				else if (this.m_connectionInfo.Type == WorkspaceType.Oracle || this.m_connectionInfo.Type == WorkspaceType.SQL)
 				{
 					string text2 = this.m_connectionInfo.Server.Replace('\\', '/');
 					string str = string.Empty;
 					string text3 = "null";
-					if (this.m_connectionInfo.Type == WorkspaceType.ORACLE)
+					if (this.m_connectionInfo.Type == WorkspaceType.Oracle)
 					{
 						str = "ORACLE";
 						text3 = "null";

@@ -187,7 +187,7 @@ namespace SuperMap.Desktop
 					// Numeric fields get Max, Min, Sum, Mean, First and Last. DATETIME fields get
 					// Max, Min, First and Last. Every other type gets only First and Last. Max is
 					// the default wherever it is offered.
-					if (type == FieldType.DATETIME || this.IsNumericField(type))
+					if (type == FieldType.DateTime || this.IsNumericField(type))
 					{
 						cell.Items.Add(SuperMap.Desktop.Properties.LinearReferencingResources.String_StatisticsType_Max);
 						cell.Items.Add(SuperMap.Desktop.Properties.LinearReferencingResources.String_StatisticsType_Min);
@@ -217,7 +217,7 @@ namespace SuperMap.Desktop
 
 		private bool IsNumericField(FieldType type)
 		{
-			return type == FieldType.BYTE || type == FieldType.INT16 || type == FieldType.INT32 || type == FieldType.INT64 || type == FieldType.SINGLE || type == FieldType.DOUBLE;
+			return type == FieldType.Byte || type == FieldType.Int16 || type == FieldType.Int32 || type == FieldType.Int64 || type == FieldType.Single || type == FieldType.Double;
 		}
 
 		private void SetButtonOKEnabled()

@@ -223,7 +223,7 @@ namespace SuperMap.Desktop
             {
                 // Compounds are walked recursively; only leaf parts that match the enable type are
                 // restyled, nested compounds at any depth included.
-                if (geometry.Type == GeometryType.GEOCOMPOUND)
+                if (geometry.Type == GeometryType.GeoCompound)
                 {
                     GeoCompound compound = geometry as GeoCompound;
                     
@@ -232,7 +232,7 @@ namespace SuperMap.Desktop
                     {
                         subGeometry = compound[i];
 
-                        if (subGeometry.Type == GeometryType.GEOCOMPOUND)
+                        if (subGeometry.Type == GeometryType.GeoCompound)
                         {
                             this.ChangeGeometryStyle(subGeometry, changedData);
                         }

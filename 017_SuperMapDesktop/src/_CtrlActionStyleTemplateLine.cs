@@ -15,7 +15,7 @@ namespace SuperMap.Desktop
             : base(caller, formClass)
         {
             this.EnableType = _StyleCtrlAction.EnableType.Line;
-            this.GeometryType = SuperMap.Data.GeometryType.GEOLINE;
+            this.GeometryType = SuperMap.Data.GeometryType.GeoLine;
             // This function ID is the one the base style template action uses for its output and
             // tracking.
             this.funID = FunctionID.lineStyleTemplate;

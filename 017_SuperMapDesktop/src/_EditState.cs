@@ -147,7 +147,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal bool IsSmoothEnable
         {
-            get { return ListWrap.IsListContainAny(m_editableSelectedGeometryTypes, GeometryType.GEOLINE, GeometryType.GEOREGION); }
+            get { return ListWrap.IsListContainAny(m_editableSelectedGeometryTypes, GeometryType.GeoLine, GeometryType.GeoRegion); }
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace SuperMap.Desktop
                         // GEOREGION3D. A CAD layer always qualifies.
                         if ((int)this.SelectedGeometryTypes[0] == 1210
                             || (int)this.SelectedGeometryTypes[0] == 1209
-                            || this.SelectedGeometryTypes[0] == GeometryType.GEOREGION3D)
+                            || this.SelectedGeometryTypes[0] == GeometryType.GeoRegion3D)
                         {
                             checkDatasetType = DatasetType.Region3D;
                         }
@@ -272,7 +272,7 @@ namespace SuperMap.Desktop
         {
             // No count guard is needed here, because IsListOnlyContain returns false for an empty
             // list.
-            get { return ListWrap.IsListOnlyContain(m_editableSelectedGeometryTypes, GeometryType.GEOLINE, GeometryType.GEOREGION); }
+            get { return ListWrap.IsListOnlyContain(m_editableSelectedGeometryTypes, GeometryType.GeoLine, GeometryType.GeoRegion); }
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace SuperMap.Desktop
         {
             // GEOLINEM counts here, but the kind tables in ProcessGeometryTypeList do not decide
             // this check, because it reads raw geometry types.
-            get { return ListWrap.IsListContainAny(this.m_editableSelectedGeometryTypes, GeometryType.GEOLINE, GeometryType.GEOLINEM); }
+            get { return ListWrap.IsListContainAny(this.m_editableSelectedGeometryTypes, GeometryType.GeoLine, GeometryType.GeoLineM); }
         }
 
         /// <summary>
@@ -436,36 +436,36 @@ namespace SuperMap.Desktop
 
                         if (geometry != null)
                         {
-                            if (geometry.Type == GeometryType.GEOCOMPOUND)
+                            if (geometry.Type == GeometryType.GeoCompound)
                             {
                                 isDecomposeEnable = true;
                             }
-                            else if (geometry.Type == GeometryType.GEOLINE)
+                            else if (geometry.Type == GeometryType.GeoLine)
                             {
                                 GeoLine line = (GeoLine)geometry;
                                 isDecomposeEnable = line.PartCount > 1;
                             }
-                            else if (geometry.Type == GeometryType.GEOLINE3D)
+                            else if (geometry.Type == GeometryType.GeoLine3D)
                             {
                                 GeoLine3D line = (GeoLine3D)geometry;
                                 isDecomposeEnable = line.PartCount > 1;
                             }
-                            else if (geometry.Type == GeometryType.GEOREGION)
+                            else if (geometry.Type == GeometryType.GeoRegion)
                             {
                                 GeoRegion region = (GeoRegion)geometry;
                                 isDecomposeEnable = region.PartCount > 1;
                             }
-                            else if (geometry.Type == GeometryType.GEOREGION3D)
+                            else if (geometry.Type == GeometryType.GeoRegion3D)
                             {
                                 GeoRegion3D region = geometry as GeoRegion3D;
                                 isDecomposeEnable = region.PartCount > 1;
                             }
-                            else if (geometry.Type == GeometryType.GEOLINEM)
+                            else if (geometry.Type == GeometryType.GeoLineM)
                             {
                                 GeoLineM line = (GeoLineM)geometry;
                                 isDecomposeEnable = line.PartCount > 1;
                             }
-                            else if (geometry.Type == GeometryType.GEOTEXT)
+                            else if (geometry.Type == GeometryType.GeoText)
                             {
                                 GeoText text = (GeoText)geometry;
                                 isDecomposeEnable = text.PartCount > 1;
@@ -704,7 +704,7 @@ namespace SuperMap.Desktop
                 // window, and the result stays false.
                 if (ListWrap.IsListContainAny(this.EidtableDatasetTypes, DatasetType.Line, DatasetType.LineM, DatasetType.CAD))
                 {
-                    if (ListWrap.IsListOnlyContain(this.SelectedGeometryTypes, GeometryType.GEOLINE))
+                    if (ListWrap.IsListOnlyContain(this.SelectedGeometryTypes, GeometryType.GeoLine))
                     {
                         isBreakEnable = true;
                     }
@@ -853,7 +853,7 @@ namespace SuperMap.Desktop
                                 geometryKinds.Add(GeometryKind.Text);
                             }
                         }
-                        else if (geometry.Type == GeometryType.GEOCOMPOUND)
+                        else if (geometry.Type == GeometryType.GeoCompound)
                         {
                             if (!geometryKinds.Contains(GeometryKind.Compound))
                             {

@@ -118,12 +118,12 @@ namespace SuperMap.Desktop
 				    ControlsResources.String_PrjParameter_FirstPointLongitude, 
 				    ControlsResources.String_PrjParameter_SecondPointLongitude
 				};
-				if (prjCoorSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+				if (prjCoorSys.Type == PrjCoordSysType.NonEarth)
 				{
 					m_textBoxDescription.Text = ControlsResources.String_TextBox_NoProjectionParameter + "--" +
 												prjCoorSys.CoordUnit;
 				}
-				if (prjCoorSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+				if (prjCoorSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
 				{
 					labelResult.AddRange(geoCoordSyslabels);
 				}

@@ -289,31 +289,31 @@ namespace SuperMap.Desktop
                             // other-vertex editor. Compound and plain vertex types get their own
                             // editors. Any type not listed leaves type null, and
                             // UpdatePropertyControl then clears the right pane.
-                            if (tempGeometry.Type == GeometryType.GEOCIRCLE ||
-                                tempGeometry.Type == GeometryType.GEOELLIPSE ||
-                                tempGeometry.Type == GeometryType.GEORECTANGLE ||
-                                tempGeometry.Type == GeometryType.GEOROUNDRECTANGLE ||
-                                tempGeometry.Type == GeometryType.GEOARC ||
-                                tempGeometry.Type == GeometryType.GEOELLIPTICARC ||
-                                tempGeometry.Type == GeometryType.GEOCARDINAL ||
-                                tempGeometry.Type == GeometryType.GEOCURVE ||
-                                tempGeometry.Type == GeometryType.GEOBSPLINE ||
-                                tempGeometry.Type == GeometryType.GEOPIE)
+                            if (tempGeometry.Type == GeometryType.GeoCircle ||
+                                tempGeometry.Type == GeometryType.GeoEllipse ||
+                                tempGeometry.Type == GeometryType.GeoRectangle ||
+                                tempGeometry.Type == GeometryType.GeoRoundRectangle ||
+                                tempGeometry.Type == GeometryType.GeoArc ||
+                                tempGeometry.Type == GeometryType.GeoEllipticArc ||
+                                tempGeometry.Type == GeometryType.GeoCardinal ||
+                                tempGeometry.Type == GeometryType.GeoCurve ||
+                                tempGeometry.Type == GeometryType.GeoBSpline ||
+                                tempGeometry.Type == GeometryType.GeoPie)
                             {
                                 type = typeof(GeometryPropertyOtherVertexInfoControl);
                             }
-                            else if ((int)tempGeometry.Type == (int)GeometryType.GEOCOMPOUND)
+                            else if ((int)tempGeometry.Type == (int)GeometryType.GeoCompound)
                             {
                                 type = typeof(GeoCompoundPropertyVertexControl);
                             }
-                            else if (tempGeometry.Type == GeometryType.GEOLINE ||
-                                tempGeometry.Type == GeometryType.GEOPOINT ||
-                                tempGeometry.Type == GeometryType.GEOPOINT3D ||
-                                tempGeometry.Type == GeometryType.GEOLINEM ||
-                                tempGeometry.Type == GeometryType.GEOREGION ||
-                                tempGeometry.Type == GeometryType.GEOTEXT ||
-                                tempGeometry.Type == GeometryType.GEOLINE3D ||
-                                tempGeometry.Type == GeometryType.GEOREGION3D)
+                            else if (tempGeometry.Type == GeometryType.GeoLine ||
+                                tempGeometry.Type == GeometryType.GeoPoint ||
+                                tempGeometry.Type == GeometryType.GeoPoint3D ||
+                                tempGeometry.Type == GeometryType.GeoLineM ||
+                                tempGeometry.Type == GeometryType.GeoRegion ||
+                                tempGeometry.Type == GeometryType.GeoText ||
+                                tempGeometry.Type == GeometryType.GeoLine3D ||
+                                tempGeometry.Type == GeometryType.GeoRegion3D)
                             {
                                 type = typeof(GeometryPropertyVertexInfoControl);
                             }

@@ -253,8 +253,8 @@ namespace SuperMap.Desktop
                 foreach (string str in dictFieldInfo.Keys)
                 {
                     FieldInfo reInfo = dictFieldInfo[str];
-                    if (reInfo.Type == FieldType.SINGLE || reInfo.Type == FieldType.DOUBLE
-                        || reInfo.Type == FieldType.INT16 || reInfo.Type == FieldType.INT32)
+                    if (reInfo.Type == FieldType.Single || reInfo.Type == FieldType.Double
+                        || reInfo.Type == FieldType.Int16 || reInfo.Type == FieldType.Int32)
                     {
                         this.m_comboBoxExpression.Items.Add(str);
                         if (!bFind)
@@ -320,8 +320,8 @@ namespace SuperMap.Desktop
                 // order matches the order in fieldInfos.
                 for (int index = fieldInfos.Count - 1; index >= 0; --index)
                 {
-                    if (fieldInfos[index].Type == FieldType.SINGLE || fieldInfos[index].Type == FieldType.DOUBLE
-                        || fieldInfos[index].Type == FieldType.INT16 || fieldInfos[index].Type == FieldType.INT32)
+                    if (fieldInfos[index].Type == FieldType.Single || fieldInfos[index].Type == FieldType.Double
+                        || fieldInfos[index].Type == FieldType.Int16 || fieldInfos[index].Type == FieldType.Int32)
                     {
                         this.m_comboBoxExpression.Items.Insert(0, fieldInfos[index].Name);
                     }
@@ -357,10 +357,10 @@ namespace SuperMap.Desktop
                     {
                         m_expressionIsShown = true;
                         List<FieldType> ExceptFieldTypes = new List<FieldType>();
-                        ExceptFieldTypes.Add(FieldType.DOUBLE);
-                        ExceptFieldTypes.Add(FieldType.INT16);
-                        ExceptFieldTypes.Add(FieldType.INT32);
-                        ExceptFieldTypes.Add(FieldType.SINGLE);
+                        ExceptFieldTypes.Add(FieldType.Double);
+                        ExceptFieldTypes.Add(FieldType.Int16);
+                        ExceptFieldTypes.Add(FieldType.Int32);
+                        ExceptFieldTypes.Add(FieldType.Single);
                         
                         JoinItems joinitems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
                         List<string> outAliasNames = null;

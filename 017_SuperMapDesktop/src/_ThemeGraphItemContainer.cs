@@ -425,11 +425,11 @@ namespace SuperMap.Desktop
 
                 _ThemeGraphItemExpressionPicker picker = new _ThemeGraphItemExpressionPicker();
                 List<FieldType> fieldTypes = new List<FieldType>();
-                fieldTypes.Add(FieldType.BYTE);
-                fieldTypes.Add(FieldType.INT16);
-                fieldTypes.Add(FieldType.INT32);
-                fieldTypes.Add(FieldType.SINGLE);
-                fieldTypes.Add(FieldType.DOUBLE);
+                fieldTypes.Add(FieldType.Byte);
+                fieldTypes.Add(FieldType.Int16);
+                fieldTypes.Add(FieldType.Int32);
+                fieldTypes.Add(FieldType.Single);
+                fieldTypes.Add(FieldType.Double);
                 FieldInfoExCollection joinInfoExCollection = CommonToolkit.RecordsetWrap.GetJoinFieldInfoExCollection(this.m_themeGraphItemManager.ThemeLayer);
 
                 FieldInfoExCollection joinInfos = new FieldInfoExCollection();

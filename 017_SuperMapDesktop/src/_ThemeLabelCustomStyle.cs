@@ -154,10 +154,10 @@ namespace SuperMap.Desktop
 				// 记录编辑字段类型数组，注意：SQL表达式不能编辑系统二进制等类型字段
 				m_fieldTypes = new List<FieldType>();
 				// Only these numeric field types are offered to the expression editor.
-				m_fieldTypes.Add(FieldType.DOUBLE);
-				m_fieldTypes.Add(FieldType.INT16);
-				m_fieldTypes.Add(FieldType.INT32);
-				m_fieldTypes.Add(FieldType.SINGLE);
+				m_fieldTypes.Add(FieldType.Double);
+				m_fieldTypes.Add(FieldType.Int16);
+				m_fieldTypes.Add(FieldType.Int32);
+				m_fieldTypes.Add(FieldType.Single);
 
 				// 简单表达式不能编辑二进制字段
 				List<string> listName = new List<string>();

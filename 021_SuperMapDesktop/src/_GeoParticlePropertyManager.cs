@@ -287,7 +287,7 @@ namespace SuperMap.Desktop
                 // A particle is only taken from a dataset layer backed by a CAD dataset with at
                 // least one selected object. With several objects, the recordset's current record
                 // is used.
-                if (((selection != null) && (selection.Layer.Type == Layer3DType.DATASET)) && (((selection.Layer as Layer3DDataset).Dataset.Type == DatasetType.CAD) && (selection.Count >= 1)))
+                if (((selection != null) && (selection.Layer.Type == Layer3DType.Dataset)) && (((selection.Layer as Layer3DDataset).Dataset.Type == DatasetType.CAD) && (selection.Count >= 1)))
                 {
                     Recordset recordset = selection.ToRecordset();
                     // The as-cast gives null for non-particle geometry, so the panel then shows

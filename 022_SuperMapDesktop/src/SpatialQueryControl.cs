@@ -2080,7 +2080,7 @@ namespace SuperMap.Desktop
                     {
                         // In a scene, only dataset layers can be searching layers.
                         if (layer3D != null && layer3D.Selection != null && layer3D.Selection.Count > 0
-                            && (layer3D.Type == Layer3DType.DATASET))
+                            && (layer3D.Type == Layer3DType.Dataset))
                         {
                             Layer3DDataset layer3DDataset = layer3D as Layer3DDataset;
                             if (m_searchingDatasetType.Contains(layer3DDataset.Dataset.Type))
@@ -2186,7 +2186,7 @@ namespace SuperMap.Desktop
                     IFormScene formScene = m_currentForm as IFormScene;
                     foreach (Layer3D layer3D in formScene.SceneControl.Scene.Layers)
                     {
-                        if (layer3D != null && layer3D.Type == Layer3DType.DATASET)
+                        if (layer3D != null && layer3D.Type == Layer3DType.Dataset)
                         {
                             Layer3DDataset layer3DDataset = layer3D as Layer3DDataset;
                             if (m_searchingDatasetType.Contains(layer3DDataset.Dataset.Type))
@@ -3737,7 +3737,7 @@ namespace SuperMap.Desktop
                     SuperMap.Realspace.Layer3D tempLayer = null;
                     foreach (Layer3D layer3D in formScene.SceneControl.Scene.Layers)
                     {
-                        if (layer3D.Type == Layer3DType.DATASET && (layer3D as Layer3DDataset).Dataset == searchedDataset)
+                        if (layer3D.Type == Layer3DType.Dataset && (layer3D as Layer3DDataset).Dataset == searchedDataset)
                         {
                             tempLayer = layer3D;
                             break;

@@ -49,11 +49,11 @@ namespace SuperMap.Desktop
                 System.Drawing.Point pt = mapControl.PointToClient(Cursor.Position);
                 Point2D point2d = mapControl.PixelToMap(pt);
                 // Non-earth systems have no geographic meaning, so only plain map X/Y is shown.
-                if (sourcePrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                if (sourcePrjCoordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     textBox.Text = string.Format("X:{0:F6},Y:{1:F6}", point2d.X, point2d.Y);
                 }
-                else if (sourcePrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                else if (sourcePrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     string x = CommonToolkit.UnitWrap.FormatDegree(DegreeFormat.DddFormat, point2d.X);
                     string y = CommonToolkit.UnitWrap.FormatDegree(DegreeFormat.DddFormat, point2d.Y);

@@ -41,11 +41,11 @@ namespace SuperMap.Desktop
                 PrjCoordSys coordSys = mapControl.Map.PrjCoordSys;
                 // Geographic systems show the datum name, non-earth systems show their distance
                 // unit, and every other type shows the projection name.
-                if (coordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (coordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     txt.Text = AssistanceResources.String_PrjCoordSys_EarthLongitudeLatitude + coordSys.GeoCoordSys.Name;
                 }
-                else if (coordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                else if (coordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     txt.Text = AssistanceResources.String_PrjCoordSys_NoneEarth + CommonToolkit.UnitWrap.GetDistanceUnitName(coordSys.CoordUnit);
                 }

@@ -1377,7 +1377,7 @@ namespace SuperMap.Desktop
                             if (null != geometry)
                             {
                                 Geometry[] divide = null;
-                                if (geometry.Type == GeometryType.GEOCOMPOUND)
+                                if (geometry.Type == GeometryType.GeoCompound)
                                 {
                                     // A compound is split into its parts, and each part is routed
                                     // by its own geometry type. Any other geometry is wrapped as a
@@ -1391,7 +1391,7 @@ namespace SuperMap.Desktop
                                 }
                                 foreach (Geometry temp in divide)
                                 {
-                                    if (temp.Type == GeometryType.GEOPOINT)
+                                    if (temp.Type == GeometryType.GeoPoint)
                                     {
                                         #region 点数据集
                                         // An empty name means the caller does not want this kind,
@@ -1489,7 +1489,7 @@ namespace SuperMap.Desktop
                                         }
                                         #endregion
                                     }
-                                    else if (temp.Type == GeometryType.GEOTEXT)
+                                    else if (temp.Type == GeometryType.GeoText)
                                     {
                                         #region 文本数据集
                                         if (strDTText != string.Empty)
@@ -1626,32 +1626,32 @@ namespace SuperMap.Desktop
             {
                 switch (geometry.Type)
                 {
-                    case GeometryType.GEOLINE:
+                    case GeometryType.GeoLine:
                         // Line and region inputs are cast directly, not copied; other curve types
                         // are converted to new lines or regions.
                         geoLine = (GeoLine)geometry;
                         break;
-                    case GeometryType.GEOARC:
+                    case GeometryType.GeoArc:
                         GeoArc arc = (GeoArc)geometry;
                         geoLine = arc.ConvertToLine(120);
                         break;
-                    case GeometryType.GEOBSPLINE:
+                    case GeometryType.GeoBSpline:
                         GeoBSpline geoBSpline = (GeoBSpline)geometry;
                         geoLine = geoBSpline.ConvertToLine(120);
                         break;
-                    case GeometryType.GEOCARDINAL:
+                    case GeometryType.GeoCardinal:
                         GeoCardinal geoCardinal = (GeoCardinal)geometry;
                         geoLine = geoCardinal.ConvertToLine(120);
                         break;
-                    case GeometryType.GEOCURVE:
+                    case GeometryType.GeoCurve:
                         GeoCurve geoCurve = (GeoCurve)geometry;
                         geoLine = geoCurve.ConvertToLine(120);
                         break;
-                    case GeometryType.GEOLINEM:
+                    case GeometryType.GeoLineM:
                         GeoLineM geoLineM = (GeoLineM)geometry;
                         geoLine = geoLineM.ConvertToLine();
                         break;
-                    case GeometryType.GEOELLIPTICARC:
+                    case GeometryType.GeoEllipticArc:
                         GeoEllipticArc geoEllipticArc = (GeoEllipticArc)geometry;
                         geoLine = geoEllipticArc.ConvertToLine(120);
                         break;
@@ -1676,31 +1676,31 @@ namespace SuperMap.Desktop
             {
                 switch (geometry.Type)
                 {
-                    case GeometryType.GEOCIRCLE:
+                    case GeometryType.GeoCircle:
                         GeoCircle circle = (GeoCircle)geometry;
                         geoRegion = circle.ConvertToRegion(120);
                         break;
-                    case GeometryType.GEORECTANGLE:
+                    case GeometryType.GeoRectangle:
                         GeoRectangle rectangle = (GeoRectangle)geometry;
                         geoRegion = rectangle.ConvertToRegion();
                         break;
-                    case GeometryType.GEOROUNDRECTANGLE:
+                    case GeometryType.GeoRoundRectangle:
                         GeoRoundRectangle roundRectangle = (GeoRoundRectangle)geometry;
                         geoRegion = roundRectangle.ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOELLIPSE:
+                    case GeometryType.GeoEllipse:
                         GeoEllipse ellipse = (GeoEllipse)geometry;
                         geoRegion = ellipse.ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOPIE:
+                    case GeometryType.GeoPie:
                         GeoPie pie = (GeoPie)geometry;
                         geoRegion = pie.ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOCHORD:
+                    case GeometryType.GeoChord:
                         GeoChord chord = (GeoChord)geometry;
                         geoRegion = chord.ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOREGION:
+                    case GeometryType.GeoRegion:
                         geoRegion = (GeoRegion)geometry;
                         break;
                 }
@@ -1721,13 +1721,13 @@ namespace SuperMap.Desktop
             List<GeometryType> list = new List<GeometryType>();
             try
             {
-                list.Add(GeometryType.GEOLINEM);
-                list.Add(GeometryType.GEOLINE);
-                list.Add(GeometryType.GEOARC);
-                list.Add(GeometryType.GEOBSPLINE);
-                list.Add(GeometryType.GEOCARDINAL);
-                list.Add(GeometryType.GEOCURVE);
-                list.Add(GeometryType.GEOELLIPTICARC);
+                list.Add(GeometryType.GeoLineM);
+                list.Add(GeometryType.GeoLine);
+                list.Add(GeometryType.GeoArc);
+                list.Add(GeometryType.GeoBSpline);
+                list.Add(GeometryType.GeoCardinal);
+                list.Add(GeometryType.GeoCurve);
+                list.Add(GeometryType.GeoEllipticArc);
             }
             catch (Exception ex)
             {
@@ -1745,13 +1745,13 @@ namespace SuperMap.Desktop
             List<GeometryType> list = new List<GeometryType>();
             try
             {
-                list.Add(GeometryType.GEOCIRCLE);
-                list.Add(GeometryType.GEORECTANGLE);
-                list.Add(GeometryType.GEOROUNDRECTANGLE);
-                list.Add(GeometryType.GEOELLIPSE);
-                list.Add(GeometryType.GEOPIE);
-                list.Add(GeometryType.GEOCHORD);
-                list.Add(GeometryType.GEOREGION);
+                list.Add(GeometryType.GeoCircle);
+                list.Add(GeometryType.GeoRectangle);
+                list.Add(GeometryType.GeoRoundRectangle);
+                list.Add(GeometryType.GeoEllipse);
+                list.Add(GeometryType.GeoPie);
+                list.Add(GeometryType.GeoChord);
+                list.Add(GeometryType.GeoRegion);
             }
             catch (Exception ex)
             {

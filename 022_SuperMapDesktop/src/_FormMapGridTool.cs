@@ -66,7 +66,7 @@ namespace SuperMap.Desktop
                 {
                     // Longitude/latitude sources default to a graticule, and the bound boxes are
                     // clamped to ±180 and ±90.
-                    if (m_Map.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                    if (m_Map.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                     {
                         this.m_param.GridType = MapGridType.Graticule;
                         this.m_textBoxMinX.MinValue = -180;
@@ -88,7 +88,7 @@ namespace SuperMap.Desktop
                     }
                     if (m_activeDataset != null)
                     {
-                        if (m_activeDataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                        if (m_activeDataset.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                         {
                             this.m_param.GridType = MapGridType.Graticule;
                             this.m_textBoxMinX.MinValue = -180;
@@ -866,12 +866,12 @@ namespace SuperMap.Desktop
                 // on WGS 1984.
                 if (param.GridType == MapGridType.MeasuredGrid)
                 {
-                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.PCS_NON_EARTH;
+                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.NonEarth;
                     createDatasetVector.PrjCoordSys.DistanceUnit = Unit.Meter;
                 }
                 else if (param.GridType == MapGridType.Graticule)
                 {
-                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE;
+                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.EarthLongitudeLatitude;
                     createDatasetVector.PrjCoordSys.GeoCoordSys.Type = GeoCoordSysType.GCS_WGS_1984;
                 }
 
@@ -938,12 +938,12 @@ namespace SuperMap.Desktop
 
                 if (param.GridType == MapGridType.MeasuredGrid)
                 {
-                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.PCS_NON_EARTH;
+                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.NonEarth;
                     createDatasetVector.PrjCoordSys.DistanceUnit = Unit.Meter;
                 }
                 else if (param.GridType == MapGridType.Graticule)
                 {
-                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE;
+                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.EarthLongitudeLatitude;
                     createDatasetVector.PrjCoordSys.GeoCoordSys.Type = GeoCoordSysType.GCS_WGS_1984;
                 }
 
@@ -1008,12 +1008,12 @@ namespace SuperMap.Desktop
                 MapGridType mapGridType = m_param.GridType;
                 if (param.GridType == MapGridType.MeasuredGrid)
                 {
-                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.PCS_NON_EARTH;
+                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.NonEarth;
                     createDatasetVector.PrjCoordSys.DistanceUnit = Unit.Meter;
                 }
                 else if (param.GridType == MapGridType.Graticule)
                 {
-                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE;
+                    createDatasetVector.PrjCoordSys.Type = PrjCoordSysType.EarthLongitudeLatitude;
                     createDatasetVector.PrjCoordSys.GeoCoordSys.Type = GeoCoordSysType.GCS_WGS_1984;
                 }
 

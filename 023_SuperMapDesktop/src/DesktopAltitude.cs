@@ -40,7 +40,7 @@ namespace SuperMap.Desktop
                 }
                 else if (DesktopAltitudeMode == DesktopAltitudeMode.Absolute)
                 {
-                    altitudeMode = IsUseUnderMode ? AltitudeMode.AbsoluteUnderground : AltitudeMode.Absolute;
+                    altitudeMode = IsUseUnderMode ? AltitudeMode.AbsoluteUnderGround : AltitudeMode.Absolute;
                 }
                 else if (DesktopAltitudeMode == DesktopAltitudeMode.Relative)
                 {
@@ -96,7 +96,7 @@ namespace SuperMap.Desktop
                 this.m_desktopAltitudeMode = DesktopAltitudeMode.Relative;
                 this.m_isUseUnderMode = false;
             }
-            else if (mode == AltitudeMode.AbsoluteUnderground)
+            else if (mode == AltitudeMode.AbsoluteUnderGround)
             {
                 this.m_desktopAltitudeMode = DesktopAltitudeMode.Absolute;
                 this.m_isUseUnderMode = true;

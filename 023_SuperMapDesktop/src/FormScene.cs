@@ -125,7 +125,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this._Form_Init(string.Empty, string.Empty, SceneType.GlobeUnProjected);
+                this._Form_Init(string.Empty, string.Empty, SceneType.Globe);
                 CreateLayer3DsTree();
             }
             catch (Exception ex)
@@ -138,7 +138,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this._Form_Init(string.Empty, sceneName, SceneType.GlobeUnProjected);
+                this._Form_Init(string.Empty, sceneName, SceneType.Globe);
                 CreateLayer3DsTree();
             }
             catch (Exception ex)
@@ -164,7 +164,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this._Form_Init(iServerURL, sceneName, SceneType.GlobeUnProjected);
+                this._Form_Init(iServerURL, sceneName, SceneType.Globe);
                 CreateLayer3DsTree();
             }
             catch (Exception ex)
@@ -242,7 +242,7 @@ namespace SuperMap.Desktop
                 // InitializeComponent sets Text, so it runs before SceneName is assigned below and
                 // the real scene name wins.
                 InitializeComponent();
-                if (sceneType == SceneType.GlobeUnProjected)
+                if (sceneType == SceneType.Globe)
                 {
                     m_sceneControl = new DesktopSceneControl();
                 }
@@ -257,7 +257,7 @@ namespace SuperMap.Desktop
                 // The scene must be bound to the application workspace before OpenScene, because
                 // opening by name looks the scene up in that workspace.
                 m_sceneControl.Scene.Workspace = Application.ActiveApplication.Workspace;
-                if (m_sceneControl.Scene.Type == SceneType.GlobeUnProjected)
+                if (m_sceneControl.Scene.Type == SceneType.Globe)
                 {
                     m_sceneControl.Scene.LatLonGrid.IsVisible = false;
                 }
@@ -274,7 +274,7 @@ namespace SuperMap.Desktop
                 // still runs and applies the name check in the SceneName setter.
                 OpenScene(sceneName);
                 this.SceneName = sceneName;
-                if (this.SceneControl.Scene.Type != SceneType.GlobeUnProjected)
+                if (this.SceneControl.Scene.Type != SceneType.Globe)
                 {
                     this.Icon = SuperMap.Desktop.Properties.CoreResources.Icon_FlatSceneWindow;
                 }
@@ -2247,7 +2247,7 @@ namespace SuperMap.Desktop
                 }
 
                 // Only flat scenes are zoomed here; globe scenes keep their view.
-                if (m_sceneControl.Scene.Type != SceneType.GlobeUnProjected)
+                if (m_sceneControl.Scene.Type != SceneType.Globe)
                 {
                     if (needFlyToDataset)
                     {
@@ -2417,12 +2417,12 @@ namespace SuperMap.Desktop
                             // A globe cannot show planar, non-earth data and a flat scene cannot
                             // show lat/lon data, so such datasets are reported and left out; the
                             // flag is reused to mark them rejected.
-                            if (m_sceneControl.Scene.Type == SceneType.GlobeUnProjected && dataset.PrjCoordSys != null && dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                            if (m_sceneControl.Scene.Type == SceneType.Globe && dataset.PrjCoordSys != null && dataset.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                             {
                                 isEngineTypeTiff = true;
                                 Application.ActiveApplication.Output.Output(string.Format(RealspaceViewResources.String_FormScene_SceneGlobleAddDatasetPrjError, dataset.Name));
                             }
-                            else if (m_sceneControl.Scene.Type != SceneType.GlobeUnProjected && dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                            else if (m_sceneControl.Scene.Type != SceneType.Globe && dataset.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                             {
                                 isEngineTypeTiff = true;
                                 Application.ActiveApplication.Output.Output(string.Format(RealspaceViewResources.String_FormScene_SceneFlatAddDatasetPrjError, dataset.Name));
@@ -2553,7 +2553,7 @@ namespace SuperMap.Desktop
                 }
                 // Non-earth data counts as in range only when its bounds fit inside lon/lat
                 // limits; all other systems pass.
-                if (prjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                if (prjCoordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     Rectangle2D bounds = dataset.Bounds;
                     // 舍弃经度180度 纬度 正负90度
@@ -2581,7 +2581,7 @@ namespace SuperMap.Desktop
                     prjCoordSys = dataset.Datasource.PrjCoordSys;
                 }
                 // The warning is written only on a globe scene.
-                if (prjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && m_sceneControl.Scene.Type == SceneType.GlobeUnProjected)
+                if (prjCoordSys.Type == PrjCoordSysType.NonEarth && m_sceneControl.Scene.Type == SceneType.Globe)
                 {
                     Rectangle2D bounds = dataset.Bounds;
                     // 舍弃经度180度 纬度 正负90度
@@ -2634,7 +2634,7 @@ namespace SuperMap.Desktop
                             tmpSetting = new Layer3DSettingVector();
                             tmpSetting.Style = this.NewLayerStyle(false);
                             // On flat scenes the network lines use absolute altitude.
-                            if (this.SceneControl.Scene.Type != SceneType.GlobeUnProjected)
+                            if (this.SceneControl.Scene.Type != SceneType.Globe)
                             {
                                 tmpSetting.Style.AltitudeMode = AltitudeMode.Absolute;
                             }
@@ -2686,7 +2686,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     // On a globe non-region lines keep the library's default line color.
-                    if (this.SceneControl.Scene.Type != SceneType.GlobeUnProjected)
+                    if (this.SceneControl.Scene.Type != SceneType.Globe)
                     {
                         result.LineColor = CommonToolkit.GeoStyleWrap.LineColor;
                     }
@@ -2893,7 +2893,7 @@ namespace SuperMap.Desktop
                 Rectangle2D bounds = map.Bounds;
                 if (bounds.Left < -180.0 || bounds.Right > 180.0 || bounds.Bottom < -90.0 || bounds.Top > 90.0)
                 {
-                    if (SceneControl.Scene.Type == SceneType.GlobeUnProjected)
+                    if (SceneControl.Scene.Type == SceneType.Globe)
                     {
                         strInfo = string.Format(RealspaceViewResources.String_FormScene_AddMapInvalid, map.Name, map.Bounds.ToString());
                     }
@@ -2916,7 +2916,7 @@ namespace SuperMap.Desktop
             try
             {
                 // Maps can only be added to a globe scene.
-                if (SceneControl.Scene.Type == SceneType.GlobeUnProjected)
+                if (SceneControl.Scene.Type == SceneType.Globe)
                 {
                     Application.ActiveApplication.UserInfoManage.FunctionRun(funID);
                     if (this.SceneName.Equals(string.Empty))

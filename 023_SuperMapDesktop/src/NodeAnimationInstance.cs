@@ -225,7 +225,7 @@ namespace SuperMap.Desktop
                 // geodesically in metres instead of in planar units.
                 if (geoLine3D != null && sceneType == SuperMap.Realspace.SceneType.Globe)
                 {
-                    SuperMap.Data.PrjCoordSys prjCoordSys = new SuperMap.Data.PrjCoordSys(SuperMap.Data.PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE);
+                    SuperMap.Data.PrjCoordSys prjCoordSys = new SuperMap.Data.PrjCoordSys(SuperMap.Data.PrjCoordSysType.EarthLongitudeLatitude);
                     length = SuperMap.Data.Geometrist.ComputeLength(geoLine3D, prjCoordSys);
                 }
             }

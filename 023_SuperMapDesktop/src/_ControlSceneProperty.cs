@@ -111,7 +111,7 @@ namespace SuperMap.Desktop
 						// Globe scenes have no editable projection, so the projection tab is
 						// removed for them and restored for other scene types. Contains guards
 						// against adding or removing the page twice.
-						if (m_formScene.SceneControl.Scene.Type == SceneType.GLOBE)
+						if (m_formScene.SceneControl.Scene.Type == SceneType.Globe)
 						{
 							if (this.m_tabControlProperty.Contains(this.m_tabPagePrjCoordSys))
 							{
@@ -809,7 +809,7 @@ namespace SuperMap.Desktop
 				}
 				// Reference geodetic point editing is allowed only without a projection or with a
 				// non-earth projection.
-				this.m_groupBoxReferenceGeodeticPoint.Enabled = prjCoordSys == null || prjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH;
+				this.m_groupBoxReferenceGeodeticPoint.Enabled = prjCoordSys == null || prjCoordSys.Type == PrjCoordSysType.NonEarth;
 				IsModified = true;
 			}
 			catch (Exception ex)
@@ -826,7 +826,7 @@ namespace SuperMap.Desktop
 				if (e.DataType == DataType.PRJ_SCENE)
 				{
 					this.UpdatePrjCoordSysInfo(e.PrjCoordSys);
-					this.m_groupBoxReferenceGeodeticPoint.Enabled = (e.PrjCoordSys == null) || (e.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH);
+					this.m_groupBoxReferenceGeodeticPoint.Enabled = (e.PrjCoordSys == null) || (e.PrjCoordSys.Type == PrjCoordSysType.NonEarth);
 				}
 			}
 			catch (Exception ex)
@@ -1038,7 +1038,7 @@ namespace SuperMap.Desktop
 					string fileName = parentNode.Tag.ToString();
 					if (System.IO.Path.GetExtension(fileName).Length > 0)
 					{
-						if (CommonToolkit.PrjCoordSysWrap.GetPrjCoordSysFromFile(fileName).Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+						if (CommonToolkit.PrjCoordSysWrap.GetPrjCoordSysFromFile(fileName).Type != PrjCoordSysType.EarthLongitudeLatitude)
 						{
 							this.m_buttonPrjCoordSysSetting.AddItem(new ToolStripMenuItem(System.IO.Path.GetFileNameWithoutExtension(fileName)) { Tag = fileName }, SetProjectionButton_Click);
 						}
@@ -1307,7 +1307,7 @@ namespace SuperMap.Desktop
                     // Grid, ocean and atmosphere options are offered only for globe scenes whose
                     // object exists. The checked states below are ANDed with Enabled, so disabled
                     // options always show unchecked.
-                    boolValue = (formScene.SceneControl.Scene.LatLonGrid != null) && (formScene.SceneControl.Scene.Type == SceneType.GLOBE);
+                    boolValue = (formScene.SceneControl.Scene.LatLonGrid != null) && (formScene.SceneControl.Scene.Type == SceneType.Globe);
                     if (this.m_checkBoxIsLatLonGridVisible.Enabled != boolValue)
                     {
                         this.m_checkBoxIsLatLonGridVisible.Enabled = boolValue;
@@ -1316,12 +1316,12 @@ namespace SuperMap.Desktop
                     {
                         this.m_checkBoxIsLatLonTextVisible.Enabled = boolValue;
                     }
-                    boolValue = (formScene.SceneControl.Scene.Ocean != null) && (formScene.SceneControl.Scene.Type == SceneType.GLOBE);
+                    boolValue = (formScene.SceneControl.Scene.Ocean != null) && (formScene.SceneControl.Scene.Type == SceneType.Globe);
                     if (this.m_checkBoxIsOceanVisible.Enabled != boolValue)
                     {
                         this.m_checkBoxIsOceanVisible.Enabled = boolValue;
                     }
-                    boolValue = (formScene.SceneControl.Scene.Atmosphere != null) && (formScene.SceneControl.Scene.Type == SceneType.GLOBE);
+                    boolValue = (formScene.SceneControl.Scene.Atmosphere != null) && (formScene.SceneControl.Scene.Type == SceneType.Globe);
                     if (this.m_checkBoxIsAtmosphereVisible.Enabled != boolValue)
                     {
                         this.m_checkBoxIsAtmosphereVisible.Enabled = boolValue;
@@ -1358,10 +1358,10 @@ namespace SuperMap.Desktop
                     }
                     // Reference point and projection group state apply only to non-globe scenes,
                     // whose projection tab is shown.
-                    if (formScene.SceneControl.Scene.Type != SceneType.GLOBE) 
+                    if (formScene.SceneControl.Scene.Type != SceneType.Globe) 
                     {
                         if ((formScene.SceneControl.Scene.PrjCoordSys == null)
-                            || ((formScene.SceneControl.Scene.PrjCoordSys != null) && (formScene.SceneControl.Scene.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)))
+                            || ((formScene.SceneControl.Scene.PrjCoordSys != null) && (formScene.SceneControl.Scene.PrjCoordSys.Type == PrjCoordSysType.NonEarth)))
                         {
                             this.m_groupBoxReferenceGeodeticPoint.Enabled = true;
                         }

@@ -175,7 +175,7 @@ namespace SuperMap.Desktop
                 // datasets. Vector file layers qualify for both unless they are CAD data.
                 foreach (Layer3D layer in layers)
                 {
-                    if (layer.Type == Layer3DType.DATASET)
+                    if (layer.Type == Layer3DType.Dataset)
                     {
                         Layer3DDataset layer3DDataset = layer as Layer3DDataset;
                         if (layer3DDataset.AdditionalSetting != null && layer3DDataset.AdditionalSetting.Type == Layer3DSettingType.VECTOR &&
@@ -195,7 +195,7 @@ namespace SuperMap.Desktop
                             }
                         }
                     }
-                    else if (layer.Type == Layer3DType.FILE_VECTOR)
+                    else if (layer.Type == Layer3DType.VectorFile)
                     {
                         Layer3DVectorFile layerVectorFile = layer as Layer3DVectorFile;
                         if (layerVectorFile.DataType != Layer3DVectorFileDataType.CAD && layerVectorFile.Style.AltitudeMode != AltitudeMode.NONE)
@@ -235,12 +235,12 @@ namespace SuperMap.Desktop
             {
                 FieldInfos fieldInfos = null;
                 Layer3D layer = this.m_sideEnabledLayers[0];
-                if (layer != null && layer.Type == Layer3DType.DATASET)
+                if (layer != null && layer.Type == Layer3DType.Dataset)
                 {
                     Layer3DDataset layerDataset = layer as Layer3DDataset;
                     fieldInfos = (layerDataset.Dataset as DatasetVector).FieldInfos;
                 }
-                else if (layer != null && layer.Type == Layer3DType.FILE_VECTOR)
+                else if (layer != null && layer.Type == Layer3DType.VectorFile)
                 {
                     Layer3DVectorFile layerFileVector = layer as Layer3DVectorFile;
                     fieldInfos = layerFileVector.GetFieldInfos();
@@ -265,12 +265,12 @@ namespace SuperMap.Desktop
             {
                 FieldInfos fieldInfos = null;
                 Layer3D layer = this.m_topEnabledLayers[0];
-                if (layer != null && layer.Type == Layer3DType.DATASET)
+                if (layer != null && layer.Type == Layer3DType.Dataset)
                 {
                     Layer3DDataset layerDataset = layer as Layer3DDataset;
                     fieldInfos = (layerDataset.Dataset as DatasetVector).FieldInfos;
                 }
-                else if (layer != null && layer.Type == Layer3DType.FILE_VECTOR)
+                else if (layer != null && layer.Type == Layer3DType.VectorFile)
                 {
                     Layer3DVectorFile layerFileVector = layer as Layer3DVectorFile;
                     fieldInfos = layerFileVector.GetFieldInfos();
@@ -532,9 +532,9 @@ namespace SuperMap.Desktop
             {
                 if (layer != null)
                 {
-                    if (layer.Type == Layer3DType.DATASET)
+                    if (layer.Type == Layer3DType.Dataset)
                         setting = (layer as Layer3DDataset).AdditionalSetting as Layer3DSettingVector;
-                    else if (layer.Type == Layer3DType.FILE_VECTOR)
+                    else if (layer.Type == Layer3DType.VectorFile)
                         setting = (layer as Layer3DVectorFile).AdditionalSetting as Layer3DSettingVector;
                 }
             }
@@ -1275,7 +1275,7 @@ namespace SuperMap.Desktop
                 {
                     if (this.m_layer3Ds[0] != value[0])
                         isReFill = true;
-                    else if (value[0].Type == Layer3DType.DATASET)
+                    else if (value[0].Type == Layer3DType.Dataset)
                     {
                         Layer3DDataset layer3DDataset = value[0] as Layer3DDataset; 
                         if (layer3DDataset.AdditionalSetting != null && layer3DDataset.AdditionalSetting.Type == Layer3DSettingType.VECTOR 

@@ -461,11 +461,11 @@ namespace SuperMap.Desktop
                     // The expression picker uses the same set of types.
                     List<FieldType> paraTypes = new List<FieldType>();
                     //数值类型
-                    paraTypes.Add(FieldType.INT32);
-                    paraTypes.Add(FieldType.INT16);
-                    paraTypes.Add(FieldType.DOUBLE);
-                    paraTypes.Add(FieldType.SINGLE);
-                    paraTypes.Add(FieldType.BYTE);
+                    paraTypes.Add(FieldType.Int32);
+                    paraTypes.Add(FieldType.Int16);
+                    paraTypes.Add(FieldType.Double);
+                    paraTypes.Add(FieldType.Single);
+                    paraTypes.Add(FieldType.Byte);
                     for (int i = 0; i < fieldInfos.Count; i++)
                     {
                         if (paraTypes.Contains(fieldInfos[i].Type))
@@ -1647,11 +1647,11 @@ namespace SuperMap.Desktop
                 //设置外部表达式可用的字段类型
                 List<FieldType> paraTypes = new List<FieldType>();
                 //数值类型
-                paraTypes.Add(FieldType.INT32);
-                paraTypes.Add(FieldType.INT16);
-                paraTypes.Add(FieldType.DOUBLE);
-                paraTypes.Add(FieldType.SINGLE);
-                paraTypes.Add(FieldType.BYTE);
+                paraTypes.Add(FieldType.Int32);
+                paraTypes.Add(FieldType.Int16);
+                paraTypes.Add(FieldType.Double);
+                paraTypes.Add(FieldType.Single);
+                paraTypes.Add(FieldType.Byte);
 
                 //已经选择的字段
                 FieldInfos fieldInfos = DatasetVector.FieldInfos;

@@ -424,15 +424,15 @@ namespace SuperMap.Desktop
                     if (this.m_comboBoxExpression.SelectedIndex == (this.m_comboBoxExpression.Items.Count - 1))
                     {
                         List<FieldType> fieldTypes = new List<FieldType>();
-                        fieldTypes.Add(FieldType.BOOLEAN);
-                        fieldTypes.Add(FieldType.BYTE);
-                        fieldTypes.Add(FieldType.CHAR);
-                        fieldTypes.Add(FieldType.DATETIME);
-                        fieldTypes.Add(FieldType.DOUBLE);
-                        fieldTypes.Add(FieldType.INT16);
-                        fieldTypes.Add(FieldType.INT32);
-                        fieldTypes.Add(FieldType.SINGLE);
-                        fieldTypes.Add(FieldType.TEXT);
+                        fieldTypes.Add(FieldType.Boolean);
+                        fieldTypes.Add(FieldType.Byte);
+                        fieldTypes.Add(FieldType.Char);
+                        fieldTypes.Add(FieldType.DateTime);
+                        fieldTypes.Add(FieldType.Double);
+                        fieldTypes.Add(FieldType.Int16);
+                        fieldTypes.Add(FieldType.Int32);
+                        fieldTypes.Add(FieldType.Single);
+                        fieldTypes.Add(FieldType.Text);
                         // The dialog gets the current expression as its starting text and is
                         // limited to the field types listed above.
                         SQLExpressionForm sqlExpressionForm = new SQLExpressionForm(new Dataset[] { m_datasetVector }, true);

@@ -93,7 +93,7 @@ namespace SuperMap.Desktop
                         {
                             // Only a single selection fills the list. With several layers selected
                             // the box keeps only the text the user typed.
-                            if (this.CurrentLayerType == Layer3DType.DATASET && this.CurrentLayer3DDataset != null)
+                            if (this.CurrentLayerType == Layer3DType.Dataset && this.CurrentLayer3DDataset != null)
                             {
                                 IFormScene scene = Application.ActiveForm as IFormScene;
                                 // Reads the first active layer rather than the tree node, so it
@@ -121,7 +121,7 @@ namespace SuperMap.Desktop
                                     }
                                 }
                             }
-                            else if (this.CurrentLayerType == Layer3DType.VECTORFILE && this.CurrentLayer3DVectorFile != null)
+                            else if (this.CurrentLayerType == Layer3DType.VectorFile && this.CurrentLayer3DVectorFile != null)
                             {
                                 IFormScene scene = Application.ActiveForm as IFormScene;
                                 Layer3DVectorFile layer = scene.ActiveLayer3Ds[0] as Layer3DVectorFile;
@@ -199,7 +199,7 @@ namespace SuperMap.Desktop
                             Layer3D layer = tempNode.GetData() as Layer3D;
                             if (layer != null)
                             {
-                                if (layer.Type == Layer3DType.DATASET)
+                                if (layer.Type == Layer3DType.Dataset)
                                 {
                                     Layer3DDataset tempLayer = layer as Layer3DDataset;
                                     if (tempLayer != null)
@@ -211,7 +211,7 @@ namespace SuperMap.Desktop
                                         }
                                     }
                                 }
-                                else if (layer.Type == Layer3DType.VECTORFILE)
+                                else if (layer.Type == Layer3DType.VectorFile)
                                 {
                                     Layer3DVectorFile tempLayer = layer as Layer3DVectorFile;
                                     if (tempLayer != null)
@@ -355,7 +355,7 @@ namespace SuperMap.Desktop
                                 Layer3DSettingVector settingVector = vectorFile.AdditionalSetting as Layer3DSettingVector;
                                 // A region vector file does not break out of the loop here, so a
                                 // later node can still overwrite this result.
-                                enable = settingVector.Style.AltitudeMode != AltitudeMode.ABSOLUTE;
+                                enable = settingVector.Style.AltitudeMode != AltitudeMode.Absolute;
                             }
                         }
                         Layer3DDataset dataset = layerDataset;
@@ -366,11 +366,11 @@ namespace SuperMap.Desktop
                                 Layer3DSettingVector settingVector = dataset.AdditionalSetting as Layer3DSettingVector;
                                 if ((dataset.Dataset as DatasetVector).Type == DatasetType.CAD)
                                 {
-                                    enable = dataset.IsEditable && (settingVector.Style.AltitudeMode != AltitudeMode.ABSOLUTE);
+                                    enable = dataset.IsEditable && (settingVector.Style.AltitudeMode != AltitudeMode.Absolute);
                                 }
                                 else
                                 {
-                                    enable = settingVector.Style.AltitudeMode != AltitudeMode.ABSOLUTE;
+                                    enable = settingVector.Style.AltitudeMode != AltitudeMode.Absolute;
                                 }
 
                                 if (!enable)

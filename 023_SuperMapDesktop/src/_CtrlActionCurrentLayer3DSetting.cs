@@ -72,7 +72,7 @@ namespace SuperMap.Desktop
                 SuperMap.Desktop.IFormScene scene = Desktop.Application.ActiveForm as IFormScene;
                 // A dataset layer is cached only when it carries a vector additional setting.
                 // Vector files are cached unconditionally.
-                if (scene.ActiveLayer3Ds.Length > 0 && scene.ActiveLayer3Ds[0].Type == Layer3DType.DATASET
+                if (scene.ActiveLayer3Ds.Length > 0 && scene.ActiveLayer3Ds[0].Type == Layer3DType.Dataset
                     && (scene.ActiveLayer3Ds[0] as SuperMap.Realspace.Layer3DDataset).AdditionalSetting != null
                     && (scene.ActiveLayer3Ds[0] as SuperMap.Realspace.Layer3DDataset).AdditionalSetting.Type == Layer3DSettingType.VECTOR)
                 {
@@ -81,7 +81,7 @@ namespace SuperMap.Desktop
                     this.m_layer3DSettingVector = this.m_layer3DDataset.AdditionalSetting as Realspace.Layer3DSettingVector;
                     m_geoStyle3D = _RealspaceToolkit.GetGeoStyle3DFromLayer3D(scene.ActiveLayer3Ds[0]);
                 }
-                else if (scene.ActiveLayer3Ds.Length > 0 && scene.ActiveLayer3Ds[0].Type ==Layer3DType.VECTORFILE )
+                else if (scene.ActiveLayer3Ds.Length > 0 && scene.ActiveLayer3Ds[0].Type ==Layer3DType.VectorFile )
                 {
                     m_currentLayerType = scene.ActiveLayer3Ds[0].Type;
                     this.m_layer3dVectorFile = scene.ActiveLayer3Ds[0] as Realspace.Layer3DVectorFile;
@@ -120,11 +120,11 @@ namespace SuperMap.Desktop
                 SuperMap.Desktop.IFormScene scene = Application.ActiveForm as Desktop.IFormScene;
                 // Only the cached layer is updated here. Commands that change several layers must
                 // update each layer themselves.
-                if (this.CurrentLayerType == Realspace.Layer3DType.DATASET)
+                if (this.CurrentLayerType == Realspace.Layer3DType.Dataset)
                 {                   
                     (this.CurrentLayer3DDataset as Realspace.Layer3D).UpdateData();
                 }
-                else if (this.CurrentLayerType == Realspace.Layer3DType.VECTORFILE)
+                else if (this.CurrentLayerType == Realspace.Layer3DType.VectorFile)
                 {
                     (this.CurrentLayer3DVectorFile as Realspace.Layer3D).UpdateData();
                 }
@@ -167,7 +167,7 @@ namespace SuperMap.Desktop
 
                             if (object3d != null)
                             {
-                                if (object3d.Type == Realspace.Layer3DType.DATASET && (object3d as Realspace.Layer3DDataset).AdditionalSetting != null
+                                if (object3d.Type == Realspace.Layer3DType.Dataset && (object3d as Realspace.Layer3DDataset).AdditionalSetting != null
                                     && (object3d as Realspace.Layer3DDataset).AdditionalSetting.Type == Layer3DSettingType.VECTOR)
                                 {
                                     SuperMap.Realspace.Layer3DDataset layer3dDataset = object3d as SuperMap.Realspace.Layer3DDataset;
@@ -193,7 +193,7 @@ namespace SuperMap.Desktop
                                     // overrides the ClampToGround test above.
                                     if (layer3dDataset.Theme != null && att.Style.AltitudeMode != AltitudeMode.None)
                                     {
-                                        if (layer3dDataset.Theme.Type == Theme3DType.LABEL || layer3dDataset.Theme.Type == Theme3DType.RANGE || layer3dDataset.Theme.Type == Theme3DType.UNIQUE || layer3dDataset.Theme.Type == Theme3DType.UniformGrid)
+                                        if (layer3dDataset.Theme.Type == Theme3DType.LABEL || layer3dDataset.Theme.Type == Theme3DType.Range || layer3dDataset.Theme.Type == Theme3DType.Unique || layer3dDataset.Theme.Type == Theme3DType.UniformGrid)
                                         {
                                             enable = true;
                                         }
@@ -203,7 +203,7 @@ namespace SuperMap.Desktop
                                         break;
                                     }
                                 }
-                                else if (object3d.Type == Realspace.Layer3DType.VECTORFILE)
+                                else if (object3d.Type == Realspace.Layer3DType.VectorFile)
                                 {
                                     SuperMap.Realspace.Layer3DVectorFile vectorFile = (SuperMap.Realspace.Layer3DVectorFile)object3d;
                                     if (vectorFile.Style.AltitudeMode != AltitudeMode.None && vectorFile.Style.AltitudeMode != AltitudeMode.ClampToGround)

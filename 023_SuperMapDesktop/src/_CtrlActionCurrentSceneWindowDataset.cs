@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
                 IBaseItem item = mainForm.RibbonManager[typeof(_CtrlActionBrowserScene)];
                 if (item.CtrlAction.Enable())
                 {
-                    (item.CtrlAction as _CtrlActionBrowserScene).Run(false, Realspace.SceneType.GlobeUnProjected);
+                    (item.CtrlAction as _CtrlActionBrowserScene).Run(false, Realspace.SceneType.Globe);
                 }
             }
             catch (Exception ex)
@@ -103,12 +103,12 @@ namespace SuperMap.Desktop
                                     // Geographic coordinate systems need a globe scene, and
                                     // non-earth coordinate systems need a non-globe scene. A
                                     // mismatch disables the command.
-                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && scene.SceneControl.Scene.Type != Realspace.SceneType.GlobeUnProjected)
+                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude && scene.SceneControl.Scene.Type != Realspace.SceneType.Globe)
                                     {
                                         enable = false;
                                         break;
                                     }
-                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && scene.SceneControl.Scene.Type == Realspace.SceneType.GlobeUnProjected)
+                                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.NonEarth && scene.SceneControl.Scene.Type == Realspace.SceneType.Globe)
                                     {
                                         enable = false;
                                         break;

@@ -88,7 +88,7 @@ namespace SuperMap.Desktop
                     Layer3DsTree layer3DsTree = Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                     if (layer3DsTree != null && layer3DsTree != null && layer3DsTree.SelectedNodes.Length == 1)
                     {
-                        if (this.CurrentLayerType == SuperMap.Realspace.Layer3DType.DATASET && this.CurrentLayer3DDataset != null)
+                        if (this.CurrentLayerType == SuperMap.Realspace.Layer3DType.Dataset && this.CurrentLayer3DDataset != null)
                         {
                             SuperMap.Desktop.IFormScene scene = Application.ActiveForm as Desktop.IFormScene;
                             SuperMap.Realspace.Layer3DDataset layer3dDataset = scene.ActiveLayer3Ds[0] as SuperMap.Realspace.Layer3DDataset;
@@ -114,7 +114,7 @@ namespace SuperMap.Desktop
                                 }
                             }
                         }
-                        else if (this.CurrentLayerType == SuperMap.Realspace.Layer3DType.VECTORFILE && this.CurrentLayer3DVectorFile != null)
+                        else if (this.CurrentLayerType == SuperMap.Realspace.Layer3DType.VectorFile && this.CurrentLayer3DVectorFile != null)
                         {
                             SuperMap.Desktop.IFormScene scene = Desktop.Application.ActiveForm as Desktop.IFormScene;
                             SuperMap.Realspace.Layer3DVectorFile layer3d = (SuperMap.Realspace.Layer3DVectorFile)scene.ActiveLayer3Ds[0];
@@ -309,7 +309,7 @@ namespace SuperMap.Desktop
                             Realspace.Layer3D layer3d = ((SuperMap.UI.TreeNodeBase)tnb).GetData() as Realspace.Layer3D;
                             if (layer3d != null)
                             {
-                                if (layer3d.Type == Realspace.Layer3DType.DATASET)
+                                if (layer3d.Type == Realspace.Layer3DType.Dataset)
                                 {
                                     SuperMap.Realspace.Layer3DDataset dataSet = layer3d as SuperMap.Realspace.Layer3DDataset;
                                     if (dataSet != null)
@@ -321,7 +321,7 @@ namespace SuperMap.Desktop
                                         }
                                     }
                                 }
-                                else if (layer3d.Type == Realspace.Layer3DType.VECTORFILE)
+                                else if (layer3d.Type == Realspace.Layer3DType.VectorFile)
                                 {
                                     SuperMap.Realspace.Layer3DVectorFile file = layer3d as SuperMap.Realspace.Layer3DVectorFile;
                                     if (file != null)

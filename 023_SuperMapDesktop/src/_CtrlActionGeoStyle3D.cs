@@ -93,7 +93,7 @@ namespace SuperMap.Desktop
                 {
                     m_layer3D = scene.ActiveLayer3Ds[0];
                     #region 获得图层的GeoStyle3D对象
-                    if (m_layer3D.Type == Layer3DType.DATASET)
+                    if (m_layer3D.Type == Layer3DType.Dataset)
                     {
                         if ((m_layer3D as Layer3DDataset).Dataset.Type == DatasetType.CAD)
                         {
@@ -128,7 +128,7 @@ namespace SuperMap.Desktop
                         // Theme layers are recorded so that subclasses can refuse to restyle them.
                         m_isThemeLayer = (m_layer3D as Layer3DDataset).Theme != null ? true : false;
                     }
-                    else if (m_layer3D.Type == Layer3DType.VECTORFILE)
+                    else if (m_layer3D.Type == Layer3DType.VectorFile)
                     {
                         m_geoStyle3D = (m_layer3D as Layer3DVectorFile).Style;
                         assignStyleType((m_layer3D as Layer3DVectorFile).DataType);
@@ -377,7 +377,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if (m_layer3D.Type == Layer3DType.DATASET
+                if (m_layer3D.Type == Layer3DType.Dataset
                     && (m_layer3D as Layer3DDataset).Dataset.Type == DatasetType.CAD)
                 {
                     Recordset recordset = null;
@@ -449,18 +449,18 @@ namespace SuperMap.Desktop
         {
             switch (type)
             {
-                case GeometryType.GEOPOINT:
-                case GeometryType.GEOPOINT3D:
-                case GeometryType.GEOPLACEMARK:
+                case GeometryType.GeoPoint:
+                case GeometryType.GeoPoint3D:
+                case GeometryType.GeoPlacemark:
                     m_styleType = LayerStyleType.PointStyle;
                     break;
-                case GeometryType.GEOLINE:
-                case GeometryType.GEOLINE3D:
+                case GeometryType.GeoLine:
+                case GeometryType.GeoLine3D:
                     m_styleType = LayerStyleType.LineStyle;
                     break;
-                case GeometryType.GEOREGION:
-                case GeometryType.GEOREGION3D:
-                case GeometryType.GEOBOX:
+                case GeometryType.GeoRegion:
+                case GeometryType.GeoRegion3D:
+                case GeometryType.GeoBox:
                     m_styleType = LayerStyleType.FillStyle;
                     break;
                 default:

@@ -124,7 +124,7 @@ namespace SuperMap.Desktop
                     }
                     // Dataset layers qualify only when they are visible and hold CAD, Region or
                     // RegionZ data; terrain and feature layers qualify whether visible or not.
-                    if (m_layer3D != null && m_layer3D.IsVisible && m_layer3D.Type == Layer3DType.DATASET)
+                    if (m_layer3D != null && m_layer3D.IsVisible && m_layer3D.Type == Layer3DType.Dataset)
                     {
                         SuperMap.Data.DatasetType datasetType = ((m_layer3D as Layer3DDataset).Dataset).Type;
                         if (datasetType == SuperMap.Data.DatasetType.CAD || datasetType == SuperMap.Data.DatasetType.Region ||

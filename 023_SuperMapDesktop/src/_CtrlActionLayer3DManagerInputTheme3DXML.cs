@@ -268,7 +268,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				QueryParameter param = new QueryParameter();
-				param.CursorType = CursorType.STATIC;
+				param.CursorType = CursorType.Static;
 				param.HasGeometry = false;
 				// The expression is queried as a result field with a static cursor and no
 				// geometry; a record count of zero is read as "not found".

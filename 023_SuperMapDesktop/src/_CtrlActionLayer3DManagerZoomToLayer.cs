@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
 					Layer3D l3d = curnode.GetData() as Layer3D;
 					Rectangle2D bounds = l3d.Bounds;
 					//如果地形图层的Bounds为0，需要手动定位
-					if (l3d.Type == Layer3DType.DATASET && bounds.Height==0.0 && bounds.Width ==0.0)
+					if (l3d.Type == Layer3DType.Dataset && bounds.Height==0.0 && bounds.Width ==0.0)
 					{
 						DatasetVector dv = (l3d as Layer3DDataset).Dataset as DatasetVector;
 						// Only the first record is read; an empty recordset gives no geometry and

@@ -91,9 +91,9 @@ namespace SuperMap.Desktop
                         SceneType type = SceneType.LOCAL;
                         // Any SceneType value other than GLOBE, including a missing or unknown
                         // one, produces a LOCAL scene.
-                        if (SceneType.GLOBE.ToString().Equals(sceneType, StringComparison.CurrentCultureIgnoreCase))
+                        if (SceneType.Globe.ToString().Equals(sceneType, StringComparison.CurrentCultureIgnoreCase))
                         {
-                            type = SceneType.GLOBE;
+                            type = SceneType.Globe;
                         }
                         (item.CtrlAction as _CtrlActionNewScene).Run(sceneName, type,false);
                         // Depends on the new-scene action having made its window the active form.

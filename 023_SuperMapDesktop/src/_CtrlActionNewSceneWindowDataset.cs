@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
 								}
 								// A non-earth projection disables the globe scene. A null
 								// PrjCoordSys throws here, and the catch turns that into false.
-								if (data.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+								if (data.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
 								{
 									enable = false;
 									break;
@@ -208,7 +208,7 @@ namespace SuperMap.Desktop
 								// Datasets in longitude/latitude coordinates disable the flat
 								// scene. A null PrjCoordSys is passed through to the type check
 								// instead.
-								if (data.PrjCoordSys != null && data.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+								if (data.PrjCoordSys != null && data.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
 								{
 									enable = false;
 									break;

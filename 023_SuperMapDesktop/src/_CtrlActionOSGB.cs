@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
 				{
 					foreach (Layer3D layer in formScene.SceneControl.Scene.Layers)
 					{
-						if (layer.Type == Layer3DType.OSGBModle)
+						if (layer.Type == Layer3DType.OSGBModel)
 						{
 							isLayerObliqueExist = true;
 							break;

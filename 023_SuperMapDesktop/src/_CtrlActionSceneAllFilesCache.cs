@@ -212,7 +212,7 @@ namespace SuperMap.Desktop
 
                         // Outside a globe scene the vector layer is switched to absolute altitude
                         // and refreshed.
-                        if (Layer != null && formScene.SceneControl.Scene.Type != SceneType.GLOBE)
+                        if (Layer != null && formScene.SceneControl.Scene.Type != SceneType.Globe)
                         {
                             (Layer as Layer3DVectorFile).Style.AltitudeMode = SuperMap.Data.AltitudeMode.Absolute;
                             Layer.UpdateData();
@@ -221,7 +221,7 @@ namespace SuperMap.Desktop
                         break;
                     case ".scm":
                         string modelName = _RealspaceToolkit.GetAvailableLayer3DName(formScene.SceneControl.Scene.Layers, Path.GetFileNameWithoutExtension(strFileName));
-                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.MODEL, true, modelName, password);
+                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.Model, true, modelName, password);
                         isSusceed = (null != Layer ? true : false);
                         break;
                     case ".scp":

@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
                 {
                     // Only the first selection, and only its first object id, is flown to.
                     Selection3D selection3D = selections3DArray[0];
-                    if (selection3D.Layer.Type == Layer3DType.DATASET)//基础数据集
+                    if (selection3D.Layer.Type == Layer3DType.Dataset)//基础数据集
                     {
                         //使用recordset.GetGeometry获得的几何对象要Dispose
                         Recordset recordset = selection3D.ToRecordset();
@@ -88,10 +88,10 @@ namespace SuperMap.Desktop
                         Dataset dataset = (selection3D.Layer as Layer3DDataset).Dataset;
                         // A projected dataset in a globe scene has planar coordinates, so its
                         // bounds must be converted back to longitude/latitude before flying.
-                        if (dataset.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH &&
+                        if (dataset.PrjCoordSys.Type != PrjCoordSysType.NonEarth &&
                             dataset.PrjCoordSys.Projection != null &&
                             dataset.PrjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION &&
-                            formScene.SceneControl.Scene.Type == SceneType.GLOBE)
+                            formScene.SceneControl.Scene.Type == SceneType.Globe)
                         {
                             needTranslater = true;
                             outPeojection = dataset.PrjCoordSys;
@@ -113,7 +113,7 @@ namespace SuperMap.Desktop
                         needDispose = false;
                         camera = feature.Camera;
                     }
-                    else if (selection3D.Layer.Type == Layer3DType.VECTORFILE)//矢量数据
+                    else if (selection3D.Layer.Type == Layer3DType.VectorFile)//矢量数据
                     {
                         Layer3DVectorFile layerVector = selection3D.Layer as Layer3DVectorFile;
                         Feature3D[] feature3Ds = layerVector.GetFeature3Ds(new int[] { selection3D[0] });
@@ -125,7 +125,7 @@ namespace SuperMap.Desktop
                         }
                         needDispose = false;
                     }
-                    else if (selection3D.Layer.Type == Layer3DType.MODEL)//模型
+                    else if (selection3D.Layer.Type == Layer3DType.Model)//模型
                     {
                         Layer3DModel layerModel = selection3D.Layer as Layer3DModel;
                         Feature3D[] feature3D = layerModel.GetModels(new int[] { selection3D[0] });
@@ -137,7 +137,7 @@ namespace SuperMap.Desktop
                         }
                         needDispose = false;
                     }
-                    else if (selection3D.Layer.Type == Layer3DType.MAP)//图层类型
+                    else if (selection3D.Layer.Type == Layer3DType.Map)//图层类型
                     {
                         Layer3DMap mapLayer = selection3D.Layer as Layer3DMap;
                         Map map = mapLayer.Map;

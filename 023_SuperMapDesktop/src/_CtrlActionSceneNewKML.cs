@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
                 {
                     // New KML layers are offered only in globe scenes; any failure leaves the
                     // action disabled.
-                    if (scene.SceneControl.Scene.Type == SceneType.GLOBE)
+                    if (scene.SceneControl.Scene.Type == SceneType.Globe)
                     {
                         result = true;
                     }

@@ -169,7 +169,7 @@ namespace SuperMap.Desktop
                 // Projected coordinates are inverted to longitude/latitude because the camera
                 // takes geographic values; geographic and non-earth systems are passed through
                 // unchanged.
-                if (prjCoordSys != null && (prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH))
+                if (prjCoordSys != null && (prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && prjCoordSys.Type != PrjCoordSysType.NonEarth))
                 {
                     SuperMap.Data.CoordSysTranslator.Inverse(point2Ds, prjCoordSys);
                 }
@@ -221,7 +221,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if (prjCoordSys != null && (prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH))
+                if (prjCoordSys != null && (prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && prjCoordSys.Type != PrjCoordSysType.NonEarth))
                 {
                     SuperMap.Data.CoordSysTranslator.Inverse(point2Ds, prjCoordSys);
                 }

@@ -215,7 +215,7 @@ namespace SuperMap.Desktop
                 {
                     foreach (Layer3D layer3D in ((IFormScene)Application.ActiveForm).ActiveLayer3Ds)
                     {
-                        if (layer3D.Type == Layer3DType.DATASET)
+                        if (layer3D.Type == Layer3DType.Dataset)
                         {
                             Layer3DDataset layer3DDataset = layer3D as Layer3DDataset;
                             if (layer3DDataset.AdditionalSetting != null
@@ -242,7 +242,7 @@ namespace SuperMap.Desktop
                                 }
                             }
                         }
-                        else if (layer3D.Type == Layer3DType.VECTORFILE)
+                        else if (layer3D.Type == Layer3DType.VectorFile)
                         {
                             Layer3DVectorFile layer3DVectorFile = layer3D as Layer3DVectorFile;
 

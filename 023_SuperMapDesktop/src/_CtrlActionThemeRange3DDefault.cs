@@ -39,11 +39,11 @@ namespace SuperMap.Desktop
                 // Only these five types count as numeric here; other integer or floating types
                 // never qualify as a match or fallback.
                 List<FieldType> intAndDoubleFileds = new List<FieldType>();
-                intAndDoubleFileds.Add(FieldType.BYTE);
-                intAndDoubleFileds.Add(FieldType.INT16);
-                intAndDoubleFileds.Add(FieldType.INT32);
-                intAndDoubleFileds.Add(FieldType.SINGLE);
-                intAndDoubleFileds.Add(FieldType.DOUBLE);
+                intAndDoubleFileds.Add(FieldType.Byte);
+                intAndDoubleFileds.Add(FieldType.Int16);
+                intAndDoubleFileds.Add(FieldType.Int32);
+                intAndDoubleFileds.Add(FieldType.Single);
+                intAndDoubleFileds.Add(FieldType.Double);
 
                 for (int j = 0; j < g_predefineFiledNames.Length; j++)
                 {

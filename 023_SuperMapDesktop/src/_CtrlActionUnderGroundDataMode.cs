@@ -235,8 +235,8 @@ namespace SuperMap.Desktop
 							Layer3DSettingVector settingVector = layerDataset.AdditionalSetting as Layer3DSettingVector;
 							// Themed dataset layers are allowed only for label, range, unique or
 							// graph themes.
-							if (layerDataset.Theme != null && settingVector != null && (layerDataset.Theme.Type != Theme3DType.LABEL && layerDataset.Theme.Type != Theme3DType.RANGE
-								&& layerDataset.Theme.Type != Theme3DType.UNIQUE && layerDataset.Theme.Type != Theme3DType.GRAPH))
+							if (layerDataset.Theme != null && settingVector != null && (layerDataset.Theme.Type != Theme3DType.LABEL && layerDataset.Theme.Type != Theme3DType.Range
+								&& layerDataset.Theme.Type != Theme3DType.Unique && layerDataset.Theme.Type != Theme3DType.GRAPH))
 							{
 								enable = false;
 								break;

@@ -421,7 +421,7 @@ namespace SuperMap.Desktop
                             // than m_formScene, so it relies on that form being a scene window.
                             IFormScene scene = Desktop.Application.ActiveForm as IFormScene;
                             string uniqueName = _RealspaceToolkit.GetAvailableLayer3DName(scene.SceneControl.Scene.Layers, Path.GetFileNameWithoutExtension(path));
-                            layer3D = scene.SceneControl.Scene.Layers.Add(path, Layer3DType.VECTORFILE, true, uniqueName);
+                            layer3D = scene.SceneControl.Scene.Layers.Add(path, Layer3DType.VectorFile, true, uniqueName);
                         }
 
                         // Items are compared by reference with SelectedItem, so only the selected

@@ -1435,7 +1435,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                bool isVectorFile = targetLayer.Type == Layer3DType.VECTORFILE;
+                bool isVectorFile = targetLayer.Type == Layer3DType.VectorFile;
                 bool isVectorFileShp = isVectorFile && (targetLayer as Layer3DVectorFile).DataType == Layer3DVectorFileDataType.ShpDataSource;
                 if (isVectorFileShp)
                 {

@@ -207,7 +207,7 @@ namespace SuperMap.Desktop
             {
                 // Any scene other than NonEarth counts as a globe and gets longitude/latitude. A
                 // non-earth scene gets no projection.
-                if (formscene.SceneControl.Scene.Type != SceneType.NonEarth)
+                if (formscene.SceneControl.Scene.Type != SceneType.Flat)
                     destination.PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude);
                 else
                     destination.PrjCoordSys = new PrjCoordSys(PrjCoordSysType.None);

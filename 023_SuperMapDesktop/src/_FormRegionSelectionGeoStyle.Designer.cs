@@ -214,11 +214,11 @@ namespace SuperMap.Desktop
                 {
                     if (style.AltitudeMode == AltitudeMode.ClampToObject)
                     {
-                        if(this.m_layer3D.Type == Layer3DType.DATASET)
+                        if(this.m_layer3D.Type == Layer3DType.Dataset)
                         {
                             style.AltitudeMode = (((this.m_layer3D as Layer3DDataset).AdditionalSetting) as Layer3DSettingVector).Style.AltitudeMode;
                         }
-                        else if(this.m_layer3D.Type == Layer3DType.MODEL)
+                        else if(this.m_layer3D.Type == Layer3DType.Model)
                         {
                             style.AltitudeMode = (this.m_layer3D as Layer3DVectorFile).Style.AltitudeMode;
                         }

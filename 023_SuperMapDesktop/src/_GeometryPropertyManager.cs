@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
                         // A particle dataset is handed to its own manager when the first record is
                         // a particle geometry; the recordset and geometry are released only on
                         // that path.
-                        if (selection3D.Layer.Type == Layer3DType.DATASET && ((selection3D.Layer as Layer3DDataset).Dataset.Type == DatasetType.Particle) && selection3D.Count >= 1 && m_formScene.GeoParticlePropertyManager != null)
+                        if (selection3D.Layer.Type == Layer3DType.Dataset && ((selection3D.Layer as Layer3DDataset).Dataset.Type == DatasetType.Particle) && selection3D.Count >= 1 && m_formScene.GeoParticlePropertyManager != null)
                         {
                             Recordset recordset = selection3D.ToRecordset();
                             Geometry geo = recordset.GetGeometry();
@@ -137,7 +137,7 @@ namespace SuperMap.Desktop
 				if (selection3Ds != null && selection3Ds.Length > 0)
 				{
 					Selection3D selection3D = selection3Ds[0];
-					if (selection3D.Layer != null && selection3D.Layer.Type == Layer3DType.DATASET && ((selection3D.Layer as Layer3DDataset).Dataset.Type == DatasetType.Particle)
+					if (selection3D.Layer != null && selection3D.Layer.Type == Layer3DType.Dataset && ((selection3D.Layer as Layer3DDataset).Dataset.Type == DatasetType.Particle)
 						&& selection3D.Count >= 1)
 					{
 						// The geometry and recordset are released whether or not the type matched,
@@ -435,7 +435,7 @@ namespace SuperMap.Desktop
 			if (this.m_selection3Ds.Length > 0)
 			{
 				Layer3D layer3D = this.m_selection3Ds[0].Layer;
-				if (layer3D.Type == Layer3DType.MODEL)
+				if (layer3D.Type == Layer3DType.Model)
 				{
 					Layer3DModel layer3DModel = layer3D as Layer3DModel;
 					GeometryPropertyGeoModelControl control = sender as GeometryPropertyGeoModelControl;
@@ -507,7 +507,7 @@ namespace SuperMap.Desktop
 			{
 				if (this.m_selection3Ds.Length > 0)
 				{
-					if (this.m_selection3Ds[0].Layer.Type == Layer3DType.MODEL)
+					if (this.m_selection3Ds[0].Layer.Type == Layer3DType.Model)
 					{
 						Layer3DModel layer3DModel = this.m_selection3Ds[0].Layer as Layer3DModel;
 						layer3DModel.ModifyModels(new Feature3D[] { e.Feature3D });
@@ -580,7 +580,7 @@ namespace SuperMap.Desktop
 			{
 				if (this.m_selection3Ds.Length > 0)
 				{
-					if (this.m_selection3Ds[0].Layer.Type == Layer3DType.MODEL)
+					if (this.m_selection3Ds[0].Layer.Type == Layer3DType.Model)
 					{
 						Layer3DModel layer3DModel = this.m_selection3Ds[0].Layer as Layer3DModel;
 						layer3DModel.ModifyModels(new Feature3D[] { e.Feature3D });
@@ -1144,7 +1144,7 @@ namespace SuperMap.Desktop
 					treeControl.AutoReleaseData = false;
 				}
 				//支持三维模型文件
-				else if (selection3D.Layer.Type == Layer3DType.MODEL && selection3D.Count >= 1)
+				else if (selection3D.Layer.Type == Layer3DType.Model && selection3D.Count >= 1)
 				{
 					Layer3DModel layer3DModel = selection3D.Layer as Layer3DModel;
 					// Only the first selected model is shown; if GetModels returns an empty array
@@ -1167,7 +1167,7 @@ namespace SuperMap.Desktop
 					treeControl.AutoReleaseData = true;
 				}
 				//增加矢量文件
-				else if (selection3D.Layer.Type == Layer3DType.VECTORFILE
+				else if (selection3D.Layer.Type == Layer3DType.VectorFile
 					&& selection3D.Count > 0)
 				{
 					Layer3DVectorFileSelection vectorFileSelection = new Layer3DVectorFileSelection(selection3D.Layer as Layer3DVectorFile);
@@ -1175,14 +1175,14 @@ namespace SuperMap.Desktop
 					treeControl.AutoReleaseData = true;
 				}
 				//增加对数据集Layer3DDataset几何三维对象类型的查看以潜入属性查看中
-				else if (selection3D.Layer.Type == Layer3DType.DATASET && selection3D.Count >= 1)
+				else if (selection3D.Layer.Type == Layer3DType.Dataset && selection3D.Count >= 1)
 				{
 					Recordset recordset = selection3D.ToRecordset();
 					treeControl.Data = recordset;
 					treeControl.AutoReleaseData = true;
 				}
 				//支持4D图
-				else if (selection3D.Layer.Type == Layer3DType.MAP && selection3D.Count >= 1)
+				else if (selection3D.Layer.Type == Layer3DType.Map && selection3D.Count >= 1)
 				{
 					Layer3DMap layer3DMap = selection3D.Layer as Layer3DMap;
 					Map map = layer3DMap.Map;

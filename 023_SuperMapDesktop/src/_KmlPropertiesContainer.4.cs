@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
 			m_TextBoxFeature3DName.Text = currentFeature.Name;
 			Geometry3D featureGeometry = currentFeature.Geometry;
 
-			if (featureGeometry.Type == GeometryType.GEOPLACEMARK)
+			if (featureGeometry.Type == GeometryType.GeoPlacemark)
 			{
 				// A placemark only wraps another geometry, so style, position, rotation and scale
 				// are read from the inner geometry, not from the placemark.
@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
@@ -106,7 +106,7 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
@@ -114,7 +114,7 @@ namespace SuperMap.Desktop
 				// Rotation is written only to pictures and models. Other geometry types are left
 				// alone but still get UpdateData.
 				if (geometry3D.Type == GeometryType.GeoPicture3D ||
-					geometry3D.Type == GeometryType.GEOMODEL)//模型
+					geometry3D.Type == GeometryType.GeoModel)//模型
 				{
 					// An empty axis box means that axis is left unchanged, so a mixed selection
 					// keeps its own values on that axis. For example, with only Z typed, each
@@ -142,7 +142,7 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
@@ -150,7 +150,7 @@ namespace SuperMap.Desktop
 				// Scale follows the same rule as rotation: only pictures and models, and an empty
 				// axis box leaves that axis alone.
 				if (geometry3D.Type == GeometryType.GeoPicture3D ||
-					geometry3D.Type == GeometryType.GEOMODEL)//模型
+					geometry3D.Type == GeometryType.GeoModel)//模型
 				{
 					if (m_textBoxNumericWithHeaderArrayScale.Texts[0] != string.Empty)
 					{
@@ -182,15 +182,15 @@ namespace SuperMap.Desktop
 				for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 				{
 					geometry3D = CurrentFeature3Ds[i].Geometry;
-					if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+					if (geometry3D.Type == GeometryType.GeoPlacemark)
 					{
 						geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 					}
 
 					// Only points and models are moved. Lines, regions and pictures keep their
 					// position.
-					if (geometry3D.Type == GeometryType.GEOPOINT3D ||
-						geometry3D.Type == GeometryType.GEOMODEL)
+					if (geometry3D.Type == GeometryType.GeoPoint3D ||
+						geometry3D.Type == GeometryType.GeoModel)
 					{
 						// The position is read, one coordinate is changed, and the whole point is
 						// written back through the setter.
@@ -219,13 +219,13 @@ namespace SuperMap.Desktop
 				for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 				{
 					geometry3D = CurrentFeature3Ds[i].Geometry;
-					if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+					if (geometry3D.Type == GeometryType.GeoPlacemark)
 					{
 						geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 					}
 
-					if (geometry3D.Type == GeometryType.GEOPOINT3D ||
-						geometry3D.Type == GeometryType.GEOMODEL)
+					if (geometry3D.Type == GeometryType.GeoPoint3D ||
+						geometry3D.Type == GeometryType.GeoModel)
 					{
 						Point3D position = geometry3D.Position;
 						position.Y = this.m_textBoxPositionY.Value;
@@ -250,13 +250,13 @@ namespace SuperMap.Desktop
 				for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 				{
 					geometry3D = CurrentFeature3Ds[i].Geometry;
-					if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+					if (geometry3D.Type == GeometryType.GeoPlacemark)
 					{
 						geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 					}
 
-					if (geometry3D.Type == GeometryType.GEOPOINT3D ||
-						geometry3D.Type == GeometryType.GEOMODEL)
+					if (geometry3D.Type == GeometryType.GeoPoint3D ||
+						geometry3D.Type == GeometryType.GeoModel)
 					{
 						Point3D position = geometry3D.Position;
 						position.Z = this.m_textBoxPositionZ.Value;
@@ -290,13 +290,13 @@ namespace SuperMap.Desktop
 				geometry3D2 = CurrentFeature3Ds[i].Geometry;
 
 
-				if (geometry3D2.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D2.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D2 = (geometry3D2 as GeoPlacemark).Geometry as Geometry3D;
 				}
 
 				// Only point geometries take a marker file.
-				if (geometry3D2.Type == GeometryType.GEOPOINT3D)
+				if (geometry3D2.Type == GeometryType.GeoPoint3D)
 				{
 					geometry3D2.Style3D.MarkerFile = geometry3D.Style3D.MarkerFile;
 				}
@@ -329,14 +329,14 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
 
 				// Fill color applies to regions and pictures only. The color's alpha is written as
 				// passed.
-				if (geometry3D.Type == GeometryType.GEOREGION3D || geometry3D.Type == GeometryType.GeoPicture3D)
+				if (geometry3D.Type == GeometryType.GeoRegion3D || geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					geometry3D.Style3D.FillForeColor = color;
 				}
@@ -351,11 +351,11 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3D.Type == GeometryType.GEOREGION3D || geometry3D.Type == GeometryType.GeoPicture3D)
+				if (geometry3D.Type == GeometryType.GeoRegion3D || geometry3D.Type == GeometryType.GeoPicture3D)
 				{
 					// Opacity is a percentage from 0 to 100 turned into alpha and rounded. For
 					// example, 50 gives 50*255/100+0.5 = 128 and 100 gives 255. The feature's own
@@ -379,7 +379,7 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
@@ -405,7 +405,7 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
@@ -426,7 +426,7 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
@@ -447,7 +447,7 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3D = CurrentFeature3Ds[i].Geometry;
-				if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3D.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 				}
@@ -551,12 +551,12 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3DForCompare = CurrentFeature3Ds[i].Geometry;
-				if (geometry3DForCompare.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3DForCompare.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3DForCompare = (geometry3DForCompare as GeoPlacemark).Geometry as Geometry3D;
 				}
 
-				if (geometry3DForCompare.Type == GeometryType.GEOPOINT3D)
+				if (geometry3DForCompare.Type == GeometryType.GeoPoint3D)
 				{
 					geometry3DForCompare.Style3D.MarkerColor = geometry3D.Style3D.MarkerColor;
 				}
@@ -580,12 +580,12 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3DForCompare = CurrentFeature3Ds[i].Geometry;
-				if (geometry3DForCompare.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3DForCompare.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3DForCompare = (geometry3DForCompare as GeoPlacemark).Geometry as Geometry3D;
 				}
 
-				if (geometry3DForCompare.Type == GeometryType.GEOPOINT3D)
+				if (geometry3DForCompare.Type == GeometryType.GeoPoint3D)
 				{
 					// For example, opacity 20 gives (int)(51+0.5) = 51.
 					geometry3DForCompare.Style3D.MarkerColor = Color.FromArgb((int)((opacity * 255) / 100 + 0.5), geometry3DForCompare.Style3D.MarkerColor);
@@ -610,11 +610,11 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3DForCompare = CurrentFeature3Ds[i].Geometry;
-				if (geometry3DForCompare.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3DForCompare.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3DForCompare = (geometry3DForCompare as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3DForCompare.Type == GeometryType.GEOPOINT3D)
+				if (geometry3DForCompare.Type == GeometryType.GeoPoint3D)
 				{
 					geometry3DForCompare.Style3D.MarkerScale = geometry3D.Style3D.MarkerScale;
 				}
@@ -637,12 +637,12 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3DForCompare = CurrentFeature3Ds[i].Geometry;
-				if (geometry3DForCompare.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3DForCompare.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3DForCompare = (geometry3DForCompare as GeoPlacemark).Geometry as Geometry3D;
 				}
 				// Regions are included because their outline uses the line style.
-				if (geometry3DForCompare.Type == GeometryType.GEOLINE3D || geometry3DForCompare.Type == GeometryType.GEOREGION3D)
+				if (geometry3DForCompare.Type == GeometryType.GeoLine3D || geometry3DForCompare.Type == GeometryType.GeoRegion3D)
 				{
 					geometry3DForCompare.Style3D.LineWidth = geometry3D.Style3D.LineWidth;
 				}
@@ -662,11 +662,11 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3DForCompare = CurrentFeature3Ds[i].Geometry;
-				if (geometry3DForCompare.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3DForCompare.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3DForCompare = (geometry3DForCompare as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3DForCompare.Type == GeometryType.GEOLINE3D || geometry3DForCompare.Type == GeometryType.GEOREGION3D)
+				if (geometry3DForCompare.Type == GeometryType.GeoLine3D || geometry3DForCompare.Type == GeometryType.GeoRegion3D)
 				{
 					geometry3DForCompare.Style3D.LineColor = geometry3D.Style3D.LineColor;
 				}
@@ -690,11 +690,11 @@ namespace SuperMap.Desktop
 			for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 			{
 				geometry3DForCompare = CurrentFeature3Ds[i].Geometry;
-				if (geometry3DForCompare.Type == GeometryType.GEOPLACEMARK)
+				if (geometry3DForCompare.Type == GeometryType.GeoPlacemark)
 				{
 					geometry3DForCompare = (geometry3DForCompare as GeoPlacemark).Geometry as Geometry3D;
 				}
-				if (geometry3DForCompare.Type == GeometryType.GEOLINE3D || geometry3DForCompare.Type == GeometryType.GEOREGION3D)
+				if (geometry3DForCompare.Type == GeometryType.GeoLine3D || geometry3DForCompare.Type == GeometryType.GeoRegion3D)
 				{
 					geometry3DForCompare.Style3D.LineColor = Color.FromArgb((int)((opacity * 255) / 100 + 0.5), geometry3DForCompare.Style3D.LineColor);
 				}
@@ -813,7 +813,7 @@ namespace SuperMap.Desktop
 				for (int i = 0; i < CurrentFeature3Ds.Length; i++)
 				{
 					geometry3D = CurrentFeature3Ds[i].Geometry;
-					if (geometry3D.Type == GeometryType.GEOPLACEMARK)
+					if (geometry3D.Type == GeometryType.GeoPlacemark)
 					{
 						geometry3D = (geometry3D as GeoPlacemark).Geometry as Geometry3D;
 					}

@@ -535,7 +535,7 @@ namespace SuperMap.Desktop
                     // Absolute altitude with a small bottom altitude lifts the line slightly off
                     // the ground surface. This is the flicker handling the comment above refers
                     // to.
-                    m_trackRouteStyle.AltitudeMode = AltitudeMode.ABSOLUTE;
+                    m_trackRouteStyle.AltitudeMode = AltitudeMode.Absolute;
                     m_trackRouteStyle.BottomAltitude = 0.1;
                 }
 

@@ -290,7 +290,7 @@ namespace SuperMap.Desktop
                     {
                         // Globe scenes use the shared default camera; flat scenes are zoomed to
                         // the union of their dataset layer bounds.
-                        if (tempForm.SceneControl.Scene.Type == SuperMap.Realspace.SceneType.GLOBE)
+                        if (tempForm.SceneControl.Scene.Type == SuperMap.Realspace.SceneType.Globe)
                         {
                             tempForm.SceneControl.Scene.Camera = _XMLTag.g_Camera;
                         }
@@ -301,7 +301,7 @@ namespace SuperMap.Desktop
                             Rectangle2D r2d = new Rectangle2D();
                             foreach (Layer3D layer3d in tempForm.SceneControl.Scene.Layers)
                             {
-                                if (layer3d.Type == Layer3DType.DATASET)
+                                if (layer3d.Type == Layer3DType.Dataset)
                                 {
                                     r2d.Union(((layer3d as Layer3DDataset) as Layer3DDataset).Bounds);
                                 }

@@ -56,14 +56,14 @@ namespace SuperMap.Desktop
             {
                 // SPHERE and PLANE both show the flat-mode name. Any other type gives the empty
                 // string.
-                if (sceneType == SceneType.GLOBE)
+                if (sceneType == SceneType.Globe)
                 {
                     sceneDisplayName = SuperMap.Desktop.Properties.RealspaceViewResources.String_SceneMode_Globe;
                 }
                 else
                 {
                     if (sceneType == SceneType.SPHERE ||
-                        sceneType == SceneType.PLANE)
+                        sceneType == SceneType.Flat)
                     {
                         sceneDisplayName = SuperMap.Desktop.Properties.RealspaceViewResources.String_SceneMode_Flat;
                     }
@@ -80,17 +80,17 @@ namespace SuperMap.Desktop
         {
             // Text that does not match a mode name gives GLOBE. The flat name always maps back to
             // PLANE, never to SPHERE.
-            SceneType sceneType = SceneType.GLOBE;
+            SceneType sceneType = SceneType.Globe;
 
             try
             {
                 if (strSceneType.Equals(SuperMap.Desktop.Properties.RealspaceViewResources.String_SceneMode_Globe))
                 {
-                    sceneType = SceneType.GLOBE;
+                    sceneType = SceneType.Globe;
                 }
                 else if (strSceneType.Equals(SuperMap.Desktop.Properties.RealspaceViewResources.String_SceneMode_Flat))
                 {
-                    sceneType = SceneType.PLANE;
+                    sceneType = SceneType.Flat;
                 }
             }
             catch (System.Exception)

@@ -56,8 +56,8 @@ namespace SuperMap.Desktop
             m_theme3DManagers = new Dictionary<string, _ControlTheme3DManager>();
 
             m_themeTypeNames = new Dictionary<Theme3DType, string>();
-            m_themeTypeNames.Add(Theme3DType.UNIQUE, RealspaceViewResources.String_Theme3DUnique);
-            m_themeTypeNames.Add(Theme3DType.RANGE, RealspaceViewResources.String_Theme3DRange);
+            m_themeTypeNames.Add(Theme3DType.Unique, RealspaceViewResources.String_Theme3DUnique);
+            m_themeTypeNames.Add(Theme3DType.Range, RealspaceViewResources.String_Theme3DRange);
             m_themeTypeNames.Add(Theme3DType.LABEL, RealspaceViewResources.String_Theme3DLabel);
             m_themeTypeNames.Add(Theme3DType.GRAPH, RealspaceViewResources.String_Theme3DGraph);
             m_themeTypeNames.Add(Theme3DType.CUSTOM, RealspaceViewResources.String_Theme3DCustom);
@@ -540,11 +540,11 @@ namespace SuperMap.Desktop
                         name = typeof(_ControlTheme3DCustomOtherManager).ToString();
                     }
                 }
-                else if (type == Theme3DType.UNIQUE)
+                else if (type == Theme3DType.Unique)
                 {
                     name = typeof(_ControlTheme3DUniqueManager).ToString();
                 }
-                else if (type == Theme3DType.RANGE)
+                else if (type == Theme3DType.Range)
                 {
                     name = typeof(_ControlTheme3DRangeManager).ToString();
                 }
@@ -618,11 +618,11 @@ namespace SuperMap.Desktop
                                 m_currentTheme3DManager = new _ControlTheme3DCustomOtherManager();
                             }
                         }
-                        else if (type == Theme3DType.UNIQUE)
+                        else if (type == Theme3DType.Unique)
                         {
                             m_currentTheme3DManager = new _ControlTheme3DUniqueManager();
                         }
-                        else if (type == Theme3DType.RANGE)
+                        else if (type == Theme3DType.Range)
                         {
                             m_currentTheme3DManager = new _ControlTheme3DRangeManager();
                         }

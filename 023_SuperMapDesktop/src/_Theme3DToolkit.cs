@@ -67,10 +67,10 @@ namespace SuperMap.Desktop
             {
                 switch (theme3DType)
                 {
-                    case Theme3DType.UNIQUE:
+                    case Theme3DType.Unique:
                         theme3d = new Theme3DUnique();
                         break;
-                    case Theme3DType.RANGE:
+                    case Theme3DType.Range:
                         theme3d = new Theme3DRange();
                         break;
                     case Theme3DType.LABEL:
@@ -107,10 +107,10 @@ namespace SuperMap.Desktop
             {
                 switch (theme3DType)
                 {
-                    case Theme3DType.UNIQUE:
+                    case Theme3DType.Unique:
                         templateFilePathRoot = templatePath + "Unique";
                         break;
-                    case Theme3DType.RANGE:
+                    case Theme3DType.Range:
                         templateFilePathRoot = templatePath + "Ranges";
                         break;
                     case Theme3DType.LABEL:
@@ -145,16 +145,16 @@ namespace SuperMap.Desktop
             {
                 switch (geometryType)
                 {
-                    case GeometryType.GEOLINE:
+                    case GeometryType.GeoLine:
                         templateFilePathRoot = templatePath + "Line";
                         break;
-                    case GeometryType.GEOPOINT:
+                    case GeometryType.GeoPoint:
                         templateFilePathRoot = templatePath + "Marker";
                         break;
-                    case GeometryType.GEOREGION:
+                    case GeometryType.GeoRegion:
                         templateFilePathRoot = templatePath + "Fill";
                         break;
-                    case GeometryType.GEOTEXT:
+                    case GeometryType.GeoText:
                         templateFilePathRoot = templatePath + "Text";
                         break;
                     default:
@@ -295,12 +295,12 @@ namespace SuperMap.Desktop
         public static List<FieldType> GetGraphItemFieldType()
         {
             List<FieldType> graphFieldType = new List<FieldType>();
-            graphFieldType.Add(FieldType.BYTE);
-            graphFieldType.Add(FieldType.INT16);
-            graphFieldType.Add(FieldType.INT32);
-            graphFieldType.Add(FieldType.SINGLE);
-            graphFieldType.Add(FieldType.DOUBLE);
-            graphFieldType.Add(FieldType.CHAR);
+            graphFieldType.Add(FieldType.Byte);
+            graphFieldType.Add(FieldType.Int16);
+            graphFieldType.Add(FieldType.Int32);
+            graphFieldType.Add(FieldType.Single);
+            graphFieldType.Add(FieldType.Double);
+            graphFieldType.Add(FieldType.Char);
             return graphFieldType;
         }
 

@@ -104,16 +104,16 @@ namespace SuperMap.Desktop
             this.m_timer.Tick += new EventHandler(m_timer_Tick);
             m_currentPropertyValue = string.Empty;
 
-            this.m_fieldTypesInt = new FieldType[]{ FieldType.INT16,
-													FieldType.INT32,
-													FieldType.INT64};
-            this.m_fieldTypesNum = new FieldType[]{FieldType.INT16,
-													FieldType.INT32,
-													FieldType.INT64,
-													FieldType.SINGLE,
-													FieldType.DOUBLE };
-            this.m_fieldTypesText = new FieldType[]{FieldType.TEXT,
-													FieldType.WTEXT};
+            this.m_fieldTypesInt = new FieldType[]{ FieldType.Int16,
+													FieldType.Int32,
+													FieldType.Int64};
+            this.m_fieldTypesNum = new FieldType[]{FieldType.Int16,
+													FieldType.Int32,
+													FieldType.Int64,
+													FieldType.Single,
+													FieldType.Double };
+            this.m_fieldTypesText = new FieldType[]{FieldType.Text,
+													FieldType.WText};
         }
 
         // 更新专题图

@@ -29,7 +29,7 @@ namespace SuperMap.Desktop
                     // give Region3D; any other single type gives Region.
                     if ((int)formMap.EditState.SelectedGeometryTypes[0] == 1210 ||
                         (int)formMap.EditState.SelectedGeometryTypes[0] == 1209 ||
-                        formMap.EditState.SelectedGeometryTypes[0] == GeometryType.GEOREGION3D)
+                        formMap.EditState.SelectedGeometryTypes[0] == GeometryType.GeoRegion3D)
                     {
                         type = DatasetType.Region3D;
                     }

@@ -231,14 +231,14 @@ namespace SuperMap.Desktop
                                             Geometry oldGeometry = geometry;
                                             if (_Toolkit.IsLineGeometry(geometry))
                                             {
-                                                if (geometry.Type != GeometryType.GEOLINE)
+                                                if (geometry.Type != GeometryType.GeoLine)
                                                 {
                                                     geometry = ConvertToLine(geometry);
                                                 }
                                             }
                                             else if (_Toolkit.IsRegionGeometry(geometry))
                                             {
-                                                if (geometry.Type != GeometryType.GEOREGION)
+                                                if (geometry.Type != GeometryType.GeoRegion)
                                                 {
                                                     geometry = ConvertToRegion(geometry);
                                                 }
@@ -278,11 +278,11 @@ namespace SuperMap.Desktop
                                                 }
                                             }
                                             bool isDelete = true;
-                                            if (geometry.Type == GeometryType.GEOREGION)
+                                            if (geometry.Type == GeometryType.GeoRegion)
                                             {
                                                 isDelete = SplitRegion(geometry as GeoRegion, baseLine, resultGeometry, values, geoStyle);
                                             }
-                                            else if (geometry.Type == GeometryType.GEOLINE)
+                                            else if (geometry.Type == GeometryType.GeoLine)
                                             {
                                                 // A node snap of 0 is replaced with the dataset
                                                 // default before it is used as the split tolerance.
@@ -378,31 +378,31 @@ namespace SuperMap.Desktop
 
             switch (geoObject.Type)
             {
-                case GeometryType.GEOLINE:
+                case GeometryType.GeoLine:
                     line = geoObject as GeoLine;
                     break;
-                case GeometryType.GEOARC:
+                case GeometryType.GeoArc:
                     line = (geoObject as GeoArc).ConvertToLine(120);
                     break;
-                case GeometryType.GEOELLIPTICARC:
+                case GeometryType.GeoEllipticArc:
                     line = (geoObject as GeoEllipticArc).ConvertToLine(120);
                     break;
-                case GeometryType.GEOCURVE:
+                case GeometryType.GeoCurve:
                     line = (geoObject as GeoCurve).ConvertToLine(120);
                     break;
-                case GeometryType.GEOBSPLINE:
+                case GeometryType.GeoBSpline:
                     line = (geoObject as GeoBSpline).ConvertToLine(120);
                     break;
-                case GeometryType.GEOLINEM:
+                case GeometryType.GeoLineM:
                     line = (geoObject as GeoLineM).ConvertToLine();
                     break;
-                case GeometryType.GEOCARDINAL:
+                case GeometryType.GeoCardinal:
                     line = (geoObject as GeoCardinal).ConvertToLine(120);
                     break;
-                case GeometryType.GEOCHORD:
+                case GeometryType.GeoChord:
                     line = (geoObject as GeoChord).ConvertToLine(120);
                     break;
-                case GeometryType.GEOLINE3D:
+                case GeometryType.GeoLine3D:
                     line = geoObject as GeoLine;
                     break;
                 default:
@@ -422,25 +422,25 @@ namespace SuperMap.Desktop
 
             switch (geoObject.Type)
             {
-                case GeometryType.GEOREGION:
+                case GeometryType.GeoRegion:
                     reg = geoObject as GeoRegion;
                     break;
-                case GeometryType.GEORECTANGLE:
+                case GeometryType.GeoRectangle:
                     reg = (geoObject as GeoRectangle).ConvertToRegion();
                     break;
-                case GeometryType.GEOROUNDRECTANGLE:
+                case GeometryType.GeoRoundRectangle:
                     reg = (geoObject as GeoRoundRectangle).ConvertToRegion(120);
                     break;
-                case GeometryType.GEOCIRCLE:
+                case GeometryType.GeoCircle:
                     reg = (geoObject as GeoCircle).ConvertToRegion(120);
                     break;
-                case GeometryType.GEOELLIPSE:
+                case GeometryType.GeoEllipse:
                     reg = (geoObject as GeoEllipse).ConvertToRegion(120);
                     break;
-                case GeometryType.GEOPIE:
+                case GeometryType.GeoPie:
                     reg = (geoObject as GeoPie).ConvertToRegion(120);
                     break;
-                case GeometryType.GEOREGION3D:
+                case GeometryType.GeoRegion3D:
                     reg = geoObject as GeoRegion;
                     break;
                 default:

@@ -231,25 +231,25 @@ namespace SuperMap.Desktop
                 GeometryType type = geoObject.Type;
                 switch (type)
                 {
-                    case GeometryType.GEOREGION:
+                    case GeometryType.GeoRegion:
                         resultRegion = geoObject.Clone() as GeoRegion;
                         break;
-                    case GeometryType.GEORECTANGLE:
+                    case GeometryType.GeoRectangle:
                         resultRegion = (geoObject as GeoRectangle).ConvertToRegion();
                         break;
-                    case GeometryType.GEOROUNDRECTANGLE:
+                    case GeometryType.GeoRoundRectangle:
                         resultRegion = (geoObject as GeoRoundRectangle).ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOCIRCLE:                       
+                    case GeometryType.GeoCircle:                       
                         resultRegion = (geoObject as GeoCircle).ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOELLIPSE:
+                    case GeometryType.GeoEllipse:
                         resultRegion = (geoObject as GeoEllipse).ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOPIE:
+                    case GeometryType.GeoPie:
                         resultRegion = (geoObject as GeoPie).ConvertToRegion(120);
                         break;
-                    case GeometryType.GEOCOMPOUND:
+                    case GeometryType.GeoCompound:
                         break;
                     default:
                         // Any other type gives null from the cast, since types that are regions
@@ -284,28 +284,28 @@ namespace SuperMap.Desktop
                 GeoStyle tempStyle = geoObject.Style;
                 switch (geoObject.Type)
                 {
-                    case GeometryType.GEOLINE:
+                    case GeometryType.GeoLine:
                         resultLine = geoObject.Clone() as GeoLine;
                         break;
-                    case GeometryType.GEOARC:
+                    case GeometryType.GeoArc:
                         resultLine = (geoObject as GeoArc).ConvertToLine(120);
                         break;
-                    case GeometryType.GEOELLIPTICARC:
+                    case GeometryType.GeoEllipticArc:
                         resultLine = (geoObject as GeoEllipticArc).ConvertToLine(120);
                         break;
-                    case GeometryType.GEOCURVE:
+                    case GeometryType.GeoCurve:
                         resultLine = (geoObject as GeoCurve).ConvertToLine(120);
                         break;
-                    case GeometryType.GEOBSPLINE:
+                    case GeometryType.GeoBSpline:
                         resultLine = (geoObject as GeoBSpline).ConvertToLine(120);
                         break;
-                    case GeometryType.GEOLINEM:
+                    case GeometryType.GeoLineM:
                         resultLine = (geoObject as GeoLineM).ConvertToLine();
                         break;
-                    case GeometryType.GEOCARDINAL:
+                    case GeometryType.GeoCardinal:
                         resultLine = (geoObject as GeoCardinal).ConvertToLine(120);
                         break;
-                    case GeometryType.GEOCHORD:
+                    case GeometryType.GeoChord:
                         resultLine = (geoObject as GeoChord).ConvertToLine(120);
                         break;
                     case GeometryType.GEOPATH:

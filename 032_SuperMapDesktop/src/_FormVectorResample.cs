@@ -585,7 +585,7 @@ namespace SuperMap.Desktop
 						{
 							foreach (VectorResampleEntity entity in m_resampleList)
 							{
-								if (formscene.SceneControl.Scene.Layers[j].Type == Layer3DType.DATASET)
+								if (formscene.SceneControl.Scene.Layers[j].Type == Layer3DType.Dataset)
 								{
 									Layer3DDataset layer = formscene.SceneControl.Scene.Layers[j] as Layer3DDataset;
 									if (layer.Dataset.Equals(entity.Dataset))

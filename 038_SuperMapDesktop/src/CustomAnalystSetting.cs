@@ -344,7 +344,7 @@ namespace SuperMap.Desktop
                     case NetEnvironmentPropertyType.FTWeightField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
-                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.SINGLE, FieldType.DOUBLE }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Single, FieldType.Double }, true);
                             // The expression entry is added after the numeric fields so a weight
                             // can be given as an expression instead of a field.
                             items = new List<string>(items) { NetworkAnalystResources.String_Expression }.ToArray();
@@ -353,7 +353,7 @@ namespace SuperMap.Desktop
                     case NetEnvironmentPropertyType.TFWeightField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
-                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.SINGLE, FieldType.DOUBLE }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Single, FieldType.Double }, true);
                             items = new List<string>(items) { NetworkAnalystResources.String_Expression }.ToArray();
                         }
                         break;
@@ -362,25 +362,25 @@ namespace SuperMap.Desktop
                         {
                             // Node fields come from the child dataset; edge fields come from the
                             // network dataset itself.
-                            items = GetFieldNames(m_netEnviroment.NetDataset.ChildDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset.ChildDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.EdgeIDField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
-                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.FNodeIDField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
-                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.TNodeIDField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
-                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     // Only writable datasources are listed, since results are written to the
@@ -401,13 +401,13 @@ namespace SuperMap.Desktop
                     case NetEnvironmentPropertyType.NodeNameField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
-                            items = GetFieldNames(m_netEnviroment.NetDataset.ChildDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.CHAR, FieldType.TEXT, FieldType.WTEXT }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset.ChildDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Char, FieldType.Text, FieldType.WText }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.EdgeNameField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
-                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.CHAR, FieldType.TEXT, FieldType.WTEXT }, true);
+                            items = GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Char, FieldType.Text, FieldType.WText }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.DirectionField:
@@ -416,7 +416,7 @@ namespace SuperMap.Desktop
                             List<string> fields = new List<string>();
                             fields.Add(string.Empty);
                             // System fields are left out here, unlike the other field lists.
-                            fields.AddRange(GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, false));
+                            fields.AddRange(GetFieldNames(m_netEnviroment.NetDataset, new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, false));
                             items = fields.ToArray();
                         }
                         break;

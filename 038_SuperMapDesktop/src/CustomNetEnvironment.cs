@@ -279,7 +279,7 @@ namespace SuperMap.Desktop
                             // argument passes true here, unlike the direction field, which passes
                             // false.
                             strs = GetFieldNames(m_netEnviroment.NetDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.SINGLE, FieldType.DOUBLE }, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Single, FieldType.Double }, true);
 
                             //权值字段比较特殊, 支持表达式
                             List<string> strList = new List<string>(strs);
@@ -293,7 +293,7 @@ namespace SuperMap.Desktop
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
                             strs = GetFieldNames(m_netEnviroment.NetDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.SINGLE, FieldType.DOUBLE }, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Single, FieldType.Double }, true);
 
                             //权值字段比较特殊, 支持表达式
                             List<string> strList = new List<string>(strs);
@@ -308,28 +308,28 @@ namespace SuperMap.Desktop
                             // and ID fields for nodes follow this rule, while edge and from/to
                             // node ID fields use NetDataset.
                             strs = GetFieldNames(m_netEnviroment.NetDataset.ChildDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.EdgeIDField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
                             strs = GetFieldNames(m_netEnviroment.NetDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.FNodeIDField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
                             strs = GetFieldNames(m_netEnviroment.NetDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.TNodeIDField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
                             strs = GetFieldNames(m_netEnviroment.NetDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.TargetDatasource:
@@ -350,14 +350,14 @@ namespace SuperMap.Desktop
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
                             strs = GetFieldNames(m_netEnviroment.NetDataset.ChildDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.CHAR, FieldType.TEXT, FieldType.WTEXT}, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Char, FieldType.Text, FieldType.WText}, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.EdgeNameField:
                         if (m_netEnviroment != null && m_netEnviroment.NetDataset != null)
                         {
                             strs = GetFieldNames(m_netEnviroment.NetDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64, FieldType.CHAR, FieldType.TEXT, FieldType.WTEXT }, true);
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64, FieldType.Char, FieldType.Text, FieldType.WText }, true);
                         }
                         break;
                     case NetEnvironmentPropertyType.DirectionField:
@@ -368,7 +368,7 @@ namespace SuperMap.Desktop
                             // SetValue stores it as an empty string.
                             lis.Add(string.Empty);
                             lis.AddRange(GetFieldNames(m_netEnviroment.NetDataset,
-                                new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 }, false));
+                                new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 }, false));
                             strs = lis.ToArray();
                         }
                         break;

@@ -371,7 +371,7 @@ namespace SuperMap.Desktop
 							IFormScene scene = Application.ActiveForm as IFormScene;
 							// Tolerance is requested only when the dataset uses a
 							// longitude/latitude coordinate system.
-							bool isTolerance = (m_dataset != null && m_dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE);
+							bool isTolerance = (m_dataset != null && m_dataset.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude);
 							// The third argument to CreateNetElement is true only when the active
 							// form is a scene in globe mode.
 							if (scene != null && scene.SceneControl.Scene.Type == SuperMap.Realspace.SceneType.Globe)

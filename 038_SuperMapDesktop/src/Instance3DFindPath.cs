@@ -83,14 +83,14 @@ namespace SuperMap.Desktop
                             netElement = new NetElement3D(netElementName, this);
                             netElement.Parent = parentElement;
                             Geometry3D geometryWithStyle = null;	
-                            if (clonedGeometry.Type == GeometryType.GEOPOINT3D)
+                            if (clonedGeometry.Type == GeometryType.GeoPoint3D)
                             {
                                 geometryWithStyle = clonedGeometry as Geometry3D;
                                 // A point takes the type of the first active element, so it joins
                                 // whichever group the user is currently placing.
                                 netElement.ElementType = ActiveElements[0].ElementType;
                             }
-                            else if (clonedGeometry.Type == GeometryType.GEOLINE3D)
+                            else if (clonedGeometry.Type == GeometryType.GeoLine3D)
                             {
                                 geometryWithStyle = clonedGeometry as Geometry3D;
                                 netElement.ElementType = Element3DType.ResultRoute;
@@ -118,7 +118,7 @@ namespace SuperMap.Desktop
                             {
                                 geometryWithStyle.Style3D.AltitudeMode = NetLayer.GetLayerAltitudeMode();
                             }
-                            if (clonedGeometry.Type == GeometryType.GEOPOINT3D)
+                            if (clonedGeometry.Type == GeometryType.GeoPoint3D)
                             {
                                 // Points are swapped for a display geometry built from the
                                 // caption, so the stored geometry can differ from the one passed

@@ -108,7 +108,7 @@ namespace SuperMap.Desktop
                             netElement.Parent = parentElement;
                             // Point and line geometries take their element type from the first
                             // active element, so ActiveElements must not be empty here.
-                            if (netGeometry.Type == GeometryType.GEOPOINT3D || netGeometry.Type == GeometryType.GEOLINE3D)
+                            if (netGeometry.Type == GeometryType.GeoPoint3D || netGeometry.Type == GeometryType.GeoLine3D)
                             {
                                 netElement.ElementType = ActiveElements[0].ElementType;
                             }
@@ -186,7 +186,7 @@ namespace SuperMap.Desktop
                         {
                             // The NodeID field holds the ID of the chosen start node for each
                             // record.
-                            inputDataset.FieldInfos.Add(new FieldInfo("NodeID", FieldType.INT32));
+                            inputDataset.FieldInfos.Add(new FieldInfo("NodeID", FieldType.Int32));
                             NetLayer.NetForm.AddLayer(inputDataset);
                             // Dictionary.Add throws if BeginStop is already registered, so this
                             // must not run twice for one factor type without a delete in between.
@@ -209,7 +209,7 @@ namespace SuperMap.Desktop
                         {
                             // The EdgeID field holds the ID of the chosen start edge for each
                             // record.
-                            inputDataset.FieldInfos.Add(new FieldInfo("EdgeID", FieldType.INT32));
+                            inputDataset.FieldInfos.Add(new FieldInfo("EdgeID", FieldType.Int32));
                             NetLayer.NetForm.AddLayer(inputDataset);
                             m_tempDatasetNames.Add(Element3DType.BeginEdge, inputDataset.Name);
                             m_inputDatasets.Add(inputDataset);
@@ -585,7 +585,7 @@ namespace SuperMap.Desktop
                 inputDataset.PrjCoordSys = ((Layer3DDataset)NetLayer.Layer).Dataset.PrjCoordSys;
                 if (inputDataset != null)
                 {
-                    inputDataset.FieldInfos.Add(new FieldInfo("NodeID", FieldType.INT32));
+                    inputDataset.FieldInfos.Add(new FieldInfo("NodeID", FieldType.Int32));
                     NetLayer.NetForm.AddLayer(inputDataset);
                     m_tempDatasetNames.Add(Element3DType.BeginStop, inputDataset.Name);
                     m_inputDatasets.Add(inputDataset);

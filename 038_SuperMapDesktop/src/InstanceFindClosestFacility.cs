@@ -97,13 +97,13 @@ namespace SuperMap.Desktop
                                 }
                                 element = new NetElement(name, this);
                                 element.Parent = parentElement;
-                                if (tagGeometry.Type == GeometryType.GEOPOINT)
+                                if (tagGeometry.Type == GeometryType.GeoPoint)
                                 {
                                     // A point inherits the type of the first active element, so
                                     // ActiveElements must hold at least one entry here.
                                     element.ElementType = this.ActiveElements[0].ElementType;
                                 }
-                                else if (tagGeometry.Type == GeometryType.GEOLINEM)
+                                else if (tagGeometry.Type == GeometryType.GeoLineM)
                                 {
                                     // A measured line can only come from an analysis route.
                                     element.ElementType = ElementType.ResultRoute;
@@ -126,7 +126,7 @@ namespace SuperMap.Desktop
                                 }
                                 // Only points get the labelled display geometry; route lines keep
                                 // the style set above.
-                                if (tagGeometry.Type == GeometryType.GEOPOINT)
+                                if (tagGeometry.Type == GeometryType.GeoPoint)
                                 {
                                     tagGeometry = this.GetShownGeometry(element.Caption, tagGeometry);
                                 }

@@ -91,7 +91,7 @@ namespace SuperMap.Desktop
 						{
 							//为新生成的服务区命名
 							string elementName = parentElement.NetElements.GetAvailableElementName(parentElement.Name);
-							if (geometryOnNetwork.Type == GeometryType.GEOPOINT)
+							if (geometryOnNetwork.Type == GeometryType.GeoPoint)
 							{
 								// Only the first active element is consulted; a non-point geometry
 								// or a non-centre active element yields no new element and null is
@@ -111,7 +111,7 @@ namespace SuperMap.Desktop
 									geometryOnNetwork.Style = new GeoStyle((this.Style as InstanceStyleFindServiceArea).CenterStyle);
 								}
 
-								if (geometryOnNetwork.Type == GeometryType.GEOPOINT)
+								if (geometryOnNetwork.Type == GeometryType.GeoPoint)
 								{
 									geometryOnNetwork = this.GetShownGeometry(result.Caption, geometryOnNetwork);
 								}
@@ -508,7 +508,7 @@ namespace SuperMap.Desktop
 						while (!recordset.IsEOF)
 						{
 							Geometry geometry = recordset.GetGeometry();
-							if (geometry.Type == GeometryType.GEOCOMPOUND)
+							if (geometry.Type == GeometryType.GeoCompound)
 							{
 								var compound = geometry as GeoCompound;
 								if (compound.PartCount > 0)
@@ -604,7 +604,7 @@ namespace SuperMap.Desktop
 						while (!recordset.IsEOF)
 						{
 							Geometry geometry = recordset.GetGeometry();
-							if (geometry.Type == GeometryType.GEOCOMPOUND)
+							if (geometry.Type == GeometryType.GeoCompound)
 							{
 								GeoCompound geom = geometry as GeoCompound;
 								for (int i = 0; i < geom.PartCount; i++)

@@ -45,7 +45,7 @@ namespace SuperMap.Desktop
                             element = new NetElement(availableElementName, this);
                             element.Parent = parentElement;
                             element.RelatedID = relatedID;
-                            if ((result.Type == GeometryType.GEOPOINT) || (result.Type == GeometryType.GEOLINE))
+                            if ((result.Type == GeometryType.GeoPoint) || (result.Type == GeometryType.GeoLine))
                             {
                                 // The new element takes its type from the first active element, so
                                 // ActiveElements must hold at least one item when a point or line

@@ -569,7 +569,7 @@ namespace SuperMap.Desktop
 
             // Only numeric field types are offered in the expression dialog, because the result is
             // used as a weight.
-            List<FieldType> fieldTypes = new List<FieldType>() { FieldType.DOUBLE, FieldType.INT16, FieldType.INT32, FieldType.SINGLE, FieldType.INT64 };
+            List<FieldType> fieldTypes = new List<FieldType>() { FieldType.Double, FieldType.Int16, FieldType.Int32, FieldType.Single, FieldType.Int64 };
             SuperMap.Desktop.UI.SQLExpressionForm sqlForm = null;
 
             if (this.m_netEnvironment != null)

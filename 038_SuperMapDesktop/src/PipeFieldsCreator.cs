@@ -93,7 +93,7 @@ namespace SuperMap.Desktop
                 // The returned name is written back, so the setting afterwards holds the field
                 // name actually used, which may differ from the requested one when that name was
                 // taken.
-                pipeFieldsSetting.MarkerSymbolIDField = CreateField(datasetPoint, pipeFieldsSetting.MarkerSymbolIDField, FieldType.INT32, "0");
+                pipeFieldsSetting.MarkerSymbolIDField = CreateField(datasetPoint, pipeFieldsSetting.MarkerSymbolIDField, FieldType.Int32, "0");
                 // An empty name means the field could not be added or the user cancelled; later
                 // fields are then skipped and the fields already added stay in the dataset.
                 if (string.IsNullOrEmpty(pipeFieldsSetting.MarkerSymbolIDField))
@@ -102,21 +102,21 @@ namespace SuperMap.Desktop
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.Marker3DRotateXField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DRotateXField, FieldType.DOUBLE, "0");
+                pipeFieldsSetting.Marker3DRotateXField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DRotateXField, FieldType.Double, "0");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DRotateXField))
                 {
                     return result;
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.Marker3DRotateYField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DRotateYField, FieldType.DOUBLE, "0");
+                pipeFieldsSetting.Marker3DRotateYField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DRotateYField, FieldType.Double, "0");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DRotateYField))
                 {
                     return result;
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.Marker3DRotateZField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DRotateZField, FieldType.DOUBLE, "0");
+                pipeFieldsSetting.Marker3DRotateZField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DRotateZField, FieldType.Double, "0");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DRotateZField))
                 {
                     return result;
@@ -125,28 +125,28 @@ namespace SuperMap.Desktop
                 m_currentStep++;
                 // Scale fields default to 1 so that unset points keep their symbol at its normal
                 // size; rotations and symbol ids default to 0.
-                pipeFieldsSetting.Marker3DScaleXField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleXField, FieldType.INT32, "1");
+                pipeFieldsSetting.Marker3DScaleXField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleXField, FieldType.Int32, "1");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DScaleXField))
                 {
                     return result;
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.Marker3DScaleYField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleYField, FieldType.INT32, "1");
+                pipeFieldsSetting.Marker3DScaleYField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleYField, FieldType.Int32, "1");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DScaleYField))
                 {
                     return result;
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.Marker3DScaleZField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleZField, FieldType.INT32, "1");
+                pipeFieldsSetting.Marker3DScaleZField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleZField, FieldType.Int32, "1");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DScaleZField))
                 {
                     return result;
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.LineSymbolIDField = CreateField(datasetLine, pipeFieldsSetting.LineSymbolIDField, FieldType.INT32, "0");
+                pipeFieldsSetting.LineSymbolIDField = CreateField(datasetLine, pipeFieldsSetting.LineSymbolIDField, FieldType.Int32, "0");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.LineSymbolIDField))
                 {
                     return result;

@@ -1188,7 +1188,7 @@ namespace SuperMap.Desktop
                                 // Projected, non-planar data shown on a globe is converted back to
                                 // geographic coordinates. The camera's Longitude and Latitude
                                 // expect degrees.
-                                if ((prjDataset.Type != PrjCoordSysType.PCS_NON_EARTH) && (prjDataset.Projection != null) && (prjDataset.Projection.Type != ProjectionType.PRJ_PLAN) && (scene.SceneControl.Scene.Type == SceneType.Globe))
+                                if ((prjDataset.Type != PrjCoordSysType.NonEarth) && (prjDataset.Projection != null) && (prjDataset.Projection.Type != ProjectionType.PRJ_PLAN) && (scene.SceneControl.Scene.Type == SceneType.Globe))
                                 {
                                     CoordSysTranslator.Inverse(points, prjDataset);
                                 }

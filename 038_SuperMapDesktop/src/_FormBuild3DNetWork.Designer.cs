@@ -824,7 +824,7 @@ namespace SuperMap.Desktop
 					for (int i = 0; i < layers.Count; i++)
 					{
 						Layer3D layer3D = layers[i];
-						if (layer3D.Type == Layer3DType.DATASET)
+						if (layer3D.Type == Layer3DType.Dataset)
 						{
 							Layer3DDataset layer3DDataset = layer3D as Layer3DDataset;
 							if (layer3DDataset.Dataset.Type == DatasetType.Line3D ||

@@ -111,7 +111,7 @@ namespace SuperMap.Desktop
 
             if (datasetVector != null)
             {
-                FieldType[] filterTypes = new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 };
+                FieldType[] filterTypes = new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 };
                 // Node ID and valve fields are read from the ChildDataset, while FNode and TNode
                 // come from the selected dataset itself.
                 InitializeComboBoxField(m_comboBoxNodeID, datasetVector.ChildDataset, filterTypes, true, "NodeID");
@@ -259,7 +259,7 @@ namespace SuperMap.Desktop
             if (datasetVector != null)
             {
                 // 过滤字段类型
-                FieldType[] filterTypes = new FieldType[] { FieldType.INT16, FieldType.INT32, FieldType.INT64 };
+                FieldType[] filterTypes = new FieldType[] { FieldType.Int16, FieldType.Int32, FieldType.Int64 };
                 string defaultNodeIDFieldName = "NodeID";
                 string defaultIsValveFieldName = "Valve";
                 string defaultDFNodeIDFieldName = "FNode";

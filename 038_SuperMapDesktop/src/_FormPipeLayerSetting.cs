@@ -87,11 +87,11 @@ namespace SuperMap.Desktop
             // Only numeric field types are offered, since symbol IDs, rotations and scales are
             // read as numbers.
             FieldType[] arrFieldType = new FieldType[]{
-                FieldType.INT16,
-                FieldType.INT32,
-                FieldType.INT64,
-                FieldType.SINGLE,
-                FieldType.DOUBLE};
+                FieldType.Int16,
+                FieldType.Int32,
+                FieldType.Int64,
+                FieldType.Single,
+                FieldType.Double};
             foreach (ComboBoxField com in m_propertyInfoes.Keys)
             {
                 // An empty first item lets the user leave a property unbound.

@@ -112,19 +112,19 @@ namespace SuperMap.Desktop
             {
                 switch (fieldType)
                 {
-                    case FieldType.BOOLEAN:
+                    case FieldType.Boolean:
                         {
                             listString.Add("IS TRUE");
                             listString.Add("IS FALSE");
                             listString.Add("IS NULL");
                             break;
                         }
-                    case FieldType.BYTE:
-                    case FieldType.DATETIME:
-                    case FieldType.DOUBLE:
-                    case FieldType.INT16:
-                    case FieldType.INT32:
-                    case FieldType.SINGLE:
+                    case FieldType.Byte:
+                    case FieldType.DateTime:
+                    case FieldType.Double:
+                    case FieldType.Int16:
+                    case FieldType.Int32:
+                    case FieldType.Single:
                         {
                             listString.Add("=");
                             listString.Add(">");
@@ -135,7 +135,7 @@ namespace SuperMap.Desktop
                             listString.Add("IS NULL");
                             break;
                         }
-                    case FieldType.TEXT:
+                    case FieldType.Text:
                         {
                             listString.Add("=");
                             listString.Add("LIKE");

@@ -278,7 +278,7 @@ namespace SuperMap.Desktop
 										// selected table row scans it from the start, so the cost
 										// is the number of selected rows times the number of layer
 										// rows.
-										Recordset tempRecordset = (m_layerBindDataset as DatasetVector).GetRecordset(false, CursorType.STATIC);
+										Recordset tempRecordset = (m_layerBindDataset as DatasetVector).GetRecordset(false, CursorType.Static);
 										for (int i = 0; i < selectionIDs.Length; i++)
 										{
 											int index = selectionIDs[i];
@@ -512,7 +512,7 @@ namespace SuperMap.Desktop
 									// The first projection found in the scene is required here; if
 									// no layer matched, it is still null and the outer catch ends
 									// the whole update.
-									if (sceneBindingPrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && sceneBindingPrjCoordSys.Projection != null && sceneBindingPrjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
+									if (sceneBindingPrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && sceneBindingPrjCoordSys.Projection != null && sceneBindingPrjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
 									{
 										// Centre and corners are converted from projected
 										// coordinates to longitude/latitude because the camera is
@@ -615,7 +615,7 @@ namespace SuperMap.Desktop
 											continue;
 										}
 
-										Recordset tempRecordset = (m_layerBindDataset as DatasetVector).GetRecordset(false, CursorType.STATIC);
+										Recordset tempRecordset = (m_layerBindDataset as DatasetVector).GetRecordset(false, CursorType.Static);
 										for (int i = 0; i < selectionIDs.Length; i++)
 										{
 											int index = selectionIDs[i];
@@ -804,8 +804,8 @@ namespace SuperMap.Desktop
 									// Unlike the TabularControl handler, the inverse projection
 									// runs only for globe scenes; a flat scene keeps projected
 									// coordinates.
-									if (sceneBindingPrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && sceneBindingPrjCoordSys.Projection != null && sceneBindingPrjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION
-										&& formScene.SceneControl.Scene.Type == SceneType.GLOBE)
+									if (sceneBindingPrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && sceneBindingPrjCoordSys.Projection != null && sceneBindingPrjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION
+										&& formScene.SceneControl.Scene.Type == SceneType.Globe)
 									{
 										CoordSysTranslator.Inverse(geoPoint2Ds, sceneBindingPrjCoordSys);
 									}
@@ -971,7 +971,7 @@ namespace SuperMap.Desktop
 										// A matching layer in another scene takes the source
 										// selection only if it has no theme, or a unique or range
 										// theme.
-										if (layer3DDatasetTemp != null && layer3DDataset != null && layer3DDatasetTemp.Dataset == layer3DDataset.Dataset && (layer3DDatasetTemp.Theme == null || layer3DDatasetTemp.Theme.Type == Theme3DType.UNIQUE || layer3DDatasetTemp.Theme.Type == Theme3DType.RANGE))
+										if (layer3DDatasetTemp != null && layer3DDataset != null && layer3DDatasetTemp.Dataset == layer3DDataset.Dataset && (layer3DDatasetTemp.Theme == null || layer3DDatasetTemp.Theme.Type == Theme3DType.Unique || layer3DDatasetTemp.Theme.Type == Theme3DType.Range))
 										{
 											layer3DDatasetTemp.Selection.Clear();
 											layer3DDatasetTemp.Selection.AddRange(SelectionSmID(layer3DDataset));
@@ -1320,7 +1320,7 @@ namespace SuperMap.Desktop
 						// A globe gives longitude and latitude. A flat target scene needs
 						// projected coordinates, taken from the coordinate system of its first
 						// dataset or map layer.
-						if (senderControl.Scene.Type == SceneType.GLOBE && formScene.SceneControl.Scene.Type != SceneType.GLOBE)
+						if (senderControl.Scene.Type == SceneType.Globe && formScene.SceneControl.Scene.Type != SceneType.Globe)
 						{
 							Point2D geoPoint2D = new Point2D(location3D.X, location3D.Y);
 
@@ -1331,19 +1331,19 @@ namespace SuperMap.Desktop
 							PrjCoordSys prjCoordSys = null;
 							foreach (Layer3D layer3d in formScene.SceneControl.Scene.Layers)
 							{
-								if (layer3d.Type == Layer3DType.DATASET)
+								if (layer3d.Type == Layer3DType.Dataset)
 								{
 									prjCoordSys = (layer3d as Layer3DDataset).Dataset.PrjCoordSys;
 									break;
 								}
-								else if (layer3d.Type == Layer3DType.MAP)
+								else if (layer3d.Type == Layer3DType.Map)
 								{
 									prjCoordSys = (layer3d as Layer3DMap).Map.PrjCoordSys;
 									break;
 								}
 							}
 
-							if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE
+							if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude
                                 && prjCoordSys.Projection != null && prjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
 							{
 								CoordSysTranslator.Forward(sendPoint2Ds, prjCoordSys);
@@ -1351,7 +1351,7 @@ namespace SuperMap.Desktop
 
 							this.ShowFormSceneCursor(formScene, sendPoint2Ds[0]);
 						}
-						else if (senderControl.Scene.Type != SceneType.GLOBE && formScene.SceneControl.Scene.Type == SceneType.GLOBE)
+						else if (senderControl.Scene.Type != SceneType.Globe && formScene.SceneControl.Scene.Type == SceneType.Globe)
 						{
 							Point2D geoPoint2D = new Point2D(location3D.X, location3D.Y);
 
@@ -1362,19 +1362,19 @@ namespace SuperMap.Desktop
 							PrjCoordSys prjCoordSys = null;
 							foreach (Layer3D layer3d in senderControl.Scene.Layers)
 							{
-								if (layer3d.Type == Layer3DType.DATASET)
+								if (layer3d.Type == Layer3DType.Dataset)
 								{
 									prjCoordSys = (layer3d as Layer3DDataset).Dataset.PrjCoordSys;
 									break;
 								}
-								else if (layer3d.Type == Layer3DType.MAP)
+								else if (layer3d.Type == Layer3DType.Map)
 								{
 									prjCoordSys = (layer3d as Layer3DMap).Map.PrjCoordSys;
 									break;
 								}
 							}
 
-							if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE
+							if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude
                                 && prjCoordSys.Projection != null && prjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
 							{
 								CoordSysTranslator.Inverse(sendPoint2Ds, prjCoordSys);
@@ -1396,9 +1396,9 @@ namespace SuperMap.Desktop
 					{//三维
 						//相同投影坐标下,Scene与Map会无法对应
 						if (formMap.MapControl.Map.PrjCoordSys != null
-                            && formMap.MapControl.Map.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH
-                            && formMap.MapControl.Map.PrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE
-							&& (sender as SceneControl).Scene.Type == SceneType.GLOBE)
+                            && formMap.MapControl.Map.PrjCoordSys.Type != PrjCoordSysType.NonEarth
+                            && formMap.MapControl.Map.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude
+							&& (sender as SceneControl).Scene.Type == SceneType.Globe)
 						{
 							// m_translatePoints is shared scratch storage, so it is cleared before
 							// every conversion.
@@ -1472,9 +1472,9 @@ namespace SuperMap.Desktop
 						// A globe target needs longitude and latitude, so projected map
 						// coordinates are inverted. If that fails, the scene cursor is not moved.
 						if (map.PrjCoordSys != null
-                            && map.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH
-                            && map.PrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE
-							&& formScene.SceneControl.Scene.Type == SceneType.GLOBE)
+                            && map.PrjCoordSys.Type != PrjCoordSysType.NonEarth
+                            && map.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude
+							&& formScene.SceneControl.Scene.Type == SceneType.Globe)
 						{
 							m_translatePoints.Clear();
 							m_translatePoints.Add(map.PixelToMap(e.Location));

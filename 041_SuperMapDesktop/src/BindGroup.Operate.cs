@@ -459,7 +459,7 @@ namespace SuperMap.Desktop
 					//修改三维窗口的视点
 					foreach (var formScene in m_formSceneList)
 					{
-						if (formScene.SceneControl.Scene.Type != SceneType.GLOBE)
+						if (formScene.SceneControl.Scene.Type != SceneType.Globe)
 						{
 							//使用EnsureVisible(map.ViewBounds, 1)设置后会导致三维方向变化，因为不需要求得弧度值，直接可以求得，所以说直接使用设置
 							formScene.SceneControl.Scene.EnsureVisible(map.ViewBounds, 0);
@@ -477,7 +477,7 @@ namespace SuperMap.Desktop
 							PrjCoordSys mapPrjCoordSys = map.PrjCoordSys;
 
 							Point2D mapCenter = map.Center;
-							if (mapPrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH && mapPrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+							if (mapPrjCoordSys.Type != PrjCoordSysType.NonEarth && mapPrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude)
 							{
 								m_translatePoints.Clear();
 								m_translatePoints.Add(mapCenter);
@@ -624,7 +624,7 @@ namespace SuperMap.Desktop
 								continue;
 							}
 
-							if (sceneControl.Scene.Type == SceneType.GLOBE && formScene.SceneControl.Scene.Type != SceneType.GLOBE)
+							if (sceneControl.Scene.Type == SceneType.Globe && formScene.SceneControl.Scene.Type != SceneType.Globe)
 							{
 								double initLongitude = sceneControl.Scene.Camera.Longitude;
 								double initLatitude = sceneControl.Scene.Camera.Latitude;
@@ -640,12 +640,12 @@ namespace SuperMap.Desktop
 								PrjCoordSys prjCoordSys = new PrjCoordSys();
 								foreach (Layer3D layer3d in formScene.SceneControl.Scene.Layers)
 								{
-									if (layer3d.Type == Layer3DType.DATASET)
+									if (layer3d.Type == Layer3DType.Dataset)
 									{
 										prjCoordSys = (layer3d as Layer3DDataset).Dataset.PrjCoordSys;
 										break;
 									}
-									else if (layer3d.Type == Layer3DType.MAP)
+									else if (layer3d.Type == Layer3DType.Map)
 									{
 										prjCoordSys = (layer3d as Layer3DMap).Map.PrjCoordSys;
 										break;
@@ -656,24 +656,24 @@ namespace SuperMap.Desktop
 								geoPoint2Ds.Add(new Point2D(initBounds.Left, initBounds.Bottom));
 								geoPoint2Ds.Add(new Point2D(initBounds.Right, initBounds.Top));
 
-								if (prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && prjCoordSys.Projection != null && prjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
+								if (prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && prjCoordSys.Projection != null && prjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
 								{
 									CoordSysTranslator.Forward(geoPoint2Ds, prjCoordSys);
 								}
 
 								formScene.SceneControl.Scene.EnsureVisible(new Rectangle2D(geoPoint2Ds[0], geoPoint2Ds[1]), 0);
 							}
-							else if (sceneControl.Scene.Type != SceneType.GLOBE && formScene.SceneControl.Scene.Type == SceneType.GLOBE)
+							else if (sceneControl.Scene.Type != SceneType.Globe && formScene.SceneControl.Scene.Type == SceneType.Globe)
 							{
 								PrjCoordSys prjCoordSys = null;
 								foreach (Layer3D layer3d in sceneControl.Scene.Layers)
 								{
-									if (layer3d.Type == Layer3DType.DATASET)
+									if (layer3d.Type == Layer3DType.Dataset)
 									{
 										prjCoordSys = (layer3d as Layer3DDataset).Dataset.PrjCoordSys;
 										break;
 									}
-									else if (layer3d.Type == Layer3DType.MAP)
+									else if (layer3d.Type == Layer3DType.Map)
 									{
 										prjCoordSys = (layer3d as Layer3DMap).Map.PrjCoordSys;
 										break;
@@ -685,7 +685,7 @@ namespace SuperMap.Desktop
 								Point2Ds geoPoint2Ds = new Point2Ds();
 								geoPoint2Ds.Add(new Point2D(sceneControl.Scene.Camera.Longitude, sceneControl.Scene.Camera.Latitude));
 
-								if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && prjCoordSys.Projection != null && prjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
+								if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && prjCoordSys.Projection != null && prjCoordSys.Projection.Type != ProjectionType.PRJ_NONPROJECTION)
 								{
 									CoordSysTranslator.Inverse(geoPoint2Ds, prjCoordSys);
 								}
@@ -764,10 +764,10 @@ namespace SuperMap.Desktop
 
 						PrjCoordSys mapPrjCoordSys = map.MapControl.Map.PrjCoordSys;
 
-						if (mapPrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH && mapPrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && mapPrjCoordSys.Projection != null)
+						if (mapPrjCoordSys.Type != PrjCoordSysType.NonEarth && mapPrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && mapPrjCoordSys.Projection != null)
 						{
 							// 获得视图中心
-							if (sceneType != SceneType.GLOBE)
+							if (sceneType != SceneType.Globe)
 							{
 								Point2Ds centerPoint2Ds = new Point2Ds(new Point2D[] { initLocation });
 								CoordSysTranslator.Inverse(centerPoint2Ds, mapPrjCoordSys);

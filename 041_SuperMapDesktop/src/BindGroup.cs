@@ -235,7 +235,7 @@ namespace SuperMap.Desktop
 					m_sceneCursorStyle.MarkerSize = 10;
 					m_sceneCursorStyle.MarkerAnchorPoint = new Point2D(0.5, 0.5);
 					// Absolute altitude mode places the cursor at the Z height it is given.
-					m_sceneCursorStyle.AltitudeMode = AltitudeMode.ABSOLUTE;
+					m_sceneCursorStyle.AltitudeMode = AltitudeMode.Absolute;
 				}
 
 				return m_sceneCursorStyle;

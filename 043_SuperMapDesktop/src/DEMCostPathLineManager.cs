@@ -196,8 +196,8 @@ namespace SuperMap.Desktop
             Rectangle2D rect = dataset.Bounds;
             try
             {
-                if (dataset.PrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE
-                && dataset.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+                if (dataset.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude
+                && dataset.PrjCoordSys.Type != PrjCoordSysType.NonEarth)
                 {
                     // Only the lower-left and upper-right corners are converted, so the result
                     // stays axis-aligned.

@@ -604,7 +604,7 @@ namespace SuperMap.Desktop
                             this.m_sceneControl.ActionChanged -= new SuperMap.UI.Action3DChangedEventHandler(m_sceneControl_ActionChanged);
                             // A saved NULL action is replaced by Pan so the control is never left
                             // without an action.
-                            this.m_sceneControl.Action = m_preAction != Action3D.NULL ? m_preAction : SuperMap.UI.Action3D.Pan;
+                            this.m_sceneControl.Action = m_preAction != Action3D.Null ? m_preAction : SuperMap.UI.Action3D.Pan;
                             this.m_sceneControl.Cursor = Cursors.Default;
                             this.m_sceneControl.IsCursorCustomized = false;
                             if (this.m_tipsAnalystInfo != null)
@@ -639,7 +639,7 @@ namespace SuperMap.Desktop
                         else
                         {
                             this.m_sceneControl.MouseUp -= new MouseEventHandler(m_sceneControl_MouseUp);
-                            this.m_sceneControl.Action = m_preAction != Action3D.NULL ? m_preAction : SuperMap.UI.Action3D.Pan;
+                            this.m_sceneControl.Action = m_preAction != Action3D.Null ? m_preAction : SuperMap.UI.Action3D.Pan;
                             this.m_sceneControl.Cursor = Cursors.Default;
                             this.m_sceneControl.IsCursorCustomized = false;
                             this.m_sceneControl.TrackMode = TrackMode3D.Edit;

@@ -57,7 +57,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public static double GetDistanceFromBitMap(Point3D point1, Point3D point2, SceneType sceneType)
         {
-            if (sceneType == SceneType.Globe || sceneType == SceneType.GLOBE)
+            if (sceneType == SceneType.Globe || sceneType == SceneType.Globe)
             {
                 double lat1 = point1.Y * Math.PI / 180, lat2 = point2.Y * Math.PI / 180;
                 double dLat = lat2 - lat1, dLon = (point2.X - point1.X) * Math.PI / 180;

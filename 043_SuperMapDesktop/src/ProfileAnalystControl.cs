@@ -645,7 +645,7 @@ namespace SuperMap.Desktop
                         // A globe scene uses degrees, so longitude is limited to -180..180 and
                         // latitude to -90..90. A flat scene uses X/Y/Z with no practical limit.
                         // Altitude is never given a range in either case.
-                        if (instance.SceneControl.Scene.Type == SceneType.GLOBE)
+                        if (instance.SceneControl.Scene.Type == SceneType.Globe)
                         {
                             m_labelLongtitudeStart.Text = Resources.String_Label_Longtitude;
                             m_labelLatitudeStart.Text = Resources.String_Label_Latitude;

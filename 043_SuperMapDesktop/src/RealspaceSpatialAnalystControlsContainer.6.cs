@@ -107,7 +107,7 @@ namespace SuperMap.Desktop
                     // 当前场景类型
                     SceneType sceneType = m_currentFormScene.SceneControl.Scene.Type;
                     // 判断和当前场景是否类型匹配（2D地图冲突、3D地图和场景不能同时使用）
-                    if ((datasetSlPoint.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH && sceneType != SceneType.GLOBE) || (datasetSlPoint.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && sceneType == SceneType.GLOBE))
+                    if ((datasetSlPoint.PrjCoordSys.Type != PrjCoordSysType.NonEarth && sceneType != SceneType.Globe) || (datasetSlPoint.PrjCoordSys.Type == PrjCoordSysType.NonEarth && sceneType == SceneType.Globe))
                     {
                         Application.ActiveApplication.Output.Output(string.Format(Properties.SpatialAnalystResources.String_Message_ImportFailed, datasetSlPoint.Name));
                     }
@@ -150,8 +150,8 @@ namespace SuperMap.Desktop
                         }
 
                         // 标记坐标是否需要转换坐标系
-                        if (sceneType == SceneType.GLOBE && datasetSlPoint.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH
-                            && datasetSlPoint.PrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && datasetSlPoint.PrjCoordSys.Projection != null)
+                        if (sceneType == SceneType.Globe && datasetSlPoint.PrjCoordSys.Type != PrjCoordSysType.NonEarth
+                            && datasetSlPoint.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && datasetSlPoint.PrjCoordSys.Projection != null)
                         {
                             projectionIsNotNull = true;
                         }

@@ -259,7 +259,7 @@ namespace SuperMap.Desktop
                         // Geographic data in a non-globe scene, or non-earth data in a globe
                         // scene, cannot be placed. The dataset is reported and skipped, and the
                         // remaining datasets are still imported.
-                        if ((item.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && sceneType != SceneType.Globe) || (item.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH && sceneType == SceneType.Globe))
+                        if ((item.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude && sceneType != SceneType.Globe) || (item.PrjCoordSys.Type == PrjCoordSysType.NonEarth && sceneType == SceneType.Globe))
                         {
                             Application.ActiveApplication.Output.Output(String.Format(SpatialAnalystResources.String_RealspaceSpatialAnalyst_Message_ImportLimitBodyFailed, item.Name));
                             continue;
@@ -335,7 +335,7 @@ namespace SuperMap.Desktop
             // Coordinates are converted only when a globe scene shows data in a real projected
             // system. Geographic and non-earth data pass through unchanged, and so does a system
             // without a projection.
-            if (m_instance.SceneControl.Scene.Type == SceneType.Globe && datasetVector.PrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && datasetVector.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH && datasetVector.PrjCoordSys.Projection != null)
+            if (m_instance.SceneControl.Scene.Type == SceneType.Globe && datasetVector.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && datasetVector.PrjCoordSys.Type != PrjCoordSysType.NonEarth && datasetVector.PrjCoordSys.Projection != null)
             {
                 isTranslate = true;
             }
@@ -816,7 +816,7 @@ namespace SuperMap.Desktop
                                         // The picked geometry is copied so that the limit body
                                         // does not share the recordset's geometry.
                                         GeoRegion3D geoRegion3D = new GeoRegion3D((geometry as GeoRegion3D));
-                                        if (m_instance.SceneControl.Scene.Type == SceneType.Globe && prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE && prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH &&prjCoordSys.Projection!=null)
+                                        if (m_instance.SceneControl.Scene.Type == SceneType.Globe && prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude && prjCoordSys.Type != PrjCoordSysType.NonEarth &&prjCoordSys.Projection!=null)
                                         {
                                             geoRegion3D =TranslateGeoRegion3D(geoRegion3D,prjCoordSys);
                                         }

@@ -321,7 +321,7 @@ namespace SuperMap.Desktop
                 // For projected data, the bounds are inverse-projected to longitude and latitude
                 // so they can be compared with globe coordinates. Geographic and non-earth data
                 // are returned unchanged.
-                if ((dataset.PrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE) && (dataset.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH))
+                if ((dataset.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude) && (dataset.PrjCoordSys.Type != PrjCoordSysType.NonEarth))
                 {
                     Point2Ds pointArrays = new Point2Ds();
                     pointArrays.Add(new Point2D(dataset.Bounds.Left, dataset.Bounds.Bottom));

@@ -659,7 +659,7 @@ namespace SuperMap.Desktop
                             // Each dataset is tested in its own projected coordinates, because
                             // comparing lon/lat against projected bounds would miss the point.
                             // Datasets already in lon/lat use the location unchanged.
-                            if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                            if (prjCoordSys != null && prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude)
                             {
                                 Point2Ds point2Ds = new Point2Ds
                                 {
@@ -1247,7 +1247,7 @@ namespace SuperMap.Desktop
 
                     // In a global scene with a projected dataset, the point is converted before
                     // the bounds test and the cell lookup.
-                    if (!bIsLocal && dstPrjCoordSys != null && dstPrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                    if (!bIsLocal && dstPrjCoordSys != null && dstPrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude)
                     {
                         Point2Ds point2Ds = new Point2Ds();
                         point2Ds.Add(new Point2D(dbPoint3D.X, dbPoint3D.Y));

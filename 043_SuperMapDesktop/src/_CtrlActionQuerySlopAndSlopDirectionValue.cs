@@ -379,7 +379,7 @@ namespace SuperMap.Desktop
             PrjCoordSys currentPrjCoordSys = dt.PrjCoordSys;
             // Globe scenes report longitude/latitude, so the point is projected into the grid's
             // coordinate system unless the grid is already geographic.
-            bool flagConvert = (formscene.SceneControl.Scene.Type == SceneType.Globe && currentPrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE);
+            bool flagConvert = (formscene.SceneControl.Scene.Type == SceneType.Globe && currentPrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude);
 
             if (flagConvert)
             {

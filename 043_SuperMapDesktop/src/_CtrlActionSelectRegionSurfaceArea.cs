@@ -99,12 +99,12 @@ namespace SuperMap.Desktop
                     // Geographic grids keep meters but print a z-factor warning. Non-earth grids
                     // use their own coordinate unit.
                     Unit unit = Unit.Meter;//平方米为默认值
-                    if (datasetGrid.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                    if (datasetGrid.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                     {
                         meaResult = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Warning_ZFactor, datasetGrid.Name);
                         Application.ActiveApplication.Output.Output(meaResult);
                     }
-                    else if (datasetGrid.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                    else if (datasetGrid.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                     {
                         unit = datasetGrid.PrjCoordSys.CoordUnit;
                     }

@@ -99,12 +99,12 @@ namespace SuperMap.Desktop
 
                         // Geographic grids keep metres but get a warning, because horizontal
                         // degrees and vertical metres do not match without a Z factor.
-                        if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                        if (dataset.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                         {
                             newMessage = string.Format(SpatialAnalystResources.String_Warning_ZFactor, dataset.Name);
                             Application.ActiveApplication.Output.Output(newMessage);
                         }
-                        else if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                        else if (dataset.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                         {
                             tUnit = dataset.PrjCoordSys.CoordUnit;
                         }

@@ -188,7 +188,7 @@ namespace SuperMap.Desktop
                     // Area is reported in meters unless the grid uses a non-earth system. In that
                     // case the grid's own coordinate unit is used.
                     Unit _unit = Unit.Meter;
-                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                    if (dataset.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                     {
                         _unit = dataset.PrjCoordSys.CoordUnit;
                     }

@@ -185,7 +185,7 @@ namespace SuperMap.Desktop
                         Unit unit = Unit.Meter;
                         // datasetGrid stays null when no visible grid exists; Enable prevents that
                         // state from reaching here.
-                        if (datasetGrid.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                        if (datasetGrid.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                         {
                             unit = datasetGrid.PrjCoordSys.CoordUnit;
                         }

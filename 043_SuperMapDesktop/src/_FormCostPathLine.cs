@@ -310,7 +310,7 @@ namespace SuperMap.Desktop
                 SmoothMethod od = (SmoothMethod)((this.m_comboBoxSmoothMethod.SelectedItem as UI.ComboBoxItem).Data);
 
                 //如果是三维窗口，且操作数据集有坐标系设置，那么需要将坐标点的坐标系转化为数据集坐标系
-                if (Application.ActiveForm is IFormScene && grid.HasPrjCoordSys && grid.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+                if (Application.ActiveForm is IFormScene && grid.HasPrjCoordSys && grid.PrjCoordSys.Type != PrjCoordSysType.NonEarth)
                 {
                     Point2Ds points = new Point2Ds();
                     points.Add(m_startPoint);

@@ -218,7 +218,7 @@ namespace SuperMap.Desktop
             // The drawn polygon is in the map's coordinate system. It is converted into the
             // dataset's system only when both are earth-based and their geographic systems differ.
             // Planar (non-earth) systems are passed through unchanged.
-            if (((selectedDataset != null) && (geometry != null)) && (((sys != null) && (selectedDataset.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)) && ((sys.Type != PrjCoordSysType.PCS_NON_EARTH) && (selectedDataset.PrjCoordSys.GeoCoordSys.Type != sys.GeoCoordSys.Type))))
+            if (((selectedDataset != null) && (geometry != null)) && (((sys != null) && (selectedDataset.PrjCoordSys.Type != PrjCoordSysType.NonEarth)) && ((sys.Type != PrjCoordSysType.NonEarth) && (selectedDataset.PrjCoordSys.GeoCoordSys.Type != sys.GeoCoordSys.Type))))
             {
                 CoordSysTransParameter parameter = new CoordSysTransParameter();
                 CoordSysTranslator.Convert(geometry, sys, selectedDataset.PrjCoordSys, parameter, CoordSysTransMethod.CoordinateFrame);

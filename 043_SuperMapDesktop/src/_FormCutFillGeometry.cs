@@ -76,8 +76,8 @@ namespace SuperMap.Desktop
                 m_CutFillGeometry.Style = GetTrackingGeometryStyle();
                 // Only line geometries are buffered, so the buffer group is enabled just for
                 // GEOLINE and GEOLINE3D. For a region, the radius and head type are ignored.
-                m_groupBoxBufferSetting.Enabled = m_CutFillGeometry.Type == GeometryType.GEOLINE
-                    || m_CutFillGeometry.Type == GeometryType.GEOLINE3D;
+                m_groupBoxBufferSetting.Enabled = m_CutFillGeometry.Type == GeometryType.GeoLine
+                    || m_CutFillGeometry.Type == GeometryType.GeoLine3D;
             }
         }
 
@@ -254,9 +254,9 @@ namespace SuperMap.Desktop
                     {
                         recordset.MoveFirst();
                         Geometry geometry = recordset.GetGeometry();
-                        if (geometry.Type == GeometryType.GEOREGION ||
-                            geometry.Type == GeometryType.GEOLINE3D ||
-                            geometry.Type == GeometryType.GEOLINE)
+                        if (geometry.Type == GeometryType.GeoRegion ||
+                            geometry.Type == GeometryType.GeoLine3D ||
+                            geometry.Type == GeometryType.GeoLine)
                         {
                             this.CutFillGeometry = geometry;
                         }
@@ -665,7 +665,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CutFillGeometry);
                 // For a longitude/latitude source grid, a warning about the Z factor is written
                 // after the result summary.
-                if (m_sourceDataset.PrjCoordSys.Type == SuperMap.Data.PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (m_sourceDataset.PrjCoordSys.Type == SuperMap.Data.PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     string error = string.Format(SpatialAnalystResources.String_Warning_ZFactor, m_sourceDataset.Name);
                     SuperMap.Desktop.Application.ActiveApplication.Output.Output(error);
@@ -753,14 +753,14 @@ namespace SuperMap.Desktop
                 // Each geometry type takes a different CutFill overload. A region is used as is.
                 // Lines are buffered by BufferRadius, with a round head when the second head-type
                 // item is chosen.
-                if (this.CutFillGeometry.Type == GeometryType.GEOREGION)
+                if (this.CutFillGeometry.Type == GeometryType.GeoRegion)
                 {
                     //参与计算的区域
                     GeoRegion region = this.CutFillGeometry as GeoRegion;
                     m_CutFillResult = CalculationTerrain.CutFill(m_sourceDataset,
                         region, this.BaseAltitude, m_resultDatasource, resultName);
                 }
-                else if (this.CutFillGeometry.Type == GeometryType.GEOLINE)
+                else if (this.CutFillGeometry.Type == GeometryType.GeoLine)
                 {
                     bool roundHead = m_comboBoxHeafType.SelectedIndex == 1;
                     GeoLine line = this.CutFillGeometry as GeoLine;
@@ -789,7 +789,7 @@ namespace SuperMap.Desktop
                     m_CutFillResult = CalculationTerrain.CutFill(m_sourceDataset,
                         line3d, this.BufferRadius, roundHead, m_resultDatasource, resultName);
                 }
-                else if (this.CutFillGeometry.Type == GeometryType.GEOLINE3D)
+                else if (this.CutFillGeometry.Type == GeometryType.GeoLine3D)
                 {
                     bool roundHead = m_comboBoxHeafType.SelectedIndex == 1;
                     // 如果用户设置了基础面高程，线的高程都加上基础面高程
@@ -1002,9 +1002,9 @@ namespace SuperMap.Desktop
                 // or line leaves the dialog hidden and reports that the type is not usable.
                 this.CutFillGeometry = recordset.GetGeometry();
                 recordset.Dispose();
-                if (this.CutFillGeometry.Type == GeometryType.GEOREGION ||
-                    this.CutFillGeometry.Type == GeometryType.GEOLINE3D ||
-                    this.CutFillGeometry.Type == GeometryType.GEOLINE)
+                if (this.CutFillGeometry.Type == GeometryType.GeoRegion ||
+                    this.CutFillGeometry.Type == GeometryType.GeoLine3D ||
+                    this.CutFillGeometry.Type == GeometryType.GeoLine)
                 {
                     UnRegisterSceneEvent(activeScene);
                     SetButtonOKStatus();
@@ -1032,9 +1032,9 @@ namespace SuperMap.Desktop
                 // the user can pick again.
                 this.CutFillGeometry = recordset.GetGeometry();
                 recordset.Dispose();
-                if (this.CutFillGeometry.Type == GeometryType.GEOREGION ||
-                    this.CutFillGeometry.Type == GeometryType.GEOLINE3D ||
-                    this.CutFillGeometry.Type == GeometryType.GEOLINE)
+                if (this.CutFillGeometry.Type == GeometryType.GeoRegion ||
+                    this.CutFillGeometry.Type == GeometryType.GeoLine3D ||
+                    this.CutFillGeometry.Type == GeometryType.GeoLine)
                 {
                     UnRegisterMapEvent(activeMap);
                     // 设置为八方向鼠标
@@ -1116,7 +1116,7 @@ namespace SuperMap.Desktop
             // coordinate systems and their geographic coordinate system types differ. A non-earth
             // system on either side leaves the geometry as drawn.
             if (datasetGrid != null && geometry != null && prjCoordSys != null
-                && datasetGrid.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH && prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH
+                && datasetGrid.PrjCoordSys.Type != PrjCoordSysType.NonEarth && prjCoordSys.Type != PrjCoordSysType.NonEarth
                 && datasetGrid.PrjCoordSys.GeoCoordSys.Type != prjCoordSys.GeoCoordSys.Type)
             {
                 //如果绘制的对象的坐标与参与计算的表面的坐标系不一致，将绘制对象转换至参与计算的表面所有在的坐标系
@@ -1129,8 +1129,8 @@ namespace SuperMap.Desktop
             {
                 // Only regions and 2D lines are accepted from the map. Any other drawn type leaves
                 // the dialog hidden and the handlers registered.
-                if (this.CutFillGeometry.Type == GeometryType.GEOREGION ||
-                    this.CutFillGeometry.Type == GeometryType.GEOLINE)
+                if (this.CutFillGeometry.Type == GeometryType.GeoRegion ||
+                    this.CutFillGeometry.Type == GeometryType.GeoLine)
                 {
                     TrackingLayerAddCutFillGeometry(activeMap);
                     UnRegisterMapEvent(activeMap);
@@ -1152,13 +1152,13 @@ namespace SuperMap.Desktop
             Geometry geometry = e.Geometry;
             DatasetGrid datasetGrid = m_comboBoxSourceDataset.SelectedDataset as DatasetGrid;
             //如果绘制的Region对象与参与计算的表面的坐标系不一致，将Region对象坐标系转换为经纬度坐标系
-            if (datasetGrid != null && geometry != null && datasetGrid.PrjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE
+            if (datasetGrid != null && geometry != null && datasetGrid.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude
                 && activeScene.SceneControl.Scene.Type == SceneType.Globe)
             {
                 // On a globe scene the drawn geometry is treated as WGS 1984 longitude/latitude.
                 // It is converted into the grid's projection unless the grid is already
                 // longitude/latitude.
-                PrjCoordSys datasourcePrjcoor = new PrjCoordSys(PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE);
+                PrjCoordSys datasourcePrjcoor = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude);
                 datasourcePrjcoor.GeoCoordSys.Type = GeoCoordSysType.GCS_WGS_1984;
                 CoordSysTransParameter param = new CoordSysTransParameter();
                 // WGS84投影到墨托卡托投影，南北极地区可能会投影失败
@@ -1169,8 +1169,8 @@ namespace SuperMap.Desktop
             {
                 // Only regions and 3D lines are accepted from the scene. A 2D line drawn there is
                 // not taken.
-                if (this.CutFillGeometry.Type == GeometryType.GEOREGION ||
-                    this.CutFillGeometry.Type == GeometryType.GEOLINE3D)
+                if (this.CutFillGeometry.Type == GeometryType.GeoRegion ||
+                    this.CutFillGeometry.Type == GeometryType.GeoLine3D)
                 {
                     // 设置m_HasDrawGeometry为true，解决实体版三维上下文菜单的问题，不用绘制两次才显示结果
                     this.m_HasDrawGeometry = true;
@@ -1180,7 +1180,7 @@ namespace SuperMap.Desktop
                     activeScene.GeometryDrawingManager.DrawingTrackMode = DrawingTrackMode.None;
                     SetButtonOKStatus();
                     // 设置跟踪几何对象样式
-                    if (this.CutFillGeometry.Type == GeometryType.GEOLINE3D)
+                    if (this.CutFillGeometry.Type == GeometryType.GeoLine3D)
                     {
                         (this.CutFillGeometry as GeoLine3D).Style3D = GetTrackingGeometryStyle3D();
                     }

@@ -432,7 +432,7 @@ namespace SuperMap.Desktop
                 Unit unit = Unit.Meter;
                 // Distances are in meters unless the grid uses a non-earth projection. In that
                 // case the coordinate unit of the grid applies.
-                if (m_datasetGrid.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                if (m_datasetGrid.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     unit = m_datasetGrid.PrjCoordSys.CoordUnit;
                 }
@@ -515,7 +515,7 @@ namespace SuperMap.Desktop
             try
             {
                 Unit unit = Unit.Meter;
-                if (m_datasetGrid.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                if (m_datasetGrid.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     unit = m_datasetGrid.PrjCoordSys.CoordUnit;
                 }
@@ -753,7 +753,7 @@ namespace SuperMap.Desktop
             try
             {
                 Unit unit = Unit.Meter;
-                if (m_datasetGrid.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                if (m_datasetGrid.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     unit = m_datasetGrid.PrjCoordSys.CoordUnit;
                 }

@@ -145,7 +145,7 @@ namespace SuperMap.Desktop
                     error = string.Format("{0}@{1} - {2}", dataset.Name, dataset.Datasource.Alias, error);
                     Application.ActiveApplication.Output.Output(error, InfoType.Normal);
                 }
-                else if (dataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                else if (dataset.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     error = DataEditorResources.String_NoEarthPrj_UnTrans;
                     error = string.Format("{0}@{1} - {2}", dataset.Name, dataset.Datasource.Alias, error);

@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
                 // datasource counts as writable.
                 result = (datasource.EngineType == EngineType.ImagePlugins ||
                                    datasource.EngineType == EngineType.OGC ||
-                                   datasource.EngineType == EngineType.IServerRest ||
+                                   datasource.EngineType == EngineType.iServerREST ||
                                    datasource.EngineType == EngineType.SuperMapCloud ||
                                    datasource.EngineType == EngineType.GoogleMaps ||
                                    datasource.EngineType == EngineType.MapWorld);

@@ -1422,7 +1422,7 @@ namespace SuperMap.Desktop
             }
             else if (ci.Equals("ZH-SG") || ci.Equals("ZH-TW") || ci.Equals("ZH-HANT") || ci.Equals("ZH-MO") || ci.Equals("ZH-HK"))
             {
-                charset = SuperMap.Data.Charset.ChineseBig5;
+                charset = SuperMap.Data.Charset.ChineseBIG5;
             }
 
             SuperMap.Data.Environment.CurrentCharset = charset;

@@ -153,16 +153,16 @@ namespace SuperMap.Desktop
                 {
                     switch (geometryType)
                     {
-                        case GeometryType.GEOLINE:
+                        case GeometryType.GeoLine:
                             result = Properties.CoreResources.String_LineStyleTemplateTitle;
                             break;
-                        case GeometryType.GEOPOINT:
+                        case GeometryType.GeoPoint:
                             result = Properties.CoreResources.String_PointStyleTemplateTitle;
                             break;
-                        case GeometryType.GEOREGION:
+                        case GeometryType.GeoRegion:
                             result = Properties.CoreResources.String_RegionStyleTemplateTitle;
                             break;
-                        case GeometryType.GEOTEXT:
+                        case GeometryType.GeoText:
                             result = Properties.CoreResources.String_TextStyleTemplateTitle;
                             break;
                         default:
@@ -403,7 +403,7 @@ namespace SuperMap.Desktop
                 {
                     // A null prjCoordSys throws here and is caught, so the caller gets an empty
                     // string.
-                    if (prjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                    if (prjCoordSys.Type == PrjCoordSysType.NonEarth)
                     {
                         info = Properties.CoreResources.String_NoProjectionParameter;
                         return info;
@@ -433,7 +433,7 @@ namespace SuperMap.Desktop
                     List<string> list = new List<string>();
                     // Longitude/latitude systems show only the four geodetic rows. Projected
                     // systems show the projection rows first, then the geodetic rows.
-                    if (prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                    if (prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                     {
                         list.AddRange(geoString);
                     }

@@ -9,7 +9,7 @@ namespace SuperMap.Desktop
 	public class DesktopSceneControl : SceneControl
 	{
 		public DesktopSceneControl()
-			: base(SceneType.GlobeUnProjected)
+			: base(SceneType.Globe)
 		{
 		}
 

@@ -19,7 +19,6 @@ namespace SuperMap.Data
         Clamp2Terrain,
         AbsoluteUnderground,
         RelativeToGroundUnderground,
-        NONE = None,
         ABSOLUTE_HIGH,
         ABSOLUTE_DEPTH,
         RELATIVE_HIGH,
@@ -27,6 +26,7 @@ namespace SuperMap.Data
         CancelClampToTerrain,
         EPOLYGONSBM,
         OUTTERPOLYGON,
-        ShapeFile
+        ShapeFile,
+        NONE = None
     }
 }

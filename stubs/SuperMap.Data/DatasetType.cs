@@ -33,7 +33,6 @@ namespace SuperMap.Data
         LineZ,
         PointZ,
         RegionZ,
-        LINKTABLE = LinkTable,
         Template,
         NetworkPoint,
         Particle,
@@ -45,6 +44,7 @@ namespace SuperMap.Data
         LINEMTABLURA,
         NETWORKTABULAR,
         TOPOTABULAR,
-        PointEllipse
+        PointEllipse,
+        LINKTABLE = LinkTable
     }
 }

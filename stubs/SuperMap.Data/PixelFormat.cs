@@ -18,6 +18,7 @@ namespace SuperMap.Data
         Bit64,
         Single,
         Double,
+        BIT4,
         DOUBLE = Double,
         SINGLE = Single,
         UBIT1 = UBit1,
@@ -25,7 +26,6 @@ namespace SuperMap.Data
         BIT1 = UBit1,
         BIT8 = Bit8,
         BIT16 = Bit16,
-        BIT32 = Bit32,
-        BIT4
+        BIT32 = Bit32
     }
 }

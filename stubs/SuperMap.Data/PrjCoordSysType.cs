@@ -10,13 +10,13 @@ namespace SuperMap.Data
         PCS_EARTH_LONGITUDE_LATITUDE,
         EarthLongitudeLatitude,
         PCS_USER_DEFINED,
-        LonLat = EarthLongitudeLatitude,
         None,
+        WGS1984UTM50N,
+        SphereMercator,
+        LonLat = EarthLongitudeLatitude,
         // The names part 043 reads for the geographic (longitude/latitude) system.
         Earth = EarthLongitudeLatitude,
         EarthLongitude_Latitude = EarthLongitudeLatitude,
-        Geographic = EarthLongitudeLatitude,
-        WGS1984UTM50N,
-        SphereMercator
+        Geographic = EarthLongitudeLatitude
     }
 }

@@ -9,10 +9,10 @@ namespace SuperMap.Realspace
         Flat,
         Local,
         Orbit,
-        LOCAL = Local,
         NonEarth,
         SPHERE,
         PLANE,
-        GlobeUnProjected
+        GlobeUnProjected,
+        LOCAL = Local
     }
 }

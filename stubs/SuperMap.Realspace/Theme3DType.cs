@@ -12,11 +12,11 @@ namespace SuperMap.Realspace
         UNIQUE,
         RANGE,
         CustomModel,
-        LABEL = Label,
-        GRAPH = Graph,
         WALL,
         GraduatedSymbol,
         UniformGrid,
+        LABEL = Label,
+        GRAPH = Graph,
         CUSTOM = Custom,
         THEME3DGRAPH = Graph
     }

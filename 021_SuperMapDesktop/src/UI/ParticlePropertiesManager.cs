@@ -752,7 +752,7 @@ namespace SuperMap.Desktop.UI
                 }
                 
                 if (m_particleClone != null && selection != null &&
-                    selection.Layer.Type == Layer3DType.DATASET &&
+                    selection.Layer.Type == Layer3DType.Dataset &&
                     (selection.Layer as Layer3DDataset).Dataset.Type == DatasetType.Particle &&
                     selection.Count >= 1)
                 {

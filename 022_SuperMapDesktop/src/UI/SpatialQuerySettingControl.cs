@@ -1376,7 +1376,7 @@ namespace SuperMap.Desktop.UI
 							if (l3d != null && l3d.Dataset != null && m_searchedDatasetType.Contains(l3d.Dataset.Type))
 							{
 								// Same theme rule as for 2D layers, using the 3D theme types.
-								if (l3d.Theme == null || l3d.Theme.Type == Theme3DType.LABEL || l3d.Theme.Type == Theme3DType.UNIQUE || l3d.Theme.Type == Theme3DType.RANGE)
+								if (l3d.Theme == null || l3d.Theme.Type == Theme3DType.LABEL || l3d.Theme.Type == Theme3DType.Unique || l3d.Theme.Type == Theme3DType.Range)
 								{
 									SpatialQueryResultInfo queryResultInfo = new SpatialQueryResultInfo();
 									queryResultInfo.SaveAsDatasetName = GetAvaliableDatasetName("SpatialQuery", queryResultInfo.Datasource);
@@ -2632,7 +2632,7 @@ namespace SuperMap.Desktop.UI
 					{
 						// Datasets in a non-earth projection are not added to the scene. A message
 						// is shown and nothing is highlighted.
-						if (searchedDataset.PrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+						if (searchedDataset.PrjCoordSys.Type == PrjCoordSysType.NonEarth)
 						{
 							Application.ActiveApplication.Output.Output(string.Format(global::SuperMap.Desktop.Properties.AssistanceResources.String_Message_PrjIsNoneEarth, searchedDataset.Name));
 						}

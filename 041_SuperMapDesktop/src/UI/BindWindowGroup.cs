@@ -922,8 +922,8 @@ namespace SuperMap.Desktop.UI
                                                 (layer3DDataset != null) &&
                                                 layer3DDatasetItem.Dataset == layer3DDataset.Dataset &&
                                                 (layer3DDatasetItem.Theme == null ||
-                                                layer3DDatasetItem.Theme.Type == Theme3DType.RANGE ||
-                                                layer3DDatasetItem.Theme.Type == Theme3DType.UNIQUE))
+                                                layer3DDatasetItem.Theme.Type == Theme3DType.Range ||
+                                                layer3DDatasetItem.Theme.Type == Theme3DType.Unique))
                                             {
                                                 layer3DDatasetItem.Selection.Clear();
                                                 layer3DDatasetItem.Selection.AddRange(SelectionSmID(layer3DDataset));
@@ -1252,8 +1252,8 @@ namespace SuperMap.Desktop.UI
                     PrjCoordSys prjCoordSys = formMap.MapControl.Map.PrjCoordSys;
                     // Projected maps need both corners run through Forward. The result is then
                     // rebuilt from the two projected corners, not from the centre.
-                    if (prjCoordSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE &&
-                        prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+                    if (prjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude &&
+                        prjCoordSys.Type != PrjCoordSysType.NonEarth)
                     {
                         Point2Ds points = new Point2Ds();
                         points.Add(new Point2D(rectangle.Left, rectangle.Bottom));
@@ -1808,8 +1808,8 @@ namespace SuperMap.Desktop.UI
                     m_beforeCamera = camera;
                     PrjCoordSys prjCoorSys = map.PrjCoordSys;
                     Point2D center = map.Center;
-                    if (prjCoorSys.Type != PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE &&
-                        prjCoorSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+                    if (prjCoorSys.Type != PrjCoordSysType.EarthLongitudeLatitude &&
+                        prjCoorSys.Type != PrjCoordSysType.NonEarth)
                     {
                         Point2Ds points = new Point2Ds();
                         points.Add(center);

@@ -456,7 +456,7 @@ namespace SuperMap.Desktop.UI
                 // Bounds are written before the projection so that they show the original
                 // longitude/latitude. The length is read after, so it is in metres of the local
                 // projection.
-                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     PrjCoordSys prjCoordSys = this.GetPrjCoordSys(geoLine.Bounds);
                     for (int i = 0; i < geoLine.PartCount; i++)
@@ -528,7 +528,7 @@ namespace SuperMap.Desktop.UI
                 // bounds in original coordinates, and it is disposed after the try whether or not
                 // filling succeeded.
                 geoLine = geo.ConvertToLine();
-                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     PrjCoordSys prjCoordSys = this.GetPrjCoordSys(geoLine.Bounds);
                     for (int i = 0; i < geoLine.PartCount; i++)
@@ -653,7 +653,7 @@ namespace SuperMap.Desktop.UI
                 // Perimeter and area are taken from a converted region so that the same projection
                 // path as real regions can be used. The rectangle's own bounds stay unprojected.
                 geoRegion = geoRectangle.ConvertToRegion();
-                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     PrjCoordSys prjCoordSys = this.GetPrjCoordSys(geoRegion.Bounds);
                     for (int i = 0; i < geoRegion.PartCount; i++)
@@ -701,7 +701,7 @@ namespace SuperMap.Desktop.UI
                 this.m_comboBoxLengthUnit.Enabled = false;
                 // Geometry is checked alongside m_prjCoordSys so that no projection happens when
                 // only a stale clone remains.
-                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (this.Geometry != null && m_prjCoordSys != null && m_prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     PrjCoordSys prjCoordSys = this.GetPrjCoordSys(geoRegion.Bounds);
                     for (int i = 0; i < geoRegion.PartCount; i++)
@@ -963,76 +963,76 @@ namespace SuperMap.Desktop.UI
             {
                 switch (geometry.Type)
                 {
-                    case GeometryType.GEOARC:
+                    case GeometryType.GeoArc:
                         FillGeoArcSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOBSPLINE:
+                    case GeometryType.GeoBSpline:
                         FillGeoBSplineSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOCARDINAL:
+                    case GeometryType.GeoCardinal:
                         FillGeoCardinalSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOCHORD:
+                    case GeometryType.GeoChord:
                         FillGeoChordSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOCIRCLE:
+                    case GeometryType.GeoCircle:
                         FillGeoCircleSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOCOMPOUND:
+                    case GeometryType.GeoCompound:
                         FillGeoCompoundSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOCURVE:
+                    case GeometryType.GeoCurve:
                         FillGeoCurveSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOELLIPSE:
+                    case GeometryType.GeoEllipse:
                         FillGeoEllipseSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOELLIPTICARC:
+                    case GeometryType.GeoEllipticArc:
                         FillGeoEllipticArcSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOLINE:
+                    case GeometryType.GeoLine:
                         FillGeoLineSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOLINEM:
+                    case GeometryType.GeoLineM:
                         FillGeoLineMSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOPICTURE:
+                    case GeometryType.GeoPicture:
                         FillGeoPictureSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOPIE:
+                    case GeometryType.GeoPie:
                         FillGeoPieSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOPOINT:
+                    case GeometryType.GeoPoint:
                         FillGeoPointSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEORECTANGLE:
+                    case GeometryType.GeoRectangle:
                         FillGeoRectangleSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOREGION:
+                    case GeometryType.GeoRegion:
                         FillGeoRegionSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOROUNDRECTANGLE:
+                    case GeometryType.GeoRoundRectangle:
                         FillGeoRoundRectangleSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOTEXT:
+                    case GeometryType.GeoText:
                         FillGeoTextSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOPOINT3D:
+                    case GeometryType.GeoPoint3D:
                         FillGeoPoint3DSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOLINE3D:
+                    case GeometryType.GeoLine3D:
                         FillGeoLine3DSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOREGION3D:
+                    case GeometryType.GeoRegion3D:
                         FillGeoRegion3DSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOMODEL:
+                    case GeometryType.GeoModel:
                         FillGeoModelSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOPARAMETRICLINECOMPOUND:
+                    case GeometryType.GeoParametricLineCompound:
                         FillGeoParametricLineCompoundSpatialInfo(geometry);
                         break;
-                    case GeometryType.GEOPARAMETRICREGIONCOMPOUND:
+                    case GeometryType.GeoParametricRegionCompound:
                         FillGeoParametricRegionCompoundSpatialInfo(geometry);
                         break;
                 }
@@ -1061,19 +1061,19 @@ namespace SuperMap.Desktop.UI
                 {
                     // Only these types report their coordinate unit for a non-earth system. The
                     // other types keep Meter even when the coordinate system is planar.
-                    if (geometry.Type == GeometryType.GEORECTANGLE ||
-                        geometry.Type == GeometryType.GEOREGION ||
-                        geometry.Type == GeometryType.GEOLINE ||
-                        geometry.Type == GeometryType.GEOPOINT ||
-                        geometry.Type == GeometryType.GEOLINEM ||
-                        geometry.Type == GeometryType.GEOTEXT ||
-                        geometry.Type == GeometryType.GEOPOINT3D ||
-                        geometry.Type == GeometryType.GEOLINE3D ||
-                        geometry.Type == GeometryType.GEOREGION3D
+                    if (geometry.Type == GeometryType.GeoRectangle ||
+                        geometry.Type == GeometryType.GeoRegion ||
+                        geometry.Type == GeometryType.GeoLine ||
+                        geometry.Type == GeometryType.GeoPoint ||
+                        geometry.Type == GeometryType.GeoLineM ||
+                        geometry.Type == GeometryType.GeoText ||
+                        geometry.Type == GeometryType.GeoPoint3D ||
+                        geometry.Type == GeometryType.GeoLine3D ||
+                        geometry.Type == GeometryType.GeoRegion3D
 
                         )
                     {
-                        if (m_prjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                        if (m_prjCoordSys.Type == PrjCoordSysType.NonEarth)
                         {
                             type = m_prjCoordSys.CoordUnit;
                         }

@@ -324,7 +324,7 @@ namespace SuperMap.Desktop.UI
                     value.ValueType = GetValueType(fi);
                     // 属性值。
                     object objValue = Recordset.GetFieldValue(i);
-                    if (fi.Type == FieldType.DOUBLE)
+                    if (fi.Type == FieldType.Double)
                     {
                         value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_DOUBLE;
                         // A null field value leaves the cell empty. Save later turns an empty cell
@@ -334,7 +334,7 @@ namespace SuperMap.Desktop.UI
                         else
                             m_dataGridView[this.m_clmValue.Index, i].Value = null;
                     }
-                    else if (fi.Type == FieldType.SINGLE)
+                    else if (fi.Type == FieldType.Single)
                     {
                         value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_SINGLE;
                         // The float is widened and then rounded to 6 places, so no widening noise
@@ -345,7 +345,7 @@ namespace SuperMap.Desktop.UI
                         else
                             m_dataGridView[this.m_clmValue.Index, i].Value = null;
                     }
-                    else if (fi.Type == FieldType.INT16)
+                    else if (fi.Type == FieldType.Int16)
                     {
                         value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_INTEGER16;
                         if (objValue != null)
@@ -353,7 +353,7 @@ namespace SuperMap.Desktop.UI
                         else
                             m_dataGridView[this.m_clmValue.Index, i].Value = null;
                     }
-                    else if (fi.Type == FieldType.INT32)
+                    else if (fi.Type == FieldType.Int32)
                     {
                         value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_INTEGER;
                         if (objValue != null)
@@ -361,7 +361,7 @@ namespace SuperMap.Desktop.UI
                         else
                             m_dataGridView[this.m_clmValue.Index, i].Value = null;
                     }
-                    else if (fi.Type == FieldType.INT64)
+                    else if (fi.Type == FieldType.Int64)
                     {
                         value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_INTEGER64;
                         if (objValue != null)
@@ -369,7 +369,7 @@ namespace SuperMap.Desktop.UI
                         else
                             m_dataGridView[this.m_clmValue.Index, i].Value = null;
                     }
-                    else if (fi.Type == FieldType.DATETIME)
+                    else if (fi.Type == FieldType.DateTime)
                     {
                         value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_NOTNUMERIC;
                         // A null date leaves BaseValue unset on a freshly added row.
@@ -484,14 +484,14 @@ namespace SuperMap.Desktop.UI
                         {
                             case FieldType.BINARY:                         // 不支持修改的类型，直接跳过。
                                 break;
-                            case FieldType.BOOLEAN:
-                            case FieldType.BYTE:
-                            case FieldType.INT16:
-                            case FieldType.INT32:
-                            case FieldType.SINGLE:
-                            case FieldType.DOUBLE:
-                            case FieldType.INT64:
-                            case FieldType.DATETIME:
+                            case FieldType.Boolean:
+                            case FieldType.Byte:
+                            case FieldType.Int16:
+                            case FieldType.Int32:
+                            case FieldType.Single:
+                            case FieldType.Double:
+                            case FieldType.Int64:
+                            case FieldType.DateTime:
                                 try
                                 {
                                     // 数值等类型的属性，通过反射调用与类型对应的设置方法。
@@ -602,14 +602,14 @@ namespace SuperMap.Desktop.UI
                             {
                                 case FieldType.BINARY:                         // 不支持修改的类型，直接跳过。
                                     break;
-                                case FieldType.BOOLEAN:
-                                case FieldType.BYTE:
-                                case FieldType.INT16:
-                                case FieldType.INT32:
-                                case FieldType.SINGLE:
-                                case FieldType.DOUBLE:
-                                case FieldType.INT64:
-                                case FieldType.DATETIME:
+                                case FieldType.Boolean:
+                                case FieldType.Byte:
+                                case FieldType.Int16:
+                                case FieldType.Int32:
+                                case FieldType.Single:
+                                case FieldType.Double:
+                                case FieldType.Int64:
+                                case FieldType.DateTime:
                                     try
                                     {
                                         // 数值等类型的属性，通过反射调用与类型对应的设置方法。
@@ -695,7 +695,7 @@ namespace SuperMap.Desktop.UI
                             value.ValueType = GetValueType(fi);
                             // 属性值。
                             object objValue = Recordset.GetFieldValue(i);
-                            if (fi.Type == FieldType.DOUBLE)
+                            if (fi.Type == FieldType.Double)
                             {
                                 value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_DOUBLE;
                                 if (objValue != null)
@@ -703,7 +703,7 @@ namespace SuperMap.Desktop.UI
                                 else
                                     m_dataGridView[this.m_clmValue.Index, i].Value = null;
                             }
-                            else if (fi.Type == FieldType.SINGLE)
+                            else if (fi.Type == FieldType.Single)
                             {
                                 value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_SINGLE;
                                 if (objValue != null)
@@ -711,7 +711,7 @@ namespace SuperMap.Desktop.UI
                                 else
                                     m_dataGridView[this.m_clmValue.Index, i].Value = null;
                             }
-                            else if (fi.Type == FieldType.INT16)
+                            else if (fi.Type == FieldType.Int16)
                             {
                                 value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_INTEGER16;
                                 if (objValue != null)
@@ -719,7 +719,7 @@ namespace SuperMap.Desktop.UI
                                 else
                                     m_dataGridView[this.m_clmValue.Index, i].Value = null;
                             }
-                            else if (fi.Type == FieldType.INT32)
+                            else if (fi.Type == FieldType.Int32)
                             {
                                 value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_INTEGER;
                                 if (objValue != null)
@@ -727,7 +727,7 @@ namespace SuperMap.Desktop.UI
                                 else
                                     m_dataGridView[this.m_clmValue.Index, i].Value = null;
                             }
-                            else if (fi.Type == FieldType.INT64)
+                            else if (fi.Type == FieldType.Int64)
                             {
                                 value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_INTEGER64;
                                 if (objValue != null)
@@ -735,7 +735,7 @@ namespace SuperMap.Desktop.UI
                                 else
                                     m_dataGridView[this.m_clmValue.Index, i].Value = null;
                             }
-                            else if (fi.Type == FieldType.DATETIME)
+                            else if (fi.Type == FieldType.DateTime)
                             {
                                 value.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.NT_NOTNUMERIC;
                                 if (objValue != null)
@@ -829,49 +829,49 @@ namespace SuperMap.Desktop.UI
             {
                 switch (fieldInfo.Type)
                 {
-                    case FieldType.BOOLEAN:
+                    case FieldType.Boolean:
                         valueType = typeof(System.Boolean);
                         break;
-                    case FieldType.BYTE:
+                    case FieldType.Byte:
                         valueType = typeof(System.Byte);
                         break;
-                    case FieldType.INT16:
+                    case FieldType.Int16:
                         valueType = typeof(System.Int16);
                         break;
-                    case FieldType.INT32:
+                    case FieldType.Int32:
                         valueType = typeof(System.Int32);
                         break;
-                    case FieldType.INT64:
+                    case FieldType.Int64:
                         valueType = typeof(System.Int64);
                         break;
-                    case FieldType.SINGLE:
+                    case FieldType.Single:
                         valueType = typeof(System.Single);
                         break;
-                    case FieldType.DOUBLE:
+                    case FieldType.Double:
                         valueType = typeof(System.Double);
                         break;
-                    case FieldType.CHAR:
+                    case FieldType.Char:
                         valueType = typeof(System.String);
                         break;
-                    case FieldType.WTEXT:
+                    case FieldType.WText:
                         valueType = typeof(System.String);
                         break;
-                    case FieldType.DATETIME:
+                    case FieldType.DateTime:
                         valueType = typeof(System.DateTime);
                         break;
                     case FieldType.BINARY:
                         valueType = typeof(Byte[]);
                         break;
                     case FieldType.DEFAULT:
-                    case FieldType.GEOMETRY:
+                    case FieldType.Geometry:
                     case FieldType.GEOMETRY3D:
                     case FieldType.GRID:
                     case FieldType.IMAGE:
-                    case FieldType.LONGBINARY:
+                    case FieldType.LongBinary:
                     case FieldType.LOOSE:
                     case FieldType.NONE:
                     case FieldType.TABLE:
-                    case FieldType.TEXT:
+                    case FieldType.Text:
                         valueType = typeof(System.String);
                         break;
                     default:

@@ -681,35 +681,35 @@ namespace SuperMap.Desktop.UI
                     selectRowIndexs.Add(dataGridViewRow.Index);
                 }
                 int partIndex = m_comboBoxCurrentPart.SelectedIndex;
-                if (m_currentGeometry.Type == GeometryType.GEOREGION)
+                if (m_currentGeometry.Type == GeometryType.GeoRegion)
                 {
                     GeoRegion tempRegion = m_currentGeometry as GeoRegion;
                     tempRegion[partIndex].Add(new Point2D(0, 0));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPoint2Ds(tempRegion[partIndex].Count);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOREGION3D)
+                if (this.m_currentGeometry.Type == GeometryType.GeoRegion3D)
                 {
                     GeoRegion3D tempRegion = this.m_currentGeometry as GeoRegion3D;
                     tempRegion[partIndex].Add(new Point3D(0, 0, 0));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPoint3Ds(tempRegion[partIndex], true);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINEM)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLineM)
                 {
                     GeoLineM geoline = this.m_currentGeometry as GeoLineM;
                     geoline[partIndex].Add(new PointM(0, 0, 0));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPointMs(geoline[partIndex]);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINE)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLine)
                 {
                     GeoLine geoline = this.m_currentGeometry as GeoLine;
                     geoline[partIndex].Add(new Point2D(0, 0));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPoint2Ds(geoline[partIndex].Count);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINE3D)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLine3D)
                 {
                     GeoLine3D geoline = this.m_currentGeometry as GeoLine3D;
                     geoline[partIndex].Add(new Point3D(0, 0, 0));
@@ -769,35 +769,35 @@ namespace SuperMap.Desktop.UI
                 {
                     selectedRowIndex = this.m_selectedRows[0];
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOREGION)
+                if (this.m_currentGeometry.Type == GeometryType.GeoRegion)
                 {
                     GeoRegion tempRegion = this.m_currentGeometry as GeoRegion;
                     tempRegion[partIndex].Insert(selectedRowIndex, new Point2D(tempRegion[partIndex][selectedRowIndex].X, tempRegion[partIndex][selectedRowIndex].Y));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPoint2Ds(tempRegion[partIndex].Count);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOREGION3D)
+                if (this.m_currentGeometry.Type == GeometryType.GeoRegion3D)
                 {
                     GeoRegion3D tempRegion = this.m_currentGeometry as GeoRegion3D;
                     tempRegion[partIndex].Insert(selectedRowIndex, new Point3D(tempRegion[partIndex][selectedRowIndex].X, tempRegion[partIndex][selectedRowIndex].Y, tempRegion[partIndex][selectedRowIndex].Z));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPoint3Ds(tempRegion[partIndex], true);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINEM)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLineM)
                 {
                     GeoLineM geoline = this.m_currentGeometry as GeoLineM;
                     geoline[partIndex].Insert(selectedRowIndex, new PointM(geoline[partIndex][selectedRowIndex].X, geoline[partIndex][selectedRowIndex].Y, geoline[partIndex][selectedRowIndex].M));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPointMs(geoline[partIndex]);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINE)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLine)
                 {
                     GeoLine geoline = this.m_currentGeometry as GeoLine;
                     geoline[partIndex].Insert(selectedRowIndex, new Point2D(geoline[partIndex][selectedRowIndex].X, geoline[partIndex][selectedRowIndex].Y));
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) + 1).ToString();
                     this.FillPoint2Ds(geoline[partIndex].Count);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINE3D)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLine3D)
                 {
                     GeoLine3D geoline = this.m_currentGeometry as GeoLine3D;
                     geoline[partIndex].Insert(selectedRowIndex, new Point3D(geoline[partIndex][selectedRowIndex].X, geoline[partIndex][selectedRowIndex].Y, geoline[partIndex][selectedRowIndex].Z));
@@ -843,7 +843,7 @@ namespace SuperMap.Desktop.UI
                 // on.
                 List<DataGridViewRow> rows = this.SerialSelectedRows();
 
-                if (this.m_currentGeometry.Type == GeometryType.GEOREGION)
+                if (this.m_currentGeometry.Type == GeometryType.GeoRegion)
                 {
                     GeoRegion tempRegion = this.m_currentGeometry as GeoRegion;
                     // Removing from the highest index down keeps the lower indices valid. With
@@ -857,7 +857,7 @@ namespace SuperMap.Desktop.UI
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) - rows.Count).ToString();
                     this.FillPoint2Ds(tempRegion[partIndex].Count);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOREGION3D)
+                if (this.m_currentGeometry.Type == GeometryType.GeoRegion3D)
                 {
                     GeoRegion3D tempRegion = this.m_currentGeometry as GeoRegion3D;
                     for (int i = rows.Count - 1; i >= 0; i--)
@@ -867,7 +867,7 @@ namespace SuperMap.Desktop.UI
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) - rows.Count).ToString();
                     this.FillPoint3Ds(tempRegion[partIndex], true);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINEM)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLineM)
                 {
                     GeoLineM geoline = this.m_currentGeometry as GeoLineM;
                     for (int i = rows.Count - 1; i >= 0; i--)
@@ -877,7 +877,7 @@ namespace SuperMap.Desktop.UI
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) - rows.Count).ToString();
                     this.FillPointMs(geoline[partIndex]);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINE)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLine)
                 {
                     GeoLine geoline = this.m_currentGeometry as GeoLine;
                     for (int i = rows.Count - 1; i >= 0; i--)
@@ -887,7 +887,7 @@ namespace SuperMap.Desktop.UI
                     this.m_textBoxTotalNodeCount.Text = (Convert.ToInt32(this.m_textBoxTotalNodeCount.Text) - rows.Count).ToString();
                     this.FillPoint2Ds(geoline[partIndex].Count);
                 }
-                if (this.m_currentGeometry.Type == GeometryType.GEOLINE3D)
+                if (this.m_currentGeometry.Type == GeometryType.GeoLine3D)
                 {
                     GeoLine3D geoline = this.m_currentGeometry as GeoLine3D;
                     for (int i = rows.Count - 1; i >= 0; i--)
@@ -1212,13 +1212,13 @@ namespace SuperMap.Desktop.UI
                 this.m_currentGeometry = this.Geometry.Clone();
 
                 // 通用属性相关设置 部件数 和 结点总数
-                if (m_currentGeometry.Type == GeometryType.GEOPOINT || m_currentGeometry.Type == GeometryType.GEOPOINT3D)
+                if (m_currentGeometry.Type == GeometryType.GeoPoint || m_currentGeometry.Type == GeometryType.GeoPoint3D)
                 {
                     m_textBoxTotalNodeCount.Enabled = false;
                     m_textBoxPartCount.Enabled = false;
                     m_comboBoxCurrentPart.Enabled = false;
                 }
-                else if (m_currentGeometry.Type == GeometryType.GEOTEXT)
+                else if (m_currentGeometry.Type == GeometryType.GeoText)
                 {
                     m_textBoxTotalNodeCount.Enabled = false;
                     m_textBoxPartCount.Enabled = true;
@@ -1393,7 +1393,7 @@ namespace SuperMap.Desktop.UI
                 else
                 {
                     string outputInfomation = string.Empty;
-                    if (m_currentGeometry.Type == GeometryType.GEOREGION)
+                    if (m_currentGeometry.Type == GeometryType.GeoRegion)
                     {
                         GeoRegion tempgeoRegion = m_currentGeometry as GeoRegion;
                         if (tempgeoRegion.Area == 0)
@@ -1401,7 +1401,7 @@ namespace SuperMap.Desktop.UI
                             outputInfomation = ControlsResources.String_GeometryPropertyVertexInfoControl_OutPutInfoThree;
                         }
                     }
-                    else if (m_currentGeometry.Type == GeometryType.GEOREGION3D)
+                    else if (m_currentGeometry.Type == GeometryType.GeoRegion3D)
                     {
                         GeoRegion3D tempgeoRegion3D = m_currentGeometry as GeoRegion3D;
                         if (tempgeoRegion3D.Area == 0)
@@ -1409,7 +1409,7 @@ namespace SuperMap.Desktop.UI
                             outputInfomation = ControlsResources.String_GeometryPropertyVertexInfoControl_OutPutInfoOne;
                         }
                     }
-                    else if (m_currentGeometry.Type == GeometryType.GEOLINE)
+                    else if (m_currentGeometry.Type == GeometryType.GeoLine)
                     {
                         GeoLine tempgeoLine = m_currentGeometry as GeoLine;
                         if (tempgeoLine.Length == 0)
@@ -1417,7 +1417,7 @@ namespace SuperMap.Desktop.UI
                             outputInfomation = ControlsResources.String_GeometryPropertyVertexInfoControl_OutPutInfoOne;
                         }
                     }
-                    else if (m_currentGeometry.Type == GeometryType.GEOLINE3D)
+                    else if (m_currentGeometry.Type == GeometryType.GeoLine3D)
                     {
                         GeoLine3D tempgeoLine = m_currentGeometry as GeoLine3D;
                         if (tempgeoLine.Length == 0)
@@ -1425,7 +1425,7 @@ namespace SuperMap.Desktop.UI
                             outputInfomation = ControlsResources.String_GeometryPropertyVertexInfoControl_OutPutInfoOne;
                         }
                     }
-                    else if (m_currentGeometry.Type == GeometryType.GEOLINEM)
+                    else if (m_currentGeometry.Type == GeometryType.GeoLineM)
                     {
                         GeoLineM tempgeoLineM = m_currentGeometry as GeoLineM;
                         if (tempgeoLineM.Length == 0)
@@ -1482,18 +1482,18 @@ namespace SuperMap.Desktop.UI
                     }
                 }
 
-                if (this.m_isEditable && this.m_currentGeometry.Type != GeometryType.GEOPOINT && this.m_currentGeometry.Type != GeometryType.GEOPOINT3D && this.m_currentGeometry.Type != GeometryType.GEOTEXT)
+                if (this.m_isEditable && this.m_currentGeometry.Type != GeometryType.GeoPoint && this.m_currentGeometry.Type != GeometryType.GeoPoint3D && this.m_currentGeometry.Type != GeometryType.GeoText)
                 {
                     this.m_buttonAddNode.Enabled = true;
                     this.m_buttonInsertNode.Enabled = this.m_selectedRows.Count == 1;
-                    if (this.m_currentGeometry.Type == GeometryType.GEOREGION || this.m_currentGeometry.Type == GeometryType.GEOREGION3D)
+                    if (this.m_currentGeometry.Type == GeometryType.GeoRegion || this.m_currentGeometry.Type == GeometryType.GeoRegion3D)
                     {
                         // A region must keep at least 3 vertices in the part. With 5 rows and 3
                         // selected, 2 would remain, so Delete is disabled. With 2 selected it is
                         // enabled.
                         this.m_buttonDeleteNode.Enabled = this.m_selectedRows.Count <= 0 || this.m_dataGridView.Rows.Count - this.m_selectedRows.Count < 3 ? false : true;
                     }
-                    else if (this.m_currentGeometry.Type == GeometryType.GEOLINE || this.m_currentGeometry.Type == GeometryType.GEOLINEM || this.m_currentGeometry.Type == GeometryType.GEOLINE3D)
+                    else if (this.m_currentGeometry.Type == GeometryType.GeoLine || this.m_currentGeometry.Type == GeometryType.GeoLineM || this.m_currentGeometry.Type == GeometryType.GeoLine3D)
                     {
                         // A line must keep at least 2 vertices in the part.
                         this.m_buttonDeleteNode.Enabled = this.m_selectedRows.Count <= 0 || this.m_dataGridView.Rows.Count - this.m_selectedRows.Count < 2 ? false : true;
@@ -1882,10 +1882,10 @@ namespace SuperMap.Desktop.UI
             bool result = false;
             try
             {
-                if (geoElement.Type == GeometryType.GEOLINE
-                    || geoElement.Type == GeometryType.GEOLINE3D
-                    || geoElement.Type == GeometryType.GEOLINEM
-                    || geoElement.Type == GeometryType.GEOREGION
+                if (geoElement.Type == GeometryType.GeoLine
+                    || geoElement.Type == GeometryType.GeoLine3D
+                    || geoElement.Type == GeometryType.GeoLineM
+                    || geoElement.Type == GeometryType.GeoRegion
                     || geoElement.Type == GeometryType.REV_GEOMULTIPOINT
                     || geoElement.Type == GeometryType.REV_GEOMULTIPOINT3D)
                 {

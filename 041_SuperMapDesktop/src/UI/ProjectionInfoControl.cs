@@ -307,7 +307,7 @@ namespace SuperMap.Desktop.UI
                         strResult = string.Format(ControlsResources.String_PrjSame_DatasetUnTrans, this.m_srcDataset.Name);
                         MessageBox.Show(strResult);
                     }
-                    else if (oriPrjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)//源坐标为平面坐标系则不能转换
+                    else if (oriPrjCoordSys.Type == PrjCoordSysType.NonEarth)//源坐标为平面坐标系则不能转换
                     {
                         strResult = string.Format(ControlsResources.String_NoEarthPrj_DatasetUnTrans, this.m_srcDataset.Name);
                         MessageBox.Show(strResult);
@@ -668,7 +668,7 @@ namespace SuperMap.Desktop.UI
                     this.m_buttonConvert.Enabled = m_buttonReset.Enabled;
                     this.m_textBoxDescription.Text = PrjCoordSysWrap.GetDescription(prjCoordSys);
                     // Non-earth planar systems can be neither converted nor exported.
-                    if (prjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                    if (prjCoordSys.Type == PrjCoordSysType.NonEarth)
                     {
                         this.m_buttonConvert.Enabled = false;
                         this.m_buttonExport.Enabled = false;

@@ -101,9 +101,9 @@ namespace SuperMap.Desktop.UI
                 {
                     // Only earth-based systems choose between the two icons; longitude/latitude
                     // gets the geographic one and every other earth type the projected one.
-                    if (prj.Type != PrjCoordSysType.PCS_NON_EARTH)
+                    if (prj.Type != PrjCoordSysType.NonEarth)
                     {
-                        if (prj.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                        if (prj.Type == PrjCoordSysType.EarthLongitudeLatitude)
                         {
                             imageIndex = 0;
                         }

@@ -35,7 +35,7 @@ namespace SuperMap.Desktop.UI
                     // A missing projection or PrjNonProjection counts as geographic, so the
                     // definition goes under the geographic branch and the PJGeoCoordSysDefines
                     // element.
-                    if (prjCoordSys.Projection == null || prjCoordSys.Projection.Type == ProjectionType.PrjNonProjection)
+                    if (prjCoordSys.Projection == null || prjCoordSys.Projection.Type == ProjectionType.PRJ_NONPROJECTION)
                     {
                         TreeNode geoNode = this.GetTreeNodeByPathName(m_treeView.Nodes[0], ControlsResources.String_GeoCoordSysPath);
                         if (m_geoDictionary.ContainsKey(projectionPara.GroupCaption))

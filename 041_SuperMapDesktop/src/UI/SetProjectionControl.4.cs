@@ -146,7 +146,7 @@ namespace SuperMap.Desktop.UI
             // whatever it showed before.
             try
             {
-                if (m_prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+                if (m_prjCoordSys.Type != PrjCoordSysType.NonEarth)
                 {
                     m_CurrentPrjCoordsysControl.PrjCoordSysObj = m_prjCoordSys;
                     ShowProjectionInformation(m_prjCoordSys, m_prjCoordSys.Name);

@@ -920,7 +920,7 @@ namespace SuperMap.Desktop.UI
 					m_bEnable = true;
 					ListViewItem listViewItem = m_listViewItems[m_listView.SelectedIndices[0]];
 					string distanceUnit = listViewItem.Text;
-					m_prjCoordSys = new PrjCoordSys(PrjCoordSysType.PCS_NON_EARTH);
+					m_prjCoordSys = new PrjCoordSys(PrjCoordSysType.NonEarth);
 					m_prjCoordSys.CoordUnit = UnitWrap.GetDistanceUnitType(distanceUnit);
 				}
 			}
@@ -938,7 +938,7 @@ namespace SuperMap.Desktop.UI
 				text += Environment.NewLine;
 				string text2 = _LoadMyFavoritePrjCoordSys.SetInformation(text, inforLabels, prjCoorSys);
 				// Non-earth systems leave the description box unchanged.
-				if (prjCoorSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+				if (prjCoorSys.Type != PrjCoordSysType.NonEarth)
 				{
 					m_textBoxDescription.Text = text2;
 				}

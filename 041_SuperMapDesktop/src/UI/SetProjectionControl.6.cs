@@ -40,13 +40,13 @@ namespace SuperMap.Desktop.UI
 
                 // The non-earth type writes a notice to the description box and returns no labels.
                 // It reads the selected list item, so a selection has to exist.
-                if (prjCoorSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                if (prjCoorSys.Type == PrjCoordSysType.NonEarth)
                 {
                     m_textBoxDescription.Text = ControlsResources.String_TextBox_NoProjectionParameter + "--" + m_listViewItems[m_listView.SelectedIndices[0]].Text;
                 }
                 // Geographic systems get only the four datum labels; projected systems get those
                 // plus the projection parameter labels, in the same order.
-                if (prjCoorSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (prjCoorSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     labels.AddRange(projectionGeoInforLabels);
                 }

@@ -276,7 +276,7 @@ namespace SuperMap.Desktop.UI
             // This copies the window colour as a plain ARGB value instead of the system colour
             // itself.
             m_treeViewfavorite.BackColor = Color.FromArgb(SystemColors.Window.ToArgb());
-            if (this.m_prjCoordSys != null && this.m_prjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+            if (this.m_prjCoordSys != null && this.m_prjCoordSys.Type != PrjCoordSysType.NonEarth)
             {
                 TreeNode node = new TreeNode();
                 node.Text = ControlsResources.String_PrjCoordSys_Current;

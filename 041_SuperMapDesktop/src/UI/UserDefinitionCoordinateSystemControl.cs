@@ -176,7 +176,7 @@ namespace SuperMap.Desktop.UI
                     PrjCoordSysType coordSysType = (PrjCoordSysType)prjCoordSysTypeList.GetValue(nItemCount);
                     // Longitude/latitude and non-earth types are not projected systems, so they
                     // are left out of this list.
-                    if (coordSysType == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE || coordSysType == PrjCoordSysType.PCS_NON_EARTH)
+                    if (coordSysType == PrjCoordSysType.EarthLongitudeLatitude || coordSysType == PrjCoordSysType.NonEarth)
                         continue;
                     comboBoxItem = new ComboBoxItem(coordSysType, _Toolkit.GetPrjCoordSysName(coordSysType));
                     if (comboBoxItem != null)
@@ -400,7 +400,7 @@ namespace SuperMap.Desktop.UI
                 SuperMap.Data.Unit unitInitialize = SuperMap.Data.Unit.Meter;
                 // Only non-earth systems supply their own unit. Every other system starts in
                 // Meter.
-                if (prjCoordSys.Type == PrjCoordSysType.PCS_NON_EARTH)
+                if (prjCoordSys.Type == PrjCoordSysType.NonEarth)
                 {
                     unitInitialize = prjCoordSys.CoordUnit;
                 }

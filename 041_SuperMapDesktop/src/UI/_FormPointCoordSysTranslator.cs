@@ -207,7 +207,7 @@ namespace SuperMap.Desktop.UI
                     // still enabled, for example after a file path becomes invalid. The fields
                     // then stay geographic instead of falling back to the projected branch, which
                     // would read a null system's unit.
-                    if (prjCoordSys == null && m_checkBoxSrcShowAsDMS.Enabled || (prjCoordSys != null && prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE))
+                    if (prjCoordSys == null && m_checkBoxSrcShowAsDMS.Enabled || (prjCoordSys != null && prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude))
                     {
                         m_labelSrcLongtitude.Text = DriverResources.String_Label_Longtitude;
                         m_labelSrcLatitude.Text = DriverResources.String_Label_Latitude;
@@ -270,7 +270,7 @@ namespace SuperMap.Desktop.UI
                 }
                 else
                 {
-                    if (prjCoordSys == null && m_checkBoxTarShowAsDMS.Enabled || (prjCoordSys != null && prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE))
+                    if (prjCoordSys == null && m_checkBoxTarShowAsDMS.Enabled || (prjCoordSys != null && prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude))
                     {
                         m_labelTarLongtitude.Text = DriverResources.String_Label_Longtitude;
                         m_labelTarLatitude.Text = DriverResources.String_Label_Latitude;
@@ -336,7 +336,7 @@ namespace SuperMap.Desktop.UI
 			{
 				// Datasources whose system is non-earth are never listed, so a datasource choice
 				// is always an earth system.
-				if (datasource.PrjCoordSys.Type != PrjCoordSysType.PCS_NON_EARTH)
+				if (datasource.PrjCoordSys.Type != PrjCoordSysType.NonEarth)
 				{
 					comboboxDatasource.Add(datasource);
 				}
@@ -634,7 +634,7 @@ namespace SuperMap.Desktop.UI
 				if (CoordSysTranslator.Convert(point2Ds, m_sourcePrjCoordSys, m_targetPrjCoordSys, m_coordSysTransParameter, m_coordSysTransMethod))
 				{
 					Point2D point2 = point2Ds[0];
-					if (m_targetPrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+					if (m_targetPrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
 					{
 						m_textBoxTarX.Value = point2.X;
                         m_textBoxTarY.Value = point2.Y;
@@ -938,7 +938,7 @@ namespace SuperMap.Desktop.UI
                 {
                     // For a geographic source, the point is written to both the DMS and the
                     // decimal boxes so the two views agree.
-                    if (m_sourcePrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                    if (m_sourcePrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                     {
                         m_textBoxSrcLongtitude.DoubleValue = m_sourcePoint.X;
                         m_textBoxSrcLatitude.DoubleValue = m_sourcePoint.Y;
@@ -1167,7 +1167,7 @@ namespace SuperMap.Desktop.UI
         {
             if (m_sourcePrjCoordSys != null)
             {
-                if (m_sourcePrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (m_sourcePrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     // Mirror of the DMS handler: its own handler is detached while the DMS box is
                     // set from the decimal value, then attached again. The DMS box is only kept in
@@ -1187,7 +1187,7 @@ namespace SuperMap.Desktop.UI
         {
             if (m_sourcePrjCoordSys != null)
             {
-                if (m_sourcePrjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                if (m_sourcePrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     // Detach, set, reattach, so the latitude box does not push the value back into
                     // the Y box.

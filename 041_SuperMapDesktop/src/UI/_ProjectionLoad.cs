@@ -863,7 +863,7 @@ namespace SuperMap.Desktop.UI
                 {
                     // Longitude-latitude systems take their caption from the geographic system,
                     // and their projection fields are left unset.
-                    if (prjCoordSys.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE)
+                    if (prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                     {
                         GeoCoordSys geoCoordSys = prjCoordSys.GeoCoordSys;
                         paramArry.CoorSysCaption = geoCoordSys.Name;

@@ -124,7 +124,7 @@ namespace SuperMap.Desktop.UI
 					connetionInfo.Database = m_textBoxDatabase.Text;
 					connetionInfo.User = m_textBoxUser.Text;
 					connetionInfo.Password = m_textBoxPassword.Text;
-					connetionInfo.Type = WorkspaceType.ORACLE;
+					connetionInfo.Type = WorkspaceType.Oracle;
 					connetionInfo.Name = this.m_comboBoxWorkspaceName.Text;
 					// The version combo is a DropDownList filled in the constructor, so
 					// SelectedItem is normally a ComboBoxItem whose Data is a WorkspaceVersion.

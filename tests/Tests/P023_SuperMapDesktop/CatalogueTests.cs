@@ -61,7 +61,7 @@ namespace Tests.P023_SuperMapDesktop
         private static string NewWindowEnabling()
         {
             WorkspaceTree tree = RealspaceViewTests.WorkspaceWithScenes("Globe");
-            Dataset roads = Dataset("Roads", DatasetType.Line, PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE);
+            Dataset roads = Dataset("Roads", DatasetType.Line, PrjCoordSysType.EarthLongitudeLatitude);
             ICtrlAction globe = Command("_CtrlActionNewSceneWindowDataset", null, null), flat = Command("_CtrlActionNewSceneFlatWindowDataset", null, null);
             Func<TreeNode, string> enabled = node => { tree.SelectedNodes = new[] { node }; return globe.Enable() + " " + flat.Enable(); };
             return "dataset " + enabled(Node(tree, roads, WorkspaceTreeNodeDataType.DatasetVector)) + ", datasource " + enabled(Node(tree, roads.Datasource, WorkspaceTreeNodeDataType.Datasource))
@@ -98,9 +98,9 @@ namespace Tests.P023_SuperMapDesktop
             WorkspaceTree tree = Tree();
             ICtrlAction current = Command("_CtrlActionCurrentSceneWindowDataset", null, form);
             Func<Dataset, string> enabled = dataset => { tree.SelectedNodes = new[] { Node(tree, dataset, WorkspaceTreeNodeDataType.DatasetVector) }; return current.Enable().ToString(); };
-            return "longitude/latitude " + enabled(Dataset("Roads", DatasetType.Line, PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE))
-                + ", planar " + enabled(Dataset("Plan", DatasetType.Line, PrjCoordSysType.PCS_NON_EARTH))
-                + ", tabular " + enabled(Dataset("Owners", DatasetType.Tabular, PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE));
+            return "longitude/latitude " + enabled(Dataset("Roads", DatasetType.Line, PrjCoordSysType.EarthLongitudeLatitude))
+                + ", planar " + enabled(Dataset("Plan", DatasetType.Line, PrjCoordSysType.NonEarth))
+                + ", tabular " + enabled(Dataset("Owners", DatasetType.Tabular, PrjCoordSysType.EarthLongitudeLatitude));
         }
 
         [Fact]
@@ -112,7 +112,7 @@ namespace Tests.P023_SuperMapDesktop
         private static string Browse()
         {
             FormScene form = RealspaceViewTests.SceneWindow("Scene1");
-            Dataset roads = Dataset("Roads", DatasetType.Line, PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE);
+            Dataset roads = Dataset("Roads", DatasetType.Line, PrjCoordSysType.EarthLongitudeLatitude);
             WorkspaceTree tree = Tree();
             tree.SelectedNodes = new[] { Node(tree, roads, WorkspaceTreeNodeDataType.DatasetVector) };
             DesktopApplication.ActiveDatasets = new[] { roads };
@@ -155,7 +155,7 @@ namespace Tests.P023_SuperMapDesktop
             main.ActiveForm = scene;
             ICtrlAction osgb = Command("_CtrlActionOSGB", new RealspaceViewTests.Item(), scene);
             string result = "without " + osgb.Enable();
-            scene.SceneControl.Scene.Layers.Add("Tiles.osgb", Layer3DType.OSGBModle, true, "Tiles");
+            scene.SceneControl.Scene.Layers.Add("Tiles.osgb", Layer3DType.OSGBModel, true, "Tiles");
             result += ", with " + osgb.Enable();
             osgb.Run();
             return result + "; shown " + bar.Visible + ", for the scene " + (((_ControlOSGBManager)bar.Control).FormScene == scene);

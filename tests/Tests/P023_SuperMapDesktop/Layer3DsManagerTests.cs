@@ -190,7 +190,7 @@ namespace Tests.P023_SuperMapDesktop
 
         private static Layer3DDataset Layer(DatasetType type)
         {
-            return new Layer3DDataset { Type = Layer3DType.DATASET, Dataset = new DatasetVector { Type = type }, IsVisible = true, IsSelectable = true };
+            return new Layer3DDataset { Type = Layer3DType.Dataset, Dataset = new DatasetVector { Type = type }, IsVisible = true, IsSelectable = true };
         }
 
         private static void Select(params Layer3D[] layers)

@@ -363,7 +363,7 @@ namespace Tests.P023_SuperMapDesktop
         {
             public GeoStyle3DLayer(SuperMap.Data.DatasetType type)
             {
-                Type = Layer3DType.DATASET;
+                Type = Layer3DType.Dataset;
                 Dataset = new SuperMap.Data.DatasetVector { Type = type };
                 Style = new SuperMap.Data.GeoStyle3D { FillForeColor = System.Drawing.Color.FromArgb(128, System.Drawing.Color.Blue) };
                 AdditionalSetting = new Layer3DSettingVector { Style = Style };

@@ -190,7 +190,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void AltitudeFieldsWaitForARaisedLayerAndTexturesForAnUnclampedLineOrRegion()
         {
-            Assert.Equal("clamped False False False, absolute True True True, point True True False, none False False True",
+            Assert.Equal("clamped False False False, absolute False True True, point False True False, none False False True, relative True True True",
                 Support.DesktopDomain.Run(Enabling));
         }
 
@@ -205,7 +205,8 @@ namespace Tests.P023_SuperMapDesktop
                 return string.Join(" ", commands.Select(c => c.Enable()));
             };
             return "clamped " + enabled(DatasetType.Region, AltitudeMode.ClampToGround) + ", absolute " + enabled(DatasetType.Region, AltitudeMode.Absolute)
-                + ", point " + enabled(DatasetType.Point, AltitudeMode.Absolute) + ", none " + enabled(DatasetType.Region, AltitudeMode.None);
+                + ", point " + enabled(DatasetType.Point, AltitudeMode.Absolute) + ", none " + enabled(DatasetType.Region, AltitudeMode.None)
+                + ", relative " + enabled(DatasetType.Region, AltitudeMode.RelativeToGround);
         }
 
         // The desktop with the work environment's dock bars, a scene window and the ribbon boxes of the commands that update one another.
@@ -253,7 +254,7 @@ namespace Tests.P023_SuperMapDesktop
             GeoStyle3D style = new GeoStyle3D { AltitudeMode = mode, FillMode = FillMode3D.Fill };
             Layer3DSettingVector setting = new Layer3DSettingVector { Style = style, BottomAltitudeField = "", ExtendedHeightField = "", SideTextureField = "",
                 TilingUField = "", TilingVField = "", TopTextureField = "", TopTilingUField = "", TopTilingVField = "" };
-            return new Layer3DDataset { Type = Layer3DType.DATASET, Dataset = dataset, AdditionalSetting = setting };
+            return new Layer3DDataset { Type = Layer3DType.Dataset, Dataset = dataset, AdditionalSetting = setting };
         }
 
         private static GeoStyle3D Style(Layer3DDataset layer)

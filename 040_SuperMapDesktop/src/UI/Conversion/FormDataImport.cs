@@ -671,7 +671,7 @@ namespace SuperMap.Desktop.UI.Conversion
                                                     for (int j = 0; j < mergeCellCount; j++)
                                                     {
                                                         subName = datasetVector.GetAvailableFieldName(string.Empty);
-                                                        created = created && !(datasetVector.FieldInfos.Add(new SuperMap.Data.FieldInfo(subName, FieldType.TEXT)) < 0);
+                                                        created = created && !(datasetVector.FieldInfos.Add(new SuperMap.Data.FieldInfo(subName, FieldType.Text)) < 0);
                                                         if (!created)
                                                         {
                                                             break;
@@ -736,7 +736,7 @@ namespace SuperMap.Desktop.UI.Conversion
                                                     subName = currectCell.CellValue.Text;
                                                 }
                                                 subName = datasetVector.GetAvailableFieldName(subName);
-                                                created = created && !(datasetVector.FieldInfos.Add(new SuperMap.Data.FieldInfo(subName, FieldType.TEXT)) < 0);
+                                                created = created && !(datasetVector.FieldInfos.Add(new SuperMap.Data.FieldInfo(subName, FieldType.Text)) < 0);
                                                 if (!created)
                                                 {
                                                     break;
@@ -770,7 +770,7 @@ namespace SuperMap.Desktop.UI.Conversion
                                     while (fieldNames.Count < maxCol)
                                     {
                                         subName = datasetVector.GetAvailableFieldName(string.Empty);
-                                        created = created && !(datasetVector.FieldInfos.Add(new SuperMap.Data.FieldInfo(subName, FieldType.TEXT)) < 0);
+                                        created = created && !(datasetVector.FieldInfos.Add(new SuperMap.Data.FieldInfo(subName, FieldType.Text)) < 0);
                                         fieldNames.Add(subName);
                                         field_index = fieldNames.Count * createFieldIndexValue / maxCol;
                                         if (field_index != field_subValue)
@@ -1378,12 +1378,12 @@ namespace SuperMap.Desktop.UI.Conversion
             SuperMap.Data.FieldInfo fieldInfo = new SuperMap.Data.FieldInfo();
             fieldInfo.Caption = filelName;
             fieldInfo.Type = DbType2FieldType(oleDbType);
-            if (fieldInfo.Type == FieldType.WTEXT)
+            if (fieldInfo.Type == FieldType.WText)
             {
                 // Text fields get a maximum length of 255.
                 fieldInfo.MaxLength = 255;
             }
-            if (fieldInfo.Type == FieldType.TEXT)
+            if (fieldInfo.Type == FieldType.Text)
             {
                 fieldInfo.MaxLength = 255;
             }
@@ -1404,7 +1404,7 @@ namespace SuperMap.Desktop.UI.Conversion
             SuperMap.Data.FieldInfo fieldInfo = new SuperMap.Data.FieldInfo();
             fieldInfo.Caption = filelName;
             fieldInfo.Type = DbType2FieldType(oleDbType);
-            if (fieldInfo.Type == FieldType.WTEXT)
+            if (fieldInfo.Type == FieldType.WText)
             {
                 // With a known non-negative size, MaxLength keeps its default and the size is not
                 // applied.
@@ -1413,7 +1413,7 @@ namespace SuperMap.Desktop.UI.Conversion
                     fieldInfo.MaxLength = 255;
                 }
             }
-            if (fieldInfo.Type == FieldType.TEXT)
+            if (fieldInfo.Type == FieldType.Text)
             {
                 if (size < 0)
                 {
@@ -1432,47 +1432,47 @@ namespace SuperMap.Desktop.UI.Conversion
         //Object类型Type转换为SuperMap.Data.FieldType类型
         private SuperMap.Data.FieldType DbType2FieldType(object dbType)
         {
-            SuperMap.Data.FieldType sgFieldType = FieldType.TEXT;
+            SuperMap.Data.FieldType sgFieldType = FieldType.Text;
             // dbType must be a System.Type. Any type not listed maps to TEXT.
             if ((System.Type)dbType == typeof(int))
             {
-                sgFieldType = FieldType.INT32;
+                sgFieldType = FieldType.Int32;
             }
             else if ((System.Type)dbType == typeof(long))
             {
-                sgFieldType = FieldType.INT64;
+                sgFieldType = FieldType.Int64;
             }
             else if ((System.Type)dbType == typeof(bool))
             {
-                sgFieldType = FieldType.BOOLEAN;
+                sgFieldType = FieldType.Boolean;
             }
             else if ((System.Type)dbType == typeof(byte))
             {
-                sgFieldType = FieldType.BYTE;
+                sgFieldType = FieldType.Byte;
             }
             else if ((System.Type)dbType == typeof(Int16))
             {
-                sgFieldType = FieldType.INT16;
+                sgFieldType = FieldType.Int16;
             }
             else if ((System.Type)dbType == typeof(float))
             {
-                sgFieldType = FieldType.SINGLE;
+                sgFieldType = FieldType.Single;
             }
             else if ((System.Type)dbType == typeof(double))
             {
-                sgFieldType = FieldType.DOUBLE;
+                sgFieldType = FieldType.Double;
             }
             else if ((System.Type)dbType == typeof(char))
             {
-                sgFieldType = FieldType.CHAR;
+                sgFieldType = FieldType.Char;
             }
             else if ((System.Type)dbType == typeof(DateTime))
             {
-                sgFieldType = FieldType.DATETIME;
+                sgFieldType = FieldType.DateTime;
             }
             else
             {
-                sgFieldType = FieldType.TEXT;
+                sgFieldType = FieldType.Text;
             }
             return sgFieldType;
         }
