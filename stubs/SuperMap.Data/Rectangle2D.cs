@@ -27,7 +27,8 @@ namespace SuperMap.Data
         {
             return Left <= point.X && point.X <= Right && Bottom <= point.Y && point.Y <= Top;
         }
-        public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) { }
+        // A rectangle of the given size round its centre point.
+        public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) : this(p0.X - p1.Width / 2, p0.Y - p1.Height / 2, p0.X + p1.Width / 2, p0.Y + p1.Height / 2) { }
         public static global::SuperMap.Data.Rectangle2D Empty { get; set; }
         public double Width { get; set; }
         public double Height { get; set; }
