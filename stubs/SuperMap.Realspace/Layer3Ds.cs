@@ -103,7 +103,7 @@ namespace SuperMap.Realspace
         /// </summary>
         public Layer3D Add(string dataName, Layer3DType type, bool addToHead, string layerName)
         {
-            Layer3D layer = type == Layer3DType.KML ? new Layer3DKML() : new Layer3D();
+            Layer3D layer = type == Layer3DType.KML ? new Layer3DKML() : type == Layer3DType.VectorFile ? new Layer3DVectorFile() : new Layer3D();
             layer.Type = type;
             layer.DataName = dataName;
             layer.Name = layerName;
