@@ -11,7 +11,7 @@ namespace SuperMap.Data
         // Reading a model file needs the engine: the stand-in reads nothing.
         public bool FromFile(string fileName) { return false; }
         public string Name { get; set; }
-        public BoundingBox BoundingBox { get; set; }
+        public BoundingBox BoundingBox { get; set; } = new BoundingBox();
         // Writing the model out needs the engine: the stand-in writes nothing.
         public bool ToSGM(string fileName) { return false; }
     }

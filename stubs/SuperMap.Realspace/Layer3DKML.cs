@@ -3,6 +3,7 @@ namespace SuperMap.Realspace
 {
     public class Layer3DKML : Layer3D
     {
-        public Feature3Ds Features { get; } = new Feature3Ds();
+        // One collection of features, read through the layer or through the KML layer alike.
+        public new Feature3Ds Features { get { return base.Features; } }
     }
 }

@@ -107,8 +107,9 @@ namespace SuperMap.Realspace
         private readonly Underground m_underground = new Underground();
         public Underground Underground { get { return m_underground; } }
         public bool IsModified { get; set; }
-        // Flying around a geometry needs the 3D engine: the stand-in's camera stays where it is.
-        public void FlyCircle(Geometry geometry, double speedRatio) { }
+        // Flying around a geometry needs the 3D engine: the stand-in's camera is put over the geometry's inner point, and the ratio it flies at is kept.
+        public void FlyCircle(Geometry geometry, double speedRatio) { Camera = new Camera(geometry.InnerPoint.X, geometry.InnerPoint.Y, Camera.Altitude); FlyingCircleSpeedRatio = speedRatio; }
+        public double FlyingCircleSpeedRatio { get; private set; }
             private readonly Sun m_sun = new Sun();
         private readonly LatLonGrid m_latLonGrid = new LatLonGrid();
         private readonly Atmosphere m_atmosphere = new Atmosphere();
