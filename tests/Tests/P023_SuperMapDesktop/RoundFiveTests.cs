@@ -240,6 +240,65 @@ namespace Tests.P023_SuperMapDesktop
             return result + ", pasted " + roads.Features.Count;
         }
 
+        // Types the path in the desktop's file dialog and presses its Open or Save button.
+        private static string ChooseFile(Form form, string path)
+        {
+            Type type = form.GetType();
+            while (type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic) == null)
+            {
+                type = type.BaseType;
+            }
+            FileDialog dialog = (FileDialog)type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            Func<string, Control> control = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            control("fileNameComboBox").Text = path;
+            form.BeginInvoke((Action)((Button)control("openSaveButton")).PerformClick);
+            return form.Text;
+        }
+
+        [Fact(Skip = "String_SceneModelCacheFileFilter holds no working filter (no '|'): the save dialog refuses it")]
+        public void NewModelCacheWritesItsConfigFileAndAddsAVectorFileLayerNamedFromItPastTakenNames()
+        {
+            Assert.Equal("New scene model cache dialog title; config Town; 2 layers, new Town_1 VectorFile over Town.scm", Support.DesktopDomain.Run(NewModelCache));
+        }
+
+        private static string NewModelCache()
+        {
+            RealspaceEditorTests.SceneWindow scene = RealspaceViewTests.Scene(false);
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            Layer3Ds layers = scene.SceneControl.Scene.Layers;
+            layers.Add("Old.scm", Layer3DType.VectorFile, true, "Town");
+            string file = Path.Combine(Support.Programs.NewFolder("ModelCache"), "Town.scm");
+            ICtrlAction command = RealspaceViewTests.Command("_CtrlActionSceneNewModelCache", new RealspaceViewTests.Item(), scene);
+            string result = Answer(command.Run, form => ChooseFile(form, file));
+            string name = File.Exists(file) ? System.Xml.Linq.XElement.Load(file).Attribute("name").Value : "none";
+            return result + "; config " + name + "; " + layers.Count + " layers, new " + layers[0].Name + " " + layers[0].Type + " over " + Path.GetFileName(layers[0].DataName);
+        }
+
+        [Fact(Skip = "String_SceneModelFileFilter holds no working filter (no '|'): the open dialog refuses it")]
+        public void AddModelPutsTheModelFileAsAPlacemarkUnderTheCameraFirstInTheSelectedKmlLayer()
+        {
+            Assert.Equal("Open scene model dialog title; Tower first of 2, at 116,39; camera 100 tilt 70, feature camera 1000", Support.DesktopDomain.Run(AddModel));
+        }
+
+        private static string AddModel()
+        {
+            Layer3DsTreeNodeBase layerNode;
+            Layer3DKML layer;
+            FormScene scene = SceneWithKmlLayer(out layerNode, out layer);
+            layer.Features.Add(new Feature3D { Name = "Route" });
+            scene.SceneControl.Scene.Camera = new Camera(116, 39, 5000);
+            string file = Path.Combine(Support.Programs.NewFolder("Models"), "Tower.sgm");
+            File.WriteAllText(file, string.Empty);
+            Select(layerNode);
+            ICtrlAction command = RealspaceViewTests.Command("_CtrlActionLayer3DManagerLayer3DKMLAddModel", null, null);
+            string result = Answer(command.Run, form => ChooseFile(form, file));
+            Feature3D feature = (Feature3D)layer.Features[0];
+            GeoPlacemark placemark = (GeoPlacemark)feature.Geometry;
+            Camera camera = scene.SceneControl.Scene.Camera;
+            return result + "; " + feature.Name + " first of " + layer.Features.Count + ", at " + ((GeoModel)placemark.Geometry).Position.X + "," + ((GeoModel)placemark.Geometry).Position.Y
+                + "; camera " + camera.Altitude + " tilt " + camera.Tilt + ", feature camera " + feature.Camera.Altitude;
+        }
+
         [Fact]
         public void NewModelCacheRefusesAnExistingFileAndNamesItsLayerPastTheTakenNames()
         {
