@@ -132,7 +132,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         // The form's designer code reads its two tool buttons' pictures from _FormNewNodeAnimation.resources, which the plugin does not embed yet.
-        [Fact(Skip = "the plugin embeds no _FormNewNodeAnimation.resx (two blank tool button pictures): the form cannot be made")]
+        [Fact]
         public void NodeAnimationWaitsForADrawnTrackAndOnOkAddsAModelThatWalksIt()
         {
             Assert.Equal("OK False, one point False, two points True; Man_1 first of 2, at 116,39, camera 100, track True", Support.DesktopDomain.Run(NodeAnimation));
@@ -255,7 +255,7 @@ namespace Tests.P023_SuperMapDesktop
             return form.Text;
         }
 
-        [Fact(Skip = "String_SceneModelCacheFileFilter holds no working filter (no '|'): the save dialog refuses it")]
+        [Fact]
         public void NewModelCacheWritesItsConfigFileAndAddsAVectorFileLayerNamedFromItPastTakenNames()
         {
             Assert.Equal("New scene model cache dialog title; config Town; 2 layers, new Town_1 VectorFile over Town.scm", Support.DesktopDomain.Run(NewModelCache));
@@ -274,7 +274,7 @@ namespace Tests.P023_SuperMapDesktop
             return result + "; config " + name + "; " + layers.Count + " layers, new " + layers[0].Name + " " + layers[0].Type + " over " + Path.GetFileName(layers[0].DataName);
         }
 
-        [Fact(Skip = "String_SceneModelFileFilter holds no working filter (no '|'): the open dialog refuses it")]
+        [Fact]
         public void AddModelPutsTheModelFileAsAPlacemarkUnderTheCameraFirstInTheSelectedKmlLayer()
         {
             Assert.Equal("Open scene model dialog title; Tower first of 2, at 116,39; camera 100 tilt 70, feature camera 1000", Support.DesktopDomain.Run(AddModel));
