@@ -23,7 +23,7 @@ namespace Tests.P004_SuperMapDesktop
         [Fact]
         public void TheLoaderFindsThePluginWhichTheLicenceRefuses()
         {
-            Assert.Equal("SuperMap.Desktop._PluginChartModule, default config is the file, not loaded, 35 of 35 commands found, LicenseException",
+            Assert.Equal("SuperMap.Desktop._PluginChartModule, default config is the file, not loaded, 37 of 37 commands found, LicenseException",
                 Support.DesktopDomain.Run(LoadPlugin));
         }
 
@@ -64,7 +64,7 @@ namespace Tests.P004_SuperMapDesktop
         [Fact]
         public void ConfigNamesThePluginAndItsCommandsWhichStayOffWithoutAChartMap()
         {
-            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 30 of 34 built, 1 enabled", Support.DesktopDomain.Run(BuildCommands));
+            Assert.Equal("SuperMap.Desktop.ChartModule.dll, default config names it; 32 of 36 built, 1 enabled", Support.DesktopDomain.Run(BuildCommands));
         }
 
         private static string BuildCommands()

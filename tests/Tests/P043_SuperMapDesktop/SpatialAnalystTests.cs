@@ -42,7 +42,7 @@ namespace Tests.P043_SuperMapDesktop
             Assert.Equal(string.Join(", ", new[] {
                 "_CtrlActionGridAnalystSetting", "_CtrlActionFindExtremum", "_CtrlActionSlopeAndAspect", "_CtrlActionCalculateAspect", "_CtrlActionCalculateCurvature",
                 "_CtrlActionExtrsctIsoLineSpecify", "_CtrlActionExtrsctIsoRegionAll", "_CtrlActionDrawRegionFindExtremum", "_CtrlActionExtrsctIsoLineClick",
-                "_CtrlActionSurfaceExtractDatasetPoint", "_CtrlActionCutFillWithDatasetGrid", "_CtrlActionSelectRegionFindExtremum", "_CtrlActionCutFillAltitude",
+                "_CtrlActionSurfaceExtractDatasetPoint", "_CtrlActionExtrsctIsoLineAll", "_CtrlActionCutFillWithDatasetGrid", "_CtrlActionSelectRegionFindExtremum", "_CtrlActionCutFillAltitude",
                 "_CtrlActionCutFillWithGeometry", "_CtrlActionCalculateProfile", "_CtrlActionSolarRadiation", "_CtrlActionSurfacePathLine", "_CtrlActionBufferAnalyst",
                 "_CtrlActionMultiBufferAnalyst", "_CtrlActionNeighbourStatistics", "_CtrlActionBasicStatistics", "_CtrlActionGraphHistogram",
                 "_CtrlActionZonalStatistic", "_CtrlAcitonAltitudeStatistic", "_CtrlAcitonCommonStatistics", "_CtrlActionClip", "_CtrlActionErase", "_CtrlActionIdentity",
@@ -51,7 +51,7 @@ namespace Tests.P043_SuperMapDesktop
                 "_CtrlActionDrawLineSurfaceDistance", "_CtrlActionSelectLineSurfaceDistance", "_CtrlActionSelectedLineSurfaceDistance",
                 "_CtrlActionDrawRegionSurfaceArea", "_CtrlActionSelectRegionSurfaceArea", "_CtrlActionSurfaceAreaBySelectedRegion", "_CtrlActionDrawRegionSurfaceVolumn",
                 "_CtrlActionSelectRegionSurfaceVolumn", "_CtrlActionSurfaceVolumnBySelectedRegion", "_CtrlActionInterpolatorIDW", "_CtrlActionInterpolatorKriging",
-                "_CtrlActionInterpolatorUniversalKriging", "_CtrlActionDistanceGrid", "_CtrlActionCostPath", "_CtrlActionViewShed", "_CtrlActionVisibilityLine",
+                "_CtrlActionInterpolatorUniversalKriging", "_CtrlActionInterpolatorRBF", "_CtrlActionDistanceGrid", "_CtrlActionCostPath", "_CtrlActionViewShed", "_CtrlActionVisibilityLine",
                 "_CtrlActionMultiVisibility", "_CtrlActionSceneVisibility", "_CtrlActionMapClip", "_CtrlActionMapClipSelect", "_CtrlActionMapClipRectangle",
                 "_CtrlActionMapClipCircle", "_CtrlActionMapClipPolygon", "_CtrlActionSlopeAnalyst", "_CtrlActionContourMapAnalyst", "_CtrlActionFloodAnalyst",
                 "_CtrlActionSightlineAnalyst", "_CtrlActionViewshed3DAnalyst", "_CtrlActionViewShed3DDynamicAnalyst", "_CtrlActionShadowAnalyst",
