@@ -250,6 +250,8 @@ namespace Tests.P023_SuperMapDesktop
             }
             FileDialog dialog = (FileDialog)type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             Func<string, Control> control = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            // The dialog is first moved to the file's folder: Mono's dialog resolves the name against the folder it last remembered, which may be gone.
+            typeof(FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { path });
             control("fileNameComboBox").Text = path;
             form.BeginInvoke((Action)((Button)control("openSaveButton")).PerformClick);
             return form.Text;
