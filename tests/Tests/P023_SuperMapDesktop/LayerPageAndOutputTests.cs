@@ -18,7 +18,7 @@ namespace Tests.P023_SuperMapDesktop
     [Collection("Windows Forms")]
     public class LayerPageAndOutputTests
     {
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
@@ -182,7 +182,7 @@ namespace Tests.P023_SuperMapDesktop
         {
             Support.RecordingOutput output;
             SceneWindow empty = Globe(out output, SceneType.Globe, false);
-            ICtrlAction action = RealspaceViewCommands.Command("_CtrlActionSceneOutput25DMap", empty);
+            ICtrlAction action = RealspaceViewTests.Command("_CtrlActionSceneOutput25DMap", null, empty);
             string result = "empty " + action.Enable();
             Globe(out output, SceneType.Flat, true);
             result += " flat " + action.Enable();
@@ -216,24 +216,6 @@ namespace Tests.P023_SuperMapDesktop
             result += ", tiff " + ok.Enabled;
             Field<RadioButton>(form, "m_radioButtonMouseDraw").Checked = true;
             return result + "; mouse area " + ok.Enabled;
-        }
-    }
-
-    /// <summary>Builds a command of the plugin's work-environment .config as the core's XML classes do.</summary>
-    internal static class RealspaceViewCommands
-    {
-        public static ICtrlAction Command(string ctrlActionClass, IForm window)
-        {
-            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
-            document.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.RealspaceView.config"));
-            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(document.DocumentElement.OuterXml));
-            ribbon.Load(document);
-            XMLCommand command = Enumerable.Range(0, ribbon.Tabs.Count).Select(t => ribbon.Tabs[t])
-                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
-                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c]))
-                .OfType<XMLCommand>().Single(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
-            command.BuildCtrlAction(null, window);
-            return command.CtrlAction;
         }
     }
 }

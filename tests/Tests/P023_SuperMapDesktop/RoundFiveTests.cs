@@ -24,11 +24,6 @@ namespace Tests.P023_SuperMapDesktop
     [Collection("Windows Forms")]
     public class RoundFiveTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         private static object Call(object owner, string name, params object[] arguments)
         {
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);
@@ -89,10 +84,10 @@ namespace Tests.P023_SuperMapDesktop
         // Reads the dialog's title and ratio, types the ratio and presses OK or Cancel.
         private static string RatioDialog(Form form, string ratio, bool ok)
         {
-            Control box = Field<Control>(form, "m_textBoxRatio");
+            Control box = LayerPageAndOutputTests.Field<Control>(form, "m_textBoxRatio");
             string shown = form.Text + " " + box.Text;
             box.Text = ratio;
-            Button button = Field<Button>(form, ok ? "m_buttonOK" : "m_buttonCancel");
+            Button button = LayerPageAndOutputTests.Field<Button>(form, ok ? "m_buttonOK" : "m_buttonCancel");
             form.BeginInvoke((Action)button.PerformClick);
             return shown;
         }
@@ -146,7 +141,7 @@ namespace Tests.P023_SuperMapDesktop
             layer.Features.Add(new Feature3D { Name = "Man" });
             using (_FormNewNodeAnimation form = new _FormNewNodeAnimation(layer.Features, layerNode))
             {
-                Button ok = Field<Button>(form, "m_buttonOK");
+                Button ok = LayerPageAndOutputTests.Field<Button>(form, "m_buttonOK");
                 string result = "OK " + ok.Enabled;
                 Func<int, GeoLine3D> track = count => new GeoLine3D(new Point3Ds(Enumerable.Range(0, count).Select(i => new Point3D(116 + i, 39, 0)).ToArray()));
                 // The scene hands the drawn line to the form as the engine's tracking ends.
@@ -401,7 +396,7 @@ namespace Tests.P023_SuperMapDesktop
             string result = "grid " + enabled(DatasetType.Grid) + ", region " + enabled(DatasetType.Region) + "; ";
             Func<Form, string> kinds = form =>
             {
-                TreeView types = Field<TreeView>(form, "m_treeViewType");
+                TreeView types = LayerPageAndOutputTests.Field<TreeView>(form, "m_treeViewType");
                 string shown = types.Nodes.Count == 1 ? types.Nodes[0].Text : types.Nodes.Count + " kinds";
                 form.BeginInvoke((Action)form.Close);
                 return shown;

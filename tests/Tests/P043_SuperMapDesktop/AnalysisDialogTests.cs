@@ -68,13 +68,7 @@ namespace Tests.P043_SuperMapDesktop
         // Runs the config's command _CtrlAction<name>; when its dialog shows, read tells what it shows, and the dialog is closed.
         private static string RunAnswering<T>(string name, Func<T, string> read) where T : Form
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.SpatialAnalyst.config");
-            PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(file));
-            info.ParseUI();
-            XMLCommand button = Enumerable.Range(0, info.RibbonDefine.Tabs.Count).Select(t => info.RibbonDefine.Tabs[t])
-                .SelectMany(tab => Enumerable.Range(0, tab.Items.Count).Select(g => tab.Items[g]))
-                .SelectMany(group => Enumerable.Range(0, group.Items.Count).Select(c => group.Items[c])).OfType<XMLCommand>()
-                .Single(b => b.CtrlActionClass == "SuperMap.Desktop._CtrlAction" + name);
+            XMLCommand button = SpatialAnalystTests.ConfigButtons().Single(b => b.CtrlActionClass == "SuperMap.Desktop._CtrlAction" + name);
             button.BuildCtrlAction(null, null);
             string shown = "no dialog";
             Timer timer = new Timer { Interval = 100 };

@@ -59,7 +59,7 @@ namespace Tests.P043_SuperMapDesktop
         }
 
         // The buttons of the plugin's .config in the work environment, read as the core reads them.
-        private static XMLCommand[] ConfigButtons()
+        internal static XMLCommand[] ConfigButtons()
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../WorkEnvironment/Default/SuperMap.Desktop.SpatialAnalyst.config");
             PluginInfo info = PluginInfo.FromConfig(File.ReadAllText(file));
