@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
+using System.Xml;
 using Ionic.Zip;
 using PluginsManager;
 using PluginsManager.Properties;
@@ -56,6 +59,103 @@ namespace PluginsManager.Tests
             Assert.True(File.Exists(plugins + "Demo/Demo.dll"));
             Assert.Equal("content of Demo/lib/Helper.dll", File.ReadAllText(plugins + "Demo/lib/Helper.dll"));
             Assert.NotEmpty(progress);
+        }
+
+        /// <summary>The store stand-in on a free port of this machine, serving the packages of the folder; the manager's UrlRoot points at it.</summary>
+        private static PluginStore.Program Store(string folder)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _Config.Setting.UrlRoot = "http://127.0.0.1:" + port + "/";
+            return PluginStore.Program.Start("127.0.0.1", port, folder, "user:user", "1:Tools", 10);
+        }
+
+        /// <summary>A list as the main window reads it (the second node of the answer, a PluginInfo a plugin).</summary>
+        private static PluginInfo[] List(string url)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(url));
+            return doc.ChildNodes[1].SelectNodes("plugin").Cast<XmlNode>().Select(node =>
+            {
+                var info = new PluginInfo();
+                info.FromConfig(node.OuterXml);
+                return info;
+            }).ToArray();
+        }
+
+        [Fact]
+        public void StoreListsSearchesAndDownloadsAPackageThatInstallsIntoPluginsWithItsConfig()
+        {
+            string root = NewFolder();
+            string store = Path.Combine(root, "store");
+            Directory.CreateDirectory(store);
+            string plugins = Path.Combine(root, "Plugins") + "/";
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddEntry("Contours/Contours.dll", "assembly");
+                zip.AddEntry("Contours/Contours.config", "<?xml version=\"1.0\"?><plugin name=\"Contours\"><runtime assemblyName=\"" + plugins + "Contours/Contours.dll\" /></plugin>");
+                zip.AddEntry("Contours/PluginInfo.xml", new PluginInfo { ID = 7, Name = "Contours", Caption = "Contour lines", Description = "Draws contours of a grid", Version = new Version(2, 1) }.ToConfig());
+                zip.Save(Path.Combine(store, "Contours.zip"));
+            }
+            File.Move(Package(root, "Buffer/Buffer.dll"), Path.Combine(store, "Buffer.zip"));
+            string urlRoot = _Config.Setting.UrlRoot;
+            PluginStore.Program server = Store(store);
+            try
+            {
+                Assert.Equal(new[] { "Buffer", "Contours" }, List(_WebAPIs.GetOnlineUrl("all")).Select(p => p.Name).OrderBy(n => n));
+                PluginInfo found = List(_WebAPIs.GetSearchUrl("contour", "caption", true, false)).Single();
+                Assert.Equal(new Version(2, 1), found.Version);
+
+                // DownloadInfo: the package from the byte the manager has, its whole size in file-size.
+                var web = new WebClient();
+                byte[] whole = web.DownloadData(_WebAPIs.GetDownloadUrl(found.ID, 0));
+                Assert.Equal(whole.Length.ToString(), web.ResponseHeaders["file-size"]);
+                Assert.Equal(whole.Skip(100), web.DownloadData(_WebAPIs.GetDownloadUrl(found.ID, 100)));
+                Assert.Equal(1, List(_WebAPIs.GetOnlineUrl("hot")).Single(p => p.ID == found.ID).DownloadCount);
+
+                // IntallPlugin: unpacked into Plugins/<name>, its config copied to the work environment and enabled.
+                string package = Path.Combine(root, found.ID + ".zip");
+                File.WriteAllBytes(package, whole);
+                string name = _Toolkit.Zip.GetZipFirstLayer(package).Single();
+                _Toolkit.Zip.UnZIP(package, plugins, null);
+                string config = Path.Combine(root, "WorkEnvironment", "Default", name + ".config");
+                Directory.CreateDirectory(Path.GetDirectoryName(config));
+                File.Copy(plugins + name + "/" + name + ".config", config);
+                Assert.True(_Toolkit.SetPluginConfigEnable(config, true));
+                Assert.True(File.Exists(plugins + "Contours/Contours.dll"));
+                Assert.Equal(7, List(_WebAPIs.GetInfoUrl(7, true)).Single().ID);
+            }
+            finally
+            {
+                server.Stop();
+                _Config.Setting.UrlRoot = urlRoot;
+            }
+        }
+
+        [Fact]
+        public void BasePluginListNamesEveryPluginOfTheDesktopsWorkEnvironmentAsHideable()
+        {
+            // The build's WorkEnvironment/Default beside Bin/, at the checkout's root.
+            string workEnvironment = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../WorkEnvironment/Default"));
+            string[] desktopPlugins = Directory.GetFiles(workEnvironment, "*.config").Select(file => _Toolkit.GetRootNode(file).Attributes["name"].Value).ToArray();
+
+            // As ListManager.InitLocalPlugins reads it (Plugins.FromXml: a PluginInfo per plugin element).
+            var doc = new XmlDocument();
+            doc.LoadXml(Resources.File_BasePluginList);
+            PluginInfo[] basePlugins = doc["plugins"].GetElementsByTagName("plugin").Cast<XmlNode>().Select(node =>
+            {
+                var info = new PluginInfo();
+                info.FromConfig(node.OuterXml);
+                return info;
+            }).ToArray();
+
+            Assert.NotEmpty(desktopPlugins);
+            Assert.Empty(desktopPlugins.Except(basePlugins.Select(p => p.Name)));
+            // IDs from -99 to -1: the base plugins that "hide base plugins" hides.
+            Assert.All(basePlugins, p => Assert.InRange(p.ID, -99, -1));
+            Assert.Equal(basePlugins.Length, basePlugins.Select(p => p.ID).Distinct().Count());
         }
 
         [Fact]

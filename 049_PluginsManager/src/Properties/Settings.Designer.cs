@@ -27,7 +27,7 @@ namespace PluginsManager.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8049/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8149/")]
         public string UrlRoot {
             get {
                 return ((string)(this["UrlRoot"]));
@@ -111,7 +111,7 @@ namespace PluginsManager.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8049/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8149/")]
         public string AppCenterRoot {
             get {
                 return ((string)(this["AppCenterRoot"]));

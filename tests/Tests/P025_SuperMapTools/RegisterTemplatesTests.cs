@@ -4,11 +4,15 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Xml.Linq;
 using System.Windows.Forms;
+using Ionic.Zip;
 using Microsoft.Win32;
 using SuperMap.Tools;
 using SuperMap.Tools.Properties;
+using Tests.P030_SuperMapTools;
 using Tests.Support;
 using Xunit;
 using ToolAction = SuperMap.Tools.Action;
@@ -125,6 +129,44 @@ namespace Tests.P025_SuperMapTools
             Assert.Contains("/r 10 " + Path.Combine(ProgramFolder, "Controls.dll"), Log("toolbox.log"));
             Assert.Equal("/setup\n", Log("setup.log"));
             Assert.Equal(RegisterBase.GetDesktopPath(), CurrentVersionPath());
+        }
+
+        [Fact]
+        public void RegisterFromItsBuildFolderPointsTheAddinAtTheDesktopsBin()
+        {
+            // The build lays out the program and the add-in in Tools/ beside Bin/ at the checkout's root.
+            string program = Path.GetFullPath(Path.Combine(ProgramFolder, "../../../../Tools/SuperMap.Tools.exe"));
+            string output = Programs.Run(program, "/i");
+
+            string desktop = CurrentVersionPath();
+            Assert.True(Directory.Exists(Path.Combine(desktop, "Bin")), desktop + output);
+            string addin = Regex.Match(File.ReadAllText(AddinFile), "<Assembly>(.*)</Assembly>").Groups[1].Value;
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(program), "SuperMap.Tools.VSAddin.dll"), addin);
+            Assert.True(File.Exists(addin));
+            string[] listed = null;
+            VSAddinTests.Run(VSAddinTests.SelectedProject("MapApp"), form =>
+            {
+                listed = form.Controls.Find("listViewReferece", true).OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(item => item.SubItems[2].Text).ToArray();
+                form.Controls.Find("m_buttonCancel", true).OfType<Button>().Single().PerformClick();
+            });
+            Assert.Contains(Path.Combine(desktop, "Bin", "SuperMap.Desktop.Core.dll"), listed);
+        }
+
+        [Fact]
+        public void EachTemplateArchiveHoldsItsVstemplateAndTheFilesItNames()
+        {
+            foreach (byte[] archive in new[] { RegisterTemplateResources.SuperMapDesktopPlugin, RegisterTemplateResources.SuperMapDesktopStartUp, RegisterTemplateResources.CtrlAction })
+            {
+                using (ZipFile zip = ZipFile.Read(new MemoryStream(archive)))
+                {
+                    string template = zip.EntryFileNames.Single(name => name.EndsWith(".vstemplate"));
+                    XElement content = XElement.Load(zip[template].OpenReader()).Elements().Single(e => e.Name.LocalName == "TemplateContent");
+                    string[] named = content.Descendants().Where(e => e.Name.LocalName == "ProjectItem").Select(e => e.Value)
+                        .Concat(content.Descendants().Where(e => e.Name.LocalName == "Project").Select(e => (string)e.Attribute("File"))).ToArray();
+                    Assert.NotEmpty(named);
+                    Assert.All(named, name => Assert.Contains(name, zip.EntryFileNames));
+                }
+            }
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace Tests.P030_SuperMapTools
             File.WriteAllText(m_history, m_historyBefore);
         }
 
-        private static HostDte SelectedProject(string name, params string[] references)
+        internal static HostDte SelectedProject(string name, params string[] references)
         {
             var project = new HostProject(name);
             foreach (string reference in references)
@@ -60,7 +60,7 @@ namespace Tests.P030_SuperMapTools
         }
 
         /// <summary>Runs the add-in in the host, doing the user's part once its dialog shows.</summary>
-        private static void Run(HostDte dte, Action<Form> user, TextWriter log = null)
+        internal static void Run(HostDte dte, Action<Form> user, TextWriter log = null)
         {
             Exception failure = null;
             EventHandler idle = null;
