@@ -135,6 +135,38 @@ namespace PluginsManager.Tests
         }
 
         [Fact]
+        public void SignInGivesTheCookieThatScoresNeed()
+        {
+            string root = NewFolder();
+            File.Move(Package(root, "Buffer/Buffer.dll"), Path.Combine(root, "Buffer.zip"));
+            string urlRoot = _Config.Setting.UrlRoot;
+            PluginStore.Program server = Store(root);
+            try
+            {
+                // As _Toolkit.Login: the check of the sign-in answer, then the cookie of the session.
+                var web = new WebClient();
+                var answer = new XmlDocument();
+                answer.LoadXml(web.DownloadString(_WebAPIs.GetLoginUrl("user", "wrong")));
+                Assert.Equal("false", answer.ChildNodes[1]["check"].InnerText);
+                answer.LoadXml(web.DownloadString(_WebAPIs.GetLoginUrl("user", "user")));
+                Assert.Equal("true", answer.ChildNodes[1]["check"].InnerText);
+                answer.LoadXml(web.DownloadString(_WebAPIs.GetCheckCookieUrl()));
+                string cookie = answer.ChildNodes[1]["cookie"].InnerText;
+
+                // WindowScore sends ten times the stars, with the cookie; without it the answer is an error id.
+                Assert.False(_WebAPIs.IsSuccessResult(web.DownloadString(_WebAPIs.GetGiveScoretUrl("user", 1, "40"))));
+                web.Headers.Add(HttpRequestHeader.Cookie, cookie);
+                Assert.True(_WebAPIs.IsSuccessResult(web.DownloadString(_WebAPIs.GetGiveScoretUrl("user", 1, "40"))));
+                Assert.Equal(4.0, List(_WebAPIs.GetInfoUrl(1, false)).Single().Score);
+            }
+            finally
+            {
+                server.Stop();
+                _Config.Setting.UrlRoot = urlRoot;
+            }
+        }
+
+        [Fact]
         public void BasePluginListNamesEveryPluginOfTheDesktopsWorkEnvironmentAsHideable()
         {
             // The build's WorkEnvironment/Default beside Bin/, at the checkout's root.
