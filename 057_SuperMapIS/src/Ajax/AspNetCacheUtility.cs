@@ -22,6 +22,7 @@ namespace SuperMap.IS.Ajax
         /// This field is following an ASP.NET 1.0 convention
         /// that is not following the ASP.NET 2.0 convention
         /// </summary>
-        private static FieldInfo s_maxAgeField = typeof(HttpCachePolicy).GetField("_maxAge", BindingFlags.Instance | BindingFlags.NonPublic);
+        private static FieldInfo s_maxAgeField = typeof(HttpCachePolicy).GetField("_maxAge", BindingFlags.Instance | BindingFlags.NonPublic)
+            ?? typeof(HttpCachePolicy).GetField("MaxAge", BindingFlags.Instance | BindingFlags.NonPublic); // Mono's name of the field
     }
 }
