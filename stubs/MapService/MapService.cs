@@ -13,8 +13,8 @@ using ImageFormat = SuperMap.IS.Utility.ImageFormat;
 namespace MapService
 {
     /// <summary>
-    /// Every map spans the whole globe in degrees, -180..180 by -90..90. An image shows a graticule every 30
-    /// degrees, the globe's outline and the map name over the requested view bounds. Images go to the output
+    /// Every map spans the whole globe in degrees, -180..180 by -90..90. An image shows its three layers over the
+    /// requested view bounds: a graticule every 30 degrees, the globe's outline and the map name. Images go to the output
     /// folder under a running number; images asked for through GetCachedMapImage are kept by their parameters
     /// and handed out again for the same parameters until the cache is cleared.
     /// </summary>
@@ -25,6 +25,10 @@ namespace MapService
         /// <summary>Metres a degree spans at the equator and metres a screen pixel spans at 96 dpi.</summary>
         private const double MetresPerDegree = 111319.49;
         private const double MetresPerPixel = 0.0254 / 96;
+        /// <summary>The layers every image is drawn from, in drawing order, with their kinds and colours.</summary>
+        private static readonly string[] LayerNames = { "Graticule", "Outline", "Name" };
+        private static readonly LayerType[] LayerTypes = { LayerType.Line, LayerType.Line, LayerType.Text };
+        private static readonly Color[] LayerColors = { Color.SteelBlue, Color.DarkBlue, Color.Black };
 
         private readonly string[] maps;
         private readonly string folder;
@@ -232,13 +236,89 @@ namespace MapService
 
         #endregion
 
+        #region Overview and legend
+
+        /// <summary>The whole map drawn at the overview's size.</summary>
+        public Overview GetOverview(Overview overview)
+        {
+            Overview result = new Overview(overview);
+            MapParam param = this.DefaultMapParam(overview.MapName, overview.Viewer == null ? 0 : overview.Viewer.Width, overview.Viewer == null ? 0 : overview.Viewer.Height);
+            result.MapName = param.MapName;
+            result.Viewer = param.Viewer;
+            result.ViewBounds = param.ViewBounds;
+            result.Url = this.Draw(param).MapUrl;
+            return result;
+        }
+
+        public string GetLegend(MapParam mapParam, bool bShowTitle, int bgColorValue, int foreColorValue)
+        {
+            return this.GetLegend(mapParam, bShowTitle, bgColorValue, foreColorValue, 0);
+        }
+
+        /// <summary>
+        /// A PNG with a row for each visible layer sent (else each layer drawn): its line or text sample in the
+        /// colour it is drawn in and its caption, under the map name when a title is asked for. Colours are
+        /// 0x00BBGGRR, -1 for the default (white background, black text).
+        /// </summary>
+        public string GetLegend(MapParam mapParam, bool bShowTitle, int bgColorValue, int foreColorValue, int picWidth)
+        {
+            string mapName = this.DefaultMapParam(mapParam == null ? null : mapParam.MapName, 0, 0).MapName;
+            Layer[] layers = Array.FindAll(mapParam == null || mapParam.Layers == null ? DrawnLayers() : mapParam.Layers, layer => layer.Visible);
+            const int row = 20;
+            int top = bShowTitle ? row : 0;
+            byte[] data;
+            using (Bitmap bitmap = new Bitmap(picWidth > 0 ? picWidth : 160, top + row * Math.Max(1, layers.Length)))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 9))
+            using (Brush text = new SolidBrush(foreColorValue < 0 ? Color.Black : ColorTranslator.FromOle(foreColorValue)))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                graphics.Clear(bgColorValue < 0 ? Color.White : ColorTranslator.FromOle(bgColorValue));
+                if (bShowTitle)
+                {
+                    graphics.DrawString(mapName, font, text, 4, 3);
+                }
+                for (int i = 0; i < layers.Length; i++)
+                {
+                    int y = top + i * row;
+                    int index = Array.IndexOf(LayerNames, layers[i].Name);
+                    Color color = index < 0 ? Color.Gray : LayerColors[index];
+                    if (layers[i].Type == LayerType.Text)
+                    {
+                        using (Brush sample = new SolidBrush(color))
+                            graphics.DrawString("Aa", font, sample, 4, y + 3);
+                    }
+                    else
+                    {
+                        using (Pen sample = new Pen(color, 2))
+                            graphics.DrawLine(sample, 4, y + row / 2, 28, y + row / 2);
+                    }
+                    graphics.DrawString(string.IsNullOrEmpty(layers[i].Caption) ? layers[i].Name : layers[i].Caption, font, text, 34, y + 3);
+                }
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                data = stream.ToArray();
+            }
+            return this.Save(mapName + "_Legend", data, "png");
+        }
+
+        /// <summary>The layers every image is drawn from, as the map's layers.</summary>
+        private static Layer[] DrawnLayers()
+        {
+            Layer[] layers = new Layer[LayerNames.Length];
+            for (int i = 0; i < layers.Length; i++)
+            {
+                layers[i] = new Layer();
+                layers[i].ID = i;
+                layers[i].Name = LayerNames[i];
+                layers[i].Caption = LayerNames[i];
+                layers[i].Type = LayerTypes[i];
+            }
+            return layers;
+        }
+
+        #endregion
+
         #region Members that need the GIS engine's data
-
-        public Overview GetOverview(Overview overview) { throw NeedsData(); }
-
-        public string GetLegend(MapParam mapParam, bool bShowTitle, int bgColorValue, int foreColorValue) { throw NeedsData(); }
-
-        public string GetLegend(MapParam mapParam, bool bShowTitle, int bgColorValue, int foreColorValue, int picWidth) { throw NeedsData(); }
 
         public LatLong[] MapCoordToLatLongCoord(MapCoord[] mapCoords, PJCoordSysType pjCoordSysType) { throw NeedsData(); }
 
@@ -354,6 +434,10 @@ namespace MapService
         {
             MapImage mapImage = new MapImage();
             mapImage.ReturnMapParam = param;
+            if (param.ReturnLayers && param.Layers == null)
+            {
+                param.Layers = DrawnLayers();
+            }
             if (!param.ReturnImage || param.ImageReturnType == ImageReturnType.NoImage)
             {
                 return mapImage;
@@ -402,11 +486,17 @@ namespace MapService
                 mapImage.MapBinaryData = data;
                 return mapImage;
             }
-            string name = string.Format(CultureInfo.InvariantCulture, "{0}_{1}.{2}", param.MapName,
-                Interlocked.Increment(ref this.imageCount), Extension(format));
-            File.WriteAllBytes(Path.Combine(this.folder, name), data);
-            mapImage.MapUrl = this.url + Uri.EscapeDataString(name);
+            mapImage.MapUrl = this.Save(param.MapName, data, Extension(format));
             return mapImage;
+        }
+
+        /// <summary>Writes an image to the output folder under a running number and gives its URL.</summary>
+        private string Save(string prefix, byte[] data, string extension)
+        {
+            string name = string.Format(CultureInfo.InvariantCulture, "{0}_{1}.{2}", prefix,
+                Interlocked.Increment(ref this.imageCount), extension);
+            File.WriteAllBytes(Path.Combine(this.folder, name), data);
+            return this.url + Uri.EscapeDataString(name);
         }
 
         private static System.Drawing.Imaging.ImageFormat DrawingFormat(ImageFormat format)
