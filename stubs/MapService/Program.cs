@@ -13,7 +13,7 @@ using System.Threading;
 namespace MapService
 {
     /// <summary>
-    /// mono MapService.exe [address] [port] [maps]: the arguments override the settings of MapService.exe.config.
+    /// mono MapService.exe [address] [port] [maps] [output folder] [output URL]: the arguments override the settings of MapService.exe.config.
     /// </summary>
     internal static class Program
     {
@@ -24,9 +24,9 @@ namespace MapService
             string maps = args.Length > 2 ? args[2] : ConfigurationManager.AppSettings["MapServer_Maps"];
             string[] mapNames = maps.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["MapServer_OutputFolder"] ?? "output");
+            string folder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, args.Length > 3 ? args[3] : ConfigurationManager.AppSettings["MapServer_OutputFolder"] ?? "output"));
             Directory.CreateDirectory(folder);
-            string url = ConfigurationManager.AppSettings["MapServer_OutputUrl"];
+            string url = args.Length > 4 ? args[4] : ConfigurationManager.AppSettings["MapServer_OutputUrl"];
             if (string.IsNullOrEmpty(url))
             {
                 url = new Uri(folder + Path.DirectorySeparatorChar).AbsoluteUri;
