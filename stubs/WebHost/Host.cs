@@ -20,16 +20,31 @@ namespace WebHost
             listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => listener.Close();
             Thread accept = new Thread(() =>
             {
                 while (true)
                 {
-                    HttpListenerContext context = listener.GetContext();
+                    HttpListenerContext context;
+                    try
+                    {
+                        context = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        // Closed as the site's domain unloads.
+                        return;
+                    }
                     ThreadPool.QueueUserWorkItem(state => HttpRuntime.ProcessRequest(new ListenerWorkerRequest(context)));
                 }
             });
             accept.IsBackground = true;
             accept.Start();
+        }
+
+        public bool Serving()
+        {
+            return listener.IsListening;
         }
     }
 }

@@ -30,16 +30,34 @@ namespace WebHost
                     default: throw new ArgumentException("Unknown option " + args[i]);
                 }
             }
-            Host host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
             string prefix = "http://" + address + ":" + port.ToString(CultureInfo.InvariantCulture) + "/";
-            host.Listen(prefix);
-            Console.WriteLine("Listening on port {0}: {1} serves {2}", port, prefix, root);
-            if (nonstop)
+            if (!nonstop)
             {
-                Thread.Sleep(Timeout.Infinite);
+                Thread stop = new Thread(() => { Console.ReadLine(); Environment.Exit(0); });
+                stop.IsBackground = true;
+                stop.Start();
             }
-            Console.WriteLine("Hit Return to stop the server.");
-            Console.ReadLine();
+            // ASP.NET unloads the site's domain when web.config or bin/ changes: a new domain then serves the site.
+            for (bool first = true; ; first = false)
+            {
+                Host host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
+                host.Listen(prefix);
+                if (first)
+                {
+                    Console.WriteLine("Listening on port {0}: {1} serves {2}", port, prefix, root);
+                    Console.WriteLine(nonstop ? "Stop the process to stop the server." : "Hit Return to stop the server.");
+                }
+                try
+                {
+                    while (host.Serving())
+                    {
+                        Thread.Sleep(1000);
+                    }
+                }
+                catch (AppDomainUnloadedException)
+                {
+                }
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Text.RegularExpressions;
 using Tests.P037_SuperMapISWebControls;
 using Xunit;
@@ -31,6 +32,22 @@ namespace Tests.P034_SuperMapISAjaxControls
             Assert.True(map >= 0 && navigation > map);
             Assert.Contains("onclick=\"MapControl1.ZoomOut(0.25);\"", html);
             Assert.Contains("MapControl1.SetAction(MapControl1_SuperMap_IS_PanAction);", html);
+        }
+
+        [Fact]
+        public void BrowserShowsTheMapImageOverHttp()
+        {
+            // The map's background above the globe, where the page places the 600x400 image.
+            Assert.Equal(Color.AliceBlue.ToArgb(), site.Screenshot("Ajax.aspx").GetPixel(308, 38).ToArgb());
+        }
+
+        [Fact]
+        public void LayerControlFiltersTheLayersThatTheServiceDraws()
+        {
+            string html = site.Get("Layers.aspx");
+
+            Assert.Contains("name=\"Layers_hiddenFilter\" id=\"Layers_hiddenFilter\" value=\"true,true,true\"", html);
+            Assert.Equal(new Size(600, 400), site.GetImage(MapUrl(html)).Size);
         }
 
         [Fact]

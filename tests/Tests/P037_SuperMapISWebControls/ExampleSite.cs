@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -13,12 +14,13 @@ using Tests.Support;
 namespace Tests.P037_SuperMapISWebControls
 {
     /// <summary>
-    /// A copy of examples/MapSite served by xsp4 as the README starts it, against its own map service stand-in, both on free ports.
+    /// A copy of examples/MapSite served by its web server as the README starts it, against its own map service stand-in
+    /// writing into the site's output/ folder, both on free ports. Requests go as a browser sends them from the site's pages.
     /// </summary>
     public sealed class ExampleSite : IDisposable
     {
         private readonly MapServices service;
-        private readonly Process xsp;
+        private readonly Process server;
         private readonly CookieContainer cookies = new CookieContainer();
         private readonly StringBuilder output = new StringBuilder();
         public readonly string Root;
@@ -27,8 +29,10 @@ namespace Tests.P037_SuperMapISWebControls
         {
             string examples = FindExamples();
             int servicePort = MapServices.FreePort("127.0.0.1");
-            service = new MapServices("127.0.0.1", servicePort, "World");
+            int port = MapServices.FreePort("127.0.0.1");
+            Url = "http://127.0.0.1:" + port + "/";
             Root = Programs.NewFolder("MapSite");
+            service = new MapServices("127.0.0.1", servicePort, "World", Path.Combine(Root, "output"), Url + "output");
             foreach (string file in Directory.GetFiles(examples, "*.as?x"))
                 File.Copy(file, Path.Combine(Root, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(Root, "web.config"), File.ReadAllText(Path.Combine(examples, "web.config"))
@@ -37,29 +41,27 @@ namespace Tests.P037_SuperMapISWebControls
             foreach (string file in Directory.GetFiles(Path.Combine(examples, "bin")))
                 File.Copy(file, Path.Combine(Root, "bin", Path.GetFileName(file)));
 
-            int port = MapServices.FreePort("127.0.0.1");
-            var start = new ProcessStartInfo("mono", "bin/xsp4.exe --address 127.0.0.1 --port " + port + " --nonstop")
+            var start = new ProcessStartInfo("mono", "bin/WebHost.exe --address 127.0.0.1 --port " + port + " --nonstop")
             {
                 WorkingDirectory = Root,
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             };
-            xsp = Process.Start(start);
+            server = Process.Start(start);
             // The server's output is kept, so that a server that stopped says why.
             var listening = new ManualResetEventSlim();
-            xsp.OutputDataReceived += (sender, e) =>
+            server.OutputDataReceived += (sender, e) =>
             {
                 lock (output)
                     output.AppendLine(e.Data);
                 if (e.Data == null || e.Data.StartsWith("Listening on port", StringComparison.Ordinal))
                     listening.Set();
             };
-            xsp.ErrorDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
-            xsp.BeginOutputReadLine();
-            xsp.BeginErrorReadLine();
+            server.ErrorDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
+            server.BeginOutputReadLine();
+            server.BeginErrorReadLine();
             listening.Wait();
-            Url = "http://127.0.0.1:" + port + "/";
         }
 
         public string Url { get; }
@@ -95,6 +97,7 @@ namespace Tests.P037_SuperMapISWebControls
         {
             var request = (HttpWebRequest)WebRequest.Create(Url + page);
             request.CookieContainer = cookies;
+            request.Referer = Url;
             request.Timeout = 180000;
             if (form != null)
             {
@@ -110,21 +113,56 @@ namespace Tests.P037_SuperMapISWebControls
                 using (var reader = new StreamReader(response.GetResponseStream()))
                     return reader.ReadToEnd();
             }
-            catch (WebException e) when (xsp.HasExited)
+            catch (WebException e) when (server.HasExited)
             {
                 lock (output)
-                    throw new InvalidOperationException("xsp4 stopped (exit code " + xsp.ExitCode + "):\n" + output, e);
+                    throw new InvalidOperationException("The web server stopped (exit code " + server.ExitCode + "):\n" + output, e);
             }
+        }
+
+        /// <summary>An image of the site (a path or a URL) as a page of the site fetches it.</summary>
+        public Bitmap GetImage(string url)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(Url), url));
+            request.Referer = Url;
+            var memory = new MemoryStream();
+            using (var response = (HttpWebResponse)request.GetResponse())
+            {
+                if (!response.ContentType.StartsWith("image/", StringComparison.Ordinal))
+                    throw new InvalidOperationException(url + " answered " + response.ContentType);
+                response.GetResponseStream().CopyTo(memory);
+            }
+            return new Bitmap(memory);
+        }
+
+        /// <summary>What Debian's chromium shows of a page (a path or a URL) in an 800x600 window.</summary>
+        public Bitmap Screenshot(string url)
+        {
+            string folder = Programs.NewFolder("chromium");
+            string file = Path.Combine(folder, "page.png");
+            var start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --user-data-dir=" + folder + " --window-size=800,600 --screenshot=" + file + " " + new Uri(new Uri(Url), url))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            using (var browser = Process.Start(start))
+            {
+                browser.StandardError.ReadToEndAsync();
+                browser.StandardOutput.ReadToEnd();
+                browser.WaitForExit();
+            }
+            return new Bitmap(file);
         }
 
         public void Dispose()
         {
             try
             {
-                if (!xsp.HasExited)
-                    xsp.Kill();
-                xsp.WaitForExit();
-                xsp.Dispose();
+                if (!server.HasExited)
+                    server.Kill();
+                server.WaitForExit();
+                server.Dispose();
             }
             finally
             {

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using System.Web;
 using Xunit;
 
 namespace Tests.P037_SuperMapISWebControls
@@ -19,7 +21,7 @@ namespace Tests.P037_SuperMapISWebControls
             return Regex.Match(html, "name=\"" + name + "\" id=\"[^\"]*\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
-        private static double Scale(string html)
+        internal static double Scale(string html)
         {
             return double.Parse(Regex.Match(html, "id=\"scale\">([^<]*)<").Groups[1].Value, CultureInfo.InvariantCulture);
         }
@@ -34,6 +36,29 @@ namespace Tests.P037_SuperMapISWebControls
             Assert.Contains("function MapControl1_SMISMapActionStart(map,action)", html);
             Assert.Contains("onclick=\"SMISActionStart('MapControl1', 'ZOOMIN');\"", html);
             Assert.Contains("SMISRegisterToolControl(\"Pan\", \"MapControl1\")", html);
+        }
+
+        [Fact]
+        public void BrowserShowsTheMapImageThatThePageNamesOverHttp()
+        {
+            string url = Field(site.Get("Default.aspx"), "MapControl1_MapUrl");
+
+            Assert.StartsWith(site.Url + "output/", url);
+            // The browser centres the 600x400 image in its 800x600 window: the map's background above the globe.
+            Assert.Equal(Color.AliceBlue.ToArgb(), site.Screenshot(url).GetPixel(400, 130).ToArgb());
+        }
+
+        [Fact]
+        public void OverviewThroughTheImageHandlerAndLegendShowTheWholeMapAndItsLayers()
+        {
+            string html = site.Get("Overview.aspx");
+
+            string overview = HttpUtility.HtmlDecode(Regex.Match(html, "<img id=\"Overview_Image\" src=\"([^\"]*)\"").Groups[1].Value);
+            Assert.StartsWith("ImageHandler.ashx?IU=" + site.Url + "output/", overview);
+            Assert.Equal(new Size(200, 150), site.GetImage(overview).Size);
+            // A row for each of the three layers the service draws.
+            string legend = Regex.Match(html, "<img src=\"([^\"]*_Legend_[0-9]+\\.png)\"").Groups[1].Value;
+            Assert.Equal(60, site.GetImage(legend).Height);
         }
 
         [Fact]

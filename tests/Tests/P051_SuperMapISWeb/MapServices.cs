@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Tests.Support;
 
 namespace Tests.P051_SuperMapISWeb
 {
@@ -13,9 +14,11 @@ namespace Tests.P051_SuperMapISWeb
         // One generator for all: two made at the same tick would hand out the same ports to fixtures built side by side.
         private static readonly Random random = new Random();
 
-        public MapServices(string address, int port, string maps)
+        /// <summary>Images go to the given folder under the given URL, else to a new folder under their file URLs.</summary>
+        public MapServices(string address, int port, string maps, string output = null, string outputUrl = "")
         {
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapService.exe") + "\" " + address + " " + port + " \"" + maps + "\"")
+            output = output ?? Programs.NewFolder("output");
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapService.exe") + "\" " + address + " " + port + " \"" + maps + "\" \"" + output + "\" \"" + outputUrl + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
