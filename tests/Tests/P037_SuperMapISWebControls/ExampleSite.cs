@@ -33,9 +33,12 @@ namespace Tests.P037_SuperMapISWebControls
                 File.Copy(file, Path.Combine(Root, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(Root, "web.config"), File.ReadAllText(Path.Combine(examples, "web.config"))
                 .Replace("key=\"MapServer_Port\" value=\"8600\"", "key=\"MapServer_Port\" value=\"" + servicePort + "\""));
-            Directory.CreateDirectory(Path.Combine(Root, "bin"));
-            foreach (string file in Directory.GetFiles(Path.Combine(examples, "bin")))
-                File.Copy(file, Path.Combine(Root, "bin", Path.GetFileName(file)));
+            foreach (string folder in new[] { "bin", "scripts", "images" })
+            {
+                Directory.CreateDirectory(Path.Combine(Root, folder));
+                foreach (string file in Directory.GetFiles(Path.Combine(examples, folder)))
+                    File.Copy(file, Path.Combine(Root, folder, Path.GetFileName(file)));
+            }
 
             int port = MapServices.FreePort("127.0.0.1");
             var start = new ProcessStartInfo("mono", "bin/xsp4.exe --address 127.0.0.1 --port " + port + " --nonstop")
