@@ -34,12 +34,6 @@ namespace Tests.P037_SuperMapISWebControls
             return browser.Eval("document.getElementById('MapControl1_MVIMAGE').src");
         }
 
-        private void ChooseTool(string id)
-        {
-            int[] tool = browser.PointOf(id, 5, 5);
-            browser.Click(tool[0], tool[1]);
-        }
-
         private int[] OnMap(int x, int y)
         {
             return browser.PointOf("MapControl1_MVIMAGE", x, y);
@@ -50,7 +44,7 @@ namespace Tests.P037_SuperMapISWebControls
         {
             double scale = Scale();
             string image = MapImage();
-            ChooseTool("ZoomIn");
+            browser.ClickOn("ZoomIn");
             int[] from = OnMap(150, 100), to = OnMap(450, 300);
             browser.MarkPage();
             browser.Drag(from[0], from[1], to[0], to[1]);
@@ -65,7 +59,7 @@ namespace Tests.P037_SuperMapISWebControls
         {
             double scale = Scale();
             string centre = Text("center");
-            ChooseTool("Pan");
+            browser.ClickOn("Pan");
             int[] from = OnMap(300, 200);
             browser.MarkPage();
             browser.Drag(from[0], from[1], from[0] + 100, from[1] + 40);
@@ -79,7 +73,7 @@ namespace Tests.P037_SuperMapISWebControls
         public void ZoomOutByAClickHalvesTheScale()
         {
             double scale = Scale();
-            ChooseTool("ZoomOut");
+            browser.ClickOn("ZoomOut");
             int[] at = OnMap(300, 200);
             browser.MarkPage();
             browser.Click(at[0], at[1]);
@@ -91,7 +85,7 @@ namespace Tests.P037_SuperMapISWebControls
         [Fact]
         public void DistanceOverThreeClicksIsShownOnThePage()
         {
-            ChooseTool("Distance");
+            browser.ClickOn("Distance");
             int[] a = OnMap(100, 100), b = OnMap(200, 100), c = OnMap(200, 250);
             browser.MarkPage();
             browser.Click(a[0], a[1]);

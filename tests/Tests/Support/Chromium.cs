@@ -147,6 +147,23 @@ namespace Tests.Support
             return new[] { int.Parse(corner[0]) + dx, int.Parse(corner[1]) + dy };
         }
 
+        /// <summary>The addresses of the browser's pages, those that the page opened included.</summary>
+        public List<string> Targets()
+        {
+            var urls = new List<string>();
+            foreach (Dictionary<string, object> info in (object[])Send("Target.getTargets", new Dictionary<string, object>())["targetInfos"])
+                if ((string)info["type"] == "page")
+                    urls.Add((string)info["url"]);
+            return urls;
+        }
+
+        /// <summary>A click on the element, the offset given from its top-left corner.</summary>
+        public void ClickOn(string elementId, int dx = 5, int dy = 5, int clickCount = 1)
+        {
+            int[] at = PointOf(elementId, dx, dy);
+            Click(at[0], at[1], clickCount);
+        }
+
         public void Dispose()
         {
             try
