@@ -7,6 +7,7 @@
     <is:MapControl ID="MapControl1" runat="server" MapName="World" Width="600px" Height="400px" />
     <is:OverviewControl ID="Overview" runat="server" MapControlID="MapControl1" ImageHandlerEnabled="true" Width="200px" Height="150px" />
     <is:LegendControl ID="Legend" runat="server" MapControlID="MapControl1" Width="200px" />
+    <p>Centre: <span id="center"><%= MapControl1.CenterPoint.X %>, <%= MapControl1.CenterPoint.Y %></span></p>
   </form>
 </body>
 </html>

@@ -108,14 +108,17 @@ namespace Tests.P034_SuperMapISAjaxControls
             browser.WaitFor("document.getElementById('MapControl1_measureResult') != null");
 
             // A right triangle of 200 by 200 pixels, 120 by 120 map units.
-            Assert.Equal("Area: 7200", browser.Eval("document.getElementById('MapControl1_measureResult').innerText.replace(/\\.0+1?$/, '')"));
+            string shown = browser.Eval("document.getElementById('MapControl1_measureResult').innerText");
+            Assert.StartsWith("Area: ", shown);
+            Assert.Equal(7200, double.Parse(shown.Substring(6), CultureInfo.InvariantCulture), 6);
         }
 
         [Fact]
         public void PrintButtonOpensThePrintPageWithTheCurrentMap()
         {
+            string before = browser.Eval("MapControl1.image.src");
             browser.ClickOn("Navigation_east", 2, 2);
-            string image = WaitForImage(site.Url);
+            string image = WaitForImage(before);
             browser.ClickOn("print", 2, 2);
             string printPage = null;
             for (int i = 0; i < 100 && printPage == null; i++, Thread.Sleep(100))

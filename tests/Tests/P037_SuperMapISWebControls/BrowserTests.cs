@@ -100,6 +100,19 @@ namespace Tests.P037_SuperMapISWebControls
         }
 
         [Fact]
+        public void DraggingTheOverviewsBoxMovesTheMainMap()
+        {
+            browser.Open(site.Url + "Overview.aspx");
+            string centre = Text("center");
+            int[] box = browser.PointOf("Overview_IndexBox", 10, 10);
+            browser.MarkPage();
+            browser.Drag(box[0], box[1], box[0] + 20, box[1] + 10);
+            browser.WaitForNewPage();
+
+            Assert.NotEqual(centre, Text("center"));
+        }
+
+        [Fact]
         public void AClickWithNoToolChosenKeepsThePageAndTheView()
         {
             string centre = Text("center");

@@ -151,7 +151,7 @@ namespace Tests.Support
         public List<string> Targets()
         {
             var urls = new List<string>();
-            foreach (Dictionary<string, object> info in (object[])Send("Target.getTargets", new Dictionary<string, object>())["targetInfos"])
+            foreach (Dictionary<string, object> info in (System.Collections.IEnumerable)Send("Target.getTargets", new Dictionary<string, object>())["targetInfos"])
                 if ((string)info["type"] == "page")
                     urls.Add((string)info["url"]);
             return urls;
