@@ -23,7 +23,14 @@ namespace SuperMap.UI
         internal void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
-        internal void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
+        // The native window's own key handling is not here: the key goes to the control's letter shortcuts.
+        internal void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0)
+        {
+            if (ShortCutKey(p0))
+            {
+                p0.Handled = true;
+            }
+        }
         internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
         // The geometry ID of the map element being worked in, -1 while none is.
         public int ActiveGeoMapID { get; set; } = -1;

@@ -80,6 +80,24 @@ namespace Tests.P010_SuperMapDesktop
         }
 
         [Fact]
+        public void LetterKeysOnTheLayoutWindowSwitchItsActionAndShiftedOnesDoNot()
+        {
+            Assert.Equal("ZoomIn ZoomOut Select ZoomFree ZoomFree", Support.DesktopDomain.Run(PressLetters));
+        }
+
+        private static string PressLetters()
+        {
+            FormLayout layout = StartWithLayoutWindow(new Support.RecordingOutput());
+            MethodInfo keyDown = typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            System.Windows.Forms.Keys[] keys = { System.Windows.Forms.Keys.Z, System.Windows.Forms.Keys.X, System.Windows.Forms.Keys.A, System.Windows.Forms.Keys.C, System.Windows.Forms.Keys.Z | System.Windows.Forms.Keys.Shift };
+            return string.Join(" ", keys.Select(key =>
+            {
+                keyDown.Invoke(layout.MapLayoutControl, new object[] { new System.Windows.Forms.KeyEventArgs(key) });
+                return layout.MapLayoutControl.LayoutAction.ToString();
+            }));
+        }
+
+        [Fact]
         public void OverlapButtonTogglesTheLayoutsOverlapDisplayAndShowsItAsChecked()
         {
             Assert.Equal("True Checked, False Unchecked", Support.DesktopDomain.Run(ToggleOverlap));
