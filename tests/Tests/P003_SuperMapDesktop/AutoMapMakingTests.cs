@@ -131,6 +131,50 @@ namespace Tests.P003_SuperMapDesktop
             }
         }
 
+        [Fact]
+        public void MapMakingWizardReadsItsDictionariesAndItsMatchingPageListsTheirFeatureClassesForTheGivenDatasource()
+        {
+            Assert.Equal("no exception; Topo: Feature type base location, Feature type river, Feature type settlement place and facilities, Feature type transportation, "
+                + "Feature type piple line, Feature type boundary and political, Feature type landform, Feature type vegetation and soil property, 未识别 (Rivers, Towns)",
+                Support.DesktopDomain.Run(MatchDatasets));
+        }
+
+        private static string MatchDatasets()
+        {
+            Command(null, "AutoMapMakingWizard", "AutoMapMakingMapMakingWizard");
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources() };
+            SuperMap.Data.Datasource datasource = workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "Topo", EngineType = SuperMap.Data.EngineType.Memory });
+            foreach (var dataset in new[] { ("Rivers", SuperMap.Data.DatasetType.Line), ("Towns", SuperMap.Data.DatasetType.Point) })
+            {
+                datasource.Datasets.Create(new SuperMap.Data.DatasetVectorInfo(dataset.Item1, dataset.Item2)).FieldInfos.Add(new SuperMap.Data.FieldInfo("GB") { Type = SuperMap.Data.FieldType.Int32 });
+            }
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            // The desktop starts in its program folder, where the build lays out the dictionaries.
+            string directory = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            try
+            {
+                using (_FormMapMakingWizard wizard = new _FormMapMakingWizard())
+                {
+                    wizard.Show();
+                    DataGridView scales = (DataGridView)Field(Field(wizard, "m_setScaleAndSelectData"), "m_dataGridViewSelectData");
+                    scales[1, 0].Value = "Topo";
+                    for (int page = 1; page <= 2; page++)
+                    {
+                        typeof(_FormMapMakingWizard).GetMethod("m_buttonNext_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, new object[] { null, EventArgs.Empty });
+                    }
+                    TreeNode node = ((TreeView)Field(Field(wizard, "m_dataMatchingAndCheck"), "m_treeViewData")).Nodes[0];
+                    return (output.Lines.Any(l => l.StartsWith("Exception")) ? string.Join("; ", output.Lines) : "no exception") + "; " + node.Name + ": "
+                        + string.Join(", ", node.Nodes.Cast<TreeNode>().Select(c => c.Text + (c.Nodes.Count > 0 ? " (" + string.Join(", ", c.Nodes.Cast<TreeNode>().Select(d => d.Text)) + ")" : string.Empty)));
+                }
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = directory;
+            }
+        }
+
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
