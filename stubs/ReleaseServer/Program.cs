@@ -2,7 +2,8 @@
 // port of its settings or arguments, it gives the administrator a token, takes the uploaded workspace package (unpacked
 // under its working folder), publishes a workspace file as the services asked for and answers them at their addresses.
 // For part 011's map release wizard (iMapReleaseData) it also takes a signed-in user's map package in chunks under
-// imap/ and, once whole, unpacks it and publishes the maps and scenes its AtlasInfo.mcf names.
+// imap/ and, once whole, unpacks it and publishes the maps and scenes its AtlasInfo.mcf names; it signs in the desktop's
+// users (login) that the wizard needs.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -29,6 +30,8 @@ namespace ReleaseServer
         // The address path of each published service, with the service type and the workspace file it serves.
         private readonly Dictionary<string, string> m_services = new Dictionary<string, string>();
         private int m_lastPackage;
+        // The id of each user name that signed in.
+        private readonly Dictionary<string, int> m_users = new Dictionary<string, int>();
 
         /// <summary>mono ReleaseServer.exe [address] [port] [folder]: the arguments override the settings of ReleaseServer.exe.config.</summary>
         public static void Main(string[] args)
@@ -112,6 +115,11 @@ namespace ReleaseServer
             if (path.StartsWith("/mapupload"))
             {
                 MapUpload(context, path);
+                return;
+            }
+            if (path == "/login")
+            {
+                Login(context);
                 return;
             }
             if (request.HttpMethod == "GET")
@@ -267,6 +275,28 @@ namespace ReleaseServer
                 list.Add(new XElement("Service", new XElement("type", type), new XElement("url", "http://" + context.Request.Url.Authority + address)));
             }
             Reply(context, 201, "application/xml", list.ToString());
+        }
+
+        // The desktop's sign-in (User.Login): a user and a password given, it answers the user's id (one per user name, kept)
+        // and a session cookie; without them, the account service's code of an unknown user, 2001.
+        private void Login(HttpListenerContext context)
+        {
+            string user = context.Request.QueryString["user"];
+            if (string.IsNullOrEmpty(user) || string.IsNullOrEmpty(context.Request.QueryString["password"]))
+            {
+                Reply(context, 200, "text/plain", "2001");
+                return;
+            }
+            int id;
+            lock (m_users)
+            {
+                if (!m_users.TryGetValue(user, out id))
+                {
+                    id = m_users.Count + 1;
+                    m_users.Add(user, id);
+                }
+            }
+            Reply(context, 200, "application/xml", string.Format("<?xml version=\"1.0\" encoding=\"utf-8\"?><result><check>true</check><message>{0}</message><cookie>session={1}</cookie></result>", id, Guid.NewGuid().ToString("N")));
         }
 
         // The wizard asks for a package id (an answer without "id" means not signed in), then posts the package in chunks,

@@ -84,8 +84,42 @@ namespace Tests.P011_SuperMapDesktop
             typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
             ICtrlAction command = RibbonCommand();
             string result = "enabled " + command.Enable();
-            command.Run();
+            RunAnswering<_FormLoginConfirm>(command, form => form.CancelButton.PerformClick());
             return result + "; " + output.Lines.Last();
+        }
+
+        [Fact]
+        public void AUserNotSignedInSignsInAtThePromptAndReachesTheReleaseAndAnEmptyNameIsRefused()
+        {
+            Assert.Equal("empty name: prompt open True, signed in False; signed in True as 1, release wizard opened", Support.DesktopDomain.Run(SignInAndRelease));
+        }
+
+        private static string SignInAndRelease()
+        {
+            return Released((folder, port, output) =>
+            {
+                // The setting the sign-in reads: its address, pointed at the stand-in's port.
+                string urls = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Configuration/SuperMap.Desktop.URL.xml");
+                Directory.CreateDirectory(Path.GetDirectoryName(urls));
+                File.WriteAllText(urls, string.Format("<URL><LoginURL url=\"{0}\" /></URL>", CommonURL.LoginURL.Replace(":8049/", ":" + port + "/").Replace("&", "&amp;")));
+                CommonURL.Load();
+                File.Delete(urls);
+                NewWorkspace(folder);
+                string refused = null;
+                bool wizard = false;
+                using (Answer<_FormMapReleaseWizard>(form => { wizard = true; form.Close(); }))
+                {
+                    RunAnswering<_FormLoginConfirm>(RibbonCommand(), form =>
+                    {
+                        ((Button)Find(form, "m_buttonLogin")).PerformClick();
+                        refused = "prompt open " + form.Visible + ", signed in " + UserConfig.User.IsLogin;
+                        Find(form, "m_textBoxUserName").Text = "mapper";
+                        Find(form, "m_textBoxPassword").Text = "secret";
+                        ((Button)Find(form, "m_buttonLogin")).PerformClick();
+                    });
+                }
+                return "empty name: " + refused + "; signed in " + UserConfig.User.IsLogin + " as " + UserConfig.User.ID + ", " + (wizard ? "release wizard opened" : "no release wizard");
+            });
         }
 
         [Fact]
