@@ -5,7 +5,9 @@ namespace SuperMap.Data
 {
     public class Dataset
     {
-        internal IntPtr ugcHandle { get; set; }
+        // As the engine's, every dataset carries a native handle that is not zero: a small zeroed block of its own.
+        internal IntPtr ugcHandle { get; set; } = NewHandle();
+        private static IntPtr NewHandle() { IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(64); for (int i = 0; i < 64; i++) { System.Runtime.InteropServices.Marshal.WriteByte(block, i, 0); } return block; }
         public string Name { get; set; }
         public DatasetType Type { get; set; }
         public DatasetVector AsDatasetVector() { return this as DatasetVector; }
