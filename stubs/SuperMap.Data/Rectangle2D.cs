@@ -30,8 +30,9 @@ namespace SuperMap.Data
         // A rectangle of the given size round its centre point.
         public Rectangle2D(global::SuperMap.Data.Point2D p0, global::SuperMap.Data.Size2D p1) : this(p0.X - p1.Width / 2, p0.Y - p1.Height / 2, p0.X + p1.Width / 2, p0.Y + p1.Height / 2) { }
         public static global::SuperMap.Data.Rectangle2D Empty { get; set; }
-        public double Width { get; set; }
-        public double Height { get; set; }
+        // The size follows from the edges; setting it moves the right or top edge.
+        public double Width { get { return Right - Left; } set { Right = Left + value; } }
+        public double Height { get { return Top - Bottom; } set { Top = Bottom + value; } }
         public Rectangle2D(object p0, object p1, object p2, object p3) { }
         public void Union(global::SuperMap.Data.Rectangle2D p0) { }
         public Point2D Center { get { return new Point2D((Left + Right) / 2, (Bottom + Top) / 2); } }
