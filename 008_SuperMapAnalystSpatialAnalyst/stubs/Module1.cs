@@ -4,8 +4,10 @@ using System;
 internal unsafe partial class Module1
 {
     internal static void delete(void* p0, void* p1) { }
+    // The options block of the stand-in is freed here (the engine's delete would free the native one).
+    internal static void delete(global::GeoCore.UGGridOptions* p0) { global::System.Runtime.InteropServices.Marshal.FreeHGlobal((global::System.IntPtr)p0); }
     internal static byte** agwl(global::CppStandardLib.BinHazel p0, global::CppStandardLib.BinHazel p1, byte** p2, global::CppStandardLib.BytePointerAllocatorRebind* p3, global::CppStandardLib._Nonscalar_ptr_iterator_tag p4) { return default; }
-    internal static double avxd(global::GeoCore.UGGridOptions* p0) { return default; }
+    internal static double avxd(global::GeoCore.UGGridOptions* p0) { return p0->Resolution; }
     internal static double awaj(global::GeoCore.UGSchematicHierarchical* p0) { return default; }
     internal static double awal(global::GeoCore.UGSchematicHierarchical* p0) { return default; }
     internal static double awcq(global::GeoCore.UGSchematicOrthogonal* p0) { return default; }
@@ -83,9 +85,9 @@ internal unsafe partial class Module1
     internal static int avvt(global::GeoCore.UGSchematicBase* p0) { return default; }
     internal static int awad(global::GeoCore.UGGridHistogram* p0) { return default; }
     internal static int awai(global::GeoCore.UGSchematicHierarchical* p0) { return default; }
-    internal static int awap(global::GeoCore.UGGridOptions* p0) { return default; }
-    internal static int awbg(global::GeoCore.UGGridOptions* p0) { return default; }
-    internal static int awbi(global::GeoCore.UGGridOptions* p0) { return default; }
+    internal static int awap(global::GeoCore.UGGridOptions* p0) { return p0->Power; }
+    internal static int awbg(global::GeoCore.UGGridOptions* p0) { return p0->MaxPointCountInNode; }
+    internal static int awbi(global::GeoCore.UGGridOptions* p0) { return p0->MaxPointCountForInterpolation; }
     internal static int GetLayoutDirection(global::GeoCore.UGSchematicBase* p0) { return default; }
     internal static void* @new(ulong p0) { return null; }
     internal static long pqn;
@@ -131,16 +133,16 @@ internal unsafe partial class Module1
     internal static void aqbk(global::CppStandardLib.EdgeList* p0, global::CppStandardLib.EdgeList* p1) { }
     internal static void aqca(global::CppStandardLib.NativeBlock39* p0) { }
     internal static void avvs(global::GeoCore.UGSchematicBase* p0, global::GeoCore.UGSchematicBase.ELayoutDirection p1) { }
-    internal static void avwx(global::GeoCore.UGGridOptions* p0, global::GeoCore.UGGridOptions.InterpolationMethods p1) { }
+    internal static void avwx(global::GeoCore.UGGridOptions* p0, global::GeoCore.UGGridOptions.InterpolationMethods p1) { p0->Method = p1; }
     internal static void avwz(global::GeoCore.UGGridOptions* p0) { }
-    internal static void avxc(global::GeoCore.UGGridOptions* p0, double p1) { }
+    internal static void avxc(global::GeoCore.UGGridOptions* p0, double p1) { p0->Resolution = p1; }
     internal static void awae(global::GeoCore.UGGridHistogram* p0, int p1) { }
     internal static void awah(global::GeoCore.UGSchematicHierarchical* p0, int p1) { }
     internal static void awak(global::GeoCore.UGSchematicHierarchical* p0, double p1) { }
     internal static void awam(global::GeoCore.UGSchematicHierarchical* p0, double p1) { }
-    internal static void awao(global::GeoCore.UGGridOptions* p0, int p1) { }
-    internal static void awbf(global::GeoCore.UGGridOptions* p0, int p1) { }
-    internal static void awbh(global::GeoCore.UGGridOptions* p0, int p1) { }
+    internal static void awao(global::GeoCore.UGGridOptions* p0, int p1) { p0->Power = p1; }
+    internal static void awbf(global::GeoCore.UGGridOptions* p0, int p1) { p0->MaxPointCountInNode = p1; }
+    internal static void awbh(global::GeoCore.UGGridOptions* p0, int p1) { p0->MaxPointCountForInterpolation = p1; }
     internal static void awcp(global::GeoCore.UGSchematicOrthogonal* p0, double p1) { }
     internal static void ReleaseSolarRadiationParameter(global::GeoCore.UGSolarRadiationParameter* p0) { }
     internal static void SetBreakRadio(global::GeoCore.UGSchematicCompactTree* p0, double p1) { }

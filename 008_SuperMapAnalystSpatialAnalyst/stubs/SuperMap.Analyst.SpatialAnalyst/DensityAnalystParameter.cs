@@ -1,6 +1,6 @@
-// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.DensityAnalystParameter that no file holds: Bounds and
-// SearchRadius. The native grid options are never created without the native engine, so, as the code has it, the
-// instance reads as released and these throw ObjectDisposedException.
+// Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.DensityAnalystParameter that no file holds: its constructor,
+// Bounds and SearchRadius. The constructor makes the stand-in's options block (GeoCore.UGGridOptions), which keeps the
+// resolution; Bounds and SearchRadius are kept here, and throw ObjectDisposedException once the options are released.
 using System;
 using SuperMap.Data;
 
@@ -10,6 +10,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
     {
         private Rectangle2D m_bounds;
         private double m_searchRadius;
+
+        public unsafe DensityAnalystParameter()
+        {
+            m_pUGGridOptions = GeoCore.UGGridOptions.New();
+        }
 
         public unsafe Rectangle2D Bounds
         {

@@ -1,7 +1,7 @@
 // Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.InterpolationParameter that no file holds: its constructors,
-// Bounds, ExpectedCount and SearchRadius. The constructors would create the native grid options; with no
-// native engine none is created, so, as the code has it, the instance reads as released and every member that needs the
-// options throws ObjectDisposedException.
+// Bounds, ExpectedCount and SearchRadius. The constructors make the stand-in's options block (GeoCore.UGGridOptions), which
+// keeps what the parameter writes; Bounds, ExpectedCount and SearchRadius are kept here, and all throw
+// ObjectDisposedException once the options are released.
 using System;
 using SuperMap.Data;
 
@@ -13,19 +13,23 @@ namespace SuperMap.Analyst.SpatialAnalyst
         private int m_expectedCount;
         private double m_searchRadius;
 
-        internal InterpolationParameter(double resolution, SearchMode searchMode, double searchRadius, int expectedCount)
+        internal unsafe InterpolationParameter(double resolution, SearchMode searchMode, double searchRadius, int expectedCount)
+            : this(resolution)
         {
             m_searchMode = searchMode;
             m_searchRadius = searchRadius;
             m_expectedCount = expectedCount;
         }
 
-        internal InterpolationParameter(double resolution)
+        internal unsafe InterpolationParameter(double resolution)
+            : this()
         {
+            Resolution = resolution;
         }
 
-        internal InterpolationParameter()
+        internal unsafe InterpolationParameter()
         {
+            m_pUGGridOptions = GeoCore.UGGridOptions.New();
         }
 
         public unsafe Rectangle2D Bounds
