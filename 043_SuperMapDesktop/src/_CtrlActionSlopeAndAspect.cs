@@ -1,3 +1,5 @@
+using System;
+
 namespace SuperMap.Desktop
 {
     /// <summary>
@@ -18,6 +20,16 @@ namespace SuperMap.Desktop
         /// </summary>
         public override void Run()
         {
+            try
+            {
+                Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SlopeCalculate);
+                _FormCalculateSlope formCalculateSlope = new _FormCalculateSlope();
+                formCalculateSlope.ShowDialog();
+            }
+            catch (Exception e)
+            {
+                Application.ActiveApplication.Output.Output(e.StackTrace);
+            }
         }
 
         /// <summary>
@@ -26,8 +38,7 @@ namespace SuperMap.Desktop
         /// <returns>控件能否操作的状态</returns>
         public override bool Enable()
         {
-            // Run does nothing, but the button still enables whenever at least one datasource is
-            // open.
+            // The button enables whenever at least one datasource is open.
             bool enable = false;
             
             try
