@@ -942,6 +942,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private void SetBaseValue(object value)
         {
+            if (object.Equals(base.Value, value)) return; // a write of an equal value changes nothing
             m_isChangeByItself = true;
             base.Value = value;
             m_isChangeByItself = false;
