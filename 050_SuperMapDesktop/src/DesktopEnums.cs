@@ -371,7 +371,6 @@ namespace SuperMap.Desktop
         /// </summary>
         Link,
         // The process container's node kinds.
-        Process,
         Data,
         System,
         Node,
@@ -380,7 +379,9 @@ namespace SuperMap.Desktop
         LinkNode,
         // The name part 024 reads for its link nodes.
         THIS_IS_PROCESS_LINK = LinkNode,
-        SceneNode
+        SceneNode,
+        // The name part 041's process container reads for the common (process) nodes the core makes.
+        Process = Common
     }
 
     /// <summary>
