@@ -143,5 +143,52 @@ namespace Tests.P024_SuperMapDesktop
                 return names + "; " + chosen + "; unknown: " + box.SelectedStreamOrderType;
             }
         }
+
+        [Fact]
+        public void FillSinksRunsOnTheSurfaceAndFlowDirectionListsItsResult()
+        {
+            Assert.Equal("fill sinks lists dem cost; flow direction lists dem cost FillSinkResult; Dialog: Fill Sinks succeeded: result FillSinkResult", Support.DesktopDomain.Run(FillSinks));
+        }
+
+        // The user picks dem in the fill sinks step, readies and executes it, then opens the flow direction step.
+        private static string FillSinks()
+        {
+            Support.RecordingOutput output = Start();
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            SuperMap.Data.Datasource data = workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "data", EngineType = SuperMap.Data.EngineType.Memory });
+            foreach (string grid in new[] { "dem", "cost" })
+            {
+                data.Datasets.Create(new SuperMap.Data.DatasetGridInfo { Name = grid, Width = 10, Height = 5, Bounds = new SuperMap.Data.Rectangle2D(0, 0, 100, 50) });
+            }
+            DesktopApplication.ActiveDatasources = new[] { data };
+            Command().Run();
+            FormProcessContainer form = FormProcessContainer.GetFormProcessContainer();
+            ProcessContainer container = form.ProcessContainer;
+            IProcess[] steps = form.ActiveWorkWindow.VisiableProcessNodes.Where(n => !string.IsNullOrEmpty(n.ProcessType)).ToArray();
+            Func<string, System.Windows.Forms.ComboBox> sources = type =>
+            {
+                container.ActiveProcessNode = steps.Single(n => n.ProcessType == type);
+                System.Windows.Forms.Application.DoEvents();
+                return (System.Windows.Forms.ComboBox)((System.Windows.Forms.Control)container.ActiveProcessNode.ControlProcess).Controls.Find("m_ComboBoxSourceDataset", true).Single();
+            };
+            Func<System.Windows.Forms.ComboBox, string> items = box => string.Join(" ", box.Items.Cast<object>().Select(i => box.GetItemText(i)));
+            System.Windows.Forms.ComboBox surfaces = sources("FillSink");
+            string result = "fill sinks lists " + items(surfaces);
+            surfaces.SelectedIndex = 0;
+            Func<string, System.Windows.Forms.Button> button = name => (System.Windows.Forms.Button)typeof(ProcessContainer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
+            button("m_buttonReady").PerformClick();
+            button("m_buttonExecute").PerformClick();
+            System.Threading.Thread thread = (System.Threading.Thread)typeof(ProcessContainer).GetField("m_thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
+            for (int i = 0; i < 500 && (thread == null || thread.IsAlive); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            result += "; flow direction lists " + items(sources("FlowDirection"));
+            form.Close();
+            // What the step reported, the seconds left out (the test's main window has no workspace tree to refresh).
+            return result + "; " + string.Join(" | ", output.Lines.Where(l => l.StartsWith("Dialog: ")).Select(l => l.Substring(0, l.LastIndexOf(','))));
+        }
     }
 }

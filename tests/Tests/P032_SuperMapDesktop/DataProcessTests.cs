@@ -254,5 +254,38 @@ namespace Tests.P032_SuperMapDesktop
             }
             return result + string.Join(" | ", output.Lines);
         }
+
+        [Fact]
+        public void GridResampleEnablesOkOnceItsCellSizeIsFilledAndReclassOpensOnTheCostGrid()
+        {
+            Assert.Equal("resample cost OK True, no cell size False; reclass cost, 10 rows; ", Support.DesktopDomain.Run(ResampleAndReclass));
+        }
+
+        // The licence check of both commands refuses (the stand-in's edition), so their forms are opened as the commands open them behind it.
+        private static string ResampleAndReclass()
+        {
+            Support.RecordingOutput output = StartWithBuildings();
+            Datasource data = DesktopApplication.ActiveApplication.Workspace.Datasources["Data"];
+            DatasetGrid cost = data.Datasets.Create(new DatasetGridInfo { Name = "cost", Width = 10, Height = 5, Bounds = new Rectangle2D(0, 0, 100, 50), PixelFormat = PixelFormat.Single, MaxValue = 9 });
+            DesktopApplication.ActiveDatasources = new[] { data };
+            DesktopApplication.ActiveDatasets = new Dataset[] { cost };
+            Func<Form, string, Control> field = (form, name) => form.Controls.Find(name, true).Single();
+            string result;
+            using (Form resample = (Form)Activator.CreateInstance(Command("GridResample").GetType().Assembly.GetType("SuperMap.Desktop._FormGridResample"), true))
+            {
+                resample.Show();
+                ComboBox sources = (ComboBox)field(resample, "m_comboBoxSourceDataset");
+                result = "resample " + sources.GetItemText(sources.SelectedItem) + " OK " + field(resample, "m_buttonOK").Enabled;
+                field(resample, "m_textBoxCellSize").Text = "";
+                result += ", no cell size " + field(resample, "m_buttonOK").Enabled;
+            }
+            using (Form reclass = (Form)Activator.CreateInstance(Command("Reclass").GetType().Assembly.GetType("SuperMap.Desktop._FormReclass"), true))
+            {
+                reclass.Show();
+                ComboBox sources = (ComboBox)field(reclass, "m_comboBoxSourceDataset");
+                result += "; reclass " + sources.GetItemText(sources.SelectedItem) + ", " + ((DataGridView)field(reclass, "m_dataGridViewReclassSegments")).Rows.Count + " rows";
+            }
+            return result + "; " + string.Join(" | ", output.Lines);
+        }
     }
 }

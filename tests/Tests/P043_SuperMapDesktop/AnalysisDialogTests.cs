@@ -49,7 +49,103 @@ namespace Tests.P043_SuperMapDesktop
             return "isolines " + isolines + ", interpolation " + rbf + ", " + Exceptions(output);
         }
 
-        // The desktop with a workspace holding one writable datasource of a point and a region dataset.
+        [Fact]
+        public void IsolinesAndNeighbourhoodStatisticsListTheGridsAndRunToTheEngine()
+        {
+            Assert.Equal("isolines dem cost, neighbourhood dem cost: Surface analyst extract start | Surface analyst extract line failed | Statistic neighbour start | Exception StatisticsNeighbourException: LicenseException | Statistic neighbour failed: dem", Support.DesktopDomain.Run(RunGridDialogs));
+        }
+
+        private static string RunGridDialogs()
+        {
+            Support.RecordingOutput output = Start();
+            string isolines = RunAnswering<_FormSurfaceExtractAll>("ExtrsctIsoLineAll", form => GridsThenOk(form, "m_comboBoxSrcDataset"));
+            string neighbourhood = RunAnswering<_FormStatisticNeighbour>("NeighbourStatistics", form => GridsThenOk(form, "m_comboBoxSourceDataset"));
+            return "isolines " + isolines + ", neighbourhood " + neighbourhood + ": " + Answers(output);
+        }
+
+        // The items of the form's dataset list; then OK is clicked.
+        private static string GridsThenOk(Form form, string list)
+        {
+            ComboBox sources = (ComboBox)form.Controls.Find(list, true).Single();
+            string items = string.Join(" ", sources.Items.Cast<object>().Select(item => sources.GetItemText(item)));
+            ((Button)form.AcceptButton).PerformClick();
+            return items;
+        }
+
+        [Fact]
+        public void IdwPassesItsFirstPageWithAPointFieldAndRuns()
+        {
+            Assert.Equal("fields Elev Depth, next True, page 2 True, finish True: Exception None: LicenseException", Support.DesktopDomain.Run(RunIdw));
+        }
+
+        private static string RunIdw()
+        {
+            Support.RecordingOutput output = Start();
+            string result = RunAnswering<_FormInterpolationAnalyst>("InterpolatorIDW", form =>
+            {
+                ComboBox fields = (ComboBox)form.Controls.Find("m_comboBoxZValueFieldName", true).Single();
+                Button next = (Button)form.AcceptButton;
+                string shown = "fields " + string.Join(" ", fields.Items.Cast<object>().Select(item => fields.GetItemText(item))) + ", next " + next.Enabled;
+                next.PerformClick();
+                shown += ", page 2 " + form.Controls.OfType<InterpolationIDWControl>().Any();
+                foreach (string box in new[] { "m_textBoxSearchRadius", "m_textBoxExpectedCount", "m_textBoxPower" })
+                {
+                    form.Controls.Find(box, true).Single().Text = "3";
+                }
+                shown += ", finish " + next.Enabled;
+                next.PerformClick();
+                return shown;
+            });
+            return result + ": " + Answers(output);
+        }
+
+        [Fact]
+        public void KernelDensityEnablesOkOnceItsFieldsAreFilled()
+        {
+            Assert.Equal("Wells, resolution 0.1, OK True, resolution 0 False, filled again True: Desity analyst start | Exception:   at SuperMap.Analyst.SpatialAnalyst.DensityAnalyst.VerifyLicense ()", Support.DesktopDomain.Run(RunKernelDensity));
+        }
+
+        private static string RunKernelDensity()
+        {
+            Support.RecordingOutput output = Start();
+            string result = RunAnswering<FormKernelDensityAnalyst>("KernelDensity", form =>
+            {
+                SuperMap.Desktop.UI.ComboBoxDataset sources = (SuperMap.Desktop.UI.ComboBoxDataset)form.Controls.Find("m_comboBoxSourceDataset", true).Single();
+                Button ok = (Button)form.Controls.Find("m_ButtonOK", true).Single();
+                SuperMap.Desktop.UI.TextBoxNumeric resolution = (SuperMap.Desktop.UI.TextBoxNumeric)form.Controls.Find("m_textBoxResolution", true).Single();
+                string shown = sources.GetItemText(sources.SelectedItem) + ", resolution " + resolution.Value + ", OK " + ok.Enabled;
+                double kept = resolution.Value;
+                resolution.Value = 0;
+                shown += ", resolution 0 " + ok.Enabled;
+                resolution.Value = kept;
+                shown += ", filled again " + ok.Enabled;
+                ok.PerformClick();
+                return shown;
+            });
+            return result + ": " + Answers(output);
+        }
+
+        [Fact]
+        public void SlopeAndAspectOpensTheSlopeDialogWhoseEmptyResultNameKeepsOkOff()
+        {
+            Assert.Equal("source dem, OK True, empty name False, no exception", Support.DesktopDomain.Run(RunSlope));
+        }
+
+        private static string RunSlope()
+        {
+            Support.RecordingOutput output = Start();
+            string result = RunAnswering<_FormCalculateSlope>("SlopeAndAspect", form =>
+            {
+                ComboBox sources = (ComboBox)form.Controls.Find("m_comboBoxSourceDataset", true).Single();
+                Button ok = (Button)form.AcceptButton;
+                string shown = "source " + sources.GetItemText(sources.SelectedItem) + ", OK " + ok.Enabled;
+                form.Controls.Find("m_textBoxResultDataset", true).Single().Text = "";
+                return shown + ", empty name " + ok.Enabled;
+            });
+            return result + ", " + Exceptions(output);
+        }
+
+        // The desktop with a workspace holding one writable datasource of a point dataset with two fields, a region dataset and two grids.
         private static Support.RecordingOutput Start()
         {
             DesktopApplication.ActiveApplication = new DesktopApplication();
@@ -58,8 +154,15 @@ namespace Tests.P043_SuperMapDesktop
             Workspace workspace = new Workspace { Datasources = new Datasources() };
             Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "data", EngineType = EngineType.Memory });
             datasource.IsConnected = true;
-            datasource.Datasets.Create(new DatasetVectorInfo("Wells", DatasetType.Point));
+            DatasetVector wells = datasource.Datasets.Create(new DatasetVectorInfo("Wells", DatasetType.Point));
+            wells.Bounds = new Rectangle2D(0, 0, 100, 50);
+            wells.FieldInfos.Add(new SuperMap.Data.FieldInfo("Elev", FieldType.Double));
+            wells.FieldInfos.Add(new SuperMap.Data.FieldInfo("Depth", FieldType.Double));
             datasource.Datasets.Create(new DatasetVectorInfo("Parcels", DatasetType.Region));
+            foreach (string grid in new[] { "dem", "cost" })
+            {
+                datasource.Datasets.Create(new DatasetGridInfo { Name = grid, Width = 10, Height = 5, Bounds = new Rectangle2D(0, 0, 100, 50), PixelFormat = PixelFormat.Single });
+            }
             typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
             DesktopApplication.ActiveDatasources = new[] { datasource };
             return output;
@@ -68,7 +171,7 @@ namespace Tests.P043_SuperMapDesktop
         // Runs the config's command _CtrlAction<name>; when its dialog shows, read tells what it shows, and the dialog is closed.
         private static string RunAnswering<T>(string name, Func<T, string> read) where T : Form
         {
-            XMLCommand button = SpatialAnalystTests.ConfigButtons().Single(b => b.CtrlActionClass == "SuperMap.Desktop._CtrlAction" + name);
+            XMLCommand button = SpatialAnalystTests.ConfigButtons().Single(b => b.CtrlActionClass.EndsWith("._CtrlAction" + name) || b.CtrlActionClass.EndsWith(".CtrlAction" + name));
             button.BuildCtrlAction(null, null);
             string shown = "no dialog";
             Timer timer = new Timer { Interval = 100 };
@@ -86,6 +189,12 @@ namespace Tests.P043_SuperMapDesktop
             button.CtrlAction.Run();
             timer.Dispose();
             return shown;
+        }
+
+        // What the dialogs reported, each entry's first line; the test's main window has no workspace tree to refresh.
+        private static string Answers(Support.RecordingOutput output)
+        {
+            return string.Join(" | ", output.Lines.Where(l => !l.Contains("CommonToolkit.GetWorkspaceManager")).Select(l => l.Split('\n')[0].Split(new[] { " [0x" }, StringSplitOptions.None)[0].Trim()));
         }
 
         private static string Exceptions(Support.RecordingOutput output)
