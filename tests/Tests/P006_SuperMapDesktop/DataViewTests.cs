@@ -119,6 +119,34 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
+        public void OpenFileDatasourceOffersEachLoadedFileEngineInItsDialog()
+        {
+            Assert.Equal("All files|*.tif;*.udb;|Images|*.tif|UDB|*.udb||", Support.DesktopDomain.Run(OpenFileDatasourceFilter));
+        }
+
+        // The file dialog's filter, built from the engines' extensions (the UDB's companion .udd left out); the dialog is cancelled.
+        private static string OpenFileDatasourceFilter()
+        {
+            Start();
+            SuperMap.Data.Environment.CurrentLoadedEngineInfos = new[]
+            {
+                new EngineInfo { Name = "UDB", Type = EngineType.UDB, EngineFamily = EngineFamilyType.File, SupportExtensions = new[] { ".udb", ".udd" } },
+                new EngineInfo { Name = "Images", Type = EngineType.ImagePlugins, EngineFamily = EngineFamilyType.File, SupportExtensions = new[] { ".tif" } },
+            };
+            return P023_SuperMapDesktop.RoundFiveTests.Answer(Command("DatasourceOpenFile").Run, form =>
+            {
+                Type type = form.GetType();
+                while (type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic) == null)
+                {
+                    type = type.BaseType;
+                }
+                string filter = ((FileDialog)type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Filter;
+                form.BeginInvoke((System.Action)(() => form.DialogResult = DialogResult.Cancel));
+                return filter;
+            });
+        }
+
+        [Fact]
         public void SortByNameOrdersTheDatasetsOfEachSelectedDatasource()
         {
             Assert.Equal("enabled True, Airports Roads Towns, on a dataset node False", Support.DesktopDomain.Run(SortByName));

@@ -184,8 +184,8 @@ namespace Tests.P007_SuperMapDesktop
         [Fact]
         public void BuildingTheMapCacheChecksFolderNameAndPasswordThenWritesAFolderPerScaleAndTheConfigFile()
         {
-            Assert.Equal("unmade folder: Map cache failFolder un create; no name: Map cache failName empty; "
-                + "unconfirmed password: Map cache failPasseorf unconfirm; built: Map cache success, "
+            Assert.Equal("unmade folder: Map cache fail: TilesFolder un create; no name: Map cache fail: Name empty; "
+                + "unconfirmed password: Map cache fail: TilesPasseorf unconfirm; built: Map cache success: Tiles, "
                 + "scales 14764 7382 3691 1845, config bounds 0,0,1000,1000",
                 Support.DesktopDomain.Run(BuildMapCache));
         }

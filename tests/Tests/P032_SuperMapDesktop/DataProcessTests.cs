@@ -228,7 +228,7 @@ namespace Tests.P032_SuperMapDesktop
         public void ResamplingPoundAndBuildingsChecksToleranceAndCornerAngleThenResamplesInPlace()
         {
             Assert.Equal("ResamplePound: Buildings Roads, types 2, angle off, OK True, tolerance 0 False; "
-                + "ResampleBuilding: Buildings, types 3, angle on, OK True, angle 180 False; Resample output failed | Resample output failed",
+                + "ResampleBuilding: Buildings, types 3, angle on, OK True, angle 180 False; Resample output failed: Buildings | Resample output failed: Buildings",
                 Support.DesktopDomain.Run(Resample));
         }
 

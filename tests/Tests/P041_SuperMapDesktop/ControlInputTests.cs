@@ -67,5 +67,14 @@ namespace Tests.P041_SuperMapDesktop
                 Assert.False(box.IsError);
             }
         }
+
+        [Fact]
+        public void CustomProjectionsStartFromTheDefaultDocumentWithItsTwoLists()
+        {
+            // The projection control's custom coordinate systems: a missing file is first written from the default document.
+            System.Xml.XmlDocument document = _ProjectionLoad.LoadXmlDocumentTree(string.Empty);
+            Assert.Equal("1 geographic, 1 projected", document.GetElementsByTagName("sml:PJGeoCoordSysDefines").Count + " geographic, "
+                + document.GetElementsByTagName("sml:PJCoordSysDefines").Count + " projected");
+        }
     }
 }

@@ -88,7 +88,8 @@ namespace Tests.P050_SuperMapDesktop
             Assert.Equal("Tests.P050_SuperMapDesktop.RecordingCtrlAction ran 1", Support.DesktopDomain.Run(RunRibbonButton));
         }
 
-        private static string RunRibbonButton()
+        // The one button of a ribbon XML, naming the recording command, as the core reads it.
+        private static XMLCommand RecordButton()
         {
             StartApplication();
             XmlDocument document = new XmlDocument();
@@ -98,10 +99,29 @@ namespace Tests.P050_SuperMapDesktop
                 + "</group></tab></tabs></ribbon></toolbox>");
             XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(PluginConfig()));
             ribbon.Load(document);
-            XMLCommand button = (XMLCommand)ribbon.Tabs[0].Items[0].Items[0];
+            return (XMLCommand)ribbon.Tabs[0].Items[0].Items[0];
+        }
+
+        private static string RunRibbonButton()
+        {
+            XMLCommand button = RecordButton();
             button.BuildCtrlAction(null, null);
             button.CtrlAction.Run();
             return button.CtrlActionClass + " ran " + RecordingCtrlAction.Runs;
+        }
+
+        [Fact]
+        public void ShortcutGivenToARibbonButtonIsReadBackAsTheSameKeys()
+        {
+            Assert.Equal("[Shift]+[Ctrl]+[T] reads T, Shift, Control", Support.DesktopDomain.Run(ShortcutRoundTrip));
+        }
+
+        // The customize plugin writes a button's shortcut with SetShortcutKeys; the ribbon registers what Getkeys reads from it.
+        private static string ShortcutRoundTrip()
+        {
+            XMLCommand button = RecordButton();
+            button.SetShortcutKeys(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.T);
+            return button.ShortCutKeys + " reads " + XMLCommand.Getkeys(button.ShortCutKeys);
         }
 
         [Fact]
