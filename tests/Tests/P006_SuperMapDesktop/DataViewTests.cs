@@ -135,14 +135,8 @@ namespace Tests.P006_SuperMapDesktop
             };
             return P023_SuperMapDesktop.RoundFiveTests.Answer(Command("DatasourceOpenFile").Run, form =>
             {
-                Type type = form.GetType();
-                while (type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic) == null)
-                {
-                    type = type.BaseType;
-                }
-                string filter = ((FileDialog)type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Filter;
                 form.BeginInvoke((System.Action)(() => form.DialogResult = DialogResult.Cancel));
-                return filter;
+                return P023_SuperMapDesktop.RoundFiveTests.FileDialogOf(form).Filter;
             });
         }
 

@@ -235,15 +235,21 @@ namespace Tests.P023_SuperMapDesktop
             return result + ", pasted " + roads.Features.Count;
         }
 
-        // Types the path in the desktop's file dialog and presses its Open or Save button.
-        private static string ChooseFile(Form form, string path)
+        // The file dialog that Mono's dialog form shows.
+        internal static FileDialog FileDialogOf(Form form)
         {
             Type type = form.GetType();
             while (type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic) == null)
             {
                 type = type.BaseType;
             }
-            FileDialog dialog = (FileDialog)type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return (FileDialog)type.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        // Types the path in the desktop's file dialog and presses its Open or Save button.
+        private static string ChooseFile(Form form, string path)
+        {
+            FileDialog dialog = FileDialogOf(form);
             Func<string, Control> control = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
             // The dialog is first moved to the file's folder: Mono's dialog resolves the name against the folder it last remembered, which may be gone.
             typeof(FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { path });

@@ -118,6 +118,26 @@ namespace Tests.P045_SuperMapDesktop
         }
 
         [Fact]
+        public void NewFileDatasourceOffersUdbAndWithTheMdbEngineAlsoMdbFiles()
+        {
+            Assert.Equal("UDB datasources (*.udb)|*.udb|MDB datasources (*.mdb)|*.mdb", Support.DesktopDomain.Run(NewFileDatasourceFilter));
+        }
+
+        // The save dialog's filter; the dialog is cancelled, so no datasource is made.
+        private static string NewFileDatasourceFilter()
+        {
+            Start();
+            SuperMap.Data.Environment.CurrentLoadedEngineInfos = new[] { new EngineInfo { Name = "MDB", Type = EngineType.MDB, EngineFamily = EngineFamilyType.File, SupportExtensions = new[] { ".mdb" } } };
+            string filter = "no dialog";
+            RunAnswering(Command("Datasource", "DatasourceNewUDB"), dialog =>
+            {
+                filter = P023_SuperMapDesktop.RoundFiveTests.FileDialogOf(dialog).Filter;
+                dialog.BeginInvoke((System.Action)(() => dialog.DialogResult = DialogResult.Cancel));
+            });
+            return filter;
+        }
+
+        [Fact]
         public void CommandsOnTheWorkspacesDatasourcesStayDisabledWhileTheCoreHoldsNoWorkspace()
         {
             Assert.Equal("new point False, field index False, spatial index False", Support.DesktopDomain.Run(WithoutWorkspace));
