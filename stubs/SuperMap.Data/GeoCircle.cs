@@ -12,6 +12,11 @@ namespace SuperMap.Data
         public GeoCircle(Point2D p1, Point2D p2, Point2D p3)
         {
             double d = 2 * (p1.X * (p2.Y - p3.Y) + p2.X * (p3.Y - p1.Y) + p3.X * (p1.Y - p2.Y));
+            // Points on one line make no circle: refused, as the engine refuses them.
+            if (d == 0)
+            {
+                throw new ArgumentException("The three points lie on one line.");
+            }
             double s1 = p1.X * p1.X + p1.Y * p1.Y, s2 = p2.X * p2.X + p2.Y * p2.Y, s3 = p3.X * p3.X + p3.Y * p3.Y;
             Center = new Point2D((s1 * (p2.Y - p3.Y) + s2 * (p3.Y - p1.Y) + s3 * (p1.Y - p2.Y)) / d, (s1 * (p3.X - p2.X) + s2 * (p1.X - p3.X) + s3 * (p2.X - p1.X)) / d);
             Radius = Math.Sqrt(Math.Pow(p1.X - Center.X, 2) + Math.Pow(p1.Y - Center.Y, 2));

@@ -25,7 +25,8 @@ namespace SuperMap.Data
             m_x += dx;
             m_y += dy;
         }
-        public static global::SuperMap.Data.Point2D Empty { get; set; }
+        // The empty point lies where no real vertex does.
+        public static global::SuperMap.Data.Point2D Empty { get; set; } = new Point2D(double.MinValue, double.MinValue);
         public static bool operator ==(Point2D a, Point2D b) { return a.X == b.X && a.Y == b.Y; }
         public static bool operator !=(Point2D a, Point2D b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Point2D && this == (Point2D)obj; }

@@ -14,6 +14,8 @@ namespace SuperMap.Mapping
             this.m_dataset = dataset;
             // The engine gives a layer over a vector dataset the vector setting its style is read from.
             this.m_layerSetting = dataset is global::SuperMap.Data.DatasetVector ? new LayerSettingVector() : null;
+            // A layer starts with an empty selection of its dataset.
+            this.m_selection = new Selection { Dataset = dataset };
         }
         internal void ReleaseCore() { }
         public static global::SuperMap.Mapping.Layer CreateLayer(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.LayerSetting p1) { return default; }

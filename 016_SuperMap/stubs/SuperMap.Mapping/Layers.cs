@@ -38,7 +38,18 @@ namespace SuperMap.Mapping
         }
         public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetMosaic p0, bool p1) { return default; }
         public global::SuperMap.Mapping.LayerMosaicGroup AddMosaicGroup(global::SuperMap.Data.DatasetVector p0, global::SuperMap.Data.DatasetVector p1, bool p2) { return default; }
-        internal global::SuperMap.Mapping.Layer FindLayer(string p0, ref string p1) { return default; }
+        // The first held layer of the given name, looked for in the groups too; null when there is none.
+        internal global::SuperMap.Mapping.Layer FindLayer(string p0, ref string p1) { return FindLayer(m_layers, p0); }
+        private static global::SuperMap.Mapping.Layer FindLayer(global::System.Collections.Generic.IEnumerable<global::SuperMap.Mapping.Layer> layers, string name)
+        {
+            foreach (global::SuperMap.Mapping.Layer layer in layers)
+            {
+                global::SuperMap.Mapping.Layer found = string.Equals(layer.Name, name, StringComparison.Ordinal) ? layer
+                    : layer is LayerGroup ? FindLayer(global::System.Linq.Enumerable.Cast<global::SuperMap.Mapping.Layer>((LayerGroup)layer), name) : null;
+                if (found != null) { return found; }
+            }
+            return null;
+        }
         public global::SuperMap.Mapping.LayerCache AddCache(string p0, string p1, string p2, bool p3, string p4, string p5) { return default; }
         public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Recordset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }
         public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Dataset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }

@@ -19,6 +19,7 @@ namespace SuperMap.UI
             this.m_assistantRegionStyle = GeoStyle.CreateObjectsManagedInstance();
             this.m_defaultEditStyle = GeoStyle.CreateObjectsManagedInstance();
             this.m_editHistory = new EditHistory();
+            this.m_snapSetting = new SnapSetting(this);
         }
         internal static unsafe void ComputeEditGeometries(global::SuperMap.UI.MapControl p0, int* p1, int p2, ref int[] p3, ref int p4, ref global::SuperMap.Data.Geometry[] p5) { }
         // Keeps the action in the native window, where CheckAction reads it back (Module1.brel): its native map action where one converts, else its own number.

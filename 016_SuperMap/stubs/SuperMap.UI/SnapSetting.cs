@@ -8,7 +8,14 @@ namespace SuperMap.UI
     public class SnapSetting
     {
         public SnapSetting(global::SuperMap.UI.MapControl p0) { }
-        public void Reset(global::SuperMap.UI.SnapSetting p0) { }
+        // Takes over the given setting's values.
+        public void Reset(global::SuperMap.UI.SnapSetting p0)
+        {
+            FixedAngle = p0.FixedAngle; FixedLength = p0.FixedLength; IsSnappedLineBroken = p0.IsSnappedLineBroken;
+            MaxSnappedCount = p0.MaxSnappedCount; MinSnappedLength = p0.MinSnappedLength; Tolerance = p0.Tolerance;
+            m_modes.Clear();
+            foreach (var mode in p0.m_modes) { m_modes[mode.Key] = mode.Value; }
+        }
         public double FixedAngle { get; set; }
         public double FixedLength { get; set; }
         public bool IsSnappedLineBroken { get; set; }

@@ -5,6 +5,9 @@ namespace UGC
 {
     internal unsafe struct UGChart
     {
+        // The native layers' visibility and editability, kept per layer: a layer is visible and not editable when added.
+        private static readonly global::System.Collections.Generic.HashSet<IntPtr> s_hidden = new global::System.Collections.Generic.HashSet<IntPtr>();
+        private static readonly global::System.Collections.Generic.HashSet<IntPtr> s_editable = new global::System.Collections.Generic.HashSet<IntPtr>();
         internal static unsafe int IsLayerEditableLocked(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayerLockEditable(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int GetLayerSubType(global::UGC.UGLayer* p0) { return default; }
@@ -15,7 +18,7 @@ namespace UGC
         internal static unsafe void SetLayer3DSymbolScalable(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe double GetLayer3DSymbolScale(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayer3DSymbolScale(global::UGC.UGLayer* p0, double p1) { }
-        internal static unsafe int IsLayerVisible(global::UGC.UGLayer* p0) { return default; }
+        internal static unsafe int IsLayerVisible(global::UGC.UGLayer* p0) { return s_hidden.Contains((IntPtr)p0) ? 0 : 1; }
         internal static unsafe int IsLayerEnableAntialiasDisplay(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayerEnableAntialiasDisplay(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe double GetMaxVisibleScale(global::UGC.UGLayer* p0) { return default; }
@@ -28,8 +31,8 @@ namespace UGC
         internal static unsafe void SetLineSymbolCompleteDisplayed(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int IsClipRegionEnabled(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetClipRegionEnabled(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int IsLayerEditable(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetLayerEditable(global::UGC.UGLayers* p0, global::UGC.UGLayer* p1, byte p2) { }
+        internal static unsafe int IsLayerEditable(global::UGC.UGLayer* p0) { return s_editable.Contains((IntPtr)p0) ? 1 : 0; }
+        internal static unsafe void SetLayerEditable(global::UGC.UGLayers* p0, global::UGC.UGLayer* p1, byte p2) { if (p2 != 0) { s_editable.Add((IntPtr)p1); } else { s_editable.Remove((IntPtr)p1); } }
         internal static unsafe int IsLayerRepresentationEnabled(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayerRepresentationEnabled(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int IsCrossroadOptimized(global::UGC.UGLayer* p0) { return default; }
@@ -62,7 +65,7 @@ namespace UGC
         internal static unsafe int GetLayerGridFunctionType(global::UGC.UGLayer* p0, int p1) { return default; }
         internal static unsafe void RemoveLayerGridFunction(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe int GetLayerGridFunctionCount(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetLayerVisible(global::UGC.UGLayer* p0, byte p1) { }
+        internal static unsafe void SetLayerVisible(global::UGC.UGLayer* p0, byte p1) { if (p1 == 0) { s_hidden.Add((IntPtr)p0); } else { s_hidden.Remove((IntPtr)p0); } }
         internal static unsafe void SetLayerSelectable(global::UGC.UGLayer* p0, byte p1) { }
     }
 }

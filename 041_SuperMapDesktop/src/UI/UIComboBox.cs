@@ -267,7 +267,8 @@ namespace SuperMap.Desktop.UI
 				// The icon appears only on the transition from empty to non-empty text. The box is
 				// narrowed by 16 pixels to leave room for the help icon at its right. Changing one
 				// non-empty message to another only stores the new text; the width and the shown
-				// error stay as they were.
+				// error stay as they were. No message (null, as the designer code sets it) reads as empty.
+				value = value ?? string.Empty;
 				if (m_information.Equals(string.Empty) && !value.Equals(string.Empty))
 				{
 					m_information = value;
