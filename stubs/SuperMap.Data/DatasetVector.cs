@@ -16,11 +16,11 @@ namespace SuperMap.Data
         public DatasetVector ChildDataset { get; set; }
         // No field carries a sign without the engine: the answer is no field name.
         public string GetFieldNameBySign(FieldSign value) { return null; }
-        // Without a native table behind it a query finds no records: the recordset it answers is empty.
-        public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset { Dataset = this }; }
+        // The query answers every kept record when it has no attribute filter; a filter needs the engine's query language, and finds none.
+        public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset(this, string.IsNullOrWhiteSpace(attributeFilter) ? RecordIDs() : new System.Collections.Generic.List<int>()); }
         public void ReleaseRecordset(Recordset recordset) { }
-        // As the other queries: without a native table the recordset answered holds no records.
-        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return new Recordset { Dataset = this }; }
+        // As the query by filter; a spatial query object needs the engine and finds none.
+        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return p0 != null && p0.SpatialQueryObject != null ? new Recordset(this, new int[0]) : Query(p0 == null ? null : p0.AttributeFilter, CursorType.Dynamic); }
         public string TableName { get; set; }
         public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
         public EncodeType EncodeType { get; set; }
@@ -31,9 +31,10 @@ namespace SuperMap.Data
         public bool IsSpatialIndexDirty { get; set; }
         public bool UpdateField(int p0, object p1, string p2) { return default; }
         public bool UpdateField(string p0, object p1, string p2) { return default; }
-        public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return default; }
-        // Without a native table a dataset holds no records: the recordset answered is empty and at its end; batch edits change nothing.
-        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset { Dataset = this, IsEOF = true, Batch = new Recordset.BatchEditor() }; }
+        // The kept records of the given IDs.
+        public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return new Recordset(this, System.Linq.Enumerable.Where(p0, id => RecordIndex(id) >= 0)); }
+        // Every kept record, or none to add to; each record added is kept at once, so a batch holds nothing back.
+        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset(this, isEmptyRecordset ? new System.Collections.Generic.List<int>() : RecordIDs()) { Batch = new Recordset.BatchEditor() }; }
         private readonly Tolerance m_tolerance = new Tolerance();
         public Tolerance Tolerance { get { return m_tolerance; } }
         public event DatasetClosingEventHandler Closing;
@@ -48,15 +49,30 @@ namespace SuperMap.Data
         // Joined records need the engine: the stand-in gives none.
         public Recordset GetJoinRecordset(bool p0, JoinItems p1, out string[] p2) { p2 = new string[0]; return null; }
         // Spatial queries need the engine's index: the records found are none.
-        public Recordset Query(Geometry p0, double p1, CursorType p2) { return new Recordset { Dataset = this }; }
-        public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset { Dataset = this }; }
+        public Recordset Query(Geometry p0, double p1, CursorType p2) { return new Recordset(this, new int[0]); }
+        public Recordset Query(Rectangle2D p0, CursorType p1) { return new Recordset(this, new int[0]); }
         public Recordset GetJoinRecordset(bool p0, JoinItems p1, out System.Collections.Generic.List<string> p2) { p2 = new System.Collections.Generic.List<string>(); return null; }
         // Appending records and computing bounds need the engine: nothing is appended.
-        public bool Append(Recordset recordset) { return false; }
+        public bool Append(Recordset recordset) { return Append(recordset, null, null); }
         public Rectangle2D ComputeBounds() { return Rectangle2D.Empty; }
         public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
         // Appending records and computing bounds need the engine: nothing is appended.
-        public bool Append(Recordset recordset, string[] sourceFields, string[] targetFields) { return false; }
+        // Each record of the recordset joins this dataset as a new one: its geometry and the values of the source fields under their
+        // target names (without lists, of the fields both datasets hold).
+        public bool Append(Recordset recordset, string[] sourceFields, string[] targetFields)
+        {
+            if (recordset == null || recordset.Dataset == null) { return false; }
+            if (sourceFields == null) { sourceFields = targetFields = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<FieldInfo>(recordset.Dataset.FieldInfos), f => !f.IsSystemField && FieldInfos.Contains(f.Name)), f => f.Name)); }
+            Recordset target = GetRecordset(true, CursorType.Dynamic);
+            for (bool more = recordset.MoveFirst(); more; more = recordset.MoveNext())
+            {
+                System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+                for (int i = 0; i < sourceFields.Length; i++) { values[targetFields[i]] = recordset.GetFieldValue(sourceFields[i]); }
+                target.AddNew(recordset.GetGeometry(), values);
+                target.Update();
+            }
+            return true;
+        }
         // Building indexes needs the engine: nothing is built.
         public bool BuildFieldIndex(string[] fieldNames, string indexName) { return false; }
         public bool BuildSpatialIndex(SpatialIndexType type) { return false; }
@@ -75,9 +91,14 @@ namespace SuperMap.Data
         public bool Resample(ResampleInformation information, bool showProgress, bool saveSmallGeometry) { return false; }
         public bool Smooth(int smoothness, bool showProgress) { return false; }
         public bool UpdateFields(Dataset source, SpatialRelationType relation, string[] sourceFields, string[] targetFields, AttributeStatisticsType type, bool isBorderNotContained, string statisticsItemField, bool selectedOnly) { return false; }
-        // The records the linear referencing stand-ins (part 008) read and write, each a geometry and its values by field name. The
-        // engine keeps records natively; the recordsets above do not read these.
+        // The records the dataset keeps, each a geometry and its values by field name: the recordsets above answer from them, and the
+        // linear referencing stand-ins (part 008) read and write them.
         public System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)> Records { get; } = new System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)>();
+        // A record's ID is its SmID value (its place counted from 1 when it holds none); a new record takes the next one.
+        internal int RecordID(int index) { object id = null; return Records[index].Values != null && Records[index].Values.TryGetValue("SmID", out id) ? Convert.ToInt32(id) : index + 1; }
+        internal int RecordIndex(int id) { for (int i = 0; i < Records.Count; i++) { if (RecordID(i) == id) { return i; } } return -1; }
+        internal System.Collections.Generic.List<int> RecordIDs() { System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>(); for (int i = 0; i < Records.Count; i++) { ids.Add(RecordID(i)); } return ids; }
+        internal int NextRecordID() { int next = 1; for (int i = 0; i < Records.Count; i++) { next = Math.Max(next, RecordID(i) + 1); } return next; }
         // A new field joins the dataset's field list; CreateFields adds each of a list.
         public bool CreateField(FieldInfo fieldInfo) { return fieldInfo != null && FieldInfos.IndexOf(fieldInfo.Name) < 0 && FieldInfos.Add(fieldInfo) >= 0; }
         public bool CreateFields(FieldInfos fieldInfos) { bool result = fieldInfos.Count > 0; foreach (FieldInfo fieldInfo in fieldInfos) { result = CreateField(fieldInfo) && result; } return result; }

@@ -5,55 +5,146 @@ namespace SuperMap.Data
 {
     public partial class Recordset : IDisposable
     {
-        public int RecordCount { get { return 0; } }
-        // Without a native dataset behind it the recordset holds no records: every move and edit fails.
-        public bool MoveFirst() { return false; }
-        public bool MoveNext() { return false; }
-        public Geometry GetGeometry() { return null; }
-        public bool Edit() { return false; }
-        public bool SetGeometry(Geometry geometry) { return false; }
-        public bool Update() { return false; }
+        // The recordset answers from the records its vector dataset keeps (DatasetVector.Records): it holds their IDs (every record of
+        // the dataset when made without a list) and a current position; a record added or edited is kept by Update.
+        private global::System.Collections.Generic.List<int> m_ids;
+        private int m_position;
+        private bool m_adding;
+        private Geometry m_newGeometry;
+        private global::System.Collections.Generic.Dictionary<string, object> m_newValues;
+        private (Geometry Geometry, global::System.Collections.Generic.Dictionary<string, object> Values)? m_beforeEdit;
+        public Recordset() { }
+        internal Recordset(DatasetVector dataset, global::System.Collections.Generic.IEnumerable<int> ids) { Dataset = dataset; m_ids = new global::System.Collections.Generic.List<int>(ids); }
+        private global::System.Collections.Generic.List<int> IDs { get { return m_ids ?? (m_ids = Dataset == null ? new global::System.Collections.Generic.List<int>() : Dataset.RecordIDs()); } }
+        // The dataset's index of the current record, -1 when there is none.
+        private int Current { get { return Dataset != null && m_position >= 0 && m_position < IDs.Count ? Dataset.RecordIndex(IDs[m_position]) : -1; } }
+        private global::System.Collections.Generic.Dictionary<string, object> Values { get { return m_adding ? m_newValues : Current < 0 ? null : Dataset.Records[Current].Values; } }
+        public int RecordCount { get { return IDs.Count; } }
+        public bool MoveFirst() { m_position = 0; return IDs.Count > 0; }
+        public bool MoveNext() { if (m_position < IDs.Count) { m_position++; } return m_position < IDs.Count; }
+        public Geometry GetGeometry()
+        {
+            Geometry geometry = m_adding ? m_newGeometry : Current < 0 ? null : Dataset.Records[Current].Geometry;
+            if (geometry == null) { return null; }
+            geometry = geometry.Clone();
+            geometry.ID = GetID();
+            return geometry;
+        }
+        public bool Edit()
+        {
+            int current = Current;
+            if (current < 0) { return false; }
+            var record = Dataset.Records[current];
+            m_beforeEdit = (record.Geometry, new global::System.Collections.Generic.Dictionary<string, object>(record.Values));
+            return true;
+        }
+        public bool SetGeometry(Geometry geometry)
+        {
+            if (m_adding) { m_newGeometry = geometry; return true; }
+            int current = Current;
+            if (current < 0) { return false; }
+            Dataset.Records[current] = (geometry == null ? null : geometry.Clone(), Dataset.Records[current].Values);
+            return true;
+        }
+        public bool Update()
+        {
+            m_beforeEdit = null;
+            if (!m_adding) { return Current >= 0; }
+            int id = Dataset.NextRecordID();
+            m_newValues["SmID"] = id;
+            Dataset.Records.Add((m_newGeometry == null ? null : m_newGeometry.Clone(), m_newValues));
+            Dataset.RecordCount = Dataset.Records.Count;
+            IDs.Add(id);
+            m_position = IDs.Count - 1;
+            m_adding = false;
+            return true;
+        }
         public DatasetVector Dataset { get; set; }
         public void Close() { }
         public void Dispose() { }
         public void ReleaseHandle() { }
         // A recordset has the fields of the dataset it was taken from.
         public global::SuperMap.Data.FieldInfos GetFieldInfos() { return Dataset == null ? null : Dataset.FieldInfos; }
-        public bool MoveTo(int p0) { return default; }
-        public bool IsEOF { get; set; }
-        public object GetFieldValue(int p0) { return default; }
+        public bool MoveTo(int p0) { if (p0 < 0 || p0 >= IDs.Count) { return false; } m_position = p0; return true; }
+        public bool IsEOF { get { return m_position >= IDs.Count; } }
+        public object GetFieldValue(int p0) { return GetFieldValue(Dataset.FieldInfos[p0].Name); }
         public bool IsReadOnly { get; set; }
-        public bool SetFieldValue(string p0, object p1) { return default; }
-        public object GetFieldValue(string p0) { return default; }
+        public bool SetFieldValue(string p0, object p1)
+        {
+            global::System.Collections.Generic.Dictionary<string, object> values = Values;
+            if (values == null || IsReadOnly || string.Equals(p0, "SmID", StringComparison.OrdinalIgnoreCase)) { return false; }
+            string key = System.Linq.Enumerable.FirstOrDefault(values.Keys, k => string.Equals(k, p0, StringComparison.OrdinalIgnoreCase)) ?? p0;
+            values[key] = p1;
+            return true;
+        }
+        // A field's value by name (SmID is the record's ID); null for a field the record holds no value of.
+        public object GetFieldValue(string p0)
+        {
+            if (string.Equals(p0, "SmID", StringComparison.OrdinalIgnoreCase)) { return GetID(); }
+            global::System.Collections.Generic.Dictionary<string, object> values = Values;
+            if (values == null) { return null; }
+            foreach (var value in values) { if (string.Equals(value.Key, p0, StringComparison.OrdinalIgnoreCase)) { return value.Value; } }
+            return null;
+        }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
-        public bool SeekID(int p0) { return false; }
-        public bool SetFieldValue(int p0, object p1) { return false; }
-        public void Delete() { }
-        public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
-        public int GetID() { return default; }
-        public bool AddNew(global::SuperMap.Data.Geometry p0, global::System.Collections.Generic.Dictionary<string, object> p1) { return default; }
-        // A recordset needs the engine: the stand-in holds no records, so each call gives the empty or failed answer.
-        public bool CancelUpdate() { return false; }
-        public bool DeleteAll() { return false; }
-        public int FieldCount { get { return 0; } }
+        public bool SeekID(int p0) { int index = IDs.IndexOf(p0); if (index >= 0) { m_position = index; } return index >= 0; }
+        public bool SetFieldValue(int p0, object p1) { return SetFieldValue(Dataset.FieldInfos[p0].Name, p1); }
+        // Deletes the current record from the dataset; the next one becomes current.
+        public void Delete()
+        {
+            int current = Current;
+            if (current < 0 || IsReadOnly) { return; }
+            Dataset.Records.RemoveAt(current);
+            Dataset.RecordCount = Dataset.Records.Count;
+            IDs.RemoveAt(m_position);
+        }
+        public bool AddNew(global::SuperMap.Data.Geometry p0) { return AddNew(p0, null); }
+        // The record's ID; -1 off the records and for a record not yet added.
+        public int GetID() { return m_adding || Current < 0 ? -1 : IDs[m_position]; }
+        // Starts a new record of the geometry and values; Update adds it to the dataset.
+        public bool AddNew(global::SuperMap.Data.Geometry p0, global::System.Collections.Generic.Dictionary<string, object> p1)
+        {
+            if (Dataset == null || IsReadOnly) { return false; }
+            m_adding = true;
+            m_newGeometry = p0;
+            m_newValues = p1 == null ? new global::System.Collections.Generic.Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) : new global::System.Collections.Generic.Dictionary<string, object>(p1, StringComparer.OrdinalIgnoreCase);
+            return true;
+        }
+        // Drops the record being added, or the changes since Edit.
+        public bool CancelUpdate()
+        {
+            if (m_beforeEdit.HasValue && Current >= 0) { Dataset.Records[Current] = m_beforeEdit.Value; }
+            m_beforeEdit = null;
+            m_adding = false;
+            return true;
+        }
+        public bool DeleteAll()
+        {
+            if (Dataset == null || IsReadOnly) { return false; }
+            foreach (int id in IDs) { int index = Dataset.RecordIndex(id); if (index >= 0) { Dataset.Records.RemoveAt(index); } }
+            Dataset.RecordCount = Dataset.Records.Count;
+            IDs.Clear();
+            return true;
+        }
+        public int FieldCount { get { return Dataset == null ? 0 : Dataset.FieldInfos.Count; } }
         public QueryParameter GetQueryParameter() { return new QueryParameter(); }
-        public object[] GetValues() { return new object[0]; }
-        public bool SetValues(object[] values) { return false; }
+        public object[] GetValues() { object[] values = new object[FieldCount]; for (int i = 0; i < values.Length; i++) { values[i] = GetFieldValue(i); } return values; }
+        public bool SetValues(object[] values) { bool result = true; for (int i = 0; i < values.Length && i < FieldCount; i++) { if (!Dataset.FieldInfos[i].IsSystemField) { result = SetFieldValue(i, values[i]) && result; } } return result; }
         public bool IsClosed { get; set; }
-        public bool MoveLast() { return false; }
-        public bool Refresh() { return false; }
-        public bool SetFieldValueNull(int index) { return false; }
+        public bool MoveLast() { m_position = IDs.Count - 1; return IDs.Count > 0; }
+        public bool Refresh() { return Dataset != null; }
+        public bool SetFieldValueNull(int index) { return SetFieldValue(index, null); }
         public bool IsEmpty { get { return RecordCount == 0; } }
         // Statistics over the records need the engine: the stand-in gives 0.
         public double Statistic(string p0, StatisticMode p1) { return 0; }
         public object GetObject(string fieldName) { return GetFieldValue(fieldName); }
         // Statistics over the records need the engine: the stand-in answers 0.
-        public bool MovePrev() { return false; }
+        public bool MovePrev() { if (m_position >= 0) { m_position--; } return m_position >= 0; }
         public int GetInt32(string fieldName) { return Convert.ToInt32(GetFieldValue(fieldName)); }
         public bool SetInt32(int index, int value) { return SetFieldValue(index, value); }
-        public bool IsBOF { get { return true; } }
-        public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { return false; }
+        public bool IsBOF { get { return m_position < 0 || IDs.Count == 0; } }
+        public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { bool result = true; foreach (var value in values) { result = SetFieldValue(value.Key, value.Value) && result; } return result; }
         // Statistics over the records need the engine: the stand-in answers 0.
         // Typed reads and writes of one field, through the field's value.
         public double GetDouble(string fieldName) { return Convert.ToDouble(GetFieldValue(fieldName)); }

@@ -21,9 +21,10 @@ namespace SuperMap.Mapping
         public int AddRange(int[] ids) { int before = m_ids.Count; foreach (int id in ids) { if (!m_ids.Contains(id)) { m_ids.Add(id); } } Count = m_ids.Count; return m_ids.Count - before; }
         public bool Remove(int id) { bool removed = m_ids.Remove(id); Count = m_ids.Count; return removed; }
         public void Clear() { m_ids.Clear(); Count = 0; }
-        // The selected records; reading records needs the engine, so the stand-in gives none.
-        public Recordset ToRecordset() { return null; }
-        public void FromRecordset(global::SuperMap.Data.Recordset recordset) { }
+        // The selected records of the vector dataset; none without one.
+        public Recordset ToRecordset() { DatasetVector dataset = Dataset as DatasetVector; return dataset == null ? null : dataset.Query(m_ids.ToArray(), CursorType.Dynamic); }
+        // Selects the records of the recordset.
+        public void FromRecordset(global::SuperMap.Data.Recordset recordset) { if (recordset != null) { for (bool more = recordset.MoveFirst(); more; more = recordset.MoveNext()) { Add(recordset.GetID()); } } }
         // The styles of the selected geometries need the engine: the stand-in reports none set.
         public bool GetStyleOptions(global::SuperMap.Mapping.StyleOptions option) { return false; }
         public Selection() { }
