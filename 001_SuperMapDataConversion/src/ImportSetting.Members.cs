@@ -117,8 +117,10 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                FileType fileType;
-                return s_fileTypes.TryGetValue(GetType(), out fileType) ? fileType : FileType.None;
+                // A class derived from a setting (the desktop's own settings) imports its base's format.
+                FileType fileType = FileType.None;
+                for (Type type = GetType(); type != null && !s_fileTypes.TryGetValue(type, out fileType); type = type.BaseType) { }
+                return fileType;
             }
         }
 

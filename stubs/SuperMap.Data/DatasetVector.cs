@@ -19,8 +19,8 @@ namespace SuperMap.Data
         // The query answers every kept record when it has no attribute filter; a filter needs the engine's query language, and finds none.
         public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset(this, string.IsNullOrWhiteSpace(attributeFilter) ? RecordIDs() : new System.Collections.Generic.List<int>()); }
         public void ReleaseRecordset(Recordset recordset) { }
-        // As the query by filter; a spatial query object needs the engine and finds none.
-        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return p0 != null && p0.SpatialQueryObject != null ? new Recordset(this, new int[0]) : Query(p0 == null ? null : p0.AttributeFilter, CursorType.Dynamic); }
+        // As the query by filter; a spatial query object other than the dataset itself needs the engine and finds none.
+        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return p0 != null && p0.SpatialQueryObject != null && p0.SpatialQueryObject != this ? new Recordset(this, new int[0]) : Query(p0 == null ? null : p0.AttributeFilter, CursorType.Dynamic); }
         public string TableName { get; set; }
         public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
         public EncodeType EncodeType { get; set; }

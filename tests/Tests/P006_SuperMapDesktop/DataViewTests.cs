@@ -74,6 +74,40 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
+        public void SqlQueryOpensItsDialogOnTheWorkspacesDatasources()
+        {
+            Assert.Equal("no workspace False, a datasource True; _FormSQLQueryControl Sql form sql query; output ", Support.DesktopDomain.Run(SqlQuery));
+        }
+
+        private static string SqlQuery()
+        {
+            Start();
+            ICtrlAction query = Command("SQLQuery");
+            string result = "no workspace " + query.Enable();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "data", EngineType = EngineType.Memory });
+            datasource.Datasets.Create(new DatasetVectorInfo("Wells", DatasetType.Point));
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            result += ", a datasource " + query.Enable();
+            string shown = "no dialog";
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (form != null)
+                {
+                    timer.Stop();
+                    shown = form.GetType().Name + " " + form.Text;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            query.Run();
+            timer.Dispose();
+            return result + "; " + shown + "; output " + string.Join("|", ((Support.RecordingOutput)DesktopApplication.ActiveApplication.Output).Lines);
+        }
+
+        [Fact]
         public void ReadOnlyCommandTogglesTheOneActiveDataset()
         {
             Assert.Equal("none False, two False, one True, read-only True Checked, again False Unchecked", Support.DesktopDomain.Run(ToggleReadOnly));

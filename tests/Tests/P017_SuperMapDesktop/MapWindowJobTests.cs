@@ -102,6 +102,59 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void AMapWindowShowsItsMapSavesAsANewOneAndLayerVisibleAndRemoveLayerWork()
+        {
+            Assert.Equal("window Roads, map Roads, layers 3; saved as Form save as map: Roads; hidden True, shown True; asked Validate remove range title, left Lakes Roads",
+                Support.DesktopDomain.Run(MapLayers));
+        }
+
+        private static string MapLayers()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources(), Maps = new Maps() };
+            typeof(DesktopApplication).GetField("m_workspace", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            FormMap window = OpenMap("Roads", 1, Vector("Roads", DatasetType.Line), Vector("Rivers", DatasetType.Line), Vector("Lakes", DatasetType.Region));
+            Layers layers = window.MapControl.Map.Layers;
+            string result = "window " + window.Text + ", map " + window.MapControl.Map.Name + ", layers " + layers.Count + "; ";
+            result += "saved as " + RunAndConfirm(Command("MapViewMapWndSaveAs")) + ": " + string.Join(" ", Enumerable.Range(0, workspace.Maps.Count).Select(i => workspace.Maps[i])) + "; ";
+            ICtrlAction visible = Command("MapViewLayerVisible");
+            visible.Run();
+            result += "hidden " + !window.ActiveLayers[0].IsVisible;
+            visible.Run();
+            result += ", shown " + window.ActiveLayers[0].IsVisible + "; ";
+            window.ActiveLayers = new[] { layers.FindLayer("Rivers") };
+            result += "asked " + RunAndConfirm(Command("MapViewRemoveLayer"));
+            return result + ", left " + string.Join(" ", Enumerable.Range(0, layers.Count).Select(i => layers[i].Name));
+        }
+
+        // Runs the command; the user answers the modal window it shows with its OK button. Answers the window's title.
+        private static string RunAndConfirm(ICtrlAction command)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            string asked = "nothing";
+            timer.Tick += delegate
+            {
+                Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                IButtonControl ok = form == null ? null : form.AcceptButton ?? Descendants(form).OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                if (ok != null)
+                {
+                    timer.Stop();
+                    asked = form.Text;
+                    ok.PerformClick();
+                }
+            };
+            timer.Start();
+            command.Run();
+            timer.Dispose();
+            return asked;
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        [Fact]
         public void MapGradingAsksForAMapAndRefusesOutsideTheGradingEditions()
         {
             Assert.Equal("without a map False, with a map True; License error title", Support.DesktopDomain.Run(MapGrading));

@@ -142,6 +142,35 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void LayerEditableMakesTheActiveRegionLayerEditableAndThePolygonToolComesOn()
+        {
+            Assert.Equal("visible True, editable command True, polygon False; editable True, the active editable layer True, polygon True; again editable False", Support.DesktopDomain.Run(EditRegionLayer));
+        }
+
+        private static string EditRegionLayer()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            FormBase main = new FormBase();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            main.Show();
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources(), Maps = new SuperMap.Data.Maps() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Lakes");
+            SuperMap.Data.DatasetVector lakes = new SuperMap.Data.DatasetVector { Name = "Lakes", Type = SuperMap.Data.DatasetType.Region, Datasource = new SuperMap.Data.Datasource { Alias = "Data" } };
+            SuperMap.Mapping.Layer layer = map.MapControl.Map.Layers.Add(lakes, true);
+            map.ActiveLayers = new[] { layer };
+            ICtrlAction editable = Command("_CtrlActionLayerEditable", map), polygon = Command("_CtrlActionDrawingPolygon", map);
+            string result = "visible " + layer.IsVisible + ", editable command " + editable.Enable() + ", polygon " + polygon.Enable();
+            editable.Run();
+            // Choosing the layer (in the layer manager) makes the first editable one of the chosen the map's active editable layer.
+            map.ActiveLayers = new[] { layer };
+            result += "; editable " + layer.IsEditable + ", the active editable layer " + (map.MapControl.ActiveEditableLayer == layer) + ", polygon " + polygon.Enable();
+            editable.Run();
+            return result + "; again editable " + layer.IsEditable;
+        }
+
+        [Fact]
         public void DeleteCommandTogglesTheMapWindowsEditState()
         {
             Assert.Equal("Unchecked; DeleteGeometry Checked; None Unchecked", Support.DesktopDomain.Run(ToggleDelete));

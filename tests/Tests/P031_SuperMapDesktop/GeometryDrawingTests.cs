@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using SuperMap.Data;
 using SuperMap.Desktop;
@@ -58,6 +59,36 @@ namespace Tests.P031_SuperMapDesktop
             drawing.Step(Point(3, 4));
             drawing.Step(Length(3, 4, 0));
             return result + "radius 0: " + Circle(drawing.GetGeometry() as GeoCircle);
+        }
+
+        [Fact]
+        public void RectangleGivesTheCentreAndSizeClickedAndACircleNeedsThreePointsOffOneLine()
+        {
+            Assert.Equal("rectangle (3,2) 4 x 2; circle from the origin (3,4) r5; on one line: none, told The three points lie on one line.", Support.DesktopDomain.Run(DrawRectangleAndCircle));
+        }
+
+        private static string DrawRectangleAndCircle()
+        {
+            Application.ActiveApplication = new Application();
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            Application.ActiveApplication.Output = output;
+            GeometryDrawing rectangle = new GeometryDrawingRectangle(FunctionID.MapDrawingRectangle);
+            rectangle.Step(Point(1, 1));
+            rectangle.Step(Point(5, 3));
+            GeoRectangle drawn = (GeoRectangle)rectangle.GetGeometry();
+            string result = string.Format(CultureInfo.InvariantCulture, "rectangle ({0},{1}) {2} x {3}; ", drawn.Center.X, drawn.Center.Y, drawn.Width, drawn.Height);
+            GeometryDrawing circle = new GeometryDrawingCircleByThreePoints(FunctionID.MapDrawingCircleByThreePoints);
+            foreach (GeometryDrawingParameter point in new[] { Point(0, 0), Point(6, 0), Point(0, 8) })
+            {
+                circle.Step(point);
+            }
+            result += "circle from the origin " + Circle(circle.GetGeometry() as GeoCircle) + "; ";
+            circle.Reset();
+            foreach (GeometryDrawingParameter point in new[] { Point(0, 0), Point(1, 1), Point(2, 2) })
+            {
+                circle.Step(point);
+            }
+            return result + "on one line: " + Circle(circle.GetGeometry() as GeoCircle) + ", told " + output.Lines.LastOrDefault();
         }
 
         [Fact]

@@ -121,6 +121,46 @@ namespace Tests.P040_SuperMapDesktop
         }
 
         [Fact]
+        public void ImportOfTwoShapefilesRunsToItsReportAndTheDesktopGoesOn()
+        {
+            Assert.Equal("FormDataImport: 2 files; goes on; Warning: Importing Roads.shp failed.|Warning: Importing Towns.shp failed.", DesktopDomain.Run(ImportShapefiles));
+        }
+
+        private static string ImportShapefiles()
+        {
+            RecordingOutput output = Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "data", EngineType = EngineType.Memory });
+            typeof(SuperMap.Desktop.Application).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SuperMap.Desktop.Application.ActiveApplication, workspace);
+            SuperMap.Desktop.Application.ActiveDatasources = new[] { datasource };
+            string folder = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string[] files = { Path.Combine(folder, "Roads.shp"), Path.Combine(folder, "Towns.shp") };
+            foreach (string file in files)
+            {
+                File.WriteAllBytes(file, new byte[0]);
+            }
+            string result = RunAndClose(Command("ConversionImport", "ConversionImportSHP"), form =>
+            {
+                // The files come onto the list as the add-file button puts them there, then Import is clicked.
+                foreach (string file in files)
+                {
+                    typeof(FormDataImport).GetMethod("AddSingleFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+                }
+                DataGridView list = (DataGridView)typeof(FormDataImport).GetField("m_dataGridViewImport", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                string rows = list.Rows.Count + " files";
+                ((Button)typeof(FormDataImport).GetField("m_buttonImport", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                return rows;
+            });
+            // The runners the dialog left behind are finalized, as the desktop's collector would.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Directory.Delete(folder, true);
+            // The stand-in engine reads no file, so the report tells each import failed.
+            return result + "; goes on; " + string.Join("|", output.Lines.FindAll(l => l.StartsWith("Warning")).ConvertAll(l => l.Replace(folder + "/", "")));
+        }
+
+        [Fact]
         public void ExportCommandsOpenTheExportDialogOnTheirFormat()
         {
             Assert.Equal("_CtrlActionExportTIF off without a workspace; _FormExport: TIF; output: ", DesktopDomain.Run(RunExport));
