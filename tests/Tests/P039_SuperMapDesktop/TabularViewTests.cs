@@ -205,6 +205,34 @@ namespace Tests.P039_SuperMapDesktop
         }
 
         [Fact]
+        public void BrowseShowsTheRecordsTheDatasetKeeps()
+        {
+            Assert.Equal("2 rows of 4 columns", Support.DesktopDomain.Run(BrowseRecords));
+        }
+
+        private static string BrowseRecords()
+        {
+            // The desktop's own main window, in which the table window opens.
+            Start();
+            FormBase main = new FormBase();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            main.Show();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            DatasetVector roads = Table("Roads", DatasetType.Line);
+            Recordset adding = roads.GetRecordset(true, CursorType.Dynamic);
+            foreach (string name in new[] { "High Street", "Mill Lane" })
+            {
+                adding.AddNew(new GeoLine(), new Dictionary<string, object> { { "Name", name }, { "Height", 2.5 } });
+                adding.Update();
+            }
+            DesktopApplication.ActiveDatasets = new Dataset[] { roads };
+            Command("TabularViewBrowse").Run();
+            SuperMap.Desktop.UI.SuperTabular table = System.Windows.Forms.Application.OpenForms.OfType<FormSuperTabular>().Single().SuperTabular as SuperMap.Desktop.UI.SuperTabular;
+            return table.RowCount + " rows of " + table.ColumnCount + " columns";
+        }
+
+        [Fact]
         public void HideSystemFieldsHidesTheSystemColumnsOfOpenTablesAndShowsThemAgain()
         {
             Assert.Equal("Unchecked none hidden, Checked hidden 1, Unchecked none hidden", Support.DesktopDomain.Run(HideSystemFields));
