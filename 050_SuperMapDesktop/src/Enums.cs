@@ -320,17 +320,18 @@ namespace SuperMap.Desktop
         Free,
         Distributed,
         TrackPoints,
-        // The tracking modes part 031's drawing managers start in and test for.
-        Area_CS,
+        // The tracking mode in which part 031's scene drawing manager stores what is drawn in the editable layer: the one the
+        // drawing tools set, by the names part 009 (Free) and part 021 (DrawingTools) give it.
+        Area_CS = Free,
         // The tracking modes part 026's map editing commands set.
-        Drawing,
+        Drawing = TrackPoints + 1,
         DrawingNotTrackRectangle,
         DynamicLine,
         FirstPoint,
         // The tracking mode part 021's particle drawing tools set and test for.
-        DrawingTools,
+        DrawingTools = Free,
         // The modes part 043's analysis forms set and test for.
-        None,
+        None = FirstPoint + 1,
         DrawingEnding,
         GeometryDefined,
     }

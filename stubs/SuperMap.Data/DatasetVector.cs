@@ -76,7 +76,7 @@ namespace SuperMap.Data
         public bool Smooth(int smoothness, bool showProgress) { return false; }
         public bool UpdateFields(Dataset source, SpatialRelationType relation, string[] sourceFields, string[] targetFields, AttributeStatisticsType type, bool isBorderNotContained, string statisticsItemField, bool selectedOnly) { return false; }
         // The records the linear referencing stand-ins (part 008) read and write, each a geometry and its values by field name. The
-        // engine keeps records natively; the recordsets above do not read these.
+        // engine keeps records natively; the recordsets above read none of these, but a recordset's AddNew and Update add one, which its MoveLast and GetGeometry reach (a record's ID is its number, from 1).
         public System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)> Records { get; } = new System.Collections.Generic.List<(Geometry Geometry, System.Collections.Generic.Dictionary<string, object> Values)>();
         // A new field joins the dataset's field list; CreateFields adds each of a list.
         public bool CreateField(FieldInfo fieldInfo) { return fieldInfo != null && FieldInfos.IndexOf(fieldInfo.Name) < 0 && FieldInfos.Add(fieldInfo) >= 0; }

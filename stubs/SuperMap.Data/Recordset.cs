@@ -6,13 +6,17 @@ namespace SuperMap.Data
     public partial class Recordset : IDisposable
     {
         public int RecordCount { get { return 0; } }
-        // Without a native dataset behind it the recordset holds no records: every move and edit fails.
+        // Without a native dataset behind it the recordset reads no records: moves and edits fail, but for the records it adds (below).
         public bool MoveFirst() { return false; }
         public bool MoveNext() { return false; }
-        public Geometry GetGeometry() { return null; }
+        // The geometry of the record the recordset stands on (after MoveLast or an added record), else none.
+        public Geometry GetGeometry() { return Dataset != null && m_current >= 0 && m_current < Dataset.Records.Count ? Dataset.Records[m_current].Geometry : null; }
         public bool Edit() { return false; }
         public bool SetGeometry(Geometry geometry) { return false; }
-        public bool Update() { return false; }
+        // A geometry given to AddNew becomes the dataset's last record (its ID is its number, from 1), and the recordset stands on it; other edits are not kept.
+        public bool Update() { if (Dataset == null || m_added == null) { return false; } Dataset.Records.Add((m_added, new global::System.Collections.Generic.Dictionary<string, object>())); Dataset.RecordCount = Dataset.Records.Count; m_added = null; m_current = Dataset.Records.Count - 1; return true; }
+        private Geometry m_added;
+        private int m_current = -1;
         public DatasetVector Dataset { get; set; }
         public void Close() { }
         public void Dispose() { }
@@ -30,8 +34,8 @@ namespace SuperMap.Data
         public bool SeekID(int p0) { return false; }
         public bool SetFieldValue(int p0, object p1) { return false; }
         public void Delete() { }
-        public bool AddNew(global::SuperMap.Data.Geometry p0) { return default; }
-        public int GetID() { return default; }
+        public bool AddNew(global::SuperMap.Data.Geometry p0) { m_added = p0; return Dataset != null && p0 != null; }
+        public int GetID() { return m_current + 1; }
         public bool AddNew(global::SuperMap.Data.Geometry p0, global::System.Collections.Generic.Dictionary<string, object> p1) { return default; }
         // A recordset needs the engine: the stand-in holds no records, so each call gives the empty or failed answer.
         public bool CancelUpdate() { return false; }
@@ -41,7 +45,7 @@ namespace SuperMap.Data
         public object[] GetValues() { return new object[0]; }
         public bool SetValues(object[] values) { return false; }
         public bool IsClosed { get; set; }
-        public bool MoveLast() { return false; }
+        public bool MoveLast() { if (Dataset == null || Dataset.Records.Count == 0) { return false; } m_current = Dataset.Records.Count - 1; return true; }
         public bool Refresh() { return false; }
         public bool SetFieldValueNull(int index) { return false; }
         public bool IsEmpty { get { return RecordCount == 0; } }

@@ -85,6 +85,9 @@ namespace SuperMap.Realspace
             m_layers.Clear();
         }
 
+        // A layer that a scene reads from its description goes last.
+        internal void Append(Layer3D layer) { m_layers.Add(layer); }
+
         public bool Contains(string name) { return IndexOf(name) >= 0; }
         // The layer at the index is taken out and put in at the target index.
         public bool MoveTo(int index, int targetIndex)
@@ -114,7 +117,8 @@ namespace SuperMap.Realspace
 
             public Layer3D Insert(int index, SuperMap.Data.Dataset dataset, Layer3DSetting setting)
         {
-            Layer3D layer = Insert(index, dataset, (Theme3D)null);
+            Layer3DDataset layer = Insert(index, dataset, (Theme3D)null);
+            layer.AdditionalSetting = setting;
             return layer;
         }
         public Layer3D Add(string dataName, Layer3DType type, bool addToHead) { return Add(dataName, type, addToHead, dataName); }

@@ -12,13 +12,32 @@ namespace SuperMap.Realspace
         public void EnsureVisible(object p0, int p1) { }
         public void Fly(global::SuperMap.Realspace.Camera p0) { }
         public void EnsureVisible(object p0) { }
-        public global::System.Drawing.Point GlobeToPixel(global::SuperMap.Data.Point3D p0) { return default; }
-        public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0) { return default; }
-        public TrackingLayer3D TrackingLayer { get; set; }
+        // The stand-in has no renderer: the control's client area is laid plainly over the globe, longitude -180 to 180 from left to right, latitude 90 to -90 from top to bottom, on the ground at 0.
+        public global::System.Drawing.Point GlobeToPixel(global::SuperMap.Data.Point3D p0)
+        {
+            global::System.Drawing.Size size = ViewSize;
+            return new global::System.Drawing.Point((int)global::System.Math.Round((p0.X + 180) / 360 * size.Width), (int)global::System.Math.Round((90 - p0.Y) / 180 * size.Height));
+        }
+        public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0)
+        {
+            global::System.Drawing.Size size = ViewSize;
+            return new global::SuperMap.Data.Point3D(-180 + 360.0 * p0.X / size.Width, 90 - 180.0 * p0.Y / size.Height, 0);
+        }
+        // The size of the control that shows the scene, at least one pixel each way.
+        private global::System.Drawing.Size ViewSize
+        {
+            get
+            {
+                global::System.Drawing.Size size = SceneControl == null ? global::System.Drawing.Size.Empty : SceneControl.ClientSize;
+                return new global::System.Drawing.Size(global::System.Math.Max(1, size.Width), global::System.Math.Max(1, size.Height));
+            }
+        }
+        public TrackingLayer3D TrackingLayer { get; set; } = new TrackingLayer3D();
         public void Refresh() { }
         // Terrain heights come from the engine's terrain: the stand-in's ground lies at 0.
         public double GetAltitude(double longitude, double latitude) { return 0; }
-        public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return default; }
+        // The stand-in's ground and fixed height are both at 0, so every mode picks the same point.
+        public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return PixelToGlobe(p0); }
         public GlobalImage GlobalImage { get; set; }
         public string Name { get; set; }
         private Workspace m_workspace;
@@ -47,11 +66,103 @@ namespace SuperMap.Realspace
 
         public string ToXML()
         {
+            string xml;
             if (m_workspace == null && m_xml != null)
             {
-                return m_xml;
+                xml = m_xml;
             }
-            return m_workspace == null || m_workspace.Scenes == null || Name == null ? string.Empty : m_workspace.Scenes.GetXML(Name);
+            else
+            {
+                xml = m_workspace == null || m_workspace.Scenes == null || Name == null ? string.Empty : m_workspace.Scenes.GetXML(Name);
+            }
+            return m_layers.Count == 0 ? xml : WriteLayers(xml);
+        }
+
+        // The description with the scene's layers in a Layer3Ds element, in their order: each layer's kind, names, data, states and, for a dataset layer, its dataset, datasource and setting kind.
+        private string WriteLayers(string xml)
+        {
+            global::System.Xml.XmlDocument document = new global::System.Xml.XmlDocument();
+            try
+            {
+                document.LoadXml(xml);
+            }
+            catch (global::System.Xml.XmlException)
+            {
+                document = new global::System.Xml.XmlDocument();
+                document.AppendChild(document.CreateElement("Scene"));
+            }
+            global::System.Xml.XmlElement old = document.DocumentElement["Layer3Ds"];
+            if (old != null)
+            {
+                document.DocumentElement.RemoveChild(old);
+            }
+            global::System.Xml.XmlElement layers = document.CreateElement("Layer3Ds");
+            foreach (Layer3D layer in m_layers)
+            {
+                global::System.Xml.XmlElement element = document.CreateElement("Layer3D");
+                element.SetAttribute("kind", layer.GetType().Name);
+                element.SetAttribute("type", layer.Type.ToString());
+                element.SetAttribute("name", layer.Name ?? string.Empty);
+                element.SetAttribute("caption", layer.Caption ?? string.Empty);
+                element.SetAttribute("dataName", layer.DataName ?? string.Empty);
+                element.SetAttribute("visible", layer.IsVisible.ToString());
+                element.SetAttribute("selectable", layer.IsSelectable.ToString());
+                element.SetAttribute("editable", layer.IsEditable.ToString());
+                Layer3DDataset datasetLayer = layer as Layer3DDataset;
+                if (datasetLayer != null && datasetLayer.Dataset != null)
+                {
+                    element.SetAttribute("dataset", datasetLayer.Dataset.Name ?? string.Empty);
+                    element.SetAttribute("datasource", datasetLayer.Dataset.Datasource == null ? string.Empty : datasetLayer.Dataset.Datasource.Alias);
+                }
+                if (datasetLayer != null && datasetLayer.AdditionalSetting != null)
+                {
+                    element.SetAttribute("setting", datasetLayer.AdditionalSetting.Type.ToString());
+                }
+                layers.AppendChild(element);
+            }
+            document.DocumentElement.AppendChild(layers);
+            return document.OuterXml;
+        }
+
+        // The layers of a description's Layer3Ds element take the place of the scene's; a dataset is found in the scene's workspace by its datasource alias and name.
+        private void ReadLayers(string xml)
+        {
+            global::System.Xml.XmlDocument document = new global::System.Xml.XmlDocument();
+            try
+            {
+                document.LoadXml(xml);
+            }
+            catch (global::System.Xml.XmlException)
+            {
+                return;
+            }
+            global::System.Xml.XmlElement layers = document.DocumentElement["Layer3Ds"];
+            if (layers == null)
+            {
+                return;
+            }
+            m_layers.Clear();
+            foreach (global::System.Xml.XmlElement element in layers.GetElementsByTagName("Layer3D"))
+            {
+                global::System.Type kind = typeof(Layer3D).Assembly.GetType("SuperMap.Realspace." + element.GetAttribute("kind"));
+                Layer3D layer = kind != null && typeof(Layer3D).IsAssignableFrom(kind) && kind.GetConstructor(global::System.Type.EmptyTypes) != null ? (Layer3D)global::System.Activator.CreateInstance(kind) : new Layer3D();
+                layer.Type = (Layer3DType)global::System.Enum.Parse(typeof(Layer3DType), element.GetAttribute("type"));
+                layer.Name = element.GetAttribute("name");
+                layer.Caption = element.GetAttribute("caption");
+                layer.DataName = element.GetAttribute("dataName");
+                layer.IsVisible = bool.Parse(element.GetAttribute("visible"));
+                layer.IsSelectable = bool.Parse(element.GetAttribute("selectable"));
+                layer.IsEditable = bool.Parse(element.GetAttribute("editable"));
+                Layer3DDataset datasetLayer = layer as Layer3DDataset;
+                if (datasetLayer != null)
+                {
+                    Datasource datasource = m_workspace == null || m_workspace.Datasources == null ? null : m_workspace.Datasources[element.GetAttribute("datasource")];
+                    datasetLayer.Dataset = datasource == null || !element.HasAttribute("dataset") ? null : datasource.Datasets[element.GetAttribute("dataset")];
+                    string setting = element.GetAttribute("setting");
+                    datasetLayer.AdditionalSetting = setting == "Vector" ? new Layer3DSettingVector { Style = new GeoStyle3D() } : setting == "Image" ? new Layer3DSettingImage() : setting == "Grid" ? (Layer3DSetting)new Layer3DSettingGrid() : null;
+                }
+                m_layers.Append(layer);
+            }
         }
 
         public void Close()
@@ -59,10 +170,11 @@ namespace SuperMap.Realspace
             Name = null;
         }
 
-        // Loads a scene description; the stand-in keeps the XML, which ToXML gives back.
+        // Loads a scene description; the stand-in keeps the XML, which ToXML gives back, and the layers it carries.
         public bool FromXML(string xml)
         {
             m_xml = xml;
+            ReadLayers(xml);
             return true;
         }
 
@@ -79,8 +191,8 @@ namespace SuperMap.Realspace
         public global::SuperMap.UI.SceneControl SceneControl { get; set; }
         public event global::SuperMap.UI.FlownEventHandler Flown;
         public void StopFly() { }
-        // Drawing the scene needs the engine: the stand-in gives no picture.
-        public global::System.Drawing.Bitmap OutputSceneToBitmap() { return null; }
+        // Drawing the scene needs the engine: the stand-in gives a blank picture of the control's size.
+        public global::System.Drawing.Bitmap OutputSceneToBitmap() { return new global::System.Drawing.Bitmap(ViewSize.Width, ViewSize.Height); }
         // The selections of the scene's layers that hold objects.
         public Selection3D[] FindSelection(bool hasObjectsOnly)
         {

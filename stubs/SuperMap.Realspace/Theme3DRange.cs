@@ -42,6 +42,7 @@ namespace SuperMap.Realspace
         }
         // Breaking the expression's values into ranges needs the engine: the stand-in makes none.
         public static Theme3DRange MakeDefault(DatasetVector dataset, string expression, RangeMode3D mode, double parameter, ColorGradientType colorGradientType) { return null; }
-        public static Theme3DRange MakeDefault(DatasetVector dataset, string expression, RangeMode3D mode, double parameter) { return null; }
+        // The ranges of the expression's values: the stand-in's datasets hold no field values, so the theme has no items.
+        public static Theme3DRange MakeDefault(DatasetVector dataset, string expression, RangeMode3D mode, double parameter) { return dataset == null ? null : new Theme3DRange { RangeExpression = expression, RangeMode = mode }; }
     }
 }

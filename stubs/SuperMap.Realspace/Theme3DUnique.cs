@@ -29,8 +29,8 @@ namespace SuperMap.Realspace
         }
         public void Clear() { m_items.Clear(); }
         public void Dispose() { m_items.Clear(); }
-        // Reading the expression's values needs the engine: the stand-in makes none.
-        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression) { return null; }
+        // A theme of the expression's values: the stand-in's datasets hold no field values, so the theme has no items.
+        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression) { return dataset == null ? null : new Theme3DUnique { UniqueExpression = expression }; }
         public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression, ColorGradientType colorGradientType) { return null; }
     }
 }

@@ -156,6 +156,31 @@ namespace Tests.P009_SuperMapDesktop
             return result + "; 5: " + (drawing == null ? "none" : drawing.GetType().Name + " with " + drawing.EdgeCount + " edges");
         }
 
+        [Fact]
+        public void PolygonOfThreeClicksIsWrittenIntoTheEditableRegionLayerOnARightClick()
+        {
+            Assert.Equal("enabled True; 1 record, ID 1: GeoRegion 10,10 20,10 20,20", Support.DesktopDomain.Run(DrawPolygon));
+        }
+
+        private static string DrawPolygon()
+        {
+            Support.RecordingOutput output = new Support.RecordingOutput();
+            FormScene scene = Tests.P023_SuperMapDesktop.SceneToolsTests.NewScene(output);
+            DatasetVector regions = new DatasetVector { Name = "Regions", Type = DatasetType.Region, PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) };
+            Layer3DDataset layer = scene.SceneControl.Scene.Layers.Add(regions, new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
+            layer.IsEditable = true;
+            scene.SceneControl.ActiveEditableLayer = layer;
+            XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingPolygon", scene);
+            string result = "enabled " + button.CtrlAction.Enable();
+            button.CtrlAction.Run();
+            Tests.P023_SuperMapDesktop.SceneToolsTests.Clicks(scene.SceneControl, 190, 80, 200, 80, 200, 70);
+            Recordset records = regions.GetRecordset(false, CursorType.Static);
+            records.MoveLast();
+            GeoRegion region = (GeoRegion)records.GetGeometry();
+            return result + "; " + regions.RecordCount + " record, ID " + records.GetID() + ": " + region.GetType().Name + " "
+                + string.Join(" ", Enumerable.Range(0, region[0].Count).Select(i => region[0][i].X + "," + region[0][i].Y));
+        }
+
         // The ribbon command of the work environment's .config whose CtrlAction is the class, built for the window.
         private static XMLCommand Command(string ctrlActionClass, IForm window)
         {

@@ -181,7 +181,7 @@ namespace Tests.P021_SuperMapDesktop
             result = result.Substring(result.IndexOf("CAD")) + ", " + result.Substring(0, result.IndexOf(", CAD"));
             button.CtrlAction.Run();
             GeometryDrawing drawing = scene.GeometryDrawingManager.CurrentGeometryDrawing;
-            result += "; " + button.CtrlAction.Check() + " " + scene.GeometryDrawingManager.DrawingTrackMode + " " + drawing.GetType().Name;
+            result += "; " + button.CtrlAction.Check() + " " + (scene.GeometryDrawingManager.DrawingTrackMode == DrawingTrackMode.DrawingTools ? "DrawingTools" : "other") + " " + drawing.GetType().Name;
             foreach (Point3D point in new[] { new Point3D(10, 0, 0), new Point3D(40, 0, 0) })
             {
                 drawing.Step(new GeometryDrawingParameter { Point3D = point, Point2D = new Point2D(point.X, point.Y) });
@@ -214,13 +214,34 @@ namespace Tests.P021_SuperMapDesktop
             button.CtrlAction.Run();
             GeometryDrawing drawing = scene.GeometryDrawingManager.CurrentGeometryDrawing;
             ParameterInputMethod input = drawing.GetNextParameterInputMethod();
-            result += "; " + button.CtrlAction.Check() + " " + scene.GeometryDrawingManager.DrawingTrackMode + " " + drawing.GetType().Name
+            result += "; " + button.CtrlAction.Check() + " " + (scene.GeometryDrawingManager.DrawingTrackMode == DrawingTrackMode.DrawingTools ? "DrawingTools" : "other") + " " + drawing.GetType().Name
                 + " " + input.ParameterType + " " + input.ParameterDimension;
             result += "; empty point " + drawing.Step(new GeometryDrawingParameter { Point3D = Point3D.Empty });
             drawing.Step(new GeometryDrawingParameter { Point3D = new Point3D(10, 20, 30), Point2D = new Point2D(10, 20) });
             GeoParticle particle = (GeoParticle)drawing.GetGeometry();
             return result + "; GeoParticle at " + particle.Position.X + "," + particle.Position.Y + "," + particle.Position.Z + " " + particle.Style3D.AltitudeMode
                 + ", " + particle.ParticleSystems[0].Name + " / " + particle.ParticleSystems[0].GetEmitter(0).Name;
+        }
+
+        [Fact]
+        public void FirePlacedByAClickOnTheSceneIsWrittenIntoTheEditableCadLayer()
+        {
+            Assert.Equal("1 record: GeoParticle at 10,20", Support.DesktopDomain.Run(PlaceFire));
+        }
+
+        private static string PlaceFire()
+        {
+            FormScene scene = Tests.P023_SuperMapDesktop.SceneToolsTests.NewScene(new Support.RecordingOutput());
+            DatasetVector effects = new DatasetVector { Name = "Effects", Type = DatasetType.CAD, PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) };
+            Layer3DDataset layer = scene.SceneControl.Scene.Layers.Add(effects, new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
+            layer.IsEditable = true;
+            scene.SceneControl.ActiveEditableLayer = layer;
+            Command("SuperMap.Desktop._CtrlActionDrawingParticleFire", scene).CtrlAction.Run();
+            scene.SceneControl.DoMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 190, 70, 0));
+            Recordset records = effects.GetRecordset(false, CursorType.Static);
+            records.MoveLast();
+            GeoParticle particle = (GeoParticle)records.GetGeometry();
+            return effects.RecordCount + " record: GeoParticle at " + particle.Position.X + "," + particle.Position.Y;
         }
 
         [Fact]

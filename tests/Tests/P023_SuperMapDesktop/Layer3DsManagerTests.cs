@@ -52,7 +52,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void ManagerMovesTheSelectedLayerFirstAndOkAppliesTheOrderToTheScene()
         {
-            Assert.Equal("changed True, scene A B C; after OK C A B", Support.DesktopDomain.Run(MoveFirst));
+            Assert.Equal("listed A B C, changed True, scene A B C; after OK C A B", Support.DesktopDomain.Run(MoveFirst));
         }
 
         private static string MoveFirst()
@@ -64,8 +64,9 @@ namespace Tests.P023_SuperMapDesktop
                 layers.Add(name, Layer3DType.Image, false, name);
             }
             _FormLayer3DsManager manager = Manager(window, 2);
+            string result = "listed " + string.Join(" ", ((ListView)Field(manager, "m_listViewLayers")).Items.Cast<ListViewItem>().Select(item => ((Layer3D)item.Tag).Name));
             ((ToolStripButton)Field(manager, "m_toolStripButtonMoveFirst")).PerformClick();
-            string result = "changed " + ((Button)Field(manager, "m_buttonApply")).Enabled + ", scene " + Names(layers);
+            result += ", changed " + ((Button)Field(manager, "m_buttonApply")).Enabled + ", scene " + Names(layers);
             ((Button)Field(manager, "m_buttonOK")).PerformClick();
             manager.Close();
             return result + "; after OK " + Names(layers);
@@ -101,13 +102,6 @@ namespace Tests.P023_SuperMapDesktop
         private static _FormLayer3DsManager Manager(FormScene window, int selected)
         {
             _FormLayer3DsManager manager = new _FormLayer3DsManager(window);
-            // The engine copies the scene by its XML; the stand-in keeps no layers in XML, so the copy gets the same layers here.
-            Scene copy = (Scene)Field(manager, "m_currentScene");
-            Layer3Ds layers = window.SceneControl.Scene.Layers;
-            for (int i = 0; i < layers.Count; i++)
-            {
-                copy.Layers.Add(layers[i].Name, layers[i].Type, false, layers[i].Name);
-            }
             manager.Show();
             ListView list = (ListView)Field(manager, "m_listViewLayers");
             list.Items[0].Selected = false;

@@ -30,7 +30,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         // Runs the action while a timer answers each modal dialog it opens, once; the answers' words are returned.
-        private static string Answer(Action run, Func<Form, string> answer)
+        internal static string Answer(Action run, Func<Form, string> answer)
         {
             List<string> shown = new List<string>();
             HashSet<Form> answered = new HashSet<Form>();

@@ -279,7 +279,7 @@ namespace Tests.P023_SuperMapDesktop
         /// The desktop's main window (its events reach the scene window's listeners) holding one scene window, the given dock bars
         /// and the ribbon boxes added, found by their command's type.
         /// </summary>
-        private sealed class SceneMainForm : FormBase, IFormMain, IFormManager, IRibbonManager
+        internal sealed class SceneMainForm : FormBase, IFormMain, IFormManager, IRibbonManager
         {
             private readonly Dictionary<Type, IBaseItem> m_items = new Dictionary<Type, IBaseItem>();
 
@@ -311,7 +311,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         /// <summary>A ribbon combo box: the desktop's box for its items and text.</summary>
-        private sealed class RibbonBox : IBaseItem, IComboBox
+        internal sealed class RibbonBox : IBaseItem, IComboBox
         {
             private readonly IComboBox m_box = new _ComboBoxStatusBar(Janus.Windows.EditControls.ComboStyle.DropDown, "combo");
             public ICtrlAction CtrlAction { get; set; }
