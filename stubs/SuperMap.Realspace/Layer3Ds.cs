@@ -41,7 +41,7 @@ namespace SuperMap.Realspace
         // The new layer shows the dataset with the theme; it goes on top or at the bottom.
         public Layer3DDataset Add(SuperMap.Data.Dataset dataset, Theme3D theme, bool addToHead)
         {
-            Layer3DDataset layer = Add(dataset, (Layer3DSetting)null, addToHead);
+            Layer3DDataset layer = Add(dataset, DefaultSetting(dataset), addToHead);
             layer.Theme = theme;
             return layer;
         }
@@ -73,7 +73,7 @@ namespace SuperMap.Realspace
         // The new layer shows the dataset with the theme, at the index.
         public Layer3DDataset Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
         {
-            Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name };
+            Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name, AdditionalSetting = DefaultSetting(dataset) };
             m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
             return layer;
         }
@@ -83,6 +83,12 @@ namespace SuperMap.Realspace
         public void Clear()
         {
             m_layers.Clear();
+        }
+
+        // A theme layer's setting, as the engine gives a dataset layer: of the dataset's kind (a vector one with its own style), none for other data.
+        private static Layer3DSetting DefaultSetting(SuperMap.Data.Dataset dataset)
+        {
+            return dataset is SuperMap.Data.DatasetVector ? new Layer3DSettingVector { Style = new GeoStyle3D() } : dataset is SuperMap.Data.DatasetImage ? new Layer3DSettingImage() : dataset is SuperMap.Data.DatasetGrid ? (Layer3DSetting)new Layer3DSettingGrid() : null;
         }
 
         // A layer that a scene reads from its description goes last.

@@ -109,7 +109,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void UniqueAndRangeThemeDefaultsAddTheirThemeLayerOverTheActiveRegionLayer()
         {
-            Assert.Equal("Theme3DUnique on NAME, Theme3DRange on AREA, over Regions@", Support.DesktopDomain.Run(ThemeDefaults));
+            Assert.Equal("Theme3DUnique on NAME (Absolute AREA), Theme3DRange on AREA (Absolute AREA), over Regions@", Support.DesktopDomain.Run(ThemeDefaults));
         }
 
         private static string ThemeDefaults()
@@ -118,7 +118,7 @@ namespace Tests.P023_SuperMapDesktop
             DatasetVector regions = new DatasetVector { Name = "Regions", Type = DatasetType.Region };
             regions.FieldInfos.Add(new FieldInfo("NAME", FieldType.Text));
             regions.FieldInfos.Add(new FieldInfo("AREA", FieldType.Double));
-            Layer3DDataset layer = scene.SceneControl.Scene.Layers.Add(regions, new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
+            Layer3DDataset layer = scene.SceneControl.Scene.Layers.Add(regions, new Layer3DSettingVector { Style = new GeoStyle3D { AltitudeMode = AltitudeMode.Absolute }, ExtendedHeightField = "AREA" }, true);
             Layer3Ds layers = scene.SceneControl.Scene.Layers;
             foreach (string command in new[] { "_CtrlActionThemeUnique3DDefault", "_CtrlActionThemeRange3DDefault" })
             {
@@ -126,7 +126,9 @@ namespace Tests.P023_SuperMapDesktop
                 RealspaceViewTests.Command(command, new RealspaceViewTests.Item(), scene).Run();
             }
             Func<Theme3D, string> theme = t => t is Theme3DUnique ? "Theme3DUnique on " + ((Theme3DUnique)t).UniqueExpression : t is Theme3DRange ? "Theme3DRange on " + ((Theme3DRange)t).RangeExpression : "none";
-            return string.Join(", ", Enumerable.Range(0, layers.Count - 1).Select(i => theme(((Layer3DDataset)layers[i]).Theme))) + ", over " + layers[layers.Count - 1].Name;
+            // Each theme layer takes the region layer's altitude settings.
+            Func<Layer3D, string> setting = l => ((Layer3DSettingVector)((Layer3DDataset)l).AdditionalSetting).Style.AltitudeMode + " " + ((Layer3DSettingVector)((Layer3DDataset)l).AdditionalSetting).ExtendedHeightField;
+            return string.Join(", ", Enumerable.Range(0, layers.Count - 1).Select(i => theme(((Layer3DDataset)layers[i]).Theme) + " (" + setting(layers[i]) + ")")) + ", over " + layers[layers.Count - 1].Name;
         }
     }
 }
