@@ -521,7 +521,14 @@ namespace SuperMap.Desktop
 			SetDockBarThemeStyle(CommonToolkit.ThemeStyleWrap.CurrentThemeStyle);
 
 			//设置 DockBar 的透明性
-			_DockBar.SetLayeredWindowAttributes(new HandleRef(this, this.Handle), 0, 100, 2);
+			try
+			{
+				_DockBar.SetLayeredWindowAttributes(new HandleRef(this, this.Handle), 0, 100, 2);
+			}
+			catch
+			{
+				// ignored
+			}
 			return true;
 
 		}

@@ -12,6 +12,9 @@ namespace SuperMap.Desktop
         private static void Main()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
+            // The desktop's application reads its startup settings: the desktop's title, under which the plugin seeks the
+            // viewer's window, and the help source; and it gives the viewer its output.
+            Application.ActiveApplication = new Application();
             FormHelp form = new FormHelp();
             form.LoadHelp();
             System.Windows.Forms.Application.Run(form);

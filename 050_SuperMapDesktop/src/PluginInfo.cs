@@ -786,7 +786,7 @@ namespace SuperMap.Desktop
                 pluginNode.SetAttribute("author", pluginInfo.Author);
                 pluginNode.SetAttribute("url", pluginInfo.URL);
                 pluginNode.SetAttribute("description", pluginInfo.Description);
-                pluginNode.SetAttribute("xmlns", "http://www.mapdesk.example/desktop");
+                pluginNode.SetAttribute("xmlns", _XMLTag.g_ValueXMLNamespace);
                 pluginNode.SetAttribute("helpLocalRoot", pluginInfo.HelpLocalRoot);
                 pluginNode.SetAttribute("helpOnlineRoot", pluginInfo.HelpOnlineRoot);
                 XmlElement runTimeNode = xmlDoc.CreateElement("runtime");

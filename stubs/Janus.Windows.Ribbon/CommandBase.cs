@@ -53,6 +53,10 @@ namespace Janus.Windows.Ribbon
             get { return m_text; }
             set
             {
+                if (m_text == (value ?? string.Empty))
+                {
+                    return;
+                }
                 m_text = value ?? string.Empty;
                 Changed();
             }
@@ -63,6 +67,10 @@ namespace Janus.Windows.Ribbon
             get { return m_visible; }
             set
             {
+                if (m_visible == value)
+                {
+                    return;
+                }
                 m_visible = value;
                 Changed();
             }
@@ -73,6 +81,10 @@ namespace Janus.Windows.Ribbon
             get { return m_enabled; }
             set
             {
+                if (m_enabled == value)
+                {
+                    return;
+                }
                 m_enabled = value;
                 Changed();
             }
@@ -83,6 +95,10 @@ namespace Janus.Windows.Ribbon
             get { return m_checked; }
             set
             {
+                if (m_checked == value)
+                {
+                    return;
+                }
                 m_checked = value;
                 Changed();
             }

@@ -278,10 +278,10 @@ namespace Janus.Windows.Ribbon
             }
             m_rebuildPending = false;
             m_tabStrip.SuspendLayout();
-            m_tabStrip.Items.Clear();
+            Discard(m_tabStrip.Items, m_backstageButton);
             m_tabStrip.Height = TabStripHeight;
             m_backstageButton.Text = BackstageMenu.Text;
-            m_backstageButton.DropDownItems.Clear();
+            Discard(m_backstageButton.DropDownItems, null);
             foreach (CommandBase command in BackstageMenu.Commands)
             {
                 AddItem(m_backstageButton.DropDownItems, command);
@@ -294,7 +294,7 @@ namespace Janus.Windows.Ribbon
             }
             if (m_selectedTab == null && tabs.Count > 0)
             {
-                m_selectedTab = tabs[0];
+                SelectedTab = tabs[0];
             }
             foreach (RibbonTab tab in tabs)
             {
@@ -322,7 +322,23 @@ namespace Janus.Windows.Ribbon
             m_tabStrip.ResumeLayout();
 
             m_groupsPanel.SuspendLayout();
+            List<Control> boxes = new List<Control>();
+            foreach (Control box in m_groupsPanel.Controls)
+            {
+                boxes.Add(box);
+            }
             m_groupsPanel.Controls.Clear();
+            foreach (Control box in boxes)
+            {
+                foreach (Control strip in box.Controls)
+                {
+                    if (strip is ToolStrip)
+                    {
+                        Release(((ToolStrip)strip).Items);
+                    }
+                }
+                box.Dispose();
+            }
             if (m_selectedTab != null)
             {
                 foreach (RibbonGroup group in m_selectedTab.Groups)
@@ -334,6 +350,49 @@ namespace Janus.Windows.Ribbon
                 }
             }
             m_groupsPanel.ResumeLayout();
+        }
+
+        /// <summary>
+        /// Disposes the items shown before (but the one kept), once the commands' own controls are taken out of them.
+        /// </summary>
+        private static void Discard(ToolStripItemCollection items, ToolStripItem keep)
+        {
+            Release(items);
+            List<ToolStripItem> shown = new List<ToolStripItem>();
+            foreach (ToolStripItem item in items)
+            {
+                shown.Add(item);
+            }
+            items.Clear();
+            foreach (ToolStripItem item in shown)
+            {
+                if (item != keep)
+                {
+                    item.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Takes the items that host a command's control out of the shown items, so that disposing these leaves the
+        /// control to its command.
+        /// </summary>
+        private static void Release(ToolStripItemCollection items)
+        {
+            for (int i = items.Count - 1; i >= 0; i--)
+            {
+                ToolStripDropDownItem dropDown = items[i] as ToolStripDropDownItem;
+                if (items[i] is ToolStripControlHost)
+                {
+                    // Left undisposed: its finalizer would dispose the control too.
+                    GC.SuppressFinalize(items[i]);
+                    items.RemoveAt(i);
+                }
+                else if (dropDown != null && dropDown.HasDropDownItems)
+                {
+                    Release(dropDown.DropDownItems);
+                }
+            }
         }
 
         /// <summary>

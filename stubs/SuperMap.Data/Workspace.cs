@@ -5,6 +5,16 @@ namespace SuperMap.Data
 {
     public class Workspace : System.ComponentModel.Component
     {
+        // A new workspace holds its collections, empty.
+        public Workspace()
+        {
+            Datasources = new Datasources();
+            Maps = new Maps();
+            Layouts = new Layouts();
+            Scenes = new Scenes();
+            Resources = new Resources { Workspace = this };
+        }
+
         internal IntPtr ugcHandle { get; set; }
         public WorkspaceConnectionInfo ConnectionInfo { get; set; }
         public global::SuperMap.Data.WorkspaceClosedEventHandler Closed { get; set; }

@@ -26,16 +26,24 @@ namespace Tests.P048_SuperMapDesktop
         }
 
         [Fact]
-        public void TheViewerStartsAsThePluginStartsItAndStaysOpen()
+        public void TheViewerStartsAsThePluginStartsItAndStaysOpenUnderTheTitleThePluginSeeks()
         {
             // The plugin starts the program by its file name.
             Process viewer = Process.Start(new ProcessStartInfo(Viewer()) { UseShellExecute = false, RedirectStandardError = true });
             bool exited = viewer.WaitForExit(5000);
+            string windows = string.Empty;
             if (!exited)
             {
+                // Its window carries the title the plugin seeks it by: the desktop's title from the startup settings and " Help".
+                using (Process list = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true }))
+                {
+                    windows = list.StandardOutput.ReadToEnd();
+                    list.WaitForExit();
+                }
                 viewer.Kill();
             }
             Assert.False(exited, exited ? viewer.StandardError.ReadToEnd() : "");
+            Assert.Contains("\"GIS Desktop Help\"", windows);
         }
 
         [Fact]

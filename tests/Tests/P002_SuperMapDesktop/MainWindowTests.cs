@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using SuperMap.Desktop;
+using Tests.Support;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P002_SuperMapDesktop
+{
+    /// <summary>
+    /// The desktop's main window as a user gets it, behind the licence check: the frame's _FormMain made as the frame plugin
+    /// makes it and put in the application, the work environment's configs read and merged by the core, the reload sent, and
+    /// the window run by the application's message loop on the display. Each check runs in a domain of its own.
+    /// </summary>
+    [Collection("Windows Forms")]
+    public class MainWindowTests
+    {
+        // Runs the main window and takes the steps in its message loop, half a second apart, then closes it; what they give (but null), joined.
+        private static string Run(params Func<_FormMain, string>[] steps)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new RecordingOutput();
+            // The workspace as Application.Initialize makes it once the licence is checked.
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, new SuperMap.Data.Workspace());
+            _FormMain form = new _FormMain();
+            DesktopApplication.ActiveApplication.MainForm = form;
+            form.DockBarTimer = new DockBarTimer();
+            // As the work environment's load does once its plugins are loaded.
+            WorkEnvironment environment = DesktopApplication.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment;
+            environment.InitializePluginInfos();
+            environment.PluginInfos.MergeUIElements();
+            DesktopApplication.ActiveApplication.WorkEnvironmentManager.SendReloadUIEvent();
+            List<string> results = new List<string>();
+            int next = 0;
+            Timer timer = new Timer { Interval = 500 };
+            timer.Tick += (sender, e) =>
+            {
+                try
+                {
+                    if (next < steps.Length)
+                    {
+                        results.Add(steps[next++](form));
+                        return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    results.Add(ex.ToString());
+                }
+                timer.Stop();
+                form.Close();
+            };
+            timer.Start();
+            DesktopApplication.ActiveApplication.Run();
+            return string.Join("; ", results.Where(result => result != null));
+        }
+
+        // The captions of the groups that the ribbon shows.
+        private static IEnumerable<string> ShownGroups(_FormMain form)
+        {
+            return form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().Select(box => box.Controls.OfType<Label>().Single().Text);
+        }
+
+        // The tab buttons of the ribbon's strip.
+        private static List<ToolStripButton> TabButtons(_FormMain form)
+        {
+            return form.Ribbon.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripButton>().Where(b => b.Alignment == ToolStripItemAlignment.Left).ToList();
+        }
+
+        // Clicks the shown command of that text, as a user does.
+        private static void Click(_FormMain form, string text)
+        {
+            form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == text).PerformClick();
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        // The windows on the display.
+        private static int Windows()
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string tree = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return Regex.Matches(tree, @"^\s*0x", RegexOptions.Multiline).Count;
+            }
+        }
+
+        [Fact]
+        public void StartTabShowsItsGroupsAtOnceAndEveryTabIsBuiltWhenClickedWithTheWindowsSteady()
+        {
+            Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
+        }
+
+        private static string Tabs()
+        {
+            List<int> counts = new List<int>();
+            Func<_FormMain, string> everyTab = form =>
+            {
+                List<string> unbuilt = new List<string>();
+                foreach (ToolStripButton button in TabButtons(form))
+                {
+                    button.PerformClick();
+                    System.Windows.Forms.Application.DoEvents();
+                    if (form.Ribbon.SelectedTab.Text != button.Text || !ShownGroups(form).Any())
+                    {
+                        unbuilt.Add(button.Text);
+                    }
+                }
+                return unbuilt.Count == 0 ? "every tab built" : "not built: " + string.Join(", ", unbuilt);
+            };
+            Func<_FormMain, string> count = form =>
+            {
+                counts.Add(Windows());
+                return null;
+            };
+            string result = Run(form => form.Ribbon.SelectedTab.Text + ": " + string.Join(", ", ShownGroups(form)), everyTab, count, everyTab, count, f => null, f => null, f => null, count);
+            return result + (counts.Max() - counts.Min() <= 20 ? "; windows steady" : "; windows " + string.Join(", ", counts));
+        }
+
+        [Fact]
+        public void OutputWorkspaceManagerAndLayerManagerDockBarsShowAndTheirStartTabCommandsHideAndShowThem()
+        {
+            Assert.Equal("Output Window shown, hidden, shown; Workspace Manager shown, hidden, shown; Layer Manager shown, hidden, shown", DesktopDomain.Run(() => Run(DockBars)));
+        }
+
+        private static string DockBars(_FormMain form)
+        {
+            Tuple<string, Type>[] bars = { Tuple.Create("Output Window", typeof(_Output)), Tuple.Create("Workspace Manager", typeof(SuperMap.Desktop.UI.WorkspaceControlManager)),
+                Tuple.Create("Layer Manager", typeof(SuperMap.Desktop.UI.LayersControlManager)) };
+            Func<Type, string> state = type => form.DockBarManager[type] == null ? "none" : form.DockBarManager[type].Visible ? "shown" : "hidden";
+            return string.Join("; ", bars.Select(bar =>
+            {
+                string result = bar.Item1 + " " + state(bar.Item2);
+                Click(form, bar.Item1);
+                result += ", " + state(bar.Item2);
+                Click(form, bar.Item1);
+                return result + ", " + state(bar.Item2);
+            }));
+        }
+
+        [Fact]
+        public void PluginConfigSavedByTheCoreIsWrittenAsXmlAndReadsBack()
+        {
+            Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?>, SuperMap.Desktop.Frame: Start, 4 groups", DesktopDomain.Run(() => Run(SavedConfig)));
+        }
+
+        private static string SavedConfig(_FormMain form)
+        {
+            WorkEnvironment environment = DesktopApplication.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment;
+            PluginInfo info = environment.PluginInfos.PluginInfos.Single(p => p.Name == "SuperMap.Desktop.Frame");
+            info.ConfigLocation = Path.Combine(Programs.NewFolder("config"), "SuperMap.Desktop.Frame.config");
+            _ProcessPlugin.SaveToFile(info);
+            PluginInfo saved = PluginInfo.FromConfig(CommonToolkit.XmlWrap.GetRootNode(info.ConfigLocation).OuterXml);
+            saved.ParseUI();
+            return File.ReadLines(info.ConfigLocation).First().TrimStart('\uFEFF') + ", " + saved.Name + ": " + saved.RibbonDefine.Tabs[0].Label + ", " + saved.RibbonDefine.Tabs[0].Items.Count + " groups";
+        }
+
+        [Fact]
+        public void WorkspaceOpenedIsListedInTheRecentWorkspacesWhichAreSavedAndReadBack()
+        {
+            Assert.Equal("Recent workspace: city.smwu; read back: city.smwu", DesktopDomain.Run(() => Run(RecentWorkspace)));
+        }
+
+        private static string RecentWorkspace(_FormMain form)
+        {
+            string workspace = Path.Combine(Programs.NewFolder("workspace"), "city.smwu");
+            File.WriteAllText(workspace, string.Empty);
+            string list = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Configuration/SuperMap.Desktop.RecentFile.xml");
+            string plain = File.ReadAllText(list);
+            Func<IRecentFileManager, string> files = manager =>
+                string.Join(", ", ((_RecentFileGroup)manager[SuperMap.Desktop.Properties.CoreResources.String_RecentWorkspace]).RecentFiles.Select(Path.GetFileName));
+            try
+            {
+                // What opening a file workspace does once the engine has opened it.
+                _Toolkit.AddWorkspaceFileToRecentFile(workspace, FunctionID.OpenFileWorkspace);
+                string result = SuperMap.Desktop.Properties.CoreResources.String_RecentWorkspace + ": " + files(form.RecentFileManager);
+                // As the frame plugin does on each change of the list; a new window reads it.
+                _RecentFileManager.SaveRecentFile();
+                return result + "; read back: " + files(new _RecentFileManager());
+            }
+            finally
+            {
+                File.WriteAllText(list, plain);
+            }
+        }
+    }
+}
