@@ -28,6 +28,7 @@ namespace Tests.P002_SuperMapDesktop
             DesktopApplication.ActiveApplication.Output = new RecordingOutput();
             // The workspace as Application.Initialize makes it once the licence is checked.
             typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, new SuperMap.Data.Workspace());
+            // As the frame plugin's constructor makes it.
             _FormMain form = new _FormMain();
             DesktopApplication.ActiveApplication.MainForm = form;
             form.DockBarTimer = new DockBarTimer();
@@ -95,7 +96,8 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void StartTabShowsItsGroupsAtOnceAndEveryTabIsBuiltWhenClickedWithTheWindowsSteady()
         {
-            Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
+            Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; FormScene: 3D Drawing, 3D Effects, Scene, 3D Style, 3D Network Analysis, "
+                + "3D Analysis; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
         }
 
         private static string Tabs()
@@ -113,15 +115,23 @@ namespace Tests.P002_SuperMapDesktop
                         unbuilt.Add(button.Text);
                     }
                 }
+                counts.Add(Windows());
                 return unbuilt.Count == 0 ? "every tab built" : "not built: " + string.Join(", ", unbuilt);
             };
-            Func<_FormMain, string> count = form =>
+            // A scene window opened in the main window brings its own tabs.
+            Func<_FormMain, string> scene = form =>
             {
-                counts.Add(Windows());
-                return null;
+                FormScene window = new FormScene("Scene1") { MdiParent = form };
+                window.Show();
+                System.Windows.Forms.Application.DoEvents();
+                counts.Clear();
+                return "FormScene: " + string.Join(", ", form.Ribbon.ContextualTabs.Cast<Janus.Windows.Ribbon.RibbonContextualTab>().SelectMany(c => c.Tabs.Cast<Janus.Windows.Ribbon.RibbonTab>()).Select(t => t.Text));
             };
-            string result = Run(form => form.Ribbon.SelectedTab.Text + ": " + string.Join(", ", ShownGroups(form)), everyTab, count, everyTab, count, f => null, f => null, f => null, count);
-            return result + (counts.Max() - counts.Min() <= 20 ? "; windows steady" : "; windows " + string.Join(", ", counts));
+            List<int> before = null;
+            string result = Run(form => form.Ribbon.SelectedTab.Text + ": " + string.Join(", ", ShownGroups(form)), everyTab, everyTab, form => { before = counts.ToList(); return scene(form); },
+                everyTab, everyTab, form => null, form => { counts.Add(Windows()); return null; });
+            Func<List<int>, bool> steady = list => list.Max() - list.Min() <= 20;
+            return result + (steady(before) && steady(counts) ? "; windows steady" : "; windows " + string.Join(", ", before) + " then " + string.Join(", ", counts));
         }
 
         [Fact]
