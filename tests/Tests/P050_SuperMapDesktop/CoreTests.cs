@@ -136,7 +136,7 @@ namespace Tests.P050_SuperMapDesktop
             PluginInfo info = PluginInfo.FromConfig(PluginConfig());
             XmlDocument document = new XmlDocument();
             document.LoadXml("<uiDefinition><statusbars><statusbar id=\"MapBar\" formClass=\"Map\" /></statusbars>"
-                + "<contextMenus><contextMenu id=\"LayerMenu\" label=\"Layer\" /></contextMenus></uiDefinition>");
+                + "<contextMenus><contextMenu menuStrip=\"LayerMenu\" label=\"Layer\" /></contextMenus></uiDefinition>");
             XMLStatusBars statusBars = new XMLStatusBars(info);
             statusBars.Load(document);
             XMLContextMenus contextMenus = new XMLContextMenus(info);
