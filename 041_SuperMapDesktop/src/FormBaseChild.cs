@@ -312,6 +312,14 @@ namespace SuperMap.Desktop
 			RegisterEvents();
 
 			((SuperMap.Desktop._FormManager)Application.ActiveApplication.MainForm.FormManager).Raise_FormCreated((IForm)this);
+
+			// Mono activates a maximized MDI child before it loads, when no merge container was
+			// made yet: the activation is made again now that the window's tabs are known.
+			if (mainForm.ActiveMdiChild == this)
+			{
+				mainForm.Ribbon.SelectedTabChanged -= new Janus.Windows.Ribbon.TabEventHandler(Ribbon_SelectedTabChanged);
+				FormBaseChild_Activated(this, EventArgs.Empty);
+			}
 		}
 
 		private void FormBaseChild_Disposed(object sender, EventArgs e)

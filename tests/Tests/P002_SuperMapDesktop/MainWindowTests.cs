@@ -97,12 +97,13 @@ namespace Tests.P002_SuperMapDesktop
         public void StartTabShowsItsGroupsAtOnceAndEveryTabIsBuiltWhenClickedWithTheWindowsSteady()
         {
             Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; FormScene: 3D Drawing, 3D Effects, Scene, 3D Style, 3D Network Analysis, "
-                + "3D Analysis; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
+                + "3D Analysis; every tab built; every tab built; FormMap: Map Making, Chart, Map Editing, Map Cache, Free Drawing, Network Analysis; every tab built; every tab built; "
+                + "FormSuperTabular: Attribute Table; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
         }
 
         private static string Tabs()
         {
-            List<int> counts = new List<int>();
+            List<List<int>> counts = new List<List<int>> { new List<int>() };
             Func<_FormMain, string> everyTab = form =>
             {
                 List<string> unbuilt = new List<string>();
@@ -115,23 +116,37 @@ namespace Tests.P002_SuperMapDesktop
                         unbuilt.Add(button.Text);
                     }
                 }
-                counts.Add(Windows());
+                counts.Last().Add(Windows());
                 return unbuilt.Count == 0 ? "every tab built" : "not built: " + string.Join(", ", unbuilt);
             };
-            // A scene window opened in the main window brings its own tabs.
-            Func<_FormMain, string> scene = form =>
+            // A window opened in the main window brings its own tabs; the windows are counted anew.
+            Func<Func<_FormMain, Form>, Func<_FormMain, string>> opened = open => form =>
+            {
+                Form window = open(form);
+                System.Windows.Forms.Application.DoEvents();
+                counts.Add(new List<int>());
+                return window.GetType().Name + ": " + string.Join(", ", form.Ribbon.ContextualTabs.Cast<Janus.Windows.Ribbon.RibbonContextualTab>().SelectMany(c => c.Tabs.Cast<Janus.Windows.Ribbon.RibbonTab>()).Select(t => t.Text));
+            };
+            Func<_FormMain, Form> scene = form =>
             {
                 FormScene window = new FormScene("Scene1") { MdiParent = form };
                 window.Show();
-                System.Windows.Forms.Application.DoEvents();
-                counts.Clear();
-                return "FormScene: " + string.Join(", ", form.Ribbon.ContextualTabs.Cast<Janus.Windows.Ribbon.RibbonContextualTab>().SelectMany(c => c.Tabs.Cast<Janus.Windows.Ribbon.RibbonTab>()).Select(t => t.Text));
+                return window;
             };
-            List<int> before = null;
-            string result = Run(form => form.Ribbon.SelectedTab.Text + ": " + string.Join(", ", ShownGroups(form)), everyTab, everyTab, form => { before = counts.ToList(); return scene(form); },
-                everyTab, everyTab, form => null, form => { counts.Add(Windows()); return null; });
-            Func<List<int>, bool> steady = list => list.Max() - list.Min() <= 20;
-            return result + (steady(before) && steady(counts) ? "; windows steady" : "; windows " + string.Join(", ", before) + " then " + string.Join(", ", counts));
+            // A map window as the map plugin opens one; a table window as Browse Attribute Table of the dataset menu opens one for the active dataset.
+            Func<_FormMain, Form> map = form => (Form)_PluginMapView.ShowMap("Map1");
+            Func<_FormMain, Form> table = form =>
+            {
+                DesktopApplication.ActiveDatasets = new SuperMap.Data.Dataset[] { new SuperMap.Data.DatasetVector { Name = "Roads", Type = SuperMap.Data.DatasetType.Line, Datasource = new SuperMap.Data.Datasource() } };
+                // The dataset menus the core loaded from the configs (their config ids are not the menuStrip names that the manager looks up).
+                List<_ContextMenu> menus = Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (_ContextMenu)form.ContextMenuManager[i]).ToList();
+                menus.ForEach(menu => menu.Build());
+                menus.SelectMany(menu => menu.Items.Cast<ToolStripItem>()).First(item => item.Text == "Browse Attribute Table").PerformClick();
+                return System.Windows.Forms.Application.OpenForms.OfType<FormSuperTabular>().Single();
+            };
+            string result = Run(form => form.Ribbon.SelectedTab.Text + ": " + string.Join(", ", ShownGroups(form)), everyTab, everyTab, opened(scene), everyTab, everyTab,
+                opened(map), everyTab, everyTab, opened(table), everyTab, everyTab, form => null, form => { counts.Last().Add(Windows()); return null; });
+            return result + (counts.All(list => list.Max() - list.Min() <= 20) ? "; windows steady" : "; windows " + string.Join(" then ", counts.Select(list => string.Join(", ", list))));
         }
 
         [Fact]
