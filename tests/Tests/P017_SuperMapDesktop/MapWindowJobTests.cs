@@ -155,6 +155,39 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void NewMapOpensAWindowOnTheThreeDatasetsChosenInTheBrowser()
+        {
+            Assert.Equal("OK off, 3 chosen; window Towns@Data, map Towns@Data, layers Towns Roads Lakes", Support.DesktopDomain.Run(NewMap));
+        }
+
+        private static string NewMap()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources(), Maps = new Maps() };
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Data", EngineType = EngineType.Memory });
+            datasource.Datasets.Create(new DatasetVectorInfo("Towns", DatasetType.Point));
+            datasource.Datasets.Create(new DatasetVectorInfo("Lakes", DatasetType.Region));
+            datasource.Datasets.Create(new DatasetVectorInfo("Roads", DatasetType.Line));
+            typeof(DesktopApplication).GetField("m_workspace", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            // The user selects every dataset the browser lists and clicks OK.
+            string chosen = P023_SuperMapDesktop.RoundFiveTests.Answer(Command("MapViewNewMap").Run, form =>
+            {
+                ListView list = Descendants(form).OfType<ListView>().Single();
+                Button ok = Descendants(form).OfType<Button>().Single(b => b.Name == "m_btnOk");
+                string answer = "OK " + (ok.Enabled ? "on" : "off");
+                foreach (ListViewItem item in list.Items)
+                {
+                    item.Selected = true;
+                }
+                ok.PerformClick();
+                return answer + ", " + list.SelectedItems.Count + " chosen";
+            });
+            FormMap window = _PluginMapView.CurrentFormMap;
+            Layers layers = window.MapControl.Map.Layers;
+            return chosen + "; window " + window.Text + ", map " + window.MapControl.Map.Name + ", layers " + string.Join(" ", Enumerable.Range(0, layers.Count).Select(i => layers[i].Name));
+        }
+
+        [Fact]
         public void MapGradingAsksForAMapAndRefusesOutsideTheGradingEditions()
         {
             Assert.Equal("without a map False, with a map True; License error title", Support.DesktopDomain.Run(MapGrading));
