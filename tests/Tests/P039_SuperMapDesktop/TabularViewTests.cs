@@ -233,6 +233,43 @@ namespace Tests.P039_SuperMapDesktop
         }
 
         [Fact]
+        public void AnEditedCellIsWrittenToTheDatasetsRecord()
+        {
+            Assert.Equal("editing True, warned, cell Mill Lane, record Mill Lane; editing True, no dialog, cell Station Road, record Station Road", Support.DesktopDomain.Run(EditCell));
+        }
+
+        private static string EditCell()
+        {
+            Start();
+            DatasetVector roads = Table("Roads", DatasetType.Line);
+            Recordset adding = roads.GetRecordset(true, CursorType.Dynamic);
+            foreach (string name in new[] { "High Street", "Mill Lane" })
+            {
+                adding.AddNew(new GeoLine(), new Dictionary<string, object> { { "Name", name } });
+                adding.Update();
+            }
+            roads.FieldInfos["Name"].MaxLength = 12;
+            TableWindow window = new TableWindow(roads.Query(new QueryParameter()));
+            // The user edits the second row's Name cell: a name longer than the field is refused with a warning, a shorter one is kept.
+            SuperMap.Desktop.UI.SuperGrid grid = window.Table.Controls.OfType<SuperMap.Desktop.UI.SuperGrid>().Single();
+            SourceGrid.CellContext cell = new SourceGrid.CellContext(grid, new SourceGrid.Position(grid.FixedRows + 1, grid.FixedColumns + 2));
+            List<string> result = new List<string>();
+            foreach (string name in new[] { "Station Road North", "Station Road" })
+            {
+                bool editing = cell.StartEdit();
+                Control box = ((SourceGrid.Cells.Editors.EditorControlBase)cell.Cell.Editor).Control;
+                box.Text = name;
+                string warned = P023_SuperMapDesktop.RoundFiveTests.Answer(() => box.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) }), form =>
+                {
+                    form.BeginInvoke((System.Action)(() => form.Close()));
+                    return "warned";
+                });
+                result.Add("editing " + editing + ", " + warned + ", cell " + cell.Value + ", record " + roads.Records[1].Values["Name"]);
+            }
+            return string.Join("; ", result);
+        }
+
+        [Fact]
         public void HideSystemFieldsHidesTheSystemColumnsOfOpenTablesAndShowsThemAgain()
         {
             Assert.Equal("Unchecked none hidden, Checked hidden 1, Unchecked none hidden", Support.DesktopDomain.Run(HideSystemFields));
