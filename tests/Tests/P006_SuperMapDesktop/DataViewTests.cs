@@ -108,6 +108,69 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
+        public void SqlQueryWithoutAConditionGivesEveryRecordAndWithOneTheRecordsItHolds()
+        {
+            Assert.Equal("'', told, table 3 records; 'Depth > 20', table 2 records; 'Name = 'Mill'', table 1 records",
+                Support.DesktopDomain.Run(SqlQueryConditions));
+        }
+
+        private static string SqlQueryConditions()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "data", EngineType = EngineType.Memory });
+            DatasetVector wells = (DatasetVector)datasource.Datasets.Create(new DatasetVectorInfo("Wells", DatasetType.Point));
+            wells.FieldInfos.Add(new SuperMap.Data.FieldInfo("Depth") { Type = FieldType.Double });
+            wells.FieldInfos.Add(new SuperMap.Data.FieldInfo("Name") { Type = FieldType.Text, MaxLength = 20 });
+            Recordset adding = wells.GetRecordset(true, CursorType.Dynamic);
+            foreach (object[] well in new[] { new object[] { 12.5, "Mill" }, new object[] { 30.0, "Farm" }, new object[] { 41.0, "Church" } })
+            {
+                adding.AddNew(new GeoPoint(1, 2), new System.Collections.Generic.Dictionary<string, object> { { "Depth", well[0] }, { "Name", well[1] } });
+                adding.Update();
+            }
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            DesktopApplication.ActiveDatasources = new[] { datasource };
+            DesktopApplication.ActiveDatasets = new Dataset[] { wells };
+            // The result goes to the desktop's table window, here a listener that counts its records.
+            string shown = string.Empty;
+            SuperMap.Desktop.UI.CommonToolkit.OpenRecordsetToTabularEnvent += (sender, e) => shown = "table " + e.SelectedRecordset.RecordCount + " records";
+            return string.Join("; ", new[] { string.Empty, "Depth > 20", "Name = 'Mill'" }.Select(condition =>
+            {
+                shown = "no table";
+                string answers = P023_SuperMapDesktop.RoundFiveTests.Answer(Command("SQLQuery").Run, form =>
+                {
+                    if (!(form is _FormSQLQueryControl))
+                    {
+                        form.BeginInvoke((System.Action)(() => form.Close()));
+                        return "told";
+                    }
+                    Descendants(form).Single(c => c.Name == "m_textBoxQueryField").Text = "*";
+                    Descendants(form).Single(c => c.Name == "m_textBoxCondition").Text = condition;
+                    CheckBox table = (CheckBox)Descendants(form).Single(c => c.Name == "m_checkBoxShowTabular");
+                    // The first time, the user clicks Query with no way of showing the result chosen: the query's own check tells so.
+                    table.Checked = condition.Length > 0;
+                    Button query = (Button)Descendants(form).Single(c => c.Name == "m_buttonQuery");
+                    form.BeginInvoke((System.Action)(() =>
+                    {
+                        query.PerformClick();
+                        if (!table.Checked)
+                        {
+                            table.Checked = true;
+                            query.PerformClick();
+                        }
+                    }));
+                    return "'" + condition + "'";
+                });
+                return answers + ", " + shown;
+            }));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        [Fact]
         public void ReadOnlyCommandTogglesTheOneActiveDataset()
         {
             Assert.Equal("none False, two False, one True, read-only True Checked, again False Unchecked", Support.DesktopDomain.Run(ToggleReadOnly));
