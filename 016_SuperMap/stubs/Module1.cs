@@ -43,7 +43,8 @@ internal unsafe partial class Module1
         internal static unsafe int bril(global::UGC.UGTrackingLayer* p0) { return default; }
         // The native window's user action, as MapControl.ChangeActinAndTrackMode keeps it.
         internal static unsafe int brel(global::UGC.UGMapEditorWnd* p0) { return *(int*)p0; }
-        internal static unsafe void* bqfx(global::UGC.UGMapEditorWnd* p0) { return default; }
+        // The map window's editor: the stand-in's window is its own editor.
+        internal static unsafe void* bqfx(global::UGC.UGMapEditorWnd* p0) { return p0; }
         internal static unsafe int brdp(void* p0) { return default; }
         internal static unsafe int brdi(void* p0) { return default; }
         internal static unsafe int brdj(void* p0) { return default; }
@@ -215,8 +216,15 @@ internal unsafe partial class Module1
         internal static unsafe int brfl(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
         internal static unsafe void bqwl(global::UGC.UGMap* p0) { }
         internal static unsafe int bqzz(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void* brdu(void* p0) { return default; }
-        internal static unsafe int brdr(void* p0, void* p1, global::System.IntPtr p2) { return default; }
+        // The editor's target is the window's active editable layer: the editor itself stands for it.
+        internal static unsafe void* brdu(void* p0) { return p0; }
+        // Creating a geometry in the editor: the map control that owns the window adds it to its active editable layer's dataset.
+        internal static unsafe int brdr(void* p0, void* p1, global::System.IntPtr p2)
+        {
+            global::SuperMap.UI.MapControl control = p0 == null ? null : global::SuperMap.UI.MapControl.FromWindow(p0);
+            global::SuperMap.Data.Geometry geometry = global::SuperMap.Data.Geometry.FromHandle(p2);
+            return control != null && geometry != null && control.AddToEditableLayer(geometry) ? 1 : 0;
+        }
         internal static unsafe void braa(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe void bqty(global::UGC.UGRefTranslaterListener* p0) { }
         internal static unsafe void aots(global::NativeLayouts.NativeLayoutBlock23* p0) { }

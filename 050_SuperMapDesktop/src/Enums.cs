@@ -322,8 +322,7 @@ namespace SuperMap.Desktop
         TrackPoints,
         // The tracking modes part 031's drawing managers start in and test for.
         Area_CS,
-        // The tracking modes part 026's map editing commands set.
-        Drawing,
+        // The tracking modes part 026's map editing commands set (Drawing below).
         DrawingNotTrackRectangle,
         DynamicLine,
         FirstPoint,
@@ -333,6 +332,8 @@ namespace SuperMap.Desktop
         None,
         DrawingEnding,
         GeometryDefined,
+        // Drawing is the mode in which 031's map drawing manager hands the drawn geometry to the map's editor for the editable layer (its Distributed).
+        Drawing = Distributed,
     }
 
     /// <summary>

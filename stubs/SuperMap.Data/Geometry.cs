@@ -5,7 +5,10 @@ namespace SuperMap.Data
 {
     public class Geometry : IDisposable
     {
-        internal IntPtr ugcHandle { get; set; }
+        // A geometry's handle leads back to it (the engine's editor takes geometries by handle).
+        private IntPtr m_handle;
+        internal IntPtr ugcHandle { get { if (m_handle == IntPtr.Zero) { m_handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(this, System.Runtime.InteropServices.GCHandleType.Weak)); } return m_handle; } set { m_handle = value; } }
+        internal static Geometry FromHandle(IntPtr handle) { return handle == IntPtr.Zero ? null : System.Runtime.InteropServices.GCHandle.FromIntPtr(handle).Target as Geometry; }
         internal void ClearHandle() { }
         public void SetIsDisposable(bool p0) { }
         public void Dispose() { ClearHandle(); }
@@ -16,7 +19,7 @@ namespace SuperMap.Data
         public void Rotate(object p0, double p1) { }
         public GeoStyle Style { get; set; }
         public global::SuperMap.Data.GeoLine ToLine(int p0) { return default; }
-        public virtual Geometry Clone() { return (Geometry)MemberwiseClone(); }
+        public virtual Geometry Clone() { Geometry clone = (Geometry)MemberwiseClone(); clone.m_handle = IntPtr.Zero; return clone; }
         // The kind of geometry, named after its class (GeoText, GeoMap, ...).
         public GeometryType Type
         {

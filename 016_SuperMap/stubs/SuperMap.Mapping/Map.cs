@@ -53,8 +53,19 @@ namespace SuperMap.Mapping
         }
         public global::SuperMap.Data.Point2D LogicalToMap(global::SuperMap.Data.Point2D p0) { return default; }
         public global::SuperMap.Data.Point2D MapToLogical(global::SuperMap.Data.Point2D p0) { return default; }
-        public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D p0) { return default; }
-        public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point p0) { return default; }
+        // Pixels and map units through the map's current view: the view bounds laid over the client area (while the view has no size,
+        // one unit a pixel from the top left corner, y up).
+        public global::System.Drawing.Point MapToPixel(global::SuperMap.Data.Point2D p0) { double sx, sy; Rectangle2D view = View(out sx, out sy); return new global::System.Drawing.Point((int)Math.Round((p0.X - view.Left) / sx), (int)Math.Round((view.Top - p0.Y) / sy)); }
+        public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point p0) { double sx, sy; Rectangle2D view = View(out sx, out sy); return new Point2D(view.Left + p0.X * sx, view.Top - p0.Y * sy); }
+        private Rectangle2D View(out double sx, out double sy)
+        {
+            global::System.Drawing.Size size = GetClientSize();
+            Rectangle2D view = ViewBounds;
+            bool sized = view.Width > 0 && view.Height > 0 && size.Width > 0 && size.Height > 0;
+            sx = sized ? view.Width / size.Width : 1;
+            sy = sized ? view.Height / size.Height : 1;
+            return sized ? view : new Rectangle2D(0, -size.Height, size.Width, 0);
+        }
         public global::SuperMap.Data.Point2D Center { get; set; }
         public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
         public string Name { get; set; }

@@ -20,6 +20,26 @@ namespace SuperMap.UI
             this.m_defaultEditStyle = GeoStyle.CreateObjectsManagedInstance();
             this.m_editHistory = new EditHistory();
             this.m_snapSetting = new SnapSetting(this);
+            // The native window knows its control (after the action code it keeps).
+            *(global::System.IntPtr*)((byte*)this.m_pMapWnd + 8) = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(this.m_selfHandle);
+        }
+        internal static MapControl FromWindow(void* window)
+        {
+            global::System.IntPtr handle = *(global::System.IntPtr*)((byte*)window + 8);
+            return handle == global::System.IntPtr.Zero ? null : global::System.Runtime.InteropServices.GCHandle.FromIntPtr(handle).Target as MapControl;
+        }
+        // A geometry created in the window goes into the active editable layer's dataset as a new record; the geometry-added event tells its ID.
+        internal bool AddToEditableLayer(Geometry geometry)
+        {
+            global::SuperMap.Mapping.Layer layer = this.ActiveEditableLayer;
+            DatasetVector dataset = layer == null || !layer.IsEditable ? null : layer.Dataset as DatasetVector;
+            Recordset recordset = dataset == null ? null : dataset.GetRecordset(true, CursorType.Dynamic);
+            if (recordset == null || !recordset.AddNew(geometry) || !recordset.Update())
+            {
+                return false;
+            }
+            this.OnGeometryAdded(new GeometryEventArgs(recordset.GetID(), false, layer));
+            return true;
         }
         internal static unsafe void ComputeEditGeometries(global::SuperMap.UI.MapControl p0, int* p1, int p2, ref int[] p3, ref int p4, ref global::SuperMap.Data.Geometry[] p5) { }
         // Keeps the action in the native window, where CheckAction reads it back (Module1.brel): its native map action where one converts, else its own number.
@@ -43,7 +63,15 @@ namespace SuperMap.UI
             this.m_pMapWnd = null;
         }
         internal void DoSizeChanged() { }
-        public void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
+        // A left click while a create action is on puts in a point: the clicked pixel in map units through the map's current view.
+        public void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0)
+        {
+            if (p0.Button == global::System.Windows.Forms.MouseButtons.Left && this.Action.ToString().StartsWith("Create"))
+            {
+                Point2D point = this.PixelToMap(p0.Location);
+                this.OnPointInputed(new PointInputEventArgs(point.X, point.Y, 0));
+            }
+        }
         public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
         public void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
         public void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }

@@ -22,7 +22,8 @@ namespace SuperMap.Desktop
         public DrawingParameterType ParameterType { get; set; }
         public DrawingParameterDimension ParameterDimension { get; set; }
         public global::SuperMap.Data.Point2D BasePoint2D { get; set; }
-        public double BaseAngle { get; set; }
+        // Outside 0 to 360 (as when no drawing sets one) the input has no angle to keep to, and a click is taken where it falls.
+        public double BaseAngle { get; set; } = -1;
         public string Tips { get; set; }
 
         public global::SuperMap.Desktop.ParameterInputMethod Clone()

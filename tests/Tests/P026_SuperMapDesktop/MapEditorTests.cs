@@ -171,6 +171,42 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void ThePolygonToolDrawsTheClickedPolygonIntoTheEditableRegionLayersDataset()
+        {
+            Assert.Equal("polygon Checked; records 1, GeoRegion of 3 points", Support.DesktopDomain.Run(DrawPolygon));
+        }
+
+        private static string DrawPolygon()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            FormBase main = new FormBase();
+            DesktopApplication.ActiveApplication.MainForm = main;
+            main.Show();
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources(), Maps = new SuperMap.Data.Maps() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Lakes");
+            SuperMap.Data.DatasetVector lakes = new SuperMap.Data.DatasetVector { Name = "Lakes", Type = SuperMap.Data.DatasetType.Region, Datasource = new SuperMap.Data.Datasource { Alias = "Data" } };
+            SuperMap.Mapping.Layer layer = map.MapControl.Map.Layers.Add(lakes, true);
+            map.ActiveLayers = new[] { layer };
+            Command("_CtrlActionLayerEditable", map).Run();
+            map.ActiveLayers = new[] { layer };
+            ICtrlAction polygon = Command("_CtrlActionDrawingPolygon", map);
+            polygon.Run();
+            string result = "polygon " + polygon.Check();
+            // The user moves to three corners on the map clicking each, and right-clicks to finish.
+            MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic), mouseMove = typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (System.Drawing.Point corner in new[] { new System.Drawing.Point(10, 10), new System.Drawing.Point(60, 10), new System.Drawing.Point(30, 50) })
+            {
+                mouseMove.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, corner.X, corner.Y, 0) });
+                mouseDown.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, corner.X, corner.Y, 0) });
+            }
+            mouseDown.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 30, 30, 0) });
+            SuperMap.Data.Geometry drawn = lakes.Records.Count == 0 ? null : lakes.Records[0].Geometry;
+            return result + "; records " + lakes.Records.Count + ", " + (drawn == null ? "nothing" : drawn.GetType().Name + " of " + ((SuperMap.Data.GeoRegion)drawn)[0].Count + " points");
+        }
+
+        [Fact]
         public void DeleteCommandTogglesTheMapWindowsEditState()
         {
             Assert.Equal("Unchecked; DeleteGeometry Checked; None Unchecked", Support.DesktopDomain.Run(ToggleDelete));
