@@ -171,9 +171,9 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
-        public void ThePolygonToolDrawsTheClickedPolygonIntoTheEditableRegionLayersDataset()
+        public void ThePolygonToolDrawsTheClickedPolygonIntoTheEditableRegionLayersDatasetAndDeleteRemovesItSelected()
         {
-            Assert.Equal("polygon Checked; records 1, GeoRegion of 3 points", Support.DesktopDomain.Run(DrawPolygon));
+            Assert.Equal("polygon Checked; records 1, GeoRegion of 3 points; deleted, records 0", Support.DesktopDomain.Run(DrawPolygon));
         }
 
         private static string DrawPolygon()
@@ -203,7 +203,11 @@ namespace Tests.P026_SuperMapDesktop
             }
             mouseDown.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 30, 30, 0) });
             SuperMap.Data.Geometry drawn = lakes.Records.Count == 0 ? null : lakes.Records[0].Geometry;
-            return result + "; records " + lakes.Records.Count + ", " + (drawn == null ? "nothing" : drawn.GetType().Name + " of " + ((SuperMap.Data.GeoRegion)drawn)[0].Count + " points");
+            result += "; records " + lakes.Records.Count + ", " + (drawn == null ? "nothing" : drawn.GetType().Name + " of " + ((SuperMap.Data.GeoRegion)drawn)[0].Count + " points");
+            // The drawn polygon selected, Delete removes it from the dataset.
+            layer.Selection.Add(Convert.ToInt32(lakes.Records[0].Values["SmID"]));
+            Command("_CtrlActionDeleteGeometry", map).Run();
+            return result + "; deleted, records " + lakes.Records.Count;
         }
 
         [Fact]
