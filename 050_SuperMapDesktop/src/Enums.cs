@@ -323,9 +323,8 @@ namespace SuperMap.Desktop
         // The tracking mode in which part 031's scene drawing manager stores what is drawn in the editable layer: the one the
         // drawing tools set, by the names part 009 (Free) and part 021 (DrawingTools) give it.
         Area_CS = Free,
-        // The tracking modes part 026's map editing commands set.
-        Drawing = TrackPoints + 1,
-        DrawingNotTrackRectangle,
+        // The tracking modes part 026's map editing commands set (Drawing below).
+        DrawingNotTrackRectangle = TrackPoints + 1,
         DynamicLine,
         FirstPoint,
         // The tracking mode part 021's particle drawing tools set and test for.
@@ -334,6 +333,8 @@ namespace SuperMap.Desktop
         None = FirstPoint + 1,
         DrawingEnding,
         GeometryDefined,
+        // Drawing is the mode in which 031's map drawing manager hands the drawn geometry to the map's editor for the editable layer (its Distributed).
+        Drawing = Distributed,
     }
 
     /// <summary>
