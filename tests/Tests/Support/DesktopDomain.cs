@@ -28,33 +28,7 @@ namespace Tests.Support
         {
             public object Run(Delegate check)
             {
-                try
-                {
-                    return check.DynamicInvoke();
-                }
-                finally
-                {
-                    CloseWindows();
-                }
-            }
-
-            // The domain's windows are disposed, and the finalizers of what they left run, while the domain's display
-            // connection stands: left to the unloading of the domain, a control's double buffer is finalized after the
-            // display is gone, Mono's finalizer fails on it and the unloading times out, ending the test run.
-            private static void CloseWindows()
-            {
-                foreach (System.Windows.Forms.Form form in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
-                {
-                    try
-                    {
-                        form.Dispose();
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
+                return check.DynamicInvoke();
             }
         }
     }
