@@ -21,67 +21,6 @@ namespace Tests.P002_SuperMapDesktop
     [Collection("Windows Forms")]
     public class MainWindowTests
     {
-        // Runs the main window and takes the steps in its message loop, half a second apart, then closes it; what they give (but null), joined.
-        private static string Run(params Func<_FormMain, string>[] steps)
-        {
-            DesktopApplication.ActiveApplication = new DesktopApplication();
-            DesktopApplication.ActiveApplication.Output = new RecordingOutput();
-            // The workspace as Application.Initialize makes it once the licence is checked.
-            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, new SuperMap.Data.Workspace());
-            // As the frame plugin's constructor makes it.
-            _FormMain form = new _FormMain();
-            DesktopApplication.ActiveApplication.MainForm = form;
-            form.DockBarTimer = new DockBarTimer();
-            // As the work environment's load does once its plugins are loaded.
-            WorkEnvironment environment = DesktopApplication.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment;
-            environment.InitializePluginInfos();
-            environment.PluginInfos.MergeUIElements();
-            DesktopApplication.ActiveApplication.WorkEnvironmentManager.SendReloadUIEvent();
-            List<string> results = new List<string>();
-            int next = 0;
-            Timer timer = new Timer { Interval = 500 };
-            timer.Tick += (sender, e) =>
-            {
-                try
-                {
-                    if (next < steps.Length)
-                    {
-                        results.Add(steps[next++](form));
-                        return;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    results.Add(ex.ToString());
-                }
-                timer.Stop();
-                form.Close();
-            };
-            timer.Start();
-            DesktopApplication.ActiveApplication.Run();
-            return string.Join("; ", results.Where(result => result != null));
-        }
-
-        // The captions of the groups that the ribbon shows.
-        private static IEnumerable<string> ShownGroups(_FormMain form)
-        {
-            return form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().Select(box => box.Controls.OfType<Label>().Single().Text);
-        }
-
-        // The tab buttons of the ribbon's strip.
-        private static List<ToolStripButton> TabButtons(_FormMain form)
-        {
-            return form.Ribbon.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripButton>().Where(b => b.Alignment == ToolStripItemAlignment.Left).ToList();
-        }
-
-        // Clicks the shown command of that text, as a user does.
-        private static void Click(_FormMain form, string text)
-        {
-            form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
-                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == text).PerformClick();
-            System.Windows.Forms.Application.DoEvents();
-        }
-
         // The windows on the display.
         private static int Windows()
         {
@@ -107,11 +46,11 @@ namespace Tests.P002_SuperMapDesktop
             Func<_FormMain, string> everyTab = form =>
             {
                 List<string> unbuilt = new List<string>();
-                foreach (ToolStripButton button in TabButtons(form))
+                foreach (ToolStripButton button in MainWindow.TabButtons(form))
                 {
                     button.PerformClick();
                     System.Windows.Forms.Application.DoEvents();
-                    if (form.Ribbon.SelectedTab.Text != button.Text || !ShownGroups(form).Any())
+                    if (form.Ribbon.SelectedTab.Text != button.Text || !MainWindow.ShownGroups(form).Any())
                     {
                         unbuilt.Add(button.Text);
                     }
@@ -144,7 +83,7 @@ namespace Tests.P002_SuperMapDesktop
                 menus.SelectMany(menu => menu.Items.Cast<ToolStripItem>()).First(item => item.Text == "Browse Attribute Table").PerformClick();
                 return System.Windows.Forms.Application.OpenForms.OfType<FormSuperTabular>().Single();
             };
-            string result = Run(form => form.Ribbon.SelectedTab.Text + ": " + string.Join(", ", ShownGroups(form)), everyTab, everyTab, opened(scene), everyTab, everyTab,
+            string result = MainWindow.Run(form => form.Ribbon.SelectedTab.Text + ": " + string.Join(", ", MainWindow.ShownGroups(form)), everyTab, everyTab, opened(scene), everyTab, everyTab,
                 opened(map), everyTab, everyTab, opened(table), everyTab, everyTab, form => null, form => { counts.Last().Add(Windows()); return null; });
             return result + (counts.All(list => list.Max() - list.Min() <= 20) ? "; windows steady" : "; windows " + string.Join(" then ", counts.Select(list => string.Join(", ", list))));
         }
@@ -152,7 +91,7 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void OutputWorkspaceManagerAndLayerManagerDockBarsShowAndTheirStartTabCommandsHideAndShowThem()
         {
-            Assert.Equal("Output Window shown, hidden, shown; Workspace Manager shown, hidden, shown; Layer Manager shown, hidden, shown", DesktopDomain.Run(() => Run(DockBars)));
+            Assert.Equal("Output Window shown, hidden, shown; Workspace Manager shown, hidden, shown; Layer Manager shown, hidden, shown", DesktopDomain.Run(() => MainWindow.Run(DockBars)));
         }
 
         private static string DockBars(_FormMain form)
@@ -163,9 +102,9 @@ namespace Tests.P002_SuperMapDesktop
             return string.Join("; ", bars.Select(bar =>
             {
                 string result = bar.Item1 + " " + state(bar.Item2);
-                Click(form, bar.Item1);
+                MainWindow.Click(form, bar.Item1);
                 result += ", " + state(bar.Item2);
-                Click(form, bar.Item1);
+                MainWindow.Click(form, bar.Item1);
                 return result + ", " + state(bar.Item2);
             }));
         }
@@ -173,7 +112,7 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void PluginConfigSavedByTheCoreIsWrittenAsXmlAndReadsBack()
         {
-            Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?>, SuperMap.Desktop.Frame: Start, 4 groups", DesktopDomain.Run(() => Run(SavedConfig)));
+            Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?>, SuperMap.Desktop.Frame: Start, 4 groups", DesktopDomain.Run(() => MainWindow.Run(SavedConfig)));
         }
 
         private static string SavedConfig(_FormMain form)
@@ -190,7 +129,7 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void WorkspaceOpenedIsListedInTheRecentWorkspacesWhichAreSavedAndReadBack()
         {
-            Assert.Equal("Recent workspace: city.smwu; read back: city.smwu", DesktopDomain.Run(() => Run(RecentWorkspace)));
+            Assert.Equal("Recent workspace: city.smwu; read back: city.smwu", DesktopDomain.Run(() => MainWindow.Run(RecentWorkspace)));
         }
 
         private static string RecentWorkspace(_FormMain form)

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Desktop;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.Support
+{
+    /// <summary>
+    /// The desktop's main window as a user gets it, behind the licence check: the frame's _FormMain made as the frame plugin
+    /// makes it and put in the application, the work environment's configs read and merged by the core, the reload sent, and
+    /// the window run by the application's message loop on the display. Call it inside DesktopDomain.Run.
+    /// </summary>
+    internal static class MainWindow
+    {
+        // Runs the main window and takes the steps in its message loop, half a second apart, then closes it; what they give (but null), joined.
+        internal static string Run(params Func<_FormMain, string>[] steps)
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new RecordingOutput();
+            // The workspace as Application.Initialize makes it once the licence is checked.
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, new SuperMap.Data.Workspace());
+            // As the frame plugin's constructor makes it.
+            _FormMain form = new _FormMain();
+            DesktopApplication.ActiveApplication.MainForm = form;
+            form.DockBarTimer = new DockBarTimer();
+            // As the work environment's load does once its plugins are loaded.
+            WorkEnvironment environment = DesktopApplication.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment;
+            environment.InitializePluginInfos();
+            environment.PluginInfos.MergeUIElements();
+            DesktopApplication.ActiveApplication.WorkEnvironmentManager.SendReloadUIEvent();
+            List<string> results = new List<string>();
+            int next = 0;
+            Timer timer = new Timer { Interval = 500 };
+            timer.Tick += (sender, e) =>
+            {
+                try
+                {
+                    if (next < steps.Length)
+                    {
+                        results.Add(steps[next++](form));
+                        return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    results.Add(ex.ToString());
+                }
+                timer.Stop();
+                form.Close();
+            };
+            timer.Start();
+            DesktopApplication.ActiveApplication.Run();
+            return string.Join("; ", results.Where(result => result != null));
+        }
+
+        // The captions of the groups that the ribbon shows.
+        internal static IEnumerable<string> ShownGroups(_FormMain form)
+        {
+            return form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().Select(box => box.Controls.OfType<Label>().Single().Text);
+        }
+
+        // The tab buttons of the ribbon's strip.
+        internal static List<ToolStripButton> TabButtons(_FormMain form)
+        {
+            return form.Ribbon.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripButton>().Where(b => b.Alignment == ToolStripItemAlignment.Left).ToList();
+        }
+
+        // Clicks the shown command of that text, as a user does.
+        internal static void Click(_FormMain form, string text)
+        {
+            form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == text).PerformClick();
+            System.Windows.Forms.Application.DoEvents();
+        }
+    }
+}
