@@ -1,3 +1,4 @@
+extern alias RealspaceView;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,6 +11,7 @@ using SuperMap.Desktop.Properties;
 using SuperMap.Desktop.UI;
 using SuperMap.UI;
 using Resources = SuperMap.Desktop.Properties.Resources;
+using RowComparer = RealspaceView::SuperMap.Desktop.RowComparer;
 
 namespace SuperMap.Desktop
 {
