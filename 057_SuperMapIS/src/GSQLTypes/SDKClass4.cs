@@ -791,7 +791,6 @@ namespace SuperMap.IS.GSQLTypes
 				else if (indexFrom != - 1 && indexWhere == - 1)
 				{
 					this.fromClause = gsql.Substring(indexFrom + 4);
-					this.fromClause = this.fromClause.Substring(5);
 				}
 
 				char[] tempCharArray;

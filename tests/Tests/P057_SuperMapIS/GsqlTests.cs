@@ -17,6 +17,13 @@ namespace Tests.P057_SuperMapIS
         }
 
         [Fact]
+        public void AQueryNamesItsLayerWithOrWithoutWhere()
+        {
+            Assert.Equal(new[] { "CITIES" }, new GSQLParser("select * from Cities", "World").LayerNames);
+            Assert.Equal(new[] { "CITIES" }, new GSQLParser("select * from Cities where SmID = 1", "World").LayerNames);
+        }
+
+        [Fact]
         public void TextWithoutBracketsGivesNoPolygon()
         {
             Assert.Null(ParseUtil.parsePolygon("POLYGON 0 0,1 1"));
