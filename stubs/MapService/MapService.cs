@@ -184,7 +184,8 @@ namespace MapService
         public MapImage Pan(double offsetX, double offsetY, MapParam mapParam)
         {
             MapParam param = this.Complete(mapParam);
-            param.Center = new MapCoord(param.Center.X + offsetX, param.Center.Y + offsetY);
+            // The offset moves the picture, so the centre moves the other way, as part 051's CachedMap pans.
+            param.Center = new MapCoord(param.Center.X - offsetX, param.Center.Y - offsetY);
             return this.GetMapImage(param);
         }
 

@@ -55,17 +55,17 @@ namespace Tests.P037_SuperMapISWebControls
         }
 
         [Fact]
-        public void PanByADragMovesTheViewAndKeepsTheScale()
+        public void PanByADragMovesTheViewTheWayItIsDraggedAndKeepsTheScale()
         {
             double scale = Scale();
-            string centre = Text("center");
             browser.ClickOn("Pan");
             int[] from = OnMap(300, 200);
             browser.MarkPage();
             browser.Drag(from[0], from[1], from[0] + 100, from[1] + 40);
             browser.WaitForNewPage();
 
-            Assert.NotEqual(centre, Text("center"));
+            // The picture dragged 100 pixels right and 40 down, at 0.6 map units a pixel: the centre goes left and up.
+            Assert.Equal("-60, 24", Text("center"));
             Assert.Equal(scale, Scale(), 15);
         }
 
