@@ -24,7 +24,7 @@
     <ajax:ScaleBarControl ID="ScaleBar" runat="server" MapControlID="MapControl1" />
     <ajax:OverviewControl ID="Overview" runat="server" MapControlID="MapControl1" Width="200px" Height="150px" />
     <ajax:LegendControl ID="Legend" runat="server" MapControlID="MapControl1" Width="200px" />
-    <ajax:MagnifierControl ID="Magnifier" runat="server" MapControlID="MapControl1" Width="200px" Height="200px" />
+    <ajax:MagnifierControl ID="Magnifier" runat="server" MapControlID="MapControl1" Width="200px" Height="200px" Left="620px" Top="8px" />
     <input type="button" id="print" value="Print" onclick="SMISMapPrint(MapControl1, 'Print.aspx')" />
   </form>
   <script type="text/javascript" src="scripts/SMISMapPrint.js"></script>

@@ -114,6 +114,21 @@ namespace Tests.P034_SuperMapISAjaxControls
         }
 
         [Fact]
+        public void MagnifierShowsTwiceTheScaleUnderTheMouseUntilClosed()
+        {
+            string before = browser.Eval("Magnifier.image.src");
+            int[] at = OnMap(125, 100);
+            browser.Mouse("mouseMoved", at[0], at[1]);
+            browser.WaitFor("Magnifier.image.src != '" + before + "' && Magnifier.image.complete");
+
+            // 0.3 map units a pixel around -105,60: the graticule's meridians -120 and -90 cross at 50 and 150.
+            var seen = site.GetImage(browser.Eval("Magnifier.image.src"));
+            Assert.Equal(new[] { 50, 150 }, Enumerable.Range(0, seen.Width).Where(x => seen.GetPixel(x, 150).ToArgb() == System.Drawing.Color.SteelBlue.ToArgb()));
+            browser.ClickOn("Magnifier_close", 2, 2);
+            Assert.Equal("none", browser.Eval("getComputedStyle(document.getElementById('Magnifier')).display"));
+        }
+
+        [Fact]
         public void PrintButtonOpensThePrintPageWithTheCurrentMap()
         {
             string before = browser.Eval("MapControl1.image.src");
