@@ -192,11 +192,14 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Each idle pass restarts the one-second timer, so the ribbon state is checked at
-                // once when idle and then once a second while the message loop stays busy.
-                this.m_timer.Stop();
+                // The ribbon state is checked at once when idle and then once a second while the
+                // message loop stays busy. The timer is started once: restarting it on each idle
+                // pass woke the message loop again at once (under Mono), which then spun at full CPU.
                 base.CheckRibbonState();
-                this.m_timer.Start();
+                if (!this.m_timer.Enabled)
+                {
+                    this.m_timer.Start();
+                }
             }
             catch (Exception exception)
             {

@@ -829,14 +829,14 @@ namespace SuperMap.Desktop
         private void LoadProcesses()
         {
             // Existing processes are cleared before loading, so calling this again does not
-            // register them twice. Only enabled plugins contribute.
+            // register them twice. Only enabled plugins contribute; their processes are read from
+            // the work environment's plugin infos, as the ribbon and dock bars above are.
             ClearProcesses();
-            for (int i = 0; i < Application.ActiveApplication.PluginManager.Count; i++)
+            foreach (PluginInfo pluginInfo in Application.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment.PluginInfos.PluginInfos)
             {
-                Plugin plugIn = Application.ActiveApplication.PluginManager[i];
-                if (plugIn.PluginInfo.Enable)
+                if (pluginInfo.Enable)
                 {
-                    Application.ActiveApplication.ProcessManager.LoadProcesses(plugIn.PluginInfo);
+                    Application.ActiveApplication.ProcessManager.LoadProcesses(pluginInfo);
                 }
             }
         }

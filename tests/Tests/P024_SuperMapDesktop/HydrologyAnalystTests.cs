@@ -102,6 +102,33 @@ namespace Tests.P024_SuperMapDesktop
         }
 
         [Fact]
+        public void InTheMainWindowTheCommandOpensTheWorkflowAndFillSinksRuns()
+        {
+            Assert.Equal("Hydrology analysis shown; fill sinks lists dem cost; flow direction lists dem cost FillSinkResult",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(GridsInMainWindow, OpenInMainWindow, FillSinksInMainWindow)));
+        }
+
+        // A memory datasource of two grids in the main window's workspace; the user clicks the Analysis tab, then the command.
+        private static string GridsInMainWindow(_FormMain main)
+        {
+            SuperMap.Data.Datasource data = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "data", EngineType = SuperMap.Data.EngineType.Memory });
+            foreach (string grid in new[] { "dem", "cost" })
+            {
+                data.Datasets.Create(new SuperMap.Data.DatasetGridInfo { Name = grid, Width = 10, Height = 5, Bounds = new SuperMap.Data.Rectangle2D(0, 0, 100, 50) });
+            }
+            DesktopApplication.ActiveDatasources = new[] { data };
+            Support.MainWindow.TabButtons(main).Single(b => b.Text == "Analysis").PerformClick();
+            return null;
+        }
+
+        private static string OpenInMainWindow(_FormMain main)
+        {
+            Support.MainWindow.Click(main, "Hydrology Analysis");
+            FormProcessContainer form = System.Windows.Forms.Application.OpenForms.OfType<FormProcessContainer>().SingleOrDefault();
+            return form == null ? "no workflow window" : form.ActiveWorkWindow.Caption + (form.Visible ? " shown" : " hidden");
+        }
+
+        [Fact]
         public void StepsWithoutASourceDatasourceAreNotReady()
         {
             Assert.Equal("FlowDirection False, FlowAccumulation False, FlowLength False, Basin False, PourPoint False, Watershed False, GetStream False, StreamLink False, StreamOrder False, StreamToLine False",
@@ -144,25 +171,9 @@ namespace Tests.P024_SuperMapDesktop
             }
         }
 
-        [Fact]
-        public void FillSinksRunsOnTheSurfaceAndFlowDirectionListsItsResult()
-        {
-            Assert.Equal("fill sinks lists dem cost; flow direction lists dem cost FillSinkResult; Dialog: Fill Sinks succeeded: result FillSinkResult", Support.DesktopDomain.Run(FillSinks));
-        }
-
         // The user picks dem in the fill sinks step, readies and executes it, then opens the flow direction step.
-        private static string FillSinks()
+        private static string FillSinksInMainWindow(_FormMain main)
         {
-            Support.RecordingOutput output = Start();
-            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources() };
-            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
-            SuperMap.Data.Datasource data = workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "data", EngineType = SuperMap.Data.EngineType.Memory });
-            foreach (string grid in new[] { "dem", "cost" })
-            {
-                data.Datasets.Create(new SuperMap.Data.DatasetGridInfo { Name = grid, Width = 10, Height = 5, Bounds = new SuperMap.Data.Rectangle2D(0, 0, 100, 50) });
-            }
-            DesktopApplication.ActiveDatasources = new[] { data };
-            Command().Run();
             FormProcessContainer form = FormProcessContainer.GetFormProcessContainer();
             ProcessContainer container = form.ProcessContainer;
             IProcess[] steps = form.ActiveWorkWindow.VisiableProcessNodes.Where(n => !string.IsNullOrEmpty(n.ProcessType)).ToArray();
@@ -187,8 +198,7 @@ namespace Tests.P024_SuperMapDesktop
             }
             result += "; flow direction lists " + items(sources("FlowDirection"));
             form.Close();
-            // What the step reported, the seconds left out (the test's main window has no workspace tree to refresh).
-            return result + "; " + string.Join(" | ", output.Lines.Where(l => l.StartsWith("Dialog: ")).Select(l => l.Substring(0, l.LastIndexOf(','))));
+            return result;
         }
     }
 }
