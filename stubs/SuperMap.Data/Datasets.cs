@@ -32,6 +32,7 @@ namespace SuperMap.Data
         }
 
         // A new vector dataset of the given name and type joins the datasource; a name already held is refused.
+        // A network dataset comes with its point dataset of nodes (its child, named after it), which is not listed on its own.
         public DatasetVector Create(DatasetVectorInfo info)
         {
             if (info == null)
@@ -46,6 +47,10 @@ namespace SuperMap.Data
             dataset.Name = info.Name;
             dataset.Type = info.Type;
             dataset.Datasource = m_datasource;
+            if (info.Type == DatasetType.Network || info.Type == DatasetType.Network3D)
+            {
+                dataset.ChildDataset = new DatasetVector { Name = info.Name + "_Node", Type = info.Type == DatasetType.Network ? DatasetType.Point : DatasetType.Point3D, Datasource = m_datasource, ParentDataset = dataset };
+            }
             m_items.Add(dataset);
             return dataset;
         }

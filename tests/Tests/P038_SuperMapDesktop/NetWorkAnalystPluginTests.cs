@@ -91,5 +91,48 @@ namespace Tests.P038_SuperMapDesktop
             return ribbon.Tabs.Count + " tabs, " + commands.Count(c => c.CtrlAction != null) + " built, enabled: "
                 + string.Join(" ", commands.Where(c => c.CtrlAction != null && c.CtrlAction.Enable()).Select(c => c.CtrlActionClass.Replace("SuperMap.Desktop._CtrlAction", "")));
         }
+
+        [Fact]
+        public void InTheMainWindowAMapOfANetworkOpensTheTurnTableAndEdgeWeightDialogsAndEnablesBestPath()
+        {
+            Assert.Equal("Best Path enabled True, Turn Table opens FormSetTurnTable, Edge Weights opens FormUpdateEdgeWeight",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(NetworkMap, NetworkCommands)));
+        }
+
+        // A memory datasource's network dataset shown in a map window; the user picks the map's Network Analysis tab.
+        private static string NetworkMap(_FormMain main)
+        {
+            SuperMap.Data.Datasource data = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "data", EngineType = SuperMap.Data.EngineType.Memory });
+            SuperMap.Data.DatasetVector roads = data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Roads", SuperMap.Data.DatasetType.Network));
+            ((FormMap)_PluginMapView.ShowMap("Roads")).MapControl.Map.Layers.Add(roads, true);
+            System.Windows.Forms.Application.DoEvents();
+            Support.MainWindow.TabButtons(main).Single(b => b.Text == "Network Analysis").PerformClick();
+            return null;
+        }
+
+        private static string NetworkCommands(_FormMain main)
+        {
+            string result = "Best Path enabled " + main.Ribbon.Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single().Controls.Cast<System.Windows.Forms.Control>()
+                .SelectMany(box => box.Controls.OfType<System.Windows.Forms.ToolStrip>()).SelectMany(strip => strip.Items.Cast<System.Windows.Forms.ToolStripItem>()).First(item => item.Text == "Best Path").Enabled;
+            // The turn table dialog is modal: it is read and closed as it shows.
+            string shown = "nothing";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    shown = dialog.GetType().Name;
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            Support.MainWindow.Click(main, "Turn Table");
+            timer.Dispose();
+            Support.MainWindow.Click(main, "Edge Weights");
+            System.Windows.Forms.Form weights = System.Windows.Forms.Application.OpenForms.OfType<FormUpdateEdgeWeight>().SingleOrDefault();
+            return result + ", Turn Table opens " + shown + ", Edge Weights opens " + (weights == null ? "nothing" : weights.GetType().Name);
+        }
     }
 }
