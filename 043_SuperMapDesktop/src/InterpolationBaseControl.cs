@@ -62,7 +62,8 @@ namespace SuperMap.Desktop
             this.m_workspace = Application.ActiveApplication.Workspace;
             // Selecting datasources here cascades into the source dataset and field lists; at this
             // point m_interpolationParameter is still null, so InitializeBoundsTextBox does
-            // nothing until an algorithm is activated.
+            // nothing until an algorithm is activated; the bounds are filled from the selected
+            // dataset once it is, below.
             this.InitializeDatasources();
 
             #region 算法类型
@@ -86,6 +87,7 @@ namespace SuperMap.Desktop
             this.InitializeInterpolationAlgorithmType();
 
             this.ActiveInterpolationByAlgorithmType(type);
+            this.InitializeBoundsTextBox(true);
 
             string defaultDatasetName = "Interpolation";
 

@@ -114,22 +114,7 @@ namespace Tests.P038_SuperMapDesktop
         {
             string result = "Best Path enabled " + main.Ribbon.Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single().Controls.Cast<System.Windows.Forms.Control>()
                 .SelectMany(box => box.Controls.OfType<System.Windows.Forms.ToolStrip>()).SelectMany(strip => strip.Items.Cast<System.Windows.Forms.ToolStripItem>()).First(item => item.Text == "Best Path").Enabled;
-            // The turn table dialog is modal: it is read and closed as it shows.
-            string shown = "nothing";
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    shown = dialog.GetType().Name;
-                    dialog.Close();
-                }
-            };
-            timer.Start();
-            Support.MainWindow.Click(main, "Turn Table");
-            timer.Dispose();
+            string shown = Support.MainWindow.ClickModal(main, "Turn Table", dialog => dialog.GetType().Name);
             Support.MainWindow.Click(main, "Edge Weights");
             System.Windows.Forms.Form weights = System.Windows.Forms.Application.OpenForms.OfType<FormUpdateEdgeWeight>().SingleOrDefault();
             return result + ", Turn Table opens " + shown + ", Edge Weights opens " + (weights == null ? "nothing" : weights.GetType().Name);

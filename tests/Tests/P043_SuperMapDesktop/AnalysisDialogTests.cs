@@ -145,6 +145,34 @@ namespace Tests.P043_SuperMapDesktop
             return result + ", " + Exceptions(output);
         }
 
+        [Fact]
+        public void InTheMainWindowIdwOnAPointDatasetShowsItsBoundsAtOnce()
+        {
+            Assert.Equal("Points: 10, 20, 210, 70", Support.DesktopDomain.Run(() => Support.MainWindow.Run(PointsInMainWindow, IdwBounds)));
+        }
+
+        // A memory datasource of one point dataset with a Z field in the main window's workspace; the user picks the Analysis tab.
+        private static string PointsInMainWindow(_FormMain main)
+        {
+            Datasource datasource = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "data", EngineType = EngineType.Memory });
+            DatasetVector points = datasource.Datasets.Create(new DatasetVectorInfo("Points", DatasetType.Point));
+            points.Bounds = new Rectangle2D(10, 20, 210, 70);
+            points.FieldInfos.Add(new SuperMap.Data.FieldInfo("Z", FieldType.Double));
+            DesktopApplication.ActiveDatasources = new[] { datasource };
+            Support.MainWindow.TabButtons(main).Single(b => b.Text == "Analysis").PerformClick();
+            return null;
+        }
+
+        // The bounds box of the IDW dialog as it opens: left, bottom, right, top.
+        private static string IdwBounds(_FormMain main)
+        {
+            return Support.MainWindow.ClickModal(main, "IDW interpolation", form =>
+            {
+                ComboBox sources = (ComboBox)form.Controls.Find("m_comboBoxSourceDataset", true).Single();
+                return sources.GetItemText(sources.SelectedItem) + ": " + string.Join(", ", new[] { "Left", "Bottom", "Right", "Top" }.Select(side => form.Controls.Find("m_textBoxBounds" + side, true).Single().Text));
+            });
+        }
+
         // The desktop with a workspace holding one writable datasource of a point dataset with two fields, a region dataset and two grids.
         private static Support.RecordingOutput Start()
         {

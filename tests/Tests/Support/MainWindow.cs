@@ -75,5 +75,26 @@ namespace Tests.Support
                 .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == text).PerformClick();
             System.Windows.Forms.Application.DoEvents();
         }
+
+        // Clicks the shown command of that text; the modal dialog it opens is read and closed ("no dialog" if none opens).
+        internal static string ClickModal(_FormMain form, string text, Func<Form, string> read)
+        {
+            string shown = "no dialog";
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    shown = read(dialog);
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            Click(form, text);
+            timer.Dispose();
+            return shown;
+        }
     }
 }
