@@ -132,5 +132,21 @@ namespace Tests.P047_SuperMapDesktop
             Start();
             return RunAndClose(Command("RegionToBorderLine"));
         }
+
+        // In the real main window, with a line dataset to build regions from, the command stops at its licence check and says so.
+        [Fact]
+        public void InTheMainWindowLinesToRegionsGivesTheLicenceMessage()
+        {
+            Assert.Equal("MessageBoxForm: License error title", Support.DesktopDomain.Run(() => Support.MainWindow.Run(LinesInMainWindow,
+                main => Support.MainWindow.ClickModal(main, "Lines to Regions", dialog => dialog.GetType().Name + ": " + dialog.Text))));
+        }
+
+        private static string LinesInMainWindow(_FormMain main)
+        {
+            SuperMap.Data.Datasource data = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "data", EngineType = SuperMap.Data.EngineType.Memory });
+            data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Roads", SuperMap.Data.DatasetType.Line));
+            Support.MainWindow.TabButtons(main).Single(b => b.Text == "Topology").PerformClick();
+            return null;
+        }
     }
 }
