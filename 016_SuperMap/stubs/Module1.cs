@@ -168,8 +168,10 @@ internal unsafe partial class Module1
         internal static unsafe int bqxg(global::UGC.UGMap* p0) { return default; }
         internal static unsafe global::UGC.UGRasterStretchOption* bqtl(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void bqxh(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe int bqwx(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void bqww(global::UGC.UGMap* p0, byte p1) { }
+        // The maps' modified flags, kept per native map as they are set (and set by a change to one of its layers).
+        private static readonly global::System.Collections.Generic.HashSet<IntPtr> s_modifiedMaps = new global::System.Collections.Generic.HashSet<IntPtr>();
+        internal static unsafe int bqwx(global::UGC.UGMap* p0) { return s_modifiedMaps.Contains((IntPtr)p0) ? 1 : 0; }
+        internal static unsafe void bqww(global::UGC.UGMap* p0, byte p1) { if (p1 != 0) { s_modifiedMaps.Add((IntPtr)p0); } else { s_modifiedMaps.Remove((IntPtr)p0); } }
         internal static unsafe int brfi(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe int bqym(global::UGC.UGMap* p0) { return default; }
         internal static unsafe int brfj(global::UGC.UGMapEditorWnd* p0) { return default; }

@@ -35,9 +35,10 @@ namespace SuperMap.Data
         XIA5German,
         XIA5Norwegian,
         XIA5Swedish,
-        GB2312,
-        ChineseBig5,
-        ASCII,
+        // Other names of charsets above, as the desktop lists them (ASCII in ANSI's place, GB2312 beside GB18030): each has the name the core gives its charset.
+        GB2312 = GB18030,
+        ChineseBig5 = ChineseBIG5,
+        ASCII = ANSI,
         Xia5 = XIA5,
         Xia5German = XIA5German,
         Xia5Norwegian = XIA5Norwegian,

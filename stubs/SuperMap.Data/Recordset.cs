@@ -106,6 +106,7 @@ namespace SuperMap.Data
         public bool AddNew(global::SuperMap.Data.Geometry p0, global::System.Collections.Generic.Dictionary<string, object> p1)
         {
             if (Dataset == null || IsReadOnly) { return false; }
+            if (m_adding && Batch != null && Batch.IsBegun) { Update(); }
             m_adding = true;
             m_newGeometry = p0;
             m_newValues = p1 == null ? new global::System.Collections.Generic.Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) : new global::System.Collections.Generic.Dictionary<string, object>(p1, StringComparer.OrdinalIgnoreCase);

@@ -33,9 +33,43 @@ namespace SuperMap.Mapping
         internal unsafe global::System.Drawing.Size GetMapClientSize(global::UGC.UGMap* p0) { return default; }
         internal void DisposeSelf() { }
         public void ViewEntire() { }
-        public string ToXML() { return default; }
+        // The map as XML: each layer's dataset and datasource, whether it is visible and editable, the top layer first.
+        public string ToXML()
+        {
+            global::System.Xml.Linq.XElement map = new global::System.Xml.Linq.XElement("Map");
+            for (int i = 0; i < Layers.Count; i++)
+            {
+                Dataset dataset = Layers[i].Dataset;
+                map.Add(new global::System.Xml.Linq.XElement("Layer", new global::System.Xml.Linq.XAttribute("Dataset", dataset == null ? string.Empty : dataset.Name),
+                    new global::System.Xml.Linq.XAttribute("Datasource", dataset == null || dataset.Datasource == null ? string.Empty : dataset.Datasource.Alias),
+                    new global::System.Xml.Linq.XAttribute("Visible", Layers[i].IsVisible), new global::System.Xml.Linq.XAttribute("Editable", Layers[i].IsEditable)));
+            }
+            return map.ToString();
+        }
         internal void SetClientSize(global::System.Drawing.Size p0) { }
-        public bool FromXML(string p0, global::SuperMap.Data.WorkspaceVersion p1) { return default; }
+        // The layers of ToXML's text put back over the workspace's datasets; a layer whose dataset the workspace no longer holds is left out.
+        public bool FromXML(string p0, global::SuperMap.Data.WorkspaceVersion p1)
+        {
+            if (string.IsNullOrEmpty(p0))
+            {
+                return false;
+            }
+            Layers.Clear();
+            foreach (global::System.Xml.Linq.XElement element in global::System.Xml.Linq.XElement.Parse(p0).Elements("Layer"))
+            {
+                Datasource datasource = m_workspace == null || m_workspace.Datasources == null ? null : m_workspace.Datasources[(string)element.Attribute("Datasource")];
+                Dataset dataset = datasource == null ? null : datasource.Datasets[(string)element.Attribute("Dataset")];
+                if (dataset != null)
+                {
+                    Layer layer = Layers.Add(dataset, false);
+                    // Read into the native layers as the engine's reader does, raising no change events.
+                    global::UGC.UGChart.SetLayerVisible(layer.ugcHandle, (byte)((bool)element.Attribute("Visible") ? 1 : 0));
+                    global::UGC.UGChart.SetLayerEditable((global::UGC.UGLayers*)m_pMap, layer.ugcHandle, (byte)((bool)element.Attribute("Editable") ? 1 : 0));
+                }
+            }
+            IsModified = false;
+            return true;
+        }
         public bool EnsureVisible(global::SuperMap.Mapping.Layer p0, double p1) { return default; }
         public bool EnsureVisible(global::SuperMap.Data.Recordset p0, double p1) { return default; }
         public bool EnsureVisible(global::SuperMap.Data.Geometry p0, double p1) { return default; }
@@ -70,8 +104,8 @@ namespace SuperMap.Mapping
         public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
         public string Name { get; set; }
         public Rectangle2D Bounds { get; set; }
-        // Opening a stored map needs the engine's map reader: none opens.
-        public bool Open(string p0) { return false; }
+        // Opening a map of the workspace reads the XML that the workspace keeps under its name.
+        public bool Open(string p0) { return m_workspace != null && m_workspace.Maps != null && m_workspace.Maps.IndexOf(p0) >= 0 && FromXML(m_workspace.Maps.GetMapXML(p0), default); }
         public double[] VisibleScales { get; set; } = new double[0];
         public string GetLastProfilingResult() { return string.Empty; }
         // Drawing the map to a file, picture or image dataset needs the engine's renderer: nothing is drawn.

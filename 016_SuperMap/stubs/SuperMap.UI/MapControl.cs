@@ -63,9 +63,16 @@ namespace SuperMap.UI
             this.m_pMapWnd = null;
         }
         internal void DoSizeChanged() { }
+        private global::System.Windows.Forms.MouseEventArgs m_lastMouseDown;
         // A left click while a create action is on puts in a point: the clicked pixel in map units through the map's current view.
+        // One press puts in one point, though the control (outside the custom modes) and its map window both hand it on.
         public void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0)
         {
+            if (p0 == m_lastMouseDown)
+            {
+                return;
+            }
+            m_lastMouseDown = p0;
             if (p0.Button == global::System.Windows.Forms.MouseButtons.Left && this.Action.ToString().StartsWith("Create"))
             {
                 Point2D point = this.PixelToMap(p0.Location);

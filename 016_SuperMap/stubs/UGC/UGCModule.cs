@@ -20,6 +20,16 @@ namespace UGC
             return list;
         }
 
+        // The map whose layer list holds the layer (a map's layer list is keyed by the map's address), zero when none holds it.
+        internal static IntPtr MapOf(global::UGC.UGLayer* layer)
+        {
+            foreach (KeyValuePair<IntPtr, List<IntPtr>> pair in s_layers)
+            {
+                if (pair.Value.Contains((IntPtr)layer)) { return pair.Key; }
+            }
+            return IntPtr.Zero;
+        }
+
         internal static unsafe int UGC_UGLayersMoveTo(global::UGC.UGLayers* p0, int p1, int p2)
         {
             List<IntPtr> list = LayersOf(p0);

@@ -65,7 +65,8 @@ namespace UGC
         internal static unsafe int GetLayerGridFunctionType(global::UGC.UGLayer* p0, int p1) { return default; }
         internal static unsafe void RemoveLayerGridFunction(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe int GetLayerGridFunctionCount(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetLayerVisible(global::UGC.UGLayer* p0, byte p1) { if (p1 == 0) { s_hidden.Add((IntPtr)p0); } else { s_hidden.Remove((IntPtr)p0); } }
+        // Showing or hiding a layer modifies the map that holds it.
+        internal static unsafe void SetLayerVisible(global::UGC.UGLayer* p0, byte p1) { if (p1 == 0) { s_hidden.Add((IntPtr)p0); } else { s_hidden.Remove((IntPtr)p0); } Module1.bqww((global::UGC.UGMap*)UGCModule.MapOf(p0), 1); }
         internal static unsafe void SetLayerSelectable(global::UGC.UGLayer* p0, byte p1) { }
     }
 }

@@ -108,36 +108,22 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
-        public void SqlQueryWithoutAConditionGivesEveryRecordAndWithOneTheRecordsItHolds()
+        public void SqlQueryRightAfterStartOpensATableOfEveryRecordOrOfThoseItsConditionHolds()
         {
             Assert.Equal("'', told, table 3 records; 'Depth > 20', table 2 records; 'Name = 'Mill'', table 1 records",
-                Support.DesktopDomain.Run(SqlQueryConditions));
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(SqlQueryConditions)));
         }
 
-        private static string SqlQueryConditions()
+        // The desktop's table window (its listener joined at start) shows the result.
+        private static string SqlQueryConditions(_FormMain main)
         {
-            Start();
-            Workspace workspace = new Workspace { Datasources = new Datasources() };
-            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "data", EngineType = EngineType.Memory });
-            DatasetVector wells = (DatasetVector)datasource.Datasets.Create(new DatasetVectorInfo("Wells", DatasetType.Point));
-            wells.FieldInfos.Add(new SuperMap.Data.FieldInfo("Depth") { Type = FieldType.Double });
-            wells.FieldInfos.Add(new SuperMap.Data.FieldInfo("Name") { Type = FieldType.Text, MaxLength = 20 });
-            Recordset adding = wells.GetRecordset(true, CursorType.Dynamic);
-            foreach (object[] well in new[] { new object[] { 12.5, "Mill" }, new object[] { 30.0, "Farm" }, new object[] { 41.0, "Church" } })
-            {
-                adding.AddNew(new GeoPoint(1, 2), new System.Collections.Generic.Dictionary<string, object> { { "Depth", well[0] }, { "Name", well[1] } });
-                adding.Update();
-            }
-            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource datasource = Support.CityData.Create();
             DesktopApplication.ActiveDatasources = new[] { datasource };
-            DesktopApplication.ActiveDatasets = new Dataset[] { wells };
-            // The result goes to the desktop's table window, here a listener that counts its records.
-            string shown = string.Empty;
-            SuperMap.Desktop.UI.CommonToolkit.OpenRecordsetToTabularEnvent += (sender, e) => shown = "table " + e.SelectedRecordset.RecordCount + " records";
+            DesktopApplication.ActiveDatasets = new[] { datasource.Datasets["Wells"] };
             return string.Join("; ", new[] { string.Empty, "Depth > 20", "Name = 'Mill'" }.Select(condition =>
             {
-                shown = "no table";
-                string answers = P023_SuperMapDesktop.RoundFiveTests.Answer(Command("SQLQuery").Run, form =>
+                Support.MainWindow.ShowTab(main, "Query");
+                string answers = P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(main, "SQL Query"), form =>
                 {
                     if (!(form is _FormSQLQueryControl))
                     {
@@ -161,7 +147,13 @@ namespace Tests.P006_SuperMapDesktop
                     }));
                     return "'" + condition + "'";
                 });
-                return answers + ", " + shown;
+                FormSuperTabular shown = System.Windows.Forms.Application.OpenForms.OfType<FormSuperTabular>().LastOrDefault();
+                string result = answers + ", " + (shown == null ? "no table" : "table " + shown.SuperTabular.Recordset.RecordCount + " records");
+                if (shown != null)
+                {
+                    shown.Close();
+                }
+                return result;
             }));
         }
 

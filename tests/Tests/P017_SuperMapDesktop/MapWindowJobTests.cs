@@ -155,6 +155,75 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void AMapSavedAsANewOneClosedAndReopenedFromTheWorkspaceTreeHasItsLayers()
+        {
+            Assert.Equal("saved as City map; reopened City map: Lakes Wells Roads, Wells hidden, Lakes editable",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(SaveAndReopen)));
+        }
+
+        private static string SaveAndReopen(_FormMain main)
+        {
+            FormMap window = SavedCityMap(main);
+            window.Close();
+            // The tree shows the workspace's maps as it is filled from the workspace.
+            SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            tree.Workspace = DesktopApplication.ActiveApplication.Workspace;
+            tree.SelectedNodes = new[] { Tree(tree.Nodes).First(n => n.Text == "City map") };
+            // A map's node chosen, no dataset is.
+            DesktopApplication.ActiveDatasets = new Dataset[0];
+            // The map plugin stops at the licence, so its maps menu is not in the main window: its command is built from its .config.
+            Command("MapViewMapBrowser").Run();
+            Map map = _PluginMapView.CurrentFormMap.MapControl.Map;
+            return "saved as " + window.Text + "; reopened " + _PluginMapView.CurrentFormMap.Text + ": " + string.Join(" ", Enumerable.Range(0, map.Layers.Count).Select(i => map.Layers[i].Name))
+                + ", " + string.Join(" ", Enumerable.Range(0, map.Layers.Count).Where(i => !map.Layers[i].IsVisible).Select(i => map.Layers[i].Name)) + " hidden, "
+                + string.Join(" ", Enumerable.Range(0, map.Layers.Count).Where(i => map.Layers[i].IsEditable).Select(i => map.Layers[i].Name)) + " editable";
+        }
+
+        // A map window on the user's data, the wells hidden and the lakes editable, saved as City map from the Map tab.
+        private static FormMap SavedCityMap(_FormMain main)
+        {
+            Datasource data = Support.CityData.Create();
+            FormMap window = (FormMap)_PluginMapView.ShowMap("Roads");
+            foreach (string name in new[] { "Roads", "Wells", "Lakes" })
+            {
+                window.MapControl.Map.Layers.Add(data.Datasets[name], true);
+            }
+            window.MapControl.Map.Layers["Wells"].IsVisible = false;
+            window.MapControl.Map.Layers["Lakes"].IsEditable = true;
+            P023_SuperMapDesktop.RoundFiveTests.Answer(Command("MapViewMapWndSaveAs").Run, form =>
+            {
+                Descendants(form).Single(c => c.Name == "m_textBoxMapName").Text = "City map";
+                form.BeginInvoke((System.Action)(() => ((Button)form.AcceptButton).PerformClick()));
+                return form.Text;
+            });
+            return window;
+        }
+
+        private static IEnumerable<TreeNode> Tree(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Tree(n.Nodes)));
+        }
+
+        [Fact]
+        public void HidingALayerOfASavedMapTurnsMapSaveOnWhichSavesIt()
+        {
+            Assert.Equal("Map Save False; hidden: Map Save True; saved: Map Save False, Roads stored hidden",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(HideAndSave)));
+        }
+
+        private static string HideAndSave(_FormMain main)
+        {
+            FormMap window = SavedCityMap(main);
+            ICtrlAction save = Command("MapViewMapSave");
+            string result = "Map Save " + save.Enable();
+            window.ActiveLayers = new[] { window.MapControl.Map.Layers["Roads"] };
+            Command("MapViewLayerVisible").Run();
+            result += "; hidden: Map Save " + save.Enable();
+            save.Run();
+            return result + "; saved: Map Save " + save.Enable() + ", Roads stored " + (DesktopApplication.ActiveApplication.Workspace.Maps.GetMapXML("City map").Contains("Dataset=\"Roads\" Datasource=\"Data\" Visible=\"false\"") ? "hidden" : "shown");
+        }
+
+        [Fact]
         public void NewMapOpensAWindowOnTheThreeDatasetsChosenInTheBrowser()
         {
             Assert.Equal("OK off, 3 chosen; window Towns@Data, map Towns@Data, layers Towns Roads Lakes", Support.DesktopDomain.Run(NewMap));

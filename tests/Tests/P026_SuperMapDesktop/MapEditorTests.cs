@@ -211,6 +211,31 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void CircleByThreePointsClickedInTheMapWindowIsAddedToTheEditableRegionLayersDataset()
+        {
+            Assert.Equal("records 1, GeoCircle", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Circle)));
+        }
+
+        private static string Circle(_FormMain main)
+        {
+            SuperMap.Data.DatasetVector lakes = (SuperMap.Data.DatasetVector)Support.CityData.Create().Datasets["Lakes"];
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Lakes");
+            map.ActiveLayers = new[] { map.MapControl.Map.Layers.Add(lakes, true) };
+            Support.MainWindow.ShowTab(main, "Map Editing");
+            Support.MainWindow.Click(main, "Layer editable");
+            map.ActiveLayers = new[] { map.MapControl.Map.Layers[0] };
+            Support.MainWindow.Click(main, "Drawing circle by three points");
+            // The user moves to three points on the map clicking each.
+            MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic), mouseMove = typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (System.Drawing.Point point in new[] { new System.Drawing.Point(10, 30), new System.Drawing.Point(50, 10), new System.Drawing.Point(90, 30) })
+            {
+                mouseMove.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, point.X, point.Y, 0) });
+                mouseDown.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            }
+            return "records " + lakes.Records.Count + (lakes.Records.Count == 0 ? "" : ", " + lakes.Records[0].Geometry.GetType().Name);
+        }
+
+        [Fact]
         public void DeleteCommandTogglesTheMapWindowsEditState()
         {
             Assert.Equal("Unchecked; DeleteGeometry Checked; None Unchecked", Support.DesktopDomain.Run(ToggleDelete));

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -158,6 +160,35 @@ namespace Tests.P040_SuperMapDesktop
             Directory.Delete(folder, true);
             // The stand-in engine reads no file, so the report tells each import failed.
             return result + "; goes on; " + string.Join("|", output.Lines.FindAll(l => l.StartsWith("Warning")).ConvertAll(l => l.Replace(folder + "/", "")));
+        }
+
+        [Fact]
+        public void ImportingAShapefileFromTheMainWindowNamesEveryCharsetOfItsSettings()
+        {
+            Assert.Equal("FormDataImport: 1 files, charsets named", DesktopDomain.Run(() => MainWindow.Run(ImportCharset)));
+        }
+
+        // The charset box of the file's settings names each charset through the core's dictionary (a missing one logs KeyNotFoundException).
+        private static string ImportCharset(_FormMain main)
+        {
+            SuperMap.Desktop.Application.ActiveDatasources = new[] { CityData.Create() };
+            string file = Path.Combine(Programs.NewFolder("import"), "Roads.shp");
+            File.WriteAllBytes(file, new byte[0]);
+            // The plugin stops at the licence, so its tab is not in the main window: its command is built from its .config.
+            return P023_SuperMapDesktop.RoundFiveTests.Answer(Command("ConversionImport", "ConversionImportSHP").Run, form =>
+            {
+                // The file comes onto the list as the add-file button puts it there.
+                typeof(FormDataImport).GetMethod("AddSingleFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+                string rows = ((DataGridView)typeof(FormDataImport).GetField("m_dataGridViewImport", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Rows.Count + " files";
+                List<SuperMap.Desktop.UI.ComboBoxCharset> boxes = Controls(form).OfType<SuperMap.Desktop.UI.ComboBoxCharset>().ToList();
+                form.BeginInvoke((Action)form.Close);
+                return form.GetType().Name + ": " + rows + ", charsets " + (boxes.Count == 0 ? "not shown" : boxes.SelectMany(box => box.Items.Cast<SuperMap.Desktop.UI.ComboBoxItem>()).Any(item => item.Name.Length == 0) ? "unnamed" : "named");
+            });
+        }
+
+        private static IEnumerable<Control> Controls(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         [Fact]

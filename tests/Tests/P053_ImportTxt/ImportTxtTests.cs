@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -43,59 +44,44 @@ namespace Tests.P053_ImportTxt
         }
 
         [Fact]
-        public void ImportReadsTheTextFileThenStopsAtTheUdbThatOnlyTheNativeEngineMakes()
+        public void ImportTextFromTheMainWindowRefusesAnEmptyPathThenReadsFivePointsIntoANewUdbDatasource()
         {
-            // The points, lines and regions boxes start checked; the engine stand-in makes no UDB file datasource,
-            // so the point import meets none and the form reports the error and stays open.
-            Assert.Equal("open on the desktop's workspace; 5 lines read, header ID X Y H{dbDouble} CODE{dbText}; no UDB datasource, "
-                + "message: Object reference not set to an instance of an object, still open", DesktopDomain.Run(Import));
+            Assert.Equal("refused: Empty path name is not legal.; datasource Points, dataset Point of 5 records", DesktopDomain.Run(() => MainWindow.Run(ImportInMain)));
         }
 
-        private static string Import()
+        private static string ImportInMain(_FormMain main)
         {
-            SuperMap.Desktop.Application.ActiveApplication = new SuperMap.Desktop.Application();
-            string folder = Path.Combine(Path.GetTempPath(), "ImportTxtTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "survey.txt");
-            File.WriteAllText(file, "ID X Y H{dbDouble} CODE{dbText}\n1 10 20 5.5 a\n2 11 21 6.5 a\n\nbreak\n3 12 22 7.5 b\n");
-            string result = string.Empty;
-            // Mono's message box keeps its text in a field of its form.
-            string message = "none";
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            string folder = Programs.NewFolder("importtxt"), file = Path.Combine(folder, "survey.txt");
+            File.WriteAllText(file, "ID X Y H{dbDouble} CODE{dbText}\n1 10 20 5.5 a\n2 11 21 6.5 a\n3 12 22 7.5 a\n4 13 23 8.5 b\n5 14 24 9.5 b\nend\n");
+            List<string> messages = new List<string>();
+            Action<Form, string, string, Action> ok = (import, text, udb, then) =>
             {
-                ImportTxtForm form = System.Windows.Forms.Application.OpenForms.OfType<ImportTxtForm>().FirstOrDefault();
-                if (form == null || result.Length > 0)
+                import.Controls.Find("textBoxML", true)[0].Text = text;
+                import.Controls.Find("textBoxUDB", true)[0].Text = folder;
+                import.Controls.Find("textBoxUdbName", true)[0].Text = udb;
+                import.BeginInvoke((Action)(() =>
                 {
-                    return;
-                }
-                result = "open on " + (form.s_workspace == SuperMap.Desktop.Application.ActiveApplication.Workspace ? "the desktop's workspace; " : "another workspace; ");
-                // The desktop makes its workspace behind the licence check, which refuses here: the test hands the form one.
-                form.s_workspace = new Workspace { Datasources = new Datasources() };
-                form.Controls.Find("textBoxML", true)[0].Text = file;
-                form.Controls.Find("textBoxUDB", true)[0].Text = folder;
-                form.Controls.Find("textBoxUdbName", true)[0].Text = "Survey";
-                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
-                result += form.LineList.Count + " lines read, header " + form.LineList[0] + "; "
-                    + (form.s_datasource == null ? "no UDB datasource" : "datasource " + form.s_datasource.Alias) + ", message: " + message + ", " + (form.Visible ? "still open" : "closed");
-                form.Close();
+                    ((Button)import.Controls.Find("buttonOK", true)[0]).PerformClick();
+                    then();
+                }));
             };
-            timer.Start();
-            Timer messages = new Timer { Interval = 100 };
-            messages.Tick += (sender, e) =>
+            MainWindow.ShowTab(main, "Import Text");
+            P023_SuperMapDesktop.RoundFiveTests.Answer(() => MainWindow.Click(main, "Import Text File"), form =>
             {
-                foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                if (form is ImportTxtForm)
                 {
-                    message = (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
-                    f.Close();
+                    // The user forgets the text file at first; that try made the datasource Survey before reading the text, so the user names another.
+                    ok(form, string.Empty, "Survey", () => ok(form, file, "Points", form.Close));
+                    return null;
                 }
-            };
-            messages.Start();
-            new MyCtrlAction().Run();
-            timer.Dispose();
-            messages.Dispose();
-            Directory.Delete(folder, true);
-            return result;
+                // Mono's message box keeps its text in a field of its form.
+                messages.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+                form.BeginInvoke((Action)form.Close);
+                return null;
+            });
+            Datasource points = SuperMap.Desktop.Application.ActiveApplication.Workspace.Datasources["Points"];
+            DatasetVector dataset = points == null ? null : (DatasetVector)points.Datasets["Point"];
+            return "refused: " + messages[0] + "; " + (points == null ? "no datasource" : "datasource Points, dataset Point of " + (dataset == null ? "no" : dataset.RecordCount.ToString()) + " records");
         }
     }
 }

@@ -40,7 +40,10 @@ namespace Tests.Support
                 {
                     if (next < steps.Length)
                     {
+                        // A step that shows a modal window holds the next ones back until it returns.
+                        timer.Stop();
                         results.Add(steps[next++](form));
+                        timer.Start();
                         return;
                     }
                 }
@@ -66,6 +69,21 @@ namespace Tests.Support
         internal static List<ToolStripButton> TabButtons(_FormMain form)
         {
             return form.Ribbon.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripButton>().Where(b => b.Alignment == ToolStripItemAlignment.Left).ToList();
+        }
+
+        // The lines of the desktop's output window that the test looks at, joined.
+        internal static string Output(Func<string, bool> which)
+        {
+            IOutput output = DesktopApplication.ActiveApplication.Output;
+            return string.Join("|", Enumerable.Range(0, output.LineCount).Select(i => output[i]).Where(which));
+        }
+
+        // Clicks the tab of that text, as a user does, and lets the ribbon show its groups.
+        internal static void ShowTab(_FormMain form, string text)
+        {
+            System.Windows.Forms.Application.DoEvents();
+            TabButtons(form).First(button => button.Text == text).PerformClick();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         // Clicks the shown command of that text, as a user does.
