@@ -163,9 +163,9 @@ namespace Tests.P017_SuperMapDesktop
 
         private static string SaveAndReopen(_FormMain main)
         {
-            FormMap window = SavedCityMap(main);
+            FormMap window = SavedCityMap();
             window.Close();
-            // The tree shows the workspace's maps as it is filled from the workspace.
+            // The tree stand-in shows the workspace's maps only when filled from the workspace: it does not follow a map added yet.
             SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
             tree.Workspace = DesktopApplication.ActiveApplication.Workspace;
             tree.SelectedNodes = new[] { Tree(tree.Nodes).First(n => n.Text == "City map") };
@@ -179,8 +179,8 @@ namespace Tests.P017_SuperMapDesktop
                 + string.Join(" ", Enumerable.Range(0, map.Layers.Count).Where(i => map.Layers[i].IsEditable).Select(i => map.Layers[i].Name)) + " editable";
         }
 
-        // A map window on the user's data, the wells hidden and the lakes editable, saved as City map from the Map tab.
-        private static FormMap SavedCityMap(_FormMain main)
+        // A map window on the user's data, the wells hidden and the lakes editable, saved as City map by the map plugin's Save As.
+        private static FormMap SavedCityMap()
         {
             Datasource data = Support.CityData.Create();
             FormMap window = (FormMap)_PluginMapView.ShowMap("Roads");
@@ -213,7 +213,7 @@ namespace Tests.P017_SuperMapDesktop
 
         private static string HideAndSave(_FormMain main)
         {
-            FormMap window = SavedCityMap(main);
+            FormMap window = SavedCityMap();
             ICtrlAction save = Command("MapViewMapSave");
             string result = "Map Save " + save.Enable();
             window.ActiveLayers = new[] { window.MapControl.Map.Layers["Roads"] };
