@@ -1,4 +1,4 @@
-// Stand-in for the native engine core's functions that part 016 calls: plain, each gives the empty or failed answer.
+// Stand-in for the native engine core's functions that part 016 calls: plain, each gives the empty or failed answer, but for the values it is said to keep.
 using System;
 
 internal unsafe partial class Module1
