@@ -19,8 +19,9 @@ namespace SuperMap.Layout
         public bool IsModified { get; set; }
         public string Name { get; set; }
         public LayoutSelection Selection { get; } = new LayoutSelection();
-        // The paper over a native layout that keeps nothing: its settings read back as defaults.
-        public unsafe Paper Paper { get { return m_paper ?? (m_paper = new Paper((global::UGC.UGLayout*)NativeObject.New())); } }
+        // The paper, ruler and ruler lines over the one native layout of this layout, which keeps their settings.
+        private unsafe global::UGC.UGLayout* m_pUGLayout = global::UGC.UGLayout.New();
+        public unsafe Paper Paper { get { return m_paper ?? (m_paper = new Paper(m_pUGLayout)); } }
         private Paper m_paper;
         public MapLayout() { }
         public MapLayout(Workspace workspace) { Workspace = workspace; }
@@ -51,11 +52,11 @@ namespace SuperMap.Layout
         public Printer Printer { get; } = new Printer();
         // The layout drawn into a picture of ImageSize: no native layout draws on it, so it stays blank.
         public global::System.Drawing.Bitmap OutputLayoutToBitmap() { return new global::System.Drawing.Bitmap(Math.Max(1, ImageSize.Width), Math.Max(1, ImageSize.Height)); }
-        public unsafe Ruler Ruler { get { return m_ruler ?? (m_ruler = new Ruler((global::UGC.UGLayout*)NativeObject.New())); } }
+        public unsafe Ruler Ruler { get { return m_ruler ?? (m_ruler = new Ruler(m_pUGLayout)); } }
         private Ruler m_ruler;
-        public unsafe RulerSetting RulerSetting { get { return m_rulerSetting ?? (m_rulerSetting = new RulerSetting((global::UGC.UGLayout*)NativeObject.New())); } }
+        public unsafe RulerSetting RulerSetting { get { return m_rulerSetting ?? (m_rulerSetting = new RulerSetting(m_pUGLayout)); } }
         private RulerSetting m_rulerSetting;
-        public unsafe RulerLines RulerLines { get { if (m_rulerLines == null) { m_rulerLines = new RulerLines((global::UGC.UGLayout*)NativeObject.New()); m_rulerLines.InitializeList(); } return m_rulerLines; } }
+        public unsafe RulerLines RulerLines { get { if (m_rulerLines == null) { m_rulerLines = new RulerLines(m_pUGLayout); m_rulerLines.InitializeList(); } return m_rulerLines; } }
         private RulerLines m_rulerLines;
         // Raised by the layout after it draws; with no native engine behind it, the stand-in never draws.
         public event global::SuperMap.UI.MapLayoutDrawnEventHandler Drawn;

@@ -18,6 +18,7 @@ namespace SuperMap.UI
             m_pUGLayoutEditorWnd = (global::UGC.UGLayoutEditorWnd*)NativeObject.New();
             m_selfHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
             m_mapLayout = new global::SuperMap.Layout.MapLayout();
+            global::UGC.UGLayoutEditorWnd.Layouts[(IntPtr)m_pUGLayoutEditorWnd] = m_mapLayout;
             m_defaultEditStyle = GeoStyle.CreateObjectsManagedInstance();
         }
         internal void DoMouseDown(global::System.Windows.Forms.MouseEventArgs p0) { }
@@ -48,6 +49,7 @@ namespace SuperMap.UI
             {
                 m_selfHandle.Free();
             }
+            global::UGC.UGLayoutEditorWnd.Layouts.Remove((IntPtr)m_pUGLayoutEditorWnd);
             m_pUGLayoutEditorWnd = null;
         }
         public static partial class Cursors

@@ -1,10 +1,13 @@
-// Stand-in for the native engine core's UGC.UGLayoutEditorWnd (part 036): plain, no native engine behind it.
+// Stand-in for the native engine core's UGC.UGLayoutEditorWnd (part 036): no native engine behind it; the window knows the layout it shows
+// (Layouts), cuts and deletes are possible while elements of it are selected, and a delete removes them; the rest gives the plain answer.
 using System;
+using System.Linq;
 
 namespace UGC
 {
     internal unsafe struct UGLayoutEditorWnd
     {
+        internal static readonly System.Collections.Generic.Dictionary<IntPtr, global::SuperMap.Layout.MapLayout> Layouts = new System.Collections.Generic.Dictionary<IntPtr, global::SuperMap.Layout.MapLayout>();
         internal static unsafe FuncEventWheres GetFuncEventWhere(global::UGC.UGLayoutEditorWnd* p0) { return default; }
         internal enum FuncEventWheres
         {
@@ -75,7 +78,7 @@ namespace UGC
         internal static unsafe int Undo(global::UGC.UGLayoutEditorWnd* p0, int p1) { return default; }
         internal static unsafe int GetEnableRedo(global::UGC.UGLayoutEditorWnd* p0) { return default; }
         internal static unsafe int GetEnableUndo(global::UGC.UGLayoutEditorWnd* p0) { return default; }
-        internal static unsafe int GetEnableCut(global::UGC.UGLayoutEditorWnd* p0) { return default; }
+        internal static unsafe int GetEnableCut(global::UGC.UGLayoutEditorWnd* p0) { return Layouts[(IntPtr)p0].Selection.Count > 0 ? 1 : 0; }
         internal static unsafe int GetEnableCopy(global::UGC.UGLayoutEditorWnd* p0) { return default; }
         internal static unsafe int GetEnablePaste(global::UGC.UGLayoutEditorWnd* p0) { return default; }
         internal static unsafe int GetEnableCombination(global::UGC.UGLayoutEditorWnd* p0) { return default; }
@@ -83,7 +86,13 @@ namespace UGC
         internal static unsafe int DoCopy(global::UGC.UGLayoutEditorWnd* p0, int p1) { return default; }
         internal static unsafe int DoCut(global::UGC.UGLayoutEditorWnd* p0, int p1) { return default; }
         internal static unsafe int DoPaste(global::UGC.UGLayoutEditorWnd* p0, int p1) { return default; }
-        internal static unsafe int DoDelete(global::UGC.UGLayoutEditorWnd* p0, int p1) { return default; }
+        internal static unsafe int DoDelete(global::UGC.UGLayoutEditorWnd* p0, int p1)
+        {
+            global::SuperMap.Layout.MapLayout layout = Layouts[(IntPtr)p0];
+            int deleted = layout.Selection.m_ids.Count(id => layout.Elements.SeekID(id) && layout.Elements.Delete());
+            layout.Selection.Clear();
+            return deleted;
+        }
         internal static unsafe int DoCombination(global::UGC.UGLayoutEditorWnd* p0, int p1) { return default; }
         internal static unsafe int DoSplit(global::UGC.UGLayoutEditorWnd* p0, int p1) { return default; }
     }

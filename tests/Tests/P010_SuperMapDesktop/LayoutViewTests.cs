@@ -208,6 +208,32 @@ namespace Tests.P010_SuperMapDesktop
             return "without: " + without + ", with: " + string.Join(" ", commands.Select(c => Command(c, layout).Enable()));
         }
 
+        // In the real main window: a new layout, then A5, landscape, narrow margins, ruler, grid and snap from its ribbon tabs, read back.
+        [Fact]
+        public void NewLayoutKeepsItsPageSetupFromTheRibbon()
+        {
+            Assert.Equal("A5 Landscape 2100x1480, margins 127 127 127 127, ruler True, grid True, snap True", Support.DesktopDomain.Run(() => Support.MainWindow.Run(
+                form => Press(form, "Layouts", "New Layout"),
+                form => Press(form, "Layout Window", "Paper Size A5", "Paper Orientation Horizontal", "Paper Margin Narrow", "Is Ruler Visiable", "Is Grids Visiable"),
+                form => Press(form, "Layout Editing", "Snap to Grid"),
+                form =>
+                {
+                    SuperMap.Layout.MapLayout layout = _PluginLayoutView.CurrentFormLayout.MapLayoutControl.MapLayout;
+                    SuperMap.Layout.Paper paper = layout.Paper;
+                    return paper.Size + " " + paper.Orientation + " " + paper.Width + "x" + paper.Height + ", margins " + paper.Margin.Left + " " + paper.Margin.Right + " " + paper.Margin.Top + " "
+                        + paper.Margin.Bottom + ", ruler " + layout.RulerSetting.IsRulerVisible + ", grid " + paper.Grid.IsVisible + ", snap " + paper.Grid.IsSnapable;
+                })));
+        }
+
+        // Opens the tab and clicks its commands, as a user does; gives nothing.
+        internal static string Press(_FormMain form, string tab, params string[] commands)
+        {
+            Support.MainWindow.TabButtons(form).Single(b => b.Text == tab).PerformClick();
+            System.Windows.Forms.Application.DoEvents();
+            Array.ForEach(commands, command => Support.MainWindow.Click(form, command));
+            return null;
+        }
+
         /// <summary>The desktop's main window as far as the commands reach it: the one window it holds.</summary>
         private sealed class MainWindow : IFormMain, IFormManager
         {

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 using SuperMap.Data;
@@ -171,6 +172,31 @@ namespace Tests.P033_SuperMapDesktop
                 layout.Selection.m_ids.Add(count + 1);
             }
             return result;
+        }
+
+        // In the real main window: two of a new layout's three elements picked, the right click's menu, Delete.
+        [Fact]
+        public void DeleteOfTheElementsMenuRemovesTheSelectedElements()
+        {
+            Assert.Equal("Delete shown True, 1 of 3 left", Support.DesktopDomain.Run(() => Support.MainWindow.Run(
+                form => P010_SuperMapDesktop.LayoutViewTests.Press(form, "Layouts", "New Layout"),
+                form => P010_SuperMapDesktop.LayoutViewTests.Press(form, "Layout Window", "Layout Select"),
+                form =>
+                {
+                    MapLayoutControl control = _PluginLayoutView.CurrentFormLayout.MapLayoutControl;
+                    control.MapLayout.Elements.AddNew(new GeoLine());
+                    for (int i = 0; i < 2; i++)
+                    {
+                        control.MapLayout.Elements.AddNew(new GeoLine());
+                        control.MapLayout.Selection.Add(control.MapLayout.Elements.GetID());
+                    }
+                    typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(control, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 50, 50, 0) });
+                    System.Windows.Forms.ToolStripItem delete = ((System.Windows.Forms.ContextMenuStrip)form.ContextMenuManager["SuperMap.Desktop._FormLayout.LayoutGeometryContextMenu"]).Items.Cast<System.Windows.Forms.ToolStripItem>().Single(item => item.Text == "Delete");
+                    string shown = "Delete shown " + delete.Visible;
+                    delete.PerformClick();
+                    return shown + ", " + control.MapLayout.Elements.Count + " of 3 left";
+                })));
         }
     }
 }
