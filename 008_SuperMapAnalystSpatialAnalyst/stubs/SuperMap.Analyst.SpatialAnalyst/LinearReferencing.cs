@@ -18,11 +18,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 return null;
             }
-            DatasetVector result = CreateResult(parameter.OutputDatasource, parameter.OutputDatasetName, DatasetType.LineM, parameter.LineRouteIDField);
+            DatasetVector result = CreateResult(parameter.OutputDatasource, parameter.OutputDatasetName, DatasetType.LineM, parameter.LineRouteIDField, sourceLineDataset.FieldInfos[parameter.LineRouteIDField]);
             if (result == null)
             {
                 return null;
             }
+            result.PrjCoordSys = sourceLineDataset.PrjCoordSys;
             foreach (var route in sourceLineDataset.Records.Where(r => r.Geometry is GeoLine).GroupBy(r => Value(r.Values, parameter.LineRouteIDField)))
             {
                 GeoLineM line = new GeoLineM();
@@ -75,11 +76,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 return null;
             }
-            DatasetVector result = CreateResult(outputDatasource, outputDatasetName, DatasetType.LineM, routeIDField);
+            DatasetVector result = CreateResult(outputDatasource, outputDatasetName, DatasetType.LineM, routeIDField, sourceRoute.FieldInfos[routeIDField]);
             if (result == null)
             {
                 return null;
             }
+            result.PrjCoordSys = sourceRoute.PrjCoordSys;
             foreach (var route in sourceRoute.Records.Where(r => r.Geometry is GeoLineM))
             {
                 GeoLineM line = Copy((GeoLineM)route.Geometry);
@@ -102,7 +104,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             }
             bool isPoint = !string.IsNullOrEmpty(parameter.MeasureField);
             string eventRouteIDField = string.IsNullOrEmpty(parameter.EventRouteIDField) ? parameter.RouteIDField : parameter.EventRouteIDField;
-            DatasetVector result = CreateResult(parameter.EventTable.Datasource, parameter.OutputDatasetName, isPoint ? DatasetType.Point : DatasetType.LineM, null);
+            DatasetVector result = CreateResult(parameter.EventTable.Datasource, parameter.OutputDatasetName, isPoint ? DatasetType.Point : DatasetType.LineM, null, null);
             if (result == null)
             {
                 return null;
@@ -142,7 +144,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
                 return null;
             }
             string routeIDField = string.IsNullOrEmpty(parameter.OutputDatasetRouteField) ? parameter.RouteIDField : parameter.OutputDatasetRouteField;
-            DatasetVector result = CreateResult(parameter.OutputDatasource, parameter.OutputDatasetName, DatasetType.Tabular, routeIDField);
+            DatasetVector result = CreateResult(parameter.OutputDatasource, parameter.OutputDatasetName, DatasetType.Tabular, routeIDField, routeDataset.FieldInfos[parameter.RouteIDField]);
             if (result == null)
             {
                 return null;
@@ -311,7 +313,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         // none), and the other fields of the tables whose fields are kept.
         private static DatasetVector CreateEventResult(Datasource datasource, string name, RouteEventsParameter output, RouteEventsParameter input, bool line, RouteEventsParameter[] kept)
         {
-            DatasetVector result = CreateResult(datasource, name, DatasetType.Tabular, Name(output.RouteIDField, input.RouteIDField));
+            DatasetVector result = CreateResult(datasource, name, DatasetType.Tabular, Name(output.RouteIDField, input.RouteIDField), input.EventDataset.FieldInfos[input.RouteIDField]);
             if (result != null)
             {
                 foreach (string field in line ? new[] { Name(output.MeasureStartField, input.MeasureStartField, input.MeasureField), Name(output.MeasureEndField, input.MeasureEndField, input.MeasureField) } : new[] { Name(output.MeasureField, input.MeasureField, input.MeasureStartField) })
@@ -354,12 +356,13 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return names.FirstOrDefault(n => !string.IsNullOrEmpty(n));
         }
 
-        private static DatasetVector CreateResult(Datasource datasource, string name, DatasetType type, string routeIDField)
+        // The result dataset, with the route ID field of the type of the source's route ID field.
+        private static DatasetVector CreateResult(Datasource datasource, string name, DatasetType type, string routeIDField, FieldInfo sourceField)
         {
             DatasetVector result = datasource == null ? null : datasource.Datasets.Create(new DatasetVectorInfo(name, type));
             if (result != null && !string.IsNullOrEmpty(routeIDField))
             {
-                result.FieldInfos.Add(new FieldInfo(routeIDField));
+                result.FieldInfos.Add(sourceField == null ? new FieldInfo(routeIDField) : new FieldInfo(routeIDField) { Type = sourceField.Type });
             }
             return result;
         }
