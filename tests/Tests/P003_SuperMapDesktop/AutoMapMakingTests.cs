@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -173,6 +174,82 @@ namespace Tests.P003_SuperMapDesktop
             {
                 System.Environment.CurrentDirectory = directory;
             }
+        }
+
+        // In the real main window: a map window's Map Making Wizard on datasets whose codes the dictionary holds, No to the symbol
+        // libraries, the datasource picked, Next twice, Finish; the map it made opens (without its layers: a map's XML is the engine's work).
+        [Fact]
+        public void MapMakingWizardFinishesOnMatchingCodesAndOpensItsMap()
+        {
+            Assert.Equal("Finish True; Rivers, Towns; opened Workspace node caption maps, workspace maps 1", Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory)));
+        }
+
+        private static string MakeMap(string directory)
+        {
+            return Support.MainWindow.Run(
+                form =>
+                {
+                    // The desktop starts in its program folder, where the build lays out the dictionaries.
+                    System.Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                    SuperMap.Data.Datasource datasource = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "Topo", EngineType = SuperMap.Data.EngineType.Memory });
+                    foreach (var item in new[] { ("Rivers", SuperMap.Data.DatasetType.Line, 21010, 210100), ("Towns", SuperMap.Data.DatasetType.Point, 31010, 310100) })
+                    {
+                        SuperMap.Data.DatasetVector dataset = datasource.Datasets.Create(new SuperMap.Data.DatasetVectorInfo(item.Item1, item.Item2));
+                        dataset.FieldInfos.Add(new SuperMap.Data.FieldInfo("GB") { Type = SuperMap.Data.FieldType.Int32 });
+                        dataset.FieldInfos.Add(new SuperMap.Data.FieldInfo("FeatureID") { Type = SuperMap.Data.FieldType.Int32 });
+                        dataset.Records.Add((item.Item2 == SuperMap.Data.DatasetType.Point ? (SuperMap.Data.Geometry)new SuperMap.Data.GeoPoint { X = 1, Y = 1 } : new SuperMap.Data.GeoLine(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(0, 0), new SuperMap.Data.Point2D(1, 1) })),
+                            new Dictionary<string, object> { { "GB", item.Item3 }, { "FeatureID", item.Item4 } }));
+                    }
+                    _PluginMapView.ShowMap("Map1");
+                    return null;
+                },
+                form => Answer(() => P010_SuperMapDesktop.LayoutViewTests.Press(form, "Map Making", "Map Making Wizard"),
+                    confirm => Click(confirm, "m_buttonNo"),
+                    wizard =>
+                    {
+                        ((DataGridView)Field(Field(wizard, "m_setScaleAndSelectData"), "m_dataGridViewSelectData"))[1, 0].Value = "Topo";
+                        Click(wizard, "m_buttonNext");
+                        return Click(wizard, "m_buttonNext");
+                    },
+                    wizard =>
+                    {
+                        TreeNode node = ((TreeView)Field(Field(wizard, "m_dataMatchingAndCheck"), "m_treeViewData")).Nodes[0];
+                        string result = "Finish " + ((Control)Field(wizard, "m_buttonNext")).Enabled + "; " + string.Join(", ", node.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).Select(d => d.Text));
+                        Click(wizard, "m_buttonNext");
+                        return result;
+                    }),
+                form =>
+                {
+                    System.Environment.CurrentDirectory = directory;
+                    FormMap made = System.Windows.Forms.Application.OpenForms.OfType<FormMap>().LastOrDefault(map => map.MapControl.Map.Name != "Map1");
+                    return made == null ? "no map opened" : "opened " + made.MapControl.Map.Name + ", workspace maps " + DesktopApplication.ActiveApplication.Workspace.Maps.Count;
+                });
+        }
+
+        // Runs the command and takes the steps on the modal windows it shows, in turn, as a user does; gives what they give.
+        private static string Answer(Func<string> command, params Func<Form, string>[] steps)
+        {
+            List<string> results = new List<string>();
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += delegate
+            {
+                Form modal = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (modal != null && results.Count < steps.Length)
+                {
+                    results.Add(steps[results.Count](modal));
+                }
+            };
+            timer.Start();
+            command();
+            timer.Dispose();
+            return string.Join("", results.Where(r => r != null));
+        }
+
+        // Clicks the form's button, as a user does; gives nothing.
+        private static string Click(Form form, string button)
+        {
+            ((Button)Field(form, button)).PerformClick();
+            return null;
         }
 
         private static object Field(object owner, string name)
