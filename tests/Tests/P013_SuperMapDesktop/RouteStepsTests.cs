@@ -371,8 +371,6 @@ namespace Tests.P013_SuperMapDesktop
                     DatasetVector stops = datasource.Datasets.Create(new DatasetVectorInfo("Stops", DatasetType.Point));
                     stops.FieldInfos.Add(new FieldInfo("Seats") { Type = FieldType.Int32 });
                     stops.Records.Add((new GeoPoint { X = 2, Y = 0 }, Values("Seats", 40)));
-                    // The workflow steps, as the main window loads them from the plugin once the licence lets it load.
-                    DesktopApplication.ActiveApplication.ProcessManager.LoadProcesses(DesktopApplication.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment.PluginInfos.Single(p => p.ClassName == "SuperMap.Desktop._PluginLinearReferencing"));
                     return null;
                 },
                 form => P010_SuperMapDesktop.LayoutViewTests.Press(form, "Linear Referencing", "Dynamic Segmentation"),
