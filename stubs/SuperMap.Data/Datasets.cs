@@ -31,7 +31,7 @@ namespace SuperMap.Data
             return m_items.Exists(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
         }
 
-        // A new vector dataset of the given name and type joins the datasource; a name already held is refused.
+        // A new vector dataset of the given name and type joins the datasource, in its coordinate system; a name already held is refused.
         public DatasetVector Create(DatasetVectorInfo info)
         {
             if (info == null)
@@ -46,6 +46,7 @@ namespace SuperMap.Data
             dataset.Name = info.Name;
             dataset.Type = info.Type;
             dataset.Datasource = m_datasource;
+            dataset.PrjCoordSys = DatasourcePrjCoordSys();
             m_items.Add(dataset);
             return dataset;
         }
@@ -116,7 +117,9 @@ namespace SuperMap.Data
         public DatasetImageCollection CreateImageCollection(string name) { return Add(new DatasetImageCollection { Name = name, Type = DatasetType.ImageCollection }); }
         public DatasetImage Create(DatasetImageInfo info) { return Add(new DatasetImage { Name = info.Name, Type = DatasetType.Image, Width = info.Width, Height = info.Height, BandCount = info.BandCount, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
         public DatasetGrid Create(DatasetGridInfo info) { return Add(new DatasetGrid { Name = info.Name, Type = DatasetType.Grid, Width = info.Width, Height = info.Height, PixelFormat = info.PixelFormat, MinValue = info.MinValue, MaxValue = info.MaxValue, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
-        private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; m_items.Add(dataset); return dataset; }
+        private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; dataset.PrjCoordSys = DatasourcePrjCoordSys(); m_items.Add(dataset); return dataset; }
+        // A dataset created here takes a copy of its datasource's coordinate system.
+        private PrjCoordSys DatasourcePrjCoordSys() { return m_datasource == null || m_datasource.PrjCoordSys == null ? null : new PrjCoordSys(m_datasource.PrjCoordSys); }
         // Renaming keeps the dataset and gives it the new name when that name is free.
         public bool Rename(string name, string newName)
         {

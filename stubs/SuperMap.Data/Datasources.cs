@@ -25,8 +25,8 @@ namespace SuperMap.Data
         public Datasource Open(DatasourceConnectionInfo info) { return null; }
         public bool Contains(string alias) { return this[alias] != null; }
         public int IndexOf(string alias) { return m_datasources.FindIndex(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)); }
-        // A memory datasource needs no file: it is made and joins the workspace; any other engine needs the native side and none is made.
-        public Datasource Create(DatasourceConnectionInfo info) { if (info == null || info.EngineType != EngineType.Memory || Contains(info.Alias)) { return null; } Datasource datasource = new Datasource { Alias = info.Alias, ConnectionInfo = info, EngineType = info.EngineType, IsOpened = true }; m_datasources.Add(datasource); if (Created != null) { Created(this, new DatasourceCreatedEventArgs { Datasource = datasource }); } return datasource; }
+        // A memory datasource needs no file: it is made, in the engine's default geographic longitude/latitude system, and joins the workspace; any other engine needs the native side and none is made.
+        public Datasource Create(DatasourceConnectionInfo info) { if (info == null || info.EngineType != EngineType.Memory || Contains(info.Alias)) { return null; } Datasource datasource = new Datasource { Alias = info.Alias, ConnectionInfo = info, EngineType = info.EngineType, IsOpened = true, PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) }; m_datasources.Add(datasource); if (Created != null) { Created(this, new DatasourceCreatedEventArgs { Datasource = datasource }); } return datasource; }
         // A new alias is taken when no other datasource holds it.
         public bool ModifyAlias(string oldAlias, string newAlias)
         {
