@@ -53,7 +53,7 @@ namespace SuperMap.Realspace
             m_workspace = workspace;
         }
 
-        // Opens a scene of the workspace by name; its XML is what the workspace holds for it.
+        // Opens a scene of the workspace by name; its XML is what the workspace holds for it, and its layers those the XML carries.
         public bool Open(string name)
         {
             if (m_workspace == null || m_workspace.Scenes == null || m_workspace.Scenes.IndexOf(name) < 0)
@@ -61,6 +61,7 @@ namespace SuperMap.Realspace
                 return false;
             }
             Name = name;
+            ReadLayers(m_workspace.Scenes.GetXML(name));
             return true;
         }
 
