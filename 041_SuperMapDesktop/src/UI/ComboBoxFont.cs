@@ -662,8 +662,12 @@ namespace SuperMap.Desktop.UI
             try
             {
                 // Item height covers the larger of the caption font and the control font. It is
-                // set on every draw.
-                this.ItemHeight = Math.Max(SystemFonts.CaptionFont.Height, this.Font.Height);
+                // set only when it differs: setting it repaints the control, which draws again.
+                int itemHeight = Math.Max(SystemFonts.CaptionFont.Height, this.Font.Height);
+                if (this.ItemHeight != itemHeight)
+                {
+                    this.ItemHeight = itemHeight;
+                }
                 string fontName = this.Items[e.Index] as string;
                 string curFontName = this.SelectedItem as string;
                 string item = this.Items[e.Index] as string;
@@ -777,10 +781,17 @@ namespace SuperMap.Desktop.UI
                             // DEFAULT_CHARSET with an empty face name asks for every font in every
                             // charset.
                             logFont.lfCharSet = FontCharSet.DEFAULT_CHARSET;
-                            EnumFontFamiliesEx(hdc, logFont, new EnumFontExDelegate(enumFontEx), IntPtr.Zero, 0);
-                            // The HDC is released before further use of the Graphics object, as
-                            // GDI+ requires.
-                            graphics.ReleaseHdc(hdc);
+                            try
+                            {
+                                EnumFontFamiliesEx(hdc, logFont, new EnumFontExDelegate(enumFontEx), IntPtr.Zero, 0);
+                            }
+                            finally
+                            {
+                                // The HDC is released before further use of the Graphics object, as
+                                // GDI+ requires, also when the enumeration fails: a Graphics still
+                                // holding it cannot be disposed and is left to the finalizer.
+                                graphics.ReleaseHdc(hdc);
+                            }
                             // Sorted after all three sources are added. Only names from the native
                             // callback are de-duplicated.
                             g_fontName.Sort();
