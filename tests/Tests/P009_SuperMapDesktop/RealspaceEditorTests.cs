@@ -159,25 +159,20 @@ namespace Tests.P009_SuperMapDesktop
         [Fact]
         public void PolygonOfThreeClicksIsWrittenIntoTheEditableRegionLayerOnARightClick()
         {
-            Assert.Equal("enabled True; 1 record, ID 1: GeoRegion 10,10 20,10 20,20", Support.DesktopDomain.Run(DrawPolygon));
+            Assert.Equal("1 record, ID 1: GeoRegion 10,10 20,10 20,20", Support.DesktopDomain.Run(() => Support.MainWindow.Run(DrawPolygon)));
         }
 
-        private static string DrawPolygon()
+        // In the main window, on a region dataset made in a new memory datasource.
+        private static string DrawPolygon(_FormMain form)
         {
-            Support.RecordingOutput output = new Support.RecordingOutput();
-            FormScene scene = Tests.P023_SuperMapDesktop.SceneToolsTests.NewScene(output);
-            DatasetVector regions = new DatasetVector { Name = "Regions", Type = DatasetType.Region, PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) };
-            Layer3DDataset layer = scene.SceneControl.Scene.Layers.Add(regions, new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
-            layer.IsEditable = true;
-            scene.SceneControl.ActiveEditableLayer = layer;
-            XMLCommand button = Command("SuperMap.Desktop._CtrlActionDrawingPolygon", scene);
-            string result = "enabled " + button.CtrlAction.Enable();
-            button.CtrlAction.Run();
+            FormScene scene = Tests.P023_SuperMapDesktop.MainWindowSceneTests.NewScene(form, DatasetType.Region);
+            Tests.P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "3D Drawing", "Polygon");
             Tests.P023_SuperMapDesktop.SceneToolsTests.Clicks(scene.SceneControl, 190, 80, 200, 80, 200, 70);
+            DatasetVector regions = (DatasetVector)((Layer3DDataset)scene.SceneControl.ActiveEditableLayer).Dataset;
             Recordset records = regions.GetRecordset(false, CursorType.Static);
             records.MoveLast();
             GeoRegion region = (GeoRegion)records.GetGeometry();
-            return result + "; " + regions.RecordCount + " record, ID " + records.GetID() + ": " + region.GetType().Name + " "
+            return regions.RecordCount + " record, ID " + records.GetID() + ": " + region.GetType().Name + " "
                 + string.Join(" ", Enumerable.Range(0, region[0].Count).Select(i => region[0][i].X + "," + region[0][i].Y));
         }
 

@@ -226,18 +226,16 @@ namespace Tests.P021_SuperMapDesktop
         [Fact]
         public void FirePlacedByAClickOnTheSceneIsWrittenIntoTheEditableCadLayer()
         {
-            Assert.Equal("1 record: GeoParticle at 10,20", Support.DesktopDomain.Run(PlaceFire));
+            Assert.Equal("1 record: GeoParticle at 10,20", Support.DesktopDomain.Run(() => Support.MainWindow.Run(PlaceFire)));
         }
 
-        private static string PlaceFire()
+        // In the main window, on a CAD dataset made in a new memory datasource.
+        private static string PlaceFire(_FormMain form)
         {
-            FormScene scene = Tests.P023_SuperMapDesktop.SceneToolsTests.NewScene(new Support.RecordingOutput());
-            DatasetVector effects = new DatasetVector { Name = "Effects", Type = DatasetType.CAD, PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) };
-            Layer3DDataset layer = scene.SceneControl.Scene.Layers.Add(effects, new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
-            layer.IsEditable = true;
-            scene.SceneControl.ActiveEditableLayer = layer;
-            Command("SuperMap.Desktop._CtrlActionDrawingParticleFire", scene).CtrlAction.Run();
+            FormScene scene = Tests.P023_SuperMapDesktop.MainWindowSceneTests.NewScene(form, DatasetType.CAD);
+            Tests.P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "3D Effects", "Fire");
             scene.SceneControl.DoMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 190, 70, 0));
+            DatasetVector effects = (DatasetVector)((Layer3DDataset)scene.SceneControl.ActiveEditableLayer).Dataset;
             Recordset records = effects.GetRecordset(false, CursorType.Static);
             records.MoveLast();
             GeoParticle particle = (GeoParticle)records.GetGeometry();
