@@ -31,7 +31,7 @@ namespace SuperMap.Data
             return m_items.Exists(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
         }
 
-        // A new vector dataset of the given name and type joins the datasource; a name already held is refused.
+        // A new vector dataset of the given name and type joins the datasource, in its coordinate system; a name already held is refused.
         // A network dataset comes with its point dataset of nodes (its child, named after it), which is not listed on its own.
         public DatasetVector Create(DatasetVectorInfo info)
         {
@@ -47,6 +47,7 @@ namespace SuperMap.Data
             dataset.Name = info.Name;
             dataset.Type = info.Type;
             dataset.Datasource = m_datasource;
+            dataset.PrjCoordSys = DatasourcePrjCoordSys();
             if (info.Type == DatasetType.Network || info.Type == DatasetType.Network3D)
             {
                 dataset.ChildDataset = new DatasetVector { Name = info.Name + "_Node", Type = info.Type == DatasetType.Network ? DatasetType.Point : DatasetType.Point3D, Datasource = m_datasource, ParentDataset = dataset };
@@ -121,7 +122,9 @@ namespace SuperMap.Data
         public DatasetImageCollection CreateImageCollection(string name) { return Add(new DatasetImageCollection { Name = name, Type = DatasetType.ImageCollection }); }
         public DatasetImage Create(DatasetImageInfo info) { return Add(new DatasetImage { Name = info.Name, Type = DatasetType.Image, Width = info.Width, Height = info.Height, BandCount = info.BandCount, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
         public DatasetGrid Create(DatasetGridInfo info) { return Add(new DatasetGrid { Name = info.Name, Type = DatasetType.Grid, Width = info.Width, Height = info.Height, PixelFormat = info.PixelFormat, MinValue = info.MinValue, MaxValue = info.MaxValue, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
-        private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; m_items.Add(dataset); return dataset; }
+        private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; dataset.PrjCoordSys = DatasourcePrjCoordSys(); m_items.Add(dataset); return dataset; }
+        // A dataset created here takes a copy of its datasource's coordinate system.
+        private PrjCoordSys DatasourcePrjCoordSys() { return m_datasource == null || m_datasource.PrjCoordSys == null ? null : new PrjCoordSys(m_datasource.PrjCoordSys); }
         // Renaming keeps the dataset and gives it the new name when that name is free.
         public bool Rename(string name, string newName)
         {

@@ -36,7 +36,7 @@ namespace Tests.P002_SuperMapDesktop
         public void StartTabShowsItsGroupsAtOnceAndEveryTabIsBuiltWhenClickedWithTheWindowsSteady()
         {
             Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; FormScene: Scene, 3D Drawing, 3D Effects, 3D Style, 3D Network Analysis, "
-                + "3D Analysis; every tab built; every tab built; FormMap: Map Editing, Chart, Map Making, Map Cache, Free Drawing, Network Analysis; every tab built; every tab built; "
+                + "3D Analysis; every tab built; every tab built; FormMap: Map Editing, Map, Chart, Map Making, Layers, Free Drawing, Map Cache, Themes, Styles, Network Analysis; every tab built; every tab built; "
                 + "FormSuperTabular: Attribute Table; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
         }
 
