@@ -35,8 +35,8 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void StartTabShowsItsGroupsAtOnceAndEveryTabIsBuiltWhenClickedWithTheWindowsSteady()
         {
-            Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; FormScene: Scene, 3D Drawing, 3D Effects, 3D Style, 3D Network Analysis, "
-                + "3D Analysis; every tab built; every tab built; FormMap: Map Editing, Map, Chart, Map Making, Layers, Free Drawing, Map Cache, Themes, Styles, Network Analysis; every tab built; every tab built; "
+            Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; FormScene: 3D Analysis, 3D Drawing, 3D Effects, 3D Network Analysis, "
+                + "3D Style, Scene; every tab built; every tab built; FormMap: Chart, Free Drawing, Layers, Map, Map Cache, Map Editing, Map Making, Network Analysis, Styles, Themes; every tab built; every tab built; "
                 + "FormSuperTabular: Attribute Table; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
         }
 
@@ -58,13 +58,13 @@ namespace Tests.P002_SuperMapDesktop
                 counts.Last().Add(Windows());
                 return unbuilt.Count == 0 ? "every tab built" : "not built: " + string.Join(", ", unbuilt);
             };
-            // A window opened in the main window brings its own tabs; the windows are counted anew.
+            // A window opened in the main window brings its own tabs (named in order: tabs of one index come in the order the configs are read); the windows are counted anew.
             Func<Func<_FormMain, Form>, Func<_FormMain, string>> opened = open => form =>
             {
                 Form window = open(form);
                 System.Windows.Forms.Application.DoEvents();
                 counts.Add(new List<int>());
-                return window.GetType().Name + ": " + string.Join(", ", form.Ribbon.ContextualTabs.Cast<Janus.Windows.Ribbon.RibbonContextualTab>().SelectMany(c => c.Tabs.Cast<Janus.Windows.Ribbon.RibbonTab>()).Select(t => t.Text));
+                return window.GetType().Name + ": " + string.Join(", ", form.Ribbon.ContextualTabs.Cast<Janus.Windows.Ribbon.RibbonContextualTab>().SelectMany(c => c.Tabs.Cast<Janus.Windows.Ribbon.RibbonTab>()).Select(t => t.Text).OrderBy(t => t));
             };
             Func<_FormMain, Form> scene = form =>
             {
