@@ -13,6 +13,7 @@ namespace Janus.Windows.UI.Dock
         private PanelDockStyle m_dockStyle = PanelDockStyle.Left;
         private bool m_closed;
         private bool m_autoHide;
+        private int m_dockedExtent;
         private Form m_floatingWindow;
 
         public UIPanelBase()
@@ -50,6 +51,7 @@ namespace Janus.Windows.UI.Dock
             set
             {
                 m_dockState = value;
+                m_autoHide = value == PanelDockState.AutoHide;
                 ApplyDock();
             }
         }
@@ -100,7 +102,8 @@ namespace Janus.Windows.UI.Dock
         }
 
         /// <summary>
-        /// Docks the panel on its side of the container (an auto-hidden panel shrinks to its caption),
+        /// Docks the panel on its side of the container (an auto-hidden panel shrinks to its caption and
+        /// gets its size back when docked again),
         /// or moves it into a floating window, and hides it while it is closed.
         /// </summary>
         internal void ApplyDock()
@@ -156,15 +159,32 @@ namespace Janus.Windows.UI.Dock
                     base.Dock = System.Windows.Forms.DockStyle.Left;
                     break;
             }
+            bool across = m_dockStyle == PanelDockStyle.Left || m_dockStyle == PanelDockStyle.Right;
             if (m_dockState == PanelDockState.AutoHide)
             {
-                if (m_dockStyle == PanelDockStyle.Left || m_dockStyle == PanelDockStyle.Right)
+                if ((across ? Width : Height) != 24)
+                {
+                    m_dockedExtent = across ? Width : Height;
+                }
+                if (across)
                 {
                     Width = 24;
                 }
                 else
                 {
                     Height = 24;
+                }
+            }
+            else if (m_dockedExtent > 0 && (across ? Width : Height) == 24)
+            {
+                // Docked again, the panel takes back the width or height that auto-hiding shrank.
+                if (across)
+                {
+                    Width = m_dockedExtent;
+                }
+                else
+                {
+                    Height = m_dockedExtent;
                 }
             }
             Visible = !m_closed;

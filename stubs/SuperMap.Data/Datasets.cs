@@ -47,6 +47,7 @@ namespace SuperMap.Data
             dataset.Type = info.Type;
             dataset.Datasource = m_datasource;
             m_items.Add(dataset);
+            OnCreated(dataset.Name);
             return dataset;
         }
 
@@ -78,9 +79,18 @@ namespace SuperMap.Data
             return available;
         }
 
+        // A deleted dataset leaves the datasource and the Deleted listeners are told.
         public bool Delete(string name)
         {
-            return m_items.RemoveAll(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase)) > 0;
+            if (m_items.RemoveAll(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase)) == 0)
+            {
+                return false;
+            }
+            if (Deleted != null)
+            {
+                Deleted(this, new DatasetDeletedEventArgs(name));
+            }
+            return true;
         }
 
         // A new vector dataset of the template's type and fields joins the datasource; a name already held is refused.
@@ -116,7 +126,8 @@ namespace SuperMap.Data
         public DatasetImageCollection CreateImageCollection(string name) { return Add(new DatasetImageCollection { Name = name, Type = DatasetType.ImageCollection }); }
         public DatasetImage Create(DatasetImageInfo info) { return Add(new DatasetImage { Name = info.Name, Type = DatasetType.Image, Width = info.Width, Height = info.Height, BandCount = info.BandCount, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
         public DatasetGrid Create(DatasetGridInfo info) { return Add(new DatasetGrid { Name = info.Name, Type = DatasetType.Grid, Width = info.Width, Height = info.Height, PixelFormat = info.PixelFormat, MinValue = info.MinValue, MaxValue = info.MaxValue, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
-        private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; m_items.Add(dataset); return dataset; }
+        private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; m_items.Add(dataset); OnCreated(dataset.Name); return dataset; }
+        private void OnCreated(string name) { if (Created != null) { Created(this, new DatasetCreatedEventArgs(name)); } }
         // Renaming keeps the dataset and gives it the new name when that name is free.
         public bool Rename(string name, string newName)
         {
@@ -126,6 +137,10 @@ namespace SuperMap.Data
                 return false;
             }
             dataset.Name = newName;
+            if (Renamed != null)
+            {
+                Renamed(this, new DatasetRenamedEventArgs(name, newName));
+            }
             return true;
         }
         // Creating an image collection needs the engine: the stand-in creates none.
@@ -143,7 +158,12 @@ namespace SuperMap.Data
         }
         public bool DeleteAll()
         {
+            int count = m_items.Count;
             m_items.Clear();
+            if (DeletedAll != null)
+            {
+                DeletedAll(this, new DatasetsDeletedAllEventArgs(count));
+            }
             return true;
         }
     }

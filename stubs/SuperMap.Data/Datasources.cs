@@ -13,7 +13,8 @@ namespace SuperMap.Data
         public Datasource this[int index] { get { return m_datasources[index]; } }
         public Datasource this[string alias] { get { return m_datasources.Find(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)); } }
         public void CloseAll() { m_datasources.Clear(); }
-        public bool Close(string alias) { return m_datasources.RemoveAll(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)) > 0; }
+        // A closed datasource leaves the workspace and the Closed listeners are told.
+        public bool Close(string alias) { Datasource datasource = this[alias]; if (datasource == null) { return false; } m_datasources.Remove(datasource); if (Closed != null) { Closed(this, new DatasourceClosedEventArgs { Datasource = datasource, Alias = datasource.Alias }); } return true; }
         public IEnumerator GetEnumerator() { return m_datasources.GetEnumerator(); }
         public event DatasourceAliasModifiedEventHandler AliasModified;
         public event DatasourceAliasModifyingEventHandler AliasModifying;

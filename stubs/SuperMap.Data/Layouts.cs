@@ -11,7 +11,8 @@ namespace SuperMap.Data
 
         public int Count { get { return m_names.Count; } }
         public string this[int index] { get { return m_names[index]; } }
-        public int Add(string name, string xml) { m_names.Add(name); m_xmls.Add(xml); return m_names.Count - 1; }
+        public int Add(string name, string xml) { m_names.Add(name); m_xmls.Add(xml); if (Added != null) { Added(this, new LayoutAddedEventArgs(name)); } return m_names.Count - 1; }
+        public event LayoutAddedEventHandler Added;
         public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
         public bool Remove(string name) { int i = m_names.IndexOf(name); if (i < 0) { return false; } LayoutRemovingEventArgs e = new LayoutRemovingEventArgs(name); if (Removing != null) { Removing(this, e); } if (e.Cancel) { return false; } m_names.RemoveAt(i); m_xmls.RemoveAt(i); return true; }
         public int IndexOf(string name) { return m_names.IndexOf(name); }

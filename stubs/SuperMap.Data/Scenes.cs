@@ -11,7 +11,8 @@ namespace SuperMap.Data
 
         public int Count { get { return m_names.Count; } }
         public string this[int index] { get { return m_names[index]; } }
-        public int Add(string name, string xml) { m_names.Add(name); m_xmls.Add(xml); return m_names.Count - 1; }
+        public int Add(string name, string xml) { m_names.Add(name); m_xmls.Add(xml); if (Added != null) { Added(this, new SceneAddedEventArgs(name)); } return m_names.Count - 1; }
+        public event SceneAddedEventHandler Added;
         public string GetXML(string name) { int i = m_names.IndexOf(name); return i < 0 ? string.Empty : m_xmls[i]; }
         public event SceneRemovingEventHandler Removing;
         public event SceneRenamedEventHandler Renamed;

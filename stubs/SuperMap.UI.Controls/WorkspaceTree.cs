@@ -27,9 +27,91 @@ namespace SuperMap.UI
             get { return m_workspace; }
             set
             {
+                Follow(m_workspace, false);
                 m_workspace = value;
+                Follow(m_workspace, true);
                 FillTree();
             }
+        }
+
+        /// <summary>
+        /// Hooks the tree to (or unhooks it from) the events that the workspace's collections raise when a datasource, map,
+        /// layout or scene comes or goes or is renamed: on each the tree is filled anew, so it shows what the workspace holds.
+        /// </summary>
+        private void Follow(Workspace workspace, bool hook)
+        {
+            if (workspace == null)
+            {
+                return;
+            }
+            if (workspace.Datasources != null)
+            {
+                workspace.Datasources.Created -= Refill; workspace.Datasources.Opened -= Refill; workspace.Datasources.Closed -= Refill;
+                if (hook) { workspace.Datasources.Created += Refill; workspace.Datasources.Opened += Refill; workspace.Datasources.Closed += Refill; }
+            }
+            if (workspace.Maps != null)
+            {
+                workspace.Maps.Added -= Refill; workspace.Maps.Removed -= Refill; workspace.Maps.Renamed -= Refill;
+                if (hook) { workspace.Maps.Added += Refill; workspace.Maps.Removed += Refill; workspace.Maps.Renamed += Refill; }
+            }
+            if (workspace.Layouts != null)
+            {
+                workspace.Layouts.Added -= Refill; workspace.Layouts.Removing -= Layouts_Removing; workspace.Layouts.Renamed -= Refill;
+                if (hook) { workspace.Layouts.Added += Refill; workspace.Layouts.Removing += Layouts_Removing; workspace.Layouts.Renamed += Refill; }
+            }
+            if (workspace.Scenes != null)
+            {
+                workspace.Scenes.Added -= Refill; workspace.Scenes.Removing -= Scenes_Removing; workspace.Scenes.Renamed -= Refill;
+                if (hook) { workspace.Scenes.Added += Refill; workspace.Scenes.Removing += Scenes_Removing; workspace.Scenes.Renamed += Refill; }
+            }
+        }
+
+        // The datasets of each datasource shown are followed in the same way.
+        private void Follow(Datasets datasets)
+        {
+            datasets.Created -= Refill; datasets.Deleted -= Refill; datasets.DeletedAll -= Refill; datasets.Renamed -= Refill;
+            datasets.Created += Refill; datasets.Deleted += Refill; datasets.DeletedAll += Refill; datasets.Renamed += Refill;
+        }
+
+        private void Refill(object sender, EventArgs e)
+        {
+            FillTree();
+        }
+
+        // A layout or scene is removed after it is told of: its node goes at once.
+        private void Layouts_Removing(object sender, LayoutRemovingEventArgs e)
+        {
+            RemoveNameNode(LayoutsNode, e.LayoutName);
+        }
+
+        private void Scenes_Removing(object sender, SceneRemovingEventArgs e)
+        {
+            RemoveNameNode(ScenesNode, e.SceneName);
+        }
+
+        private static void RemoveNameNode(TreeNode group, string name)
+        {
+            if (group == null)
+            {
+                return;
+            }
+            foreach (TreeNode node in group.Nodes)
+            {
+                if (node.Text == name)
+                {
+                    node.Remove();
+                    return;
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Follow(m_workspace, false);
+            }
+            base.Dispose(disposing);
         }
 
         public WorkspaceTreeNodeWorkspace WorkspaceNode
@@ -79,6 +161,7 @@ namespace SuperMap.UI
                     foreach (Datasource datasource in m_workspace.Datasources)
                     {
                         WorkspaceTreeNodeDatasource nodeDatasource = BuildNodeDatasource(nodeDatasources, datasource, WorkspaceTreeNodeStatus.Normal);
+                        Follow(datasource.Datasets);
                         foreach (Dataset dataset in datasource.Datasets)
                         {
                             BuildNodeDataset(nodeDatasource, dataset, WorkspaceTreeNodeStatus.Normal);
