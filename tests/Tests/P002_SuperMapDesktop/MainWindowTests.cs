@@ -35,8 +35,9 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void StartTabShowsItsGroupsAtOnceAndEveryTabIsBuiltWhenClickedWithTheWindowsSteady()
         {
-            Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; FormScene: 3D Drawing, 3D Effects, Scene, 3D Style, 3D Network Analysis, "
-                + "3D Analysis; every tab built; every tab built; FormMap: Map Making, Chart, Map Editing, Map Cache, Free Drawing, Network Analysis; every tab built; every tab built; "
+            Assert.Equal("Start: Windows, Browse, Style, Tools, Scene; every tab built; every tab built; FormScene: Scene, 3D Drawing, 3D Effects, 3D Style, 3D Network Analysis, "
+                + "3D Analysis; every tab built; every tab built; FormMap: Map Editing, Map, Chart, Map Making, Layers, Free Drawing, Map Cache, Themes, Styles, Network Analysis; "
+                + "every tab built; every tab built; "
                 + "FormSuperTabular: Attribute Table; every tab built; every tab built; windows steady", DesktopDomain.Run(Tabs));
         }
 

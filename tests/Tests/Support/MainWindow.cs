@@ -34,13 +34,16 @@ namespace Tests.Support
             List<string> results = new List<string>();
             int next = 0;
             Timer timer = new Timer { Interval = 500 };
+            // The timer waits while a step runs: a step's modal dialog runs a message loop of its own, which would tick it again.
             timer.Tick += (sender, e) =>
             {
+                timer.Stop();
                 try
                 {
                     if (next < steps.Length)
                     {
                         results.Add(steps[next++](form));
+                        timer.Start();
                         return;
                     }
                 }
@@ -48,7 +51,6 @@ namespace Tests.Support
                 {
                     results.Add(ex.ToString());
                 }
-                timer.Stop();
                 form.Close();
             };
             timer.Start();

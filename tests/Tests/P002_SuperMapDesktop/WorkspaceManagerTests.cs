@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
+using SuperMap.UI;
+using Tests.P023_SuperMapDesktop;
+using Tests.Support;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P002_SuperMapDesktop
+{
+    /// <summary>
+    /// The dock bars and the workspace manager of the real main window, as a user works in them.
+    /// </summary>
+    [Collection("Windows Forms")]
+    public class WorkspaceManagerTests
+    {
+        private static WorkspaceControlManager Manager(_FormMain form)
+        {
+            return ((Control)form.DockBarManager[typeof(WorkspaceControlManager)]).Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<WorkspaceControlManager>().Single();
+        }
+
+        // Clicks the dialog's button of that name, as a user does; the dialog's title is returned.
+        private static string Press(Form dialog, string button)
+        {
+            string title = dialog.Text;
+            ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();
+            return title;
+        }
+
+        // A right click on the node, as the tree takes it from the mouse.
+        private static void RightClick(TreeView tree, TreeNode node)
+        {
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 5, 5) });
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        [Fact]
+        public void DockBarsAreDockedAtAUsableSize()
+        {
+            Assert.Equal("Workspace Manager 201 wide, Layer Manager 201 wide, Output Window 200 high", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                Func<Type, Control> bar = type => (Control)form.DockBarManager[type];
+                return "Workspace Manager " + bar(typeof(WorkspaceControlManager)).Width + " wide, Layer Manager " + bar(typeof(LayersControlManager)).Width
+                    + " wide, Output Window " + bar(typeof(_Output)).Height + " high";
+            })));
+        }
+
+        [Fact]
+        public void WorkspaceTreeShowsTheDatasourceDatasetAndSceneMadeAndLetsTheClosedDatasourceGo()
+        {
+            Assert.Equal("Datasources: MemoryDatasource; MemoryDatasource: New_Point; Scenes: Workspace node caption scenes; Datasources: ", DesktopDomain.Run(() => MainWindow.Run(Tree)));
+        }
+
+        private static string Tree(_FormMain form)
+        {
+            WorkspaceTree tree = Manager(form).WorkspaceTree;
+            Func<TreeNode, string> under = node => node.Text + ": " + string.Join(", ", node.Nodes.Cast<TreeNode>().Select(child => child.Text));
+            Action<string> tab = text =>
+            {
+                MainWindow.TabButtons(form).First(button => button.Text == text).PerformClick();
+                System.Windows.Forms.Application.DoEvents();
+            };
+            Action<TreeNode, string> menu = (node, text) =>
+            {
+                RightClick(tree, node);
+                tree.NodeContextMenuStrips[((WorkspaceTreeNodeBase)node).NodeType].Items.Cast<ToolStripItem>().First(item => item.Text == text).PerformClick();
+                System.Windows.Forms.Application.DoEvents();
+            };
+            tab("Data Editing");
+            RoundFiveTests.Answer(() => MainWindow.Click(form, "New Memory Datasource"), dialog => Press(dialog, "m_buttonOK"));
+            string result = under(tree.DatasourcesNode);
+            RoundFiveTests.Answer(() => MainWindow.Click(form, "Point"), dialog => Press(dialog, "m_buttonCreate") + Press(dialog, "m_buttonClose"));
+            result += "; " + under(tree.DatasourcesNode.Nodes[0]);
+            menu(tree.ScenesNode, "New Scene");
+            tab("Scene");
+            RoundFiveTests.Answer(() => MainWindow.Click(form, "Save Scene"), dialog => Press(dialog, "m_buttonCertain"));
+            result += "; " + under(tree.ScenesNode);
+            // What the frame plugin's handler of the tree's selection makes of the datasource node selected.
+            DesktopApplication.ActiveDatasources = new[] { (SuperMap.Data.Datasource)((WorkspaceTreeNodeBase)tree.DatasourcesNode.Nodes[0]).GetData() };
+            tab("Data");
+            RoundFiveTests.Answer(() => MainWindow.Click(form, "Close Datasource"), dialog => { dialog.DialogResult = DialogResult.OK; return dialog.Text; });
+            return result + "; " + under(tree.DatasourcesNode);
+        }
+
+        [Fact]
+        public void MapsNodeMenuOffersNewMapWhichOpensTheDatasetBrowserAndThenAMapWindow()
+        {
+            Assert.Equal("New Map, Map Browser, Maps Sort Name, Workspace Map Rename, Workspace Map Delete, Workspace Map Template, Map Grading; Form dataset browse form text; "
+                + "map window Workspace node caption maps", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                WorkspaceTree tree = Manager(form).WorkspaceTree;
+                RightClick(tree, tree.MapsNode);
+                ToolStripItem[] items = tree.NodeContextMenuStrips[WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().Where(item => item.Text != string.Empty).ToArray();
+                string result = string.Join(", ", items.Select(item => item.Text));
+                result += "; " + RoundFiveTests.Answer(() => items.First(item => item.Text == "New Map").PerformClick(), dialog => Press(dialog, "m_btnCancel"));
+                return result + "; map window " + string.Join(", ", form.MdiChildren.OfType<FormMap>().Select(map => map.Text));
+            })));
+        }
+
+        [Fact]
+        public void LayoutElementsAndChartDatasetGroupMenusHoldTheirCommands()
+        {
+            Assert.Equal("layout elements: Paste, Delete, Bring to Front, Send to Back, Send Backward; dataset group: Open chart in the current map, Delete Group", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                FormLayout layout = new FormLayout("Layout") { MdiParent = form };
+                layout.Show();
+                Func<ContextMenuStrip, string> commands = menu =>
+                {
+                    ((_ContextMenu)menu).Build();
+                    return string.Join(", ", menu.Items.Cast<ToolStripItem>().Where(item => item.Text != string.Empty).Select(item => item.Text));
+                };
+                return "layout elements: " + commands(layout.LayoutElementsContextMenu) + "; dataset group: " + commands(Manager(form).ContextMenuDatasetGroup);
+            })));
+        }
+    }
+}
