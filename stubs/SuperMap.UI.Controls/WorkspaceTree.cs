@@ -73,9 +73,13 @@ namespace SuperMap.UI
             datasets.Created += Refill; datasets.Deleted += Refill; datasets.DeletedAll += Refill; datasets.Renamed += Refill;
         }
 
+        // A disposed tree stays hooked to the datasets of the datasources it showed: it is filled no more.
         private void Refill(object sender, EventArgs e)
         {
-            FillTree();
+            if (!IsDisposed)
+            {
+                FillTree();
+            }
         }
 
         // A layout or scene is removed after it is told of: its node goes at once.
