@@ -34,8 +34,10 @@ namespace Tests.Support
             List<string> results = new List<string>();
             int next = 0;
             Timer timer = new Timer { Interval = 500 };
+            // The timer waits while a step runs: a step's modal dialog runs a message loop of its own, which would tick it again.
             timer.Tick += (sender, e) =>
             {
+                timer.Stop();
                 try
                 {
                     if (next < steps.Length)
@@ -51,7 +53,6 @@ namespace Tests.Support
                 {
                     results.Add(ex.ToString());
                 }
-                timer.Stop();
                 form.Close();
             };
             timer.Start();
