@@ -50,9 +50,9 @@ namespace Tests.P002_SuperMapDesktop
         }
 
         [Fact]
-        public void WorkspaceTreeShowsTheDatasourceDatasetAndSceneMadeAndLetsTheClosedDatasourceGo()
+        public void WorkspaceTreeShowsTheDatasourceDatasetMapAndSceneMadeAndLetsTheClosedDatasourceGo()
         {
-            Assert.Equal("Datasources: MemoryDatasource; MemoryDatasource: New_Point; Scenes: Workspace node caption scenes; Datasources: ", DesktopDomain.Run(() => MainWindow.Run(Tree)));
+            Assert.Equal("Datasources: MemoryDatasource; MemoryDatasource: New_Point; Maps: Harbour map; Scenes: Workspace node caption scenes; Datasources: ", DesktopDomain.Run(() => MainWindow.Run(Tree)));
         }
 
         private static string Tree(_FormMain form)
@@ -75,6 +75,15 @@ namespace Tests.P002_SuperMapDesktop
             string result = under(tree.DatasourcesNode);
             RoundFiveTests.Answer(() => MainWindow.Click(form, "Point"), dialog => Press(dialog, "m_buttonCreate") + Press(dialog, "m_buttonClose"));
             result += "; " + under(tree.DatasourcesNode.Nodes[0]);
+            RoundFiveTests.Answer(() => menu(tree.MapsNode, "New Map"), dialog => Press(dialog, "m_btnCancel"));
+            tab("Map");
+            RoundFiveTests.Answer(() => MainWindow.Click(form, "Map Wnd Save As"), dialog =>
+            {
+                dialog.Controls.Find("m_textBoxMapName", true).Single().Text = "Harbour map";
+                dialog.BeginInvoke((System.Action)((Button)dialog.AcceptButton).PerformClick);
+                return null;
+            });
+            result += "; " + under(tree.MapsNode);
             menu(tree.ScenesNode, "New Scene");
             tab("Scene");
             RoundFiveTests.Answer(() => MainWindow.Click(form, "Save Scene"), dialog => Press(dialog, "m_buttonCertain"));

@@ -165,9 +165,7 @@ namespace Tests.P017_SuperMapDesktop
         {
             FormMap window = SavedCityMap();
             window.Close();
-            // The tree stand-in shows the workspace's maps only when filled from the workspace: it does not follow a map added yet.
             SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
-            tree.Workspace = DesktopApplication.ActiveApplication.Workspace;
             tree.SelectedNodes = new[] { Tree(tree.Nodes).First(n => n.Text == "City map") };
             // A map's node chosen, no dataset is.
             DesktopApplication.ActiveDatasets = new Dataset[0];

@@ -90,8 +90,6 @@ namespace Tests.P023_SuperMapDesktop
             });
             scene.Close();
             SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
-            // The tree stand-in fills its scene nodes from the workspace it is given; it hears of no scene added since.
-            tree.Workspace = tree.Workspace;
             tree.SelectedNode = tree.ScenesNode.Nodes.Cast<TreeNode>().Single(node => node.Text == "Harbour");
             Menu(form, "Open Scene");
             FormScene reopened = (FormScene)form.ActiveMdiChild;
