@@ -87,11 +87,16 @@ namespace Tests.Support
             System.Windows.Forms.Application.DoEvents();
         }
 
-        // Clicks the shown command of that text, as a user does.
+        // Clicks the shown command of that text, as a user does, who waits (three seconds at most) for the ribbon to show it enabled.
         internal static void Click(_FormMain form, string text)
         {
-            form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
-                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == text).PerformClick();
+            Func<ToolStripItem> command = () => form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == text);
+            for (DateTime end = DateTime.Now.AddSeconds(3); !command().Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
+            command().PerformClick();
             System.Windows.Forms.Application.DoEvents();
         }
 
