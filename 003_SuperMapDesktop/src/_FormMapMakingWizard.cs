@@ -150,6 +150,9 @@ namespace SuperMap.Desktop
             {
                 //当向导到达最后一页时，进行的操作，可能是数据的保存，也可能是对制图的处理
                 this.Cursor = Cursors.WaitCursor;
+                // The render page is shown for the run, so its Load gives the map its name and style.
+                this.m_panelWizard.Controls[m_currentWizardIndex].Visible = false;
+                this.m_randerMap.Visible = true;
                 // The progress form runs DoMake. A null result means the run failed or was
                 // cancelled, and it is recorded as a failure.
                 AutoMap autoMap = null;

@@ -5,14 +5,14 @@ namespace SuperMap.Data
 {
     public class Workspace : System.ComponentModel.Component
     {
-        // A new workspace holds its collections, empty.
+        // A new workspace holds its collections and its three symbol libraries, empty.
         public Workspace()
         {
             Datasources = new Datasources();
             Maps = new Maps();
             Layouts = new Layouts();
             Scenes = new Scenes();
-            Resources = new Resources { Workspace = this };
+            Resources = new Resources { Workspace = this, MarkerLibrary = new SymbolMarkerLibrary(), LineLibrary = new SymbolLineLibrary(), FillLibrary = new SymbolFillLibrary() };
         }
 
         internal IntPtr ugcHandle { get; set; }

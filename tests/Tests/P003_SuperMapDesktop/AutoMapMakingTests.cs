@@ -177,11 +177,11 @@ namespace Tests.P003_SuperMapDesktop
         }
 
         // In the real main window: a map window's Map Making Wizard on datasets whose codes the dictionary holds, No to the symbol
-        // libraries, the datasource picked, Next twice, Finish; the map it made opens (without its layers: a map's XML is the engine's work).
+        // libraries, the datasource picked, Next twice, Finish; the map it made opens under the render page's name, a layer a dataset a display scale.
         [Fact]
         public void MapMakingWizardFinishesOnMatchingCodesAndOpensItsMap()
         {
-            Assert.Equal("Finish True; Rivers, Towns; opened Workspace node caption maps, workspace maps 1", Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory)));
+            Assert.Equal("Finish True; Rivers, Towns; opened NewMap, workspace maps 1, layers 4", Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory)));
         }
 
         private static string MakeMap(string directory)
@@ -192,7 +192,7 @@ namespace Tests.P003_SuperMapDesktop
                     // The desktop starts in its program folder, where the build lays out the dictionaries.
                     System.Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
                     SuperMap.Data.Datasource datasource = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "Topo", EngineType = SuperMap.Data.EngineType.Memory });
-                    foreach (var item in new[] { ("Rivers", SuperMap.Data.DatasetType.Line, 21010, 210100), ("Towns", SuperMap.Data.DatasetType.Point, 31010, 310100) })
+                    foreach (var item in new[] { ("Rivers", SuperMap.Data.DatasetType.Line, 21010, 210100), ("Towns", SuperMap.Data.DatasetType.Point, 32010, 320100) })
                     {
                         SuperMap.Data.DatasetVector dataset = datasource.Datasets.Create(new SuperMap.Data.DatasetVectorInfo(item.Item1, item.Item2));
                         dataset.FieldInfos.Add(new SuperMap.Data.FieldInfo("GB") { Type = SuperMap.Data.FieldType.Int32 });
@@ -222,7 +222,7 @@ namespace Tests.P003_SuperMapDesktop
                 {
                     System.Environment.CurrentDirectory = directory;
                     FormMap made = System.Windows.Forms.Application.OpenForms.OfType<FormMap>().LastOrDefault(map => map.MapControl.Map.Name != "Map1");
-                    return made == null ? "no map opened" : "opened " + made.MapControl.Map.Name + ", workspace maps " + DesktopApplication.ActiveApplication.Workspace.Maps.Count;
+                    return made == null ? "no map opened" : "opened " + made.MapControl.Map.Name + ", workspace maps " + DesktopApplication.ActiveApplication.Workspace.Maps.Count + ", layers " + made.MapControl.Map.Layers.Count;
                 });
         }
 
