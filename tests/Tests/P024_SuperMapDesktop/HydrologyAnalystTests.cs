@@ -104,7 +104,7 @@ namespace Tests.P024_SuperMapDesktop
         [Fact]
         public void InTheMainWindowTheCommandOpensTheWorkflowAndFillSinksRuns()
         {
-            Assert.Equal("Hydrology analysis shown; fill sinks lists dem cost; flow direction lists dem cost FillSinkResult",
+            Assert.Equal("Hydrology analysis shown; fill sinks lists dem cost; flow direction lists dem cost FillSinkResult; errors: ",
                 Support.DesktopDomain.Run(() => Support.MainWindow.Run(GridsInMainWindow, OpenInMainWindow, FillSinksInMainWindow)));
         }
 
@@ -198,7 +198,7 @@ namespace Tests.P024_SuperMapDesktop
             }
             result += "; flow direction lists " + items(sources("FlowDirection"));
             form.Close();
-            return result;
+            return result + "; errors: " + Support.MainWindow.Output(line => line.StartsWith("Exception"));
         }
     }
 }
