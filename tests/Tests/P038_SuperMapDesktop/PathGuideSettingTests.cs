@@ -8,8 +8,7 @@ using DesktopApplication = SuperMap.Desktop.Application;
 namespace Tests.P038_SuperMapDesktop
 {
     /// <summary>
-    /// The network analysis plugin's path-guide settings (the fly-through of a found path): the part of the plugin that
-    /// builds while its plugin class and commands wait (README), checked on its own form.
+    /// The network analysis plugin's path-guide settings (the fly-through of a found path), checked on its own form.
     /// </summary>
     [Collection("Windows Forms")]
     public class PathGuideSettingTests
