@@ -17,6 +17,7 @@ namespace MapService
     /// requested view bounds: a graticule every 30 degrees, the globe's outline and the map name. Images go to the output
     /// folder under a running number; images asked for through GetCachedMapImage are kept by their parameters
     /// and handed out again for the same parameters until the cache is cleared.
+    /// When the parameters hold layers, only those of them that are visible are drawn.
     /// </summary>
     internal class MapService : MarshalByRefObject, IMapService
     {
@@ -456,6 +457,9 @@ namespace MapService
                     Func<double, float> toX = x => (float)((x - view.LeftBottom.X) / view.Width * width);
                     Func<double, float> toY = y => (float)((view.RightTop.Y - y) / view.Height * height);
                     graphics.Clear(clear ? Color.Transparent : Color.AliceBlue);
+                    // Only the layers sent visible are drawn; without layers sent, all three are.
+                    Predicate<int> shown = i => param.Layers == null || Array.Exists(param.Layers, layer => layer.Name == LayerNames[i] && layer.Visible);
+                    if (shown(0))
                     using (Pen line = new Pen(Color.SteelBlue))
                     {
                         for (int x = -180; x <= 180; x += 30)
@@ -467,10 +471,12 @@ namespace MapService
                             graphics.DrawLine(line, toX(-180), toY(y), toX(180), toY(y));
                         }
                     }
+                    if (shown(1))
                     using (Pen outline = new Pen(Color.DarkBlue, 2))
                     {
                         graphics.DrawRectangle(outline, toX(-180), toY(90), toX(180) - toX(-180), toY(-90) - toY(90));
                     }
+                    if (shown(2))
                     using (Font font = new Font(FontFamily.GenericSansSerif, 10))
                     {
                         graphics.DrawString(param.MapName, font, Brushes.Black, 4, 4);
