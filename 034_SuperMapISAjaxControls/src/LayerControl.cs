@@ -891,6 +891,8 @@ namespace SuperMap.IS.AjaxControls
                 layers[i].Visible = item.VisibleChecked;
                 layers[i].Queryable = item.QueryableChecked;
             }
+            // The map control takes the layers' new states and draws them.
+            _mapControl.Layers = layers;
         }
 
         #endregion
@@ -1159,6 +1161,7 @@ namespace SuperMap.IS.AjaxControls
         {
             if (eventArgument == "LayerItemsChanged")
             {
+                UpdateMap();
                 EventArgs e = new EventArgs();
                 OnLayerItemsChanged(e);
             }
