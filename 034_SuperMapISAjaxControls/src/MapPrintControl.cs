@@ -257,6 +257,8 @@ namespace SuperMap.IS.AjaxControls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // SMISGetMapParam builds MapRect and MapCoord of SuperMap.IS.Type.js, which registers its namespace through AtlasCompat.
+            foreach (string strScriptPath in new string[] { "AtlasCompat_0.08.js", "SuperMap.IS.Type.js" }) { Page.ClientScript.RegisterClientScriptInclude(strScriptPath, "scripts/" + strScriptPath); }
             string strAJAXUtilityPath = "SuperMap.IS.Utility.js";
             string strAJAXUtilityUrl = String.Format(CultureInfo.InvariantCulture, "scripts/{0}", strAJAXUtilityPath);
             if (!Page.ClientScript.IsClientScriptBlockRegistered(strAJAXUtilityPath)){Page.ClientScript.RegisterClientScriptInclude(strAJAXUtilityPath, strAJAXUtilityUrl);}
