@@ -141,6 +141,8 @@ namespace Tests.P034_SuperMapISAjaxControls
 
             browser.Open(printPage);
             Assert.Equal(image, browser.Eval("document.querySelector('img#imgMap').src"));
+            // Opened on its own, without its opener: the page's script still fills in the view it posts.
+            Assert.Contains("viewBounds", browser.Eval("document.getElementById('hiddenMapParamInfo').value"));
         }
 
         [Fact]
@@ -155,16 +157,32 @@ namespace Tests.P034_SuperMapISAjaxControls
             Assert.Equal(scale, Scale());
         }
 
-        [Fact]
-        public void UntickingALayerReachesTheServersLayerChangedEvent()
+        // The graticule's pixels on the map picture that the page shows.
+        private int GraticulePixels()
         {
-            browser.Open(site.Url + "Layers.aspx");
+            var seen = site.GetImage(browser.Eval("MapControl1.image.src"));
+            return Enumerable.Range(0, seen.Width).Count(x => seen.GetPixel(x, 150).ToArgb() == System.Drawing.Color.SteelBlue.ToArgb());
+        }
+
+        private void TickAndRefresh()
+        {
             browser.ClickOn("Layers_visible_0", 2, 2);
             browser.MarkPage();
             browser.ClickOn("Layers_submit", 2, 2);
             browser.WaitForNewPage();
+        }
+
+        [Fact]
+        public void UntickingALayerAndRefreshRedrawsTheMapWithoutItUntilTickedAgain()
+        {
+            browser.Open(site.Url + "Layers.aspx");
+            Assert.NotEqual(0, GraticulePixels());
+            TickAndRefresh();
 
             Assert.Equal("Graticule hidden; Outline shown; Name shown;", browser.Eval("document.getElementById('changed').innerText").Trim());
+            Assert.Equal(0, GraticulePixels());
+            TickAndRefresh();
+            Assert.NotEqual(0, GraticulePixels());
         }
     }
 }
