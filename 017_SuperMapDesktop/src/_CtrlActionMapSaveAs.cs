@@ -62,8 +62,8 @@ namespace SuperMap.Desktop
                 WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceControl.SelectedNodes.Length == 1)
                 {
-                    // Enabled only for exactly one selected node of type Maps.
-                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Maps;
+                    // Enabled only for exactly one selected map node.
+                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Map;
                 }
             }
             catch

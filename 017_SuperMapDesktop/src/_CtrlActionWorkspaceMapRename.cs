@@ -42,9 +42,9 @@ namespace SuperMap.Desktop
                 WorkspaceControl workspaceControl = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager();
                 if (workspaceControl.SelectedNodes.Length == 1)
                 {
-                    // Only a single node of type Maps enables the command; a missing workspace
+                    // Only a single map node enables the command; a missing workspace
                     // control or node falls to the catch and stays disabled.
-                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Maps;
+                    isEnabled = (workspaceControl.SelectedNodes[0] as WorkspaceTreeNodeBase).NodeType == WorkspaceTreeNodeDataType.Map;
                 }
             }
             catch

@@ -152,7 +152,7 @@ namespace SuperMap.Data
             return true;
         }
         // Creating an image collection needs the engine: the stand-in creates none.
-        public DatasetImageCollection CreateImageCollection(DatasetImageCollectionInfo info) { return null; }
+        public DatasetImageCollection CreateImageCollection(DatasetImageCollectionInfo info) { return Add(new DatasetImageCollection { Name = info.Name, Type = DatasetType.ImageCollection, BandCount = info.BandCount, PixelFormat = info.PixelFormat }); }
 
         // The position of the dataset of that name, compared without regard to case; -1 if none.
         public int IndexOf(string name)

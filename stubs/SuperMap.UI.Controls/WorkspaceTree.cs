@@ -175,7 +175,13 @@ namespace SuperMap.UI
                 AddNamesNode(nodeWorkspace, global::SuperMap.UI.Controls.Properties.Resources.String_Maps, WorkspaceTreeNodeDataType.Maps, WorkspaceTreeNodeDataType.Map, m_workspace.Maps == null ? 0 : m_workspace.Maps.Count, i => m_workspace.Maps[i]);
                 AddNamesNode(nodeWorkspace, global::SuperMap.UI.Controls.Properties.Resources.String_Layouts, WorkspaceTreeNodeDataType.Layouts, WorkspaceTreeNodeDataType.Layout, m_workspace.Layouts == null ? 0 : m_workspace.Layouts.Count, i => m_workspace.Layouts[i]);
                 AddNamesNode(nodeWorkspace, global::SuperMap.UI.Controls.Properties.Resources.String_Scenes, WorkspaceTreeNodeDataType.Scenes, WorkspaceTreeNodeDataType.Scene, m_workspace.Scenes == null ? 0 : m_workspace.Scenes.Count, i => m_workspace.Scenes[i]);
-                nodeWorkspace.Nodes.Add(new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Resources, m_workspace.Resources, WorkspaceTreeNodeDataType.Resources));
+                WorkspaceTreeNodeBase nodeResources = new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Resources, m_workspace.Resources, WorkspaceTreeNodeDataType.Resources);
+                // The resources' three symbol libraries, each a node of its kind.
+                Resources resources = m_workspace.Resources;
+                nodeResources.Nodes.Add(new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_SymbolMarker, resources == null ? null : resources.MarkerLibrary, WorkspaceTreeNodeDataType.SymbolMarker));
+                nodeResources.Nodes.Add(new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_SymbolLine, resources == null ? null : resources.LineLibrary, WorkspaceTreeNodeDataType.SymbolLine));
+                nodeResources.Nodes.Add(new WorkspaceTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_SymbolFill, resources == null ? null : resources.FillLibrary, WorkspaceTreeNodeDataType.SymbolFill));
+                nodeWorkspace.Nodes.Add(nodeResources);
                 nodeWorkspace.Expand();
             }
             this.EndUpdate();
@@ -322,6 +328,10 @@ namespace SuperMap.UI
                 return dataset.Type == DatasetType.Tabular
                     ? new WorkspaceTreeNodeDataset(dataset, WorkspaceTreeNodeDataType.DatasetTabular)
                     : new WorkspaceTreeNodeDatasetVector((DatasetVector)dataset);
+            }
+            if (dataset is DatasetImageCollection)
+            {
+                return new WorkspaceTreeNodeDataset(dataset, WorkspaceTreeNodeDataType.DatasetImageCollection);
             }
             if (dataset is DatasetImage)
             {

@@ -18,7 +18,8 @@ namespace SuperMap.UI
         DatasetGrid = 1L << 5,
         DatasetTopology = 1L << 6,
         DatasetImageCollection = 1L << 7,
-        DatasetTabular = 1L << 8,
+        // A tabular dataset is a vector dataset: its node carries the vector kind too, as the frame's selection handler reads it.
+        DatasetTabular = DatasetVector | 1L << 8,
         DatasetUnknown = 1L << 9,
         TopologyDatasetRelations = 1L << 10,
         DatasetGroup = 1L << 11,
@@ -39,7 +40,8 @@ namespace SuperMap.UI
         WorkspaceConnection = 1L << 42,
         WorkspaceFolder = 1L << 43,
         Node = 1L << 44,
-        TemplateElement = 1L << 45,
+        // The node of a layout of the workspace, that the layout browser opens by its name.
+        TemplateElement = Layout,
         DatasetGroupNode = DatasetGroup,
         DatasetNode = Datasource,
         DatasourceNode = Datasource,

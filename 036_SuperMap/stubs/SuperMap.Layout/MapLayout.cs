@@ -29,9 +29,20 @@ namespace SuperMap.Layout
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
         public void Dispose() { }
-        // Reading and writing a layout's XML is the native engine's work: nothing is read, the XML is empty.
-        public bool FromXML(string xml) { return false; }
-        public string ToXML() { return string.Empty; }
+        // The layout as XML: its paper's orientation and size (the elements' geometry is the native engine's to write: it is left out).
+        public string ToXML() { return new global::System.Xml.Linq.XElement("Layout", new global::System.Xml.Linq.XAttribute("Orientation", Paper.Orientation), new global::System.Xml.Linq.XAttribute("Size", Paper.Size)).ToString(); }
+        // The paper of ToXML's text put back, the orientation first as the size keeps it.
+        public bool FromXML(string xml)
+        {
+            if (string.IsNullOrEmpty(xml))
+            {
+                return false;
+            }
+            global::System.Xml.Linq.XElement layout = global::System.Xml.Linq.XElement.Parse(xml);
+            Paper.Orientation = (PaperOrientation)Enum.Parse(typeof(PaperOrientation), (string)layout.Attribute("Orientation"));
+            Paper.Size = (PaperSize)Enum.Parse(typeof(PaperSize), (string)layout.Attribute("Size"));
+            return true;
+        }
         public bool LoadTemplate(string fileName) { return false; }
         public bool SaveAsTemplate(string fileName) { return false; }
         // Opens a layout that the workspace holds, by name.

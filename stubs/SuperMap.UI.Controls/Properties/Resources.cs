@@ -9,6 +9,9 @@ namespace SuperMap.UI.Controls.Properties
         internal const string String_Layouts = "Layouts";
         internal const string String_Scenes = "Scenes";
         internal const string String_Resources = "Resources";
+        internal const string String_SymbolMarker = "Marker Symbol Library";
+        internal const string String_SymbolLine = "Line Symbol Library";
+        internal const string String_SymbolFill = "Fill Symbol Library";
         internal const string String_TopologyDatasetRelations = "Relations";
         internal const string String_TopologyErrorDatasets = "Errors";
         internal const string String_Layer3Ds = "Layer3Ds";

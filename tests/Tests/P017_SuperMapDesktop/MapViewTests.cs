@@ -81,7 +81,7 @@ namespace Tests.P017_SuperMapDesktop
         public void TheCoreBuildsTheCommandsOfTheRibbonAndMostWaitForAMapWindow()
         {
             // The drop-down, symbol and centre boxes read their ribbon item when built, which the core hands them only in a running ribbon.
-            Assert.Equal("158 commands, not built: MapViewViewBookmark,MapViewMapCenterX,MapViewMapCenterY,MapViewThemeTemplate,MapViewMarkerSymbol,MapViewMarkerSize,MapViewLineSymbol,MapViewFillSymbol,MapViewStyleTemplateMarker,MapViewStyleTemplateLine,MapViewStyleTemplateFill; enabled without a map window: "
+            Assert.Equal("161 commands, not built: MapViewViewBookmark,MapViewMapCenterX,MapViewMapCenterY,MapViewThemeTemplate,MapViewMarkerSymbol,MapViewMarkerSize,MapViewLineSymbol,MapViewFillSymbol,MapViewStyleTemplateMarker,MapViewStyleTemplateLine,MapViewStyleTemplateFill; enabled without a map window: "
                 + "_CtrlActionMapPrjCoordSys,_CtrlActionMapLocation,_CtrlActionOverViewMap,_CtrlActionGeometryNumber,_CtrlActionBuildBuffer,_CtrlActionMapScale,_CtrlActionMapMousePosition,_CtrlActionLayerCurrentScaleToMaxVisible,_CtrlActionLayerCurrentScaleToMinVisible,_CtrlActionClearVisibleScale,_CtrlActionInputLayerTemplate,_CtrlActionOutputLayerTemplate", Support.DesktopDomain.Run(BuildCommands));
         }
 
@@ -106,7 +106,7 @@ namespace Tests.P017_SuperMapDesktop
                     string id = item.GetAttribute("id");
                     XMLCommand command = tab.Name == "tab"
                         ? (XMLCommand)ribbon.Tabs[tab.GetAttribute("id")].Items[element.GetAttribute("id")].Items[id]
-                        : (XMLCommand)menus.ContextMenus[0].Groups[0].Items[id];
+                        : (XMLCommand)menus.ContextMenus[tab.GetAttribute("menuStrip")].Groups[0].Items[id];
                     command.BuildCtrlAction(null, null);
                     commands.Add(command);
                     ids.Add(id);

@@ -61,7 +61,7 @@ namespace Tests.P017_SuperMapDesktop
             return dataset;
         }
 
-        // The command under this id in a ribbon group or the maps menu of the .config, built as the core builds it.
+        // The command under this id in a ribbon group or a menu of the .config, built as the core builds it.
         private static ICtrlAction Command(string id)
         {
             XmlDocument document = new XmlDocument();
@@ -75,7 +75,7 @@ namespace Tests.P017_SuperMapDesktop
             XmlElement group = (XmlElement)item.ParentNode, tab = (XmlElement)group.ParentNode;
             XMLCommand command = tab.Name == "tab"
                 ? (XMLCommand)ribbon.Tabs[tab.GetAttribute("id")].Items[group.GetAttribute("id")].Items[id]
-                : (XMLCommand)menus.ContextMenus[0].Groups[0].Items[id];
+                : (XMLCommand)menus.ContextMenus[tab.GetAttribute("menuStrip")].Groups[0].Items[id];
             command.BuildCtrlAction(null, null);
             return command.CtrlAction;
         }
