@@ -59,6 +59,7 @@ namespace SuperMap.Realspace
             layer.Name = dataset == null ? string.Empty : dataset.Name + "@" + (dataset.Datasource == null ? string.Empty : dataset.Datasource.Alias);
             layer.Caption = layer.Name;
             m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            OnAdded(layer);
             return layer;
         }
         // The index of the layer of that name, or -1.
@@ -67,7 +68,9 @@ namespace SuperMap.Realspace
         public bool Remove(int index)
         {
             if (index < 0 || index >= m_layers.Count) { return false; }
+            Layer3D layer = m_layers[index];
             m_layers.RemoveAt(index);
+            OnRemoved(layer);
             return true;
         }
         // The new layer shows the dataset with the theme, at the index.
@@ -75,6 +78,7 @@ namespace SuperMap.Realspace
         {
             Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name, AdditionalSetting = DefaultSetting(dataset) };
             m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
+            OnAdded(layer);
             return layer;
         }
 
@@ -82,7 +86,20 @@ namespace SuperMap.Realspace
 
         public void Clear()
         {
+            Layer3D[] layers = m_layers.ToArray();
             m_layers.Clear();
+            Array.ForEach(layers, OnRemoved);
+        }
+
+        // Tells the handlers of a layer added or removed.
+        private void OnAdded(Layer3D layer)
+        {
+            if (Layer3DAdded != null) { Layer3DAdded(this, new Layer3DAddedEventArgs { Layer = layer }); }
+        }
+
+        private void OnRemoved(Layer3D layer)
+        {
+            if (Layer3DRemoved != null) { Layer3DRemoved(this, new Layer3DRemovedEventArgs { Layer = layer, Name = layer.Name }); }
         }
 
         // A theme layer's setting, as the engine gives a dataset layer: of the dataset's kind (a vector one with its own style), none for other data.
@@ -92,7 +109,7 @@ namespace SuperMap.Realspace
         }
 
         // A layer that a scene reads from its description goes last.
-        internal void Append(Layer3D layer) { m_layers.Add(layer); }
+        internal void Append(Layer3D layer) { m_layers.Add(layer); OnAdded(layer); }
 
         public bool Contains(string name) { return IndexOf(name) >= 0; }
         // The layer at the index is taken out and put in at the target index.
@@ -118,6 +135,7 @@ namespace SuperMap.Realspace
             layer.Name = layerName;
             layer.Caption = layerName;
             m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            OnAdded(layer);
             return layer;
         }
 

@@ -6,7 +6,8 @@ using SuperMap.Realspace;
 namespace SuperMap.UI
 {
     /// <summary>
-    /// The layers tree of a scene: the scene's branches of 3D layers, terrain layers and screen layers.
+    /// The layers tree of a scene: the scene's branches of 3D layers (a node for each layer of the scene, following the
+    /// layers added and removed), terrain layers and screen layers.
     /// </summary>
     public class Layer3DsTree : MultiSelectableTree
     {
@@ -18,7 +19,9 @@ namespace SuperMap.UI
             get { return m_scene; }
             set
             {
+                Follow(false);
                 m_scene = value;
+                Follow(true);
                 this.BeginUpdate();
                 this.Nodes.Clear();
                 m_layer3DsNode = null;
@@ -26,12 +29,44 @@ namespace SuperMap.UI
                 {
                     m_layer3DsNode = new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Layer3Ds, null, Layer3DsTreeNodeDataType.GeneralLayerNode);
                     this.Nodes.Add(m_layer3DsNode);
+                    FillLayers();
                     this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TerrainLayers, null, Layer3DsTreeNodeDataType.TerrainLayerNode));
                     this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_ScreenLayer3Ds, null, Layer3DsTreeNodeDataType.ScreenLayer3DsNode));
                 }
                 this.EndUpdate();
                 OnNodesRefreshed();
             }
+        }
+
+        // Hooks the tree to (or unhooks it from) the scene's layers added and removed.
+        private void Follow(bool hook)
+        {
+            if (m_scene == null || m_scene.Layers == null)
+            {
+                return;
+            }
+            m_scene.Layers.Layer3DAdded -= Layers_Changed; m_scene.Layers.Layer3DRemoved -= Layers_Changed;
+            if (hook) { m_scene.Layers.Layer3DAdded += Layers_Changed; m_scene.Layers.Layer3DRemoved += Layers_Changed; }
+        }
+
+        private void Layers_Changed(object sender, EventArgs e)
+        {
+            if (!IsDisposed && m_layer3DsNode != null)
+            {
+                FillLayers();
+                OnNodesRefreshed();
+            }
+        }
+
+        // A node for each layer of the scene, in the scene's order, under the 3D layers branch.
+        private void FillLayers()
+        {
+            m_layer3DsNode.Nodes.Clear();
+            foreach (Layer3D layer in m_scene.Layers)
+            {
+                m_layer3DsNode.Nodes.Add(layer is Layer3DMap ? new Layer3DsTreeNodeLayer3DMap(layer) : new Layer3DsTreeNodeLayer3D(layer));
+            }
+            m_layer3DsNode.Expand();
         }
 
         /// <summary>

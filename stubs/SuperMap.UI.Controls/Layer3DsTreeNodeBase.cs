@@ -29,11 +29,17 @@ namespace SuperMap.UI
         }
 
         /// <summary>
-        /// Takes the node out of its tree.
+        /// Takes the node out of its tree; a layer's node takes its layer out of the tree's scene too.
         /// </summary>
         public void Delete(bool isDeleteData)
         {
+            Layer3DsTree tree = TreeView as Layer3DsTree;
+            SuperMap.Realspace.Layer3D layer = GetData() as SuperMap.Realspace.Layer3D;
             Remove();
+            if (tree != null && tree.Scene != null && layer != null)
+            {
+                tree.Scene.Layers.Remove(tree.Scene.Layers.IndexOf(layer.Name));
+            }
         }
 
         /// <summary>

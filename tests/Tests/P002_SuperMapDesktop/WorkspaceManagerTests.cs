@@ -24,7 +24,7 @@ namespace Tests.P002_SuperMapDesktop
         }
 
         // Clicks the dialog's button of that name, as a user does; the dialog's title is returned.
-        private static string Press(Form dialog, string button)
+        internal static string Press(Form dialog, string button)
         {
             string title = dialog.Text;
             ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Realspace;
+using Tests.P002_SuperMapDesktop;
 using Tests.Support;
 using Xunit;
 using DesktopApplication = SuperMap.Desktop.Application;
@@ -23,21 +24,38 @@ namespace Tests.P023_SuperMapDesktop
             System.Windows.Forms.Application.DoEvents();
         }
 
-        // A new scene from the Scenes menu, showing a new dataset of the type made in a new memory datasource, the layer editable and active.
+        // A new scene made as a user makes it: a dataset of the type in a new memory datasource (Data Editing), a scene from the Scenes menu and
+        // the dataset added by Start > Current Scene Window Dataset; its layer selected in the layer manager and made editable by Editable.
         internal static FormScene NewScene(_FormMain form, DatasetType type)
         {
-            Datasource datasource = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new DatasourceConnectionInfo { EngineType = EngineType.Memory, Alias = "Memory", Server = ":memory:" });
-            DatasetVector dataset = datasource.Datasets.Create(new DatasetVectorInfo { Name = "Data", Type = type });
+            MainWindow.ShowTab(form, "Data Editing");
+            RoundFiveTests.Answer(() => MainWindow.Click(form, "New Memory Datasource"), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonOK"));
+            RoundFiveTests.Answer(() => MainWindow.Click(form, type.ToString()), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonCreate") + WorkspaceManagerTests.Press(dialog, "m_buttonClose"));
             Menu(form, "New Scene");
+            SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            workspace.SelectedNode = workspace.DatasourcesNode.Nodes[0].Nodes[0];
+            // What the frame plugin's handler of the tree's selection (a plugin behind the licence check) makes of the dataset node selected.
+            DesktopApplication.ActiveDatasets = new[] { (Dataset)((SuperMap.UI.WorkspaceTreeNodeBase)workspace.SelectedNode).GetData() };
+            Click(form, "Start", "Current Scene Window Dataset");
             FormScene scene = (FormScene)form.ActiveMdiChild;
-            Layer3DDataset layer = scene.SceneControl.Scene.Layers.Add(dataset, new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
-            layer.IsEditable = true;
-            scene.SceneControl.ActiveEditableLayer = layer;
-            scene.ActiveLayer3Ds = new Layer3D[] { layer };
+            LayerMenu(scene, 0, "Editable");
             // Laid as the scene tools' tests lay it: longitude 10 at pixel 190, latitude 10 at pixel 80.
             scene.SceneControl.Dock = DockStyle.None;
             scene.SceneControl.ClientSize = new System.Drawing.Size(360, 180);
             return scene;
+        }
+
+        // Selects the layer manager's node of the scene's layer at the index and clicks the command of that text on the 3D layer menu shown over it.
+        internal static void LayerMenu(FormScene scene, int index, string command)
+        {
+            SuperMap.UI.Layer3DsTree tree = scene.Layer3DsTree;
+            tree.SelectedNode = tree.Layer3DsNode.Nodes[index];
+            _ContextMenu menu = (_ContextMenu)SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersControlManager().ContextMenuLayer3D;
+            menu.Build();
+            menu.Show(tree, 5, 5);
+            System.Windows.Forms.Application.DoEvents();
+            menu.Items.Cast<ToolStripItem>().First(item => item.Text == command).PerformClick();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         // Clicks the command of that text on the tab of that text.
@@ -71,15 +89,30 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         [Fact]
+        public void LayerManagerListsTheLayersOfTheSceneAndARemovedOneLeavesIt()
+        {
+            Assert.Equal("New_Region@MemoryDatasource; removed: none listed, 0 layers", DesktopDomain.Run(() => MainWindow.Run(RemoveLayer)));
+        }
+
+        private static string RemoveLayer(_FormMain form)
+        {
+            FormScene scene = NewScene(form, DatasetType.Region);
+            Func<string> listed = () => string.Join(", ", scene.Layer3DsTree.Layer3DsNode.Nodes.Cast<TreeNode>().Select(node => node.Text));
+            string result = listed();
+            RoundFiveTests.Answer(() => LayerMenu(scene, 0, "Remove"), dialog => { dialog.DialogResult = DialogResult.OK; return null; });
+            return result + "; removed: " + (listed() == string.Empty ? "none listed" : listed()) + ", " + scene.SceneControl.Scene.Layers.Count + " layers";
+        }
+
+        [Fact]
         public void SceneOfThreeLayersSavedClosedAndReopenedFromTheWorkspaceTreeHasThem()
         {
-            Assert.Equal("Harbour: Wells@Memory, Roads@Memory, Data@Memory", DesktopDomain.Run(() => MainWindow.Run(SaveAndReopen)));
+            Assert.Equal("Harbour: Wells@MemoryDatasource, Roads@MemoryDatasource, New_Region@MemoryDatasource", DesktopDomain.Run(() => MainWindow.Run(SaveAndReopen)));
         }
 
         private static string SaveAndReopen(_FormMain form)
         {
             FormScene scene = NewScene(form, DatasetType.Region);
-            Datasets datasets = DesktopApplication.ActiveApplication.Workspace.Datasources["Memory"].Datasets;
+            Datasets datasets = DesktopApplication.ActiveApplication.Workspace.Datasources[0].Datasets;
             scene.SceneControl.Scene.Layers.Add(datasets.Create(new DatasetVectorInfo { Name = "Roads", Type = DatasetType.Line }), new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
             scene.SceneControl.Scene.Layers.Add(datasets.Create(new DatasetVectorInfo { Name = "Wells", Type = DatasetType.Point }), new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
             RoundFiveTests.Answer(() => Click(form, "Scene", "Save Scene"), dialog =>
