@@ -18,6 +18,7 @@ namespace Janus.Windows.Ribbon
         private RibbonTab m_selectedTab;
         private bool m_minimized;
         private bool m_rebuildPending;
+        private Control m_parent;
 
         public Ribbon()
         {
@@ -211,6 +212,28 @@ namespace Janus.Windows.Ribbon
             base.OnHandleCreated(e);
             m_rebuildPending = true;
             Rebuild();
+        }
+
+        // The ribbon spans its form above all else docked there (panels, status bar): Windows Forms lays docked controls
+        // out from the back of the z-order, so the ribbon keeps itself at the back as controls join the form.
+        protected override void OnParentChanged(EventArgs e)
+        {
+            if (m_parent != null)
+            {
+                m_parent.ControlAdded -= Parent_ControlAdded;
+            }
+            m_parent = Parent;
+            if (m_parent != null)
+            {
+                m_parent.ControlAdded += Parent_ControlAdded;
+                SendToBack();
+            }
+            base.OnParentChanged(e);
+        }
+
+        private void Parent_ControlAdded(object sender, ControlEventArgs e)
+        {
+            SendToBack();
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -50,6 +50,16 @@ namespace Tests.P002_SuperMapDesktop
         }
 
         [Fact]
+        public void RibbonSpansTheWindowAboveTheDockBars()
+        {
+            Assert.Equal("ribbon across True, Workspace Manager below it True", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                Control workspace = (Control)form.DockBarManager[typeof(WorkspaceControlManager)];
+                return "ribbon across " + (form.Ribbon.Width == form.ClientSize.Width) + ", Workspace Manager below it " + (workspace.Top >= form.Ribbon.Bottom);
+            })));
+        }
+
+        [Fact]
         public void WorkspaceTreeShowsTheDatasourceDatasetMapAndSceneMadeAndLetsTheClosedDatasourceGo()
         {
             Assert.Equal("Datasources: MemoryDatasource; MemoryDatasource: New_Point; Maps: Harbour map; Scenes: Workspace node caption scenes; Datasources: ", DesktopDomain.Run(() => MainWindow.Run(Tree)));

@@ -203,6 +203,23 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void ADatasetAddedToTheCurrentMapShowsInTheLayerManager()
+        {
+            Assert.Equal("before: 0 layers; added: New_Point", Support.DesktopDomain.Run(() => Support.MainWindow.Run(AddToMap)));
+        }
+
+        // A map from the Maps menu (its dataset browser cancelled), then a point dataset made and added by Layers > Dataset Add To Current Map.
+        private static string AddToMap(_FormMain main)
+        {
+            P023_SuperMapDesktop.RoundFiveTests.Answer(() => P023_SuperMapDesktop.MainWindowSceneTests.Menu(main, "New Map"), dialog => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnCancel"));
+            SuperMap.UI.LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+            string result = "before: " + tree.Nodes.Count + " layers";
+            P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(main, DatasetType.Point);
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(main, "Layers", "Dataset Add To Current Map");
+            return result + "; added: " + string.Join(", ", tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
+        }
+
+        [Fact]
         public void HidingALayerOfASavedMapTurnsMapSaveOnWhichSavesIt()
         {
             Assert.Equal("Map Save False; hidden: Map Save True; saved: Map Save False, Roads stored hidden",

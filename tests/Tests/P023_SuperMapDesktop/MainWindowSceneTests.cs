@@ -28,14 +28,8 @@ namespace Tests.P023_SuperMapDesktop
         // the dataset added by Start > Current Scene Window Dataset; its layer selected in the layer manager and made editable by Editable.
         internal static FormScene NewScene(_FormMain form, DatasetType type)
         {
-            MainWindow.ShowTab(form, "Data Editing");
-            RoundFiveTests.Answer(() => MainWindow.Click(form, "New Memory Datasource"), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonOK"));
-            RoundFiveTests.Answer(() => MainWindow.Click(form, type.ToString()), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonCreate") + WorkspaceManagerTests.Press(dialog, "m_buttonClose"));
+            NewDataset(form, type);
             Menu(form, "New Scene");
-            SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
-            workspace.SelectedNode = workspace.DatasourcesNode.Nodes[0].Nodes[0];
-            // What the frame plugin's handler of the tree's selection (a plugin behind the licence check) makes of the dataset node selected.
-            DesktopApplication.ActiveDatasets = new[] { (Dataset)((SuperMap.UI.WorkspaceTreeNodeBase)workspace.SelectedNode).GetData() };
             Click(form, "Start", "Current Scene Window Dataset");
             FormScene scene = (FormScene)form.ActiveMdiChild;
             LayerMenu(scene, 0, "Editable");
@@ -43,6 +37,18 @@ namespace Tests.P023_SuperMapDesktop
             scene.SceneControl.Dock = DockStyle.None;
             scene.SceneControl.ClientSize = new System.Drawing.Size(360, 180);
             return scene;
+        }
+
+        // A dataset of the type made in a new memory datasource by the Data Editing commands, then selected in the workspace tree.
+        internal static void NewDataset(_FormMain form, DatasetType type)
+        {
+            MainWindow.ShowTab(form, "Data Editing");
+            RoundFiveTests.Answer(() => MainWindow.Click(form, "New Memory Datasource"), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonOK"));
+            RoundFiveTests.Answer(() => MainWindow.Click(form, type.ToString()), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonCreate") + WorkspaceManagerTests.Press(dialog, "m_buttonClose"));
+            SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            workspace.SelectedNode = workspace.DatasourcesNode.Nodes[0].Nodes[0];
+            // What the frame plugin's handler of the tree's selection (a plugin behind the licence check) makes of the dataset node selected.
+            DesktopApplication.ActiveDatasets = new[] { (Dataset)((SuperMap.UI.WorkspaceTreeNodeBase)workspace.SelectedNode).GetData() };
         }
 
         // Selects the layer manager's node of the scene's layer at the index and clicks the command of that text on the 3D layer menu shown over it.
