@@ -305,7 +305,7 @@ namespace Tests.P002_SuperMapDesktop
         [Fact]
         public void EnvironmentOptionsPageRenamesTheMainWindowOnOkAndReportsWhatItCannotSave()
         {
-            Assert.Equal("Flood Study, Flood Study, Message: The value entered is out of range.", DesktopDomain.Run(EnvironmentOptions));
+            Assert.Equal("Flood Study, Flood Study, Information: The value entered is out of range.", DesktopDomain.Run(EnvironmentOptions));
         }
 
         private static string EnvironmentOptions()

@@ -146,7 +146,7 @@ namespace Tests.P004_SuperMapDesktop
         [Fact]
         public void TheObjectPanelShowsTheS57AttributesAndAppliesOnlyChangedValues()
         {
-            Assert.Equal("Lateral buoy; COLOUR Colour 75 3, OBJNAM Object name 116 ; apply on; COLOUR=3, OBJNAM=Port; Normal: OBJNAM: Modify chart object info succeed; apply off",
+            Assert.Equal("Lateral buoy; COLOUR Colour 75 3, OBJNAM Object name 116 ; apply on; COLOUR=3, OBJNAM=Port; Information: OBJNAM: Modify chart object info succeed; apply off",
                 Support.DesktopDomain.Run(ObjectPanel));
         }
 

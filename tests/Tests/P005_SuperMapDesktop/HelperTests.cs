@@ -73,7 +73,7 @@ namespace Tests.P005_SuperMapDesktop
             }
             try
             {
-                Assert.Equal("True|Message: " + program + " /setup|True True|False False", Support.DesktopDomain.Run(InstallAndRemove));
+                Assert.Equal("True|Information: " + program + " /setup|True True|False False", Support.DesktopDomain.Run(InstallAndRemove));
             }
             finally
             {

@@ -205,7 +205,7 @@ namespace Tests.P007_SuperMapDesktop
             Func<string, string> build = name =>
             {
                 typeof(FormMapCacheBuilder).GetMethod("BuildMapCache", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
-                return name + ": " + output.Lines.Last().Substring("Normal: ".Length);
+                return name + ": " + output.Lines.Last().Substring("Information: ".Length);
             };
             try
             {

@@ -127,7 +127,7 @@ namespace Tests.P013_SuperMapDesktop
                     action.Run();
                     return state;
                 }).ToArray();
-            return string.Join(", ", results) + "; " + output.Lines.Count(l => l.StartsWith("Exception: ") || l.StartsWith("Error: ")) + " failures reported";
+            return string.Join(", ", results) + "; " + output.Lines.Count(l => l.StartsWith("Exception: ")) + " failures reported";
         }
     }
 }

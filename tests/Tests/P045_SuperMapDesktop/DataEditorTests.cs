@@ -153,7 +153,7 @@ namespace Tests.P045_SuperMapDesktop
         [Fact]
         public void RecomputingBoundsTakesTheWritableVectorDatasetsOnly()
         {
-            Assert.Equal("tabular only False, mixed True; Normal: Dataset compute bounds: Roads@Data", Support.DesktopDomain.Run(RecomputeBounds));
+            Assert.Equal("tabular only False, mixed True; Information: Dataset compute bounds: Roads@Data", Support.DesktopDomain.Run(RecomputeBounds));
         }
 
         private static string RecomputeBounds()
@@ -200,7 +200,7 @@ namespace Tests.P045_SuperMapDesktop
         [Fact]
         public void CalculatingExtremaNeedsAWritableFirstDatasetAndReportsEachGrid()
         {
-            Assert.Equal("read-only False, writable True; Success: Calculate extremum failed: Height | Success: Calculate extremum failed: Depth",
+            Assert.Equal("read-only False, writable True; Information: Calculate extremum failed: Height | Information: Calculate extremum failed: Depth",
                 Support.DesktopDomain.Run(CalculateExtremum));
         }
 

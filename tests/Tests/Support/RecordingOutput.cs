@@ -5,8 +5,8 @@ using SuperMap.Desktop;
 namespace Tests.Support
 {
     /// <summary>
-    /// The desktop's output window for the tests: keeps every line written; an exception is kept as
-    /// "type function: exception type".
+    /// The desktop's output window for the tests: keeps every line written, after the kind of its type (the names of
+    /// a kind share its bit: Information or Exception); an exception is kept as "kind function: exception type".
     /// </summary>
     public class RecordingOutput : IOutput
     {
@@ -19,8 +19,9 @@ namespace Tests.Support
         public bool IsTimePrefixAdded { get; set; } = true;
         public string TimePrefixFormat { get; set; }
         public void Output(string message) { Lines.Add(message); }
-        public void Output(string message, InfoType type) { Lines.Add(type + ": " + message); }
-        public void Output(Exception ex, InfoType type, FunctionID funID) { Lines.Add(type + " " + funID + ": " + ex.GetType().Name); }
+        public void Output(string message, InfoType type) { Lines.Add(Kind(type) + ": " + message); }
+        public void Output(Exception ex, InfoType type, FunctionID funID) { Lines.Add(Kind(type) + " " + funID + ": " + ex.GetType().Name); }
+        private static string Kind(InfoType type) { return type == InfoType.Exception ? "Exception" : type == InfoType.Information ? "Information" : "None"; }
         public void ClearOutput() { Lines.Clear(); }
         public event OutputtingEventHandler Outputting;
     }
