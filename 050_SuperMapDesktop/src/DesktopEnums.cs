@@ -147,14 +147,15 @@ namespace SuperMap.Desktop
         Executing,
         Finished,
         Lose,
-        // The names part 024's hydrology steps read for the same states.
+        // The names part 024's hydrology steps read for the same states: a step that succeeded is Success (041's
+        // container puts Finished nodes back to NotReady after a run, and a later step waits for Success).
         Failed = Fail,
         Failured = Fail,
-        Finish = Finished,
-        Succeed = Finished,
-        Succeeded = Finished,
-        Completed = Finished,
-        StandBy = Finished,
+        Finish = Success,
+        Succeed = Success,
+        Succeeded = Success,
+        Completed = Success,
+        StandBy = Success,
         Start = Ready,
         ParameterSet = Ready,
         ParametersSetted = Ready,
@@ -163,7 +164,7 @@ namespace SuperMap.Desktop
         NoValidate = NotReady,
         // The names part 013's linear referencing steps read: a step run and read back, its parameters set again or
         // changed after a run, not yet set, and no state.
-        Readed = Finished,
+        Readed = Success,
         Paramseted = Ready,
         Modified = Ready,
         Unready = NotReady,

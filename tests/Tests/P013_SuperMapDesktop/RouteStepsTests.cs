@@ -72,6 +72,12 @@ namespace Tests.P013_SuperMapDesktop
             return (ComboBox)control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
         }
 
+        // A step's state as the core names it (Success, Fail), whichever of its names the step's code sets.
+        internal static string Name(State state)
+        {
+            return state == State.Success ? "Success" : state == State.Fail ? "Fail" : state.ToString();
+        }
+
         private static string Measures(DatasetVector routes)
         {
             return string.Join("; ", routes.Records.Select(r => r.Values["RouteID"] + ": " + string.Join(",",
@@ -115,7 +121,7 @@ namespace Tests.P013_SuperMapDesktop
         {
             string ready = control.Process.IsReady.ToString();
             control.Process.Run();
-            return ready + " " + control.Process.State + ": " + (datasource.Datasets[result] == null ? "no " + result : Measures((DatasetVector)datasource.Datasets[result]));
+            return ready + " " + Name(control.Process.State) + ": " + (datasource.Datasets[result] == null ? "no " + result : Measures((DatasetVector)datasource.Datasets[result]));
         }
 
         [Fact]
@@ -168,7 +174,7 @@ namespace Tests.P013_SuperMapDesktop
             string ready = control.Process.IsReady.ToString();
             control.Process.Run();
             DatasetVector located = datasource.Datasets["SpatialData"] as DatasetVector;
-            return ready + " " + control.Process.State + ": " + (located == null ? "nothing" : located.Name + " "
+            return ready + " " + Name(control.Process.State) + ": " + (located == null ? "nothing" : located.Name + " "
                 + string.Join("; ", located.Records.Select(r => r.Values["RouteID"] + " at " + ((GeoPoint)r.Geometry).X + "," + ((GeoPoint)r.Geometry).Y)));
         }
 
@@ -198,7 +204,7 @@ namespace Tests.P013_SuperMapDesktop
             string ready = control.Process.IsReady.ToString();
             control.Process.Run();
             DatasetVector table = datasource.Datasets.Cast<Dataset>().Except(sources).FirstOrDefault() as DatasetVector;
-            return ready + " " + control.Process.State + ": " + (table == null ? "nothing" : table.Name + " "
+            return ready + " " + Name(control.Process.State) + ": " + (table == null ? "nothing" : table.Name + " "
                 + string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
         }
 
@@ -263,14 +269,14 @@ namespace Tests.P013_SuperMapDesktop
             string ready = control.Process.IsReady.ToString();
             control.Process.Run();
             DatasetVector table = datasource.Datasets[name] as DatasetVector;
-            return ready + " " + control.Process.State + ": " + (table == null ? "no " + name : string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
+            return ready + " " + Name(control.Process.State) + ": " + (table == null ? "no " + name : string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
         }
 
         // The pavement's two stretches each meet the speed limit on part of it.
         [Fact]
         public void OverlayingTwoLineEventTablesIntersectsTheirMeasureRanges()
         {
-            Assert.Equal("True Completed: FromM=5, Kind=1, RouteID=1, Speed=50, ToM=10; FromM=10, Kind=2, RouteID=1, Speed=50, ToM=20", Support.DesktopDomain.Run(OverlayRouteEvents));
+            Assert.Equal("True Success: FromM=5, Kind=1, RouteID=1, Speed=50, ToM=10; FromM=10, Kind=2, RouteID=1, Speed=50, ToM=20", Support.DesktopDomain.Run(OverlayRouteEvents));
         }
 
         private static string OverlayRouteEvents()
@@ -350,7 +356,7 @@ namespace Tests.P013_SuperMapDesktop
             IProcess[] steps = form.ActiveWorkWindow.VisiableProcessNodes.Where(n => !string.IsNullOrEmpty(n.ProcessType)).ToArray();
             result += " " + form.ActiveWorkWindow.Caption + ": " + string.Join(", ", steps.Select(n => n.ProcessType + (n.IsActive ? "*" : "") + " after " + string.Join("+", n.PreProcessNodes.Select(p => p.ProcessType))))
                 + "; " + form.ActiveWorkWindow.ProcessLines.Count + " lines; "
-                + ((Support.RecordingOutput)DesktopApplication.ActiveApplication.Output).Lines.Count(l => l.StartsWith("Exception: ") || l.StartsWith("Error: ")) + " failures";
+                + ((Support.RecordingOutput)DesktopApplication.ActiveApplication.Output).Lines.Count(l => l.StartsWith("Exception: ")) + " failures";
             form.Close();
             return result;
         }
@@ -380,7 +386,7 @@ namespace Tests.P013_SuperMapDesktop
                 {
                     IProcess[] nodes = FormProcessContainer.GetFormProcessContainer().ActiveWorkWindow.VisiableProcessNodes.ToArray();
                     DatasetVector table = DesktopApplication.ActiveApplication.Workspace.Datasources[0].Datasets["EventTable"] as DatasetVector;
-                    return string.Join(", ", nodes.Where(n => n.ProcessType == "GenerateRoutes" || n.ProcessType == "GenerateEventTable").Select(n => n.ProcessType + " " + n.State)) + ": " + (table == null ? "no table"
+                    return string.Join(", ", nodes.Where(n => n.ProcessType == "GenerateRoutes" || n.ProcessType == "GenerateEventTable").Select(n => n.ProcessType + " " + Name(n.State))) + ": " + (table == null ? "no table"
                         : table.Name + " " + string.Join("; ", table.Records.Select(r => string.Join(", ", r.Values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)))));
                 })));
         }

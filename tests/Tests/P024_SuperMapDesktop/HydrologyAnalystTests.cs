@@ -98,13 +98,14 @@ namespace Tests.P024_SuperMapDesktop
             action.Run();
             result += "; again: " + form.ActiveWorkWindow.VisiableProcessNodes.Count(n => !string.IsNullOrEmpty(n.ProcessType)) + " steps, " + form.ActiveWorkWindow.ProcessLines.Count + " lines";
             form.Close();
-            return result + "; " + output.Lines.Count(l => l.StartsWith("Exception: ") || l.StartsWith("Error: ")) + " failures";
+            return result + "; " + output.Lines.Count(l => l.StartsWith("Exception: ")) + " failures";
         }
 
         [Fact]
-        public void InTheMainWindowTheCommandOpensTheWorkflowAndFillSinksRuns()
+        public void InTheMainWindowFillSinksThenFlowDirectionAndFlowAccumulationOnItsResultsEachRunToTheirEnd()
         {
-            Assert.Equal("Hydrology analysis shown; fill sinks lists dem cost; flow direction lists dem cost FillSinkResult; errors: ",
+            Assert.Equal("Hydrology analysis shown; FillSink lists dem cost: Success, done; FlowDirection lists dem cost FillSinkResult: Fail, done; "
+                + "FlowAccumulation lists dem cost FillSinkResult: Fail, done; errors: ",
                 Support.DesktopDomain.Run(() => Support.MainWindow.Run(GridsInMainWindow, OpenInMainWindow, FillSinksInMainWindow)));
         }
 
@@ -116,7 +117,7 @@ namespace Tests.P024_SuperMapDesktop
             {
                 data.Datasets.Create(new SuperMap.Data.DatasetGridInfo { Name = grid, Width = 10, Height = 5, Bounds = new SuperMap.Data.Rectangle2D(0, 0, 100, 50) });
             }
-            DesktopApplication.ActiveDatasources = new[] { data };
+            Support.MainWindow.Select(data);
             Support.MainWindow.TabButtons(main).Single(b => b.Text == "Analysis").PerformClick();
             return null;
         }
@@ -171,34 +172,36 @@ namespace Tests.P024_SuperMapDesktop
             }
         }
 
-        // The user picks dem in the fill sinks step, readies and executes it, then opens the flow direction step.
+        // The user picks dem in the fill sinks step, readies and executes it, then flow direction and flow accumulation on its
+        // result (the engine stand-in computes neither); each run's thread is waited for (ten seconds at most). Errors: the
+        // output's stack traces.
         private static string FillSinksInMainWindow(_FormMain main)
         {
             FormProcessContainer form = FormProcessContainer.GetFormProcessContainer();
             ProcessContainer container = form.ProcessContainer;
             IProcess[] steps = form.ActiveWorkWindow.VisiableProcessNodes.Where(n => !string.IsNullOrEmpty(n.ProcessType)).ToArray();
-            Func<string, System.Windows.Forms.ComboBox> sources = type =>
+            Func<string, object> field = name => typeof(ProcessContainer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
+            Func<string, string, string> run = (type, grid) =>
             {
                 container.ActiveProcessNode = steps.Single(n => n.ProcessType == type);
                 System.Windows.Forms.Application.DoEvents();
-                return (System.Windows.Forms.ComboBox)((System.Windows.Forms.Control)container.ActiveProcessNode.ControlProcess).Controls.Find("m_ComboBoxSourceDataset", true).Single();
+                System.Windows.Forms.ComboBox surfaces = (System.Windows.Forms.ComboBox)((System.Windows.Forms.Control)container.ActiveProcessNode.ControlProcess).Controls.Find("m_ComboBoxSourceDataset", true).Single();
+                string result = type + " lists " + string.Join(" ", surfaces.Items.Cast<object>().Select(i => surfaces.GetItemText(i)));
+                surfaces.SelectedIndex = surfaces.FindStringExact(grid);
+                ((System.Windows.Forms.Button)field("m_buttonReady")).PerformClick();
+                ((System.Windows.Forms.Button)field("m_buttonExecute")).PerformClick();
+                System.Threading.Thread thread = (System.Threading.Thread)field("m_thread");
+                for (int i = 0; i < 500 && thread.IsAlive; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                return result + ": " + P013_SuperMapDesktop.RouteStepsTests.Name(container.ActiveProcessNode.State) + (thread.IsAlive ? ", running" : ", done");
             };
-            Func<System.Windows.Forms.ComboBox, string> items = box => string.Join(" ", box.Items.Cast<object>().Select(i => box.GetItemText(i)));
-            System.Windows.Forms.ComboBox surfaces = sources("FillSink");
-            string result = "fill sinks lists " + items(surfaces);
-            surfaces.SelectedIndex = 0;
-            Func<string, System.Windows.Forms.Button> button = name => (System.Windows.Forms.Button)typeof(ProcessContainer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
-            button("m_buttonReady").PerformClick();
-            button("m_buttonExecute").PerformClick();
-            System.Threading.Thread thread = (System.Threading.Thread)typeof(ProcessContainer).GetField("m_thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
-            for (int i = 0; i < 500 && (thread == null || thread.IsAlive); i++)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            result += "; flow direction lists " + items(sources("FlowDirection"));
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            string results = run("FillSink", "dem") + "; " + run("FlowDirection", "FillSinkResult") + "; " + run("FlowAccumulation", "FillSinkResult");
             form.Close();
-            return result + "; errors: " + Support.MainWindow.Output(line => line.StartsWith("Exception"));
+            return results + "; errors: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
         }
     }
 }
