@@ -117,7 +117,7 @@ namespace SuperMap.Desktop
                 
                 // Enabled only for exactly one selected node whose layer has a supported dataset
                 // type.
-                enable = GetSelectedLayer() != null && layerTree.SelectedNodes.Length == 1;
+                enable = layerTree.SelectedNodes.Length == 1 && GetSelectedLayer() != null;
             }
             catch
             {

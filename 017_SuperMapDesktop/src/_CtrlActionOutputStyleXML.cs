@@ -119,7 +119,7 @@ namespace SuperMap.Desktop
                 LayersTree layersTree = UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 // Enabled only for exactly one selected node; with several nodes only the first
                 // would be checked and exported.
-                enable = ((GetSelectedLayer() != null && layersTree.SelectedNodes.Length == 1));
+                enable = ((layersTree.SelectedNodes.Length == 1 && GetSelectedLayer() != null));
             }
             catch
             {

@@ -62,7 +62,7 @@ namespace SuperMap.Desktop
 			{
 				LayersTree layers = Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 				// Enabled only when exactly one node is selected and that node holds a layer.
-				enable = GetSelectedThemeLayer() != null && layers.SelectedNodes.Length == 1;
+				enable = layers.SelectedNodes.Length == 1 && GetSelectedThemeLayer() != null;
 			}
 			catch
 			{

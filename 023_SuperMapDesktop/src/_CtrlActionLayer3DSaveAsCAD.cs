@@ -72,9 +72,9 @@ namespace SuperMap.Desktop
                 if (layertree != null)
                 {
                     Layer3DsTreeNodeBase selectNode = layertree.SelectedNode as Layer3DsTreeNodeBase;
-                    // A node that is not a Layer3DsTreeNodeBase gives null here. The exception
-                    // that follows is caught and output, and the command stays disabled.
-                    if (selectNode.Type == Layer3DsTreeNodeDataType.LAYER)
+                    // A node that is not a Layer3DsTreeNodeBase, or none, gives null here, and the command stays
+                    // disabled (an exception written on every ribbon check would refill the output window at once).
+                    if (selectNode != null && selectNode.Type == Layer3DsTreeNodeDataType.LAYER)
                     {
                         if (layertree.SelectedNodes.Length == 1)
                         {

@@ -154,5 +154,47 @@ namespace Tests.P002_SuperMapDesktop
                 File.WriteAllText(list, plain);
             }
         }
+        [Fact]
+        public void OutputWindowShowsACommandsExceptionByDefaultAndWhatTheOptionsPageTurnsOnSavedAndReadBack()
+        {
+            Assert.Equal("boxes True True, exception True, message True; boxes True True, exception True, message False; boxes False True, exception False, message True; "
+                + "boxes True False, exception True, message True", DesktopDomain.Run(() => MainWindow.Run(OutputOptions)));
+        }
+
+        // The Options command run as its button does (the frame's action never enables the button), its environment page's two
+        // boxes read and set, and OK: the page saves, writing the exception of the engine's settings file (not beside the
+        // desktop) and a message; the command saves the start-up file, which the desktop's next start reads back.
+        private static string OutputOptions(_FormMain form)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Configuration/SuperMap.Desktop.Startup.xml"), startup = File.ReadAllText(file);
+            IOutput output = DesktopApplication.ActiveApplication.Output;
+            Func<bool, bool, string> options = (information, exceptions) =>
+            {
+                DesktopApplication.FromApplicationXml();
+                int from = output.LineCount;
+                string boxes = P023_SuperMapDesktop.RoundFiveTests.Answer(() => form.RibbonManager[typeof(_CtrlActionDesktopOptions)].CtrlAction.Run(), dialog =>
+                {
+                    ((ListBox)dialog.Controls.Find("m_listBoxOptions", true).Single()).SelectedIndex = 1;
+                    CheckBox info = (CheckBox)dialog.Controls.Find("m_checkBoxOutputInfo", true).Single(), exception = (CheckBox)dialog.Controls.Find("m_checkBoxOutputException", true).Single();
+                    string shown = "boxes " + info.Checked + " " + exception.Checked;
+                    info.Checked = information;
+                    exception.Checked = exceptions;
+                    // OK as its handler takes it: Mono closes a modal dialog as soon as the button sets its result, and the
+                    // pages stop listening before the click reaches the handler.
+                    typeof(SuperMap.Desktop.UI.OptionsForm).GetMethod("m_buttonOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    return shown;
+                });
+                return boxes + ", exception " + (MainWindow.Output(from, l => l.Contains("OptionsForm_SaveOptions")) != "")
+                    + ", message " + (MainWindow.Output(from, l => l.Contains(SuperMap.Desktop.Properties.FrameResources.String_InputValueLimit)) != "");
+            };
+            try
+            {
+                return options(true, true) + "; " + options(false, true) + "; " + options(true, false) + "; " + options(true, true);
+            }
+            finally
+            {
+                File.WriteAllText(file, startup);
+            }
+        }
     }
 }

@@ -32,7 +32,7 @@ namespace Tests.P002_SuperMapDesktop
         }
 
         // A right click on the node, as the tree takes it from the mouse.
-        private static void RightClick(TreeView tree, TreeNode node)
+        internal static void RightClick(TreeView tree, TreeNode node)
         {
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 5, 5) });
             System.Windows.Forms.Application.DoEvents();
@@ -88,8 +88,7 @@ namespace Tests.P002_SuperMapDesktop
             tab("Scene");
             RoundFiveTests.Answer(() => MainWindow.Click(form, "Save Scene"), dialog => Press(dialog, "m_buttonCertain"));
             result += "; " + under(tree.ScenesNode);
-            // What the frame plugin's handler of the tree's selection makes of the datasource node selected.
-            DesktopApplication.ActiveDatasources = new[] { (SuperMap.Data.Datasource)((WorkspaceTreeNodeBase)tree.DatasourcesNode.Nodes[0]).GetData() };
+            MainWindow.Select(((WorkspaceTreeNodeBase)tree.DatasourcesNode.Nodes[0]).GetData());
             tab("Data");
             RoundFiveTests.Answer(() => MainWindow.Click(form, "Close Datasource"), dialog => { dialog.DialogResult = DialogResult.OK; return dialog.Text; });
             return result + "; " + under(tree.DatasourcesNode);

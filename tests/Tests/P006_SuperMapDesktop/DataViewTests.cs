@@ -118,8 +118,7 @@ namespace Tests.P006_SuperMapDesktop
         private static string SqlQueryConditions(_FormMain main)
         {
             Datasource datasource = Support.CityData.Create();
-            DesktopApplication.ActiveDatasources = new[] { datasource };
-            DesktopApplication.ActiveDatasets = new[] { datasource.Datasets["Wells"] };
+            Support.MainWindow.Select(datasource.Datasets["Wells"]);
             return string.Join("; ", new[] { string.Empty, "Depth > 20", "Name = 'Mill'" }.Select(condition =>
             {
                 Support.MainWindow.ShowTab(main, "Query");
@@ -369,7 +368,7 @@ namespace Tests.P006_SuperMapDesktop
             box.Text = "Rivers";
             command.Run();
             Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
-            result += "; read-only: " + roads.Name + " kept, box " + box.Text + ", " + output.Lines.Count(l => l.StartsWith("Message")) + " message";
+            result += "; read-only: " + roads.Name + " kept, box " + box.Text + ", " + output.Lines.Count(l => l.StartsWith("Information")) + " message";
             roads.IsReadOnly = false;
             datasource.IsReadOnly = true;
             box.Text = "Rivers";

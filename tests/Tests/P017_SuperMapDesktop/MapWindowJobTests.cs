@@ -167,8 +167,6 @@ namespace Tests.P017_SuperMapDesktop
             window.Close();
             SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
             tree.SelectedNodes = new[] { Tree(tree.Nodes).First(n => n.Text == "City map") };
-            // A map's node chosen, no dataset is.
-            DesktopApplication.ActiveDatasets = new Dataset[0];
             // The map plugin stops at the licence, so its maps menu is not in the main window: its command is built from its .config.
             Command("MapViewMapBrowser").Run();
             Map map = _PluginMapView.CurrentFormMap.MapControl.Map;
@@ -200,6 +198,24 @@ namespace Tests.P017_SuperMapDesktop
         private static IEnumerable<TreeNode> Tree(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Tree(n.Nodes)));
+        }
+
+        [Fact]
+        public void MapBrowserOfTheMapsNodeOpensAMapWindowAndNoExceptionIsLogged()
+        {
+            Assert.Equal("Form dataset browse form text; map window Workspace node caption maps; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(MapBrowser)));
+        }
+
+        // The user right-clicks the workspace tree's Maps node and picks Map Browser, then closes the dataset list it shows; the
+        // output window shows exceptions (the start-up file's default).
+        private static string MapBrowser(_FormMain main)
+        {
+            SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(tree, tree.MapsNode);
+            string shown = P023_SuperMapDesktop.RoundFiveTests.Answer(tree.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "Map Browser").PerformClick,
+                dialog => { dialog.Close(); return dialog.Text; });
+            return shown + "; map window " + string.Join(", ", main.MdiChildren.OfType<FormMap>().Select(map => map.Text)) + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
         }
 
         [Fact]

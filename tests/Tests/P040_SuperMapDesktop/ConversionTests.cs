@@ -125,7 +125,7 @@ namespace Tests.P040_SuperMapDesktop
         [Fact]
         public void ImportOfTwoShapefilesRunsToItsReportAndTheDesktopGoesOn()
         {
-            Assert.Equal("FormDataImport: 2 files; goes on; Warning: Importing Roads.shp failed.|Warning: Importing Towns.shp failed.", DesktopDomain.Run(ImportShapefiles));
+            Assert.Equal("FormDataImport: 2 files; goes on; Information: Importing Roads.shp failed.|Information: Importing Towns.shp failed.", DesktopDomain.Run(ImportShapefiles));
         }
 
         private static string ImportShapefiles()
@@ -159,7 +159,7 @@ namespace Tests.P040_SuperMapDesktop
             GC.WaitForPendingFinalizers();
             Directory.Delete(folder, true);
             // The stand-in engine reads no file, so the report tells each import failed.
-            return result + "; goes on; " + string.Join("|", output.Lines.FindAll(l => l.StartsWith("Warning")).ConvertAll(l => l.Replace(folder + "/", "")));
+            return result + "; goes on; " + string.Join("|", output.Lines.FindAll(l => l.StartsWith("Information")).ConvertAll(l => l.Replace(folder + "/", "")));
         }
 
         [Fact]
@@ -171,7 +171,7 @@ namespace Tests.P040_SuperMapDesktop
         // The charset box of the file's settings names each charset through the core's dictionary (a missing one logs KeyNotFoundException).
         private static string ImportCharset(_FormMain main)
         {
-            SuperMap.Desktop.Application.ActiveDatasources = new[] { CityData.Create() };
+            MainWindow.Select(CityData.Create());
             string file = Path.Combine(Programs.NewFolder("import"), "Roads.shp");
             File.WriteAllBytes(file, new byte[0]);
             // The plugin stops at the licence, so its tab is not in the main window: its command is built from its .config.

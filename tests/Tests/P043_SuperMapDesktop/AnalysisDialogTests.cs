@@ -158,7 +158,7 @@ namespace Tests.P043_SuperMapDesktop
             DatasetVector points = datasource.Datasets.Create(new DatasetVectorInfo("Points", DatasetType.Point));
             points.Bounds = new Rectangle2D(10, 20, 210, 70);
             points.FieldInfos.Add(new SuperMap.Data.FieldInfo("Z", FieldType.Double));
-            DesktopApplication.ActiveDatasources = new[] { datasource };
+            Support.MainWindow.Select(datasource);
             Support.MainWindow.TabButtons(main).Single(b => b.Text == "Analysis").PerformClick();
             return null;
         }

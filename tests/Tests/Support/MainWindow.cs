@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SuperMap.Desktop;
 using DesktopApplication = SuperMap.Desktop.Application;
@@ -22,10 +23,19 @@ namespace Tests.Support
             DesktopApplication.ActiveApplication.Output = new RecordingOutput();
             // The workspace as Application.Initialize makes it once the licence is checked.
             typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, new SuperMap.Data.Workspace());
-            // As the frame plugin's constructor makes it.
+            // The frame (002) and map view (017) plugins stop at their licence checks, which stay: each is made without its
+            // constructor and given what the constructor makes past the check (but the licence refusal box: behind the check the
+            // licence holds), and hooks the main form handler it hooks.
+            _PluginFrame frame = (_PluginFrame)FormatterServices.GetUninitializedObject(typeof(_PluginFrame));
+            typeof(_PluginFrame).GetField("m_disconnectedDatasource", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frame, new List<string>());
             _FormMain form = new _FormMain();
             DesktopApplication.ActiveApplication.MainForm = form;
             form.DockBarTimer = new DockBarTimer();
+            form.HandleDestroyed += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), frame, "MainForm_HandleDestroyed");
+            form.BeforeLoaded += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), frame, "MainForm_BeforeLoaded");
+            _PluginMapView.PluginMapView = (_PluginMapView)FormatterServices.GetUninitializedObject(typeof(_PluginMapView));
+            typeof(_PluginMapView).GetField("m_eventManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_PluginMapView.PluginMapView, new _EventManager(DesktopApplication.ActiveApplication.Workspace));
+            form.Loaded += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), _PluginMapView.PluginMapView, "MainForm_Loaded");
             // As the work environment's load does once its plugins are loaded.
             WorkEnvironment environment = DesktopApplication.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment;
             environment.InitializePluginInfos();
@@ -72,11 +82,25 @@ namespace Tests.Support
             return form.Ribbon.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripButton>().Where(b => b.Alignment == ToolStripItemAlignment.Left).ToList();
         }
 
-        // The lines of the desktop's output window that the test looks at, joined.
-        internal static string Output(Func<string, bool> which)
+        // The lines of the desktop's output window that the test looks at, joined: those written since it held the given count
+        // of lines (its last line is the empty one that the next message fills).
+        internal static string Output(int from, Func<string, bool> which)
         {
             IOutput output = DesktopApplication.ActiveApplication.Output;
-            return string.Join("|", Enumerable.Range(0, output.LineCount).Select(i => output[i]).Where(which));
+            return string.Join("|", Enumerable.Range(Math.Max(0, from - 1), output.LineCount - Math.Max(0, from - 1)).Select(i => output[i]).Where(which));
+        }
+
+        // Selects the workspace tree's node of that datasource or dataset, shown, as a user clicks it; the node is returned.
+        internal static TreeNode Select(object data)
+        {
+            SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
+            TreeNode found = all(tree.Nodes).First(node => ((SuperMap.UI.WorkspaceTreeNodeBase)node).GetData() == data);
+            found.EnsureVisible();
+            tree.SelectedNode = found;
+            System.Windows.Forms.Application.DoEvents();
+            return found;
         }
 
         // Clicks the tab of that text, as a user does, and lets the ribbon show its groups.
