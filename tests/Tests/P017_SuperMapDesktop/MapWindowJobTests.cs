@@ -167,8 +167,6 @@ namespace Tests.P017_SuperMapDesktop
             window.Close();
             SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
             tree.SelectedNodes = new[] { Tree(tree.Nodes).First(n => n.Text == "City map") };
-            // A map's node chosen, no dataset is.
-            DesktopApplication.ActiveDatasets = new Dataset[0];
             // The map plugin stops at the licence, so its maps menu is not in the main window: its command is built from its .config.
             Command("MapViewMapBrowser").Run();
             Map map = _PluginMapView.CurrentFormMap.MapControl.Map;
@@ -203,20 +201,22 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
-        public void ADatasetAddedToTheCurrentMapShowsInTheLayerManager()
+        public void ADatasetAddedToTheCurrentMapShowsInTheLayerManagerAndNoExceptionIsLogged()
         {
-            Assert.Equal("before: 0 layers; added: New_Point", Support.DesktopDomain.Run(() => Support.MainWindow.Run(AddToMap)));
+            Assert.Equal("before: 0 layers; added: New_Point; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(AddToMap)));
         }
 
-        // A map from the Maps menu (its dataset browser cancelled), then a point dataset made and added by Layers > Dataset Add To Current Map.
+        // A map from the Maps menu (its dataset browser cancelled), then a point dataset made and added by Layers > Dataset Add To Current
+        // Map; the output window shows exceptions (the start-up file's default).
         private static string AddToMap(_FormMain main)
         {
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
             P023_SuperMapDesktop.RoundFiveTests.Answer(() => P023_SuperMapDesktop.MainWindowSceneTests.Menu(main, "New Map"), dialog => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnCancel"));
             SuperMap.UI.LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
             string result = "before: " + tree.Nodes.Count + " layers";
             P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(main, DatasetType.Point);
             P023_SuperMapDesktop.MainWindowSceneTests.Click(main, "Layers", "Dataset Add To Current Map");
-            return result + "; added: " + string.Join(", ", tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
+            return result + "; added: " + string.Join(", ", tree.Nodes.Cast<TreeNode>().Select(node => node.Text)) + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
         }
 
         [Fact]

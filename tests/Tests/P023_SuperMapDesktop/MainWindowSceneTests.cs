@@ -46,9 +46,7 @@ namespace Tests.P023_SuperMapDesktop
             RoundFiveTests.Answer(() => MainWindow.Click(form, "New Memory Datasource"), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonOK"));
             RoundFiveTests.Answer(() => MainWindow.Click(form, type.ToString()), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonCreate") + WorkspaceManagerTests.Press(dialog, "m_buttonClose"));
             SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
-            workspace.SelectedNode = workspace.DatasourcesNode.Nodes[0].Nodes[0];
-            // What the frame plugin's handler of the tree's selection (a plugin behind the licence check) makes of the dataset node selected.
-            DesktopApplication.ActiveDatasets = new[] { (Dataset)((SuperMap.UI.WorkspaceTreeNodeBase)workspace.SelectedNode).GetData() };
+            MainWindow.Select(((SuperMap.UI.WorkspaceTreeNodeBase)workspace.DatasourcesNode.Nodes[0].Nodes[0]).GetData());
         }
 
         // Selects the layer manager's node of the scene's layer at the index and clicks the command of that text on the 3D layer menu shown over it.

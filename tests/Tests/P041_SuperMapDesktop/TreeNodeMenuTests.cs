@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SuperMap.Desktop;
 using SuperMap.UI;
@@ -116,10 +114,8 @@ namespace Tests.P041_SuperMapDesktop
         // The tabular dataset's menu, whose Browse Attribute Table opens its table; the image collection's and the topology datasets' menus.
         private static string Table(_FormMain form)
         {
-            // The frame plugin stops at the licence: its handler of the tree's selection is run on the tabular node as the tree runs it.
-            TreeNode tabular = Node(form, "New_Tabular");
-            typeof(_PluginFrame).GetMethod("WorkspaceTree_SelectionChanged", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(FormatterServices.GetUninitializedObject(typeof(_PluginFrame)), new object[] { null, new SelectionChangedEventArgs(new[] { tabular }) });
+            // Selected as a user clicks it: the frame plugin's handler of the tree's selection makes its dataset the active one.
+            TreeNode tabular = MainWindow.Select(((WorkspaceTreeNodeBase)Node(form, "New_Tabular")).GetData());
             string result = Menu(form, tabular, "Browse Attribute Table") + "; table " + string.Join(", ", form.MdiChildren.OfType<FormSuperTabular>().Select(table => table.Text));
             // No command makes a topology dataset: its menu is read as the workspace manager holds it.
             ContextMenuStrip topology = Tree.Manager(form).ContextMenuDatasetTopology;
