@@ -549,7 +549,7 @@ namespace SuperMap.Desktop
                         // Only numeric and boolean fields can supply Z values; each item carries
                         // the pixel format matching its field type so the output format can follow
                         // the field.
-                        if (fieldInfo.Type == FieldType.Boolean || fieldInfo.Type == FieldType.Byte || fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Single || fieldInfo.Type == FieldType.Double)
+                        if (!fieldInfo.IsSystemField && (fieldInfo.Type == FieldType.Boolean || fieldInfo.Type == FieldType.Byte || fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Single || fieldInfo.Type == FieldType.Double))
                         {
                             item = new ComboBoxItem(this.TranslateFieldTypToPixelFormat(fieldInfo.Type), fieldInfo.Name);
                             this.m_comboBoxZValueFieldName.Items.Add(item);

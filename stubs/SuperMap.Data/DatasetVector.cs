@@ -118,6 +118,18 @@ namespace SuperMap.Data
         internal int RecordIndex(int id) { for (int i = 0; i < Records.Count; i++) { if (RecordID(i) == id) { return i; } } return -1; }
         internal System.Collections.Generic.List<int> RecordIDs() { System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>(); for (int i = 0; i < Records.Count; i++) { ids.Add(RecordID(i)); } return ids; }
         internal int NextRecordID() { int next = 1; for (int i = 0; i < Records.Count; i++) { next = Math.Max(next, RecordID(i) + 1); } return next; }
+        // The engine's system fields, which a vector dataset made in a datasource holds ahead of its user fields: the record's ID and user ID,
+        // what its geometry gives (a point's coordinates, a line's length, a region's area and perimeter), and but for a table its place and topology.
+        internal void AddSystemFields()
+        {
+            string type = Type.ToString();
+            string[] geometry = Type == DatasetType.Point ? new[] { "SmX", "SmY" } : Type == DatasetType.Point3D || Type == DatasetType.PointZ ? new[] { "SmX", "SmY", "SmZ" }
+                : type.StartsWith("Line") || type.StartsWith("Network") ? new[] { "SmLength" } : type.StartsWith("Region") ? new[] { "SmArea", "SmPerimeter" } : new string[0];
+            FieldInfos.Add(new FieldInfo("SmID", FieldType.Int32) { IsSystemField = true, IsRequired = true });
+            FieldInfos.Add(new FieldInfo("SmUserID", FieldType.Int32) { IsSystemField = true });
+            foreach (string name in geometry) { FieldInfos.Add(new FieldInfo(name, FieldType.Double) { IsSystemField = true }); }
+            foreach (string name in Type == DatasetType.Tabular ? new string[0] : new[] { "SmGeoPosition", "SmTopology" }) { FieldInfos.Add(new FieldInfo(name, FieldType.Int32) { IsSystemField = true }); }
+        }
         // A new field joins the dataset's field list; CreateFields adds each of a list.
         public bool CreateField(FieldInfo fieldInfo) { return fieldInfo != null && FieldInfos.IndexOf(fieldInfo.Name) < 0 && FieldInfos.Add(fieldInfo) >= 0; }
         public bool CreateFields(FieldInfos fieldInfos) { bool result = fieldInfos.Count > 0; foreach (FieldInfo fieldInfo in fieldInfos) { result = CreateField(fieldInfo) && result; } return result; }

@@ -48,9 +48,11 @@ namespace SuperMap.Data
             dataset.Type = info.Type;
             dataset.Datasource = m_datasource;
             dataset.PrjCoordSys = DatasourcePrjCoordSys();
+            dataset.AddSystemFields();
             if (info.Type == DatasetType.Network || info.Type == DatasetType.Network3D)
             {
                 dataset.ChildDataset = new DatasetVector { Name = info.Name + "_Node", Type = info.Type == DatasetType.Network ? DatasetType.Point : DatasetType.Point3D, Datasource = m_datasource, ParentDataset = dataset };
+                dataset.ChildDataset.AddSystemFields();
             }
             m_items.Add(dataset);
             OnCreated(dataset.Name);
@@ -99,7 +101,7 @@ namespace SuperMap.Data
             return true;
         }
 
-        // A new vector dataset of the template's type and fields joins the datasource; a name already held is refused.
+        // A new vector dataset of the template's type and user fields joins the datasource (its own system fields ahead); a name already held is refused.
         public Dataset CreateFromTemplate(string name, Dataset template)
         {
             if (template == null)
@@ -112,6 +114,7 @@ namespace SuperMap.Data
             {
                 foreach (FieldInfo field in vector.FieldInfos)
                 {
+                    if (!field.IsSystemField)
                     dataset.FieldInfos.Add(field);
                 }
             }

@@ -77,14 +77,29 @@ namespace SuperMap.Data
             values[key] = p1;
             return true;
         }
-        // A field's value by name (SmID is the record's ID); null for a field the record holds no value of.
+        // A field's value by name (SmID is the record's ID); a system field the record holds no value of gives what its geometry gives
+        // (SmX, SmY, SmZ a point's coordinates, SmLength a line's length, SmArea and SmPerimeter a region's), else 0; null for another field.
         public object GetFieldValue(string p0)
         {
             if (string.Equals(p0, "SmID", StringComparison.OrdinalIgnoreCase)) { return GetID(); }
             global::System.Collections.Generic.Dictionary<string, object> values = Values;
             if (values == null) { return null; }
             foreach (var value in values) { if (string.Equals(value.Key, p0, StringComparison.OrdinalIgnoreCase)) { return value.Value; } }
-            return null;
+            FieldInfo field = Dataset.FieldInfos[p0];
+            if (field == null || !field.IsSystemField) { return null; }
+            Geometry geometry = m_adding ? m_newGeometry : Dataset.Records[Current].Geometry;
+            GeoPoint point = geometry as GeoPoint;
+            GeoPoint3D point3D = geometry as GeoPoint3D;
+            switch (p0.ToUpperInvariant())
+            {
+                case "SMX": return point != null ? point.X : point3D != null ? point3D.X : 0.0;
+                case "SMY": return point != null ? point.Y : point3D != null ? point3D.Y : 0.0;
+                case "SMZ": return point3D != null ? point3D.Z : 0.0;
+                case "SMLENGTH": return geometry is GeoLine ? ((GeoLine)geometry).Length : 0.0;
+                case "SMAREA": return geometry is GeoRegion ? ((GeoRegion)geometry).Area : 0.0;
+                case "SMPERIMETER": return geometry is GeoRegion ? ((GeoRegion)geometry).Perimeter : 0.0;
+                default: return 0;
+            }
         }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }

@@ -109,7 +109,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 return null;
             }
-            foreach (FieldInfo field in parameter.EventTable.FieldInfos.Where(f => parameter.RetainedFields.Length == 0 || parameter.RetainedFields.Contains(f.Name)))
+            foreach (FieldInfo field in parameter.EventTable.FieldInfos.Where(f => !f.IsSystemField && (parameter.RetainedFields.Length == 0 || parameter.RetainedFields.Contains(f.Name))))
             {
                 result.FieldInfos.Add(field.Clone());
             }
@@ -127,7 +127,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
                     : LineBetween(line, Convert.ToDouble(Value(item.Values, parameter.MeasureStartField)), Convert.ToDouble(Value(item.Values, parameter.MeasureEndField)));
                 if (geometry != null)
                 {
-                    result.Records.Add((geometry, item.Values.Where(v => result.FieldInfos.Contains(v.Key)).ToDictionary(v => v.Key, v => v.Value)));
+                    result.Records.Add((geometry, item.Values.Where(v => result.FieldInfos.Contains(v.Key) && !result.FieldInfos[v.Key].IsSystemField).ToDictionary(v => v.Key, v => v.Value)));
                 }
             }
             result.RecordCount = result.Records.Count;
@@ -158,7 +158,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 result.FieldInfos.Add(new FieldInfo("Distance"));
             }
-            foreach (FieldInfo field in parameter.RetainingAllFields ? parameter.EventDataset.FieldInfos.Where(f => !result.FieldInfos.Contains(f.Name)) : new FieldInfo[0])
+            foreach (FieldInfo field in parameter.RetainingAllFields ? parameter.EventDataset.FieldInfos.Where(f => !f.IsSystemField && !result.FieldInfos.Contains(f.Name)) : new FieldInfo[0])
             {
                 result.FieldInfos.Add(field.Clone());
             }
@@ -174,7 +174,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
                 }).Where(f => f.Distance <= parameter.SearchRadius).OrderBy(f => f.Distance).ToList();
                 foreach (var route in parameter.FindingClosestRoute ? found.Take(1) : found)
                 {
-                    Dictionary<string, object> values = item.Values.Where(v => parameter.RetainingAllFields && result.FieldInfos.Contains(v.Key)).ToDictionary(v => v.Key, v => v.Value);
+                    Dictionary<string, object> values = item.Values.Where(v => parameter.RetainingAllFields && result.FieldInfos.Contains(v.Key) && !result.FieldInfos[v.Key].IsSystemField).ToDictionary(v => v.Key, v => v.Value);
                     values[routeIDField] = route.RouteID;
                     if (line)
                     {
@@ -322,7 +322,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
                 }
                 foreach (RouteEventsParameter table in kept)
                 {
-                    foreach (FieldInfo field in table.EventDataset.FieldInfos.Where(f => !result.FieldInfos.Contains(f.Name) && !new[] { table.RouteIDField, table.MeasureField, table.MeasureStartField, table.MeasureEndField }.Contains(f.Name)))
+                    foreach (FieldInfo field in table.EventDataset.FieldInfos.Where(f => !f.IsSystemField && !result.FieldInfos.Contains(f.Name) && !new[] { table.RouteIDField, table.MeasureField, table.MeasureStartField, table.MeasureEndField }.Contains(f.Name)))
                     {
                         result.FieldInfos.Add(field.Clone());
                     }
@@ -334,7 +334,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         private static void AddEvent(DatasetVector result, RouteEventsParameter output, RouteEventsParameter input, bool line, object routeID, double from, double to, Dictionary<string, object>[] sources)
         {
             Dictionary<string, object> values = new Dictionary<string, object>();
-            foreach (var value in sources.SelectMany(v => v).Where(v => result.FieldInfos.Contains(v.Key) && !values.ContainsKey(v.Key)))
+            foreach (var value in sources.SelectMany(v => v).Where(v => result.FieldInfos.Contains(v.Key) && !result.FieldInfos[v.Key].IsSystemField && !values.ContainsKey(v.Key)))
             {
                 values[value.Key] = value.Value;
             }

@@ -128,6 +128,8 @@ namespace Tests.P013_SuperMapDesktop
         {
             Datasource datasource = LinesAndMarks();
             ControlProcessBase control = Step("GenerateRoutes");
+            // The route ID boxes offer SmID first: the user picks RouteID.
+            Box(control, "m_comboBoxLineRouteField").SelectedItem = Box(control, "m_comboBoxPointRouteIDField").SelectedItem = "RouteID";
             Box(control, "m_comboBoxPointMeasureField").SelectedItem = "M";
             return Run(control, datasource, "Routes");
         }
@@ -195,6 +197,7 @@ namespace Tests.P013_SuperMapDesktop
         private static string EventTable(Datasource datasource, params Dataset[] sources)
         {
             ControlProcessBase control = Step("GenerateEventTable");
+            Box(control, "m_comboBoxRouteIDField").SelectedItem = "RouteID";
             string ready = control.Process.IsReady.ToString();
             control.Process.Run();
             DatasetVector table = datasource.Datasets.Cast<Dataset>().Except(sources).FirstOrDefault() as DatasetVector;
@@ -374,8 +377,16 @@ namespace Tests.P013_SuperMapDesktop
                     return null;
                 },
                 form => P010_SuperMapDesktop.LayoutViewTests.Press(form, "Linear Referencing", "Dynamic Segmentation"),
-                form => RunStep("GenerateRoutes", control => Box(control, "m_comboBoxGererateType").SelectedIndex = 0),
-                form => RunStep("GenerateEventTable", control => Box(control, "m_comboBoxEventDataset").SelectedIndex = 1),
+                form => RunStep("GenerateRoutes", control =>
+                {
+                    Box(control, "m_comboBoxGererateType").SelectedIndex = 0;
+                    Box(control, "m_comboBoxLineRouteField").SelectedItem = "RouteID";
+                }),
+                form => RunStep("GenerateEventTable", control =>
+                {
+                    Box(control, "m_comboBoxEventDataset").SelectedIndex = 1;
+                    Box(control, "m_comboBoxRouteIDField").SelectedItem = "RouteID";
+                }),
                 form =>
                 {
                     IProcess[] nodes = FormProcessContainer.GetFormProcessContainer().ActiveWorkWindow.VisiableProcessNodes.ToArray();

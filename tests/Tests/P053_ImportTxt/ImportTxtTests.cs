@@ -44,15 +44,16 @@ namespace Tests.P053_ImportTxt
         }
 
         [Fact]
-        public void ImportTextFromTheMainWindowRefusesAnEmptyPathThenReadsFivePointsIntoANewUdbDatasource()
+        public void ImportTextFromTheMainWindowRefusesAnEmptyPathThenReadsTwoGroupsOfPointsIntoPointsLinesAndRegions()
         {
-            Assert.Equal("refused: Empty path name is not legal.; datasource Points, dataset Point of 5 records", DesktopDomain.Run(() => MainWindow.Run(ImportInMain)));
+            Assert.Equal("refused: Empty path name is not legal.; datasource Points, Point 6, Line 2, Region 2 records", DesktopDomain.Run(() => MainWindow.Run(ImportInMain)));
         }
 
         private static string ImportInMain(_FormMain main)
         {
             string folder = Programs.NewFolder("importtxt"), file = Path.Combine(folder, "survey.txt");
-            File.WriteAllText(file, "ID X Y H{dbDouble} CODE{dbText}\n1 10 20 5.5 a\n2 11 21 6.5 a\n3 12 22 7.5 a\n4 13 23 8.5 b\n5 14 24 9.5 b\nend\n");
+            // Two groups of three points, the second after a separator row (a row of fewer than three words starts the next CODE).
+            File.WriteAllText(file, "ID X Y H{dbDouble} CODE{dbText}\n1 10 20 5.5 a\n2 11 21 6.5 a\n3 12 22 7.5 a\n-\n4 13 23 8.5 b\n5 14 24 9.5 b\n6 15 22 9.0 b\nend\n");
             List<string> messages = new List<string>();
             Action<Form, string, string, Action> ok = (import, text, udb, then) =>
             {
@@ -80,8 +81,8 @@ namespace Tests.P053_ImportTxt
                 return null;
             });
             Datasource points = SuperMap.Desktop.Application.ActiveApplication.Workspace.Datasources["Points"];
-            DatasetVector dataset = points == null ? null : (DatasetVector)points.Datasets["Point"];
-            return "refused: " + messages[0] + "; " + (points == null ? "no datasource" : "datasource Points, dataset Point of " + (dataset == null ? "no" : dataset.RecordCount.ToString()) + " records");
+            return "refused: " + messages[0] + "; " + (points == null ? "no datasource" : "datasource Points, " + string.Join(", ", new[] { "Point", "Line", "Region" }.Select(name =>
+                name + " " + (points.Datasets[name] == null ? "none" : ((DatasetVector)points.Datasets[name]).RecordCount.ToString()))) + " records");
         }
     }
 }
