@@ -18,7 +18,9 @@ namespace SuperMap.Data
         public string Name { get; set; }
         public FieldType Type { get; set; }
         public FieldInfo Clone() { return (FieldInfo)MemberwiseClone(); }
-        public string Caption { get; set; }
+        // A field's caption is its name until set.
+        private string m_caption;
+        public string Caption { get { return m_caption ?? Name; } set { m_caption = value; } }
         public bool IsRequired { get; set; }
         public bool IsSystemField { get; set; }
         public bool IsZeroLengthAllowed { get; set; }
@@ -28,7 +30,7 @@ namespace SuperMap.Data
         {
             Name = fieldInfo.Name;
             Type = fieldInfo.Type;
-            Caption = fieldInfo.Caption;
+            m_caption = fieldInfo.m_caption;
             IsRequired = fieldInfo.IsRequired;
             IsSystemField = fieldInfo.IsSystemField;
             DefaultValue = fieldInfo.DefaultValue;

@@ -12,7 +12,8 @@ namespace SuperMap.Data
         public CursorType CursorType { get; set; }
         public bool HasGeometry { get; set; }
         public string[] ResultFields { get; set; }
-        public string AttributeFilter { get; set; }
+        // The filter is empty text until set.
+        public string AttributeFilter { get; set; } = string.Empty;
         public string[] GroupBy { get; set; }
         public string[] OrderBy { get; set; }
         public QueryParameter() { }

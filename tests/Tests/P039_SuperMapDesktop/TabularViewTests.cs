@@ -232,6 +232,38 @@ namespace Tests.P039_SuperMapDesktop
             return table.RowCount + " rows of " + table.ColumnCount + " columns";
         }
 
+        // In the real main window: Browse Attribute Table of the dataset menu on Wells, then Go To Row, row 3, a filter on a field Wells lacks, then Name = 'Mill'.
+        [Fact]
+        public void GoToRowByAFilterMovesToTheRecordItHoldsAndAMissingFieldLeavesTheRow()
+        {
+            Assert.Equal("row 3, 'Nope = 1' row 3, 'Name = 'Mill'' row 1", Support.DesktopDomain.Run(() => Support.MainWindow.Run(GoToRow)));
+        }
+
+        private static string GoToRow(_FormMain main)
+        {
+            DesktopApplication.ActiveDatasets = new[] { Support.CityData.Create().Datasets["Wells"] };
+            List<_ContextMenu> menus = Enumerable.Range(0, main.ContextMenuManager.Count).Select(i => (_ContextMenu)main.ContextMenuManager[i]).ToList();
+            menus.ForEach(menu => menu.Build());
+            menus.SelectMany(menu => menu.Items.Cast<ToolStripItem>()).First(item => item.Text == "Browse Attribute Table").PerformClick();
+            Support.MainWindow.ShowTab(main, "Attribute Table");
+            return P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(main, "Go To Row"), form =>
+            {
+                Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+                ((NumericUpDown)control("m_numericUpDownAbsoluteRow")).Value = 3;
+                ((Button)control("m_buttonYes")).PerformClick();
+                string result = "row " + control("m_textBoxCurrentRow").Text;
+                ((RadioButton)control("m_radioButtonFilter")).Checked = true;
+                foreach (string filter in new[] { "Nope = 1", "Name = 'Mill'" })
+                {
+                    control("m_textBoxFilter").Text = filter;
+                    ((Button)control("m_buttonYes")).PerformClick();
+                    result += ", '" + filter + "' row " + control("m_textBoxCurrentRow").Text;
+                }
+                form.BeginInvoke((Action)form.Close);
+                return result;
+            });
+        }
+
         [Fact]
         public void AnEditedCellIsWrittenToTheDatasetsRecord()
         {
