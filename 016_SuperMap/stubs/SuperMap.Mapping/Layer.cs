@@ -17,6 +17,8 @@ namespace SuperMap.Mapping
             // A layer starts with an empty selection of its dataset.
             this.m_selection = new Selection { Dataset = dataset };
         }
+        // The theme the layer was added with, which the native layer keeps and Theme.CreateInstance gives.
+        internal global::SuperMap.Mapping.Theme AddedTheme { get; set; }
         internal void ReleaseCore() { }
         public static global::SuperMap.Mapping.Layer CreateLayer(global::SuperMap.Data.Dataset p0, global::SuperMap.Mapping.LayerSetting p1) { return default; }
         internal void RegisterThememDrawingCallBack() { }

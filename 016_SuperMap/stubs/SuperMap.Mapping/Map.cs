@@ -33,7 +33,8 @@ namespace SuperMap.Mapping
         internal unsafe global::System.Drawing.Size GetMapClientSize(global::UGC.UGMap* p0) { return default; }
         internal void DisposeSelf() { }
         public void ViewEntire() { }
-        // The map as XML: each layer's dataset and datasource, whether it is visible and editable, the top layer first.
+        // The map as XML: each layer's dataset and datasource, whether it is visible and editable, its visible scales and its theme
+        // (a unique theme with its expression, default style and items, a label theme), the top layer first.
         public string ToXML()
         {
             global::System.Xml.Linq.XElement map = new global::System.Xml.Linq.XElement("Map");
@@ -42,12 +43,47 @@ namespace SuperMap.Mapping
                 Dataset dataset = Layers[i].Dataset;
                 map.Add(new global::System.Xml.Linq.XElement("Layer", new global::System.Xml.Linq.XAttribute("Dataset", dataset == null ? string.Empty : dataset.Name),
                     new global::System.Xml.Linq.XAttribute("Datasource", dataset == null || dataset.Datasource == null ? string.Empty : dataset.Datasource.Alias),
-                    new global::System.Xml.Linq.XAttribute("Visible", Layers[i].IsVisible), new global::System.Xml.Linq.XAttribute("Editable", Layers[i].IsEditable)));
+                    new global::System.Xml.Linq.XAttribute("Visible", Layers[i].IsVisible), new global::System.Xml.Linq.XAttribute("Editable", Layers[i].IsEditable),
+                    new global::System.Xml.Linq.XAttribute("MinVisibleScale", Layers[i].MinVisibleScale), new global::System.Xml.Linq.XAttribute("MaxVisibleScale", Layers[i].MaxVisibleScale), ThemeXML(Layers[i].Theme)));
             }
             return map.ToString();
         }
+        private static global::System.Xml.Linq.XElement ThemeXML(Theme theme)
+        {
+            ThemeUnique unique = theme as ThemeUnique;
+            if (unique == null) { return theme is ThemeLabel ? new global::System.Xml.Linq.XElement("ThemeLabel") : null; }
+            global::System.Xml.Linq.XElement element = new global::System.Xml.Linq.XElement("ThemeUnique", new global::System.Xml.Linq.XAttribute("Expression", unique.UniqueExpression ?? string.Empty),
+                new global::System.Xml.Linq.XAttribute("DefaultStyleVisible", unique.IsDefaultStyleVisible), StyleXML("DefaultStyle", unique.DefaultStyle));
+            for (int i = 0; i < unique.Count; i++)
+            {
+                element.Add(new global::System.Xml.Linq.XElement("Item", new global::System.Xml.Linq.XAttribute("Unique", unique[i].Unique), new global::System.Xml.Linq.XAttribute("Caption", unique[i].Caption),
+                    new global::System.Xml.Linq.XAttribute("Visible", unique[i].IsVisible), StyleXML("Style", unique[i].Style)));
+            }
+            return element;
+        }
+        private static global::System.Xml.Linq.XElement StyleXML(string name, GeoStyle style)
+        {
+            return style == null ? null : new global::System.Xml.Linq.XElement(name, new global::System.Xml.Linq.XAttribute("MarkerSymbolID", style.MarkerSymbolID), new global::System.Xml.Linq.XAttribute("LineSymbolID", style.LineSymbolID),
+                new global::System.Xml.Linq.XAttribute("FillSymbolID", style.FillSymbolID), new global::System.Xml.Linq.XAttribute("MarkerAngle", style.MarkerAngle));
+        }
+        private static GeoStyle ReadStyle(global::System.Xml.Linq.XElement element)
+        {
+            return element == null ? null : new GeoStyle { MarkerSymbolID = (int)element.Attribute("MarkerSymbolID"), LineSymbolID = (int)element.Attribute("LineSymbolID"), FillSymbolID = (int)element.Attribute("FillSymbolID"), MarkerAngle = (double)element.Attribute("MarkerAngle") };
+        }
+        private static Theme ReadTheme(global::System.Xml.Linq.XElement element)
+        {
+            if (element.Element("ThemeLabel") != null) { return new ThemeLabel(); }
+            element = element.Element("ThemeUnique");
+            if (element == null) { return null; }
+            ThemeUnique unique = new ThemeUnique { UniqueExpression = (string)element.Attribute("Expression"), IsDefaultStyleVisible = (bool)element.Attribute("DefaultStyleVisible"), DefaultStyle = ReadStyle(element.Element("DefaultStyle")) };
+            foreach (global::System.Xml.Linq.XElement item in element.Elements("Item"))
+            {
+                unique.Add(new ThemeUniqueItem((string)item.Attribute("Unique"), (string)item.Attribute("Caption"), ReadStyle(item.Element("Style"))) { IsVisible = (bool)item.Attribute("Visible") });
+            }
+            return unique;
+        }
         internal void SetClientSize(global::System.Drawing.Size p0) { }
-        // The layers of ToXML's text put back over the workspace's datasets; a layer whose dataset the workspace no longer holds is left out.
+        // The layers of ToXML's text put back over the workspace's datasets with their themes and scales; a layer whose dataset the workspace no longer holds is left out.
         public bool FromXML(string p0, global::SuperMap.Data.WorkspaceVersion p1)
         {
             if (string.IsNullOrEmpty(p0))
@@ -61,7 +97,9 @@ namespace SuperMap.Mapping
                 Dataset dataset = datasource == null ? null : datasource.Datasets[(string)element.Attribute("Dataset")];
                 if (dataset != null)
                 {
-                    Layer layer = Layers.Add(dataset, false);
+                    Layer layer = Layers.Add(dataset, ReadTheme(element), false);
+                    layer.MinVisibleScale = (double?)element.Attribute("MinVisibleScale") ?? 0;
+                    layer.MaxVisibleScale = (double?)element.Attribute("MaxVisibleScale") ?? 0;
                     // Read into the native layers as the engine's reader does, raising no change events.
                     global::UGC.UGChart.SetLayerVisible(layer.ugcHandle, (byte)((bool)element.Attribute("Visible") ? 1 : 0));
                     global::UGC.UGChart.SetLayerEditable((global::UGC.UGLayers*)m_pMap, layer.ugcHandle, (byte)((bool)element.Attribute("Editable") ? 1 : 0));

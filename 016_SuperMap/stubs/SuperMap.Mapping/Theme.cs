@@ -7,8 +7,8 @@ namespace SuperMap.Mapping
     unsafe partial class Theme
     {
         internal bool IsDisposed { get { return m_pUGTheme == null; } }
-        // The theme of a layer is the native layer's: the stand-in layer holds none.
-        internal static global::SuperMap.Mapping.Theme CreateInstance(global::SuperMap.Mapping.Layer p0) { return default; }
+        // The theme of a layer is the native layer's: the one the layer was added with.
+        internal static global::SuperMap.Mapping.Theme CreateInstance(global::SuperMap.Mapping.Layer p0) { return p0.AddedTheme; }
         public virtual bool FromXML(string p0) { return default; }
         // Written out as XML, the theme's settings need the engine: the stand-in writes none.
         public virtual string ToXML() { return string.Empty; }

@@ -21,10 +21,13 @@ namespace UGC
         internal static unsafe int IsLayerVisible(global::UGC.UGLayer* p0) { return s_hidden.Contains((IntPtr)p0) ? 0 : 1; }
         internal static unsafe int IsLayerEnableAntialiasDisplay(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayerEnableAntialiasDisplay(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe double GetMaxVisibleScale(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetMaxVisibleScale(global::UGC.UGLayer* p0, double p1) { }
-        internal static unsafe double GetMinVisibleScale(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe void SetMinVisibleScale(global::UGC.UGLayer* p0, double p1) { }
+        // The native layers' visible scales, kept per layer: 0 (no limit) until set.
+        private static readonly global::System.Collections.Generic.Dictionary<IntPtr, double> s_maxScales = new global::System.Collections.Generic.Dictionary<IntPtr, double>();
+        private static readonly global::System.Collections.Generic.Dictionary<IntPtr, double> s_minScales = new global::System.Collections.Generic.Dictionary<IntPtr, double>();
+        internal static unsafe double GetMaxVisibleScale(global::UGC.UGLayer* p0) { double scale; return s_maxScales.TryGetValue((IntPtr)p0, out scale) ? scale : 0; }
+        internal static unsafe void SetMaxVisibleScale(global::UGC.UGLayer* p0, double p1) { s_maxScales[(IntPtr)p0] = p1; }
+        internal static unsafe double GetMinVisibleScale(global::UGC.UGLayer* p0) { double scale; return s_minScales.TryGetValue((IntPtr)p0, out scale) ? scale : 0; }
+        internal static unsafe void SetMinVisibleScale(global::UGC.UGLayer* p0, double p1) { s_minScales[(IntPtr)p0] = p1; }
         internal static unsafe double GetLayerMinVisibleGeometrySize(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetMinVisibleGeometrySize(global::UGC.UGLayer* p0, double p1) { }
         internal static unsafe int IsCompleteLineSymbolDisplayed(global::UGC.UGLayer* p0) { return default; }

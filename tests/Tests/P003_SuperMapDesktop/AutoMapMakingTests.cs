@@ -177,11 +177,13 @@ namespace Tests.P003_SuperMapDesktop
         }
 
         // In the real main window: a map window's Map Making Wizard on datasets whose codes the dictionary holds, No to the symbol
-        // libraries, the datasource picked, Next twice, Finish; the map it made opens under the render page's name, a layer a dataset a display scale.
+        // libraries, the datasource picked, Next twice, Finish; the map it made opens under the render page's name, a layer a dataset a display scale,
+        // each with its unique theme and its grade's visible scales.
         [Fact]
         public void MapMakingWizardFinishesOnMatchingCodesAndOpensItsMap()
         {
-            Assert.Equal("Finish True; Rivers, Towns; opened NewMap, workspace maps 1, layers 4", Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory)));
+            Assert.Equal("Finish True; Rivers, Towns; opened NewMap, workspace maps 1, layers Towns unique of 1 3.46E-06-0, Rivers unique of 0 3.46E-06-0, Towns unique of 1 0-3.46E-06, Rivers unique of 0 0-3.46E-06",
+                Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory)));
         }
 
         private static string MakeMap(string directory)
@@ -222,7 +224,10 @@ namespace Tests.P003_SuperMapDesktop
                 {
                     System.Environment.CurrentDirectory = directory;
                     FormMap made = System.Windows.Forms.Application.OpenForms.OfType<FormMap>().LastOrDefault(map => map.MapControl.Map.Name != "Map1");
-                    return made == null ? "no map opened" : "opened " + made.MapControl.Map.Name + ", workspace maps " + DesktopApplication.ActiveApplication.Workspace.Maps.Count + ", layers " + made.MapControl.Map.Layers.Count;
+                    // Each layer, as the map reopens from the workspace: its theme (a unique theme's item count) and its visible scales.
+                    return made == null ? "no map opened" : "opened " + made.MapControl.Map.Name + ", workspace maps " + DesktopApplication.ActiveApplication.Workspace.Maps.Count + ", layers "
+                        + string.Join(", ", made.MapControl.Map.Layers.Cast<SuperMap.Mapping.Layer>().Select(layer => layer.Dataset.Name + " " + (layer.Theme is SuperMap.Mapping.ThemeUnique ? "unique of " + ((SuperMap.Mapping.ThemeUnique)layer.Theme).Count
+                        : layer.Theme == null ? "no theme" : layer.Theme.GetType().Name) + string.Format(System.Globalization.CultureInfo.InvariantCulture, " {0:G3}-{1:G3}", layer.MinVisibleScale, layer.MaxVisibleScale)));
                 });
         }
 
