@@ -112,9 +112,8 @@ namespace SuperMap.Data
             DatasetVector vector = template as DatasetVector;
             if (dataset != null && vector != null)
             {
-                foreach (FieldInfo field in vector.FieldInfos)
+                foreach (FieldInfo field in System.Linq.Enumerable.Where(vector.FieldInfos, f => !f.IsSystemField))
                 {
-                    if (!field.IsSystemField)
                     dataset.FieldInfos.Add(field);
                 }
             }
