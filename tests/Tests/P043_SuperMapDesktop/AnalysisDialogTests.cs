@@ -154,12 +154,13 @@ namespace Tests.P043_SuperMapDesktop
         // The field box of Isolines from points as it opens (the user fields that hold numbers), and the output window's lines.
         private static string IsolinesField(_FormMain main)
         {
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
             return Support.MainWindow.ClickModal(main, "Isolines from points", form =>
             {
                 SuperMap.Desktop.UI.ComboBoxField fields = (SuperMap.Desktop.UI.ComboBoxField)form.Controls.Find("m_comboBoxSrcField", true).Single();
                 return "isolines from " + ((SuperMap.Desktop.UI.ComboBoxDataset)form.Controls.Find("m_comboBoxSrcDataset", true).Single()).SelectedDataset.Name + " by "
                     + string.Join(", ", fields.Items.Cast<object>().Select(fields.GetItemText)) + (fields.SelectedField == null ? " (none chosen)" : "");
-            }) + "; output " + Support.MainWindow.Output(line => true);
+            }) + "; output " + Support.MainWindow.Output(from, line => true);
         }
 
         // A memory datasource of one point dataset with a Z field in the main window's workspace; the user picks the Analysis tab.
