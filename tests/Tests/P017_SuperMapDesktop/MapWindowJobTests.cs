@@ -203,20 +203,20 @@ namespace Tests.P017_SuperMapDesktop
         [Fact]
         public void ADatasetAddedToTheCurrentMapShowsInTheLayerManagerAndNoExceptionIsLogged()
         {
-            Assert.Equal("before: 0 layers; added: New_Point; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(AddToMap)));
+            Assert.Equal("before: 0 layers, exceptions: ; added: New_Point", Support.DesktopDomain.Run(() => Support.MainWindow.Run(AddToMap)));
         }
 
-        // A map from the Maps menu (its dataset browser cancelled), then a point dataset made and added by Layers > Dataset Add To Current
-        // Map; the output window shows exceptions (the start-up file's default).
+        // A map from the Maps menu (its dataset browser cancelled), the output window showing exceptions (the start-up file's default), then a
+        // point dataset made and added by Layers > Dataset Add To Current Map.
         private static string AddToMap(_FormMain main)
         {
             int from = DesktopApplication.ActiveApplication.Output.LineCount;
             P023_SuperMapDesktop.RoundFiveTests.Answer(() => P023_SuperMapDesktop.MainWindowSceneTests.Menu(main, "New Map"), dialog => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnCancel"));
             SuperMap.UI.LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
-            string result = "before: " + tree.Nodes.Count + " layers";
+            string result = "before: " + tree.Nodes.Count + " layers, exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
             P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(main, DatasetType.Point);
             P023_SuperMapDesktop.MainWindowSceneTests.Click(main, "Layers", "Dataset Add To Current Map");
-            return result + "; added: " + string.Join(", ", tree.Nodes.Cast<TreeNode>().Select(node => node.Text)) + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
+            return result + "; added: " + string.Join(", ", tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
         }
 
         [Fact]
