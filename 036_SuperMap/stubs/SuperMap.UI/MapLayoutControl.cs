@@ -12,9 +12,10 @@ namespace SuperMap.UI
             get { return m_layoutAction; }
             set { m_layoutAction = value; }
         }
-        // Builds the native layout window and the layout shown in it.
+        // Builds the native layout window and the layout shown in it; like the layout control, it starts in select.
         internal void Initialize()
         {
+            m_layoutAction = global::SuperMap.UI.Action.Select;
             m_pUGLayoutEditorWnd = (global::UGC.UGLayoutEditorWnd*)NativeObject.New();
             m_selfHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
             m_mapLayout = new global::SuperMap.Layout.MapLayout();
