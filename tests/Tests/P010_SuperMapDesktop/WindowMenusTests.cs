@@ -81,12 +81,24 @@ namespace Tests.P010_SuperMapDesktop
             return result + ", " + RightClick(form, scene.SceneControl);
         }
 
+        // The registration window on the city data, from its start dialog's OK: its control points' grid, then its reference map.
+        private static string Registration(_FormMain form)
+        {
+            P023_SuperMapDesktop.RoundFiveTests.Answer(() => P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Assistance", "Registration"), dialog =>
+            {
+                ((Button)dialog.Controls.Find("m_buttonOK", true).Single()).PerformClick();
+                return null;
+            });
+            _FormTransformation window = System.Windows.Forms.Application.OpenForms.OfType<_FormTransformation>().Single();
+            return RightClick(form, window.Controls.Find("m_dataGridViewInfo", true).Single()) + ", " + RightClick(form, window.ReferenceMapControl);
+        }
+
         [Fact]
         public void WindowMenus()
         {
             Assert.Equal("FormLayoutContextMenu 8, LayoutTextObjContextMenu 6, LayoutGeometryContextMenu 6, LayoutMapObjContextMenu 13, LayoutMapLegendObjContextMenu 5, LayoutMapScaleObjContextMenu 5, "
                 + "LayoutMapNorthArrowObjContextMenuMap 5, LayoutGeoArtTextObjContextMenu 5, LayoutGeopictureContextMenu 6, LayoutElementsContextMenu 9; text deleted, rectangle kept True; "
-                + "FormMapContextMenu 11, GeometryContextMenu 6; FormSceneContextMenu 6, GeometryContextMenu 3", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Layout, Map, Scene)));
+                + "FormMapContextMenu 11, GeometryContextMenu 6; FormSceneContextMenu 6, GeometryContextMenu 3; TransformationItemsContextMenu 4, TransformationMapsContextMenu 6", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Layout, Map, Scene, Registration)));
         }
     }
 }

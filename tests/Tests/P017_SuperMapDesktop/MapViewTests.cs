@@ -106,7 +106,7 @@ namespace Tests.P017_SuperMapDesktop
                     string id = item.GetAttribute("id");
                     XMLCommand command = tab.Name == "tab"
                         ? (XMLCommand)ribbon.Tabs[tab.GetAttribute("id")].Items[element.GetAttribute("id")].Items[id]
-                        : (XMLCommand)menus.ContextMenus[tab.GetAttribute("menuStrip")].Groups[0].Items[id];
+                        : (XMLCommand)menus.ContextMenus[tab.GetAttribute("menuStrip")].Groups.Single(g => g.Key == element.GetAttribute("id")).Items[id];
                     command.BuildCtrlAction(null, null);
                     commands.Add(command);
                     ids.Add(id);
