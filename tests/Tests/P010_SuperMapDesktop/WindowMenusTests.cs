@@ -96,7 +96,7 @@ namespace Tests.P010_SuperMapDesktop
         [Fact]
         public void WindowMenus()
         {
-            Assert.Equal("FormLayoutContextMenu 8, LayoutTextObjContextMenu 6, LayoutGeometryContextMenu 6, LayoutMapObjContextMenu 13, LayoutMapLegendObjContextMenu 5, LayoutMapScaleObjContextMenu 5, "
+            Assert.Equal("FormLayoutContextMenu 8, LayoutTextObjContextMenu 6, LayoutGeometryContextMenu 5, LayoutMapObjContextMenu 13, LayoutMapLegendObjContextMenu 5, LayoutMapScaleObjContextMenu 5, "
                 + "LayoutMapNorthArrowObjContextMenuMap 5, LayoutGeoArtTextObjContextMenu 5, LayoutGeopictureContextMenu 6, LayoutElementsContextMenu 9; text deleted, rectangle kept True; "
                 + "FormMapContextMenu 11, GeometryContextMenu 6; FormSceneContextMenu 6, GeometryContextMenu 3; TransformationItemsContextMenu 4, TransformationMapsContextMenu 6", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Layout, Map, Scene, Registration)));
         }

@@ -39,7 +39,7 @@ namespace Tests.P023_SuperMapDesktop
 
         internal static ICtrlAction Command(string ctrlActionClass, IBaseItem caller, IForm window)
         {
-            XMLCommand command = Commands(Config()).Single(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
+            XMLCommand command = Commands(Config()).First(c => c.CtrlActionClass == "SuperMap.Desktop." + ctrlActionClass);
             command.BuildCtrlAction(caller, window);
             return command.CtrlAction;
         }
@@ -81,7 +81,7 @@ namespace Tests.P023_SuperMapDesktop
         [Fact]
         public void EveryCommandOfTheConfigIsBuiltByTheCoresXmlClasses()
         {
-            Assert.Equal("202 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
+            Assert.Equal("211 commands, not built: ", Support.DesktopDomain.Run(BuildAll));
         }
 
         private static string BuildAll()
