@@ -18,13 +18,13 @@ namespace Tests.P002_SuperMapDesktop
     [Collection("Windows Forms")]
     public class WorkspaceManagerTests
     {
-        private static WorkspaceControlManager Manager(_FormMain form)
+        internal static WorkspaceControlManager Manager(_FormMain form)
         {
             return ((Control)form.DockBarManager[typeof(WorkspaceControlManager)]).Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<WorkspaceControlManager>().Single();
         }
 
         // Clicks the dialog's button of that name, as a user does; the dialog's title is returned.
-        private static string Press(Form dialog, string button)
+        internal static string Press(Form dialog, string button)
         {
             string title = dialog.Text;
             ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();
@@ -32,7 +32,7 @@ namespace Tests.P002_SuperMapDesktop
         }
 
         // A right click on the node, as the tree takes it from the mouse.
-        private static void RightClick(TreeView tree, TreeNode node)
+        internal static void RightClick(TreeView tree, TreeNode node)
         {
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 5, 5) });
             System.Windows.Forms.Application.DoEvents();

@@ -1,0 +1,64 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
+using SuperMap.UI;
+using Tests.P002_SuperMapDesktop;
+using Tests.P023_SuperMapDesktop;
+using Tests.Support;
+using Xunit;
+
+namespace Tests.P041_SuperMapDesktop
+{
+    /// <summary>The layer manager's menus in the real main window, over a map of the kinds of dataset that the Data Editing tab makes.</summary>
+    [Collection("Windows Forms")]
+    public class LayerMenuTests
+    {
+        [Fact]
+        public void EveryLayerMenuIsDefinedAndARightClickOnAMapLayerShowsItsMenu()
+        {
+            Assert.Equal("missing: ; Wells: Vector Layer (Attribute Table); Notes: Text Layer (Layer View Entire, Layer Visible, Layer Selectable, Rename Layer, Remove Layer, Layer Property); "
+                + "Plan: CAD Layer (Layer View Entire, Layer Visible, Layer Selectable, Rename Layer, Remove Layer, Layer Property, CAD Selected Geo Style Set, Theme Guide); "
+                + "New_Grid: Grid Layer (Layer View Entire, Layer Visible, Rename Layer, Remove Layer, Layer Property, Grid Color Table, Layer Raster Resolution, Theme Guide, Theme Grid Unique Default, Theme Grid Range Default); "
+                + "New_Image: Image Layer (Layer View Entire, Layer Visible, Rename Layer, Remove Layer, Layer Property, Display Band Indexes, Layer Raster Resolution)", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                // Every menu that the layer manager looks up, 2D and 3D, found in the menus the configs define.
+                LayersControlManager manager = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersControlManager();
+                string missing = string.Join(" ", typeof(LayersControlManager).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(ContextMenuStrip) && f.GetValue(manager) == null).Select(f => f.Name));
+                SuperMap.Data.Datasource data = CityData.Create();
+                data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Notes", SuperMap.Data.DatasetType.Text));
+                data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Plan", SuperMap.Data.DatasetType.CAD));
+                MainWindow.ShowTab(form, "Data Editing");
+                foreach (string kind in new[] { "Grid", "Image" })
+                {
+                    RoundFiveTests.Answer(() => MainWindow.Click(form, kind), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonOK"));
+                }
+                // A new map of every dataset from the Maps node; the layer manager follows its layers.
+                WorkspaceTree tree = WorkspaceManagerTests.Manager(form).WorkspaceTree;
+                WorkspaceManagerTests.RightClick(tree, tree.MapsNode);
+                RoundFiveTests.Answer(() => tree.NodeContextMenuStrips[WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick(), dialog =>
+                {
+                    foreach (ListViewItem item in Lists(dialog).Single().Items) { item.Selected = true; }
+                    return WorkspaceManagerTests.Press(dialog, "m_btnOk");
+                });
+                LayersTree layers = manager.LayersTree;
+                // A menu shows (and stays shown until closed) once it is built for its first right click.
+                return "missing: " + missing + "; " + string.Join("; ", new[] { "Wells", "Notes", "Plan", "New_Grid", "New_Image" }.Select(name =>
+                {
+                    WorkspaceManagerTests.RightClick(layers, layers.Nodes[name]);
+                    _ContextMenu menu = Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (_ContextMenu)form.ContextMenuManager[i]).Single(m => m.Visible && m.Items.Count > 0);
+                    menu.Close();
+                    return name + ": " + menu.Text + " (" + string.Join(", ", menu.Items.Cast<ToolStripItem>().Where(i => i.Text != "").Select(i => i.Text)) + ")";
+                }));
+            })));
+        }
+
+        private static System.Collections.Generic.IEnumerable<ListView> Lists(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => (c is ListView ? new[] { (ListView)c } : new ListView[0]).Concat(Lists(c)));
+        }
+    }
+}
