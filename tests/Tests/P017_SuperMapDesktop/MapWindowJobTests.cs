@@ -206,12 +206,15 @@ namespace Tests.P017_SuperMapDesktop
             Assert.Equal("before: 0 layers, exceptions: ; added: New_Point", Support.DesktopDomain.Run(() => Support.MainWindow.Run(AddToMap)));
         }
 
-        // A map from the Maps menu (its dataset browser cancelled), the output window showing exceptions (the start-up file's default), then a
+        // A map from the Maps node's menu (its dataset browser cancelled), the output window showing exceptions (the start-up file's default), then a
         // point dataset made and added by Layers > Dataset Add To Current Map.
         private static string AddToMap(_FormMain main)
         {
             int from = DesktopApplication.ActiveApplication.Output.LineCount;
-            P023_SuperMapDesktop.RoundFiveTests.Answer(() => P023_SuperMapDesktop.MainWindowSceneTests.Menu(main, "New Map"), dialog => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnCancel"));
+            SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
+            P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick,
+                dialog => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnCancel"));
             SuperMap.UI.LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
             string result = "before: " + tree.Nodes.Count + " layers, exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
             P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(main, DatasetType.Point);
