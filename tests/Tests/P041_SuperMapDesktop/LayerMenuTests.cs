@@ -46,14 +46,32 @@ namespace Tests.P041_SuperMapDesktop
                 });
                 LayersTree layers = manager.LayersTree;
                 // A menu shows (and stays shown until closed) once it is built for its first right click.
-                return "missing: " + missing + "; " + string.Join("; ", new[] { "Wells", "Notes", "Plan", "New_Grid", "New_Image" }.Select(name =>
-                {
-                    WorkspaceManagerTests.RightClick(layers, layers.Nodes[name]);
-                    _ContextMenu menu = Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (_ContextMenu)form.ContextMenuManager[i]).Single(m => m.Visible && m.Items.Count > 0);
-                    menu.Close();
-                    return name + ": " + menu.Text + " (" + string.Join(", ", menu.Items.Cast<ToolStripItem>().Where(i => i.Text != "").Select(i => i.Text)) + ")";
-                }));
+                return "missing: " + missing + "; " + string.Join("; ", new[] { "Wells", "Notes", "Plan", "New_Grid", "New_Image" }.Select(name => Shown(form, layers, layers.Nodes[name])));
             })));
+        }
+
+        [Fact]
+        public void ARightClickOnASceneLayerShowsItsMenu()
+        {
+            Assert.Equal("New_Region: 3D Theme Layer (Zoom To Layer, Rename, Remove, Visible, Layer3D Manager Property, Layer3D Manager Theme Modify, Layer3D Manager Save As Theme3D Template, Input Theme 3D XML, Output Theme 3D XML); "
+                + "New_Region@MemoryDatasource: 3D Dataset Layer (Attribute Table); TerrainLayers: Terrain Layers (Add Terrain, Remove All Terrain, Open iServer Terrain Layer 3D)", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                // A scene of a region dataset and a label theme of it; their layers and the terrain branch in the layer manager.
+                SuperMap.UI.Layer3DsTree tree = MainWindowSceneTests.NewScene(form, SuperMap.Data.DatasetType.Region).Layer3DsTree;
+                MainWindowSceneTests.Click(form, "3D Style", "Theme Label3D Default");
+                return string.Join("; ", new[] { tree.Layer3DsNode.Nodes[0], tree.Layer3DsNode.Nodes[1], tree.Nodes[1] }.Select(node => Shown(form, tree, node)));
+            })));
+        }
+
+        // Right-clicks the node (any menu still shown closed first) and gives the menu shown over it (and closes it) with its commands.
+        private static string Shown(_FormMain form, TreeView tree, TreeNode node)
+        {
+            Func<_ContextMenu[]> shown = () => Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (_ContextMenu)form.ContextMenuManager[i]).Where(m => m.Visible && m.Items.Count > 0).ToArray();
+            Array.ForEach(shown(), m => m.Close());
+            WorkspaceManagerTests.RightClick(tree, node);
+            _ContextMenu menu = shown().Single();
+            menu.Close();
+            return node.Text + ": " + menu.Text + " (" + string.Join(", ", menu.Items.Cast<ToolStripItem>().Where(i => i.Text != "").Select(i => i.Text)) + ")";
         }
 
         private static System.Collections.Generic.IEnumerable<ListView> Lists(Control control)
