@@ -49,15 +49,16 @@ namespace Tests.P023_SuperMapDesktop
             MainWindow.Select(((SuperMap.UI.WorkspaceTreeNodeBase)workspace.DatasourcesNode.Nodes[0].Nodes[0]).GetData());
         }
 
-        // Selects the layer manager's node of the scene's layer at the index and clicks the command of that text on the 3D layer menu shown over it.
+        // Selects the layer manager's node of the scene's layer at the index, right-clicks it and clicks the command of that text on the menu shown.
         internal static void LayerMenu(FormScene scene, int index, string command)
         {
             SuperMap.UI.Layer3DsTree tree = scene.Layer3DsTree;
             tree.SelectedNode = tree.Layer3DsNode.Nodes[index];
-            _ContextMenu menu = (_ContextMenu)SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersControlManager().ContextMenuLayer3D;
-            menu.Build();
-            menu.Show(tree, 5, 5);
-            System.Windows.Forms.Application.DoEvents();
+            _FormMain form = (_FormMain)DesktopApplication.ActiveApplication.MainForm;
+            Func<_ContextMenu[]> shown = () => Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (_ContextMenu)form.ContextMenuManager[i]).Where(m => m.Visible && m.Items.Count > 0).ToArray();
+            Array.ForEach(shown(), m => m.Close());
+            WorkspaceManagerTests.RightClick(tree, tree.SelectedNode);
+            _ContextMenu menu = shown().Single();
             menu.Items.Cast<ToolStripItem>().First(item => item.Text == command).PerformClick();
             System.Windows.Forms.Application.DoEvents();
         }

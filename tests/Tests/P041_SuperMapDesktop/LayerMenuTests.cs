@@ -19,7 +19,7 @@ namespace Tests.P041_SuperMapDesktop
         [Fact]
         public void EveryLayerMenuIsDefinedAndARightClickOnAMapLayerShowsItsMenu()
         {
-            Assert.Equal("missing: ; Wells: Vector Layer (Attribute Table); Notes: Text Layer (Layer View Entire, Layer Visible, Layer Selectable, Rename Layer, Remove Layer, Layer Property); "
+            Assert.Equal("missing: ; Wells: Vector Layer (Attribute Table, Layer View Entire, Layer Visible, Layer Selectable, Rename Layer, Remove Layer, Layer Property); Notes: Text Layer (Layer View Entire, Layer Visible, Layer Selectable, Rename Layer, Remove Layer, Layer Property); "
                 + "Plan: CAD Layer (Layer View Entire, Layer Visible, Layer Selectable, Rename Layer, Remove Layer, Layer Property, CAD Selected Geo Style Set, Theme Guide); "
                 + "New_Grid: Grid Layer (Layer View Entire, Layer Visible, Rename Layer, Remove Layer, Layer Property, Grid Color Table, Layer Raster Resolution, Theme Guide, Theme Grid Unique Default, Theme Grid Range Default); "
                 + "New_Image: Image Layer (Layer View Entire, Layer Visible, Rename Layer, Remove Layer, Layer Property, Display Band Indexes, Layer Raster Resolution)", DesktopDomain.Run(() => MainWindow.Run(form =>
@@ -54,7 +54,7 @@ namespace Tests.P041_SuperMapDesktop
         public void ARightClickOnASceneLayerShowsItsMenu()
         {
             Assert.Equal("New_Region: 3D Theme Layer (Zoom To Layer, Rename, Remove, Visible, Layer3D Manager Property, Layer3D Manager Theme Modify, Layer3D Manager Save As Theme3D Template, Input Theme 3D XML, Output Theme 3D XML); "
-                + "New_Region@MemoryDatasource: 3D Dataset Layer (Attribute Table); TerrainLayers: Terrain Layers (Add Terrain, Remove All Terrain, Open iServer Terrain Layer 3D)", DesktopDomain.Run(() => MainWindow.Run(form =>
+                + "New_Region@MemoryDatasource: 3D Dataset Layer (Attribute Table, Zoom To Layer, Rename, Remove, Visible, Selectable, Editable, Layer3D Manager Property); TerrainLayers: Terrain Layers (Add Terrain, Remove All Terrain, Open iServer Terrain Layer 3D)", DesktopDomain.Run(() => MainWindow.Run(form =>
             {
                 // A scene of a region dataset and a label theme of it; their layers and the terrain branch in the layer manager.
                 SuperMap.UI.Layer3DsTree tree = MainWindowSceneTests.NewScene(form, SuperMap.Data.DatasetType.Region).Layer3DsTree;
