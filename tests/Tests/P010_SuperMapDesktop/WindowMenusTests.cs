@@ -13,7 +13,7 @@ namespace Tests.P010_SuperMapDesktop
     public class WindowMenusTests
     {
         // Right-clicks the control (down and up, as a user does) and gives the window menu that opens: its id's last part and its commands' count.
-        private static string RightClick(_FormMain form, Control control)
+        internal static string RightClick(_FormMain form, Control control)
         {
             ContextMenuStrip[] menus = Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (ContextMenuStrip)form.ContextMenuManager[i]).ToArray();
             ContextMenuStrip shown = null;
