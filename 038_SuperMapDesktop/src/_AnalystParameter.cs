@@ -1999,11 +1999,11 @@ namespace SuperMap.Desktop
 				_ControlPathGuide _ControlPathGuide = null;
 				// The path guide dock is built on demand. It receives the route result only when
 				// the run produced a transportation result.
-				IDockBar iDockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlPathGuide)];
+				IDockBar iDockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlPathGuideContainer)];
 				if (iDockBar != null && result != null)
 				{
 					iDockBar.Build();
-					_ControlPathGuide = (iDockBar.Control as _ControlPathGuide);
+					_ControlPathGuide = (iDockBar.Control as _ControlPathGuideContainer).ParameterControl;
 					_ControlPathGuide.Instance = instance;
 					if (result.TransportationAnalystResult != null)
 					{

@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
             {
                 // The dock bar is found by the type of the parameter panel; when none is
                 // registered the action does nothing.
-                IDockBar dockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_AnalystParameter)];
+                IDockBar dockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_AnalystParameterContainer)];
                 if (dockBar != null)
                 {
                     dockBar.Visible = !dockBar.Visible;
@@ -65,7 +65,7 @@ namespace SuperMap.Desktop
 
             try
             {
-                IDockBar dockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_AnalystParameter)];
+                IDockBar dockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_AnalystParameterContainer)];
                 if (dockBar != null && dockBar.Visible)
                 {
                     state = CheckState.Checked;

@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
 			try
 			{
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.NetworkAnalystPathGuide);
-                IDockBar dockbar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlPathGuide)];
+                IDockBar dockbar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlPathGuideContainer)];
 				if (dockbar != null)
 				{
 					dockbar.Visible = !dockbar.Visible;
@@ -56,7 +56,7 @@ namespace SuperMap.Desktop
             CheckState result = CheckState.Unchecked;
 			try
 			{
-                IDockBar dockbar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlPathGuide)];
+                IDockBar dockbar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlPathGuideContainer)];
 				if (dockbar != null && dockbar.Visible)
 				{
 					result = CheckState.Checked;
