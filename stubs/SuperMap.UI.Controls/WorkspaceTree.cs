@@ -509,6 +509,31 @@ namespace SuperMap.UI
             }
         }
 
+        // A finished edit of a map, layout or scene node's label renames it in the workspace's collection, whose Renamed
+        // event the tree and the open windows follow; an empty or taken name is refused and the old label stays.
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            WorkspaceTreeNodeBase node = e.Node as WorkspaceTreeNodeBase;
+            if (e.CancelEdit || e.Label == null || node == null || m_workspace == null)
+            {
+                return;
+            }
+            string oldName = node.GetData() as string;
+            if (node.NodeType == WorkspaceTreeNodeDataType.Map)
+            {
+                e.CancelEdit = e.Label.Length == 0 || !m_workspace.Maps.Rename(oldName, e.Label);
+            }
+            else if (node.NodeType == WorkspaceTreeNodeDataType.Layout)
+            {
+                e.CancelEdit = e.Label.Length == 0 || !m_workspace.Layouts.Rename(oldName, e.Label);
+            }
+            else if (node.NodeType == WorkspaceTreeNodeDataType.Scene)
+            {
+                e.CancelEdit = e.Label.Length == 0 || !m_workspace.Scenes.Rename(oldName, e.Label);
+            }
+        }
+
         // The node of one map, layout or scene name, of the node class of its kind.
         private static WorkspaceTreeNodeBase NameNode(string name, WorkspaceTreeNodeDataType itemType)
         {
