@@ -1,7 +1,8 @@
 // Stand-in for the half of SuperMap.Analyst.SpatialAnalyst.LinearReferencing that no file holds: the analyses part 013's steps run, on
-// the records the stand-in datasets hold (DatasetVector.Records), in plane units. Generating routes (measures along each route's lines,
-// by length, from one or two fields, or calibrated by points), calibrating routes, generating spatial data (events located on their
-// routes by measure), the event table (points located along the routes) and the overlay and dissolve of route event tables do the work.
+// the records the stand-in datasets hold (DatasetVector.Records), their values read as the recordset answers them, in plane units.
+// Generating routes (measures along each route's lines, by length, from one or two fields, or calibrated by points), calibrating routes,
+// generating spatial data (events located on their routes by measure), the event table (points located along the routes) and the
+// overlay and dissolve of route event tables do the work.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,13 +19,17 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 return null;
             }
-            DatasetVector result = CreateResult(parameter.OutputDatasource, parameter.OutputDatasetName, DatasetType.LineM, parameter.LineRouteIDField, sourceLineDataset.FieldInfos[parameter.LineRouteIDField]);
+            DatasetVector result = CreateResult(parameter.OutputDatasource, parameter.OutputDatasetName, DatasetType.LineM, null, null);
             if (result == null)
             {
                 return null;
             }
+            // The route ID field under a name the result does not hold already (SmID, say, is the result's own).
+            string routeIDField = result.GetAvailableFieldName(parameter.LineRouteIDField);
+            FieldInfo sourceField = sourceLineDataset.FieldInfos[parameter.LineRouteIDField];
+            result.FieldInfos.Add(sourceField == null ? new FieldInfo(routeIDField) : new FieldInfo(routeIDField) { Type = sourceField.Type });
             result.PrjCoordSys = sourceLineDataset.PrjCoordSys;
-            foreach (var route in sourceLineDataset.Records.Where(r => r.Geometry is GeoLine).GroupBy(r => Value(r.Values, parameter.LineRouteIDField)))
+            foreach (var route in sourceLineDataset.Records.Where(r => r.Geometry is GeoLine).GroupBy(r => Value(sourceLineDataset, r, parameter.LineRouteIDField)))
             {
                 GeoLineM line = new GeoLineM();
                 foreach (var record in route)
@@ -45,22 +50,22 @@ namespace SuperMap.Analyst.SpatialAnalyst
                 double start = 0, end = length;
                 if (parameter.Type == GenerateType.BySingleField)
                 {
-                    end = route.Sum(r => Convert.ToDouble(Value(r.Values, parameter.MeasureEndField)));
+                    end = route.Sum(r => Convert.ToDouble(Value(sourceLineDataset, r, parameter.MeasureEndField)));
                 }
                 else if (parameter.Type == GenerateType.ByDoubleFields)
                 {
-                    start = route.Min(r => Convert.ToDouble(Value(r.Values, parameter.MeasureStartField)));
-                    end = route.Max(r => Convert.ToDouble(Value(r.Values, parameter.MeasureEndField)));
+                    start = route.Min(r => Convert.ToDouble(Value(sourceLineDataset, r, parameter.MeasureStartField)));
+                    end = route.Max(r => Convert.ToDouble(Value(sourceLineDataset, r, parameter.MeasureEndField)));
                 }
                 SetMeasures(line, distances.Select(d => parameter.MeasureOffset + parameter.Ratio * (start + (length == 0 ? 0 : (end - start) * d / length))).ToArray());
-                result.Records.Add((line, new Dictionary<string, object> { { parameter.LineRouteIDField, route.Key } }));
+                result.Records.Add((line, new Dictionary<string, object> { { routeIDField, route.Key } }));
             }
             if (parameter.Type == GenerateType.ByPoint && parameter.DatasetPoint != null)
             {
                 CalibrateOptions options = new CalibrateOptions { RouteCalibrationMode = CalibrateMode.ByDistance, Tolerance = parameter.Tolerance, IgnoringGaps = parameter.IgnoringGaps, RetainingAllRoutes = true };
                 foreach (var route in result.Records)
                 {
-                    Calibrate((GeoLineM)route.Geometry, Value(route.Values, parameter.LineRouteIDField), parameter.DatasetPoint, parameter.PointRouteIDField, parameter.MeasureField, options);
+                    Calibrate((GeoLineM)route.Geometry, Value(route.Values, routeIDField), parameter.DatasetPoint, parameter.PointRouteIDField, parameter.MeasureField, options);
                 }
             }
             result.RecordCount = result.Records.Count;
@@ -85,7 +90,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             foreach (var route in sourceRoute.Records.Where(r => r.Geometry is GeoLineM))
             {
                 GeoLineM line = Copy((GeoLineM)route.Geometry);
-                if (Calibrate(line, Value(route.Values, routeIDField), sourcePoint, pointRouteIDField, measureField, options) || options.RetainingAllRoutes)
+                if (Calibrate(line, Value(sourceRoute, route, routeIDField), sourcePoint, pointRouteIDField, measureField, options) || options.RetainingAllRoutes)
                 {
                     result.Records.Add((line, new Dictionary<string, object>(route.Values)));
                 }
@@ -115,16 +120,16 @@ namespace SuperMap.Analyst.SpatialAnalyst
             }
             foreach (var item in parameter.EventTable.Records)
             {
-                object routeID = Value(item.Values, eventRouteIDField);
-                var route = parameter.ReferenceLineM.Records.FirstOrDefault(r => r.Geometry is GeoLineM && Equals(Value(r.Values, parameter.RouteIDField), routeID));
+                object routeID = Value(parameter.EventTable, item, eventRouteIDField);
+                var route = parameter.ReferenceLineM.Records.FirstOrDefault(r => r.Geometry is GeoLineM && Equals(Value(parameter.ReferenceLineM, r, parameter.RouteIDField), routeID));
                 if (route.Geometry == null)
                 {
                     continue;
                 }
                 GeoLineM line = (GeoLineM)route.Geometry;
                 Geometry geometry = isPoint
-                    ? PointAt(line, Convert.ToDouble(Value(item.Values, parameter.MeasureField)))
-                    : LineBetween(line, Convert.ToDouble(Value(item.Values, parameter.MeasureStartField)), Convert.ToDouble(Value(item.Values, parameter.MeasureEndField)));
+                    ? PointAt(line, Convert.ToDouble(Value(parameter.EventTable, item, parameter.MeasureField)))
+                    : LineBetween(line, Convert.ToDouble(Value(parameter.EventTable, item, parameter.MeasureStartField)), Convert.ToDouble(Value(parameter.EventTable, item, parameter.MeasureEndField)));
                 if (geometry != null)
                 {
                     result.Records.Add((geometry, item.Values.Where(v => result.FieldInfos.Contains(v.Key) && !result.FieldInfos[v.Key].IsSystemField).ToDictionary(v => v.Key, v => v.Value)));
@@ -170,7 +175,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
                     GeoLineM route = (GeoLineM)r.Geometry;
                     double[] measures = new double[ends.Length];
                     double distance = ends.Select((end, i) => Project(route, MeasuresOf(route), end, out measures[i])).Max();
-                    return (RouteID: Value(r.Values, parameter.RouteIDField), Distance: distance, Measures: measures);
+                    return (RouteID: Value(routeDataset, r, parameter.RouteIDField), Distance: distance, Measures: measures);
                 }).Where(f => f.Distance <= parameter.SearchRadius).OrderBy(f => f.Distance).ToList();
                 foreach (var route in parameter.FindingClosestRoute ? found.Take(1) : found)
                 {
@@ -304,9 +309,9 @@ namespace SuperMap.Analyst.SpatialAnalyst
         private static IEnumerable<(object RouteID, double From, double To, Dictionary<string, object> Values)> Events(RouteEventsParameter parameter)
         {
             bool line = parameter.Type == EventType.LineEvent;
-            return parameter.EventDataset.Records.Select(r => (Value(r.Values, parameter.RouteIDField),
-                Convert.ToDouble(Value(r.Values, line ? parameter.MeasureStartField : parameter.MeasureField)),
-                Convert.ToDouble(Value(r.Values, line ? parameter.MeasureEndField : parameter.MeasureField)), r.Values));
+            return parameter.EventDataset.Records.Select(r => (Value(parameter.EventDataset, r, parameter.RouteIDField),
+                Convert.ToDouble(Value(parameter.EventDataset, r, line ? parameter.MeasureStartField : parameter.MeasureField)),
+                Convert.ToDouble(Value(parameter.EventDataset, r, line ? parameter.MeasureEndField : parameter.MeasureField)), r.Values));
         }
 
         // The result event table: the route ID and measure fields the output parameter names (those of the input where it names
@@ -373,6 +378,13 @@ namespace SuperMap.Analyst.SpatialAnalyst
             return field != null && values.TryGetValue(field, out value) ? value : null;
         }
 
+        // A record's value as the dataset's recordset answers it: a system field's too (SmID the record's ID, SmLength a line's length).
+        private static object Value(DatasetVector dataset, (Geometry, Dictionary<string, object>) record, string field)
+        {
+            Recordset recordset = dataset.GetRecordset(false, CursorType.Static);
+            return field != null && recordset.MoveTo(dataset.Records.IndexOf(record)) ? recordset.GetFieldValue(field) : null;
+        }
+
         // The distance along the line at each of its points, part after part; the gap between two parts counts unless gaps are ignored.
         private static double[] Distances(GeoLineM line, bool ignoringGaps)
         {
@@ -430,12 +442,12 @@ namespace SuperMap.Analyst.SpatialAnalyst
             bool byDistance = options.RouteCalibrationMode == CalibrateMode.ByDistance;
             double[] keys = byDistance ? distances : MeasuresOf(line);
             List<KeyValuePair<double, double>> marks = new List<KeyValuePair<double, double>>();
-            foreach (var record in points.Records.Where(r => r.Geometry is GeoPoint && Equals(Value(r.Values, pointRouteIDField), routeID)))
+            foreach (var record in points.Records.Where(r => r.Geometry is GeoPoint && Equals(Value(points, r, pointRouteIDField), routeID)))
             {
                 double key;
                 if (Project(line, keys, (GeoPoint)record.Geometry, out key) <= options.Tolerance)
                 {
-                    marks.Add(new KeyValuePair<double, double>(key, Convert.ToDouble(Value(record.Values, measureField))));
+                    marks.Add(new KeyValuePair<double, double>(key, Convert.ToDouble(Value(points, record, measureField))));
                 }
             }
             marks = marks.OrderBy(m => m.Key).ToList();

@@ -402,6 +402,45 @@ namespace Tests.P013_SuperMapDesktop
                 })));
         }
 
+        // Two lines drawn in a new line dataset's map window, routes by length on the route ID field offered first (SmID), the event table of the lines on them.
+        [Fact]
+        public void RoutesOfDrawnLinesByTheDefaultFieldTakeEachLinesID()
+        {
+            Assert.Equal("Routes SmID_1 1, 2; EventTable RouteID 1, 2", Support.DesktopDomain.Run(() => Support.MainWindow.Run(
+                form =>
+                {
+                    P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(form, DatasetType.Line);
+                    SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+                    P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(tree, tree.MapsNode);
+                    P023_SuperMapDesktop.RoundFiveTests.Answer(tree.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick, dialog =>
+                    {
+                        ((ListView)dialog.Controls.Find("m_listView", true).Single()).Items[0].Selected = true;
+                        return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnOk");
+                    });
+                    SuperMap.UI.LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+                    layers.SelectedNode = layers.Nodes[0];
+                    P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map Editing", "Layer editable");
+                    Support.MainWindow.Click(form, "Drawing line");
+                    SuperMap.UI.MapControl map = ((IFormMap)DesktopApplication.ActiveApplication.MainForm.FormManager.ActiveForm).MapControl;
+                    foreach (int[] point in new[] { new[] { 10, 30 }, new[] { 90, 30 }, new[] { 10, 80 }, new[] { 90, 80 } })
+                    {
+                        typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(map, new object[] { new MouseEventArgs(MouseButtons.None, 0, point[0], point[1], 0) });
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(map, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point[0], point[1], 0) });
+                    }
+                    return null;
+                },
+                form => P010_SuperMapDesktop.LayoutViewTests.Press(form, "Linear Referencing", "Dynamic Segmentation"),
+                form => RunStep("GenerateRoutes", control => Box(control, "m_comboBoxGererateType").SelectedIndex = 0),
+                form => RunStep("GenerateEventTable", control => { }),
+                form =>
+                {
+                    Datasets datasets = DesktopApplication.ActiveApplication.Workspace.Datasources[0].Datasets;
+                    DatasetVector routes = (DatasetVector)datasets["Routes"], table = (DatasetVector)datasets["EventTable"];
+                    string field = routes.FieldInfos.Last(f => !f.IsSystemField).Name;
+                    return "Routes " + field + " " + string.Join(", ", routes.Records.Select(r => r.Values[field])) + "; EventTable RouteID " + string.Join(", ", table.Records.Select(r => r.Values["RouteID"]));
+                })));
+        }
+
         // Picks the step in the process container, sets it, and presses Ready and Execute, as the user does.
         private static string RunStep(string processType, Action<ControlProcessBase> set)
         {
