@@ -12,6 +12,8 @@ namespace Janus.Windows.Ribbon
     public class Ribbon : Control, ISupportInitialize
     {
         private const int GroupsHeight = 96;
+        // The groups' panel is taller by its scroll bar, which shows below the groups' captions when they are wider than the ribbon.
+        private static readonly int PanelHeight = GroupsHeight + SystemInformation.HorizontalScrollBarHeight;
         private readonly ToolStrip m_tabStrip;
         private readonly FlowLayoutPanel m_groupsPanel;
         private readonly ToolStripDropDownButton m_backstageButton;
@@ -39,7 +41,7 @@ namespace Janus.Windows.Ribbon
             Controls.Add(m_groupsPanel);
             Controls.Add(m_tabStrip);
             Dock = DockStyle.Top;
-            Height = TabStripHeight + GroupsHeight;
+            Height = TabStripHeight + PanelHeight;
         }
 
         public event TabEventHandler SelectedTabChanged;
@@ -100,7 +102,7 @@ namespace Janus.Windows.Ribbon
             {
                 m_minimized = value;
                 m_groupsPanel.Visible = !value;
-                Height = TabStripHeight + (value ? 0 : GroupsHeight);
+                Height = TabStripHeight + (value ? 0 : PanelHeight);
             }
         }
 
