@@ -316,9 +316,15 @@ namespace SuperMap.Desktop
 		public void Output(string message, InfoType type)
 		{
 			// Every failure below is swallowed, so a call to Output never throws to the caller,
-			// and a failed step also skips the steps after it.
+			// and a failed step also skips the steps after it. Calls from other threads are queued to
+			// the UI thread as in Output(string).
 			try
 			{
+				if (this.InvokeRequired)
+				{
+					this.BeginInvoke(new Action<string, InfoType>(this.Output), new object[] { message, type });
+					return;
+				}
 				// 在输出前选择输出异常信息的类型
 				if (type == InfoType.Exception)
 				{
