@@ -11,7 +11,8 @@ internal unsafe partial class Module1
         internal static unsafe void bqdo(global::UGC.UGDynamicLayerBase* p0, int p1) { }
         internal static unsafe void bqdp(global::UGC.UGDynamicLayerBase* p0, int p1) { }
         internal static unsafe void bqdq(global::UGC.UGDynamicLayerBase* p0, double p1) { }
-        internal static unsafe global::UGC.UGTheme.UGThemeType bqhx(global::UGC.UGTheme* p0) { return default; }
+        // A native theme's type is its block's first word, as the theme that made it wrote it.
+        internal static unsafe global::UGC.UGTheme.UGThemeType bqhx(global::UGC.UGTheme* p0) { return *(global::UGC.UGTheme.UGThemeType*)p0; }
         internal static unsafe void bqpe(global::UGC.UGRasterBandInfo* p0) { }
         internal static unsafe void bpyv(global::OGDC.OgdcPoint3D* p0) { }
         internal static unsafe uint* bmts(global::NativeLayouts.UIntIterator p0, global::NativeLayouts.UIntIterator p1, uint* p2, global::NativeLayouts.UIntAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }

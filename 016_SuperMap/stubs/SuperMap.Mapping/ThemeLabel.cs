@@ -28,7 +28,14 @@ namespace SuperMap.Mapping
         public bool AddToTail(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }
         internal unsafe int ThemeLabel_GetSmallGeometrySignRuleCover(global::UGC.UGThemeLabel* p0) { return default; }
         internal unsafe void ThemeLabel_SetSmallGeometrySignRuleCover(global::UGC.UGThemeLabel* p0, byte p1) { }
-        internal unsafe ThemeLabel(global::UGC.UGThemeLabel* p0, bool p1) { }
+        // Wraps a native label theme, as the engine's constructors do: the theme's unique and range item collections over it.
+        internal unsafe ThemeLabel(global::UGC.UGThemeLabel* p0, bool p1)
+        {
+            m_pUGTheme = (global::UGC.UGTheme*)p0;
+            m_isDisposable = p1;
+            m_themeLabelUniqueItems = new ThemeLabelUniqueItems(p0);
+            m_themeLabelRangeItems = new ThemeLabelRangeItems(p0);
+        }
         internal unsafe global::UGC.UGThemeLabel.AlongLanguageCustom UGCLabelTheme_Getalonglineculture(global::UGC.UGThemeLabel* p0) { return default; }
         internal unsafe void UGCLabelTheme_Setalonglineculture(global::UGC.UGThemeLabel* p0, global::UGC.UGThemeLabel.AlongLanguageCustom p1) { }
         internal unsafe int UGCLabelTheme_Getalonglinedirection(global::UGC.UGThemeLabel* p0) { return default; }
@@ -87,7 +94,8 @@ namespace SuperMap.Mapping
         public bool IsLeaderLineDisplayed { get; set; }
         public global::SuperMap.Mapping.RangeMode RangeMode { get; set; }
         public double CustomInterval { get; set; }
-        public ThemeLabel() { }
-        public ThemeLabel(global::SuperMap.Mapping.ThemeLabel p0) { }
+        // A new label theme has a native label theme of its own, which knows its type.
+        public ThemeLabel() : this((global::UGC.UGThemeLabel*)NativeObject.New(), true) { *(global::UGC.UGTheme.UGThemeType*)m_pUGTheme = global::UGC.UGTheme.UGThemeType.Label; }
+        public ThemeLabel(global::SuperMap.Mapping.ThemeLabel p0) : this() { }
     }
 }
