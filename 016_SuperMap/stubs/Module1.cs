@@ -276,7 +276,8 @@ internal unsafe partial class Module1
         internal static unsafe uint brps(global::UGC.UGThemeGridUnique* p0) { return default; }
         internal static unsafe void bqxl(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe void brpt(global::UGC.UGThemeGridUnique* p0, uint p1) { }
-        internal static unsafe global::UGC.UGChartSetting* bqwn(global::UGC.UGMap* p0) { return default; }
+        // The map's chart setting: a native block of its own, which keeps its values (Many).
+        internal static unsafe global::UGC.UGChartSetting* bqwn(global::UGC.UGMap* p0) { return (global::UGC.UGChartSetting*)NativeObject.New(); }
         internal static unsafe global::UGC.UGTheme.UGClassType brpa(global::UGC.UGThemeGridRange* p0) { return default; }
         internal static unsafe void* bqvh(void* p0) { return default; }
         internal static unsafe void* bqvq(void* p0) { return default; }
