@@ -38,7 +38,7 @@ namespace SuperMap.Realspace
         public double GetAltitude(double longitude, double latitude) { return 0; }
         // The stand-in's ground and fixed height are both at 0, so every mode picks the same point.
         public global::SuperMap.Data.Point3D PixelToGlobe(global::System.Drawing.Point p0, global::SuperMap.Realspace.PixelToGlobeMode p1) { return PixelToGlobe(p0); }
-        public GlobalImage GlobalImage { get; set; }
+        public GlobalImage GlobalImage { get; } = new GlobalImage();
         public string Name { get; set; }
         private Workspace m_workspace;
         private string m_xml;

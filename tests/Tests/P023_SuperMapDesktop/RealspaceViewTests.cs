@@ -50,7 +50,7 @@ namespace Tests.P023_SuperMapDesktop
             RealspaceEditorTests.SceneWindow scene = new RealspaceEditorTests.SceneWindow
             {
                 Actived = true,
-                SceneControl = new DesktopSceneControl { Scene = new Scene { GlobalImage = new GlobalImage() } }
+                SceneControl = new DesktopSceneControl { Scene = new Scene() }
             };
             DesktopApplication.ActiveApplication.MainForm = new MainWindow(scene, withLayers);
             return scene;
