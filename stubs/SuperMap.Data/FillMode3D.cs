@@ -12,9 +12,9 @@ namespace SuperMap.Data
         LINE = Line,
         FILLANDLINE = LineAndFill,
         SOLIDANDFRAME = LineAndFill,
+        SolidWireframe = LineAndFill,
         Spike,
         POINT,
-        SolidWireframe,
         Solid
     }
 }
