@@ -36,6 +36,31 @@ namespace SuperMap.Desktop
 		{
 			m_formClassName = xmlStatusBar.FormClassName;
 			this.Visible = xmlStatusBar.Visible;
+			// 状态条项：各按其类型由配置构建，并各自构建其命令
+			for (int i = 0; i < xmlStatusBar.Items.Count; i++)
+			{
+				XMLRibbonCommand command = xmlStatusBar.Items[i];
+				IBaseItem item = null;
+				switch (command.CommandType)
+				{
+					case XMLCommandType.Button:
+						item = new _ButtonStatusBar(command as XMLRibbonButton);
+						break;
+					case XMLCommandType.ComboBox:
+						item = new _ComboBoxStatusBar(command as XMLRibbonComboBox);
+						break;
+					case XMLCommandType.Label:
+						item = new _LabelStatusBar(command as XMLRibbonLabel);
+						break;
+					case XMLCommandType.TextBox:
+						item = new _TextBoxStatusBar(command as XMLRibbonTextBox);
+						break;
+				}
+				if (item != null)
+				{
+					m_items.Add(item);
+				}
+			}
 		}
 
 		/// <summary>
@@ -116,45 +141,37 @@ namespace SuperMap.Desktop
 		internal void ClearBaseItem()
 		{
 			m_items.Clear();
-			m_uiStatusBar.Items.Clear();
+			m_uiStatusBar.Panels.Clear();
 		}
 
 		/// <summary>
-		/// 把各项放到状态条上：控件项照原样放入，其余的项显示其文字
+		/// 把各项放到状态条上：控件项照原样放入（保持其宽度），面板由状态条显示（其文字随面板更新），其余的项显示其文字
 		/// </summary>
 		internal void Build(Form form)
 		{
 			m_uiStatusBar.SuspendLayout();
-			m_uiStatusBar.Items.Clear();
+			m_uiStatusBar.Panels.Clear();
 			foreach (IBaseItem item in m_items)
 			{
 				Control control = item as Control;
-				if (control == null && item is UIStatusBarPanel)
-				{
-					control = (item as UIStatusBarPanel).Control;
-				}
-				else if (control == null && item is ContainerControlCommand)
+				if (control == null && item is ContainerControlCommand)
 				{
 					control = (item as ContainerControlCommand).Control;
 				}
 
 				ToolStripItem stripItem = null;
-				if (control != null)
+				if (item is UIStatusBarPanel)
 				{
-					stripItem = new ToolStripControlHost(control);
+					m_uiStatusBar.Panels.Add(item as UIStatusBarPanel);
+					stripItem = m_uiStatusBar.Items[m_uiStatusBar.Items.Count - 1];
 				}
 				else
 				{
-					stripItem = new ToolStripStatusLabel(item.Text);
-					if (item is UIStatusBarPanel)
-					{
-						stripItem.AutoSize = false;
-						stripItem.Width = (item as UIStatusBarPanel).Width;
-					}
+					stripItem = control != null ? (ToolStripItem)new ToolStripControlHost(control) { AutoSize = false } : new ToolStripStatusLabel(item.Text);
+					m_uiStatusBar.Items.Add(stripItem);
 				}
 				stripItem.Visible = item.Visible;
 				stripItem.Enabled = item.Enabled;
-				m_uiStatusBar.Items.Add(stripItem);
 			}
 			m_uiStatusBar.Visible = m_visible;
 			m_uiStatusBar.ResumeLayout();

@@ -6,5 +6,11 @@ namespace Janus.Windows.UI.StatusBar
 
     public class UIStatusBar : StatusStrip
     {
+        public UIStatusBar()
+        {
+            Panels = new UIStatusBarPanelCollection(this);
+        }
+
+        public UIStatusBarPanelCollection Panels { get; private set; }
     }
 }

@@ -24,8 +24,18 @@ namespace Janus.Windows.UI.StatusBar
         public string Text
         {
             get { return m_text; }
-            set { m_text = value ?? string.Empty; }
+            set
+            {
+                m_text = value ?? string.Empty;
+                if (Shown != null && Control == null)
+                {
+                    Shown.Text = m_text;
+                }
+            }
         }
+
+        // Where the status bar last showed the panel.
+        internal ToolStripItem Shown { get; set; }
 
         public bool Visible { get; set; }
 
