@@ -81,8 +81,8 @@ namespace Tests.P017_SuperMapDesktop
         public void TheCoreBuildsTheCommandsOfTheRibbonAndMostWaitForAMapWindow()
         {
             // The drop-down, symbol and centre boxes read their ribbon item when built, which the core hands them only in a running ribbon.
-            Assert.Equal("270 commands, not built: MapViewViewBookmark,MapViewMapCenterX,MapViewMapCenterY,MapViewThemeTemplate,MapViewMarkerSymbol,MapViewMarkerSize,MapViewLineSymbol,MapViewFillSymbol,MapViewStyleTemplateMarker,MapViewStyleTemplateLine,MapViewStyleTemplateFill; enabled without a map window: "
-                + "_CtrlActionMapPrjCoordSys,_CtrlActionMapLocation,_CtrlActionOverViewMap,_CtrlActionGeometryNumber,_CtrlActionBuildBuffer,_CtrlActionMapScale,_CtrlActionMapMousePosition,_CtrlActionLayerCurrentScaleToMaxVisible,_CtrlActionLayerCurrentScaleToMinVisible,_CtrlActionClearVisibleScale,_CtrlActionInputLayerTemplate,_CtrlActionOutputLayerTemplate,_CtrlActionBuildBuffer", Support.DesktopDomain.Run(BuildCommands));
+            Assert.Equal("267 commands, not built: MapViewViewBookmark,MapViewMapCenterX,MapViewMapCenterY,MapViewThemeTemplate,MapViewMarkerSymbol,MapViewMarkerSize,MapViewLineSymbol,MapViewFillSymbol,MapViewStyleTemplateMarker,MapViewStyleTemplateLine,MapViewStyleTemplateFill; enabled without a map window: "
+                + "_CtrlActionMapLocation,_CtrlActionOverViewMap,_CtrlActionBuildBuffer,_CtrlActionMapScale,_CtrlActionLayerCurrentScaleToMaxVisible,_CtrlActionLayerCurrentScaleToMinVisible,_CtrlActionClearVisibleScale,_CtrlActionInputLayerTemplate,_CtrlActionOutputLayerTemplate,_CtrlActionBuildBuffer", Support.DesktopDomain.Run(BuildCommands));
         }
 
         private static string BuildCommands()

@@ -1,0 +1,60 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P017_SuperMapDesktop
+{
+    /// <summary>The map window's status bar in the real main window: mouse position, coordinate system and selected objects' count.</summary>
+    [Collection("Windows Forms")]
+    public class MapStatusBarTests
+    {
+        [Fact]
+        public void TheMapWindowsStatusBarShowsTheMousePositionTheCoordinateSystemAndTheSelectedCount()
+        {
+            Assert.Equal("X:40.000000,Y:-30.000000 | Prj coord sys none earthDistance unit meter | Selection count: 2; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(StatusBar)));
+        }
+
+        // A map window on a point dataset made by Data Editing, opened by New Map; the mouse moved over it, two points drawn,
+        // both selected by Map Select All, another map window opened and this one clicked again.
+        private static string StatusBar(_FormMain form)
+        {
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(form, DatasetType.Point);
+            SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            System.Func<bool, string> newMap = all =>
+            {
+                P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
+                return P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick, dialog =>
+                {
+                    dialog.Controls.Find("m_listView", true).OfType<ListView>().SelectMany(list => list.Items.Cast<ListViewItem>()).ToList().ForEach(item => item.Selected = all);
+                    return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, all ? "m_btnOk" : "m_btnCancel");
+                });
+            };
+            newMap(true);
+            FormMap window = (FormMap)form.ActiveMdiChild;
+            MethodInfo mouseMove = typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic), mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            Cursor.Position = window.MapControl.PointToScreen(new System.Drawing.Point(40, 30));
+            mouseMove.Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, 40, 30, 0) });
+            window.ActiveLayers = new[] { window.MapControl.Map.Layers[0] };
+            Support.MainWindow.ShowTab(form, "Map Editing");
+            Support.MainWindow.Click(form, "Layer editable");
+            Support.MainWindow.Click(form, "Drawing point");
+            foreach (System.Drawing.Point point in new[] { new System.Drawing.Point(10, 30), new System.Drawing.Point(50, 10) })
+            {
+                mouseDown.Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            }
+            window.ActiveLayers = new[] { window.MapControl.Map.Layers[0] };
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select All");
+            newMap(false);
+            window.Activate();
+            System.Windows.Forms.Application.DoEvents();
+            StatusStrip bar = window.Controls.OfType<StatusStrip>().Single();
+            return string.Join(" | ", bar.Items.Cast<ToolStripItem>().Select(item => item.Text))
+                + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
+        }
+    }
+}
