@@ -28,13 +28,17 @@ namespace SuperMap.Mapping
         public bool AddToTail(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }
         internal unsafe int ThemeLabel_GetSmallGeometrySignRuleCover(global::UGC.UGThemeLabel* p0) { return default; }
         internal unsafe void ThemeLabel_SetSmallGeometrySignRuleCover(global::UGC.UGThemeLabel* p0, byte p1) { }
-        // Wraps a native label theme, as the engine's constructors do: the theme's unique and range item collections over it.
+        // Wraps a native label theme, as the engine's constructors do: the theme's unique and range item collections and its
+        // uniform text, background and leader line styles over it.
         internal unsafe ThemeLabel(global::UGC.UGThemeLabel* p0, bool p1)
         {
             m_pUGTheme = (global::UGC.UGTheme*)p0;
             m_isDisposable = p1;
             m_themeLabelUniqueItems = new ThemeLabelUniqueItems(p0);
             m_themeLabelRangeItems = new ThemeLabelRangeItems(p0);
+            m_uniformStyle = new TextStyle();
+            m_backStyle = new GeoStyle();
+            m_leaderLineStyle = new GeoStyle();
         }
         internal unsafe global::UGC.UGThemeLabel.AlongLanguageCustom UGCLabelTheme_Getalonglineculture(global::UGC.UGThemeLabel* p0) { return default; }
         internal unsafe void UGCLabelTheme_Setalonglineculture(global::UGC.UGThemeLabel* p0, global::UGC.UGThemeLabel.AlongLanguageCustom p1) { }
@@ -45,13 +49,14 @@ namespace SuperMap.Mapping
         public bool IsAlongLine { get; set; }
         public bool IsAngleFixed { get; set; }
         public bool IsFlowEnabled { get; set; }
-        public string LabelExpression { get; set; }
-        public int MaxLabelLength { get; set; }
-        public string OffsetX { get; set; }
-        public string OffsetY { get; set; }
+        // A new theme's expressions and offsets are empty, not null, and its labels are at most 254 long (as ToString's example shows).
+        public string LabelExpression { get; set; } = string.Empty;
+        public int MaxLabelLength { get; set; } = 254;
+        public string OffsetX { get; set; } = string.Empty;
+        public string OffsetY { get; set; } = string.Empty;
         public OverLengthLabelMode OverLengthMode { get; set; }
-        public string RangeExpression { get; set; }
-        public string UniqueExpression { get; set; }
+        public string RangeExpression { get; set; } = string.Empty;
+        public string UniqueExpression { get; set; } = string.Empty;
         public LabelMatrix Labels { get; set; }
         public MixedTextStyle UniformMixedStyle { get; set; }
         // Splits range index at value: the lower half keeps style1/caption1, the upper half gets style2/caption2.
@@ -96,6 +101,19 @@ namespace SuperMap.Mapping
         public double CustomInterval { get; set; }
         // A new label theme has a native label theme of its own, which knows its type.
         public ThemeLabel() : this((global::UGC.UGThemeLabel*)NativeObject.New(), true) { *(global::UGC.UGTheme.UGThemeType*)m_pUGTheme = global::UGC.UGTheme.UGThemeType.Label; }
-        public ThemeLabel(global::SuperMap.Mapping.ThemeLabel p0) : this() { }
+        // A new label theme with the given one's settings, its styles copies of their own, as the engine copies the native theme.
+        public ThemeLabel(global::SuperMap.Mapping.ThemeLabel p0) : this()
+        {
+            foreach (System.Reflection.PropertyInfo property in typeof(ThemeLabel).GetProperties())
+            {
+                if (property.CanWrite && property.GetIndexParameters().Length == 0)
+                {
+                    property.SetValue(this, property.GetValue(p0, null), null);
+                }
+            }
+            m_uniformStyle = new TextStyle(p0.m_uniformStyle);
+            m_backStyle = new GeoStyle(p0.m_backStyle);
+            m_leaderLineStyle = new GeoStyle(p0.m_leaderLineStyle);
+        }
     }
 }
