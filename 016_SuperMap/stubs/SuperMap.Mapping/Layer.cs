@@ -24,7 +24,9 @@ namespace SuperMap.Mapping
         internal void RegisterThememDrawingCallBack() { }
         internal void UnregisterThemeDrawingCallBack() { }
         internal global::SuperMap.Data.Geometry[] ThemeSymbolsToGeometrys(global::SuperMap.Data.Recordset p0) { return default; }
-        public string Caption { get; set; }
+        // The caption is the layer's name until one is given.
+        private string m_caption;
+        public string Caption { get { return m_caption ?? Name; } set { m_caption = value; } }
         public int OpaqueRate { get; set; } = 100;
         // Hit testing needs the engine's geometry: nothing is hit.
         public global::SuperMap.Mapping.Selection HitTest(global::SuperMap.Data.Point2D p0, double p1) { return null; }

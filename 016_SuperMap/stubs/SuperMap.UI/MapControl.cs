@@ -79,7 +79,46 @@ namespace SuperMap.UI
                 this.OnPointInputed(new PointInputEventArgs(point.X, point.Y, 0));
             }
         }
-        public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0) { }
+        // A left click or drag box with a select action selects the objects of the visible, selectable vector layers within the
+        // selection tolerance of the clicked point or box (Shift adds to the selection), then tells the count as the engine does.
+        public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0)
+        {
+            if (m_lastMouseDown == null || p0.Button != global::System.Windows.Forms.MouseButtons.Left || (this.Action != Action.Select && this.Action != Action.Select2))
+            {
+                return;
+            }
+            int tolerance = this.SelectionPixelTolerance;
+            global::System.Drawing.Point from = m_lastMouseDown.Location;
+            Rectangle2D box = new Rectangle2D(this.PixelToMap(new global::System.Drawing.Point(Math.Min(from.X, p0.X) - tolerance, Math.Max(from.Y, p0.Y) + tolerance)), this.PixelToMap(new global::System.Drawing.Point(Math.Max(from.X, p0.X) + tolerance, Math.Min(from.Y, p0.Y) - tolerance)));
+            m_lastMouseDown = null;
+            int count = 0;
+            foreach (global::SuperMap.Mapping.Layer layer in this.Map.Layers)
+            {
+                DatasetVector dataset = layer.Dataset as DatasetVector;
+                if (dataset == null || !layer.IsVisible || !layer.IsSelectable)
+                {
+                    continue;
+                }
+                if ((global::System.Windows.Forms.Control.ModifierKeys & global::System.Windows.Forms.Keys.Shift) == 0)
+                {
+                    layer.Selection.Clear();
+                }
+                Recordset recordset = dataset.GetRecordset(false, CursorType.Static);
+                for (bool more = recordset.MoveFirst(); more; more = recordset.MoveNext())
+                {
+                    Geometry geometry = recordset.GetGeometry();
+                    GeoPoint point = geometry as GeoPoint;
+                    if (geometry != null && (point != null ? box.Contains(new Point2D(point.X, point.Y)) : box.HasIntersection(geometry.Bounds)))
+                    {
+                        layer.Selection.Add(recordset.GetID());
+                    }
+                }
+                count += layer.Selection.Count;
+            }
+            long window = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(this.m_selfHandle).ToInt64();
+            global::Module1.GeometrySelectedCallBack(window, count);
+            global::Module1.GeometrySelectChangedCallBack(window, count);
+        }
         public void DoMouseMove(global::System.Windows.Forms.MouseEventArgs p0) { }
         public void DoKeyDown(global::System.Windows.Forms.KeyEventArgs p0) { }
         internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
@@ -96,7 +135,7 @@ namespace SuperMap.UI
         public global::SuperMap.Data.EditHistory EditHistory { get { return this.m_editHistory; } }
         public bool RefreshAtTracked { get; set; }
         public bool RefreshInInvalidArea { get; set; }
-        public int SelectionPixelTolerance { get; set; }
+        public int SelectionPixelTolerance { get; set; } = 3;
         public global::SuperMap.Data.Point2D PixelToMap(global::System.Drawing.Point point) { return Map.PixelToMap(point); }
         public global::SuperMap.Mapping.Layer ActiveEditableLayer { get; set; }
         // Undoing and redoing edits needs the engine's edit history: nothing is undone.

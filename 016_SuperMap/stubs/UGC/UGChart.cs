@@ -11,7 +11,9 @@ namespace UGC
         internal static unsafe int IsLayerEditableLocked(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayerLockEditable(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int GetLayerSubType(global::UGC.UGLayer* p0) { return default; }
-        internal static unsafe int IsLayerSelectable(global::UGC.UGLayer* p0) { return default; }
+        // Selectability, kept per layer: a layer is selectable when added.
+        private static readonly global::System.Collections.Generic.HashSet<IntPtr> s_unselectable = new global::System.Collections.Generic.HashSet<IntPtr>();
+        internal static unsafe int IsLayerSelectable(global::UGC.UGLayer* p0) { return s_unselectable.Contains((IntPtr)p0) ? 0 : 1; }
         internal static unsafe int GetLayerSnapable(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void SetLayerSnapable(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe int IsLayer3DSymbolScalable(global::UGC.UGLayer* p0) { return default; }
@@ -70,6 +72,6 @@ namespace UGC
         internal static unsafe int GetLayerGridFunctionCount(global::UGC.UGLayer* p0) { return default; }
         // Showing or hiding a layer modifies the map that holds it.
         internal static unsafe void SetLayerVisible(global::UGC.UGLayer* p0, byte p1) { if (p1 == 0) { s_hidden.Add((IntPtr)p0); } else { s_hidden.Remove((IntPtr)p0); } Module1.bqww((global::UGC.UGMap*)UGCModule.MapOf(p0), 1); }
-        internal static unsafe void SetLayerSelectable(global::UGC.UGLayer* p0, byte p1) { }
+        internal static unsafe void SetLayerSelectable(global::UGC.UGLayer* p0, byte p1) { if (p1 == 0) { s_unselectable.Add((IntPtr)p0); } else { s_unselectable.Remove((IntPtr)p0); } }
     }
 }
