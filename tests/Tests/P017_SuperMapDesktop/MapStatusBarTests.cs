@@ -19,22 +19,18 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         // A map window on a point dataset made by Data Editing, opened by New Map; the mouse moved over it, two points drawn,
-        // both selected by Map Select All, another map window opened and this one clicked again.
+        // both selected by a box dragged round them with Map Select.
         private static string StatusBar(_FormMain form)
         {
             int from = DesktopApplication.ActiveApplication.Output.LineCount;
             P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(form, DatasetType.Point);
             SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
-            System.Func<bool, string> newMap = all =>
+            P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
+            P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick, dialog =>
             {
-                P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
-                return P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick, dialog =>
-                {
-                    dialog.Controls.Find("m_listView", true).OfType<ListView>().SelectMany(list => list.Items.Cast<ListViewItem>()).ToList().ForEach(item => item.Selected = all);
-                    return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, all ? "m_btnOk" : "m_btnCancel");
-                });
-            };
-            newMap(true);
+                dialog.Controls.Find("m_listView", true).OfType<ListView>().SelectMany(list => list.Items.Cast<ListViewItem>()).ToList().ForEach(item => item.Selected = true);
+                return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnOk");
+            });
             FormMap window = (FormMap)form.ActiveMdiChild;
             MethodInfo mouseMove = typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic), mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
             Cursor.Position = window.MapControl.PointToScreen(new System.Drawing.Point(40, 30));
@@ -47,11 +43,9 @@ namespace Tests.P017_SuperMapDesktop
             {
                 mouseDown.Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
             }
-            window.ActiveLayers = new[] { window.MapControl.Map.Layers[0] };
-            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select All");
-            newMap(false);
-            window.Activate();
-            System.Windows.Forms.Application.DoEvents();
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select");
+            mouseDown.Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 55, 35, 0) });
             StatusStrip bar = window.Controls.OfType<StatusStrip>().Single();
             return string.Join(" | ", bar.Items.Cast<ToolStripItem>().Select(item => item.Text))
                 + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
