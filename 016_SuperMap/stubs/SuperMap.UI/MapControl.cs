@@ -124,6 +124,13 @@ namespace SuperMap.UI
         internal void DoMouseWheel(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void DoMouseDoubleClick(global::System.Windows.Forms.MouseEventArgs p0) { }
         internal void RefreshEx(global::SuperMap.Data.Rectangle2D p0) { }
+        // The native window draws the map over the whole client area, as the control never erases its background: here the
+        // map's ground in the control's back colour, so no window closed over the map stays on it; Paint handlers draw after.
+        protected override void OnPaint(global::System.Windows.Forms.PaintEventArgs e)
+        {
+            e.Graphics.Clear(this.BackColor);
+            base.OnPaint(e);
+        }
         public static partial class Cursors
         {
             // The action cursors are native resources: the stand-in answers the default cursor.
