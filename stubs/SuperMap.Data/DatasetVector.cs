@@ -41,7 +41,8 @@ namespace SuperMap.Data
         // As the query by filter; a spatial query object other than the dataset itself needs the engine and finds none.
         public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return p0 != null && p0.SpatialQueryObject != null && p0.SpatialQueryObject != this ? new Recordset(this, new int[0]) : Query(p0 == null ? null : p0.AttributeFilter, CursorType.Dynamic); }
         public string TableName { get; set; }
-        public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return default; }
+        // The field's statistic over every kept record, as a recordset of them gives it.
+        public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return new Recordset(this, RecordIDs()).Statistic(p0, p1); }
         public EncodeType EncodeType { get; set; }
         public Charset Charset { get; set; }
         // The given name while no field holds it, else the name with the first free number after it.
@@ -74,7 +75,7 @@ namespace SuperMap.Data
         // Appending records and computing bounds need the engine: nothing is appended.
         public bool Append(Recordset recordset) { return Append(recordset, null, null); }
         public Rectangle2D ComputeBounds() { return Rectangle2D.Empty; }
-        public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return default; }
+        public double Statistic(int fieldIndex, global::SuperMap.Data.StatisticMode mode) { return Statistic(FieldInfos[fieldIndex].Name, mode); }
         // Appending records and computing bounds need the engine: nothing is appended.
         // Each record of the recordset joins this dataset as a new one: its geometry and the values of the source fields under their
         // target names (without lists, of the fields both datasets hold).

@@ -152,16 +152,32 @@ namespace SuperMap.Data
         public bool Refresh() { return Dataset != null; }
         public bool SetFieldValueNull(int index) { return SetFieldValue(index, null); }
         public bool IsEmpty { get { return RecordCount == 0; } }
-        // Statistics over the records need the engine: the stand-in gives 0.
-        public double Statistic(string p0, StatisticMode p1) { return 0; }
+        // The field's statistic over the recordset's records, null values left out (0 when none is left); the standard deviation and
+        // the variance are the population's (divided by the count), as the table window's labels name them plainly.
+        public double Statistic(string p0, StatisticMode p1)
+        {
+            global::System.Collections.Generic.List<double> values = new global::System.Collections.Generic.List<double>();
+            int position = m_position;
+            for (bool more = MoveFirst(); more; more = MoveNext()) { object value = GetFieldValue(p0); if (value != null && !(value is DBNull)) { values.Add(Convert.ToDouble(value)); } }
+            m_position = position;
+            if (values.Count == 0) { return 0; }
+            double mean = System.Linq.Enumerable.Average(values), variance = System.Linq.Enumerable.Sum(values, v => (v - mean) * (v - mean)) / values.Count;
+            switch (p1)
+            {
+                case StatisticMode.Max: return System.Linq.Enumerable.Max(values);
+                case StatisticMode.Min: return System.Linq.Enumerable.Min(values);
+                case StatisticMode.Sum: return System.Linq.Enumerable.Sum(values);
+                case StatisticMode.StdDeviation: return Math.Sqrt(variance);
+                case StatisticMode.Variance: return variance;
+                default: return mean;
+            }
+        }
         public object GetObject(string fieldName) { return GetFieldValue(fieldName); }
-        // Statistics over the records need the engine: the stand-in answers 0.
         public bool MovePrev() { if (m_position >= 0) { m_position--; } return m_position >= 0; }
         public int GetInt32(string fieldName) { return Convert.ToInt32(GetFieldValue(fieldName)); }
         public bool SetInt32(int index, int value) { return SetFieldValue(index, value); }
         public bool IsBOF { get { return m_position < 0 || IDs.Count == 0; } }
         public bool SetValues(global::System.Collections.Generic.Dictionary<string, object> values) { bool result = true; foreach (var value in values) { result = SetFieldValue(value.Key, value.Value) && result; } return result; }
-        // Statistics over the records need the engine: the stand-in answers 0.
         // Typed reads and writes of one field, through the field's value.
         public double GetDouble(string fieldName) { return Convert.ToDouble(GetFieldValue(fieldName)); }
         public string GetString(string fieldName) { return Convert.ToString(GetFieldValue(fieldName)); }
