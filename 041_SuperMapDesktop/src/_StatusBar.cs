@@ -145,7 +145,7 @@ namespace SuperMap.Desktop
 		}
 
 		/// <summary>
-		/// 把各项放到状态条上：控件项照原样放入（保持其宽度），面板由状态条显示（其文字随面板更新），其余的项显示其文字
+		/// 把各项放到状态条上：控件项照原样放入（保持其宽度），面板由状态条显示（其文字随面板更新，照其命令留下的样子显示，不随其Enabled变灰），其余的项显示其文字
 		/// </summary>
 		internal void Build(Form form)
 		{
@@ -169,9 +169,9 @@ namespace SuperMap.Desktop
 				{
 					stripItem = control != null ? (ToolStripItem)new ToolStripControlHost(control) { AutoSize = false } : new ToolStripStatusLabel(item.Text);
 					m_uiStatusBar.Items.Add(stripItem);
+					stripItem.Enabled = item.Enabled;
 				}
 				stripItem.Visible = item.Visible;
-				stripItem.Enabled = item.Enabled;
 			}
 			m_uiStatusBar.Visible = m_visible;
 			m_uiStatusBar.ResumeLayout();

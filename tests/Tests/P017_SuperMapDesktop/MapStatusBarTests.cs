@@ -19,7 +19,7 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         // A map window on a point dataset made by Data Editing, opened by New Map; the mouse moved over it, two points drawn,
-        // both selected by a box dragged round them with Map Select.
+        // both selected by a box dragged round them with Map Select; a box or label drawn greyed is marked so.
         private static string StatusBar(_FormMain form)
         {
             int from = DesktopApplication.ActiveApplication.Output.LineCount;
@@ -47,7 +47,7 @@ namespace Tests.P017_SuperMapDesktop
             mouseDown.Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 55, 35, 0) });
             StatusStrip bar = window.Controls.OfType<StatusStrip>().Single();
-            return string.Join(" | ", bar.Items.Cast<ToolStripItem>().Select(item => item.Text))
+            return string.Join(" | ", bar.Items.Cast<ToolStripItem>().Select(item => item.Text + (item.Enabled ? "" : " (greyed)")))
                 + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
         }
     }
