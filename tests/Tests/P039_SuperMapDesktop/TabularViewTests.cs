@@ -264,6 +264,74 @@ namespace Tests.P039_SuperMapDesktop
             });
         }
 
+        // In the real main window, enlarged by the user: Browse Attribute Table of the dataset menu on Wells; the table window, shown whole.
+        private static FormSuperTabular BrowseWells(_FormMain main)
+        {
+            DesktopApplication.ActiveDatasets = new[] { Support.CityData.Create().Datasets["Wells"] };
+            List<_ContextMenu> menus = Enumerable.Range(0, main.ContextMenuManager.Count).Select(i => (_ContextMenu)main.ContextMenuManager[i]).ToList();
+            menus.ForEach(menu => menu.Build());
+            menus.SelectMany(menu => menu.Items.Cast<ToolStripItem>()).First(item => item.Text == "Browse Attribute Table").PerformClick();
+            main.SetBounds(0, 0, 1280, 1000);
+            FormSuperTabular window = (FormSuperTabular)main.ActiveMdiChild;
+            window.WindowState = FormWindowState.Maximized;
+            Support.MainWindow.ShowTab(main, "Attribute Table");
+            return window;
+        }
+
+        // Presses the left mouse button on the grid's cell of the Depth column in that row (0 its header) and lets it go on the cell of the other row.
+        private static void DragDepth(FormSuperTabular window, int row, int toRow)
+        {
+            SuperMap.Desktop.UI.SuperGrid grid = ((Control)window.SuperTabular).Controls.OfType<SuperMap.Desktop.UI.SuperGrid>().Single();
+            int column = grid.FixedColumns + window.SuperTabular.Recordset.GetFieldInfos().IndexOf("Depth");
+            foreach (var step in new[] { ("OnMouseDown", row), ("OnMouseMove", toRow), ("OnMouseUp", toRow) })
+            {
+                System.Drawing.Rectangle cell = grid.PositionToRectangle(new SourceGrid.Position(step.Item2, column));
+                typeof(Control).GetMethod(step.Item1, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+            }
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        // A click on the Church's Depth cell, then Maximum: each box of the status bar that holds a text is wide enough to show it whole.
+        [Fact]
+        public void TheStatusBarShowsTheClickedCellsFieldTypeAndItsStatisticInFull()
+        {
+            Assert.Equal("Field type double (seen) | Depth (seen) | Depth (Field type double), Maximum: 41.0000 (seen)", Support.DesktopDomain.Run(() => Support.MainWindow.Run(StatusBarBoxes)));
+        }
+
+        private static string StatusBarBoxes(_FormMain main)
+        {
+            FormSuperTabular window = BrowseWells(main);
+            DragDepth(window, 3, 3);
+            Support.MainWindow.Click(main, "Maximum");
+            StatusStrip bar = window.Controls.OfType<StatusStrip>().Single();
+            return string.Join(" | ", bar.Items.OfType<ToolStripControlHost>().Where(box => box.Control.Text.Length > 0).Select(box => box.Control.Text
+                + (box.Placement == ToolStripItemPlacement.Main && box.Bounds.Right <= bar.Width && TextRenderer.MeasureText(box.Control.Text, box.Control.Font).Width <= box.Control.ClientSize.Width ? " (seen)" : " (not seen)")));
+        }
+
+        // Depth's cells of the Mill and the Farm selected by a drag, then the whole column by a click on its header: each statistic command's value.
+        [Fact]
+        public void StatisticsCoverTheSelectedRowsOrTheWholeColumn()
+        {
+            Assert.Equal("two rows: Maximum 30.0000, Minimum 12.5000, Average 21.2500, Standard Deviation 8.7500; "
+                + "column: Maximum 41.0000, Minimum 12.5000, Average 27.8333, Standard Deviation 11.7355; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(ColumnStatistics)));
+        }
+
+        private static string ColumnStatistics(_FormMain main)
+        {
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            FormSuperTabular window = BrowseWells(main);
+            TextBox statistic = (TextBox)window.StatusBar[typeof(_CtrlActionStatusBarColumnStatistic)];
+            Func<string> run = () => string.Join(", ", new[] { "Maximum", "Minimum", "Average", "Standard Deviation" }.Select(command =>
+            {
+                Support.MainWindow.Click(main, command);
+                return command + " " + statistic.Text.Split(' ').Last();
+            }));
+            DragDepth(window, 1, 2);
+            string result = "two rows: " + run();
+            DragDepth(window, 0, 0);
+            return result + "; column: " + run() + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains("Statistic"));
+        }
+
         [Fact]
         public void AnEditedCellIsWrittenToTheDatasetsRecord()
         {
