@@ -1,5 +1,8 @@
 // Stand-in for the engine's SuperMap.Data.TextStyle: plain, only the members that callers use.
 using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Xml.Linq;
 
 namespace SuperMap.Data
 {
@@ -44,8 +47,28 @@ namespace SuperMap.Data
         public bool Strikeout { get; set; }
         public bool Underline { get; set; }
         public int Weight { get; set; }
-        // Reading and writing a style as XML needs the engine: the stand-in reads nothing and writes an empty string.
-        public bool FromXML(string xml) { return false; }
-        public string ToXML() { return string.Empty; }
+        // The style as XML: an attribute for each settable property, its value as the property's type converter writes it (a colour by name or "r, g, b").
+        public string ToXML()
+        {
+            XElement element = new XElement("TextStyle");
+            foreach (PropertyInfo p in typeof(TextStyle).GetProperties())
+            {
+                if (p.CanWrite) { element.SetAttributeValue(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(p.GetValue(this, null))); }
+            }
+            return element.ToString();
+        }
+        // Takes the values that a style's XML holds, as ToXML writes them; false when the text is no style.
+        public bool FromXML(string xml)
+        {
+            if (string.IsNullOrEmpty(xml)) { return false; }
+            XElement element = XElement.Parse(xml);
+            if (element.Name != "TextStyle") { return false; }
+            foreach (XAttribute attribute in element.Attributes())
+            {
+                PropertyInfo p = typeof(TextStyle).GetProperty(attribute.Name.LocalName);
+                if (p != null && p.CanWrite) { p.SetValue(this, TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString(attribute.Value), null); }
+            }
+            return true;
+        }
     }
 }
