@@ -8,9 +8,10 @@ namespace SuperMap.Desktop
 {
 	/// <summary>
 	/// 画廊项对象，功能区的一个元素
+	/// (a button gallery too: the text templates read their style file and set their preview through IButtonGallery)
 	/// </summary>
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-	internal class _GalleryItem : Janus.Windows.Ribbon.GalleryItem, IGalleryItem, IChangeItemByXml
+	internal class _GalleryItem : Janus.Windows.Ribbon.GalleryItem, IGalleryItem, IButtonGallery, IChangeItemByXml
 	{
 		/// <summary>
 		/// Holds the XML definition behind this tile; label, check state, index, action and custom
