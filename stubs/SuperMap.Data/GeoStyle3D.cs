@@ -30,7 +30,7 @@ namespace SuperMap.Data
         public Point2D MarkerAnchorPoint { get; set; }
         public string MarkerFile { get; set; } = string.Empty;
         public double MarkerScale { get; set; } = 1;
-        public string[] SideTextureFiles { get; set; } = new string[0];
+        public string[] SideTextureFiles { get; set; } = new string[] { string.Empty };
         public string TopTextureFile { get; set; } = string.Empty;
         // Reading a style from XML needs the engine: the stand-in reads nothing.
         public bool FromXML(string xml) { return false; }

@@ -93,6 +93,19 @@ namespace Tests.P023_SuperMapDesktop
                 + " label theme, panel " + (panel.Visible ? "shown" : "hidden");
         }
 
+        // The 3D Style tab's commands read the selected layer's new style (its side texture among them) as the tab shows.
+        [Fact]
+        public void APointLayerOfASceneSelectedWithThe3DStyleTabShownWritesNoException()
+        {
+            Assert.Equal("exceptions: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                NewScene(form, DatasetType.Point);
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                MainWindow.ShowTab(form, "3D Style");
+                return "exceptions: " + MainWindow.Output(from, line => line.Contains(" at "));
+            })));
+        }
+
         [Fact]
         public void LayerManagerListsTheLayersOfTheSceneAndARemovedOneLeavesIt()
         {
