@@ -297,7 +297,7 @@ namespace Janus.Windows.Ribbon
 
         private void Rebuild()
         {
-            if (!m_rebuildPending)
+            if (!m_rebuildPending || IsDisposed)
             {
                 return;
             }
