@@ -20,6 +20,8 @@ namespace SuperMap.Desktop
             this.m_containControl = containControl;
             this.m_drawingManager = drawingManager;
             this.m_toolTip = new ToolTip();
+            // The tip goes when the mouse leaves the map, also onto the tip itself, so the map keeps the moves and clicks there.
+            containControl.MouseLeave += (sender, e) => this.m_toolTip.Hide(containControl);
         }
 
         internal bool IsEnable
@@ -52,6 +54,13 @@ namespace SuperMap.Desktop
         {
             if (!this.m_isEnable || this.m_containControl == null || parameter == null)
             {
+                return;
+            }
+            // The tip shows the parameter as the input manager fills it for the input the drawing asks: none for a drawing that
+            // asks no parameter (None, as the point tool does) or a parameter that holds no point.
+            if (this.m_inputMethod == null || this.m_inputMethod.ParameterType == DrawingParameterType.None || parameter.Point2D == SuperMap.Data.Point2D.Empty)
+            {
+                this.m_toolTip.Hide(this.m_containControl);
                 return;
             }
             string text = string.Format("X: {0}\r\nY: {1}", parameter.Point2D.X, parameter.Point2D.Y);

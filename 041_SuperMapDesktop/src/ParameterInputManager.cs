@@ -103,6 +103,7 @@ namespace SuperMap.Desktop
         internal void RemoveInput() 
         { 
             this.m_keyboardInput.DisableKeyboardInput(); 
+            this.m_mouseInput.DisEnableMouseInput();
             this.m_currentParamInputMode = ParameterInputMode.None; 
             this.m_currentInputMethod = null; 
         } 
