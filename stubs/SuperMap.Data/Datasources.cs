@@ -1,4 +1,4 @@
-// Stand-in for the engine's SuperMap.Data.Datasources: the datasources of a workspace by index or alias. Without the native engine none can be opened; it holds those created.
+// Stand-in for the engine's SuperMap.Data.Datasources: the datasources of a workspace by index or alias. Without the native engine none can be opened; it holds those created, each knowing the workspace that holds it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +8,8 @@ namespace SuperMap.Data
     public class Datasources : IEnumerable
     {
         private readonly List<Datasource> m_datasources = new List<Datasource>();
+        // The workspace holding these datasources, set when the workspace takes them.
+        internal Workspace Workspace { get; set; }
 
         public int Count { get { return m_datasources.Count; } }
         public Datasource this[int index] { get { return m_datasources[index]; } }
@@ -26,8 +28,8 @@ namespace SuperMap.Data
         public Datasource Open(DatasourceConnectionInfo info) { return null; }
         public bool Contains(string alias) { return this[alias] != null; }
         public int IndexOf(string alias) { return m_datasources.FindIndex(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase)); }
-        // A new datasource is made and joins the workspace, a file one (UDB and the like) kept in memory under its file name and alias as a memory one is, in the engine's default geographic longitude/latitude system.
-        public Datasource Create(DatasourceConnectionInfo info) { if (info == null || Contains(info.Alias)) { return null; } Datasource datasource = new Datasource { Alias = info.Alias, ConnectionInfo = info, EngineType = info.EngineType, IsOpened = true, IsConnected = true, PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) }; m_datasources.Add(datasource); if (Created != null) { Created(this, new DatasourceCreatedEventArgs { Datasource = datasource }); } return datasource; }
+        // A new datasource is made and joins the workspace, which it knows, a file one (UDB and the like) kept in memory under its file name and alias as a memory one is, in the engine's default geographic longitude/latitude system.
+        public Datasource Create(DatasourceConnectionInfo info) { if (info == null || Contains(info.Alias)) { return null; } Datasource datasource = new Datasource { Workspace = this.Workspace, Alias = info.Alias, ConnectionInfo = info, EngineType = info.EngineType, IsOpened = true, IsConnected = true, PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) }; m_datasources.Add(datasource); if (Created != null) { Created(this, new DatasourceCreatedEventArgs { Datasource = datasource }); } return datasource; }
         // A new alias is taken when no other datasource holds it.
         public bool ModifyAlias(string oldAlias, string newAlias)
         {

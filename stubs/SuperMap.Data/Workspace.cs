@@ -23,7 +23,9 @@ namespace SuperMap.Data
         public void Close() { }
         public WorkspaceType Type { get; set; }
         public bool Save() { return default; }
-        public Datasources Datasources { get; set; }
+        // The datasources it is given know it as their workspace.
+        private Datasources m_datasources;
+        public Datasources Datasources { get { return m_datasources; } set { m_datasources = value; if (value != null) { value.Workspace = this; } } }
         public Resources Resources { get; set; }
         public Layouts Layouts { get; set; }
         public Maps Maps { get; set; }
