@@ -185,6 +185,37 @@ namespace Tests.P043_SuperMapDesktop
             });
         }
 
+        [Fact]
+        public void InTheMainWindowHistogramListsThePointAndGridDatasetsAndTheFieldsOfTheChosenOne()
+        {
+            Assert.Equal("Wells, dem, cost; fields SmID, SmUserID, SmX, SmY, SmGeoPosition, SmTopology, Depth", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Histogram)));
+        }
+
+        // The user's data with the grids dem and cost made by Data Editing > Grid, Wells selected in the workspace tree; Analysis >
+        // Histogram's dataset list and the field list of Wells, which it chose, as it opens.
+        private static string Histogram(_FormMain main)
+        {
+            Support.CityData.Create();
+            Support.MainWindow.ShowTab(main, "Data Editing");
+            foreach (string grid in new[] { "dem", "cost" })
+            {
+                P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(main, "Grid"), dialog =>
+                {
+                    dialog.Controls.Find("m_textBoxName", true).Single().Text = grid;
+                    return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonOK");
+                });
+            }
+            Support.MainWindow.Select(DesktopApplication.ActiveApplication.Workspace.Datasources["Data"].Datasets["Wells"]);
+            Support.MainWindow.ShowTab(main, "Analysis");
+            return Support.MainWindow.ClickModal(main, "Histogram", form =>
+            {
+                SuperMap.Desktop.UI.ComboBoxDataset datasets = (SuperMap.Desktop.UI.ComboBoxDataset)form.Controls.Find("m_comboBoxDataset", true).Single();
+                ComboBox fields = (ComboBox)form.Controls.Find("m_comboBoxFieldName", true).Single();
+                return string.Join(", ", datasets.Items.Cast<object>().Select(datasets.GetItemText)) + "; fields "
+                    + string.Join(", ", fields.Items.Cast<SuperMap.Desktop.UI.ComboBoxItem>().Select(item => item.Name));
+            });
+        }
+
         // The desktop with a workspace holding one writable datasource of a point dataset with two fields, a region dataset and two grids.
         private static Support.RecordingOutput Start()
         {
