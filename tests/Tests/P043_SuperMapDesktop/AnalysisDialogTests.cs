@@ -188,11 +188,11 @@ namespace Tests.P043_SuperMapDesktop
         [Fact]
         public void InTheMainWindowHistogramListsThePointAndGridDatasetsAndTheFieldsOfTheChosenOne()
         {
-            Assert.Equal("Wells, dem, cost; fields SmID, SmUserID, SmX, SmY, SmGeoPosition, SmTopology, Depth", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Histogram)));
+            Assert.Equal("Wells, dem, cost; fields SmID, SmUserID, SmX, SmY, SmGeoPosition, SmTopology, Depth; written: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Histogram)));
         }
 
         // The user's data with the grids dem and cost made by Data Editing > Grid, Wells selected in the workspace tree; Analysis >
-        // Histogram's dataset list and the field list of Wells, which it chose, as it opens.
+        // Histogram's dataset list and the field list of Wells, which it chose, as it opens, and what it wrote.
         private static string Histogram(_FormMain main)
         {
             Support.CityData.Create();
@@ -207,12 +207,14 @@ namespace Tests.P043_SuperMapDesktop
             }
             Support.MainWindow.Select(DesktopApplication.ActiveApplication.Workspace.Datasources["Data"].Datasets["Wells"]);
             Support.MainWindow.ShowTab(main, "Analysis");
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
             return Support.MainWindow.ClickModal(main, "Histogram", form =>
             {
                 SuperMap.Desktop.UI.ComboBoxDataset datasets = (SuperMap.Desktop.UI.ComboBoxDataset)form.Controls.Find("m_comboBoxDataset", true).Single();
                 ComboBox fields = (ComboBox)form.Controls.Find("m_comboBoxFieldName", true).Single();
                 return string.Join(", ", datasets.Items.Cast<object>().Select(datasets.GetItemText)) + "; fields "
-                    + string.Join(", ", fields.Items.Cast<SuperMap.Desktop.UI.ComboBoxItem>().Select(item => item.Name));
+                    + string.Join(", ", fields.Items.Cast<SuperMap.Desktop.UI.ComboBoxItem>().Select(item => item.Name))
+                    + "; written: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0);
             });
         }
 
