@@ -68,6 +68,9 @@ namespace SuperMap.Desktop
 				
 				formMap.ViewBookmark.InitControls();
 				formMap.ViewBookmark.ViewBookmarkManager = formMap.ViewBookmarkManager;
+				// The control's clicks are heard once: this action may be made after its window was activated.
+				formMap.ViewBookmark.BookmarkButtonClicked -= Map_BookmarkButtonClicked;
+				formMap.ViewBookmark.BookmarkButtonClicked += Map_BookmarkButtonClicked;
 				// A new host is built on every drop-down. m_host keeps only the latest, and that
 				// is the one Check reads.
 				m_host = new ToolStripControlHost(formMap.ViewBookmark);

@@ -19,10 +19,11 @@ namespace SuperMap.Desktop.UI
             button_del = -2,
             button_manager = -1,
             button_bookmark = 0,
-            ADD,
-            DELETE,
-            EDIT,
-            LIST
+            // The names the map's bookmark command reads a click by: a miss, the add, delete and manager rows.
+            ADD = button_empty,
+            DELETE = button_add,
+            EDIT = button_del,
+            LIST = button_manager
         }
 
         public delegate void BookmarkButtonClickedEventHandler(object sender, BookmarkButtonClickedEventArgs e);
