@@ -5,7 +5,8 @@ namespace SuperMap.Data
 {
     public class Workspace : System.ComponentModel.Component
     {
-        // A new workspace holds its collections and its three symbol libraries, empty.
+        // A new workspace holds its collections and its three symbol libraries, empty but for the marker library's
+        // system point symbol (ID 0, one stroke), which a new style names.
         public Workspace()
         {
             Datasources = new Datasources();
@@ -13,6 +14,7 @@ namespace SuperMap.Data
             Layouts = new Layouts();
             Scenes = new Scenes();
             Resources = new Resources { Workspace = this, MarkerLibrary = new SymbolMarkerLibrary(), LineLibrary = new SymbolLineLibrary(), FillLibrary = new SymbolFillLibrary() };
+            Resources.MarkerLibrary.Add(new SymbolMarker { Count = 1, Type = SymbolType.Marker });
         }
 
         internal IntPtr ugcHandle { get; set; }

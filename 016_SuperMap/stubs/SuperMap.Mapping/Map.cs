@@ -146,9 +146,10 @@ namespace SuperMap.Mapping
         public bool Open(string p0) { return m_workspace != null && m_workspace.Maps != null && m_workspace.Maps.IndexOf(p0) >= 0 && FromXML(m_workspace.Maps.GetMapXML(p0), default); }
         public double[] VisibleScales { get; set; } = new double[0];
         public string GetLastProfilingResult() { return string.Empty; }
-        // Drawing the map to a file, picture or image dataset needs the engine's renderer: nothing is drawn.
+        // Drawing the map to a file, picture or image dataset needs the engine's renderer: nothing is drawn (the picture of
+        // a control's map is blank, of the control's size).
         public bool OutputMapToFile(string p0, global::SuperMap.Mapping.ImageType p1, int p2, global::SuperMap.Data.Rectangle2D p3, bool p4) { return false; }
-        public global::System.Drawing.Bitmap OutputMapToBitmap() { return null; }
+        public global::System.Drawing.Bitmap OutputMapToBitmap() { return m_mapControl == null ? null : new global::System.Drawing.Bitmap(Math.Max(1, m_mapControl.Width), Math.Max(1, m_mapControl.Height)); }
         public global::SuperMap.Data.DatasetImage OutputMapToDatasetImage(global::SuperMap.Data.Datasource p0, string p1, double p2, global::SuperMap.Data.Rectangle2D p3, global::SuperMap.Data.EncodeType p4) { return null; }
         public global::SuperMap.Data.Rectangle2D CustomBounds { get; set; }
         // The wrapper over the native map's resources: the native stand-in keeps none, so it holds no symbol libraries.
