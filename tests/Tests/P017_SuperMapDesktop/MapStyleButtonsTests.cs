@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SuperMap.Data;
+using SuperMap.Desktop;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P017_SuperMapDesktop
+{
+    /// <summary>The map window's colour, symbol, select and bookmark buttons in the real main window, each the ribbon item its command reads.</summary>
+    [Collection("Windows Forms")]
+    public class MapStyleButtonsTests
+    {
+        [Fact]
+        public void MarkerColorRestylesTheSelectedPointAndTheDropDownsOpen()
+        {
+            Assert.Equal("point Color [Red]; symbol picker Checked; Pan to Select; bookmarks 1, listed 1; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(StyleButtons)));
+        }
+
+        // A map window on a CAD dataset made by Data Editing, opened by New Map, a point drawn on it and selected by a click with
+        // Map Select; Styles > Marker Color set to red in its colour dialog, Marker Symbol's and View Bookmark's drop-downs opened by
+        // their arrows, Add bookmark clicked there and the drop-down opened again; Select Totle clicked after Map Pan.
+        private static string StyleButtons(_FormMain form)
+        {
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(form, DatasetType.CAD);
+            SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
+            P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick, dialog =>
+            {
+                dialog.Controls.Find("m_listView", true).OfType<ListView>().SelectMany(list => list.Items.Cast<ListViewItem>()).ToList().ForEach(item => item.Selected = true);
+                return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnOk");
+            });
+            FormMap window = (FormMap)form.ActiveMdiChild;
+            SuperMap.Mapping.Layer layer = window.MapControl.Map.Layers[0];
+            window.ActiveLayers = new[] { layer };
+            Support.MainWindow.ShowTab(form, "Map Editing");
+            Support.MainWindow.Click(form, "Layer editable");
+            Support.MainWindow.Click(form, "Drawing point");
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 10, 30, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.MapControl, new object[] { click });
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.MapControl, new object[] { click });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.MapControl, new object[] { click });
+            Support.MainWindow.ShowTab(form, "Styles");
+            // As a user sees it once the ribbon has checked its commands (once a second); red taken in the colour dialog (the
+            // colour dialog of the window Mono shows), then OK.
+            Func<string, ToolStripItem> item = text => form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(shown => shown.Text == text);
+            for (DateTime end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
+            Func<Control, IEnumerable<Control>> all = null;
+            all = control => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            P023_SuperMapDesktop.RoundFiveTests.Answer(() => { if (item("Marker Color").Enabled) item("Marker Color").PerformClick(); }, dialog =>
+            {
+                ((ColorDialog)dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).First(field => field.FieldType == typeof(CommonDialog)).GetValue(dialog)).Color = System.Drawing.Color.Red;
+                all(dialog).OfType<Button>().First(button => button.Text == "OK").PerformClick();
+                return null;
+            });
+            Recordset records = ((DatasetVector)layer.Dataset).GetRecordset(false, CursorType.Static);
+            string result = "point " + records.GetGeometry().Style.LineColor;
+            ((ToolStripDropDownItem)item("Marker Symbol")).ShowDropDown();
+            // Checked is what the ribbon shows while the command's picker is open.
+            IBaseItem symbol = window.Tabs.Cast<Janus.Windows.Ribbon.RibbonTab>().SelectMany(tab => tab.Groups.Cast<Janus.Windows.Ribbon.RibbonGroup>()).SelectMany(group => group.Commands.Cast<object>()).OfType<IBaseItem>().First(command => command.CtrlAction != null && command.CtrlAction.GetType().FullName == "SuperMap.Desktop._CtrlActionMarkerSymbol");
+            result += "; symbol picker " + symbol.CtrlAction.Check();
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Pan");
+            result += "; " + window.MapControl.Action;
+            ((ToolStripSplitButton)item("Select Totle")).PerformButtonClick();
+            result += " to " + window.MapControl.Action;
+            ((ToolStripDropDownItem)item("View Bookmark")).ShowDropDown();
+            // The first row of the bookmark drop-down is Add bookmark.
+            Cursor.Position = window.ViewBookmark.PointToScreen(new System.Drawing.Point(20, 10));
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.ViewBookmark, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 10, 0) });
+            ((ToolStripDropDownItem)item("View Bookmark")).ShowDropDown();
+            result += "; bookmarks " + window.ViewBookmarkManager.Count + ", listed " + typeof(SuperMap.Desktop.UI._ViewBookmark).GetField("m_nVisibleCount", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window.ViewBookmark);
+            return result + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
+        }
+    }
+}
