@@ -609,7 +609,9 @@ namespace SuperMap.Desktop
         {
             try
             {
-                if (m_treeViewType.SelectedNode != null)
+                // BuildTheme runs after the dialog has closed, when the tree may answer no selected
+                // node; the chosen type is the one m_currentType keeps, set while a type was offered.
+                if (m_params.Count > 0)
                 {
                     if (!m_currentType.Equals(ThemeType.Label))
                     {
