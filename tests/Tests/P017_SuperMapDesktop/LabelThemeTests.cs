@@ -44,7 +44,7 @@ namespace Tests.P017_SuperMapDesktop
             return result + "; removed: layers " + map.Layers.Count + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
         }
 
-        private static System.Collections.Generic.IEnumerable<ListView> Lists(Control control)
+        internal static System.Collections.Generic.IEnumerable<ListView> Lists(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => (c is ListView ? new[] { (ListView)c } : new ListView[0]).Concat(Lists(c)));
         }
