@@ -99,8 +99,23 @@ namespace SuperMap.Desktop
             { }
         }
 
+        /// <summary>
+        /// The picked dataset node's vector dataset becomes the query dataset; another one than
+        /// before empties the filter and result-field boxes. Other nodes leave it as it is.
+        /// </summary>
         protected override void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            DatasetVector dataset = (e.Node as SuperMap.UI.WorkspaceTreeNodeBase).GetData() as DatasetVector;
+            if (dataset != null)
+            {
+                this.m_queryDataset = dataset;
+                if (this.m_oldQueryDataset != dataset)
+                {
+                    this.ClearTextBox();
+                }
+                this.m_oldQueryDataset = dataset;
+                this.m_dropDown.Close();
+            }
         }
 
         #endregion

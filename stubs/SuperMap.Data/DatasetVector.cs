@@ -38,8 +38,8 @@ namespace SuperMap.Data
             }
         }
         public void ReleaseRecordset(Recordset recordset) { }
-        // As the query by filter; a spatial query object other than the dataset itself needs the engine and finds none.
-        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return p0 != null && p0.SpatialQueryObject != null && p0.SpatialQueryObject != this ? new Recordset(this, new int[0]) : Query(p0 == null ? null : p0.AttributeFilter, CursorType.Dynamic); }
+        // As the query by filter, holding the result fields it names; a spatial query object other than the dataset itself needs the engine and finds none.
+        public global::SuperMap.Data.Recordset Query(global::SuperMap.Data.QueryParameter p0) { return p0 != null && p0.SpatialQueryObject != null && p0.SpatialQueryObject != this ? new Recordset(this, new int[0]) : Query(p0 == null ? null : p0.AttributeFilter, CursorType.Dynamic).Holding(p0 == null ? null : p0.ResultFields); }
         public string TableName { get; set; }
         // The field's statistic over every kept record, as a recordset of them gives it.
         public double Statistic(string p0, global::SuperMap.Data.StatisticMode p1) { return new Recordset(this, RecordIDs()).Statistic(p0, p1); }

@@ -63,11 +63,20 @@ namespace SuperMap.Data
         public void Close() { }
         public void Dispose() { }
         public void ReleaseHandle() { }
-        // A recordset has the fields of the dataset it was taken from.
-        public global::SuperMap.Data.FieldInfos GetFieldInfos() { return Dataset == null ? null : Dataset.FieldInfos; }
+        // A recordset has the fields of the dataset it was taken from, or the result fields that its query named.
+        public global::SuperMap.Data.FieldInfos GetFieldInfos() { return Dataset == null ? null : m_resultFields ?? Dataset.FieldInfos; }
+        private FieldInfos m_resultFields;
+        // The named fields of the dataset (a name may be given as Dataset.Field); none, "*" or a name that is no field (an expression,
+        // which needs the engine) leaves every field.
+        internal Recordset Holding(string[] resultFields)
+        {
+            FieldInfo[] fields = resultFields == null || Array.IndexOf(resultFields, "*") >= 0 ? new FieldInfo[0] : Array.ConvertAll(resultFields, name => Dataset.FieldInfos[name.Trim().StartsWith(Dataset.Name + ".") ? name.Trim().Substring(Dataset.Name.Length + 1) : name.Trim()]);
+            m_resultFields = fields.Length > 0 && Array.IndexOf(fields, null) < 0 ? new FieldInfos(fields) : null;
+            return this;
+        }
         public bool MoveTo(int p0) { if (p0 < 0 || p0 >= IDs.Count) { return false; } m_position = p0; return true; }
         public bool IsEOF { get { return m_position >= IDs.Count; } }
-        public object GetFieldValue(int p0) { return GetFieldValue(Dataset.FieldInfos[p0].Name); }
+        public object GetFieldValue(int p0) { return GetFieldValue(GetFieldInfos()[p0].Name); }
         public bool IsReadOnly { get; set; }
         public bool SetFieldValue(string p0, object p1)
         {
@@ -104,7 +113,7 @@ namespace SuperMap.Data
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
         public BatchEditor Batch { get; set; }
         public bool SeekID(int p0) { int index = IDs.IndexOf(p0); if (index >= 0) { m_position = index; } return index >= 0; }
-        public bool SetFieldValue(int p0, object p1) { return SetFieldValue(Dataset.FieldInfos[p0].Name, p1); }
+        public bool SetFieldValue(int p0, object p1) { return SetFieldValue(GetFieldInfos()[p0].Name, p1); }
         // Deletes the current record from the dataset; the next one becomes current.
         public void Delete()
         {
@@ -143,10 +152,10 @@ namespace SuperMap.Data
             IDs.Clear();
             return true;
         }
-        public int FieldCount { get { return Dataset == null ? 0 : Dataset.FieldInfos.Count; } }
+        public int FieldCount { get { return Dataset == null ? 0 : GetFieldInfos().Count; } }
         public QueryParameter GetQueryParameter() { return new QueryParameter(); }
         public object[] GetValues() { object[] values = new object[FieldCount]; for (int i = 0; i < values.Length; i++) { values[i] = GetFieldValue(i); } return values; }
-        public bool SetValues(object[] values) { bool result = true; for (int i = 0; i < values.Length && i < FieldCount; i++) { if (!Dataset.FieldInfos[i].IsSystemField) { result = SetFieldValue(i, values[i]) && result; } } return result; }
+        public bool SetValues(object[] values) { bool result = true; for (int i = 0; i < values.Length && i < FieldCount; i++) { if (!GetFieldInfos()[i].IsSystemField) { result = SetFieldValue(i, values[i]) && result; } } return result; }
         public bool IsClosed { get; set; }
         public bool MoveLast() { m_position = IDs.Count - 1; return IDs.Count > 0; }
         public bool Refresh() { return Dataset != null; }

@@ -156,6 +156,94 @@ namespace Tests.P006_SuperMapDesktop
             }));
         }
 
+        [Fact]
+        public void RunQueryOfTheSqlQueryGroupOpensATableOfTheRecordsItsFilterHoldsOrOfEveryRecord()
+        {
+            const string fields = " of SmID, SmUserID, SmX, SmY, SmGeoPosition, SmTopology, Depth, Name";
+            Assert.Equal("'Depth > 20': Wells@Data--2" + fields + "; '': Wells@Data--3" + fields + "; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(SqlQueryGroup)));
+        }
+
+        // Query > SQL Query: Wells@Data picked in Query Dataset's list, * typed in Result Fields and the condition in Filter, then Run Query.
+        private static string SqlQueryGroup(_FormMain main)
+        {
+            Support.CityData.Create();
+            Support.MainWindow.ShowTab(main, "Query");
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            // The group's boxes in their order: Query Dataset, Filter, Result Fields.
+            ComboBox[] boxes = Group(main, "SQL Query").OfType<ToolStripControlHost>().Select(host => (ComboBox)host.Control).ToArray();
+            // A click drops Query Dataset's list, which its command fills, and Wells@Data is picked.
+            boxes[0].DroppedDown = true;
+            boxes[0].SelectedIndex = boxes[0].Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Wells@Data");
+            boxes[0].DroppedDown = false;
+            boxes[2].Focus();
+            boxes[2].Text = "*";
+            boxes[1].Focus();
+            return string.Join("; ", new[] { "Depth > 20", string.Empty }.Select(condition =>
+            {
+                boxes[1].Text = condition;
+                Support.MainWindow.Click(main, "Run Query");
+                return "'" + condition + "': " + TableShown();
+            })) + "; output: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0);
+        }
+
+        [Fact]
+        public void RunQueryOfTheDatasetQueryGroupOpensATableOfTheRecordsAndFieldsItsTextsName()
+        {
+            Assert.Equal("Wells@Data--2 of SmID, SmUserID, SmX, SmY, SmGeoPosition, SmTopology, Depth, Name; Wells@Data--2 of Depth; output: ",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(DatasetQueryGroup)));
+        }
+
+        // Query > Dataset Query: Query Dataset's drop-down opened and Wells clicked in its tree, Depth > 20 typed in Filter Text, then Run Query;
+        // Depth typed in Result Fields Text and Run Query again.
+        private static string DatasetQueryGroup(_FormMain main)
+        {
+            Support.CityData.Create();
+            Support.MainWindow.ShowTab(main, "Query");
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            ToolStripItem[] items = Group(main, "Dataset Query");
+            ((ToolStripDropDownItem)items.Single(item => item.Text == "Query Dataset")).ShowDropDown();
+            IBaseItem queryDataset = main.RibbonManager[typeof(_CtrlActionDatasetQueryQueryDataset)];
+            WorkspaceTree tree = (WorkspaceTree)typeof(_CtrlActionQuery).GetField("m_treeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(queryDataset.CtrlAction);
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()).Single(node => node.Text == "Wells");
+            // The boxes in their order: Filter Text, Result Fields Text.
+            Control[] boxes = items.OfType<ToolStripControlHost>().Select(host => host.Control).ToArray();
+            boxes[0].Text = "Depth > 20";
+            ToolStripItem run = items.Single(item => item.Text == "Run Query");
+            string result = string.Join("; ", new[] { string.Empty, "Depth" }.Select(fields =>
+            {
+                boxes[1].Text = fields;
+                for (DateTime end = DateTime.Now.AddSeconds(3); !run.Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                run.PerformClick();
+                return TableShown();
+            }));
+            return result + "; output: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0);
+        }
+
+        // The items that the ribbon shows in the group of that caption.
+        private static ToolStripItem[] Group(_FormMain main, string caption)
+        {
+            return main.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().Single(box => box.Controls.OfType<Label>().Single().Text == caption)
+                .Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().ToArray();
+        }
+
+        // The title and the fields of the table window that the query opened, which is closed.
+        private static string TableShown()
+        {
+            System.Windows.Forms.Application.DoEvents();
+            _FormTabular table = System.Windows.Forms.Application.OpenForms.OfType<_FormTabular>().LastOrDefault();
+            if (table == null)
+            {
+                return "no table";
+            }
+            Recordset records = table.TabularControl.Recordset;
+            string shown = table.Text + (records == null ? " without records" : " of " + string.Join(", ", records.GetFieldInfos().Select(field => field.Name)));
+            table.Close();
+            return shown;
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
