@@ -177,17 +177,20 @@ internal unsafe partial class Module1
         internal static unsafe int bqym(global::UGC.UGMap* p0) { return default; }
         internal static unsafe int brfj(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe void bqyn(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe int brff(global::UGC.UGMapEditorWnd* p0) { return default; }
+        // Cut and delete (brff) and copy (brfh) take the selected objects of the map's editable layers; paste (brfg) what was copied: the window's control answers.
+        internal static unsafe int brff(global::UGC.UGMapEditorWnd* p0) { return global::SuperMap.UI.MapControl.FromWindow(p0).HasEditableSelection() ? 1 : 0; }
         internal static unsafe double bqxy(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int brfh(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe int brfh(global::UGC.UGMapEditorWnd* p0) { return global::SuperMap.UI.MapControl.FromWindow(p0).HasEditableSelection() ? 1 : 0; }
         internal static unsafe void bqxz(global::UGC.UGMap* p0, double p1) { }
-        internal static unsafe int brfg(global::UGC.UGMapEditorWnd* p0) { return default; }
+        internal static unsafe int brfg(global::UGC.UGMapEditorWnd* p0) { return global::SuperMap.UI.MapControl.FromWindow(p0).CanPasteCopied() ? 1 : 0; }
         internal static unsafe double bqxw(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bqxx(global::UGC.UGMap* p0, double p1) { }
         internal static unsafe int braj(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void brak(global::UGC.UGMap* p0, int p1) { }
-        internal static unsafe double bqzl(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe byte bqzm(global::UGC.UGMap* p0, double p1) { return default; }
+        // The maps' scales, kept per native map as they are set (a scale above 0).
+        private static readonly global::System.Collections.Generic.Dictionary<IntPtr, double> s_mapScales = new global::System.Collections.Generic.Dictionary<IntPtr, double>();
+        internal static unsafe double bqzl(global::UGC.UGMap* p0) { double scale; return s_mapScales.TryGetValue((IntPtr)p0, out scale) ? scale : 0; }
+        internal static unsafe byte bqzm(global::UGC.UGMap* p0, double p1) { if (!(p1 > 0)) { return 0; } s_mapScales[(IntPtr)p0] = p1; return 1; }
         internal static unsafe int brfy(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe void brfx(global::UGC.UGMapEditorWnd* p0, byte p1) { }
         internal static unsafe int bqeu(global::UGC.UGDynamicLayerBase* p0) { return default; }
@@ -211,12 +214,13 @@ internal unsafe partial class Module1
         internal static unsafe int bqex(global::UGC.UGDynamicLayerBase* p0) { return default; }
         internal static unsafe void bqey(global::UGC.UGDynamicLayerBase* p0, byte p1) { }
         internal static unsafe void bqwy(global::UGC.UGMap* p0, global::UGC.UGPrjCoordSys* p1) { }
-        internal static unsafe int brfe(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
-        internal static unsafe int brfm(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
-        internal static unsafe int brfk(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
+        // Delete (brfe), copy (brfm), cut (brfk) and paste (brfl) in the window: its control does them on its map's layers.
+        internal static unsafe int brfe(global::UGC.UGMapEditorWnd* p0, long p1) { return global::SuperMap.UI.MapControl.FromWindow(p0).DeleteSelection() ? 1 : 0; }
+        internal static unsafe int brfm(global::UGC.UGMapEditorWnd* p0, long p1) { return global::SuperMap.UI.MapControl.FromWindow(p0).CopySelection() ? 1 : 0; }
+        internal static unsafe int brfk(global::UGC.UGMapEditorWnd* p0, long p1) { global::SuperMap.UI.MapControl control = global::SuperMap.UI.MapControl.FromWindow(p0); return control.CopySelection() && control.DeleteSelection() ? 1 : 0; }
         internal static unsafe void bral(global::UGC.UGMap* p0, global::UGC.UGResources* p1, int p2) { }
         internal static unsafe void bran(global::UGC.UGMap* p0, int p1) { }
-        internal static unsafe int brfl(global::UGC.UGMapEditorWnd* p0, long p1) { return default; }
+        internal static unsafe int brfl(global::UGC.UGMapEditorWnd* p0, long p1) { return global::SuperMap.UI.MapControl.FromWindow(p0).PasteCopied() ? 1 : 0; }
         internal static unsafe void bqwl(global::UGC.UGMap* p0) { }
         internal static unsafe int bqzz(global::UGC.UGMap* p0) { return default; }
         // The editor's target is the window's active editable layer: the editor itself stands for it.

@@ -521,8 +521,9 @@ namespace SuperMap.Desktop
         /// 量算平距
         /// </summary>
         HorizontalDistance,
-        Line,
-        WindyArea
+        WindyArea,
+        // The distance measured along a line (the map's Map Distance): the distance measure.
+        Line = Distance
     }
 
     /// <summary>

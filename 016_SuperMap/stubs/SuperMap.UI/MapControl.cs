@@ -41,6 +41,73 @@ namespace SuperMap.UI
             this.OnGeometryAdded(new GeometryEventArgs(recordset.GetID(), false, layer));
             return true;
         }
+        // The geometries last copied or cut in a map window, which a paste puts into the active editable layer.
+        private static readonly global::System.Collections.Generic.List<Geometry> s_copied = new global::System.Collections.Generic.List<Geometry>();
+        // Whether an editable layer of the map has selected objects, which can be copied, cut or deleted.
+        internal bool HasEditableSelection()
+        {
+            foreach (global::SuperMap.Mapping.Layer layer in this.Map.Layers)
+            {
+                if (layer.IsEditable && layer.Selection.Count > 0)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+        internal bool CanPasteCopied()
+        {
+            return s_copied.Count > 0 && this.ActiveEditableLayer != null && this.ActiveEditableLayer.IsEditable;
+        }
+        // Keeps the geometries of the editable layers' selected objects for a paste.
+        internal bool CopySelection()
+        {
+            global::System.Collections.Generic.List<Geometry> copied = new global::System.Collections.Generic.List<Geometry>();
+            foreach (global::SuperMap.Mapping.Layer layer in this.Map.Layers)
+            {
+                Recordset recordset = layer.IsEditable && layer.Selection.Count > 0 ? layer.Selection.ToRecordset() : null;
+                for (bool more = recordset != null && recordset.MoveFirst(); more; more = recordset.MoveNext())
+                {
+                    copied.Add(recordset.GetGeometry());
+                }
+            }
+            copied.RemoveAll(geometry => geometry == null);
+            if (copied.Count > 0)
+            {
+                s_copied.Clear();
+                s_copied.AddRange(copied);
+            }
+            return copied.Count > 0;
+        }
+        // Deletes the editable layers' selected objects from their datasets; their selections are cleared.
+        internal bool DeleteSelection()
+        {
+            bool deleted = false;
+            foreach (global::SuperMap.Mapping.Layer layer in this.Map.Layers)
+            {
+                Recordset recordset = layer.IsEditable && layer.Selection.Count > 0 ? layer.Selection.ToRecordset() : null;
+                if (recordset != null)
+                {
+                    deleted = recordset.RecordCount > 0 && recordset.DeleteAll() || deleted;
+                    layer.Selection.Clear();
+                }
+            }
+            return deleted;
+        }
+        // Adds a copy of each geometry last copied or cut to the active editable layer's dataset.
+        internal bool PasteCopied()
+        {
+            if (!this.CanPasteCopied())
+            {
+                return false;
+            }
+            bool pasted = true;
+            foreach (Geometry geometry in s_copied)
+            {
+                pasted = this.AddToEditableLayer(geometry.Clone()) && pasted;
+            }
+            return pasted;
+        }
         internal static unsafe void ComputeEditGeometries(global::SuperMap.UI.MapControl p0, int* p1, int p2, ref int[] p3, ref int p4, ref global::SuperMap.Data.Geometry[] p5) { }
         // Keeps the action in the native window, where CheckAction reads it back (Module1.brel): its native map action where one converts, else its own number.
         internal void ChangeActinAndTrackMode(global::SuperMap.UI.Action p0)

@@ -12,8 +12,9 @@ namespace UGC
         Pan,
         ZoomIn,
         ZoomOut,
-        ZoomFree,
-        Select2,
+        // ZoomFree and Swipe take native codes that MapControl.CheckAction converts (5 is the editor's action).
+        ZoomFree = 101,
+        Select2 = 6,
         SelectRectangle,
         SelectCircle,
         SelectRegion,
@@ -87,7 +88,7 @@ namespace UGC
         EditAction_DRAW_MAPSCALE,
         EditAction_DRAW_GEOLEGEND,
         EditAction_DRAW_GEODESIC,
-        Swipe,
+        Swipe = 102,
         }
         internal enum UGMapColorMode
         {

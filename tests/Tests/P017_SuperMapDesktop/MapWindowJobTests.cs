@@ -223,6 +223,29 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void SelectLineThenSelectRegionAndMapDistanceWorkInOneMapWindowWritingNothing()
+        {
+            Assert.Equal("GeometrySelect, SelectRegion, CreatePolyline; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(SelectThenMeasure)));
+        }
+
+        // A map window on the user's Roads; on the Map tab Select Line, Select Region, then Map Distance, the map's action read after each.
+        private static string SelectThenMeasure(_FormMain main)
+        {
+            FormMap window = (FormMap)_PluginMapView.ShowMap("Roads");
+            window.MapControl.Map.Layers.Add(Support.CityData.Create().Datasets["Roads"], true);
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            List<string> actions = new List<string>();
+            Support.MainWindow.ShowTab(main, "Map");
+            foreach (string command in new[] { "Select Line", "Select Region", "Map Distance" })
+            {
+                Support.MainWindow.Click(main, command);
+                actions.Add(window.MapControl.Action.ToString());
+            }
+            // The map's performance window needs the charting that Mono lacks (as MapStatusBarTests finds).
+            return string.Join(", ", actions) + "; output: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0 && !line.Contains("Performance") && !line.Contains("Charting"));
+        }
+
+        [Fact]
         public void HidingALayerOfASavedMapTurnsMapSaveOnWhichSavesIt()
         {
             Assert.Equal("Map Save False; hidden: Map Save True; saved: Map Save False, Roads stored hidden",

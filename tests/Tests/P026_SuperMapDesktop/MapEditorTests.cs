@@ -236,6 +236,48 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void ASelectedPointIsDeletedAndASelectedLineCopiedAndPastedWritingNothing()
+        {
+            Assert.Equal("wells 2; roads 2, pasted GeoLine of 2 points; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(DeleteCopyPaste)));
+        }
+
+        // The Wells and Roads made editable by Layer editable, a line drawn into the Roads; the first well, then the line selected,
+        // Layers > Delete Geometry, then Copy Geometry and Paste Geometry with the Roads chosen (the map's performance window, which
+        // needs the charting that Mono lacks, left out of the output).
+        private static string DeleteCopyPaste(_FormMain main)
+        {
+            SuperMap.Data.Datasource data = Support.CityData.Create();
+            SuperMap.Data.DatasetVector wells = (SuperMap.Data.DatasetVector)data.Datasets["Wells"], roads = (SuperMap.Data.DatasetVector)data.Datasets["Roads"];
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Wells");
+            SuperMap.Mapping.Layer wellsLayer = map.MapControl.Map.Layers.Add(wells, true), roadsLayer = map.MapControl.Map.Layers.Add(roads, true);
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            Support.MainWindow.ShowTab(main, "Map Editing");
+            foreach (SuperMap.Mapping.Layer layer in new[] { wellsLayer, roadsLayer })
+            {
+                map.ActiveLayers = new[] { layer };
+                Support.MainWindow.Click(main, "Layer editable");
+            }
+            map.ActiveLayers = new[] { roadsLayer };
+            Support.MainWindow.Click(main, "Drawing line");
+            MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic), mouseMove = typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (System.Drawing.Point point in new[] { new System.Drawing.Point(10, 10), new System.Drawing.Point(60, 40) })
+            {
+                mouseMove.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, point.X, point.Y, 0) });
+                mouseDown.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            }
+            mouseDown.Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 30, 30, 0) });
+            wellsLayer.Selection.Add(Convert.ToInt32(wells.Records[0].Values["SmID"]));
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(main, "Layers", "Delete Geometry");
+            string result = "wells " + wells.Records.Count;
+            roadsLayer.Selection.Add(Convert.ToInt32(roads.Records[0].Values["SmID"]));
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(main, "Layers", "Copy Geometry");
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(main, "Layers", "Paste Geometry");
+            SuperMap.Data.GeoLine pasted = roads.Records.Count < 2 ? null : roads.Records[1].Geometry as SuperMap.Data.GeoLine;
+            return result + "; roads " + roads.Records.Count + ", pasted " + (pasted == null ? "nothing" : "GeoLine of " + pasted[0].Count + " points")
+                + "; output: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0 && !line.Contains("Performance") && !line.Contains("Charting"));
+        }
+
+        [Fact]
         public void DeleteCommandTogglesTheMapWindowsEditState()
         {
             Assert.Equal("Unchecked; DeleteGeometry Checked; None Unchecked", Support.DesktopDomain.Run(ToggleDelete));
