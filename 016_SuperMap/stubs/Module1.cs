@@ -192,8 +192,9 @@ internal unsafe partial class Module1
         internal static unsafe void brfx(global::UGC.UGMapEditorWnd* p0, byte p1) { }
         internal static unsafe int bqeu(global::UGC.UGDynamicLayerBase* p0) { return default; }
         internal static unsafe void bqzy(global::UGC.UGMap* p0, global::UGC.UGGeoRegion* p1) { }
-        internal static unsafe int bqgi(global::UGC.UGThemeLabelTable* p0) { return default; }
-        internal static unsafe int bqgh(global::UGC.UGThemeLabelTable* p0) { return default; }
+        // A label table keeps its column count, then its row count, at the head of its block.
+        internal static unsafe int bqgi(global::UGC.UGThemeLabelTable* p0) { return *(int*)p0; }
+        internal static unsafe int bqgh(global::UGC.UGThemeLabelTable* p0) { return *((int*)p0 + 1); }
         internal static unsafe void* bqgj(global::UGC.UGThemeLabelTable* p0, int p1, int p2) { return default; }
         internal static unsafe global::UGC.UGThemeLabel* bqga(void* p0) { return default; }
         internal static unsafe global::UGC.UGThemeLabel.UGLabelType bqgd(global::UGC.UGThemeLabel* p0) { return default; }

@@ -16,4 +16,18 @@ using System.Runtime.InteropServices;
             }
             return (void*)block;
         }
+
+        // A native object's own style: a style wrapper whose handle the block keeps in the given slot (an IntPtr index);
+        // setting the native style copies the given style's values into it.
+        internal static global::SuperMap.Data.GeoStyle Style(void* block, int slot)
+        {
+            global::SuperMap.Data.GeoStyle style = global::SuperMap.Data.GeoStyle.CreateObjectsManagedInstance();
+            *((IntPtr*)block + slot) = style.ugcHandle;
+            return style;
+        }
+
+        internal static void SetStyle(void* block, int slot, void* style)
+        {
+            global::SuperMap.Data.GeoStyle.FromHandle(*((IntPtr*)block + slot)).Reset(global::SuperMap.Data.GeoStyle.FromHandle((IntPtr)style));
+        }
     }

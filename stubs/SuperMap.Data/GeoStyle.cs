@@ -17,8 +17,12 @@ namespace SuperMap.Data
             LineSymbolID = style.LineSymbolID;
             MarkerSymbolID = style.MarkerSymbolID;
             FillSymbolID = style.FillSymbolID;
+            FillBackColor = style.FillBackColor; FillBackOpaque = style.FillBackOpaque; FillForeColor = style.FillForeColor; LineColor = style.LineColor; FillOpaqueRate = style.FillOpaqueRate; FillGradientMode = style.FillGradientMode; FillGradientAngle = style.FillGradientAngle; FillGradientOffsetRatioX = style.FillGradientOffsetRatioX; FillGradientOffsetRatioY = style.FillGradientOffsetRatioY; MarkerAngle = style.MarkerAngle; MarkerSize = style.MarkerSize;
         }
-        internal IntPtr ugcHandle { get; set; }
+        // A style's handle leads back to it (the engine's themes take styles by handle).
+        private IntPtr m_handle;
+        internal IntPtr ugcHandle { get { if (m_handle == IntPtr.Zero) { m_handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(this, System.Runtime.InteropServices.GCHandleType.Weak)); } return m_handle; } set { m_handle = value; } }
+        internal static GeoStyle FromHandle(IntPtr handle) { return handle == IntPtr.Zero ? null : System.Runtime.InteropServices.GCHandle.FromIntPtr(handle).Target as GeoStyle; }
         internal void ClearHandle() { }
         public double LineWidth { get; set; }
         public int LineSymbolID { get; set; }

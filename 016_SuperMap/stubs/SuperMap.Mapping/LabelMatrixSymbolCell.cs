@@ -6,9 +6,11 @@ namespace SuperMap.Mapping
 {
     unsafe partial class LabelMatrixSymbolCell
     {
-        internal unsafe LabelMatrixSymbolCell(global::UGC.UGThemeLabel* p0) { }
+        // Wraps a native symbol cell label and its style.
+        internal unsafe LabelMatrixSymbolCell(global::UGC.UGThemeLabel* p0) { m_pThemeLabel = p0; m_style = GeoStyle.CreateObjectsManagedInstance(); }
         internal void DisposeUnmanagedObject() { }
-        public LabelMatrixSymbolCell() { }
+        // A new cell has a native label of its own.
+        public LabelMatrixSymbolCell() : this((global::UGC.UGThemeLabel*)NativeObject.New()) { m_isDisposable = true; }
         // The field that holds each label's symbol ID.
         public string SymbolIDField { get; set; }
     }

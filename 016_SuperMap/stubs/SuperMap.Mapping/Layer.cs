@@ -14,8 +14,9 @@ namespace SuperMap.Mapping
             this.m_dataset = dataset;
             // The engine gives a layer over a vector dataset the vector setting its style is read from.
             this.m_layerSetting = dataset is global::SuperMap.Data.DatasetVector ? new LayerSettingVector() : null;
-            // A layer starts with an empty selection of its dataset.
+            // A layer starts with an empty selection of its dataset, and a display filter that joins no table.
             this.m_selection = new Selection { Dataset = dataset };
+            this.m_queryParameter = new QueryParameter();
         }
         // The theme the layer was added with, which the native layer keeps and Theme.CreateInstance gives.
         internal global::SuperMap.Mapping.Theme AddedTheme { get; set; }

@@ -7,7 +7,7 @@ namespace SuperMap.Mapping
     unsafe partial class Layers
     {
         // Creates the native layer over the dataset and puts it at the head or the tail of the
-        // collection, named after the dataset, with the theme it is given; the public Add overloads raise LayerAdded.
+        // collection, named after the dataset, with the theme it is given (which then knows its layer); the public Add overloads raise LayerAdded.
         internal void Add(global::SuperMap.Data.Dataset dataset, global::SuperMap.Mapping.Theme theme, bool addToHead, ref global::SuperMap.Mapping.Layer layer)
         {
             if (IsDisposed)
@@ -22,6 +22,10 @@ namespace SuperMap.Mapping
             layer = Layer.CreateUGCManagedIntance(pUGLayer, this, dataset);
             layer.Name = dataset.Name;
             layer.AddedTheme = theme;
+            if (theme != null)
+            {
+                theme.Layer = layer;
+            }
             int index = addToHead ? 0 : m_layers.Count;
             global::UGC.UGCModule.UGC_UGLayersInsert((global::UGC.UGLayers*)m_map.ugcHandle, index, pUGLayer);
             m_layers.Insert(index, layer);

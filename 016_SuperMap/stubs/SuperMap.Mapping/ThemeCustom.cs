@@ -21,7 +21,8 @@ namespace SuperMap.Mapping
         public string MarkerAngleExpression { get; set; }
         public string MarkerSizeExpression { get; set; }
         public string MarkerSymbolIDExpression { get; set; }
-        public ThemeCustom() { }
-        public ThemeCustom(global::SuperMap.Mapping.ThemeCustom p0) { }
+        // A new theme has a native custom theme of its own, which knows its type.
+        public ThemeCustom() : this((global::UGC.UGThemeCustom*)NativeObject.New(), true) { *(global::UGC.UGTheme.UGThemeType*)m_pUGTheme = global::UGC.UGTheme.UGThemeType.Custom; }
+        public ThemeCustom(global::SuperMap.Mapping.ThemeCustom p0) : this() { CopySettings(p0); }
     }
 }

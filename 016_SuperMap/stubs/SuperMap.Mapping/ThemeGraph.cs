@@ -22,8 +22,9 @@ namespace SuperMap.Mapping
         public bool IsFlowEnabled { get; set; }
         public bool IsOverlapAvoided { get; set; }
         internal void raise_ThemeReseted(global::SuperMap.Mapping.ThemeGraph p0, global::System.EventArgs p1) { }
-        public ThemeGraph() { }
-        public ThemeGraph(global::SuperMap.Mapping.ThemeGraph p0) { }
+        // A new theme has a native graph theme of its own, which knows its type.
+        public ThemeGraph() : this((global::UGC.UGThemeGraph*)NativeObject.New(), true) { *(global::UGC.UGTheme.UGThemeType*)m_pUGTheme = global::UGC.UGTheme.UGThemeType.Graph; }
+        public ThemeGraph(global::SuperMap.Mapping.ThemeGraph p0) : this() { CopySettings(p0); }
         public int Add(global::SuperMap.Mapping.ThemeGraphItem p0) { return -1; }
         public bool Insert(int p0, global::SuperMap.Mapping.ThemeGraphItem p1) { return false; }
         // The extremes of the item expressions need the engine: none is found.

@@ -6,9 +6,11 @@ namespace SuperMap.Mapping
 {
     unsafe partial class ThemeGraphItem
     {
+        // Builds the item's uniform style.
         private void InitializeManagedFields(bool disposable)
         {
             m_isDisposable = disposable;
+            m_geoStyle = GeoStyle.CreateObjectsManagedInstance();
         }
 
         // Nothing native is allocated here: releasing drops the wrappers and the pointer.
@@ -24,7 +26,8 @@ namespace SuperMap.Mapping
         {
             m_pUGGraphItem = pUGGraphItem;
         }
-        public ThemeGraphItem() { }
-        public ThemeGraphItem(global::SuperMap.Mapping.ThemeGraphItem p0) { }
+        // A new item has a native graph item of its own.
+        public ThemeGraphItem() : this((global::UGC.UGGraphItem*)NativeObject.New(), true) { }
+        public ThemeGraphItem(global::SuperMap.Mapping.ThemeGraphItem p0) : this() { Caption = p0.Caption; GraphExpression = p0.GraphExpression; m_geoStyle.Reset(p0.UniformStyle); }
     }
 }

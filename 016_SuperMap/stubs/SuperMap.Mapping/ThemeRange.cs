@@ -47,8 +47,14 @@ namespace SuperMap.Mapping
         public void Clear() { }
         public double CustomInterval { get; set; }
         public global::SuperMap.Mapping.RangeMode RangeMode { get; set; }
-        public ThemeRange() { }
-        public ThemeRange(global::SuperMap.Mapping.ThemeRange p0) { }
+        // A new theme has a native range theme of its own, which knows its type.
+        public unsafe ThemeRange() { m_pUGTheme = (global::UGC.UGTheme*)NativeObject.New(); *(global::UGC.UGTheme.UGThemeType*)m_pUGTheme = global::UGC.UGTheme.UGThemeType.Range; }
+        public ThemeRange(global::SuperMap.Mapping.ThemeRange p0) : this()
+        {
+            if (p0 == null) return;
+            for (int i = 0; i < p0.Count; i++) m_items.Add(new ThemeRangeItem(p0[i]));
+            CopySettings(p0);
+        }
         // Breaking the expression's values into ranges needs the engine: the stand-in makes none.
         public static global::SuperMap.Mapping.ThemeRange MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5, double p6) { return null; }
     }
