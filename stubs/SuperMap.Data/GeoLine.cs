@@ -15,6 +15,7 @@ namespace SuperMap.Data
         public int PartCount { get { return m_parts.Count; } }
         public Point2Ds this[int index] { get { return m_parts[index]; } set { m_parts[index] = value; } }
         public int AddPart(Point2Ds points) { m_parts.Add(points); return m_parts.Count - 1; }
+        public override Rectangle2D Bounds { get { return BoundsOf(m_parts); } }
 
         /// <summary>The length of all parts, segment by segment.</summary>
         public double Length

@@ -10,8 +10,8 @@ namespace SuperMap.Data
         public void Reset() { }
         public GeoRegion() { }
         public GeoRegion(Point2Ds points) { m_parts.Add(points); }
-        public GeoRegion(GeoRegion region) { foreach (Point2Ds part in region.m_parts) { m_parts.Add(new Point2Ds(part)); } Bounds = region.Bounds; }
-        public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
+        public GeoRegion(GeoRegion region) { foreach (Point2Ds part in region.m_parts) { m_parts.Add(new Point2Ds(part)); } }
+        public override global::SuperMap.Data.Rectangle2D Bounds { get { return BoundsOf(m_parts); } }
         public void Dispose() { }
         public Point2Ds this[int index] { get { return m_parts[index]; } set { m_parts[index] = value; } }
         private readonly System.Collections.Generic.List<Point2Ds> m_parts = new System.Collections.Generic.List<Point2Ds>();

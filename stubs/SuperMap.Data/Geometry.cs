@@ -13,7 +13,20 @@ namespace SuperMap.Data
         public void SetIsDisposable(bool p0) { }
         public void Dispose() { ClearHandle(); }
         public int ID { get; set; }
-        public Rectangle2D Bounds { get; set; }
+        // The bounds a geometry is given; a line's or region's are those of its points.
+        public virtual Rectangle2D Bounds { get; set; }
+        internal static Rectangle2D BoundsOf(System.Collections.Generic.IEnumerable<Point2Ds> parts)
+        {
+            double left = double.MaxValue, bottom = double.MaxValue, right = double.MinValue, top = double.MinValue;
+            foreach (Point2Ds part in parts)
+            {
+                foreach (Point2D point in part)
+                {
+                    left = Math.Min(left, point.X); bottom = Math.Min(bottom, point.Y); right = Math.Max(right, point.X); top = Math.Max(top, point.Y);
+                }
+            }
+            return left > right ? Rectangle2D.Empty : new Rectangle2D(left, bottom, right, top);
+        }
         public Point2D InnerPoint { get; set; }
         public global::SuperMap.Data.GeoRegion ToRegion(int p0) { return default; }
         public void Rotate(object p0, double p1) { }
