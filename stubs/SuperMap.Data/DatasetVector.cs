@@ -54,7 +54,7 @@ namespace SuperMap.Data
         // The kept records of the given IDs.
         public global::SuperMap.Data.Recordset Query(int[] p0, global::SuperMap.Data.CursorType p1) { return new Recordset(this, System.Linq.Enumerable.Where(p0, id => RecordIndex(id) >= 0)); }
         // Every kept record, or none to add to; each record added is kept at once, so a batch holds nothing back.
-        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { Recordset recordset = new Recordset(this, isEmptyRecordset ? new System.Collections.Generic.List<int>() : RecordIDs()); recordset.Batch = new Recordset.BatchEditor { Recordset = recordset }; return recordset; }
+        public Recordset GetRecordset(bool isEmptyRecordset, CursorType cursorType) { return new Recordset(this, isEmptyRecordset ? new System.Collections.Generic.List<int>() : RecordIDs()); }
         private readonly Tolerance m_tolerance = new Tolerance();
         public Tolerance Tolerance { get { return m_tolerance; } }
         public event DatasetClosingEventHandler Closing;

@@ -6,7 +6,8 @@ namespace SuperMap.Data
     public class Environment
     {
         public static double DefaultMaxEqualZeroPrecision { get; set; } = 1e-10;
-        public static EngineInfo[] CurrentLoadedEngineInfos { get; set; }
+        // The engine the stand-in has: the UDB file engine, whose datasources (.udb with its .udd) Datasources.Create makes.
+        public static EngineInfo[] CurrentLoadedEngineInfos { get; set; } = { new EngineInfo { Name = "UDB", Type = EngineType.UDB, EngineFamily = EngineFamilyType.File, SupportExtensions = new[] { ".udb", ".udd" } } };
         public static bool IsSceneAntialias { get; set; }
         public static int SceneAntialiasValue { get; set; }
         public static global::SuperMap.Data.Charset CurrentCharset { get; set; }

@@ -23,6 +23,8 @@ namespace SuperMap.Data
             Type = type;
             SpatialRefType = spatialRefType;
             CoordUnit = Unit.Degree;
+            // A WGS 1984 system stands on the WGS 1984 datum; another type's datum is one the stand-in does not know.
+            GeoDatum = new GeoDatum(type == GeoCoordSysType.WGS1984 || type == GeoCoordSysType.GCS_WGS_1984 || type == GeoCoordSysType.Wgs1984 ? GeoDatumType.Datum_WGS1984 : GeoDatumType.DATUM_USER_DEFINED);
         }
         public GeoCoordSys(GeoDatum geoDatum, GeoPrimeMeridian geoPrimeMeridian, GeoSpatialRefType spatialRefType, Unit coordUnit, string name)
         {

@@ -8,7 +8,13 @@ namespace SuperMap.Data
         public string Name { get; set; }
         public GeoSpheroid GeoSpheroid { get; set; }
         public GeoDatum() { }
-        public GeoDatum(GeoDatumType type) { Type = type; }
+        // The WGS 1984 datum lies on the WGS 1984 spheroid; another type's spheroid is one the stand-in does not know.
+        public GeoDatum(GeoDatumType type)
+        {
+            Type = type;
+            Name = type == GeoDatumType.Datum_WGS1984 ? "WGS 1984" : null;
+            GeoSpheroid = new GeoSpheroid(type == GeoDatumType.Datum_WGS1984 ? GeoSpheroidType.Sphere_WGS1984 : GeoSpheroidType.SPHEROID_USER_DEFINED);
+        }
         public GeoDatum(GeoSpheroid geoSpheroid, string name)
         {
             GeoSpheroid = geoSpheroid;

@@ -18,7 +18,15 @@ namespace SuperMap.Data
         public Projection Projection { get; set; }
         public PrjParameter PrjParameter { get; set; }
         public PrjCoordSys() { }
-        public PrjCoordSys(PrjCoordSysType type) { Type = type; }
+        // An earth system of a type stands on the engine's default geographic system, WGS 1984; a planar one has none.
+        public PrjCoordSys(PrjCoordSysType type)
+        {
+            Type = type;
+            if (type != PrjCoordSysType.NonEarth && type != PrjCoordSysType.PCS_NON_EARTH && type != PrjCoordSysType.None)
+            {
+                GeoCoordSys = new GeoCoordSys(GeoCoordSysType.GCS_WGS_1984, GeoSpatialRefType.SpatialRefEarthLongitudeLatitude);
+            }
+        }
         public PrjCoordSys(GeoCoordSys geoCoordSys, Projection projection, PrjParameter prjParameter, string name)
         {
             GeoCoordSys = geoCoordSys;

@@ -102,7 +102,9 @@ namespace SuperMap.Data
             }
         }
         public global::SuperMap.Data.Rectangle2D Bounds { get; set; }
-        public BatchEditor Batch { get; set; }
+        // Every recordset has its batch editor, as the engine's do.
+        private BatchEditor m_batch;
+        public BatchEditor Batch { get { return m_batch ?? (m_batch = new BatchEditor { Recordset = this }); } }
         public bool SeekID(int p0) { int index = IDs.IndexOf(p0); if (index >= 0) { m_position = index; } return index >= 0; }
         public bool SetFieldValue(int p0, object p1) { return SetFieldValue(Dataset.FieldInfos[p0].Name, p1); }
         // Deletes the current record from the dataset; the next one becomes current.

@@ -22,7 +22,14 @@ namespace SuperMap.Data
         public global::SuperMap.Data.WorkspaceClosedEventHandler Closed { get; set; }
         public bool IsModified { get; set; }
         public Scenes Scenes { get; set; }
-        public void Close() { }
+        // Closing leaves the workspace empty: each datasource is closed (its listeners told) and the maps, layouts and scenes go.
+        public void Close()
+        {
+            while (Datasources.Count > 0 && Datasources.Close(Datasources[0].Alias)) { }
+            Maps.Clear();
+            Layouts.Clear();
+            Scenes.Clear();
+        }
         public WorkspaceType Type { get; set; }
         public bool Save() { return default; }
         // The datasources it is given know it as their workspace.
