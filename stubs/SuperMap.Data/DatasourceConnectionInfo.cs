@@ -7,7 +7,8 @@ namespace SuperMap.Data
     {
         internal IntPtr ugcHandle { get; set; }
 
-        public string Server { get; set; }
+        // Unset, the server is empty, as the engine's connection info gives it.
+        public string Server { get; set; } = string.Empty;
 
         public DatasourceConnectionInfo()
         {

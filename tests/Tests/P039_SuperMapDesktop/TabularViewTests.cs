@@ -499,5 +499,43 @@ namespace Tests.P039_SuperMapDesktop
             StartWithTable();
             return result + "; table without edits: undo " + undo.Enable() + ", redo " + redo.Enable();
         }
+
+        [Fact]
+        public void UpdateColumnSetsTheWholeColumnInTheTableOpenedFromTheDatasetsMenu()
+        {
+            Assert.Equal("Wells@Data 3 rows; Update Column: Wells@Data; Depth 7 7 7; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(UpdateColumn)));
+        }
+
+        // In the main window, the Wells table opened by Browse Attribute Table on the dataset's node; Update Column sets Depth to 7
+        // in the whole column (Apply, then Close); the depths are read back from the dataset's records.
+        private static string UpdateColumn(_FormMain form)
+        {
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            DatasetVector wells = (DatasetVector)Support.CityData.Create().Datasets["Wells"];
+            SuperMap.UI.WorkspaceTree tree = P002_SuperMapDesktop.WorkspaceManagerTests.Manager(form).WorkspaceTree;
+            P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(tree, Support.MainWindow.Select(wells));
+            ContextMenuStrip menu = tree.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.DatasetVector];
+            menu.Items.Cast<ToolStripItem>().First(item => item.Text == "Browse Attribute Table").PerformClick();
+            menu.Close();
+            FormSuperTabular table = form.MdiChildren.OfType<FormSuperTabular>().Single();
+            string result = table.Text + " " + table.SuperTabular.Recordset.RecordCount + " rows; ";
+            Support.MainWindow.ShowTab(form, "Attribute Table");
+            result += P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(form, "Update Column"), dialog =>
+            {
+                ComboBox field = (ComboBox)dialog.Controls.Find("m_comboBoxUpdataField", true).Single();
+                field.SelectedItem = field.Items.Cast<object>().First(item => item.ToString() == "Depth");
+                ((RadioButton)dialog.Controls.Find("m_radioButtonUpdataTotalColumn", true).Single()).Checked = true;
+                dialog.Controls.Find("m_textBoxSecondField", true).Single().Text = "7";
+                P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonApply");
+                return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonClose");
+            });
+            Recordset records = wells.GetRecordset(false, CursorType.Dynamic);
+            result += "; Depth";
+            for (bool more = records.MoveFirst(); more; more = records.MoveNext())
+            {
+                result += " " + records.GetFieldValue("Depth");
+            }
+            return result + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
+        }
     }
 }

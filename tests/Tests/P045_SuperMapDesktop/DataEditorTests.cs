@@ -123,6 +123,26 @@ namespace Tests.P045_SuperMapDesktop
             Assert.Equal("UDB datasources (*.udb)|*.udb|MDB datasources (*.mdb)|*.mdb", Support.DesktopDomain.Run(NewFileDatasourceFilter));
         }
 
+        [Fact]
+        public void NewFileDatasourceNamedInItsDialogIsListedInTheWorkspaceTree()
+        {
+            Assert.Equal("Datasource new: UDB datasources (*.udb)|*.udb; datasources Harbour", Support.DesktopDomain.Run(() => Support.MainWindow.Run(NewFileDatasource)));
+        }
+
+        // In the main window, Data Editing > New File Datasource: its save dialog offers the loaded engine's files and is given Harbour.udb.
+        private static string NewFileDatasource(_FormMain form)
+        {
+            Support.MainWindow.ShowTab(form, "Data Editing");
+            string filter = null;
+            string result = P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(form, "New File Datasource"), dialog =>
+            {
+                filter = P023_SuperMapDesktop.RoundFiveTests.FileDialogOf(dialog).Filter;
+                return P023_SuperMapDesktop.RoundFiveTests.ChooseFile(dialog, Path.Combine(Path.GetTempPath(), "Harbour.udb"));
+            });
+            SuperMap.UI.WorkspaceTree tree = P002_SuperMapDesktop.WorkspaceManagerTests.Manager(form).WorkspaceTree;
+            return result + ": " + filter + "; datasources " + string.Join(" ", tree.DatasourcesNode.Nodes.Cast<TreeNode>().Select(node => node.Text));
+        }
+
         // The save dialog's filter; the dialog is cancelled, so no datasource is made.
         private static string NewFileDatasourceFilter()
         {
