@@ -692,8 +692,9 @@ namespace SuperMap.Desktop
 			try
 			{
 				// A disabled dataset combo means there is no target, so any listed sources would
-				// have nothing to be checked against.
-				if (!this.m_comboBoxDesDataset.Enabled && this.m_dataGridViewDataset.Rows.Count > 0)
+				// have nothing to be checked against. A combo disabled only with its window (as
+				// Mono does while the progress dialog runs over it) still has its target.
+				if (!this.m_comboBoxDesDataset.Enabled && this.m_comboBoxDesDataset.Parent.Enabled && this.m_dataGridViewDataset.Rows.Count > 0)
 				{
 					this.m_dataGridViewDataset.Rows.Clear();
 				}

@@ -59,7 +59,7 @@ namespace SuperMap.Data
         public Tolerance Tolerance { get { return m_tolerance; } }
         public event DatasetClosingEventHandler Closing;
         public event DatasetClosedEventHandler Closed;
-        public int FieldCount { get; set; }
+        public int FieldCount { get { return FieldInfos.Count; } }
         public DatasetVector ParentDataset { get; set; }
         // Reading records needs the engine: the stand-in gives no recordset.
         public bool IsAvailableFieldName(string name) { return !string.IsNullOrEmpty(name) && char.IsLetter(name[0]) && System.Linq.Enumerable.All(name, c => char.IsLetterOrDigit(c) || c == '_'); }

@@ -312,5 +312,56 @@ namespace Tests.P045_SuperMapDesktop
             return shown + "; kept " + string.Join(", ", manager.ColorSchemeList.Select(s => s.Name)) + ", file lists "
                 + file.GetElementsByTagName("DataBlock")[0].ChildNodes.Count + ", combo boxes told " + told;
         }
+
+        // Data Editing > Append Rows on the selected Wells: the dialog's Add lists the second point dataset Springs (picked in the
+        // dataset browser) and OK appends its two records to the Wells, telling so in the output window.
+        [Fact]
+        public void AppendRowsAddsTheRecordsOfASecondPointDatasetToTheSelectedOne()
+        {
+            Assert.Equal("_FormDatasetAppendRow on Wells, FormDatasetBrowse, FormProgressTotalAsyn`1; Springs listed; Wells 5 records; output: Message append begin|Message append row success: Springs, Wells",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(AppendRows)));
+        }
+
+        private static string AppendRows(_FormMain form)
+        {
+            Datasource datasource = Support.CityData.Create();
+            DatasetVector springs = (DatasetVector)datasource.Datasets.Create(new DatasetVectorInfo("Springs", DatasetType.Point));
+            springs.FieldInfos.Add(new SuperMap.Data.FieldInfo("Depth") { Type = FieldType.Double });
+            Recordset adding = springs.GetRecordset(true, CursorType.Dynamic);
+            foreach (double depth in new[] { 8.0, 25.0 })
+            {
+                adding.AddNew(new GeoPoint(3, 4), new System.Collections.Generic.Dictionary<string, object> { { "Depth", depth } });
+                adding.Update();
+            }
+            DatasetVector wells = (DatasetVector)datasource.Datasets["Wells"];
+            Support.MainWindow.Select(wells);
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            string listed = null;
+            Support.MainWindow.ShowTab(form, "Data Editing");
+            string answers = P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(form, "Append Rows"), dialog =>
+            {
+                if (dialog is _FormDatasetAppendRow)
+                {
+                    ToolStripItem add = ((ToolStrip)Find(dialog, c => c is ToolStrip)).Items["m_toolStripButtonAdd"];
+                    Button append = (Button)Find(dialog, c => c.Name == "m_buttonAppend");
+                    DataGridView sources = (DataGridView)Find(dialog, c => c is DataGridView);
+                    dialog.BeginInvoke((Action)(() =>
+                    {
+                        add.PerformClick();
+                        listed = string.Join(" ", sources.Rows.Cast<DataGridViewRow>().Select(row => ((Dataset)row.Tag).Name)) + " listed";
+                        append.PerformClick();
+                    }));
+                    return dialog.GetType().Name + " on " + ((ComboBoxDataset)Find(dialog, c => c is ComboBoxDataset)).SelectedDataset.Name;
+                }
+                if (dialog is FormDatasetBrowse)
+                {
+                    ((ListView)Find(dialog, c => c is ListView)).Items.Cast<ListViewItem>().First(item => item.Text == "Springs").Selected = true;
+                    ((Button)Find(dialog, c => c.Name == "m_btnOk")).PerformClick();
+                }
+                return dialog.GetType().Name;
+            });
+            return answers + "; " + listed + "; Wells " + wells.RecordCount + " records; output: "
+                + System.Text.RegularExpressions.Regex.Replace(Support.MainWindow.Output(from, line => line.Trim().Length > 0), @"\[[^\]]*\] ", "");
+        }
     }
 }
