@@ -14,8 +14,9 @@ namespace SuperMap.UI
         public int ColorTolerance { get; set; }
         public double Filter { get; set; }
         public int Smoothness { get; set; }
-        public VectorizationSetting() { }
+        // A new setting holds a native object of its own, as the engine's does, so a map control takes it.
+        public VectorizationSetting() { ugcHandle = NativeObject.New(); }
         // A copy of another setting's values.
-        public VectorizationSetting(VectorizationSetting setting) { RasterLayer = setting.RasterLayer; AutoPan = setting.AutoPan; BackgroundColor = setting.BackgroundColor; ColorTolerance = setting.ColorTolerance; Filter = setting.Filter; Smoothness = setting.Smoothness; }
+        public VectorizationSetting(VectorizationSetting setting) : this() { RasterLayer = setting.RasterLayer; AutoPan = setting.AutoPan; BackgroundColor = setting.BackgroundColor; ColorTolerance = setting.ColorTolerance; Filter = setting.Filter; Smoothness = setting.Smoothness; }
     }
 }

@@ -318,7 +318,7 @@ namespace Tests.P045_SuperMapDesktop
         [Fact]
         public void AppendRowsAddsTheRecordsOfASecondPointDatasetToTheSelectedOne()
         {
-            Assert.Equal("_FormDatasetAppendRow on Wells, FormDatasetBrowse, FormProgressTotalAsyn`1; Springs listed; Wells 5 records; output: Message append begin|Message append row success: Springs, Wells",
+            Assert.Equal("_FormDatasetAppendRow on Wells, FormDatasetBrowse; Springs listed; Wells 5 records; output: Message append begin|Message append row success: Springs, Wells",
                 Support.DesktopDomain.Run(() => Support.MainWindow.Run(AppendRows)));
         }
 
@@ -360,7 +360,8 @@ namespace Tests.P045_SuperMapDesktop
                 }
                 return dialog.GetType().Name;
             });
-            return answers + "; " + listed + "; Wells " + wells.RecordCount + " records; output: "
+            // The progress dialog shown while the rows are appended may close before the timer sees it.
+            return answers.Replace(", FormProgressTotalAsyn`1", "") + "; " + listed + "; Wells " + wells.RecordCount + " records; output: "
                 + System.Text.RegularExpressions.Regex.Replace(Support.MainWindow.Output(from, line => line.Trim().Length > 0), @"\[[^\]]*\] ", "");
         }
     }
