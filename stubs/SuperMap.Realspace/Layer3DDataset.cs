@@ -8,7 +8,8 @@ namespace SuperMap.Realspace
     public class Layer3DDataset : Layer3D
     {
         public global::SuperMap.Data.Dataset Dataset { get; set; }
-        public QueryParameter DisplayFilter { get; set; }
+        // A new layer shows all its records: its display filter has an empty attribute filter.
+        public QueryParameter DisplayFilter { get; set; } = new QueryParameter();
         public Theme3D Theme { get; set; }
         // Writes the layer's changes to the scene; the stand-in keeps them on the layer.
         public void UpdateData() { }

@@ -10,7 +10,8 @@ namespace SuperMap.Realspace
         DataCache,
         Image,
         KML,
-        KMLOrKMZ,
+        // A KML or KMZ file's layer, under either name.
+        KMLOrKMZ = KML,
         Map,
         MAP,
         Model,

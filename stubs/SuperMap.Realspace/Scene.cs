@@ -65,6 +65,9 @@ namespace SuperMap.Realspace
             return true;
         }
 
+        // The namespace of the sml prefix that a scene description's elements carry (sml:Scene, sml:Layers, sml:Terrains), as part 011 reads them.
+        private const string SmlNamespace = "http://www.supermap.com/sml";
+
         public string ToXML()
         {
             string xml;
@@ -76,10 +79,12 @@ namespace SuperMap.Realspace
             {
                 xml = m_workspace == null || m_workspace.Scenes == null || Name == null ? string.Empty : m_workspace.Scenes.GetXML(Name);
             }
-            return m_layers.Count == 0 ? xml : WriteLayers(xml);
+            return WriteLayers(xml);
         }
 
-        // The description with the scene's layers in a Layer3Ds element, in their order: each layer's kind, names, data, states and, for a dataset layer, its dataset, datasource and setting kind.
+        // The description under an sml:Scene root with the scene's kind in SceneType, its layers in Layers in their order and its terrain layers in Terrains:
+        // each layer's name, kind and data (a dataset layer's as dataset@datasource) in LayerName, LayerType and DataSourceAlias, its class, caption and
+        // states and, for a dataset layer, its dataset, datasource and setting kind as attributes.
         private string WriteLayers(string xml)
         {
             global::System.Xml.XmlDocument document = new global::System.Xml.XmlDocument();
@@ -90,42 +95,70 @@ namespace SuperMap.Realspace
             catch (global::System.Xml.XmlException)
             {
                 document = new global::System.Xml.XmlDocument();
-                document.AppendChild(document.CreateElement("Scene"));
             }
-            global::System.Xml.XmlElement old = document.DocumentElement["Layer3Ds"];
-            if (old != null)
+            if (document.DocumentElement == null || document.DocumentElement.Name != "sml:Scene")
             {
-                document.DocumentElement.RemoveChild(old);
+                document = new global::System.Xml.XmlDocument();
+                document.AppendChild(document.CreateElement("sml", "Scene", SmlNamespace));
             }
-            global::System.Xml.XmlElement layers = document.CreateElement("Layer3Ds");
+            global::System.Xml.XmlElement root = document.DocumentElement;
+            foreach (string name in new string[] { "sml:SceneType", "sml:Layers", "sml:Terrains" })
+            {
+                if (root[name] != null)
+                {
+                    root.RemoveChild(root[name]);
+                }
+            }
+            Append(root, "SceneType", Type.ToString());
+            global::System.Xml.XmlElement layers = Append(root, "Layers", null);
             foreach (Layer3D layer in m_layers)
             {
-                global::System.Xml.XmlElement element = document.CreateElement("Layer3D");
+                global::System.Xml.XmlElement element = Append(layers, "Layer", null);
                 element.SetAttribute("kind", layer.GetType().Name);
-                element.SetAttribute("type", layer.Type.ToString());
-                element.SetAttribute("name", layer.Name ?? string.Empty);
                 element.SetAttribute("caption", layer.Caption ?? string.Empty);
-                element.SetAttribute("dataName", layer.DataName ?? string.Empty);
                 element.SetAttribute("visible", layer.IsVisible.ToString());
                 element.SetAttribute("selectable", layer.IsSelectable.ToString());
                 element.SetAttribute("editable", layer.IsEditable.ToString());
+                string data = layer.DataName;
                 Layer3DDataset datasetLayer = layer as Layer3DDataset;
                 if (datasetLayer != null && datasetLayer.Dataset != null)
                 {
                     element.SetAttribute("dataset", datasetLayer.Dataset.Name ?? string.Empty);
                     element.SetAttribute("datasource", datasetLayer.Dataset.Datasource == null ? string.Empty : datasetLayer.Dataset.Datasource.Alias);
+                    data = element.GetAttribute("dataset") + "@" + element.GetAttribute("datasource");
                 }
                 if (datasetLayer != null && datasetLayer.AdditionalSetting != null)
                 {
                     element.SetAttribute("setting", datasetLayer.AdditionalSetting.Type.ToString());
                 }
-                layers.AppendChild(element);
+                Append(element, "LayerName", layer.Name ?? string.Empty);
+                Append(element, "LayerType", layer.Type.ToString());
+                Append(element, "DataSourceAlias", data ?? string.Empty);
             }
-            document.DocumentElement.AppendChild(layers);
+            global::System.Xml.XmlElement terrains = Append(root, "Terrains", null);
+            foreach (TerrainLayer terrain in m_terrainLayers)
+            {
+                global::System.Xml.XmlElement element = Append(terrains, "Terrain", null);
+                Append(element, "LayerName", terrain.Name ?? string.Empty);
+                Append(element, "DataSourceAlias", terrain.DataName ?? string.Empty);
+            }
             return document.OuterXml;
         }
 
-        // The layers of a description's Layer3Ds element take the place of the scene's; a dataset is found in the scene's workspace by its datasource alias and name.
+        // A new sml element of that name, with the text if any, last under the parent.
+        private static global::System.Xml.XmlElement Append(global::System.Xml.XmlElement parent, string name, string text)
+        {
+            global::System.Xml.XmlElement element = parent.OwnerDocument.CreateElement("sml", name, SmlNamespace);
+            if (text != null)
+            {
+                element.InnerText = text;
+            }
+            parent.AppendChild(element);
+            return element;
+        }
+
+        // The layers of a description's Layers element take the place of the scene's, and the terrain layers of its Terrains element those of the scene;
+        // a dataset is found in the scene's workspace by its datasource alias and name, any other layer's data is its DataSourceAlias.
         private void ReadLayers(string xml)
         {
             global::System.Xml.XmlDocument document = new global::System.Xml.XmlDocument();
@@ -137,32 +170,44 @@ namespace SuperMap.Realspace
             {
                 return;
             }
-            global::System.Xml.XmlElement layers = document.DocumentElement["Layer3Ds"];
-            if (layers == null)
+            global::System.Xml.XmlElement layers = document.DocumentElement["sml:Layers"];
+            if (layers != null)
             {
-                return;
-            }
-            m_layers.Clear();
-            foreach (global::System.Xml.XmlElement element in layers.GetElementsByTagName("Layer3D"))
-            {
-                global::System.Type kind = typeof(Layer3D).Assembly.GetType("SuperMap.Realspace." + element.GetAttribute("kind"));
-                Layer3D layer = kind != null && typeof(Layer3D).IsAssignableFrom(kind) && kind.GetConstructor(global::System.Type.EmptyTypes) != null ? (Layer3D)global::System.Activator.CreateInstance(kind) : new Layer3D();
-                layer.Type = (Layer3DType)global::System.Enum.Parse(typeof(Layer3DType), element.GetAttribute("type"));
-                layer.Name = element.GetAttribute("name");
-                layer.Caption = element.GetAttribute("caption");
-                layer.DataName = element.GetAttribute("dataName");
-                layer.IsVisible = bool.Parse(element.GetAttribute("visible"));
-                layer.IsSelectable = bool.Parse(element.GetAttribute("selectable"));
-                layer.IsEditable = bool.Parse(element.GetAttribute("editable"));
-                Layer3DDataset datasetLayer = layer as Layer3DDataset;
-                if (datasetLayer != null)
+                m_layers.Clear();
+                foreach (global::System.Xml.XmlElement element in layers.GetElementsByTagName("sml:Layer"))
                 {
-                    Datasource datasource = m_workspace == null || m_workspace.Datasources == null ? null : m_workspace.Datasources[element.GetAttribute("datasource")];
-                    datasetLayer.Dataset = datasource == null || !element.HasAttribute("dataset") ? null : datasource.Datasets[element.GetAttribute("dataset")];
-                    string setting = element.GetAttribute("setting");
-                    datasetLayer.AdditionalSetting = setting == "Vector" ? new Layer3DSettingVector { Style = new GeoStyle3D() } : setting == "Image" ? new Layer3DSettingImage() : setting == "Grid" ? (Layer3DSetting)new Layer3DSettingGrid() : null;
+                    global::System.Type kind = typeof(Layer3D).Assembly.GetType("SuperMap.Realspace." + element.GetAttribute("kind"));
+                    Layer3D layer = kind != null && typeof(Layer3D).IsAssignableFrom(kind) && kind.GetConstructor(global::System.Type.EmptyTypes) != null ? (Layer3D)global::System.Activator.CreateInstance(kind) : new Layer3D();
+                    layer.Type = (Layer3DType)global::System.Enum.Parse(typeof(Layer3DType), element["sml:LayerType"].InnerText);
+                    layer.Name = element["sml:LayerName"].InnerText;
+                    layer.Caption = element.GetAttribute("caption");
+                    layer.IsVisible = bool.Parse(element.GetAttribute("visible"));
+                    layer.IsSelectable = bool.Parse(element.GetAttribute("selectable"));
+                    layer.IsEditable = bool.Parse(element.GetAttribute("editable"));
+                    Layer3DDataset datasetLayer = layer as Layer3DDataset;
+                    if (datasetLayer != null)
+                    {
+                        Datasource datasource = m_workspace == null || m_workspace.Datasources == null ? null : m_workspace.Datasources[element.GetAttribute("datasource")];
+                        datasetLayer.Dataset = datasource == null || !element.HasAttribute("dataset") ? null : datasource.Datasets[element.GetAttribute("dataset")];
+                        // The kind is read back as a value: its names (Vector, VECTOR ...) stand for one kind.
+                        Layer3DSettingType? setting = element.HasAttribute("setting") ? (Layer3DSettingType)global::System.Enum.Parse(typeof(Layer3DSettingType), element.GetAttribute("setting")) : (Layer3DSettingType?)null;
+                        datasetLayer.AdditionalSetting = setting == Layer3DSettingType.Vector ? new Layer3DSettingVector { Style = new GeoStyle3D() } : setting == Layer3DSettingType.Image ? new Layer3DSettingImage() : setting == Layer3DSettingType.Grid ? (Layer3DSetting)new Layer3DSettingGrid() : null;
+                    }
+                    else
+                    {
+                        layer.DataName = element["sml:DataSourceAlias"].InnerText;
+                    }
+                    m_layers.Append(layer);
                 }
-                m_layers.Append(layer);
+            }
+            global::System.Xml.XmlElement terrains = document.DocumentElement["sml:Terrains"];
+            if (terrains != null)
+            {
+                m_terrainLayers.Clear();
+                foreach (global::System.Xml.XmlElement element in terrains.GetElementsByTagName("sml:Terrain"))
+                {
+                    m_terrainLayers.Add(element["sml:DataSourceAlias"].InnerText, false, element["sml:LayerName"].InnerText);
+                }
             }
         }
 
@@ -216,7 +261,6 @@ namespace SuperMap.Realspace
         public TerrainLayers TerrainLayers { get { return m_terrainLayers; } }
         public ScreenLayer3D ScreenLayer { get { return m_screenLayer; } }
         public bool IsCrossVisible { get; set; }
-        // Writing a scene's description needs the 3D engine: the stand-in writes none.
         private readonly Underground m_underground = new Underground();
         public Underground Underground { get { return m_underground; } }
         public bool IsModified { get; set; }

@@ -6,8 +6,9 @@ namespace SuperMap.Realspace
     public class Sun
     {
         public bool IsVisible { get; set; }
-        public DateTime SunDateTime { get; set; }
-        public TimeSpan BaseUtcOffset { get; set; }
+        // A new sun stands at the time it is made, in the machine's time zone.
+        public DateTime SunDateTime { get; set; } = DateTime.Now;
+        public TimeSpan BaseUtcOffset { get; set; } = TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
         public bool IsPlaying { get; private set; }
         public void StopPlay() { IsPlaying = false; }
         public void Dispose() { }

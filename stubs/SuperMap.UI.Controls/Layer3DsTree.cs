@@ -7,7 +7,7 @@ namespace SuperMap.UI
 {
     /// <summary>
     /// The layers tree of a scene: the scene's branches of 3D layers (a node for each layer of the scene, following the
-    /// layers added and removed), terrain layers and screen layers.
+    /// layers added and removed), terrain layers and screen layers; each branch holds the scene's collection it shows.
     /// </summary>
     public class Layer3DsTree : MultiSelectableTree
     {
@@ -27,11 +27,11 @@ namespace SuperMap.UI
                 m_layer3DsNode = null;
                 if (m_scene != null)
                 {
-                    m_layer3DsNode = new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Layer3Ds, null, Layer3DsTreeNodeDataType.GeneralLayerNode);
+                    m_layer3DsNode = new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Layer3Ds, m_scene.Layers, Layer3DsTreeNodeDataType.GeneralLayerNode);
                     this.Nodes.Add(m_layer3DsNode);
                     FillLayers();
-                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TerrainLayers, null, Layer3DsTreeNodeDataType.TerrainLayerNode));
-                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_ScreenLayer3Ds, null, Layer3DsTreeNodeDataType.ScreenLayer3DsNode));
+                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TerrainLayers, m_scene.TerrainLayers, Layer3DsTreeNodeDataType.TerrainLayerNode));
+                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_ScreenLayer3Ds, m_scene.ScreenLayer, Layer3DsTreeNodeDataType.ScreenLayer3DsNode));
                 }
                 this.EndUpdate();
                 OnNodesRefreshed();

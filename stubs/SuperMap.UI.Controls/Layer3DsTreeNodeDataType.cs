@@ -15,7 +15,6 @@ namespace SuperMap.UI
         Terrain,
         TerrainLayer3D,
         DatasetImageLayer3D,
-        Layer3D,
         Layer3DDataset,
         Layer3DProperty,
         LAYER,
@@ -44,6 +43,8 @@ namespace SuperMap.UI
         KMLNodes,
         Layer3DKML,
         Layer3DPOI,
-        ScreenLayer3D
+        ScreenLayer3D,
+        // A 3D layer's node, under either name.
+        Layer3D = GeneralLayer3D
     }
 }

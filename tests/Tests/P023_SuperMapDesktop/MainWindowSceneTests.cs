@@ -133,6 +133,15 @@ namespace Tests.P023_SuperMapDesktop
             Datasets datasets = DesktopApplication.ActiveApplication.Workspace.Datasources[0].Datasets;
             scene.SceneControl.Scene.Layers.Add(datasets.Create(new DatasetVectorInfo { Name = "Roads", Type = DatasetType.Line }), new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
             scene.SceneControl.Scene.Layers.Add(datasets.Create(new DatasetVectorInfo { Name = "Wells", Type = DatasetType.Point }), new Layer3DSettingVector { Style = new GeoStyle3D() }, true);
+            SaveAsHarbour(form, scene);
+            Menu(form, "Open Scene");
+            FormScene reopened = (FormScene)form.ActiveMdiChild;
+            return reopened.Text + ": " + string.Join(", ", reopened.SceneControl.Scene.Layers.Cast<Layer3D>().Select(layer => layer.Name));
+        }
+
+        // Saves the scene as Harbour by Save Scene, closes its window and selects its node in the workspace tree.
+        private static void SaveAsHarbour(_FormMain form, FormScene scene)
+        {
             RoundFiveTests.Answer(() => Click(form, "Scene", "Save Scene"), dialog =>
             {
                 LayerPageAndOutputTests.Field<Control>(dialog, "m_textBoxSceneName").Text = "Harbour";
@@ -142,9 +151,63 @@ namespace Tests.P023_SuperMapDesktop
             scene.Close();
             SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
             tree.SelectedNode = tree.ScenesNode.Nodes.Cast<TreeNode>().Single(node => node.Text == "Harbour");
-            Menu(form, "Open Scene");
-            FormScene reopened = (FormScene)form.ActiveMdiChild;
-            return reopened.Text + ": " + string.Join(", ", reopened.SceneControl.Scene.Layers.Cast<Layer3D>().Select(layer => layer.Name));
+        }
+
+        // The layer properties bar shows the filter of each layer selected in the layer manager: a filter typed for the point layer shows with it alone.
+        [Fact]
+        public void EachLayerSelectedWithTheLayerPropertiesBarShownShowsItsFilterAndNothingIsWritten()
+        {
+            Assert.Equal("New_CAD@MemoryDatasource: , New_Region@MemoryDatasource: , New_Line@MemoryDatasource: , New_Point@MemoryDatasource: SmID > 1; written: ",
+                DesktopDomain.Run(() => MainWindow.Run(PropertiesBar)));
+        }
+
+        private static string PropertiesBar(_FormMain form)
+        {
+            FormScene scene = NewScene(form, DatasetType.Point);
+            foreach (DatasetType type in new[] { DatasetType.Line, DatasetType.Region, DatasetType.CAD })
+            {
+                NewDataset(form, type);
+                Datasets datasets = DesktopApplication.ActiveApplication.Workspace.Datasources[0].Datasets;
+                MainWindow.Select(datasets[datasets.Count - 1]);
+                Click(form, "Start", "Current Scene Window Dataset");
+            }
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            Click(form, "Scene", "Layer3D Property");
+            Control panel = LayerPageAndOutputTests.Field<Control>(_ControlLayer3DPropertyContainer.Layer3DPropertyContainer, "m_panelContainer");
+            // The layers in the manager's order, the point layer (added first) last.
+            TreeNode[] nodes = scene.Layer3DsTree.Layer3DsNode.Nodes.Cast<TreeNode>().ToArray();
+            Func<TreeNode, string> select = node =>
+            {
+                scene.Layer3DsTree.SelectedNode = node;
+                System.Windows.Forms.Application.DoEvents();
+                return node.Text + ": " + LayerPageAndOutputTests.Field<Control>(panel.Controls[0], "m_textBoxDisplayFilter").Text;
+            };
+            select(nodes.Last());
+            LayerPageAndOutputTests.Field<Control>(panel.Controls[0], "m_textBoxDisplayFilter").Text = "SmID > 1";
+            return string.Join(", ", nodes.Select(select)) + "; written: " + MainWindow.Output(from, line => line.Trim() != string.Empty);
+        }
+
+        // Output Scene Template on a saved scene's node writes the template of its layers, and Load Scene Template on the Scenes node makes a scene of them.
+        [Fact]
+        public void OutputSceneTemplateWritesTheSavedScenesLayersAndLoadSceneTemplateMakesASceneOfThem()
+        {
+            Assert.Equal("written New_Region@MemoryDatasource; loaded Harbour1: New_Region@MemoryDatasource over New_Region; written: ", DesktopDomain.Run(() => MainWindow.Run(Template)));
+        }
+
+        private static string Template(_FormMain form)
+        {
+            SaveAsHarbour(form, NewScene(form, DatasetType.Region));
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            string file = System.IO.Path.Combine(Programs.NewFolder("SceneTemplate"), "Harbour.xml");
+            RoundFiveTests.Answer(() => Menu(form, "Output Scene Template"), dialog => RoundFiveTests.ChooseFile(dialog, file));
+            string written = System.IO.File.Exists(file) ? System.IO.File.ReadAllText(file) : string.Empty;
+            written = string.Join(" ", System.Text.RegularExpressions.Regex.Matches(written, "<sml:LayerName>(.*)</sml:LayerName>").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
+            SuperMap.UI.WorkspaceTree tree = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            tree.SelectedNode = tree.ScenesNode;
+            RoundFiveTests.Answer(() => Menu(form, "Load Scene Template"), dialog => RoundFiveTests.ChooseFile(dialog, file));
+            FormScene loaded = (FormScene)form.ActiveMdiChild;
+            return "written " + written + "; loaded " + loaded.Text + ": " + string.Join(", ", loaded.SceneControl.Scene.Layers.Cast<Layer3D>().Select(layer => layer.Name + " over " + ((Layer3DDataset)layer).Dataset.Name))
+                + "; written: " + MainWindow.Output(from, line => line.Trim() != string.Empty);
         }
     }
 }

@@ -247,7 +247,7 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         // Types the path in the desktop's file dialog and presses its Open or Save button.
-        private static string ChooseFile(Form form, string path)
+        internal static string ChooseFile(Form form, string path)
         {
             FileDialog dialog = FileDialogOf(form);
             Func<string, Control> control = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
