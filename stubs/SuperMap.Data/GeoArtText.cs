@@ -19,7 +19,7 @@ namespace SuperMap.Data
         public bool IsShadow { get; set; }
         public bool IsVertical { get; set; }
         public bool Italic { get; set; }
-        public GeoStyle PatternStyle { get; set; }
+        public GeoStyle PatternStyle { get; set; } = new GeoStyle();
         public System.Drawing.Color PenColor { get; set; }
         public GeoArtTextPenStyle PenStyle { get; set; }
         public double PenWidth { get; set; }

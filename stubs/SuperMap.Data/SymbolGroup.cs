@@ -6,7 +6,7 @@ namespace SuperMap.Data
     public class SymbolGroup
     {
         public string Name { get; set; }
-        public SymbolGroups ChildGroups { get; set; }
+        public SymbolGroups ChildGroups { get; set; } = new SymbolGroups();
         public int Count { get { return m_symbols.Count; } }
         public SymbolLibrary Library { get; set; }
         public Symbol this[int index] { get { return m_symbols[index]; } }

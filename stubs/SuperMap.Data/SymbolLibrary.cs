@@ -6,6 +6,8 @@ namespace SuperMap.Data
     public class SymbolLibrary
     {
         public string GetLibPath() { return default; }
+        // A library starts with its root group, empty.
+        public SymbolLibrary() { RootGroup = new SymbolGroup { Library = this }; }
         public global::SuperMap.Data.SymbolGroup RootGroup { get; set; }
         public bool FromFile(string p0) { return default; }
         public bool Contains(int p0) { return default; }

@@ -152,7 +152,7 @@ namespace SuperMap.Mapping
         public global::System.Drawing.Bitmap OutputMapToBitmap() { return m_mapControl == null ? null : new global::System.Drawing.Bitmap(Math.Max(1, m_mapControl.Width), Math.Max(1, m_mapControl.Height)); }
         public global::SuperMap.Data.DatasetImage OutputMapToDatasetImage(global::SuperMap.Data.Datasource p0, string p1, double p2, global::SuperMap.Data.Rectangle2D p3, global::SuperMap.Data.EncodeType p4) { return null; }
         public global::SuperMap.Data.Rectangle2D CustomBounds { get; set; }
-        // The wrapper over the native map's resources: the native stand-in keeps none, so it holds no symbol libraries.
-        private global::SuperMap.Data.Resources CreateResourcesWrapper() { return new global::SuperMap.Data.Resources(); }
+        // The map's resources are its workspace's (its symbol libraries); a map without a workspace holds none.
+        private global::SuperMap.Data.Resources CreateResourcesWrapper() { return m_workspace != null && m_workspace.Resources != null ? m_workspace.Resources : new global::SuperMap.Data.Resources(); }
     }
 }
