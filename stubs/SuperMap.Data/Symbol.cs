@@ -7,7 +7,8 @@ namespace SuperMap.Data
     {
         public SymbolType Type { get; set; }
         public int ID { get; set; }
-        public string Name { get; set; }
+        // A symbol not given a name has an empty one.
+        public string Name { get; set; } = string.Empty;
         public SymbolLibrary Library { get; set; }
         // Gives the symbol another ID; the stand-in has no library index to update, whatever the flag.
         public bool SetID(int id, bool updateReferences) { ID = id; return true; }

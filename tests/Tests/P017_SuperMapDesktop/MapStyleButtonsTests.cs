@@ -80,5 +80,58 @@ namespace Tests.P017_SuperMapDesktop
             result += "; bookmarks " + window.ViewBookmarkManager.Count + ", listed " + typeof(SuperMap.Desktop.UI._ViewBookmark).GetField("m_nVisibleCount", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window.ViewBookmark);
             return result + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
         }
+
+        [Fact]
+        public void SymbolCommandsOpenOnTheWorkspacesLibraries()
+        {
+            Assert.Equal("Marker More: the workspace's True, system point True; Line Symbol Checked, Fill Symbol Checked; properties page: symbols 1; written: none", Support.DesktopDomain.Run(() => Support.MainWindow.Run(SymbolLibraries)));
+        }
+
+        // A new map of the city's three layers, the Wells selected in the layer manager and all three active; Styles > Marker More, the Line
+        // and Fill Symbol drop-downs opened by their arrows, Layers > Layer Properties Page: its point style form lists the marker library.
+        private static string SymbolLibraries(_FormMain form)
+        {
+            Support.CityData.Create();
+            SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+            P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
+            P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick, dialog =>
+            {
+                dialog.Controls.Find("m_listView", true).OfType<ListView>().SelectMany(list => list.Items.Cast<ListViewItem>()).ToList().ForEach(item => item.Selected = true);
+                return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnOk");
+            });
+            FormMap window = (FormMap)form.ActiveMdiChild;
+            SuperMap.UI.LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(node => node.Text.StartsWith("Wells"));
+            window.ActiveLayers = window.MapControl.Map.Layers.Cast<SuperMap.Mapping.Layer>().ToArray();
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            Support.MainWindow.ShowTab(form, "Styles");
+            // As a user sees it once the ribbon has checked its commands (once a second).
+            for (DateTime end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
+            Support.MainWindow.Click(form, "Marker More");
+            // The symbol dialog stand-in shows nothing: what it was given is read back.
+            SuperMap.UI.SymbolDialog symbols = (SuperMap.UI.SymbolDialog)typeof(DesktopApplication).Assembly.GetType("SuperMap.Desktop.CommonToolkit+FormWrap").GetField("m_symbolDialog", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            string result = "Marker More: the workspace's " + (symbols.Resources == DesktopApplication.ActiveApplication.Workspace.Resources) + ", system point " + (symbols.Resources.MarkerLibrary.FindSymbol(0) != null);
+            Func<string, ToolStripItem> item = text => form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(shown => shown.Text == text);
+            foreach (string name in new[] { "Line Symbol", "Fill Symbol" })
+            {
+                ((ToolStripDropDownItem)item(name)).ShowDropDown();
+                // Checked is what the ribbon shows while the command's picker is open.
+                IBaseItem command = window.Tabs.Cast<Janus.Windows.Ribbon.RibbonTab>().SelectMany(tab => tab.Groups.Cast<Janus.Windows.Ribbon.RibbonGroup>()).SelectMany(group => group.Commands.Cast<object>()).OfType<IBaseItem>().First(shown => shown.CtrlAction != null && shown.CtrlAction.GetType().Name == "_CtrlAction" + name.Replace(" ", ""));
+                result += (name == "Line Symbol" ? "; " : ", ") + name + " " + command.CtrlAction.Check();
+            }
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Layers", "Layer Properties Page");
+            Func<Control, IEnumerable<Control>> all = null;
+            all = control => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            Control bar = (Control)Enumerable.Range(0, form.DockBarManager.Count).Select(i => form.DockBarManager[i]).Single(shown => shown.ControlName == "SuperMap.Desktop.LegendPropertyManagerControl").Control;
+            Control page = all(bar).First(control => control.GetType().Name == "VectorLayerPropertyTabPageControl");
+            object style = page.GetType().GetField("m_symbolForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            result += "; properties page: symbols " + ((ListView)typeof(SuperMap.Desktop.UI.FormSymbolBase).GetField("m_listViewSymbol", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(style)).Items.Count;
+            string written = Support.MainWindow.Output(from, line => line.Trim().Length > 0);
+            return result + "; written: " + (written.Length > 0 ? written : "none");
+        }
     }
 }
