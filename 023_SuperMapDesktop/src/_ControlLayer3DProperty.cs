@@ -76,6 +76,28 @@ namespace SuperMap.Desktop
             m_checkBoxIsShadowEnabled.CheckedChanged += delegate { if (!m_isInitial) { Controller.IsShadowEnable = m_checkBoxIsShadowEnabled.Checked; IsModified = true; } };
             m_textBoxLayer3DCaption.TextChanged += delegate { if (!m_isInitial) { Controller.Caption = m_textBoxLayer3DCaption.Text; IsModified = true; } };
             m_textBoxDisplayFilter.TextChanged += delegate { if (!m_isInitial) { Controller.DisplayFilter = m_textBoxDisplayFilter.Text; IsModified = true; } };
+            m_buttonDisplayFilter.Click += new EventHandler(m_buttonDisplayFilter_Click);
+        }
+
+        /// <summary>
+        /// Opens the SQL expression dialog on the first layer's dataset, starting from the box's text; its sentence goes in the box,
+        /// which hands it on as a typed filter.
+        /// </summary>
+        private void m_buttonDisplayFilter_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SQLExpressionForm form = new SQLExpressionForm(new SuperMap.Data.Dataset[] { (Controller.Layer3Ds[0] as Layer3DDataset).Dataset });
+                form.SQLSentence = m_textBoxDisplayFilter.Text;
+                if (form.ShowDialog(Application.ActiveApplication.MainForm as Form) == DialogResult.OK)
+                {
+                    m_textBoxDisplayFilter.Text = form.SQLSentence;
+                }
+            }
+            catch (Exception ex)
+            {
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+            }
         }
 
         /// <summary>

@@ -187,6 +187,23 @@ namespace Tests.P023_SuperMapDesktop
             return string.Join(", ", nodes.Select(select)) + "; written: " + MainWindow.Output(from, line => line.Trim() != string.Empty);
         }
 
+        // Display Filter on a vector layer's menu opens the SQL expression dialog on its dataset; the sentence written there becomes the layer's filter.
+        [Fact]
+        public void DisplayFilterOnAVectorLayersMenuSetsTheFilterWrittenInItsDialog()
+        {
+            Assert.Equal("filter SmID > 1; written: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                FormScene scene = NewScene(form, DatasetType.Point);
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                RoundFiveTests.Answer(() => LayerMenu(scene, 0, "Display Filter"), dialog =>
+                {
+                    dialog.Controls.Find("m_textBoxSQLSentence", true).Single().Text = "SmID > 1";
+                    return WorkspaceManagerTests.Press(dialog, "m_buttonCertain");
+                });
+                return "filter " + ((Layer3DDataset)scene.SceneControl.Scene.Layers[0]).DisplayFilter.AttributeFilter + "; written: " + MainWindow.Output(from, line => line.Trim() != string.Empty);
+            })));
+        }
+
         // Output Scene Template on a saved scene's node writes the template of its layers, and Load Scene Template on the Scenes node makes a scene of them.
         [Fact]
         public void OutputSceneTemplateWritesTheSavedScenesLayersAndLoadSceneTemplateMakesASceneOfThem()
