@@ -333,6 +333,62 @@ namespace Tests.P045_SuperMapDesktop
                 + file.GetElementsByTagName("DataBlock")[0].ChildNodes.Count + ", combo boxes told " + told;
         }
 
+        // Data Editing > Feature Dictionary in the program's folder as the build lays it out (a copy, which the dictionary is written to):
+        // the classes and the label template listed; a feature added under the first class's first feature is there when it opens again.
+        [Fact]
+        public void FeatureDictionaryListsItsClassesAndTemplateAndKeepsAnAddedFeature()
+        {
+            Assert.Equal("Feature type base location(100000), templates Name; Survey control point(110100): Survey control point_1(110101); written: ",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(FeatureDictionary)));
+        }
+
+        private static string FeatureDictionary(_FormMain form)
+        {
+            // The tab is shown from the folder the desktop started in, where its commands' assemblies are.
+            Support.MainWindow.ShowTab(form, "Data Editing");
+            string directory = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = Support.Programs.NewFolder("Desktop");
+            Directory.CreateDirectory("LabelTemplates");
+            foreach (string file in new[] { "FeatureDictionary.xml", "EmapDisplayStandard.xml", "LabelTemplates/Name.xml" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), file);
+            }
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            string result = null;
+            Action open = () => Support.MainWindow.Click(form, "Feature Dictionary");
+            P023_SuperMapDesktop.RoundFiveTests.Answer(() => { open(); open(); }, dialog =>
+            {
+                if (dialog is GeoFeatureAdd)
+                {
+                    return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonOK");
+                }
+                TreeView tree = (TreeView)Find(dialog, c => c.Name == "m_treeViewSourceData");
+                TreeNode node = tree.Nodes[0].Nodes[0];
+                bool first = result == null;
+                result = first ? tree.Nodes[0].Text + ", templates " + string.Join(" ", ((ComboBox)Find(dialog, c => c.Name == "m_comboBoxTemplate")).Items.Cast<ComboBoxItem>().Select(item => item.Name))
+                    : result + "; " + node.Text + ": " + string.Join(", ", node.Nodes.Cast<TreeNode>().Select(child => child.Text));
+                dialog.BeginInvoke((Action)(() =>
+                {
+                    if (first)
+                    {
+                        P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(tree, node);
+                        // Add Feature clicked on the menu the right click shows, as the mouse clicks it.
+                        ContextMenuStrip menu = node.ContextMenuStrip;
+                        menu.Show(tree, 5, 5);
+                        MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, menu.Items[0].Bounds.X + 5, menu.Items[0].Bounds.Y + 5, 0);
+                        foreach (string handler in new[] { "OnMouseMove", "OnMouseUp" })
+                        {
+                            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { at });
+                        }
+                    }
+                    P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonCancel");
+                }));
+                return null;
+            });
+            System.Environment.CurrentDirectory = directory;
+            return result + "; written: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0);
+        }
+
         // Data Editing > Append Rows on the selected Wells: the dialog's Add lists the second point dataset Springs (picked in the
         // dataset browser) and OK appends its two records to the Wells, telling so in the output window.
         [Fact]
