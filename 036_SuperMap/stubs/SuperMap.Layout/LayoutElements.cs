@@ -62,8 +62,17 @@ namespace SuperMap.Layout
             return true;
         }
 
-        // A copy of the current element's geometry, null when the cursor stands on none.
-        public Geometry GetGeometry() { return m_current < 0 ? null : m_elements[m_current].Geometry.Clone(); }
+        // A copy of the current element's geometry with the element's ID, null when the cursor stands on none.
+        public Geometry GetGeometry()
+        {
+            if (m_current < 0)
+            {
+                return null;
+            }
+            Geometry geometry = m_elements[m_current].Geometry.Clone();
+            geometry.ID = m_elements[m_current].ID;
+            return geometry;
+        }
 
         public bool SetGeometry(Geometry geometry)
         {
