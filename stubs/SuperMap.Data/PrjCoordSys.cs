@@ -35,7 +35,18 @@ namespace SuperMap.Data
             Name = name;
             Type = PrjCoordSysType.PCS_USER_DEFINED;
         }
-        public bool FromXML(string xml) { return false; }
+        // Reads the type back from a system's XML, whole or cut out of a map's XML (its sml prefix then undeclared); false when it holds none.
+        public bool FromXML(string xml)
+        {
+            global::System.Text.RegularExpressions.Match match = global::System.Text.RegularExpressions.Regex.Match(xml ?? string.Empty, "<sml:Type>(\\w+)</sml:Type>");
+            PrjCoordSysType type;
+            if (!match.Success || !Enum.TryParse(match.Groups[1].Value, out type))
+            {
+                return false;
+            }
+            Type = type;
+            return true;
+        }
         // A copy of another system's values.
         public PrjCoordSys(PrjCoordSys prjCoordSys)
         {
@@ -46,7 +57,12 @@ namespace SuperMap.Data
             Projection = prjCoordSys.Projection;
             PrjParameter = prjCoordSys.PrjParameter;
         }
-        public string ToXML() { return string.Empty; }
+        // The system as the element a map's XML holds, with its type.
+        public string ToXML()
+        {
+            global::System.Xml.Linq.XNamespace sml = "http://www.supermap.com/sml";
+            return new global::System.Xml.Linq.XElement(sml + "CoordinateReferenceSystem", new global::System.Xml.Linq.XAttribute(global::System.Xml.Linq.XNamespace.Xmlns + "sml", sml), new global::System.Xml.Linq.XElement(sml + "Type", Type)).ToString();
+        }
         public global::SuperMap.Data.Unit DistanceUnit { get; set; }
     }
 }

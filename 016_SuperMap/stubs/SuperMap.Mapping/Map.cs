@@ -34,10 +34,12 @@ namespace SuperMap.Mapping
         internal void DisposeSelf() { }
         public void ViewEntire() { }
         // The map as XML: each layer's dataset and datasource, whether it is visible and editable, its visible scales and its theme
-        // (a unique theme with its expression, default style and items, a label theme), the top layer first.
+        // (a unique theme with its expression, default style and items, a label theme), the top layer first; first its coordinate system.
         public string ToXML()
         {
-            global::System.Xml.Linq.XElement map = new global::System.Xml.Linq.XElement("Map");
+            global::System.Xml.Linq.XElement crs = global::System.Xml.Linq.XElement.Parse(PrjCoordSys.ToXML());
+            crs.Attribute(global::System.Xml.Linq.XNamespace.Xmlns + "sml").Remove(); // declared once, on the map: the element reads <sml:CoordinateReferenceSystem>
+            global::System.Xml.Linq.XElement map = new global::System.Xml.Linq.XElement("Map", new global::System.Xml.Linq.XAttribute(global::System.Xml.Linq.XNamespace.Xmlns + "sml", crs.Name.Namespace), crs);
             for (int i = 0; i < Layers.Count; i++)
             {
                 Dataset dataset = Layers[i].Dataset;
