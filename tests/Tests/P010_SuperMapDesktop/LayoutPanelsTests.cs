@@ -40,5 +40,66 @@ namespace Tests.P010_SuperMapDesktop
                     return "element panel shown " + bar.Visible + " " + ((_MapLayoutPropertyContainer)bar.Control).PropertyControl.GetType().Name;
                 })));
         }
+
+        // A map frame put in a new layout as the layout window holds it (elements are drawn and picked with the mouse natively), picked,
+        // and the saved City map chosen in its Map Properties panel.
+        private static SuperMap.UI.MapLayoutControl FrameOfCityMap(_FormMain form)
+        {
+            P017_SuperMapDesktop.MapWindowJobTests.SavedCityMap();
+            LayoutViewTests.Press(form, "Layouts", "New Layout");
+            SuperMap.UI.MapLayoutControl control = _PluginLayoutView.CurrentFormLayout.MapLayoutControl;
+            control.MapLayout.Elements.AddNew(new GeoMap());
+            control.MapLayout.Selection.Add(control.MapLayout.Elements.GetID());
+            Menu(form, control, "LayoutMapObjContextMenu", "Map Properties");
+            ((ComboBox)Panel(form).Controls.Find("m_comboBoxMap", true)[0]).SelectedItem = "City map";
+            return control;
+        }
+
+        private static void Menu(_FormMain form, Control control, string menu, string item)
+        {
+            WindowMenusTests.RightClick(form, control);
+            ((ContextMenuStrip)form.ContextMenuManager["SuperMap.Desktop._FormLayout." + menu]).Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+        }
+
+        private static Control Panel(_FormMain form)
+        {
+            return ((_MapLayoutPropertyContainer)form.DockBarManager[typeof(_MapLayoutPropertyContainer)].Control).PropertyControl;
+        }
+
+        // A scale bar drawn beside the frame (the layout window tells the desktop it was added), then its Scale Properties.
+        [Fact]
+        public void ScaleBarDrawnBesideAMapFrameNamesTheFramesMapInItsPanel()
+        {
+            Assert.Equal("scale bar of City map", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                SuperMap.UI.MapLayoutControl control = FrameOfCityMap(form);
+                control.MapLayout.Elements.AddNew(new GeoMapScale());
+                int scale = control.MapLayout.Elements.GetID();
+                control.OnElementAdded(new SuperMap.Layout.ElementEventArgs(scale, false));
+                control.MapLayout.Selection.Clear();
+                control.MapLayout.Selection.Add(scale);
+                Menu(form, control, "LayoutMapScaleObjContextMenu", "Scale Properties");
+                return "scale bar of " + Panel(form).Controls.Find("m_textBoxMapName", true)[0].Text;
+            })));
+        }
+
+        // The frame's Map Grid from its menu, the grid type it offers picked and OK clicked; the frame's grid read back.
+        [Fact]
+        public void MapGridOpensOnAFrameOfASavedMapAndItsOkGivesTheFrameItsGrid()
+        {
+            Assert.Equal("Map Grid Setting offering Measured Grid; frame grid MeasuredGrid", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                SuperMap.UI.MapLayoutControl control = FrameOfCityMap(form);
+                string shown = P023_SuperMapDesktop.RoundFiveTests.Answer(() => Menu(form, control, "LayoutMapObjContextMenu", "Map Grid"), dialog =>
+                {
+                    ComboBox type = (ComboBox)dialog.Controls.Find("m_comboBoxGridType", true)[0];
+                    type.SelectedIndex = 0;
+                    dialog.BeginInvoke((System.Action)(() => ((Button)dialog.Controls.Find("m_buttonOK", true)[0]).PerformClick()));
+                    return dialog.Text + " offering " + string.Join(", ", type.Items.Cast<object>().Select(type.GetItemText));
+                });
+                control.MapLayout.Elements.SeekID(control.MapLayout.Selection[0]);
+                return shown + "; frame grid " + ((GeoMap)control.MapLayout.Elements.GetGeometry()).MapGrid.GridType;
+            })));
+        }
     }
 }

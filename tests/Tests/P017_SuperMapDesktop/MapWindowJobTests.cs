@@ -176,7 +176,7 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         // A map window on the user's data, the wells hidden and the lakes editable, saved as City map by the map plugin's Save As.
-        private static FormMap SavedCityMap()
+        internal static FormMap SavedCityMap()
         {
             Datasource data = Support.CityData.Create();
             FormMap window = (FormMap)_PluginMapView.ShowMap("Roads");
