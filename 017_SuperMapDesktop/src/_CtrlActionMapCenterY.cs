@@ -90,7 +90,11 @@ namespace SuperMap.Desktop
             numeric.NeedLimitDecimalDigits = true;
             ITextBox txtRotateAngle = this.Caller as ITextBox;
             txtRotateAngle.TextType = TextType.Float;
-            numeric.Value = mapForm.MapControl.Map.Center.Y;
+            // The status bar is built before any map window is open; the centre is shown once one is activated.
+            if (mapForm != null)
+            {
+                numeric.Value = mapForm.MapControl.Map.Center.Y;
+            }
         }
 
         /// <summary>

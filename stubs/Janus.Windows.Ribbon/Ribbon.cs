@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Janus.Windows.Common;
 
@@ -442,9 +443,14 @@ namespace Janus.Windows.Ribbon
             int width = 8;
             foreach (ToolStripItem item in strip.Items)
             {
-                width += item.GetPreferredSize(Size.Empty).Width + 2;
+                width += (item.AutoSize ? item.GetPreferredSize(Size.Empty) : item.Size).Width + 2;
             }
             box.Width = Math.Max(Math.Min(width, 600), TextRenderer.MeasureText(group.Text, Font).Width + 12);
+            // Widened while a command's rows flow below the group, so that each one shows at least to its middle.
+            for (strip.PerformLayout(); strip.Items.Cast<ToolStripItem>().Any(item => item.Available && item.Bounds.Y + item.Height / 2 > strip.Height); strip.PerformLayout())
+            {
+                box.Width += 40;
+            }
             return box;
         }
 
@@ -487,7 +493,8 @@ namespace Janus.Windows.Ribbon
             if (container != null && container.Control != null)
             {
                 container.Control.Width = container.ControlWidth;
-                return new ToolStripControlHost(container.Control);
+                // Sized by the control, which takes its command's width: Mono gives a hosted control no preferred width.
+                return new ToolStripControlHost(container.Control) { AutoSize = false };
             }
             DropDownCommand dropDown = command as DropDownCommand;
             if (dropDown != null)

@@ -80,8 +80,8 @@ namespace Tests.P017_SuperMapDesktop
         [Fact]
         public void TheCoreBuildsTheCommandsOfTheRibbonAndMostWaitForAMapWindow()
         {
-            // The drop-down, symbol and centre boxes read their ribbon item when built, which the core hands them only in a running ribbon.
-            Assert.Equal("267 commands, not built: MapViewViewBookmark,MapViewMapCenterX,MapViewMapCenterY,MapViewThemeTemplate,MapViewMarkerSymbol,MapViewMarkerSize,MapViewLineSymbol,MapViewFillSymbol,MapViewStyleTemplateMarker,MapViewStyleTemplateLine,MapViewStyleTemplateFill; enabled without a map window: "
+            // The drop-down and symbol boxes read their ribbon item when built, which the core hands them only in a running ribbon.
+            Assert.Equal("265 commands, not built: MapViewViewBookmark,MapViewThemeTemplate,MapViewMarkerSymbol,MapViewMarkerSize,MapViewLineSymbol,MapViewFillSymbol,MapViewStyleTemplateMarker,MapViewStyleTemplateLine,MapViewStyleTemplateFill; enabled without a map window: "
                 + "_CtrlActionMapLocation,_CtrlActionOverViewMap,_CtrlActionBuildBuffer,_CtrlActionMapScale,_CtrlActionLayerCurrentScaleToMaxVisible,_CtrlActionLayerCurrentScaleToMinVisible,_CtrlActionClearVisibleScale,_CtrlActionInputLayerTemplate,_CtrlActionOutputLayerTemplate,_CtrlActionBuildBuffer", Support.DesktopDomain.Run(BuildCommands));
         }
 
