@@ -446,8 +446,8 @@ namespace Janus.Windows.Ribbon
                 width += (item.AutoSize ? item.GetPreferredSize(Size.Empty) : item.Size).Width + 2;
             }
             box.Width = Math.Max(Math.Min(width, 600), TextRenderer.MeasureText(group.Text, Font).Width + 12);
-            // Widened while a command's rows flow below the group, so that each one shows at least to its middle.
-            for (strip.PerformLayout(); strip.Items.Cast<ToolStripItem>().Any(item => item.Available && item.Bounds.Y + item.Height / 2 > strip.Height); strip.PerformLayout())
+            // Widened while a command's rows flow below the group (up to one row of them all), so that each one shows at least to its middle.
+            for (strip.PerformLayout(); box.Width < width && strip.Items.Cast<ToolStripItem>().Any(item => item.Available && item.Bounds.Y + item.Height / 2 > strip.Height); strip.PerformLayout())
             {
                 box.Width += 40;
             }
