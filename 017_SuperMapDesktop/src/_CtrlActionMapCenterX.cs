@@ -74,11 +74,7 @@ namespace SuperMap.Desktop
             numericItem.NeedLimitDecimalDigits = true;
             ITextBox textBox = this.Caller as ITextBox;
             textBox.TextType = TextType.Number;
-            // The status bar is built before any map window is open; the centre is shown once one is activated.
-            if (formMap != null)
-            {
-                numericItem.Value = formMap.MapControl.Map.Center.X;
-            }
+            numericItem.Value = formMap.MapControl.Map.Center.X;
         }
 
         public override void MapControl_Paint(object sender, PaintEventArgs e)

@@ -90,11 +90,7 @@ namespace SuperMap.Desktop
             numeric.NeedLimitDecimalDigits = true;
             ITextBox txtRotateAngle = this.Caller as ITextBox;
             txtRotateAngle.TextType = TextType.Float;
-            // The status bar is built before any map window is open; the centre is shown once one is activated.
-            if (mapForm != null)
-            {
-                numeric.Value = mapForm.MapControl.Map.Center.Y;
-            }
+            numeric.Value = mapForm.MapControl.Map.Center.Y;
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ namespace SuperMap.Desktop
 	internal class _StatusBar : IStatusBar, IBaseItem
 	{
 		private List<IBaseItem> m_items;
+		private XMLStatusBar m_xmlStatusBar;
 		private UIStatusBar m_uiStatusBar;
 		private string m_formClassName = string.Empty;
 		private string m_id = string.Empty;
@@ -36,31 +37,7 @@ namespace SuperMap.Desktop
 		{
 			m_formClassName = xmlStatusBar.FormClassName;
 			this.Visible = xmlStatusBar.Visible;
-			// 状态条项：各按其类型由配置构建，并各自构建其命令
-			for (int i = 0; i < xmlStatusBar.Items.Count; i++)
-			{
-				XMLRibbonCommand command = xmlStatusBar.Items[i];
-				IBaseItem item = null;
-				switch (command.CommandType)
-				{
-					case XMLCommandType.Button:
-						item = new _ButtonStatusBar(command as XMLRibbonButton);
-						break;
-					case XMLCommandType.ComboBox:
-						item = new _ComboBoxStatusBar(command as XMLRibbonComboBox);
-						break;
-					case XMLCommandType.Label:
-						item = new _LabelStatusBar(command as XMLRibbonLabel);
-						break;
-					case XMLCommandType.TextBox:
-						item = new _TextBoxStatusBar(command as XMLRibbonTextBox);
-						break;
-				}
-				if (item != null)
-				{
-					m_items.Add(item);
-				}
-			}
+			m_xmlStatusBar = xmlStatusBar;
 		}
 
 		/// <summary>
@@ -149,6 +126,35 @@ namespace SuperMap.Desktop
 		/// </summary>
 		internal void Build(Form form)
 		{
+			if (m_xmlStatusBar != null)
+			{
+				// 状态条项：首次构建时（窗口已激活）各按其类型由配置构建，并各自构建其命令
+				for (int i = 0; i < m_xmlStatusBar.Items.Count; i++)
+				{
+					XMLRibbonCommand command = m_xmlStatusBar.Items[i];
+					IBaseItem item = null;
+					switch (command.CommandType)
+					{
+						case XMLCommandType.Button:
+							item = new _ButtonStatusBar(command as XMLRibbonButton);
+							break;
+						case XMLCommandType.ComboBox:
+							item = new _ComboBoxStatusBar(command as XMLRibbonComboBox);
+							break;
+						case XMLCommandType.Label:
+							item = new _LabelStatusBar(command as XMLRibbonLabel);
+							break;
+						case XMLCommandType.TextBox:
+							item = new _TextBoxStatusBar(command as XMLRibbonTextBox);
+							break;
+					}
+					if (item != null)
+					{
+						m_items.Add(item);
+					}
+				}
+				m_xmlStatusBar = null;
+			}
 			m_uiStatusBar.SuspendLayout();
 			m_uiStatusBar.Panels.Clear();
 			foreach (IBaseItem item in m_items)
