@@ -8,6 +8,7 @@ namespace SuperMap.UI
     public class MultiSelectableTree : TreeView
     {
         private TreeNode[] m_selectedNodes = new TreeNode[0];
+        private bool m_showing;
         private NodeContextMenuStrips m_nodeContextMenuStrips = new NodeContextMenuStrips();
 
         public event SelectionChangedEventHandler SelectionChanged;
@@ -21,6 +22,14 @@ namespace SuperMap.UI
             set
             {
                 m_selectedNodes = value ?? new TreeNode[0];
+                // The shown selection moves to the first of the nodes set, with no second change raised.
+                TreeNode shown = m_selectedNodes.Length > 0 ? m_selectedNodes[0] : null;
+                if (this.SelectedNode != shown && (shown == null || shown.TreeView == this))
+                {
+                    m_showing = true;
+                    this.SelectedNode = shown;
+                    m_showing = false;
+                }
                 if (SelectionChanged != null)
                 {
                     SelectionChanged(this, new SelectionChangedEventArgs(m_selectedNodes));
@@ -80,7 +89,10 @@ namespace SuperMap.UI
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            this.SelectedNodes = e.Node == null ? null : new TreeNode[] { e.Node };
+            if (!m_showing)
+            {
+                this.SelectedNodes = e.Node == null ? null : new TreeNode[] { e.Node };
+            }
         }
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
@@ -100,7 +112,9 @@ namespace SuperMap.UI
             }
             if (args.ContextMenuStrip != null)
             {
-                args.ContextMenuStrip.Show(this, e.Location);
+                // Shown through the menu's own Show, where a menu of the desktop builds its items first.
+                menu = args.ContextMenuStrip;
+                menu.GetType().GetMethod("Show", new Type[] { typeof(Control), typeof(System.Drawing.Point) }).Invoke(menu, new object[] { this, e.Location });
             }
         }
         // Refreshes the node, and its child nodes too when asked.

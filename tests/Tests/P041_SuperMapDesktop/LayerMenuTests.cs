@@ -63,6 +63,22 @@ namespace Tests.P041_SuperMapDesktop
             })));
         }
 
+        [Fact]
+        public void ARightClickOnAModelCacheLayerShowsThe3DLayerMenuWhoseVisibleHidesIt()
+        {
+            Assert.Equal("Town: 3D Layer of 31 commands; visible False", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                // A new scene and a new model cache added to it by Scene New Model Cache.
+                MainWindowSceneTests.Click(form, "Start", "New Scene");
+                FormScene scene = (FormScene)form.ActiveMdiChild;
+                string file = System.IO.Path.Combine(Programs.NewFolder("ModelCache"), "Town.scm");
+                RoundFiveTests.Answer(() => MainWindowSceneTests.Click(form, "Scene", "Scene New Model Cache"), dialog => RoundFiveTests.ChooseFile(dialog, file));
+                string shown = Shown(form, scene.Layer3DsTree, scene.Layer3DsTree.Layer3DsNode.Nodes[0]);
+                MainWindowSceneTests.LayerMenu(scene, 0, "Visible");
+                return shown.Split('(')[0] + "of " + shown.Split(',').Length + " commands; visible " + scene.SceneControl.Scene.Layers[0].IsVisible;
+            })));
+        }
+
         // Right-clicks the node (any menu still shown closed first) and gives the menu shown over it (and closes it) with its commands.
         private static string Shown(_FormMain form, TreeView tree, TreeNode node)
         {
