@@ -18,7 +18,6 @@ namespace SuperMap.UI
         Layer3DDataset,
         Layer3DProperty,
         LAYER,
-        GEOMETRY,
         LAYER3DS_SCREENLAYERIMAGE,
         LAYER3DS_SCREENLAYERROOT,
         Feature3Ds,
@@ -43,8 +42,10 @@ namespace SuperMap.UI
         KMLNodes,
         Layer3DKML,
         Layer3DPOI,
-        ScreenLayer3D,
         // A 3D layer's node, under either name.
-        Layer3D = GeneralLayer3D
+        Layer3D = GeneralLayer3D,
+        // The screen layer's node, under any of its names.
+        GEOMETRY = ScreenLayer3DsNode,
+        ScreenLayer3D = ScreenLayer3DsNode
     }
 }

@@ -4,7 +4,7 @@ namespace SuperMap.UI
     public class Layer3DsTreeNodeGeometry : Layer3DsTreeNodeBase
     {
         public Layer3DsTreeNodeGeometry(string text, int index)
-            : base(text, index, Layer3DsTreeNodeDataType.ScreenLayer3DsNode)
+            : base(text, index, Layer3DsTreeNodeDataType.GeometryAttachement)
         {
             Index = index;
         }
