@@ -13,7 +13,9 @@ namespace SuperMap.Realspace
         private readonly System.Collections.Generic.List<Geometry> m_geometries = new System.Collections.Generic.List<Geometry>();
         public bool IsVisible { get; set; }
         public Geometry Get(int index) { return m_geometries[index]; }
-        public void Clear() { m_geometries.Clear(); m_selected.Clear(); }
+        public void Clear() { m_geometries.Clear(); m_selected.Clear(); m_tags.Clear(); Cleared?.Invoke(this, EventArgs.Empty); }
+        private readonly System.Collections.Generic.List<string> m_tags = new System.Collections.Generic.List<string>();
+        public string GetTag(int index) { return m_tags[index]; }
             public event ScreenLayer3DVisibleChangedEventHandler VisibleChanged;
         public event ScreenLayer3DGeometryChangedEventHandler GeometryChanged;
         public event ScreenLayer3DSelectedIndexChangedEventHandler SelectedIndexChanged;
@@ -21,7 +23,7 @@ namespace SuperMap.Realspace
         public event ScreenLayer3DClearedEventHandler Cleared;
         public ScreenCoordinateUnit XUnit { get; set; }
         public ScreenCoordinateUnit YUnit { get; set; }
-        public int Add(Geometry geometry, string tag) { m_geometries.Add(geometry); m_selected.Add(false); return m_geometries.Count - 1; }
+        public int Add(Geometry geometry, string tag) { m_geometries.Add(geometry); m_selected.Add(false); m_tags.Add(tag); GeometryChanged?.Invoke(this, new ScreenLayer3DGeometryChangedEventArgs()); return m_geometries.Count - 1; }
         public bool Set(int index, Geometry geometry)
         {
             if (index < 0 || index >= m_geometries.Count) return false;

@@ -16,6 +16,7 @@ namespace SuperMap.Realspace
         {
             TerrainLayer layer = new TerrainLayer { DataName = dataName, Name = layerName };
             m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
+            Added?.Invoke(this, new TerrainLayerAddedEventArgs { Layer = layer });
             return layer;
         }
         // The password of an encrypted cache is checked by the 3D engine: the stand-in keeps none.
@@ -35,7 +36,9 @@ namespace SuperMap.Realspace
             public bool Remove(int index)
         {
             if (index < 0 || index >= m_layers.Count) return false;
+            TerrainLayer layer = m_layers[index];
             m_layers.RemoveAt(index);
+            Removed?.Invoke(this, new TerrainLayerRemovedEventArgs { Layer = layer });
             return true;
         }
 }

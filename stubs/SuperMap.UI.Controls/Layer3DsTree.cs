@@ -7,12 +7,12 @@ namespace SuperMap.UI
 {
     /// <summary>
     /// The layers tree of a scene: the scene's branches of 3D layers (a node for each layer of the scene, following the
-    /// layers added and removed), terrain layers and screen layers; each branch holds the scene's collection it shows.
+    /// layers added and removed), terrain layers and screen layers (a node for each terrain layer and each screen geometry, following them too); each branch holds the scene's collection it shows.
     /// </summary>
     public class Layer3DsTree : MultiSelectableTree
     {
         private Scene m_scene;
-        private Layer3DsTreeNodeBase m_layer3DsNode;
+        private Layer3DsTreeNodeBase m_layer3DsNode, m_terrainLayersNode, m_screenLayerNode;
 
         public Scene Scene
         {
@@ -24,21 +24,24 @@ namespace SuperMap.UI
                 Follow(true);
                 this.BeginUpdate();
                 this.Nodes.Clear();
-                m_layer3DsNode = null;
+                m_layer3DsNode = m_terrainLayersNode = m_screenLayerNode = null;
                 if (m_scene != null)
                 {
                     m_layer3DsNode = new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_Layer3Ds, m_scene.Layers, Layer3DsTreeNodeDataType.GeneralLayerNode);
                     this.Nodes.Add(m_layer3DsNode);
                     FillLayers();
-                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TerrainLayers, m_scene.TerrainLayers, Layer3DsTreeNodeDataType.TerrainLayerNode));
-                    this.Nodes.Add(new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_ScreenLayer3Ds, m_scene.ScreenLayer, Layer3DsTreeNodeDataType.ScreenLayer3DsNode));
+                    m_terrainLayersNode = new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_TerrainLayers, m_scene.TerrainLayers, Layer3DsTreeNodeDataType.TerrainLayerNode);
+                    this.Nodes.Add(m_terrainLayersNode);
+                    m_screenLayerNode = new Layer3DsTreeNodeBase(global::SuperMap.UI.Controls.Properties.Resources.String_ScreenLayer3Ds, m_scene.ScreenLayer, Layer3DsTreeNodeDataType.ScreenLayer3DsNode);
+                    this.Nodes.Add(m_screenLayerNode);
+                    FillOthers();
                 }
                 this.EndUpdate();
                 OnNodesRefreshed();
             }
         }
 
-        // Hooks the tree to (or unhooks it from) the scene's layers added and removed.
+        // Hooks the tree to (or unhooks it from) the scene's layers, terrain layers and screen geometries added and removed.
         private void Follow(bool hook)
         {
             if (m_scene == null || m_scene.Layers == null)
@@ -47,6 +50,37 @@ namespace SuperMap.UI
             }
             m_scene.Layers.Layer3DAdded -= Layers_Changed; m_scene.Layers.Layer3DRemoved -= Layers_Changed;
             if (hook) { m_scene.Layers.Layer3DAdded += Layers_Changed; m_scene.Layers.Layer3DRemoved += Layers_Changed; }
+            m_scene.TerrainLayers.Added -= Others_Changed; m_scene.TerrainLayers.Removed -= Others_Changed;
+            m_scene.ScreenLayer.GeometryChanged -= Others_Changed; m_scene.ScreenLayer.Removed -= Others_Changed; m_scene.ScreenLayer.Cleared -= Others_Changed;
+            if (hook)
+            {
+                m_scene.TerrainLayers.Added += Others_Changed; m_scene.TerrainLayers.Removed += Others_Changed;
+                m_scene.ScreenLayer.GeometryChanged += Others_Changed; m_scene.ScreenLayer.Removed += Others_Changed; m_scene.ScreenLayer.Cleared += Others_Changed;
+            }
+        }
+
+        private void Others_Changed(object sender, EventArgs e)
+        {
+            if (!IsDisposed && m_terrainLayersNode != null)
+            {
+                FillOthers();
+                OnNodesRefreshed();
+            }
+        }
+
+        // A node for each terrain layer and each screen geometry (under its tag), in their collections' order, under their branches.
+        private void FillOthers()
+        {
+            m_terrainLayersNode.Nodes.Clear();
+            foreach (TerrainLayer layer in m_scene.TerrainLayers)
+            {
+                m_terrainLayersNode.Nodes.Add(new Layer3DsTreeNodeBase(layer.Name ?? string.Empty, layer, Layer3DsTreeNodeDataType.TerrainLayer));
+            }
+            m_screenLayerNode.Nodes.Clear();
+            for (int i = 0; i < m_scene.ScreenLayer.Count; i++)
+            {
+                m_screenLayerNode.Nodes.Add(new Layer3DsTreeNodeGeometry(m_scene.ScreenLayer.GetTag(i) ?? string.Empty, i));
+            }
         }
 
         private void Layers_Changed(object sender, EventArgs e)

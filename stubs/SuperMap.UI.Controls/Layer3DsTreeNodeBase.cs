@@ -29,16 +29,21 @@ namespace SuperMap.UI
         }
 
         /// <summary>
-        /// Takes the node out of its tree; a layer's node takes its layer out of the tree's scene too.
+        /// Takes the node out of its tree; a layer's (or a terrain layer's) node takes its layer out of the tree's scene too.
         /// </summary>
         public void Delete(bool isDeleteData)
         {
             Layer3DsTree tree = TreeView as Layer3DsTree;
             SuperMap.Realspace.Layer3D layer = GetData() as SuperMap.Realspace.Layer3D;
+            SuperMap.Realspace.TerrainLayer terrain = GetData() as SuperMap.Realspace.TerrainLayer;
             Remove();
             if (tree != null && tree.Scene != null && layer != null)
             {
                 tree.Scene.Layers.Remove(tree.Scene.Layers.IndexOf(layer.Name));
+            }
+            if (tree != null && tree.Scene != null && terrain != null)
+            {
+                tree.Scene.TerrainLayers.Remove(tree.Scene.TerrainLayers.IndexOf(terrain.Name));
             }
         }
 
