@@ -5,15 +5,16 @@ namespace SuperMap.Data
 {
     public class Workspace : System.ComponentModel.Component
     {
-        // A new workspace holds its collections and its three symbol libraries, empty but for the marker library's
-        // system point symbol (ID 0, one stroke), which a new style names.
+        // A new workspace holds its collections, its empty connection info (no server yet) and its three symbol libraries, empty
+        // but for the marker library's system point symbol (ID 0, one stroke), which a new style names.
         public Workspace()
         {
             Datasources = new Datasources();
             Maps = new Maps();
             Layouts = new Layouts();
             Scenes = new Scenes();
-            Resources = new Resources { Workspace = this, MarkerLibrary = new SymbolMarkerLibrary(), LineLibrary = new SymbolLineLibrary(), FillLibrary = new SymbolFillLibrary() };
+            ConnectionInfo = new WorkspaceConnectionInfo(string.Empty);
+            Resources = new Resources { Workspace = this };
             Resources.MarkerLibrary.Add(new SymbolMarker { Count = 1, Type = SymbolType.Marker });
         }
 

@@ -134,5 +134,30 @@ namespace Tests.P002_SuperMapDesktop
                 return "layout elements: " + commands(layout.LayoutGeometryContextMenu) + "; dataset group: " + commands(Manager(form).ContextMenuDatasetGroup);
             })));
         }
+
+        // A new map of the Wells, its layer hidden by Layers > Layer Visible; Data > Close Workspace closes the window and, the new
+        // workspace having no file yet, asks where to save it (the user cancels, and the workspace stays).
+        [Fact]
+        public void CloseWorkspaceWithAModifiedMapOpenClosesTheWindowAndAsksWhereToSaveTheNewWorkspace()
+        {
+            Assert.Equal("Workspace save as; windows 0; output: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                CityData.Create();
+                WorkspaceTree tree = Manager(form).WorkspaceTree;
+                RightClick(tree, tree.MapsNode);
+                RoundFiveTests.Answer(() => tree.NodeContextMenuStrips[WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick(), dialog =>
+                {
+                    dialog.Controls.Find("m_listView", true).OfType<ListView>().Single().Items.Cast<ListViewItem>().First(item => item.Text == "Wells").Selected = true;
+                    return Press(dialog, "m_btnOk");
+                });
+                LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+                layers.SelectedNode = layers.Nodes[0];
+                MainWindowSceneTests.Click(form, "Layers", "Layer Visible");
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                MainWindow.ShowTab(form, "Data");
+                string shown = RoundFiveTests.Answer(() => MainWindow.Click(form, "Close Workspace"), dialog => Press(dialog, "m_buttonCancel"));
+                return shown + "; windows " + form.FormManager.Count + "; output: " + MainWindow.Output(from, line => line.Contains("Workspace"));
+            })));
+        }
     }
 }
