@@ -5,6 +5,8 @@ namespace SuperMap.Data
 {
     public class Resources
     {
+        // A new one starts with its three symbol libraries, empty.
+        public Resources() { MarkerLibrary = new SymbolMarkerLibrary(); LineLibrary = new SymbolLineLibrary(); FillLibrary = new SymbolFillLibrary(); }
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
         public SymbolFillLibrary FillLibrary { get; set; }
