@@ -13,7 +13,8 @@ namespace SuperMap.Data
         public GeoArtTextFillType FillType { get; set; }
         public double FontHeight { get; set; }
         public double FontWidth { get; set; }
-        public string FontName { get; set; }
+        // A new art text is in Arial until given a font.
+        public string FontName { get; set; } = "Arial";
         public bool IsHollow { get; set; }
         public bool IsOverallScaling { get; set; }
         public bool IsShadow { get; set; }
