@@ -13,8 +13,8 @@ namespace SuperMap.Data
         public GeoArtTextFillType FillType { get; set; }
         public double FontHeight { get; set; }
         public double FontWidth { get; set; }
-        // A new art text is in Arial until given a font.
-        public string FontName { get; set; } = "Arial";
+        // A new art text is in the system's sans-serif font (one the machine has) until given a font.
+        public string FontName { get; set; } = System.Drawing.FontFamily.GenericSansSerif.Name;
         public bool IsHollow { get; set; }
         public bool IsOverallScaling { get; set; }
         public bool IsShadow { get; set; }
