@@ -8,6 +8,7 @@ namespace SuperMap.Mapping
     {
         // Creates the native layer over the dataset and puts it at the head or the tail of the
         // collection, named after the dataset, with the theme it is given (which then knows its layer); the public Add overloads raise LayerAdded.
+        // A map that shows its bounds whole (a new one too) shows them whole with the new layer's.
         internal void Add(global::SuperMap.Data.Dataset dataset, global::SuperMap.Mapping.Theme theme, bool addToHead, ref global::SuperMap.Mapping.Layer layer)
         {
             if (IsDisposed)
@@ -27,8 +28,13 @@ namespace SuperMap.Mapping
                 theme.Layer = layer;
             }
             int index = addToHead ? 0 : m_layers.Count;
+            bool whole = m_map.ViewBounds == m_map.Bounds;
             global::UGC.UGCModule.UGC_UGLayersInsert((global::UGC.UGLayers*)m_map.ugcHandle, index, pUGLayer);
             m_layers.Insert(index, layer);
+            if (whole)
+            {
+                m_map.ViewEntire();
+            }
         }
         internal void ReSetItemsList() { }
 

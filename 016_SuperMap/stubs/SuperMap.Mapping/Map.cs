@@ -32,7 +32,8 @@ namespace SuperMap.Mapping
         }
         internal unsafe global::System.Drawing.Size GetMapClientSize(global::UGC.UGMap* p0) { return default; }
         internal void DisposeSelf() { }
-        public void ViewEntire() { }
+        // View Entire shows the map's bounds whole (the desktop views a new map entire while its centre is still 0,0).
+        public void ViewEntire() { ViewBounds = Bounds; }
         // The map as XML: each layer's dataset and datasource, whether it is visible and editable, its visible scales and its theme
         // (a unique theme with its expression, default style and items, a label theme), the top layer first.
         public string ToXML()
@@ -138,10 +139,36 @@ namespace SuperMap.Mapping
             sy = sized ? view.Height / size.Height : 1;
             return sized ? view : new Rectangle2D(0, -size.Height, size.Width, 0);
         }
-        public global::SuperMap.Data.Point2D Center { get; set; }
+        // The view is kept as it is set; its centre is the view's, and a centre that is set moves the view there.
+        public global::SuperMap.Data.Point2D Center { get { return ViewBounds.Center; } set { Rectangle2D view = ViewBounds; ViewBounds = new Rectangle2D(value, new Size2D(view.Width, view.Height)); } }
         public global::SuperMap.Data.Rectangle2D ViewBounds { get; set; }
         public string Name { get; set; }
-        public Rectangle2D Bounds { get; set; }
+        // The map's bounds join those of its layers' datasets (a vector dataset's are its records', else the bounds it keeps); bounds that are set are kept.
+        private Rectangle2D? m_bounds;
+        public Rectangle2D Bounds
+        {
+            get
+            {
+                if (m_bounds != null) { return m_bounds.Value; }
+                double left = double.MaxValue, bottom = double.MaxValue, right = double.MinValue, top = double.MinValue;
+                Action<Rectangle2D> join = bounds => { left = Math.Min(left, bounds.Left); bottom = Math.Min(bottom, bounds.Bottom); right = Math.Max(right, bounds.Right); top = Math.Max(top, bounds.Top); };
+                foreach (Layer layer in Layers)
+                {
+                    DatasetVector vector = layer.Dataset as DatasetVector;
+                    if (vector != null && vector.Records.Count > 0)
+                    {
+                        foreach (var record in vector.Records)
+                        {
+                            GeoPoint point = record.Geometry as GeoPoint;
+                            if (record.Geometry != null) { join(point != null ? new Rectangle2D(point.X, point.Y, point.X, point.Y) : record.Geometry.Bounds); }
+                        }
+                    }
+                    else if (layer.Dataset != null && layer.Dataset.Bounds != new Rectangle2D()) { join(layer.Dataset.Bounds); }
+                }
+                return left > right ? new Rectangle2D() : new Rectangle2D(left, bottom, right, top);
+            }
+            set { m_bounds = value; }
+        }
         // Opening a map of the workspace reads the XML that the workspace keeps under its name.
         public bool Open(string p0) { return m_workspace != null && m_workspace.Maps != null && m_workspace.Maps.IndexOf(p0) >= 0 && FromXML(m_workspace.Maps.GetMapXML(p0), default); }
         public double[] VisibleScales { get; set; } = new double[0];
