@@ -7,7 +7,7 @@ namespace SuperMap.Mapping
     unsafe partial class Layers
     {
         // Creates the native layer over the dataset and puts it at the head or the tail of the
-        // collection, named after the dataset, with the theme it is given (which then knows its layer); the public Add overloads raise LayerAdded.
+        // collection, named after the dataset (with the first free suffix when the map holds that name), with the theme it is given (which then knows its layer); the public Add overloads raise LayerAdded.
         // A map that shows its bounds whole (a new one too) shows them whole with the new layer's.
         internal void Add(global::SuperMap.Data.Dataset dataset, global::SuperMap.Mapping.Theme theme, bool addToHead, ref global::SuperMap.Mapping.Layer layer)
         {
@@ -21,7 +21,7 @@ namespace SuperMap.Mapping
             }
             global::UGC.UGLayer* pUGLayer = (global::UGC.UGLayer*)NativeObject.New();
             layer = Layer.CreateUGCManagedIntance(pUGLayer, this, dataset);
-            layer.Name = dataset.Name;
+            layer.Name = GetAvailableCaption(dataset.Name);
             layer.AddedTheme = theme;
             if (theme != null)
             {
@@ -66,6 +66,11 @@ namespace SuperMap.Mapping
         public global::SuperMap.Mapping.LayerHeatmap AddHeatmap(global::SuperMap.Data.Dataset p0, int p1, global::System.Drawing.Color p2, global::System.Drawing.Color p3) { return default; }
         public global::SuperMap.Mapping.LayerGridAggregation AddGridAggregation(global::SuperMap.Data.Recordset p0, global::System.Drawing.Color p1, global::System.Drawing.Color p2) { return default; }
         public global::SuperMap.Mapping.LayerGridAggregation AddGridAggregation(global::SuperMap.Data.Dataset p0, global::System.Drawing.Color p1, global::System.Drawing.Color p2) { return default; }
-        public string GetAvailableCaption(string p0) { return default; }
+        // The given caption when no layer of the map (nor of its groups) has it as name or caption, else it with the first free _1, _2, ...
+        public string GetAvailableCaption(string p0) { string caption = p0; for (int i = 1; Holds(m_layers, caption); i++) { caption = p0 + "_" + i; } return caption; }
+        private static bool Holds(global::System.Collections.Generic.IEnumerable<global::SuperMap.Mapping.Layer> layers, string name)
+        {
+            return global::System.Linq.Enumerable.Any(layers, layer => layer.Name == name || layer.Caption == name || layer is LayerGroup && Holds(global::System.Linq.Enumerable.Cast<global::SuperMap.Mapping.Layer>((LayerGroup)layer), name));
+        }
     }
 }
