@@ -147,7 +147,8 @@ namespace SuperMap.UI
             }
         }
         // A left click or drag box with a select action selects the objects of the visible, selectable vector layers within the
-        // selection tolerance of the clicked point or box (Shift adds to the selection), then tells the count as the engine does.
+        // selection tolerance of the clicked point or box: a click a line near one of its segments and a region from inside it, a box
+        // those whose bounds it meets (Shift adds to the selection); then tells the count as the engine does.
         public void DoMouseUp(global::System.Windows.Forms.MouseEventArgs p0)
         {
             if (m_lastMouseDown == null || p0.Button != global::System.Windows.Forms.MouseButtons.Left || (this.Action != Action.Select && this.Action != Action.Select2))
@@ -158,6 +159,9 @@ namespace SuperMap.UI
             global::System.Drawing.Point from = m_lastMouseDown.Location;
             Rectangle2D box = new Rectangle2D(this.PixelToMap(new global::System.Drawing.Point(Math.Min(from.X, p0.X) - tolerance, Math.Max(from.Y, p0.Y) + tolerance)), this.PixelToMap(new global::System.Drawing.Point(Math.Max(from.X, p0.X) + tolerance, Math.Min(from.Y, p0.Y) - tolerance)));
             m_lastMouseDown = null;
+            bool click = from == p0.Location;
+            Point2D at = this.PixelToMap(p0.Location);
+            double within = Math.Abs(this.PixelToMap(new global::System.Drawing.Point(p0.X + tolerance, p0.Y)).X - at.X);
             int count = 0;
             foreach (global::SuperMap.Mapping.Layer layer in this.Map.Layers)
             {
@@ -175,7 +179,9 @@ namespace SuperMap.UI
                 {
                     Geometry geometry = recordset.GetGeometry();
                     GeoPoint point = geometry as GeoPoint;
-                    if (geometry != null && (point != null ? box.Contains(new Point2D(point.X, point.Y)) : box.HasIntersection(geometry.Bounds)))
+                    GeoLine line = click ? geometry as GeoLine : null;
+                    GeoRegion region = click ? geometry as GeoRegion : null;
+                    if (geometry != null && (point != null ? box.Contains(new Point2D(point.X, point.Y)) : line != null ? line.HitTest(at, within) : region != null ? region.HitTest(at, within) : box.HasIntersection(geometry.Bounds)))
                     {
                         layer.Selection.Add(recordset.GetID());
                     }

@@ -14,8 +14,8 @@ namespace Tests.P017_SuperMapDesktop
     [Collection("Windows Forms")]
     public class LineSelectionTests
     {
-        // A map window on a CAD dataset made by Data Editing, opened by New Map, a line drawn on it from 10,30 to 90,30; with Map
-        // Select a click on the line, a click beside it and a drag box round it; then Styles > Line Color set to red in its colour dialog.
+        // A map window on a CAD dataset made by Data Editing, opened by New Map, a diagonal line drawn on it from 10,30 to 90,110; with
+        // Map Select a click on the line, a click beside it within its bounds and a drag box round it; then Styles > Line Color set to red in its colour dialog.
         [Fact]
         public void ALineIsSelectedByAClickOnItAndADragBoxRoundItAndLineColorRestylesIt()
         {
@@ -40,11 +40,11 @@ namespace Tests.P017_SuperMapDesktop
             P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map Editing", "Layer editable");
             Support.MainWindow.Click(form, "Drawing line");
             mouse("OnMouseDown", 10, 30);
-            mouse("OnMouseDown", 90, 30);
+            mouse("OnMouseDown", 90, 110);
             P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select");
             // A press and a release where the pointer stands, or at the two corners of the box it drags.
             Func<int, int, int, int, int> select = (x1, y1, x2, y2) => { mouse("OnMouseDown", x1, y1); mouse("OnMouseUp", x2, y2); return layer.Selection.Count; };
-            string result = "click " + select(50, 31, 50, 31) + ", beside " + select(50, 60, 50, 60) + ", box " + select(5, 20, 95, 40);
+            string result = "click " + select(50, 71, 50, 71) + ", beside " + select(80, 40, 80, 40) + ", box " + select(5, 20, 95, 120);
             Func<Control, IEnumerable<Control>> all = null;
             all = control => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
             Support.MainWindow.ShowTab(form, "Styles");
