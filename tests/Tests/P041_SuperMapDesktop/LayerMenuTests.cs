@@ -54,7 +54,7 @@ namespace Tests.P041_SuperMapDesktop
         public void ARightClickOnASceneLayerShowsItsMenu()
         {
             Assert.Equal("New_Region: 3D Theme Layer (Zoom To Layer, Rename, Remove, Visible, Layer3D Manager Property, Layer3D Manager Theme Modify, Layer3D Manager Save As Theme3D Template, Input Theme 3D XML, Output Theme 3D XML); "
-                + "New_Region@MemoryDatasource: 3D Dataset Layer (Attribute Table, Zoom To Layer, Rename, Remove, Visible, Selectable, Editable, Layer3D Manager Property); TerrainLayers: Terrain Layers (Add Terrain, Remove All Terrain, Open iServer Terrain Layer 3D)", DesktopDomain.Run(() => MainWindow.Run(form =>
+                + "New_Region@MemoryDatasource: 3D Dataset Layer (Attribute Table, Zoom To Layer, Rename, Remove, Visible, Selectable, Editable, Layer3D Manager Property, Display Filter, Input Style 3D XML, Output Style 3D XML, Layer3D Manager Save As Style3D Template, Region Selection Geo Style, Input Theme 3D XML); TerrainLayers: Terrain Layers (Add Terrain, Remove All Terrain, Open iServer Terrain Layer 3D)", DesktopDomain.Run(() => MainWindow.Run(form =>
             {
                 // A scene of a region dataset and a label theme of it; their layers and the terrain branch in the layer manager.
                 SuperMap.UI.Layer3DsTree tree = MainWindowSceneTests.NewScene(form, SuperMap.Data.DatasetType.Region).Layer3DsTree;
