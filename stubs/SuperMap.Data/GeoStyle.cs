@@ -43,11 +43,12 @@ namespace SuperMap.Data
         public FillGradientMode FillGradientMode { get; set; }
         public int FillGradientOffsetRatioX { get; set; }
         public int FillGradientOffsetRatioY { get; set; }
-        // Reading a style from XML needs the engine: the stand-in reads nothing.
-        public bool FromXML(string xml) { return false; }
+        // Takes the values that a style's XML holds, as ToXML writes them; false when the text is no style.
+        public bool FromXML(string xml) { return StyleXml.FromXML(this, xml); }
         public void SetSymbolFill(SymbolFill symbol) { FillSymbolID = symbol == null ? 0 : symbol.ID; }
         public void SetSymbolLine(SymbolLine symbol) { LineSymbolID = symbol == null ? 0 : symbol.ID; }
         public void SetSymbolMarker(SymbolMarker symbol) { MarkerSymbolID = symbol == null ? 0 : symbol.ID; }
-        public string ToXML() { return string.Empty; }
+        // The style as XML: an attribute for each settable property.
+        public string ToXML() { return StyleXml.ToXML(this); }
     }
 }

@@ -32,8 +32,8 @@ namespace SuperMap.Data
         public double MarkerScale { get; set; } = 1;
         public string[] SideTextureFiles { get; set; } = new string[] { string.Empty };
         public string TopTextureFile { get; set; } = string.Empty;
-        // Reading a style from XML needs the engine: the stand-in reads nothing.
-        public bool FromXML(string xml) { return false; }
+        // Takes the values that a style's XML holds, as ToXML writes them; false when the text is no style.
+        public bool FromXML(string xml) { return StyleXml.FromXML(this, xml); }
         public double ExtendedHeight { get; set; }
         public double BottomAltitude { get; set; }
         public void Dispose() { }
@@ -42,8 +42,8 @@ namespace SuperMap.Data
         public double Marker3DRotateZ { get; set; }
         public double TilingU { get; set; }
         public double TilingV { get; set; }
-        // Writing a style's description needs the engine: the stand-in writes none.
-        public string ToXML() { return string.Empty; }
+        // The style as XML: an attribute for each settable property.
+        public string ToXML() { return StyleXml.ToXML(this); }
         public double TopTilingU { get; set; }
         public double TopTilingV { get; set; }
         public TextureRepeatMode TextureRepeatMode { get; set; }
