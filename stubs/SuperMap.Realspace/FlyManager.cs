@@ -10,6 +10,8 @@ namespace SuperMap.Realspace
         public event StatusChangedEventHandler StatusChanged;
         public event StopArrivedEventHandler StopArrived;
         private readonly Routes m_routes = new Routes();
+        // The routes' changes are the manager's: its PropertiesChanged tells of them.
+        public FlyManager() { m_routes.Changed += (sender, e) => { if (PropertiesChanged != null) { PropertiesChanged(this, e); } }; }
         public Routes Routes { get { return m_routes; } }
         public double Duration { get; set; }
         public FlyStatus Status { get; private set; }

@@ -18,6 +18,8 @@ namespace SuperMap.Realspace
         SCM,
         VectorCache,
         VectorFile,
+        // A vector file's layer, under either name.
+        FILE3D = VectorFile,
         WMS,
         MODEL,
         VECTORFILE,
@@ -36,7 +38,6 @@ namespace SuperMap.Realspace
         OSGBModel,
         DATASETIMAGE,
         FEATURE,
-        FILE3D,
         ISERVERGRAPHICS,
         ISERVERTILE,
         LAYER3DDATABASE,

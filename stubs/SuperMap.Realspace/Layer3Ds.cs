@@ -38,11 +38,12 @@ namespace SuperMap.Realspace
             get { int index = IndexOf(name); return index < 0 ? null : m_layers[index]; }
         }
 
-        // The new layer shows the dataset with the theme; it goes on top or at the bottom.
+        // The new layer shows the dataset with the theme (which then knows its layer); it goes on top or at the bottom.
         public Layer3DDataset Add(SuperMap.Data.Dataset dataset, Theme3D theme, bool addToHead)
         {
             Layer3DDataset layer = Add(dataset, DefaultSetting(dataset), addToHead);
             layer.Theme = theme;
+            if (theme != null) { theme.ThemeDataLayer3D = layer; }
             return layer;
         }
 
@@ -73,10 +74,11 @@ namespace SuperMap.Realspace
             OnRemoved(layer);
             return true;
         }
-        // The new layer shows the dataset with the theme, at the index.
+        // The new layer shows the dataset with the theme (which then knows its layer), at the index.
         public Layer3DDataset Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
         {
             Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name, AdditionalSetting = DefaultSetting(dataset) };
+            if (theme != null) { theme.ThemeDataLayer3D = layer; }
             m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
             OnAdded(layer);
             return layer;

@@ -9,8 +9,12 @@ namespace SuperMap.Realspace
         private readonly List<Route> m_routes = new List<Route>();
 
         private Route m_currentRoute;
-        // The route set as current, else the last one added.
-        public Route CurrentRoute { get { return m_currentRoute ?? (m_routes.Count == 0 ? null : m_routes[m_routes.Count - 1]); } set { m_currentRoute = value; } }
+        // The route set as current, else the last one added; setting it tells the manager.
+        public Route CurrentRoute { get { return m_currentRoute ?? (m_routes.Count == 0 ? null : m_routes[m_routes.Count - 1]); } set { m_currentRoute = value; OnChanged(FlyEventType.CurrentRouteChanged); } }
+
+        // The fly manager hears of the routes changed and of the current route set.
+        internal event PropertiesChangedEventHandler Changed;
+        private void OnChanged(FlyEventType type) { if (Changed != null) { Changed(this, new PropertiesChangedEventArgs(type)); } }
 
         public int Count { get { return m_routes.Count; } }
 
@@ -21,6 +25,7 @@ namespace SuperMap.Realspace
         public int Add(Route route)
         {
             m_routes.Add(route);
+            OnChanged(FlyEventType.FlyRouteChanged);
             return m_routes.Count - 1;
         }
 
@@ -29,14 +34,14 @@ namespace SuperMap.Realspace
             return m_routes.GetEnumerator();
         }
         public bool Contains(string name) { return m_routes.Exists(r => r.Name == name); }
-        public bool Remove(string name) { return m_routes.RemoveAll(r => r.Name == name) > 0; }
+        public bool Remove(string name) { return Remove(IndexOf(name)); }
             public int CurrentRouteIndex
         {
             get { return m_routes.IndexOf(CurrentRoute); }
-            set { m_currentRoute = value >= 0 && value < m_routes.Count ? m_routes[value] : null; }
+            set { CurrentRoute = value >= 0 && value < m_routes.Count ? m_routes[value] : null; }
         }
         public int IndexOf(string name) { return m_routes.FindIndex(r => r.Name == name); }
-        public void Clear() { m_routes.Clear(); m_currentRoute = null; }
+        public void Clear() { m_routes.Clear(); m_currentRoute = null; OnChanged(FlyEventType.RouteDeleted); OnChanged(FlyEventType.FlyRouteChanged); }
         // Writing and reading route files needs the engine's route format: the stand-in writes and reads none.
         public bool ToFile(string fileName) { return false; }
         public bool FromFile(string fileName) { return false; }
@@ -45,6 +50,8 @@ namespace SuperMap.Realspace
             if (index < 0 || index >= m_routes.Count) return false;
             if (m_currentRoute == m_routes[index]) m_currentRoute = null;
             m_routes.RemoveAt(index);
+            OnChanged(FlyEventType.RouteDeleted);
+            OnChanged(FlyEventType.FlyRouteChanged);
             return true;
         }
 }
