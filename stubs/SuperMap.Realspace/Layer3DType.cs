@@ -18,8 +18,6 @@ namespace SuperMap.Realspace
         SCM,
         VectorCache,
         VectorFile,
-        // A vector file's layer, under either name.
-        FILE3D = VectorFile,
         WMS,
         MODEL,
         VECTORFILE,
@@ -51,6 +49,8 @@ namespace SuperMap.Realspace
         RuleObject,
         TERRAIN,
         TerrainStratum,
-        TiledImage
+        TiledImage,
+        // A vector file's layer, under either name.
+        FILE3D = VectorFile
     }
 }
