@@ -101,8 +101,8 @@ namespace SuperMap.Desktop
         {
             string templateFilePathRoot = string.Empty;
             // Template folders are found relative to the application base directory, one level up,
-            // e.g. "<base>\..\Templates\Theme3D\Ranges" for RANGE.
-            string templatePath = System.AppDomain.CurrentDomain.BaseDirectory + "..\\Templates\\Theme3D\\";
+            // e.g. "<base>/../Templates/Theme3D/Ranges" for RANGE, with the system's separator (the template's preview picture is saved there).
+            string templatePath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "Templates", "Theme3D") + System.IO.Path.DirectorySeparatorChar;
             try
             {
                 switch (theme3DType)
