@@ -187,6 +187,31 @@ namespace Tests.P023_SuperMapDesktop
             return string.Join(", ", nodes.Select(select)) + "; written: " + MainWindow.Output(from, line => line.Trim() != string.Empty);
         }
 
+        // Scene Route New twice makes route 2 the current one, which the route manager shows; Rename on its node renames that route.
+        [Fact]
+        public void TheRouteManagerShowsTheSecondNewRouteAndRenameRenamesIt()
+        {
+            Assert.Equal("shown Scene new root name2; routes Scene new root name1, Harbour", DesktopDomain.Run(() => MainWindow.Run(Routes)));
+        }
+
+        private static string Routes(_FormMain form)
+        {
+            FormScene scene = NewScene(form, DatasetType.Point);
+            Click(form, "Scene", "Scene Route New");
+            Click(form, "Scene", "Scene Route New");
+            _ControlSceneRouteManager manager = ((_SceneRouteManagerContainer)form.DockBarManager[typeof(_SceneRouteManagerContainer)].Control).SceneRouteManagerControl;
+            TreeView tree = LayerPageAndOutputTests.Field<TreeView>(manager, "m_treeViewRout");
+            string shown = tree.Nodes[0].Text;
+            tree.SelectedNode = tree.Nodes[0];
+            LayerPageAndOutputTests.Field<ToolStripMenuItem>(manager, "m_toolStripMenuItemSRRename").PerformClick();
+            tree.Controls.OfType<TextBox>().Single().Text = "Harbour";
+            tree.Nodes[0].EndEdit(false);
+            string result = "shown " + shown + "; routes " + string.Join(", ", scene.SceneControl.Scene.FlyManager.Routes.Cast<Route>().Select(route => route.Name));
+            // Closing the scene asks whether to save its changed routes: No.
+            RoundFiveTests.Answer(scene.Close, dialog => { dialog.DialogResult = DialogResult.No; return null; });
+            return result;
+        }
+
         // Output Scene Template on a saved scene's node writes the template of its layers, and Load Scene Template on the Scenes node makes a scene of them.
         [Fact]
         public void OutputSceneTemplateWritesTheSavedScenesLayersAndLoadSceneTemplateMakesASceneOfThem()
