@@ -36,7 +36,6 @@ namespace SuperMap.Realspace
         OSGBModel,
         DATASETIMAGE,
         FEATURE,
-        FILE3D,
         ISERVERGRAPHICS,
         ISERVERTILE,
         LAYER3DDATABASE,
@@ -50,6 +49,8 @@ namespace SuperMap.Realspace
         RuleObject,
         TERRAIN,
         TerrainStratum,
-        TiledImage
+        TiledImage,
+        // A vector file's layer, under either name.
+        FILE3D = VectorFile
     }
 }
