@@ -42,6 +42,7 @@ namespace SuperMap.Desktop
         private bool m_isNewMap; // 新地图,保存的时候弹出另存为对话框
         private bool m_hasLegendNodeChange; //图例的节点发生了改变，
         private bool m_inRemoving;
+        private bool m_inClosed;
         private Timer m_clickTimer;
         private bool m_isClickDouble;
         private bool m_isTextBoxLostFocus;
@@ -3338,6 +3339,15 @@ namespace SuperMap.Desktop
             }
         }
 
+        // Mono's MDI client disposes a child as its Closed event is raised, before FormClosed: the window is disposed once its
+        // FormClosed handlers have let go of its map control, when its close disposes it (as .NET does).
+        protected override void OnClosed(EventArgs e)
+        {
+            m_inClosed = true;
+            base.OnClosed(e);
+            m_inClosed = false;
+        }
+
         /// <summary>
         /// 窗口关闭事件,注销事件.
         /// </summary>
@@ -4878,6 +4888,10 @@ namespace SuperMap.Desktop
 
         protected override void Dispose(bool disposing)
         {
+            if (m_inClosed)
+            {
+                return;
+            }
             if (disposing)
             {
                 try
