@@ -23,16 +23,21 @@ namespace SuperMap.Data
         public global::SuperMap.Data.WorkspaceClosedEventHandler Closed { get; set; }
         public bool IsModified { get; set; }
         public Scenes Scenes { get; set; }
-        // Closing leaves the workspace empty: each datasource is closed (its listeners told) and the maps, layouts and scenes go.
+        // Closing leaves the workspace empty and new: each datasource is closed (its listeners told), the maps, layouts and scenes
+        // go, and so does the file it was saved as.
         public void Close()
         {
+            ConnectionInfo = new WorkspaceConnectionInfo(string.Empty);
+            Type = WorkspaceType.Default;
+            Caption = null;
             while (Datasources.Count > 0 && Datasources.Close(Datasources[0].Alias)) { }
             Maps.Clear();
             Layouts.Clear();
             Scenes.Clear();
         }
         public WorkspaceType Type { get; set; }
-        public bool Save() { return default; }
+        // A workspace saved as a file saves again where it was saved.
+        public bool Save() { return IsFile(Type); }
         // The datasources it is given know it as their workspace.
         private Datasources m_datasources;
         public Datasources Datasources { get { return m_datasources; } set { m_datasources = value; if (value != null) { value.Workspace = this; } } }
@@ -46,9 +51,21 @@ namespace SuperMap.Data
         public event WorkspaceSavedAsEventHandler SavedAs;
         public string Caption { get; set; }
         public WorkspaceVersion Version { get; set; }
-        // Opening and saving a workspace need the engine: the stand-in fails both.
+        // Opening a workspace needs the engine: the stand-in fails it.
         public bool Open(WorkspaceConnectionInfo info) { return false; }
-        public bool SaveAs(WorkspaceConnectionInfo info) { return false; }
+        // Saved as a file, the workspace keeps in memory the connection info it is given (its type and version), writing no
+        // file, and tells its SavedAs listeners; saving to a database needs the engine and fails.
+        public bool SaveAs(WorkspaceConnectionInfo info)
+        {
+            if (info == null || !IsFile(info.Type)) { return false; }
+            ConnectionInfo = new WorkspaceConnectionInfo(info);
+            Type = info.Type;
+            Version = info.Version;
+            IsModified = false;
+            if (SavedAs != null) { SavedAs(this, new WorkspaceSavedAsEventArgs { Workspace = this }); }
+            return true;
+        }
+        private static bool IsFile(WorkspaceType type) { return type == WorkspaceType.SMW || type == WorkspaceType.SXW || type == WorkspaceType.SMWU || type == WorkspaceType.SXWU; }
         // The datasources the workspace file names: the stand-in reads no file, so those it holds open.
         public DatasourceConnectionInfo[] GetSaveedDatasourceInfos()
         {
