@@ -137,7 +137,6 @@ namespace Tests.P002_SuperMapDesktop
 
         // A new map of the Wells, its layer hidden by Layers > Layer Visible; Data > Close Workspace closes the window and, the new
         // workspace having no file yet, asks where to save it: saved as Harbour.smwu, the workspace closes and its tree empties.
-        // (Left out of the output: the frame's trace on the new recent workspace, as no start menu gives it a recent files tab.)
         [Fact]
         public void CloseWorkspaceWithAModifiedMapOpenSavesItWhereTheUserSaysAndEmptiesTheTree()
         {
@@ -159,7 +158,7 @@ namespace Tests.P002_SuperMapDesktop
                 string file = System.IO.Path.Combine(Programs.NewFolder("Harbour"), "Harbour.smwu");
                 string shown = RoundFiveTests.Answer(() => MainWindow.Click(form, "Close Workspace"), dialog => { dialog.Controls.Find("m_textBoxFile", true).Single().Text = file; return Press(dialog, "m_buttonSave"); });
                 return shown + "; windows " + form.FormManager.Count + "; Datasources " + tree.DatasourcesNode.Nodes.Count + ", Maps " + tree.MapsNode.Nodes.Count
-                    + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0 && !line.Contains("Recent") && !line.Contains("WeakEventHandler"));
+                    + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
             })));
         }
     }
