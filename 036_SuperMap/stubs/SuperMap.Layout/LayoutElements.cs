@@ -35,6 +35,9 @@ namespace SuperMap.Layout
             return true;
         }
 
+        // The IDs of the elements whose bounds meet the box, bottom first.
+        internal System.Collections.Generic.List<int> Meeting(Rectangle2D box) { return m_elements.FindAll(e => box.HasIntersection(e.Geometry.Bounds)).ConvertAll(e => e.ID); }
+
         public int GetID() { return m_current < 0 ? -1 : m_elements[m_current].ID; }
 
         public bool SeekID(int id) { return Seek(m_elements.FindIndex(e => e.ID == id)); }

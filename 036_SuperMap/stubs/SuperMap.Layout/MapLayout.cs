@@ -14,8 +14,20 @@ namespace SuperMap.Layout
         public LayoutElements Elements { get; } = new LayoutElements();
         public global::SuperMap.Data.Point2D LogicalToLayout(global::SuperMap.Data.Point2D p0) { return default; }
         public global::SuperMap.Data.Point2D LayoutToLogical(global::SuperMap.Data.Point2D p0) { return default; }
-        public global::System.Drawing.Point LayoutToPixel(global::SuperMap.Data.Point2D p0) { return default; }
-        public global::SuperMap.Data.Point2D PixelToLayout(global::System.Drawing.Point p0) { return default; }
+        // Pixels and layout units through the layout's view laid over the client area of the window that shows it (while either has
+        // no size, one unit a pixel from the top left corner, y up).
+        internal global::System.Windows.Forms.Control m_window;
+        public global::System.Drawing.Point LayoutToPixel(global::SuperMap.Data.Point2D p0) { double sx, sy; Rectangle2D view = View(out sx, out sy); return new global::System.Drawing.Point((int)Math.Round((p0.X - view.Left) / sx), (int)Math.Round((view.Top - p0.Y) / sy)); }
+        public global::SuperMap.Data.Point2D PixelToLayout(global::System.Drawing.Point p0) { double sx, sy; Rectangle2D view = View(out sx, out sy); return new Point2D(view.Left + p0.X * sx, view.Top - p0.Y * sy); }
+        private Rectangle2D View(out double sx, out double sy)
+        {
+            global::System.Drawing.Size size = m_window == null ? global::System.Drawing.Size.Empty : m_window.ClientSize;
+            Rectangle2D view = ViewBounds;
+            bool sized = view.Width > 0 && view.Height > 0 && size.Width > 0 && size.Height > 0;
+            sx = sized ? view.Width / size.Width : 1;
+            sy = sized ? view.Height / size.Height : 1;
+            return sized ? view : new Rectangle2D(0, -size.Height, size.Width, 0);
+        }
         public bool IsModified { get; set; }
         public string Name { get; set; }
         public LayoutSelection Selection { get; } = new LayoutSelection();
@@ -47,8 +59,8 @@ namespace SuperMap.Layout
         public bool SaveAsTemplate(string fileName) { return false; }
         // Opens a layout that the workspace holds, by name.
         public bool Open(string name) { if (Workspace == null || Workspace.Layouts.IndexOf(name) < 0) { return false; } Name = name; return FromXML(Workspace.Layouts.GetXML(name)); }
-        // Hit-testing elements needs the native layout: no element is hit.
-        public LayoutSelection HitTest(global::SuperMap.Data.Point2D point, double tolerance) { return new LayoutSelection(); }
+        // The elements whose bounds come within the tolerance of the point, bottom first.
+        public LayoutSelection HitTest(global::SuperMap.Data.Point2D point, double tolerance) { LayoutSelection hit = new LayoutSelection(); Elements.Meeting(new Rectangle2D(point.X - tolerance, point.Y - tolerance, point.X + tolerance, point.Y + tolerance)).ForEach(hit.Add); return hit; }
         public int HorizontalPaperCount { get; set; } = 1;
         public int VerticalPaperCount { get; set; } = 1;
         public global::System.Drawing.Size ImageSize { get; set; }

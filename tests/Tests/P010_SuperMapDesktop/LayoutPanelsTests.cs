@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop;
@@ -41,18 +42,29 @@ namespace Tests.P010_SuperMapDesktop
                 })));
         }
 
-        // A map frame put in a new layout as the layout window holds it (elements are drawn and picked with the mouse natively), picked,
-        // and the saved City map chosen in its Map Properties panel.
+        // A map frame dragged on a new layout with the Map tool, clicked with Layout Select, and the saved City map chosen in its Map
+        // Properties panel.
         private static SuperMap.UI.MapLayoutControl FrameOfCityMap(_FormMain form)
         {
             P017_SuperMapDesktop.MapWindowJobTests.SavedCityMap();
             LayoutViewTests.Press(form, "Layouts", "New Layout");
             SuperMap.UI.MapLayoutControl control = _PluginLayoutView.CurrentFormLayout.MapLayoutControl;
-            control.MapLayout.Elements.AddNew(new GeoMap());
-            control.MapLayout.Selection.Add(control.MapLayout.Elements.GetID());
+            LayoutViewTests.Press(form, "Layout Editing", "Map");
+            Drag(control, 20, 20, 120, 100);
+            LayoutViewTests.Press(form, "Layout Window", "Layout Select");
+            Drag(control, 60, 60, 60, 60);
             Menu(form, control, "LayoutMapObjContextMenu", "Map Properties");
             ((ComboBox)Panel(form).Controls.Find("m_comboBoxMap", true)[0]).SelectedItem = "City map";
             return control;
+        }
+
+        // The left button pressed on the one pixel, moved and let go on the other, as Windows Forms hands it to the layout control.
+        private static void Drag(Control control, int x, int y, int toX, int toY)
+        {
+            foreach ((string handler, int atX, int atY) in new[] { ("OnMouseDown", x, y), ("OnMouseMove", toX, toY), ("OnMouseUp", toX, toY) })
+            {
+                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, atX, atY, 0) });
+            }
         }
 
         private static void Menu(_FormMain form, Control control, string menu, string item)
@@ -66,18 +78,16 @@ namespace Tests.P010_SuperMapDesktop
             return ((_MapLayoutPropertyContainer)form.DockBarManager[typeof(_MapLayoutPropertyContainer)].Control).PropertyControl;
         }
 
-        // A scale bar drawn beside the frame (the layout window tells the desktop it was added), then its Scale Properties.
+        // A scale bar dragged beside the frame with the Scale tool, clicked, then its Scale Properties.
         [Fact]
         public void ScaleBarDrawnBesideAMapFrameNamesTheFramesMapInItsPanel()
         {
             Assert.Equal("scale bar of City map", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
             {
                 SuperMap.UI.MapLayoutControl control = FrameOfCityMap(form);
-                control.MapLayout.Elements.AddNew(new GeoMapScale());
-                int scale = control.MapLayout.Elements.GetID();
-                control.OnElementAdded(new SuperMap.Layout.ElementEventArgs(scale, false));
-                control.MapLayout.Selection.Clear();
-                control.MapLayout.Selection.Add(scale);
+                LayoutViewTests.Press(form, "Layout Editing", "Scale");
+                Drag(control, 130, 80, 200, 100);
+                Drag(control, 160, 90, 160, 90);
                 Menu(form, control, "LayoutMapScaleObjContextMenu", "Scale Properties");
                 return "scale bar of " + Panel(form).Controls.Find("m_textBoxMapName", true)[0].Text;
             })));
