@@ -6,7 +6,8 @@ using SuperMap.Mapping;
 namespace SuperMap.UI
 {
     /// <summary>
-    /// The layers tree of a map: one node for each layer of the map it is given, following the layers added and removed.
+    /// The layers tree of a map: one node for each layer of the map it is given (a group's under its node), following the layers
+    /// added and removed.
     /// </summary>
     public class LayersTree : MultiSelectableTree
     {
@@ -38,11 +39,15 @@ namespace SuperMap.UI
             if (hook) { m_layers.LayerAdded += Layers_Changed; m_layers.LayerRemoved += Layers_Changed; }
         }
 
+        // A layer added is selected.
         private void Layers_Changed(object sender, EventArgs e)
         {
             if (!IsDisposed)
             {
                 FillTree();
+                LayerAddedEventArgs added = e as LayerAddedEventArgs;
+                LayersTreeNodeBase node = added == null ? null : FindNode(added.Layer);
+                if (node != null) { this.SelectedNode = node; }
             }
         }
 
@@ -54,12 +59,27 @@ namespace SuperMap.UI
             {
                 for (int i = 0; i < m_layers.Count; i++)
                 {
-                    Layer layer = m_layers[i];
-                    this.Nodes.Add(layer is LayerGroup ? new LayersTreeNodeLayerGroup((LayerGroup)layer) : new LayersTreeNodeLayer(layer));
+                    this.Nodes.Add(NodeOf(m_layers[i]));
                 }
             }
             this.EndUpdate();
             OnNodesRefreshed();
+        }
+
+        // A group's node holds the nodes of its layers.
+        private static TreeNode NodeOf(Layer layer)
+        {
+            LayerGroup group = layer as LayerGroup;
+            if (group == null)
+            {
+                return new LayersTreeNodeLayer(layer);
+            }
+            TreeNode node = new LayersTreeNodeLayerGroup(group);
+            foreach (Layer child in group)
+            {
+                node.Nodes.Add(NodeOf(child));
+            }
+            return node;
         }
 
         public LayersTreeNodeBase FindNode(Layer layer)
@@ -83,6 +103,50 @@ namespace SuperMap.UI
                 }
             }
             return null;
+        }
+        // A layer's node dragged onto a group's node (not its own nor one under it) moves the layer into that group.
+        private LayersTreeNodeLayer m_dragged;
+
+        public LayersTree()
+        {
+            this.AllowDrop = true;
+        }
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            m_dragged = e.Item as LayersTreeNodeLayer;
+            if (m_dragged != null)
+            {
+                DoDragDrop(e.Item, DragDropEffects.Move);
+            }
+        }
+
+        private LayerGroup DropGroup(DragEventArgs e)
+        {
+            TreeNode over = GetNodeAt(PointToClient(new System.Drawing.Point(e.X, e.Y)));
+            for (TreeNode node = over; node != null && m_dragged != null; node = node.Parent)
+            {
+                if (node == m_dragged) { return null; }
+            }
+            return m_dragged == null || over == null ? null : ((LayersTreeNodeBase)over).GetData() as LayerGroup;
+        }
+
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            e.Effect = DropGroup(e) == null ? DragDropEffects.None : DragDropEffects.Move;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            LayerGroup group = DropGroup(e);
+            if (group != null)
+            {
+                group.Add(m_dragged.Layer);
+            }
+            m_dragged = null;
         }
         public event AfterTreeIconClickEventHandler AfterTreeIconClick;
     }

@@ -49,11 +49,12 @@ namespace UGC
         }
         internal static unsafe void UGC_MapSetEditMultiLayers(global::UGC.UGLayers* p0, byte p1) { }
         internal static unsafe int UGC_MapGetEditMultiLayers(global::UGC.UGLayers* p0) { return default; }
-        internal static unsafe global::UGC.UGLayerCollection* UGC_UGLayersGetLayerCollection(global::UGC.UGLayers* p0) { return default; }
-        internal static unsafe int UGC_UGLayerCollectionRemove(global::UGC.UGLayerCollection* p0, global::UGC.UGLayer* p1, int p2) { return default; }
-        internal static unsafe int UGC_UGLayerCollectionGetCount(global::UGC.UGLayerCollection* p0) { return default; }
-        internal static unsafe void UGC_UGLayerCollectionInsert(global::UGC.UGLayerCollection* p0, int p1, global::UGC.UGLayer* p2) { }
-        internal static unsafe void UGC_UGLayerCollectionAdd(global::UGC.UGLayerCollection* p0, global::UGC.UGLayer* p1, int p2) { }
+        // The top level of a map's layers is its layer list itself.
+        internal static unsafe global::UGC.UGLayerCollection* UGC_UGLayersGetLayerCollection(global::UGC.UGLayers* p0) { return (global::UGC.UGLayerCollection*)p0; }
+        internal static unsafe int UGC_UGLayerCollectionRemove(global::UGC.UGLayerCollection* p0, global::UGC.UGLayer* p1, int p2) { return LayersOf((global::UGC.UGLayers*)p0).Remove((IntPtr)p1) ? 1 : 0; }
+        internal static unsafe int UGC_UGLayerCollectionGetCount(global::UGC.UGLayerCollection* p0) { return LayersOf((global::UGC.UGLayers*)p0).Count; }
+        internal static unsafe void UGC_UGLayerCollectionInsert(global::UGC.UGLayerCollection* p0, int p1, global::UGC.UGLayer* p2) { UGC_UGLayersInsert((global::UGC.UGLayers*)p0, p1, p2); }
+        internal static unsafe void UGC_UGLayerCollectionAdd(global::UGC.UGLayerCollection* p0, global::UGC.UGLayer* p1, int p2) { LayersOf((global::UGC.UGLayers*)p0).Add((IntPtr)p1); }
         internal static unsafe void UGC_LayersSetMapClassHandleAndEventRecord(global::UGC.UGLayers* p0, int p1, long p2) { }
         internal static unsafe void UGC_LayersSetMapClassHandleAndDrawnEventRecord(global::UGC.UGLayers* p0, int p1, long p2) { }
         internal static unsafe int UGC_UGLayersGetCount(global::UGC.UGLayers* p0) { return LayersOf(p0).Count; }

@@ -17,7 +17,8 @@ namespace UGC
         internal static unsafe void smFillBlockStyleSetOpaqueRate(global::UGC.UGLayer* p0, int p1) { }
         internal static unsafe int smSettingIsSpecialValueTransparent(global::UGC.UGLayer* p0) { return default; }
         internal static unsafe void smSettingSetSpecialValueTransparent(global::UGC.UGLayer* p0, byte p1) { }
-        internal static unsafe int smLayerGroupMoveoutAndDeleteLayer(global::UGC.UGLayerGroup* p0, global::UGC.UGLayer* p1) { return default; }
-        internal static unsafe int smLayerGroupMoveoutLayer(global::UGC.UGLayerGroup* p0, global::UGC.UGLayer* p1) { return default; }
+        // A group's layers are kept by its wrapper: moving one out of the native group always succeeds.
+        internal static unsafe int smLayerGroupMoveoutAndDeleteLayer(global::UGC.UGLayerGroup* p0, global::UGC.UGLayer* p1) { return 1; }
+        internal static unsafe int smLayerGroupMoveoutLayer(global::UGC.UGLayerGroup* p0, global::UGC.UGLayer* p1) { return 1; }
     }
 }

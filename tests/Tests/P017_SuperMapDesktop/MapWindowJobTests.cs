@@ -433,6 +433,38 @@ namespace Tests.P017_SuperMapDesktop
             return result + "; fill colour " + ((LayerSettingVector)lakes.AdditionalSetting).Style.FillForeColor.Name;
         }
 
+        // Layers > New Layer Group twice, the Wells layer selected, adds two groups; the Wells layer dragged with the mouse onto the
+        // first group moves into it.
+        [Fact]
+        public void NewLayerGroupTwiceAddsTwoGroupsAndALayerDraggedOntoOneMovesIntoIt()
+        {
+            Assert.Equal("Wells, Layer group un named, Layer group un named_1; Layer group un named [Wells], Layer group un named_1; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                P002_SuperMapDesktop.WorkspaceManagerTests.NewWellsMap(form);
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                SuperMap.UI.LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+                for (int i = 0; i < 2; i++)
+                {
+                    layers.SelectedNode = layers.Nodes[0];
+                    P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Layers", "New Layer Group");
+                }
+                Func<TreeNodeCollection, string> nodes = null;
+                nodes = list => string.Join(", ", list.Cast<TreeNode>().Select(node => node.Text + (node.Nodes.Count > 0 ? " [" + nodes(node.Nodes) + "]" : "")));
+                string made = nodes(layers.Nodes);
+                Func<int, System.Drawing.Point> at = i => layers.PointToScreen(new System.Drawing.Point(layers.Nodes[i].Bounds.X + 10, layers.Nodes[i].Bounds.Y + layers.Nodes[i].Bounds.Height / 2));
+                System.Drawing.Point wells = at(0), group = at(1);
+                // The pointer moves as a hand does, the window taking each move while xdotool waits.
+                System.Diagnostics.Process drag = System.Diagnostics.Process.Start("xdotool", string.Format("mousemove {0} {1} sleep 0.3 mousedown 1 sleep 0.3 mousemove {2} {3} sleep 0.3 mousemove {4} {5} sleep 0.3 mousemove {4} {6} sleep 0.3 mouseup 1", wells.X, wells.Y, wells.X + 5, wells.Y + 5, group.X, group.Y - 2, group.Y));
+                while (!drag.HasExited)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                System.Windows.Forms.Application.DoEvents();
+                return made + "; " + nodes(layers.Nodes) + "; output: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0);
+            })));
+        }
+
         /// <summary>A ribbon colour button as the style commands read their caller.</summary>
         private sealed class ColorButton : IBaseItem, IColorButton
         {
