@@ -187,10 +187,9 @@ internal unsafe partial class Module1
         internal static unsafe void bqxx(global::UGC.UGMap* p0, double p1) { }
         internal static unsafe int braj(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void brak(global::UGC.UGMap* p0, int p1) { }
-        // The maps' scales, kept per native map as they are set (a scale above 0).
-        private static readonly global::System.Collections.Generic.Dictionary<IntPtr, double> s_mapScales = new global::System.Collections.Generic.Dictionary<IntPtr, double>();
-        internal static unsafe double bqzl(global::UGC.UGMap* p0) { double scale; return s_mapScales.TryGetValue((IntPtr)p0, out scale) ? scale : 0; }
-        internal static unsafe byte bqzm(global::UGC.UGMap* p0, double p1) { if (!(p1 > 0)) { return 0; } s_mapScales[(IntPtr)p0] = p1; return 1; }
+        // A map's scale follows its view (a scale above 0 sets it).
+        internal static unsafe double bqzl(global::UGC.UGMap* p0) { return global::SuperMap.Mapping.Map.FromNative(p0).ViewScale; }
+        internal static unsafe byte bqzm(global::UGC.UGMap* p0, double p1) { if (!(p1 > 0)) { return 0; } global::SuperMap.Mapping.Map.FromNative(p0).ViewScale = p1; return 1; }
         internal static unsafe int brfy(global::UGC.UGMapEditorWnd* p0) { return default; }
         internal static unsafe void brfx(global::UGC.UGMapEditorWnd* p0, byte p1) { }
         internal static unsafe int bqeu(global::UGC.UGDynamicLayerBase* p0) { return default; }

@@ -13,6 +13,8 @@ namespace SuperMap.Mapping
             m_pMap = (global::UGC.UGMap*)NativeObject.New();
             m_mapControl = mapControl;
             m_selfHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
+            // The native map knows its map (at the place where the native window keeps its control).
+            *(IntPtr*)((byte*)m_pMap + 8) = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(m_selfHandle);
             Reset(workspace);
             m_trackingLayer = new TrackingLayer((global::UGC.UGTrackingLayer*)NativeObject.New());
             m_screenLayer = new ScreenLayer((global::UGC.UGDeviceTrackingLayer*)NativeObject.New());
@@ -32,8 +34,14 @@ namespace SuperMap.Mapping
         }
         internal unsafe global::System.Drawing.Size GetMapClientSize(global::UGC.UGMap* p0) { return default; }
         internal void DisposeSelf() { }
-        // View Entire shows the map's bounds whole (the desktop views a new map entire while its centre is still 0,0).
-        public void ViewEntire() { ViewBounds = Bounds; }
+        // View Entire shows the map's bounds whole (the desktop views a new map entire while its centre is still 0,0); bounds with no
+        // area (records at a single point) are shown about their centre at one unit a pixel.
+        public void ViewEntire()
+        {
+            Rectangle2D bounds = Bounds;
+            global::System.Drawing.Size size = GetClientSize();
+            ViewBounds = bounds.Width > 0 && bounds.Height > 0 || bounds == new Rectangle2D() ? bounds : new Rectangle2D(bounds.Center, new Size2D(size.Width, size.Height));
+        }
         // The map as XML: each layer's dataset and datasource, whether it is visible and editable, its visible scales and its theme
         // (a unique theme with its expression, default style and items, a label theme), the top layer first; first its coordinate system.
         public string ToXML()
@@ -140,6 +148,24 @@ namespace SuperMap.Mapping
             sx = sized ? view.Width / size.Width : 1;
             sy = sized ? view.Height / size.Height : 1;
             return sized ? view : new Rectangle2D(0, -size.Height, size.Width, 0);
+        }
+        internal static Map FromNative(global::UGC.UGMap* map)
+        {
+            IntPtr handle = *(IntPtr*)((byte*)map + 8);
+            return handle == IntPtr.Zero ? null : global::System.Runtime.InteropServices.GCHandle.FromIntPtr(handle).Target as Map;
+        }
+        // The scale is a pixel's length on the screen (96 a inch) over the ground length it shows through the view (a degree taken
+        // along the equator); a scale that is set sizes the view about its centre to the client area at that scale.
+        private double MetresPerUnit { get { PrjCoordSys prj = m_prjCoordSys; return prj != null && (prj.CoordUnit == Unit.Degree || prj.Type == PrjCoordSysType.PCS_EARTH_LONGITUDE_LATITUDE) ? 6378137 * Math.PI / 180 : 1; } }
+        internal double ViewScale
+        {
+            get { double sx, sy; View(out sx, out sy); return 0.0254 / 96 / (sx * MetresPerUnit); }
+            set
+            {
+                global::System.Drawing.Size size = GetClientSize();
+                double unit = 0.0254 / 96 / (value * MetresPerUnit);
+                ViewBounds = new Rectangle2D(ViewBounds.Center, new Size2D(size.Width * unit, size.Height * unit));
+            }
         }
         // The view is kept as it is set; its centre is the view's, and a centre that is set moves the view there.
         public global::SuperMap.Data.Point2D Center { get { return ViewBounds.Center; } set { Rectangle2D view = ViewBounds; ViewBounds = new Rectangle2D(value, new Size2D(view.Width, view.Height)); } }
