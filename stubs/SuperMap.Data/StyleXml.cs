@@ -24,7 +24,9 @@ namespace SuperMap.Data
         internal static bool FromXML(object style, string xml)
         {
             if (string.IsNullOrEmpty(xml)) { return false; }
-            XElement element = XElement.Parse(xml);
+            XElement element;
+            try { element = XElement.Parse(xml); }
+            catch (System.Xml.XmlException) { return false; }
             if (element.Name != style.GetType().Name) { return false; }
             foreach (XAttribute attribute in element.Attributes())
             {

@@ -61,7 +61,9 @@ namespace SuperMap.Data
         public bool FromXML(string xml)
         {
             if (string.IsNullOrEmpty(xml)) { return false; }
-            XElement element = XElement.Parse(xml);
+            XElement element;
+            try { element = XElement.Parse(xml); }
+            catch (System.Xml.XmlException) { return false; }
             if (element.Name != "TextStyle") { return false; }
             foreach (XAttribute attribute in element.Attributes())
             {
