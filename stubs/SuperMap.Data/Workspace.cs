@@ -24,16 +24,19 @@ namespace SuperMap.Data
         public bool IsModified { get; set; }
         public Scenes Scenes { get; set; }
         // Closing leaves the workspace empty and new: each datasource is closed (its listeners told), the maps, layouts and scenes
-        // go, and so does the file it was saved as.
+        // go, and so do the file it was saved as and its version; then its Closed listeners are told.
         public void Close()
         {
             ConnectionInfo = new WorkspaceConnectionInfo(string.Empty);
             Type = WorkspaceType.Default;
+            Version = default(WorkspaceVersion);
             Caption = null;
             while (Datasources.Count > 0 && Datasources.Close(Datasources[0].Alias)) { }
             Maps.Clear();
             Layouts.Clear();
             Scenes.Clear();
+            IsModified = false;
+            if (Closed != null) { Closed(this, new WorkspaceClosedEventArgs { Workspace = this }); }
         }
         public WorkspaceType Type { get; set; }
         // A workspace saved as a file saves again where it was saved.

@@ -35,7 +35,7 @@ namespace SuperMap.UI
         }
 
         /// <summary>
-        /// Hooks the tree to (or unhooks it from) the events that the workspace's collections raise when a datasource, map,
+        /// Hooks the tree to (or unhooks it from) the events that the workspace and its collections raise when a datasource, map,
         /// layout or scene comes or goes or is renamed: on each the tree is filled anew, so it shows what the workspace holds.
         /// </summary>
         private void Follow(Workspace workspace, bool hook)
@@ -44,6 +44,9 @@ namespace SuperMap.UI
             {
                 return;
             }
+            // A workspace saved as a file or closed shows its new name.
+            workspace.SavedAs -= Refill; workspace.Closed -= Refill;
+            if (hook) { workspace.SavedAs += Refill; workspace.Closed += Refill; }
             if (workspace.Datasources != null)
             {
                 workspace.Datasources.Created -= Refill; workspace.Datasources.Opened -= Refill; workspace.Datasources.Closed -= Refill;

@@ -135,21 +135,29 @@ namespace Tests.P002_SuperMapDesktop
             })));
         }
 
+        // The user's data (CityData) and a new map of its Wells, made by New Map on the workspace tree's Maps node; the tree is returned.
+        internal static WorkspaceTree NewWellsMap(_FormMain form)
+        {
+            CityData.Create();
+            WorkspaceTree tree = Manager(form).WorkspaceTree;
+            RightClick(tree, tree.MapsNode);
+            RoundFiveTests.Answer(() => tree.NodeContextMenuStrips[WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick(), dialog =>
+            {
+                dialog.Controls.Find("m_listView", true).OfType<ListView>().Single().Items.Cast<ListViewItem>().First(item => item.Text == "Wells").Selected = true;
+                return Press(dialog, "m_btnOk");
+            });
+            return tree;
+        }
+
         // A new map of the Wells, its layer hidden by Layers > Layer Visible; Data > Close Workspace closes the window and, the new
-        // workspace having no file yet, asks where to save it: saved as Harbour.smwu, the workspace closes and its tree empties.
+        // workspace having no file yet, asks where to save it: saved as Harbour.smwu, the workspace closes and its tree empties;
+        // the Data tab's name, type and version and the tree's top node show the new workspace.
         [Fact]
         public void CloseWorkspaceWithAModifiedMapOpenSavesItWhereTheUserSaysAndEmptiesTheTree()
         {
-            Assert.Equal("Workspace save as; windows 0; Datasources 0, Maps 0; output: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            Assert.Equal("Workspace save as; windows 0; Datasources 0, Maps 0; Text box default workspace caption, Workspace type default, Workspace version ugc60, Workspace; output: ", DesktopDomain.Run(() => MainWindow.Run(form =>
             {
-                CityData.Create();
-                WorkspaceTree tree = Manager(form).WorkspaceTree;
-                RightClick(tree, tree.MapsNode);
-                RoundFiveTests.Answer(() => tree.NodeContextMenuStrips[WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick(), dialog =>
-                {
-                    dialog.Controls.Find("m_listView", true).OfType<ListView>().Single().Items.Cast<ListViewItem>().First(item => item.Text == "Wells").Selected = true;
-                    return Press(dialog, "m_btnOk");
-                });
+                WorkspaceTree tree = NewWellsMap(form);
                 LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 layers.SelectedNode = layers.Nodes[0];
                 MainWindowSceneTests.Click(form, "Layers", "Layer Visible");
@@ -157,8 +165,10 @@ namespace Tests.P002_SuperMapDesktop
                 MainWindow.ShowTab(form, "Data");
                 string file = System.IO.Path.Combine(Programs.NewFolder("Harbour"), "Harbour.smwu");
                 string shown = RoundFiveTests.Answer(() => MainWindow.Click(form, "Close Workspace"), dialog => { dialog.Controls.Find("m_textBoxFile", true).Single().Text = file; return Press(dialog, "m_buttonSave"); });
+                string boxes = string.Join(", ", form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                    .SelectMany(strip => strip.Items.OfType<ToolStripControlHost>()).Select(host => host.Control).OfType<TextBox>().Select(box => box.Text).Where(text => text.Length > 0));
                 return shown + "; windows " + form.FormManager.Count + "; Datasources " + tree.DatasourcesNode.Nodes.Count + ", Maps " + tree.MapsNode.Nodes.Count
-                    + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
+                    + "; " + boxes + ", " + tree.Nodes[0].Text + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
             })));
         }
     }
