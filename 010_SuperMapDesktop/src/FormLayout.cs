@@ -84,6 +84,10 @@ namespace SuperMap.Desktop
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (m_inClosed)
+            {
+                return;
+            }
             // Cleanup depends on components being non-null. When it is null, base disposal alone
             // runs.
             if (disposing && (this.components != null))

@@ -42,7 +42,6 @@ namespace SuperMap.Desktop
         private bool m_isNewMap; // 新地图,保存的时候弹出另存为对话框
         private bool m_hasLegendNodeChange; //图例的节点发生了改变，
         private bool m_inRemoving;
-        private bool m_inClosed;
         private Timer m_clickTimer;
         private bool m_isClickDouble;
         private bool m_isTextBoxLostFocus;
@@ -3337,15 +3336,6 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace,InfoType.Exception);
             }
-        }
-
-        // Mono's MDI client disposes a child as its Closed event is raised, before FormClosed: the window is disposed once its
-        // FormClosed handlers have let go of its map control, when its close disposes it (as .NET does).
-        protected override void OnClosed(EventArgs e)
-        {
-            m_inClosed = true;
-            base.OnClosed(e);
-            m_inClosed = false;
         }
 
         /// <summary>

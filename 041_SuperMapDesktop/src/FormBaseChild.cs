@@ -63,8 +63,16 @@ namespace SuperMap.Desktop
 
 		private bool m_first = true;
 
+		protected bool m_inClosed;
+
+		private bool m_activatedBeforeLoad;
+
 		protected override void Dispose(bool disposing)
 		{
+			if (m_inClosed)
+			{
+				return;
+			}
 			if (disposing && (this.components != null))
 			{
 				this.components.Dispose();
@@ -197,6 +205,34 @@ namespace SuperMap.Desktop
 			}
 		}
 
+		// Mono activates a maximized MDI child before it loads (.NET after): that activation is raised once the window has loaded.
+		protected override void OnActivated(EventArgs e)
+		{
+			m_activatedBeforeLoad = !Created;
+			if (Created)
+			{
+				base.OnActivated(e);
+			}
+		}
+
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			if (m_activatedBeforeLoad)
+			{
+				OnActivated(EventArgs.Empty);
+			}
+		}
+
+		// Mono's MDI client disposes a child as its Closed event is raised, before FormClosed: the window is disposed once its
+		// FormClosed handlers have run, when its close disposes it (as .NET does).
+		protected override void OnClosed(EventArgs e)
+		{
+			m_inClosed = true;
+			base.OnClosed(e);
+			m_inClosed = false;
+		}
+
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
@@ -312,14 +348,6 @@ namespace SuperMap.Desktop
 			RegisterEvents();
 
 			((SuperMap.Desktop._FormManager)Application.ActiveApplication.MainForm.FormManager).Raise_FormCreated((IForm)this);
-
-			// Mono activates a maximized MDI child before it loads, when no merge container was
-			// made yet: the activation is made again now that the window's tabs are known.
-			if (mainForm.ActiveMdiChild == this)
-			{
-				mainForm.Ribbon.SelectedTabChanged -= new Janus.Windows.Ribbon.TabEventHandler(Ribbon_SelectedTabChanged);
-				FormBaseChild_Activated(this, EventArgs.Empty);
-			}
 		}
 
 		private void FormBaseChild_Disposed(object sender, EventArgs e)

@@ -61,7 +61,7 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         // A map window on a point dataset made by Data Editing, opened by New Map.
-        private static FormMap NewMap(_FormMain form)
+        internal static FormMap NewMap(_FormMain form)
         {
             P023_SuperMapDesktop.MainWindowSceneTests.NewDataset(form, DatasetType.Point);
             SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;

@@ -291,6 +291,29 @@ namespace Tests.P039_SuperMapDesktop
             System.Windows.Forms.Application.DoEvents();
         }
 
+        // With a map window open (New Map), the Roads' table opened by Browse Attribute Table and closed; then the Wells' and the Lakes' tables
+        // opened one after the other: each shows the shared status bar with its rows, and nothing is written.
+        [Fact]
+        public void ATableOpenedAfterAnotherTableWasClosedShowsItsStatusBar()
+        {
+            Assert.Equal("Wells: 0 of 3 rows selected, shown; Lakes: 0 of 0 rows selected, shown; written: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                P017_SuperMapDesktop.MapStatusBarTests.NewMap(form);
+                Datasource data = Support.CityData.Create();
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                Func<string, Form> browse = name =>
+                {
+                    DesktopApplication.ActiveDatasets = new[] { data.Datasets[name] };
+                    P023_SuperMapDesktop.MainWindowSceneTests.Menu(form, "Browse Attribute Table");
+                    return form.ActiveMdiChild;
+                };
+                browse("Roads").Close();
+                return string.Join("; ", new[] { "Wells", "Lakes" }.Select(name => browse(name).Controls.OfType<StatusStrip>().Single()).Select(bar =>
+                    ((FormSuperTabular)bar.Parent).SuperTabular.Recordset.Dataset.Name + ": " + bar.Items[0].Text + (bar.IsDisposed ? ", disposed" : ", shown")))
+                    + "; written: " + Support.MainWindow.Output(from, line => line.Contains("FormBaseChild") || line.Contains("StatusBar"));
+            })));
+        }
+
         // A click on the Church's Depth cell, then Maximum: each box of the status bar that holds a text is wide enough to show it whole.
         [Fact]
         public void TheStatusBarShowsTheClickedCellsFieldTypeAndItsStatisticInFull()
