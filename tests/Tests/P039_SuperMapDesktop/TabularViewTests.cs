@@ -291,14 +291,14 @@ namespace Tests.P039_SuperMapDesktop
             System.Windows.Forms.Application.DoEvents();
         }
 
-        // With a map window open (New Map), the Roads' table opened by Browse Attribute Table and closed; then the Wells' and the Lakes' tables
+        // With a map window open (New Map) and maximized, the Roads' table opened by Browse Attribute Table and closed; then the Wells' and the Lakes' tables
         // opened one after the other: each shows the shared status bar with its rows, and nothing is written.
         [Fact]
         public void ATableOpenedAfterAnotherTableWasClosedShowsItsStatusBar()
         {
             Assert.Equal("Wells: 0 of 3 rows selected, shown; Lakes: 0 of 0 rows selected, shown; written: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
             {
-                P017_SuperMapDesktop.MapStatusBarTests.NewMap(form);
+                P017_SuperMapDesktop.MapStatusBarTests.NewMap(form).WindowState = FormWindowState.Maximized;
                 Datasource data = Support.CityData.Create();
                 int from = DesktopApplication.ActiveApplication.Output.LineCount;
                 Func<string, Form> browse = name =>
