@@ -17,12 +17,15 @@ namespace SuperMap.Data
         // No field carries a sign without the engine: the answer is no field name.
         public string GetFieldNameBySign(FieldSign value) { return null; }
         // The query answers every kept record when it has no attribute filter, and for the plainest filter, one field (or a number)
-        // compared with one value ("Depth > 20", "Wells.Depth > 20" on Wells, "Name = 'Mill'", "1 > 0"), the records whose value compares so;
-        // any other filter, or a field of another dataset, needs the engine's query language, and finds none.
+        // compared with one value ("Depth > 20", "Wells.Depth > 20" on Wells, "Name = 'Mill'", "1 > 0") or with null ("Depth is not null"), the
+        // records whose value compares so; any other filter, or a field of another dataset, needs the engine's query language, and finds none.
         public Recordset Query(string attributeFilter, CursorType cursorType) { return new Recordset(this, string.IsNullOrWhiteSpace(attributeFilter) ? RecordIDs() : System.Linq.Enumerable.Where(RecordIDs(), id => Matches(Records[RecordIndex(id)].Values, attributeFilter))); }
         private bool Matches(System.Collections.Generic.Dictionary<string, object> values, string filter)
         {
             System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(filter, @"^\s*(?:(?<dataset>\w+)\.)?\[?(\w+)\]?\s*(<>|!=|>=|<=|=|>|<)\s*(?:'([^']*)'|(\S+))\s*$");
+            System.Text.RegularExpressions.Match isNull = System.Text.RegularExpressions.Regex.Match(filter, @"^\s*(?:(?<dataset>\w+)\.)?\[?(\w+)\]?\s+is\s+(not\s+)?null\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            object held = null;
+            if (isNull.Success) { return (!isNull.Groups["dataset"].Success || string.Equals(isNull.Groups["dataset"].Value, Name, StringComparison.OrdinalIgnoreCase)) && (values != null && values.TryGetValue(isNull.Groups[1].Value, out held) && held != null && !(held is DBNull)) == isNull.Groups[2].Success; }
             object value = match.Success && char.IsDigit(match.Groups[1].Value[0]) ? match.Groups[1].Value : null;
             if (!match.Success || match.Groups["dataset"].Success && !string.Equals(match.Groups["dataset"].Value, Name, StringComparison.OrdinalIgnoreCase) || value == null && (values == null || !values.TryGetValue(match.Groups[1].Value, out value) || value == null)) { return false; }
             double number, wanted;

@@ -55,8 +55,8 @@ namespace SuperMap.Data
         public FieldInfo this[string name] { get { int i = IndexOf(name); return i < 0 ? null : m_fields[i]; } }
         public int IndexOf(string name) { return m_fields.FindIndex(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)); }
         public bool Contains(string name) { return IndexOf(name) >= 0; }
-        // The fields carry no sign in the stand-in, so no field answers to one.
-        public string GetFieldNameBySign(FieldSign sign) { return string.Empty; }
+        // A dataset's SmID field carries the ID sign; no other field carries a sign in the stand-in.
+        public string GetFieldNameBySign(FieldSign sign) { return sign == FieldSign.ID && Contains("SmID") ? "SmID" : string.Empty; }
         public bool Remove(int index)
         {
             if (index < 0 || index >= m_items.Count)
