@@ -22,7 +22,20 @@ namespace SuperMap.Mapping
         internal void SetStart(int p0, double p1) { }
         internal global::SuperMap.Data.TextStyle GetStyle(int p0) { return default; }
         internal void SetStyle(int p0, global::SuperMap.Data.TextStyle p1) { }
-        public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5) { return default; }
+        // The expression's values in the dataset's records broken into the ranges that the mode and parameter ask for, their text coloured along the gradient; none without a value.
+        public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5)
+        {
+            if (p0 == null) return null;
+            double[] bounds = ThemeValues.Breaks(ThemeValues.Numbers(p0, p1), (int)p2, p3);
+            if (bounds.Length == 0) return null;
+            ThemeLabel theme = new ThemeLabel { RangeExpression = p1, RangeMode = p2 };
+            Colors colors = ThemeValues.Along(bounds.Length - 1, p4);
+            theme.m_themeLabelItems = new System.Collections.Generic.List<ThemeLabelItem>();
+            for (int i = 0; i + 1 < bounds.Length; i++) theme.m_themeLabelItems.Add(new ThemeLabelItem(bounds[i], bounds[i + 1], new TextStyle { ForeColor = colors[i] }));
+            theme.Count = theme.m_themeLabelItems.Count;
+            theme.MakeDefautCaptions();
+            return theme;
+        }
         public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.ColorGradientType p2, global::SuperMap.Data.JoinItems p3) { return default; }
         public bool AddToHead(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }
         public bool AddToTail(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }

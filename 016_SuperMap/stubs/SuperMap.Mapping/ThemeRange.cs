@@ -42,9 +42,10 @@ namespace SuperMap.Mapping
             return true;
         }
         public bool IsOffsetFixed { get; set; }
-        public string OffsetX { get; set; }
-        public string OffsetY { get; set; }
-        public void Clear() { }
+        // A new theme's offsets are empty, not null.
+        public string OffsetX { get; set; } = string.Empty;
+        public string OffsetY { get; set; } = string.Empty;
+        public void Clear() { m_items.Clear(); }
         public double CustomInterval { get; set; }
         public global::SuperMap.Mapping.RangeMode RangeMode { get; set; }
         // A new theme has a native range theme of its own, which knows its type.
@@ -55,7 +56,16 @@ namespace SuperMap.Mapping
             for (int i = 0; i < p0.Count; i++) m_items.Add(new ThemeRangeItem(p0[i]));
             CopySettings(p0);
         }
-        // Breaking the expression's values into ranges needs the engine: the stand-in makes none.
-        public static global::SuperMap.Mapping.ThemeRange MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5, double p6) { return null; }
+        // The expression's values in the dataset's records broken into the ranges that the mode and parameter ask for, coloured along the gradient; none without a value.
+        public static global::SuperMap.Mapping.ThemeRange MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Mapping.RangeMode p2, double p3, global::SuperMap.Data.ColorGradientType p4, global::SuperMap.Data.JoinItems p5, double p6)
+        {
+            if (p0 == null) return null;
+            double[] bounds = ThemeValues.Breaks(ThemeValues.Numbers(p0, p1), (int)p2, p3);
+            if (bounds.Length == 0) return null;
+            ThemeRange theme = new ThemeRange { RangeExpression = p1, RangeMode = p2, Precision = p6 };
+            Colors colors = ThemeValues.Along(bounds.Length - 1, p4);
+            for (int i = 0; i + 1 < bounds.Length; i++) theme.m_items.Add(new ThemeRangeItem(bounds[i], bounds[i + 1], new GeoStyle { FillForeColor = colors[i], LineColor = colors[i] }, bounds[i] + String_ForThemeRangeMiddleItem + bounds[i + 1]));
+            return theme;
+        }
     }
 }
