@@ -40,9 +40,16 @@ namespace SuperMap.Realspace
             m_items.Insert(index, new Theme3DRangeItem(start, end, style, caption));
             return true;
         }
-        // Breaking the expression's values into ranges needs the engine: the stand-in makes none.
-        public static Theme3DRange MakeDefault(DatasetVector dataset, string expression, RangeMode3D mode, double parameter, ColorGradientType colorGradientType) { return null; }
-        // The ranges of the expression's values: the stand-in's datasets hold no field values, so the theme has no items.
-        public static Theme3DRange MakeDefault(DatasetVector dataset, string expression, RangeMode3D mode, double parameter) { return dataset == null ? null : new Theme3DRange { RangeExpression = expression, RangeMode = mode }; }
+        // The expression's values in the dataset's records broken into the ranges that the mode and parameter ask for, coloured along the gradient (yellow to red by default).
+        public static Theme3DRange MakeDefault(DatasetVector dataset, string expression, RangeMode3D mode, double parameter, ColorGradientType colorGradientType)
+        {
+            if (dataset == null) return null;
+            Theme3DRange theme = new Theme3DRange { RangeExpression = expression, RangeMode = mode };
+            double[] bounds = ThemeValues.Breaks(ThemeValues.Numbers(dataset, expression), (int)mode, parameter);
+            Colors colors = ThemeValues.Along(bounds.Length - 1, colorGradientType);
+            for (int i = 0; i + 1 < bounds.Length; i++) theme.Add(new Theme3DRangeItem(bounds[i], bounds[i + 1], new GeoStyle3D { FillForeColor = colors[i], LineColor = colors[i], MarkerColor = colors[i] }, bounds[i] + " <= X < " + bounds[i + 1]));
+            return theme;
+        }
+        public static Theme3DRange MakeDefault(DatasetVector dataset, string expression, RangeMode3D mode, double parameter) { return MakeDefault(dataset, expression, mode, parameter, ColorGradientType.YellowRed); }
     }
 }

@@ -29,8 +29,16 @@ namespace SuperMap.Realspace
         }
         public void Clear() { m_items.Clear(); }
         public void Dispose() { m_items.Clear(); }
-        // A theme of the expression's values: the stand-in's datasets hold no field values, so the theme has no items.
-        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression) { return dataset == null ? null : new Theme3DUnique { UniqueExpression = expression }; }
-        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression, ColorGradientType colorGradientType) { return null; }
+        // An item for each distinct value of the expression in the dataset's records, coloured along the gradient (random colours by default).
+        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression) { return MakeDefault(dataset, expression, ColorGradientType.RandomColor); }
+        public static Theme3DUnique MakeDefault(DatasetVector dataset, string expression, ColorGradientType colorGradientType)
+        {
+            if (dataset == null) return null;
+            Theme3DUnique theme = new Theme3DUnique { UniqueExpression = expression };
+            List<string> values = ThemeValues.Distinct(dataset, expression);
+            Colors colors = ThemeValues.Along(values.Count, colorGradientType);
+            for (int i = 0; i < values.Count; i++) theme.Add(new Theme3DUniqueItem { Unique = values[i], Caption = values[i], Style = new GeoStyle3D { FillForeColor = colors[i], LineColor = colors[i], MarkerColor = colors[i] } });
+            return theme;
+        }
     }
 }
