@@ -61,13 +61,14 @@ namespace SuperMap.Desktop
                 IDockBar dockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlThemePropertyDockBar)];
                 if (dockBar != null)
                 {
+                    // Brought up first: the panel's control is built when the bar is first shown.
+                    dockBar.Visible = true;
+                    dockBar.Active();
                     _ControlThemePropertyDockBar control = dockBar.Control as _ControlThemePropertyDockBar;
                     if (control != null && control.UserControl != container)
                     {
                         control.UserControl = container;
                     }
-                    dockBar.Visible = true;
-                    dockBar.Active();
                 }
             }
             catch (Exception ex)
