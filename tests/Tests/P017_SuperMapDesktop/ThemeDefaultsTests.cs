@@ -18,16 +18,18 @@ namespace Tests.P017_SuperMapDesktop
     {
         // A new map of the Wells and the Lakes from the Maps node's menu; Themes > Theme Graduated Symbol Default, Label Matrix Default,
         // Unique Default, Range Default and Graph Uniform Default with the Wells' layer active, Dot Density Default with the Lakes'; each
-        // new theme layer's theme read back (Unique and Range make none, the engine's breaks being left out), then Output Theme XML on the
-        // label theme's node saved in a file. Nothing is written to the output window.
+        // new theme layer's theme read back, then Output Theme XML on the label theme's node saved in a file. Nothing is written to the
+        // output window.
         [Fact]
         public void DefaultThemesKeepTheirSettingsAndALabelThemeIsSavedAsXml()
         {
-            Assert.Equal("GraduatedSymbol Depth 27.83 Orange; DotDensity SmArea Orange; Label cell Violet; none; none; Graph; panel shown; xml saved True; output: ",
+            Assert.Equal("GraduatedSymbol Depth 27.83 Orange; DotDensity SmArea Orange; Label cell Violet; Unique; Range; Graph; panel shown; xml saved True; output: ",
                 DesktopDomain.Run(() => MainWindow.Run(Themes)));
         }
 
-        private static string Themes(_FormMain form)
+        // A new map of the Wells and the Lakes from the Maps node's menu; a function that runs a Themes command on the layer of that
+        // dataset and gives the theme of the layer it adds (null for none).
+        internal static Func<string, string, Theme> CityMap(_FormMain form)
         {
             CityData.Create();
             WorkspaceTree workspace = WorkspaceManagerTests.Manager(form).WorkspaceTree;
@@ -39,17 +41,20 @@ namespace Tests.P017_SuperMapDesktop
             });
             FormMap window = (FormMap)form.ActiveMdiChild;
             Map map = window.MapControl.Map;
-            Func<string, Layer> layerOf = name => map.Layers.Cast<Layer>().Single(layer => layer.Dataset.Name == name && layer.Theme == null);
-            int from = DesktopApplication.ActiveApplication.Output.LineCount;
-            // The command run on the layer of that dataset; the theme of the layer it adds (null for none).
-            Func<string, string, Theme> run = (name, command) =>
+            return (name, command) =>
             {
-                window.ActiveLayers = new[] { layerOf(name) };
+                window.ActiveLayers = new[] { map.Layers.Cast<Layer>().Single(layer => layer.Dataset.Name == name && layer.Theme == null) };
                 Layer[] before = map.Layers.Cast<Layer>().ToArray();
                 MainWindowSceneTests.Click(form, "Themes", command);
                 Layer added = map.Layers.Cast<Layer>().Except(before).SingleOrDefault();
                 return added == null ? null : added.Theme;
             };
+        }
+
+        private static string Themes(_FormMain form)
+        {
+            Func<string, string, Theme> run = CityMap(form);
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
             ThemeGraduatedSymbol graduated = (ThemeGraduatedSymbol)run("Wells", "Theme Graduated Symbol Default");
             string result = graduated.Type + " " + graduated.Expression + " " + Math.Round(graduated.BaseValue, 2) + " " + graduated.PositiveStyle.LineColor.Name;
             ThemeDotDensity dots = (ThemeDotDensity)run("Lakes", "Theme Dot Density Default");

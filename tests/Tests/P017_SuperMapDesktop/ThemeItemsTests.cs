@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using SuperMap.Desktop;
+using SuperMap.Mapping;
+using Tests.Support;
+using Xunit;
+using DesktopApplication = SuperMap.Desktop.Application;
+
+namespace Tests.P017_SuperMapDesktop
+{
+    /// <summary>The items of the default unique and range themes of a map in the real main window, made from the Wells' records.</summary>
+    [Collection("Windows Forms")]
+    public class ThemeItemsTests
+    {
+        // A new map of the Wells and the Lakes; Themes > Theme Unique Default on the Wells takes their first field, Depth: an item a value,
+        // coloured along the scheme, that the theme panel's grid lists; the panel's expression box set to Name remakes them. Nothing is
+        // written to the output window.
+        [Fact]
+        public void UniqueDefaultsHaveAnItemForEachValue()
+        {
+            Assert.Equal("Depth: 12.5 ff0000ff 30 ff00ff00 41 ffff0000; panel lists 12.5 30 41 Default style; focused True by Name Mill Farm Church Default style; output: ",
+                DesktopDomain.Run(() => MainWindow.Run(Unique)));
+        }
+
+        private static string Unique(_FormMain form)
+        {
+            Func<string, string, Theme> run = ThemeDefaultsTests.CityMap(form);
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            ThemeUnique unique = (ThemeUnique)run("Wells", "Theme Unique Default");
+            string result = unique.UniqueExpression + ": " + string.Join(" ", Enumerable.Range(0, unique.Count).Select(i => unique[i].Unique + " " + unique[i].Style.FillForeColor.Name));
+            Control panel = Enumerable.Range(0, form.DockBarManager.Count).Select(i => form.DockBarManager[i]).Single(bar => bar.ControlName == "SuperMap.Desktop._ControlThemePropertyDockBar").Control;
+            Func<string> listed = () => string.Join(" ", panel.Controls.Find("m_dataGridViewThemeItems", true).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[2].Value)));
+            result += "; panel lists " + listed();
+            ComboBox expression = panel.Controls.Find("m_comboBoxExpression", true).OfType<ComboBox>().Single();
+            expression.Focus();
+            expression.SelectedItem = expression.Items.Cast<object>().First(item => item.ToString() == "Name");
+            System.Windows.Forms.Application.DoEvents();
+            result += "; focused " + expression.Focused + " by Name " + listed();
+            return result + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
+        }
+
+        // The same map; Themes > Theme Range Default on the Wells takes Depth, split into 6 equal ranges from 12.5 to 41; Theme Label Range
+        // Default splits their SmID likewise. Nothing is written to the output window.
+        [Fact]
+        public void RangeDefaultsCoverTheValues()
+        {
+            Assert.Equal("Depth: 12.5-17.25 17.25-22 22-26.75 26.75-31.5 31.5-36.25 36.25-41; Wells.SmID: 1-1.33 1.33-1.67 1.67-2 2-2.33 2.33-2.67 2.67-3; output: ",
+                DesktopDomain.Run(() => MainWindow.Run(Range)));
+        }
+
+        private static string Range(_FormMain form)
+        {
+            Func<string, string, Theme> run = ThemeDefaultsTests.CityMap(form);
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            ThemeRange range = (ThemeRange)run("Wells", "Theme Range Default");
+            string result = range.RangeExpression + ": " + string.Join(" ", Enumerable.Range(0, range.Count).Select(i => range[i].Start + "-" + range[i].End));
+            ThemeLabel label = (ThemeLabel)run("Wells", "Theme Label Range Default");
+            result += "; " + label.RangeExpression + ": " + string.Join(" ", Enumerable.Range(0, label.Count).Select(i => Math.Round(label[i].Start, 2) + "-" + Math.Round(label[i].End, 2)));
+            return result + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
+        }
+    }
+}
