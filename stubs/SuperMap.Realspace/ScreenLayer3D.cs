@@ -24,6 +24,14 @@ namespace SuperMap.Realspace
         public ScreenCoordinateUnit XUnit { get; set; }
         public ScreenCoordinateUnit YUnit { get; set; }
         public int Add(Geometry geometry, string tag) { m_geometries.Add(geometry); m_selected.Add(false); m_tags.Add(tag); GeometryChanged?.Invoke(this, new ScreenLayer3DGeometryChangedEventArgs()); return m_geometries.Count - 1; }
+        // Takes the geometry at the index out, with its tag and selection, and tells the Removed listeners; false for an index out of range.
+        public bool Remove(int index)
+        {
+            if (index < 0 || index >= m_geometries.Count) return false;
+            m_geometries.RemoveAt(index); m_selected.RemoveAt(index); m_tags.RemoveAt(index);
+            Removed?.Invoke(this, new ScreenLayer3DRemovedEventArgs(index));
+            return true;
+        }
         public bool Set(int index, Geometry geometry)
         {
             if (index < 0 || index >= m_geometries.Count) return false;

@@ -29,7 +29,8 @@ namespace SuperMap.UI
         }
 
         /// <summary>
-        /// Takes the node out of its tree; a layer's (or a terrain layer's) node takes its layer out of the tree's scene too.
+        /// Takes the node out of its tree; a layer's (or a terrain layer's) node takes its layer out of the tree's scene too,
+        /// and a screen geometry's node its geometry out of the scene's screen layer.
         /// </summary>
         public void Delete(bool isDeleteData)
         {
@@ -44,6 +45,10 @@ namespace SuperMap.UI
             if (tree != null && tree.Scene != null && terrain != null)
             {
                 tree.Scene.TerrainLayers.Remove(tree.Scene.TerrainLayers.IndexOf(terrain.Name));
+            }
+            if (tree != null && tree.Scene != null && this is Layer3DsTreeNodeGeometry)
+            {
+                tree.Scene.ScreenLayer.Remove(((Layer3DsTreeNodeGeometry)this).Index);
             }
         }
 

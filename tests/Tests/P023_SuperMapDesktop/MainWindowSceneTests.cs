@@ -52,8 +52,14 @@ namespace Tests.P023_SuperMapDesktop
         // Selects the layer manager's node of the scene's layer at the index, right-clicks it and clicks the command of that text on the menu shown.
         internal static void LayerMenu(FormScene scene, int index, string command)
         {
-            SuperMap.UI.Layer3DsTree tree = scene.Layer3DsTree;
-            tree.SelectedNode = tree.Layer3DsNode.Nodes[index];
+            LayerMenu(scene.Layer3DsTree.Layer3DsNode.Nodes[index], command);
+        }
+
+        // Selects the layer manager's node, right-clicks it and clicks the command of that text on the menu shown.
+        internal static void LayerMenu(TreeNode node, string command)
+        {
+            SuperMap.UI.Layer3DsTree tree = (SuperMap.UI.Layer3DsTree)node.TreeView;
+            tree.SelectedNode = node;
             _FormMain form = (_FormMain)DesktopApplication.ActiveApplication.MainForm;
             Func<_ContextMenu[]> shown = () => Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (_ContextMenu)form.ContextMenuManager[i]).Where(m => m.Visible && m.Items.Count > 0).ToArray();
             Array.ForEach(shown(), m => m.Close());
@@ -119,6 +125,33 @@ namespace Tests.P023_SuperMapDesktop
             string result = listed();
             RoundFiveTests.Answer(() => LayerMenu(scene, 0, "Remove"), dialog => { dialog.DialogResult = DialogResult.OK; return null; });
             return result + "; removed: " + (listed() == string.Empty ? "none listed" : listed()) + ", " + scene.SceneControl.Scene.Layers.Count + " layers";
+        }
+
+        // Two pictures put on the screen by Scene Screen Picture; Remove Geometry on the second one's node takes it out of the screen layer and the layer manager.
+        [Fact]
+        public void RemoveGeometryOnAScreenPicturesNodeTakesItOutOfTheScreenLayerAndLeavesTheOther()
+        {
+            Assert.Equal("Logo, Badge; removed Badge: screen layer Logo, listed Logo; written: ", DesktopDomain.Run(() => MainWindow.Run(RemoveScreenPicture)));
+        }
+
+        private static string RemoveScreenPicture(_FormMain form)
+        {
+            FormScene scene = NewScene(form, DatasetType.Point);
+            string folder = Programs.NewFolder("ScreenPictures");
+            foreach (string name in new[] { "Logo", "Badge" })
+            {
+                string file = System.IO.Path.Combine(folder, name + ".png");
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8)) { bitmap.Save(file); }
+                RoundFiveTests.Answer(() => Click(form, "Scene", "Scene Screen Picture"), dialog => RoundFiveTests.ChooseFile(dialog, file));
+            }
+            ScreenLayer3D screen = scene.SceneControl.Scene.ScreenLayer;
+            TreeNode branch = scene.Layer3DsTree.Nodes[2];
+            Func<string> held = () => string.Join(", ", Enumerable.Range(0, screen.Count).Select(screen.GetTag));
+            string result = held();
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            RoundFiveTests.Answer(() => LayerMenu(branch.Nodes[1], "Layer3D Manager Remove Geometry"), dialog => { dialog.DialogResult = DialogResult.OK; return null; });
+            return result + "; removed Badge: screen layer " + held() + ", listed " + string.Join(", ", branch.Nodes.Cast<TreeNode>().Select(node => node.Text))
+                + "; written: " + MainWindow.Output(from, line => line.Trim() != string.Empty);
         }
 
         [Fact]
