@@ -70,6 +70,23 @@ namespace SuperMap.Desktop
             m_GroupBoxFilter.Controls.Add(m_comboBoxMaxVisibleHeight);
             Controls.AddRange(new Control[] { m_checkBoxIsVisible, m_checkBoxIsSelectable, m_checkBoxIsEditable, m_checkBoxIsShadowEnabled,
                 m_labelLayer3DCaption, m_labelShadowType, m_textBoxLayer3DCaption, m_GroupBoxFilter });
+            // One column of 249 pixels, as the pages built on this one size it: caption, the four check boxes two a row, the filter group
+            // (its box and "..." on one row, the visible heights under them) and the shadow type; a page adds its groups from 224 down.
+            m_labelLayer3DCaption.SetBounds(6, 9, 110, 12);
+            m_textBoxLayer3DCaption.SetBounds(121, 6, 128, 21);
+            m_checkBoxIsVisible.SetBounds(8, 31, 107, 16);
+            m_checkBoxIsSelectable.SetBounds(121, 31, 128, 16);
+            m_checkBoxIsEditable.SetBounds(8, 49, 107, 16);
+            m_checkBoxIsShadowEnabled.SetBounds(121, 49, 128, 16);
+            m_GroupBoxFilter.SetBounds(3, 67, 249, 120);
+            m_textBoxDisplayFilter.SetBounds(8, 20, 200, 21);
+            m_buttonDisplayFilter.SetBounds(213, 19, 30, 23);
+            m_comboBoxMinVisibleHeight.SetBounds(8, 46, 110, 20);
+            m_comboBoxMaxVisibleHeight.SetBounds(124, 46, 110, 20);
+            m_labelShadowType.SetBounds(6, 195, 110, 12);
+            Size = new System.Drawing.Size(300, 215);
+            // A bar narrower or lower than the page scrolls to the controls it hides.
+            AutoScroll = true;
             m_checkBoxIsVisible.CheckedChanged += delegate { if (!m_isInitial) { Controller.IsVisible = m_checkBoxIsVisible.Checked; IsModified = true; } };
             m_checkBoxIsSelectable.CheckedChanged += delegate { if (!m_isInitial) { Controller.IsSelectable = m_checkBoxIsSelectable.Checked; IsModified = true; } };
             m_checkBoxIsEditable.CheckedChanged += delegate { if (!m_isInitial) { Controller.IsEditable = m_checkBoxIsEditable.Checked; IsModified = true; } };
@@ -227,6 +244,18 @@ namespace SuperMap.Desktop
             m_groupBoxVector.Controls.AddRange(new Control[] { m_comboBoxMinVisibleDistance, m_comboBoxMaxVisibleDistance, m_textBoxFilterPixelSize, m_labelStyle, m_buttonStyle });
             m_groupBoxModel.Controls.AddRange(new Control[] { m_textBoxBestLOD1, m_textBoxBestLOD2, m_trackBarTextBoxPreloadRange });
             Controls.AddRange(new Control[] { m_groupBoxVector, m_groupBoxModel });
+            // The vector and model groups under the common page, their boxes in a column at 121, the style row last.
+            m_groupBoxVector.SetBounds(3, 224, 249, 130);
+            m_comboBoxMinVisibleDistance.SetBounds(121, 20, 122, 20);
+            m_comboBoxMaxVisibleDistance.SetBounds(121, 46, 122, 20);
+            m_textBoxFilterPixelSize.SetBounds(121, 72, 122, 21);
+            m_labelStyle.SetBounds(8, 104, 107, 12);
+            m_buttonStyle.SetBounds(121, 99, 122, 23);
+            m_groupBoxModel.SetBounds(3, 360, 249, 128);
+            m_textBoxBestLOD1.SetBounds(121, 20, 122, 21);
+            m_textBoxBestLOD2.SetBounds(121, 47, 122, 21);
+            m_trackBarTextBoxPreloadRange.SetBounds(121, 74, 122, 21);
+            Size = new System.Drawing.Size(300, 494);
             double distance;
             int pixelSize;
             m_comboBoxMinVisibleDistance.TextChanged += delegate { if (!m_isInitial && double.TryParse(m_comboBoxMinVisibleDistance.Text, out distance)) { VectorController.MinObjectVisibleDistance = distance; IsModified = true; } };
