@@ -92,13 +92,35 @@ namespace SuperMap.UI
             }
         }
 
-        // A node for each layer of the scene, in the scene's order, under the 3D layers branch.
+        // A node for each layer of the scene, in the scene's order, under the 3D layers branch: the nodes of layers gone from the scene
+        // go, a new layer gets a new node, and the nodes of the others stay, with the selection among them.
         private void FillLayers()
         {
-            m_layer3DsNode.Nodes.Clear();
+            System.Collections.Generic.List<Layer3D> layers = new System.Collections.Generic.List<Layer3D>();
             foreach (Layer3D layer in m_scene.Layers)
             {
-                m_layer3DsNode.Nodes.Add(layer is Layer3DMap ? new Layer3DsTreeNodeLayer3DMap(layer) : new Layer3DsTreeNodeLayer3D(layer));
+                layers.Add(layer);
+            }
+            for (int i = m_layer3DsNode.Nodes.Count - 1; i >= 0; i--)
+            {
+                if (!layers.Contains(((Layer3DsTreeNodeBase)m_layer3DsNode.Nodes[i]).GetData() as Layer3D))
+                {
+                    m_layer3DsNode.Nodes.RemoveAt(i);
+                }
+            }
+            for (int i = 0; i < layers.Count; i++)
+            {
+                Layer3D layer = layers[i];
+                TreeNode node = i < m_layer3DsNode.Nodes.Count ? m_layer3DsNode.Nodes[i] : null;
+                if (node == null || ((Layer3DsTreeNodeBase)node).GetData() != layer)
+                {
+                    node = FindNode(m_layer3DsNode.Nodes, layer);
+                    if (node != null)
+                    {
+                        node.Remove();
+                    }
+                    m_layer3DsNode.Nodes.Insert(i, node ?? (layer is Layer3DMap ? new Layer3DsTreeNodeLayer3DMap(layer) : new Layer3DsTreeNodeLayer3D(layer)));
+                }
             }
             m_layer3DsNode.Expand();
         }
