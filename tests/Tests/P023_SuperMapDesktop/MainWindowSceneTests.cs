@@ -137,12 +137,18 @@ namespace Tests.P023_SuperMapDesktop
         private static string RemoveScreenPicture(_FormMain form)
         {
             FormScene scene = NewScene(form, DatasetType.Point);
-            string folder = Programs.NewFolder("ScreenPictures");
+            // Each picture is written once its dialog lists the folder, and gone once it is on the screen: Mono's dialog makes the thumbnails of
+            // the pictures that it lists on a thread that deadlocks with a dialog closed or moved meanwhile.
             foreach (string name in new[] { "Logo", "Badge" })
             {
-                string file = System.IO.Path.Combine(folder, name + ".png");
-                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8)) { bitmap.Save(file); }
-                RoundFiveTests.Answer(() => Click(form, "Scene", "Scene Screen Picture"), dialog => RoundFiveTests.ChooseFile(dialog, file));
+                string file = System.IO.Path.Combine(Programs.NewFolder(name), name + ".png");
+                RoundFiveTests.Answer(() => Click(form, "Scene", "Scene Screen Picture"), dialog =>
+                {
+                    string title = RoundFiveTests.ChooseFile(dialog, file);
+                    using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8)) { bitmap.Save(file); }
+                    return title;
+                });
+                System.IO.File.Delete(file);
             }
             ScreenLayer3D screen = scene.SceneControl.Scene.ScreenLayer;
             TreeNode branch = scene.Layer3DsTree.Nodes[2];

@@ -254,12 +254,6 @@ namespace Tests.P023_SuperMapDesktop
             // The dialog is first moved to the file's folder: Mono's dialog resolves the name against the folder it last remembered, which may be gone.
             typeof(FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { path });
             control("fileNameComboBox").Text = path;
-            // Mono's dialog makes the thumbnails of the folder's pictures on a thread that fails if the dialog closes first: they are let finish.
-            for (int i = 0; i < 10; i++)
-            {
-                System.Threading.Thread.Sleep(20);
-                System.Windows.Forms.Application.DoEvents();
-            }
             form.BeginInvoke((Action)((Button)control("openSaveButton")).PerformClick);
             return form.Text;
         }
