@@ -1,4 +1,5 @@
-// Stand-in for the native engine core's functions that part 016 calls: plain, each gives the empty or failed answer, but for the values it is said to keep.
+// Stand-in for the native engine core's functions that part 016 calls: plain, each gives the empty or failed answer, but for the values it is said to keep
+// (a grid unique theme's items among them).
 using System;
 
 internal unsafe partial class Module1
@@ -253,20 +254,27 @@ internal unsafe partial class Module1
         internal static unsafe void brpt(global::UGC.UGThemeGridUnique* p0, void* p1) { }
         internal static unsafe void bqxj(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int brba(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void brpr(global::UGC.UGThemeGridUnique* p0, int p1, byte p2) { }
+        // A grid unique theme's native items, kept by its block's address: each an item of no theme that holds its value, colour, visibility and caption.
+        private static readonly global::System.Collections.Generic.Dictionary<IntPtr, global::System.Collections.Generic.List<global::SuperMap.Mapping.ThemeGridUniqueItem>> s_gridUniques = new global::System.Collections.Generic.Dictionary<IntPtr, global::System.Collections.Generic.List<global::SuperMap.Mapping.ThemeGridUniqueItem>>();
+        internal static unsafe global::System.Collections.Generic.List<global::SuperMap.Mapping.ThemeGridUniqueItem> GridUniques(global::UGC.UGThemeGridUnique* p0)
+        {
+            if (!s_gridUniques.ContainsKey((IntPtr)p0)) { s_gridUniques[(IntPtr)p0] = new global::System.Collections.Generic.List<global::SuperMap.Mapping.ThemeGridUniqueItem>(); }
+            return s_gridUniques[(IntPtr)p0];
+        }
+        internal static unsafe void brpr(global::UGC.UGThemeGridUnique* p0, int p1, byte p2) { GridUniques(p0)[p1].IsVisible = p2 != 0; }
         internal static unsafe long* bnrc(global::NativeLayouts.ForwardIterator p0, global::NativeLayouts.ForwardIterator p1, long* p2, global::NativeLayouts.LongAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static unsafe int brpq(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
+        internal static unsafe int brpq(global::UGC.UGThemeGridUnique* p0, int p1) { return GridUniques(p0)[p1].IsVisible ? 1 : 0; }
         internal static unsafe void brbb(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe void bnre(long* p0, long* p1, long* p2, long p3, long p4) { }
         internal static unsafe int brbc(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe uint brpm(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
+        internal static unsafe uint brpm(global::UGC.UGThemeGridUnique* p0, int p1) { return global::SuperMap.Data.Convertor.ToUGColor(GridUniques(p0)[p1].Color); }
         internal static unsafe void broz(global::UGC.UGThemeGridRange* p0, int p1) { }
-        internal static unsafe void brpl(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { }
+        internal static unsafe void brpl(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { GridUniques(p0)[p1].Unique = p2; }
         internal static unsafe void brox(global::UGC.UGThemeGridRange* p0, int p1, byte p2) { }
-        internal static unsafe double brpk(global::UGC.UGThemeGridUnique* p0, int p1) { return default; }
+        internal static unsafe double brpk(global::UGC.UGThemeGridUnique* p0, int p1) { return GridUniques(p0)[p1].Unique; }
         internal static unsafe void brbd(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int brow(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
-        internal static unsafe int brpv(global::UGC.UGThemeGridUnique* p0, double p1) { return default; }
+        internal static unsafe int brpv(global::UGC.UGThemeGridUnique* p0, double p1) { return GridUniques(p0).FindIndex(item => item.Unique == p1); }
         internal static unsafe double brbg(global::UGC.UGMap* p0) { return default; }
         internal static unsafe uint bros(global::UGC.UGThemeGridRange* p0, int p1) { return default; }
         internal static unsafe void brov(global::UGC.UGThemeGridRange* p0, int p1, double p2) { }
@@ -274,7 +282,7 @@ internal unsafe partial class Module1
         internal static unsafe void brbf(global::UGC.UGMap* p0, double p1) { }
         internal static unsafe int brbh(global::UGC.UGMap* p0) { return default; }
         internal static unsafe long* bnrp(global::NativeLayouts.NativeRecord8Byte91 p0, global::NativeLayouts.NativeRecord8Byte91 p1, long* p2, global::NativeLayouts.LongAllocator* p3, global::NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default; }
-        internal static unsafe int brqc(global::UGC.UGThemeGridUnique* p0) { return default; }
+        internal static unsafe int brqc(global::UGC.UGThemeGridUnique* p0) { return GridUniques(p0).Count; }
         internal static unsafe void brbi(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int bqxk(global::UGC.UGMap* p0) { return default; }
         internal static unsafe uint brps(global::UGC.UGThemeGridUnique* p0) { return default; }
@@ -296,23 +304,23 @@ internal unsafe partial class Module1
         internal static unsafe void bqqu(global::UGC.UGLayer* p0, byte p1) { }
         internal static unsafe void brbk(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe int bqhh(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe int brpu(global::UGC.UGThemeGridUnique* p0, double p1) { return default; }
-        internal static unsafe void brpw(global::UGC.UGThemeGridUnique* p0, double p1) { }
+        internal static unsafe int brpu(global::UGC.UGThemeGridUnique* p0, double p1) { return brpv(p0, p1) < 0 ? 0 : 1; }
+        internal static unsafe void brpw(global::UGC.UGThemeGridUnique* p0, double p1) { GridUniques(p0).Add(new global::SuperMap.Mapping.ThemeGridUniqueItem(p1, default(global::System.Drawing.Color))); }
         internal static unsafe void bras(global::UGC.UGMap* p0, byte p1) { }
         internal static long akgp;
         internal static unsafe void bntm(global::NativeLayouts.EkoHandle* p0, global::NativeLayouts.EkoHandle* p1) { }
         internal static unsafe int brbo(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bnto(global::NativeLayouts.EkoHandle* p0, global::NativeLayouts.EkoHandle* p1) { }
         internal static unsafe void brbn(global::UGC.UGMap* p0, byte p1) { }
-        internal static unsafe void brpz(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { }
+        internal static unsafe void brpz(global::UGC.UGThemeGridUnique* p0, int p1, double p2) { GridUniques(p0).Insert(p1, new global::SuperMap.Mapping.ThemeGridUniqueItem(p2, default(global::System.Drawing.Color))); }
         internal static unsafe int brbm(global::UGC.UGMap* p0) { return default; }
-        internal static unsafe void brqa(global::UGC.UGThemeGridUnique* p0, int p1, int p2) { }
+        internal static unsafe void brqa(global::UGC.UGThemeGridUnique* p0, int p1, int p2) { GridUniques(p0).RemoveRange(p1, p2); }
         internal static unsafe void brbl(global::UGC.UGMap* p0, int p1) { }
         internal static unsafe void bntr(global::NativeLayouts.EkpHandle* p0, global::NativeLayouts.EkpHandle* p1) { }
         internal static unsafe void bntt(global::NativeLayouts.EkpHandle* p0, global::NativeLayouts.EkpHandle* p1) { }
         internal static unsafe int brbt(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void broo(global::UGC.UGThemeGridRange* p0, int p1, double p2) { }
-        internal static unsafe void brqb(global::UGC.UGThemeGridUnique* p0) { }
+        internal static unsafe void brqb(global::UGC.UGThemeGridUnique* p0) { GridUniques(p0).Clear(); }
         internal static unsafe void bntv(global::NativeLayouts.EkqHandle* p0, global::NativeLayouts.EkqHandle* p1) { }
         internal static unsafe void bntx(global::NativeLayouts.EkqHandle* p0, global::NativeLayouts.EkqHandle* p1) { }
         internal static unsafe void brbu(global::UGC.UGMap* p0, int p1) { }
@@ -320,7 +328,7 @@ internal unsafe partial class Module1
         internal static unsafe void bnub(global::NativeLayouts.EkrHandle* p0, global::NativeLayouts.EkrHandle* p1) { }
         internal static unsafe int brbz(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bnuc(global::NativeLayouts.EksHandle* p0, global::NativeLayouts.EksHandle* p1) { }
-        internal static unsafe void brpn(global::UGC.UGThemeGridUnique* p0, int p1, uint p2) { }
+        internal static unsafe void brpn(global::UGC.UGThemeGridUnique* p0, int p1, uint p2) { GridUniques(p0)[p1].Color = global::SuperMap.Data.Convertor.ToColor(p2); }
         internal static unsafe void brca(global::UGC.UGMap* p0, byte p1) { }
         internal static unsafe global::UGC.UGMap.UGTimeTextPosition brcb(global::UGC.UGMap* p0) { return default; }
         internal static unsafe void bron(global::UGC.UGThemeGridRange* p0, int p1, int p2) { }
