@@ -136,7 +136,7 @@ namespace SuperMap.Data
         // New raster datasets join the datasource with the size and format they are given; a name already held is refused.
         public DatasetImageCollection CreateImageCollection(string name) { return Add(new DatasetImageCollection { Name = name, Type = DatasetType.ImageCollection }); }
         public DatasetImage Create(DatasetImageInfo info) { return Add(new DatasetImage { Name = info.Name, Type = DatasetType.Image, Width = info.Width, Height = info.Height, BandCount = info.BandCount, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
-        public DatasetGrid Create(DatasetGridInfo info) { return Add(new DatasetGrid { Name = info.Name, Type = DatasetType.Grid, Width = info.Width, Height = info.Height, PixelFormat = info.PixelFormat, MinValue = info.MinValue, MaxValue = info.MaxValue, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
+        public DatasetGrid Create(DatasetGridInfo info) { return Add(new DatasetGrid { Name = info.Name, Type = DatasetType.Grid, Width = info.Width, Height = info.Height, PixelFormat = info.PixelFormat, MinValue = info.MinValue, MaxValue = info.MaxValue, NoValue = info.NoValue, Bounds = info.Bounds, EncodeType = info.EncodeType }); }
         private T Add<T>(T dataset) where T : Dataset { if (!IsAvailableDatasetName(dataset.Name)) { return null; } dataset.Datasource = m_datasource; dataset.PrjCoordSys = DatasourcePrjCoordSys(); m_items.Add(dataset); OnCreated(dataset.Name); return dataset; }
         // A dataset created here takes a copy of its datasource's coordinate system.
         private PrjCoordSys DatasourcePrjCoordSys() { return m_datasource == null || m_datasource.PrjCoordSys == null ? null : new PrjCoordSys(m_datasource.PrjCoordSys); }
