@@ -29,9 +29,14 @@ namespace Tests.P017_SuperMapDesktop
 
         // A new map of the Wells and the Lakes from the Maps node's menu; a function that runs a Themes command on the layer of that
         // dataset and gives the theme of the layer it adds (null for none).
-        internal static Func<string, string, Theme> CityMap(_FormMain form)
+        internal static Func<string, string, Theme> CityMap(_FormMain form, bool grid = false)
         {
             CityData.Create();
+            if (grid)
+            {
+                MainWindow.ShowTab(form, "Data Editing");
+                RoundFiveTests.Answer(() => MainWindow.Click(form, "Grid"), dialog => WorkspaceManagerTests.Press(dialog, "m_buttonOK"));
+            }
             WorkspaceTree workspace = WorkspaceManagerTests.Manager(form).WorkspaceTree;
             WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
             RoundFiveTests.Answer(() => workspace.NodeContextMenuStrips[WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick(), dialog =>

@@ -59,5 +59,21 @@ namespace Tests.P017_SuperMapDesktop
             result += "; " + label.RangeExpression + ": " + string.Join(" ", Enumerable.Range(0, label.Count).Select(i => Math.Round(label[i].Start, 2) + "-" + Math.Round(label[i].End, 2)));
             return result + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
         }
+
+        // The same map with a grid that Data Editing > Grid makes (its cells 0, its no value -9999); Themes > Theme Grid Unique Default on
+        // it makes an item for each value its cells hold, Theme Grid Range Default a range of them. Nothing is written to the output window.
+        [Fact]
+        public void GridDefaultsHaveTheGridsValues()
+        {
+            Assert.Equal("GridUnique: 0 0 alpha 255; GridRange: 0-0; output: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                Func<string, string, Theme> run = ThemeDefaultsTests.CityMap(form, true);
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                ThemeGridUnique unique = (ThemeGridUnique)run("New_Grid", "Theme Grid Unique Default");
+                ThemeGridRange range = (ThemeGridRange)run("New_Grid", "Theme Grid Range Default");
+                return unique.Type + ": " + string.Join(" ", Enumerable.Range(0, unique.Count).Select(i => unique[i].Unique + " " + unique[i].Caption + " alpha " + unique[i].Color.A)) + "; " + range.Type + ": "
+                    + string.Join(" ", Enumerable.Range(0, range.Count).Select(i => range[i].Start + "-" + range[i].End)) + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
+            })));
+        }
     }
 }
