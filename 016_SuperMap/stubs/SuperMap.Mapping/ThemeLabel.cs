@@ -36,7 +36,19 @@ namespace SuperMap.Mapping
             theme.MakeDefautCaptions();
             return theme;
         }
-        public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.ColorGradientType p2, global::SuperMap.Data.JoinItems p3) { return default; }
+        // A unique item for each distinct value of the expression in the dataset's records, captioned with it, its text coloured along the gradient; none without a value.
+        public static global::SuperMap.Mapping.ThemeLabel MakeDefault(global::SuperMap.Data.DatasetVector p0, string p1, global::SuperMap.Data.ColorGradientType p2, global::SuperMap.Data.JoinItems p3)
+        {
+            if (p0 == null) return null;
+            System.Collections.Generic.List<string> values = ThemeValues.Distinct(p0, p1);
+            if (values.Count == 0) return null;
+            ThemeLabel theme = new ThemeLabel { UniqueExpression = p1 };
+            Colors colors = ThemeValues.Along(values.Count, p2);
+            global::UGC.UGThemeLabel* native = (global::UGC.UGThemeLabel*)theme.m_pUGTheme;
+            for (int i = 0; i < values.Count; i++) ThemeLabelUniqueItems.Kept(native).Add(new ThemeLabelUniqueItem(values[i], values[i], new TextStyle { ForeColor = colors[i] }));
+            theme.m_themeLabelUniqueItems = new ThemeLabelUniqueItems(native);
+            return theme;
+        }
         public bool AddToHead(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }
         public bool AddToTail(global::SuperMap.Mapping.ThemeLabelItem p0, bool p1) { return default; }
         internal unsafe int ThemeLabel_GetSmallGeometrySignRuleCover(global::UGC.UGThemeLabel* p0) { return default; }

@@ -164,11 +164,12 @@ namespace UGC
         tlField,
         tlSymbol,
         }
-        internal int GetUniqueCount() { return default; }
-        internal void Clear() { }
-        internal void RemoveUnique(int p0, int p1) { }
-        internal int GetUniqueVisibleAt(int p0) { return default; }
-        internal void SetUniqueVisibleAt(int p0, byte p1) { }
+        // Its unique items are those that the label theme's unique item collection keeps for it.
+        internal int GetUniqueCount() { fixed (UGThemeLabel* self = &this) return global::SuperMap.Mapping.ThemeLabelUniqueItems.Kept(self).Count; }
+        internal void Clear() { fixed (UGThemeLabel* self = &this) global::SuperMap.Mapping.ThemeLabelUniqueItems.Kept(self).Clear(); }
+        internal void RemoveUnique(int p0, int p1) { fixed (UGThemeLabel* self = &this) global::SuperMap.Mapping.ThemeLabelUniqueItems.Kept(self).RemoveRange(p0, p1); }
+        internal int GetUniqueVisibleAt(int p0) { fixed (UGThemeLabel* self = &this) return global::SuperMap.Mapping.ThemeLabelUniqueItems.Kept(self)[p0].IsVisible ? 1 : 0; }
+        internal void SetUniqueVisibleAt(int p0, byte p1) { fixed (UGThemeLabel* self = &this) global::SuperMap.Mapping.ThemeLabelUniqueItems.Kept(self)[p0].IsVisible = p1 != 0; }
         internal UGTextStyle* GetDefaultLabelStyle() { return default; }
         internal int GetLabelRangeCount() { return default; }
         internal int IsRangeLabelVisibleAt(int p0) { return default; }
