@@ -173,15 +173,25 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// The default unique theme of the expression, its items coloured through the scheme's
-        /// key colours; null (logged) when the engine makes none.
+        /// The default unique theme of the expression over the join items, its items coloured by
+        /// the scheme; null when the expression has no values, or (logged) when the engine fails.
         /// </summary>
         internal static ThemeUnique MakeDefaultThemeUnique(DatasetVector dataset, string expression, ColorScheme colorScheme, JoinItems joinItems, FunctionID functionID)
         {
             try
             {
-                Colors colors = colorScheme == null ? new Colors() : Colors.MakeGradient(Math.Max(colorScheme.KeyColors.Count, 2), colorScheme.KeyColors.ToArray());
-                return ThemeUnique.MakeDefault(dataset, expression, colors);
+                ThemeUnique themeUnique = ThemeUnique.MakeDefault(dataset, expression, ColorGradientType.YellowRed, joinItems);
+                if (themeUnique == null || themeUnique.Count == 0)
+                {
+                    return null;
+                }
+                Colors colors = colorScheme == null ? new Colors() : colorScheme.MakeColors(themeUnique.Count);
+                for (int i = 0; i < themeUnique.Count && i < colors.Count; i++)
+                {
+                    themeUnique[i].Style.FillForeColor = colors[i];
+                    themeUnique[i].Style.LineColor = colors[i];
+                }
+                return themeUnique;
             }
             catch (Exception ex)
             {
