@@ -14,12 +14,12 @@ namespace Tests.P017_SuperMapDesktop
     public class ThemeItemsTests
     {
         // A new map of the Wells and the Lakes; Themes > Theme Unique Default on the Wells takes their first field, Depth: an item a value,
-        // coloured along the scheme, that the theme panel's grid lists; the panel's expression box set to Name remakes them. Nothing is
-        // written to the output window.
+        // coloured along the scheme, that the theme panel's grid lists; the panel's expression box set to Name remakes them; Nope, which
+        // names no field, typed there and Return leaves them and adds no field to the Wells. Nothing is written to the output window.
         [Fact]
         public void UniqueDefaultsHaveAnItemForEachValue()
         {
-            Assert.Equal("Depth: 12.5 ff0000ff 30 ff00ff00 41 ffff0000; panel lists 12.5 30 41 Default style; focused True by Name Mill Farm Church Default style; output: ",
+            Assert.Equal("Depth: 12.5 ff0000ff 30 ff00ff00 41 ffff0000; panel lists 12.5 30 41 Default style; focused True by Name Mill Farm Church Default style; Nope typed Mill Farm Church Default style, Wells' fields Depth Name; output: ",
                 DesktopDomain.Run(() => MainWindow.Run(Unique)));
         }
 
@@ -37,6 +37,10 @@ namespace Tests.P017_SuperMapDesktop
             expression.SelectedItem = expression.Items.Cast<object>().First(item => item.ToString() == "Name");
             System.Windows.Forms.Application.DoEvents();
             result += "; focused " + expression.Focused + " by Name " + listed();
+            expression.Text = "Nope";
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(expression, new object[] { new KeyEventArgs(Keys.Return) });
+            SuperMap.Data.DatasetVector wells = (SuperMap.Data.DatasetVector)DesktopApplication.ActiveApplication.Workspace.Datasources["Data"].Datasets["Wells"];
+            result += "; Nope typed " + listed() + ", Wells' fields " + string.Join(" ", wells.FieldInfos.Where(field => !field.IsSystemField).Select(field => field.Name));
             return result + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
         }
 
