@@ -76,10 +76,14 @@ namespace SuperMap.Data
             get { return m_items.Find(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase)); }
         }
 
-        // The given name made valid (each character a name may not hold becomes '_', a leading digit gets one before it) while no
-        // dataset holds it, else that name with the first free number after it.
+        // The given name itself when it is available, else made valid (each character a name may not hold becomes '_', a leading
+        // digit gets one before it) while no dataset holds it, else that name with the first free number after it.
         public string GetAvailableDatasetName(string name)
         {
+            if (IsAvailableDatasetName(name))
+            {
+                return name;
+            }
             name = new string(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(name ?? string.Empty, c => char.IsLetterOrDigit(c) ? c : '_')));
             name = name.Length == 0 || char.IsDigit(name[0]) ? "_" + name : name;
             string available = name;
