@@ -18,8 +18,8 @@ namespace SuperMap.Data
         public PrjCoordSys PrjCoordSys { get; set; }
         public event SteppedEventHandler Stepped;
         public Unit CoordUnit { get; set; }
-        // A vector dataset is copied as a new dataset of its type and fields (records live in the engine); other kinds need the engine and are not copied.
-        public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType) { return source is DatasetVector ? Datasets.CreateFromTemplate(name, source) : null; }
+        // A vector dataset is copied as a new dataset of its type and fields holding its records; other kinds need the engine and are not copied.
+        public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType) { DatasetVector copy = source is DatasetVector ? (DatasetVector)Datasets.CreateFromTemplate(name, source) : null; if (copy != null) { copy.Append(((DatasetVector)source).GetRecordset(false, CursorType.Dynamic)); } return copy; }
         public Dataset CopyDataset(Dataset source, string name, EncodeType encodeType, Charset charset) { return CopyDataset(source, name, encodeType); }
         public string Description { get; set; }
         public bool IsAutoConnect { get; set; }
