@@ -440,5 +440,44 @@ namespace Tests.P045_SuperMapDesktop
             return answers.Replace(", FormProgressTotalAsyn`1", "") + "; " + listed + "; Wells " + wells.RecordCount + " records; output: "
                 + System.Text.RegularExpressions.Regex.Replace(Support.MainWindow.Output(from, line => line.Trim().Length > 0), @"\[[^\]]*\] ", "");
         }
+
+        // Copy Dataset on the Wells node's menu: the dialog's new name is a free one, a name typed into it is kept, and Copy copies
+        // the Wells under it with their records, listed in the workspace tree.
+        [Fact]
+        public void CopyDatasetOnADatasetNodeOffersAFreeNameKeepsATypedOneAndCopiesTheRecords()
+        {
+            Assert.Equal("_FormDatasetCopyTo: Wells_1, typed Springs; tree Roads Wells Lakes Springs; Springs 3 records; output: Copy dataset success: Wells, Data",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(CopyDataset)));
+        }
+
+        private static string CopyDataset(_FormMain form)
+        {
+            Datasource datasource = Support.CityData.Create();
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            SuperMap.UI.WorkspaceTree tree = P002_SuperMapDesktop.WorkspaceManagerTests.Manager(form).WorkspaceTree;
+            P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(tree, Support.MainWindow.Select(datasource.Datasets["Wells"]));
+            ContextMenuStrip menu = tree.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.DatasetVector];
+            string names = null;
+            string answers = P023_SuperMapDesktop.RoundFiveTests.Answer(() => { menu.Items.Cast<ToolStripItem>().First(item => item.Text == "Copy Dataset").PerformClick(); menu.Close(); }, dialog =>
+            {
+                if (dialog is _FormDatasetCopyTo)
+                {
+                    // The new name's cell (the target dataset column) typed into as a user types.
+                    DataGridView grid = (DataGridView)Find(dialog, c => c is DataGridView);
+                    names = ": " + grid[3, 0].Value;
+                    grid.CurrentCell = grid[3, 0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Springs";
+                    grid.EndEdit();
+                    names += ", typed " + grid[3, 0].Value;
+                    dialog.BeginInvoke((Action)(() => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonCopy")));
+                }
+                return dialog.GetType().Name;
+            });
+            // The progress dialog shown while the dataset is copied may close before the timer sees it.
+            return answers.Replace(", FormProgressTotalAsyn`1", "") + names + "; tree " + string.Join(" ", tree.DatasourcesNode.Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text))
+                + "; Springs " + ((DatasetVector)datasource.Datasets["Springs"]).GetRecordset(false, CursorType.Dynamic).RecordCount + " records; output: "
+                + System.Text.RegularExpressions.Regex.Replace(Support.MainWindow.Output(from, line => line.Trim().Length > 0), @"\[[^\]]*\] ", "");
+        }
     }
 }
