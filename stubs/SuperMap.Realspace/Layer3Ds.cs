@@ -57,12 +57,14 @@ namespace SuperMap.Realspace
             Layer3DDataset layer = new Layer3DDataset();
             layer.Dataset = dataset;
             layer.AdditionalSetting = setting;
-            layer.Name = dataset == null ? string.Empty : dataset.Name + "@" + (dataset.Datasource == null ? string.Empty : dataset.Datasource.Alias);
+            layer.Name = Available(dataset == null ? string.Empty : dataset.Name + "@" + (dataset.Datasource == null ? string.Empty : dataset.Datasource.Alias));
             layer.Caption = layer.Name;
             m_layers.Insert(addToHead ? 0 : m_layers.Count, layer);
             OnAdded(layer);
             return layer;
         }
+        // The name when no layer of the scene has it as name or caption, else it with the first free _1, _2, ... (as the map's layers name theirs).
+        private string Available(string name) { string free = name; for (int i = 1; m_layers.Exists(l => l.Name == free || l.Caption == free); i++) { free = name + "_" + i; } return free; }
         // The index of the layer of that name, or -1.
         public int IndexOf(string name) { return m_layers.FindIndex(l => l.Name == name); }
         public bool Remove(string name) { return Remove(IndexOf(name)); }
@@ -77,7 +79,7 @@ namespace SuperMap.Realspace
         // The new layer shows the dataset with the theme (which then knows its layer), at the index.
         public Layer3DDataset Insert(int index, SuperMap.Data.Dataset dataset, Theme3D theme)
         {
-            Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = dataset == null ? string.Empty : dataset.Name, AdditionalSetting = DefaultSetting(dataset) };
+            Layer3DDataset layer = new Layer3DDataset { Dataset = dataset, Theme = theme, Name = Available(dataset == null ? string.Empty : dataset.Name), AdditionalSetting = DefaultSetting(dataset) };
             if (theme != null) { theme.ThemeDataLayer3D = layer; }
             m_layers.Insert(System.Math.Max(0, System.Math.Min(index, m_layers.Count)), layer);
             OnAdded(layer);

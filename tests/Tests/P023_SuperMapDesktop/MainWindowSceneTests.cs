@@ -127,6 +127,32 @@ namespace Tests.P023_SuperMapDesktop
             return result + "; removed: " + (listed() == string.Empty ? "none listed" : listed()) + ", " + scene.SceneControl.Scene.Layers.Count + " layers";
         }
 
+        // A scene of the Wells; Theme Unique3D Default and Theme Range3D Default on its layer; Remove on the range theme layer's node takes that layer out.
+        [Fact]
+        public void RemoveOnTheSecondThemeLayerOfADatasetTakesItOutAndLeavesTheFirst()
+        {
+            Assert.Equal("Wells, Wells_1, Wells@Data; removed Wells_1: scene Wells Theme3DUnique, Wells@Data; listed Wells, Wells@Data; written: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                MainWindow.Select(CityData.Create().Datasets["Wells"]);
+                Menu(form, "New Scene");
+                Click(form, "Start", "Current Scene Window Dataset");
+                FormScene scene = (FormScene)form.ActiveMdiChild;
+                Layer3Ds layers = scene.SceneControl.Scene.Layers;
+                foreach (string command in new[] { "Theme Unique3D Default", "Theme Range3D Default" })
+                {
+                    scene.Layer3DsTree.SelectedNode = scene.Layer3DsTree.FindNode(layers["Wells@Data"]);
+                    Click(form, "3D Style", command);
+                }
+                Func<string> listed = () => string.Join(", ", scene.Layer3DsTree.Layer3DsNode.Nodes.Cast<TreeNode>().Select(node => node.Text));
+                string result = listed();
+                Layer3D range = layers.Cast<Layer3D>().Single(layer => layer is Layer3DDataset && ((Layer3DDataset)layer).Theme is Theme3DRange);
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                RoundFiveTests.Answer(() => LayerMenu(scene.Layer3DsTree.FindNode(range), "Remove"), dialog => { dialog.DialogResult = DialogResult.OK; return null; });
+                return result + "; removed " + range.Name + ": scene " + string.Join(", ", layers.Cast<Layer3D>().Select(layer => layer.Name + (((Layer3DDataset)layer).Theme == null ? "" : " " + ((Layer3DDataset)layer).Theme.GetType().Name)))
+                    + "; listed " + listed() + "; written: " + MainWindow.Output(from, line => line.Trim() != string.Empty);
+            })));
+        }
+
         // Two pictures put on the screen by Scene Screen Picture; Remove Geometry on the second one's node takes it out of the screen layer and the layer manager.
         [Fact]
         public void RemoveGeometryOnAScreenPicturesNodeTakesItOutOfTheScreenLayerAndLeavesTheOther()
