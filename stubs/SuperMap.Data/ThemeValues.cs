@@ -33,7 +33,7 @@ namespace SuperMap.Data
         // The bounds of the ranges from the least value to the greatest, by the range mode (the order of RangeMode and RangeMode3D:
         // equal interval, square root, standard deviation, logarithm, quantile, custom interval): a count of equal intervals of the values,
         // of their square roots or of their logarithms, a count of ranges holding as many values each, steps of the standard deviation
-        // about the mean, or steps of the parameter's width. No values give no bounds, one value one range.
+        // about the mean, or steps of the parameter's width; the last range reaches to the float limit, so it holds the greatest. No values give no bounds, one value one range.
         internal static double[] Breaks(List<double> values, int mode, double parameter)
         {
             if (values.Count == 0) { return new double[0]; }
@@ -53,7 +53,7 @@ namespace SuperMap.Data
                 Func<double, double> from = mode == 1 && min >= 0 ? value => value * value : mode == 3 && min > 0 ? (Func<double, double>)(value => Math.Pow(10, value)) : value => value;
                 for (int i = 1; i < count; i++) { bounds.Add(from(to(min) + (to(max) - to(min)) * i / count)); }
             }
-            return new[] { min }.Concat(bounds.Where(bound => bound > min && bound < max).Distinct()).Concat(new[] { max }).ToArray();
+            return new[] { min }.Concat(bounds.Where(bound => bound > min && bound < max).Distinct()).Concat(new[] { (double)float.MaxValue }).ToArray();
         }
 
         // The colours of count items: random ones, or evenly along the gradient kind.

@@ -40,12 +40,12 @@ namespace Tests.P017_SuperMapDesktop
             return result + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
         }
 
-        // The same map; Themes > Theme Range Default on the Wells takes Depth, split into 6 equal ranges from 12.5 to 41; Theme Label Range
-        // Default splits their SmID likewise. Nothing is written to the output window.
+        // The same map; Themes > Theme Range Default on the Wells takes Depth, split into 6 equal ranges from 12.5, the last holding 41
+        // (it reaches to the float limit); Theme Label Range Default splits their SmID likewise. Nothing is written to the output window.
         [Fact]
         public void RangeDefaultsCoverTheValues()
         {
-            Assert.Equal("Depth: 12.5-17.25 17.25-22 22-26.75 26.75-31.5 31.5-36.25 36.25-41; Wells.SmID: 1-1.33 1.33-1.67 1.67-2 2-2.33 2.33-2.67 2.67-3; output: ",
+            Assert.Equal("Depth: 12.5-17.25 17.25-22 22-26.75 26.75-31.5 31.5-36.25 36.25-3.40282346638529E+38; Wells.SmID: 1-1.33 1.33-1.67 1.67-2 2-2.33 2.33-2.67 2.67-3.40282346638529E+38; output: ",
                 DesktopDomain.Run(() => MainWindow.Run(Range)));
         }
 
@@ -61,11 +61,11 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         // The same map with a grid that Data Editing > Grid makes (its cells 0, its no value -9999); Themes > Theme Grid Unique Default on
-        // it makes an item for each value its cells hold, Theme Grid Range Default a range of them. Nothing is written to the output window.
+        // it makes an item for each value its cells hold, Theme Grid Range Default a range holding them. Nothing is written to the output window.
         [Fact]
         public void GridDefaultsHaveTheGridsValues()
         {
-            Assert.Equal("GridUnique: 0 0 alpha 255; GridRange: 0-0; output: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            Assert.Equal("GridUnique: 0 0 alpha 255; GridRange: 0-3.40282346638529E+38; output: ", DesktopDomain.Run(() => MainWindow.Run(form =>
             {
                 Func<string, string, Theme> run = ThemeDefaultsTests.CityMap(form, true);
                 int from = DesktopApplication.ActiveApplication.Output.LineCount;
