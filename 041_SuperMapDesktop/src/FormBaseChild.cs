@@ -233,6 +233,22 @@ namespace SuperMap.Desktop
 			m_inClosed = false;
 		}
 
+		// Mono's MDI client makes the next child active without raising its Activated when a maximized child closes: the closed
+		// window's Deactivate and the next one's Activated are raised then, as .NET raises them.
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			base.OnFormClosed(e);
+			FormBaseChild next = MdiParent == null ? null : MdiParent.ActiveMdiChild as FormBaseChild;
+			if (next != null && next != this && !next.Actived)
+			{
+				if (Actived)
+				{
+					OnDeactivate(e);
+				}
+				next.OnActivated(e);
+			}
+		}
+
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);

@@ -124,7 +124,7 @@ namespace SuperMap.Desktop
                     if (form.Equals(value))
                     {
                         ((FormBaseChild)form).Actived = true;
-                        ((FormBaseChild)form).BringToFront();
+                        ((FormBaseChild)form).Activate();
                     }
                     else
                     {
