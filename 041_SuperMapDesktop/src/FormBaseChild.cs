@@ -67,6 +67,8 @@ namespace SuperMap.Desktop
 
 		private bool m_activatedBeforeLoad;
 
+		private static FormBaseChild m_activeChild;
+
 		protected override void Dispose(bool disposing)
 		{
 			if (m_inClosed)
@@ -206,12 +208,28 @@ namespace SuperMap.Desktop
 		}
 
 		// Mono activates a maximized MDI child before it loads (.NET after): that activation is raised once the window has loaded.
+		// Mono also leaves out some of its MDI children's Activated and Deactivate: each window's are raised once in turn, the
+		// last active window's Deactivate before the next one's Activated, as on .NET.
 		protected override void OnActivated(EventArgs e)
 		{
 			m_activatedBeforeLoad = !Created;
-			if (Created)
+			if (Created && m_activeChild != this)
 			{
+				if (m_activeChild != null)
+				{
+					m_activeChild.OnDeactivate(e);
+				}
+				m_activeChild = this;
 				base.OnActivated(e);
+			}
+		}
+
+		protected override void OnDeactivate(EventArgs e)
+		{
+			if (m_activeChild == this)
+			{
+				m_activeChild = null;
+				base.OnDeactivate(e);
 			}
 		}
 
@@ -233,18 +251,18 @@ namespace SuperMap.Desktop
 			m_inClosed = false;
 		}
 
-		// Mono's MDI client makes the next child active without raising its Activated when a maximized child closes: the closed
-		// window's Deactivate and the next one's Activated are raised then, as .NET raises them.
+		// Mono's MDI client makes the next child active without raising its Activated when a maximized child closes: once the
+		// window has closed, its Deactivate and the next one's Activated are raised, as on .NET.
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
 			base.OnFormClosed(e);
 			FormBaseChild next = MdiParent == null ? null : MdiParent.ActiveMdiChild as FormBaseChild;
-			if (next != null && next != this && !next.Actived)
+			if (next == null)
 			{
-				if (Actived)
-				{
-					OnDeactivate(e);
-				}
+				OnDeactivate(e);
+			}
+			else
+			{
 				next.OnActivated(e);
 			}
 		}
