@@ -170,5 +170,18 @@ namespace SuperMap.UI
                 FindNodes(node.Nodes, text, found);
             }
         }
+
+        // A finished edit of a 3D layer's label names it: a non-empty name becomes its caption, an empty one keeps the old.
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            Layer3D layer = e.Node is Layer3DsTreeNodeBase ? ((Layer3DsTreeNodeBase)e.Node).GetData() as Layer3D : null;
+            if (e.CancelEdit || e.Label == null || layer == null)
+            {
+                return;
+            }
+            e.CancelEdit = e.Label.Length == 0;
+            if (!e.CancelEdit) { layer.Caption = e.Label; }
+        }
 }
 }

@@ -149,5 +149,18 @@ namespace SuperMap.UI
             m_dragged = null;
         }
         public event AfterTreeIconClickEventHandler AfterTreeIconClick;
+
+        // A finished edit of a layer's or group's label names it: a non-empty name becomes its caption, an empty one keeps the old.
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            Layer layer = e.Node is LayersTreeNodeBase ? ((LayersTreeNodeBase)e.Node).GetData() as Layer : null;
+            if (e.CancelEdit || e.Label == null || layer == null)
+            {
+                return;
+            }
+            e.CancelEdit = e.Label.Length == 0;
+            if (!e.CancelEdit) { layer.Caption = e.Label; }
+        }
     }
 }
