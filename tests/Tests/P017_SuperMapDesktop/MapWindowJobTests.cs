@@ -465,6 +465,33 @@ namespace Tests.P017_SuperMapDesktop
             })));
         }
 
+        // Layers > Rename Layer on the Wells layer's node, Ponds typed on the keyboard and Return names the layer Ponds; Lakes then added
+        // by Layers > Dataset Add To Current Map, the Layer Manager shows both under their captions.
+        [Fact]
+        public void ANameTypedInTheLayerManagerRenamesTheLayer()
+        {
+            Assert.Equal("Lakes, Ponds; caption Ponds; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                P002_SuperMapDesktop.WorkspaceManagerTests.NewWellsMap(form);
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                SuperMap.UI.LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+                Layer wells = ((SuperMap.UI.LayersTreeNodeBase)layers.Nodes[0]).Layer;
+                layers.SelectedNode = layers.Nodes[0];
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Layers", "Rename Layer");
+                foreach (string keys in new[] { "key ctrl+a BackSpace", "type --delay 50 Ponds", "key Return" })
+                {
+                    System.Diagnostics.Process typing = System.Diagnostics.Process.Start("xdotool", keys);
+                    for (DateTime end = DateTime.Now.AddMilliseconds(300); !typing.HasExited || DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                    }
+                }
+                Support.MainWindow.Select(DesktopApplication.ActiveApplication.Workspace.Datasources[0].Datasets["Lakes"]);
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Layers", "Dataset Add To Current Map");
+                return string.Join(", ", layers.Nodes.Cast<TreeNode>().Select(node => node.Text)) + "; caption " + wells.Caption + "; output: " + Support.MainWindow.Output(from, line => line.Trim().Length > 0);
+            })));
+        }
+
         /// <summary>A ribbon colour button as the style commands read their caller.</summary>
         private sealed class ColorButton : IBaseItem, IColorButton
         {
