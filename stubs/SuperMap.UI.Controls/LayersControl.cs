@@ -7,7 +7,7 @@ using SuperMap.Realspace;
 namespace SuperMap.UI
 {
     /// <summary>
-    /// The layers control: the layers tree of a map or of a scene, whichever it was last given, under a node finder bar.
+    /// The layers control: the layers tree of a map or of a scene, whichever it was last given (a map set to null keeps the tree shown), under a node finder bar.
     /// </summary>
     public class LayersControl : UserControl
     {
@@ -46,8 +46,11 @@ namespace SuperMap.UI
             set
             {
                 m_layersTree.Map = value;
-                m_layersTree.Visible = true;
-                m_layer3DsTree.Visible = false;
+                if (value != null)
+                {
+                    m_layersTree.Visible = true;
+                    m_layer3DsTree.Visible = false;
+                }
             }
         }
 
