@@ -201,6 +201,8 @@ namespace SuperMap.Desktop
         {
             if (!this.m_buildFinished)
             {
+                // Mono maps a drop-down made Visible while empty (.NET cancels its opening); hidden, the first Show maps it anew on top.
+                this.Visible = false;
                 this.LoadContextMenu();
                 // The flag is set only after LoadContextMenu returns, so an exception thrown
                 // during loading leaves it false and the next Show tries again.

@@ -20,7 +20,7 @@ namespace Tests.P041_SuperMapDesktop
         }
 
         // Runs xdotool on the display and lets the window take what it did; its output is returned.
-        private static string Pointer(string arguments)
+        internal static string Pointer(string arguments)
         {
             Process xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true });
             string output = xdotool.StandardOutput.ReadToEnd();

@@ -27,6 +27,24 @@ namespace Tests.P041_SuperMapDesktop
                 + "topology: Dataset Add To New Map, Dataset Add To Current Map", DesktopDomain.Run(() => MainWindow.Run(Data, Map, Layout, Table)));
         }
 
+        // The display's own pointer right-clicks the Maps node, the first menu shown, and clicks New Map on it.
+        [Fact]
+        public void FirstRightClickOnANodeShowsItsMenuOnTopAndAPointerClickRunsItsCommand()
+        {
+            Assert.Equal("New Map: Form dataset browse form text; output: ", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                int from = SuperMap.Desktop.Application.ActiveApplication.Output.LineCount;
+                CityData.Create();
+                WorkspaceTree tree = Tree.Manager(form).WorkspaceTree;
+                System.Drawing.Point node = tree.PointToScreen(new System.Drawing.Point(tree.MapsNode.Bounds.X + 10, tree.MapsNode.Bounds.Y + 5));
+                MouseTipTests.Pointer("mousemove " + node.X + " " + node.Y + " click 3");
+                ContextMenuStrip menu = tree.NodeContextMenuStrips[WorkspaceTreeNodeDataType.Maps];
+                ToolStripItem item = menu.Items.Cast<ToolStripItem>().First(i => i.Text == "New Map");
+                string shown = Answers.Answer(() => MouseTipTests.Pointer("mousemove " + (menu.Left + item.Bounds.X + 20) + " " + (menu.Top + item.Bounds.Y + 5) + " click 1"), dialog => { dialog.Close(); return dialog.Text; });
+                return item.Text + ": " + shown + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
+            })));
+        }
+
         // A right click on the node: the commands of the menu it shows (a click on the one named), then the menu closed.
         private static string Menu(_FormMain form, TreeNode node, string click = null)
         {
