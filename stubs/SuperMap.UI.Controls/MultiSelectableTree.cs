@@ -98,6 +98,11 @@ namespace SuperMap.UI
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             base.OnNodeMouseClick(e);
+            // A click on the node shown of several selected selects it alone, as a click on another node does through AfterSelect.
+            if (e.Node == this.SelectedNode && m_selectedNodes.Length > 1)
+            {
+                this.SelectedNodes = new TreeNode[] { e.Node };
+            }
             TreeNodeBase node = e.Node as TreeNodeBase;
             if (e.Button != MouseButtons.Right || node == null)
             {

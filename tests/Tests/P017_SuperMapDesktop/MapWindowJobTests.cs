@@ -492,6 +492,55 @@ namespace Tests.P017_SuperMapDesktop
             })));
         }
 
+        // The user's Roads, Wells and Lakes, a road and a lake where the wells stand, in a map by New Map; with Map Select a box dragged round
+        // them selects the three layers' nodes in the Layer Manager. A click with the pointer on the node shown selected (Wells) and its right click:
+        // Rename Layer is on the menu, clicked; Ponds typed and Return rename that layer.
+        [Fact]
+        public void AClickOnALayerNodeAfterABoxSelectionSelectsItAloneAndRenameLayerRenamesIt()
+        {
+            Assert.Equal("box 3 nodes; Wells clicked: 1 node, Rename Layer on; Ponds, Roads, Lakes; caption Ponds; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                Datasource data = Support.CityData.Create();
+                foreach (Geometry shape in new Geometry[] { new GeoLine(new Point2Ds(new Point2D(0, 1), new Point2D(2, 3))), new GeoRegion(new Point2Ds(new Point2D(0, 1), new Point2D(2, 1), new Point2D(1, 3))) })
+                {
+                    Recordset adding = ((DatasetVector)data.Datasets[shape is GeoLine ? "Roads" : "Lakes"]).GetRecordset(true, CursorType.Dynamic);
+                    adding.AddNew(shape);
+                    adding.Update();
+                }
+                SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+                P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
+                P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick, dialog =>
+                {
+                    dialog.Controls.Find("m_listView", true).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToList().ForEach(item => item.Selected = true);
+                    return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnOk");
+                });
+                FormMap window = (FormMap)form.ActiveMdiChild;
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select");
+                System.Drawing.Point wells = window.MapControl.Map.MapToPixel(new Point2D(1, 2));
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                {
+                    int off = handler == "OnMouseDown" ? -10 : 10;
+                    typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, wells.X + off, wells.Y + off, 0) });
+                }
+                SuperMap.UI.LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+                string result = "box " + layers.SelectedNodes.Length + " nodes; ";
+                TreeNode node = layers.SelectedNode;
+                System.Drawing.Point at = layers.PointToScreen(new System.Drawing.Point(node.Bounds.X + 10, node.Bounds.Y + node.Bounds.Height / 2));
+                P041_SuperMapDesktop.MouseTipTests.Pointer(string.Format("mousemove {0} {1} click 1 sleep 0.3 click 3", at.X, at.Y));
+                _ContextMenu menu = Enumerable.Range(0, form.ContextMenuManager.Count).Select(i => (_ContextMenu)form.ContextMenuManager[i]).Single(m => m.Visible && m.Items.Count > 0);
+                ToolStripItem rename = menu.Items.Cast<ToolStripItem>().First(item => item.Text == "Rename Layer");
+                result += node.Text + " clicked: " + layers.SelectedNodes.Length + " node, Rename Layer " + (rename.Enabled ? "on" : "off");
+                at = menu.PointToScreen(new System.Drawing.Point(rename.Bounds.X + 10, rename.Bounds.Y + rename.Bounds.Height / 2));
+                P041_SuperMapDesktop.MouseTipTests.Pointer(string.Format("mousemove {0} {1} click 1", at.X, at.Y));
+                foreach (string keys in new[] { "key ctrl+a BackSpace", "type --delay 50 Ponds", "key Return" })
+                {
+                    P041_SuperMapDesktop.MouseTipTests.Pointer(keys);
+                }
+                return result + "; " + string.Join(", ", layers.Nodes.Cast<TreeNode>().Select(n => n.Text)) + "; caption " + ((SuperMap.UI.LayersTreeNodeBase)node).Layer.Caption + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
+            })));
+        }
+
         /// <summary>A ribbon colour button as the style commands read their caller.</summary>
         private sealed class ColorButton : IBaseItem, IColorButton
         {
