@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
             m_buttonOK.Click += new EventHandler(m_buttonOK_Click);
             Button buttonClose = new Button { Name = "m_buttonClose", Text = Resources.String_Button_Close, Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(472, 8) };
             buttonClose.Click += delegate { Close(); };
-            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 38 };
+            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 38, Width = ClientSize.Width };
             buttons.Controls.Add(m_buttonOK);
             buttons.Controls.Add(buttonClose);
             Controls.Add(m_spatialQueryControl);

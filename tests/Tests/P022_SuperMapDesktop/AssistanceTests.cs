@@ -426,5 +426,44 @@ namespace Tests.P022_SuperMapDesktop
             });
             return result;
         }
+
+        // A new map of the user's Wells and Lakes; Map > Map Select and a box dragged over the map window; Assistance > Spatial Query:
+        // in its window the pointer picks the first mode of the Lakes row, ticks the row (Mono's grid takes a picked mode as the pointer
+        // leaves its cell) and clicks OK where the window shows it, then Close.
+        [Fact]
+        public void APointerClickOnSpatialQuerysOkRunsTheQueryAndCloseClosesTheWindow()
+        {
+            Assert.Equal("closed True; output: Spatial query start|Spatial query end with noresult", Support.DesktopDomain.Run(() => Support.MainWindow.Run(SpatialQuery)));
+        }
+
+        private static string SpatialQuery(_FormMain form)
+        {
+            P017_SuperMapDesktop.ThemeDefaultsTests.CityMap(form);
+            Control map = ((FormMap)form.ActiveMdiChild).MapControl;
+            Func<System.Drawing.Rectangle, string> at = box => (box.X + box.Width / 2) + " " + (box.Y + box.Height / 2);
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select");
+            System.Drawing.Rectangle shown = map.RectangleToScreen(map.ClientRectangle);
+            P041_SuperMapDesktop.MouseTipTests.Pointer(string.Format("mousemove {0} {1} mousedown 1 sleep 0.3 mousemove {2} {3} sleep 0.3 mousemove {4} {5} sleep 0.3 mouseup 1",
+                shown.X + 2, shown.Y + 2, shown.X + 40, shown.Y + 40, shown.Right - 3, shown.Bottom - 3));
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Assistance", "Spatial Query");
+            Form window = System.Windows.Forms.Application.OpenForms.OfType<_FormSpatialQuery>().Single();
+            DataGridView rows = (DataGridView)Find(window, c => c is DataGridView);
+            int lakes = rows.Rows.Cast<DataGridViewRow>().Single(row => ((Dataset)row.Tag).Name == "Lakes").Index;
+            Func<string, System.Drawing.Rectangle> cell = column => rows.RectangleToScreen(rows.GetCellDisplayRectangle(rows.Columns[column].Index, lakes, false));
+            System.Drawing.Rectangle mode = cell("m_ColumnSpatialQueryMode");
+            P041_SuperMapDesktop.MouseTipTests.Pointer("mousemove " + at(mode) + " click 1");
+            // The first mode in the list that the click dropped down beneath the cell.
+            P041_SuperMapDesktop.MouseTipTests.Pointer("mousemove " + at(new System.Drawing.Rectangle(mode.X, mode.Bottom + 2, mode.Width, ((ComboBox)rows.EditingControl).ItemHeight)) + " click 1");
+            P041_SuperMapDesktop.MouseTipTests.Pointer("mousemove " + at(cell("m_ColumnCheck")) + " click 1");
+            int from = DesktopApplication.ActiveApplication.Output.LineCount;
+            foreach (string button in new[] { "m_buttonOK", "m_buttonClose" })
+            {
+                Control shownButton = Find(window, c => c.Name == button);
+                P041_SuperMapDesktop.MouseTipTests.Pointer("mousemove " + at(shownButton.RectangleToScreen(shownButton.ClientRectangle)) + " click 1");
+            }
+            // The map window's paint writes the performance chart's failure under Mono; what else is written is read.
+            return "closed " + window.IsDisposed + "; output: " + System.Text.RegularExpressions.Regex.Replace(Support.MainWindow.Output(from,
+                line => line.Contains("Spatial query") || line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting")), @"\[[^\]]*\] ", "");
+        }
     }
 }
