@@ -408,6 +408,13 @@ namespace SuperMap.Desktop
 				}
 			}
 			base.WndProc(ref m);
+			// Mono's MDI client leaves out the Activated of a child picked by a click or Switch Window when it counts that child
+			// active already (after a click in a dock bar or a rename in the Layer Manager): the active child that has the focus
+			// gets it, the last active one's Deactivate first, unless it was raised already.
+			if (MdiParent != null && MdiParent.ActiveMdiChild == this && ContainsFocus)
+			{
+				OnActivated(EventArgs.Empty);
+			}
 		}
 
 		private void FormBaseChild_ThemeStyleChanged(object sender, SuperMap.Desktop.UI.ThemeStyleChangedEventArgs e)
