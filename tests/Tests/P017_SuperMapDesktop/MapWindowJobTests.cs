@@ -473,6 +473,7 @@ namespace Tests.P017_SuperMapDesktop
             Assert.Equal("Lakes, Ponds; caption Ponds; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
             {
                 P002_SuperMapDesktop.WorkspaceManagerTests.NewWellsMap(form);
+                AfterTheFocusTimer();
                 int from = DesktopApplication.ActiveApplication.Output.LineCount;
                 SuperMap.UI.LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                 Layer wells = ((SuperMap.UI.LayersTreeNodeBase)layers.Nodes[0]).Layer;
@@ -515,6 +516,7 @@ namespace Tests.P017_SuperMapDesktop
                     return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnOk");
                 });
                 FormMap window = (FormMap)form.ActiveMdiChild;
+                AfterTheFocusTimer();
                 int from = DesktopApplication.ActiveApplication.Output.LineCount;
                 P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select");
                 System.Drawing.Point wells = window.MapControl.Map.MapToPixel(new Point2D(1, 2));
@@ -539,6 +541,16 @@ namespace Tests.P017_SuperMapDesktop
                 }
                 return result + "; " + string.Join(", ", layers.Nodes.Cast<TreeNode>().Select(n => n.Text)) + "; caption " + ((SuperMap.UI.LayersTreeNodeBase)node).Layer.Caption + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
             })));
+        }
+
+        // A new map window's load starts a one-second timer that focuses its map control; a user types in the Layer Manager after it ran,
+        // as a tick during the typing would end the label edit with the keys typed so far.
+        private static void AfterTheFocusTimer()
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(1500); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
         }
 
         /// <summary>A ribbon colour button as the style commands read their caller.</summary>
