@@ -543,9 +543,9 @@ namespace Tests.P017_SuperMapDesktop
             })));
         }
 
-        // A new map window's load starts a one-second timer that focuses its map control; a user types in the Layer Manager after it ran,
-        // as a tick during the typing would end the label edit with the keys typed so far.
-        private static void AfterTheFocusTimer()
+        // A new map window's load starts a one-second timer that focuses its map control; a user types in the Layer Manager or a panel
+        // after it ran, as a tick during the typing would end the label edit with the keys typed so far or take a box's focus.
+        internal static void AfterTheFocusTimer()
         {
             for (DateTime end = DateTime.Now.AddMilliseconds(1500); DateTime.Now < end; System.Threading.Thread.Sleep(20))
             {

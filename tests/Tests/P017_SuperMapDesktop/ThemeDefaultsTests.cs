@@ -45,6 +45,7 @@ namespace Tests.P017_SuperMapDesktop
                 return WorkspaceManagerTests.Press(dialog, "m_btnOk");
             });
             FormMap window = (FormMap)form.ActiveMdiChild;
+            MapWindowJobTests.AfterTheFocusTimer();
             Map map = window.MapControl.Map;
             return (name, command) =>
             {
