@@ -60,7 +60,7 @@ namespace SuperMap.Data.Conversion
         public ExportSettingENCS57(ExportSettingENCS57 exportSettingENCS57)
             : base(exportSettingENCS57)
         {
-            this.m_sourceDatas = exportSettingENCS57.m_sourceDatas;
+            this.m_sourceDatas = new List<object>(exportSettingENCS57.m_sourceDatas);
         }
 
         /// <summary>
