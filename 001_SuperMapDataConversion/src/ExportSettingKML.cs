@@ -62,7 +62,7 @@ namespace SuperMap.Data.Conversion
         public ExportSettingKML(ExportSettingKML ExportSettingKML)
             : base(ExportSettingKML)
         {
-            this.m_sourceDatas = ExportSettingKML.m_sourceDatas;
+            this.m_sourceDatas = new List<object>(ExportSettingKML.m_sourceDatas);
         }
 
         /// <summary>

@@ -46,6 +46,23 @@ namespace Tests.P001_SuperMapDataConversion
         }
 
         [Fact]
+        public void ExportKeepsTheSourceEachSettingHadWhenAddedThoughTheSettingIsReused()
+        {
+            var roads = new DatasetVector();
+            var towns = new DatasetVector();
+            var setting = new ExportSettingKML(roads, "/data/roads.kml");
+            using (var dataExport = new DataExport())
+            {
+                dataExport.ExportSettings.Add(setting);
+                setting.SourceData = towns;
+                dataExport.ExportSettings.Add(setting);
+
+                Assert.Same(roads, dataExport.ExportSettings[0].SourceData);
+                Assert.Same(towns, dataExport.ExportSettings[1].SourceData);
+            }
+        }
+
+        [Fact]
         public void EachSettingNamesTheFormatItImports()
         {
             Assert.Equal(FileType.SHP, new ImportSettingSHP().SourceFileType);
