@@ -57,7 +57,7 @@ namespace SuperMap.Data.Conversion
         public ExportSettingKMZ(ExportSettingKMZ ExportSettingKMZ)
             : base(ExportSettingKMZ)
         {
-            this.m_sourceDatas = ExportSettingKMZ.m_sourceDatas;
+            this.m_sourceDatas = new List<object>(ExportSettingKMZ.m_sourceDatas);
         }
 
         /// <summary>
