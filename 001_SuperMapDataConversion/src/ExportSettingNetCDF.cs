@@ -37,9 +37,9 @@ namespace SuperMap.Data.Conversion
             : base(exportSettingJPG)
         {
             m_strVarName = exportSettingJPG.m_strVarName;
-            // The list is shared rather than copied, so later changes to the source's list show up
-            // here too; the DatasetArray setter clears this shared list in place.
-            m_listDataset = exportSettingJPG.m_listDataset;
+            // The list is copied rather than shared, so later changes to either list do not show up
+            // in the other.
+            m_listDataset = new List<Dataset>(exportSettingJPG.m_listDataset);
         }
 
         /// <summary>
