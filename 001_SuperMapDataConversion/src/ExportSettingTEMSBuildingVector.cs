@@ -59,7 +59,7 @@ namespace SuperMap.Data.Conversion
         public ExportSettingTEMSBuildingVector(ExportSettingTEMSBuildingVector exportSettingTEMSBuildingVector)
             : base(exportSettingTEMSBuildingVector)
         {
-            this.m_sourceDatas = exportSettingTEMSBuildingVector.m_sourceDatas;
+            this.m_sourceDatas = new List<object>(exportSettingTEMSBuildingVector.m_sourceDatas);
         }
 
         /// <summary>
