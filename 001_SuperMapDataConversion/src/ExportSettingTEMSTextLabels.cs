@@ -12,8 +12,8 @@ namespace SuperMap.Data.Conversion
     {
         private List<Object> m_sourceDatas;
         /// <summary>
-        /// The label expression is never initialized by any constructor or copied by the copy
-        /// constructor, so it stays null until set.
+        /// The label expression is only copied by the copy constructor; the other constructors
+        /// leave it null until set.
         /// </summary>
         private String m_strLableName;
 
@@ -49,8 +49,9 @@ namespace SuperMap.Data.Conversion
         public ExportSettingTEMSTextLabels(ExportSettingTEMSTextLabels exportSettingTEMSTxt)
             : base(exportSettingTEMSTxt)
         {
-            // The copy shares its source list with the original.
-            this.m_sourceDatas = exportSettingTEMSTxt.m_sourceDatas;
+            // The copy gets its own source list and the label expression of the original.
+            this.m_sourceDatas = new List<Object>(exportSettingTEMSTxt.m_sourceDatas);
+            this.m_strLableName = exportSettingTEMSTxt.m_strLableName;
         }
 
         /// <summary>
