@@ -58,7 +58,7 @@ namespace SuperMap.Data.Conversion
         public ExportSettingTEMSVector(ExportSettingTEMSVector exportSettingTEMSVector)
             : base(exportSettingTEMSVector)
         {
-            this.m_sourceDatas = exportSettingTEMSVector.m_sourceDatas;
+            this.m_sourceDatas = new List<object>(exportSettingTEMSVector.m_sourceDatas);
         }
 
         /// <summary>
