@@ -9,12 +9,6 @@ namespace SuperMap.Data.Conversion
     public class ImportDataInfoTIF : ImportDataInfo
     {
         /// <summary>
-        /// Nothing in this class assigns this field, so BandCount returns whatever the base class
-        /// or default initialisation leaves, which is 0 for an int.
-        /// </summary>
-        private int m_bandCount;
-
-        /// <summary>
         /// 待导入TIF数据图像的宽度。
         /// </summary>
         public int Width
@@ -73,8 +67,8 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new System.ObjectDisposedException("ImportDataInfoTIF", RS.GetString(RS.HasDisposed));
                 }
-                // Reads the private field declared above.
-                return m_bandCount;
+                // Reads the band count held by the base class.
+                return base.m_bandCount;
             }
         }
 
