@@ -147,8 +147,7 @@ namespace SuperMap.Data.Conversion {
         }
 
         /// <summary>
-        /// The getter can report all three modes, but the setter accepts only IgnoreNone and
-        /// IgnoreBorder.
+        /// The getter can report all three modes, and the setter accepts all three.
         /// </summary>
         public unsafe IgnoreMode IgnoreMode {
             get {
@@ -176,9 +175,11 @@ namespace SuperMap.Data.Conversion {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
-                // IgnoreSignal has no case here, so setting it throws, even though the getter can
-                // return it when the native block already holds it.
                 switch (value) {
+                    case IgnoreMode.IgnoreSignal:
+                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
+                        return;
+
                     case IgnoreMode.IgnoreNone:
                         Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
                         return;
