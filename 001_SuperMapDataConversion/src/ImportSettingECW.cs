@@ -150,11 +150,14 @@ namespace SuperMap.Data.Conversion {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
-                // Only IgnoreNone and IgnoreBorder can be written. Any other value, IgnoreSignal
-                // included, throws InvalidEnumArgumentException.
+                // Only IgnoreNone, IgnoreSignal and IgnoreBorder can be written. Any other value
+                // throws InvalidEnumArgumentException.
                 switch (value) {
                     case IgnoreMode.IgnoreNone:
                         CUtility.setUGIgnoreMode(pUGImportParams, UGC.UGRasterImportParams.IgnoreMode.iggNothing);
+                        break;
+                    case IgnoreMode.IgnoreSignal:
+                        CUtility.setUGIgnoreMode(pUGImportParams, UGC.UGRasterImportParams.IgnoreMode.iggNoData);
                         break;
                     case IgnoreMode.IgnoreBorder:
                         CUtility.setUGIgnoreMode(pUGImportParams, UGC.UGRasterImportParams.IgnoreMode.iggBorder);

@@ -63,6 +63,19 @@ namespace Tests.P001_SuperMapDataConversion
         }
 
         [Fact]
+        public void RasterSettingsKeepTheIgnoreModeThatIgnoresTheNoValueSignal()
+        {
+            var ecw = new ImportSettingECW();
+            var jp2 = new ImportSettingJP2();
+
+            ecw.IgnoreMode = IgnoreMode.IgnoreSignal;
+            jp2.IgnoreMode = IgnoreMode.IgnoreSignal;
+
+            Assert.Equal(IgnoreMode.IgnoreSignal, ecw.IgnoreMode);
+            Assert.Equal(IgnoreMode.IgnoreSignal, jp2.IgnoreMode);
+        }
+
+        [Fact]
         public void EachSettingNamesTheFormatItImports()
         {
             Assert.Equal(FileType.SHP, new ImportSettingSHP().SourceFileType);
