@@ -109,8 +109,8 @@ namespace SuperMap.Data.Conversion
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
-            // The base dispose runs in finally so the native parameters are freed even when the
-            // non-disposable check throws.
+            // The base dispose runs in finally; for a setting owned by another object it throws
+            // the same way before it frees anything, so the native parameters stay in place.
             if (disposing)
             {
                 try
