@@ -147,9 +147,11 @@ namespace SuperMap.Data.Conversion {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
 
-                // IgnoreSignal cannot be written here. Only IgnoreNone and IgnoreBorder are
-                // accepted, and other values throw.
+                // IgnoreNone, IgnoreSignal and IgnoreBorder are accepted, and other values throw.
                 switch (value) {
+                    case IgnoreMode.IgnoreSignal:
+                        CUtility.setUGIgnoreMode(pUGImportParams, UGC.UGRasterImportParams.IgnoreMode.iggNoData);
+                        break;
                     case IgnoreMode.IgnoreNone:
                         CUtility.setUGIgnoreMode(pUGImportParams, UGC.UGRasterImportParams.IgnoreMode.iggNothing);
                         break;
