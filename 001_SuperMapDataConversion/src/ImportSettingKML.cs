@@ -76,8 +76,8 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingKML", RS.GetString(RS.HasDisposed));
                 }
-                // Returns true when the native flag is 0.
-                return UGCImportSettingKMLNative.UGC_isUnVisibleObjIgnored_UGCKMLImportParams(p) == 0;
+                // Returns true when the native flag is nonzero.
+                return UGCImportSettingKMLNative.UGC_isUnVisibleObjIgnored_UGCKMLImportParams(p) != 0;
             }
             set
             {
@@ -86,9 +86,9 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingKML", RS.GetString(RS.HasDisposed));
                 }
-                // Writes 1 for false and 0 for true, matching the getter, so a value that is set
+                // Writes 1 for true and 0 for false, matching the getter, so a value that is set
                 // reads back unchanged.
-                byte isIgnore = !value ? (byte)1 : (byte)0;
+                byte isIgnore = value ? (byte)1 : (byte)0;
                 UGCImportSettingKMLNative.UGC_setUnVisibleObjIgnored_UGCKMLImportParams(p, isIgnore);
             }
         }
