@@ -76,8 +76,8 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
-                // Returns true when the native flag is 0.
-                return UGCImportSettingKMZNative.UGC_isUnVisibleObjIgnored_UGCKMZImportParams(p) == 0;
+                // Returns true when the native flag is nonzero.
+                return UGCImportSettingKMZNative.UGC_isUnVisibleObjIgnored_UGCKMZImportParams(p) != 0;
             }
             set
             {
@@ -86,9 +86,9 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingKMZ", RS.GetString(RS.HasDisposed));
                 }
-                // Writes 1 for false and 0 for true, matching the getter, so a value that is set
+                // Writes 1 for true and 0 for false, matching the getter, so a value that is set
                 // reads back unchanged.
-                byte isIgnore = !value ? (byte)1 : (byte)0;
+                byte isIgnore = value ? (byte)1 : (byte)0;
                 UGCImportSettingKMZNative.UGC_setUnVisibleObjIgnored_UGCKMZImportParams(p, isIgnore);
             }
         }
