@@ -114,9 +114,8 @@ namespace SuperMap.Data.Conversion
 
             m_importSettings.Add(SuperMap.Data.Conversion.ImportSetting.CreateInstanse(importSetting));
 
-            // Returns the new Count, which is one more than the index of the added item.
-            // ExportSettings.Add returns the index itself.
-            return Count;
+            // Returns the index of the added item, as ExportSettings.Add does.
+            return Count - 1;
         }
 
         public unsafe Boolean Insert(Int32 index, ImportSetting importSetting)
