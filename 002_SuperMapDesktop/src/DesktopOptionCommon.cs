@@ -165,6 +165,7 @@ namespace SuperMap.Desktop
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = FrameResources.String_ImageFilter;
+            openFileDialog.RestoreDirectory = true;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // The stored path is relative, and the same text is written back to
