@@ -559,6 +559,7 @@ namespace SuperMap.Desktop
                                         if (result2 == DialogResult.Yes)
                                         {
                                             readOnly = true;
+                                            flag3 = true;
                                         }
                                         else
                                         {
@@ -605,7 +606,7 @@ namespace SuperMap.Desktop
             {
                 this.WorkspaceOpendDelegate = new WorkspaceOpenedEventHandler(this.Workspace_Opened);
             }
-            WeakWorkspaceOpenedEventHandler weakOpenedHandler = new WeakWorkspaceOpenedEventHandler(new WorkspaceOpenedEventHandler(this.Workspace_Opened));
+            WeakWorkspaceOpenedEventHandler weakOpenedHandler = new WeakWorkspaceOpenedEventHandler(this.WorkspaceOpendDelegate);
             weakOpenedHandler.RemoveDelegateCode = delegate (WorkspaceOpenedEventHandler workspaceOpendEventHandler)
             {
                 Application.ActiveApplication.Workspace.Opened -= workspaceOpendEventHandler;
