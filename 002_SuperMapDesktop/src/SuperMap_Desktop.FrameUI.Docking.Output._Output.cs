@@ -267,10 +267,14 @@ namespace SuperMap.Desktop
 			if (lines.Length > this.m_maxLineCount)
 			{
 				int removeCount = lines.Length - this.m_maxLineCount;
+				int removeLength = 0;
 				for (int i = 0; i < removeCount; i++)
 				{
-					lines[i] = string.Empty;
+					removeLength += lines[i].Length + 1;
 				}				
+				string text = this.Text;
+				this.Text = text.Remove(0, Math.Min(removeLength, text.Length));
+				this.SelectionStart = this.TextLength;
 			}
 			// 滚动文本框，保证最新行显示在最下面
 			this.ScrollToCaret();
