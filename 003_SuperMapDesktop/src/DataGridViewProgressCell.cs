@@ -57,10 +57,13 @@ namespace SuperMap.Desktop
             // The border colour comes from the column's default style, not the per-cell style
             // changed above.
             DataGridViewColumn column = this.DataGridView.Columns[this.ColumnIndex];
-            Color color = cellState == DataGridViewElementStates.Selected ? column.DefaultCellStyle.SelectionForeColor : column.DefaultCellStyle.ForeColor;
+            Color color = (cellState & DataGridViewElementStates.Selected) != 0 ? column.DefaultCellStyle.SelectionForeColor : column.DefaultCellStyle.ForeColor;
             Pen borderPen = new Pen(color);
 
             graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            // Unselected cells get a Gainsboro fill over the whole cell, painted before the
+            // coloured bar when no editing control is open.
+            if (this.DataGridView.EditingControl == null && (cellState & DataGridViewElementStates.Selected) == 0) { graphics.FillPath(new SolidBrush(Color.Gainsboro), progRoundRect.GetPath(cellBounds, isSharpRect)); }
             // Fill colour bands: below 50 red, 50 to 74 yellow, 75 to 94 light green, 95 and above
             // green.
             if (barValue < 50) { graphics.FillPath(new SolidBrush(Color.Red), progRoundRect.GetPath(progRect, isSharpRect)); }
@@ -84,20 +87,17 @@ namespace SuperMap.Desktop
             {
                 // While any editing control is open the whole cell is repainted with the
                 // background colour, covering the bar drawn above.
-                if (cellState == DataGridViewElementStates.Selected) graphics.FillRectangle(new SolidBrush(cellStyle.SelectionBackColor), cellBounds);
+                if ((cellState & DataGridViewElementStates.Selected) != 0) graphics.FillRectangle(new SolidBrush(cellStyle.SelectionBackColor), cellBounds);
                 else graphics.FillRectangle(new SolidBrush(cellStyle.BackColor), cellBounds);
                 // The edit-state bar uses the formatted value, so GetFormattedValue's null-to-0
                 // mapping applies here.
                 int backBarValue = System.Int32.Parse((formattedValue == null ? "0" : formattedValue).ToString());
                 Rectangle backRect = new Rectangle(cellBounds.X + 1, cellBounds.Y + 1, (cellBounds.Width - 2) * backBarValue / 100, cellBounds.Height - 2);
-                if (cellState != DataGridViewElementStates.Selected) { graphics.FillPath(new SolidBrush(Color.Gainsboro), progRoundRect.GetPath(backRect, isSharpRect)); }
+                if ((cellState & DataGridViewElementStates.Selected) == 0) { graphics.FillPath(new SolidBrush(Color.Gainsboro), progRoundRect.GetPath(backRect, isSharpRect)); }
                 graphics.DrawPath(borderPen, progRoundRect.GetPath(backRect, isSharpRect));
             }
             else
             {
-                // Unselected cells get a Gainsboro fill over the whole cell, which paints after
-                // the coloured bar.
-                if (cellState != DataGridViewElementStates.Selected) { graphics.FillPath(new SolidBrush(Color.Gainsboro), progRoundRect.GetPath(cellBounds, isSharpRect)); }
                 graphics.DrawPath(borderPen, progRoundRect.GetPath(cellBounds, isSharpRect));
             }
 
@@ -107,7 +107,7 @@ namespace SuperMap.Desktop
             {
                 //在进度条中间绘制数字
                 SizeF valueStringSize = graphics.MeasureString(barValue + " %", cellStyle.Font);
-                if (cellState != DataGridViewElementStates.Selected)
+                if ((cellState & DataGridViewElementStates.Selected) == 0)
                 {
                     // From 50 upward the shadow is white, below 50 it is gray, to contrast with
                     // the fill colour band.
