@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
                 int tag = 0;
                 // Integer division, so the steps may not reach 100. With 4 rows they are 25, 50,
                 // 75, 100. With 3 rows they are 33, 66, 99.
-                int steppedSpace = 100 / checkedRows.Length;
+                int steppedSpace = checkedRows.Length > 0 ? 100 / checkedRows.Length : 100;
                 for (int i = 0; i < checkedRows.Length; i++)
                 {
                     // m_unmatchedGBs is keyed by the grid RowIndex assigned when CheckDataset
@@ -120,8 +120,7 @@ namespace SuperMap.Desktop
                             // Tree nodes are added through Invoke with m_addNodeToTree so the
                             // change runs on the tree's UI thread. AddTreeNode returns null if the
                             // add throws.
-                            TreeNode innerTreeNode = (TreeNode)this.m_treeViewData.Invoke(this.m_addNodeToTree, 
-                                new object[] { parentNode, mappingDataset.FeatureType.ToString() });
+                            TreeNode innerTreeNode = parentNode.Nodes[mappingDataset.FeatureType.ToString()];
                             TreeNode treeNode = (TreeNode)this.m_treeViewData.Invoke(this.m_addNodeToTree, 
                                 new object[] { innerTreeNode, mappingDataset.Dataset.Name });
                             treeNode.Tag = mappingDataset;
@@ -744,6 +743,7 @@ namespace SuperMap.Desktop
                                 // For a mismatched code, all records with that code are fetched.
                                 // The recordset stays open inside UnmatchedGB until
                                 // ClearUnmatchedGBList closes it.
+                                string featureName = this.m_GBDictionary[key];
                                 QueryParameter queryParameter2 = new QueryParameter();
                                 queryParameter2.AttributeFilter = MappingWizardData.DefaultGB06FieldName + "=" + text;
                                 Recordset recordset2 = dataset.Query(queryParameter2);
@@ -754,7 +754,7 @@ namespace SuperMap.Desktop
                                 gridEXRow.Cells[MappingWizardData.DefaultGB06FieldName].Value = text;
                                 gridEXRow.Cells["Datasource"].Value = dataset.Datasource.Alias;
                                 gridEXRow.Cells["Dataset"].Value = dataset.Name;
-                                gridEXRow.Cells["FeatureName"].Value = this.m_GBDictionary[key];
+                                gridEXRow.Cells["FeatureName"].Value = featureName;
                                 gridEXRow.Cells["CurrentClass"].Value = this.m_classTypes[featureType];
                                 gridEXRow.Cells["BelongClass"].Value = this.m_classTypes[featureTypeByDB];
                                 gridEXRow.Cells["RecordCount"].Value = recordset2.RecordCount;

@@ -183,10 +183,18 @@ namespace Tests.P003_SuperMapDesktop
         public void MapMakingWizardFinishesOnMatchingCodesAndOpensItsMap()
         {
             Assert.Equal("Finish True; Rivers, Towns; opened NewMap, workspace maps 1, layers Towns unique of 1 3.46E-06-0, Rivers unique of 0 3.46E-06-0, Towns unique of 1 0-3.46E-06, Rivers unique of 0 0-3.46E-06",
-                Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory)));
+                Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory, false)));
         }
 
-        private static string MakeMap(string directory)
+        // The same, with a town's code on a second river: Check on the matching page lists it, and Finish with no listed code ticked.
+        [Fact]
+        public void MapMakingWizardFinishesWhenTheCheckListsACodeOfAnotherClassAndNoneIsTicked()
+        {
+            Assert.Equal("Finish True; Rivers, Towns; check lists 1; opened NewMap, workspace maps 1, layers Towns unique of 1 3.46E-06-0, Rivers unique of 0 3.46E-06-0, Towns unique of 1 0-3.46E-06, Rivers unique of 0 0-3.46E-06",
+                Support.DesktopDomain.Run(() => MakeMap(System.Environment.CurrentDirectory, true)));
+        }
+
+        private static string MakeMap(string directory, bool townOnRiver)
         {
             return Support.MainWindow.Run(
                 form =>
@@ -201,6 +209,11 @@ namespace Tests.P003_SuperMapDesktop
                         dataset.FieldInfos.Add(new SuperMap.Data.FieldInfo("FeatureID") { Type = SuperMap.Data.FieldType.Int32 });
                         dataset.Records.Add((item.Item2 == SuperMap.Data.DatasetType.Point ? (SuperMap.Data.Geometry)new SuperMap.Data.GeoPoint { X = 1, Y = 1 } : new SuperMap.Data.GeoLine(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(0, 0), new SuperMap.Data.Point2D(1, 1) })),
                             new Dictionary<string, object> { { "GB", item.Item3 }, { "FeatureID", item.Item4 } }));
+                        if (townOnRiver && item.Item2 == SuperMap.Data.DatasetType.Line)
+                        {
+                            dataset.Records.Add(((SuperMap.Data.Geometry)new SuperMap.Data.GeoLine(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(1, 1), new SuperMap.Data.Point2D(2, 2) })),
+                                new Dictionary<string, object> { { "GB", 32010 }, { "FeatureID", 320100 } }));
+                        }
                     }
                     _PluginMapView.ShowMap("Map1");
                     return null;
@@ -217,6 +230,11 @@ namespace Tests.P003_SuperMapDesktop
                     {
                         TreeNode node = ((TreeView)Field(Field(wizard, "m_dataMatchingAndCheck"), "m_treeViewData")).Nodes[0];
                         string result = "Finish " + ((Control)Field(wizard, "m_buttonNext")).Enabled + "; " + string.Join(", ", node.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).Select(d => d.Text));
+                        if (townOnRiver)
+                        {
+                            Click((Control)Field(wizard, "m_dataMatchingAndCheck"), "m_buttonCheck");
+                            result += "; check lists " + ((DataGridView)Field(Field(wizard, "m_dataMatchingAndCheck"), "m_gridEX")).RowCount;
+                        }
                         Click(wizard, "m_buttonNext");
                         return result;
                     }),
@@ -251,7 +269,7 @@ namespace Tests.P003_SuperMapDesktop
         }
 
         // Clicks the form's button, as a user does; gives nothing.
-        private static string Click(Form form, string button)
+        private static string Click(Control form, string button)
         {
             ((Button)Field(form, button)).PerformClick();
             return null;
