@@ -596,6 +596,10 @@ namespace SuperMap.Desktop
                 foreach (DataGridViewRow row in m_dataGridViewLayers.Rows)
                 {
                     //标注表达式
+                    if (row.Cells[2].Value == null)
+                    {
+                        continue;
+                    }
                     string newLabelExpression = row.Cells[2].Value.ToString();
                     //不匹配的标注表达式
                     string preLabelExpression = (row.Cells[1] as DataGridViewImageAndTextCell).StringValue.ToString();
