@@ -433,20 +433,20 @@ namespace SuperMap.Desktop
                     for (int i = 0; i < specGBIDs.Count; i++)
                     {
                         SpecialGBID specialGBID = specGBIDs[i];
-                        if (specialGBID.SpecialSymbols != null && specialGBID.SpecialSymbols.Count > 0)
+                        for (int j = 0; specialGBID.SpecialSymbols != null && j < specialGBID.SpecialSymbols.Count; j++)
                         {
                             Layer layer = null;
-                            if (string.IsNullOrEmpty(specialGBID.SpecialSymbols[i].DirectionField))
+                            if (string.IsNullOrEmpty(specialGBID.SpecialSymbols[j].DirectionField))
                             {
-                                ThemeUnique themeUnique = SpecialSymbolProcess.MakeDefaultDirectionUnique(mappingDataset.Dataset, specialGBID.SpecialSymbols[i]);
+                                ThemeUnique themeUnique = SpecialSymbolProcess.MakeDefaultDirectionUnique(mappingDataset.Dataset, specialGBID.SpecialSymbols[j]);
                                 layer = map.Layers.Add(mappingDataset.Dataset, themeUnique, true);
                             }
                             else
                             {
                                 layer = map.Layers.Add(mappingDataset.Dataset, true);
-                                (layer.AdditionalSetting as LayerSettingVector).Style = _PluginAutoMapMaking.SetGeoStyle(specialGBID.SpecialSymbols[i].SymbolID, mappingDataset.Dataset.Type, 0);
+                                (layer.AdditionalSetting as LayerSettingVector).Style = _PluginAutoMapMaking.SetGeoStyle(specialGBID.SpecialSymbols[j].SymbolID, mappingDataset.Dataset.Type, 0);
                             }
-                            SetLayerDisplayFilter(layer, specialGBID.SpecialSymbols[i].FieldFilter);
+                            SetLayerDisplayFilter(layer, specialGBID.SpecialSymbols[j].FieldFilter);
                             if (isHasMaxScale)
                             {
                                 layer.MaxVisibleScale = _PluginAutoMapMaking.GetMaxAndMinFixedScale(displayScaleGrade)[0];
