@@ -318,10 +318,11 @@ namespace SuperMap.Desktop
                         }
                     }
 
-                    //只有一行时，默认选择工作空间中的第一个数据源
-                    if (this.m_dataGridViewSelectData.RowCount == 1)
+                    // With one row and no datasource chosen for it, the default writable datasource is picked.
+                    if (this.m_dataGridViewSelectData.RowCount == 1 && this.m_columnDatasource.Items.Count > 0
+                        && this.m_dataGridViewSelectData[this.m_columnDatasource.Index, 0].Value == null)
                     {
-                        ((this.m_dataGridViewSelectData[this.m_columnDatasource.Index, 0] as DataGridViewComboBoxDatasourceCell).Value) = Application.ActiveApplication.Workspace.Datasources[0].Alias;
+                        ((this.m_dataGridViewSelectData[this.m_columnDatasource.Index, 0] as DataGridViewComboBoxDatasourceCell).Value) = DefaultDatasource();
                     }
                 }
             }
