@@ -381,11 +381,15 @@ namespace SuperMap.Desktop
                                     isCodeSpecificationValid = true;
                                 }
                                 // The code is added to every display scale grade that the
-                                // dataset's data scale maps to. If a grade has no element, the
-                                // indexer throws and the whole apply is logged as an exception.
+                                // dataset's data scale maps to. A grade that has no element is
+                                // skipped.
                                 int[] displayScales = _PluginAutoMapMaking.GetDisplayScaleGrade((int)item.MappingDataset.MappingDatasource.DataScale);
-                                for (int k2 = 0; k2 < displayScales.Length; k2++)
+                                for (int k2 = 0; FeatureGBElement != null && k2 < displayScales.Length; k2++)
                                 {
+                                    if (!displayScaleElements.ContainsKey(displayScales[k2]))
+                                    {
+                                        continue;
+                                    }
                                     featureCodeElement2 = displayScaleElements[displayScales[k2]];
                                     XmlElement featuresElement = FindChildElement(featureCodeElement2, MappingWizardData.NodeNameFeatures);
                                     if (featuresElement == null)
