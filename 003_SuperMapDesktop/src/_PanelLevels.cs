@@ -469,7 +469,7 @@ namespace SuperMap.Desktop
                         {
                             if (m_currentClickLevel < m_startLevel)
                             {
-                                m_endLevel = m_startLevel - 1;
+                                m_endLevel = m_startLevel;
                                 m_startLevel = m_currentClickLevel;
                             }
                             else
