@@ -145,7 +145,9 @@ namespace SuperMap.Desktop
         {
             try
             {
+                this.m_progressClosing = false;
                 this.m_formProgress = new _FormProgressBar();
+                this.m_formProgress.Shown += new EventHandler(m_formProgress_Shown);
                 this.m_formProgress.Title = "追加进度";
                 this.m_formProgress.ProgressMessage = String.Empty;
                 this.m_formProgress.ProgressTitle = String.Empty;
@@ -157,6 +159,16 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+            }
+        }
+
+        private volatile bool m_progressClosing;
+
+        private void m_formProgress_Shown(object sender, EventArgs e)
+        {
+            if (this.m_progressClosing)
+            {
+                (sender as Form).Close();
             }
         }
 
@@ -189,8 +201,13 @@ namespace SuperMap.Desktop
                 if (this.m_formProgress != null)
                 {
                     // Clearing the field afterwards makes a second call do nothing.
-                    this.m_formProgress.Close();
+                    _FormProgressBar form = this.m_formProgress;
+                    this.m_progressClosing = true;
                     this.m_formProgress = null;
+                    if (form.IsHandleCreated)
+                    {
+                        form.BeginInvoke(new MethodInvoker(form.Close));
+                    }
                 }
             }
             catch
