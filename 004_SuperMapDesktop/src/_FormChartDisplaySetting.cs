@@ -43,11 +43,11 @@ namespace SuperMap.Desktop
 				this.m_cellValueChanged = true;
 				m_selectedRowIndexsList = new List<int>();
 				m_objectDisplayableStylesDictionary = new Dictionary<string, bool>();
-				// Both dictionaries refer to the map's own ChartSetting objects, not to copies.
-				// The grid edits below write into them before Apply or OK is pressed.
-				m_objectDisplayableStylesDictionary = _PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.DisplayableFeature;
+				// Both dictionaries are copies of the map's own ChartSetting objects.
+				// The grid edits below write into the copies until Apply or OK is pressed.
+				m_objectDisplayableStylesDictionary = new Dictionary<string, bool>(_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.DisplayableFeature);
 				m_objectSelectableStylesDictionary = new Dictionary<string, bool>();
-				m_objectSelectableStylesDictionary = _PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.SelectableFeature;
+				m_objectSelectableStylesDictionary = new Dictionary<string, bool>(_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.SelectableFeature);
 				this.m_enablePushSelectedUpward = true;
 				
 				InitializeControls();
@@ -636,8 +636,8 @@ namespace SuperMap.Desktop
 			try
 			{
 				//更新地图图表对象的显示模式和选择模式
-				_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.DisplayableFeature = m_objectDisplayableStylesDictionary;
-				_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.SelectableFeature = m_objectSelectableStylesDictionary;
+				_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.DisplayableFeature = new Dictionary<string, bool>(m_objectDisplayableStylesDictionary);
+				_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.SelectableFeature = new Dictionary<string, bool>(m_objectSelectableStylesDictionary);
 
 				//为地图Map中的LayerChart清除被选择对象记录。
 				List<Layer> layersTemp = CommonToolkit.MapWrap.GetLayers(_PluginMapView.CurrentFormMap.MapControl.Map);
@@ -766,8 +766,8 @@ namespace SuperMap.Desktop
 			{
 				this.m_selectedRowIndexsList.Clear();
 				//读取系统地图默认样式并保存
-				this.m_objectDisplayableStylesDictionary = _PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.DisplayableFeature;
-				this.m_objectSelectableStylesDictionary = _PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.SelectableFeature;
+				this.m_objectDisplayableStylesDictionary = new Dictionary<string, bool>(_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.DisplayableFeature);
+				this.m_objectSelectableStylesDictionary = new Dictionary<string, bool>(_PluginMapView.CurrentFormMap.MapControl.Map.ChartSetting.SelectableFeature);
 				this.UpdateAllDisplayStyles(this.GetSearchKey());
 				this.m_applyButton.Enabled = false;
 				this.m_toolStripButtonReset.Enabled = false;
