@@ -17,6 +17,9 @@ namespace SuperMap.Desktop
     /// </summary>
     public partial class _FormImportSingle : SuperMap.Desktop.UI.UIForm
     {
+        private readonly object m_progressLock = new object();
+        private bool m_progressClosed;
+
         /// <summary>
         /// Builds the layout, then replaces designer captions with resource strings. The three
         /// ErrorProvider objects are created here because the designer never creates them. Progress
@@ -225,12 +228,13 @@ namespace SuperMap.Desktop
 
                 try
                 {
-                    // An exception from Run leaves importResult null. The output then shows only
-                    // the elapsed time and no success or failure line.
+                    // An exception from Run leaves importResult null. Its message is written to the
+                    // output, which then shows the elapsed time and no success or failure line.
                     importResult = import.Run();
                 }
-                catch 
+                catch (System.Exception ex)
                 {
+                    Application.ActiveApplication.Output.Output(ex.Message, SuperMap.Desktop.InfoType.Exception);
                 }
                 //判断需要取消显示进度条委托
                 if (this.m_checkBoxShowprogress.Checked)
@@ -335,6 +339,7 @@ namespace SuperMap.Desktop
                 this.m_formProgress.ProgressTitle = string.Empty;
                 this.m_formProgress.CancelButtonVisiable = true;
                 this.m_formProgress.PauseButtonVisiable = false;
+                this.m_progressClosed = false;
                 Thread thrImport = CommonToolkit.ThreadWrap.CreateThread(new ThreadStart(NewProcessing));
                 thrImport.Start();
             }
@@ -350,10 +355,25 @@ namespace SuperMap.Desktop
             {
                 // Guards against CloseProgressBar having already cleared the field before this
                 // thread runs.
-                if (this.m_formProgress != null)
+                _FormProgressBar formProgress;
+                lock (this.m_progressLock)
                 {
-                    this.m_formProgress.TopMost = true;
-                    this.m_formProgress.ShowDialog();
+                    formProgress = this.m_formProgress;
+                }
+                if (formProgress != null)
+                {
+                    formProgress.TopMost = true;
+                    formProgress.Shown += delegate(object s, EventArgs args)
+                    {
+                        lock (this.m_progressLock)
+                        {
+                            if (this.m_progressClosed)
+                            {
+                                formProgress.Close();
+                            }
+                        }
+                    };
+                    formProgress.ShowDialog();
                 }
             }
             catch (System.Exception ex)
@@ -371,10 +391,16 @@ namespace SuperMap.Desktop
             {
                 // The field is set to null so a later Stepped call or NewProcessing does not touch
                 // a closed form.
-                if (this.m_formProgress != null)
+                _FormProgressBar formProgress;
+                lock (this.m_progressLock)
                 {
-                    this.m_formProgress.Close();
+                    formProgress = this.m_formProgress;
                     this.m_formProgress = null;
+                    this.m_progressClosed = true;
+                }
+                if (formProgress != null && formProgress.IsHandleCreated)
+                {
+                    formProgress.BeginInvoke(new MethodInvoker(formProgress.Close));
                 }
             }
             catch
