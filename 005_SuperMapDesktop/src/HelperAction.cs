@@ -52,7 +52,7 @@ namespace SuperMap.Desktop
 					// The default value is a quoted command line. Splitting on quotes and keeping
 					// the first piece gives the executable, e.g. "\"C:\\VS\\devenv.exe\" \"%1\""
 					// yields C:\VS\devenv.exe.
-					string keyName = "VisualStudio.AddIn.8.0\\shell\\Open\\Command";
+					string keyName = "VisualStudio.AddIn.10.0\\shell\\Open\\Command";
 					RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyName);
 
 					// A missing key or value throws here and leaves the path empty. Every later
@@ -68,7 +68,7 @@ namespace SuperMap.Desktop
 				string vs2012strResult = string.Empty;
 				try
 				{
-					string keyName = "VisualStudio.AddIn.9.0\\shell\\Open\\Command";
+					string keyName = "VisualStudio.AddIn.11.0\\shell\\Open\\Command";
 					RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyName);
 
 					vs2012strResult = key.GetValue(string.Empty) as string;
@@ -165,6 +165,10 @@ namespace SuperMap.Desktop
 
 		public override void Run()
 		{
+			string strIDEName = "devenv";
+
+			Process[] vs = Process.GetProcessesByName(strIDEName);//获取指定的进程名   
+
 			try
 			{
 				// Runs the removal command first so old templates are cleared. If that command
@@ -175,17 +179,13 @@ namespace SuperMap.Desktop
 			catch
 			{ }
 
-			string strIDEName = "devenv";
-
-			Process[] vs = Process.GetProcessesByName(strIDEName);//获取指定的进程名   
-
 			//如果可以得到VS实例对象则关闭并打开  
 			if (vs.Length == 0)
 			{
 				string vs2010strResult = string.Empty;
 				try
 				{
-					string keyName = "VisualStudio.AddIn.8.0\\shell\\Open\\Command";
+					string keyName = "VisualStudio.AddIn.10.0\\shell\\Open\\Command";
 					RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyName);
 
 					vs2010strResult = key.GetValue(string.Empty) as string;
@@ -199,7 +199,7 @@ namespace SuperMap.Desktop
 				string vs2012strResult = string.Empty;
 				try
 				{
-					string keyName = "VisualStudio.AddIn.9.0\\shell\\Open\\Command";
+					string keyName = "VisualStudio.AddIn.11.0\\shell\\Open\\Command";
 					RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyName);
 
 					vs2012strResult = key.GetValue(string.Empty) as string;

@@ -12,7 +12,7 @@ namespace Tests.P005_SuperMapDesktop
     [Collection("Windows Forms")]
     public class HelperTests
     {
-        private const string IdeKey = "VisualStudio.AddIn.8.0\\shell\\Open\\Command";
+        private const string IdeKey = "VisualStudio.AddIn.10.0\\shell\\Open\\Command";
 
         private static string ConfigFile()
         {
@@ -77,7 +77,7 @@ namespace Tests.P005_SuperMapDesktop
             }
             finally
             {
-                Registry.ClassesRoot.DeleteSubKeyTree("VisualStudio.AddIn.8.0", false);
+                Registry.ClassesRoot.DeleteSubKeyTree("VisualStudio.AddIn.10.0", false);
                 Directory.Delete(ide, true);
             }
         }
