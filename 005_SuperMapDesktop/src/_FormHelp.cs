@@ -120,6 +120,8 @@ namespace SuperMap.Desktop
             {
                 base.Show();
             }
+
+            m_isVisible = false;
         }
 
         /// <summary>
@@ -796,6 +798,14 @@ namespace SuperMap.Desktop
                 ServicePointManager.Expect100Continue = false;
                 HttpWebResponse httpWebResponse = (HttpWebResponse)httpWeb.GetResponse();
                 httpWebResponse.Close();
+            }
+            catch (WebException ex)
+            {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
+                valid = false;
             }
             catch
             {
