@@ -26,6 +26,11 @@ namespace SuperMap.Desktop
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UI.CommonToolkit.DockControlBarClosingEvent -= new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+                UI.CommonToolkit.PropertyControlDataChangingEvent -= new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -111,12 +116,18 @@ namespace SuperMap.Desktop
                 }
 
                 // Shows only the first dataset; an empty array throws and the exception is
-                // swallowed.
+                // logged, and passed on when saving.
                 propertyControl.UpdataDatasetInfo(listDataset[0], bSave);
                 this.ParentPropertyControl.RightControl = propertyControl;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                if (bSave)
+                {
+                    throw;
+                }
+            }
         }
 
         public void SetImageCollectionInfoControl(Dataset[] listDataset, bool bSave)
@@ -303,6 +314,10 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                if (result == DialogResult.Yes)
+                {
+                    result = DialogResult.Cancel;
+                }
             }
             return result;
         }
