@@ -70,6 +70,10 @@ namespace SuperMap.Desktop
             }
             catch
             {
+                if (bSave)
+                {
+                    throw;
+                }
             }
         }
 
@@ -101,7 +105,7 @@ namespace SuperMap.Desktop
         /// <summary>
         /// Asks whether to keep unsaved edits in the right panel before the selection or panel
         /// changes. Returns No when nothing was modified or nothing was selected, and Cancel when
-        /// the user wants to stay.
+        /// the user wants to stay or saving failed.
         /// </summary>
         private DialogResult SavePreSelectedControlInfo()
         {
@@ -132,7 +136,15 @@ namespace SuperMap.Desktop
                             // Yes saves through the same delegate used for display, with bSave
                             // true, against the datasets of the previously selected node.
                             SetPropertyControlDelegate saveInfo = this.m_setPropertyControlDelegates[infoType];
-                            saveInfo(datasets, true);
+                            try
+                            {
+                                saveInfo(datasets, true);
+                            }
+                            catch
+                            {
+                                result = DialogResult.Cancel;
+                                throw;
+                            }
                         }
                         else if (result == DialogResult.No)
                         {
