@@ -350,6 +350,10 @@ namespace SuperMap.Desktop
         {
             try
             {
+                this.m_dNodeSnap = this.m_datasetVector.Tolerance.NodeSnap;
+                this.m_dGrain = this.m_datasetVector.Tolerance.Grain;
+                this.m_dDangle = this.m_datasetVector.Tolerance.Dangle;
+                this.m_dSmallPolygon = this.m_datasetVector.Tolerance.SmallPolygon;
                 this.m_datasetVector.Tolerance.SetDefault();
                 this.m_textBoxToleranceNodeSnap.Value = this.m_datasetVector.Tolerance.NodeSnap;
                 this.m_textBoxToleranceGrain.Value = this.m_datasetVector.Tolerance.Grain;
@@ -357,7 +361,7 @@ namespace SuperMap.Desktop
                 this.m_textBoxToleranceSmallPolygon.Value = this.m_datasetVector.Tolerance.SmallPolygon;
 
                 // SetDefault changed the dataset's own tolerance. These lines write back the
-                // values captured at the last refresh, so the defaults stay only in the text boxes
+                // values captured just before SetDefault, so the defaults stay only in the text boxes
                 // until Apply saves them. Without this step, pressing Default would change the
                 // dataset at once and leave nothing for Reset to return to.
                 this.m_datasetVector.Tolerance.NodeSnap = this.m_dNodeSnap;

@@ -317,6 +317,35 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
+        public void DefaultTolerancesAfterApplyLeaveTheAppliedOnesOnTheDataset()
+        {
+            Assert.Equal("applied 5, after Default 5, box 0", Support.DesktopDomain.Run(() => Support.MainWindow.Run(DefaultTolerances)));
+        }
+
+        // Roads selected, Data > Dataset Properties, its vector page: node snap 5 typed and applied, then Default pressed.
+        private static string DefaultTolerances(_FormMain main)
+        {
+            DatasetVector roads = (DatasetVector)Support.CityData.Create().Datasets["Roads"];
+            Support.MainWindow.ShowTab(main, "Data");
+            // The first click builds the property bar and leaves no dataset selected, so Roads is selected and the command clicked again.
+            for (int i = 0; i < 2; i++)
+            {
+                Support.MainWindow.Select(roads);
+                Support.MainWindow.Click(main, "Dataset Properties");
+            }
+            PropertyControl panel = (PropertyControl)DesktopApplication.ActiveApplication.MainForm.DockBarManager[typeof(PropertyControl)].Control;
+            TreeView tree = Descendants(panel.LeftControl).OfType<TreeView>().Single();
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => (PropertyTreeNodeType)node.Tag == PropertyTreeNodeType.DatasetVectorInformation);
+            Control page = panel.RightControl;
+            TextBoxNumeric nodeSnap = (TextBoxNumeric)Descendants(page).Single(c => c.Name == "m_textBoxToleranceFuzzy");
+            nodeSnap.Value = 5;
+            ((Button)Descendants(page).Single(c => c.Name == "m_buttonApply")).PerformClick();
+            string result = "applied " + roads.Tolerance.NodeSnap;
+            ((Button)Descendants(page).Single(c => c.Name == "m_CustomizeButtonToleranceDefault")).PerformClick();
+            return result + ", after Default " + roads.Tolerance.NodeSnap + ", box " + nodeSnap.Value;
+        }
+
+        [Fact]
         public void SortByNameOrdersTheDatasetsOfEachSelectedDatasource()
         {
             Assert.Equal("enabled True, Airports Roads Towns, on a dataset node False", Support.DesktopDomain.Run(SortByName));
