@@ -120,7 +120,7 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					datasets = new Dataset[1] { this.Datasets[e.Node.Index] };
+					datasets = new Dataset[1] { GetChildNodeDataset(e.Node) };
 				}
 
 				SetPropertyControlDelegate setPropertyControlDelegate = m_setPropertyControlDelegates[nodeType];
@@ -270,7 +270,7 @@ namespace SuperMap.Desktop
 					}
 					else
 					{
-						datasets = new Dataset[1] { this.Datasets[this.PreSelectedNode.Index] };
+						datasets = new Dataset[1] { GetChildNodeDataset(this.PreSelectedNode) };
 					}
 
 					DataPropertyControl propertyControl = this.ParentPropertyControl.RightControl as DataPropertyControl;
@@ -396,7 +396,7 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					datasets = new Dataset[1] { this.Datasets[this.PreSelectedNode.Index] };
+					datasets = new Dataset[1] { GetChildNodeDataset(this.PreSelectedNode) };
 				}
 				// Only the first dataset takes the new projection, even when the root node covers
 				// several datasets.
@@ -426,7 +426,7 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					datasets = new Dataset[1] { this.Datasets[this.PreSelectedNode.Index] };
+					datasets = new Dataset[1] { GetChildNodeDataset(this.PreSelectedNode) };
 				}
 				control.DoConvertCoordSys(datasets[0]);
 			}
@@ -435,6 +435,31 @@ namespace SuperMap.Desktop
 				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 				Debug.PrintStackTrace(ex.StackTrace);
 			}
+		}
+
+		/// <summary>
+		/// Children of the projection node list only non-tabular datasets, so their index is
+		/// counted over those datasets alone.
+		/// </summary>
+		private Dataset GetChildNodeDataset(TreeNode node)
+		{
+			if ((PropertyTreeNodeType)node.Parent.Tag != PropertyTreeNodeType.ProjectionInformation)
+			{
+				return this.Datasets[node.Index];
+			}
+			int index = node.Index;
+			foreach (Dataset dataset in this.Datasets)
+			{
+				if (dataset.Type != DatasetType.Tabular)
+				{
+					if (index == 0)
+					{
+						return dataset;
+					}
+					index--;
+				}
+			}
+			return null;
 		}
 
 		private TreeNode m_prjInfoNode;

@@ -371,6 +371,38 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
+        public void ProjectionPageOfATableAndALineDatasetShowsTheLineDatasetsCoordinateSystem()
+        {
+            Assert.Equal("projection children Roads, Roads shows Earth longitude latitude", Support.DesktopDomain.Run(() => Support.MainWindow.Run(ProjectionOfTableAndRoads)));
+        }
+
+        // The table Owners and the line dataset Roads (in longitude and latitude) selected together, Data > Dataset Properties,
+        // then Roads clicked under the projection page, which lists no table.
+        private static string ProjectionOfTableAndRoads(_FormMain main)
+        {
+            Datasource data = Support.CityData.Create();
+            Dataset owners = data.Datasets.Create(new DatasetVectorInfo("Owners", DatasetType.Tabular));
+            Dataset roads = data.Datasets["Roads"];
+            roads.PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude) { Name = "Earth longitude latitude" };
+            Support.MainWindow.ShowTab(main, "Data");
+            // The first click builds the property bar and leaves no dataset selected, so both are selected and the command clicked again.
+            for (int i = 0; i < 2; i++)
+            {
+                TreeNode[] both = { Support.MainWindow.Select(owners), Support.MainWindow.Select(roads) };
+                SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree.SelectedNodes = both;
+                System.Windows.Forms.Application.DoEvents();
+                Support.MainWindow.Click(main, "Dataset Properties");
+            }
+            PropertyControl panel = (PropertyControl)DesktopApplication.ActiveApplication.MainForm.DockBarManager[typeof(PropertyControl)].Control;
+            TreeView tree = Descendants(panel.LeftControl).OfType<TreeView>().Single();
+            TreeNode projection = tree.Nodes.Cast<TreeNode>().Single(node => (PropertyTreeNodeType)node.Tag == PropertyTreeNodeType.ProjectionInformation);
+            string result = "projection children " + string.Join(" ", projection.Nodes.Cast<TreeNode>().Select(node => node.Text));
+            tree.SelectedNode = projection.Nodes[0];
+            PrjCoordSys shown = ((ProjectionInfoControl)panel.RightControl).PrjCoordSys;
+            return result + ", Roads shows " + (shown == null ? "none" : shown.Name);
+        }
+
+        [Fact]
         public void SortByTypeOrdersDatasetsByTheirTypeAndPutsGroupsLast()
         {
             Assert.Equal("Towns Roads Regions Group", Support.DesktopDomain.Run(SortByType));
