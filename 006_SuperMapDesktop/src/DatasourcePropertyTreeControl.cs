@@ -356,6 +356,7 @@ namespace SuperMap.Desktop
                     ConstructorInfo constructorInfo = controlType.GetConstructor(new Type[0]);
                     control = constructorInfo.Invoke(new object[0]) as Control;
                     propertyControl.RightControl = control;
+                    this.m_isRegistedPrjParamChangedEvent = false;
 
                     if (control is ProjectionInfoControl && this.m_isRegistedPrjParamChangedEvent == false)
                     {
