@@ -46,6 +46,7 @@ namespace SuperMap.Desktop
         {
             this.m_searchSubfolder = other.SearchSubfolder;
             this.m_supportedFileTypes = other.m_supportedFileTypes;
+            this.m_directory = other.m_directory;
         }
 
         /// <summary>
