@@ -29,6 +29,11 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UI.CommonToolkit.DockControlBarClosingEvent -= new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+                UI.CommonToolkit.PropertyControlDataChangingEvent -= new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -494,11 +499,12 @@ namespace SuperMap.Desktop
                 }
 
                 // Setting SelectedNode raises the select events, which fill the right panel. Index
-                // 1 needs at least two categories left; otherwise the exception is logged.
+                // 1 is used when at least two categories are left, otherwise index 0.
                 if (this.TreeViewDataset.SelectedNode == null)
                 {
-                    this.TreeViewDataset.SelectedNode = this.TreeViewDataset.Nodes[1].Nodes[0];
-                    this.ParentPropertyControl.CurrentNodeType = (PropertyTreeNodeType)this.TreeViewDataset.Nodes[0].Tag;
+                    int selectIndex = this.TreeViewDataset.Nodes.Count > 1 ? 1 : 0;
+                    this.TreeViewDataset.SelectedNode = this.TreeViewDataset.Nodes[selectIndex].Nodes[0];
+                    this.ParentPropertyControl.CurrentNodeType = (PropertyTreeNodeType)this.TreeViewDataset.Nodes[selectIndex].Tag;
                 }
             }
             catch (Exception ex)
