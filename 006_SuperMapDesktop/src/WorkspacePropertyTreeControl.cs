@@ -35,6 +35,11 @@ namespace SuperMap.Desktop
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UI.CommonToolkit.DockControlBarClosingEvent -= _Toolkit_DockControlBarClosingEvent;
+                UI.CommonToolkit.PropertyControlDataChangingEvent -= _Toolkit_PropertyControlDataChaningEvent;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -74,12 +79,11 @@ namespace SuperMap.Desktop
         {
             TreeNode nodeProperty = this.m_treeView.Nodes.Add(DataViewResources.String_TreeNode_Property);
             nodeProperty.Tag = WorkspacePropertyTreeControlNodeType.Property;
-            // Selecting this node before BeforeSelect and AfterSelect are attached means the first
-            // selection raises neither handler. So m_treeNode stays null and no save prompt
-            // appears until the user selects a node.
-            this.m_treeView.SelectedNode = nodeProperty;
+            // Selecting this node after BeforeSelect and AfterSelect are attached means the first
+            // selection raises both handlers, so m_treeNode is set and the workspace pane is created.
             this.m_treeView.BeforeSelect += new TreeViewCancelEventHandler(m_treeView_BeforeSelect);
             this.m_treeView.AfterSelect += new TreeViewEventHandler(m_treeView_AfterSelect);
+            this.m_treeView.SelectedNode = nodeProperty;
             // These static toolkit events let the tree veto a dock bar closing or a property view
             // switch while the workspace pane still holds unsaved edits.
             UI.CommonToolkit.DockControlBarClosingEvent += _Toolkit_DockControlBarClosingEvent;
