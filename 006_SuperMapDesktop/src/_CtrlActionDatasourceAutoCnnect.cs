@@ -19,18 +19,12 @@ namespace SuperMap.Desktop
 				if (Application.ActiveDatasources.Length == 1)
 				{
 					SuperMap.Data.Datasource datasource = Application.ActiveDatasources[0];
-					if (datasource.IsAutoConnect)
-					{
-						datasource.IsAutoConnect = !datasource.IsAutoConnect;
-					}
+					datasource.IsAutoConnect = !datasource.IsAutoConnect;
 				}
 				else if (Application.ActiveDatasets.Length > 0)
 				{
 					SuperMap.Data.Datasource datasource = Application.ActiveDatasets[0].Datasource;
-					if (datasource.IsAutoConnect)
-					{
-						datasource.IsAutoConnect = !datasource.IsAutoConnect;
-					}
+					datasource.IsAutoConnect = !datasource.IsAutoConnect;
 				}
 			}
 			catch(System.Exception e)

@@ -295,6 +295,28 @@ namespace Tests.P006_SuperMapDesktop
         }
 
         [Fact]
+        public void AutoConnectTurnsTheSelectedDatasourceOrTheSelectedDatasetsOneOnAndOff()
+        {
+            Assert.Equal("datasource on True, off False; dataset's datasource on True, off False",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(AutoConnect)));
+        }
+
+        // Data > Auto Connect clicked twice with the datasource Data selected in the workspace tree, then twice with its dataset Roads.
+        private static string AutoConnect(_FormMain main)
+        {
+            Datasource datasource = Support.CityData.Create();
+            return string.Join("; ", new[] { new { Name = "datasource", Node = (object)datasource }, new { Name = "dataset's datasource", Node = (object)datasource.Datasets["Roads"] } }.Select(selected =>
+            {
+                Support.MainWindow.Select(selected.Node);
+                Support.MainWindow.ShowTab(main, "Data");
+                Support.MainWindow.Click(main, "Auto Connect");
+                string result = selected.Name + " on " + datasource.IsAutoConnect;
+                Support.MainWindow.Click(main, "Auto Connect");
+                return result + ", off " + datasource.IsAutoConnect;
+            }));
+        }
+
+        [Fact]
         public void OpenFileDatasourceOffersEachLoadedFileEngineInItsDialog()
         {
             Assert.Equal("All files|*.tif;*.udb;|Images|*.tif|UDB|*.udb||", Support.DesktopDomain.Run(OpenFileDatasourceFilter));
