@@ -148,7 +148,7 @@ namespace SuperMap.Desktop
                                     }
                                     else
                                     {
-                                        dataSource = _Toolkit.OpenFileDatasource(fileName, inputText, false, false,out isPasswordError);
+                                        dataSource = _Toolkit.OpenFileDatasource(fileName, inputText, readOnly, false,out isPasswordError);
                                     }
                                 }
                             }
