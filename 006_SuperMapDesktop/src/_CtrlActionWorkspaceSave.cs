@@ -213,6 +213,7 @@ namespace SuperMap.Desktop
                                         // Cancelling the prompt skips Save() and records the
                                         // function as failed.
                                         isCanSave = false;
+                                        result = DialogResult.Cancel;
                                     }
                                 }
                                 else
@@ -238,6 +239,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.WorkspaceSaveID);
+                result = DialogResult.Cancel;
             }
             return result;
         }
