@@ -297,17 +297,17 @@ namespace SuperMap.Desktop
 
                 if (enginetype == EngineType.OGC)
                 {
-                    // The OGC service types are added only when the type combo box is being
-                    // switched from hidden to visible.
+                    // The OGC service types are added on every call, because the type list is
+                    // cleared each time the panel is reset.
                     if (m_TextBoxDatabase.Visible || !m_ComboBoxServerType.Visible)
                     {
                         m_ComboBoxServerType.Visible = true;
                         m_TextBoxDatabase.Visible = false;
-                        m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWMS);
-                        m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWFS);
-                        m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWCS);
-                        m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWMTS);
                     }
+                    m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWMS);
+                    m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWFS);
+                    m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWCS);
+                    m_ComboBoxServerType.Items.Add(DataViewResources.String_OGCWMTS);
                 }
                 else
                 {
@@ -416,6 +416,7 @@ namespace SuperMap.Desktop
                 this.m_textBoxUser.Text = string.Empty;
                 this.m_textBoxPassword.Text = string.Empty;
                 this.m_TextBoxAlias.Text = string.Empty;
+                this.m_TextBoxAlias.Enabled = true;
             }
             catch
             {
@@ -635,9 +636,9 @@ namespace SuperMap.Desktop
 
                     if (m_engineType == EngineType.OGC)
                     {
-                        // For OGC, the service type was stored in Database when the connection was
+                        // For OGC, the service type was stored in Driver when the connection was
                         // saved. It is selected again by matching its text.
-                        m_ComboBoxServerType.Text = m_datasourceCloseInfo.Database;
+                        m_ComboBoxServerType.Text = m_datasourceCloseInfo.Driver;
                     }
                     else
                     {
