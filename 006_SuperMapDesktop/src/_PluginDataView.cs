@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
             try
             {
                 // Throwing here ends the constructor early: the rename listener and the data-table
-                // thread are never set up, and ExitInstance would then hit a null manager.
+                // thread are never set up, and the manager stays null.
                 if (!CommonToolkit.ApplicationInfoWrap.IsDesktop())
                 {
                     throw new LicenseException(typeof(Application));
@@ -82,7 +82,10 @@ namespace SuperMap.Desktop
             // handler added in Initialize.
             Application.ActiveApplication.MainForm.Loaded -= new EventHandler(MainForm_Loaded);
             //插件退出时，反注册数据源重命名事件
-            m_renameDatasetEventManager.StopListening();
+            if (m_renameDatasetEventManager != null)
+            {
+                m_renameDatasetEventManager.StopListening();
+            }
 
             return true;
         }
