@@ -269,6 +269,7 @@ namespace SuperMap.Desktop
 				Dataset datasetToRename = datasets[e.OldName];
 				if (datasetToRename.IsReadOnly)
 				{
+					e.Cancel = true;
 					string output = string.Format(Properties.DataViewResources.String_DatasetRename_ReadOnly, e.OldName);
 					Application.ActiveApplication.Output.Output(output, InfoType.Information);
 				}
