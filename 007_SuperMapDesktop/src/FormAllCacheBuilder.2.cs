@@ -743,14 +743,14 @@ namespace SuperMap.Desktop
                             MessageBoxIcon.Information,
                             MessageBoxDefaultButton.Button1);
 
-                        if (dialogResult == DialogResult.Yes)
+                        if (dialogResult == DialogResult.No)
                         {
                             isContinueBuild = true;
                         }
                     }
                     // The build starts only when isContinueBuild is false. That happens when no
-                    // dataset has a dirty spatial index, or when the user answered No to the
-                    // prompt above; answering Yes skips the build.
+                    // dataset has a dirty spatial index, or when the user answered Yes to the
+                    // prompt above; answering No skips the build.
                     if(false==isContinueBuild)
                     {
                         Application.ActiveApplication.Output.Output(string.Format(ProcessingResources.String_BeginBuild3DCache, DateTime.Now), InfoType.Success);
