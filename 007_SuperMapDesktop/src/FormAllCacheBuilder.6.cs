@@ -67,9 +67,12 @@ namespace SuperMap.Desktop
                     foreach (var row in m_dataGridViewDataset.SelectedRows)
                     {
                         // The tile width is written to every selected row; a row whose builder is
-                        // not vector gives null here and the exception ends the loop.
+                        // not vector gives null here and is skipped.
                         vectorBuilder = m_params[row as DataGridViewRow] as _CacheBuilderVector;
-                        vectorBuilder.TileWidth = m_uiTextBoxTileWidth.Value;
+                        if (vectorBuilder != null)
+                        {
+                            vectorBuilder.TileWidth = m_uiTextBoxTileWidth.Value;
+                        }
                     }
                     CheckBuildButtonEnable();
                 }
