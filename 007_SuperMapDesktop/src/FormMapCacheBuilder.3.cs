@@ -103,9 +103,13 @@ namespace SuperMap.Desktop
 		{
 			Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.MapCacheBuilder);
 
-			// This assumes the active form is a map window. Otherwise the cast gives null, and it
-			// is up to DoGeometrySelected what happens then.
-			DoGeometrySelected((Application.ActiveForm as IFormMap).MapControl);
+			// The selection check runs only when the active form is a map window. Otherwise the
+			// cast gives null and the check is skipped.
+			IFormMap activeFormMap = Application.ActiveForm as IFormMap;
+			if (activeFormMap != null)
+			{
+				DoGeometrySelected(activeFormMap.MapControl);
+			}
 
             // Scale-change responses stay off while Load adjusts controls and selection, and they
             // are turned on again at the end.

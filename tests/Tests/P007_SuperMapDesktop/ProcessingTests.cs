@@ -182,6 +182,27 @@ namespace Tests.P007_SuperMapDesktop
         }
 
         [Fact]
+        public void MapCacheNodeOpensTheMapCacheWindowWhileNoWindowIsActive()
+        {
+            Assert.Equal("FormMapCacheBuilder on World shown, nothing logged", Support.DesktopDomain.Run(OpenMapCacheWithoutActiveWindow));
+        }
+
+        // The map window open but not active, as when the user works in the workspace tree.
+        private static string OpenMapCacheWithoutActiveWindow()
+        {
+            MapForm map = World();
+            map.Actived = false;
+            DockBars dockBars = new DockBars();
+            Start(map, dockBars);
+            map.Show();
+            dockBars.Manager.WorkspaceTree.SelectedNodes = new TreeNode[] { new WorkspaceTreeNodeBase("World", null, WorkspaceTreeNodeDataType.Map3DCache) };
+            Support.RecordingOutput output = (Support.RecordingOutput)DesktopApplication.ActiveApplication.Output;
+            int from = output.Lines.Count;
+            Command(0, "ProcessingCache", "ProcessingMapCacheBuilder").Run();
+            return Shown(_CtrlActionCacheBuilderMap.m_formCacheBuilderMap) + ", " + (output.Lines.Count == from ? "nothing logged" : string.Join("; ", output.Lines.Skip(from)));
+        }
+
+        [Fact]
         public void BuildingTheMapCacheChecksFolderNameAndPasswordThenWritesAFolderPerScaleAndTheConfigFile()
         {
             Assert.Equal("unmade folder: Map cache fail: TilesFolder un create; no name: Map cache fail: Name empty; "
