@@ -522,10 +522,10 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Update and keep-on are mutually exclusive. Clearing the other box here fires its
-                // handler, which clears this one. Each handler tolerates that re-entry because it
-                // only unchecks.
-                this.m_checkBoxKeepOn.Checked = false;
+                // Update and keep-on are mutually exclusive. Each box clears the other only when
+                // it becomes checked, so the other handler, seeing its own box unchecked, leaves
+                // this one alone.
+                if (this.m_uiCheckBoxIsUpdate.Checked) this.m_checkBoxKeepOn.Checked = false;
                 this.SetControlsEnable();
                 if (this.m_uiCheckBoxIsUpdate.Checked)
                 {
@@ -553,7 +553,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this.m_uiCheckBoxIsUpdate.Checked = false;
+                if (this.m_checkBoxKeepOn.Checked) this.m_uiCheckBoxIsUpdate.Checked = false;
                 this.SetControlsEnable();
                 if (this.m_checkBoxKeepOn.Checked)
                 {
