@@ -161,10 +161,9 @@ namespace SuperMap.Desktop
                     if (m_progressForm != null)
                         m_progressForm.UpdateProgress(m_title, e.Message, e.Percent, e.RemainTime);
 
-                    // Cancellation is requested both when the user cancels the progress form and
-                    // when no progress form exists. So this handler only lets the build continue
-                    // while a progress form is shown.
-                    if (m_progressForm == null || m_progressForm.IsCancel)//用户取消操作
+                    // Cancellation is requested when the user cancels the progress form. Without a
+                    // progress form the build continues to the end.
+                    if (m_progressForm != null && m_progressForm.IsCancel)//用户取消操作
                     {
                         e.Cancel = true;
                     }
@@ -370,8 +369,9 @@ namespace SuperMap.Desktop
                 if ((this.m_dataGridViewScalesInfo[e.ColumnIndex, e.RowIndex].Value != null && this.m_dataGridViewScalesInfo[e.ColumnIndex, e.RowIndex].Value.ToString() != String.Empty))
                 {
                     // Substring(2) assumes the cell begins with a two-character "1:" prefix. A
-                    // shorter value throws here, and this handler has no try/catch.
-                    Double.TryParse(this.m_dataGridViewScalesInfo.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString().Substring(2), out scale);
+                    // shorter value is treated as no scale.
+                    string cellText = this.m_dataGridViewScalesInfo.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                    Double.TryParse(cellText.Length >= 2 ? cellText.Substring(2) : string.Empty, out scale);
 
                     if (scale > 0)
                     {
@@ -704,7 +704,7 @@ namespace SuperMap.Desktop
                                 {
                                     // With the progress form, BuildMapCache runs inside DoWork.
                                     // cacheBuilder_Stepped reads this field, and a null form there
-                                    // cancels the build.
+                                    // lets the build run without progress display.
                                     m_progressForm = new UI.FormProgressAsyn<bool>()
                                     {
                                         TopMost = false,
@@ -724,6 +724,7 @@ namespace SuperMap.Desktop
                                 }
                                 else
                                 {
+                                    m_progressForm = null;
                                     result = BuildMapCache();
                                 }
                             });

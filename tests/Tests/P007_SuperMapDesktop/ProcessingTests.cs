@@ -203,6 +203,30 @@ namespace Tests.P007_SuperMapDesktop
         }
 
         [Fact]
+        public void AScaleTypedInTheNewRowTooShortToReadIsCleared()
+        {
+            Assert.Equal("typed 5: cell empty, rows 5 -> 5", Support.DesktopDomain.Run(TypeShortScale));
+        }
+
+        // "5" typed into the scale cell of the grid's new row ("*"), as a user types it, and the edit ended.
+        private static string TypeShortScale()
+        {
+            MapForm map = World();
+            Start(map, null);
+            map.Show();
+            FormMapCacheBuilder window = new FormMapCacheBuilder("World");
+            window.Show();
+            DataGridView grid = Field<DataGridView>(window, "m_dataGridViewScalesInfo");
+            int before = grid.Rows.Count;
+            grid.CurrentCell = grid[Field<DataGridViewColumn>(window, "m_ColumnScale").Index, before - 1];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "5";
+            grid.EndEdit();
+            object value = grid.Rows[before - 1].Cells[grid.CurrentCell.ColumnIndex].Value;
+            return "typed 5: cell " + (value == null || value.ToString().Length == 0 ? "empty" : value) + ", rows " + before + " -> " + grid.Rows.Count;
+        }
+
+        [Fact]
         public void BuildingTheMapCacheChecksFolderNameAndPasswordThenWritesAFolderPerScaleAndTheConfigFile()
         {
             Assert.Equal("unmade folder: Map cache fail: TilesFolder un create; no name: Map cache fail: Name empty; "
@@ -240,7 +264,7 @@ namespace Tests.P007_SuperMapDesktop
                 parameters.Password = "secret";
                 result += "; " + build("unconfirmed password");
                 parameters.Confirm = "secret";
-                // Without the progress window shown, its step handler stops the build.
+                // The build runs without its progress window.
                 Field<CheckBox>(window, "m_checkBoxDisplayProgressForm").Checked = false;
                 result += "; " + build("built") + ", scales " + string.Join(" ", Directory.GetDirectories(Path.Combine(folder, "Tiles"))
                     .Select(d => Path.GetFileName(d)).OrderByDescending(d => int.Parse(d)));
