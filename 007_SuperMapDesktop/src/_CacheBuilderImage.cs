@@ -213,12 +213,17 @@ namespace SuperMap.Desktop
             }
             set
             {
-                // Changing the image file recomputes the scales but keeps the checked array, so
-                // its length may no longer match OutputScales.
+                // Changing the image file recomputes the scales and checks every level again.
                 m_cacheBuilder.ImageFileName = value;
                 try
                 {
                     m_cacheBuilder.ComputeOutputScales();
+
+                    m_checkedScales = new bool[m_cacheBuilder.OutputScales.Length];
+                    for (int i = 0; i < m_cacheBuilder.OutputScales.Length; i++)
+                    {
+                        m_checkedScales[i] = true;
+                    }
                 }
                 catch (Exception e)
                 {
@@ -366,8 +371,8 @@ namespace SuperMap.Desktop
                 {
                     //构建之前，处理选中的比例尺等级
                     List<double> scales = new List<double>();
-                    // Only checked levels are kept, and OutputScales is overwritten with them, so
-                    // checked indices and scale indices no longer line up after a build.
+                    // Only checked levels are kept, and OutputScales is overwritten with them; the
+                    // checked array is then reset to match the kept levels.
                     for (int i = 0; i < CheckedScales.Length; i++)
                     {
                         if (CheckedScales[i])
@@ -377,6 +382,11 @@ namespace SuperMap.Desktop
                     }
 
                     OutputScales = scales.ToArray();
+                    m_checkedScales = new bool[OutputScales.Length];
+                    for (int i = 0; i < OutputScales.Length; i++)
+                    {
+                        m_checkedScales[i] = true;
+                    }
                     
 
                     m_cacheBuilder.Password = Password;
