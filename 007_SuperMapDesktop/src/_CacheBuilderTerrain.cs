@@ -284,9 +284,8 @@ namespace SuperMap.Desktop
 
                 //构建之前，处理选中的比例尺等级
                 List<double> scales = new List<double>();
-                // Keeps only the checked levels, in their order. This replaces OutputScales, so
-                // afterwards the checked array no longer matches the scale indices until scales
-                // are recomputed.
+                // Keeps only the checked levels, in their order. This replaces OutputScales, and
+                // the checked array is rebuilt below so that it matches the shortened list.
                 for (int i = 0; i < CheckedScales.Length; i++)
                 {
                     if (CheckedScales[i])
@@ -296,6 +295,7 @@ namespace SuperMap.Desktop
                 }
 
                 OutputScales = scales.ToArray();
+                m_checkedScales = scales.ConvertAll(s => true).ToArray();
 
 
                 m_cacheBuilder.Password = Password;  
