@@ -64,6 +64,8 @@ namespace SuperMap.Desktop
             m_sceneControl.MouseMove -= new System.Windows.Forms.MouseEventHandler(sceneControl_MouseMove);
             m_sceneControl.MouseUp -= new System.Windows.Forms.MouseEventHandler(sceneControl_MouseUp);
             m_sceneControl.Tracked -= new SuperMap.UI.Tracked3DEventHandler(sceneControl_Tracked);
+            m_sceneControl.IsCursorCustomized = false;
+            m_sceneControl.Action = m_oldAction3D;
         }
 
         public void DrawPolygon(SuperMap.UI.SceneControl sceneControl)
