@@ -289,8 +289,10 @@ namespace SuperMap.Analyst.SpatialAnalyst
 
             m_SpecifiedValue = parameter.m_SpecifiedValue;
 
-            // SpecifiedValueTolerance, SmoothMethod and SmoothDegree are not copied here, so the
-            // copy keeps their field defaults: 0.0, None and 0.
+            m_SpecifiedValueTolerance = parameter.m_SpecifiedValueTolerance;
+            m_SmoothMethod = parameter.m_SmoothMethod;
+            m_SmoothDegree = parameter.m_SmoothDegree;
+
             m_isThinRaster = parameter.m_isThinRaster;
 
             m_NoValue = parameter.m_NoValue;
