@@ -28,7 +28,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
 		private Datasource m_outputDatasource;
 		private string m_outputDatasetName;
 
-		private List<string> m_retainedFields;
+		private List<string> m_retainedFields = new List<string>();
 
 		private string m_eventRouteIDField;
 
@@ -43,8 +43,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
         [Obsolete]
         public GenerateSpatialDataParameter(DatasetVector eventTable, string routeIDField, string measureStartField, string measureEndField, string outputDatasetName)
         {
-            // The obsolete constructors leave m_retainedFields null. Reading or setting
-            // RetainedFields on such an instance then dereferences null.
+            // The obsolete constructors leave m_retainedFields as the empty list from its
+            // field initializer.
             this.m_eventTable = eventTable;
             this.m_routeIDField = routeIDField;
             this.m_measureStartField = measureStartField;
