@@ -37,8 +37,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
 				throw new ArgumentNullException("gridAnalystSetting", RS.GetString(RS.ArgumentIsNull));
 			}
 
-			// Only the fields assigned below are taken from the source. Pixel format and the
-			// NoValue flag are not assigned here, so they keep their field defaults.
+			// Only the fields assigned below are taken from the source.
 			this.m_boundsType = gridAnalystSetting.m_boundsType;
 			Rectangle2D r = gridAnalystSetting.m_bounds;
 			this.m_bounds = r;
@@ -52,6 +51,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
 			this.m_vectorOutputNamePrefix = gridAnalystSetting.m_vectorOutputNamePrefix;
 			this.m_outputDatasource = gridAnalystSetting.m_outputDatasource;
 			this.m_isShowProgress = gridAnalystSetting.m_isShowProgress;
+			this.m_pixelFormat = gridAnalystSetting.m_pixelFormat;
+			this.m_bUseNoValue = gridAnalystSetting.m_bUseNoValue;
 		}
 		/// <summary>
 		/// 分析类设置基础参数类的构造函数。栅格分析参数类的默认构造函数。在该构造函数中会为属性赋默认值，
@@ -83,8 +84,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
 			m_bounds = rect;
 			m_isShowProgress = true;
 			m_bUseNoValue = false;
-			// The defaults here are Double pixels and UseNoValue off. The copy constructor does
-			// not carry either field.
+			// The defaults here are Double pixels and UseNoValue off.
 			m_pixelFormat = PixelFormat.Double;
 		}
 
