@@ -115,7 +115,7 @@ namespace SuperMap.Desktop
             if (this.m_geometryDrawing != null)
             {
                 IFormScene formScene = Application.ActiveForm as IFormScene;
-                if ((formScene.GeometryDrawingManager.CurrentGeometryDrawing == this.m_geometryDrawing)
+                if (formScene != null && (formScene.GeometryDrawingManager.CurrentGeometryDrawing == this.m_geometryDrawing)
                     && formScene.GeometryDrawingManager.DrawingTrackMode == DrawingTrackMode.Free)
                 {
                     checkState = CheckState.Checked;
