@@ -36,12 +36,12 @@ namespace SuperMap.Desktop
 
                 GeoStyle trackingStyle = new GeoStyle();
                 trackingStyle.LineSymbolID = 0;
-                // The drawing manager is cleared so that the map control's own CreateMultiPolygon
+                // The drawing manager is cleared so that the map control's own CreateFreePolyline
                 // action handles the input, not a GeometryDrawing.
                 formMap.GeometryDrawingManager.CurrentGeometryDrawing = null;
 
                 formMap.MapControl.TrackMode = TrackMode.Edit;
-                formMap.MapControl.Action = Action.CreateMultiPolygon;
+                formMap.MapControl.Action = Action.CreateFreePolyline;
                 formMap.MapControl.TrackingStyle = trackingStyle;
             }
             else
@@ -76,13 +76,13 @@ namespace SuperMap.Desktop
 
         /// <summary>
         /// Active only while the map control is both in Edit track mode and running
-        /// CreateMultiPolygon; either one alone reads as unchecked.
+        /// CreateFreePolyline; either one alone reads as unchecked.
         /// </summary>
         public override CheckState Check()
         {
             CheckState checkstate = CheckState.Unchecked;
             IFormMap formMap = Application.ActiveForm as IFormMap;
-            if (formMap.MapControl.Action == Action.CreateMultiPolygon && formMap.MapControl.TrackMode == TrackMode.Edit)
+            if (formMap.MapControl.Action == Action.CreateFreePolyline && formMap.MapControl.TrackMode == TrackMode.Edit)
             {
                 checkstate = CheckState.Checked;
             }

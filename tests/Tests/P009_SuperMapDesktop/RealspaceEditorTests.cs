@@ -47,9 +47,8 @@ namespace Tests.P009_SuperMapDesktop
         [Fact]
         public void FreePolylineButtonPutsTheMapIntoEditTracking()
         {
-            // The map control stand-in reads its action back from a native side that keeps none, so
-            // the action set here (CreateMultiPolygon) is not seen again, nor the press that returns to Pan.
-            Assert.Equal("EditGeoMap, Edit", Support.DesktopDomain.Run(RunFreePolyline));
+            // A second press returns the map to Pan.
+            Assert.Equal("EditGeoMap, Edit CreateFreePolyline, again Track Pan", Support.DesktopDomain.Run(RunFreePolyline));
         }
 
         private static string RunFreePolyline()
@@ -66,7 +65,9 @@ namespace Tests.P009_SuperMapDesktop
             button.BuildCtrlAction(null, map);
             string before = map.MapControl.TrackMode.ToString();
             button.CtrlAction.Run();
-            return before + ", " + map.MapControl.TrackMode;
+            string first = map.MapControl.TrackMode + " " + map.MapControl.Action;
+            button.CtrlAction.Run();
+            return before + ", " + first + ", again " + map.MapControl.TrackMode + " " + map.MapControl.Action;
         }
 
         [Fact]
