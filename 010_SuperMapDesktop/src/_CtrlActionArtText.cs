@@ -146,7 +146,7 @@ namespace SuperMap.Desktop
         public override bool Enable()
         {
             FormLayout layoutView = Application.ActiveForm as FormLayout;
-            return layoutView.IsSelectedText;
+            return layoutView != null && layoutView.IsSelectedText;
         }
 
         #endregion
