@@ -42,7 +42,8 @@ namespace SuperMap.Desktop
             }
             catch
             {
-                textBox.Text = fLayout.MapLayoutControl.MapLayout.Center.X.ToString("F6");
+                if (fLayout != null)
+                    textBox.Text = fLayout.MapLayoutControl.MapLayout.Center.X.ToString("F6");
             }
         }
 
