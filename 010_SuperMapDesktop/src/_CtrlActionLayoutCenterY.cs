@@ -33,9 +33,12 @@ namespace SuperMap.Desktop
 			}
 			catch
 			{
-				// Unparsable input, or a missing layout form, restores the box to the current
-				// centre Y with six decimals, e.g. 12.5 shows as "12.500000".
-				itembox.Text = frmLayout.MapLayoutControl.MapLayout.Center.Y.ToString("F6");
+				// Unparsable input restores the box to the current centre Y with six decimals,
+				// e.g. 12.5 shows as "12.500000"; without a layout form the box is left as is.
+				if (frmLayout != null)
+				{
+					itembox.Text = frmLayout.MapLayoutControl.MapLayout.Center.Y.ToString("F6");
+				}
 			}
 		}
 		double m_dCenterY;
