@@ -50,7 +50,6 @@ namespace SuperMap.Desktop
                                 if (geo.Type == SuperMap.Data.GeometryType.GeoText)
                                 {
                                     SuperMap.Data.GeoText geoText = geo as SuperMap.Data.GeoText;
-                                    (formLayout.MapLayoutControl as SuperMap.UI.MapLayoutControl).EditHistory.BatchEnd();
                                     geoText.TextStyle = txtStyle;
                                     (formLayout.MapLayoutControl as SuperMap.UI.MapLayoutControl).MapLayout.Elements.SetGeometry(geoText);
                                     // The geometry from GetGeometry is disposed whether or not it
