@@ -195,9 +195,9 @@ namespace SuperMap.Desktop
                         else if (_StyleCtrlAction.IsEnableGeometry(_StyleCtrlAction.EnableType.Text, newGeo))
                         {
                             GeoText activeGeoText = newGeo as GeoText;
-                            // Plain text elements get the fully changed style object rather than a
-                            // per-element change.
-                            activeGeoText.TextStyle = textStyle;
+                            // Plain text elements get the change applied to their own style, so
+                            // their other properties are kept.
+                            activeGeoText.TextStyle = ChangeTextStyle(activeGeoText.TextStyle, changeData);
                             formLayout.MapLayoutControl.MapLayout.Elements.SetGeometry(newGeo);
                         }
                         if (newGeo != null)

@@ -59,7 +59,7 @@ namespace Tests.P010_SuperMapDesktop
         }
 
         // The left button pressed on the one pixel, moved and let go on the other, as Windows Forms hands it to the layout control.
-        private static void Drag(Control control, int x, int y, int toX, int toY)
+        internal static void Drag(Control control, int x, int y, int toX, int toY)
         {
             foreach ((string handler, int atX, int atY) in new[] { ("OnMouseDown", x, y), ("OnMouseMove", toX, toY), ("OnMouseUp", toX, toY) })
             {

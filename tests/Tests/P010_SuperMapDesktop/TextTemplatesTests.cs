@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.P010_SuperMapDesktop
 {
-    /// <summary>The layout window's text templates in the real main window: the gallery of the Templates group.</summary>
+    /// <summary>The layout window's text templates and text styles in the real main window: the gallery of the Templates group, the Text Style group.</summary>
     [Collection("Windows Forms")]
     public class TextTemplatesTests
     {
@@ -33,6 +33,36 @@ namespace Tests.P010_SuperMapDesktop
                     TextStyle style = ((GeoText)layout.Elements.GetGeometry()).TextStyle;
                     string written = Support.MainWindow.Output(from, line => line.Length > 0);
                     return "preview " + capital.Image.Width + "x" + capital.Image.Height + "; " + style.FontName + " " + style.FontHeight + " bold " + style.Bold + " " + style.ForeColor.Name + "; written: " + (written.Length > 0 ? written : "none");
+                })));
+        }
+
+        // Two texts of their own sizes on a new layout (put in as the layout window holds them), both picked with a Layout Select box
+        // over the window, Text Style Middle Center clicked: each takes that alignment and keeps its size.
+        [Fact]
+        public void TextStyleButtonChangesItsPropertyOfEachPickedTextAndKeepsTheOthers()
+        {
+            Assert.Equal("Beijing 8 MiddleCenter, Shanghai 20 MiddleCenter", Support.DesktopDomain.Run(() => Support.MainWindow.Run(
+                form => LayoutViewTests.Press(form, "Layouts", "New Layout"),
+                form =>
+                {
+                    SuperMap.UI.MapLayoutControl control = _PluginLayoutView.CurrentFormLayout.MapLayoutControl;
+                    MapLayout layout = control.MapLayout;
+                    int[] texts = new[] { ("Beijing", 8, -50), ("Shanghai", 20, -100) }.Select(text =>
+                    {
+                        GeoText geoText = new GeoText(new TextPart(text.Item1, new Point2D(20, text.Item3)), new TextStyle { FontHeight = text.Item2 });
+                        geoText.Bounds = new Rectangle2D(20, text.Item3, 20 + text.Item2 * 3, text.Item3 + text.Item2);
+                        layout.Elements.AddNew(geoText);
+                        return layout.Elements.GetID();
+                    }).ToArray();
+                    LayoutViewTests.Press(form, "Layout Window", "Layout Select");
+                    LayoutPanelsTests.Drag(control, 1, 1, control.Width - 2, control.Height - 2);
+                    LayoutViewTests.Press(form, "Layout Window", "Text Style Middle Center");
+                    return string.Join(", ", texts.Select(id =>
+                    {
+                        layout.Elements.SeekID(id);
+                        GeoText text = (GeoText)layout.Elements.GetGeometry();
+                        return text.Text + " " + text.TextStyle.FontHeight + " " + text.TextStyle.Alignment;
+                    }));
                 })));
         }
     }
