@@ -37,9 +37,9 @@ namespace SuperMap.Desktop
             m_prj = new PrjCoordSys();
             m_prj.FromXML(prjXml);
             // Longitude/latitude maps offer only Graticule and non-earth maps only MeasuredGrid
-            // (see InitControls), so the stored type is coerced to match. A type of None always
-            // becomes Graticule, whatever the coordinate system.
-            if ((m_prj.Type == PrjCoordSysType.EarthLongitudeLatitude && m_geoMapGrid.GridType != SuperMap.Data.GeoMapGridType.Graticule) || m_geoMapGrid.GridType == SuperMap.Data.GeoMapGridType.None)
+            // (see InitControls), so the stored type is coerced to match. A type of None
+            // becomes Graticule, except on non-earth maps where it becomes MeasuredGrid.
+            if ((m_prj.Type == PrjCoordSysType.EarthLongitudeLatitude && m_geoMapGrid.GridType != SuperMap.Data.GeoMapGridType.Graticule) || (m_prj.Type != PrjCoordSysType.NonEarth && m_geoMapGrid.GridType == SuperMap.Data.GeoMapGridType.None))
             {
                 m_geoMapGrid.GridType = SuperMap.Data.GeoMapGridType.Graticule;
             }
@@ -295,6 +295,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
+                m_isValueApplied = false;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
@@ -316,8 +317,8 @@ namespace SuperMap.Desktop
             // equal the ones used for the combo items.
             if (this.m_comboBoxGridType.Text == LayoutViewResources.String_GeoMapGridType_Graticule)
             {
-                // A spacing of zero in either direction disables OK.
-                if (this.m_textBoxDegreeSeperateX.DoubleValue == 0 || this.m_textBoxDegreeSeperateY.DoubleValue == 0)
+                // A spacing outside the valid range in either direction disables OK.
+                if (this.m_textBoxDegreeSeperateX.DoubleValue <= 0 || this.m_textBoxDegreeSeperateX.DoubleValue >= 360 || this.m_textBoxDegreeSeperateY.DoubleValue <= 0 || this.m_textBoxDegreeSeperateY.DoubleValue >= 180)
 
                 {
                     isEnabled = false;
@@ -358,7 +359,12 @@ namespace SuperMap.Desktop
             Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.GeoMapGridSetting);
             this.m_buttonOK.Focus();
             // This writes the grid to the layout before DialogResult closes the dialog.
+            m_isValueApplied = true;
             UpdateControlValue(false);
+            if (!m_isValueApplied)
+            {
+                return;
+            }
             Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.GeoMapGridSetting);
             this.DialogResult = DialogResult.OK;
         }
@@ -545,6 +551,7 @@ namespace SuperMap.Desktop
         private PrjCoordSys m_prj = null;
         private ErrorProvider m_ErrorProviderX = null;
         private ErrorProvider m_ErrorProviderY = null;
+        private bool m_isValueApplied = true;
         #endregion 定义变量
     }
 }

@@ -93,19 +93,21 @@ namespace Tests.P010_SuperMapDesktop
             })));
         }
 
-        // The frame's Map Grid from its menu, the grid type it offers picked and OK clicked; the frame's grid read back.
+        // The frame's Map Grid from its menu, showing the grid type it offers for the frame without a grid, that type picked and OK
+        // clicked; the frame's grid read back.
         [Fact]
         public void MapGridOpensOnAFrameOfASavedMapAndItsOkGivesTheFrameItsGrid()
         {
-            Assert.Equal("Map Grid Setting offering Measured Grid; frame grid MeasuredGrid", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            Assert.Equal("Map Grid Setting showing Measured Grid offering Measured Grid; frame grid MeasuredGrid", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
             {
                 SuperMap.UI.MapLayoutControl control = FrameOfCityMap(form);
                 string shown = P023_SuperMapDesktop.RoundFiveTests.Answer(() => Menu(form, control, "LayoutMapObjContextMenu", "Map Grid"), dialog =>
                 {
                     ComboBox type = (ComboBox)dialog.Controls.Find("m_comboBoxGridType", true)[0];
+                    string showing = type.Text;
                     type.SelectedIndex = 0;
                     dialog.BeginInvoke((System.Action)(() => ((Button)dialog.Controls.Find("m_buttonOK", true)[0]).PerformClick()));
-                    return dialog.Text + " offering " + string.Join(", ", type.Items.Cast<object>().Select(type.GetItemText));
+                    return dialog.Text + " showing " + showing + " offering " + string.Join(", ", type.Items.Cast<object>().Select(type.GetItemText));
                 });
                 control.MapLayout.Elements.SeekID(control.MapLayout.Selection[0]);
                 return shown + "; frame grid " + ((GeoMap)control.MapLayout.Elements.GetGeometry()).MapGrid.GridType;
