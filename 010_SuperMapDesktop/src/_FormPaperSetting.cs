@@ -117,7 +117,7 @@ namespace SuperMap.Desktop
 
                 if (m_userControlPaperSize.UserControlInited)
                 {
-                    mapLayout.Paper.Orientation = m_userControlPaperSize.PaperOrientation;
+                    mapLayout.Paper.Orientation = this.m_tabControl.SelectedIndex == 1 ? m_userControlPaperMargin.PaperOrientation : m_userControlPaperSize.PaperOrientation;
                     mapLayout.Paper.Size = m_userControlPaperSize.PaperSize;
 
                     // Width and height are copied only for CustomPaper.
