@@ -198,6 +198,7 @@ namespace SuperMap.Desktop
                 if (File.Exists(this.m_textBoxWithButtonPath.Text))
                 {
                     this.m_path = this.m_textBoxWithButtonPath.Text;
+                    this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
                 else
