@@ -22,8 +22,8 @@ namespace SuperMap.Desktop
 		}
 
 		/// <summary>
-		/// Both tabs start from the same printer values. Any failure here is swallowed, which
-		/// leaves the user controls null.
+		/// Both tabs start from the same printer values. Any failure here is logged and the tabs
+		/// and the OK and apply buttons are disabled, since the user controls may be null.
 		/// </summary>
 		private void InitControls()
 		{
@@ -41,8 +41,12 @@ namespace SuperMap.Desktop
 				this.m_tabControl.TabPages[1].Controls.Add(this.m_userControlPaperMargin);
 				this.m_userControlPaperMargin.Dock = DockStyle.Fill;
 			}
-			catch
+			catch (Exception ex)
 			{
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+				this.m_tabControl.Enabled = false;
+				this.m_buttonOK.Enabled = false;
+				this.m_buttonApplyCurrentPaperSetting.Enabled = false;
 			}
 		}
 
