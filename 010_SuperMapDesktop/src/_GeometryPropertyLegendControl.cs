@@ -833,9 +833,9 @@ namespace SuperMap.Desktop
                 this.m_comboBoxLegendSubItemStyle.Items.Add(new ComboBoxItem(2, Properties.LayoutViewResources.String_GeometryPropertyLegendControl_Ellipse));
                 this.m_comboBoxLegendSubItemStyle.Items.Add(new ComboBoxItem(3, Properties.LayoutViewResources.String_GeometryPropertyLegendControl_Diamond));
                 // The selection is set in code, so the Focused check in the SelectedIndexChanged
-                // handler keeps this from writing to the legend. The combo starts on the first
-                // entry whatever the legend's current SubItemStyle is.
-                this.m_comboBoxLegendSubItemStyle.SelectedIndex = 0;
+                // handler keeps this from writing to the legend. The combo shows the legend's
+                // current SubItemStyle.
+                this.m_comboBoxLegendSubItemStyle.SelectedIndex = this.m_geoLegend.SubItemStyle;
                 RefershLayoutElement();
             }
             catch (Exception exception)
