@@ -714,9 +714,9 @@ namespace SuperMap.Desktop
         {
             try
             {
+                // Data is the layout page itself, which the form still owns, so the tree must not release it.
+                managerControl.AutoReleaseData = false;
                 managerControl.Data = m_formLayout.MapLayoutControl.MapLayout;
-                // Data is the layout page itself, and the tree is set to release it.
-                managerControl.AutoReleaseData = true;
             }
             catch
             {
