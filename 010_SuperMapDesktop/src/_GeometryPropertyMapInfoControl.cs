@@ -926,7 +926,6 @@ namespace SuperMap.Desktop
             // instead of replacing m_geoMap.
             try
             {
-                m_refresh = false;
                 // Skipped while FillInfo or Maps_Removed is changing the selection. Only a user's
                 // choice renames the map.
                 if (m_bInited)
@@ -934,6 +933,7 @@ namespace SuperMap.Desktop
                     FormLayout formLayout = _PluginLayoutView.CurrentFormLayout;
                     if (formLayout != null && formLayout.Equals(this.FormLayout))
                     {
+                        m_refresh = false;
                         m_geoMap.MapName = m_comboBoxMap.GetItemText(m_comboBoxMap.Items[m_comboBoxMap.SelectedIndex]);
                         FillInfo();
                         // Raises the layout's element-selection change so that the other panels
@@ -1305,8 +1305,9 @@ namespace SuperMap.Desktop
                 FormLayout formLayout = _PluginLayoutView.CurrentFormLayout;
                 if (formLayout != null && formLayout.Equals(this.FormLayout))
                 {
-                    // Unlike the scale and grid handlers, no SeekID is called before SetGeometry
-                    // here. The collection's current position is used as it stands.
+                    // As in the scale and grid handlers, SeekID positions the collection on this
+                    // map's element before SetGeometry.
+                    formLayout.MapLayoutControl.MapLayout.Elements.SeekID(m_geoMap.ID);
                     formLayout.MapLayoutControl.MapLayout.Elements.SetGeometry(m_geoMap);
                     formLayout.MapLayoutControl.MapLayout.Refresh();
                 }
