@@ -504,7 +504,10 @@ namespace SuperMap.Desktop
                     }
                     // Leaving local-image mode restores the built-in style that was in use before
                     // it.
-                    m_geoNorthArrow.StyleType = m_oldStyleType;
+                    if (m_geoNorthArrow.StyleType == NorthArrowStyleType.NorthArrowLocal)
+                    {
+                        m_geoNorthArrow.StyleType = m_oldStyleType;
+                    }
                 }
                 m_comboBoxNorthArrowType.Enabled = m_radioButtonNorthArrowSystemType.Checked;
                 RefershLayoutElement();
