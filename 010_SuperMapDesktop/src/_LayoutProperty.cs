@@ -33,6 +33,10 @@ namespace SuperMap.Desktop
                 //先取消掉事件
                 RegisteryEvent(false);
 
+                if (this.m_formLayout != value)
+                {
+                    this.m_rulerLines = null;
+                }
                 this.m_formLayout = value;
                 // Assigning null, for example when the active child window is not a layout window,
                 // hides every editor and disables Apply, so no handler can reach a missing layout
