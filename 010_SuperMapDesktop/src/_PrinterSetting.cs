@@ -518,6 +518,7 @@ namespace SuperMap.Desktop
             }
             catch
             {                
+                bReturn = false;
             }
             return bReturn;
         }
