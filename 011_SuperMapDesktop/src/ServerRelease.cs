@@ -524,6 +524,7 @@ namespace SuperMap.Desktop
 			catch (Exception value)
 			{
 				ServerReleaseMessage.OutputMessage(ServerReleaseMessage.ZipDataFailed);
+				text = string.Empty;
 				Application.ActiveApplication.Output.Output(value.StackTrace, InfoType.Exception);
 			}
 			return text;
