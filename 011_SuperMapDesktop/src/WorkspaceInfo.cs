@@ -142,9 +142,9 @@ namespace SuperMap.Desktop
                     string lower = datasource.ConnectionInfo.Server.ToLower();
                     m_datasourcesPath.Add(lower);
                     // Each UDB source adds two entries: its lower-cased path, then the same path
-                    // with every "udb" swapped for "udd", e.g. "d:\gis\city.udb" gives
-                    // "d:\gis\city.udd". Replace hits every match, directory names included.
-                    m_datasourcesPath.Add(lower.Replace("udb", "udd"));
+                    // with its extension swapped for "udd", e.g. "d:\gis\city.udb" gives
+                    // "d:\gis\city.udd". Directory names are left as they are.
+                    m_datasourcesPath.Add(System.IO.Path.ChangeExtension(lower, ".udd"));
                 }
             }
         }

@@ -401,6 +401,38 @@ namespace Tests.P011_SuperMapDesktop
             }
         }
 
+        // The workspace's UDB beside it, in a folder whose name holds the letters udb, may go to a remote host.
+        [Fact]
+        public void RemoteReleaseTakesDataBesideTheWorkspaceInAFolderNamedWithUdb()
+        {
+            Assert.Equal("remote True", Support.DesktopDomain.Run(ReleaseFromAUdbFolder));
+        }
+
+        private static string ReleaseFromAUdbFolder()
+        {
+            Start(null);
+            string folder = Path.Combine(Path.GetTempPath(), "udb-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                NewWorkspace(folder);
+                Datasource datasource = new Datasource { EngineType = EngineType.UDB, ConnectionInfo = new DatasourceConnectionInfo { Server = Path.Combine(folder, "World", "World.udb") } };
+                // The stand-in's datasources open none: the UDB datasource joins its list as an opened one would.
+                ((List<Datasource>)typeof(Datasources).GetField("m_datasources", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DesktopApplication.ActiveApplication.Workspace.Datasources)).Add(datasource);
+                using (_FormServerRelease form = new _FormServerRelease(WorkspaceInfo.CurrentWorkspaceInfo))
+                {
+                    Find(form, "m_textBoxAdminName").Text = "admin";
+                    Find(form, "m_textBoxAdminPassword").Text = "secret";
+                    ((RadioButton)Find(form, "m_radioButtonRemoteHost")).Checked = true;
+                    Find(form, "m_textBoxHost").Text = "127.0.0.1";
+                    return "remote " + Find(form, "m_buttonRelease").Enabled;
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void FolderSelectorChecksTheGivenPathsAndKeepsWhatTheUserChecks()
         {
