@@ -129,9 +129,12 @@ namespace SuperMap.Desktop
                     fs.Read(bytes, 0, bytes.Length);
                     fs.Close();
                     System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes);
-                    // Image.FromStream expects its stream to stay open for the life of the image;
-                    // the stream is closed right after here.
-                    m_pictureBoxLogo.Image = System.Drawing.Image.FromStream(ms);
+                    // Image.FromStream expects its stream to stay open for the life of the image,
+                    // so a copy is kept and the stream can be closed right after here.
+                    using (System.Drawing.Image streamImage = System.Drawing.Image.FromStream(ms))
+                    {
+                        m_pictureBoxLogo.Image = new System.Drawing.Bitmap(streamImage);
+                    }
                     ms.Close();
                     m_logoPath = fileName;
                 }
