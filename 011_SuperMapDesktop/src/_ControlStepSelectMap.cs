@@ -47,9 +47,9 @@ namespace SuperMap.Desktop
             get
             {
                 string map = string.Empty;
-                // Returns an empty string when the list is empty; otherwise it reads the item at
-                // SelectedIndex.
-                if (this.m_comboBoxMap.Items.Count > 0)
+                // Returns an empty string when the list is empty or nothing is selected; otherwise
+                // it reads the item at SelectedIndex.
+                if (this.m_comboBoxMap.Items.Count > 0 && this.m_comboBoxMap.SelectedIndex >= 0)
                 {
                     int tmpSelectedIndex = this.m_comboBoxMap.SelectedIndex;
                     map = this.m_comboBoxMap.Items[tmpSelectedIndex].ToString();
@@ -63,7 +63,7 @@ namespace SuperMap.Desktop
             get
             {
                 string scene = string.Empty;
-                if (this.m_comboBoxScene.Items.Count > 0)
+                if (this.m_comboBoxScene.Items.Count > 0 && this.m_comboBoxScene.SelectedIndex >= 0)
                 {
                     int tmpSelectedIndex = this.m_comboBoxScene.SelectedIndex;
                     scene = this.m_comboBoxScene.Items[tmpSelectedIndex].ToString();
