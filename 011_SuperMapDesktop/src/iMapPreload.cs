@@ -414,8 +414,8 @@ namespace SuperMap.Desktop
                                     if (layerNode != null)
                                     {
                                         // This assumes every layer node has a LayerType child. A
-                                        // missing node throws, and the outer catch ends the whole
-                                        // preload.
+                                        // missing node throws, which ends the whole preload and
+                                        // the release.
                                         string layerType = layerNode[LayerTypeNode].InnerText.Trim();
                                         if (layerType.Equals(LayerTypeVectorFile, StringComparison.CurrentCultureIgnoreCase) ||
                                             layerType.Equals(LayerTypeImageFile, StringComparison.CurrentCultureIgnoreCase))
@@ -597,14 +597,10 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            catch (Exception exception)
-            {
-                // Only the stack trace is logged. The partially written output folder is left as
-                // it is.
-                Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Error);
-            }
             finally
             {
+                // An error goes on to the caller, which logs it and stops the release; the
+                // partially written output folder is left as it is.
                 // The target workspace is closed on every path, including cancellation, so it does
                 // not hold the output files open.
                 if (targetWorkspace != null)

@@ -37,6 +37,7 @@ namespace SuperMap.Desktop
         private SuperMap.Data.Workspace m_sourceWorkspace;
         private iMapUploadInfo m_uploadInfo;
         private iMapPreload m_preload;
+        private bool m_isPreloaded;
 
         private string m_targetDirectory;
         
@@ -413,12 +414,15 @@ namespace SuperMap.Desktop
                     PreLoad();
                     //配置文件
                     string sXmlFile = this.m_preload.DataDirectory + "/" + ConfigFile;
-                    this.SaveConfig(sXmlFile);
-                    this.MovePictures();
+                    bool isPrepared = this.m_isPreloaded && this.SaveConfig(sXmlFile);
+                    if (isPrepared)
+                    {
+                        this.MovePictures();
+                    }
 
                     //进行数据压缩
                     this.m_currentStepIndex = 1;
-                    string zippedFile = this.ZipData();
+                    string zippedFile = isPrepared ? this.ZipData() : string.Empty;
                     if (!string.IsNullOrEmpty(zippedFile))
                     {
                         if (!this.OnlyZip)
@@ -467,12 +471,14 @@ namespace SuperMap.Desktop
 
         private void PreLoad()
         {
+            this.m_isPreloaded = false;
             try
             {
                 // The handler is removed in finally, so repeated releases do not stack duplicate
                 // progress subscriptions.
                 this.m_preload.MapPreloadProgressChanged += new MapPreloadProgressChangedEventHandler(m_preload_MapPreloadProgressChanged);
                 this.m_preload.PreLoad(this.m_extractData);
+                this.m_isPreloaded = true;
             }
             catch (Exception ex)
             {
@@ -679,6 +685,7 @@ namespace SuperMap.Desktop
                                             // Only the part after the first colon is parsed. For
                                             // example "position:102400" sets position to 102400.
                                             position = long.Parse(msgResult.Split(':')[1]);
+                                            fs.Seek(position, SeekOrigin.Begin);
                                             isSuccess = true;
                                         }
                                         else
@@ -885,6 +892,7 @@ namespace SuperMap.Desktop
             string file = string.Empty;
             try
             {
+                this.m_isCancel = false;
                 this.m_totalSize = 0;
                 this.m_zippedSize = 0;
                 this.m_totalEntry = 0;
@@ -926,8 +934,8 @@ namespace SuperMap.Desktop
                         zip.Save();
                         zip.SaveProgress -= new EventHandler<SaveProgressEventArgs>(zipFile_SaveProgress);
 
-                        // m_isCancel is never reset here, so after one cancel, later zips on this
-                        // instance also return an empty path.
+                        // m_isCancel is reset at the start of each zip, so only a cancel during
+                        // this zip returns an empty path.
                         if (!this.m_isCancel)
                         {
                             file = zipFile;
