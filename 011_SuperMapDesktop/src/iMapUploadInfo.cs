@@ -258,14 +258,14 @@ namespace SuperMap.Desktop
                             if (!string.IsNullOrEmpty(logo))
                             {
                                 m_logoFilePath = logo;
-                                using (MemoryStream stream = new MemoryStream())
+                                MemoryStream stream = new MemoryStream();
                                 {
                                     ZipEntry entry = zip[logo];
-                                    // Extracting leaves the stream at its end. Image.FromStream
-                                    // reads from the stream, and GDI+ needs the stream for the
-                                    // image's whole lifetime, so disposing it here can make the
-                                    // image unusable later.
+                                    // Extracting leaves the stream at its end, so it is rewound
+                                    // before decoding. GDI+ needs the stream for the image's whole
+                                    // lifetime, so it is not disposed here.
                                     entry.Extract(stream);
+                                    stream.Position = 0;
 
                                     if (m_logoImage != null)
                                     {
@@ -307,9 +307,10 @@ namespace SuperMap.Desktop
                                 if ((preview.Attributes & FileAttributes.Archive) == FileAttributes.Archive)
                                 {
                                     m_previewFilePaths[number] = preview.FileName;
-                                    using (MemoryStream stream = new MemoryStream())
+                                    MemoryStream stream = new MemoryStream();
                                     {
                                         preview.Extract(stream);
+                                        stream.Position = 0;
                                         m_previewImages.Add(Image.FromStream(stream));
                                     }
                                     number++;
