@@ -462,9 +462,9 @@ namespace SuperMap.Desktop
             // datasource does not pick another dataset over the restored one.
             Dataset backup = this.m_comboBoxRouteDataset.SelectedDataset;
             this.m_comboBoxRouteDataset.AutoSelectActiveDataset = false;
-            // The route dataset list is reloaded from the result datasource, while the point list
-            // uses its own datasource.
-            this.m_comboBoxRouteDataset.Datasource = this.m_comboBoxResultDatasource.SelectedDatasource;
+            // The route dataset list and the point list are each reloaded from their own
+            // datasource.
+            this.m_comboBoxRouteDataset.Datasource = this.m_comboBoxRouteDatasource.SelectedDatasource;
             this.m_comboBoxRouteDataset.SelectedDataset = backup;
             backup = this.m_comboBoxPointDataset.SelectedDataset;
             this.m_comboBoxPointDataset.AutoSelectActiveDataset = false;

@@ -441,17 +441,58 @@ namespace Tests.P013_SuperMapDesktop
                 })));
         }
 
+        // In the real main window: Calibrate Routes set to write into a second datasource, left for another step and picked again, still calibrates its routes.
+        [Fact]
+        public void CalibratingIntoAnotherDatasourceKeepsTheRoutesWhenTheStepIsPickedAgain()
+        {
+            Assert.Equal("CalibrateRoutes Success: Results Routes_1 1: 0,50,110; 2: 0,10", Support.DesktopDomain.Run(() => Support.MainWindow.Run(
+                form =>
+                {
+                    Datasource datasource = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Roads", EngineType = EngineType.Memory });
+                    DatasetVector routes = Dataset(datasource, "Routes", DatasetType.LineM, "RouteID");
+                    routes.Records.Add((Route(0, 0, 0, 3, 4, 1, 3, 10, 2), Values("RouteID", 1)));
+                    routes.Records.Add((Route(0, 0, 0, 10, 0, 10), Values("RouteID", 2)));
+                    DatasetVector marks = Dataset(datasource, "Marks", DatasetType.Point, "RouteID", "M");
+                    marks.Records.Add((new GeoPoint { X = 0, Y = 0 }, Values("RouteID", 1, "M", 0)));
+                    marks.Records.Add((new GeoPoint { X = 3, Y = 4 }, Values("RouteID", 1, "M", 50)));
+                    DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Results", EngineType = EngineType.Memory });
+                    return null;
+                },
+                form => P010_SuperMapDesktop.LayoutViewTests.Press(form, "Linear Referencing", "Dynamic Segmentation"),
+                form =>
+                {
+                    Box(Pick("CalibrateRoutes"), "m_comboBoxResultDatasource").SelectedIndex = 1;
+                    Pick("GenerateRoutes");
+                    return null;
+                },
+                form => RunStep("CalibrateRoutes", control => Box(control, "m_comboBoxPointMeasureField").SelectedItem = "M"),
+                form =>
+                {
+                    IProcess node = FormProcessContainer.GetFormProcessContainer().ActiveWorkWindow.VisiableProcessNodes.Single(n => n.ProcessType == "CalibrateRoutes");
+                    Datasource results = DesktopApplication.ActiveApplication.Workspace.Datasources["Results"];
+                    return node.ProcessType + " " + Name(node.State) + ": Results " + string.Join(", ", Enumerable.Range(0, results.Datasets.Count).Select(i => results.Datasets[i].Name + " " + Measures((DatasetVector)results.Datasets[i])));
+                })));
+        }
+
+        // Picks the step in the process container by a click on its node, as the user does.
+        private static ControlProcessBase Pick(string processType)
+        {
+            ProcessContainer container = FormProcessContainer.GetFormProcessContainer().ProcessContainer;
+            System.Drawing.Rectangle node = FormProcessContainer.GetFormProcessContainer().ActiveWorkWindow.VisiableProcessNodes.Single(n => n.ProcessType == processType).NodeRect;
+            object panel = typeof(ProcessContainer).GetField("m_PanelProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+            {
+                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, node.X + 5, node.Y + 5, 0) });
+            }
+            return (ControlProcessBase)container.ActiveProcessNode.ControlProcess;
+        }
+
         // Picks the step in the process container, sets it, and presses Ready and Execute, as the user does.
         private static string RunStep(string processType, Action<ControlProcessBase> set)
         {
             ProcessContainer container = FormProcessContainer.GetFormProcessContainer().ProcessContainer;
-            System.Drawing.Rectangle node = FormProcessContainer.GetFormProcessContainer().ActiveWorkWindow.VisiableProcessNodes.Single(n => n.ProcessType == processType).NodeRect;
             Func<string, object> field = name => typeof(ProcessContainer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
-            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
-            {
-                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(field("m_PanelProcess"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, node.X + 5, node.Y + 5, 0) });
-            }
-            set((ControlProcessBase)container.ActiveProcessNode.ControlProcess);
+            set(Pick(processType));
             ((Button)field("m_buttonReady")).PerformClick();
             ((Button)field("m_buttonExecute")).PerformClick();
             return null;
