@@ -16,6 +16,7 @@ namespace SuperMap.Desktop
 	//线型对象-动态分段管理
 	internal partial class ControlProcessDynamicSegmentManager :  ControlProcessBase
 	{
+		private Datasource m_registeredDatasource;
 		public ControlProcessDynamicSegmentManager()
 		{
 			InitializeComponent();
@@ -135,9 +136,9 @@ namespace SuperMap.Desktop
         {
             //无论数据源列表中的数据源是否改变，都需要重新解注册。
             //因为当前数据源可能被使用者断开连接
+            UnRegisterDatasourceEvents();
             if (this.m_comboBoxDatasource.SelectedDatasource != null)
             {
-                UnRegisterDatasourceEvents();
                 RegisterDatasourceEvents();
             }
             InitializeDynamicSegments();
@@ -645,6 +646,10 @@ namespace SuperMap.Desktop
 							Application.ActiveApplication.Output.Output(info, InfoType.Message);
 						}	
 					}
+                    if (!deleteSpatialData)
+                    {
+                        InitializeDynamicSegments();
+                    }
                     // Rows can disappear during the deletions above because Datasets_Deleting
                     // removes them. The toolbar is disabled here when nothing is left.
                     if (m_dataGridViewDynamicRelations.Rows.Count == 0)
@@ -673,6 +678,7 @@ namespace SuperMap.Desktop
         {
             if (this.m_comboBoxDatasource.SelectedDatasource != null)
             {
+                this.m_registeredDatasource = this.m_comboBoxDatasource.SelectedDatasource;
                 this.m_comboBoxDatasource.SelectedDatasource.Datasets.Deleting += new DatasetDeletingEventHandler(Datasets_Deleting);
                 this.m_comboBoxDatasource.SelectedDatasource.Datasets.Renamed += new DatasetRenamedEventHandler(Datasets_Renamed);
                 this.m_comboBoxDatasource.SelectedDatasource.Disconnected += new DatasourceDisconnectedEventHandler(SelectedDatasource_Disconnected);
@@ -684,11 +690,12 @@ namespace SuperMap.Desktop
         /// </summary>
         private void UnRegisterDatasourceEvents()
         {
-            if (this.m_comboBoxDatasource.SelectedDatasource != null)
+            if (this.m_registeredDatasource != null)
             {
-                this.m_comboBoxDatasource.SelectedDatasource.Datasets.Deleting -= new DatasetDeletingEventHandler(Datasets_Deleting);
-                this.m_comboBoxDatasource.SelectedDatasource.Datasets.Renamed -= new DatasetRenamedEventHandler(Datasets_Renamed);
-                this.m_comboBoxDatasource.SelectedDatasource.Disconnected -= new DatasourceDisconnectedEventHandler(SelectedDatasource_Disconnected);
+                this.m_registeredDatasource.Datasets.Deleting -= new DatasetDeletingEventHandler(Datasets_Deleting);
+                this.m_registeredDatasource.Datasets.Renamed -= new DatasetRenamedEventHandler(Datasets_Renamed);
+                this.m_registeredDatasource.Disconnected -= new DatasourceDisconnectedEventHandler(SelectedDatasource_Disconnected);
+                this.m_registeredDatasource = null;
             }
         }
 
