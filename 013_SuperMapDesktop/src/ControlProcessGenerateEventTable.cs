@@ -234,7 +234,7 @@ namespace SuperMap.Desktop
                 // The handed-over dataset is matched by caption text, because a pass-on dataset
                 // may not exist yet as an object when the previous step has not run.
                 if (sourceRouteDataset != null && sourceRouteDataset.ProcessNode.State == State.Finish
-                    && m_comboBoxRouteDataset.SelectedText == sourceRouteDataset.Caption)
+                    && m_comboBoxRouteDataset.Text == sourceRouteDataset.Caption)
                 {
                     m_sourceRouteDataset.GiveUpPassOn = false;
                 }
