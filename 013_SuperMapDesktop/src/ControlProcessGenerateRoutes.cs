@@ -526,22 +526,21 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Added datasets are looked up only in the datasource selected in the point combo
-                // box. Line datasets are then added to the line list from there too.
+                // Added line datasets are looked up in the datasource selected in the line combo
+                // box, and point datasets in the one selected in the point combo box.
                 Datasource currentDatasource = m_comboBoxPointDatasource.SelectedDatasource;
-                if (currentDatasource != null && isAdd != false)
+                if (isAdd != false)
                 {
-                    Dataset dataset = currentDatasource.Datasets[datasetName];
-                    if (dataset != null)
+                    Datasource lineDatasource = m_comboBoxLineDatasource.SelectedDatasource;
+                    Dataset lineDataset = lineDatasource != null ? lineDatasource.Datasets[datasetName] : null;
+                    if (lineDataset != null && lineDataset.Type == DatasetType.Line)
                     {
-                        if (dataset.Type == DatasetType.Line)
-                        {
-                            this.m_comboBoxLineDataset.Add(dataset);
-                        }
-                        else if (dataset.Type == DatasetType.Point)
-                        {
-                            this.m_comboBoxPointDataset.Add(dataset);
-                        }
+                        this.m_comboBoxLineDataset.Add(lineDataset);
+                    }
+                    Dataset dataset = currentDatasource != null ? currentDatasource.Datasets[datasetName] : null;
+                    if (dataset != null && dataset.Type == DatasetType.Point)
+                    {
+                        this.m_comboBoxPointDataset.Add(dataset);
                     }
                 }
                 else if (currentDatasource != null && isAdd == false)
