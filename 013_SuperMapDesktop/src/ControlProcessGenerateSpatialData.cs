@@ -1676,9 +1676,8 @@ namespace SuperMap.Desktop
             {
                 // Both flags suppress the dataset combo SelectedIndexChanged handlers while the
                 // lists are rebuilt. Otherwise each refill would overwrite m_routeDataset and
-                // m_eventDataset and clear the ID field lists. They are reset at the end of the
-                // try block only. An exception before line 2136 leaves them false, so later user
-                // selections are ignored until the next successful call.
+                // m_eventDataset and clear the ID field lists. They are reset in the finally
+                // block, so an exception does not leave them false.
                 m_needChangeByRoute = false;
                 m_needChangeByEvent = false;
 
@@ -1774,13 +1773,15 @@ namespace SuperMap.Desktop
                 // m_resultDatasetName is recomputed as a free name in the current datasource,
                 // because the added dataset may have taken the name shown in the text box.
                 m_resultDatasetName = m_TextBoxResultDataset.Datasoruce.Datasets.GetAvailableDatasetName(m_TextBoxResultDataset.Text);
-
-                m_needChangeByRoute = true;
-                m_needChangeByEvent = true;
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+            }
+            finally
+            {
+                m_needChangeByRoute = true;
+                m_needChangeByEvent = true;
             }
         }
 
