@@ -123,6 +123,11 @@ namespace SuperMap.Desktop
                 ListViewItem item = m_listViewSourceItems.SelectedItems[0];
                 m_listViewTargetItems.Items.Add(item.Text);
                 m_listViewSourceItems.Items.Remove(item);
+
+                if (TargetItemsChanged != null)
+                {
+                    TargetItemsChanged.Invoke(this, new TargetItemsChangedEventArgs(m_listViewTargetItems.Items.Count));
+                }
             }
         }
 
@@ -187,6 +192,11 @@ namespace SuperMap.Desktop
                         m_listViewTargetItems.Items.Add(item.Text);
                         m_listViewSourceItems.Items.Remove(item);
                     }
+                }
+
+                if (TargetItemsChanged != null)
+                {
+                    TargetItemsChanged.Invoke(this, new TargetItemsChangedEventArgs(m_listViewTargetItems.Items.Count));
                 }
             }
             catch
