@@ -199,6 +199,7 @@ namespace SuperMap.Desktop
 										}
 										resultRecordset.MoveNext();
 									}
+									CommonToolkit.ReleaseRecordset(ref resultRecordset);
 								}
 							}
 						}
@@ -274,6 +275,7 @@ namespace SuperMap.Desktop
 								}
 								tempRecordset.MoveNext();
 							}
+							CommonToolkit.ReleaseRecordset(ref tempRecordset);
 
 							// The custom selection style needs the default style turned off, or
 							// the fill and line settings below are not used.
