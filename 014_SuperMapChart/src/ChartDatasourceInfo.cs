@@ -178,8 +178,14 @@ public unsafe SuperMap.Data.Datasource Datasource
 					throw new ObjectDisposedException("value", RS.GetString(RS.HasDisposed));
 				}
 
-				// A new native info is built for the new datasource and stored in the handle
-				// field.
+				// Any previous native info is destroyed and freed, then a new one is built for
+				// the new datasource and stored in the handle field.
+				if (m_pUGS57DatasourceInfo != null)
+				{
+					Module1.bjg(m_pUGS57DatasourceInfo);
+					Module1.delete((void*)m_pUGS57DatasourceInfo, 56ul);
+					m_pUGS57DatasourceInfo = null;
+				}
 				var aptr = (UGC.UGS57DatasourceInfo*)Module1.@new(56ul);
 				try
 				{
