@@ -140,6 +140,10 @@ namespace SuperMap.Chart
 										{
 											recordsets.Add(recordset);
 										}
+										else
+										{
+											recordset.Dispose();
+										}
 									}
 								}
 								if (queryParameter.IsQueryLine)
@@ -151,6 +155,10 @@ namespace SuperMap.Chart
 										if (recordset.RecordCount > 0)
 										{
 											recordsets.Add(recordset);
+										}
+										else
+										{
+											recordset.Dispose();
 										}
 									}
 								}
@@ -164,6 +172,10 @@ namespace SuperMap.Chart
 										if (recordset.RecordCount > 0)
 										{
 											recordsets.Add(recordset);
+										}
+										else
+										{
+											recordset.Dispose();
 										}
 									}
 								}
@@ -280,6 +292,10 @@ namespace SuperMap.Chart
 									{
 										recordsets.Add(recordset);
 									}
+									else
+									{
+										recordset.Dispose();
+									}
 								}
 							}
 							if (queryParameter.IsQueryLine)
@@ -291,6 +307,10 @@ namespace SuperMap.Chart
 									if (recordset.RecordCount > 0)
 									{
 										recordsets.Add(recordset);
+									}
+									else
+									{
+										recordset.Dispose();
 									}
 								}
 							}
@@ -304,6 +324,10 @@ namespace SuperMap.Chart
 									if (recordset.RecordCount > 0)
 									{
 										recordsets.Add(recordset);
+									}
+									else
+									{
+										recordset.Dispose();
 									}
 								}
 							}
