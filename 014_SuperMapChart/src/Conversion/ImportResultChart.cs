@@ -55,7 +55,10 @@ namespace SuperMap.Chart.Conversion
                 num2 = list.Count;
                 for (num = 0; num < num2; num++)
                 {
-                    this.m_succeedSettings[num].ClearHandle();
+                    if (this.m_succeedSettings[num] != null)
+                    {
+                        this.m_succeedSettings[num].ClearHandle();
+                    }
                 }
                 this.m_succeedSettings.Clear();
                 this.m_succeedSettings = null;
@@ -66,7 +69,10 @@ namespace SuperMap.Chart.Conversion
                 num2 = list2.Count;
                 for (num = 0; num < num2; num++)
                 {
-                    this.m_failedSettings[num].ClearHandle();
+                    if (this.m_failedSettings[num] != null)
+                    {
+                        this.m_failedSettings[num].ClearHandle();
+                    }
                 }
                 this.m_failedSettings.Clear();
                 this.m_failedSettings = null;
