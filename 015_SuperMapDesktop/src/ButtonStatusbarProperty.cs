@@ -308,7 +308,7 @@ namespace SuperMap.Desktop
             set
             {
                 string imageName = PathWrap.GetRelativePath(value);
-                m_buttonNode.XMLRibbonButton.ImageFile = value;
+                m_buttonNode.XMLRibbonButton.ImageFile = imageName;
             }
         }
 
