@@ -219,7 +219,7 @@ namespace SuperMap.Desktop
                 if (_PluginCustomize.ActionEditable)
                 {
                     // 生成相对路径
-                    CommonToolkit.PathWrap.GetRelativePath(value);
+                    value = CommonToolkit.PathWrap.GetRelativePath(value);
                     m_node.XMLRibbonIntegerUpDown.AssemblyFileName = value;
                 }
                 else
