@@ -111,13 +111,12 @@ namespace SuperMap.Desktop
             {
                 return m_buttonNode.XMLRibbonGroupDBLauncher.AssemblyFileName;
             }
-            // The path is stored exactly as the user entered it; the GetRelativePath call's return
-            // value is not assigned to anything.
+            // The path is stored relative to the installation, as returned by GetRelativePath.
             set
             {
                 if (_PluginCustomize.ActionEditable)
                 {
-                    CommonToolkit.PathWrap.GetRelativePath(value);
+                    value = CommonToolkit.PathWrap.GetRelativePath(value);
                     m_buttonNode.XMLRibbonGroupDBLauncher.AssemblyFileName = value;
                 }
                 else
