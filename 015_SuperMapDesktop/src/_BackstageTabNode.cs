@@ -100,7 +100,10 @@ namespace SuperMap.Desktop
                     this.AddNode(node);
                     // Children load after being added, so their own subtrees are built while
                     // already attached to this node.
-                    node.LoadXMLRibbonElement();
+                    if (node != null)
+                    {
+                        node.LoadXMLRibbonElement();
+                    }
                 }
             }
         }
