@@ -98,6 +98,7 @@ namespace SuperMap.Desktop
 
                     if (m_editorService != null)
                     {
+                        m_listBox.SelectedIndex = -1;
                         if (value != null && m_listBox.Items.Count > 0 && !isCombine)
                         {
                             m_listBox.SelectedItem = value;
@@ -112,8 +113,8 @@ namespace SuperMap.Desktop
                         m_editorService.DropDownControl(m_listBox);
 
                         // On Escape the original value is returned unchanged. Without a pick,
-                        // SelectedItem may be null.
-                        if (!m_escKeyPressed)
+                        // the original value is kept as well.
+                        if (!m_escKeyPressed && m_listBox.SelectedItem != null)
                         {
                             returnValue = m_listBox.SelectedItem;
                         }
