@@ -44,12 +44,12 @@ namespace SuperMap.Desktop
 	        PropertiesObject = new ContextMenuButtonProperty(this);
 	    }
         /// <summary>
-        /// This refuses deletion whenever the parent is a _ContextMenuNode with any child nodes,
-        /// not only for the first command, so under a menu node removal never goes ahead.
+        /// This refuses deletion only for the first command under a _ContextMenuNode;
+        /// other commands under a menu node are removed normally.
         /// </summary>
         public override void RemoveMeFromParent()
         {
-            if (Parent.Nodes.Count >0  && Parent.GetType().Equals(typeof(_ContextMenuNode)))
+            if (Parent.Nodes.Count >0  && Parent.Nodes[0] == this && Parent.GetType().Equals(typeof(_ContextMenuNode)))
             {
                 MessageBox.Show("菜单的第一个命令不能删除", "CRCustomize", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
