@@ -49,11 +49,12 @@ namespace SuperMap.Desktop
                         {
                             Plugin plugin = pluginManager[i];
                             // The plugin is unloaded before its definition is replaced. If no
-                            // default could be loaded, it is not loaded again here.
+                            // default could be loaded, it is loaded again with its current definition.
                             Application.ActiveApplication.PluginManager.Unload(plugin, false, false);
-                            if (LoadDefaultConfig(plugin))
+                            bool restored = LoadDefaultConfig(plugin);
+                            Application.ActiveApplication.PluginManager.Load(plugin, i);
+                            if (restored)
                             {
-                                Application.ActiveApplication.PluginManager.Load(plugin, i);
                                 success = true;
 
                                 string infoSuccess = string.Format(SuperMap.Desktop.Properties.CustomizeResources.String_SuccessLoadDefaultConfig, plugin.PluginInfo.Name);
