@@ -8,8 +8,8 @@ namespace SuperMap.Desktop
     internal partial class _FormDllList : SuperMap.Desktop.UI.UIForm
     {
         /// <summary>
-        /// These are the action assembly paths, filled only when OK is pressed. They are not taken
-        /// from or pushed to the list view by the Dlls setter.
+        /// These are the action assembly paths, read from the list view only when OK is pressed.
+        /// The Dlls setter also pushes them to the list view.
         /// </summary>
         private List<string> m_dlls;
         internal _FormDllList()
@@ -48,6 +48,11 @@ namespace SuperMap.Desktop
             {
                 m_dlls.Clear();
                 m_dlls.AddRange(value);
+                this.listViewDll.Items.Clear();
+                foreach (string dll in m_dlls)
+                {
+                    this.listViewDll.Items.Add(new ListViewItem(dll));
+                }
             }
         }
 
