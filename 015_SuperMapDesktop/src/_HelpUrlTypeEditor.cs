@@ -50,9 +50,8 @@ namespace SuperMap.Desktop
             object result = null;
             if (context != null && provider != null)
             {
-                // Only preselects the current value when it names an existing file; value must be
-                // non-null here or ToString throws.
-                if (File.Exists(value.ToString()))
+                // Only preselects the current value when it is set and names an existing file.
+                if (value != null && File.Exists(value.ToString()))
                 {
                     m_ofd.FileName = value.ToString();
                 }
