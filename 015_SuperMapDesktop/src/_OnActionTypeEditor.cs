@@ -144,6 +144,7 @@ namespace SuperMap.Desktop
                             _FormCodeEditor formCodeEditor = new _FormCodeEditor(cdataSematic.InnerText, codeType);
                             formCodeEditor.ShowDialog();
                             cdataSematic.InnerText = formCodeEditor.DynamicCode;
+                            codeType = formCodeEditor.CodeType;
 
                             string typeName = "cs";
                             if (codeType == CodeType.VB)
