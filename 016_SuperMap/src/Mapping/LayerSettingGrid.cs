@@ -94,6 +94,7 @@ namespace SuperMap.Mapping
             // object.
             this.m_listAltitudes = new List<double>(grid.AltitudeTable);
             this.m_clrDict = grid.ColorDictionary;
+            this.IsColorDictionaryAutoInterpolation = grid.IsColorDictionaryAutoInterpolation;
             this.ImageInterpolationMode = grid.ImageInterpolationMode;
             this.BackgroundValue = grid.BackgroundValue;
             Color backgroundColor = grid.BackgroundColor;
