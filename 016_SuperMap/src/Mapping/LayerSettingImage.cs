@@ -34,9 +34,9 @@ namespace SuperMap.Mapping
         private ColorDictionary m_clrDict;
 
         /// <summary>
-        /// Copy constructor: creates empty collections and a fresh colour dictionary, then copies
-        /// every value through Reset. A disposed source is rejected up front, before any of its
-        /// properties are read.
+        /// Copy constructor: creates empty collections, a fresh colour table and a fresh colour
+        /// dictionary, then copies every value through Reset. A disposed source is rejected up
+        /// front, before any of its properties are read.
         /// </summary>
         public LayerSettingImage(LayerSettingImage layerSettingImage)
         {
@@ -47,6 +47,7 @@ namespace SuperMap.Mapping
             this.m_bandIndexes = new List<int>();
             this.m_allSubLayers = new List<string>();
             this.m_visibleSubLayers = new List<string>();
+            this.m_colors = Colors.CreateObjectsManagedInstance();
             this.m_clrDict = ColorDictionary.CreateObjectsManagedInstance();
             this.Reset(layerSettingImage);
         }
@@ -157,16 +158,17 @@ namespace SuperMap.Mapping
                 {
                     this.VisibleSubLayers = image.VisibleSubLayers;
                 }
-                // The stretch option and the colour table are copied only when this instance
-                // already holds them. No stretch option is created here.
+                // The stretch option is copied only when this instance already holds it. No
+                // stretch option is created here.
                 if (this.m_ImageStretchOption != null)
                 {
                     this.m_ImageStretchOption.Reset(image.ImageStretchOption);
                 }
-                if (this.m_colors != null)
-                {
-                    this.m_colors.Reset(image.ColorTable);
-                }
+            }
+            // The colour table is copied whether or not a layer is attached.
+            if (this.m_colors != null)
+            {
+                this.m_colors.Reset(image.ColorTable);
             }
         }
 
