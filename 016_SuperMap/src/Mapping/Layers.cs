@@ -275,11 +275,16 @@ namespace SuperMap.Mapping
                 m_layers.Insert(desIndex, layer);
                 // Both lists use remove-then-insert, so desIndex is the layer's final position.
                 // Example: with A,B,C,D, MoveTo(0,2) gives B,C,A,D. The managed list changes
-                // before the native call, and it stays changed even when the native call returns
-                // 0.
+                // before the native call, and it is restored, with no LayerMoved event, when the
+                // native call returns 0.
                 retBool = (UGCModule.UGC_UGLayersMoveTo((UGLayers*)ugcMap, srcIndex, desIndex) != 0);
+                if (!retBool)
+                {
+                    m_layers.RemoveAt(desIndex);
+                    m_layers.Insert(srcIndex, layer);
+                }
                 
-                if (fireEvent)
+                if (fireEvent && retBool)
                 {
                     LayerMovedEventArgs args = new LayerMovedEventArgs(layer, srcIndex, desIndex);
                     LayerMovedEventHandler theEvent = LayerMoved;
@@ -955,8 +960,14 @@ namespace SuperMap.Mapping
             // index, not a second one at the head.
             m_isLayerAdded = false;
             Layer layer = null;
-            layer = Add(dataset, layerSetting, true);
-            m_isLayerAdded = true;
+            try
+            {
+                layer = Add(dataset, layerSetting, true);
+            }
+            finally
+            {
+                m_isLayerAdded = true;
+            }
             if (layer != null)
             {
                 if (!MoveTo(0, index, false))

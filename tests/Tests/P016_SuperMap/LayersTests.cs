@@ -58,6 +58,20 @@ namespace Tests.P016_SuperMap
         }
 
         [Fact]
+        public void AnInsertWhoseSettingDoesNotFitTheDatasetLeavesLaterAddsAnnounced()
+        {
+            Layers layers = new Map(new SuperMap.Data.Workspace()).Layers;
+            var added = new List<LayerAddedEventArgs>();
+            layers.LayerAdded += (sender, e) => added.Add(e);
+            var roads = new SuperMap.Data.DatasetVector { Name = "roads" };
+
+            Assert.Throws<ArgumentException>(() => layers.Insert(0, roads, new LayerSettingGrid()));
+            Layer layer = layers.Add(roads, true);
+
+            Assert.Same(layer, Assert.Single(added).Layer);
+        }
+
+        [Fact]
         public void AddedLayersAreKeptInOrderAndAnnouncedOnce()
         {
             Layers layers = NewMap().Layers;
