@@ -2356,6 +2356,10 @@ namespace SuperMap.Mapping
         /// </summary>
         public unsafe void OvertimeRefresh()
         {
+            if (m_pMap == null)
+            {
+                throw new System.ObjectDisposedException("Map", SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+            }
             Module1.bqve(Module1.bqic(m_pMap));
         }
 
