@@ -208,13 +208,13 @@ namespace SuperMap.Mapping
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// Explicit disposal enforces ownership. The finalizer path (disposing false) skips
-			// that check and always releases.
+			// Explicit disposal enforces ownership. The finalizer path (disposing false) releases
+			// only when this wrapper owns the native object.
 			if (disposing)
 			{
 				DisposeReally();
 			}
-			else
+			else if (m_isDisposable)
 			{
 				DisposeReallyNeverCareWetherDisposable();
 			}
