@@ -38,12 +38,13 @@ namespace SuperMap.Mapping
             // graphics is restored afterward, so the drawing object keeps its original target.
             UGC.UGGraphics* pGraphicsOld = UGC.UGDrawing.SetGraphics(m_pDrawing, m_pGraphics);
 
-            // A new GeoPicture is built for every call and is not disposed here.
+            // A new GeoPicture is built for every call and is disposed after drawing.
             GeoPicture geoPicture = new GeoPicture(bitmap, bounds);
             // If Draw throws, the graphics is not restored, because there is no try/finally around
             // the swap.
             UGC.UGDrawing.Draw(m_pDrawing, geoPicture.ugcHandle);
             UGC.UGDrawing.SetGraphics(m_pDrawing, pGraphicsOld);
+            geoPicture.Dispose();
         }
 
         /// <summary>
@@ -60,6 +61,7 @@ namespace SuperMap.Mapping
             GeoPicture geoPicture = new GeoPicture(bitmap, center, width, height);
             UGC.UGDrawing.Draw(m_pDrawing, geoPicture.ugcHandle);
             UGC.UGDrawing.SetGraphics(m_pDrawing, pGraphicsOld);
+            geoPicture.Dispose();
         }
 
         /// <summary>
