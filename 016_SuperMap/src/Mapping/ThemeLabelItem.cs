@@ -28,10 +28,9 @@ namespace SuperMap.Mapping
             // native style with its source.
             TextStyle style1 = TextStyle.CreateObjectsManagedInstance();
             style1.Reset(themeLabelItem.Style);
-            // The offsets come from the source's fields, not its properties. For an attached
-            // source these fields hold only what earlier OffsetX or OffsetY reads cached, possibly
-            // zero.
-            this.Initialize(themeLabelItem.Start, themeLabelItem.End, themeLabelItem.IsVisible, style1, themeLabelItem.Caption, themeLabelItem.m_offsetX, themeLabelItem.m_offsetY);
+            // The offsets come from the source's properties, so an attached source supplies the
+            // theme's current values.
+            this.Initialize(themeLabelItem.Start, themeLabelItem.End, themeLabelItem.IsVisible, style1, themeLabelItem.Caption, themeLabelItem.OffsetX, themeLabelItem.OffsetY);
         }
 
         public ThemeLabelItem(double start, double end, TextStyle style, string caption, double offsetX, double offsetY)
