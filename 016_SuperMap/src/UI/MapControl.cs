@@ -1435,7 +1435,7 @@ namespace SuperMap.UI
                 {
                     throw new ArgumentNullException("value", RS.GetString(RS.ArgumentIsNull));
                 }
-                this.m_snapSetting.Reset(value);
+                this.SnapSetting.Reset(value);
             }
         }
 
