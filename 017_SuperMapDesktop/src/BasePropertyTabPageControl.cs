@@ -174,6 +174,7 @@ namespace SuperMap.Desktop
             this.TransparentRateNumericUpDown.Size = new System.Drawing.Size(223, 21);
             this.TransparentRateNumericUpDown.TabIndex = 11;
             this.TransparentRateNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.TransparentRateNumericUpDown.ValueChanged += new System.EventHandler(this.TransparentRateNumericUpDown_ValueChanged);
             this.TransparentRateNumericUpDown.Value = new decimal(new int[] {
             100,
             0,
@@ -272,9 +273,11 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Visibility is set first, so it still changes when a scale text fails to parse;
-                // opacity and caption are not saved here.
+                // Visibility, caption and opacity are set first, so they still change when a
+                // scale text fails to parse.
                 m_layer.IsVisible = VisibleCheckBox.Checked;
+                m_layer.Caption = LayerCaptionTextBox.Text;
+                m_layer.OpaqueRate = 100 - Convert.ToInt16(TransparentRateNumericUpDown.Value);
                 // Substring(2) assumes the text still starts with "1:"; shorter text throws and
                 // lands in the catch below.
                 m_layer.MaxVisibleScale = Convert.ToDouble(LayerMaxScaleTextBox.Text.Substring(2));
@@ -307,7 +310,7 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Any edit to caption, scales or visibility enables Apply; spinner changes do not.
+        /// Any edit to caption, scales, visibility or transparency enables Apply.
         /// </summary>
         private void LayerCaptionTextBox_TextChanged(object sender, EventArgs e)
         {
@@ -325,6 +328,11 @@ namespace SuperMap.Desktop
         }
 
         private void VisibleCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            ApplyButton.Enabled = true;
+        }
+
+        private void TransparentRateNumericUpDown_ValueChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
         }
