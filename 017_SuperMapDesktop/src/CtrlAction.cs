@@ -229,7 +229,7 @@ namespace SuperMap.Desktop
 			{
 				IFormMap formMap = Application.ActiveForm as IFormMap;
 				if (null != formMap)
-					result = formMap.MapControl.CanCut;
+					result = formMap.MapControl.CanPaste;
 			}
 			catch 
 			{

@@ -433,6 +433,44 @@ namespace Tests.P017_SuperMapDesktop
             return result + "; fill colour " + ((LayerSettingVector)lakes.AdditionalSetting).Style.FillForeColor.Name;
         }
 
+        // A point map by New Map, Layer editable, a point drawn and a box dragged round it with Map Select; Layers > Cut Geometry takes it
+        // away, and Paste Geometry, shown enabled though nothing is selected then, puts it back.
+        [Fact]
+        public void APointCutFromTheMapIsPastedBack()
+        {
+            Assert.Equal("drawn 1, cut 0, paste enabled True, pasted 1; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                FormMap window = MapStatusBarTests.NewMap(form);
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                Layer layer = window.MapControl.Map.Layers[0];
+                window.ActiveLayers = new[] { layer };
+                Action<string, int, int> mouse = (handler, x, y) => typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(window.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map Editing", "Layer editable");
+                Support.MainWindow.Click(form, "Drawing point");
+                mouse("OnMouseDown", 30, 30);
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Map", "Map Select");
+                mouse("OnMouseDown", 5, 5);
+                mouse("OnMouseUp", 55, 55);
+                Func<int> count = () => ((DatasetVector)layer.Dataset).GetRecordset(false, CursorType.Static).RecordCount;
+                string result = "drawn " + count();
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Layers", "Cut Geometry");
+                result += ", cut " + count();
+                // The ribbon checks its commands when idle and once a second.
+                for (DateTime end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                ToolStripItem paste = form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                    .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == "Paste Geometry");
+                result += ", paste enabled " + paste.Enabled;
+                if (paste.Enabled)
+                {
+                    paste.PerformClick();
+                }
+                return result + ", pasted " + count() + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains(" at ") && !line.Contains("Performance") && !line.Contains("Charting"));
+            })));
+        }
+
         // Layers > New Layer Group twice, the Wells layer selected, adds two groups; the Wells layer dragged with the mouse onto the
         // first group moves into it.
         [Fact]
