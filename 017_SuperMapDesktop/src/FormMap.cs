@@ -2169,9 +2169,9 @@ namespace SuperMap.Desktop
                                         case DialogResult.No:
                                             break;
 
-                                        // After Yes the workspace is saved but not reopened. Only
-                                        // a No answer, or no unsaved changes, opens the dropped
-                                        // workspace. Cancel does nothing.
+                                        // After Yes the save event saves and closes the workspace
+                                        // and opens the dropped one it is passed. Only a No answer,
+                                        // or no unsaved changes, opens it here. Cancel does nothing.
                                         case DialogResult.Yes:
                                             CommonToolkit.WorkspaceWrap.SendSaveWorkspaceEvent(true, true, true, new WorkspaceConnectionInfo(strFiles[0]));
                                             Application.ActiveApplication.Workspace.Save();
@@ -2207,7 +2207,7 @@ namespace SuperMap.Desktop
         private void Datasets_DeletingAll(object sender, DatasetsDeletingAllEventArgs e)
         {
             // Deleting all datasets is handled like closing the whole datasource.
-            Datasources_Closing(null, new DatasourceClosingEventArgs(sender as Datasource, false));
+            Datasources_Closing(null, new DatasourceClosingEventArgs((sender as Datasets).Datasource, false));
         }
 
         private void Datasets_Deleting(object sender, SuperMap.Data.DatasetDeletingEventArgs e)
@@ -2440,8 +2440,8 @@ namespace SuperMap.Desktop
                         }
                         layersTree.SelectedNodes = selectNodes.ToArray();
                     }
-                    // The handler is detached again in Deactivate, so each activation adds one
-                    // subscription.
+                    // Any earlier subscription is removed first, so at most one stays attached.
+                    layersTree.SelectionChanged -= m_layersTree_SelectionChanged;
                     layersTree.SelectionChanged += m_layersTree_SelectionChanged;
                 }
                 else
@@ -2676,7 +2676,7 @@ namespace SuperMap.Desktop
             try
             {
                 var tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
-                if (tree != null)
+                if (tree != null && Application.ActiveForm == this)
                 {
                     Point p = tree.PointToClient(Cursor.Position);
                     TreeViewHitTestInfo info = tree.HitTest(p);
@@ -4027,6 +4027,8 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.MainForm.Loaded -= MainForm_Loaded;
+                _StyleCtrlAction.RefreshUI -= _StyleCtrlAction_RefreshUI;
+                DetachLayersTreeEvents(SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree());
 
                 Application.ActiveApplication.Workspace.Maps.Renamed -= Maps_Renamed;
                 m_mapControl.Map.Layers.LayerRemoved -= Layers_LayerRemoved;
@@ -4072,6 +4074,7 @@ namespace SuperMap.Desktop
                 {
                     layersControlManager.Map = m_mapControl.Map;
                     LayersTree layersTree = layersControlManager.LayersTree;
+                    DetachLayersTreeEvents(layersTree);
                     layersTree.AfterLabelEdit += m_layersTree_AfterLabelEdit;
                     layersTree.MouseClick += m_layer3DsTree_MouseClick;
                     layersTree.DoubleClick += m_layer3DsTree_DoubleClick;
@@ -4081,6 +4084,17 @@ namespace SuperMap.Desktop
             catch
             {
                 ;
+            }
+        }
+
+        private void DetachLayersTreeEvents(LayersTree layersTree)
+        {
+            if (layersTree != null)
+            {
+                layersTree.AfterLabelEdit -= m_layersTree_AfterLabelEdit;
+                layersTree.MouseClick -= m_layer3DsTree_MouseClick;
+                layersTree.DoubleClick -= m_layer3DsTree_DoubleClick;
+                layersTree.AfterTreeIconClick -= m_layersTree_AfterIconClick;
             }
         }
 
