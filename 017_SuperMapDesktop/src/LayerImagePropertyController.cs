@@ -534,9 +534,16 @@ namespace SuperMap.Desktop
                 m_transColorTolerance = null;
             }
 
-            if (m_displayColorSpaceEnabled && m_displayColorSpace != layerAdditionalSetting.DisplayColorSpace)
+            try
             {
-                m_displayColorSpace = null;
+                if (m_displayColorSpaceEnabled && m_displayColorSpace != layerAdditionalSetting.DisplayColorSpace)
+                {
+                    m_displayColorSpace = null;
+                }
+            }
+            catch
+            {
+                // ignore
             }
 
             if (m_stretchTypeEnabled && m_stretchType != layerAdditionalSetting.ImageStretchOption.StretchType)
