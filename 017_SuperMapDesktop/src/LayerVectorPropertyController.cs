@@ -678,6 +678,7 @@ namespace SuperMap.Desktop
                 //若有则说明有地图使用了属性连接，若连接条件改变还需要刷新专题图属性窗口
                 if (this.m_joinItemsEnabled && this.m_joinItems != null && layer.DisplayFilter.JoinItems != this.m_joinItems)
                 {
+                    layer.DisplayFilter.JoinItems = this.m_joinItems;
                     // This assumes the active form is a map form; if it is not, the cast yields
                     // null and the exception is caught and logged below.
                     IFormMap activeFormMap = Application.ActiveForm as IFormMap;
