@@ -73,6 +73,10 @@ namespace SuperMap.Desktop
 			set
 			{
 				this.m_layer = value;
+				if (this.m_layer != null)
+				{
+					SetInfo();
+				}
 			}
 		}
 
