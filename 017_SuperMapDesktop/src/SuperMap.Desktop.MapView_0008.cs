@@ -29,7 +29,7 @@ namespace SuperMap.Desktop
             try
             {
                 // The handler is added before MakeDefault so the user can be asked when there are
-                // too many unique values; the handler removes itself once it runs.
+                // too many unique values; it is removed again once MakeDefault ends.
                 ThemeGridUnique.ItemsCountExceedsThreshold += new ItemsCountExceedsThresholdEventHandler(ThemeGridUnique_ItemsCountExceedsThreshold);
 
                 themeGridUnique = ThemeGridUnique.MakeDefault(dataset);
@@ -37,6 +37,10 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+            }
+            finally
+            {
+                ThemeGridUnique.ItemsCountExceedsThreshold -= new ItemsCountExceedsThresholdEventHandler(ThemeGridUnique_ItemsCountExceedsThreshold);
             }
             return themeGridUnique;
         }
