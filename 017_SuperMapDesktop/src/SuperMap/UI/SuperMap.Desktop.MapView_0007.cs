@@ -316,8 +316,8 @@ namespace SuperMap.UI
                 int yPos = Convert.ToInt32((this.m_picturePanelPreview.Height / graphic.DpiY) * 25.4) - 1;
                 int xPos = Convert.ToInt32((this.m_picturePanelPreview.Width / graphic.DpiX) * 25.4) - 1;
                 Pen linePen = new Pen(this.GeoStyle.LineColor);
-                // LineWidth is divided by ten again to get the pen width in millimetres.
-                linePen.Width = (float)(this.GeoStyle.LineWidth / 10.0);
+                // LineWidth is already in millimetres and is used directly as the pen width.
+                linePen.Width = (float)(this.GeoStyle.LineWidth);
                 linePen.DashStyle = this.m_systemLineType[id];
                 // Only the first five system line types draw a line; ids of five and above draw
                 // nothing.
