@@ -352,6 +352,7 @@ namespace SuperMap.Desktop.UI
             // m_colorButtonForeColor
             // 
             this.m_colorButtonForeColor.Color = System.Drawing.Color.Transparent;
+            this.m_colorButtonForeColor.Location = new System.Drawing.Point(105, 15);
             this.m_colorButtonForeColor.Name = "m_colorButtonForeColor";
             this.m_colorButtonForeColor.Size = new System.Drawing.Size(53, 23);
             this.m_colorButtonForeColor.TabIndex = 12;
