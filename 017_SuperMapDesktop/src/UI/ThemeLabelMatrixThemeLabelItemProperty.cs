@@ -274,7 +274,7 @@ namespace SuperMap.Desktop.UI
                     {
                         // Pages are looked up by position and cast by type. A missing page or a
                         // different type is ignored or swallowed, so the event is still forwarded.
-                        _ThemeLabelProperty themelabelProperty = this.m_dockBarTabControl.GetControl(1).Controls[0] as _ThemeLabelProperty;
+                        _ThemeLabelProperty themelabelProperty = this.m_dockBarTabControl.GetControl(0).Controls[0] as _ThemeLabelProperty;
                         if (themelabelProperty != null)
                         {
                             themelabelProperty.UpdateThemeLabel(e.ThemeLabel);
