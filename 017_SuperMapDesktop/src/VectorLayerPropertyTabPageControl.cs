@@ -49,6 +49,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private void SetInfo()
         {
+            this.m_style = null;
             try
             {
                 this.SelectableCheckBox.Checked = this.m_layer.IsSelectable;
@@ -283,6 +284,7 @@ namespace SuperMap.Desktop
                     // Redraws the preview from the chosen style without reloading it from the
                     // layer. The layer itself changes only on Apply.
                     this.DrawLayerStyleButtonImage(true);
+                    this.ApplyButton.Enabled = true;
                 }
             }
             catch (Exception ex)
