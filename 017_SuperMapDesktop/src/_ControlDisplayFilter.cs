@@ -121,13 +121,13 @@ namespace SuperMap.Desktop
 				return m_layer;
 			}
 			// Stores the layer before reading its filter, so a layer without a display filter is
-			// still kept while the text box keeps its old text.
+			// still kept while the text box is cleared.
 			set
 			{
 				try
 				{
 					m_layer = value;
-					this.m_TextBoxAttributeFilter.Text = m_layer.DisplayFilter.AttributeFilter;
+					this.m_TextBoxAttributeFilter.Text = m_layer.DisplayFilter != null ? m_layer.DisplayFilter.AttributeFilter : string.Empty;
 				}
 				catch (Exception ex)
 				{
