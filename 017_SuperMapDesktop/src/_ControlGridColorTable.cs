@@ -261,7 +261,7 @@ namespace SuperMap.Desktop
                     {
                         // Empty values become 0 so that the sort comparison and the later cast to
                         // double have a number to work with.
-                        row.Cells[m_columnValueIndex].Value = 0;
+                        row.Cells[m_columnValueIndex].Value = 0.0;
                     }
                     m_sortingColors.Add((row.Cells[m_columnColorIndex] as DataGridViewColorCell).Color);
                 }
@@ -367,7 +367,7 @@ namespace SuperMap.Desktop
                     // Only the Value column is checked. For grids whose pixel format is neither
                     // Single nor Double, the value is rounded to a whole number, for example 3.6
                     // becomes 4 and -2.5 becomes -2 (banker's rounding).
-                    double num = cell.Value;
+                    object num = cell.Value;
                     string strNumber = num.ToString().Trim();
                     if (strNumber.Length > 0)
                     {
@@ -423,9 +423,12 @@ namespace SuperMap.Desktop
             if (!m_isSetDataGridView && m_colorDictionary != null)
             {
                 DataGridViewColorCell cell = sender as DataGridViewColorCell;
-                double valueLater = (double)(m_DataGridView[m_columnValueIndex, cell.RowIndex] as DataGridViewNumbricTextBoxCell).Value;
-                m_colorDictionary[valueLater] = cell.Color;
-                RefreshMap();
+                object valueLater = (m_DataGridView[m_columnValueIndex, cell.RowIndex] as DataGridViewNumbricTextBoxCell).Value;
+                if (valueLater != null)
+                {
+                    m_colorDictionary[(double)valueLater] = cell.Color;
+                    RefreshMap();
+                }
             }
         }
 
