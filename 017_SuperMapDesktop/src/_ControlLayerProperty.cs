@@ -923,7 +923,7 @@ namespace SuperMap.Desktop
                     this.m_comboBoxWithTextBoxMinVisibleScale.Items.Clear();
                     for (int i = 0; i < this.m_scales.Count(); i++)
                     {
-                        if (this.m_scales[i] < scale)
+                        if (scale == 0 || this.m_scales[i] < scale)
                         {
                             this.m_comboBoxWithTextBoxMinVisibleScale.Items.Add(ScaleWrap.ConvertStringToScale(this.m_scales[i]));
                         }
