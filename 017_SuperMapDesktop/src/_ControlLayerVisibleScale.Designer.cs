@@ -89,7 +89,7 @@ namespace SuperMap.Desktop
                 m_layer.MaxVisibleScale = 0;
                 this.m_TextBoxMaxScale.Text = string.Empty;
                 IFormMap formMap = Application.ActiveForm as IFormMap;
-                formMap.MapControl.Map.Refresh();
+                if (formMap != null) formMap.MapControl.Map.Refresh();
             }
         }
 
@@ -198,7 +198,7 @@ namespace SuperMap.Desktop
                 m_layer.MinVisibleScale = 0;
                 this.m_TextBoxMinScale.Text = string.Empty;
                 IFormMap formMap = Application.ActiveForm as IFormMap;
-                formMap.MapControl.Map.Refresh();
+                if (formMap != null) formMap.MapControl.Map.Refresh();
             }
         }
 
