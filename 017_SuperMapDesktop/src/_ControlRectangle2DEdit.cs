@@ -465,7 +465,7 @@ namespace SuperMap.Desktop
                     // Resizing keeps both the centre and the aspect ratio. For a 4 x 2 extent
                     // centred on (0, 0), a new width of 8 gives height 8 * 2 / 4 = 4, so dx = 4
                     // and dy = 2, and the edges become left -4, bottom -2, right 4, top 2.
-                    double newHeight = this.m_textBoxNumberWidth.Value * this.m_rectangle2D.Height / this.m_rectangle2D.Width;
+                    double newHeight = this.m_rectangle2D.Width > 0 ? this.m_textBoxNumberWidth.Value * this.m_rectangle2D.Height / this.m_rectangle2D.Width : this.m_rectangle2D.Height;
                     double dx = this.m_textBoxNumberWidth.Value / 2;
                     double dy = newHeight / 2;
                     this.m_rectangle2D = new Rectangle2D(m_rectangle2D.Center.X - dx,
@@ -504,7 +504,7 @@ namespace SuperMap.Desktop
                 {
                     // Mirror of the width handler: a height of 4 on a 4 x 2 extent gives width 4 *
                     // 4 / 2 = 8, centred on the old centre.
-                    double newWidth = this.m_textBoxNumberHeight.Value * m_rectangle2D.Width / m_rectangle2D.Height;
+                    double newWidth = m_rectangle2D.Height > 0 ? this.m_textBoxNumberHeight.Value * m_rectangle2D.Width / m_rectangle2D.Height : m_rectangle2D.Width;
                     double dx = newWidth / 2;
                     double dy = this.m_textBoxNumberHeight.Value / 2;
 
