@@ -548,7 +548,7 @@ namespace SuperMap.Desktop
                 if (strCurCell != null && strCurCell != string.Empty && strCurCell.Length > 2)
                 {
                     string strScale = strCurCell.Substring(2);
-                    double dValue = _Toolkit.GetScaleByCaption(strScale);
+                    double dValue = Convert.ToDouble(strScale.Trim());
                     m_preValue = dValue;
                 }
                 // Export stays disabled during an edit. It is enabled again on the next
