@@ -283,16 +283,19 @@ namespace SuperMap.Desktop
             //只有在不是改变UI界面显示的情况下才被允许修改几何对象和图层的外观
             if (!this.m_isSetValue)
             {
+                IFormMap formMap = null;
+                bool isBatchBegun = false;
                 try
                 {
-                    // A non-map active form makes this null; the exception is swallowed and
+                    // A non-map active form makes this null; the exception is logged and
                     // nothing changes.
-                    IFormMap formMap = Application.ActiveForm as IFormMap;
+                    formMap = Application.ActiveForm as IFormMap;
                     Layer layer = null;
 
                     // Every modification until BatchEnd forms one undo step; if an exception skips
-                    // BatchEnd, the catch below leaves the batch open.
+                    // BatchEnd, the catch below closes the batch.
                     formMap.MapControl.EditHistory.BatchBegin();
+                    isBatchBegun = true;
                     for (int i = 0; i < formMap.ActiveLayers.Length; i++)
                     {
                         layer = formMap.ActiveLayers[i];
@@ -362,6 +365,7 @@ namespace SuperMap.Desktop
                         }
                     }
                     formMap.MapControl.EditHistory.BatchEnd();
+                    isBatchBegun = false;
                     // UI and legend refresh only after the batch closes, so they reflect the whole
                     // change.
                     _StyleCtrlAction.RefreshStyleUI(Application.ActiveForm);
@@ -370,8 +374,14 @@ namespace SuperMap.Desktop
                     // Marks the map unsaved even when no layer or geometry actually matched.
                     formMap.MapControl.Map.IsModified = true;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                    if (isBatchBegun)
+                    {
+                        formMap.MapControl.EditHistory.BatchEnd();
+                        formMap.MapControl.Map.Refresh();
+                    }
                 }
             }
         }
