@@ -39,7 +39,7 @@ namespace SuperMap.Desktop
                             editableRecord.MoveNext();
                         }
                         // Parts are appended to fristGeometry in place; any error inside is logged
-                        // there and not rethrown, so deletion below still goes ahead.
+                        // there and rethrown, so deletion below is skipped.
                         UniteGeometry(fristGeometry, geometries, layer);
 
                         // Every selected record is deleted before the merged geometry is written
@@ -111,6 +111,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
