@@ -236,8 +236,8 @@ namespace SuperMap.Desktop
 
 
         /// <summary>
-        /// Returns false only when the dataset query returns null or no records. The expression
-        /// argument is not used, and an exception leaves the result true.
+        /// Returns false when a query that asks for the expression as a result field returns null
+        /// or throws.
         /// </summary>
         private bool ExpressionIsExist(DatasetVector datasetVector, string expression)
         {
@@ -249,14 +249,16 @@ namespace SuperMap.Desktop
                 // Attributes only, with no geometry, to keep the query light.
                 param.CursorType = CursorType.Dynamic;
                 param.HasGeometry = false;
+                param.ResultFields = new string[] { expression };
                 recordset = datasetVector.Query(param);
-                if (recordset == null || recordset.RecordCount == 0)
+                if (recordset == null)
                 {
                     isExist = false;
                 }
             }
             catch (Exception ex)
             {
+                isExist = false;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             CommonToolkit.ReleaseRecordset(ref recordset);
