@@ -14,12 +14,14 @@ namespace SuperMap.Desktop
     /// </summary>
     internal class _CtrlActionLineMore : _CtrlActionChangedStyleBase
     {
+        private bool m_isPreviewed;
+
         public _CtrlActionLineMore(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            // The command is enabled according to the Region setting of the base style action,
-            // even though the dialog offers line symbols.
-            this.EnableType = _StyleCtrlAction.EnableType.Region;
+            // The command is enabled according to the Line setting of the base style action,
+            // matching the line symbols the dialog offers.
+            this.EnableType = _StyleCtrlAction.EnableType.Line;
         }
         /// <summary>
         /// Errors are written to the output window rather than thrown, so a failing style update
@@ -74,14 +76,17 @@ namespace SuperMap.Desktop
                     miscResource = Application.ActiveApplication.Workspace.Resources;
                 }
                 (Application.ActiveApplication.MainForm as Form).Cursor = Cursors.WaitCursor;
+                // A copy of the style before any preview, put back if Cancel follows a preview.
+                GeoStyle originalStyle = CurrentStyle == null ? null : CurrentStyle.Clone();
+                m_isPreviewed = false;
                 m_formSymbolLibrary = CommonToolkit.FormWrap.InitSymbolDialog(miscResource, SymbolType.Line, CurrentStyle, true);
                 // The dialog's display type is remembered here and put back after the dialog
                 // closes, on both OK and Cancel, so forcing TotalLine does not carry over to later
                 // uses.
                 DisplaySymbolType symbolType = m_formSymbolLibrary.DisplaySymbolType;
                 m_formSymbolLibrary.DisplaySymbolType = DisplaySymbolType.TotalLine;
-                // Live preview: each style change in the dialog is applied at once, and OK applies
-                // the final style again.
+                // Live preview: each style change in the dialog is applied at once, OK applies the
+                // final style again and Cancel puts the style from before the preview back.
                 m_formSymbolLibrary.GeoStyleChanged += new GeoStyleChangedEventHandler(m_formSymbolLibrary_GeoStyleChanged);
                 if (m_formSymbolLibrary.ShowDialog() == DialogResult.OK)
                 {
@@ -91,6 +96,10 @@ namespace SuperMap.Desktop
                 else
                 {
                     m_formSymbolLibrary.DisplaySymbolType = symbolType;
+                    if (m_isPreviewed && originalStyle != null)
+                    {
+                        UpDataStyle(originalStyle);
+                    }
                 }
             }
             catch (Exception e)
@@ -110,6 +119,7 @@ namespace SuperMap.Desktop
         }
         void m_formSymbolLibrary_GeoStyleChanged(object sender, GeoStyleChangedEventArgs e)
         {
+            m_isPreviewed = true;
             this.UpDataStyle(e.GeoStyle);
         }
     }

@@ -433,6 +433,21 @@ namespace Tests.P017_SuperMapDesktop
             return result + "; fill colour " + ((LayerSettingVector)lakes.AdditionalSetting).Style.FillForeColor.Name;
         }
 
+        // Styles > Line More, the line symbol dialog, is offered on a line layer and not on a point layer.
+        [Fact]
+        public void LineMoreFollowsALineLayer()
+        {
+            Assert.Equal("lines True, points False", Support.DesktopDomain.Run(() =>
+            {
+                Start();
+                ICtrlAction more = Command("MapViewLineMore");
+                FormMap window = OpenMap("Roads", 1, Vector("Roads", DatasetType.Line), Vector("Towns", DatasetType.Point));
+                string result = "lines " + more.Enable();
+                window.ActiveLayers = new[] { window.MapControl.Map.Layers[window.MapControl.Map.Layers.IndexOf("Towns")] };
+                return result + ", points " + more.Enable();
+            }));
+        }
+
         // A point map by New Map, Layer editable, a point drawn and a box dragged round it with Map Select; Layers > Cut Geometry takes it
         // away, and Paste Geometry, shown enabled though nothing is selected then, puts it back.
         [Fact]
