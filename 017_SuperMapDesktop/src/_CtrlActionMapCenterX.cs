@@ -74,7 +74,10 @@ namespace SuperMap.Desktop
             numericItem.NeedLimitDecimalDigits = true;
             ITextBox textBox = this.Caller as ITextBox;
             textBox.TextType = TextType.Number;
-            numericItem.Value = formMap.MapControl.Map.Center.X;
+            if (formMap != null)
+            {
+                numericItem.Value = formMap.MapControl.Map.Center.X;
+            }
         }
 
         public override void MapControl_Paint(object sender, PaintEventArgs e)
