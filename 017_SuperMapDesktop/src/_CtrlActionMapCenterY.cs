@@ -90,7 +90,10 @@ namespace SuperMap.Desktop
             numeric.NeedLimitDecimalDigits = true;
             ITextBox txtRotateAngle = this.Caller as ITextBox;
             txtRotateAngle.TextType = TextType.Float;
-            numeric.Value = mapForm.MapControl.Map.Center.Y;
+            if (mapForm != null)
+            {
+                numeric.Value = mapForm.MapControl.Map.Center.Y;
+            }
         }
 
         /// <summary>
