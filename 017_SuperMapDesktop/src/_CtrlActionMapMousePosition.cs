@@ -75,8 +75,8 @@ namespace SuperMap.Desktop
                     string longString = CommonToolkit.UnitWrap.FormatDegree(DegreeFormat.Degree, mousePoint2D.X);
                     string latString = CommonToolkit.UnitWrap.FormatDegree(DegreeFormat.Degree, mousePoint2D.Y);
                     // Text boxes under 50 wide show degrees only, and those under 160 wide drop
-                    // the seconds. Both cut at the first sign, so the degree or minute sign must
-                    // be present or Substring throws.
+                    // the seconds. Both cut at the first sign, so the degree sign must be present
+                    // or Substring throws; text without a minute sign is kept whole.
                     if (textBox.Width < 50)
                     {
                         int index = longString.IndexOf(Resources.String_AngleSign_Degree);
@@ -88,10 +88,16 @@ namespace SuperMap.Desktop
                     else if (textBox.Width < 160)
                     {
                         int index = longString.IndexOf(Resources.String_AngleSign_Minute);
-                        longString = longString.Substring(0, index);
+                        if (index >= 0)
+                        {
+                            longString = longString.Substring(0, index);
+                        }
 
                         index = latString.IndexOf(Resources.String_AngleSign_Minute);
-                        latString = latString.Substring(0, index);
+                        if (index >= 0)
+                        {
+                            latString = latString.Substring(0, index);
+                        }
                     }
                     textBox.Text = string.Format(Resources.String_PrjCoordSys_LongitudeLatitude, longString, latString);
                 }
