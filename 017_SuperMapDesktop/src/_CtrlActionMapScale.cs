@@ -201,6 +201,10 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception)
             {
+                if (mapForm == null)
+                {
+                    return;
+                }
                 // A scale of zero or below cannot be inverted, so the text is cleared instead.
                 if (mapForm.MapControl.Map.Scale <= 0)
                 {
