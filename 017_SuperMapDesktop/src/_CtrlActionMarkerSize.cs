@@ -77,8 +77,12 @@ namespace SuperMap.Desktop
         public override bool Enable()
         {
             FormMap formMap = Application.ActiveForm as FormMap;
-            // Re-reads the current style before the base enable check; throws when the active form
+            // Re-reads the current style before the base enable check; disabled when the active form
             // is not a FormMap.
+            if (formMap == null)
+            {
+                return false;
+            }
             formMap.StyleCtrlAction.CheckCurrentStyle();
             return base.Enable();
         }
