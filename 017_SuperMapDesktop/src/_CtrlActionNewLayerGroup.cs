@@ -40,9 +40,9 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    // With no layer node selected, selectedLayer is null and this throws; the
-                    // exception is sent to the output.
-                    CommonToolkit.MapWrap.AddLayer(layersTree.Map, selectedLayer.ParentGroup, layerGroup);
+                    // With no layer node selected, the group is added with no parent group, as for
+                    // a top-level layer.
+                    CommonToolkit.MapWrap.AddLayer(layersTree.Map, selectedLayer != null ? selectedLayer.ParentGroup : null, layerGroup);
                 }
                 // Renaming starts on whichever node is selected after the add.
                 LayersTreeNodeBase nodebase = layersTree.SelectedNodes[0] as LayersTreeNodeBase;

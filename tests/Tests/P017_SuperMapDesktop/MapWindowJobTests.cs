@@ -518,6 +518,23 @@ namespace Tests.P017_SuperMapDesktop
             })));
         }
 
+        // A map from the Maps node's menu (its dataset browser cancelled), so no layer node is there to select; Layers > New Layer Group adds a group.
+        [Fact]
+        public void NewLayerGroupOnAnEmptyMapAddsAGroup()
+        {
+            Assert.Equal("Layer group un named; exceptions: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                int from = DesktopApplication.ActiveApplication.Output.LineCount;
+                SuperMap.UI.WorkspaceTree workspace = SuperMap.Desktop.UI.CommonToolkit.GetWorkspaceManager().WorkspaceTree;
+                P002_SuperMapDesktop.WorkspaceManagerTests.RightClick(workspace, workspace.MapsNode);
+                P023_SuperMapDesktop.RoundFiveTests.Answer(workspace.NodeContextMenuStrips[SuperMap.UI.WorkspaceTreeNodeDataType.Maps].Items.Cast<ToolStripItem>().First(item => item.Text == "New Map").PerformClick,
+                    dialog => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_btnCancel"));
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Layers", "New Layer Group");
+                SuperMap.UI.LayersTree layers = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+                return string.Join(", ", layers.Nodes.Cast<TreeNode>().Select(node => node.Text)) + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
+            })));
+        }
+
         // Layers > Rename Layer on the Wells layer's node, Ponds typed on the keyboard and Return names the layer Ponds; Lakes then added
         // by Layers > Dataset Add To Current Map, the Layer Manager shows both under their captions.
         [Fact]
