@@ -44,8 +44,14 @@ namespace SuperMap.Desktop
 			try
 			{
 				LayersTree layers = Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
-				LayersTreeNodeLayer node = layers.SelectedNodes[0] as LayersTreeNodeLayer;
-				layer = node.GetData() as Layer;
+				if (layers != null && layers.SelectedNodes.Length > 0)
+				{
+					LayersTreeNodeLayer node = layers.SelectedNodes[0] as LayersTreeNodeLayer;
+					if (node != null)
+					{
+						layer = node.GetData() as Layer;
+					}
+				}
 			}
 			catch (Exception ex)
 			{
