@@ -94,7 +94,7 @@ namespace SuperMap.Desktop
                 {
                     fieldName = numericFieldNames[0];//选取第一个
                 }
-                else
+                else if (fieldName.Length == 0)
                     if (!string.IsNullOrEmpty(TryGetFullFieldName(dicNameToInfo, "SmArea")))
                     {
                         fieldName = TryGetFullFieldName(dicNameToInfo, "SmArea");
