@@ -9,12 +9,6 @@ namespace SuperMap.Data.Conversion
     public class ImportDataInfoIMG : ImportDataInfo
     {
         /// <summary>
-        /// Nothing in this class assigns this field, so BandCount returns 0 unless something
-        /// outside this class sets it.
-        /// </summary>
-        private int m_bandCount;
-
-        /// <summary>
         /// 待导入IMG数据图像的宽度。
         /// </summary>
         public int Width
@@ -73,7 +67,7 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new System.ObjectDisposedException("ImportDataInfoIMG", RS.GetString(RS.HasDisposed));
                 }
-                // Reads the private field declared above.
+                // Reads the band count held by the base class.
                 return m_bandCount;
             }
         }
