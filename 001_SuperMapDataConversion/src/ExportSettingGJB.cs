@@ -123,9 +123,9 @@ namespace SuperMap.Data.Conversion
         public ExportSettingGJB(ExportSettingGJB exportSettingGJB)
             : base(exportSettingGJB)
         {
-            // Both the source list and the layer array are shared with the copied setting, not
-            // cloned.
-            this.m_sourceDatas = exportSettingGJB.m_sourceDatas;
+            // The copy gets its own source list; the layer array is shared with the copied
+            // setting, not cloned.
+            this.m_sourceDatas = new List<Object>(exportSettingGJB.m_sourceDatas);
             this.m_arrGJBLayer = exportSettingGJB.m_arrGJBLayer;
         }		
 		
