@@ -48,8 +48,8 @@ namespace SuperMap.Data.Conversion
         public ExportSettingGJB9121(ExportSettingGJB9121 exportSettingGJB)
             : base(exportSettingGJB)
         {
-            // The copy shares its source list with the original.
-            this.m_sourceDatas = exportSettingGJB.m_sourceDatas;
+            // The copy gets its own source list.
+            this.m_sourceDatas = new List<Object>(exportSettingGJB.m_sourceDatas);
         }
 
         /// <summary>
