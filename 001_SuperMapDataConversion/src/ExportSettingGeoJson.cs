@@ -50,8 +50,8 @@ namespace SuperMap.Data.Conversion
         public ExportSettingGeoJson(ExportSettingGeoJson exportSettingGeoJson)
             : base(exportSettingGeoJson)
         {
-            // The list is shared with the copied setting, not duplicated.
-            this.m_sourceDatas = exportSettingGeoJson.m_sourceDatas;
+            // The list is duplicated, not shared with the copied setting.
+            this.m_sourceDatas = new List<Object>(exportSettingGeoJson.m_sourceDatas);
         }
 
         /// <summary>
