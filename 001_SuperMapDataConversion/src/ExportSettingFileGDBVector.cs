@@ -42,8 +42,8 @@ namespace SuperMap.Data.Conversion
         public ExportSettingFileGDBVector(ExportSettingFileGDBVector setting)
             : base(setting)
         {
-            // The copy shares its source list with the original.
-            this.m_sourceDatas = setting.m_sourceDatas;
+            // The copy gets its own source list.
+            this.m_sourceDatas = new List<Object>(setting.m_sourceDatas);
         }
 
         /// <summary>
