@@ -55,9 +55,9 @@ namespace SuperMap.Data.Conversion
         public ExportSettingVCT(ExportSettingVCT exportSettingVCT)
             : base(exportSettingVCT)
         {			
-            // The source list is shared rather than copied. Changing the sources on the copy also
-            // changes them on the original.
-            this.m_sourceDatas = exportSettingVCT.m_sourceDatas;
+            // The source list is copied rather than shared, so changing the sources on the copy
+            // leaves the original alone.
+            this.m_sourceDatas = new List<Object>(exportSettingVCT.m_sourceDatas);
             this.m_strVCTConfigFile = exportSettingVCT.m_strVCTConfigFile;
             this.m_version = exportSettingVCT.m_version;
         }
