@@ -47,8 +47,8 @@ namespace SuperMap.Data.Conversion
         public ExportSettingPersonalGDBVector(ExportSettingPersonalGDBVector exportSettingPGDBV)
             : base(exportSettingPGDBV)
         {
-            // Unlike the other export settings, the copy gets its own list. Its elements are the
-            // same objects, with nulls filtered out again.
+            // The copy gets its own list. Its elements are the same objects, with nulls filtered
+            // out again.
             this.m_sourceDatas = new List<Object>();
             this.SourceDatas = exportSettingPGDBV.m_sourceDatas.ToArray();
             // Reassigns the type through the override, which accepts only PersonalGDBVector.
