@@ -116,8 +116,7 @@ namespace SuperMap.Data.Conversion {
         }
 
         /// <summary>
-        /// The setter accepts only IgnoreNone and IgnoreBorder; IgnoreSignal throws, although the
-        /// getter can still report it from the native block.
+        /// The getter can report all three modes, and the setter accepts all three.
         /// </summary>
         public unsafe IgnoreMode IgnoreMode {
             get {
@@ -144,6 +143,10 @@ namespace SuperMap.Data.Conversion {
                 }
                 UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {
+                    case IgnoreMode.IgnoreSignal:
+                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
+                        return;
+
                     case IgnoreMode.IgnoreNone:
                         Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
                         return;
