@@ -109,7 +109,7 @@ namespace SuperMap.Data.Conversion {
         }
 
         /// <summary>
-        /// The getter compares the native mode with CAD, while the setter ignores value.
+        /// The getter compares the native mode with CAD, while the setter writes the mode from value.
         /// </summary>
         public unsafe bool ImportingAsCAD {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -126,8 +126,8 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingModelFBX", RS.GetString(RS.HasDisposed));
                 }
-                // The same raw mode value 1 is written whether value is true or false.
-                Module1.bxe(m_pUGImportParams, 1);
+                // The raw mode value 1 is written when value is true, and 0 when it is false.
+                Module1.bxe(m_pUGImportParams, value ? 1 : 0);
             }
         }
     }
