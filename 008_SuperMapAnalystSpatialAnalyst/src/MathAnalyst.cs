@@ -182,6 +182,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
                     m_gridAnalystSetting.VectorOutputNamePrefix = value.VectorOutputNamePrefix;
                     m_gridAnalystSetting.OutputDatasource = value.OutputDatasource;
                     m_gridAnalystSetting.IsShowProgress = value.IsShowProgress;
+                    m_gridAnalystSetting.PixelFormat = value.PixelFormat;
+                    m_gridAnalystSetting.UseNoValue = value.UseNoValue;
                 }
             }
         }
