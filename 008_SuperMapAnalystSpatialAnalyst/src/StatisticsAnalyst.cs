@@ -115,6 +115,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
                     m_gridAnalystSetting.OutputDatasource = value.OutputDatasource;
 
                     m_gridAnalystSetting.IsShowProgress = value.IsShowProgress;
+
+                    m_gridAnalystSetting.UseNoValue = value.UseNoValue;
                 }
             }
         }
