@@ -117,7 +117,7 @@ namespace SuperMap.Desktop
 			if (this.GeometryDrawing != null)
 			{
 				IFormScene formScene = Application.ActiveForm as IFormScene;
-				if (formScene.GeometryDrawingManager.CurrentGeometryDrawing == this.GeometryDrawing
+				if (formScene != null && formScene.GeometryDrawingManager.CurrentGeometryDrawing == this.GeometryDrawing
 					&& formScene.GeometryDrawingManager.DrawingTrackMode == DrawingTrackMode.DrawingTools)
 				{
 					checkState = System.Windows.Forms.CheckState.Checked;
