@@ -66,6 +66,10 @@ namespace SuperMap.Desktop
         {
             bool isEnable = true;
             m_formLayout = Application.ActiveForm as FormLayout;
+            if (m_formLayout == null)
+            {
+                return false;
+            }
             LayoutSelection layoutSelection = ((SuperMap.UI.MapLayoutControl)m_formLayout.MapLayoutControl).MapLayout.Selection;
             // Enabled with zero or one selected element; with none, Run still fails in its catch.
             if (layoutSelection.Count > 1)
