@@ -78,12 +78,13 @@ namespace SuperMap.Desktop
                     dataImport.Stepped += new ImportChartSteppedEventHandler(dataImport_Stepped);
                     try
                     {
-                        // Import exceptions are swallowed and leave result null, so the dialog
-                        // stays open; the elapsed time is still reported.
+                        // An import exception leaves result null, so the dialog stays open; its
+                        // message and the elapsed time are reported.
                         result = dataImport.Run();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Application.ActiveApplication.Output.Output(ex.Message, InfoType.Exception);
                     }
 
                     dataImport.Stepped -= new ImportChartSteppedEventHandler(dataImport_Stepped);
