@@ -13,6 +13,8 @@ namespace SuperMap.Desktop
     /// </summary>
     class _CtrlActionFillMore : _CtrlActionChangedStyleBase
     {
+        private bool m_isPreviewed;
+
         /// <summary>
         /// EnableType limits this command to targets that take a fill style.
         /// </summary>
@@ -77,6 +79,9 @@ namespace SuperMap.Desktop
                 }
 
                 (Application.ActiveApplication.MainForm as Form).Cursor = Cursors.WaitCursor;
+                // A copy of the style before any preview, put back if Cancel follows a preview.
+                GeoStyle originalStyle = this.CurrentStyle == null ? null : this.CurrentStyle.Clone();
+                m_isPreviewed = false;
                 formSymbolLibrary = CommonToolkit.FormWrap.InitSymbolDialog(resources, SymbolType.Fill, this.CurrentStyle, true);
                 // The dialog's display type is switched to the fill tree for this run and restored
                 // on both OK and cancel.
@@ -95,6 +100,10 @@ namespace SuperMap.Desktop
                 else
                 {
                     formSymbolLibrary.DisplaySymbolType = oldDisaplayType;
+                    if (m_isPreviewed && originalStyle != null)
+                    {
+                        UpDataStyle(originalStyle);
+                    }
                 }
 
             }
@@ -115,6 +124,7 @@ namespace SuperMap.Desktop
 
         private void m_formSymbolLibrary_GeoStyleChanged(object sender, GeoStyleChangedEventArgs e)
         {
+            m_isPreviewed = true;
             UpDataStyle(e.GeoStyle);
         }
     }
