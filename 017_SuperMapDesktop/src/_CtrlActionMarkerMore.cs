@@ -13,6 +13,8 @@ namespace SuperMap.Desktop
     /// </summary>
     class _CtrlActionMarkerMore : _CtrlActionChangedStyleBase
     {
+        private bool m_isPreviewed;
+
         public _CtrlActionMarkerMore(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
@@ -78,6 +80,9 @@ namespace SuperMap.Desktop
                     res = Application.ActiveApplication.Workspace.Resources;
                 }
                 (Application.ActiveApplication.MainForm as Form).Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                // A copy of the style before any preview, put back if Cancel follows a preview.
+                GeoStyle originalStyle = CurrentStyle == null ? null : CurrentStyle.Clone();
+                m_isPreviewed = false;
                 form = CommonToolkit.FormWrap.InitSymbolDialog(res, SymbolType.Marker, CurrentStyle, true);
                 form.DisplaySymbolType = DisplaySymbolType.Tabular | DisplaySymbolType.Gallery | DisplaySymbolType.StrokeFont;
                 // Each style change in the dialog is applied at once as a live preview.
@@ -88,6 +93,10 @@ namespace SuperMap.Desktop
                     // On OK the final style is applied again.
                     this.UpDataStyle(form.Style);
 
+                }
+                else if (m_isPreviewed && originalStyle != null)
+                {
+                    this.UpDataStyle(originalStyle);
                 }
             }
             catch (Exception ex)
@@ -113,6 +122,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private void m_formSymbolLibrary_GeoStyleChanged(object sender, GeoStyleChangedEventArgs e)
         {
+            m_isPreviewed = true;
             this.UpDataStyle(e.GeoStyle);
         }
 
