@@ -1639,7 +1639,7 @@ namespace SuperMap.Desktop
             {
                 // Deleting all datasets is treated as closing the datasource, so all its layers
                 // go.
-                Datasources_Closing(null, new DatasourceClosingEventArgs(sender as Datasource, false));
+                Datasources_Closing(null, new DatasourceClosingEventArgs((sender as Datasets).Datasource, false));
             }
             catch (Exception ex)
             {
