@@ -440,9 +440,8 @@ namespace SuperMap.Desktop.UI
             {
                 graphic.PageUnit = GraphicsUnit.Millimeter;
                 Pen p = new Pen(this.GeoStyle.LineColor);
-                // LineWidth is divided by 10 to get a pen width in millimetres, so a LineWidth of
-                // 5 draws a 0.5 mm pen.
-                p.Width = (float)(this.GeoStyle.LineWidth / 10.0);
+                // LineWidth is already in millimetres and is used directly as the pen width.
+                p.Width = (float)(this.GeoStyle.LineWidth);
                 // Line ids start at 1, so id 1 takes the first entry of m_systemLineType.
                 p.DashStyle = m_systemLineType[this.GeoStyle.LineSymbolID - 1];
                 graphic.DrawRectangle(p, 1, 1, width, height);
