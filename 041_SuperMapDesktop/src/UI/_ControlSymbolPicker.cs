@@ -3339,9 +3339,8 @@ namespace SuperMap.Desktop.UI
                 int iHeight = System.Convert.ToInt32(this.m_panelPreview.Height / graphic.DpiY * 25.4) - 1;
                 int iWidth = System.Convert.ToInt32(this.m_panelPreview.Width / graphic.DpiX * 25.4) - 1;
                 Pen linePen = new Pen(this.m_symbolGeoStyle.LineColor);
-                // LineWidth / 10 gives the pen width in the millimetre page unit. For example, a
-                // LineWidth of 4 gives 0.4.
-                linePen.Width = (float)(this.m_symbolGeoStyle.LineWidth / 10);
+                // LineWidth is already in millimetres, the page unit, and is used directly.
+                linePen.Width = (float)(this.m_symbolGeoStyle.LineWidth);
                 linePen.DashStyle = m_systemLineType[m_curSelSymbolID];
                 // IDs 0 to 4 draw a line across the middle. ID 5 (Custom) only sets the pen and
                 // draws nothing.
@@ -3449,7 +3448,7 @@ namespace SuperMap.Desktop.UI
                     // The rectangle is drawn after the unit is switched to millimetres.
                     graphic.PageUnit = GraphicsUnit.Millimeter;
                     Pen linePen = new Pen(this.m_symbolGeoStyle.LineColor);
-                    linePen.Width = (float)(this.m_symbolGeoStyle.LineWidth / 10);
+                    linePen.Width = (float)(this.m_symbolGeoStyle.LineWidth);
                     linePen.DashStyle = m_systemLineType[m_symbolGeoStyle.LineSymbolID - 1];
                     graphic.DrawRectangle(linePen, 1, 1, iWidth, iHeight);
                 }
