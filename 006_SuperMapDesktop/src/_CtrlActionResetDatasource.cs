@@ -277,7 +277,7 @@ namespace SuperMap.Desktop
                                 }
                                 else
                                 {
-                                    datasource = _Toolkit.OpenFileDatasource(connectionInfo.Server, pass, false, false, out bExistPass);
+                                    datasource = _Toolkit.OpenFileDatasource(connectionInfo.Server, pass, fileDialog.ReadOnlyChecked, false, out bExistPass);
                                 }
                             }
                         }
