@@ -20,8 +20,8 @@ namespace SuperMap.Desktop
             this.m_setPropertyControlDelegates.Add(PropertyTreeNodeType.PropertyInformation, this.SetPropertyInfoControl);
             this.m_setPropertyControlDelegates.Add(PropertyTreeNodeType.ProjectionInformation, this.SetProjectionInfoControl);
 
-            // These are static toolkit events, so this instance is kept alive by them and receives
-            // every close and data-change notification.
+            // These are static toolkit events, so this instance receives every close and data-change
+            // notification until Dispose removes its handlers.
             UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
             UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
         }
