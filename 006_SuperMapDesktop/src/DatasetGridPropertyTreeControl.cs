@@ -29,8 +29,8 @@ namespace SuperMap.Desktop
             m_setPropertyControlDelegates.Add(PropertyTreeNodeType.DatasetGridPropertyType, SetGridPropertyInfoControl);
             m_setPropertyControlDelegates.Add(PropertyTreeNodeType.PrjCoordSysPropertyType, SetProjectionInfoControl);
 
-            // These are static events that are never unsubscribed, so every instance created stays
-            // reachable and keeps reacting to them.
+            // These are static events, so each instance reacts to them until Dispose removes its
+            // handlers.
             UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
             UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
         }
@@ -372,6 +372,11 @@ namespace SuperMap.Desktop
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UI.CommonToolkit.DockControlBarClosingEvent -= new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+                UI.CommonToolkit.PropertyControlDataChangingEvent -= new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
