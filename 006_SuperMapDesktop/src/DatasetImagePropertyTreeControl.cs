@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
             m_setPropertyControlDelegates.Add(PropertyTreeNodeType.Image, SetImagePropertyInfoControl);
             m_setPropertyControlDelegates.Add(PropertyTreeNodeType.Projection, SetProjectionInfoControl);
             // These handlers are attached to static events, so every instance of this tree
-            // receives every close or change request.
+            // receives every close or change request until Dispose removes them.
             UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
             UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);   
         }
@@ -378,6 +378,11 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UI.CommonToolkit.DockControlBarClosingEvent -= new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+                UI.CommonToolkit.PropertyControlDataChangingEvent -= new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
