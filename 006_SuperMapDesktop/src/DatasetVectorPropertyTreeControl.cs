@@ -29,8 +29,8 @@ namespace SuperMap.Desktop
 			m_setPropertyControlDelegates.Add(PropertyTreeNodeType.ProjectionInformation, SetProjectionInfoControl);
 			m_setPropertyControlDelegates.Add(PropertyTreeNodeType.DatasetVectorStructsInformation, SetDatasetVectorStructsInfoControl);
 
-			// These subscriptions go to static events, so every instance stays reachable from them
-			// and keeps answering closing and switching requests.
+			// These subscriptions go to static events, so every instance keeps answering closing and
+			// switching requests until Dispose removes them.
 			SuperMap.Desktop.UI.CommonToolkit.DockControlBarClosingEvent += new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
 			SuperMap.Desktop.UI.CommonToolkit.PropertyControlDataChangingEvent += new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
 		}
