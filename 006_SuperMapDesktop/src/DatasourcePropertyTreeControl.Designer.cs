@@ -6,6 +6,11 @@ namespace SuperMap.Desktop
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UI.CommonToolkit.DockControlBarClosingEvent -= new UI.CommonToolkit.DockControlBarClosingEventHandler(_Toolkit_DockControlBarClosingEvent);
+                UI.CommonToolkit.PropertyControlDataChangingEvent -= new UI.CommonToolkit.PropertyControlDataChangingEventHandler(_Toolkit_PropertyControlDataChaningEvent);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
