@@ -99,6 +99,11 @@ namespace SuperMap.Desktop
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UI.CommonToolkit.DockControlBarClosingEvent -= _Toolkit_DockControlBarClosingEvent;
+                UI.CommonToolkit.PropertyControlDataChangingEvent -= _Toolkit_PropertyControlDataChaningEvent;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
