@@ -176,7 +176,7 @@ namespace SuperMap.Desktop
             {
                 if (_PluginCustomize.ActionEditable)
                 {
-                    CommonToolkit.PathWrap.GetRelativePath(value);
+                    value = CommonToolkit.PathWrap.GetRelativePath(value);
                     m_editNode.XMLRibbonTextBox.AssemblyFileName = value;
                 }
                 else
