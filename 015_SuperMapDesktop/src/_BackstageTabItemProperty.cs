@@ -157,9 +157,8 @@ namespace SuperMap.Desktop
             }
             set
             {
-                // The image path is stored exactly as entered; the result of GetRelativePath is
-                // not assigned.
-                PathWrap.GetRelativePath(value);
+                // The image path is stored as GetRelativePath returns it.
+                value = PathWrap.GetRelativePath(value);
                 ((XMLCommand)this.m_buttonNode.XMLRibbonButton).ImageFile = value;
             }
         }
