@@ -188,7 +188,7 @@ namespace SuperMap.Desktop
             {
                 if (_PluginCustomize.ActionEditable)
                 {
-                    CommonToolkit.PathWrap.GetRelativePath(value);
+                    value = CommonToolkit.PathWrap.GetRelativePath(value);
                     m_buttonNode.XMLRibbonButtonDropDown.AssemblyFileName = value;
                 }
                 else
@@ -314,7 +314,7 @@ namespace SuperMap.Desktop
             }
             set
             {
-                CommonToolkit.PathWrap.GetRelativePath(value);
+                value = CommonToolkit.PathWrap.GetRelativePath(value);
                 m_buttonNode.XMLRibbonButtonDropDown.ImageFile = value;
             }
         }
@@ -364,7 +364,7 @@ namespace SuperMap.Desktop
             }
             set
             {
-                CommonToolkit.PathWrap.GetRelativePath(value);
+                value = CommonToolkit.PathWrap.GetRelativePath(value);
                 m_buttonNode.XMLRibbonButtonDropDown.TooltipImageFile = value;
             }
         }
