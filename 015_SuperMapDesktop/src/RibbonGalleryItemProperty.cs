@@ -151,9 +151,8 @@ namespace SuperMap.Desktop
             {
                 if (_PluginCustomize.ActionEditable)
                 {
-                    // The relative path computed here is discarded. The value is stored exactly as
-                    // given.
-                    CommonToolkit.PathWrap.GetRelativePath(value);
+                    // The value is stored as the relative path computed here.
+                    value = CommonToolkit.PathWrap.GetRelativePath(value);
                     m_buttonNode.XMLRibbonGalleryItem.AssemblyFileName = value;
                 }
                 else
