@@ -293,9 +293,8 @@ namespace SuperMap.Desktop
             get { return m_buttonNode.XMLRibbonButton.ImageFile; }
             set
             {
-                // The relative result is discarded and the raw path is stored. Compare
-                // ScreenTipImage below, which stores the converted path.
-                CommonToolkit.PathWrap.GetRelativePath(value);
+                // The relative path is stored, as ScreenTipImage below stores it.
+                value = CommonToolkit.PathWrap.GetRelativePath(value);
                 m_buttonNode.XMLRibbonButton.ImageFile = value;
             }
         }
