@@ -58,8 +58,8 @@ namespace SuperMap.Desktop
             get { return m_itemNode.XMLRibbonComboBoxItem.ImageFile; }
             set
             {
-                // The returned relative path is unused. The raw value is what gets stored.
-                CommonToolkit.PathWrap.GetRelativePath(value);
+                // The returned relative path is what gets stored.
+                value = CommonToolkit.PathWrap.GetRelativePath(value);
                 this.m_itemNode.XMLRibbonComboBoxItem.ImageFile = value;
             }
         }
