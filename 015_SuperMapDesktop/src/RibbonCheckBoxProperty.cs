@@ -211,12 +211,12 @@ namespace SuperMap.Desktop
             {
                 return m_buttonNode.XMLRibbonCheckBox.AssemblyFileName;
             }
-            // The stored path is the raw value; the result of GetRelativePath is not used.
+            // The stored path is the result of GetRelativePath.
             set
             {
                 if (_PluginCustomize.ActionEditable)
                 {
-                    CommonToolkit.PathWrap.GetRelativePath(value);
+                    value = CommonToolkit.PathWrap.GetRelativePath(value);
                     m_buttonNode.XMLRibbonCheckBox.AssemblyFileName = value;
                 }
                 else
@@ -302,10 +302,11 @@ namespace SuperMap.Desktop
             {
                 return m_buttonNode.XMLRibbonCheckBox.TooltipImageFile;
             }
-            // This path is not gated by the licence. The image path is stored as entered.
+            // This path is not gated by the licence. The image path is stored as GetRelativePath
+            // returns it.
             set
             {
-                CommonToolkit.PathWrap.GetRelativePath(value);
+                value = CommonToolkit.PathWrap.GetRelativePath(value);
                 m_buttonNode.XMLRibbonCheckBox.TooltipImageFile = value;
             }
         }
