@@ -821,10 +821,10 @@ namespace SuperMap.Desktop
                                             FileInfo udb = new FileInfo(sever);
                                             if (udb.Extension.Equals(CommonToolkit.DatasourceWrap.UDBExt))
                                             {
-                                                // Each occurrence of the text "udb" in the path is
-                                                // replaced to get the companion .udd file. Both
-                                                // files must exist before the read-only check runs.
-                                                string udd = datasourceT.ConnectionInfo.Server.Replace("udb", "udd");
+                                                // The extension is swapped to get the companion
+                                                // .udd file. Both files must exist before the
+                                                // read-only check runs.
+                                                string udd = Path.ChangeExtension(sever, ".udd");
                                                 if (File.Exists(sever) && File.Exists(udd))
                                                 {
                                                     FileInfo fileInfoT = new FileInfo(udd);
