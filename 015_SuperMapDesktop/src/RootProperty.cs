@@ -447,6 +447,7 @@ namespace SuperMap.Desktop
                             formCodeEditor.ShowDialog();
 
                             cDataValue.InnerText = formCodeEditor.DynamicCode;
+                            codeType = formCodeEditor.CodeType;
                             string codeTypeText = "cs";
                             if (codeType == CodeType.VB)
                             {
