@@ -1376,8 +1376,8 @@ namespace SuperMap.Desktop
             object returnObj = null;
             if (context != null && provider != null)
             {
-                // value.ToString() throws when the current value is null.
-                if (System.IO.File.Exists(value.ToString()))
+                // An unset (null) value preselects nothing.
+                if (value != null && System.IO.File.Exists(value.ToString()))
                 {
                     m_ofd.FileName = value.ToString();
                 }
