@@ -58,9 +58,9 @@ namespace SuperMap.Desktop
             object editValue = null;
             try
             {
-                // Starts the dialog at the current file only when that path exists as given;
-                // relative paths are not resolved first.
-                if (File.Exists(value.ToString()))
+                // Starts the dialog at the current file only when that path is set and exists as
+                // given; relative paths are not resolved first.
+                if (value != null && File.Exists(value.ToString()))
                 {
                     this.m_ofd.FileName = value.ToString();
                 }
@@ -73,8 +73,8 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    // On cancel, or on any error such as a null value, falls back to the base
-                    // editor, which returns the value unchanged.
+                    // On cancel, or on any error, falls back to the base editor, which returns the
+                    // value unchanged.
                     editValue = base.EditValue(context, provider, value);
                 }
             }
