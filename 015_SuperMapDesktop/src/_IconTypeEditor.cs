@@ -55,9 +55,8 @@ namespace SuperMap.Desktop
             object editvalue = null;
             try
             {
-                // Preselects the current file only when it exists on disk. A null value throws
-                // here and is caught below, which keeps the old value.
-                if (File.Exists(value.ToString()))
+                // Preselects the current file only when it is set and exists on disk.
+                if (value != null && File.Exists(value.ToString()))
                 {
                     m_ofd.FileName = value.ToString();
                 }
@@ -75,8 +74,8 @@ namespace SuperMap.Desktop
             }
             catch
             {
-                // Any failure, including a null value or an unreadable path, falls back to the
-                // unchanged value instead of surfacing an error in the grid.
+                // Any failure, such as an unreadable path, falls back to the unchanged value
+                // instead of surfacing an error in the grid.
                 editvalue = base.EditValue(context, provider, value);
             }
             return editvalue;
