@@ -9,8 +9,8 @@ using SuperMap.Mapping;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// Orders datasets by type value: descending normally, ascending whenever either side is a text
-    /// dataset.
+    /// Orders datasets by type value: descending normally, with text datasets placed after all
+    /// other datasets.
     /// </summary>
     class _DatasetTypeCompare : IComparer<Dataset>
     {
@@ -19,11 +19,10 @@ namespace SuperMap.Desktop
             int value = 0;
             try
             {
-                // With x text and y not, the type difference is taken in the opposite direction to
-                // the other pairs, so text order depends on the two type values.
+                // A text dataset sorts after any non-text dataset; two text datasets are equal.
                 if (y.Type == DatasetType.Text || x.Type == DatasetType.Text)
                 {
-                    value = (int)(x.Type) - (int)(y.Type);
+                    value = (x.Type == DatasetType.Text ? 1 : 0) - (y.Type == DatasetType.Text ? 1 : 0);
                 }
                 else
                 {
