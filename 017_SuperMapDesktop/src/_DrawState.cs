@@ -209,6 +209,7 @@ namespace SuperMap.Desktop
             // Runs once per drawn shape. Every enabled option works on the same recordset inside
             // one edit-history batch, so a single undo reverts them all.
             Recordset recordset = null;
+            bool isBatchBegun = false;
 
             try
             {
@@ -218,6 +219,7 @@ namespace SuperMap.Desktop
                 DatasetVector datasetVector = MapControl.ActiveEditableLayer.Dataset as DatasetVector;
                 recordset = datasetVector.GetRecordset(false, CursorType.Dynamic);
                 MapControl.EditHistory.BatchBegin();
+                isBatchBegun = true;
 
                 if (m_isAutoConnectLine)
                 {
@@ -236,9 +238,8 @@ namespace SuperMap.Desktop
                     AutoSplitRegion(recordset, datasetVector, e.ID);
                 }
 
-                // BatchEnd is skipped if an option throws. The exception only goes to the output
-                // window.
-                MapControl.EditHistory.BatchEnd();
+                // The batch is closed in finally, also if an option throws. The exception only goes
+                // to the output window.
             }
             catch(Exception exception)
             {
@@ -247,6 +248,10 @@ namespace SuperMap.Desktop
             finally
             {
                 // The recordset is released on every path, including after an exception.
+                if (isBatchBegun)
+                {
+                    MapControl.EditHistory.BatchEnd();
+                }
                 CommonToolkit.ReleaseRecordset(ref recordset);
             }
         }
@@ -355,7 +360,11 @@ namespace SuperMap.Desktop
                     }
 
                     List<Point2D> intersectionPoints = new List<Point2D>();
-                    intersectionPoints.AddRange(Geometrist.IntersectPolyLine(currentLine[0], tempLine[0]));
+                    Point2D[] crossPoints = Geometrist.IntersectPolyLine(currentLine[0], tempLine[0]);
+                    if (crossPoints != null)
+                    {
+                        intersectionPoints.AddRange(crossPoints);
+                    }
 
                     //比较起点
                     if (intersectionPoints.Contains(startPrev))
