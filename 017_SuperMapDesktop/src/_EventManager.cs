@@ -767,9 +767,11 @@ namespace SuperMap.Desktop
             if (this.m_datasetDeleting != null)
             {
                 // The new args take the Cancel value as read at this moment, and listeners receive
-                // this new object rather than e.
-                this.m_datasetDeleting(this, new DatasetDeletingEventArgs((sender as Datasets).Datasource,
-                    e.DatasetName, e.Cancel));
+                // this new object rather than e. Its Cancel value is copied back to e afterwards.
+                var args = new DatasetDeletingEventArgs((sender as Datasets).Datasource,
+                    e.DatasetName, e.Cancel);
+                this.m_datasetDeleting(this, args);
+                e.Cancel = args.Cancel;
             }
         }
 
@@ -788,9 +790,11 @@ namespace SuperMap.Desktop
             if (this.m_datasetRenaming != null)
             {
                 // Same as deleting. Listeners get a fresh args object holding the Cancel value
-                // read from e.
-                this.m_datasetRenaming(this, new DatasetRenamingEventArgs((sender as Datasets).Datasource,
-                    e.OldName, e.NewName, e.Cancel));
+                // read from e, and its Cancel value is copied back to e afterwards.
+                var args = new DatasetRenamingEventArgs((sender as Datasets).Datasource,
+                    e.OldName, e.NewName, e.Cancel);
+                this.m_datasetRenaming(this, args);
+                e.Cancel = args.Cancel;
             }
         }
 
