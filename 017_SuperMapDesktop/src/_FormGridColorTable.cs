@@ -59,8 +59,8 @@ namespace SuperMap.Desktop
 			set
 			{
 				// Setting the layer snapshots its colour table so Reset and ReturnBeforeColor can
-				// restore it. Colours are cleared before refilling but altitudes are only
-				// appended, so the two lists stay parallel only on the first assignment.
+				// restore it. Colours and altitudes are both cleared before refilling, so the
+				// two lists stay parallel on every assignment.
 				this.m_layer = value;
 
 				// 色带字典
@@ -70,6 +70,7 @@ namespace SuperMap.Desktop
 					// leaves the cast null and the next line throws.
 					this.m_colorDictionary = (this.m_layer.AdditionalSetting as LayerSettingGrid).ColorDictionary;
 					m_beforeColors.Clear();
+					m_beforeAltitudes.Clear();
 					m_beforeColors.AddRange(this.m_colorDictionary.Colors());
 					m_beforeAltitudes.AddRange(this.m_colorDictionary.Keys());
 					this.SetColorGridView();
