@@ -220,11 +220,9 @@ namespace SuperMap.Desktop
         private double[] InitialDefaultScales()
         {
             double[] scaleArray = null;
-            FormMap map = Application.ActiveForm as FormMap;
-            Map mp = null;
-            if (map != null)
+            Map mp = this.m_map;
+            if (mp != null)
             {
-                mp = map.MapControl.Map;
                 if (mp.IsVisibleScalesEnabled && mp.VisibleScales.Length > 0)
                 {
                     scaleArray = mp.VisibleScales;
@@ -582,7 +580,7 @@ namespace SuperMap.Desktop
                 IFormMap formMap = Application.ActiveForm as IFormMap;
                 // When the map is open in the active form, it is flagged for saving and redrawn.
                 // Otherwise the map XML is stored back into its workspace by name.
-                if (formMap != null)
+                if (formMap != null && formMap.MapControl.Map == this.m_map)
                 {
                     formMap.NeedSave = true;
                     formMap.MapControl.Map.Refresh();
