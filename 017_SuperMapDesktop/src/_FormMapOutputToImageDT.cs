@@ -616,8 +616,10 @@ namespace SuperMap.Desktop
                     bResult = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                bResult = false;
+                Application.ActiveApplication.Output.Output(ex.Message, InfoType.Exception);
             }
             return bResult;
         }
