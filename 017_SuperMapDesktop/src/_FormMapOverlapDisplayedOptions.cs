@@ -140,6 +140,9 @@ namespace SuperMap.Desktop
 				listViewItem = new ListViewItem("", this.m_index_AllowTextAndPointOverlap);
 				listViewItem.SubItems.Add(MapViewResources.String_AllowTextAndPointOverlap);
 				this.m_listView.Items.Add(listViewItem);
+				listViewItem = new ListViewItem("", this.m_index_AllowPointWithTextDisplay);
+				listViewItem.SubItems.Add(MapViewResources.String_AllowPointWithTextDisplay);
+				this.m_listView.Items.Add(listViewItem);
 				listViewItem = new ListViewItem("", this.m_index_AllowThemeGraduatedSymbolOverlap);
 				listViewItem.SubItems.Add(MapViewResources.String_AllowThemeGraduatedSymbolOverlap);
 				this.m_listView.Items.Add(listViewItem);
