@@ -199,6 +199,10 @@ namespace SuperMap.Desktop
         private void _FormThemeGuide_Load(object sender, System.EventArgs e)
         {
             FillTreeView();
+            if (m_treeViewType.Nodes.Count == 0)
+            {
+                return;
+            }
 
             /* 因为类型节点和模板预知都是根据树节点类型动态填充，所以为了默认将第一个类型节点的模板预览
              * 显示出来， 故先赋默认值，然后弹出窗体，最后为了保证第一个类型节点被选中,在判断一下子项*/
