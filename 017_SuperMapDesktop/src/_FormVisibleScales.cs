@@ -16,8 +16,9 @@ namespace SuperMap.Desktop
             this.buttonCancel.Text = SuperMap.Desktop.Properties.Resources.String_Button_Cancel;
             this.DialogResult = DialogResult.No;
             this.Text = SuperMap.Desktop.Properties.MapViewResources.String_SetScaleFixed;
-            // Overrides the designer's Enabled = false, so OK starts enabled.
-            this.buttonOk.Enabled = true;
+            // Keeps the designer's Enabled = false; OK follows the scale count.
+            this.buttonOk.Enabled = false;
+            this.m_ControlVisibleScales.ScalesCountChanaged += m_ControlVisibleScales_ScalesCountChanaged;
         }
 
         /// <summary>
