@@ -24,13 +24,13 @@ namespace SuperMap.Desktop
         /// <param name="layerParams">专题图图层参数对象。</param>
         public _MapGradingLayerNode(_MapGradingTree tree, MapGradingLayerParams layerParams)
         {
-            // This constructor does not call InitializeLayerNode, so the dropdowns, icons and name
-            // stay empty until the caller fills them.
+            // The dropdowns, icons and name are filled from the given parameters.
             InitializeComponent();
 
             m_mapGradingTree = tree;
             m_layerParams = layerParams;
             this.m_isVisible = true;
+            InitializeLayerNode();
         }
 
         /// <summary>
