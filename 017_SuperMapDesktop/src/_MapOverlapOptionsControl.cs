@@ -147,6 +147,8 @@ namespace SuperMap.Desktop
                 this.m_options.AllowPointWithTextDisplay = this.m_checkBoxAllowPointWithTextDisplay.Checked;
                 this.m_options.AllowThemeGraduatedSymbolOverlap = this.m_checkBoxAllowThemeGraduatedSymbolOverlap.Checked;
                 this.m_options.AllowThemeGraphOverlap = this.m_checkBoxAllowThemeGraphOverlap.Checked;
+                activatedIFormMap.MapControl.Map.IsModified = true;
+                activatedIFormMap.MapControl.Map.Refresh();
             }
         }
 
