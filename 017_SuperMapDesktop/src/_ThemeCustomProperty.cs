@@ -2099,16 +2099,16 @@ namespace SuperMap.Desktop
         {
             try
             {
+                Timer t = sender as Timer;
+                t.Stop();
+                t.Tick -= new EventHandler(timerFillOpaqueRate_Tick);
+                t.Dispose();
+
                 // Converts the stored opacity back to transparency for display: "70" shows as 30.
                 // When the stored expression is not an integer, this throws and the box keeps
                 // whatever text it had.
                 int rate = 100 - System.Convert.ToInt32(Theme.FillOpaqueRateExpression);
                 this.comboBoxFillTransparentRate.Text = rate.ToString();
-
-                Timer t = sender as Timer;
-                t.Stop();
-                t.Tick -= new EventHandler(timerFillOpaqueRate_Tick);
-                t.Dispose();
             }
             catch
             {
@@ -2451,7 +2451,7 @@ namespace SuperMap.Desktop
                     }
                 }
                 this.AddComboboxItems(this.comboBoxFillSymbolID, this.Theme.FillSymbolIDExpression);
-                this.AddComboboxItems(this.comboBoxFillTransparentRate, this.Theme.FillOpaqueRateExpression);
+                this.AddComboboxItems(this.comboBoxFillTransparentRate, this.GetTransparentRateText(this.Theme.FillOpaqueRateExpression));
                 this.AddComboboxItems(this.comboBoxFillForeColor, this.Theme.FillForeColorExpression);
                 this.AddComboboxItems(this.comboBoxFillBackColor, this.Theme.FillBackColorExpression);
                 this.AddComboboxItems(this.comboBoxFillGradientMode, this.Theme.FillGradientModeExpression);
@@ -2473,6 +2473,19 @@ namespace SuperMap.Desktop
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// Shows a numeric opacity as transparency; other expressions are shown as they are.
+        /// </summary>
+        private string GetTransparentRateText(string opaqueRateExpression)
+        {
+            int rate;
+            if (int.TryParse(opaqueRateExpression, out rate))
+            {
+                return (100 - rate).ToString();
+            }
+            return opaqueRateExpression;
         }
 
         /// <summary>
