@@ -105,7 +105,7 @@ namespace SuperMap.Desktop
                 foreach (TabPage page in TabPages)
                 {
                     Control ctrl = page.Controls[0];
-                    if (ctrl is _ThemeCustomProperty && (ctrl as _ThemeCustomProperty).Theme.Layer == layer)
+                    if (ctrl is _ThemeCustomProperty && (ctrl as _ThemeCustomProperty).Layer == layer)
                     {
                         (ctrl as _ThemeCustomProperty).ChangeJoinFields(layer);
                         break;
