@@ -505,16 +505,17 @@ namespace SuperMap.Desktop
             {
                 m_bNeedSave = true;
                 // Without instant refresh, the style is only kept in m_geoStyle and RefreshTheme
-                // applies it later. With instant refresh it goes straight onto the theme.
+                // applies it later. With instant refresh it also goes straight onto the theme.
                 if (GlobalParameters.ThemeInstantRefresh)
                 {
+                    m_geoStyle = e.GeoStyle;
                     m_theme.Style = e.GeoStyle;
                     this.RefreshMap();
                 }
                 else
                 {
-                    // Only this branch updates m_geoStyle. After an instant change, a later
-                    // RefreshTheme reapplies m_geoStyle, which may hold an older style.
+                    // A later RefreshTheme reapplies m_geoStyle, so it always holds the latest
+                    // style.
                     m_geoStyle = e.GeoStyle;
                 }
             }
