@@ -532,13 +532,12 @@ namespace SuperMap.Desktop
                         fieldInfos[k].Type == FieldType.Single ||
                         fieldInfos[k].Type == FieldType.Double)
                     {
+                        this.m_comboBoxExpression.Items.Insert(0, fieldInfos[k].Name);
                         this.m_comboBoxOffsetX.Items.Insert(0, fieldInfos[k].Name);
                         this.m_comboBoxOffsetY.Items.Insert(0, fieldInfos[k].Name);
                     }
                 }
-                // Nothing is reinserted into the expression list, so this works out to zero after
-                // the join change, while the offset count below becomes the number of numeric
-                // fields inserted.
+                // Both counts become the number of numeric fields inserted.
                 m_oldExpressionFieldCount = this.m_comboBoxExpression.Items.Count - nCountExp;
                 m_oldOffsetFieldCount = this.m_comboBoxOffsetX.Items.Count - nCount;
 
