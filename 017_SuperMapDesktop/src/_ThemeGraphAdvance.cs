@@ -985,7 +985,7 @@ namespace SuperMap.Desktop
 						for (int i = 0; i < this.m_comboBoxAxesTextDisplayMode.Items.Count; i++)
 						{
 							SuperMap.Desktop.UI.ComboBoxItem comboBoxItem2 = this.m_comboBoxAxesTextDisplayMode.Items[i] as SuperMap.Desktop.UI.ComboBoxItem;
-							if ((GraphAxesTextDisplayMode)comboBoxItem2.Data == this.m_themeGraph.AxesTextDisplayMode)
+							if (comboBoxItem2.Data != null && (GraphAxesTextDisplayMode)comboBoxItem2.Data == this.m_themeGraph.AxesTextDisplayMode)
 							{
 								this.m_comboBoxAxesTextDisplayMode.SelectedItem = comboBoxItem2;
 								break;
@@ -1205,12 +1205,12 @@ namespace SuperMap.Desktop
 				this.m_themeGraph.IsAxesGridDisplayed = this.m_checkBoxDisplayAxeGrid.Checked;
 				SuperMap.Desktop.UI.ComboBoxItem comboBoxItem2 = this.m_comboBoxAxesTextDisplayMode.SelectedItem as SuperMap.Desktop.UI.ComboBoxItem;
 				// Null data marks the no-axis-text item, index 0 in InitializeControls.
-				if (comboBoxItem2.Data != null)
+				if (comboBoxItem2 != null && comboBoxItem2.Data != null)
 				{
 					this.m_themeGraph.IsAxesTextDisplayed = true;
 					this.m_themeGraph.AxesTextDisplayMode = (GraphAxesTextDisplayMode)comboBoxItem2.Data;
 				}
-				else
+				else if (comboBoxItem2 != null)
 				{
 					this.m_themeGraph.IsAxesTextDisplayed = false;
 				}
