@@ -1101,9 +1101,9 @@ namespace SuperMap.Desktop
                 // 创建复制体
                 selectedRows = new List<DataGridViewRow>();
                 selectedItems = new List<ThemeGraphItem>();
-                // The loop runs from the highest index down, so both output lists come out in
-                // reverse row order. The insert and append paths below expect that order.
-                for (int i = sortedList.Values.Count - 1; i >= 0; i--)
+                // The loop runs from the lowest index up, so both output lists keep the row
+                // order. The insert and append paths below expect that order.
+                for (int i = 0; i < sortedList.Values.Count; i++)
                 {
                     DataGridViewRow row = sortedList.Values[i];
                     int rowIndex = row.Index;
@@ -1180,9 +1180,9 @@ namespace SuperMap.Desktop
                 RemoveThemeGraphItems(sortedList);
 
                 CancelAllSelect();
-                // With position 0 the reversed lists are inserted from their last element back to
-                // the first. Each insert pushes the earlier ones down, so the original
-                // top-to-bottom order comes back.
+                // With position 0 the lists are inserted from their last element back to the
+                // first. Each insert pushes the later ones down, so the original top-to-bottom
+                // order is kept.
                 InsertRowAndThemeItemRange(0, selectedRows, selectedItems);
 
                 if (ThemeGraphItemChanged != null)
@@ -1208,8 +1208,8 @@ namespace SuperMap.Desktop
                 CloneRowsAndThemeGraphItems(sortedList, ref selectedRows, ref selectedItems);
                 RemoveThemeGraphItems(sortedList);
                 CancelAllSelect();
-                // Appending walks the lists in the order they were cloned, which is reversed. Rows
-                // moved to the bottom therefore land in reverse of their previous order.
+                // Appending walks the lists in the order they were cloned, so rows moved to the
+                // bottom keep their previous order.
                 AddRowAndThemeItemRange(selectedRows, selectedItems, true);
 
                 if (ThemeGraphItemChanged != null)
@@ -1309,9 +1309,9 @@ namespace SuperMap.Desktop
                     DataGridViewRow firstRow = sortedList.Values[i];
                     int firstRowIndex = firstRow.Index;
 
-                    // The guard only looks at index 0. A selected row just below a pinned top row
-                    // still swaps with it.
-                    if (firstRow.Index == 0)
+                    // A row is pinned when every row above it is selected too, so a selected block
+                    // at the top stays in place.
+                    if (firstRowIndex == i)
                     {
                         firstRow.Selected = true;
                         continue;
@@ -1347,7 +1347,7 @@ namespace SuperMap.Desktop
                 DataGridViewRow firstRow = sortedList.Values[i];
                 int firstRowIndex = firstRow.Index;
 
-                if (firstRow.Index == m_dataGridView.Rows.Count - 1)
+                if (firstRowIndex == m_dataGridView.Rows.Count - sortedList.Values.Count + i)
                 {
                     firstRow.Selected = true;
                     continue;
@@ -1381,8 +1381,8 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    // The loop runs backwards over the reversed lists, so the items end up at the
-                    // insert position in their original order.
+                    // The loop runs backwards over the lists, so the items end up at the insert
+                    // position in their original order.
                     for (int i = rows.Count - 1; i >= 0; i--)
                     {
                         InsertRowAndThemeItem(insertPosition, rows[i], graphItems[i]);
