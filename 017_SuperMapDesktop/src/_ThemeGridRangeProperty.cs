@@ -33,8 +33,8 @@ namespace SuperMap.Desktop
             // assigned.
             this.m_numericUpDownRangeSize.Minimum = 0;
             // Leaving the size box rebuilds the ranges the same way leaving the count box does.
-            // The shared handler reads Text from the sender cast to ComboBox, so for this sender
-            // that read throws and the empty catch swallows it.
+            // The shared handler reads Text from the sender as a Control, so it works for this
+            // sender as well.
             this.m_numericUpDownRangeSize.LostFocus += new EventHandler(m_comboBoxRangeCount_LostFocus);
             this.m_themeGridRangeManager.ThemeGridRangeItemChanged += new ThemeGridRangeItemChangedEventHanlder(m_themeGridRangeManager_ThemeGridRangeItemChanged);
             // 分段数下拉添加子项
@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
             try
             {
                 // The handler is shared by the count combo box and the range size box.
-                ComboBox cmbVsender = sender as ComboBox;
+                Control cmbVsender = sender as Control;
                 string text = cmbVsender.Text;
                 if (cmbVsender.Text.Length == 0)
                 {
