@@ -695,6 +695,7 @@ namespace SuperMap.Desktop
                     {
                         themeLabel.MaxTextHeight = iValue;
                     }
+                    iValue = 0;
                     if (this.m_textBoxMinHeight.Text != string.Empty && this.m_textBoxMinHeight.Value >= 0)
                     {
                         iValue = Convert.ToInt32(this.m_textBoxMinHeight.Text);
@@ -703,6 +704,7 @@ namespace SuperMap.Desktop
                     {
                         themeLabel.MinTextHeight = iValue;
                     }
+                    iValue = 0;
                     if (this.m_textBoxMaxWidth.Text != string.Empty && this.m_textBoxMaxWidth.Value >= 0)
                     {
                         iValue = Convert.ToInt32(this.m_textBoxMaxWidth.Text);
@@ -711,6 +713,7 @@ namespace SuperMap.Desktop
                     {
                         themeLabel.MaxTextWidth = iValue;
                     }
+                    iValue = 0;
                     if (this.m_textBoxMinWidth.Text != string.Empty && this.m_textBoxMinWidth.Value >= 0)
                     {
                         iValue = Convert.ToInt32(this.m_textBoxMinWidth.Text);
