@@ -1519,7 +1519,6 @@ namespace SuperMap.Desktop
                             if (childs != null)
                             {
                                 cells.AddRange(childs.ToArray());
-                                m_cells.AddRange(childs.ToArray());
                             }
                         }
                     }
