@@ -1377,7 +1377,7 @@ namespace SuperMap.Desktop
                     List<FieldType> fieldList = new List<FieldType> { FieldType.Double, FieldType.Int16, FieldType.Int32, FieldType.Single };
                     recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer, true);
                     SQLExpressionForm sqlform = new SQLExpressionForm(recordset, fieldList);
-                    string sqlCaptin = comboBox.Text;
+                    string sqlCaptin = comboBox == this.m_comboBoxOffsetX ? this.m_themeLabel.OffsetX : this.m_themeLabel.OffsetY;
                     if (comboBox == this.m_comboBoxOffsetX)
                     {
                         sqlform.SQLSentence = this.m_themeLabel.OffsetX;
