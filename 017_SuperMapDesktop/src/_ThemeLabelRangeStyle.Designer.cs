@@ -987,7 +987,7 @@ namespace SuperMap.Desktop
                 //使用SQLQuery,order 的方式，1：速度快，2：勾选“属性表只查当前视图范围的数据”的情况下也能效果好
                 QueryParameter queryPara = new QueryParameter();
                 queryPara.CursorType = CursorType.Static;
-                queryPara.AttributeFilter = strExpreesion;
+                queryPara.AttributeFilter = "(" + strExpreesion + ") is not null";
                 queryPara.OrderBy = new string[] { strExpreesion };
                 queryPara.ResultFields = new string[] { strExpreesion + " as abc" };
 
@@ -1365,7 +1365,7 @@ namespace SuperMap.Desktop
 
                 QueryParameter queryPara = new QueryParameter();
                 queryPara.CursorType = CursorType.Static;
-                queryPara.AttributeFilter = m_comboBoxRangeExpression.Text;
+                queryPara.AttributeFilter = "(" + m_comboBoxRangeExpression.Text + ") is not null";
                 queryPara.OrderBy = new string[] { m_comboBoxRangeExpression.Text };
                 queryPara.ResultFields = new string[] { m_comboBoxRangeExpression.Text + " as abc" };
 
@@ -1561,6 +1561,7 @@ namespace SuperMap.Desktop
                             strValue = string.Format(SuperMap.Desktop.Properties.MapViewResources.String_MakeTheme_Error1, m_themeLabel.RangeExpression, item.Name);
                             MessageBox.Show(strValue, SuperMap.Desktop.Properties.MapViewResources.String_UnMakeGridTitle);
                             m_comboBoxRangeMethod.SelectedIndex = m_comboBoxRangeMethod.FindString(m_preRangeMode);
+                            return;
                         }
                     }
                     DoRebuildThemeRange();
