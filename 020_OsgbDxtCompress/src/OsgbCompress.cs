@@ -10,6 +10,7 @@ namespace OsgbDxtCompress
     public partial class OsgbCompress : Form
     {
         private static int m_currentIndex = 0;
+        private static int m_finishedCount = 0;
         private static bool m_bFailed = false;
         private static readonly object m_indexLock = new object();
         private String m_osgConvPath = String.Empty;
@@ -57,23 +58,34 @@ namespace OsgbDxtCompress
                     pro.StartInfo.Arguments = strCmdLine;
 		    pro.StartInfo.CreateNoWindow = true;
 		    pro.StartInfo.UseShellExecute = false;
-		    pro.StartInfo.RedirectStandardError = true;
-		    pro.StartInfo.RedirectStandardOutput = true;
+		    pro.StartInfo.RedirectStandardError = false;
+		    pro.StartInfo.RedirectStandardOutput = false;
 		    pro.StartInfo.RedirectStandardInput = true;
 		    pro.StartInfo.CreateNoWindow = true;
 		    pro.Start();
 		    pro.WaitForExit();
+		    if(pro.ExitCode!=0)
+			m_bFailed=true;
 		}
 		catch (Exception)
 		{
-		    // m_bFailed is set only when the exception leaves the converter still running. A
-		    // failure raised before the process starts, or a nonzero exit code, leaves the flag
-		    // unchanged.
+		    // Any exception marks the run as failed; a converter still running is closed.
+		    m_bFailed=true;
+		    try
+		    {
 		    if(!pro.HasExited)
 		    {
 			pro.Close();
 			m_bFailed=true;
 		    }
+		    }
+		    catch (InvalidOperationException)
+		    {
+		    }
+		}
+		finally
+		{
+		    Interlocked.Increment(ref m_finishedCount);
 		}
 	    }
                 }
@@ -149,6 +161,7 @@ namespace OsgbDxtCompress
              m_maxCount = srcFiles.Length;
      	    progressBar.Maximum = srcFiles.Length;
             m_currentIndex = 0;
+            m_finishedCount = 0;
             m_bFailed = false;
           
             int count = 0;
@@ -199,8 +212,8 @@ namespace OsgbDxtCompress
         private static int m_maxCount;
         /// <summary>
         /// Hands out each index from 0 to m_maxCount - 1 exactly once across all threads, then
-        /// keeps returning m_maxCount. Progress reads m_currentIndex, which counts files handed out
-        /// rather than files finished.
+        /// keeps returning m_maxCount. Progress reads m_finishedCount, which counts files finished
+        /// rather than files handed out.
         /// </summary>
         private static int GetIndex()
         {
@@ -217,10 +230,9 @@ namespace OsgbDxtCompress
         System.Windows.Forms.Timer m_timer;
         private void timer_Tick(object sender, EventArgs e)
         {
-            // Because the counter advances when a file is claimed, the bar can reach its maximum
-            // and the elapsed-time message can appear while the last conversions are still
-            // running.
-            progressBar.Value = GetCurIndex();
+            // Because the counter advances when a file's conversion ends, the bar reaches its
+            // maximum only after every conversion has finished.
+            progressBar.Value = m_finishedCount;
             if (progressBar.Value >= progressBar.Maximum)
             {
                 m_timer.Tick -= new EventHandler(timer_Tick);

@@ -69,5 +69,41 @@ namespace Tests.P020_OsgbDxtCompress
             Assert.True(File.Exists(converted));
             Assert.True(new FileInfo(converted).Length > 0);
         }
+
+        [Fact]
+        public void ATileThatOsgconvCannotReadMarksTheRunFailed()
+        {
+            string tools = Programs.NewFolder("tools");
+            Process.Start("ln", "-s /usr/bin/osgconv \"" + Path.Combine(tools, "osgconv.exe") + "\"").WaitForExit();
+            string source = Programs.NewFolder("source");
+            Directory.CreateDirectory(Path.Combine(source, "Tile_01"));
+            File.WriteAllText(Path.Combine(source, "Tile_01", "Tile_01.osgb"), "not a tile\n");
+            string destination = Programs.NewFolder("destination");
+
+            string previous = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(tools);
+            try
+            {
+                using (var form = new OsgbCompress())
+                {
+                    Field<TextBox>(form, "tb_SrcOSGBPath").Text = source;
+                    Field<TextBox>(form, "tb_DestOSGBPath").Text = destination;
+                    typeof(OsgbCompress).GetMethod("btn_Compress_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Field<System.Windows.Forms.Timer>(form, "m_timer").Dispose();
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+
+            // The flag that decides the closing message between "all compressed" and "some failed".
+            FieldInfo failed = typeof(OsgbCompress).GetField("m_bFailed", BindingFlags.Static | BindingFlags.NonPublic);
+            for (int i = 0; i < 300 && !(bool)failed.GetValue(null); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.True((bool)failed.GetValue(null));
+        }
     }
 }
