@@ -85,8 +85,9 @@ namespace SuperMap.Desktop.UI
 
         /// <summary>
         /// Runs before the tree selection changes while edits are unsaved. Yes saves the clone and
-        /// makes it the working particle. No throws the clone away, clones ParticleItem again and
-        /// points every node Tag at the new objects. Cancel keeps the current selection.
+        /// makes a copy of it the original particle, so the two stay apart. No throws the clone away,
+        /// clones ParticleItem again and points every node Tag at the new objects. Cancel keeps the
+        /// current selection.
         /// </summary>
         void m_treeViewRout_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
@@ -100,7 +101,7 @@ namespace SuperMap.Desktop.UI
                                             case DialogResult.Yes:
                             this.SaveProperty();
                             //将目前编辑的对象赋值给原粒子
-                            this.m_particle = m_particleClone;
+                            this.m_particle = (m_particleClone.Clone()) as GeoParticle;
                             break;
                         case DialogResult.No:
                             //将原属性恢复
