@@ -3,7 +3,7 @@ using SuperMap.Data;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// Toolbar action for the explosion tool; it limits targets to particle datasets and hands
+    /// Toolbar action for the explosion tool; it limits targets to particle and CAD datasets and hands
     /// drawing to a point-based explosion drawing.
     /// </summary>
     internal class _CtrlActionDrawingParticleExplode : _CtrlActionDrawingBase
@@ -20,7 +20,7 @@ namespace SuperMap.Desktop
 
         protected override DatasetType[] GetTargetDatasetType()
         {
-            return new DatasetType[] { DatasetType.Particle };
+            return new DatasetType[] { DatasetType.Particle, DatasetType.CAD };
         }
 
         protected override GeometryDrawing GetGeometryDrawing()
