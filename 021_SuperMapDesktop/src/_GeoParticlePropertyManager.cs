@@ -91,6 +91,7 @@ namespace SuperMap.Desktop
                         // known layer. Otherwise the selection simply moves on.
                         if (((this.m_currentLayer != null) && (control != null)) && ((control.CurrentParticle != null) && control.IsModified))
                         {
+                            bool saveFailed = false;
                             switch (MessageBox.Show(SuperMap.Desktop.UI.Properties.ControlsResources.String_PropertyInfo_Modifyed_Notify, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo))
                             {
                                 case DialogResult.Yes:
@@ -121,20 +122,25 @@ namespace SuperMap.Desktop
                                             recordset.SetGeometry(control.CurrentParticle.Clone());
                                             recordset.Update();
                                             this.m_currentLayer.Selection.Remove(control.CurrentParticle.ID);
-                                            // Not reached if the save throws, and then this
-                                            // handler stays detached for the rest of the session.
-                                            this.m_formScene.SceneControl.ObjectSelectChanged += new ObjectSelectChangedEventHandler(this.SceneControl_ObjectSelectChanged);
                                         }
                                         catch (Exception exception)
                                         {
+                                            saveFailed = true;
                                             Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
                                         }
                                         finally
                                         {
                                             CommonToolkit.ReleaseRecordset(ref recordset);
+                                            // Re-attached exactly once, whether or not the save
+                                            // succeeded.
+                                            this.m_formScene.SceneControl.ObjectSelectChanged -= new ObjectSelectChangedEventHandler(this.SceneControl_ObjectSelectChanged);
+                                            this.m_formScene.SceneControl.ObjectSelectChanged += new ObjectSelectChangedEventHandler(this.SceneControl_ObjectSelectChanged);
                                         }
                                     }
-                                    control.IsModified = false;
+                                    if (!saveFailed)
+                                    {
+                                        control.IsModified = false;
+                                    }
                                     break;
                                 }
                                 case DialogResult.No:
@@ -142,6 +148,11 @@ namespace SuperMap.Desktop
                                     control.IsModified = false;
                                     break;
                                 }
+                            }
+                            if (saveFailed)
+                            {
+                                // The panel keeps the unsaved edits so they can be saved again.
+                                return;
                             }
                         }
                         // Re-reads the selection after the prompt, so the panel shows the newly
