@@ -116,6 +116,7 @@ namespace SuperMap.Desktop
 				List<Dataset> region3DList = new List<Dataset>();
 				List<Dataset> lineMList = new List<Dataset>();
 				List<Dataset> networkList = new List<Dataset>();
+				List<Dataset> otherList = new List<Dataset>();
 				foreach (DataConversionResultInfo info in m_conversionList)
 				{
 					if (info.SrcDataset.Type == DatasetType.Point)
@@ -154,6 +155,10 @@ namespace SuperMap.Desktop
 					{
 						networkList.Add(info.SrcDataset);
 					}
+					else
+					{
+						otherList.Add(info.SrcDataset);
+					}
 				}
 				Dataset[] pointDatasets = pointList.ToArray();
 				Dataset[] lineDatasets = lineList.ToArray();
@@ -164,6 +169,7 @@ namespace SuperMap.Desktop
 				Dataset[] region3DDatasets = region3DList.ToArray();
 				Dataset[] lineMDatasets = lineMList.ToArray();
 				Dataset[] networkDatasets = networkList.ToArray();
+				Dataset[] otherDatasets = otherList.ToArray();
 				_Toolkit.DatasetSort(ref pointDatasets, DatasetSortField.Name, sortMode);
 				_Toolkit.DatasetSort(ref lineDatasets, DatasetSortField.Name, sortMode);
 				_Toolkit.DatasetSort(ref regionDatasets, DatasetSortField.Name, sortMode);
@@ -173,6 +179,7 @@ namespace SuperMap.Desktop
 				_Toolkit.DatasetSort(ref region3DDatasets, DatasetSortField.Name, sortMode);
 				_Toolkit.DatasetSort(ref lineMDatasets, DatasetSortField.Name, sortMode);
 				_Toolkit.DatasetSort(ref networkDatasets, DatasetSortField.Name, sortMode);
+				_Toolkit.DatasetSort(ref otherDatasets, DatasetSortField.Name, sortMode);
 				List<Dataset> datasets = new List<Dataset>();
 				switch (sortMode)
 				{
@@ -186,8 +193,10 @@ namespace SuperMap.Desktop
 						datasets.AddRange(line3DDatasets);
 						datasets.AddRange(region3DDatasets);
 						datasets.AddRange(textDatasets);
+						datasets.AddRange(otherDatasets);
 						break;
 					case SortOrder.Descending:
+						datasets.AddRange(otherDatasets);
 						datasets.AddRange(textDatasets);
 						datasets.AddRange(region3DDatasets);
 						datasets.AddRange(line3DDatasets);
@@ -202,16 +211,57 @@ namespace SuperMap.Desktop
 				// An empty result leaves the grid untouched instead of clearing it.
 				if (datasets.Count > 0)
 				{
+					List<DataConversionResultInfo> oldInfos = new List<DataConversionResultInfo>(m_conversionList);
+					bool isNewAdd = m_isNewAdd;
+					m_isNewAdd = true;
 					m_dataGridView.Rows.Clear();
 					List<Datasource> desdatasources = GetDatasources();
 					foreach (Dataset dataset in datasets)
 					{
 						AddDataset(dataset as DatasetVector, desdatasources);
+						DataConversionResultInfo oldInfo = oldInfos.Find(item => item.SrcDataset == dataset);
+						if (oldInfo != null && m_dataGridView.Rows.Count > 0)
+						{
+							oldInfos.Remove(oldInfo);
+							RestoreRowInfo(m_dataGridView.Rows.Count - 1, oldInfo);
+						}
 					}
+					m_isNewAdd = isNewAdd;
+					GetConversionList();
 					for (int i = 0; i < indexList.Count; i++)
 					{
 						m_dataGridView.Rows[i].Selected = indexList[(m_dataGridView.Rows[i].Tag as DataConversionResultInfo).SrcDataset];
 					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+			}
+		}
+
+		private void RestoreRowInfo(int rowIndex, DataConversionResultInfo info)
+		{
+			try
+			{
+				m_dataGridView.Rows[rowIndex].Tag = info;
+				if (info.DesDatasource != null)
+				{
+					m_dataGridView[m_desDatasourceColumn, rowIndex].Value = info.DesDatasource.Alias;
+				}
+				string[] values = { info.DesDatasetName, info.CoordinateX, info.CoordinateY, info.CoordinateZ, info.CoordinateFromZ, info.CoordinateToZ };
+				int[] columns = { m_desDatasetColumn, m_XColumn, m_YColumn, m_ZColumn, m_fromZColumn, m_toZColumn };
+				for (int i = 0; i < values.Length; i++)
+				{
+					if (!string.IsNullOrEmpty(values[i]))
+					{
+						m_dataGridView[columns[i], rowIndex].Value = values[i];
+					}
+				}
+				string field = m_conversionType == DataConversionType.DCT_POINT_LINE ? info.ConnectionField : info.ConversionField;
+				if (!string.IsNullOrEmpty(field))
+				{
+					m_dataGridView[m_fieldColumn, rowIndex].Value = field;
 				}
 			}
 			catch (Exception ex)
@@ -1466,7 +1516,13 @@ namespace SuperMap.Desktop
 						}
 						if (datasourceName != string.Empty && datasetName != string.Empty)
 						{
-							m_dataGridView[m_desDatasetColumn, i].Value = GetAvailableName(i, datasetName, datasourceName);
+							string availableName = GetAvailableName(i, datasetName, datasourceName);
+							m_dataGridView[m_desDatasetColumn, i].Value = availableName;
+							DataConversionResultInfo info = m_dataGridView.Rows[i].Tag as DataConversionResultInfo;
+							if (info != null)
+							{
+								info.DesDatasetName = availableName;
+							}
 						}
 					}
 				}

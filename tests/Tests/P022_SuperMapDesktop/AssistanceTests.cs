@@ -143,6 +143,38 @@ namespace Tests.P022_SuperMapDesktop
             return shown;
         }
 
+        // Table to Point on a table and a point dataset: the Y field of the table is set to North, then the source dataset header is clicked.
+        [Fact]
+        public void SortingTheTableToPointRowsKeepsEveryRowAndItsFields()
+        {
+            Assert.Equal("Towns, Wells; Wells Y North", Support.DesktopDomain.Run(SortTableToPoint));
+        }
+
+        private static string SortTableToPoint()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Survey", EngineType = EngineType.Memory });
+            DatasetVector wells = (DatasetVector)datasource.Datasets.Create(new DatasetVectorInfo { Name = "Wells", Type = DatasetType.Tabular });
+            wells.FieldInfos.Add(new FieldInfo("East", FieldType.Double));
+            wells.FieldInfos.Add(new FieldInfo("North", FieldType.Double));
+            DesktopApplication.ActiveDatasets = new Dataset[] { wells, datasource.Datasets.Create(new DatasetVectorInfo { Name = "Towns", Type = DatasetType.Point }) };
+            string result = null;
+            RunAnswering(Command("AssistanceConversion", "TabularToPoint"), dialog =>
+            {
+                DataGridView rows = (DataGridView)Find(dialog, c => c is DataGridView);
+                rows.Rows[0].Cells[7].Value = "North";
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(rows, new object[] { new DataGridViewCellMouseEventArgs(2, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                DataGridViewRow table = rows.Rows.Cast<DataGridViewRow>().LastOrDefault();
+                result = string.Join(", ", rows.Rows.Cast<DataGridViewRow>().Select(row => ((SuperMap.Desktop.UI.DataGridViewImageAndTextCell)row.Cells[2]).StringValue))
+                    + "; " + ((SuperMap.Desktop.UI.DataGridViewImageAndTextCell)table.Cells[2]).StringValue + " Y " + table.Cells[7].Value;
+                dialog.Close();
+            });
+            return result;
+        }
+
         [Fact]
         public void AConversionResultTakesTheSourcesUserFieldsItLacks()
         {
