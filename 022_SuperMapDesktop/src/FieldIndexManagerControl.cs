@@ -531,9 +531,13 @@ namespace SuperMap.Desktop
 
                     foreach (DataGridViewRow row in m_dataGridView.SelectedRows)
                     {
-                        // Column 1 holds "dataset.field", and that combined text is what gets
-                        // passed as the field name.
-                        fieldList.Add(row.Cells[1].Value.ToString());
+                        // Column 1 holds "dataset.field"; only this dataset's rows are used, and
+                        // the field name after the prefix is passed.
+                        string text = row.Cells[1].Value.ToString();
+                        if (text.StartsWith(dataset.Name + "."))
+                        {
+                            fieldList.Add(text.Substring(dataset.Name.Length + 1));
+                        }
                     }
 
                     if (dataset.BuildFieldIndex(fieldList.ToArray(), indexName))
@@ -543,11 +547,15 @@ namespace SuperMap.Desktop
                         m_buttomCreate.Enabled = false;
                         m_buttonDel.Enabled = true;
 
-                        // On success the selected rows are marked created so the next selection
-                        // change shows the drop button.
+                        // On success the selected rows of this dataset are marked created and
+                        // keep the index name, so the next selection change shows the drop button.
                         foreach (DataGridViewRow row in m_dataGridView.SelectedRows)
                         {
-                            row.Cells[2].Value = "已创建";
+                            if (row.Cells[1].Value.ToString().StartsWith(dataset.Name + "."))
+                            {
+                                row.Cells[2].Value = "已创建";
+                                row.Tag = indexName;
+                            }
                         }
                     }
                     else
@@ -573,9 +581,8 @@ namespace SuperMap.Desktop
                 if (comboItem != null)
                 {
                     DatasetVector dataset = comboItem.Data as DatasetVector;
-                    // This name is built from the time of the click, so it matches a created index
-                    // only if both were made within the same timestamp text.
-                    string indexName = string.Format("SD_{0}_{1}", dataset.Name, System.DateTime.Now.ToString()); ;
+                    // This name is the one kept by the selected row when its index was created.
+                    string indexName = m_dataGridView.SelectedRows.Count > 0 ? m_dataGridView.SelectedRows[0].Tag as string : null;
                     if (dataset.DropFieldIndex(indexName))
                     {
                         Application.ActiveApplication.Output.Output("删除字段索引成功。");
