@@ -747,6 +747,11 @@ namespace SuperMap.Desktop
                 {
                     Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
                 }
+                finally
+                {
+                    tempWorkspace.Close();
+                    tempWorkspace.Dispose();
+                }
             }
             catch (Exception exception)
             {
