@@ -472,14 +472,14 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Runs the checked stages in order: base road, topology, guide. It returns the result of
-        /// the last stage run, so an earlier failure is only logged. Packaging always runs
-        /// afterwards whatever the stage results. An exception skips unsubscribing and Dispose and
-        /// returns the last result set.
+        /// Runs the checked stages in order: base road, topology, guide. It returns true only when
+        /// every stage run and the packaging succeed. Packaging always runs afterwards whatever the
+        /// stage results. An exception skips unsubscribing and Dispose and returns false.
         /// </summary>
         private bool DoCompiler()
         {
             bool bSucc = false;
+            bool stageFailed = false;
             try
             {
                 DataCompiler compiler = new DataCompiler();
@@ -494,6 +494,7 @@ namespace SuperMap.Desktop
                     if (!bSucc)
                     {
                         Application.ActiveApplication.Output.Output(Properties.AssistanceResources.String_FormDataCompiler_CompilerBaseRoadFail);
+                        stageFailed = true;
                     }
                     else
                     {
@@ -507,6 +508,7 @@ namespace SuperMap.Desktop
                     if (!bSucc)
                     {
                         Application.ActiveApplication.Output.Output(Properties.AssistanceResources.String_FormDataCompiler_CompilerTopologyDataFail);
+                        stageFailed = true;
                     }
                     else
                     {
@@ -519,6 +521,7 @@ namespace SuperMap.Desktop
                     if (!bSucc)
                     {
                         Application.ActiveApplication.Output.Output(Properties.AssistanceResources.String_FormDataCompiler_CompileGuideDataFail);
+                        stageFailed = true;
                     }
                     else
                     {
@@ -526,15 +529,16 @@ namespace SuperMap.Desktop
                     }
                 }
                 
-                // The return value of PackageData is not used, so a packaging failure does not
-                // change the result.
-                compiler.PackageData(m_compileParameter, null);
+                // A packaging failure makes the result false.
+                bool packaged = compiler.PackageData(m_compileParameter, null);
+                bSucc = packaged && !stageFailed;
 
                 compiler.Stepped -= new SteppedEventHandler(dataCompiler_Stepped);
                 compiler.Dispose();
             }
             catch (Exception ex)
             {
+                bSucc = false;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
