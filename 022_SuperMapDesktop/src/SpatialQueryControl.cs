@@ -526,9 +526,13 @@ namespace SuperMap.Desktop
                         SetSelectedGeoLayers();
                         if (m_selectedGeoLayers != null && m_selectedGeoLayers.Count > 0)
                         {
-                            // With no selected features, the combo keeps its old items. It is not
-                            // cleared here.
                             FillSelectingLayerCmb();
+                        }
+                        else
+                        {
+                            // With no selected features, the combo is emptied so no layer of the
+                            // previous form remains.
+                            m_toolStripComboBoxSearchingLayer.Items.Clear();
                         }
                         SetLabelCountOfSelected();
                         FillDataGridView();
@@ -831,7 +835,7 @@ namespace SuperMap.Desktop
             try
             {
                 // The relation column stays read-only unless the chosen layer has at least one
-                // selected feature. That test uses the 2D Layer type only.
+                // selected feature. Both 2D and 3D layers are tested.
                 bool isReadOnly = true;
                 SetLabelCountOfSelected();
                 // Relation lists are rebuilt for the new searching type before their read-only
@@ -843,7 +847,12 @@ namespace SuperMap.Desktop
                     if (item != null)
                     {
                         Layer layer = item.Data as Layer;
+                        Layer3D layer3D = item.Data as Layer3D;
                         if (layer != null && layer.Selection != null && layer.Selection.Count > 0)
+                        {
+                            isReadOnly = false;
+                        }
+                        else if (layer3D != null && layer3D.Selection != null && layer3D.Selection.Count > 0)
                         {
                             isReadOnly = false;
                         }
