@@ -107,6 +107,13 @@ namespace Tests.P022_SuperMapDesktop
             Assert.False(VersionCheck.NeedToUpate("7.0.1.0", "7.0.1.0"));
             Assert.True(VersionCheck.NeedToUpate(string.Empty, "7.0.0.1"));
         }
+
+        // The update check runs on a thread of its own, where an error ends the program.
+        [Fact]
+        public void AReplyWithFewerPartsNeedsNoUpdateWhenThoseItHasAreEqual()
+        {
+            Assert.False(VersionCheck.NeedToUpate("7.0.0.1", "7.0"));
+        }
         // Runs the command; while its dialog shows, the timer hands it to answer.
         private static void RunAnswering(ICtrlAction command, Action<Form> answer)
         {

@@ -265,9 +265,9 @@ namespace SuperMap.UpdateNotifier
                         textTip.Append(ProductUpdate.GetProductTypeName(product.ProductType));
                         textTip.AppendLine(SuperMap.Desktop.Properties.AssistanceResources.String_FindNeededUpdate);
                     }
+                    // The check date is set for every queried product, even one without an update.
+                    product.LastCheckDate = DateTime.Now;
                 }
-                // The check date is set for every product, even one skipped or without an update.
-                product.LastCheckDate = DateTime.Now;
             }
 
             if (productUpdateCount == 0)
@@ -302,13 +302,13 @@ namespace SuperMap.UpdateNotifier
                     current = "7.0.0.0";
                 }
                 string[] strCurntVer = current.Split('.');
-                string[] strUpdateVer = update.Split('.');
+                string[] strUpdateVer = (update ?? string.Empty).Split('.');
                 int currVer = 0;
                 int updVer = 0;
                 for (int i = 0; i < strCurntVer.Length; i++)
                 {
                     int.TryParse(strCurntVer[i], out currVer);
-                    int.TryParse(strUpdateVer[i], out updVer);
+                    int.TryParse(i < strUpdateVer.Length ? strUpdateVer[i] : "0", out updVer);
                     if (updVer > currVer)
                     {
                         update_flage = true;
