@@ -23,8 +23,8 @@ namespace SuperMap.Desktop
         {
             try
             {                
-                // Only the first active datasource is used, and every active dataset is registered
-                // through its version manager.
+                // The first active datasource gates the command, and every active dataset is registered
+                // through the version manager of its own datasource.
                 Datasource datasource = Application.ActiveDatasources[0];
                 VersionManager versionManager = datasource.VersionManager;
                 if (datasource != null && datasource.VersionManager != null)
@@ -36,7 +36,8 @@ namespace SuperMap.Desktop
                         if (dataset is DatasetVector || dataset is DatasetGrid)
                         {
                             string msg = string.Empty;
-                            if (datasource.VersionManager.RegisterDataset(dataset))
+                            VersionManager datasetVersionManager = dataset.Datasource.VersionManager;
+                            if (datasetVersionManager != null && datasetVersionManager.RegisterDataset(dataset))
                             {
                                 msg = string.Format(AssistanceResources.String_DatasetRegistSuccess, dataset.Name);
                                 
