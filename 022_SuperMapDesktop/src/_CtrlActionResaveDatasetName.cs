@@ -17,7 +17,10 @@ namespace SuperMap.Desktop
         {
             ITextBox menu = this.Caller as ITextBox;
             _FormTransformation form = Application.ActiveForm as _FormTransformation;
-            menu.Text = form.TransData.ResaveName;
+            if (form != null)
+            {
+                menu.Text = form.TransData.ResaveName;
+            }
         }
 
         public override void Deactivate(object sender, EventArgs e)
