@@ -15,12 +15,14 @@ namespace SuperMap.Desktop
         public _CtrlActionSelectedMarketColor(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
-            // Runs at construction to show the current colour, so it assumes the caller is a
-            // colour button and the active form is a transformation form; otherwise this throws a
-            // null reference.
+            // Runs at construction to show the current colour; it does nothing unless the caller
+            // is a colour button and the active form is a transformation form.
             IColorButton color = this.Caller as IColorButton;
             _FormTransformation activeForm = Application.ActiveForm as _FormTransformation;
-            color.Color = activeForm.MarketSelectedColor;
+            if (color != null && activeForm != null)
+            {
+                color.Color = activeForm.MarketSelectedColor;
+            }
         }
 
         public override void Run()
