@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
             CheckState state = CheckState.Unchecked;
 
             _FormTransformation transForm = Application.ActiveForm as _FormTransformation;
-            if (transForm.TransData.IsGirdResample == true)
+            if (transForm != null && transForm.TransData.IsGirdResample == true)
             {
                 state = CheckState.Checked;
             }
