@@ -392,6 +392,7 @@ namespace SuperMap.Desktop
                                 }
                             }
                             CommonToolkit.ReleaseGeometry(ref srcGeo);
+                            CommonToolkit.ReleaseGeometry(ref desGeo);
                             srcRecordset.MoveNext();
                         }
                         if (null != editor)
@@ -671,6 +672,7 @@ namespace SuperMap.Desktop
                                 attributeFilter = string.Format(AssistanceResources.String_QueryNUll, fielfName);
                             }
                             queryParameter.AttributeFilter = attributeFilter;
+                            CommonToolkit.ReleaseRecordset(ref srcRecordset);
                             srcRecordset = srcDataset.Query(queryParameter);
                             if (item == string.Empty)//处理记录为Null值的情况
                             {
@@ -1286,7 +1288,11 @@ namespace SuperMap.Desktop
                                 y = System.Convert.ToDouble(srcRecordset.GetFieldValue(fieldY));
                             }
                             catch
-                            { }
+                            {
+                                ObjectConversionFailedMes(srcDataset.Name, srcRecordset.GetID());
+                                srcRecordset.MoveNext();
+                                continue;
+                            }
                             desTmp = new GeoPoint(x, y);
                             CopyFieldValue(srcRecordset, dict, funID);
                             if (null != desTmp && desRecordset.AddNew(desTmp, dict))

@@ -182,6 +182,45 @@ namespace Tests.P022_SuperMapDesktop
             return result;
         }
 
+        // Table to Point on a table whose second record holds "x" as its east: OK writes no point for it.
+        [Fact]
+        public void TableToPointWritesNoPointForARecordWhoseCoordinateIsNotANumber()
+        {
+            Assert.Equal("(1 2)", Support.DesktopDomain.Run(ConvertTableToPoint));
+        }
+
+        private static string ConvertTableToPoint()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Survey", EngineType = EngineType.Memory });
+            DatasetVector wells = (DatasetVector)datasource.Datasets.Create(new DatasetVectorInfo { Name = "Wells", Type = DatasetType.Tabular });
+            wells.FieldInfos.Add(new FieldInfo("East", FieldType.Text));
+            wells.FieldInfos.Add(new FieldInfo("North", FieldType.Text));
+            Recordset records = wells.GetRecordset(false, CursorType.Dynamic);
+            foreach (string[] well in new[] { new[] { "1", "2" }, new[] { "x", "5" } })
+            {
+                records.AddNew(null, new System.Collections.Generic.Dictionary<string, object> { { "East", well[0] }, { "North", well[1] } });
+                records.Update();
+            }
+            DesktopApplication.ActiveDatasets = new Dataset[] { wells };
+            RunAnswering(Command("AssistanceConversion", "TabularToPoint"), dialog =>
+            {
+                ((DataGridView)Find(dialog, c => c is DataGridView)).Rows[0].Cells[7].Value = "North";
+                ((Button)Find(dialog, c => c.Name == "m_buttonOK")).PerformClick();
+                dialog.Close();
+            });
+            Recordset points = ((DatasetVector)datasource.Datasets.Cast<Dataset>().Single(d => d.Type == DatasetType.Point)).GetRecordset(false, CursorType.Static);
+            string result = string.Empty;
+            for (points.MoveFirst(); !points.IsEOF; points.MoveNext())
+            {
+                GeoPoint point = (GeoPoint)points.GetGeometry();
+                result += (result.Length > 0 ? " " : "") + "(" + point.X + " " + point.Y + ")";
+            }
+            return result;
+        }
+
         [Fact]
         public void AConversionResultTakesTheSourcesUserFieldsItLacks()
         {
