@@ -474,7 +474,7 @@ namespace SuperMap.Desktop
         internal TransformationItem GetTransforItem(DataGridViewRow row)
         {
             // 获得数据集类型(如纯栅格，含栅格矢量，纯矢量等)
-            int nDatasetTypeTag = (int)row.Cells[m_columnIndexType].Tag;
+            int nDatasetTypeTag = (row.Cells[m_columnIndexType].Tag as TransformationItem).DatasetTypeTag;
             // 获得待配准数据集所在数据源
             string strTargetDatasourceName = row.Cells[m_columnIndexTargetDatasource].Value.ToString();
             // This builds a fresh item from the cell texts. It looks datasources up by the text
