@@ -199,7 +199,7 @@ namespace SuperMap.Desktop
                         {
                             // Each region record is used as the spatial filter in turn. A cell
                             // meeting two regions is therefore added once per region.
-                            queryParameter.SpatialQueryObject = recordsetRegion;
+                            queryParameter.SpatialQueryObject = recordsetRegion.GetGeometry();
                             Recordset vectorToRegion = dataVector.Query(queryParameter);
                             while (vectorToRegion != null && !vectorToRegion.IsEOF)
                             {
