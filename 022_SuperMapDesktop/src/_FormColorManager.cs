@@ -218,7 +218,7 @@ namespace SuperMap.Desktop
 				double dblDistance = dblRangeL + dblRangeL - dblTemp;
 				double dblTmpS = (dblTemp - dblDistance)/dblTemp;
 
-				dblRangeH*=6;
+				dblRangeH = (dblRangeH*6) % 6;
 				// The hue is scaled into six 60-degree sectors. The integer part picks the sector,
 				// and the fraction moves the middle channel up or down within it.
 				int nAlign = (int)dblRangeH;		//这里为了简便,少转了下数据类型
@@ -314,14 +314,15 @@ namespace SuperMap.Desktop
 			double delta;
 			delta = MX-MI;
 			S = delta;
-			// With no channel spread there is no hue. The method returns the struct with none of
-			// its fields set.
+			// With no channel spread there is no hue. The method returns the struct with only
+			// the lightness set.
 			if(S>0)
 			{
 				S/= (L <= 0.5)? (MX+MI): (2-MX-MI);
 			}
 			else
 			{
+				hsl.L = System.Convert.ToByte(L*100);
 				return hsl;
 			}
 
