@@ -730,6 +730,10 @@ namespace SuperMap.Desktop
 					{
 						info.DesDataset = desDataset;
 					}
+					if (desDataset == null)
+					{
+						continue;
+					}
                     // The network dataset's records are appended straight into the new line
                     // dataset; Append reports progress through Stepped.
                     srcRecordset = info.SrcDataset.GetRecordset(false, CursorType.Static);
@@ -1692,6 +1696,10 @@ namespace SuperMap.Desktop
                     DatasetVectorInfo datasetVectorInfo = new DatasetVectorInfo(info.DesDatasetName, DatasetType.Line);
                     datasetVectorInfo.EncodeType = info.SrcDataset.EncodeType;
                     DatasetVector desDataset = info.DesDatasource.Datasets.Create(datasetVectorInfo);
+                    if (desDataset == null)
+                    {
+                        continue;
+                    }
                     // The target takes the source projection so the lines built from the points
                     // share its coordinates.
                     desDataset.PrjCoordSys = info.SrcDataset.PrjCoordSys;
