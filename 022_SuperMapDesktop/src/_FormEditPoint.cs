@@ -16,10 +16,10 @@ namespace SuperMap.Desktop
             set
             {
                 m_originalPoint = value;
-                // Both boxes are reset to 0 first, so assigning Point2D.Empty does not leave the
-                // previous point's values behind. Each Value change can raise TextChanged, which
+                // Both boxes are cleared first, so assigning Point2D.Empty does not leave the
+                // previous point's values behind. Each Text or Value change can raise TextChanged, which
                 // reruns SetCanSet.
-                this.m_textBoxOriginalX.Value = this.m_textBoxOriginalY.Value = 0;
+                this.m_textBoxOriginalX.Text = this.m_textBoxOriginalY.Text = "";
                 if (m_originalPoint != Point2D.Empty)
                 {
                     this.m_textBoxOriginalX.Value = m_originalPoint.X;
@@ -38,10 +38,10 @@ namespace SuperMap.Desktop
             set
             {
                 m_referPoint = value;
-                // Both boxes are reset to 0 first, so assigning Point2D.Empty does not leave the
-                // previous point's values behind. Each Value change can raise TextChanged, which
+                // Both boxes are cleared first, so assigning Point2D.Empty does not leave the
+                // previous point's values behind. Each Text or Value change can raise TextChanged, which
                 // reruns SetCanSet.
-                this.m_textBoxReferX.Value = this.m_textBoxReferY.Value = 0;
+                this.m_textBoxReferX.Text = this.m_textBoxReferY.Text = "";
                 if (m_referPoint != Point2D.Empty)
                 {
                     this.m_textBoxReferX.Value = m_referPoint.X;
