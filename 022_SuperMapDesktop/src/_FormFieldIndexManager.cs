@@ -79,9 +79,18 @@ namespace SuperMap.Desktop
                     }
                 }
                 // Setting index 0 raises the dataset combo's SelectedIndexChanged. On an empty
-                // list this throws, the catch swallows it, and the previous dataset and Add button
-                // state are left unchanged.
-                this.m_comboBoxDataset.SelectedIndex = 0;
+                // list the current dataset is cleared, both grids are emptied and Add is disabled.
+                if (this.m_comboBoxDataset.Items.Count > 0)
+                {
+                    this.m_comboBoxDataset.SelectedIndex = 0;
+                }
+                else
+                {
+                    this.m_currentDataset = null;
+                    this.m_dataGridViewCreateIndex.Rows.Clear();
+                    this.m_dataGridViewDropIndex.Rows.Clear();
+                    this.m_buttonAdd.Enabled = false;
+                }
             }
             catch
             {
