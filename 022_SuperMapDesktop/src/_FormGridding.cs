@@ -545,7 +545,6 @@ namespace SuperMap.Desktop
                     if (formMap != null)
                         bCreate = CreateProjectionGridding(formMap,datasetVectorResult);
                 }
-                bCreate = true;
                 if (bCreate)
                 {
                     // The dataset is closed before the success message. The message reads its
@@ -620,8 +619,8 @@ namespace SuperMap.Desktop
             Recordset recordset = null;
             // Row and column counts are read back from the read-only textboxes, so they always
             // match what UpdateRowAndColumnCount displayed.
-            int nCellRow = (int)m_textBoxRowCont.Value;
-            int nCellColumn = (int)m_textBoxColumnCount.Value;
+            int nCellRow = (int)m_textBoxColumnCount.Value;
+            int nCellColumn = (int)m_textBoxRowCont.Value;
 
             double dYEnd = m_textBoxYEnd.Value;
             double dYStart = m_textBoxYStart.Value;
@@ -770,8 +769,8 @@ namespace SuperMap.Desktop
                                         }
                                     }
                                 }                          
-                                // The next row is one Y interval higher. nCellRow sets the number
-                                // of rows, even though that count was derived from the X range.
+                                // The next row is one Y interval higher. nCellRow, derived from
+                                // the Y range, sets the number of rows.
                                 dRow += dYInterval;
                             }
                         }
@@ -916,11 +915,11 @@ namespace SuperMap.Desktop
                     double ly = dYStart * 3600;
                     // This is the inclusive end of the longitude walk: start plus (count - 1)
                     // steps. Example: -180°, 30° and 13 give -648000 + 108000 × 12 = 648000, which
-                    // is 180°. The count used here was read from the column-count box.
-                    double lyEnd = dXStart * 3600 + dXInterval * 3600 * (nCellRow - 1);
+                    // is 180°. The count used here was read from the row-count box.
+                    double lyEnd = dXStart * 3600 + dXInterval * 3600 * (nCellColumn - 1);
                     // This is the inclusive latitude end. Example: -90°, 15° and 13 give -324000 +
                     // 54000 × 12 = 324000, which is 90°.
-                    double lxEnd = dYStart * 3600 + dYInterval * 3600 * (nCellColumn - 1);
+                    double lxEnd = dYStart * 3600 + dYInterval * 3600 * (nCellRow - 1);
 
                     string strLatitude = string.Empty;
                     string strLongtitude = string.Empty;
@@ -933,8 +932,7 @@ namespace SuperMap.Desktop
                     nYPointCount++;
 
                     // This branch handles the three cylindrical-type projections. Here the line
-                    // grid is built from the projected extent values computed below, not from the
-                    // start values entered in the dialog.
+                    // grid is built from the start values entered in the dialog.
                     if ((sdPrjCoordSys.Projection.Type == ProjectionType.TransverseMercator) ||
                         (sdPrjCoordSys.Projection.Type == ProjectionType.GaussKruger) ||
                         (sdPrjCoordSys.Projection.Type == ProjectionType.Mercator))
@@ -1108,17 +1106,15 @@ namespace SuperMap.Desktop
                             if (nRowPointCount > 1)
                             {
                                 Point2Ds PointArray = new Point2Ds();
-                                // Rows start at yBottom, a projected value, which is treated here
-                                // as if it were seconds of latitude.
-                                double dRowValue = yBottom * 3600;
+                                // Rows start at the entered start latitude (ly).
+                                double dRowValue = ly;
                                 for (nY = 0; nY < nCellRow; nY++)
                                 {
                                     PointArray.Clear();
                                     nX = 0;
                                     double dCurrentValue;
-                                    // Each row starts at xValue, the projected left edge, which is
-                                    // likewise scaled by 3600.
-                                    dCurrentValue = xValue * 3600;
+                                    // Each row starts at the entered start longitude (lyStart).
+                                    dCurrentValue = lyStart;
                                     while (nX < nRowPointCount)
                                     {
                                         point2DTemp.X = dCurrentValue / 3600;
@@ -1246,15 +1242,15 @@ namespace SuperMap.Desktop
                             if (nRowPointCount > 1)
                             {
                                 Point2Ds PointArray = new Point2Ds();
-                                // Each column starts at the projected left edge and advances by
-                                // one longitude interval.
-                                dTemp = xValue * 3600;
+                                // Each column starts at the entered start longitude and advances
+                                // by one longitude interval.
+                                dTemp = lyStart;
                                 for (nX = 0; nX < nCellColumn; nX++)
                                 {
                                     PointArray.Clear();
                                     nY = 0;
                                     double currentValue;
-                                    currentValue = yBottom * 3600;
+                                    currentValue = ly;
                                     while (nY < nRowPointCount)
                                     {
                                         point2DTemp.Y = currentValue / 3600;
@@ -1444,16 +1440,16 @@ namespace SuperMap.Desktop
                             //生成横线
                             int ntest = 0;
                             GeoLine geoLine = null;
-                            // The horizontal line length comes from nCellRow, which holds the
-                            // value read from the column-count box. It is combined with the X
+                            // The horizontal line length comes from nCellColumn, which holds the
+                            // value read from the row-count box. It is combined with the X
                             // inner-point count.
-                            nRowPointCount = nCellRow * nXPointCount - nXPointCount + 1;
+                            nRowPointCount = nCellColumn * nXPointCount - nXPointCount + 1;
                             if (nRowPointCount > 1)
                             {
                                 Point2Ds PointArray = new Point2Ds();
                                 // Rows start at the entered start latitude (ly) in this branch.
                                 dTemp = ly;
-                                for (nY = 0; nY < nCellColumn; nY++)
+                                for (nY = 0; nY < nCellRow; nY++)
                                 {
                                     PointArray.Clear();
                                     ntest = 0;
@@ -1567,8 +1563,8 @@ namespace SuperMap.Desktop
                             }
 
                             //生成竖线
-                            nRowPointCount = nCellColumn * nYPointCount - nYPointCount + 1;
-                            // Vertical lines here take their vertex count from nCellColumn and the
+                            nRowPointCount = nCellRow * nYPointCount - nYPointCount + 1;
+                            // Vertical lines here take their vertex count from nCellRow and the
                             // Y inner-point count.
                             if (nRowPointCount > 1)
                             {
@@ -1576,7 +1572,7 @@ namespace SuperMap.Desktop
                                 // Columns start at the entered start longitude. Each one runs from
                                 // the entered start latitude upward.
                                 dTemp = lyStart;
-                                for (nX = 0; nX < nCellRow; nX++)
+                                for (nX = 0; nX < nCellColumn; nX++)
                                 {
                                     PointArray.Clear();
                                     ntest = 0;
@@ -1627,9 +1623,8 @@ namespace SuperMap.Desktop
                                         tstyle.FontHeight = 5;
                                         tstyle.FontName = "Arial";
                                         tstyle.ForeColor = Color.FromArgb(0, 0, 0);
-                                        // This compares against nCellColumn while the loop runs to
-                                        // nCellRow. When the two differ, the last column may keep
-                                        // the default alignment.
+                                        // This compares against nCellColumn, the same count the
+                                        // loop runs to.
                                         if (nX == 0)
                                         {
                                             tstyle.Alignment = TextAlignment.TopRight;
