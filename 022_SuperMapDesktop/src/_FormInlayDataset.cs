@@ -430,15 +430,20 @@ namespace SuperMap.Desktop
                 List<DataGridViewRow> selectRows = this.SerialSelectedRows();
 
                 int selectedRowIndex;
+                int upLimit = 0;
                 // Rows are processed in ascending order. A row already at index 0 stays where it
-                // is.
+                // is, and so does each selected row directly below a row that stayed.
                 foreach (DataGridViewRow selectRow in selectRows)
                 {
                     selectedRowIndex = selectRow.Index;
-                    if (selectedRowIndex != 0)
+                    if (selectedRowIndex != upLimit)
                     {
                         this.m_dataGridViewDataset.Rows.Remove(selectRow);
                         this.m_dataGridViewDataset.Rows.Insert(selectedRowIndex - 1, selectRow);
+                    }
+                    else
+                    {
+                        upLimit++;
                     }
                 }
 
@@ -476,14 +481,20 @@ namespace SuperMap.Desktop
                 }
 
                 int selectedRowIndex;
+                int downLimit = this.m_dataGridViewDataset.Rows.Count - 1;
                 foreach (DataGridViewRow selectRow in selectRowsReversed)
                 {
                     selectedRowIndex = selectRow.Index;
-                    // A row already at the last index stays where it is.
-                    if (selectedRowIndex != this.m_dataGridViewDataset.Rows.Count - 1)
+                    // A row already at the last index stays where it is, and so does each
+                    // selected row directly above a row that stayed.
+                    if (selectedRowIndex != downLimit)
                     {
                         this.m_dataGridViewDataset.Rows.Remove(selectRow);
                         this.m_dataGridViewDataset.Rows.Insert(selectedRowIndex + 1, selectRow);
+                    }
+                    else
+                    {
+                        downLimit--;
                     }
                 }
 
