@@ -258,7 +258,7 @@ namespace SuperMap.Desktop
                         foreach (int selectedValue in m_selectedValues)
                         {
                             object comparedItem = selectedValue;
-                            if ((comparedItem as UI.ComboBoxItem).Name == (item as UI.ComboBoxItem).Name)
+                            if ((int)comparedItem == (int)item)
                             {
                                 find = true;
                             }
@@ -292,8 +292,8 @@ namespace SuperMap.Desktop
                 foreach (int optionValue in m_optionValues)
                 {
                     isEqual = false;
-                    // An ID is hidden only when its text does not contain the search text.
-                    if (!optionValue.ToString().Contains(strText))
+                    // An ID is hidden when its text does not contain the search text or it is already selected.
+                    if (!optionValue.ToString().Contains(strText) || this.m_listBoxValues.Items.Contains(optionValue))
                     {
                         isEqual = true;
                     }
