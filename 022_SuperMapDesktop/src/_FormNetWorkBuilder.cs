@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
         private List<string> m_selLineFields;//选择弧段功能字段的列表
 
         /// <summary>
-        /// Returned by BuildNetWork; it stays true unless the points-only case clears it.
+        /// Returned by BuildNetWork; it stays true unless the build does not produce a dataset.
         /// </summary>
         private bool result;
 
@@ -713,7 +713,7 @@ namespace SuperMap.Desktop
                 if (datasetList.Count > 0)
                 {
                     // The current selection is handed in so the field dialog can show it; the
-                    // per-type lists are only replaced when the dialog returns non-empty ones.
+                    // per-type lists are cleared when the dialog returns empty ones.
                     _FormSetFieldInfo formSetFieldInfo = new _FormSetFieldInfo(datasetList, m_selFields);
                     if (formSetFieldInfo.ShowDialog() == DialogResult.OK)
                     {
@@ -721,12 +721,19 @@ namespace SuperMap.Desktop
                         {
                             m_selPointFields = formSetFieldInfo.SelPointFieldList;
                         }
+                        else
+                        {
+                            m_selPointFields = null;
+                        }
                         if (formSetFieldInfo.SelLineFieldList != null && formSetFieldInfo.SelLineFieldList.Count > 0)
                         {
                             m_selLineFields = formSetFieldInfo.SelLineFieldList;
                         }
-                        // m_selFields is always replaced on OK, even when the per-type lists above
-                        // were kept.
+                        else
+                        {
+                            m_selLineFields = null;
+                        }
+                        // m_selFields is always replaced on OK, like the per-type lists above.
                         m_selFields = formSetFieldInfo.SelFields;
                     }
                 }
@@ -902,6 +909,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
+                            result = false;
                             string outputStr = SuperMap.Desktop.Properties.AssistanceResources.String_NetWorkBuilderFailed;
                             string info = string.Format(outputStr, datasetName);
                             Application.ActiveApplication.Output.Output(info, InfoType.Busy);
@@ -911,6 +919,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
+                result = false;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             return result;
