@@ -30,6 +30,7 @@ namespace SuperMap.Desktop
         {
             InitializeComponent();
             InitialResources();
+            this.m_fieldTypeList = new Dictionary<string, FieldType>();
             // Only point datasets are offered as the source.
             this.m_comboBoxsrcDataset.DatasetTypes = new DatasetType[] { DatasetType.Point };
             this.m_comboBoxsrcDataset.Datasource = this.m_comboBoxsrcDatasource.SelectedDatasource;
@@ -37,7 +38,6 @@ namespace SuperMap.Desktop
             // list.
             this.m_comboBoxdesDatasource.IncludeReadOnly = false;
             this.m_desDatasource = this.m_comboBoxdesDatasource.SelectedDatasource;
-            this.m_fieldTypeList = new Dictionary<string, FieldType>();
             this.m_checkBoxsmooth.Checked = false;
             this.m_resultDatasetName = "resultLine";
         }
@@ -57,6 +57,7 @@ namespace SuperMap.Desktop
             if (srcVector != null)
             {
                 this.m_comboBoxfield.Items.Clear();
+                this.m_fieldTypeList.Clear();
                 FieldInfos fieldInfos = srcVector.FieldInfos;
                 foreach (FieldInfo fieldinfo in fieldInfos)
                 {
@@ -71,8 +72,8 @@ namespace SuperMap.Desktop
                 // This assumes at least one non-system field exists; with none, setting index 0
                 // throws.
                 this.m_comboBoxfield.SelectedIndex = 0;
+                this.m_fielfName = this.m_comboBoxfield.SelectedItem.ToString();
             }
-            this.m_fielfName = this.m_comboBoxfield.SelectedItem.ToString();
         }
 
         public void InitialResources()
@@ -130,6 +131,7 @@ namespace SuperMap.Desktop
 
         private void m_comboBoxsrcDatasource_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            this.m_comboBoxsrcDataset.Datasource = this.m_comboBoxsrcDatasource.SelectedDatasource;
             CheckButtonEnbaled();
         }
 
@@ -249,6 +251,7 @@ namespace SuperMap.Desktop
                         // "R" so the filter text round-trips to the same double.
                         connectionName = m_fielfName + "=" + this.FormatFilterValue(typeKeyValue);
                         queryParameter.AttributeFilter = connectionName;
+                        CommonToolkit.ReleaseRecordset(ref srcRecordset);
                         srcRecordset = m_srcDataset.Query(queryParameter);
                         var valueObject = srcRecordset.GetFieldValue(m_fielfName);
                         values.Clear();
@@ -289,6 +292,11 @@ namespace SuperMap.Desktop
                                 point2Ds.Add(geometry.InnerPoint);
                                 srcRecordset.MoveNext();
                             }
+                            if (m_progressForm.IsCancel)
+                            {
+                                result = false;
+                                break;
+                            }
                             // 转线
                             geoLine = new GeoLine(point2Ds);
                             // The line is kept only if it has non-zero length, so a group whose
@@ -321,6 +329,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception exception)
             {
+                result = false;
                 Application.ActiveApplication.Output.Output(exception.Message, InfoType.Exception);
             }
             // 释放源记录集
@@ -454,6 +463,23 @@ namespace SuperMap.Desktop
         private void m_comboBoxsrcDataset_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.m_srcDataset = this.m_comboBoxsrcDataset.SelectedDataset as DatasetVector;
+            this.m_comboBoxfield.Items.Clear();
+            this.m_fieldTypeList.Clear();
+            if (this.m_srcDataset != null)
+            {
+                foreach (FieldInfo fieldinfo in this.m_srcDataset.FieldInfos)
+                {
+                    if (!fieldinfo.IsSystemField)
+                    {
+                        this.m_comboBoxfield.Items.Add(fieldinfo.Name);
+                        this.m_fieldTypeList.Add(fieldinfo.Name, fieldinfo.Type);
+                    }
+                }
+                if (this.m_comboBoxfield.Items.Count > 0)
+                {
+                    this.m_comboBoxfield.SelectedIndex = 0;
+                }
+            }
         }
 
         private void m_comboBoxfield_SelectedIndexChanged(object sender, EventArgs e)
