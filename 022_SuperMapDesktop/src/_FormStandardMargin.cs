@@ -385,6 +385,10 @@ namespace SuperMap.Desktop
                         }
                     }
                 }
+                else if (m_standerMargin != null)
+                {
+                    UpDateStandardMarginParams();
+                }
                 bool isLargerScaleMargin = this.m_groupBoxLargeScale.Enabled;
                 Datasource desDatasource = this.m_comboBoxDesDatasource.SelectedDatasource;
                 // A null margin or datasource is reported as a failed creation, not raised as an
@@ -450,7 +454,7 @@ namespace SuperMap.Desktop
                         StandardMargin.MarginScaleType currentMarginScaleType = (StandardMargin.MarginScaleType)comboxItemScaleType.Data;//当前比例尺类型
                         ComboBoxItem comboBoxLargeSheetType = this.m_comboBoxSheetType.SelectedItem as ComboBoxItem;
                         StandardMargin.MarginLargeScaleSheetType currentLargeScaleSheetType = (StandardMargin.MarginLargeScaleSheetType)comboBoxLargeSheetType.Data; //当前大比例尺图幅类型
-                        this.UpdateLargeScaleRange(currentMarginScaleType, currentLargeScaleSheetType);
+                        this.UpdateLargeScaleRange(type, currentLargeScaleSheetType);
 
                         // Shows the zone number stored in the margin.
                         this.m_textBoxZoneNumber.Text = m_standerMargin.ZoneNumber.ToString();
@@ -703,7 +707,7 @@ namespace SuperMap.Desktop
 
                         ComboBoxItem comboBoxItemScaleType = this.m_comboBoxScaleType.SelectedItem as ComboBoxItem;
                         StandardMargin.MarginScaleType currentMarginScaleType = (StandardMargin.MarginScaleType)comboBoxItemScaleType.Data;
-                        this.UpdateLargeScaleRange(currentMarginScaleType, type);
+                        this.UpdateLargeScaleRange(m_standerMargin.ScaleType, type);
                     }
                     // Runs for UserDefine too, so the margin always carries the sheet type shown
                     // in the combo.
@@ -794,7 +798,7 @@ namespace SuperMap.Desktop
                     StandardMargin.MarginLargeScaleSheetType currentLargeSheetType = (StandardMargin.MarginLargeScaleSheetType)comboBoxSheetType.Data;
                     // Right and Top are refreshed before the margin is rebuilt, so
                     // CreateLargerScaleMargin reads the new range.
-                    this.UpdateLargeScaleRange(type, currentLargeSheetType);
+                    this.UpdateLargeScaleRange(m_standerMargin.ScaleType, currentLargeSheetType);
                     this.CreateLargerScaleMargin();
                 }
             }
@@ -813,7 +817,7 @@ namespace SuperMap.Desktop
                     StandardMargin.MarginScaleType type = (StandardMargin.MarginScaleType)comboBoxScaleType.Data;
                     ComboBoxItem comboBoxSheetType = this.m_comboBoxSheetType.SelectedItem as ComboBoxItem;
                     StandardMargin.MarginLargeScaleSheetType currentLargeSheetType = (StandardMargin.MarginLargeScaleSheetType)comboBoxSheetType.Data;
-                    this.UpdateLargeScaleRange(type, currentLargeSheetType);
+                    this.UpdateLargeScaleRange(m_standerMargin.ScaleType, currentLargeSheetType);
                     this.CreateLargerScaleMargin();
                 }
             }
