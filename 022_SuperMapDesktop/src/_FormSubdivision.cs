@@ -969,7 +969,7 @@ namespace SuperMap.Desktop
 
                 for (double lon = left; lon < right; lon = lon + m_longtitudeInterval)
                 {
-                    for (double lat = bottom; lat < top; lat = lat + m_latitudeInterval)
+                    for (double lat = bottom; lat < top - m_latitudeInterval / 2; lat = lat + m_latitudeInterval)
                     {
                         Point2D p1 = new Point2D(lon, lat);
                         Point2D p2 = new Point2D(lon + m_longtitudeInterval, lat);
@@ -982,7 +982,7 @@ namespace SuperMap.Desktop
                         GeoRegion geoRegion = new GeoRegion(points);
 
                         string mapStr = string.Empty;
-                        int firstIndex_100w_lat = GetIndexOfScale100W(lat, false);
+                        int firstIndex_100w_lat = GetIndexOfScale100W(lat + m_latitudeInterval / 2, false);
                         int firstIndex_100w_lon = GetIndexOfScale100W(lon, true);
 
                         // The row number is mapped to a letter by adding 64, so row 1 becomes 'A'
@@ -1001,7 +1001,7 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            int l_result = GetIndexOfScale(firstIndex_100w_lat, lat, false, scale);
+                            int l_result = GetIndexOfScale(firstIndex_100w_lat, lat + m_latitudeInterval / 2, false, scale);
                             int lo_result = GetIndexOfScale(firstIndex_100w_lon, lon, true, scale);
 
                             string l_resultStr = l_result.ToString();
