@@ -408,9 +408,8 @@ namespace SuperMap.Desktop
                     // one.
                     _DataConversion.FormProgress = m_formProgress;
                     m_formProgress.DoWork(DoConversion);
-                    // m_isSuspend is only read here and is never set to true in this class, so the
-                    // resume-name branch depends on code outside this form setting it during
-                    // DoWork.
+                    // m_isSuspend is set when the run was cancelled from the progress window.
+                    m_isSuspend = m_formProgress.IsCancel;
                     if (m_isSuspend)
                     {
                         // After a cancelled run the dialog stays open, and the typed new-field
