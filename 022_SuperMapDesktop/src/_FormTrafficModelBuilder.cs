@@ -18,6 +18,7 @@ namespace SuperMap.Desktop
 			m_curDatasource = null;
 			m_pointCount = 0;
 			isAdd = false;
+			this.m_textBoxDataset.Leave += new EventHandler(this.m_textBoxDataset_Leave);
 		}
 
 		#region 自定义方法
@@ -656,6 +657,22 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
+				// While the user is typing, the name is checked when the box loses focus.
+				if (!this.m_textBoxDataset.Focused)
+				{
+					this.SetAvailableDatasetName();
+				}
+			}
+			catch (Exception ex)
+			{
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+			}
+		}
+
+		private void m_textBoxDataset_Leave(object sender, EventArgs e)
+		{
+			try
+			{
 				this.SetAvailableDatasetName();
 			}
 			catch (Exception ex)
@@ -681,7 +698,7 @@ namespace SuperMap.Desktop
 				{
 					// GetAvailableDatasetName returns a name that does not clash in the chosen
 					// datasource. Setting Text here raises TextChanged again, which calls this
-					// method once more with the now-available name.
+					// method once more with the now-available name unless the box has focus.
 					this.m_textBoxDataset.Text = datasource.Datasets.GetAvailableDatasetName(this.m_textBoxDataset.Text);
 				}
 			}
