@@ -194,6 +194,7 @@ namespace SuperMap.Desktop
             // This runs after ResetDatasource because Items.Clear() there would remove it. The
             // empty first entry lets the user choose no reference dataset.
             m_comboBoxReferDataset.Items.Insert(0, "");
+            this.CheckOkButtonEnabled();
         }
 
         private void ResSetSaveName()
