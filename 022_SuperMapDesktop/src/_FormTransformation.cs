@@ -584,7 +584,10 @@ namespace SuperMap.Desktop
                         cellTotal.Value = error.RMS[i];
                     }
                 }
-                TransData.TotleErrors = error.TotalRMS;
+                if (error != null)
+                {
+                    TransData.TotleErrors = error.TotalRMS;
+                }
 
                 if (ComputedErrors != null)
                 {
@@ -896,9 +899,10 @@ namespace SuperMap.Desktop
                         MinusKeys(m_tempOriginalPoints, index);
                     }
                 }
-                else if (m_tempOriginalPoints.ContainsKey(index))
+                else
                 {
                     m_tempOriginalPoints.Remove(index);
+                    MinusKeys(m_tempOriginalPoints, index);
                 }
                 if (TransData.ReferPoints.Count > index)
                 {
@@ -908,9 +912,10 @@ namespace SuperMap.Desktop
                         MinusKeys(m_tempReferPoints, index);
                     }
                 }
-                else if (m_tempReferPoints.ContainsKey(index))
+                else
                 {
                     m_tempReferPoints.Remove(index);
+                    MinusKeys(m_tempReferPoints, index);
                 }
                 if (CurrentEditIndex == index)
                 {
@@ -935,6 +940,7 @@ namespace SuperMap.Desktop
             // after that row is deleted. Example: with row 2 removed, keys {4, 6} become {3, 5}.
             int[] keys = new int[tempPoints.Count];
             tempPoints.Keys.CopyTo(keys, 0);
+            Array.Sort(keys);
             foreach (int key in keys)
             {
                 if (key > romoveIndex)
