@@ -279,9 +279,10 @@ namespace SuperMap.Desktop
                 // The checkbox is read once per run. A failed task later clears this flag for the
                 // rest of the batch.
                 m_isSaveWorkspace = m_uiCheckBox.Checked;
+                m_isInterrupt = false;
                 if (ShowProcessBar)
                 {
-                    if (m_progress == null)
+                    if (m_progress == null || m_progress.IsDisposed)
                     {
                         m_progress = new _FormProgress();
                         // Cancel only sets a flag. The running converter is not stopped; the flag
@@ -327,6 +328,10 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
+                            if (m_progress != null && m_progress.Visible)
+                            {
+                                m_progress.Close();
+                            }
                             return;
                         }
                     }
@@ -988,7 +993,7 @@ namespace SuperMap.Desktop
                 if (m_progress != null && m_progress.Visible)
                 {
                     string fileName = Path.GetFileName(m_dataGridView[m_clmSDBFile.Name, content.RowIndex].Value.ToString());
-                    m_progress.LabelText = string.Format(AssistanceResources.String_UpGradeSDB_ProgressUpGrading, fileName);
+                    m_progress.Invoke(new MethodInvoker(delegate { m_progress.LabelText = string.Format(AssistanceResources.String_UpGradeSDB_ProgressUpGrading, fileName); }));
                 }
 
                 // The process object is kept in m_CurrentProcess so that closing the form can wait
@@ -1015,6 +1020,8 @@ namespace SuperMap.Desktop
                     {
                         try
                         {
+                            // Waits until all redirected output of this process has reached the log.
+                            myProcess.WaitForExit();
                             // Choosing UTF-8 means the converter writes the default charset, and
                             // DefaultToUTF8 then rewrites the datasets.
                             bool isSaveSuccess = m_dataGridView[m_clmCharset.Name, content.RowIndex].Value.ToString() == charsetUTF8 ? true : false;
@@ -1079,7 +1086,7 @@ namespace SuperMap.Desktop
                                     if (m_progress != null && m_progress.Visible)
                                     {
                                         string fileName = Path.GetFileName(m_dataGridView[m_clmSDBFile.Name, nextTask.RowIndex].Value.ToString());
-                                        m_progress.LabelText = string.Format(AssistanceResources.String_UpGradeSDB_ProgressUpGrading, fileName);
+                                        m_progress.Invoke(new MethodInvoker(delegate { m_progress.LabelText = string.Format(AssistanceResources.String_UpGradeSDB_ProgressUpGrading, fileName); }));
 
                                     }
 
@@ -1094,7 +1101,7 @@ namespace SuperMap.Desktop
                                         // 设置进度条上的提示信息 “当正在保存工作空间时”
                                         if (m_progress != null && m_progress.Visible)
                                         {
-                                            m_progress.LabelText = string.Format(AssistanceResources.String_UpGradeSDB_ProgressSavingWorkspace);
+                                            m_progress.Invoke(new MethodInvoker(delegate { m_progress.LabelText = string.Format(AssistanceResources.String_UpGradeSDB_ProgressSavingWorkspace); }));
                                         }
                                         // Runs only after the last task and only if no task
                                         // failed. The result is exposed through NewWorkspaceFiles.
@@ -1103,7 +1110,7 @@ namespace SuperMap.Desktop
 
                                     if (m_progress != null && m_progress.Visible)
                                     {
-                                        m_progress.Close();
+                                        m_progress.Invoke(new MethodInvoker(m_progress.Close));
                                     }
                                     if (this.Visible)
                                     {
@@ -1131,7 +1138,7 @@ namespace SuperMap.Desktop
                             {
                                 if (m_progress != null && m_progress.Visible)
                                 {
-                                    m_progress.Close();
+                                    m_progress.Invoke(new MethodInvoker(m_progress.Close));
                                 }
 
                                 if (this.Visible)
@@ -1236,7 +1243,8 @@ namespace SuperMap.Desktop
                         }
                         catch (Exception)
                         {
-
+                            flag = false;
+                            Application.ActiveApplication.Output.Output(String.Format(AssistanceResources.String_UpGradeSDB_OutputDefaultToUTF8Fail, datasetNames[j]));
                         }
 
                     }
@@ -1626,7 +1634,7 @@ namespace SuperMap.Desktop
 
         private double getDBFileSizeInMB(string dbFile)
         {
-            if (!dbFile.EndsWith("db"))
+            if (!dbFile.EndsWith("db", StringComparison.OrdinalIgnoreCase))
             {
                 throw new ArgumentException("File is not ends with \"db\"!", "dbFile");
             }
