@@ -122,6 +122,7 @@ namespace SuperMap.Desktop
             this.m_comboBoxCharset.Name = "m_comboBoxCharset";
             this.m_comboBoxCharset.Size = new Size(203, 20);
             this.m_comboBoxCharset.TabIndex = 3;
+            this.m_comboBoxCharset.SelectedIndexChanged += new EventHandler(this.m_comboBoxCharset_SelectedIndexChanged);
             // 
             // m_textBoxWithButtonTargetDatasource
             // 
@@ -378,6 +379,12 @@ namespace SuperMap.Desktop
         private void m_checkBoxCharset_CheckedChanged(object sender, EventArgs e)
         {
             this.m_comboBoxCharset.Enabled = this.m_checkBoxCharset.Checked;
+            this.CheckButtonOKEnabled();
+        }
+
+        //结果文件编码类型的选择项变化
+        private void m_comboBoxCharset_SelectedIndexChanged(object sender, EventArgs e)
+        {
             this.CheckButtonOKEnabled();
         }
         #endregion
