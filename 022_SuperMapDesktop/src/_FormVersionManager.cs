@@ -364,7 +364,7 @@ namespace SuperMap.Desktop
                         string strName = formCreateVersionSetting.VersionName;
                         string strDes = formCreateVersionSetting.Description;
                         //修改版本
-                        if (!strName.Equals(info.Name))
+                        if (!strName.Equals(info.Name) || !string.Equals(strDes, info.Description))
                         {
                             vmAnalyst.VersionInfo verInfo = null;
                             try

@@ -266,6 +266,43 @@ namespace Tests.P022_SuperMapDesktop
             unregister.Run();
             return result + "; " + string.Join(" | ", output.Lines) + "; register " + register.Enable();
         }
+
+        // Version Manager on a versioned datasource: Modify with the root version selected, its description typed and the name left as it is.
+        [Fact]
+        public void AVersionsDescriptionChangedInTheVersionManagerIsKept()
+        {
+            Assert.Equal("kept Survey of 2019, shown Survey of 2019", Support.DesktopDomain.Run(ChangeVersionDescription));
+        }
+
+        private static string ChangeVersionDescription()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource data = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Data", EngineType = EngineType.OraclePlus });
+            data.VersionManager = new VersionManager();
+            string shown = null;
+            RunAnswering(Command("AssistanceVersion", "VersionManager"), manager =>
+            {
+                Timer settingTimer = new Timer { Interval = 100 };
+                settingTimer.Tick += delegate
+                {
+                    Form setting = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != manager);
+                    if (setting != null)
+                    {
+                        settingTimer.Stop();
+                        Find(setting, c => c.Name == "m_textBoxDescription").Text = "Survey of 2019";
+                        ((Button)Find(setting, c => c.Name == "m_buttonOK")).PerformClick();
+                    }
+                };
+                settingTimer.Start();
+                ((Button)Find(manager, c => c.Name == "m_buttonModifyVersion")).PerformClick();
+                settingTimer.Dispose();
+                shown = Find(manager, c => c.Name == "m_textBoxDescription").Text;
+                manager.Close();
+            });
+            return "kept " + data.VersionManager.RootVersion.Description + ", shown " + shown;
+        }
         [Fact]
         public void TheModelCommandsOpenTheirForms()
         {
