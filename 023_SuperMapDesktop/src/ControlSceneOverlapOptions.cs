@@ -31,6 +31,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private _CustomizeToolStripDropDown m_dropDown;
         private SceneOverlapDisplayedOptions m_options;
+        private bool m_isFilling;
 
         #endregion
 
@@ -141,7 +142,7 @@ namespace SuperMap.Desktop
                 // Works on whichever form is active at call time, not on a stored scene, so
                 // nothing is written while a non-scene window is active.
                 IFormScene formScene = Application.ActiveForm as IFormScene;
-                if (this.m_options != null && formScene != null)
+                if (this.m_options != null && formScene != null && !this.m_isFilling)
                 {
                     // The dirty flag is set only on an actual change; the assignment below still
                     // runs every time, which is harmless when the values match.
@@ -187,14 +188,19 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Setting Value here raises ValueChanged, which calls SetOverlapBounds; the values
-                // already match, so the scene is not marked as modified.
+                // Setting Value here raises ValueChanged, which calls SetOverlapBounds; it writes
+                // nothing while filling, so the scene is not marked as modified.
+                m_isFilling = true;
                 m_textBoxOverlapWidth.Value = options.OverlappedSpaceSize.Width;
                 m_textBoxOverlapHeight.Value = options.OverlappedSpaceSize.Height;
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+            }
+            finally
+            {
+                m_isFilling = false;
             }
         }
 
