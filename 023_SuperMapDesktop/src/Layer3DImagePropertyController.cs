@@ -240,10 +240,12 @@ namespace SuperMap.Desktop
             Layer3D firstLayer = layer3Ds[0];
 
             this.m_isSetTransparentColor = (bool?)_RealspaceToolkit.GetLayerImageProperty(firstLayer, "IsTransparent");
-            // Unlike the other reads, these two use non-nullable casts, so the first layer must
-            // report a transparent color and tolerance or the cast throws.
-            this.m_transparentColor = (System.Drawing.Color)_RealspaceToolkit.GetLayerImageProperty(firstLayer, "TransparentColor");
-            this.m_transparentTolerance = (int)_RealspaceToolkit.GetLayerImageProperty(firstLayer, "TransparentColorTolerance");
+            // A null transparent color or tolerance leaves the value empty and marks it not
+            // applicable.
+            this.m_transparentColor = (System.Drawing.Color?)_RealspaceToolkit.GetLayerImageProperty(firstLayer, "TransparentColor");
+            this.m_propertyStateTransparentColor = this.m_transparentColor == null ? PropertyControlState.NotEnable : this.m_propertyStateTransparentColor;
+            this.m_transparentTolerance = (int?)_RealspaceToolkit.GetLayerImageProperty(firstLayer, "TransparentColorTolerance");
+            this.m_propertyStateTransparentTolerance = this.m_transparentTolerance == null ? PropertyControlState.NotEnable : this.m_propertyStateTransparentTolerance;
             var transparentRate = _RealspaceToolkit.GetLayerImageProperty(firstLayer, "OpaqueRate");
             // The dialog shows transparency as a percentage while layers store opacity, so the
             // value is inverted: an OpaqueRate of 70 shows as 30, and a null OpaqueRate leaves the
