@@ -154,7 +154,7 @@ namespace SuperMap.Desktop
             set
             {
                 // 只有SML切换到非SML才需要做出像矢量图层的BestLOD的处理。
-                if (!m_isSketchMode.Value)
+                if (value == false)
                 {
                     GetIsLODAndBestLOD(Layer3Ds);
                 }
@@ -564,11 +564,15 @@ namespace SuperMap.Desktop
                     UI._SymbolType temp2 = default(UI._SymbolType);
                     GeoStyle3D temp3 = null;
                     isStyleButtonValid = _RealspaceToolkit.IsLayer3DSurpportStyleButton(layer3d0, ref temp2, ref temp3);
-                    // A differing style with the same symbol type keeps the Normal state. Only an
+                    // A differing style with the same symbol type marks the style MultiValue. Only an
                     // unsupported layer or a different symbol type disables the style.
                     if (!isStyleButtonValid || temp2 != m_symbolType)
                     {
                         this.m_propertyStateGeoStyle = PropertyControlState.NotEnable;
+                    }
+                    else if (this.m_propertyStateGeoStyle == PropertyControlState.Normal && !_RealspaceToolkit.IsStyle3DTheSame(m_geoStyle, temp3))
+                    {
+                        this.m_propertyStateGeoStyle = PropertyControlState.MultiValue;
                     }
                 }
 

@@ -86,6 +86,26 @@ namespace Tests.P023_SuperMapDesktop
             return result + "; dataset lod " + near.Enabled + " preload " + Field<Control>(page, "m_trackBarTextBoxPreloadRange").Enabled + " style " + Field<Control>(page, "m_buttonStyle").Enabled;
         }
 
+        // Two region layers of different fills selected together: a distance typed on the page reaches both and leaves each its own fill.
+        [Fact]
+        public void VectorPageOfTwoRegionLayersOfDifferentFillsWritesADistanceAndKeepsEachFill()
+        {
+            Assert.Equal("min 20 20; fills Red Blue", Support.DesktopDomain.Run(TwoFills));
+        }
+
+        private static string TwoFills()
+        {
+            Func<System.Drawing.Color, Layer3DDataset> region = fill => new Layer3DDataset { Type = Layer3DType.Dataset, Dataset = new DatasetVector { Type = DatasetType.Region },
+                AdditionalSetting = new Layer3DSettingVector { Style = new GeoStyle3D { FillForeColor = fill } }, DisplayFilter = new QueryParameter() };
+            Layer3DDataset first = region(System.Drawing.Color.Red), second = region(System.Drawing.Color.Blue);
+            Start(new SceneWindow());
+            _ControlLayer3DVectorProperty page = new _ControlLayer3DVectorProperty { IsAutoRefresh = true };
+            page.SetControlsValue(first, second);
+            Field<Control>(page, "m_comboBoxMinVisibleDistance").Text = "20";
+            Func<Layer3DDataset, string> fill = layer => ((Layer3DSettingVector)layer.AdditionalSetting).Style.FillForeColor.Name;
+            return "min " + first.MinObjectVisibleDistance + " " + second.MinObjectVisibleDistance + "; fills " + fill(first) + " " + fill(second);
+        }
+
         // A layer over a grid from 0 to 100, shown with the colours (and the value table) given.
         private static Layer3DDataset Grid(int colours, params double[] values)
         {
