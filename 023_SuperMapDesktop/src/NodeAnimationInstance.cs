@@ -122,8 +122,8 @@ namespace SuperMap.Desktop
                         this.NodeAnimation.IsEnabled = false;
                     }
                 }
-                // This dereferences value even when it is null, so assigning null throws.
-                m_track = value.Clone() as SuperMap.Data.GeoLine3D;
+                // Assigning null clears the cached track.
+                m_track = value == null ? null : value.Clone() as SuperMap.Data.GeoLine3D;
             }
         }
 
@@ -185,9 +185,8 @@ namespace SuperMap.Desktop
                 this.NodeAnimation.Length = value;
                 if (this.m_track != null)
                 {
-                    // This runs through the Speed setter, which writes Length back again with the
-                    // same value.
-                    this.Speed = 1 * this.Distance / this.NodeAnimation.Length;
+                    // The speed is stored directly, so Length keeps the value just assigned.
+                    this.m_speed = 1 * this.Distance / this.NodeAnimation.Length;
                 }
             }
         }
