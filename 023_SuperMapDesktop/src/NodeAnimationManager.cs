@@ -299,10 +299,10 @@ namespace SuperMap.Desktop
                 {
                     if (features[i] is Feature3D)
                     {
-                        // Assumes each single feature holds a placemark; any other geometry gives
-                        // null here and throws into the catch, ending the search.
+                        // A single feature whose geometry is not a placemark gives null here and
+                        // is skipped.
                         GeoPlacemark geoPlacemark = (features[i] as Feature3D).Geometry as GeoPlacemark;
-                        if (!bFind && geoPlacemark.Geometry is GeoModel && (geoPlacemark.Geometry as GeoModel).NodeAnimation.Equals(nodeAnimation))
+                        if (!bFind && geoPlacemark != null && geoPlacemark.Geometry is GeoModel && (geoPlacemark.Geometry as GeoModel).NodeAnimation.Equals(nodeAnimation))
                         {
                             bFind = true;
                             break;
