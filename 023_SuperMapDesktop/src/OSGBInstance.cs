@@ -78,6 +78,7 @@ namespace SuperMap.Desktop
                     GeoRegion3D regionTmp = layer.GetFlattenRegion(i) as GeoRegion3D;
                     Dictionary<string, object> fieldValues = new Dictionary<string, object>();
                     fieldValues.Add("FlattenTag", layer.GetFlattenRegionTag(i));
+                    fieldValues.Add("Visible", true);
                     recordset.AddNew(regionTmp, fieldValues);
                 }
                 recordset.Batch.Update();
@@ -299,8 +300,11 @@ namespace SuperMap.Desktop
 
                         int index = m_OSGBLayer.IndexOfFlattenRegion(flattenTag);
 
-                        m_OSGBLayer.RemoveFlattenRegion(index);
-                        m_OSGBLayer.AddFlattenRegion(region, flattenTag);
+                        if (recSet.GetBoolean("Visible"))
+                        {
+                            m_OSGBLayer.RemoveFlattenRegion(index);
+                            m_OSGBLayer.AddFlattenRegion(region, flattenTag);
+                        }
                         CommonToolkit.ReleaseRecordset(ref recSet);
                     }
                 }
@@ -450,10 +454,10 @@ namespace SuperMap.Desktop
                     if (recordSet != null && recordSet.RecordCount > 0)
                     {
                         recordSet.MoveFirst();
-                        recordSet.Edit();
 
                         while (!recordSet.IsEOF)
                         {
+                            recordSet.Edit();
                             GeoRegion3D g = recordSet.GetGeometry() as GeoRegion3D;
 
                             if (visible)
@@ -467,15 +471,19 @@ namespace SuperMap.Desktop
                             }
 
                             recordSet.SetGeometry(g);
+                            recordSet.Update();
                             recordSet.MoveNext();
                         }
 
-                        recordSet.Update();
                         CommonToolkit.ReleaseRecordset(ref recordSet);
                     }
 
                     Layer3D layer = GetMemoryDatasetLayer();
-                    layer.UpdateData();
+
+                    if (layer != null)
+                    {
+                        layer.UpdateData();
+                    }
 
                     if (indexes.Count > 0)
                     {
