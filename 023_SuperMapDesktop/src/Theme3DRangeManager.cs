@@ -431,7 +431,7 @@ namespace SuperMap.Desktop
 				// multi-row edit changes only what the user touched.
 				DataGridViewRow row = m_dataGridViewRange.SelectedRows[0];
 				GeoStyle3D styleOld = null;
-				styleOld = m_themeRange3D[row.Index].Style;
+				styleOld = new GeoStyle3D(m_themeRange3D[row.Index].Style);
 
 				if (!_RealspaceToolkit.StyleEqual(styleOld, style))
 				{
@@ -1175,7 +1175,10 @@ namespace SuperMap.Desktop
 
 			// Sets the value box without the m_isSetValue guard. ValueChanged still ignores this
 			// call because it also requires the box to have focus.
-			this.m_numericUpDownValue.Value = (decimal)m_themeRange3D[0].End;
+			if (m_themeRange3D.Count > 1)
+			{
+				this.m_numericUpDownValue.Value = (decimal)m_themeRange3D[0].End;
+			}
 		}
 
 		#region Zoom
