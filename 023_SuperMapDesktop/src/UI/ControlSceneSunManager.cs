@@ -726,7 +726,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private void m_toolStripButtonStop_Click(object sender, EventArgs e)
         {
-            // A running timer is torn down. When paused the handler stays attached but the
+            // A running timer is torn down. When paused the handler is detached and the
             // controls are unlocked here.
             if (this.m_timer.Enabled)
             {
@@ -734,6 +734,7 @@ namespace SuperMap.Desktop.UI
             }
             else
             {
+                this.m_timer.Tick -= new EventHandler(this.m_timer_Tick);
                 this.SetPlayerControlsEnable(true);
             }
             // Stop always returns the sun to the range start and resets the button to Play.
