@@ -89,6 +89,7 @@ namespace SuperMap.Desktop.UI
 			{
 				m_sceneControl.MouseMove -= new MouseEventHandler(SceneControl_MouseMove);
 				m_sceneControl.Disposed -= new EventHandler(SceneControl_Disposed);
+				this.RegisterEvent(false);
 			}
 			catch (Exception ex)
 			{
@@ -194,6 +195,10 @@ namespace SuperMap.Desktop.UI
 						propCtrl.LeftControl = null;
 						propCtrl.RightControl = null;
 					}
+				}
+				else if (e.Index < this.m_index)
+				{
+					this.m_index--;
 				}
 			}
 			catch
