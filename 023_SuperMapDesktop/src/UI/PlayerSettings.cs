@@ -135,9 +135,8 @@ namespace SuperMap.Desktop.UI
                         // to zero instead of letting it go negative.
                         m_startTime = m_startTime.Add(m_endTime.TimeOfDay - m_startTime.TimeOfDay);
                     }
-                    // There is no m_totalTime guard here, unlike the other setters; when TotalTime
-                    // is 0 the result is infinity or NaN.
-                    m_speed = InterZone / (m_totalTime * 60);
+                    // When TotalTime is not positive the speed is 0.
+                    m_speed = m_totalTime > 0 ? InterZone / (m_totalTime * 60) : 0;
                 }
                 else if (m_type == DateTimeType.Date)
                 {
@@ -220,13 +219,12 @@ namespace SuperMap.Desktop.UI
                     switch (m_type)
                     {
                         case DateTimeType.Time:
-                            // 1000 / TimerInterval is integer division, so the 100 ms default
-                            // gives 10 ticks per second, and any interval above 1000 gives 0 and a
-                            // division by zero.
-                            result = InterZone / (TotalTime * (1000 / TimerInterval));
+                            // 1000.0 / TimerInterval is the number of ticks per second, so the
+                            // 100 ms default gives 10 ticks per second.
+                            result = InterZone / (TotalTime * (1000.0 / TimerInterval));
                             break;
                         case DateTimeType.Date:
-                            result = InterZone / (TotalTime * (1000 / TimerInterval));
+                            result = InterZone / (TotalTime * (1000.0 / TimerInterval));
                             break;
                         default:
                             break;
