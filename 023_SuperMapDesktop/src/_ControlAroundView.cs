@@ -284,6 +284,8 @@ namespace SuperMap.Desktop
                 // A rejected value is replaced with the value at the same row index in
                 // m_currentStop.RotationItems. That is the list most recently loaded or read
                 // through CurrentStop, not the value held before the edit.
+                // A row past the end of that list, such as one added since, takes the stop's
+                // camera value instead.
                 if (e.ColumnIndex == m_nAutitude)
                 {
                     try
@@ -296,14 +298,14 @@ namespace SuperMap.Desktop
                             // The flag is set around the write-back so that the reverting
                             // assignment does not raise this validation again.
                             m_isSetValue = true;
-                            m_dataGridView[e.ColumnIndex, e.RowIndex].Value = m_currentStop.RotationItems[e.RowIndex].Altitude.ToString();
+                            m_dataGridView[e.ColumnIndex, e.RowIndex].Value = (e.RowIndex < m_currentStop.RotationItems.Count ? m_currentStop.RotationItems[e.RowIndex].Altitude : m_currentStop.Camera.Altitude).ToString();
                             m_isSetValue = false;
                         }
                     }
                     catch (Exception)
                     {
                         m_isSetValue = true;
-                        m_dataGridView[e.ColumnIndex, e.RowIndex].Value = m_currentStop.RotationItems[e.RowIndex].Altitude.ToString();
+                        m_dataGridView[e.ColumnIndex, e.RowIndex].Value = (e.RowIndex < m_currentStop.RotationItems.Count ? m_currentStop.RotationItems[e.RowIndex].Altitude : m_currentStop.Camera.Altitude).ToString();
                         m_isSetValue = false;
                     }
                 }
@@ -320,14 +322,14 @@ namespace SuperMap.Desktop
                         if (heading < 0 || heading > 360)
                         {
                             m_isSetValue = true;
-                            m_dataGridView[e.ColumnIndex, e.RowIndex].Value = m_currentStop.RotationItems[e.RowIndex].Heading.ToString();
+                            m_dataGridView[e.ColumnIndex, e.RowIndex].Value = (e.RowIndex < m_currentStop.RotationItems.Count ? m_currentStop.RotationItems[e.RowIndex].Heading : m_currentStop.Camera.Heading).ToString();
                             m_isSetValue = false;
                         }
                     }
                     catch (Exception)
                     {
                         m_isSetValue = true;
-                        m_dataGridView[e.ColumnIndex, e.RowIndex].Value = m_currentStop.RotationItems[e.RowIndex].Heading.ToString();
+                        m_dataGridView[e.ColumnIndex, e.RowIndex].Value = (e.RowIndex < m_currentStop.RotationItems.Count ? m_currentStop.RotationItems[e.RowIndex].Heading : m_currentStop.Camera.Heading).ToString();
                         m_isSetValue = false;
                     }
                 }
@@ -340,14 +342,14 @@ namespace SuperMap.Desktop
                         if (tilt < 0 || tilt > 90)
                         {
                             m_isSetValue = true;
-                            m_dataGridView[e.ColumnIndex, e.RowIndex].Value = m_currentStop.RotationItems[e.RowIndex].Tilt.ToString();
+                            m_dataGridView[e.ColumnIndex, e.RowIndex].Value = (e.RowIndex < m_currentStop.RotationItems.Count ? m_currentStop.RotationItems[e.RowIndex].Tilt : m_currentStop.Camera.Tilt).ToString();
                             m_isSetValue = false;
                         }
                     }
                     catch (Exception)
                     {
                         m_isSetValue = true;
-                        m_dataGridView[e.ColumnIndex, e.RowIndex].Value = m_currentStop.RotationItems[e.RowIndex].Tilt.ToString();
+                        m_dataGridView[e.ColumnIndex, e.RowIndex].Value = (e.RowIndex < m_currentStop.RotationItems.Count ? m_currentStop.RotationItems[e.RowIndex].Tilt : m_currentStop.Camera.Tilt).ToString();
                         m_isSetValue = false;
                     }
                 }
