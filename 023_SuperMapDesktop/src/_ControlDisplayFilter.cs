@@ -192,6 +192,10 @@ namespace SuperMap.Desktop
         {
             try
             {
+                if (m_layer3DDataset.DisplayFilter == null)
+                {
+                    m_layer3DDataset.DisplayFilter = new QueryParameter();
+                }
                 m_layer3DDataset.DisplayFilter.AttributeFilter = this.m_TextBoxAttributeFilter.Text;
                 m_layer3DDataset.UpdateData();
                 // Focus moves to the scene control before the redraw.
