@@ -228,9 +228,9 @@ namespace SuperMap.Desktop
         ///</summary>
         private void _TrackBar_MouseLeave(object sender, System.EventArgs e)
         {
-            // Leaving the control clears any hover highlight. This also happens during a drag, but
-            // the next captured MouseMove still uses the cleared state.
-            if (this.Enabled)
+            // Leaving the control clears any hover highlight. During a drag the state is kept, so
+            // the next captured MouseMove still moves the grabbed thumb.
+            if (this.Enabled && !m_thumbing)
             {
                 this.m_thumbStateStart = ButtonState.Normal;
                 this.m_thumbStateEnd = ButtonState.Normal;
@@ -598,10 +598,11 @@ namespace SuperMap.Desktop
             SolidBrush brush = new SolidBrush(Color.FromArgb(80, 80, 100));
 
             graphics.DrawLine(axisPen, new Point(axisBounds.Left, axisY - 3), new Point(axisBounds.Left, axisY + 2));
-            graphics.DrawString("0", new Font(SuperMap.Desktop.Properties.RealspaceViewResources.String_SongFont, 8f), brush, axisBounds.Left - 4, axisY + 3);
+            Font font = new Font(SuperMap.Desktop.Properties.RealspaceViewResources.String_SongFont, 8f);
+            graphics.DrawString("0", font, brush, axisBounds.Left - 4, axisY + 3);
 
             graphics.DrawLine(axisPen, new Point(axisBounds.Right, axisY - 3), new Point(axisBounds.Right, axisY + 2));
-            graphics.DrawString("100 (%)", new Font(SuperMap.Desktop.Properties.RealspaceViewResources.String_SongFont, 8f), brush, axisBounds.Right - 15, axisY + 3);
+            graphics.DrawString("100 (%)", font, brush, axisBounds.Right - 15, axisY + 3);
 
             // Ticks and labels are fixed percent text, 0 to 100 in steps of 10. They do not follow
             // MinValue or MaxValue.
@@ -612,9 +613,10 @@ namespace SuperMap.Desktop
                 // truncated to zero.
                 int x = axisBounds.Left + axisBounds.Width * i / 100;
                 graphics.DrawLine(axisPen, new Point(x, axisY - 3), new Point(x, axisY));
-                graphics.DrawString(i.ToString(), new Font(SuperMap.Desktop.Properties.RealspaceViewResources.String_SongFont, 8f), brush, x - 8, axisY + 3);
+                graphics.DrawString(i.ToString(), font, brush, x - 8, axisY + 3);
             }
             axisPen.Dispose();
+            font.Dispose();
 
             //绘制选中的部分
             axisPen = new Pen(Color.Orange);
@@ -665,6 +667,7 @@ namespace SuperMap.Desktop
 
             graphics.Dispose();
             e.Graphics.DrawImage(memory, 0, 0);
+            memory.Dispose();
 
         }
         #endregion
