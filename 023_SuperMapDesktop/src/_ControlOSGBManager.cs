@@ -102,8 +102,7 @@ namespace SuperMap.Desktop
 
         internal void InitializeByFormScene(IForm form)
         {
-            m_formscene = form as IFormScene;
-            UpdateControl();
+            this.FormScene = form as IFormScene;
             if (m_formscene != null)
             {
                 (Application.ActiveApplication.MainForm as Form).MdiChildActivate -= new EventHandler(_ControlOSGBManager_MdiChildActivate);
@@ -218,6 +217,10 @@ namespace SuperMap.Desktop
             try
             {
                 TreeNode node = m_treeViewParameter.SelectedNode;
+                if (node is OSGBInstanceTreeNode)
+                {
+                    m_currentInstance = (node as OSGBInstanceTreeNode).Instance;
+                }
                 // The first region for a layer with no instance yet creates its in-memory CAD
                 // dataset and a layer for it. The new instance is then registered with the manager
                 // before the region is stored.
