@@ -340,7 +340,7 @@ namespace SuperMap.Desktop
 							}
 							else
 							{
-								m_comboBoxStereoMode.SelectedText = _RealspaceToolkit.GetStereoModeName(m_formScene.SceneControl.Scene.StereoMode);
+								UpdateComboBox(m_comboBoxStereoMode, m_formScene.SceneControl.Scene.StereoMode);
 							}
 						}
 						else
@@ -1538,7 +1538,9 @@ namespace SuperMap.Desktop
 					// means no projection, and the scene's projection is then cleared.
 					if (!string.IsNullOrEmpty(m_prjCoordSys))
 					{
-						m_formScene.SceneControl.Scene.PrjCoordSys.FromXML(m_prjCoordSys);
+						PrjCoordSys prjCoordSys = new PrjCoordSys();
+						prjCoordSys.FromXML(m_prjCoordSys);
+						m_formScene.SceneControl.Scene.PrjCoordSys = prjCoordSys;
 					}
 					else
 					{
