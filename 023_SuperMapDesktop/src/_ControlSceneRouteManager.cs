@@ -74,6 +74,16 @@ namespace SuperMap.Desktop
         private StopArrivedEventHandler WeakStopArrivedDelegate;
         private PropertiesChangedEventHandler WeakPropertiesChangedDelegate;
 
+        /// <summary>
+        /// The wrapper delegates actually subscribed to the bound scene, kept so they can be
+        /// detached when the panel is bound to another scene.
+        /// </summary>
+        private FormClosingEventHandler m_subscribedFormClosingHandler;
+        private KeyEventHandler m_subscribedKeyHandler;
+        private StatusChangedEventHandler m_subscribedStatusChangedHandler;
+        private StopArrivedEventHandler m_subscribedStopArrivedHandler;
+        private PropertiesChangedEventHandler m_subscribedPropertiesChangedHandler;
+
         #endregion
 
         private IFormScene m_formScene;
@@ -96,15 +106,15 @@ namespace SuperMap.Desktop
                 // it is no longer shown here.
                 if (m_formScene != null)
                 {
-                    ((Form)m_formScene).FormClosing -= new FormClosingEventHandler(_ControlSceneRouteManager_FormClosing);
-                    m_formScene.SceneControl.KeyDown -= new KeyEventHandler(SceneControl_KeyDown);
+                    ((Form)m_formScene).FormClosing -= m_subscribedFormClosingHandler;
+                    m_formScene.SceneControl.KeyDown -= m_subscribedKeyHandler;
                     m_formScene.SceneControl.MouseUp -= new MouseEventHandler(SceneControl_MouseUp);
 
                     if (m_formScene.SceneControl != null && m_formScene.SceneControl.Scene != null && this.CurrentFlyManager != null)
                     {
-                        this.CurrentFlyManager.StatusChanged -= new StatusChangedEventHandler(FlyManager_StatusChanged);
-                        this.CurrentFlyManager.StopArrived -= new StopArrivedEventHandler(FlyManager_StopArrived);
-                        this.CurrentFlyManager.PropertiesChanged -= new PropertiesChangedEventHandler(FlyManager_PropertiesChanged);
+                        this.CurrentFlyManager.StatusChanged -= m_subscribedStatusChangedHandler;
+                        this.CurrentFlyManager.StopArrived -= m_subscribedStopArrivedHandler;
+                        this.CurrentFlyManager.PropertiesChanged -= m_subscribedPropertiesChangedHandler;
                     }
                 }
 
@@ -119,15 +129,20 @@ namespace SuperMap.Desktop
 
                     // Windows.Form委托的实例化
                     this.WeakFormClosingDelegate = new FormClosingEventHandler(_ControlSceneRouteManager_FormClosing);
-                    ((Form)m_formScene).FormClosing += (FormClosingEventHandler)new WeakFormClosingEventHandler(this.WeakFormClosingDelegate) { RemoveDelegateCode = (weakEventHandler) => { ((Form)m_formScene).FormClosing -= weakEventHandler; } };
+                    m_subscribedFormClosingHandler = (FormClosingEventHandler)new WeakFormClosingEventHandler(this.WeakFormClosingDelegate) { RemoveDelegateCode = (weakEventHandler) => { ((Form)m_formScene).FormClosing -= weakEventHandler; } };
+                    ((Form)m_formScene).FormClosing += m_subscribedFormClosingHandler;
                     this.WeakKeyDelegate = new KeyEventHandler(SceneControl_KeyDown);
-                    m_formScene.SceneControl.KeyDown += (KeyEventHandler)new WeakKeyEventHandler(this.WeakKeyDelegate) { RemoveDelegateCode = (weakEventHandler) => { m_formScene.SceneControl.KeyDown -= weakEventHandler; } };
+                    m_subscribedKeyHandler = (KeyEventHandler)new WeakKeyEventHandler(this.WeakKeyDelegate) { RemoveDelegateCode = (weakEventHandler) => { m_formScene.SceneControl.KeyDown -= weakEventHandler; } };
+                    m_formScene.SceneControl.KeyDown += m_subscribedKeyHandler;
                     this.WeakStatusChangedDelegate = new StatusChangedEventHandler(FlyManager_StatusChanged);
-                    this.CurrentFlyManager.StatusChanged += (StatusChangedEventHandler)new WeakStatusChangedEventHandler(this.WeakStatusChangedDelegate) { RemoveDelegateCode = (weakEventHandler) => { this.CurrentFlyManager.StatusChanged -= weakEventHandler; } };
+                    m_subscribedStatusChangedHandler = (StatusChangedEventHandler)new WeakStatusChangedEventHandler(this.WeakStatusChangedDelegate) { RemoveDelegateCode = (weakEventHandler) => { this.CurrentFlyManager.StatusChanged -= weakEventHandler; } };
+                    this.CurrentFlyManager.StatusChanged += m_subscribedStatusChangedHandler;
                     this.WeakStopArrivedDelegate = new StopArrivedEventHandler(FlyManager_StopArrived);
-                    this.CurrentFlyManager.StopArrived += (StopArrivedEventHandler)new WeakStopArrivedEventHandler(this.WeakStopArrivedDelegate) { RemoveDelegateCode = (weakEventHandler) => { this.CurrentFlyManager.StopArrived -= weakEventHandler; } };
+                    m_subscribedStopArrivedHandler = (StopArrivedEventHandler)new WeakStopArrivedEventHandler(this.WeakStopArrivedDelegate) { RemoveDelegateCode = (weakEventHandler) => { this.CurrentFlyManager.StopArrived -= weakEventHandler; } };
+                    this.CurrentFlyManager.StopArrived += m_subscribedStopArrivedHandler;
                     this.WeakPropertiesChangedDelegate = new PropertiesChangedEventHandler(FlyManager_PropertiesChanged);
-                    this.CurrentFlyManager.PropertiesChanged += (PropertiesChangedEventHandler)new WeakPropertiesChangedEventHandler(this.WeakPropertiesChangedDelegate) { RemoveDelegateCode = (weakEventHandler) => { this.CurrentFlyManager.PropertiesChanged -= weakEventHandler; } };
+                    m_subscribedPropertiesChangedHandler = (PropertiesChangedEventHandler)new WeakPropertiesChangedEventHandler(this.WeakPropertiesChangedDelegate) { RemoveDelegateCode = (weakEventHandler) => { this.CurrentFlyManager.PropertiesChanged -= weakEventHandler; } };
+                    this.CurrentFlyManager.PropertiesChanged += m_subscribedPropertiesChangedHandler;
 
                     // Give the track bar the new manager before setting its state below, since its
                     // play and stop buttons act on that manager.
