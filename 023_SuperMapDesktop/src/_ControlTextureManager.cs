@@ -354,6 +354,10 @@ namespace SuperMap.Desktop
                     this.m_comboBoxSideTilingU.Text = "1";
                     this.m_comboBoxSideTilingV.Text = "1";
                 }
+                this.m_preSideTilingU = this.m_comboBoxSideTilingU.Text;
+                this.m_preSideTilingUType = this.m_comboBoxSideTilingU.Items.Contains(this.m_preSideTilingU) ? TextureParameterType.UseField : TextureParameterType.UserDefine;
+                this.m_preSideTilingV = this.m_comboBoxSideTilingV.Text;
+                this.m_preSideTilingVType = this.m_comboBoxSideTilingV.Items.Contains(this.m_preSideTilingV) ? TextureParameterType.UseField : TextureParameterType.UserDefine;
 
                 // The ratio used by "keep UV scale" is U divided by V. For example, U 4 and V 2
                 // give 2. When either value is zero or not a number, such as a field name, the
@@ -408,6 +412,10 @@ namespace SuperMap.Desktop
                     this.m_comboBoxTopTilingU.Text = "1";
                     this.m_comboBoxTopTilingV.Text = "1";
                 }
+                this.m_preTopTilingU = this.m_comboBoxTopTilingU.Text;
+                this.m_preTopTilingUType = this.m_comboBoxTopTilingU.Items.Contains(this.m_preTopTilingU) ? TextureParameterType.UseField : TextureParameterType.UserDefine;
+                this.m_preTopTilingV = this.m_comboBoxTopTilingV.Text;
+                this.m_preTopTilingVType = this.m_comboBoxTopTilingV.Items.Contains(this.m_preTopTilingV) ? TextureParameterType.UseField : TextureParameterType.UserDefine;
 
                 if (double.TryParse(this.m_comboBoxTopTilingU.Text, out uScale) &&
                     double.TryParse(this.m_comboBoxTopTilingV.Text, out vScale) &&
@@ -864,8 +872,8 @@ namespace SuperMap.Desktop
         //纹理的重复次数
         private string m_preSideTilingU = string.Empty;
         /// <summary>
-        /// These hold the last accepted text for each tiling combo. A rejected entry reverts to it.
-        /// Empty text means nothing has been accepted yet.
+        /// These hold the last accepted text for each tiling combo, or the text InitialControls
+        /// loaded from the selected layers. A rejected entry reverts to it.
         /// </summary>
         private string m_preTopTilingU = string.Empty;
         private string m_preSideTilingV = string.Empty;
