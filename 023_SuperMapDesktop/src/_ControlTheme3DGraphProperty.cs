@@ -1280,13 +1280,13 @@ namespace SuperMap.Desktop
                         if (GlobalParameters.ThemeInstantRefresh)
                         {
                             UpdateTheme3D();
-                            // The grid is rebuilt only when instant refresh is on. Otherwise the
-                            // grid keeps its old row order while Theme3DGraph already has the new
-                            // one.
+                            // The grid is rebuilt in both branches, so its row order always
+                            // matches Theme3DGraph.
                             UpdateDataGirdView();
                         }
                         else
                         {
+                            UpdateDataGirdView();
                             NeedUpDataTheme = true;
                         }
                     }
