@@ -1084,11 +1084,11 @@ namespace SuperMap.Desktop
 							}
 						}
 					}
-					// With instant refresh off, this only sets the flag; the classes are not
-					// rebuilt here.
+					// The classes are rebuilt here; with instant refresh off, only the layer
+					// update is left pending through the flag.
+					this.RefreshTheme3D(true);
 					if (GlobalParameters.ThemeInstantRefresh)
 					{
-						this.RefreshTheme3D(true);
 						this.UpdateTheme3D();
 					}
 					else
@@ -1157,7 +1157,7 @@ namespace SuperMap.Desktop
 			{
 				QueryParameter queryPara = new QueryParameter();
 				queryPara.CursorType = CursorType.Dynamic;
-				queryPara.AttributeFilter = strExpression;
+				queryPara.AttributeFilter = "(" + strExpression + ") is not null";
 				queryPara.OrderBy = new string[] { strExpression };
 				// The result column is given the alias abc so that callers can read any expression
 				// through GetFieldValue("abc"). Ordering by the expression lets the first and last
