@@ -633,8 +633,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Regenerates the items for the current combo text and gives them to the grid. Any errors
-        /// are swallowed, so the old items stay.
+        /// Regenerates the items for the current combo text and gives them to the grid. Errors
+        /// are passed on to the caller, so the old items stay and the layer is not updated.
         /// </summary>
         private void RefreshTheme3D()
         {
@@ -645,6 +645,7 @@ namespace SuperMap.Desktop
             }
             catch
             {
+                throw;
             }
         }
 
@@ -746,8 +747,10 @@ namespace SuperMap.Desktop
                     AddThemeUnique3DItem(tempThemeUnique3D);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
