@@ -584,10 +584,13 @@ namespace SuperMap.Desktop
         //注册定时器
         private void RegisterTimer(Point location)
         {
+            this.UnRegisterTimer();
             m_timer = new System.Windows.Forms.Timer();
             m_timer.Interval = 100;
             m_flag = 0;
             m_beforeLocation = location;
+            m_timer.Tick += new System.EventHandler(this.m_timer_Tick);
+            m_timer.Start();
         }
         //执行定时器
         private void m_timer_Tick(object sender, EventArgs e)
@@ -1698,6 +1701,7 @@ namespace SuperMap.Desktop
                 // The bitmap has to be copied after the drawing Graphics is disposed, so that all
                 // pending drawing on it is done.
                 e.Graphics.DrawImage(bitmap, 0, 0);
+                bitmap.Dispose();
             }
             catch (Exception ex)
             {
