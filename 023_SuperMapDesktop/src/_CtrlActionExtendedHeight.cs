@@ -64,8 +64,8 @@ namespace SuperMap.Desktop
         {
             bool enabled = false;
 
-            // The control is enabled only for point and line styles.
-            if (CurrentLayerStyleType == LayerStyleType.PointStyle || CurrentLayerStyleType == LayerStyleType.LineStyle || CurrentLayerStyleType == LayerStyleType.LineStyle)
+            // The control is enabled only for point, line and fill styles.
+            if (CurrentLayerStyleType == LayerStyleType.PointStyle || CurrentLayerStyleType == LayerStyleType.LineStyle || CurrentLayerStyleType == LayerStyleType.FillStyle)
             {
                 enabled = true;
             }

@@ -164,6 +164,26 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         [Fact]
+        public void ExtendedHeightBoxShowsAndSetsTheHeightOfARegionLayer()
+        {
+            Assert.Equal("enabled True, shown 5; 30", Support.DesktopDomain.Run(ExtendRegion));
+        }
+
+        private static string ExtendRegion()
+        {
+            Start();
+            Layer3DDataset layer = Layer(DatasetType.Region, AltitudeMode.Absolute);
+            Style(layer).ExtendedHeight = 5;
+            Select(layer);
+            RealspaceViewTests.Item box = new RealspaceViewTests.Item();
+            ICtrlAction action = RealspaceViewTests.Command("_CtrlActionExtendedHeight", box, DesktopApplication.ActiveForm);
+            string result = "enabled " + action.Enable() + ", shown " + box.Text;
+            box.Text = "30";
+            action.Run();
+            return result + "; " + Style(layer).ExtendedHeight;
+        }
+
+        [Fact]
         public void UndergroundModeTurnsHeightModesIntoDepthModesAndBack()
         {
             Assert.Equal("ABSOLUTE_DEPTH RELATIVE_DEPTH Absolute; ABSOLUTE_HIGH RELATIVE_HIGH Absolute", Support.DesktopDomain.Run(PutUnderground));
