@@ -251,7 +251,10 @@ namespace SuperMap.Desktop
                         {
                             if ((layer3d as Layer3DDataset).Dataset.Type == DatasetType.CAD)
                             {
+                                Layer3D firstLayer = m_layer3D;
+                                m_layer3D = layer3d;
                                 ChangeCADGeometryGeoStyle3D(CurrentGeoStyle3D);
+                                m_layer3D = firstLayer;
                             }
                             else if ((layer3d as Layer3DDataset).AdditionalSetting is Layer3DSettingVector)
                             {
