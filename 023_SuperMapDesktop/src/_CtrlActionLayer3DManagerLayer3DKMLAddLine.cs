@@ -14,10 +14,15 @@ namespace SuperMap.Desktop
     internal class _CtrlActionLayer3DManagerLayer3DKMLAddLine : CtrlAction
     {
         /// <summary>
-        /// The same field is reused: it first holds only the MouseDown handler, then the MouseDown
-        /// and MouseMove handlers combined.
+        /// Holds only the MouseDown handler; the MouseMove handler is held in its own field.
         /// </summary>
         private MouseEventHandler WeakMouseDelegate;
+
+        private MouseEventHandler WeakMouseMoveDelegate;
+
+        private MouseEventHandler m_MouseDownHandler;
+
+        private MouseEventHandler m_MouseMoveHandler;
 
         private Point3Ds m_point3Ds;
         /// <summary>
@@ -63,17 +68,18 @@ namespace SuperMap.Desktop
                 m_SceneControl = formScene.SceneControl;
                 WeakMouseDelegate = new MouseEventHandler(m_SceneControl_MouseDown);
                 // The weak wrapper takes itself off MouseDown through this callback.
-                m_SceneControl.MouseDown += new WeakMouseEventHandler(WeakMouseDelegate) { RemoveDelegateCode = (weakEventHandler) => 
+                m_MouseDownHandler = new WeakMouseEventHandler(WeakMouseDelegate) { RemoveDelegateCode = (weakEventHandler) => 
                                 {
                                     m_SceneControl.MouseDown -= weakEventHandler;
                                 } };
-                // The delegate now invokes both handlers, so the MouseMove subscription below also
-                // calls the MouseDown handler on every move.
-                WeakMouseDelegate += new MouseEventHandler(m_SceneControl_MouseMove);
-                m_SceneControl.MouseMove +=new WeakMouseEventHandler(WeakMouseDelegate){ RemoveDelegateCode = (weakEventHandler) => 
+                m_SceneControl.MouseDown += m_MouseDownHandler;
+                // The MouseMove subscription below calls only the MouseMove handler.
+                WeakMouseMoveDelegate = new MouseEventHandler(m_SceneControl_MouseMove);
+                m_MouseMoveHandler = new WeakMouseEventHandler(WeakMouseMoveDelegate){ RemoveDelegateCode = (weakEventHandler) => 
                                 {
                                     m_SceneControl.MouseMove -= weakEventHandler;
                                 } };
+                m_SceneControl.MouseMove += m_MouseMoveHandler;
                 Layer3DsTree tree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 Layer3DsTreeNodeBase selectedtNode = tree.SelectedNode as Layer3DsTreeNodeBase;
 
@@ -149,8 +155,8 @@ namespace SuperMap.Desktop
                     // State is reset so the next Run starts a fresh line.
                     m_point3Ds.Clear();
                     m_Feature3D = null;
-                    m_SceneControl.MouseDown -= new MouseEventHandler(m_SceneControl_MouseDown);
-                    m_SceneControl.MouseMove -= new MouseEventHandler(m_SceneControl_MouseMove);
+                    m_SceneControl.MouseDown -= m_MouseDownHandler;
+                    m_SceneControl.MouseMove -= m_MouseMoveHandler;
                     m_Line3DNode = null;
                     m_tempPoint = Point3D.Empty;
 

@@ -303,6 +303,36 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         [Fact]
+        public void KmlAddLineEndsWithTheRightClickThatAddsTheLine()
+        {
+            Assert.Equal("UntitledLine3D first of 2; after it 2", Support.DesktopDomain.Run(AddLine));
+        }
+
+        private static string AddLine()
+        {
+            Layer3DsTreeNodeBase layerNode;
+            Layer3DKML layer;
+            FormScene scene = SceneWithKmlLayer(out layerNode, out layer);
+            layer.Features.Add(new Feature3D { Name = "Route" });
+            Select(layerNode);
+            RealspaceViewTests.Command("_CtrlActionLayer3DManagerLayer3DKMLAddLine", null, null).Run();
+            Action<string, MouseButtons, int> mouse = (name, button, x) => Call(scene.SceneControl, name, new MouseEventArgs(button, 1, x, 10, 0));
+            // Two clicks with the pointer moving on, and a right click where it stops.
+            Action draw = () =>
+            {
+                mouse("OnMouseDown", MouseButtons.Left, 10);
+                mouse("OnMouseMove", MouseButtons.None, 20);
+                mouse("OnMouseDown", MouseButtons.Left, 20);
+                mouse("OnMouseMove", MouseButtons.None, 30);
+                mouse("OnMouseDown", MouseButtons.Right, 30);
+            };
+            draw();
+            string result = ((Feature3D)layer.Features[0]).Name + " first of " + layer.Features.Count;
+            draw();
+            return result + "; after it " + layer.Features.Count;
+        }
+
+        [Fact]
         public void NewModelCacheRefusesAnExistingFileAndNamesItsLayerPastTheTakenNames()
         {
             Assert.Equal("existing: kept open True, New scene model cache dialog title; new: kept open False; Town_1 Town_2 Harbour",
