@@ -33,19 +33,20 @@ namespace SuperMap.Desktop
                 IFormScene formScene = Application.ActiveApplication.MainForm.FormManager.ActiveForm as IFormScene;
                 m_SceneControl = formScene.SceneControl;
 
-                // WeakMouseDelegate is shared by both wrappers. After the += on the later line it
-                // holds both MouseDown and MouseMove, so the MouseDown hook fires only MouseDown,
-                // but the MouseMove hook fires both.
+                // Each wrapper has its own delegate, so the MouseDown hook fires only MouseDown
+                // and the MouseMove hook fires only MouseMove.
                 WeakMouseDelegate = new MouseEventHandler(m_SceneControl_MouseDown);
-                m_SceneControl.MouseDown += new WeakMouseEventHandler(WeakMouseDelegate)
+                m_WeakMouseDown = new WeakMouseEventHandler(WeakMouseDelegate)
                 {
                     RemoveDelegateCode = (weakEventHandler) => { m_SceneControl.MouseDown -= weakEventHandler; }
                 };
-                WeakMouseDelegate += new MouseEventHandler(m_SceneControl_MouseMove);
-                m_SceneControl.MouseMove += new WeakMouseEventHandler(WeakMouseDelegate)
+                m_SceneControl.MouseDown += m_WeakMouseDown;
+                WeakMouseMoveDelegate = new MouseEventHandler(m_SceneControl_MouseMove);
+                m_WeakMouseMove = new WeakMouseEventHandler(WeakMouseMoveDelegate)
                 {
                     RemoveDelegateCode = (weakEventHandler) => { m_SceneControl.MouseMove -= weakEventHandler; }
                 };
+                m_SceneControl.MouseMove += m_WeakMouseMove;
                 Layer3DsTree layers3D = LayersTreeWarp.GetLayer3DsTree();
                 // 选中节点
                 m_DestinationNode = layers3D.SelectedNode as Layer3DsTreeNodeBase;
@@ -131,10 +132,9 @@ namespace SuperMap.Desktop
 
                     m_point3Ds.Clear();
                     m_Feature3D = null;
-                    // These remove freshly created MouseEventHandler delegates, not the
-                    // WeakMouseEventHandler wrappers added in Run.
-                    m_SceneControl.MouseDown -= new MouseEventHandler(m_SceneControl_MouseDown);
-                    m_SceneControl.MouseMove -= new MouseEventHandler(m_SceneControl_MouseMove);
+                    // These remove the WeakMouseEventHandler wrappers added in Run.
+                    m_SceneControl.MouseDown -= m_WeakMouseDown;
+                    m_SceneControl.MouseMove -= m_WeakMouseMove;
                     m_Region3DNode = null;
                     // 初始化临时节点，供当鼠标移动，更新最后一个节点
                     m_tempPoint = Point3D.Empty;
@@ -301,6 +301,9 @@ namespace SuperMap.Desktop
         /// 声明一个弱引用鼠标事件（不引用类）
         /// </summary>
         private MouseEventHandler WeakMouseDelegate;
+        private MouseEventHandler WeakMouseMoveDelegate;
+        private WeakMouseEventHandler m_WeakMouseDown;
+        private WeakMouseEventHandler m_WeakMouseMove;
         #endregion
         
     }
