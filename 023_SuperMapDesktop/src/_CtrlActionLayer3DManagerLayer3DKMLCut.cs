@@ -27,8 +27,8 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CutKML_Scene);
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.CutKML_Scene);
-                // Success is reported even when the cut fails, because CutLayer3DKML swallows its
-                // own exceptions.
+                // Success is reported only when the cut completes, because CutLayer3DKML passes its
+                // exceptions on.
                 this.CutLayer3DKML();
                 Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.CutKML_Scene);
             }
@@ -40,12 +40,12 @@ namespace SuperMap.Desktop
 
         private void CutLayer3DKML()
         {
+            List<Layer3DsTreeNodeBase> copyNodes = new List<Layer3DsTreeNodeBase>();
             try
             {
                 Layer3DsTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if ((tree != null) && (tree.SelectedNodes.Length > 0))
                 {
-                    List<Layer3DsTreeNodeBase> copyNodes = new List<Layer3DsTreeNodeBase>();
                     for (int i = 0; i < tree.SelectedNodes.Length; i++)
                     {
                         Layer3DsTreeNodeBase nodeBase = tree.SelectedNodes[i] as Layer3DsTreeNodeBase;
@@ -59,7 +59,6 @@ namespace SuperMap.Desktop
                                 Feature3D copyFeature3D = new Feature3D(feature3D);
 
                                 Layer3DsTreeNodeFeature3D copyNodeFeature3D = new Layer3DsTreeNodeFeature3D(copyFeature3D);
-                                copyNodes.Add(copyNodeFeature3D);
                                 Layer3DsTreeNodeBase parent = nodeBase.Parent as Layer3DsTreeNodeBase;
                                 Feature3Ds features = null;
                                 // Parent data is either a feature group or a layer. Any other
@@ -74,6 +73,7 @@ namespace SuperMap.Desktop
                                     features = (parent.GetData() as Layer3D).Features;
                                 }
                                 features.Remove(feature3D);
+                                copyNodes.Add(copyNodeFeature3D);
                                 nodeBase.Remove();
                             }
                             else if (nodeBase.Type == Layer3DsTreeNodeDataType.Feature3Ds)
@@ -86,7 +86,6 @@ namespace SuperMap.Desktop
 
 
                                 Layer3DsTreeNodeFeature3Ds copyNodeFeature3Ds = new Layer3DsTreeNodeFeature3Ds(copyFeature3Ds);
-                                copyNodes.Add(copyNodeFeature3Ds);
                                 Layer3DsTreeNodeBase parent = nodeBase.Parent as Layer3DsTreeNodeBase;
                                 Feature3Ds features = null;
                                 if (parent.Type == Layer3DsTreeNodeDataType.Feature3Ds)
@@ -98,6 +97,7 @@ namespace SuperMap.Desktop
                                     features = (parent.GetData() as Layer3D).Features;
                                 }
                                 features.Remove(feature3Ds);
+                                copyNodes.Add(copyNodeFeature3Ds);
                                 nodeBase.Remove();
                             }
                             else if (nodeBase.Type == Layer3DsTreeNodeDataType.Layer3D)
@@ -129,6 +129,11 @@ namespace SuperMap.Desktop
             }
             catch
             {
+                if (copyNodes.Count > 0)
+                {
+                    _Toolkit.CopyLayer3DsTreeNodes = copyNodes.ToArray();
+                }
+                throw;
             }
         }
 
