@@ -45,7 +45,7 @@ namespace SuperMap.Desktop
                     if (result == DialogResult.OK)
                     {
                         // Runs in reverse selection order. A node of any other type leaves
-                        // features3ds null, and Clear then throws, which stops the whole loop.
+                        // features3ds null and is skipped.
                         for (int i = listDelete.Count - 1; i >= 0; i--)
                         {
                             Layer3DsTreeNodeBase node = listDelete[i];
@@ -59,6 +59,8 @@ namespace SuperMap.Desktop
                             {
                                 features3ds = (node.GetData() as Layer3D).Features;
                             }
+                            if (features3ds == null)
+                                continue;
                             features3ds.Clear();
                             
                             //删除节点
