@@ -32,9 +32,13 @@ namespace SuperMap.Desktop
                 foreach (TreeNode treeNode in treeNodes)
                 {
                     Layer3DsTreeNodeBase node = treeNode as Layer3DsTreeNodeBase;
-                    Layer3D layer = node.GetData() as Layer3D;
-                    // A node whose data is not a Layer3D throws here, and the catch then skips
-                    // every remaining node.
+                    Layer3D layer = node == null ? null : node.GetData() as Layer3D;
+                    // A node whose data is not a Layer3D is skipped, and the remaining nodes
+                    // are still handled.
+                    if (layer == null)
+                    {
+                        continue;
+                    }
                     layer.MinVisibleAltitude = altitude;
                 }
             }
