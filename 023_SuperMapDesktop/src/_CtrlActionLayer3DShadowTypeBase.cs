@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CtrlActionLayer3DShadowTypeAll);
                 SuperMap.UI.Layer3DsTree layer3DsTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 SuperMap.UI.Layer3DsTreeNodeBase item = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;
-                bool hasShadow = (item.GetData() as SuperMap.Realspace.Layer3D).IsShadowEnabled;
+                bool hasShadow = item != null && item.GetData() is SuperMap.Realspace.Layer3D && (item.GetData() as SuperMap.Realspace.Layer3D).IsShadowEnabled;
                 TreeNode[] itmes = layer3DsTree.SelectedNodes;
                 foreach (TreeNode treeNode in itmes)
                 {
@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
                     if (layer3d != null)
                     {
                         layer3d.ShadowType = this.ShadowType;
-                        layer3DsTree.Invalidate(item.Bounds);
+                        layer3DsTree.Invalidate(layer3DItem.Bounds);
                     }
                 }
 
