@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using SuperMap.Data;
 
 
@@ -54,8 +55,12 @@ namespace SuperMap.Desktop
             {
                 SuperMap.UI.Layer3DsTree layerTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 SuperMap.UI.Layer3DsTreeNodeLayer3D layerDataset;
-                layerDataset = layerTree.SelectedNodes[0] as SuperMap.UI.Layer3DsTreeNodeLayer3D;
+                layerDataset = layerTree.SelectedNodes.Cast<object>().FirstOrDefault() as SuperMap.UI.Layer3DsTreeNodeLayer3D;
 
+                if (layerDataset == null)
+                {
+                    return false;
+                }
 
                 if (layerDataset.GetData() is SuperMap.Realspace. Layer3DDataset )
                 {
