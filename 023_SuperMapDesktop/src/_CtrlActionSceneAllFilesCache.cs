@@ -111,6 +111,7 @@ namespace SuperMap.Desktop
                     // Records whether this is a batch. The password dialog reads it to show the
                     // skip box, and it decides whether a summary line is output.
                     m_bOpenMore = openFile.FileNames.Length > 1;
+                    m_bAutoSkip = false;
                     string outputStr = string.Empty;
 
                     int sucessCount = 0;
@@ -275,7 +276,7 @@ namespace SuperMap.Desktop
                         {
                             password = dlgInput.Information;
                             // The skip choice is stored in the static field, so later files in the
-                            // same batch and later Run calls also skip the prompt.
+                            // same batch also skip the prompt.
                             m_bAutoSkip = dlgInput.AutoSkip;
                             isSusceed = OpenCaheFile(formScene, strFileName, password, m_bAutoSkip, false);
                         }
