@@ -114,9 +114,9 @@ namespace SuperMap.Desktop
                 // lower case and include the leading dot.
                 string[] availableCaches = { sci3d, sci, sit, scv, sct, scm, scp };
                 bool hasCachetype = false;
-                // A folder with no subfolders is never scanned, so cache files sitting in a leaf
-                // folder, including the chosen folder, are not found.
-                if (subDirs.Length > 0)
+                // A folder's files are scanned whether or not it has subfolders, so leaf folders,
+                // including the chosen folder, are searched too.
+                if (subDirs.Length > 0 || files.Length > 0)
                 {
                     if (files.Length > 0)
                     {// 当前目录里面有文件
