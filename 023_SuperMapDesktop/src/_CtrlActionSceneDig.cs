@@ -444,9 +444,8 @@ namespace SuperMap.Desktop
                     //场景是球面产生的结果，转到平面坐标系
                     if (formScene.SceneControl.Scene.Type == SceneType.Globe)
                     {
-                        // The projection is always this one fixed zone, whatever the region's
-                        // longitude.
-                        PrjCoordSys prjCoordSys = new PrjCoordSys(PrjCoordSysType.WGS1984UTM50N);
+                        // The projection is the UTM zone that holds the centre of the region.
+                        PrjCoordSys prjCoordSys = GetUTMPrjCoordSys(geoRegion.Bounds.Center);
                         area = ForwardGeoRegion3D(geoRegion, prjCoordSys).Area;
                     }
                     string result = string.Format(RealspaceViewResources.String_Scene_MeasureAreaWindy, area, areaUnit);
@@ -487,7 +486,7 @@ namespace SuperMap.Desktop
                                 //场景是球面产生的结果，转到平面坐标系
                                 if (formScene.SceneControl.Scene.Type == SceneType.Globe)
                                 {
-                                    PrjCoordSys prjCoordSys = new PrjCoordSys(PrjCoordSysType.WGS1984UTM50N);
+                                    PrjCoordSys prjCoordSys = GetUTMPrjCoordSys(geoRegion.Bounds.Center);
                                     area = ForwardGeoRegion3D(geoRegion, prjCoordSys).Area;
                                 }
                                 string result = string.Format(RealspaceViewResources.String_Scene_MeasureAreaWindy, area, areaUnit);
@@ -566,6 +565,22 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             return srcRegion;
+        }
+
+        /// <summary>
+        /// The transverse Mercator system of the UTM zone that holds the given longitude and
+        /// latitude, on WGS 1984, so that areas near it keep their size.
+        /// </summary>
+        private PrjCoordSys GetUTMPrjCoordSys(Point2D center)
+        {
+            int zone = Math.Max(1, Math.Min(60, (int)Math.Floor((center.X + 180) / 6) + 1));
+            PrjParameter prjParameter = new PrjParameter();
+            prjParameter.CentralMeridian = zone * 6 - 183;
+            prjParameter.ScaleFactor = 0.9996;
+            prjParameter.FalseEasting = 500000;
+            prjParameter.FalseNorthing = center.Y >= 0 ? 0 : 10000000;
+            GeoCoordSys geoCoordSys = new GeoCoordSys(GeoCoordSysType.WGS1984, GeoSpatialRefType.SpatialRefEarthLongitudeLatitude);
+            return new PrjCoordSys(geoCoordSys, new Projection(ProjectionType.TransverseMercator), prjParameter, "UTM " + zone + (center.Y >= 0 ? "N" : "S"));
         }
 
         /// <summary>
