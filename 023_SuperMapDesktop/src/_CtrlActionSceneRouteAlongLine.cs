@@ -57,7 +57,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				// Changes are allowed only when flying is fully stopped, not paused.
-				enable = (CurrentSceneRoute != null && CurrentFlyManager.Status == FlyStatus.STOP);
+				enable = (CurrentSceneRoute != null && CurrentFlyManager.Status == FlyStatus.Stop);
 			}
 			catch
 			{
