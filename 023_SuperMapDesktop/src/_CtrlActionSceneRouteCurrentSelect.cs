@@ -134,6 +134,8 @@ namespace SuperMap.Desktop
 			}
 			catch (System.Exception ex)
 			{
+				m_isRunExcute = true;
+				m_runFromPropertiesChanged = false;
 				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
 		}
