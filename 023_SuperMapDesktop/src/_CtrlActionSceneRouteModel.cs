@@ -94,7 +94,7 @@ namespace SuperMap.Desktop
                             count++;
                         }
                     }
-                    enable = count > 0 && CurrentFlyManager.Status == FlyStatus.STOP;
+                    enable = count > 0 && CurrentFlyManager.Status == FlyStatus.Stop;
                 }
             }
             catch
