@@ -73,7 +73,7 @@ namespace SuperMap.Desktop
                 // can also be stopped.
                 if (m_CurrentFlyManager != null)
                 {
-                    result = m_CurrentFlyManager.Status != SuperMap.Realspace.FlyStatus.Stopped;
+                    result = m_CurrentFlyManager.Status != SuperMap.Realspace.FlyStatus.Stop;
                 }
             }
             catch
