@@ -101,7 +101,7 @@ namespace SuperMap.Desktop
                         }
 
                         //数据源如果是数据库型的路径不作修改
-                        if (!dsElement.InnerText.Contains("@"))
+                        if (dsElement != null && !dsElement.InnerText.Contains("@"))
                         {
                            if(isVectorLayer) dsElement.InnerText = GetRelativeFilePath(dsElement.InnerText, Path.GetDirectoryName(templateFileName));
                         }
@@ -116,7 +116,7 @@ namespace SuperMap.Desktop
                     {
                         XmlElement dsElement = (node as XmlElement).GetElementsByTagName("sml:DataSourceAlias")[0] as XmlElement;
                         //数据源如果是数据库型的路径不作修改
-                        if (!dsElement.InnerText.Contains("@"))
+                        if (dsElement != null && !dsElement.InnerText.Contains("@"))
                         {
                             dsElement.InnerText = GetRelativeFilePath(dsElement.InnerText, Path.GetDirectoryName(templateFileName));
                         }
@@ -139,6 +139,7 @@ namespace SuperMap.Desktop
                 }
             }
             catch{
+                throw;
             }
         }
 
