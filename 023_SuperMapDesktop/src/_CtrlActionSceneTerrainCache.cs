@@ -109,6 +109,7 @@ namespace SuperMap.Desktop
                 {
                     IFormScene formScene = Application.ActiveForm as IFormScene;
                     m_bOpenMore = dlg.FileNames.Length > 1;
+                    m_bAutoSkip = false;
                     foreach (string fileName in dlg.FileNames)
                     {
                         // The layer name is the file name without its extension, made unique among
