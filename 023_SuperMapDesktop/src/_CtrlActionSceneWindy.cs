@@ -25,14 +25,20 @@ namespace SuperMap.Desktop
         /// </summary>
         private _FormGlobalImageTextureStyle m_formGlobalImageTextureStyle = null;
         private SuperMap.Desktop.SceneMeasure m_sceneMeasure = null;
+        private object m_measureForm = null;
         public SuperMap.Desktop.SceneMeasure SceneMeasure
         {
             get
             {
-                if (m_sceneMeasure == null)
+                if (m_sceneMeasure == null || (Application.ActiveForm is IFormScene && !object.ReferenceEquals(Application.ActiveForm, m_measureForm)))
                 {
-                    // Bound to the form active at first use; later runs reuse this same measure
-                    // object even if another scene window becomes active.
+                    // Bound to the active form; a new measure object is created when another
+                    // scene window becomes active.
+                    if (m_sceneMeasure != null)
+                    {
+                        m_sceneMeasure.MeasureCompleted -= new MeasureEventHandler(SceneMeasure_MeasureCompleted);
+                    }
+                    m_measureForm = Application.ActiveForm;
                     m_sceneMeasure = new SuperMap.Desktop.SceneMeasure(Application.ActiveForm);
                     m_sceneMeasure.IsOutputResult = false;
                 }
