@@ -41,7 +41,7 @@ namespace SuperMap.Desktop
 
 				// The button image is only refreshed when the first side texture file exists on
 				// disk; otherwise the previous image stays.
-				if (this.Enable() && System.IO.File.Exists(this.CurrentGeoStyle3D.SideTextureFiles[0]))
+				if (this.Enable() && this.CurrentGeoStyle3D.SideTextureFiles.Length > 0 && System.IO.File.Exists(this.CurrentGeoStyle3D.SideTextureFiles[0]))
 				{
 					buttonDropdown.Image = new Bitmap(this.CurrentGeoStyle3D.SideTextureFiles[0]);
 				}
@@ -150,7 +150,11 @@ namespace SuperMap.Desktop
 				openFileDialog.Filter = SuperMap.Desktop.Properties.RealspaceViewResources.String_SceneScreenPictureFileFilter;
 				openFileDialog.Title = SuperMap.Desktop.Properties.RealspaceViewResources.String_SceneImageOverlay;
 				openFileDialog.Multiselect = true;
-				openFileDialog.FileName = this.CurrentGeoStyle3D.SideTextureFiles[0];
+				string[] currentSideTextureFiles = this.CurrentGeoStyle3D.SideTextureFiles;
+				if (currentSideTextureFiles != null && currentSideTextureFiles.Length > 0)
+				{
+					openFileDialog.FileName = currentSideTextureFiles[0];
+				}
 				if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					// Multiselect replaces the whole texture list with the chosen files, in the
@@ -179,10 +183,9 @@ namespace SuperMap.Desktop
 		public override bool Enable()
 		{
 			bool enable = false;
-			// LineStyle is tested twice, so only point and line styles enable this button.
 			if (this.CurrentLayerStyleType == LayerStyleType.PointStyle ||
 				this.CurrentLayerStyleType == LayerStyleType.LineStyle ||
-				this.CurrentLayerStyleType == LayerStyleType.LineStyle)
+				this.CurrentLayerStyleType == LayerStyleType.FillStyle)
 			{
 				enable = true;
 			}
