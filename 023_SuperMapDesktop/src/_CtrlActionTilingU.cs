@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
             // with the base class check.
             if (this.CurrentLayerStyleType == LayerStyleType.PointStyle ||
                this.CurrentLayerStyleType == LayerStyleType.LineStyle ||
-               this.CurrentLayerStyleType == LayerStyleType.LineStyle)
+               this.CurrentLayerStyleType == LayerStyleType.FillStyle)
             {
                 result = true;
             }
