@@ -65,11 +65,10 @@ namespace SuperMap.Desktop
         public override bool Enable()
         {
             bool enable = false;
-            // Only point and line styles enable this command; the line style test appears twice,
-            // so fill styles stay disabled.
+            // Only point, line and fill styles enable this command.
             if (this.CurrentLayerStyleType == LayerStyleType.PointStyle ||
                 this.CurrentLayerStyleType == LayerStyleType.LineStyle ||
-                this.CurrentLayerStyleType == LayerStyleType.LineStyle)
+                this.CurrentLayerStyleType == LayerStyleType.FillStyle)
             {
                 enable = true;
             }
