@@ -68,10 +68,10 @@ namespace SuperMap.Desktop
         public override bool Enable()
         {
             bool success = false;
-            // LineStyle is listed twice; fill-style layers do not enable this action.
+            // Point, line and fill-style layers enable this action.
             if (this.CurrentLayerStyleType == LayerStyleType.PointStyle
                 || this.CurrentLayerStyleType == LayerStyleType.LineStyle
-                || this.CurrentLayerStyleType == LayerStyleType.LineStyle)
+                || this.CurrentLayerStyleType == LayerStyleType.FillStyle)
             {
                 success = true;
             }

@@ -353,6 +353,25 @@ namespace Tests.P023_SuperMapDesktop
             return result + "; run " + Argb(fill) + ", button " + Argb(button.Color);
         }
 
+        [Fact]
+        public void TilingVAndTopTextureAreOfferedForRegionLayers()
+        {
+            Assert.Equal("Tiling V True, Top Texture File True", Support.DesktopDomain.Run(TextureOfRegion));
+        }
+
+        private static string TextureOfRegion()
+        {
+            RealspaceEditorTests.SceneWindow scene = Scene(false);
+            scene.ActiveLayer3Ds = new Layer3D[] { new GeoStyle3DLayer(SuperMap.Data.DatasetType.Region) };
+            Func<string, string> offered = name =>
+            {
+                CtrlAction action = (CtrlAction)Command(name, new Item(), scene);
+                action.Activated(scene, EventArgs.Empty);
+                return action.Enable().ToString();
+            };
+            return "Tiling V " + offered("_CtrlActionTilingV") + ", Top Texture File " + offered("_CtrlActionTopTextureFile");
+        }
+
         private static string Argb(System.Drawing.Color color)
         {
             return color.A + " " + color.R + "," + color.G + "," + color.B;
