@@ -217,6 +217,10 @@ namespace SuperMap.Desktop
                 // Every pending new layer in the list is created here, not only the selected one.
                 // TargetLayer is left null if the chosen layer could not be resolved.
                 TargetLayer = AddNewLayer3D();
+                if (TargetLayer == null)
+                {
+                    return;
+                }
                 TargetLayer.IsEditable = true;
                 SuperMap.UI.Layer3DsTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 Layer3DsTreeNodeBase tag = tree.FindNode(TargetLayer);
@@ -228,9 +232,12 @@ namespace SuperMap.Desktop
             }
             finally
             {
-                // This runs in finally, so the dialog closes with OK even when a step above
-                // throws.
-                this.DialogResult = DialogResult.OK;
+                // This runs in finally, so the dialog closes with OK once the target layer is
+                // resolved, even when a later step throws.
+                if (TargetLayer != null)
+                {
+                    this.DialogResult = DialogResult.OK;
+                }
             }
         }
 
