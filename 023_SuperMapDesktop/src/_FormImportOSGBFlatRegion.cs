@@ -496,7 +496,7 @@ namespace SuperMap.Desktop
             // 
             this.m_comboBoxFlattenName.BackColor = System.Drawing.SystemColors.Window;
             this.m_comboBoxFlattenName.FormattingEnabled = true;
-            this.m_comboBoxFlattenName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.m_comboBoxFlattenName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.m_comboBoxFlattenName.Location = new System.Drawing.Point(89, 63);
             this.m_comboBoxFlattenName.Name = "m_comboBoxFlattenName";
             this.m_comboBoxFlattenName.Size = new System.Drawing.Size(190, 20);
@@ -508,7 +508,7 @@ namespace SuperMap.Desktop
             // 
             this.m_comboBoxIsVisible.BackColor = System.Drawing.SystemColors.Window;
             this.m_comboBoxIsVisible.FormattingEnabled = true;
-            this.m_comboBoxIsVisible.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.m_comboBoxIsVisible.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.m_comboBoxIsVisible.Location = new System.Drawing.Point(89, 89);
             this.m_comboBoxIsVisible.Name = "m_comboBoxIsVisible";
             this.m_comboBoxIsVisible.Size = new System.Drawing.Size(190, 20);
