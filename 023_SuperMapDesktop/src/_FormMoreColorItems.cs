@@ -390,10 +390,12 @@ namespace SuperMap.Desktop
                     m_step = Math.Abs(m_step);
                     List<double> list = new List<double>();
                     double value = this.m_startValue;
-                    while (value < m_endValue)
+                    int index = 0;
+                    while (value < m_endValue && !Toolkit.IsZero(m_endValue - value))
                     {
                         list.Add(value);
-                        value += m_step;
+                        index++;
+                        value = this.m_startValue + m_step * index;
                     }
                     // The end value is always the last item, so the last interval can be shorter.
                     // From 0 to 10 with step 3 this gives 0, 3, 6, 9, 10. From 0 to 9 it gives 0,
