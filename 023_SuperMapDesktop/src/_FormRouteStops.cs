@@ -216,7 +216,16 @@ namespace SuperMap.Desktop
 						{
 							stop.Mode = StopMode.AroundView;
 							// 设置默认选项
-							stop = this.m_controlAroundView.CurrentStop;
+							RouteStop aroundStop = this.m_controlAroundView.CurrentStop;
+							if (aroundStop != stop)
+							{
+								stop.AngularSpeed = aroundStop.AngularSpeed;
+								stop.RotationItems.Clear();
+								for (int j = 0; j < aroundStop.RotationItems.Count; j++)
+								{
+									stop.RotationItems.Add(aroundStop.RotationItems[j]);
+								}
+							}
 						}
 						if(this.m_radioButtonPause.Checked)
 						{
