@@ -271,7 +271,7 @@ namespace SuperMap.Desktop
             this.m_TextBoxPointY.MaxValue = 90;
             this.m_TextBoxPointY.MinValue = -90;
             this.m_TextBoxPointY.Name = "m_TextBoxPointY";
-            this.m_TextBoxPointY.RangeType = RangeType.AboveZero;
+            this.m_TextBoxPointY.RangeType = RangeType.BETWEEN;
             this.m_TextBoxPointY.Size = new System.Drawing.Size(159, 21);
             this.m_TextBoxPointY.TabIndex = 3;
             this.m_TextBoxPointY.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
