@@ -833,10 +833,10 @@ namespace SuperMap.Desktop
                 m_TextBoxPointX.Value = m_bounds.Center.X;
                 m_TextBoxPointY.Value = m_bounds.Center.Y;
                 
-                m_TextBoxTop.Value = m_bounds.Left;
-                m_TextBoxBottom.Value = m_bounds.Right;
-                m_TextBoxLeft.Value = m_bounds.Top;
-                m_TextBoxRight.Value = m_bounds.Bottom;
+                m_TextBoxTop.Value = m_bounds.Top;
+                m_TextBoxBottom.Value = m_bounds.Bottom;
+                m_TextBoxLeft.Value = m_bounds.Left;
+                m_TextBoxRight.Value = m_bounds.Right;
 
                 m_uiButtonOK.Enabled = true;
             }
@@ -885,9 +885,8 @@ namespace SuperMap.Desktop
             {
                 if (!m_atitudeError.GetError(m_textBoxCameraHeight).Equals(string.Empty))
                 {
-                    // This reads Scene.Camera, while the other handlers read and write
-                    // FirstPersonCamera.
-                    m_textBoxCameraHeight.Value = m_sceneControl.Scene.Camera.Altitude;
+                    // This reads FirstPersonCamera, like the other handlers.
+                    m_textBoxCameraHeight.Value = m_sceneControl.Scene.FirstPersonCamera.Altitude;
                 }
             }
             catch (Exception p)

@@ -237,5 +237,20 @@ namespace Tests.P023_SuperMapDesktop
             Field<RadioButton>(form, "m_radioButtonMouseDraw").Checked = true;
             return result + "; mouse area " + ok.Enabled;
         }
+
+        [Fact]
+        public void Output25DMapShowsTheSceneBoundsInItsTopBottomLeftAndRightBoxes()
+        {
+            Assert.Equal("top 40 bottom 20 left 10 right 30", Support.DesktopDomain.Run(OutputBounds));
+        }
+
+        private static string OutputBounds()
+        {
+            Support.RecordingOutput output;
+            SceneWindow window = Globe(out output, SceneType.Globe, true);
+            _FormSceneOut25DMap form = new _FormSceneOut25DMap { SceneControl = window.SceneControl };
+            Func<string, double> box = name => Field<SuperMap.Desktop.UI.TextBoxNumeric>(form, name).Value;
+            return "top " + box("m_TextBoxTop") + " bottom " + box("m_TextBoxBottom") + " left " + box("m_TextBoxLeft") + " right " + box("m_TextBoxRight");
+        }
     }
 }
