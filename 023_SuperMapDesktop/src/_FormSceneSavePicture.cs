@@ -1,6 +1,7 @@
 using System;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SuperMap.Data;
 using SuperMap.Desktop.Properties;
@@ -319,7 +320,16 @@ namespace SuperMap.Desktop
                     bitmap.MakeTransparent(System.Drawing.Color.Black);
                 }
 
-                bitmap.Save(this.m_textBoxWithButton.Text, ImageFormat);
+                if (ImageFormat.Equals(System.Drawing.Imaging.ImageFormat.Emf)
+                    || ImageFormat.Equals(System.Drawing.Imaging.ImageFormat.Wmf))
+                {
+                    SaveBitmapAsMetafile(bitmap, this.m_textBoxWithButton.Text,
+                        ImageFormat.Equals(System.Drawing.Imaging.ImageFormat.Wmf));
+                }
+                else
+                {
+                    bitmap.Save(this.m_textBoxWithButton.Text, ImageFormat);
+                }
 
                 // Only the first map layer in the scene is inspected. The inner break stops at the
                 // first flow or overlap-avoiding theme, so the notice appears at most once.
@@ -388,6 +398,59 @@ namespace SuperMap.Desktop
         private void m_ButtonCancel_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        private const int MM_ANISOTROPIC = 8;
+        private const int EmfToWmfBitsFlagsIncludePlaceable = 2;
+
+        [DllImport("gdiplus.dll")]
+        private static extern uint GdipEmfToWmfBits(IntPtr hEmf, uint bufferSize, byte[] buffer, int mappingMode, int flags);
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteEnhMetaFile(IntPtr hEmf);
+
+        private void SaveBitmapAsMetafile(System.Drawing.Bitmap bitmap, string fileName, bool wmf)
+        {
+            Rectangle bounds = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+            using (MemoryStream stream = new MemoryStream())
+            using (System.Drawing.Graphics reference = this.CreateGraphics())
+            {
+                Metafile metafile;
+                IntPtr hdc = reference.GetHdc();
+                try
+                {
+                    metafile = wmf
+                        ? new Metafile(stream, hdc, bounds, MetafileFrameUnit.Pixel, EmfType.EmfOnly)
+                        : new Metafile(fileName, hdc, bounds, MetafileFrameUnit.Pixel, EmfType.EmfOnly);
+                }
+                finally
+                {
+                    reference.ReleaseHdc(hdc);
+                }
+                using (metafile)
+                {
+                    using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(metafile))
+                    {
+                        graphics.DrawImage(bitmap, bounds);
+                    }
+                    if (!wmf)
+                    {
+                        return;
+                    }
+                    IntPtr hEmf = metafile.GetHenhmetafile();
+                    try
+                    {
+                        uint size = GdipEmfToWmfBits(hEmf, 0, null, MM_ANISOTROPIC, EmfToWmfBitsFlagsIncludePlaceable);
+                        byte[] data = new byte[size];
+                        GdipEmfToWmfBits(hEmf, size, data, MM_ANISOTROPIC, EmfToWmfBitsFlagsIncludePlaceable);
+                        File.WriteAllBytes(fileName, data);
+                    }
+                    finally
+                    {
+                        DeleteEnhMetaFile(hEmf);
+                    }
+                }
+            }
         }
     }
 }
