@@ -190,7 +190,11 @@ namespace SuperMap.Desktop
 
 			// The lookup expects FillTreeView to have added at least one node. For a Text dataset,
 			// a non-vector dataset, or when reading the layer fails, the tree stays empty.
-			// Nodes[0] then throws, and Load does not catch that.
+			// Load then returns before reading Nodes[0].
+			if (this.m_treeViewType.Nodes.Count == 0)
+			{
+				return;
+			}
 			this.m_currentType = this.m_params[this.m_treeViewType.Nodes[0]];
 			FillListView(this.m_treeViewType.Nodes[0]);
 			this.m_treeViewType.SelectedImageIndex = this.m_treeViewType.Nodes[0].ImageIndex;
@@ -345,7 +349,10 @@ namespace SuperMap.Desktop
 							// item is created, so Count - 1 is that image's index. Index 0 always
 							// belongs to the default item's icon. Example: with the default icon
 							// and two previews already added, the third preview gets index 3.
-							this.m_imageListTemplate.Images.Add(Image.FromFile(fileName));
+							using (Image image = Image.FromFile(fileName))
+							{
+								this.m_imageListTemplate.Images.Add(new Bitmap(image));
+							}
 
 							string strFile = Path.GetFileNameWithoutExtension(fileName);
 							
