@@ -249,9 +249,9 @@ namespace SuperMap.Desktop
                         // Layer types carry only altitude mode and height values. Textures and
                         // fill mode are never written for them.
                         case _SymbolType.LayerType:
-                            if (m_checkBoxAltituteMode.Enabled && m_checkBoxAltituteMode.Checked)
+                            if ((m_checkBoxAltituteMode.Enabled && m_checkBoxAltituteMode.Checked) || (m_checkBoxUnderMode.Enabled && m_checkBoxUnderMode.Checked))
                             {
-                                geoStyle.AltitudeMode = m_desktopAltitude.AltitudeMode;
+                                geoStyle.AltitudeMode = GetCombinedAltitudeMode(geoStyle.AltitudeMode);
                             }
                             if (m_checkBoxBottomAltitude.Enabled && m_checkBoxBottomAltitude.Checked)
                             {
@@ -265,9 +265,9 @@ namespace SuperMap.Desktop
                         // Point types take side textures but no top texture, matching the boxes
                         // enabled in EnableCheckBoxs.
                         case _SymbolType.PointType:
-                            if (m_checkBoxAltituteMode.Enabled && m_checkBoxAltituteMode.Checked)
+                            if ((m_checkBoxAltituteMode.Enabled && m_checkBoxAltituteMode.Checked) || (m_checkBoxUnderMode.Enabled && m_checkBoxUnderMode.Checked))
                             {
-                                geoStyle.AltitudeMode = m_desktopAltitude.AltitudeMode;
+                                geoStyle.AltitudeMode = GetCombinedAltitudeMode(geoStyle.AltitudeMode);
                             }
                             if (m_checkBoxFillMode.Enabled && m_checkBoxFillMode.Checked)
                             {
@@ -307,9 +307,9 @@ namespace SuperMap.Desktop
                             break;
                         // Face types take every setting, including the top texture and its tiling.
                         case _SymbolType.FaceType:
-                            if (m_checkBoxAltituteMode.Enabled && m_checkBoxAltituteMode.Checked)
+                            if ((m_checkBoxAltituteMode.Enabled && m_checkBoxAltituteMode.Checked) || (m_checkBoxUnderMode.Enabled && m_checkBoxUnderMode.Checked))
                             {
-                                geoStyle.AltitudeMode = m_desktopAltitude.AltitudeMode;
+                                geoStyle.AltitudeMode = GetCombinedAltitudeMode(geoStyle.AltitudeMode);
                             }
                             if (m_checkBoxFillMode.Enabled && m_checkBoxFillMode.Checked)
                             {
@@ -482,7 +482,7 @@ namespace SuperMap.Desktop
                 {
                     // Each pass overwrites enabled, so only the last side path decides the result.
                     // An empty side text counts as valid for every entry.
-                    foreach (string texturePath in m_sideTexturePaths)
+                    foreach (string texturePath in m_textBoxWithButtonSideTextureFiles.Text.Split(',', ';'))
                     {
                         if (m_textBoxWithButtonSideTextureFiles.Text == string.Empty || File.Exists(texturePath))
                         {
@@ -1074,6 +1074,7 @@ namespace SuperMap.Desktop
                 // ';' below. For example, { "a.png", "b.png" } becomes ";a.png;b.png" and then
                 // "a.png;b.png". Each append raises TextChanged, which re-splits
                 // m_sideTexturePaths from the partial text.
+                m_textBoxWithButtonSideTextureFiles.Text = string.Empty;
                 foreach (string path in geoStyle.SideTextureFiles)
                 {
                     m_textBoxWithButtonSideTextureFiles.Text += ";" + path;
@@ -1198,6 +1199,25 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
             return altitudeMode;
+        }
+
+        /// <summary>
+        /// Starts from the given mode and takes from the form only the parts whose boxes are
+        /// enabled and ticked.
+        /// </summary>
+        private AltitudeMode GetCombinedAltitudeMode(AltitudeMode current)
+        {
+            DesktopAltitude altitude = new DesktopAltitude();
+            altitude.Fill(current);
+            if (m_checkBoxAltituteMode.Enabled && m_checkBoxAltituteMode.Checked)
+            {
+                altitude.Fill(m_desktopAltitude.DesktopAltitudeMode);
+            }
+            if (m_checkBoxUnderMode.Enabled && m_checkBoxUnderMode.Checked)
+            {
+                altitude.Fill(m_desktopAltitude.IsUseUnderMode);
+            }
+            return altitude.AltitudeMode;
         }
 
         /// <summary>
