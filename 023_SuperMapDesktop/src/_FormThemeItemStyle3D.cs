@@ -446,7 +446,7 @@ namespace SuperMap.Desktop
             this.m_buttonCancle.Text = Desktop.Properties.Resources.String_Button_Cancel;
             this.Text = Desktop.Properties.CoreResources.String_ModifyThemeItemStyle;
 
-            m_geoStyle = new SuperMap.Data.GeoStyle3D();
+            m_geoStyle = null;
         }
 
         public _ControlStyle3DPicker _ControlStyle3DPicker
@@ -500,8 +500,8 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // m_geoStyle starts as a fresh GeoStyle3D and is replaced by whatever the picker
-                // reports, so before any pick the defaults of that new style are what gets copied.
+                // m_geoStyle starts as null and is replaced by whatever the picker reports, so
+                // before any pick nothing is copied.
                 if (m_geoStyle != null)
                 {
                     switch (m_symbolType)
@@ -548,10 +548,10 @@ namespace SuperMap.Desktop
                             {
                                 // Ticking MarkerIcon alone switches the item to a file-based 2D
                                 // marker: a nonzero symbol ID is reset to 0 only when a marker
-                                // file is already set, and IsMarker3D is cleared below. When
+                                // file was picked, and IsMarker3D is cleared below. When
                                 // MarkType is also ticked this block is skipped so the symbol ID
                                 // copied above wins.
-                                if (geoStyle.MarkerFile != "" && geoStyle.MarkerSymbolID != 0)
+                                if (m_geoStyle.MarkerFile != "" && geoStyle.MarkerSymbolID != 0)
                                 {
                                     geoStyle.MarkerSymbolID = 0;
                                 }
