@@ -512,12 +512,13 @@ namespace SuperMap.Desktop
                 // equality rather than an overload.
                 if (((object)args.Layer).Equals(this.m_currentLayer))
                 {
+                    Layer3DKML removedLayer = this.m_currentLayer;
                     this.CurrentLayer = null;
                     this.UpdateSelectedFeature3DItems();
                     this.UpdateControlsState();
-                    // CurrentLayer was set to null above, so this passes the field as it now
-                    // stands.
-                    this.m_nodeAnimationManager.RemoveKMLLayer(this.m_currentLayer);
+                    // CurrentLayer was set to null above, so the layer kept before clearing is
+                    // passed.
+                    this.m_nodeAnimationManager.RemoveKMLLayer(removedLayer);
                 }
                 CheckSelectLineButtonEnabled();
             }
