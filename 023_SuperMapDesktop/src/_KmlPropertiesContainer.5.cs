@@ -387,7 +387,7 @@ namespace SuperMap.Desktop
                     }
 
                     if (!m_isModelControlFocus && (e.SelectedNodes != null) && (e.SelectedNodes.Length == 1) &&
-                        (e.SelectedNodes[0] is Layer3DsTreeNodeFeature3D) && (m_currentFeature3Ds.Count == 0) && (m_currentFeature3Ds[0] == ((e.SelectedNodes[0] as Layer3DsTreeNodeFeature3D).Feature3D)))
+                        (e.SelectedNodes[0] is Layer3DsTreeNodeFeature3D) && ((m_currentFeature3Ds.Count == 0) || (m_currentFeature3Ds[0] != ((e.SelectedNodes[0] as Layer3DsTreeNodeFeature3D).Feature3D))))
                     {
                         Layer3DsTree layer3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
 
@@ -545,6 +545,10 @@ namespace SuperMap.Desktop
                         for (int i = 0; i < parentNode.Nodes.Count; i++)
                         {
                             Layer3DsTreeNodeBase node = parentNode.Nodes[i] as Layer3DsTreeNodeBase;
+                            if (node.Type != Layer3DsTreeNodeDataType.Feature3Ds)
+                            {
+                                continue;
+                            }
                             if (IsExistFeature(node.GetData() as Feature3Ds, feature3D))
                             {
                                 nodeNeed = node;
