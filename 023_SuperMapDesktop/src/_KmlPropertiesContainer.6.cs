@@ -346,20 +346,23 @@ namespace SuperMap.Desktop
 				// compared here; placemark is null when the geometry was not wrapped.
 				if (m_groupBoxMarker.Enabled)
 				{
-					TextStyle nameStyle = placemark.NameStyle;
-					// The text style stores opacity, while the track bar shows transparency, hence
-					// 100 minus the value.
-					if (m_TrackBarTextBoxTextStyleOpaqueRate.Value != 100 - nameStyle.OpaqueRate)
+					if (placemark != null)
 					{
-						m_TrackBarTextBoxTextStyleOpaqueRate.Text = string.Empty;
-					}
-					if (!Toolkit.IsZero(m_textBoxTextStyleFontScale.Value - nameStyle.FontScale))
-					{
-						m_textBoxTextStyleFontScale.Text = string.Empty;
-					}
-					if (m_colorButtonTextStyleForeColor.Color != nameStyle.ForeColor)
-					{
-						m_colorButtonTextStyleForeColor.Color = Color.Empty;
+						TextStyle nameStyle = placemark.NameStyle;
+						// The text style stores opacity, while the track bar shows transparency, hence
+						// 100 minus the value.
+						if (m_TrackBarTextBoxTextStyleOpaqueRate.Value != 100 - nameStyle.OpaqueRate)
+						{
+							m_TrackBarTextBoxTextStyleOpaqueRate.Text = string.Empty;
+						}
+						if (!Toolkit.IsZero(m_textBoxTextStyleFontScale.Value - nameStyle.FontScale))
+						{
+							m_textBoxTextStyleFontScale.Text = string.Empty;
+						}
+						if (m_colorButtonTextStyleForeColor.Color != nameStyle.ForeColor)
+						{
+							m_colorButtonTextStyleForeColor.Color = Color.Empty;
+						}
 					}
 
 					// Alpha 0..255 is scaled to percent and rounded, then inverted into
