@@ -352,10 +352,12 @@ namespace SuperMap.Desktop
 
                         bool bTotal = false;
                         bool bEnable = false;
+                        bool bPaused = false;
 
                         // This loop reads the field m_nodeAnimationInstances, not the argument
                         // list. bTotal becomes true if any animation is both stopped and at
-                        // position 0. bEnable becomes true if any animation is running.
+                        // position 0, bPaused if any is stopped part way. bEnable becomes true if
+                        // any animation is running.
                         for (int i = 0; i < m_nodeAnimationInstances.Count; i++)
                         {
                             if (!m_nodeAnimationInstances[i].NodeAnimation.IsEnabled)
@@ -366,6 +368,10 @@ namespace SuperMap.Desktop
                                     // 时间进度为开始，还没开始播放
                                     bTotal = true;
                                 }
+                                else
+                                {
+                                    bPaused = true;
+                                }
                             }
                             else
                             {
@@ -374,12 +380,13 @@ namespace SuperMap.Desktop
                             }
                         }
 
-                        // Time, speed and Stop all follow bTotal. Whenever at least one selected
-                        // animation has not started yet, all three are enabled for the whole
-                        // selection.
+                        // Time and speed follow bTotal. Whenever at least one selected
+                        // animation has not started yet, both are enabled for the whole
+                        // selection. Stop is enabled while any animation is playing or paused
+                        // part way.
                         m_textBoxTotalTime.Enabled = bTotal;
                         m_textBoxSpeed.Enabled = bTotal;
-                        m_toolStripButtonStop.Enabled = bTotal;
+                        m_toolStripButtonStop.Enabled = bEnable || bPaused;
 
                         // 播放按钮的状态
                         if (!bEnable)
