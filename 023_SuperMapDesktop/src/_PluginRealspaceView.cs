@@ -448,11 +448,10 @@ namespace SuperMap.Desktop
                                 node = node.Parent;
                             }
 
-                            if(node is LayersTreeNodeLayer)
+                            if(node is Layer3DsTreeNodeLayer3D)
                             {
-                                // The check is on LayersTreeNodeLayer but the cast is to
-                                // Layer3DsTreeNodeLayer3D; if the node is not the latter, the
-                                // as-cast yields null here.
+                                // The check and the cast both use Layer3DsTreeNodeLayer3D, so
+                                // the as-cast is not null here.
                                 _Theme3DPropertyContainer.Theme3DPropertyContainer.CurrentThemeLayer = (node as Layer3DsTreeNodeLayer3D).Layer3D;
                             }
                         }
@@ -653,9 +652,8 @@ namespace SuperMap.Desktop
                         for (int i = 1; i < colorTable.Count - 1; i++)
                         {
                             // Middle colors are spread over the table range, e.g. table 10..50
-                            // with 4 colors: color 1 at 10, color 2 at 30; color 1 overwrites the
-                            // key at 10.
-                            double value = gridValueTable[0] + ((gridValueTable[gridValueTable.Count - 1] - gridValueTable[0]) / (colorTable.Count - 2)) * (i - 1);
+                            // with 4 colors: color 1 at about 23.3, color 2 at about 36.7.
+                            double value = gridValueTable[0] + ((gridValueTable[gridValueTable.Count - 1] - gridValueTable[0]) / (colorTable.Count - 1)) * i;
                             colorset[value] = colorTable[i];
                         }
 
