@@ -588,9 +588,10 @@ namespace SuperMap.Desktop
                 // Atan of X/Z gives an angle in the range -π/2 to π/2. When Z is 0, the division
                 // gives ±infinity rather than throwing, so Atan returns ±π/2.
                 dLongitude = (double)Math.Atan(point3D.X / point3D.Z);
-                // A negative angle, or a point with negative X, is shifted by π. After this the
+                // A point with negative Z lies in the half facing away from longitude 0, so its
+                // angle is shifted by π. After this the
                 // longitude is measured in radians with Z as its reference axis.
-                if ((dLongitude < 0) || (point3D.X < 0))
+                if (point3D.Z < 0)
                 {
                     dLongitude += Math.PI;
                 }
@@ -601,7 +602,8 @@ namespace SuperMap.Desktop
                 dLatitude = (double)(Math.Atan(Math.Cos(dLongitude) * point3D.Y / point3D.Z));
 
                 // The distance from the centre is recovered from X. This is only meaningful when X
-                // is not zero, which is why the branch below falls back to Z.
+                // is not zero, which is why the branch below falls back to the distance in the Y-Z
+                // plane.
                 double num = (double)(point3D.X / (Math.Sin(dLongitude) * Math.Cos(dLatitude)));
                 dLongitude = dLongitude / DTOR;
                 dLatitude = dLatitude / DTOR;
@@ -614,7 +616,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    dRadius = point3D.Z - 6378137.0;
+                    dRadius = Math.Sqrt(point3D.Y * point3D.Y + point3D.Z * point3D.Z) - 6378137.0;
                 }
             }
             catch (System.Exception ex)
@@ -1000,22 +1002,22 @@ namespace SuperMap.Desktop
                 }
                 else if (endPoint.X > startPoint.X && endPoint.Y > startPoint.Y)
                 {
-                    angle = Math.Atan(dx / dy);
+                    angle = Math.Atan(dy / dx);
                 }
                 else if (endPoint.X > startPoint.X && endPoint.Y < startPoint.Y)
                 {
-                    angle = Math.PI / 2 + Math.Atan(-dy / dx);
+                    angle = Math.PI * 2 + Math.Atan(dy / dx);
                 }
-                else if (endPoint.X < startPoint.X && endPoint.Y < startPoint.Y)
+                else if (endPoint.X < startPoint.X && endPoint.Y <= startPoint.Y)
                 {
-                    angle = Math.PI + Math.Atan(dx / dy);
+                    angle = Math.PI + Math.Atan(dy / dx);
                 }
                 else if (endPoint.X < startPoint.X && endPoint.Y > startPoint.Y)
                 {
-                    angle = Math.PI * 3 / 2 + Math.Atan(dy / -dx);
+                    angle = Math.PI + Math.Atan(dy / dx);
                 }
-                // The radian result from the branches is turned into degrees. When dx is not 0 and
-                // dy is 0, none of the branches matches, so the result is 0.
+                // The radian result from the branches is turned into degrees. When dx is positive
+                // and dy is 0, none of the branches matches, so the result is 0.
                 angle = angle * 180d / Math.PI;
 
             }
