@@ -69,9 +69,11 @@ namespace SuperMap.Desktop
         #region 处理方法
         private double ComputeDateToPercent(DateTime currentTime)
         {
-            int days = currentTime.DayOfYear;
-            // DayOfYear starts at 1, so December 31 of a 365-day year gives exactly 100.
-            double temPercent = (double)days / TotalDateDays;
+            int days = currentTime.DayOfYear - 1;
+            // DayOfYear starts at 1, so subtracting 1 gives the days elapsed since January 1. The
+            // thumb stands in the middle of that day, so reading the date back gives the same day
+            // despite rounding.
+            double temPercent = (days + 0.5) / TotalDateDays;
             return (temPercent * 100);
         }
 
