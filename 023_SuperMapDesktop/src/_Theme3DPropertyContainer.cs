@@ -119,9 +119,9 @@ namespace SuperMap.Desktop
                 Layer3D layer = null;
                 try
                 {
-                    // Looks the layer up by the combo's displayed text. With no scene or no
+                    // Takes the layer stored in the selected item. With no scene or no
                     // selection, the exception is swallowed and null is returned.
-                    layer = m_formScene.SceneControl.Scene.Layers[m_comboBoxTheme3DLayer.Text];
+                    layer = (m_comboBoxTheme3DLayer.SelectedItem as ComboBoxItem).Data as Layer3D;
                 }
                 catch
                 {
@@ -223,6 +223,7 @@ namespace SuperMap.Desktop
 
             // Instant refresh can only be toggled while at least one themed layer is listed.
             this.m_checkBoxRefresh.Enabled = m_comboBoxTheme3DLayer.Items.Count > 0;
+            this.m_RefreshButton.Enabled = !GlobalParameters.ThemeInstantRefresh && m_comboBoxTheme3DLayer.Items.Count > 0;
         }
 
         /// <summary>
@@ -318,7 +319,8 @@ namespace SuperMap.Desktop
             try
             {
                 this.m_comboBoxTheme3DLayer.Items.Clear();
-                // Clears the scene reference without unregistering its events.
+                // Unregisters the scene's events, then clears the scene reference.
+                UnRegister(this.m_formScene);
                 this.m_formScene = null;
                 this.m_checkBoxRefresh.Enabled = m_comboBoxTheme3DLayer.Items.Count > 0;
             }
@@ -454,6 +456,7 @@ namespace SuperMap.Desktop
                     m_comboBoxTheme3DLayer.Add(args.Layer as Layer3DDataset);
                     m_comboBoxTheme3DLayer.SelectedLayer = args.Layer as Layer3DDataset;
                     this.m_checkBoxRefresh.Enabled = m_comboBoxTheme3DLayer.Items.Count > 0;
+                    this.m_RefreshButton.Enabled = !GlobalParameters.ThemeInstantRefresh && m_comboBoxTheme3DLayer.Items.Count > 0;
                 }
             }
             catch

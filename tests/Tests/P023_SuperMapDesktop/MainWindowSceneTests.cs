@@ -99,6 +99,19 @@ namespace Tests.P023_SuperMapDesktop
                 + " label theme, panel " + (panel.Visible ? "shown" : "hidden");
         }
 
+        // Without instant refresh (the start-up file sets none) the theme panel's edits reach the scene through its Apply button.
+        [Fact]
+        public void TheThemePanelOfANewLabelThemeOffersApplyWithoutInstantRefresh()
+        {
+            Assert.Equal("instant refresh False, Apply True", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                NewScene(form, DatasetType.Region);
+                Click(form, "3D Style", "Theme Label3D Default");
+                Control apply = _Theme3DPropertyContainer.Theme3DPropertyContainer.Controls.Find("m_RefreshButton", true).Single();
+                return "instant refresh " + GlobalParameters.ThemeInstantRefresh + ", Apply " + apply.Enabled;
+            })));
+        }
+
         // The 3D Style tab's commands read the selected layer's new style (its side texture among them) as the tab shows.
         [Fact]
         public void APointLayerOfASceneSelectedWithThe3DStyleTabShownWritesNoException()
