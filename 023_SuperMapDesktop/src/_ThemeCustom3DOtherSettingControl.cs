@@ -479,6 +479,7 @@ namespace SuperMap.Desktop
                     string markerScaleX = m_theme.Marker3DScaleXExpression;
                     string markerScaleY = m_theme.Marker3DScaleYExpression;
                     string markerScaleZ = m_theme.Marker3DScaleZExpression;
+                    bool isNeedUpDateTheme = m_isNeedUpDateTheme;
 
                     _FormMarkerAdvanceSetting formMarkerAdvanceSetting3D = new _FormMarkerAdvanceSetting(m_theme, m_formScene);
                     DialogResult result = formMarkerAdvanceSetting3D.ShowDialog();
@@ -495,9 +496,9 @@ namespace SuperMap.Desktop
                         m_theme.Marker3DScaleYExpression = markerScaleY;
                         m_theme.Marker3DScaleZExpression = markerScaleZ;
                         this.RefreshScene();
-                        // The flag is cleared after the rollback because the theme again matches
+                        // The flag is restored after the rollback because the theme again matches
                         // the state before the dialog.
-                        m_isNeedUpDateTheme = false;
+                        m_isNeedUpDateTheme = isNeedUpDateTheme;
                     }
                 }
             }
