@@ -13,7 +13,7 @@ namespace SuperMap.Desktop
     /// <summary>
     /// Workflow step control for the basin computation: the input is a flow-direction grid, either
     /// picked in the source combos or passed on from a preceding flow-direction step, and the
-    /// output is a new grid whose name is made unique in the source datasource.
+    /// output is a new grid whose name is made unique in the result datasource.
     /// </summary>
     internal class ControlProcessBasin : ControlProcessBase
     {
@@ -287,15 +287,14 @@ namespace SuperMap.Desktop
                 // it or later runs would report progress to this control as well.
                 HydrologyAnalyst.Stepped += new SteppedEventHandler(this.HydrologyAnalyst_Stepped);
                 DatasetGrid directionGrid = this.GetDirectionGrid();
-                // The result is written into the source datasource, not the datasource chosen in
-                // the result combo.
-                Datasource srcDatasource = m_sourceDatasource.Value as Datasource;
+                // The result is written into the datasource chosen in the result combo.
+                Datasource srcDatasource = m_targetDatasource.Value as Datasource;
                 // Makes the name unique before running, so an existing dataset is never
                 // overwritten. datsetname keeps the name that was actually used for the success
                 // message.
                 m_resultGridName = srcDatasource.Datasets.GetAvailableDatasetName(m_resultGridName);
                 string datsetname = m_resultGridName;
-                // This check comes after the name lookup, so a null source datasource throws first
+                // This check comes after the name lookup, so a null result datasource throws first
                 // and is handled by the catch block rather than here.
                 if (directionGrid == null)
                 {
