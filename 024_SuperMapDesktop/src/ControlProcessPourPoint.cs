@@ -380,7 +380,7 @@ namespace SuperMap.Desktop
 
                 DatasetGrid directionGrid = GetDirectionGrid();
                 DatasetGrid flowAccumulationGrid = GetAccumulationGrid();
-                Datasource resultDatasource = m_sourceDatasource.Value as Datasource;
+                Datasource resultDatasource = m_targetDatasource.Value as Datasource;
                 // The numeric box holds a double, and the cast truncates toward zero, so 1000.9
                 // becomes 1000. IsReady refuses to run while the box reports an error type, which
                 // keeps non-numeric text from reaching this cast.
