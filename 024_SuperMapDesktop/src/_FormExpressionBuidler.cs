@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
                 this.m_comboBoxFileds.Items.Clear();
                 foreach (FieldInfo field in m_dataset.FieldInfos)
                 {
-                    this.m_comboBoxFileds.Items.Add(field.Caption);
+                    this.m_comboBoxFileds.Items.Add(field.Name);
                 }
                 this.m_labelTable.Text = m_dataset.Name;
             }
