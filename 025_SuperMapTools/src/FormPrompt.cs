@@ -245,7 +245,7 @@ namespace SuperMap.Tools
 			}
 			catch
 			{
-
+				m_running = false;
 			}
 
 			// Close must run on the UI thread.
