@@ -67,7 +67,7 @@ namespace SuperMap.Desktop
                     this.SetDrawState(DrawType.XY);
                     if (this.isTrackingRegisted)
                     {
-                        this.m_formMap.MapControl.Tracking -= new TrackingEventHandler(this.MapControl_Tracking);
+                        this.m_formMap.MapControl.Tracking -= this.m_trackingHandler;
                         this.isTrackingRegisted = false;
                     }
                 }
@@ -82,7 +82,7 @@ namespace SuperMap.Desktop
                         weakTrackingHandler.RemoveDelegateCode = delegate(TrackingEventHandler weakEventHandler) {
                             this.m_formMap.MapControl.Tracking -= weakEventHandler;
                         };
-                        this.m_formMap.MapControl.Tracking += (TrackingEventHandler)weakTrackingHandler;
+                        this.m_formMap.MapControl.Tracking += this.m_trackingHandler = (TrackingEventHandler)weakTrackingHandler;
                         this.isTrackingRegisted = true;
                     }
                 }
@@ -102,43 +102,43 @@ namespace SuperMap.Desktop
                 weakUndoneHandler.RemoveDelegateCode = delegate(UndoneEventHandler weakEventHandler) {
                     this.m_formMap.MapControl.Undone -= weakEventHandler;
                 };
-                this.m_formMap.MapControl.Undone += (UndoneEventHandler)weakUndoneHandler;
+                this.m_formMap.MapControl.Undone += this.m_undoneHandler = (UndoneEventHandler)weakUndoneHandler;
 
                 WeakRedoneEventHandler weakRedoneHandler = new WeakRedoneEventHandler(this.WeakRedoneDelegate);
                 weakRedoneHandler.RemoveDelegateCode = delegate(RedoneEventHandler weakEventHandler) {
                     this.m_formMap.MapControl.Redone -= weakEventHandler;
                 };
-                this.m_formMap.MapControl.Redone += (RedoneEventHandler)weakRedoneHandler;
+                this.m_formMap.MapControl.Redone += this.m_redoneHandler = (RedoneEventHandler)weakRedoneHandler;
 
                 WeakMouseEventHandler weakMouseMoveHandler = new WeakMouseEventHandler(this.WeakMouseDelegate);
                 weakMouseMoveHandler.RemoveDelegateCode = delegate(MouseEventHandler weakEventHandler) {
                     this.m_formMap.MapControl.MouseMove -= weakEventHandler;
                 };
-                this.m_formMap.MapControl.MouseMove += (MouseEventHandler)weakMouseMoveHandler;
+                this.m_formMap.MapControl.MouseMove += this.m_mouseMoveHandler = (MouseEventHandler)weakMouseMoveHandler;
 
                 WeakPointInputEventHandler weakPointInputHandler = new WeakPointInputEventHandler(this.WeakPointInputDelegate);
                 weakPointInputHandler.RemoveDelegateCode = delegate(PointInputEventHandler weakEventHandler) {
                     this.m_formMap.MapControl.PointInputed -= weakEventHandler;
                 };
-                this.m_formMap.MapControl.PointInputed += (PointInputEventHandler)weakPointInputHandler;
+                this.m_formMap.MapControl.PointInputed += this.m_pointInputHandler = (PointInputEventHandler)weakPointInputHandler;
 
                 WeakTrackedEventHandler weakTrackedHandler = new WeakTrackedEventHandler(this.WeakTrackedDelegate);
                 weakTrackedHandler.RemoveDelegateCode = delegate(TrackedEventHandler weakEventHandler) {
                     this.m_formMap.MapControl.Tracked -= weakEventHandler;
                 };
-                this.m_formMap.MapControl.Tracked += (TrackedEventHandler)weakTrackedHandler;
+                this.m_formMap.MapControl.Tracked += this.m_trackedHandler = (TrackedEventHandler)weakTrackedHandler;
 
                 WeakMouseEventHandler weakMouseUpHandler = new WeakMouseEventHandler(this.WeakMouseDelegate);
                 weakMouseUpHandler.RemoveDelegateCode = delegate(MouseEventHandler weakEventHandler) {
                     this.m_formMap.MapControl.MouseUp -= weakEventHandler;
                 };
-                this.m_formMap.MapControl.MouseUp += (MouseEventHandler)weakMouseUpHandler;
+                this.m_formMap.MapControl.MouseUp += this.m_mouseUpHandler = (MouseEventHandler)weakMouseUpHandler;
 
                 WeakKeyEventHandler weakKeyUpHandler = new WeakKeyEventHandler(this.WeakKeyDelegate);
                 weakKeyUpHandler.RemoveDelegateCode = delegate(KeyEventHandler weakEventHandler) {
                     this.m_formMap.MapControl.KeyUp -= weakEventHandler;
                 };
-                this.m_formMap.MapControl.KeyUp += (KeyEventHandler)weakKeyUpHandler;
+                this.m_formMap.MapControl.KeyUp += this.m_keyUpHandler = (KeyEventHandler)weakKeyUpHandler;
 
                 WeakKeyEventHandler weakKeyDownHandler = new WeakKeyEventHandler(this.WeakKeyDelegate);
                 weakKeyDownHandler.RemoveDelegateCode = delegate(KeyEventHandler weakEventHandler) {
@@ -146,7 +146,7 @@ namespace SuperMap.Desktop
                 };
                 // KeyDown on the form is routed into form_KeyUp, so Enter and the navigation keys
                 // work even while the map control does not have focus.
-                form.KeyDown += (KeyEventHandler)weakKeyDownHandler;
+                form.KeyDown += this.m_keyDownHandler = (KeyEventHandler)weakKeyDownHandler;
             }
             catch (Exception exception)
             {
@@ -171,6 +171,15 @@ namespace SuperMap.Desktop
         private KeyEventHandler WeakKeyDelegate;
         private TrackedEventHandler WeakTrackedDelegate;
         private bool isTrackingRegisted;
+        private TrackingEventHandler m_trackingHandler;
+        private UndoneEventHandler m_undoneHandler;
+        private RedoneEventHandler m_redoneHandler;
+        private MouseEventHandler m_mouseMoveHandler;
+        private PointInputEventHandler m_pointInputHandler;
+        private TrackedEventHandler m_trackedHandler;
+        private MouseEventHandler m_mouseUpHandler;
+        private KeyEventHandler m_keyUpHandler;
+        private KeyEventHandler m_keyDownHandler;
         /// <summary>
         /// Ends the step sequence when a shape is finished. CreatePolygonF is excluded, so its
         /// history keeps running across Tracked events.
@@ -909,17 +918,17 @@ namespace SuperMap.Desktop
                 {
                     if (this.isTrackingRegisted)
                     {
-                        this.m_formMap.MapControl.Tracking -= new TrackingEventHandler(this.MapControl_Tracking);
+                        this.m_formMap.MapControl.Tracking -= this.m_trackingHandler;
                         this.isTrackingRegisted = false;
                     }
-                    this.m_formMap.MapControl.Undone -= new UndoneEventHandler(this.MapControl_Undone);
-                    this.m_formMap.MapControl.Redone -= new RedoneEventHandler(this.MapControl_Redone);
-                    mapControl.MouseMove -= new MouseEventHandler(this.MapControl_MouseMove);
-                    this.m_formMap.MapControl.PointInputed -= new PointInputEventHandler(this.mapControl_PointInputed);
-                    this.m_formMap.MapControl.Tracked -= new TrackedEventHandler(this.MapControl_Tracked);
-                    this.m_formMap.MapControl.MouseUp -= new MouseEventHandler(this.MapControl_MouseUp);
-                    this.m_formMap.MapControl.KeyUp -= new KeyEventHandler(this.MapControl_KeyUp);
-                    (mapControl.Parent as Form).KeyDown -= new KeyEventHandler(this.form_KeyUp);
+                    this.m_formMap.MapControl.Undone -= this.m_undoneHandler;
+                    this.m_formMap.MapControl.Redone -= this.m_redoneHandler;
+                    mapControl.MouseMove -= this.m_mouseMoveHandler;
+                    this.m_formMap.MapControl.PointInputed -= this.m_pointInputHandler;
+                    this.m_formMap.MapControl.Tracked -= this.m_trackedHandler;
+                    this.m_formMap.MapControl.MouseUp -= this.m_mouseUpHandler;
+                    this.m_formMap.MapControl.KeyUp -= this.m_keyUpHandler;
+                    ((Form)this.m_formMap).KeyDown -= this.m_keyDownHandler;
                 }
                 if (this.m_ellipse != null)
                 {
@@ -1162,6 +1171,10 @@ namespace SuperMap.Desktop
                 {
                     MapControl mapControl = this.m_formMap.MapControl;
                     Point2D mousePointOnMap = this.GetMousePointOnMap();
+                    if (mousePointOnMap == Point2D.Empty)
+                    {
+                        return;
+                    }
                     System.Drawing.Point point = mapControl.PointToScreen(mapControl.Map.MapToPixel(mousePointOnMap));
                     if (!mapControl.Map.ViewBounds.Contains(mousePointOnMap))
                     {
@@ -1223,10 +1236,10 @@ namespace SuperMap.Desktop
                         // tolerance is put back afterwards.
                         int tolerance = mapControl.SnapSetting.Tolerance;
                         mapControl.SnapSetting.Tolerance = 0;
-                        // The point handed back is the typed point shifted by 2.0 on both axes.
-                        // For a typed (100, 50), the control receives (102, 52).
-                        e.X = this.m_toAddPoint.X + 2.0;
-                        e.Y = this.m_toAddPoint.Y + 2.0;
+                        // The point handed back is exactly the typed point.
+                        // For a typed (100, 50), the control receives (100, 50).
+                        e.X = this.m_toAddPoint.X;
+                        e.Y = this.m_toAddPoint.Y;
                         mapControl.Map.Refresh();
                         mapControl.SnapSetting.Tolerance = tolerance;
                     }
@@ -1393,10 +1406,9 @@ namespace SuperMap.Desktop
             /// </summary>
             internal void AddStep(Point2D basePoint)
             {
-                // With Step 0 nothing is trimmed, so an AddStep after undoing all the way back
-                // appends behind the old points. BasePoint then still reads entry 0, which is an
-                // old point.
-                if (this.m_step > 0 && this.m_step < this.m_basePoints.Count)
+                // With Step 0 every stored point is trimmed, so an AddStep after undoing all the
+                // way back starts a fresh history.
+                if (this.m_step >= 0 && this.m_step < this.m_basePoints.Count)
                 {
                     this.m_basePoints.RemoveRange(this.m_step, this.m_basePoints.Count - this.m_step);
                 }
