@@ -17,6 +17,7 @@ namespace SuperMap.Desktop
     {
         private FormMap m_formMap;
         private PrecisionDraw m_precisionDrawPlugin = null;
+        private FormMap m_precisionDrawForm = null;
         internal abstract Action MapControlAction { get; }
         /// <summary>
         /// Returns true for the dataset types this drawing tool may edit; Enable uses it to decide
@@ -172,11 +173,17 @@ namespace SuperMap.Desktop
         /// </summary>
         public void StartPrecisionDraw()
         {
-            // One PrecisionDraw instance is reused until EndPrecisionDraw or a form close disposes
-            // of it.
+            // One PrecisionDraw instance is reused until EndPrecisionDraw, a form close or a change
+            // of map window disposes of it.
+            if (m_precisionDrawPlugin != null && m_precisionDrawForm != this.m_formMap)
+            {
+                m_precisionDrawPlugin.EndDraw();
+                m_precisionDrawPlugin = null;
+            }
             if (m_precisionDrawPlugin == null)
             {
                 m_precisionDrawPlugin = new PrecisionDraw(this.m_formMap, this.MapControlAction);
+                m_precisionDrawForm = this.m_formMap;
             }
             m_precisionDrawPlugin.StartDraw();
         }
