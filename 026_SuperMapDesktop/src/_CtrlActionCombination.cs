@@ -79,11 +79,14 @@ namespace SuperMap.Desktop
             Recordset recordset = null;
             Geometry geo = null;
             MapControl mapControl = formMap.MapControl;
+            bool batchBegun = false;
+            bool sourcesDeleted = false;
             try
             {
-                // BatchEnd is only reached on success; if an exception is thrown, the batch is
-                // left open.
+                // If an exception is thrown, the catch below closes the batch and undoes any
+                // deletions already made.
                 mapControl.EditHistory.BatchBegin();
+                batchBegun = true;
                 //记载聚合前的对象
                 List<Geometry> geometryList = new List<Geometry>();
                 List<Layer> layers = CommonToolkit.MapWrap.GetLayers(mapControl.Map);
@@ -114,6 +117,7 @@ namespace SuperMap.Desktop
                             {
                                 re.Delete(layer.Selection[j]);
                             }
+                            sourcesDeleted = layer.Selection.Count > 0;
                             re.Update();
                         }
                         recordset.Dispose();
@@ -245,6 +249,15 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
+                if (batchBegun)
+                {
+                    mapControl.EditHistory.BatchEnd();
+                    if (sourcesDeleted)
+                    {
+                        mapControl.Undo();
+                    }
+                    mapControl.Map.Refresh();
+                }
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
