@@ -28,12 +28,14 @@ namespace SuperMap.Desktop
 
             SuperMap.Data.Recordset recordsetBak = null;
             SuperMap.Data.Geometry geometry = null;
+            IFormMap activeFomrMap = null;
+            bool historyBatchBegun = false;
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Decompose);
 
                 //首先获取当前活动的地图窗口
-                IFormMap activeFomrMap = Application.ActiveForm as IFormMap;
+                activeFomrMap = Application.ActiveForm as IFormMap;
                 Mapping.Layer tempEditableLayer = activeFomrMap.MapControl.ActiveEditableLayer;
                 System.Collections.Generic.List<int> idList = new System.Collections.Generic.List<int>();
                 // No null checks here: with no active map or editable layer the exception is
@@ -41,6 +43,7 @@ namespace SuperMap.Desktop
                 recordsetBak = tempEditableLayer.Selection.ToRecordset();
                 //批量更新
                 activeFomrMap.MapControl.EditHistory.BatchBegin();
+                historyBatchBegun = true;
                 recordsetBak.Batch.MaxRecordCount = 200;
                 recordsetBak.Batch.Begin();
                 // Walks backwards so deleting and appending records does not shift the records
@@ -166,6 +169,7 @@ namespace SuperMap.Desktop
 
                 recordsetBak.Batch.Update();
                 activeFomrMap.MapControl.EditHistory.BatchEnd();
+                historyBatchBegun = false;
                 // The old selection refers to deleted records, so it is replaced by the new ids.
                 tempEditableLayer.Selection.Clear();
                 if (idList.Count > 0)
@@ -189,6 +193,10 @@ namespace SuperMap.Desktop
                 {
                     // Flushes pending batched writes even if the loop failed partway.
                     recordsetBak.Batch.Update();
+                }
+                if (historyBatchBegun)
+                {
+                    activeFomrMap.MapControl.EditHistory.BatchEnd();
                 }
                 CommonToolkit.ReleaseGeometry(ref geometry);
                 CommonToolkit.ReleaseRecordset(ref recordsetBak);
