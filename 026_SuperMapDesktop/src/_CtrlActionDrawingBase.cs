@@ -36,8 +36,8 @@ namespace SuperMap.Desktop
                 // builds and installs a new drawing.
                 IFormMap formMap = Application.ActiveForm as IFormMap;
 
-                m_geometryDrawing = this.GetGeometryDrawing();
-                if (this.GeometryDrawing != null && this.GeometryDrawing == formMap.GeometryDrawingManager.CurrentGeometryDrawing)
+                CheckState currentState = this.Check();
+                if (currentState == CheckState.Checked)
                 {
                     formMap.GeometryDrawingManager.CurrentGeometryDrawing = null;
                     m_geometryDrawing = null;

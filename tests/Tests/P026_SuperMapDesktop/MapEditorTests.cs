@@ -142,6 +142,25 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void LineToolRunAgainTakesItsDrawingOff()
+        {
+            Assert.Equal("Checked; none Unchecked", Support.DesktopDomain.Run(DrawLineTwice));
+        }
+
+        private static string DrawLineTwice()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            Doubles.MapWindow map = new Doubles.MapWindow { Actived = true, MapControl = new DesktopMapControl() };
+            DesktopApplication.ActiveApplication.MainForm = new Doubles.MainWindow(map);
+            ICtrlAction line = Command("_CtrlActionDrawingLine", map);
+            line.Run();
+            string result = line.Check().ToString();
+            line.Run();
+            IGeometryDrawingManager manager = map.GeometryDrawingManager;
+            return result + "; " + (manager.CurrentGeometryDrawing == null ? "none" : manager.CurrentGeometryDrawing.GetType().Name) + " " + line.Check();
+        }
+
+        [Fact]
         public void LayerEditableMakesTheActiveRegionLayerEditableAndThePolygonToolComesOn()
         {
             Assert.Equal("visible True, editable command True, polygon False; editable True, the active editable layer True, polygon True; again editable False", Support.DesktopDomain.Run(EditRegionLayer));
