@@ -433,7 +433,7 @@ namespace SuperMap.Desktop
                     recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer, true);
 
                     SuperMap.Desktop.UI.SQLExpressionForm sqlExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, fieldTypes);
-                    string text = comboBox.Text;
+                    string text = comboBox == this.m_comboBoxOffsetX ? GetOffsetX() : GetOffsetY();
 
                     if (comboBox == this.m_comboBoxOffsetX)
                     {
