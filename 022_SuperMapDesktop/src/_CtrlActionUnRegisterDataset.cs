@@ -19,8 +19,8 @@ namespace SuperMap.Desktop
 		{
             try
 			{
-                // Only the first active data source is used; every selected dataset is
-                // unregistered through its version manager.
+                // The first active data source gates the command; every selected dataset is
+                // unregistered through the version manager of its own data source.
                 Datasource datasource = Application.ActiveDatasources[0];
                 var versionManager = datasource.VersionManager;
                 if (datasource != null && datasource.VersionManager != null)
@@ -33,7 +33,8 @@ namespace SuperMap.Desktop
                         {
                             string strValue = string.Empty;
 
-                            bool result = datasource.VersionManager.UnRegisterDataset(dataset);
+                            VersionManager datasetVersionManager = dataset.Datasource.VersionManager;
+                            bool result = datasetVersionManager != null && datasetVersionManager.UnRegisterDataset(dataset);
                             if (result)
                             {
                                 strValue = string.Format(SuperMap.Desktop.Properties.AssistanceResources.String_DatasetUnregistSuccess, dataset.Name); ;
