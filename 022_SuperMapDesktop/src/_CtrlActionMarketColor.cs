@@ -24,7 +24,10 @@ namespace SuperMap.Desktop
         {
             IColorButton ctrlColorButton = this.Caller as IColorButton;
             _FormTransformation form = Application.ActiveForm as _FormTransformation;
-            ctrlColorButton.Color = form.MarketColor;
+            if (ctrlColorButton != null && form != null)
+            {
+                ctrlColorButton.Color = form.MarketColor;
+            }
         }
 
         /// <summary>
