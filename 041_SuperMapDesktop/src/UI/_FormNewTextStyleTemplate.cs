@@ -124,7 +124,7 @@ namespace SuperMap.Desktop.UI
 				// 前景颜色
 				this.m_colorButtonForeColor.Color = this.m_textStyle.ForeColor;
 				// 背影透明
-				this.m_checkBoxTransparent.Checked = this.m_textStyle.BackOpaque;
+				this.m_checkBoxTransparent.Checked = !this.m_textStyle.BackOpaque;
 				// 是否加粗
 				this.m_checkBoxBold.Checked = this.m_textStyle.Bold;
 				// 是否固定大小
@@ -176,7 +176,7 @@ namespace SuperMap.Desktop.UI
 				// 旋转角度
 				this.m_textStyle.Rotation = this.m_textBoxRotation.Value;
 				// 背影透明
-				this.m_textStyle.BackOpaque = this.m_checkBoxTransparent.Checked;
+				this.m_textStyle.BackOpaque = !this.m_checkBoxTransparent.Checked;
 				// 是否加粗
 				this.m_textStyle.Bold = this.m_checkBoxBold.Checked;
 				// 是否固定大小
