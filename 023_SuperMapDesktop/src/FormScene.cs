@@ -2116,10 +2116,11 @@ namespace SuperMap.Desktop
                 // to the new data.
                 bool needFlyToDataset = m_sceneControl.Scene.Layers.Count <= 0;
                 Dictionary<DatasetType, List<Dataset>> dictDatasetInfo = GetDatasetsInfo();
-                // Both lists are recreated per call, as they are fields shared with
+                // These lists are recreated per call, as they are fields shared with
                 // DoBuildPyramid.
                 m_datasetGridAndImages = new List<Dataset>();
                 m_datasetGrids = new List<Dataset>();
+                m_datasetImages = new List<Dataset>();
                 foreach (KeyValuePair<DatasetType, List<Dataset>> item in dictDatasetInfo)
                 {
                     if (item.Key == DatasetType.Grid)
@@ -2230,8 +2231,8 @@ namespace SuperMap.Desktop
                 {
                     BuildPyramid();
                 }
-                // Holds only images whose pyramid was built in BuildPyramid; null when no build
-                // ran in this window yet.
+                // Holds only images whose pyramid was built in BuildPyramid; empty when no build
+                // ran in this call.
                 if (m_datasetImages != null && m_datasetImages.Count > 0)
                 {
                     foreach (Dataset item in m_datasetImages)
@@ -2826,9 +2827,9 @@ namespace SuperMap.Desktop
             bool result = false;
             try
             {
-                // Named IsBuildPyramid but it also builds the pyramid; grids that need none, or
-                // whose build fails, are not added by this path.
-                if (IsBuildPyramid(dataset))
+                // Named IsBuildPyramid but it also builds the pyramid; grids whose needed build
+                // fails are not added by this path.
+                if (!IsNeedBuildPyramid(dataset) || IsBuildPyramid(dataset))
                 {
                         _FormAddDatasetGrid formAddDatasetGrid = new _FormAddDatasetGrid(dataset.Name);
 
@@ -2959,7 +2960,7 @@ namespace SuperMap.Desktop
                 {
                     ((layerTreeNode.Parent as Layer3DsTreeNodeLayer3DMap).Layer3DMap as Layer3D).UpdateData();
                 }
-                Layer layer = layerTreeNode.GetData() as Layer;
+                Layer layer = layerTreeNode != null ? layerTreeNode.GetData() as Layer : null;
             }
             this.SceneControl.Scene.Refresh();
         }
