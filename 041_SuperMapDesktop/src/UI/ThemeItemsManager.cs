@@ -593,7 +593,7 @@ namespace SuperMap.Desktop.UI
                 {
                     QueryParameter queryParameter = new QueryParameter();
                     queryParameter.CursorType = CursorType.Static;
-                    queryParameter.AttributeFilter = strExpression;
+                    queryParameter.AttributeFilter = "(" + strExpression + ") is not null";
                     queryParameter.OrderBy = new string[] { strExpression };
                     queryParameter.ResultFields = new string[] { strExpression + " as abc" };
                     recordset = (m_dataset as DatasetVector).Query(queryParameter);
