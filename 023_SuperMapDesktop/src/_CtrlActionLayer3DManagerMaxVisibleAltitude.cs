@@ -33,13 +33,16 @@ namespace SuperMap.Desktop
                 double distanceAlt = formScene.SceneControl.Scene.Camera.Altitude;
 
                 // Every selected node is set to the same altitude; a node whose data is not a
-                // Layer3D throws and stops the loop.
+                // Layer3D is skipped.
                 foreach (TreeNode node in nodes)
                 {
                     Layer3DsTreeNodeBase tNode = node as Layer3DsTreeNodeBase;
 
                     Layer3D layer3d = tNode.GetData() as Layer3D;
-                    layer3d.MaxVisibleAltitude = distanceAlt;
+                    if (layer3d != null)
+                    {
+                        layer3d.MaxVisibleAltitude = distanceAlt;
+                    }
                 }
             }
             catch (System.Exception ex)
