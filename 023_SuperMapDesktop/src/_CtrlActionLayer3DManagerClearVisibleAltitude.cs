@@ -15,7 +15,7 @@ namespace SuperMap.Desktop
 
         /// <summary>
         /// Resets both visible altitudes to 0 on every selected layer node. A node that is not a
-        /// layer throws and stops the loop, so layers after it are left unchanged.
+        /// layer is skipped.
         /// </summary>
         public override void Run()
         {
@@ -30,8 +30,11 @@ namespace SuperMap.Desktop
                     {
                         Layer3DsTreeNodeBase LayerNode = node as Layer3DsTreeNodeBase;
                         Layer3D layer = LayerNode.GetData() as Layer3D;
-                        layer.MinVisibleAltitude = 0;
-                        layer.MaxVisibleAltitude = 0;
+                        if (layer != null)
+                        {
+                            layer.MinVisibleAltitude = 0;
+                            layer.MaxVisibleAltitude = 0;
+                        }
                     }
                    
                 }
