@@ -207,10 +207,12 @@ namespace SuperMap.Desktop
                     m_step = Math.Abs(m_step);
                     List<double> items = new List<double>();
                     double value = this.m_startValue;
-                    while (value < this.m_endValue)
+                    int index = 0;
+                    while (value < this.m_endValue && !Toolkit.IsZero(this.m_endValue - value))
                     {
                         items.Add(value);
-                        value += this.m_step;
+                        index++;
+                        value = this.m_startValue + this.m_step * index;
                     }
                     // The end value is always appended, so the last gap can be shorter than the
                     // step.
