@@ -968,7 +968,7 @@ namespace SuperMap.Desktop
 		}
 
 		/// <summary>
-		/// Returns the records that pass the expression as a filter, sorted by the expression, with
+		/// Returns the records whose expression is not null, sorted by the expression, with
 		/// its value in the column alias "abc". The first and last records therefore give the
 		/// minimum and maximum, and callers read "abc". Returns null when the query fails.
 		/// </summary>
@@ -979,7 +979,7 @@ namespace SuperMap.Desktop
 			{
 				SuperMap.Data.QueryParameter queryParameter = new SuperMap.Data.QueryParameter();
 				queryParameter.CursorType = SuperMap.Data.CursorType.Static;
-				queryParameter.AttributeFilter = strExpression;
+				queryParameter.AttributeFilter = "(" + strExpression + ") is not null";
 				queryParameter.OrderBy = new string[]
 				{
 					strExpression
