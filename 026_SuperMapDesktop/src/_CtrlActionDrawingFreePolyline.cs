@@ -111,7 +111,7 @@ namespace SuperMap.Desktop
             IFormMap formMapActivate = Application.ActiveForm as IFormMap;
             // Checked only when both the free-line action and edit track mode are active; this
             // toggles Run's behaviour.
-            if (formMapActivate.MapControl.Action == SuperMap.UI.Action.DrawFreeLine && formMapActivate.MapControl.TrackMode == TrackMode.Edit)
+            if (formMapActivate != null && formMapActivate.MapControl.Action == SuperMap.UI.Action.DrawFreeLine && formMapActivate.MapControl.TrackMode == TrackMode.Edit)
             {
                 result = System.Windows.Forms.CheckState.Checked;
             }
