@@ -205,6 +205,10 @@ namespace SuperMap.Desktop
                     if (compound[i] is GeoCompound)
                     {
                         compound[i] = EraseGeocompound(compound[i] as GeoCompound, eraseGeometry);
+                        if ((compound[i] as GeoCompound).PartCount == 0)
+                        {
+                            compound.RemovePart(i);
+                        }
                     }
                     else
                     {
@@ -245,6 +249,7 @@ namespace SuperMap.Desktop
         private void MapControl_GeometrySelected(object sender, SuperMap.UI.GeometrySelectedEventArgs e)
         {
             Geometry eraseGeo = null;
+            Dataset eraseDataset = null;
 
             try
             {
@@ -273,6 +278,7 @@ namespace SuperMap.Desktop
                                     if (geo.Type == GeometryType.GeoRegion)
                                     {
                                         eraseGeo = geo;
+                                        eraseDataset = selection.Dataset;
                                     }
                                     else if (_Toolkit.IsRegionGeometry(geo) || (geo is GeoCompound && _Toolkit.IsCompoundContainRegion(geo as GeoCompound)))
                                     {
@@ -280,6 +286,7 @@ namespace SuperMap.Desktop
                                         // holding regions, are converted to a plain region so
                                         // Erase can use them.
                                         eraseGeo = geo.ToRegion(120);
+                                        eraseDataset = selection.Dataset;
                                     }
                                 }
                             }
@@ -315,7 +322,7 @@ namespace SuperMap.Desktop
                                 foreach (int id in this.m_forEraseGeometryIDs[layer])
                                 {
                                     // 跳过选择几何对象的自身
-                                    if (id == eraseGeo.ID)
+                                    if (id == eraseGeo.ID && eraseDataset != null && dataset.Name == eraseDataset.Name && dataset.Datasource.Alias == eraseDataset.Datasource.Alias)
                                     {
                                         continue;
                                     }
@@ -345,7 +352,13 @@ namespace SuperMap.Desktop
                                             {
                                                 geo1 = Geometrist.Erase(geo, eraseGeo);
                                             }
-                                            if (geo1 != null)
+                                            if (geo1 is GeoCompound && (geo1 as GeoCompound).PartCount == 0)
+                                            {
+                                                formMap.MapControl.EditHistory.Add(EditType.Delete, recordset, true);
+                                                recordset.Delete();
+                                                recordset.Update();
+                                            }
+                                            else if (geo1 != null)
                                             {
                                                 // Erase drops the style, so the plain geometry gets
                                                 // its source style back; compounds keep their
