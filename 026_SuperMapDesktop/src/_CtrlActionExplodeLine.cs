@@ -179,7 +179,7 @@ namespace SuperMap.Desktop
                 }
                 catch
                 {
-
+                    success = false;
                 }
             }
             else
