@@ -273,7 +273,7 @@ namespace SuperMap.Desktop
                     activeMap.MapControl.EditHistory.BatchBegin();
                     // The original record is added to the edit history before it is deleted, so an
                     // undo in this batch can bring it back.
-                    activeMap.MapControl.EditHistory.Add(EditType.Modify, recordset, true);
+                    activeMap.MapControl.EditHistory.Add(EditType.Delete, recordset, true);
                     recordset.Delete();
                     layer.Selection.Clear();
                     // Every piece is written with the attribute values copied from the original
