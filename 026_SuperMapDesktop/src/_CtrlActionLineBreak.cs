@@ -21,6 +21,7 @@ namespace SuperMap.Desktop
         private const string g_strBreakLayer = "Break";
         private GeoLine[] m_desLines = null;
         private DatasetVector m_desDataset = null;
+        private List<DatasetVector> m_desDatasets = new List<DatasetVector>();
         public _CtrlActionLineBreak(IBaseItem caller, IForm formClass)
             : base(caller, formClass)
         {
@@ -86,8 +87,7 @@ namespace SuperMap.Desktop
                     Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.LineBreak);
 
                     formMap.MapControl.EditHistory.BatchBegin();
-                    // Reads from m_desDataset, the dataset of the layer queried last in
-                    // UpdateDesLine.
+                    // Reads from m_desDataset, the dataset that the line being split came from.
                     recordset = this.m_desDataset.GetRecordset(false, CursorType.Dynamic);
                     recordset.SeekID(desLine.ID);
 
@@ -194,15 +194,17 @@ namespace SuperMap.Desktop
                 // ones are added.
                 this.ClearTrackingLayer();
 
-                // A node snap tolerance of zero would split only on an exact hit, so the dataset's
-                // default tolerance is set first.
-                if (m_desDataset.Tolerance.NodeSnap == 0)
-                {
-                    m_desDataset.Tolerance.SetDefault();
-                }
-
                 for (int i = 0; i < m_desLines.Length; i++)
                 {
+                    m_desDataset = m_desDatasets[i];
+
+                    // A node snap tolerance of zero would split only on an exact hit, so the dataset's
+                    // default tolerance is set first.
+                    if (m_desDataset.Tolerance.NodeSnap == 0)
+                    {
+                        m_desDataset.Tolerance.SetDefault();
+                    }
+
                     BreakLine(formMap, m_desLines[i], point, m_desDataset.Tolerance.NodeSnap);
                 }
             }
@@ -219,6 +221,7 @@ namespace SuperMap.Desktop
         private GeoLine[] UpdateDesLine(IFormMap formMap, GeoPoint point)
         {
             List<GeoLine> lineList = new List<GeoLine>();
+            m_desDatasets.Clear();
 
             Recordset recordset = null;
 
@@ -235,8 +238,8 @@ namespace SuperMap.Desktop
                             recordset = dataset.Query(point.Bounds, CursorType.Static);
                             if (recordset != null)
                             {
-                                // Only the dataset of the last matching layer is kept, and
-                                // BreakLine writes every found line into that dataset.
+                                // The dataset of each found line is kept beside it, so BreakLine
+                                // writes every line into its own dataset.
                                 this.m_desDataset = recordset.Dataset;
                                 recordset.MoveFirst();
                                 while (!recordset.IsEOF)
@@ -248,6 +251,7 @@ namespace SuperMap.Desktop
                                         // Non-line geometries, such as objects in CAD datasets,
                                         // are skipped.
                                         lineList.Add(geoLine);                                        
+                                        m_desDatasets.Add(recordset.Dataset);
                                     }
 
                                     recordset.MoveNext();
