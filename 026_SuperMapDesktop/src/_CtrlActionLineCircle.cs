@@ -16,11 +16,11 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Line, LineM and CAD layers only, using the control's multi parallel action.
+        /// Line, LineM and CAD layers only, using the control's circle draw action.
         /// </summary>
         internal override SuperMap.UI.Action MapControlAction
         {
-            get { return SuperMap.UI.Action.MutilCreateParallel; }
+            get { return SuperMap.UI.Action.CreateCircle; }
         }
 
         internal override bool DatasetType(Data.DatasetType datasetType)
