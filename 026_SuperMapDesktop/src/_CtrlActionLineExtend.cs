@@ -265,7 +265,7 @@ namespace SuperMap.Desktop
 					if (minisIndex != -1)
 					{
 						GeoLine geoLine = new GeoLine(desLinePnts);
-						recordset = m_desDataset.GetRecordset(false, CursorType.Static);
+						recordset = m_desDataset.GetRecordset(false, CursorType.Dynamic);
 						recordset.MoveFirst();
 						// The stored record is found by ID so the edit history captures it before
 						// it is changed.
