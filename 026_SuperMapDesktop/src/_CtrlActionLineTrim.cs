@@ -205,7 +205,7 @@ namespace SuperMap.Desktop
                 // Finds the pair of consecutive crossings that bracket the clicked segment.
                 // Example: crossings at vertices 0, 4, 9 and a click on segment 6 give modelIndex
                 // 1, so the piece from vertex 4 to vertex 9 is removed.
-                for (int i = 0; i < intersectPoints.Count; i++)
+                for (int i = 0; i < intersectPoints.Count - 1; i++)
                 {
                     if (segment >= intersectPoints[i].Segment)
                     {
@@ -230,7 +230,10 @@ namespace SuperMap.Desktop
                     }
                     // The click is before the first real crossing: only the part after that
                     // crossing is kept.
-                    if (modelIndex == 0)
+                    if (modelIndex < 0)
+                    {
+                    }
+                    else if (modelIndex == 0)
                     {
                         GeoPoint splitPoint = new GeoPoint(desLinePoints[intersectPoints[modelIndex + 1].Segment]);
                         GeoLine[] allSplitLines = Geometrist.SplitLine(m_desLine, splitPoint, m_desDataset.Tolerance.NodeSnap); ;
