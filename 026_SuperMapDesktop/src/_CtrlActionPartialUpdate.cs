@@ -482,7 +482,7 @@ namespace SuperMap.Desktop
                         {
                             // Clip mode uses the single selected feature of a layer, with the
                             // first part only.
-                            if (layer.Selection == null || layer.Selection.Count == 1)
+                            if (layer.Selection != null && layer.Selection.Count == 1)
                             {
                                 Geometry geometry = null;
                                 Recordset recordset = layer.Selection.ToRecordset();
