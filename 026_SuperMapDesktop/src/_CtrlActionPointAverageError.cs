@@ -252,8 +252,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Moves the given vertices to newPoint; returns true only when the line was rebuilt as a
-        /// GeoLine and may now be a new object, which the caller then writes back.
+        /// Moves the given vertices to newPoint; returns true when the line was modified (a
+        /// rebuilt GeoLine may be a new object), which the caller then writes back.
         /// </summary>
         private bool ModifyLineVertex(ref Geometry lineGeometry, ModifyPointIndex[] targetPoints, Point2D newPoint)
         {
@@ -262,8 +262,8 @@ namespace SuperMap.Desktop
             {
                 if (targetPoints.Length > 0)
                 {
-                    // GeoLineM vertices move in place and keep their M values; the result stays
-                    // false, so the caller writes nothing back for these lines.
+                    // GeoLineM vertices move in place and keep their M values; the result is
+                    // true, so the caller writes these lines back.
                     if (lineGeometry is GeoLineM)
                     {
                         GeoLineM geoLineM = lineGeometry as GeoLineM;
@@ -272,7 +272,7 @@ namespace SuperMap.Desktop
                             double m = geoLineM[index.PartIndex][index.PointIndex].M;
                             geoLineM[index.PartIndex][index.PointIndex] = new PointM(newPoint.X, newPoint.Y, m);
                         }
-                        isMadeNew = false;
+                        isMadeNew = true;
                     }
                     else
                     {
