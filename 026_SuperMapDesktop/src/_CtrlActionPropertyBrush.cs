@@ -282,9 +282,9 @@ namespace SuperMap.Desktop
                         formMap.MapControl.ActionChanged += new SuperMap.UI.ActionChangedEventHandler(MapControl_ActionChanged);
                         formMap.MapControl.GeometrySelectChanged += new GeometrySelectChangedEventHandler(MapControl_GeometrySelectChanged);
                         formMap.MapControl.KeyUp += new KeyEventHandler(MapControl_KeyUp);
-                        // The right-click handler is attached to MouseClick, while EndEdit removes
+                        // The right-click handler is attached to MouseUp, and EndEdit removes
                         // it from MouseUp.
-                        formMap.MapControl.MouseClick += new MouseEventHandler(MapControl_MouseUp);
+                        formMap.MapControl.MouseUp += new MouseEventHandler(MapControl_MouseUp);
                         formMap.EditState.EditStateActionChanged += new EventHandler<EditStateActionEventArgs>(EditState_EditStateActionChanged);
                         formMap.MapControl.MouseEnter += new EventHandler(MapControl_MouseEnter);
                         formMap.MapControl.MouseLeave += new EventHandler(MapControl_MouseLeave);
@@ -327,12 +327,15 @@ namespace SuperMap.Desktop
 		void MapControl_GeometrySelectChanged(object sender, GeometrySelectChangedEventArgs e)
 		{
 			Recordset recordset = null;
+			FormMap formMap = null;
+			bool batchOpen = false;
 			try
 
 			{
-				FormMap formMap = Application.ActiveForm as FormMap;
+				formMap = Application.ActiveForm as FormMap;
 				// All modifications from one selection change form a single undo step.
 				formMap.MapControl.EditHistory.BatchBegin();
+				batchOpen = true;
 				if (this.m_editLayer != null
 					&& this.m_editLayer.Selection.Count > 0
 					&& this.m_dictFieldValues.Count > 0)
@@ -358,6 +361,7 @@ namespace SuperMap.Desktop
 						recordset = null;
 
 						formMap.MapControl.EditHistory.BatchEnd();
+						batchOpen = false;
 						formMap.MapControl.Map.Refresh();
 
 						IFormMain form = Application.ActiveApplication.MainForm;
@@ -382,6 +386,10 @@ namespace SuperMap.Desktop
 			}
 			finally
 			{
+				if (batchOpen)
+				{
+					formMap.MapControl.EditHistory.BatchEnd();
+				}
 				CommonToolkit.ReleaseRecordset(ref recordset);
 			}
 		}
