@@ -82,7 +82,11 @@ namespace SuperMap.Desktop
                                     // This test is not chained with else to the region test above,
                                     // so it runs for every record, including a region that was
                                     // just split.
-                                    if (geometry.Type == GeometryType.GeoCompound)
+                                    if (geometry == null)
+                                    {
+                                        // A record without a shape has nothing to split.
+                                    }
+                                    else if (geometry.Type == GeometryType.GeoCompound)
                                     {
                                         //如果为符合对象
                                         geometrys = (geometry as GeoCompound).Divide(false);
