@@ -21,9 +21,9 @@ namespace SuperMap.Desktop
         {
             get
             {
-                // The pie tool uses CreateArc. For this reason line datasets are accepted as well
+                // The pie tool uses CreatePie. Line datasets are accepted as well
                 // as regions.
-                return Action.CreateArc;
+                return Action.CreatePie;
             }
         }
 
