@@ -54,11 +54,12 @@ namespace SuperMap.Desktop
         public void RunSmooth(int smoothness)
         {
             Recordset recordset = null;
+            IFormMap formMap = null;
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.smooth);
 
-                IFormMap formMap = Application.ActiveForm as IFormMap;
+                formMap = Application.ActiveForm as IFormMap;
                 // All modifications across layers go into one batch, so a single undo reverts the
                 // whole smooth.
                 formMap.MapControl.EditHistory.BatchBegin();
@@ -73,6 +74,7 @@ namespace SuperMap.Desktop
                         && layer.Dataset.Type != DatasetType.Text)
                     {
                         //检查目标对象的类型
+                        CommonToolkit.ReleaseRecordset(ref recordset);
                         recordset = layer.Selection.ToRecordset();
 
                         //处理每个选择对象
@@ -121,8 +123,8 @@ namespace SuperMap.Desktop
                         }                       
                     }
                 }
-                // If an exception happens earlier, BatchEnd is skipped. The output call then logs
-                // the error, and the batch is never closed.
+                // If an exception happens earlier, BatchEnd is skipped here. The catch block then
+                // logs the error and closes the batch.
                 formMap.MapControl.EditHistory.BatchEnd();
                 formMap.MapControl.OnGeometrySelected(new GeometrySelectedEventArgs(1));
                 formMap.MapControl.Map.Refresh();
@@ -130,6 +132,10 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.smooth);
+                if (formMap != null)
+                {
+                    formMap.MapControl.EditHistory.BatchEnd();
+                }
             }
 
             //释放资源
