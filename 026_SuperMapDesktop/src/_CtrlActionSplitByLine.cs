@@ -587,25 +587,25 @@ namespace SuperMap.Desktop
                         for (int i = 0; i < intersectPoints.Count; i++)
                         {
                             desPoint = new GeoPoint(intersectPoints[i].IntersectPoint2D);
-                            lines = Geometrist.SplitLine(lines[1], desPoint, tolerance);
-                            // Parts after the second are merged back into the tail, so a
-                            // multi-part tail stays one object.
-                            for (int j = 2; j < lines.Length; j++)
-                            {
-                                lines[1].AddPart(new Point2Ds(lines[j][0].ToArray()));
-                            }
+                            GeoLine[] pieces = Geometrist.SplitLine(lines[1], desPoint, tolerance);
                             desPoint.Dispose();
 
-                            if (lines.Length >= 2)
+                            if (pieces != null && pieces.Length >= 2)
                             {
-                                resultGeometrys.Add(lines[0]);
-                                // The tail is added only after the last cut, since until then it
-                                // is still being split.
-                                if (i == intersectPoints.Count - 1)
+                                lines = pieces;
+                                // Parts after the second are merged back into the tail, so a
+                                // multi-part tail stays one object.
+                                for (int j = 2; j < lines.Length; j++)
                                 {
-                                    resultGeometrys.Add(lines[1]);
+                                    lines[1].AddPart(new Point2Ds(lines[j][0].ToArray()));
                                 }
-
+                                resultGeometrys.Add(lines[0]);
+                            }
+                            // The tail is added only after the last cut, since until then it
+                            // is still being split.
+                            if (i == intersectPoints.Count - 1)
+                            {
+                                resultGeometrys.Add(lines[1]);
                             }
                         }
                     }
@@ -633,12 +633,14 @@ namespace SuperMap.Desktop
                 if (desLine != null && baseLine != null)
                 {
                     Point2Ds desLinePoints = new Point2Ds();
+                    List<int> partEnds = new List<int>();
                     int i;
                     for (i = 0; i < desLine.PartCount; i++)
                     {
-                        // All parts are joined into one point list, so the segment between the end
-                        // of one part and the start of the next is also tested.
+                        // All parts are joined into one point list; the segment between the end
+                        // of one part and the start of the next is skipped below.
                         desLinePoints.AddRange(desLine[i].ToArray());
+                        partEnds.Add(desLinePoints.Count - 1);
                     }
 
                     Point2Ds allNextPoints = new Point2Ds();
@@ -646,6 +648,10 @@ namespace SuperMap.Desktop
 
                     for (i = 0; i < desLinePoints.Count - 1; i++)
                     {
+                        if (partEnds.Contains(i))
+                        {
+                            continue;
+                        }
                         int j;
                         for (j = 0; j < allNextPoints.Count - 1; j++)
                         {
