@@ -399,17 +399,16 @@ namespace SuperMap.Desktop
                                     RecordsetAddNew addNew = new RecordsetAddNew(recordsetAdd, formMap.MapControl.EditHistory);
                                     addNew.Begin();
                                     // Each piece becomes a new record carrying the attributes of
-                                    // its source. An empty catch below means a failed add is
-                                    // dropped without any message.
+                                    // its source. A failed add is reported to the output window.
                                     foreach (Geometry region in resultRegions.Keys)
                                     {
                                         addNew.AddNew(region, resultRegions[region]);
                                     }
                                     addNew.Update();
                                 }
-                                catch (System.Exception)
+                                catch (System.Exception ex)
                                 {
-
+                                    Application.ActiveApplication.Output.Output(ex, SuperMap.Desktop.InfoType.Exception, this.m_funID);
                                 }
                                 finally
                                 {
@@ -584,26 +583,28 @@ namespace SuperMap.Desktop
                             geoIntersectPoints = new GeoPoint(intersectPoints[i].IntersectPoint2D);
 
                             //结果保存在 geoLinesSplitted的第二个值  和 geoLinesSplitted 的从第二个开始后边的所有的值
-                            geoLinesSplitted = Geometrist.SplitLine(geoLinesSplitted[1], geoIntersectPoints, tolerance);
-
-                            //交点可能要分割多个对象
-                            for (int j = 2; j < geoLinesSplitted.Length; j++)
-                            {
-                                geoLinesSplitted[1].AddPart(new Point2Ds(geoLinesSplitted[j][0].ToArray()));
-                            }
+                            GeoLine[] geoLinesPieces = Geometrist.SplitLine(geoLinesSplitted[1], geoIntersectPoints, tolerance);
 
                             geoIntersectPoints.Dispose();
 
-                            if (geoLinesSplitted.Length >= 2)
+                            if (geoLinesPieces != null && geoLinesPieces.Length >= 2)
                             {
+                                geoLinesSplitted = geoLinesPieces;
+
+                                //交点可能要分割多个对象
+                                for (int j = 2; j < geoLinesSplitted.Length; j++)
+                                {
+                                    geoLinesSplitted[1].AddPart(new Point2Ds(geoLinesSplitted[j][0].ToArray()));
+                                }
+
                                 //splittedLines[0]可用
                                 splittedLines.Add(geoLinesSplitted[0]);
+                            }
 
-                                if (i == intersectPoints.Count - 1)
-                                {
-                                    //最后一个交点会分割出两个结果对象，最后一个交点分割后与前边的线不再分割
-                                    splittedLines.Add(geoLinesSplitted[1]);
-                                }
+                            if (i == intersectPoints.Count - 1)
+                            {
+                                //最后一个交点会分割出两个结果对象，最后一个交点分割后与前边的线不再分割
+                                splittedLines.Add(geoLinesSplitted[1]);
                             }
                         }
                     }
@@ -637,9 +638,11 @@ namespace SuperMap.Desktop
                 {
                     //把拆分线中所有的坐标点装入数组
                     Point2Ds point2DsSplit = new Point2Ds();
+                    List<int> partEnds = new List<int>();
                     for (int i = 0; i < desLine.PartCount; i++)
                     {
                         point2DsSplit.AddRange(desLine[i].ToArray());
+                        partEnds.Add(point2DsSplit.Count - 1);
                     }
 
                     //定义基拆分线的坐标数组
@@ -652,6 +655,10 @@ namespace SuperMap.Desktop
 
                     for (int i = 0; i < point2DsSplit.Count - 1; i++)
                     {
+                        if (partEnds.Contains(i))
+                        {
+                            continue;
+                        }
                         for (int j = 0; j < geoCilpLineCoordinates.Count - 1; j++)
                         {
                             //判断是否有交点.如果有就返回交点坐标
