@@ -377,6 +377,7 @@ namespace SuperMap.Desktop
                 // One batch across all layers, so a single undo reverts the whole brush stroke.
                 formMap.MapControl.EditHistory.BatchBegin();
                 bool ischanged = false;
+                bool anyChanged = false;
                 Geometry geometry;
                 foreach (SuperMap.Mapping.Layer layer in formMap.ActiveLayers)
                 {
@@ -439,6 +440,7 @@ namespace SuperMap.Desktop
                                                 recordset.Edit();
                                                 recordset.SetGeometry(geometry);
                                                 recordset.Update();
+                                                anyChanged = true;
                                             }
                                             geometry.Dispose();
                                             geometry = null;
@@ -454,9 +456,9 @@ namespace SuperMap.Desktop
                     }
                 }
                 formMap.MapControl.EditHistory.BatchEnd();
-                // ischanged holds only the result for the last record visited, so this refresh
-                // depends on that record.
-                if (ischanged)
+                // anyChanged is set when any record was modified, so the map is refreshed
+                // whenever any object was restyled.
+                if (anyChanged)
                 {
                     formMap.MapControl.Map.Refresh();
                 }
@@ -475,6 +477,11 @@ namespace SuperMap.Desktop
             finally
             {
                 CommonToolkit.ReleaseRecordset(ref recordset);
+                Form activeForm = Application.ActiveForm as Form;
+                if (activeForm != null)
+                {
+                    activeForm.Cursor = Cursors.Default;
+                }
             }
         }
 
