@@ -324,8 +324,7 @@ namespace SuperMap.Desktop
             {
                 FormMap activeForm = Application.ActiveForm as FormMap;
                 // Under a batch edit, records are written on Update at the end instead of on each
-                // row. Errors are swallowed, and false is returned if none of the changes took
-                // effect.
+                // row. On error the error is logged, the batch is cancelled and false is returned.
                 Recordset.BatchEditor batchEdit = recordset.Batch;
                 batchEdit.Begin();
                 recordset.MoveFirst();
@@ -367,9 +366,11 @@ namespace SuperMap.Desktop
                 }
                 batchEdit.Update();
             }
-            catch
+            catch (Exception ex)
             {
-
+                Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.MapTextStyle);
+                refreshMap = false;
+                recordset.Batch.Cancel();
             }
 
             return refreshMap;
