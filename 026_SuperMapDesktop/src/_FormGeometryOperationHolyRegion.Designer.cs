@@ -22,6 +22,7 @@ namespace SuperMap.Desktop
 
 		protected override void Execute( )
 		{
+			bool batchStarted = false;
 			try
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionStart( FunctionID.holeRegionGeometry );
@@ -31,6 +32,7 @@ namespace SuperMap.Desktop
 				Dictionary<string, object> fieldsValues =  GetPropertyData( );
 
 				FormMap.MapControl.EditHistory.BatchBegin( );
+				batchStarted = true;
 
 				List<Layer> layers = CommonToolkit.MapWrap.GetLayers( FormMap.MapControl.Map );
 				foreach( Layer layer in layers )
@@ -97,11 +99,16 @@ namespace SuperMap.Desktop
 				}
 
 				FormMap.MapControl.EditHistory.BatchEnd( );
+				batchStarted = false;
 				CommonToolkit.ReleaseRecordset( ref recordset1 );
 				CommonToolkit.ReleaseGeometry( ref regionResult );
 			}
 			catch( Exception ex )
 			{
+				if( batchStarted )
+				{
+					FormMap.MapControl.EditHistory.BatchEnd( );
+				}
 				Application.ActiveApplication.Output.Output( ex, InfoType.Exception, FunctionID.holeRegionGeometry );
 			}
 		}
