@@ -52,6 +52,9 @@ namespace SuperMap.Desktop
         /// </summary>
         protected override void Execute()
         {
+            bool isBatchOpen = false;
+            Recordset rs = null;
+            Recordset rsGeoLineNew = null;
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ConnectLine);
@@ -68,6 +71,7 @@ namespace SuperMap.Desktop
                 // Every exit path must close this batch: BatchEnd on success, BatchCancel
                 // otherwise.
                 this.FormMap.MapControl.EditHistory.BatchBegin();
+                isBatchOpen = true;
 
                 // 将符合要求的线添加到线集合中，噪点不添加到线集合中
                 // 当符合条件的线存在时再进行接线处理
@@ -88,7 +92,7 @@ namespace SuperMap.Desktop
 
                     if (sel != null && sel.Count > 0)
                     {
-                        Recordset rs = (layer.Dataset as DatasetVector).GetRecordset(false, CursorType.Static);
+                        rs = (layer.Dataset as DatasetVector).GetRecordset(false, CursorType.Static);
 
                         for (int i = 0; i < sel.Count; i++)
                         {
@@ -136,7 +140,7 @@ namespace SuperMap.Desktop
                     this.FormMap.MapControl.ActiveEditableLayer.Selection.Clear();
 
 
-                    Recordset rsGeoLineNew = (EditLayer.Dataset as DatasetVector).GetRecordset(false, CursorType.Static);
+                    rsGeoLineNew = (EditLayer.Dataset as DatasetVector).GetRecordset(false, CursorType.Static);
                     GeoStyle geostyle = null;
                     RecordsetDelete recordsetDelete = new RecordsetDelete(rsGeoLineNew, this.FormMap.MapControl.EditHistory);
                     // 先停止新增状态，结束新增状态则更新新增的内容
@@ -198,12 +202,21 @@ namespace SuperMap.Desktop
                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ConnectLine);
                     }
 
-                    this.FormMap.MapControl.EditHistory.BatchEnd();
+                    isBatchOpen = false;
+                    if (isDone)
+                    {
+                        this.FormMap.MapControl.EditHistory.BatchEnd();
+                    }
+                    else
+                    {
+                        this.FormMap.MapControl.EditHistory.BatchCancel();
+                    }
                     CommonToolkit.ReleaseRecordset(ref rsGeoLineNew);
                 }
                 else
                 {
                     // 接线失败
+                    isBatchOpen = false;
                     this.FormMap.MapControl.EditHistory.BatchCancel();
                     if (errorCount > 0)
                     {
@@ -220,6 +233,13 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception,InfoType.Exception, FunctionID.ConnectLine);
+                if (isBatchOpen)
+                {
+                    this.FormMap.MapControl.EditHistory.BatchCancel();
+                }
+                CommonToolkit.ReleaseRecordset(ref rs);
+                CommonToolkit.ReleaseRecordset(ref rsGeoLineNew);
+                Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.ConnectLine);
             }
         }
 
