@@ -346,13 +346,19 @@ namespace SuperMap.Desktop
                     AddFieldInfo(recordset.Dataset.FieldInfos, originalFieldInfos);
 
                     //复制几何对象
-                    outputVector.Append(recordset);
-                    // Bounds are recomputed after the append so the dataset's extent covers the
-                    // copied geometries.
-                    outputVector.ComputeBounds();
-                    this.DialogResult = DialogResult.OK;
-                    //只有到这一步才说输出对象成功了，要不前面返回false或者出异常都算输出失败
-                    Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OutputToOtherData);
+                    if (outputVector.Append(recordset))
+                    {
+                        // Bounds are recomputed after the append so the dataset's extent covers the
+                        // copied geometries.
+                        outputVector.ComputeBounds();
+                        this.DialogResult = DialogResult.OK;
+                        //只有到这一步才说输出对象成功了，要不前面返回false或者出异常都算输出失败
+                        Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.OutputToOtherData);
+                    }
+                    else
+                    {
+                        Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.OutputToOtherData);
+                    }
                 }
                 else
                 {
