@@ -227,7 +227,7 @@ namespace SuperMap.Realspace.NetworkAnalyst
                     throw new ObjectDisposedException("TransportationAnalystParameter3D", RS.GetString(RS.HasDisposed));
                 }
                 // Null clears the barrier points; a non-empty value replaces the contents; an
-                // empty value leaves existing points unchanged and only ensures a list exists.
+                // empty value removes existing points and ensures a list exists.
                 if (value == null)
                 {
                     m_barrierPoints = null;
@@ -246,6 +246,10 @@ namespace SuperMap.Realspace.NetworkAnalyst
                 else if (m_barrierPoints == null)
                 {
                     m_barrierPoints = new Point3Ds();
+                }
+                else
+                {
+                    m_barrierPoints.Clear();
                 }
             }
         }
