@@ -320,7 +320,7 @@ namespace SuperMap.Realspace.NetworkAnalyst
             {
                 // A dataset counts as the same when both its name and its datasource match the
                 // held one. Reassigning the same dataset therefore keeps the built network.
-                if (m_networkDataset == null ||
+                if (m_networkDataset == null || value == null ||
                     m_networkDataset.Name != value.Name ||
                     m_networkDataset.Datasource != value.Datasource)
                 {
