@@ -73,11 +73,11 @@ namespace SuperMap.IS.Utility
 		/// <returns>包含是否成功、更新的记录数、覆盖范围和信息的字符串。</returns>
 		public override string ToString()
 		{
-			// Throws NullReferenceException if IDs or Bounds is null; the copy constructor and the
+			// IDs or Bounds may be null; the copy constructor and the
 			// deserializer can both produce such instances.
 			return this.Succeed + ", "
-				+ this.IDs.Length + " entities updated"
-				+ ", Bounds: " + this.Bounds.ToString()
+				+ (this.IDs == null ? 0 : this.IDs.Length) + " entities updated"
+				+ ", Bounds: " + this.Bounds
 				+ "," + this.Message;
 		}
 		#endregion
