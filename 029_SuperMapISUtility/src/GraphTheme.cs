@@ -194,12 +194,15 @@ namespace SuperMap.IS.Utility
 			this.ForeignDataParam = (ForeignDataParam)info.GetValue("FDP",typeof(ForeignDataParam));
 			this.MaxScale = info.GetDouble("MAS");
 			this.MinScale = info.GetDouble("MIS");
-			this.ShowLeaderLines = info.GetBoolean("SLL");
-			this.LeaderLineStyle = (Style)info.GetValue("LLS",typeof(Style));
-			this.FixedGraph = info.GetBoolean("FG");
-			// Only the OF, OXE, OYE, SXAT and BW entries are guarded by the member count; SLL, LLS
-			// and FG above are read unconditionally, so a stream without those names throws from
-			// GetBoolean or GetValue before this check is reached. GetObjectData always writes 31
+			if(info.MemberCount > 28)
+			{
+				this.ShowLeaderLines = info.GetBoolean("SLL");
+				this.LeaderLineStyle = (Style)info.GetValue("LLS",typeof(Style));
+				this.FixedGraph = info.GetBoolean("FG");
+			}
+			// The OF, OXE, OYE, SXAT and BW entries are guarded by the member count below, and SLL,
+			// LLS and FG above are read only when the count shows they were written, so older
+			// streams without those names keep the defaults. GetObjectData always writes 31
 			// entries, so data it produced always passes the test.
 			int count = info.MemberCount;
 			if(count > 23)
