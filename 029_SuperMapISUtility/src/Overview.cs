@@ -57,7 +57,7 @@ namespace SuperMap.IS.Utility
         /// </summary>
         public override int GetHashCode()
         {
-            string s = this.MapName;
+            string s = this.MapName ?? string.Empty;
             if (this.Viewer != null)
             {
                 s += ",";
@@ -81,8 +81,8 @@ namespace SuperMap.IS.Utility
         }
 
         /// <summary>
-        /// Equality is decided by hash codes alone, so any object with the same hash counts as
-        /// equal, including objects of other types or instances whose Url differs.
+        /// Equality compares the map name, the viewer size and the bounds corners of another
+        /// Overview, the same values that feed the hash; Url and the viewer position are left out.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -90,7 +90,36 @@ namespace SuperMap.IS.Utility
             {
                 return false;
             }
-            return (this.GetHashCode() == obj.GetHashCode());
+            Overview other = obj as Overview;
+            if (other == null || this.MapName != other.MapName)
+            {
+                return false;
+            }
+            if ((this.Viewer == null) != (other.Viewer == null)
+                || (this.Viewer != null && (this.Viewer.Width != other.Viewer.Width || this.Viewer.Height != other.Viewer.Height)))
+            {
+                return false;
+            }
+            if ((this.ViewBounds == null) != (other.ViewBounds == null))
+            {
+                return false;
+            }
+            if (this.ViewBounds != null)
+            {
+                MapRect a = this.ViewBounds;
+                MapRect b = other.ViewBounds;
+                if ((a.LeftBottom == null) != (b.LeftBottom == null)
+                    || (a.LeftBottom != null && (a.LeftBottom.X != b.LeftBottom.X || a.LeftBottom.Y != b.LeftBottom.Y)))
+                {
+                    return false;
+                }
+                if ((a.RightTop == null) != (b.RightTop == null)
+                    || (a.RightTop != null && (a.RightTop.X != b.RightTop.X || a.RightTop.Y != b.RightTop.Y)))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         #region # 参数
