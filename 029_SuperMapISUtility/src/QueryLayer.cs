@@ -92,15 +92,18 @@ namespace SuperMap.IS.Utility
         /// <param name="context">StreamingContext对象。</param>
         protected QueryLayer(SerializationInfo info, StreamingContext context)
         {
-            // Seven keys including "H" are read unconditionally, so data without "H" throws even
-            // though the count check allows six members.
+            // Six keys are read unconditionally; "R" and "H" are read only when the member
+            // count shows they are present.
             this.GroupClause = info.GetString("GC");
             this.ID = info.GetInt32("ID");
             this.Name = info.GetString("N");
             this.ReturnFields = (String[])info.GetValue("RF", typeof(String[]));
             this.SortClause = info.GetString("SC");
             this.WhereClause = info.GetString("WC");
-            this.Highlight = (Highlight)info.GetValue("H", typeof(Highlight));
+            if (info.MemberCount > 7)
+            {
+                this.Highlight = (Highlight)info.GetValue("H", typeof(Highlight));
+            }
             // Only data with at least seven members is assumed to carry "R"; otherwise
             // RelQueryTableInfos stays null.
             if (info.MemberCount > 6)
