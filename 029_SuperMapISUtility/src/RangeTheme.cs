@@ -386,7 +386,11 @@ namespace SuperMap.IS.Utility
 					for(int i=0;i<this.BreakValues.Length+1;i++)
 					{
 						textWriter.WriteStartElement("sml:RangeItem");
-						if(i==0)
+						if(this.BreakValues.Length==0)
+						{
+							range=string.Empty;
+						}
+						else if(i==0)
 						{
 							range="X&lt;"+this.BreakValues[i].ToString(CultureInfo.InvariantCulture);
 						}
