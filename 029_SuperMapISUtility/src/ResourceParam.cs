@@ -41,8 +41,8 @@ namespace SuperMap.IS.Utility
         /// </summary>
         public ResourceParam()
         {
-            // The parameterless path always sets a Style so GetHashCode can call it without a null
-            // check. The other constructors keep whatever is passed in, including null.
+            // The parameterless path always sets a Style. The other constructors keep whatever is
+            // passed in, including null.
             this.Style = new Style();
         }
 
@@ -114,9 +114,8 @@ namespace SuperMap.IS.Utility
         /// <returns>返回当前实例的哈希代码。</returns>
         public override int GetHashCode()
         {
-            // GetHashCode throws NullReferenceException when Style is null, but Equals accepts a
-            // null Style.
-            return this.Style.GetHashCode() ^
+            // A null Style hashes as 0, matching Equals, which accepts a null Style.
+            return (this.Style == null ? 0 : this.Style.GetHashCode()) ^
                    this.ResourceType.GetHashCode() ^
                    this.ImageFormat.GetHashCode() ^
                    this.Width.GetHashCode() ^
