@@ -359,9 +359,9 @@ namespace SuperMap.IS.Utility
                     bf.Serialize(ms, appInfo);
                 }
                 byte[] b = ms.ToArray();
-                // The SOAP bytes are reinterpreted as UTF-16 text, and Deserialize reverses this
-                // with the same encoding. Both must keep Encoding.Unicode.
-                string str = System.Text.Encoding.Unicode.GetString(b);
+                // The SOAP bytes are UTF-8 XML and are returned as that text. Deserialize turns
+                // text starting with '<' back into UTF-8 bytes; other text is read as UTF-16.
+                string str = System.Text.Encoding.UTF8.GetString(b);
                 return str;
             }
         }
@@ -378,7 +378,9 @@ namespace SuperMap.IS.Utility
         {
             if (strAppInfo == null)
                 return null;
-            byte[] b = System.Text.Encoding.Unicode.GetBytes(strAppInfo);
+            byte[] b = strAppInfo.StartsWith("<", StringComparison.Ordinal)
+                ? System.Text.Encoding.UTF8.GetBytes(strAppInfo)
+                : System.Text.Encoding.Unicode.GetBytes(strAppInfo);
             // Every CLR type named in the XML is checked before SoapFormatter builds any object,
             // so only the two types listed in CheckSoapType can be created.
             CheckSoapTypes(b);
