@@ -399,7 +399,7 @@ namespace SuperMap.IS.Utility
 						{
 							textWriter.WriteStartElement("sml:UniqueItem");
 							textWriter.WriteElementString("sml:Value",this.Values[i]);
-							ThemeHelper.WriteStyle("sml:GeoStyle",this.Displays[i],textWriter);
+							ThemeHelper.WriteStyle("sml:GeoStyle",(this.Displays!=null&&i<this.Displays.Length)?this.Displays[i]:null,textWriter);
 							textWriter.WriteEndElement();
 						}
 					}
