@@ -125,6 +125,7 @@ namespace SuperMap.Tools
             this.textBoxPath.Size = new System.Drawing.Size(434, 21);
             this.textBoxPath.TabIndex = 9;
             this.textBoxPath.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxPath_KeyDown);
+            this.textBoxPath.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.textBoxPath_PreviewKeyDown);
             // 
             // labelPath
             // 
@@ -326,7 +327,8 @@ namespace SuperMap.Tools
         private void ReadConfigration()
         {
             // Any failure is swallowed. If App.xml is missing, unreadable, or has no
-            // /configuration/history node, m_xmlDocument and m_refHistoryList can be left unset.
+            // /configuration/history node, m_xmlDocument can be left unset and m_refHistoryList empty.
+            m_refHistoryList = new List<ReferenceInfoGroup>();
             try
             {
                 // 定制文件夹
@@ -379,8 +381,8 @@ namespace SuperMap.Tools
             {
                 ReferenceInfoGroup group = new ReferenceInfoGroup();
                 // This is the element name written by BuildHistory, e.g. "MyProj_at_..." with the
-                // time appended.
-                group.Name = groupNode.Name;
+                // time appended, decoded back from its XML name.
+                group.Name = XmlConvert.DecodeName(groupNode.Name);
 
                 foreach (XmlNode child in groupNode.ChildNodes)
                 {
@@ -625,6 +627,10 @@ namespace SuperMap.Tools
             if (sameGroupCount < 1)
             {
                  XmlNode rootNode = m_xmlDocument.SelectSingleNode("/configuration/history");
+                if (rootNode == null)
+                {
+                    return;
+                }
 
                 DateTime currDate = DateTime.Now;
                 // The name is used as an XML element name. Time parts are not padded, so 9:04:05
@@ -642,7 +648,7 @@ namespace SuperMap.Tools
                 xmlNodeName.Append(currDate.Minute.ToString());
                 xmlNodeName.Append(currDate.Second.ToString());
 
-                XmlElement groupNode =  m_xmlDocument.CreateElement(xmlNodeName.ToString());
+                XmlElement groupNode =  m_xmlDocument.CreateElement(XmlConvert.EncodeLocalName(xmlNodeName.ToString()));
                 foreach (ReferenceInfo refInfo in refInfoGroup.RefInfoList)
                 {                
                     groupNode.AppendChild(BuildXMLNodeFromRefInfo(refInfo));
@@ -715,6 +721,14 @@ namespace SuperMap.Tools
             }
 
             listViewBrowse.Sort();
+        }
+
+        private void textBoxPath_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (e.KeyData == Keys.Enter)
+            {
+                e.IsInputKey = true;
+            }
         }
 
         private void textBoxPath_KeyDown(object sender, KeyEventArgs e)
