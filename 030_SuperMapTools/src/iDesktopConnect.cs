@@ -124,9 +124,10 @@ namespace SuperMap.Tools
         private void AddSuperMapReferences()
         {
             FormReferencesAdded dlg = new FormReferencesAdded();
-            // A null result is not checked here, so the References access below throws when no
-            // suitable project is selected.
+            // A null result means no suitable project is selected, so nothing is done.
             VSProject2 selectedVSProject = GetSelectedProject();
+            if (selectedVSProject == null)
+                return;
             
             //添加已经存在的SuperMap引用到列表中
             int iRefCount = selectedVSProject.References.Count;
