@@ -103,9 +103,9 @@ namespace SuperMap.Desktop
                     double radius = this.Parameters[1].Length;
                     double startAngle = this.Parameters[2].Angle;
                     double sweepAngle = this.Parameters[3].Angle;
-                    // Only a positive sweep builds an arc. A negative sweep passes VerifyInput but
-                    // yields null here, and no success or failure is reported.
-                    if (sweepAngle > 0)
+                    // Any non-zero sweep builds an arc. A negative sweep runs the other way, as in
+                    // the preview.
+                    if (sweepAngle != 0)
                     {
                         geometry = new GeoArc(center, radius, startAngle, sweepAngle);
                         if (geometry != null)
