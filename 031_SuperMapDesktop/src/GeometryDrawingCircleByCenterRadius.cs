@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override ParameterInputMethod GetNextParameterInputMethod()
         {
-            ParameterInputMethod parameterType = new ParameterInputMethod(DrawingParameterType.None);
+            ParameterInputMethod parameterType = new ParameterInputMethod(DrawingParameterType.Point);
 
             try
             {
