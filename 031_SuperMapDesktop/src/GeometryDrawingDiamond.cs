@@ -91,11 +91,9 @@ namespace SuperMap.Desktop
                     parameterType.ParameterType = DrawingParameterType.Angle;
                     parameterType.BasePoint2D = base.Parameters[0].Point2D;
                     // Computes the direction of the first side in degrees, 0..360, as the base for
-                    // the angle input. When the x difference is not positive, pi is added so Atan
-                    // covers the left half-plane. For a side from (0,0) to (-1,-1): Atan(1) plus
-                    // pi gives 225.
-                    double k = (Parameters[1].Point2D.Y - Parameters[0].Point2D.Y) / (Parameters[1].Point2D.X - Parameters[0].Point2D.X);
-                    double angleRad = Parameters[1].Point2D.X - Parameters[0].Point2D.X > 0 ? Math.Atan(k) : Math.Atan(k) + Math.PI;
+                    // the angle input. The quadrant is taken from the signs of both differences.
+                    // For a side from (0,0) to (-1,-1) this gives 225.
+                    double angleRad = Math.Atan2(Parameters[1].Point2D.Y - Parameters[0].Point2D.Y, Parameters[1].Point2D.X - Parameters[0].Point2D.X);
                     double angle = angleRad / 2 / Math.PI * 360;
                     if (angle < 0)
                     {
@@ -198,8 +196,7 @@ namespace SuperMap.Desktop
                 // The direction is read from the stored Parameters rather than the arguments, so
                 // it only agrees with point1 and point2 when they are Parameters[0] and [1], as in
                 // both callers here.
-                double k = (Parameters[1].Point2D.Y - Parameters[0].Point2D.Y) / (Parameters[1].Point2D.X - Parameters[0].Point2D.X);
-                double agreeOfNorth = Parameters[1].Point2D.X - Parameters[0].Point2D.X > 0 ? Math.Atan(k) : Math.Atan(k) + Math.PI;
+                double agreeOfNorth = Math.Atan2(Parameters[1].Point2D.Y - Parameters[0].Point2D.Y, Parameters[1].Point2D.X - Parameters[0].Point2D.X);
                 // The second side runs at the first side's direction plus the entered angle,
                 // converted to radians and reduced modulo 2 pi.
                 double actAngle = (agreeOfNorth + angle / 180 * Math.PI) % (2 * Math.PI);
