@@ -25,6 +25,11 @@ namespace SuperMap.Desktop
 		/// The polygon before the last notch, kept so that Undo can restore it in one step.
 		/// </summary>
 		private GeoRegion m_preRegion;
+		/// <summary>
+		/// The polygons before each notch, most recent on top, so that repeated Undo steps back
+		/// through every notch.
+		/// </summary>
+		private Stack<GeoRegion> m_preRegions = new Stack<GeoRegion>();
 
 		/// <summary>
 		/// 初始化 GeometryDrawingNewOrthogonalPolygon 类的新实例。
@@ -90,7 +95,7 @@ namespace SuperMap.Desktop
 			// polygon saved before that notch.
 			if (this.Parameters.Count > 3 && (this.Parameters.Count - 3) % 2 == 0)
 			{
-				this.m_resultRegion = this.m_preRegion;
+				this.m_resultRegion = this.m_preRegions.Count > 0 ? this.m_preRegions.Pop() : this.m_preRegion;
 			}
 
 			base.Undo();
@@ -126,6 +131,7 @@ namespace SuperMap.Desktop
 					Rectangle2D bounds = new Rectangle2D(center, size);
 
 					this.m_resultRegion = new GeoRectangle(bounds, this.m_rotation).ConvertToRegion();
+					this.m_preRegions.Clear();
 				}
 				else
 				{
@@ -136,9 +142,11 @@ namespace SuperMap.Desktop
 						// The current polygon is saved before it is replaced so that Undo can
 						// return to it.
 						this.m_preRegion = this.m_resultRegion;
+						this.m_preRegions.Push(this.m_resultRegion);
 						this.m_resultRegion = this.ComputResultRegion(this.m_resultRegion, this.Parameters[this.Parameters.Count - 1].Point2D, newParam.Point2D);
 						if (this.m_resultRegion == null)
 						{
+							this.m_preRegions.Pop();
 							// If no notch can be built, for example because no edge lies beside
 							// the previous point, the point is refused and the polygon stays null
 							// until undone.
