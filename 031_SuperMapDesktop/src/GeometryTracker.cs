@@ -162,7 +162,10 @@ namespace SuperMap.Desktop
                     }
                 }
 
-                formMap.MapControl.TrackMode = SuperMap.UI.TrackMode.Track;
+                if (formMap.MapControl.TrackMode != SuperMap.UI.TrackMode.Edit)
+                {
+                    formMap.MapControl.TrackMode = SuperMap.UI.TrackMode.Track;
+                }
             }
             catch (System.Exception exception)
             {
