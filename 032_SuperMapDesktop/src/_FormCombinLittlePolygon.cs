@@ -201,6 +201,11 @@ namespace SuperMap.Desktop
 						{
 							(dataGridViewRow.Cells[this.m_columnNodeSnapToleranceIndex] as DataGridViewNumbricTextBoxCell).Value =
 								formSetUniteValue.NodeSnapTolerance;
+							CombineParam combineParam = dataGridViewRow.Tag as CombineParam;
+							if (combineParam != null)
+							{
+								combineParam.VertexTolerance = formSetUniteValue.NodeSnapTolerance;
+							}
 						}
 					}
 					if (formSetUniteValue.m_checkBoxPolygonAreaTolerance.Checked)
@@ -209,6 +214,11 @@ namespace SuperMap.Desktop
 						{
 							(dataGridViewRow.Cells[this.m_columnPolygonAreaToleranceIndex] as DataGridViewNumbricTextBoxCell).Value =
 								formSetUniteValue.PolygonAreaTolerance;
+							CombineParam combineParam = dataGridViewRow.Tag as CombineParam;
+							if (combineParam != null)
+							{
+								combineParam.PolygonAreaTolerance = formSetUniteValue.PolygonAreaTolerance;
+							}
 						}
 					}
 					if (formSetUniteValue.m_checkBoxDeleteSingleRegion.Checked)
@@ -217,6 +227,11 @@ namespace SuperMap.Desktop
 						{
 							(dataGridViewRow.Cells[this.m_columnDeleteSingleRegionIndex] as DataGridViewCheckBoxImageAndTextCell).Checked =
 								formSetUniteValue.DeleteSingleRegion;
+							CombineParam combineParam = dataGridViewRow.Tag as CombineParam;
+							if (combineParam != null)
+							{
+								combineParam.IsDeleteSingleRegion = formSetUniteValue.DeleteSingleRegion;
+							}
 						}
 					}
 				}
@@ -406,6 +421,7 @@ namespace SuperMap.Desktop
 		{
 			bool result = true;
 			bool isCloseDataset = true;
+			this.m_isCloseAll = false;
 			try
 			{
 				// Stepped is subscribed for the duration of the loop only. The unsubscribe in
