@@ -217,7 +217,7 @@ namespace SuperMap.Desktop
             | System.Windows.Forms.AnchorStyles.Right)));
             this.m_textBoxEXP.DecimalDigits = 22;
             this.m_textBoxEXP.Value = 2D;
-            this.m_textBoxEXP.Value = 0D;
+            this.m_textBoxEXP.Value = 2D;
             this.m_textBoxEXP.Location = new System.Drawing.Point(112, 47);
             this.m_textBoxEXP.MinValue = 0D;
             this.m_textBoxEXP.Name = "m_textBoxEXP";
