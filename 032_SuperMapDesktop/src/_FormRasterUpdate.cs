@@ -603,13 +603,12 @@ namespace SuperMap.Desktop
                         string tempSourceFileName = (tempRow.Cells[this.m_columnDatasource.Index] as DataGridViewImageAndTextCell).StringValue;
                         string extName = tempRow.Cells[this.m_columnDatasource.Index].Tag.ToString();
 
-                        // Equals is ordinal and case-sensitive, so ".TIF" or ".Png" matches no
-                        // branch, and that row adds no import setting and gets no result.
-                        if (extName.Equals(".img"))
+                        // Equals ignores case, so ".TIF" or ".Png" matches its branch. Any other
+                        // extension adds no import setting and gets no result.
+                        if (extName.Equals(".img", StringComparison.OrdinalIgnoreCase))
                         {
                             ImportSettingIMG importSettingIMG = new ImportSettingIMG();
                             importSettingIMG.ImportingAsGrid = tempDestDataset.Type==DatasetType.Grid;
-                            importSettingIMG.ImportingAsGrid = true;
                             importSettingIMG.SourceFilePath = tempSourceFileName;
                             importSettingIMG.TargetDatasetName = tempDestDataset.Name;
                             importSettingIMG.TargetDatasource = tempDatasource;
@@ -622,7 +621,7 @@ namespace SuperMap.Desktop
                             importSettingIMG.TargetEncodeType = tempDestDataset.EncodeType;
                             importSettings.Add(importSettingIMG);
                         }
-                        else if (extName.Equals(".png"))
+                        else if (extName.Equals(".png", StringComparison.OrdinalIgnoreCase))
                         {
                             ImportSettingPNG importSettingPNG = new ImportSettingPNG();
                             importSettingPNG.ImportingAsGrid = tempDestDataset.Type == DatasetType.Grid;
@@ -638,7 +637,7 @@ namespace SuperMap.Desktop
                             importSettingPNG.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingPNG);
                         }
-                        else if (extName.Equals(".tif") || extName.Equals(".tiff"))
+                        else if (extName.Equals(".tif", StringComparison.OrdinalIgnoreCase) || extName.Equals(".tiff", StringComparison.OrdinalIgnoreCase))
                         {
                             ImportSettingTIF importSettingTIF = new ImportSettingTIF();
                             importSettingTIF.ImportingAsGrid = tempDestDataset.Type == DatasetType.Grid;
@@ -650,7 +649,7 @@ namespace SuperMap.Desktop
                             importSettingTIF.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingTIF);
                         }
-                        else if (extName.Equals(".jpg") || extName.Equals(".jpeg"))
+                        else if (extName.Equals(".jpg", StringComparison.OrdinalIgnoreCase) || extName.Equals(".jpeg", StringComparison.OrdinalIgnoreCase))
                         {
                             ImportSettingJPG importSettingJPG = new ImportSettingJPG();
                             importSettingJPG.ImportingAsGrid = tempDestDataset.Type == DatasetType.Grid;
@@ -662,7 +661,7 @@ namespace SuperMap.Desktop
                             importSettingJPG.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingJPG);
                         }
-                        else if (extName.Equals(".gif"))
+                        else if (extName.Equals(".gif", StringComparison.OrdinalIgnoreCase))
                         {
                             ImportSettingGIF importSettingGIF = new ImportSettingGIF();
                             importSettingGIF.ImportingAsGrid = tempDestDataset.Type == DatasetType.Grid;
@@ -674,7 +673,7 @@ namespace SuperMap.Desktop
                             importSettingGIF.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingGIF);
                         }
-                        else if (extName.Equals(".bmp"))
+                        else if (extName.Equals(".bmp", StringComparison.OrdinalIgnoreCase))
                         {
                             ImportSettingBMP importSettingBMP = new ImportSettingBMP();
                             importSettingBMP.ImportingAsGrid = tempDestDataset.Type == DatasetType.Grid;
