@@ -206,7 +206,7 @@ namespace SuperMap.Desktop
                 string message = string.Empty; // 输出的记录.
                 // With a start and end point, all parts of the selected regions are merged into
                 // one region, which yields one center line saved as a single record.
-                if (m_checkBoxSelectStartAndEndPoint.Checked)
+                if (m_checkBoxSelectStartAndEndPoint.Checked && m_checkBoxConvertSelectRegions.Checked)
                 {
                     Dataset srcDataset = m_comboBoxSrcDataset.SelectedDataset;
                     GeoLine resultGeoLine = null;
@@ -375,6 +375,7 @@ namespace SuperMap.Desktop
                 m_textBoxStartY.Text = m_startPoint.Y.ToString();
                 m_textBoxEndX.Text = m_endPoint.X.ToString();
                 m_textBoxEndY.Text = m_endPoint.Y.ToString();
+                CheckButtonEnabled();
             }
             catch (Exception ex)
             {
@@ -466,11 +467,11 @@ namespace SuperMap.Desktop
             try
             {
                 // OK stays disabled when there is no source, the dataset name is invalid, no
-                // writable result datasource is chosen, or start/end mode is on and either point
-                // is still empty.
+                // writable result datasource is chosen, or start/end mode is on for the converted
+                // selection and either point is still empty.
                 if ((m_comboBoxSrcDataset.SelectedDataset == null && !m_checkBoxConvertSelectRegions.Checked) ||
                     m_textBoxDatasetName.IsError || m_comboBoxResultDatasource.SelectedDatasource == null ||
-                    (m_checkBoxSelectStartAndEndPoint.Checked && (m_startPoint.IsEmpty || m_endPoint.IsEmpty)))
+                    (m_checkBoxSelectStartAndEndPoint.Checked && m_checkBoxConvertSelectRegions.Checked && (m_startPoint.IsEmpty || m_endPoint.IsEmpty)))
                 {
                     m_buttonOK.Enabled = false;
                 }
@@ -665,6 +666,7 @@ namespace SuperMap.Desktop
                     }
                 }
                 m_endPoint = endPoint;
+                CheckButtonEnabled();
             }
             catch (Exception ex)
             {
@@ -688,6 +690,7 @@ namespace SuperMap.Desktop
                     }
                 }
                 m_startPoint = startPoint;
+                CheckButtonEnabled();
             }
             catch (Exception ex)
             {
