@@ -250,8 +250,8 @@ namespace SuperMap.Desktop
 
 		/// <summary>
 		/// Returns line datasets and region datasets, each sorted by name. Ascending puts lines
-		/// first, descending puts regions first; network datasets in the list are not included in
-		/// the result, and any other SortOrder gives an empty array.
+		/// first, descending puts regions first; network datasets in the list are sorted with the
+		/// lines, and any other SortOrder gives an empty array.
 		/// </summary>
 		private Dataset[] Sort(SortOrder mode)
 		{
@@ -262,7 +262,7 @@ namespace SuperMap.Desktop
 				List<Dataset> datasetRegionList = new List<Dataset>();
 				foreach (VectorResampleEntity item in m_resampleList)
 				{
-                    if (item.Dataset.Type == DatasetType.Line)
+                    if (item.Dataset.Type == DatasetType.Line || item.Dataset.Type == DatasetType.Network)
 					{
 						datasetLineList.Add(item.Dataset);
                     }
@@ -768,6 +768,11 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
+				if (!this.m_comboBoxResampleType.Focused)
+				{
+					return;
+				}
+
 				foreach (string id in m_lastSelectedCellID)
 				{
 					VectorResampleEntity entity = m_resampleList.Find(t => t.ID.Equals(id));
@@ -787,7 +792,7 @@ namespace SuperMap.Desktop
 			{
 				// The Enabled check keeps programmatic Checked changes on a mixed selection, where
 				// the box is disabled, from being written to the entities.
-				if (this.m_checkBoxSaveSmallGeometry.Enabled)
+				if (this.m_checkBoxSaveSmallGeometry.Enabled && this.m_checkBoxSaveSmallGeometry.Focused)
 				{
 					foreach (string id in m_lastSelectedCellID)
 					{
