@@ -38,9 +38,9 @@ namespace SuperMap.Desktop
             try
             {
                 IFormLayout formLayout = Application.ActiveForm as IFormLayout;
-                // Enabled only with three or more selected elements; with two or fewer the button
+                // Enabled only with two or more selected elements; with one or none the button
                 // stays disabled.
-                if (formLayout != null && formLayout.MapLayoutControl.MapLayout.Selection.Count > 2)
+                if (formLayout != null && formLayout.MapLayoutControl.MapLayout.Selection.Count > 1)
                 {
                     enable = true;
                 }
