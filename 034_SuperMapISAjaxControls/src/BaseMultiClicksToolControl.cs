@@ -285,7 +285,7 @@ namespace SuperMap.IS.AjaxControls
             #region 客户端 onclick 事件处理
             // MapControl must be set by OnLoad before rendering, or this line throws
             // NullReferenceException.
-            onclientClickHandler = MapControl.ClientID + ".container.style.cursor=' " + this.CursorUrl + "';"
+            onclientClickHandler = MapControl.ClientID + ".container.style.cursor='url(" + this.CursorUrl + "), auto';"
                 + "if (this.parentNode != null) {"
                     + "var imgs = this.parentNode.getElementsByTagName('img');"
                     + "for(var i = 0; i < imgs.length; i++) {"
