@@ -375,8 +375,8 @@ namespace SuperMap.IS.AjaxControls.Design
 
             try
             {
-                // A missing or unreadable file is swallowed here, and the file is then rewritten
-                // holding only the new properties.
+                // A missing file is swallowed here, and the file is then written holding only the
+                // new properties. An existing file that cannot be read is left untouched.
                 resxReader = new ResXResourceReader(resxFileFullName);
                 foreach (DictionaryEntry keyValue in resxReader)
                 {
@@ -386,7 +386,10 @@ namespace SuperMap.IS.AjaxControls.Design
             }
             catch
             {
-
+                if (File.Exists(resxFileFullName))
+                {
+                    return false;
+                }
             }
             finally
             {
@@ -1431,7 +1434,7 @@ namespace SuperMap.IS.AjaxControls.Design
 
             Type pptTranType = System.Type.GetType("EnvDTE.ProjectItem, EnvDTE");
 
-            for (int j = 1; j < ptTran; j++)
+            for (int j = 0; j < ptTran; j++)
             {
                 // ProjectItems is also 1-based, so index j + 1 is passed.
                 object row = midertoProj.Invoke(pToolColObj, new object[] { j + 1 });
