@@ -765,6 +765,27 @@ namespace SuperMap.IS.AjaxControls
         }
 
 
+        private static string EscapeJsString(string s)
+        {
+            if (string.IsNullOrEmpty(s))
+            {
+                return string.Empty;
+            }
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(s.Length);
+            foreach (char c in s)
+            {
+                if (c < 0x20 || c == '\'' || c == '"' || c == '\\' || c == '<' || c == '>' || c == '&' || c == '\u2028' || c == '\u2029')
+                {
+                    sb.AppendFormat(CultureInfo.InvariantCulture, "\\u{0:x4}", (int)c);
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
+
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
@@ -788,7 +809,7 @@ namespace SuperMap.IS.AjaxControls
             + ";param.expandButtonImg='" + this.ExpandButtonImg
             + "';param.collapseButtonImg='" + this.CollapseButtonImg
             + "';param.expanded=" + this.Expanded.ToString().ToLower(CultureInfo.InvariantCulture)
-            + ";param.title='" + this.Title
+            + ";param.title='" + EscapeJsString(this.Title)
             + "';param.left='" + this.Left.Value.ToString("R", System.Globalization.NumberFormatInfo.InvariantInfo)
             + "';param.top='" + this.Top.Value.ToString("R", System.Globalization.NumberFormatInfo.InvariantInfo)
             + "';var container = document.getElementById('" + this.ClientID
