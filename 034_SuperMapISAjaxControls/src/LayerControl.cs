@@ -696,10 +696,10 @@ namespace SuperMap.IS.AjaxControls
                 "param.resetButtonText='" + EncodeScriptString(ResetButtonText) + "';" +
                 "param.buttonCssClass='" + EncodeScriptString(ButtonCssClass) + "';" +
                 "param.checkBoxCssClass='" + EncodeScriptString(CheckBoxCssClass) + "';" +
-                "param.headerBackColor='" + HeaderBackColor.Name + "';" +
+                "param.headerBackColor='" + System.Drawing.ColorTranslator.ToHtml(HeaderBackColor) + "';" +
                 "param.headerFont='" + Internal.AjaxPro.JavaScriptSerializer.Serialize(headerFont) + "';" +
                 "param.headerForeColor='" + System.Drawing.ColorTranslator.ToHtml(HeaderForeColor) + "';" +
-                "param.itemBackColor='" + ItemBackColor.Name + "';" +
+                "param.itemBackColor='" + System.Drawing.ColorTranslator.ToHtml(ItemBackColor) + "';" +
                 "param.itemFont='" + Internal.AjaxPro.JavaScriptSerializer.Serialize(itemFont) + "';" +
                 "param.itemForeColor='" + System.Drawing.ColorTranslator.ToHtml(ItemForeColor) + "';" +
                 "param.separator='" + EncodeScriptString(Separator) + "';" +
