@@ -362,7 +362,7 @@ namespace SuperMap.IS.AjaxControls
                     writer.WriteLine("\t\t\t<tr><td align=\"center\">");
 
                     //地图的加载是从图像处理程序中获取的，URL每次都不一样
-                    writer.WriteLine("\t\t\t\t<img id=\"imgMap\" src=\"" + System.Web.HttpUtility.HtmlAttributeEncode(this.mapUrl) + "\" border=\"0\" style=\"\" />");
+                    writer.WriteLine("\t\t\t\t<img id=\"imgMap\" src=\"" + System.Web.HttpUtility.HtmlAttributeEncode(this.PrintMapUrl) + "\" border=\"0\" style=\"\" />");
                     writer.WriteLine("\t\t\t</td></tr>");
 
                     writer.WriteLine("\t\t\t<tr><td height=10></td></tr>");
