@@ -457,10 +457,10 @@ namespace SuperMap.IS.AjaxControls
                 script += "param.viewBounds= new SuperMap.IS.MapRect();" +
                           "param.viewBounds.leftBottom = new SuperMap.IS.MapCoord();" +
                           "param.viewBounds.rightTop = new SuperMap.IS.MapCoord();" +
-                          "param.viewBounds.leftBottom.x = " + ViewBounds.LeftBottom.X + ";" +
-                          "param.viewBounds.leftBottom.y = " + ViewBounds.LeftBottom.Y + ";" +
-                          "param.viewBounds.rightTop.x = " + ViewBounds.RightTop.X + ";" +
-                          "param.viewBounds.rightTop.y = " + ViewBounds.RightTop.Y + ";";
+                          "param.viewBounds.leftBottom.x = " + ViewBounds.LeftBottom.X.ToString(CultureInfo.InvariantCulture) + ";" +
+                          "param.viewBounds.leftBottom.y = " + ViewBounds.LeftBottom.Y.ToString(CultureInfo.InvariantCulture) + ";" +
+                          "param.viewBounds.rightTop.x = " + ViewBounds.RightTop.X.ToString(CultureInfo.InvariantCulture) + ";" +
+                          "param.viewBounds.rightTop.y = " + ViewBounds.RightTop.Y.ToString(CultureInfo.InvariantCulture) + ";";
 
             }
 
@@ -651,7 +651,7 @@ namespace SuperMap.IS.AjaxControls
             // The field is replaced by the map's result. If the result is null, the next access to
             // the overview property builds a new default Overview.
             this.overview = _tcpMap.GetOverview(overview);
-            if (overview != null)
+            if (_overview != null)
             {
                 this.OverviewUrl = overview.Url;
                 this.ViewBounds = overview.ViewBounds;
@@ -711,8 +711,8 @@ namespace SuperMap.IS.AjaxControls
         /// <summary>
         /// Uses a centre-distance test. Two rects overlap when their centres are closer than half
         /// the summed width and half the summed height. When both are null the result is false.
-        /// When only one is null the result is true. A centre offset within 1E-10 on either axis
-        /// alone also returns true.
+        /// When only one is null the result is true. A centre offset within 1E-10 on both axes
+        /// also returns true.
         /// </summary>
         private bool IntersectViewBounds(MapRect first, MapRect second)
         {
@@ -728,7 +728,7 @@ namespace SuperMap.IS.AjaxControls
 
             double offsetX = Math.Abs(first.Center.X - second.Center.X);
             double offsetY = Math.Abs(first.Center.Y - second.Center.Y);
-            if (offsetX <= _verySmallNum ||
+            if (offsetX <= _verySmallNum &&
                 offsetY <= _verySmallNum)
             {
                 return true;
