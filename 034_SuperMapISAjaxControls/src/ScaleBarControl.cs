@@ -347,11 +347,11 @@ namespace SuperMap.IS.AjaxControls
                 "param.height=" + Height.Value.ToString("R", NumberFormatInfo.InvariantInfo) + ";" +
                 "param.zoomBarImageLength=" + ZoomBarImageLength.Value.ToString("R", NumberFormatInfo.InvariantInfo) + ";" +
                 "param.zoomBarStartAt=" + ZoomBarStartAt.Value + ";" +
-                "param.sliderImageUrl='" + SliderImageUrl + "';" +
+                "param.sliderImageUrl='" + EscapeJsString(SliderImageUrl) + "';" +
                 "param.useIntersectedZoomBar=" + UseIntersectedZoomBar.ToString().ToLower(CultureInfo.InvariantCulture) + ";" +
-                "param.zoomBarImageUrl='" + ZoomBarImageUrl + "';" +
-                "param.zoomOutImageUrl='" + ZoomOutImageUrl + "';" +
-                "param.zoomInImageUrl='" + ZoomInImageUrl + "';" +
+                "param.zoomBarImageUrl='" + EscapeJsString(ZoomBarImageUrl) + "';" +
+                "param.zoomOutImageUrl='" + EscapeJsString(ZoomOutImageUrl) + "';" +
+                "param.zoomInImageUrl='" + EscapeJsString(ZoomInImageUrl) + "';" +
                 "param.ordinal=" + Ordinal.ToString().ToLower(CultureInfo.InvariantCulture) + ";" +
                 "param.position='" + (int)Position + "';" +
                 "var container = document.getElementById('" + this.ClientID + "');" +
@@ -378,6 +378,30 @@ namespace SuperMap.IS.AjaxControls
             base.Render(writer);
         }
         #endregion
+
+        /// <summary>
+        /// 将字符串转换为可安全放入JavaScript单引号字符串中的形式
+        /// </summary>
+        private static string EscapeJsString(string value)
+        {
+            if (value == null)
+            {
+                return string.Empty;
+            }
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if ((c < 128 && char.IsLetterOrDigit(c)) || c == '/' || c == '.' || c == '_' || c == '-' || c == ':')
+                {
+                    sb.Append(c);
+                }
+                else
+                {
+                    sb.Append("\\u").Append(((int)c).ToString("x4", CultureInfo.InvariantCulture));
+                }
+            }
+            return sb.ToString();
+        }
 
         /// <summary>
         /// 初始化一个ScaleBarControl类的实例
