@@ -59,6 +59,7 @@ namespace SuperMap.IS.AjaxControls
             {
                 throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "{0}" + Resources.BaseControl_Des_MapIDError + "{1}", this.ID, (MapControlID == null) ? "null" : MapControlID), "MapControlID");
             }
+            base.OnLoad(e);
         }
     }
 }
