@@ -312,7 +312,7 @@ namespace SuperMap.IS.AjaxControls.Utility
 
         public void CopyTo(Action[] array,int index)
         {
-            ((ICollection)this).CopyTo(array,index);
+            _actionHashtable.Values.CopyTo(array,index);
         }
 
         public object SyncRoot
