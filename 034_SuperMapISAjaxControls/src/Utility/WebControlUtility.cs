@@ -221,9 +221,9 @@ namespace SuperMap.IS.AjaxControls.Utility
 		/// <returns>处理后的字符串。</returns>
 		public static string EncodeJavascriptText(string str)
 		{
-			str = str.Replace("'", "\\'");
+			str = str.Replace("\\", "\\\\");
 			str = str.Replace("\"", "\\\"");
-			str = str.Replace("\\", "\\");
+			str = str.Replace("'", "\\'");
 			return str;
 		}
 
