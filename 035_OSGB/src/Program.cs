@@ -41,9 +41,9 @@ namespace OSGB索引文件生成器
                 "</sml:Position>",
                 "<sml:OSGFiles>"
             };
-            // The file is appended to, not replaced, so the .scp must not exist beforehand or it
-            // ends up holding two XML documents.
-            File.AppendAllLines(p, header);
+            // The header replaces any earlier .scp; the rest is appended after it so the file
+            // holds a single XML document.
+            File.WriteAllLines(p, header);
             File.AppendAllLines(p, list);
             File.AppendAllLines(p, new string[] { "</sml:OSGFiles>", "</SuperMapCache_Unicode>" });
             Console.WriteLine("完成！");
