@@ -363,14 +363,14 @@ namespace SuperMap.IS.WebControls
         }
 
         /// <summary>
-        /// While a MapControl is attached, its current ViewBounds always wins. The stored ViewState
-        /// value is used only without one, and ViewBounds is the last fallback.
+        /// While a MapControl is attached, its current ViewBounds wins whenever it is set. The stored
+        /// ViewState value is used otherwise, and ViewBounds is the last fallback.
         /// </summary>
         private SmIS.Utility.MapRect _indexBounds
         {
             get
             {
-                if (_mapControl != null)
+                if (_mapControl != null && _mapControl.ViewBounds != null)
                     return _mapControl.ViewBounds;
                 object obj = this.ViewState["IndexBounds"];
                 if (obj != null)
@@ -765,7 +765,7 @@ namespace SuperMap.IS.WebControls
             // The request object is replaced by the service's response. If it is null, the lazy
             // getter builds a fresh request on next use.
             overview = _tcpMap.GetOverview(overview);
-            if (overview != null)
+            if (_overview != null)
             {
                 OverviewUrl = overview.Url;
                 ViewBounds = overview.ViewBounds;
@@ -829,9 +829,8 @@ namespace SuperMap.IS.WebControls
             double x = Math.Abs(first.Center.X - second.Center.X);
             double y = Math.Abs(first.Center.Y - second.Center.Y);
             
-            // Centers aligned on either axis count as overlapping regardless of the distance on
-            // the other axis.
-            if (x <= _verySmallNum || y <= _verySmallNum)
+            // Centers aligned on both axes count as overlapping.
+            if (x <= _verySmallNum && y <= _verySmallNum)
                 return true;
             if (x >= (first.Width + second.Width) * 0.5 || y >= (first.Height + second.Height) * 0.5)
                 return false;
