@@ -1003,7 +1003,7 @@ namespace SuperMap.IS.WebControls.Design
             MethodInfo minfo = type_ProjectItems.GetMethod("Item");
 
             Type type_ProjectItem = Type.GetType("EnvDTE.ProjectItem, EnvDTE");
-            for (int i = 1; i < iProjectItemsCount; i++)
+            for (int i = 0; i < iProjectItemsCount; i++)
             {
                 //ProjectItem.SubProject
                 object objProjectItem = minfo.Invoke(objProjectItems, new object[] { i + 1 });
@@ -1058,6 +1058,11 @@ namespace SuperMap.IS.WebControls.Design
             {
                 int length = prefix.Length;
                 return webFormUrl1.Substring(length, webFormUrl1.Length - length).Replace("/", "\\");
+            }
+
+            if (string.IsNullOrEmpty(webProjectUrl1))
+            {
+                return webProjectPath;
             }
 
             //例如 web窗体的URL="http://localhost/aa/bb/DesignMapTrackingTask.aspx" 
