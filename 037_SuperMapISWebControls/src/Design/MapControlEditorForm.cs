@@ -307,7 +307,8 @@ namespace SuperMap.IS.WebControls.Design
 
         private void btnValidate_Click(object sender, System.EventArgs e)
         {
-            // Map names are fetched on a separate thread so connecting does not block the dialog.
+            // Map names are requested from a separate thread; the work is marshalled back to the
+            // dialog's thread, which owns the controls it reads and updates.
             ThreadStart myThreadDelegate = new ThreadStart(ReloadMapNames);
             Thread myThread = new Thread(myThreadDelegate);
             myThread.Start();
@@ -621,6 +622,12 @@ namespace SuperMap.IS.WebControls.Design
 
         private void ReloadMapNames()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new ThreadStart(ReloadMapNames));
+                return;
+            }
+
             // Text edits clear the list, so existing entries mean it still matches the server, and
             // no request is made.
             if (cmbMapNames.Items.Count > 0)
