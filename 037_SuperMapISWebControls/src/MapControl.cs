@@ -1935,6 +1935,8 @@ namespace SuperMap.IS.WebControls
 		{
 			if (e == null || e.ActionParams == null || e.ActionParams.Length == 0)
 				return;
+			if (e.MapCoords == null || e.MapCoords.Length < 2)
+				return;
 			MapCoord center = e.MapCoords[0];
 			MapCoord edge = e.MapCoords[1];
 			double distance = Math.Sqrt((edge.X - center.X) * (edge.X - center.X) + (edge.Y - center.Y) * (edge.Y - center.Y));
