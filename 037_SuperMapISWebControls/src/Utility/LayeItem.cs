@@ -215,10 +215,9 @@ namespace SuperMap.IS.WebControls.Utility
         {
             EnsureWritable();
             LayerItem listItem = value as LayerItem;
-            // Only a match at position 1 or later is rejected, so a duplicate of the item at
-            // position 0 is still accepted.
+            // A match at any position is rejected, so no two items share a Value.
             int foundIndex = this.GetIndexOfValue(listItem.Value);
-            if (foundIndex > 0)
+            if (foundIndex >= 0)
             {
                 throw new ArgumentException(SR.GetString("LayerItemCollection_Add_Execption"), "item");
             }
