@@ -222,11 +222,16 @@ namespace SuperMap.Desktop
                     }
 
 
-                    // The temporary recordset is rescanned once per element, so cost grows as
-                    // elements times records; a row is copied only when its Type text matches the
-                    // current element's kind.
+                    // The temporary recordset is rescanned once per distinct element kind; a row
+                    // is copied only when its Type text matches the current element's kind.
+                    List<ElementType> handledTypes = new List<ElementType>();
                     foreach (NetElement element in elements)
                     {
+                        if (handledTypes.Contains(element.ElementType))
+                        {
+                            continue;
+                        }
+                        handledTypes.Add(element.ElementType);
                         recordsetTmp.MoveFirst();
                         while (!recordsetTmp.IsEOF)
                         {
