@@ -24,6 +24,7 @@ namespace SuperMap.Desktop
         private bool m_saveNodeDataset;
         private bool m_saveEdgeDataset;
         private bool m_saveStopInfoDataset;
+        private bool m_edgeSaved;
 
 
         /// <summary>
@@ -194,8 +195,14 @@ namespace SuperMap.Desktop
                     }
 
                     Dictionary<string, object> fieldValues;
+                    List<Element3DType> savedTypes = new List<Element3DType>();
                     foreach (NetElement3D element in elements)
                     {
+                        if (savedTypes.Contains(element.ElementType))
+                        {
+                            continue;
+                        }
+                        savedTypes.Add(element.ElementType);
                         originRecordset.MoveFirst();
                         while (!originRecordset.IsEOF)
                         {
@@ -274,11 +281,14 @@ namespace SuperMap.Desktop
                 {
                     int[][] edgeIDs = null;
                     edgeIDs = m_netInstance.Result.TransportationAnalystResult.Edges;
+                    m_edgeSaved = true;
                     SaveEdgeDataset(edgeIDs);
+                    isSavedSucceeded = m_edgeSaved;
                 }
             }
             catch (Exception exc)
             {
+                isSavedSucceeded = false;
                 Application.ActiveApplication.Output.Output(exc.StackTrace, InfoType.Exception);
             }
             return isSavedSucceeded;
@@ -501,6 +511,7 @@ namespace SuperMap.Desktop
                             m_netInstance.OnStepped(this, eventArg);
                             if (eventArg.Cancel)
                             {
+                                m_edgeSaved = false;
                                 datasource.Datasets.Delete(datasetEdge.Name);
                                 CommonToolkit.ReleaseRecordset(ref recordSet);
                                 CommonToolkit.ReleaseRecordset(ref recordSetInfo);
@@ -535,6 +546,7 @@ namespace SuperMap.Desktop
                                 m_netInstance.OnStepped(this, eventArg);
                                 if (eventArg.Cancel)
                                 {
+                                    m_edgeSaved = false;
                                     datasource.Datasets.Delete(datasetEdge.Name);
                                     CommonToolkit.ReleaseRecordset(ref recordSet);
                                     CommonToolkit.ReleaseRecordset(ref recordSetInfo);
@@ -556,6 +568,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception exc)
             {
+                m_edgeSaved = false;
                 Application.ActiveApplication.Output.Output(exc.StackTrace, InfoType.Exception);
             }
         }
