@@ -69,9 +69,9 @@ namespace SuperMap.Desktop
 			InitializeComponent();
 			InitializeResources();
 			// These types override the GeoStyle type the designer gives every button: the edge
-			// button edits only a background style and the text button edits a text style. They
+			// button edits a line style and the text button edits a text style. They
 			// must be set after InitializeComponent or the designer value wins.
-			m_buttonConnectedEdgeStyle.Type = StyleType.BackgroundOnly;
+			m_buttonConnectedEdgeStyle.Type = StyleType.Line;
 			m_buttonTextStyle.Type = StyleType.TextStyle;
 
 			// Handlers are attached last so the setup above raises no StyleChanged into a panel
