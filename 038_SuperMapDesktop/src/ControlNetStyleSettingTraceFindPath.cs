@@ -23,10 +23,10 @@ namespace SuperMap.Desktop
             this.InitializeResources();
 
             // The designer sets every button to Marker; the three edge buttons are switched to
-            // AreaFill here, after InitializeComponent, or the designer values would win.
-            this.m_buttonStartEdgeStyle.Type = StyleType.AreaFill;
-            this.m_buttonEndEdgeStyle.Type = StyleType.AreaFill;
-            this.m_buttonResultEdgeStyle.Type = StyleType.AreaFill;
+            // Line here, after InitializeComponent, or the designer values would win.
+            this.m_buttonStartEdgeStyle.Type = StyleType.Line;
+            this.m_buttonEndEdgeStyle.Type = StyleType.Line;
+            this.m_buttonResultEdgeStyle.Type = StyleType.Line;
             // The text button must be Text type because its handler reads e.TextStyle rather than
             // e.GeoStyle.
             this.m_buttonTextStyle.Type = StyleType.Text;
