@@ -172,9 +172,11 @@ namespace SuperMap.Desktop
             try
             {
                 Cursor = Cursors.WaitCursor;
-                this.DoCreate();
-                this.DialogResult = DialogResult.OK;
-                this.Close();
+                if (this.DoCreate())
+                {
+                    this.DialogResult = DialogResult.OK;
+                    this.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -203,7 +205,7 @@ namespace SuperMap.Desktop
             bool success = false;
             try
             {
-                m_netLayer.CreateModelFile(true, this.m_textBoxWithButton.Text);
+                success = m_netLayer.CreateModelFile(true, this.m_textBoxWithButton.Text);
             }
             catch (Exception ex)
             {
