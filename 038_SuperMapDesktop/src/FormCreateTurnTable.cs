@@ -117,6 +117,7 @@ namespace SuperMap.Desktop
                     // An empty filter string is passed through as it is, with no check here.
                     queryParamter.AttributeFilter = m_textBoxFilter.Text;
                     m_resultDataset = NetworkBuilder.CreateTurnTable(nodeRegion, queryParamter, resultDatasource, m_datasetName);
+                    m_datasource = resultDatasource;
 
                     if (m_resultDataset != null)
                     {
