@@ -171,7 +171,10 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            m_comboBoxStatisticField.SelectedIndex = 0;
+            if (m_comboBoxStatisticField.Items.Count > 0)
+            {
+                m_comboBoxStatisticField.SelectedIndex = 0;
+            }
             Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SuperMap_Desktop_Export3DRouteResult);
         }
 
