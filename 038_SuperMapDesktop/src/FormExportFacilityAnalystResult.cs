@@ -206,7 +206,7 @@ namespace SuperMap.Desktop
             // m_buttonOK
             // 
             this.m_buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.m_buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.m_buttonOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.m_buttonOK.Location = new System.Drawing.Point(185, 186);
             this.m_buttonOK.Name = "m_buttonOK";
             this.m_buttonOK.Size = new System.Drawing.Size(75, 23);
@@ -520,8 +520,7 @@ namespace SuperMap.Desktop
                     this.m_netInstance.Stepped += this.ActiveNetInstance_Stepped;
 
                     // Cancellation is checked before each save. A cancel that arrives after the
-                    // edges are written skips only the node save, and the result stays true from
-                    // the edge step.
+                    // edges are written skips only the node save, and the result becomes false.
                     if (!this.m_progressForm.IsCancel)
                     {
                         result = true;
@@ -529,11 +528,12 @@ namespace SuperMap.Desktop
                     }
                     if (!this.m_progressForm.IsCancel)
                     {
-                        // The flag is set before the save runs, so an edge save that was cancelled
-                        // or interrupted part-way still leaves the result true.
+                        // The flag is set before the save runs and is checked again after both
+                        // saves, so a cancelled save leaves the result false.
                         result = true;
                         this.m_netInstance.SavePointDataset(this.m_nodeElements, this.m_nodeDatasource, this.m_nodeResultName, 40);
                     }
+                    result = result && !this.m_progressForm.IsCancel;
                     if (result)
                     {
                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.exportFacilityAnalystResult);
