@@ -120,9 +120,9 @@ namespace SuperMap.Desktop
                     if ((info.Type == FieldType.Double) || (info.Type == FieldType.Int16) || (info.Type == FieldType.Int32) || (info.Type == FieldType.Int64) 
                         || (info.Type == FieldType.Single))
                     {
-                        // The caption, not the field name, is listed; this caption text is what
-                        // gets passed on as the statistics field.
-                        m_comboBoxStatisticField.Items.Add(info.Caption);
+                        // The field name is listed; this text is what gets passed on as the
+                        // statistics field.
+                        m_comboBoxStatisticField.Items.Add(info.Name);
                     }
                 }
             }
@@ -241,6 +241,11 @@ namespace SuperMap.Desktop
             this.m_comboBoxStatisticField.Enabled = this.m_checkBoxStatisticsInfo.Checked;
         }
 
+        private void m_comboBoxDatasource_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.Datasource = this.m_comboBoxDatasource.SelectedDatasource;
+        }
+
         private void m_textBoxResultName_TextChanged(object sender, EventArgs e)
         {
             // The stored name changes only while the text is valid, so ResultName keeps the last
@@ -297,7 +302,7 @@ namespace SuperMap.Desktop
             // 
             // m_buttonOK
             // 
-            this.m_buttonOK.DialogResult = DialogResult.OK;
+            this.m_buttonOK.DialogResult = DialogResult.None;
             this.m_buttonOK.Location = new System.Drawing.Point(180, 157);
             this.m_buttonOK.Name = "m_buttonOK";
             this.m_buttonOK.Size = new System.Drawing.Size(75, 23);
@@ -365,6 +370,7 @@ namespace SuperMap.Desktop
             this.m_comboBoxDatasource.Name = "m_comboBoxDatasource";
             this.m_comboBoxDatasource.Size = new System.Drawing.Size(226, 22);
             this.m_comboBoxDatasource.TabIndex = 1;
+            this.m_comboBoxDatasource.SelectedIndexChanged += new EventHandler(this.m_comboBoxDatasource_SelectedIndexChanged);
             // 
             // m_labelDatasource
             // 
