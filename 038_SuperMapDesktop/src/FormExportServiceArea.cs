@@ -161,7 +161,7 @@ namespace SuperMap.Desktop
                     if (fieldInfo.Type == FieldType.Double || fieldInfo.Type == FieldType.Single || fieldInfo.Type == FieldType.Int32 ||
                         fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int64)
                     {
-                        this.m_comboBoxStatisticField.Items.Add(fieldInfo.Caption);
+                        this.m_comboBoxStatisticField.Items.Add(fieldInfo.Name);
                     }
                 }
             }
@@ -190,8 +190,8 @@ namespace SuperMap.Desktop
                 {
                     // 进度信息
                     this.m_netInstance.ProgressPercent = 0;
-                    // The combo box shows field captions, so the value handed on as the statistics
-                    // field is a caption, not a field name. It is read here, before the save
+                    // The combo box shows field names, so the value handed on as the statistics
+                    // field is a field name. It is read here, before the save
                     // starts, so a later change to the combo box does not affect this run.
                     this.m_statisticsField = this.m_comboBoxStatisticField.Text;
                     // 注册消息处理方法
