@@ -12,6 +12,7 @@ namespace SuperMap.Desktop
         /// Nothing is written back until OK is clicked.
         /// </summary>
         private NetInstance m_netInstance;
+        private bool m_isOutputError;
 
         internal FormFindClosestFacilitySetting(NetInstance netInstance)
         {
@@ -63,6 +64,7 @@ namespace SuperMap.Desktop
         void m_resultOutputSetting_SomeValueChanged(object sender, ResultOutputSetting.SomeValueChangedEventArgs e)
         {
             // Keeps OK disabled while the output settings report an error.
+            this.m_isOutputError = e.IsError;
             this.m_buttonOK.Enabled = !e.IsError;
         }
 
@@ -91,7 +93,7 @@ namespace SuperMap.Desktop
         private void m_textBoxFindServiceStopCount_TextChanged(object sender, EventArgs e)
         {
             // Disables OK while the count text is invalid, for example empty, zero or a fraction.
-            if (m_textBoxFindServiceStopCount.CurrentErrorType == TextBoxNumeric.ErrorType.NoError)
+            if (m_textBoxFindServiceStopCount.CurrentErrorType == TextBoxNumeric.ErrorType.NoError && !this.m_isOutputError)
             {
                 this.m_buttonOK.Enabled = true;
             }
