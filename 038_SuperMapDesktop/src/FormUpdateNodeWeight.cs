@@ -1358,13 +1358,12 @@ namespace SuperMap.Desktop
 							fromID = recordset.GetInt32(fromEdgeIDField);
 							toID = recordset.GetInt32(toEdgeIDField);
 							object weightObj = recordset.GetFieldValue(weightField);
-							// A null weight field aborts the whole scan and returns false, so the
-							// caller clears both selections and stops processing every remaining
-							// selected node.
+							// A row with a null weight field is skipped and the scan goes on with
+							// the next row.
 							if (weightObj == null)
 							{
-								// The recordset is not released on this early return.
-								return false;
+								recordset.MoveNext();
+								continue;
 							}
 							string strWeight = weightObj.ToString();
 							// Rows whose weight text does not parse as a double are skipped
