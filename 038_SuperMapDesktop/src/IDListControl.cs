@@ -197,9 +197,11 @@ namespace SuperMap.Desktop
         /// </summary>
         public void Clear()
         {
-            // Only the full list is emptied; visible rows and selection keep their entries until
-            // the next add or remove rebuilds them.
+            // The full list, the visible rows and the selection are all emptied.
             m_items.Clear();
+            m_shownItems.Clear();
+            m_currentItems.Clear();
+            Invalidate();
         }
         /// <summary>
         /// 全选
@@ -547,6 +549,10 @@ namespace SuperMap.Desktop
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             // Any non-positive delta scrolls down; each wheel notch moves the view by one row.
+            if (m_items.Count == 0 || m_shownItems.Count == 0)
+            {
+                return;
+            }
             if (e.Delta > 0)
             {
                 //上滚动滚轮
@@ -782,13 +788,14 @@ namespace SuperMap.Desktop
         //释放资源
         protected override void Dispose(bool disposing)
         {
-            // Only the shared brushes are released here.
+            // The shared brushes are released here, then the base control.
             if (m_brushWhite != null)
             { m_brushWhite.Dispose(); }
             if (m_brushBlack != null)
             { m_brushBlack.Dispose(); }
             if (m_brushLightGray != null)
             { m_brushLightGray.Dispose(); }
+            base.Dispose(disposing);
         }
         #endregion
 
@@ -956,6 +963,7 @@ namespace SuperMap.Desktop
                 {
                     // The replacement selection is set without raising CurrentItemChanged; only
                     // Removed is raised.
+                    index = Math.Min(index, m_items.Count - 1);
                     m_currentItems.Add(m_items[index]);
                     m_lastCurrentItem = m_items[index];
                 }
