@@ -423,6 +423,7 @@ namespace SuperMap.Desktop
             }
             catch (ArgumentException ex)
             {
+                Result.TransportationAnalystResult = null;
                 Application.ActiveApplication.Output.Output(ex.Message);
             }
             catch (Exception ex)
@@ -436,6 +437,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                    Result.TransportationAnalystResult = null;
                 }
             }
             // Returns true even after an exception, so a null result is caught in SaveResult
@@ -530,6 +532,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                isSucess = false;
             }
             return isSucess;
         }
