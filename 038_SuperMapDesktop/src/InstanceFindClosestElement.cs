@@ -221,6 +221,10 @@ namespace SuperMap.Desktop
                     }
                     Application.ActiveApplication.Output.Output(string.Format(Properties.NetworkAnalystResources.String_Run_ExcuteSuccess, Properties.NetworkAnalystResources.String_FindClosestElement, this.Result.TotalTime));
                 }
+                else
+                {
+                    return false;
+                }
             }
             catch (System.ArgumentException ex)
             {
@@ -231,6 +235,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                return false;
             }
             return true;
         }
@@ -425,6 +430,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                result = false;
             }
             return result;
         }
