@@ -178,11 +178,13 @@ namespace SuperMap.Desktop
                     // here.
                     if (targetRecordset != null && targetRecordset.RecordCount > 0)
                     {
-                        // The element ID is assumed to equal the record's SmID; the seek result is
-                        // not checked before the delete.
-                        targetRecordset.SeekID(element.ID);
-                        targetRecordset.Delete();
-                        targetRecordset.Update();
+                        // The element ID is assumed to equal the record's SmID; a record is deleted
+                        // only when the seek finds it.
+                        if (targetRecordset.SeekID(element.ID))
+                        {
+                            targetRecordset.Delete();
+                            targetRecordset.Update();
+                        }
                         CommonToolkit.ReleaseRecordset(ref targetRecordset);
                     }
                 }
@@ -620,6 +622,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                returnValue = false;
             }
 
             return returnValue;
