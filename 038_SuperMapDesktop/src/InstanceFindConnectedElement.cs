@@ -521,13 +521,13 @@ namespace SuperMap.Desktop
                                 // hop that reached it.
                                 if (!list.Nodes.ContainsValue(value) && value != eventNodeID)
                                 {
-                                    // The next frontier holds SMIDs, yet
+                                    // The next frontier holds network node IDs, because
                                     // FindConnectedNodesFromNodes compares the frontier against
                                     // the from-node and to-node fields, which hold network node
                                     // IDs.
                                     list.Nodes.Add(key, value);
                                     list.Names.Add(tempList.Names[i]);
-                                    lastNodes.Add(key);
+                                    lastNodes.Add(value);
                                 }
                                 i++;
                             }
