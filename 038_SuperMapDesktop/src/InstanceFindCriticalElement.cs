@@ -662,6 +662,7 @@ namespace SuperMap.Desktop
                 int nNodeID = arrED[2 * i + 1];
                 if (testMatrix.ContainsKey(nNodeID))
                 {
+                    NodeE = testMatrix[nNodeID];
                     testMatrix[nNodeID].BackNbIDs.Add(arrED[2 * i]);
                     testMatrix[nNodeID].BackRouteIDs.Add(arrSD[i]);
                 }
@@ -679,6 +680,7 @@ namespace SuperMap.Desktop
                 nNodeID = arrED[2 * i];
                 if (testMatrix.ContainsKey(nNodeID))
                 {
+                    NodeS = testMatrix[nNodeID];
                     testMatrix[nNodeID].ForeNbIDs.Add(arrED[2 * i + 1]);
                     testMatrix[nNodeID].ForeRouteIDs.Add(arrSD[i]);
                 }
@@ -692,8 +694,8 @@ namespace SuperMap.Desktop
                     testMatrix.Add(nNodeID, NodeS);
                     nIndex++;
                 }
-                // NodeS and NodeE are set only in the else branches. When both ends of an edge
-                // already exist, these lines use the objects left from an earlier edge.
+                // NodeS and NodeE hold the two ends of the current edge, whether newly created or
+                // already in the matrix.
                 NodeS.ForeNoNbIDs.Add(NodeE.NoNum);
                 NodeE.BackNoNbIDs.Add(NodeS.NoNum);
             }
@@ -723,9 +725,10 @@ namespace SuperMap.Desktop
                 nNbCC = queTest[0].ForeNbIDs.Count;
                 for (i = 0; i < nNbCC; i++)
                 {
+                    nCurNodeIndex = queTest[0].ForeNoNbIDs[i];
                     if (nodeLevel[nCurNodeIndex] == -1)
                     {
-                        nodeLevel[nCurNodeIndex] = ++nCurLevel;
+                        nodeLevel[nCurNodeIndex] = nodeLevel[queTest[0].NoNum] + 1;
                         nNextNodeID = queTest[0].ForeNbIDs[i];
                         NodeS = testMatrix[nNextNodeID];
                         queTest.Add(NodeS);
@@ -733,8 +736,8 @@ namespace SuperMap.Desktop
                         if (nNextNodeID == nEndID)
                         {
                             endNode = NodeS;
+                            nCurLevel = nodeLevel[nCurNodeIndex];
                         }
-                        nCurNodeIndex++;
                     }
                 }
                 queTest.RemoveAt(0);
@@ -750,7 +753,7 @@ namespace SuperMap.Desktop
                 nNbCC = queTest[0].BackNbIDs.Count;
                 for (i = 0; i < nNbCC; i++)
                 {
-                    if (nodeLevel[nIndex - 1] == nCurLevel)
+                    if (nodeLevel[queTest[0].BackNoNbIDs[i]] == nCurLevel - 1)
                     {
                         reachNB = testMatrix[queTest[0].BackNbIDs[i]];
                         queRoad.Add(reachNB);
@@ -792,13 +795,14 @@ namespace SuperMap.Desktop
                     nNo1 = i;
                 }
             }
-            if (!bIsNode)
+            if (!bIsNode && endNode != null)
             {
-                // After the loop, i equals queRoad.Count, so this reads the last node on the walk.
-                // An empty walk would index at -1.
-                if (queRoad[i - 1].BackRouteIDs.Count == 1)
+                // After the loop, i equals queRoad.Count, so this reads the last node on the walk;
+                // an empty walk (the end node next to the start) reads the end node.
+                NodeE = queRoad.Count > 0 ? queRoad[i - 1] : endNode;
+                if (NodeE.BackRouteIDs.Count == 1)
                 {
-                    elementIDs.Add(queRoad[i - 1].BackRouteIDs[0]);
+                    elementIDs.Add(NodeE.BackRouteIDs[0]);
                 }
             }
 
@@ -1122,9 +1126,8 @@ namespace SuperMap.Desktop
                     // the search look for a route that avoids it.
                     if (ndB.NodeID == nEndNode && ndB.NbIDs[point] == nTestNode)
                     {
-                        // nd0 is reassigned as the search descends, so by this point it holds the
-                        // last node pushed rather than the start node.
-                        nCount2 = nd0.RouteIDs[point];
+                        // ndB is the start node here, so its route at point is the tested edge.
+                        nCount2 = ndB.RouteIDs[point];
                     }
                     else
                     {
@@ -1380,6 +1383,7 @@ namespace SuperMap.Desktop
             catch (System.Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception, InfoType.Exception, funID);
+                return false;
             }
             return true;
         }
@@ -1451,6 +1455,7 @@ namespace SuperMap.Desktop
             catch (System.Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception, InfoType.Exception, funID);
+                result = false;
             }
             return result;
 
