@@ -589,9 +589,11 @@ namespace SuperMap.Desktop
 
 					if (recordset != null && recordset.RecordCount > 0)
 					{
-						recordset.SeekID(element.ID);
-						recordset.Delete();
-						recordset.Update();
+						if (recordset.SeekID(element.ID))
+						{
+							recordset.Delete();
+							recordset.Update();
+						}
 						CommonToolkit.ReleaseRecordset(ref recordset);
 					}
 				}
