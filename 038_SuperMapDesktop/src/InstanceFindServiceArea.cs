@@ -1141,9 +1141,21 @@ namespace SuperMap.Desktop
 				totalArea = totalArea + routRegion.Area;
 			}
 
-			// The caption is read from the second result child, so at least two result nodes must
-			// exist.
-			string strCaption = this.NetElements[NetworkAnalystResources.String_AnalstResult].NetElements[1].Caption;
+			// The caption is that of the single result region; with several regions the instance
+			// name is used.
+			string strCaption = this.Name;
+			NetElement resultRoot = this.NetElements[NetworkAnalystResources.String_AnalstResult];
+			if (regions == 1 && resultRoot != null)
+			{
+				foreach (NetElement item in resultRoot.NetElements)
+				{
+					if (item.ElementType == ElementType.ResultRegion)
+					{
+						strCaption = item.Caption;
+						break;
+					}
+				}
+			}
 			string strOutput = string.Format(strCaption + NetworkAnalystResources.String_TotalArea, totalArea);
 			Application.ActiveApplication.Output.Output(strOutput);
 		}
