@@ -262,6 +262,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     Application.ActiveApplication.Output.Output(exception, InfoType.Exception, funID);
+                    this.Result.TransportationAnalystResult = null;
                 }
             }
 
