@@ -55,7 +55,10 @@ namespace SuperMap.Desktop
                 }
                 // The old style is disposed before the new one takes its slot; the caller's style
                 // is then owned here and must not be disposed by the caller.
-                m_styles[instanceType].Dispose();
+                if (!Object.ReferenceEquals(m_styles[instanceType], style))
+                {
+                    m_styles[instanceType].Dispose();
+                }
                 m_styles[instanceType] = style;
             }
         }
