@@ -124,6 +124,7 @@ namespace SuperMap.Desktop
 							{
 								geo = recordset.GetGeometry();
 							}
+							CommonToolkit.ReleaseRecordset(ref recordset);
 						}
 					}
 				}
@@ -465,6 +466,7 @@ namespace SuperMap.Desktop
 						{
 							geo = relateResult.GetGeometry();
 						}
+						CommonToolkit.ReleaseRecordset(ref relateResult);
 					}
 				}
 			}
