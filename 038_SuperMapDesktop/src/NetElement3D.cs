@@ -520,16 +520,22 @@ namespace SuperMap.Desktop
                         // The filter is built as "<field> = <relatedID>", so a new element with
                         // related ID -1 matches no row.
                         param.AttributeFilter = relateField + " = " + this.m_relatedID;
-                        // The query recordset is not released here and stays open after the method
-                        // returns.
+                        // The query recordset is released before the method returns.
                         Recordset recordset = datasetVector.Query(param);
 
-                        recordset.MoveFirst();
-                        // MoveFirst runs before the count check; on an empty result the geometry
-                        // stays null.
-                        if (recordset.RecordCount > 0)
+                        try
                         {
-                            geometry = recordset.GetGeometry();
+                            recordset.MoveFirst();
+                            // MoveFirst runs before the count check; on an empty result the geometry
+                            // stays null.
+                            if (recordset.RecordCount > 0)
+                            {
+                                geometry = recordset.GetGeometry();
+                            }
+                        }
+                        finally
+                        {
+                            CommonToolkit.ReleaseRecordset(ref recordset);
                         }
                     }
                 }
