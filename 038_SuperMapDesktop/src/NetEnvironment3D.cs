@@ -505,7 +505,7 @@ namespace SuperMap.Desktop
                     {
                         this.OnStyleChanged();
                     }
-                    if (style != null)
+                    if (style != null && style != value)
                     {
                         style.Dispose();
                         style = null;
