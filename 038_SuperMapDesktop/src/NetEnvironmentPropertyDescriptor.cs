@@ -77,9 +77,9 @@ namespace SuperMap.Desktop
             if (m_property != null)
             {
                 // Choosing the expression entry in the grid swaps in the property's current
-                // expression instead of the display text; a null value throws here before the null
-                // check below.
-                if (value.ToString() == Properties.NetworkAnalystResources.String_Expression)
+                // expression instead of the display text; a null value skips this swap and
+                // reaches the null check below.
+                if (value != null && value.ToString() == Properties.NetworkAnalystResources.String_Expression)
                 {
                     value = m_property.GetExpression();
                 }
