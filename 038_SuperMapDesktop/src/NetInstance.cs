@@ -178,14 +178,14 @@ namespace SuperMap.Desktop
             set
             {
                 // The previous style is disposed only after the change notification, so handlers
-                // can still read it. Setting the same instance again also disposes it.
+                // can still read it. Setting the same instance again keeps it.
                 var preStyle = m_style;
                 m_style = value;
                 if (preStyle != value)
                 {
                     OnStyleChanged();
                 }
-                if (preStyle != null)
+                if (preStyle != null && preStyle != value)
                 {
                     preStyle.Dispose();
                     preStyle = null;
@@ -1154,6 +1154,7 @@ namespace SuperMap.Desktop
                                     text.TextStyle = style;
                                 }
                             }
+                            recordset.Edit();
                             recordset.SetGeometry(geo);
                             geo.Dispose();
                             geo = null;
