@@ -274,7 +274,7 @@ namespace SuperMap.Desktop
 
                 // The instance owns its style, so the replaced style is disposed. Callers must not
                 // keep using a style after replacing it.
-                if (oldValue != null)
+                if (oldValue != null && oldValue != value)
                 {
                     oldValue.Dispose();
                     oldValue = null;
@@ -667,7 +667,7 @@ namespace SuperMap.Desktop
                             geotemp = recordset.GetGeometry();
                             if (geo == null)
                             {
-                                double tempDist = 0;
+                                double tempDist = GetDistance3D(center, geotemp as GeoLine3D);
                                 if (tempDist < distance)
                                 {
                                     distance = tempDist;
@@ -2619,9 +2619,9 @@ namespace SuperMap.Desktop
                         }
                         finally 
                         {
-                            // Only the query recordset is released here. editRecordset is not
-                            // released in this method.
+                            // Both the query recordset and editRecordset are released here.
                             CommonToolkit.ReleaseRecordset(ref recordset);
+                            CommonToolkit.ReleaseRecordset(ref editRecordset);
                         }
                     }
                 }
