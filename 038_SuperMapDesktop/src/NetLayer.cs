@@ -352,6 +352,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.Message, InfoType.Fail);
+                success = false;
             }
 
             return success;
@@ -414,6 +415,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.CreateNetModelFile);
+                success = false;
             }
 
             return success;
