@@ -289,9 +289,10 @@ namespace SuperMap.Desktop
                 }
 
                 //设置分析过程中将模型图层设置为可见
-                if (this.Layer.IsVisible != netVisible)
+                Layer3D modelLayer = this.Layer;
+                if (modelLayer != null && modelLayer.IsVisible != netVisible)
                 {
-                    this.Layer.IsVisible = netVisible;
+                    modelLayer.IsVisible = netVisible;
                 }
                 
                 //设置该模型分析图层的关联结点数据是否可见
@@ -423,8 +424,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Returns false only on check or load errors; an exception is just logged and still gives
-        /// true. With isCustomInstance the network is checked but not loaded.
+        /// Returns false on check or load errors, and on an exception, which is logged.
+        /// With isCustomInstance the network is checked but not loaded.
         /// </summary>
         public bool LoadModel(bool istransportation, bool isCustomInstance, FunctionID funID)
         {
@@ -499,6 +500,7 @@ namespace SuperMap.Desktop
             catch (Exception e)
             {
                 Application.ActiveApplication.Output.Output(e.Message);
+                isSucceed = false;
             }
             return isSucceed;
         }
