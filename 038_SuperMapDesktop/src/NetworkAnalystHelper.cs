@@ -461,6 +461,7 @@ namespace SuperMap.Desktop
             if (datasetVector != null && queryGeometry != null && queryGeometry.Type == GeometryType.GeoPoint3D)
             {
                 bool isEarthCoordSys = false;   //记录是否是地理坐标系数据集
+                bool isCartesian = false;   //记录查询点是否已转换为球面直角坐标
                 double defautlTolerance = datasetVector.Tolerance.NodeSnap;    //机器定义的默认阈值
                 if (datasetVector.PrjCoordSys != null && datasetVector.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
@@ -491,7 +492,8 @@ namespace SuperMap.Desktop
                             // The pick point is converted here, and each record's point or line
                             // vertices are converted the same way in the loop below, so both sides
                             // share one frame.
-                            ori = NetworkAnalystHelper.SphericalToCartesian(ori.X, ori.Y, ori.Z);
+                            ori = NetworkAnalystHelper.SphericalToCartesian(ori.X, ori.Y, ignoreZ ? 0 : ori.Z);
+                            isCartesian = true;
                         }
                         else    //投影坐标系
                         {
@@ -511,7 +513,7 @@ namespace SuperMap.Desktop
                 #endregion
                 //拾取范围线数组
                 //该项为网络数据中文件内的读取的统一坐标范围，用该范围做预先检索
-                Vector3d vMin1 = new Vector3d(ori.X, ori.Y, ori.Z);
+                Vector3d vMin1 = new Vector3d(ori.X, ori.Y, ignoreZ && !isCartesian ? 0 : ori.Z);
                 Vector3d min = Vector3d.Sub(vMin1, vBox);
                 Vector3d max = Vector3d.Plus(vMin1, vBox);
                 Recordset recordset = datasetVector.GetRecordset(false, CursorType.Static);
@@ -573,7 +575,7 @@ namespace SuperMap.Desktop
                                 innerPPoint.Z = 0;
                             }
                             #region 全球场景下的特殊投影，经纬度坐标转换
-                            if (isEarthCoordSys)
+                            if (isCartesian)
                             {
                                 innerPPoint = SphericalToCartesian(innerPPoint.X, innerPPoint.Y, innerPPoint.Z);
                             }
@@ -597,7 +599,7 @@ namespace SuperMap.Desktop
                             //通过筛选，计算两点之间距离
                             if (isOk)
                             {
-                                if (!ignoreZ)
+                                if (!ignoreZ || isCartesian)
                                 {
                                     distance = Math.Sqrt(Math.Pow((innerPPoint.X - ori.X), 2) + Math.Pow((innerPPoint.Y - ori.Y), 2) + Math.Pow((innerPPoint.Z - ori.Z), 2));
                                     if (distance <= minDis)
@@ -632,9 +634,12 @@ namespace SuperMap.Desktop
                             if (ignoreZ)
                             {
                                 // ori is overwritten here and stays flattened for all later
-                                // records. This only happens when ignoreZ is set, and the point
-                                // branch ignores Z in that case anyway.
-                                ori = new Point3D(ori.X, ori.Y, 0);
+                                // records. This only happens when ignoreZ is set outside the
+                                // earth-centred frame, and the point branch ignores Z in that case anyway.
+                                if (!isCartesian)
+                                {
+                                    ori = new Point3D(ori.X, ori.Y, 0);
+                                }
                                 for (int i = 0; i < n; i++)
                                 {
                                     // This writes the flattened coordinates back into the part's
@@ -644,7 +649,7 @@ namespace SuperMap.Desktop
                                     points[i] = new Point3D(points[i].X, points[i].Y, 0);
                                 }
                             }
-                            if (isEarthCoordSys)
+                            if (isCartesian)
                             {
                                 for (int i = 0; i < n; i++)
                                 {
@@ -687,7 +692,7 @@ namespace SuperMap.Desktop
                                         // against it. Z is tested only when elevation counts.
                                         if (ori.X <= vSmax.x + defautlTolerance && ori.X >= vSmin.x - defautlTolerance && ori.Y <= vSmax.y + defautlTolerance && ori.Y >= vSmin.y - defautlTolerance && (ignoreZ || (ori.Z <= vSmax.z + defautlTolerance && ori.Z >= vSmin.z - defautlTolerance)))
                                         {
-                                            if (!ignoreZ)
+                                            if (!ignoreZ || isCartesian)
                                             {
                                                 distance = Geometrist.DistanceToLineSegment(ori, s, e);
                                                 if (distance <= minDis)
