@@ -250,7 +250,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public void SetPathGuid()
         {
-            // Reuses the first KML layer in the scene; only when there is none is the template KML
+            // Reuses the scene's Pathguide KML layer; only when there is none is the template KML
             // file added.
             layerKML = null;
             if (m_geoModel != null)
@@ -262,7 +262,7 @@ namespace SuperMap.Desktop
                     // 将场景中可写的Kml图层找出
                     foreach (Layer3D item in scene.Layers)
                     {
-                        if (item is SuperMap.Realspace.Layer3DKML)
+                        if (item is SuperMap.Realspace.Layer3DKML && item.Name == "Pathguide")
                         {
                             layerKML = item as Layer3DKML;
                             break;
@@ -369,11 +369,11 @@ namespace SuperMap.Desktop
         private void ConvertToRoute(GeoLine3D geoline)
         {
             #region//转换球面坐标
-            // In a globe scene, or when the layer is not over a vector dataset, the path is only
+            // In a non-globe scene, or when the layer is not over a vector dataset, the path is only
             // flattened to Z = 0.
             bool is3D = (((IFormScene)m_instance.NetLayer.NetForm.Form).SceneControl as SceneControl).Scene.Type == SceneType.Globe;
             Point3Ds point3Ds1;
-            if ((m_instance.NetLayer.Layer as SuperMap.Realspace.Layer3DDataset).Dataset as DatasetVector != null && !is3D)
+            if ((m_instance.NetLayer.Layer as SuperMap.Realspace.Layer3DDataset).Dataset as DatasetVector != null && is3D)
             {
                 DatasetVector datasetForRoute = (m_instance.NetLayer.Layer as SuperMap.Realspace.Layer3DDataset).Dataset as DatasetVector;
                 // With no projection set, m_guidePath is left as assigned by the caller,
