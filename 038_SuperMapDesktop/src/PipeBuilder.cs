@@ -218,7 +218,7 @@ namespace SuperMap.Desktop
                 if (dvNode != null)
                 {
                    
-                    SuperMap.Data.Recordset recordset = dvNode.GetRecordset(false, CursorType.Static);
+                    SuperMap.Data.Recordset recordset = dvNode.GetRecordset(false, CursorType.Dynamic);
                     
                     PipeElementStyle deltet = new PipeElementStyle();
                     // Every joint marker starts from a uniform 3D scale of 2. Each node gets a
