@@ -216,8 +216,8 @@ namespace SuperMap.Desktop
             if (m_datasource != null)
             {
                 // A name is rejected when the datasource reports it unavailable or when it equals
-                // either of the other two boxes. Only this box's own error is set or cleared here,
-                // so the other boxes keep whatever state their last edit left.
+                // either of the other two boxes. The edge box is then re-checked as well, while
+                // the stop box keeps whatever state its last edit left.
                 if (!m_datasource.Datasets.IsAvailableDatasetName(nodeText) ||
                     nodeText.Equals(this.m_textBoxSaveEdgeInfo.Text) ||
                     nodeText.Equals(this.m_textBoxStopStatisticsInfo.Text))
@@ -230,7 +230,7 @@ namespace SuperMap.Desktop
                     m_errorProviderNode.Clear();
                 }
             }
-            ButtonOKEnable();
+            m_textBoxSaveEdgeInfo_TextChanged(this.m_textBoxSaveEdgeInfo, e);
         }
         /// <summary>
         /// 转弯边数据集名称
