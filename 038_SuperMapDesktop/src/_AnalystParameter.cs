@@ -67,6 +67,10 @@ namespace SuperMap.Desktop
 				this.m_toolStripButtonRun.Enabled = false;
 				this.m_toolStripButtonSetting.Enabled = false;
 				this.m_toolStripButtonRemove.Enabled = false;
+				if (this.m_netForm != null && this.m_netForm != value)
+				{
+					this.m_netForm.Closed -= new EventHandler(this.m_netForm_Closed);
+				}
 				this.m_netForm = value;
 				if (this.m_netForm != null)
 				{
@@ -78,6 +82,11 @@ namespace SuperMap.Desktop
 						}
 						if (this.m_comboBoxNetInstances.Items.Count > 0)
 						{
+							// When the layer has no active case, its first case becomes active.
+							if (this.ActiveNetInstance == null)
+							{
+								this.ActiveNetInstance = this.m_netForm.ActiveNetLayer.NetInstances[0];
+							}
 							this.m_comboBoxNetInstances.Text = this.ActiveNetInstance.Name;
 							this.UpdateTree(true);
 							this.m_toolStripButtonAddStop.Enabled = true;
@@ -422,10 +431,9 @@ namespace SuperMap.Desktop
 			try
 			{
 				ToolStripButton button = sender as ToolStripButton;
-				// Any enabled change on either button drops the Add Point action while Add Stop is
-				// checked. A disabled button is then unchecked so its checked look does not
-				// outlast its action.
-				if (this.m_toolStripButtonAddStop.Checked)
+				// Disabling a checked button drops its edit action. A disabled button is then
+				// unchecked so its checked look does not outlast its action.
+				if (!button.Enabled && button.Checked)
 				{
 					this.m_netForm.EditAction = NetworkEditAction.None;
 				}
@@ -2482,9 +2490,14 @@ namespace SuperMap.Desktop
 			try
 			{
 				// RemoveNetInstance shrinks the combo list by one on each call and stops once the
-				// list is empty.
+				// list is empty. When no active case can be reached, the remaining items are cleared.
 				while (this.m_comboBoxNetInstances.Items.Count > 0)
 				{
+					if (this.ActiveNetInstance == null)
+					{
+						this.m_comboBoxNetInstances.Items.Clear();
+						break;
+					}
 					this.RemoveNetInstance();
 				}
 				this.m_toolStripButtonAddStop.Enabled = false;
