@@ -78,8 +78,11 @@ namespace SuperMap.Desktop
                         if (this.m_comboBoxNetInstances.Items.Count.Equals(0) == false)
                         {
                             // The combo text is set from the layer's active instance instead of an
-                            // index. This assumes the layer has an active instance whenever it
-                            // lists any.
+                            // index. When the layer has none, its first instance becomes active.
+                            if (this.ActiveNetInstance == null)
+                            {
+                                this.ActiveNetInstance = this.m_netForm.ActiveNetLayer3D.NetInstances[0];
+                            }
                             this.m_comboBoxNetInstances.Text = this.ActiveNetInstance.Name;
                             this.UpdateTree(true);
                             this.m_toolStripButtonAddStop.Enabled = true;
@@ -2675,9 +2678,15 @@ namespace SuperMap.Desktop
             try
             {
                 // Instances are removed one at a time through the active instance until the combo
-                // is empty. Each removal drops one combo item, so the loop ends.
+                // is empty. Each removal drops one combo item. When no active instance can be
+                // reached, the remaining items are cleared and the loop stops.
                 while (!this.m_comboBoxNetInstances.Items.Count.Equals(0))
                 {
+                    if (this.ActiveNetInstance == null)
+                    {
+                        this.m_comboBoxNetInstances.Items.Clear();
+                        break;
+                    }
                     this.RemoveNetInstance();
                 }
                 this.m_toolStripButtonAddStop.Enabled = false;
