@@ -932,7 +932,7 @@ namespace SuperMap.Desktop
                                 }
                                 else if (tempPathGuideItem.SideType == SideType.Right || tempPathGuideItem.SideType == SideType.Left)
                                 {
-                                    if (i > 1)
+                                    if (i > 2)
                                     {
                                         // The text for the last stop names the edge three items
                                         // back in the guide.
