@@ -616,7 +616,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				if (this.m_dataGridViewLineField.Rows.Count > 0 && this.m_comboBoxTargetDatasourceLine.SelectedDatasource != null
+				if (this.m_comboBoxLineTargetDataset.SelectedDataset != null && this.m_comboBoxTargetDatasourceLine.SelectedDatasource != null
 					&& string.IsNullOrEmpty(this.m_errorProvider.GetError(this.m_textBoxResultDataSetName))
 					&& this.m_comboBoxResultTargetDatasource.SelectedDatasource != null
 					&& this.m_textBoxSplitTolerance.CurrentErrorType == TextBoxNumeric.ErrorType.Success)
