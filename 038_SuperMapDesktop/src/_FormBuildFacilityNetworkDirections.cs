@@ -1482,6 +1482,7 @@ namespace SuperMap.Desktop
                 //如果使用了设施点信息导入，那么节点ID字段更改后应该将设施点信息重新导入以使其与节点ID字段是匹配的
                 if (this.m_isSetRelateField)
                 {
+                    this.m_nodeInfos.Clear();
                     this.RefreshDataByImportPoints();
                     this.UpDateDataGridView();
 
