@@ -671,6 +671,7 @@ namespace SuperMap.Desktop
                 // again through their smid.
                 if (m_isSetRelateField)
                 {
+                    m_nodeInfos.Clear();
                     RefreshDataByImportPoints();
                     UpDateDataGridView();
                     UpdateSerialColumn();
@@ -1264,12 +1265,13 @@ namespace SuperMap.Desktop
                         dataset = m_sourceDataset.ChildDataset;
                         if (dataset != null)
                         {
-                            // A new recordset is opened for each row and never disposed here.
+                            // A new recordset is opened for each row and disposed once the NodeID is read.
                             recordset = dataset.GetRecordset(false, CursorType.Dynamic);
                             // The row's smid is used to locate the record; NodeID is then read
                             // from the newly chosen field.
                             recordset.SeekID(info.ID);
                             info.NodeID = (int)recordset.GetFieldValue(m_nodeIDField);
+                            recordset.Dispose();
                             cell = row.Cells["m_nodeIDColumn"] as DataGridViewTextBoxCell;
                             cell.Value = info.NodeID;
                         }
