@@ -296,7 +296,7 @@ namespace SuperMap.Desktop
                         {
                             if (fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Int16)
                             {
-                                int index = m_comboBoxNodeIDField.Items.Add(fieldInfo.Caption);
+                                int index = m_comboBoxNodeIDField.Items.Add(fieldInfo.Name);
                                 if (fieldInfo.Name.ToLower().Contains(m_nodeIDField.ToLower()))
                                 {
                                     selectedIndex = index;
@@ -332,7 +332,7 @@ namespace SuperMap.Desktop
                     {
                         if (!fieldInfo.IsSystemField && (fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Int16) || fieldInfo.Name.ToLower() == "smid")
                         {
-                            int index = m_comboBoxEdgeIDField.Items.Add(fieldInfo.Caption);
+                            int index = m_comboBoxEdgeIDField.Items.Add(fieldInfo.Name);
                             if (fieldInfo.Name.ToLower().Contains(m_edgeIDField.ToLower()))
                             {
                                 selectedIndex = index;
@@ -369,7 +369,7 @@ namespace SuperMap.Desktop
                         {
                             if (fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Int16)
                             {
-                                int index = m_comboBoxFNodeField.Items.Add(fieldInfo.Caption);
+                                int index = m_comboBoxFNodeField.Items.Add(fieldInfo.Name);
                                 if (fieldInfo.Name.ToLower().Contains(m_fromNodeField.ToLower()))
                                 {
                                     selectedIndex = index;
@@ -407,7 +407,7 @@ namespace SuperMap.Desktop
                         {
                             if (fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Int16)
                             {
-                                int index = m_comboBoxTNodeField.Items.Add(fieldInfo.Caption);
+                                int index = m_comboBoxTNodeField.Items.Add(fieldInfo.Name);
                                 if (fieldInfo.Name.ToLower().Contains(m_toNodeField.ToLower()))
                                 {
                                     selectedIndex = index;
