@@ -202,18 +202,15 @@ namespace SuperMap.Desktop
                 saveFileDialog.Title = "新建 KML";
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // Template bytes are written only when the chosen file already exists; the
-                    // layer is then added from that path whether or not it exists.
-                    if (File.Exists(saveFileDialog.FileName))
+                    // The template bytes are written to the chosen file, a new one or one the dialog's
+                    // overwrite prompt let the user replace, and the layer is then added from that path.
+                    if (Path.GetExtension(saveFileDialog.FileName) == ".kmz")
                     {
-                        if (Path.GetExtension(saveFileDialog.FileName) == ".kmz")
-                        {
-                            File.WriteAllBytes(saveFileDialog.FileName,NetworkAnalystResources.KMZ);
-                        }
-                        else
-                        {
-                            File.WriteAllBytes(saveFileDialog.FileName, NetworkAnalystResources.KML);
-                        }
+                        File.WriteAllBytes(saveFileDialog.FileName,NetworkAnalystResources.KMZ);
+                    }
+                    else
+                    {
+                        File.WriteAllBytes(saveFileDialog.FileName, NetworkAnalystResources.KML);
                     }
                    
                     IFormScene formScene = Application.ActiveForm as IFormScene;
