@@ -329,7 +329,7 @@ namespace SuperMap.Desktop
             try
             {
                 // With the box checked, SelectedNodeInfos is used, and it must be set before OK is
-                // pressed; a null list makes AppendNodes throw and only log.
+                // pressed; a null list makes AppendNodes throw and the save fails.
                 if (this.m_checkBoxSaveSelected.Checked)
                 {
                     BuildDataset(m_selectedNodeInfos);
@@ -338,6 +338,7 @@ namespace SuperMap.Desktop
                 {
                     BuildDataset(m_nodeInfos);
                 }
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception exception)
             {
@@ -346,10 +347,8 @@ namespace SuperMap.Desktop
             finally
             {
                 this.Cursor = Cursors.Default;
-                // The finally block always sets OK and closes, even when the save threw and only
-                // logged a stack trace, so callers cannot tell success from failure by
-                // DialogResult.
-                this.DialogResult = DialogResult.OK;
+                // The finally block always closes; DialogResult is OK only when the save
+                // completed without throwing.
                 this.Close();
             }
         }
@@ -370,7 +369,7 @@ namespace SuperMap.Desktop
              DatasetVector datasetVector = dataset as DatasetVector;
                 // Fields are added before any node is appended, so AddNew can find the node-type
                 // and node-ID columns by name. If Create returns null or a non-vector dataset, the
-                // calls below throw inside their own try blocks and only log.
+                // calls below throw, and the error is logged and passed on to the caller.
                 BuildFieldInfos(datasetVector);
                 AppendNodes(datasetVector, nodeInfos);
                 if (datasetVector != null)
@@ -382,6 +381,7 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
@@ -422,6 +422,7 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
@@ -475,6 +476,7 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
