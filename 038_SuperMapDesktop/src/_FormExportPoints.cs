@@ -178,6 +178,7 @@ namespace SuperMap.Desktop
                 {
                     this.BuildDataset(m_nodeInfos);
                 }
+                this.DialogResult = DialogResult.OK;
             }
             catch (System.Exception ex)
             {
@@ -187,10 +188,8 @@ namespace SuperMap.Desktop
             finally
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
-                // The finally block sets OK and closes the dialog even when export threw, so a
-                // caller seeing DialogResult.OK cannot tell a saved dataset from a failed one;
-                // failures are only written to the output window.
-                this.DialogResult = DialogResult.OK;
+                // The finally block closes the dialog even when export threw; DialogResult is OK
+                // only when the dataset was created, and failures are written to the output window.
                 this.Close();
             }
         }
@@ -221,6 +220,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
@@ -265,6 +265,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
@@ -325,6 +326,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
