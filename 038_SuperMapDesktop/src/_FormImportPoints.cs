@@ -329,6 +329,7 @@ namespace SuperMap.Desktop
             {
                 // The relate field list can be used only while NodeID matching is checked.
                 this.m_comboBoxRelateField.Enabled = this.m_checkBoxSetRelateField.Checked;
+                SetButtonOKEnable();
             }
             catch (Exception ex)
             {
