@@ -159,6 +159,7 @@ namespace SuperMap.Desktop
 
                 ImportElements(m_netLayer.NetEnvironment.BarrierEdges, currentIds, ElementType.BarrierEdge, "系统障碍弧段", null, null);
                 currentIds = m_importIDs[BarrierSettingType.CurrentBarrierNode];
+                if (m_netLayer.ActiveNetInstance != null)
                 {
                     // Current-analysis barrier nodes are created with this named element as their
                     // Parent. System barriers and current barrier edges get a null parent.
@@ -321,7 +322,42 @@ namespace SuperMap.Desktop
 
         private void m_toolStripComboBoxType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            FillDataGridView(m_barrierSetting);
+            int selectedIndex = m_toolStripComboBoxType.SelectedIndex;
+            if (selectedIndex == 0)
+            {
+                m_barrierSetting = BarrierSetting.CurrentAnalyst;
+            }
+            else if (selectedIndex == 1)
+            {
+                m_barrierSetting = BarrierSetting.Environment;
+            }
+            else if (selectedIndex == 2)
+            {
+                m_barrierSetting = BarrierSetting.All;
+            }
+
+            // The rows are rebuilt from the ID lists, which also hold the imports and removals
+            // not applied yet, so switching the filter keeps them.
+            m_dataGridView.Rows.Clear();
+            int count = 0;
+            foreach (KeyValuePair<BarrierSettingType, List<int>> pair in m_importIDs)
+            {
+                bool current = pair.Key == BarrierSettingType.CurrentBarrierNode || pair.Key == BarrierSettingType.CurrentBarrierEdge;
+                if (m_barrierSetting != BarrierSetting.All && current != (m_barrierSetting == BarrierSetting.CurrentAnalyst))
+                {
+                    continue;
+                }
+                foreach (int id in pair.Value)
+                {
+                    DataGridViewRow row = new DataGridViewRow();
+                    m_dataGridView.Rows.Add(row);
+                    row.Cells[m_columnIndexIndex].Value = count++;
+                    row.Cells[m_columnGeoIDIndex].Value = id;
+                    row.Cells[m_columnBarrierTypeIndex].Value = pair.Key == BarrierSettingType.CurrentBarrierNode || pair.Key == BarrierSettingType.EnvironmentBarrierNode ? "结点" : NetworkAnalystResources.String_Edge;
+                    row.Cells[m_columnBarrierSettingIndex].Value = GetBarrierSettingName(current ? BarrierSetting.CurrentAnalyst : BarrierSetting.Environment);
+                }
+            }
+            SetToolStripEnabled();
         }
 
         /// <summary>
