@@ -79,7 +79,7 @@ namespace SuperMap.Desktop
                 // other handler again.
                 if (m_textBoxSpeed.Focused)
                 {
-                    if (m_textBoxSumTime.CurrentErrorType == TextBoxNumeric.ErrorType.NONE)
+                    if (m_textBoxSpeed.CurrentErrorType == TextBoxNumeric.ErrorType.NONE)
                     {
                         // Total time = weight / speed, rounded to 2 places. For example, weight
                         // 500 at speed 25 gives 20.00.
