@@ -296,6 +296,7 @@ namespace SuperMap.Desktop
 			
 			m_textBoxSpeed.ValueChanged+=new SuperMap.Desktop.UI.TextBoxNumeric.ValueChangedEventHandler(m_textBoxSpeed_ValueChanged);			
 			m_comboBoxSymbol.SelectedIndexChanged+=new EventHandler(m_comboBoxSymbol_SelectedIndexChanged);
+			m_textBoxPath.TextChanged+=new EventHandler(m_textBoxPath_TextChanged);
             // m_sumtime was just set to 0, so this branch always runs: the default total time is
             // 50 and speed is distance/50, e.g. 1000 / 50 = 20.
             if (m_sumtime == 0)
@@ -334,13 +335,17 @@ namespace SuperMap.Desktop
             // Switching to the user-defined model with an empty path disables OK.
             CheckButtonOKEnabled();
 		}
+		private void m_textBoxPath_TextChanged(object sender, System.EventArgs e)
+		{
+			CheckButtonOKEnabled();
+		}
 		private void m_textBoxSpeed_ValueChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
 				// The Focused check means this runs only when the user edits speed, not when the
 				// time handler sets it, so the two boxes never update each other in a loop.
-				if (m_textBoxSpeed.Focused && this.m_textBoxSumTime.CurrentErrorType==SuperMap.Desktop.UI.TextBoxNumeric.ErrorType.None)
+				if (m_textBoxSpeed.Focused && this.m_textBoxSpeed.CurrentErrorType==SuperMap.Desktop.UI.TextBoxNumeric.ErrorType.None)
 				{
 					// Time is rounded to 2 decimals, e.g. 1000 / 30 = 33.33.
 					m_textBoxSumTime.Value = Math.Round(m_sumDistance/m_textBoxSpeed.Value,2);
@@ -505,6 +510,7 @@ namespace SuperMap.Desktop
 		private void _FormPathGuideSetting_Load(object sender, System.EventArgs e)
 		{
 			m_textBoxSumWeight.Value = m_sumDistance;
+			m_textBoxSumTime.Value = m_sumtime;
 			m_textBoxSpeed.Value = m_sumDistance*1.0/m_sumtime;
 		}
 
