@@ -166,10 +166,9 @@ namespace SuperMap.Desktop
             string value = val.ToLower();
             for (int i = 0; i < comboBox.Items.Count; i++)
             {
-                // Match is by case-insensitive substring and the first hit wins, so a stored name
-                // like "ID" selects the first field whose name contains "id". An empty stored
+                // Match is by case-insensitive whole name. An empty stored
                 // value matches item 0, which is the empty entry set by IsFirstItemEmpty.
-                if (comboBox.Items[i].ToString().ToLower().Contains(value))
+                if (comboBox.Items[i].ToString().ToLower() == value)
                 {
                     comboBox.SelectedIndex = i;
                     break;
