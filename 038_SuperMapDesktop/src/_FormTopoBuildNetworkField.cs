@@ -92,7 +92,7 @@ namespace SuperMap.Desktop
                                 m_dataGridViewSelectFields[m_ColumnDataSource.Index, index].Value = ImageWrap.DatasourceTypeImageList.Images[datasourceIndex];
                                 ((DataGridViewImageAndTextCell)m_dataGridViewSelectFields[m_ColumnDataSource.Index, index]).ImageValue = ImageWrap.DatasourceTypeImageList.Images[datasourceIndex];
                                 ((DataGridViewImageAndTextCell)m_dataGridViewSelectFields[m_ColumnDataSource.Index, index]).StringValue = sourceDatasetsList[i].Datasource.Alias;
-                                m_dataGridViewSelectFields[m_ColumnDataset.Index, index].Value = ImageWrap.DatasourceTypeImageList.Images[datasetIndex];
+                                m_dataGridViewSelectFields[m_ColumnDataset.Index, index].Value = ImageWrap.DatasetTypeImageList.Images[datasetIndex];
                                 ((DataGridViewImageAndTextCell)m_dataGridViewSelectFields[m_ColumnDataset.Index, index]).ImageValue = ImageWrap.DatasetTypeImageList.Images[datasetIndex];
                                 ((DataGridViewImageAndTextCell)m_dataGridViewSelectFields[m_ColumnDataset.Index, index]).StringValue = sourceDatasetsList[i].Name;
                                 m_dataGridViewSelectFields[m_ColumnField.Index, index].Value = sourceDatasetsList[i].FieldInfos[j].Name.ToString();
@@ -140,6 +140,15 @@ namespace SuperMap.Desktop
                         {
                             if ((m_dataGridViewSelectFields[m_ColumnDataset.Index,j].Tag as DatasetVector).Equals(m_fieldsDatasetsList[i]))
                             {
+                                string fieldName = m_dataGridViewSelectFields[m_ColumnField.Index, j].Value.ToString();
+                                if (m_fieldsDatasetsList[i].Type == DatasetType.Line || m_fieldsDatasetsList[i].Type == DatasetType.Network)
+                                {
+                                    m_lineDatasetFields.Remove(fieldName);
+                                }
+                                else if (m_fieldsDatasetsList[i].Type == DatasetType.Point)
+                                {
+                                    m_pointDatasetFields.Remove(fieldName);
+                                }
                                 m_dataGridViewSelectFields.Rows.Remove(m_dataGridViewSelectFields.Rows[j]);
                             }
                         }
