@@ -56,10 +56,11 @@ namespace SuperMap.Desktop
                 {
                     FormSuperTabular form = new FormSuperTabular();
                     form.SuperTabular.Recordset = recordset;
+                    IForm previousActiveForm = Application.ActiveForm;
                     form.Show();
 
                     // The new table is bound to whichever form was active before it was shown.
-                    IForm[] selectedForms = new List<IForm> { form, Application.ActiveForm }.ToArray();
+                    IForm[] selectedForms = new List<IForm> { form, previousActiveForm }.ToArray();
                     _Toolkit.BindForms(selectedForms, true, true, true);
                 }
             }
