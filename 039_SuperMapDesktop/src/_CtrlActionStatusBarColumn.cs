@@ -33,10 +33,11 @@ namespace SuperMap.Desktop
         private void UpdateControl()
         {
             IFormSuperTabular form = Application.ActiveForm as IFormSuperTabular;
-            if (form.SuperTabular.Recordset != null)
+            if (form != null && form.SuperTabular.Recordset != null)
             {
                 FieldInfos fieldinfos = form.SuperTabular.Recordset.GetFieldInfos();
-                if (form.SuperTabular.SelectedColumns != null && form.SuperTabular.SelectedColumns.Count > 0)
+                if (form.SuperTabular.SelectedColumns != null && form.SuperTabular.SelectedColumns.Count > 0
+                    && form.SuperTabular.SelectedColumns[0].ColumnIndex < fieldinfos.Count)
                 {
                     // Assumes column index equals field index in the recordset.
                     m_oldFieldName = fieldinfos[form.SuperTabular.SelectedColumns[0].ColumnIndex].Name;
