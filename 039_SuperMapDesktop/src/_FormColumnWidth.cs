@@ -227,8 +227,8 @@ namespace SuperMap.Desktop
             m_radioButtonSuitableWidth.Checked = true;
             m_textBoxNumericWidth.Enabled = false;
             // The assignment inside the condition both enables the checkbox and tests it, so
-            // "selected columns only" is offered only while records are selected.
-            if (m_checkBoxSelectedChange.Enabled = m_superTabular.SuperTabular.SelectedIDs.Length > 0)
+            // "selected columns only" is offered only while columns are selected.
+            if (m_checkBoxSelectedChange.Enabled = m_superTabular.SuperTabular.SelectedColumns.Count > 0)
             {
                 m_checkBoxSelectedChange.Checked = true;
                 ICollectionBase<IColumnInfo> columnInfos = m_superTabular.SuperTabular.SelectedColumns;
