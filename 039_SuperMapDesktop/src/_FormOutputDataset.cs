@@ -60,11 +60,9 @@ namespace SuperMap.Desktop
 			set
 			{
 				m_recordset = value;
-				// The assigned recordset is immediately replaced by a fresh dynamic recordset over
-				// the whole dataset, so any filter or query carried by the caller's recordset is
-				// not kept; only the dataset it came from matters after this line.
-				m_recordset = m_recordset.Dataset.GetRecordset(false, SuperMap.Data.CursorType.Dynamic);
-				// Must run after the replacement above, because building the type list reads
+				// The caller's recordset is kept as given, so any filter or query it carries
+				// decides which records are exported; its dataset supplies type and fields.
+				// Must run after the assignment above, because building the type list reads
 				// m_recordset.Dataset; assigning this property also drives the encoding list
 				// through the type combo's SelectedIndexChanged.
 				this.InitializeDatasetTypeComboBox();
@@ -550,8 +548,10 @@ namespace SuperMap.Desktop
 										targetRecordset.Update();
 									}
 								}
-								catch
-								{ }
+								catch (Exception ex)
+								{
+									Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+								}
 							}
 							// Geometry is released every iteration so the next id does not reuse
 							// the previous record's geometry.
