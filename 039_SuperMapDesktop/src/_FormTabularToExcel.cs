@@ -392,6 +392,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace);
+                throw;
             }
         }
         /// <summary>
