@@ -1754,6 +1754,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
+                setFieldStruct = null;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             finally
@@ -1932,7 +1933,7 @@ namespace SuperMap.Desktop
                 //所修改字段在recordset里面的索引
                 int desIndex = recordset.GetFieldInfos().IndexOf(desFieldInfo.Name);
                 bool isOverlong = false;
-                if (this.m_radioButtonUpdataTotalColumn.Checked && recordset.RecordCount == recordset.Dataset.RecordCount)
+                if (this.m_radioButtonUpdataTotalColumn.Checked)
                 {
                     setFieldStruct = new TabularEditHistory.SetFieldValueStruct[recordset.RecordCount];
                     recordset.MoveFirst();
@@ -2014,7 +2015,7 @@ namespace SuperMap.Desktop
                 int firstIndex = this.m_fieldInfos.IndexOf(this.m_comboBoxFirstField.Text);
                 int secondIndex = this.m_fieldInfos.IndexOf(this.m_comboBoxSecondField.Text);
                 bool isOverlong = false;
-                if (this.m_radioButtonUpdataTotalColumn.Checked && recordset.RecordCount == recordset.Dataset.RecordCount)
+                if (this.m_radioButtonUpdataTotalColumn.Checked)
                 {
                     setFieldStruct = new TabularEditHistory.SetFieldValueStruct[recordset.RecordCount];
                     recordset.MoveFirst();
@@ -2246,7 +2247,7 @@ namespace SuperMap.Desktop
                 int firstIndex = this.m_fieldInfos.IndexOf(this.m_comboBoxFirstField.Text);
                 int desIndex = recordset.GetFieldInfos().IndexOf(desFieldInfo.Name);
                 bool isOverlong = false;
-                if (this.m_radioButtonUpdataTotalColumn.Checked && recordset.RecordCount == recordset.Dataset.RecordCount)
+                if (this.m_radioButtonUpdataTotalColumn.Checked)
                 {
                     setFieldStruct = new TabularEditHistory.SetFieldValueStruct[recordset.RecordCount];
                     recordset.MoveFirst();
@@ -2263,7 +2264,7 @@ namespace SuperMap.Desktop
 
                         if (desFieldInfo.Type == Data.FieldType.Char || desFieldInfo.Type == Data.FieldType.WText || desFieldInfo.Type == Data.FieldType.Text)
                         {
-                            if (desFieldInfo.MaxLength < value.ToString().Length)
+                            if (value != null && desFieldInfo.MaxLength < value.ToString().Length)
                             {
                                 value = value.ToString().Remove(desFieldInfo.MaxLength);
                                 isOverlong = true;
@@ -2637,7 +2638,7 @@ namespace SuperMap.Desktop
                 }
                 else if (this.m_comboBoxOperatorType.Text == "Int")
                 {
-                    desValue = System.Convert.ToInt32(srcValue);
+                    desValue = System.Math.Truncate(src);
                 }
             }
             catch (Exception ex)
@@ -2963,7 +2964,7 @@ namespace SuperMap.Desktop
                             }
                         }
 
-                        if (this.m_comboBoxOperatorType.Text == "Replace" && string.IsNullOrEmpty(this.m_textBoxValue1.Text))
+                        if (!isEnable || (this.m_comboBoxOperatorType.Text == "Replace" && string.IsNullOrEmpty(this.m_textBoxValue1.Text)))
                         {
                             isEnable = false;
                         }
