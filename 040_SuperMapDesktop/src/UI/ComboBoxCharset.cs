@@ -15,7 +15,12 @@ namespace SuperMap.Desktop.UI
 			base.OnHandleCreated(e);
 			try
 			{
+				object selected = this.SelectedItem;
 				Initialize();
+				if (selected is ComboBoxItem)
+				{
+					this.SelectedCharset = (SuperMap.Data.Charset)(selected as ComboBoxItem).Data;
+				}
 			}
 			catch
 			{
