@@ -22,9 +22,12 @@ namespace SuperMap.Desktop.UI
         protected override void CreateHandle()
         {
             base.CreateHandle();
-            // Items are filled once the handle exists, so resource strings are not loaded while
-            // the designer builds the control.
-            this.Initialize();
+            // Items are filled once the handle exists, unless they are already filled, so resource
+            // strings are not loaded while the designer builds the control.
+            if (this.Items.Count == 0)
+            {
+                this.Initialize();
+            }
         }
 
         protected void Initialize()
