@@ -130,8 +130,8 @@ namespace SuperMap.Desktop.UI.Conversion
         }
 
         /// <summary>
-        /// The collection is its own enumerator, so every foreach shares the same index. Two loops
-        /// over the same collection at the same time would interfere with each other.
+        /// When the collection is used directly as an enumerator, all such users share the same index.
+        /// Two such loops over the same collection at the same time would interfere with each other.
         /// </summary>
         public bool MoveNext()
         {
@@ -165,13 +165,12 @@ namespace SuperMap.Desktop.UI.Conversion
         #region IEnumerable<DataFileInfo> Members
 
         /// <summary>
-        /// Each call resets the shared index and returns the same object, so an outer loop that is
-        /// still running would start again from the first item.
+        /// Each call returns an independent enumerator, so nested loops over the collection do not
+        /// interfere with each other.
         /// </summary>
         public IEnumerator<DataFileInfo> GetEnumerator()
         {
-            Reset();
-            return this;
+            return m_dataFileTypes.GetEnumerator();
         }
 
         #endregion
@@ -180,8 +179,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            Reset();
-            return this;
+            return m_dataFileTypes.GetEnumerator();
         }
 
         #endregion
