@@ -32,8 +32,8 @@ namespace SuperMap.Desktop.UI.Conversion
         /// </summary>
         internal DataFileTypeInfoCollection()
         {
-            // The collection is its own enumerator, so this index is the one position shared by
-            // every foreach over it.
+            // This index is used only when the collection is driven directly through MoveNext
+            // and Current; each foreach gets its own position.
             m_currentIndex = -1;
             m_dataFileTypes = new List<DataFileTypeInfo>();
             m_dataFilterCategory = new Dictionary<string, List<DataFileTypeInfo>>();
@@ -87,6 +87,7 @@ namespace SuperMap.Desktop.UI.Conversion
         public void Clear()
         {
             m_dataFileTypes.Clear();
+            m_dataFilterCategory.Clear();
         }
 
         /// <summary>
@@ -230,16 +231,22 @@ namespace SuperMap.Desktop.UI.Conversion
         /// <returns></returns>
         public IEnumerator<DataFileTypeInfo> GetEnumerator()
         {
-            // Returns this rather than a new enumerator; the rewind makes each foreach start at
-            // the first item.
-            Reset();
-            return this;
+            // Returns a new enumerator, so each foreach starts at the first item with its own
+            // position.
+            return EnumerateItems();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            Reset();
-            return this;
+            return EnumerateItems();
+        }
+
+        private IEnumerator<DataFileTypeInfo> EnumerateItems()
+        {
+            for (int i = 0; i < m_dataFileTypes.Count; i++)
+            {
+                yield return m_dataFileTypes[i];
+            }
         }
 
         /// <summary>
@@ -438,13 +445,18 @@ namespace SuperMap.Desktop.UI.Conversion
 
             foreach (DataFileTypeInfo item in this)
             {
+                if (item.FileExt == null)
+                {
+                    continue;
+                }
                 // 有些类型支持多个扩展名，只要其中匹配一个扩展名就认为是存在
                 if (item.FileExt.Contains(";"))
                 {
                     string[] exts = item.FileExt.Split(new char[] { ';' });
                     foreach (string itemExt in exts)
                     {
-                        if (itemExt.Equals(ext, StringComparison.CurrentCultureIgnoreCase))
+                        if (itemExt.Equals(ext, StringComparison.CurrentCultureIgnoreCase) ||
+                            itemExt.TrimStart(new char[] { '*' }).Equals(ext, StringComparison.CurrentCultureIgnoreCase))
                         {
                             results.Add(item);
                             break;
@@ -479,7 +491,7 @@ namespace SuperMap.Desktop.UI.Conversion
             string varExt = ext.ToUpper();
             foreach (DataFileTypeInfo item in this)
             {
-                string itemExt = item.FileExt.ToUpper();
+                string itemExt = (item.FileExt ?? string.Empty).ToUpper();
                 if (itemExt.Contains(varExt))
                 {
                     results.Add(item);
