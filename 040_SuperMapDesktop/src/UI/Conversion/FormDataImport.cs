@@ -443,7 +443,7 @@ namespace SuperMap.Desktop.UI.Conversion
             {
                 // The file is opened for reading through a FileStream. A file locked by another
                 // process raises IOException, which is reported as a warning.
-                using (FileStream mFileStream = new FileStream(dataFileInfo.ImportSetting.SourceFilePath, FileMode.Open))
+                using (FileStream mFileStream = new FileStream(dataFileInfo.ImportSetting.SourceFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     using (SpreadsheetDocument spreadsheetDocument = SpreadsheetDocument.Open(mFileStream, false))
                     {
@@ -823,7 +823,15 @@ namespace SuperMap.Desktop.UI.Conversion
                                                 // expected row is 4 and the row read is 6, two empty
                                                 // records are added first, so record order matches
                                                 // sheet rows.
-                                                spaceNumber = ExcelImportToolkit.GetRowNumByLetters((element.Elements<Cell>().First()).CellReference) - startColumnNumber - read_index;//判断是否有空行
+                                                Cell firstCell = element.Elements<Cell>().FirstOrDefault();
+                                                if (firstCell != null)
+                                                {
+                                                    spaceNumber = ExcelImportToolkit.GetRowNumByLetters(firstCell.CellReference) - startColumnNumber - read_index;//判断是否有空行
+                                                }
+                                                else
+                                                {
+                                                    spaceNumber = ((Row)element).RowIndex != null ? ((Row)element).RowIndex.Value - startColumnNumber - read_index : 0;
+                                                }
                                                 if (spaceNumber > 0)
                                                 {
                                                     for (int i = 0; i < spaceNumber; i++)
@@ -937,7 +945,8 @@ namespace SuperMap.Desktop.UI.Conversion
                                                                         values.Add(fieldNames[columnNumber],
                                                                             item.CellValue.Text);
                                                                     }
-                                                                    else if ((numberFormId >= 14 && numberFormId <= 22)
+                                                                    else if ((findSuccess && IsDateFormat(formatCode))
+                                                                        || (numberFormId >= 14 && numberFormId <= 22)
                                                                         || (numberFormId >= 45 && numberFormId <= 47)
                                                                         || (numberFormId >= 55 && numberFormId <= 58))
                                                                     {
@@ -1071,6 +1080,24 @@ namespace SuperMap.Desktop.UI.Conversion
                 char ch = lowerstr[i];
                 if (ch == '0' || ch == '#' || ch == '?')
                     return true;
+            }
+            return false;
+        }
+
+        private static bool IsDateFormat(string format)
+        {
+            string lowerstr = format.ToLower();
+            bool inQuote = false;
+            bool inBracket = false;
+            foreach (char ch in lowerstr)
+            {
+                if (ch == '"') { inQuote = !inQuote; }
+                else if (!inQuote && ch == '[') { inBracket = true; }
+                else if (!inQuote && ch == ']') { inBracket = false; }
+                else if (!inQuote && !inBracket && (ch == 'y' || ch == 'm' || ch == 'd' || ch == 'h' || ch == 's'))
+                {
+                    return true;
+                }
             }
             return false;
         }
