@@ -19,6 +19,7 @@ namespace SuperMap.Desktop.UI.Conversion
 		protected UITextBoxWithButton m_uiTextBoxWorldFilePath;   // 世界文件路径的控件
 		protected UILabel m_uiLabelWordFilePath;
 		protected static string m_propertyNameWorldFilePath = "WorldFilePath";
+		private bool m_isUpdatingControls = false;
 		#endregion
 
 		#region 构造函数
@@ -149,6 +150,7 @@ namespace SuperMap.Desktop.UI.Conversion
 			try
 			{
 				base.UpdateControls();
+				this.m_isUpdatingControls = true;
 				if (this.m_uiTextBoxWorldFilePath != null)
 				{
 					// The filter is only filled in when empty, so a filter set elsewhere is kept.
@@ -187,6 +189,10 @@ namespace SuperMap.Desktop.UI.Conversion
 			{
 				SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
+			finally
+			{
+				this.m_isUpdatingControls = false;
+			}
 		}
 		#endregion
 
@@ -201,7 +207,7 @@ namespace SuperMap.Desktop.UI.Conversion
 			// Only writes back while the user is editing, so text set by UpdateControls doesn't
 			// get copied to all files. ActiveControl covers focus held by the inner text box of
 			// this composite control.
-			if (this.m_uiTextBoxWorldFilePath.ActiveControl != null || this.m_uiTextBoxWorldFilePath.Focused)
+			if (!this.m_isUpdatingControls && (this.m_uiTextBoxWorldFilePath.ActiveControl != null || this.m_uiTextBoxWorldFilePath.Focused))
 			{
 				string newWorldFilePath = this.m_uiTextBoxWorldFilePath.Text;
 
