@@ -290,10 +290,10 @@ namespace SuperMap.Desktop.UI.Conversion
         private void m_uiTextBoxWorldFilePath_TextChanged(object sender, EventArgs e)
         {
             // The handler writes only while the user is editing. The control is composite, so
-            // focus may sit on an inner child, which is why ActiveControl is checked as well as
+            // focus may sit on an inner child, which is why ContainsFocus is checked rather than
             // Focused. Without this guard, UpdateControls setting Text (including clearing it for
             // mixed values) would overwrite the path of every selected file.
-            if (this.m_uiTextBoxWorldFilePath.ActiveControl != null || this.m_uiTextBoxWorldFilePath.Focused)
+            if (this.m_uiTextBoxWorldFilePath.ContainsFocus)
             {
                 var propertyValue = this.m_uiTextBoxWorldFilePath.Text;
                 foreach (var item in this.m_dataFileInfos)
