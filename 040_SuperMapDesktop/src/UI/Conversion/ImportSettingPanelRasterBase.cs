@@ -220,6 +220,7 @@ namespace SuperMap.Desktop.UI.Conversion
                     // disabled rather than showing a value that does not apply.
                     if (CheckAllDataHasThisProperty(m_propertyNameSourceFileCharset))
                     {
+                        m_comboBoxCharsetSource.Enabled = true;
                         if (m_propertyAllSameFlags[m_propertyNameSourceFileCharset])
                         {
                             Charset charSet = (Charset)m_propertiesFirst[m_propertyNameSourceFileCharset];
@@ -488,10 +489,14 @@ namespace SuperMap.Desktop.UI.Conversion
 
         void m_comboBoxCharsetSource_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // This handler has no m_isFocus check. Filling the charset box in UpdateControls
-            // therefore also writes the charset back to every file.
+            // Filling the charset box in UpdateControls is not written back, as m_isFocus is
+            // false then.
             try
             {
+                if (!m_isFocus)
+                {
+                    return;
+                }
                 Charset charset = m_comboBoxCharsetSource.SelectedCharset;
                 foreach (DataFileInfo dataFileInfo in m_dataFileInfos)
                 {
@@ -553,7 +558,7 @@ namespace SuperMap.Desktop.UI.Conversion
                     Datasource datasource = m_uiComboBoxDatasource.SelectedDatasource;
                     // The datasource returns a non-clashing variant of the typed name. If the
                     // result differs, the typed name is already taken in the selected datasource.
-                    string newValue = datasource.Datasets.GetAvailableDatasetName(textValue);
+                    string newValue = datasource != null ? datasource.Datasets.GetAvailableDatasetName(textValue) : textValue;
                     // A name clash only matters when a new dataset is created. In Append or
                     // OverWrite mode an existing name is the intended target.
                     if (!newValue.Equals(textValue) && m_uiComboBoxImportMode.SelectedImportMode == ImportMode.None)
