@@ -24,6 +24,7 @@ namespace SuperMap.Desktop.UI.Conversion
 		private UILabel m_uiLabelDatasource;
 		private ImportSettingPanelHeader m_importSettingPanelHeader;
 		private ComboBoxDatasource m_uiComboBoxDatasource;
+		private bool m_isUpdatingControls = false;
 
 		public ImportSettingPanelSpecialFileBase()
 		{
@@ -164,6 +165,7 @@ namespace SuperMap.Desktop.UI.Conversion
 			// The base refresh runs first; the property flags and first values read below are
 			// taken as ready after it.
 			base.UpdateControls();
+			m_isUpdatingControls = true;
 			try
 			{
 				// A hidden datasource box keeps its selection untouched.
@@ -198,6 +200,10 @@ namespace SuperMap.Desktop.UI.Conversion
 			{
 				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
+			finally
+			{
+				m_isUpdatingControls = false;
+			}
 		}
 
 		/// <summary>
@@ -225,6 +231,10 @@ namespace SuperMap.Desktop.UI.Conversion
 		{
 			try
 			{
+				if (m_isUpdatingControls)
+				{
+					return;
+				}
 				object value = this.m_uiComboBoxImportMode.SelectedImportMode;
 				foreach (DataFileInfo info in m_dataFileInfos)
 				{
@@ -245,6 +255,10 @@ namespace SuperMap.Desktop.UI.Conversion
 		{
 			try
 			{
+				if (m_isUpdatingControls)
+				{
+					return;
+				}
 				object value = this.m_uiComboBoxDatasource.SelectedDatasource;
 				foreach (DataFileInfo info in m_dataFileInfos)
 				{
