@@ -473,10 +473,11 @@ namespace SuperMap.Desktop.UI.Conversion
             {
                 if (this.m_isFocus == true)
                 {
-                    bool isChecked = this.m_uiCheckBoxByLayer.Checked;
+                    bool isChecked = this.m_uiCheckBoxExternalData.Checked;
                     foreach (DataFileInfo dataFileInfo in this.m_dataFileInfos)
                     {
-                        this.SetProperty(dataFileInfo.ImportSetting, m_propertyNameImportingByLayer, !isChecked);
+                        this.SetProperty(dataFileInfo.ImportSetting, m_propertyNameImportingExternalData, isChecked);
+                        this.SetProperty(dataFileInfo.ImportSetting, m_propertyNameImportingXRecord, isChecked);
                     }
                 }
             }
