@@ -510,12 +510,12 @@ namespace SuperMap.Desktop
                 if (e.ColumnIndex == (this.m_dataGridView.ColumnCount - 1) && e.RowIndex > -1)
                 {
                     DataGridViewTextBoxCell tempCell = this.m_dataGridView[e.ColumnIndex, e.RowIndex] as DataGridViewTextBoxCell;
-                    string tempCellValue = tempCell.Value.ToString();
+                    string tempCellValue = Convert.ToString(tempCell.Value);
                     string tempResultName = Application.ActiveDatasources[0].Datasets.GetAvailableDatasetName(tempCellValue);
                     // This uses the same first-character rule as the shared-name dialog: when the
                     // returned name starts differently, it replaces the typed value. Setting Value
                     // here raises this handler again for the replacement.
-                    if (!tempResultName.Substring(0, 1).Equals(tempCellValue.Substring(0, 1)))
+                    if (tempCellValue.Length == 0 ? tempResultName.Length > 0 : !tempResultName.Substring(0, 1).Equals(tempCellValue.Substring(0, 1)))
                     {
                         tempCell.Value = tempResultName;
                     }
