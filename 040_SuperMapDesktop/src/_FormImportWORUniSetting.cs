@@ -201,6 +201,7 @@ namespace SuperMap.Desktop
             this.m_textBoxName.Size = new System.Drawing.Size(178, 21);
             this.m_textBoxName.TabIndex = 1;
             this.m_textBoxName.TextChanged += new System.EventHandler(this.m_textBoxName_TextChanged);
+            this.m_textBoxName.LostFocus += new System.EventHandler(this.m_textBoxName_LostFocus);
             // 
             // m_buttonCancel
             // 
