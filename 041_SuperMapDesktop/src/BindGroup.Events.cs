@@ -1019,10 +1019,9 @@ namespace SuperMap.Desktop
 								Layer3D layer3dDatasetTemp = (formTabular.TabularControl as TabularControl).LayerObject as Layer3D;
 								if (null != layer3dDatasetTemp)
 								{
-									// layer3DDataset is null when the source is a Layer3DMap. The
-									// dereference then throws and the outer catch ends the update
-									// for the tables.
-									if (formTabular.TabularControl.Recordset.Dataset == layer3DDataset.Dataset && layer3d == layer3dDatasetTemp)
+									// layer3DDataset is null when the source is a Layer3DMap, and
+									// such a source is then skipped for this table.
+									if (layer3DDataset != null && formTabular.TabularControl.Recordset.Dataset == layer3DDataset.Dataset && layer3d == layer3dDatasetTemp)
 									{
 										formTabular.TabularControl.SelectionIDs = SelectionSmID(layer3DDataset);
 										break;
@@ -1060,7 +1059,7 @@ namespace SuperMap.Desktop
 								var itemformTabular = (formTabular.SuperTabular as SuperTabular).LayerObject as Layer3D;
 								if (null != itemformTabular)
 								{
-									if (formTabular.SuperTabular.Recordset.Dataset == layer3DDataset.Dataset && layer3d == itemformTabular)
+									if (layer3DDataset != null && formTabular.SuperTabular.Recordset.Dataset == layer3DDataset.Dataset && layer3d == itemformTabular)
 									{
 										formTabular.SuperTabular.SelectedIDs = SelectionSmID(layer3DDataset);
 										break;
