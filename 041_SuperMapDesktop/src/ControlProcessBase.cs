@@ -297,18 +297,18 @@ namespace SuperMap.Desktop
                 if (Application.ActiveDatasources.Length > 0)
                 {
                     //给返回结果数据集的数据源注册事件
+                    Datasource subscribedDatasource = Application.ActiveDatasources[0];
                     WeakDatasetCreatedDelegate = new DatasetCreatedEventHandler(Datasets_Created);
-                    Application.ActiveDatasources[0].Datasets.Created += (DatasetCreatedEventHandler)new WeakDatasetCreatedEventHandler(WeakDatasetCreatedDelegate)
+                    subscribedDatasource.Datasets.Created += (DatasetCreatedEventHandler)new WeakDatasetCreatedEventHandler(WeakDatasetCreatedDelegate)
                     {
-                        // Removal reads ActiveDatasources[0] again when it runs, which may by then
-                        // be a different datasource from the one subscribed.
-                        RemoveDelegateCode = weakEventHandler => Application.ActiveDatasources[0].Datasets.Created -= weakEventHandler
+                        // Removal uses the same datasource that was subscribed.
+                        RemoveDelegateCode = weakEventHandler => subscribedDatasource.Datasets.Created -= weakEventHandler
                     };
 
                     WeakDatasetDeletedDelegate = new DatasetDeletedEventHandler(Datasets_Deleted);
-                    Application.ActiveDatasources[0].Datasets.Deleted += (DatasetDeletedEventHandler)new WeakDatasetDeletedEventHandler(WeakDatasetDeletedDelegate)
+                    subscribedDatasource.Datasets.Deleted += (DatasetDeletedEventHandler)new WeakDatasetDeletedEventHandler(WeakDatasetDeletedDelegate)
                     {
-                        RemoveDelegateCode = weakEventHandler => Application.ActiveDatasources[0].Datasets.Deleted -= weakEventHandler
+                        RemoveDelegateCode = weakEventHandler => subscribedDatasource.Datasets.Deleted -= weakEventHandler
                     };
                 }
                
