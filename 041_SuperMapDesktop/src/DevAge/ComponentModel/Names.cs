@@ -86,7 +86,7 @@ namespace DevAge.ComponentModel
         {
             get
             {
-                return new ComponentCollection(null);
+                return new ComponentCollection(new IComponent[0]);
             }
         }
 
