@@ -17,7 +17,7 @@ namespace DevAge.Drawing
 
 		/// <summary>
 		/// Slots fill in order and are never freed singly, so the first empty slot ends the search.
-		/// Once every slot holds another color, each call makes a new brush kept until Dispose.
+		/// Once every slot holds another color, a brush for each further color is kept until Dispose and reused.
 		/// </summary>
 		public SolidBrush GetBrush(Color color)
 		{
@@ -34,6 +34,12 @@ namespace DevAge.Drawing
 				{
 					return mList[i];
 				}
+			}
+
+			foreach (SolidBrush existing in mNonCachedList)
+			{
+				if (existing.Color.Equals(color))
+					return existing;
 			}
 
 			SolidBrush nonCached = new SolidBrush(color);
@@ -57,6 +63,7 @@ namespace DevAge.Drawing
 			{
 				brush.Dispose();
 			}
+			mNonCachedList.Clear();
 		}
 		#endregion
 
