@@ -797,8 +797,8 @@ namespace SuperMap.Desktop.UI
                     // Each pixel becomes the integer mean of its red, green and blue values, so
                     // (30, 60, 90) becomes gray 60 and (10, 10, 11) truncates to 10.
                     int gray = ((pixelColor.R + pixelColor.G + pixelColor.B) / 3);
-                    // Three-component FromArgb gives alpha 255.
-                    Color newColor = Color.FromArgb(gray, gray, gray);
+                    // The source pixel's alpha is kept, so transparent areas stay transparent.
+                    Color newColor = Color.FromArgb(pixelColor.A, gray, gray, gray);
                     unEnableIamge.SetPixel(i, j, newColor);
                 }
             }
