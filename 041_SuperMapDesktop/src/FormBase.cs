@@ -954,7 +954,7 @@ namespace SuperMap.Desktop
                         {
                             mainForm.TabbedMdi = false;
                             //除了主窗口其他的都独立
-                            for (int i = 0; i < forms.Count; i++)
+                            for (int i = 0; i < subForms.Length; i++)
                             {
                                 Form form = subForms[i];
                                 if (form is IForm && form != mainForm)
@@ -995,7 +995,7 @@ namespace SuperMap.Desktop
                                     form.FormBorderStyle = FormBorderStyle.Sizable;
                                 }
                             }
-                            for (int i = 0; i < forms.Count; i++)
+                            for (int i = 0; i < subForms.Length; i++)
                             {
                                 Form form = subForms[i];
                                 form.TopMost = false;
@@ -1003,7 +1003,7 @@ namespace SuperMap.Desktop
                         }
                         else //Mdi窗口
                         {
-                            for (int i = 0; i < forms.Count; i++)
+                            for (int i = 0; i < subForms.Length; i++)
                             {
                                 Form form = subForms[i];
                                 if (form is IForm && form != mainForm)
@@ -1248,10 +1248,9 @@ namespace SuperMap.Desktop
                 // the FullScreen property passes the request to the active child window instead.
                 if (Application.ActiveApplication.MainForm.MdiFormType != MdiFormType.SDI && !FullScreen)
                 {
-                    // The array is sized once, from the dock bar count on the first entry into
-                    // full screen. If dock bars are added later, the indexes below can go past its
-                    // end. The surrounding catch only logs that exception.
-                    if (m_dockbarVisibleStates == null)
+                    // The array is sized from the dock bar count on entry into full screen, and
+                    // is sized again whenever that count has changed since the last entry.
+                    if (m_dockbarVisibleStates == null || m_dockbarVisibleStates.Length != DockBarManager.Count)
                     {
                         m_dockbarVisibleStates = new bool[DockBarManager.Count];
                     }
@@ -1320,7 +1319,7 @@ namespace SuperMap.Desktop
                 {
                     // Restores each dock bar's visibility by index. This relies on the dock bar
                     // order and count being the same as when SetFullScreen captured them.
-                    for (int i = 0; i < DockBarManager.Count; i++)
+                    for (int i = 0; i < DockBarManager.Count && i < m_dockbarVisibleStates.Length; i++)
                     {
                         DockBarManager[i].Visible = m_dockbarVisibleStates[i];
                     }
@@ -1446,9 +1445,8 @@ namespace SuperMap.Desktop
         {
             get
             {
-                // The getter returns true for SystemMenuOnly, but the setter maps true to
-                // TextMenuAndSystemMenu.
-                return this.m_ribbon.ControlBoxMode == ControlBoxMode.SystemMenuOnly;
+                // The getter returns true for TextMenuAndSystemMenu, matching the setter.
+                return this.m_ribbon.ControlBoxMode == ControlBoxMode.TextMenuAndSystemMenu;
             }
             set
             {
