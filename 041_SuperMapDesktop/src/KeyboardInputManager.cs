@@ -148,9 +148,10 @@ namespace SuperMap.Desktop
                 this.m_isEnable = true;
                 this.UnlockTextBoxs();
                 // The boxes are rebuilt only when the parameter type or dimension differs from the
-                // previous call; otherwise the existing boxes, their text and locks are kept and
-                // only the tracking tag is cleared.
-                if (this.m_inputMethod == null || this.m_inputMethod.ParameterType != inputMethod.ParameterType || this.m_inputMethod.ParameterDimension != inputMethod.ParameterDimension)
+                // previous call, or when a length and angle input has no boxes yet; otherwise the
+                // existing boxes, their text and locks are kept and only the tracking tag is cleared.
+                if (this.m_inputMethod == null || this.m_inputMethod.ParameterType != inputMethod.ParameterType || this.m_inputMethod.ParameterDimension != inputMethod.ParameterDimension
+                    || (inputMethod.ParameterType == DrawingParameterType.LengthAngle && this.m_textBoxLength == null))
                 {
                     // On the first call this assignment lets SetXYText, called below, read
                     // ParameterDimension before the clone at the end replaces it.
@@ -435,7 +436,21 @@ namespace SuperMap.Desktop
                     }
                     else if (double.TryParse(this.m_textBoxX.Text, out value))
                     {
-                        parameters.X = value;
+                        if (needInverse)
+                        {
+                            Point2Ds points = new Point2Ds();
+                            points.Add(new Point2D(parameters.X, parameters.Y));
+                            CoordSysTranslator.Inverse(points, prjCoordSys);
+                            Point2Ds typedPoints = new Point2Ds();
+                            typedPoints.Add(new Point2D(value, points[0].Y));
+                            CoordSysTranslator.Forward(typedPoints, prjCoordSys);
+                            parameters.X = typedPoints[0].X;
+                            parameters.Y = typedPoints[0].Y;
+                        }
+                        else
+                        {
+                            parameters.X = value;
+                        }
                     }
                     if (!this.m_textBoxY.Locked)
                     {
@@ -443,7 +458,7 @@ namespace SuperMap.Desktop
                         {
                             Point2Ds points = new Point2Ds();
                             // Uses parameters.X, which a locked X box has already replaced with
-                            // its typed value.
+                            // the projected form of its typed value.
                             points.Add(new Point2D(parameters.X, parameters.Y));
                             CoordSysTranslator.Inverse(points, prjCoordSys);
                             this.m_textBoxY.Text = points[0].Y.ToString();
