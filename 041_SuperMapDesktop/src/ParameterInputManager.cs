@@ -551,7 +551,7 @@ namespace SuperMap.Desktop
                                 }
                                 else
                                 {
-                                    this.m_parameter.OffsetY = this.m_parameter.OffsetX * (int)(this.m_parameter.OffsetY / this.m_parameter.OffsetY);
+                                    this.m_parameter.OffsetY = Math.Abs(this.m_parameter.OffsetX) * (int)(this.m_parameter.OffsetY / Math.Abs(this.m_parameter.OffsetY));
                                 }
                             } 
  
