@@ -1007,7 +1007,7 @@ namespace SuperMap.Desktop
                     nCurrRow = i / nColCount;
                     nCurrCol = i % nColCount;
                     // Children start one row below the group's own row.
-                    node.ChildProcesses[i].NodeLocation = new Point(30 + nCurrCol * 80, nActGroupRow + 30 + (nCurrRow + 1) * 100);
+                    node.ChildProcesses[i].NodeLocation = new Point(30 + nCurrCol * 80, 30 + (nActGroupRow + nCurrRow + 1) * 100);
                     node.ChildProcesses[i].Draw(g, m_mouseMoveLocation);
                 }
             }
@@ -1228,7 +1228,20 @@ namespace SuperMap.Desktop
                                     m_splitContainer.Panel2Collapsed = true;
                                     
                                     FormProcessBase control = new FormProcessBase();
-                                    control.ControlProcess = node as ControlProcessBase;
+                                    if (node.ControlProcess == null)
+                                    {
+                                        node.ControlProcess = Application.ActiveApplication.ProcessManager.CreateControlProcess(node.AssemblyName, node.ClassName);
+                                        if (node.ControlProcess != null)
+                                        {
+                                            (node.ControlProcess as ControlProcessBase).ProcessContainer = this;
+                                            node.ControlProcess.Process = node;
+                                            foreach (IProcess pProcess in node.PreProcessNodes)
+                                            {
+                                                node.ControlProcess.TransferParas(pProcess);
+                                            }
+                                        }
+                                    }
+                                    control.ControlProcess = node.ControlProcess as ControlProcessBase;
                                     control.ShowDialog();
                                 }
                             }
@@ -1417,20 +1430,23 @@ namespace SuperMap.Desktop
         /// <summary>
         /// Runs on the thread created in Run, not the UI thread. In multi-node mode it sweeps the
         /// node list again and again. A Ready node runs only once all its predecessors report
-        /// finished. The outer loop repeats while any Ready node is still waiting on a predecessor.
+        /// finished. The outer loop repeats while any Ready node is still waiting on a predecessor
+        /// and the last sweep ran a node.
         /// When the Ready drop-down is hidden, only the active node runs.
         /// </summary>
         private void Execute()
         {
-            this.IsRunning = true;
+            this.Invoke(new MethodInvoker(delegate { this.IsRunning = true; }));
             if (m_buttonDropDownReady.Visible)
             {
                 bool notAllFinished = true;
                 while (notAllFinished)
                 {
                     // Cleared on each sweep. Only a Ready node whose predecessors are unfinished
-                    // sets it again, so the loop ends once no Ready node is left waiting.
+                    // sets it again, so the loop ends once no Ready node is left waiting or a
+                    // sweep runs no node.
                     notAllFinished = false;
+                    bool anyRun = false;
                     foreach (IProcess node in m_workWindow.VisiableProcessNodes)
                     {
                         if (node.State == State.Ready)
@@ -1440,9 +1456,10 @@ namespace SuperMap.Desktop
                                 // The node is marked Running and the panel repainted before Run
                                 // blocks, so the running state shows while the node works.
                                 node.State = State.Running;
-                                Draw();
+                                this.Invoke(new MethodInvoker(Draw));
 
                                 node.Run();
+                                anyRun = true;
                             }
                             else
                             {
@@ -1450,17 +1467,21 @@ namespace SuperMap.Desktop
                             }
                         }
                     }
+                    if (!anyRun)
+                    {
+                        notAllFinished = false;
+                    }
                 }
             }
             else
             {
                 m_activeProcessNode.State = State.Running;
-                Draw();
+                this.Invoke(new MethodInvoker(Draw));
                 m_activeProcessNode.Run();
             }
             // Setting this to false resets Finished nodes to NotReady and enables the controls
             // again (see the IsRunning setter).
-            this.IsRunning = false;
+            this.Invoke(new MethodInvoker(delegate { this.IsRunning = false; }));
         }
 
         /// <summary>
@@ -1552,9 +1573,16 @@ namespace SuperMap.Desktop
                         }
                         else if (node.NodeType == NodeType.Process)
                         {
-                            // A press inside the already active node changes nothing, so a drag
-                            // can start without reactivating the node or re-running its setup.
-                            firstRect = new Rectangle(m_activeProcessNode.NodeRect.Left - 5, m_activeProcessNode.NodeRect.Top - 5, m_activeProcessNode.NodeRect.Width + 10, m_activeProcessNode.NodeRect.Height + 10);
+                            // A press inside the already active node only records the drag anchor,
+                            // so a drag can start without reactivating the node or re-running its setup.
+                            if (m_activeProcessNode != null)
+                            {
+                                firstRect = new Rectangle(m_activeProcessNode.NodeRect.Left - 5, m_activeProcessNode.NodeRect.Top - 5, m_activeProcessNode.NodeRect.Width + 10, m_activeProcessNode.NodeRect.Height + 10);
+                                if (getBtnLocation && firstRect.Contains(X, Y))
+                                {
+                                    m_mouseDownLocation = new Point(X, Y);
+                                }
+                            }
                             if (m_activeProcessNode == null
                                 || !firstRect.Contains(X, Y))
                             {
@@ -1588,7 +1616,10 @@ namespace SuperMap.Desktop
                                         // Source data is refreshed on each press so the
                                         // Ready/Cancel Ready caption below reflects the node's
                                         // current state.
-                                        m_activeProcessNode.ControlProcess.UpdateSourceData();
+                                        if (m_activeProcessNode.ControlProcess != null)
+                                        {
+                                            m_activeProcessNode.ControlProcess.UpdateSourceData();
+                                        }
                                         if (m_activeProcessNode.State == State.Ready)
                                         {
                                             m_buttonReady.Text = ControlsResources.String_CancelReady;
