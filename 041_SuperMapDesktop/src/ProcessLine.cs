@@ -204,9 +204,9 @@ namespace SuperMap.Desktop
                         NodeParameter inputPara = Application.ActiveApplication.ProcessManager.GetParameterByID(key);
                         NodeParameter outputPara = Application.ActiveApplication.ProcessManager.GetParameterByID(Application.ActiveApplication.ProcessManager.TransferParas[key]);
 
-                        // m_outputLogicNode is dereferenced here without a null check whenever an
-                        // input is in a ready state.
-                        if (outputPara.ProcessNode.ID == this.m_outputLogicNode.ID && inputPara.ProcessNode.ID == input.ID)
+                        // m_outputLogicNode is checked for null before it is dereferenced here
+                        // whenever an input is in a ready state.
+                        if (this.m_outputLogicNode != null && outputPara.ProcessNode.ID == this.m_outputLogicNode.ID && inputPara.ProcessNode.ID == input.ID)
                         {
                             ready = false;
                             if (inputPara.GiveUpPassOn)
