@@ -50,13 +50,13 @@ namespace QuadTreeLib
             parentNode.Nodes.Add(new QuadTreeNode(SourceGrid.Range.From(originRange.Start, rowCount, colCount), depth, parentTree));
 
             //右上角
-            parentNode.Nodes.Add(new QuadTreeNode(SourceGrid.Range.From(new SourceGrid.Position(rowStart, colStart + colCount), rowCount, colCount), depth, parentTree));
+            parentNode.Nodes.Add(new QuadTreeNode(SourceGrid.Range.From(new SourceGrid.Position(rowStart, colStart + colCount), rowCount, originRange.ColumnsCount - colCount), depth, parentTree));
 
             //左下角
-            parentNode.Nodes.Add(new QuadTreeNode(SourceGrid.Range.From(new SourceGrid.Position(rowStart + rowCount, colStart), rowCount, colCount), depth, parentTree));
+            parentNode.Nodes.Add(new QuadTreeNode(SourceGrid.Range.From(new SourceGrid.Position(rowStart + rowCount, colStart), originRange.RowsCount - rowCount, colCount), depth, parentTree));
 
             //右下角
-            parentNode.Nodes.Add(new QuadTreeNode(SourceGrid.Range.From(new SourceGrid.Position(rowStart + rowCount, colStart + colCount), rowCount, colCount), depth, parentTree));
+            parentNode.Nodes.Add(new QuadTreeNode(SourceGrid.Range.From(new SourceGrid.Position(rowStart + rowCount, colStart + colCount), originRange.RowsCount - rowCount, originRange.ColumnsCount - colCount), depth, parentTree));
             #endregion
         }
     }
