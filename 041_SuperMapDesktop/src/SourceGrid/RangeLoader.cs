@@ -100,7 +100,7 @@ namespace SourceGrid
             // Range.Empty is returned when there are fewer rows than fixed rows; otherwise the
             // range starts at row 0 and spans all columns.
             if (p_Grid.Rows.Count >= p_Grid.FixedRows)
-			    return new Range(0,0,p_Grid.FixedRows,p_Grid.Columns.Count-1);
+			    return new Range(0,0,p_Grid.FixedRows-1,p_Grid.Columns.Count-1);
             else
                 return Range.Empty;
 		}
@@ -125,7 +125,7 @@ namespace SourceGrid
 		public Range GetRange(GridVirtual p_Grid)
 		{
             if (p_Grid.Columns.Count >= p_Grid.FixedColumns)
-			    return new Range(0,0,p_Grid.Rows.Count-1,p_Grid.FixedColumns);
+			    return new Range(0,0,p_Grid.Rows.Count-1,p_Grid.FixedColumns-1);
             else
                 return Range.Empty;
 		}
