@@ -942,10 +942,10 @@ namespace SuperMap.Desktop.UI
                                                     layer3DMapItem.Map.Layers[i].Selection.Clear();
                                                     for (int j = 0; j < layer3DMap.Map.Layers.Count; j++)
                                                     {
-                                                        // The selection count is checked on layer index i of
-                                                        // the source map, while the IDs are taken from index
-                                                        // j.
-                                                        if (layer3DMapItem.Map.Layers[i].Dataset == layer3DMap.Map.Layers[j].Dataset && layer3DMap.Map.Layers[i].Selection.Count > 0)
+                                                        // The selection count is checked on layer index j of
+                                                        // the source map, the same index the IDs are taken
+                                                        // from.
+                                                        if (layer3DMapItem.Map.Layers[i].Dataset == layer3DMap.Map.Layers[j].Dataset && layer3DMap.Map.Layers[j].Selection.Count > 0)
                                                         {
                                                             List<int> selectionIDs = new List<int>();
                                                             selectionIDs.AddRange(SelectionSmID(layer3DMap.Map.Layers[j]));
@@ -969,10 +969,9 @@ namespace SuperMap.Desktop.UI
                                 Layer3D bindLayer = (formTabular.TabularControl as TabularControl).LayerObject as Layer3D;
                                 if (bindLayer != null)
                                 {
-                                    // layer3DDataset is null when layer3D is a Layer3DMap.
-                                    // Dereferencing it then throws, and the catch ends this
-                                    // handler for the remaining layers.
-                                    if (formTabular.TabularControl.Recordset.Dataset == layer3DDataset.Dataset && layer3D == bindLayer)
+                                    // layer3DDataset is null when layer3D is a Layer3DMap, so it
+                                    // is checked before it is used.
+                                    if (layer3DDataset != null && formTabular.TabularControl.Recordset.Dataset == layer3DDataset.Dataset && layer3D == bindLayer)
                                     {
                                         formTabular.TabularControl.SelectionIDs = SelectionSmID(layer3DDataset);
                                         break;
@@ -1546,6 +1545,7 @@ namespace SuperMap.Desktop.UI
                                 }
                                 record.MoveNext();
                             }
+                            SuperMap.Desktop.CommonToolkit.ReleaseRecordset(ref record);
                             formTabular.TabularControl.SelectionIDs = ids.ToArray();
                             // Only the first selected layer on the bound dataset sets the table
                             // selection.
