@@ -116,6 +116,7 @@ namespace SuperMap.Desktop.UI
 
         private void ButtonWithTip_Disposed(object sender, EventArgs e)
         {
+            SuperMap.Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(CommonToolkit_ThemeStyleChangedEvent);
             if (this.m_toolStripDropDown != null)
             {
                 this.m_toolStripDropDown.Dispose();
