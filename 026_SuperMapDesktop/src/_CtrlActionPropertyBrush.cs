@@ -391,6 +391,10 @@ namespace SuperMap.Desktop
 					formMap.MapControl.EditHistory.BatchEnd();
 				}
 				CommonToolkit.ReleaseRecordset(ref recordset);
+				if (formMap != null)
+				{
+					formMap.Cursor = Cursors.Default;
+				}
 			}
 		}
 
