@@ -208,7 +208,7 @@ namespace SuperMap.Desktop
                         {
                             // The dataset is reopened as a full recordset because the query
                             // recordsets were released earlier; records are found again by SeekID.
-                            recordset = datasetVector.GetRecordset(false, CursorType.Static);
+                            recordset = datasetVector.GetRecordset(false, CursorType.Dynamic);
                             if (recordset != null)
                             {
                                 lineGeomtry = null;
