@@ -82,7 +82,7 @@ namespace SuperMap.Desktop
         {
             CheckState checkstate = CheckState.Unchecked;
             IFormMap formMap = Application.ActiveForm as IFormMap;
-            if (formMap.MapControl.Action == Action.CreateFreePolyline && formMap.MapControl.TrackMode == TrackMode.Edit)
+            if (formMap != null && formMap.MapControl.Action == Action.CreateFreePolyline && formMap.MapControl.TrackMode == TrackMode.Edit)
             {
                 checkstate = CheckState.Checked;
             }
