@@ -163,6 +163,10 @@ namespace SuperMap.Desktop
         {
             CheckState check = CheckState.Unchecked;
             IFormMap formMap = Application.ActiveForm as IFormMap;
+            if (formMap == null)
+            {
+                return check;
+            }
             // Check overwrites m_geometryDrawing with the manager's current drawing, so that field
             // follows whatever is current, not only what Run created.
             m_geometryDrawing = formMap.GeometryDrawingManager.CurrentGeometryDrawing;
