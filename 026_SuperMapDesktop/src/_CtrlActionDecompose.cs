@@ -56,7 +56,11 @@ namespace SuperMap.Desktop
 
                     // A compound is divided, and any multi-part region among its pieces is further
                     // split into single-part regions.
-                    if (geometry.Type == GeometryType.GeoCompound)
+                    if (geometry == null)
+                    {
+                        // A record without a shape has nothing to split.
+                    }
+                    else if (geometry.Type == GeometryType.GeoCompound)
                     {
                         // For example, a compound holding a line and a three-part region gives
                         // four pieces: the line and three regions.
