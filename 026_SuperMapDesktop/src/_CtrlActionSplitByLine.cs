@@ -339,8 +339,10 @@ namespace SuperMap.Desktop
                                     }
                                     recordsetAddNew.Update();
                                 }
-                                catch
-                                { }
+                                catch (System.Exception ex)
+                                {
+                                    Application.ActiveApplication.Output.Output(ex, InfoType.Exception, this.m_funID);
+                                }
                                 finally
                                 {
                                     if (recordset != null)
