@@ -41,6 +41,7 @@ namespace SuperMap.Desktop
 		protected override void Execute( )
 		{
 			Recordset recordset = null;
+			bool batchStarted = false;
 			try
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionStart( funID );
@@ -52,6 +53,7 @@ namespace SuperMap.Desktop
 
 				// Groups the deletions and the added result into one edit-history batch.
 				FormMap.MapControl.EditHistory.BatchBegin( );
+				batchStarted = true;
 
 				List<Layer> layers = CommonToolkit.MapWrap.GetLayers( FormMap.MapControl.Map );
 				foreach( Layer layer in layers )
@@ -204,6 +206,7 @@ namespace SuperMap.Desktop
 				}
 
 				FormMap.MapControl.EditHistory.BatchEnd( );
+				batchStarted = false;
 				if( recordset != null )
 				{
 					recordset.Batch.Update( );
@@ -213,6 +216,10 @@ namespace SuperMap.Desktop
 			}
 			catch( Exception e )
 			{
+				if( batchStarted )
+				{
+					FormMap.MapControl.EditHistory.BatchEnd( );
+				}
 				Application.ActiveApplication.Output.Output( e, InfoType.Exception, funID );
 			}
 			finally
