@@ -442,7 +442,10 @@ namespace SuperMap.IS.WebControls.Design
             }
             catch
             {
-
+                if (File.Exists(resxFileFullName))
+                {
+                    return false;
+                }
             }
             finally
             {
