@@ -2506,7 +2506,7 @@ namespace SuperMap.IS.WebControls
 						default:
 							writer.WriteLine("\t\t\t\tcase '" + action.Name + "':");
 							writer.WriteLine("\t\t\t\t\t" + action.OnActionStart + ";");
-							writer.WriteLine("\t\t\t\t\ttry{ map.style.cursor = \"" + action.MapCursorUrl + "\";}catch(e){map.style.cursor = \"crosshair\";}");
+							writer.WriteLine("\t\t\t\t\ttry{ map.style.cursor = \"url(" + action.MapCursorUrl + "), auto\";}catch(e){map.style.cursor = \"crosshair\";}");
 							writer.WriteLine("\t\t\t\t\tmap.onmousedown = " + action.OnMouseDown + ";");
 							writer.WriteLine("\t\t\t\t\tmap.onmousemove = " + action.OnMouseMove + ";");
 							writer.WriteLine("\t\t\t\t\tmap.onmouseup = " + action.OnMouseUp + ";");
