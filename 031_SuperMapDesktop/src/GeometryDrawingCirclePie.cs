@@ -54,9 +54,9 @@ namespace SuperMap.Desktop
                     double startAngle = Parameters[2].Angle;
                     double sweepAngle = Parameters[3].Angle;
 
-                    // A zero or negative sweep gives no geometry, so a pie is only made when the
-                    // sweep is positive.
-                    if (sweepAngle > 0)
+                    // Any non-zero sweep makes a pie. A negative sweep runs the other way, as in
+                    // the preview.
+                    if (sweepAngle != 0)
                     {
                         // The pie is made with equal semi-axes, so it is circular, and with
                         // rotation 0.
