@@ -48,6 +48,7 @@ namespace SuperMap.Desktop
         /// 是否需要输出站点信息记录集
         /// </summary>
         private bool m_saveStopInfoDataset;
+        private bool m_edgeSaved;
 
 		#region 属性列表
         /// <summary>
@@ -328,12 +329,15 @@ namespace SuperMap.Desktop
                     {
                         edgeIDs = m_netInstance.Result.TransportationAnalystResult.Edges;
                     }
+                    m_edgeSaved = true;
                     SaveEdgeDataset(edgeIDs);
+                    bRes = m_edgeSaved;
  
                 }
             }
             catch (System.Exception ex)
             {
+                bRes = false;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             return bRes;
@@ -577,6 +581,7 @@ namespace SuperMap.Desktop
                             m_netInstance.OnStepped(this, sFindEventArgs);
                             if (sFindEventArgs.Cancel)
                             {
+                                m_edgeSaved = false;
                                 datasource.Datasets.Delete(vector.Name);
                                 CommonToolkit.ReleaseRecordset(ref srcRecordset);
                                 CommonToolkit.ReleaseRecordset(ref vecRecordset);
@@ -617,6 +622,7 @@ namespace SuperMap.Desktop
                                 m_netInstance.OnStepped(this, sFindEventArgs);
                                 if (sFindEventArgs.Cancel)
                                 {
+                                    m_edgeSaved = false;
                                     datasource.Datasets.Delete(vector.Name);
                                     CommonToolkit.ReleaseRecordset(ref srcRecordset);
                                     CommonToolkit.ReleaseRecordset(ref vecRecordset);
@@ -641,6 +647,7 @@ namespace SuperMap.Desktop
             }
             catch (System.Exception ex)
             {
+                m_edgeSaved = false;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
