@@ -126,9 +126,10 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            // Selecting index 0 throws when no numeric field was listed, including when the net
-            // dataset is null.
-            m_comboBoxStatisticField.SelectedIndex = 0;
+            if (m_comboBoxStatisticField.Items.Count > 0)
+            {
+                m_comboBoxStatisticField.SelectedIndex = 0;
+            }
 
             Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.NetExportRouteForm);
         }
