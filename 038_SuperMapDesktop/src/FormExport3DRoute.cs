@@ -167,7 +167,7 @@ namespace SuperMap.Desktop
                         fieldInfo.Type == FieldType.Int32 ||
                         fieldInfo.Type == FieldType.Int64)
                     {
-                        this.m_comboBoxStatisticField.Items.Add(fieldInfo.Caption);
+                        this.m_comboBoxStatisticField.Items.Add(fieldInfo.Name);
                     }
                 }
             }
