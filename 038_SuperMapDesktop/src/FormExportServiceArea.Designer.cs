@@ -92,7 +92,7 @@ namespace SuperMap.Desktop
             // 
             // m_buttonOK
             // 
-            this.m_buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.m_buttonOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.m_buttonOK.Location = new System.Drawing.Point(180, 240);
             this.m_buttonOK.Name = "m_buttonOK";
             this.m_buttonOK.Size = new System.Drawing.Size(75, 23);
