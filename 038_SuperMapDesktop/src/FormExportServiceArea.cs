@@ -197,6 +197,8 @@ namespace SuperMap.Desktop
                     // 注册消息处理方法
                     this.m_netInstance.Stepped += new NetInstance.SteppedHandler(ActiveNetInstance_Stepped);
 
+                    this.m_routeDatasource = this.m_comboBoxRouteDatasource.SelectedDatasource;
+                    this.m_regionDatasource = this.m_comboBoxRegionDatasource.SelectedDatasource;
                     this.m_routeResultName = this.m_textBoxRouteResultName.Text;
                     this.m_regionResultName = this.m_textBoxRegionResultName.Text;
 
