@@ -136,11 +136,12 @@ namespace SuperMap.Desktop
 
                     if (recordset != null)
                     {
-                        // The seek result is not checked, so the delete applies to whatever record
-                        // the cursor is on.
-                        recordset.SeekID(item.ID);
-                        recordset.Delete();
-                        recordset.Update();
+                        // A record is deleted only when the seek finds it.
+                        if (recordset.SeekID(item.ID))
+                        {
+                            recordset.Delete();
+                            recordset.Update();
+                        }
 
                         CommonToolkit.ReleaseRecordset(ref recordset);
                     }
