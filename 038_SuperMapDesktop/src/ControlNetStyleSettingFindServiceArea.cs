@@ -763,9 +763,11 @@ namespace SuperMap.Desktop
 
                     if (recordset != null)
                     {
-                        recordset.SeekID(item.ID);
-                        recordset.Delete();
-                        recordset.Update();
+                        if (recordset.SeekID(item.ID))
+                        {
+                            recordset.Delete();
+                            recordset.Update();
+                        }
                         // The recordset is released only on this path; an exception earlier goes
                         // straight to the catch below.
                         CommonToolkit.ReleaseRecordset(ref recordset);
