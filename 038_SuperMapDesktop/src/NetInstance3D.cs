@@ -969,10 +969,13 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            // Other children are removed as a single record by SMID.
-                            recordset.SeekID(element.ID);
-                            recordset.Delete();
-                            recordset.Update();
+                            // Other children are removed as a single record by SMID, when the
+                            // seek finds it.
+                            if (recordset.SeekID(element.ID))
+                            {
+                                recordset.Delete();
+                                recordset.Update();
+                            }
 
                         }
                     }
