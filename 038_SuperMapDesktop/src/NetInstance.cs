@@ -2402,6 +2402,7 @@ namespace SuperMap.Desktop
                         finally
                         {
                             CommonToolkit.ReleaseRecordset(ref recordset);
+                            CommonToolkit.ReleaseRecordset(ref tempRs);
                         }
                     }
                 }
