@@ -74,7 +74,10 @@ namespace SuperMap.Desktop
                     }
                 }
                 //改变原有风格类型，并释放原有的风格类
-                m_styles[instanceType].Dispose();
+                if (!Object.ReferenceEquals(m_styles[instanceType], style))
+                {
+                    m_styles[instanceType].Dispose();
+                }
                 m_styles[instanceType] = style;
             }
         }
