@@ -460,6 +460,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                    Result.TransportationAnalystResult = null;
                 }
             }
             // Other caught exceptions also return true, so the save step decides the outcome from
