@@ -250,14 +250,14 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.Message);
                 // Clearing the result on an ArgumentException stops SaveResult from writing stale
-                // or partial data. Any other exception is only logged, and the method still
-                // returns true.
+                // or partial data. Any other exception is logged, and the method returns false.
                 Result.CustomFacilityAnalystResult = null;
                 return false;
             }
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                return false;
             }
             return true;
         }
@@ -399,6 +399,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                succeed = false;
             }
             return succeed;
         }
