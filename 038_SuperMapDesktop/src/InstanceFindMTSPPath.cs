@@ -249,6 +249,7 @@ namespace SuperMap.Desktop
 				else
 				{
 					Application.ActiveApplication.Output.Output(error, InfoType.Exception,funID);
+					Result.TransportationAnalystResult = null;
 				}
 			}
 
@@ -363,6 +364,7 @@ namespace SuperMap.Desktop
 			catch (Exception error)
 			{
 				Application.ActiveApplication.Output.Output(error, InfoType.Exception,funID);
+				saveResult = false;
 			}
 
             return saveResult;
