@@ -413,6 +413,7 @@ namespace SuperMap.Desktop
                 else
                 {
                     Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                    Result.TransportationAnalystResult = null;
                 }
             }
 
@@ -516,6 +517,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+                bResult = false;
             }
 
             return bResult;
