@@ -823,6 +823,7 @@ namespace SuperMap.Desktop
 				else
 				{
 					Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+					this.Result.ServiceAreaResult = null;
 				}
 			}
 
@@ -1018,6 +1019,7 @@ namespace SuperMap.Desktop
 			catch (System.Exception ex)
 			{
 				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
+				success = false;
 			}
 
 			return success;
