@@ -359,6 +359,7 @@ namespace SuperMap.Desktop
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception, InfoType.Exception, funID);
+                ret = false;
             }
             return ret;
         }
