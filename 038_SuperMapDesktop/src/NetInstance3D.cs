@@ -1289,6 +1289,7 @@ namespace SuperMap.Desktop
                                     geoText.TextStyle = style;
                                 }
                             }
+                            recordset.Edit();
                             recordset.SetGeometry(geo);
                             if (geo != null)
                             {
