@@ -226,9 +226,9 @@ namespace SuperMap.Desktop
                     m_errorProviderNode.Clear();
                 }
             }
-            // The other boxes are not revalidated here, so a clash fixed by editing this box can
-            // leave a stale error on the box it clashed with.
-            ButtonOKEnable();
+            // The edge box is revalidated as well, so a clash with it fixed by editing this box
+            // clears its error too; the stop box keeps whatever state its last edit left.
+            m_textBoxSaveEdgeInfo_TextChanged(this.m_textBoxSaveEdgeInfo, e);
         }
 
         private void m_textBoxSaveEdgeInfo_TextChanged(object sender, EventArgs e)
