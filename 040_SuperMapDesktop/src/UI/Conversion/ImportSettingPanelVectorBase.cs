@@ -374,7 +374,7 @@ namespace SuperMap.Desktop.UI.Conversion
                 {
                     string tempName = m_uiTextBoxDatasetName.Text;
                     Datasource datasource = this.m_uiComboBoxDatasource.SelectedDatasource;
-                    string availableDatasetName = datasource.Datasets.GetAvailableDatasetName(tempName);
+                    string availableDatasetName = datasource != null ? datasource.Datasets.GetAvailableDatasetName(tempName) : tempName;
 
                     // In ImportMode.None a typed name that the target datasource cannot take is
                     // replaced by the name GetAvailableDatasetName returns. The error text shows
