@@ -230,7 +230,7 @@ namespace SuperMap.Desktop.UI.Conversion
         {
             // Only typing or browsing in the box itself counts, so text set by UpdateControls is
             // not written back to every file.
-            if (this.m_uiTextBoxWorldFilePath.ActiveControl != null || this.m_uiTextBoxWorldFilePath.Focused)
+            if (this.m_uiTextBoxWorldFilePath.ContainsFocus)
             {
                 string filePath = this.m_uiTextBoxWorldFilePath.Text;
 
