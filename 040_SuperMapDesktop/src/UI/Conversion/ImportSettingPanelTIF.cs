@@ -86,7 +86,7 @@ namespace SuperMap.Desktop.UI.Conversion
         {
             // The focus check keeps text assigned by UpdateControls from being copied to every
             // file; the same path goes to all selected files.
-            if (this.m_uiTextBoxWorldFilePath.ActiveControl != null || m_uiTextBoxWorldFilePath.Focused)
+            if (this.m_uiTextBoxWorldFilePath.ContainsFocus)
             {
                 string path = this.m_uiTextBoxWorldFilePath.Text;
 
