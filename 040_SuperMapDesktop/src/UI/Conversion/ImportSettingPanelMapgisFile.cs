@@ -110,7 +110,7 @@ namespace SuperMap.Desktop.UI.Conversion
             {
                 // Only edits made while the control or its child has focus are written, so the
                 // programmatic Text sets in UpdateControls do not reach the files.
-                if (this.m_uiTextBoxColorIndexFile.ActiveControl != null || this.m_uiTextBoxColorIndexFile.Focused)
+                if (this.m_uiTextBoxColorIndexFile.ContainsFocus)
                 {
                     // The typed path, which may be empty, is copied unchanged to every selected
                     // file.
