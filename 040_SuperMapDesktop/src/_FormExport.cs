@@ -1285,8 +1285,9 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                // Errors are logged only; the caller still counts the dataset as succeeded.
+                // Errors are logged and passed on, so the caller counts the dataset as failed.
                 Application.ActiveApplication.Output.Output(ex.StackTrace);
+                throw;
             }
         }
 
