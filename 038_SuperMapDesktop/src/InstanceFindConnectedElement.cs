@@ -197,11 +197,11 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // When the model fails to load, this returns true, so the run is not reported as
-                // failed here. Any message comes from LoadModel itself.
+                // When the model fails to load, the run is reported as failed. Any message comes
+                // from LoadModel itself.
                 if (LoadModel(false, true, funID) == false)
                 {
-                    return true;
+                    return false;
                 }
 
                 // 获取分析结果节点               
