@@ -76,20 +76,21 @@ namespace SuperMap.Desktop
 				// currently selected.
 				if (Application.ActiveDatasources.Length > 0)
 				{
+						Datasource subscribedDatasource = Application.ActiveDatasources[0];
 						WeakDatasetCreatedDelegate = new DatasetCreatedEventHandler(Datasets_Created);
 						WeakDatasetCreatedEventHandler weakDatasetCreatedHandler = new WeakDatasetCreatedEventHandler(WeakDatasetCreatedDelegate);
 						weakDatasetCreatedHandler.RemoveDelegateCode = weakEventHandler =>
 						{
-							 Application.ActiveDatasources[0].Datasets.Created -= weakEventHandler;
+							 subscribedDatasource.Datasets.Created -= weakEventHandler;
 						};
-						Application.ActiveDatasources[0].Datasets.Created += weakDatasetCreatedHandler;
+						subscribedDatasource.Datasets.Created += weakDatasetCreatedHandler;
 						WeakDatasetDeletedDelegate = new DatasetDeletedEventHandler(Datasets_Deleted);
 						WeakDatasetDeletedEventHandler weakDatasetDeletedHandler = new WeakDatasetDeletedEventHandler(WeakDatasetDeletedDelegate);
 						weakDatasetDeletedHandler.RemoveDelegateCode = weakEventHandler =>
 						{
-							 Application.ActiveDatasources[0].Datasets.Deleted -= weakEventHandler;
+							 subscribedDatasource.Datasets.Deleted -= weakEventHandler;
 						};
-						Application.ActiveDatasources[0].Datasets.Deleted += weakDatasetDeletedHandler;
+						subscribedDatasource.Datasets.Deleted += weakDatasetDeletedHandler;
 				}
 			}
 
