@@ -1000,6 +1000,7 @@ namespace SuperMap.Desktop
 
 								recordset.MoveNext();
 							}
+							CommonToolkit.ReleaseRecordset(ref recordset);
 
 							formTabular.TabularControl.SelectionIDs = selection.ToArray();
 
@@ -1087,6 +1088,7 @@ namespace SuperMap.Desktop
 
 								recordset.MoveNext();
 							}
+							CommonToolkit.ReleaseRecordset(ref recordset);
 
 							formSuperTabular.SuperTabular.SelectedIDs = selection.ToArray();
 
