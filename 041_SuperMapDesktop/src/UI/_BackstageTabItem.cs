@@ -324,7 +324,7 @@ namespace SuperMap.Desktop.UI
                 {
                     Color color = sourceImage.GetPixel(i, j);
                     int pixelGray = (color.R + color.G + color.B) / 3;
-                    Color pixelGrayColor = Color.FromArgb(pixelGray, pixelGray, pixelGray);
+                    Color pixelGrayColor = Color.FromArgb(color.A, pixelGray, pixelGray, pixelGray);
                     enableImage.SetPixel(i, j, pixelGrayColor);
                 }
             }
