@@ -377,8 +377,7 @@ namespace SuperMap.Desktop.UI
         private Image GetUnEnableImage(Bitmap sourceImage)
         {
             // The grey image is written to a clone, so the caller's bitmap stays untouched. Alpha
-            // is dropped: FromArgb with three values makes every pixel opaque, including
-            // transparent ones.
+            // is kept, so transparent pixels stay transparent.
             Bitmap oldBitmap = sourceImage.Clone() as Bitmap;
             for (int i = 0; i < sourceImage.Width; i++)
             {
@@ -390,7 +389,7 @@ namespace SuperMap.Desktop.UI
                     // becomes grey 100.
                     int grayValue = (pixelColor.R + pixelColor.G + pixelColor.B) / 3;
                     //新的
-                    Color newPixelColor = Color.FromArgb(grayValue, grayValue, grayValue);
+                    Color newPixelColor = Color.FromArgb(pixelColor.A, grayValue, grayValue, grayValue);
                     //覆盖
                     oldBitmap.SetPixel(i, j, newPixelColor);
                 }
