@@ -255,6 +255,31 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void LineCircleAndRegionPieStartTheMapsCircleAndPieDrawing()
+        {
+            Assert.Equal("Line circle CreateCircle, Region pie CreatePie", Support.DesktopDomain.Run(() => Support.MainWindow.Run(CircleAndPie)));
+        }
+
+        // The Roads, then the Lakes made editable by Layer editable, and the line circle, then the region pie tool clicked.
+        private static string CircleAndPie(_FormMain main)
+        {
+            SuperMap.Data.Datasource data = Support.CityData.Create();
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Roads");
+            SuperMap.Mapping.Layer roads = map.MapControl.Map.Layers.Add(data.Datasets["Roads"], true), lakes = map.MapControl.Map.Layers.Add(data.Datasets["Lakes"], true);
+            Support.MainWindow.ShowTab(main, "Map Editing");
+            List<string> result = new List<string>();
+            foreach (Tuple<SuperMap.Mapping.Layer, string> tool in new[] { Tuple.Create(roads, "Line circle"), Tuple.Create(lakes, "Region pie") })
+            {
+                map.ActiveLayers = new[] { tool.Item1 };
+                Support.MainWindow.Click(main, "Layer editable");
+                map.ActiveLayers = new[] { tool.Item1 };
+                Support.MainWindow.Click(main, tool.Item2);
+                result.Add(tool.Item2 + " " + map.MapControl.Action);
+            }
+            return string.Join(", ", result);
+        }
+
+        [Fact]
         public void ASelectedPointIsDeletedAndASelectedLineCopiedAndPastedWritingNothing()
         {
             Assert.Equal("wells 2; roads 2, pasted GeoLine of 2 points; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(DeleteCopyPaste)));
