@@ -280,6 +280,35 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void DecomposeSplitsASelectedTwoPartLineBesideASelectedRecordWithoutShape()
+        {
+            Assert.Equal("roads: none, GeoLine 1 part, GeoLine 1 part", Support.DesktopDomain.Run(() => Support.MainWindow.Run(Decompose)));
+        }
+
+        // The Roads holding a line of two parts and a record without shape, made editable by Layer editable; both selected, Decompose.
+        private static string Decompose(_FormMain main)
+        {
+            SuperMap.Data.DatasetVector roads = (SuperMap.Data.DatasetVector)Support.CityData.Create().Datasets["Roads"];
+            SuperMap.Data.GeoLine line = new SuperMap.Data.GeoLine(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(0, 0), new SuperMap.Data.Point2D(1, 1) }));
+            line.AddPart(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(2, 2), new SuperMap.Data.Point2D(3, 3) }));
+            SuperMap.Data.Recordset adding = roads.GetRecordset(true, SuperMap.Data.CursorType.Dynamic);
+            foreach (SuperMap.Data.Geometry shape in new SuperMap.Data.Geometry[] { line, null })
+            {
+                adding.AddNew(shape);
+                adding.Update();
+            }
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Roads");
+            SuperMap.Mapping.Layer layer = map.MapControl.Map.Layers.Add(roads, true);
+            Support.MainWindow.ShowTab(main, "Map Editing");
+            map.ActiveLayers = new[] { layer };
+            Support.MainWindow.Click(main, "Layer editable");
+            map.ActiveLayers = new[] { layer };
+            layer.Selection.AddRange(roads.Records.Select(record => Convert.ToInt32(record.Values["SmID"])).ToArray());
+            Support.MainWindow.Click(main, "Decompose");
+            return "roads: " + string.Join(", ", roads.Records.Select(record => record.Geometry == null ? "none" : record.Geometry.GetType().Name + " " + ((SuperMap.Data.GeoLine)record.Geometry).PartCount + " part"));
+        }
+
+        [Fact]
         public void ASelectedPointIsDeletedAndASelectedLineCopiedAndPastedWritingNothing()
         {
             Assert.Equal("wells 2; roads 2, pasted GeoLine of 2 points; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(DeleteCopyPaste)));
