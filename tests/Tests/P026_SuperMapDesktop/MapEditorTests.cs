@@ -309,6 +309,36 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void StyleBrushOverMoreThanFivePointsGivesTheMapWindowItsCursorBack()
+        {
+            Assert.Equal("7 selected, cursor Default", Support.DesktopDomain.Run(() => Support.MainWindow.Run(BrushStyles)));
+        }
+
+        // A CAD dataset of seven points made editable by Layer editable; the first point selected, Style brush, then a box dragged over the map.
+        private static string BrushStyles(_FormMain main)
+        {
+            SuperMap.Data.DatasetVector marks = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "Data", EngineType = SuperMap.Data.EngineType.Memory })
+                .Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Marks", SuperMap.Data.DatasetType.CAD));
+            SuperMap.Data.Recordset adding = marks.GetRecordset(true, SuperMap.Data.CursorType.Dynamic);
+            for (int i = 0; i < 7; i++)
+            {
+                adding.AddNew(new SuperMap.Data.GeoPoint(i, i));
+                adding.Update();
+            }
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Marks");
+            SuperMap.Mapping.Layer layer = map.MapControl.Map.Layers.Add(marks, true);
+            Support.MainWindow.ShowTab(main, "Map Editing");
+            map.ActiveLayers = new[] { layer };
+            Support.MainWindow.Click(main, "Layer editable");
+            map.ActiveLayers = new[] { layer };
+            layer.Selection.Add(Convert.ToInt32(marks.Records[0].Values["SmID"]));
+            Support.MainWindow.Click(main, "Style brush");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(map.MapControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, map.MapControl.Width - 1, map.MapControl.Height - 1, 0) });
+            return layer.Selection.Count + " selected, cursor " + (map.Cursor == Cursors.WaitCursor ? "Wait" : map.Cursor == Cursors.Default ? "Default" : map.Cursor.ToString());
+        }
+
+        [Fact]
         public void ASelectedPointIsDeletedAndASelectedLineCopiedAndPastedWritingNothing()
         {
             Assert.Equal("wells 2; roads 2, pasted GeoLine of 2 points; output: ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(DeleteCopyPaste)));
