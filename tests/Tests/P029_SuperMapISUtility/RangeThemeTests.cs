@@ -19,6 +19,18 @@ namespace Tests.P029_SuperMapISUtility
         }
 
         [Fact]
+        public void WritesAndReadsBackASingleRangeWithoutBreaks()
+        {
+            var theme = new RangeTheme { Expression = "POP", BreakValues = new double[0], ItemCaptions = new[] { "all" } };
+
+            var copy = new RangeTheme();
+            Assert.True(copy.FromXml(theme.ToXml(System.Text.Encoding.UTF8)));
+
+            Assert.Empty(copy.BreakValues);
+            Assert.Equal(new[] { "all" }, copy.ItemCaptions);
+        }
+
+        [Fact]
         public void RefusesTheXmlOfAnotherThemeAndKeepsItsValues()
         {
             var theme = new RangeTheme { Expression = "POP" };
