@@ -51,6 +51,14 @@ namespace Tests.P034_SuperMapISAjaxControls
         }
 
         [Fact]
+        public void PrintPageLoadsTheMapThroughTheImageHandlerWhenAskedTo()
+        {
+            string html = site.Get("Print.aspx?Url=output%2FWorld_1.png&MapName=World&MapScale=0.001&MapControlPage=Ajax.aspx&ImageHandlerEnabled=true");
+
+            Assert.Contains("<img id=\"imgMap\" src=\"ImageHandler.ashx?IU=output/World_1.png\"", html);
+        }
+
+        [Fact]
         public void PostBackKeepsTheMapViewAndTakesTheSettingsTheClientPosted()
         {
             string first = site.Get("Ajax.aspx");
