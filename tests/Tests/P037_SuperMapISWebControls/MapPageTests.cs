@@ -77,5 +77,20 @@ namespace Tests.P037_SuperMapISWebControls
             Assert.Equal(Scale(first) * 2, Scale(zoomed), 6);
             Assert.NotEqual(Field(first, "MapControl1_MapUrl"), Field(zoomed, "MapControl1_MapUrl"));
         }
+
+        [Fact]
+        public void CircleQueryClickWithoutADragKeepsTheMap()
+        {
+            string first = site.Get("Default.aspx");
+
+            string clicked = site.PostBack("Default.aspx", first, new Dictionary<string, string>
+            {
+                { "__EVENTTARGET", "MapControl1" },
+                { "MapControl1_MVIMAGE_Action", "CIRCLEQUERY" },
+                { "MapControl1_MVIMAGE_PointsParam", "1,300 200" },
+            });
+
+            Assert.Equal(Field(first, "MapControl1_MapUrl"), Field(clicked, "MapControl1_MapUrl"));
+        }
     }
 }
