@@ -22,5 +22,18 @@ namespace Tests.P035_OSGB
             Assert.DoesNotContain("Tile_02", index);
             Assert.EndsWith("</SuperMapCache_Unicode>", index.TrimEnd());
         }
+
+        [Fact]
+        public void RunningAgainOnTheFolderReplacesItsIndex()
+        {
+            string folder = Programs.NewFolder("city");
+
+            Programs.Run("OSGB.exe", "", folder + "\n\n");
+            Programs.Run("OSGB.exe", "", folder + "\n\n");
+
+            var index = new System.Xml.XmlDocument();
+            index.Load(Path.Combine(folder, "city.scp"));
+            Assert.Equal("SuperMapCache_Unicode", index.DocumentElement.Name);
+        }
     }
 }
