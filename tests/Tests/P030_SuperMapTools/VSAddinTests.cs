@@ -201,6 +201,20 @@ namespace Tests.P030_SuperMapTools
         }
 
         [Fact]
+        public void AddsTheCheckedAssembliesToAProjectWhoseNameHasASpace()
+        {
+            HostDte dte = SelectedProject("Map App");
+
+            Run(dte, form =>
+            {
+                Listed(form, "SuperMap.Data").Checked = true;
+                Control<Button>(form, "m_buttonOK").PerformClick();
+            });
+
+            Assert.Equal(new[] { "SuperMap.Data" }, ReferencesOf(dte).Select(r => r.Name));
+        }
+
+        [Fact]
         public void AnswersOnlyItsOwnCommandRunByDefault()
         {
             var addIn = new iDesktopConnect();
