@@ -62,6 +62,28 @@ namespace Tests.P031_SuperMapDesktop
         }
 
         [Fact]
+        public void ArcByCircleKeepsANegativeSweepAsItsPreviewShowsIt()
+        {
+            Assert.Equal("preview -90, arc -90", Support.DesktopDomain.Run(DrawClockwiseArc));
+        }
+
+        private static string DrawClockwiseArc()
+        {
+            Application.ActiveApplication = new Application();
+            GeometryDrawing drawing = new GeometryDrawingArcByCircle(FunctionID.drawingArc);
+            drawing.Step(Point(0, 0));
+            drawing.Step(Length(5, 0, 5));
+            GeometryDrawingParameter start = Point(0, 5), sweep = Point(5, 0);
+            start.Angle = 90;
+            sweep.Angle = -90;
+            drawing.Step(start);
+            double preview = ((GeoArc)drawing.GetTrackingGeometry(sweep).ResultGeoemtry).SweepAngle;
+            drawing.Step(sweep);
+            GeoArc arc = drawing.GetGeometry() as GeoArc;
+            return string.Format(CultureInfo.InvariantCulture, "preview {0}, arc {1}", preview, arc == null ? "none" : arc.SweepAngle.ToString(CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
         public void RectangleGivesTheCentreAndSizeClickedAndACircleNeedsThreePointsOffOneLine()
         {
             Assert.Equal("rectangle (3,2) 4 x 2; circle from the origin (3,4) r5; on one line: none, told The three points lie on one line.", Support.DesktopDomain.Run(DrawRectangleAndCircle));
