@@ -119,5 +119,22 @@ namespace Tests.P038_SuperMapDesktop
             System.Windows.Forms.Form weights = System.Windows.Forms.Application.OpenForms.OfType<FormUpdateEdgeWeight>().SingleOrDefault();
             return result + ", Turn Table opens " + shown + ", Edge Weights opens " + (weights == null ? "nothing" : weights.GetType().Name);
         }
+
+        [Fact]
+        public void ClosingTheEdgeWeightsWindowReleasesItsIDList()
+        {
+            Assert.Equal("ID list released True", Support.DesktopDomain.Run(() => Support.MainWindow.Run(NetworkMap, CloseEdgeWeights)));
+        }
+
+        // The user opens Edge Weights and closes its window: the window's ID list goes with it.
+        private static string CloseEdgeWeights(_FormMain main)
+        {
+            Support.MainWindow.Click(main, "Edge Weights");
+            System.Windows.Forms.Form weights = System.Windows.Forms.Application.OpenForms.OfType<FormUpdateEdgeWeight>().Single();
+            IDListControl list = weights.Controls.Find("m_panelNodeIDs", true).OfType<IDListControl>().Single();
+            weights.Close();
+            System.Windows.Forms.Application.DoEvents();
+            return "ID list released " + list.IsDisposed;
+        }
     }
 }
