@@ -136,5 +136,36 @@ namespace Tests.P038_SuperMapDesktop
             System.Windows.Forms.Application.DoEvents();
             return "ID list released " + list.IsDisposed;
         }
+
+        [Fact]
+        public void ANetworkModelTheEngineDoesNotWriteLeavesItsDialogOpen()
+        {
+            Assert.Equal("model dialog after OK: None", Support.DesktopDomain.Run(() => Support.MainWindow.Run(NetworkMap, CreateNetModel)));
+        }
+
+        // The user opens Environment Settings, picks its Create net model file and presses OK; the engine writes no model.
+        private static string CreateNetModel(_FormMain main)
+        {
+            Support.MainWindow.Click(main, "Environment Settings");
+            System.Windows.Forms.ToolStripItem create = ((System.Windows.Forms.Control)main.DockBarManager[typeof(_AnalystSetting)].Control).Controls.OfType<System.Windows.Forms.ToolStrip>()
+                .SelectMany(strip => strip.Items.Cast<System.Windows.Forms.ToolStripItem>()).Single(item => item.Text == "Create net model file");
+            string answer = "no dialog";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                FormCreateNetModel dialog = System.Windows.Forms.Application.OpenForms.OfType<FormCreateNetModel>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("m_buttonOK", true).Single()).PerformClick();
+                    answer = dialog.DialogResult.ToString();
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            create.PerformClick();
+            timer.Dispose();
+            return "model dialog after OK: " + answer;
+        }
     }
 }
