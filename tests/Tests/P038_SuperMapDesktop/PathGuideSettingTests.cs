@@ -42,5 +42,28 @@ namespace Tests.P038_SuperMapDesktop
                 return result + "; after OK " + form.Model.ModelType + " | " + string.Join(" | ", output.Lines);
             }
         }
+
+        [Fact]
+        public void ATimeGivenBeforeShowingIsShownAndKeptAndATypedModelPathEnablesOK()
+        {
+            Assert.Equal("time 40, typed path OK True; after OK UserDefined, time 40", Support.DesktopDomain.Run(TimeAndTypedPath));
+        }
+
+        // The caller gives the time before showing the dialog; the user picks the own model and types a file that exists.
+        private static string TimeAndTypedPath()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            using (_FormPathGuideSetting form = new _FormPathGuideSetting(1000) { Suntime = 40 })
+            {
+                form.Show();
+                Field<ComboBox>(form, "m_comboBoxSymbol").SelectedIndex = 2;
+                Field<TextBox>(form, "m_textBoxPath").Text = typeof(_FormPathGuideSetting).Assembly.Location;
+                Button ok = Field<Button>(form, "m_buttonOK");
+                string result = "time " + Field<SuperMap.Desktop.UI.TextBoxNumeric>(form, "m_textBoxSumTime").Value + ", typed path OK " + ok.Enabled;
+                ok.PerformClick();
+                return result + "; after OK " + (form.Model == null ? "no model" : form.Model.ModelType.ToString()) + ", time " + form.Suntime;
+            }
+        }
     }
 }
