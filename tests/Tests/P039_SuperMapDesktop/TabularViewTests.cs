@@ -560,5 +560,32 @@ namespace Tests.P039_SuperMapDesktop
             }
             return result + "; exceptions: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
         }
+
+        [Fact]
+        public void OutputAsDatasetWritesTheRecordsOfTheQueryTableItRunsOn()
+        {
+            Assert.Equal("2 rows; Deep: Farm Church", Support.DesktopDomain.Run(() => Support.MainWindow.Run(OutputQueryTable)));
+        }
+
+        // In the main window, the table of Wells' records with Depth > 20, opened as SQL Query opens its result; then Output as Dataset,
+        // named Deep (OK); the names are read back from the new dataset's records.
+        private static string OutputQueryTable(_FormMain form)
+        {
+            Datasource data = Support.CityData.Create();
+            SuperMap.Desktop.UI.CommonToolkit.SendOpenRecordsetToTabularEnvent(((DatasetVector)data.Datasets["Wells"]).Query("Depth > 20", CursorType.Dynamic), false);
+            string result = form.MdiChildren.OfType<FormSuperTabular>().Single().SuperTabular.Recordset.RecordCount + " rows; Deep:";
+            Support.MainWindow.ShowTab(form, "Attribute Table");
+            P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(form, "Output as Dataset"), dialog =>
+            {
+                dialog.Controls.Find("m_textBoxDataset", true).Single().Text = "Deep";
+                return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonOK");
+            });
+            Recordset records = ((DatasetVector)data.Datasets["Deep"]).GetRecordset(false, CursorType.Dynamic);
+            for (bool more = records.MoveFirst(); more; more = records.MoveNext())
+            {
+                result += " " + records.GetFieldValue("Name");
+            }
+            return result;
+        }
     }
 }
