@@ -587,5 +587,37 @@ namespace Tests.P039_SuperMapDesktop
             }
             return result;
         }
+
+        [Fact]
+        public void UpdateColumnByAFunctionSetsTheWholeColumnOfAQueryTable()
+        {
+            Assert.Equal("Update Column: Wells@Data; Name Mill FARM CHURCH", Support.DesktopDomain.Run(() => Support.MainWindow.Run(UpdateQueryTable)));
+        }
+
+        // In the main window, the table of Wells' records with Depth > 20, opened as SQL Query opens its result; then Update Column:
+        // Name by the function UCase of Name in the whole column (Apply, then Close); the names are read back from the dataset's records.
+        private static string UpdateQueryTable(_FormMain form)
+        {
+            DatasetVector wells = (DatasetVector)Support.CityData.Create().Datasets["Wells"];
+            SuperMap.Desktop.UI.CommonToolkit.SendOpenRecordsetToTabularEnvent(wells.Query("Depth > 20", CursorType.Dynamic), false);
+            Support.MainWindow.ShowTab(form, "Attribute Table");
+            string result = P023_SuperMapDesktop.RoundFiveTests.Answer(() => Support.MainWindow.Click(form, "Update Column"), dialog =>
+            {
+                foreach (string[] choice in new[] { new[] { "m_comboBoxUpdataField", "Name" }, new[] { "m_comboBoxUpdataMode", "Function" }, new[] { "m_comboBoxFirstField", "Name" }, new[] { "m_comboBoxOperatorType", "UCase" } })
+                {
+                    ComboBox box = (ComboBox)dialog.Controls.Find(choice[0], true).Single();
+                    box.SelectedItem = box.Items.Cast<object>().First(item => item.ToString() == choice[1]);
+                }
+                ((RadioButton)dialog.Controls.Find("m_radioButtonUpdataTotalColumn", true).Single()).Checked = true;
+                P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonApply");
+                return P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonClose");
+            }) + "; Name";
+            Recordset records = wells.GetRecordset(false, CursorType.Dynamic);
+            for (bool more = records.MoveFirst(); more; more = records.MoveNext())
+            {
+                result += " " + records.GetFieldValue("Name");
+            }
+            return result;
+        }
     }
 }
