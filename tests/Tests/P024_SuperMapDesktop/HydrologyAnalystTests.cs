@@ -203,5 +203,37 @@ namespace Tests.P024_SuperMapDesktop
             form.Close();
             return results + "; errors: " + Support.MainWindow.Output(from, line => line.Contains("  at "));
         }
+
+        [Fact]
+        public void InTheMainWindowAStepWaitingOnAnUnreadyStepEndsItsRun()
+        {
+            Assert.Equal("Hydrology analysis shown; FlowDirection Ready, done, window enabled",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(GridsInMainWindow, OpenInMainWindow, WaitingStepInMainWindow)));
+        }
+
+        // The user readies flow direction on dem while fill sinks, before it, is not ready, and executes; the run's thread is
+        // waited for (ten seconds at most).
+        private static string WaitingStepInMainWindow(_FormMain main)
+        {
+            FormProcessContainer form = FormProcessContainer.GetFormProcessContainer();
+            ProcessContainer container = form.ProcessContainer;
+            Func<string, object> field = name => typeof(ProcessContainer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container);
+            container.ActiveProcessNode = form.ActiveWorkWindow.VisiableProcessNodes.Single(n => n.ProcessType == "FlowDirection");
+            System.Windows.Forms.Application.DoEvents();
+            System.Windows.Forms.ComboBox surfaces = (System.Windows.Forms.ComboBox)((System.Windows.Forms.Control)container.ActiveProcessNode.ControlProcess).Controls.Find("m_ComboBoxSourceDataset", true).Single();
+            surfaces.SelectedIndex = surfaces.FindStringExact("dem");
+            ((System.Windows.Forms.Button)field("m_buttonReady")).PerformClick();
+            ((System.Windows.Forms.Button)field("m_buttonExecute")).PerformClick();
+            System.Threading.Thread thread = (System.Threading.Thread)field("m_thread");
+            for (int i = 0; i < 500 && thread.IsAlive; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            string result = "FlowDirection " + P013_SuperMapDesktop.RouteStepsTests.Name(container.ActiveProcessNode.State) + (thread.IsAlive ? ", running" : ", done")
+                + (((System.Windows.Forms.SplitContainer)field("m_splitContainer")).Panel1.Enabled ? ", window enabled" : ", window disabled");
+            form.Close();
+            return result;
+        }
     }
 }
