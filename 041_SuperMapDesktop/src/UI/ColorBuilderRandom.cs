@@ -22,11 +22,15 @@ namespace SuperMap.Desktop.UI
                     resultColors.Add(keyColors[i]);
                 }
             }
+            else if (keyColors.Length == 1)
+            {
+                resultColors.AddRange(ColorBuilderRandom.Build(colorCount, keyColors[0], keyColors[0]));
+            }
             else
             {
                 // Each key-colour pair gets the same share. For example, 10 colours over 4 key
-                // colours is 3 pairs of 3, leaving 1 for the last pair. With a single key colour
-                // the divisor is zero, and Convert.ToInt32 then throws on the infinite floor.
+                // colours is 3 pairs of 3, leaving 1 for the last pair. A single key colour is
+                // handled above, so the divisor here is never zero.
                 int count = Convert.ToInt32(Math.Floor(colorCount * 1.0 / (keyColors.Length - 1)));
                 int remainCount = colorCount - count * (keyColors.Length - 1);
                 for (int i = 0; i < keyColors.Length - 1; i++)
