@@ -97,5 +97,7 @@ namespace SuperMap.UI
             }
         }
         public ColorDropDown(bool p0) : this() { }
+        public ColorDropDown(bool showTransparent, Control parent) : this(parent) { }
+        public ColorDropDown(ColorButton colorButton, Control parent) : this(parent) { }
     }
 }

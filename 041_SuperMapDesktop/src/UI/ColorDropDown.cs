@@ -91,7 +91,7 @@ namespace SuperMap.Desktop.UI
         public ColorDropDown()
         {
             // Each constructor routes the base class's colour events to this class's own events.
-            // It also closes the drop-down whenever its visibility changes.
+            // It also closes the drop-down whenever it becomes hidden.
             base.ColorChanging += new EventHandler(ColorDropDown_ColorChanging);
             base.ColorChanged += new EventHandler(ColorDropDown_ColorChanged);
             this.VisibleChanged += new EventHandler(ColorDropDown_VisibleChanged);
@@ -101,6 +101,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         /// <param name="showTransparent">是否显示“透明”选项</param>
         public ColorDropDown(bool showTransparent)
+            : base(showTransparent)
         {
             base.ColorChanging += new EventHandler(ColorDropDown_ColorChanging);
             base.ColorChanged += new EventHandler(ColorDropDown_ColorChanged);
@@ -111,6 +112,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         /// <param name="colorButton">绑定颜色选择框按钮</param>
         public ColorDropDown(ColorButton colorButton)
+            : base(colorButton)
         {
             base.ColorChanging += new EventHandler(ColorDropDown_ColorChanging);
             base.ColorChanged += new EventHandler(ColorDropDown_ColorChanged);
@@ -133,7 +135,7 @@ namespace SuperMap.Desktop.UI
         /// <param name="showTransparent">是否显示“透明”选项</param>
         /// <param name="parent">父容器</param>
         public ColorDropDown(bool showTransparent, Control parent)
-            : base(parent)
+            : base(showTransparent, parent)
         {
             base.ColorChanging += new EventHandler(ColorDropDown_ColorChanging);
             base.ColorChanged += new EventHandler(ColorDropDown_ColorChanged);
@@ -145,7 +147,7 @@ namespace SuperMap.Desktop.UI
         /// <param name="colorButton">绑定颜色选择框按钮</param>
         /// <param name="parent">父容器</param>
         public ColorDropDown(ColorButton colorButton, Control parent)
-            : base(parent)
+            : base(colorButton, parent)
         {
             base.ColorChanging += new EventHandler(ColorDropDown_ColorChanging);
             base.ColorChanged += new EventHandler(ColorDropDown_ColorChanged);
@@ -185,8 +187,11 @@ namespace SuperMap.Desktop.UI
         /// <param name="e"></param>
         void ColorDropDown_VisibleChanged(object sender, EventArgs e)
         {
-            // Any visibility change closes the drop-down.
-            this.Close();
+            // Becoming hidden closes the drop-down.
+            if (!this.Visible)
+            {
+                this.Close();
+            }
         }
 
         /// <summary>
