@@ -164,6 +164,7 @@ namespace SuperMap.Desktop.UI
         public void Remove(ColorGrid2 cell)
         {
             this.List.Remove(cell);
+            this.RecaculateColorGridBounds();
             if(this.CollectionChanged != null)
             {
                 CollectionChangeEventArgs e = new CollectionChangeEventArgs(CollectionChangeAction.Remove, cell);
