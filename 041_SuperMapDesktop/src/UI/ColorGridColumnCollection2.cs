@@ -46,8 +46,8 @@ namespace SuperMap.Desktop.UI
         public int Add(ColorGridColumn2 column)
         {
             int index = List.Add(column);
-            // Index is the position at insertion time only; later Insert or Remove calls do not
-            // renumber the other columns, so their Index values can go stale.
+            // Index is the position at insertion time; later Insert or Remove calls renumber
+            // the other columns so that their Index values follow the list order.
             column.Index = index;
             if (CollectionChanged != null)
             {
@@ -82,6 +82,7 @@ namespace SuperMap.Desktop.UI
             // the column keeps the new Index while staying outside the list.
             column.Index = index;
             List.Insert(index, column);
+            UpdateIndexes();
             if (CollectionChanged != null)
             {
                 CollectionChangeEventArgs e = new CollectionChangeEventArgs(CollectionChangeAction.Add, column);
@@ -95,6 +96,7 @@ namespace SuperMap.Desktop.UI
         public void Remove(ColorGridColumn2 column)
         {
             List.Remove(column);
+            UpdateIndexes();
             if (CollectionChanged != null)
             {
                 CollectionChangeEventArgs e = new CollectionChangeEventArgs(CollectionChangeAction.Remove, column);
@@ -106,6 +108,13 @@ namespace SuperMap.Desktop.UI
             // Goes through Remove so that CollectionChanged is raised; an index outside the list
             // throws from the indexer.
             this.Remove(this[index]);
+        }
+        private void UpdateIndexes()
+        {
+            for (int i = 0; i < List.Count; i++)
+            {
+                ((ColorGridColumn2)List[i]).Index = i;
+            }
         }
         #endregion
 
