@@ -228,8 +228,7 @@ namespace SuperMap.Desktop.UI
                 }
                 return selectedFiledName;
             }
-            // Every item is cast to FieldInfo, so the empty first item throws in the loop; the
-            // catch then leaves the selection as set before the loop.
+            // Items without a FieldInfo, such as the empty first item, are skipped in the loop.
             set
             {
                 try
@@ -240,9 +239,10 @@ namespace SuperMap.Desktop.UI
                     }
 
                     bool isSelected = false;
-                    foreach (ComboBoxItem item in Items)
+                    foreach (object item in Items)
                     {
-                        if (((FieldInfo)item.Data).Name.Equals(value))
+                        FieldInfo itemField = ItemObjectToField(item as ComboBoxItem);
+                        if (itemField != null && itemField.Name.Equals(value))
                         {
                             this.SelectedItem = item;
                             isSelected = true;
@@ -290,9 +290,10 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                foreach (ComboBoxItem cbiItem in this.Items)
+                foreach (object itemObject in this.Items)
                 {
-                    if (cbiItem.Name.Equals(name))
+                    ComboBoxItem cbiItem = itemObject as ComboBoxItem;
+                    if (cbiItem != null && cbiItem.Name.Equals(name))
                     {
                         this.Items.Remove(cbiItem);
                         break;
