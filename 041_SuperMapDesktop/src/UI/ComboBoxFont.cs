@@ -406,7 +406,7 @@ namespace SuperMap.Desktop.UI
             /// <summary>
             /// elfFullName
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LF_FACESIZE)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LF_FULLFACESIZE)]
             public string elfFullName;
             /// <summary>
             /// elfStyle
@@ -429,6 +429,11 @@ namespace SuperMap.Desktop.UI
         /// LogFont and EnumLogFontEx.
         /// </summary>
         private const int LF_FACESIZE = 32;
+
+        /// <summary>
+        /// Fixed length, counting the terminator, of the full-name buffer in EnumLogFontEx.
+        /// </summary>
+        private const int LF_FULLFACESIZE = 64;
 
         private delegate int EnumFontExDelegate(
              ref EnumLogFontEx lpelfe,    // logical-font data
@@ -937,10 +942,11 @@ namespace SuperMap.Desktop.UI
                     for (int j = 0; j < glyphIndices.Length; j++)
                     {
                         // A name character that maps to the missing marker, the default glyph or
-                        // the break glyph means the name would not draw properly in this font.
+                        // the break glyph (other than the break character itself) means the name
+                        // would not draw properly in this font.
                         if (glyphIndices[j] == 0xffff ||
                             glyphIndices[j] == glyphIndices2[0] ||
-                            glyphIndices[j] == glyphIndices2[1])
+                            (glyphIndices[j] == glyphIndices2[1] && fontName[j] != textMetric.tmBreakChar))
                         {
                             isFontNameValid = false;
                             break;
