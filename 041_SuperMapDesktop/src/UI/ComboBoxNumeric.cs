@@ -404,9 +404,9 @@ namespace SuperMap.Desktop.UI
 					int num = Text.IndexOf(".");
 					if (num != -1)
 					{
-						// The count includes the dot itself, so "1.25" gives 4 - 1 = 3. Text
+						// The count excludes the dot itself, so "1.25" gives 4 - 1 - 1 = 2. Text
 						// without a dot, or empty text, gives -1.
-						result = Text.Length - num;
+						result = Text.Length - num - 1;
 					}
 				}
 				return result;
