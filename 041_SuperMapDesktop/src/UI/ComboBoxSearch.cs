@@ -140,7 +140,7 @@ namespace SuperMap.Desktop.UI
                     {
                         // Matching is case-insensitive and by substring. For example, typing "bj"
                         // matches any item whose spelling contains "BJ".
-                        if (GetChineseSpell(ob.ToString()).ToLower().Contains(this.Text.ToLower()))
+                        if (GetChineseSpell(ob.ToString()).ToLower().Contains(strText.ToLower()))
                         {
                             this.Items.Add(ob);
                         }
