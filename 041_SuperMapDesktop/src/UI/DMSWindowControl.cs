@@ -91,7 +91,13 @@ namespace SuperMap.Desktop.UI
 					catch
 					{
 					}
+					bool bNegative = nDD == 0 && this.m_dDegree < 0.0;
 					this.DDMMSSToDegree(nDD, nMM, dSS);
+					if (bNegative)
+					{
+						this.m_dDegree = -this.m_dDegree;
+						this.m_textBoxDegree.Value = this.m_dDegree;
+					}
 					return;
 				}
 				try
