@@ -20,6 +20,7 @@ namespace SuperMap.Desktop.UI
         private int m_buttonDownRowIndex = -1;
         private DataGridViewCheckBoxColumnHeaderCell m_checkBoxHeaderCell;
         private DataGridViewColumnHeaderCell m_headerCell;
+        private DataGridView m_attachedDataGridView;
 
         private bool m_haveHeaderCheckBox;
         internal bool m_headerCellAutoRefresh = true;
@@ -185,6 +186,12 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         protected override void OnDataGridViewChanged()
         {
+            if (m_attachedDataGridView != null)
+            {
+                m_attachedDataGridView.CellMouseDown -= new DataGridViewCellMouseEventHandler(DataGridView_CellMouseDown);
+                m_attachedDataGridView.SelectionChanged -= new EventHandler(DataGridView_SelectionChanged);
+            }
+            m_attachedDataGridView = this.DataGridView;
             if (this.DataGridView != null)
             {
                 this.DataGridView.CellMouseDown += new DataGridViewCellMouseEventHandler(DataGridView_CellMouseDown);
@@ -233,6 +240,7 @@ namespace SuperMap.Desktop.UI
                             {
                                 (row.Cells[this.Index] as DataGridViewCheckBoxImageAndTextCell).Checked = !cellChecked;
                             }
+                            SetCheckBoxStatus(DataGridView);
                             // Tells the following SelectionChanged to restore the multi-row
                             // selection.
                             m_isSelectedCellCheckBoxClicked = true;
