@@ -62,7 +62,9 @@ namespace SuperMap.Desktop.UI
             // The drop-down belongs to the column and is shared by all its cells. The owning
             // column must be a DataGridViewColorColumn.
             ColorDropDown dropDown = (this.OwningColumn as DataGridViewColorColumn).ColorDropdown;
+            dropDown.ColorChanged -= new EventHandler(ColorDropdown_ColorChanged);
             dropDown.ColorChanged += new EventHandler(ColorDropdown_ColorChanged);
+            dropDown.Closed -= new ToolStripDropDownClosedEventHandler(ColorDropdown_Closed);
             dropDown.Closed += new ToolStripDropDownClosedEventHandler(ColorDropdown_Closed);
             // The picker opens showing this cell's current colour.
             dropDown.Color = Color;
