@@ -116,13 +116,14 @@ namespace SuperMap.Desktop.UI
                     // value's icon is MyDatasetType at the value's position in Items. A value not
                     // in Items gives -1, the lookup throws inside GetTypeImageByName and the cell
                     // is drawn without an icon.
+                    string text = value == null ? string.Empty : value.ToString();
                     if (this.m_datasetType.Count == 0)
                     {
-                        imgItem = GetTypeImageByName(this.Value.ToString());
+                        imgItem = GetTypeImageByName(text);
                     }
                     else
                     {
-                        imgItem = GetTypeImageByName(this.Items.IndexOf(this.Value));
+                        imgItem = GetTypeImageByName(this.Items.IndexOf(value));
                     }
 
                     // Fixed 16x16 icon, inset 2 px from the left and 3 px from the top; the text
@@ -146,7 +147,7 @@ namespace SuperMap.Desktop.UI
                     textLayout.Height = cellBounds.Height - 2;
 
                     //文本
-                    graphics.DrawString(this.Value.ToString(), cellStyle.Font, foreBrush, textLayout, drawFormat);
+                    graphics.DrawString(text, cellStyle.Font, foreBrush, textLayout, drawFormat);
 
                     //釋放掉代替Using
                     if (foreBrush != null)
