@@ -23,6 +23,15 @@ namespace SuperMap.Desktop.UI
 		}
 
 
+		public override object Clone()
+		{
+			DataGridViewComboEditBoxCell cell = (DataGridViewComboEditBoxCell)base.Clone();
+			cell.m_autoCompleteMode = this.m_autoCompleteMode;
+			cell.m_dropDownStyle = this.m_dropDownStyle;
+			return cell;
+		}
+
+
 		public AutoCompleteMode AutoCompleteMode
 		{
 			get
