@@ -114,6 +114,7 @@ namespace SuperMap.Desktop.UI
         /// CellValueChanged handler.
         /// </summary>
         private bool m_isChangeByItself = false;
+        private TextBox m_editingTextBox;
 
 
         /// <summary>
@@ -142,10 +143,14 @@ namespace SuperMap.Desktop.UI
             // A negative decimaldigits makes an invalid format string and throws a
             // FormatException.
             string FormatString = "F" + decimaldigits.ToString();
-            // A value that ToString shows in exponent form has no point, so this also trims real
-            // zeros, such as a trailing 0 in an exponent.
-            sRet = value.ToString(FormatString).TrimEnd(new char[] { '0' });
-            sRet = sRet.TrimEnd(new char[] { '.' });
+            // Trimming runs only when the format has decimals, so the zeros of a whole number
+            // are kept.
+            sRet = value.ToString(FormatString);
+            if (decimaldigits > 0)
+            {
+                sRet = sRet.TrimEnd(new char[] { '0' });
+                sRet = sRet.TrimEnd(new char[] { '.' });
+            }
 
             return sRet;
         }
@@ -194,8 +199,8 @@ namespace SuperMap.Desktop.UI
             set 
             {
                 m_cellValueType = value;
-                // Re-clamping the existing limits keeps them inside the new type's range. Only one
-                // of max or min is clamped per call, because the checks are an else-if.
+                // Re-clamping the existing limits keeps them inside the new type's range. Both max
+                // and min are clamped as needed.
                 CheckMaxOrMinValueValid();
             }
         }
@@ -304,7 +309,7 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        m_maxValue = value.ToString();
+                        m_maxValue = value.ToString("R");
                     }
                 }
                 // Any assignment marks the bound as set, so the tooltip shows it as a real,
@@ -378,7 +383,7 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        m_minValue = value.ToString();
+                        m_minValue = value.ToString("R");
                     }
                 }
                 // Any assignment marks the bound as set, so the tooltip shows it as a real,
@@ -543,15 +548,15 @@ namespace SuperMap.Desktop.UI
                             // 如果值改了  判断值
                             if (!m_isMouseLeave && double.TryParse(strVal, out dbVal) && !_Toolkit.IsZero(oldValue - dbVal))
                             {
+                                // 两值不相等  则值改变了  再设置值  这样才能前进
+                                this.Value = dbVal;
                                 // 值改变了就调用UI的值改变事件
                                 if (ValueChanged != null)
                                 {
-                                    // The event is raised before the new value is stored, so a
-                                    // handler that reads Value still sees the old one.
+                                    // The event is raised after the new value is stored, so a
+                                    // handler that reads Value sees the new one.
                                     ValueChanged(this, new ValueChangedEventArgs(true));
                                 }
-                                // 两值不相等  则值改变了  再设置值  这样才能前进
-                                this.Value = dbVal;
                             }
 
                         }
@@ -572,13 +577,13 @@ namespace SuperMap.Desktop.UI
                             // 如果为整数类型  则判断值是否改变判断的时候包含了给默认值  即有好多情况下的整数值编辑都不执行
                             if (!m_isMouseLeave && double.TryParse(base.Value.ToString(), out dbVal))
                             {
+                                this.Value = dbVal;
+                                // 这里不用比较直接就设置了
                                 // 值改变了就调用UI的值改变事件
                                 if (ValueChanged != null)
                                 {
                                     ValueChanged(this, new ValueChangedEventArgs(true));
                                 }
-                                this.Value = dbVal;
-                                // 这里不用比较直接就设置了
                             }
                         }
                         else
@@ -608,6 +613,12 @@ namespace SuperMap.Desktop.UI
 
         protected override void OnLeave(int rowIndex, bool throughMouseClick)
         {
+            if (m_editingTextBox != null)
+            {
+                m_editingTextBox.KeyUp -= new KeyEventHandler(DataGridView_KeyUp);
+                m_editingTextBox.TextChanged -= new EventHandler(ctrl_TextChanged);
+                m_editingTextBox = null;
+            }
             if (this.DataGridView != null)
             {
                 // 这时进行的是元胞的事件不能用DataGridView 不然显示的时候会显示不全或者控件的显示目标变了
@@ -670,6 +681,7 @@ namespace SuperMap.Desktop.UI
                     // 因为这个单元格是输入什么都能变的，所以要加上这个
                     ctrl.TextChanged -= new EventHandler(ctrl_TextChanged);
                     ctrl.TextChanged += new EventHandler(ctrl_TextChanged);
+                    m_editingTextBox = ctrl;
                 }
             }
             catch (Exception ex)
@@ -882,7 +894,7 @@ namespace SuperMap.Desktop.UI
                 {
                     m_maxValue = Int16.MaxValue;
                 }
-                else if (Convert.ToDouble(m_minValue) < Int16.MinValue)
+                if (Convert.ToDouble(m_minValue) < Int16.MinValue)
                 {
                     m_minValue = Int16.MinValue;
                 }
@@ -893,7 +905,7 @@ namespace SuperMap.Desktop.UI
                 {
                     m_maxValue = Int32.MaxValue;
                 }
-                else if (Convert.ToDouble(m_minValue) < Int32.MinValue)
+                if (Convert.ToDouble(m_minValue) < Int32.MinValue)
                 {
                     m_minValue = Int32.MinValue;
                 }
@@ -904,7 +916,7 @@ namespace SuperMap.Desktop.UI
                 {
                     m_maxValue = Int64.MaxValue;
                 }
-                else if (Convert.ToDouble(m_minValue) < Int64.MinValue)
+                if (Convert.ToDouble(m_minValue) < Int64.MinValue)
                 {
                     m_minValue = Int64.MinValue;
                 }
@@ -915,7 +927,7 @@ namespace SuperMap.Desktop.UI
                 {
                     m_maxValue = Single.MaxValue;
                 }
-                else if (Convert.ToDouble(m_minValue) < Single.MinValue)
+                if (Convert.ToDouble(m_minValue) < Single.MinValue)
                 {
                     m_minValue = Single.MinValue;
                 }
