@@ -79,11 +79,20 @@ namespace SuperMap.Desktop.UI
 				}
 				else
 				{
-					this.m_textBoxX.Value = 0.0d;
-					this.m_textBoxY.Value = 0.0d;
-					this.m_textBox0.Value = 0.0d;
-					this.m_textBox1.Value = 0.0d;
-					this.m_textBox2.Value = 0.0d;
+					SpatialIndexInfo[] infos = this.m_spatialIndexInfos;
+					this.m_spatialIndexInfos = new SpatialIndexInfo[0];
+					try
+					{
+						this.m_textBoxX.Value = 0.0d;
+						this.m_textBoxY.Value = 0.0d;
+						this.m_textBox0.Value = 0.0d;
+						this.m_textBox1.Value = 0.0d;
+						this.m_textBox2.Value = 0.0d;
+					}
+					finally
+					{
+						this.m_spatialIndexInfos = infos;
+					}
 				}
 				// The description text is set on every load of the array, whatever the dataset
 				// count.
