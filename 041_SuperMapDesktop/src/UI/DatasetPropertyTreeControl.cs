@@ -203,9 +203,9 @@ namespace SuperMap.Desktop.UI
 
                 if (this.m_treeViewDataset.SelectedNode == null)
                 {
-                    // This needs at least two categories and at least one dataset. Otherwise the
+                    // This needs at least one category and at least one dataset. Otherwise the
                     // index throws and the catch leaves nothing selected.
-                    this.m_treeViewDataset.SelectedNode = this.m_treeViewDataset.Nodes[1].Nodes[0];
+                    this.m_treeViewDataset.SelectedNode = this.m_treeViewDataset.Nodes[0].Nodes[0];
                     this.ParentPropertyControl.CurrentNodeType = (PropertyTreeNodeType)this.m_treeViewDataset.Nodes[0].Tag;
                 }
             }
