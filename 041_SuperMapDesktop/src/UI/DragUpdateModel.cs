@@ -685,8 +685,8 @@ namespace SuperMap.Desktop.UI
                         {
                             string firstPart = splitStrings1[0];
                             string secondPart = splitStrings1[1];
-                            decimal value1 = Convert.ToDecimal(matchValue1.Value);
-                            decimal value2 = Convert.ToDecimal(matchValue2.Value);
+                            decimal value1 = Convert.ToDecimal(matchValue1.Value, CultureInfo.InvariantCulture);
+                            decimal value2 = Convert.ToDecimal(matchValue2.Value, CultureInfo.InvariantCulture);
                             if (mode == UpdateMode.Copy)
                             {
                                 isCopy = true;
