@@ -425,6 +425,7 @@ namespace SuperMap.Desktop.UI
                     // The plain text is captured first, because clearing the box and assigning the
                     // Rtf both discard the current content.
                     string context = this.m_richTextBoxDisplay.Text;
+                    this.m_needRefreshFormat = false;
                     this.m_richTextBoxDisplay.Text = string.Empty;
                     this.m_richTextBoxDisplay.Rtf = this.ConvertToRtfString(context);
 
@@ -493,7 +494,7 @@ namespace SuperMap.Desktop.UI
                         this.m_needRefreshFormat = true;
                         // Pasted text is inserted at the caret as plain text. The reformat flag
                         // set just above then recolours it in TextChanged.
-                        this.m_richTextBoxDisplay.SelectedText += getData.GetData(typeof(string)).ToString();
+                        this.m_richTextBoxDisplay.SelectedText = getData.GetData(typeof(string)).ToString();
                     }
                 }
                 else if (e.KeyCode == Keys.X && e.Modifiers == Keys.Control)
