@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using SourceGrid.Cells.Controllers;
 using SourceGrid.Cells.Views;
 using System.Text;
+using System.Globalization;
 using SuperMap.Desktop.UI;
 using System.Drawing.Drawing2D;
 using SuperMap.Desktop.UI.Properties;
@@ -389,6 +390,10 @@ namespace SuperMap.Desktop.UI
                 // The wrapping also makes it start with "(" or "(ABS" followed by the field name,
                 // which IsCurrentFiledName relies on. Example: "(B IN (1)) AND (A IN (1,2) OR A IS
                 // NULL)".
+                if (displayValues.Count == 0 && tabularFiledsFilter.ContainsNullValue && tabularFiledsFilter.DisplyNullValue)
+                {
+                    return attributeFilter != string.Empty ? string.Format("{0} AND ({1} IS NULL)", attributeFilter, m_currentFilterFiledName) : string.Format("({0} IS NULL)", m_currentFilterFiledName);
+                }
                 if (attributeFilterTemp != string.Empty)
                 {
                     if (attributeFilter != string.Empty)
@@ -432,8 +437,8 @@ namespace SuperMap.Desktop.UI
                 // ignored
             }
 
-            // When only the null entry is ticked, the whole filter becomes "(F IS NULL)",
-            // replacing the clauses on other fields as well.
+            // If building the filter failed while only the null entry is ticked, the filter
+            // becomes "(F IS NULL)".
             if (displayValues.Count == 0 && tabularFiledsFilter.ContainsNullValue && tabularFiledsFilter.DisplyNullValue)
             {
                 attributeFilter = string.Format("({0} IS NULL)", m_currentFilterFiledName);
@@ -442,7 +447,7 @@ namespace SuperMap.Desktop.UI
         }
 
         /// <summary>
-        /// A clause belongs to the current field when the name appears right after "(" or right
+        /// A clause belongs to the current field when the whole name appears right after "(" or right
         /// after "(ABS(". A clause too short for the name throws, which is caught and read as
         /// false.
         /// </summary>
@@ -453,11 +458,11 @@ namespace SuperMap.Desktop.UI
             {
                 if (attributeFilterTemp.StartsWith("(ABS"))
                 {
-                    isValid = attributeFilterTemp.Substring(5, m_currentFilterFiledName.Length) == m_currentFilterFiledName;
+                    isValid = attributeFilterTemp.Substring(5, m_currentFilterFiledName.Length) == m_currentFilterFiledName && !IsNameCharAt(attributeFilterTemp, 5 + m_currentFilterFiledName.Length);
                 }
                 else
                 {
-                    isValid = attributeFilterTemp.Substring(1, m_currentFilterFiledName.Length) == m_currentFilterFiledName;
+                    isValid = attributeFilterTemp.Substring(1, m_currentFilterFiledName.Length) == m_currentFilterFiledName && !IsNameCharAt(attributeFilterTemp, 1 + m_currentFilterFiledName.Length);
                 }
             }
             catch
@@ -466,6 +471,11 @@ namespace SuperMap.Desktop.UI
             }
 
             return isValid;
+        }
+
+        private static bool IsNameCharAt(string text, int index)
+        {
+            return index < text.Length && (char.IsLetterOrDigit(text[index]) || text[index] == '_');
         }
 
         /// <summary>
@@ -501,11 +511,11 @@ namespace SuperMap.Desktop.UI
                     if (value != null)
                     {
                         var tempValue = value.ToString();
-                        if(value is double)
+                        if(value is double || value is float)
                         {
-                            // Doubles use the round-trip format so the text parses back to the
-                            // same value when placed in the ABS comparison.
-                            tempValue = ((double) value).ToString("R");
+                            // Doubles and singles use the round-trip format so the text parses
+                            // back to the same value when placed in the ABS comparison.
+                            tempValue = ((IFormattable) value).ToString("R", CultureInfo.InvariantCulture);
                         }
                         result.Add(tempValue);
                     }
