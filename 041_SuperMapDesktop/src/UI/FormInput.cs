@@ -213,6 +213,7 @@ namespace SuperMap.Desktop.UI
         private void m_checkBoxAutoSkip_CheckedChanged(object sender, EventArgs e)
         {
             m_TextBox.Enabled = !m_checkBoxAutoSkip.Checked;
+            m_ButtonOK.Enabled = m_checkBoxAutoSkip.Checked || !string.IsNullOrEmpty(m_TextBox.Text);
         }
 
         /// <summary>
