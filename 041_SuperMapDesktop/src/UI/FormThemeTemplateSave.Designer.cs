@@ -306,7 +306,7 @@ namespace SuperMap.Desktop.UI
                                 System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(path);
                                 if ((dir.Attributes & System.IO.FileAttributes.Hidden) != System.IO.FileAttributes.Hidden)
                                 {
-                                    string templatePath = System.IO.Path.GetFileNameWithoutExtension(path);
+                                    string templatePath = System.IO.Path.GetFileName(path);
                                     templatePath = "  " + templatePath;
                                     this.m_comboBoxLocation.Items.Add(templatePath);
                                 }
