@@ -54,7 +54,7 @@ namespace SuperMap.Desktop.UI
         {
             // When AutoDisposeGeometry is set, the control owns the compound and releases it along
             // with itself; otherwise the caller keeps ownership.
-            if (this.AutoDisposeGeometry)
+            if (this.AutoDisposeGeometry && m_geoCompound != null)
             {
                 m_geoCompound.Dispose();
             }
