@@ -413,14 +413,14 @@ namespace SuperMap.Desktop.UI
         }
 
         /// <summary>
-        /// The previous compound is disposed before the panel is refilled from the new Geometry, so
+        /// When AutoDisposeGeometry is set, the previous compound is disposed before the panel is refilled from the new Geometry, so
         /// the old part controls and tree tags must not be used after this.
         /// </summary>
         protected override void OnDataChanged()
         {
             try
             {
-                if (this.m_currentGeoCompound != null)
+                if (this.m_currentGeoCompound != null && this.AutoDisposeGeometry)
                 {
                     this.m_currentGeoCompound.Dispose();
                 }
