@@ -560,7 +560,7 @@ namespace SuperMap.Desktop.UI
 				bool enabled = false;
 				ComboBoxItem item = this.m_comboBoxGeoDatumType.SelectedItem as ComboBoxItem;
 				// 如果是自定义坐标系统，则所有的子类型都可以使用，但默认的还是坐标系统的值
-				if (item.Name.Equals(GeoDatumType.UserDefined.ToString()))
+				if ((GeoDatumType)item.Data == GeoDatumType.UserDefined)
 				{
 					enabled = true;
 				}
@@ -667,7 +667,7 @@ namespace SuperMap.Desktop.UI
 				bool enabled = false;
 				ComboBoxItem item = this.m_comboBoxGeoSpheroidType.SelectedItem as ComboBoxItem;
 				// 如果是自定义椭球体，则 短半轴、长半轴都可以修改，但默认的还是坐标系统的值
-				if (item.Name.Equals(GeoSpheroidType.UserDefined.ToString()))
+				if ((GeoSpheroidType)item.Data == GeoSpheroidType.UserDefined)
 				{
 					enabled = true;
 				}
