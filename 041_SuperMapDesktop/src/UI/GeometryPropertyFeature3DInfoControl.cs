@@ -793,13 +793,13 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        // A feature with no camera shows zeros. SetFeature3DCamera then treats
-                        // these non-empty boxes as camera values when Apply is pressed.
-                        this.m_textBoxLatitude.Value = 0;
-                        this.m_textBoxLongitude.Value = 0;
-                        this.m_textBoxAltitude.Value = 0;
-                        this.m_textBoxHeading.Value = 0;
-                        this.m_textBoxTilt.Value = 0;
+                        // A feature with no camera shows empty boxes. SetFeature3DCamera then uses
+                        // its defaults for any box still empty when Apply is pressed.
+                        this.m_textBoxLatitude.Text = string.Empty;
+                        this.m_textBoxLongitude.Text = string.Empty;
+                        this.m_textBoxAltitude.Text = string.Empty;
+                        this.m_textBoxHeading.Text = string.Empty;
+                        this.m_textBoxTilt.Text = string.Empty;
                     }
 
                     // Unlike the IsSCM setter, this step enables the camera group based on
