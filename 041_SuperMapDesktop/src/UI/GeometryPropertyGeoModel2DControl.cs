@@ -164,8 +164,8 @@ namespace SuperMap.Desktop.UI
 					// Cleared before the boxes are filled and set again afterwards, so loading
 					// never counts as a user edit.
 					m_bInitedData = false;
-					m_textBoxPositionX.ReadOnly = IsEditable;
-					m_textBoxPositionY.ReadOnly = IsEditable;
+					m_textBoxPositionX.ReadOnly = !IsEditable;
+					m_textBoxPositionY.ReadOnly = !IsEditable;
 					m_buttonApply.Enabled = !IsEditable;
 					m_buttonResume.Enabled = !IsEditable;
 					// A Geometry that is not a GeoModel leaves the boxes holding their previous
