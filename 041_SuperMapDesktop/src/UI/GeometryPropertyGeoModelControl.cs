@@ -591,6 +591,7 @@ namespace SuperMap.Desktop.UI
         private void m_ButtonReset_Click(object sender, EventArgs e)
         {
             this.InitializeCloneData();
+            this.FillValue();
             this.IsModified = false;
         }
 
