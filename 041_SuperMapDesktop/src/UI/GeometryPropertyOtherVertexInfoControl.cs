@@ -195,7 +195,7 @@ namespace SuperMap.Desktop.UI
                 {
                     geoCircle.Center = new Point2D(geoCircle.Center.X, (double)currentGridItem.Value);
                 }
-                else if (currentGridItem.Label.Equals(CoreResources.String_GeoCircle_Radius))
+                else if (currentGridItem.Label.Equals(ControlsResources.String_GeoCircle_Radius))
                 {
                     geoCircle.Radius = (double)currentGridItem.Value;
                 }
@@ -1361,11 +1361,12 @@ namespace SuperMap.Desktop.UI
             set
             {
                 // Setting the same instance again, or setting null, does nothing. Otherwise the
-                // previous original and its clone are disposed before the new value is stored and
-                // cloned, and a failure while disposing does not stop the swap.
+                // previous clone, and the previous original when the control owns it, are disposed
+                // before the new value is stored and cloned, and a failure while disposing does not
+                // stop the swap.
                 if (this.m_geometry != value && value != null)
                 {
-                    if (m_geometry != null)
+                    if (m_geometry != null && this.AutoDisposeGeometry)
                     {
                         try
                         {
