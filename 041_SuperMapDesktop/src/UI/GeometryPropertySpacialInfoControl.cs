@@ -164,11 +164,11 @@ namespace SuperMap.Desktop.UI
             try
             {
                 // The previous clone is released before taking a new one. When Geometry is null,
-                // m_geometry still refers to the disposed clone, and the null branch below then
-                // works on it.
+                // m_geometry is left null, and no filling is done.
                 if (m_geometry != null)
                 {
                     m_geometry.Dispose();
+                    m_geometry = null;
                 }
                 if (Geometry!=null)
                 {
@@ -1041,8 +1041,8 @@ namespace SuperMap.Desktop.UI
                 // another. Meter is the default for anything not matched below, including all
                 // longitude/latitude data after projection.
                 Unit type = Unit.Meter;
-                // The base Geometry is null here, yet m_geometry still holds an earlier clone, so
-                // the panel shows that clone in millimetres. Length, perimeter and bounds are
+                // If the base Geometry is null here, the panel shows the filled values in
+                // millimetres. Length, perimeter and bounds are
                 // divided by 10, and area by 100, which is 10 squared.
                 if (this.Geometry == null)
                 {
