@@ -666,6 +666,14 @@ namespace SuperMap.Desktop.UI
             // A copy of the clone's style is assigned, so later edits to the clone do not alter
             // the feature until the next Apply.
             this.m_geometry3D.Style3D = this.CloneGeometry.Style3D.Clone();
+            SuperMap.Data.GeoPicture3D picture = this.m_geometry3D as SuperMap.Data.GeoPicture3D;
+            SuperMap.Data.GeoPicture3D clonePicture = this.CloneGeometry as SuperMap.Data.GeoPicture3D;
+            if ((picture != null) && (clonePicture != null))
+            {
+                picture.ImageFile = clonePicture.ImageFile;
+                picture.Width = clonePicture.Width;
+                picture.Height = clonePicture.Height;
+            }
             if (this.m_geoPlacemark != null)
             {
                 // Only the label style is written back from the placemark clone. Other placemark
