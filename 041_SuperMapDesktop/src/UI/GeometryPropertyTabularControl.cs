@@ -498,11 +498,11 @@ namespace SuperMap.Desktop.UI
                                     Type recordsetType = typeof(Recordset);
                                     Type convertType = typeof(System.Convert);
                                     // The names of the conversion and setter methods are built
-                                    // from the field type's enum name. Each type in this case
+                                    // from the name of the field's value type. Each type in this case
                                     // group therefore depends on matching Convert.To… and
                                     // Recordset.Set… names. A failed lookup or conversion is
                                     // swallowed, and that field is left unchanged.
-                                    string typeName = fi.Type.ToString();
+                                    string typeName = GetValueType(fi).Name;
                                     Type fieldType = Type.GetType("System." + typeName);
                                     MethodInfo convertMethod = convertType.GetMethod("To" + typeName, new Type[] { typeof(string) });
                                     MethodInfo setValueMethod = recordsetType.GetMethod("Set" + typeName, new Type[] { typeof(Int32), fieldType });
@@ -615,7 +615,7 @@ namespace SuperMap.Desktop.UI
                                         // 数值等类型的属性，通过反射调用与类型对应的设置方法。
                                         Type recordsetType = typeof(Recordset);
                                         Type convertType = typeof(System.Convert);
-                                        string typeName = fi.Type.ToString();
+                                        string typeName = GetValueType(fi).Name;
                                         Type fieldType = Type.GetType("System." + typeName);
                                         MethodInfo convertMethod = convertType.GetMethod("To" + typeName, new Type[] { typeof(string) });
                                         MethodInfo setValueMethod = recordsetType.GetMethod("Set" + typeName, new Type[] { typeof(Int32), fieldType });
