@@ -625,7 +625,10 @@ namespace SuperMap.Desktop.UI
                             this.m_modelInfoNode.Nodes.Add(node1);
                         }
                     }
-                    geo.Dispose();
+                    if (geo != null)
+                    {
+                        geo.Dispose();
+                    }
                     recordset.MoveNext();
                 }
                 bool bSelectNode = false;
@@ -982,9 +985,9 @@ namespace SuperMap.Desktop.UI
             {
                 return this.m_data;
             }
-            // Setting data releases the previous value first and then rebuilds the tree. Any
-            // IDisposable previously bound is disposed here, so a caller must not keep using an
-            // object it handed over.
+            // Setting data releases the previous value first and then rebuilds the tree. When
+            // AutoReleaseData is true, any IDisposable previously bound is disposed here, so a
+            // caller must not keep using an object it handed over.
             set
             {
                 this.ReleaseData();
@@ -1009,15 +1012,15 @@ namespace SuperMap.Desktop.UI
         }
         #endregion
         /// <summary>
-        /// Disposes the bound value when it is IDisposable and clears the reference.
-        /// AutoReleaseData is not consulted here.
+        /// Disposes the bound value when it is IDisposable and AutoReleaseData is true, and
+        /// clears the reference.
         /// </summary>
         private void ReleaseData()
         {
             try
             {
                 IDisposable data = this.m_data as IDisposable;
-                if (data != null)
+                if (data != null && this.m_autoReleaseData)
                     data.Dispose();
                 this.m_data = null;
             }
