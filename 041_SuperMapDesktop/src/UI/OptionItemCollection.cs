@@ -42,10 +42,13 @@ namespace SuperMap.Desktop.UI
 
         public void RemoveAt(int index)
         {
-            // Control and row style are removed together so the panel rows stay aligned with their
-            // items.
+            // Control and row style, where the row has one, are removed together so the panel rows
+            // stay aligned with their items.
             m_option.m_tableLayoutPanel.Controls.RemoveAt(index+1);
-            m_option.m_tableLayoutPanel.RowStyles.RemoveAt(index+1);
+            if (index + 1 < m_option.m_tableLayoutPanel.RowStyles.Count)
+            {
+                m_option.m_tableLayoutPanel.RowStyles.RemoveAt(index+1);
+            }
         }
 
         public OptionItem this[int index]
@@ -68,9 +71,15 @@ namespace SuperMap.Desktop.UI
 
         public void Clear()
         {
-            // Also removes panel child 0, after which Count reports -1.
-            m_option.m_tableLayoutPanel.Controls.Clear();
-            m_option.m_tableLayoutPanel.RowStyles.Clear();
+            // Panel child 0 and its row style are kept; only the option items are removed.
+            for (int i = m_option.m_tableLayoutPanel.Controls.Count - 1; i >= 1; i--)
+            {
+                m_option.m_tableLayoutPanel.Controls.RemoveAt(i);
+            }
+            while (m_option.m_tableLayoutPanel.RowStyles.Count > 1)
+            {
+                m_option.m_tableLayoutPanel.RowStyles.RemoveAt(m_option.m_tableLayoutPanel.RowStyles.Count - 1);
+            }
         }
 
         public bool Contains(OptionItem item)
@@ -112,8 +121,11 @@ namespace SuperMap.Desktop.UI
 
         public IEnumerator<OptionItem> GetEnumerator()
         {
-            // The collection is its own enumerator, so two enumerations at once share one cursor.
-            return this;
+            // Each enumeration has its own cursor.
+            for (int i = 0; i < Count; i++)
+            {
+                yield return this[i];
+            }
         }
 
         #endregion
@@ -166,8 +178,7 @@ namespace SuperMap.Desktop.UI
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            Reset();
-            return this;
+            return GetEnumerator();
         }
 
         #endregion
