@@ -48,6 +48,7 @@ namespace SuperMap.Desktop.UI
 
         public OptionItemHeader()
         {
+            InitializeComponent();
         }
     }
 }
