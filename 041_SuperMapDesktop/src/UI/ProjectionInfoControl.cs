@@ -365,12 +365,13 @@ namespace SuperMap.Desktop.UI
                 m_srcDataset.Stepped += dataset_Stepped;
                 if (CanTranslator(m_srcDataset.PrjCoordSys, m_prjCoordSys))
                 {
-                    // An empty TargetDatasetName falls back to a free name derived from the source
+                    // An empty target name falls back to a free name derived from the source
                     // name in the source's datasource.
-                    string resultDataset = string.IsNullOrEmpty(this.TargetDatasetName) ? m_srcDataset.Datasource.Datasets.GetAvailableDatasetName(m_srcDataset.Name) : this.TargetDatasetName;
+                    string targetDatasetName = this.m_tarDatasetName != null ? this.m_tarDatasetName : this.TargetDatasetName;
+                    string resultDataset = string.IsNullOrEmpty(targetDatasetName) ? m_srcDataset.Datasource.Datasets.GetAvailableDatasetName(m_srcDataset.Name) : targetDatasetName;
                     // When a whole datasource is being converted, rasters are written back into
-                    // it. Otherwise they go to TargetDatasource.
-                    Datasource datasource = this.m_srcDatasource == null ? this.TargetDatasource : this.m_srcDatasource;
+                    // it. Otherwise they go to the passed target, or to TargetDatasource.
+                    Datasource datasource = this.m_srcDatasource == null ? (this.m_tarDatasource != null ? this.m_tarDatasource : this.TargetDatasource) : this.m_srcDatasource;
                     // The raster overload returns the new dataset, or null on failure.
                     // m_resultDataset is what the raster overload of DoConvertCoordSys returns.
                     m_resultDataset = CoordSysTranslator.Convert(m_srcDataset, m_prjCoordSys, datasource, resultDataset, this.m_coordSysTransParameter, this.m_coordSysTransMethod);
@@ -410,6 +411,13 @@ namespace SuperMap.Desktop.UI
                         // finished first.
                         if (m_formProgressBar != null && m_formProgressBar.IsCancel == true)
                         {
+                            for (int j = 0; j <= i; j++)
+                            {
+                                if (!m_srcDatasource.Datasets[j].HasPrjCoordSys)
+                                {
+                                    m_srcDatasource.Datasets[j].PrjCoordSys = m_srcDatasource.PrjCoordSys;
+                                }
+                            }
                             break;
                         }
                         m_currentNum = m_totalCount - i;
@@ -1162,6 +1170,7 @@ namespace SuperMap.Desktop.UI
                 this.m_srcDataset = srcDataset;
                 this.m_tarDatasource = tarDatasource;
                 this.m_tarDatasetName = tarDatasetName;
+                this.m_resultDataset = null;
                 this.m_currentNum = 1;
                 this.m_totalCount = 1;
                 // 采用进度条进行投影转换，防止程序失去响应
@@ -1185,6 +1194,8 @@ namespace SuperMap.Desktop.UI
                 }
             }
 
+            this.m_tarDatasource = null;
+            this.m_tarDatasetName = null;
             // Null when the raster conversion failed or was refused.
             return this.m_resultDataset;
         }
