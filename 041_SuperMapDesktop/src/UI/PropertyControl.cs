@@ -149,6 +149,10 @@ namespace SuperMap.Desktop.UI
                     if (ctrl != null)
                     {
                         this.m_rightControls.Remove(ctrl);
+                        if (ctrl != value && this.GetCurrentControl(PanelPosition.Right) == ctrl)
+                        {
+                            this.GetPanel(PanelPosition.Right).Controls.Clear();
+                        }
                     }                        
                     
                     // 再添加新的
