@@ -506,7 +506,10 @@ namespace SuperMap.Desktop.UI
             CoordSysTransParameter coordSysTransParameter = new CoordSysTransParameter();
             try
             {
-                coordSysTransParameter.ScaleDifference = Convert.ToDouble(m_textBoxScaleDifference.Text);
+                if (m_textBoxScaleDifference.Text.Trim().Length != 0)
+                {
+                    coordSysTransParameter.ScaleDifference = Convert.ToDouble(m_textBoxScaleDifference.Text);
+                }
                 // The rotation fields hold arc-seconds and the parameter object takes radians, so
                 // each value is divided by 3600 and by 180 and then multiplied by π. For example,
                 // 1.0 arc-second becomes about 4.8481e-6 rad.
