@@ -755,7 +755,7 @@ namespace SuperMap.Desktop.UI
                     // Image indices come from ++index, so they follow the visible entries. With
                     // the non-earth entry hidden, the geographic entry gets image 1 and the
                     // projected one image 2.
-                    m_listView.VirtualListSize = 3;
+                    m_listView.VirtualListSize = (m_noneEarthVisible ? 1 : 0) + (m_geoCoorSysVisible ? 1 : 0) + (m_prjCoorSysVisible ? 1 : 0);
                     int index=0;
                     if (m_noneEarthVisible)
                     {
