@@ -442,13 +442,13 @@ namespace SuperMap.Desktop.UI
                 Dictionary<string, ProjectionParamsArry> coorSysDictionary = m_geoDictionary[projectionParams.GroupCaption];
 
                 string validName = "NewCreate";
-                // With one row selected, its definition becomes the template: SubItems[2] is the
+                // With one system row selected, its definition becomes the template: SubItems[2] is the
                 // row's group column, which finds the source entry even when it lives in another
                 // group.
                 if (m_listView.SelectedIndices.Count == 1)
                 {
                     ListViewItem curListViewItem = m_listViewItems[m_listView.SelectedIndices[0]];
-                    if (!ReferenceEquals(curListViewItem, null))
+                    if (!ReferenceEquals(curListViewItem, null) && curListViewItem.ImageIndex != (int)ProjectionImageIndex.GroupImage)
                     {
                         validName = m_listViewItems[m_listView.SelectedIndices[0]].Text;
                         string oldGroup = curListViewItem.SubItems[2].Text;
@@ -476,8 +476,8 @@ namespace SuperMap.Desktop.UI
                     if (!validName.Equals(projectionParams.GeoTypeName))
                     {
                         projectionParams.GeoTypeName = validName;
-                        projectionParams.CoorSysCaption = validName;
                     }
+                    projectionParams.CoorSysCaption = validName;
                     CreateParamsArryDictionary(treeNode, coorSysDictionary, projectionParams, (int)ProjectionImageIndex.GeoCoordSysImage);
                     // The in-memory dictionary is updated first and then the same entry is written
                     // to the user XML file under the geographic defines element.
@@ -546,7 +546,7 @@ namespace SuperMap.Desktop.UI
                 if (m_listView.SelectedIndices.Count == 1)
                 {
                     ListViewItem curListViewItem = m_listViewItems[m_listView.SelectedIndices[0]];
-                    if (!ReferenceEquals(curListViewItem, null))
+                    if (!ReferenceEquals(curListViewItem, null) && curListViewItem.ImageIndex != (int)ProjectionImageIndex.GroupImage)
                     {
                         validName = m_listViewItems[m_listView.SelectedIndices[0]].Text;
                         string oldGroup = curListViewItem.SubItems[2].Text;
