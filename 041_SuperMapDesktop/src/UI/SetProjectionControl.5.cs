@@ -79,6 +79,8 @@ namespace SuperMap.Desktop.UI
 					{
 						Directory.CreateDirectory(text2);
 						treeNode.Text = e.Label;
+						treeNode.Tag = text2;
+						treeNode.ToolTipText = text2;
 					}
 				}
 			}
