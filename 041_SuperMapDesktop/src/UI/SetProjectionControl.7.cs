@@ -293,11 +293,24 @@ namespace SuperMap.Desktop.UI {
 		private void m_treeViewfavorite_KeyDown(object sender, KeyEventArgs e) {
 			try {
 				if (!e.Control && !e.Shift && !e.Alt) {
-					if (e.KeyCode == Keys.Delete) {
+					if (e.KeyCode == Keys.Delete && !m_CurNode.Text.Equals(ControlsResources.String_MyFavorite)) {
 						string strPathname = m_CurNode.Tag as string;
-						// Only deletes on disk here; the tree node and list items are left as they
-						// are.
-						DelectFileOrFolderFormDisk(strPathname);
+						// Deletes on disk, then removes the tree node and the matching list items.
+						if (DelectFileOrFolderFormDisk(strPathname)) {
+							if (m_treeView.SelectedNode == m_CurNode) {
+								m_listViewItems.Clear();
+							} else {
+								for (int n = 0; n < m_listViewItems.Count; n++) {
+									if (m_listViewItems[n].Text == m_CurNode.Text) {
+										m_listViewItems.RemoveAt(n);
+										break;
+									}
+								}
+							}
+							m_listView.VirtualListSize = m_listViewItems.Count;
+							m_listView.Invalidate();
+							m_CurNode.Remove();
+						}
 					}
 					// The root favourites node cannot be renamed with F2.
 					if (e.KeyCode == Keys.F2 && !m_CurNode.Text.Equals(ControlsResources.String_MyFavorite)) {
