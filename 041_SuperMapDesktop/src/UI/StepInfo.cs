@@ -103,19 +103,18 @@ namespace SuperMap.Desktop.UI
 		public bool Next()
 		{
 			bool ret = false;
-			// Assigning Value throws once the sum passes MaxValue; PerformStep would clamp
-			// instead. The method always returns false.
-			m_progressBar.Value += m_progressBar.Step;
+			// PerformStep clamps the value at MaxValue. The method always returns false.
+			m_progressBar.PerformStep();
 			return ret;
 		}
 
 		internal void Reset()
 		{
-			// Afterwards the range is 0 to 0 with Step 1. MaxValue must be raised before Value or
-			// Next is used for the new step, or they throw.
+			// Afterwards the range is 0 to 0 with Step 1. MaxValue must be raised before Value is
+			// set for the new step, or it throws; Next stays at 0 until then.
+			this.m_progressBar.Minimum = 0;
 			this.m_progressBar.Value = 0;
 			this.m_progressBar.Maximum = 0;
-			this.m_progressBar.Minimum = 0;
 			this.m_progressBar.Step = 1;
 			this.m_label.Text = string.Empty;
 		}
