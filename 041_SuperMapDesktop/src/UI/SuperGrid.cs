@@ -1255,7 +1255,7 @@ namespace SuperMap.Desktop.UI
                 // does not start an extra row; without one, the text after the last separator
                 // counts as one more row. For "a\tb\r\nc" there is one match, no trailing
                 // separator, so count is 2.
-                if (data.Substring(data.Length - 2, 2) != "\r\n")
+                if (!data.EndsWith("\r\n", StringComparison.Ordinal))
                 {
                     count += 1;
                 }
