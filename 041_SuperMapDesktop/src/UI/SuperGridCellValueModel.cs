@@ -165,6 +165,14 @@ namespace SuperMap.Desktop.UI
                     if(setResult)
                     {                                
                         result = grid.Recordset.Update();
+                        if (!result)
+                        {
+                            //编辑失败回退编辑状态
+                            grid.Recordset.CancelUpdate();
+                            //保证数据真实性
+                            grid.CommitEdit(true);
+                            return;
+                        }
                         //转到刷新方法
                         grid.Update();
                         //刷新界面
