@@ -114,7 +114,7 @@ namespace SuperMap.Desktop.UI
             set
             {
                 //值为 false 且不是系统列，则允许编辑
-                if (!value && !m_fieldInfo.IsSystemField)
+                if (!value && m_fieldInfo != null && !m_fieldInfo.IsSystemField)
                 {
                     // Only the view changes here, and the getter reads read-only back from the
                     // view. The cell's editor is not touched.
