@@ -68,9 +68,15 @@ namespace SuperMap.Desktop.UI
             }
 
             // Rows past the fixed ones map onto a pool slot that repeats every visible-row count.
-            // With 1 fixed row and 11 visible, row 12 gives (12 - 1) % 10 = 1. It divides by zero
-            // when only fixed rows are visible.
-            return (gridPosition - Grid.FixedRows) % (Grid.GetVisibleRowsCount(true) - Grid.FixedRows);
+            // With 1 fixed row and 11 visible, row 12 gives (12 - 1) % 10 = 1. When only fixed rows
+            // are visible, every row maps onto slot 0.
+            int visibleDataRows = Grid.GetVisibleRowsCount(true) - Grid.FixedRows;
+            if (visibleDataRows < 1)
+            {
+                visibleDataRows = 1;
+            }
+
+            return (gridPosition - Grid.FixedRows) % visibleDataRows;
         }
 
         public override AutoSizeMode GetAutoSizeMode(int row)
