@@ -45,8 +45,8 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                // Children are added to the same item collection as their parent, so every file
-                // leaf shows up in one flat list.
+                // Children are added to their folder's drop-down items, so the menu keeps the
+                // folder structure.
                 if (parentNode.Nodes.Count > 0)   //表明有子节点
                 {
                     ToolStripMenuItem menuItem = new ToolStripMenuItem(parentNode.Text);
@@ -55,8 +55,9 @@ namespace SuperMap.Desktop.UI
 
                     foreach (TreeNode node in parentNode.Nodes)
                     {
-                        InitializeFavoriteMenuItems(node, items);
+                        InitializeFavoriteMenuItems(node, menuItem.DropDownItems);
                     }
+                    items.Add(menuItem);
                 }
                 else //表明没有子节点
                 {
