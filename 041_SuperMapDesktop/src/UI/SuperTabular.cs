@@ -1110,9 +1110,8 @@ namespace SuperMap.Desktop.UI
                     int index = m_superGrid.Columns.IndexOf(fieldNames[i]);
                     if (index > -1)
                     {
-                        // Unlike RevertDataGridViewState, this adds one to the index returned by
-                        // IndexOf.
-                        indexList.Add(index + 1);
+                        // As in RevertDataGridViewState, IndexOf already gives grid indexes.
+                        indexList.Add(index);
                     }
                 }
                 m_superGrid.SelectedFullColumns = indexList.ToArray();
