@@ -15,8 +15,8 @@ namespace SuperMap.Desktop.UI
         public SuperTabularRowInfo(int rowIndex, ICellInfo[] cells)
         {
             m_rowIndex = rowIndex;
-            // The cell list always starts empty.
-            m_cells = new List<ICellInfo>();
+            // The cell list starts with the given cells, or empty when none are given.
+            m_cells = cells == null ? new List<ICellInfo>() : new List<ICellInfo>(cells);
         }
 
         public int RowIndex
