@@ -246,7 +246,15 @@ namespace SuperMap.Desktop.UI
 
                         // Returns null on any failure, such as a null library or an out-of-range
                         // index. The Bitmap is a new copy that the caller owns.
-                        int index = m_symbolLibrary.RootGroup.IndexOf(this.SymbolID);
+                        int index = -1;
+                        foreach (ListViewItem item in this.Items)
+                        {
+                            if (item.Tag != null && Convert.ToInt32(item.Tag) == this.SymbolID)
+                            {
+                                index = item.ImageIndex;
+                                break;
+                            }
+                        }
                         bitmap = new System.Drawing.Bitmap(m_imageList.Images[index]);
                     }
                     catch
@@ -288,17 +296,17 @@ namespace SuperMap.Desktop.UI
                     // In the root group the list starts with the default entries: 1 marker, 6
                     // lines (IDs 0–5) or 7 fills (IDs 0–6). A group position is shifted by that
                     // count, so a line symbol at position 3 becomes list item 9.
-                    if (index > 0)
+                    if (index >= 0)
                     {
-                        if (m_symbolLibrary is SuperMap.Data.SymbolMarkerLibrary)
+                        if (m_symbolGroup == m_symbolLibrary.RootGroup && m_symbolLibrary is SuperMap.Data.SymbolMarkerLibrary)
                         {
                             index++;
                         }
-                        else if (m_symbolLibrary is SuperMap.Data.SymbolLineLibrary)
+                        else if (m_symbolGroup == m_symbolLibrary.RootGroup && m_symbolLibrary is SuperMap.Data.SymbolLineLibrary)
                         {
                             index += 6;    
                         }
-                        else if (m_symbolLibrary is SuperMap.Data.SymbolFillLibrary)
+                        else if (m_symbolGroup == m_symbolLibrary.RootGroup && m_symbolLibrary is SuperMap.Data.SymbolFillLibrary)
                         {
                             index += 7;                  
                         }
