@@ -74,8 +74,9 @@ namespace SuperMap.Desktop.UI
             m_listViewSymbol.SymbolID = m_geoStyle.LineSymbolID;
             m_buttonLineColor.BackColor = m_geoStyle.LineColor;
             // The designer sets the box minimum to 0.1 with one decimal place. A width outside the
-            // box's range makes the assignment throw.
-            m_numericUpDownLineWidth.Value = (decimal)m_geoStyle.LineWidth;
+            // box's range is clamped to that range before assignment.
+            double lineWidth = Math.Min((double)m_numericUpDownLineWidth.Maximum, Math.Max((double)m_numericUpDownLineWidth.Minimum, m_geoStyle.LineWidth));
+            m_numericUpDownLineWidth.Value = (decimal)lineWidth;
         }
 
         private void m_buttonLineColor_Click(object sender, EventArgs e)
