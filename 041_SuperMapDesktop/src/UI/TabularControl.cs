@@ -277,20 +277,27 @@ namespace SuperMap.Desktop.UI
                     List<TabularEditHistory.SetFieldValueStruct> listSetFieldValueStruct = new List<TabularEditHistory.SetFieldValueStruct>();
                     foreach (string rowText in rowTexts)
                     {
+                        if (beginRowIndex >= this.m_dataGridView.RowCount)
+                        {
+                            break;
+                        }
                         string rowT = rowText.Replace("\r", "");
                         if (rowT != string.Empty)
                         {
-                            // The ID is read from the grid, while the recordset is positioned by
-                            // row index. Both refer to the same row only when the grid order
-                            // matches the recordset order.
+                            // The ID is read from the grid, and the recordset is positioned by
+                            // that ID, so the record written is the one shown in the row.
                             int id = Convert.ToInt32(this.m_dataGridView.Rows[beginRowIndex].Cells[indexID].Value);
 
                             string[] columnText = rowT.Split('\t');
-                            recordset.MoveTo(beginRowIndex);
+                            recordset.SeekID(id);
 
                             int columnIndex = beginColumnIndex;
                             foreach (string text in columnText)
                             {
+                                if (columnIndex >= this.m_dataGridView.ColumnCount)
+                                {
+                                    break;
+                                }
                                 FieldInfo fieldInfo = recordset.GetFieldInfos()[columnIndex];
                                 FieldType fieldType = fieldInfo.Type;
                                 object oldValue = recordset.GetFieldValue(columnIndex);
@@ -667,7 +674,14 @@ namespace SuperMap.Desktop.UI
                     else
                     {
                         string fieldName = m_dataGridView.Columns[e.ColumnIndex].Name;
-                        m_recordset.MoveTo(e.RowIndex);
+                        if (m_filterIDs.Count > 0)
+                        {
+                            m_recordset.SeekID(m_filterIDs[e.RowIndex]);
+                        }
+                        else
+                        {
+                            m_recordset.MoveTo(e.RowIndex);
+                        }
                         m_recordset.Edit();
                         object oldValue = m_recordset.GetFieldValue(e.ColumnIndex);
                         object newValue = FormatValue(fieldInfo.Type, e.Value);
