@@ -310,13 +310,17 @@ internal class TextBoxDegreeMinuteSecond : UIUserControl
     }
 
     /// <summary>
-    /// 计算公式 a + b/60 + c/3600 a:度 ; b:分; c:秒
+    /// 计算公式 a + b/60 + c/3600（a 为负时 a - b/60 - c/3600） a:度 ; b:分; c:秒
     /// </summary>
     public double DoubleValue
     {
         get
         {
             // Example: 30° 15′ 36″ gives 30 + 15/60 + 36/3600 = 30 + 0.25 + 0.01 = 30.26.
+            if (this.Degree < 0)
+            {
+                return this.Degree - Convert.ToDouble(this.Minute) / 60 - this.Second / 3600;
+            }
             return this.Degree + Convert.ToDouble(this.Minute) / 60 + this.Second / 3600;
         }
         set
@@ -330,11 +334,13 @@ internal class TextBoxDegreeMinuteSecond : UIUserControl
                     // Example: 30.26 gives degree 30, temp about 15.6, minute 15 and about 36
                     // seconds. Floating error can leave extra digits in the seconds.
                     int degree = (int)value;
-                    double temp = (value - degree) * 60;
+                    double temp = Math.Abs(value - degree) * 60;
                     int minute = (int)temp;
                     double tempSecond = (temp - minute) * 60;
                     double second = tempSecond;
 
+                    m_textBoxMinute.Text = "0";
+                    m_textBoxSecond.Text = "0";
                     m_textBoxDegree.Text = degree.ToString();
                     oldDegree = degree;
                     m_textBoxMinute.Text = minute.ToString();
@@ -346,7 +352,7 @@ internal class TextBoxDegreeMinuteSecond : UIUserControl
             else
             {
                 int degree = (int)value;
-                double temp = (value - degree) * 60;
+                double temp = Math.Abs(value - degree) * 60;
                 int minute = (int)temp;
                 double tempSecond = (temp - minute) * 60;
                 double second = tempSecond;
