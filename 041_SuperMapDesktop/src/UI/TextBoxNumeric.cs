@@ -693,6 +693,7 @@ namespace SuperMap.Desktop.UI
                 }
                 else if (MinValue <= 0 && MaxValue >= 0)
                 {
+                    m_value = 0;
                     SetBaseText("0");
                 }
                 else
