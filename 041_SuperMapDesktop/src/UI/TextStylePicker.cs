@@ -1520,9 +1520,9 @@ namespace SuperMap.Desktop.UI
                 }
 
                 double fontWidth = FontWrap.FontWidthToMapWidth(width, this.m_mapObject, m_textStyle.IsSizeFixed);
-                // The converted width is divided by 10 in every case, even when a map object is
-                // present.
-                this.m_textStyle.FontWidth = fontWidth / 10;
+                // The converted width is divided by 20 in every case, undoing the factor applied
+                // when the box was filled.
+                this.m_textStyle.FontWidth = fontWidth / 20;
                 this.m_isApply = true;
 
                 if (textStyleChanged != null)
@@ -1548,9 +1548,8 @@ namespace SuperMap.Desktop.UI
                     double size = 0;
                     try
                     {
-                        // On empty, unparsable or non-positive input only an error mark is set;
-                        // size stays 0 or the parsed value, and it is still applied and announced
-                        // below.
+                        // On empty, unparsable or non-positive input an error mark is set and
+                        // nothing is applied or announced below.
                         if (String.IsNullOrWhiteSpace(m_comboBoxSize.Text))
                         {
                             this.m_errorProvider.SetIconAlignment(this.m_comboBoxSize, ErrorIconAlignment.MiddleLeft);
@@ -1575,6 +1574,11 @@ namespace SuperMap.Desktop.UI
                     {
                         this.m_errorProvider.SetIconAlignment(this.m_comboBoxSize, ErrorIconAlignment.MiddleLeft);
                         this.m_errorProvider.SetError(this.m_comboBoxSize, e1.Message);
+                    }
+                    if (size <= 0)
+                    {
+                        m_initial = false;
+                        return;
                     }
                     this.m_isApply = true;
                     //高度的单位转换1pt = 0.353mm
