@@ -874,6 +874,10 @@ namespace SuperMap.Desktop.UI
 				}
 				bool ret = m_themeGridRange.Split(index, (start + end) / 2, m_themeGridRange[index].Color, m_themeGridRange[index].Caption,
 					m_themeGridRange[index].Color, m_themeGridRange[index].Caption);
+				if (!ret)
+				{
+					return;
+				}
 
 				// One grid row is inserted so the virtual grid keeps one row per range.
 				m_dataGridViewRange.Rows.Insert(index, 1);
