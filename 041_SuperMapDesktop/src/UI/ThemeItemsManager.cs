@@ -656,7 +656,8 @@ namespace SuperMap.Desktop.UI
                                 if (recordset != null)
                                 {
                                     recordset.MoveFirst();
-                                    double dMinValue2 = Convert.ToDouble(recordset.GetFieldValue("abc"));
+                                    m_dMinValue = Convert.ToDouble(recordset.GetFieldValue("abc"));
+                                    double dMinValue2 = m_dMinValue;
                                     if(dMinValue2==m_themeLabel[0].End )
                                     {
                                         canSplit = false;
@@ -669,7 +670,8 @@ namespace SuperMap.Desktop.UI
                                 if (recordset != null)
                                 {
                                     recordset.MoveLast();
-                                    double dMaxValue2 = Convert.ToDouble(recordset.GetFieldValue("abc"));
+                                    m_dMaxValue = Convert.ToDouble(recordset.GetFieldValue("abc"));
+                                    double dMaxValue2 = m_dMaxValue;
                                     if(dMaxValue2==m_themeLabel[m_dataGridViewThemeItems.Rows.Count - 1].Start)
                                     {
                                         canSplit = false;
@@ -1068,6 +1070,11 @@ namespace SuperMap.Desktop.UI
                 double dStart = 0;
                 double dEnd = 0;
                 int nIndex = m_dataGridViewThemeItems.SelectedRows[0].Index;
+                if (m_dataset is DatasetGrid)
+                {
+                    m_dMinValue = (m_dataset as DatasetGrid).MinValue;
+                    m_dMaxValue = (m_dataset as DatasetGrid).MaxValue;
+                }
                 dStart = m_themeGridRange[nIndex].Start;
                 dEnd = m_themeGridRange[nIndex].End;
                 if (nIndex == m_dataGridViewThemeItems.Rows.Count - 1 && dStart < m_dMaxValue)
