@@ -142,10 +142,20 @@ namespace SuperMap.Desktop.UI
                     // Only MarkerSize.Width is shown; the size handler always writes a square
                     // size, so a non-square MarkerSize becomes square on the first size edit. The
                     // decimal cast throws if the value lies outside the control's Minimum and
-                    // Maximum, and the catch then skips the remaining fields.
-                    this.m_numericUpDownSymbolSize.Value = (decimal)this.m_labelMatrixSymbolCell.Style.MarkerSize.Width;
+                    // Maximum; size and angle are loaded separately so the other fields still load.
+                    try
+                    {
+                        this.m_numericUpDownSymbolSize.Value = (decimal)this.m_labelMatrixSymbolCell.Style.MarkerSize.Width;
+                    }
+                    catch
+                    { }
                     this.m_buttonSymbolColor.Color = this.m_labelMatrixSymbolCell.Style.LineColor;
-                    this.m_numericUpDownSymbolAngle.Value = (decimal)this.m_labelMatrixSymbolCell.Style.MarkerAngle;
+                    try
+                    {
+                        this.m_numericUpDownSymbolAngle.Value = (decimal)this.m_labelMatrixSymbolCell.Style.MarkerAngle;
+                    }
+                    catch
+                    { }
                     this.m_comboBoxSymbolID.Text = this.m_labelMatrixSymbolCell.SymbolIDField;
 
                 }
@@ -166,6 +176,9 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private void RefreshLayerInfo()
         {
+            bool needTouchCellChanged = this.m_needTouchCellChanged;
+            this.m_needTouchCellChanged = false;
+            string oldTextField = this.m_comboBoxSymbolID.Text;
             this.m_comboBoxSymbolID.Items.Clear();
 
             try
@@ -181,6 +194,9 @@ namespace SuperMap.Desktop.UI
             }
             catch
             { }
+
+            this.m_comboBoxSymbolID.Text = oldTextField;
+            this.m_needTouchCellChanged = needTouchCellChanged;
         }
 
         /// <summary>
