@@ -526,7 +526,7 @@ namespace SuperMap.Desktop.UI
                         txt.Tag = row;
 
                         // Index可能已经超过了Int的范围，所以需要在这判断一下
-                        if (indexes[firstRow + i] > 100)
+                        if (indexes[firstRow + i] > MaxSplitCount)
                         {
                             txt.Value = int.MaxValue;
                         }
