@@ -781,9 +781,25 @@ namespace SuperMap.Desktop.UI
                     {
                         string oldValue = item.End.ToString();
                         item.End = newValue;
-                        item.Caption = item.Caption.Replace(oldValue, newValue.ToString());
                         ThemeLabelItem nextItem = this.m_themeLabel[this.m_dataGridViewRange.Rows.IndexOf(row) + 1];
-                        nextItem.Caption = nextItem.Caption.Replace(oldValue, newValue.ToString());
+                        if (this.m_labelFormat != null)
+                        {
+                            item.Caption = string.Format(this.m_labelFormat, item.Start, newValue);
+                            nextItem.Caption = string.Format(this.m_labelFormat, newValue, nextItem.End);
+                        }
+                        else
+                        {
+                            int pos = item.Caption.LastIndexOf(oldValue);
+                            if (pos >= 0)
+                            {
+                                item.Caption = item.Caption.Remove(pos, oldValue.Length).Insert(pos, newValue.ToString());
+                            }
+                            pos = nextItem.Caption.IndexOf(oldValue);
+                            if (pos >= 0)
+                            {
+                                nextItem.Caption = nextItem.Caption.Remove(pos, oldValue.Length).Insert(pos, newValue.ToString());
+                            }
+                        }
                         this.m_dataGridViewRange.InvalidateRow(index);
                         this.m_dataGridViewRange.InvalidateRow(index + 1);
                         if (m_themeLabelItemChanged != null)
