@@ -10,6 +10,7 @@ namespace SuperMap.Desktop.UI
     using System.Drawing;
     using SuperMap.Layout;
     using System.Runtime.InteropServices;
+    using System.Text.RegularExpressions;
     using Application = SuperMap.Desktop.Application;
 
 
@@ -752,9 +753,9 @@ namespace SuperMap.Desktop.UI
                         // The End of this range is also the Start of the next range, so the old
                         // number text is replaced in both captions. For example, "10 - 20" and "20
                         // - 30" become "10 - 25" and "25 - 30".
-                        item.Caption = item.Caption.Replace(oldValue, currentValue.ToString());
+                        item.Caption = ReplaceNumber(item.Caption, oldValue, currentValue.ToString());
                         ThemeRangeItem nextItem = this.m_themeRange[this.m_dataGridViewRange.Rows.IndexOf(gridRow) + 1];
-                        nextItem.Caption = nextItem.Caption.Replace(oldValue, currentValue.ToString());
+                        nextItem.Caption = ReplaceNumber(nextItem.Caption, oldValue, currentValue.ToString());
                         m_dataGridViewRange.InvalidateRow(index);
                         m_dataGridViewRange.InvalidateRow(index + 1);
                         if (this.ThemeRangeItemChanged != null && this.m_bSendEvent)
@@ -772,6 +773,12 @@ namespace SuperMap.Desktop.UI
             catch
             {               
             }
+        }
+
+        internal static string ReplaceNumber(string caption, string oldValue, string newValue)
+        {
+            string pattern = @"(?<![\d.])" + Regex.Escape(oldValue) + @"(?!\.?\d)";
+            return Regex.Replace(caption, pattern, delegate(Match m) { return newValue; });
         }
 
         private bool CanMergeSelectedRows()
