@@ -830,8 +830,8 @@ namespace SuperMap.Desktop.UI
                                 || fieldInfo_tmp.Type == FieldType.Int16)//数值型
                             {
                                 double recordValueDouble = Convert.ToDouble(recordValue);
-                                double recordValueConvert = Convert.ToDouble(value);
-                                if (Toolkit.IsZero(recordValueDouble - recordValueConvert))
+                                double recordValueConvert;
+                                if (double.TryParse(value, out recordValueConvert) && Toolkit.IsZero(recordValueDouble - recordValueConvert))
                                 {
                                     flag = true;
                                     break;
@@ -840,8 +840,8 @@ namespace SuperMap.Desktop.UI
                             else if (fieldInfo_tmp.Type == FieldType.Single)
                             {
                                 float recordValueDouble = Convert.ToSingle(recordValue);
-                                float recordValueConvert = Convert.ToSingle(value);
-                                if (Toolkit.IsZero(recordValueDouble - recordValueConvert))
+                                float recordValueConvert;
+                                if (float.TryParse(value, out recordValueConvert) && Toolkit.IsZero(recordValueDouble - recordValueConvert))
                                 {
                                     flag = true;
                                     break;
