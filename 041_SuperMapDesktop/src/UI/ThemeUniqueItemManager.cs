@@ -1032,10 +1032,9 @@ namespace SuperMap.Desktop.UI
 							int index = this.m_dataGridViewThemeItems.Rows.Add();
 							row = this.m_dataGridViewThemeItems.Rows[index];
 						}
-						// Setting the visible tag to 2 while leaving Value unset, and the style
-						// tag to 0, makes CellPainting fill in both images from the item's state
-						// on the next paint.
-						row.Cells[this.m_nVisibleColumn].Tag = 2;
+						// Setting the visible tag and the style tag to 0 makes CellPainting fill
+						// in both images from the item's state on the next paint.
+						row.Cells[this.m_nVisibleColumn].Tag = 0;
 						row.Cells[this.m_nStyleColumn].Tag = 0;
 						row.Cells[this.m_nCaptionColumn].Value = this.m_themeUnique[i].Caption;
 						row.Tag = this.m_themeUnique[i];
@@ -1052,7 +1051,7 @@ namespace SuperMap.Desktop.UI
 				if (this.m_dataGridViewThemeItems.SelectedRows.Count == 1)
 				{
 					DataGridViewRow row = this.m_dataGridViewThemeItems.SelectedRows[0];
-					this.m_textBoxValue.Text = row.Cells[this.m_nCaptionColumn].Value.ToString();
+					this.m_textBoxValue.Text = row.Index < this.m_themeUnique.Count ? this.m_themeUnique[row.Index].Unique : String.Empty;
 				}
 			}
 			catch
@@ -1157,7 +1156,7 @@ namespace SuperMap.Desktop.UI
 						this.m_textBoxValue.Text = item.Unique;
 						this.m_isDrag = false;
 					}
-					else if (hti.RowIndex < this.m_SelectRowIndex)
+					else if (hti.RowIndex >= 0 && hti.RowIndex < this.m_SelectRowIndex)
 					{
 						this.m_themeUnique.Remove(this.m_SelectRowIndex);
 						this.m_themeUnique.Insert(hti.RowIndex, item);
