@@ -296,8 +296,11 @@ namespace SuperMap.Desktop.UI
                     }
 
                     // This is restored after Rows.Clear, which resets the scroll position; a saved
-                    // value of -1 from an empty grid throws here and skips UpdataComboBoxValue.
-                    this.m_dataGridViewRange.FirstDisplayedScrollingRowIndex = row;
+                    // value of -1 from an empty grid is not restored.
+                    if (row >= 0)
+                    {
+                        this.m_dataGridViewRange.FirstDisplayedScrollingRowIndex = row;
+                    }
 
                     UpdataComboBoxValue();
                 }
@@ -363,7 +366,10 @@ namespace SuperMap.Desktop.UI
                     // One wheel notch is 120 units, so delta is the count of notches, signed by
                     // direction.
                     int delta = e.Delta / 120;
-                    Zoom(delta);
+                    if (delta != 0)
+                    {
+                        Zoom(delta);
+                    }
                 }
             }
             catch
