@@ -79,6 +79,7 @@ namespace SuperMap.Desktop.UI
 				Point p = new Point(this.Bounds.Left, this.Bounds.Bottom + 1);
 				ToolStrip baseStrip = this.GetCurrentParent();
 				p = baseStrip.PointToScreen(p);
+				Initialize();
 				m_colorDropDown.Show(p);
 			}
 			catch
