@@ -63,6 +63,11 @@ namespace Janus.Windows.ButtonBar
             }
         }
 
+        public void RemoveAt(int index)
+        {
+            Remove(m_groups[index]);
+        }
+
         public void Clear()
         {
             foreach (ButtonBarGroup group in m_groups)

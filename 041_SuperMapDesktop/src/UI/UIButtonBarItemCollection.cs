@@ -105,6 +105,22 @@ namespace SuperMap.Desktop.UI
         {
             m_group.InternalObject.Items.RemoveAt(index);
         }
+
+        public new int Count
+        {
+            get
+            {
+                return m_group.InternalObject.Items.Count;
+            }
+        }
+
+        public new IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < this.Count; i++)
+            {
+                yield return this[i];
+            }
+        }
         #endregion
     }
 
@@ -201,6 +217,27 @@ namespace SuperMap.Desktop.UI
         public void Remove(UIButtonBarGroup group)
         {
             m_bar.InternelObject.Groups.Remove(group.InternalObject);
+        }
+
+        public new void RemoveAt(int index)
+        {
+            m_bar.InternelObject.Groups.RemoveAt(index);
+        }
+
+        public new int Count
+        {
+            get
+            {
+                return m_bar.InternelObject.Groups.Count;
+            }
+        }
+
+        public new IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < this.Count; i++)
+            {
+                yield return this[i];
+            }
         }
         #endregion
     }
