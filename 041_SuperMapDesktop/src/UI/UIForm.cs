@@ -193,7 +193,7 @@ namespace SuperMap.Desktop.UI
                 Image oldImage = base.BackgroundImage;
                 base.BackgroundImage = value;
 
-                if (oldImage != null)
+                if (oldImage != null && !ReferenceEquals(oldImage, value))
                 {
                     oldImage.Dispose();
                     oldImage = null;
