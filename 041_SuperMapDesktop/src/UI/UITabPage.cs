@@ -63,14 +63,16 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
             this.InitBackground();
             Desktop.CommonToolkit.ThemeStyleChangedEvent += new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
         }
         protected override void OnHandleDestroyed(EventArgs e)
         {
             Desktop.CommonToolkit.ThemeStyleChangedEvent -= new ThemeStyleChangedEventHandler(OnThemeStyleChanged);
+            base.OnHandleDestroyed(e);
             // The setter disposes the old image again, so the getter's image gets Dispose twice.
-            if (this.BackgroundImage!=null)
+            if (!this.RecreatingHandle && this.BackgroundImage!=null)
             {
                 this.BackgroundImage.Dispose();
                 this.BackgroundImage = null;
