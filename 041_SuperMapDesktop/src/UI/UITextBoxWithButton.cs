@@ -652,7 +652,7 @@ namespace SuperMap.Desktop.UI
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     // 取得所选过滤项的扩展名
-                    extendName = strFilters[dialog.FilterIndex * 2 - 1];
+                    extendName = dialog.FilterIndex * 2 - 1 < strFilters.Length ? strFilters[dialog.FilterIndex * 2 - 1] : "";
                     // 如果为*，则去掉
                     extendName = extendName.Replace("*", "");
                     this.Text = dialog.FileName;
