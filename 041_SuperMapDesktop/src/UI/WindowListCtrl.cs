@@ -63,6 +63,7 @@ namespace SuperMap.Desktop.UI
                             if (currentChildWindow is IFormScene)
                             {
                                 IFormScene formScene = currentChildWindow as IFormScene;
+                                image.Dispose();
                                 image = ((SceneControl)formScene.SceneControl).Scene.OutputSceneToBitmap();
                             }
                             else
@@ -97,6 +98,7 @@ namespace SuperMap.Desktop.UI
                             g.DrawImage(image, new Rectangle((128 - width) / 2, (80 - height) / 2, width, height));
                         }
                         g.Dispose();
+                        image.Dispose();
 
                         imageCell.Value = scaledImage;
                         row.Cells.Add(imageCell);
