@@ -283,6 +283,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
+                this.UnregisterDatasetEvents(datasets);
                 datasets.Created+=new DatasetCreatedEventHandler(datasets_Created);
                 datasets.Deleted+=new DatasetDeletedEventHandler(datasets_Deleted);
                 datasets.DeletedAll+=new DatasetsDeletedAllEventHandler(datasets_DeletedAll);
@@ -392,7 +393,10 @@ namespace SuperMap.Desktop.UI
                 SuperMap.Data.Dataset dataset = datasets[e.DatasetName];
                 // A dataset created while the tree is showing is marked New, while datasets found
                 // during a full build are marked Normal.
-                this.BuildNodeDatasetAndNodeChild(nodeDatasource, dataset, WorkspaceTreeNodeStatus.New);
+                if (m_DatasetNodeVisible)
+                {
+                    this.BuildNodeDatasetAndNodeChild(nodeDatasource, dataset, WorkspaceTreeNodeStatus.New);
+                }
             }
             catch
             {
@@ -552,6 +556,20 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
+                if (disposing)
+                {
+                    this.UnregisterEvents();
+                    try
+                    {
+                        foreach (SuperMap.Data.Datasource datasource in this.Workspace.Datasources)
+                        {
+                            this.UnregisterDatasetEvents(datasource.Datasets);
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
                 // Nodes are cleared before the base control is disposed.
                 this.Nodes.Clear();
                 base.Dispose(disposing);
