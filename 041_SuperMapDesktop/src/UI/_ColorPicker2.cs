@@ -59,6 +59,9 @@ namespace SuperMap.Desktop.UI
 		private static extern IntPtr CreateDC(string lpszDriver, string lpszDevice,
 			string lpszOutput, IntPtr lpInitData);
 
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteDC(IntPtr hdc);
+
 		#endregion //方法定义
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.PictureBox m_pictureBoxColor;
@@ -87,6 +90,10 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		void _ColorPicker_Disposed(object sender, EventArgs e)
 		{
+			if (m_hookMouseHandle != IntPtr.Zero)
+			{
+				UnhookWindowsHookEx();
+			}
 			if (m_pickerCursor != null)
 			{
 				_CursorFactory.DestroyCursorAt(m_pickerCursor);
@@ -161,7 +168,8 @@ namespace SuperMap.Desktop.UI
 			}
 			newGraphics.Dispose();
 
-			m_pictureBoxColor.Image = newImage;
+			e.Graphics.DrawImage(newImage, 0, 0);
+			newImage.Dispose();
 		}
 		private void m_pictureBoxColor_MouseMove(object sender, MouseEventArgs e)
 		{
@@ -211,7 +219,7 @@ namespace SuperMap.Desktop.UI
 				m_toolTip.SetToolTip(this, ""); 
 				m_toolTip.Active = true;
 			}
-			this.Invalidate();
+			this.Invalidate(true);
 			if (HotColorChanged != null)
 			{
 				HotColorChanged(this, new EventArgs());
@@ -269,7 +277,7 @@ namespace SuperMap.Desktop.UI
 			{
 				grid.HotCell = null;
 			}
-			this.Invalidate();
+			this.Invalidate(true);
 			if (HotColorChanged != null)
 			{
 				HotColorChanged(this, new EventArgs());
@@ -339,6 +347,9 @@ namespace SuperMap.Desktop.UI
 				
 				desGraphics.ReleaseHdc(srcDc);
 				newGraphics.ReleaseHdc(destDc);
+				newGraphics.Dispose();
+				desGraphics.Dispose();
+				DeleteDC(desDc);
 				m_pickColor = newImage.GetPixel(0, 0);
 				// Updates the pick header's swatch live so the user sees the colour under the
 				// pointer.
@@ -396,6 +407,7 @@ namespace SuperMap.Desktop.UI
 				m_pickerCursor = null;
 			}
 			UnhookWindowsHookEx(m_hookMouseHandle);
+			m_hookMouseHandle = IntPtr.Zero;
 		}
 		private void ShowMoreColorDialog()
 		{
@@ -490,9 +502,8 @@ namespace SuperMap.Desktop.UI
 		/// <param name="color"></param>
 		private void ChangeColor(Color color)
 		{
-			// Only RGB is compared, so a colour differing only in alpha raises no event and is not
-			// added to the recent colours.
-			if (m_selectColor.R != color.R || m_selectColor.G != color.G || m_selectColor.B != color.B)
+			// Alpha and RGB are compared, so a colour differing only in alpha is applied as a change.
+			if (m_selectColor.A != color.A || m_selectColor.R != color.R || m_selectColor.G != color.G || m_selectColor.B != color.B)
 			{
 				m_selectColor = color;
 				if (SelectedColorChanged != null)
