@@ -84,7 +84,9 @@ namespace SuperMap.Desktop.UI
                 this.m_buttonMarkerColor.Color = m_geoStyle.LineColor;
                 // The spinners hold tenths of the style's marker size, e.g. width 2.5 shows as 25,
                 // so the range 1..5000 covers 0.1 to 500. Setting Value raises the ValueChanged
-                // handlers, which may write back into m_geoStyle and raise GeoStyleChanged.
+                // handlers; the size handlers are held off here, while the others may write back
+                // into m_geoStyle and raise GeoStyleChanged.
+                this.m_bSendMessage = false;
                 m_markerWidthControl.Value = System.Convert.ToInt32(m_geoStyle.MarkerSize.Width * 10);
 
                 // A negative height is replaced by the width in the style itself, giving a square
@@ -108,10 +110,15 @@ namespace SuperMap.Desktop.UI
                 // CheckedChanged, and with it a recomputed m_rate, follows only when this actually
                 // changes the check state.
                 this.m_checkBoxChangeWidthAndHeight.Checked = true;
+                this.m_rate = (double)this.m_markerWidthControl.Value / (double)this.m_markerHeightControl.Value;
                 #endregion 
             }
             catch
             { 
+            }
+            finally
+            {
+                this.m_bSendMessage = true;
             }
         }
         #endregion 
@@ -170,6 +177,7 @@ namespace SuperMap.Desktop.UI
             }
             catch
             { 
+                this.m_bSendMessage = true;
             }
         }
        
@@ -196,6 +204,7 @@ namespace SuperMap.Desktop.UI
             }
             catch
             { 
+                this.m_bSendMessage = true;
             }
 		}
        
