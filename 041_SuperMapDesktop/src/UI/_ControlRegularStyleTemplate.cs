@@ -680,13 +680,15 @@ namespace SuperMap.Desktop.UI
                             // 先判断文件是3D还是2D
                             GeoStyle3D geoStyle3D = null;
                             GeoStyle geoStyle = GetGeoStyleFromFile(filePath, this.m_isGeo3D, m_symbolType, ref geoStyle3D);
+                            GeoStyle3D fileStyle3D = null;
+                            bool isFile3D = GetGeoStyleFromFile(filePath, true, m_symbolType, ref fileStyle3D) != null;
                             // 判断2D模板是否显示
-                            if (!this.m_isShowSymbol2D && geoStyle != null)
+                            if (!this.m_isShowSymbol2D && !isFile3D)
                             {
                                 continue;
                             }
                             // 判断3D模板是否显示
-                            if (!this.m_isShowSymbol3D && geoStyle3D != null)
+                            if (!this.m_isShowSymbol3D && isFile3D)
                             {
                                 continue;
                             }
@@ -1059,7 +1061,6 @@ namespace SuperMap.Desktop.UI
                                         if (geometry.Type == GeometryType.GeoText)
                                         {
                                             GeoText geoText = geometry as GeoText;
-                                            formLayout.MapLayoutControl.EditHistory.BatchEnd();
                                             geoText.TextStyle = textStyle;
                                             formLayout.MapLayoutControl.MapLayout.Elements.SetGeometry(geoText);
                                             geometry.Dispose();
