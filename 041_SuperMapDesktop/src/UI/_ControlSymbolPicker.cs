@@ -1716,6 +1716,8 @@ namespace SuperMap.Desktop.UI
                         _SymbolListView.m_listRecentlySelFillSymbolID.Clear();
                     }
                     RefreshGroupTreeView();
+                    this.m_textBoxSymbolSearch.Enabled = true;
+                    this.m_textBoxSymbolPath.Enabled = true;
                     this.m_listViewSymbol.RefreshSymbolList();
                     this.m_panelPreview.Resources = this.Resources;
                 }
@@ -1931,8 +1933,7 @@ namespace SuperMap.Desktop.UI
                     {
                         break;
                     }
-                    srcGroup = srcGroup.ChildGroups[i];
-                    bContain = IsSrcGroupContainsDesGroup(desGroup, srcGroup);
+                    bContain = IsSrcGroupContainsDesGroup(desGroup, srcGroup.ChildGroups[i]);
                 }
 
             }
