@@ -37,10 +37,8 @@ namespace SuperMap.Desktop.UI
 
             //画竖线
             Pen pen = new Pen(m_colorArrow);
-            // These coordinates use e.ClipRectangle, so a partial repaint places the separator and
-            // the arrow relative to the invalidated region, not the whole button.
-            int y1 = e.ClipRectangle.Top + 4;
-            int y2 = e.ClipRectangle.Bottom - 5;
+            int y1 = ClientRectangle.Top + 4;
+            int y2 = ClientRectangle.Bottom - 5;
 
             Rectangle rect = RectangleToScreen(ClientRectangle);
             if (rect.Contains(Cursor.Position) && Enabled)
@@ -53,7 +51,7 @@ namespace SuperMap.Desktop.UI
             int iArrWidth = m_dropDownWidth / 3;
             int iArrHeight = 5;
             int arrStartX = m_splitX + (m_dropDownWidth - iArrWidth) / 2;
-            int arrStartY = e.ClipRectangle.Y + (e.ClipRectangle.Height - iArrHeight) / 2;
+            int arrStartY = ClientRectangle.Y + (ClientRectangle.Height - iArrHeight) / 2;
             Point[] arrPoints = new Point[3];
             arrPoints[0] = new Point(arrStartX, arrStartY);
             arrPoints[1] = new Point(arrStartX + iArrWidth, arrStartY);
