@@ -309,32 +309,25 @@ namespace SuperMap.Desktop.UI
                 this.m_colorScheme.KeyColors.MoveToUp(selectList.ToArray());
                 
                 // 改变节点顺序
-                int index = 0;
-                List<DataGridViewRow> listRows = new List<DataGridViewRow>();
+                int top = 0;
                 for (int i = 0; i < selectList.Count; i++)
                 {
-                    int value = selectList[selectList.Count - i - 1];
-
-                    // The insertion point comes from the highest selected index, which is visited
-                    // first: one above where it was before removal.
-                    if (i == 0)
-                    {
-                        index = value - 1;
-                    }
+                    int value = selectList[i];
                     
-                    // A row already at index 0 cannot move up, so it is left in place and is not
-                    // part of the inserted range.
-                    if (value != 0)
+                    // A row already at the top, or right below a selected row left there, cannot
+                    // move up, so it is left in place.
+                    if (value != top)
                     {
                         DataGridViewRow row = this.m_dataGridViewColors.Rows[value];
-                        listRows.Insert(0, row);
                         this.m_dataGridViewColors.Rows.RemoveAt(value);
+                        this.m_dataGridViewColors.Rows.Insert(value - 1, row);
+                    }
+                    else
+                    {
+                        top++;
                     }
 
                 }
-                // For example, with only row 4 selected, it is removed and reinserted at 3, so it
-                // swaps with the row that was above it.
-                this.m_dataGridViewColors.Rows.InsertRange(index, listRows.ToArray());
             }
             catch
             {
@@ -364,32 +357,25 @@ namespace SuperMap.Desktop.UI
                 this.m_colorScheme.KeyColors.MoveToDown(selectList.ToArray());
 
                 // 改变节点顺序
-                int index = 0;
-                List<DataGridViewRow> listRows = new List<DataGridViewRow>();
+                int last = this.m_dataGridViewColors.Rows.Count - 1;
                 for (int i = 0; i < selectList.Count; i++)
                 {
                     int value = selectList[selectList.Count - i - 1];
 
-                    // The insertion point is one past the highest selected index, computed before
-                    // any row is removed.
-                    if (i == 0)
-                    {
-                        index = value + 1;
-                    }
-
-                    // The last row cannot move further down, so it stays where it is. The
-                    // comparison uses the current row count, which shrinks as rows are removed.
-                    if (value != this.m_dataGridViewColors.Rows.Count - 1)
+                    // The last row, or one right above a selected row left there, cannot move
+                    // further down, so it stays where it is.
+                    if (value != last)
                     {
                         DataGridViewRow row = this.m_dataGridViewColors.Rows[value];
-                        listRows.Insert(0, row);
                         this.m_dataGridViewColors.Rows.RemoveAt(value);
+                        this.m_dataGridViewColors.Rows.Insert(value + 1, row);
+                    }
+                    else
+                    {
+                        last--;
                     }
 
                 }
-                // For example, in five rows with only row 2 selected, row 2 is removed and
-                // inserted at 3, so it ends up after the row that was below it.
-                this.m_dataGridViewColors.Rows.InsertRange(index, listRows.ToArray());
             }
             catch
             {
