@@ -114,14 +114,14 @@ namespace SuperMap.Desktop.UI
         /// <param name="e"></param>
         private void m_buttonOk_Click(object sender, EventArgs e)
         {
+            ColorScheme backupColorScheme = new ColorScheme(m_colorScheme);
             try
             {
                 string strAuthor = m_textBoxAuthor.Text;
                 string strName = m_textBoxSchemeName.Text;
                 string strDescription = m_textBoxDescription.Text;
-                // The scheme passed in by the caller is changed in place. Any parse or write
-                // failure is swallowed, and the dialog still closes with OK because of the
-                // button's DialogResult.
+                // The scheme passed in by the caller is changed in place. On a parse or write
+                // failure the scheme is restored and the dialog stays open.
                 uint intervalColorCount = uint.Parse(m_textBoxIntervalColorCount.Text);
                 IntervalColorBuildMethod intervalColorBuildMethod = GetColorBuildMethod(this.m_comboBoxColorChnageStyle.Text);
                 string strPath = m_textBoxSaveSchemeMatchFile.Text;
@@ -135,8 +135,21 @@ namespace SuperMap.Desktop.UI
                 //保存颜色方案
                 XmlWrap.WriteToXmlFile(m_colorScheme.ToXML(), strPath);
             }
-            catch
+            catch (Exception ex)
             {
+                m_colorScheme.Author = backupColorScheme.Author;
+                m_colorScheme.Name = backupColorScheme.Name;
+                m_colorScheme.Description = backupColorScheme.Description;
+                m_colorScheme.IntervalColorCount = backupColorScheme.IntervalColorCount;
+                m_colorScheme.IntervalColorBuildMethod = backupColorScheme.IntervalColorBuildMethod;
+                m_colorScheme.FilePath = backupColorScheme.FilePath;
+                m_colorScheme.KeyColors.Clear();
+                for (int i = 0; i < backupColorScheme.KeyColors.Count; i++)
+                {
+                    m_colorScheme.KeyColors.Add(backupColorScheme.KeyColors[i]);
+                }
+                this.DialogResult = DialogResult.None;
+                Application.ActiveApplication.Output.Output(ex.Message, InfoType.Exception);
             }
         }
 
@@ -693,8 +706,8 @@ namespace SuperMap.Desktop.UI
             try
             {
                 //先判断文件名是否存在，文件最少应具备xxx.scs
-                if (!Path.HasExtension(strFilePath) &&
-                    !Path.GetExtension(strFilePath).Equals(ControlsResources.String_ColorSchemeFileExtension))
+                if (!Path.HasExtension(strFilePath) ||
+                    !Path.GetExtension(strFilePath).Equals(ControlsResources.String_ColorSchemeFileExtension, StringComparison.OrdinalIgnoreCase))
                 {
                     bValid = false;
                 }
