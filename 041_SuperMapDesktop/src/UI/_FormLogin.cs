@@ -162,15 +162,15 @@ namespace SuperMap.Desktop.UI
             // handled-exception paths.
             this.Cursor = Cursors.Default;
 
-            // The result comes from IsLogin, not from the response. Setting DialogResult to No on
-            // a modal form closes it, so a failed login also ends the dialog.
+            // The result comes from IsLogin, not from the response. A failed login leaves
+            // DialogResult at None, so the dialog stays open for another attempt.
             if (UserConfig.User.IsLogin)
             {
                 this.DialogResult = DialogResult.OK;
             }
             else
             {
-                this.DialogResult = DialogResult.No;
+                this.DialogResult = DialogResult.None;
             }
         }
 
