@@ -1181,6 +1181,7 @@ namespace SuperMap.Desktop.UI
             // Runs whatever the source system is, including null, so the point always follows the
             // decimal X box.
             m_sourcePoint.X = m_textBoxSrcX.Value;
+            CheckButtonConversionEnabled();
         }
 
         private void m_textBoxSrcY_ValueChanged(object sender, EventArgs e)
@@ -1198,6 +1199,7 @@ namespace SuperMap.Desktop.UI
                 }
             }
             m_sourcePoint.Y = m_textBoxSrcY.Value;
+            CheckButtonConversionEnabled();
         }
 
         private void m_buttonConversion_Click(object sender, EventArgs e)
