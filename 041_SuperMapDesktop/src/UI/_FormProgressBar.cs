@@ -187,6 +187,11 @@ namespace SuperMap.Desktop.UI
             {
                 try
                 {
+                    if (this.InvokeRequired)
+                    {
+                        this.Invoke(new MethodInvoker(delegate { this.Value = value; }));
+                        return;
+                    }
                     // Skips the write and repaint when the value is unchanged. Any exception from
                     // the bar, such as one from a value outside Minimum..Maximum, is swallowed.
                     if (this.m_progressBar.Value != value)
