@@ -492,7 +492,7 @@ namespace SuperMap.Desktop.UI
                                                 }
                                             }
                                         }
-                                        else if (isMarker3D)
+                                        else if (isMarker3D && symbol != null)
                                         {
                                             bmp = new Bitmap(m_imageListTemplate.ImageSize.Width, m_imageListTemplate.ImageSize.Height);
                                             using (GeoPoint geoPoint = new GeoPoint(m_imageListTemplate.ImageSize.Width / 2, m_imageListTemplate.ImageSize.Height / 2))
@@ -730,6 +730,10 @@ namespace SuperMap.Desktop.UI
                             {
                                 e.CancelEdit = true;
                             }
+                        }
+                        if (e.Label != e.Node.Text)
+                        {
+                            e.CancelEdit = true;
                         }
                     }
                 
@@ -1088,8 +1092,9 @@ namespace SuperMap.Desktop.UI
 
                 if (node.Nodes != null && node.Nodes.Count > 0)
                 {
-                    foreach (TreeNode childNode in node.Nodes)
+                    for (int i = node.Nodes.Count - 1; i >= 0; i--)
                     {
+                        TreeNode childNode = node.Nodes[i];
                         // Child template files are deleted one by one first so their image list
                         // entries are removed with them.
                         this.RemoveFiles(childNode, childNode.Text);
@@ -1265,6 +1270,7 @@ namespace SuperMap.Desktop.UI
                     // 在修改节点重命名就会回到此函数，所以要有判断,否则有些bug
                     if (this.m_isDrag)
                     {
+                        this.m_dragNode = this.m_treeViewTemplate.GetNodeAt(e.Location);
                         // Folders cannot be dragged; only template nodes move.
                         if (this.m_dragNode != null && this.m_dragNode.ImageKey != "Folder")
                         {
@@ -1719,6 +1725,7 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
+                this.m_dragNode = this.m_treeViewTemplate.SelectedNode;
                 // 选中项不能是文件夹
                 if (this.m_dragNode != null && this.m_dragNode.ImageKey != "Folder")
                 {
