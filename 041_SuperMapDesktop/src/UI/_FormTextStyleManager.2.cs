@@ -60,9 +60,18 @@ namespace SuperMap.Desktop.UI
 							// the new label, matching how child node Names are formed.
 							string strTemp = nodeRename.Parent.Name + "\\" + e.Label;
 							// The folder is moved before the tooltip changes, so if the move
-							// throws, the tooltip keeps the old path and the empty catch below
-							// hides the error.
-							Directory.Move(nodeRename.Name, strTemp);
+							// throws, the edit is cancelled and the tooltip keeps the old path.
+							try
+							{
+								Directory.Move(nodeRename.Name, strTemp);
+							}
+							catch ( Exception ex )
+							{
+								MessageBox.Show(ex.Message, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								e.CancelEdit = true;
+								return;
+							}
+							nodeRename.Name = strTemp;
 
 							// Path.GetFullPath resolves relative paths against the current
 							// directory, so it is pointed at the application base for this call
@@ -392,7 +401,16 @@ namespace SuperMap.Desktop.UI
 							// The new file lands in the folder of the selected tree node, not in
 							// the folder from the old Tag.
 							string pathTemp = dictionaryTemp + "\\" + e.Label + ".xml";
-							File.Move(tag, pathTemp);
+							try
+							{
+								File.Move(tag, pathTemp);
+							}
+							catch ( Exception ex )
+							{
+								MessageBox.Show(ex.Message, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								e.CancelEdit = true;
+								return;
+							}
 
 							// After the move the template name stored inside the xml is updated to
 							// match the new file name.
@@ -407,7 +425,16 @@ namespace SuperMap.Desktop.UI
 						{
 							string dictionaryTemp = m_treeViewTemplate.SelectedNode.Name;
 							string strFolderRenameTemp = dictionaryTemp + "\\" + e.Label;
-							Directory.Move(tag, strFolderRenameTemp);
+							try
+							{
+								Directory.Move(tag, strFolderRenameTemp);
+							}
+							catch ( Exception ex )
+							{
+								MessageBox.Show(ex.Message, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								e.CancelEdit = true;
+								return;
+							}
 
 							itemRename.Tag = strFolderRenameTemp;//移动文件夹后更新其标签
 
@@ -417,6 +444,7 @@ namespace SuperMap.Desktop.UI
 								if ( nod.Text.Equals(strOriginalName) )
 								{
 									nod.Text = e.Label;
+									nod.Name = strFolderRenameTemp;
 								}
 							}
 						}
