@@ -805,9 +805,9 @@ namespace SuperMap.Desktop.UI
                 //获取TreeNode的文件绝对路径
                 string strNodeName = m_treeViewTemplate.SelectedNode.Name;
                 string strNewFolderName = item.Text;
-                // Pasting a folder into itself is refused. Copying would recurse into the folder
-                // being created.
-                if (item.Tag.ToString() == strNodeName)
+                // Pasting a folder into itself or into one of its subfolders is refused. Copying
+                // would recurse into the folder being created.
+                if (item.Tag.ToString() == strNodeName || strNodeName.StartsWith(item.Tag.ToString() + "\\", StringComparison.OrdinalIgnoreCase))
                 {
                     string strDescription = string.Format(ControlsResources.String_ErrorTip_CopySameFolder, strNewFolderName);
                     string strCaption = ControlsResources.String_Tip_PasteWrong;
