@@ -174,11 +174,12 @@ namespace SuperMap.Desktop.UI
                     string strFileName = item.Text;
                     string strSourcePath = item.Tag.ToString();
                     List<string> nodeTexts = new List<string>();
+                    bool bExist = false;
                     string[] childFiles = GetAllFilesByFolderName(strFolderName);
                     // Once the user has chosen "apply to all", m_bAll suppresses further prompts
                     // and the last choice in m_bReplace or m_bCoexist is reused for every
                     // remaining file.
-                    if (!m_bAll && childFiles != null && childFiles.Length > 0)
+                    if (childFiles != null && childFiles.Length > 0)
                     {
                         foreach (string childFile in childFiles)
                         {
@@ -190,7 +191,11 @@ namespace SuperMap.Desktop.UI
                                 // This dialog sets m_bCoexist, m_bReplace, m_bAll or m_bCancel,
                                 // which the branch below reads; if several existing files match,
                                 // the prompt is shown once per match.
-                                ConfirmFileReplace(Info);
+                                bExist = true;
+                                if (!m_bAll)
+                                {
+                                    ConfirmFileReplace(Info);
+                                }
                             }
                         }
                     }
@@ -198,7 +203,11 @@ namespace SuperMap.Desktop.UI
                     // the same export is skipped too.
                     if (!m_bCancel)
                     {
-                        if (m_bCoexist)//“共存”
+                        if (!bExist)
+                        {
+                            File.Copy(strSourcePath, strFolderName + "\\" + strFileName + ".xml");
+                        }
+                        else if (m_bCoexist)//“共存”
                         {
                             if (childFiles != null)
                             {
@@ -222,7 +231,7 @@ namespace SuperMap.Desktop.UI
                         else if (m_bReplace)//“替换”
                         {
                             string strFilePath = strFolderName + "\\" + strFileName + ".xml";
-                            // When neither replace nor keep-both is set, the file is skipped;
+                            // When a name clashes and neither replace nor keep-both is set, the file is skipped;
                             // File.Copy with overwrite is used only on an explicit replace.
                             File.Copy(strSourcePath, strFilePath, true);
                         }
