@@ -195,7 +195,10 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                this.m_bCreateCoorSys = false;
+                if (this.DialogResult != DialogResult.OK)
+                {
+                    this.m_bCreateCoorSys = false;
+                }
             }
             catch
             {
