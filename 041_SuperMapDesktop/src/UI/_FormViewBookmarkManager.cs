@@ -155,10 +155,14 @@ namespace SuperMap.Desktop.UI
             try
             {
                 // Renames go first, while the Tag indices still match the manager. Every remaining
-                // row's name is written, changed or not.
+                // row with a non-empty name is written, changed or not.
                 for (int i = 0; i < m_dataGridViewBookmark.RowCount; i++)
                 {
-                    m_bookmarkManager[Convert.ToInt32(m_dataGridViewBookmark.Rows[i].Tag)].Name = m_dataGridViewBookmark.Rows[i].Cells[1].Value.ToString(); ;
+                    string name = Convert.ToString(m_dataGridViewBookmark.Rows[i].Cells[1].Value);
+                    if (!string.IsNullOrEmpty(name))
+                    {
+                        m_bookmarkManager[Convert.ToInt32(m_dataGridViewBookmark.Rows[i].Tag)].Name = name;
+                    }
                 }
 
                 // Removing from the highest index down keeps lower indices valid. For deletions
@@ -168,6 +172,22 @@ namespace SuperMap.Desktop.UI
                 {
                     m_bookmarkManager.RemoveViewBookmark(m_listDeleteItems[i]);
                 }
+
+                // Shift the remaining rows' indices down past the removed bookmarks.
+                for (int i = 0; i < m_dataGridViewBookmark.RowCount; i++)
+                {
+                    int index = Convert.ToInt32(m_dataGridViewBookmark.Rows[i].Tag);
+                    int shift = 0;
+                    foreach (int deleted in m_listDeleteItems)
+                    {
+                        if (deleted < index)
+                        {
+                            shift++;
+                        }
+                    }
+                    m_dataGridViewBookmark.Rows[i].Tag = index - shift;
+                }
+                m_listDeleteItems.Clear();
             }
             catch { }
         }
