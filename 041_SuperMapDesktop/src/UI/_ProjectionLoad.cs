@@ -49,7 +49,8 @@ namespace SuperMap.Desktop.UI
                     {
                         Directory.CreateDirectory(Path.GetDirectoryName(strFileName));
                     }
-                    GetDefaultProjection();
+                    m_xmlDoc.LoadXml(ControlsResources.Projection);
+                    m_xmlDoc.Save(strFileName);
                 }
 
                 // Any load error is swallowed and leaves the shared document empty.
