@@ -29,8 +29,8 @@ namespace SuperMap.Desktop.UI
 				// into this drop-down when nobody listens.
 				if (this.m_symbolLibrayOpening != null)
 				{
-					// Adding the same subscriber twice while others remain hooks the inner handler
-					// twice, so each inner event is then raised more than once.
+					// Any earlier hook is removed first, so the inner handler stays hooked only once.
+					this.m_regularSymbolListView.SymbolLibrayOpening -= new EventHandler(this.m_regularSymbolListView_SymbolLibrayOpening);
 					this.m_regularSymbolListView.SymbolLibrayOpening += new EventHandler(this.m_regularSymbolListView_SymbolLibrayOpening);
 				}
 			}
