@@ -62,6 +62,7 @@ namespace SuperMap.Desktop.UI
             this.m_linkLabel.TabStop = true;
             this.m_linkLabel.Text = "登录";
             this.m_linkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.m_linkLabel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.m_label_MouseClick);
             // 
             // m_pictureBox
             // 
@@ -122,7 +123,7 @@ namespace SuperMap.Desktop.UI
             try
             {
 
-                if (User.IsLogin)
+                if (!User.IsLogin)
                 {
                     _FormLogin form = new _FormLogin();
                     form.ShowDialog();
@@ -132,7 +133,7 @@ namespace SuperMap.Desktop.UI
                     // The account details are refreshed just before the drop-down opens, so it
                     // shows the current user.
                     m_controlUserAccount.SetUserInfo();
-                    m_dropDown.Show(Cursor.Current.HotSpot);
+                    m_dropDown.Show(Cursor.Position);
                 }
 
             }
