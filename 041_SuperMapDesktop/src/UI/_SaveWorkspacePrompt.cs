@@ -11,8 +11,8 @@ namespace SuperMap.Desktop.UI
 
         /// <summary>
         /// Asks to save only when closing prompts are enabled and the workspace is modified;
-        /// otherwise returns No without asking. Any exception is swallowed and the result so far is
-        /// returned.
+        /// otherwise returns No without asking. Any exception is swallowed; if the answer was Yes,
+        /// Cancel is returned, otherwise the result so far is returned.
         /// </summary>
         public static DialogResult ContinueWork(WorkspaceConnectionInfo info)
         {
@@ -55,6 +55,10 @@ namespace SuperMap.Desktop.UI
                 }
                 catch
                 {
+                    if (result == DialogResult.Yes)
+                    {
+                        result = DialogResult.Cancel;
+                    }
                 }
             }
             return result;
