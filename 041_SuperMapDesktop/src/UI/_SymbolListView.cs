@@ -308,8 +308,20 @@ namespace SuperMap.Desktop.UI
             try
             {
                 // 所选符号的索引值
-                int iIndex = SymbolLibrary.RootGroup.IndexOf(this.SymbolID);
-                Symbol symbol = SymbolLibrary.RootGroup[iIndex];
+                int iIndex = -1;
+                foreach (ListViewItem item in m_listViewItems)
+                {
+                    if (item.Tag != null && item.Tag.Equals(this.SymbolID))
+                    {
+                        iIndex = item.ImageIndex;
+                        break;
+                    }
+                }
+                Symbol symbol = SymbolLibrary.FindSymbol(this.SymbolID);
+                if (iIndex < 0 || symbol == null)
+                {
+                    return;
+                }
 
                 if (m_imageListLarge.Images.Count > 0)
                 {
@@ -1099,8 +1111,8 @@ namespace SuperMap.Desktop.UI
                         // 为了保证作出的符号不会铺满整个ListView，将符号的大小设置为比ListView上显示的大些
                         Size size = _SymbolListView.GetSize(imageType, this.m_symbolType);
 
-                        Bitmap bitmap = _SymbolListView.DrawSystemMarkerSymbol(this.m_resources, this.m_geoStyle, iLoop, size);
-                        FillSymbolItemToListView(bitmap, 0, strName, this.SymbolLibrary.RootGroup.Name, imageType);
+                        Bitmap bitmap = _SymbolListView.DrawSystemMarkerSymbol(this.m_resources, this.m_geoStyle.Clone(), iLoop, size);
+                        FillSymbolItemToListView(bitmap, iLoop, strName, this.SymbolLibrary.RootGroup.Name, imageType);
                     }
                 }
             }
