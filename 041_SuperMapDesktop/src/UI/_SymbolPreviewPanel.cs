@@ -408,7 +408,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         protected virtual void OnFitToWindowChanged()
         {
-            this.RefreshSymbol();
+            this.Initialize();
         }
 
         /// <summary>
