@@ -241,7 +241,7 @@ namespace SuperMap.Desktop.UI {
 			Graphics graphics = Graphics.FromImage(bitmap);
 
 			if (!this.UseFormStyle) {
-				UIRibbonRenderer.DrawButton(graphics, Bounds, this.m_buttonState);
+				UIRibbonRenderer.DrawButton(graphics, this.ClientRectangle, this.m_buttonState);
 			} else {
 				if (m_buttonState == ButtonState.Inactive || this.m_textBox.ReadOnly) {
 					graphics.FillRectangle(
@@ -256,6 +256,7 @@ namespace SuperMap.Desktop.UI {
 				}
 				System.Drawing.Pen borderPen = new System.Drawing.Pen(
 					System.Drawing.SystemColors.ButtonShadow);
+				graphics.TranslateTransform(-this.Left, -this.Top);
 
 				graphics.DrawLines(
 					new System.Drawing.Pen(
@@ -302,6 +303,7 @@ namespace SuperMap.Desktop.UI {
 								this.Bounds.Top - 1)
 							});
 				borderPen.Dispose();
+				graphics.ResetTransform();
 			}
 
 			DrawString(graphics, _textColor);
