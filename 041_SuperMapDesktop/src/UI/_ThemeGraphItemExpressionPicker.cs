@@ -286,6 +286,7 @@ namespace SuperMap.Desktop.UI
             // Declared outside the try so that finally can dispose the recordset if the builder
             // throws.
             Recordset recordset = null;
+            bool isFormOpening = false;
             try
             {
                 SQLExpressionForm expression = null;
@@ -321,6 +322,7 @@ namespace SuperMap.Desktop.UI
                     // can pause and resume its map around the dialog.
                     this.SQLExpressionFormOpening(this, new EventArgs());
                 }
+                isFormOpening = true;
                 // 重复打开表达式构造器时窗口可能被主页面遮挡，所以设为TopMost
                 expression.TopMost = true;
                 // Only a non-empty sentence is added. It is checked, and its Tag is the sentence
@@ -337,6 +339,7 @@ namespace SuperMap.Desktop.UI
                 // Set to null after Dispose so that finally does not dispose it a second time.
                 recordset = null;
                 // 关闭了SQL表达式构造器后让主图开始刷新
+                isFormOpening = false;
                 if (this.SQLExpressionFormClosed != null)
                 {
                     this.SQLExpressionFormClosed(this, new EventArgs());
@@ -350,6 +353,10 @@ namespace SuperMap.Desktop.UI
                 if (recordset != null)
                 {
                     recordset.Dispose();
+                }
+                if (isFormOpening && this.SQLExpressionFormClosed != null)
+                {
+                    this.SQLExpressionFormClosed(this, new EventArgs());
                 }
             }
         }
