@@ -666,7 +666,9 @@ namespace SuperMap.Desktop
         {
             if (this.m_comboBox.SelectedItem == null)
             {
+                this.m_isSetText = true;
                 this.m_comboBox.SelectedItem = this.m_item;
+                this.m_isSetText = false;
             }
         }
 
