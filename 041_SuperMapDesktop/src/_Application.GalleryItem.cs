@@ -281,9 +281,8 @@ namespace SuperMap.Desktop
 
         protected override void Dispose(bool disposing)
         {
-            // The image is disposed here even though the XML item may still reference the same
-            // Bitmap.
-            if(this.Image != null)
+            // The image is disposed here unless the XML item still references the same Bitmap.
+            if(this.Image != null && this.Image != this.m_xmlRibbonCommand.Image)
             {
                 this.Image.Dispose();
                 this.Image = null;
