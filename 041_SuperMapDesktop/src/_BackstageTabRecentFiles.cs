@@ -81,7 +81,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                BackstageTabControl backstageTabControl = this.TabPage as BackstageTabControl;
+                BackstageTabControl backstageTabControl = this.TabPage.Controls["backstageTabControl"] as BackstageTabControl;
                 // Clearing first lets repeated calls rebuild the list instead of appending to it.
                 backstageTabControl.Controls.Clear();
                 // Controls are stacked top to bottom, each group header followed by its items.
