@@ -67,9 +67,8 @@ namespace SuperMap.Desktop
         /// <param name="items">IBaseItem类型的集合</param>
         public void AddRange(IBaseItem[] items)
         {
-            // The array cast gives null unless the array's runtime type really is CommandBase[],
-            // so passing a plain IBaseItem[] may add nothing or throw.
-            m_items.AddRange(items as CommandBase[]);
+            // Each item is converted on its own, so a plain IBaseItem[] is accepted.
+            m_items.AddRange(Array.ConvertAll<IBaseItem, CommandBase>(items, delegate(IBaseItem item) { return item as CommandBase; }));
         }
         /// <summary>
         /// 清空集合
