@@ -23,6 +23,8 @@ internal class _BoxItem : CommandBox, IBox, IBaseItem, IChangeItemByXml
     private IBaseItem m_container;
 
     private IRibbonTip m_tip;
+
+    private string m_customProperty;
 	
     public event EventHandler CtrlActionRun;
 
@@ -170,10 +172,19 @@ internal class _BoxItem : CommandBox, IBox, IBaseItem, IChangeItemByXml
     {
         get
         {
+            if (this.m_xmlRibbonBox == null)
+            {
+                return this.m_customProperty;
+            }
             return this.m_xmlRibbonBox.CustomProperty;
         }
         set
         {
+            if (this.m_xmlRibbonBox == null)
+            {
+                this.m_customProperty = value;
+                return;
+            }
             this.m_xmlRibbonBox.CustomProperty = value;
         }
     }
