@@ -247,12 +247,18 @@ namespace SuperMap.Desktop
 			{
 				if (base.Image != null)
 				{
-					base.Image.Dispose();
+					if (!object.ReferenceEquals(base.Image, this.m_xmlRibbonCommand.Image))
+					{
+						base.Image.Dispose();
+					}
 					base.Image = null;
 				}
 				if (base.LargeImage != null)
 				{
-					base.LargeImage.Dispose();
+					if (!object.ReferenceEquals(base.LargeImage, this.m_xmlRibbonCommand.LargeImage))
+					{
+						base.LargeImage.Dispose();
+					}
 					base.LargeImage = null;
 				}
 				if ((base.SuperTipSettings != null) && (base.SuperTipSettings.Image != null))
