@@ -243,9 +243,9 @@ namespace SuperMap.Desktop
                 m_selectedItem = value;
 
                 // 如果AutoChangeAction为true就自动切换图标和Action
-                if (this.AutoChangeAction && value != null && this.SubItems.Contains(value))
+                if (this.AutoChangeAction && value is _Button && this.SubItems.Contains(value))
                 {
-                    // Non-_Button sub-items make button null, and the next line throws.
+                    // Only _Button sub-items carry an image and action to copy.
                     _Button button = value as _Button;
 
                     if (button.Image != null)
@@ -556,17 +556,23 @@ namespace SuperMap.Desktop
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            // The button releases its own images on dispose, so images handed to it must not be
-            // shared with other controls.
+            // The button releases its own images on dispose, except those held by its description,
+            // so other images handed to it must not be shared with other controls.
             if (this.Image != null)
             {
-                (this.Image as System.Drawing.Image).Dispose();
+                if (this.Image != m_xmlRibbonCommand.Image)
+                {
+                    (this.Image as System.Drawing.Image).Dispose();
+                }
                 this.Image = null;
             }
 
             if (base.LargeImage != null)
             {
-                base.LargeImage.Dispose();
+                if (base.LargeImage != m_xmlRibbonCommand.LargeImage)
+                {
+                    base.LargeImage.Dispose();
+                }
                 base.LargeImage = null;
             }
 
