@@ -451,8 +451,8 @@ namespace SuperMap.Desktop
                     }
                 }
                 else if (item is IButton)
-                {//如果是IButton接口，创建一个_ButtonDropdown类-它实现IButton接口
-                    commItem = new _ButtonDropdown();
+                {//如果是IButton接口，创建一个_Button类-它实现IButton接口
+                    commItem = new _Button();
                     IButton btn = item as IButton;
                     (commItem as IButton).CheckState = btn.CheckState;
                     (commItem as IButton).Image = btn.Image;
@@ -468,7 +468,7 @@ namespace SuperMap.Desktop
                 }
                 else if (item is ISeparator)
                 {
-                    commItem = new _ButtonDropdown();
+                    commItem = new _Separator();
                     ISeparator sep = item as ISeparator;
                  
                     (commItem as _Separator).ID = sep.ID;
