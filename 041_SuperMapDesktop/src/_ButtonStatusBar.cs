@@ -31,6 +31,8 @@ namespace SuperMap.Desktop
         private IBaseItem m_container;
         private Bitmap m_image;
         private IRibbonTip m_tip;
+        private string m_customProperty;
+        private ICtrlAction m_ctrlAction;
 
         /// <summary>
         /// Used by FromXml. Unlike the other constructor, it keeps no XMLRibbonButton.
@@ -212,11 +214,18 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return m_xmlRibbonCommand.CtrlAction;
+                return m_xmlRibbonCommand != null ? m_xmlRibbonCommand.CtrlAction : m_ctrlAction;
             }
             set
             {
-                m_xmlRibbonCommand.CtrlAction = value;
+                if (m_xmlRibbonCommand != null)
+                {
+                    m_xmlRibbonCommand.CtrlAction = value;
+                }
+                else
+                {
+                    m_ctrlAction = value;
+                }
             }
         }
         public event EventHandler CtrlActionRun;
@@ -236,11 +245,18 @@ namespace SuperMap.Desktop
         {
             get
             {
-               return m_xmlRibbonCommand.CustomProperty;
+               return m_xmlRibbonCommand != null ? m_xmlRibbonCommand.CustomProperty : m_customProperty;
             }
             set
             {
-                m_xmlRibbonCommand.CustomProperty = value;
+                if (m_xmlRibbonCommand != null)
+                {
+                    m_xmlRibbonCommand.CustomProperty = value;
+                }
+                else
+                {
+                    m_customProperty = value;
+                }
             }
         }
 
