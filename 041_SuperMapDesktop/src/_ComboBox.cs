@@ -150,15 +150,20 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 菜单项自定义属性，用于用户任意制定的字符串，用在需要临时制定的地方
         /// </summary>
+        private string m_customProperty;
         public string CustomProperty
         {
             get
             {
-                return this.m_xmlRibbonCommand.CustomProperty;
+                return this.m_xmlRibbonCommand != null ? this.m_xmlRibbonCommand.CustomProperty : this.m_customProperty;
             }
             set
             {
-                this.m_xmlRibbonCommand.CustomProperty = value;
+                this.m_customProperty = value;
+                if (this.m_xmlRibbonCommand != null)
+                {
+                    this.m_xmlRibbonCommand.CustomProperty = value;
+                }
             }
         }
         /// <summary>
@@ -173,23 +178,28 @@ namespace SuperMap.Desktop
             set
             {
                 // While this flag is set, the change and focus handlers skip running CtrlAction.
-                // Setting text from code therefore never fires the command. The flag must be
-                // cleared on the last line.
+                // Setting text from code therefore never fires the command. The flag is always
+                // cleared when the setter exits.
                 this.m_isSetText = true;
-                if (this.TextType == Desktop.TextType.DoubleType)
+                try
                 {
-                    // The full value is kept in DoubleValue and only the rounded form is shown.
-                    // For example, with DecimalPlaces 2, "3.14159" is stored as 3.14159 and
-                    // displayed as "3.14". A non-numeric value throws here, and the flag stays
-                    // set.
-                    this.DoubleValue = Convert.ToDouble(value);
-                    this.ComboBox.Text = Math.Round(this.DoubleValue, GlobalParameters.DecimalPlaces).ToString();
+                    if (this.TextType == Desktop.TextType.DoubleType)
+                    {
+                        // The full value is kept in DoubleValue and only the rounded form is shown.
+                        // For example, with DecimalPlaces 2, "3.14159" is stored as 3.14159 and
+                        // displayed as "3.14". A non-numeric value throws here.
+                        this.DoubleValue = Convert.ToDouble(value);
+                        this.ComboBox.Text = Math.Round(this.DoubleValue, GlobalParameters.DecimalPlaces).ToString();
+                    }
+                    else
+                    {
+                        this.ComboBox.Text = value;
+                    }
                 }
-                else
+                finally
                 {
-                    this.ComboBox.Text = value;
+                    this.m_isSetText = false;
                 }
-                this.m_isSetText = false;
             }
         }
         /// <summary>
@@ -209,15 +219,20 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 组合框触发的事件
         /// </summary>
+        private ICtrlAction m_ctrlAction;
         public ICtrlAction CtrlAction
         {
             get
             {
-                return this.m_xmlRibbonCommand.CtrlAction;
+                return this.m_xmlRibbonCommand != null ? this.m_xmlRibbonCommand.CtrlAction : this.m_ctrlAction;
             }
             set
             {
-                this.m_xmlRibbonCommand.CtrlAction = value;
+                this.m_ctrlAction = value;
+                if (this.m_xmlRibbonCommand != null)
+                {
+                    this.m_xmlRibbonCommand.CtrlAction = value;
+                }
             }
         }
         public TextType TextType
@@ -321,15 +336,20 @@ namespace SuperMap.Desktop
             }
         }
 
+        private int m_index;
         public int Index
         {
             get
             {
-                return this.m_xmlRibbonCommand.Index;
+                return this.m_xmlRibbonCommand != null ? this.m_xmlRibbonCommand.Index : this.m_index;
             }
             set
             {
-                this.m_xmlRibbonCommand.Index = value;
+                this.m_index = value;
+                if (this.m_xmlRibbonCommand != null)
+                {
+                    this.m_xmlRibbonCommand.Index = value;
+                }
             }
         }
         private IBaseItem m_container;
@@ -425,8 +445,8 @@ namespace SuperMap.Desktop
             _Button.SetScreenTip(this, m_xmlRibbonCommand);
         }
         /// <summary>
-        /// Used by FromXml. It has no ribbon definition, so CustomProperty, CtrlAction and Index go
-        /// through a null m_xmlRibbonCommand.
+        /// Used by FromXml. It has no ribbon definition, so CustomProperty, CtrlAction and Index are
+        /// kept on the box itself.
         /// </summary>
         private _ComboBox(ComboStyle comboStyle, string id)
         {
