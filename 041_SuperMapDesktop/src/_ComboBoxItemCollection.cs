@@ -61,8 +61,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Compares names case-insensitively and returns the first match; a null name, or an item
-        /// with a null Name, throws inside the try and yields null.
+        /// Compares names case-insensitively and returns the first match; items with a null Name are
+        /// skipped, and a null name throws inside the try and yields null.
         /// </summary>
         IComboBoxItem IComboBoxItemCollection.this[string name]
         {
@@ -73,7 +73,7 @@ namespace SuperMap.Desktop
                 {
                     foreach (_ComboBoxItem tmp in this.m_comboBoxItems)
                     {
-                        if (tmp.Name.ToLower().Equals(name.ToLower()))
+                        if (tmp.Name != null && tmp.Name.ToLower().Equals(name.ToLower()))
                         {
                             item = tmp;
                             break;
@@ -365,8 +365,8 @@ namespace SuperMap.Desktop
         #region 继承自IEnumerator<IComboBoxItem>
 
         /// <summary>
-        /// The collection is its own enumerator, so two loops over it at once share this cursor and
-        /// interfere.
+        /// Cursor used when the collection itself is driven as an enumerator; callers doing so at
+        /// once share it and interfere.
         /// </summary>
         private int m_currentIndex;
 
@@ -396,12 +396,12 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Resets the shared cursor; an enumeration already in progress on this instance restarts.
+        /// Returns an independent enumerator over a snapshot of the items, so nested loops do not interfere.
         /// </summary>
         public System.Collections.IEnumerator GetEnumerator()
         {
             this.Reset();
-            return this;
+            return this.m_comboBoxItems.ToArray().GetEnumerator();
         }
 
         object System.Collections.IEnumerator.Current
