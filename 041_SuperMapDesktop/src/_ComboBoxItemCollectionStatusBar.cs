@@ -299,13 +299,13 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// The collection is its own enumerator, so two loops over it at the same time share one
-        /// position.
+        /// Each loop gets its own enumerator over a snapshot of the items, so two loops over it at
+        /// the same time keep separate positions.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
             this.Reset();
-            return this;
+            return new List<IComboBoxItem>(this.m_comboBoxItems).GetEnumerator();
         }
 
         object IEnumerator.Current
