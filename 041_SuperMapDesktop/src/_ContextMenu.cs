@@ -231,7 +231,7 @@ namespace SuperMap.Desktop
                 }
             }
             // Removes the separator after the last group. When no group is shown the collection is
-            // empty, and RemoveAt(-1) throws.
+            // empty, and the collection's RemoveAt ignores the index -1.
             this.Items.RemoveAt(this.Items.Count - 1);
         }
 
