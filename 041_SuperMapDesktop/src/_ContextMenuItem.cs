@@ -92,7 +92,7 @@ namespace SuperMap.Desktop
         protected override void OnClick(EventArgs e)
         {
             // Base click runs first, so ordinary Click subscribers fire before the action.
-            // Exceptions from Run or from CtrlActionRun handlers are swallowed here. CtrlActionRun
+            // Exceptions from Run or from CtrlActionRun handlers are caught and logged here. CtrlActionRun
             // is raised only when an action exists and Run returned without throwing.
             base.OnClick(e);
             try
@@ -106,8 +106,9 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
