@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
         public _ContextMenuItemCollection(IContextMenuItem  contextMenuItem)
         {
             // Submenu form: items go into the parent's DropDownItems and m_contextMenu stays null.
-            // Insert, Remove, RemoveAt and Clear act only on m_contextMenu.
+            // Insert, Remove, RemoveAt and Clear act on whichever menu holds the items.
             m_parentMenuItem = contextMenuItem;
             m_items = new List<IContextMenuItem>();
         }
@@ -216,7 +216,11 @@ namespace SuperMap.Desktop
                     int i = this.m_items.IndexOf(item);
                     if (i >= 0)
                     {
-                        this.m_contextMenu.Items.Insert(index, this.m_contextMenu.Items[i]);
+                        this.MenuItems().Insert(index, this.MenuItems()[i]);
+                    }
+                    else
+                    {
+                        this.MenuItems().Insert(index, item as ToolStripItem);
                     }
                     this.m_items.Insert(index, item);
                 }
@@ -248,7 +252,7 @@ namespace SuperMap.Desktop
                     }
                 }
                 // Also drops a menu entry that was never recorded in m_items.
-                this.m_contextMenu.Items.Remove(item as ToolStripItem);
+                this.MenuItems().Remove(item as ToolStripItem);
             }
             catch (Exception exception)
             {
@@ -270,7 +274,7 @@ namespace SuperMap.Desktop
                 if (index > -1)
                 {
                     // The menu changes first, so if it throws, m_items is left untouched.
-                    this.m_contextMenu.Items.RemoveAt(index);
+                    this.MenuItems().RemoveAt(index);
                     this.m_items.RemoveAt(index);
                 }
             }
@@ -287,13 +291,22 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this.m_contextMenu.Items.Clear();
+                this.MenuItems().Clear();
                 this.m_items.Clear();
             }
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
+        }
+
+        private ToolStripItemCollection MenuItems()
+        {
+            if (this.m_contextMenu != null)
+            {
+                return this.m_contextMenu.Items;
+            }
+            return (this.m_parentMenuItem as ToolStripMenuItem).DropDownItems;
         }
 
         #endregion
