@@ -749,7 +749,7 @@ namespace SuperMap.Desktop
 					this.m_container.Font = font;
 					this.Font = this.m_container.Font;
 				}
-				this.ForeColor = Color.Red;
+				this.ForeColor = this.m_container.ForeColor;
 
 				//设置标题栏样式
 				if (Application.ActiveApplication.MainForm.ThemeStyle.PanelStyle.CaptionStyle != null)
