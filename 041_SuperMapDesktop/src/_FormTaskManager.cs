@@ -39,6 +39,7 @@ namespace SuperMap.Desktop
 
 		public void CreateTask(IFunction function)
 		{
+			this.AddFunction(function);
 			this.Show();
 
 			// Show alone may leave the window behind others, so it is raised explicitly and then
