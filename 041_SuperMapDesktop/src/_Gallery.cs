@@ -492,10 +492,9 @@ namespace SuperMap.Desktop
             bool bAppended = false;
             for (int insertIndex = start; insertIndex < end; insertIndex++)
             {
-                // Every entry in the range must be a _ButtonGallery; any other entry makes the
-                // cast null and reading Index throws.
+                // Entries in the range that are not a _ButtonGallery are skipped.
                 _ButtonGallery itemTemp = this.GalleryItems[insertIndex] as _ButtonGallery;
-                if (itemTemp.Index > item.Index)
+                if (itemTemp != null && itemTemp.Index > item.Index)
                 {
                     this.GalleryItems.Insert(insertIndex, item);
                     bAppended = true;
