@@ -29,6 +29,7 @@ namespace SuperMap.Desktop
         private int m_index;//管理-父容器-的Items顺序。
         private IBaseItem m_container;//管理父容器。
         private IRibbonTip m_tip;
+        private string m_customProperty;
         #endregion
 
         #region 属性
@@ -83,11 +84,18 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return m_xmlRibbonCommand.CustomProperty;
+                return m_xmlRibbonCommand != null ? m_xmlRibbonCommand.CustomProperty : m_customProperty;
             }
             set
             {
-                m_xmlRibbonCommand.CustomProperty = value;
+                if (m_xmlRibbonCommand != null)
+                {
+                    m_xmlRibbonCommand.CustomProperty = value;
+                }
+                else
+                {
+                    m_customProperty = value;
+                }
             }
         }
 
@@ -208,7 +216,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return m_xmlRibbonCommand.CtrlAction;
+                return m_xmlRibbonCommand != null ? m_xmlRibbonCommand.CtrlAction : null;
             }
             set
             {
