@@ -394,6 +394,7 @@ namespace SuperMap.Desktop
                 {
                     this.RemoveAt(i);
                 }
+                result = true;
             }
             catch (Exception exception)
             {
