@@ -50,10 +50,10 @@ namespace SuperMap.Desktop
 
         public string CustomProperty
         {
-            // Goes straight through m_xmlRibbonGroup, which is null for a group built by FromXml,
-            // so this throws there.
-            get { return m_xmlRibbonGroup.CustomProperty; }
-            set { m_xmlRibbonGroup.CustomProperty = value; }
+            // Goes through m_xmlRibbonGroup, which is null for a group built by FromXml; there the
+            // getter returns null and the setter drops the value.
+            get { return m_xmlRibbonGroup != null ? m_xmlRibbonGroup.CustomProperty : null; }
+            set { if (m_xmlRibbonGroup != null) { m_xmlRibbonGroup.CustomProperty = value; } }
         }
 
         public ICtrlAction CtrlAction 
