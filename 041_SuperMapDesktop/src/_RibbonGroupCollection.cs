@@ -87,9 +87,8 @@ namespace SuperMap.Desktop
         public void AddRange(IRibbonGroup[] groups)
         {
   
-            // The array cast succeeds only when the array's runtime type is RibbonGroup[].
-            // Otherwise null is passed on.
-            m_ribbonGroups.AddRange(groups as RibbonGroup[]);
+            // Each element is cast with as, so an element that is not a RibbonGroup is passed on as null.
+            m_ribbonGroups.AddRange(groups == null ? null : Array.ConvertAll(groups, g => g as RibbonGroup));
         }
 
         /// <summary>
