@@ -29,8 +29,13 @@ namespace SuperMap.Desktop
 
         public void AddRange(IRibbonTab[] tabs)
         {
-            // An array cast to RibbonTab[] is null unless its runtime type is RibbonTab[].
-            this.m_ribbonTabs.AddRange(tabs as RibbonTab[]);
+            // Each element is converted to RibbonTab on its own.
+            RibbonTab[] ribbonTabs = new RibbonTab[tabs.Length];
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                ribbonTabs[i] = tabs[i] as RibbonTab;
+            }
+            this.m_ribbonTabs.AddRange(ribbonTabs);
         }
 
         public void Clear()
