@@ -91,17 +91,18 @@ namespace SuperMap.Desktop
         #endregion
 
         #endregion
+        private string m_customProperty;
         public string CustomProperty
         {
             get
             {
-                // This throws for separators from the parameterless constructor, which have no XML
-                // item.
-                return this.m_xmlRibbonCommand.CustomProperty;
+                // Separators from the parameterless constructor have no XML item and keep the value locally.
+                return this.m_xmlRibbonCommand != null ? this.m_xmlRibbonCommand.CustomProperty : this.m_customProperty;
             }
             set
             {
-                this.m_xmlRibbonCommand.CustomProperty = value;
+                if (this.m_xmlRibbonCommand != null) this.m_xmlRibbonCommand.CustomProperty = value;
+                else this.m_customProperty = value;
             }
         }
 
@@ -241,8 +242,8 @@ namespace SuperMap.Desktop
                     s.Text = label;
                     s.ForegroundStyle.FontBold = true;
                 }
-                // FromXml creates the separator without an XML item, so this setter hits a null
-                // reference; the error is caught and only logged.
+                // FromXml creates the separator without an XML item, so this setter stores the
+                // value locally.
                 s.CustomProperty = itemNode.GetAttribute("customProperty");
             }
             catch (Exception ex)
