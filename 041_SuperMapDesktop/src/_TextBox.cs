@@ -17,6 +17,7 @@ namespace SuperMap.Desktop
         private TextType m_textType;
         private IBaseItem m_container;
         private IRibbonTip m_tip;
+        private string m_customProperty;
 
         /// <summary>
         /// 文本框中内容改变
@@ -78,8 +79,18 @@ namespace SuperMap.Desktop
         /// </summary>
         public new string CustomProperty
         {
-            get { return ((XMLCommand)m_xmlRibbonCommand).CustomProperty; }
-            set { ((XMLCommand)m_xmlRibbonCommand).CustomProperty = value; }
+            get { return m_xmlRibbonCommand == null ? m_customProperty : ((XMLCommand)m_xmlRibbonCommand).CustomProperty; }
+            set
+            {
+                if (m_xmlRibbonCommand == null)
+                {
+                    m_customProperty = value;
+                }
+                else
+                {
+                    ((XMLCommand)m_xmlRibbonCommand).CustomProperty = value;
+                }
+            }
         }
 
         /// <summary>
@@ -87,7 +98,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public ICtrlAction CtrlAction
         {
-            get { return ((XMLCommand)m_xmlRibbonCommand).CtrlAction; }
+            get { return m_xmlRibbonCommand == null ? null : ((XMLCommand)m_xmlRibbonCommand).CtrlAction; }
             set { ((XMLCommand)m_xmlRibbonCommand).CtrlAction = value; }
         }
 
