@@ -67,8 +67,8 @@ namespace SuperMap.Desktop
             this.m_xmlRibbonCommand.BuildCtrlAction(this, parent.AssociatedForm);
         }
         /// <summary>
-        /// base.OnTextChanged is not called, so subscribers to TextChanged are not raised from
-        /// here.
+        /// base.OnTextChanged is called after the mirror is updated, so subscribers to TextChanged
+        /// are raised from here.
         /// </summary>
         protected override void OnTextChanged(EventArgs e)
         {
@@ -78,6 +78,7 @@ namespace SuperMap.Desktop
             {
                 this.m_textNumeric.Text = this.Text;
             }
+            base.OnTextChanged(e);
         }
         private void _TextBoxStatusBar_ParentChanged(object sender, EventArgs e)
         {
