@@ -238,7 +238,7 @@ namespace SuperMap.Desktop
                         // holds matching XML templates.
                         if ((dir.Attributes & FileAttributes.Hidden) != System.IO.FileAttributes.Hidden)
                         {
-                            string name = Path.GetFileNameWithoutExtension(folderPath);
+                            string name = Path.GetFileName(folderPath);
                             string path = this.TemplateFolderPath + Path.DirectorySeparatorChar + name;
                             string[] xmlFilePaths = System.IO.Directory.GetFiles(path, CoreResources.String_TreeViewTemplate_FormatXML);
                             if (xmlFilePaths.Length > 0)
