@@ -731,7 +731,7 @@ namespace SuperMap.Desktop
                                 bool passwordWorry = false;
                                 funID = FunctionID.OpenFileDatasource;
                                 Application.ActiveApplication.UserInfoManage.FunctionRun(funID);
-                                datasource = OpenFileDatasource(filePath, passWord, false, true, out passwordWorry);
+                                datasource = OpenFileDatasource(filePath, passWord, isReadOnly, true, out passwordWorry);
                                 if (datasource == null)
                                 {
                                     bool cancel = false;
@@ -741,9 +741,8 @@ namespace SuperMap.Desktop
                                         passWord = UI.FormInput.ShowInputBox(CoreResources.String_Prompt, str, true);
                                         if (passWord != null)
                                         {
-                                            // Only this retry passes isReadOnly. The first attempt
-                                            // above always opens read-write unless the file itself
-                                            // is read-only.
+                                            // This retry passes isReadOnly, as the first attempt
+                                            // above does.
                                             datasource = OpenFileDatasource(filePath, passWord, isReadOnly, false, out passwordWorry);
                                         }
                                         else
@@ -1396,6 +1395,10 @@ namespace SuperMap.Desktop
                                 {
                                     group = control as UIPanelGroup;
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
                         } while (dockbar == null);
 
@@ -1493,6 +1496,10 @@ namespace SuperMap.Desktop
                                 else if (control is UIPanelGroup)
                                 {
                                     group = control as UIPanelGroup;
+                                }
+                                else
+                                {
+                                    break;
                                 }
                             }
                         } while (dockbar == null);
@@ -2172,6 +2179,7 @@ namespace SuperMap.Desktop
                                 if (j == 0)
                                 {
                                     nMinDit = dis;
+                                    perpendicularFoot = point2D;
                                     nSegment = j;
                                 }
 
