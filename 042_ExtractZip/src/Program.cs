@@ -40,7 +40,7 @@ namespace ExtractZip
         {
             try
             {
-                using (Package package = Package.Open(zipPath, FileMode.Open))
+                using (Package package = Package.Open(zipPath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     System.Console.WriteLine("Opened");
 
@@ -57,8 +57,8 @@ namespace ExtractZip
 
                     index = newFilePath.LastIndexOf(Path.DirectorySeparatorChar);
                     newFilePath = newFilePath.Substring(0, index + 1) + name;
-                    // Delete failures are swallowed and retried, so this loops until the folder is
-                    // gone and never gives up on its own.
+                    // Delete failures are passed to the outer handler; the loop only repeats while
+                    // the folder still shows as present.
                     while (Directory.Exists(newFilePath))
                     {
                         try
@@ -67,7 +67,7 @@ namespace ExtractZip
                         }
                         catch
                         {
-
+                            throw;
                         }
 
                     }
@@ -77,10 +77,10 @@ namespace ExtractZip
 
                         var uri = part.Uri;
                         // Part URIs start with "/", so this appends directly, e.g. "C:\a\fff" +
-                        // "/x/y.txt"; only "%20" is unescaped, other escapes stay in the file
+                        // "/x/y.txt"; all escapes are decoded back to the original file
                         // name.
-                        string filetargetpath = newFilePath + uri.ToString();
-                        filetargetpath = filetargetpath.Replace("%20", " ");
+                        string filetargetpath = Uri.UnescapeDataString(uri.ToString());
+                        filetargetpath = newFilePath + filetargetpath;
                         // The cut point is the later of either separator, since the folder uses
                         // "\" and the URI uses "/".
                         index = filetargetpath.LastIndexOf(Path.DirectorySeparatorChar);
