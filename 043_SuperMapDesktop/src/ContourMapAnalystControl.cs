@@ -226,6 +226,7 @@ namespace SuperMap.Desktop
                             {
                                 m_buttonLineColor.Color = Color.Transparent;
                             }
+                        }
 
                             if (sameInterval)
                             {
@@ -265,7 +266,6 @@ namespace SuperMap.Desktop
                             {
                                 m_textBoxMaxVisibleAltitude.Text = string.Empty;
                             }
-                        }
                     }
                 }
             }
@@ -456,7 +456,7 @@ namespace SuperMap.Desktop
                         // The color table is regenerated after the altitude change so that the
                         // scheme is stretched over the new range. An unknown scheme name falls
                         // back to the first scheme in the list.
-                        m_instances[i].ContourMap.ColorDictTable = m_instances[i].GetColorTable(UI.ColorSchemeManager.Manager.ColorSchemeList[Math.Max(UI.ColorSchemeManager.Manager.GetColorSchemeIndexByName(m_instances[i].ColorSchemeName), 0)], m_instances[0].ContourMap.MinVisibleAltitude, m_instances[0].MaxVisibleAltitude);
+                        m_instances[i].ContourMap.ColorDictTable = m_instances[i].GetColorTable(UI.ColorSchemeManager.Manager.ColorSchemeList[Math.Max(UI.ColorSchemeManager.Manager.GetColorSchemeIndexByName(m_instances[i].ColorSchemeName), 0)], m_instances[i].ContourMap.MinVisibleAltitude, m_instances[i].ContourMap.MaxVisibleAltitude);
                         m_instances[i].ContourMap.Build();
                     }
                 }
@@ -478,7 +478,7 @@ namespace SuperMap.Desktop
                         m_instances[i].ContourMap.MaxVisibleAltitude = m_textBoxMaxVisibleAltitude.Value;
                         // Same as the minimum handler: the max altitude is set first, then the
                         // color table is rebuilt over the range, then the analysis is rebuilt.
-                        m_instances[i].ContourMap.ColorDictTable = m_instances[i].GetColorTable(UI.ColorSchemeManager.Manager.ColorSchemeList[Math.Max(UI.ColorSchemeManager.Manager.GetColorSchemeIndexByName(m_instances[i].ColorSchemeName), 0)], m_instances[0].ContourMap.MinVisibleAltitude, m_instances[0].MaxVisibleAltitude);
+                        m_instances[i].ContourMap.ColorDictTable = m_instances[i].GetColorTable(UI.ColorSchemeManager.Manager.ColorSchemeList[Math.Max(UI.ColorSchemeManager.Manager.GetColorSchemeIndexByName(m_instances[i].ColorSchemeName), 0)], m_instances[i].ContourMap.MinVisibleAltitude, m_instances[i].ContourMap.MaxVisibleAltitude);
                         m_instances[i].ContourMap.Build();
                     }
                 }
