@@ -400,6 +400,7 @@ namespace SuperMap.Desktop
                             // After the dialog closes, the session ends whatever its result, and
                             // every handler is detached directly rather than through EndAnalyst.
                             formMap.MapControl.Map.TrackingLayer.Clear();
+                            m_nextIsStartPoint = true;
                             formMap.MapControl.Refresh();
                             m_mapControl.Tracked -= new TrackedEventHandler(mapControl_Tracked);
                             m_mapControl.KeyDown -= new KeyEventHandler(m_mapControl_KeyDown);
@@ -436,11 +437,10 @@ namespace SuperMap.Desktop
                 if (Control.MouseButtons != MouseButtons.Middle && e.OldAction != SuperMap.UI.Action.Pan)
                 {
                     EndAnalyst();
-                    // The sender is the map control, so this cast may give null and skip the
-                    // reassignment.
-                    IFormMap map = sender as IFormMap;
+                    // The sender is the map control, which receives the new action again.
+                    MapControl map = sender as MapControl;
                     if (map != null)
-                        map.MapControl.Action = e.NewAction;
+                        map.Action = e.NewAction;
                 }
             }
             catch (Exception ex)
