@@ -149,7 +149,7 @@ namespace SuperMap.Desktop
                     else
                     {
                         this.m_errorProviderTimeofHour.Clear();
-                        this.m_ButtonOk.Enabled = true;
+                        this.CheckButtonOKEnabed();
                     }
                 }
             }
