@@ -52,7 +52,7 @@ namespace SuperMap.Desktop
             m_comboBoxDatasource.IncludeReadOnly = false;
             // If the auto-selected datasource has the in-memory server ":memory:", another one is
             // picked: index 1 when the in-memory one is first and more exist, otherwise index 0.
-            if (m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (m_comboBoxDatasource.SelectedDatasource != null && m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (m_comboBoxDatasource.SelectedIndex==0&&m_comboBoxDatasource.Items.Count>1)
                 {
