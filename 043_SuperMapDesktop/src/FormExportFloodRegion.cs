@@ -35,9 +35,10 @@ namespace SuperMap.Desktop
             m_comboBoxDatasource.AutoDropDownWidth = true;
             // When the active datasource is an in-memory one, the dialog moves the selection to
             // another entry. If the memory source is first and another exists, the second is
-            // taken; otherwise the first is used. This line assumes a datasource is already
-            // selected, and it would throw if the list were empty.
-            if (m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            // taken; otherwise the first is used. When no datasource is selected, this step is
+            // skipped.
+            if (m_comboBoxDatasource.SelectedDatasource != null &&
+                m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (m_comboBoxDatasource.SelectedIndex == 0 && m_comboBoxDatasource.Items.Count > 1)
                 {
