@@ -70,8 +70,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Saves the dataset with a wait cursor. Any exception is only written to the application
-        /// output.
+        /// Saves the dataset with a wait cursor. Any exception is written to the application
+        /// output and the dialog stays open.
         /// </summary>
         private void m_buttonOK_Click(object sender, EventArgs e)
         {
@@ -79,17 +79,16 @@ namespace SuperMap.Desktop
             {
                 this.Cursor = Cursors.WaitCursor;
                 SaveDatasetRegion3D();
+                // The dialog returns OK only after the save has succeeded.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.Message + System.Environment.NewLine + ex.StackTrace, InfoType.Exception);
             }
             finally
             {
                 this.Cursor = Cursors.Default;
-                // This runs in finally, so the dialog returns OK whether or not the save
-                // succeeded.
-                this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -288,6 +287,8 @@ namespace SuperMap.Desktop
             // Creates a Region3D dataset named m_datasetName in the selected datasource. It adds
             // the chosen attribute fields, then writes one record per shadow instance in list
             // order.
+            DatasetVector datasetVector = null;
+            Recordset recordset = null;
             try
             {
                 Datasource datasource = this.m_comboBoxDatasource.SelectedDatasource;
@@ -295,7 +296,7 @@ namespace SuperMap.Desktop
                 datasetVectorInfo.Type = SuperMap.Data.DatasetType.Region3D;
                 datasetVectorInfo.Name = this.m_datasetName;
 
-                DatasetVector datasetVector = datasource.Datasets.Create(datasetVectorInfo);
+                datasetVector = datasource.Datasets.Create(datasetVectorInfo);
                 // Globe scenes use longitude/latitude. Any other scene type gets a non-earth
                 // coordinate system.
                 if (m_sceneType == SceneType.Globe)
@@ -329,15 +330,15 @@ namespace SuperMap.Desktop
                     FieldInfo fieldInfo = new FieldInfo(this.m_spacingField, FieldType.Double);
                     fieldInfos.Add(fieldInfo);
                 }
-                Recordset recordset = datasetVector.GetRecordset(true, CursorType.Dynamic);
+                recordset = datasetVector.GetRecordset(true, CursorType.Dynamic);
                 // Records are queued in a batch and applied together by Batch.Update. An empty
                 // instance list yields an empty dataset.
                 recordset.Batch.Begin();
                 for (int i = 0; i < this.m_listShadowInstance.Count; i++)
                 {
                     // Keys are the user's field names. If two enabled options share a name,
-                    // Dictionary.Add throws ArgumentException, and the catch below reports it with
-                    // the records still unwritten.
+                    // Dictionary.Add throws ArgumentException, and the catch below removes the
+                    // dataset and passes the error on.
                     Dictionary<string, object> dicAttribute = new Dictionary<string, object>();
                     if (this.m_isSaveShadowName)
                     {
@@ -367,9 +368,17 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
-                // Only the stack trace is reported, so the dataset created above stays in the
-                // datasource even when a later step fails.
-                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                // A dataset created above is removed when a later step fails, and the error is
+                // passed on to the caller.
+                if (recordset != null)
+                {
+                    CommonToolkit.ReleaseRecordset(ref recordset);
+                }
+                if (datasetVector != null)
+                {
+                    datasetVector.Datasource.Datasets.Delete(datasetVector.Name);
+                }
+                throw new Exception(ex.Message, ex);
             }
         }
         #endregion
