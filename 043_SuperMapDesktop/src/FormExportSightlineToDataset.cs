@@ -220,7 +220,7 @@ namespace SuperMap.Desktop
                 // 向数据集写入数据
                 Recordset recordsetAllPoint3D = resultData.GetRecordset(true, CursorType.Dynamic);
                 // All records are added inside one batch and written together by Update. If
-                // something throws between Begin and Update, the catch only logs, and the
+                // something throws between Begin and Update, the catch logs and rethrows, and the
                 // recordset is not released.
                 recordsetAllPoint3D.Batch.Begin();
                 for (int index = 0; index < this.m_instances.Count; index++)
@@ -269,6 +269,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
@@ -336,8 +337,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// DialogResult is set in finally, so the dialog closes with OK even when saving failed and
-        /// only logged the error.
+        /// DialogResult is set to OK only after saving succeeds. If saving fails, the error is
+        /// logged and the dialog stays open.
         /// </summary>
         private void m_buttonOK_Click(object sender, EventArgs e)
         {
@@ -345,6 +346,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.SaveDatasetPoint3D();
+                this.DialogResult = DialogResult.OK;
             }
             catch (System.Exception ex)
             {
@@ -353,7 +355,6 @@ namespace SuperMap.Desktop
             finally
             {
                 this.Cursor = Cursors.Default;
-                this.DialogResult = DialogResult.OK;
             }
         }
 
