@@ -41,7 +41,7 @@ namespace SuperMap.Desktop
 				}
 			}
 			m_comboBoxDataset.Datasource = m_comboBoxDatasource.SelectedDatasource;
-			m_comboBoxDataset.DatasetTypes = new DatasetType[] { DatasetType.PointEllipse };
+			m_comboBoxDataset.DatasetTypes = new DatasetType[] { DatasetType.Region3D };
 
 			// From here on, datasource and dataset changes rebuild the field lists through the
 			// event handlers.
