@@ -44,7 +44,7 @@ namespace SuperMap.Desktop
             // When the preselected datasource is the in-memory one, switch to the second entry if
             // there is one, so a stored datasource is offered first. Otherwise fall back to the
             // first entry.
-            if (this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (this.m_comboBoxDatasource.SelectedDatasource != null && this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count>1)
                 {
