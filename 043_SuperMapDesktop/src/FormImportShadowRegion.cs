@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
             this.m_comboBoxDatasource.IncludeReadOnly = true;
             // An in-memory datasource is stepped past when another exists; with only one
             // datasource it stays on index 0 anyway.
-            if (this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (this.m_comboBoxDatasource.SelectedDatasource != null && this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count > 1)
                 {
