@@ -264,7 +264,7 @@ namespace SuperMap.Desktop
             m_comboBoxDatasource.IncludeReadOnly = true;
             // A datasource whose server is ":memory:" is not used as the default. If it sits at
             // index 0 and another entry exists, index 1 is chosen; otherwise index 0 is chosen.
-            if (m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (m_comboBoxDatasource.SelectedDatasource != null && m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count > 1)
                 {
