@@ -49,7 +49,7 @@ namespace SuperMap.Desktop
             m_comboBoxDatasource.IncludeReadOnly = true;
             // An in-memory datasource is moved off: to index 1 only when it sits at index 0 and at
             // least two items exist, otherwise to index 0.
-            if (m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (m_comboBoxDatasource.SelectedDatasource != null && m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (m_comboBoxDatasource.SelectedIndex == 0 && m_comboBoxDatasource.Items.Count > 1)
                 {
