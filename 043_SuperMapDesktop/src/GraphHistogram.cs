@@ -1166,7 +1166,7 @@ namespace SuperMap.Desktop
                     // 创建一个图形对象绘画
                     Bitmap bmp = new Bitmap(this.m_drawRectangle.Width, this.m_drawRectangle.Height);
                     // A new Bitmap is made on each call and given to the PictureBox; the image it
-                    // replaces is not disposed here.
+                    // replaces is disposed once the new one is set.
                     Graphics g = Graphics.FromImage(bmp);
 
                     // 把整个图形设置成白色
@@ -1189,7 +1189,12 @@ namespace SuperMap.Desktop
                     }
 
                     // 把图片对象插入在PictureBox对象中
+                    Image oldImage = this.m_pictureBox.Image;
                     this.m_pictureBox.Image = bmp;
+                    if (oldImage != null && oldImage != bmp)
+                    {
+                        oldImage.Dispose();
+                    }
                     result = true;
 
                     // 释放图片资源内存
