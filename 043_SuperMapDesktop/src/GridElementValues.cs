@@ -230,13 +230,13 @@ namespace SuperMap.Desktop
                             for (int i = 0; i < num; i++)
                             {
                                 sumCount++;
-                                if (sumCount == splitCount)
+                                if (sumCount == splitCount + 1)
                                 {
                                     m_firstQuartile = value;
                                     m_firstQuartile = m_firstQuartile + tempValue;
                                     m_firstQuartile = m_firstQuartile / 2;
                                 }
-                                if (sumCount == splitCount * 3)
+                                if (sumCount == splitCount * 3 + 1)
                                 {
                                     m_thirdQuartile = value;
                                     m_thirdQuartile = m_thirdQuartile + tempValue;
@@ -291,7 +291,7 @@ namespace SuperMap.Desktop
                             for (int i = 0; i < num; i++)
                             {
                                 sumCount++;
-                                if (sumCount == median)
+                                if (sumCount == median + 1)
                                 {
                                     m_median = value;
                                     m_median = m_median + tempValue;
@@ -303,10 +303,9 @@ namespace SuperMap.Desktop
                     }
                     else
                     {
-                        // For an odd count this takes the value at rank floor(n/2). For n = 5 that
-                        // is rank 2, and for n = 1 it is rank 0, so no rank matches and the median
-                        // keeps its previous value.
-                        int median = (int)Math.Floor((totalCount * 0.5));
+                        // For an odd count this takes the value at rank floor(n/2) + 1, the middle
+                        // rank. For n = 5 that is rank 3, and for n = 1 it is rank 1.
+                        int median = (int)Math.Floor((totalCount * 0.5)) + 1;
                         int currentCount = 0;
                         foreach (double value in m_gridValuesInfo.Keys)
                         {
