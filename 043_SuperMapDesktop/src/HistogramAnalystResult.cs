@@ -235,7 +235,7 @@ namespace SuperMap.Desktop
                 #endregion
 
                 #region 求中值
-                // For sum=4 with values 1..4, count2=2, so the median is (1+2)/2=1.5.
+                // For sum=4 with values 1..4, count2=2, so the median is (2+3)/2=2.5.
                 if (sum % 2 == 0)
                 {
                     int count2 = sum / 2;
@@ -251,7 +251,7 @@ namespace SuperMap.Desktop
                         for (int j = 0; j < dataOfTransform[orginal]; j++)
                         {
                             m++;
-                            if (m == count2)
+                            if (m == count2 + 1)
                             {
                                 middleDigit = orginal;
                                 middleDigit += preValue;
@@ -263,8 +263,8 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    // For sum=5, count2=2, so the 2nd sample is taken.
-                    int count2 = (int)Math.Floor(sum * 0.5);
+                    // For sum=5, count2=3, so the 3rd sample is taken.
+                    int count2 = (int)Math.Floor(sum * 0.5) + 1;
                     int m = 0;
                     foreach (var key in dataOfTransform.Keys)
                     {
@@ -436,8 +436,23 @@ namespace SuperMap.Desktop
 
                         preValue = originalValue;
                     }
-                    // Assumes the list reaches segmentCount entries, which holds because the max
-                    // value always maps to the last index.
+                    // Segments after the last value are added empty so the list reaches
+                    // segmentCount entries.
+                    if (preIndex < segmentCount - 1)
+                    {
+                        segments[preIndex].MaxValue = preValue;
+                        segments[preIndex].Count = segmentArray[preIndex];
+                        for (int i = preIndex + 1; i < segmentCount; i++)
+                        {
+                            HistogramSegmentInfo ii4 = new HistogramSegmentInfo();
+                            ii4.RangeMinValue = start + i * stepLength;
+                            ii4.RangeMaxValue = ii4.RangeMinValue + stepLength;
+                            ii4.MinValue = 0;
+                            ii4.MaxValue = 0;
+                            ii4.Count = 0;
+                            segments.Add(ii4);
+                        }
+                    }
                     segments[segmentCount - 1].MaxValue = start + segmentCount * stepLength;
                     segments[segmentCount - 1].Count = segmentArray[segmentCount - 1];
                 }
