@@ -237,7 +237,7 @@ namespace SuperMap.Desktop
                         // Counts are whole numbers, so the height truncates. Example: count 23,
                         // range height 260 and axis top 25 give 5980 / 25 = 239 px above the line
                         // just inside the X axis.
-                        top = bottom - (int)(segmentInfos[i].Count * m_centerRange.Height / maxY);
+                        top = bottom - (maxY > 0 ? (int)(segmentInfos[i].Count * m_centerRange.Height / maxY) : 0);
                         this.m_valueRectangles[segmentInfos[i]] = Rectangle.FromLTRB(left, top, right, bottom);
                     }
                 }
