@@ -485,7 +485,7 @@ namespace SuperMap.Desktop
                         // accepts it; otherwise the first listed point dataset is selected.
                         foreach (Dataset dataset in Application.ActiveDatasets)
                         {
-                            if (dataset.Type == DatasetType.Point)
+                            if (dataset.Type == DatasetType.Point && object.ReferenceEquals(dataset.Datasource, this.m_currentSourceDatasource))
                             {
                                 this.m_comboBoxSourceDataset.SelectedDataset = dataset;
                                 initialized = true;
