@@ -252,6 +252,18 @@ namespace SuperMap.Desktop
                         this.m_interpolationParameter = value;
                         if (this.m_interpolationParameter != null)
                         {
+                            // The stored values are read before a radio is checked, because the
+                            // radio handlers write their defaults through to the parameter. The
+                            // quad-tree values can be read only in quad-tree mode.
+                            int maxPointCountForInterpolation = 0;
+                            int maxPointCountInNode = 0;
+                            if (this.m_interpolationParameter.SearchMode == SearchMode.QuadTree)
+                            {
+                                maxPointCountForInterpolation = this.m_interpolationParameter.MaxPointCountForInterpolation;
+                                maxPointCountInNode = this.m_interpolationParameter.MaxPointCountInNode;
+                            }
+                            int expectedCount = this.m_interpolationParameter.ExpectedCount;
+                            double searchRadius = this.m_interpolationParameter.SearchRadius;
                             switch (this.m_interpolationParameter.SearchMode)
                             {
                                 case SearchMode.QuadTree:
@@ -274,13 +286,13 @@ namespace SuperMap.Desktop
                             this.UpdataQuadTreeModeState(this.m_interpolationParameter.Type);
                             if (this.m_interpolationParameter.SearchMode == SearchMode.QuadTree)
                             {
-                                this.m_numericTextBoxMaxPointCountForInterpolation.Value = this.m_interpolationParameter.MaxPointCountForInterpolation;
-                                this.m_numericTextBoxMaxPointCountInNode.Value = this.m_interpolationParameter.MaxPointCountInNode;
+                                this.m_numericTextBoxMaxPointCountForInterpolation.Value = maxPointCountForInterpolation;
+                                this.m_numericTextBoxMaxPointCountInNode.Value = maxPointCountInNode;
                             }
                             else
                             {
-                                this.m_textBoxExpectedCount.Value = (double) this.m_interpolationParameter.ExpectedCount;
-                                this.m_textBoxSearchRadius.Value = this.m_interpolationParameter.SearchRadius;
+                                this.m_textBoxExpectedCount.Value = (double) expectedCount;
+                                this.m_textBoxSearchRadius.Value = searchRadius;
                             }
                         }
                         // Raised even when the new parameter is null, so listeners can re-read
