@@ -100,9 +100,9 @@ namespace SuperMap.Desktop
             set
             {
                 m_strTargetDatasetName = value;                
-                // Assumes a target datasource is set; with the null default from a read-only or
-                // in-memory source this dereferences null.
-                m_bDatasetNameAvailable = m_targetDatasource.Datasets.IsAvailableDatasetName(m_strTargetDatasetName);
+                // Without a target datasource (the null default from a read-only or in-memory
+                // source) the name cannot be checked and counts as unavailable.
+                m_bDatasetNameAvailable = m_targetDatasource != null && m_targetDatasource.Datasets.IsAvailableDatasetName(m_strTargetDatasetName);
             }
         }
 
