@@ -499,6 +499,7 @@ namespace SuperMap.Desktop
                         {
                             this.m_textBoxBottomAltitude.Text = string.Empty;
                         }
+                        this.m_textBoxBottomAltitude.Enabled = true;
                         // An empty string in a slot blanks that coordinate in the header array. A
                         // double in a slot shows the shared value. Any mix of the two is possible,
                         // for example X shared and Y and Z blank.
