@@ -48,8 +48,8 @@ namespace SuperMap.Desktop.UI
         public int Add(ColorGridRow2 row)
         {
             int index = this.List.Add(row);
-            // The index is stamped once only. Later inserts or removals do not renumber the rows,
-            // so Index can go stale.
+            // The index is stamped here; later inserts or removals renumber the rows, so Index
+            // follows the list order.
             row.Index = index;
             if (this.CollectionChanged != null)
             {
@@ -83,8 +83,7 @@ namespace SuperMap.Desktop.UI
         public void Insert(int index, ColorGridRow2 row)
         {
             this.List.Insert(index, row);
-            // Rows after the insert point keep their old Index values.
-            row.Index = index;
+            UpdateIndexes();
             if (this.CollectionChanged != null)
             {
                 CollectionChangeEventArgs e = new CollectionChangeEventArgs(CollectionChangeAction.Add, row);
@@ -99,10 +98,19 @@ namespace SuperMap.Desktop.UI
         public void Remove(ColorGridRow2 row)
         {
             this.List.Remove(row);
+            UpdateIndexes();
             if (this.CollectionChanged != null)
             {
                 CollectionChangeEventArgs e = new CollectionChangeEventArgs(CollectionChangeAction.Remove, row);
                 this.CollectionChanged(this, e);
+            }
+        }
+
+        private void UpdateIndexes()
+        {
+            for (int i = 0; i < List.Count; i++)
+            {
+                ((ColorGridRow2)List[i]).Index = i;
             }
         }
 
