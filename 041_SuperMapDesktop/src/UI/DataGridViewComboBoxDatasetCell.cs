@@ -176,7 +176,7 @@ namespace SuperMap.Desktop.UI
                     if (backgroundBrush != null) backgroundBrush.Dispose();
 
                     Image img = null;
-                    ComboBoxItem item = this.Value as ComboBoxItem;
+                    ComboBoxItem item = value as ComboBoxItem;
                     if (item != null)
                     {
                         img = item.Image;
@@ -198,9 +198,9 @@ namespace SuperMap.Desktop.UI
                     // clip the text horizontally.
                     labelRect.Location = new Point(rectImage.Right + 2, cellBounds.Top + 1);
                     labelRect.Height = cellBounds.Height - 2;
-                    if (this.Value != null)
+                    if (value != null)
                     {
-                        graphics.DrawString(this.Value.ToString(), cellStyle.Font, foreBrush, labelRect, sf);
+                        graphics.DrawString(value.ToString(), cellStyle.Font, foreBrush, labelRect, sf);
                     }
                     if (foreBrush != null) foreBrush.Dispose();
                 }
