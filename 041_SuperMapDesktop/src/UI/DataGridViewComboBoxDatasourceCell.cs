@@ -106,9 +106,9 @@ namespace SuperMap.Desktop.UI
 
                     // Datasource cells draw nothing but the background when empty; the icon is
                     // found from the value's display text.
-                    if (this.Value != null)
+                    if (value != null)
                     {
-                        Image img = this.GetTypeImageByName(this.Value.ToString());
+                        Image img = this.GetTypeImageByName(value.ToString());
                         Rectangle rectImage = new Rectangle();
                         // Same layout as the dataset cell: a 16 by 16 icon at (+2,+3) with the
                         // text 2 pixels to its right.
@@ -124,7 +124,7 @@ namespace SuperMap.Desktop.UI
                         RectangleF labelRect = new RectangleF();
                         labelRect.Location = new Point(rectImage.Right + 2, cellBounds.Top + 1);
                         labelRect.Height = cellBounds.Height - 2;
-                        graphics.DrawString(this.Value.ToString(), cellStyle.Font, foreBrush, labelRect, sf);
+                        graphics.DrawString(value.ToString(), cellStyle.Font, foreBrush, labelRect, sf);
                         if (foreBrush != null) foreBrush.Dispose();
                     }
 
