@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
 using Xunit;
@@ -5,7 +6,7 @@ using Xunit;
 namespace Tests.P041_SuperMapDesktop
 {
     /// <summary>
-    /// The desktop controls' own input rules: numeric text boxes and field-name boxes.
+    /// The desktop controls' own input rules: numeric text boxes and cells, field-name boxes and colour pickers.
     /// </summary>
     [Collection("Windows Forms")]
     public class ControlInputTests
@@ -54,6 +55,50 @@ namespace Tests.P041_SuperMapDesktop
         }
 
         [Fact]
+        public void ColorDropDownStaysOpenWhenShown()
+        {
+            using (Form form = new Form())
+            using (ColorDropDown dropDown = new ColorDropDown(true))
+            {
+                form.Show();
+                dropDown.Show(form, new System.Drawing.Point(10, 10));
+                System.Windows.Forms.Application.DoEvents();
+                Assert.True(dropDown.Visible);
+                dropDown.Close();
+            }
+        }
+
+        [Fact]
+        public void RandomColorSchemeOfOneKeyColorMakesTheColorsAskedFor()
+        {
+            ColorScheme scheme = new ColorScheme { IntervalColorBuildMethod = IntervalColorBuildMethod.ICBM_RANDOM };
+            scheme.KeyColors.AddRange(new[] { System.Drawing.Color.Red });
+            Assert.Equal(5, scheme.MakeColors(5).Count);
+        }
+
+        [Fact]
+        public void NumericCellWithoutDecimalsShowsAWholeNumberWithItsZeros()
+        {
+            int places = GlobalParameters.DecimalPlaces;
+            try
+            {
+                GlobalParameters.DecimalPlaces = 0;
+                using (DataGridView grid = new DataGridView())
+                {
+                    grid.Columns.Add(new DataGridViewColumn(new DataGridViewNumbricTextBoxCell()));
+                    grid.Rows.Add();
+                    DataGridViewNumbricTextBoxCell cell = (DataGridViewNumbricTextBoxCell)grid.Rows[0].Cells[0];
+                    cell.Value = 100;
+                    Assert.Equal("100", cell.FormattedValue);
+                }
+            }
+            finally
+            {
+                GlobalParameters.DecimalPlaces = places;
+            }
+        }
+
+        [Fact]
         public void FieldNameBoxRefusesReservedAndMalformedNames()
         {
             using (TextBoxFieldName box = new TextBoxFieldName())
@@ -65,6 +110,21 @@ namespace Tests.P041_SuperMapDesktop
                 }
                 box.Text = "Area_1";
                 Assert.False(box.IsError);
+            }
+        }
+
+        [Fact]
+        public void FieldBoxWithAnEmptyFirstItemSelectsTheFieldNamed()
+        {
+            SuperMap.Data.Datasource datasource = new SuperMap.Data.Datasource { Alias = "Data" };
+            SuperMap.Data.DatasetVector wells = (SuperMap.Data.DatasetVector)datasource.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Wells", SuperMap.Data.DatasetType.Point));
+            wells.FieldInfos.Add(new SuperMap.Data.FieldInfo("Name") { Type = SuperMap.Data.FieldType.Text });
+            using (ComboBoxField box = new ComboBoxField())
+            {
+                box.IsFirstItemEmpty = true;
+                box.Dataset = wells;
+                box.SelectedText = "Name";
+                Assert.Equal("Name", box.SelectedField == null ? null : box.SelectedField.Name);
             }
         }
 
