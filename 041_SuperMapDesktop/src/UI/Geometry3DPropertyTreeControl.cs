@@ -467,6 +467,11 @@ namespace SuperMap.Desktop.UI
                 while (!recordset.IsEOF)
                 {
                     SuperMap.Data.Geometry geometry = recordset.GetGeometry();
+                    if (geometry == null)
+                    {
+                        recordset.MoveNext();
+                        continue;
+                    }
                     int id = geometry.ID;
                     TreeNode childPropertyNode = new TreeNode(id.ToString());
                     childPropertyNode.ImageKey = PropertyTreeNodeType.GeoProperty.ToString() + "_child";
