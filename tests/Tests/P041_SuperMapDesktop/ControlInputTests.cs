@@ -113,6 +113,22 @@ namespace Tests.P041_SuperMapDesktop
             }
         }
 
+        // The input box with its skip box, as the datasource reset and the cache builders show it: with no text typed,
+        // ticking the skip box lets OK confirm the skip.
+        [Fact]
+        public void InputBoxWithNoTextTakesOkOnceSkipIsTicked()
+        {
+            using (FormInput form = new FormInput())
+            {
+                form.ShowSkipCheckBox = true;
+                form.Show();
+                System.Windows.Forms.Control ok = form.Controls["m_ButtonOK"];
+                bool before = ok.Enabled;
+                ((System.Windows.Forms.CheckBox)form.Controls["m_checkBoxAutoSkip"]).Checked = true;
+                Assert.Equal("OK before False, after True", "OK before " + before + ", after " + ok.Enabled);
+            }
+        }
+
         [Fact]
         public void FieldBoxWithAnEmptyFirstItemSelectsTheFieldNamed()
         {
