@@ -145,6 +145,16 @@ namespace Tests.P041_SuperMapDesktop
         }
 
         [Fact]
+        public void DegreeMinuteSecondBoxKeepsTheSignOfANegativeAngle()
+        {
+            using (TextBoxDegreeMinuteSecond box = new TextBoxDegreeMinuteSecond())
+            {
+                box.DoubleValue = -30.25;
+                Assert.Equal(-30.25, box.DoubleValue);
+            }
+        }
+
+        [Fact]
         public void CustomProjectionsStartFromTheDefaultDocumentWithItsTwoLists()
         {
             // The projection control's custom coordinate systems: a missing file is first written from the default document.
