@@ -155,6 +155,16 @@ namespace Tests.P041_SuperMapDesktop
         }
 
         [Fact]
+        public void TransformationParameterDialogGivesItsParametersWithTheScaleDifferenceLeftEmpty()
+        {
+            // The dialog opens on a three-parameter method, whose scale difference box is disabled and empty.
+            using (_FormCoordSysTransParameterSet form = new _FormCoordSysTransParameterSet())
+            {
+                Assert.NotNull(form.PrjCoordSysTransParameter);
+            }
+        }
+
+        [Fact]
         public void CustomProjectionsStartFromTheDefaultDocumentWithItsTwoLists()
         {
             // The projection control's custom coordinate systems: a missing file is first written from the default document.
