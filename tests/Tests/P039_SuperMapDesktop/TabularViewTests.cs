@@ -430,6 +430,18 @@ namespace Tests.P039_SuperMapDesktop
         }
 
         [Fact]
+        public void SelectFieldsSelectsTheColumnOfTheNamedField()
+        {
+            Assert.Equal("Height", Support.DesktopDomain.Run(() =>
+            {
+                TableWindow window = StartWithTable();
+                window.Table.SelectFields(new[] { "Height" });
+                return string.Join(" ", Enumerable.Range(0, window.Table.SelectedFullColumns.Count)
+                    .Select(i => window.Table.Recordset.GetFieldInfos()[window.Table.SelectedFullColumns[i].ColumnIndex].Name));
+            }));
+        }
+
+        [Fact]
         public void EachStatisticCommandComputesItsOwnMode()
         {
             Assert.Equal("Average: Average, Max: Maximum, Min: Minimum, Variance: Variance, StdDeviation: Standard deviation",
