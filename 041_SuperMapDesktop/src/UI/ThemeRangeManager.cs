@@ -898,6 +898,10 @@ namespace SuperMap.Desktop.UI
                 // The range is split at its midpoint. For example, [10,20) is split at 15. Both
                 // halves start with the original style and caption.
                 bool evenSplit = m_themeRange.Split(currentRowIndex, (d1 + d2) / 2, m_themeRange[currentRowIndex].Style, m_themeRange[currentRowIndex].Caption, m_themeRange[currentRowIndex].Style, m_themeRange[currentRowIndex].Caption);
+                if (!evenSplit)
+                {
+                    return;
+                }
 
                 // One grid row is inserted, so the grid row count keeps matching the ThemeRange
                 // count after the split.
