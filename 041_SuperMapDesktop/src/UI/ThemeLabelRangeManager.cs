@@ -897,6 +897,10 @@ namespace SuperMap.Desktop.UI
                 }
 
                 bool result = this.m_themeLabel.Split(selectedIndex, (minValue + maxValue) / 2, this.m_themeLabel[selectedIndex].Style, this.m_themeLabel[selectedIndex].Caption, this.m_themeLabel[selectedIndex].Style, this.m_themeLabel[selectedIndex].Caption);
+                if (!result)
+                {
+                    return;
+                }
 
                 // The new row is inserted above the selected one so the grid keeps one row per
                 // item.
@@ -939,9 +943,12 @@ namespace SuperMap.Desktop.UI
                 if (keyState < 0)
                 {
                     // The wheel reports multiples of 120 per notch, so this gives the number of
-                    // notches, signed by direction. A partial notch gives 0.
+                    // notches, signed by direction. A partial notch gives 0 and is ignored.
                     int delta = e.Delta / 120;
-                    this.Zoom(delta);
+                    if (delta != 0)
+                    {
+                        this.Zoom(delta);
+                    }
                 }
             }
             catch
