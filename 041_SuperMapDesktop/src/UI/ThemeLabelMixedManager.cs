@@ -813,7 +813,10 @@ namespace SuperMap.Desktop.UI
                     // One wheel notch reports 120, so delta counts notches, with the sign giving
                     // the direction.
                     int delta = e.Delta / 120;
-                    this.Zoom(delta);
+                    if (delta != 0)
+                    {
+                        this.Zoom(delta);
+                    }
                 }
             }
             catch
