@@ -570,10 +570,12 @@ namespace SuperMap.Desktop.UI
                 if (state < 0)
                 {                    
                     // 120 is the standard wheel delta per notch. A partial delta under 120 gives
-                    // 0, and Zoom(0) lands in the shrink branch, where the division by zero yields
-                    // infinity and casting that to int gives an undefined result.
+                    // 0, which is ignored.
                     int delta = e.Delta / 120;
-                    Zoom(delta);
+                    if (delta != 0)
+                    {
+                        Zoom(delta);
+                    }
                 }
             }
             catch 
