@@ -770,11 +770,11 @@ namespace SuperMap.Desktop.UI
 						// The caption is updated by text replacement. Only captions that contain
 						// the old End's ToString() text change, here and in the next range, where
 						// that value appears as the Start.
-						some.Caption = some.Caption.Replace(oldEndString, value.ToString());
+						some.Caption = ThemeRangeManager.ReplaceNumber(some.Caption, oldEndString, value.ToString());
 
 						ThemeGridRangeItem otherSome = m_themeGridRange[m_dataGridViewRange.Rows.IndexOf(row) + 1];
 
-						otherSome.Caption = otherSome.Caption.Replace(oldEndString, value.ToString());
+						otherSome.Caption = ThemeRangeManager.ReplaceNumber(otherSome.Caption, oldEndString, value.ToString());
 
 						m_dataGridViewRange.InvalidateRow(index);
 						m_dataGridViewRange.InvalidateRow(index + 1);
@@ -921,10 +921,13 @@ namespace SuperMap.Desktop.UI
 				short shiftKey = GetKeyState(0x11);
 				if (shiftKey < 0)
 				{
-					// Each wheel notch reports a delta of 120. A partial notch gives 0 and falls
-					// into the shrink branch.
+					// Each wheel notch reports a delta of 120. A partial notch gives 0 and is
+					// ignored.
 					Int32 notches = e.Delta / 120;
-					this.Zoom(notches);
+					if (notches != 0)
+					{
+						this.Zoom(notches);
+					}
 				}
 			}
 			catch
