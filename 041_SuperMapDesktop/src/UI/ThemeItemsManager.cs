@@ -1477,14 +1477,14 @@ namespace SuperMap.Desktop.UI
                         if (themeRangeItem.Caption.Contains(strTempEnd))
                         {
                             //如果包含原来的末值字符串，且替换后刷新专题图项显示
-                            themeRangeItem.Caption = themeRangeItem.Caption.Replace(strTempEnd, strEnd);
+                            themeRangeItem.Caption = ThemeRangeManager.ReplaceNumber(themeRangeItem.Caption, strTempEnd, strEnd);
                             m_dataGridViewThemeItems[m_nCaptionColumn, nIndex].Value = themeRangeItem.Caption;
                         }
                         //开始值同进行上述比较
                         ThemeRangeItem otherItem = m_themeRange[nIndex + 1];
                         if (otherItem.Caption.Contains(strTempEnd))
                         {
-                            otherItem.Caption = otherItem.Caption.Replace(strTempEnd, strEnd);
+                            otherItem.Caption = ThemeRangeManager.ReplaceNumber(otherItem.Caption, strTempEnd, strEnd);
                             m_dataGridViewThemeItems[m_nCaptionColumn, nIndex + 1].Value = otherItem.Caption;
                         }
                         m_dataGridViewThemeItems.InvalidateRow(nIndex);
@@ -1556,7 +1556,7 @@ namespace SuperMap.Desktop.UI
                         {
                             string strTempEnd = themeLabelItem.End.ToString();
                             themeLabelItem.End = dValue;
-                            themeLabelItem.Caption = themeLabelItem.Caption.Replace(strTempEnd, dValue.ToString());
+                            themeLabelItem.Caption = ThemeRangeManager.ReplaceNumber(themeLabelItem.Caption, strTempEnd, dValue.ToString());
                             m_dataGridViewThemeItems[m_nCaptionColumn, nIndex].Value = themeLabelItem.Caption;
 
                             // 下一项的开始
@@ -1632,7 +1632,7 @@ namespace SuperMap.Desktop.UI
                         {
                             string strTempEnd = themeGridRangeItem.End.ToString();
                             themeGridRangeItem.End = dValue;
-                            themeGridRangeItem.Caption = themeGridRangeItem.Caption.Replace(strTempEnd, dValue.ToString());
+                            themeGridRangeItem.Caption = ThemeRangeManager.ReplaceNumber(themeGridRangeItem.Caption, strTempEnd, dValue.ToString());
                             m_dataGridViewThemeItems[m_nCaptionColumn, nIndex].Value = themeGridRangeItem.Caption;
                             ThemeGridRangeItem otherItem = m_themeGridRange[nIndex + 1];
                             string strCaption = otherItem.Caption.Remove(0, strTempEnd.Length);
