@@ -41,7 +41,7 @@ namespace SuperMap.Desktop.UI
                 //修正：如果设置了背景图片，窗体关闭时，该图片没有释放
                 Image image = base.BackgroundImage;
                 base.BackgroundImage = value;
-                if (image!=null)
+                if (image!=null && !ReferenceEquals(image, value))
                 {
                     image.Dispose();
                 }
