@@ -47,7 +47,7 @@ namespace SuperMap.Desktop.UI
                 {
                     // The extension is computed here but never used. Only the chosen file name is
                     // written back to Text.
-                    str = filterArray[(saveDialog.FilterIndex * 2) - 1];
+                    str = (saveDialog.FilterIndex * 2) - 1 < filterArray.Length ? filterArray[(saveDialog.FilterIndex * 2) - 1] : "";
                     str = str.Replace("*", "");
                     Text = saveDialog.FileName;
                 }
