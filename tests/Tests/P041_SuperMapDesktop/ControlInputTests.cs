@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Windows.Forms;
+using SuperMap.Data;
 using SuperMap.Desktop;
 using SuperMap.Desktop.UI;
 using Xunit;
@@ -161,6 +163,40 @@ namespace Tests.P041_SuperMapDesktop
             using (_FormCoordSysTransParameterSet form = new _FormCoordSysTransParameterSet())
             {
                 Assert.NotNull(form.PrjCoordSysTransParameter);
+            }
+        }
+
+        // The text style picker, as the layout's legend and scale bar properties hold it, in a window: its width box focused and left
+        // unchanged twice keeps the style's width; its size box given 0 and left keeps the style's height and shows the old size again.
+        [Fact]
+        public void TextStylePickerKeepsTheWidthAndTheSizeThatItsBoxesDoNotChange()
+        {
+            using (Form host = new Form())
+            {
+                TextStylePicker picker = new TextStylePicker();
+                TextBox other = new TextBox();
+                host.Controls.Add(picker);
+                host.Controls.Add(other);
+                other.Top = picker.Bottom;
+                host.Show();
+                host.Activate();
+                picker.TextStyle = new TextStyle { FontWidth = 3, FontHeight = 5 };
+                NumericUpDown width = picker.Controls.Find("m_numericUpDownWidth", true).OfType<NumericUpDown>().Single();
+                ComboBox size = picker.Controls.Find("m_comboBoxSize", true).OfType<ComboBox>().Single();
+                string shown = size.Text, result = "";
+                for (int i = 0; i < 2; i++)
+                {
+                    width.Focus();
+                    other.Focus();
+                    System.Windows.Forms.Application.DoEvents();
+                    result += "width " + picker.TextStyle.FontWidth + "; ";
+                }
+                size.Focus();
+                size.Text = "0";
+                other.Focus();
+                System.Windows.Forms.Application.DoEvents();
+                result += "height " + picker.TextStyle.FontHeight + ", size box " + (size.Text == shown ? "as before" : size.Text);
+                Assert.Equal("width 3; width 3; height 5, size box as before", result);
             }
         }
 
