@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using SuperMap.Desktop;
+using SuperMap.Desktop.UI;
 using SuperMap.Mapping;
 using Tests.Support;
 using Xunit;
@@ -62,6 +63,26 @@ namespace Tests.P017_SuperMapDesktop
             ThemeLabel label = (ThemeLabel)run("Wells", "Theme Label Range Default");
             result += "; " + label.RangeExpression + ": " + string.Join(" ", Enumerable.Range(0, label.Count).Select(i => Math.Round(label[i].Start, 2) + "-" + Math.Round(label[i].End, 2)));
             return result + "; output: " + MainWindow.Output(from, line => line.Trim().Length > 0);
+        }
+
+        // The same map and unique theme; in the theme panel's list the first item, 12.5, pressed and dropped on the empty space below
+        // the rows: the theme keeps its three items in their order.
+        [Fact]
+        public void UniqueItemDroppedBelowTheRowsStays()
+        {
+            Assert.Equal("12.5 30 41", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                ThemeDefaultsTests.CityMap(form)("Wells", "Theme Unique Default");
+                Control panel = Enumerable.Range(0, form.DockBarManager.Count).Select(i => form.DockBarManager[i]).Single(bar => bar.ControlName == "SuperMap.Desktop._ControlThemePropertyDockBar").Control;
+                ThemeUniqueItemManager manager = panel.Controls.Find("m_themeUniqueManager", true).OfType<ThemeUniqueItemManager>().Single();
+                DataGridView grid = manager.Controls.Find("m_dataGridViewThemeItems", true).OfType<DataGridView>().Single();
+                System.Drawing.Rectangle first = grid.GetRowDisplayRectangle(0, false), last = grid.GetRowDisplayRectangle(grid.Rows.Count - 1, false);
+                System.Drawing.Point below = grid.PointToScreen(new System.Drawing.Point(first.X + 10, last.Bottom + 10));
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(Control).GetMethod("OnMouseDown", flags).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, first.X + 10, first.Y + first.Height / 2, 0) });
+                typeof(Control).GetMethod("OnDragDrop", flags).Invoke(grid, new object[] { new DragEventArgs(new DataObject(""), 0, below.X, below.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                return (grid.HitTest(last.X + 10, last.Bottom + 10).RowIndex == -1 ? "" : "not below: ") + string.Join(" ", Enumerable.Range(0, manager.ThemeUnique.Count).Select(i => manager.ThemeUnique[i].Unique));
+            })));
         }
 
         // The same map with a grid that Data Editing > Grid makes (its cells 0, its no value -9999); Themes > Theme Grid Unique Default on
