@@ -200,6 +200,21 @@ namespace Tests.P041_SuperMapDesktop
             }
         }
 
+        // The point style panel of the symbol picker, its width and height locked together as a style shows them and its changes
+        // listened to: a second style of another aspect, given to it as the picker gives a chosen one, keeps its own size.
+        [Fact]
+        public void PointStylePanelKeepsTheSizeOfEachStyleItIsGiven()
+        {
+            using (_ControlPointSetting panel = new _ControlPointSetting())
+            {
+                panel.GeoStyle = new GeoStyle { MarkerSize = new Size2D(2, 1) };
+                panel.GeoStyleChanged += (sender, e) => { };
+                GeoStyle second = new GeoStyle { MarkerSize = new Size2D(1, 3) };
+                panel.GeoStyle = second;
+                Assert.Equal("1 x 3", second.MarkerSize.Width + " x " + second.MarkerSize.Height);
+            }
+        }
+
         [Fact]
         public void CustomProjectionsStartFromTheDefaultDocumentWithItsTwoLists()
         {
