@@ -673,7 +673,9 @@ namespace SuperMap.Desktop
             // restored.
             if (this.m_comboBox.SelectedItem == null)
             {
+                this.m_isSetText = true;
                 this.m_comboBox.SelectedItem = this.m_item;
+                this.m_isSetText = false;
             }
         }
         void m_comboBox_DroppingDown(object sender, System.ComponentModel.CancelEventArgs e)
