@@ -6,8 +6,8 @@ namespace SuperMap.Desktop
 {
 	/// <summary>
 	/// Wraps the command list of the owning drop-down; it keeps no list of its own, so every change
-	/// lands directly in m_buttonDropdown.Commands. The collection is also its own enumerator, so
-	/// all enumerations of one instance share a single position.
+	/// lands directly in m_buttonDropdown.Commands. The collection is also its own enumerator, but
+	/// GetEnumerator gives each loop its own over a copy of the items.
 	/// </summary>
 	internal class _ButtonDropdownItemCollection : IButtonDropdownItemCollection, System.Collections.Generic.IEnumerator<IBaseItem>, IDisposable, IEnumerator, IEnumerable
     {
@@ -544,10 +544,15 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public IEnumerator GetEnumerator()
         {
-            // Hands back this same object, so nested loops over one collection move a single
-            // shared position.
+            // Hands back an enumerator over a copy of the items, so nested loops over one
+            // collection keep separate positions.
             this.Reset();
-            return (IEnumerator)this;
+            IBaseItem[] items = new IBaseItem[this.Count];
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i] = this[i];
+            }
+            return items.GetEnumerator();
         }
         #endregion
 
