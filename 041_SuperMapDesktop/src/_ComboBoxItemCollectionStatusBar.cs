@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
                 {
                     foreach (_ComboBoxItem tempItem in this.m_comboBoxItems)
                     {
-                        if (tempItem.Name.ToLower().Equals(name.ToLower()))
+                        if (tempItem.Name != null && tempItem.Name.ToLower().Equals(name.ToLower()))
                         {
                             item = tempItem;
                             break;
