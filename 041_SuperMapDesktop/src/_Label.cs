@@ -21,6 +21,7 @@ namespace SuperMap.Desktop
 		private int m_index;//在CommandBar中的位置
 		private IBaseItem m_container;
 		private IRibbonTip m_tip;
+		private string m_customProperty;
 		// 当工具条运行成功之后触发的事件
 		public event System.EventHandler CtrlActionRun;
 
@@ -94,11 +95,18 @@ namespace SuperMap.Desktop
 		{
 			get
 			{
-				return this.m_xmlRibbonCommand.CustomProperty;
+				return this.m_xmlRibbonCommand != null ? this.m_xmlRibbonCommand.CustomProperty : this.m_customProperty;
 			}
 			set
 			{
-				this.m_xmlRibbonCommand.CustomProperty = value;
+				if (this.m_xmlRibbonCommand != null)
+				{
+					this.m_xmlRibbonCommand.CustomProperty = value;
+				}
+				else
+				{
+					this.m_customProperty = value;
+				}
 			}
 		}
 
