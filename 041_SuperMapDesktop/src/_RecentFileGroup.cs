@@ -449,6 +449,7 @@ namespace SuperMap.Desktop
                     count = this.m_recentFiles.Count - startIndex;
                 }
                 this.m_recentFiles.RemoveRange(startIndex, count);
+                result = true;
             }
             catch (Exception exception)
             {
