@@ -109,6 +109,13 @@ namespace Tests.P002_SuperMapDesktop
             }));
         }
 
+        // The Workspace Manager's text takes the colour of the theme the window starts with, as its inner area does.
+        [Fact]
+        public void WorkspaceManagerWritesInTheThemesTextColour()
+        {
+            Assert.Equal("ControlText", DesktopDomain.Run(() => MainWindow.Run(form => ((Control)form.DockBarManager[typeof(SuperMap.Desktop.UI.WorkspaceControlManager)]).ForeColor.Name)));
+        }
+
         [Fact]
         public void PluginConfigSavedByTheCoreIsWrittenAsXmlAndReadsBack()
         {
