@@ -27,6 +27,30 @@ namespace Tests.P017_SuperMapDesktop
                 DesktopDomain.Run(() => MainWindow.Run(Themes)));
         }
 
+        // The gallery that the Theme Template button drops down (made as its action makes it) lists a template folder whose name
+        // holds a dot as a group (its template, without a preview picture, is not listed).
+        [Fact]
+        public void ThemeTemplateGalleryListsAFolderWhoseNameHoldsADot()
+        {
+            Assert.Equal("Unique Templates, v1.2", DesktopDomain.Run(() => MainWindow.Run(form =>
+            {
+                string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "v1.2"));
+                System.IO.File.WriteAllText(System.IO.Path.Combine(root, "v1.2", "Roads.xml"), "<Theme/>");
+                try
+                {
+                    _ButtonDropdown button = new _ButtonDropdown("MapViewThemeTemplate");
+                    Janus.Windows.Ribbon.Gallery gallery = (Janus.Windows.Ribbon.Gallery)ThemeTemplateGalleryManager.CreateThemeTemplateGallery(button, root, "Unique Templates");
+                    typeof(Janus.Windows.Ribbon.DropDownCommand).GetMethod("OnDropDownOpening", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button, null);
+                    return string.Join(", ", gallery.GalleryItems.Cast<Janus.Windows.Ribbon.GalleryItem>().Select(item => item.Text));
+                }
+                finally
+                {
+                    System.IO.Directory.Delete(root, true);
+                }
+            })));
+        }
+
         // A new map of the Wells and the Lakes from the Maps node's menu; a function that runs a Themes command on the layer of that
         // dataset and gives the theme of the layer it adds (null for none).
         internal static Func<string, string, Theme> CityMap(_FormMain form, bool grid = false)
