@@ -91,7 +91,7 @@ namespace SuperMap.Desktop
             // A datasource whose server is ":memory:" is not offered as the default target. If it
             // is first and another exists, the second entry is chosen; otherwise index 0 stays
             // selected, so a lone in-memory source is still used.
-            if (this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (this.m_comboBoxDatasource.SelectedDatasource != null && this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count > 1)
                 {
