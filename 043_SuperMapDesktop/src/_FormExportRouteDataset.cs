@@ -30,9 +30,9 @@ namespace SuperMap.Desktop
             this.m_comboBoxDatasource.AutoDropDownWidth = true;
 
             // If the active datasource is an in-memory one, move off it: to the second entry when
-            // the first was picked and another exists, otherwise to the first. This assumes a
-            // datasource is selected; with none, this line throws.
-            if (this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            // the first was picked and another exists, otherwise to the first. With no datasource
+            // selected, this step is skipped.
+            if (this.m_comboBoxDatasource.SelectedDatasource != null && this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             { 
                 if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count > 1)
                 {
