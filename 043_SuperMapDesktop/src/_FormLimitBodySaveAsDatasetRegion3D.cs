@@ -39,7 +39,7 @@ namespace SuperMap.Desktop
             // An in-memory datasource is not kept as the default target. If it is the first entry
             // and another exists, the second is chosen; otherwise the first entry is chosen, even
             // if that is the in-memory one.
-            if (this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (this.m_comboBoxDatasource.SelectedDatasource != null && this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count > 1)
                 {
@@ -66,7 +66,7 @@ namespace SuperMap.Desktop
             this.m_sceneType = sceneType;
             this.m_comboBoxDatasource.IncludeReadOnly = false;
             this.m_comboBoxDatasource.AutoDropDownWidth = true;
-            if (this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (this.m_comboBoxDatasource.SelectedDatasource != null && this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count > 1)
                 {
