@@ -91,7 +91,7 @@ namespace SuperMap.Desktop
                 // An in-memory datasource is not kept as the default target. If it is at index 0
                 // and another entry exists, index 1 is chosen. Otherwise index 0 is selected,
                 // which can still be the in-memory one when it is the only entry.
-                if (this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+                if (this.m_comboBoxDatasource.SelectedDatasource != null && this.m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
                 {
                     if (this.m_comboBoxDatasource.SelectedIndex == 0 && this.m_comboBoxDatasource.Items.Count > 1)
                     {
