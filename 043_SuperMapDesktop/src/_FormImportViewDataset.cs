@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
             // An in-memory datasource is passed over in favour of the next entry when there is
             // one; with a single entry, index 0 is chosen again, so a lone in-memory source stays
             // selected.
-            if (m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(@":memory:"))
+            if (m_comboBoxDatasource.SelectedDatasource != null && m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(@":memory:"))
             {
                 if (m_comboBoxDatasource.SelectedIndex == 0 && m_comboBoxDatasource.Items.Count > 1)
                 {
