@@ -52,7 +52,7 @@ namespace SuperMap.Desktop
             // An in-memory datasource is not offered as the default. If it sits at index 0 and
             // another entry exists, index 1 is chosen; otherwise index 0 is selected, so a lone
             // in-memory entry stays selected.
-            if (m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+            if (m_comboBoxDatasource.SelectedDatasource != null && m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
             {
                 if (m_comboBoxDatasource.SelectedIndex == 0 && m_comboBoxDatasource.Items.Count > 1)
                     m_comboBoxDatasource.SelectedIndex = 1;
