@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
 			m_comboBoxDatasource.IncludeReadOnly = true;
 			// An in-memory datasource is skipped in favour of the next entry when one exists; with
 			// a single entry, index 0 is kept.
-			if (m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
+			if (m_comboBoxDatasource.SelectedDatasource != null && m_comboBoxDatasource.SelectedDatasource.ConnectionInfo.Server.Equals(":memory:"))
 			{
 				if (m_comboBoxDatasource.SelectedIndex == 0
 					&& m_comboBoxDatasource.Items.Count > 1)
