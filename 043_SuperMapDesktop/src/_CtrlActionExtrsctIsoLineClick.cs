@@ -318,12 +318,11 @@ namespace SuperMap.Desktop
                 if (System.Windows.Forms.Control.MouseButtons != MouseButtons.Middle && (e.OldAction!=Action.Select))
                 {
                     EndExetract();
-                    // The sender is cast to IFormMap; if the sender is the map control itself, the
-                    // cast gives null and the new action is not applied again.
-                    IFormMap iFormMap = sender as IFormMap;
-                    if (iFormMap != null)
+                    // The sender is the map control, which receives the new action again.
+                    MapControl mapControl = sender as MapControl;
+                    if (mapControl != null)
                     {
-                        iFormMap.MapControl.Action = e.NewAction;
+                        mapControl.Action = e.NewAction;
                     }
                 }
             }
