@@ -793,6 +793,24 @@ namespace SuperMap.Desktop
                                 perValue = currentValue;
                             }
 
+                            // Segments after the last value are added empty so the list reaches
+                            // the segment count.
+                            if (fillIndex < this.m_segmentCount - 1)
+                            {
+                                this.m_segmentInfos[fillIndex].RealMax = perValue;
+                                this.m_segmentInfos[fillIndex].ObjCount = elementCounts[fillIndex];
+                                for (int fillBlankSegment = fillIndex + 1; fillBlankSegment < this.m_segmentCount; fillBlankSegment++)
+                                {
+                                    GridSegmentInfo blankSegment = new GridSegmentInfo();
+                                    blankSegment.Min = min + fillBlankSegment * interval;
+                                    blankSegment.Max = blankSegment.Min + interval;
+                                    blankSegment.RealMin = 0;
+                                    blankSegment.RealMax = 0;
+                                    blankSegment.ObjCount = 0;
+                                    this.m_segmentInfos.Add(blankSegment);
+                                }
+                            }
+
                             // 给最后一个Segment的最大值和Segment的信息值赋值
                             this.m_segmentInfos[this.m_segmentCount - 1].RealMax = min + segmentCount * interval;
                             this.m_segmentInfos[this.m_segmentCount - 1].ObjCount = elementCounts[this.m_segmentCount - 1];
