@@ -170,8 +170,8 @@ namespace SuperMap.Desktop
                 max = dataOfTransform.Keys.Max();
 
                 #region 计算出1/4四分位数，3/4四分位数
-                // For a multiple of 4, such as sum=8 with values 1..8, count=2, so k1=(1+2)/2=1.5
-                // and k2=(5+6)/2=5.5.
+                // For a multiple of 4, such as sum=8 with values 1..8, count=2, so k1=(2+3)/2=2.5
+                // and k2=(6+7)/2=6.5.
                 if (sum % 4 == 0)
                 {
                     count = sum / 4;
@@ -187,7 +187,7 @@ namespace SuperMap.Desktop
                         for (int j = 0; j < dataOfTransform[orginal]; j++)
                         {
                             m++;
-                            if (m == count)
+                            if (m == count + 1)
                             {
                                 k1 = orginal;
                                 // preValue is the sample just before the current one in sorted
@@ -195,7 +195,7 @@ namespace SuperMap.Desktop
                                 k1 += preValue;
                                 k1 = k1 / 2;
                             }
-                            if (m == count * 3)
+                            if (m == count * 3 + 1)
                             {
                                 k2 = orginal;
                                 k2 += preValue;
