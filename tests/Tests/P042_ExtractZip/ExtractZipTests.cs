@@ -1,5 +1,6 @@
 using System.IO;
 using System.IO.Packaging;
+using System.Linq;
 using Tests.Support;
 using Xunit;
 
@@ -7,12 +8,12 @@ namespace Tests.P042_ExtractZip
 {
     public class ExtractZipTests
     {
-        private static string MakePackage(string folder, string fileName)
+        private static string MakePackage(string folder, string fileName, string partName = "/maps/world map.txt")
         {
             string zip = Path.Combine(folder, fileName);
             using (Package package = Package.Open(zip, FileMode.Create))
             {
-                PackagePart part = package.CreatePart(new System.Uri("/maps/world map.txt", System.UriKind.Relative), "text/plain");
+                PackagePart part = package.CreatePart(new System.Uri(partName, System.UriKind.Relative), "text/plain");
                 using (var writer = new StreamWriter(part.GetStream()))
                 {
                     writer.Write("continents");
@@ -43,6 +44,17 @@ namespace Tests.P042_ExtractZip
             Programs.Run("ExtractZip.exe", "out " + zip);
 
             Assert.True(File.Exists(Path.Combine(folder, "out", "maps", "world map.txt")));
+        }
+
+        [Fact]
+        public void WritesAnEntryWithAccentedLettersUnderItsOwnName()
+        {
+            string folder = Programs.NewFolder("packages");
+            string zip = MakePackage(folder, "cities.zip", "/maps/Z\u00fcrich.txt");
+
+            Programs.Run("ExtractZip.exe", "out \"" + zip + "\"");
+
+            Assert.Equal(new[] { "Z\u00fcrich.txt" }, Directory.GetFiles(Path.Combine(folder, "out", "maps")).Select(Path.GetFileName).ToArray());
         }
     }
 }
