@@ -218,6 +218,23 @@ namespace Tests.P043_SuperMapDesktop
             });
         }
 
+        [Fact]
+        public void HistogramStatisticsOfFourValuesTakeTheMiddleRanks()
+        {
+            HistogramAnalystResult result = new HistogramAnalystResult(null, "Depth", new System.Collections.Generic.SortedDictionary<double, int> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 } });
+            result.Transform(FunctionType.None);
+            Assert.Equal(new[] { 2.5, 1.5, 3.5 }, new[] { result.Median, result.FirstQuartile, result.ThirdQuartile });
+        }
+
+        [Fact]
+        public void AHistogramOfANarrowRangeHasEverySegmentAskedFor()
+        {
+            HistogramAnalystResult result = new HistogramAnalystResult(null, "Depth", new System.Collections.Generic.SortedDictionary<double, int> { { 0, 1 }, { 0.0001, 1 } });
+            result.Transform(FunctionType.None);
+            result.UpdateSegmentInfos(100);
+            Assert.Equal(100, result.SegmentInfos.Length);
+        }
+
         // The desktop with a workspace holding one writable datasource of a point dataset with two fields, a region dataset and two grids.
         private static Support.RecordingOutput Start()
         {
