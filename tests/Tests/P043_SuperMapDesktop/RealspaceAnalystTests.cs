@@ -151,6 +151,21 @@ namespace Tests.P043_SuperMapDesktop
             return "children " + node.Nodes.Count + ", on the node " + ((RealspaceAnalystInstance)node.Tag).Name;
         }
 
+        [Fact]
+        public void TheFloodRegionImportOpensOnAWorkspaceWithoutDatasources()
+        {
+            Assert.Equal("opened, OK False", Support.DesktopDomain.Run(ImportFloodRegionWithoutDatasources));
+        }
+
+        private static string ImportFloodRegionWithoutDatasources()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            using (FormImportFloodRegion form = new FormImportFloodRegion())
+            {
+                return "opened, OK " + form.Controls.Find("m_buttonOK", true).Single().Enabled;
+            }
+        }
+
         // The desktop with a main window holding the scene window and the 3D analysis panel as its dock bar.
         private static RealspaceSpatialAnalystControlsContainer Start(SceneWindow scene)
         {
