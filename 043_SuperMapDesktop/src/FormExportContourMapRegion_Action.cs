@@ -227,8 +227,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// The inner catch logs a failure from SaveDatasetRegion3D; the outer finally always
-        /// restores the cursor and closes the dialog with OK.
+        /// The inner catch logs a failure from SaveDatasetRegion3D and keeps the dialog open; the
+        /// outer finally always restores the cursor. Only a completed save closes it with OK.
         /// </summary>
         private void m_buttonOK_Click(object sender, EventArgs e)
         {
@@ -238,6 +238,8 @@ namespace SuperMap.Desktop
                 {
                     this.Cursor = Cursors.WaitCursor;
                     SaveDatasetRegion3D();
+                    // Assigning DialogResult on a modal form closes it.
+                    this.DialogResult = DialogResult.OK;
                 }
                 catch (System.Exception exception)
                 {
@@ -246,9 +248,7 @@ namespace SuperMap.Desktop
             }
             finally
             {
-                // Assigning DialogResult on a modal form closes it.
                 this.Cursor = Cursors.Default;
-                this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -401,6 +401,7 @@ namespace SuperMap.Desktop
             catch (System.Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+                throw;
             }
         }
     }
