@@ -208,6 +208,8 @@ namespace SuperMap.Desktop
             {
                 this.Cursor = Cursors.WaitCursor;
                 SaveDatasetRegion3D();
+                // The dialog closes with OK only after the save has succeeded.
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch (System.Exception ex)
             {
@@ -216,9 +218,6 @@ namespace SuperMap.Desktop
             finally
             {
                 this.Cursor = Cursors.Default;
-                // DialogResult is set in finally, so the dialog closes with OK even when the save
-                // failed. Failures only reach the output window as a stack trace.
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
 
@@ -367,6 +366,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
     }
