@@ -235,6 +235,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
         #endregion
@@ -306,8 +307,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// The dialog result is set to OK in finally, so the dialog reports OK even when saving
-        /// failed. The caller cannot tell failure from success by the result alone.
+        /// The dialog result is set to OK only after saving succeeded; a failed save is logged
+        /// and the dialog stays open.
         /// </summary>
         private void m_buttonOK_Click(object sender, EventArgs e)
         {
@@ -315,6 +316,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.SaveDatasetLine3D();
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch (System.Exception ex)
             {
@@ -323,7 +325,6 @@ namespace SuperMap.Desktop
             finally
             {
                 this.Cursor = Cursors.Default;
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
 
