@@ -383,6 +383,9 @@ namespace SuperMap.Desktop
             try
             {
                 this.SaveDatasetPoint3D();
+                // Set only after SaveDatasetPoint3D completed, so a failed save keeps the dialog
+                // open.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
@@ -391,9 +394,6 @@ namespace SuperMap.Desktop
             finally
             {
                 this.Cursor = Cursors.Default;
-                // Set in finally, so the dialog closes with OK whether or not SaveDatasetPoint3D
-                // completed.
-                this.DialogResult = DialogResult.OK;
             }
         }
         #endregion 窗口事件
@@ -459,7 +459,8 @@ namespace SuperMap.Desktop
             {
                 Datasource datasource = this.m_comboBoxDatasource.SelectedDatasource;
                 // The dataset is created before any field or record is added; if a later step
-                // throws, the catch below logs it and the new dataset stays in the datasource.
+                // throws, the catch below logs and rethrows it, and the new dataset stays in
+                // the datasource.
                 DatasetVectorInfo datasetVectorInfo = new DatasetVectorInfo();
                 datasetVectorInfo.Type = DatasetType.Point3D;
                 datasetVectorInfo.Name = this.m_datasetName;
@@ -542,6 +543,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
         #endregion 方法
