@@ -50,7 +50,7 @@ namespace Tests.P042_ExtractZip
         public void WritesAnEntryWithAccentedLettersUnderItsOwnName()
         {
             string folder = Programs.NewFolder("packages");
-            string zip = MakePackage(folder, "cities.zip", "/maps/Z\u00fcrich.txt");
+            string zip = MakePackage(folder, "cities.zip", "/maps/Z%C3%BCrich.txt");
 
             Programs.Run("ExtractZip.exe", "out \"" + zip + "\"");
 
