@@ -344,10 +344,10 @@ namespace SuperMap.Desktop
 
         public System.Collections.IEnumerator GetEnumerator()
         {
-            // Resets the shared cursor, so starting a nested foreach over the same collection
-            // restarts the outer one too.
+            // Hands back an enumerator over a copy of the items, so nested loops over the same
+            // collection keep separate positions.
             this.Reset();
-            return this;
+            return this.m_items.ToArray().GetEnumerator();
         }
 
         #endregion
