@@ -81,19 +81,57 @@ namespace SuperMap.Desktop.UI
         }
 
         /// <summary>
-        /// 上移一行：第一行不动，其余选中的颜色放到最大索引的上一行处
+        /// 上移一行：第一行及紧接其下的选中颜色不动，其余选中的颜色（索引从小到大）各自上移一行
         /// </summary>
         public void MoveToUp(int[] indexes)
         {
-            this.MoveBlock(indexes, 0, delegate(int highest) { return highest - 1; });
+            if (indexes == null || indexes.Length == 0)
+            {
+                return;
+            }
+            int top = 0;
+            for (int i = 0; i < indexes.Length; i++)
+            {
+                int value = indexes[i];
+                if (value != top)
+                {
+                    Color color = this.m_colors[value];
+                    this.m_colors.RemoveAt(value);
+                    this.m_colors.Insert(value - 1, color);
+                }
+                else
+                {
+                    top++;
+                }
+            }
+            this.OnCollectionChanged(CollectionChangeAction.Refresh, null);
         }
 
         /// <summary>
-        /// 下移一行：最后一行不动，其余选中的颜色放到最大索引的下一行处
+        /// 下移一行：最后一行及紧接其上的选中颜色不动，其余选中的颜色（索引从大到小）各自下移一行
         /// </summary>
         public void MoveToDown(int[] indexes)
         {
-            this.MoveBlock(indexes, int.MaxValue, delegate(int highest) { return highest + 1; });
+            if (indexes == null || indexes.Length == 0)
+            {
+                return;
+            }
+            int last = this.m_colors.Count - 1;
+            for (int i = indexes.Length - 1; i >= 0; i--)
+            {
+                int value = indexes[i];
+                if (value != last)
+                {
+                    Color color = this.m_colors[value];
+                    this.m_colors.RemoveAt(value);
+                    this.m_colors.Insert(value + 1, color);
+                }
+                else
+                {
+                    last--;
+                }
+            }
+            this.OnCollectionChanged(CollectionChangeAction.Refresh, null);
         }
 
         /// <summary>
