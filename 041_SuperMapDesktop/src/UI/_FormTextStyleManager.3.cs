@@ -701,27 +701,32 @@ namespace SuperMap.Desktop.UI
                     string strNewFileName = item.Text;
                     string strFilePath = item.Tag.ToString();
                     List<string> listText = new List<string>();
+                    bool bExist = false;
                     string[] arrFileNames = GetAllFilesByFolderName(strFolderName);
-                    //没有点击“全部替换”且目标文件夹中的文件不为空的话，就需要判断、确认是否要覆盖
-                    if (m_bAll == false && arrFileNames != null && (arrFileNames.Length > 0))
+                    //目标文件夹中的文件不为空的话，就需要判断重名；没有点击“全部替换”时确认是否要覆盖
+                    if (arrFileNames != null && (arrFileNames.Length > 0))
                     {
                         foreach (string arrFileName in arrFileNames)
                         {
                             string strName = System.IO.Path.GetFileNameWithoutExtension(arrFileName);
                             if (strName == strNewFileName)
                             {
+                                bExist = true;
                                 //提示用户信息，表明已经有重名文件，以选择是否替换
                                 string confirm = string.Format(ControlsResources.String_Tip_ChildFileAlreadyExist, strName);
                                 //确认覆盖控制了变量m_bCancel
-                                ConfirmFileReplace(confirm);
+                                if (m_bAll == false)
+                                {
+                                    ConfirmFileReplace(confirm);
+                                }
                             }
                         }
                     }
                     //如果点击了“取消复制”，则不执行下面语句
                     if (m_bCancel == false)
                     {
-                        //如果“保留两者”则获取copy过来的文件名称，并对名称进行处理，然后执行文件复制
-                        if (m_bCoexist)
+                        //如果“保留两者”或没有重名则获取copy过来的文件名称，并对名称进行处理，然后执行文件复制
+                        if (m_bCoexist || !bExist)
                         {
                             // Keep-both renames the copy against the files in the target folder,
                             // so nothing is overwritten.
@@ -817,14 +822,16 @@ namespace SuperMap.Desktop.UI
                 {
                     if (m_bCancel == false)
                     {
-                        if (m_bAll == false)
+                        bool bExist = false;
+                        //进行判断,如果当前右侧文件夹下含有相同的文件夹,则提出警示,选择是否覆盖
+                        foreach (ListViewItem listViewItem in m_listViewTextStyles.Items)
                         {
-                            //进行判断,如果当前右侧文件夹下含有相同的文件夹,则提出警示,选择是否覆盖
-                            foreach (ListViewItem listViewItem in m_listViewTextStyles.Items)
+                            // Only list items that are real folders on disk count as clashes.
+                            // Files with the same label do not.
+                            if ((listViewItem.Text == strNewFolderName) && System.IO.Directory.Exists(listViewItem.Tag.ToString()))
                             {
-                                // Only list items that are real folders on disk count as clashes.
-                                // Files with the same label do not.
-                                if ((listViewItem.Text == strNewFolderName) && System.IO.Directory.Exists(listViewItem.Tag.ToString()))
+                                bExist = true;
+                                if (m_bAll == false)
                                 {
                                     string strConfirm = string.Format(ControlsResources.String_Tip_ChildFolderAlreadyExist, listViewItem.Text);
                                     ConfirmFileReplace(strConfirm);
@@ -833,7 +840,7 @@ namespace SuperMap.Desktop.UI
                         }
                         if (m_bCancel == false)
                         {
-                            if (m_bCoexist)
+                            if (m_bCoexist || !bExist)
                             {
                                 List<string> listText = new List<string>();
                                 for (int i = 0; i < m_listViewTextStyles.Items.Count; i++)
