@@ -111,14 +111,16 @@ namespace SuperMap.Desktop.UI
         }
         
         /// <summary>
-        /// This runs on every close, including after OK, so CreateCoorSys reads false once the form
-        /// has closed. Callers should rely on DialogResult instead.
+        /// This runs on every close; only a close without OK resets CreateCoorSys to false.
         /// </summary>
         private void _FormGeoCoordinateSystem_FormClosed(object sender, FormClosedEventArgs e)
         {
             try
             {
-                m_bCreateCoorSys = false;
+                if (DialogResult != DialogResult.OK)
+                {
+                    m_bCreateCoorSys = false;
+                }
             }
             catch 
             {
