@@ -133,5 +133,38 @@ namespace Tests.P017_SuperMapDesktop
             string written = Support.MainWindow.Output(from, line => line.Trim().Length > 0);
             return result + "; written: " + (written.Length > 0 ? written : "none");
         }
+
+        [Fact]
+        public void BookmarksRemovedInTwoSavesOfTheManagerLeaveTheOthers()
+        {
+            Assert.Equal("C, D", Support.DesktopDomain.Run(RemoveBookmarksTwice));
+        }
+
+        // The map's bookmark manager as its View Bookmark command opens it, on bookmarks A to D: the first row removed and Apply
+        // pressed, then the first row left removed and OK pressed; the bookmarks the map keeps.
+        private static string RemoveBookmarksTwice()
+        {
+            SuperMap.Desktop.UI.ViewBookmarkManager bookmarks = new SuperMap.Desktop.UI.ViewBookmarkManager();
+            foreach (string name in new[] { "A", "B", "C", "D" })
+            {
+                bookmarks.AddViewBookmark(new SuperMap.Desktop.UI.ViewBookmark { Name = name });
+            }
+            using (SuperMap.Desktop.UI._FormViewBookmarkManager manager = new SuperMap.Desktop.UI._FormViewBookmarkManager())
+            {
+                manager.ViewBookmark = bookmarks;
+                manager.ViewBookmarkType = SuperMap.Desktop.UI._FormViewBookmarkManager.BookmarkType.Add;
+                manager.Show();
+                DataGridView grid = manager.Controls.Find("m_dataGridViewBookmark", true).OfType<DataGridView>().Single();
+                ToolStripItem remove = ((ToolStrip)manager.Controls.Find("m_toolStrip", true).Single()).Items["m_toolStripButtonRemove"];
+                foreach (string button in new[] { "m_buttonApply", "m_buttonOK" })
+                {
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    remove.PerformClick();
+                    ((Button)manager.Controls.Find(button, true).Single()).PerformClick();
+                }
+            }
+            return string.Join(", ", Enumerable.Range(0, bookmarks.Count).Select(i => bookmarks[i].Name));
+        }
     }
 }
