@@ -377,7 +377,7 @@ namespace SuperMap.Desktop.UI
                             if ((directoryInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
                             {
                                 Image image = CoreResources.Image_TemplateFolderS;
-                                string text = Path.GetFileNameWithoutExtension(directorys[i]);
+                                string text = Path.GetFileName(directorys[i]);
                                 string key = "Folder";
                                 string treeViewKey = string.Empty;
                                 // The "Folder" image is added for each folder; key lookups return
