@@ -640,6 +640,9 @@ namespace SuperMap.Desktop
                 if (m_instances != null && m_instances.Count == 1)
                 {
                     ProfileInstance instance = m_instances[0];
+                    m_groupBoxStartPoint.Enabled = true;
+                    m_groupBoxEndPoint.Enabled = true;
+                    m_checkBoxShowProfileInfo.Enabled = true;
                     if (instance.Profile != null)
                     {
                         // A globe scene uses degrees, so longitude is limited to -180..180 and
@@ -702,8 +705,8 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    // Once disabled here, the group boxes and check box are not re-enabled
-                    // anywhere in this control, even when exactly one instance is bound later.
+                    // Once disabled here, the group boxes and check box are re-enabled when
+                    // exactly one instance is bound later.
                     m_groupBoxStartPoint.Enabled = false;
                     m_groupBoxEndPoint.Enabled = false;
                     m_checkBoxShowProfileInfo.Enabled = false;
