@@ -232,6 +232,10 @@ namespace SuperMap.Desktop
                     // visibility.
                     if (m_splitContainer.Panel2.Controls.IndexOf(analystControl) == -1)
                     {
+                        foreach (Control control in m_splitContainer.Panel2.Controls)
+                        {
+                            control.Visible = false;
+                        }
                         analystControl.Dock = DockStyle.Fill;
                         m_splitContainer.Panel2.Controls.Add(analystControl);
                     }
