@@ -255,6 +255,7 @@ namespace SuperMap.Desktop
                                                 // 创建实例
                                                 SightlineInstance tempSightlineInstance = CreateAnalystInstance(RealspaceSpatialAnalystType.SightLine, string.Empty) as SightlineInstance;
                                                 // 如果需要转换坐标系，则转换坐标
+                                                Point3D rawViewerPoint = viewerPoint;
                                                 if (projectionIsNotNull)
                                                 {
                                                     // Reprojection must happen before SetViewPoint.
@@ -272,11 +273,11 @@ namespace SuperMap.Desktop
                                                 {
                                                     Point3D targetPoint = (re.GetGeometry() as GeoPoint3D).InnerPoint3D;
                                                     // The comparison uses the raw dataset coordinates.
-                                                    // This works because viewerPoint was reprojected
-                                                    // with the same transform, so the viewer matches
+                                                    // This works because the raw viewer coordinates
+                                                    // are kept for it, so the viewer matches
                                                     // only its own record, or any record with identical
                                                     // coordinates.
-                                                    if (!targetPoint.Equals(viewerPoint))
+                                                    if (!targetPoint.Equals(rawViewerPoint))
                                                     {
                                                         string tarRemark = string.Empty;
                                                         bool targetVisible = true;
@@ -311,6 +312,11 @@ namespace SuperMap.Desktop
                                                 // viewer, and its instance value is reported.
                                                 Application.ActiveApplication.Output.Output(string.Format(Properties.SpatialAnalystResources.String_RealspaceSpatialAnalyst_Message_ImportSightlineInstanceFailed, tempInstance));
                                             }
+                                        }
+                                        if (re != null)
+                                        {
+                                            // 释放资源，回收资源
+                                            CommonToolkit.ReleaseRecordset(ref re);
                                         }
                                     }
                                 }
@@ -362,10 +368,11 @@ namespace SuperMap.Desktop
                                     // 创建实例
                                     SightlineInstance tempSightlineInstance = CreateAnalystInstance(RealspaceSpatialAnalystType.SightLine, string.Empty) as SightlineInstance;
                                     // 如果需要转换坐标系，则转换坐标
+                                    Point3D rawViewerPoint = viewerPoint;
                                     if (projectionIsNotNull)
                                     {
-                                        // The viewer is reprojected before targets are compared to
-                                        // it, exactly as in the grouped branch.
+                                        // The viewer is reprojected for SetViewPoint, and targets are
+                                        // compared with its raw coordinates, exactly as in the grouped branch.
                                         viewerPoint = TranslateGeoPoint3D(viewerPoint,datasetSlPoint.PrjCoordSys);
                                     }
                                     tempSightlineInstance.SetViewPoint(viewerPoint,viewerRemark);
@@ -374,7 +381,7 @@ namespace SuperMap.Desktop
                                     while (!re.IsEOF)
                                     {
                                         Point3D targetPoint = (re.GetGeometry() as GeoPoint3D).InnerPoint3D;
-                                        if (!targetPoint.Equals(viewerPoint))
+                                        if (!targetPoint.Equals(rawViewerPoint))
                                         {
                                             string tarRemark = string.Empty;
                                             bool targetVisible = true;
@@ -403,6 +410,8 @@ namespace SuperMap.Desktop
                                 {
                                     Application.ActiveApplication.Output.Output(string.Format(Properties.SpatialAnalystResources.String_RealspaceSpatialAnalyst_Message_ImportSightlineDatasetFailed, datasetSlPoint.Name));
                                 }
+                                // 释放资源，回收资源
+                                CommonToolkit.ReleaseRecordset(ref re);
                             }
                         }
                         // 目标点
@@ -438,6 +447,8 @@ namespace SuperMap.Desktop
                                 }
                                 re.MoveNext();
                             }
+                            // 释放资源，回收资源
+                            CommonToolkit.ReleaseRecordset(ref re);
                         }
                     }
                 } 
@@ -702,9 +713,10 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // The QueryContinueDrag handler is added on every call and never removed here.
-                // Each DragOver event therefore adds another subscription until
+                // The QueryContinueDrag handler is removed and added again on every call, so
+                // repeated DragOver events keep a single subscription until
                 // RegistMouseMoveEvent(false) is called.
+                RegistMouseMoveEvent(false);
                 RegistMouseMoveEvent(true);
                 // 拖拽的节点
                 List<TreeNode> nodes = (List<TreeNode>)e.Data.GetData(typeof(List<TreeNode>));
