@@ -925,13 +925,16 @@ namespace SuperMap.Desktop
                                                     InitializeShadowVisiblityQuery();
                                                     UpdateGeoStyle3D();
                                                     region.Style3D = this.m_shadowStyle;
-                                                    m_shadowVisiblityQuery.QueryRegion = region;
+                                                    m_shadowVisiblityQuery.QueryRegion = region.Clone() as Geometry3D;
                                                     bool result = m_shadowVisiblityQuery.Build();
                                                     if (result)
                                                     {
-                                                        radioButtonContainer.AddAnalystInstanceNodeToTree(AnalystType, this);
-                                                        radioButtonContainer.CurrentAnalystInstances.Add(this);
-                                                        ShowShadowInfo();
+                                                        if (!m_isShowShadowInfo)
+                                                        {
+                                                            radioButtonContainer.AddAnalystInstanceNodeToTree(AnalystType, this);
+                                                            radioButtonContainer.CurrentAnalystInstances.Add(this);
+                                                            ShowShadowInfo();
+                                                        }
                                                     }
                                                     else
                                                     {
