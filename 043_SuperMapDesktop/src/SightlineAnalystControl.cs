@@ -353,6 +353,8 @@ namespace SuperMap.Desktop
             if (this.m_isFocused && m_textBoxX.CurrentErrorType == Desktop.UI.TextBoxNumeric.ErrorType.None)
             {
                 this.m_isFocused = false;
+                try
+                {
                 Point3D oldPosition = m_instances[0].ActivePoints[0];
                 // Only X changes. Y and Z are copied from the current point, so editing X from 10
                 // to 12 moves (10, 5, 3) to (12, 5, 3).
@@ -369,7 +371,15 @@ namespace SuperMap.Desktop
                     // ViewPointName.
                     m_instances[0].SetPointLocation(oldPosition, newPosition, m_instances[0].ViewPointName, SightlinePointType.ViewPoint);
                 }
-                this.m_isFocused = true;
+                }
+                catch (Exception exception)
+                {
+                    Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+                }
+                finally
+                {
+                    this.m_isFocused = true;
+                }
             }
         }
 
@@ -383,6 +393,8 @@ namespace SuperMap.Desktop
             if (this.m_isFocused && this.m_textBoxY.CurrentErrorType == Desktop.UI.TextBoxNumeric.ErrorType.None)
             {
                 this.m_isFocused = false;
+                try
+                {
                 Point3D oldPosition = m_instances[0].ActivePoints[0];
                 // Only Y changes. X and Z are kept from the current point.
                 Point3D newPosition = new Point3D(oldPosition.X, m_textBoxY.Value, oldPosition.Z);
@@ -394,7 +406,15 @@ namespace SuperMap.Desktop
                 {
                     m_instances[0].SetPointLocation(oldPosition, newPosition, m_instances[0].ViewPointName, SightlinePointType.ViewPoint);
                 }
-                this.m_isFocused = true;
+                }
+                catch (Exception exception)
+                {
+                    Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
+                }
+                finally
+                {
+                    this.m_isFocused = true;
+                }
             }
         }
 
