@@ -36,6 +36,7 @@ namespace SuperMap.Desktop
         private GeoStyle3D m_unVisibleStyle;
 
         private SuperMap.UI.Action3D m_preAction;
+        private bool m_isEventsRegistered = false;
         private UserTipsControl m_tipsAnalystInfo;
 
         private SceneControl m_sceneControl;
@@ -410,12 +411,12 @@ namespace SuperMap.Desktop
                     // The sightline now holds the provisional preview target plus this committed
                     // one. MouseMove sees the counts differ by one more than the dictionary grows,
                     // so the next move repositions this new entry's successor slot.
-                    m_sightline.AddTargetPoint(point3D);
                     string name = GetAvaliableTargetPointName("");
                     // The dictionary is keyed by coordinates. Clicking an already used position
                     // makes Add throw ArgumentException. That is caught below and logged, and the
-                    // point gets no record or tree node.
+                    // point gets no record, tree node or sightline target.
                     m_targetPointsInfo.Add(point3D, name);
+                    m_sightline.AddTargetPoint(point3D);
 
                     //添加几何对象
                     GeoPoint3D geoPoint = new GeoPoint3D(point3D);
@@ -1124,6 +1125,7 @@ namespace SuperMap.Desktop
                         m_sceneControl.ActionChanged += new Action3DChangedEventHandler(m_sceneControl_ActionChanged);
                         m_sceneControl.MouseUp += new MouseEventHandler(m_sceneControl_MouseUp);
                         m_sceneControl.Action = SuperMap.UI.Action3D.CreatePoint; //拖动后，视角会变化，目前没有办法不改变视角，只能采用改变Action的方式解决
+                        m_isEventsRegistered = true;
 
                         //对提示标签进行初始化
                         if (this.m_tipsAnalystInfo != null)
@@ -1152,7 +1154,11 @@ namespace SuperMap.Desktop
                         m_sceneControl.Tracked -= new Tracked3DEventHandler(m_sceneControl_Tracked);
                         m_sceneControl.Cursor = System.Windows.Forms.Cursors.Default;
                         m_sceneControl.IsCursorCustomized = false;
-                        m_sceneControl.Action = m_preAction;// 恢复场景控件的编辑状态
+                        if (m_isEventsRegistered)
+                        {
+                            m_sceneControl.Action = m_preAction;// 恢复场景控件的编辑状态
+                        }
+                        m_isEventsRegistered = false;
 
                         //对提示标签进行初始化
                         if (this.m_tipsAnalystInfo != null)
