@@ -999,12 +999,15 @@ namespace SuperMap.Desktop
             m_isEdit = true;
             try
             {
-                // Row indices are recorded before each row is removed from the grid, because a
-                // removed row no longer has its former index.
+                // All row indices are recorded before any row is removed from the grid, because
+                // removing a row shifts the indices of the rows after it.
                 List<int> listIndex = new List<int>();
                 foreach (DataGridViewRow row in m_dataGridViewBuildPlanning.SelectedRows)
                 {
                     listIndex.Add(row.Index);
+                }
+                foreach (DataGridViewRow row in m_dataGridViewBuildPlanning.SelectedRows)
+                {
                     m_dataGridViewBuildPlanning.Rows.Remove(row);
                 }
                 // Bodies are removed from the highest index down so that earlier removals do not
@@ -1108,6 +1111,7 @@ namespace SuperMap.Desktop
                 m_isFocus = false;
                 if (m_instance != null)
                 {
+                    this.m_radioButtonCustomPoint3D.Checked = (m_instance.ViewMode == ViewMode.CustomPoint3D);
                     this.m_radioButtonFirstPersonCamera.Checked = (m_instance.ViewMode == ViewMode.FirstPersonCamera);
                     m_checkBoxShowViewerPosition.Checked = m_instance.IsViewerPositionVisible;
                     // A globe scene takes longitude and latitude, so X is limited to -180..180 and
