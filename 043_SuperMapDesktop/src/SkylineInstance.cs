@@ -372,6 +372,7 @@ namespace SuperMap.Desktop
                 // A new Point3D is built from the picked coordinates rather than passing the
                 // tracked geometry's point itself.
                 m_skyline.ViewerPosition = new Point3D(point3D.X, point3D.Y, point3D.Z);
+                m_viewPosition = m_skyline.ViewerPosition;
 
                 // m_skylineAnalystControl is used without a null check here. The constructor
                 // leaves it null when paramControl is not a SkylineAnalystControl.
