@@ -768,8 +768,10 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public void UpdateViewerInfo()
 		{
+			bool isFocus = this.m_isFocus;
 			try
 			{
+				this.m_isFocus = false;
 				ViewShed3DInstance firstInstance = this.m_instances[0];
 				this.m_textBoxX.Value = firstInstance.Viewshed3D.ViewerPosition.X;
 				this.m_textBoxY.Value = firstInstance.Viewshed3D.ViewerPosition.Y;
@@ -781,6 +783,10 @@ namespace SuperMap.Desktop
 			catch (System.Exception ex)
 			{
 				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+			}
+			finally
+			{
+				this.m_isFocus = isFocus;
 			}
 		}
 
