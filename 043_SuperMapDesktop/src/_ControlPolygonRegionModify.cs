@@ -160,18 +160,29 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Every grid row goes into a single point list, so the applied region is built as
-                // one part whatever the source part count was.
+                // Grid rows are grouped by the part index in their tag, so the applied region keeps
+                // the source part count.
+                GeoRegion region = new GeoRegion();
                 Point2Ds pointList = new Point2Ds();
+                int partIndex = -1;
                 double x; double y;
                 foreach (DataGridViewRow row in m_dataGridRegionSetting.Rows)
                 {
+                    PointFullIndex rowIndexInfo = row.Tag as PointFullIndex;
+                    if (rowIndexInfo.PartIndex != partIndex && pointList.Count > 0)
+                    {
+                        region.AddPart(pointList);
+                        pointList = new Point2Ds();
+                    }
+                    partIndex = rowIndexInfo.PartIndex;
                     x = double.Parse(row.Cells[m_clmX.Name].Value.ToString());
                     y = double.Parse(row.Cells[m_clmY.Name].Value.ToString());
                     pointList.Add(new Point2D(x, y));
                 }
-
-                GeoRegion region = new GeoRegion(pointList);
+                if (pointList.Count > 0)
+                {
+                    region.AddPart(pointList);
+                }
                 m_clipRegions[m_comboBoxGeoRegion.SelectedIndex] = region;                
                 // Pending edits are ended before the region is copied, so an open editor does not
                 // write into the grid afterwards.
@@ -314,19 +325,13 @@ namespace SuperMap.Desktop
                         cell.DecimalDigits = 15;
                         cell.Value = Convert.ToDouble(cell.Value);
                         UpdateRegionPoint(e.RowIndex);
-                        // The first and last rows are kept equal. Editing X in row 0 copies the
-                        // value to X in the last row, and the reverse.
-                        if (e.RowIndex == 0)
+                        // The closing point of a part has no row, so editing the first point of a
+                        // part also writes the closing point in the Modify copy.
+                        PointFullIndex editIndex = m_dataGridRegionSetting.Rows[e.RowIndex].Tag as PointFullIndex;
+                        if (editIndex != null && editIndex.PointIndex == 0)
                         {
-                            cell = m_dataGridRegionSetting[e.ColumnIndex, m_dataGridRegionSetting.Rows.Count - 1] as SuperMap.Desktop.UI.DataGridViewNumbricTextBoxCell;
-                            cell.Value = (double)m_dataGridRegionSetting[e.ColumnIndex, e.RowIndex].Value;
-                            UpdateRegionPoint(m_dataGridRegionSetting.Rows.Count-1);
-                        }
-                        else if (e.RowIndex == m_dataGridRegionSetting.Rows.Count - 1)
-                        {
-                            cell = m_dataGridRegionSetting[e.ColumnIndex, 0] as SuperMap.Desktop.UI.DataGridViewNumbricTextBoxCell;
-                            cell.Value = (double)m_dataGridRegionSetting[e.ColumnIndex, e.RowIndex].Value;
-                            UpdateRegionPoint(0);
+                            GeoRegion modifyRegion = m_clipRegionsModify[editIndex.RegionIndex];
+                            modifyRegion[editIndex.PartIndex][modifyRegion[editIndex.PartIndex].Count - 1] = GetPointFromRow(m_dataGridRegionSetting.Rows[e.RowIndex]);
                         }
                     }
                     else
@@ -346,6 +351,12 @@ namespace SuperMap.Desktop
 
         private void m_dataGridRegionSetting_CellBeginEdit(object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
         {
+            object value = m_dataGridRegionSetting[e.ColumnIndex, e.RowIndex].Value;
+            double previous;
+            if (value != null && double.TryParse(value.ToString(), out previous))
+            {
+                m_preCellValue = previous;
+            }
         }
 
         private void m_dataGridRegionSetting_CurrentCellDirtyStateChanged(object sender, System.EventArgs e)
