@@ -711,8 +711,8 @@ namespace SuperMap.Desktop
                 && e.NewAction != Action.PanOut
                 && e.NewAction != Action.Zoom
                 && e.NewAction != Action.ZoomOut
-                && e.NewAction == Action.ZoomIn
-                && e.NewAction == Action.ZoomFree
+                && e.NewAction != Action.ZoomIn
+                && e.NewAction != Action.ZoomFree
                 )
             {
                 this.EndQuery(true);
