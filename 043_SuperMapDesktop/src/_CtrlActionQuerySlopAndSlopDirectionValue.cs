@@ -347,15 +347,15 @@ namespace SuperMap.Desktop
 
         void FormSceneUnregisterEvent(IFormScene formScene)
         {
-            if (null != formscene && null != formscene.SceneControl)
+            if (null != formScene && null != formScene.SceneControl)
             {
                 formScene.SceneControl.MouseMove -= new MouseEventHandler(SceneControl_MouseMove);
                 formScene.SceneControl.Tracking -= new Tracking3DEventHandler(SceneControl_Tracking);
                 formScene.SceneControl.KeyDown -= new KeyEventHandler(SceneControl_KeyDown);
-                formscene.SceneControl.MouseUp -= new MouseEventHandler(SceneControl_MouseUp);
-                formscene.SceneControl.MouseDown -= new MouseEventHandler(SceneControl_MouseDown);
-                formscene.SceneControl.ActionChanged -= new Action3DChangedEventHandler(SceneControl_ActionChanged);
-                (formscene as Form).Deactivate -= new EventHandler(_CtrlActionQuerySlopAndSlopDirectionValue_Deactivate);
+                formScene.SceneControl.MouseUp -= new MouseEventHandler(SceneControl_MouseUp);
+                formScene.SceneControl.MouseDown -= new MouseEventHandler(SceneControl_MouseDown);
+                formScene.SceneControl.ActionChanged -= new Action3DChangedEventHandler(SceneControl_ActionChanged);
+                (formScene as Form).Deactivate -= new EventHandler(_CtrlActionQuerySlopAndSlopDirectionValue_Deactivate);
             }
         }
 
@@ -781,6 +781,10 @@ namespace SuperMap.Desktop
                 Point2D mousePoint = formMap.MapControl.Map.PixelToMap(e.Location);
                 StringBuilder sb = new StringBuilder();
                 DatasetGrid dataGrid = GetCurrentDatasetGrid();
+                if (null == dataGrid)
+                {
+                    return;
+                }
                 // The readout is refreshed on every move without a bounds check, unlike the 3D
                 // path which skips points outside the grid.
                 sb.AppendFormat(SpatialAnalystResources.String_QueryGridValue_Datasource, dataGrid.Datasource.Alias + "\n");
@@ -815,6 +819,10 @@ namespace SuperMap.Desktop
             {
                 Point3D point3D = formscene.SceneControl.Scene.PixelToGlobe(e.Location, PixelToGlobeMode.Terrain);
                 DatasetGrid dataGrid = GetCurrentDatasetGrid();
+                if (null == dataGrid)
+                {
+                    return;
+                }
                 // The grid bounds test and the slope and aspect calls use the projected point,
                 // while the X, Y and Z shown are the raw scene coordinates.
                 Point2D newPoint2D = GetRealityCoordinate(new Point2D(point3D.X, point3D.Y));
