@@ -62,7 +62,11 @@ namespace SuperMap.Desktop
                         break;
                     }
                 }
-                if (m_selections != null && m_selections.Length > 0)
+                if (m_selections != null && m_selections.Length > 0 && datasetGrid == null)
+                {
+                    resultInformation = SpatialAnalystResources.String_SurfaceMeasure_Failed;
+                }
+                else if (m_selections != null && m_selections.Length > 0)
                 {
                     GeoLine geoline = new GeoLine();
                     if (m_selections != null && m_selections.Length > 0)
