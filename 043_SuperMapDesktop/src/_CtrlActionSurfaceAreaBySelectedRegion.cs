@@ -19,6 +19,7 @@ namespace SuperMap.Desktop
         private _SurfaceMeasure m_surfaceMeasure;
         private Selection[] m_selections;
         private TrackMode m_trackMode;
+        private SuperMap.UI.Action m_action;
 
         public _CtrlActionSurfaceAreaBySelectedRegion()
         { }
@@ -43,6 +44,7 @@ namespace SuperMap.Desktop
                     // Saved so the right-click handler can put the track mode back once picking
                     // ends.
                     m_trackMode = formMap.MapControl.TrackMode;
+                    m_action = formMap.MapControl.Action;
                     if (m_selections != null && m_selections.Length > 0)
                     {
                         if (m_selections != null && m_selections.Length > 0)
@@ -72,7 +74,7 @@ namespace SuperMap.Desktop
                             }
 
                             //如果选择集中没有面数据，则使用户自己选择，单击右键结束选择
-                            formMap.MapControl.Action = SuperMap.UI.Action.Null;
+                            formMap.MapControl.Action = SuperMap.UI.Action.Select;
                             formMap.MapControl.TrackMode = TrackMode.Track;
                             formMap.MapControl.Map.TrackingLayer.Clear();
                             // Removing the handler before adding it keeps a single subscription
@@ -89,7 +91,7 @@ namespace SuperMap.Desktop
                     else
                     {
                         //如果选择集中没有面数据，则使用户自己选择，单击右键结束选择
-                        formMap.MapControl.Action = SuperMap.UI.Action.Null;
+                        formMap.MapControl.Action = SuperMap.UI.Action.Select;
                         formMap.MapControl.TrackMode = TrackMode.Track;
                         formMap.MapControl.Map.TrackingLayer.Clear();
                         formMap.MapControl.MouseClick -= new MouseEventHandler(this.MapControl_MouseClick);
@@ -130,6 +132,7 @@ namespace SuperMap.Desktop
                     // back to its prior state.
                     mapControl.MouseClick -= new MouseEventHandler(this.MapControl_MouseClick);
                     mapControl.TrackMode = m_trackMode;
+                    mapControl.Action = m_action;
                 }
             }
             catch (System.Exception ex)
