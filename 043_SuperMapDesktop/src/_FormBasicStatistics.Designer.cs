@@ -230,7 +230,7 @@ namespace SuperMap.Desktop
             this.m_labelMaxValue.Name = "m_labelMaxValue";
             this.m_labelMaxValue.Size = new System.Drawing.Size(59, 12);
             this.m_labelMaxValue.TabIndex = 2;
-            this.m_labelMaxValue.Text = "MinValue:";
+            this.m_labelMaxValue.Text = "MaxValue:";
             // 
             // m_textBoxMinValue
             // 
@@ -254,7 +254,7 @@ namespace SuperMap.Desktop
             this.m_labelMinValue.Name = "m_labelMinValue";
             this.m_labelMinValue.Size = new System.Drawing.Size(59, 12);
             this.m_labelMinValue.TabIndex = 0;
-            this.m_labelMinValue.Text = "MaxValue:";
+            this.m_labelMinValue.Text = "MinValue:";
             // 
             // m_buttonOK
             // 
