@@ -211,9 +211,9 @@ namespace SuperMap.Desktop
                     // The width comes from colWidth*colCount rather than the rectangle width, so
                     // integer division can leave a few unused pixels on the right.
                     float xPosGap = ((float)(colWidth * colCount)) / (float)this.m_graphCount;
-                    // Safe from division by zero because this branch needs m_countMax > 0. The
-                    // tallest bar reaches exactly rowHeight*rowCount.
-                    float yPosGap = ((float)(rowHeight * rowCount)) / (float)this.m_countMax;
+                    // Safe from division by zero because this branch needs m_countMax > 0. Bars
+                    // are scaled to the top axis label, colCount*yGapValue.
+                    float yPosGap = ((float)(rowHeight * rowCount)) / (float)(yGapValue * colCount);
                     Pen penLine = new Pen(Brushes.Blue);
                     for (int i = 0; i < this.m_graphCount; i++)
                     {
