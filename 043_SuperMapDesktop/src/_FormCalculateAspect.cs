@@ -365,8 +365,11 @@ namespace SuperMap.Desktop
                             if (Application.ActiveDatasets[i] is DatasetGrid)
                             {
                                 this.m_comboBoxSourceDataset.SelectedDataset = Application.ActiveDatasets[i];
-                                flag = true;
-                                break;
+                                if (this.m_comboBoxSourceDataset.SelectedIndex != -1)
+                                {
+                                    flag = true;
+                                    break;
+                                }
                             }
                         }
                         if (!flag)
