@@ -371,6 +371,7 @@ namespace SuperMap.Desktop
             {
                 if (this.m_comboBoxSourceDataset.SelectedDataset == null
                     || this.m_comboBoxResultDatasource.SelectedDatasource == null
+                    || m_isZFactorError
                     || !string.IsNullOrEmpty(this.m_errorProvider.GetError(this.m_textBoxResultDataset)))
                 {
                     this.m_buttonOK.Enabled = false;
@@ -425,6 +426,7 @@ namespace SuperMap.Desktop
             // When TryParse fails it still writes m_zFactor, setting it to 0.
             if (double.TryParse(m_textBoxZFactor.Text, out m_zFactor))
             {
+                m_isZFactorError = m_textBoxZFactor.CurrentErrorType != TextBoxNumeric.ErrorType.NoError;
                 // With no source grid, this handler leaves the OK button as it is, so a valid
                 // z-factor alone cannot enable it.
                 if (!m_isSourceDatasetNull)
@@ -444,6 +446,7 @@ namespace SuperMap.Desktop
             {
                 if (!double.TryParse(m_textBoxZFactor.Text, out m_zFactor))
                 {
+                    m_isZFactorError = true;
                     m_buttonOK.Enabled = false;
                 }
             }
