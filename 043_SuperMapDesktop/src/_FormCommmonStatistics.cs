@@ -103,9 +103,9 @@ namespace SuperMap.Desktop
                 this.m_radioButtonCompareValue.Checked = true;
                 this.m_buttonDatasetsGrid.Enabled = false;
 
-                // Links the name box to the source datasource combo, not the result combo, so the
-                // name is checked against that datasource.
-                this.m_textBoxResultDatasetName.ComboboxDatasource = this.m_comboBoxSourceDatasource;
+                // Links the name box to the result datasource combo, so the name is checked
+                // against that datasource.
+                this.m_textBoxResultDatasetName.ComboboxDatasource = this.m_comboBoxResultDatasource;
                 this.m_textBoxResultDatasetName.Text = "CommonStatistics";
 
                 this.m_comboBoxCompareType.SelectedIndex = 0;
