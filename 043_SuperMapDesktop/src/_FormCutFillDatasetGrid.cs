@@ -383,7 +383,10 @@ namespace SuperMap.Desktop
             if (datasource2.Alias == this.m_comboBoxSourceDatasource.Text)
             {
                 this.m_comboBoxSourceDataset2.Remove(this.m_comboBoxSourceDataset.SelectedDataset);
-                this.m_comboBoxSourceDataset2.SelectedIndex = 0;
+                if (this.m_comboBoxSourceDataset2.Items.Count > 0)
+                {
+                    this.m_comboBoxSourceDataset2.SelectedIndex = 0;
+                }
             }
 
             this.m_buttonOK.Enabled = ((this.m_comboBoxSourceDataset.SelectedDataset != null) && (this.m_comboBoxSourceDataset2.SelectedDataset != null)
@@ -407,7 +410,7 @@ namespace SuperMap.Desktop
                 this.m_comboBoxSourceDataset2.Remove(this.m_comboBoxSourceDataset.SelectedDataset);
                 // The second selection is moved only when it clashes with the new first selection.
                 // Any other choice is kept.
-                if (this.m_comboBoxSourceDataset.Text == name)
+                if (this.m_comboBoxSourceDataset.Text == name && this.m_comboBoxSourceDataset2.Items.Count > 0)
                 {
                     this.m_comboBoxSourceDataset2.SelectedIndex = 0;
                 }
