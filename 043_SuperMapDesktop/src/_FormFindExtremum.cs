@@ -452,7 +452,10 @@ namespace SuperMap.Desktop
 						fieldValues.Clear();
 						fieldValues.Add("ExtremumType", "Min");
 						recordset.AddNew(geoPoint3D,fieldValues);
-						
+						if (recordset.Batch == null)
+						{
+							recordset.Update();
+						}
 						CommonToolkit.ReleaseGeometry(ref geoPoint3D);
 						minValueCount--;
 					}
