@@ -847,8 +847,7 @@ namespace SuperMap.Desktop
                                     dicExtremumInfo.Add(region.ID, extremumInfo);
                                 }
                             }
-                            // Each region is released as soon as its search is done.
-                            CommonToolkit.ReleaseGeometry(ref region);
+                            // The passed-in regions are not released here, but after a successful run or on Cancel.
                         }
 
                         string message = string.Empty;
@@ -1223,6 +1222,10 @@ namespace SuperMap.Desktop
                             newValues.Add("ExtremumType", "Min");
                             newValues.Add("RegionID", item.Key);
                             recordset.AddNew(point, newValues);
+                            if (recordset.Batch == null)
+                            {
+                                recordset.Update();
+                            }
                             CommonToolkit.ReleaseGeometry(ref point);
 
                             minCount--;
@@ -1312,6 +1315,10 @@ namespace SuperMap.Desktop
                                 newValues.Add("ExtremumType", "Min");
                                 newValues.Add("RegionID", regionID);
                                 recordset.AddNew(point, newValues);
+                                if (recordset.Batch == null)
+                                {
+                                    recordset.Update();
+                                }
                                 CommonToolkit.ReleaseGeometry(ref point);
 
                                 minCount--;
