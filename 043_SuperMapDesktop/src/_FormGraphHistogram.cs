@@ -372,7 +372,7 @@ namespace SuperMap.Desktop
 					m_comboBoxFieldName.SelectedIndexChanged -= this.m_comboBoxFieldName_SelectedIndexChanged;
 					m_comboBoxDatasource.SelectedDatasource = this.m_currentDatasource;
 					m_comboBoxDataset.SelectedDataset = this.m_currentDataset;
-					if (this.m_currentDataset.Type == DatasetType.Point)
+					if (this.m_currentDataset != null && this.m_currentDataset.Type == DatasetType.Point)
 					{
 						m_comboBoxFieldName.Text = this.m_currentFieldInfo.Name;
 					}
