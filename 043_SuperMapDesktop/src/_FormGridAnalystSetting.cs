@@ -401,12 +401,21 @@ namespace SuperMap.Desktop
 
         private void Datasets_Deleted(object sender, DatasetDeletedEventArgs e)
         {
-            // The deleted name is looked up in the sender collection and compared with the clip
-            // dataset. On a match the stored choice is cleared so it does not point to a deleted
-            // dataset.
-            if (((Datasets)sender)[e.DatasetName] as DatasetVector == this.m_clipDataset)
+            // The deleted name and the sender collection are compared with the clip dataset's
+            // name and datasets. On a match the stored choice is cleared so it does not point to
+            // a deleted dataset.
+            try
             {
-                m_clipDataset = null;
+                if (this.m_clipDataset != null
+                    && string.Equals(this.m_clipDataset.Name, e.DatasetName, StringComparison.OrdinalIgnoreCase)
+                    && object.ReferenceEquals(this.m_clipDataset.Datasource.Datasets, sender))
+                {
+                    m_clipDataset = null;
+                }
+            }
+            catch (Exception exception)
+            {
+                Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
         }
 
