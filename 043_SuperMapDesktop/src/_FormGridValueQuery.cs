@@ -795,7 +795,7 @@ namespace SuperMap.Desktop
                             Dictionary<string, object> values = new Dictionary<string, object>();
                             // The same recordset field is disposed after the catch, so it is
                             // released even if writing a row throws.
-                            recordset = dataset.GetRecordset(false, CursorType.Static);
+                            recordset = dataset.GetRecordset(false, CursorType.Dynamic);
                             double dx = 0, dy = 0, dz = 0;
                             object value = null;
                             foreach (DataGridViewRow viewRow in this.m_dataGridViewPointInfos.Rows)
