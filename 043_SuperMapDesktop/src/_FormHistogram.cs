@@ -355,6 +355,27 @@ namespace SuperMap.Desktop
                 // The text box shows the analyst's default segment count instead of the designer
                 // value of 10.
                 this.m_textBoxSegmentCount.Value = this.m_analyst.Setting.SegmentCount;
+
+                this.m_autoCaculate = this.m_checkBoxAutoCaculate.Checked;
+                this.SelectDataset(dataset);
+                for (int i = 0; i < this.m_comboBoxFieldName.Items.Count; i++)
+                {
+                    ComboBoxItem fieldItem = this.m_comboBoxFieldName.Items[i] as ComboBoxItem;
+                    if (fieldItem != null && String.Equals(fieldItem.Name, fieldName))
+                    {
+                        this.m_comboBoxFieldName.SelectedIndex = i;
+                        break;
+                    }
+                }
+
+                this.Dataset = this.m_comboBoxDataset.SelectedDataset;
+                this.FieldName = this.m_comboBoxFieldName.Text;
+                this.SegmentCount = (int)this.m_textBoxSegmentCount.Value;
+                this.FunctionType = (FunctionType)this.m_comboBoxFunctionType.SelectedItem;
+                this.ShowStatisticInfo = m_checkBoxShowStatisticInfo.Checked;
+
+                //×¢²áÏà¹ØÊÂ¼ş
+                this.RegisterEvents();
             }
             catch (Exception exception)
             {
@@ -387,6 +408,8 @@ namespace SuperMap.Desktop
                 //³õÊ¼»¯Êı¾İÔ´
                 this.InitializeDatasource(dataset);
                 
+                this.SelectDataset(dataset);
+
                 // These values are read from the controls after InitializeDatasource has selected
                 // a dataset and field, so they match what the user sees.
                 this.Dataset = this.m_comboBoxDataset.SelectedDataset;
@@ -1039,6 +1062,30 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
+        }
+
+        /// <summary>
+        /// Selects the given dataset in the dataset combo box and refreshes the field list.
+        /// </summary>
+        /// <param name="dataset">Dataset.</param>
+        private void SelectDataset(Dataset dataset)
+        {
+            int originalIndex = this.m_comboBoxDataset.SelectedIndex;
+            bool found = false;
+            for (int i = 0; i < this.m_comboBoxDataset.Items.Count; i++)
+            {
+                this.m_comboBoxDataset.SelectedIndex = i;
+                if (ReferenceEquals(this.m_comboBoxDataset.SelectedDataset, dataset))
+                {
+                    found = true;
+                    break;
+                }
+            }
+            if (!found)
+            {
+                this.m_comboBoxDataset.SelectedIndex = originalIndex;
+            }
+            this.InitializeFieldName(this.m_comboBoxDataset.SelectedDataset as DatasetVector);
         }
 
         /// <summary>
