@@ -358,14 +358,14 @@ namespace SuperMap.Desktop
                                     // The field value is round-tripped through its string form; a
                                     // null value or text that does not parse leaves AppendHeight
                                     // unset rather than stopping the import.
-                                    if (double.TryParse(recordset.GetFieldValue(this.m_comboBoxFieldAddHeight.Text).ToString(), out value))
+                                    if (double.TryParse(Convert.ToString(recordset.GetFieldValue(this.m_comboBoxFieldAddHeight.Text)), out value))
                                     {
                                         resultData.AppendHeight = value;
                                     }
                                 }
                                 if (!string.IsNullOrEmpty(this.m_comboBoxRadius.Text))
                                 {
-                                    if (double.TryParse(recordset.GetFieldValue(this.m_comboBoxRadius.Text).ToString(), out value))
+                                    if (double.TryParse(Convert.ToString(recordset.GetFieldValue(this.m_comboBoxRadius.Text)), out value))
                                     {
                                         resultData.ViewRadius = value;
                                     }
@@ -373,7 +373,7 @@ namespace SuperMap.Desktop
 
                                 if (!string.IsNullOrEmpty(this.m_comboBoxStartAngle.Text))
                                 {
-                                    if (double.TryParse(recordset.GetFieldValue(this.m_comboBoxStartAngle.Text).ToString(), out value))
+                                    if (double.TryParse(Convert.ToString(recordset.GetFieldValue(this.m_comboBoxStartAngle.Text)), out value))
                                     {
                                         resultData.StartAngle = value;
                                     }
@@ -381,7 +381,7 @@ namespace SuperMap.Desktop
 
                                 if (!string.IsNullOrEmpty(this.m_comboBoxViewAngle.Text))
                                 {
-                                    if (double.TryParse(recordset.GetFieldValue(this.m_comboBoxViewAngle.Text).ToString(), out value))
+                                    if (double.TryParse(Convert.ToString(recordset.GetFieldValue(this.m_comboBoxViewAngle.Text)), out value))
                                     {
                                         resultData.ViewAngle = value;
                                     }
