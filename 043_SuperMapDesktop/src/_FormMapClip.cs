@@ -1426,7 +1426,7 @@ namespace SuperMap.Desktop
             try
             {
                 // The layer is added only when the clip really produced the target dataset. A
-                // layer whose clip failed is simply removed from the group, not replaced.
+                // layer whose clip failed is not removed from the group by the caller.
                 if (layerData.IsClip
                     && layerData.SettingData.TargetDatasource.Datasets.Contains(layerData.SettingData.TargetDatasetName))
                 {
@@ -1980,7 +1980,8 @@ namespace SuperMap.Desktop
                                             // because the saved map is an XML copy with its own
                                             // layer objects. Every top-level layer with this
                                             // caption is replaced.
-                                            if (findLayer.Caption == item.ClipLayer.Caption)
+                                            if (findLayer.Caption == item.ClipLayer.Caption
+                                                && item.SettingData.TargetDatasource.Datasets.Contains(item.SettingData.TargetDatasetName))
                                             {
                                                 // 获取原来图层的位置索引
                                                 int layerIndex = layers.IndexOf(findLayer);
@@ -2074,7 +2075,8 @@ namespace SuperMap.Desktop
 
                         // Matching is by caption, as in the top-level loop, because these layers
                         // come from the XML copy.
-                        if (findLayer.Caption == origionLayer.Caption)
+                        if (findLayer.Caption == origionLayer.Caption
+                            && layerData.SettingData.TargetDatasource.Datasets.Contains(layerData.SettingData.TargetDatasetName))
                         {
                             //获取原来图层的位置索引
                             int layerIndex = layers.IndexOf(findLayer);
