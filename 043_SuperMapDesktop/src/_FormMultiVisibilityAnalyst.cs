@@ -2514,8 +2514,8 @@ namespace SuperMap.Desktop
                 {
                     // The helper's return value is negated, so "succeed" being true sends the run
                     // to the failure branch. CalculateEachVisibility starts hasError as true and
-                    // never clears it, so it returns true even after an exception it caught. That
-                    // means this path always reaches the success branch.
+                    // clears it when it catches an exception, so this path reaches the success
+                    // branch only when no exception occurred.
                     succeed = !CalculateEachVisibility(barrierPoints, out txtResults);
                     foreach (DataGridViewRow row in m_dataGridViewPointInfos.SelectedRows)
                     {
@@ -3188,6 +3188,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception exception)
             {
+                hasError = false;
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
             return hasError;
@@ -3249,6 +3250,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception exception)
             {
+                hasError = false;
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
             return hasError;
@@ -3724,6 +3726,7 @@ namespace SuperMap.Desktop
                     SetPointSelectedState(row, true);
                     m_preSelectedRows.Add(row);
                 }
+                CheckButtonSetUnitValueEnabled();
             }
             catch (Exception exception)
             {
