@@ -29,9 +29,9 @@ namespace SuperMap.Desktop
         private void _FormOverlayAnalyst_Load(object sender, EventArgs e)
         {
             InitializeResource();
-            // Until this event first fires, the OK button keeps its designer state, which is
-            // enabled.
+            // The OK button takes the control's current state here, then follows its changes.
             m_overlaystAnalystControl.ButtonOKEnableChanged += new EventHandler(m_overlaystAnalystControl_ButtonOKEnableChanged);
+            m_overlaystAnalystControl_ButtonOKEnableChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
