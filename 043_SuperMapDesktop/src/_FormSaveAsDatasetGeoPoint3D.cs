@@ -98,6 +98,7 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
