@@ -107,11 +107,11 @@ namespace SuperMap.Desktop
             // 设置默认参数值
             this.m_nTextBoxBaseValue.Value = 0;
             // The parameter object is set separately from the text boxes because handlers read it
-            // back on LostFocus to restore the last accepted value. The smoothness of 3 here
-            // differs from the box value of 2 and is never copied from the box in the code shown.
+            // back on LostFocus to restore the last accepted value. The smoothness here is taken
+            // from the box value of 2 and then follows valid entries typed in the box.
             this.m_extractPrarm.DatumValue = 0;
             this.m_nTextBoxSmoothFactor.Value = 2;
-            this.m_extractPrarm.Smoothness = 3;
+            this.m_extractPrarm.Smoothness = (Int32)this.m_nTextBoxSmoothFactor.Value;
             this.m_nTextBoxFilterParam.Value = 0;
             this.m_extractPrarm.ResampleTolerance = 0;
             this.m_comboBoxSmoothMethod.SelectedItem = SpatialAnalystResources.String_SmoothMethod_None;
@@ -716,6 +716,10 @@ namespace SuperMap.Desktop
             {
                 try
                 {              
+                    if (this.m_nTextBoxSmoothFactor.CurrentErrorType == TextBoxNumeric.ErrorType.None && this.m_nTextBoxSmoothFactor.Text != string.Empty)
+                    {
+                        this.m_extractPrarm.Smoothness = (Int32)this.m_nTextBoxSmoothFactor.Value;
+                    }
                     this.SetOKButtonEnable();
                 }
                 catch (Exception ex)
