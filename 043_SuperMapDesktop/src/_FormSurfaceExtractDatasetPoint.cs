@@ -187,17 +187,27 @@ namespace SuperMap.Desktop
 						}
 					}
 					Recordset recordset = datasetvector.GetRecordset(false, CursorType.Static);
-					if (recordset != null && recordset.RecordCount > 0)
+					try
 					{
-						recordset.MoveFirst();
-						while (!recordset.IsEOF)
+						if (recordset != null && recordset.RecordCount > 0)
 						{
-							// GetFieldValue is called with -1 when the selected field is not found
-							// in FieldInfos; any exception here lands in the silent catch and
-							// leaves the result list empty.
-							decimal val = Convert.ToDecimal(recordset.GetFieldValue(fieldIndex));
-							listValue.Add(val);
-							recordset.MoveNext();
+							recordset.MoveFirst();
+							while (!recordset.IsEOF)
+							{
+								// GetFieldValue is called with -1 when the selected field is not found
+								// in FieldInfos; any exception here lands in the silent catch and
+								// leaves the result list empty.
+								decimal val = Convert.ToDecimal(recordset.GetFieldValue(fieldIndex));
+								listValue.Add(val);
+								recordset.MoveNext();
+							}
+						}
+					}
+					finally
+					{
+						if (recordset != null)
+						{
+							recordset.Dispose();
 						}
 					}
 					listValue.Sort();
