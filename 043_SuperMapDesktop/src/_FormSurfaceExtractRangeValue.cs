@@ -219,10 +219,10 @@ namespace SuperMap.Desktop
                 int count = 0;
                 if (span > 0)
                 {
-                    // Truncates the grid range before dividing, so the count matches
+                    // Truncates the quotient of range and span, so the count matches
                     // GetResultCount for the default span. Example: range 1000 with span 80 gives
                     // 1000 / 80 = 12.5, so the count is 13.
-                    count = ((int)(Math.Truncate(this.m_datasetGrid.MaxValue - this.m_datasetGrid.MinValue) / span)) + 1;
+                    count = ((int)Math.Truncate((this.m_datasetGrid.MaxValue - this.m_datasetGrid.MinValue) / span)) + 1;
                 }
 
                 this.m_nTextBoxEndValue.Value = this.m_datasetGrid.MaxValue;
@@ -366,9 +366,12 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Recomputes the span when leaving the count box, whatever the focus state during
-                // typing.
-                this.m_nTextBoxIsoSpan.Value = this.GetResultSpan();
+                // Recomputes the span when leaving the count box if the count no longer matches
+                // the span, whatever the focus state during typing.
+                if (this.GetResultCount() != (int)this.m_nTextBoxIsoCount.Value)
+                {
+                    this.m_nTextBoxIsoSpan.Value = this.GetResultSpan();
+                }
             }
             catch (System.Exception ex)
             {
