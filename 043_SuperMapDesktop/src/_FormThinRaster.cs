@@ -122,7 +122,9 @@ namespace SuperMap.Desktop
                 // On a datasource switch, the current name is replaced by one that is free in the
                 // new datasource, so the name check in SetOKButtonEnabled can pass.
                 this.m_textBoxResultDataset.Text = datasource.Datasets.GetAvailableDatasetName(this.m_textBoxResultDataset.Text);
+                this.m_resultDatasetName = this.m_textBoxResultDataset.Text.Trim();
             }
+            this.SetOKButtonEnabled();
         }
 
         /// <summary>
