@@ -2058,7 +2058,7 @@ namespace SuperMap.Desktop
                         }
                     }
                 }
-                else
+                else if (args.Layer.Dataset is DatasetGrid)
                 {
                     this.m_toolStripComboBoxQueryLayer.Items.Add(new ComboBoxItem(args.Layer, args.Layer.Caption));
                     if (m_toolStripComboBoxQueryLayer.SelectedIndex == -1)
@@ -2102,6 +2102,10 @@ namespace SuperMap.Desktop
         {
             try
             {
+                if (!(args.Layer.Dataset is DatasetGrid))
+                {
+                    return;
+                }
                 this.m_toolStripComboBoxQueryLayer.Items.Add(new ComboBoxItem(args.Layer, args.Layer.Caption));
                 if (m_toolStripComboBoxQueryLayer.SelectedIndex == -1)
                 {
