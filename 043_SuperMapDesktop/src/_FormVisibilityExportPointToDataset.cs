@@ -82,6 +82,7 @@ namespace SuperMap.Desktop
                     {
                         textBox.Text = this.m_beforeFieldName;
                         this.m_errorProvider.Clear();
+                        this.CheckButtonOKEnabled();
                     }
                 }
             }
@@ -112,6 +113,7 @@ namespace SuperMap.Desktop
                         // not only this one.
                         this.m_errorProvider.Clear();
                     }
+                    this.CheckButtonOKEnabled();
                 }
             }
             catch (Exception ex)
