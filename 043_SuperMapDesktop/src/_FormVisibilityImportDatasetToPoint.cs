@@ -322,7 +322,7 @@ namespace SuperMap.Desktop
                                 double appendHeight = 0;
                                 // If parsing fails the height stays 0. For example "12.5" gives
                                 // 12.5, while an empty or non-numeric value gives 0.
-                                double.TryParse(recordset.GetFieldValue(this.AddHeightFieldName).ToString(), out appendHeight);
+                                double.TryParse(Convert.ToString(recordset.GetFieldValue(this.AddHeightFieldName)), out appendHeight);
                                 pointAnalystData.AppendHeight = appendHeight;
                             }
                             if (!string.IsNullOrEmpty(this.RoleFieldName))
