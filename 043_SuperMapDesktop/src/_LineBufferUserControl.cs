@@ -1081,6 +1081,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
+                buffersResult = false;
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
             }
             return buffersResult;
@@ -1096,10 +1097,10 @@ namespace SuperMap.Desktop
             try
             {
                 DatasetVector sourceDataset = m_comboBoxSourceDataset.SelectedDataset as DatasetVector;
-                resultDataset.PrjCoordSys = sourceDataset.PrjCoordSys;
 
                 if (sourceDataset != null)
                 {
+                    resultDataset.PrjCoordSys = sourceDataset.PrjCoordSys;
                     buffersResult = BufferAnalyst.CreateBuffer(sourceDataset,
                                                                resultDataset,
                                                                m_bufferAnalystParameter,
@@ -1113,6 +1114,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
+                buffersResult = false;
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
             }
             return buffersResult;
