@@ -649,6 +649,11 @@ namespace SuperMap.Desktop
                 if (this.m_comboBoxFieldRadius.Items.Count > 0)
                 {
                     this.m_comboBoxFieldRadius.SelectedIndex = 0;
+
+                    if (this.m_radioButtonFieldRadius.Checked)
+                    {
+                        m_bufferAnalystParameter.LeftDistance = this.m_comboBoxFieldRadius.Text;
+                    }
                 }
             }
             catch (Exception ex)
@@ -818,6 +823,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
+                bResult = false;
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
             }
 
@@ -851,6 +857,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception ex)
             {
+                bResult = false;
                 Application.ActiveApplication.Output.Output(ex, InfoType.Exception, funID);
             }
 
