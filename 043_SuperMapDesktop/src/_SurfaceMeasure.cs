@@ -262,14 +262,15 @@ namespace SuperMap.Desktop
                 {
                     // The action is reset to Select with tracking mode Track before the measure
                     // action is chosen. Area and volume both draw with RegionSurfaceVolume.
-                    // Distance uses RegionOrPartRegionMeasure.
+                    // Distance uses CreatePolyline.
+                    this.m_inSetmeasure = true;
                     this.m_mapControl.Action = SuperMap.UI.Action.Select;
                     this.m_mapControl.TrackMode = TrackMode.Track;
                     if (this.m_measureType != _MeasureType.None)
                     {
                         if (m_measureType == _MeasureType.Distance)
                         {
-                            this.m_mapControl.Action = SuperMap.UI.Action.RegionOrPartRegionMeasure;
+                            this.m_mapControl.Action = SuperMap.UI.Action.CreatePolyline;
                         }
                         else
                         {
@@ -292,6 +293,10 @@ namespace SuperMap.Desktop
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+            }
+            finally
+            {
+                this.m_inSetmeasure = false;
             }
         }
 
