@@ -147,15 +147,18 @@ namespace SuperMap.Plot
                             // The first element with a matching ID wins.
                             for (i = 0; i < arr.Length; i++)
                             {
-                                if (gmt.ID == arr[i].ID)
+                                if (null != arr[i] && gmt.ID == arr[i].ID)
                                 {
                                     targetObj = arr[i];
                                     break;
                                 }
                             }
 
-                            recordset.SetGeometry(targetObj);
-                            recordset.Update();
+                            if (null != targetObj)
+                            {
+                                recordset.SetGeometry(targetObj);
+                                recordset.Update();
+                            }
                         }
                         while (recordset.MoveNext());
                     }
