@@ -483,9 +483,11 @@ namespace SuperMap.Desktop
                     for (int i = 0; i < labels.ChildNodes.Count; i++)
                     {
                         XmlNode currentNode = labels.ChildNodes[i];
-                        // The Label element is found by TemplatePath alone; Class and GeometryType
-                        // are not compared here.
-                        if (currentNode.Attributes["TemplatePath"].Value.Equals(templatePath))
+                        // The checked template's Label element is used when there is one;
+                        // otherwise the Label element is found by TemplatePath alone. Class and
+                        // GeometryType are not compared here.
+                        XmlNode checkedLabel = m_listViewLabels.CheckedItems.Count > 0 ? m_listViewLabels.CheckedItems[0].Tag as XmlNode : null;
+                        if (checkedLabel != null ? currentNode == checkedLabel : currentNode.Attributes["TemplatePath"].Value.Equals(templatePath))
                         {
                             isLocation = true;
                             if (count > 0)
@@ -616,10 +618,11 @@ namespace SuperMap.Desktop
 
                                 #endregion 
                             }
-                            else
+                            else if (!this.m_checkBoxIsUserFilter.Checked)
                             {
                                 // An empty grid removes the whole Feature element for this class
-                                // and geometry type instead of leaving an empty one.
+                                // and geometry type instead of leaving an empty one, unless the
+                                // custom filter is in use, whose element holds the saved filter.
                                 scaleNode.RemoveChild(scaleNode.ChildNodes[i]);
                             }
                             m_targetDoc.Save(m_targetPath);
@@ -1028,6 +1031,7 @@ namespace SuperMap.Desktop
                 string class_ = (string)(this.m_comboBoxFeatureClass.SelectedItem as ComboBoxItem).Data;
                 string geoType = (this.m_comboBoxFeatureType.SelectedItem as ComboBoxItem).Data.ToString();
                 string templatePath = (this.m_comboBoxTemplate.SelectedItem as ComboBoxItem).Data as string;
+                string filterText = nodeType.Equals("Labels") ? m_richTextBoxLabelFilter.Text : m_richTextBoxFilter.Text;
 
                 XmlNode root = m_targetDoc.SelectSingleNode("root");
                 // nodeType is "Features" or "Labels", the name of a container under the scale
@@ -1069,7 +1073,7 @@ namespace SuperMap.Desktop
                                 scaleNode.ChildNodes[i].RemoveAll();
                                 (scaleNode.ChildNodes[i] as XmlElement).SetAttribute("Class", class_);
                                 (scaleNode.ChildNodes[i] as XmlElement).SetAttribute("GeometryType", geoType);
-                                (scaleNode.ChildNodes[i] as XmlElement).SetAttribute("Filter", m_richTextBoxFilter.Text);
+                                (scaleNode.ChildNodes[i] as XmlElement).SetAttribute("Filter", m_richTextBoxLabelFilter.Text);
                                 (scaleNode.ChildNodes[i] as XmlElement).SetAttribute("LabelName", _name);
                                 (scaleNode.ChildNodes[i] as XmlElement).SetAttribute("TemplatePath", templatePath);
                                 break;
@@ -1078,7 +1082,7 @@ namespace SuperMap.Desktop
                     }
                 }
                 #endregion
-                if (!isLocation && !string.IsNullOrEmpty(m_richTextBoxFilter.Text))
+                if (!isLocation && !string.IsNullOrEmpty(filterText))
                 {
                     if (scaleNode == null)
                     {
@@ -1093,7 +1097,7 @@ namespace SuperMap.Desktop
                     XmlElement node = m_targetDoc.CreateElement(nodeType.Substring(0, nodeType.Length - 1));
                     node.SetAttribute("Class", class_);
                     node.SetAttribute("GeometryType", geoType);
-                    node.SetAttribute("Filter", m_richTextBoxFilter.Text);
+                    node.SetAttribute("Filter", filterText);
                     if (nodeType.Equals("Labels"))
                     {
                         node.SetAttribute("LabelName", _name);
@@ -1160,7 +1164,12 @@ namespace SuperMap.Desktop
             {
                 ListViewItem item = m_listViewLabels.SelectedItems[0];
                 XmlElement label = item.Tag as XmlElement;
-                label.SetAttribute("LabelName", item.Text);
+                if (e.Label != null)
+                {
+                    label.SetAttribute("LabelName", e.Label);
+                    m_targetDoc.Save(m_targetPath);
+                    CommonToolkit.MappingSpecificationWrap.ReloadEmapDisplayStandard();
+                }
             }
             catch (System.Exception ex)
             {
