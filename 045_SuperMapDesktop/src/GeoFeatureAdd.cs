@@ -176,11 +176,12 @@ namespace SuperMap.Desktop
                 else
                 {
                     bool isOKEnabled = true;
-                    // Only the name column's ErrorText blocks OK. Errors on the code columns do
-                    // not disable it.
+                    // An ErrorText on the name column or on either code column blocks OK.
                     for (int i = 0; i < this.m_dataGridViewFeatures.RowCount; i++)
                     {
-                        if (!string.IsNullOrEmpty(this.m_dataGridViewFeatures[this.m_columnFeatureName.Index, i].ErrorText))
+                        if (!string.IsNullOrEmpty(this.m_dataGridViewFeatures[this.m_columnFeatureName.Index, i].ErrorText)
+                            || !string.IsNullOrEmpty(this.m_dataGridViewFeatures[this.m_columnGB06ID.Index, i].ErrorText)
+                            || !string.IsNullOrEmpty(this.m_dataGridViewFeatures[this.m_columnGB92.Index, i].ErrorText))
                         {
                             isOKEnabled = false;
                             break;
