@@ -23,11 +23,14 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun( FunctionID.DatasetGridCalculateExtremum);
 
                 string strMessage = string.Empty;
-                // Every active dataset is cast to a grid, so a non-grid selection throws and ends
-                // the loop in the outer catch.
+                // Active datasets that are not grids are skipped.
                 foreach (SuperMap.Data.Dataset ds in Application.ActiveDatasets)
                 {
-                    SuperMap.Data.DatasetGrid dsGrid = (SuperMap.Data.DatasetGrid)ds;
+                    SuperMap.Data.DatasetGrid dsGrid = ds as SuperMap.Data.DatasetGrid;
+                    if (dsGrid == null)
+                    {
+                        continue;
+                    }
 
                     //日志
                     Application.ActiveApplication.UserInfoManage.FunctionStart( FunctionID.DatasetGridCalculateExtremum);
@@ -42,7 +45,7 @@ namespace SuperMap.Desktop
                     else
                     {
                         // Reached only when the computation returns false; dsGrid cannot be null
-                        // here because the cast above would have thrown first.
+                        // here because non-grid datasets were skipped above.
                         strMessage = string.Format(DataEditorResources.String_CalculateExtremum_Failed, dsGrid.Name);
 
                         //日志
