@@ -361,6 +361,7 @@ namespace SuperMap.Desktop
                         }
 
                         m_currentNum = i + 1;
+                        bConvert = false;
 
                         Dataset sourceDataset = datasets[i];
                         // The handler is attached per dataset and removed after it, so only the
