@@ -103,8 +103,9 @@ namespace SuperMap.Desktop
 			{
 				string strValue = string.Empty;
 				// A third or later row copies every empty cell from the row above it, except the
-				// template dataset cell. That cell's choices depend on its own row's template
-				// source, so a copied value could fall outside its list.
+				// template dataset cell and the target dataset name. The template dataset choices
+				// depend on its own row's template source, so a copied value could fall outside its
+				// list; the name is instead built fresh for the row's target source.
 				if (e.RowIndex > 1)
 				{
 					// The rows read here are RowIndex-2 and RowIndex-1, so with the editable new
@@ -113,13 +114,14 @@ namespace SuperMap.Desktop
 					DataGridViewRow gridViewRowCur = m_dataGridView.Rows[e.RowIndex - 1];
 
 					int iColumnIndex = m_dataGridView.Columns.IndexOf(m_columnTemplateDataset);
+					int iNameIndex = m_dataGridView.Columns.IndexOf(m_columnDataset);
 					m_dataGridView.Columns.IndexOf(m_columnTemplateDatasource);
 					for (int i = 0; i < gridViewRowPre.Cells.Count; i++)
 					{
 						// A null EditedFormattedValue makes the following Equals call throw; the
 						// outer catch then silently abandons filling the whole row.
 						strValue = gridViewRowCur.Cells[i].EditedFormattedValue as string;
-						if (strValue.Equals(string.Empty) && i != iColumnIndex)
+						if (strValue.Equals(string.Empty) && i != iColumnIndex && i != iNameIndex)
 						{
 							try
 							{
@@ -134,6 +136,12 @@ namespace SuperMap.Desktop
 							}
 
 						}
+					}
+					strValue = gridViewRowCur.Cells[iNameIndex].EditedFormattedValue as string;
+					string strTarget = gridViewRowCur.Cells[m_dataGridView.Columns.IndexOf(m_columnDatasource)].Value as string;
+					if (string.IsNullOrEmpty(strValue) && !string.IsNullOrEmpty(strTarget))
+					{
+						gridViewRowCur.Cells[iNameIndex].Value = Application.ActiveApplication.Workspace.Datasources[strTarget].Datasets.GetAvailableDatasetName("New_Templet_" + (e.RowIndex - 1));
 					}
 				}
 				else
