@@ -298,6 +298,10 @@ namespace SuperMap.Desktop
                                 // Copying can throw when the value does not fit the target cell,
                                 // so each cell is tried separately and left empty on failure.
                                 newRow.Cells[i].Value = previousNewRow.Cells[i].Value;
+                                if (i == m_dataGridView.Columns.IndexOf(m_columnDataset) && newRow.Cells[i].Value is string)
+                                {
+                                    newRow.Cells[i].Value = GetUniqueRowDatasetName(newRow.Cells[i].Value as string, newRow.Index);
+                                }
                             }
                             catch
                             { }
@@ -440,6 +444,45 @@ namespace SuperMap.Desktop
         #endregion
 
         #region 自定义方法
+        /// <summary>
+        /// 获取在数据源及其他行中都不重复的数据集名
+        /// </summary>
+        private string GetUniqueRowDatasetName(string name, int rowIndex)
+        {
+            int datasetColumn = m_dataGridView.Columns.IndexOf(m_columnDataset);
+            int datasourceColumn = m_dataGridView.Columns.IndexOf(m_columnDatasource);
+            string alias = m_dataGridView[datasourceColumn, rowIndex].Value as string;
+            Datasource datasource = null;
+            if (alias != null && alias.Length > 0)
+            {
+                datasource = Application.ActiveApplication.Workspace.Datasources[alias];
+            }
+            string result = name;
+            int suffix = 1;
+            while (true)
+            {
+                if (datasource != null)
+                {
+                    result = datasource.Datasets.GetAvailableDatasetName(result);
+                }
+                bool exists = false;
+                foreach (DataGridViewRow row in m_dataGridView.Rows)
+                {
+                    if (row.Index != rowIndex && string.Equals(row.Cells[datasetColumn].Value as string, result, StringComparison.OrdinalIgnoreCase))
+                    {
+                        exists = true;
+                        break;
+                    }
+                }
+                if (!exists)
+                {
+                    return result;
+                }
+                result = name + "_" + suffix;
+                suffix++;
+            }
+        }
+
         /// <summary>
         /// 获取默认数据集名
         /// </summary>
