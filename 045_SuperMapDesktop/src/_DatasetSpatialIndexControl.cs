@@ -261,6 +261,7 @@ namespace SuperMap.Desktop
             try
             {
                 int iOldRow = this.m_dataGridView.Rows.Count;
+                this.bChanged = false;
                 foreach (Dataset dataset in datasets)
                 {
                     bool repeat = false;
