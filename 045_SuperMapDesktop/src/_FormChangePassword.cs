@@ -65,6 +65,7 @@ namespace SuperMap.Desktop
             this.m_textBoxCurrentPassword.Name = "m_textBoxCurrentPassword";
             this.m_textBoxCurrentPassword.Size = new System.Drawing.Size(179, 21);
             this.m_textBoxCurrentPassword.TabIndex = 1;
+            this.m_textBoxCurrentPassword.UseSystemPasswordChar = true;
             // 
             // m_labelNewPassword
             // 
@@ -81,6 +82,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNewPassword.Name = "m_textBoxNewPassword";
             this.m_textBoxNewPassword.Size = new System.Drawing.Size(179, 21);
             this.m_textBoxNewPassword.TabIndex = 3;
+            this.m_textBoxNewPassword.UseSystemPasswordChar = true;
             // 
             // m_labelNewPasswordConfirm
             // 
@@ -97,6 +99,7 @@ namespace SuperMap.Desktop
             this.m_textBoxNewPasswordConfirm.Name = "m_textBoxNewPasswordConfirm";
             this.m_textBoxNewPasswordConfirm.Size = new System.Drawing.Size(179, 21);
             this.m_textBoxNewPasswordConfirm.TabIndex = 5;
+            this.m_textBoxNewPasswordConfirm.UseSystemPasswordChar = true;
             // 
             // m_buttonOK
             // 
