@@ -477,6 +477,7 @@ namespace SuperMap.Desktop
 			bool bSuccess = true;
 
 			bool bFollowedWithSameOperation = false;
+			DialogResult followedResult = DialogResult.None;
 			try
 			{
 				// A private workspace holds the files picked from disk, so opening them here does
@@ -555,10 +556,10 @@ namespace SuperMap.Desktop
 							if (hasOpened)
 							{
 								string strMsg = string.Format(DataViewResources.String_CompactDatasourceTip, datasource.Alias);
-								DialogResult result = DialogResult.None;
+								DialogResult result = followedResult;
 								// Once the user ticks the repeat option, no more prompts are shown
-								// and result stays None, so every later datasource with open
-								// datasets is skipped rather than closed.
+								// and the last answer is reused for every later datasource with
+								// open datasets.
 								if (!bFollowedWithSameOperation)
 								{
 									if (func == null)
@@ -568,6 +569,7 @@ namespace SuperMap.Desktop
 									// DoCompact runs through the progress form's DoWork, so the
 									// prompt is marshalled to the dialog's thread with Invoke.
 									result = (DialogResult)this.Invoke(func);
+									followedResult = result;
 								}
 								if (result == DialogResult.OK)
 								{
