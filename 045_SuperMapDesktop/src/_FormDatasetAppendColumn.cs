@@ -773,13 +773,23 @@ namespace SuperMap.Desktop
 						rowIndex = this.m_dataGridViewAddFields.Rows.Add();
 						this.m_dataGridViewAddFields[0, rowIndex].Value = false;
 						this.m_dataGridViewAddFields[1, rowIndex].Value = item.Name;
-						// The target name starts out equal to the source name. Users can edit only
-						// this column, because the others are read-only.
-						this.m_dataGridViewAddFields[2, rowIndex].Value = item.Name;
+						// The target name starts out equal to the source name, suffixed when the
+						// target already has that name. Users can edit only this column, because
+						// the others are read-only.
+						string newName = item.Name;
+						int suffix = 1;
+						while (desFieldInfos.IndexOf(newName) != -1)
+						{
+							newName = item.Name + "_" + suffix;
+							suffix++;
+						}
+						this.m_dataGridViewAddFields[2, rowIndex].Value = newName;
 						this.m_dataGridViewAddFields[3, rowIndex].Value = CommonToolkit.FieldTypeWrap.GetFieldTypeName(item.Type);
 						// The row gets a clone, so renaming the row's FieldInfo in the cell
 						// handler does not alter the source dataset's field definition.
-						this.m_dataGridViewAddFields.Rows[rowIndex].Tag = item.Clone();
+						FieldInfo rowFieldInfo = item.Clone();
+						rowFieldInfo.Name = newName;
+						this.m_dataGridViewAddFields.Rows[rowIndex].Tag = rowFieldInfo;
 					}
 
 					if (!srcState)
