@@ -484,9 +484,9 @@ namespace SuperMap.Desktop
 				this.m_comboBoxDesDataset.SelectedDataset = this.m_preSelectedDataset;
 			}
 
-			// With no preset target, the combo's default choice becomes the reference that later
-			// changes are compared against.
-			if (this.m_preSelectedDataset == null)
+			// When the combo does not show the preset target, the combo's choice becomes the
+			// reference that later changes are compared against.
+			if (this.m_preSelectedDataset != this.m_comboBoxDesDataset.SelectedDataset)
 			{
 				this.m_preSelectedDataset = this.m_comboBoxDesDataset.SelectedDataset;
 			}
