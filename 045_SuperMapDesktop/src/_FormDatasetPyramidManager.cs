@@ -25,8 +25,8 @@ namespace SuperMap.Desktop
 		private FormProgressTotalAsyn<bool> m_progressForm;
 
 		/// <summary>
-		/// Set from the progress form's cancel event or from a Stepped event. It is never reset, so
-		/// after a cancel any later build in the same dialog stops before its first dataset.
+		/// Set from the progress form's cancel event or from a Stepped event. It is cleared at the
+		/// start of each build.
 		/// </summary>
 		private bool m_cancelProgress;
 
@@ -247,6 +247,7 @@ namespace SuperMap.Desktop
 				// m_datasets, so skipped or declined rows leave the overall bar short of 100%.
 				m_totalCount = m_dataGridViewDataset.Rows.Count;
 				m_currentNum = 0;
+				m_cancelProgress = false;
 				foreach (Dataset datasetEntry in m_datasets)
 				{
 					Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.buildPyramid);
