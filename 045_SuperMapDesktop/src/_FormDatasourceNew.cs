@@ -387,6 +387,10 @@ namespace SuperMap.Desktop
                         result = DialogResult.None;
                     }
                 }
+                else
+                {
+                    result = DialogResult.None;
+                }
             }
             catch (Exception ex)
             {
