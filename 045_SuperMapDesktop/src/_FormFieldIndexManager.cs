@@ -4,6 +4,7 @@ using SuperMap.UI;
 using SuperMap.Desktop.UI;
 using SuperMap.Desktop.Properties;
 using System.Collections.Generic;
+using System.Text;
 using SuperMap.Data;
 namespace SuperMap.Desktop
 {
@@ -98,8 +99,8 @@ namespace SuperMap.Desktop
 
 				string fieldName = string.Empty;
 				string indexName = string.Empty;
-				// The limit is kept under the stated 32-byte maximum; Length counts chars, not
-				// bytes.
+				// The limit is kept under the stated 32-byte maximum; the name is measured in
+				// UTF-8 bytes.
 				int nameMaxLength = 30;//set to lower a little of the truth. ( System Max 32bytes)
 				foreach (DataGridViewRow row in m_dataGridView.SelectedRows)
 				{
@@ -114,14 +115,21 @@ namespace SuperMap.Desktop
 					// FunctionRun above counts each click once.
 					Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.DataEditorDatasetFieldIndexBuild);
 					fieldName = row.Cells[m_columnField.Index].Tag as string;
-					// The name is the field name plus a 32-char hex GUID with no dashes. For field
-					// "Name" this gives 4 + 1 + 32 = 37 chars, cut to 30, so the field name is
-					// kept whole while enough of the GUID stays to keep names apart.
-					indexName = string.Format("{0}_{1}", fieldName, Guid.NewGuid().ToString("N"));
-					if (indexName.Length > nameMaxLength)
+					// The name is the field name plus hex GUID characters with no dashes. The field
+					// part is cut to fit so at least half the limit is left for the GUID, and the
+					// GUID fills the rest: for field "Name" this gives 4 + 1 + 25 = 30 bytes.
+					string fieldPart = fieldName;
+					int fieldMaxBytes = nameMaxLength - 1 - nameMaxLength / 2;
+					while (Encoding.UTF8.GetByteCount(fieldPart) > fieldMaxBytes)
 					{
-						indexName = indexName.Substring(0, nameMaxLength);
+						fieldPart = fieldPart.Substring(0, fieldPart.Length - 1);
 					}
+					if (fieldPart.Length > 0 && char.IsHighSurrogate(fieldPart[fieldPart.Length - 1]))
+					{
+						fieldPart = fieldPart.Substring(0, fieldPart.Length - 1);
+					}
+					string guidPart = Guid.NewGuid().ToString("N").Substring(0, nameMaxLength - 1 - Encoding.UTF8.GetByteCount(fieldPart));
+					indexName = string.Format("{0}_{1}", fieldPart, guidPart);
 
 					string strOutPut = string.Empty;
 					if (data.BuildFieldIndex(new string[] { fieldName }, indexName))
