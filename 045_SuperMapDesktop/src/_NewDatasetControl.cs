@@ -1074,14 +1074,15 @@ namespace SuperMap.Desktop
                         // 数据集名称
                     else if (i == m_desDatasetColumn)
                     {
-                        // The name is lowercased before the uniqueness check, so the name stored
-                        // in the info may differ in case from the name shown in the cell.
-                        string strValue = currentRow.Cells[i].Value.ToString().ToLower();
+                        // The name keeps its case, and the unique name is written back to the
+                        // cell, so the info and the cell show the same name.
+                        string strValue = currentRow.Cells[i].Value.ToString();
                         Datasource datasource = Application.ActiveApplication.Workspace.Datasources[datasetInfo.DesDatasource];
                         // This checks against the names already in the target data store and
                         // against the other grid rows that use the same store, leaving out this
                         // row. A copied name therefore gets a free variant instead of a duplicate.
                         datasetInfo.DesDatasetname = CommonToolkit.DatasetWrap.GetAvailableDatasetName(strValue, GetAllDatasetNames(datasource, currentRow.Index));
+                        currentRow.Cells[i].Value = datasetInfo.DesDatasetname;
                     }
                         // 创建类型
                     else if (i == m_datasetTypeColumn)
