@@ -32,11 +32,11 @@ namespace compress
         {
             if (Directory.Exists(rootPath))
             {
-                string target = rootPath.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string target = rootPath.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar).TrimEnd(Path.DirectorySeparatorChar);
                 int index = target.LastIndexOf(Path.DirectorySeparatorChar);
                 // The package goes in the parent of the folder: for "C:\data\pics" and "out.zip"
-                // the target is "C:\data\out.zip". A trailing separator instead puts it inside the
-                // folder, which then gets packed too.
+                // the target is "C:\data\out.zip". A trailing separator is dropped first, so
+                // "C:\data\pics\" gives the same target.
                 target = target.Substring(0, index + 1) + name;
                 m_rootDir = new DirectoryInfo(rootPath);
                 // FileMode.Create replaces an existing package; disposing the package flushes
