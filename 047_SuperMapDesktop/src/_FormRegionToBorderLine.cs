@@ -326,11 +326,12 @@ namespace SuperMap.Desktop
                             (this.m_dataGridView[this.m_columnSrcDatasource.Index, indexRow] as DataGridViewImageAndTextCell).StringValue = dataset.Datasource.Alias;
                             this.m_dataGridView[this.m_columnSrcDatasource.Index, indexRow].Tag = dataset.Datasource;
 
-                            this.m_dataGridView[this.m_columnTarDatasource.Index, indexRow].Value = this.GetAvaliableDatasource(dataset.Datasource.Alias);
-                            // The free name is taken from the source datasource here. In
-                            // InitializeDataGridView it is taken from the chosen target
-                            // datasource.
-                            this.m_dataGridView[this.m_columnTarDataset.Index, indexRow].Value = dataset.Datasource.Datasets.GetAvailableDatasetName(dataset.Name);
+                            string targetAlias = this.GetAvaliableDatasource(dataset.Datasource.Alias);
+                            this.m_dataGridView[this.m_columnTarDatasource.Index, indexRow].Value = targetAlias;
+                            // The free name is taken from the chosen target datasource, as in
+                            // InitializeDataGridView.
+                            Datasource targetDatasource = Application.ActiveApplication.Workspace.Datasources[targetAlias];
+                            this.m_dataGridView[this.m_columnTarDataset.Index, indexRow].Value = (targetDatasource ?? dataset.Datasource).Datasets.GetAvailableDatasetName(dataset.Name);
                         }
                     }
                 }
