@@ -1379,6 +1379,10 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
+			finally
+			{
+				this.m_needUpdateProperties = true;
+			}
 		}
 
 		/// <summary>
