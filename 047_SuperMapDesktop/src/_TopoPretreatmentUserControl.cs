@@ -68,6 +68,7 @@ namespace SuperMap.Desktop
             m_textBoxExtendTolerance.ValueChanged += new TextBoxNumeric.ValueChangedEventHandler(m_textBoxExtendTolerance_ValueChanged);
             m_textBoxOvershootDanglesTolerance.ValueChanged += new TextBoxNumeric.ValueChangedEventHandler(m_textBoxOvershootDanglesTolerance_ValueChanged);
             m_textBoxVertexTolerance.ValueChanged += new TextBoxNumeric.ValueChangedEventHandler(m_textBoxVertexTolerance_ValueChanged);
+            m_textBoxSQLExpressionLine.TextChanged += new EventHandler(m_textBoxSQLExpressionLine_TextChanged);
 		}
 
 
@@ -115,6 +116,21 @@ namespace SuperMap.Desktop
                 if (m_textBoxVertexTolerance.Enabled)
                 {
                     m_topoOptions.VertexTolerance = m_textBoxVertexTolerance.Value;
+                }
+            }
+            catch (Exception ex)
+            {
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+            }
+        }
+
+        private void m_textBoxSQLExpressionLine_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (this.m_checkBoxIntersectLines.Checked)
+                {
+                    m_topoOptions.ArcFilterString = this.m_textBoxSQLExpressionLine.Text;
                 }
             }
             catch (Exception ex)
@@ -389,8 +405,9 @@ namespace SuperMap.Desktop
             {
                 m_topoOptions.AreLinesIntersected = this.m_checkBoxIntersectLines.Checked;
 
-                // The filter text is copied into the options only at the moment the box becomes
-                // checked. Unchecking leaves the last copied ArcFilterString in the options.
+                // The filter text is copied into the options when the box becomes checked and on
+                // each text change while it is checked. Unchecking leaves the last copied
+                // ArcFilterString in the options.
                 if (this.m_checkBoxIntersectLines.Checked)
                 {
                     m_topoOptions.ArcFilterString = this.m_textBoxSQLExpressionLine.Text;
@@ -452,8 +469,8 @@ namespace SuperMap.Desktop
             }
             set
             {
-                // Setting the text does not copy it into ArcFilterString. That happens only when
-                // the intersection checkbox becomes checked.
+                // Setting the text copies it into ArcFilterString through the TextChanged handler
+                // while the intersection checkbox is checked.
                 this.m_textBoxSQLExpressionLine.Text = value;
             }
         }
