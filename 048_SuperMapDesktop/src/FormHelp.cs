@@ -520,11 +520,10 @@ namespace SuperMap.Desktop
                 this.m_contextVisible.Text = HelperFormResources.String_HideContext;
                 this.m_contextVisible.ToolTipText = HelperFormResources.String_HideContext;
                 this.m_contextVisible.Image = HelperFormResources.Content_Hide;
-                if (m_currentHelpInfo != null)
+                if (m_currentHelpInfo != null && this.m_webBrowser.Url != null)
                 {
-                    // Url is null when nothing has navigated yet. The exception then goes
-                    // unhandled in this event handler, so m_currentHelpInfo being set is used as
-                    // the sign that a page was shown.
+                    // Url is null when nothing has navigated yet, so both m_currentHelpInfo and
+                    // Url being set are used as the sign that a page was shown.
                     if (File.Exists(this.m_webBrowser.Url.LocalPath))
                         this.ShowTreeNode(this.m_webBrowser.Url.LocalPath, true);
                     else
@@ -1174,7 +1173,7 @@ namespace SuperMap.Desktop
                     else if (_XMLTag.g_nHelpType != 3)
                     {
                         success = -1;
-                        path = info.LocalRoot + info.IndexPath;
+                        path = System.IO.Path.Combine(info.LocalRoot, info.IndexPath);
                         path = CommonToolkit.PathWrap.GetFullPathName(path);
                         if (System.IO.File.Exists(path))
                         {
@@ -1242,9 +1241,12 @@ namespace SuperMap.Desktop
             {
                 // m_isFormNode is raised around this navigation so that the Navigated handler does
                 // not try to sync the tree to the loading page.
-                this.m_isFormNode = true;
-                this.m_webBrowser.Url = new Uri(CommonToolkit.PathWrap.GetFullPathName(SuperMap.Desktop.Properties.HelperFormResources.String_WebLoadingURL));
-                this.m_isFormNode = false;
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                    this.m_isFormNode = true;
+                    this.m_webBrowser.Url = new Uri(CommonToolkit.PathWrap.GetFullPathName(SuperMap.Desktop.Properties.HelperFormResources.String_WebLoadingURL));
+                    this.m_isFormNode = false;
+                });
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 // A HEAD-less GET with a 30 second limit is used only as a reachability test. Any
@@ -1272,6 +1274,11 @@ namespace SuperMap.Desktop
         /// <param name="url"></param>
         private void ShowWeb(string url, HelpInfo helpInfo)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)delegate { this.ShowWeb(url, helpInfo); });
+                return;
+            }
             this.m_webBrowser.Navigate(url);
             // Recorded after navigating so that ShowURLAsyn can skip a repeat request for this
             // same topic.
