@@ -45,6 +45,7 @@ namespace PluginsManager
                 if (CurrentState == State.Stop || CurrentState==State.Faild)
                 {
                     CurrentState = State.Run;
+                    AutoResetClosed.Reset();
                     Thread m_DownloadThread = new Thread(new ThreadStart(DownloadThread));
                     m_DownloadThread.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
                     m_DownloadThread.Start();
@@ -67,8 +68,12 @@ namespace PluginsManager
         {
             try
             {
+                bool running = CurrentState == State.Run || CurrentState == State.Pause;
                 Stop();
-                AutoReset.WaitOne(5000, false);
+                if (running)
+                {
+                    AutoResetClosed.WaitOne(5000, false);
+                }
                 InitializeDownload(true);
                 //清除本地文件
                 File.Delete(FileFullName);
