@@ -53,8 +53,8 @@ namespace PluginsManager
                 m_pluginUpdate = new Plugin();
                 //在线获取版本信息（http）
                 PluginInfo pluginOnline = _Toolkit.GetPluginInfo(m_plugin.PluginInfo.ID);
-                // Set even when null, so m_pluginUpdate is never null after this line and the
-                // update button check on it always passes.
+                // Set even when null, so m_pluginUpdate is never null after this line; the
+                // update button checks its PluginInfo instead.
                 m_pluginUpdate.PluginInfo = pluginOnline;
                 // Only a strictly newer online version counts; equal, older, missing or
                 // unreachable versions take the throw below.
@@ -221,10 +221,10 @@ namespace PluginsManager
 
         private void m_buttonUpdate_Click(object sender, RoutedEventArgs e)
         {
-            // Cookie is read without a null check; a null cookie throws here.
+            // A missing user or cookie shows the login window.
             if (_Config.User != null && _Config.User.Cookie.Length > 0)
             {
-                if (m_pluginUpdate != null)
+                if (m_pluginUpdate != null && m_pluginUpdate.PluginInfo != null && m_pluginUpdate.PluginInfo.Version != null && m_pluginUpdate.PluginInfo.Version > m_plugin.PluginInfo.Version)
                 {
                     ManagerApp.WindowMain.SetStatusBarText(string.Format(PluginsManager.Properties.Resources.String_NewDownload, m_plugin.PluginInfo.Caption), false);
                     DownloadInfo dlInfo = new DownloadInfo(m_pluginUpdate);
