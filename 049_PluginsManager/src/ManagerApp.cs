@@ -719,7 +719,7 @@ namespace PluginsManager
                                 uploadData.PluginCaption = plugin.PluginInfo.Caption;
                                 uploadData.Description = plugin.PluginInfo.Description;
 
-                                UploadInfo uploadInfo = new UploadInfo(plugin, uploadData);
+                                UploadInfo uploadInfo = new UploadInfo(pluginCon, uploadData);
                                 uploadInfo.IsBeginUpload = true;
                                 uploadInfo.CurrentState = TransInfoBase.State.Finish;
 
