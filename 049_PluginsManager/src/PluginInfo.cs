@@ -616,6 +616,7 @@ namespace PluginsManager
             }
         }
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -639,8 +640,8 @@ namespace PluginsManager
                 }
                 if (typeName == typeof(PropertyChangedEventHandler).FullName)
                 {
-                    // The event field is serialized with this type, so it must be allowed even
-                    // when no handler is attached.
+                    // Cache files written earlier carry the event field with this type, so it
+                    // must still be allowed when reading them.
                     return typeof(PropertyChangedEventHandler);
                 }
                 // Any other type name in the stream stops deserialization.
