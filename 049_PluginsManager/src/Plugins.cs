@@ -407,9 +407,13 @@ namespace PluginsManager
             Plugins searchResult = new Plugins();
             try
             {
-                // Keywords are split on space, comma and semicolon; consecutive separators yield
-                // an empty keyword, which Contains matches, so every plugin is returned.
-                string[] keyWords = keyWord.ToLower().Split(' ', ',', ';');
+                // Keywords are split on space, comma and semicolon; empty entries are dropped,
+                // and a search with no words at all still matches every plugin.
+                string[] keyWords = keyWord.ToLower().Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+                if (keyWords.Length == 0)
+                {
+                    keyWords = new string[] { string.Empty };
+                }
                 int keyWordLength = keyWords.Length;
                 string itemCaption = string.Empty;
                 string itemDescription = string.Empty;
