@@ -46,7 +46,7 @@ namespace PluginsManager
 					m_score = value;
 					// num counts half-stars, 0..10. Example: range 0..10, score 7 gives 7, i.e.
 					// three full stars and one half.
-					int num = (int)(m_score * m_interval);
+					int num = (int)Math.Round((m_score - m_minScore) / m_interval);
 					try
 					{
 						// Any num outside 0..10 changes no images, but the event is still raised.
@@ -190,25 +190,25 @@ namespace PluginsManager
 			{
 				if (e.Source == m_image1)
 				{
-					Score = GetSingelValue(e.GetPosition(m_image1).X);
+					Score = m_minScore + GetSingelValue(e.GetPosition(m_image1).X);
 				}
 				else if (e.Source == m_image2)
 				{
 					// Each star before the clicked one adds two half-star units, so star 3 starts
-					// at 4 * m_interval.
-					Score = 2 * m_interval + GetSingelValue(e.GetPosition(m_image2).X);
+					// at 4 * m_interval above MinScore.
+					Score = m_minScore + 2 * m_interval + GetSingelValue(e.GetPosition(m_image2).X);
 				}
 				else if (e.Source == m_image3)
 				{
-					Score = 4 * m_interval + GetSingelValue(e.GetPosition(m_image3).X);
+					Score = m_minScore + 4 * m_interval + GetSingelValue(e.GetPosition(m_image3).X);
 				}
 				else if (e.Source == m_image4)
 				{
-					Score = 6 * m_interval + GetSingelValue(e.GetPosition(m_image4).X);
+					Score = m_minScore + 6 * m_interval + GetSingelValue(e.GetPosition(m_image4).X);
 				}
 				else if (e.Source == m_image5)
 				{
-					Score = 8 * m_interval + GetSingelValue(e.GetPosition(m_image5).X);
+					Score = m_minScore + 8 * m_interval + GetSingelValue(e.GetPosition(m_image5).X);
 				}
 			}
 			catch (System.Exception ex)
