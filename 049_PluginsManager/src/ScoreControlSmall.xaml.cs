@@ -73,10 +73,10 @@ namespace PluginsManager
             {
                 if (m_score != value && value >= m_minScore && value <= MaxScore)
                 {
-                    SetValue(ScoreProperty, value);
                     m_score = value;
+                    SetValue(ScoreProperty, value);
                     //计算image显示图片
-                    int pos = (int)(m_score * m_interval);
+                    int pos = (int)(m_score / m_interval);
                     try
                     {
                         switch (pos)
