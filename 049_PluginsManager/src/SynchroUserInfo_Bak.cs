@@ -44,7 +44,7 @@ namespace PluginsManager
 			{
 				XmlDocument doc = new XmlDocument();
 				doc.XmlResolver = null;
-				doc.Load(UserConfigPath);
+				doc.Load(_Toolkit.GetFullPath(UserConfigPath));
 				XmlNode xmlRoot = doc[ConfigRoot];
 				if (xmlRoot != null && xmlRoot.ChildNodes.Count > 0)
 				{
@@ -123,9 +123,13 @@ namespace PluginsManager
 					}
 				}
 			}
+			catch (IOException ex)
+			{
+				_Toolkit.OutputLog(ex);
+			}
 			catch (System.Exception ex)
 			{
-				File.Delete(UserDataPath);
+				File.Delete(_Toolkit.GetFullPath(UserDataPath));
 				_Toolkit.OutputLog(ex);
 			}
 			
@@ -215,7 +219,7 @@ namespace PluginsManager
 					// 将加密过的字符串写入文件
 					string txtBinart = DES.Encrypt(strXml);
 					byte[] bytes = Encoding.Unicode.GetBytes(txtBinart);
-					using (FileStream fStream = new FileStream(UserDataPath, FileMode.Create))
+					using (FileStream fStream = new FileStream(_Toolkit.GetFullPath(UserDataPath), FileMode.Create))
 					{
 						fStream.Write(bytes, 0, bytes.Length);
 					}
