@@ -32,6 +32,7 @@ namespace PluginsManager
             {
                 this.m_listBoxPreview.Items.Add(new PrevewImageControl());
             }
+            this.m_uploadData = new UploadData();
             if ((this.m_plugin.PluginInfo.LogoLocalPath.Length > 0) && File.Exists(this.m_plugin.PluginInfo.LogoLocalPath))
             {
                 try
@@ -158,7 +159,7 @@ namespace PluginsManager
                     catch
                     {
                     }
-                    if ((version == null) || (((bool)this.m_radioButtonUpdate.IsChecked) && ((this.m_detailInfo != null) && (version <= this.m_detailInfo.Version))))
+                    if ((version == null) || (((bool)this.m_radioButtonUpdate.IsChecked) && ((this.m_detailInfo == null) || (version <= this.m_detailInfo.Version))))
                     {
                         MessageBox.Show(PluginsManager.Properties.Resources.String_VersionWrong, PluginsManager.Properties.Resources.String_Title);
                     }
@@ -216,11 +217,19 @@ namespace PluginsManager
                     if ((webContent.Length > 0) && webContent.Contains("id"))
                     {
                         XmlDocument doc = new XmlDocument();
-                        doc.InnerXml = webContent;
-                        // The reply is expected to have the element holding "id" as its second
-                        // child node, which is usually the node after the XML declaration.
-                        string id = doc.ChildNodes[1]["id"].InnerText;
-                        this.m_plugin.PluginInfo.ID = int.Parse(id);
+                        int id;
+                        try
+                        {
+                            doc.InnerXml = webContent;
+                            // The element holding "id" is read from the document's root element.
+                            id = int.Parse(doc.DocumentElement["id"].InnerText);
+                        }
+                        catch (Exception exception)
+                        {
+                            _Toolkit.OutputLog(exception);
+                            return;
+                        }
+                        this.m_plugin.PluginInfo.ID = id;
                         this.m_plugin.PluginInfo.Caption = this.m_uploadData.PluginCaption;
                         this.m_plugin.PluginInfo.Description = this.m_uploadData.Description;
                         UploadInfo info = this.SaveUploadInfo();
@@ -432,7 +441,9 @@ namespace PluginsManager
                         // Logo and preview downloads run on a separate thread so the window stays
                         // responsive while the server images are fetched; ShowServerPictures
                         // marshals each UI change back through the dispatcher.
-                        Thread thread = new Thread(this.ShowServerPictures);
+                        UploadData uploadData = this.m_uploadData;
+                        PluginDetailInfo detailInfo = this.m_detailInfo;
+                        Thread thread = new Thread(() => this.ShowServerPictures(uploadData, detailInfo));
                         thread.Start();
                     }
                 }
@@ -467,16 +478,16 @@ namespace PluginsManager
             }
         }
 
-        private void ShowServerPictures()
+        private void ShowServerPictures(UploadData uploadData, PluginDetailInfo detailInfo)
         {
             try
             {
-                this.m_uploadData.LogoPath = _Toolkit.SaveLogo(this.m_detailInfo.ID);
+                string logoPath = _Toolkit.SaveLogo(detailInfo.ID);
                 // The built-in logo is used when no logo could be saved locally.
                 Uri logoUri = new Uri("pack://application:,,,/Resources/itemlogo.png", UriKind.Absolute);
-                if (this.m_uploadData.LogoPath.Length > 0)
+                if (logoPath.Length > 0)
                 {
-                    logoUri = new Uri(this.m_uploadData.LogoPath, UriKind.Absolute);
+                    logoUri = new Uri(logoPath, UriKind.Absolute);
                 }
                 BitmapImage bitmap = new BitmapImage();
                 bitmap.BeginInit();
@@ -488,15 +499,22 @@ namespace PluginsManager
                 // Dispatcher.Invoke blocks this worker thread until the UI thread has rebuilt the
                 // five preview slots, so the loop below indexes into the new controls rather than
                 // the old ones.
+                PrevewImageControl[] controls = new PrevewImageControl[5];
                 this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (ThreadStart)delegate
                 {
                     try
                     {
+                        if ((this.m_uploadData != uploadData) || (this.m_detailInfo != detailInfo))
+                        {
+                            return;
+                        }
+                        uploadData.LogoPath = logoPath;
                         this.m_imageLogo.Source = bitmap;
                         this.m_listBoxPreview.Items.Clear();
                         for (int m = 0; m < 5; m++)
                         {
-                            this.m_listBoxPreview.Items.Add(new PrevewImageControl());
+                            controls[m] = new PrevewImageControl();
+                            this.m_listBoxPreview.Items.Add(controls[m]);
                         }
                     }
                     catch (Exception ex)
@@ -504,18 +522,25 @@ namespace PluginsManager
                         _Toolkit.OutputLog(ex);
                     }
                 });
+                if (controls[0] == null)
+                {
+                    return;
+                }
                 for (int i = 0; i < 5; i++)
                 {
                     // Preview numbers on the server start at 1, while slot indexes start at 0.
-                    string picturePath = _Toolkit.SavePreview(this.m_detailInfo.ID, i + 1);
+                    string picturePath = _Toolkit.SavePreview(detailInfo.ID, i + 1);
                     if (picturePath.Length > 0)
                     {
-                        PrevewImageControl control = this.m_listBoxPreview.Items[i] as PrevewImageControl;
+                        PrevewImageControl control = controls[i];
                         // ImagePath belongs to a UI element, so it is set through that control's
                         // dispatcher rather than from this worker thread.
                         control.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (ThreadStart)delegate
                         {
-                            control.ImagePath = picturePath;
+                            if ((this.m_uploadData == uploadData) && (this.m_detailInfo == detailInfo) && this.m_listBoxPreview.Items.Contains(control))
+                            {
+                                control.ImagePath = picturePath;
+                            }
 
                         });
                     }
@@ -567,7 +592,9 @@ namespace PluginsManager
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            string logoPath = this.m_uploadData.LogoPath;
             this.m_uploadData = new UploadData();
+            this.m_uploadData.LogoPath = logoPath;
             m_uploadData.FileName = this.m_packagePath;
             // A saved entry is restored only when its upload has not started; it switches back to
             // update mode only when it targets a server plugin and belongs to the current user.
@@ -601,10 +628,9 @@ namespace PluginsManager
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            // Unloaded acts on the inverse of the flag: it saves only when m_saveInfoWhenUnload is
-            // false, which in this class happens only during the tab switch after a successful
-            // commit.
-            if (!this.m_saveInfoWhenUnload)
+            // Unloaded saves only when m_saveInfoWhenUnload is true; it is false in this class
+            // only during the tab switch after a successful commit.
+            if (this.m_saveInfoWhenUnload)
             {
                 this.SaveUploadInfo();
             }
