@@ -122,7 +122,7 @@ namespace PluginsManager
                 if (info is DownloadInfo)
                 {
                     Plugin emDownload = (info as TransInfoBase).Plugin;
-                    if (ManagerApp.ListManager.LocalPlugins[emDownload.PluginInfo.Name] == null)
+                    if (ManagerApp.ListManager.LocalPlugins[emDownload.PluginInfo.Name] != null)
                     {
                         ManagerApp.ListManager.LocalPlugins.Remove(emDownload.PluginInfo.Name);
                     }
