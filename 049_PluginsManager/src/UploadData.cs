@@ -288,12 +288,14 @@ namespace PluginsManager
                     LogoPath = m_xmlNode.InnerText;
 
                 m_xmlNode = m_uploadDate["previewPictures"];
-                // The text written by ToXml ends every path with a semicolon, so splitting it
-                // gives a trailing empty entry. For example, "a.png;b.png;" becomes "a.png",
-                // "b.png" and "". The entries are added to the paths already in the list, not put
-                // in their place, so loading twice into the same object repeats them.
+                // The text written by ToXml ends every path with a semicolon, so empty entries
+                // are dropped when splitting. For example, "a.png;b.png;" becomes "a.png" and
+                // "b.png". The entries take the place of the paths already in the list.
                 if (m_xmlNode != null && m_xmlNode.InnerText.Length > 0)
-                    PreviewPicturePaths.AddRange(m_xmlNode.InnerText.Split(';'));
+                {
+                    PreviewPicturePaths.Clear();
+                    PreviewPicturePaths.AddRange(m_xmlNode.InnerText.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
+                }
 
                 m_xmlNode = m_uploadDate["size"];
                 // This parses straight into the field, so no change notice is raised. If parsing
