@@ -177,6 +177,12 @@ namespace PluginsManager
 
                 //添加预览图片
                 string previewFolder = m_plugin.LocalPath + "Preview\\";
+                // The chosen pictures are read before the folder is cleared, as they may lie in it.
+                List<byte[]> previewBytes = new List<byte[]>();
+                foreach (string path in UploadData.PreviewPicturePaths)
+                {
+                    previewBytes.Add(File.ReadAllBytes(path));
+                }
                 if (!Directory.Exists(previewFolder))
                 {
                     Directory.CreateDirectory(previewFolder);
@@ -206,7 +212,7 @@ namespace PluginsManager
                     {
                         File.Delete(destFile);
                     }
-                    info.CopyTo(destFile);
+                    File.WriteAllBytes(destFile, previewBytes[index - 1]);
                     index++;
                 }
 
@@ -319,6 +325,10 @@ namespace PluginsManager
                 if (FileFullName == null || FileFullName.Length == 0 || !File.Exists(FileFullName))
                 {
                     InitializeUpload();
+                    if (!File.Exists(FileFullName))
+                    {
+                        return;
+                    }
                 }
                 if (_Config.User == null )
                 {
@@ -438,8 +448,8 @@ namespace PluginsManager
                         resultStream.Close();
                         reader.Close();
                         // The server answers "complete" or "position:<n>". The next chunk starts
-                        // from the position the server returns, not from the bytes sent, but the
-                        // file stream is not moved back to match it.
+                        // from the position the server returns, not from the bytes sent, and the
+                        // file stream is moved to match it.
                         if (temp == "complete")
                         {
                             flag = true;
@@ -449,6 +459,7 @@ namespace PluginsManager
                         {
                             uint position = uint.Parse(temp.Split(':')[1]);
                             CurrentSize = position;
+                            fs.Seek(CurrentSize, SeekOrigin.Begin);
                             flag = true;
                         }
                         else
@@ -499,6 +510,7 @@ namespace PluginsManager
             }
             catch (Exception)
             {
+                CurrentState = State.Faild;
             }
             finally
             {
