@@ -57,16 +57,18 @@ namespace PluginsManager
             }
             else
             {
-                // This handler is never removed, so it runs on every visibility change of the main
-                // window, including after this window has closed.
-                window.IsVisibleChanged += delegate(object e, DependencyPropertyChangedEventArgs o) 
+                // This handler removes itself the first time the main window becomes visible.
+                DependencyPropertyChangedEventHandler visibleHandler = null;
+                visibleHandler = delegate(object e, DependencyPropertyChangedEventArgs o) 
                     { 
                         if (window.IsVisible) 
                         { 
+                            window.IsVisibleChanged -= visibleHandler;
                             Owner = window; 
                             Show(); 
                         } 
                     };
+                window.IsVisibleChanged += visibleHandler;
 
             }
         }
