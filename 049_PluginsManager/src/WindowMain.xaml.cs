@@ -668,6 +668,8 @@ namespace PluginsManager
 
                 Thread thread = new Thread(delegate()
                 {
+                  try
+                  {
                     if (_Toolkit.CheckInternet())
                     {
                         // The hot list is loaded once. A non-empty list is reused, and the cached
@@ -727,6 +729,11 @@ namespace PluginsManager
                                    SetListEmptyInformation(Properties.Resources.String_Info_Title_ConnectFaild, Properties.Resources.String_Info_ConnectFaild);
                                }));
                     }
+                  }
+                  catch (Exception ex)
+                  {
+                      _Toolkit.OutputLog(ex);
+                  }
                 });
                 thread.Start();
 
@@ -752,8 +759,8 @@ namespace PluginsManager
                 ManagerApp.ListManager.CurrentList = ManagerApp.ListManager.OnlinePlugins;
                 m_textBlockWait.Visibility = Visibility.Visible;
 
-                // Unlike the hot-list worker, any exception here is swallowed, and the wait text
-                // can then stay visible.
+                // As in the hot-list worker, any exception here is caught, and the wait text can
+                // then stay visible.
                 Thread thread = new Thread(delegate()
                 {
                     try
@@ -1169,6 +1176,7 @@ namespace PluginsManager
         {
             try
             {
+                SearchPlugins = null;
                 m_gridListInfo.Visibility = Visibility.Collapsed;
                 m_textboxSearch.Text = string.Empty;
                 m_textboxSearch.Focus();
@@ -1188,6 +1196,10 @@ namespace PluginsManager
                         }
                     }
                     FillToListBox(ManagerApp.ListManager.OnlinePlugins);
+                }
+                else
+                {
+                    RefreshListBox();
                 }
             }
             catch (Exception ex)
