@@ -29,7 +29,14 @@ namespace PluginsManager
         /// <returns></returns>
         public static string GetGiveCommentUrl(string aid,int pluginId,string title,string comment)
         {
-            return _Config.Setting.UrlRoot + string.Format(_CommentUrl, aid, pluginId, title, comment);
+            return _Config.Setting.UrlRoot + string.Format(_CommentUrl, aid, pluginId, Escape(title), Escape(comment));
+        }
+        /// <summary>
+        /// Escapes a text typed by the user for a query string value.
+        /// </summary>
+        private static string Escape(string text)
+        {
+            return Uri.EscapeDataString(text ?? string.Empty);
         }
         /// <summary>
         /// 举报的URL
@@ -40,7 +47,7 @@ namespace PluginsManager
         /// <returns></returns>
         public static string GetExposeUrl(string aid, int pluginId, string exposeInfo)
         {
-            return _Config.Setting.UrlRoot + string.Format(_ExposeUrl, aid, pluginId, exposeInfo);
+            return _Config.Setting.UrlRoot + string.Format(_ExposeUrl, aid, pluginId, Escape(exposeInfo));
         }
         /// <summary>
         /// 取消收藏的URL,根据AID与插件ID判断要取消的插件
@@ -117,7 +124,6 @@ namespace PluginsManager
         {
             try
             {
-                m_dictResultMessageList.Clear();
                 string sourceStr = string.Empty;
                 if (isFormSever)
                 {
@@ -182,7 +188,6 @@ namespace PluginsManager
                 {
                     Directory.CreateDirectory(dicPath);
                 }
-                m_dictCatalogList.Clear();
                 string listStr = string.Empty;
                 if (isFromServer)
                 {
@@ -205,10 +210,12 @@ namespace PluginsManager
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.InnerXml = listStr;
                     XmlNode root = xmlDoc.ChildNodes[1];
+                    Dictionary<string, string> catalogDict = new Dictionary<string, string>();
                     foreach (XmlNode node in root.ChildNodes)
                     {
-                        m_dictCatalogList.Add(node["id"].InnerText, node["catalogname"].InnerText);
+                        catalogDict.Add(node["id"].InnerText, node["catalogname"].InnerText);
                     }
+                    m_dictCatalogList = catalogDict;
                     if (isFromServer)
                     {
                         using (FileStream fs = new FileStream(_Toolkit.GetFullPath(_Config.cfg_CacheCagalogListFile), FileMode.Create, FileAccess.Write))
@@ -387,7 +394,7 @@ namespace PluginsManager
             string url = string.Empty;
             try
             {
-                url = string.Format(_Config.Setting.UrlRoot + _SearchUrl, keyWord, orderKey, isDesc ? "desc" : "asc",isHot?"hot":"con");
+                url = string.Format(_Config.Setting.UrlRoot + _SearchUrl, Escape(keyWord), orderKey, isDesc ? "desc" : "asc",isHot?"hot":"con");
             }
             catch (Exception ex)
             {
@@ -448,14 +455,14 @@ namespace PluginsManager
         public static string GetUploadInfoUrl(UploadData data)
         {
             return string.Format(_Config.Setting.UrlRoot + _UploadInfoUrl, data.PluginName, _Config.User.ID,
-                data.Description, data.CatalogID, data.PluginCaption,
-                data.Detail, data.Version, data.KeyWords, data.PluginType.ToString());
+                Escape(data.Description), data.CatalogID, Escape(data.PluginCaption),
+                Escape(data.Detail), data.Version, Escape(data.KeyWords), data.PluginType.ToString());
         }
         public static string GetUpdateInfoUrl(UploadData data,int pluginID)
         {
             return string.Format(_Config.Setting.UrlRoot + _UpdateInfoUrl, pluginID, _Config.User.ID, data.PluginName,
-                data.Description, data.CatalogID, data.PluginCaption,
-                data.Detail, data.Version, data.KeyWords, data.UpdateContent);
+                Escape(data.Description), data.CatalogID, Escape(data.PluginCaption),
+                Escape(data.Detail), data.Version, Escape(data.KeyWords), Escape(data.UpdateContent));
         }
         /// <summary>
         /// 获取插件具体信息的字符串
