@@ -107,8 +107,7 @@ namespace SuperMap.Desktop
 		/// <returns>如果载入成功返回true，否则返回false</returns>
 		public bool Load()
 		{
-			// Any failure here is swallowed, and Load returns true whether or not parsing
-			// succeeded.
+			// An exception thrown here makes Load return false; otherwise Load returns true.
 			try
 			{
                 string startupFile = PathWrap.GetFullPathName(g_FileStartupXML);
@@ -147,7 +146,9 @@ namespace SuperMap.Desktop
                 }    
 			}
 			catch
-			{ }
+			{
+				return false;
+			}
 			return true;
 		}
         
