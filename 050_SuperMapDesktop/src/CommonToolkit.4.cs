@@ -1063,7 +1063,7 @@ namespace SuperMap.Desktop
                 bool result = false;
                 try
                 {
-                    result = map.Layers.Remove(layer);
+                    result = map.Layers.FindLayer(layer.Name) != null;
                 }
                 catch (Exception ex)
                 {
