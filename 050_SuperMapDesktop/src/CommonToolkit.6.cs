@@ -865,8 +865,8 @@ namespace SuperMap.Desktop
                 bool bResult = true;
                 try
                 {
-                    // With no subscriber, or when the handler throws, the result is true. A
-                    // handler signals failure by setting Handled to false.
+                    // With no subscriber the result is true, and when the handler throws it is
+                    // false. A handler signals failure by setting Handled to false.
                     if (CommonToolkit.SaveWorkspaceEvent != null)
                     {
                         SaveWorkspaceEventArgs e = new SaveWorkspaceEventArgs(
@@ -880,6 +880,7 @@ namespace SuperMap.Desktop
                 }
                 catch
                 {
+                    bResult = false;
                 }
                 return bResult;
             }
