@@ -339,7 +339,7 @@ namespace SuperMap.Desktop
             /// <returns></returns>
             internal static bool DeleteDatasets(Dataset[] datasets)
             {
-                // Never set to true, so the method always returns false whatever gets deleted.
+                // Set to true once at least one dataset is deleted.
                 bool result = false;
                 FunctionID funID = FunctionID.None;
                 try
@@ -423,6 +423,7 @@ namespace SuperMap.Desktop
                                     funID = DatasetWrap.GetFunID(datasets[i].Type);
                                     if (datasets[i].Datasource.Datasets.Delete(datasets[i].Name))
                                     {
+                                        result = true;
                                         message = string.Format(Desktop.Properties.CoreResources.String_Delete_Dataset_Successed, dsName, dtName);
                                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(funID);
                                     }
@@ -454,6 +455,7 @@ namespace SuperMap.Desktop
                                     funID = DatasetWrap.GetFunID(dt.Type);
                                     if (dt.Datasource.Datasets.Delete(dt.Name))
                                     {
+                                        result = true;
                                         message = string.Format(Desktop.Properties.CoreResources.String_Delete_Dataset_Successed, dsName, dtName);
                                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(funID);
                                     }
