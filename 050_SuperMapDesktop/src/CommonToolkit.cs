@@ -928,10 +928,10 @@ namespace SuperMap.Desktop
                             double s = ((degree - d) * 60.0 - m) * 60.0;
 
                             // A value between -1 and 0 keeps d = 0, and "0" prints no minus sign.
-                            // In that case the output loses the negative sign.
-                            if (BMinus) d = -d;
+                            // The sign is therefore written as a prefix to the degree text.
+                            string sign = BMinus ? "-" : string.Empty;
 
-                            str = string.Format("{0}{1}{2}{3}{4:F2}{5}", d.ToString("0"), Desktop.Properties.Resources.String_AngleSign_Degree, m.ToString("0"),
+                            str = string.Format("{0}{1}{2}{3}{4:F2}{5}", sign + d.ToString("0"), Desktop.Properties.Resources.String_AngleSign_Degree, m.ToString("0"),
                                 Desktop.Properties.Resources.String_AngleSign_Minute, s, Desktop.Properties.Resources.String_AngleSign_Second);
 
                             break;
