@@ -495,10 +495,11 @@ namespace SuperMap.Desktop
 
                             for (int j = 0; j < fieldInfos.Count; j++)
                             {
-                                // Keys are bare field names, so a name that repeats across
-                                // datasets throws on Add. The catch then drops the rest of that
-                                // dataset's fields.
-                                dicFields.Add(fieldInfos[j].Name, datasetName + fieldInfos[j].Name);
+                                // Keys are bare field names; a name that repeats across
+                                // datasets is keyed by its dataset-qualified name instead.
+                                string key = dicFields.ContainsKey(fieldInfos[j].Name) ?
+                                    datasetName + fieldInfos[j].Name : fieldInfos[j].Name;
+                                dicFields.Add(key, datasetName + fieldInfos[j].Name);
                             }
                         }
                         catch
