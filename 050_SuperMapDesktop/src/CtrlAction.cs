@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                if (m_formClass != null)
+                if (m_formClass == null)
                     m_formClass = Application.ActiveForm;
 
                 return m_formClass;
@@ -339,7 +339,7 @@ namespace SuperMap.Desktop
                         {
                             retValue = string.Empty;
                         }
-                        else if (dblValue < Math.Pow(Math.E, -10))
+                        else if (dblValue < Math.Pow(10, -10))
                         {
                             retValue = "0";
                         }
