@@ -28,6 +28,10 @@ namespace SuperMap.Desktop
         /// </summary>
         private MapControl m_mapControl;
         /// <summary>
+        /// 量算时绑定了关闭和按键事件的窗体
+        /// </summary>
+        private Form m_measureForm;
+        /// <summary>
         /// 当前的Action状态是否是Action.Pan
         /// </summary>
         private bool m_inPan;
@@ -258,7 +262,7 @@ namespace SuperMap.Desktop
                 // and the values are reset only after that.
                 OutputMeasure();
                 RemoveTextBoxsFromMapCtrl();
-                SetTabStopControl(Application.ActiveForm as Form, true);
+                SetTabStopControl(m_measureForm ?? Application.ActiveForm as Form, true);
                 RemoveLineAssistant();
                 RegisterEvents(false);
                 m_measureType = MeasureType.None;
@@ -329,8 +333,9 @@ namespace SuperMap.Desktop
                 {
                     m_mapControl.Tracking += new TrackingEventHandler(MapControl_Tracking);
                     m_mapControl.Tracked += new TrackedEventHandler(MapControl_Tracked);
-                    (Application.ActiveForm as System.Windows.Forms.Form).FormClosing += new FormClosingEventHandler(formMap_FormClosing);
-                    (Application.ActiveForm as Form).KeyUp += new KeyEventHandler(formMap_KeyUp);
+                    m_measureForm = Application.ActiveForm as System.Windows.Forms.Form;
+                    m_measureForm.FormClosing += new FormClosingEventHandler(formMap_FormClosing);
+                    m_measureForm.KeyUp += new KeyEventHandler(formMap_KeyUp);
                     m_mapControl.MouseDown += new MouseEventHandler(MapControl_MouseClick);
                     m_mapControl.ActionChanged += new ActionChangedEventHandler(m_mapControl_ActionChanged);
                 }
@@ -338,8 +343,8 @@ namespace SuperMap.Desktop
                 {
                     m_mapControl.Tracking -= new TrackingEventHandler(MapControl_Tracking);
                     m_mapControl.Tracked -= new TrackedEventHandler(MapControl_Tracked);
-                    (Application.ActiveForm as System.Windows.Forms.Form).FormClosing -= new FormClosingEventHandler(formMap_FormClosing);
-                    (Application.ActiveForm as Form).KeyUp -= new KeyEventHandler(formMap_KeyUp);
+                    (m_measureForm ?? (Application.ActiveForm as System.Windows.Forms.Form)).FormClosing -= new FormClosingEventHandler(formMap_FormClosing);
+                    (m_measureForm ?? (Application.ActiveForm as Form)).KeyUp -= new KeyEventHandler(formMap_KeyUp);
                     m_mapControl.MouseDown -= new MouseEventHandler(MapControl_MouseClick);
                     m_mapControl.ActionChanged -= new ActionChangedEventHandler(m_mapControl_ActionChanged);
                 }
