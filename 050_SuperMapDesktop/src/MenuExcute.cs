@@ -1533,7 +1533,7 @@ namespace SuperMap.Desktop
             }
         }
 
-        protected double m_latitude = 108.69;
+        protected double m_latitude = 36.05;
         public double Latitude
         {
             get
@@ -1546,7 +1546,7 @@ namespace SuperMap.Desktop
             }
         }
 
-        protected double m_longitude = 36.05;
+        protected double m_longitude = 108.69;
         public double Longitude
         {
             get
