@@ -5,9 +5,9 @@ using System.Windows.Forms;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// Keeps the loaded plugin descriptions and merges their UI definitions into one set; the
-    /// collection is its own enumerator, so two loops over it at once share one position and
-    /// disturb each other.
+    /// Keeps the loaded plugin descriptions and merges their UI definitions into one set; each
+    /// loop over the collection gets its own enumerator of the list, so loops do not disturb
+    /// each other.
     /// </summary>
     internal class PluginInfoCollection : IEnumerator<PluginInfo>, IList<PluginInfo>
     {
@@ -197,8 +197,8 @@ namespace SuperMap.Desktop
         #endregion IList实现
 
         /// <summary>
-        /// The start menu step throws if no plugin defines a start menu, and a throw there stops
-        /// the status bar, context menu and dock bar merges from running.
+        /// The start menu step keeps the default visibility if no plugin defines a start menu,
+        /// so the status bar, context menu and dock bar merges still run.
         /// </summary>
         internal void MergeUIElements()
         {
@@ -223,8 +223,7 @@ namespace SuperMap.Desktop
             {
                 this.m_xmlRibbon = new XMLRibbon();
 
-                // Goes through this collection's shared enumerator, which Reset at the start of
-                // the loop.
+                // Goes through a new enumerator of this collection's list.
                 foreach (var info in this)
                 {
                     if (info.RibbonDefine != null)
@@ -277,7 +276,7 @@ namespace SuperMap.Desktop
 
             XMLStartMenu tempStartMenu = null;
             // Takes Visible from the first plugin in list order that defines a start menu; if none
-            // does, tempStartMenu stays null and the next statement throws.
+            // does, tempStartMenu stays null and the default Visible is kept.
             for (int i = 0; i < this.PluginInfos.Length; i++)
             {
                 PluginInfo pluginInfo = this.PluginInfos[i];
@@ -288,7 +287,10 @@ namespace SuperMap.Desktop
                 }
             }
 
-            this.m_xmlStartMenu.Visible = tempStartMenu.Visible;
+            if (tempStartMenu != null)
+            {
+                this.m_xmlStartMenu.Visible = tempStartMenu.Visible;
+            }
 
             foreach (PluginInfo info in this)
             {
@@ -410,10 +412,9 @@ namespace SuperMap.Desktop
 
         public IEnumerator<PluginInfo> GetEnumerator()
         {
-            // Hands back this object, not a new enumerator; every foreach restarts the one shared
-            // index.
+            // Hands back a new enumerator of the list, so each foreach has its own position.
             this.Reset();
-            return this;
+            return this.m_pluginInfos.GetEnumerator();
         }
 
         #endregion
@@ -423,7 +424,7 @@ namespace SuperMap.Desktop
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
             this.Reset();
-            return this;
+            return this.m_pluginInfos.GetEnumerator();
         }
 
         #endregion
