@@ -869,6 +869,7 @@ namespace SuperMap.Desktop
             {
                 if (nodePar.Caption.Equals(paraName))
                 {
+                    _nodePara = nodePar;
                     break;
                 }
             }
