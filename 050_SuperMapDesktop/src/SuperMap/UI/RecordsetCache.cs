@@ -148,6 +148,7 @@ namespace SuperMap.UI
 
             m_dataSupply = dataSupplier;
             RecordsetCache.RowsPerPage = rowsPerPage;
+            m_cachePagesCount = 2;
 
             this.LoadFirstTwoPages();
         }
