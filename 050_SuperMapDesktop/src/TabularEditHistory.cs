@@ -120,9 +120,11 @@ namespace SuperMap.Desktop
                             // Record edits only take effect when Batch.Update runs below, so this
                             // flag decides whether that call is made.
                             IsNeedToUpdate = true;
-                            m_recordset.SeekID(tempSetFieldValueStruct.m_id);
-                            m_recordset.Edit();
-                            m_recordset.SetFieldValue(tempSetFieldValueStruct.m_fieldIndex, tempSetFieldValueStruct.m_desValue);	// 重做
+                            if (m_recordset.SeekID(tempSetFieldValueStruct.m_id))
+                            {
+                                m_recordset.Edit();
+                                m_recordset.SetFieldValue(tempSetFieldValueStruct.m_fieldIndex, tempSetFieldValueStruct.m_desValue);	// 重做
+                            }
                         }
                     }
                     else if (m_operatedSetFieldValueObject is SetFieldValueStructList)
@@ -137,8 +139,10 @@ namespace SuperMap.Desktop
                             else
                             {
                                 IsNeedToUpdate = true;
-                                m_recordset.SeekID(setFieldValueStruct.m_id);
-                                m_recordset.SetFieldValue(setFieldValueStruct.m_fieldIndex, setFieldValueStruct.m_desValue);	// 重做
+                                if (m_recordset.SeekID(setFieldValueStruct.m_id))
+                                {
+                                    m_recordset.SetFieldValue(setFieldValueStruct.m_fieldIndex, setFieldValueStruct.m_desValue);	// 重做
+                                }
                             }
                         }
                     }
@@ -191,9 +195,11 @@ namespace SuperMap.Desktop
                         else
                         {
                             IsNeedToUpdate = true;
-                            m_recordset.SeekID(tempSetFieldValueStruct.m_id);
-                            m_recordset.Edit();
-                            m_recordset.SetFieldValue(tempSetFieldValueStruct.m_fieldIndex, tempSetFieldValueStruct.m_srcValue);	// 撤销操作
+                            if (m_recordset.SeekID(tempSetFieldValueStruct.m_id))
+                            {
+                                m_recordset.Edit();
+                                m_recordset.SetFieldValue(tempSetFieldValueStruct.m_fieldIndex, tempSetFieldValueStruct.m_srcValue);	// 撤销操作
+                            }
                         }
                     }
                     else if (m_operatedSetFieldValueObject is SetFieldValueStructList)
@@ -208,8 +214,10 @@ namespace SuperMap.Desktop
                             else
                             {
                                 IsNeedToUpdate = true;
-                                m_recordset.SeekID(setFieldValueStruct.m_id);
-                                m_recordset.SetFieldValue(setFieldValueStruct.m_fieldIndex, setFieldValueStruct.m_srcValue);
+                                if (m_recordset.SeekID(setFieldValueStruct.m_id))
+                                {
+                                    m_recordset.SetFieldValue(setFieldValueStruct.m_fieldIndex, setFieldValueStruct.m_srcValue);
+                                }
                             }
                         }
                     }
