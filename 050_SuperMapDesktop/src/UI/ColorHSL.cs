@@ -128,6 +128,8 @@ namespace SuperMap.Desktop.UI
 					{
 						this.m_hue -= 1.0;
 					}
+					// The fraction of a turn is stored in degrees.
+					this.m_hue *= g_MaxHue;
 				}
 			}
 			catch
@@ -203,10 +205,11 @@ namespace SuperMap.Desktop.UI
 					v1 = 2.0 * this.m_light - v2;
 
 					// Red and blue sample the curve one third of a turn either side of the hue.
-					// The hue is read as a fraction 0..1, which is how FromColor writes it.
-					r = 255.0 * Hue2RGB(v1, v2, this.m_hue + (1.0 / 3.0));
-					g = 255.0 * Hue2RGB(v1, v2, this.m_hue);
-					b = 255.0 * Hue2RGB(v1, v2, this.m_hue - (1.0 / 3.0));
+					// The stored hue in degrees is read as a fraction 0..1 of a turn.
+					double h = this.m_hue / g_MaxHue;
+					r = 255.0 * Hue2RGB(v1, v2, h + (1.0 / 3.0));
+					g = 255.0 * Hue2RGB(v1, v2, h);
+					b = 255.0 * Hue2RGB(v1, v2, h - (1.0 / 3.0));
 				}
 
 				// The cast truncates the value, so 127.9 becomes 127. FromArgb throws on
