@@ -751,7 +751,7 @@ namespace SuperMap.Desktop.UI
 
                 // Ownership of the new bitmap passes to the caller, who must dispose it.
                 Bitmap image = new Bitmap(targetBounds.Width, targetBounds.Height);
-                UIControlRenderer.DrawToBitmap(group, image, targetBounds);
+                UIControlRenderer.DrawToBitmap(group, image, new Rectangle(Point.Empty, targetBounds.Size));
                 result = image;
             }
             catch
@@ -808,9 +808,10 @@ namespace SuperMap.Desktop.UI
                 group.BorderColor = System.Drawing.Color.Transparent;
                 group.OfficeCustomColor = this.RenderColor;
 
-                // The bitmap takes only the width and height of targetBounds, while DrawToBitmap
-                // copies to targetBounds.X/Y inside it.
+                // The bitmap takes only the width and height of targetBounds, so DrawToBitmap
+                // copies to the origin inside it.
                 Bitmap image = new Bitmap(targetBounds.Width, targetBounds.Height);
+                targetBounds = new Rectangle(Point.Empty, targetBounds.Size);
 
                 if (m_style == null)
                 {
@@ -910,7 +911,7 @@ namespace SuperMap.Desktop.UI
 
                 Bitmap image = new Bitmap(targetBounds.Width, targetBounds.Height);
 
-                UIControlRenderer.DrawToBitmap(m_tabGroupBox, image, targetBounds);
+                UIControlRenderer.DrawToBitmap(m_tabGroupBox, image, new Rectangle(Point.Empty, targetBounds.Size));
 
                 return image;
             }
