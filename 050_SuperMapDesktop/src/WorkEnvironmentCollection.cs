@@ -5,8 +5,8 @@ using System.Linq;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// The collection is its own enumerator. Two enumerations at the same time, or nested ones,
-    /// share one cursor and interfere with each other.
+    /// The collection also implements IEnumerator with one shared cursor; only direct calls to
+    /// MoveNext, Reset and Current use it, while GetEnumerator returns an independent enumerator.
     /// </summary>
     public class WorkEnvironmentCollection : IEnumerator<WorkEnvironment>, IList<WorkEnvironment>
     {
@@ -114,9 +114,8 @@ namespace SuperMap.Desktop
 
         public IEnumerator<WorkEnvironment> GetEnumerator()
         {
-            // Restarts the shared cursor, which disturbs any enumeration already under way.
-            this.Reset();
-            return this;
+            // Returns an independent enumerator, so nested or concurrent enumerations do not interfere.
+            return m_workEnvironments.GetEnumerator();
         }
 
         #endregion
@@ -125,8 +124,7 @@ namespace SuperMap.Desktop
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            this.Reset();
-            return this;
+            return m_workEnvironments.GetEnumerator();
         }
 
         #endregion
