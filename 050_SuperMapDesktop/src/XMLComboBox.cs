@@ -80,7 +80,7 @@ namespace SuperMap.Desktop
             }
 
             //初始化Items
-            foreach (XmlElement childNode in xmlNodeCommand)
+            foreach (XmlElement childNode in xmlNodeCommand.SelectNodes("*"))
             {
                 // Items whose visible attribute equals g_ValueFalse exactly are skipped, and the
                 // comparison is case-sensitive.
