@@ -24,8 +24,8 @@ namespace SuperMap.Desktop
         /// </summary>
         public XMLCommandCollection()
         {
-            // -1 is the position before the first item. The collection is its own enumerator, so
-            // every enumeration shares this index.
+            // -1 is the position before the first item. Only the collection's own IEnumerator
+            // members use this index; foreach gets a separate enumerator.
             this.m_currentIndex = -1;
             this.m_commands = new List<XMLCommand>();
         }
@@ -138,8 +138,8 @@ namespace SuperMap.Desktop
         public bool MoveNext()
         {
             bool bNext = true;
-            // After the last item, the position resets to -1, so a later foreach starts from the
-            // beginning. Nested loops over the same instance interfere with each other.
+            // After the last item, the position resets to -1, so a later direct enumeration starts
+            // from the beginning. Direct callers of MoveNext on the same instance share the position.
             this.m_currentIndex++;
             if (this.m_currentIndex >= this.Count)
             {
@@ -165,7 +165,7 @@ namespace SuperMap.Desktop
         {
             // 返回枚举接口
             this.Reset();
-            return this;
+            return this.m_commands.GetEnumerator();
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace SuperMap.Desktop
         {
             // 返回枚举接口
             this.Reset();
-            return this;
+            return this.m_commands.GetEnumerator();
         }
 
         #endregion 方法
