@@ -577,6 +577,11 @@ namespace SuperMap.Desktop
                     element.SetAttribute("index", this.Index.ToString());
                     element.SetAttribute("label", this.Text);
                     element.SetAttribute(XMLCommandBase.g_AttributionMenuStrip, this.MenuStrip);
+                    if (!this.Visible)
+                    {
+                        element.SetAttribute(XMLCommandBase.g_AttributionVisible, XMLCommandBase.g_ValueFalse);
+                    }
+                    element.SetAttribute(XMLCommandBase.g_AttributionAssemblyName, this.AssemblyName);
                     element.SetAttribute(XMLCommandBase.g_AttributionHelpURL, this.HelpURL);
                     element.SetAttribute(XMLCommandBase.g_AttributionCustomProperty, this.CustomProperty);
                     for (int nIndex = 0; nIndex < this.m_groups.Count; ++nIndex)
