@@ -106,7 +106,7 @@ namespace SuperMap.Desktop
         public IEnumerator<XMLContextMenu> GetEnumerator()
         {
             Reset();
-            return this;
+            return m_contextMenus.GetEnumerator();
         }
 
         #endregion
@@ -116,7 +116,7 @@ namespace SuperMap.Desktop
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
             Reset();
-            return this;
+            return m_contextMenus.GetEnumerator();
         }
 
         #endregion
@@ -161,7 +161,7 @@ namespace SuperMap.Desktop
             {
                 XMLContextMenu result = null;
 
-                foreach (XMLContextMenu item in this)
+                foreach (XMLContextMenu item in m_contextMenus)
                 {
                     if (string.Compare(item.MenuStrip, name, true) == 0)
                     {
