@@ -151,10 +151,10 @@ namespace SuperMap.Desktop
         /// <returns>IEnumerator&lt;XMLContextMenuCommand&gt;</returns>
         public IEnumerator<XMLContextMenuCommand> GetEnumerator()
         {
-            // Hands out this same object after resetting it, so nested or overlapping loops
-            // interfere.
+            // Hands out a separate enumerator over the inner list, so nested or overlapping loops
+            // do not share a position.
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
 
         #endregion
@@ -164,7 +164,7 @@ namespace SuperMap.Desktop
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() 
         {
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
         #endregion
 
