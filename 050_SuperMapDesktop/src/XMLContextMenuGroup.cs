@@ -162,6 +162,7 @@ namespace SuperMap.Desktop
                 try
                 {
                     m_text = xmlNode.GetAttribute("label");
+                    m_layoutStyle = xmlNode.GetAttribute(g_AttributionLayoutStyle);
                 }
                 catch
                 {
