@@ -141,10 +141,10 @@ namespace SuperMap.Desktop {
 		/// </summary>
 		/// <returns>System.Collections.Generic.IEnumerator<(Of <<'(XMLCommand>)>)>，可用于循环访问集合</returns>
 		public System.Collections.Generic.IEnumerator<XMLRecentFile> GetEnumerator() {
-			// Each new enumeration resets the shared position. Starting one inside another loop
-			// restarts the outer loop.
+			// Each enumeration gets its own position over a copy of the items, so nested loops
+			// do not disturb each other.
 			this.Reset();
-			return this;
+			return new List<XMLRecentFile>(this.m_commands).GetEnumerator();
 		}
 		/// <summary>
 		/// 返回可用于循环访问集合的枚举数。
@@ -152,7 +152,7 @@ namespace SuperMap.Desktop {
 		/// <returns>System.Collections.Generic.IEnumerator<(Of <<'(XMLCommand>)>)>，可用于循环访问集合</returns>
 		IEnumerator System.Collections.IEnumerable.GetEnumerator() {
 			this.Reset();  // 初始化枚举数的位置。
-			return this; // 此类也是一个枚举数类
+			return this.GetEnumerator();
 		}
 		#endregion
 
