@@ -181,7 +181,7 @@ namespace SuperMap.Desktop
 
                 strFormClass = "SuperMap.Desktop.FormLayout";
             }
-            else if (formClass.Equals("SuperMap.Desktop.FormScene", StringComparison.CurrentCultureIgnoreCase)
+            else if (formClass.Equals("SuperMap.Desktop._FormScene", StringComparison.CurrentCultureIgnoreCase)
                 || formClass.Equals("SuperMap.Desktop.FormScene", StringComparison.CurrentCultureIgnoreCase))
             {
 
