@@ -135,11 +135,12 @@ namespace SuperMap.Desktop
 			{
 			}
 
-			// Each child is cast to XmlElement, so a comment or text child node throws here.
-			foreach (System.Xml.XmlElement currentElement in xmlNodeCommand)
+			// Only element children are read; other child nodes such as the code section are skipped.
+			foreach (System.Xml.XmlNode currentNode in xmlNodeCommand)
 			{
+				System.Xml.XmlElement currentElement = currentNode as System.Xml.XmlElement;
 				// Items marked invisible are dropped when read.
-				if (currentElement.GetAttribute(g_AttributionVisible) != g_ValueFalse)
+				if (currentElement != null && currentElement.GetAttribute(g_AttributionVisible) != g_ValueFalse)
 				{
 					// Items take the combo box's first plugin info, so that list must not be
 					// empty.
