@@ -67,9 +67,8 @@ namespace SuperMap.Desktop
                 else if (this.Parent is XMLStatusBar)
                 {
                     XMLStatusBar statusBar = this.Parent as XMLStatusBar;
-                    // The result of removing from the status bar is not recorded, so this branch
-                    // always reports false.
-                    statusBar.Items.Remove(this);
+                    // The result of removing from the status bar is returned, as in the other branches.
+                    returnValue = statusBar.Items.Remove(this);
                 }
             }
             catch (System.Exception ex)
