@@ -143,16 +143,24 @@ namespace SuperMap.Desktop
         /// <returns>命令列表</returns>
         public IEnumerator<XMLRibbonCommand> GetEnumerator()
         {
-            // The collection is its own enumerator, so nested or concurrent foreach loops over the
-            // same instance share one index and interfere with each other.
+            // Each call returns its own enumerator, so nested or concurrent foreach loops over the
+            // same instance do not interfere with each other.
             Reset();
-            return this;
+            return EnumerateCommands();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
             Reset();
-            return this;
+            return EnumerateCommands();
+        }
+
+        private IEnumerator<XMLRibbonCommand> EnumerateCommands()
+        {
+            for (int i = 0; i < m_commands.Count; i++)
+            {
+                yield return m_commands[i];
+            }
         }
 
         /// <summary>
