@@ -173,10 +173,9 @@ namespace SuperMap.Desktop
         /// </summary>
         public System.Collections.Generic.IEnumerator<XMLRibbonGalleryItem> GetEnumerator()
         {
-            // GetEnumerator resets the shared position, so starting a new loop restarts any loop
-            // already running.
+            // Each loop gets its own enumerator over the list, so loops do not share a position.
             Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
 
         #endregion
@@ -188,7 +187,7 @@ namespace SuperMap.Desktop
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
             Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
         #endregion
 
@@ -248,8 +247,8 @@ namespace SuperMap.Desktop
                 XMLRibbonGalleryItem result = null;
                 foreach (XMLRibbonGalleryItem ribbonItem in m_commands)
                 {
-                    // Lookup by Key takes the first match; an item with a null Key throws here.
-                    if (ribbonItem.Key.Equals(name))
+                    // Lookup by Key takes the first match; an item with a null Key does not match.
+                    if (object.Equals(ribbonItem.Key, name))
                     {
                         result = ribbonItem;
                         break;
