@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// The list is its own enumerator, so only one loop over it may run at a time; a nested loop
-    /// shares and moves the same position.
+    /// The list is also its own enumerator; each loop started through GetEnumerator keeps its own
+    /// position, separate from the shared one.
     /// </summary>
     internal class XMLRibbonGalleryItemGroupCollection : IEnumerator<XMLRibbonGalleryItemGroup>, IList<XMLRibbonGalleryItemGroup>
     {
@@ -113,10 +113,16 @@ namespace SuperMap.Desktop
 
         public IEnumerator<XMLRibbonGalleryItemGroup> GetEnumerator()
         {
-            // Resets the shared position and returns this same object; starting a loop restarts
-            // any loop already in progress.
-            this.Reset();
-            return this;
+            // Returns a separate enumerator, so loops over this list may be nested.
+            return EnumerateGroups();
+        }
+
+        private IEnumerator<XMLRibbonGalleryItemGroup> EnumerateGroups()
+        {
+            for (int i = 0; i < m_groups.Count; i++)
+            {
+                yield return m_groups[i];
+            }
         }
 
         #endregion
@@ -126,8 +132,7 @@ namespace SuperMap.Desktop
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            this.Reset();
-            return this;
+            return EnumerateGroups();
         }
         #endregion
 
@@ -180,7 +185,7 @@ namespace SuperMap.Desktop
                         break;
                     }
                 }
-                // Reset is needed because break leaves the shared position mid-list.
+                // Reset leaves the shared position at the start.
                 Reset();
                 return item;
             }
