@@ -143,10 +143,10 @@ namespace SuperMap.Desktop
 
 		public IEnumerator<XMLRibbonGroup> GetEnumerator()
 		{
-            // Each GetEnumerator call rewinds the shared cursor, which restarts any enumeration
-            // already in progress.
+            // Each GetEnumerator call hands out its own cursor over the list, so enumerations
+            // already in progress are not disturbed.
             this.Reset();
-			return this;
+			return m_groups.GetEnumerator();
 		}
 
 		#endregion
@@ -156,7 +156,7 @@ namespace SuperMap.Desktop
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
             this.Reset();
-			return this;
+			return m_groups.GetEnumerator();
 		}
 
 		#endregion
@@ -211,7 +211,7 @@ namespace SuperMap.Desktop
 						break;
 					}
 				}
-				// Breaking early leaves the shared cursor mid-list, so it is rewound here.
+				// The shared cursor is rewound here.
 				Reset();
 				return groupResult;
 			}
