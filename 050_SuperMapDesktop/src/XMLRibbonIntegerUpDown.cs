@@ -272,6 +272,10 @@ namespace SuperMap.Desktop
 					{
 						nodeIntegerUpDown.SetAttribute(g_AttributionPreLoad, PreLoad.ToString().ToLower());
 					}
+					if (UpDownStyle == SuperMap.Desktop.UpDownStyle.Vertical)
+					{
+						nodeIntegerUpDown.SetAttribute(g_AttributionUpDownStyle, g_ValueVertical);
+					}
 					nodeIntegerUpDown.SetAttribute(g_AttributionWidth, Width.ToString());
 					nodeIntegerUpDown.SetAttribute(g_AttributionMaxValue, MaxValue.ToString());
 					nodeIntegerUpDown.SetAttribute(g_AttributionMinValue, MinValue.ToString());
