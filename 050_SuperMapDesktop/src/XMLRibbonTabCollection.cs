@@ -104,7 +104,7 @@ namespace SuperMap.Desktop
             get
             {
                 // This is valid only between a MoveNext that returned true and the next Reset. The
-                // position is shared by every enumeration of this instance.
+                // position is shared by every caller that drives this instance as an enumerator.
                 return this.m_tabs[this.m_currentIndex];
             }
         }
@@ -138,8 +138,8 @@ namespace SuperMap.Desktop
         public bool MoveNext()
         {
             bool bNext = true;
-            // When the end is passed, the position goes back to -1, so the next foreach starts
-            // over. Nested loops over the same instance still share this position and will disturb
+            // When the end is passed, the position goes back to -1, so the next pass starts
+            // over. Callers that drive this instance directly share this position and will disturb
             // each other.
             this.m_currentIndex++;
             if (this.m_currentIndex >= this.Count)
@@ -165,8 +165,7 @@ namespace SuperMap.Desktop
         public IEnumerator<XMLRibbonTab> GetEnumerator()
         {
             // 返回枚举接口
-            this.Reset();
-            return this;
+            return this.m_tabs.GetEnumerator();
         }
         /// <summary>
         /// 实现 IEnumerator<XMLRibbonTab> 实现 的 GetEnumerator 方法
@@ -174,8 +173,7 @@ namespace SuperMap.Desktop
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
             // 返回枚举接口
-            this.Reset();
-            return this;
+            return this.m_tabs.GetEnumerator();
         }
         #endregion 方法
 
@@ -244,8 +242,7 @@ namespace SuperMap.Desktop
                         break;
                     }
                 }
-                // Breaking out of the loop leaves the shared position on the match. Resetting here
-                // keeps the next enumeration from starting partway through.
+                // Resetting here leaves the shared position before the first item.
                 this.Reset();
                 return ribbon;
             }
