@@ -465,6 +465,17 @@ namespace SuperMap.Desktop {
 						xmlNode.AppendChild(xmlRecentFileNode);
 					}
 
+					// 窗口底部按钮
+					if (this.m_bottomButtons.Count > 0) {
+						XmlElement xmlBottomButtonsNode = document.CreateElement(XMLCommandBase.g_NodeBottomButtons);
+						for (int i = 0; i < this.m_bottomButtons.Count; i++) {
+							if (this.m_bottomButtons[i] != null) {
+								xmlBottomButtonsNode.AppendChild(this.m_bottomButtons[i].ToXML(document));
+							}
+						}
+						xmlNode.AppendChild(xmlBottomButtonsNode);
+					}
+
 					// 循环工具窗口的命令，得到命令结果
 					for (int i = 0; i < this.m_backstageItems.Count; i++) {
 						XmlElement xmlChild = this.m_backstageItems[i].ToXML(document);
