@@ -7,8 +7,8 @@ namespace SuperMap.Desktop
     {
         private List<XMLStatusBar> m_statusBars;
         /// <summary>
-        /// -1 is the position before the first item. The collection is its own enumerator, so every
-        /// enumeration shares this index.
+        /// -1 is the position before the first item. Only direct calls to MoveNext and Current
+        /// share this index; GetEnumerator returns a separate enumerator.
         /// </summary>
         private int m_currentIndex = -1;
 
@@ -143,8 +143,8 @@ namespace SuperMap.Desktop
         public bool MoveNext()
         {
             bool bNext = true;
-            // After the last item, the position resets to -1, so the next foreach starts from the
-            // beginning. Loops over the same instance at the same time interfere with each other.
+            // After the last item, the position resets to -1. Callers that use this instance as an
+            // enumerator at the same time interfere with each other.
             this.m_currentIndex++;
             if (this.m_currentIndex >= this.Count)
             {
@@ -170,7 +170,7 @@ namespace SuperMap.Desktop
         {
             // 返回枚举接口
             this.Reset();
-            return this;
+            return this.m_statusBars.GetEnumerator();
         }
         /// <summary>
         /// 实现 IEnumerator<XMLStatusBar> 实现 的 GetEnumerator 方法
@@ -179,7 +179,7 @@ namespace SuperMap.Desktop
         {
             // 返回枚举接口
             this.Reset();
-            return this;
+            return this.m_statusBars.GetEnumerator();
         }
 
         #endregion 方法
@@ -249,8 +249,7 @@ namespace SuperMap.Desktop
                         break;
                     }
                 }
-                // This is needed because breaking out of the foreach leaves the shared position on
-                // the found item.
+                // This leaves the shared position before the first item.
                 this.Reset();
                 return statusBar;
             }
