@@ -592,11 +592,11 @@ namespace SuperMap.Desktop
 			}
 
 			string fileToLoadFullName = string.Empty;
-			// The bare name without extension is tried first, then the configured path as written.
+			// The resolved full path is tried first, then the configured path as written.
 			// LoadFrom runs only when no loaded assembly matched.
-			if (File.Exists(filePath))
+			if (File.Exists(fileName))
 			{
-				fileToLoadFullName = filePath;
+				fileToLoadFullName = fileName;
 			}
 			else
 			{
