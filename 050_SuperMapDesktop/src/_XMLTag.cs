@@ -686,7 +686,7 @@ namespace SuperMap.Desktop
                 // A trailing "/" is appended unless the address already ends with "\" or "/". For
                 // example, "a/help" becomes "a/help/". A null value skips the check, but an empty
                 // string also skips it.
-                if (g_onlineHelpAddress != "")
+                if (!string.IsNullOrEmpty(g_onlineHelpAddress))
                 {
                     char c = g_onlineHelpAddress[g_onlineHelpAddress.Length - 1];
                     if (!c.Equals(Path.DirectorySeparatorChar))
