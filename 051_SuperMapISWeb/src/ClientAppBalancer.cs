@@ -179,6 +179,7 @@ namespace SuperMap.IS.Web
 
             RemotedObjectUri = serverUrl;
             ChannelFactory<IClusterService> channelFactory;
+            lock (m_lockTarget)
             if (!m_channelFactories.TryGetValue(serverUrl, out channelFactory))
             {
                 lock (m_lockTarget)
@@ -227,10 +228,15 @@ namespace SuperMap.IS.Web
                 return ConnectRemoteService(protocol, address, port, mapName, sendTimeout);
 
             string bindedLinkerKey;
-            if (!m_bindedLinkerKeys.TryGetValue(registeredUserToken, out bindedLinkerKey)) 
+            bool binded;
+            lock (m_lockTarget)
+                binded = m_bindedLinkerKeys.TryGetValue(registeredUserToken, out bindedLinkerKey);
+            if (!binded) 
                 return ConnectRemoteService(protocol, address, port, mapName, sendTimeout);
 
-            Linker linker = Repository[bindedLinkerKey];
+            Linker linker;
+            lock (m_lockTarget)
+                linker = Repository[bindedLinkerKey];
             System.Diagnostics.Trace.Assert(linker != null);
             if (port >= 10000)
             {
@@ -288,24 +294,30 @@ namespace SuperMap.IS.Web
             if (string.IsNullOrEmpty(linkerToBind.RequestUrl)) 
                 throw new ArgumentException("the linkerToBind.RequestUrl is empty", "linkerToBind");
             
-            string existedBindedLinkerKey;
-            if (m_bindedLinkerKeys.TryGetValue(userTokenToRegister, out existedBindedLinkerKey) &&
-                existedBindedLinkerKey == linkerToBind.RequestUrl)
-                return;
+            lock (m_lockTarget)
+            {
+                string existedBindedLinkerKey;
+                if (m_bindedLinkerKeys.TryGetValue(userTokenToRegister, out existedBindedLinkerKey) &&
+                    existedBindedLinkerKey == linkerToBind.RequestUrl)
+                    return;
 
-            string linkerKey = linkerToBind.RequestUrl;
-            if (!Repository.ContainsKey(linkerKey)) 
-                throw new ArgumentException("linkerToBind");
-            m_bindedLinkerKeys[userTokenToRegister] = linkerKey;
+                string linkerKey = linkerToBind.RequestUrl;
+                if (!Repository.ContainsKey(linkerKey)) 
+                    throw new ArgumentException("linkerToBind");
+                m_bindedLinkerKeys[userTokenToRegister] = linkerKey;
+            }
         }
 
         internal void UnRegisterUserToken(string registeredUserToken)
         {
             if (string.IsNullOrEmpty(registeredUserToken)) 
                 throw new ArgumentNullException("registeredUserToken");
-            if (!m_bindedLinkerKeys.ContainsKey(registeredUserToken)) 
-                return;
-            m_bindedLinkerKeys.Remove(registeredUserToken);
+            lock (m_lockTarget)
+            {
+                if (!m_bindedLinkerKeys.ContainsKey(registeredUserToken)) 
+                    return;
+                m_bindedLinkerKeys.Remove(registeredUserToken);
+            }
         }
 
         /// <summary>
@@ -389,9 +401,6 @@ namespace SuperMap.IS.Web
             }
 
             mapAppServerHostAndPort = serviceLoc;
-
-            if (Repository.ContainsKey(mapAppServerHostAndPort))
-                return Repository[mapAppServerHostAndPort];
 
             lock (m_lockTarget)
             {
