@@ -161,9 +161,8 @@ namespace SuperMap.IS.Web
         /// </remarks>
         public MapParam GetLastMapParam(string mapName)
         {
-            // Returns null while the current position is 0, even when that one entry matches
-            // mapName.
-            if (_index <= 0) //处于第一次预览前
+            // Returns null while there is no current position (_index is -1).
+            if (_index < 0) //处于第一次预览前
             {
                 return null;
             }
