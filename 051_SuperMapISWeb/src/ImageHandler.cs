@@ -145,6 +145,7 @@ namespace SuperMap.IS.Web
             {
                 return;
             }
+            var uri = new Uri(imageUrl);
 
             FileStream fileStream = null;
 
@@ -155,7 +156,7 @@ namespace SuperMap.IS.Web
                 var format = GetFileImageFormat(request);
                 var filePath = GetLocalFilePath(request, GetFileExtension(format));
                 var directoryPath = Path.GetDirectoryName(filePath);
-                var fileName = imageUrl.Substring(imageUrl.LastIndexOf("/", StringComparison.Ordinal) + 1);
+                var fileName = Path.ChangeExtension(imageUrl.Substring(imageUrl.LastIndexOf("/", StringComparison.Ordinal) + 1), GetFileExtension(format));
                 var fileFullPath = Path.Combine(directoryPath, fileName);
 
                 if (!File.Exists(fileFullPath))
@@ -180,7 +181,6 @@ namespace SuperMap.IS.Web
 
             Stream srcStream = null;
             HttpWebResponse imageResponse = null;
-            var uri = new Uri(imageUrl);
             try
             {
                 var myRequest = (HttpWebRequest)WebRequest.Create(uri);
@@ -194,6 +194,11 @@ namespace SuperMap.IS.Web
             }
             catch (WebException ex)
             {
+                if (fileStream != null)
+                {
+                    DiscardLocalFile(fileStream);
+                    fileStream = null;
+                }
                 srcStream = ex.Response.GetResponseStream();
             }
             catch (Exception)
@@ -228,6 +233,10 @@ namespace SuperMap.IS.Web
                     }
 
                     response.Flush();
+                }
+                else if (fileStream != null)
+                {
+                    DiscardLocalFile(fileStream);
                 }
                 if (imageResponse != null)
                 {
@@ -335,7 +344,17 @@ namespace SuperMap.IS.Web
 
         private static void RemoveImageBinaryData(string imageKey)
         {
-            MapImageBinaryDatas.Remove(imageKey);
+            lock (MapImageBinaryDatas.SyncRoot)
+            {
+                MapImageBinaryDatas.Remove(imageKey);
+            }
+        }
+
+        private static void DiscardLocalFile(FileStream fileStream)
+        {
+            var name = fileStream.Name;
+            fileStream.Close();
+            File.Delete(name);
         }
 
         /// <summary>
