@@ -334,7 +334,7 @@ namespace SuperMap.IS.Web
 
                 // Per-level widths and heights are summed before multiplying, so the product is an
                 // upper bound, not a per-level sum of areas.
-                return horCountTotal * verCountTotal;
+                return (int)Math.Min((long)horCountTotal * verCountTotal, int.MaxValue);
             }
 
             //注意：这个方式根据最小比例尺和级数计算了最大比例尺，但是没有达到这个最大比例尺那么大。因此可以导致在客户端实际缓存数量与理论缓存数量差异很大。
@@ -359,7 +359,7 @@ namespace SuperMap.IS.Web
                 verCountTotal += (int)Math.Ceiling(verCount * Math.Pow(option.ScaleProportion, i));
             }
 
-            return horCountTotal * verCountTotal;
+            return (int)Math.Min((long)horCountTotal * verCountTotal, int.MaxValue);
         }
 
         /// <summary>
