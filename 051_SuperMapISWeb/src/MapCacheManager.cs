@@ -157,6 +157,7 @@ namespace SuperMap.IS.Web
         {
             MapCacheTower tower;
             // Removing by map name is a no-op for a map that has never been requested.
+            lock (m_LockTarget)
             if (m_Towers.TryGetValue(mapName, out tower))
             {
                 tower.RemoveCache();
@@ -171,6 +172,7 @@ namespace SuperMap.IS.Web
         public void RemoveCachedMapImage(string mapName, MapRect clearBounds)
         {
             MapCacheTower tower;
+            lock (m_LockTarget)
             if (m_Towers.TryGetValue(mapName, out tower))
             {
                 tower.RemoveCache(clearBounds);
@@ -197,18 +199,14 @@ namespace SuperMap.IS.Web
         private MapCacheTower GetTower(string mapName, IMapService mapService)
         {
             MapCacheTower tower;
-            // Double-checked lookup: the first read is outside the lock, and the second check
-            // inside the lock stops two threads from both adding the same map name, which would
-            // make Add throw.
-            if (!m_Towers.TryGetValue(mapName, out tower))
+            // The whole lookup runs under the lock, and the check inside it stops two threads
+            // from both adding the same map name, which would make Add throw.
+            lock (m_LockTarget)
             {
-                lock (m_LockTarget)
+                if (!m_Towers.TryGetValue(mapName, out tower))
                 {
-                    if (!m_Towers.TryGetValue(mapName, out tower))
-                    {
-                        tower = new MapCacheTower(mapName, mapService);
-                        m_Towers.Add(mapName, tower);
-                    }
+                    tower = new MapCacheTower(mapName, mapService);
+                    m_Towers.Add(mapName, tower);
                 }
             }
             return tower;
@@ -317,6 +315,7 @@ namespace SuperMap.IS.Web
         public void UpdateReferBounds(string mapName, int tileWidth, int tileHeight, MapRect referBounds)
         {
             MapCacheTower tower;
+            lock (m_LockTarget)
             if (!m_Towers.TryGetValue(mapName, out tower))
             {
                 // Nothing is updated for a map that has no tower yet.
@@ -328,18 +327,15 @@ namespace SuperMap.IS.Web
         private MapCacheTower GetTower(string mapName, MapParam defaultMapParam, MapRect referBounds)
         {
             MapCacheTower tower;
-            if (!m_Towers.TryGetValue(mapName, out tower))
+            lock (m_LockTarget)
             {
-                lock (m_LockTarget)
+                if (!m_Towers.TryGetValue(mapName, out tower))
                 {
-                    if (!m_Towers.TryGetValue(mapName, out tower))
-                    {
-                        // This overload builds the tower from default parameters and reference
-                        // bounds; whichever GetTower overload runs first for a name decides how
-                        // that tower was built.
-                        tower = new MapCacheTower(defaultMapParam, referBounds);
-                        m_Towers.Add(mapName, tower);
-                    }
+                    // This overload builds the tower from default parameters and reference
+                    // bounds; whichever GetTower overload runs first for a name decides how
+                    // that tower was built.
+                    tower = new MapCacheTower(defaultMapParam, referBounds);
+                    m_Towers.Add(mapName, tower);
                 }
             }
             return tower;
