@@ -94,12 +94,19 @@ namespace SuperMap.IS.Web
             {
                 long key = GetKey(x, y);
                 string ret;
+                long curTicks;
+                bool hasUrl;
+                bool hasTime;
+                lock (m_LockTarget)
+                {
+                    hasUrl = m_CellUrls.TryGetValue(key, out ret);
+                    hasTime = m_CellLastWriteTimes.TryGetValue(key, out curTicks);
+                }
                 // For dictionary cells the age check runs only when an entry exists and expiry is
                 // on; a missing key returns null.
-                if (m_CellUrls.TryGetValue(key, out ret) && MapCacheManager.Instance.Option.ImageCacheDuration > 0)
+                if (hasUrl && MapCacheManager.Instance.Option.ImageCacheDuration > 0)
                 {
-                    long curTicks;
-                    if (m_CellLastWriteTimes.TryGetValue(key, out curTicks))
+                    if (hasTime)
                     {
                         DateTime curDT = DateTime.FromFileTimeUtc(curTicks);
                         TimeSpan ts = DateTime.UtcNow.Subtract(curDT);
@@ -166,7 +173,10 @@ namespace SuperMap.IS.Web
             {
                 // Exists ignores expiry, so an expired tile still counts as cached in the ratio
                 // but is refetched by Get.
-                return m_CellUrls.ContainsKey(GetKey(x, y));
+                lock (m_LockTarget)
+                {
+                    return m_CellUrls.ContainsKey(GetKey(x, y));
+                }
             }
         }
 
