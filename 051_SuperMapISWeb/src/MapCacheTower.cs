@@ -13,7 +13,7 @@ namespace SuperMap.IS.Web
     internal class MapCacheTower
     {
         /// <summary>
-        /// Reads use TryGetValue without the lock, while writes happen under m_LockTarget.
+        /// Reads and writes happen under m_LockTarget.
         /// </summary>
         private SortedList<string, MapCachePlane> m_Planes;
         private object m_LockTarget = new object();
@@ -91,7 +91,9 @@ namespace SuperMap.IS.Web
             // Scale is part of this key, so each scale gets its own plane.
             string key = MapCacheHelper.GetCachePreKey(mapParam, false, false, false);
             MapCachePlane plane;
-            if (!m_Planes.TryGetValue(key, out plane))
+            bool found;
+            lock (m_LockTarget) { found = m_Planes.TryGetValue(key, out plane); }
+            if (!found)
             {
                 lock (m_LockTarget)
                 {
@@ -127,7 +129,9 @@ namespace SuperMap.IS.Web
             string key = Convert.ToString(mapParam.Viewer.Width) + "_" + Convert.ToString(mapParam.Viewer.Height);
             key = key + "_" + MapCacheHelper.GetCachePreKey(mapParam, false, false, false);
             MapCachePlane plane;
-            if (!m_Planes.TryGetValue(key, out plane))
+            bool found;
+            lock (m_LockTarget) { found = m_Planes.TryGetValue(key, out plane); }
+            if (!found)
             {
                 lock (m_LockTarget)
                 {
