@@ -187,14 +187,7 @@ namespace SuperMap.IS.MapCache
                 keyParam.MapScale = 0;
             }
 
-            // Lock-free fast path. A miss here is checked again inside the lock before hashing.
-            if (s_hashedStrings.TryGetValue(keyParam, out key))
-            {
-                return key;
-            }
-
-            // Inserts and evictions happen only inside this lock. The lookup above runs without
-            // it.
+            // Lookups, inserts and evictions happen only inside this lock.
             lock (s_hashedStrings)
             {
                 if (s_hashedStrings.TryGetValue(keyParam, out key))
