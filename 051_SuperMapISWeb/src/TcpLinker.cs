@@ -158,13 +158,21 @@ namespace SuperMap.IS.Web
         /// <returns>正常返回 true；否则返回 false。</returns>
         public override bool Ping()
         {
-            // This check does not contact the server; a call to an unreachable server throws
-            // rather than returning false.
+            // This check does not contact the server; a failed call to an unreachable server
+            // is reported as false.
             if (this.ServicePool == null)
             {
                 return false;
             }
-            string[] strNames = this.ServicePool.ValidateService();
+            string[] strNames;
+            try
+            {
+                strNames = this.ServicePool.ValidateService();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             if (strNames == null)
             {
                 return false;
