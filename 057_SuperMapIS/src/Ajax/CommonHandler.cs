@@ -487,8 +487,7 @@ namespace SuperMap.IS.Ajax
             }
             string url = GetTrackingLayerImage(map, mapScale, centerX, centerY, mapWidth, mapHeight,
                 userID, trackingLayerIndex);
-            string jsonResult = Internal.AjaxPro.JavaScriptSerializer.Serialize(url);
-            return jsonResult;
+            return url;
         }
 
         private void ClearHighlight(IHttpRequest request)
