@@ -21,6 +21,7 @@ namespace SuperMap.IS.Ajax
 
         public JSONPHttpContext Receive(HttpContext context)
         {
+            int.TryParse(context.Request["sectionCount"], out sectionCount);
             if (sectionCount <= 1)
             {
                 sectionCount = 1;
