@@ -669,9 +669,18 @@ namespace SuperMap.IS.Ajax
 
       void StartAsyncTask()
       {
-         _handler.ProcessRequest(_context);
-         _completed = true;
-         _callback(this);
+         try
+         {
+            _handler.ProcessRequest(_context);
+         }
+         catch (Exception)
+         {
+         }
+         finally
+         {
+            _completed = true;
+            _callback(this);
+         }
       }
    }
 
