@@ -1342,15 +1342,15 @@ namespace SuperMap.IS.Ajax
                 // This branch covers the opposite order, and also the case where both stops snap
                 // to the same vertex. Here the neighbours are taken in the reverse direction.
                 MapCoord point0 = points[upIndex];
-                MapCoord point1 = points[upIndex - 1];
-                if (Helper.IsProjectToLineset(upPoint, point0, point1))
+                MapCoord point1 = points[Math.Max(upIndex - 1, 0)];
+                if (upIndex > 0 && Helper.IsProjectToLineset(upPoint, point0, point1))
                 {
                     upIndex--;
                 }
 
                 point0 = points[downIndex];
-                point1 = points[downIndex + 1];
-                if (Helper.IsProjectToLineset(downPoint, point0, point1))
+                point1 = points[Math.Min(downIndex + 1, points.Length - 1)];
+                if (downIndex < points.Length - 1 && Helper.IsProjectToLineset(downPoint, point0, point1))
                 {
                     downIndex++;
                 }
