@@ -39,8 +39,8 @@ namespace SuperMap.IS.Ajax
         {
             string mapName = context.Request["mapName"];
             // Parse throws on a missing or malformed query value, so a bad request fails before
-            // GetTile runs. double.Parse follows the server's current culture.
-            double mapScale = double.Parse(context.Request["mapScale"]);
+            // GetTile runs. The scale is read with the invariant culture.
+            double mapScale = double.Parse(context.Request["mapScale"], CultureInfo.InvariantCulture);
             int tx = int.Parse(context.Request["tx"]);
             int ty = int.Parse(context.Request["ty"]);
             int tileSize = int.Parse(context.Request["tileSize"]);
