@@ -79,7 +79,7 @@ namespace SuperMap.IS.Ajax
                 {
                     //具体的点坐标字符串
                     string posList = xn2.InnerText;
-                    string[] posArray = posList.Split(' ');
+                    string[] posArray = posList.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     MapCoord[] mapCoords = new MapCoord[posArray.Length];
                     //生成MapCoord数组
                     for (int i = 0; i < posArray.Length; i++)
@@ -134,7 +134,7 @@ namespace SuperMap.IS.Ajax
                 img.Save(ms, formats);
                 g.Dispose();
                 img.Dispose();
-                result.TileBinaryData = ms.GetBuffer();
+                result.TileBinaryData = ms.ToArray();
             }
             return result;
         }
