@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using System.Web;
 using System.Web.Configuration;
@@ -14,7 +15,7 @@ namespace SuperMap.IS.Ajax
 
             // BBOX order is minX,minY,maxX,maxY, taken from the left-bottom and right-top corners,
             // for example 0,0,10,5.
-            string bounds = viewBounds.LeftBottom.X + "," + viewBounds.LeftBottom.Y + "," + viewBounds.RightTop.X + "," + viewBounds.RightTop.Y;
+            string bounds = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", viewBounds.LeftBottom.X, viewBounds.LeftBottom.Y, viewBounds.RightTop.X, viewBounds.RightTop.Y);
             
             // The configuration is read again on every tile request.
             string requestUrl = ReadConfig();
