@@ -9,11 +9,11 @@ namespace SuperMap.IS.GSQLTypes
 		public Buffer()
 		{
 			// Takes one argument, which a nested operation may replace, and the result is a
-			// DOUBLE.
+			// POLYGON.
 			this.allowedTypes = new System.String[]{"POLYGON", "GEOMETRY"};
 			maxParams = 1;
 			allowSubOperation = true;
-			returnType = "DOUBLE";
+			returnType = "POLYGON";
 		}
 		
 		/// <summary> Parses Buffer(xxx.GEOMETRY) </summary>
