@@ -21,7 +21,7 @@ namespace SuperMap.IS.GSQLTypes
 		{
 			System.String geoPara = ParamString;
 			geoPara = geoPara.Trim();
-			geoPara = geoPara.Replace(".GEOM", "");
+			geoPara = geoPara.Replace(".GEOMETRY", "");
 			// The type is always recorded as GEOMETRY, whichever allowed type was given.
 			this.paramNames = new System.String[]{"GEOMETRY"};
 			params_Renamed.Add(geoPara);
