@@ -53,11 +53,11 @@ namespace SuperMap.IS.GSQLTypes
 					else
 					{
 						// Otherwise paramNames become POLYGON, GEOMETRY. The parse of the text
-						// after the last comma is added first, then the text before that comma,
+						// before the last comma is added first, then the text after that comma,
 						// keeping params in paramNames order.
 						index = geoPara.LastIndexOf(",");
 						paramNames[1] = "GEOMETRY";
-						System.String polyPara = geoPara.Substring(index + 1);
+						System.String polyPara = geoPara.Substring(0, (index) - (0));
 						int pos = geoPara.LastIndexOf("POLYGON");
 						// If POLYGON never occurs, neither argument is added, although
 						// paramNames[1] is already GEOMETRY.
@@ -66,7 +66,7 @@ namespace SuperMap.IS.GSQLTypes
 							paramNames[0] = "POLYGON";
 							Polygon poly = ParseUtil.parsePolygon(polyPara);
 							params_Renamed.Add(poly);
-							params_Renamed.Add(geoPara.Substring(0, (index) - (0)));
+							params_Renamed.Add(geoPara.Substring(index + 1));
 						}
 					}
 				}
