@@ -66,33 +66,33 @@ namespace SuperMap.IS.GSQLTypes
 					}
 					else
 					{
-						// In the geometry-second form, the text after the last comma is stored,
-						// then parsed again as the second argument when a keyword occurs.
-						// paramNames[0] stays null.
+						// In the geometry-second form, the text before the last comma is parsed
+						// as the first argument when a keyword occurs, and the text after the
+						// last comma is stored as the second argument.
 						index = geoPara.LastIndexOf(",");
 						paramNames[1] = "GEOMETRY";
-						params_Renamed.Add(geoPara.Substring(index + 1));
-						System.String geoParam = geoPara.Substring(index + 1);
+						System.String geoParam = geoPara.Substring(0, index);
 						// Same keyword order and whole-string search as above.
 						int pos = geoPara.LastIndexOf("POLYGON");
 						if (pos != - 1)
 						{
-							paramNames[1] = "POLYGON";
+							paramNames[0] = "POLYGON";
 							Polygon poly = ParseUtil.parsePolygon(geoParam);
 							params_Renamed.Add(poly);
 						}
 						else if (geoPara.IndexOf("LINESTRING") != - 1)
 						{
-							paramNames[1] = "LINESTRING";
+							paramNames[0] = "LINESTRING";
 							LineString line = ParseUtil.parseLineString(geoParam);
 							params_Renamed.Add(line);
 						}
 						else if (geoPara.IndexOf("POINT") != - 1)
 						{
-							paramNames[1] = "POINT";
+							paramNames[0] = "POINT";
 							Point point = ParseUtil.parse2DPoint(geoParam);
 							params_Renamed.Add(point);
 						}
+						params_Renamed.Add(geoPara.Substring(index + 1));
 					}
 				}
 			}
