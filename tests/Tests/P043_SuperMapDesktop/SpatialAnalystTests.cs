@@ -335,5 +335,30 @@ namespace Tests.P043_SuperMapDesktop
             map.MapControl.Map.Layers.Add(new SuperMap.Data.DatasetVector { Name = "parcels", Type = SuperMap.Data.DatasetType.Region }, true);
             return result + ", a layer " + command.Enable();
         }
+
+        [Fact]
+        public void MapClipRegionEditKeepsEachPartOfTheRegionOnApply()
+        {
+            Assert.Equal("parts 2: 4, 4", Support.DesktopDomain.Run(ApplyTwoPartClipRegion));
+        }
+
+        private static string ApplyTwoPartClipRegion()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow map = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow { MapControl = new DesktopMapControl(), Actived = true };
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow(map);
+            Func<double, SuperMap.Data.Point2Ds> square = x => new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(x, 0), new SuperMap.Data.Point2D(x + 1, 0),
+                new SuperMap.Data.Point2D(x + 1, 1), new SuperMap.Data.Point2D(x, 1), new SuperMap.Data.Point2D(x, 0) });
+            SuperMap.Data.GeoRegion region = new SuperMap.Data.GeoRegion(square(0));
+            region.AddPart(square(5));
+            SuperMap.Data.GeoRegion[] regions = { region };
+            using (_ControlPolygonRegionModify control = new _ControlPolygonRegionModify(regions))
+            {
+                Action<string> call = name => typeof(_ControlPolygonRegionModify).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { control, EventArgs.Empty });
+                call("_ControlPolygonRegionModify_Load");
+                call("m_buttonApply_Click");
+                return "parts " + regions[0].PartCount + ": " + string.Join(", ", Enumerable.Range(0, regions[0].PartCount).Select(i => regions[0][i].Count));
+            }
+        }
     }
 }
