@@ -99,6 +99,29 @@ namespace Tests.P043_SuperMapDesktop
         }
 
         [Fact]
+        public void ThePanelShowsOnlyThePageOfTheAnalysisItIsSwitchedTo()
+        {
+            Assert.Equal("contour True; sight line: contour False, sight line True", Support.DesktopDomain.Run(SwitchPages));
+        }
+
+        private static string SwitchPages()
+        {
+            SceneWindow scene = new SceneWindow { Actived = true };
+            RealspaceSpatialAnalystControlsContainer container = Start(scene);
+            container.CurrentFormScene = scene;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(container);
+                form.Show();
+                container.ShowParmsControl(RealspaceSpatialAnalystType.ContourMap);
+                Control contour = container.GetAnalystControl(RealspaceSpatialAnalystType.ContourMap);
+                string result = "contour " + contour.Visible;
+                container.ShowParmsControl(RealspaceSpatialAnalystType.SightLine);
+                return result + "; sight line: contour " + contour.Visible + ", sight line " + container.GetAnalystControl(RealspaceSpatialAnalystType.SightLine).Visible;
+            }
+        }
+
+        [Fact]
         public void ASightLineAnalysesOnlyVisibleTargetsAndRefusesAPointItHolds()
         {
             Assert.Equal("visible True, hidden True, again False; analysed 1, held a|b", Support.DesktopDomain.Run(SightlineTargets));
