@@ -61,8 +61,7 @@ namespace SuperMap.Desktop
                 foreach (Layer layer in layers)
                 {
                     // The first visible grid layer supplies the elevations. If there is none,
-                    // datasetGrid stays null, and reading its coordinate system throws; the catch
-                    // block handles that.
+                    // datasetGrid stays null and the measurement is reported as failed.
                     if (layer.Dataset is DatasetGrid && layer.IsVisible)
                     {
                         datasetGrid = layer.Dataset as DatasetGrid;
@@ -72,7 +71,11 @@ namespace SuperMap.Desktop
 
                 // m_selections is filled by Enable, so Run uses whatever selection was current
                 // when the button was last enabled.
-                if (m_selections != null && m_selections.Length > 0)
+                if (m_selections != null && m_selections.Length > 0 && datasetGrid == null)
+                {
+                    meaResult = SuperMap.Desktop.Properties.SpatialAnalystResources.String_SurfaceMeasure_Failed;
+                }
+                else if (m_selections != null && m_selections.Length > 0)
                 {
                     GeoRegion recordsetRegionUnion = new GeoRegion();
                     for (int i = 0; i < m_selections.Length; i++)
