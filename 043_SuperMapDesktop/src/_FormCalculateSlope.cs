@@ -163,8 +163,11 @@ namespace SuperMap.Desktop
                             if (Application.ActiveDatasets[i] is DatasetGrid)
                             {
                                 m_comboBoxSourceDataset.SelectedDataset = Application.ActiveDatasets[i];
-                                isFoundActiveDataset = true;
-                                break;
+                                if (m_comboBoxSourceDataset.SelectedIndex != -1)
+                                {
+                                    isFoundActiveDataset = true;
+                                    break;
+                                }
                             }
                         }
                         if (!isFoundActiveDataset)
