@@ -146,6 +146,26 @@ namespace Tests.P043_SuperMapDesktop
         }
 
         [Fact]
+        public void SlopeWithANegativeZFactorKeepsOkOffWhenALegalResultNameIsTyped()
+        {
+            Assert.Equal("z-factor -1: OK False, name typed False, no exception", Support.DesktopDomain.Run(RunSlopeZFactor));
+        }
+
+        private static string RunSlopeZFactor()
+        {
+            Support.RecordingOutput output = Start();
+            string result = RunAnswering<_FormCalculateSlope>("SlopeAndAspect", form =>
+            {
+                Button ok = (Button)form.AcceptButton;
+                ((SuperMap.Desktop.UI.TextBoxNumeric)form.Controls.Find("m_textBoxZFactor", true).Single()).Value = -1;
+                string shown = "z-factor -1: OK " + ok.Enabled;
+                form.Controls.Find("m_textBoxResultDataset", true).Single().Text = "SlopeOfDem";
+                return shown + ", name typed " + ok.Enabled;
+            });
+            return result + ", " + Exceptions(output);
+        }
+
+        [Fact]
         public void InTheMainWindowIdwOnAPointDatasetShowsItsBoundsAtOnceAndIsolinesFromPointsChooseItsField()
         {
             Assert.Equal("Points: 10, 20, 210, 70; isolines from Points by Z; output ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(PointsInMainWindow, IdwBounds, IsolinesField)));
