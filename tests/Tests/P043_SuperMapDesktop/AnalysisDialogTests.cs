@@ -166,6 +166,38 @@ namespace Tests.P043_SuperMapDesktop
         }
 
         [Fact]
+        public void CutFillOfTwoGridsTakesForTheSecondGridTheDatasourceOfTheFirstWhenItHoldsOneGrid()
+        {
+            Assert.Equal("second from other: dem2, back to data: none, OK False, no exception", Support.DesktopDomain.Run(RunCutFillOneGrid));
+        }
+
+        // The datasource data keeps the grid dem only; a second datasource holds dem2. The user picks other, then data again, as the second source.
+        private static string RunCutFillOneGrid()
+        {
+            Support.RecordingOutput output = Start();
+            DesktopApplication.ActiveDatasources[0].Datasets.Delete("cost");
+            Datasource other = DesktopApplication.ActiveApplication.Workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "other", EngineType = EngineType.Memory });
+            other.Datasets.Create(new DatasetGridInfo { Name = "dem2", Width = 10, Height = 5, Bounds = new Rectangle2D(0, 0, 100, 50), PixelFormat = PixelFormat.Single });
+            string result = RunAnswering<_FormCutFillDatasetGrid>("CutFillWithDatasetGrid", form =>
+            {
+                SuperMap.Desktop.UI.ComboBoxDatasource datasources = (SuperMap.Desktop.UI.ComboBoxDatasource)form.Controls.Find("m_comboBoxSourceDatasource2", true).Single();
+                SuperMap.Desktop.UI.ComboBoxDataset second = (SuperMap.Desktop.UI.ComboBoxDataset)form.Controls.Find("m_comboBoxSourceDataset2", true).Single();
+                try
+                {
+                    datasources.SelectedIndex = datasources.FindStringExact("other");
+                    string shown = "second from other: " + second.SelectedDataset.Name;
+                    datasources.SelectedIndex = datasources.FindStringExact("data");
+                    return shown + ", back to data: " + (second.SelectedDataset == null ? "none" : second.SelectedDataset.Name) + ", OK " + ((Button)form.AcceptButton).Enabled;
+                }
+                catch (Exception e)
+                {
+                    return e.GetType().Name;
+                }
+            });
+            return result + ", " + Exceptions(output);
+        }
+
+        [Fact]
         public void InTheMainWindowIdwOnAPointDatasetShowsItsBoundsAtOnceAndIsolinesFromPointsChooseItsField()
         {
             Assert.Equal("Points: 10, 20, 210, 70; isolines from Points by Z; output ", Support.DesktopDomain.Run(() => Support.MainWindow.Run(PointsInMainWindow, IdwBounds, IsolinesField)));
