@@ -2359,6 +2359,7 @@ namespace SuperMap.Desktop
                     this.SetPointSelectedState(row, true);
                     this.m_preSelectedRows.Add(row);
                 }
+                this.CheckButtonSetUnitValueEnabled();
             }
             catch (Exception ex)
             {
