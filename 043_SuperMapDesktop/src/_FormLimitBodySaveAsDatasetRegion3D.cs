@@ -152,6 +152,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
@@ -199,6 +200,7 @@ namespace SuperMap.Desktop
             catch (System.Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
+                throw;
             }
         }
 
@@ -227,8 +229,8 @@ namespace SuperMap.Desktop
                 {
                     this.GeoModelSaveAs();
                 }
-                // The save methods catch and log their own exceptions, so this line is reached and
-                // the dialog closes with OK even when a save fails.
+                // The save methods log and rethrow their exceptions, so the dialog closes with OK
+                // only when the save succeeds.
                 this.DialogResult = DialogResult.OK;
             }
             catch (System.Exception ex)
