@@ -237,6 +237,27 @@ namespace Tests.P043_SuperMapDesktop
         }
 
         [Fact]
+        public void ContourRangeKeepsItsSpanWhenTheCountBoxIsLeftUnchanged()
+        {
+            Assert.Equal("span 80, count 13; values 0 to 960, 13 of them", Support.DesktopDomain.Run(LeaveContourCount));
+        }
+
+        private static string LeaveContourCount()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            using (_FormSurfaceExtractRangeValue form = new _FormSurfaceExtractRangeValue(new SuperMap.Data.DatasetGrid { Name = "dem", MinValue = 0, MaxValue = 1000 }))
+            {
+                Func<string, SuperMap.Desktop.UI.TextBoxNumeric> field = name => (SuperMap.Desktop.UI.TextBoxNumeric)typeof(_FormSurfaceExtractRangeValue).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Action<string> call = name => typeof(_FormSurfaceExtractRangeValue).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                call("_FormSurfaceExtractRangeValue_Load");
+                call("m_nTextBoxIsoCount_LostFocus");
+                string result = "span " + field("m_nTextBoxIsoSpan").Value + ", count " + field("m_nTextBoxIsoCount").Value;
+                call("m_buttonOK_Click");
+                return result + "; values " + form.ListResultValue.First() + " to " + form.ListResultValue.Last() + ", " + form.ListResultValue.Count + " of them";
+            }
+        }
+
+        [Fact]
         public void LayerSelectionListsOnlyThreeDimensionalRegionLayersAndHandsBackTheChecked()
         {
             Assert.Equal("buildings, roofs; OK roofs", Support.DesktopDomain.Run(SelectLayers));
