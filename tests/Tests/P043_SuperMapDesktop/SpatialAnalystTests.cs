@@ -381,5 +381,41 @@ namespace Tests.P043_SuperMapDesktop
                 return "parts " + regions[0].PartCount + ": " + string.Join(", ", Enumerable.Range(0, regions[0].PartCount).Select(i => regions[0][i].Count));
             }
         }
+
+        [Fact]
+        public void MapClipSavedAsMapKeepsEveryLayerWhoseClipFails()
+        {
+            Assert.Equal("saved map clipped: roads, parcels", Support.DesktopDomain.Run(ClipIntoASavedMap));
+        }
+
+        private static string ClipIntoASavedMap()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            DesktopApplication.ActiveApplication.Output = new Support.RecordingOutput();
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources() };
+            SuperMap.Data.Datasource data = workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "data", EngineType = SuperMap.Data.EngineType.Memory });
+            data.IsConnected = true;
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow map = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow { MapControl = new DesktopMapControl(), Actived = true };
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow(map);
+            foreach (string name in new[] { "parcels", "roads" })
+            {
+                map.MapControl.Map.Layers.Add(data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo(name, SuperMap.Data.DatasetType.Region)), true);
+            }
+            using (_FormMapClip form = new _FormMapClip())
+            {
+                form.ClipLayers = map.MapControl.Map.Layers.Cast<SuperMap.Mapping.Layer>().ToList();
+                form.ClipRegions = new[] { new SuperMap.Data.GeoRegion(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(0, 0), new SuperMap.Data.Point2D(10, 0), new SuperMap.Data.Point2D(10, 10) })) };
+                Action<string> call = name => typeof(_FormMapClip).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                call("_FormMapClip_Load");
+                ((CheckBox)typeof(_FormMapClip).GetField("m_checkBoxSaveMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = true;
+                ((TextBox)typeof(_FormMapClip).GetField("m_textBoxMapName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "clipped";
+                call("m_buttonOK_Click");
+            }
+            string saved = workspace.Maps.Count == 0 ? "none" : workspace.Maps[0];
+            SuperMap.Mapping.Map savedMap = new SuperMap.Mapping.Map(workspace);
+            savedMap.Open(saved);
+            return "saved map " + saved + ": " + string.Join(", ", savedMap.Layers.Cast<SuperMap.Mapping.Layer>().Select(layer => layer.Dataset.Name));
+        }
     }
 }
