@@ -28,6 +28,22 @@ namespace Tests.P046_compress
         }
 
         [Fact]
+        public void PacksAFolderGivenWithATrailingSeparatorIntoAPackageBesideIt()
+        {
+            string root = Programs.NewFolder("pics");
+            File.WriteAllText(Path.Combine(root, "a.jpg"), "first");
+
+            string output = Programs.Run("compress.exe", "out.zip " + root + Path.DirectorySeparatorChar);
+
+            string target = Path.Combine(Path.GetDirectoryName(root), "out.zip");
+            Assert.True(File.Exists(target), output);
+            using (Package package = Package.Open(target, FileMode.Open, FileAccess.Read))
+            {
+                Assert.Equal("/a.jpg", string.Join(", ", package.GetParts().Select(p => p.Uri.ToString())));
+            }
+        }
+
+        [Fact]
         public void RelativePathsKeepTheFolderBelowTheRoot()
         {
             char s = Path.DirectorySeparatorChar;
