@@ -239,6 +239,23 @@ namespace Tests.P045_SuperMapDesktop
             return result + "; " + string.Join(" | ", output.Lines);
         }
 
+        [Fact]
+        public void CalculatingExtremaSkipsAVectorDatasetSelectedAmongTheGrids()
+        {
+            Assert.Equal("Information: Calculate extremum failed: Height | Information: Calculate extremum failed: Depth",
+                Support.DesktopDomain.Run(CalculateExtremumAmongAVector));
+        }
+
+        private static string CalculateExtremumAmongAVector()
+        {
+            Support.RecordingOutput output = Start();
+            Datasource data = NewDatasource("Data", false);
+            DesktopApplication.ActiveDatasets = new Dataset[] { Add(data, new DatasetGrid(), "Height", DatasetType.Grid),
+                Add(data, new DatasetVector(), "Roads", DatasetType.Line), Add(data, new DatasetGrid(), "Depth", DatasetType.Grid) };
+            Command("Dataset", "CalculateExtremum").Run();
+            return string.Join(" | ", output.Lines);
+        }
+
         // Runs the command; while its dialog shows, the timer hands the dialog to answer, which presses its buttons as a user would.
         internal static void RunAnswering(ICtrlAction command, Action<Form> answer)
         {
