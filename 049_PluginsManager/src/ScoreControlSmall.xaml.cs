@@ -76,7 +76,7 @@ namespace PluginsManager
                     m_score = value;
                     SetValue(ScoreProperty, value);
                     //计算image显示图片
-                    int pos = (int)(m_score / m_interval);
+                    int pos = (int)((m_score - m_minScore) / m_interval);
                     try
                     {
                         switch (pos)
@@ -194,23 +194,23 @@ namespace PluginsManager
                 {
                     if (e.Source == m_image1)
                     {
-                        Score = GetSingelValue(e.GetPosition(m_image1).X);//第1个
+                        Score = m_minScore + GetSingelValue(e.GetPosition(m_image1).X);//第1个
                     }
                     else if (e.Source == m_image2)//第2个
                     {
-                        Score = 2d * m_interval + GetSingelValue(e.GetPosition(m_image2).X);
+                        Score = m_minScore + 2d * m_interval + GetSingelValue(e.GetPosition(m_image2).X);
                     }
                     else if (e.Source == m_image3)//第3个
                     {
-                        Score = 4d * m_interval + GetSingelValue(e.GetPosition(m_image3).X);
+                        Score = m_minScore + 4d * m_interval + GetSingelValue(e.GetPosition(m_image3).X);
                     }
                     else if (e.Source == m_image4)//第4个
                     {
-                        Score = 6d * m_interval + GetSingelValue(e.GetPosition(m_image4).X);
+                        Score = m_minScore + 6d * m_interval + GetSingelValue(e.GetPosition(m_image4).X);
                     }
                     else if (e.Source == m_image5)//第5个
                     {
-                        Score = 8d * m_interval + GetSingelValue(e.GetPosition(m_image5).X);
+                        Score = m_minScore + 8d * m_interval + GetSingelValue(e.GetPosition(m_image5).X);
                     }
                 }
             }
