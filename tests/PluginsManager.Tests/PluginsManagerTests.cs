@@ -261,6 +261,22 @@ namespace PluginsManager.Tests
         }
 
         [Fact]
+        public void PluginInfoCacheIsWrittenWhileAListenerIsSubscribed()
+        {
+            string file = Path.Combine(NewFolder(), "PluginInfo.dat");
+            var info = new PluginInfo { ID = 5, Name = "Demo" };
+            var changed = new List<string>();
+            // As a list item bound to the info listens to it.
+            info.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            info.Caption = "Demo tools";
+
+            PluginInfo.SerializeToFile(info, file);
+
+            Assert.Equal(new[] { "Caption" }, changed);
+            Assert.Equal("Demo tools", PluginInfo.SerializeFromFile(file).Caption);
+        }
+
+        [Fact]
         public void ListSortsAndSearchesByCaptionAndDescription()
         {
             var list = new Plugins();
