@@ -277,6 +277,19 @@ namespace PluginsManager.Tests
         }
 
         [Fact]
+        public void UploadDataReadsBackOnlyThePreviewPicturesItWrote()
+        {
+            var data = new UploadData();
+            data.PreviewPicturePaths.AddRange(new[] { "a.png", "b.png" });
+
+            // As the transfer list file stores a saved upload and ManagerApp reads it back.
+            var read = new UploadData();
+            read.FromXml(data.ToXml());
+
+            Assert.Equal(new[] { "a.png", "b.png" }, read.PreviewPicturePaths);
+        }
+
+        [Fact]
         public void ListSortsAndSearchesByCaptionAndDescription()
         {
             var list = new Plugins();
