@@ -310,6 +310,21 @@ namespace PluginsManager.Tests
         }
 
         [Fact]
+        public void SearchWordsSeparatedByCommaAndSpaceMatchEachWordOnly()
+        {
+            var list = new Plugins();
+            foreach (string caption in new[] { "Terrain", "Buffer", "Contour" })
+            {
+                var plugin = new Plugin();
+                plugin.PluginInfo.Caption = caption;
+                list.Add(plugin);
+            }
+
+            Plugins found = (Plugins)list.Search("buffer, contour");
+            Assert.Equal(new[] { "Buffer", "Contour" }, Enumerable.Range(0, found.Count).Select(i => found[i].PluginInfo.Caption).OrderBy(c => c));
+        }
+
+        [Fact]
         public void DesRoundTripsAndLeavesOtherTextAlone()
         {
             string secret = DES.Encrypt("user name 用户");
