@@ -145,6 +145,19 @@ namespace Tests.P050_SuperMapDesktop
         }
 
         [Fact]
+        public void WorkEnvironmentWithoutAStartMenuStillMergesItsUserInterface()
+        {
+            Assert.True(Support.DesktopDomain.Run(CopyEmptyWorkEnvironment));
+        }
+
+        // No plugin of the environment defines a start menu; the copy merges the UI of its plugins.
+        private static bool CopyEmptyWorkEnvironment()
+        {
+            StartApplication();
+            return new WorkEnvironment(new WorkEnvironment("Empty")).PluginInfos.IsLoaded;
+        }
+
+        [Fact]
         public void LicenceStandInRefusesSoTheLicenceIsNotAvailable()
         {
             Assert.Equal("NoLicense False False LicenseException", Support.DesktopDomain.Run(CheckLicence));
