@@ -158,6 +158,13 @@ namespace Tests.P050_SuperMapDesktop
         }
 
         [Fact]
+        public void ScaleTypedAsAFractionIsShownAsOneToItsDenominator()
+        {
+            Assert.Equal("1:50000", ScaleWrap.ConvertStringToScale("0.00002"));
+            Assert.Equal("1:5000", ScaleWrap.ConvertStringToScale("0.0002"));
+        }
+
+        [Fact]
         public void LicenceStandInRefusesSoTheLicenceIsNotAvailable()
         {
             Assert.Equal("NoLicense False False LicenseException", Support.DesktopDomain.Run(CheckLicence));
