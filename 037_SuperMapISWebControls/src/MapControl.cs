@@ -2591,9 +2591,12 @@ namespace SuperMap.IS.WebControls
 				if (CurrentMapParam != null)
 					imageKey = CurrentMapParam.GetHashCode().ToString(NumberFormatInfo.InvariantInfo);
 				IDictionary binaryDatas = Web.ImageHandler.MapImageBinaryDatas;
-				if (binaryDatas.Contains(imageKey))
-					binaryDatas.Remove(imageKey);
-				binaryDatas[imageKey] = data;
+				lock (binaryDatas.SyncRoot)
+				{
+					if (binaryDatas.Contains(imageKey))
+						binaryDatas.Remove(imageKey);
+					binaryDatas[imageKey] = data;
+				}
 				ImageHandler.ImageKey = imageKey;
 				return ImageHandler.GetImageHandlerUrl();
 			}
