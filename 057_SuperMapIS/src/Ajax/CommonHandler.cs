@@ -466,17 +466,17 @@ namespace SuperMap.IS.Ajax
                 return string.Empty;
             }
             double mapScale = 0d;
-            if (!double.TryParse(request["mapScale"], out mapScale))
+            if (!double.TryParse(request["mapScale"], NumberStyles.Float, NumberFormatInfo.InvariantInfo, out mapScale))
             {
                 return string.Empty;
             }
             double centerX = 0;
-            if (!double.TryParse(request["centerX"], out centerX))
+            if (!double.TryParse(request["centerX"], NumberStyles.Float, NumberFormatInfo.InvariantInfo, out centerX))
             {
                 return string.Empty;
             }
             double centerY = 0;
-            if (!double.TryParse(request["centerY"], out centerY))
+            if (!double.TryParse(request["centerY"], NumberStyles.Float, NumberFormatInfo.InvariantInfo, out centerY))
             {
                 return string.Empty;
             }
