@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using SuperMap.IS.Utility;
 using System.Web;
@@ -28,8 +29,7 @@ namespace SuperMap.IS.Ajax
             TileResult result;
             //读四至x+","+y+","+xx+","+yy;
             MapRect mrViewBounds = tileParam.ViewBounds;
-            string bBoxStr = mrViewBounds.LeftBottom.X + "," + mrViewBounds.LeftBottom.Y +
-                 "," + mrViewBounds.RightTop.X + "," + mrViewBounds.RightTop.Y;
+            string bBoxStr = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", mrViewBounds.LeftBottom.X, mrViewBounds.LeftBottom.Y, mrViewBounds.RightTop.X, mrViewBounds.RightTop.Y);
             string feaUrl = ReadConfig();
             //生成的url
             feaUrl = feaUrl +"&BBOX=" + bBoxStr;
