@@ -87,8 +87,8 @@ namespace SuperMap.IS.Ajax
                         string[] pos = posArray[i].Split(',');
                         MapCoord temp = new MapCoord();
                         bool booResult = false;
-                        booResult = double.TryParse(pos[0], out temp.X);
-                        booResult= double.TryParse(pos[1], out temp.Y);
+                        booResult = double.TryParse(pos[0], NumberStyles.Float, CultureInfo.InvariantCulture, out temp.X);
+                        booResult= double.TryParse(pos[1], NumberStyles.Float, CultureInfo.InvariantCulture, out temp.Y);
                         if (booResult)
                         {
                             mapCoords[i] = temp;
