@@ -50,20 +50,20 @@ namespace SuperMap.IS.GSQLTypes
 					}
 					else
 					{
-						// In the geometry-second form, the text after the last comma is stored and
-						// is also parsed as the polygon when POLYGON occurs. paramNames[0] stays
-						// null.
+						// In the geometry-second form, the text before the last comma is parsed as
+						// the polygon when POLYGON occurs, and the text after it is stored as the
+						// geometry.
 						index = geoPara.LastIndexOf(",");
 						paramNames[1] = "GEOMETRY";
-						params_Renamed.Add(geoPara.Substring(index + 1));
-						System.String polyPara = geoPara.Substring(index + 1);
+						System.String polyPara = geoPara.Substring(0, index);
 						int pos = geoPara.LastIndexOf("POLYGON");
 						if (pos != - 1)
 						{
-							paramNames[1] = "POLYGON";
+							paramNames[0] = "POLYGON";
 							Polygon poly = ParseUtil.parsePolygon(polyPara);
 							params_Renamed.Add(poly);
 						}
+						params_Renamed.Add(geoPara.Substring(index + 1));
 					}
 				}
 			}
