@@ -74,15 +74,15 @@ namespace SuperMap.IS.GSQLTypes
 
                         //构建geometry.geom对象参数
                         paramNames[1] = Constant_Fields.GEOMETRY;
-                        params_Renamed.Add(paramsstring.Substring(commaIndex + 1));
-                        String polygonstring = paramsstring.Substring(commaIndex + 1);
+                        String polygonstring = paramsstring.Substring(0, commaIndex);
                         if (paramsstring.LastIndexOf(Constant_Fields.POLYGON) != -1)
                         {
                             //构建polygon对象参数
-                            paramNames[1] = Constant_Fields.POLYGON;
+                            paramNames[0] = Constant_Fields.POLYGON;
                             Polygon polygon = ParseUtil.parsePolygon(polygonstring);
                             params_Renamed.Add(polygon);
                         }
+                        params_Renamed.Add(paramsstring.Substring(commaIndex + 1));
                     }
                 }
 
