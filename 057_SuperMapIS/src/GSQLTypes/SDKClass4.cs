@@ -203,7 +203,7 @@ namespace SuperMap.IS.GSQLTypes
 			{
 				paramString = operation.Sub.ParamString;
 			}
-			paramString = paramString.Replace(".GEOM", "");
+			paramString = paramString.Replace(".GEOMETRY", "");
 			string string_Renamed = paramString;
 			char[] tempCharArray;
 			tempCharArray = new char[1];
@@ -238,7 +238,7 @@ namespace SuperMap.IS.GSQLTypes
 			{
 				paramString = operation.Sub.ParamString;
 			}
-			paramString = paramString.Replace(".GEOM", "");
+			paramString = paramString.Replace(".GEOMETRY", "");
 			string string_Renamed = paramString;
 			char[] tempCharArray;
 			tempCharArray = new char[1];
