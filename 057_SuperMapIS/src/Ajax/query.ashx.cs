@@ -494,7 +494,7 @@ namespace SuperMap.IS.Ajax
                     {
                         return null;
                     }
-                    Object second = aList[1];
+                    Object second = aList[SuperMap.IS.GSQLTypes.Constant_Fields.GEOMETRY.Equals(operation.ParamNames[0]) ? 1 : 0];
                     if (second is SuperMap.IS.GSQLTypes.Point)
                     {
                         SuperMap.IS.GSQLTypes.Point point = (SuperMap.IS.GSQLTypes.Point)second;
