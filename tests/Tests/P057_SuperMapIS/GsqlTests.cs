@@ -17,6 +17,15 @@ namespace Tests.P057_SuperMapIS
         }
 
         [Fact]
+        public void APolygonGivenBeforeTheLayerIsTheFirstArgument()
+        {
+            Operation operation = new GSQLParser("select * from Cities where INTERSECTS(POLYGON((0 0,4 0,4 3)), Cities.GEOMETRY) = 1", "World").Opertion;
+
+            Assert.Equal(new[] { "POLYGON", "GEOMETRY" }, operation.ParamNames);
+            Assert.Equal(new[] { 0.0, 4, 4 }, System.Array.ConvertAll(((Polygon)operation.Params[0]).toGeometry().Points, p => p.X));
+        }
+
+        [Fact]
         public void AQueryNamesItsLayerWithOrWithoutWhere()
         {
             Assert.Equal(new[] { "CITIES" }, new GSQLParser("select * from Cities", "World").LayerNames);
