@@ -43,5 +43,16 @@ namespace Tests.P057_SuperMapIS
                 Assert.Equal("cb", joined.Request["jsonp"]);
             }
         }
+
+        [Fact]
+        public void JoinsALongRequestOfFewerSectionsThanTheUsersFirst()
+        {
+            Assert.Null(Receive("jsonpUserID=four&sectionCount=3&sectionIndex=0&jsonp=cb&points=[1,", new StringWriter()));
+            Assert.Null(Receive("jsonpUserID=four&sectionCount=3&sectionIndex=1&points=2,", new StringWriter()));
+            Assert.Equal("[1,2,3]", Receive("jsonpUserID=four&sectionCount=3&sectionIndex=2&points=3]", new StringWriter()).Request["points"]);
+
+            Assert.Null(Receive("jsonpUserID=four&sectionCount=2&sectionIndex=0&jsonp=cb&points=[1,", new StringWriter()));
+            Assert.Equal("[1,2]", Receive("jsonpUserID=four&sectionCount=2&sectionIndex=1&points=2]", new StringWriter()).Request["points"]);
+        }
     }
 }
