@@ -309,7 +309,7 @@ namespace SuperMap.Desktop
 				{
 					flag = true;
 				}
-				else if (xmlRibbonTab.FormClassName.Equals("SuperMap.Desktop.FormScene", StringComparison.CurrentCultureIgnoreCase) &&
+				else if (xmlRibbonTab.FormClassName.Equals("SuperMap.Desktop._FormScene", StringComparison.CurrentCultureIgnoreCase) &&
 						   classFullName.Equals("SuperMap.Desktop.FormScene", StringComparison.CurrentCultureIgnoreCase))
 				{
 					flag = true;
