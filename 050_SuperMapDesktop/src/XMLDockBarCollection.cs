@@ -11,8 +11,8 @@ namespace SuperMap.Desktop
     {
         private List<XMLDockBarBase> m_dockBars;
         /// <summary>
-        /// The collection is its own enumerator and this index is its only state. Never run two
-        /// enumerations at once, such as a nested foreach or this[string] inside a foreach.
+        /// The index of the collection's own enumerator; foreach gets a separate enumerator of the
+        /// list, so nested loops and this[string] inside a foreach do not share it.
         /// </summary>
         private int m_currentIndex = -1;
 
@@ -164,10 +164,8 @@ namespace SuperMap.Desktop
 
         public IEnumerator<XMLDockBarBase> GetEnumerator()
         {
-            // Returns this object itself after a reset, so an enumeration left part way is
-            // restarted by the next call.
             this.Reset();
-            return this;
+            return m_dockBars.GetEnumerator();
         }
 
 
@@ -178,7 +176,7 @@ namespace SuperMap.Desktop
         IEnumerator IEnumerable.GetEnumerator()
         {
             this.Reset();
-            return this;
+            return m_dockBars.GetEnumerator();
         }
 
         #endregion
@@ -230,8 +228,6 @@ namespace SuperMap.Desktop
                     }
                 }
 
-                // Needed after the early break above, because that break leaves the shared index
-                // mid-list.
                 this.Reset();
 
                 return dockBarBase;
