@@ -89,8 +89,8 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// At the end the position is reset, so the next foreach starts over. Nested or concurrent
-        /// loops share this single position.
+        /// At the end the position is reset, so the next direct pass starts over. foreach gets a
+        /// separate enumerator and does not use this position.
         /// </summary>
         public bool MoveNext()
         {
@@ -114,18 +114,18 @@ namespace SuperMap.Desktop
         #region IEnumerable
 
         /// <summary>
-        /// Returns this instance after a reset, not a separate enumerator.
+        /// Returns a separate enumerator of the items, so loops over this instance may be nested.
         /// </summary>
         public IEnumerator<XMLComboBoxItem> GetEnumerator()
         {
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
         #endregion
 
