@@ -5,8 +5,8 @@ using System;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// As with the combo-box collection, this is its own enumerator, so one instance cannot be
-    /// enumerated twice at once.
+    /// Each loop over this collection gets its own enumerator, so loops over one instance may be
+    /// nested.
     /// </summary>
     internal class XMLRecentFileGroupCollection : IEnumerator<XMLRecentFileGroup>, IList<XMLRecentFileGroup>
     {
@@ -88,13 +88,13 @@ namespace SuperMap.Desktop
         public IEnumerator<XMLRecentFileGroup> GetEnumerator()
         {
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
 
 
