@@ -5,8 +5,8 @@ using System;
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// The collection is its own enumerator, so only one enumeration can run at a time; a nested
-    /// foreach over the same instance shares the cursor.
+    /// Each foreach gets its own enumerator of the items, so a nested foreach over the same
+    /// instance does not share a cursor.
     /// </summary>
     internal class XMLRibbonComboBoxItemCollection : IEnumerator<XMLRibbonComboBoxItem>, IList<XMLRibbonComboBoxItem>
     {
@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// When the index passes the end, the cursor is reset to -1 so the next foreach starts
+        /// When the index passes the end, the cursor is reset to -1 so the next direct pass starts
         /// again from the first item.
         /// </summary>
         public bool MoveNext()
@@ -96,16 +96,14 @@ namespace SuperMap.Desktop
 
         public IEnumerator<XMLRibbonComboBoxItem> GetEnumerator()
         {
-            // Resetting here makes each foreach start from the first item, but it also restarts
-            // any enumeration already in progress on this instance.
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
             this.Reset();
-            return this;
+            return m_commands.GetEnumerator();
         }
 
 
