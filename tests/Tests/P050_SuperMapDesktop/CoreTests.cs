@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Xml;
@@ -122,6 +123,40 @@ namespace Tests.P050_SuperMapDesktop
             XMLCommand button = RecordButton();
             button.SetShortcutKeys(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.T);
             return button.ShortCutKeys + " reads " + XMLCommand.Getkeys(button.ShortCutKeys);
+        }
+
+        // A ribbon XML of two tabs, the first one's group holding the given commands.
+        private static XMLRibbon Ribbon(string commands)
+        {
+            StartApplication();
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<toolbox><ribbon><tabs><tab id=\"Start\" label=\"Start\" index=\"0\"><group id=\"Tools\" label=\"Tools\" index=\"0\">" + commands
+                + "</group></tab><tab id=\"Map\" label=\"Map\" index=\"1\"><group id=\"View\" label=\"View\" index=\"0\"><button id=\"Pan\" label=\"Pan\" index=\"0\" />"
+                + "</group></tab></tabs></ribbon></toolbox>");
+            XMLRibbon ribbon = new XMLRibbon(PluginInfo.FromConfig(PluginConfig()));
+            ribbon.Load(document);
+            return ribbon;
+        }
+
+        [Fact]
+        public void RibbonTabsFoundByNameWhileLoopingOverThemAreEachVisitedOnce()
+        {
+            Assert.Equal("Start, Map", Support.DesktopDomain.Run(FindTabsWhileLooping));
+        }
+
+        private static string FindTabsWhileLooping()
+        {
+            XMLRibbon ribbon = Ribbon("<button id=\"Record\" label=\"Record\" index=\"0\" />");
+            List<string> visited = new List<string>();
+            foreach (XMLRibbonTab tab in ribbon.Tabs)
+            {
+                visited.Add(ribbon.Tabs[tab.Key].Label);
+                if (visited.Count > 4)
+                {
+                    break;
+                }
+            }
+            return string.Join(", ", visited);
         }
 
         [Fact]
