@@ -160,6 +160,21 @@ namespace Tests.P050_SuperMapDesktop
         }
 
         [Fact]
+        public void ComboBoxSavedWithItsCodeIsReadBackWithItsItemsAndWidth()
+        {
+            Assert.Equal("2 items, width 120", Support.DesktopDomain.Run(ComboBoxRoundTrip));
+        }
+
+        // ToXML writes the combo box's code section after its items, as the customize plugin saves it.
+        private static string ComboBoxRoundTrip()
+        {
+            XMLRibbonComboBox box = (XMLRibbonComboBox)Ribbon("<comboBox id=\"Scale\" label=\"Scale\" index=\"0\" width=\"120\"><item label=\"A\" /><item label=\"B\" /></comboBox>").Tabs[0].Items[0].Items[0];
+            box.DynamicCode = "return;";
+            XMLRibbonComboBox read = (XMLRibbonComboBox)Ribbon(box.ToXML(new XmlDocument()).OuterXml).Tabs[0].Items[0].Items[0];
+            return read.Items.Count + " items, width " + read.Width;
+        }
+
+        [Fact]
         public void StatusBarAndContextMenuXmlAreRead()
         {
             Assert.Equal("1 status bar, 1 context menu", Support.DesktopDomain.Run(ReadStatusBarsAndMenus));
