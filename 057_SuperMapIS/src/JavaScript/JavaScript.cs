@@ -1169,7 +1169,7 @@ namespace SuperMap.IS.JavaScript
     {
         public Recordset returnRecordset;
         /// <summary>
-        /// The -1 default is overwritten by ConvertFrom every time it completes.
+        /// Stays at -1 when the server result carries no tracking layer.
         /// </summary>
         public int trackingLayerIndex = -1;
         public string userID = "";
@@ -1196,11 +1196,19 @@ namespace SuperMap.IS.JavaScript
                 }
             }
 
-            // Unlike MeasureResult.ConvertFrom, this reads the tracking layer history index and
-            // user ID with no null checks on MapResult, ReturnMapParam, TrackingLayer or
-            // UserToken, so the server result must carry all four for this call to complete.
-            prJ.trackingLayerIndex = prR.MapResult.ReturnMapParam.TrackingLayer.HistoryIndex;
-            prJ.userID = prR.MapResult.ReturnMapParam.UserToken.UserID;
+            // As in MeasureResult.ConvertFrom, each level of the map result is checked before it
+            // is read, so a partial result keeps the default index and user ID.
+            if (prR.MapResult != null && prR.MapResult.ReturnMapParam != null)
+            {
+                if (prR.MapResult.ReturnMapParam.TrackingLayer != null)
+                {
+                    prJ.trackingLayerIndex = prR.MapResult.ReturnMapParam.TrackingLayer.HistoryIndex;
+                }
+                if (prR.MapResult.ReturnMapParam.UserToken != null)
+                {
+                    prJ.userID = prR.MapResult.ReturnMapParam.UserToken.UserID;
+                }
+            }
             return prJ;
         }
     }
