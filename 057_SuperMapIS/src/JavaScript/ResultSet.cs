@@ -29,10 +29,19 @@ namespace SuperMap.IS.JavaScript
 						rs.recordsets[i] = SuperMap.IS.JavaScript.Recordset.ConvertFrom(rsR.Recordsets[i]);
 					}
 				}
-				// MapResult, ReturnMapParam, TrackingLayer and UserToken are read without checks,
-				// so each of them has to be present.
-				rs.trackingLayerIndex = rsR.MapResult.ReturnMapParam.TrackingLayer.HistoryIndex;
-				rs.userID = rsR.MapResult.ReturnMapParam.UserToken.UserID;
+				// MapResult, ReturnMapParam, TrackingLayer and UserToken may be absent,
+				// in which case the defaults are kept.
+				if (rsR.MapResult != null && rsR.MapResult.ReturnMapParam != null)
+				{
+					if (rsR.MapResult.ReturnMapParam.TrackingLayer != null)
+					{
+						rs.trackingLayerIndex = rsR.MapResult.ReturnMapParam.TrackingLayer.HistoryIndex;
+					}
+					if (rsR.MapResult.ReturnMapParam.UserToken != null)
+					{
+						rs.userID = rsR.MapResult.ReturnMapParam.UserToken.UserID;
+					}
+				}
 				rs.totalCount = rsR.TotalCount;
 				return rs;
 			}
