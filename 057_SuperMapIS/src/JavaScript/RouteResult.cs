@@ -45,12 +45,18 @@ namespace SuperMap.IS.JavaScript
 					}
 				}
 				rr.costs = rrr.Costs;
-				// Session values are filled in only when the map result and its parameter exist;
+				// Session values are filled in only when the map result, its parameter and each value exist;
 				// otherwise trackingLayerIndex stays 0 and userID stays null.
 				if (rrr.MapResult != null && rrr.MapResult.ReturnMapParam != null)
 				{
-					rr.trackingLayerIndex = rrr.MapResult.ReturnMapParam.TrackingLayer.HistoryIndex;
-					rr.userID = rrr.MapResult.ReturnMapParam.UserToken.UserID;
+					if (rrr.MapResult.ReturnMapParam.TrackingLayer != null)
+					{
+						rr.trackingLayerIndex = rrr.MapResult.ReturnMapParam.TrackingLayer.HistoryIndex;
+					}
+					if (rrr.MapResult.ReturnMapParam.UserToken != null)
+					{
+						rr.userID = rrr.MapResult.ReturnMapParam.UserToken.UserID;
+					}
 				}
 				return rr;
 			}
