@@ -40,5 +40,17 @@ namespace Tests.P057_SuperMapIS
 
             Assert.Equal(theme, GridRangeTheme.ConvertTo(GridRangeTheme.ConvertFrom(theme)));
         }
+
+        [Fact]
+        public void AQueryResultWithoutAMapImageKeepsItsRecordsAndTheDefaultSession()
+        {
+            var result = new R.ResultSet { TotalCount = 1, Recordsets = new[] { new R.Recordset { LayerName = "Cities@World" } } };
+
+            ResultSet forPage = ResultSet.ConvertFrom(result);
+
+            Assert.Equal("Cities@World", forPage.recordsets[0].layerName);
+            Assert.Equal(-1, forPage.trackingLayerIndex);
+            Assert.Equal("", forPage.userID);
+        }
     }
 }
