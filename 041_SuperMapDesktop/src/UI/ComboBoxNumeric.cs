@@ -85,8 +85,8 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		internal string GetLimitDigitString(double value, int decimaldigits)
 		{
-			string str2 = "F" + decimaldigits.ToString();
-			string text = value.ToString(str2);
+			string format = "F" + decimaldigits.ToString();
+			string text = value.ToString(format);
 
 			if (text.Contains("."))
 			{
@@ -462,21 +462,21 @@ namespace SuperMap.Desktop.UI
 		protected override void OnTextChanged(EventArgs e)
 		{
 			string text = this.Text;
-			int num = 0;
-			double num2 = 0.0;
-			bool flag = this.ScientificCheck(text);
+			int intValue = 0;
+			double doubleValue = 0.0;
+			bool isIncompleteExponent = this.ScientificCheck(text);
 			try
 			{
 				// Text is left unparsed when it is unchanged, a lone "-", empty, set by the
 				// control itself, or ends in an incomplete exponent such as "1e" or "1e-". This
 				// lets the user keep typing a number that is not yet parseable.
-				if (!text.Equals(this.m_strBeforeText) && !text.Equals("-") && (!text.Equals(string.Empty) && (!this.m_isChangeByItself && !flag)))
+				if (!text.Equals(this.m_strBeforeText) && !text.Equals("-") && (!text.Equals(string.Empty) && (!this.m_isChangeByItself && !isIncompleteExponent)))
 				{
 					if (this.m_valueType == ComboBoxNumeric.NumericType.NT_INTEGER)
 					{
-						if (int.TryParse(text, out num))
+						if (int.TryParse(text, out intValue))
 						{
-							this.m_value = ((double)num);
+							this.m_value = ((double)intValue);
 							this.CheckValueValid(this.m_value);
 							if (this.ValueChanged != null)
 							{
@@ -490,7 +490,7 @@ namespace SuperMap.Desktop.UI
 							this.Text = this.m_strBeforeText;
 						}
 					}
-					else if (double.TryParse(text, out num2))
+					else if (double.TryParse(text, out doubleValue))
 					{
 						// Counts the digits after the dot. Example: "1.234" gives 5 - 1 - 1 = 3,
 						// so with DecimalDigits 2 the text reverts to the last accepted text.
@@ -500,7 +500,7 @@ namespace SuperMap.Desktop.UI
 						}
 						else
 						{
-							this.m_value = num2;
+							this.m_value = doubleValue;
 							this.CheckValueValid(this.m_value);
 							if (this.ValueChanged != null)
 							{
@@ -553,95 +553,95 @@ namespace SuperMap.Desktop.UI
 			string result = string.Empty;
 			try
 			{
-				string text = "\r\n";
-				string text2 = string.Empty;
-				string text3 = string.Empty;
-				string text4 = string.Empty;
-				string text5 = string.Empty;
+				string newLine = "\r\n";
+				string typeText = string.Empty;
+				string digitsText = string.Empty;
+				string minText = string.Empty;
+				string maxText = string.Empty;
 				// A bound is shown as closed only when it was set explicitly. Bounds that were
 				// never set are shown as open infinity.
-				bool flag = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftClosedRightOpened;
-				bool flag2 = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftOpenedRightClosed;
+				bool isMinClosed = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftClosedRightOpened;
+				bool isMaxClosed = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftOpenedRightClosed;
 				if (!this.m_bMinValueInitalized)
 				{
-					flag = false;
+					isMinClosed = false;
 				}
 				if (!this.m_bMaxValueInitalized)
 				{
-					flag2 = false;
+					isMaxClosed = false;
 				}
 				if (this.m_valueType == ComboBoxNumeric.NumericType.NT_DOUBLE)
 				{
-					text2 = string.Format(ControlsResources.String_NumberType, CoreResources.String_FieldType_Double) + text;
-					text3 = string.Format(ControlsResources.String_DecimalPlaces, this.m_nDecimalDigits) + text;
-					if (flag)
+					typeText = string.Format(ControlsResources.String_NumberType, CoreResources.String_FieldType_Double) + newLine;
+					digitsText = string.Format(ControlsResources.String_DecimalPlaces, this.m_nDecimalDigits) + newLine;
+					if (isMinClosed)
 					{
-						text4 = "[" + this.MinValue.ToString();
+						minText = "[" + this.MinValue.ToString();
 					}
 					else if (this.m_bMinValueInitalized)
 					{
 						if (this.m_minValue == -1.7976931348623157E+308)
 						{
-							text4 = "(-" + ControlsResources.String_Number_Infinity;
+							minText = "(-" + ControlsResources.String_Number_Infinity;
 						}
 						else
 						{
-							text4 = "(" + this.MinValue.ToString();
+							minText = "(" + this.MinValue.ToString();
 						}
 					}
 					else
 					{
-						text4 = "(-" + ControlsResources.String_Number_Infinity;
+						minText = "(-" + ControlsResources.String_Number_Infinity;
 					}
-					if (flag2)
+					if (isMaxClosed)
 					{
-						text5 = this.MaxValue.ToString() + "]";
+						maxText = this.MaxValue.ToString() + "]";
 					}
 					else if (this.m_bMaxValueInitalized)
 					{
 						if (this.m_maxValue == 1.7976931348623157E+308)
 						{
-							text5 = "+" + ControlsResources.String_Number_Infinity + ")";
+							maxText = "+" + ControlsResources.String_Number_Infinity + ")";
 						}
 						else
 						{
-							text5 = this.MaxValue.ToString() + ")";
+							maxText = this.MaxValue.ToString() + ")";
 						}
 					}
 					else
 					{
-						text5 = "+" + ControlsResources.String_Number_Infinity + ")";
+						maxText = "+" + ControlsResources.String_Number_Infinity + ")";
 					}
 				}
 				else
 				{
-					text2 = string.Format(ControlsResources.String_NumberType, ControlsResources.String_NumberType_Int) + text;
-					if (flag)
+					typeText = string.Format(ControlsResources.String_NumberType, ControlsResources.String_NumberType_Int) + newLine;
+					if (isMinClosed)
 					{
-						text4 = "[" + this.MinValue.ToString();
+						minText = "[" + this.MinValue.ToString();
 					}
 					else if (this.m_bMinValueInitalized)
 					{
-						text4 = "(" + this.MinValue.ToString();
+						minText = "(" + this.MinValue.ToString();
 					}
 					else
 					{
-						text4 = "(-" + ControlsResources.String_Number_Infinity;
+						minText = "(-" + ControlsResources.String_Number_Infinity;
 					}
-					if (flag2)
+					if (isMaxClosed)
 					{
-						text5 = this.MaxValue.ToString() + "]";
+						maxText = this.MaxValue.ToString() + "]";
 					}
 					else if (this.m_bMaxValueInitalized)
 					{
-						text5 = this.MaxValue.ToString() + ")";
+						maxText = this.MaxValue.ToString() + ")";
 					}
 					else
 					{
-						text5 = "+" + ControlsResources.String_Number_Infinity + ")";
+						maxText = "+" + ControlsResources.String_Number_Infinity + ")";
 					}
 				}
-				result = text2 + text3 + ControlsResources.String_NumberRange + text4 + " , " + text5;
+				result = typeText + digitsText + ControlsResources.String_NumberRange + minText + " , " + maxText;
 			}
 			catch
 			{
@@ -704,15 +704,15 @@ namespace SuperMap.Desktop.UI
 			ComboBoxNumeric.ErrorType result = ComboBoxNumeric.ErrorType.ET_NONE;
 			try
 			{
-				bool flag = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftClosedRightOpened;
-				bool flag2 = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftOpenedRightClosed;
+				bool isMinClosed = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftClosedRightOpened;
+				bool isMaxClosed = this.NumericRangeType == ComboBoxNumeric.RangeType.BothClosed || this.NumericRangeType == ComboBoxNumeric.RangeType.LeftOpenedRightClosed;
 				// The maximum is checked before the minimum. Example with min 0 and max 10 on
 				// BothOpen: 10 gives ET_GREAT_THAN_MAX and 0 gives ET_LESS_THAN_MIN.
-				if ((flag2 && value > this.m_maxValue) || (!flag2 && value >= this.m_maxValue))
+				if ((isMaxClosed && value > this.m_maxValue) || (!isMaxClosed && value >= this.m_maxValue))
 				{
 					result = ComboBoxNumeric.ErrorType.ET_GREAT_THAN_MAX;
 				}
-				else if ((flag && value < this.m_minValue) || (!flag && value <= this.m_minValue))
+				else if ((isMinClosed && value < this.m_minValue) || (!isMinClosed && value <= this.m_minValue))
 				{
 					result = ComboBoxNumeric.ErrorType.ET_LESS_THAN_MIN;
 				}
@@ -726,14 +726,14 @@ namespace SuperMap.Desktop.UI
 
 		private bool ScientificCheck(string text)
 		{
-			string text2 = text.Trim(new char[]
+			string trimmedText = text.Trim(new char[]
 			{
 				' '
 			});
 			bool result = false;
 			// Returns true only when the trimmed text ends in "e", "E", "e-" or "E-", which is an
 			// exponent still being typed.
-			if ((text2.IndexOf("e") != -1 && text2.IndexOf("e") == text2.Length - 1) || (text2.IndexOf("E") != -1 && text2.IndexOf("E") == text2.Length - 1) || (text2.IndexOf("e-") != -1 && text2.IndexOf("e-") == text2.Length - 2) || (text2.IndexOf("E-") != -1 && text2.IndexOf("E-") == text2.Length - 2))
+			if ((trimmedText.IndexOf("e") != -1 && trimmedText.IndexOf("e") == trimmedText.Length - 1) || (trimmedText.IndexOf("E") != -1 && trimmedText.IndexOf("E") == trimmedText.Length - 1) || (trimmedText.IndexOf("e-") != -1 && trimmedText.IndexOf("e-") == trimmedText.Length - 2) || (trimmedText.IndexOf("E-") != -1 && trimmedText.IndexOf("E-") == trimmedText.Length - 2))
 			{
 				result = true;
 			}
