@@ -365,20 +365,20 @@ namespace SuperMap.Desktop.UI
 			{
 				// For example, -12.5 gives -12 degrees, 30 minutes and 0 seconds; the sign stays
 				// on the degrees, and minutes and seconds are taken from the absolute remainder.
-				int num = Convert.ToInt32(Math.Truncate(dDegree));
-				double num2 = Math.Abs(dDegree - (double)num) * 60.0;
-				int num3 = Convert.ToInt32(Math.Floor(num2));
-				double num4 = this.IS0(num2 - Convert.ToDouble(num3)) ? 0.0 : ((num2 - (double)num3) * 60.0);
+				int degrees = Convert.ToInt32(Math.Truncate(dDegree));
+				double minutes = Math.Abs(dDegree - (double)degrees) * 60.0;
+				int wholeMinutes = Convert.ToInt32(Math.Floor(minutes));
+				double seconds = this.IS0(minutes - Convert.ToDouble(wholeMinutes)) ? 0.0 : ((minutes - (double)wholeMinutes) * 60.0);
 				// A fractional minute that rounds to 1 is carried into the minutes, which avoids
 				// showing 60 seconds.
-				if (this.IS1(num2 - Convert.ToDouble(num3)))
+				if (this.IS1(minutes - Convert.ToDouble(wholeMinutes)))
 				{
-					num3++;
-					num4 = 0.0;
+					wholeMinutes++;
+					seconds = 0.0;
 				}
-				this.m_textBoxDD.Value = (double)num;
-				this.m_textBoxMM.Value = (double)num3;
-				this.m_textBoxSS.Value = num4;
+				this.m_textBoxDD.Value = (double)degrees;
+				this.m_textBoxMM.Value = (double)wholeMinutes;
+				this.m_textBoxSS.Value = seconds;
 			}
 			catch
 			{
