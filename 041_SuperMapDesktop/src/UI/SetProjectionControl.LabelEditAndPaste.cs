@@ -26,29 +26,29 @@ namespace SuperMap.Desktop.UI
 				TreeNode treeNode = e.Node;
 				if (e.Label.Length > 0)
 				{
-					string text = e.Label;
-					bool flag = false;
+					string fileName = e.Label;
+					bool isFile = false;
 					// A Tag path with an extension marks a definition file rather than a folder.
 					// The label is shown without ".xml", so the extension is added back before
 					// building the new path.
 					if (Path.GetExtension(treeNode.Tag.ToString()).Length > 0)
 					{
-						text += ".xml";
-						flag = true;
+						fileName += ".xml";
+						isFile = true;
 					}
-					string text2 = treeNode.Parent.Tag + "\\" + text;
+					string newPath = treeNode.Parent.Tag + "\\" + fileName;
 					// When the edited node is the current node, this is a rename of an existing
 					// item. Any other node is a folder just added by the user that does not yet
 					// exist on disk.
 					if (m_CurNode == treeNode)
 					{
-						bool flag2 = false;
-						flag2 = ((!flag) ? ReNameFolderOnDisk(m_CurNode.Tag.ToString(), text2, e.Node.Nodes.Count > 0) : ReNameFileOnDisk(m_CurNode.Tag.ToString(), text2));
-						if (flag2)
+						bool renamed = false;
+						renamed = ((!isFile) ? ReNameFolderOnDisk(m_CurNode.Tag.ToString(), newPath, e.Node.Nodes.Count > 0) : ReNameFileOnDisk(m_CurNode.Tag.ToString(), newPath));
+						if (renamed)
 						{
-							string text3 = treeNode.Text;
-							treeNode.Tag = text2;
-							treeNode.ToolTipText = text2;
+							string oldText = treeNode.Text;
+							treeNode.Tag = newPath;
+							treeNode.ToolTipText = newPath;
 							treeNode.Text = e.Label;
 							// The list view shows this node only when its parent is the selected
 							// tree node. The matching row is found by the old text captured before
@@ -57,7 +57,7 @@ namespace SuperMap.Desktop.UI
 							{
 								for (int i = 0; i < m_listViewItems.Count; i++)
 								{
-									if (m_listViewItems[i].Text == text3)
+									if (m_listViewItems[i].Text == oldText)
 									{
 										m_listViewItems[i].Text = e.Label;
 										m_listView.Invalidate();
@@ -71,16 +71,16 @@ namespace SuperMap.Desktop.UI
 							e.CancelEdit = true;
 						}
 					}
-					else if (Directory.Exists(text2))
+					else if (Directory.Exists(newPath))
 					{
 						e.CancelEdit = true;
 					}
 					else
 					{
-						Directory.CreateDirectory(text2);
+						Directory.CreateDirectory(newPath);
 						treeNode.Text = e.Label;
-						treeNode.Tag = text2;
-						treeNode.ToolTipText = text2;
+						treeNode.Tag = newPath;
+						treeNode.ToolTipText = newPath;
 					}
 				}
 			}
@@ -105,41 +105,41 @@ namespace SuperMap.Desktop.UI
 				ListViewItem listViewItem = m_listViewItems[m_listView.SelectedIndices[0]];
 				if (listViewItem.Tag != null)
 				{
-					string text = e.Label;
+					string fileName = e.Label;
 					string path = listViewItem.Tag as string;
-					string text2 = string.Empty;
-					bool flag = false;
+					string newPath = string.Empty;
+					bool renamed = false;
 					if (File.Exists(path))
 					{
-						text += ".xml";
-						text2 = m_treeView.SelectedNode.Tag + "\\" + text;
-						flag = ReNameFileOnDisk(path, text2);
-						if (flag)
+						fileName += ".xml";
+						newPath = m_treeView.SelectedNode.Tag + "\\" + fileName;
+						renamed = ReNameFileOnDisk(path, newPath);
+						if (renamed)
 						{
 							m_listViewItems[m_listView.SelectedIndices[0]].Text = e.Label;
-							m_listViewItems[m_listView.SelectedIndices[0]].Tag = text2;
+							m_listViewItems[m_listView.SelectedIndices[0]].Tag = newPath;
 						}
 					}
 					else
 					{
-						text2 = m_treeView.SelectedNode.Tag + "\\" + text;
+						newPath = m_treeView.SelectedNode.Tag + "\\" + fileName;
 						TreeNode currentTreeNodeByName = GetCurrentTreeNodeByName(m_treeView.SelectedNode, listViewItem.Text);
 						// A folder with children keeps its tree node untouched here, and only the
 						// list row is updated.
-						bool flag2 = currentTreeNodeByName.Nodes.Count > 0;
-						flag = ReNameFolderOnDisk(path, text2, flag2);
-						if (flag)
+						bool hasChildren = currentTreeNodeByName.Nodes.Count > 0;
+						renamed = ReNameFolderOnDisk(path, newPath, hasChildren);
+						if (renamed)
 						{
 							m_listViewItems[m_listView.SelectedIndices[0]].Text = e.Label;
-							m_listViewItems[m_listView.SelectedIndices[0]].Tag = text2;
-							if (!flag2)
+							m_listViewItems[m_listView.SelectedIndices[0]].Tag = newPath;
+							if (!hasChildren)
 							{
 								currentTreeNodeByName.Text = e.Label;
-								currentTreeNodeByName.Tag = text2;
+								currentTreeNodeByName.Tag = newPath;
 							}
 						}
 					}
-					if (!flag)
+					if (!renamed)
 					{
 						e.CancelEdit = true;
 					}
@@ -276,20 +276,20 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				string text = m_CurNode.Text;
+				string oldName = m_CurNode.Text;
 				Dictionary<string, Dictionary<string, ProjectionParamsArry>> dictionary = null;
-				string text2 = string.Empty;
+				string captionTag = string.Empty;
 				if (m_CurNode.Parent.Text == ControlsResources.String_GeoCoordSys)
 				{
 					dictionary = m_geoDictionary;
-					text2 = "sml:PJGeoGroupCaption";
+					captionTag = "sml:PJGeoGroupCaption";
 				}
 				if (m_CurNode.Parent.Text == ControlsResources.String_PrjCoorSys)
 				{
 					dictionary = m_prjDictionary;
-					text2 = "sml:PJGroupCaption";
+					captionTag = "sml:PJGroupCaption";
 				}
-				Dictionary<string, ProjectionParamsArry> dictionary2 = dictionary[text];
+				Dictionary<string, ProjectionParamsArry> groupDictionary = dictionary[oldName];
 				// The existing inner dictionary is added under the new key before the old key is
 				// removed. This moves the same dictionary object without copying it. A name that
 				// already exists cancels the edit, because Add would throw.
@@ -297,18 +297,18 @@ namespace SuperMap.Desktop.UI
 				{
 					// Each system records its group in GroupCaption, so every entry has to follow
 					// the rename.
-					foreach (KeyValuePair<string, ProjectionParamsArry> item in dictionary2)
+					foreach (KeyValuePair<string, ProjectionParamsArry> item in groupDictionary)
 					{
-						dictionary2[item.Key].GroupCaption = e.Label;
+						groupDictionary[item.Key].GroupCaption = e.Label;
 					}
-					dictionary.Add(e.Label, dictionary2);
-					dictionary.Remove(text);
+					dictionary.Add(e.Label, groupDictionary);
+					dictionary.Remove(oldName);
 					if (m_CurNode.Parent == m_treeView.SelectedNode)
 					{
-						m_listView.FindItemWithText(text).Text = e.Label;
+						m_listView.FindItemWithText(oldName).Text = e.Label;
 					}
 					m_CurNode.Text = e.Label;
-					_ProjectionLoad.ModifiedGroupNameToXml(text2, text, e.Label);
+					_ProjectionLoad.ModifiedGroupNameToXml(captionTag, oldName, e.Label);
 					_ProjectionLoad.SaveXml(m_strFileFullName);
 				}
 				else
@@ -340,7 +340,7 @@ namespace SuperMap.Desktop.UI
 					{
 						continue;
 					}
-					int num = 0;
+					int imageIndex = 0;
 					Dictionary<string, ProjectionParamsArry> copyGroupCoorSys = GetCopyGroupCoorSys(treeNode);
 					ListViewItem listViewItem = null;
 					foreach (KeyValuePair<string, ProjectionParamsArry> item in copyGroupCoorSys)
@@ -362,21 +362,21 @@ namespace SuperMap.Desktop.UI
 							_ProjectionLoad.AddProjectionToXml("sml:PJGeoCoordSysDefines", projectionParamsArry, m_strFileFullName);
 							// Image index 6 is used for geographic rows and 7 for projected rows
 							// in the list view image list.
-							num = 6;
+							imageIndex = 6;
 						}
 						if (treeNode.Parent.Text == ControlsResources.String_PrjCoorSys)
 						{
 							if (m_prjDictionary[m_treeView.SelectedNode.Text].ContainsKey(projectionParamsArry.CoorSysCaption))
 							{
-								string strName2 = projectionParamsArry.CoorSysCaption;
-								GetValidCoordSysname(m_prjDictionary[m_treeView.SelectedNode.Text], ref strName2, 0);
-								projectionParamsArry.CoorSysCaption = strName2;
+								string strName = projectionParamsArry.CoorSysCaption;
+								GetValidCoordSysname(m_prjDictionary[m_treeView.SelectedNode.Text], ref strName, 0);
+								projectionParamsArry.CoorSysCaption = strName;
 							}
 							m_prjDictionary[m_treeView.SelectedNode.Text].Add(projectionParamsArry.CoorSysCaption, projectionParamsArry);
 							_ProjectionLoad.AddProjectionToXml("sml:PJCoordSysDefines", projectionParamsArry, m_strFileFullName);
-							num = 7;
+							imageIndex = 7;
 						}
-						listViewItem = new ListViewItem(projectionParamsArry.CoorSysCaption, num);
+						listViewItem = new ListViewItem(projectionParamsArry.CoorSysCaption, imageIndex);
 						listViewItem.SubItems.Add(treeNode.Parent.Text);
 						listViewItem.SubItems.Add(projectionParamsArry.GroupCaption);
 						m_listViewItems.Add(listViewItem);
@@ -400,7 +400,7 @@ namespace SuperMap.Desktop.UI
 			{
 				ProjectionParamsArry projectionParamsArry = null;
 				ListViewItem listViewItem = null;
-				int num = 0;
+				int imageIndex = 0;
 				foreach (KeyValuePair<ProjectionParamsArry, TreeNode> item in m_listCurItemsSelected)
 				{
 					if (m_treeView.SelectedNode.Parent != item.Value)
@@ -419,21 +419,21 @@ namespace SuperMap.Desktop.UI
 						}
 						m_geoDictionary[m_treeView.SelectedNode.Text].Add(projectionParamsArry.CoorSysCaption, projectionParamsArry);
 						_ProjectionLoad.AddProjectionToXml("sml:PJGeoCoordSysDefines", projectionParamsArry, m_strFileFullName);
-						num = 6;
+						imageIndex = 6;
 					}
 					if (m_treeView.SelectedNode.Parent.Text == ControlsResources.String_PrjCoorSys)
 					{
 						if (m_prjDictionary[m_treeView.SelectedNode.Text].ContainsKey(projectionParamsArry.CoorSysCaption))
 						{
-							string strName2 = projectionParamsArry.CoorSysCaption;
-							GetValidCoordSysname(m_prjDictionary[m_treeView.SelectedNode.Text], ref strName2, 0);
-							projectionParamsArry.CoorSysCaption = strName2;
+							string strName = projectionParamsArry.CoorSysCaption;
+							GetValidCoordSysname(m_prjDictionary[m_treeView.SelectedNode.Text], ref strName, 0);
+							projectionParamsArry.CoorSysCaption = strName;
 						}
 						m_prjDictionary[m_treeView.SelectedNode.Text].Add(projectionParamsArry.CoorSysCaption, projectionParamsArry);
 						_ProjectionLoad.AddProjectionToXml("sml:PJCoordSysDefines", projectionParamsArry, m_strFileFullName);
-						num = 7;
+						imageIndex = 7;
 					}
-					listViewItem = new ListViewItem(projectionParamsArry.CoorSysCaption, num);
+					listViewItem = new ListViewItem(projectionParamsArry.CoorSysCaption, imageIndex);
 					listViewItem.SubItems.Add(m_treeView.SelectedNode.Parent.Text);
 					listViewItem.SubItems.Add(projectionParamsArry.GroupCaption);
 					m_listViewItems.Add(listViewItem);
@@ -471,8 +471,8 @@ namespace SuperMap.Desktop.UI
 				ProjectionParamsArry projectionParamsArry = null;
 				for (int i = 0; i < m_listView.SelectedIndices.Count; i++)
 				{
-					string text = m_listViewItems[m_listView.SelectedIndices[i]].Text;
-					projectionParamsArry = coorSysDictionary[text];
+					string coorSysName = m_listViewItems[m_listView.SelectedIndices[i]].Text;
+					projectionParamsArry = coorSysDictionary[coorSysName];
 					// The clipboard is keyed by the system object. Copying the same object twice
 					// would throw inside Add, which silently stops the loop.
 					m_listCurItemsSelected.Add(projectionParamsArry, m_treeView.SelectedNode.Parent);
@@ -506,44 +506,44 @@ namespace SuperMap.Desktop.UI
 				{
 					return;
 				}
-				string text = string.Empty;
+				string coorSysName = string.Empty;
 				Dictionary<string, ProjectionParamsArry> dictionary = null;
 				dictionary = GetCoorSysDictionary();
 				if (dictionary == null)
 				{
 					return;
 				}
-				string text2 = string.Empty;
+				string captionTag = string.Empty;
 				if (m_nType == 0)
 				{
-					text2 = "sml:PJGeoCoordSysCaption";
+					captionTag = "sml:PJGeoCoordSysCaption";
 				}
 				if (m_nType == 1)
 				{
-					text2 = "sml:PJCoordSysCaption";
+					captionTag = "sml:PJCoordSysCaption";
 				}
-				string text3 = m_treeView.SelectedNode.Text;
-				int num = 0;
+				string groupName = m_treeView.SelectedNode.Text;
+				int lowestIndex = 0;
 				// The loop runs from the highest selected index down, so removing a row does not
-				// shift the indices still to be processed. When it ends, num holds the lowest
+				// shift the indices still to be processed. When it ends, lowestIndex holds the lowest
 				// selected index.
-				for (int num2 = m_listView.SelectedIndices.Count - 1; num2 >= 0; num2--)
+				for (int i = m_listView.SelectedIndices.Count - 1; i >= 0; i--)
 				{
-					num = m_listView.SelectedIndices[num2];
-					text = m_listViewItems[m_listView.SelectedIndices[num2]].Text;
-					dictionary.Remove(text);
-					m_listViewItems.RemoveAt(m_listView.SelectedIndices[num2]);
-					_ProjectionLoad.DeleteProjectionFromXml(text2, text3, text);
+					lowestIndex = m_listView.SelectedIndices[i];
+					coorSysName = m_listViewItems[m_listView.SelectedIndices[i]].Text;
+					dictionary.Remove(coorSysName);
+					m_listViewItems.RemoveAt(m_listView.SelectedIndices[i]);
+					_ProjectionLoad.DeleteProjectionFromXml(captionTag, groupName, coorSysName);
 				}
 				m_listView.VirtualListSize = m_listViewItems.Count;
 				m_listView.Invalidate();
 				m_listView.SelectedIndices.Clear();
 				// The row that moved into the first deleted slot is reselected so the details
 				// panel shows it. If deletion removed the last rows, nothing is selected.
-				if (m_listViewItems.Count - 1 >= num && num > -1)
+				if (m_listViewItems.Count - 1 >= lowestIndex && lowestIndex > -1)
 				{
-					m_listView.SelectedIndices.Add(num);
-					m_listViewItems[num].Selected = true;
+					m_listView.SelectedIndices.Add(lowestIndex);
+					m_listViewItems[lowestIndex].Selected = true;
 					m_listView_SelectedIndexChanged(null, null);
 				}
 				// The file is saved once after all removals, not for each row.
@@ -648,15 +648,15 @@ namespace SuperMap.Desktop.UI
 				if (m_listView.SelectedIndices.Count == 1)
 				{
 					ListViewItem listViewItem = m_listViewItems[m_listView.SelectedIndices[0]];
-					string text = listViewItem.SubItems[2].Text;
-					string text2 = m_listViewItems[m_listView.SelectedIndices[0]].Text;
+					string groupName = listViewItem.SubItems[2].Text;
+					string coorSysName = m_listViewItems[m_listView.SelectedIndices[0]].Text;
 					if (m_treeView.SelectedNode.Parent.Text == ControlsResources.String_GeoCoordSys)
 					{
-						ModifyGeoCoordSys(text, text2);
+						ModifyGeoCoordSys(groupName, coorSysName);
 					}
 					if (m_treeView.SelectedNode.Parent.Text == ControlsResources.String_PrjCoorSys)
 					{
-						ModifyPrjCoordSys(text, text2);
+						ModifyPrjCoordSys(groupName, coorSysName);
 					}
 				}
 			}
@@ -722,8 +722,8 @@ namespace SuperMap.Desktop.UI
 				{
 					return;
 				}
-				string text = listViewItem.SubItems[1].Text;
-				string text2 = listViewItem.SubItems[2].Text;
+				string rootCaption = listViewItem.SubItems[1].Text;
+				string groupCaption = listViewItem.SubItems[2].Text;
 				if (nCount == 1)
 				{
 					m_prjCoordSys = GetSelectedPrjCoordSys(listViewItem);
@@ -819,8 +819,8 @@ namespace SuperMap.Desktop.UI
 					{
 						// Sub-item 1 holds the root caption. An empty value marks a group row
 						// rather than a system row.
-						string text = listViewItem.SubItems[1].Text;
-						if (text.Length != 0)
+						string rootCaption = listViewItem.SubItems[1].Text;
+						if (rootCaption.Length != 0)
 						{
 							ShowSelectedPrjCoordInfo(listViewItem, count);
 						}
@@ -936,13 +936,13 @@ namespace SuperMap.Desktop.UI
 			try
 			{
 				string[] inforLabels = GetInforLabels(prjCoorSys);
-				string text = strTile;
-				text += Environment.NewLine;
-				string text2 = _LoadMyFavoritePrjCoordSys.SetInformation(text, inforLabels, prjCoorSys);
+				string title = strTile;
+				title += Environment.NewLine;
+				string information = _LoadMyFavoritePrjCoordSys.SetInformation(title, inforLabels, prjCoorSys);
 				// Non-earth systems leave the description box unchanged.
 				if (prjCoorSys.Type != PrjCoordSysType.NonEarth)
 				{
-					m_textBoxDescription.Text = text2;
+					m_textBoxDescription.Text = information;
 				}
 			}
 			catch
