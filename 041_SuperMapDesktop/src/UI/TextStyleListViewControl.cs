@@ -40,14 +40,14 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                string str = AppDomain.CurrentDomain.BaseDirectory + @"..\Templates\TextStyle\Custom";
-                string[] files = Directory.GetFiles(str, "*.tsl", SearchOption.TopDirectoryOnly);
-                foreach (string str2 in files)
+                string folder = AppDomain.CurrentDomain.BaseDirectory + @"..\Templates\TextStyle\Custom";
+                string[] files = Directory.GetFiles(folder, "*.tsl", SearchOption.TopDirectoryOnly);
+                foreach (string fileName in files)
                 {
                     TextStyle textStyle = new TextStyle();
-                    if (textStyle.FromXML(File.ReadAllText(str2)))
+                    if (textStyle.FromXML(File.ReadAllText(fileName)))
                     {
-                        this.DrawTextStyleImage(str2, textStyle);
+                        this.DrawTextStyleImage(fileName, textStyle);
                     }
                 }
             }

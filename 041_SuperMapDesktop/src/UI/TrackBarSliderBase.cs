@@ -160,18 +160,18 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		private void ChangeValue(Point currentPoint)
 		{
-			double num = this.MaxValue - this.MinValue;
-			double num2 = (double)this.AxisBounds.Width;
-			double num3 = (double)(currentPoint.X - this.AxisBounds.X);
-			if (num3 >= 0.0 && num3 <= (double)this.AxisBounds.Width)
+			double range = this.MaxValue - this.MinValue;
+			double axisWidth = (double)this.AxisBounds.Width;
+			double offset = (double)(currentPoint.X - this.AxisBounds.X);
+			if (offset >= 0.0 && offset <= (double)this.AxisBounds.Width)
 			{
-				this.Value = num3 / num2 * num + this.MinValue;
+				this.Value = offset / axisWidth * range + this.MinValue;
 			}
-			else if (num3 < 0.0 && this.Value != this.MinValue)
+			else if (offset < 0.0 && this.Value != this.MinValue)
 			{
 				this.Value = this.MinValue;
 			}
-			else if (num3 > (double)this.AxisBounds.Width && this.Value != this.MaxValue)
+			else if (offset > (double)this.AxisBounds.Width && this.Value != this.MaxValue)
 			{
 				this.Value = this.MaxValue;
 			}
