@@ -72,9 +72,9 @@ namespace SuperMap.Desktop.UI
                 }
                 else
                 {
-                    string text1 = str.Trim();
+                    string trimmedText = str.Trim();
                     // Blank or whitespace-only text gives null rather than an error.
-                    if (text1.Length != 0)
+                    if (trimmedText.Length != 0)
                     {
                         if (culture == null)
                         {
@@ -83,39 +83,39 @@ namespace SuperMap.Desktop.UI
                         // Fields are split on the first character of the culture's list separator,
                         // matching the text written by ConvertTo. Example in en-US: "120, 30, 500,
                         // Absolute, 90, 45".
-                        char c1 = culture.TextInfo.ListSeparator[0];
-                        string[] textArray1 = text1.Split(new char[] { c1 });
-                        double[] numArray1 = new double[5];
-                        TypeConverter converter1 = TypeDescriptor.GetConverter(typeof(double));
-                        numArray1[0] = (double)converter1.ConvertFromString(context, culture, textArray1[0]);
-                        numArray1[1] = (double)converter1.ConvertFromString(context, culture, textArray1[1]);
-                        numArray1[2] = (double)converter1.ConvertFromString(context, culture, textArray1[2]);
+                        char separator = culture.TextInfo.ListSeparator[0];
+                        string[] fields = trimmedText.Split(new char[] { separator });
+                        double[] values = new double[5];
+                        TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
+                        values[0] = (double)converter.ConvertFromString(context, culture, fields[0]);
+                        values[1] = (double)converter.ConvertFromString(context, culture, fields[1]);
+                        values[2] = (double)converter.ConvertFromString(context, culture, fields[2]);
                         // Field 3 is the altitude mode, so heading and tilt are read from fields 4
                         // and 5. Fewer than six fields throws IndexOutOfRangeException.
-                        numArray1[3] = (double)converter1.ConvertFromString(context, culture, textArray1[4]);
-                        numArray1[4] = (double)converter1.ConvertFromString(context, culture, textArray1[5]);
-                        string altitudeModeText = textArray1[3].Trim();
+                        values[3] = (double)converter.ConvertFromString(context, culture, fields[4]);
+                        values[4] = (double)converter.ConvertFromString(context, culture, fields[5]);
+                        string altitudeModeText = fields[3].Trim();
                         // Any mode text other than the exact Absolute or ClampToGround names, case
                         // included, becomes RelativeToGround.
-                        SuperMap.Data.AltitudeMode EnumAltitudeMode1 = SuperMap.Data.AltitudeMode.RelativeToGround;
+                        SuperMap.Data.AltitudeMode altitudeMode = SuperMap.Data.AltitudeMode.RelativeToGround;
                         if (altitudeModeText == SuperMap.Data.AltitudeMode.Absolute.ToString())
                         {
-                            EnumAltitudeMode1 = SuperMap.Data.AltitudeMode.Absolute;
+                            altitudeMode = SuperMap.Data.AltitudeMode.Absolute;
                         }
                         else if (altitudeModeText == SuperMap.Data.AltitudeMode.ClampToGround.ToString())
                         {
-                            EnumAltitudeMode1 = SuperMap.Data.AltitudeMode.ClampToGround;
+                            altitudeMode = SuperMap.Data.AltitudeMode.ClampToGround;
                         }
-                        if (numArray1.Length != 5)
+                        if (values.Length != 5)
                         {
                             throw new ArgumentException();
                         }
-                        SuperMap.Realspace.Camera camera1 = new SuperMap.Realspace.Camera(numArray1[0], numArray1[1], numArray1[2], EnumAltitudeMode1);
-                        result = camera1;
+                        SuperMap.Realspace.Camera camera = new SuperMap.Realspace.Camera(values[0], values[1], values[2], altitudeMode);
+                        result = camera;
                         // Heading and tilt are set after construction because the constructor used
                         // here takes only position and mode.
-                        camera1.Heading = numArray1[3];
-                        camera1.Tilt = numArray1[4];
+                        camera.Heading = values[3];
+                        camera.Tilt = values[4];
                     }
                 }
             }
@@ -144,32 +144,32 @@ namespace SuperMap.Desktop.UI
             {
                 if (destinationType == typeof(string))
                 {
-                    SuperMap.Realspace.Camera camera1 = (SuperMap.Realspace.Camera)value;
+                    SuperMap.Realspace.Camera camera = (SuperMap.Realspace.Camera)value;
                     if (culture == null)
                     {
                         culture = CultureInfo.CurrentCulture;
                     }
                     // Fields are joined with the list separator plus a space, the format
                     // ConvertFrom splits on; its Trim removes the spaces.
-                    string text1 = culture.TextInfo.ListSeparator + " ";
-                    TypeConverter converter1 = TypeDescriptor.GetConverter(typeof(double));
-                    string[] textArray1 = new string[6];
-                    textArray1[0] = converter1.ConvertToString(context, culture, camera1.Longitude);
-                    textArray1[1] = converter1.ConvertToString(context, culture, camera1.Latitude);
-                    textArray1[2] = converter1.ConvertToString(context, culture, camera1.Altitude);
+                    string separator = culture.TextInfo.ListSeparator + " ";
+                    TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
+                    string[] fields = new string[6];
+                    fields[0] = converter.ConvertToString(context, culture, camera.Longitude);
+                    fields[1] = converter.ConvertToString(context, culture, camera.Latitude);
+                    fields[2] = converter.ConvertToString(context, culture, camera.Altitude);
                     // The altitude mode is converted with the double converter.
-                    textArray1[3] = converter1.ConvertToString(context, culture, camera1.AltitudeMode);
-                    textArray1[4] = converter1.ConvertToString(context, culture, camera1.Heading);
-                    textArray1[5] = converter1.ConvertToString(context, culture, camera1.Tilt);
-                    result = string.Join(text1, textArray1);
+                    fields[3] = converter.ConvertToString(context, culture, camera.AltitudeMode);
+                    fields[4] = converter.ConvertToString(context, culture, camera.Heading);
+                    fields[5] = converter.ConvertToString(context, culture, camera.Tilt);
+                    result = string.Join(separator, fields);
                 }
                 if (destinationType == typeof(InstanceDescriptor))
                 {
-                    SuperMap.Realspace.Camera camera2 = (SuperMap.Realspace.Camera)value;
+                    SuperMap.Realspace.Camera camera = (SuperMap.Realspace.Camera)value;
 
                     // Looks up a six-argument constructor; if Camera lacks it, result stays null
                     // for InstanceDescriptor.
-                    ConstructorInfo info1 = typeof(SuperMap.Realspace.Camera).GetConstructor(new Type[]{
+                    ConstructorInfo constructor = typeof(SuperMap.Realspace.Camera).GetConstructor(new Type[]{
                         typeof(double),
                         typeof(double),
                         typeof(double),
@@ -177,15 +177,15 @@ namespace SuperMap.Desktop.UI
                         typeof(double),
                         typeof(double)
                     });
-                    if (info1 != null)
+                    if (constructor != null)
                     {
-                        result = new InstanceDescriptor(info1, new object[] { 
-                            camera2.Longitude, 
-                            camera2.Latitude, 
-                            camera2.Altitude,
-                            camera2.AltitudeMode,
-                            camera2.Heading,
-                            camera2.Tilt
+                        result = new InstanceDescriptor(constructor, new object[] { 
+                            camera.Longitude, 
+                            camera.Latitude, 
+                            camera.Altitude,
+                            camera.AltitudeMode,
+                            camera.Heading,
+                            camera.Tilt
                         });
                     }
                 }
