@@ -86,24 +86,24 @@ namespace SuperMap.Desktop.UI {
 			if (context != null && text == null) {
 				result = base.ConvertFrom(context, culture, value);
 			} else {
-				string text2 = text.Trim();
+				string trimmedText = text.Trim();
 				if (culture == null) {
 					culture = CultureInfo.CurrentCulture;
 				}
 				// Only the first character of the list separator is used; blanks around the parts
 				// are handled by the double converter.
 				char c = culture.TextInfo.ListSeparator[0];
-				string[] array = text2.Split(new char[]
+				string[] parts = trimmedText.Split(new char[]
 				{
 					c
 				});
-				double[] array2 = new double[array.Length];
+				double[] values = new double[parts.Length];
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
-				for (int i = 0; i < array2.Length; i++) {
+				for (int i = 0; i < values.Length; i++) {
 					try {
 						// A part that is not a number makes the result a copy of the property's
 						// default value, or (0, 0) when that cannot be read.
-						array2[i] = (double)converter.ConvertFromString(context, culture, array[i]);
+						values[i] = (double)converter.ConvertFromString(context, culture, parts[i]);
 					} catch {
 						result = this.CloneDefaultValue(context.PropertyDescriptor);
 						break;
@@ -111,8 +111,8 @@ namespace SuperMap.Desktop.UI {
 				}
 				// Any count of numbers other than two gives null, so "1; 2; 3" yields null rather
 				// than a point.
-				if (result == null && array2.Length == 2) {
-					result = new Point2D(array2[0], array2[1]);
+				if (result == null && values.Length == 2) {
+					result = new Point2D(values[0], values[1]);
 				}
 			}
 			return result;
@@ -145,7 +145,7 @@ namespace SuperMap.Desktop.UI {
 						result = string.Join(separator, array);
 					} else {
 						if (destinationType == typeof(InstanceDescriptor)) {
-							Point2D point2D2 = (Point2D)value;
+							Point2D point2D = (Point2D)value;
 							ConstructorInfo constructor = typeof(Point2D).GetConstructor(new Type[]
 							{
 								typeof(double),
@@ -153,8 +153,8 @@ namespace SuperMap.Desktop.UI {
 							});
 							result = new InstanceDescriptor(constructor, new object[]
 							{
-								point2D2.X,
-								point2D2.Y
+								point2D.X,
+								point2D.Y
 							});
 						}
 					}
@@ -176,14 +176,14 @@ namespace SuperMap.Desktop.UI {
 			if (propertyValues == null) {
 				throw new ArgumentNullException("propertyValues");
 			}
-			object obj = propertyValues["X"];
-			object obj2 = propertyValues["Y"];
+			object x = propertyValues["X"];
+			object y = propertyValues["Y"];
 			// Both X and Y must be present and boxed as double; an int or float value is rejected,
 			// not converted.
-			if (obj == null || obj2 == null || !(obj is double) || !(obj2 is double)) {
+			if (x == null || y == null || !(x is double) || !(y is double)) {
 				throw new ArgumentException();
 			}
-			return new Point2D((double)obj, (double)obj2);
+			return new Point2D((double)x, (double)y);
 		}
 
 		/// <summary>

@@ -43,9 +43,9 @@ namespace SuperMap.Desktop.UI
 				}
 				else
 				{
-					string text1 = text.Trim();
+					string trimmedText = text.Trim();
 					// Empty or whitespace-only text yields null rather than an error.
-					if (text1.Length != 0)
+					if (trimmedText.Length != 0)
 					{
 						if (culture == null)
 						{
@@ -54,22 +54,22 @@ namespace SuperMap.Desktop.UI
 						// Only the first character of the list separator is used. Spaces left
 						// around each part are accepted when the double converter parses it.
 						char c = culture.TextInfo.ListSeparator[0];
-						string[] strArray = text1.Split(new char[]{c});
-						double[] num = new double[strArray.Length];
+						string[] parts = trimmedText.Split(new char[]{c});
+						double[] values = new double[parts.Length];
 						TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
-						for (int i = 0; i < num.Length; i++)
+						for (int i = 0; i < values.Length; i++)
 						{
 							// Every part is parsed before the count is checked, so a bad number
 							// throws from the double converter first.
-							num[i] = (double)converter.ConvertFromString(context, culture, strArray[i]);
+							values[i] = (double)converter.ConvertFromString(context, culture, parts[i]);
 						}
 						// Exactly three numbers are required. For example, "1, 2" or "1, 2, 3, 4"
 						// throws ArgumentException.
-						if (num.Length != 3)
+						if (values.Length != 3)
 						{
 							throw new ArgumentException();
 						}
-						obj = new SuperMap.Data.Point3D(num[0],num[1],num[2]);
+						obj = new SuperMap.Data.Point3D(values[0],values[1],values[2]);
 					}
 				}
 			}
@@ -94,13 +94,13 @@ namespace SuperMap.Desktop.UI
 					// The separator is followed by a space. X=1, Y=2.5, Z=3 with ',' gives "1,
 					// 2.5, 3", which ConvertFrom parses back.
 					string separator = culture.TextInfo.ListSeparator + " ";
-					TypeConverter converter1 = TypeDescriptor.GetConverter(typeof(double));
-					string[] strArray1 = new string[3];
-					int num1 = 0;
-					strArray1[num1++] = converter1.ConvertToString(context, culture, data3d.X);
-					strArray1[num1++] = converter1.ConvertToString(context, culture, data3d.Y);
-					strArray1[num1++] = converter1.ConvertToString(context, culture, data3d.Z);
-					return string.Join(separator, strArray1);
+					TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
+					string[] parts = new string[3];
+					int index = 0;
+					parts[index++] = converter.ConvertToString(context, culture, data3d.X);
+					parts[index++] = converter.ConvertToString(context, culture, data3d.Y);
+					parts[index++] = converter.ConvertToString(context, culture, data3d.Z);
+					return string.Join(separator, parts);
 				}
 					if (destinationType == typeof(InstanceDescriptor))
 					{
@@ -126,15 +126,15 @@ namespace SuperMap.Desktop.UI
 			{
 				throw new ArgumentNullException("propertyValues");
 			}
-			object item = propertyValues["X"];
+			object objX = propertyValues["X"];
 			object objY = propertyValues["Y"];
 			object objZ = propertyValues["Z"];
 			// Each value must be a boxed double. An int or float entry throws ArgumentException.
-			if ((((item == null) || (objY == null)) || (objZ == null)) || (!(item is double) || !(objY is double) || !(objZ is double)))
+			if ((((objX == null) || (objY == null)) || (objZ == null)) || (!(objX is double) || !(objY is double) || !(objZ is double)))
 			{
 				throw new ArgumentException();
 			}
-			 return new SuperMap.Data.Point3D((double)item , (double)objY,(double)objZ);
+			 return new SuperMap.Data.Point3D((double)objX , (double)objY,(double)objZ);
 		}
 
 		public override bool GetCreateInstanceSupported(ITypeDescriptorContext context)
