@@ -108,18 +108,18 @@ namespace SuperMap.Desktop.UI
 			{
 				// If no node is selected, or its Tag is null, the exception is swallowed and the
 				// dialog stays open.
-				string text = this.m_SelTreeNode.Tag.ToString();
-				string text2 = text + "\\" + this.m_textBoxFolderName.Text;
+				string parentPath = this.m_SelTreeNode.Tag.ToString();
+				string folderPath = parentPath + "\\" + this.m_textBoxFolderName.Text;
 				// When the folder already exists, the result is still OK but NewTreeNode is not
 				// set, so callers must check it for null.
-				if (!Directory.Exists(text2))
+				if (!Directory.Exists(folderPath))
 				{
-					Directory.CreateDirectory(text2);
+					Directory.CreateDirectory(folderPath);
 					this.m_newTreeNode = new TreeNode();
 					this.m_newTreeNode.Text = this.m_textBoxFolderName.Text;
 					// The new node's Tag holds the full path, the same form this dialog reads from
 					// the parent node's Tag.
-					this.m_newTreeNode.Tag = text2;
+					this.m_newTreeNode.Tag = folderPath;
 					this.m_newTreeNode.ImageIndex = 0;
 					this.m_newTreeNode.SelectedImageIndex = 0;
 				}

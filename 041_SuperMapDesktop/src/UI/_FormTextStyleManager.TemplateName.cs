@@ -85,20 +85,20 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private object GetAvaliableControl()
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 if (this.m_mapControl != null)
                 {
                     return this.m_mapControl.Map;
                 }
-                obj2 = this.m_mapLayoutControl.MapLayout;
+                result = this.m_mapLayoutControl.MapLayout;
             }
             catch (Exception exception)
             {
                 SuperMap.Desktop.Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
-            return obj2;
+            return result;
         }
 
         private void openFolderToolStripMenuItem_Click(object sender, EventArgs e)
