@@ -108,10 +108,10 @@ namespace SuperMap.Desktop.UI
                         }
                     }
                     int index = str.IndexOf("=");
-                    int num2 = str.IndexOf("HOST");
+                    int startIndex = str.IndexOf("HOST");
                     // Only entries that contain HOST yield an alias. For "ORCL = (DESCRIPTION =
                     // ... (HOST = h) ...)" the alias is "ORCL", the text before the first "=".
-                    if ((num2 >= 0) && (index >= 0))
+                    if ((startIndex >= 0) && (index >= 0))
                     {
 						lin = str.Substring(0, index);
 						lin = lin.Trim();
@@ -120,11 +120,11 @@ namespace SuperMap.Desktop.UI
 						{
 							this.m_comboBoxServer.Items.Add(lin);
                         }
-                        lin = str.Substring(num2);
-                        num2 = lin.IndexOf(")");
-                        lin = lin.Substring(0, num2);
-                        num2 = lin.IndexOf("=");
-                        lin = lin.Substring(num2 + 1, (lin.Length - num2) - 1);
+                        lin = str.Substring(startIndex);
+                        startIndex = lin.IndexOf(")");
+                        lin = lin.Substring(0, startIndex);
+                        startIndex = lin.IndexOf("=");
+                        lin = lin.Substring(startIndex + 1, (lin.Length - startIndex) - 1);
                         lin = lin.Trim();
                     }
                 }

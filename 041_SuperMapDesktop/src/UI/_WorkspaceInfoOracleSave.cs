@@ -178,10 +178,10 @@ namespace SuperMap.Desktop.UI
                 // following lines are joined until a blank line ends it.
                 string sign = string.Empty;
                 string str = string.Empty;
-                string str2 = oracleHome + "\\network\\ADMIN\\tnsnames.ora";
+                string path = oracleHome + "\\network\\ADMIN\\tnsnames.ora";
                 // If the home path is null or the file is missing, the exception is swallowed and
                 // no instances are added.
-                StreamReader reader = File.OpenText(str2);
+                StreamReader reader = File.OpenText(path);
 
                 while(!reader.EndOfStream)
                 {
