@@ -1352,15 +1352,15 @@ namespace SuperMap.Desktop
                 FormBase main = Application.ActiveApplication.MainForm as FormBase;
                 if (main != null)
                 {
-                    Point point2 = main.PointToClient(point);
-                    Control child = main.GetChildAtPoint(point2);
+                    Point mainPoint = main.PointToClient(point);
+                    Control child = main.GetChildAtPoint(mainPoint);
 
                     if (child is Ribbon)
                     {
                         Ribbon ribbon = child as Ribbon;
 
-                        Point point3 = ribbon.PointToClient(point);
-                        CommandBase commandBase = ribbon.GetCommandAt(point3);
+                        Point ribbonPoint = ribbon.PointToClient(point);
+                        CommandBase commandBase = ribbon.GetCommandAt(ribbonPoint);
 
                         if (commandBase is IBaseItem && (commandBase as IBaseItem).CtrlAction != null)
                         {
@@ -1379,8 +1379,8 @@ namespace SuperMap.Desktop
                         // is found or nothing is under the point.
                         do
                         {
-                            Point point3 = group.PointToClient(point);
-                            Control control = group.GetChildAtPoint(point3);
+                            Point groupPoint = group.PointToClient(point);
+                            Control control = group.GetChildAtPoint(groupPoint);
                             if (control == null)
                             {
                                 break;
@@ -1433,12 +1433,12 @@ namespace SuperMap.Desktop
                 FormBase main = Application.ActiveApplication.MainForm as FormBase;
                 if (main != null)
                 {
-                    Point point2 = main.PointToClient(point);
-                    Control child = main.GetChildAtPoint(point2);
+                    Point mainPoint = main.PointToClient(point);
+                    Control child = main.GetChildAtPoint(mainPoint);
 
                     Ribbon ribbon = main.Ribbon;
-                    Point point3 = ribbon.PointToClient(point);
-                    CommandBase commandBase = ribbon.GetCommandAt(point3);
+                    Point ribbonPoint = ribbon.PointToClient(point);
+                    CommandBase commandBase = ribbon.GetCommandAt(ribbonPoint);
                     if (commandBase != null)
                     {
                         if (commandBase is IBaseItem && (commandBase as IBaseItem).CtrlAction != null)
@@ -1481,8 +1481,8 @@ namespace SuperMap.Desktop
                         UIPanelGroup group = child as UIPanelGroup;
                         do
                         {
-                            Point point4 = group.PointToClient(point);
-                            Control control = group.GetChildAtPoint(point4);
+                            Point groupPoint = group.PointToClient(point);
+                            Control control = group.GetChildAtPoint(groupPoint);
                             if (control == null)
                             {
                                 break;
