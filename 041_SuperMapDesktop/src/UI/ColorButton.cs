@@ -272,19 +272,19 @@ namespace SuperMap.Desktop.UI
 
 				// The swatch is inset 5 px and leaves 24 px on the right for the separator and
 				// arrow; for example a 75x23 button gives a 51x12 swatch.
-				Rectangle rect1 = new Rectangle(x, y, this.Bounds.Width - 24, this.Bounds.Height - 11);
+				Rectangle swatchRect = new Rectangle(x, y, this.Bounds.Width - 24, this.Bounds.Height - 11);
 				Pen pen = new Pen(SystemColors.ControlDark);
 				if (this.Enabled)
 				{
 					// Disabled buttons draw no swatch, so the colour is hidden rather than greyed
 					// out.
-					e.Graphics.FillRectangle(new SolidBrush(this.Color), rect1);
-					e.Graphics.DrawRectangle(pen, rect1);
+					e.Graphics.FillRectangle(new SolidBrush(this.Color), swatchRect);
+					e.Graphics.DrawRectangle(pen, swatchRect);
 				}
 
-				e.Graphics.DrawLine(pen, rect1.Right + 4, rect1.Top, rect1.Right + 4, rect1.Bottom);
+				e.Graphics.DrawLine(pen, swatchRect.Right + 4, swatchRect.Top, swatchRect.Right + 4, swatchRect.Bottom);
 
-				e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight), rect1.Right + 5, rect1.Top, rect1.Right + 5, rect1.Bottom);
+				e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight), swatchRect.Right + 5, swatchRect.Top, swatchRect.Right + 5, swatchRect.Bottom);
 
 				Color c = SystemColors.ControlText;
 				if (!this.Enabled)
@@ -295,7 +295,7 @@ namespace SuperMap.Desktop.UI
 				Pen pArrow = new Pen(c);
 				// The arrow is a 5-3-1 pixel triangle 9 to 13 px right of the swatch, centred
 				// vertically.
-				Point b = new Point(rect1.Right, this.Bounds.Height / 2);
+				Point b = new Point(swatchRect.Right, this.Bounds.Height / 2);
 				e.Graphics.DrawLine(pArrow, b.X + 9, b.Y - 1, b.X + 13, b.Y - 1);
 				e.Graphics.DrawLine(pArrow, b.X + 10, b.Y, b.X + 12, b.Y);
 				e.Graphics.DrawLine(pArrow, b.X + 11, b.Y, b.X + 11, b.Y + 1);
