@@ -293,37 +293,37 @@ namespace SuperMap.Desktop
 			// 查找该窗口类所对应的功能区中新添加的Tab
 			foreach (XMLRibbonTab xmlRibbonTab in Application.ActiveApplication.WorkEnvironmentManager.ActiveWorkEnvironment.PluginInfos.ApplicationRibbon.Tabs)
 			{
-				bool flag = false;
+				bool isTabOfThisForm = false;
 
 				if ((xmlRibbonTab.FormClassName).Equals(classFullName))
 				{
-					flag = true;
+					isTabOfThisForm = true;
 				}
 				else if (xmlRibbonTab.FormClassName.Equals("SuperMap.Desktop._FormMap", StringComparison.CurrentCultureIgnoreCase) &&
 						   classFullName.Equals("SuperMap.Desktop.FormMap", StringComparison.CurrentCultureIgnoreCase))
 				{
-					flag = true;
+					isTabOfThisForm = true;
 				}
 				else if (xmlRibbonTab.FormClassName.Equals("SuperMap.Desktop._FormLayout", StringComparison.CurrentCultureIgnoreCase) &&
 						   classFullName.Equals("SuperMap.Desktop.FormLayout", StringComparison.CurrentCultureIgnoreCase))
 				{
-					flag = true;
+					isTabOfThisForm = true;
 				}
 				else if (xmlRibbonTab.FormClassName.Equals("SuperMap.Desktop._FormScene", StringComparison.CurrentCultureIgnoreCase) &&
 						   classFullName.Equals("SuperMap.Desktop.FormScene", StringComparison.CurrentCultureIgnoreCase))
 				{
-					flag = true;
+					isTabOfThisForm = true;
 				}
 				else if (xmlRibbonTab.FormClassName.Equals("SuperMap.Desktop._FormTabular", StringComparison.CurrentCultureIgnoreCase) ||
 						   xmlRibbonTab.FormClassName.Equals("SuperMap.Desktop.FormTabular", StringComparison.CurrentCultureIgnoreCase))
 				{
 					if (classFullName.Equals("SuperMap.Desktop.FormSuperTabular", StringComparison.CurrentCultureIgnoreCase))
 					{
-						flag = true;
+						isTabOfThisForm = true;
 					}
 				}
 
-				if (flag == true)
+				if (isTabOfThisForm == true)
 				{
 					_RibbonTab rtTemp = ((FormBase)Application.ActiveApplication.MainForm).GetRibbonTab(xmlRibbonTab);
 
@@ -659,7 +659,7 @@ namespace SuperMap.Desktop
 		/// <returns></returns>
 		private static bool IsPredefinedFormInterface(Type type)
 		{
-			bool flag = false;
+			bool isPredefined = false;
 
 			// The list is built lazily on first use and shared by all instances.
 			if (m_predefinedFormInterfaces == null)
@@ -679,12 +679,12 @@ namespace SuperMap.Desktop
 				// not among the names.
 				if (interfaceFullName.Equals(expectedValue, StringComparison.CurrentCultureIgnoreCase))
 				{
-					flag = true;
+					isPredefined = true;
 					break;
 				}
 			}
 
-			return flag;
+			return isPredefined;
 		}
 
 		private void ChangThemeStyle(SuperMap.Desktop.UI.ThemeStyle theme)

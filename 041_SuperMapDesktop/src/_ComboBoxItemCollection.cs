@@ -296,14 +296,14 @@ namespace SuperMap.Desktop
         /// </summary>
         public bool Contains(string text)
         {
-            bool flag = false;
+            bool found = false;
             try
             {
                 foreach (_ComboBoxItem item in this.m_comboBoxItems)
                 {
                     if (text.ToLower().Equals(item.Text.ToLower()))
                     {
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
@@ -312,7 +312,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return flag;
+            return found;
         }
         /// <summary>
         /// Removes from the internal list first; if the UI list then throws, the two lists are left

@@ -199,14 +199,14 @@ namespace SuperMap.Desktop
 
         public bool Contains(string text)
         {
-            bool flag = false;
+            bool found = false;
             try
             {
                 foreach (IComboBoxItem itemTemp in this.m_comboBoxItems)
                 {
                     if (text.ToLower().Equals(itemTemp.Text.ToLower()))
                     {
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
@@ -216,7 +216,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 
             }
-            return flag;
+            return found;
         }
 
         public void RemoveAt(int index)

@@ -95,7 +95,7 @@ namespace SuperMap.Desktop
                     tagIndex = UI.CommonToolkit.ConvertStringToInt(tagNode.GetAttribute("index"));
                 }
                 catch { }
-                bool flag = false;
+                bool inserted = false;
 
                 for (int i = 0; i < parentNode.ChildNodes.Count; i++)
                 {
@@ -109,11 +109,11 @@ namespace SuperMap.Desktop
                     if (index > tagIndex)
                     {
                         parentNode.InsertBefore(tagNode, element);
-                        flag = true;
+                        inserted = true;
                         break;
                     }
                 }
-                if (flag == false)
+                if (inserted == false)
                 {
                     parentNode.AppendChild(tagNode);
                 }

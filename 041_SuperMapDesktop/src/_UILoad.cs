@@ -455,7 +455,7 @@ namespace SuperMap.Desktop
 			{
 				ribbonTab = _RibbonTab.FromXml(node);
 
-				bool flag = false;
+				bool inserted = false;
 				// Inserts before the first existing tab with a greater Index, so tabs stay ordered
 				// by Index; equal Index values keep load order. Tabs that are not _RibbonTab are
 				// passed over.
@@ -467,12 +467,12 @@ namespace SuperMap.Desktop
 						if (tab.Index > ribbonTab.Index)
 						{
 							ribbonControl.Tabs.Insert(i, ribbonTab);
-							flag = true;
+							inserted = true;
 							break;
 						}
 					}
 				}
-				if (!flag)
+				if (!inserted)
 				{
 					ribbonControl.Tabs.Add(ribbonTab);
 				}
