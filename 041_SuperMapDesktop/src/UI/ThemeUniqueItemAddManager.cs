@@ -607,22 +607,22 @@ namespace SuperMap.Desktop.UI
                     }
                 }
                 this.m_listBoxUnShownItems.Items.Clear();
-                bool flag;
+                bool isShown;
                 int j;
                 if (this.m_CurrentFullThemeVectorUnique != null)
                 {
                     for (i = 0; i < this.m_CurrentFullThemeVectorUnique.Count; i++)
                     {
-                        flag = false;
+                        isShown = false;
                         for (j = 0; j < this.m_themeVectorUnique.Count; j++)
                         {
                             if (this.m_CurrentFullThemeVectorUnique[i].Unique.Equals(this.m_themeVectorUnique[j].Unique))
                             {
-                                flag = true;
+                                isShown = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!isShown)
                         {
                             this.m_listBoxUnShownItems.Items.Add(this.m_CurrentFullThemeVectorUnique[i].Unique);
                         }
@@ -738,7 +738,7 @@ namespace SuperMap.Desktop.UI
         //判断值是否已经存在于当前列表中
         private bool ContainedInListItems(Object value)
         {
-            bool flag = false;
+            bool contained = false;
             try
             {
                 int i;
@@ -802,13 +802,13 @@ namespace SuperMap.Desktop.UI
             }
             // Returns false when nothing matched, and also when the check threw. The exception is
             // only logged.
-            return flag;
+            return contained;
         }
 
         //判断值是否数据集中存在
         private bool ContainedInDatasetVector(string value, DatasetVector datasetVector, string expressionField)
         {
-            bool flag = false;
+            bool contained = false;
             try
             {
                 Recordset recordset = datasetVector.GetRecordset(false, CursorType.Static);
@@ -833,7 +833,7 @@ namespace SuperMap.Desktop.UI
                                 double recordValueConvert;
                                 if (double.TryParse(value, out recordValueConvert) && Toolkit.IsZero(recordValueDouble - recordValueConvert))
                                 {
-                                    flag = true;
+                                    contained = true;
                                     break;
                                 }
                             }
@@ -843,7 +843,7 @@ namespace SuperMap.Desktop.UI
                                 float recordValueConvert;
                                 if (float.TryParse(value, out recordValueConvert) && Toolkit.IsZero(recordValueDouble - recordValueConvert))
                                 {
-                                    flag = true;
+                                    contained = true;
                                     break;
                                 }
                             }
@@ -852,7 +852,7 @@ namespace SuperMap.Desktop.UI
                                 string recordValueStr = Convert.ToInt32(recordValue).ToString();
                                 if (recordValueStr.Equals(value.ToString()))
                                 {
-                                    flag = true;
+                                    contained = true;
                                     break;
                                 }
                             }
@@ -870,7 +870,7 @@ namespace SuperMap.Desktop.UI
                                 }
                                 if (recordValueStr.Equals(value.ToString()))
                                 {
-                                    flag = true;
+                                    contained = true;
                                     break;
                                 }
                             }
@@ -880,7 +880,7 @@ namespace SuperMap.Desktop.UI
                                 string uniqueStr = value.ToString();
                                 if (recordValueStr.Equals(uniqueStr))
                                 {
-                                    flag = true;
+                                    contained = true;
                                     break;
                                 }
                             }
@@ -890,7 +890,7 @@ namespace SuperMap.Desktop.UI
                             // A null record only matches the "<NULL>" item, with any casing.
                             if(value.Equals("<NULL>",StringComparison.CurrentCultureIgnoreCase))
                             {
-                                flag = true;
+                                contained = true;
                                 break;
                             }
                         }
@@ -904,7 +904,7 @@ namespace SuperMap.Desktop.UI
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
             // Returns false when no record matches, and also after a logged exception.
-            return flag;
+            return contained;
         }
 
         //显示栅格专题图唯一值
@@ -925,16 +925,16 @@ namespace SuperMap.Desktop.UI
                 {
                     for (int i = 0; i < this.m_CurrentFullThemeGridUnique.Count; i++)
                     {
-                        bool flag = false;
+                        bool isShown = false;
                         for (int j = 0; j < this.m_themeGridUnique.Count; j++)
                         {
                             if (this.m_CurrentFullThemeGridUnique[i].Unique.Equals(this.m_themeGridUnique[j].Unique))
                             {
-                                flag = true;
+                                isShown = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!isShown)
                         {
                             this.m_listBoxUnShownItems.Items.Add(this.m_CurrentFullThemeGridUnique[i].Unique);
                         }
