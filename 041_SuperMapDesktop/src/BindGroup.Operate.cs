@@ -1011,18 +1011,18 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					bool flag = true;
+					bool noMatchingLayer = true;
 					foreach (Layer layer in selectionLayers)
 					{
 						if (!formTabular.TabularControl.Recordset.IsClosed && formTabular.TabularControl.Recordset.Dataset == layer.Dataset)
 						{
-							flag = false;
+							noMatchingLayer = false;
 							formTabular.TabularControl.SelectionIDs = this.SelectionSmID(layer);
 							break;
 						}
 					}
 
-					if (flag)
+					if (noMatchingLayer)
 					{
 						// No layer on the table's dataset: the table selection is cleared.
 						formTabular.TabularControl.SelectionIDs = new int[0];
@@ -1098,18 +1098,18 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					bool flag = true;
+					bool noMatchingLayer = true;
 					foreach (Layer layer in selectionLayers)
 					{
 						if (!formSuperTabular.SuperTabular.Recordset.IsClosed && formSuperTabular.SuperTabular.Recordset.Dataset == layer.Dataset)
 						{
-							flag = false;
+							noMatchingLayer = false;
 							formSuperTabular.SuperTabular.SelectedIDs = this.SelectionSmID(layer);
 							break;
 						}
 					}
 
-					if (flag)
+					if (noMatchingLayer)
 					{
 						formSuperTabular.SuperTabular.SelectedIDs = new int[0];
 					}

@@ -2081,7 +2081,7 @@ namespace SuperMap.Desktop.UI
         /// <returns></returns>
         private bool IsContainColomn(string attributeFilterTemp)
         {
-            bool flag = false;
+            bool contains = false;
             try
             {
                 // Filter clauses come from GetAttributeFilter. "(ABS(" clauses hold the field name
@@ -2089,17 +2089,17 @@ namespace SuperMap.Desktop.UI
                 // hold it from index 1.
                 if (attributeFilterTemp.StartsWith("(ABS"))
                 {
-                    flag = m_columnFilter.Contains(attributeFilterTemp.Substring(5, attributeFilterTemp.IndexOf(" ") - 5));
+                    contains = m_columnFilter.Contains(attributeFilterTemp.Substring(5, attributeFilterTemp.IndexOf(" ") - 5));
                 }
                 else
                 {
-                    flag = m_columnFilter.Contains(attributeFilterTemp.Substring(1, attributeFilterTemp.IndexOf(" ") - 1));
+                    contains = m_columnFilter.Contains(attributeFilterTemp.Substring(1, attributeFilterTemp.IndexOf(" ") - 1));
                 }
             }
             catch
             {
             }
-            return flag;
+            return contains;
         }
 
         /// <summary>
@@ -3030,24 +3030,24 @@ namespace SuperMap.Desktop.UI
         /// <returns></returns>
         private bool IsCurrentFiledName(string attributeFilterTemp)
         {
-            bool flag = false;
+            bool isCurrent = false;
             try
             {
                 if (attributeFilterTemp.StartsWith("(ABS"))
                 {
                     // This compares a prefix of the clause with the current filter field name, at
                     // the same offsets as IsContainColomn.
-                    flag = attributeFilterTemp.Substring(5, m_currentFilterFiledName.Length) == m_currentFilterFiledName;
+                    isCurrent = attributeFilterTemp.Substring(5, m_currentFilterFiledName.Length) == m_currentFilterFiledName;
                 }
                 else
                 {
-                    flag = attributeFilterTemp.Substring(1, m_currentFilterFiledName.Length) == m_currentFilterFiledName;
+                    isCurrent = attributeFilterTemp.Substring(1, m_currentFilterFiledName.Length) == m_currentFilterFiledName;
                 }
             }
             catch
             {
             }
-            return flag;
+            return isCurrent;
         }
 
         /// <summary>
@@ -3058,44 +3058,44 @@ namespace SuperMap.Desktop.UI
         /// <returns></returns>
         private object GetDesValue(FieldType fieldType, object value)
         {
-            object obj = null;
+            object desValue = null;
 
             try
             {
                 switch (fieldType)
                 {
                     case FieldType.Boolean:
-                        obj = Convert.ToBoolean(value);
+                        desValue = Convert.ToBoolean(value);
                         break;
                     case FieldType.Byte:
-                        obj = Convert.ToByte(value);
+                        desValue = Convert.ToByte(value);
                         break;
                     case FieldType.Int16:
-                        obj = Convert.ToInt16(value);
+                        desValue = Convert.ToInt16(value);
                         break;
                     case FieldType.Int32:
-                        obj = Convert.ToInt32(value);
+                        desValue = Convert.ToInt32(value);
                         break;
                     case FieldType.Int64:
-                        obj = Convert.ToInt64(value);
+                        desValue = Convert.ToInt64(value);
                         break;
                     case FieldType.Single:
-                        obj = Convert.ToSingle(value);
+                        desValue = Convert.ToSingle(value);
                         break;
                     case FieldType.Double:
-                        obj = Convert.ToDouble(value);
+                        desValue = Convert.ToDouble(value);
                         break;
                     case FieldType.Text:
-                        obj = value.ToString();
+                        desValue = value.ToString();
                         break;
                     case FieldType.Char:
-                        obj = Convert.ToChar(value);
+                        desValue = Convert.ToChar(value);
                         break;
                     case FieldType.DateTime:
-                        obj = Convert.ToDateTime(value);
+                        desValue = Convert.ToDateTime(value);
                         break;
                     case FieldType.LongBinary:
-                        obj = Convert.FromBase64String(value.ToString());
+                        desValue = Convert.FromBase64String(value.ToString());
                         break;
                     default:
                         break;
@@ -3105,7 +3105,7 @@ namespace SuperMap.Desktop.UI
             {
             }
 
-            return obj;
+            return desValue;
         }
 
         /// <summary>
@@ -3265,19 +3265,19 @@ namespace SuperMap.Desktop.UI
                 recordset.MoveFirst();
                 int id = recordset.GetID();
                 currentRecordset.MoveFirst();
-                bool flag = false;
+                bool found = false;
                 int index = 0;
                 while (!currentRecordset.IsEOF)
                 {
                     if (currentRecordset.GetID() == id)
                     {
-                        flag = true;
+                        found = true;
                         break;
                     }
                     index++;
                     currentRecordset.MoveNext();
                 }
-                if (flag)
+                if (found)
                 {
                     // The first match becomes the current row. Later matches are added to the
                     // full-row selection with SelectionChanged detached, and the event is raised
