@@ -401,12 +401,12 @@ namespace SuperMap.Desktop.UI
 				int result = -1;
 				if (Text.Length > 0)
 				{
-					int num = Text.IndexOf(".");
-					if (num != -1)
+					int dotIndex = Text.IndexOf(".");
+					if (dotIndex != -1)
 					{
 						// The count excludes the dot itself, so "1.25" gives 4 - 1 - 1 = 2. Text
 						// without a dot, or empty text, gives -1.
-						result = Text.Length - num - 1;
+						result = Text.Length - dotIndex - 1;
 					}
 				}
 				return result;
@@ -810,17 +810,17 @@ namespace SuperMap.Desktop.UI
 						// A "-" is accepted only while the text contains none anywhere. Control
 						// characters are let through so editing and clipboard shortcuts keep
 						// working.
-						bool flag = (key > 47 && key < 58) || (key == 45 && !this._owner.Text.Contains("-")) || key == 8 || key == 3 || key == 22 || key == 24;
+						bool accepted = (key > 47 && key < 58) || (key == 45 && !this._owner.Text.Contains("-")) || key == 8 || key == 3 || key == 22 || key == 24;
 
-						if (flag == false)
+						if (accepted == false)
 						{
 							if (this._owner.ValueType == ComboBoxNumeric.NumericType.NT_DOUBLE)
 							{
 								// A dot is accepted only for doubles, and only when the text has
 								// no dot yet.
-								flag = key == 46 && !this._owner.Text.Contains(".");
+								accepted = key == 46 && !this._owner.Text.Contains(".");
 							}
-							if (flag == false)
+							if (accepted == false)
 							{
 								// 讓 m 的參數設為沒事，無視輸入的字元
 								m.WParam = System.IntPtr.Zero;

@@ -1166,10 +1166,10 @@ namespace SuperMap.Desktop.UI
                     }
                     // Every visibility click also clears all screen-layer selections, whatever
                     // node was clicked.
-                    int num = Scene.SceneControl.Scene.ScreenLayer.Count;
-                    if (num > 0)
+                    int screenLayerCount = Scene.SceneControl.Scene.ScreenLayer.Count;
+                    if (screenLayerCount > 0)
                     {
-                        for (int i = 0; i < num; i++)
+                        for (int i = 0; i < screenLayerCount; i++)
                         {
                             if (Scene.SceneControl.Scene.ScreenLayer.IsSelected(i))
                             {

@@ -76,9 +76,9 @@ namespace SuperMap.Desktop.UI
                 this.m_imageList.Images.Add(image);
                 // The new image is always last, so its index is Count - 1. For example, the third
                 // image added gets index 2.
-                int num = this.m_imageList.Images.Count - 1;
+                int imageIndex = this.m_imageList.Images.Count - 1;
                 ListViewItem item = new ListViewItem(Path.GetFileNameWithoutExtension(strName));
-                item.ImageIndex = num;
+                item.ImageIndex = imageIndex;
                 item.Tag = textStyle;
                 this.m_listViewTextStyle.Items.Add(item);
             }

@@ -400,9 +400,9 @@ namespace SuperMap.Desktop.UI
                 }
                 // Visible rows = client height / row height + first index + 1, capped at the row
                 // count. A 301 px client with 35 px rows starting at row 0 gives min(count, 9).
-                int num = rtClient.Height / height + firstIndex + 1;
-                num = Math.Min(this.m_dataGridViewRange.Rows.Count, num);
-                int displayRowCount = num - firstIndex;
+                int endIndex = rtClient.Height / height + firstIndex + 1;
+                endIndex = Math.Min(this.m_dataGridViewRange.Rows.Count, endIndex);
+                int displayRowCount = endIndex - firstIndex;
                 Color color = Color.Transparent;
                 for (int i = 0; i < displayRowCount; i++)
                 {                    

@@ -116,21 +116,21 @@ namespace SuperMap.Desktop.UI
 				// and Value stays at 95.
 				if (e.Delta > 0)
 				{
-					int num = 1;
+					int step = 1;
 					if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 					{
-						num = 10;
+						step = 10;
 					}
-					this.Value += (double)num;
+					this.Value += (double)step;
 				}
 				else
 				{
-					int num = -1;
+					int step = -1;
 					if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 					{
-						num = -10;
+						step = -10;
 					}
-					this.Value += (double)num;
+					this.Value += (double)step;
 				}
 			}
 		}
@@ -309,8 +309,8 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		private Rectangle GetSliderBounds()
 		{
-			double num = (this.Value - this.m_minValue) / (this.m_maxValue - this.m_minValue);
-			int x = (int)((double)this.AxisBounds.Left + (double)this.AxisBounds.Width * num);
+			double ratio = (this.Value - this.m_minValue) / (this.m_maxValue - this.m_minValue);
+			int x = (int)((double)this.AxisBounds.Left + (double)this.AxisBounds.Width * ratio);
 			int y = this.AxisBounds.Top + this.AxisBounds.Height / 2;
 			Rectangle result = new Rectangle(x - this.SliderSize.Width / 2, y - this.SliderSize.Height / 2, this.SliderSize.Width, this.SliderSize.Height);
 			return result;

@@ -321,14 +321,14 @@ namespace SuperMap.Desktop.UI
 
 		private void m_numericTextBox_TextChanged(object sender, System.EventArgs e)
 		{
-			// TryParse overwrites num with 0 on failure, so the stored numeric value is read again
+			// TryParse overwrites number with 0 on failure, so the stored numeric value is read again
 			// below; text such as "-" or "" then clamps against that value.
-			int num = (int)this.m_numericTextBox.Value;
-			if (!int.TryParse(this.m_numericTextBox.Text, out num))
+			int number = (int)this.m_numericTextBox.Value;
+			if (!int.TryParse(this.m_numericTextBox.Text, out number))
 			{
-				num = (int)this.m_numericTextBox.Value;
+				number = (int)this.m_numericTextBox.Value;
 			}
-			if (num > this.MaxValue)
+			if (number > this.MaxValue)
 			{
 				// The handler is detached while the value is clamped so that writing Value does
 				// not re-enter this method; it is reattached straight after.
@@ -336,7 +336,7 @@ namespace SuperMap.Desktop.UI
 				this.Value = MaxValue;
 				this.m_numericTextBox.TextChanged += new System.EventHandler(this.m_numericTextBox_TextChanged);
 			}
-			else if (num < this.MinValue)
+			else if (number < this.MinValue)
 			{
 				this.m_numericTextBox.TextChanged -= new System.EventHandler(this.m_numericTextBox_TextChanged);
 				this.Value = MinValue;
