@@ -174,12 +174,12 @@ namespace SuperMap.Desktop
 				if (this.Closed != !value)
 					this.Closed = !value;
 
-				// issue 7016 双击Dock中的标签时报错
+				// 双击Dock中的标签时报错
 				// 增加对Visible的判断
 				if (base.Visible != value)
 					base.Visible = value;
 
-				// issue 7016 双击Dock中的标签时报错
+				// 双击Dock中的标签时报错
 				// 增加对Visible的判断
 				if (m_container.Visible != value)
 					this.m_container.Visible = value;

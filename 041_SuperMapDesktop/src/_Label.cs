@@ -178,7 +178,7 @@ namespace SuperMap.Desktop
 		/// 修改前代码:未添加释放
 		/// 修改后代码:添加释放
 		/// 时间:2012-07-02
-		/// issue ID:Label，MenuItem类中增加释放(得释放SuperTipSetti，Image)
+		/// Label，MenuItem类中增加释放(得释放SuperTipSetti，Image)
 		/// </summary>
 
 		protected override void Dispose(bool disposing)

@@ -48,7 +48,7 @@ namespace SuperMap.Desktop.UI
 
                 // With no selected node this throws and group stays the root group. A Tag that is
                 // not a SymbolGroup yields null, and the outer catch then absorbs the failure.
-                try  // 考虑到treeListNode可能为null,所以加上try catch，修改BUG6186 
+                try  // 考虑到treeListNode可能为null,所以加上try catch 
                 {
                     TreeNode treeListNode = m_treeViewSymbolGroup.SelectedNode;
                     group = treeListNode.Tag as SuperMap.Data.SymbolGroup;
