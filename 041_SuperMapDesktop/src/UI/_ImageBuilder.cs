@@ -51,13 +51,13 @@ namespace SuperMap.Desktop.UI
 		}
 		internal static Image BuildImage(SuperMap.Mapping.Layer layer, SuperMap.Mapping.Map map)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 			
 			try
 			{
 				if (layer.Theme != null)
 				{
-					image__1 = ThemeImage(layer.Theme);
+					nodeImage = ThemeImage(layer.Theme);
 				}
 				else if (layer.Dataset is DatasetVector)
 				{
@@ -106,28 +106,28 @@ namespace SuperMap.Desktop.UI
 					
 					// The icon comes from the dataset-type image list. lib is only used if that
 					// lookup throws, and even then the result is still blank.
-					image__1 = BuildImage(layer.Dataset.Type, lib);
+					nodeImage = BuildImage(layer.Dataset.Type, lib);
 				}
 				else
 				{
-					image__1 = BuildImage(layer.Dataset.Type, null);
+					nodeImage = BuildImage(layer.Dataset.Type, null);
 				}
 			}
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		internal static Image BuildImage(Layer3DDataset layer3D, Scene scene)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 			
 			try
 			{
 				if (layer3D.Theme != null)
 				{
-					image__1 = ThemeImage(layer3D.Theme);
+					nodeImage = ThemeImage(layer3D.Theme);
 				}
 				else if (layer3D.Dataset is DatasetVector)
 				{
@@ -152,33 +152,33 @@ namespace SuperMap.Desktop.UI
 							break;
 					}
 					
-					image__1 = BuildImage(layer3D.Dataset.Type, lib);
+					nodeImage = BuildImage(layer3D.Dataset.Type, lib);
 				}
 				else
 				{
-					image__1 = BuildImage(layer3D.Dataset.Type, null);
+					nodeImage = BuildImage(layer3D.Dataset.Type, null);
 				}
 			}
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		internal static Image ThemeImage(Theme theme)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 			
 			try
 			{
 				switch (theme.Type)
 				{
 					case ThemeType.Unique:
-                        image__1 = ControlsResources.Image_Layer_ThemeUnique;
+                        nodeImage = ControlsResources.Image_Layer_ThemeUnique;
 						break;
 					
 					case ThemeType.Range:
-                        image__1 = ControlsResources.Image_Layer_ThemeRange;
+                        nodeImage = ControlsResources.Image_Layer_ThemeRange;
 						break;
 					
 					case ThemeType.Label:						
@@ -187,44 +187,44 @@ namespace SuperMap.Desktop.UI
 						// range items. With none of these set, the uniform icon is used.
 						if (themeLabel.Labels != null)
 						{
-                            image__1 = ControlsResources.Image_Layer_ThemeLabelMatrix;
+                            nodeImage = ControlsResources.Image_Layer_ThemeLabelMatrix;
 						}						
 						else if (themeLabel.UniformMixedStyle != null)
 						{
-                            image__1 = ControlsResources.Image_Layer_ThemeLabelMixed;
+                            nodeImage = ControlsResources.Image_Layer_ThemeLabelMixed;
 						}
 						else if (themeLabel.Count > 0)
 						{
-                            image__1 = ControlsResources.Image_Layer_ThemeLabelRange;
+                            nodeImage = ControlsResources.Image_Layer_ThemeLabelRange;
 						}
 						else
 						{
-                            image__1 = ControlsResources.Image_Layer_ThemeLabelUniform;
+                            nodeImage = ControlsResources.Image_Layer_ThemeLabelUniform;
 						}
 						break;
 					
 					case ThemeType.Graph:
-                        image__1 = ControlsResources.Image_Layer_ThemeGraph;
+                        nodeImage = ControlsResources.Image_Layer_ThemeGraph;
 						break;
 					
 					case ThemeType.DotDensity:
-                        image__1 = ControlsResources.Image_Layer_ThemeDotdensity;
+                        nodeImage = ControlsResources.Image_Layer_ThemeDotdensity;
 						break;
 					
 					case ThemeType.GraduatedSymbol:
-                        image__1 = ControlsResources.Image_Layer_ThemeGraduated;
+                        nodeImage = ControlsResources.Image_Layer_ThemeGraduated;
 						break;
 					
 					case ThemeType.GridRange:
-                        image__1 = ControlsResources.Image_Layer_ThemeGridRange;
+                        nodeImage = ControlsResources.Image_Layer_ThemeGridRange;
 						break;
 					
 					case ThemeType.GridUnique:
-                        image__1 = ControlsResources.Image_Layer_ThemeGridUnique;
+                        nodeImage = ControlsResources.Image_Layer_ThemeGridUnique;
 						break;
 					
 					case ThemeType.Custom:
-                        image__1 = ControlsResources.Image_Layer_ThemeCustom;
+                        nodeImage = ControlsResources.Image_Layer_ThemeCustom;
 						// For any theme type not listed, the blank bitmap created above is
 						// returned.
 						break;
@@ -233,42 +233,42 @@ namespace SuperMap.Desktop.UI
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		internal static Image ThemeImage(Theme3D theme)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 			
 			try
 			{
 				switch (theme.Type)
 				{
 					case Theme3DType.Unique:
-						image__1 = ControlsResources.Image_Layer_Theme3DUnique16;
+						nodeImage = ControlsResources.Image_Layer_Theme3DUnique16;
 						break;
 					
 					case Theme3DType.Range:
-						image__1 = ControlsResources.Image_Layer_Theme3DRanges16;
+						nodeImage = ControlsResources.Image_Layer_Theme3DRanges16;
 						break;
 					
 					case Theme3DType.Label:
-						image__1 = ControlsResources.Image_Layer_Theme3DLabelUniform16;
+						nodeImage = ControlsResources.Image_Layer_Theme3DLabelUniform16;
 						break;
 					
 					case Theme3DType.Graph:
-						image__1 = ControlsResources.Image_Layer_ThemeGraph;
+						nodeImage = ControlsResources.Image_Layer_ThemeGraph;
 						break;
 					
 					case Theme3DType.Custom:
-						image__1 = ControlsResources.Image_Layer_ThemeCustom;
+						nodeImage = ControlsResources.Image_Layer_ThemeCustom;
 						break;
 				}
 			}
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		//根据数据基类型和图库信息构建数据集相应的Image，该方法供专题图和图层管理器使用
@@ -277,27 +277,27 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的Image</returns>
 		internal static Image BuildImage(DatasetType dtType, SymbolLibrary lib)
 		{
-			Image image__1 = null;
+			Image nodeImage = null;
 			
 			try
 			{
 				int imageIndex = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dtType);
                 // An index outside the image list throws. The catch then builds a blank
                 // unknown-type image.
-                image__1 = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[imageIndex];
+                nodeImage = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[imageIndex];
 			}
 			catch
 			{
-				image__1 = BuildUnknownLayerNodeImage(lib);
+				nodeImage = BuildUnknownLayerNodeImage(lib);
 			}
 			
-			return image__1;
+			return nodeImage;
 		}
 		
 		private static Image BuildUnknownLayerNodeImage(SymbolLibrary lib)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return image__1;
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			return nodeImage;
 		}
 		
 		//构建点图层的节点图片；
@@ -306,7 +306,7 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片。</returns>
 		private static Image BuildPointLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image image__1 = null;
+			Image nodeImage = null;
 			
 			try
 			{
@@ -320,20 +320,20 @@ namespace SuperMap.Desktop.UI
 					graphics.FillRectangle(new SolidBrush(geoStyle.LineColor), 6, 6, 3, 3);
 					graphics.DrawEllipse(new Pen(geoStyle.LineColor, 2), 5, 5, 5, 5);
 					graphics.Dispose();
-					image__1 = image;
+					nodeImage = image;
 				}
 				else
 				{
 					// This overwrites the caller's GeoStyle so the library symbol fills the whole
 					// 16x16 icon. The change is visible to anyone else holding this style object.
 					geoStyle.MarkerSize = new SuperMap.Data.Size2D(16, 16);
-					image__1 = DrawSymbolImage(geoStyle, geoStyle.MarkerSymbolID, lib, m_marketPoints);
+					nodeImage = DrawSymbolImage(geoStyle, geoStyle.MarkerSymbolID, lib, m_marketPoints);
 				}
 			}
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		//构建线图层的节点图片
 		//	<param name="symbolLibrary">线图层所绑定的数据集的符号库</param>
@@ -341,7 +341,7 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildLineLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image image__1 = null;
+			Image nodeImage = null;
 			
 			try
 			{
@@ -349,17 +349,17 @@ namespace SuperMap.Desktop.UI
 				// IDs 6 and up are looked up in the line library.
 				if (geoStyle.LineSymbolID < 6)
 				{
-					image__1 = DrawLineImage(geoStyle);
+					nodeImage = DrawLineImage(geoStyle);
 				}
 				else
 				{
-					image__1 = DrawSymbolImage(geoStyle, geoStyle.LineSymbolID, lib, m_linePoints);
+					nodeImage = DrawSymbolImage(geoStyle, geoStyle.LineSymbolID, lib, m_linePoints);
 				}
 			}
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		internal static Image BuildImage(DatasetType datasetType, GeoStyle3D geoStyle3D, int imageWidth, Color backColor)
@@ -462,12 +462,12 @@ namespace SuperMap.Desktop.UI
 		//绘制线型图片的方法。
 		private static Image DrawLineImage(GeoStyle geoStyle)
 		{
-			Image image__1 = null;
+			Image nodeImage = null;
 			
 			try
 			{
-				image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-				Graphics graphics = Graphics.FromImage(image__1);
+				nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+				Graphics graphics = Graphics.FromImage(nodeImage);
 				Pen pen = new Pen(geoStyle.LineColor);
 				pen.Width = (float)geoStyle.LineWidth;
 				// IDs 2 to 5 map to GDI+ dash styles. Any other value below 6, including 0 and 1,
@@ -501,18 +501,18 @@ namespace SuperMap.Desktop.UI
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		//绘制面型图片的方法。
 		private static Image DrawRegionImage(GeoStyle geoStyle)
 		{
-			Image image__1 = null;
+			Image nodeImage = null;
 			
 			try
 			{
-				image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-				Graphics graphics = Graphics.FromImage(image__1);
+				nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+				Graphics graphics = Graphics.FromImage(nodeImage);
 				Brush brush = null;
 				// Fill IDs of 1 or below mean a solid fill in the foreground colour. Hatched fills
 				// (2 to 7) need a background colour instead.
@@ -567,7 +567,7 @@ namespace SuperMap.Desktop.UI
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		//构建面图层的节点图片
@@ -576,7 +576,7 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildRegionLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image image__1 = null;
+			Image nodeImage = null;
 			
 			try
 			{
@@ -584,17 +584,17 @@ namespace SuperMap.Desktop.UI
 				// DrawRegionImage. Higher IDs come from the fill library.
 				if (geoStyle.FillSymbolID < 8)
 				{
-					image__1 = DrawRegionImage(geoStyle);
+					nodeImage = DrawRegionImage(geoStyle);
 				}
 				else
 				{
-					image__1 = DrawSymbolImage(geoStyle, geoStyle.FillSymbolID, lib, m_fillPoints);
+					nodeImage = DrawSymbolImage(geoStyle, geoStyle.FillSymbolID, lib, m_fillPoints);
 				}
 			}
 			catch
 			{
 			}
-			return image__1;
+			return nodeImage;
 		}
 		
 		//构建线图层的节点图片
@@ -655,8 +655,8 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildWMSLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return image__1;
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			return nodeImage;
 		}
 		
 		//构建WCS图层的节点图片
@@ -665,8 +665,8 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildWCSLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return image__1;
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			return nodeImage;
 		}
 		
 		//构建拓扑图层的节点图片
@@ -675,8 +675,8 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildTopologyLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image image__1 = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return image__1;
+			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
+			return nodeImage;
 		}
 		//用于返回当前符号的Bitmap
 		private static Bitmap DrawSymbolImage(SuperMap.Data.GeoStyle style, int id, SuperMap.Data.SymbolLibrary library, SuperMap.Data.Point2Ds points)
