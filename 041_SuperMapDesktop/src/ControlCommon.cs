@@ -88,8 +88,7 @@ namespace SuperMap.Desktop
 
         public static ITabPage CreateTabPage()
         {
-            var tabPage = new _TabPage();
-            return tabPage;
+            return new _TabPage();
         }
     }
 

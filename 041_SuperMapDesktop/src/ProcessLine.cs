@@ -434,8 +434,7 @@ namespace SuperMap.Desktop
         {
             // The mark rectangle grows the node by 5 pixels on every side: a 40x30 node at (10,
             // 10) gives 50x40 at (5, 5).
-            Rectangle markRect = new Rectangle(rect.Left - 5, rect.Top - 5, rect.Width + 10, rect.Height + 10);
-            return markRect;
+            return new Rectangle(rect.Left - 5, rect.Top - 5, rect.Width + 10, rect.Height + 10);
         }
 
         /// <summary>

@@ -525,8 +525,7 @@ namespace SuperMap.Desktop
         /// <returns>添加结果</returns>
         private bool Additem(Janus.Windows.Ribbon.GalleryItemCollection items, Janus.Windows.Ribbon.GalleryItem curItem)
         {
-            bool retValue = false;
-            return retValue;
+            return false;
         }
 
         private event EventHandler m_ctrlActionRun;

@@ -138,8 +138,7 @@ namespace SuperMap.Desktop.UI
 
         public int IndexOf(ColorGrid2 cell)
         {
-            int index = this.List.IndexOf(cell);
-            return index;
+            return this.List.IndexOf(cell);
         }
 
         public void Insert(int index, ColorGrid2 cell)

@@ -73,8 +73,7 @@ namespace SuperMap.Desktop.UI
         }
         public int IndexOf(ColorGridColumn2 column)
         {
-            int index = List.IndexOf(column);
-            return index;
+            return List.IndexOf(column);
         }
         public void Insert(int index, ColorGridColumn2 column)
         {

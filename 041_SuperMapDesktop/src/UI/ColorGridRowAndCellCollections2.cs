@@ -76,8 +76,7 @@ namespace SuperMap.Desktop.UI
 
         public int IndexOf(ColorGridRow2 row)
         {
-            int index = this.List.IndexOf(row);
-            return index;
+            return this.List.IndexOf(row);
         }
 
         public void Insert(int index, ColorGridRow2 row)
@@ -240,8 +239,7 @@ namespace SuperMap.Desktop.UI
 
         public int IndexOf(ColorGridCell2 cell)
         {
-            int index = this.List.IndexOf(cell);
-            return index;
+            return this.List.IndexOf(cell);
         }
 
         public void Insert(int index, ColorGridCell2 cell)

@@ -36,8 +36,7 @@ namespace SuperMap.Desktop.UI
             int value2 = (int)y.Cells[0].Value;
             // The difference can overflow for values far apart, for example int.MinValue minus 1
             // wraps to a positive result and flips the order.
-            int result = value1 - value2;
-            return result;
+            return value1 - value2;
         }
     }
 }

@@ -86,8 +86,7 @@ namespace SuperMap.Desktop.UI
             }
             // Grid row numbers include the header row, so row minus 1 is the record position; this
             // assumes there is exactly one fixed row.
-            IRowInfo tabularRowInfo = new SuperTabularRowInfo(row - 1, null);
-            return tabularRowInfo;
+            return new SuperTabularRowInfo(row - 1, null);
         }
     }
 

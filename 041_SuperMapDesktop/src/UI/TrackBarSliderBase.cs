@@ -312,8 +312,7 @@ namespace SuperMap.Desktop.UI
 			double ratio = (this.Value - this.m_minValue) / (this.m_maxValue - this.m_minValue);
 			int x = (int)((double)this.AxisBounds.Left + (double)this.AxisBounds.Width * ratio);
 			int y = this.AxisBounds.Top + this.AxisBounds.Height / 2;
-			Rectangle result = new Rectangle(x - this.SliderSize.Width / 2, y - this.SliderSize.Height / 2, this.SliderSize.Width, this.SliderSize.Height);
-			return result;
+			return new Rectangle(x - this.SliderSize.Width / 2, y - this.SliderSize.Height / 2, this.SliderSize.Width, this.SliderSize.Height);
 		}
 		protected override System.Drawing.Size DefaultSize
 		{

@@ -1477,8 +1477,7 @@ namespace SuperMap.Desktop.UI
         public ButtonBarHitTest HitTest()
         {
             // The library's hit-test result is returned as is, with no mapping to wrapper objects.
-            ButtonBarHitTest hitTest = this.m_buttonBar.HitTest();
-            return hitTest;
+            return this.m_buttonBar.HitTest();
         }
 
         /// <summary>
@@ -1486,8 +1485,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         public ButtonBarHitTest HitTest(Point point)
         {
-            ButtonBarHitTest hitTest = this.m_buttonBar.HitTest(point);
-            return hitTest;
+            return this.m_buttonBar.HitTest(point);
         }
 
         /// <summary>
@@ -1495,8 +1493,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         public ButtonBarHitTest HitTest(int x, int y)
         {
-            ButtonBarHitTest hitTest = this.m_buttonBar.HitTest(x, y);
-            return hitTest;
+            return this.m_buttonBar.HitTest(x, y);
         }
 
         public void RenameGroup(UIButtonBarGroup group)

@@ -654,8 +654,7 @@ namespace SuperMap.Desktop.UI
 			Rectangle rect = GetAxisBounds();
 			m_thumbHeight = rect.Height - 4;
 			m_thumbWidth = m_thumbHeight * 2 / 3;
-			Rectangle x = new Rectangle(rect.Left + m_thumbWidth / 2, rect.Top + 2, rect.Width - m_thumbWidth, m_thumbHeight);
-			return x;
+			return new Rectangle(rect.Left + m_thumbWidth / 2, rect.Top + 2, rect.Width - m_thumbWidth, m_thumbHeight);
 		}
 		/// <summary>
 		/// THUMB区域
@@ -669,8 +668,7 @@ namespace SuperMap.Desktop.UI
 			// left 10, width 100 gives a thumb centre at 60.
 			double ratio = 1.0 * (m_value - m_minimum) / (m_maximum - m_minimum);
 			int left = (int)(rect.Left + width * ratio);
-			Rectangle x = new Rectangle(left - m_thumbWidth / 2, rect.Top, m_thumbWidth, m_thumbHeight);
-			return x;
+			return new Rectangle(left - m_thumbWidth / 2, rect.Top, m_thumbWidth, m_thumbHeight);
 		}
 		/// <summary>
 		/// 坐标轴区域
@@ -683,8 +681,7 @@ namespace SuperMap.Desktop.UI
 			// The axis spans the gap between the two buttons, minus a 1-pixel gap after the minus
 			// button.
 			int width = ClientRectangle.Width - rectSubtraction.Width - rectPlus.Width - rectSubtraction.Left - (ClientRectangle.Right - rectPlus.Right) - 1;
-			Rectangle rect = new Rectangle(ClientRectangle.Left + rectSubtraction.Left + rectSubtraction.Width + 1, ClientRectangle.Top, width, ClientRectangle.Height);
-			return rect;
+			return new Rectangle(ClientRectangle.Left + rectSubtraction.Left + rectSubtraction.Width + 1, ClientRectangle.Top, width, ClientRectangle.Height);
 		}
 		#endregion
 

@@ -296,8 +296,7 @@ namespace SuperMap.Desktop.UI
 		
 		private static Image BuildUnknownLayerNodeImage(SymbolLibrary lib)
 		{
-			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return nodeImage;
+			return new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 		}
 		
 		//构建点图层的节点图片；
@@ -655,8 +654,7 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildWMSLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return nodeImage;
+			return new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 		}
 		
 		//构建WCS图层的节点图片
@@ -665,8 +663,7 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildWCSLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return nodeImage;
+			return new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 		}
 		
 		//构建拓扑图层的节点图片
@@ -675,8 +672,7 @@ namespace SuperMap.Desktop.UI
 		//	<returns>构建成功的图片</returns>
 		private static Image BuildTopologyLayerNodeImage(SymbolLibrary lib, GeoStyle geoStyle)
 		{
-			Image nodeImage = new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
-			return nodeImage;
+			return new Bitmap(IMAGEWIDTH, IMAGEWIDTH);
 		}
 		//用于返回当前符号的Bitmap
 		private static Bitmap DrawSymbolImage(SuperMap.Data.GeoStyle style, int id, SuperMap.Data.SymbolLibrary library, SuperMap.Data.Point2Ds points)
