@@ -1611,9 +1611,9 @@ namespace SuperMap.Desktop
             {
                 int i = 0;
                 Datasets datasets = dataset.Datasource.Datasets;
-                foreach (Dataset dataset1 in datasets)
+                foreach (Dataset current in datasets)
                 {
-                    if (dataset1 == dataset)
+                    if (current == dataset)
                     {
                         nIndex = i;
                         break;

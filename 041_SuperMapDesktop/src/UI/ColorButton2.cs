@@ -167,13 +167,13 @@ namespace SuperMap.Desktop.UI
 			if(!this.Enabled)
 				clr = System.Drawing.SystemColors.GrayText;
 
-			Pen pen2= new Pen(clr);
+			Pen arrowPen= new Pen(clr);
 			// The arrow centre follows the one-pixel pushed offset vertically, so the arrow moves
 			// with the swatch when pressed.
 			Point ctrCoord = new Point(r.Right, (this.Bounds.Height + shiftDownAndRight) / 2);
-			e.Graphics.DrawLine(pen2, ctrCoord.X + 9, ctrCoord.Y - 1, ctrCoord.X + 13, ctrCoord.Y - 1);
-			e.Graphics.DrawLine(pen2, ctrCoord.X + 10, ctrCoord.Y, ctrCoord.X + 12, ctrCoord.Y);
-			e.Graphics.DrawLine(pen2, ctrCoord.X + 11, ctrCoord.Y, ctrCoord.X + 11, ctrCoord.Y + 1);
+			e.Graphics.DrawLine(arrowPen, ctrCoord.X + 9, ctrCoord.Y - 1, ctrCoord.X + 13, ctrCoord.Y - 1);
+			e.Graphics.DrawLine(arrowPen, ctrCoord.X + 10, ctrCoord.Y, ctrCoord.X + 12, ctrCoord.Y);
+			e.Graphics.DrawLine(arrowPen, ctrCoord.X + 11, ctrCoord.Y, ctrCoord.X + 11, ctrCoord.Y + 1);
 		}
 	
 		/// <summary>

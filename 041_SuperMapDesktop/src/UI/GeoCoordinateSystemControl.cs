@@ -192,18 +192,18 @@ namespace SuperMap.Desktop.UI
 				// system's Type is UserDefined, and each is shown under its inner dictionary key.
 				// Adding the same key under two outer keys gives two items with the same text, and
 				// FindString then returns only the first.
-				foreach (string key1 in this.m_geoDictionary.Keys)
+				foreach (string groupName in this.m_geoDictionary.Keys)
 				{
-					foreach (string key2 in this.m_geoDictionary[key1].Keys)
+					foreach (string coordSysName in this.m_geoDictionary[groupName].Keys)
 					{
-						GeoCoordSys geoCooSys = _ProjectionLoad.GetGeoCoordSys(this.m_geoDictionary[key1][key2]);
+						GeoCoordSys geoCooSys = _ProjectionLoad.GetGeoCoordSys(this.m_geoDictionary[groupName][coordSysName]);
 						if (geoCooSys != null)
 						{
 							GeoCoordSysType coordType = geoCooSys.Type;
 							if (coordType == GeoCoordSysType.UserDefined)
 							{
 								object data = geoCooSys;
-								string name = key2;
+								string name = coordSysName;
 								comboBoxItem = new ComboBoxItem(data, name);
 								if (comboBoxItem != null)
 								{

@@ -150,21 +150,21 @@ namespace SuperMap.Desktop.UI
 				Dictionary<string, ProjectionParamsArry> dictionary = null;
 				if (m_NewNode != null && m_CurNode != null)
 				{
-					Dictionary<string, Dictionary<string, ProjectionParamsArry>> dictionary2 = null;
+					Dictionary<string, Dictionary<string, ProjectionParamsArry>> coorSysGroups = null;
 					if (m_CurNode.Text == ControlsResources.String_GeoCoordSys)
 					{
-						dictionary2 = m_geoDictionary;
+						coorSysGroups = m_geoDictionary;
 					}
 					if (m_CurNode.Text == ControlsResources.String_PrjCoorSys)
 					{
-						dictionary2 = m_prjDictionary;
+						coorSysGroups = m_prjDictionary;
 					}
-					if (!dictionary2.ContainsKey(e.Label))
+					if (!coorSysGroups.ContainsKey(e.Label))
 					{
-						ListViewItem listViewItem2 = m_listViewItems[e.Item];
-						listViewItem2.Text = e.Label;
+						ListViewItem editedItem = m_listViewItems[e.Item];
+						editedItem.Text = e.Label;
 						dictionary = new Dictionary<string, ProjectionParamsArry>();
-						dictionary2.Add(e.Label, dictionary);
+						coorSysGroups.Add(e.Label, dictionary);
 						m_NewNode.Text = e.Label;
 						m_listView.LabelEdit = false;
 					}
@@ -855,10 +855,10 @@ namespace SuperMap.Desktop.UI
 					if (!m_treeView.SelectedNode.Text.Equals(ControlsResources.String_NoneEarth) && m_treeView.SelectedNode.Text != ControlsResources.String_CoordSystem && count > 0)
 					{
 						PrjCoordSys prjCoordSys = null;
-						ListViewItem listViewItem2 = m_listViewItems[m_listView.SelectedIndices[0]];
-						if (listViewItem2 != null)
+						ListViewItem selectedItem = m_listViewItems[m_listView.SelectedIndices[0]];
+						if (selectedItem != null)
 						{
-							prjCoordSys = GetSelectedPrjCoordSys(listViewItem2);
+							prjCoordSys = GetSelectedPrjCoordSys(selectedItem);
 						}
 						m_toolStripButtonAddtofavorite.Visible = prjCoordSys != null;
 						m_toolStripButtonNewCoordSys.Visible = m_prjCoordSys != null;

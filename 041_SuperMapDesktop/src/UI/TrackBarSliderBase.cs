@@ -272,29 +272,29 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		private void DrawBorder(Graphics graphics, Rectangle rect)
 		{
-			Pen pen = new Pen(SystemColors.ButtonHighlight);
-			Pen pen2 = new Pen(SystemColors.ControlDark);
-			Pen pen3 = new Pen(SystemColors.ControlDarkDark);
+			Pen highlightPen = new Pen(SystemColors.ButtonHighlight);
+			Pen darkPen = new Pen(SystemColors.ControlDark);
+			Pen darkDarkPen = new Pen(SystemColors.ControlDarkDark);
 			Point[] points = new Point[3];
 			points[0] = new Point(rect.X, rect.Bottom - 1);
 			points[1] = new Point(rect.X, rect.Y);
 			points[2] = new Point(rect.Right - 1, rect.Y);
-			graphics.DrawLines(pen, points);
+			graphics.DrawLines(highlightPen, points);
 			points[0] = new Point(rect.Right, rect.Y);
 			points[1] = new Point(rect.Right, rect.Bottom);
 			points[2] = new Point(rect.X, rect.Bottom);
-			graphics.DrawLines(pen3, points);
+			graphics.DrawLines(darkDarkPen, points);
 			points[0] = new Point(rect.X + 1, rect.Bottom - 2);
 			points[1] = new Point(rect.X + 1, rect.Y + 1);
 			points[2] = new Point(rect.Right - 2, rect.Y + 1);
-			graphics.DrawLines(pen, points);
+			graphics.DrawLines(highlightPen, points);
 			points[0] = new Point(rect.Right - 1, rect.Y + 1);
 			points[1] = new Point(rect.Right - 1, rect.Bottom - 1);
 			points[2] = new Point(rect.X + 1, rect.Bottom - 1);
-			graphics.DrawLines(pen2, points);
-			pen.Dispose();
-			pen2.Dispose();
-			pen3.Dispose();
+			graphics.DrawLines(darkPen, points);
+			highlightPen.Dispose();
+			darkPen.Dispose();
+			darkDarkPen.Dispose();
 		}
 		protected virtual void OnValueChanged()
 		{

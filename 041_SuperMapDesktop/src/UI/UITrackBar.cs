@@ -784,31 +784,31 @@ namespace SuperMap.Desktop.UI
 		/// </summary>
 		private void DrawThumbBorder(Graphics graphics, Rectangle rect)
 		{
-			Pen pen = new Pen(SystemColors.ButtonHighlight);
-			Pen pen2 = new Pen(SystemColors.ControlDark);
-			Pen pen3 = new Pen(SystemColors.ControlDarkDark);
+			Pen highlightPen = new Pen(SystemColors.ButtonHighlight);
+			Pen darkPen = new Pen(SystemColors.ControlDark);
+			Pen darkDarkPen = new Pen(SystemColors.ControlDarkDark);
 			Point[] pts = new Point[3];
 
 			pts[0] = new Point(rect.X, rect.Bottom - 1);
 			pts[1] = new Point(rect.X, rect.Y);
 			pts[2] = new Point(rect.Right - 1, rect.Y);
-			graphics.DrawLines(pen, pts);
+			graphics.DrawLines(highlightPen, pts);
 			pts[0] = new Point(rect.Right, rect.Y);
 			pts[1] = new Point(rect.Right, rect.Bottom);
 			pts[2] = new Point(rect.X, rect.Bottom);
-			graphics.DrawLines(pen3, pts);
+			graphics.DrawLines(darkDarkPen, pts);
 			pts[0] = new Point(rect.X + 1, rect.Bottom - 2);
 			pts[1] = new Point(rect.X + 1, rect.Y + 1);
 			pts[2] = new Point(rect.Right - 2, rect.Y + 1);
-			graphics.DrawLines(pen, pts);
+			graphics.DrawLines(highlightPen, pts);
 			pts[0] = new Point(rect.Right - 1, rect.Y + 1);
 			pts[1] = new Point(rect.Right - 1, rect.Bottom - 1);
 			pts[2] = new Point(rect.X + 1, rect.Bottom - 1);
-			graphics.DrawLines(pen2, pts);
+			graphics.DrawLines(darkPen, pts);
 
-			pen.Dispose();
-			pen2.Dispose();
-			pen3.Dispose();
+			highlightPen.Dispose();
+			darkPen.Dispose();
+			darkDarkPen.Dispose();
 		}
 		/// <summary>
 		/// 绘制坐标轴

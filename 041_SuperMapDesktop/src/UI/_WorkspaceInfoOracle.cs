@@ -146,8 +146,8 @@ namespace SuperMap.Desktop.UI
                 string[] subKeyNames = key.GetSubKeyNames();
                 for (short i = 0; i < key.SubKeyCount; i++)
                 {
-                    RegistryKey key2 = key.OpenSubKey(subKeyNames[i]);
-                    str = key2.GetValue("ORACLE_HOME") as string;
+                    RegistryKey homeKey = key.OpenSubKey(subKeyNames[i]);
+                    str = homeKey.GetValue("ORACLE_HOME") as string;
                     this.ReadInstance(str);
                 }
             }

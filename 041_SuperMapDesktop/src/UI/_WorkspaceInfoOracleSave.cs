@@ -278,16 +278,16 @@ namespace SuperMap.Desktop.UI
 			// several installed homes.
 			string value = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Oracle", "ORACLE_HOME", null) as string;
 			this.ReadInstance(value);
-			Microsoft.Win32.RegistryKey key2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Oracle");
-			if (key2 != null)
+			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Oracle");
+			if (key != null)
 			{
-				string[] subKeyNames = key2.GetSubKeyNames();
+				string[] subKeyNames = key.GetSubKeyNames();
 				// SubKeyCount matches the names array read just before; the short counter limits
 				// this to 32767 subkeys.
-				for (short i = 0; i < key2.SubKeyCount; i = (short)(i + 1))
+				for (short i = 0; i < key.SubKeyCount; i = (short)(i + 1))
 				{
-					Microsoft.Win32.RegistryKey key3 = key2.OpenSubKey(subKeyNames[i]);
-					value = key3.GetValue("ORACLE_HOME") as string;
+					Microsoft.Win32.RegistryKey homeKey = key.OpenSubKey(subKeyNames[i]);
+					value = homeKey.GetValue("ORACLE_HOME") as string;
 					this.ReadInstance(value);
 				}
 			}
