@@ -84,8 +84,8 @@ namespace ExtractZip
                         // The cut point is the later of either separator, since the folder uses
                         // "\" and the URI uses "/".
                         index = filetargetpath.LastIndexOf(Path.DirectorySeparatorChar);
-                        var index1 = filetargetpath.LastIndexOf(Path.AltDirectorySeparatorChar);
-                        index = index > index1 ? index : index1;
+                        var altIndex = filetargetpath.LastIndexOf(Path.AltDirectorySeparatorChar);
+                        index = index > altIndex ? index : altIndex;
                         string directory = filetargetpath.Substring(0, index);
                         if (!Directory.Exists(directory))
                         {
