@@ -96,11 +96,11 @@ namespace compress
             {
                 char[] sep = { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar };
 
-                string[] bits1 = rootPath.Split(sep);
-                string[] bits2 = pathName.Split(sep);
+                string[] rootParts = rootPath.Split(sep);
+                string[] pathParts = pathName.Split(sep);
 
                 // get the minimum length of the 2
-                int minLength = Math.Min(bits1.Length, bits2.Length);
+                int minLength = Math.Min(rootParts.Length, pathParts.Length);
 
                 // find the last index at which the 2 arrays match
                 int lastMatch = -1;
@@ -108,7 +108,7 @@ namespace compress
                 {
                     // Segments are compared case-sensitively, so "C:\Data" and "c:\data" share no
                     // prefix.
-                    if (!bits1[x].Equals(bits2[x]))
+                    if (!rootParts[x].Equals(pathParts[x]))
                         break;
 
                     lastMatch = x;
@@ -121,11 +121,11 @@ namespace compress
                     string relativePath = "";
 
                     // for each additional part in the 1st string, add a '../' to the path
-                    for (int x = lastMatch + 1; x < bits1.Length; x++)
+                    for (int x = lastMatch + 1; x < rootParts.Length; x++)
                     {
                         // Empty segments from a trailing or doubled separator add no "..", so
                         // "C:\a\" and "C:\a" give the same result.
-                        if (!bits1[x].Equals(""))
+                        if (!rootParts[x].Equals(""))
                         {
                             string s = "..";
                             s += Path.DirectorySeparatorChar;
@@ -138,12 +138,12 @@ namespace compress
                     string relativeSubPath = "";
                     // Remaining segments are joined with the platform separator, so "C:\a" and
                     // "C:\a\b\c.jpg" give "b\c.jpg".
-                    if (lastMatch + 1 < bits2.Length)
+                    if (lastMatch + 1 < pathParts.Length)
                     {
-                        relativeSubPath = bits2[lastMatch + 1];
-                        for (int x = lastMatch + 2; x < bits2.Length; x++)
+                        relativeSubPath = pathParts[lastMatch + 1];
+                        for (int x = lastMatch + 2; x < pathParts.Length; x++)
                         {
-                            relativeSubPath += Path.DirectorySeparatorChar + bits2[x];
+                            relativeSubPath += Path.DirectorySeparatorChar + pathParts[x];
                         }
                     }
 
