@@ -187,12 +187,12 @@ namespace SuperMap.Desktop.UI {
 		}
 
 		private void ShowTextBox() {
-			Point _p = new Point();
-			_p.X = 1;
-			_p.Y = ClientRectangle.Top + (this.ClientRectangle.Height - this.Font.Height) / 2;
+			Point location = new Point();
+			location.X = 1;
+			location.Y = ClientRectangle.Top + (this.ClientRectangle.Height - this.Font.Height) / 2;
 			// The text box starts 1 pixel in from the left and is 4 pixels smaller than the
 			// control in both directions, so the border stays visible.
-			this.m_textBox.Bounds = new Rectangle(_p.X, _p.Y, this.Width - 4, this.Height - 4);
+			this.m_textBox.Bounds = new Rectangle(location.X, location.Y, this.Width - 4, this.Height - 4);
 			this.m_textBox.Text = this.m_value.ToString();
 			this.m_textBox.Visible = true;
 			this.m_textBox.BringToFront();
