@@ -2605,11 +2605,11 @@ namespace SuperMap.Desktop
                     {
                         //比较所有间隔increment的datasets[]
                         Dataset temp = datasets[i];
-                        string temp1 = (field == DatasetSortField.Name) ? temp.Name : temp.Type.ToString();
+                        string tempKey = (field == DatasetSortField.Name) ? temp.Name : temp.Type.ToString();
                         if (mode == SortOrder.Ascending)
                         {
                             j = i;
-                            while ((j >= increment) && (temp1.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) < 0)
+                            while ((j >= increment) && (tempKey.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) < 0)
                             {
                                 datasets[j] = datasets[j - increment];
                                 j = j - increment;
@@ -2619,7 +2619,7 @@ namespace SuperMap.Desktop
                         else if (mode == SortOrder.Descending)
                         {
                             j = i;
-                            while ((j >= increment) && (temp1.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) > 0)
+                            while ((j >= increment) && (tempKey.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) > 0)
                             {
                                 datasets[j] = datasets[j - increment];
                                 j = j - increment;

@@ -64,14 +64,14 @@ namespace SuperMap.Desktop.UI
             this.m_buttonOK.Text = SuperMap.Desktop.Properties.Resources.String_Button_OK;
             this.buttonClearIcon.Text = SuperMap.Desktop.Properties.CoreResources.String_ClearImage;
             // Only the first MdiClient found is hooked.
-            foreach (Control temp1 in (SuperMap.Desktop.Application.ActiveApplication.MainForm as Form).Controls)
+            foreach (Control control in (SuperMap.Desktop.Application.ActiveApplication.MainForm as Form).Controls)
             {
-                if (temp1 is MdiClient)
+                if (control is MdiClient)
                 {
                     // Removing the handler before adding it keeps this instance subscribed only
                     // once, even if this code runs again for it.
-                    temp1.SizeChanged -= new EventHandler(control_SizeChanged);
-                    temp1.SizeChanged += new EventHandler(control_SizeChanged);
+                    control.SizeChanged -= new EventHandler(control_SizeChanged);
+                    control.SizeChanged += new EventHandler(control_SizeChanged);
                     break;
                 }
             }
@@ -86,17 +86,17 @@ namespace SuperMap.Desktop.UI
             if (null != bindGroup)
             {
                 List<Form> forms = new List<Form>();
-                foreach (IFormMap temp1 in bindGroup.FormMaps)
+                foreach (IFormMap formMap in bindGroup.FormMaps)
                 {
-                    forms.Add(temp1 as Form);
+                    forms.Add(formMap as Form);
                 }
-                foreach (IFormScene temp2 in bindGroup.FormScenes)
+                foreach (IFormScene formScene in bindGroup.FormScenes)
                 {
-                    forms.Add(temp2 as Form);
+                    forms.Add(formScene as Form);
                 }
-                foreach (IFormTabular temp3 in bindGroup.FormTabulars)
+                foreach (IFormTabular formTabular in bindGroup.FormTabulars)
                 {
-                    forms.Add(temp3 as Form);
+                    forms.Add(formTabular as Form);
                 }
                 foreach (IFormSuperTabular superTabular in bindGroup.FormSuperTabulars)
                 {
@@ -140,25 +140,25 @@ namespace SuperMap.Desktop.UI
                     // assigned. Only map, scene, table and super table windows are offered.
                     for (int i = 0; i < SuperMap.Desktop.Application.ActiveApplication.MainForm.FormManager.Count; i++)
                     {
-                        Form temp1 = SuperMap.Desktop.Application.ActiveApplication.MainForm.FormManager[i] as Form;
-                        if (temp1 is IFormMap || temp1 is IFormScene || temp1 is IFormTabular || temp1 is IFormSuperTabular)
+                        Form form = SuperMap.Desktop.Application.ActiveApplication.MainForm.FormManager[i] as Form;
+                        if (form is IFormMap || form is IFormScene || form is IFormTabular || form is IFormSuperTabular)
                         {
-                            ListViewItem item = this.AddItem(temp1);
-                            if (temp1 is IFormMap)
+                            ListViewItem item = this.AddItem(form);
+                            if (form is IFormMap)
                             {
                                 // Image indexes follow the order images were added in the
                                 // constructor. Super tables reuse the table icon.
                                 item.ImageIndex = 0;
                             }
-                            else if (temp1 is IFormScene)
+                            else if (form is IFormScene)
                             {
                                 item.ImageIndex = 1;
                             }
-                            else if (temp1 is IFormTabular)
+                            else if (form is IFormTabular)
                             {
                                 item.ImageIndex = 2;
                             }
-                            else if (temp1 is IFormSuperTabular)
+                            else if (form is IFormSuperTabular)
                             {
                                 item.ImageIndex = 2;
                             }
@@ -534,11 +534,11 @@ namespace SuperMap.Desktop.UI
                     // The MdiClient area is used when one exists, so windows tile inside the
                     // workspace and not under toolbars or docked panels. Otherwise the whole
                     // client rectangle is used.
-                    foreach (Control temp1 in m_mainForm.Controls)
+                    foreach (Control control in m_mainForm.Controls)
                     {
-                        if (temp1 is MdiClient)
+                        if (control is MdiClient)
                         {
-                            rect = temp1.ClientRectangle;
+                            rect = control.ClientRectangle;
                         }
                     }
 

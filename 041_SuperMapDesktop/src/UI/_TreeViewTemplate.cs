@@ -91,19 +91,19 @@ namespace SuperMap.Desktop.UI
                 int count = this.GetNodeCount(true);
                 // Height is one image row per node, counting nested nodes too. This treats a row
                 // as being as tall as the icon. Example: 20 nodes at 16 pixels gives 320.
-                int temp = count * this.ImageList.ImageSize.Height;
+                int contentHeight = count * this.ImageList.ImageSize.Height;
                 // The height is held between 185 and 485 pixels. Example: 40 nodes give 640, which
                 // is cut to 485. 5 nodes give 80, which is raised to 185.
-                int temp1 = 485;
-                if (temp < temp1)
+                int height = 485;
+                if (contentHeight < height)
                 {
-                    temp1 = temp;
+                    height = contentHeight;
                 }
-                if (temp1 < 185)
+                if (height < 185)
                 {
-                    temp1 = 185;
+                    height = 185;
                 }
-                this.Size = new Size(300, temp1);
+                this.Size = new Size(300, height);
                 this.ExpandAll();
             }
             catch
