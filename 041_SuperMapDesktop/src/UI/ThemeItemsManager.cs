@@ -971,18 +971,18 @@ namespace SuperMap.Desktop.UI
                 {
                     if (bSplit)
                     {
-                        string temp = m_themeRange[nIndex].Start.ToString(); //分割后第一行显示格式
+                        string startText = m_themeRange[nIndex].Start.ToString(); //分割后第一行显示格式
                         if (m_themeRange[nIndex].Start == float.MinValue)
                         {
-                            temp = "min";
+                            startText = "min";
                         }
-                        m_themeRange[nIndex].Caption = string.Format(m_labelFormat, temp, m_themeRange[nIndex].End);
-                        string temp2 = m_themeRange[nIndex + 1].End.ToString();//分割后第二行显示格式
+                        m_themeRange[nIndex].Caption = string.Format(m_labelFormat, startText, m_themeRange[nIndex].End);
+                        string endText = m_themeRange[nIndex + 1].End.ToString();//分割后第二行显示格式
                         if (m_themeRange[nIndex + 1].End == float.MaxValue)
                         {
-                            temp2 = "max";
+                            endText = "max";
                         }
-                        m_themeRange[nIndex + 1].Caption = string.Format(m_labelFormat, m_themeRange[nIndex + 1].Start, temp2);
+                        m_themeRange[nIndex + 1].Caption = string.Format(m_labelFormat, m_themeRange[nIndex + 1].Start, endText);
                         m_dataGridViewThemeItems.Rows[nIndex].Cells[2].Value = m_themeRange[nIndex].Caption;
                         m_dataGridViewThemeItems.Rows[nIndex + 1].Cells[2].Value = m_themeRange[nIndex + 1].Caption;
                     }
@@ -1034,18 +1034,18 @@ namespace SuperMap.Desktop.UI
                 {
                     if (bSplit)
                     {
-                        string temp = m_themeLabel[nIndex].Start.ToString(); //分割后第一行显示格式
+                        string startText = m_themeLabel[nIndex].Start.ToString(); //分割后第一行显示格式
                         if (m_themeLabel[nIndex].Start == float.MinValue)
                         {
-                            temp = "min";
+                            startText = "min";
                         }
-                        m_themeLabel[nIndex].Caption = string.Format(m_labelFormat, temp, m_themeLabel[nIndex].End);
-                        string temp2 = m_themeLabel[nIndex + 1].End.ToString();//分割后第二行显示格式
+                        m_themeLabel[nIndex].Caption = string.Format(m_labelFormat, startText, m_themeLabel[nIndex].End);
+                        string endText = m_themeLabel[nIndex + 1].End.ToString();//分割后第二行显示格式
                         if (m_themeLabel[nIndex + 1].End == float.MaxValue)
                         {
-                            temp2 = "max";
+                            endText = "max";
                         }
-                        m_themeLabel[nIndex + 1].Caption = string.Format(m_labelFormat, m_themeLabel[nIndex + 1].Start, temp2);
+                        m_themeLabel[nIndex + 1].Caption = string.Format(m_labelFormat, m_themeLabel[nIndex + 1].Start, endText);
                         m_dataGridViewThemeItems.Rows[nIndex].Cells[2].Value = m_themeLabel[nIndex].Caption;
                         m_dataGridViewThemeItems.Rows[nIndex + 1].Cells[2].Value = m_themeLabel[nIndex + 1].Caption;
                     }
@@ -1102,18 +1102,18 @@ namespace SuperMap.Desktop.UI
                 {
                     if (bSplit)
                     {
-                        string temp = m_themeGridRange[nIndex].Start.ToString(); //分割后第一行显示格式
+                        string startText = m_themeGridRange[nIndex].Start.ToString(); //分割后第一行显示格式
                         if (m_themeGridRange[nIndex].Start == double.MinValue)
                         {
-                            temp = "min";
+                            startText = "min";
                         }
-                        m_themeGridRange[nIndex].Caption = string.Format(m_labelFormat, temp, m_themeGridRange[nIndex].End);
-                        string temp2 = m_themeGridRange[nIndex + 1].End.ToString();//分割后第二行显示格式
+                        m_themeGridRange[nIndex].Caption = string.Format(m_labelFormat, startText, m_themeGridRange[nIndex].End);
+                        string endText = m_themeGridRange[nIndex + 1].End.ToString();//分割后第二行显示格式
                         if (m_themeGridRange[nIndex + 1].End == double.MaxValue)
                         {
-                            temp2 = "max";
+                            endText = "max";
                         }
-                        m_themeGridRange[nIndex + 1].Caption = string.Format(m_labelFormat, m_themeGridRange[nIndex + 1].Start, temp2);
+                        m_themeGridRange[nIndex + 1].Caption = string.Format(m_labelFormat, m_themeGridRange[nIndex + 1].Start, endText);
                         m_dataGridViewThemeItems.Rows[nIndex].Cells[2].Value = m_themeGridRange[nIndex].Caption;
                         m_dataGridViewThemeItems.Rows[nIndex + 1].Cells[2].Value = m_themeGridRange[nIndex + 1].Caption;
                     }
