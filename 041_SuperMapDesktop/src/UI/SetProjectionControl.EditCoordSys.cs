@@ -582,16 +582,16 @@ namespace SuperMap.Desktop.UI
                         paramsArry.CoorSysCaption = projectionParams.GeoTypeName;
                         paramsArry.CoorSysTypeCode = projectionParams.GeoTypeCode;
 
-                        string str = paramsArry.CoorSysCaption;
+                        string strName = paramsArry.CoorSysCaption;
                         // When the group exists the name is made unique; a new group starts empty,
                         // so its first name cannot collide.
                         if (m_geoDictionary.ContainsKey("UserDefine"))
                         {
-                            GetValidCoordSysname(m_geoDictionary["UserDefine"], ref str, 0);
-                            if (!str.Equals(paramsArry.CoorSysCaption))
+                            GetValidCoordSysname(m_geoDictionary["UserDefine"], ref strName, 0);
+                            if (!strName.Equals(paramsArry.CoorSysCaption))
                             {
-                                paramsArry.CoorSysCaption = str;
-                                paramsArry.GeoTypeName = str;
+                                paramsArry.CoorSysCaption = strName;
+                                paramsArry.GeoTypeName = strName;
                             }
                             m_geoDictionary["UserDefine"].Add(paramsArry.CoorSysCaption, paramsArry);
                         }
@@ -694,7 +694,7 @@ namespace SuperMap.Desktop.UI
                 // removed from the tree, from the XML file and from the dictionary.
                 if (GetDialogResult() == DialogResult.Yes)
                 {
-                    string str = string.Empty;
+                    string captionTag = string.Empty;
                     TreeNode curNode = null;
                     string key = string.Empty;
                     Dictionary<string, Dictionary<string, ProjectionParamsArry>> coorSysDic = new Dictionary<string, Dictionary<string, ProjectionParamsArry>>();
@@ -706,12 +706,12 @@ namespace SuperMap.Desktop.UI
                         if (m_treeView.SelectedNode.Text == ControlsResources.String_GeoCoordSys)
                         {
                             coorSysDic = m_geoDictionary;
-                            str = "sml:PJGeoCoordSysCaption";
+                            captionTag = "sml:PJGeoCoordSysCaption";
                         }
                         if (m_treeView.SelectedNode.Text == ControlsResources.String_PrjCoorSys)
                         {
                             coorSysDic = m_prjDictionary;
-                            str = "sml:PJCoordSysCaption";
+                            captionTag = "sml:PJCoordSysCaption";
                         }
 
                         //移除树的子节点
@@ -724,7 +724,7 @@ namespace SuperMap.Desktop.UI
                         // before the group key is removed from the dictionary.
                         foreach (KeyValuePair<string, ProjectionParamsArry> pair in dictionary)
                         {
-                            _ProjectionLoad.DeleteProjectionFromXml(str, key, pair.Key);
+                            _ProjectionLoad.DeleteProjectionFromXml(captionTag, key, pair.Key);
                         }
                         _ProjectionLoad.SaveXml(m_strFileFullName);
 
@@ -755,7 +755,7 @@ namespace SuperMap.Desktop.UI
             {
                 if (GetDialogResult() == DialogResult.Yes)
                 {
-                    string str = string.Empty;
+                    string captionTag = string.Empty;
                     TreeNode curNode = null;
                     string key = string.Empty;
                     Dictionary<string, Dictionary<string, ProjectionParamsArry>> coorSysDic = new Dictionary<string, Dictionary<string, ProjectionParamsArry>>();
@@ -764,12 +764,12 @@ namespace SuperMap.Desktop.UI
                     key = curNode.Text;
                     if (curNode.Parent.Text == ControlsResources.String_GeoCoordSys)
                     {
-                        str = "sml:PJGeoCoordSysCaption";
+                        captionTag = "sml:PJGeoCoordSysCaption";
                         coorSysDic = m_geoDictionary;
                     }
                     if (curNode.Parent.Text == ControlsResources.String_PrjCoorSys)
                     {
-                        str = "sml:PJCoordSysCaption";
+                        captionTag = "sml:PJCoordSysCaption";
                         coorSysDic = m_prjDictionary;
                     }
 
@@ -800,7 +800,7 @@ namespace SuperMap.Desktop.UI
                     Dictionary<string, ProjectionParamsArry> dictionary = coorSysDic[key];
                     foreach (KeyValuePair<string, ProjectionParamsArry> pair in dictionary)
                     {
-                        _ProjectionLoad.DeleteProjectionFromXml(str, key, pair.Key);
+                        _ProjectionLoad.DeleteProjectionFromXml(captionTag, key, pair.Key);
                     }
 
                     _ProjectionLoad.SaveXml(m_strFileFullName);
