@@ -1429,7 +1429,7 @@ namespace SuperMap.Desktop.UI
                     m_recordset.MoveTo(offset);//粘贴的 起点 单元格重合到  选中单元格上
                     SuperMap.Data.FieldInfo fieldInfo = null;
                     object oldObj = null;
-                    object obj = null;
+                    object newObj = null;
                     bool result = false;
                     foreach (CellPosition key in m_contextCollection.Keys)
                     {
@@ -1454,10 +1454,10 @@ namespace SuperMap.Desktop.UI
                             }
                             id = this.Recordset.GetID();
                             oldObj = m_recordset.GetFieldValue(column);
-                            obj = CommonToolkit.ConversionWarp.ConvertTo(m_contextCollection[key], fieldInfo.Type);
+                            newObj = CommonToolkit.ConversionWarp.ConvertTo(m_contextCollection[key], fieldInfo.Type);
                             // Text that cannot be converted to the field type is skipped. Empty or
                             // null text converts to null and continues as a value to write.
-                            if (m_contextCollection[key] != string.Empty && m_contextCollection[key] != null && obj == null)
+                            if (m_contextCollection[key] != string.Empty && m_contextCollection[key] != null && newObj == null)
                             {
                                 continue;
                             }
@@ -1465,20 +1465,20 @@ namespace SuperMap.Desktop.UI
                             {
                                 continue;
                             }
-                            else if (fieldInfo.IsRequired && obj == null)
+                            else if (fieldInfo.IsRequired && newObj == null)
                             {
                                 result = false;
                             }
                             else
                             {
-                                result = this.m_recordset.SetFieldValue(column, obj);
+                                result = this.m_recordset.SetFieldValue(column, newObj);
 
                             }
                             if (result)
                             {
                                 // The old value is read before the write so that undo can restore
                                 // it.
-                                setFieldValue = new TabularEditHistory.SetFieldValueStruct(id, column, row, oldObj, obj);
+                                setFieldValue = new TabularEditHistory.SetFieldValueStruct(id, column, row, oldObj, newObj);
                                 m_arraySetFieldValueStruct.Add(setFieldValue);
                             }
                         }
