@@ -186,7 +186,7 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// (30001)更改透明度和字体缩放时，设值失败后无法再次设值问题解决
+        /// 更改透明度和字体缩放时，设值失败后无法再次设值问题解决
         /// </summary>
         private void NumericUpDown_LostFocus(object sender, EventArgs e)
         {
@@ -505,7 +505,6 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// 修复BUG3298
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>

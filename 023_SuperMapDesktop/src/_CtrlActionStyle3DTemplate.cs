@@ -68,7 +68,7 @@ namespace SuperMap.Desktop
 				Application.ActiveApplication.UserInfoManage.FunctionRun(this.funID);
 				this.m_styleTemplatePickerDropDown = new _StyleTemplatePickerDropDown();
 				this.m_styleTemplatePickerDropDown.StylePathChanged += new StylePathChangedEventHandler(m_styleTemplatePickerDropDown_StylePathChanged);
-				//空间数据设置当前应用模板为Symbol2D --BUG6307
+				//空间数据设置当前应用模板为Symbol2D
 				Layer3D layer = this.GetFirstProperLayer();
 				// Symbol2D is offered only when a matching dataset layer exists; with no matching
 				// layer or a vector file layer it is hidden.

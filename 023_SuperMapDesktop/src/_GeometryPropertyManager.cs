@@ -323,7 +323,7 @@ namespace SuperMap.Desktop
 							// removed before it is added to keep exactly one subscription.
 							geometryPropertyFeature3DInfoControl.ButtonSceneCameraClick -= new EventHandler(placemarkSpacialInfoControl_ButtonSceneCameraClick);
 							geometryPropertyFeature3DInfoControl.ButtonSceneCameraClick += new EventHandler(placemarkSpacialInfoControl_ButtonSceneCameraClick);
-							//是否为SCM SIT-50927
+							//是否为SCM
 							geometryPropertyFeature3DInfoControl.IsSCM = treeControl.IsSCM;
 						}
 					}
@@ -484,7 +484,7 @@ namespace SuperMap.Desktop
 					recordset.SetGeometry(e.Geometry);
 					recordset.Update();
 
-					//SIT-41985 需要主动刷新
+					//需要主动刷新
 					if (m_selection3Ds.Length > 0)
 					{
 						m_selection3Ds[0].Layer.Selection.UpdateData();
