@@ -266,19 +266,19 @@ namespace SuperMap.Desktop
             if (activeLayer3Ds.Length > 0)
             {
                 m_currentLayer3DType = _RealspaceToolkit.GetDesktopLayer3DType((Layer3D)activeLayer3Ds[0]);
-                bool flag = true;
+                bool isSameType = true;
                 for (int i = 1; i < activeLayer3Ds.Length; i++)
                 {
                     if (m_currentLayer3DType != _RealspaceToolkit.GetDesktopLayer3DType(activeLayer3Ds[i]))
                     {
-                        flag = false;
+                        isSameType = false;
                         break;
                     }
                 }
                 // Mixed layer types fall back to the CityModel editor, which receives the whole
                 // mixed array. Example: one Vector and one Terrain layer selected open the shared
                 // multi-layer editor.
-                if (!flag)
+                if (!isSameType)
                     m_currentLayer3DType = DesktopLayer3DType.CityModel;
 
                 // The editor is swapped only when the docked control differs, so a selection

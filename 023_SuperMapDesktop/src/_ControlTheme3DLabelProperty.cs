@@ -72,10 +72,10 @@ namespace SuperMap.Desktop
                 {
                     try
                     {
-                        double text = Convert.ToDouble(m_numericUpDownFontScale.Text);
+                        double fontScale = Convert.ToDouble(m_numericUpDownFontScale.Text);
                         // Negative scales are rejected with an error icon. The style is not
                         // touched until the text parses to a value of zero or more.
-                        if (text >= 0)
+                        if (fontScale >= 0)
                         {
                             m_errorProvider.Clear();
 
@@ -83,7 +83,7 @@ namespace SuperMap.Desktop
                             // loading values does not write them back or refresh the scene.
                             if (!m_bUpdateValue)
                             {
-                                double i = Convert.ToDouble(text);
+                                double i = Convert.ToDouble(fontScale);
 
                                 // Compares with a tolerance instead of exact equality, so rounding
                                 // noise from the two-decimal control does not cause a redundant
@@ -137,10 +137,10 @@ namespace SuperMap.Desktop
                 {
                     try
                     {
-                        double text = Convert.ToDouble(m_numericUpDownOpaqueRate.Text);
+                        double opaqueRate = Convert.ToDouble(m_numericUpDownOpaqueRate.Text);
                         // Opacity is a percentage. Text outside 0 to 100 is flagged and the style
                         // keeps its old value.
-                        if (text >= 0 && text <= 100)
+                        if (opaqueRate >= 0 && opaqueRate <= 100)
                         {
                             m_errorProvider.Clear();
 
@@ -149,7 +149,7 @@ namespace SuperMap.Desktop
                                 // The control shows opacity and the style stores its complement,
                                 // so typing 25 stores 75. The cast truncates, so 25.9 is stored as
                                 // 74, not 74.1.
-                                int i = 100 - (int)text;
+                                int i = 100 - (int)opaqueRate;
 
                                 if (m_themeLabel3D.UniformStyle.OpaqueRate != i)
                                 {

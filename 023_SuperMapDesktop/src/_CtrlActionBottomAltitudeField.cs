@@ -181,7 +181,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.FunctionID_Scene_Layer3DSetting_GeometryBottomAltitudeField);
 
                 IFormScene scene = Application.ActiveForm as IFormScene;
-                bool flag = false;
+                bool changed = false;
                 IComboBox comboBox = this.Caller as IComboBox;
                 Layer3DsTree layerstree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
                 if (layerstree != null)
@@ -263,12 +263,12 @@ namespace SuperMap.Desktop
                             {
                                 style.BottomAltitude = 0;
                                 this.CurrentLayer3DSettingVector.Style = style;
-                                flag = true;
+                                changed = true;
                             }
                             if (this.CurrentLayer3DSettingVector != null && this.CurrentLayer3DSettingVector.BottomAltitudeField != comboBox.SelectedText)
                             {
                                 this.CurrentLayer3DSettingVector.BottomAltitudeField = comboBox.SelectedText;
-                                flag = true;
+                                changed = true;
                             }
                         }
                         else
@@ -295,7 +295,7 @@ namespace SuperMap.Desktop
                             if (this.CurrentLayer3DSettingVector != null && this.CurrentLayer3DSettingVector.BottomAltitudeField != string.Empty)
                             {
                                 this.CurrentLayer3DSettingVector.BottomAltitudeField = string.Empty;
-                                flag = true;
+                                changed = true;
                             }
                             else if (style != null)
                             {
@@ -304,12 +304,12 @@ namespace SuperMap.Desktop
                                     style.BottomAltitude = number;
                                 }
                                 this.CurrentLayer3DSettingVector.Style = style;
-                                flag = true;
+                                changed = true;
                             }
                         }
                         // base.Run is called only when something actually changed, which avoids
                         // needless refreshes.
-                        if (flag)
+                        if (changed)
                         {
                             base.Run();
                         }

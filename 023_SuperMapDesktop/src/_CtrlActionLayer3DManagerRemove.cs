@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
                 if (layerTree != null)
                 {
                     Layer3DsTreeNodeBase deleteNode = null;
-                    string tmp = string.Empty;
+                    string layerNames = string.Empty;
                     List<Layer3DsTreeNodeBase> nodes = new List<Layer3DsTreeNodeBase>();
                     // Builds a "；"-joined list of the node names; the last separator is trimmed
                     // when the final index is reached. If that last node is not a tree node, the
@@ -35,31 +35,31 @@ namespace SuperMap.Desktop
                         deleteNode = layerTree.SelectedNodes[i] as Layer3DsTreeNodeBase;
                         if (deleteNode != null)
                         {
-                            tmp += deleteNode.Text + "；";
+                            layerNames += deleteNode.Text + "；";
                             nodes.Add(deleteNode);
                         }
                         if (i == layerTree.SelectedNodes.Length - 1)
                         {
-                            tmp = tmp.Remove(tmp.Length - 1);
+                            layerNames = layerNames.Remove(layerNames.Length - 1);
                         }
                     }
 
                     // An empty name list means nothing removable was selected, so no prompt is
                     // shown.
-                    if (tmp.Length > 0)
+                    if (layerNames.Length > 0)
                     {
-                        string text = string.Empty;
+                        string message = string.Empty;
                         // The message count uses all selected nodes, which can include nodes that
                         // were skipped above.
                         if (layerTree.SelectedNodes.Length == 1)
                         {
-                            text = string.Format(Properties.RealspaceViewResources.String_validateRemoveLayer3DMessage, layerTree.SelectedNodes[0].Text);
+                            message = string.Format(Properties.RealspaceViewResources.String_validateRemoveLayer3DMessage, layerTree.SelectedNodes[0].Text);
                         }
                         else
                         {
-                            text = string.Format(Properties.RealspaceViewResources.String_validateRemoveRangeMessage, layerTree.SelectedNodes.Length);
+                            message = string.Format(Properties.RealspaceViewResources.String_validateRemoveRangeMessage, layerTree.SelectedNodes.Length);
                         }
-                        if (MessageBox.Show(text, Properties.RealspaceViewResources.String_validateRemoveLayer3DTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
+                        if (MessageBox.Show(message, Properties.RealspaceViewResources.String_validateRemoveLayer3DTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
                         {
                             // Nodes are deleted from last to first, in reverse selection order.
                             for (int i = nodes.Count - 1; i >= 0; i--)

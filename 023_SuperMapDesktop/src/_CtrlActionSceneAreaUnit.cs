@@ -72,13 +72,13 @@ namespace SuperMap.Desktop
         }
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             IFormScene formScene = Application.ActiveForm as IFormScene;
             if (formScene != null)
             {
-                flag = true;
+                enable = true;
             }
-            return flag;
+            return enable;
         }
         #endregion
     }

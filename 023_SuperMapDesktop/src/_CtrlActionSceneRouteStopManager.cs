@@ -39,18 +39,18 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 if ((Application.ActiveForm as IFormScene) != null)
                 {
-                    flag = true;
+                    enable = true;
                 }
             }
             catch
             {
             }
-            return flag;
+            return enable;
         }
 
         public _CtrlActionSceneRouteStopManager(SuperMap.Desktop.IBaseItem caller, SuperMap.Desktop.IForm formClass) : base(caller, formClass)

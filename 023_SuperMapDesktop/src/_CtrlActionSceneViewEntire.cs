@@ -62,19 +62,19 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 IFormScene formScene = Application.ActiveForm as IFormScene;
                 if (formScene != null)
                 {
-                    flag = true;
+                    enable = true;
                 }
             }
             catch
             {
             }
-            return flag;
+            return enable;
         }
     }
 }

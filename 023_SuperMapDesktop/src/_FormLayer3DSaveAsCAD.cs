@@ -420,10 +420,10 @@ namespace SuperMap.Desktop
                     // are taken, the result is "Roads_CAD2".
                     for (int i = 1; i < Int32.MaxValue; i++)
                 {
-                        string text = "_CAD" + i.ToString();
-                        if (datasource.Datasets.IsAvailableDatasetName(this.m_dataset.Name + text))
+                        string suffix = "_CAD" + i.ToString();
+                        if (datasource.Datasets.IsAvailableDatasetName(this.m_dataset.Name + suffix))
                     {
-                            resultDatasetName = this.m_dataset.Name + text;
+                            resultDatasetName = this.m_dataset.Name + suffix;
                         break;
                     }
                 }

@@ -282,7 +282,7 @@ namespace SuperMap.Desktop
 				this.m_imageListTemplate.Images.Clear();
 
 				Theme3DType themeType = this.m_params[node];
-				string str = RealspaceViewResources.String_Theme3DDefaultItem;  // 默认项
+				string defaultItemText = RealspaceViewResources.String_Theme3DDefaultItem;  // 默认项
 
 				switch (themeType)
 				{
@@ -291,27 +291,27 @@ namespace SuperMap.Desktop
 						// The default item is matched by its text, not its position. BuildTheme
 						// compares against String_Theme3DDefaultItem, so a template file with that
 						// same name would be treated as the default.
-						this.m_listViewThemeTemplate.Items.Add(str, 0);
+						this.m_listViewThemeTemplate.Items.Add(defaultItemText, 0);
 						GetThemeTemplateImage(Theme3DType.Unique);
 						break;
 					case Theme3DType.Range:
 						this.m_imageListTemplate.Images.Add(RealspaceViewResources.Image_Theme3DRanges);
-						this.m_listViewThemeTemplate.Items.Add(str, 0);
+						this.m_listViewThemeTemplate.Items.Add(defaultItemText, 0);
 						GetThemeTemplateImage(Theme3DType.Range);
 						break;
 					case Theme3DType.Label:
 						this.m_imageListTemplate.Images.Add(RealspaceViewResources.Image_Theme3DLabelUniform);
-						this.m_listViewThemeTemplate.Items.Add(str, 0);
+						this.m_listViewThemeTemplate.Items.Add(defaultItemText, 0);
 						GetThemeTemplateImage(Theme3DType.Label);
 						break;
 					case Theme3DType.Graph:
 						this.m_imageListTemplate.Images.Add(RealspaceViewResources.Image_Theme3DGraph);
-						this.m_listViewThemeTemplate.Items.Add(str, 0);
+						this.m_listViewThemeTemplate.Items.Add(defaultItemText, 0);
 						GetThemeTemplateImage(Theme3DType.Graph);
 						break;
 					case Theme3DType.Custom:
 						this.m_imageListTemplate.Images.Add(RealspaceViewResources.Image_Theme3DCustom);
-						this.m_listViewThemeTemplate.Items.Add(str, 0);
+						this.m_listViewThemeTemplate.Items.Add(defaultItemText, 0);
 						GetThemeTemplateImage(Theme3DType.Custom);
 						break;
 				}

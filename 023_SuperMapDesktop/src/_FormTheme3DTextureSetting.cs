@@ -931,17 +931,17 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         private bool IsTheSameArray(string[] srcString, string[] desString)
         {
-            bool flag = false;
+            bool isSame = false;
             try
             {
                 if (srcString.Length == desString.Length)
                 {
-                    flag = true;
+                    isSame = true;
                     for (int i = 0; i < srcString.Length; i++)
                     {
                         if (srcString[i] != desString[i])
                         {
-                            flag = false;
+                            isSame = false;
                             break;
                         }
                     }
@@ -951,7 +951,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
-            return flag;
+            return isSame;
         }
         #endregion
         #region 设置界面的生成

@@ -739,17 +739,17 @@ namespace SuperMap.Desktop
             {
                 // Both sides are expanded to full paths, so relative and absolute forms of the
                 // same file match. The string comparison is ordinal and case-sensitive.
-                string temp = Path.GetFullPath(modelPath);
+                string fullModelPath = Path.GetFullPath(modelPath);
 
-                if (temp.Equals(Path.GetFullPath(SuperMap.Desktop.Properties.RealspaceViewResources.String_NodeAnimation_Model_Male)))
+                if (fullModelPath.Equals(Path.GetFullPath(SuperMap.Desktop.Properties.RealspaceViewResources.String_NodeAnimation_Model_Male)))
                 {
                     type = NodeModelType.Male;
                 }
-                else if (temp.Equals(Path.GetFullPath(SuperMap.Desktop.Properties.RealspaceViewResources.String_NodeAnimation_Model_Female)))
+                else if (fullModelPath.Equals(Path.GetFullPath(SuperMap.Desktop.Properties.RealspaceViewResources.String_NodeAnimation_Model_Female)))
                 {
                     type = NodeModelType.Female;
                 }
-                else if (temp.Equals(Path.GetFullPath(SuperMap.Desktop.Properties.RealspaceViewResources.String_NodeAnimation_Model_Car)))
+                else if (fullModelPath.Equals(Path.GetFullPath(SuperMap.Desktop.Properties.RealspaceViewResources.String_NodeAnimation_Model_Car)))
                 {
                     type = NodeModelType.Car;
                 }

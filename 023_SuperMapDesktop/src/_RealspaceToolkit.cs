@@ -604,7 +604,7 @@ namespace SuperMap.Desktop
                 // The distance from the centre is recovered from X. This is only meaningful when X
                 // is not zero, which is why the branch below falls back to the distance in the Y-Z
                 // plane.
-                double num = (double)(point3D.X / (Math.Sin(dLongitude) * Math.Cos(dLatitude)));
+                double distance = (double)(point3D.X / (Math.Sin(dLongitude) * Math.Cos(dLatitude)));
                 dLongitude = dLongitude / DTOR;
                 dLatitude = dLatitude / DTOR;
                 // Both branches subtract the 6378137 metre sphere radius, so dRadius is returned
@@ -612,7 +612,7 @@ namespace SuperMap.Desktop
                 // SphericalToCartesian.
                 if (point3D.X != 0)
                 {
-                    dRadius = num - 6378137.0;
+                    dRadius = distance - 6378137.0;
                 }
                 else
                 {
