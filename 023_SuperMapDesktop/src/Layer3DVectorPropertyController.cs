@@ -507,11 +507,11 @@ namespace SuperMap.Desktop
                     this.m_propertyStatePreloadRange = isMv ? this.m_propertyStatePreloadRange : PropertyControlState.NotEnable;
                     if (isMv)
                     {
-                        double? temp2 = this.m_preloadRange;
-                        double temp1 = (layer3d0 as Layer3DVectorFile).PreloadRange;
+                        double? currentValue = this.m_preloadRange;
+                        double layerValue = (layer3d0 as Layer3DVectorFile).PreloadRange;
                         // A null stored value counts as differing, so the state becomes
                         // MultiValue.
-                        if (this.m_propertyStatePreloadRange == PropertyControlState.Normal && (temp2 != temp1 || temp2 == null))
+                        if (this.m_propertyStatePreloadRange == PropertyControlState.Normal && (currentValue != layerValue || currentValue == null))
                         {
                             this.m_propertyStatePreloadRange = PropertyControlState.MultiValue;
                         }
@@ -521,9 +521,9 @@ namespace SuperMap.Desktop
                 if (m_propertyStateSketchMode != PropertyControlState.NotEnable)
                 {
                     this.m_propertyStateSketchMode = isSketchMode ? this.m_propertyStateSketchMode : PropertyControlState.NotEnable;
-                    bool? temp2 = this.m_isSketchMode;
-                    bool temp1 = layer3d0.IsSketchMode;
-                    if (this.m_propertyStateSketchMode == PropertyControlState.Normal && (temp2 != temp1 || temp2 == null))
+                    bool? currentValue = this.m_isSketchMode;
+                    bool layerValue = layer3d0.IsSketchMode;
+                    if (this.m_propertyStateSketchMode == PropertyControlState.Normal && (currentValue != layerValue || currentValue == null))
                     {
                         this.m_propertyStateSketchMode = PropertyControlState.MultiValue;
                     }
@@ -531,9 +531,9 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateMinObjectVisibleDistance != PropertyControlState.NotEnable)
                 {
-                    double? temp2 = this.m_minObjectVisibleDistance;
-                    double temp1 = layer3d0.MinObjectVisibleDistance;
-                    if (this.m_propertyStateMinObjectVisibleDistance == PropertyControlState.Normal && (temp2 != temp1 || temp2 == null))
+                    double? currentValue = this.m_minObjectVisibleDistance;
+                    double layerValue = layer3d0.MinObjectVisibleDistance;
+                    if (this.m_propertyStateMinObjectVisibleDistance == PropertyControlState.Normal && (currentValue != layerValue || currentValue == null))
                     {
                         this.m_propertyStateMinObjectVisibleDistance = PropertyControlState.MultiValue;
                     }
@@ -541,9 +541,9 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateMaxObjectVisibleDistance != PropertyControlState.NotEnable)
                 {
-                    double? temp2 = this.m_maxObjectVisibleDistance;
-                    double temp1 = layer3d0.MaxObjectVisibleDistance;
-                    if (this.m_propertyStateMaxObjectVisibleDistance == PropertyControlState.Normal && (temp2 != temp1 || temp2 == null))
+                    double? currentValue = this.m_maxObjectVisibleDistance;
+                    double layerValue = layer3d0.MaxObjectVisibleDistance;
+                    if (this.m_propertyStateMaxObjectVisibleDistance == PropertyControlState.Normal && (currentValue != layerValue || currentValue == null))
                     {
                         this.m_propertyStateMaxObjectVisibleDistance = PropertyControlState.MultiValue;
                     }
@@ -551,9 +551,9 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateFilterPixelSize != PropertyControlState.NotEnable)
                 {
-                    int? temp2 = this.m_filterPixelSize;
-                    int temp1 = layer3d0.FilterPixelSize;
-                    if (this.m_propertyStateFilterPixelSize == PropertyControlState.Normal && (temp2 != temp1 || temp2 == null))
+                    int? currentValue = this.m_filterPixelSize;
+                    int layerValue = layer3d0.FilterPixelSize;
+                    if (this.m_propertyStateFilterPixelSize == PropertyControlState.Normal && (currentValue != layerValue || currentValue == null))
                     {
                         this.m_propertyStateFilterPixelSize = PropertyControlState.MultiValue;
                     }
@@ -561,16 +561,16 @@ namespace SuperMap.Desktop
 
                 if (this.m_propertyStateGeoStyle != PropertyControlState.NotEnable)
                 {
-                    UI._SymbolType temp2 = default(UI._SymbolType);
-                    GeoStyle3D temp3 = null;
-                    isStyleButtonValid = _RealspaceToolkit.IsLayer3DSurpportStyleButton(layer3d0, ref temp2, ref temp3);
+                    UI._SymbolType symbolType = default(UI._SymbolType);
+                    GeoStyle3D layerStyle = null;
+                    isStyleButtonValid = _RealspaceToolkit.IsLayer3DSurpportStyleButton(layer3d0, ref symbolType, ref layerStyle);
                     // A differing style with the same symbol type marks the style MultiValue. Only an
                     // unsupported layer or a different symbol type disables the style.
-                    if (!isStyleButtonValid || temp2 != m_symbolType)
+                    if (!isStyleButtonValid || symbolType != m_symbolType)
                     {
                         this.m_propertyStateGeoStyle = PropertyControlState.NotEnable;
                     }
-                    else if (this.m_propertyStateGeoStyle == PropertyControlState.Normal && !_RealspaceToolkit.IsStyle3DTheSame(m_geoStyle, temp3))
+                    else if (this.m_propertyStateGeoStyle == PropertyControlState.Normal && !_RealspaceToolkit.IsStyle3DTheSame(m_geoStyle, layerStyle))
                     {
                         this.m_propertyStateGeoStyle = PropertyControlState.MultiValue;
                     }
@@ -581,19 +581,19 @@ namespace SuperMap.Desktop
                     this.m_propertyStateUpDateSize = isDaset || isVectorFile ? this.m_propertyStateUpDateSize : PropertyControlState.NotEnable;
                     if (isDaset || isVectorFile)
                     {
-                        uint temp2 = this.m_upDateSize;
-                        uint temp3 = 0;
+                        uint currentValue = this.m_upDateSize;
+                        uint layerValue = 0;
                         if (isVectorFile)
                         {
                             Layer3DVectorFile layer3dvf = layer3d0 as Layer3DVectorFile;
-                            temp3 = (layer3dvf.AdditionalSetting as Layer3DSettingVector).UpdateSize;
+                            layerValue = (layer3dvf.AdditionalSetting as Layer3DSettingVector).UpdateSize;
                         }
                         else
                         {
                             Layer3DDataset layer3dds = layer3d0 as Layer3DDataset;
-                            temp3 = (layer3dds.AdditionalSetting as Layer3DSettingVector).UpdateSize;
+                            layerValue = (layer3dds.AdditionalSetting as Layer3DSettingVector).UpdateSize;
                         }
-                        if (this.m_propertyStateUpDateSize == PropertyControlState.Normal && (temp2 != temp3))
+                        if (this.m_propertyStateUpDateSize == PropertyControlState.Normal && (currentValue != layerValue))
                         {
                             this.m_propertyStateUpDateSize = PropertyControlState.MultiValue;
                         }
@@ -605,20 +605,20 @@ namespace SuperMap.Desktop
                     m_propertyStateTileWidth = (isDaset || isVectorFile) ? m_propertyStateTileWidth : PropertyControlState.NotEnable;
                     if (isDaset || isVectorFile)
                     {
-                        double? temp2 = m_TileWidth;
+                        double? currentValue = m_TileWidth;
                         // Any vector-file layer after the first disables TileWidth. Only dataset
                         // layers are compared, using a near-zero difference test.
-                        double temp3 = Double.Epsilon;
+                        double layerValue = Double.Epsilon;
                         if (isDaset)
                         {
                             Layer3DDataset layer3dds = layer3d0 as Layer3DDataset;
-                            temp3 = layer3dds.TileWidth;
+                            layerValue = layer3dds.TileWidth;
                         }
                         else
                         {
                             m_propertyStateTileWidth = PropertyControlState.NotEnable;
                         }
-                        if (m_propertyStateTileWidth == PropertyControlState.Normal && !Toolkit.IsZero((double)(temp2 - temp3)))
+                        if (m_propertyStateTileWidth == PropertyControlState.Normal && !Toolkit.IsZero((double)(currentValue - layerValue)))
                         {
                             m_propertyStateTileWidth = PropertyControlState.MultiValue;
                         }
@@ -645,34 +645,34 @@ namespace SuperMap.Desktop
                     // every layer is an Mv layer.
                     if (m_propertyStateBestLOD1 == PropertyControlState.Normal)
                     {
-                        double temp2 = -1;
-                        double temp1 = -1;
-                        this.m_bestLOD.TryGetValue(0, out temp2);
-                        (item as Layer3DVectorFile).BestLOD.TryGetValue(0, out temp1);
-                        if (temp2 != temp1)
+                        double currentValue = -1;
+                        double layerValue = -1;
+                        this.m_bestLOD.TryGetValue(0, out currentValue);
+                        (item as Layer3DVectorFile).BestLOD.TryGetValue(0, out layerValue);
+                        if (currentValue != layerValue)
                         {
-                            Dictionary<int, double> temp3 = (item as Layer3DVectorFile).BestLOD;
+                            Dictionary<int, double> layerBestLOD = (item as Layer3DVectorFile).BestLOD;
                             // The layer's dictionary is changed and then assigned back, so the
                             // layer receives the new value through its setter.
-                            temp3[0] = temp2;
-                            (item as Layer3DVectorFile).BestLOD = temp3;
+                            layerBestLOD[0] = currentValue;
+                            (item as Layer3DVectorFile).BestLOD = layerBestLOD;
                             this.NeedRefreshScene = true;
                         }
                     }
                     if (m_propertyStateBestLOD2 == PropertyControlState.Normal)
                     {
-                        double temp2 = -1;
-                        double temp1 = -1;
-                        this.m_bestLOD.TryGetValue(1, out temp2);
-                        (item as Layer3DVectorFile).BestLOD.TryGetValue(1, out temp1);
-                        if (temp2 != temp1)
+                        double currentValue = -1;
+                        double layerValue = -1;
+                        this.m_bestLOD.TryGetValue(1, out currentValue);
+                        (item as Layer3DVectorFile).BestLOD.TryGetValue(1, out layerValue);
+                        if (currentValue != layerValue)
                         {
-                            Dictionary<int, double> temp3 = (item as Layer3DVectorFile).BestLOD;
-                            temp3[1] = temp2;
+                            Dictionary<int, double> layerBestLOD = (item as Layer3DVectorFile).BestLOD;
+                            layerBestLOD[1] = currentValue;
                             // The second distance is assigned back only to layers with LOD on.
                             if (item is Layer3DVectorFile && (item as Layer3DVectorFile).IsLOD)
                             {
-                                (item as Layer3DVectorFile).BestLOD = temp3;
+                                (item as Layer3DVectorFile).BestLOD = layerBestLOD;
                             }
 
                             this.NeedRefreshScene = true;

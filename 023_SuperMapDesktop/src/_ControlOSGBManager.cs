@@ -1050,9 +1050,9 @@ namespace SuperMap.Desktop
                     if (node.Nodes.Count > 0)
                     {
                         List<string> tags = new List<string>();
-                        foreach (TreeNode node2 in node.Nodes)
+                        foreach (TreeNode regionNode in node.Nodes)
                         {
-                            tags.Add(node2.Text);
+                            tags.Add(regionNode.Text);
                         }
                         // Layers without regions are skipped, so each dataset key appears at most
                         // once per export.

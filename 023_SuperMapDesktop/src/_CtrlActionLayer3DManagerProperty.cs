@@ -34,10 +34,10 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.fidLayer3DProperty);
                 FormScene formScene = Application.ActiveForm as FormScene;
                 SuperMap.UI.Layer3DsTree layers3DsTree = UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
-                Layer3DsTreeNodeBase layer3 = layers3DsTree.SelectedNode as Layer3DsTreeNodeBase;
+                Layer3DsTreeNodeBase selectedNode = layers3DsTree.SelectedNode as Layer3DsTreeNodeBase;
 
                 //设置KML属性
-                if (layer3.Type == Layer3DsTreeNodeDataType.KMLHotSpot)
+                if (selectedNode.Type == Layer3DsTreeNodeDataType.KMLHotSpot)
                 {
                     // Every selected KML hot spot node is collected, so several features are
                     // edited together. Selected nodes of other types are skipped.
@@ -58,15 +58,15 @@ namespace SuperMap.Desktop
                         // The panel's layer comes from the primary node's parent, while the
                         // feature list comes from the whole selection.
                         kmlPropertyDock.Active();
-                        (kmlPropertyDock.Control as _KmlPropertiesContainer).CurrentLayer = (layer3.Parent as Layer3DsTreeNodeBase).GetData() as Layer3DKML;
+                        (kmlPropertyDock.Control as _KmlPropertiesContainer).CurrentLayer = (selectedNode.Parent as Layer3DsTreeNodeBase).GetData() as Layer3DKML;
                         (kmlPropertyDock.Control as _KmlPropertiesContainer).FormScene = formScene;
                         (kmlPropertyDock.Control as _KmlPropertiesContainer).CurrentFeature3Ds = kmlselected.ToArray();
                     }
                 }
                 //POI查询
-                else if(layer3.Type == Layer3DsTreeNodeDataType.Layer3DPOI)
+                else if(selectedNode.Type == Layer3DsTreeNodeDataType.Layer3DPOI)
                 {
-                    Layer3DsTreeNodeBase parent = (layer3.Parent as Layer3DsTreeNodeBase);
+                    Layer3DsTreeNodeBase parent = (selectedNode.Parent as Layer3DsTreeNodeBase);
                     // Only POI nodes directly under a vector dataset layer are handled here.
                     if (parent.Type == Layer3DsTreeNodeDataType.DatasetVector)
                     {
@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
                         {
                             geometryDock.Visible = true;
                             UI.PropertyControl propertyPanel = geometryDock.Control as UI.PropertyControl;
-                            formScene.GeometryPropertyManager.SetGeometryProperty(propertyPanel, layer3.Index);
+                            formScene.GeometryPropertyManager.SetGeometryProperty(propertyPanel, selectedNode.Index);
                         }
                     }
                 }

@@ -61,10 +61,10 @@ namespace SuperMap.Desktop
                 do
                 {
                     comparand = handler;
-                    Feature3DsDeletedHandler value2 = (Feature3DsDeletedHandler)Delegate.Combine(comparand, value);
+                    Feature3DsDeletedHandler combined = (Feature3DsDeletedHandler)Delegate.Combine(comparand, value);
                     // CompareExchange returns the value it found; if that is not the comparand,
                     // another thread changed the list and the loop rebuilds from it.
-                    handler = Interlocked.CompareExchange<Feature3DsDeletedHandler>(ref Feature3DsDeletedEvent, value2, comparand);
+                    handler = Interlocked.CompareExchange<Feature3DsDeletedHandler>(ref Feature3DsDeletedEvent, combined, comparand);
                 }
                 while (handler != comparand);
             }
@@ -75,8 +75,8 @@ namespace SuperMap.Desktop
                 do
                 {
                     comparand = handler;
-                    Feature3DsDeletedHandler value2 = (Feature3DsDeletedHandler)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange<Feature3DsDeletedHandler>(ref Feature3DsDeletedEvent, value2, comparand);
+                    Feature3DsDeletedHandler removed = (Feature3DsDeletedHandler)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange<Feature3DsDeletedHandler>(ref Feature3DsDeletedEvent, removed, comparand);
                 }
                 while (handler != comparand);
             }
