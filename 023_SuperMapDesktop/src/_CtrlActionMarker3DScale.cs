@@ -70,7 +70,7 @@ namespace SuperMap.Desktop
 
         protected override SuperMap.Data.GeoStyle3D ChangeCADGeoStyle(SuperMap.Data.GeoStyle3D style, object changeData)
         {
-            style.MarkerScale = (double)((GeoStyle3D)changeData).MarkerScale;
+            style.MarkerScale = ((GeoStyle3D)changeData).MarkerScale;
             return style;
         }
 

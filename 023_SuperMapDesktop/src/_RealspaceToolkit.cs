@@ -557,16 +557,16 @@ namespace SuperMap.Desktop
                 // The radius argument is a height above the sphere, so 6378137 metres is added to
                 // reach a distance from the globe's centre; a height of 0 puts the point on that
                 // sphere.
-                double dFRadius = (double)(dRadius + 6378137.0);
+                double dFRadius = dRadius + 6378137.0;
                 double dLongitude2 = dLongitude * DTOR;
                 double dLatitude2 = dLatitude * DTOR;
                 // dThr is the distance from the polar axis. Y is the polar axis, and longitude 0
                 // points along +Z. For example, longitude 90 and latitude 0 at height 0 give X =
                 // 6378137, Y = 0 and Z ≈ 0.
-                double dThr = dFRadius * (double)Math.Cos(dLatitude2);
-                point3D.X = (double)(dThr * Math.Sin(dLongitude2));
-                point3D.Y = (double)(dFRadius * Math.Sin(dLatitude2));
-                point3D.Z = (double)(dThr * Math.Cos(dLongitude2));
+                double dThr = dFRadius * Math.Cos(dLatitude2);
+                point3D.X = dThr * Math.Sin(dLongitude2);
+                point3D.Y = dFRadius * Math.Sin(dLatitude2);
+                point3D.Z = dThr * Math.Cos(dLongitude2);
             }
             catch (System.Exception ex)
             {
@@ -587,7 +587,7 @@ namespace SuperMap.Desktop
             {
                 // Atan of X/Z gives an angle in the range -π/2 to π/2. When Z is 0, the division
                 // gives ±infinity rather than throwing, so Atan returns ±π/2.
-                dLongitude = (double)Math.Atan(point3D.X / point3D.Z);
+                dLongitude = Math.Atan(point3D.X / point3D.Z);
                 // A point with negative Z lies in the half facing away from longitude 0, so its
                 // angle is shifted by π. After this the
                 // longitude is measured in radians with Z as its reference axis.
@@ -599,12 +599,12 @@ namespace SuperMap.Desktop
 
                 // The latitude is taken from Y against the distance along Z, scaled by the cosine
                 // of the longitude, so it comes out in the range -π/2 to π/2.
-                dLatitude = (double)(Math.Atan(Math.Cos(dLongitude) * point3D.Y / point3D.Z));
+                dLatitude = Math.Atan(Math.Cos(dLongitude) * point3D.Y / point3D.Z);
 
                 // The distance from the centre is recovered from X. This is only meaningful when X
                 // is not zero, which is why the branch below falls back to the distance in the Y-Z
                 // plane.
-                double distance = (double)(point3D.X / (Math.Sin(dLongitude) * Math.Cos(dLatitude)));
+                double distance = point3D.X / (Math.Sin(dLongitude) * Math.Cos(dLatitude));
                 dLongitude = dLongitude / DTOR;
                 dLatitude = dLatitude / DTOR;
                 // Both branches subtract the 6378137 metre sphere radius, so dRadius is returned
