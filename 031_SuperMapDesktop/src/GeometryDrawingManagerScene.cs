@@ -407,10 +407,10 @@ namespace SuperMap.Desktop
                     else
                     {
                         point = m_sceneControl.Scene.PixelToGlobe(e.Location);
-                        Layer3D layer1 = m_sceneControl.ActiveEditableLayer;
-                        if (layer1 != null && layer1.Type == Layer3DType.Dataset)
+                        Layer3D editableLayer = m_sceneControl.ActiveEditableLayer;
+                        if (editableLayer != null && editableLayer.Type == Layer3DType.Dataset)
                         {
-                            PrjCoordSys currSCoor = (layer1 as Layer3DDataset).Dataset.PrjCoordSys;
+                            PrjCoordSys currSCoor = (editableLayer as Layer3DDataset).Dataset.PrjCoordSys;
                             // On a Globe scene the pick is in longitude and latitude; for a
                             // projected dataset it is projected forward so the parameters use
                             // dataset units.
