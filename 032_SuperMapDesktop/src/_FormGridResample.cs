@@ -295,7 +295,7 @@ namespace SuperMap.Desktop
                     if (this.m_comboBoxSourceDataset.SelectedDataset.Type == DatasetType.Grid)
                     {
                         DatasetGrid datasetGrid = this.m_comboBoxSourceDataset.SelectedDataset as DatasetGrid;
-                        double temp2 = datasetGrid.Height > datasetGrid.Width ? datasetGrid.Width : datasetGrid.Height;
+                        double shorterSide = datasetGrid.Height > datasetGrid.Width ? datasetGrid.Width : datasetGrid.Height;
                         // This is the height of one source cell in map units: bounds height
                         // divided by the row count. For example, bounds height 1000 with 500 rows
                         // gives 2.

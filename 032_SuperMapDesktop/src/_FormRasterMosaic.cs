@@ -1688,10 +1688,10 @@ namespace SuperMap.Desktop
                 double width = this.m_numericTextBoxAreaRight.Value - this.m_numericTextBoxAreaLeft.Value;
                 double height = this.m_numericTextBoxAreaTop.Value - this.m_numericTextBoxAreaBottom.Value;
 
-                double temp1 = height / this.m_numericTextBoxAreaCellsize.Value;
-                double temp2 = width / this.m_numericTextBoxAreaCellsize.Value;
-                this.m_numericTextBoxAreaColumnCount.Text = Math.Round(temp2, 0).ToString();
-                this.m_numericTextBoxAreaRowCount.Text = Math.Round(temp1, 0).ToString();
+                double rowCount = height / this.m_numericTextBoxAreaCellsize.Value;
+                double columnCount = width / this.m_numericTextBoxAreaCellsize.Value;
+                this.m_numericTextBoxAreaColumnCount.Text = Math.Round(columnCount, 0).ToString();
+                this.m_numericTextBoxAreaRowCount.Text = Math.Round(rowCount, 0).ToString();
             }
             catch (System.Exception ex)
             {
