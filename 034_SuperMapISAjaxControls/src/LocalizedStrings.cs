@@ -91,11 +91,11 @@ namespace SuperMap.IS.AjaxControls
                     try
                     {
                         string key = this.DescriptionValue;
-                        string str2 = SR.GetString(key);
+                        string localizedValue = SR.GetString(key);
                         // A missing resource keeps the key itself as the description.
-                        if (str2 != null)
+                        if (localizedValue != null)
                         {
-                            this.DescriptionValue = str2;
+                            this.DescriptionValue = localizedValue;
                         }
                     }
                     catch

@@ -218,14 +218,14 @@ namespace SuperMap.IS.AjaxControls.Design
 			string nameText = layerControl.LayerNameText;
 			string visibleText = layerControl.VisibleText;
 			string queryableText = layerControl.QueryableText;
-			string temp1 = GetFontStyle(layerControl.HeaderFont);
+			string fontStyle = GetFontStyle(layerControl.HeaderFont);
 
 			string headerStyle = string.Format(CultureInfo.InvariantCulture,
 											  "width:{0};background-color:{1};color:{2};{3}",
 											  w.ToString(NumberFormatInfo.InvariantInfo),
 											  bgcolor,
 											  fgcolor,
-											  temp1);
+											  fontStyle);
 			headerHtml = string.Format(CultureInfo.InvariantCulture, "<tr style='{0}'>", headerStyle);
 
 			headerHtml += string.Format(CultureInfo.InvariantCulture,
@@ -243,13 +243,13 @@ namespace SuperMap.IS.AjaxControls.Design
 
 			string bgcolor = ColorTranslator.ToHtml(layerControl.ItemBackColor);
 			string fgcolor = ColorTranslator.ToHtml(layerControl.ItemForeColor);
-			string temp1 = GetFontStyle(layerControl.ItemFont);
+			string fontStyle = GetFontStyle(layerControl.ItemFont);
 
 			string itemStyle = string.Format(CultureInfo.InvariantCulture,
 											  "background-color:{0};color:{1};{2};",
 											  bgcolor,
 											  fgcolor,
-											  temp1);
+											  fontStyle);
 			layerItemHtml = string.Format("<tr style='{0}'>", itemStyle);
 
 			string name="";
