@@ -632,10 +632,10 @@ namespace SuperMap.Desktop
             string text = string.Empty;
             if (fileNames != null && fileNames.Length > 0)
             {
-                foreach (string temp in fileNames)
+                foreach (string fileName in fileNames)
                 {
-                    if (!string.IsNullOrEmpty(temp))
-                        text += temp + ";";
+                    if (!string.IsNullOrEmpty(fileName))
+                        text += fileName + ";";
                 }
             }
             return text;
