@@ -442,8 +442,8 @@ namespace SuperMap.Desktop
             {
                 Datasource datasource = m_comboBoxDatasource.SelectedDatasource;
                 m_rasterMosaicSetting.TargetDatasource = datasource;
-                string text = datasource.Datasets.GetAvailableDatasetName(m_rasterMosaicSetting.TargetDatasetName);
-                m_uiTextBoxTargetDatasetName.Text = text;
+                string datasetName = datasource.Datasets.GetAvailableDatasetName(m_rasterMosaicSetting.TargetDatasetName);
+                m_uiTextBoxTargetDatasetName.Text = datasetName;
             }
             catch (System.Exception ex)
             {
