@@ -26,8 +26,8 @@ namespace SuperMap.Desktop
                 if (ifrmLay != null)
                 {
                     Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.EditDelete);
-                    bool b = ifrmLay.MapLayoutControl.Delete();
-                    if (b)
+                    bool deleted = ifrmLay.MapLayoutControl.Delete();
+                    if (deleted)
                     {
                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.EditDelete);
                     }

@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool b = false;
+            bool enable = false;
             try
             {
                 IFormLayout ifrmLay = Application.ActiveForm as IFormLayout;
@@ -41,14 +41,14 @@ namespace SuperMap.Desktop
                     // be evened out.
                     if (ifrmLay.MapLayoutControl.MapLayout.Selection.Count > 2)
                     {
-                        b = true;
+                        enable = true;
                     }
                 }
             }
             catch
             {
             }
-            return b;
+            return enable;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.EditPaste);
 
                 IFormLayout ifrmLay = Application.ActiveForm as IFormLayout;
-                bool b = ifrmLay.MapLayoutControl.Paste();
+                bool pasted = ifrmLay.MapLayoutControl.Paste();
                 Geometry geo = null;
                 // After Paste the selection holds the elements to patch; a null selection skips
                 // patching but the paste result is still reported.
@@ -65,7 +65,7 @@ namespace SuperMap.Desktop
                     }
                 }
                 // Success or failure reflects Paste alone, not the style patching.
-                if (b)
+                if (pasted)
                 {
                     Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.EditPaste);
                 }

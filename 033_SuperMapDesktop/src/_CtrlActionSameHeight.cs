@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool b = false;
+            bool enable = false;
             try
             {
                 IFormLayout ifrmLay = Application.ActiveForm as IFormLayout;
@@ -40,7 +40,7 @@ namespace SuperMap.Desktop
                     // Needs at least two selected elements, since one alone has nothing to match.
                     if (ifrmLay.MapLayoutControl.MapLayout.Selection.Count > 1)
                     {
-                        b = true;
+                        enable = true;
                     }
                 }
             }
@@ -50,7 +50,7 @@ namespace SuperMap.Desktop
                 // rather than ignored.
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return b;
+            return enable;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool b = false;
+            bool enable = false;
             try
             {
                 IFormLayout ifrmLay = Application.ActiveForm as IFormLayout;
@@ -38,14 +38,14 @@ namespace SuperMap.Desktop
                     // Exactly one selected element is required.
                     if (ifrmLay.MapLayoutControl.MapLayout.Selection.Count == 1)
                     {
-                        b = true;
+                        enable = true;
                     }
                 }
             }
             catch
             {
             }
-            return b;
+            return enable;
         }
     }
 }

@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool b = false;
+            bool enable = false;
             try
             {
                 IFormLayout ifrmLay = Application.ActiveForm as IFormLayout;
@@ -40,14 +40,14 @@ namespace SuperMap.Desktop
                     // Needs exactly one selected element; zero or several disable it.
                     if (ifrmLay.MapLayoutControl.MapLayout.Selection.Count == 1)
                     {
-                        b = true;
+                        enable = true;
                     }
                 }
             }
             catch
             {
             }
-            return b;
+            return enable;
         }
     }
 }
