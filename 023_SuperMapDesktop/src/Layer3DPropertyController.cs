@@ -619,8 +619,7 @@ namespace SuperMap.Desktop
                 ((layer3D as Layer3DDataset).Dataset.Type == DatasetType.CAD ||
                 (layer3D as Layer3DDataset).Dataset.Type == DatasetType.Region ||
                 (layer3D as Layer3DDataset).Dataset.Type == DatasetType.Region3D);
-            bool isLayerSurpportEdit = isSupport || layer3D.Type == Layer3DType.MARKERLAYER3D;
-            return isLayerSurpportEdit;
+            return isSupport || layer3D.Type == Layer3DType.MARKERLAYER3D;
         }
 
         /// <summary>

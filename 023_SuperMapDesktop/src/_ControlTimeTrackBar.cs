@@ -1639,8 +1639,7 @@ namespace SuperMap.Desktop
             }
             int x = (int)(valueAreaBounds.Left + width * radio);
             // The thumb is 11x15 and starts 7 px above the axis middle, so it straddles the line.
-            Rectangle rect = new Rectangle(x - (this.m_thumbWidth / 2), valueAreaBounds.Top + valueAreaBounds.Height / 2 - offset, this.m_thumbWidth, this.m_thumbHeight);
-            return rect;
+            return new Rectangle(x - (this.m_thumbWidth / 2), valueAreaBounds.Top + valueAreaBounds.Height / 2 - offset, this.m_thumbWidth, this.m_thumbHeight);
         }
         private void DrawThumb(System.Drawing.Graphics graphics)
         {

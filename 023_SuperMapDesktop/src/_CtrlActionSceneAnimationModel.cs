@@ -101,8 +101,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool enable = true;
-            return enable;
+            return true;
         }
 
         public override CheckState Check()

@@ -70,8 +70,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool enable = true;
-            return enable;
+            return true;
         }
     }
 }

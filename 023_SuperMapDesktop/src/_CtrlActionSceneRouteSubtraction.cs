@@ -142,8 +142,7 @@ namespace SuperMap.Desktop
         /// <returns>选择状态。</returns>
         public override CheckState Check()
         {
-            CheckState checkState = CheckState.Unchecked;
-            return checkState;
+            return CheckState.Unchecked;
         }
     }
 }

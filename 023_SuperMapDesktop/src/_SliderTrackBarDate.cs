@@ -88,8 +88,7 @@ namespace SuperMap.Desktop
             {
                 days = TotalDateDays - 1;
             }
-            DateTime currentTime = MinTime.AddDays(days);
-            return currentTime;
+            return MinTime.AddDays(days);
         }
 
         #endregion

@@ -57,8 +57,7 @@ namespace SuperMap.Desktop
 			}
 			// The date always comes from the last stored time; the slider only sets the time of
 			// day.
-			DateTime time = MinTime.AddSeconds(second);
-			return time;
+			return MinTime.AddSeconds(second);
 		}
 
 	}
