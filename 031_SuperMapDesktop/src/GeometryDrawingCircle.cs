@@ -178,8 +178,7 @@ namespace SuperMap.Desktop
 		public override ParameterInputMethod GetNextParameterInputMethod()
 		{
 			// No length tracking is used, so the second point is placed freely.
-			ParameterInputMethod method = new ParameterInputMethod(DrawingParameterType.ParameterInputNone);
-			return method;
+			return new ParameterInputMethod(DrawingParameterType.ParameterInputNone);
 		}
 
 		/// <summary>
