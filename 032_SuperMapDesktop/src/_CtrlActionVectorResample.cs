@@ -78,8 +78,7 @@ namespace SuperMap.Desktop
         public override CheckState Check()
         {
             // Always reports Unchecked; the command has no toggled state.
-            CheckState check = CheckState.Unchecked;
-            return check;
+            return CheckState.Unchecked;
         }
     }
 }
