@@ -106,8 +106,7 @@ namespace SuperMap.IS.AjaxControls
         {
             get
             {
-                string actionName = (string)ViewState["ActionName"];
-                return actionName;
+                return (string)ViewState["ActionName"];
             }
             protected set
             {

@@ -42,8 +42,7 @@ namespace SuperMap.IS.AjaxControls
             // a null result. Callers must check for null.
             try
             {
-                InterpolateResult result = _tcpMap.Interpolate(param);
-                return result;
+                return _tcpMap.Interpolate(param);
             }
             catch (Exception)
             {
@@ -60,8 +59,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                GeneralizeResult result = _tcpMap.Aggregate(param);
-                return result;
+                return _tcpMap.Aggregate(param);
             }
             catch (Exception)
             {
@@ -78,8 +76,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                GeneralizeResult result = _tcpMap.Reclass(param);
-                return result;
+                return _tcpMap.Reclass(param);
             }
             catch (Exception)
             {
@@ -96,8 +93,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                GeneralizeResult result = _tcpMap.Replace(param);
-                return result;
+                return _tcpMap.Replace(param);
             }
             catch (Exception)
             {
@@ -114,8 +110,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                GeneralizeResult result = _tcpMap.Resample(param);
-                return result;
+                return _tcpMap.Resample(param);
             }
             catch (Exception)
             {
@@ -133,8 +128,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                IsoLineResult result = _tcpMap.IsoLine(gridDataset, param);
-                return result;
+                return _tcpMap.IsoLine(gridDataset, param);
             }
             catch (Exception)
             {
@@ -201,8 +195,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                GridClipResult result = _tcpMap.GridClip(param);
-                return result;
+                return _tcpMap.GridClip(param);
             }
             catch (Exception)
             {
@@ -219,8 +212,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                IsoRegionResult result = _tcpMap.IsoRegion(param);
-                return result;
+                return _tcpMap.IsoRegion(param);
             }
             catch (Exception)
             {
@@ -238,8 +230,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                GridCompareResult result = _tcpMap.GridCompare(gridCompareParam);
-                return result;
+                return _tcpMap.GridCompare(gridCompareParam);
             }
             catch (Exception)
             {
@@ -256,8 +247,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                NeighbourStatisticsResult result = _tcpMap.NeighbourStatistics(neighbourStatisticsParam);
-                return result;
+                return _tcpMap.NeighbourStatistics(neighbourStatisticsParam);
             }
             catch (Exception)
             {
@@ -274,8 +264,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                OverlayStatisticsResult result = _tcpMap.OverlayStatistics(overlayStatisticsParam);
-                return result;
+                return _tcpMap.OverlayStatistics(overlayStatisticsParam);
             }
             catch (Exception)
             {
@@ -292,8 +281,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                GridExecuteResult result = _tcpMap.GridExecute(gridExecuteParam);
-                return result;
+                return _tcpMap.GridExecute(gridExecuteParam);
             }
             catch (Exception)
             {
@@ -395,8 +383,7 @@ namespace SuperMap.IS.AjaxControls
             // sent.
             try
             {
-                RasterToVectorResult result = _tcpMap.RasterToVector(rasterToVectorParam);
-                return result;
+                return _tcpMap.RasterToVector(rasterToVectorParam);
             }
             catch (Exception)
             {

@@ -230,8 +230,7 @@ namespace SuperMap.IS.AjaxControls
             get
             {
                 //如未指定地图视图范围：返回 null；
-                MapRect result = ViewState["ViewBounds"] as MapRect;
-                return result;
+                return ViewState["ViewBounds"] as MapRect;
             }
             set
             {

@@ -37,8 +37,7 @@ namespace SuperMap.IS.AjaxControls
                     return null;
                 }
 
-                ProximityResult result = this.m_tcpMap.ClosestFacility(eventPoint, proximityParam);
-                return result;
+                return this.m_tcpMap.ClosestFacility(eventPoint, proximityParam);
             }
             catch
             { };
@@ -62,8 +61,7 @@ namespace SuperMap.IS.AjaxControls
                 {
                     return null;
                 }
-                RouteResult result = this.m_tcpMap.FindPath(keyPoints, routeParam);
-                return result;
+                return this.m_tcpMap.FindPath(keyPoints, routeParam);
             }
             catch (Exception ex)
             { }
@@ -86,8 +84,7 @@ namespace SuperMap.IS.AjaxControls
                     return null;
                 }
 
-                RouteResult result = this.m_tcpMap.FindPath(keyIDs, routeParam);
-                return result;
+                return this.m_tcpMap.FindPath(keyIDs, routeParam);
             }
             catch (Exception ex)
             { }
@@ -106,8 +103,7 @@ namespace SuperMap.IS.AjaxControls
                     return null;
                 }
 
-                ResultSet result = this.m_tcpMap.BufferQuery(bufferParam, queryParam);
-                return result;
+                return this.m_tcpMap.BufferQuery(bufferParam, queryParam);
             }
             catch (Exception ex)
             { }
@@ -126,8 +122,7 @@ namespace SuperMap.IS.AjaxControls
                     return null;
                 }
 
-                ResultSet result = this.m_tcpMap.BufferQuery(bufferParam, queryParam);
-                return result;
+                return this.m_tcpMap.BufferQuery(bufferParam, queryParam);
             }
             catch (Exception ex)
             { }
@@ -144,8 +139,7 @@ namespace SuperMap.IS.AjaxControls
             {
                 // There is no null check on the map here, so a missing map reaches the catch block
                 // and returns null.
-                BusSolutionItem[] items = this.m_tcpMap.GetBusSolution(ids, busSolutionParam);
-                return items;
+                return this.m_tcpMap.GetBusSolution(ids, busSolutionParam);
             }
             catch (Exception ex)
             { }
@@ -156,8 +150,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusSolutionItem[] items = this.m_tcpMap.GetBusSolution(names, busSolutionParam);
-                return items;
+                return this.m_tcpMap.GetBusSolution(names, busSolutionParam);
             }
             catch (Exception ex)
             { }
@@ -168,8 +161,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusSolutionItem[] items = this.m_tcpMap.GetBusSolution(points, tolerance, busSolutionParam);
-                return items;
+                return this.m_tcpMap.GetBusSolution(points, tolerance, busSolutionParam);
             }
             catch (Exception ex)
             { }
@@ -181,8 +173,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusLineItem[] items = this.m_tcpMap.FuzzyFindBusLine(fuzzyBusLineName);
-                return items;
+                return this.m_tcpMap.FuzzyFindBusLine(fuzzyBusLineName);
             }
             catch (Exception ex)
             { }
@@ -193,8 +184,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusStopItem[] items = this.m_tcpMap.FuzzyFindStop(fuzzyStopName);
-                return items;
+                return this.m_tcpMap.FuzzyFindStop(fuzzyStopName);
             }
             catch (Exception ex)
             { }
@@ -205,8 +195,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusLineItem[] items = this.m_tcpMap.GetBusLinesByStopID(interchangeID);
-                return items;
+                return this.m_tcpMap.GetBusLinesByStopID(interchangeID);
             }
             catch (Exception ex)
             { }
@@ -217,8 +206,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusLineItem[] items = this.m_tcpMap.GetBusLinesByStopName(stopName);
-                return items;
+                return this.m_tcpMap.GetBusLinesByStopName(stopName);
             }
             catch (Exception ex)
             { }
@@ -229,8 +217,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusStopItem[] items = this.m_tcpMap.GetFollowingStops(buslineID, forward);
-                return items;
+                return this.m_tcpMap.GetFollowingStops(buslineID, forward);
             }
             catch (Exception ex)
             { }
@@ -258,8 +245,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                MapImage Image = this.m_tcpMap.ShowRouting(routing, stopStyle, lineStyle);
-                return Image;
+                return this.m_tcpMap.ShowRouting(routing, stopStyle, lineStyle);
             }
             catch (Exception ex)
             { }
@@ -288,8 +274,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                MapImage Image = this.m_tcpMap.ShowBusLine(lineSmID, lineStyle);
-                return Image;
+                return this.m_tcpMap.ShowBusLine(lineSmID, lineStyle);
             }
             catch { };
             return null;
@@ -314,8 +299,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                MapImage Image = this.m_tcpMap.ShowBusStop(stopSmID, stopStyle);
-                return Image;
+                return this.m_tcpMap.ShowBusStop(stopSmID, stopStyle);
             }
             catch { };
             return null;
@@ -332,8 +316,7 @@ namespace SuperMap.IS.AjaxControls
         /// </summary>
         public double UpdateNodeWeight(string mapName, NetworkParams networkParams, int nodeID, int fromEdgeID, int toEdgeID, double weight)
         {
-            double returnValue = this.m_tcpMap.UpdateNodeWeight(mapName, networkParams, nodeID, fromEdgeID, toEdgeID, weight);
-            return returnValue;
+            return this.m_tcpMap.UpdateNodeWeight(mapName, networkParams, nodeID, fromEdgeID, toEdgeID, weight);
         }
 
         public double[] UpdateNodeWeight(string mapName, NetworkParams networkParams, int[] nodeIDs, int[] fromEdgeIDs, int[] toEdgeIDs, double[] weights)
@@ -343,8 +326,7 @@ namespace SuperMap.IS.AjaxControls
 
         public double UpdateEdgeWeight(string mapName, NetworkParams networkParams, int edgeID, int fromNodeID, int toNodeID, double weight)
         {
-            double returnValue = this.m_tcpMap.UpdateEdgeWeight(mapName, networkParams, edgeID, fromNodeID, toNodeID, weight);
-            return returnValue;
+            return this.m_tcpMap.UpdateEdgeWeight(mapName, networkParams, edgeID, fromNodeID, toNodeID, weight);
         }
 
         public double[] UpdateEdgeWeight(string mapName, NetworkParams networkParams, int[] edgeIDs, int[] fromNodeIDs, int[] toNodeIDs, double[] weights)
@@ -368,8 +350,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                Geometry result = this.m_tcpMap.SpatialOperate(source, param, operation);
-                return result;
+                return this.m_tcpMap.SpatialOperate(source, param, operation);
             }
             catch (Exception ex)
             { }
@@ -385,8 +366,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                OverlayResult result = this.m_tcpMap.OverlayAnalyst(param);
-                return result;
+                return this.m_tcpMap.OverlayAnalyst(param);
             }
             catch (Exception ex)
             { }
@@ -401,8 +381,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusLineItem result = this.m_tcpMap.GetBusLine(busLineID);
-                return result;
+                return this.m_tcpMap.GetBusLine(busLineID);
             }
             catch (Exception ex)
             { }
@@ -413,8 +392,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                BusStopItem result = this.m_tcpMap.GetBusStop(busStopID);
-                return result;
+                return this.m_tcpMap.GetBusStop(busStopID);
             }
             catch (Exception ex)
             { }
@@ -504,8 +482,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                AllocateResult result = this.m_tcpMap.Allocate(allocateParam);
-                return result;
+                return this.m_tcpMap.Allocate(allocateParam);
             }
             catch (Exception ex)
             { }
@@ -520,8 +497,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                LocationsAllocateResult result = this.m_tcpMap.LocationsAllocate(locationsAllocateParam);
-                return result;
+                return this.m_tcpMap.LocationsAllocate(locationsAllocateParam);
             }
             catch (Exception ex)
             { }
@@ -539,8 +515,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                LogisticsResult result = this.m_tcpMap.Logistics(centerIDs, targetIDs, totalMinCost, routeParam);
-                return result;
+                return this.m_tcpMap.Logistics(centerIDs, targetIDs, totalMinCost, routeParam);
             }
             catch (Exception ex)
             { }
@@ -558,8 +533,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                LogisticsResult result = this.m_tcpMap.Logistics(centerPoints, targetPoints, totalMinCost, routeParam);
-                return result;
+                return this.m_tcpMap.Logistics(centerPoints, targetPoints, totalMinCost, routeParam);
             }
             catch (Exception ex)
             { }
@@ -573,8 +547,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                StreamResult result = this.m_tcpMap.DownStream(streamParam);
-                return result;
+                return this.m_tcpMap.DownStream(streamParam);
             }
             catch (Exception ex)
             { }
@@ -589,8 +562,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                StreamResult result = this.m_tcpMap.UpStream(streamParam);
-                return result;
+                return this.m_tcpMap.UpStream(streamParam);
             }
             catch (Exception ex)
             { }
@@ -607,8 +579,7 @@ namespace SuperMap.IS.AjaxControls
         {
             try
             {
-                string result = this.m_tcpMap.GenerateGeometryByEventTable(param);
-                return result;
+                return this.m_tcpMap.GenerateGeometryByEventTable(param);
             }
             catch (Exception ex)
             { }

@@ -38,8 +38,7 @@ namespace SuperMap.IS.AjaxControls
         {
             get
             {
-                MapControl mapControl = SuperMap.IS.AjaxControls.Utility.WebControlUtility.FindMapControl(this.MapControlID, this);
-                return mapControl;
+                return SuperMap.IS.AjaxControls.Utility.WebControlUtility.FindMapControl(this.MapControlID, this);
             }
         }
 

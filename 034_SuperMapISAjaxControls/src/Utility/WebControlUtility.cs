@@ -135,8 +135,7 @@ namespace SuperMap.IS.AjaxControls.Utility
 
             // The text before the last '.' is taken, so "map.aspx" becomes "map". A name without a
             // '.' makes LastIndexOf return -1, and Substring throws.
-            string pageName = pagePathName.Substring(0, pagePathName.LastIndexOf('.'));
-            return pageName;
+            return pagePathName.Substring(0, pagePathName.LastIndexOf('.'));
         }
 
         /// <summary>
