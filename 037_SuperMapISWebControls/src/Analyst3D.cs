@@ -49,8 +49,7 @@ namespace SuperMap.IS.WebControls
             {
                 // The cast throws, and the method then returns null, if the service returns
                 // another result type.
-                SmIS.CutFillResult cutFillResult = (SmIS.CutFillResult)_tcpMap.CutFill(cutFillParam);
-                return cutFillResult;
+                return (SmIS.CutFillResult)_tcpMap.CutFill(cutFillParam);
             }
             catch
             {
@@ -62,8 +61,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.CalculateViewShedResult calculateViewShedResult = (SmIS.CalculateViewShedResult)_tcpMap.CalculateViewShed(calculateViewShedParam);
-                return calculateViewShedResult;
+                return (SmIS.CalculateViewShedResult)_tcpMap.CalculateViewShed(calculateViewShedParam);
             }
             catch
             {
@@ -76,8 +74,7 @@ namespace SuperMap.IS.WebControls
             try
             {
                 // The result is returned as is. Only Flood updates the displayed map.
-                SmIS.AspectResult aspectResult = (SmIS.AspectResult)_tcpMap.Aspect(aspectParam);
-                return aspectResult;
+                return (SmIS.AspectResult)_tcpMap.Aspect(aspectParam);
             }
             catch
             {
@@ -89,8 +86,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.SlopeResult slopeResult = (SmIS.SlopeResult)_tcpMap.Slope(slopeParam);
-                return slopeResult;
+                return (SmIS.SlopeResult)_tcpMap.Slope(slopeParam);
             }
             catch
             {
@@ -102,8 +98,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.SurfaceAreaResult surfaceAreaResult = (SmIS.SurfaceAreaResult)_tcpMap.SurfaceArea(surfaceAreaParam);
-                return surfaceAreaResult;
+                return (SmIS.SurfaceAreaResult)_tcpMap.SurfaceArea(surfaceAreaParam);
             }
             catch
             {
@@ -115,8 +110,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.SurfaceLengthResult surfaceLengthResult = (SmIS.SurfaceLengthResult)_tcpMap.SurfaceLength(surfaceLengthParam);
-                return surfaceLengthResult;
+                return (SmIS.SurfaceLengthResult)_tcpMap.SurfaceLength(surfaceLengthParam);
             }
             catch
             {
@@ -128,8 +122,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.IsVisibleResult isVisibleResult = (SmIS.IsVisibleResult)_tcpMap.IsVisible(isVisibleParam);
-                return isVisibleResult;
+                return (SmIS.IsVisibleResult)_tcpMap.IsVisible(isVisibleParam);
             }
             catch
             {
@@ -141,8 +134,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.SurfaceProfileResult surfaceProfileResult = (SmIS.SurfaceProfileResult)_tcpMap.SurfaceProfile(surfaceProfileParam);
-                return surfaceProfileResult;
+                return (SmIS.SurfaceProfileResult)_tcpMap.SurfaceProfile(surfaceProfileParam);
             }
             catch
             {
@@ -155,8 +147,7 @@ namespace SuperMap.IS.WebControls
             try
             {
                 // Like the other analyses here, this has no effect on the MapControl image.
-                SmIS.BasinResult basinResult = (SmIS.BasinResult)_tcpMap.Basin(basinParam);
-                return basinResult;
+                return (SmIS.BasinResult)_tcpMap.Basin(basinParam);
             }
             catch
             {
@@ -168,8 +159,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.WaterShedResult waterShedResult = (SmIS.WaterShedResult)_tcpMap.WaterShed(waterShedParam);
-                return waterShedResult;
+                return (SmIS.WaterShedResult)_tcpMap.WaterShed(waterShedParam);
             }
             catch
             {
@@ -181,8 +171,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.FillSinkResult fillSinkResult = (SmIS.FillSinkResult)_tcpMap.FillSink(fillSinkParam);
-                return fillSinkResult;
+                return (SmIS.FillSinkResult)_tcpMap.FillSink(fillSinkParam);
             }
             catch
             {
@@ -194,8 +183,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.FlowDirectionResult flowDirectionResult = (SmIS.FlowDirectionResult)_tcpMap.FlowDirection(flowDirectionParam);
-                return flowDirectionResult;
+                return (SmIS.FlowDirectionResult)_tcpMap.FlowDirection(flowDirectionParam);
             }
             catch
             {
@@ -207,8 +195,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SmIS.FlowAccumulationResult flowAccumulationResult = (SmIS.FlowAccumulationResult)_tcpMap.FlowAccumulation(flowAccumulationParam);
-                return flowAccumulationResult;
+                return (SmIS.FlowAccumulationResult)_tcpMap.FlowAccumulation(flowAccumulationParam);
             }
             catch
             {
@@ -222,8 +209,7 @@ namespace SuperMap.IS.WebControls
             {
                 // Any failure, including a null parameter rejected by the service, surfaces only
                 // as a null return.
-                SmIS.RasterToVectorResult rasterToVectorResult = (SmIS.RasterToVectorResult)_tcpMap.RasterToVector(rasterToVectorParam);
-                return rasterToVectorResult;
+                return (SmIS.RasterToVectorResult)_tcpMap.RasterToVector(rasterToVectorParam);
             }
             catch
             {

@@ -313,8 +313,7 @@ namespace SuperMap.IS.WebControls
             {
                 // Null until the overview has been fetched or set. RenderContents draws nothing
                 // while this is null.
-                SmIS.Utility.MapRect rect = this.ViewState["ViewBounds"] as SmIS.Utility.MapRect;
-                return rect;
+                return this.ViewState["ViewBounds"] as SmIS.Utility.MapRect;
             }
             set
             {

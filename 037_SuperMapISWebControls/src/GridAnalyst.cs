@@ -28,8 +28,7 @@ namespace SuperMap.IS.WebControls
             // throws, so callers cannot tell a failure from an empty result.
             try
             {
-                SuperMap.IS.Utility.InterpolateResult ret = _tcpMap.Interpolate(param);
-                return ret;
+                return _tcpMap.Interpolate(param);
             }
             catch (Exception e)
             {
@@ -46,8 +45,7 @@ namespace SuperMap.IS.WebControls
             try
             {
                 // Returns the generalize result type also used by Reclass, Replace and Resample.
-                SuperMap.IS.Utility.GeneralizeResult ret = _tcpMap.Aggregate(param);
-                return ret;
+                return _tcpMap.Aggregate(param);
             }
             catch (Exception e)
             {
@@ -64,8 +62,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.GeneralizeResult ret = _tcpMap.Reclass(param);
-                return ret;
+                return _tcpMap.Reclass(param);
             }
             catch (Exception e)
             {
@@ -82,8 +79,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.GeneralizeResult ret = _tcpMap.Replace(param);
-                return ret;
+                return _tcpMap.Replace(param);
             }
             catch (Exception e)
             {
@@ -100,8 +96,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.GeneralizeResult ret = _tcpMap.Resample(param);
-                return ret;
+                return _tcpMap.Resample(param);
             }
             catch (Exception e)
             {
@@ -120,8 +115,7 @@ namespace SuperMap.IS.WebControls
             try
             {
                 // Overload working from a grid dataset name directly.
-                SuperMap.IS.Utility.IsoLineResult ret = _tcpMap.IsoLine(gridDataset, param);
-                return ret;
+                return _tcpMap.IsoLine(gridDataset, param);
             }
             catch (Exception e)
             {
@@ -144,8 +138,7 @@ namespace SuperMap.IS.WebControls
             {
                 // Overload that first interpolates a point dataset into a temporary grid at
                 // gridResolution.
-                SuperMap.IS.Utility.IsoLineResult ret = _tcpMap.IsoLine(pointDataset, pointValueField, interpolateType, gridResolution, param);
-                return ret;
+                return _tcpMap.IsoLine(pointDataset, pointValueField, interpolateType, gridResolution, param);
             }
             catch (Exception e)
             {
@@ -168,8 +161,7 @@ namespace SuperMap.IS.WebControls
             {
                 // Overload taking raw points; positions and values are passed together as parallel
                 // arrays.
-                SuperMap.IS.Utility.IsoLineResult ret = _tcpMap.IsoLine(pointPositions, pointValues, interpolateType, gridResolution, param);
-                return ret;
+                return _tcpMap.IsoLine(pointPositions, pointValues, interpolateType, gridResolution, param);
             }
             catch (Exception e)
             {
@@ -186,8 +178,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.GridClipResult ret = _tcpMap.GridClip(param);
-                return ret;
+                return _tcpMap.GridClip(param);
             }
             catch (Exception e)
             {
@@ -203,8 +194,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.IsoRegionResult ret = _tcpMap.IsoRegion(param);
-                return ret;
+                return _tcpMap.IsoRegion(param);
             }
             catch (Exception e)
             {
@@ -221,8 +211,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.GridCompareResult ret = _tcpMap.GridCompare(gridCompareParam);
-                return ret;
+                return _tcpMap.GridCompare(gridCompareParam);
             }
             catch (Exception e)
             {
@@ -238,8 +227,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.NeighbourStatisticsResult ret = _tcpMap.NeighbourStatistics(neighbourStatisticsParam);
-                return ret;
+                return _tcpMap.NeighbourStatistics(neighbourStatisticsParam);
             }
             catch (Exception e)
             {
@@ -255,8 +243,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.OverlayStatisticsResult ret = _tcpMap.OverlayStatistics(overlayStatisticsParam);
-                return ret;
+                return _tcpMap.OverlayStatistics(overlayStatisticsParam);
             }
             catch (Exception e)
             {
@@ -273,8 +260,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.GridExecuteResult ret = _tcpMap.GridExecute(gridExecuteParam);
-                return ret;
+                return _tcpMap.GridExecute(gridExecuteParam);
             }
             catch (Exception e)
             {
@@ -373,8 +359,7 @@ namespace SuperMap.IS.WebControls
             try
             {
                 // Only the parameter object is sent to the service; mapName is not passed on.
-                SuperMap.IS.Utility.RasterToVectorResult ret = _tcpMap.RasterToVector(rasterToVectorParam);
-                return ret;
+                return _tcpMap.RasterToVector(rasterToVectorParam);
             }
             catch (Exception e)
             {

@@ -292,8 +292,7 @@ namespace SuperMap.IS.WebControls
             string strUrl = "{0}?IU={1}&IK={2}&STL={3}&PP={4}&WP={5}&RCD={6}&IF={7}";
             // Booleans appear as "True" or "False" and the format as its enum name, the same forms
             // that Parse accepts.
-            string retUrl = string.Format(strUrl, this.Path, this.ImageUrl, this.ImageKey, this.SaveToLocal, this.PhysicalPath, this.WebPath, this.RemoveCachedData, this.ImageFormat);
-            return retUrl;
+            return string.Format(strUrl, this.Path, this.ImageUrl, this.ImageKey, this.SaveToLocal, this.PhysicalPath, this.WebPath, this.RemoveCachedData, this.ImageFormat);
         }
         /// <summary>
         /// 将 ImageHandler 转换为 ImageHandlerOption。

@@ -3064,8 +3064,7 @@ namespace SuperMap.IS.WebControls
 		{
 			try
 			{
-                GeometryImage geometryimage = Map.GetGeometryImage(mapName, geometryParam);
-				return geometryimage;
+				return Map.GetGeometryImage(mapName, geometryParam);
 			}
 			catch
 			{
@@ -3181,8 +3180,7 @@ namespace SuperMap.IS.WebControls
 		/// </summary>
 		public MapImage CustomInvoke(MapParam mapParam, bool addToHistory, bool saveMapStatus)
 		{
-			MapImage image = Map.CustomInvoke(mapParam, addToHistory, saveMapStatus);
-			return image;
+			return Map.CustomInvoke(mapParam, addToHistory, saveMapStatus);
 		}
 		/// <summary>
 		/// 按自定义参数进行自定义调用
@@ -3196,8 +3194,7 @@ namespace SuperMap.IS.WebControls
 		/// </summary>
 		public CustomResult CustomInvoke(CustomParam customParam, bool addToHistory, bool saveMapStatus)
 		{
-			CustomResult result = Map.CustomInvoke(customParam, addToHistory, saveMapStatus);
-			return result;
+			return Map.CustomInvoke(customParam, addToHistory, saveMapStatus);
 		}
 
 		/// <summary>
@@ -4602,8 +4599,7 @@ namespace SuperMap.IS.WebControls
 		{
 			try
 			{
-				bool result = Map.CheckCachedMapImage(mapParam);
-				return result;
+				return Map.CheckCachedMapImage(mapParam);
 			}
 			catch (Exception)
 			{
@@ -4639,8 +4635,7 @@ namespace SuperMap.IS.WebControls
 		{
 			try
 			{
-				MapCoord targetCoord = this.Map.CoordTransformate(new MapCoord[] { coord }, sourceCoordSys, targetCoordSys)[0];
-				return targetCoord;
+				return this.Map.CoordTransformate(new MapCoord[] { coord }, sourceCoordSys, targetCoordSys)[0];
 			}
 			catch
 			{
@@ -4795,8 +4790,7 @@ namespace SuperMap.IS.WebControls
             {
                 return null;
             }
-            DotDensityTheme result = Map.MakeDefaultDotDensityTheme(layerName, expression, colorSet);
-            return result;
+            return Map.MakeDefaultDotDensityTheme(layerName, expression, colorSet);
         }
         /// <summary>
         /// 根据参数设置产生等级符号专题图
@@ -4811,8 +4805,7 @@ namespace SuperMap.IS.WebControls
             {
                 return null;
             }
-            GraduatedSymbolTheme result = Map.MakeDefaultGraduatedSymbolTheme(layerName, expression, colorSet);
-            return result;
+            return Map.MakeDefaultGraduatedSymbolTheme(layerName, expression, colorSet);
         }
         /// <summary>
         /// 根据参数设置产生统计专题图
@@ -4827,8 +4820,7 @@ namespace SuperMap.IS.WebControls
             {
                 return null;
             }
-            GraphTheme result = Map.MakeDefaultGraphTheme(layerName, expressions, colorSet);
-            return result;
+            return Map.MakeDefaultGraphTheme(layerName, expressions, colorSet);
         }
         /// <summary>
         /// 根据参数设置产生分段专题图
@@ -4844,8 +4836,7 @@ namespace SuperMap.IS.WebControls
             {
                 return null;
             }
-            RangeTheme result = Map.MakeDefaultRangeTheme(layerName, expression, breakCount, colorSet);
-            return result;
+            return Map.MakeDefaultRangeTheme(layerName, expression, breakCount, colorSet);
         }
         /// <summary>
         /// 根据参数设置产生单值专题图
@@ -4862,8 +4853,7 @@ namespace SuperMap.IS.WebControls
             {
                 return null;
             }
-            UniqueTheme result = Map.MakeDefaultUniqueTheme(layerName, expression, colorSet, startSmID, expectCount);
-            return result;
+            return Map.MakeDefaultUniqueTheme(layerName, expression, colorSet, startSmID, expectCount);
         }
         /// <summary>
         /// 根据参数设置产生栅格范围分段专题图
@@ -4878,8 +4868,7 @@ namespace SuperMap.IS.WebControls
             {
                 return null;
             }
-            GridRangeTheme result = Map.MakeDefaultGridRangeTheme(layerName, breakCount, colorSet);
-            return result;
+            return Map.MakeDefaultGridRangeTheme(layerName, breakCount, colorSet);
         }
        
 	}

@@ -173,8 +173,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.BusSolutionItem[] result = _tcpMap.GetBusSolution(ids, busSolutionParam);
-                return result;
+                return _tcpMap.GetBusSolution(ids, busSolutionParam);
             }
             catch (Exception ex) { }
             return null;
@@ -189,8 +188,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.BusSolutionItem[] result = _tcpMap.GetBusSolution(names, busSolutionParam);
-                return result;
+                return _tcpMap.GetBusSolution(names, busSolutionParam);
             }
             catch (Exception ex) { }
             return null;
@@ -286,8 +284,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.BusLineItem[] result = _tcpMap.FuzzyFindBusLine(fuzzyBusLineName);
-                return result;
+                return _tcpMap.FuzzyFindBusLine(fuzzyBusLineName);
             }
             catch (Exception ex) { }
             return null;
@@ -301,8 +298,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.BusStopItem[] result = _tcpMap.FuzzyFindStop(fuzzyStopName);
-                return result;
+                return _tcpMap.FuzzyFindStop(fuzzyStopName);
             }
             catch (Exception ex) { }
             return null;
@@ -316,8 +312,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.BusLineItem[] result = _tcpMap.GetBusLinesByStopID(interchangeID);
-                return result;
+                return _tcpMap.GetBusLinesByStopID(interchangeID);
             }
             catch (Exception ex) { }
             return null;
@@ -331,8 +326,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.BusLineItem[] result = _tcpMap.GetBusLinesByStopName(stopName);
-                return result;
+                return _tcpMap.GetBusLinesByStopName(stopName);
             }
             catch (Exception ex) { }
             return null;
@@ -347,8 +341,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.BusStopItem[] result = _tcpMap.GetFollowingStops(buslineID, forward);
-                return result;
+                return _tcpMap.GetFollowingStops(buslineID, forward);
             }
             catch (Exception ex) { }
             return null;
@@ -535,8 +528,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.Geometry result = _tcpMap.SpatialOperate(source, param, operation);
-                return result;
+                return _tcpMap.SpatialOperate(source, param, operation);
             }
             catch (Exception ex) { }
             return null;
@@ -554,8 +546,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                SuperMap.IS.Utility.OverlayResult result = _tcpMap.OverlayAnalyst(param);
-                return result;
+                return _tcpMap.OverlayAnalyst(param);
             }
             catch (Exception ex) { }
             return null;

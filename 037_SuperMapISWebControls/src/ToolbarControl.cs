@@ -43,8 +43,7 @@ namespace SuperMap.IS.WebControls
             // Looked up on every access; nothing is cached.
             get
             {
-                MapControl m = WebControlUtility.FindMapControl(this.MapControlID, this);
-                return m;
+                return WebControlUtility.FindMapControl(this.MapControlID, this);
             }
         }
 

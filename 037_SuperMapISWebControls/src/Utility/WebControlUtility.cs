@@ -92,8 +92,7 @@ namespace SuperMap.IS.WebControls.Utility
             string sResult = sTag.Substring(sTag.LastIndexOf('/') + 1);
             if (sResult == null)
                 return null;
-            string sResult1 = sResult.Substring(0, sResult.LastIndexOf('.'));
-            return sResult1;
+            return sResult.Substring(0, sResult.LastIndexOf('.'));
         }
 
         public static MapControl FindMapControl(string mapControlID, System.Web.UI.Control control)
