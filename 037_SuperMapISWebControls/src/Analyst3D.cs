@@ -30,7 +30,7 @@ namespace SuperMap.IS.WebControls
                 // A highlighted flood result replaces the MapControl's image URL, so the main map
                 // shows the flooded area on the next render. Unhighlighted results leave the map
                 // untouched.
-                SmIS.FloodResult floodResult = (SmIS.FloodResult)_tcpMap.Flood(floodParam);
+                SmIS.FloodResult floodResult = _tcpMap.Flood(floodParam);
                 if (floodResult.MapResult != null && WebControlUtility.IsHighlight(floodParam.Highlight))
                 {
                     _mapControl.MapUrl = floodResult.MapResult.MapUrl;
@@ -47,9 +47,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                // The cast throws, and the method then returns null, if the service returns
-                // another result type.
-                return (SmIS.CutFillResult)_tcpMap.CutFill(cutFillParam);
+                return _tcpMap.CutFill(cutFillParam);
             }
             catch
             {
@@ -61,7 +59,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.CalculateViewShedResult)_tcpMap.CalculateViewShed(calculateViewShedParam);
+                return _tcpMap.CalculateViewShed(calculateViewShedParam);
             }
             catch
             {
@@ -74,7 +72,7 @@ namespace SuperMap.IS.WebControls
             try
             {
                 // The result is returned as is. Only Flood updates the displayed map.
-                return (SmIS.AspectResult)_tcpMap.Aspect(aspectParam);
+                return _tcpMap.Aspect(aspectParam);
             }
             catch
             {
@@ -86,7 +84,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.SlopeResult)_tcpMap.Slope(slopeParam);
+                return _tcpMap.Slope(slopeParam);
             }
             catch
             {
@@ -98,7 +96,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.SurfaceAreaResult)_tcpMap.SurfaceArea(surfaceAreaParam);
+                return _tcpMap.SurfaceArea(surfaceAreaParam);
             }
             catch
             {
@@ -110,7 +108,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.SurfaceLengthResult)_tcpMap.SurfaceLength(surfaceLengthParam);
+                return _tcpMap.SurfaceLength(surfaceLengthParam);
             }
             catch
             {
@@ -122,7 +120,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.IsVisibleResult)_tcpMap.IsVisible(isVisibleParam);
+                return _tcpMap.IsVisible(isVisibleParam);
             }
             catch
             {
@@ -134,7 +132,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.SurfaceProfileResult)_tcpMap.SurfaceProfile(surfaceProfileParam);
+                return _tcpMap.SurfaceProfile(surfaceProfileParam);
             }
             catch
             {
@@ -147,7 +145,7 @@ namespace SuperMap.IS.WebControls
             try
             {
                 // Like the other analyses here, this has no effect on the MapControl image.
-                return (SmIS.BasinResult)_tcpMap.Basin(basinParam);
+                return _tcpMap.Basin(basinParam);
             }
             catch
             {
@@ -159,7 +157,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.WaterShedResult)_tcpMap.WaterShed(waterShedParam);
+                return _tcpMap.WaterShed(waterShedParam);
             }
             catch
             {
@@ -171,7 +169,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.FillSinkResult)_tcpMap.FillSink(fillSinkParam);
+                return _tcpMap.FillSink(fillSinkParam);
             }
             catch
             {
@@ -183,7 +181,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.FlowDirectionResult)_tcpMap.FlowDirection(flowDirectionParam);
+                return _tcpMap.FlowDirection(flowDirectionParam);
             }
             catch
             {
@@ -195,7 +193,7 @@ namespace SuperMap.IS.WebControls
         {
             try
             {
-                return (SmIS.FlowAccumulationResult)_tcpMap.FlowAccumulation(flowAccumulationParam);
+                return _tcpMap.FlowAccumulation(flowAccumulationParam);
             }
             catch
             {
@@ -209,7 +207,7 @@ namespace SuperMap.IS.WebControls
             {
                 // Any failure, including a null parameter rejected by the service, surfaces only
                 // as a null return.
-                return (SmIS.RasterToVectorResult)_tcpMap.RasterToVector(rasterToVectorParam);
+                return _tcpMap.RasterToVector(rasterToVectorParam);
             }
             catch
             {
