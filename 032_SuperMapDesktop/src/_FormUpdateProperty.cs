@@ -1422,13 +1422,13 @@ namespace SuperMap.Desktop
                                 //默认选中和目标数据集匹配的值
                                 int index = 0;
                                 int selIndex = 0;
-                                foreach (FieldInfo fieldInfo1 in fields)
+                                foreach (FieldInfo sourceFieldInfo in fields)
                                 {
-                                    sourceCell.Items.Add(fieldInfo1.Name);
+                                    sourceCell.Items.Add(sourceFieldInfo.Name);
                                     // A source field with the same name, ignoring case, is
                                     // preselected; when several match, the last one wins, and when
                                     // none match the first source field of that type is used.
-                                    if (fieldInfo1.Name.Equals(fieldInfo.Name, StringComparison.CurrentCultureIgnoreCase) && fieldInfo1.Type == fieldInfo.Type)
+                                    if (sourceFieldInfo.Name.Equals(fieldInfo.Name, StringComparison.CurrentCultureIgnoreCase) && sourceFieldInfo.Type == fieldInfo.Type)
                                     {
                                         index = selIndex;
                                     }

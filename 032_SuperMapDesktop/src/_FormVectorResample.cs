@@ -178,14 +178,14 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-					ComboBoxItem c = new ComboBoxItem();
-					c.Data = ResampleType.Bend;
-					c.Name = Properties.DataProcessResources.String_Resample_Type_Bend;
-					this.m_comboBoxResampleType.Items.Add(c);
-					ComboBoxItem c2 = new ComboBoxItem();
-					c2.Data = ResampleType.Generalize;
-					c2.Name = Properties.DataProcessResources.String_Resample_Type_General;
-					this.m_comboBoxResampleType.Items.Add(c2);
+					ComboBoxItem bendItem = new ComboBoxItem();
+					bendItem.Data = ResampleType.Bend;
+					bendItem.Name = Properties.DataProcessResources.String_Resample_Type_Bend;
+					this.m_comboBoxResampleType.Items.Add(bendItem);
+					ComboBoxItem generalizeItem = new ComboBoxItem();
+					generalizeItem.Data = ResampleType.Generalize;
+					generalizeItem.Name = Properties.DataProcessResources.String_Resample_Type_General;
+					this.m_comboBoxResampleType.Items.Add(generalizeItem);
 
 				this.m_comboBoxResampleType.SelectedIndex = 0;
 			}
