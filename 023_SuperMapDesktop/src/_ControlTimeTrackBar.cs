@@ -1124,13 +1124,13 @@ namespace SuperMap.Desktop
             {
                 Rectangle bounds = this.ClientRectangle;
                 point.X = bounds.Right - 60;
-                Rectangle rect2 = this.GetAxisBounds();
-                point.Y = rect2.Bottom + 7;
+                Rectangle axisBounds = this.GetAxisBounds();
+                point.Y = axisBounds.Bottom + 7;
             }
             else
             {
-                Rectangle rect3 = this.ClientRectangle;
-                point.X = (rect3.Left + (base.ClientRectangle.Width / 2)) + 30;
+                Rectangle bounds = this.ClientRectangle;
+                point.X = (bounds.Left + (base.ClientRectangle.Width / 2)) + 30;
                 point.Y = this.GetAxisBounds().Bottom + 7;
             }
             return new Rectangle(point.X, point.Y, width, height);
@@ -1156,9 +1156,9 @@ namespace SuperMap.Desktop
         /// <param name="rect">区域。</param>
         private void DrawBorder(System.Drawing.Graphics graphics, System.Drawing.Rectangle rect)
         {
-            System.Drawing.Pen pen1 = new System.Drawing.Pen(System.Drawing.SystemColors.ButtonHighlight);
-            System.Drawing.Pen pen2 = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark);
-            System.Drawing.Pen pen3 = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDarkDark);
+            System.Drawing.Pen highlightPen = new System.Drawing.Pen(System.Drawing.SystemColors.ButtonHighlight);
+            System.Drawing.Pen darkPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark);
+            System.Drawing.Pen darkDarkPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDarkDark);
 
             System.Drawing.Point[] points = new System.Drawing.Point[3];
 
@@ -1167,28 +1167,28 @@ namespace SuperMap.Desktop
             points[0] = new System.Drawing.Point(rect.X, rect.Bottom - 1);
             points[1] = new System.Drawing.Point(rect.X, rect.Y);
             points[2] = new System.Drawing.Point(rect.Right - 1, rect.Y);
-            graphics.DrawLines(pen1, points);
+            graphics.DrawLines(highlightPen, points);
 
             points[0] = new System.Drawing.Point(rect.Right, rect.Y);
             points[1] = new System.Drawing.Point(rect.Right, rect.Bottom);
             points[2] = new System.Drawing.Point(rect.X, rect.Bottom);
-            graphics.DrawLines(pen3, points);
+            graphics.DrawLines(darkDarkPen, points);
 
 
             //里层边框
             points[0] = new System.Drawing.Point(rect.X + 1, rect.Bottom - 2);
             points[1] = new System.Drawing.Point(rect.X + 1, rect.Y + 1);
             points[2] = new System.Drawing.Point(rect.Right - 2, rect.Y + 1);
-            graphics.DrawLines(pen1, points);
+            graphics.DrawLines(highlightPen, points);
 
             points[0] = new System.Drawing.Point(rect.Right - 1, rect.Y + 1);
             points[1] = new System.Drawing.Point(rect.Right - 1, rect.Bottom - 1);
             points[2] = new System.Drawing.Point(rect.X + 1, rect.Bottom - 1);
-            graphics.DrawLines(pen2, points);
+            graphics.DrawLines(darkPen, points);
 
-            pen1.Dispose();
-            pen2.Dispose();
-            pen3.Dispose();
+            highlightPen.Dispose();
+            darkPen.Dispose();
+            darkDarkPen.Dispose();
         }
 
         // 减号按钮是否可用
@@ -1214,8 +1214,8 @@ namespace SuperMap.Desktop
             Rectangle bounds = this.GetSubtractionSignBounds();
             Color colorStart = this.GetBackColorStart(this.m_subtractionSignState);
             Color colorEnd = this.GetBackColorEnd(this.m_subtractionSignState);
-            LinearGradientBrush brush1 = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
-            graphics.FillEllipse(brush1, bounds);
+            LinearGradientBrush brush = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
+            graphics.FillEllipse(brush, bounds);
 
             Color borderColor = this.GetBorderColor(this.m_subtractionSignState);
             Pen borderPen = new Pen(borderColor);
@@ -1229,22 +1229,22 @@ namespace SuperMap.Desktop
             points[1] = new Point(bounds.Right - bounds.Width / 2 - 1, (int)(points[0].Y + 2 - System.Math.Sqrt(3.0) * (bounds.Height - 4) / 4.0));
             points[2] = new Point(bounds.Right - bounds.Width / 2 - 1, (int)(points[0].Y - 1 + System.Math.Sqrt(3.0) * (bounds.Height - 4) / 4.0));
             // 绘制不可用的按钮
-            brush1 = new LinearGradientBrush(bounds, Color.FromArgb(160, 160, 160), Color.Gray, 90.0f);
+            brush = new LinearGradientBrush(bounds, Color.FromArgb(160, 160, 160), Color.Gray, 90.0f);
 
             //绘制可用的按钮
             if (this.SubtractionButtonEnable)
             {
                 Color selectedColor = Color.FromArgb(79, 139, 197);
-                brush1 = new LinearGradientBrush(bounds, selectedColor, selectedColor, 90.0f);
+                brush = new LinearGradientBrush(bounds, selectedColor, selectedColor, 90.0f);
             }
-            graphics.FillPolygon(brush1, points);
+            graphics.FillPolygon(brush, points);
 
             int offSet = points[1].X - points[0].X + 1;
             points[0].X = points[0].X + offSet;
             points[1].X = points[1].X + offSet;
             points[2].X = points[2].X + offSet;
-            graphics.FillPolygon(brush1, points);
-            brush1.Dispose();
+            graphics.FillPolygon(brush, points);
+            brush.Dispose();
         }
 
         // 加号按钮是否可用
@@ -1275,9 +1275,9 @@ namespace SuperMap.Desktop
 
             Color colorStart = this.GetBackColorStart(this.m_plusSignState);
             Color colorEnd = this.GetBackColorEnd(this.m_plusSignState);
-            LinearGradientBrush brush1 = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
+            LinearGradientBrush brush = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
 
-            graphics.FillEllipse(brush1, bounds);
+            graphics.FillEllipse(brush, bounds);
 
             Color borderColor = this.GetBorderColor(this.m_plusSignState);
 
@@ -1292,23 +1292,23 @@ namespace SuperMap.Desktop
             points[1] = new Point(bounds.Left + bounds.Width / 2 + 2, (int)(points[0].Y + 2 - System.Math.Sqrt(3.0) * (bounds.Height - 4) / 4.0));
             points[2] = new Point(bounds.Left + bounds.Width / 2 + 2, (int)(points[0].Y - 1 + System.Math.Sqrt(3.0) * (bounds.Height - 4) / 4.0));
             //绘制不可用的按钮
-            brush1 = new LinearGradientBrush(bounds, Color.FromArgb(160, 160, 160), Color.Gray, 90.0f);
+            brush = new LinearGradientBrush(bounds, Color.FromArgb(160, 160, 160), Color.Gray, 90.0f);
             if (this.PlusButtonEnable)
             {
                 //绘制可用的按钮
                 Color selectedColor = Color.FromArgb(79, 139, 197);
 
-                brush1 = new LinearGradientBrush(bounds, selectedColor, selectedColor, 90.0f);
+                brush = new LinearGradientBrush(bounds, selectedColor, selectedColor, 90.0f);
             }
-            graphics.FillPolygon(brush1, points);
+            graphics.FillPolygon(brush, points);
 
 
             int offSet = points[0].X - points[1].X + 1;
             points[0].X = points[0].X - offSet;
             points[1].X = points[1].X - offSet;
             points[2].X = points[2].X - offSet;
-            graphics.FillPolygon(brush1, points);
-            brush1.Dispose();
+            graphics.FillPolygon(brush, points);
+            brush.Dispose();
         }
         // 播放按钮是否可用
         internal bool PlayButtonEnable
@@ -1354,8 +1354,8 @@ namespace SuperMap.Desktop
                 Rectangle bounds = this.GetPlaySignBounds();
                 Color colorStart = this.GetBackColorStart(this.m_playSignState);
                 Color colorEnd = this.GetBackColorEnd(this.m_playSignState);
-                LinearGradientBrush brush1 = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
-                graphics.FillEllipse(brush1, bounds);
+                LinearGradientBrush brush = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
+                graphics.FillEllipse(brush, bounds);
 
                 Color borderColor = this.GetBorderColor(this.m_playSignState);
                 Pen borderPen = new Pen(borderColor);
@@ -1379,20 +1379,20 @@ namespace SuperMap.Desktop
 
                     if (this.PlayButtonEnable)
                     {
-                        brush1 = new LinearGradientBrush(bounds, color, color, 90.0f);
+                        brush = new LinearGradientBrush(bounds, color, color, 90.0f);
                     }
                     else
                     {
-                        brush1 = new LinearGradientBrush(bounds, color, color, 90.0f);
+                        brush = new LinearGradientBrush(bounds, color, color, 90.0f);
                     }
-                    graphics.FillPolygon(brush1, points);
+                    graphics.FillPolygon(brush, points);
                 }
                 //当播放按扭为暂停状态时绘制  ||
                 else
                 {
 
-                    brush1 = new LinearGradientBrush(bounds, color, color, 90.0f);
-                    borderPen = new Pen(brush1, 3f);
+                    brush = new LinearGradientBrush(bounds, color, color, 90.0f);
+                    borderPen = new Pen(brush, 3f);
                     Point point = new Point(bounds.Left + bounds.Width / 2 - 2, bounds.Top + 7);
                     Point yPoint = new Point(bounds.Left + bounds.Width / 2 - 2, bounds.Bottom - 5);
                     graphics.DrawLine(borderPen, point, yPoint);
@@ -1432,8 +1432,8 @@ namespace SuperMap.Desktop
             Rectangle bounds = this.GetStopSignBounds();
             Color colorStart = this.GetBackColorStart(this.m_stopSignState);
             Color colorEnd = this.GetBackColorEnd(this.m_stopSignState);
-            LinearGradientBrush brush1 = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
-            graphics.FillEllipse(brush1, bounds);
+            LinearGradientBrush brush = new LinearGradientBrush(bounds, colorStart, colorEnd, 90.0f);
+            graphics.FillEllipse(brush, bounds);
 
             Color borderColor = this.GetBorderColor(this.m_stopSignState);
             Pen borderPen = new Pen(borderColor);
@@ -1449,14 +1449,14 @@ namespace SuperMap.Desktop
             Rectangle rectangle = new Rectangle(left, top, width, height);
             //绘制不可用的按钮
             Color color = Color.FromArgb(160, 160, 160);
-            brush1 = new LinearGradientBrush(bounds, color, color, 90.0f);
+            brush = new LinearGradientBrush(bounds, color, color, 90.0f);
             if (this.StopButtonEnable)
             {
                 //绘制可用的按钮
                 color = Color.FromArgb(79, 139, 197);
-                brush1 = new LinearGradientBrush(bounds, color, color, 90.0f);
+                brush = new LinearGradientBrush(bounds, color, color, 90.0f);
             }
-            graphics.FillRectangle(brush1, rectangle);
+            graphics.FillRectangle(brush, rectangle);
             borderPen.Dispose();
         }
 

@@ -252,16 +252,16 @@ namespace SuperMap.Desktop
                 FormScene formSc = Application.ActiveForm as FormScene;
 
                 //获取太阳光控件容器对象
-                IDockBar dockBar3 = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlSunManagerContainer)];
+                IDockBar sunManagerDockBar = Application.ActiveApplication.MainForm.DockBarManager[typeof(_ControlSunManagerContainer)];
 
-                if (dockBar3 != null && dockBar3.Control != null)
+                if (sunManagerDockBar != null && sunManagerDockBar.Control != null)
                 {
-                    _ControlSunManagerContainer control3 = dockBar3.Control as _ControlSunManagerContainer;
+                    _ControlSunManagerContainer sunManagerContainer = sunManagerDockBar.Control as _ControlSunManagerContainer;
 
-                    if (control3 != null && control3.ControlSceneSunManager != null)
+                    if (sunManagerContainer != null && sunManagerContainer.ControlSceneSunManager != null)
                     {
                         //更新太阳光容器关联的场景
-                        control3.FormScene = formSc;
+                        sunManagerContainer.FormScene = formSc;
 
                         //获取太阳光的显隐状态
                         bool isSunVisible = false;
@@ -272,7 +272,7 @@ namespace SuperMap.Desktop
                         }
 
                         //更新太阳光控件
-                        control3.ControlSceneSunManager.UpdateControl(isSunVisible);
+                        sunManagerContainer.ControlSceneSunManager.UpdateControl(isSunVisible);
                     }
                 }
             }

@@ -231,8 +231,8 @@ namespace SuperMap.Desktop
                         isSusceed = (null != Layer ? true : false);
                         break;
 					default:
-                        string availableName2 = _RealspaceToolkit.GetAvailableLayer3DName(formScene.SceneControl.Scene.Layers, Path.GetFileNameWithoutExtension(strFileName));
-                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.Image, true, availableName2, password);
+                        string defaultImageName = _RealspaceToolkit.GetAvailableLayer3DName(formScene.SceneControl.Scene.Layers, Path.GetFileNameWithoutExtension(strFileName));
+                        Layer = formScene.SceneControl.Scene.Layers.Add(strFileName, Layer3DType.Image, true, defaultImageName, password);
 
                         isSusceed = (null != Layer ? true : false);
                         break;

@@ -185,22 +185,22 @@ namespace SuperMap.Desktop
 
                 // After all swaps the tree selection is rebuilt from the updated selection list,
                 // so the replaced nodes are shown as selected.
-                TreeNode tempNode2 = null;
+                TreeNode currentLayerNode = null;
                 foreach (TreeNode treeNode in layers3DTree.Nodes[1].Nodes)
                 {
                     if ((treeNode as Layer3DsTreeNodeBase).GetData().Equals(m_currentLayer))
                     {
-                        tempNode2 = treeNode;
+                        currentLayerNode = treeNode;
                         break;
                     }
                 }
 
-                if (tempNode2 != null)
+                if (currentLayerNode != null)
                 {
                     List<TreeNode> nodeList = new List<TreeNode>();
                     // The group node is found from the first selected feature, so all selected
                     // features are looked up under that same group.
-                    Layer3DsTreeNodeBase rootFeature3DsNode = GetFeature3DsTreeNode(tempNode2 as Layer3DsTreeNodeBase, m_currentFeature3Ds[0]);
+                    Layer3DsTreeNodeBase rootFeature3DsNode = GetFeature3DsTreeNode(currentLayerNode as Layer3DsTreeNodeBase, m_currentFeature3Ds[0]);
                     foreach (Feature3D feature in m_currentFeature3Ds)
                     {
                         foreach (TreeNode treeNode in rootFeature3DsNode.Nodes)

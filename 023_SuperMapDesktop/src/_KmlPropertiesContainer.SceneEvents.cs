@@ -815,10 +815,10 @@ namespace SuperMap.Desktop
                                         if (treeNode != null)
                                         {
                                             List<System.Windows.Forms.TreeNode> nodes = new List<System.Windows.Forms.TreeNode>();
-                                            System.Windows.Forms.TreeNode treeNode1 = GetFeature3DsTreeNode(treeNode as Layer3DsTreeNodeBase, m_currentFeature3Ds[0]);
+                                            System.Windows.Forms.TreeNode feature3DsNode = GetFeature3DsTreeNode(treeNode as Layer3DsTreeNodeBase, m_currentFeature3Ds[0]);
                                             foreach (Feature3D feature3D in m_currentFeature3Ds)
                                             {
-                                                foreach (System.Windows.Forms.TreeNode child in (treeNode1).Nodes)
+                                                foreach (System.Windows.Forms.TreeNode child in (feature3DsNode).Nodes)
                                                 {
                                                     if (((child as Layer3DsTreeNodeFeature3D).Feature3D).Equals(feature3D))
                                                     {

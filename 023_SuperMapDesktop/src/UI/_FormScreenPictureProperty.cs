@@ -391,12 +391,12 @@ namespace SuperMap.Desktop.UI
                 m_sceneControl.MouseUp += (System.Windows.Forms.MouseEventHandler)weakEventHandler;
 
                 WeakEventDelegate = new System.EventHandler(this.SceneControl_Disposed);
-                WeakEventHandler weakEventHandler1 = new WeakEventHandler(WeakEventDelegate);
-                weakEventHandler1.RemoveDelegateCode = delegate(System.EventHandler weakEvent)
+                WeakEventHandler weakDisposedHandler = new WeakEventHandler(WeakEventDelegate);
+                weakDisposedHandler.RemoveDelegateCode = delegate(System.EventHandler weakEvent)
                 {
                     this.m_sceneControl.Disposed -= weakEvent;
                 };
-                m_sceneControl.Disposed += (System.EventHandler)weakEventHandler1;
+                m_sceneControl.Disposed += (System.EventHandler)weakDisposedHandler;
                 this.FormClosing += new FormClosingEventHandler(_FormScreenPictureProperty_FormClosing);
             }
             catch
