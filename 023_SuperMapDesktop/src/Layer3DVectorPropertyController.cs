@@ -213,12 +213,12 @@ namespace SuperMap.Desktop
             bool result = false;
             try
             {
-                double temp = 0;
+                double otherDistance = 0;
                 if (level == 1)
                 {
-                    // A missing key 0 leaves temp at 0, so any positive level-1 value passes.
-                    this.m_bestLOD.TryGetValue(0, out temp);
-                    if (temp < value)
+                    // A missing key 0 leaves otherDistance at 0, so any positive level-1 value passes.
+                    this.m_bestLOD.TryGetValue(0, out otherDistance);
+                    if (otherDistance < value)
                     {
                         result = true;
                     }
@@ -227,8 +227,8 @@ namespace SuperMap.Desktop
                 {
                     if (this.m_bestLOD.ContainsKey(1))
                     {
-                        this.m_bestLOD.TryGetValue(1, out temp);
-                        if (temp > value)
+                        this.m_bestLOD.TryGetValue(1, out otherDistance);
+                        if (otherDistance > value)
                         {
                             result = true;
                         }
