@@ -343,7 +343,7 @@ namespace SuperMap.Desktop
                     // Maps the clamped mouse X linearly onto MinValue..MaxValue. For example, at
                     // width 200 the value area starts at 30 and is 130 wide, so p.X = 95 gives 65
                     // / 130 * 100 + 0 = 50.
-                    double value = (double)((p.X - valueAreaBounds.Left) * 1.0 / valueAreaBounds.Width * (m_maxValue - m_minValue)) + m_minValue;
+                    double value = (p.X - valueAreaBounds.Left) * 1.0 / valueAreaBounds.Width * (m_maxValue - m_minValue) + m_minValue;
                     // The thumb being dragged is identified by the Flat state set in MouseDown,
                     // not by the mouse position. Whichever thumb moves pushes the other along so
                     // that ValueStart never exceeds ValueEnd. A single move can therefore raise
@@ -461,7 +461,7 @@ namespace SuperMap.Desktop
             // The fraction of the range covered by ValueStart decides the thumb centre along the
             // full axis width. For example, with the axis at left 25 and width 140, ValueStart 50
             // gives xLeft = 25 + 140 * 0.5 = 95.
-            double valueFactor = (double)((m_valueStart - m_minValue) * 1.0f / (m_maxValue - m_minValue));
+            double valueFactor = (m_valueStart - m_minValue) * 1.0f / (m_maxValue - m_minValue);
             int xLeft = (int)(axisBounds.Left + axisBounds.Width * valueFactor);
 
             // The start thumb is half the thumb height (10 px by default) and sits just above the
@@ -482,7 +482,7 @@ namespace SuperMap.Desktop
             {
                 m_valueEnd = m_valueStart;
             }
-            double valueFactor = (double)((m_valueEnd - m_minValue) * 1.0f / (m_maxValue - m_minValue));
+            double valueFactor = (m_valueEnd - m_minValue) * 1.0f / (m_maxValue - m_minValue);
             int xLeft = (int)(axisBounds.Left + axisBounds.Width * valueFactor);
             // The end thumb starts exactly at the axis centre line and hangs below it. Because
             // Rectangle.Contains excludes the bottom edge, the two thumb rectangles never share a
