@@ -298,7 +298,7 @@ namespace SuperMap.IS.AjaxControls
         {
             get
             {
-                object quickSubmitEnabled = (object)ViewState["QuickSubmitEnabled"];
+                object quickSubmitEnabled = ViewState["QuickSubmitEnabled"];
                 return quickSubmitEnabled == null ? DEFAULT_quickSubmitEnabled : (bool)quickSubmitEnabled;
             }
             set

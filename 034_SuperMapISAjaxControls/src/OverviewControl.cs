@@ -214,7 +214,7 @@ namespace SuperMap.IS.AjaxControls
         {
             get
             {
-                object value = (object)ViewState["ImageHandlerEnabled"];
+                object value = ViewState["ImageHandlerEnabled"];
                 return value != null && (bool)value;
             }
             set

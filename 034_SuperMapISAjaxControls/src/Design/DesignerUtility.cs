@@ -1300,7 +1300,7 @@ namespace SuperMap.IS.AjaxControls.Design
             Type dteType = System.Type.GetType("EnvDTE._DTE, EnvDTE");
             // DTE is resolved by type name through reflection, so EnvDTE is needed only at run
             // time. A null service means no IDE automation is available.
-            object targetObj = (object)control.Site.GetService(dteType);
+            object targetObj = control.Site.GetService(dteType);
             if (targetObj == null)
                 return null;
 
