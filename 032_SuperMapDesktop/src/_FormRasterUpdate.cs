@@ -700,13 +700,13 @@ namespace SuperMap.Desktop
                             .Datasources[(this.m_dataGridView[this.m_columnDatasource.Index, i] as DataGridViewImageAndTextCell).StringValue]
                             .Datasets[(this.m_dataGridView[this.m_columnDataset.Index, i] as DataGridViewImageAndTextCell).StringValue];
 
-                        bool flag = true;
+                        bool canUpdate = true;
                         //如果两个数据集范围不相交那么返回否
 
                         if (!desDataset.Bounds.HasIntersection(sourceDataset.Bounds))
                         {
                             result = false;
-                            flag = false;
+                            canUpdate = false;
                             this.m_dataGridView[m_columnResult.Index, i].Value = DataProcessResources.String_Update_Result_Failure_Aa;
                             this.m_dataGridView.Refresh();
                             Application.ActiveApplication.Output.Output(
@@ -717,12 +717,12 @@ namespace SuperMap.Desktop
                             continue;
                         }
                         //如果所示通道不一致返回否
-                        if (flag)
+                        if (canUpdate)
                         {
                             // Pixel formats must match. For images this also means the band count
                             // must match, and it is checked before the Update call.
-                            flag = CompareDatasetPixel(desDataset, sourceDataset);
-                            if (!flag)
+                            canUpdate = CompareDatasetPixel(desDataset, sourceDataset);
+                            if (!canUpdate)
                             {
                                 result = false;
                                 this.m_dataGridView[m_columnResult.Index, i].Value = DataProcessResources.String_Update_Result_Failure_Ba;
@@ -738,7 +738,7 @@ namespace SuperMap.Desktop
                             }
                         }
 
-                        if (flag)
+                        if (canUpdate)
                         {
                             DateTime startTime = DateTime.Now;
                             try
