@@ -209,7 +209,7 @@ namespace SuperMap.IS.AjaxControls.Design
 
             DesignerTransaction designerTransaction = null;
 
-            bool flag = false;
+            bool allSet = false;
 
             PropertyDescriptor[] propertyDescriptors = new PropertyDescriptor[props.Length];
 
@@ -243,7 +243,7 @@ namespace SuperMap.IS.AjaxControls.Design
                         {
                             // Announces the change before any property is set, which lets source
                             // control check the file out. A cancelled checkout returns false, and
-                            // the finally block then cancels the transaction because flag is still
+                            // the finally block then cancels the transaction because allSet is still
                             // false.
                             componentChangeService.OnComponentChanging(control, null);
                         }
@@ -269,14 +269,14 @@ namespace SuperMap.IS.AjaxControls.Design
                         }
                     }
 
-                    // flag is set only after every SetValue succeeded. If one throws,
+                    // allSet is set only after every SetValue succeeded. If one throws,
                     // OnComponentChanged is not raised, the transaction is cancelled, and the
                     // exception propagates.
-                    flag = true;
+                    allSet = true;
                 }
                 finally
                 {
-                    if (flag && componentChangeService != null)
+                    if (allSet && componentChangeService != null)
                     {
                         // This notification after the sets lets the designer persist the new
                         // values and record them for undo.
@@ -288,7 +288,7 @@ namespace SuperMap.IS.AjaxControls.Design
             {
                 if (designerTransaction != null)
                 {
-                    if (flag != false)
+                    if (allSet != false)
                     {
                         designerTransaction.Commit();
                     }
@@ -1377,13 +1377,13 @@ namespace SuperMap.IS.AjaxControls.Design
                         if (row != null)
                         {
                             //找到了路径
-                            string str = (string)prop.GetValue(row, null);
+                            string projectUrl = (string)prop.GetValue(row, null);
                             // Slashes are normalized so the project URL can be found inside the
                             // page URL.
-                            str = str.Replace("\\", "/");
+                            projectUrl = projectUrl.Replace("\\", "/");
                             // The project whose URL is contained in the page URL is taken to own
                             // the page.
-                            if (webFormUrl.IndexOf(str) >= 0)  //产品文件路径
+                            if (webFormUrl.IndexOf(projectUrl) >= 0)  //产品文件路径
                             {
                                 EnvDTE.Properties properties = (EnvDTE.Properties) prtQurey;
 
