@@ -210,8 +210,8 @@ namespace SuperMap.IS.AjaxControls.Design
 		{
 			string headerHtml;
 
-            Unit Width = layerControl.Width;
-			double w = Width.Value;
+            Unit width = layerControl.Width;
+			double w = width.Value;
 
 			string bgcolor = ColorTranslator.ToHtml(layerControl.HeaderBackColor);
 			string fgcolor = ColorTranslator.ToHtml(layerControl.HeaderForeColor);
@@ -238,8 +238,8 @@ namespace SuperMap.IS.AjaxControls.Design
 		{
 			string layerItemHtml;
 
-            Unit Width = layerControl.Width;
-			double w = Width.Value;
+            Unit width = layerControl.Width;
+			double w = width.Value;
 
 			string bgcolor = ColorTranslator.ToHtml(layerControl.ItemBackColor);
 			string fgcolor = ColorTranslator.ToHtml(layerControl.ItemForeColor);
