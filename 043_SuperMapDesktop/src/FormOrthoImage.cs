@@ -373,19 +373,19 @@ namespace SuperMap.Desktop
             int index = Math.Max(ColorSchemeManager.Manager.GetColorSchemeIndexByName("DefaultGrid"), 0);
             SuperMap.Data.Colors colorsFromType = allColorSchemes[index].MakeColors(0x20);
             // Fallback value range used when no grid is selected: from -12000 up to 8844.
-            double num2 = 8844.0;
-            double num3 = -12000.0;
+            double maxValue = 8844.0;
+            double minValue = -12000.0;
             if (selectedDataset != null)
             {
-                num2 = selectedDataset.MaxValue;
-                num3 = selectedDataset.MinValue;
+                maxValue = selectedDataset.MaxValue;
+                minValue = selectedDataset.MinValue;
             }
             for (int i = 0; i < 0x20; i++)
             {
                 // Spreads the 32 values evenly from min to max over 31 steps. With the fallback
                 // range, step = 20844 / 31 ≈ 672.39, so entry 0 is -12000 and entry 31 is 8844.
-                ColorValue value2 = new ColorValue(colorsFromType[i], num3 + (((num2 - num3) / 31.0) * i));
-                this.m_colors.Add(value2);
+                ColorValue colorValue = new ColorValue(colorsFromType[i], minValue + (((maxValue - minValue) / 31.0) * i));
+                this.m_colors.Add(colorValue);
             }
             this.m_uiButtonNoValueColor.Color = m_defaultNoValueColor;
             SuperMap.Data.Datasource selectedDatasource = this.m_comboBoxTargetDatasource.SelectedDatasource;
@@ -505,8 +505,8 @@ namespace SuperMap.Desktop
                             // its result. Null means the calculation failed or was cancelled.
                             SuperMap.Data.DatasetImage image = this.m_progressForm.DoWork(new Func<SuperMap.Data.DatasetImage>(this.DoAnalyse));
                             string format = (image == null) ? SuperMap.Desktop.Properties.SpatialAnalystResources.String_MSG_CreateOrthoImage_Failed : SuperMap.Desktop.Properties.SpatialAnalystResources.String_MSG_CreateOrthoImage_Successed;
-                            string str2 = string.Format(format, this.m_targetDatasetName + "@" + this.m_targetDatasource.Alias);
-                            Application.ActiveApplication.Output.Output(str2);
+                            string message = string.Format(format, this.m_targetDatasetName + "@" + this.m_targetDatasource.Alias);
+                            Application.ActiveApplication.Output.Output(message);
                             if (image != null)
                             {
                                 Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.calculateColorArchive);

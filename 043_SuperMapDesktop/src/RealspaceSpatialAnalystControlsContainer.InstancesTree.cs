@@ -14,7 +14,7 @@ namespace SuperMap.Desktop
     /// </summary>
     internal partial class RealspaceSpatialAnalystControlsContainer
     {
-        private InstanceNodeAddedEventHandler q;
+        private InstanceNodeAddedEventHandler m_instanceNodeAdded;
 
         private void InitializeResources()
         {

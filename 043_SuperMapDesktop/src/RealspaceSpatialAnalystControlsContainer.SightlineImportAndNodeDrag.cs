@@ -19,13 +19,13 @@ namespace SuperMap.Desktop
         #region 事件定义
 
         /// <summary>
-        /// Subscribers are stored in the single-letter delegate field q; OnInstanceNodeAdded is the
+        /// Subscribers are stored in the delegate field m_instanceNodeAdded; OnInstanceNodeAdded is the
         /// only place shown that invokes it.
         /// </summary>
         public event InstanceNodeAddedEventHandler InstanceNodeAdded
         {
-            add { q += value; }
-            remove { q -= value; }
+            add { m_instanceNodeAdded += value; }
+            remove { m_instanceNodeAdded -= value; }
         }
 
         /// <summary>
@@ -38,9 +38,9 @@ namespace SuperMap.Desktop
             m_isEdit = true;
             // m_isEdit is set to true before the handlers run and set back to false afterwards. If
             // a handler throws, the flag is not reset, because there is no finally.
-            if (q != null)
+            if (m_instanceNodeAdded != null)
             {
-                q(this, new InstanceNodeAddedEventArgs(instance));
+                m_instanceNodeAdded(this, new InstanceNodeAddedEventArgs(instance));
             }
             // 退出编辑状态
             m_isEdit = false;

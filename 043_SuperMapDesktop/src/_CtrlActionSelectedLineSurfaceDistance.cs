@@ -186,12 +186,12 @@ namespace SuperMap.Desktop
                     distanceUnitName = CommonToolkit.UnitWrap.GetDistanceUnitName(meter);
                     // The distance is rounded to four decimals, so for example 1234.567891 is
                     // shown as 1234.5679.
-                    double num4 = Math.Round(CalculationTerrain.ComputeSurfaceDistance(dataset, line), 4);
+                    double surfaceDistance = Math.Round(CalculationTerrain.ComputeSurfaceDistance(dataset, line), 4);
                     // A result of zero or less is treated as a failed measurement rather than
                     // shown as a length.
-                    if (num4 > 0.0)
+                    if (surfaceDistance > 0.0)
                     {
-                        info = SpatialAnalystResources.String_TotalLength + num4.ToString() + distanceUnitName;
+                        info = SpatialAnalystResources.String_TotalLength + surfaceDistance.ToString() + distanceUnitName;
                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.SurfaceDistance);
                     }
                     else

@@ -149,9 +149,9 @@ namespace SuperMap.Desktop
                     // GeometryDrawingManager_DrawingTracked2 has already reopened the dialog. That
                     // handler sets m_HasDrawGeometry, so this MouseUp only clears the flag.
                     // Without the flag the dialog would be shown a second time.
-                    bool flag2 = this.m_HasDrawGeometry;
+                    bool hadDrawnGeometry = this.m_HasDrawGeometry;
                     this.m_HasDrawGeometry = false;
-                    if (!flag2)
+                    if (!hadDrawnGeometry)
                     {
                         IFormScene scene = control.Parent as IFormScene;
                         this.UnRegisterSceneEvent(scene);
@@ -498,7 +498,7 @@ namespace SuperMap.Desktop
             {
                 try
                 {
-                    double num2 = 0.0;
+                    double altitude = 0.0;
                     bool ifCut = this.m_comboBoxType.SelectedIndex == 0;
                     if (this.m_checkboxGetGeometry.Checked)
                     {
@@ -508,16 +508,16 @@ namespace SuperMap.Desktop
                             // The target volume comes from the text box, whose minimum is 0 and
                             // initial value is 1. CheckButtonEnable also requires it to be above 0
                             // before OK can be pressed.
-                            num2 = CalculationTerrain.CutFill(this.m_datasetGrid, (double) this.m_textBoxNumericVolume.Value, ifCut, cutFillGeometry);
+                            altitude = CalculationTerrain.CutFill(this.m_datasetGrid, (double) this.m_textBoxNumericVolume.Value, ifCut, cutFillGeometry);
                         }
                     }
                     else
                     {
-                        num2 = CalculationTerrain.CutFill(this.m_datasetGrid, (double) this.m_textBoxNumericVolume.Value, ifCut);
+                        altitude = CalculationTerrain.CutFill(this.m_datasetGrid, (double) this.m_textBoxNumericVolume.Value, ifCut);
                     }
                     // The "r" (round-trip) format prints the level with enough digits to parse
                     // back to the same double.
-                    this.m_textBoxAltitude.Text = num2.ToString("r");
+                    this.m_textBoxAltitude.Text = altitude.ToString("r");
                 }
                 catch (Exception exception)
                 {
@@ -714,14 +714,14 @@ namespace SuperMap.Desktop
             else if (form is IFormScene)
             {
                 IFormScene scene = form as IFormScene;
-                int num2 = scene.SceneControl.Scene.TrackingLayer.IndexOf(this.m_TrackingCutFillGeometryTag);
-                if (num2 < 0)
+                int index = scene.SceneControl.Scene.TrackingLayer.IndexOf(this.m_TrackingCutFillGeometryTag);
+                if (index < 0)
                 {
                     scene.SceneControl.Scene.TrackingLayer.Add(this.CutFillGeometry, this.m_TrackingCutFillGeometryTag);
                 }
                 else
                 {
-                    scene.SceneControl.Scene.TrackingLayer.Set(num2, this.CutFillGeometry);
+                    scene.SceneControl.Scene.TrackingLayer.Set(index, this.CutFillGeometry);
                 }
             }
         }
@@ -740,10 +740,10 @@ namespace SuperMap.Desktop
             else if (form is IFormScene)
             {
                 IFormScene scene = form as IFormScene;
-                int num2 = scene.SceneControl.Scene.TrackingLayer.IndexOf(this.m_TrackingCutFillGeometryTag);
-                if (num2 >= 0)
+                int index = scene.SceneControl.Scene.TrackingLayer.IndexOf(this.m_TrackingCutFillGeometryTag);
+                if (index >= 0)
                 {
-                    scene.SceneControl.Scene.TrackingLayer.Remove(num2);
+                    scene.SceneControl.Scene.TrackingLayer.Remove(index);
                 }
             }
         }

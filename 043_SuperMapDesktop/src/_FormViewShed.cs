@@ -1767,13 +1767,13 @@ namespace SuperMap.Desktop
                     // "ViewShed_2", and so on.
                     int seg = name.LastIndexOf('_');
                     int index = 1;
-                    bool result2 = false;
+                    bool hasNumberSuffix = false;
 
-                    int num = 0;
+                    int attemptCount = 0;
                     if (seg > -1)
                     {
-                        string text3 = name.Substring(seg + 1);
-                        result2 = int.TryParse(text3, out index);
+                        string suffix = name.Substring(seg + 1);
+                        hasNumberSuffix = int.TryParse(suffix, out index);
                         // A suffix of 0, or text that is not a number (TryParse leaves 0),
                         // restarts counting at 1.
                         if (index == 0)
@@ -1783,7 +1783,7 @@ namespace SuperMap.Desktop
                     }
                     do
                     {
-                        if (result2)
+                        if (hasNumberSuffix)
                         {
                             result = name.Remove(seg + 1) + index;
                         }
@@ -1794,11 +1794,11 @@ namespace SuperMap.Desktop
                         index++;
                         // After more than 1000 attempts, the datasource's own
                         // GetAvailableDatasetName supplies the name, and the loop test accepts it.
-                        if (num > 1000)
+                        if (attemptCount > 1000)
                         {
                             result = datasource.Datasets.GetAvailableDatasetName(name);
                         }
-                        num++;
+                        attemptCount++;
                     }
                     while (!datasource.Datasets.IsAvailableDatasetName(result));
                 }
