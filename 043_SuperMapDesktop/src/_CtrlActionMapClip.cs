@@ -201,7 +201,7 @@ namespace SuperMap.Desktop
             }
         }
 
-        //bug7490:要素选择改变的时候进行操作
+        //要素选择改变的时候进行操作
         void MapControl_GeometrySelectChanged(object sender, GeometrySelectChangedEventArgs e)
         {
             try
