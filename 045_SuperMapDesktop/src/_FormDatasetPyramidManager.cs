@@ -285,20 +285,20 @@ namespace SuperMap.Desktop
 								{
 									// The text after the first dot is used as the reported format.
 									// With "D:\a.b\c.png" that gives "b\c.png", not "png".
-									string text4 = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
-									string format4 = DataEditorResources.String_NotSupportPyramid;
+									string extension = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
+									string format = DataEditorResources.String_NotSupportPyramid;
 									object arg8 = datasetEntry.Name;
-									string arg7 = text4;
-									string text5 = string.Format(format4, arg8, arg7);
-									Application.ActiveApplication.Output.Output(text5);
+									string arg7 = extension;
+									string message = string.Format(format, arg8, arg7);
+									Application.ActiveApplication.Output.Output(message);
 								}
 								else
 								{
 									// The handler is attached only for the duration of one build
 									// so progress events from this dataset do not outlive it.
 									datasetImage.Stepped += datasetImage_Stepped;
-									bool flag = datasetImage.BuildPyramid();
-									if (!flag)
+									bool built = datasetImage.BuildPyramid();
+									if (!built)
 									{
 										result = false;
 										Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.buildPyramid);
@@ -308,31 +308,31 @@ namespace SuperMap.Desktop
 										Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.buildPyramid);
 									}
 									datasetImage.Stepped -= datasetImage_Stepped;
-									OutputResult(datasetEntry, flag);
+									OutputResult(datasetEntry, built);
 								}
 							}
 							else if (datasetEntry is DatasetGrid)
 							{
-								DatasetGrid datasetGrid2 = datasetEntry as DatasetGrid;
+								DatasetGrid datasetGrid = datasetEntry as DatasetGrid;
 								string server = datasetEntry.Datasource.ConnectionInfo.Server;
-								if (datasetGrid2.HasPyramid)
+								if (datasetGrid.HasPyramid)
 								{
 									continue;
 								}
 								if (!server.ToLower().Contains(".img") && !server.ToLower().Contains(".tif") && !server.ToLower().Contains(".tiff"))
 								{
-									string text4 = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
-									string format4 = DataEditorResources.String_NotSupportPyramid;
+									string extension = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
+									string format = DataEditorResources.String_NotSupportPyramid;
 									object arg4 = datasetEntry.Name;
-									string arg3 = text4;
-									string text8 = string.Format(format4, arg4, arg3);
-									Application.ActiveApplication.Output.Output(text8);
+									string arg3 = extension;
+									string message = string.Format(format, arg4, arg3);
+									Application.ActiveApplication.Output.Output(message);
 								}
 								else
 								{
-									datasetGrid2.Stepped += datasetImage_Stepped;
-									bool flag2 = datasetGrid2.BuildPyramid();
-									if (!flag2)
+									datasetGrid.Stepped += datasetImage_Stepped;
+									bool built = datasetGrid.BuildPyramid();
+									if (!built)
 									{
 										result = false;
 										Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.buildPyramid);
@@ -341,8 +341,8 @@ namespace SuperMap.Desktop
 									{
 										Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.buildPyramid);
 									}
-									datasetGrid2.Stepped -= datasetImage_Stepped;
-									OutputResult(datasetEntry, flag2);
+									datasetGrid.Stepped -= datasetImage_Stepped;
+									OutputResult(datasetEntry, built);
 								}
 							}
 						}
@@ -352,14 +352,14 @@ namespace SuperMap.Desktop
 							{
 							case DatasetType.Image:
 							{
-								DatasetImage datasetImage3 = datasetEntry as DatasetImage;
-								if (datasetImage3.HasPyramid)
+								DatasetImage datasetImage = datasetEntry as DatasetImage;
+								if (datasetImage.HasPyramid)
 								{
 									continue;
 								}
-								datasetImage3.Stepped += datasetImage_Stepped;
-								bool flag6 = datasetImage3.BuildPyramid();
-								if (!flag6)
+								datasetImage.Stepped += datasetImage_Stepped;
+								bool built = datasetImage.BuildPyramid();
+								if (!built)
 								{
 									result = false;
 									Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.buildPyramid);
@@ -368,20 +368,20 @@ namespace SuperMap.Desktop
 								{
 									Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.buildPyramid);
 								}
-								datasetImage3.Stepped -= datasetImage_Stepped;
-								OutputResult(datasetEntry, flag6);
+								datasetImage.Stepped -= datasetImage_Stepped;
+								OutputResult(datasetEntry, built);
 								continue;
 							}
 							case DatasetType.Grid:
 							{
-								DatasetGrid datasetGrid3 = datasetEntry as DatasetGrid;
-								if (datasetGrid3.HasPyramid)
+								DatasetGrid datasetGrid = datasetEntry as DatasetGrid;
+								if (datasetGrid.HasPyramid)
 								{
 									continue;
 								}
-								datasetGrid3.Stepped += datasetImage_Stepped;
-								bool flag4 = datasetGrid3.BuildPyramid();
-								if (!flag4)
+								datasetGrid.Stepped += datasetImage_Stepped;
+								bool built = datasetGrid.BuildPyramid();
+								if (!built)
 								{
 									result = false;
 									Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.buildPyramid);
@@ -390,8 +390,8 @@ namespace SuperMap.Desktop
 								{
 									Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.buildPyramid);
 								}
-								datasetGrid3.Stepped -= datasetImage_Stepped;
-								OutputResult(datasetEntry, flag4);
+								datasetGrid.Stepped -= datasetImage_Stepped;
+								OutputResult(datasetEntry, built);
 								continue;
 							}
 							case DatasetType.ImageCollection:
@@ -402,8 +402,8 @@ namespace SuperMap.Desktop
 									continue;
 								}
 								datasetImageCollection.Stepped += datasetImage_Stepped;
-								bool flag2 = datasetImageCollection.BuildPyramid();
-								if (!flag2)
+								bool built = datasetImageCollection.BuildPyramid();
+								if (!built)
 								{
 									result = false;
 									Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.buildPyramid);
@@ -413,7 +413,7 @@ namespace SuperMap.Desktop
 									Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.buildPyramid);
 								}
 								datasetImageCollection.Stepped -= datasetImage_Stepped;
-								OutputResult(datasetEntry, flag2);
+								OutputResult(datasetEntry, built);
 								continue;
 							}
 							// GridCollection breaks out of the switch to the code below it, while
@@ -427,8 +427,8 @@ namespace SuperMap.Desktop
 							if (!datasetGridCollection.HasPyramid)
 							{
 								datasetGridCollection.Stepped += datasetImage_Stepped;
-								bool flag8 = datasetGridCollection.BuildPyramid();
-								if (!flag8)
+								bool built = datasetGridCollection.BuildPyramid();
+								if (!built)
 								{
 									result = false;
 									Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.buildPyramid);
@@ -438,7 +438,7 @@ namespace SuperMap.Desktop
 									Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.buildPyramid);
 								}
 								datasetGridCollection.Stepped -= datasetImage_Stepped;
-								OutputResult(datasetEntry, flag8);
+								OutputResult(datasetEntry, built);
 							}
 						}
 					}
@@ -492,26 +492,26 @@ namespace SuperMap.Desktop
 				foreach (DataGridViewRow row in m_dataGridViewDataset.Rows)
 				{
 					Dataset dataset = row.Tag as Dataset;
-					bool flag = false;
+					bool hasPyramid = false;
 					if (dataset is DatasetImage)
 					{
-						flag = (dataset as DatasetImage).HasPyramid;
+						hasPyramid = (dataset as DatasetImage).HasPyramid;
 					}
 					else if (dataset is DatasetGrid)
 					{
-						flag = (dataset as DatasetGrid).HasPyramid;
+						hasPyramid = (dataset as DatasetGrid).HasPyramid;
 					}
 					else if (dataset is DatasetImageCollection)
 					{
-						flag = (dataset as DatasetImageCollection).HasPyramid;
+						hasPyramid = (dataset as DatasetImageCollection).HasPyramid;
 					}
 					else if (dataset is DatasetGridCollection)
 					{
-						flag = (dataset as DatasetGridCollection).HasPyramid;
+						hasPyramid = (dataset as DatasetGridCollection).HasPyramid;
 					}
 					// Cell 3 is the pyramid column. Rows whose Tag is not one of the four raster
 					// types show "no pyramid".
-					row.Cells[3].Value = (flag ? DataEditorResources.String_FormDatasetPyramidManager_HasPyramid : DataEditorResources.String_FormDatasetPyramidManager_NotHasPyramid);
+					row.Cells[3].Value = (hasPyramid ? DataEditorResources.String_FormDatasetPyramidManager_HasPyramid : DataEditorResources.String_FormDatasetPyramidManager_NotHasPyramid);
 				}
 			}
 			catch (Exception ex)
@@ -575,47 +575,47 @@ namespace SuperMap.Desktop
 				Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.removePyramid);
 				// First pass: ask to close each open non-plugin dataset, so removal can run on
 				// closed data. Declining leaves it open and the second pass skips it.
-				foreach (DataGridViewRow row2 in m_dataGridViewDataset.Rows)
+				foreach (DataGridViewRow row in m_dataGridViewDataset.Rows)
 				{
-					Dataset dataset2 = row2.Tag as Dataset;
-					if (dataset2.Datasource.ConnectionInfo.EngineType != EngineType.ImagePlugins && dataset2.IsOpen)
+					Dataset dataset = row.Tag as Dataset;
+					if (dataset.Datasource.ConnectionInfo.EngineType != EngineType.ImagePlugins && dataset.IsOpen)
 					{
-						string text = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset2.Name);
+						string text = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset.Name);
 						DialogResult dialogResult = MessageBox.Show(text, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 						if (dialogResult == DialogResult.Yes)
 						{
-							dataset2.Close();
+							dataset.Close();
 						}
 					}
 				}
-				foreach (DataGridViewRow row2 in m_dataGridViewDataset.Rows)
+				foreach (DataGridViewRow row in m_dataGridViewDataset.Rows)
 				{
 					Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.removePyramid);
-					Dataset dataset2 = row2.Tag as Dataset;
+					Dataset dataset = row.Tag as Dataset;
 					// Plugin datasources never have a pyramid removed here; each one only gets a
 					// message in the log.
-					if (dataset2.Datasource.ConnectionInfo.EngineType == EngineType.ImagePlugins)
+					if (dataset.Datasource.ConnectionInfo.EngineType == EngineType.ImagePlugins)
 					{
-						string text2 = string.Format(DataEditorResources.String_ImagePluginCannotDeleteImagePyramid, dataset2.Datasource.Alias, dataset2.Name);
-						Application.ActiveApplication.Output.Output(text2);
+						string message = string.Format(DataEditorResources.String_ImagePluginCannotDeleteImagePyramid, dataset.Datasource.Alias, dataset.Name);
+						Application.ActiveApplication.Output.Output(message);
 					}
 					else
 					{
-						if (dataset2.IsOpen)
+						if (dataset.IsOpen)
 						{
 							continue;
 						}
-						switch (dataset2.Type)
+						switch (dataset.Type)
 						{
 						case DatasetType.Image:
 						{
-							DatasetImage datasetImage = dataset2 as DatasetImage;
+							DatasetImage datasetImage = dataset as DatasetImage;
 							if (!datasetImage.HasPyramid)
 							{
 								continue;
 							}
-							bool flag = datasetImage.RemovePyramid();
-							if (flag)
+							bool removed = datasetImage.RemovePyramid();
+							if (removed)
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.removePyramid);
 							}
@@ -623,18 +623,18 @@ namespace SuperMap.Desktop
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.removePyramid);
 							}
-							OutputRemovePyramidResult(dataset2, flag);
+							OutputRemovePyramidResult(dataset, removed);
 							continue;
 						}
 						case DatasetType.Grid:
 						{
-							DatasetGrid datasetGrid = dataset2 as DatasetGrid;
+							DatasetGrid datasetGrid = dataset as DatasetGrid;
 							if (!datasetGrid.HasPyramid)
 							{
 								continue;
 							}
-							bool flag3 = datasetGrid.RemovePyramid();
-							if (flag3)
+							bool removed = datasetGrid.RemovePyramid();
+							if (removed)
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.removePyramid);
 							}
@@ -642,18 +642,18 @@ namespace SuperMap.Desktop
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.removePyramid);
 							}
-							OutputRemovePyramidResult(dataset2, flag3);
+							OutputRemovePyramidResult(dataset, removed);
 							continue;
 						}
 						case DatasetType.ImageCollection:
 						{
-							DatasetImageCollection datasetImageCollection = dataset2 as DatasetImageCollection;
+							DatasetImageCollection datasetImageCollection = dataset as DatasetImageCollection;
 							if (!datasetImageCollection.HasPyramid)
 							{
 								continue;
 							}
-							bool flag2 = datasetImageCollection.RemovePyramid();
-							if (flag2)
+							bool removed = datasetImageCollection.RemovePyramid();
+							if (removed)
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.removePyramid);
 							}
@@ -661,7 +661,7 @@ namespace SuperMap.Desktop
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.removePyramid);
 							}
-							OutputRemovePyramidResult(dataset2, flag2);
+							OutputRemovePyramidResult(dataset, removed);
 							continue;
 						}
 						case DatasetType.GridCollection:
@@ -669,13 +669,13 @@ namespace SuperMap.Desktop
 						default:
 							continue;
 						}
-						DatasetGridCollection datasetGridCollection = dataset2 as DatasetGridCollection;
+						DatasetGridCollection datasetGridCollection = dataset as DatasetGridCollection;
 						// As in the other branches, a collection with no pyramid is skipped
 						// without a log entry.
 						if (datasetGridCollection.HasPyramid)
 						{
-							bool flag4 = datasetGridCollection.RemovePyramid();
-							if (flag4)
+							bool removed = datasetGridCollection.RemovePyramid();
+							if (removed)
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.removePyramid);
 							}
@@ -683,7 +683,7 @@ namespace SuperMap.Desktop
 							{
 								Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.removePyramid);
 							}
-							OutputRemovePyramidResult(dataset2, flag4);
+							OutputRemovePyramidResult(dataset, removed);
 						}
 					}
 				}
@@ -748,21 +748,21 @@ namespace SuperMap.Desktop
 						string server = dataset.Datasource.ConnectionInfo.Server;
 						if (!server.ToLower().Contains(".img") && !server.ToLower().Contains(".tif") && !server.ToLower().Contains(".tiff"))
 						{
-							string text = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
+							string extension = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
 							string format = DataEditorResources.String_NotSupportPyramid;
 							object arg = dataset.Name;
-							string arg2 = text;
-							string text2 = string.Format(format, arg, arg2);
-							Application.ActiveApplication.Output.Output(text2);
+							string arg2 = extension;
+							string message = string.Format(format, arg, arg2);
+							Application.ActiveApplication.Output.Output(message);
 							continue;
 						}
 					}
 					else if (dataset.Datasource.EngineType != EngineType.ImagePlugins && IsReadOnly(dataset))
 					{
-						string format2 = DataEditorResources.String_Pyramid_UnOperated;
+						string format = DataEditorResources.String_Pyramid_UnOperated;
 						object arg4 = dataset.Name;
-						string text3 = string.Format(format2, arg4);
-						Application.ActiveApplication.Output.Output(text3, InfoType.Success);
+						string message = string.Format(format, arg4);
+						Application.ActiveApplication.Output.Output(message, InfoType.Success);
 						continue;
 					}
 					// Duplicates are detected by reference on the row Tag. Adding the same dataset
@@ -770,52 +770,52 @@ namespace SuperMap.Desktop
 					if (!HasDatasetInGridView(dataset))
 					{
 						int datasetImageIndexByType = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(dataset.Type);
-						Image value = m_datasetImageList.Images[datasetImageIndexByType];
+						Image datasetIcon = m_datasetImageList.Images[datasetImageIndexByType];
 						int datasourceImageIndexByType = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(dataset.Datasource.EngineType);
-						Image value2 = m_datasourceImageList.Images[datasourceImageIndexByType];
+						Image datasourceIcon = m_datasourceImageList.Images[datasourceImageIndexByType];
 						m_dataGridViewDataset.Rows.Add(1);
 						// The type column reads m_imageList by the DatasetType name, so its keys
 						// must match the names registered in the constructor.
 						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[0].Value = m_imageList.Images[dataset.Type.ToString()];
 						(m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[1] as DataGridViewImageAndTextCell).StringValue = dataset.Name;
-						(m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[1] as DataGridViewImageAndTextCell).ImageValue = value;
+						(m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[1] as DataGridViewImageAndTextCell).ImageValue = datasetIcon;
 						(m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[2] as DataGridViewImageAndTextCell).StringValue = dataset.Datasource.Alias;
-						(m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[2] as DataGridViewImageAndTextCell).ImageValue = value2;
+						(m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[2] as DataGridViewImageAndTextCell).ImageValue = datasourceIcon;
 						// Every row's Tag holds its Dataset; the build, remove and enable logic
 						// all cast Tag back and assume it is set.
 						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Tag = dataset;
-						bool flag = false;
+						bool hasPyramid = false;
 						// Collections have no single width or height here, so their size cells
 						// show 0.
-						int value3 = 0;
-						int value4 = 0;
+						int width = 0;
+						int height = 0;
 						if (dataset is DatasetImage)
 						{
 							DatasetImage datasetImage = dataset as DatasetImage;
-							flag = datasetImage.HasPyramid;
-							value3 = datasetImage.Width;
-							value4 = datasetImage.Height;
+							hasPyramid = datasetImage.HasPyramid;
+							width = datasetImage.Width;
+							height = datasetImage.Height;
 						}
 						else if (dataset is DatasetGrid)
 						{
 							DatasetGrid datasetGrid = dataset as DatasetGrid;
-							flag = datasetGrid.HasPyramid;
-							value3 = datasetGrid.Width;
-							value4 = datasetGrid.Height;
+							hasPyramid = datasetGrid.HasPyramid;
+							width = datasetGrid.Width;
+							height = datasetGrid.Height;
 						}
 						else if (dataset is DatasetImageCollection)
 						{
 							DatasetImageCollection datasetImageCollection = dataset as DatasetImageCollection;
-							flag = datasetImageCollection.HasPyramid;
+							hasPyramid = datasetImageCollection.HasPyramid;
 						}
 						else if (dataset is DatasetGridCollection)
 						{
 							DatasetGridCollection datasetGridCollection = dataset as DatasetGridCollection;
-							flag = datasetGridCollection.HasPyramid;
+							hasPyramid = datasetGridCollection.HasPyramid;
 						}
-						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[3].Value = (flag ? DataEditorResources.String_FormDatasetPyramidManager_HasPyramid : DataEditorResources.String_FormDatasetPyramidManager_NotHasPyramid);
-						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[4].Value = value3;
-						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[5].Value = value4;
+						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[3].Value = (hasPyramid ? DataEditorResources.String_FormDatasetPyramidManager_HasPyramid : DataEditorResources.String_FormDatasetPyramidManager_NotHasPyramid);
+						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[4].Value = width;
+						m_dataGridViewDataset.Rows[m_dataGridViewDataset.Rows.Count - 1].Cells[5].Value = height;
 					}
 				}
 				SetButtonEnable();
@@ -865,32 +865,32 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				// num counts rows whose dataset already has a pyramid; the two action buttons are
+				// pyramidCount counts rows whose dataset already has a pyramid; the two action buttons are
 				// driven from that count.
-				int num = 0;
+				int pyramidCount = 0;
 				foreach (DataGridViewRow row in m_dataGridViewDataset.Rows)
 				{
 					Dataset dataset = row.Tag as Dataset;
 					if (dataset.Type == DatasetType.Image)
 					{
-						num += Convert.ToInt32((dataset as DatasetImage).HasPyramid);
+						pyramidCount += Convert.ToInt32((dataset as DatasetImage).HasPyramid);
 					}
 					else if (dataset.Type == DatasetType.Grid)
 					{
-						num += Convert.ToInt32((dataset as DatasetGrid).HasPyramid);
+						pyramidCount += Convert.ToInt32((dataset as DatasetGrid).HasPyramid);
 					}
 					else if (dataset.Type == DatasetType.ImageCollection)
 					{
-						num += Convert.ToInt32((dataset as DatasetImageCollection).HasPyramid);
+						pyramidCount += Convert.ToInt32((dataset as DatasetImageCollection).HasPyramid);
 					}
 					else if (dataset.Type == DatasetType.GridCollection)
 					{
-						num += Convert.ToInt32((dataset as DatasetGridCollection).HasPyramid);
+						pyramidCount += Convert.ToInt32((dataset as DatasetGridCollection).HasPyramid);
 					}
 				}
 				// Build is disabled only when every row has a pyramid. An empty grid gives 0 == 0,
 				// so Build is disabled when there are no rows.
-				if (num == m_dataGridViewDataset.Rows.Count)
+				if (pyramidCount == m_dataGridViewDataset.Rows.Count)
 				{
 					m_buttonBuildPyramid.Enabled = false;
 				}
@@ -899,7 +899,7 @@ namespace SuperMap.Desktop
 					m_buttonBuildPyramid.Enabled = true;
 				}
 				// Remove needs at least one row that has a pyramid.
-				if (num > 0)
+				if (pyramidCount > 0)
 				{
 					m_buttonRemovePyramid.Enabled = true;
 				}
@@ -916,18 +916,18 @@ namespace SuperMap.Desktop
 					m_toolStripButtonRemove.Enabled = false;
 				}
 				// If every row comes from an image-plugin datasource, or the grid is empty, Remove
-				// is disabled even when num is above zero, because plugin pyramids are never
+				// is disabled even when pyramidCount is above zero, because plugin pyramids are never
 				// removed.
-				bool flag = true;
+				bool allFromImagePlugins = true;
 				foreach (DataGridViewRow row in m_dataGridViewDataset.Rows)
 				{
-					Dataset dataset2 = row.Tag as Dataset;
-					if (dataset2 != null && dataset2.Datasource.ConnectionInfo.EngineType != EngineType.ImagePlugins)
+					Dataset dataset = row.Tag as Dataset;
+					if (dataset != null && dataset.Datasource.ConnectionInfo.EngineType != EngineType.ImagePlugins)
 					{
-						flag = false;
+						allFromImagePlugins = false;
 					}
 				}
-				if (flag)
+				if (allFromImagePlugins)
 				{
 					m_buttonRemovePyramid.Enabled = false;
 				}
