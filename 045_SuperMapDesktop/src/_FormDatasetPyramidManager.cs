@@ -287,9 +287,7 @@ namespace SuperMap.Desktop
 									// With "D:\a.b\c.png" that gives "b\c.png", not "png".
 									string extension = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
 									string format = DataEditorResources.String_NotSupportPyramid;
-									object arg8 = datasetEntry.Name;
-									string arg7 = extension;
-									string message = string.Format(format, arg8, arg7);
+									string message = string.Format(format, datasetEntry.Name, extension);
 									Application.ActiveApplication.Output.Output(message);
 								}
 								else
@@ -323,9 +321,7 @@ namespace SuperMap.Desktop
 								{
 									string extension = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
 									string format = DataEditorResources.String_NotSupportPyramid;
-									object arg4 = datasetEntry.Name;
-									string arg3 = extension;
-									string message = string.Format(format, arg4, arg3);
+									string message = string.Format(format, datasetEntry.Name, extension);
 									Application.ActiveApplication.Output.Output(message);
 								}
 								else
@@ -750,9 +746,7 @@ namespace SuperMap.Desktop
 						{
 							string extension = server.Substring(server.IndexOf(".") + 1, server.Length - server.IndexOf(".") - 1);
 							string format = DataEditorResources.String_NotSupportPyramid;
-							object arg = dataset.Name;
-							string arg2 = extension;
-							string message = string.Format(format, arg, arg2);
+							string message = string.Format(format, dataset.Name, extension);
 							Application.ActiveApplication.Output.Output(message);
 							continue;
 						}
@@ -760,8 +754,7 @@ namespace SuperMap.Desktop
 					else if (dataset.Datasource.EngineType != EngineType.ImagePlugins && IsReadOnly(dataset))
 					{
 						string format = DataEditorResources.String_Pyramid_UnOperated;
-						object arg4 = dataset.Name;
-						string message = string.Format(format, arg4);
+						string message = string.Format(format, dataset.Name);
 						Application.ActiveApplication.Output.Output(message, InfoType.Success);
 						continue;
 					}
