@@ -34,23 +34,23 @@ namespace SuperMap.IS.JavaScript
 			{
 				return null;
 			}
-			Style object2 = new Style();
-			object2.brushBackColor = objectR.BrushBackColor;
-			object2.brushBackTransparent = objectR.BrushBackTransparent;
-			object2.brushColor = objectR.BrushColor;
-			object2.brushGradientAngle = objectR.BrushGradientAngle;
-			object2.brushGradientCenterOffsetX = objectR.BrushGradientCenterOffsetX;
-			object2.brushGradientCenterOffsetY = objectR.BrushGradientCenterOffsetY;
-			object2.brushGradientMode = (int)objectR.BrushGradientMode;
-			object2.brushOpaqueRate = objectR.BrushOpaqueRate;
-			object2.brushStyle = objectR.BrushStyle;
-			object2.penColor = objectR.PenColor;
-			object2.penStyle = objectR.PenStyle;
-			object2.penWidth = objectR.PenWidth;
-			object2.symbolRotation = objectR.SymbolRotation;
-			object2.symbolSize = objectR.SymbolSize;
-			object2.symbolStyle = objectR.SymbolStyle;
-			return object2;
+			Style objectJ = new Style();
+			objectJ.brushBackColor = objectR.BrushBackColor;
+			objectJ.brushBackTransparent = objectR.BrushBackTransparent;
+			objectJ.brushColor = objectR.BrushColor;
+			objectJ.brushGradientAngle = objectR.BrushGradientAngle;
+			objectJ.brushGradientCenterOffsetX = objectR.BrushGradientCenterOffsetX;
+			objectJ.brushGradientCenterOffsetY = objectR.BrushGradientCenterOffsetY;
+			objectJ.brushGradientMode = (int)objectR.BrushGradientMode;
+			objectJ.brushOpaqueRate = objectR.BrushOpaqueRate;
+			objectJ.brushStyle = objectR.BrushStyle;
+			objectJ.penColor = objectR.PenColor;
+			objectJ.penStyle = objectR.PenStyle;
+			objectJ.penWidth = objectR.PenWidth;
+			objectJ.symbolRotation = objectR.SymbolRotation;
+			objectJ.symbolSize = objectR.SymbolSize;
+			objectJ.symbolStyle = objectR.SymbolStyle;
+			return objectJ;
 		}
 
 		/// <summary>
@@ -63,23 +63,23 @@ namespace SuperMap.IS.JavaScript
 			{
 				return null;
 			}
-			SuperMap.IS.Utility.Style object2 = new SuperMap.IS.Utility.Style();
-			object2.BrushBackColor = objectJ.brushBackColor;
-			object2.BrushBackTransparent = objectJ.brushBackTransparent;
-			object2.BrushColor = objectJ.brushColor;
-			object2.BrushGradientAngle = objectJ.brushGradientAngle;
-			object2.BrushGradientCenterOffsetX = objectJ.brushGradientCenterOffsetX;
-			object2.BrushGradientCenterOffsetY = objectJ.brushGradientCenterOffsetY;
-			object2.BrushGradientMode = (BrushGradientMode)objectJ.brushGradientMode;
-			object2.BrushOpaqueRate = objectJ.brushOpaqueRate;
-			object2.BrushStyle = objectJ.brushStyle;
-			object2.PenColor = objectJ.penColor;
-			object2.PenStyle = objectJ.penStyle;
-			object2.PenWidth = objectJ.penWidth;
-			object2.SymbolRotation = objectJ.symbolRotation;
-			object2.SymbolSize = objectJ.symbolSize;
-			object2.SymbolStyle = objectJ.symbolStyle;
-			return object2;
+			SuperMap.IS.Utility.Style objectR = new SuperMap.IS.Utility.Style();
+			objectR.BrushBackColor = objectJ.brushBackColor;
+			objectR.BrushBackTransparent = objectJ.brushBackTransparent;
+			objectR.BrushColor = objectJ.brushColor;
+			objectR.BrushGradientAngle = objectJ.brushGradientAngle;
+			objectR.BrushGradientCenterOffsetX = objectJ.brushGradientCenterOffsetX;
+			objectR.BrushGradientCenterOffsetY = objectJ.brushGradientCenterOffsetY;
+			objectR.BrushGradientMode = (BrushGradientMode)objectJ.brushGradientMode;
+			objectR.BrushOpaqueRate = objectJ.brushOpaqueRate;
+			objectR.BrushStyle = objectJ.brushStyle;
+			objectR.PenColor = objectJ.penColor;
+			objectR.PenStyle = objectJ.penStyle;
+			objectR.PenWidth = objectJ.penWidth;
+			objectR.SymbolRotation = objectJ.symbolRotation;
+			objectR.SymbolSize = objectJ.symbolSize;
+			objectR.SymbolStyle = objectJ.symbolStyle;
+			return objectR;
 		}
 	}
 }

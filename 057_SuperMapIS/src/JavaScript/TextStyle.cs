@@ -42,33 +42,33 @@ namespace SuperMap.IS.JavaScript
 		/// </summary>
 		public static TextStyle ConvertFrom( SuperMap.IS.Utility.TextStyle objectR )
 		{
-			TextStyle object2 =null;
+			TextStyle objectJ =null;
 			if(objectR != null)
 			{
-				object2 = new TextStyle();
+				objectJ = new TextStyle();
 				// Cast to int here and cast back to TextAlign in ConvertTo, so any stored
 				// numbering must stay stable.
-				object2.align = (int)objectR.Align;
-				object2.bgColor = objectR.BgColor;
-				object2.color = objectR.Color;
+				objectJ.align = (int)objectR.Align;
+				objectJ.bgColor = objectR.BgColor;
+				objectJ.color = objectR.Color;
 				
 
-				object2.fixedSize = objectR.FixedSize;
-				object2.fixedTextSize = objectR.FixedTextSize;
-				object2.fontHeight = objectR.FontHeight;
-				object2.fontWidth = objectR.FontWidth;
-				object2.fontName = objectR.FontName;
-				object2.bold = objectR.Bold;
-				object2.italic = objectR.Italic;
-				object2.shadow = objectR.Shadow;
-				object2.stroke = objectR.Stroke;
-				object2.outline = objectR.Outline;
-				object2.transparent = objectR.Transparent;
-				object2.underline = objectR.Underline;
-				object2.rotation = objectR.Rotation;
-				object2.italicAngle = objectR.ItalicAngle;
+				objectJ.fixedSize = objectR.FixedSize;
+				objectJ.fixedTextSize = objectR.FixedTextSize;
+				objectJ.fontHeight = objectR.FontHeight;
+				objectJ.fontWidth = objectR.FontWidth;
+				objectJ.fontName = objectR.FontName;
+				objectJ.bold = objectR.Bold;
+				objectJ.italic = objectR.Italic;
+				objectJ.shadow = objectR.Shadow;
+				objectJ.stroke = objectR.Stroke;
+				objectJ.outline = objectR.Outline;
+				objectJ.transparent = objectR.Transparent;
+				objectJ.underline = objectR.Underline;
+				objectJ.rotation = objectR.Rotation;
+				objectJ.italicAngle = objectR.ItalicAngle;
 			}
-			return object2;
+			return objectJ;
 		}
 
 		/// <summary>
@@ -76,30 +76,30 @@ namespace SuperMap.IS.JavaScript
 		/// </summary>
 		public static SuperMap.IS.Utility.TextStyle ConvertTo( TextStyle objectJ )
 		{
-			SuperMap.IS.Utility.TextStyle object2 =null;
+			SuperMap.IS.Utility.TextStyle objectR =null;
 			if(objectJ != null)
 			{
-				object2 = new SuperMap.IS.Utility.TextStyle();
-				object2.Align = (TextAlign)objectJ.align;
-				object2.BgColor = objectJ.bgColor;
-				object2.Color = objectJ.color;
+				objectR = new SuperMap.IS.Utility.TextStyle();
+				objectR.Align = (TextAlign)objectJ.align;
+				objectR.BgColor = objectJ.bgColor;
+				objectR.Color = objectJ.color;
 				
-				object2.FixedSize = objectJ.fixedSize;
-				object2.FixedTextSize = objectJ.fixedTextSize;
-				object2.FontHeight = objectJ.fontHeight;
-				object2.FontWidth = objectJ.fontWidth;
-				object2.FontName = objectJ.fontName;
-				object2.Bold = objectJ.bold;
-				object2.Italic = objectJ.italic;
-				object2.Shadow = objectJ.shadow;
-				object2.Stroke = objectJ.stroke;
-				object2.Outline = objectJ.outline;
-				object2.Transparent = objectJ.transparent;
-				object2.Underline = objectJ.underline;
-				object2.Rotation = objectJ.rotation;
-				object2.ItalicAngle = objectJ.italicAngle;
+				objectR.FixedSize = objectJ.fixedSize;
+				objectR.FixedTextSize = objectJ.fixedTextSize;
+				objectR.FontHeight = objectJ.fontHeight;
+				objectR.FontWidth = objectJ.fontWidth;
+				objectR.FontName = objectJ.fontName;
+				objectR.Bold = objectJ.bold;
+				objectR.Italic = objectJ.italic;
+				objectR.Shadow = objectJ.shadow;
+				objectR.Stroke = objectJ.stroke;
+				objectR.Outline = objectJ.outline;
+				objectR.Transparent = objectJ.transparent;
+				objectR.Underline = objectJ.underline;
+				objectR.Rotation = objectJ.rotation;
+				objectR.ItalicAngle = objectJ.italicAngle;
 			}
-			return object2;
+			return objectR;
 		}
 	}
 }
