@@ -592,7 +592,7 @@ namespace SuperMap.Desktop
                                 this.m_elementCurrents.GridValuesInfo.Clear();
                                 foreach (double val in this.m_elementSources.GridValuesInfo.Keys)
                                 {
-                                    double valountLog = (double)val;
+                                    double valountLog = val;
 
                                     // IsSupportFunctionChange has already rejected grids whose
                                     // minimum is 0 or below, so Log sees only positive keys. Two
@@ -611,7 +611,7 @@ namespace SuperMap.Desktop
                                 this.m_elementCurrents.GridValuesInfo.Clear();
                                 foreach (double val in this.m_elementSources.GridValuesInfo.Keys)
                                 {
-                                    double valountArcsin = (double)val;
+                                    double valountArcsin = val;
 
                                     // Keys outside [-1, 1] are refused earlier; Asin would give
                                     // NaN for them.
@@ -934,7 +934,7 @@ namespace SuperMap.Desktop
                                 this.m_elementCurrents.GridValuesInfo.Clear();
                                 foreach (double val in this.m_elementSources.GridValuesInfo.Keys)
                                 {
-                                    double valountLog = (double)val;
+                                    double valountLog = val;
 
                                     double valLog = Math.Log(valountLog);
 
@@ -950,7 +950,7 @@ namespace SuperMap.Desktop
                                 this.m_elementCurrents.GridValuesInfo.Clear();
                                 foreach (double val in this.m_elementSources.GridValuesInfo.Keys)
                                 {
-                                    double valountArcsin = (double)val;
+                                    double valountArcsin = val;
 
                                     double valArcsin = Math.Asin(valountArcsin);
 

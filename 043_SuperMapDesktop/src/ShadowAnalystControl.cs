@@ -274,7 +274,7 @@ namespace SuperMap.Desktop
 								// interval above it is flagged.
 								double maxValue = (m_dateTimePickerEndTime.Value - m_dateTimePickerStartTime.Value).TotalMinutes;
 								//设置错误提示
-								if ((double)this.m_numericUpDownInterval.Value > (double)maxValue)
+								if ((double)this.m_numericUpDownInterval.Value > maxValue)
 								{
 									string errorInfo = this.GetErrorInfo(TextBoxNumeric.ErrorType.MoreThanMax, RangeType.MinExclusive, "0", maxValue.ToString());
 									this.m_errorProviderInterval.SetIconAlignment(this.m_numericUpDownInterval, ErrorIconAlignment.MiddleLeft);
@@ -354,7 +354,7 @@ namespace SuperMap.Desktop
 					{
 						double maxValue = (m_dateTimePickerEndTime.Value - m_dateTimePickerStartTime.Value).TotalMinutes;
 						//设置错误提示
-						if ((double)this.m_numericUpDownInterval.Value > (double)maxValue)
+						if ((double)this.m_numericUpDownInterval.Value > maxValue)
 						{
 							string errorInfo = this.GetErrorInfo(TextBoxNumeric.ErrorType.MoreThanMax, RangeType.None, "0", maxValue.ToString());
 							this.m_errorProviderInterval.SetIconAlignment(this.m_numericUpDownInterval, ErrorIconAlignment.MiddleLeft);
@@ -406,7 +406,7 @@ namespace SuperMap.Desktop
 					{
 						double maxValue = (m_dateTimePickerEndTime.Value - m_dateTimePickerStartTime.Value).TotalMinutes;
 						//设置错误提示
-						if ((double)this.m_numericUpDownInterval.Value > (double)maxValue)
+						if ((double)this.m_numericUpDownInterval.Value > maxValue)
 						{
 							string errorInfo = this.GetErrorInfo(TextBoxNumeric.ErrorType.MoreThanMax, RangeType.None, "0", maxValue.ToString());
 							this.m_errorProviderInterval.SetIconAlignment(this.m_numericUpDownInterval, ErrorIconAlignment.MiddleLeft);
@@ -441,7 +441,7 @@ namespace SuperMap.Desktop
 				{
 					double maxValue = (m_dateTimePickerEndTime.Value - m_dateTimePickerStartTime.Value).TotalMinutes;
 					//设置错误提示
-					if ((double)this.m_numericUpDownInterval.Value > (double)maxValue)
+					if ((double)this.m_numericUpDownInterval.Value > maxValue)
 					{
 						string errorInfo = this.GetErrorInfo(TextBoxNumeric.ErrorType.MoreThanMax, RangeType.None, "0", maxValue.ToString());
 						this.m_errorProviderInterval.SetIconAlignment(this.m_numericUpDownInterval, ErrorIconAlignment.MiddleLeft);

@@ -508,12 +508,12 @@ namespace SuperMap.Desktop
                             // The target volume comes from the text box, whose minimum is 0 and
                             // initial value is 1. CheckButtonEnable also requires it to be above 0
                             // before OK can be pressed.
-                            altitude = CalculationTerrain.CutFill(this.m_datasetGrid, (double) this.m_textBoxNumericVolume.Value, ifCut, cutFillGeometry);
+                            altitude = CalculationTerrain.CutFill(this.m_datasetGrid, this.m_textBoxNumericVolume.Value, ifCut, cutFillGeometry);
                         }
                     }
                     else
                     {
-                        altitude = CalculationTerrain.CutFill(this.m_datasetGrid, (double) this.m_textBoxNumericVolume.Value, ifCut);
+                        altitude = CalculationTerrain.CutFill(this.m_datasetGrid, this.m_textBoxNumericVolume.Value, ifCut);
                     }
                     // The "r" (round-trip) format prints the level with enough digits to parse
                     // back to the same double.
