@@ -1279,8 +1279,8 @@ namespace SuperMap.IS.GSQLTypes
 		public virtual MapCoord toMapCoord()
 		{
 			MapCoord mapCoord = new MapCoord();
-			mapCoord.X = (double) x;
-			mapCoord.Y = (double) y;
+			mapCoord.X = x;
+			mapCoord.Y = y;
 			return mapCoord;
 		}
 
