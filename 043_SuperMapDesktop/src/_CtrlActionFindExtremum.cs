@@ -117,8 +117,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
-            return flag;
+            return false;
         }
     }
 }
