@@ -27,8 +27,7 @@ namespace SuperMap.Desktop
 
         public override bool Initialize()
         {
-            bool flag = true;
-            return flag;
+            return true;
         }
     }
 }
