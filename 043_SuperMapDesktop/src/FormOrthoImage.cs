@@ -366,12 +366,12 @@ namespace SuperMap.Desktop
             this.m_comboBoxSourceDataset.DatasetTypes = new SuperMap.Data.DatasetType[] { SuperMap.Data.DatasetType.Grid };
             this.m_comboBoxSourceDataset.Datasource = this.m_comboBoxSourceDatasource.SelectedDatasource;
             SuperMap.Data.DatasetGrid selectedDataset = this.m_comboBoxSourceDataset.SelectedDataset as SuperMap.Data.DatasetGrid;
-            this.m_colors = new ColorValueCollection(0x20);
+            this.m_colors = new ColorValueCollection(m_defaultColorCount);
             List<ColorScheme> allColorSchemes = ComboBoxColorScheme.GetAllColorSchemes();
             // If the "DefaultGrid" scheme is not found and the lookup returns a negative index,
             // this falls back to the first scheme.
             int index = Math.Max(ColorSchemeManager.Manager.GetColorSchemeIndexByName("DefaultGrid"), 0);
-            SuperMap.Data.Colors colorsFromType = allColorSchemes[index].MakeColors(0x20);
+            SuperMap.Data.Colors colorsFromType = allColorSchemes[index].MakeColors(m_defaultColorCount);
             // Fallback value range used when no grid is selected: from -12000 up to 8844.
             double maxValue = 8844.0;
             double minValue = -12000.0;
@@ -380,7 +380,7 @@ namespace SuperMap.Desktop
                 maxValue = selectedDataset.MaxValue;
                 minValue = selectedDataset.MinValue;
             }
-            for (int i = 0; i < 0x20; i++)
+            for (int i = 0; i < m_defaultColorCount; i++)
             {
                 // Spreads the 32 values evenly from min to max over 31 steps. With the fallback
                 // range, step = 20844 / 31 ≈ 672.39, so entry 0 is -12000 and entry 31 is 8844.
