@@ -30,15 +30,15 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
-                flag = Application.ActiveApplication.Workspace.Datasources.Count > 0;
+                enable = Application.ActiveApplication.Workspace.Datasources.Count > 0;
             }
             catch
             {
             }
-            return flag;
+            return enable;
         }
     }
 }

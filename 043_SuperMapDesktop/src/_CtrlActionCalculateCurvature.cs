@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 // Checking the active selection first skips the scan of the workspace in the
@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
                         {
                             if (dataset.Type == DatasetType.Grid)
                             {
-                                flag = true;
+                                enable = true;
                                 break;
                             }
                         }
@@ -59,14 +59,14 @@ namespace SuperMap.Desktop
                         {
                             if (dataset2.Type == DatasetType.Grid)
                             {
-                                flag = true;
+                                enable = true;
                                 break;
                             }
                         }
                     }
                     // The inner break leaves only the dataset loop, so this stops the data source
                     // loop as soon as a grid is found.
-                    if (flag)
+                    if (enable)
                     {
                         break;
                     }
@@ -75,7 +75,7 @@ namespace SuperMap.Desktop
             catch
             {
             }
-            return flag;
+            return enable;
         }
     }
 }

@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 // The command is disabled when the active form is not a map window, so Run can
@@ -72,7 +72,7 @@ namespace SuperMap.Desktop
                     {
                         if ((layer.Dataset is DatasetGrid) && layer.IsVisible)
                         {
-                            flag = true;
+                            enable = true;
                             break;
                         }
                     }
@@ -81,7 +81,7 @@ namespace SuperMap.Desktop
             catch
             {
             }
-            return flag;
+            return enable;
         }
     }
 }

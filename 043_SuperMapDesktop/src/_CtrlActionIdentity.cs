@@ -29,7 +29,7 @@ namespace SuperMap.Desktop
 
 		public override bool Enable()
 		{
-			bool flag = false;
+			bool enable = false;
 			try
 			{
 				// Stops at the first writable, connected source; an empty workspace or any
@@ -38,7 +38,7 @@ namespace SuperMap.Desktop
 				{
 					if (!Application.ActiveApplication.Workspace.Datasources[i].IsReadOnly && Application.ActiveApplication.Workspace.Datasources[i].IsConnected)
 					{
-						flag = true;
+						enable = true;
 						break;
 					}
 				}
@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
 			catch
 			{
 			}
-			return flag;
+			return enable;
 		}
     }
 }

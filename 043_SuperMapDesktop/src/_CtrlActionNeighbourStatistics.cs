@@ -33,17 +33,17 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 // Enabled when any datasource is open, whether or not it is connected or writable,
                 // unlike the union command.
-                flag = Application.ActiveApplication.Workspace.Datasources.Count > 0;
+                enable = Application.ActiveApplication.Workspace.Datasources.Count > 0;
             }
             catch
             {
             }
-            return flag;
+            return enable;
         }
     }
 }

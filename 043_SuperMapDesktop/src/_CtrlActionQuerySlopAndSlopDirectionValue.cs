@@ -468,16 +468,16 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override bool Enable()
         {
-            bool flag = false;
-            // The map branch overwrites flag, so with both a scene and a map the result reflects
+            bool enable = false;
+            // The map branch overwrites enable, so with both a scene and a map the result reflects
             // only the map's layers.
             if (null != formscene)
             {
                 Layer3Ds layers = formscene.SceneControl.Scene.Layers;
                 for (int i = 0; i < layers.Count; i++)
                 {
-                    flag = IsLayer3DAvailable(layers[i]);
-                    if (flag)
+                    enable = IsLayer3DAvailable(layers[i]);
+                    if (enable)
                     {
                         break;
                     }
@@ -488,14 +488,14 @@ namespace SuperMap.Desktop
                 List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
                 for (int i = 0; i < layers.Count; i++)
                 {
-                    flag = IsLayerAvailable(layers[i]);
-                    if (flag)
+                    enable = IsLayerAvailable(layers[i]);
+                    if (enable)
                     {
                         break;
                     }
                 }
             }
-            return flag;
+            return enable;
         }
 
         /// <summary>

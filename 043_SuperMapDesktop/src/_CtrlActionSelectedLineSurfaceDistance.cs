@@ -214,7 +214,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 IFormMap activeForm = Application.ActiveForm as IFormMap;
@@ -225,7 +225,7 @@ namespace SuperMap.Desktop
                     {
                         if ((layer.Dataset is DatasetGrid) && layer.IsVisible)
                         {
-                            flag = true;
+                            enable = true;
                             break;
                         }
                     }
@@ -235,7 +235,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(exception, InfoType.Fatal, FunctionID.SurfaceAnalyst);
             }
-            return flag;
+            return enable;
         }
 
         public override CheckState Check()

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 SuperMap.Data.Datasources datasources = Application.ActiveApplication.Workspace.Datasources;
@@ -40,7 +40,7 @@ namespace SuperMap.Desktop
                 {
                     if (!datasource.IsReadOnly)
                     {
-                        flag = true;
+                        enable = true;
                     }
                 }
             }
@@ -50,7 +50,7 @@ namespace SuperMap.Desktop
                 // instead of being silently swallowed.
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
-            return flag;
+            return enable;
         }
     }
 }

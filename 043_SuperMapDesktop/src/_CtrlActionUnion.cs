@@ -31,7 +31,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 // Enabled as soon as one datasource is both connected and writable. No
@@ -40,7 +40,7 @@ namespace SuperMap.Desktop
                 {
                     if (!(Application.ActiveApplication.Workspace.Datasources[i].IsReadOnly || !Application.ActiveApplication.Workspace.Datasources[i].IsConnected))
                     {
-                        flag = true;
+                        enable = true;
                         break;
                     }
                 }
@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
             catch
             {
             }
-            return flag;
+            return enable;
         }
     }
 }

@@ -30,14 +30,14 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool flag = false;
+            bool enable = false;
             try
             {
                 for (int i = 0; i < Application.ActiveApplication.Workspace.Datasources.Count; i++)
                 {
                     if (!Application.ActiveApplication.Workspace.Datasources[i].IsReadOnly && Application.ActiveApplication.Workspace.Datasources[i].IsConnected)
                     {
-                        flag = true;
+                        enable = true;
                         break;
                     }
                 }
@@ -45,7 +45,7 @@ namespace SuperMap.Desktop
             catch
             {
             }
-            return flag;
+            return enable;
         }
     }
 }
