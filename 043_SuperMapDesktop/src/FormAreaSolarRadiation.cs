@@ -236,11 +236,11 @@ namespace SuperMap.Desktop
             {
                 if (this.m_CheckBoxDurationDataset.Checked)
                 {
-                    string text = this.m_TextBoxDurationDataset.Text;
+                    string datasetName = this.m_TextBoxDurationDataset.Text;
                     // A duration name is rejected if the datasource refuses it or if it equals any
                     // other result name, even one whose checkbox is unchecked.
-                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(text)
-                        || text.Equals(this.m_TextBoxDiffuseDataset.Text) || text.Equals(this.m_TextBoxDirectDataset.Text) || text.Equals(this.m_TextBoxTotalDataset.Text))
+                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(datasetName)
+                        || datasetName.Equals(this.m_TextBoxDiffuseDataset.Text) || datasetName.Equals(this.m_TextBoxDirectDataset.Text) || datasetName.Equals(this.m_TextBoxTotalDataset.Text))
                     {
                         this.m_errorProviderDurationDataset.SetError(this.m_TextBoxDurationDataset, SpatialAnalystResources.String_ResultDatasetName_Illegal);
                         this.m_errorProviderDurationDataset.SetIconAlignment(this.m_TextBoxDurationDataset, ErrorIconAlignment.MiddleLeft);
@@ -264,10 +264,10 @@ namespace SuperMap.Desktop
             {
                 if (this.m_CheckBoxDirectDataset.Checked)
                 {
-                    string text = this.m_TextBoxDirectDataset.Text;
+                    string datasetName = this.m_TextBoxDirectDataset.Text;
 
-                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(text) || 
-                        text.Equals(this.m_TextBoxDurationDataset.Text) || text.Equals(this.m_TextBoxDiffuseDataset.Text) || text.Equals(this.m_TextBoxTotalDataset.Text))
+                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(datasetName) || 
+                        datasetName.Equals(this.m_TextBoxDurationDataset.Text) || datasetName.Equals(this.m_TextBoxDiffuseDataset.Text) || datasetName.Equals(this.m_TextBoxTotalDataset.Text))
                     {
                         this.m_errorProviderDirectDataset.SetError(this.m_TextBoxDirectDataset, SpatialAnalystResources.String_ResultDatasetName_Illegal);
                         this.m_errorProviderDirectDataset.SetIconAlignment(this.m_TextBoxDirectDataset, ErrorIconAlignment.MiddleLeft);
@@ -291,9 +291,9 @@ namespace SuperMap.Desktop
             {
                 if (this.m_CheckBoxDiffuseDataset.Checked)
                 {
-                    string text = this.m_TextBoxDiffuseDataset.Text;
-                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(text) ||
-                        text.Equals(this.m_TextBoxDirectDataset.Text) || text.Equals(this.m_TextBoxDurationDataset.Text) || text.Equals(this.m_TextBoxTotalDataset.Text))
+                    string datasetName = this.m_TextBoxDiffuseDataset.Text;
+                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(datasetName) ||
+                        datasetName.Equals(this.m_TextBoxDirectDataset.Text) || datasetName.Equals(this.m_TextBoxDurationDataset.Text) || datasetName.Equals(this.m_TextBoxTotalDataset.Text))
                     {
                         this.m_errorProviderDiffuseDataset.SetError(this.m_TextBoxDiffuseDataset, SpatialAnalystResources.String_ResultDatasetName_Illegal);
                         this.m_errorProviderDiffuseDataset.SetIconAlignment(this.m_TextBoxDiffuseDataset, ErrorIconAlignment.MiddleLeft);
@@ -319,13 +319,13 @@ namespace SuperMap.Desktop
                 // no Datasets to check against.
                 if (this.m_comboBoxResultDatasource.Items.Count > 0)
                 {
-                    string text = this.m_TextBoxTotalDataset.Text;
+                    string datasetName = this.m_TextBoxTotalDataset.Text;
                     // Unlike the optional outputs, the total name is compared only with the
                     // optional names that are currently checked.
-                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(text) || 
-                        (this.m_CheckBoxDirectDataset.Checked && text.Equals(this.m_TextBoxDirectDataset.Text) || 
-                        this.m_CheckBoxDiffuseDataset.Checked && text.Equals(this.m_TextBoxDiffuseDataset.Text) ||
-                        this.m_CheckBoxDurationDataset.Checked && text.Equals(this.m_TextBoxDurationDataset.Text)))
+                    if (!this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(datasetName) || 
+                        (this.m_CheckBoxDirectDataset.Checked && datasetName.Equals(this.m_TextBoxDirectDataset.Text) || 
+                        this.m_CheckBoxDiffuseDataset.Checked && datasetName.Equals(this.m_TextBoxDiffuseDataset.Text) ||
+                        this.m_CheckBoxDurationDataset.Checked && datasetName.Equals(this.m_TextBoxDurationDataset.Text)))
                     {
                         this.m_errorProviderTotalDataset.SetError(this.m_TextBoxTotalDataset, SpatialAnalystResources.String_ResultDatasetName_Illegal);
                         this.m_errorProviderTotalDataset.SetIconAlignment(this.m_TextBoxTotalDataset, ErrorIconAlignment.MiddleLeft);
@@ -735,7 +735,7 @@ namespace SuperMap.Desktop
                 }
                 if (this.m_comboBoxResultDatasource.Items.Count > 0)
                 {
-                    bool flag = false;
+                    bool selected = false;
                     // Prefers the first writable active datasource as the result target, falling
                     // back to the first writable one listed.
                     if (SuperMap.Desktop.Application.ActiveDatasources.Length > 0)
@@ -747,12 +747,12 @@ namespace SuperMap.Desktop
                             if (!datasource.IsReadOnly)
                             {
                                 this.m_comboBoxResultDatasource.SelectedDatasource = datasource;
-                                flag = true;
+                                selected = true;
                                 break;
                             }
                         }
                     }
-                    if (!flag)
+                    if (!selected)
                     {
                         this.m_comboBoxResultDatasource.SelectedIndex = 0;
                     }
@@ -805,7 +805,7 @@ namespace SuperMap.Desktop
             {
                 // OK needs a source grid, valid numeric fields, a result datasource, an acceptable
                 // total name and no name error on any of the four boxes.
-                bool flag = this.m_comboBoxSourceDataset.SelectedDataset != null &&
+                bool enabled = this.m_comboBoxSourceDataset.SelectedDataset != null &&
                     this.m_textBoxNumericDayInterval.CurrentErrorType == TextBoxNumeric.ErrorType.None &&
                     this.m_textBoxNumericLatitude.CurrentErrorType == TextBoxNumeric.ErrorType.None &&
                     this.m_textBoxNumericTransmittance.CurrentErrorType == TextBoxNumeric.ErrorType.None &&
@@ -818,17 +818,17 @@ namespace SuperMap.Desktop
                 // Optional names are checked for availability only when their output is requested.
                 if (this.m_CheckBoxDirectDataset.Checked)
                 {
-                    flag = (flag && this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(this.m_TextBoxDirectDataset.Text));
+                    enabled = (enabled && this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(this.m_TextBoxDirectDataset.Text));
                 }
                 if (this.m_CheckBoxDurationDataset.Checked)
                 {
-                    flag = (flag && this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(this.m_TextBoxDurationDataset.Text));
+                    enabled = (enabled && this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(this.m_TextBoxDurationDataset.Text));
                 }
                 if (this.m_CheckBoxDiffuseDataset.Checked)
                 {
-                    flag = (flag && this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(this.m_TextBoxDiffuseDataset.Text));
+                    enabled = (enabled && this.m_comboBoxResultDatasource.SelectedDatasource.Datasets.IsAvailableDatasetName(this.m_TextBoxDiffuseDataset.Text));
                 }
-                this.m_ButtonOk.Enabled = flag;
+                this.m_ButtonOk.Enabled = enabled;
             }
             catch (System.Exception ex)
             {
@@ -845,8 +845,8 @@ namespace SuperMap.Desktop
             {
                 // Converts a clock time to fractional hours, e.g. 13:30 gives 13 + 30/60.0 = 13.5;
                 // seconds are ignored.
-                double num = time.Minute / 60.0;
-                result = (double)time.Hour + num;
+                double fractionOfHour = time.Minute / 60.0;
+                result = (double)time.Hour + fractionOfHour;
             }
             catch (System.Exception ex)
             {

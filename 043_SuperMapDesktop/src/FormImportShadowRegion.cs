@@ -183,8 +183,8 @@ namespace SuperMap.Desktop
                     // match the selection is left as the list set it.
                     for (int i = 1; i < this.m_comboBoxName.Items.Count; i++)
                     {
-                        string str = (this.m_comboBoxName.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxName.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
-                        if (str.Equals("name", StringComparison.CurrentCultureIgnoreCase))
+                        string fieldName = (this.m_comboBoxName.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxName.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
+                        if (fieldName.Equals("name", StringComparison.CurrentCultureIgnoreCase))
                         {
                             this.m_comboBoxName.SelectedIndex = i;
                             break;
@@ -193,8 +193,8 @@ namespace SuperMap.Desktop
                     // Same default matching for minAltitude, maxAltitude and spacing below.
                     for (int i = 1; i < this.m_comboBoxMinAltitude.Items.Count; i++)
                     {
-                        string str = (this.m_comboBoxMinAltitude.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxMinAltitude.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
-                        if (str.Equals("minAltitude", StringComparison.CurrentCultureIgnoreCase))
+                        string fieldName = (this.m_comboBoxMinAltitude.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxMinAltitude.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
+                        if (fieldName.Equals("minAltitude", StringComparison.CurrentCultureIgnoreCase))
                         {
                             this.m_comboBoxMinAltitude.SelectedIndex = i;
                             break;
@@ -202,8 +202,8 @@ namespace SuperMap.Desktop
                     }
                     for (int i = 1; i < this.m_comboBoxMaxAltitude.Items.Count; i++)
                     {
-                        string str = (this.m_comboBoxMaxAltitude.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxMaxAltitude.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
-                        if (str.Equals("maxAltitude", StringComparison.CurrentCultureIgnoreCase))
+                        string fieldName = (this.m_comboBoxMaxAltitude.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxMaxAltitude.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
+                        if (fieldName.Equals("maxAltitude", StringComparison.CurrentCultureIgnoreCase))
                         {
                             this.m_comboBoxMaxAltitude.SelectedIndex = i;
                             break;
@@ -211,8 +211,8 @@ namespace SuperMap.Desktop
                     }
                     for (int i = 1; i < this.m_comboBoxSpacing.Items.Count; i++)
                     {
-                        string str = (this.m_comboBoxSpacing.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxSpacing.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
-                        if (str.Equals("spacing", StringComparison.CurrentCultureIgnoreCase))
+                        string fieldName = (this.m_comboBoxSpacing.Items[i] as ComboBoxItem).Data as FieldInfo == null ? null : ((this.m_comboBoxSpacing.Items[i] as ComboBoxItem).Data as FieldInfo).Name;
+                        if (fieldName.Equals("spacing", StringComparison.CurrentCultureIgnoreCase))
                         {
                             this.m_comboBoxSpacing.SelectedIndex = i;
                             break;

@@ -207,8 +207,8 @@ namespace SuperMap.Desktop
                     double sumValue = 0;
                     foreach (double value in GridValuesInfo.Keys)
                     {
-                        int num = m_gridValuesInfo[value];//获取每一个像元值的个数
-                        sumValue = sumValue + (value * num);
+                        int count = m_gridValuesInfo[value];//获取每一个像元值的个数
+                        sumValue = sumValue + (value * count);
                     }
                     // totalCount is at least 1 here, so this never divides by zero.
                     m_meanValue = sumValue / totalCount;
@@ -226,8 +226,8 @@ namespace SuperMap.Desktop
                         double tempValue = 0;
                         foreach (double value in m_gridValuesInfo.Keys)
                         {
-                            int num = m_gridValuesInfo[value];
-                            for (int i = 0; i < num; i++)
+                            int count = m_gridValuesInfo[value];
+                            for (int i = 0; i < count; i++)
                             {
                                 sumCount++;
                                 if (sumCount == splitCount + 1)
@@ -257,8 +257,8 @@ namespace SuperMap.Desktop
                         int currentCount = 0;
                         foreach (double value in m_gridValuesInfo.Keys)
                         {
-                            int num = m_gridValuesInfo[value];
-                            for (int i = 0; i < num; i++)
+                            int count = m_gridValuesInfo[value];
+                            for (int i = 0; i < count; i++)
                             {
                                 currentCount++;
                                 if (currentCount == firstNumValue)
@@ -287,8 +287,8 @@ namespace SuperMap.Desktop
 
                         foreach (double value in m_gridValuesInfo.Keys)
                         {
-                            int num = m_gridValuesInfo[value];
-                            for (int i = 0; i < num; i++)
+                            int count = m_gridValuesInfo[value];
+                            for (int i = 0; i < count; i++)
                             {
                                 sumCount++;
                                 if (sumCount == median + 1)
@@ -309,8 +309,8 @@ namespace SuperMap.Desktop
                         int currentCount = 0;
                         foreach (double value in m_gridValuesInfo.Keys)
                         {
-                            int num = m_gridValuesInfo[value];
-                            for (int i = 0; i < num; i++)
+                            int count = m_gridValuesInfo[value];
+                            for (int i = 0; i < count; i++)
                             {
                                 currentCount++;
                                 if (currentCount == median)

@@ -320,26 +320,26 @@ namespace SuperMap.Desktop
             {
                 // Validity is checked only against the box values, never against the parameter
                 // object. A null parameter is always invalid.
-                bool flag = false;
+                bool valid = false;
                 if (this.m_interpolationParameter != null)
                 {
                     if (this.m_interpolationParameter.SearchMode == SearchMode.KdTreeFixedRadius)
                     {
                         // KdTreeFixedRadius needs both a positive radius and a positive count.
-                        flag = (this.m_textBoxSearchRadius.Value > 0.0) && (this.m_textBoxExpectedCount.Value > 0.0);
+                        valid = (this.m_textBoxSearchRadius.Value > 0.0) && (this.m_textBoxExpectedCount.Value > 0.0);
                     }
                     else if (this.m_interpolationParameter.SearchMode == SearchMode.QuadTree)
                     {
-                        flag = (this.m_numericTextBoxMaxPointCountInNode.Value > 0.0) && (this.m_numericTextBoxMaxPointCountForInterpolation.Value > 0.0);
+                        valid = (this.m_numericTextBoxMaxPointCountInNode.Value > 0.0) && (this.m_numericTextBoxMaxPointCountForInterpolation.Value > 0.0);
                     }
                     else
                     {
                         // KdTreeFixedCount needs only a positive count, so a radius of 0 is
                         // accepted here.
-                        flag = this.m_textBoxExpectedCount.Value > 0.0;
+                        valid = this.m_textBoxExpectedCount.Value > 0.0;
                     }
                 }
-                return flag;
+                return valid;
             }
         }
 
@@ -459,8 +459,8 @@ namespace SuperMap.Desktop
                 // divided by 5, truncated to a whole number. For bounds of 1000 x 333, 333 / 5 =
                 // 66.6, so the radius becomes 66. If the smaller side is under 5, the radius comes
                 // out 0 and ParameterValid reports false until the user edits it.
-                double num = Math.Min(this.m_interpolationParameter.Bounds.Width, this.m_interpolationParameter.Bounds.Height);
-                this.m_textBoxSearchRadius.Value = (int) (num / 5.0);
+                double shorterSide = Math.Min(this.m_interpolationParameter.Bounds.Width, this.m_interpolationParameter.Bounds.Height);
+                this.m_textBoxSearchRadius.Value = (int) (shorterSide / 5.0);
                 this.m_textBoxExpectedCount.Value = 5.0;
                 // In this mode the count is a minimum expected count, limited to 2 through 12,
                 // with a default of 5.

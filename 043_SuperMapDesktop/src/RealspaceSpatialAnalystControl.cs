@@ -64,21 +64,21 @@ namespace SuperMap.Desktop
         /// </summary>
         public object GetProperty(object classInstance, string propertyName)
         {
-            object obj = null;
+            object value = null;
             try
             {
                 Type type = classInstance.GetType();
                 PropertyInfo property = type.GetProperty(propertyName);
                 if (property != null)
                 {
-                    obj = property.GetValue(classInstance, null);
+                    value = property.GetValue(classInstance, null);
                 }
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return obj;
+            return value;
         }
 
         /// <summary>
@@ -95,10 +95,10 @@ namespace SuperMap.Desktop
                 PropertyInfo property = type.GetProperty(propertyName);
                 if (property != null)
                 {
-                    object obj = property.GetValue(instances[0], null);
+                    object firstValue = property.GetValue(instances[0], null);
                     for (int i = 1; i < instances.Count; i++)
                     {
-                        if (!obj.Equals(property.GetValue(instances[i], null)))
+                        if (!firstValue.Equals(property.GetValue(instances[i], null)))
                         {
                             bIsSame = false;
                             break;

@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
         //检查可查询性
         private bool IsLayer3DAvailable(Layer3D layer)
         {
-            bool flag = false;
+            bool available = false;
 
             try
             {
@@ -88,7 +88,7 @@ namespace SuperMap.Desktop
                     (layer as Layer3DDataset).Dataset.Type == DatasetType.Grid &&
                     !CommonToolkit.DatasourceWrap.IsWebDatasource((layer as Layer3DDataset).Dataset.Datasource.EngineType))
                 {
-                    flag = true;
+                    available = true;
                 }
             }
             catch (Exception ex)
@@ -96,17 +96,17 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
-            return flag;
+            return available;
         }
         private bool IsLayerAvailable(Layer layer)
         {
-            bool flag = false;
+            bool available = false;
             try
             {
                 if (null != layer && null != layer.Dataset && layer.IsVisible &&
                     layer.Dataset.Type == DatasetType.Grid && !CommonToolkit.DatasourceWrap.IsWebDatasource(layer.Dataset.Datasource.EngineType))
                 {
-                    flag = true;
+                    available = true;
                 }
             }
             catch (Exception ex)
@@ -114,7 +114,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
-            return flag;
+            return available;
         }
 
         /// <summary>

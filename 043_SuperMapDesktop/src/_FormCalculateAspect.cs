@@ -357,7 +357,7 @@ namespace SuperMap.Desktop
                 {
                     if (Application.ActiveDatasets.Length > 0)
                     {
-                        bool flag = false;
+                        bool gridSelected = false;
                         for (int i = 0; i < Application.ActiveDatasets.Length; i++)
                         {
                             // The first active grid dataset is preferred. If none is active, the
@@ -367,12 +367,12 @@ namespace SuperMap.Desktop
                                 this.m_comboBoxSourceDataset.SelectedDataset = Application.ActiveDatasets[i];
                                 if (this.m_comboBoxSourceDataset.SelectedIndex != -1)
                                 {
-                                    flag = true;
+                                    gridSelected = true;
                                     break;
                                 }
                             }
                         }
-                        if (!flag)
+                        if (!gridSelected)
                         {
                             this.m_comboBoxSourceDataset.SelectedIndex = 0;
 

@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
             };
             this.m_ButtonSelectGeometry.AddItem(item, new EventHandler(this.selectButton_Click));
             IForm activeForm = Application.ActiveForm;
-            bool flag = false;
+            bool hasRegionLayer = false;
             if (activeForm is IFormMap)
             {
                 IFormMap map = activeForm as IFormMap;
@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
                 {
                     if ((layers[j].Dataset.Type == DatasetType.CAD) || (layers[j].Dataset.Type == DatasetType.Region))
                     {
-                        flag = true;
+                        hasRegionLayer = true;
                         break;
                     }
                 }
@@ -93,24 +93,24 @@ namespace SuperMap.Desktop
             else if (activeForm is IFormScene)
             {
                 IFormScene scene = activeForm as IFormScene;
-                Layer3Ds layers2 = scene.SceneControl.Scene.Layers;
-                for (int k = 0; k < layers2.Count; k++)
+                Layer3Ds layer3Ds = scene.SceneControl.Scene.Layers;
+                for (int k = 0; k < layer3Ds.Count; k++)
                 {
                     // Only dataset-backed 3D layers are checked. Other layer kinds cannot supply a
                     // region.
-                    Layer3DDataset dataset = layers2[k] as Layer3DDataset;
+                    Layer3DDataset dataset = layer3Ds[k] as Layer3DDataset;
                     if (dataset != null)
                     {
                         if ((dataset.Dataset.Type == DatasetType.CAD) || (dataset.Dataset.Type == DatasetType.Region))
                         {
-                            flag = true;
+                            hasRegionLayer = true;
                             break;
                         }
                         continue;
                     }
                 }
             }
-            item.Enabled = flag;
+            item.Enabled = hasRegionLayer;
             ToolStripMenuItem item2 = new ToolStripMenuItem
             {
                 Text = SpatialAnalystResources.String_CutFill_Geometry_DrawGeoRegion

@@ -251,7 +251,7 @@ namespace SuperMap.Desktop
 
         private bool IsAvailableFieldName(TextBox textBox)
         {
-            bool flag = false;
+            bool available = false;
             try
             {
                 // The inner catch swallows any failure from IsSameName or FieldInfo and reports
@@ -265,15 +265,15 @@ namespace SuperMap.Desktop
                         // check as "s", but "sm" and "smX" are rejected.
                         if (textBox.Text.Length >= 2 && textBox.Text.Substring(0, 2).TrimEnd(new char[0]) == "sm")
                         {
-                            flag = false;
+                            available = false;
                         }
                         else
                         {
                             // Building a FieldInfo serves as the name check: if the field library
-                            // throws on this name, the empty catch leaves flag false, so the name
+                            // throws on this name, the empty catch leaves available false, so the name
                             // counts as unavailable.
                             FieldInfo fieldInfo = new FieldInfo(textBox.Text, FieldType.Double);
-                            flag = true;
+                            available = true;
                             fieldInfo.Dispose();
                         }
                     }
@@ -286,38 +286,38 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
-            return flag;
+            return available;
         }
 
         private bool IsSameName(TextBox textBox)
         {
-            bool flag = false;
+            bool isSame = false;
             try
             {
                 // Compares this box with the other three field boxes. A box is never compared with
                 // itself, so its own text does not count as a duplicate.
                 if (!object.ReferenceEquals(textBox, this.m_textBoxFieldAddHeight) && textBox.Text == this.m_textBoxFieldAddHeight.Text)
                 {
-                    flag = true;
+                    isSame = true;
                 }
                 else if (!object.ReferenceEquals(textBox, this.m_textBoxStartAngle) && textBox.Text == this.m_textBoxStartAngle.Text)
                 {
-                    flag = true;
+                    isSame = true;
                 }
                 else if (!object.ReferenceEquals(textBox, this.m_textBoxViewAngle) && textBox.Text == this.m_textBoxViewAngle.Text)
                 {
-                    flag = true;
+                    isSame = true;
                 }
                 else if (!object.ReferenceEquals(textBox, this.m_textBoxViewRadius) && textBox.Text == this.m_textBoxViewRadius.Text)
                 {
-                    flag = true;
+                    isSame = true;
                 }
             }
             catch (Exception exception)
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
-            return flag;
+            return isSame;
         }
         private void m_comboBoxDatasource_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -356,7 +356,7 @@ namespace SuperMap.Desktop
                     DatasetVector datasetVector = this.m_datasource.Datasets.Create(datasetVectorInfo);
                     if (datasetVector != null)
                     {
-                        bool flag = true;
+                        bool fieldsAdded = true;
                         try
                         {
                             // Each field name is passed through GetAvailableFieldName on the new
@@ -375,9 +375,9 @@ namespace SuperMap.Desktop
                         }
                         catch
                         {
-                            flag = false;
+                            fieldsAdded = false;
                         }
-                        if (flag)
+                        if (fieldsAdded)
                         {
                             recordset = datasetVector.GetRecordset(false,CursorType.Dynamic);
                             if (recordset != null)

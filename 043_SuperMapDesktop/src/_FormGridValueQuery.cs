@@ -965,7 +965,7 @@ namespace SuperMap.Desktop
                 if (this.m_dataset != null && this.m_dataGridViewPointInfos.RowCount > 0)
                 {
                     double x = 0, y = 0;
-                    object obj = null;
+                    object cellValue = null;
                     Point pnt = Point.Empty;//栅格坐标
                     Point2D point = Point2D.Empty;//地图坐标
                     // Cells 1, 2 and 3 follow the designer column order of number, X, Y and Z.
@@ -974,19 +974,19 @@ namespace SuperMap.Desktop
                     {
                         //X
                         x = 0;
-                        obj = view.Cells[1].Value;
+                        cellValue = view.Cells[1].Value;
                         // Any row that fails a check gets a message in the Z column instead of a
                         // value, and the loop goes on to the next row. One bad row never stops the
                         // others from being queried.
-                        if (obj == null || !double.TryParse(obj.ToString(), out x))
+                        if (cellValue == null || !double.TryParse(cellValue.ToString(), out x))
                         {
                             view.Cells[3].Value = "X坐标值不合法";
                             continue;
                         }
                         //Y
                         y = 0;
-                        obj = view.Cells[2].Value;
-                        if (obj == null || !double.TryParse(obj.ToString(), out y))
+                        cellValue = view.Cells[2].Value;
+                        if (cellValue == null || !double.TryParse(cellValue.ToString(), out y))
                         {
                             view.Cells[3].Value = "Y坐标值不合法";
                             continue;

@@ -154,10 +154,10 @@ namespace SuperMap.Desktop
             {
                 if (this.m_comboBoxDistance.SelectedIndex == -1)
                 {
-                    string str = m_comboBoxDistance.Text;
-                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(str, FieldType.Double))
+                    string distanceText = m_comboBoxDistance.Text;
+                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(distanceText, FieldType.Double))
                     {
-                        this.m_distance = str;
+                        this.m_distance = distanceText;
                     }
                     else
                     {

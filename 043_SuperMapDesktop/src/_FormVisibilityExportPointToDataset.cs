@@ -324,7 +324,7 @@ namespace SuperMap.Desktop
                     DatasetVector datasetVector = this.ExportDatasource.Datasets.Create(info);
                     if (datasetVector != null)
                     {
-                        bool flag = true;
+                        bool fieldsAdded = true;
                         // The dataset may hold system fields whose names clash with the typed
                         // ones. GetAvailableFieldName can return a changed name, so the resolved
                         // names are kept and used for every write below.
@@ -341,9 +341,9 @@ namespace SuperMap.Desktop
                         }
                         catch
                         {
-                            flag = false;
+                            fieldsAdded = false;
                         }
-                        if (flag)
+                        if (fieldsAdded)
                         {
                             // The recordset is disposed in the finally block, so it is released
                             // even when writing a point throws.
