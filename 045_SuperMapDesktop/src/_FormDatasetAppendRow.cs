@@ -1049,7 +1049,7 @@ namespace SuperMap.Desktop
 						}
 
 						//数据集不可以重复添加
-						bool flag = false;
+						bool alreadyListed = false;
 						for (int i = 0; i < this.m_dataGridViewDataset.Rows.Count; i++)
 						{
 							Dataset tempDataset = this.m_dataGridViewDataset.Rows[i].Tag as Dataset;
@@ -1057,12 +1057,12 @@ namespace SuperMap.Desktop
 							// object is never listed twice.
 							if (tempDataset == dataset)
 							{
-								flag = true;
+								alreadyListed = true;
 								break;
 							}
 						}
 
-						if (!flag)
+						if (!alreadyListed)
 						{
 							int index = this.m_dataGridViewDataset.Rows.Add();
 							// The new row's number is the row count after the add, so numbers stay

@@ -160,17 +160,17 @@ namespace SuperMap.Desktop
 
                 foreach (Dataset dataset in this.m_comboBoxSourceDatasource.SelectedDatasource.Datasets)
                 {
-                    int num = this.m_dataGridViewDataset.Rows.Add();
-                    this.m_dataGridViewDataset.Rows[num].Cells[0].Value = num + 1;
-                    this.m_dataGridViewDataset.Rows[num].Cells[1].Value = true;
-                    this.m_dataGridViewDataset.Rows[num].Cells[2].Value = dataset.Name;
+                    int rowIndex = this.m_dataGridViewDataset.Rows.Add();
+                    this.m_dataGridViewDataset.Rows[rowIndex].Cells[0].Value = rowIndex + 1;
+                    this.m_dataGridViewDataset.Rows[rowIndex].Cells[1].Value = true;
+                    this.m_dataGridViewDataset.Rows[rowIndex].Cells[2].Value = dataset.Name;
                     // The suggested target name is made unique against the target datasource at
                     // fill time. It is recomputed when the copy runs, so the grid value is only a
                     // starting point.
-                    this.m_dataGridViewDataset.Rows[num].Cells[3].Value = this.m_comboBoxObjectDatasource.SelectedDatasource.Datasets.GetAvailableDatasetName(dataset.Name);
+                    this.m_dataGridViewDataset.Rows[rowIndex].Cells[3].Value = this.m_comboBoxObjectDatasource.SelectedDatasource.Datasets.GetAvailableDatasetName(dataset.Name);
                     // The Tag carries the Dataset itself; UpdateParams reads it back instead of
                     // looking datasets up by their display name.
-                    this.m_dataGridViewDataset.Rows[num].Tag = dataset;
+                    this.m_dataGridViewDataset.Rows[rowIndex].Tag = dataset;
                 }
             }
             catch

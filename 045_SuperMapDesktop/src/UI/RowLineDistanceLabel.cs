@@ -63,7 +63,7 @@ namespace SuperMap.Desktop.UI
 
                 SizeF size = grap.MeasureString(information, font);
                 // This ratio is computed but not used below.
-                int num = (int)size.Width / this.Size.Width;
+                int widthRatio = (int)size.Width / this.Size.Width;
                 for (int i = 0; i < information.Length; i++)
                 {
                     string subString = information.Substring(originArrayIndex, i - originArrayIndex + 1);
