@@ -44,13 +44,13 @@ namespace PluginsManager
 				if (m_score != value && value >= m_minScore && value <= MaxScore)
 				{
 					m_score = value;
-					// num counts half-stars, 0..10. Example: range 0..10, score 7 gives 7, i.e.
+					// halfStarCount counts half-stars, 0..10. Example: range 0..10, score 7 gives 7, i.e.
 					// three full stars and one half.
-					int num = (int)Math.Round((m_score - m_minScore) / m_interval);
+					int halfStarCount = (int)Math.Round((m_score - m_minScore) / m_interval);
 					try
 					{
-						// Any num outside 0..10 changes no images, but the event is still raised.
-						switch (num)
+						// Any halfStarCount outside 0..10 changes no images, but the event is still raised.
+						switch (halfStarCount)
 						{
 							case 0:
 								SetNone(m_image1, m_image2, m_image3, m_image4, m_image5);

@@ -209,7 +209,7 @@ namespace PluginsManager
         /// </summary>
         private bool SetPluginEnable(bool enable)
         {
-            bool flag = false;
+            bool written = false;
             try
             {
                 // First use: copies the plugin's own config (Name.config, else the first .config
@@ -238,7 +238,7 @@ namespace PluginsManager
                 // result.
                 if (_Toolkit.SetPluginConfigEnable(this.Plugin.ConfigFilePath, enable))
                 {
-                    flag = true;
+                    written = true;
                     _Toolkit.SendWorkEnvNeedChange();
                 }
             }
@@ -246,7 +246,7 @@ namespace PluginsManager
             {
                 _Toolkit.OutputLog(error);
             }
-            return flag;
+            return written;
         }
         private void m_name_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {

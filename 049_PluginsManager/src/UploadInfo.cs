@@ -391,7 +391,7 @@ namespace PluginsManager
                 fs = new FileStream(FileFullName, FileMode.Open, FileAccess.Read);
                 fs.Seek(CurrentSize, SeekOrigin.Begin);
                 BinaryReader br = new BinaryReader((Stream)fs);
-                bool flag = false;
+                bool accepted = false;
                 while (CurrentSize < TotalSize)
                 {
                     // A new boundary is made for each chunk. The body is the part header, then the
@@ -452,7 +452,7 @@ namespace PluginsManager
                         // file stream is moved to match it.
                         if (temp == "complete")
                         {
-                            flag = true;
+                            accepted = true;
                             CurrentSize = TotalSize;
                         }
                         else if (temp.Contains("position"))
@@ -460,20 +460,20 @@ namespace PluginsManager
                             uint position = uint.Parse(temp.Split(':')[1]);
                             CurrentSize = position;
                             fs.Seek(CurrentSize, SeekOrigin.Begin);
-                            flag = true;
+                            accepted = true;
                         }
                         else
                         {
-                            flag = false;
+                            accepted = false;
                         }
                     }
                     catch
                     {
-                        flag = false;
+                        accepted = false;
                     }
                     // Any error or unknown reply ends the loop; the state is then set to Faild,
                     // and Start can try again from the server's position.
-                    if (!flag)
+                    if (!accepted)
                     {
                         break;
                     }
@@ -489,7 +489,7 @@ namespace PluginsManager
                 }
                 // The state must still be Run; a Stop set during the last chunk leaves it Stop and
                 // keeps the package file.
-                if (CurrentState == State.Run && flag!=false)
+                if (CurrentState == State.Run && accepted!=false)
                 {
                     CurrentState = State.Finish;
                     if (ManagerApp.ListManager.CurrentList == ManagerApp.ListManager.ReleasePlugins)
@@ -502,7 +502,7 @@ namespace PluginsManager
                     fs = null;//为了线程结束也能执行关闭流，所以此处代码块多了个这个。  
                     File.Delete(FileFullName);//删除原始路径下的文件。
                 }
-                else if (CurrentState == State.Run && !flag)
+                else if (CurrentState == State.Run && !accepted)
                 {
                     CurrentState = State.Faild;
                 }
