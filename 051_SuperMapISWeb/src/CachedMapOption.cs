@@ -198,7 +198,7 @@ namespace SuperMap.IS.Web
             get { return m_LeveledScaleReciprocals; }
             set
             {
-                bool flag = true;
+                bool allPositive = true;
                 // A null, empty or non-positive array throws, so the field cannot be reset to null
                 // through the setter.
                 if (value != null && value.Length != 0)
@@ -208,17 +208,17 @@ namespace SuperMap.IS.Web
                         double v = item;
                         if (v <= 0)
                         {
-                            flag = false;
+                            allPositive = false;
                             break;
                         }
                     }
                 }
                 else 
                 {
-                    flag = false;
+                    allPositive = false;
                 }
 
-                if (!flag)
+                if (!allPositive)
                 {
                     throw new ArgumentOutOfRangeException("value");
                 }
