@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.SelectRegionFindExtremum);
                 // Markers from earlier runs are removed before the dialog is opened.
                 base.ClearResult();
-                _FormFindExtremum2 num = new _FormFindExtremum2();
+                _FormFindExtremum2 form = new _FormFindExtremum2();
                 List<Layer> layers = null;
                 IFormMap activeForm = Application.ActiveForm as IFormMap;
                 if (activeForm != null)
@@ -36,32 +36,32 @@ namespace SuperMap.Desktop
                 DatasetGrid extremumDatasetGrid = base.GetExtremumDatasetGrid(layers);
                 if (extremumDatasetGrid != null)
                 {
-                    num.GridDataset = extremumDatasetGrid;
+                    form.GridDataset = extremumDatasetGrid;
                 }
                 // Only a visible region layer with a non-empty selection qualifies, so the
                 // recordset below holds at least one record.
                 Layer regionLayer = this.GetRegionLayer(layers);
                 if (regionLayer != null)
                 {
-                    List<GeoRegion> list2 = new List<GeoRegion>();
-                    num.RegionDataset = regionLayer.Dataset as DatasetVector;
+                    List<GeoRegion> regions = new List<GeoRegion>();
+                    form.RegionDataset = regionLayer.Dataset as DatasetVector;
                     Recordset recordset = regionLayer.Selection.ToRecordset();
                     // The first record is read before the loop, which relies on the selection not
                     // being empty.
                     Geometry geometry = recordset.GetGeometry() as GeoRegion;
                     GeoRegion region = geometry as GeoRegion;
-                    list2.Add(region);
+                    regions.Add(region);
                     recordset.MoveNext();
                     while (!recordset.IsEOF)
                     {
                         GeoRegion item = recordset.GetGeometry() as GeoRegion;
-                        list2.Add(item);
+                        regions.Add(item);
                         recordset.MoveNext();
                     }
-                    num.SelectedRegions = list2.ToArray();
+                    form.SelectedRegions = regions.ToArray();
                     CommonToolkit.ReleaseRecordset(ref recordset);
                 }
-                num.ShowDialog();
+                form.ShowDialog();
             }
             catch (Exception exception)
             {
@@ -80,10 +80,10 @@ namespace SuperMap.Desktop
             {
                 for (int i = 0; i < layers.Count; i++)
                 {
-                    Layer layer2 = layers[i];
-                    if (((layer2.Dataset != null) && layer2.IsVisible) && ((layer2.Dataset.Type == DatasetType.Region) && (layer2.Selection != null)) && (layer2.Selection.Count > 0))
+                    Layer candidate = layers[i];
+                    if (((candidate.Dataset != null) && candidate.IsVisible) && ((candidate.Dataset.Type == DatasetType.Region) && (candidate.Selection != null)) && (candidate.Selection.Count > 0))
                     {
-                        layer = layer2;
+                        layer = candidate;
                         break;
                     }
                 }

@@ -162,16 +162,16 @@ namespace SuperMap.Desktop
                     for (int j = 0; j < this.m_selections.Length; j++)
                     {
                         Recordset recordset = this.m_selections[j].ToRecordset();
-                        GeoLine line2 = new GeoLine();
+                        GeoLine selectedLine = new GeoLine();
                         recordset.MoveFirst();
                         while (!recordset.IsEOF)
                         {
-                            line2 = recordset.GetGeometry() as GeoLine;
-                            for (int k = 0; k < line2.PartCount; k++)
+                            selectedLine = recordset.GetGeometry() as GeoLine;
+                            for (int k = 0; k < selectedLine.PartCount; k++)
                             {
-                                line.AddPart(line2[k]);
+                                line.AddPart(selectedLine[k]);
                             }
-                            line2.Dispose();
+                            selectedLine.Dispose();
                             recordset.MoveNext();
                         }
                         recordset.Dispose();
