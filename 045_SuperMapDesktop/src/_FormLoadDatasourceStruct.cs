@@ -327,16 +327,16 @@ namespace SuperMap.Desktop
                             // and keep the cancel check running.
                             this.datasource_Stepped(null, steppedEventArgs);
 
-                            Dataset result2 = null;
-                            result2 = targetDatasource.Datasets.CreateFromTemplate(strNewDatasetName, sourceDataset);
-                            if (result2 != null)
+                            Dataset newDataset = null;
+                            newDataset = targetDatasource.Datasets.CreateFromTemplate(strNewDatasetName, sourceDataset);
+                            if (newDataset != null)
                             {
                                 strInfo = string.Format(DataEditorResources.String_CopyDataset_Struct_Success, new object[]
                                 {
                                     sourceDatasource.Alias,
                                     sourceDataset.Name,
                                     targetDatasource.Alias,
-                                    result2.Name
+                                    newDataset.Name
                                 });
                             }
                             else
@@ -349,19 +349,19 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            Dataset result2 = null;
+                            Dataset newDataset = null;
                             this.m_title = string.Format(DataEditorResources.String_CopyDataseting, strNewDatasetName);
 
-                            result2 = targetDatasource.CopyDataset(sourceDataset, strNewDatasetName, sourceDataset.EncodeType);
+                            newDataset = targetDatasource.CopyDataset(sourceDataset, strNewDatasetName, sourceDataset.EncodeType);
 
-                            if (result2 != null)
+                            if (newDataset != null)
                             {
                                 strInfo = string.Format(DataEditorResources.String_CopyDataset_Success2, new object[]
                                 {
                                     sourceDatasource.Alias,
                                     sourceDataset.Name,
                                     targetDatasource.Alias,
-                                    result2.Name
+                                    newDataset.Name
                                 });
                             }
                             else
