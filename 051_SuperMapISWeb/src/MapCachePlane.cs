@@ -310,7 +310,7 @@ namespace SuperMap.IS.Web
 
             string url;
 
-            int j1 = 0;
+            int urlIndex = 0;
             for (int i = 0; i < cellsBounds.Width; i++)
             {
                 for (int j = 0; j < cellsBounds.Height; j++)
@@ -349,8 +349,8 @@ namespace SuperMap.IS.Web
 
                     // URLs are placed column by column (outer loop over i), and the client has to
                     // split them in that order.
-                    urls[j1] = url;
-                    j1++;
+                    urls[urlIndex] = url;
+                    urlIndex++;
                 }
             }
             int picWidth = MapCacheManager.Instance.Option.PicCellWidth;
