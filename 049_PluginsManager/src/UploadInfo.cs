@@ -390,7 +390,7 @@ namespace PluginsManager
                 CurrentSize = CheckServerFile();
                 fs = new FileStream(FileFullName, FileMode.Open, FileAccess.Read);
                 fs.Seek(CurrentSize, SeekOrigin.Begin);
-                BinaryReader br = new BinaryReader((Stream)fs);
+                BinaryReader br = new BinaryReader(fs);
                 bool accepted = false;
                 while (CurrentSize < TotalSize)
                 {
