@@ -530,10 +530,10 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					string message2 = string.Format(DataEditorResources.String_CreateImagePyramid_Failed, dataset.Name);
+					string message = string.Format(DataEditorResources.String_CreateImagePyramid_Failed, dataset.Name);
 					// Failures are written with InfoType.Success, so they are not shown as errors
 					// in the output log.
-					Application.ActiveApplication.Output.Output(message2, InfoType.Success);
+					Application.ActiveApplication.Output.Output(message, InfoType.Success);
 				}
 			}
 			catch (Exception ex)
@@ -553,9 +553,9 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					string message2 = string.Format(DataEditorResources.String_DeleteImagePyramid_Failed, dataset.Name);
+					string message = string.Format(DataEditorResources.String_DeleteImagePyramid_Failed, dataset.Name);
 					// As with building, a failed removal is logged as InfoType.Success.
-					Application.ActiveApplication.Output.Output(message2, InfoType.Success);
+					Application.ActiveApplication.Output.Output(message, InfoType.Success);
 				}
 			}
 			catch (Exception ex)
