@@ -127,8 +127,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.PointCoveredByLine_1;
 				topoRuleEntity.Images[1] = TopologyResources.PointCoveredByLine_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_PointCoveredByLine;
-				List<DatasetType> lineList = new List<DatasetType> { DatasetType.Line };
-				desList = lineList;
+				desList = new List<DatasetType> { DatasetType.Line };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Point, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -148,8 +147,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.PointContainedByArea_1;
 				topoRuleEntity.Images[1] = TopologyResources.PointContainedByArea_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_PointContainedByRegion;
-				List<DatasetType> regionList = new List<DatasetType> { DatasetType.Region };
-				desList = regionList;
+				desList = new List<DatasetType> { DatasetType.Region };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Point, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -259,8 +257,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.LineEndpointCoveredByPoint_1;
 				topoRuleEntity.Images[1] = TopologyResources.LineEndpointCoveredByPoint_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_LineEndpointCoveredByPoint;
-				List<DatasetType> pointList = new List<DatasetType> { DatasetType.Point };
-				desList = pointList;
+				desList = new List<DatasetType> { DatasetType.Point };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -270,8 +267,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.LineNoIntersectionWith_1;
 				topoRuleEntity.Images[1] = TopologyResources.LineNoIntersectionWith_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_LineNoIntersectionWith;
-				List<DatasetType> lineList2 = new List<DatasetType> { DatasetType.Line };
-				desList = lineList2;
+				desList = new List<DatasetType> { DatasetType.Line };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -281,8 +277,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.LineNoOverlapWith_1;
 				topoRuleEntity.Images[1] = TopologyResources.LineNoOverlapWith_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_LineNoOverlapWith;
-				List<DatasetType> lineList3 = new List<DatasetType> { DatasetType.Line };
-				desList = lineList3;
+				desList = new List<DatasetType> { DatasetType.Line };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -292,8 +287,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.LineBeCoveredByLineClass_1;
 				topoRuleEntity.Images[1] = TopologyResources.LineBeCoveredByLineClass_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_LineBeCoveredByLineClass;
-				List<DatasetType> lineList4 = new List<DatasetType> { DatasetType.Line };
-				desList = lineList4;
+				desList = new List<DatasetType> { DatasetType.Line };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -303,8 +297,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.LineCoveredByAreaBoundary_1;
 				topoRuleEntity.Images[1] = TopologyResources.LineCoveredByAreaBoundary_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_LineCoveredByRegionBoundary;
-				List<DatasetType> regionList2 = new List<DatasetType> { DatasetType.Region };
-				desList = regionList2;
+				desList = new List<DatasetType> { DatasetType.Region };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -314,9 +307,8 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.LineNoIntersectionWithArea_1;
 				topoRuleEntity.Images[1] = TopologyResources.LineNoIntersectionWithArea_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_LineNoIntersectionWithRegion;
-				List<DatasetType> regionList3 = new List<DatasetType>();
-				regionList3.Add(DatasetType.Region);
-				desList = regionList3;
+				desList = new List<DatasetType>();
+				desList.Add(DatasetType.Region);
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -356,8 +348,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.AreaContainPoint_1;
 				topoRuleEntity.Images[1] = TopologyResources.AreaContainPoint_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_RegionContainPoint;
-				List<DatasetType> pointList2 = new List<DatasetType> { DatasetType.Point };
-				desList = pointList2;
+				desList = new List<DatasetType> { DatasetType.Point };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -367,8 +358,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.AreaCoveredByArea_1;
 				topoRuleEntity.Images[1] = TopologyResources.AreaCoveredByArea_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_RegionCoveredByRegion;
-				List<DatasetType> regionList4 = new List<DatasetType> { DatasetType.Region };
-				desList = regionList4;
+				desList = new List<DatasetType> { DatasetType.Region };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -378,8 +368,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.AreaNoOverlapWith_1;
 				topoRuleEntity.Images[1] = TopologyResources.AreaNoOverlapWith_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_RegionNoOverlapWith;
-				List<DatasetType> regionList5 = new List<DatasetType> { DatasetType.Region };
-				desList = regionList5;
+				desList = new List<DatasetType> { DatasetType.Region };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -389,8 +378,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.AreaCoveredByAreaClass_1;
 				topoRuleEntity.Images[1] = TopologyResources.AreaCoveredByAreaClass_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_RegionCoveredByRegionClass;
-				List<DatasetType> regionList6 = new List<DatasetType> { DatasetType.Region };
-				desList = regionList6;
+				desList = new List<DatasetType> { DatasetType.Region };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -400,8 +388,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.AreaNoOverlapOnBoundary_1;
 				topoRuleEntity.Images[1] = TopologyResources.AreaNoOverlapOnBoundary_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_RegionNoOverlapOnBoundary;
-				List<DatasetType> regionList7 = new List<DatasetType> { DatasetType.Region };
-				desList = regionList7;
+				desList = new List<DatasetType> { DatasetType.Region };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -411,8 +398,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.AreaBoundaryCoveredByAreaBoundary_1;
 				topoRuleEntity.Images[1] = TopologyResources.AreaBoundaryCoveredByAreaBoundary_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_RegionBoundaryCoveredByRegionBoundary;
-				List<DatasetType> regionList8 = new List<DatasetType> { DatasetType.Region };
-				desList = regionList8;
+				desList = new List<DatasetType> { DatasetType.Region };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -422,8 +408,7 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.AreaBoundaryCoveredByLine_1;
 				topoRuleEntity.Images[1] = TopologyResources.AreaBoundaryCoveredByLine_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_RegionBoundaryCoveredByLine;
-				List<DatasetType> lineList5 = new List<DatasetType> { DatasetType.Line };
-				desList = lineList5;
+				desList = new List<DatasetType> { DatasetType.Line };
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -445,20 +430,17 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.VertexDistanceGreaterThanTolerance_1;
 				topoRuleEntity.Images[1] = TopologyResources.VertexDistanceGreaterThanTolerance_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_VertexDistanceGreaterThanTolerance;
-				List<DatasetType> list2 = new List<DatasetType> { 
+				desList = new List<DatasetType> { 
 					DatasetType.Image, DatasetType.Point, DatasetType.Line, DatasetType.Region
 				};
-				desList = list2;
 				topoRuleEntity.SupportTypes.Add(DatasetType.Point, desList);
-				List<DatasetType> list3 = new List<DatasetType> {
+				desList = new List<DatasetType> {
 					DatasetType.Image, DatasetType.Point, DatasetType.Line, DatasetType.Region
 				};
-				desList = list3;
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
-				List<DatasetType> list4 = new List<DatasetType> {
+				desList = new List<DatasetType> {
 					DatasetType.Image, DatasetType.Point, DatasetType.Line, DatasetType.Region
 				};
-				desList = list4;
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -468,15 +450,13 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.VertexMatchWithEachOther_1;
 				topoRuleEntity.Images[1] = TopologyResources.VertexMatchWithEachOther_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_VertexMatchWithEachOther;
-				List<DatasetType> list5 = new List<DatasetType> {
+				desList = new List<DatasetType> {
 					DatasetType.Image, DatasetType.Point, DatasetType.Line, DatasetType.Region
 				};
-				desList = list5;
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
-				List<DatasetType> list6 = new List<DatasetType> {
+				desList = new List<DatasetType> {
 					DatasetType.Image, DatasetType.Point, DatasetType.Line, DatasetType.Region
 				};
-				desList = list6;
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 
@@ -498,15 +478,13 @@ namespace SuperMap.Desktop
 				topoRuleEntity.Images[0] = TopologyResources.LineExistIntersectVertex_1;
 				topoRuleEntity.Images[1] = TopologyResources.LineExistIntersectVertex_2;
 				topoRuleEntity.Name = TopologyResources.String_Topo_LineExistIntersectVertex;
-				List<DatasetType> list7 = new List<DatasetType> { 
+				desList = new List<DatasetType> { 
 					DatasetType.Image, DatasetType.Point, DatasetType.Line, DatasetType.Region
 				};
-				desList = list7;
 				topoRuleEntity.SupportTypes.Add(DatasetType.Line, desList);
-				List<DatasetType> list8 = new List<DatasetType> { 
+				desList = new List<DatasetType> { 
 					DatasetType.Image, DatasetType.Point, DatasetType.Line, DatasetType.Region
 				};
-				desList = list8;
 				topoRuleEntity.SupportTypes.Add(DatasetType.Region, desList);
 				this.m_topoRuleEntities.Add(topoRuleEntity.TopologyRule, topoRuleEntity);
 			}
