@@ -2830,29 +2830,29 @@ namespace SuperMap.Desktop
                     // it tries "A_Visibility_1", then "_2", and so on. A suffix of "_0" starts at
                     // 1.
                     int index = name.LastIndexOf('_');
-                    int index2 = 1;
+                    int suffixNumber = 1;
                     bool isNumber = false;
                     int i = 0;
                     if (index > -1)
                     {
                         string tempStr = name.Substring(index + 1);
-                        isNumber = int.TryParse(tempStr, out index2);
-                        if (index2 == 0)
+                        isNumber = int.TryParse(tempStr, out suffixNumber);
+                        if (suffixNumber == 0)
                         {
-                            index2 = 1;
+                            suffixNumber = 1;
                         }
                     }
                     do
                     {
                         if (isNumber)
                         {
-                            result = name.Remove(index + 1) + index2.ToString();
+                            result = name.Remove(index + 1) + suffixNumber.ToString();
                         }
                         else
                         {
-                            result = name + "_" + index2.ToString();
+                            result = name + "_" + suffixNumber.ToString();
                         }
-                        index2++;
+                        suffixNumber++;
                         // After more than 1000 tries, the datasource's own GetAvailableDatasetName
                         // result is used, which ends the loop.
                         if (i > 1000)
