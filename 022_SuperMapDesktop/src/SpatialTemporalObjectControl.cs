@@ -789,31 +789,31 @@ namespace SuperMap.Desktop
                     }
                     // Scrolls only when the selected range is not fully visible. A range taller
                     // than the view is brought in near its end.
-                    int num = this.m_dataGridViewObjectItems.DisplayedRowCount(false);
-                    int num2 = this.m_dataGridViewObjectItems.FirstDisplayedCell.RowIndex;
-                    int num3 = num2 + num - 1;
-                    int num4 = lastRowIndex - beginRowIndex + 1;
-                    if (num4 > num)
+                    int displayedRowCount = this.m_dataGridViewObjectItems.DisplayedRowCount(false);
+                    int firstDisplayedRowIndex = this.m_dataGridViewObjectItems.FirstDisplayedCell.RowIndex;
+                    int lastDisplayedRowIndex = firstDisplayedRowIndex + displayedRowCount - 1;
+                    int selectedRowCount = lastRowIndex - beginRowIndex + 1;
+                    if (selectedRowCount > displayedRowCount)
                     {
                         // This can be negative, and the Rows lookup below then throws. The empty
                         // catch swallows that, so the selection stays but the view does not
                         // scroll.
-                        num2 = lastRowIndex - num;
+                        firstDisplayedRowIndex = lastRowIndex - displayedRowCount;
                     }
-                    else if (beginRowIndex < num2 || lastRowIndex > num3)
+                    else if (beginRowIndex < firstDisplayedRowIndex || lastRowIndex > lastDisplayedRowIndex)
                     {
-                        if (num2 < beginRowIndex)
+                        if (firstDisplayedRowIndex < beginRowIndex)
                         {
-                            num2 = lastRowIndex - num;
+                            firstDisplayedRowIndex = lastRowIndex - displayedRowCount;
                         }
-                        else if (num2 > beginRowIndex)
+                        else if (firstDisplayedRowIndex > beginRowIndex)
                         {
-                            num2 = beginRowIndex;
+                            firstDisplayedRowIndex = beginRowIndex;
                         }
                     }
                     // Keeps the current first displayed column, so only the vertical position
                     // changes.
-                    this.m_dataGridViewObjectItems.FirstDisplayedCell = this.m_dataGridViewObjectItems.Rows[num2].Cells[this.m_dataGridViewObjectItems.FirstDisplayedCell.ColumnIndex];
+                    this.m_dataGridViewObjectItems.FirstDisplayedCell = this.m_dataGridViewObjectItems.Rows[firstDisplayedRowIndex].Cells[this.m_dataGridViewObjectItems.FirstDisplayedCell.ColumnIndex];
                 }
             }
             catch

@@ -250,18 +250,18 @@ namespace SuperMap.Desktop
         {
             try
             {
-                string str1 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION1;
-                string str2 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION2;
-                string str3 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION3;
-                string str4 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION4;
-                string str5 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION5;
-                string str6 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION6;
-                string str7 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION7;
-                string str8 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION8;
-                string str9 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION9;
-                string str = str1 + "\r\n" + str2 + "\r\n" + str3 + "\r\n" + str4 + "\r\n" + str5 + "\r\n" + str6 + "\r\n" + str7 + "\r\n" + str8 + "\r\n" + str9;
+                string descriptionLine1 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION1;
+                string descriptionLine2 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION2;
+                string descriptionLine3 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION3;
+                string descriptionLine4 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION4;
+                string descriptionLine5 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION5;
+                string descriptionLine6 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION6;
+                string descriptionLine7 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION7;
+                string descriptionLine8 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION8;
+                string descriptionLine9 = SuperMap.Desktop.Properties.AssistanceResources.String_MAPMARGIN_DESCRIPTION9;
+                string explanation = descriptionLine1 + "\r\n" + descriptionLine2 + "\r\n" + descriptionLine3 + "\r\n" + descriptionLine4 + "\r\n" + descriptionLine5 + "\r\n" + descriptionLine6 + "\r\n" + descriptionLine7 + "\r\n" + descriptionLine8 + "\r\n" + descriptionLine9;
 
-                this.m_textBoxExplain.Text = (str);
+                this.m_textBoxExplain.Text = (explanation);
             }
             catch (System.Exception ex)
             {

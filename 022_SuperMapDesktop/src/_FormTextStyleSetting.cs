@@ -281,8 +281,8 @@ namespace SuperMap.Desktop
 					e.SelectedNodes.Clear();
 					e.SelectedNodes.Add(this.m_treeViewMarginItems.Nodes[0].FirstNode);
 				}
-				List<string> list = new List<string>();
-				List<TextAlignment> list2 = new List<TextAlignment>();
+				List<string> fontNames = new List<string>();
+				List<TextAlignment> alignments = new List<TextAlignment>();
 				TextStyle textStyle = null;
 				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
@@ -290,166 +290,166 @@ namespace SuperMap.Desktop
 					// The first style's value is kept. On the first value that differs, the editor
 					// is cleared and the loop stops, so the list holds one entry only when every
 					// selected style agrees.
-					if (list.Count == 0)
+					if (fontNames.Count == 0)
 					{
-						list.Add(textStyle.FontName);
+						fontNames.Add(textStyle.FontName);
 					}
-					if (list.Count > 0 && !list.Contains(textStyle.FontName))
+					if (fontNames.Count > 0 && !fontNames.Contains(textStyle.FontName))
 					{
-						list.Add(textStyle.FontName);
+						fontNames.Add(textStyle.FontName);
 						this.m_comboBoxName.SelectedIndex = -1;
 						break;
 					}
 				}
-				if (list.Count == 1)
+				if (fontNames.Count == 1)
 				{
 					// FindString returns -1 when the font is not in the list, which leaves the box
 					// without a selection.
-					this.m_comboBoxName.SelectedIndex = this.m_comboBoxName.FindString(list[0]);
+					this.m_comboBoxName.SelectedIndex = this.m_comboBoxName.FindString(fontNames[0]);
 				}
-				foreach (TreeNode treeNode2 in e.SelectedNodes)
+				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
-					textStyle = this.m_dicMarginTextStyle[treeNode2.Index];
-					if (list2.Count == 0)
+					textStyle = this.m_dicMarginTextStyle[treeNode.Index];
+					if (alignments.Count == 0)
 					{
-						list2.Add(textStyle.Alignment);
+						alignments.Add(textStyle.Alignment);
 					}
-					if (list2.Count > 0 && !list2.Contains(textStyle.Alignment))
+					if (alignments.Count > 0 && !alignments.Contains(textStyle.Alignment))
 					{
-						list2.Add(textStyle.Alignment);
+						alignments.Add(textStyle.Alignment);
 						this.m_comboBoxAlignment.SelectedIndex = -1;
 						break;
 					}
 				}
-				if (list2.Count == 1)
+				if (alignments.Count == 1)
 				{
 					foreach (ComboBoxItem comboBoxItem in this.m_comboBoxAlignment.Items)
 					{
 						// Combo items carry their TextAlignment in Data; the first item with a
 						// matching value is selected.
-						if ((TextAlignment)comboBoxItem.Data == list2[0])
+						if ((TextAlignment)comboBoxItem.Data == alignments[0])
 						{
 							this.m_comboBoxAlignment.SelectedItem = comboBoxItem;
 							break;
 						}
 					}
 				}
-				List<double> list3 = new List<double>();
-				foreach (TreeNode treeNode3 in e.SelectedNodes)
+				List<double> numericValues = new List<double>();
+				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
-					textStyle = this.m_dicMarginTextStyle[treeNode3.Index];
-					if (list3.Count == 0)
+					textStyle = this.m_dicMarginTextStyle[treeNode.Index];
+					if (numericValues.Count == 0)
 					{
-						list3.Add(textStyle.FontHeight);
+						numericValues.Add(textStyle.FontHeight);
 					}
-					if (list3.Count > 0 && !list3.Contains(textStyle.FontHeight))
+					if (numericValues.Count > 0 && !numericValues.Contains(textStyle.FontHeight))
 					{
-						list3.Add(textStyle.FontHeight);
+						numericValues.Add(textStyle.FontHeight);
 						this.m_textBoxTextHeight.Text = string.Empty;
 						break;
 					}
 				}
-				if (list3.Count == 1)
+				if (numericValues.Count == 1)
 				{
-					this.m_textBoxTextHeight.Value = list3[0];
+					this.m_textBoxTextHeight.Value = numericValues[0];
 				}
-				list3.Clear();
-				foreach (TreeNode treeNode4 in e.SelectedNodes)
+				numericValues.Clear();
+				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
-					textStyle = this.m_dicMarginTextStyle[treeNode4.Index];
-					if (list3.Count == 0)
+					textStyle = this.m_dicMarginTextStyle[treeNode.Index];
+					if (numericValues.Count == 0)
 					{
-						list3.Add(textStyle.FontWidth);
+						numericValues.Add(textStyle.FontWidth);
 					}
-					if (list3.Count > 0 && !list3.Contains(textStyle.FontWidth))
+					if (numericValues.Count > 0 && !numericValues.Contains(textStyle.FontWidth))
 					{
-						list3.Add(textStyle.FontWidth);
+						numericValues.Add(textStyle.FontWidth);
 						this.m_textBoxTextWidth.Text = string.Empty;
 						break;
 					}
 				}
-				if (list3.Count == 1)
+				if (numericValues.Count == 1)
 				{
-					this.m_textBoxTextWidth.Value = list3[0];
+					this.m_textBoxTextWidth.Value = numericValues[0];
 				}
-				list3.Clear();
-				foreach (TreeNode treeNode5 in e.SelectedNodes)
+				numericValues.Clear();
+				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
-					textStyle = this.m_dicMarginTextStyle[treeNode5.Index];
-					if (list3.Count == 0)
+					textStyle = this.m_dicMarginTextStyle[treeNode.Index];
+					if (numericValues.Count == 0)
 					{
-						list3.Add(textStyle.ItalicAngle);
+						numericValues.Add(textStyle.ItalicAngle);
 					}
-					if (list3.Count > 0 && !list3.Contains(textStyle.ItalicAngle))
+					if (numericValues.Count > 0 && !numericValues.Contains(textStyle.ItalicAngle))
 					{
-						list3.Add(textStyle.ItalicAngle);
+						numericValues.Add(textStyle.ItalicAngle);
 						this.m_textBoxItalicAngle.Text = string.Empty;
 						break;
 					}
 				}
-				if (list3.Count == 1)
+				if (numericValues.Count == 1)
 				{
-					this.m_textBoxItalicAngle.Value = list3[0];
+					this.m_textBoxItalicAngle.Value = numericValues[0];
 				}
-				list3.Clear();
-				foreach (TreeNode treeNode6 in e.SelectedNodes)
+				numericValues.Clear();
+				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
-					textStyle = this.m_dicMarginTextStyle[treeNode6.Index];
-					if (list3.Count == 0)
+					textStyle = this.m_dicMarginTextStyle[treeNode.Index];
+					if (numericValues.Count == 0)
 					{
-						list3.Add(textStyle.Rotation);
+						numericValues.Add(textStyle.Rotation);
 					}
-					if (list3.Count > 0 && !list3.Contains(textStyle.Rotation))
+					if (numericValues.Count > 0 && !numericValues.Contains(textStyle.Rotation))
 					{
-						list3.Add(textStyle.Rotation);
+						numericValues.Add(textStyle.Rotation);
 						this.m_textBoxRotation.Text = string.Empty;
 						break;
 					}
 				}
-				if (list3.Count == 1)
+				if (numericValues.Count == 1)
 				{
-					this.m_textBoxRotation.Value = list3[0];
+					this.m_textBoxRotation.Value = numericValues[0];
 				}
-				List<System.Drawing.Color> list4 = new List<System.Drawing.Color>();
-				foreach (TreeNode treeNode7 in e.SelectedNodes)
+				List<System.Drawing.Color> colors = new List<System.Drawing.Color>();
+				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
-					textStyle = this.m_dicMarginTextStyle[treeNode7.Index];
-					if (list4.Count == 0)
+					textStyle = this.m_dicMarginTextStyle[treeNode.Index];
+					if (colors.Count == 0)
 					{
-						list4.Add(textStyle.BackColor);
+						colors.Add(textStyle.BackColor);
 					}
-					if (list4.Count > 0 && !list4.Contains(textStyle.BackColor))
+					if (colors.Count > 0 && !colors.Contains(textStyle.BackColor))
 					{
-						list4.Add(textStyle.BackColor);
+						colors.Add(textStyle.BackColor);
 						break;
 					}
 				}
 				// Color buttons get no mixed state; when colors differ they keep their previous
 				// color.
-				if (list4.Count == 1)
+				if (colors.Count == 1)
 				{
 					// This may raise ColorChanged, which writes to every selected style without a
 					// focus check. The color is only set here when all selected styles already
 					// share it, so that write leaves them unchanged.
-					this.m_colorButtonBackColor.Color = list4[0];
+					this.m_colorButtonBackColor.Color = colors[0];
 				}
-				list4.Clear();
-				foreach (TreeNode treeNode8 in e.SelectedNodes)
+				colors.Clear();
+				foreach (TreeNode treeNode in e.SelectedNodes)
 				{
-					textStyle = this.m_dicMarginTextStyle[treeNode8.Index];
-					if (list4.Count == 0)
+					textStyle = this.m_dicMarginTextStyle[treeNode.Index];
+					if (colors.Count == 0)
 					{
-						list4.Add(textStyle.ForeColor);
+						colors.Add(textStyle.ForeColor);
 					}
-					if (list4.Count > 0 && !list4.Contains(textStyle.ForeColor))
+					if (colors.Count > 0 && !colors.Contains(textStyle.ForeColor))
 					{
-						list4.Add(textStyle.ForeColor);
+						colors.Add(textStyle.ForeColor);
 						break;
 					}
 				}
-				if (list4.Count == 1)
+				if (colors.Count == 1)
 				{
-					this.m_colorButtonForeColor.Color = list4[0];
+					this.m_colorButtonForeColor.Color = colors[0];
 				}
 				this.UpdateTextEffection(e.SelectedNodes.ToArray());
 			}
@@ -467,111 +467,111 @@ namespace SuperMap.Desktop
 			try
 			{
 				TextStyle textstyle = null;
-				List<bool> list = new List<bool>();
-				List<bool> list2 = new List<bool>();
-				List<bool> list3 = new List<bool>();
-				List<bool> list4 = new List<bool>();
-				List<bool> list5 = new List<bool>();
-				List<bool> list6 = new List<bool>();
-				List<bool> list7 = new List<bool>();
-				List<bool> list8 = new List<bool>();
+				List<bool> backOpaqueValues = new List<bool>();
+				List<bool> boldValues = new List<bool>();
+				List<bool> sizeFixedValues = new List<bool>();
+				List<bool> italicValues = new List<bool>();
+				List<bool> outlineValues = new List<bool>();
+				List<bool> shadowValues = new List<bool>();
+				List<bool> strikeoutValues = new List<bool>();
+				List<bool> underlineValues = new List<bool>();
 				foreach (TreeNode treeNode in selectedNodes)
 				{
 					textstyle = this.m_dicMarginTextStyle[treeNode.Index];
-					if (!list.Contains(textstyle.BackOpaque))
+					if (!backOpaqueValues.Contains(textstyle.BackOpaque))
 					{
-						list.Add(textstyle.BackOpaque);
+						backOpaqueValues.Add(textstyle.BackOpaque);
 					}
-					if (!list2.Contains(textstyle.Bold))
+					if (!boldValues.Contains(textstyle.Bold))
 					{
-						list2.Add(textstyle.Bold);
+						boldValues.Add(textstyle.Bold);
 					}
-					if (!list3.Contains(textstyle.IsSizeFixed))
+					if (!sizeFixedValues.Contains(textstyle.IsSizeFixed))
 					{
-						list3.Add(textstyle.IsSizeFixed);
+						sizeFixedValues.Add(textstyle.IsSizeFixed);
 					}
-					if (!list4.Contains(textstyle.Italic))
+					if (!italicValues.Contains(textstyle.Italic))
 					{
-						list4.Add(textstyle.Italic);
+						italicValues.Add(textstyle.Italic);
 					}
-					if (!list5.Contains(textstyle.Outline))
+					if (!outlineValues.Contains(textstyle.Outline))
 					{
-						list5.Add(textstyle.Outline);
+						outlineValues.Add(textstyle.Outline);
 					}
-					if (!list6.Contains(textstyle.Shadow))
+					if (!shadowValues.Contains(textstyle.Shadow))
 					{
-						list6.Add(textstyle.Shadow);
+						shadowValues.Add(textstyle.Shadow);
 					}
-					if (!list7.Contains(textstyle.Strikeout))
+					if (!strikeoutValues.Contains(textstyle.Strikeout))
 					{
-						list7.Add(textstyle.Strikeout);
+						strikeoutValues.Add(textstyle.Strikeout);
 					}
-					if (!list8.Contains(textstyle.Underline))
+					if (!underlineValues.Contains(textstyle.Underline))
 					{
-						list8.Add(textstyle.Underline);
+						underlineValues.Add(textstyle.Underline);
 					}
 				}
-				if (list.Count == 1)
+				if (backOpaqueValues.Count == 1)
 				{
 					// The box is labelled as back-transparent, so it shows the inverse of
 					// BackOpaque.
-					this.m_checkBoxTransparent.Checked = !list[0];
+					this.m_checkBoxTransparent.Checked = !backOpaqueValues[0];
 				}
 				else
 				{
 					this.m_checkBoxTransparent.CheckState = CheckState.Indeterminate;
 				}
-				if (list2.Count == 1)
+				if (boldValues.Count == 1)
 				{
-					this.m_checkBoxBold.Checked = list2[0];
+					this.m_checkBoxBold.Checked = boldValues[0];
 				}
 				else
 				{
 					this.m_checkBoxBold.CheckState = CheckState.Indeterminate;
 				}
-				if (list3.Count == 1)
+				if (sizeFixedValues.Count == 1)
 				{
-					this.m_checkBoxFixedSize.Checked = list3[0];
+					this.m_checkBoxFixedSize.Checked = sizeFixedValues[0];
 				}
 				else
 				{
 					this.m_checkBoxFixedSize.CheckState = CheckState.Indeterminate;
 				}
-				if (list4.Count == 1)
+				if (italicValues.Count == 1)
 				{
-					this.m_checkBoxItalic.Checked = list4[0];
+					this.m_checkBoxItalic.Checked = italicValues[0];
 				}
 				else
 				{
 					this.m_checkBoxItalic.CheckState = CheckState.Indeterminate;
 				}
-				if (list5.Count == 1)
+				if (outlineValues.Count == 1)
 				{
-					this.m_checkBoxOutline.Checked = list5[0];
+					this.m_checkBoxOutline.Checked = outlineValues[0];
 				}
 				else
 				{
 					this.m_checkBoxOutline.CheckState = CheckState.Indeterminate;
 				}
-				if (list6.Count == 1)
+				if (shadowValues.Count == 1)
 				{
-					this.m_checkBoxShadow.Checked = list6[0];
+					this.m_checkBoxShadow.Checked = shadowValues[0];
 				}
 				else
 				{
 					this.m_checkBoxShadow.CheckState = CheckState.Indeterminate;
 				}
-				if (list7.Count == 1)
+				if (strikeoutValues.Count == 1)
 				{
-					this.m_checkBoxStrikeout.Checked = list7[0];
+					this.m_checkBoxStrikeout.Checked = strikeoutValues[0];
 				}
 				else
 				{
 					this.m_checkBoxStrikeout.CheckState = CheckState.Indeterminate;
 				}
-				if (list8.Count == 1)
+				if (underlineValues.Count == 1)
 				{
-					this.m_checkBoxUnderline.Checked = list8[0];
+					this.m_checkBoxUnderline.Checked = underlineValues[0];
 				}
 				else
 				{
