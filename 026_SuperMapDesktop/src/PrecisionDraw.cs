@@ -452,8 +452,8 @@ namespace SuperMap.Desktop
             // the cursor.
             double length = Math.Abs(this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X);
             double width = Math.Abs(this.m_drawStep.CurrentPoint.Y - this.m_drawStep.BasePoint.Y);
-            Point2D point2D = new Point2D(this.m_drawStep.CurrentPoint.X, this.m_drawStep.BasePoint.Y);
-            Point2D point2D2 = new Point2D(this.m_drawStep.BasePoint.X, this.m_drawStep.CurrentPoint.Y);
+            Point2D lengthSideEnd = new Point2D(this.m_drawStep.CurrentPoint.X, this.m_drawStep.BasePoint.Y);
+            Point2D widthSideEnd = new Point2D(this.m_drawStep.BasePoint.X, this.m_drawStep.CurrentPoint.Y);
             if (!this.m_textBoxLength.Locked)
             {
                 this.m_textBoxLength.Text = length.ToString();
@@ -464,20 +464,20 @@ namespace SuperMap.Desktop
             }
             // The guide offsets of 23 are mirrored to the side facing away from the rectangle, so
             // the labels sit outside the shape.
-            double num = 23.0;
+            double lengthLabelOffset = 23.0;
             if (this.m_drawStep.CurrentPoint.Y > this.m_drawStep.BasePoint.Y)
             {
-                num = -23.0;
+                lengthLabelOffset = -23.0;
             }
-            double num2 = 23.0;
+            double widthLabelOffset = 23.0;
             if (this.m_drawStep.CurrentPoint.X < this.m_drawStep.BasePoint.X)
             {
-                num2 = -23.0;
+                widthLabelOffset = -23.0;
             }
-            this.m_textBoxLength.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, point2D, 0.0, num);
-            this.m_textBoxWidth.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, point2D2, 90.0, num2);
-            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, point2D, 0.0, num, "LengthAssisLineX");
-            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, point2D2, 90.0, num2, "LengthAssisLineY");
+            this.m_textBoxLength.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, lengthSideEnd, 0.0, lengthLabelOffset);
+            this.m_textBoxWidth.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, widthSideEnd, 90.0, widthLabelOffset);
+            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, lengthSideEnd, 0.0, lengthLabelOffset, "LengthAssisLineX");
+            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, widthSideEnd, 90.0, widthLabelOffset, "LengthAssisLineY");
             this.m_drawAssistantLine.DrawAssisRect(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
             this.m_formMap.MapControl.Refresh();
         }
@@ -1024,7 +1024,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private Point2D GetMousePointOnMap()
         {
-            Point2D empty = Point2D.Empty;
+            Point2D mousePoint = Point2D.Empty;
             try
             {
                 double x = this.m_drawStep.BasePoint.X;
@@ -1033,7 +1033,7 @@ namespace SuperMap.Desktop
                 {
                     if (double.TryParse(this.m_textBoxX.Text, out x) && double.TryParse(this.m_textBoxY.Text, out y))
                     {
-                        empty = new Point2D(x, y);
+                        mousePoint = new Point2D(x, y);
                     }
                 }
                 else if (this.m_currentDrawType == DrawType.LengthAngle)
@@ -1042,59 +1042,59 @@ namespace SuperMap.Desktop
                     double angle = 0.0;
                     if (double.TryParse(this.m_textBoxLength.Text, out length) && double.TryParse(this.m_textBoxAngle.Text, out angle))
                     {
-                        empty = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, length, angle);
+                        mousePoint = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, length, angle);
                     }
                 }
                 else if (this.m_currentDrawType == DrawType.Length)
                 {
-                    double length2 = 0.0;
-                    if (double.TryParse(this.m_textBoxLength.Text, out length2))
+                    double length = 0.0;
+                    if (double.TryParse(this.m_textBoxLength.Text, out length))
                     {
                         // In Length mode the direction is the angle last computed by ShowLength,
                         // stored in m_currentAngle.
-                        empty = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, length2, this.m_currentAngle);
+                        mousePoint = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, length, this.m_currentAngle);
                     }
                 }
                 else if (this.m_currentDrawType == DrawType.LengthLength)
                 {
-                    double x2 = this.m_drawStep.BasePoint.X;
-                    double y2 = this.m_drawStep.BasePoint.Y;
-                    double num = 0.0;
-                    double num2 = 0.0;
-                    if (double.TryParse(this.m_textBoxLength.Text, out num) && double.TryParse(this.m_textBoxWidth.Text, out num2))
+                    double baseX = this.m_drawStep.BasePoint.X;
+                    double baseY = this.m_drawStep.BasePoint.Y;
+                    double length = 0.0;
+                    double width = 0.0;
+                    if (double.TryParse(this.m_textBoxLength.Text, out length) && double.TryParse(this.m_textBoxWidth.Text, out width))
                     {
                         // Length and width are magnitudes, so their sign comes from which side of
                         // the base point the cursor is on. With base (10, 10), the cursor to the
                         // lower-left, length 3 and width 4, the result is (7, 6).
                         if (this.m_drawStep.CurrentPoint.X > this.m_drawStep.BasePoint.X)
                         {
-                            x = x2 + num;
+                            x = baseX + length;
                         }
                         else
                         {
-                            x = x2 - num;
+                            x = baseX - length;
                         }
                         if (this.m_drawStep.CurrentPoint.Y > this.m_drawStep.BasePoint.Y)
                         {
-                            y = y2 + num2;
+                            y = baseY + width;
                         }
                         else
                         {
-                            y = y2 - num2;
+                            y = baseY - width;
                         }
-                        empty = new Point2D(x, y);
+                        mousePoint = new Point2D(x, y);
                     }
                 }
                 else if (this.m_currentDrawType == DrawType.Angle)
                 {
-                    double length3 = 0.0;
-                    double angle2 = this.m_currentAngle;
+                    double length = 0.0;
+                    double angle = this.m_currentAngle;
                     // When the angle parses, the distance is kept at the current cursor distance
                     // from the base, and only the direction comes from the typed angle.
-                    if (double.TryParse(this.m_textBoxAngle.Text, out angle2))
+                    if (double.TryParse(this.m_textBoxAngle.Text, out angle))
                     {
-                        length3 = this.m_drawAssistantLine.GetLength(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
-                        empty = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, length3, angle2);
+                        length = this.m_drawAssistantLine.GetLength(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+                        mousePoint = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, length, angle);
                     }
                 }
             }
@@ -1102,7 +1102,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
             }
-            return empty;
+            return mousePoint;
         }
         /// <summary>
         /// Commits the typed values as a vertex by simulating a left click at their pixel position.

@@ -77,22 +77,22 @@ namespace SuperMap.Desktop.MapEditor
                 {
                     layer = this.m_setting.RasterLayer;
                 }
-                int num = -1;
+                int preferredIndex = -1;
                 List<SuperMap.Mapping.Layer> layers = SuperMap.Desktop.CommonToolkit.MapWrap.GetLayers(this.m_formMap.MapControl.Map);
-                foreach (SuperMap.Mapping.Layer current2 in layers)
+                foreach (SuperMap.Mapping.Layer current in layers)
                 {
-                    if (current2.Dataset is DatasetImage || current2.Dataset is DatasetGrid)
+                    if (current.Dataset is DatasetImage || current.Dataset is DatasetGrid)
                     {
                         // Only visible raster layers are listed, so a hidden preferred layer
                         // cannot be preselected.
-                        if (current2.IsVisible)
+                        if (current.IsVisible)
                         {
-                            int num2 = this.m_comboBoxLayerRaster.Add(current2);
-                            // Matched by reference. If the preferred layer is not listed, num
+                            int itemIndex = this.m_comboBoxLayerRaster.Add(current);
+                            // Matched by reference. If the preferred layer is not listed, preferredIndex
                             // stays -1.
-                            if (layer == current2)
+                            if (layer == current)
                             {
-                                num = num2;
+                                preferredIndex = itemIndex;
                             }
                         }
                     }
@@ -100,7 +100,7 @@ namespace SuperMap.Desktop.MapEditor
                 if (this.m_comboBoxLayerRaster.Items.Count > 0)
                 {
                     // An empty list leaves nothing selected instead of throwing.
-                    this.m_comboBoxLayerRaster.SelectedIndex = ((num >= 0) ? num : 0);
+                    this.m_comboBoxLayerRaster.SelectedIndex = ((preferredIndex >= 0) ? preferredIndex : 0);
                 }
             }
             catch
