@@ -224,13 +224,13 @@ namespace SuperMap.IS.Utility
         {
             center = new MapCoord();
             long i, k;
-            double y;
-            double x;
-            double pointX;
+            double scanStartX;
+            double minY;
+            double maxY;
             double span;
-            double x2;
+            double scanEndX;
             double deltaY;
-            bool b1;
+            bool countsAsCrossing;
             long l = 0;
             long j = 0;
             long h = 0;
@@ -257,31 +257,31 @@ namespace SuperMap.IS.Utility
 
             }
 
-            // Despite the names, pointX and x hold the largest and smallest Y of the largest part.
+            // maxY and minY hold the largest and smallest Y of the largest part.
             // Their average is the scan height.
-            pointX = points[h].Y;
-            x = points[h].Y;
+            maxY = points[h].Y;
+            minY = points[h].Y;
             j = 0;
             for (; j < parts[index]; j++)
             {
-                if (pointX <= points[h + j].Y)
+                if (maxY <= points[h + j].Y)
                 {
-                    pointX = points[h + j].Y;
+                    maxY = points[h + j].Y;
                 }
-                if (x >= points[h + j].Y)
+                if (minY >= points[h + j].Y)
                 {
-                    x = points[h + j].Y;
+                    minY = points[h + j].Y;
                 }
             }
 
-            followY = (pointX + x) / 2;
+            followY = (maxY + minY) / 2;
             pointY = followY;
             // The scan segment runs from one bounds-width left of the box to one width right of
             // it, so it always spans the whole shape. For bounds X from 10 to 20 it runs from 0 to
             // 30.
-            y = bounds.LeftBottom.X - Math.Abs(bounds.RightTop.X - bounds.LeftBottom.X);
-            x2 = bounds.RightTop.X + Math.Abs(bounds.RightTop.X - bounds.LeftBottom.X);
-            b1 = false;
+            scanStartX = bounds.LeftBottom.X - Math.Abs(bounds.RightTop.X - bounds.LeftBottom.X);
+            scanEndX = bounds.RightTop.X + Math.Abs(bounds.RightTop.X - bounds.LeftBottom.X);
+            countsAsCrossing = false;
             k = 0L;
             i = 0L;
             MapCoord mapCoord;
@@ -301,7 +301,7 @@ namespace SuperMap.IS.Utility
                     // Horizontal edges (dY within 1E-10) never count as crossings.
                     if (Math.Abs(follow2Y - firstY2Y) > 1E-10 || Math.Abs(follow2Y - firstY2Y) < -1E-10)
                     {
-                        b1 = true;
+                        countsAsCrossing = true;
                         // When the scan height lands on a vertex, it snaps to that vertex's Y so
                         // the tests below compare exact values.
                         if (Math.Abs(firstY2Y - pointY) < 1E-10 && Math.Abs(firstY2Y - pointY) > -1E-10)
@@ -344,14 +344,14 @@ namespace SuperMap.IS.Utility
                                 }
                                 span = points[k + prevIndex].Y - points[k + pointIndex - 1].Y;
                             }
-                            b1 = span * deltaY > 0.0;
+                            countsAsCrossing = span * deltaY > 0.0;
                         }
                     }
                     else
                     {
-                        b1 = false;
+                        countsAsCrossing = false;
                     }
-                    if (b1 && IntersectLineSect(y, pointY, x2, followY, firstY2X, firstY2Y, follow2X, follow2Y, out mapCoord))
+                    if (countsAsCrossing && IntersectLineSect(scanStartX, pointY, scanEndX, followY, firstY2X, firstY2Y, follow2X, follow2Y, out mapCoord))
                     {
                         // Grows the array by one for every hit.
                         double[] item = new double[i + 1L];
@@ -516,29 +516,29 @@ namespace SuperMap.IS.Utility
             // Intersects the infinite line (x1,y1)-(x2,y2) with the segment (x3,y3)-(x4,y4). The
             // hit counts only when h, the position along the segment, lies in [0,1] within 1E-10.
             // Parallel lines never hit.
-            bool b1 = false;
+            bool intersects = false;
 
-            double num11 = (y4 - y3) * (x2 - x1) - (x4 - x3) * (y2 - y1);
-            if (Math.Abs(num11) > 1E-10)
+            double denominator = (y4 - y3) * (x2 - x1) - (x4 - x3) * (y2 - y1);
+            if (Math.Abs(denominator) > 1E-10)
             {
-                double h = ((x2 - x1) * (y1 - y3) - (y2 - y1) * (x1 - x3)) / num11;
+                double h = ((x2 - x1) * (y1 - y3) - (y2 - y1) * (x1 - x3)) / denominator;
                 if (h > -1E-10 && h < 1.0000000001)
                 {
-                    b1 = true;
+                    intersects = true;
                 }
                 else
                 {
-                    b1 = false;
+                    intersects = false;
                 }
             }
             else
             {
-                b1 = false;
+                intersects = false;
             }
 
             result = new MapCoord();
 
-            if (b1)
+            if (intersects)
             {
                 // Vertical and horizontal cases are handled separately so that no slope divides by
                 // zero.
@@ -573,7 +573,7 @@ namespace SuperMap.IS.Utility
                 }
             }
 
-            return b1;
+            return intersects;
         }
 
         /// <summary>
