@@ -196,7 +196,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                //鼠标按下中键的原因见测试*BUG85230*
+                //鼠标按下中键时除外
                 if (Control.MouseButtons != MouseButtons.Middle && e.OldAction != Action.Select)
                 {
                     //关闭TextDraw类插件使用的精确绘制

@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
     /// <summary>
     /// 要素圆滑处理工具
     /// </summary>
-    //issue3024 锁角、倒角的总次数的日志统计
+    //锁角、倒角的总次数的日志统计
     class _CtrlActionChamfer : _CtrlActionBaseSetting
     {
         public _CtrlActionChamfer()
