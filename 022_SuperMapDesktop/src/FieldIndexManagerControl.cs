@@ -245,12 +245,12 @@ namespace SuperMap.Desktop
                 // then.
                 if (e.Index >= 0)
                 {
-                    string text = string.Empty;
+                    string itemName = string.Empty;
                     int index = 0;
                     ComboBoxItem item = m_comboBoxDataset.Items[e.Index] as ComboBoxItem;
                     if (item != null)
                     {
-                        text = item.Name;
+                        itemName = item.Name;
                         Dataset dataset = item.Data as Dataset;
                         // Items are added only for datasets, so Data is expected to be a Dataset
                         // here; anything else throws and the message goes to the output window.
@@ -279,13 +279,13 @@ namespace SuperMap.Desktop
                             ImageWrap.DatasetTypeImageList.Draw(e.Graphics, bound.Left, bound.Top, index);
                             if (e.State == (DrawItemState.Focus | DrawItemState.Selected))
                             {
-                                e.Graphics.DrawString(text, font,
+                                e.Graphics.DrawString(itemName, font,
                                     new SolidBrush(Color.Black),
                                     bound.Left + bitmapSize.Width, bound.Top + 2);
                             }
                             else
                             {
-                                e.Graphics.DrawString(text, font,
+                                e.Graphics.DrawString(itemName, font,
                                     new SolidBrush(Color.Black),
                                     bound.Left + bitmapSize.Width, bound.Top + 2);
                             }
@@ -296,13 +296,13 @@ namespace SuperMap.Desktop
                             ImageWrap.DatasetTypeImageList.Draw(e.Graphics, bound.Left, bound.Top, index);
                             if (e.State == (DrawItemState.Focus | DrawItemState.Selected))
                             {
-                                e.Graphics.DrawString(text, font,
+                                e.Graphics.DrawString(itemName, font,
                                     new SolidBrush(Color.Black),
                                     bound.Left + bitmapSize.Width, bound.Top + 2);
                             }
                             else
                             {
-                                e.Graphics.DrawString(text, font,
+                                e.Graphics.DrawString(itemName, font,
                                     new SolidBrush(Color.Black),
                                     bound.Left + bitmapSize.Width, bound.Top + 2);
                             }
@@ -533,10 +533,10 @@ namespace SuperMap.Desktop
                     {
                         // Column 1 holds "dataset.field"; only this dataset's rows are used, and
                         // the field name after the prefix is passed.
-                        string text = row.Cells[1].Value.ToString();
-                        if (text.StartsWith(dataset.Name + "."))
+                        string qualifiedFieldName = row.Cells[1].Value.ToString();
+                        if (qualifiedFieldName.StartsWith(dataset.Name + "."))
                         {
-                            fieldList.Add(text.Substring(dataset.Name.Length + 1));
+                            fieldList.Add(qualifiedFieldName.Substring(dataset.Name.Length + 1));
                         }
                     }
 

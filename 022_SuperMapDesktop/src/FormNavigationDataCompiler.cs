@@ -212,19 +212,19 @@ namespace SuperMap.Desktop
         {
             try
             {
-                string text = this.m_textBoxWithButton.Text;
+                string exportPath = this.m_textBoxWithButton.Text;
 
                 m_exportPathError.SetIconAlignment(m_textBoxWithButton, System.Windows.Forms.ErrorIconAlignment.MiddleLeft);
 
                 // An empty path and a path that is not an existing directory give the same error
                 // and both keep OK disabled.
-                if (text != string.Empty)
+                if (exportPath != string.Empty)
                 {
-                    if (Directory.Exists(text))
+                    if (Directory.Exists(exportPath))
                     {
                         m_exportPathError.SetError(m_textBoxWithButton, "");
                         // Only an existing folder updates the remembered default.
-                        m_defaultExportPath = text;
+                        m_defaultExportPath = exportPath;
                     }
                     else
                     {

@@ -1488,14 +1488,14 @@ namespace SuperMap.Desktop
                     Datasource datasource = m_comboBoxSaveInDatasource.SelectedDatasource;
                     if (datasource != null)
                     {
-                        string text = m_textBoxSaveAsDataset.Text;
-                        if (datasource.Datasets.IsAvailableDatasetName(text) && selectedRows!=null && selectedRows.Count > 0)
+                        string datasetName = m_textBoxSaveAsDataset.Text;
+                        if (datasource.Datasets.IsAvailableDatasetName(datasetName) && selectedRows!=null && selectedRows.Count > 0)
                         {
                             SpatialQueryResultInfo resultInfo = null;
                             for (int i = 0; i < selectedRows.Count; i++)
                             {
                                 resultInfo = selectedRows[i].Cells[m_ColumnCheck.Index].Tag as SpatialQueryResultInfo;
-                                if (resultInfo != null && resultInfo.SaveAsDatasetName != text)
+                                if (resultInfo != null && resultInfo.SaveAsDatasetName != datasetName)
                                 {
                                     resultInfo.SaveAsDatasetName = m_textBoxSaveAsDataset.Text;
                                 }
@@ -1528,9 +1528,9 @@ namespace SuperMap.Desktop
                         // row, not against the combo's current pick.
                         if (datasource != null && !datasource.Datasets.IsAvailableDatasetName(m_textBoxSaveAsDataset.Text))
                         {
-                            string text = AssistanceResources.String_DatasetNameIsLawless;
+                            string errorText = AssistanceResources.String_DatasetNameIsLawless;
                             m_errorProvider.SetIconAlignment(m_textBoxSaveAsDataset, ErrorIconAlignment.MiddleLeft);
-                            m_errorProvider.SetError(m_textBoxSaveAsDataset, text);
+                            m_errorProvider.SetError(m_textBoxSaveAsDataset, errorText);
                         }
                     }
                 }

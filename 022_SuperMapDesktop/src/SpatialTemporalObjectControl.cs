@@ -144,32 +144,32 @@ namespace SuperMap.Desktop
             List<int> selectedRowIndexes = this.GetSelectedRowIndexes();
             if (selectedRowIndexes.Count > 0)
             {
-                bool flag = false;
+                bool lastRowSelected = false;
                 // If any selected row is already the last row, the whole move is skipped, so a
                 // block never breaks apart at the end of the list.
                 for (int i = 0; i < selectedRowIndexes.Count; i++)
                 {
                     if (selectedRowIndexes[i] == this.m_itemInfos.Count - 1)
                     {
-                        flag = true;
+                        lastRowSelected = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!lastRowSelected)
                 {
                     (this.m_dataGridViewObjectItems).ClearSelection();
                     // Moves the whole selected block down by the gap between the last selected row
                     // and the end of the list. Example: 10 items with rows 3 and 5 selected gives
-                    // num = 9 - 5 = 4, so they land on rows 7 and 9 and keep their spacing.
-                    int num = this.m_itemInfos.Count - 1 - selectedRowIndexes[selectedRowIndexes.Count - 1];
+                    // offset = 9 - 5 = 4, so they land on rows 7 and 9 and keep their spacing.
+                    int offset = this.m_itemInfos.Count - 1 - selectedRowIndexes[selectedRowIndexes.Count - 1];
                     // Walks from the highest index down, so moving a lower item never shifts the
                     // position of a higher selected item that has not moved yet.
                     for (int k = selectedRowIndexes.Count - 1; k >= 0; k--)
                     {
                         SpatialTemporalItemInfo spatialTemporalItemInfo = this.m_itemInfos[selectedRowIndexes[k]];
                         this.m_itemInfos.RemoveAt(selectedRowIndexes[k]);
-                        this.m_itemInfos.Insert(selectedRowIndexes[k] + num, spatialTemporalItemInfo);
-                        this.m_dataGridViewObjectItems.Rows[selectedRowIndexes[k] + num].Selected = true;
+                        this.m_itemInfos.Insert(selectedRowIndexes[k] + offset, spatialTemporalItemInfo);
+                        this.m_dataGridViewObjectItems.Rows[selectedRowIndexes[k] + offset].Selected = true;
                     }
                     this.m_dataGridViewObjectItems.Invalidate();
                 }
@@ -185,17 +185,17 @@ namespace SuperMap.Desktop
             List<int> selectedRowIndexes = this.GetSelectedRowIndexes();
             if (selectedRowIndexes.Count > 0)
             {
-                bool flag = false;
+                bool lastRowSelected = false;
                 // Like the bottom move, nothing moves when any selected row is already at the end.
                 for (int i = 0; i < selectedRowIndexes.Count; i++)
                 {
                     if (selectedRowIndexes[i] == this.m_itemInfos.Count - 1)
                     {
-                        flag = true;
+                        lastRowSelected = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!lastRowSelected)
                 {
                     (this.m_dataGridViewObjectItems).ClearSelection();
                     // Moves the item just below each selected row up into that row's place, which
@@ -221,17 +221,17 @@ namespace SuperMap.Desktop
             List<int> selectedRowIndexes = this.GetSelectedRowIndexes();
             if (selectedRowIndexes.Count > 0)
             {
-                bool flag = false;
+                bool firstRowSelected = false;
                 // Nothing moves when any selected row is already at row 0.
                 for (int i = 0; i < selectedRowIndexes.Count; i++)
                 {
                     if (selectedRowIndexes[i] == 0)
                     {
-                        flag = true;
+                        firstRowSelected = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!firstRowSelected)
                 {
                     (this.m_dataGridViewObjectItems).ClearSelection();
                     // Moves the item just above each selected row down past it, which lifts the
@@ -257,30 +257,30 @@ namespace SuperMap.Desktop
             List<int> indexes = this.GetSelectedRowIndexes();
             if (indexes.Count > 0)
             {
-                bool flag = false;
+                bool firstRowSelected = false;
                 for (int i = 0; i < indexes.Count; i++)
                 {
                     if (indexes[i] == 0)
                     {
-                        flag = true;
+                        firstRowSelected = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!firstRowSelected)
                 {
                     this.m_dataGridViewObjectItems.ClearSelection();
                     // The block shifts up by the first selected index, so the first selected row
                     // lands on row 0 and the others keep their gaps. Example: rows 2 and 4
-                    // selected gives num = 2, so they land on rows 0 and 2.
-                    int num = indexes[0];
+                    // selected gives offset = 2, so they land on rows 0 and 2.
+                    int offset = indexes[0];
                     // Walks in ascending order, so each item is inserted above the selected items
                     // that have not moved yet and their indexes stay valid.
                     for (int k = 0; k < indexes.Count; k++)
                     {
                         SpatialTemporalItemInfo spatialTemporalItemInfo = this.m_itemInfos[indexes[k]];
                         this.m_itemInfos.RemoveAt(indexes[k]);
-                        this.m_itemInfos.Insert(indexes[k] - num, spatialTemporalItemInfo);
-                        this.m_dataGridViewObjectItems.Rows[indexes[k] - num].Selected = true;
+                        this.m_itemInfos.Insert(indexes[k] - offset, spatialTemporalItemInfo);
+                        this.m_dataGridViewObjectItems.Rows[indexes[k] - offset].Selected = true;
                     }
                     this.m_dataGridViewObjectItems.Invalidate();
                 }
@@ -474,23 +474,23 @@ namespace SuperMap.Desktop
                 {
                     return;
                 }
-                string text = e.Value.ToString();
-                if (!string.Equals(this.m_itemInfos[e.RowIndex].ItemKey, text, StringComparison.CurrentCulture))
+                string newKey = e.Value.ToString();
+                if (!string.Equals(this.m_itemInfos[e.RowIndex].ItemKey, newKey, StringComparison.CurrentCulture))
                 {
                     // Frees the old key before checking for a clash, so the row cannot collide
                     // with its own previous key.
                     this.m_itemKeys.Remove(this.m_itemInfos[e.RowIndex].ItemKey);
                     // A key that is already in use is made unique instead of rejected, so the cell
                     // may show a different name than the one typed.
-                    if (this.m_itemKeys.Contains(text))
+                    if (this.m_itemKeys.Contains(newKey))
                     {
-                        itemInfo.ItemKey = this.GetAvailableSpatialTemporalItemKey(text);
+                        itemInfo.ItemKey = this.GetAvailableSpatialTemporalItemKey(newKey);
                         this.m_itemKeys.Add(itemInfo.ItemKey);
                     }
                     else
                     {
-                        itemInfo.ItemKey = text;
-                        this.m_itemKeys.Add(text);
+                        itemInfo.ItemKey = newKey;
+                        this.m_itemKeys.Add(newKey);
                     }
                 }
             }
@@ -668,40 +668,40 @@ namespace SuperMap.Desktop
             // Returns the name unchanged if it is free. Otherwise it tries name_1, name_2 and so
             // on, always built from the original name. Example: with "Item" and "Item_1" in use,
             // it returns "Item_2".
-            string text = instanceName;
-            bool flag = false;
+            string key = instanceName;
+            bool inUse = false;
             // Uses ordinal Equals, while the rename check in CellValuePushed uses a
             // current-culture comparison.
             foreach (string current in this.m_itemKeys)
             {
-                if (current.Equals(text))
+                if (current.Equals(key))
                 {
-                    flag = true;
+                    inUse = true;
                     break;
                 }
             }
-            if (flag)
+            if (inUse)
             {
-                int num = 0;
-                while (flag)
+                int suffix = 0;
+                while (inUse)
                 {
-                    num++;
-                    flag = false;
+                    suffix++;
+                    inUse = false;
                     // On a clash the text is reset to the original name, so each try appends only
                     // one suffix instead of stacking them.
-                    text = text + "_" + num;
-                    foreach (string current2 in this.m_itemKeys)
+                    key = key + "_" + suffix;
+                    foreach (string current in this.m_itemKeys)
                     {
-                        if (current2.Equals(text))
+                        if (current.Equals(key))
                         {
-                            flag = true;
-                            text = instanceName;
+                            inUse = true;
+                            key = instanceName;
                             break;
                         }
                     }
                 }
             }
-            return text;
+            return key;
         }
         /// <summary>
         /// 移除项目，根据标识符列表

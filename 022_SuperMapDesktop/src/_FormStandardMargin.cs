@@ -177,16 +177,16 @@ namespace SuperMap.Desktop
                     // From index 4 up the label is in ten-thousands: a name such as Scale250000
                     // gives 250000 * 0.0001 = 25, followed by the ten-thousand suffix resource.
                     // This relies on each enum name being "Scale" plus the denominator.
-                    string text = string.Format("1:{0}" + SuperMap.Desktop.Properties.AssistanceResources.String_Tenthousand, (Convert.ToInt32(currentScaleType.ToString().Replace("Scale", string.Empty)) * 0.0001).ToString());
-                    comboBoxItem = new ComboBoxItem(currentScaleType, text);
+                    string label = string.Format("1:{0}" + SuperMap.Desktop.Properties.AssistanceResources.String_Tenthousand, (Convert.ToInt32(currentScaleType.ToString().Replace("Scale", string.Empty)) * 0.0001).ToString());
+                    comboBoxItem = new ComboBoxItem(currentScaleType, label);
                     this.m_comboBoxScaleType.Items.Add(comboBoxItem);
                 }
                 // The first four enum values keep the plain "1:N" label, for example "1:500".
                 for (int i = 3; i >= 0; i--)
                 {
                     StandardMargin.MarginScaleType currentScaleType = (StandardMargin.MarginScaleType)arrayScaleType.GetValue(i);
-                    string text = string.Format("1:{0}", currentScaleType.ToString().Replace("Scale", string.Empty).ToString());
-                    comboBoxItem = new ComboBoxItem(currentScaleType, text);
+                    string label = string.Format("1:{0}", currentScaleType.ToString().Replace("Scale", string.Empty).ToString());
+                    comboBoxItem = new ComboBoxItem(currentScaleType, label);
                     this.m_comboBoxScaleType.Items.Add(comboBoxItem);
 
                 }
