@@ -227,10 +227,10 @@ namespace SuperMap.Desktop
                 else
                 {
                     rotation = rotation * 3.1415926535897931 / 180.0;
-                    double num = Math.Tan(rotation);
+                    double slope = Math.Tan(rotation);
                     // This is the point-to-line distance |m(cx-px) - cy + py| / sqrt(m²+1). With
                     // center (0,0), current (0,5) and rotation 0, m = 0 and the result is 5.
-                    result = Math.Abs(num * (center.X - current.X) - center.Y + current.Y) / Math.Sqrt(num * num + 1.0);
+                    result = Math.Abs(slope * (center.X - current.X) - center.Y + current.Y) / Math.Sqrt(slope * slope + 1.0);
                 }
             }
             catch (Exception ex)
@@ -244,22 +244,22 @@ namespace SuperMap.Desktop
         /// </summary>
         private void ShowLengthAngle(TrackingEventArgs e)
         {
-            double valueCenter = 0.0;
-            double num = 0.0;
-            valueCenter = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
-            num = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+            double angle = 0.0;
+            double length = 0.0;
+            angle = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+            length = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
             if (!this.m_textBoxLength.Locked)
             {
-                this.m_textBoxLength.Text = num.ToString();
+                this.m_textBoxLength.Text = length.ToString();
             }
             if (!this.m_textBoxAngle.Locked)
             {
-                this.m_textBoxAngle.Text = valueCenter.ToString();
+                this.m_textBoxAngle.Text = angle.ToString();
             }
-            this.m_textBoxLength.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, valueCenter, 23.0);
-            this.m_textBoxAngle.Location = this.m_drawAssistantLine.GetTextBoxAngleLocation(this.m_drawStep.BasePoint, num, 0.0, valueCenter);
-            this.m_drawAssistantLine.DrawAngleAssisLine(this.m_drawStep.BasePoint, num, 0.0, valueCenter);
-            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, valueCenter, 23.0, false);
+            this.m_textBoxLength.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, angle, 23.0);
+            this.m_textBoxAngle.Location = this.m_drawAssistantLine.GetTextBoxAngleLocation(this.m_drawStep.BasePoint, length, 0.0, angle);
+            this.m_drawAssistantLine.DrawAngleAssisLine(this.m_drawStep.BasePoint, length, 0.0, angle);
+            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, angle, 23.0, false);
             this.m_formMap.MapControl.Refresh();
         }
         /// <summary>
@@ -268,9 +268,9 @@ namespace SuperMap.Desktop
         /// <param name="e"></param>
         private void ShowAngle(TrackingEventArgs e)
         {
-            double valueCenter = -1.0;
-            double valueCenter2 = 0.0;
-            double valueCenter3 = 0.0;
+            double angle = -1.0;
+            double radius = 0.0;
+            double startAngle = 0.0;
             if (this.m_action == SuperMap.UI.Action.CreateCircleF||this.m_action==SuperMap.UI.Action.CreateRoundF)
             {
                 Geometry geometry = e.Geometry;
@@ -284,37 +284,37 @@ namespace SuperMap.Desktop
                             GeoPie geoPie = geometry as GeoPie;
                             // Start angle plus rotation gives the absolute direction. It is
                             // wrapped once, which assumes the sum stays under 720 degrees.
-                            valueCenter3 = geoPie.StartAngle + geoPie.Rotation;
-                            valueCenter = geoPie.SweepAngle;
+                            startAngle = geoPie.StartAngle + geoPie.Rotation;
+                            angle = geoPie.SweepAngle;
                         }
                         else if (geometry is GeoEllipticArc)
                         {
                             GeoEllipticArc geoEllipticArc = geometry as GeoEllipticArc;
-                            valueCenter3 = geoEllipticArc.StartAngle + geoEllipticArc.Rotation;
-                            valueCenter = geoEllipticArc.SweepAngle;
+                            startAngle = geoEllipticArc.StartAngle + geoEllipticArc.Rotation;
+                            angle = geoEllipticArc.SweepAngle;
                         }
-                        if (valueCenter3 > 360.0)
+                        if (startAngle > 360.0)
                         {
-                            valueCenter3 -= 360.0;
+                            startAngle -= 360.0;
                         }
                     }
                 }
             }
             // A value of -1 means no pie or arc sweep applies here, so the direction from base to
             // cursor is shown instead.
-            if (valueCenter == -1.0)
+            if (angle == -1.0)
             {
-                valueCenter = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+                angle = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
             }
-            valueCenter2 = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+            radius = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
             if (!this.m_textBoxAngle.Locked)
             {
-                this.m_textBoxAngle.Text = valueCenter.ToString();
+                this.m_textBoxAngle.Text = angle.ToString();
             }
 
-            this.m_textBoxAngle.Location = this.m_drawAssistantLine.GetTextBoxAngleLocation(this.m_drawStep.BasePoint, valueCenter2, valueCenter3, valueCenter);
-            this.m_drawAssistantLine.DrawAngleAssisLine(this.m_drawStep.BasePoint, valueCenter2, valueCenter3, valueCenter);
-            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, valueCenter, 0.0, false);
+            this.m_textBoxAngle.Location = this.m_drawAssistantLine.GetTextBoxAngleLocation(this.m_drawStep.BasePoint, radius, startAngle, angle);
+            this.m_drawAssistantLine.DrawAngleAssisLine(this.m_drawStep.BasePoint, radius, startAngle, angle);
+            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, angle, 0.0, false);
             this.m_formMap.MapControl.Refresh();
         }
         /// <summary>
@@ -323,9 +323,9 @@ namespace SuperMap.Desktop
         /// <param name="e"></param>
         private void ShowLength(TrackingEventArgs e)
         {
-            double valueCenter = 0.0;
-            double valueCenter2 = 0.0;
-            double valueCenter3 = 0.0;
+            double angle = 0.0;
+            double length = 0.0;
+            double offset = 0.0;
             bool reverse = false;
             if (this.m_action == SuperMap.UI.Action.CreateRotatedRectangleF|| this.m_action == SuperMap.UI.Action.CreateCircleF|| this.m_action == SuperMap.UI.Action.CreateRoundF)
             {
@@ -334,7 +334,7 @@ namespace SuperMap.Desktop
                 if (geometry is GeoEllipse)
                 {
                     rotation = (geometry as GeoEllipse).Rotation;
-                    valueCenter2 = (geometry as GeoEllipse).SemiminorAxis;
+                    length = (geometry as GeoEllipse).SemiminorAxis;
                     this.m_drawStep.BasePoint = (geometry as GeoEllipse).Center;
                 }
                 else if (geometry is GeoPie || geometry is GeoEllipticArc)
@@ -343,24 +343,24 @@ namespace SuperMap.Desktop
                     {
                         rotation = this.m_ellipse.Rotation;
                         this.m_drawStep.BasePoint = this.m_ellipse.Center;
-                        valueCenter2 = this.GetSemiminorAxis(this.m_ellipse.Center, this.m_drawStep.CurrentPoint, this.m_ellipse.Rotation);
+                        length = this.GetSemiminorAxis(this.m_ellipse.Center, this.m_drawStep.CurrentPoint, this.m_ellipse.Rotation);
                         // A zero result would collapse the ellipse, so in that case the previous
                         // semiminor axis is kept.
-                        if (valueCenter2 != 0.0)
+                        if (length != 0.0)
                         {
-                            this.m_ellipse.SemiminorAxis = valueCenter2;
+                            this.m_ellipse.SemiminorAxis = length;
                         }
                     }
                 }
                 // The length guide is drawn perpendicular to the ellipse rotation. It is flipped
                 // 180 degrees below when the cursor is on the other side of the major axis, so the
                 // guide follows the cursor.
-                valueCenter = rotation + 90.0;
-                if (valueCenter > 360.0)
+                angle = rotation + 90.0;
+                if (angle > 360.0)
                 {
-                    valueCenter -= 360.0;
+                    angle -= 360.0;
                 }
-                bool flag = false;
+                bool cursorBelowAxis = false;
                 // Depending on the quadrant of rotation, "below the axis line" means a smaller or
                 // a larger Y, so the comparison direction changes. Exactly 90 and 270 use the X
                 // test, because tan is unbounded there.
@@ -369,39 +369,39 @@ namespace SuperMap.Desktop
                     Point2D currentPoint = this.m_drawStep.CurrentPoint;
                     if (currentPoint.Y < (this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X) * Math.Tan(3.1415926535897931 * rotation / 180.0) + this.m_drawStep.BasePoint.Y)
                     {
-                        flag = true;
+                        cursorBelowAxis = true;
                     }
                 }
                 else if ((rotation >= 180.0 && rotation < 270.0) || (rotation > 90.0 && rotation < 180.0))
                 {
-                    Point2D currentPoint2 = this.m_drawStep.CurrentPoint;
-                    if (currentPoint2.Y > (this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X) * Math.Tan(3.1415926535897931 * rotation / 180.0) + this.m_drawStep.BasePoint.Y)
+                    Point2D currentPoint = this.m_drawStep.CurrentPoint;
+                    if (currentPoint.Y > (this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X) * Math.Tan(3.1415926535897931 * rotation / 180.0) + this.m_drawStep.BasePoint.Y)
                     {
-                        flag = true;
+                        cursorBelowAxis = true;
                     }
                 }
                 else if (rotation == 90.0 || rotation == 270.0)
                 {
-                    Point2D currentPoint3 = this.m_drawStep.CurrentPoint;
-                    if (currentPoint3.X < this.m_drawStep.BasePoint.X)
+                    Point2D currentPoint = this.m_drawStep.CurrentPoint;
+                    if (currentPoint.X < this.m_drawStep.BasePoint.X)
                     {
-                        flag = true;
+                        cursorBelowAxis = true;
                     }
                 }
-                if (flag)
+                if (cursorBelowAxis)
                 {
-                    if (valueCenter < 180.0)
+                    if (angle < 180.0)
                     {
-                        valueCenter += 180.0;
+                        angle += 180.0;
                     }
                     else
                     {
-                        valueCenter -= 180.0;
+                        angle -= 180.0;
                     }
                 }
                 // The tracked point is snapped onto the perpendicular at the semiminor distance.
                 // GetMousePointOnMap therefore builds from this point and not from the raw cursor.
-                this.m_drawStep.CurrentPoint = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, valueCenter2, valueCenter);
+                this.m_drawStep.CurrentPoint = this.m_drawAssistantLine.GetPoint2D(this.m_drawStep.BasePoint, length, angle);
             }
             else if (e.Geometry is GeoRoundRectangle)
             {
@@ -412,34 +412,34 @@ namespace SuperMap.Desktop
                 {
                     this.m_drawStep.BasePoint = new Point2D(geoRoundRectangle.Bounds.Left + geoRoundRectangle.RadiusX, geoRoundRectangle.Bounds.Top);
                     this.m_drawStep.CurrentPoint = new Point2D(geoRoundRectangle.Bounds.Left + geoRoundRectangle.RadiusX, geoRoundRectangle.Bounds.Top - geoRoundRectangle.RadiusY);
-                    valueCenter = 270.0;
+                    angle = 270.0;
                 }
                 else
                 {
                     this.m_drawStep.BasePoint = new Point2D(geoRoundRectangle.Bounds.Right - geoRoundRectangle.RadiusX, geoRoundRectangle.Bounds.Bottom);
                     this.m_drawStep.CurrentPoint = new Point2D(geoRoundRectangle.Bounds.Right - geoRoundRectangle.RadiusX, geoRoundRectangle.Bounds.Bottom + geoRoundRectangle.RadiusY);
-                    valueCenter = 90.0;
+                    angle = 90.0;
                 }
-                valueCenter2 = geoRoundRectangle.RadiusX;
+                length = geoRoundRectangle.RadiusX;
             }
             else if (e.Geometry is GeoCircle)
             {
-                valueCenter = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
-                valueCenter2 = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+                angle = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+                length = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
             }
             else
             {
-                valueCenter = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
-                valueCenter2 = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
-                valueCenter3 = 23.0;
+                angle = this.m_drawAssistantLine.GetAngle(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+                length = this.m_drawAssistantLine.GetRadius(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint);
+                offset = 23.0;
             }
-            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, valueCenter, valueCenter3, reverse);
-            this.m_textBoxLength.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, valueCenter, valueCenter3);
+            this.m_drawAssistantLine.DrawLengthAssisLine(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, angle, offset, reverse);
+            this.m_textBoxLength.Location = this.m_drawAssistantLine.GetTextBoxLengthLocation(this.m_drawStep.BasePoint, this.m_drawStep.CurrentPoint, angle, offset);
             if (!this.m_textBoxLength.Locked)
             {
-                this.m_textBoxLength.Text = valueCenter2.ToString();
+                this.m_textBoxLength.Text = length.ToString();
             }
-            this.m_currentAngle = valueCenter;
+            this.m_currentAngle = angle;
             this.m_formMap.MapControl.Refresh();
         }
         /// <summary>
@@ -873,29 +873,29 @@ namespace SuperMap.Desktop
             {
                 Point2D center = new Point2D((startPoint.X + endPoint.X) / 2.0, (startPoint.Y + endPoint.Y) / 2.0);
                 double semiminorAxis = Math.Sqrt(Math.Pow(startPoint.X - endPoint.X, 2.0) + Math.Pow(startPoint.Y - endPoint.Y, 2.0)) / 2.0;
-                double num = 0.0;
+                double rotation = 0.0;
                 // Atan only covers -90..90 degrees. Adding pi when the end point lies to the left
                 // recovers the full direction, and equal X means a vertical chord at 90 degrees.
                 if (endPoint.X > startPoint.X)
                 {
-                    num = Math.Atan((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
+                    rotation = Math.Atan((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
                 }
                 else if (endPoint.X < startPoint.X)
                 {
-                    num = 3.1415926535897931 + Math.Atan((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
+                    rotation = 3.1415926535897931 + Math.Atan((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
                 }
                 else
                 {
-                    num = 1.5707963267948966;
+                    rotation = 1.5707963267948966;
                 }
                 // Whenever the end point lies below the start, another 180 degrees is added on top
                 // of the quadrant correction. For example, (0,0) to (1,-1) gives -45 + 180 = 135.
                 if (endPoint.Y < startPoint.Y)
                 {
-                    num += 3.1415926535897931;
+                    rotation += 3.1415926535897931;
                 }
-                num = num * 180.0 / 3.1415926535897931;
-                this.m_ellipse = new GeoEllipse(center, semiminorAxis, 1.0, num);
+                rotation = rotation * 180.0 / 3.1415926535897931;
+                this.m_ellipse = new GeoEllipse(center, semiminorAxis, 1.0, rotation);
             }
             catch (Exception ex)
             {
