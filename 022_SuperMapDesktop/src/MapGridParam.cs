@@ -263,8 +263,7 @@ namespace SuperMap.Desktop
             double tem = smLength / interval;
             // An exact fit gives quotient + 1 lines, for example 360 / 72 = 5 gives 6. A partial
             // last cell needs one more closing line, for example 360 / 100 = 3.6 gives 3 + 2 = 5.
-            int res = tem - (int)Math.Truncate(smLength / interval) == 0 ? (int)Math.Truncate(smLength / interval) + 1 : (int)Math.Truncate(smLength / interval) + 2;
-            return res;
+            return tem - (int)Math.Truncate(smLength / interval) == 0 ? (int)Math.Truncate(smLength / interval) + 1 : (int)Math.Truncate(smLength / interval) + 2;
         }
     }
 

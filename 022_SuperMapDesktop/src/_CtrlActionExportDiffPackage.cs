@@ -52,8 +52,7 @@ namespace SuperMap.Desktop
         }
         public override bool Enable()
         {
-            bool result = false;
-            return result;
+            return false;
         }
     }
 }

@@ -28,13 +28,11 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool enable = true;
-            return enable;
+            return true;
         }
         public override CheckState Check()
         {
-            CheckState checkState = CheckState.Unchecked;
-            return checkState;
+            return CheckState.Unchecked;
         }
     }
 }

@@ -66,8 +66,7 @@ namespace SuperMap.Desktop
         public override System.Windows.Forms.CheckState Check()
         {
             // The command never shows a checked state.
-            CheckState check = CheckState.Unchecked;
-            return check;
+            return CheckState.Unchecked;
         }
     }    
 }

@@ -48,8 +48,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override CheckState Check()
         {
-            CheckState state = CheckState.Unchecked;
-            return state;
+            return CheckState.Unchecked;
         }
     }
 }

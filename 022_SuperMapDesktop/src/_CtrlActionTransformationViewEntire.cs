@@ -69,8 +69,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override System.Windows.Forms.CheckState Check()
         {
-            System.Windows.Forms.CheckState retValue = System.Windows.Forms.CheckState.Unchecked;
-            return retValue;
+            return System.Windows.Forms.CheckState.Unchecked;
         }
     }     
 }

@@ -976,8 +976,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal static bool PointToRegion(DatasetVector srcDataset, DatasetVector desDataset, FunctionID funID)
         {
-            bool boolResult = false;
-            return boolResult;
+            return false;
         }
         #endregion
         #region 线数据集转点数据集

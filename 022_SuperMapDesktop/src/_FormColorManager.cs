@@ -279,8 +279,7 @@ namespace SuperMap.Desktop
 			}
 			// Each channel lies between 0 and 1 here. Convert.ToByte rounds the value rather than
 			// truncating it.
-			Color rgb = Color.FromArgb(System.Convert.ToByte(dblR*255), System.Convert.ToByte(dblG*255), System.Convert.ToByte(dblB*255));
-			return rgb;
+			return Color.FromArgb(System.Convert.ToByte(dblR*255), System.Convert.ToByte(dblG*255), System.Convert.ToByte(dblB*255));
 		}
 
 		/// <summary>
@@ -413,8 +412,7 @@ namespace SuperMap.Desktop
 			dblY = dblY*100+0.5;
 			dblK = dblK*100+0.5;
 
-			STRUCT_CMYK cmyk = new STRUCT_CMYK((byte)dblC,(byte)dblM,(byte)dblY,(byte)dblK);
-			return cmyk;
+			return new STRUCT_CMYK((byte)dblC,(byte)dblM,(byte)dblY,(byte)dblK);
 		}
 
 		/// <summary>

@@ -511,8 +511,7 @@ namespace SuperMap.Desktop
             {
                 // Transform is enabled only after residuals have been computed for the current
                 // points. Every edit, delete, import or mode change clears this flag.
-                bool result = HasComputeErrors;
-                return result;
+                return HasComputeErrors;
             }
         }
 

@@ -376,8 +376,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool retValue = false;
-            return retValue;
+            return false;
         }
 
     }
