@@ -468,8 +468,7 @@ namespace SuperMap.Desktop
         protected virtual List<Point2D> ComputePartialPoints(GeoLine partialLine)
         {
             // The base version always returns null, so a subclass has to supply the points.
-            List<Point2D> result = null;
-            return result;
+            return null;
         }
         #endregion
 

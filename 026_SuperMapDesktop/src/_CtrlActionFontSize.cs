@@ -135,8 +135,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool enable = base.Enable();
-            return enable;
+            return base.Enable();
         }
     }
 }

@@ -24,8 +24,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool enabled = false;
-            return enabled;
+            return false;
         }
     }
 }

@@ -30,8 +30,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal override bool DatasetType(DatasetType datasetType)
         {
-            bool flag = datasetType == SuperMap.Data.DatasetType.Line || datasetType == SuperMap.Data.DatasetType.LineM || datasetType == SuperMap.Data.DatasetType.CAD;
-            return flag;
+            return datasetType == SuperMap.Data.DatasetType.Line || datasetType == SuperMap.Data.DatasetType.LineM || datasetType == SuperMap.Data.DatasetType.CAD;
         }
 
     }

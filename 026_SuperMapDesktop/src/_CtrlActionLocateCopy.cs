@@ -17,8 +17,7 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public override bool Enable()
 		{
-			bool bRes = false;
-			return bRes;
+			return false;
 		}
 
 	}

@@ -33,8 +33,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal override bool DatasetType(DatasetType datasetType)
         {
-            bool breturn = (SuperMap.Data.DatasetType.Region == datasetType || SuperMap.Data.DatasetType.Line == datasetType || SuperMap.Data.DatasetType.CAD == datasetType || SuperMap.Data.DatasetType.RegionZ == datasetType || SuperMap.Data.DatasetType.LineM == datasetType || SuperMap.Data.DatasetType.LineZ == datasetType);
-            return breturn;
+            return (SuperMap.Data.DatasetType.Region == datasetType || SuperMap.Data.DatasetType.Line == datasetType || SuperMap.Data.DatasetType.CAD == datasetType || SuperMap.Data.DatasetType.RegionZ == datasetType || SuperMap.Data.DatasetType.LineM == datasetType || SuperMap.Data.DatasetType.LineZ == datasetType);
         }
     }
 }

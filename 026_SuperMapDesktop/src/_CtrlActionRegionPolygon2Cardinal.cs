@@ -30,8 +30,7 @@ namespace SuperMap.Desktop
         internal override bool DatasetType(DatasetType datasetType)
         {
             // Available only on Region and CAD datasets.
-            bool enable = (SuperMap.Data.DatasetType.Region == datasetType) || (SuperMap.Data.DatasetType.CAD == datasetType);
-            return enable;
+            return (SuperMap.Data.DatasetType.Region == datasetType) || (SuperMap.Data.DatasetType.CAD == datasetType);
         }
     }
 }

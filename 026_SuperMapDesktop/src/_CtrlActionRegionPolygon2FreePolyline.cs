@@ -26,8 +26,7 @@ namespace SuperMap.Desktop
 
         internal override bool DatasetType(Data.DatasetType datasetType)
         {
-            bool isValid = Data.DatasetType.Region == datasetType || Data.DatasetType.CAD == datasetType;
-            return isValid;
+            return Data.DatasetType.Region == datasetType || Data.DatasetType.CAD == datasetType;
         }
     }
 }

@@ -30,8 +30,7 @@ namespace SuperMap.Desktop
 
         internal override bool DatasetType(DatasetType datasetType)
         {
-            bool datasetOrExistAndType = (SuperMap.Data.DatasetType.Text == datasetType || SuperMap.Data.DatasetType.CAD == datasetType);
-            return datasetOrExistAndType;
+            return (SuperMap.Data.DatasetType.Text == datasetType || SuperMap.Data.DatasetType.CAD == datasetType);
         }
     }
 }
