@@ -77,8 +77,7 @@ namespace SuperMap.IS.Utility
         public object Clone()
         {
             // Clone goes through the copy constructor, so it shares the same image byte array.
-            MapImage clonedMapImage = new MapImage(this);
-            return clonedMapImage;
+            return new MapImage(this);
         }
     }
 }

@@ -530,8 +530,7 @@ namespace SuperMap.IS.Utility
         {
             // Clone relies on the copy constructor, so it deep-copies the same members and leaves
             // nulls null.
-            MapParam result = new MapParam(this);
-            return result;
+            return new MapParam(this);
         }
 
 		#region 保证MapParam的所有参数满足设置关系

@@ -594,8 +594,7 @@ namespace SuperMap.IS.Utility
         public override int GetHashCode()
         {
             // Uses the same two fields as Equals.
-            int result = this.Type.GetHashCode() ^ this.LongitudeValue.GetHashCode();
-            return result;
+            return this.Type.GetHashCode() ^ this.LongitudeValue.GetHashCode();
         }
     }
 

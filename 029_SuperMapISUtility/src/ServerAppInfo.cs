@@ -361,8 +361,7 @@ namespace SuperMap.IS.Utility
                 byte[] b = ms.ToArray();
                 // The SOAP bytes are UTF-8 XML and are returned as that text. Deserialize turns
                 // text starting with '<' back into UTF-8 bytes; other text is read as UTF-16.
-                string str = System.Text.Encoding.UTF8.GetString(b);
-                return str;
+                return System.Text.Encoding.UTF8.GetString(b);
             }
         }
         /// <summary>
@@ -388,8 +387,7 @@ namespace SuperMap.IS.Utility
             {
                 ms.Position = 0;
                 System.Runtime.Serialization.Formatters.Soap.SoapFormatter bf = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
-                ServerAppInfo info = (ServerAppInfo)bf.Deserialize(ms);
-                return info;
+                return (ServerAppInfo)bf.Deserialize(ms);
             }
         }
 
@@ -545,8 +543,7 @@ namespace SuperMap.IS.Utility
                 {
                     // The fallback is resolved against the current working directory at each read
                     // and is never stored.
-                    string app = Path.GetFullPath("SuperMap.IS.AppServer.exe");
-                    return app;
+                    return Path.GetFullPath("SuperMap.IS.AppServer.exe");
                 }
                 else
                 {

@@ -501,8 +501,7 @@ namespace SuperMap.IS.Utility
                 // Color.FromArgb throws ArgumentException if any component is above 255, for
                 // example "RGB(300,0,0)".
                 Color color = Color.FromArgb(r, g, b);
-                int intColor = Convertor.SystemColorToIntegerColor(color);
-                return intColor;
+                return Convertor.SystemColorToIntegerColor(color);
             }
             else
             {
