@@ -200,8 +200,7 @@ namespace SuperMap.Layout
                 // The PaperMargin constructor takes (left, right, top, bottom). Here native bottom
                 // goes in the third slot and native top in the fourth, and the constructor then
                 // swaps top and bottom again internally.
-                PaperMargin paperMargin = new PaperMargin((int)UGC.UGLayout.GetRulerMarginLeft(this.m_pUGLayout), (int)UGC.UGLayout.GetRulerMarginRight(this.m_pUGLayout), (int)UGC.UGLayout.GetRulerMarginBottom(this.m_pUGLayout), (int)UGC.UGLayout.GetRulerMarginTop(pUGLayout));
-                return paperMargin;
+                return new PaperMargin((int)UGC.UGLayout.GetRulerMarginLeft(this.m_pUGLayout), (int)UGC.UGLayout.GetRulerMarginRight(this.m_pUGLayout), (int)UGC.UGLayout.GetRulerMarginBottom(this.m_pUGLayout), (int)UGC.UGLayout.GetRulerMarginTop(pUGLayout));
             }
             set
             {
