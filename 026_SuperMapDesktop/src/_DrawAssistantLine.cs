@@ -194,8 +194,8 @@ namespace SuperMap.Desktop
                 // signs. Example: angle 0 and offset 20 give xWidth 0 and yWidth -20, which is 20
                 // pixels above the base point. Each branch covers one quadrant, and the result is
                 // rounded to whole pixels.
-                xWidth = -Convert.ToInt32((offset * Math.Sin((double)angle * Math.PI / 180)));
-                yWidth = -Convert.ToInt32((offset * Math.Cos((double)angle * Math.PI / 180)));
+                xWidth = -Convert.ToInt32((offset * Math.Sin(angle * Math.PI / 180)));
+                yWidth = -Convert.ToInt32((offset * Math.Cos(angle * Math.PI / 180)));
             }
             else if (angle >= 90 && angle < 180)
             {
