@@ -226,7 +226,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    rotation = rotation * 3.1415926535897931 / 180.0;
+                    rotation = rotation * Math.PI / 180.0;
                     double slope = Math.Tan(rotation);
                     // This is the point-to-line distance |m(cx-px) - cy + py| / sqrt(m²+1). With
                     // center (0,0), current (0,5) and rotation 0, m = 0 and the result is 5.
@@ -367,7 +367,7 @@ namespace SuperMap.Desktop
                 if ((rotation >= 0.0 && rotation < 90.0) || (rotation > 270.0 && rotation <= 360.0))
                 {
                     Point2D currentPoint = this.m_drawStep.CurrentPoint;
-                    if (currentPoint.Y < (this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X) * Math.Tan(3.1415926535897931 * rotation / 180.0) + this.m_drawStep.BasePoint.Y)
+                    if (currentPoint.Y < (this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X) * Math.Tan(Math.PI * rotation / 180.0) + this.m_drawStep.BasePoint.Y)
                     {
                         cursorBelowAxis = true;
                     }
@@ -375,7 +375,7 @@ namespace SuperMap.Desktop
                 else if ((rotation >= 180.0 && rotation < 270.0) || (rotation > 90.0 && rotation < 180.0))
                 {
                     Point2D currentPoint = this.m_drawStep.CurrentPoint;
-                    if (currentPoint.Y > (this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X) * Math.Tan(3.1415926535897931 * rotation / 180.0) + this.m_drawStep.BasePoint.Y)
+                    if (currentPoint.Y > (this.m_drawStep.CurrentPoint.X - this.m_drawStep.BasePoint.X) * Math.Tan(Math.PI * rotation / 180.0) + this.m_drawStep.BasePoint.Y)
                     {
                         cursorBelowAxis = true;
                     }
@@ -882,7 +882,7 @@ namespace SuperMap.Desktop
                 }
                 else if (endPoint.X < startPoint.X)
                 {
-                    rotation = 3.1415926535897931 + Math.Atan((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
+                    rotation = Math.PI + Math.Atan((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
                 }
                 else
                 {
@@ -892,9 +892,9 @@ namespace SuperMap.Desktop
                 // of the quadrant correction. For example, (0,0) to (1,-1) gives -45 + 180 = 135.
                 if (endPoint.Y < startPoint.Y)
                 {
-                    rotation += 3.1415926535897931;
+                    rotation += Math.PI;
                 }
-                rotation = rotation * 180.0 / 3.1415926535897931;
+                rotation = rotation * 180.0 / Math.PI;
                 this.m_ellipse = new GeoEllipse(center, semiminorAxis, 1.0, rotation);
             }
             catch (Exception ex)
