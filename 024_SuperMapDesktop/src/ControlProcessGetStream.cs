@@ -577,14 +577,14 @@ namespace SuperMap.Desktop
         {
             try
             {
-                string tmp = this.m_textBoxResultDatasetName.Text;
+                string datasetName = this.m_textBoxResultDatasetName.Text;
                 Datasource datasource = this.m_comboBoxResultDatasource.SelectedDatasource;
                 if (datasource != null)
                 {
                     // The name is regenerated only if it is empty or still based on the default. A
                     // name the user typed is carried over to the newly chosen datasource
                     // unchanged.
-                    if (string.IsNullOrEmpty(tmp) || tmp.Contains("GetStreamResult"))
+                    if (string.IsNullOrEmpty(datasetName) || datasetName.Contains("GetStreamResult"))
                     {
                         int index = 1;
 
@@ -607,18 +607,18 @@ namespace SuperMap.Desktop
                                 {
                                     index = 1;
                                 }
-                                tmp = "GetStreamResult" + "_" + index.ToString();
+                                datasetName = "GetStreamResult" + "_" + index.ToString();
                             }
                         }
-                        if (string.IsNullOrEmpty(tmp))
+                        if (string.IsNullOrEmpty(datasetName))
                         {
-                            tmp = "GetStreamResult";
+                            datasetName = "GetStreamResult";
                         }
                     }
                 }
                 this.m_textBoxResultDatasetName.Datasoruce = this.m_comboBoxResultDatasource.SelectedDatasource;
                 this.m_resultDatasource.Value = this.m_comboBoxResultDatasource.SelectedDatasource;
-                this.m_textBoxResultDatasetName.Text = tmp;
+                this.m_textBoxResultDatasetName.Text = datasetName;
             }
             catch (System.Exception ex)
             {
