@@ -14,8 +14,8 @@ namespace OSGB索引文件生成器
             string name;
             // The index is named after the chosen folder and written inside it; the tile paths
             // below are relative to it.
-            string p = input + "\\" + directory.Name + ".scp";
-            List<string> list = new List<string>();
+            string indexPath = input + "\\" + directory.Name + ".scp";
+            List<string> tileEntries = new List<string>();
             foreach (var item in directory.GetFileSystemInfos())
             {
                 if (item is DirectoryInfo)
@@ -25,7 +25,7 @@ namespace OSGB索引文件生成器
                         name = item.Name;
                         // A subfolder counts only if it holds a tile with its own name, e.g.
                         // Tile_01 needs Tile_01\Tile_01.osgb.
-                        list.Add(string.Format("<sml:FileName>.\\{0}\\{0}.osgb</sml:FileName>", name));
+                        tileEntries.Add(string.Format("<sml:FileName>.\\{0}\\{0}.osgb</sml:FileName>", name));
                     }
                 }
             }
@@ -43,9 +43,9 @@ namespace OSGB索引文件生成器
             };
             // The header replaces any earlier .scp; the rest is appended after it so the file
             // holds a single XML document.
-            File.WriteAllLines(p, header);
-            File.AppendAllLines(p, list);
-            File.AppendAllLines(p, new string[] { "</sml:OSGFiles>", "</SuperMapCache_Unicode>" });
+            File.WriteAllLines(indexPath, header);
+            File.AppendAllLines(indexPath, tileEntries);
+            File.AppendAllLines(indexPath, new string[] { "</sml:OSGFiles>", "</SuperMapCache_Unicode>" });
             Console.WriteLine("完成！");
             Console.ReadLine();
         }
