@@ -635,29 +635,29 @@ namespace SuperMap.Desktop
 						DataGridViewComboEditBoxCell zCell = m_dataGridView[m_ZColumn, rowIndex] as DataGridViewComboEditBoxCell;
 						DataGridViewComboEditBoxCell fromZCell = m_dataGridView[m_fromZColumn, rowIndex] as DataGridViewComboEditBoxCell;
 						DataGridViewComboEditBoxCell toZCell = m_dataGridView[m_toZColumn, rowIndex] as DataGridViewComboEditBoxCell;
-						foreach (FieldInfo info2 in dataset.FieldInfos)
+						foreach (FieldInfo fieldInfo in dataset.FieldInfos)
 						{
-							if (!info2.IsSystemField && m_fieldTypes.Contains(info2.Type))
+							if (!fieldInfo.IsSystemField && m_fieldTypes.Contains(fieldInfo.Type))
 							{
 								if (m_ColumnX.Visible)
 								{
-									xCell.Items.Add(info2.Name);
+									xCell.Items.Add(fieldInfo.Name);
 								}
 								if (m_ColumnY.Visible)
 								{
-									yCell.Items.Add(info2.Name);
+									yCell.Items.Add(fieldInfo.Name);
 								}
 								if (m_ColumnZ.Visible)
 								{
-									zCell.Items.Add(info2.Name);
+									zCell.Items.Add(fieldInfo.Name);
 								}
 								if (m_ColumnLineFromZ.Visible)
 								{
-									fromZCell.Items.Add(info2.Name);
+									fromZCell.Items.Add(fieldInfo.Name);
 								}
 								if (m_ColumnLineToZ.Visible)
 								{
-									toZCell.Items.Add(info2.Name);
+									toZCell.Items.Add(fieldInfo.Name);
 								}
 							}
 						}
@@ -693,9 +693,9 @@ namespace SuperMap.Desktop
 				if (m_conversionType == DataConversionType.DCT_FIELD_TEXT && m_ColumnConversionField.Visible)
 				{
 					DataGridViewComboBoxCell fieldCell = m_dataGridView[m_fieldColumn, rowIndex] as DataGridViewComboBoxCell;
-					foreach (FieldInfo info2 in dataset.FieldInfos)
+					foreach (FieldInfo fieldInfo in dataset.FieldInfos)
 					{
-						fieldCell.Items.Add(info2.Name);
+						fieldCell.Items.Add(fieldInfo.Name);
 					}
 					if (fieldCell.Items.Count > 0)
 					{
@@ -706,11 +706,11 @@ namespace SuperMap.Desktop
 				if (m_conversionType == DataConversionType.DCT_POINT_LINE && m_ColumnConversionField.Visible)
 				{
 					DataGridViewComboBoxCell fieldCell = m_dataGridView[m_fieldColumn, rowIndex] as DataGridViewComboBoxCell;
-					foreach (FieldInfo info2 in dataset.FieldInfos)
+					foreach (FieldInfo fieldInfo in dataset.FieldInfos)
 					{
-						if (!info2.IsSystemField && m_fieldTypes.Contains(info2.Type))
+						if (!fieldInfo.IsSystemField && m_fieldTypes.Contains(fieldInfo.Type))
 						{
-							fieldCell.Items.Add(info2.Name);
+							fieldCell.Items.Add(fieldInfo.Name);
 						}
 					}
 					if (fieldCell.Items.Count > 0)
