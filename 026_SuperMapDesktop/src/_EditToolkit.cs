@@ -135,7 +135,7 @@ namespace SuperMap.Desktop
         {
             // Stays null when no pair of endpoints lies within the tolerance, or when either line
             // is empty.
-            GeoLine object3 = null;
+            GeoLine unionLine = null;
 
             try
             {
@@ -182,7 +182,7 @@ namespace SuperMap.Desktop
                 {
                     // The result is built only from points, so the styles and any further parts of
                     // the inputs are not carried over.
-                    object3 = new GeoLine(new Point2Ds(line1PointList.ToArray()));
+                    unionLine = new GeoLine(new Point2Ds(line1PointList.ToArray()));
                 }
             }
             catch (System.Exception ex)
@@ -191,7 +191,7 @@ namespace SuperMap.Desktop
             }
 
             //// 返回连接线
-            return object3;
+            return unionLine;
         }
 
         /// <summary>
