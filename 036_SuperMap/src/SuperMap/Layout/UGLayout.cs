@@ -483,13 +483,13 @@ namespace SuperMap.Layout
                 RulerLine line = rulerLines[i];
                 if (line == null)
                 {
-                    object[] objArray2 = new object[] { i };
-                    throw new ArgumentNullException(string.Format(System.Globalization.CultureInfo.CurrentCulture, "rulerLines[{0}]", objArray2), SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentIsNull));
+                    object[] formatArgs = new object[] { i };
+                    throw new ArgumentNullException(string.Format(System.Globalization.CultureInfo.CurrentCulture, "rulerLines[{0}]", formatArgs), SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentIsNull));
                 }
                 if (line.ugcHandle == null)
                 {
-                    object[] objArray1 = new object[] { i };
-                    throw new ObjectDisposedException(string.Format(System.Globalization.CultureInfo.CurrentCulture, "rulerLines[{0}]", objArray1), SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
+                    object[] formatArgs = new object[] { i };
+                    throw new ObjectDisposedException(string.Format(System.Globalization.CultureInfo.CurrentCulture, "rulerLines[{0}]", formatArgs), SuperMap.Data.RS.GetString(SuperMap.Data.RS.HasDisposed));
                 }
             }
             for (int j = 0; j < rulerLines.Length; j++)
