@@ -983,13 +983,13 @@ namespace SuperMap.Desktop
                         }
                     }
 
-                    Datasource datasource2 = this.m_ComboBoxWeightDatasource.SelectedDatasource;
-                    if (datasource2 != null && datasource2.Datasets.Contains(datasetName))
+                    Datasource weightDatasource = this.m_ComboBoxWeightDatasource.SelectedDatasource;
+                    if (weightDatasource != null && weightDatasource.Datasets.Contains(datasetName))
                     {
-                        Dataset dataset2 = datasource2.Datasets[datasetName];
-                        if (dataset2.Type == DatasetType.Grid)
+                        Dataset weightDataset = weightDatasource.Datasets[datasetName];
+                        if (weightDataset.Type == DatasetType.Grid)
                         {
-                            this.m_ComboBoxWeightDataset.Add(dataset2);
+                            this.m_ComboBoxWeightDataset.Add(weightDataset);
                         }
                     }
                 }
