@@ -241,18 +241,18 @@ namespace SuperMap.Desktop
             // produces a warning instead of a second row.
             if (!this.hasContainFile(filePath))
             {
-                DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
-                cell.Value = name;
-                DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
-                cell2.Value = filePath;
-                DataGridViewTextBoxCell cell3 = new DataGridViewTextBoxCell();
+                DataGridViewTextBoxCell nameCell = new DataGridViewTextBoxCell();
+                nameCell.Value = name;
+                DataGridViewTextBoxCell sourcePathCell = new DataGridViewTextBoxCell();
+                sourcePathCell.Value = filePath;
+                DataGridViewTextBoxCell outputPathCell = new DataGridViewTextBoxCell();
                 // Every new row starts with a default target folder, so the Upgrade button has a
                 // path to check even before the user picks one.
-                cell3.Value = "C:\\";//系统默认输出路径为C盘
+                outputPathCell.Value = "C:\\";//系统默认输出路径为C盘
                 System.Windows.Forms.DataGridViewRow row = new DataGridViewRow();
-                row.Cells.Add(cell);
-                row.Cells.Add(cell2);
-                row.Cells.Add(cell3);
+                row.Cells.Add(nameCell);
+                row.Cells.Add(sourcePathCell);
+                row.Cells.Add(outputPathCell);
                 // Rows.Add fires RowsAdded, which enables SelectAll and Upgrade. Only the first
                 // row is selected automatically, which enables the selection-dependent buttons.
                 int index = this.m_dataGridViewModelCache.Rows.Add(row);
