@@ -26,12 +26,11 @@ namespace SuperMap.Layout
         {
             // Casting to int truncates toward zero, so a value of 2.9 is stored as 2.
             int iLeft = (int)left;
-            int intleft = iLeft;
             if (iLeft < 0)
             {
                 throw new ArgumentException(SuperMap.Data.RS.GetString(SuperMap.Data.RS.MustEqualsOrGreaterThanOne), "value");
             }
-            this.m_left = intleft;
+            this.m_left = iLeft;
             this.m_right = GetAvailableValue((int)right);
             this.m_bottom = GetAvailableValue((int)top);
             this.m_top = GetAvailableValue((int)bottom);
