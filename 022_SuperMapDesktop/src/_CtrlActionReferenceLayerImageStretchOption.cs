@@ -70,8 +70,8 @@ namespace SuperMap.Desktop
                 string typeText = CommonToolkit.LayerWrap.GetStretchTypeText(type);
                 for (int i = 0; i < comboBox.Items.Count; i++)
                 {
-                    string str = comboBox.Items[i].Text.ToString();
-                    if (str == typeText)
+                    string itemText = comboBox.Items[i].Text.ToString();
+                    if (itemText == typeText)
                     {
                         index = i;
                         break;

@@ -31,16 +31,16 @@ namespace SuperMap.Desktop
                 {
                     // 提交版本
                     bool isSuccessful = dataset.Datasource.VersionManager.SaveVersion(dataset);
-                    string str = string.Empty;
+                    string message = string.Empty;
                     if (isSuccessful)
                     {
-                        str = string.Format(Properties.AssistanceResources.String_DatasetSaveVersionSuccess, dataset.Name, dataset.Datasource.Alias);
+                        message = string.Format(Properties.AssistanceResources.String_DatasetSaveVersionSuccess, dataset.Name, dataset.Datasource.Alias);
                     }
                     else
                     {
-                        str = string.Format(Properties.AssistanceResources.String_DatasetSaveVersionFailed, dataset.Name, dataset.Datasource.Alias);
+                        message = string.Format(Properties.AssistanceResources.String_DatasetSaveVersionFailed, dataset.Name, dataset.Datasource.Alias);
                     }
-                    Application.ActiveApplication.Output.Output(str);
+                    Application.ActiveApplication.Output.Output(message);
                 }
             }
             catch (Exception e)

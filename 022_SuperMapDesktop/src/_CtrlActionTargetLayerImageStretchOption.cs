@@ -65,8 +65,8 @@ namespace SuperMap.Desktop
                     string typeText = CommonToolkit.LayerWrap.GetStretchTypeText(type);
                     for (int i = 0; i < imageStretchOption.Items.Count; i++)
                     {
-                        string text = imageStretchOption.Items[i].Text.ToString();
-                        if (text == typeText)
+                        string itemText = imageStretchOption.Items[i].Text.ToString();
+                        if (itemText == typeText)
                         {
                             selectedIndex = i;
                             break;

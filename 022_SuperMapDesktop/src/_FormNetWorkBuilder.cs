@@ -216,8 +216,8 @@ namespace SuperMap.Desktop
                 {
                     // Same default as on load: recompute the limits from all rows, then set the
                     // value to the lower limit.
-                    double num = 0.0000001;
-                    double tolerance = num * ComputeTolerance();
+                    double toleranceFactor = 0.0000001;
+                    double tolerance = toleranceFactor * ComputeTolerance();
                     m_textBoxSplitToleration.Value = tolerance;
                 }
             }
@@ -489,8 +489,8 @@ namespace SuperMap.Desktop
                         // removal.
                         m_dataGridViewDatasetList[0, i].Value = Convert.ToString(i + 1);
                     }
-                    double num = 0.0000001;
-                    double tolerance = num * ComputeTolerance();
+                    double toleranceFactor = 0.0000001;
+                    double tolerance = toleranceFactor * ComputeTolerance();
                     m_textBoxSplitToleration.Value = tolerance;   
                 }
             }

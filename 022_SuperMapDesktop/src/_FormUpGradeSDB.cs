@@ -1171,7 +1171,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                bool flag = true;
+                bool allConverted = true;
                 int dgvRowIndex = content.RowIndex;
                 string udbFileName = m_dataGridView[m_clmUDBFile.Name, dgvRowIndex].Value.ToString().Trim();
                 Workspace workspace = new Workspace();
@@ -1236,14 +1236,14 @@ namespace SuperMap.Desktop
                                 }
                                 if (!result)
                                 {
-                                    flag = false;
+                                    allConverted = false;
                                     Application.ActiveApplication.Output.Output(String.Format(AssistanceResources.String_UpGradeSDB_OutputDefaultToUTF8Fail, data.Name));
                                 }
                             }
                         }
                         catch (Exception)
                         {
-                            flag = false;
+                            allConverted = false;
                             Application.ActiveApplication.Output.Output(String.Format(AssistanceResources.String_UpGradeSDB_OutputDefaultToUTF8Fail, datasetNames[j]));
                         }
 
@@ -1251,7 +1251,7 @@ namespace SuperMap.Desktop
 
                     // Success here replaces ToUDBDefaultSuccess, so a row ends as Success only
                     // after the UTF-8 step has also finished.
-                    if (flag)
+                    if (allConverted)
                     {
                         content.State = StateType.Success;
                     }
@@ -1662,9 +1662,9 @@ namespace SuperMap.Desktop
                     FileInfo file = new FileInfo(row.Cells[3].Value.ToString());
                     // The directory part is swapped textually for newFolder, keeping the file
                     // name. Only selected rows change.
-                    string str = file.FullName.Replace(file.DirectoryName, newFolder);
+                    string newPath = file.FullName.Replace(file.DirectoryName, newFolder);
 
-                    row.Cells[3].Value = GetAvailableFileName(str, row.Index);
+                    row.Cells[3].Value = GetAvailableFileName(newPath, row.Index);
                 }
             }
             catch (Exception ex)
