@@ -119,11 +119,11 @@ namespace SuperMap.IS.Utility
 			PixelCoord[] pixelCoords;
 			if (mapCoords != null && mapParam != null)
 			{
-				int num = mapCoords.Length;
+				int count = mapCoords.Length;
 				// The output length equals the input length; entries may be null when the
 				// single-point conversion fails.
-				pixelCoords = new PixelCoord[num];
-				for (int i = 0; i < num; i++)
+				pixelCoords = new PixelCoord[count];
+				for (int i = 0; i < count; i++)
 				{
 					pixelCoords[i] = MapCoordToPixelCoord(mapCoords[i], mapParam);
 				}

@@ -128,16 +128,16 @@ namespace SuperMap.IS.Utility
         /// </summary>
         public override int GetHashCode()
         {
-            int num = 0;
+            int hash = 0;
             if (this.SearchCondition != null)
             {
-                num ^= this.SearchCondition.GetHashCode();
+                hash ^= this.SearchCondition.GetHashCode();
             }
             if (this.TableName != null)
             {
-                num ^= this.TableName.GetHashCode();
+                hash ^= this.TableName.GetHashCode();
             }
-            return (num ^ this.JoinType.GetHashCode());
+            return (hash ^ this.JoinType.GetHashCode());
         }
 
         public JoinType JoinType;

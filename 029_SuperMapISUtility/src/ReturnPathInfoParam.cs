@@ -70,8 +70,8 @@ namespace SuperMap.IS.Utility
             this.EdgeNameField = info.GetString("E");
             // Older data has only three members; the three guide fields are then left at false and
             // null. The three newer keys must stay written as a group.
-            int num = info.MemberCount;
-            if (num > 3)
+            int memberCount = info.MemberCount;
+            if (memberCount > 3)
             {
                 this.ReturnPathGuide = info.GetBoolean("RPG");
                 this.PathGuideSeparator = info.GetString("S");

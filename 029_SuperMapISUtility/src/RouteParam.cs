@@ -80,8 +80,8 @@ namespace SuperMap.IS.Utility
             // Older senders wrote five members, without "RC"; reading "RC" from them would throw,
             // so ReturnCosts stays false. Adding a member means raising this check's meaning, so
             // append new keys and compare counts with care.
-            int num = info.MemberCount;
-            if (num > 5)
+            int memberCount = info.MemberCount;
+            if (memberCount > 5)
             {
                 this.ReturnCosts = info.GetBoolean("RC");
             }

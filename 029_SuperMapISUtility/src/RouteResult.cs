@@ -91,8 +91,8 @@ namespace SuperMap.IS.Utility
             // Data from older writers holds exactly seven members, so PathGuides and Costs stay
             // null for it; both newer keys are read together, so they must always be written
             // together.
-            int num = info.MemberCount;
-            if (num > 7)
+            int memberCount = info.MemberCount;
+            if (memberCount > 7)
             {
                 this.PathGuides = (PathGuide[])info.GetValue("PG", typeof(PathGuide[]));
                 this.Costs = (double[])info.GetValue("C", typeof(double[]));
