@@ -1055,21 +1055,20 @@ namespace SuperMap.Desktop
                                         // below are written to the new record before Update.
                                         recordset.Edit();
                                         string str = string.Empty;
-                                        long lValue = 0, lSeconds = 0;
+                                        long lValue = 0, lMinutes = 0;
                                         double dSeconds = 0;
                                         // Converts arc seconds to degrees, minutes and seconds.
                                         // The cast applies to dTemp before the division, so this
                                         // is whole-number division that truncates toward zero, and
                                         // the sign stays on the degree part. Example: dTemp =
-                                        // -37800 (-10.5°) gives lValue -10, lSeconds |(-37800 %
+                                        // -37800 (-10.5°) gives lValue -10, lMinutes |(-37800 %
                                         // 3600) / 60| = 30, and dSeconds |-37800 + 36000| - 1800 =
-                                        // 0, so the text is "-10°30'0''". Despite its name,
-                                        // lSeconds holds minutes.
+                                        // 0, so the text is "-10°30'0''".
                                         lValue = (long)dTemp / 3600;
-                                        lSeconds = Math.Abs((long)dTemp % 3600 / 60);
-                                        dSeconds = Math.Abs(dTemp - lValue * 3600) - lSeconds * 60;
+                                        lMinutes = Math.Abs((long)dTemp % 3600 / 60);
+                                        dSeconds = Math.Abs(dTemp - lValue * 3600) - lMinutes * 60;
                                         string strDuHao = "°";
-                                        str = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                        str = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                         recordset.SetFieldValue("Latitude", str);
                                         // The simple field holds decimal degrees, for example
                                         // "-10.5°" for dTemp = -37800.
@@ -1081,9 +1080,9 @@ namespace SuperMap.Desktop
                                         lValue = (long)dXValue / 3600;
                                         // The longitude uses the same degree-minute-second split
                                         // as the latitude above.
-                                        lSeconds = Math.Abs((long)(dXValue) % 3600 / 60);
-                                        dSeconds = Math.Abs((dXValue)-lValue * 3600) - lSeconds * 60;
-                                        strLongtitude = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                        lMinutes = Math.Abs((long)(dXValue) % 3600 / 60);
+                                        dSeconds = Math.Abs((dXValue)-lValue * 3600) - lMinutes * 60;
+                                        strLongtitude = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                         recordset.SetFieldValue("Longtitude", strLongtitude);
                                         strLongtitude = string.Format("{0}", dXValue / 3600);
                                         strLongtitude += strDuHao;
@@ -1213,16 +1212,16 @@ namespace SuperMap.Desktop
                                     geoStyle.LineColor = clrBackupColor;
                                         
                                     //设置每一行纬度值
-                                    long lValue = 0, lSeconds = 0;
+                                    long lValue = 0, lMinutes = 0;
                                     double dSeconds = 0;
                                     // This fills the Latitude field of the line record just added,
                                     // using the same degree-minute-second split as the point
                                     // output.
                                     lValue = (long)(dRowValue) / 3600;
-                                    lSeconds = Math.Abs((long)(dRowValue) % 3600 / 60);
-                                    dSeconds = Math.Abs(dRowValue - lValue * 3600) - lSeconds * 60;
+                                    lMinutes = Math.Abs((long)(dRowValue) % 3600 / 60);
+                                    dSeconds = Math.Abs(dRowValue - lValue * 3600) - lMinutes * 60;
                                     string strDuHao = "度";
-                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                     recordset.SetFieldValue("Latitude", strValue);
 
                                     recordset.Update();
@@ -1340,13 +1339,13 @@ namespace SuperMap.Desktop
                                     geoStyle.LineWidth = (long)nBackupStyleTemp;
                                     geoStyle.LineColor = clrBackupColor;
 
-                                    long lValue = 0, lSeconds = 0;
+                                    long lValue = 0, lMinutes = 0;
                                     double dSeconds = 0;
                                     lValue = (long)(dTemp) / 3600;
-                                    lSeconds = Math.Abs((long)(dTemp) % 3600 / 60);
-                                    dSeconds = Math.Abs(dTemp - lValue * 3600) - lSeconds * 60;
+                                    lMinutes = Math.Abs((long)(dTemp) % 3600 / 60);
+                                    dSeconds = Math.Abs(dTemp - lValue * 3600) - lMinutes * 60;
                                     string strDuHao = "度";
-                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                     recordset.SetFieldValue("Longtitude", strValue);
 
                                     recordset.Update();
@@ -1406,13 +1405,13 @@ namespace SuperMap.Desktop
                                         recordset.AddNew(geoPoint);
                                         recordset.Edit();
                                         string str = string.Empty;
-                                        long lValue = 0, lSeconds = 0;
+                                        long lValue = 0, lMinutes = 0;
                                         double dSeconds = 0;
                                         lValue = (long)dTemp / 3600;
-                                        lSeconds = Math.Abs((long)dTemp % 3600 / 60);
-                                        dSeconds = Math.Abs(dTemp - lValue * 3600) - lSeconds * 60;
+                                        lMinutes = Math.Abs((long)dTemp % 3600 / 60);
+                                        dSeconds = Math.Abs(dTemp - lValue * 3600) - lMinutes * 60;
                                         string strDuHao = "°";
-                                        str = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                        str = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                         recordset.SetFieldValue("Latitude", str);
                                         str = string.Format("{0}", dTemp / 3600);
                                         str += strDuHao;
@@ -1420,9 +1419,9 @@ namespace SuperMap.Desktop
 
                                         strLongtitude = string.Empty;
                                         lValue = (long)dXValue / 3600;
-                                        lSeconds = Math.Abs((long)(dXValue) % 3600 / 60);
-                                        dSeconds = Math.Abs((dXValue)-lValue * 3600) - lSeconds * 60;
-                                        strLongtitude = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                        lMinutes = Math.Abs((long)(dXValue) % 3600 / 60);
+                                        dSeconds = Math.Abs((dXValue)-lValue * 3600) - lMinutes * 60;
+                                        strLongtitude = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                         recordset.SetFieldValue("Longtitude", strLongtitude);
                                         strLongtitude = string.Format("{0}", dXValue / 3600);
                                         strLongtitude += strDuHao;
@@ -1538,13 +1537,13 @@ namespace SuperMap.Desktop
                                     geoStyle.LineWidth = (long)nBackupStyleTemp ;
                                     geoStyle.LineColor = clrBackupColor;
                                     //设置每一行纬度值
-                                    long lValue = 0, lSeconds = 0;
+                                    long lValue = 0, lMinutes = 0;
                                     double dSeconds = 0;
                                     lValue = (long)(dTemp) / 3600;
-                                    lSeconds = Math.Abs((long)(dTemp) % 3600 / 60);
-                                    dSeconds = Math.Abs(dTemp - lValue * 3600) - lSeconds * 60;
+                                    lMinutes = Math.Abs((long)(dTemp) % 3600 / 60);
+                                    dSeconds = Math.Abs(dTemp - lValue * 3600) - lMinutes * 60;
                                     string strDuHao = "°";
-                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                     recordset.SetFieldValue("Latitude", strValue);
 
                                     //写第几度
@@ -1664,13 +1663,13 @@ namespace SuperMap.Desktop
                                     recordset.AddNew(geoLine);
                                     geoStyle.LineWidth = (long)nBackupStyleTemp ;
                                     geoStyle.LineColor = clrBackupColor;
-                                    long lValue = 0, lSeconds = 0;
+                                    long lValue = 0, lMinutes = 0;
                                     double dSeconds = 0;
                                     lValue = (long)(dTemp) / 3600;
-                                    lSeconds = Math.Abs((long)(dTemp) % 3600 / 60);
-                                    dSeconds = Math.Abs(dTemp - lValue * 3600) - lSeconds * 60;
+                                    lMinutes = Math.Abs((long)(dTemp) % 3600 / 60);
+                                    dSeconds = Math.Abs(dTemp - lValue * 3600) - lMinutes * 60;
                                     string strDuHao = "°";
-                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lSeconds, dSeconds);
+                                    string strValue = string.Format("{0}{1}{2}'{3}''", lValue, strDuHao, lMinutes, dSeconds);
                                     recordset.SetFieldValue("Longtitude", strValue);
 
                                     //写第几度
