@@ -450,11 +450,11 @@ namespace SuperMap.IS.Utility
 			int hashExpressions = 0;
 			if(this.Expressions != null)
 			{
-				foreach(string str in this.Expressions)
+				foreach(string expression in this.Expressions)
 				{
-					if(str != null)
+					if(expression != null)
 					{
-						hashExpressions ^= str.GetHashCode();
+						hashExpressions ^= expression.GetHashCode();
 					}
 				}
 			}
@@ -477,11 +477,11 @@ namespace SuperMap.IS.Utility
 			int hashItemCaptions = 0;
 			if(this.ItemCaptions != null)
 			{
-				foreach(string str in this.ItemCaptions)
+				foreach(string caption in this.ItemCaptions)
 				{
-					if(str != null)
+					if(caption != null)
 					{
-						hashItemCaptions ^= str.GetHashCode();
+						hashItemCaptions ^= caption.GetHashCode();
 					}
 				}
 			}
@@ -868,11 +868,11 @@ namespace SuperMap.IS.Utility
                 // declaration naming the encoding.
                 ms.Position = 0;
                 sr = new StreamReader(ms, encoding);
-                var str = sr.ReadToEnd();
+                var xml = sr.ReadToEnd();
                 // This is called after ReadToEnd. Closing the writer earlier would also close the
                 // MemoryStream under the reader.
                 xtw.Close();
-                return str;
+                return xml;
             }
             finally
             {
