@@ -1475,13 +1475,13 @@ namespace SuperMap.Desktop
         /// </summary>
         private void RemoveALLReferSelectedPoints()
         {
-            foreach (string str in m_selectedPointTags)
+            foreach (string tag in m_selectedPointTags)
             {
-                int index = m_mapControlReference.Map.TrackingLayer.IndexOf(str);
+                int index = m_mapControlReference.Map.TrackingLayer.IndexOf(tag);
                 while (index > -1)
                 {
                     m_mapControlReference.Map.TrackingLayer.Remove(index);
-                    index = m_mapControlReference.Map.TrackingLayer.IndexOf(str);
+                    index = m_mapControlReference.Map.TrackingLayer.IndexOf(tag);
                 }
             }
         }
@@ -1490,13 +1490,13 @@ namespace SuperMap.Desktop
         /// </summary>
         private void RemoveALLOriginalSelectedPoints()
         {
-            foreach (string str in m_selectedPointTags)
+            foreach (string tag in m_selectedPointTags)
             {
-                int index = m_mapControlTarget.Map.TrackingLayer.IndexOf(str);
+                int index = m_mapControlTarget.Map.TrackingLayer.IndexOf(tag);
                 while (index > -1)
                 {
                     m_mapControlTarget.Map.TrackingLayer.Remove(index);
-                    index = m_mapControlTarget.Map.TrackingLayer.IndexOf(str);
+                    index = m_mapControlTarget.Map.TrackingLayer.IndexOf(tag);
                 }
             }
         }

@@ -2035,10 +2035,10 @@ namespace SuperMap.Desktop.UI
 				DataGridViewComboBoxCell dgvCmb = this.m_dataGridViewObjectSearched[this.m_ColumnTabularQueryCondition.Index, rowIndex] as DataGridViewComboBoxCell;
 				if (dgvCmb != null && dgvCmb.Value != null)
 				{
-					string str = dgvCmb.Value.ToString();
+					string selectedCondition = dgvCmb.Value.ToString();
 					// Only the expression entry opens the editor. Choosing an existing filter
 					// string needs nothing more.
-					if (str.Equals(global::SuperMap.Desktop.Properties.AssistanceResources.String_SpatialQuery_strExp))
+					if (selectedCondition.Equals(global::SuperMap.Desktop.Properties.AssistanceResources.String_SpatialQuery_strExp))
 					{
 						Dataset dataset = this.m_spatialQuerySettings[rowIndex].SourceDataset;
 						string oldValue = string.Empty;
