@@ -1,39 +1,49 @@
+using System;
+
 namespace SuperMap.Desktop
 {
+    internal delegate void MapPreloadProgressChangedEventHandler(object sender, MapPreloadProgressChangedEventArgs args);
+
     /// <summary>
-    /// Progress report for map preloading; a handler may set Cancel to ask for the work to stop.
+    /// Progress sent by the preload step. A listener can set Cancel to stop the data preparation.
     /// </summary>
-    internal class MapPreloadProgressChangedEventArgs
+    internal class MapPreloadProgressChangedEventArgs : EventArgs
     {
-        private int m_percent;
-        private bool m_cancel;
-
+        int progress;
+        string message;
+        bool cancel;
+        
+        internal int Percent
+        {
+            get { return this.progress; }
+        }
+        internal string Message
+        {
+            get { return this.message; }
+        }
         /// <summary>
-        /// Percent is stored unchecked; no range is enforced here.
+        /// 是否取消
         /// </summary>
-        public MapPreloadProgressChangedEventArgs(int percent)
+        internal bool Cancel
         {
-            m_percent = percent;
+            get { return this.cancel; }
+            set { this.cancel = value; }
+        }
+        
+        /// <summary>
+        /// Cancel always starts false. Only a listener sets it.
+        /// </summary>
+        // The preload reports its percentage alone (as the other version of this class took it).
+        internal MapPreloadProgressChangedEventArgs(int progress)
+            : this(progress, string.Empty)
+        {
         }
 
-        public int Percent
+        internal MapPreloadProgressChangedEventArgs(int progress, string message)
         {
-            get
-            {
-                return m_percent;
-            }
-        }
-
-        public bool Cancel
-        {
-            get
-            {
-                return m_cancel;
-            }
-            set
-            {
-                m_cancel = value;
-            }
+            this.progress = progress;
+            this.message = message;
+            this.cancel = false;
         }
     }
 }

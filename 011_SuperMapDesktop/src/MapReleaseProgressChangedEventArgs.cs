@@ -1,94 +1,59 @@
+using System;
+
 namespace SuperMap.Desktop
 {
+    internal delegate void MapReleaseProgressChangedEventHandler(object sender, MapReleaseProgressChangedEventArgs args);
+
     /// <summary>
-    /// 地图发布进度汇报事件
+    /// Carries both the overall percent and the current step's percent. Setting Cancel stops
+    /// whichever step raised the event.
     /// </summary>
-    internal class MapReleaseProgressChangedEventArgs
+    internal class MapReleaseProgressChangedEventArgs : EventArgs
     {
-        private int m_totalPercent;
-        private int m_currentPercent;
-        private string m_totalMessage;
-        private string m_currentMessage;
-        /// <summary>
-        /// Only this flag can change after construction; a progress handler sets it to ask for
-        /// publishing to stop, and the raiser reads it back.
-        /// </summary>
-        private bool m_cancel = false;
+        int totalProgress;
+        int currentProgress;
+        string message1;
+        string message2;
+        bool cancel;
 
-        /// <summary>
-        /// 构造函数
-        /// </summary>
-        /// <param name="totalPercent">总体发布进度</param>
-        /// <param name="currentPercent">当前发布进度</param>
-        /// <param name="totalMessage">总体发布提示信息</param>
-        /// <param name="currentMessage">当前发布提示信息</param>
-        public MapReleaseProgressChangedEventArgs(int totalPercent, int currentPercent, string totalMessage, string currentMessage)
+        internal int TotalPercent
         {
-            // Percentages and messages are stored exactly as given, with no range check, so
-            // callers keep percents in whatever range they intend.
-            m_totalPercent = totalPercent;
-            m_currentPercent = currentPercent;
-            m_totalMessage = totalMessage;
-            m_currentMessage = currentMessage;
+            get { return this.totalProgress; }
         }
-
-        /// <summary>
-        /// 总体发布进度
-        /// </summary>
-        public int TotalPercent
+        internal int CurrentPercent
+        {
+            get { return this.currentProgress; }
+        }
+        internal string CurrentMessage
+        {
+            get { return this.message1; }
+        }
+        internal string TotalMessage
         {
             get
             {
-                return m_totalPercent;
+                return this.message2;
             }
         }
-
         /// <summary>
-        /// 当前发布进度
+        /// 是否取消操作
         /// </summary>
-        public int CurrentPercent
+        internal bool Cancel
         {
-            get
-            {
-                return m_currentPercent;
-            }
+            get { return this.cancel; }
+            set { this.cancel = value; }
         }
-
         /// <summary>
-        /// 总体发布提示信息
+        /// The first message is stored as CurrentMessage and the second as TotalMessage. Callers
+        /// here pass the step's total message first.
         /// </summary>
-        public string TotalMessage
+        internal MapReleaseProgressChangedEventArgs(int totalProgress, int currentProgress, string message1, string message2)
         {
-            get
-            {
-                return m_totalMessage;
-            }
-        }
-
-        /// <summary>
-        /// 当前发布提示信息
-        /// </summary>
-        public string CurrentMessage
-        {
-            get
-            {
-                return m_currentMessage;
-            }
-        }
-
-        /// <summary>
-        /// 停止发布
-        /// </summary>
-        public bool Cancel
-        {
-            get
-            {
-                return m_cancel;
-            }
-            set
-            {
-                m_cancel = value;
-            }
+            this.totalProgress = totalProgress;
+            this.currentProgress = currentProgress;
+            this.message1 = message1;
+            this.message2 = message2;
+            this.cancel = false;
         }
     }
 }

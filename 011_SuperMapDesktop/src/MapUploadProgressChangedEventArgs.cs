@@ -1,44 +1,17 @@
-using SuperMap.Data;
+using System;
 
 namespace SuperMap.Desktop
 {
     /// <summary>
-    /// 地图上传进度类
+    /// 地图统布传输进度改变通知
     /// </summary>
-    internal class MapUploadProgressChangedEventArgs
+    internal delegate void MapUploadProgressChangedEventHandler(object sender, MapUploadProgressChangedEventArgs args);
+
+    /// <summary>
+    /// Carries no data. Only the type is declared, for the upload progress delegate.
+    /// </summary>
+    internal class MapUploadProgressChangedEventArgs:EventArgs
     {
-        /// <summary>
-        /// Percent as passed in; no range is enforced here.
-        /// </summary>
-        private int m_currentPercent;
-        private string m_filePath;
 
-        /// <summary>
-        /// 构造函数
-        /// </summary>
-        /// <param name="currentPercent">上传进度</param>
-        /// <param name="filePath">上传路径</param>
-        public MapUploadProgressChangedEventArgs(int currentPercent, string filePath)
-        {
-            // Values are fixed at construction; the class exposes no setters.
-            m_currentPercent = currentPercent;
-            m_filePath = filePath;
-        }
-
-        /// <summary>
-        /// 上传进度
-        /// </summary>
-        public int CurrentPercent
-        {
-            get { return m_currentPercent; }
-        }
-
-        /// <summary>
-        /// 上传路径
-        /// </summary>
-        public string FilePath
-        {
-            get { return m_filePath; }
-        }
     }
 }

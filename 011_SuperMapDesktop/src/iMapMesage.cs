@@ -1,51 +1,76 @@
-using System.Windows.Forms;
-using SuperMap.Data;
-using SuperMap.UI;
+using SuperMap.Desktop.Properties;
 
 namespace SuperMap.Desktop
 {
-    /// <summary>
-    /// Holds resource-backed status texts used for preload, zip and upload progress and for the
-    /// release result.
-    /// </summary>
     internal class iMapMesage
     {
-        #region iMapMesage,用于统一管理一些信息提示，引用资源文件
+        #region "连接网站"
 
-        internal static string UserNotLogin;
-        internal static string PreloadTotalMessage;
-        internal static string PreloadCurrentMessage;
-        internal static string ZipDataTotalMessage;
-        internal static string ZipDataCurrentMessage;
-        internal static string ZipCompletedMessage;
-        internal static string UploadTotalMessage;
-        internal static string UploadCurrentMessage;
-        internal static string MapReleaseSuccess;
-        internal static string MapReleaseFailed;
-
-        #endregion iMapMesage
-
-        internal static void OutputMessage(string message)
+        internal static string UserNotLogin
         {
-            Application.ActiveApplication.Output.Output(message);
+            get { return ""; }
+        }
+
+        #endregion
+
+        #region "数据准备"
+        internal static string PreloadTotalMessage
+        {
+            get { return NetServicesResources.Message_MapReleasePrepareData; }
+        }
+        internal static string PreloadCurrentMessage
+        {
+            get { return string.Empty; }
+        }
+        #endregion
+
+        #region "数据打包"
+        internal static string ZipDataTotalMessage
+        {
+            get { return NetServicesResources.Message_MapReleasePackageData; }
+        }
+        /// <summary>
+        /// Format "{0}/{1}" means zipped entries over total entries, for example "12/40".
+        /// </summary>
+        internal static string ZipDataCurrentMessage
+        {
+            get { return "{0}/{1}"; }
+        }   
+        #endregion
+
+        #region "数据上传"
+
+        internal static string UploadTotalMessage
+        {
+            get { return NetServicesResources.Message_MapReleaseUploadData; }
+        }
+        /// <summary>
+        /// Format "{0}/{1} {2}" means sent size, total size and speed, for example "1 MB/5 MB 200
+        /// KB/s".
+        /// </summary>
+        internal static string UploadCurrentMessage
+        {
+            get { return "{0}/{1} {2}"; }
+        }   
+        #endregion
+
+        #region "统布流程"
+        internal static string MapReleaseSuccess
+        {
+            get { return NetServicesResources.Message_MapReleaseSuccess; }
+        }
+        internal static string MapReleaseFailed
+        {
+            get { return NetServicesResources.Message_MapRelease_Failed; }
         }
 
         /// <summary>
-        /// Texts are read once, when the class is first used, so they follow the UI culture that is
-        /// active at that moment.
+        /// This is shown after OnlyZip finishes, with {0} being the zip path.
         /// </summary>
-        static iMapMesage()
+        internal static string ZipCompletedMessage
         {
-            UserNotLogin = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_UserNotLogin;
-            PreloadTotalMessage = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_PreloadTotalMessage;
-            PreloadCurrentMessage = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_PreloadCurrentMessage;
-            ZipDataTotalMessage = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_ZipDataTotalMessage;
-            ZipDataCurrentMessage = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_ZipDataCurrentMessage;
-            ZipCompletedMessage = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_ZipCompletedMessage;
-            UploadTotalMessage = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_UploadTotalMessage;
-            UploadCurrentMessage = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_UploadCurrentMessage;
-            MapReleaseSuccess = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_MapReleaseSuccess;
-            MapReleaseFailed = SuperMap.Desktop.Properties.NetServicesResources.String_MSG_MapReleaseFailed;
+            get { return NetServicesResources.Message_MapRelease_ZipFailed; }
         }
+        #endregion
     }
 }
