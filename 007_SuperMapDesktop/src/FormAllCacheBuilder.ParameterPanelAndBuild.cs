@@ -61,29 +61,29 @@ namespace SuperMap.Desktop
             m_inChangeParamerterPanel = true;
             try
             {
-                _CacheBuilderBase obj = null;
-                // The first selected row supplies the values shown. When nothing is selected, obj
+                _CacheBuilderBase firstBuilder = null;
+                // The first selected row supplies the values shown. When nothing is selected, firstBuilder
                 // stays null.
                 if (m_selectedRow != null && m_selectedRow.Length > 0)
                 {
-                    obj = m_params[m_selectedRow[0]];
+                    firstBuilder = m_params[m_selectedRow[0]];
                 }
 
-                _CacheBuilderImage obj2 = null;
-                _CacheBuilderTerrain obj3 = null;
-                _CacheBuilderVector obj4 = null;
+                _CacheBuilderImage imageBuilder = null;
+                _CacheBuilderTerrain terrainBuilder = null;
+                _CacheBuilderVector vectorBuilder = null;
 
-                if (obj is _CacheBuilderVector)
+                if (firstBuilder is _CacheBuilderVector)
                 {
-                    obj4 = obj as _CacheBuilderVector;
+                    vectorBuilder = firstBuilder as _CacheBuilderVector;
                 }
-                else if (obj is _CacheBuilderImage)
+                else if (firstBuilder is _CacheBuilderImage)
                 {
-                    obj2 = obj as _CacheBuilderImage;
+                    imageBuilder = firstBuilder as _CacheBuilderImage;
                 }
-                else if (obj is _CacheBuilderTerrain)
+                else if (firstBuilder is _CacheBuilderTerrain)
                 {
-                    obj3 = obj as _CacheBuilderTerrain;
+                    terrainBuilder = firstBuilder as _CacheBuilderTerrain;
                 }
 
                 // In scene mode the name, folder and storage type come from the shared scene
@@ -95,7 +95,7 @@ namespace SuperMap.Desktop
 
                     // The sample size applies only to image and terrain caches, so vector rows
                     // disable the combo and clear its selection.
-                    if (obj2 == null && obj3 == null)
+                    if (imageBuilder == null && terrainBuilder == null)
                     {
                         //选择集大小
                         m_comboBox_SceneSampleSize.Enabled = false;
@@ -105,32 +105,32 @@ namespace SuperMap.Desktop
                     {
                         //选择集大小
                         m_comboBox_SceneSampleSize.Enabled = true;
-                        if (obj2 != null)
+                        if (imageBuilder != null)
                         {
-                            string str = obj2.SampleSize.ToString();
+                            string str = imageBuilder.SampleSize.ToString();
                             // The sample size is shown as a square, for example 256 becomes
                             // "256*256".
                             m_comboBox_SceneSampleSize.Text = str + "*" + str;
                         }
-                        else if (obj3 != null)
+                        else if (terrainBuilder != null)
                         {
-                            string str = obj3.SampleSize.ToString();
+                            string str = terrainBuilder.SampleSize.ToString();
                             m_comboBox_SceneSampleSize.Text = str + "*" + str;
                         }
                     }
 
-                    string str2 = GetStorageTypeString(CacheBuilderScene.StorageType);
-                    this.m_comboBox_SceneStorageType.Text = str2;
+                    string sceneStorageType = GetStorageTypeString(CacheBuilderScene.StorageType);
+                    this.m_comboBox_SceneStorageType.Text = sceneStorageType;
 
                     this.SetBuildPreCacheCheckBoxState();
                 }
                 else
                 {
-                    m_textBoxCacheName.Text = obj.CacheName;
+                    m_textBoxCacheName.Text = firstBuilder.CacheName;
 
-                    m_textBoxPassword.Text = obj.Password;
-                    m_textBoxConfirm.Text = obj.Confirm;
-                    m_checkBoxDefaultBounds.Checked = obj.isDefaultBounds;
+                    m_textBoxPassword.Text = firstBuilder.Password;
+                    m_textBoxConfirm.Text = firstBuilder.Confirm;
+                    m_checkBoxDefaultBounds.Checked = firstBuilder.isDefaultBounds;
 
                     // These flags record which kinds of cache appear anywhere in the selection.
                     // They decide whether the encode type combo is enabled.
@@ -139,35 +139,35 @@ namespace SuperMap.Desktop
 
                     for (int i = 0; i < m_selectedRow.Length; i++)
                     {
-                        _CacheBuilderBase obj5 = m_params[m_selectedRow[i]];
+                        _CacheBuilderBase rowBuilder = m_params[m_selectedRow[i]];
                         // When the selected rows disagree on the output folder, the box is blanked
                         // instead of showing one row's value.
-                        if (!m_textBoxOutputFolder.Text.Equals(obj5.OutputFolder))
+                        if (!m_textBoxOutputFolder.Text.Equals(rowBuilder.OutputFolder))
                         {
                             m_textBoxOutputFolder.Text = string.Empty;
                         }
 
                         // When the selected rows have different passwords, both password boxes are
                         // cleared, so one row's password is never shown as if it applied to all.
-                        if (!m_textBoxPassword.Text.Equals(obj5.Password))
+                        if (!m_textBoxPassword.Text.Equals(rowBuilder.Password))
                         {
                             m_textBoxPassword.Text = string.Empty;
                             m_textBoxConfirm.Text = string.Empty;
                         }
 
-                        if (obj5 is _CacheBuilderVector)
+                        if (rowBuilder is _CacheBuilderVector)
                         {
                             hasTN_VectorOrImage = true;
-                            obj4 = obj5 as _CacheBuilderVector;
+                            vectorBuilder = rowBuilder as _CacheBuilderVector;
                         }
-                        else if (obj5 is _CacheBuilderImage)
+                        else if (rowBuilder is _CacheBuilderImage)
                         {
-                            obj2 = obj5 as _CacheBuilderImage;
+                            imageBuilder = rowBuilder as _CacheBuilderImage;
                         }
-                        else if (obj5 is _CacheBuilderTerrain)
+                        else if (rowBuilder is _CacheBuilderTerrain)
                         {
                             hasTN_Terrain = true;
-                            obj3 = obj5 as _CacheBuilderTerrain;
+                            terrainBuilder = rowBuilder as _CacheBuilderTerrain;
                         }
                     }
 
@@ -175,43 +175,43 @@ namespace SuperMap.Desktop
                     this.m_groupBoxClipRegion.Enabled = true;
                     // Default bounds take the dataset extent. Otherwise the stored bounds of the
                     // row are shown.
-                    if (m_checkBoxDefaultBounds.Checked && obj.Dataset != null)
+                    if (m_checkBoxDefaultBounds.Checked && firstBuilder.Dataset != null)
                     {
                         Rectangle2D oldBounds = new Rectangle2D();
-                        if (obj.Dataset != null)
+                        if (firstBuilder.Dataset != null)
                         {
-                            oldBounds = obj.Dataset.Bounds;
+                            oldBounds = firstBuilder.Dataset.Bounds;
                         }
                         else
                         {
-                            oldBounds = obj.Bounds;
+                            oldBounds = firstBuilder.Bounds;
                         }
                         this.SetDefaultBounds(oldBounds);
                     }
                     else
                     {
-                        Rectangle2D rect2 = obj.Bounds;
-                        m_textBoxRight.Value = rect2.Right;
-                        m_textBoxLeft.Value = rect2.Left;
-                        m_textBoxBottom.Value = rect2.Bottom;
-                        m_textBoxTop.Value = rect2.Top;
+                        Rectangle2D storedBounds = firstBuilder.Bounds;
+                        m_textBoxRight.Value = storedBounds.Right;
+                        m_textBoxLeft.Value = storedBounds.Left;
+                        m_textBoxBottom.Value = storedBounds.Bottom;
+                        m_textBoxTop.Value = storedBounds.Top;
                     }
 
                     //矢量合并
-                    m_textBoxOutputFolder.Text = obj.OutputFolder;
-                    if (obj4 != null)
+                    m_textBoxOutputFolder.Text = firstBuilder.OutputFolder;
+                    if (vectorBuilder != null)
                     {
                         // LOD building and simplification apply only to CAD and model datasets.
-                        if (obj4.Dataset.Type == DatasetType.CAD || obj4.Dataset.Type == DatasetType.Model)
+                        if (vectorBuilder.Dataset.Type == DatasetType.CAD || vectorBuilder.Dataset.Type == DatasetType.Model)
                         {
                             this.m_uiCheckBoxIsBuildLOD.Enabled = true;
                             this.m_uiLabelSimplificationPercent.Enabled = true;
                             this.m_uiTrackBarTextBoxSimplificationPercent.Enabled = true;
 
-                            this.m_uiCheckBoxIsBuildLOD.Checked = obj4.IsBuildLOD;
+                            this.m_uiCheckBoxIsBuildLOD.Checked = vectorBuilder.IsBuildLOD;
                             // The control shows the complement of the stored fraction as a
                             // percentage. A SimplificationPercent of 0.3 displays as 70.
-                            this.m_uiTrackBarTextBoxSimplificationPercent.Value = 100 - Convert.ToInt32(obj4.SimplificationPercent * 100);
+                            this.m_uiTrackBarTextBoxSimplificationPercent.Value = 100 - Convert.ToInt32(vectorBuilder.SimplificationPercent * 100);
                         }
                         else
                         {
@@ -230,7 +230,7 @@ namespace SuperMap.Desktop
                     }
 
                     //栅格选择大小
-                    if (obj2 == null && obj3 == null)
+                    if (imageBuilder == null && terrainBuilder == null)
                     {
                         m_comboBoxSampleSize.Enabled = false;
                         m_comboBoxSampleSize.SelectedIndex = -1;
@@ -266,9 +266,9 @@ namespace SuperMap.Desktop
                         // item in the rebuilt list.
                         ResetComboBoxSampleSize(m_containsDatasetImage);
 
-                        if (obj2 != null)
+                        if (imageBuilder != null)
                         {
-                            string str = obj2.SampleSize.ToString();
+                            string str = imageBuilder.SampleSize.ToString();
                             m_comboBoxSampleSize.Text = str + "*" + str;
                         }
                         else if (m_containsDatasetImage)
@@ -277,22 +277,22 @@ namespace SuperMap.Desktop
                             // dataset present, the default of 256*256 is shown.
                             m_comboBoxSampleSize.Text = "256*256";
                         }
-                        else if (obj3 != null)
+                        else if (terrainBuilder != null)
                         {
-                            string str = obj3.SampleSize.ToString();
+                            string str = terrainBuilder.SampleSize.ToString();
                             m_comboBoxSampleSize.Text = str + "*" + str;
                         }
                     }
 
-                    string str1 = GetStorageTypeString(obj.StorageType);
+                    string storageType = GetStorageTypeString(firstBuilder.StorageType);
 
                     // The storage type is selected by comparing display strings, so the item text
                     // must equal what GetStorageTypeString returns.
-                    foreach (object obj6 in m_comboBoxStorageType.Items)
+                    foreach (object item in m_comboBoxStorageType.Items)
                     {
-                        if (obj6.ToString().Equals(str1))
+                        if (item.ToString().Equals(storageType))
                         {
-                            m_comboBoxStorageType.SelectedItem = obj6;
+                            m_comboBoxStorageType.SelectedItem = item;
                             break;
                         }
                     }
@@ -301,7 +301,7 @@ namespace SuperMap.Desktop
                     // one name.
                     if (m_selectedRow.Length == 1)
                     {
-                        m_textBoxCacheName.Text = obj.CacheName;
+                        m_textBoxCacheName.Text = firstBuilder.CacheName;
                     }
                     else
                     {
@@ -316,14 +316,14 @@ namespace SuperMap.Desktop
                     if (hasTN_Terrain || hasTN_VectorOrImage)
                     {
                         m_comboBoxEncodeType.Enabled = true;
-                        if (obj3 != null)
+                        if (terrainBuilder != null)
                         {
                             // Terrain takes precedence over vector when both kinds are selected.
-                            m_comboBoxEncodeType.Text = CommonToolkit.EncodeTypeWrap.FindName(obj3.EncodeType);
+                            m_comboBoxEncodeType.Text = CommonToolkit.EncodeTypeWrap.FindName(terrainBuilder.EncodeType);
                         }
-                        else if (obj4 != null)
+                        else if (vectorBuilder != null)
                         {
-                            m_comboBoxEncodeType.Text = CommonToolkit.EncodeTypeWrap.FindName(obj4.EncodeType);
+                            m_comboBoxEncodeType.Text = CommonToolkit.EncodeTypeWrap.FindName(vectorBuilder.EncodeType);
                         }
                     }
                     else
