@@ -164,10 +164,10 @@ namespace SuperMap.Desktop
 				FileInfo[] files = directoryInfo.GetFiles();
 				for (int i = 0; i < directories.Length; i++)
 				{
-					DirectoryInfo directoryInfo2 = directories[i];
-					if ((directoryInfo2.Attributes & FileAttributes.System) != FileAttributes.System && (directoryInfo2.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
+					DirectoryInfo subdirectory = directories[i];
+					if ((subdirectory.Attributes & FileAttributes.System) != FileAttributes.System && (subdirectory.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
 					{
-						this.m_directories.Add(directoryInfo2.FullName);
+						this.m_directories.Add(subdirectory.FullName);
 					}
 				}
 				for (int j = 0; j < files.Length; j++)
@@ -254,10 +254,10 @@ namespace SuperMap.Desktop
 				string[] directories = Directory.GetDirectories(fullPath);
 				for (int i = 0; i < directories.Length; i++)
 				{
-					string path = directories[i];
+					string directory = directories[i];
 					try
 					{
-						Directory.Delete(path, true);
+						Directory.Delete(directory, true);
 						continue;
 					}
 					catch
@@ -268,15 +268,15 @@ namespace SuperMap.Desktop
 				string[] files = Directory.GetFiles(fullPath, "*.tmp");
 				for (int j = 0; j < files.Length; j++)
 				{
-					string path2 = files[j];
-					File.Delete(path2);
+					string file = files[j];
+					File.Delete(file);
 				}
 			}
 		}
 
 		private bool ReleaseWithUploading()
 		{
-			bool flag = false;
+			bool released = false;
 			try
 			{
 				if (this.m_cancel)
@@ -288,37 +288,37 @@ namespace SuperMap.Desktop
 				{
 					return false;
 				}
-				string text = this.ZipWorkspaceData();
+				string zipPath = this.ZipWorkspaceData();
 				this.SendFunctionProgressEvent(0, 49, "...", ServerReleaseMessage.ZipDataCompleted);
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(zipPath))
 				{
 					if (this.m_cancel)
 					{
 						return false;
 					}
-					string text2 = this.CreateUploadTask();
-					if (!string.IsNullOrEmpty(text2))
+					string uploadURL = this.CreateUploadTask();
+					if (!string.IsNullOrEmpty(uploadURL))
 					{
 						if (this.m_cancel)
 						{
 							return false;
 						}
-						string dataPath = this.UploadTask(text2, text);
+						string dataPath = this.UploadTask(uploadURL, zipPath);
 						this.SendFunctionProgressEvent(0, 99, "...", ServerReleaseMessage.UploadCompleted);
 						if (this.m_cancel)
 						{
 							return false;
 						}
-						flag = this.ReleaseServerUploadFile(dataPath);
+						released = this.ReleaseServerUploadFile(dataPath);
 						this.SendFunctionProgressEvent(100, 100, "...", ServerReleaseMessage.ReleaseCompleted);
 					}
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(value.StackTrace, InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
-			return flag;
+			return released;
 		}
 
 		private string UploadTask(string uploadURL, string dataPath)
@@ -326,8 +326,8 @@ namespace SuperMap.Desktop
 			string result = string.Empty;
 			FileStream fileStream = null;
 			BinaryReader binaryReader = null;
-			Stream stream = null;
-			Stream stream2 = null;
+			Stream requestStream = null;
+			Stream responseStream = null;
 			StreamReader streamReader = null;
 			string result2;
 			try
@@ -336,15 +336,15 @@ namespace SuperMap.Desktop
 				{
 					ServerReleaseMessage.OutputMessage(ServerReleaseMessage.Uploading);
 					string token = this.GetToken();
-					string arg = string.Format("{0}/{1}", "../../Desktop", Path.GetFileName(dataPath));
-					string text = string.Format("{0}.Json?overwrite=true&unzip=true&toFile={1}&token={2}", uploadURL, arg, token);
+					string toFile = string.Format("{0}/{1}", "../../Desktop", Path.GetFileName(dataPath));
+					string requestURL = string.Format("{0}.Json?overwrite=true&unzip=true&toFile={1}&token={2}", uploadURL, toFile, token);
 					fileStream = new FileStream(dataPath, FileMode.Open, FileAccess.Read);
 					fileStream.Seek(0L, SeekOrigin.Begin);
 					binaryReader = new BinaryReader(fileStream);
 					long length = fileStream.Length;
-					string str = "--------" + DateTime.Now.Ticks.ToString("x");
+					string boundary = "--------" + DateTime.Now.Ticks.ToString("x");
 					StringBuilder stringBuilder = new StringBuilder();
-					stringBuilder.Append("--" + str);
+					stringBuilder.Append("--" + boundary);
 					stringBuilder.Append("\r\n");
 					stringBuilder.Append("Content-Disposition:form-data;name=\"file\";filename=\"");
 					stringBuilder.Append(Path.GetFileNameWithoutExtension(dataPath) + ".zip\"");
@@ -352,59 +352,59 @@ namespace SuperMap.Desktop
 					stringBuilder.Append("Content-Type:application/octet-stream");
 					stringBuilder.Append("\r\n");
 					stringBuilder.Append("\r\n");
-					byte[] bytes = Encoding.UTF8.GetBytes(stringBuilder.ToString());
-					string str2 = "\r\n--" + str + "--\r\n";
-					byte[] bytes2 = Encoding.UTF8.GetBytes(str2);
-					HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(text);
+					byte[] headerBytes = Encoding.UTF8.GetBytes(stringBuilder.ToString());
+					string closingBoundary = "\r\n--" + boundary + "--\r\n";
+					byte[] closingBytes = Encoding.UTF8.GetBytes(closingBoundary);
+					HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(requestURL);
 					httpWebRequest.AllowWriteStreamBuffering = false;
 					httpWebRequest.Timeout = 30000000;
 					httpWebRequest.Method = "POST";
-					httpWebRequest.ContentType = "multipart/form-data;boundary=" + str;
-					httpWebRequest.ContentLength = length + (long)bytes.Length + (long)bytes2.Length;
-					stream = httpWebRequest.GetRequestStream();
-					long num = 0L;
-					int num2 = 5120;
-					byte[] buffer = new byte[num2];
-					stream.Write(bytes, 0, bytes.Length);
+					httpWebRequest.ContentType = "multipart/form-data;boundary=" + boundary;
+					httpWebRequest.ContentLength = length + (long)headerBytes.Length + (long)closingBytes.Length;
+					requestStream = httpWebRequest.GetRequestStream();
+					long uploadedLength = 0L;
+					int bufferSize = 5120;
+					byte[] buffer = new byte[bufferSize];
+					requestStream.Write(headerBytes, 0, headerBytes.Length);
 					DateTime now = DateTime.Now;
-					while (num < length)
+					while (uploadedLength < length)
 					{
 						if (this.m_cancel)
 						{
 							break;
 						}
-						int num3 = binaryReader.Read(buffer, 0, num2);
-						stream.Write(buffer, 0, num3);
-						num += (long)num3;
+						int readLength = binaryReader.Read(buffer, 0, bufferSize);
+						requestStream.Write(buffer, 0, readLength);
+						uploadedLength += (long)readLength;
 						TimeSpan timeSpan = DateTime.Now - now;
 						double totalMilliseconds = timeSpan.TotalMilliseconds;
-						FileSize uploadSize = new FileSize((double)num, FileSizeType.Byte);
+						FileSize uploadSize = new FileSize((double)uploadedLength, FileSizeType.Byte);
 						FileSize currentSpeed = uploadSize * 1000.0 / totalMilliseconds;
-						this.SendUploadProgress(num, length, currentSpeed);
+						this.SendUploadProgress(uploadedLength, length, currentSpeed);
 					}
-					stream.Write(bytes2, 0, bytes2.Length);
-					stream.Close();
+					requestStream.Write(closingBytes, 0, closingBytes.Length);
+					requestStream.Close();
 					HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
-					stream2 = httpWebResponse.GetResponseStream();
-					streamReader = new StreamReader(stream2);
-					string text2 = streamReader.ReadToEnd();
-					if (!string.IsNullOrEmpty(text2))
+					responseStream = httpWebResponse.GetResponseStream();
+					streamReader = new StreamReader(responseStream);
+					string responseText = streamReader.ReadToEnd();
+					if (!string.IsNullOrEmpty(responseText))
 					{
 						DataContractJsonSerializer dataContractJsonSerializer = new DataContractJsonSerializer(typeof(UploadResponse));
-						MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(text2));
+						MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(responseText));
 						try
 						{
 							UploadResponse uploadResponse = dataContractJsonSerializer.ReadObject(memoryStream) as UploadResponse;
 							if (uploadResponse != null)
 							{
 								string filePath = uploadResponse.FilePath;
-								string text3 = Path.GetFileNameWithoutExtension(filePath);
-								if (string.IsNullOrEmpty(text3))
+								string uploadedName = Path.GetFileNameWithoutExtension(filePath);
+								if (string.IsNullOrEmpty(uploadedName))
 								{
 									DirectoryInfo directoryInfo = new DirectoryInfo(filePath);
-									text3 = directoryInfo.Name;
+									uploadedName = directoryInfo.Name;
 								}
-								result = string.Format("{0}/{1}/{2}", "../../Desktop", text3, Path.GetFileName(this.m_connectionInfo.Server));
+								result = string.Format("{0}/{1}/{2}", "../../Desktop", uploadedName, Path.GetFileName(this.m_connectionInfo.Server));
 								ServerReleaseMessage.OutputMessage(ServerReleaseMessage.UploadCompleted);
 							}
 						}
@@ -420,19 +420,19 @@ namespace SuperMap.Desktop
 				catch (WebException ex)
 				{
 					Application.ActiveApplication.Output.Output(ex.Message, InfoType.Warning);
-					HttpWebResponse httpWebResponse2 = ex.Response as HttpWebResponse;
-					if (httpWebResponse2 != null)
+					HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
+					if (errorResponse != null)
 					{
-						this.OutputHttpStatus(httpWebResponse2.StatusCode);
+						this.OutputHttpStatus(errorResponse.StatusCode);
 					}
 					if (Application.ActiveApplication.Workspace.Type == WorkspaceType.UDB)
 					{
 						Application.ActiveApplication.Workspace.Open(this.m_connectionInfo);
 					}
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Application.ActiveApplication.Output.Output(value.StackTrace, InfoType.Exception);
+					Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 				}
 				result2 = result;
 			}
@@ -446,13 +446,13 @@ namespace SuperMap.Desktop
 				{
 					binaryReader.Close();
 				}
-				if (stream != null)
+				if (requestStream != null)
 				{
-					stream.Close();
+					requestStream.Close();
 				}
-				if (stream2 != null)
+				if (responseStream != null)
 				{
-					stream2.Close();
+					responseStream.Close();
 				}
 				if (streamReader != null)
 				{
@@ -464,13 +464,13 @@ namespace SuperMap.Desktop
 
 		private void SendUploadProgress(long uploadSize, long totalSize, FileSize currentSpeed)
 		{
-			FileSize fileSize = new FileSize((double)uploadSize, FileSizeType.Byte);
-			FileSize fileSize2 = new FileSize((double)totalSize, FileSizeType.Byte);
-			double num = (double)(uploadSize * 100L / totalSize);
-			int totalProgress = 50 + (int)(num * 0.49);
-			string arg = string.Format(ServerReleaseMessage.UploadSpeedUnit, currentSpeed.ToStringClever());
-			string currentMessage = string.Format(ServerReleaseMessage.UploadCurrent, fileSize.ToStringClever(), fileSize2.ToStringClever(), arg);
-			this.SendFunctionProgressEvent((int)num, totalProgress, currentMessage, ServerReleaseMessage.Uploading);
+			FileSize uploadedFileSize = new FileSize((double)uploadSize, FileSizeType.Byte);
+			FileSize totalFileSize = new FileSize((double)totalSize, FileSizeType.Byte);
+			double percent = (double)(uploadSize * 100L / totalSize);
+			int totalProgress = 50 + (int)(percent * 0.49);
+			string speed = string.Format(ServerReleaseMessage.UploadSpeedUnit, currentSpeed.ToStringClever());
+			string currentMessage = string.Format(ServerReleaseMessage.UploadCurrent, uploadedFileSize.ToStringClever(), totalFileSize.ToStringClever(), speed);
+			this.SendFunctionProgressEvent((int)percent, totalProgress, currentMessage, ServerReleaseMessage.Uploading);
 		}
 
 		private bool ReleaseServerUploadFile(string workspaceConnection)
@@ -481,7 +481,7 @@ namespace SuperMap.Desktop
 
 		private string ZipWorkspaceData()
 		{
-			string text = string.Empty;
+			string zipPath = string.Empty;
 			this.m_totalSize = 0L;
 			this.m_zippedSize = 0L;
 			this.m_totalEntry = 0;
@@ -495,21 +495,21 @@ namespace SuperMap.Desktop
 					Directory.CreateDirectory(fullPath);
 				}
 				string fileName = Path.GetFileNameWithoutExtension(this.m_workspacePath) + DateTime.Now.GetHashCode();
-				text = string.Format("{0}/{1}.zip", fullPath, fileName);
-				if (File.Exists(text))
+				zipPath = string.Format("{0}/{1}.zip", fullPath, fileName);
+				if (File.Exists(zipPath))
 				{
-					File.Delete(text);
+					File.Delete(zipPath);
 				}
 				this.GetTotalSize();
-				using (ZipFile zipFile = new ZipFile(text, Encoding.UTF8))
+				using (ZipFile zipFile = new ZipFile(zipPath, Encoding.UTF8))
 				{
 					zipFile.UseZip64WhenSaving = Zip64Option.AsNecessary;
 					zipFile.SaveProgress += this.zipFile_SaveProgress;
 					for (int i = 0; i < this.m_directories.Count; i++)
 					{
-						string text2 = this.m_directories[i];
-						DirectoryInfo directoryInfo = new DirectoryInfo(text2);
-						zipFile.AddDirectory(text2, directoryInfo.Name);
+						string directory = this.m_directories[i];
+						DirectoryInfo directoryInfo = new DirectoryInfo(directory);
+						zipFile.AddDirectory(directory, directoryInfo.Name);
 					}
 					for (int j = 0; j < this.m_files.Count; j++)
 					{
@@ -521,13 +521,13 @@ namespace SuperMap.Desktop
 				}
 				ServerReleaseMessage.OutputMessage(ServerReleaseMessage.ZipDataCompleted);
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
 				ServerReleaseMessage.OutputMessage(ServerReleaseMessage.ZipDataFailed);
-				text = string.Empty;
-				Application.ActiveApplication.Output.Output(value.StackTrace, InfoType.Exception);
+				zipPath = string.Empty;
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
-			return text;
+			return zipPath;
 		}
 
 		private void GetTotalSize()
@@ -548,9 +548,9 @@ namespace SuperMap.Desktop
             e.Cancel = this.m_cancel;
             if (!e.Cancel)
             {
-                int num = (int)((double)((this.m_zippedSize + e.BytesTransferred) * 100L) / (double)this.m_totalSize);
-                int totalProgress = (int)((double)num * 0.49);
-                this.SendFunctionProgressEvent(num, totalProgress, string.Format(ServerReleaseMessage.ZipDataCurrent, this.m_zippedEntry, this.m_totalEntry), ServerReleaseMessage.ZippingData);
+                int percent = (int)((double)((this.m_zippedSize + e.BytesTransferred) * 100L) / (double)this.m_totalSize);
+                int totalProgress = (int)((double)percent * 0.49);
+                this.SendFunctionProgressEvent(percent, totalProgress, string.Format(ServerReleaseMessage.ZipDataCurrent, this.m_zippedEntry, this.m_totalEntry), ServerReleaseMessage.ZippingData);
                 if (e.BytesTransferred == e.TotalBytesToTransfer)
                 {
                     this.m_zippedSize += e.BytesTransferred;
@@ -568,7 +568,7 @@ namespace SuperMap.Desktop
 			HttpWebRequest httpWebRequest = null;
 			HttpWebResponse httpWebResponse = null;
 			Stream stream = null;
-			Stream stream2 = null;
+			Stream responseStream = null;
 			StreamReader streamReader = null;
 			try
 			{
@@ -581,38 +581,38 @@ namespace SuperMap.Desktop
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
 				httpWebRequest.Timeout = 300000;
 				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-				stream2 = httpWebResponse.GetResponseStream();
-				streamReader = new StreamReader(stream2);
-				string text = streamReader.ReadToEnd();
-				if (!string.IsNullOrEmpty(text))
+				responseStream = httpWebResponse.GetResponseStream();
+				streamReader = new StreamReader(responseStream);
+				string responseText = streamReader.ReadToEnd();
+				if (!string.IsNullOrEmpty(responseText))
 				{
 					XmlDocument xmlDocument = new XmlDocument();
-					xmlDocument.LoadXml(text);
-					XmlElement xmlElement = xmlDocument["MethodResult"];
-					XmlElement xmlElement2 = xmlElement["isSucceed"];
-					string text2 = (xmlElement2 == null) ? string.Empty : xmlElement2.InnerText;
-					if (!string.IsNullOrEmpty(text2) && string.Compare(text2, "true", true) == 0)
+					xmlDocument.LoadXml(responseText);
+					XmlElement methodResult = xmlDocument["MethodResult"];
+					XmlElement isSucceedElement = methodResult["isSucceed"];
+					string isSucceed = (isSucceedElement == null) ? string.Empty : isSucceedElement.InnerText;
+					if (!string.IsNullOrEmpty(isSucceed) && string.Compare(isSucceed, "true", true) == 0)
 					{
-						result = xmlElement["newResourceLocation"].InnerText.Trim();
+						result = methodResult["newResourceLocation"].InnerText.Trim();
 					}
 				}
 			}
 			catch (WebException ex)
 			{
 				Application.ActiveApplication.Output.Output(ex.Message, InfoType.Warning);
-				HttpWebResponse httpWebResponse2 = ex.Response as HttpWebResponse;
-				if (httpWebResponse2 != null)
+				HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
+				if (errorResponse != null)
 				{
-					this.OutputHttpStatus(httpWebResponse2.StatusCode);
+					this.OutputHttpStatus(errorResponse.StatusCode);
 				}
 				if (Application.ActiveApplication.Workspace.Type == WorkspaceType.UDB)
 				{
 					Application.ActiveApplication.Workspace.Open(this.m_connectionInfo);
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(value.StackTrace, InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
 			finally
 			{
@@ -630,7 +630,7 @@ namespace SuperMap.Desktop
 				}
 				if (httpWebResponse != null)
 				{
-					stream2.Close();
+					responseStream.Close();
 				}
 				if (streamReader != null)
 				{
@@ -644,8 +644,8 @@ namespace SuperMap.Desktop
 		{
 			HttpWebRequest httpWebRequest = null;
 			HttpWebResponse httpWebResponse = null;
-			Stream stream = null;
-			Stream stream2 = null;
+			Stream requestStream = null;
+			Stream responseStream = null;
 			StreamReader streamReader = null;
 			bool result = false;
 			try
@@ -659,11 +659,11 @@ namespace SuperMap.Desktop
 				httpWebRequest.ContentLength = (long)bytes.Length;
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
 				httpWebRequest.Timeout = 300000;
-				stream = httpWebRequest.GetRequestStream();
-				stream.Write(bytes, 0, bytes.Length);
+				requestStream = httpWebRequest.GetRequestStream();
+				requestStream.Write(bytes, 0, bytes.Length);
 				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-				stream2 = httpWebResponse.GetResponseStream();
-				streamReader = new StreamReader(stream2);
+				responseStream = httpWebResponse.GetResponseStream();
+				streamReader = new StreamReader(responseStream);
 				this.m_resultURL = streamReader.ReadToEnd();
 				if (!string.IsNullOrEmpty(this.m_resultURL))
 				{
@@ -673,19 +673,19 @@ namespace SuperMap.Desktop
 			catch (WebException ex)
 			{
 				Application.ActiveApplication.Output.Output(ex.Message, InfoType.Warning);
-				HttpWebResponse httpWebResponse2 = ex.Response as HttpWebResponse;
-				if (httpWebResponse2 != null)
+				HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
+				if (errorResponse != null)
 				{
-					this.OutputHttpStatus(httpWebResponse2.StatusCode);
+					this.OutputHttpStatus(errorResponse.StatusCode);
 				}
 				if (Application.ActiveApplication.Workspace.Type == WorkspaceType.UDB)
 				{
 					Application.ActiveApplication.Workspace.Open(this.m_connectionInfo);
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(value.StackTrace, InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
 			finally
 			{
@@ -697,13 +697,13 @@ namespace SuperMap.Desktop
 				{
 					httpWebResponse.Close();
 				}
-				if (stream != null)
+				if (requestStream != null)
 				{
-					stream.Close();
+					requestStream.Close();
 				}
 				if (httpWebResponse != null)
 				{
-					stream2.Close();
+					responseStream.Close();
 				}
 				if (streamReader != null)
 				{
@@ -741,22 +741,22 @@ namespace SuperMap.Desktop
 			{
 				if (this.m_connectionInfo.Type == WorkspaceType.SXWU || this.m_connectionInfo.Type == WorkspaceType.SXW || this.m_connectionInfo.Type == WorkspaceType.SMWU || this.m_connectionInfo.Type == WorkspaceType.SMW)
 				{
-					string text = string.Empty;
+					string filePath = string.Empty;
 					if (this.m_hostType == _FormServerRelease.HostType.LocalHost)
 					{
-						text = this.m_connectionInfo.Server.Replace('\\', '/');
+						filePath = this.m_connectionInfo.Server.Replace('\\', '/');
 					}
 					else
 					{
-						text = this.m_remoteFilePath.Replace('\\', '/');
+						filePath = this.m_remoteFilePath.Replace('\\', '/');
 					}
 					if (string.IsNullOrEmpty(this.m_connectionInfo.Password))
 					{
-						stringBuilder.Append(text);
+						stringBuilder.Append(filePath);
 					}
 					else
 					{
-						stringBuilder.Append("server=" + text);
+						stringBuilder.Append("server=" + filePath);
 						stringBuilder.Append(";");
 						stringBuilder.Append("password=" + this.m_connectionInfo.Password);
 					}
@@ -764,32 +764,32 @@ namespace SuperMap.Desktop
 				}
 				else if (this.m_connectionInfo.Type == WorkspaceType.Oracle || this.m_connectionInfo.Type == WorkspaceType.SQL)
 				{
-					string text2 = this.m_connectionInfo.Server.Replace('\\', '/');
-					string str = string.Empty;
-					string text3 = "null";
+					string server = this.m_connectionInfo.Server.Replace('\\', '/');
+					string type = string.Empty;
+					string driver = "null";
 					if (this.m_connectionInfo.Type == WorkspaceType.Oracle)
 					{
-						str = "ORACLE";
-						text3 = "null";
+						type = "ORACLE";
+						driver = "null";
 					}
 					else if (this.m_connectionInfo.Type == WorkspaceType.SQL)
 					{
-						str = "SQL";
-						text3 = this.m_connectionInfo.Driver;
+						type = "SQL";
+						driver = this.m_connectionInfo.Driver;
 					}
-					stringBuilder.Append("server=" + text2);
+					stringBuilder.Append("server=" + server);
 					stringBuilder.Append(";");
 					stringBuilder.Append("username=" + this.m_connectionInfo.User);
 					stringBuilder.Append(";");
 					stringBuilder.Append("password=" + this.m_connectionInfo.Password);
 					stringBuilder.Append(";");
-					stringBuilder.Append("type=" + str);
+					stringBuilder.Append("type=" + type);
 					stringBuilder.Append(";");
 					stringBuilder.Append("database=" + this.m_connectionInfo.Database);
 					stringBuilder.Append(";");
 					stringBuilder.Append("name=" + this.m_connectionInfo.Name);
 					stringBuilder.Append(";");
-					stringBuilder.Append("driver=" + text3);
+					stringBuilder.Append("driver=" + driver);
 					stringBuilder.Append("\"");
 				}
 			}
@@ -890,24 +890,24 @@ namespace SuperMap.Desktop
 			string result = string.Empty;
 			HttpWebRequest httpWebRequest = null;
 			HttpWebResponse httpWebResponse = null;
-			Stream stream = null;
-			Stream stream2 = null;
+			Stream requestStream = null;
+			Stream responseStream = null;
 			StreamReader streamReader = null;
 			try
 			{
 				string address = string.Format(ServerRelease.TokenServer, this.m_host, this.m_port);
-				string text = "{\"userName\":\"" + this.m_adminName + "\",\"password\":\"" + this.m_adminPassword + "\",\"clientType\":\"RequestIP\",\"expiration\":60}";
-                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+				string tokenRequest = "{\"userName\":\"" + this.m_adminName + "\",\"password\":\"" + this.m_adminPassword + "\",\"clientType\":\"RequestIP\",\"expiration\":60}";
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(tokenRequest);
                 httpWebRequest = (HttpWebRequest)WebRequest.Create(address);
                 httpWebRequest.Method = "POST";
 				httpWebRequest.ContentLength = (long)bytes.Length;
 				httpWebRequest.ContentType = "application/Json";
 				httpWebRequest.Timeout = 120000;
-				stream = httpWebRequest.GetRequestStream();
-				stream.Write(bytes, 0, bytes.Length);
+				requestStream = httpWebRequest.GetRequestStream();
+				requestStream.Write(bytes, 0, bytes.Length);
 				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-				stream2 = httpWebResponse.GetResponseStream();
-				streamReader = new StreamReader(stream2);
+				responseStream = httpWebResponse.GetResponseStream();
+				streamReader = new StreamReader(responseStream);
 				result = streamReader.ReadToEnd();
             }
 			catch (WebException ex)
@@ -924,13 +924,13 @@ namespace SuperMap.Desktop
 				{
 					httpWebResponse.Close();
 				}
-				if (stream != null)
+				if (requestStream != null)
 				{
-					stream.Close();
+					requestStream.Close();
 				}
 				if (httpWebResponse != null)
 				{
-					stream2.Close();
+					responseStream.Close();
 				}
 				if (streamReader != null)
 				{
@@ -949,9 +949,9 @@ namespace SuperMap.Desktop
 					Application.ActiveApplication.Workspace.Close();
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(value.StackTrace, InfoType.Exception);
+				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
 		}
 
