@@ -360,7 +360,7 @@ namespace SuperMap.Desktop
 					httpWebRequest.Timeout = 30000000;
 					httpWebRequest.Method = "POST";
 					httpWebRequest.ContentType = "multipart/form-data;boundary=" + boundary;
-					httpWebRequest.ContentLength = length + (long)headerBytes.Length + (long)closingBytes.Length;
+					httpWebRequest.ContentLength = length + headerBytes.Length + closingBytes.Length;
 					requestStream = httpWebRequest.GetRequestStream();
 					long uploadedLength = 0L;
 					int bufferSize = 5120;
@@ -375,7 +375,7 @@ namespace SuperMap.Desktop
 						}
 						int readLength = binaryReader.Read(buffer, 0, bufferSize);
 						requestStream.Write(buffer, 0, readLength);
-						uploadedLength += (long)readLength;
+						uploadedLength += readLength;
 						TimeSpan timeSpan = DateTime.Now - now;
 						double totalMilliseconds = timeSpan.TotalMilliseconds;
 						FileSize uploadSize = new FileSize((double)uploadedLength, FileSizeType.Byte);
@@ -656,7 +656,7 @@ namespace SuperMap.Desktop
 				byte[] bytes = Encoding.UTF8.GetBytes(entityBody);
 				httpWebRequest = (HttpWebRequest)WebRequest.Create(address);
 				httpWebRequest.Method = "POST";
-				httpWebRequest.ContentLength = (long)bytes.Length;
+				httpWebRequest.ContentLength = bytes.Length;
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
 				httpWebRequest.Timeout = 300000;
 				requestStream = httpWebRequest.GetRequestStream();
@@ -900,7 +900,7 @@ namespace SuperMap.Desktop
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(tokenRequest);
                 httpWebRequest = (HttpWebRequest)WebRequest.Create(address);
                 httpWebRequest.Method = "POST";
-				httpWebRequest.ContentLength = (long)bytes.Length;
+				httpWebRequest.ContentLength = bytes.Length;
 				httpWebRequest.ContentType = "application/Json";
 				httpWebRequest.Timeout = 120000;
 				requestStream = httpWebRequest.GetRequestStream();
