@@ -336,7 +336,7 @@ namespace SuperMap.Desktop
 				{
 					ServerReleaseMessage.OutputMessage(ServerReleaseMessage.Uploading);
 					string token = this.GetToken();
-					string toFile = string.Format("{0}/{1}", "../../Desktop", Path.GetFileName(dataPath));
+					string toFile = string.Format("{0}/{1}", ServerDataDir, Path.GetFileName(dataPath));
 					string requestURL = string.Format("{0}.Json?overwrite=true&unzip=true&toFile={1}&token={2}", uploadURL, toFile, token);
 					fileStream = new FileStream(dataPath, FileMode.Open, FileAccess.Read);
 					fileStream.Seek(0L, SeekOrigin.Begin);
@@ -363,8 +363,7 @@ namespace SuperMap.Desktop
 					httpWebRequest.ContentLength = length + headerBytes.Length + closingBytes.Length;
 					requestStream = httpWebRequest.GetRequestStream();
 					long uploadedLength = 0L;
-					int bufferSize = 5120;
-					byte[] buffer = new byte[bufferSize];
+					byte[] buffer = new byte[BufferSize];
 					requestStream.Write(headerBytes, 0, headerBytes.Length);
 					DateTime now = DateTime.Now;
 					while (uploadedLength < length)
@@ -373,7 +372,7 @@ namespace SuperMap.Desktop
 						{
 							break;
 						}
-						int readLength = binaryReader.Read(buffer, 0, bufferSize);
+						int readLength = binaryReader.Read(buffer, 0, BufferSize);
 						requestStream.Write(buffer, 0, readLength);
 						uploadedLength += readLength;
 						TimeSpan timeSpan = DateTime.Now - now;
@@ -404,7 +403,7 @@ namespace SuperMap.Desktop
 									DirectoryInfo directoryInfo = new DirectoryInfo(filePath);
 									uploadedName = directoryInfo.Name;
 								}
-								result = string.Format("{0}/{1}/{2}", "../../Desktop", uploadedName, Path.GetFileName(this.m_connectionInfo.Server));
+								result = string.Format("{0}/{1}/{2}", ServerDataDir, uploadedName, Path.GetFileName(this.m_connectionInfo.Server));
 								ServerReleaseMessage.OutputMessage(ServerReleaseMessage.UploadCompleted);
 							}
 						}
