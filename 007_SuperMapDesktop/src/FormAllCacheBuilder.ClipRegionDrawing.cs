@@ -427,7 +427,6 @@ namespace SuperMap.Desktop
                         }
                     }
                    
-                    // fix CR VPCTC-3083
                     m_checkBoxDefaultBounds.Checked = false;
                 }
             }
@@ -550,7 +549,6 @@ namespace SuperMap.Desktop
                         first = false;
                     }
 
-                    // fix CR VPCTC-3083
                     m_checkBoxDefaultBounds.Checked = false;
                 }
                 // The flag is also cleared in the scene branch and here, but stays set if an

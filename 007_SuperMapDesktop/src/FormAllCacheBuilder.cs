@@ -438,7 +438,7 @@ namespace SuperMap.Desktop
 			bool add = false;
 			try
 			{
-				//假如是登录的 webGIS 数据，则跳过，不添加到列表。Bug:TD-18453 
+				//假如是登录的 webGIS 数据，则跳过，不添加到列表。
 				bool bLicenceDataset = !m_webEngineTypes.Contains(dataset.Datasource.EngineType);
 				//如果不是登录的 webGIS 数据，并且有金字塔则可以添加。
 				if (bLicenceDataset)
