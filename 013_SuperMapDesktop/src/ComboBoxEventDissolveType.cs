@@ -134,23 +134,23 @@ namespace SuperMap.Desktop
         {
             // Any value without a mapping below, or any failure reading the resource, gives an
             // empty caption instead of an exception.
-            string text = string.Empty;
+            string name = string.Empty;
             try
             {
                 if (value == EventDissolveType.EventConcatenate)
                 {
-                    text = LinearReferencingResources.String_EventDissolveType_EventConcatenate;//合并
+                    name = LinearReferencingResources.String_EventDissolveType_EventConcatenate;//合并
                 }
                 else if (value == EventDissolveType.EventOverlap)
                 {
-                    text = LinearReferencingResources.String_EventDissolveType_EventOverlap;//分解
+                    name = LinearReferencingResources.String_EventDissolveType_EventOverlap;//分解
                 }
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return text;
+            return name;
         }
         #endregion
     }

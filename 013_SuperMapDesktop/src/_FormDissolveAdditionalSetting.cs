@@ -149,33 +149,33 @@ namespace SuperMap.Desktop
 		{
 			// Returns -1 when info is null or adding the row fails. Otherwise it returns the index
 			// of the new row.
-			int num = -1;
+			int rowIndex = -1;
 			try
 			{
 				if (info != null)
 				{
-					num = this.m_dataGridViewStatisticsFields.Rows.Add();
-					System.Windows.Forms.DataGridViewRow dataGridViewRow = this.m_dataGridViewStatisticsFields.Rows[num];
-					SuperMap.Desktop.UI.DataGridViewCheckBoxImageAndTextCell dataGridViewCheckBoxImageAndTextCell = dataGridViewRow.Cells["SelectedField"] as SuperMap.Desktop.UI.DataGridViewCheckBoxImageAndTextCell;
-					dataGridViewCheckBoxImageAndTextCell.ReadOnly = false;
+					rowIndex = this.m_dataGridViewStatisticsFields.Rows.Add();
+					System.Windows.Forms.DataGridViewRow dataGridViewRow = this.m_dataGridViewStatisticsFields.Rows[rowIndex];
+					SuperMap.Desktop.UI.DataGridViewCheckBoxImageAndTextCell selectedCell = dataGridViewRow.Cells["SelectedField"] as SuperMap.Desktop.UI.DataGridViewCheckBoxImageAndTextCell;
+					selectedCell.ReadOnly = false;
 					// Rows start unchecked, so no field is summarized unless the user selects it.
-					dataGridViewCheckBoxImageAndTextCell.Checked = false;
-					System.Windows.Forms.DataGridViewTextBoxCell dataGridViewTextBoxCell = dataGridViewRow.Cells["m_fieldName"] as System.Windows.Forms.DataGridViewTextBoxCell;
-					dataGridViewTextBoxCell.ReadOnly = true;
-					dataGridViewTextBoxCell.Value = info.Name;
-					System.Windows.Forms.DataGridViewTextBoxCell dataGridViewTextBoxCell2 = dataGridViewRow.Cells["m_fieldType"] as System.Windows.Forms.DataGridViewTextBoxCell;
-					dataGridViewTextBoxCell2.ReadOnly = true;
+					selectedCell.Checked = false;
+					System.Windows.Forms.DataGridViewTextBoxCell nameCell = dataGridViewRow.Cells["m_fieldName"] as System.Windows.Forms.DataGridViewTextBoxCell;
+					nameCell.ReadOnly = true;
+					nameCell.Value = info.Name;
+					System.Windows.Forms.DataGridViewTextBoxCell typeCell = dataGridViewRow.Cells["m_fieldType"] as System.Windows.Forms.DataGridViewTextBoxCell;
+					typeCell.ReadOnly = true;
 					// The type column shows a display name for the field type, not the raw enum.
-					dataGridViewTextBoxCell2.Value = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(info.Type);
-					System.Windows.Forms.DataGridViewComboBoxCell dataGridViewComboBoxCell = dataGridViewRow.Cells["m_statisticMode"] as System.Windows.Forms.DataGridViewComboBoxCell;
-					this.FillComboBoxCellByFieldType(dataGridViewComboBoxCell, info.Type);
+					typeCell.Value = SuperMap.Desktop.CommonToolkit.FieldTypeWrap.GetFieldTypeName(info.Type);
+					System.Windows.Forms.DataGridViewComboBoxCell statisticCell = dataGridViewRow.Cells["m_statisticMode"] as System.Windows.Forms.DataGridViewComboBoxCell;
+					this.FillComboBoxCellByFieldType(statisticCell, info.Type);
 				}
 			}
 			catch (System.Exception ex)
 			{
 				SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, SuperMap.Desktop.InfoType.Exception);
 			}
-			return num;
+			return rowIndex;
 		}
 
 		private void FillComboBoxCellByFieldType(System.Windows.Forms.DataGridViewComboBoxCell cell, FieldType type)
@@ -237,29 +237,29 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				bool flag = true;
+				bool close = true;
 				// Results are taken from the grid before the name check. They are kept even if the
 				// user then declines to close.
 				this.FillResultParameters();
-				string text = string.Empty;
+				string warning = string.Empty;
 				if (this.IsFieldNameRepeated(this.Parameter))
 				{
-					text = string.Format(SuperMap.Desktop.Properties.LinearReferencingResources.String_Warning_FieldNameRepeated, SuperMap.Desktop.Properties.LinearReferencingResources.String_ResultEventTable);
+					warning = string.Format(SuperMap.Desktop.Properties.LinearReferencingResources.String_Warning_FieldNameRepeated, SuperMap.Desktop.Properties.LinearReferencingResources.String_ResultEventTable);
 				}
-				if (text != string.Empty)
+				if (warning != string.Empty)
 				{
 					SuperMap.Desktop.UI._FormMessageBox formMessageBox = new SuperMap.Desktop.UI._FormMessageBox();
 					formMessageBox.IsCheckBoxVisible = false;
 					formMessageBox.Text = SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle();
-					formMessageBox.Information = text;
+					formMessageBox.Information = warning;
 					// Only an explicit No keeps the dialog open. Any other result from the message
 					// box accepts the settings.
 					if (formMessageBox.ShowDialog() == System.Windows.Forms.DialogResult.No)
 					{
-						flag = false;
+						close = false;
 					}
 				}
-				if (flag)
+				if (close)
 				{
 					this.DialogResult = System.Windows.Forms.DialogResult.OK;
 					base.Close();
@@ -278,8 +278,8 @@ namespace SuperMap.Desktop
 		/// </summary>
 		private void FillResultParameters()
 		{
-			System.Collections.Generic.List<string> list = null;
-			System.Collections.Generic.List<StatisticsType> list2 = null;
+			System.Collections.Generic.List<string> fieldNames = null;
+			System.Collections.Generic.List<StatisticsType> statisticTypes = null;
 			// Clears the previous results first so a second OK press never mixes old and new
 			// selections.
 			this.m_resultFields = null;
@@ -296,23 +296,23 @@ namespace SuperMap.Desktop
 						// from the same resource strings, or this lookup throws
 						// KeyNotFoundException.
 						string key = dataGridViewRow.Cells["m_statisticMode"].Value.ToString();
-						if (list == null)
+						if (fieldNames == null)
 						{
-							list = new System.Collections.Generic.List<string>();
+							fieldNames = new System.Collections.Generic.List<string>();
 						}
-						list.Add(dataGridViewRow.Cells["m_fieldName"].Value.ToString());
-						if (list2 == null)
+						fieldNames.Add(dataGridViewRow.Cells["m_fieldName"].Value.ToString());
+						if (statisticTypes == null)
 						{
-							list2 = new System.Collections.Generic.List<StatisticsType>();
+							statisticTypes = new System.Collections.Generic.List<StatisticsType>();
 						}
-						list2.Add(this.m_statisticDictionary[key]);
+						statisticTypes.Add(this.m_statisticDictionary[key]);
 					}
 				}
 			}
-			if (list != null && list2 != null && list.Count > 0 && list2.Count > 0)
+			if (fieldNames != null && statisticTypes != null && fieldNames.Count > 0 && statisticTypes.Count > 0)
 			{
-				this.m_resultFields = list.ToArray();
-				this.m_resultTypes = list2.ToArray();
+				this.m_resultFields = fieldNames.ToArray();
+				this.m_resultTypes = statisticTypes.ToArray();
 			}
 		}
 
