@@ -12,8 +12,8 @@ namespace SuperMap.Desktop
     {
         int totalProgress;
         int currentProgress;
-        string message1;
-        string message2;
+        string currentMessage;
+        string totalMessage;
         bool cancel;
 
         internal int TotalPercent
@@ -26,13 +26,13 @@ namespace SuperMap.Desktop
         }
         internal string CurrentMessage
         {
-            get { return this.message1; }
+            get { return this.currentMessage; }
         }
         internal string TotalMessage
         {
             get
             {
-                return this.message2;
+                return this.totalMessage;
             }
         }
         /// <summary>
@@ -47,12 +47,12 @@ namespace SuperMap.Desktop
         /// The first message is stored as CurrentMessage and the second as TotalMessage. Callers
         /// here pass the step's total message first.
         /// </summary>
-        internal MapReleaseProgressChangedEventArgs(int totalProgress, int currentProgress, string message1, string message2)
+        internal MapReleaseProgressChangedEventArgs(int totalProgress, int currentProgress, string currentMessage, string totalMessage)
         {
             this.totalProgress = totalProgress;
             this.currentProgress = currentProgress;
-            this.message1 = message1;
-            this.message2 = message2;
+            this.currentMessage = currentMessage;
+            this.totalMessage = totalMessage;
             this.cancel = false;
         }
     }

@@ -146,8 +146,8 @@ namespace SuperMap.Desktop
                             // aborts.
                             if (Application.ActiveApplication.Workspace.Type == WorkspaceType.DEFAULT)
                             {
-                                DialogResult result2 = MessageBox.Show(SuperMap.Desktop.Properties.NetServicesResources.String_iServer_Message_NoSavingIsCertain, SuperMap.Desktop.Properties.CoreResources.String_Prompt, MessageBoxButtons.YesNo);
-                                if (result2 == DialogResult.No)
+                                DialogResult confirmResult = MessageBox.Show(SuperMap.Desktop.Properties.NetServicesResources.String_iServer_Message_NoSavingIsCertain, SuperMap.Desktop.Properties.CoreResources.String_Prompt, MessageBoxButtons.YesNo);
+                                if (confirmResult == DialogResult.No)
                                 {
                                     success = PrepareWorkspaceDefault();
                                 }

@@ -664,11 +664,11 @@ namespace SuperMap.Desktop
                                         //获取响应
                                         HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
                                         Stream resultStream = response.GetResponseStream();
-                                        StreamReader reader1 = new StreamReader(resultStream);
+                                        StreamReader resultReader = new StreamReader(resultStream);
                                         //处理响应
-                                        string msgResult = reader1.ReadLine();
+                                        string msgResult = resultReader.ReadLine();
                                         resultStream.Close();
-                                        reader1.Close();
+                                        resultReader.Close();
                                         response.Close();
 
                                         // The server answers "complete" once it has the whole
