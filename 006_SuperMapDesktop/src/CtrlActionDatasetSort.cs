@@ -45,37 +45,37 @@ namespace SuperMap.Desktop
                 {
                     if (xData is DatasetVector)
                     {
-                        int count1 = (xData as DatasetVector).RecordCount;
-                        int count2 = (yData as DatasetVector).RecordCount;
+                        int xCount = (xData as DatasetVector).RecordCount;
+                        int yCount = (yData as DatasetVector).RecordCount;
                         // Subtraction gives the sign; for example, 120 records against 300 gives
                         // -180, so the smaller dataset comes first.
-                        compareResult = count1 - count2;
+                        compareResult = xCount - yCount;
                     }
                     else if (xData is DatasetGrid)
                     {
                         // Width times Height is an int product; 50000 by 50000 is larger than
                         // int.MaxValue and wraps around.
-                        int count1 = (xData as DatasetGrid).Width * (xData as DatasetGrid).Height;
-                        int count2 = (yData as DatasetGrid).Width * (yData as DatasetGrid).Height;
-                        compareResult = count1 - count2;
+                        int xCount = (xData as DatasetGrid).Width * (xData as DatasetGrid).Height;
+                        int yCount = (yData as DatasetGrid).Width * (yData as DatasetGrid).Height;
+                        compareResult = xCount - yCount;
                     }
                     else if (xData is DatasetImage)
                     {
-                        int count1 = (xData as DatasetImage).Width * (xData as DatasetImage).Height;
-                        int count2 = (yData as DatasetImage).Width * (yData as DatasetImage).Height;
-                        compareResult = count1 - count2;
+                        int xCount = (xData as DatasetImage).Width * (xData as DatasetImage).Height;
+                        int yCount = (yData as DatasetImage).Width * (yData as DatasetImage).Height;
+                        compareResult = xCount - yCount;
                     }
                     else if (xData is DatasetImageCollection)
                     {
-                        int count1 = (xData as DatasetImageCollection).Count;
-                        int count2 = (yData as DatasetImageCollection).Count;
-                        compareResult = count1 - count2;
+                        int xCount = (xData as DatasetImageCollection).Count;
+                        int yCount = (yData as DatasetImageCollection).Count;
+                        compareResult = xCount - yCount;
                     }
                     else if (xData is DatasetGroup)
                     {
-                        int count1 = (xData as DatasetGroup).Count;
-                        int count2 = (yData as DatasetGroup).Count;
-                        compareResult = count1 - count2;
+                        int xCount = (xData as DatasetGroup).Count;
+                        int yCount = (yData as DatasetGroup).Count;
+                        compareResult = xCount - yCount;
                     }
                 }
             }

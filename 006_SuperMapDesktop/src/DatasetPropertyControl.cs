@@ -371,9 +371,9 @@ namespace SuperMap.Desktop
                 m_textBoxRight.ValueChanged += new TextBoxNumeric.ValueChangedEventHandler(m_textBoxRight_ValueChanged);
                 m_textBoxTop.ValueChanged += new TextBoxNumeric.ValueChangedEventHandler(m_textBoxTop_ValueChanged);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -573,11 +573,11 @@ namespace SuperMap.Desktop
                 // until the next edit.
                 SetModifyed(false);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
                 // Any failure, including a save before any dataset was loaded, is written to the
                 // output window and not rethrown.
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
         }
@@ -621,9 +621,9 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -641,9 +641,9 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -661,9 +661,9 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -681,9 +681,9 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -693,9 +693,9 @@ namespace SuperMap.Desktop
             {
                 UpdataDatasetInfo(m_dataset, true);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -705,9 +705,9 @@ namespace SuperMap.Desktop
             {
                 UpdataDatasetInfo(m_dataset, false);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
 
@@ -719,9 +719,9 @@ namespace SuperMap.Desktop
                 // description is loaded. The reset branch clears this again at its end.
                 SetModifyed(true);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Application.ActiveApplication.Output.Output(e1.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
         }
     }

@@ -136,18 +136,18 @@ namespace SuperMap.Desktop
         {
             try
             {
-                WorkspaceConnectionInfo info1 = Application.ActiveApplication.Workspace.ConnectionInfo;
-                WorkspaceConnectionInfo info2 = new WorkspaceConnectionInfo(info1);
-                string filePath = info1.Server;
-                string strExType = System.IO.Path.GetExtension(info1.Server);
+                WorkspaceConnectionInfo currentInfo = Application.ActiveApplication.Workspace.ConnectionInfo;
+                WorkspaceConnectionInfo saveAsInfo = new WorkspaceConnectionInfo(currentInfo);
+                string filePath = currentInfo.Server;
+                string strExType = System.IO.Path.GetExtension(currentInfo.Server);
                 strExType = strExType.ToLower();
                 if (strExType.Equals(".smw"))
                     filePath = System.IO.Path.ChangeExtension(filePath, ".smwu");
                 else if (strExType.Equals(".sxw"))
                     filePath = System.IO.Path.ChangeExtension(filePath, ".sxwu");
-                info2.Server = filePath;
-                info2.Version = WorkspaceVersion.UGC60;
-                Application.ActiveApplication.Workspace.SaveAs(info2);
+                saveAsInfo.Server = filePath;
+                saveAsInfo.Version = WorkspaceVersion.UGC60;
+                Application.ActiveApplication.Workspace.SaveAs(saveAsInfo);
             }
             catch (Exception ex)
             {

@@ -313,11 +313,11 @@ namespace SuperMap.Desktop
 				else if (childForm is IFormScene)
 				{
 					IFormScene sceneForm = childForm as IFormScene;
-					foreach (SuperMap.Realspace.Layer3D layer2 in sceneForm.SceneControl.Scene.Layers)
+					foreach (SuperMap.Realspace.Layer3D layer3D in sceneForm.SceneControl.Scene.Layers)
 					{
-						if (layer2.Type == SuperMap.Realspace.Layer3DType.Dataset)
+						if (layer3D.Type == SuperMap.Realspace.Layer3DType.Dataset)
 						{
-							SuperMap.Realspace.Layer3DDataset datasetLayer = layer2 as SuperMap.Realspace.Layer3DDataset;
+							SuperMap.Realspace.Layer3DDataset datasetLayer = layer3D as SuperMap.Realspace.Layer3DDataset;
 							if (datasetLayer.Dataset == dataset)
 							{
 								bIShasData = true;
