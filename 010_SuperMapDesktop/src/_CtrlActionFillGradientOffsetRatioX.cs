@@ -65,15 +65,15 @@ namespace SuperMap.Desktop
 
         protected override bool CheckEnable()
         {
-            bool flag = base.CheckEnable();
-            if (flag)
+            bool enable = base.CheckEnable();
+            if (enable)
             {
                 // Disabled when the fill has no gradient mode, because the offset only applies to
                 // a gradient fill.
-                flag = CurrentStyle.FillGradientMode != FillGradientMode.None;
+                enable = CurrentStyle.FillGradientMode != FillGradientMode.None;
             }
-            this.IsEnable = flag;
-            return flag;
+            this.IsEnable = enable;
+            return enable;
         }
     }
 }

@@ -22,8 +22,8 @@ namespace SuperMap.Desktop
             set
             {
                 this.m_strMapName = value;
-                SuperMap.Data.Workspace workspace1 = Application.ActiveApplication.Workspace;
-                this.InitMapsCombobox(workspace1.Maps, this.m_strMapName);
+                SuperMap.Data.Workspace workspace = Application.ActiveApplication.Workspace;
+                this.InitMapsCombobox(workspace.Maps, this.m_strMapName);
             }
         }
         private string m_strMapName = string.Empty;

@@ -87,13 +87,13 @@ namespace SuperMap.Desktop
                    layoutForm.MapLayoutControl.MapLayout.HorizontalPaperCount = m_userControlLayoutSetting.GetHorizontalPageCount();
                    // The ribbon page count items get the value read back from the layout after
                    // assignment, so they show what the layout holds.
-                   IBaseItem item1 = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionHorizontalPages)];
-                   (item1.CtrlAction as _CtrlActionHorizontalPages).SetHorizontalPaperCount(layoutForm.MapLayoutControl.MapLayout.HorizontalPaperCount);
+                   IBaseItem horizontalPagesItem = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionHorizontalPages)];
+                   (horizontalPagesItem.CtrlAction as _CtrlActionHorizontalPages).SetHorizontalPaperCount(layoutForm.MapLayoutControl.MapLayout.HorizontalPaperCount);
 
                    //设置垂直页数
                    layoutForm.MapLayoutControl.MapLayout.VerticalPaperCount = m_userControlLayoutSetting.GetVerticalPageCount();
-                   IBaseItem item2 = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionVerticalPages)];
-                   (item2.CtrlAction as _CtrlActionVerticalPages).SetVerticalPaperCount(layoutForm.MapLayoutControl.MapLayout.VerticalPaperCount);
+                   IBaseItem verticalPagesItem = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionVerticalPages)];
+                   (verticalPagesItem.CtrlAction as _CtrlActionVerticalPages).SetVerticalPaperCount(layoutForm.MapLayoutControl.MapLayout.VerticalPaperCount);
 
                    //发送中心点发生改变的事件
                    layoutForm.MapLayoutControl.SendCenterChangedEvent();

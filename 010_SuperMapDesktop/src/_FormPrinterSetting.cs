@@ -55,7 +55,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                bool flag = false;
+                bool hasSettings = false;
                 FormLayout activeLayout = _PluginLayoutView.CurrentFormLayout;
                 if (activeLayout != null)
                 {
@@ -63,9 +63,9 @@ namespace SuperMap.Desktop
 
                     // The panel fills p by reference. A false return means nothing is printed and
                     // the dialog stays open.
-                    flag = this.m_printerSetting.GetPrinterSettingParm(ref p);
+                    hasSettings = this.m_printerSetting.GetPrinterSettingParm(ref p);
 
-                    if (flag)
+                    if (hasSettings)
                     {
                         // FunctionStart and FunctionSuccess bracket the print. If Print throws,
                         // FunctionSuccess is skipped and the exception is logged under the same
@@ -76,9 +76,9 @@ namespace SuperMap.Desktop
                     }
                 }
 
-                // The dialog closes only after a print was attempted. With no active layout, flag
+                // The dialog closes only after a print was attempted. With no active layout, hasSettings
                 // stays false and the dialog remains open.
-                if(flag)
+                if(hasSettings)
                     this.Close();
             }
             catch (Exception ex)
