@@ -201,11 +201,11 @@ namespace SuperMap.Desktop
 			string tempFieldName = fieldName.Trim().ToLower();
 			// Tested against the untrimmed input, so a name with a leading space followed by a
 			// digit passes this check.
-			Regex regex0 = new Regex(@"^[\d]");
+			Regex leadingDigit = new Regex(@"^[\d]");
 			if (tempFieldName.StartsWith("_") || tempFieldName.StartsWith("sm")//字段名以下划线开头或以"SM"开头的是系统保留字
 				|| tempFieldName.Equals("long") || tempFieldName.Equals("float") || tempFieldName.Equals("double")
 				|| tempFieldName.Equals("int") || tempFieldName.Equals("char") || tempFieldName.Equals("string")
-				|| regex0.IsMatch(fieldName))//字段名不能为系统保留关键字，第一个字符不能为数字
+				|| leadingDigit.IsMatch(fieldName))//字段名不能为系统保留关键字，第一个字符不能为数字
 			{
 				isAvailable = false;
 			}
