@@ -398,7 +398,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				bool flag = true;
+				bool storageValid = true;
                 if ((StorageType)((ComboBoxItem)m_comboBoxStorageType.SelectedItem).Data == StorageType.MONGODB)
                 {
                     // Database storage needs a server and a database name. A password without a
@@ -406,11 +406,11 @@ namespace SuperMap.Desktop
                     if (string.IsNullOrEmpty(m_textBoxServer.Text) || string.IsNullOrEmpty(m_textBoxDatabase.Text) ||
                         (string.IsNullOrEmpty(m_textBoxUser.Text) && !string.IsNullOrEmpty(m_textBoxPassword.Text)))
                     {
-                        flag = false;
+                        storageValid = false;
                     }
                 }
 				// Build also stays disabled while the cache name field shows a validation error.
-				m_buttonBuild.Enabled = (flag && string.IsNullOrEmpty(m_errorProvider.GetError(m_textBoxCacheName)));
+				m_buttonBuild.Enabled = (storageValid && string.IsNullOrEmpty(m_errorProvider.GetError(m_textBoxCacheName)));
 			}
 			catch (Exception e)
 			{
