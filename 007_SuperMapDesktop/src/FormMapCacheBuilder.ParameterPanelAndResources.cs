@@ -470,7 +470,7 @@ namespace SuperMap.Desktop
 			List<double> scales = new List<double>();
 			foreach (double item in m_params.OutputScaleCaptions.Keys)
 			{
-				double scale = (double)item;
+				double scale = item;
 				scales.Add(scale);
 			}
 
