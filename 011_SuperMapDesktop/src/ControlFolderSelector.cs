@@ -405,7 +405,7 @@ namespace SuperMap.Desktop
                         // The size is computed for each folder while filling, so a large tree
                         // under the root slows down every refill.
                         long size = DirectoryWrap.GetDirectorySize(directory);
-                        FileSize fileSize = new FileSize((double)size, FileSizeType.Byte);
+                        FileSize fileSize = new FileSize(size, FileSizeType.Byte);
                         ListViewItem.ListViewSubItem sizeSubItem = new ListViewItem.ListViewSubItem(item, fileSize.ToStringClever());
                         item.SubItems.Add(sizeSubItem);
                         DateTime lastWriteTime = directory.LastWriteTime;
@@ -453,7 +453,7 @@ namespace SuperMap.Desktop
                         ListViewItem item = new ListViewItem(file.Name, this.GroupFiles);
                         item.Tag = file.FullName;
                         long size = file.Length;
-                        FileSize fileSize = new FileSize((double)size, FileSizeType.Byte);
+                        FileSize fileSize = new FileSize(size, FileSizeType.Byte);
                         ListViewItem.ListViewSubItem sizeSubItem = new ListViewItem.ListViewSubItem(item, fileSize.ToStringClever());
                         item.SubItems.Add(sizeSubItem);
                         DateTime lastWriteTime = file.LastWriteTime;

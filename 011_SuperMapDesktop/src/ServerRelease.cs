@@ -377,7 +377,7 @@ namespace SuperMap.Desktop
 						uploadedLength += readLength;
 						TimeSpan timeSpan = DateTime.Now - now;
 						double totalMilliseconds = timeSpan.TotalMilliseconds;
-						FileSize uploadSize = new FileSize((double)uploadedLength, FileSizeType.Byte);
+						FileSize uploadSize = new FileSize(uploadedLength, FileSizeType.Byte);
 						FileSize currentSpeed = uploadSize * 1000.0 / totalMilliseconds;
 						this.SendUploadProgress(uploadedLength, length, currentSpeed);
 					}
@@ -463,9 +463,9 @@ namespace SuperMap.Desktop
 
 		private void SendUploadProgress(long uploadSize, long totalSize, FileSize currentSpeed)
 		{
-			FileSize uploadedFileSize = new FileSize((double)uploadSize, FileSizeType.Byte);
-			FileSize totalFileSize = new FileSize((double)totalSize, FileSizeType.Byte);
-			double percent = (double)(uploadSize * 100L / totalSize);
+			FileSize uploadedFileSize = new FileSize(uploadSize, FileSizeType.Byte);
+			FileSize totalFileSize = new FileSize(totalSize, FileSizeType.Byte);
+			double percent = uploadSize * 100L / totalSize;
 			int totalProgress = 50 + (int)(percent * 0.49);
 			string speed = string.Format(ServerReleaseMessage.UploadSpeedUnit, currentSpeed.ToStringClever());
 			string currentMessage = string.Format(ServerReleaseMessage.UploadCurrent, uploadedFileSize.ToStringClever(), totalFileSize.ToStringClever(), speed);
@@ -548,7 +548,7 @@ namespace SuperMap.Desktop
             if (!e.Cancel)
             {
                 int percent = (int)((double)((this.m_zippedSize + e.BytesTransferred) * 100L) / (double)this.m_totalSize);
-                int totalProgress = (int)((double)percent * 0.49);
+                int totalProgress = (int)(percent * 0.49);
                 this.SendFunctionProgressEvent(percent, totalProgress, string.Format(ServerReleaseMessage.ZipDataCurrent, this.m_zippedEntry, this.m_totalEntry), ServerReleaseMessage.ZippingData);
                 if (e.BytesTransferred == e.TotalBytesToTransfer)
                 {
