@@ -1541,8 +1541,8 @@ namespace SuperMap.Desktop
                     string eventIdField = m_comboBoxEventTableIDField.SelectedRouteIDField;
                     string fromMField = m_comboBoxFromMField.SelectedMeasureField;
                     string toMField = m_comboBoxToMField.SelectedMeasureField;
-                    string offsetfield = (string)this.m_comboBoxOffsetField.Text;
-                    string errId = (string)this.m_comboBoxErrorInfoField.Text;
+                    string offsetfield = this.m_comboBoxOffsetField.Text;
+                    string errId = this.m_comboBoxErrorInfoField.Text;
 
                     bool isToM = m_comboBoxEventType.SelectedIndex == 1;
                     bool bIsRemain;
