@@ -17,14 +17,14 @@ namespace SuperMap.Desktop
             // this action alive. RemoveDelegateCode lets the wrapper detach itself from the
             // button.
             this.WeakEventDelegate = new System.EventHandler(this.dropdownButton_DropDown);
-            WeakEventHandler weakEventHandler2;
+            WeakEventHandler weakHandler;
             IButtonDropDown buttonDropDown2 = buttonDropDown;
-            weakEventHandler2 = new WeakEventHandler(this.WeakEventDelegate);
-            weakEventHandler2.RemoveDelegateCode = delegate(System.EventHandler weakEventHandler)
+            weakHandler = new WeakEventHandler(this.WeakEventDelegate);
+            weakHandler.RemoveDelegateCode = delegate(System.EventHandler weakEventHandler)
             {
                 buttonDropDown2.DropDown -= weakEventHandler;
             };
-            buttonDropDown.DropDown += weakEventHandler2;
+            buttonDropDown.DropDown += weakHandler;
         }
         protected GeometryType m_geometryType;
         protected GeometryType GeometryType
