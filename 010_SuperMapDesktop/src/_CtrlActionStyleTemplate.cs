@@ -18,11 +18,10 @@ namespace SuperMap.Desktop
             // button.
             this.WeakEventDelegate = new System.EventHandler(this.dropdownButton_DropDown);
             WeakEventHandler weakHandler;
-            IButtonDropDown buttonDropDown2 = buttonDropDown;
             weakHandler = new WeakEventHandler(this.WeakEventDelegate);
             weakHandler.RemoveDelegateCode = delegate(System.EventHandler weakEventHandler)
             {
-                buttonDropDown2.DropDown -= weakEventHandler;
+                buttonDropDown.DropDown -= weakEventHandler;
             };
             buttonDropDown.DropDown += weakHandler;
         }
