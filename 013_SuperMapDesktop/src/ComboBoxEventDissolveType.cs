@@ -103,12 +103,12 @@ namespace SuperMap.Desktop
                     // shows up automatically, but with an empty caption until GetEventDissolveName
                     // maps it.
                     Array values = Enum.GetValues(typeof(EventDissolveType));
-                    List<ComboBoxItem> values1 = new List<ComboBoxItem>(values.Length);
+                    List<ComboBoxItem> items = new List<ComboBoxItem>(values.Length);
                     foreach (EventDissolveType val in values)
                     {
-                        values1.Add(new ComboBoxItem(val, GetEventDissolveName(val)));
+                        items.Add(new ComboBoxItem(val, GetEventDissolveName(val)));
                     }
-                    this.Items.AddRange(values1.ToArray());
+                    this.Items.AddRange(items.ToArray());
                     if (this.Items.Count > 0)
                     {
                         //默认选中第一个
