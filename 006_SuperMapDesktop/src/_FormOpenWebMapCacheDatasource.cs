@@ -204,19 +204,19 @@ namespace SuperMap.Desktop
         private void m_textBoxURLPart_TextChanged(object sender, EventArgs e)
         {
             string strNameTemp = this.m_textBoxURLPart.Text.Trim();
-            int nIndex = strNameTemp.LastIndexOf('_');
+            int underscoreIndex = strNameTemp.LastIndexOf('_');
             // With no '_', or '_' as the first character, the alias is left unchanged.
-            if(nIndex <= 0)
+            if(underscoreIndex <= 0)
             {
                 return;
             }
             // Searches backward from just before the '_'.
-            int nIndex2 = strNameTemp.LastIndexOf('/', nIndex-1);
-            if(nIndex2 == -1)
+            int slashIndex = strNameTemp.LastIndexOf('/', underscoreIndex-1);
+            if(slashIndex == -1)
             {
                 return;
             }
-            string strName = strNameTemp.Substring(nIndex2 + 1, nIndex - nIndex2 - 1);
+            string strName = strNameTemp.Substring(slashIndex + 1, underscoreIndex - slashIndex - 1);
 
             this.m_textBoxAlias.Text = strName;
         }

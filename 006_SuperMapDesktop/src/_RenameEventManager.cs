@@ -338,8 +338,8 @@ namespace SuperMap.Desktop
 				}
 				else if (childForm is IFormSuperTabular)
 				{
-					IFormSuperTabular tabualrForm2 = childForm as IFormSuperTabular;
-					if (tabualrForm2.SuperTabular.Recordset != null && tabualrForm2.SuperTabular.Recordset.Dataset == dataset)
+					IFormSuperTabular superTabularForm = childForm as IFormSuperTabular;
+					if (superTabularForm.SuperTabular.Recordset != null && superTabularForm.SuperTabular.Recordset.Dataset == dataset)
 					{
 						bIShasData = true;
 						break;
