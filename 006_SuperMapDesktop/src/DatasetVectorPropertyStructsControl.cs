@@ -726,11 +726,11 @@ namespace SuperMap.Desktop
                         DataGridViewCell cell = m_dataGridViewPropertyStructs.Rows[dataGridViewCell.RowIndex].Cells[2];
                         if (dataGridViewCell.Value != null)
                         {
-                            object obj = m_dataGridViewPropertyStructs.Rows[dataGridViewCell.RowIndex].Tag;
+                            object rowTag = m_dataGridViewPropertyStructs.Rows[dataGridViewCell.RowIndex].Tag;
                             // A new row keeps its typed caption in the tag. The tag is still not a
                             // FieldInfo, so Apply treats the row as new. It is no longer null, so
                             // later renames stop overwriting the caption.
-                            if (obj == null || !(obj is FieldInfo))
+                            if (rowTag == null || !(rowTag is FieldInfo))
                             {
                                 m_dataGridViewPropertyStructs.Rows[dataGridViewCell.RowIndex].Tag = cell.Value;
                             }
@@ -744,10 +744,10 @@ namespace SuperMap.Desktop
                             // The typed name is replaced by one the dataset accepts.
                             string newName = m_DatasetVector.GetAvailableFieldName(dataGridViewCell.Value.ToString());
                             dataGridViewCell.Value = newName;
-                            object obj = m_dataGridViewPropertyStructs.Rows[dataGridViewCell.RowIndex].Tag;
+                            object rowTag = m_dataGridViewPropertyStructs.Rows[dataGridViewCell.RowIndex].Tag;
                             // The caption follows the name only while it has never been edited by
                             // hand; see the caption branch.
-                            if (obj == null)
+                            if (rowTag == null)
                             {
                                 cell.Value = dataGridViewCell.Value;
                             }

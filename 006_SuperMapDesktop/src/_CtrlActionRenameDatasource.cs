@@ -56,8 +56,8 @@ namespace SuperMap.Desktop
                 {
                     SuperMap.UI.WorkspaceControl manager = UI.CommonToolkit.GetWorkspaceManager();
                     SuperMap.UI.WorkspaceTreeNodeBase currentNode = manager.WorkspaceTree.SelectedNodes[0] as SuperMap.UI.WorkspaceTreeNodeBase;
-                    Datasource obj = currentNode.GetData() as Datasource;
-                    if (obj != null)
+                    Datasource datasource = currentNode.GetData() as Datasource;
+                    if (datasource != null)
                     {
                         enable = true;
                     }
