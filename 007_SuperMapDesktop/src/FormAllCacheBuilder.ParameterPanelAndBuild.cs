@@ -441,27 +441,27 @@ namespace SuperMap.Desktop
                     // holds the data name shown in progress.
                     m_currentDataName = (row.Cells[0] as SuperMap.Desktop.UI.DataGridViewImageAndTextCell).StringValue;
 
-                    _CacheBuilderBase obj = m_params[row];
+                    _CacheBuilderBase rowBuilder = m_params[row];
 
                     //替换分隔符
-                    obj.OutputFolder = obj.OutputFolder.Replace('\\', Path.AltDirectorySeparatorChar);
+                    rowBuilder.OutputFolder = rowBuilder.OutputFolder.Replace('\\', Path.AltDirectorySeparatorChar);
 
                     bool illegal = false;
                     string str = string.Empty;
                     // Creation errors are swallowed on purpose. The Exists check that follows
                     // turns any failure into a readable message.
-                    if (!Directory.Exists(obj.OutputFolder))
+                    if (!Directory.Exists(rowBuilder.OutputFolder))
                     {
                         try
                         {
-                            Directory.CreateDirectory(obj.OutputFolder);
+                            Directory.CreateDirectory(rowBuilder.OutputFolder);
                         }
                         catch
                         {
                             // ignore
                         }
                     }
-                    if (!Directory.Exists(obj.OutputFolder))
+                    if (!Directory.Exists(rowBuilder.OutputFolder))
                     {
                         str = ProcessingResources.String_FolderUnCreate;
                         illegal = true;
@@ -469,7 +469,7 @@ namespace SuperMap.Desktop
 
                     // Checks run in order: folder, then name, then password. Only the first
                     // failing reason is appended to the failure message.
-                    if (!illegal && obj.CacheName == string.Empty)
+                    if (!illegal && rowBuilder.CacheName == string.Empty)
                     {
                         str = ProcessingResources.String_NameEmpty;
                         illegal = true;
@@ -477,7 +477,7 @@ namespace SuperMap.Desktop
 
                     // An unconfirmed password fails only this row. The loop goes on with the next
                     // rows.
-                    if (!illegal && obj.Password != obj.Confirm)
+                    if (!illegal && rowBuilder.Password != rowBuilder.Confirm)
                     {
                         str = ProcessingResources.String_PasseorfUnconfirm;
                         illegal = true;
@@ -486,16 +486,16 @@ namespace SuperMap.Desktop
                     if (!illegal)
                     {
                         this.m_inBuild = true;
-                        m_title = string.Format(ProcessingResources.String_SceneCacheBuildTitle, obj.CacheName);
+                        m_title = string.Format(ProcessingResources.String_SceneCacheBuildTitle, rowBuilder.CacheName);
                         if (m_checkBoxDisplayProgressForm.Checked)
                         {
                             // The stepped callback is passed only when the progress form is shown.
                             // Otherwise the build runs without progress events.
-                            succeed = obj.Build(CacheBuilder3D_Stepped, false);
+                            succeed = rowBuilder.Build(CacheBuilder3D_Stepped, false);
                         }
                         else
                         {
-                            succeed = obj.Build(null, false);
+                            succeed = rowBuilder.Build(null, false);
                         }
                     }
 
@@ -511,15 +511,15 @@ namespace SuperMap.Desktop
                         else
                         {
                             string vectorCacheSucceedString = ProcessingResources.String_Vector3DCacheSuccess;
-                            if (obj is _CacheBuilderImage)
+                            if (rowBuilder is _CacheBuilderImage)
                             {
                                 vectorCacheSucceedString = ProcessingResources.String_Image3DCacheSuccess;
                             }
-                            else if (obj is _CacheBuilderTerrain)
+                            else if (rowBuilder is _CacheBuilderTerrain)
                             {
                                 vectorCacheSucceedString = ProcessingResources.String_Terrain3DCacheSuccess;
                             }
-                            hintString = string.Format(vectorCacheSucceedString, obj.CacheName);
+                            hintString = string.Format(vectorCacheSucceedString, rowBuilder.CacheName);
                         }
                         Application.ActiveApplication.Output.Output(hintString, InfoType.Tip);
                         Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Tool_CacheBuilder3D);
@@ -532,16 +532,16 @@ namespace SuperMap.Desktop
                         failedRows.Add(row);
 
                         string vectorCacheFailString = ProcessingResources.String_Vector3DCacheFail;
-                        if (obj is _CacheBuilderImage)
+                        if (rowBuilder is _CacheBuilderImage)
                         {
                             vectorCacheFailString = ProcessingResources.String_Image3DCacheFail;
                         }
-                        else if (obj is _CacheBuilderTerrain)
+                        else if (rowBuilder is _CacheBuilderTerrain)
                         {
                             vectorCacheFailString = ProcessingResources.String_Terrain3DCacheFail;
                         }
 
-                        string hintString = string.Format(vectorCacheFailString, obj.CacheName);
+                        string hintString = string.Format(vectorCacheFailString, rowBuilder.CacheName);
                         // str holds the validation reason, or is empty when the build itself
                         // failed.
                         hintString += str;
@@ -669,22 +669,22 @@ namespace SuperMap.Desktop
                     for (int i = 0; i < this.m_dataGridViewDataset.Rows.Count; i++)
                     {
                         DataGridViewRow row = m_dataGridViewDataset.Rows[i];
-                        _CacheBuilderBase obj = m_params[row];
+                        _CacheBuilderBase rowBuilder = m_params[row];
 
                         // Terrain layers are listed apart from all other layers. Every non-terrain
                         // row goes into layerList.
-                        if (obj is _CacheBuilderTerrain)
+                        if (rowBuilder is _CacheBuilderTerrain)
                         {
-                            terrainLayerList.Add(obj.CacheName);
+                            terrainLayerList.Add(rowBuilder.CacheName);
                         }
                         else
                         {
-                            layerList.Add(obj.CacheName);
+                            layerList.Add(rowBuilder.CacheName);
 
                             // Only vector rows with pre-cache turned on are candidates.
-                            if (obj is _CacheBuilderVector && (obj as _CacheBuilderVector).IsBuildPreCache)
+                            if (rowBuilder is _CacheBuilderVector && (rowBuilder as _CacheBuilderVector).IsBuildPreCache)
                             {
-                                preCacheList.Add((obj as _CacheBuilderVector).CacheName);
+                                preCacheList.Add((rowBuilder as _CacheBuilderVector).CacheName);
                             }
                         }
                     }
