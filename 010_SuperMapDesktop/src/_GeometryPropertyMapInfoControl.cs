@@ -812,9 +812,9 @@ namespace SuperMap.Desktop
             try
             {
                 m_bInited = false;
-                object o = m_comboBoxMap.SelectedItem;
+                object selectedItem = m_comboBoxMap.SelectedItem;
                 m_comboBoxMap.Items.Remove(e.MapName);
-                m_comboBoxMap.SelectedItem = o;
+                m_comboBoxMap.SelectedItem = selectedItem;
             }
             catch (Exception ex)
             {
