@@ -1432,9 +1432,9 @@ namespace SuperMap.Desktop
                 if (engineTypes != null)
                 {
                     List<EngineType> types = new List<EngineType>();
-                    foreach (object o in engineTypes)
+                    foreach (object engineType in engineTypes)
                     {
-                        types.Add((EngineType)o);
+                        types.Add((EngineType)engineType);
                     }
 
                     // The handler is detached while the engine types are set, because refilling
