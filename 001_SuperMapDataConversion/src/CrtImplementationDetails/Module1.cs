@@ -8,7 +8,7 @@ using System.Security;
 
 
 #region Module1.cs
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Raised when a native module fails to load. It is serializable, so it needs the protected
@@ -431,7 +431,7 @@ namespace OGDC
 
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     #region Module1.cs
 
