@@ -595,10 +595,10 @@ namespace SuperMap.Data.Conversion
         /// .NET 4 would otherwise not hand to managed code.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // A_0 is true for an explicit Dispose and false for finalization.
-            if (A_0)
+            // disposing is true for an explicit Dispose and false for finalization.
+            if (disposing)
             {
                 // The finally makes sure the base handle is released even when FinalDispose throws
                 // for a non-disposable instance.

@@ -553,10 +553,10 @@ namespace SuperMap.Data.Conversion
         /// Lets cleanup run even after corrupted-state exceptions from native code.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // true means explicit disposal, false means the finalizer.
-            if (A_0)
+            if (disposing)
             {
                 // base.Dispose always runs, even if FinalDispose throws for a non-disposable
                 // instance.

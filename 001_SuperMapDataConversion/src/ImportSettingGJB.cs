@@ -98,11 +98,11 @@ namespace SuperMap.Data.Conversion
 		#region 内部方法
 		
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// When disposing, base.Dispose(true) runs in finally so native release still happens
 			// if managed cleanup throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

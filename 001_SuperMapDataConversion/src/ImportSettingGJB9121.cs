@@ -116,11 +116,11 @@ namespace SuperMap.Data.Conversion
 		#region 内部方法
 		
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// base.Dispose(true) is in finally so the native params are released even if
 			// DisposeManaged throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -118,11 +118,11 @@ namespace SuperMap.Data.Conversion
         /// <summary>
         /// 释放由当前 ImportSettingHDFS 类的实例引用的非托管资源。
         /// </summary>
-        /// <param name="A_0">是否同时释放托管资源。为 true 表示同时释放，为 false 则只释放非托管资源。</param>
+        /// <param name="disposing">是否同时释放托管资源。为 true 表示同时释放，为 false 则只释放非托管资源。</param>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 // The base dispose sits in finally, so native memory is still released even when
                 // the disposability check throws; the caller still sees the exception.

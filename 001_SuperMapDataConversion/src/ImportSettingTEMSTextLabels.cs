@@ -106,10 +106,10 @@ namespace SuperMap.Data.Conversion {
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
             // On explicit disposal a non-disposable wrapper throws from
             // CheckAndReleaseSpatialIndex, but the finally block still runs base.Dispose(true).
-            if (A_0) {
+            if (disposing) {
                 try {
                     this.CheckAndReleaseSpatialIndex();
                 }

@@ -16,16 +16,16 @@ namespace OGDC
 	internal struct OgdcString
 	{
 		[SpecialName]
-		public static unsafe void _Init(OgdcString* A_0, OgdcString* A_1)
+		public static unsafe void _Init(OgdcString* destination, OgdcString* source)
 		{
-			// Copies A_1 into A_0.
-			Module1._OgdcString_Init(A_0, A_1);
+			// Copies source into destination.
+			Module1._OgdcString_Init(destination, source);
 		}
 
 		[SpecialName]
-		public static unsafe void _Tidy(OgdcString* A_0)
+		public static unsafe void _Tidy(OgdcString* target)
 		{
-			Module1._OgdcString_Tidy(A_0);
+			Module1._OgdcString_Tidy(target);
 		}
 	}
 }
