@@ -118,8 +118,8 @@ namespace SuperMap.Data.Conversion
 					// A scratch native field of 0x2b0 bytes is allocated per element and freed
 					// again once it has been copied into the definition.
 					ptr9 = ((OGDC.OgdcFieldInfo*)Module1.@new(0x2b0));
-					bool flag2 = false;
-					// If construction throws, flag2 stays false and the raw allocation is freed
+					bool constructed = false;
+					// If construction throws, constructed stays false and the raw allocation is freed
 					// here, so a failed constructor does not leak the block.
 					try
 					{
@@ -131,11 +131,11 @@ namespace SuperMap.Data.Conversion
 						{
 							fieldInfo = null;
 						}
-						flag2 = true;
+						constructed = true;
 					}
 					finally
 					{
-						if (!flag2)
+						if (!constructed)
 						{
 							Module1.delete((void*)ptr9);
 						}

@@ -10,34 +10,34 @@ namespace SuperMap.Data.Conversion {
     /// </summary>
     public class ImportSettingModelDXF : ImportSetting {
         /// <summary>
-        /// If any step throws before flag1 is set, the finally block disposes the partly built
+        /// If any step throws before success is set, the finally block disposes the partly built
         /// object so the native block is not leaked.
         /// </summary>
         public ImportSettingModelDXF(string sourceFilePath, Datasource targetDatasource) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasource = targetDatasource;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingModelDXF(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasourceConnectionInfo = targetConnectionInfo;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -48,7 +48,7 @@ namespace SuperMap.Data.Conversion {
         /// disposed.
         /// </summary>
         public unsafe ImportSettingModelDXF(ImportSettingModelDXF importSettingModelDXF) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 if (importSettingModelDXF == null) {
                     throw new ArgumentException("importSettingModelDXF", RS.GetString(RS.ArgumentIsNull));
@@ -58,23 +58,23 @@ namespace SuperMap.Data.Conversion {
                 }
                 this.Initialize();
                 this.Reset(importSettingModelDXF);
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingModelDXF() : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -85,15 +85,15 @@ namespace SuperMap.Data.Conversion {
         /// null-checked here.
         /// </summary>
         internal ImportSettingModelDXF(ImportSettingModelDXF importSettingModelDXF, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 this.Reset(importSettingModelDXF);
                 base.m_isDisposable = isDisposable;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }

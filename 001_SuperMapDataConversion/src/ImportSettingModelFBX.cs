@@ -9,34 +9,34 @@ namespace SuperMap.Data.Conversion {
     /// </summary>
     public class ImportSettingModelFBX : ImportSetting {
         /// <summary>
-        /// If any step throws before flag1 is set, the finally block disposes the partly built
+        /// If any step throws before success is set, the finally block disposes the partly built
         /// object so the native block is not leaked.
         /// </summary>
         public ImportSettingModelFBX(string sourceFilePath, Datasource targetDatasource) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasource = targetDatasource;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingModelFBX(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasourceConnectionInfo = targetConnectionInfo;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -47,7 +47,7 @@ namespace SuperMap.Data.Conversion {
         /// disposed.
         /// </summary>
         public unsafe ImportSettingModelFBX(ImportSettingModelFBX importSettingModelFBX) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 if (importSettingModelFBX == null) {
                     throw new ArgumentException("importSettingModelFBX", RS.GetString(RS.ArgumentIsNull));
@@ -57,23 +57,23 @@ namespace SuperMap.Data.Conversion {
                 }
                 this.Initialize();
                 this.Reset(importSettingModelFBX);
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingModelFBX() : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -84,15 +84,15 @@ namespace SuperMap.Data.Conversion {
         /// null-checked here.
         /// </summary>
         internal ImportSettingModelFBX(ImportSettingModelFBX importSettingModelFBX, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 this.Reset(importSettingModelFBX);
                 base.m_isDisposable = isDisposable;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }

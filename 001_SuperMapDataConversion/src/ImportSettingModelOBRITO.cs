@@ -25,9 +25,9 @@ namespace SuperMap.Data.Conversion
 		/// <exception cref="System.ArgumentNullException">当 <paramref name="sourceFilePath"/> 或 <paramref name="targetDatasource"/> 为 null 时抛出异常。</exception>  
 		public ImportSettingModelOBRITO(string sourceFilePath, Datasource targetDatasource)
 		{
-			// flag2 stays false if Initialize or a property setter throws, and the finally then
+			// success stays false if Initialize or a property setter throws, and the finally then
 			// releases the half-built native params before the exception leaves the constructor.
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
@@ -35,11 +35,11 @@ namespace SuperMap.Data.Conversion
 				// releases the native params allocated by Initialize.
 				SourceFilePath = sourceFilePath;
 				TargetDatasource = targetDatasource;
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -55,17 +55,17 @@ namespace SuperMap.Data.Conversion
 		/// <exception cref="System.ArgumentException">当 <paramref name="targetConnectionInfo"/> 的 Alias 为 null 或长度为 0 时抛出异常。</exception>  
 		public ImportSettingModelOBRITO(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo)
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
 				SourceFilePath = sourceFilePath;
 				TargetDatasourceConnectionInfo = targetConnectionInfo;
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -80,7 +80,7 @@ namespace SuperMap.Data.Conversion
 		/// <exception cref="System.ObjectDisposedException">当 <paramref name="importSettingModelObrito"/> 已经释放时抛出异常。</exception>  
 		public unsafe ImportSettingModelOBRITO(ImportSettingModelOBRITO importSettingModelObrito)
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				// A null source throws ArgumentException, not the ArgumentNullException named in
@@ -102,11 +102,11 @@ namespace SuperMap.Data.Conversion
 				Initialize();
 				Reset(importSettingModelObrito);
 				
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -117,15 +117,15 @@ namespace SuperMap.Data.Conversion
 		/// </summary>  
 		public ImportSettingModelOBRITO()
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -138,7 +138,7 @@ namespace SuperMap.Data.Conversion
 		/// </summary>
 		internal ImportSettingModelOBRITO(ImportSettingModelOBRITO importSettingModelObrito, [MarshalAs(UnmanagedType.U1)] bool isDisposable)
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
@@ -146,11 +146,11 @@ namespace SuperMap.Data.Conversion
 				// isDisposable is stored after the copy; it controls whether a caller may dispose
 				// this instance.
 				m_isDisposable = isDisposable;
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}

@@ -27,17 +27,17 @@ namespace SuperMap.Data.Conversion
 		{
 			// If Initialize or a setter throws, the finally block disposes the native params
 			// before the exception propagates.
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
 				SourceFilePath = sourceFilePath;
 				TargetDatasource = targetDatasource;
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -53,17 +53,17 @@ namespace SuperMap.Data.Conversion
 		/// <exception cref="System.ArgumentException">当 <paramref name="targetConnectionInfo"/> 的 Alias 为 null 或长度为 0 时抛出异常。</exception>  
 		public ImportSettingModelS3MB(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo)
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
 				SourceFilePath = sourceFilePath;
 				TargetDatasourceConnectionInfo = targetConnectionInfo;
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -78,7 +78,7 @@ namespace SuperMap.Data.Conversion
 		/// <exception cref="System.ObjectDisposedException">当 <paramref name="importSettingModelS3mb"/> 已经释放时抛出异常。</exception>  
 		public unsafe ImportSettingModelS3MB(ImportSettingModelS3MB importSettingModelS3mb)
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				// A null source raises ArgumentException, not the ArgumentNullException named in
@@ -99,11 +99,11 @@ namespace SuperMap.Data.Conversion
 				// params.
 				Initialize();
 				Reset(importSettingModelS3mb);
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -115,15 +115,15 @@ namespace SuperMap.Data.Conversion
 		/// </summary>  
 		public ImportSettingModelS3MB()
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}
@@ -135,17 +135,17 @@ namespace SuperMap.Data.Conversion
 		/// </summary>
 		internal ImportSettingModelS3MB(ImportSettingModelS3MB importSettingModelS3mb, [MarshalAs(UnmanagedType.U1)] bool isDisposable)
 		{
-			bool flag2 = false;
+			bool success = false;
 			try
 			{
 				Initialize();
 				Reset(importSettingModelS3mb);
 				m_isDisposable = isDisposable;
-				flag2 = true;
+				success = true;
 			}
 			finally
 			{
-				if ((!flag2))
+				if ((!success))
 				{
 					base.Dispose(true);
 				}

@@ -11,36 +11,36 @@ namespace SuperMap.Data.Conversion {
     /// </summary>
     public class ImportSettingMrSID : ImportSetting {
         /// <summary>
-        /// If any step throws before flag1 is set, the finally block disposes the partly built
+        /// If any step throws before success is set, the finally block disposes the partly built
         /// object so the native block is not leaked.
         /// </summary>
         public ImportSettingMrSID(string sourceFilePath, Datasource targetDatasource) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 // Initialize must run before the base setters, because they write into the native
                 // block it sets up.
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasource = targetDatasource;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingMrSID(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasourceConnectionInfo = targetConnectionInfo;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -51,7 +51,7 @@ namespace SuperMap.Data.Conversion {
         /// disposed.
         /// </summary>
         public unsafe ImportSettingMrSID(ImportSettingMrSID ImportSettingMrSID) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 if (ImportSettingMrSID == null) {
                     throw new ArgumentException("importSettingMrSID", RS.GetString(RS.ArgumentIsNull));
@@ -61,23 +61,23 @@ namespace SuperMap.Data.Conversion {
                 }
                 this.Initialize();
                 this.Reset(ImportSettingMrSID);
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingMrSID() : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -88,17 +88,17 @@ namespace SuperMap.Data.Conversion {
         /// null-checked here.
         /// </summary>
         internal ImportSettingMrSID(ImportSettingMrSID importSettingMrSID, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 this.Reset(importSettingMrSID);
                 // Set after Reset, so the copied state cannot replace the disposable flag passed
                 // in.
                 base.m_isDisposable = isDisposable;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }

@@ -11,37 +11,37 @@ namespace SuperMap.Data.Conversion {
     /// </summary>
     public class ImportSettingUSGSDEM : ImportSetting {
         /// <summary>
-        /// Each constructor follows one pattern: if any step throws before flag1 is set, the
+        /// Each constructor follows one pattern: if any step throws before success is set, the
         /// finally block disposes the half-built object so the native block is released before the
         /// exception leaves.
         /// </summary>
         public ImportSettingUSGSDEM(string sourceFilePath, Datasource targetDatasource) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 // Initialize must run before the base setters, because they write into the native
                 // block it sets up.
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasource = targetDatasource;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingUSGSDEM(string sourceFilePath, DatasourceConnectionInfo targetConnectionInfo) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 base.SourceFilePath = sourceFilePath;
                 base.TargetDatasourceConnectionInfo = targetConnectionInfo;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -52,7 +52,7 @@ namespace SuperMap.Data.Conversion {
         /// (its native block is null) before allocating anything.
         /// </summary>
         public unsafe ImportSettingUSGSDEM(ImportSettingUSGSDEM importSettingUSGSDEM) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 if (importSettingUSGSDEM == null) {
                     throw new ArgumentException("importSettingUSGSDEM", RS.GetString(RS.ArgumentIsNull));
@@ -62,23 +62,23 @@ namespace SuperMap.Data.Conversion {
                 }
                 this.Initialize();
                 this.Reset(importSettingUSGSDEM);
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
         }
 
         public ImportSettingUSGSDEM() : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
@@ -89,17 +89,17 @@ namespace SuperMap.Data.Conversion {
         /// checked for null or disposal here.
         /// </summary>
         internal ImportSettingUSGSDEM(ImportSettingUSGSDEM importSettingUSGSDEM, [MarshalAs(UnmanagedType.U1)] bool isDisposable) : base() {
-            bool flag1 = false;
+            bool success = false;
             try {
                 this.Initialize();
                 this.Reset(importSettingUSGSDEM);
                 // Set after Reset, so copying the source cannot overwrite the disposable flag
                 // passed in.
                 base.m_isDisposable = isDisposable;
-                flag1 = true;
+                success = true;
             }
             finally {
-                if (flag1 == false) {
+                if (success == false) {
                     base.Dispose(true);
                 }
             }
