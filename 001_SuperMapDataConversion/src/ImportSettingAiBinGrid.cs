@@ -125,14 +125,14 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
-                byte num3;
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                if (Module1.bwy((UGC.UGRasterImportParams*) ugimportParams2) == 0) {
-                    num3 = 0;
+                byte isBuilt;
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (Module1.bwy((UGC.UGRasterImportParams*) pImportParams) == 0) {
+                    isBuilt = 0;
                 } else {
-                    num3 = 1;
+                    isBuilt = 1;
                 }
-                return (num3 != 0);
+                return (isBuilt != 0);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
@@ -140,9 +140,9 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                byte num3 = value ? ((byte) 1) : ((byte) 0);
-                Module1.bwx((UGC.UGRasterImportParams*) ugimportParams2, num3);
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                byte isBuilt = value ? ((byte) 1) : ((byte) 0);
+                Module1.bwx((UGC.UGRasterImportParams*) pImportParams, isBuilt);
             }
         }
 
@@ -156,13 +156,13 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 // Any native value other than IgnoreSignal or IgnoreBorder reads as IgnoreNone.
-                UGC.UGRasterImportParams.IgnoreMode param1 = Module1.bxc((UGC.UGRasterImportParams*) ugimportParams2);
-                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
+                UGC.UGRasterImportParams.IgnoreMode ignoreMode = Module1.bxc((UGC.UGRasterImportParams*) pImportParams);
+                if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
                     return IgnoreMode.IgnoreSignal;
                 }
-                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder) {
+                if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder) {
                     borderNone = IgnoreMode.IgnoreBorder;
                     return borderNone;
                 }
@@ -174,18 +174,18 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
+                UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {
                     case IgnoreMode.IgnoreSignal:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
                         return;
 
                     case IgnoreMode.IgnoreNone:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
                         return;
 
                     case IgnoreMode.IgnoreBorder:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
                         return;
                 }
                 throw new InvalidEnumArgumentException("value", (int) value, typeof(IgnoreMode));

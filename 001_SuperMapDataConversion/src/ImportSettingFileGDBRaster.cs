@@ -121,42 +121,42 @@ namespace SuperMap.Data.Conversion
                 }
                 else
                 {
-                    int num;
+                    int compositeFlag;
                     if (ImportSettingFileGDBRaster.CPPGetMultiBandImportModeAsComp((UGRasterImportParams*) importParmsPoint) == 0)
                     {
-                        num = 0;
+                        compositeFlag = 0;
                     }
                     else
                     {
-                        num = 1;
+                        compositeFlag = 1;
                     }
-                    bool flag = num != 0;
-                    int num2;
+                    bool isComposite = compositeFlag != 0;
+                    int multiBandFlag;
                     if (ImportSettingFileGDBRaster.CheckIfMultiBand((UGRasterImportParams*) this.m_pUGImportParams) == 0)
                     {
-                        num2 = 0;
+                        multiBandFlag = 0;
                     }
                     else
                     {
-                        num2 = 1;
+                        multiBandFlag = 1;
                     }
-                    bool flag2 = num2 != 0;
-                    int num3;
+                    bool isMultiBand = multiBandFlag != 0;
+                    int mode;
                     // Composite takes priority over the multiband flag; otherwise 0 or 1 is cast
                     // to the enum, relying on SingleBand = 0 and MultiBand = 1.
-                    if (flag)
+                    if (isComposite)
                     {
                         return MultiBandImportMode.Composite;
                     }
-                    else if (!flag2)
+                    else if (!isMultiBand)
                     {
-                        num3 = 0;
+                        mode = 0;
                     }
                     else
                     {
-                        num3 = 1;
+                        mode = 1;
                     }
-                    return (MultiBandImportMode) num3;
+                    return (MultiBandImportMode) mode;
                 }
             }
 

@@ -51,9 +51,8 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingGJB", RS.GetString(RS.HasDisposed));
 				}
 				
-				byte num2 = (((0 == Module1.dql(ptr))) ? ((byte)0) : ((byte)1));
-				byte num = num2;
-				return (num != 0);
+				byte importEmptyDataset = (((0 == Module1.dql(ptr))) ? ((byte)0) : ((byte)1));
+				return (importEmptyDataset != 0);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set

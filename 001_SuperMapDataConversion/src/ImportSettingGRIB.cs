@@ -42,13 +42,13 @@ namespace SuperMap.Data.Conversion
 				}
 				// Only native mode 3 counts as grid import; any other mode, not just image mode,
 				// reads as false.
-				byte num2 = (((3 == Module1.dpr(ptr))) ? ((byte)1) : ((byte)0));
-				return (num2 != 0);
+				byte isGrid = (((3 == Module1.dpr(ptr))) ? ((byte)1) : ((byte)0));
+				return (isGrid != 0);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				UGC.UGImportParams.ImportMode num;
+				UGC.UGImportParams.ImportMode mode;
 				UGC.UGImportParams* ptr = m_pUGImportParams;
 				if (ptr == null)
 				{
@@ -56,15 +56,15 @@ namespace SuperMap.Data.Conversion
 				}
 				// false maps to image mode and true to grid mode; no other mode can be set through
 				// this property.
-				num = UGC.UGImportParams.ImportMode.ModeIMG;
-				UGC.UGImportParams.ImportMode num2;
+				mode = UGC.UGImportParams.ImportMode.ModeIMG;
+				UGC.UGImportParams.ImportMode selectedMode;
 				if (value) {
-					num2 = UGC.UGImportParams.ImportMode.ModeGrid;
+					selectedMode = UGC.UGImportParams.ImportMode.ModeGrid;
 				} else {
-					num2 = num;
+					selectedMode = mode;
 				}
-				num = num2;
-				Module1.dpq(ptr, (int)num);
+				mode = selectedMode;
+				Module1.dpq(ptr, (int)mode);
 			}
 		}
 		
@@ -82,9 +82,8 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingGRIB", RS.GetString(RS.HasDisposed));
 				}
 				
-				byte num2 = (((0 == Module1.dpk((UGC.UGRasterImportParams*)ptr))) ? ((byte)0) : ((byte)1));
-				byte num = num2;
-				return (num != 0);
+				byte isBuilt = (((0 == Module1.dpk((UGC.UGRasterImportParams*)ptr))) ? ((byte)0) : ((byte)1));
+				return (isBuilt != 0);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set

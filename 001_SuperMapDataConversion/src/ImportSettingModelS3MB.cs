@@ -178,13 +178,13 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingModelS3MB", RS.GetString(RS.HasDisposed));
 				}
 				// Only native mode 1 reads as CAD.
-				byte num2 = (((1 == Module1.dpr(ptr))) ? ((byte)1) : ((byte)0));
-				return (num2 != 0);
+				byte isCAD = (((1 == Module1.dpr(ptr))) ? ((byte)1) : ((byte)0));
+				return (isCAD != 0);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				UGC.UGImportParams.ImportMode num;
+				UGC.UGImportParams.ImportMode mode;
 				UGC.UGImportParams* ptr = m_pUGImportParams;
 				if (ptr == null)
 				{
@@ -192,15 +192,15 @@ namespace SuperMap.Data.Conversion
 				}
 				// false writes GIS mode and true writes CAD mode, so the previous mode is always
 				// overwritten.
-				num = UGC.UGImportParams.ImportMode.ModeGIS;
-				UGC.UGImportParams.ImportMode num2;
+				mode = UGC.UGImportParams.ImportMode.ModeGIS;
+				UGC.UGImportParams.ImportMode selectedMode;
 				if (value) {
-					num2 = UGC.UGImportParams.ImportMode.ModeCAD;
+					selectedMode = UGC.UGImportParams.ImportMode.ModeCAD;
 				} else {
-					num2 = num;
+					selectedMode = mode;
 				}
-				num = num2;
-				Module1.dpq(ptr, (int)num);
+				mode = selectedMode;
+				Module1.dpq(ptr, (int)mode);
 			}
 		}
 		
@@ -219,9 +219,8 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingModelS3MB", RS.GetString(RS.HasDisposed));
 				}
 				
-				byte num2 = (((0 == Module1.dva((UGC.UGModelImportParams*)ptr))) ? ((byte)0) : ((byte)1));
-				byte num = num2;
-				return (num != 0);
+				byte decompose = (((0 == Module1.dva((UGC.UGModelImportParams*)ptr))) ? ((byte)0) : ((byte)1));
+				return (decompose != 0);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set

@@ -120,39 +120,37 @@ namespace SuperMap.Data.Conversion {
         /// </summary>
         public unsafe IgnoreMode IgnoreMode {
             get {
-                IgnoreMode local1;
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                UGC.UGRasterImportParams.IgnoreMode param1 = Module1.bxc((UGC.UGRasterImportParams*) ugimportParams2);
-                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                UGC.UGRasterImportParams.IgnoreMode ignoreMode = Module1.bxc((UGC.UGRasterImportParams*) pImportParams);
+                if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
                     return IgnoreMode.IgnoreSignal;
                 }
-                if (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder) {
+                if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder) {
                     return IgnoreMode.IgnoreBorder;
                 }
-                local1 = IgnoreMode.IgnoreNone;
-                return local1;
+                return IgnoreMode.IgnoreNone;
             }
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
+                UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {
                     case IgnoreMode.IgnoreSignal:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
                         return;
 
                     case IgnoreMode.IgnoreNone:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
                         return;
 
                     case IgnoreMode.IgnoreBorder:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
                         return;
                 }
                 throw new InvalidEnumArgumentException("value", (int) value, typeof(IgnoreMode));
@@ -165,30 +163,29 @@ namespace SuperMap.Data.Conversion {
         /// </summary>
         public unsafe MultiBandImportMode MultiBandImportMode {
             get {
-                byte num3;
-                byte num4;
+                byte isComposite;
+                byte isMultiBand;
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("importSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                if (Module1.bxn((UGC.UGRasterImportParams*) ugimportParams2) == 0) {
-                    num3 = 0;
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (Module1.bxn((UGC.UGRasterImportParams*) pImportParams) == 0) {
+                    isComposite = 0;
                 } else {
-                    num3 = 1;
+                    isComposite = 1;
                 }
-                UGC.UGImportParams* ugimportParams3 = this.m_pUGImportParams;
-                if (Module1.bxp((UGC.UGRasterImportParams*) ugimportParams3) == 0) {
-                    num4 = 0;
+                if (Module1.bxp((UGC.UGRasterImportParams*) pImportParams) == 0) {
+                    isMultiBand = 0;
                 } else {
-                    num4 = 1;
+                    isMultiBand = 1;
                 }
                 // Composite takes precedence when both flags are set, and neither flag set means
                 // SingleBand.
-                if (num3 != 0) {
+                if (isComposite != 0) {
                     return MultiBandImportMode.Composite;
                 }
-                if (num4 != 0) {
+                if (isMultiBand != 0) {
                     return MultiBandImportMode.MultiBand;
                 }
                 return MultiBandImportMode.SingleBand;
@@ -198,24 +195,24 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("importSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
+                UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {
                     // Each case writes both flags, so at most one is ever set after a set.
                     case MultiBandImportMode.SingleBand:
-                        Module1.bxm(ugrasterRefParams3, 0);
-                        Module1.bxo(ugrasterRefParams3, 0);
+                        Module1.bxm(pRasterParams, 0);
+                        Module1.bxo(pRasterParams, 0);
                         return;
 
                     case MultiBandImportMode.MultiBand:
-                        Module1.bxm(ugrasterRefParams3, 0);
-                        Module1.bxo(ugrasterRefParams3, 1);
+                        Module1.bxm(pRasterParams, 0);
+                        Module1.bxo(pRasterParams, 1);
                         return;
 
                     // The multiband flag is cleared before composite is turned on, so the two
                     // flags are never set at the same time.
                     case MultiBandImportMode.Composite:
-                        Module1.bxo(ugrasterRefParams3, 0);
-                        Module1.bxm(ugrasterRefParams3, 1);
+                        Module1.bxo(pRasterParams, 0);
+                        Module1.bxm(pRasterParams, 1);
                         return;
                 }
                 throw new InvalidEnumArgumentException("value", (int) value, typeof(MultiBandImportMode));

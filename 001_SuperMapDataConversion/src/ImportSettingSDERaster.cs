@@ -210,46 +210,46 @@ namespace SuperMap.Data.Conversion
                 }
                 else
                 {
-                    int num;
+                    int compositeFlag;
                     // Composite is checked first and wins: if the composite flag is set, the
                     // multiband flag is ignored.
                     if (ImportSettingSDERaster.CPPGetMultiBandImportModeAsComp((UGRasterImportParams*) importParmsPoint) == 0)
                     {
-                        num = 0;
+                        compositeFlag = 0;
                     }
                     else
                     {
-                        num = 1;
+                        compositeFlag = 1;
                     }
-                    bool flag = num != 0;
-                    int num2;
+                    bool isComposite = compositeFlag != 0;
+                    int multiBandFlag;
                     // Reads through the field again rather than the local; both point at the same
                     // block here.
                     if (ImportSettingSDERaster.CheckIfMultiBand((UGRasterImportParams*) this.m_pUGImportParams) == 0)
                     {
-                        num2 = 0;
+                        multiBandFlag = 0;
                     }
                     else
                     {
-                        num2 = 1;
+                        multiBandFlag = 1;
                     }
-                    bool flag2 = num2 != 0;
-                    if (flag)
+                    bool isMultiBand = multiBandFlag != 0;
+                    if (isComposite)
                     {
                         return MultiBandImportMode.Composite;
                     }
-                    int num3;
+                    int mode;
                     // Without composite, the multiband flag picks the result, and 0 or 1 is cast
                     // straight to the enum, so SingleBand must stay 0 and MultiBand 1.
-                    if (!flag2)
+                    if (!isMultiBand)
                     {
-                        num3 = 0;
+                        mode = 0;
                     }
                     else
                     {
-                        num3 = 1;
+                        mode = 1;
                     }
-                    return (MultiBandImportMode) num3;
+                    return (MultiBandImportMode) mode;
                 }
             }
 

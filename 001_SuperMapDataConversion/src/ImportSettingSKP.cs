@@ -42,9 +42,8 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingSKP", RS.GetString(RS.HasDisposed));
 				}
 				
-				byte num2 = (((0 == Module1.dxc((UGC.UGSkpImportParams*)ptr))) ? ((byte)0) : ((byte)1));
-				byte num = num2;
-				return (num != 0);
+				byte importEdge = (((0 == Module1.dxc((UGC.UGSkpImportParams*)ptr))) ? ((byte)0) : ((byte)1));
+				return (importEdge != 0);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set

@@ -84,14 +84,14 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
                 }
-                byte num3;
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                if (Module1.bxz(ugimportParams2) == 0) {
-                    num3 = 0;
+                byte isImportEmpty;
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (Module1.bxz(pImportParams) == 0) {
+                    isImportEmpty = 0;
                 } else {
-                    num3 = 1;
+                    isImportEmpty = 1;
                 }
-                return (num3 != 0);
+                return (isImportEmpty != 0);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
@@ -99,9 +99,9 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                byte num3 = value ? ((byte) 1) : ((byte) 0);
-                Module1.bxy(ugimportParams2, num3);
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                byte isImportEmpty = value ? ((byte) 1) : ((byte) 0);
+                Module1.bxy(pImportParams, isImportEmpty);
             }
         }
 

@@ -129,14 +129,14 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingUSGSDEM", RS.GetString(RS.HasDisposed));
                 }
-                byte num3;
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                if (Module1.bwy((UGC.UGRasterImportParams*) ugimportParams2) == 0) {
-                    num3 = 0;
+                byte isBuilt;
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (Module1.bwy((UGC.UGRasterImportParams*) pImportParams) == 0) {
+                    isBuilt = 0;
                 } else {
-                    num3 = 1;
+                    isBuilt = 1;
                 }
-                return (num3 != 0);
+                return (isBuilt != 0);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
@@ -144,9 +144,9 @@ namespace SuperMap.Data.Conversion {
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingUSGSDEM", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                byte num3 = value ? ((byte) 1) : ((byte) 0);
-                Module1.bwx((UGC.UGRasterImportParams*) ugimportParams2, num3);
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                byte isBuilt = value ? ((byte) 1) : ((byte) 0);
+                Module1.bwx((UGC.UGRasterImportParams*) pImportParams, isBuilt);
             }
         }
 
@@ -157,38 +157,36 @@ namespace SuperMap.Data.Conversion {
         /// </summary>
         public unsafe IgnoreMode IgnoreMode {
             get {
-                IgnoreMode local1;
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* ugimportParams2 = this.m_pUGImportParams;
-                UGC.UGRasterImportParams.IgnoreMode param1 = Module1.bxc((UGC.UGRasterImportParams*) ugimportParams2);
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                UGC.UGRasterImportParams.IgnoreMode ignoreMode = Module1.bxc((UGC.UGRasterImportParams*) pImportParams);
                 // Both native modes collapse to IgnoreSignal, and any other native value reads as
                 // IgnoreNone.
-                if ((param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) || (param1 == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder)) {
+                if ((ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) || (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder)) {
                     return IgnoreMode.IgnoreSignal;
                 }
-                local1 = IgnoreMode.IgnoreNone;
-                return local1;
+                return IgnoreMode.IgnoreNone;
             }
             set {
                 UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
                 if (m_pUGImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGRasterImportParams* ugrasterRefParams3 = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
+                UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
                 switch (value) {
                     case IgnoreMode.IgnoreNone:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreNone);
                         return;
 
                     case IgnoreMode.IgnoreSignal:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal);
                         return;
 
                     case IgnoreMode.IgnoreBorder:
-                        Module1.bxb(ugrasterRefParams3, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
+                        Module1.bxb(pRasterParams, UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder);
                         return;
                 }
                 // Reached only for an undefined enum value; all three defined modes return inside
