@@ -484,15 +484,15 @@ namespace SuperMap.Desktop
             try
             {
                 object data = e.Data.GetData(DataFormats.FileDrop);
-                WorkspaceTreeDragData data2 = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
-                if ((data2 != null) && ((((data2.DataType == WorkspaceTreeNodeDataType.Scene) || ((((long) data2.DataType) & 0x1bf8L) != 0L)) || (data2.DataType == WorkspaceTreeNodeDataType.Layout)) || (data2.DataType == WorkspaceTreeNodeDataType.Map)))
+                WorkspaceTreeDragData treeDragData = e.Data.GetData(typeof(WorkspaceTreeDragData)) as WorkspaceTreeDragData;
+                if ((treeDragData != null) && ((((treeDragData.DataType == WorkspaceTreeNodeDataType.Scene) || ((((long) treeDragData.DataType) & 0x1bf8L) != 0L)) || (treeDragData.DataType == WorkspaceTreeNodeDataType.Layout)) || (treeDragData.DataType == WorkspaceTreeNodeDataType.Map)))
                 {
                     WorkspaceControl workspaceManager = UI.CommonToolkit.GetWorkspaceManager();
                     // A tree item dropped back over the workspace manager is ignored, so dragging
                     // within the tree opens nothing.
                     if (!workspaceManager.Bounds.Contains(workspaceManager.PointToClient(new Point(e.X, e.Y))))
                     {
-                        UI.CommonToolkit.OpenWorkspaceTreeDragData(data2);
+                        UI.CommonToolkit.OpenWorkspaceTreeDragData(treeDragData);
                     }
                 }
                 else
@@ -510,7 +510,7 @@ namespace SuperMap.Desktop
                         else
                         {
                             bool excuteAllOperation = false;
-                            bool flag3 = true;
+                            bool openReadOnly = true;
                             FormOpenReadOnlyDatasourceMessageBox box = null;
                             foreach (string str in strArray)
                             {
@@ -522,11 +522,11 @@ namespace SuperMap.Desktop
                                 if (info.Extension.Equals(".udb"))
                                 {
                                     int length = str.LastIndexOf(".udb");
-                                    string str3 = str.Substring(0, length) + ".udd";
-                                    if (File.Exists(str3))
+                                    string uddPath = str.Substring(0, length) + ".udd";
+                                    if (File.Exists(uddPath))
                                     {
-                                        FileInfo info2 = new FileInfo(str3);
-                                        if (info.IsReadOnly || info2.IsReadOnly)
+                                        FileInfo uddInfo = new FileInfo(uddPath);
+                                        if (info.IsReadOnly || uddInfo.IsReadOnly)
                                         {
                                             readOnly = true;
                                         }
@@ -539,7 +539,7 @@ namespace SuperMap.Desktop
                                 if (readOnly)
                                 {
                                     // Once the user ticks "apply to all", no further dialog is
-                                    // shown and the earlier choice in flag3 holds for every later
+                                    // shown and the earlier choice in openReadOnly holds for every later
                                     // read-only file.
                                     if (!excuteAllOperation)
                                     {
@@ -555,29 +555,29 @@ namespace SuperMap.Desktop
                                         {
                                             box.Message = message;
                                         }
-                                        DialogResult result2 = box.ShowDialog();
-                                        if (result2 == DialogResult.Yes)
+                                        DialogResult result = box.ShowDialog();
+                                        if (result == DialogResult.Yes)
                                         {
                                             readOnly = true;
-                                            flag3 = true;
+                                            openReadOnly = true;
                                         }
                                         else
                                         {
                                             // Declining skips this file and every later read-only
                                             // file while the choice is kept for all; writable
                                             // files are still opened.
-                                            flag3 = false;
+                                            openReadOnly = false;
                                         }
                                         excuteAllOperation = box.AllDatasourcesExcuteThisOperation;
                                     }
-                                    if (flag3)
+                                    if (openReadOnly)
                                     {
                                         _Toolkit.OpenWorkEnvironment(str, string.Empty, readOnly);
                                     }
                                     else
                                     {
-                                        string str4 = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_OpenDatasourceFailed, str);
-                                        Application.ActiveApplication.Output.Output(str4);
+                                        string failedMessage = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_OpenDatasourceFailed, str);
+                                        Application.ActiveApplication.Output.Output(failedMessage);
                                     }
                                 }
                                 else
