@@ -48,8 +48,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("back", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("back", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -57,8 +57,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("content", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("content", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -66,8 +66,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("CtrlAction", resourceCulture);
-                return (byte[]) obj2;
+                object obj = ResourceManager.GetObject("CtrlAction", resourceCulture);
+                return (byte[]) obj;
             }
         }
 
@@ -75,8 +75,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("file", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("file", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -84,8 +84,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("fileSelect", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("fileSelect", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -93,8 +93,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("folder", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("folder", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -102,8 +102,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("folderSelect", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("folderSelect", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -111,8 +111,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("forword", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("forword", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -120,8 +120,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("index", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("index", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -129,8 +129,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("refresh", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("refresh", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -138,8 +138,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("search", resourceCulture);
-                return (System.Drawing.Bitmap) obj2;
+                object obj = ResourceManager.GetObject("search", resourceCulture);
+                return (System.Drawing.Bitmap) obj;
             }
         }
 
@@ -275,8 +275,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("SuperMapDesktopPlugin", resourceCulture);
-                return (byte[]) obj2;
+                object obj = ResourceManager.GetObject("SuperMapDesktopPlugin", resourceCulture);
+                return (byte[]) obj;
             }
         }
     }
