@@ -246,16 +246,16 @@ namespace SuperMap.Analyst.SpatialAnalyst
 			Rectangle2D rectangle2D = this.Bounds;
 			stringBuilder.Append(rectangle2D.ToString());
 			stringBuilder.Append(",ExpectedCount=");
-			int num = this.ExpectedCount;
-			stringBuilder.Append(num.ToString());
+			int count = this.ExpectedCount;
+			stringBuilder.Append(count.ToString());
 			stringBuilder.Append(",Resolution=");
-			double num2 = this.Resolution;
-			stringBuilder.Append(num2.ToString());
+			double resolution = this.Resolution;
+			stringBuilder.Append(resolution.ToString());
 			stringBuilder.Append(",SearchMode=");
 			stringBuilder.Append(this.SearchMode.ToString());
 			stringBuilder.Append(",SearchRadius=");
-			double num3 = this.SearchRadius;
-			stringBuilder.Append(num3.ToString());
+			double searchRadius = this.SearchRadius;
+			stringBuilder.Append(searchRadius.ToString());
 			stringBuilder.Append(",Type=");
 			stringBuilder.Append(this.Type.ToString());
 			// The quadtree limits are read only in QuadTree mode, because their getters throw in
@@ -263,11 +263,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
 			if (this.m_searchMode == SearchMode.QuadTree)
 			{
 				stringBuilder.Append(",MaxPointCountInNode=");
-				num = this.MaxPointCountInNode;
-				stringBuilder.Append(num.ToString());
+				count = this.MaxPointCountInNode;
+				stringBuilder.Append(count.ToString());
 				stringBuilder.Append(",MaxPointCountForInterpolation=");
-				num = this.MaxPointCountForInterpolation;
-				stringBuilder.Append(num.ToString());
+				count = this.MaxPointCountForInterpolation;
+				stringBuilder.Append(count.ToString());
 			}
 			return stringBuilder.ToString();
 		}
