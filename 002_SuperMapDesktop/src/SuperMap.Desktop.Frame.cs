@@ -399,25 +399,24 @@ namespace SuperMap.Desktop
                 }
                 else if (data == null)
                 {
-                    object data2 = e.Data.GetData(DataFormats.FileDrop);
-                    string[] strArray = data2 as string[];
-                    bool flag = false;
-                    if (strArray != null)
+                    object fileDropData = e.Data.GetData(DataFormats.FileDrop);
+                    string[] paths = fileDropData as string[];
+                    bool accepted = false;
+                    if (paths != null)
                     {
-                        string[] strArray2 = strArray;
-                        for (int i = 0; i < strArray2.Length; i++)
+                        for (int i = 0; i < paths.Length; i++)
                         {
-                            string path = strArray2[i];
+                            string path = paths[i];
                             // One folder or one file with a supported extension in the selection
                             // is enough to accept the whole drop.
                             if (Directory.Exists(path) || CommonToolkit.UndefinedWrap.IsSuportedFileExt(Path.GetExtension(path)))
                             {
-                                flag = true;
+                                accepted = true;
                                 break;
                             }
                         }
                     }
-                    if (flag)
+                    if (accepted)
                     {
                         e.Effect = DragDropEffects.Move;
                     }
@@ -444,23 +443,22 @@ namespace SuperMap.Desktop
                 }
                 else if (data == null)
                 {
-                    object data2 = e.Data.GetData(DataFormats.FileDrop);
-                    string[] strArray = data2 as string[];
-                    bool flag = false;
-                    if (strArray != null)
+                    object fileDropData = e.Data.GetData(DataFormats.FileDrop);
+                    string[] paths = fileDropData as string[];
+                    bool accepted = false;
+                    if (paths != null)
                     {
-                        string[] strArray2 = strArray;
-                        for (int i = 0; i < strArray2.Length; i++)
+                        for (int i = 0; i < paths.Length; i++)
                         {
-                            string path = strArray2[i];
+                            string path = paths[i];
                             if (Directory.Exists(path) || CommonToolkit.UndefinedWrap.IsSuportedFileExt(Path.GetExtension(path)))
                             {
-                                flag = true;
+                                accepted = true;
                                 break;
                             }
                         }
                     }
-                    if (flag)
+                    if (accepted)
                     {
                         e.Effect = DragDropEffects.Move;
                     }
@@ -497,22 +495,22 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    string[] strArray = data as string[];
+                    string[] paths = data as string[];
                     if (data != null)
                     {
                         // Only the first dropped path is checked for a workspace extension; when
                         // it is one, that workspace alone is opened and the other paths are
                         // ignored.
-                        if ((strArray[0].ToLower().EndsWith(".sxw") || strArray[0].ToLower().EndsWith(".smw")) || (strArray[0].ToLower().EndsWith(".sxwu") || strArray[0].ToLower().EndsWith(".smwu")))
+                        if ((paths[0].ToLower().EndsWith(".sxw") || paths[0].ToLower().EndsWith(".smw")) || (paths[0].ToLower().EndsWith(".sxwu") || paths[0].ToLower().EndsWith(".smwu")))
                         {
-                            _Toolkit.OpenWorkEnvironment(strArray[0], string.Empty, false);
+                            _Toolkit.OpenWorkEnvironment(paths[0], string.Empty, false);
                         }
                         else
                         {
                             bool excuteAllOperation = false;
                             bool openReadOnly = true;
                             FormOpenReadOnlyDatasourceMessageBox box = null;
-                            foreach (string str in strArray)
+                            foreach (string str in paths)
                             {
                                 bool readOnly = false;
                                 FileInfo info = new FileInfo(str);
@@ -549,7 +547,7 @@ namespace SuperMap.Desktop
                                             // A single dialog is reused for all files; the "apply
                                             // to all" option is shown only when more than one file
                                             // was dropped.
-                                            box = new FormOpenReadOnlyDatasourceMessageBox(message, strArray.Length > 1);
+                                            box = new FormOpenReadOnlyDatasourceMessageBox(message, paths.Length > 1);
                                         }
                                         else
                                         {
