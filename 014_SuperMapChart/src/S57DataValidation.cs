@@ -19,25 +19,25 @@ namespace SuperMap.Chart
             UGChartValidation* ptr = (UGChartValidation*) UGOperator.New(240UL);
             // Guarded allocation: the block is freed only if the native init throws before the
             // flag is set.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (ptr != null)
                 {
                     ugChartValidationPtr = UGC.NativeMethods.UGChartValidation_ConstructorInit(ptr);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     // If allocation returns null, the handle stays null, and later native calls
                     // receive null.
                     ugChartValidationPtr = null;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     UGOperator.Delete(ptr, 240UL);
                 }
@@ -54,23 +54,23 @@ namespace SuperMap.Chart
         {
             UGChartValidation* ugChartValidationPtr;
             UGChartValidation* ptr = (UGChartValidation*) UGOperator.New(240UL);
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (ptr != null)
                 {
                     ugChartValidationPtr = UGC.NativeMethods.UGChartValidation_ConstructorInit(ptr);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     ugChartValidationPtr = null;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     UGOperator.Delete(ptr, 240UL);
                 }

@@ -39,34 +39,34 @@ namespace SuperMap.Chart
                 throw new ObjectDisposedException("S57DatasetExtInfo", RS.GetString(RS.HasDisposed));
             }
             // The same size of 0x48 bytes must be passed to New and to Delete; the two must match.
-            UGS57DatasetExtInfo* ugs57DatasetExtInfoPtr = (UGS57DatasetExtInfo*) UGOperator.New(0x48UL);
+            UGS57DatasetExtInfo* pBuffer = (UGS57DatasetExtInfo*) UGOperator.New(0x48UL);
             // The flag is set only after initialisation returns, so if the native init throws, the
             // finally block frees the raw block.
-            bool flag = false;
-            UGS57DatasetExtInfo* ugs57DatasetExtInfoPtr2;
+            bool constructed = false;
+            UGS57DatasetExtInfo* pExtInfo;
             try
             {
-                if (ugs57DatasetExtInfoPtr != null)
+                if (pBuffer != null)
                 {
-                    ugs57DatasetExtInfoPtr2 = UGC.NativeMethods.UGS57DatasetExtInfo___Init__(ugs57DatasetExtInfoPtr, ugcHandle);
-                    flag = true;
+                    pExtInfo = UGC.NativeMethods.UGS57DatasetExtInfo___Init__(pBuffer, ugcHandle);
+                    constructed = true;
                 }
                 else
                 {
                     // If allocation returns null, the handle stays null and later members throw
                     // ObjectDisposedException.
-                    ugs57DatasetExtInfoPtr2 = null;
-                    flag = true;
+                    pExtInfo = null;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
-                    UGOperator.Delete(ugs57DatasetExtInfoPtr, 0x48UL);
+                    UGOperator.Delete(pBuffer, 0x48UL);
                 }
             }
-            this.m_pUGS57DatasetExtInfo = ugs57DatasetExtInfoPtr2;
+            this.m_pUGS57DatasetExtInfo = pExtInfo;
         }
 
         /// <summary>
@@ -126,41 +126,41 @@ namespace SuperMap.Chart
                 {
                     throw new ObjectDisposedException("S57DatasetExtInfo", RS.GetString(RS.HasDisposed));
                 }
-                UGS57DatasetExtInfo* ptr2 = this.m_pUGS57DatasetExtInfo;
-                if (ptr2 != null)
+                UGS57DatasetExtInfo* pCurrent = this.m_pUGS57DatasetExtInfo;
+                if (pCurrent != null)
                 {
                     // Free and then Init reuse the existing allocation; the pointer value itself
                     // does not change.
-                    UGC.NativeMethods.UGS57DatasetExtInfo_Free(ptr2);
+                    UGC.NativeMethods.UGS57DatasetExtInfo_Free(pCurrent);
                     UGC.NativeMethods.UGS57DatasetExtInfo_Init(this.m_pUGS57DatasetExtInfo, ugcHandle);
                 }
                 else
                 {
-                    UGS57DatasetExtInfo* ptr;
+                    UGS57DatasetExtInfo* pExtInfo;
                     // Same guarded allocation as the public constructor, with the same 0x48 size.
-                    UGS57DatasetExtInfo* ptr3 = (UGS57DatasetExtInfo*) UGOperator.New(0x48UL);
-                    bool flag = false;
+                    UGS57DatasetExtInfo* pBuffer = (UGS57DatasetExtInfo*) UGOperator.New(0x48UL);
+                    bool constructed = false;
                     try
                     {
-                        if (ptr3 != null)
+                        if (pBuffer != null)
                         {
-                            ptr = UGC.NativeMethods.UGS57DatasetExtInfo___Init__(ptr3, ugcHandle);
-                            flag = true;
+                            pExtInfo = UGC.NativeMethods.UGS57DatasetExtInfo___Init__(pBuffer, ugcHandle);
+                            constructed = true;
                         }
                         else
                         {
-                            ptr = null;
-                            flag = true;
+                            pExtInfo = null;
+                            constructed = true;
                         }
                     }
                     finally
                     {
-                        if (!flag)
+                        if (!constructed)
                         {
-                            UGOperator.Delete(ptr3, 0x48UL);
+                            UGOperator.Delete(pBuffer, 0x48UL);
                         }
                     }
-                    this.m_pUGS57DatasetExtInfo = ptr;
+                    this.m_pUGS57DatasetExtInfo = pExtInfo;
                 }
             }
         }

@@ -47,31 +47,31 @@ namespace SuperMap.Chart.Conversion
         /// </summary>
         private void Release()
         {
-            int num;
-            int num2;
-            List<ImportSettingChart> list = this.m_succeedSettings;
-            if (list != null)
+            int i;
+            int count;
+            List<ImportSettingChart> succeedSettings = this.m_succeedSettings;
+            if (succeedSettings != null)
             {
-                num2 = list.Count;
-                for (num = 0; num < num2; num++)
+                count = succeedSettings.Count;
+                for (i = 0; i < count; i++)
                 {
-                    if (this.m_succeedSettings[num] != null)
+                    if (this.m_succeedSettings[i] != null)
                     {
-                        this.m_succeedSettings[num].ClearHandle();
+                        this.m_succeedSettings[i].ClearHandle();
                     }
                 }
                 this.m_succeedSettings.Clear();
                 this.m_succeedSettings = null;
             }
-            List<ImportSettingChart> list2 = this.m_failedSettings;
-            if (list2 != null)
+            List<ImportSettingChart> failedSettings = this.m_failedSettings;
+            if (failedSettings != null)
             {
-                num2 = list2.Count;
-                for (num = 0; num < num2; num++)
+                count = failedSettings.Count;
+                for (i = 0; i < count; i++)
                 {
-                    if (this.m_failedSettings[num] != null)
+                    if (this.m_failedSettings[i] != null)
                     {
-                        this.m_failedSettings[num].ClearHandle();
+                        this.m_failedSettings[i].ClearHandle();
                     }
                 }
                 this.m_failedSettings.Clear();
