@@ -404,18 +404,18 @@ namespace SuperMap.Desktop
             internal static int ConvertStringToInt(string lab)
             {
                 // int.MinValue marks "not parsed". It survives only when Convert.ToInt32 throws.
-                int num = int.MinValue;
+                int priority = int.MinValue;
 
                 try
                 {
                     if (lab != null && !lab.Equals(""))
                     {
-                        num = Convert.ToInt32(lab);
+                        priority = Convert.ToInt32(lab);
                     }
                     else
                     {
                         // Null or empty text gives priority 0, not the maximum.
-                        num = 0;
+                        priority = 0;
                     }
                 }
                 catch (Exception ex)
@@ -424,14 +424,14 @@ namespace SuperMap.Desktop
                 }
 
                 // 为避免未解析或者遇到异常的问题，把优先级设置最大
-                if (num == int.MinValue)
+                if (priority == int.MinValue)
                 {
                     // Unparsable text gets the lowest rank, int.MaxValue. A literal "-2147483648"
                     // is also turned into int.MaxValue, because it equals the marker.
-                    num = int.MaxValue;
+                    priority = int.MaxValue;
                 }
 
-                return num;
+                return priority;
             }
 
             /// <summary>

@@ -1516,7 +1516,7 @@ namespace SuperMap.Desktop
             /// <returns>bool</returns>
             internal static bool IsRasterMarker(Symbol symbol)
             {
-                bool flag = false;
+                bool isRaster = false;
                 SymbolMarker symbolMarker = symbol as SymbolMarker;
                 // This is a raster marker only when it is a 2D marker with exactly one stroke, and
                 // that stroke is a bitmap or an icon. Any other stroke count returns false.
@@ -1524,10 +1524,10 @@ namespace SuperMap.Desktop
                 {
                     if (symbolMarker[0].Type == StrokeType.Bitmap || symbolMarker[0].Type == StrokeType.Icon)
                     {
-                        flag = true;
+                        isRaster = true;
                     }
                 }
-                return flag;
+                return isRaster;
             }
         }
         #endregion

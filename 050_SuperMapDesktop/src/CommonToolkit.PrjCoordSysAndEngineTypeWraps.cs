@@ -219,21 +219,21 @@ namespace SuperMap.Desktop
                             // where the exception output is used instead.
                             Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ExportProjectionInfo);
                             string fileExt = Path.GetExtension(saveDialog.FileName);
-                            bool flag = false;
+                            bool saved = false;
                             // FilterIndex is 1-based and follows the entry order in
                             // String_PrjInfo_Filter. Entry 1 must be the PRJ filter and entry 2
-                            // the XML filter. Any other index leaves flag false and reports No.
+                            // the XML filter. Any other index leaves saved false and reports No.
                             switch (saveDialog.FilterIndex)
                             {
                                 case 1:
-                                    flag = prjCoordSys.ToFile(saveDialog.FileName, PrjFileVersion.PRJ);
+                                    saved = prjCoordSys.ToFile(saveDialog.FileName, PrjFileVersion.PRJ);
                                     break;
                                 case 2:
-                                    flag = prjCoordSys.ToFile(saveDialog.FileName, PrjFileVersion.XML);
+                                    saved = prjCoordSys.ToFile(saveDialog.FileName, PrjFileVersion.XML);
                                     break;
                                 default: break;
                             }
-                            if (flag)
+                            if (saved)
                             {
                                 result = DialogResult.Yes;
                                 Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.ExportProjectionInfo);
@@ -618,7 +618,7 @@ namespace SuperMap.Desktop
                 {
                     foreach (EngineInfo info in infos)
                     {
-                        bool flag = false;
+                        bool found = false;
 
                         foreach (string extension in info.SupportExtensions)
                         {
@@ -628,12 +628,12 @@ namespace SuperMap.Desktop
                             if (String.Compare(fileExt, extension, true) == 0)
                             {
                                 engineType = info.Type;
-                                flag = true;
+                                found = true;
                                 break;
                             }
                         }
 
-                        if (flag == true)
+                        if (found == true)
                         {
                             break;
                         }

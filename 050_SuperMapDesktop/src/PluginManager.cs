@@ -200,8 +200,8 @@ namespace SuperMap.Desktop
 					handler = pluginLoading;
 					// Lock-free add: retries until no other thread has replaced the delegate
 					// between the read and the swap.
-					PluginLoadingEventHandler value2 = (PluginLoadingEventHandler)System.Delegate.Combine(handler, value);
-					pluginLoading = System.Threading.Interlocked.CompareExchange<PluginLoadingEventHandler>(ref this._pluginLoading, value2, handler);
+					PluginLoadingEventHandler newHandler = (PluginLoadingEventHandler)System.Delegate.Combine(handler, value);
+					pluginLoading = System.Threading.Interlocked.CompareExchange<PluginLoadingEventHandler>(ref this._pluginLoading, newHandler, handler);
 				}
 				while ((object)pluginLoading != (object)handler);
 			}
@@ -212,8 +212,8 @@ namespace SuperMap.Desktop
 				do
 				{
 					handler = pluginLoading;
-					PluginLoadingEventHandler value2 = (PluginLoadingEventHandler)System.Delegate.Remove(handler, value);
-					pluginLoading = System.Threading.Interlocked.CompareExchange<PluginLoadingEventHandler>(ref this._pluginLoading, value2, handler);
+					PluginLoadingEventHandler newHandler = (PluginLoadingEventHandler)System.Delegate.Remove(handler, value);
+					pluginLoading = System.Threading.Interlocked.CompareExchange<PluginLoadingEventHandler>(ref this._pluginLoading, newHandler, handler);
 				}
 				while ((object)pluginLoading != (object)handler);
 			}
@@ -231,8 +231,8 @@ namespace SuperMap.Desktop
 				do
 				{
 					handler = pluginLoaded;
-					PluginLoadedEventHandler value2 = (PluginLoadedEventHandler)System.Delegate.Combine(handler, value);
-					pluginLoaded = System.Threading.Interlocked.CompareExchange<PluginLoadedEventHandler>(ref this._pluginLoaded, value2, handler);
+					PluginLoadedEventHandler newHandler = (PluginLoadedEventHandler)System.Delegate.Combine(handler, value);
+					pluginLoaded = System.Threading.Interlocked.CompareExchange<PluginLoadedEventHandler>(ref this._pluginLoaded, newHandler, handler);
 				}
 				while ((object)pluginLoaded != (object)handler);
 			}
@@ -243,8 +243,8 @@ namespace SuperMap.Desktop
 				do
 				{
 					handler = pluginLoaded;
-					PluginLoadedEventHandler value2 = (PluginLoadedEventHandler)System.Delegate.Remove(handler, value);
-					pluginLoaded = System.Threading.Interlocked.CompareExchange<PluginLoadedEventHandler>(ref this._pluginLoaded, value2, handler);
+					PluginLoadedEventHandler newHandler = (PluginLoadedEventHandler)System.Delegate.Remove(handler, value);
+					pluginLoaded = System.Threading.Interlocked.CompareExchange<PluginLoadedEventHandler>(ref this._pluginLoaded, newHandler, handler);
 				}
 				while ((object)pluginLoaded != (object)handler);
 			}
@@ -262,8 +262,8 @@ namespace SuperMap.Desktop
 				do
 				{
 					handler = pluginUnloading;
-					PluginUnloadingEventHandler value2 = (PluginUnloadingEventHandler)System.Delegate.Combine(handler, value);
-					pluginUnloading = System.Threading.Interlocked.CompareExchange<PluginUnloadingEventHandler>(ref this._pluginUnloading, value2, handler);
+					PluginUnloadingEventHandler newHandler = (PluginUnloadingEventHandler)System.Delegate.Combine(handler, value);
+					pluginUnloading = System.Threading.Interlocked.CompareExchange<PluginUnloadingEventHandler>(ref this._pluginUnloading, newHandler, handler);
 				}
 				while ((object)pluginUnloading != (object)handler);
 			}
@@ -274,8 +274,8 @@ namespace SuperMap.Desktop
 				do
 				{
 					handler = pluginUnloading;
-					PluginUnloadingEventHandler value2 = (PluginUnloadingEventHandler)System.Delegate.Remove(handler, value);
-					pluginUnloading = System.Threading.Interlocked.CompareExchange<PluginUnloadingEventHandler>(ref this._pluginUnloading, value2, handler);
+					PluginUnloadingEventHandler newHandler = (PluginUnloadingEventHandler)System.Delegate.Remove(handler, value);
+					pluginUnloading = System.Threading.Interlocked.CompareExchange<PluginUnloadingEventHandler>(ref this._pluginUnloading, newHandler, handler);
 				}
 				while ((object)pluginUnloading != (object)handler);
 			}
@@ -293,8 +293,8 @@ namespace SuperMap.Desktop
 				do
 				{
 					handler = pluginUnloaded;
-					PluginUnloadedEventHandler value2 = (PluginUnloadedEventHandler)System.Delegate.Combine(handler, value);
-					pluginUnloaded = System.Threading.Interlocked.CompareExchange<PluginUnloadedEventHandler>(ref this._pluginUnloaded, value2, handler);
+					PluginUnloadedEventHandler newHandler = (PluginUnloadedEventHandler)System.Delegate.Combine(handler, value);
+					pluginUnloaded = System.Threading.Interlocked.CompareExchange<PluginUnloadedEventHandler>(ref this._pluginUnloaded, newHandler, handler);
 				}
 				while ((object)pluginUnloaded != (object)handler);
 			}
@@ -305,8 +305,8 @@ namespace SuperMap.Desktop
 				do
 				{
 					handler = pluginUnloaded;
-					PluginUnloadedEventHandler value2 = (PluginUnloadedEventHandler)System.Delegate.Remove(handler, value);
-					pluginUnloaded = System.Threading.Interlocked.CompareExchange<PluginUnloadedEventHandler>(ref this._pluginUnloaded, value2, handler);
+					PluginUnloadedEventHandler newHandler = (PluginUnloadedEventHandler)System.Delegate.Remove(handler, value);
+					pluginUnloaded = System.Threading.Interlocked.CompareExchange<PluginUnloadedEventHandler>(ref this._pluginUnloaded, newHandler, handler);
 				}
 				while ((object)pluginUnloaded != (object)handler);
 			}

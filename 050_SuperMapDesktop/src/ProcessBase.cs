@@ -814,15 +814,15 @@ namespace SuperMap.Desktop
             if (isMouseOn && m_nodeType == NodeType.Common && m_state != State.Execute && stateRect.Contains(mouseLocation)
                 && !m_errorInfo.Equals(string.Empty))
             {
-                int temp1 = 200;
-                int temp2 = 165;
-                Rectangle textRec = new Rectangle(mouseLocation.X + 10, mouseLocation.Y + 20, temp1, temp2);
-                RectangleF v = new RectangleF(textRec.X + 10, textRec.Y + 10, temp1 - 10, temp2 - 10);
+                int tipWidth = 200;
+                int tipHeight = 165;
+                Rectangle textRec = new Rectangle(mouseLocation.X + 10, mouseLocation.Y + 20, tipWidth, tipHeight);
+                RectangleF textBounds = new RectangleF(textRec.X + 10, textRec.Y + 10, tipWidth - 10, tipHeight - 10);
                 LinearGradientBrush brush = new LinearGradientBrush(textRec,
                  Color.White, Color.FromArgb(230, 230, 230), LinearGradientMode.Vertical);
                 g.FillPath(brush, CreateRoundedRectanglePath(textRec, 5));
                 g.DrawPath(new Pen(Color.FromArgb(127, Color.Gray)), CreateRoundedRectanglePath(textRec, 5));
-                g.DrawString(m_errorInfo, m_nodeFont, new SolidBrush(Color.FromArgb(76, 76, 76)), v);
+                g.DrawString(m_errorInfo, m_nodeFont, new SolidBrush(Color.FromArgb(76, 76, 76)), textBounds);
             }
         }
 

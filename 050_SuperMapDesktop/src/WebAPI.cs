@@ -110,9 +110,9 @@ namespace SuperMap.Desktop
             try
             {
                 int msgIDNum = 0;
-                bool flag = int.TryParse(msgID, out msgIDNum);
+                bool isNumber = int.TryParse(msgID, out msgIDNum);
                 //消息ID 成功为1000~1999
-                if (flag)
+                if (isNumber)
                 {
                     if (msgIDNum >= 1000 && msgIDNum < 2000)
                     {
