@@ -871,9 +871,9 @@ namespace SuperMap.Desktop
                                     // calls happen per dataset however many records it has. With
                                     // 250 records, step 3 gives 1 and step 2 gives 0, so the third
                                     // record reports 1%.
-                                    int p1 = (int)(1.0 * recordIndex / recordCount * 100);
-                                    int p2 = (int)(1.0 * ++recordIndex / recordCount * 100);
-                                    if (p2 != p1)
+                                    int oldPercent = (int)(1.0 * recordIndex / recordCount * 100);
+                                    int newPercent = (int)(1.0 * ++recordIndex / recordCount * 100);
+                                    if (newPercent != oldPercent)
                                     {
                                         if (this.m_dataGridViewDataset.InvokeRequired)
                                         {
@@ -977,9 +977,9 @@ namespace SuperMap.Desktop
                                     }
                                 }
 
-                                int p1 = (int)(1.0 * recordIndex / recordCount * 100);
-                                int p2 = (int)(1.0 * ++recordIndex / recordCount * 100);
-                                if (p2 != p1)
+                                int oldPercent = (int)(1.0 * recordIndex / recordCount * 100);
+                                int newPercent = (int)(1.0 * ++recordIndex / recordCount * 100);
+                                if (newPercent != oldPercent)
                                 {
                                     if (this.m_dataGridViewDataset.InvokeRequired)
                                     {

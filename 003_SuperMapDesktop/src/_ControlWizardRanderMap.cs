@@ -885,7 +885,7 @@ namespace SuperMap.Desktop
                 {
                     for (int i = 0; i < GBInfos.Count; i++)
                     {
-                        bool flag = true;
+                        bool isNewCode = true;
                         if (themeUnique.Count > 0)
                         {
                             for (int j = 0; j < themeUnique.Count; j++)
@@ -896,12 +896,12 @@ namespace SuperMap.Desktop
                                 // symbol.
                                 if (GBInfos[i].GBID06.ToString().Equals(themeUnique[j].Unique))
                                 {
-                                    flag = false;
+                                    isNewCode = false;
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (isNewCode)
                         {
                             ThemeUniqueItem themeUniqueItem = MakeUniqueItem(GBInfos[i], datasetType);
                             themeUnique.Add(themeUniqueItem);
@@ -935,16 +935,16 @@ namespace SuperMap.Desktop
             ThemeUnique themeUnique = null;
             try
             {
-                bool flag = true;
+                bool withinMaxCount = true;
                 // Above 3000 records, the count of distinct values is checked first, so
                 // MakeDefault is not asked to build thousands of unique items. At or below 3000
                 // records the check is skipped, because there cannot be more than 3000 values.
                 if (datasetVector.RecordCount > 3000)
                 {
-                    flag = this.ThemeUniqueItemsUnOverMax(datasetVector, expression, joinItems);
+                    withinMaxCount = this.ThemeUniqueItemsUnOverMax(datasetVector, expression, joinItems);
                 }
 
-                if (flag)
+                if (withinMaxCount)
                 {
                     themeUnique = ThemeUnique.MakeDefault(datasetVector, expression, ColorGradientType.YellowRed, joinItems);
                     Colors colors = null;
