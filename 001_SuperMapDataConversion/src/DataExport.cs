@@ -68,7 +68,7 @@ namespace SuperMap.Data.Conversion
 				if (this.m_stepped != null)
 				{
 					IntPtr ptr = System.Runtime.InteropServices.GCHandle.ToIntPtr(this.m_selfHandle);
-					Module1.bsn((UGC.UGDataExchange*)0L, (void*)(System.IntPtr)ptr);
+					Module1.bsn((UGC.UGDataExchange*)0L, (void*)ptr);
 				}
 			}
 			remove
@@ -77,7 +77,7 @@ namespace SuperMap.Data.Conversion
 				if (this.m_stepped == null)
 				{
 					IntPtr ptr = System.Runtime.InteropServices.GCHandle.ToIntPtr(this.m_selfHandle);
-					Module1.bsr(0L, (void*)(System.IntPtr)ptr);
+					Module1.bsr(0L, (void*)ptr);
 				}
 			}
 		}

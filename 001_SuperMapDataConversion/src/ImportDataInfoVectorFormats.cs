@@ -95,7 +95,7 @@ namespace SuperMap.Data.Conversion
 				// The managed enum is cast to SuperMap.Data.DatasetType, so a value of any other
 				// enum type throws InvalidCastException before native code is touched. The
 				// converted value is passed to the native definition as an int.
-				int nRet =(int) DatasetTypeConvertor.ToUGDatasetType( (SuperMap.Data.DatasetType)value, false );
+				int nRet = DatasetTypeConvertor.ToUGDatasetType( (SuperMap.Data.DatasetType)value, false );
 				
 				Module1.SetDatasetType( this.m_pUGFeatureClassDefn, nRet );
 			}

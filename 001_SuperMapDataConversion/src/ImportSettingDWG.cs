@@ -326,7 +326,7 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSettingDWG", RS.GetString(RS.HasDisposed));
                 }
                 // Reads back what the setter wrote, through the same unsigned/int cast.
-                return (int)UGC.PInvoke.UGAcadImportParams_GetCurveSegments((UGC.UGAcadImportParams*)importParams);
+                return UGC.PInvoke.UGAcadImportParams_GetCurveSegments((UGC.UGAcadImportParams*)importParams);
             }
             // No range check: a negative value wraps to a large unsigned count through the uint
             // cast, e.g. -1 becomes 4294967295.

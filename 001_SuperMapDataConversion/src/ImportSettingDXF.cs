@@ -298,7 +298,7 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingDXF", RS.GetString(RS.HasDisposed));
                 }
-                return (int)UGC.PInvoke.UGAcadImportParams_GetCurveSegments((UGC.UGAcadImportParams*)importParams);
+                return UGC.PInvoke.UGAcadImportParams_GetCurveSegments((UGC.UGAcadImportParams*)importParams);
             }
             set
             {

@@ -232,7 +232,7 @@ namespace SuperMap.Data.Conversion {
 					throw new ObjectDisposedException("ImportSettingECW", RS.GetString(RS.HasDisposed));
 				}
 
-                bool isGrid = (CUtility.getUGFileType((UGC.UGImportParams*)pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
+                bool isGrid = (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
 				return isGrid;
 			}
 
@@ -252,7 +252,7 @@ namespace SuperMap.Data.Conversion {
                 }
 
                 CUtility.setUGImportMode(
-                    (UGC.UGImportParams*)pUGImportParams, importMode);
+                    pUGImportParams, importMode);
 			}
 		}
 	}

@@ -63,7 +63,7 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingGJB", RS.GetString(RS.HasDisposed));
 				}
 				
-				Module1.dqk(ptr, (byte)((value ? ((byte)1) : ((byte)0))));
+				Module1.dqk(ptr, ((value ? ((byte)1) : ((byte)0))));
 			}
 		}
 		

@@ -94,7 +94,7 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingGRIB", RS.GetString(RS.HasDisposed));
 				}
 				
-				Module1.dpj((UGC.UGRasterImportParams*)ptr, (byte)((value ? ((byte)1) : ((byte)0))));
+				Module1.dpj((UGC.UGRasterImportParams*)ptr, ((value ? ((byte)1) : ((byte)0))));
 			}
 		}
 		

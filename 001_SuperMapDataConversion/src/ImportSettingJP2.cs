@@ -175,7 +175,7 @@ namespace SuperMap.Data.Conversion {
 				if (pUGImportParams == null) {
 					throw new ObjectDisposedException("ImportSettingJP2", RS.GetString(RS.HasDisposed));
 				}
-                bool isGrid = (CUtility.getUGFileType((UGC.UGImportParams*)pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
+                bool isGrid = (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
 				return isGrid;
 			}
 
@@ -192,7 +192,7 @@ namespace SuperMap.Data.Conversion {
                     importMode = UGC.UGImportParams.ImportMode.iptSaveAsGrid;
                 }
                 CUtility.setUGImportMode(
-                    (UGC.UGImportParams*)pUGImportParams, importMode);
+                    pUGImportParams, importMode);
 			}
 		}
 	}

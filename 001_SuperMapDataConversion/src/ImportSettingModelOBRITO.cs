@@ -235,7 +235,7 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingModelOBRITO", RS.GetString(RS.HasDisposed));
 				}
 				
-				Module1.duz((UGC.UGModelImportParams*)ptr, (byte)((value ? ((byte)1) : ((byte)0))));
+				Module1.duz((UGC.UGModelImportParams*)ptr, ((value ? ((byte)1) : ((byte)0))));
 			}
 		}
 		#endregion

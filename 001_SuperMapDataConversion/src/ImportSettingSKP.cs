@@ -54,7 +54,7 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingSKP", RS.GetString(RS.HasDisposed));
 				}
 				
-				Module1.dxb((UGC.UGSkpImportParams*)ptr, (byte)((value ? ((byte)1) : ((byte)0))));
+				Module1.dxb((UGC.UGSkpImportParams*)ptr, ((value ? ((byte)1) : ((byte)0))));
 			}
 		}
 		#endregion

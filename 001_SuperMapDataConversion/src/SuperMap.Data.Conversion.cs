@@ -164,10 +164,10 @@ namespace SuperMap.Data.Conversion
                 // something unknown is therefore reported as IgnoreNone, not as an error.
                 switch (ignoreMode)
                 {
-                    case (UGC.UGRasterImportParams.IgnoreMode) UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreSignal:
+                    case UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreSignal:
                         result = Data.Conversion.IgnoreMode.IgnoreSignal;
                         break;
-                    case (UGC.UGRasterImportParams.IgnoreMode) UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreBorder:
+                    case UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreBorder:
                         result = Data.Conversion.IgnoreMode.IgnoreBorder;
                         break;
                     default:
@@ -190,15 +190,15 @@ namespace SuperMap.Data.Conversion
                 switch (value)
                 {
                     case Data.Conversion.IgnoreMode.IgnoreNone:
-                        Module1.SetIgnoreMode(ptr, (UGC.UGRasterImportParams.IgnoreMode)
+                        Module1.SetIgnoreMode(ptr,
                                                    UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreNull);
                         break;
                     case Data.Conversion.IgnoreMode.IgnoreSignal:
-                        Module1.SetIgnoreMode(ptr, (UGC.UGRasterImportParams.IgnoreMode)
+                        Module1.SetIgnoreMode(ptr,
                                                    UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreSignal);
                         break;
                     case Data.Conversion.IgnoreMode.IgnoreBorder:
-                        Module1.SetIgnoreMode(ptr, (UGC.UGRasterImportParams.IgnoreMode)
+                        Module1.SetIgnoreMode(ptr,
                                                    UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreBorder);
                         break;
                     default:
@@ -1087,10 +1087,10 @@ namespace SuperMap.Data.Conversion
                 // so a get followed by a set can rewrite such a value as the null mode.
                 switch (ignoreMode)
                 {
-                    case (UGC.UGRasterImportParams.IgnoreMode) UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreSignal:
+                    case UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreSignal:
                         result = Data.Conversion.IgnoreMode.IgnoreSignal;
                         break;
-                    case (UGC.UGRasterImportParams.IgnoreMode) UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreBorder:
+                    case UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreBorder:
                         result = Data.Conversion.IgnoreMode.IgnoreBorder;
                         break;
                     default:
@@ -1111,15 +1111,15 @@ namespace SuperMap.Data.Conversion
                 switch (value)
                 {
                     case Data.Conversion.IgnoreMode.IgnoreNone:
-                        Module1.SetIgnoreMode(ptr, (UGC.UGRasterImportParams.IgnoreMode)
+                        Module1.SetIgnoreMode(ptr,
                                                    UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreNull);
                         break;
                     case Data.Conversion.IgnoreMode.IgnoreSignal:
-                        Module1.SetIgnoreMode(ptr, (UGC.UGRasterImportParams.IgnoreMode)
+                        Module1.SetIgnoreMode(ptr,
                                                    UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreSignal);
                         break;
                     case Data.Conversion.IgnoreMode.IgnoreBorder:
-                        Module1.SetIgnoreMode(ptr, (UGC.UGRasterImportParams.IgnoreMode)
+                        Module1.SetIgnoreMode(ptr,
                                                    UGC.UGRasterImportParams.IgnoreMode.IM_IgnoreBorder);
                         break;
                     default:
