@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayBasic);
-                FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
+                FormMap formMap = _PluginMapView.CurrentFormMap;
                 if (formMap.MapControl.Map.ChartSetting.DisplayModeChart != DisplayModeChart.Basic)
                 {
                     formMap.MapControl.Map.ChartSetting.DisplayModeChart = DisplayModeChart.Basic;
@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
             bool enable = true;
             try
             {
-                FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
+                FormMap formMap = _PluginMapView.CurrentFormMap;
                 if (formMap == null || formMap.MapControl == null || formMap.MapControl.Map == null || !formMap.MapControl.Map.ContainLayerChart())
                 {
                     enable = false;
@@ -70,7 +70,7 @@ namespace SuperMap.Desktop
             var checkState = CheckState.Unchecked;
             try
             {
-                FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
+                FormMap formMap = _PluginMapView.CurrentFormMap;
                 if (formMap.MapControl.Map.ChartSetting != null && formMap.MapControl.Map.ChartSetting.DisplayModeChart == DisplayModeChart.Basic)
                 {
                     checkState = CheckState.Checked;

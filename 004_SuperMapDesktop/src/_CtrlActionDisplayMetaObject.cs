@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
             bool enable = true;
             try
             {
-                FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
+                FormMap formMap = _PluginMapView.CurrentFormMap;
                 if (formMap == null || formMap.MapControl == null || formMap.MapControl.Map == null || !formMap.MapControl.Map.ContainLayerChart())
                 {
                     enable = false;

@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.ChartDisplayOhter);
-                FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
+                FormMap formMap = _PluginMapView.CurrentFormMap;
                 // Redraws only when the mode actually changes, so repeat clicks cost no refresh.
                 if (formMap.MapControl.Map.ChartSetting.DisplayModeChart != DisplayModeChart.Other)
                 {
@@ -51,7 +51,7 @@ namespace SuperMap.Desktop
             bool enable = true;
             try
             {
-                FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
+                FormMap formMap = _PluginMapView.CurrentFormMap;
                 if (formMap == null || formMap.MapControl == null || formMap.MapControl.Map == null || !formMap.MapControl.Map.ContainLayerChart())
                 {
                     enable = false;
@@ -74,7 +74,7 @@ namespace SuperMap.Desktop
             var checkState = CheckState.Unchecked;
             try
             {
-                FormMap formMap = (FormMap)_PluginMapView.CurrentFormMap;
+                FormMap formMap = _PluginMapView.CurrentFormMap;
                 // A null chart setting leaves the item unchecked instead of throwing.
                 if (formMap.MapControl.Map.ChartSetting != null && formMap.MapControl.Map.ChartSetting.DisplayModeChart == DisplayModeChart.Other)
                 {
