@@ -271,7 +271,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             DatasetType targetDatasetType = parameter.m_TargetDatasetType;
             if (!Enum.IsDefined(typeof(DatasetType), targetDatasetType))
             {
-                DatasetType inValid = (DatasetType)parameter.m_TargetDatasetType;
+                DatasetType inValid = parameter.m_TargetDatasetType;
                 throw new InvalidEnumArgumentException("value", (int)inValid,
                                                        typeof(DatasetType));
             }

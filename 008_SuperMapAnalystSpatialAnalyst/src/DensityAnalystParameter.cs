@@ -30,7 +30,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
             NeighbourUnitType neighbourUnitType = shape.m_UnitType;
             if (!Enum.IsDefined(typeof(NeighbourUnitType), neighbourUnitType))
             {
-                NeighbourUnitType inValid = (NeighbourUnitType)shape.m_UnitType;
+                NeighbourUnitType inValid = shape.m_UnitType;
                 throw new InvalidEnumArgumentException("value", (int)inValid,
                                                        typeof(NeighbourUnitType));
             }

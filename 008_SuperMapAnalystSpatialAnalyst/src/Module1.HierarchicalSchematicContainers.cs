@@ -14,7 +14,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CppStandardLib.SlotPine* AdvanceByNode(CppStandardLib.SlotPine* self)
     {
-        *((long*)self) += (long)0x28L;
+        *((long*)self) += 0x28L;
         return self;
     }
 
