@@ -858,7 +858,7 @@ namespace SuperMap.Desktop
                 // heights so the two don't cover each other.
                 if (Math.Abs(pointScreen.Y - m_textBoxFirst.Bounds.Y) < m_textBoxFirst.Height)
                 {
-                    pointScreen.Y = (int)(pointScreen.Y - (m_textBoxFirst.Height * 2));
+                    pointScreen.Y = (pointScreen.Y - (m_textBoxFirst.Height * 2));
                 }
 
                 m_textBoxSecond.Location = pointScreen;
@@ -958,7 +958,7 @@ namespace SuperMap.Desktop
                 {
                     if (Math.Abs(location.Y - m_textBoxFirst.Bounds.Y) < m_textBoxFirst.Height)
                     {
-                        location.Y = (int)(location.Y - (m_textBoxFirst.Height * 2));
+                        location.Y = (location.Y - (m_textBoxFirst.Height * 2));
                     }
                 }
                 textBox.Location = location;

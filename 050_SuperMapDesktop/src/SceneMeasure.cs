@@ -433,7 +433,7 @@ namespace SuperMap.Desktop
                         double result = CommonToolkit.UnitWrap.ConvertDistance(Unit.Meter, DistanceUnit, evt.Length);
                         e.TotalResult = result.ToString();
                         m_strOutputResult = string.Format(SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureDistanceTotal, result, strDistanceUint);
-                        GeoText3D geoText3D = GetGeoText3DMessage() as GeoText3D;
+                        GeoText3D geoText3D = GetGeoText3DMessage();
                         // The four leading spaces push the text away from the anchor point, and
                         // the space before the unit separates it from the number.
                         geoText3D[0].Text = string.Format("    " + SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureDistanceTotal, result, " " + strDistanceUint);
@@ -687,7 +687,7 @@ namespace SuperMap.Desktop
                                 }
                                 textPart3D.Y = geoLine3D.InnerPoint3D.Y;
                                 textPart3D.Z = geoLine3D.InnerPoint3D.Z;
-                                GeoText3D geoText3D = GetGeoText3DMessage() as GeoText3D;
+                                GeoText3D geoText3D = GetGeoText3DMessage();
 
                                 // Each finished segment adds its own part, so its length label
                                 // stays while part 0 follows the cursor.
@@ -730,7 +730,7 @@ namespace SuperMap.Desktop
                                 // Z is zero because the label is clamped to the ground.
                                 textPart3D.Z = 0;
 
-                                GeoText3D geoText3D = GetGeoText3DMessage() as GeoText3D;
+                                GeoText3D geoText3D = GetGeoText3DMessage();
 
                                 geoText3D.AddPart(textPart3D);
                                 geoText3D.TextStyle.FontHeight = 6;
@@ -968,7 +968,7 @@ namespace SuperMap.Desktop
                 m_textBoxMessage.Location = PointC2;
                 m_textBoxMessage.Text = m_strResult;
                 //添加量算结果
-                GeoText3D geoText3D = GetGeoText3DMessage() as GeoText3D;
+                GeoText3D geoText3D = GetGeoText3DMessage();
                 geoText3D.TextStyle.FontHeight = 6;
                 geoText3D.TextStyle.Alignment = TextAlignment.BottomLeft;
                 geoText3D.TextStyle.BackColor = Color.Black;
@@ -1027,7 +1027,7 @@ namespace SuperMap.Desktop
                     m_textBoxMessage.Location = PointC2;
                     m_textBoxMessage.Text = m_strResult;
                     //添加量算结果
-                    GeoText3D geoText3D = GetGeoText3DMessage() as GeoText3D;
+                    GeoText3D geoText3D = GetGeoText3DMessage();
                     geoText3D.TextStyle.FontHeight = 6;
                     geoText3D.TextStyle.Alignment = TextAlignment.BottomLeft;
                     geoText3D.TextStyle.BackColor = Color.Black;
@@ -1089,7 +1089,7 @@ namespace SuperMap.Desktop
                 m_textBoxMessage.Location = PointC2;
                 m_textBoxMessage.Text = m_strResult;
                 //添加量算结果
-                GeoText3D geoText3D = GetGeoText3DMessage() as GeoText3D;
+                GeoText3D geoText3D = GetGeoText3DMessage();
 
                 geoText3D.TextStyle.FontHeight = 6;
                 geoText3D.TextStyle.Alignment = TextAlignment.BottomLeft;

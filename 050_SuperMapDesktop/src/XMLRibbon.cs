@@ -237,7 +237,7 @@ namespace SuperMap.Desktop
                     // copied into this ribbon.
                     if (this.Tabs.Contains(tab.Key))
                     {
-                        XMLRibbonTab localTab = this.Tabs[tab.Key] as XMLRibbonTab;
+                        XMLRibbonTab localTab = this.Tabs[tab.Key];
                         localTab.MergeTab(tab);
                     }
                     else

@@ -247,7 +247,7 @@ namespace SuperMap.Desktop
             {
                 if (command.IsContainer && command.Key != string.Empty && Items.Contains(command.Key))
                 {
-                    XMLRibbonCommand cmd = (XMLRibbonCommand)Items[command.Key];
+                    XMLRibbonCommand cmd = Items[command.Key];
                     cmd.Merge(command);
                 }
                 else

@@ -242,7 +242,7 @@ namespace SuperMap.Desktop
 					// Any item that needs the plugin info also blocks removal.
 					for (int i = 0; i < this.m_items.Count; i++)
 					{
-						XMLRibbonComboBoxItem comboBoxItem = m_items[i] as XMLRibbonComboBoxItem;
+						XMLRibbonComboBoxItem comboBoxItem = m_items[i];
 						if (!comboBoxItem.CanRemovePluginInfo(pluginInfo))
 						{
 							canRemove = false;

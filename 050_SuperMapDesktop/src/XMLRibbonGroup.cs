@@ -190,7 +190,7 @@ namespace SuperMap.Desktop
             : base(tab as XMLCommandBase)
         {
             m_commandType = XMLCommandType.Group;
-            m_tab = tab as XMLRibbonTab;
+            m_tab = tab;
             m_commands = new XMLRibbonCommandCollection();
             AddPluginInfo(pluginInfo);
         }
@@ -200,7 +200,7 @@ namespace SuperMap.Desktop
             : base(tab as XMLCommandBase)
         {
             m_commandType = XMLCommandType.Group;
-            m_tab = tab as XMLRibbonTab;
+            m_tab = tab;
             m_commands = new XMLRibbonCommandCollection();
         }
 
