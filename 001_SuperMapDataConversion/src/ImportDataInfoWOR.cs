@@ -63,8 +63,7 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportDataInfoWOR", RS.GetString(RS.HasDisposed));
                 }
                 // A workspace has no extent of its own, so the bounds are always all zero.
-                Rectangle2D bounds = new Rectangle2D(0.0, 0.0, 0.0, 0.0);
-                return bounds;
+                return new Rectangle2D(0.0, 0.0, 0.0, 0.0);
             }
         }
         public override string SourceFile

@@ -232,8 +232,7 @@ namespace SuperMap.Data.Conversion {
 					throw new ObjectDisposedException("ImportSettingECW", RS.GetString(RS.HasDisposed));
 				}
 
-                bool isGrid = (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
-				return isGrid;
+				return (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
 			}
 
             [param: MarshalAs(UnmanagedType.U1)]

@@ -105,8 +105,7 @@ namespace SuperMap.Data.Conversion
                 }
                 // Any nonzero native byte reads as true.
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
-                bool b = (isPyramidBuilt == 0) ? false : true;
-                return b;
+                return (isPyramidBuilt == 0) ? false : true;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set

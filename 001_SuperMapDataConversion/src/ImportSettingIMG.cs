@@ -84,8 +84,7 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSettingIMG", RS.GetString(RS.HasDisposed));
                 }
                 byte isPyramidBuilt = UGRasterImportParams.GetIsPyramidBuilt((UGRasterImportParams*)pUGImportParams);
-                bool b = (isPyramidBuilt == 0) ? false : true;
-                return b;
+                return (isPyramidBuilt == 0) ? false : true;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set

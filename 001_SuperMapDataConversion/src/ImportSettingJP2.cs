@@ -175,8 +175,7 @@ namespace SuperMap.Data.Conversion {
 				if (pUGImportParams == null) {
 					throw new ObjectDisposedException("ImportSettingJP2", RS.GetString(RS.HasDisposed));
 				}
-                bool isGrid = (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
-				return isGrid;
+				return (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
 			}
 
             [param: MarshalAs(UnmanagedType.U1)]
