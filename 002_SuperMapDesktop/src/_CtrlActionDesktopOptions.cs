@@ -94,14 +94,12 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public override CheckState Check()
         {
-            CheckState result = CheckState.Unchecked;
-            return result;
+            return CheckState.Unchecked;
         }
     }
 

@@ -37,14 +37,12 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public override CheckState Check()
         {
-            CheckState result = CheckState.Unchecked;
-            return result;
+            return CheckState.Unchecked;
         }
     }
 }

@@ -123,8 +123,7 @@ namespace SuperMap.Desktop
 
         public override CheckState Check()
         {
-            CheckState checkState = CheckState.Unchecked;
-            return checkState;
+            return CheckState.Unchecked;
         }
     }
 }
