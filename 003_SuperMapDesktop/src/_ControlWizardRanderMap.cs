@@ -1430,8 +1430,7 @@ namespace SuperMap.Desktop
         /// <returns>属性过滤器</returns>
         private string GetAttributeFilter(int GB)
         {
-            string attributeFilter = "";
-            return attributeFilter;
+            return "";
         }
 
         /// <summary>

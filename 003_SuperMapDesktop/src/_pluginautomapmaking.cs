@@ -32,8 +32,7 @@ namespace SuperMap.Desktop
 
         public override bool Initialize()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         public override bool ExitInstance()
