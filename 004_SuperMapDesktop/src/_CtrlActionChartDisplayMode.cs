@@ -156,8 +156,7 @@ namespace SuperMap.Desktop
 
         public override System.Windows.Forms.CheckState Check()
         {
-            System.Windows.Forms.CheckState state = System.Windows.Forms.CheckState.Unchecked;
-            return state;
+            return System.Windows.Forms.CheckState.Unchecked;
         }
 	}
 }

@@ -86,8 +86,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override System.Windows.Forms.CheckState Check()
         {
-            System.Windows.Forms.CheckState result = System.Windows.Forms.CheckState.Unchecked;
-          return result;
+          return System.Windows.Forms.CheckState.Unchecked;
         }
 
     }

@@ -305,8 +305,7 @@ namespace SuperMap.Desktop
 
         public override System.Windows.Forms.CheckState Check()
         {
-            CheckState state = CheckState.Unchecked;
-            return state;
+            return CheckState.Unchecked;
         }
 	}
 }

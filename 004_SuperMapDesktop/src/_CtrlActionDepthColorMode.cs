@@ -99,8 +99,7 @@ namespace SuperMap.Desktop
 		}
 		public override CheckState Check()
 		{
-            CheckState check = CheckState.Unchecked;
-            return check;
+            return CheckState.Unchecked;
 		}
 	}
 }

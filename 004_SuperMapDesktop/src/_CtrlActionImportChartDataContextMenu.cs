@@ -282,8 +282,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override CheckState Check()
         {
-            CheckState isCheck = CheckState.Unchecked;
-            return isCheck;
+            return CheckState.Unchecked;
         }
     }
 }

@@ -100,8 +100,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override System.Windows.Forms.CheckState Check()
         {
-            CheckState checkstate = CheckState.Unchecked;
-            return checkstate;
+            return CheckState.Unchecked;
         }
     }
 }
