@@ -50,8 +50,7 @@ internal partial class Module1
 		// The tag type, not its value, tells the caller which copy path applies.
 		// Pointer-to-pointer ranges such as byte** get the scalar tag. Struct ranges get the
 		// nonscalar tag.
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGOORMasterBase** CopyMasterBaseRange(CppStandardLib.TagMaple _First, CppStandardLib.TagMaple _Last, GeoCore.UGOORMasterBase** _Dest, CppStandardLib.MasterBaseAllocatorRebind* _Al)
@@ -74,8 +73,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag MasterBaseIteratorTag(GeoCore.UGOORMasterBase** _First, GeoCore.UGOORMasterBase** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -99,8 +97,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag DynSegInfoIteratorTag(GeoCore.UGDynSegInfo** _First, GeoCore.UGDynSegInfo** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -124,8 +121,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag DatasetIteratorTag(GeoCore.UGDataset** _First, GeoCore.UGDataset** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -152,8 +148,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag DatasetInfoIteratorTag(GeoCore.UGDatasetInfo* _First, GeoCore.UGDatasetInfo* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -188,8 +183,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag OgdcBandInfoIteratorTag(NativeInterop.OgdcBandInfo* _First, NativeInterop.OgdcBandInfo* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeInterop.OgdcBandInfo* CopyOgdcBandInfoRange(NativeInterop.OgdcBandInfo* _First, NativeInterop.OgdcBandInfo* _Last, NativeInterop.OgdcBandInfo* _Dest, CppStandardLib.BandInfoAllocatorRebind* _Al)
@@ -217,8 +211,7 @@ internal partial class Module1
 
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag BandInfoIteratorTag(GeoCore.UGBandInfo* _First, GeoCore.UGBandInfo* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGBandInfo* CopyBandInfoRange(GeoCore.UGBandInfo* _First, GeoCore.UGBandInfo* _Last, GeoCore.UGBandInfo* _Dest, CppStandardLib.UGBandBuffer* _Al)
@@ -242,8 +235,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag NetCdfDimIteratorTag(GeoCore.UGNetCDFDim* _First, GeoCore.UGNetCDFDim* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGNetCDFDim* CopyNetCdfDimRange(GeoCore.UGNetCDFDim* _First, GeoCore.UGNetCDFDim* _Last, GeoCore.UGNetCDFDim* _Dest, CppStandardLib.DimAllocator* _Al)
@@ -266,8 +258,7 @@ internal partial class Module1
 
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag TimeConditionIteratorTag(GeoCore.UGTimeCondition* _First, GeoCore.UGTimeCondition* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGTimeCondition* CopyTimeConditionRange(GeoCore.UGTimeCondition* _First, GeoCore.UGTimeCondition* _Last, GeoCore.UGTimeCondition* _Dest, CppStandardLib.TimeConditionAllocatorRebind* _Al)
@@ -297,8 +288,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag Int64IteratorTag(long* _First, long* _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -318,8 +308,7 @@ internal partial class Module1
 
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag GeometryIteratorTag(GeoCore.UGGeometry** _First, GeoCore.UGGeometry** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -336,8 +325,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag ModifyFieldInfoIteratorTag(GeoCore.UGModifyFieldInfo** _First, GeoCore.UGModifyFieldInfo** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGFeature** CopyFeatureRange(CppStandardLib.SlotIris _First, CppStandardLib.SlotIris _Last, GeoCore.UGFeature** _Dest, CppStandardLib.FeatureAllocatorRebind* _Al)
@@ -354,8 +342,7 @@ internal partial class Module1
 
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag FeatureIteratorTag(GeoCore.UGFeature** _First, GeoCore.UGFeature** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGModifyInfo** CopyModifyInfoRange(CppStandardLib.TagHazel _First, CppStandardLib.TagHazel _Last, GeoCore.UGModifyInfo** _Dest, CppStandardLib.ModifyInfoAllocatorRebind* _Al)
@@ -372,8 +359,7 @@ internal partial class Module1
 
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag ModifyInfoIteratorTag(GeoCore.UGModifyInfo** _First, GeoCore.UGModifyInfo** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -396,8 +382,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag BulkAddInfoIteratorTag(GeoCore.UGBulkAddInfo* _First, GeoCore.UGBulkAddInfo* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGBulkAddInfo* CopyBulkAddInfoRange(GeoCore.UGBulkAddInfo* _First, GeoCore.UGBulkAddInfo* _Last, GeoCore.UGBulkAddInfo* _Dest, CppStandardLib.BulkAddAllocatorRebind* _Al)
@@ -426,8 +411,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag Rect2DIteratorTag(NativeInterop.OgdcRect2D* _First, NativeInterop.OgdcRect2D* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeInterop.OgdcRect2D* CopyRect2DRange(NativeInterop.OgdcRect2D* _First, NativeInterop.OgdcRect2D* _Last, NativeInterop.OgdcRect2D* _Dest, CppStandardLib.Rect2DAllocatorRebind* _Al)
@@ -457,8 +441,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag OgdcPointerIteratorTag(NativeInterop.Block32Item002** _First, NativeInterop.Block32Item002** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGLogItem* CopyLogItemRange(CppStandardLib.TagBirch _First, CppStandardLib.TagBirch _Last, GeoCore.UGLogItem* _Dest, CppStandardLib.LogItemAllocatorRebind* _Al)
@@ -478,8 +461,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag LogItemIteratorTag(GeoCore.UGLogItem* _First, GeoCore.UGLogItem* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGLogItem* CopyLogItemRange(GeoCore.UGLogItem* _First, GeoCore.UGLogItem* _Last, GeoCore.UGLogItem* _Dest, CppStandardLib.LogItemAllocatorRebind* _Al)
@@ -505,8 +487,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag TreeNodeItemIteratorTag(GeoCore.UGDBRTreeNodeItem* _First, GeoCore.UGDBRTreeNodeItem* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGDBRTreeNodeItem* CopyTreeNodeItemRange(GeoCore.UGDBRTreeNodeItem* _First, GeoCore.UGDBRTreeNodeItem* _Last, GeoCore.UGDBRTreeNodeItem* _Dest, CppStandardLib.TreeNodeBuffer* _Al)
@@ -532,8 +513,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag MaybeItemIteratorTag(GeoCore.UGMaybeItem* _First, GeoCore.UGMaybeItem* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGMaybeItem* CopyMaybeItemRange(GeoCore.UGMaybeItem* _First, GeoCore.UGMaybeItem* _Last, GeoCore.UGMaybeItem* _Dest, CppStandardLib.MaybeBuffer* _Al)
@@ -559,8 +539,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag DatasetVectorIteratorTag(GeoCore.UGDatasetVector** _First, GeoCore.UGDatasetVector** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGDataSource** CopyDataSourceRange(CppStandardLib.NodeTeak _First, CppStandardLib.NodeTeak _Last, GeoCore.UGDataSource** _Dest, CppStandardLib.DataSourceBuffer* _Al)
@@ -580,8 +559,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag DataSourceIteratorTag(GeoCore.UGDataSource** _First, GeoCore.UGDataSource** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGRecordset** CopyRecordsetRange(CppStandardLib.TagTeak _First, CppStandardLib.TagTeak _Last, GeoCore.UGRecordset** _Dest, CppStandardLib.RecordsetBuffer* _Al)
@@ -601,8 +579,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag RecordsetIteratorTag(GeoCore.UGRecordset** _First, GeoCore.UGRecordset** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.ValidDataHistory* CopyValidDataHistoryRange(CppStandardLib.LaneWillow _First, CppStandardLib.LaneWillow _Last, GeoCore.ValidDataHistory* _Dest, CppStandardLib.HistoryBuffer* _Al)
@@ -622,8 +599,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag ValidDataHistoryIteratorTag(GeoCore.ValidDataHistory* _First, GeoCore.ValidDataHistory* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.ValidDataHistory* CopyValidDataHistoryRange(GeoCore.ValidDataHistory* _First, GeoCore.ValidDataHistory* _Last, GeoCore.ValidDataHistory* _Dest, CppStandardLib.HistoryBuffer* _Al)
@@ -649,8 +625,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag PaletteEntryIteratorTag(GeoCore.UGPalette.UGPaletteEntry* _First, GeoCore.UGPalette.UGPaletteEntry* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGPalette.UGPaletteEntry* CopyPaletteEntryRange(GeoCore.UGPalette.UGPaletteEntry* _First, GeoCore.UGPalette.UGPaletteEntry* _Last, GeoCore.UGPalette.UGPaletteEntry* _Dest, CppStandardLib.PaletteEntryBuffer* _Al)
@@ -676,8 +651,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag RasterBlockIteratorTag(NativeInterop.OgdcRasterBlock** _First, NativeInterop.OgdcRasterBlock** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGImgBlocksManager* CopyImgBlocksManagerRange(CppStandardLib.SlotQuince _First, CppStandardLib.SlotQuince _Last, GeoCore.UGImgBlocksManager* _Dest, CppStandardLib.ImgBlocksBuffer* _Al)
@@ -698,8 +672,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag ImgBlocksManagerIteratorTag(GeoCore.UGImgBlocksManager* _First, GeoCore.UGImgBlocksManager* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGImgBlocksManager* CopyImgBlocksManagerRange(GeoCore.UGImgBlocksManager* _First, GeoCore.UGImgBlocksManager* _Last, GeoCore.UGImgBlocksManager* _Dest, CppStandardLib.ImgBlocksBuffer* _Al)
@@ -725,8 +698,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag OpenedImagePluginIteratorTag(GeoCore.UGOpenedImagePlugin** _First, GeoCore.UGOpenedImagePlugin** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.RasterCollectionErrorInfo* CopyRasterCollectionErrorInfoRange(CppStandardLib.NodeHazel _First, CppStandardLib.NodeHazel _Last, GeoCore.RasterCollectionErrorInfo* _Dest, CppStandardLib.RasterCollectionErrorBuffer* _Al)
@@ -746,8 +718,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag RasterCollectionErrorInfoIteratorTag(GeoCore.RasterCollectionErrorInfo* _First, GeoCore.RasterCollectionErrorInfo* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.RasterCollectionErrorInfo* CopyRasterCollectionErrorInfoRange(GeoCore.RasterCollectionErrorInfo* _First, GeoCore.RasterCollectionErrorInfo* _Last, GeoCore.RasterCollectionErrorInfo* _Dest, CppStandardLib.RasterCollectionErrorBuffer* _Al)
@@ -777,8 +748,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag TopoDtPrecisionIteratorTag(GeoCore.UGTopoDTPricision* _First, GeoCore.UGTopoDTPricision* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGTopoDTPricision* CopyTopoDtPrecisionRange(GeoCore.UGTopoDTPricision* _First, GeoCore.UGTopoDTPricision* _Last, GeoCore.UGTopoDTPricision* _Dest, CppStandardLib.TopoDTPricisionBuffer* _Al)
@@ -804,8 +774,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag TopoRuleIteratorTag(GeoCore.UGTopoRule* _First, GeoCore.UGTopoRule* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGTopoRule* CopyTopoRuleRange(GeoCore.UGTopoRule* _First, GeoCore.UGTopoRule* _Last, GeoCore.UGTopoRule* _Dest, CppStandardLib.TopoRuleBuffer* _Al)
@@ -831,8 +800,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag OgdcDatasetVectorIteratorTag(NativeInterop.OgdcDatasetVector** _First, NativeInterop.OgdcDatasetVector** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGRelRule* CopyRelRuleRange(CppStandardLib.TagWillow _First, CppStandardLib.TagWillow _Last, GeoCore.UGRelRule* _Dest, CppStandardLib.RelRuleBuffer* _Al)
@@ -852,8 +820,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag RelRuleIteratorTag(GeoCore.UGRelRule* _First, GeoCore.UGRelRule* _Last)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag result = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe GeoCore.UGRelRule* CopyRelRuleRange(GeoCore.UGRelRule* _First, GeoCore.UGRelRule* _Last, GeoCore.UGRelRule* _Dest, CppStandardLib.RelRuleBuffer* _Al)
@@ -879,7 +846,6 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag DdrMasterBaseIteratorTag(GeoCore.UGDDRMasterBase** _First, GeoCore.UGDDRMasterBase** _Last)
 	{
-		CppStandardLib._Scalar_ptr_iterator_tag result = default(CppStandardLib._Scalar_ptr_iterator_tag);
-		return result;
+		return default(CppStandardLib._Scalar_ptr_iterator_tag);
 	}
 }

@@ -854,8 +854,7 @@ internal partial class Module1
     /// Only the tag type matters. The pointer arguments are never read.
     /// </summary>
     internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag ScheElementIteratorTag(GeoCore.UGSchematicBase.ScheElement* __unnamed000, GeoCore.UGSchematicBase.ScheElement* __unnamed001) {
-        CppStandardLib._Nonscalar_ptr_iterator_tag retval = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-        return retval;
+        return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe GeoCore.UGSchematicBase.ScheElement* CopyScheElementRange(GeoCore.UGSchematicBase.ScheElement* _First, GeoCore.UGSchematicBase.ScheElement* _Last, GeoCore.UGSchematicBase.ScheElement* _Dest, CppStandardLib.ScheElementAllocator2* _Al) {
@@ -876,8 +875,7 @@ internal partial class Module1
     }
 
     internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag EdgeIdIteratorTag(GeoCore.UGSchematicBase.UGNetEdgeID* __unnamed000, GeoCore.UGSchematicBase.UGNetEdgeID* __unnamed001) {
-        CppStandardLib._Nonscalar_ptr_iterator_tag retval = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-        return retval;
+        return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe GeoCore.UGSchematicBase.UGNetEdgeID* CopyEdgeIdRange(GeoCore.UGSchematicBase.UGNetEdgeID* _First, GeoCore.UGSchematicBase.UGNetEdgeID* _Last, GeoCore.UGSchematicBase.UGNetEdgeID* _Dest, CppStandardLib.EdgeIdTraits* _Al) {
@@ -898,8 +896,7 @@ internal partial class Module1
     }
 
     internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag EdgeIteratorTag(GeoCore.UGSchematicBase.UGNetEdge* __unnamed000, GeoCore.UGSchematicBase.UGNetEdge* __unnamed001) {
-        CppStandardLib._Nonscalar_ptr_iterator_tag retval = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-        return retval;
+        return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe GeoCore.UGSchematicBase.UGNetEdge* CopyEdgeRange(GeoCore.UGSchematicBase.UGNetEdge* _First, GeoCore.UGSchematicBase.UGNetEdge* _Last, GeoCore.UGSchematicBase.UGNetEdge* _Dest, CppStandardLib.EdgeTraits* _Al) {
@@ -920,8 +917,7 @@ internal partial class Module1
     }
 
     internal static unsafe CppStandardLib._Nonscalar_ptr_iterator_tag NodeIteratorTag(GeoCore.UGSchematicBase.UGNetNode* __unnamed000, GeoCore.UGSchematicBase.UGNetNode* __unnamed001) {
-        CppStandardLib._Nonscalar_ptr_iterator_tag retval = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-        return retval;
+        return default(CppStandardLib._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe GeoCore.UGSchematicBase.UGNetNode* CopyNodeRange(GeoCore.UGSchematicBase.UGNetNode* _First, GeoCore.UGSchematicBase.UGNetNode* _Last, GeoCore.UGSchematicBase.UGNetNode* _Dest, CppStandardLib.NodeTraits* _Al) {
@@ -946,8 +942,7 @@ internal partial class Module1
     /// the non-scalar tag.
     /// </summary>
     internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag ConnectNodeScalarTag(GeoCore.UGSchematicCompactTree.UGCTConnectNode** __unnamed000, GeoCore.UGSchematicCompactTree.UGCTConnectNode** __unnamed001) {
-        CppStandardLib._Scalar_ptr_iterator_tag retval = default(CppStandardLib._Scalar_ptr_iterator_tag);
-        return retval;
+        return default(CppStandardLib._Scalar_ptr_iterator_tag);
     }
 
     /// <summary>
@@ -966,8 +961,7 @@ internal partial class Module1
     }
 
     internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag PolylineScalarTag(GeoCore.UGSchematicCompactTree._Polyline** __unnamed000, GeoCore.UGSchematicCompactTree._Polyline** __unnamed001) {
-        CppStandardLib._Scalar_ptr_iterator_tag retval = default(CppStandardLib._Scalar_ptr_iterator_tag);
-        return retval;
+        return default(CppStandardLib._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe GeoCore.UGSchematicCompactTree._Polygon** CopyPolygons(CppStandardLib.LaneDogwood _First, CppStandardLib.LaneDogwood _Last, GeoCore.UGSchematicCompactTree._Polygon** _Dest, CppStandardLib.PolygonAllocator* _Al) {
@@ -982,8 +976,7 @@ internal partial class Module1
     }
 
     internal static unsafe CppStandardLib._Scalar_ptr_iterator_tag PolygonScalarTag(GeoCore.UGSchematicCompactTree._Polygon** __unnamed000, GeoCore.UGSchematicCompactTree._Polygon** __unnamed001) {
-        CppStandardLib._Scalar_ptr_iterator_tag retval = default(CppStandardLib._Scalar_ptr_iterator_tag);
-        return retval;
+        return default(CppStandardLib._Scalar_ptr_iterator_tag);
     }
 
     /// <summary>
