@@ -1240,8 +1240,7 @@ namespace SuperMap.Desktop
                 // The rectangle is built from the camera's longitude and latitude and the computed
                 // size in degrees. It ignores the camera heading, so a rotated view gets the same
                 // extent.
-                Rectangle2D result = new Rectangle2D(point2D, size);
-                return result;
+                return new Rectangle2D(point2D, size);
             }
         }
         #endregion

@@ -211,8 +211,7 @@ namespace SuperMap.Desktop
 		
 		public override string ToString()
 		{
-			string str = "LocalRoot:" + this.LocalRoot + "\nOnlineRoot:" + this.OnlineRoot + "\nIndexPath:" + this.IndexPath;
-			return str;
+			return "LocalRoot:" + this.LocalRoot + "\nOnlineRoot:" + this.OnlineRoot + "\nIndexPath:" + this.IndexPath;
 		}
 
 		public static HelpInfo Parse(string infoString)

@@ -1006,8 +1006,7 @@ namespace SuperMap.Desktop
             int y = markRect.Top - 5;
             int w = markRect.Width + 10;
             int h = markRect.Height + 10;
-            Rectangle rect = new Rectangle(x, y, w, h);
-            return rect;
+            return new Rectangle(x, y, w, h);
         }
 
         /// <summary>

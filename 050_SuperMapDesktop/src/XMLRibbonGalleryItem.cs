@@ -57,8 +57,7 @@ namespace SuperMap.Desktop
 
         public override XMLCommandBase Clone(XMLCommandBase parent)
         {
-            XMLRibbonGalleryItem reValue = base.Clone(parent) as XMLRibbonGalleryItem;
-            return reValue;
+            return base.Clone(parent) as XMLRibbonGalleryItem;
         }
         /// <summary>
         /// Removes this item from the parent gallery group's Items list. The return value is false

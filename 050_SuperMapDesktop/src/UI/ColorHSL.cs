@@ -237,8 +237,7 @@ namespace SuperMap.Desktop.UI
 		/// <returns></returns>
 		public string ToXML()
 		{
-			string xml = String.Empty;
-			return xml;
+			return String.Empty;
 		}
 		#endregion
 

@@ -59,8 +59,7 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         public string ToXML()
         {
-            string a=  string.Empty;
-            return a;
+            return string.Empty;
         }
 
     }
