@@ -101,14 +101,14 @@ namespace SuperMap.Data.Conversion
 			
 			// A null name list gives back null rather than an empty array, so callers must check
 			// for both.
-			List<string> strs2 = m_strVariableNames;
-			if ((null == strs2))
+			List<string> variableNames = m_strVariableNames;
+			if ((null == variableNames))
 			{
 				 return null;
 			}
 			 // ToArray hands back a new array, so callers cannot change the cached name list
 			 // through it.
-			 return strs2.ToArray();
+			 return variableNames.ToArray();
 		}
 	}
 }

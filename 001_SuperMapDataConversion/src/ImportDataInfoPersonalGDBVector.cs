@@ -90,9 +90,9 @@ namespace SuperMap.Data.Conversion
 		/// <param name="fieldinfos">待设置的属性信息数组</param>  
 		public unsafe void SetTargetFieldInfos(FieldInfo[] fieldinfos)
 		{
-			OGDC.OgdcFieldInfo* ptr9;
+			OGDC.OgdcFieldInfo* pBuffer;
 			int i;
-			OGDC.OgdcFieldInfo* ptr6;
+			OGDC.OgdcFieldInfo* pSourceField;
 			OGDC.OgdcFieldInfo* fieldInfo;
 			int Length;
 			// Rebuilding field definitions from FieldInfo handles means fieldinfos must be
@@ -114,18 +114,18 @@ namespace SuperMap.Data.Conversion
 				{
 					// Each FieldInfo must still hold a live native handle, since its contents are
 					// copied from that pointer.
-					ptr6 = ((OGDC.OgdcFieldInfo*)fieldinfos[i].ugcHandle);
+					pSourceField = ((OGDC.OgdcFieldInfo*)fieldinfos[i].ugcHandle);
 					// A scratch native field of 0x2b0 bytes is allocated per element and freed
 					// again once it has been copied into the definition.
-					ptr9 = ((OGDC.OgdcFieldInfo*)Module1.@new(0x2b0));
+					pBuffer = ((OGDC.OgdcFieldInfo*)Module1.@new(0x2b0));
 					bool constructed = false;
 					// If construction throws, constructed stays false and the raw allocation is freed
 					// here, so a failed constructor does not leak the block.
 					try
 					{
-						if (ptr9 != null)
+						if (pBuffer != null)
 						{
-							fieldInfo = Module1.djc(ptr9);
+							fieldInfo = Module1.djc(pBuffer);
 						}
 						else
 						{
@@ -137,12 +137,12 @@ namespace SuperMap.Data.Conversion
 					{
 						if (!constructed)
 						{
-							Module1.delete((void*)ptr9);
+							Module1.delete((void*)pBuffer);
 						}
 					}
 					// The source field is copied into the scratch field, which is then added to
 					// the definition; the definition is not left pointing at the caller's handle.
-					Module1.dje(fieldInfo, ptr6);
+					Module1.dje(fieldInfo, pSourceField);
 					Module1.dnz(m_pUGFeatureClassDefn, fieldInfo);
 					// The scratch field is destroyed and freed after it has been added, so the
 					// definition must hold its own copy by this point.

@@ -105,7 +105,7 @@ namespace SuperMap.Data.Conversion
 		{
 			get
 			{
-				MultiBandImportMode mode2;
+				MultiBandImportMode mode;
 				UGC.UGImportParams* ptr = m_pUGImportParams;
 				if (ptr == null)
 				{
@@ -117,18 +117,18 @@ namespace SuperMap.Data.Conversion
 				{
 					if ((0 != Module1.dqb((UGC.UGRasterImportParams*)m_pUGImportParams)))
 					{
-						mode2 = MultiBandImportMode.MultiBand;
+						mode = MultiBandImportMode.MultiBand;
 					}
 					else
 					{
-						mode2 = MultiBandImportMode.SingleBand;
+						mode = MultiBandImportMode.SingleBand;
 					}
 				}
 				else
 				{
-					mode2 = MultiBandImportMode.Composite;
+					mode = MultiBandImportMode.Composite;
 				}
-				return mode2;
+				return mode;
 			}
 			set
 			{
@@ -166,41 +166,41 @@ namespace SuperMap.Data.Conversion
 		{
 			get
 			{
-				IgnoreMode mode2;
+				IgnoreMode mode;
 				UGC.UGImportParams* ptr = m_pUGImportParams;
 				if (ptr == null)
 				{
 					throw new System.ObjectDisposedException("ImportSettingGRIB", RS.GetString(RS.HasDisposed));
 				}
-				UGC.UGRasterImportParams.IgnoreMode num = Module1.dpo((UGC.UGRasterImportParams*)ptr);
+				UGC.UGRasterImportParams.IgnoreMode nativeMode = Module1.dpo((UGC.UGRasterImportParams*)ptr);
 				// Native modes other than signal and border are reported as IgnoreNone.
-				if ((UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal != num))
+				if ((UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal != nativeMode))
 				{
-					if ((UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder == num))
+					if ((UGC.UGRasterImportParams.IgnoreMode.IgnoreBorder == nativeMode))
 					{
-						mode2 = IgnoreMode.IgnoreBorder;
+						mode = IgnoreMode.IgnoreBorder;
 					}
 					else
 					{
-						mode2 = IgnoreMode.IgnoreNone;
+						mode = IgnoreMode.IgnoreNone;
 					}
 				}
 				else
 				{
-					mode2 = IgnoreMode.IgnoreSignal;
+					mode = IgnoreMode.IgnoreSignal;
 				}
-				return mode2;
+				return mode;
 			}
 			set
 			{
 				UGC.UGRasterImportParams* ptr;
-				UGC.UGImportParams* ptr2 = m_pUGImportParams;
-				if (ptr2 == null)
+				UGC.UGImportParams* pImportParams = m_pUGImportParams;
+				if (pImportParams == null)
 				{
 					throw new System.ObjectDisposedException("ImportSettingGRIB", RS.GetString(RS.HasDisposed));
 				}
 				
-				ptr = (UGC.UGRasterImportParams*)ptr2;
+				ptr = (UGC.UGRasterImportParams*)pImportParams;
 				switch (value)
 				{
 					case IgnoreMode.IgnoreNone:

@@ -16,10 +16,10 @@ namespace SuperMap.Data.Conversion
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
 
-            IntPtr pTempImportSetting1 = (IntPtr)m_pUGImportParams;
-            IntPtr pTempImportSetting2 = (IntPtr)importSettingJPG.m_pUGImportParams;
+            IntPtr pDestination = (IntPtr)m_pUGImportParams;
+            IntPtr pSource = (IntPtr)importSettingJPG.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
-            UGCImportSettingJPGNative.UGC_CopyImportSettingJPG(pTempImportSetting1, pTempImportSetting2);
+            UGCImportSettingJPGNative.UGC_CopyImportSettingJPG(pDestination, pSource);
             // Runs after the native copy, so the shared fields are applied last.
             base.Reset(importSettingJPG);
         }

@@ -19,15 +19,15 @@ namespace SuperMap.Data.Conversion
         /// Copies the MAPGIS-specific native parameters from the given setting into this one, then
         /// lets the base class copy the shared ones.
         /// </summary>
-        internal unsafe void Reset(ImportSettingMAPGIS settingDWG)
+        internal unsafe void Reset(ImportSettingMAPGIS importSettingMAPGIS)
         {
             //重置新属性
             //Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
-            IntPtr p0 = (IntPtr)settingDWG.m_pUGImportParams;
-            IntPtr p1 = (IntPtr)m_pUGImportParams;
+            IntPtr pSource = (IntPtr)importSettingMAPGIS.m_pUGImportParams;
+            IntPtr pDestination = (IntPtr)m_pUGImportParams;
             // The destination handle comes first and the source handle second.
-            UGCImportSettingMAPGISNative.UGC_CopyImportSettingMAPGIS(p1, p0);
-            base.Reset(settingDWG);
+            UGCImportSettingMAPGISNative.UGC_CopyImportSettingMAPGIS(pDestination, pSource);
+            base.Reset(importSettingMAPGIS);
         }
 
         internal override void ClearHandle()

@@ -15,10 +15,10 @@ namespace SuperMap.Data.Conversion
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
 
-            IntPtr pTempImportSetting1 = (IntPtr)m_pUGImportParams;
-            IntPtr pTempImportSetting2 = (IntPtr)importSettingRAW.m_pUGImportParams;
+            IntPtr pDestination = (IntPtr)m_pUGImportParams;
+            IntPtr pSource = (IntPtr)importSettingRAW.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
-            UGCImportSettingRAWNative.UGC_CopyImportSettingRAW(pTempImportSetting1, pTempImportSetting2);
+            UGCImportSettingRAWNative.UGC_CopyImportSettingRAW(pDestination, pSource);
             base.Reset(importSettingRAW);
         }
 

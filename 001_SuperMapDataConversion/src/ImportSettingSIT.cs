@@ -15,10 +15,10 @@ namespace SuperMap.Data.Conversion
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
 
-            IntPtr pTempImportSetting1 = (IntPtr)m_pUGImportParams;
-            IntPtr pTempImportSetting2 = (IntPtr)importSettingSIT.m_pUGImportParams;
+            IntPtr pDestination = (IntPtr)m_pUGImportParams;
+            IntPtr pSource = (IntPtr)importSettingSIT.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
-            UGCImportSettingSITNative.UGC_CopyImportSettingSIT(pTempImportSetting1, pTempImportSetting2);
+            UGCImportSettingSITNative.UGC_CopyImportSettingSIT(pDestination, pSource);
             base.Reset(importSettingSIT);
 
         }
@@ -124,17 +124,17 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("importSettingTIF", RS.GetString(RS.HasDisposed));
                 }
                 // Both native flags are normalised to 0 or 1, so any nonzero value counts as set.
-                byte tempBool1 = (UGCImportSettingSITNative.UGC_GetUGCTifImportParams_isTifToRGB(t) == 0) ? (byte)0 : (byte)1;
-                byte tempBool2 = (UGCImportSettingSITNative.UGC_GetUGCTifImportParams_modeTifToDataset(m_pUGImportParams) == 0) ? (byte)0 : (byte)1;
+                byte isRGB = (UGCImportSettingSITNative.UGC_GetUGCTifImportParams_isTifToRGB(t) == 0) ? (byte)0 : (byte)1;
+                byte isMultiBand = (UGCImportSettingSITNative.UGC_GetUGCTifImportParams_modeTifToDataset(m_pUGImportParams) == 0) ? (byte)0 : (byte)1;
                 // The RGB flag takes precedence: when it is set the result is Composite regardless
                 // of the dataset mode.
-                if (tempBool1 != 0)
+                if (isRGB != 0)
                 {
                     return MultiBandImportMode.Composite;
                 }
                 // With the RGB flag clear, dataset mode 0 means SingleBand and any other value
                 // means MultiBand.
-                return (tempBool2 == 0) ? MultiBandImportMode.SingleBand : MultiBandImportMode.MultiBand;
+                return (isMultiBand == 0) ? MultiBandImportMode.SingleBand : MultiBandImportMode.MultiBand;
 
             }
             set

@@ -19,10 +19,10 @@ namespace SuperMap.Data.Conversion
 		/// <summary>
 		/// The SKP-specific parameters are copied first, then the base settings.
 		/// </summary>
-		internal unsafe void Reset(ImportSettingSKP settingDWG)
+		internal unsafe void Reset(ImportSettingSKP importSettingSKP)
 		{
-			Module1.dwz((UGC.UGSkpImportParams*)m_pUGImportParams, (UGC.UGSkpImportParams*)settingDWG.m_pUGImportParams);
-			base.Reset(settingDWG);
+			Module1.dwz((UGC.UGSkpImportParams*)m_pUGImportParams, (UGC.UGSkpImportParams*)importSettingSKP.m_pUGImportParams);
+			base.Reset(importSettingSKP);
 		}
 		#endregion
 		

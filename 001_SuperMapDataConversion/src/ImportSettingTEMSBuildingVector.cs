@@ -17,20 +17,20 @@ namespace SuperMap.Data.Conversion
         /// <summary>
         /// 复制ImportSettingTEMSBuildingVector中的属性
         /// </summary>
-        /// <param name="importSettingSHP">ImportSettingTEMSBuildingVector</param>
-        internal unsafe void Reset(ImportSettingTEMSBuildingVector importSettingSHP)
+        /// <param name="importSettingTEMSBuildingVector">ImportSettingTEMSBuildingVector</param>
+        internal unsafe void Reset(ImportSettingTEMSBuildingVector importSettingTEMSBuildingVector)
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
-            IntPtr p0 = (IntPtr)m_pUGImportParams;
-            IntPtr p1 = (IntPtr)importSettingSHP.m_pUGImportParams;
+            IntPtr pDestination = (IntPtr)m_pUGImportParams;
+            IntPtr pSource = (IntPtr)importSettingTEMSBuildingVector.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
-            UGCImportSettingTEMSBuildingVectorNative.UGC_CopyImportSettingTEMSBuildingVector(p0, p1);
+            UGCImportSettingTEMSBuildingVectorNative.UGC_CopyImportSettingTEMSBuildingVector(pDestination, pSource);
 
-            base.Reset(importSettingSHP);
+            base.Reset(importSettingTEMSBuildingVector);
 
             // The spatial index is managed state, so it is copied separately after the native and
             // base copies.
-            SpatialIndex = importSettingSHP.SpatialIndex;
+            SpatialIndex = importSettingTEMSBuildingVector.SpatialIndex;
         }
         internal override void ClearHandle()
         {

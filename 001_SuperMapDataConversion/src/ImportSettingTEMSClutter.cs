@@ -21,10 +21,10 @@ namespace SuperMap.Data.Conversion
         internal unsafe void Reset(ImportSettingTEMSClutter importSettingTEMSClutter)
         {
             //重置新属性，因为Reset(ImportSetting)中调用的是ImportSetting的方法，重置派生类的属性应该重写该方法，具体情况下见导出类
-            IntPtr p0 = (IntPtr)m_pUGImportParams;
-            IntPtr p1 = (IntPtr)importSettingTEMSClutter.m_pUGImportParams;
+            IntPtr pDestination = (IntPtr)m_pUGImportParams;
+            IntPtr pSource = (IntPtr)importSettingTEMSClutter.m_pUGImportParams;
             // The destination handle comes first and the source handle second.
-            UGCImportSettingTEMSClutterNative.UGC_CopyImportSettingTEMSClutter(p0, p1);
+            UGCImportSettingTEMSClutterNative.UGC_CopyImportSettingTEMSClutter(pDestination, pSource);
             base.Reset(importSettingTEMSClutter);
         }
 
