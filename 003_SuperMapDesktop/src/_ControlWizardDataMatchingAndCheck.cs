@@ -495,8 +495,8 @@ namespace SuperMap.Desktop
             {
                 foreach (FeatureType current in this.m_classTypes.Keys)
                 {
-                    TreeNode treeNode2 = treeNode.Nodes.Add(current.ToString(), this.m_classTypes[current]);
-                    treeNode2.Tag = current;
+                    TreeNode classNode = treeNode.Nodes.Add(current.ToString(), this.m_classTypes[current]);
+                    classNode.Tag = current;
                 }
             }
             catch (System.Exception ex)
@@ -744,9 +744,9 @@ namespace SuperMap.Desktop
                                 // The recordset stays open inside UnmatchedGB until
                                 // ClearUnmatchedGBList closes it.
                                 string featureName = this.m_GBDictionary[key];
-                                QueryParameter queryParameter2 = new QueryParameter();
-                                queryParameter2.AttributeFilter = MappingWizardData.DefaultGB06FieldName + "=" + text;
-                                Recordset recordset2 = dataset.Query(queryParameter2);
+                                QueryParameter codeQueryParameter = new QueryParameter();
+                                codeQueryParameter.AttributeFilter = MappingWizardData.DefaultGB06FieldName + "=" + text;
+                                Recordset codeRecordset = dataset.Query(codeQueryParameter);
                                 GridEXRow gridEXRow = this.m_gridEX.AddItem();
                                 gridEXRow.CheckState = RowCheckState.Unchecked;
                                 gridEXRow.BeginEdit();
@@ -757,9 +757,9 @@ namespace SuperMap.Desktop
                                 gridEXRow.Cells["FeatureName"].Value = featureName;
                                 gridEXRow.Cells["CurrentClass"].Value = this.m_classTypes[featureType];
                                 gridEXRow.Cells["BelongClass"].Value = this.m_classTypes[featureTypeByDB];
-                                gridEXRow.Cells["RecordCount"].Value = recordset2.RecordCount;
+                                gridEXRow.Cells["RecordCount"].Value = codeRecordset.RecordCount;
                                 gridEXRow.EndEdit();
-                                UnmatchedGB value = new UnmatchedGB(key, recordset2, featureType, featureTypeByDB);
+                                UnmatchedGB value = new UnmatchedGB(key, codeRecordset, featureType, featureTypeByDB);
                                 this.m_unmatchedGBs[gridEXRow.RowIndex] = value;
                             }
                         }

@@ -278,21 +278,21 @@ namespace SuperMap.Desktop
                 if (isValid)
                 {
                     Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.SmartMapping_AttributeApply);
-                    XmlElement parent = CommonToolkit.MappingSpecificationWrap.FeatureDictionay.DocumentElement;
-                    XmlElement parent2 = CommonToolkit.MappingSpecificationWrap.EmapDisplayStandard.DocumentElement;
+                    XmlElement featureDictionaryRoot = CommonToolkit.MappingSpecificationWrap.FeatureDictionay.DocumentElement;
+                    XmlElement displayStandardRoot = CommonToolkit.MappingSpecificationWrap.EmapDisplayStandard.DocumentElement;
                     // Nothing is written unless both the feature dictionary and the display
                     // standard have child nodes. The dialog still closes with OK in that case.
-                    if (parent.ChildNodes.Count > 0 && parent2.ChildNodes.Count > 0)
+                    if (featureDictionaryRoot.ChildNodes.Count > 0 && displayStandardRoot.ChildNodes.Count > 0)
                     {
                         Dictionary<FeatureType, XmlElement> featureCodeElements = new Dictionary<FeatureType, XmlElement>(10);
                         int k;
                         XmlElement featureCodeElement;
                         FeatureType featureType;
-                        for (k = 0; k < parent.ChildNodes.Count; k++)
+                        for (k = 0; k < featureDictionaryRoot.ChildNodes.Count; k++)
                         {
-                            if (parent.ChildNodes[k].NodeType == XmlNodeType.Element)
+                            if (featureDictionaryRoot.ChildNodes[k].NodeType == XmlNodeType.Element)
                             {
-                                featureCodeElement = parent.ChildNodes[k] as XmlElement;
+                                featureCodeElement = featureDictionaryRoot.ChildNodes[k] as XmlElement;
                                 featureType = FeatureTypeWrap.GetFeatureType(featureCodeElement.GetAttribute(MappingWizardData.AttributeClassName));
                                 // When several dictionary elements map to the same feature type,
                                 // only the first one is kept. UNDEF entries are never used as
@@ -307,15 +307,15 @@ namespace SuperMap.Desktop
                         int displayScale;
                         // Builds a map from display scale grade to its display standard element.
                         // The loop variable is the node index, not a scale value.
-                        for (displayScale = 0; displayScale < parent2.ChildNodes.Count; displayScale++)
+                        for (displayScale = 0; displayScale < displayStandardRoot.ChildNodes.Count; displayScale++)
                         {
                             // The key is the 1-based position among all child nodes, not among
                             // elements only. Any comment or text node before a scale element
                             // shifts that element's key. GetDisplayScaleGrade results are looked
                             // up by this key.
-                            if (parent2.ChildNodes[displayScale].NodeType == XmlNodeType.Element && !displayScaleElements.ContainsKey(displayScale + 1))
+                            if (displayStandardRoot.ChildNodes[displayScale].NodeType == XmlNodeType.Element && !displayScaleElements.ContainsKey(displayScale + 1))
                             {
-                                displayScaleElements.Add(displayScale + 1, parent2.ChildNodes[displayScale] as XmlElement);
+                                displayScaleElements.Add(displayScale + 1, displayStandardRoot.ChildNodes[displayScale] as XmlElement);
                             }
                         }
                         bool isCodeSpecificationValid = false;

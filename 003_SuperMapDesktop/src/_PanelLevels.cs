@@ -182,18 +182,18 @@ namespace SuperMap.Desktop
             format.LineAlignment = StringAlignment.Center;
             // NoWrap keeps each scale on one line inside its fixed 22-pixel row.
             format.FormatFlags |= StringFormatFlags.NoWrap;
-            StringFormat format1 = new StringFormat();
-            format1.Alignment = StringAlignment.Center;
-            format1.LineAlignment = StringAlignment.Center;
-            format1.FormatFlags |= StringFormatFlags.NoWrap;
-            Rectangle tr1 = new Rectangle(0, 0, BaseWidth / 6, 29);
-            graphics.DrawString(AutoMapMakingResources.String_ScaleLevel, this.Font, Brushes.Black, tr1, format1);
-            Rectangle tr2 = new Rectangle(BaseWidth / 6, 0, BaseWidth * 3 / 6, 29);
-            graphics.DrawString(AutoMapMakingResources.String_DisplayScale, this.Font, Brushes.Black, tr2, format1);
+            StringFormat centerFormat = new StringFormat();
+            centerFormat.Alignment = StringAlignment.Center;
+            centerFormat.LineAlignment = StringAlignment.Center;
+            centerFormat.FormatFlags |= StringFormatFlags.NoWrap;
+            Rectangle scaleLevelHeaderRect = new Rectangle(0, 0, BaseWidth / 6, 29);
+            graphics.DrawString(AutoMapMakingResources.String_ScaleLevel, this.Font, Brushes.Black, scaleLevelHeaderRect, centerFormat);
+            Rectangle displayScaleHeaderRect = new Rectangle(BaseWidth / 6, 0, BaseWidth * 3 / 6, 29);
+            graphics.DrawString(AutoMapMakingResources.String_DisplayScale, this.Font, Brushes.Black, displayScaleHeaderRect, centerFormat);
             // The last column takes whatever width is left, so integer-division rounding never
             // leaves a gap at the right edge.
-            Rectangle tr3 = new Rectangle(BaseWidth * 4 / 6, 0, BaseWidth - BaseWidth * 4 / 6, 29);
-            graphics.DrawString(AutoMapMakingResources.String_DataScale, this.Font, Brushes.Black, tr3, format1);
+            Rectangle dataScaleHeaderRect = new Rectangle(BaseWidth * 4 / 6, 0, BaseWidth - BaseWidth * 4 / 6, 29);
+            graphics.DrawString(AutoMapMakingResources.String_DataScale, this.Font, Brushes.Black, dataScaleHeaderRect, centerFormat);
             for (int i = 0; i < 20; i++)
             {
                 Rectangle levelRect = new Rectangle(0, 29 + i * 22, BaseWidth / 6, 22);
@@ -325,7 +325,7 @@ namespace SuperMap.Desktop
                     dataScale = AutoMapMakingResources.String_MappingDataScale_S500;
                 }
 
-                graphics.DrawString(level, this.Font, Brushes.Black, levelRect, format1);
+                graphics.DrawString(level, this.Font, Brushes.Black, levelRect, centerFormat);
                 graphics.DrawString(displayScale, this.Font, Brushes.Black, displayScaleRect, format);
                 graphics.DrawString(dataScale, this.Font, Brushes.Black, dataScaleRect, format);
             }
