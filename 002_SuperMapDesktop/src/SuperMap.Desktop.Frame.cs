@@ -221,7 +221,7 @@ namespace SuperMap.Desktop
 
         protected override void DefWndProc(ref Message m)
         {
-            bool flag = false;
+            bool handled = false;
             // 0x4a is the Win32 WM_COPYDATA message; other processes use it to send a text payload
             // to this window.
             if (m.Msg == 0x4a)
@@ -246,7 +246,7 @@ namespace SuperMap.Desktop
                         }
                         if (((datastructcopystring.lpData != null) && (datastructcopystring.lpData.Length > 0)) && datastructcopystring.lpData.StartsWith("WorkEnvironmentChanged:"))
                         {
-                            flag = true;
+                            handled = true;
                             string compareString = datastructcopystring.lpData.Replace("WorkEnvironmentChanged:", string.Empty);
                             // The reload is only flagged when the payload names the current work
                             // environment, compared without regard to case. A notice for another
@@ -265,7 +265,7 @@ namespace SuperMap.Desktop
             // A recognised work-environment notice is consumed here and never reaches the default
             // handler; every other message, including WM_COPYDATA with other text, still passes
             // through.
-            if (!flag)
+            if (!handled)
             {
                 base.DefWndProc(ref m);
             }
@@ -742,7 +742,7 @@ namespace SuperMap.Desktop
 
         public override CheckState Check()
         {
-            CheckState unchecked1 = CheckState.Unchecked;
+            CheckState checkState = CheckState.Unchecked;
             try
             {
                 if (Application.ActiveApplication.MainForm.MdiFormType == MdiFormType.Normal)
@@ -753,7 +753,7 @@ namespace SuperMap.Desktop
             catch
             {
             }
-            return unchecked1;
+            return checkState;
         }
     }
 
@@ -791,7 +791,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
                 IFormMain mainForm = Application.ActiveApplication.MainForm;
@@ -800,19 +800,19 @@ namespace SuperMap.Desktop
                     IDockBar bar = mainForm.DockBarManager[typeof(LayersControlManager)];
                     if (bar != null)
                     {
-                        flag = true;
+                        enabled = true;
                     }
                 }
             }
             catch
             {
             }
-            return flag;
+            return enabled;
         }
 
         public override CheckState Check()
         {
-            CheckState unchecked1 = CheckState.Unchecked;
+            CheckState checkState = CheckState.Unchecked;
             try
             {
                 // With no main form this returns Unchecked, the same as a hidden or missing legend
@@ -831,7 +831,7 @@ namespace SuperMap.Desktop
             catch
             {
             }
-            return unchecked1;
+            return checkState;
         }
     }
 }
