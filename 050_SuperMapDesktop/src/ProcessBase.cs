@@ -478,12 +478,12 @@ namespace SuperMap.Desktop
                             if (m_nodeType == NodeType.Common)
                             {
                                 Color color = Color.FromArgb(230, 230, 230);
-                                Brush brush2 = new SolidBrush(color);
-                                Pen pen2 = new Pen(Color.SkyBlue);
-                                g.FillPath(brush2, CreateRoundedRectanglePath(GetMarkRect(), 5));
-                                g.DrawPath(pen2, CreateRoundedRectanglePath(GetMarkRect(), 5));
-                                brush2.Dispose();
-                                pen2.Dispose();
+                                Brush markBrush = new SolidBrush(color);
+                                Pen markPen = new Pen(Color.SkyBlue);
+                                g.FillPath(markBrush, CreateRoundedRectanglePath(GetMarkRect(), 5));
+                                g.DrawPath(markPen, CreateRoundedRectanglePath(GetMarkRect(), 5));
+                                markBrush.Dispose();
+                                markPen.Dispose();
                             }
                             else if (m_nodeType == NodeType.Group)
                             {
@@ -503,13 +503,13 @@ namespace SuperMap.Desktop
                             }
 
                             Color color = Color.FromArgb(30, Color.Blue);
-                            Brush brush2 = new SolidBrush(color);
-                            Pen pen2 = new Pen(Color.SteelBlue, 1.5f);
+                            Brush markBrush = new SolidBrush(color);
+                            Pen markPen = new Pen(Color.SteelBlue, 1.5f);
 
-                            g.FillPath(brush2, CreateRoundedRectanglePath(GetMarkRect(), 5));
-                            g.DrawPath(pen2, CreateRoundedRectanglePath(GetMarkRect(), 5));
-                            brush2.Dispose();
-                            pen2.Dispose();
+                            g.FillPath(markBrush, CreateRoundedRectanglePath(GetMarkRect(), 5));
+                            g.DrawPath(markPen, CreateRoundedRectanglePath(GetMarkRect(), 5));
+                            markBrush.Dispose();
+                            markPen.Dispose();
                         }
 
                         SizeF textsize;

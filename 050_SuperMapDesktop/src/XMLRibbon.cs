@@ -424,36 +424,36 @@ namespace SuperMap.Desktop
         {
             try
             {
-                XMLRibbonTab tab1 = preItem as XMLRibbonTab;
-                XMLRibbonTab tab2 = insertItem as XMLRibbonTab;
+                XMLRibbonTab preTab = preItem as XMLRibbonTab;
+                XMLRibbonTab insertTab = insertItem as XMLRibbonTab;
 
-                if (tab2 != null)
+                if (insertTab != null)
                 {
                     int index = 0;
-                    tab2.Index = 0;
-                    if (tab1 != null)
+                    insertTab.Index = 0;
+                    if (preTab != null)
                     {
-                        if (!m_tabs.Contains(tab1))
+                        if (!m_tabs.Contains(preTab))
                         {
                             throw new Exception("Error.");
                         }
-                        index = m_tabs.IndexOf(tab1) + 1;
-                        tab2.Index = tab1.Index + 1;
+                        index = m_tabs.IndexOf(preTab) + 1;
+                        insertTab.Index = preTab.Index + 1;
                     }
-                    m_tabs.Insert(index, tab2);
+                    m_tabs.Insert(index, insertTab);
                     if (index + 1 < m_tabs.Count)
                     {
-                        if (tab2.Index >= m_tabs[index + 1].Index)
+                        if (insertTab.Index >= m_tabs[index + 1].Index)
                         {//后面的TAB必须要重新编排
                             for (int j = index + 1; j < m_tabs.Count; j++)
                             {
-                                m_tabs[j].Index = j - index + tab2.Index;
+                                m_tabs[j].Index = j - index + insertTab.Index;
                             }
                         }
                     }
                     // Unlike the drop-down version, the inserted tab is also registered under its
                     // form class.
-                    this.LoadFormClassDictionary(tab2.FormClassName, tab2);
+                    this.LoadFormClassDictionary(insertTab.FormClassName, insertTab);
                 }
             }
             catch (Exception e)

@@ -427,35 +427,35 @@ namespace SuperMap.Desktop
         {
             try
             {
-                XMLRibbonCommand tab1 = preItem as XMLRibbonCommand;
-                XMLRibbonCommand tab2 = insertItem as XMLRibbonCommand;
+                XMLRibbonCommand preCommand = preItem as XMLRibbonCommand;
+                XMLRibbonCommand insertCommand = insertItem as XMLRibbonCommand;
 
-                if (tab2 != null)
+                if (insertCommand != null)
                 {
                     int index = 0;
-                    tab2.Index = 0;
-                    if (tab1 != null)
+                    insertCommand.Index = 0;
+                    if (preCommand != null)
                     {
-                        if (!m_commands.Contains(tab1))
+                        if (!m_commands.Contains(preCommand))
                         {
                             // A preItem not in the list throws, which is logged, and nothing is
                             // inserted.
                             throw new Exception("Error.");
                         }
-                        index = m_commands.IndexOf(tab1) + 1;
-                        tab2.Index = tab1.Index + 1;
+                        index = m_commands.IndexOf(preCommand) + 1;
+                        insertCommand.Index = preCommand.Index + 1;
                     }
-                    m_commands.Insert(index, tab2);
+                    m_commands.Insert(index, insertCommand);
                     // Renumbering happens only on a clash. Example: preItem Index 2 followed by
                     // 3,4; the new item gets 3, so the followers become 4,5. Gaps are kept when
                     // there is no clash.
                     if (index + 1 < m_commands.Count)
                     {
-                        if (tab2.Index >= m_commands[index + 1].Index)
+                        if (insertCommand.Index >= m_commands[index + 1].Index)
                         {//后面的TAB必须要重新编排
                             for (int j = index + 1; j < m_commands.Count; j++)
                             {
-                                m_commands[j].Index = j - index + tab2.Index;
+                                m_commands[j].Index = j - index + insertCommand.Index;
                             }
                         }
                     }
