@@ -93,7 +93,7 @@ namespace SuperMap.Analyst.SpatialAnalyst
         private static unsafe void CheckTargetParameter(Dataset sourceDataset, ref Datasource targetDatasource, ref string targetDatasetName)
         {
             Datasource datasource;
-            string str = null;
+            string errorMessage = null;
 
             datasource = targetDatasource;
             if (datasource == null || datasource.ugcHandle == null)
@@ -128,13 +128,13 @@ namespace SuperMap.Analyst.SpatialAnalyst
             {
                 targetDatasetName = m_gridAnalystSetting.GridOutputNamePrefix + targetDatasetName;
             }
-            str = null;
+            errorMessage = null;
             // The name is checked for validity only after the prefix is added, because adding the
             // prefix can make a valid name invalid.
-            bool flag = Toolkit.IsValidDatasetName(targetDatasetName, ref str);
-            if (!flag)
+            bool isValid = Toolkit.IsValidDatasetName(targetDatasetName, ref errorMessage);
+            if (!isValid)
             {
-                throw new ArgumentException(str, "targetDatasetName");
+                throw new ArgumentException(errorMessage, "targetDatasetName");
             }
             if (targetDatasource.Datasets.Contains(targetDatasetName))
             {

@@ -420,15 +420,15 @@ namespace SuperMap.Analyst.SpatialAnalyst
 			// If the Power setter throws, for example when power <= 0, the native options are
 			// freed before the exception leaves the constructor. The caller never receives the
 			// object, so it could not dispose it.
-			bool flag = false;
+			bool success = false;
 			try
 			{
 				this.Power = power;
-				flag = true;
+				success = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!success)
 				{
 					base.Dispose(true);
 				}
@@ -574,8 +574,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
 			stringBuilder.Append(",Power=");
 			// Power and BreakDataset both throw once the instance is disposed, so ToString fails
 			// on a disposed object.
-			int num = this.Power;
-			stringBuilder.Append(num.ToString());
+			int power = this.Power;
+			stringBuilder.Append(power.ToString());
 			stringBuilder.Append(",BreakDataset=");
 			stringBuilder.Append(this.BreakDataset);
 			stringBuilder.Append("}");

@@ -22,9 +22,9 @@ namespace SuperMap.Analyst.SpatialAnalyst
         {
             // New fields start with empty names and Sum as the mode. Both names must be set before
             // use.
-            string text = "";
-            this.m_ResField = text;
-            this.m_SrcField = text;
+            string emptyName = "";
+            this.m_ResField = emptyName;
+            this.m_SrcField = emptyName;
             this.m_Mode = StatisticsFieldType.Sum;
         }
 
