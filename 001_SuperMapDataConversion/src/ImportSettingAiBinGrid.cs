@@ -121,12 +121,11 @@ namespace SuperMap.Data.Conversion {
         public unsafe bool IsPyramidBuilt {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
                 byte isBuilt;
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 if (Module1.bwy((UGC.UGRasterImportParams*) pImportParams) == 0) {
                     isBuilt = 0;
                 } else {
@@ -136,11 +135,10 @@ namespace SuperMap.Data.Conversion {
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 byte isBuilt = value ? ((byte) 1) : ((byte) 0);
                 Module1.bwx((UGC.UGRasterImportParams*) pImportParams, isBuilt);
             }
@@ -152,11 +150,10 @@ namespace SuperMap.Data.Conversion {
         public unsafe IgnoreMode IgnoreMode {
             get {
                 IgnoreMode borderNone;
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 // Any native value other than IgnoreSignal or IgnoreBorder reads as IgnoreNone.
                 UGC.UGRasterImportParams.IgnoreMode ignoreMode = Module1.bxc((UGC.UGRasterImportParams*) pImportParams);
                 if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
@@ -170,8 +167,8 @@ namespace SuperMap.Data.Conversion {
                 return borderNone;
             }
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
@@ -199,22 +196,22 @@ namespace SuperMap.Data.Conversion {
         public unsafe bool ImportingAsGrid {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
-                return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
+                return (Module1.bxf(pImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
                 // This initial CSV value is always replaced on the next line.
                 UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;
                 ipCSV = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.CSV;
-                Module1.bxe(m_pUGImportParams, (int) ipCSV);
+                Module1.bxe(pImportParams, (int) ipCSV);
             }
         }
     }

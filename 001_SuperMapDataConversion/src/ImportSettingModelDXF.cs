@@ -116,20 +116,20 @@ namespace SuperMap.Data.Conversion {
         public unsafe bool ImportingAsCAD {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingModelDXF", RS.GetString(RS.HasDisposed));
                 }
-                return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.CAD);
+                return (Module1.bxf(pImportParams) == (int) UGC.UGImportParams.ImportMode.CAD);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingModelDXF", RS.GetString(RS.HasDisposed));
                 }
                 // The raw mode value 1 is written when value is true, and 0 when it is false.
-                Module1.bxe(m_pUGImportParams, value ? 1 : 0);
+                Module1.bxe(pImportParams, value ? 1 : 0);
             }
         }
     }

@@ -120,11 +120,10 @@ namespace SuperMap.Data.Conversion {
         /// </summary>
         public unsafe IgnoreMode IgnoreMode {
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 UGC.UGRasterImportParams.IgnoreMode ignoreMode = Module1.bxc((UGC.UGRasterImportParams*) pImportParams);
                 if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.IgnoreSignal) {
                     return IgnoreMode.IgnoreSignal;
@@ -135,8 +134,8 @@ namespace SuperMap.Data.Conversion {
                 return IgnoreMode.IgnoreNone;
             }
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
@@ -165,11 +164,10 @@ namespace SuperMap.Data.Conversion {
             get {
                 byte isComposite;
                 byte isMultiBand;
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("importSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 if (Module1.bxn((UGC.UGRasterImportParams*) pImportParams) == 0) {
                     isComposite = 0;
                 } else {
@@ -191,8 +189,8 @@ namespace SuperMap.Data.Conversion {
                 return MultiBandImportMode.SingleBand;
             }
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("importSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
@@ -226,21 +224,21 @@ namespace SuperMap.Data.Conversion {
         public unsafe bool ImportingAsGrid {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
-                return (Module1.bxf(m_pUGImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
+                return (Module1.bxf(pImportParams) == (int) UGC.UGImportParams.ImportMode.Grid);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;
                 ipCSV = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.CSV;
-                Module1.bxe(m_pUGImportParams, (int) ipCSV);
+                Module1.bxe(pImportParams, (int) ipCSV);
             }
         }
     }

@@ -80,12 +80,11 @@ namespace SuperMap.Data.Conversion {
         public unsafe bool IsImportEmptyDataset {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
                 }
                 byte isImportEmpty;
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 if (Module1.bxz(pImportParams) == 0) {
                     isImportEmpty = 0;
                 } else {
@@ -95,11 +94,10 @@ namespace SuperMap.Data.Conversion {
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingTEMSTextLabels", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 byte isImportEmpty = value ? ((byte) 1) : ((byte) 0);
                 Module1.bxy(pImportParams, isImportEmpty);
             }

@@ -125,12 +125,11 @@ namespace SuperMap.Data.Conversion {
         public unsafe bool IsPyramidBuilt {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingUSGSDEM", RS.GetString(RS.HasDisposed));
                 }
                 byte isBuilt;
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 if (Module1.bwy((UGC.UGRasterImportParams*) pImportParams) == 0) {
                     isBuilt = 0;
                 } else {
@@ -140,11 +139,10 @@ namespace SuperMap.Data.Conversion {
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingUSGSDEM", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 byte isBuilt = value ? ((byte) 1) : ((byte) 0);
                 Module1.bwx((UGC.UGRasterImportParams*) pImportParams, isBuilt);
             }
@@ -157,11 +155,10 @@ namespace SuperMap.Data.Conversion {
         /// </summary>
         public unsafe IgnoreMode IgnoreMode {
             get {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
                 UGC.UGRasterImportParams.IgnoreMode ignoreMode = Module1.bxc((UGC.UGRasterImportParams*) pImportParams);
                 // Both native modes collapse to IgnoreSignal, and any other native value reads as
                 // IgnoreNone.
@@ -171,8 +168,8 @@ namespace SuperMap.Data.Conversion {
                 return IgnoreMode.IgnoreNone;
             }
             set {
-                UGC.UGImportParams* m_pUGImportParams = this.m_pUGImportParams;
-                if (m_pUGImportParams == null) {
+                UGC.UGImportParams* pImportParams = this.m_pUGImportParams;
+                if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 UGC.UGRasterImportParams* pRasterParams = (UGC.UGRasterImportParams*) this.m_pUGImportParams;
