@@ -83,9 +83,9 @@ namespace SuperMap.Analyst.SpatialAnalyst
         /// <para>${ZH-CN_TYPE_MCECELLULARAUTOMATA_MCECELLULARAUTOMATA_constructor_New}</para>
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (bDisposing)
+            if (disposing)
             {
                 ReleaseNative();
             }

@@ -167,11 +167,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
         /// <para>${ZH-CN_TYPE_PCACELLULARAUTOMATA_PCACELLULARAUTOMATA_constructor_New}</para>
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches release native memory, so the engine is freed whether disposal is
             // explicit or comes from a finalizer.
-            if (bDisposing)
+            if (disposing)
             {
                 ReleaseNative();
             }

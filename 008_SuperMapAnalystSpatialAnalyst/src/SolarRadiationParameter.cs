@@ -98,11 +98,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
         #region 析构函数
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool fDisposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches end in the same native release. Disposing and non-disposing paths
             // differ only in the method that gets called.
-            if (fDisposing)
+            if (disposing)
             {
                 ReleaseParameter();
             }

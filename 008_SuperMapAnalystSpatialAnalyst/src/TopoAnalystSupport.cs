@@ -398,11 +398,11 @@ namespace SuperMap.Analyst.SpatialAnalyst
         /// <para>${ZH-CN_COMMON_TOPOLOGICALSCHEMA_DESCRIPTION}</para>
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Explicit disposal goes through Destroy and finalization calls ReleaseNative
             // directly. Both end in ReleaseNative.
-            if (bDisposing)
+            if (disposing)
             {
                 Destroy();
             }
