@@ -128,17 +128,17 @@ namespace SuperMap.Data.Conversion {
 				}
 
                 UGC.UGRasterImportParams.IgnoreMode ignoreMode = CUtility.getUGIgnoreMode((UGC.UGRasterImportParams*)pUGImportParams);
-				IgnoreMode ignoreMode2;
+				IgnoreMode result;
 				if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.iggNoData) {
-					ignoreMode2 = IgnoreMode.IgnoreSignal;
+					result = IgnoreMode.IgnoreSignal;
 				}
 				else if (ignoreMode == UGC.UGRasterImportParams.IgnoreMode.iggBorder) {
-					ignoreMode2 = IgnoreMode.IgnoreBorder;
+					result = IgnoreMode.IgnoreBorder;
 				}
 				else {
-					ignoreMode2 = IgnoreMode.IgnoreNone;
+					result = IgnoreMode.IgnoreNone;
 				}
-				return ignoreMode2;
+				return result;
 			}
 
             set {
