@@ -440,16 +440,16 @@ namespace SuperMap.Desktop
             {
                 this.m_classTypes = new Dictionary<FeatureType, string>();
                 XmlNode xmlNode = CommonToolkit.MappingSpecificationWrap.FeatureDictionay["CoFeatureDictionary"];
-                foreach (XmlNode xmlNode2 in xmlNode.ChildNodes)
+                foreach (XmlNode classNode in xmlNode.ChildNodes)
                 {
-                    FeatureType featureTypeByDB = this.GetFeatureTypeByDB(xmlNode2.Attributes["ClassID"].Value.Trim());
+                    FeatureType featureTypeByDB = this.GetFeatureTypeByDB(classNode.Attributes["ClassID"].Value.Trim());
                     if (featureTypeByDB == FeatureType.Undefined)
                     {
                         this.m_classTypes[featureTypeByDB] = "未识别";
                     }
                     else
                     {
-                        this.m_classTypes[featureTypeByDB] = xmlNode2.Attributes["ClassName"].Value;
+                        this.m_classTypes[featureTypeByDB] = classNode.Attributes["ClassName"].Value;
                     }
                 }
                 // Undefined is always present, so every datasource gets an unrecognised node, and
