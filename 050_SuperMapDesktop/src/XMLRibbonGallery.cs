@@ -195,8 +195,8 @@ namespace SuperMap.Desktop
             }
             // A missing or unknown position falls back to image above text, the same as the
             // field's default, so ToXML can write an empty string for that case.
-            string strValue2 = xmlNodeCommand.GetAttribute(g_AttributionImagePosition);
-            switch (strValue2)
+            string imagePosition = xmlNodeCommand.GetAttribute(g_AttributionImagePosition);
+            switch (imagePosition)
             {
                 case g_ValueTop:
                     this.ItemsTextImageRelation = TextImageRelation.ImageAboveText;

@@ -643,8 +643,8 @@ namespace SuperMap.Desktop
 				}
 				else if (commandBase is XMLStatusBar)
 				{
-					XMLStatusBar commandBase2 = commandBase as XMLStatusBar;
-					returnValue = BuildCtrlAction(caller, commandBase2.AssociatedForm);
+					XMLStatusBar statusBar = commandBase as XMLStatusBar;
+					returnValue = BuildCtrlAction(caller, statusBar.AssociatedForm);
 				}
 			}
 			catch (Exception ex)

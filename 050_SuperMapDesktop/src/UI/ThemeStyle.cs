@@ -668,14 +668,14 @@ namespace SuperMap.Desktop.UI
 
                 UIRibbonTabThemeStyle tabStyle = new UIRibbonTabThemeStyle();
                 // A flag that is missing or not true/false text stays false.
-                bool bValue = false;
-                ReadBoolean(xmlRibbonTabTheme["fontBold"], ref bValue);
-                bool bValue2 = false;
-                ReadBoolean(xmlRibbonTabTheme["fontItalic"], ref bValue2);
-                bool bValue3 = false;
-                ReadBoolean(xmlRibbonTabTheme["fontStrikeout"], ref bValue3);
-                bool bValue4 = false;
-                ReadBoolean(xmlRibbonTabTheme["fontUnderline"], ref bValue4);
+                bool fontBold = false;
+                ReadBoolean(xmlRibbonTabTheme["fontBold"], ref fontBold);
+                bool fontItalic = false;
+                ReadBoolean(xmlRibbonTabTheme["fontItalic"], ref fontItalic);
+                bool fontStrikeout = false;
+                ReadBoolean(xmlRibbonTabTheme["fontStrikeout"], ref fontStrikeout);
+                bool fontUnderline = false;
+                ReadBoolean(xmlRibbonTabTheme["fontUnderline"], ref fontUnderline);
 
                 Color foreColor = Color.Empty;
                 if (ReadColor(xmlRibbonTabTheme["foreColor"], ref foreColor))
@@ -690,10 +690,10 @@ namespace SuperMap.Desktop.UI
                 }
 
 
-                tabStyle.FontBold = bValue;
-                tabStyle.FontItalic = bValue2;
-                tabStyle.FontStrikeout = bValue3;
-                tabStyle.FontUnderline = bValue4;
+                tabStyle.FontBold = fontBold;
+                tabStyle.FontItalic = fontItalic;
+                tabStyle.FontStrikeout = fontStrikeout;
+                tabStyle.FontUnderline = fontUnderline;
                 tabStyle.ForeColor = foreColor;
 
                 RibbonStyle.RibbonTabStyle = tabStyle;
@@ -797,16 +797,16 @@ namespace SuperMap.Desktop.UI
                     return false;
                 }
 
-                Color color = Color.Blue;
-                if (ReadColor(xmlInnerArea["backColor"], ref color))
+                Color backColor = Color.Blue;
+                if (ReadColor(xmlInnerArea["backColor"], ref backColor))
                 {
-                    PanelStyle.InnerAreaStyle.BackColor = color;
+                    PanelStyle.InnerAreaStyle.BackColor = backColor;
                 }
 
-                Color color1 = Color.Blue;
-                if (ReadColor(xmlInnerArea["foreColor"], ref color1))
+                Color foreColor = Color.Blue;
+                if (ReadColor(xmlInnerArea["foreColor"], ref foreColor))
                 {
-                    PanelStyle.InnerAreaStyle.ForeColor = color1;
+                    PanelStyle.InnerAreaStyle.ForeColor = foreColor;
                 }
 
                 // value is reused for the later enum reads. ReadInt32 assigns it only on success,
@@ -829,10 +829,10 @@ namespace SuperMap.Desktop.UI
                     PanelStyle.InnerAreaStyle.Font = font;
                 }
 
-                Color color2 = Color.Blue;
-                if (ReadColor(xmlInnerArea["backColorGradient"], ref color2))
+                Color backColorGradient = Color.Blue;
+                if (ReadColor(xmlInnerArea["backColorGradient"], ref backColorGradient))
                 {
-                    PanelStyle.InnerAreaStyle.BackColorGradient = color2;
+                    PanelStyle.InnerAreaStyle.BackColorGradient = backColorGradient;
                 }
 
                 if (ReadInt32(xmlInnerArea["backgroundGradientMode"], ref value))

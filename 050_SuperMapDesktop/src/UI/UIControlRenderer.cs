@@ -713,13 +713,13 @@ namespace SuperMap.Desktop.UI
 
                     SendMessage(new HandleRef(control, control.Handle), 0x317, hDC, new IntPtr(30));
 
-                    using (Graphics graphics2 = Graphics.FromImage(bitmap))
+                    using (Graphics targetGraphics = Graphics.FromImage(bitmap))
                     {
-                        IntPtr dc2 = graphics2.GetHdc();
-                        BitBlt(new HandleRef(graphics2, dc2), targetBounds.X, targetBounds.Y, width, height, new HandleRef(graphics, hDC), 0, 0, 0xcc0020);
+                        IntPtr targetDC = targetGraphics.GetHdc();
+                        BitBlt(new HandleRef(targetGraphics, targetDC), targetBounds.X, targetBounds.Y, width, height, new HandleRef(graphics, hDC), 0, 0, 0xcc0020);
                         // Each HDC is released before its Graphics is disposed at the end of its
                         // using block.
-                        graphics2.ReleaseHdcInternal(dc2);
+                        targetGraphics.ReleaseHdcInternal(targetDC);
                     }
 
                     graphics.ReleaseHdcInternal(hDC);
