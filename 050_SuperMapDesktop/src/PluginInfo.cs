@@ -598,10 +598,10 @@ namespace SuperMap.Desktop
                 if (nameSpaceURL != string.Empty)
                 {
                     int index = preString.IndexOf(PluginInfo.NAMESPACEKEY);
-                    string tempStr1 = preString.Substring(0, index);
+                    string head = preString.Substring(0, index);
                     index = preString.IndexOf(nameSpaceURL) + nameSpaceURL.Length + 1;
-                    string tempStr2 = preString.Substring(index);
-                    retString = tempStr1 + tempStr2;
+                    string tail = preString.Substring(index);
+                    retString = head + tail;
                 }
             }
             catch (System.Exception ex)

@@ -616,8 +616,8 @@ namespace SuperMap.Desktop
                                 {
                                     if (m_thumbnailRect.Contains(mouseLocation))
                                     {
-                                        Pen pen3 = new Pen(Color.Red);
-                                        g.DrawPath(pen3, CreateRoundedRectanglePath(m_thumbnailRect, 2));
+                                        Pen thumbnailPen = new Pen(Color.Red);
+                                        g.DrawPath(thumbnailPen, CreateRoundedRectanglePath(m_thumbnailRect, 2));
                                         pro.IsActive = true;
                                         m_thumbnailText = pro.NodeText;
                                     }
@@ -697,12 +697,12 @@ namespace SuperMap.Desktop
                             Brush maskBrush = new SolidBrush(Color.FromArgb(150, Color.Gray));
                             g.FillPath(maskBrush, CreateRoundedRectanglePath(NodeRect, 5));
 
-                            Brush b1 = new SolidBrush(Color.White);
+                            Brush readyTextBrush = new SolidBrush(Color.White);
                             string processText = CoreResources.String_Ready;
                             Point processValuePoint = new Point(m_location.X + 2, m_location.Y + 12);
-                            g.DrawString(processText, m_nodeFont, b1, processValuePoint);
+                            g.DrawString(processText, m_nodeFont, readyTextBrush, processValuePoint);
                             maskBrush.Dispose();
-                            b1.Dispose();
+                            readyTextBrush.Dispose();
                         }
 
                         //对节点的加工状态进行绘制
@@ -789,10 +789,10 @@ namespace SuperMap.Desktop
                 textsize = g.MeasureString(m_thumbnailText, m_nodeFont);
                 PointF textPoint;
                 textPoint = new PointF();
-                Brush brush1 = new SolidBrush(Color.FromArgb(180, Color.White));
+                Brush tipBrush = new SolidBrush(Color.FromArgb(180, Color.White));
                 Rectangle textRec = new Rectangle(mouseLocation.X + 8, mouseLocation.Y + 18, (int)textsize.Width + 4, (int)textsize.Height + 4);
                 textPoint = new PointF(textRec.X + 3, textRec.Y + 3);
-                g.FillPath(brush1, CreateRoundedRectanglePath(textRec, 2));
+                g.FillPath(tipBrush, CreateRoundedRectanglePath(textRec, 2));
                 g.DrawPath(new Pen(Color.LightGray), CreateRoundedRectanglePath(textRec, 2));
                 g.DrawString(m_thumbnailText, m_nodeFont, new SolidBrush(Color.Black), textPoint);
             }

@@ -634,8 +634,8 @@ namespace SuperMap.Desktop
 				XMLCommandBase commandBase = this.FindBaseContainer();
 				if (commandBase is XMLRibbonTab)
 				{
-					XMLRibbonTab commandBase1 = commandBase as XMLRibbonTab;
-					returnValue = BuildCtrlAction(caller, commandBase1.AssociatedForm);
+					XMLRibbonTab tab = commandBase as XMLRibbonTab;
+					returnValue = BuildCtrlAction(caller, tab.AssociatedForm);
 				}
 				else if (commandBase is XMLStartMenu)
 				{
