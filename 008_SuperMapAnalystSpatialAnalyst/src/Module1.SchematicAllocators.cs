@@ -13,7 +13,7 @@ internal partial class Module1
     /// example, 2305843009213693951 * 8 = 18446744073709551608, which still fits.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicCompactTree._Polyline** AllocatePolylinePointers(CppStandardLib.PolylineAllocator* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             // The check must come before the multiply. A larger count would wrap the byte size and
             // give a buffer too small for _Count entries.
@@ -24,16 +24,16 @@ internal partial class Module1
                 return null;
             }
             // Asks for exactly _Count * 8 bytes. For example, 10 pointers take 80 bytes.
-            v = @new(_Count * 8);
+            buffer = @new(_Count * 8);
             // A failed allocation also goes to avsc and gives null, the same result as an
             // oversized count.
-            if (v == null) {
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
         // Still null when _Count was zero, so an empty request never reaches @new.
-        return (GeoCore.UGSchematicCompactTree._Polyline**)v;
+        return (GeoCore.UGSchematicCompactTree._Polyline**)buffer;
     }
 
     internal static unsafe CppStandardLib.PolylineAllocatorBase* ForwardPolylineVector(CppStandardLib.PolylineAllocatorBase* thisptr, CppStandardLib.PolylineAllocatorBase* _Al) {
@@ -68,19 +68,19 @@ internal partial class Module1
     /// null for zero, for an oversized count or when allocation fails.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicCompactTree._Polygon** AllocatePolygonPointers(CppStandardLib.PolygonAllocator* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicCompactTree._Polygon**)v;
+        return (GeoCore.UGSchematicCompactTree._Polygon**)buffer;
     }
 
     internal static unsafe CppStandardLib.PolygonVectorBase* ForwardPolygonVector(CppStandardLib.PolygonVectorBase* thisptr, CppStandardLib.PolygonVectorBase* _Al) {
@@ -150,19 +150,19 @@ internal partial class Module1
     /// byte size cannot overflow.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.ScheElement* AllocateScheElements(CppStandardLib.ScheElementAllocator* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.ScheElement*)v;
+        return (GeoCore.UGSchematicBase.ScheElement*)buffer;
     }
 
     internal static unsafe ulong ScheElementMaxSize(CppStandardLib.ScheElementAllocator2* thisptr) {
@@ -187,7 +187,7 @@ internal partial class Module1
     /// and 1537228672809129301 * 12 = 18446744073709551612 fits in 64 bits.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.UGNetEdgeID* AllocateEdgeIds(CppStandardLib.EdgeIdAllocator* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (1537228672809129301u < _Count) {
                 avsc();
@@ -195,13 +195,13 @@ internal partial class Module1
             }
             // Must match the limit above. Raising the limit without changing the 12 here would let
             // the size wrap.
-            v = @new(_Count * 12);
-            if (v == null) {
+            buffer = @new(_Count * 12);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.UGNetEdgeID*)v;
+        return (GeoCore.UGSchematicBase.UGNetEdgeID*)buffer;
     }
 
     /// <summary>
@@ -229,19 +229,19 @@ internal partial class Module1
     /// 768614336404564650 * 24 = 18446744073709551600.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.UGNetEdge* AllocateEdges(CppStandardLib.EdgeAllocator* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (768614336404564650u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 24);
-            if (v == null) {
+            buffer = @new(_Count * 24);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.UGNetEdge*)v;
+        return (GeoCore.UGSchematicBase.UGNetEdge*)buffer;
     }
 
     /// <summary>
@@ -269,19 +269,19 @@ internal partial class Module1
     /// 1152921504606846975 * 16 = 18446744073709551600.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.UGNetNode* AllocateNodes(CppStandardLib.NodeAllocator2* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (1152921504606846975u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 16);
-            if (v == null) {
+            buffer = @new(_Count * 16);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.UGNetNode*)v;
+        return (GeoCore.UGSchematicBase.UGNetNode*)buffer;
     }
 
     /// <summary>
@@ -350,19 +350,19 @@ internal partial class Module1
     /// Connect-node entries are pointers, 8 bytes each, so the limit is again (2^64 - 1) / 8.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicCompactTree.UGCTConnectNode** AllocateConnectNodes(CppStandardLib.ConnectNodeAllocator* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicCompactTree.UGCTConnectNode**)v;
+        return (GeoCore.UGSchematicCompactTree.UGCTConnectNode**)buffer;
     }
 
     internal static unsafe ulong ConnectNodeMaxSize(CppStandardLib.ConnectNodeTraits* thisptr) {
@@ -383,19 +383,19 @@ internal partial class Module1
     }
 
     internal static unsafe GeoCore.UGSchematicCompactTree._Polyline** AllocatePolylines(CppStandardLib.PolylineAllocatorBase* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicCompactTree._Polyline**)v;
+        return (GeoCore.UGSchematicCompactTree._Polyline**)buffer;
     }
 
     internal static unsafe ulong PolylinePointerMaxSize(CppStandardLib.PolylineAllocator* thisptr) {
@@ -416,19 +416,19 @@ internal partial class Module1
     }
 
     internal static unsafe GeoCore.UGSchematicCompactTree._Polygon** AllocatePolygons(CppStandardLib.PolygonVectorBase* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicCompactTree._Polygon**)v;
+        return (GeoCore.UGSchematicCompactTree._Polygon**)buffer;
     }
 
     internal static unsafe ulong PolygonMaxSize(CppStandardLib.PolygonAllocator* thisptr) {
@@ -545,38 +545,38 @@ internal partial class Module1
     /// and 384307168202282325 * 48 = 18446744073709551600.
     /// </summary>
     internal static unsafe CppStandardLib.HeadNodeLink* AllocatePointerNodes(CppStandardLib.HeadNodeAllocatorBase* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (384307168202282325u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 48);
-            if (v == null) {
+            buffer = @new(_Count * 48);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (CppStandardLib.HeadNodeLink*)v;
+        return (CppStandardLib.HeadNodeLink*)buffer;
     }
 
     /// <summary>
     /// Same sizing and failure rules as AllocatePointerNodes. Only the allocator type differs.
     /// </summary>
     internal static unsafe CppStandardLib.HeadNodeLink* AllocatePointerNodeSpace(CppStandardLib.HeadNodeAllocatorRebind* thisptr, ulong _Count) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (384307168202282325u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 48);
-            if (v == null) {
+            buffer = @new(_Count * 48);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (CppStandardLib.HeadNodeLink*)v;
+        return (CppStandardLib.HeadNodeLink*)buffer;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -663,76 +663,76 @@ internal partial class Module1
     /// element type and is never read.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.ScheElement* AllocateScheElementArray(ulong _Count, GeoCore.UGSchematicBase.ScheElement* __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.ScheElement*)v;
+        return (GeoCore.UGSchematicBase.ScheElement*)buffer;
     }
 
     /// <summary>
     /// Uses the same 12-byte sizing and limit as AllocateEdgeIds.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.UGNetEdgeID* AllocateEdgeIdArray(ulong _Count, GeoCore.UGSchematicBase.UGNetEdgeID* __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (1537228672809129301u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 12);
-            if (v == null) {
+            buffer = @new(_Count * 12);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.UGNetEdgeID*)v;
+        return (GeoCore.UGSchematicBase.UGNetEdgeID*)buffer;
     }
 
     /// <summary>
     /// Uses the same 24-byte sizing and limit as AllocateEdges.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.UGNetEdge* AllocateEdgeArray(ulong _Count, GeoCore.UGSchematicBase.UGNetEdge* __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (768614336404564650u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 24);
-            if (v == null) {
+            buffer = @new(_Count * 24);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.UGNetEdge*)v;
+        return (GeoCore.UGSchematicBase.UGNetEdge*)buffer;
     }
 
     /// <summary>
     /// Uses the same 16-byte sizing and limit as AllocateNodes.
     /// </summary>
     internal static unsafe GeoCore.UGSchematicBase.UGNetNode* AllocateNodeArray(ulong _Count, GeoCore.UGSchematicBase.UGNetNode* __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (1152921504606846975u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 16);
-            if (v == null) {
+            buffer = @new(_Count * 16);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicBase.UGNetNode*)v;
+        return (GeoCore.UGSchematicBase.UGNetNode*)buffer;
     }
 
     internal static unsafe CppStandardLib.PointerHolder* PointerHolderIdentity(CppStandardLib.PointerHolder* _Val) {
@@ -743,77 +743,77 @@ internal partial class Module1
     }
 
     internal static unsafe GeoCore.UGSchematicCompactTree.UGCTConnectNode** AllocateConnectNodeArray(ulong _Count, GeoCore.UGSchematicCompactTree.UGCTConnectNode** __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicCompactTree.UGCTConnectNode**)v;
+        return (GeoCore.UGSchematicCompactTree.UGCTConnectNode**)buffer;
     }
 
     internal static unsafe GeoCore.UGSchematicCompactTree._Polyline** AllocatePolylineArray(ulong _Count, GeoCore.UGSchematicCompactTree._Polyline** __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicCompactTree._Polyline**)v;
+        return (GeoCore.UGSchematicCompactTree._Polyline**)buffer;
     }
 
     internal static unsafe GeoCore.UGSchematicCompactTree._Polygon** AllocatePolygonArray(ulong _Count, GeoCore.UGSchematicCompactTree._Polygon** __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (2305843009213693951u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 8);
-            if (v == null) {
+            buffer = @new(_Count * 8);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (GeoCore.UGSchematicCompactTree._Polygon**)v;
+        return (GeoCore.UGSchematicCompactTree._Polygon**)buffer;
     }
 
     /// <summary>
     /// Copies *_V0 into the slot at _Ptr. A null _Ptr returns at once without writing.
     /// </summary>
     internal static unsafe void ConstructPointerNode(CppStandardLib.HeadNodeAllocatorBase* __unnamed000, CppStandardLib.HeadNodeLink** _Ptr, CppStandardLib.HeadNodeLink** _V0) {
-        CppStandardLib.HeadNodeLink** v;
-        bool v0;
-        v = _Ptr;
-        // v0 records whether construction finished. The finally block uses it to release _Ptr only
+        CppStandardLib.HeadNodeLink** slot;
+        bool constructed;
+        slot = _Ptr;
+        // constructed records whether construction finished. The finally block uses it to release _Ptr only
         // when the copy did not complete.
-        v0 = false;
+        constructed = false;
         try {
             if (_Ptr == null) {
                 // Marked finished before returning, so the finally block never passes a null slot
                 // to delete.
-                v0 = true;
+                constructed = true;
                 return;
             }
             *_Ptr = *_V0;
-            // Set only after the copy succeeds. If reading *_V0 throws, v0 stays false and the
+            // Set only after the copy succeeds. If reading *_V0 throws, constructed stays false and the
             // slot is released.
-            v0 = true;
+            constructed = true;
         }
         finally {
-            if (!v0) delete((void*)v, (void*)_Ptr);
+            if (!constructed) delete((void*)slot, (void*)_Ptr);
         }
     }
 
@@ -821,19 +821,19 @@ internal partial class Module1
     /// Uses the same 48-byte sizing and limit as AllocatePointerNodes.
     /// </summary>
     internal static unsafe CppStandardLib.HeadNodeLink* AllocatePointerNodeArray(ulong _Count, CppStandardLib.HeadNodeLink* __unnamed001) {
-        void* v = null;
+        void* buffer = null;
         if (_Count != 0) {
             if (384307168202282325u < _Count) {
                 avsc();
                 return null;
             }
-            v = @new(_Count * 48);
-            if (v == null) {
+            buffer = @new(_Count * 48);
+            if (buffer == null) {
                 avsc();
                 return null;
             }
         }
-        return (CppStandardLib.HeadNodeLink*)v;
+        return (CppStandardLib.HeadNodeLink*)buffer;
     }
 
     /// <summary>
