@@ -13,7 +13,7 @@ internal partial class Module1
 	/// Frees the whole block in one call, whatever _Count is. _Ptr must be the start address that
 	/// Allocate returned for this node type, not an interior element.
 	/// </summary>
-	internal unsafe static void Deallocate(ProxyArgL* e, TagNode* _Ptr, ulong _Count)
+	internal unsafe static void Deallocate(ProxyArgL* self, TagNode* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
@@ -22,103 +22,103 @@ internal partial class Module1
 	/// TraitsMaxSize and MaxSize return the same constant for each allocator type that has both.
 	/// Change them as a pair.
 	/// </summary>
-	internal unsafe static ulong TraitsMaxSize(RasterCollectionErrorAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(RasterCollectionErrorAllocator* self)
 	{
 		return 96076792050570581uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(SixteenByteAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(SixteenByteAllocator* self)
 	{
 		return 1152921504606846975uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(ThirtyTwoByteAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(ThirtyTwoByteAllocator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(OgdcVectorDatasetHandleAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(OgdcVectorDatasetHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(RelRuleAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(RelRuleAllocator* self)
 	{
 		return 512409557603043100uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(DdrMasterHandleAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(DdrMasterHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(RasterDatasetHandleAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(RasterDatasetHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static void Deallocate(ListIterator* e, ListNode2* _Ptr, ulong _Count)
+	internal unsafe static void Deallocate(ListIterator* self, ListNode2* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static ulong TraitsMaxSize(ViewIterator* e)
+	internal unsafe static ulong TraitsMaxSize(ViewIterator* self)
 	{
 		return 36600682685931650uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(SectionTypeAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(SectionTypeAllocator* self)
 	{
 		return 4611686018427387903uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(GeoRegionAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(GeoRegionAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(ErrorIterator* e)
+	internal unsafe static ulong TraitsMaxSize(ErrorIterator* self)
 	{
 		return 768614336404564650uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(AttriIterator* e)
+	internal unsafe static ulong TraitsMaxSize(AttriIterator* self)
 	{
 		return 768614336404564650uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(AttriExIterator* e)
+	internal unsafe static ulong TraitsMaxSize(AttriExIterator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(MatrixIterator* e)
+	internal unsafe static ulong TraitsMaxSize(MatrixIterator* self)
 	{
 		return 768614336404564650uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(FeatureIterator* e)
+	internal unsafe static ulong TraitsMaxSize(FeatureIterator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(FieldIterator* e)
+	internal unsafe static ulong TraitsMaxSize(FieldIterator* self)
 	{
 		return 576460752303423487uL;
 	}
 
 	/// <summary>
-	/// Moves the pointer stored in the first 8 bytes of e by _Off elements of 4 bytes. A negative
+	/// Moves the pointer stored in the first 8 bytes of self by _Off elements of 4 bytes. A negative
 	/// _Off moves backward, and no range is checked. For example, _Off = 3 adds 12 bytes. Returning
-	/// e allows chained calls.
+	/// self allows chained calls.
 	/// </summary>
-	internal unsafe static BinElm* Advance(BinElm* e, long _Off)
+	internal unsafe static BinElm* Advance(BinElm* self, long _Off)
 	{
-		*(long*)e += _Off * 4;
-		return e;
+		*(long*)self += _Off * 4;
+		return self;
 	}
 
-	internal unsafe static void CheckCompatible(BinElm* e, BinElm* _Right)
+	internal unsafe static void CheckCompatible(BinElm* self, BinElm* _Right)
 	{
 	}
 
@@ -126,34 +126,34 @@ internal partial class Module1
 	/// Same as the 4-byte Advance with an 8-byte stride. _Off = -2 subtracts 16 bytes from the
 	/// stored pointer.
 	/// </summary>
-	internal unsafe static TagGorse* Advance(TagGorse* e, long _Off)
+	internal unsafe static TagGorse* Advance(TagGorse* self, long _Off)
 	{
-		*(long*)e += _Off * 8;
-		return e;
+		*(long*)self += _Off * 8;
+		return self;
 	}
 
-	internal unsafe static void CheckCompatible(TagGorse* e, TagGorse* _Right)
+	internal unsafe static void CheckCompatible(TagGorse* self, TagGorse* _Right)
 	{
 	}
 
 	/// <summary>
-	/// The allocator Construct overloads write nothing into e. Choosing the source allocator for a
+	/// The allocator Construct overloads write nothing into self. Choosing the source allocator for a
 	/// copy therefore amounts to returning _Right.
 	/// </summary>
-	internal unsafe static PointAllocator* SelectOnCopy(PointAllocator* e, PointAllocator* _Right)
+	internal unsafe static PointAllocator* SelectOnCopy(PointAllocator* self, PointAllocator* _Right)
 	{
 		return _Right;
 	}
 
-	internal unsafe static PointAllocator* Construct(PointAllocator* e)
+	internal unsafe static PointAllocator* Construct(PointAllocator* self)
 	{
-		return e;
+		return self;
 	}
 
 	[SpecialName]
-	internal unsafe static PointAllocator* Construct(PointAllocator* e, PointAllocator* _Right)
+	internal unsafe static PointAllocator* Construct(PointAllocator* self, PointAllocator* _Right)
 	{
-		return e;
+		return self;
 	}
 
 	internal unsafe static OgdcPoint* Allocate(PointAllocator* _Al, ulong _Count)
@@ -177,7 +177,7 @@ internal partial class Module1
 		return (OgdcPoint*)ptr;
 	}
 
-	internal unsafe static ulong MaxSize(PointIterator* e)
+	internal unsafe static ulong MaxSize(PointIterator* self)
 	{
 		return 2305843009213693951uL;
 	}
@@ -186,52 +186,52 @@ internal partial class Module1
 	/// Uses an 8-byte stride. The multiplication _Off * 8 is unchecked, so a huge offset wraps
 	/// silently.
 	/// </summary>
-	internal unsafe static NodeAspen* Advance(NodeAspen* e, long _Off)
+	internal unsafe static NodeAspen* Advance(NodeAspen* self, long _Off)
 	{
-		*(long*)e += _Off * 8;
-		return e;
+		*(long*)self += _Off * 8;
+		return self;
 	}
 
-	internal unsafe static void CheckCompatible(NodeAspen* e, NodeAspen* _Right)
+	internal unsafe static void CheckCompatible(NodeAspen* self, NodeAspen* _Right)
 	{
 	}
 
 	/// <summary>
 	/// Uses an 8-byte stride, with no bounds check against the container.
 	/// </summary>
-	internal unsafe static SlotMaple* Advance(SlotMaple* e, long _Off)
+	internal unsafe static SlotMaple* Advance(SlotMaple* self, long _Off)
 	{
-		*(long*)e += _Off * 8;
-		return e;
+		*(long*)self += _Off * 8;
+		return self;
 	}
 
-	internal unsafe static void CheckCompatible(SlotMaple* e, SlotMaple* _Right)
+	internal unsafe static void CheckCompatible(SlotMaple* self, SlotMaple* _Right)
 	{
 	}
 
 	/// <summary>
 	/// Uses a 24-byte stride. For example, _Off = 2 adds 48 bytes to the stored pointer.
 	/// </summary>
-	internal unsafe static NodeIris* Advance(NodeIris* e, long _Off)
+	internal unsafe static NodeIris* Advance(NodeIris* self, long _Off)
 	{
-		*(long*)e += _Off * 24;
-		return e;
+		*(long*)self += _Off * 24;
+		return self;
 	}
 
-	internal unsafe static void CheckCompatible(NodeIris* e, NodeIris* _Right)
+	internal unsafe static void CheckCompatible(NodeIris* self, NodeIris* _Right)
 	{
 	}
 
 	/// <summary>
 	/// Uses a 32-byte stride. For example, _Off = 3 adds 96 bytes to the stored pointer.
 	/// </summary>
-	internal unsafe static CellElm* Advance(CellElm* e, long _Off)
+	internal unsafe static CellElm* Advance(CellElm* self, long _Off)
 	{
-		*(long*)e += _Off * 32;
-		return e;
+		*(long*)self += _Off * 32;
+		return self;
 	}
 
-	internal unsafe static void CheckCompatible(CellElm* e, CellElm* _Right)
+	internal unsafe static void CheckCompatible(CellElm* self, CellElm* _Right)
 	{
 	}
 
@@ -239,259 +239,259 @@ internal partial class Module1
 	/// Only the node address is kept, in the first 8 bytes of the record. GetNode on the cursor
 	/// view reads it back from that same offset.
 	/// </summary>
-	internal unsafe static Block8Record37* Construct(Block8Record37* e, NodeBase* _Pnode, SixteenByteBlock14* _Plist)
+	internal unsafe static Block8Record37* Construct(Block8Record37* self, NodeBase* _Pnode, SixteenByteBlock14* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
 	/// <summary>
 	/// Default construction goes through the NodeBaseCursor view of the same memory. The record and
 	/// the cursor must both keep the node pointer at offset 0.
 	/// </summary>
-	internal unsafe static Block8Record37* Construct(Block8Record37* e)
+	internal unsafe static Block8Record37* Construct(Block8Record37* self)
 	{
-		aezk((NodeBaseCursor*)e);
-		return e;
+		aezk((NodeBaseCursor*)self);
+		return self;
 	}
 
 	/// <summary>
 	/// Returns exactly what Construct stored. If the cursor was built with a null node, the result
 	/// is null.
 	/// </summary>
-	internal unsafe static NodeBase* GetNode(NodeBaseCursor* e)
+	internal unsafe static NodeBase* GetNode(NodeBaseCursor* self)
 	{
-		return (NodeBase*)(*(long*)e);
+		return (NodeBase*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record36* Construct(Block8Record36* e, RangeNode* _Pnode, SixteenByteBlock13* _Plist)
+	internal unsafe static Block8Record36* Construct(Block8Record36* self, RangeNode* _Pnode, SixteenByteBlock13* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
 	/// <summary>
 	/// Defaults through the RangeNodeCursor view, so the record layout must start with the node
 	/// pointer.
 	/// </summary>
-	internal unsafe static Block8Record36* Construct(Block8Record36* e)
+	internal unsafe static Block8Record36* Construct(Block8Record36* self)
 	{
-		aezm((RangeNodeCursor*)e);
-		return e;
+		aezm((RangeNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static RangeNode* GetNode(RangeNodeCursor* e)
+	internal unsafe static RangeNode* GetNode(RangeNodeCursor* self)
 	{
-		return (RangeNode*)(*(long*)e);
+		return (RangeNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record13* Construct(Block8Record13* e, NodeSetNode* _Pnode, FieldList* _Plist)
+	internal unsafe static Block8Record13* Construct(Block8Record13* self, NodeSetNode* _Pnode, FieldList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
 	/// <summary>
 	/// Defaults through the NodeSetCursor view, so the node pointer must stay at offset 0.
 	/// </summary>
-	internal unsafe static Block8Record13* Construct(Block8Record13* e)
+	internal unsafe static Block8Record13* Construct(Block8Record13* self)
 	{
-		aezo((NodeSetCursor*)e);
-		return e;
+		aezo((NodeSetCursor*)self);
+		return self;
 	}
 
-	internal unsafe static NodeSetNode* GetNode(NodeSetCursor* e)
+	internal unsafe static NodeSetNode* GetNode(NodeSetCursor* self)
 	{
-		return (NodeSetNode*)(*(long*)e);
+		return (NodeSetNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record23* Construct(Block8Record23* e, UniqueNode* _Pnode, ValueList* _Plist)
+	internal unsafe static Block8Record23* Construct(Block8Record23* self, UniqueNode* _Pnode, ValueList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record23* Construct(Block8Record23* e)
+	internal unsafe static Block8Record23* Construct(Block8Record23* self)
 	{
-		aezq((UniqueNodeCursor*)e);
-		return e;
+		aezq((UniqueNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static UniqueNode* GetNode(UniqueNodeCursor* e)
+	internal unsafe static UniqueNode* GetNode(UniqueNodeCursor* self)
 	{
-		return (UniqueNode*)(*(long*)e);
+		return (UniqueNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record22* Construct(Block8Record22* e, LinkNode* _Pnode, TextList* _Plist)
+	internal unsafe static Block8Record22* Construct(Block8Record22* self, LinkNode* _Pnode, TextList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record22* Construct(Block8Record22* e)
+	internal unsafe static Block8Record22* Construct(Block8Record22* self)
 	{
-		aezs((LinkNodeCursor*)e);
-		return e;
+		aezs((LinkNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static LinkNode* GetNode(LinkNodeCursor* e)
+	internal unsafe static LinkNode* GetNode(LinkNodeCursor* self)
 	{
-		return (LinkNode*)(*(long*)e);
+		return (LinkNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record35* Construct(Block8Record35* e, EntryNode* _Pnode, SixteenByteBlock12* _Plist)
+	internal unsafe static Block8Record35* Construct(Block8Record35* self, EntryNode* _Pnode, SixteenByteBlock12* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record35* Construct(Block8Record35* e)
+	internal unsafe static Block8Record35* Construct(Block8Record35* self)
 	{
-		aezu((EntryNodeCursor*)e);
-		return e;
+		aezu((EntryNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static EntryNode* GetNode(EntryNodeCursor* e)
+	internal unsafe static EntryNode* GetNode(EntryNodeCursor* self)
 	{
-		return (EntryNode*)(*(long*)e);
+		return (EntryNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record32* Construct(Block8Record32* e, KeyNode* _Pnode, SixteenByteBlock09* _Plist)
+	internal unsafe static Block8Record32* Construct(Block8Record32* self, KeyNode* _Pnode, SixteenByteBlock09* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record32* Construct(Block8Record32* e)
+	internal unsafe static Block8Record32* Construct(Block8Record32* self)
 	{
-		aezw((KeyNodeCursor*)e);
-		return e;
+		aezw((KeyNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static KeyNode* GetNode(KeyNodeCursor* e)
+	internal unsafe static KeyNode* GetNode(KeyNodeCursor* self)
 	{
-		return (KeyNode*)(*(long*)e);
+		return (KeyNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record14* Construct(Block8Record14* e, MapHead* _Pnode, MarkerList* _Plist)
+	internal unsafe static Block8Record14* Construct(Block8Record14* self, MapHead* _Pnode, MarkerList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
 	/// <summary>
 	/// Defaults through the MapHeadCursor view, which relies on the same offset-0 layout as the
 	/// node constructor above.
 	/// </summary>
-	internal unsafe static Block8Record14* Construct(Block8Record14* e)
+	internal unsafe static Block8Record14* Construct(Block8Record14* self)
 	{
-		aezy((MapHeadCursor*)e);
-		return e;
+		aezy((MapHeadCursor*)self);
+		return self;
 	}
 
-	internal unsafe static MapHead* GetNode(MapHeadCursor* e)
+	internal unsafe static MapHead* GetNode(MapHeadCursor* self)
 	{
-		return (MapHead*)(*(long*)e);
+		return (MapHead*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record08* Construct(Block8Record08* e, ItemNode* _Pnode, ItemList* _Plist)
+	internal unsafe static Block8Record08* Construct(Block8Record08* self, ItemNode* _Pnode, ItemList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record08* Construct(Block8Record08* e)
+	internal unsafe static Block8Record08* Construct(Block8Record08* self)
 	{
-		afaa((ItemNodeCursor*)e);
-		return e;
+		afaa((ItemNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static ItemNode* GetNode(ItemNodeCursor* e)
+	internal unsafe static ItemNode* GetNode(ItemNodeCursor* self)
 	{
-		return (ItemNode*)(*(long*)e);
+		return (ItemNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record29* Construct(Block8Record29* e, GroupNode* _Pnode, SixteenByteBlock06* _Plist)
+	internal unsafe static Block8Record29* Construct(Block8Record29* self, GroupNode* _Pnode, SixteenByteBlock06* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record29* Construct(Block8Record29* e)
+	internal unsafe static Block8Record29* Construct(Block8Record29* self)
 	{
-		afac((GroupNodeCursor*)e);
-		return e;
+		afac((GroupNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static GroupNode* GetNode(GroupNodeCursor* e)
+	internal unsafe static GroupNode* GetNode(GroupNodeCursor* self)
 	{
-		return (GroupNode*)(*(long*)e);
+		return (GroupNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record18* Construct(Block8Record18* e, SlotNode* _Pnode, SlotList* _Plist)
+	internal unsafe static Block8Record18* Construct(Block8Record18* self, SlotNode* _Pnode, SlotList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record18* Construct(Block8Record18* e)
+	internal unsafe static Block8Record18* Construct(Block8Record18* self)
 	{
-		afae((SlotNodeCursor*)e);
-		return e;
+		afae((SlotNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static SlotNode* GetNode(SlotNodeCursor* e)
+	internal unsafe static SlotNode* GetNode(SlotNodeCursor* self)
 	{
-		return (SlotNode*)(*(long*)e);
+		return (SlotNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record28* Construct(Block8Record28* e, TagNode* _Pnode, SixteenByteBlock05* _Plist)
+	internal unsafe static Block8Record28* Construct(Block8Record28* self, TagNode* _Pnode, SixteenByteBlock05* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static Block8Record28* Construct(Block8Record28* e)
+	internal unsafe static Block8Record28* Construct(Block8Record28* self)
 	{
-		afag((TagNodeCursor*)e);
-		return e;
+		afag((TagNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static TagNode* GetNode(TagNodeCursor* e)
+	internal unsafe static TagNode* GetNode(TagNodeCursor* self)
 	{
-		return (TagNode*)(*(long*)e);
+		return (TagNode*)(*(long*)self);
 	}
 
-	internal unsafe static Block8Record03* Construct(Block8Record03* e, ListNode2* _Pnode, RasterList* _Plist)
+	internal unsafe static Block8Record03* Construct(Block8Record03* self, ListNode2* _Pnode, RasterList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
 	/// <summary>
 	/// Defaults through the ListNodeCursor view. GetNode(ListNodeCursor*) reads the field this
 	/// record writes.
 	/// </summary>
-	internal unsafe static Block8Record03* Construct(Block8Record03* e)
+	internal unsafe static Block8Record03* Construct(Block8Record03* self)
 	{
-		afai((ListNodeCursor*)e);
-		return e;
+		afai((ListNodeCursor*)self);
+		return self;
 	}
 
-	internal unsafe static ListNode2* GetNode(ListNodeCursor* e)
+	internal unsafe static ListNode2* GetNode(ListNodeCursor* self)
 	{
-		return (ListNode2*)(*(long*)e);
+		return (ListNode2*)(*(long*)self);
 	}
 
 	/// <summary>
 	/// Teardown is delegated to afar on the same pointer. The block must not be used afterwards.
 	/// </summary>
-	internal unsafe static void Destruct(FeatureBlockBase* e)
+	internal unsafe static void Destruct(FeatureBlockBase* self)
 	{
-		afar(e);
+		afar(self);
 	}
 
-	internal unsafe static sbyte* Allocate(SByteBuffer* e, ulong _Count)
+	internal unsafe static sbyte* Allocate(SByteBuffer* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -507,37 +507,37 @@ internal partial class Module1
 		return (sbyte*)ptr;
 	}
 
-	internal unsafe static ulong MaxSize(SByteBuffer* e)
+	internal unsafe static ulong MaxSize(SByteBuffer* self)
 	{
 		return ulong.MaxValue;
 	}
 
-	internal unsafe static ulong MaxSize(IntAllocator* e)
+	internal unsafe static ulong MaxSize(IntAllocator* self)
 	{
 		return 4611686018427387903uL;
 	}
 
-	internal unsafe static ulong MaxSize(DoubleAllocator* e)
+	internal unsafe static ulong MaxSize(DoubleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(IntAllocatorRebind* e)
+	internal unsafe static ulong MaxSize(IntAllocatorRebind* self)
 	{
 		return 4611686018427387903uL;
 	}
 
-	internal unsafe static ulong MaxSize(ByteAllocator* e)
+	internal unsafe static ulong MaxSize(ByteAllocator* self)
 	{
 		return ulong.MaxValue;
 	}
 
-	internal unsafe static ulong MaxSize(ThreadExHandleAllocator* e)
+	internal unsafe static ulong MaxSize(ThreadExHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static MapNode* Allocate(SetAllocatorRebind* e, ulong _Count)
+	internal unsafe static MapNode* Allocate(SetAllocatorRebind* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -553,177 +553,177 @@ internal partial class Module1
 		return (MapNode*)ptr;
 	}
 
-	internal unsafe static ulong MaxSize(Point2DAllocator* e)
+	internal unsafe static ulong MaxSize(Point2DAllocator* self)
 	{
 		return 1152921504606846975uL;
 	}
 
-	internal unsafe static ulong MaxSize(UnicodeStringAllocator* e)
+	internal unsafe static ulong MaxSize(UnicodeStringAllocator* self)
 	{
 		return 288230376151711743uL;
 	}
 
-	internal unsafe static ulong MaxSize(JoinItemAllocator* e)
+	internal unsafe static ulong MaxSize(JoinItemAllocator* self)
 	{
 		return 88686269585142075uL;
 	}
 
-	internal unsafe static ulong MaxSize(LinkItemAllocator* e)
+	internal unsafe static ulong MaxSize(LinkItemAllocator* self)
 	{
 		return 23058430092136939uL;
 	}
 
-	internal unsafe static ulong MaxSize(FieldInfoAllocator* e)
+	internal unsafe static ulong MaxSize(FieldInfoAllocator* self)
 	{
 		return 26812128014112720uL;
 	}
 
-	internal unsafe static ulong MaxSize(FieldDefineAllocator* e)
+	internal unsafe static ulong MaxSize(FieldDefineAllocator* self)
 	{
 		return 230584300921369395uL;
 	}
 
-	internal unsafe static ulong MaxSize(ByteHandleAllocator* e)
+	internal unsafe static ulong MaxSize(ByteHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(MasterBaseAllocator* e)
+	internal unsafe static ulong MaxSize(MasterBaseAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(DynSegHandleAllocator* e)
+	internal unsafe static ulong MaxSize(DynSegHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(DatasetAllocator* e)
+	internal unsafe static ulong MaxSize(DatasetAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(DatasetInfoAllocator* e)
+	internal unsafe static ulong MaxSize(DatasetInfoAllocator* self)
 	{
 		return 32025597350190193uL;
 	}
 
-	internal unsafe static ulong MaxSize(BandInfoAllocator* e)
+	internal unsafe static ulong MaxSize(BandInfoAllocator* self)
 	{
 		return 65881228834676970uL;
 	}
 
-	internal unsafe static ulong MaxSize(UGBandInfoAllocator* e)
+	internal unsafe static ulong MaxSize(UGBandInfoAllocator* self)
 	{
 		return 49060489557738169uL;
 	}
 
-	internal unsafe static ulong MaxSize(NetCdfDimAllocator* e)
+	internal unsafe static ulong MaxSize(NetCdfDimAllocator* self)
 	{
 		return 209622091746699450uL;
 	}
 
-	internal unsafe static ulong MaxSize(TimeConditionAllocator* e)
+	internal unsafe static ulong MaxSize(TimeConditionAllocator* self)
 	{
 		return 92233720368547758uL;
 	}
 
-	internal unsafe static ulong MaxSize(LongAllocator* e)
+	internal unsafe static ulong MaxSize(LongAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(GeometryAllocator* e)
+	internal unsafe static ulong MaxSize(GeometryAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(FieldInfoPtrAllocatorRef* e)
+	internal unsafe static ulong MaxSize(FieldInfoPtrAllocatorRef* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(FeatureAllocator* e)
+	internal unsafe static ulong MaxSize(FeatureAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(ModifyHandleAllocator* e)
+	internal unsafe static ulong MaxSize(ModifyHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(BulkAddAllocator* e)
+	internal unsafe static ulong MaxSize(BulkAddAllocator* self)
 	{
 		return 512409557603043100uL;
 	}
 
-	internal unsafe static ulong MaxSize(Rect2DAllocator* e)
+	internal unsafe static ulong MaxSize(Rect2DAllocator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong MaxSize(MrHandleAllocator* e)
+	internal unsafe static ulong MaxSize(MrHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(LogItemAllocator* e)
+	internal unsafe static ulong MaxSize(LogItemAllocator* self)
 	{
 		return 82351536043346212uL;
 	}
 
-	internal unsafe static ulong MaxSize(TreeNodeItemAllocator* e)
+	internal unsafe static ulong MaxSize(TreeNodeItemAllocator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong MaxSize(MaybeItemAllocator* e)
+	internal unsafe static ulong MaxSize(MaybeItemAllocator* self)
 	{
 		return 461168601842738790uL;
 	}
 
-	internal unsafe static ulong MaxSize(VectorDatasetHandleAllocator* e)
+	internal unsafe static ulong MaxSize(VectorDatasetHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(DataSourceHandleAllocator* e)
+	internal unsafe static ulong MaxSize(DataSourceHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(RecordsetHandleAllocator* e)
+	internal unsafe static ulong MaxSize(RecordsetHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(LabelAllocatorSizerEx* e)
+	internal unsafe static ulong MaxSize(LabelAllocatorSizerEx* self)
 	{
 		return 1152921504606846975uL;
 	}
 
-	internal unsafe static SlotBlockAllocator* Construct(SlotBlockAllocator* e)
+	internal unsafe static SlotBlockAllocator* Construct(SlotBlockAllocator* self)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static ulong MaxSize(WideAllocatorSizer* e)
+	internal unsafe static ulong MaxSize(WideAllocatorSizer* self)
 	{
 		return 4611686018427387903uL;
 	}
 
-	internal unsafe static ulong MaxSize(RasterBlockHandleAllocator* e)
+	internal unsafe static ulong MaxSize(RasterBlockHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(WideKeyAllocatorSizer* e)
+	internal unsafe static ulong MaxSize(WideKeyAllocatorSizer* self)
 	{
 		return 82351536043346212uL;
 	}
 
-	internal unsafe static ulong MaxSize(OpenedImagePluginHandleAllocator* e)
+	internal unsafe static ulong MaxSize(OpenedImagePluginHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
@@ -732,87 +732,87 @@ internal partial class Module1
 	/// This is the MaxSize twin of TraitsMaxSize(RasterCollectionErrorAllocator*) and must return
 	/// the same value.
 	/// </summary>
-	internal unsafe static ulong MaxSize(RasterCollectionErrorAllocator* e)
+	internal unsafe static ulong MaxSize(RasterCollectionErrorAllocator* self)
 	{
 		return 96076792050570581uL;
 	}
 
-	internal unsafe static ulong MaxSize(SixteenByteAllocator* e)
+	internal unsafe static ulong MaxSize(SixteenByteAllocator* self)
 	{
 		return 1152921504606846975uL;
 	}
 
-	internal unsafe static ulong MaxSize(ThirtyTwoByteAllocator* e)
+	internal unsafe static ulong MaxSize(ThirtyTwoByteAllocator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong MaxSize(OgdcVectorDatasetHandleAllocator* e)
+	internal unsafe static ulong MaxSize(OgdcVectorDatasetHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(RelRuleAllocator* e)
+	internal unsafe static ulong MaxSize(RelRuleAllocator* self)
 	{
 		return 512409557603043100uL;
 	}
 
-	internal unsafe static ulong MaxSize(DdrMasterHandleAllocator* e)
+	internal unsafe static ulong MaxSize(DdrMasterHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(RasterDatasetHandleAllocator* e)
+	internal unsafe static ulong MaxSize(RasterDatasetHandleAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(ViewIterator* e)
+	internal unsafe static ulong MaxSize(ViewIterator* self)
 	{
 		return 36600682685931650uL;
 	}
 
-	internal unsafe static ulong MaxSize(SectionTypeAllocator* e)
+	internal unsafe static ulong MaxSize(SectionTypeAllocator* self)
 	{
 		return 4611686018427387903uL;
 	}
 
-	internal unsafe static ulong MaxSize(GeoRegionAllocator* e)
+	internal unsafe static ulong MaxSize(GeoRegionAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(ErrorIterator* e)
+	internal unsafe static ulong MaxSize(ErrorIterator* self)
 	{
 		return 768614336404564650uL;
 	}
 
-	internal unsafe static ulong MaxSize(AttriIterator* e)
+	internal unsafe static ulong MaxSize(AttriIterator* self)
 	{
 		return 768614336404564650uL;
 	}
 
-	internal unsafe static ulong MaxSize(AttriExIterator* e)
+	internal unsafe static ulong MaxSize(AttriExIterator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong MaxSize(MatrixIterator* e)
+	internal unsafe static ulong MaxSize(MatrixIterator* self)
 	{
 		return 768614336404564650uL;
 	}
 
-	internal unsafe static ulong MaxSize(FeatureIterator* e)
+	internal unsafe static ulong MaxSize(FeatureIterator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong MaxSize(FieldIterator* e)
+	internal unsafe static ulong MaxSize(FieldIterator* self)
 	{
 		return 576460752303423487uL;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(PointAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(PointAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
@@ -821,107 +821,107 @@ internal partial class Module1
 	/// The cursor is a single pointer-sized field holding the node address. GetNode returns it
 	/// unchanged.
 	/// </summary>
-	internal unsafe static NodeBaseCursor* Construct(NodeBaseCursor* e, NodeBase* _Pnode, SixteenByteBlock14* _Plist)
+	internal unsafe static NodeBaseCursor* Construct(NodeBaseCursor* self, NodeBase* _Pnode, SixteenByteBlock14* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static RangeNodeCursor* Construct(RangeNodeCursor* e, RangeNode* _Pnode, SixteenByteBlock13* _Plist)
+	internal unsafe static RangeNodeCursor* Construct(RangeNodeCursor* self, RangeNode* _Pnode, SixteenByteBlock13* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static NodeSetCursor* Construct(NodeSetCursor* e, NodeSetNode* _Pnode, FieldList* _Plist)
+	internal unsafe static NodeSetCursor* Construct(NodeSetCursor* self, NodeSetNode* _Pnode, FieldList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static UniqueNodeCursor* Construct(UniqueNodeCursor* e, UniqueNode* _Pnode, ValueList* _Plist)
+	internal unsafe static UniqueNodeCursor* Construct(UniqueNodeCursor* self, UniqueNode* _Pnode, ValueList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static LinkNodeCursor* Construct(LinkNodeCursor* e, LinkNode* _Pnode, TextList* _Plist)
+	internal unsafe static LinkNodeCursor* Construct(LinkNodeCursor* self, LinkNode* _Pnode, TextList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static EntryNodeCursor* Construct(EntryNodeCursor* e, EntryNode* _Pnode, SixteenByteBlock12* _Plist)
+	internal unsafe static EntryNodeCursor* Construct(EntryNodeCursor* self, EntryNode* _Pnode, SixteenByteBlock12* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static KeyNodeCursor* Construct(KeyNodeCursor* e, KeyNode* _Pnode, SixteenByteBlock09* _Plist)
+	internal unsafe static KeyNodeCursor* Construct(KeyNodeCursor* self, KeyNode* _Pnode, SixteenByteBlock09* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static MapHeadCursor* Construct(MapHeadCursor* e, MapHead* _Pnode, MarkerList* _Plist)
+	internal unsafe static MapHeadCursor* Construct(MapHeadCursor* self, MapHead* _Pnode, MarkerList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static ItemNodeCursor* Construct(ItemNodeCursor* e, ItemNode* _Pnode, ItemList* _Plist)
+	internal unsafe static ItemNodeCursor* Construct(ItemNodeCursor* self, ItemNode* _Pnode, ItemList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static GroupNodeCursor* Construct(GroupNodeCursor* e, GroupNode* _Pnode, SixteenByteBlock06* _Plist)
+	internal unsafe static GroupNodeCursor* Construct(GroupNodeCursor* self, GroupNode* _Pnode, SixteenByteBlock06* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static SlotNodeCursor* Construct(SlotNodeCursor* e, SlotNode* _Pnode, SlotList* _Plist)
+	internal unsafe static SlotNodeCursor* Construct(SlotNodeCursor* self, SlotNode* _Pnode, SlotList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static TagNodeCursor* Construct(TagNodeCursor* e, TagNode* _Pnode, SixteenByteBlock05* _Plist)
+	internal unsafe static TagNodeCursor* Construct(TagNodeCursor* self, TagNode* _Pnode, SixteenByteBlock05* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static ListNodeCursor* Construct(ListNodeCursor* e, ListNode2* _Pnode, RasterList* _Plist)
+	internal unsafe static ListNodeCursor* Construct(ListNodeCursor* self, ListNode2* _Pnode, RasterList* _Plist)
 	{
-		*(long*)e = (long)_Pnode;
-		return e;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
 	/// <summary>
-	/// Copies the first 8 bytes of e into _Right and returns _Right, so the caller supplies the
+	/// Copies the first 8 bytes of self into _Right and returns _Right, so the caller supplies the
 	/// iterator storage.
 	/// </summary>
-	internal unsafe static SlotHazel* Begin(FeatureBlockBase* e, SlotHazel* _Right)
+	internal unsafe static SlotHazel* Begin(FeatureBlockBase* self, SlotHazel* _Right)
 	{
-		*(long*)_Right = *(long*)e;
+		*(long*)_Right = *(long*)self;
 		return _Right;
 	}
 
-	internal unsafe static void CopyAllocator(TwentyFourByteBlock052* e, ErrorInfoAllocatorRebind* _Right)
+	internal unsafe static void CopyAllocator(TwentyFourByteBlock052* self, ErrorInfoAllocatorRebind* _Right)
 	{
 	}
 
 	/// <summary>
-	/// Returns the caller's _Right storage untouched. Nothing is read from e.
+	/// Returns the caller's _Right storage untouched. Nothing is read from self.
 	/// </summary>
-	internal unsafe static ErrorInfoAllocatorRebind* GetAllocator(TwentyFourByteBlock052* e, ErrorInfoAllocatorRebind* _Right)
+	internal unsafe static ErrorInfoAllocatorRebind* GetAllocator(TwentyFourByteBlock052* self, ErrorInfoAllocatorRebind* _Right)
 	{
 		return _Right;
 	}
 
-	internal unsafe static ErrorInfoAllocatorRebind* SelectOnCopy(ErrorInfoAllocatorRebind* e, ErrorInfoAllocatorRebind* _Right)
+	internal unsafe static ErrorInfoAllocatorRebind* SelectOnCopy(ErrorInfoAllocatorRebind* self, ErrorInfoAllocatorRebind* _Right)
 	{
 		return _Right;
 	}
@@ -930,12 +930,12 @@ internal partial class Module1
 	/// Releases the block with one delete call. The element count passed in does not change what is
 	/// freed.
 	/// </summary>
-	internal unsafe static void Deallocate(ErrorInfoAllocatorRebind* e, ErrorInfo* _Ptr, ulong _Count)
+	internal unsafe static void Deallocate(ErrorInfoAllocatorRebind* self, ErrorInfo* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static sbyte* Allocate(CharAllocator* e, ulong _Count)
+	internal unsafe static sbyte* Allocate(CharAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -949,12 +949,12 @@ internal partial class Module1
 		return (sbyte*)ptr;
 	}
 
-	internal unsafe static ulong TraitsMaxSize(CharAllocator* e)
+	internal unsafe static ulong TraitsMaxSize(CharAllocator* self)
 	{
 		return ulong.MaxValue;
 	}
 
-	internal unsafe static NodeBase* Allocate(NodeAllocatorRebind* e, ulong _Count)
+	internal unsafe static NodeBase* Allocate(NodeAllocatorRebind* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -970,7 +970,7 @@ internal partial class Module1
 		return (NodeBase*)ptr;
 	}
 
-	internal unsafe static MapNode* Allocate(ListenerHandleAllocator* e, ulong _Count)
+	internal unsafe static MapNode* Allocate(ListenerHandleAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -984,7 +984,7 @@ internal partial class Module1
 		return (MapNode*)ptr;
 	}
 
-	internal unsafe static MapHead* Allocate(MapHeadAllocatorRebind* e, ulong _Count)
+	internal unsafe static MapHead* Allocate(MapHeadAllocatorRebind* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1000,7 +1000,7 @@ internal partial class Module1
 		return (MapHead*)ptr;
 	}
 
-	internal unsafe static RangeNode* Allocate(RangeNodeAllocatorRebind* e, ulong _Count)
+	internal unsafe static RangeNode* Allocate(RangeNodeAllocatorRebind* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1016,7 +1016,7 @@ internal partial class Module1
 		return (RangeNode*)ptr;
 	}
 
-	internal unsafe static NodeSetNode* Allocate(NodeSetAllocatorRebind* e, ulong _Count)
+	internal unsafe static NodeSetNode* Allocate(NodeSetAllocatorRebind* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1030,7 +1030,7 @@ internal partial class Module1
 		return (NodeSetNode*)ptr;
 	}
 
-	internal unsafe static UniqueNode* Allocate(OwnedBResult* e, ulong _Count)
+	internal unsafe static UniqueNode* Allocate(OwnedBResult* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1046,7 +1046,7 @@ internal partial class Module1
 		return (UniqueNode*)ptr;
 	}
 
-	internal unsafe static LinkNode* Allocate(LinkNodeAllocatorRebind* e, ulong _Count)
+	internal unsafe static LinkNode* Allocate(LinkNodeAllocatorRebind* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1060,7 +1060,7 @@ internal partial class Module1
 		return (LinkNode*)ptr;
 	}
 
-	internal unsafe static EntryNode* Allocate(OwnedDResult* e, ulong _Count)
+	internal unsafe static EntryNode* Allocate(OwnedDResult* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1076,7 +1076,7 @@ internal partial class Module1
 		return (EntryNode*)ptr;
 	}
 
-	internal unsafe static KeyNode* Allocate(OwnedEResult* e, ulong _Count)
+	internal unsafe static KeyNode* Allocate(OwnedEResult* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1090,7 +1090,7 @@ internal partial class Module1
 		return (KeyNode*)ptr;
 	}
 
-	internal unsafe static ItemNode* Allocate(LinkCursorBase* e, ulong _Count)
+	internal unsafe static ItemNode* Allocate(LinkCursorBase* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1105,7 +1105,7 @@ internal partial class Module1
 		return (ItemNode*)ptr;
 	}
 
-	internal unsafe static GroupNode* Allocate(OwnedGResult* e, ulong _Count)
+	internal unsafe static GroupNode* Allocate(OwnedGResult* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1120,7 +1120,7 @@ internal partial class Module1
 		return (GroupNode*)ptr;
 	}
 
-	internal unsafe static SlotNode* Allocate(OwnedHResult* e, ulong _Count)
+	internal unsafe static SlotNode* Allocate(OwnedHResult* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1134,7 +1134,7 @@ internal partial class Module1
 		return (SlotNode*)ptr;
 	}
 
-	internal unsafe static TagNode* Allocate(OwnedIResult* e, ulong _Count)
+	internal unsafe static TagNode* Allocate(OwnedIResult* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1148,7 +1148,7 @@ internal partial class Module1
 		return (TagNode*)ptr;
 	}
 
-	internal unsafe static ListNode2* Allocate(OwnedJResult* e, ulong _Count)
+	internal unsafe static ListNode2* Allocate(OwnedJResult* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1166,17 +1166,17 @@ internal partial class Module1
 	/// This must equal the count limit in Allocate(PointAllocator*). A larger value would let
 	/// callers request counts that Allocate rejects.
 	/// </summary>
-	internal unsafe static ulong MaxSize(PointAllocator* e)
+	internal unsafe static ulong MaxSize(PointAllocator* self)
 	{
 		return 2305843009213693951uL;
 	}
 
-	internal unsafe static ulong MaxSize(FeatureBlockBase* e)
+	internal unsafe static ulong MaxSize(FeatureBlockBase* self)
 	{
 		return 88686269585142075uL;
 	}
 
-	internal unsafe static void Deallocate(ErrorInfoAllocator* e, ErrorInfo* _Ptr, ulong _Count)
+	internal unsafe static void Deallocate(ErrorInfoAllocator* self, ErrorInfo* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
@@ -1184,14 +1184,14 @@ internal partial class Module1
 	/// <summary>
 	/// Nothing is initialised, so a fresh allocator is usable straight away.
 	/// </summary>
-	internal unsafe static ErrorInfoAllocatorRebind* Construct(ErrorInfoAllocatorRebind* e)
+	internal unsafe static ErrorInfoAllocatorRebind* Construct(ErrorInfoAllocatorRebind* self)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static ErrorInfoAllocatorRebind* Construct(ErrorInfoAllocatorRebind* e, ErrorInfoAllocator* _Right)
+	internal unsafe static ErrorInfoAllocatorRebind* Construct(ErrorInfoAllocatorRebind* self, ErrorInfoAllocator* _Right)
 	{
-		return e;
+		return self;
 	}
 
 	internal unsafe static ErrorInfo* Allocate(ErrorInfoAllocatorRebind* _Al, ulong _Count)
@@ -1214,26 +1214,26 @@ internal partial class Module1
 	/// Rebinding copies nothing from _Al, because the allocator holds no fields that Construct
 	/// sets.
 	/// </summary>
-	internal unsafe static ErrorInfoAllocator* ConstructRebound(ErrorInfoAllocator* e, ErrorInfoAllocator* _Al)
+	internal unsafe static ErrorInfoAllocator* ConstructRebound(ErrorInfoAllocator* self, ErrorInfoAllocator* _Al)
 	{
-		return e;
+		return self;
 	}
 
 	/// <summary>
 	/// Stores _Parg in the first 8 bytes. _Pvector is not recorded in the iterator.
 	/// </summary>
-	internal unsafe static SlotHazel* Construct(SlotHazel* e, ErrorInfo* _Parg, _Container_base0* _Pvector)
+	internal unsafe static SlotHazel* Construct(SlotHazel* self, ErrorInfo* _Parg, _Container_base0* _Pvector)
 	{
-		*(long*)e = (long)_Parg;
-		return e;
+		*(long*)self = (long)_Parg;
+		return self;
 	}
 
-	internal unsafe static ulong MaxSize(CharAllocator* e)
+	internal unsafe static ulong MaxSize(CharAllocator* self)
 	{
 		return ulong.MaxValue;
 	}
 
-	internal unsafe static NodeBase* Allocate(NodeAllocator* e, ulong _Count)
+	internal unsafe static NodeBase* Allocate(NodeAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1247,7 +1247,7 @@ internal partial class Module1
 		return (NodeBase*)ptr;
 	}
 
-	internal unsafe static MapHead* Allocate(MapHeadAllocator* e, ulong _Count)
+	internal unsafe static MapHead* Allocate(MapHeadAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1261,7 +1261,7 @@ internal partial class Module1
 		return (MapHead*)ptr;
 	}
 
-	internal unsafe static RangeNode* Allocate(RangeNodeAllocator* e, ulong _Count)
+	internal unsafe static RangeNode* Allocate(RangeNodeAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1275,7 +1275,7 @@ internal partial class Module1
 		return (RangeNode*)ptr;
 	}
 
-	internal unsafe static NodeSetNode* Allocate(NodeSetAllocator* e, ulong _Count)
+	internal unsafe static NodeSetNode* Allocate(NodeSetAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1289,7 +1289,7 @@ internal partial class Module1
 		return (NodeSetNode*)ptr;
 	}
 
-	internal unsafe static UniqueNode* Allocate(UniqueNodeAllocator* e, ulong _Count)
+	internal unsafe static UniqueNode* Allocate(UniqueNodeAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1303,7 +1303,7 @@ internal partial class Module1
 		return (UniqueNode*)ptr;
 	}
 
-	internal unsafe static LinkNode* Allocate(LinkNodeAllocator* e, ulong _Count)
+	internal unsafe static LinkNode* Allocate(LinkNodeAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1317,7 +1317,7 @@ internal partial class Module1
 		return (LinkNode*)ptr;
 	}
 
-	internal unsafe static EntryNode* Allocate(EntryBlockAllocator* e, ulong _Count)
+	internal unsafe static EntryNode* Allocate(EntryBlockAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1331,7 +1331,7 @@ internal partial class Module1
 		return (EntryNode*)ptr;
 	}
 
-	internal unsafe static KeyNode* Allocate(KeyBlockAllocator* e, ulong _Count)
+	internal unsafe static KeyNode* Allocate(KeyBlockAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1345,7 +1345,7 @@ internal partial class Module1
 		return (KeyNode*)ptr;
 	}
 
-	internal unsafe static ItemNode* Allocate(SlotBlockAllocator* e, ulong _Count)
+	internal unsafe static ItemNode* Allocate(SlotBlockAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1359,7 +1359,7 @@ internal partial class Module1
 		return (ItemNode*)ptr;
 	}
 
-	internal unsafe static GroupNode* Allocate(GroupBlockAllocator* e, ulong _Count)
+	internal unsafe static GroupNode* Allocate(GroupBlockAllocator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1373,7 +1373,7 @@ internal partial class Module1
 		return (GroupNode*)ptr;
 	}
 
-	internal unsafe static SlotNode* Allocate(ProxyArgK* e, ulong _Count)
+	internal unsafe static SlotNode* Allocate(ProxyArgK* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1387,7 +1387,7 @@ internal partial class Module1
 		return (SlotNode*)ptr;
 	}
 
-	internal unsafe static TagNode* Allocate(ProxyArgL* e, ulong _Count)
+	internal unsafe static TagNode* Allocate(ProxyArgL* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1401,7 +1401,7 @@ internal partial class Module1
 		return (TagNode*)ptr;
 	}
 
-	internal unsafe static ListNode2* Allocate(ListIterator* e, ulong _Count)
+	internal unsafe static ListNode2* Allocate(ListIterator* self, ulong _Count)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -1415,20 +1415,20 @@ internal partial class Module1
 		return (ListNode2*)ptr;
 	}
 
-	internal unsafe static ErrorInfoAllocator* SelectOnCopy(ErrorInfoAllocator* e, ErrorInfoAllocator* r)
+	internal unsafe static ErrorInfoAllocator* SelectOnCopy(ErrorInfoAllocator* self, ErrorInfoAllocator* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static ErrorInfoAllocator* Construct(ErrorInfoAllocator* e)
+	internal unsafe static ErrorInfoAllocator* Construct(ErrorInfoAllocator* self)
 	{
-		return e;
+		return self;
 	}
 
 	[SpecialName]
-	internal unsafe static ErrorInfoAllocator* Construct(ErrorInfoAllocator* e, ErrorInfoAllocator* _Right)
+	internal unsafe static ErrorInfoAllocator* Construct(ErrorInfoAllocator* self, ErrorInfoAllocator* _Right)
 	{
-		return e;
+		return self;
 	}
 
 	internal unsafe static ErrorInfo* Allocate(ErrorInfoAllocator* _Al, ulong _Count)
@@ -1449,38 +1449,38 @@ internal partial class Module1
 	/// This equals the count limit in both ErrorInfo Allocate overloads. Keep the three values
 	/// equal.
 	/// </summary>
-	internal unsafe static ulong MaxSize(ErrorInfoAllocatorRebind* e)
+	internal unsafe static ulong MaxSize(ErrorInfoAllocatorRebind* self)
 	{
 		return 88686269585142075uL;
 	}
 
 	/// <summary>
-	/// The copy is delegated to afdp through the ListHandle view. Returning e allows chained
+	/// The copy is delegated to afdp through the ListHandle view. Returning self allows chained
 	/// assignment.
 	/// </summary>
-	internal unsafe static OgdcIteratorBase* Assign(OgdcIteratorBase* e, OgdcIteratorBase* _Right)
+	internal unsafe static OgdcIteratorBase* Assign(OgdcIteratorBase* self, OgdcIteratorBase* _Right)
 	{
-		afdp((ListHandle*)e, (ListHandle*)_Right);
-		return e;
+		afdp((ListHandle*)self, (ListHandle*)_Right);
+		return self;
 	}
 
 	/// <summary>
 	/// Uses afdi through the ContainerCore view. Block16Item127 must begin with ContainerCore's
 	/// layout.
 	/// </summary>
-	internal unsafe static Block16Item127* Assign(Block16Item127* e, Block16Item127* _Right)
+	internal unsafe static Block16Item127* Assign(Block16Item127* self, Block16Item127* _Right)
 	{
-		afdi((ContainerCore*)e, (ContainerCore*)_Right);
-		return e;
+		afdi((ContainerCore*)self, (ContainerCore*)_Right);
+		return self;
 	}
 
 	/// <summary>
 	/// Shares afdi with Block16Item127, so ContainerView must begin with the same ContainerCore
 	/// layout.
 	/// </summary>
-	internal unsafe static ContainerView* Assign(ContainerView* e, ContainerView* _Right)
+	internal unsafe static ContainerView* Assign(ContainerView* self, ContainerView* _Right)
 	{
-		afdi((ContainerCore*)e, (ContainerCore*)_Right);
-		return e;
+		afdi((ContainerCore*)self, (ContainerCore*)_Right);
+		return self;
 	}
 }

@@ -12,8 +12,8 @@ internal partial class Module1
 		// The tag is a default, empty value that carries no data. Only its type matters, because
 		// it selects which overload the helper uses. Every copy method in this class passes the
 		// nonscalar tag, even when the elements are raw pointers.
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agwj(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agwj(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -22,8 +22,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe byte** CopyBytePointerRange(CppStandardLib.BinHazel _First, CppStandardLib.BinHazel _Last, byte** _Dest, CppStandardLib.BytePointerAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agwl(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agwl(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -55,8 +55,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGOORMasterBase** CopyMasterBaseRange(CppStandardLib.TagMaple _First, CppStandardLib.TagMaple _Last, GeoCore.UGOORMasterBase** _Dest, CppStandardLib.MasterBaseAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agwp(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agwp(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -82,8 +82,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGDynSegInfo** CopyDynSegInfoRange(CppStandardLib.SlotGorse _First, CppStandardLib.SlotGorse _Last, GeoCore.UGDynSegInfo** _Dest, CppStandardLib.DynSegInfoAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agwt(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agwt(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -106,8 +106,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGDataset** CopyDatasetRange(CppStandardLib.NodeWillow _First, CppStandardLib.NodeWillow _Last, GeoCore.UGDataset** _Dest, CppStandardLib.DatasetAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agwx(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agwx(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -131,8 +131,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGDatasetInfo* CopyDatasetInfoRange(CppStandardLib.NodeYew _First, CppStandardLib.NodeYew _Last, GeoCore.UGDatasetInfo* _Dest, CppStandardLib.DatasetInfoAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxb(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxb(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -158,8 +158,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGDatasetInfo* CopyDatasetInfoRange(GeoCore.UGDatasetInfo* _First, GeoCore.UGDatasetInfo* _Last, GeoCore.UGDatasetInfo* _Dest, CppStandardLib.DatasetInfoAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxd(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxd(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -168,8 +168,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeInterop.OgdcBandInfo* CopyOgdcBandInfoRange(CppStandardLib.CellFir _First, CppStandardLib.CellFir _Last, NativeInterop.OgdcBandInfo* _Dest, CppStandardLib.BandInfoAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxf(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxf(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -188,8 +188,8 @@ internal partial class Module1
 
 	internal static unsafe NativeInterop.OgdcBandInfo* CopyOgdcBandInfoRange(NativeInterop.OgdcBandInfo* _First, NativeInterop.OgdcBandInfo* _Last, NativeInterop.OgdcBandInfo* _Dest, CppStandardLib.BandInfoAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxh(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxh(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -198,8 +198,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGBandInfo* CopyBandInfoRange(CppStandardLib.NodePine _First, CppStandardLib.NodePine _Last, GeoCore.UGBandInfo* _Dest, CppStandardLib.UGBandBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxj(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxj(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -216,8 +216,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGBandInfo* CopyBandInfoRange(GeoCore.UGBandInfo* _First, GeoCore.UGBandInfo* _Last, GeoCore.UGBandInfo* _Dest, CppStandardLib.UGBandBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxl(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxl(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -226,8 +226,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGNetCDFDim* CopyNetCdfDimRange(CppStandardLib.TagIris _First, CppStandardLib.TagIris _Last, GeoCore.UGNetCDFDim* _Dest, CppStandardLib.DimAllocator* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxn(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxn(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -240,14 +240,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGNetCDFDim* CopyNetCdfDimRange(GeoCore.UGNetCDFDim* _First, GeoCore.UGNetCDFDim* _Last, GeoCore.UGNetCDFDim* _Dest, CppStandardLib.DimAllocator* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxo(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxo(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGTimeCondition* CopyTimeConditionRange(CppStandardLib.LaneRowan _First, CppStandardLib.LaneRowan _Last, GeoCore.UGTimeCondition* _Dest, CppStandardLib.TimeConditionAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxq(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxq(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -263,8 +263,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGTimeCondition* CopyTimeConditionRange(GeoCore.UGTimeCondition* _First, GeoCore.UGTimeCondition* _Last, GeoCore.UGTimeCondition* _Dest, CppStandardLib.TimeConditionAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxs(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxs(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -272,8 +272,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe long* CopyInt64Range(CppStandardLib.LaneAspen _First, CppStandardLib.LaneAspen _Last, long* _Dest, CppStandardLib.LongBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxu(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxu(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -296,8 +296,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGGeometry** CopyGeometryRange(CppStandardLib.SlotNutmeg _First, CppStandardLib.SlotNutmeg _Last, GeoCore.UGGeometry** _Dest, CppStandardLib.GeometryAllocator2* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agxy(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agxy(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -316,8 +316,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGModifyFieldInfo** CopyModifyFieldInfoRange(CppStandardLib.TagGorse _First, CppStandardLib.TagGorse _Last, GeoCore.UGModifyFieldInfo** _Dest, CppStandardLib.FieldInfoPtrAllocator* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyc(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyc(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -330,8 +330,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGFeature** CopyFeatureRange(CppStandardLib.SlotIris _First, CppStandardLib.SlotIris _Last, GeoCore.UGFeature** _Dest, CppStandardLib.FeatureAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyf(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyf(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -347,8 +347,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGModifyInfo** CopyModifyInfoRange(CppStandardLib.TagHazel _First, CppStandardLib.TagHazel _Last, GeoCore.UGModifyInfo** _Dest, CppStandardLib.ModifyInfoAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyj(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyj(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -367,8 +367,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGBulkAddInfo* CopyBulkAddInfoRange(CppStandardLib.NodeQuince _First, CppStandardLib.NodeQuince _Last, GeoCore.UGBulkAddInfo* _Dest, CppStandardLib.BulkAddAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyn(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyn(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -387,8 +387,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGBulkAddInfo* CopyBulkAddInfoRange(GeoCore.UGBulkAddInfo* _First, GeoCore.UGBulkAddInfo* _Last, GeoCore.UGBulkAddInfo* _Dest, CppStandardLib.BulkAddAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyp(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyp(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -396,8 +396,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeInterop.OgdcRect2D* CopyRect2DRange(CppStandardLib.CellTeak _First, CppStandardLib.CellTeak _Last, NativeInterop.OgdcRect2D* _Dest, CppStandardLib.Rect2DAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyr(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyr(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -416,8 +416,8 @@ internal partial class Module1
 
 	internal static unsafe NativeInterop.OgdcRect2D* CopyRect2DRange(NativeInterop.OgdcRect2D* _First, NativeInterop.OgdcRect2D* _Last, NativeInterop.OgdcRect2D* _Dest, CppStandardLib.Rect2DAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyt(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyt(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -426,8 +426,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeInterop.Block32Item002** CopyOgdcPointerRange(CppStandardLib.CellAlder _First, CppStandardLib.CellAlder _Last, NativeInterop.Block32Item002** _Dest, CppStandardLib.MrBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyv(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyv(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -446,8 +446,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGLogItem* CopyLogItemRange(CppStandardLib.TagBirch _First, CppStandardLib.TagBirch _Last, GeoCore.UGLogItem* _Dest, CppStandardLib.LogItemAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agyz(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agyz(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -466,14 +466,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGLogItem* CopyLogItemRange(GeoCore.UGLogItem* _First, GeoCore.UGLogItem* _Last, GeoCore.UGLogItem* _Dest, CppStandardLib.LogItemAllocatorRebind* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzb(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzb(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGDBRTreeNodeItem* CopyTreeNodeItemRange(CppStandardLib.NodeRowan _First, CppStandardLib.NodeRowan _Last, GeoCore.UGDBRTreeNodeItem* _Dest, CppStandardLib.TreeNodeBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzd(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzd(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -492,14 +492,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGDBRTreeNodeItem* CopyTreeNodeItemRange(GeoCore.UGDBRTreeNodeItem* _First, GeoCore.UGDBRTreeNodeItem* _Last, GeoCore.UGDBRTreeNodeItem* _Dest, CppStandardLib.TreeNodeBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzf(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzf(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGMaybeItem* CopyMaybeItemRange(CppStandardLib.TagElm _First, CppStandardLib.TagElm _Last, GeoCore.UGMaybeItem* _Dest, CppStandardLib.MaybeBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzh(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzh(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -518,14 +518,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGMaybeItem* CopyMaybeItemRange(GeoCore.UGMaybeItem* _First, GeoCore.UGMaybeItem* _Last, GeoCore.UGMaybeItem* _Dest, CppStandardLib.MaybeBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzj(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzj(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGDatasetVector** CopyDatasetVectorRange(CppStandardLib.SlotAlder _First, CppStandardLib.SlotAlder _Last, GeoCore.UGDatasetVector** _Dest, CppStandardLib.DatasetVectorBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzl(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzl(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -544,8 +544,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGDataSource** CopyDataSourceRange(CppStandardLib.NodeTeak _First, CppStandardLib.NodeTeak _Last, GeoCore.UGDataSource** _Dest, CppStandardLib.DataSourceBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzp(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzp(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -564,8 +564,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGRecordset** CopyRecordsetRange(CppStandardLib.TagTeak _First, CppStandardLib.TagTeak _Last, GeoCore.UGRecordset** _Dest, CppStandardLib.RecordsetBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzt(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzt(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -584,8 +584,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.ValidDataHistory* CopyValidDataHistoryRange(CppStandardLib.LaneWillow _First, CppStandardLib.LaneWillow _Last, GeoCore.ValidDataHistory* _Dest, CppStandardLib.HistoryBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzx(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzx(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -604,14 +604,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.ValidDataHistory* CopyValidDataHistoryRange(GeoCore.ValidDataHistory* _First, GeoCore.ValidDataHistory* _Last, GeoCore.ValidDataHistory* _Dest, CppStandardLib.HistoryBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return agzz(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return agzz(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGPalette.UGPaletteEntry* CopyPaletteEntryRange(CppStandardLib.TagOak _First, CppStandardLib.TagOak _Last, GeoCore.UGPalette.UGPaletteEntry* _Dest, CppStandardLib.PaletteEntryBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahab(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahab(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -630,14 +630,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGPalette.UGPaletteEntry* CopyPaletteEntryRange(GeoCore.UGPalette.UGPaletteEntry* _First, GeoCore.UGPalette.UGPaletteEntry* _Last, GeoCore.UGPalette.UGPaletteEntry* _Dest, CppStandardLib.PaletteEntryBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahad(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahad(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe NativeInterop.OgdcRasterBlock** CopyRasterBlockRange(CppStandardLib.CellSpruce _First, CppStandardLib.CellSpruce _Last, NativeInterop.OgdcRasterBlock** _Dest, CppStandardLib.RasterBlockBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahaf(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahaf(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -656,8 +656,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGImgBlocksManager* CopyImgBlocksManagerRange(CppStandardLib.SlotQuince _First, CppStandardLib.SlotQuince _Last, GeoCore.UGImgBlocksManager* _Dest, CppStandardLib.ImgBlocksBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahaj(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahaj(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -677,14 +677,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGImgBlocksManager* CopyImgBlocksManagerRange(GeoCore.UGImgBlocksManager* _First, GeoCore.UGImgBlocksManager* _Last, GeoCore.UGImgBlocksManager* _Dest, CppStandardLib.ImgBlocksBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahal(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahal(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGOpenedImagePlugin** CopyOpenedImagePluginRange(CppStandardLib.TagNutmeg _First, CppStandardLib.TagNutmeg _Last, GeoCore.UGOpenedImagePlugin** _Dest, CppStandardLib.OpenedImagePluginBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahan(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahan(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -703,8 +703,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.RasterCollectionErrorInfo* CopyRasterCollectionErrorInfoRange(CppStandardLib.NodeHazel _First, CppStandardLib.NodeHazel _Last, GeoCore.RasterCollectionErrorInfo* _Dest, CppStandardLib.RasterCollectionErrorBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahar(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahar(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -723,8 +723,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.RasterCollectionErrorInfo* CopyRasterCollectionErrorInfoRange(GeoCore.RasterCollectionErrorInfo* _First, GeoCore.RasterCollectionErrorInfo* _Last, GeoCore.RasterCollectionErrorInfo* _Dest, CppStandardLib.RasterCollectionErrorBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahat(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahat(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -733,8 +733,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GeoCore.UGTopoDTPricision* CopyTopoDtPrecisionRange(CppStandardLib.LaneSpruce _First, CppStandardLib.LaneSpruce _Last, GeoCore.UGTopoDTPricision* _Dest, CppStandardLib.TopoDTPricisionBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahav(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahav(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -753,14 +753,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGTopoDTPricision* CopyTopoDtPrecisionRange(GeoCore.UGTopoDTPricision* _First, GeoCore.UGTopoDTPricision* _Last, GeoCore.UGTopoDTPricision* _Dest, CppStandardLib.TopoDTPricisionBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahax(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahax(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGTopoRule* CopyTopoRuleRange(CppStandardLib.LaneTeak _First, CppStandardLib.LaneTeak _Last, GeoCore.UGTopoRule* _Dest, CppStandardLib.TopoRuleBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahaz(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahaz(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -779,14 +779,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGTopoRule* CopyTopoRuleRange(GeoCore.UGTopoRule* _First, GeoCore.UGTopoRule* _Last, GeoCore.UGTopoRule* _Dest, CppStandardLib.TopoRuleBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahbb(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahbb(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe NativeInterop.OgdcDatasetVector** CopyOgdcDatasetVectorRange(CppStandardLib.CellGorse _First, CppStandardLib.CellGorse _Last, NativeInterop.OgdcDatasetVector** _Dest, CppStandardLib.VectorDatasetBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahbd(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahbd(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -805,8 +805,8 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGRelRule* CopyRelRuleRange(CppStandardLib.TagWillow _First, CppStandardLib.TagWillow _Last, GeoCore.UGRelRule* _Dest, CppStandardLib.RelRuleBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahbh(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahbh(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -825,14 +825,14 @@ internal partial class Module1
 
 	internal static unsafe GeoCore.UGRelRule* CopyRelRuleRange(GeoCore.UGRelRule* _First, GeoCore.UGRelRule* _Last, GeoCore.UGRelRule* _Dest, CppStandardLib.RelRuleBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahbj(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahbj(_First, _Last, _Dest, _Al, tag);
 	}
 
 	internal static unsafe GeoCore.UGDDRMasterBase** CopyDdrMasterBaseRange(CppStandardLib.NodeSpruce _First, CppStandardLib.NodeSpruce _Last, GeoCore.UGDDRMasterBase** _Dest, CppStandardLib.DDRMasterBuffer* _Al)
 	{
-		CppStandardLib._Nonscalar_ptr_iterator_tag r = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
-		return ahbl(_First, _Last, _Dest, _Al, r);
+		CppStandardLib._Nonscalar_ptr_iterator_tag tag = default(CppStandardLib._Nonscalar_ptr_iterator_tag);
+		return ahbl(_First, _Last, _Dest, _Al, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

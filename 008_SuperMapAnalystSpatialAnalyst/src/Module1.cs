@@ -22,7 +22,7 @@ internal partial class Module1
 	[DllImport("SuperMap.Data.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal extern static void avsc();
 
-	internal unsafe static void FreeDatasetInfoArray(DatasetInfoAllocatorRebind* e, UGDatasetInfo* _Ptr, ulong _Count)
+	internal unsafe static void FreeDatasetInfoArray(DatasetInfoAllocatorRebind* self, UGDatasetInfo* _Ptr, ulong _Count)
 	{
 		// The whole block is released by a single delete call, whatever the value of _Count. _Ptr
 		// must therefore be the start of a block from the same native allocator, not a pointer
@@ -31,632 +31,632 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Copies only the first 8 bytes of e, one pointer-sized field, into r and returns r. Any bytes
+	/// Copies only the first 8 bytes of self, one pointer-sized field, into result and returns result. Any bytes
 	/// beyond the first 8 are not copied.
 	/// </summary>
-	internal unsafe static CellFir* CopyDatasetInfoHandle(BandInfoAllocatorTraits* e, CellFir* r)
+	internal unsafe static CellFir* CopyDatasetInfoHandle(BandInfoAllocatorTraits* self, CellFir* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
 	/// <summary>
 	/// This does nothing. Calls to it have no effect on either argument.
 	/// </summary>
-	internal unsafe static void ResetBandInfoIterator(TwentyFourByteBlock006* e, BandInfoAllocatorRebind* other)
+	internal unsafe static void ResetBandInfoIterator(TwentyFourByteBlock006* self, BandInfoAllocatorRebind* other)
 	{
 	}
 
 	/// <summary>
-	/// Returns r unchanged. No conversion takes place, and e is not read.
+	/// Returns result unchanged. No conversion takes place, and self is not read.
 	/// </summary>
-	internal unsafe static BandInfoAllocatorRebind* ConvertBandInfoProxy(TwentyFourByteBlock006* e, BandInfoAllocatorRebind* r)
+	internal unsafe static BandInfoAllocatorRebind* ConvertBandInfoProxy(TwentyFourByteBlock006* self, BandInfoAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
 	/// <summary>
-	/// Assignment is a no-op that returns r. Neither buffer is modified.
+	/// Assignment is a no-op that returns result. Neither buffer is modified.
 	/// </summary>
-	internal unsafe static BandInfoAllocatorRebind* AssignBandInfoBuffer(BandInfoAllocatorRebind* e, BandInfoAllocatorRebind* r)
+	internal unsafe static BandInfoAllocatorRebind* AssignBandInfoBuffer(BandInfoAllocatorRebind* self, BandInfoAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeBandInfoArray(BandInfoAllocatorRebind* e, OgdcBandInfo* _Ptr, ulong _Count)
+	internal unsafe static void FreeBandInfoArray(BandInfoAllocatorRebind* self, OgdcBandInfo* _Ptr, ulong _Count)
 	{
 		// One delete call frees the whole array, so _Count has no effect. _Ptr must be the address
 		// originally returned by the allocation.
 		delete(_Ptr);
 	}
 
-	internal unsafe static NodePine* CopyBandInfoHandle(BandInfoSource* e, NodePine* r)
+	internal unsafe static NodePine* CopyBandInfoHandle(BandInfoSource* self, NodePine* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetUGBandIterator(TwentyFourByteBlock037* e, UGBandBuffer* other)
+	internal unsafe static void ResetUGBandIterator(TwentyFourByteBlock037* self, UGBandBuffer* other)
 	{
 	}
 
-	internal unsafe static UGBandBuffer* ConvertUGBandProxy(TwentyFourByteBlock037* e, UGBandBuffer* r)
+	internal unsafe static UGBandBuffer* ConvertUGBandProxy(TwentyFourByteBlock037* self, UGBandBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static UGBandBuffer* AssignUGBandBuffer(UGBandBuffer* e, UGBandBuffer* r)
+	internal unsafe static UGBandBuffer* AssignUGBandBuffer(UGBandBuffer* self, UGBandBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeUGBandArray(UGBandBuffer* e, UGBandInfo* _Ptr, ulong _Count)
+	internal unsafe static void FreeUGBandArray(UGBandBuffer* self, UGBandInfo* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static TagIris* CopyUGBandHandle(NativeBlock19* e, TagIris* r)
+	internal unsafe static TagIris* CopyUGBandHandle(NativeBlock19* self, TagIris* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetNetCdfDimIterator(TwentyFourByteBlock075* e, DimAllocator* other)
+	internal unsafe static void ResetNetCdfDimIterator(TwentyFourByteBlock075* self, DimAllocator* other)
 	{
 	}
 
-	internal unsafe static DimAllocator* ConvertNetCdfDimProxy(TwentyFourByteBlock075* e, DimAllocator* r)
+	internal unsafe static DimAllocator* ConvertNetCdfDimProxy(TwentyFourByteBlock075* self, DimAllocator* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static DimAllocator* AssignNetCdfDimBuffer(DimAllocator* e, DimAllocator* r)
+	internal unsafe static DimAllocator* AssignNetCdfDimBuffer(DimAllocator* self, DimAllocator* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeNetCdfDimArray(DimAllocator* e, UGNetCDFDim* _Ptr, ulong _Count)
+	internal unsafe static void FreeNetCdfDimArray(DimAllocator* self, UGNetCDFDim* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static LaneRowan* CopyNetCdfDimHandle(NativeBlock50* e, LaneRowan* r)
+	internal unsafe static LaneRowan* CopyNetCdfDimHandle(NativeBlock50* self, LaneRowan* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetTimeConditionIterator(TwentyFourByteBlock106* e, TimeConditionAllocatorRebind* other)
+	internal unsafe static void ResetTimeConditionIterator(TwentyFourByteBlock106* self, TimeConditionAllocatorRebind* other)
 	{
 	}
 
-	internal unsafe static TimeConditionAllocatorRebind* ConvertTimeConditionProxy(TwentyFourByteBlock106* e, TimeConditionAllocatorRebind* r)
+	internal unsafe static TimeConditionAllocatorRebind* ConvertTimeConditionProxy(TwentyFourByteBlock106* self, TimeConditionAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static TimeConditionAllocatorRebind* AssignTimeConditionBuffer(TimeConditionAllocatorRebind* e, TimeConditionAllocatorRebind* r)
+	internal unsafe static TimeConditionAllocatorRebind* AssignTimeConditionBuffer(TimeConditionAllocatorRebind* self, TimeConditionAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeTimeConditionArray(TimeConditionAllocatorRebind* e, UGTimeCondition* _Ptr, ulong _Count)
+	internal unsafe static void FreeTimeConditionArray(TimeConditionAllocatorRebind* self, UGTimeCondition* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static LaneAspen* CopyTimeConditionHandle(NativeBlock55* e, LaneAspen* r)
+	internal unsafe static LaneAspen* CopyTimeConditionHandle(NativeBlock55* self, LaneAspen* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
 	/// <summary>
 	/// This does nothing. The range between _First and _Last is not read or changed.
 	/// </summary>
-	internal unsafe static void ReserveLongRange(NativeBlock55* e, long* _First, long* _Last)
+	internal unsafe static void ReserveLongRange(NativeBlock55* self, long* _First, long* _Last)
 	{
 	}
 
-	internal unsafe static void ResetLongIterator(TwentyFourByteBlock111* e, LongBuffer* other)
+	internal unsafe static void ResetLongIterator(TwentyFourByteBlock111* self, LongBuffer* other)
 	{
 	}
 
-	internal unsafe static LongBuffer* ConvertLongProxy(TwentyFourByteBlock111* e, LongBuffer* r)
+	internal unsafe static LongBuffer* ConvertLongProxy(TwentyFourByteBlock111* self, LongBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static LongBuffer* AssignLongBuffer(LongBuffer* e, LongBuffer* r)
+	internal unsafe static LongBuffer* AssignLongBuffer(LongBuffer* self, LongBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeLongArray(LongBuffer* e, long* _Ptr, ulong _Count)
+	internal unsafe static void FreeLongArray(LongBuffer* self, long* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static SlotNutmeg* CopyGeometryHandle(GeometrySource* e, SlotNutmeg* r)
+	internal unsafe static SlotNutmeg* CopyGeometryHandle(GeometrySource* self, SlotNutmeg* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
 	/// <summary>
 	/// No work is done for the range. The pointers in it are neither read nor released.
 	/// </summary>
-	internal unsafe static void ReserveGeometryRange(GeometrySource* e, UGGeometry* * _First, UGGeometry* * _Last)
+	internal unsafe static void ReserveGeometryRange(GeometrySource* self, UGGeometry* * _First, UGGeometry* * _Last)
 	{
 	}
 
-	internal unsafe static void ResetGeometryIterator(TwentyFourByteBlock057* e, GeometryAllocator2* other)
+	internal unsafe static void ResetGeometryIterator(TwentyFourByteBlock057* self, GeometryAllocator2* other)
 	{
 	}
 
-	internal unsafe static GeometryAllocator2* ConvertGeometryProxy(TwentyFourByteBlock057* e, GeometryAllocator2* r)
+	internal unsafe static GeometryAllocator2* ConvertGeometryProxy(TwentyFourByteBlock057* self, GeometryAllocator2* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static GeometryAllocator2* AssignGeometryBuffer(GeometryAllocator2* e, GeometryAllocator2* r)
+	internal unsafe static GeometryAllocator2* AssignGeometryBuffer(GeometryAllocator2* self, GeometryAllocator2* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeGeometryArray(GeometryAllocator2* e, UGGeometry* * _Ptr, ulong _Count)
+	internal unsafe static void FreeGeometryArray(GeometryAllocator2* self, UGGeometry* * _Ptr, ulong _Count)
 	{
 		// Only the array of pointers is freed here. The objects that the pointers refer to are not
 		// released by this call.
 		delete(_Ptr);
 	}
 
-	internal unsafe static TagGorse* CopyModifyFieldHandle(NativeBlock17* e, TagGorse* r)
+	internal unsafe static TagGorse* CopyModifyFieldHandle(NativeBlock17* self, TagGorse* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveModifyFieldRange(NativeBlock17* e, UGModifyFieldInfo* * _First, UGModifyFieldInfo* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetModifyFieldIterator(TwentyFourByteBlock073* e, FieldInfoPtrAllocator* other)
+	internal unsafe static void ReserveModifyFieldRange(NativeBlock17* self, UGModifyFieldInfo* * _First, UGModifyFieldInfo* * _Last)
 	{
 	}
 
-	internal unsafe static FieldInfoPtrAllocator* ConvertModifyFieldProxy(TwentyFourByteBlock073* e, FieldInfoPtrAllocator* r)
+	internal unsafe static void ResetModifyFieldIterator(TwentyFourByteBlock073* self, FieldInfoPtrAllocator* other)
 	{
-		return r;
 	}
 
-	internal unsafe static FieldInfoPtrAllocator* AssignModifyFieldBuffer(FieldInfoPtrAllocator* e, FieldInfoPtrAllocator* r)
+	internal unsafe static FieldInfoPtrAllocator* ConvertModifyFieldProxy(TwentyFourByteBlock073* self, FieldInfoPtrAllocator* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeModifyFieldArray(FieldInfoPtrAllocator* e, UGModifyFieldInfo* * _Ptr, ulong _Count)
+	internal unsafe static FieldInfoPtrAllocator* AssignModifyFieldBuffer(FieldInfoPtrAllocator* self, FieldInfoPtrAllocator* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeModifyFieldArray(FieldInfoPtrAllocator* self, UGModifyFieldInfo* * _Ptr, ulong _Count)
 	{
 		// Frees only the pointer array, not the field info objects that the pointers refer to.
 		delete(_Ptr);
 	}
 
-	internal unsafe static SlotIris* CopyFeatureHandle(FeatureSource* e, SlotIris* r)
+	internal unsafe static SlotIris* CopyFeatureHandle(FeatureSource* self, SlotIris* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveFeatureRange(FeatureSource* e, UGFeature* * _First, UGFeature* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetFeatureIterator(TwentyFourByteBlock053* e, FeatureAllocatorRebind* other)
+	internal unsafe static void ReserveFeatureRange(FeatureSource* self, UGFeature* * _First, UGFeature* * _Last)
 	{
 	}
 
-	internal unsafe static FeatureAllocatorRebind* ConvertFeatureProxy(TwentyFourByteBlock053* e, FeatureAllocatorRebind* r)
+	internal unsafe static void ResetFeatureIterator(TwentyFourByteBlock053* self, FeatureAllocatorRebind* other)
 	{
-		return r;
 	}
 
-	internal unsafe static FeatureAllocatorRebind* AssignFeatureBuffer(FeatureAllocatorRebind* e, FeatureAllocatorRebind* r)
+	internal unsafe static FeatureAllocatorRebind* ConvertFeatureProxy(TwentyFourByteBlock053* self, FeatureAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeFeatureArray(FeatureAllocatorRebind* e, UGFeature* * _Ptr, ulong _Count)
+	internal unsafe static FeatureAllocatorRebind* AssignFeatureBuffer(FeatureAllocatorRebind* self, FeatureAllocatorRebind* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeFeatureArray(FeatureAllocatorRebind* self, UGFeature* * _Ptr, ulong _Count)
 	{
 		// Frees only the pointer array, not the features that the pointers refer to.
 		delete(_Ptr);
 	}
 
-	internal unsafe static TagHazel* CopyModifyInfoHandle(NativeBlock18* e, TagHazel* r)
+	internal unsafe static TagHazel* CopyModifyInfoHandle(NativeBlock18* self, TagHazel* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveModifyInfoRange(NativeBlock18* e, UGModifyInfo* * _First, UGModifyInfo* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetModifyInfoIterator(TwentyFourByteBlock074* e, ModifyInfoAllocatorRebind* other)
+	internal unsafe static void ReserveModifyInfoRange(NativeBlock18* self, UGModifyInfo* * _First, UGModifyInfo* * _Last)
 	{
 	}
 
-	internal unsafe static ModifyInfoAllocatorRebind* ConvertModifyInfoProxy(TwentyFourByteBlock074* e, ModifyInfoAllocatorRebind* r)
+	internal unsafe static void ResetModifyInfoIterator(TwentyFourByteBlock074* self, ModifyInfoAllocatorRebind* other)
 	{
-		return r;
 	}
 
-	internal unsafe static ModifyInfoAllocatorRebind* AssignModifyInfoBuffer(ModifyInfoAllocatorRebind* e, ModifyInfoAllocatorRebind* r)
+	internal unsafe static ModifyInfoAllocatorRebind* ConvertModifyInfoProxy(TwentyFourByteBlock074* self, ModifyInfoAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeModifyInfoArray(ModifyInfoAllocatorRebind* e, UGModifyInfo* * _Ptr, ulong _Count)
+	internal unsafe static ModifyInfoAllocatorRebind* AssignModifyInfoBuffer(ModifyInfoAllocatorRebind* self, ModifyInfoAllocatorRebind* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeModifyInfoArray(ModifyInfoAllocatorRebind* self, UGModifyInfo* * _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void ReleaseOwnedA(NodeSetOwner* e)
+	internal unsafe static void ReleaseOwnedA(NodeSetOwner* self)
 	{
-		// e holds an owning pointer in its first 8 bytes. That pointer is released with the native
-		// delete, and e itself is left untouched, so the stored value is stale afterwards. It must
+		// self holds an owning pointer in its first 8 bytes. That pointer is released with the native
+		// delete, and self itself is left untouched, so the stored value is stale afterwards. It must
 		// not be released a second time.
-		delete((void*)(*(long*)e));
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static NodeSetAllocatorRebind* ConvertOwnedAResult(NodeSetOwner* e, NodeSetAllocatorRebind* r)
+	internal unsafe static NodeSetAllocatorRebind* ConvertOwnedAResult(NodeSetOwner* self, NodeSetAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static NodeSetAllocatorRebind* AssignOwnedAResult(NodeSetAllocatorRebind* e, NodeSetAllocatorRebind* r)
+	internal unsafe static NodeSetAllocatorRebind* AssignOwnedAResult(NodeSetAllocatorRebind* self, NodeSetAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static NodeQuince* CopyBulkAddHandle(BulkAddSource* e, NodeQuince* r)
+	internal unsafe static NodeQuince* CopyBulkAddHandle(BulkAddSource* self, NodeQuince* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveBulkAddRange(BulkAddSource* e, UGBulkAddInfo* _First, UGBulkAddInfo* _Last)
-	{
-	}
-
-	internal unsafe static void ResetBulkAddIterator(TwentyFourByteBlock038* e, BulkAddAllocatorRebind* other)
+	internal unsafe static void ReserveBulkAddRange(BulkAddSource* self, UGBulkAddInfo* _First, UGBulkAddInfo* _Last)
 	{
 	}
 
-	internal unsafe static BulkAddAllocatorRebind* ConvertBulkAddProxy(TwentyFourByteBlock038* e, BulkAddAllocatorRebind* r)
-	{
-		return r;
-	}
-
-	internal unsafe static BulkAddAllocatorRebind* AssignBulkAddBuffer(BulkAddAllocatorRebind* e, BulkAddAllocatorRebind* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeBulkAddArray(BulkAddAllocatorRebind* e, UGBulkAddInfo* _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static CellTeak* CopyRect2DHandle(BulkAddAllocatorTraits* e, CellTeak* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ResetRect2DIterator(TwentyFourByteBlock019* e, Rect2DAllocatorRebind* other)
+	internal unsafe static void ResetBulkAddIterator(TwentyFourByteBlock038* self, BulkAddAllocatorRebind* other)
 	{
 	}
 
-	internal unsafe static Rect2DAllocatorRebind* ConvertRect2DProxy(TwentyFourByteBlock019* e, Rect2DAllocatorRebind* r)
+	internal unsafe static BulkAddAllocatorRebind* ConvertBulkAddProxy(TwentyFourByteBlock038* self, BulkAddAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static Rect2DAllocatorRebind* AssignRect2DBuffer(Rect2DAllocatorRebind* e, Rect2DAllocatorRebind* r)
+	internal unsafe static BulkAddAllocatorRebind* AssignBulkAddBuffer(BulkAddAllocatorRebind* self, BulkAddAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeRect2DArray(Rect2DAllocatorRebind* e, OgdcRect2D* _Ptr, ulong _Count)
+	internal unsafe static void FreeBulkAddArray(BulkAddAllocatorRebind* self, UGBulkAddInfo* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static CellAlder* CopyMrHandle(MrSource* e, CellAlder* r)
+	internal unsafe static CellTeak* CopyRect2DHandle(BulkAddAllocatorTraits* self, CellTeak* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveMrRange(MrSource* e, Block32Item002* * _First, Block32Item002* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetMrIterator(TwentyFourByteBlock001* e, MrBuffer* other)
+	internal unsafe static void ResetRect2DIterator(TwentyFourByteBlock019* self, Rect2DAllocatorRebind* other)
 	{
 	}
 
-	internal unsafe static MrBuffer* ConvertMrProxy(TwentyFourByteBlock001* e, MrBuffer* r)
+	internal unsafe static Rect2DAllocatorRebind* ConvertRect2DProxy(TwentyFourByteBlock019* self, Rect2DAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static MrBuffer* AssignMrBuffer(MrBuffer* e, MrBuffer* r)
+	internal unsafe static Rect2DAllocatorRebind* AssignRect2DBuffer(Rect2DAllocatorRebind* self, Rect2DAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeMrArray(MrBuffer* e, Block32Item002* * _Ptr, ulong _Count)
+	internal unsafe static void FreeRect2DArray(Rect2DAllocatorRebind* self, OgdcRect2D* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void ReleaseOwnedB(OwnedB* e)
+	internal unsafe static CellAlder* CopyMrHandle(MrSource* self, CellAlder* result)
 	{
-		// Releases the pointer stored in the first 8 bytes of e. The stored value is not cleared
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveMrRange(MrSource* self, Block32Item002* * _First, Block32Item002* * _Last)
+	{
+	}
+
+	internal unsafe static void ResetMrIterator(TwentyFourByteBlock001* self, MrBuffer* other)
+	{
+	}
+
+	internal unsafe static MrBuffer* ConvertMrProxy(TwentyFourByteBlock001* self, MrBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static MrBuffer* AssignMrBuffer(MrBuffer* self, MrBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeMrArray(MrBuffer* self, Block32Item002* * _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static void ReleaseOwnedB(OwnedB* self)
+	{
+		// Releases the pointer stored in the first 8 bytes of self. The stored value is not cleared
 		// afterwards, so calling this twice would release the same block twice.
-		delete((void*)(*(long*)e));
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static OwnedBResult* ConvertOwnedBResult(OwnedB* e, OwnedBResult* r)
+	internal unsafe static OwnedBResult* ConvertOwnedBResult(OwnedB* self, OwnedBResult* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static OwnedBResult* AssignOwnedBResult(OwnedBResult* e, OwnedBResult* r)
+	internal unsafe static OwnedBResult* AssignOwnedBResult(OwnedBResult* self, OwnedBResult* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void ReleaseOwnedC(LinkNodeOwner* e)
+	internal unsafe static void ReleaseOwnedC(LinkNodeOwner* self)
 	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static LinkNodeAllocatorRebind* ConvertOwnedCResult(LinkNodeOwner* e, LinkNodeAllocatorRebind* r)
+	internal unsafe static LinkNodeAllocatorRebind* ConvertOwnedCResult(LinkNodeOwner* self, LinkNodeAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static LinkNodeAllocatorRebind* AssignOwnedCResult(LinkNodeAllocatorRebind* e, LinkNodeAllocatorRebind* r)
+	internal unsafe static LinkNodeAllocatorRebind* AssignOwnedCResult(LinkNodeAllocatorRebind* self, LinkNodeAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static TagBirch* CopyLogItemHandle(NativeBlock12* e, TagBirch* r)
+	internal unsafe static TagBirch* CopyLogItemHandle(NativeBlock12* self, TagBirch* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetLogItemIterator(TwentyFourByteBlock068* e, LogItemAllocatorRebind* other)
-	{
-	}
-
-	internal unsafe static LogItemAllocatorRebind* ConvertLogItemProxy(TwentyFourByteBlock068* e, LogItemAllocatorRebind* r)
-	{
-		return r;
-	}
-
-	internal unsafe static LogItemAllocatorRebind* AssignLogItemBuffer(LogItemAllocatorRebind* e, LogItemAllocatorRebind* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeLogItemArray(LogItemAllocatorRebind* e, UGLogItem* _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static void ReleaseOwnedD(Block16Record07* e)
-	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
-	}
-
-	internal unsafe static OwnedDResult* ConvertOwnedDResult(Block16Record07* e, OwnedDResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static OwnedDResult* AssignOwnedDResult(OwnedDResult* e, OwnedDResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void ReleaseOwnedE(Block16Record04* e)
-	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
-	}
-
-	internal unsafe static OwnedEResult* ConvertOwnedEResult(Block16Record04* e, OwnedEResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static OwnedEResult* AssignOwnedEResult(OwnedEResult* e, OwnedEResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static NodeRowan* CopyTreeNodeHandle(TreeNodeSource* e, NodeRowan* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ReserveTreeNodeRange(TreeNodeSource* e, UGDBRTreeNodeItem* _First, UGDBRTreeNodeItem* _Last)
+	internal unsafe static void ResetLogItemIterator(TwentyFourByteBlock068* self, LogItemAllocatorRebind* other)
 	{
 	}
 
-	internal unsafe static void ResetTreeNodeIterator(TwentyFourByteBlock039* e, TreeNodeBuffer* other)
+	internal unsafe static LogItemAllocatorRebind* ConvertLogItemProxy(TwentyFourByteBlock068* self, LogItemAllocatorRebind* result)
 	{
+		return result;
 	}
 
-	internal unsafe static TreeNodeBuffer* ConvertTreeNodeProxy(TwentyFourByteBlock039* e, TreeNodeBuffer* r)
+	internal unsafe static LogItemAllocatorRebind* AssignLogItemBuffer(LogItemAllocatorRebind* self, LogItemAllocatorRebind* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static TreeNodeBuffer* AssignTreeNodeBuffer(TreeNodeBuffer* e, TreeNodeBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeTreeNodeArray(TreeNodeBuffer* e, UGDBRTreeNodeItem* _Ptr, ulong _Count)
+	internal unsafe static void FreeLogItemArray(LogItemAllocatorRebind* self, UGLogItem* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static TagElm* CopyMaybeHandle(NativeBlock15* e, TagElm* r)
+	internal unsafe static void ReleaseOwnedD(Block16Record07* self)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static void ResetMaybeIterator(TwentyFourByteBlock071* e, MaybeBuffer* other)
+	internal unsafe static OwnedDResult* ConvertOwnedDResult(Block16Record07* self, OwnedDResult* result)
 	{
+		return result;
 	}
 
-	internal unsafe static MaybeBuffer* ConvertMaybeProxy(TwentyFourByteBlock071* e, MaybeBuffer* r)
+	internal unsafe static OwnedDResult* AssignOwnedDResult(OwnedDResult* self, OwnedDResult* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static MaybeBuffer* AssignMaybeBuffer(MaybeBuffer* e, MaybeBuffer* r)
+	internal unsafe static void ReleaseOwnedE(Block16Record04* self)
 	{
-		return r;
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static void FreeMaybeArray(MaybeBuffer* e, UGMaybeItem* _Ptr, ulong _Count)
+	internal unsafe static OwnedEResult* ConvertOwnedEResult(Block16Record04* self, OwnedEResult* result)
 	{
-		delete(_Ptr);
+		return result;
 	}
 
-	internal unsafe static SlotAlder* CopyDatasetVectorHandle(DatasetVectorSource* e, SlotAlder* r)
+	internal unsafe static OwnedEResult* AssignOwnedEResult(OwnedEResult* self, OwnedEResult* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		return result;
 	}
 
-	internal unsafe static void ReserveDatasetVectorRange(DatasetVectorSource* e, UGDatasetVector* * _First, UGDatasetVector* * _Last)
+	internal unsafe static NodeRowan* CopyTreeNodeHandle(TreeNodeSource* self, NodeRowan* result)
 	{
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetDatasetVectorIterator(TwentyFourByteBlock045* e, DatasetVectorBuffer* other)
-	{
-	}
-
-	internal unsafe static DatasetVectorBuffer* ConvertDatasetVectorProxy(TwentyFourByteBlock045* e, DatasetVectorBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static DatasetVectorBuffer* AssignDatasetVectorBuffer(DatasetVectorBuffer* e, DatasetVectorBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeDatasetVectorArray(DatasetVectorBuffer* e, UGDatasetVector* * _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static NodeTeak* CopyDataSourceHandle(DataSourceSource* e, NodeTeak* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ReserveDataSourceRange(DataSourceSource* e, UGDataSource* * _First, UGDataSource* * _Last)
+	internal unsafe static void ReserveTreeNodeRange(TreeNodeSource* self, UGDBRTreeNodeItem* _First, UGDBRTreeNodeItem* _Last)
 	{
 	}
 
-	internal unsafe static void ResetDataSourceIterator(TwentyFourByteBlock041* e, DataSourceBuffer* other)
+	internal unsafe static void ResetTreeNodeIterator(TwentyFourByteBlock039* self, TreeNodeBuffer* other)
 	{
 	}
 
-	internal unsafe static DataSourceBuffer* ConvertDataSourceProxy(TwentyFourByteBlock041* e, DataSourceBuffer* r)
+	internal unsafe static TreeNodeBuffer* ConvertTreeNodeProxy(TwentyFourByteBlock039* self, TreeNodeBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static DataSourceBuffer* AssignDataSourceBuffer(DataSourceBuffer* e, DataSourceBuffer* r)
+	internal unsafe static TreeNodeBuffer* AssignTreeNodeBuffer(TreeNodeBuffer* self, TreeNodeBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeDataSourceArray(DataSourceBuffer* e, UGDataSource* * _Ptr, ulong _Count)
+	internal unsafe static void FreeTreeNodeArray(TreeNodeBuffer* self, UGDBRTreeNodeItem* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static TagTeak* CopyRecordsetHandle(NativeBlock30* e, TagTeak* r)
+	internal unsafe static TagElm* CopyMaybeHandle(NativeBlock15* self, TagElm* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveRecordsetRange(NativeBlock30* e, UGC.UGRecordset* * _First, UGC.UGRecordset* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetRecordsetIterator(TwentyFourByteBlock086* e, RecordsetBuffer* other)
+	internal unsafe static void ResetMaybeIterator(TwentyFourByteBlock071* self, MaybeBuffer* other)
 	{
 	}
 
-	internal unsafe static RecordsetBuffer* ConvertRecordsetProxy(TwentyFourByteBlock086* e, RecordsetBuffer* r)
+	internal unsafe static MaybeBuffer* ConvertMaybeProxy(TwentyFourByteBlock071* self, MaybeBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static RecordsetBuffer* AssignRecordsetBuffer(RecordsetBuffer* e, RecordsetBuffer* r)
+	internal unsafe static MaybeBuffer* AssignMaybeBuffer(MaybeBuffer* self, MaybeBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeRecordsetArray(RecordsetBuffer* e, UGC.UGRecordset* * _Ptr, ulong _Count)
+	internal unsafe static void FreeMaybeArray(MaybeBuffer* self, UGMaybeItem* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static LaneWillow* CopyHistoryHandle(NativeBlock53* e, LaneWillow* r)
+	internal unsafe static SlotAlder* CopyDatasetVectorHandle(DatasetVectorSource* self, SlotAlder* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveHistoryRange(NativeBlock53* e, ValidDataHistory* _First, ValidDataHistory* _Last)
-	{
-	}
-
-	internal unsafe static void ResetHistoryIterator(TwentyFourByteBlock109* e, HistoryBuffer* other)
+	internal unsafe static void ReserveDatasetVectorRange(DatasetVectorSource* self, UGDatasetVector* * _First, UGDatasetVector* * _Last)
 	{
 	}
 
-	internal unsafe static HistoryBuffer* ConvertHistoryProxy(TwentyFourByteBlock109* e, HistoryBuffer* r)
+	internal unsafe static void ResetDatasetVectorIterator(TwentyFourByteBlock045* self, DatasetVectorBuffer* other)
 	{
-		return r;
 	}
 
-	internal unsafe static HistoryBuffer* AssignHistoryBuffer(HistoryBuffer* e, HistoryBuffer* r)
+	internal unsafe static DatasetVectorBuffer* ConvertDatasetVectorProxy(TwentyFourByteBlock045* self, DatasetVectorBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeHistoryArray(HistoryBuffer* e, ValidDataHistory* _Ptr, ulong _Count)
+	internal unsafe static DatasetVectorBuffer* AssignDatasetVectorBuffer(DatasetVectorBuffer* self, DatasetVectorBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeDatasetVectorArray(DatasetVectorBuffer* self, UGDatasetVector* * _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static NodeTeak* CopyDataSourceHandle(DataSourceSource* self, NodeTeak* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveDataSourceRange(DataSourceSource* self, UGDataSource* * _First, UGDataSource* * _Last)
+	{
+	}
+
+	internal unsafe static void ResetDataSourceIterator(TwentyFourByteBlock041* self, DataSourceBuffer* other)
+	{
+	}
+
+	internal unsafe static DataSourceBuffer* ConvertDataSourceProxy(TwentyFourByteBlock041* self, DataSourceBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static DataSourceBuffer* AssignDataSourceBuffer(DataSourceBuffer* self, DataSourceBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeDataSourceArray(DataSourceBuffer* self, UGDataSource* * _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static TagTeak* CopyRecordsetHandle(NativeBlock30* self, TagTeak* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveRecordsetRange(NativeBlock30* self, UGC.UGRecordset* * _First, UGC.UGRecordset* * _Last)
+	{
+	}
+
+	internal unsafe static void ResetRecordsetIterator(TwentyFourByteBlock086* self, RecordsetBuffer* other)
+	{
+	}
+
+	internal unsafe static RecordsetBuffer* ConvertRecordsetProxy(TwentyFourByteBlock086* self, RecordsetBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static RecordsetBuffer* AssignRecordsetBuffer(RecordsetBuffer* self, RecordsetBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeRecordsetArray(RecordsetBuffer* self, UGC.UGRecordset* * _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static LaneWillow* CopyHistoryHandle(NativeBlock53* self, LaneWillow* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveHistoryRange(NativeBlock53* self, ValidDataHistory* _First, ValidDataHistory* _Last)
+	{
+	}
+
+	internal unsafe static void ResetHistoryIterator(TwentyFourByteBlock109* self, HistoryBuffer* other)
+	{
+	}
+
+	internal unsafe static HistoryBuffer* ConvertHistoryProxy(TwentyFourByteBlock109* self, HistoryBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static HistoryBuffer* AssignHistoryBuffer(HistoryBuffer* self, HistoryBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeHistoryArray(HistoryBuffer* self, ValidDataHistory* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
@@ -664,685 +664,685 @@ internal partial class Module1
 	/// <summary>
 	/// Returns its argument unchanged.
 	/// </summary>
-	internal unsafe static SelfHandle* GetSelfHandle(SelfHandle* e)
+	internal unsafe static SelfHandle* GetSelfHandle(SelfHandle* self)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static void ReleaseOwnedF(OwnedF* e)
+	internal unsafe static void ReleaseOwnedF(OwnedF* self)
 	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static TagOak* CopyPaletteEntryHandle(NativeBlock24* e, TagOak* r)
+	internal unsafe static TagOak* CopyPaletteEntryHandle(NativeBlock24* self, TagOak* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReservePaletteEntryRange(NativeBlock24* e, UGPalette.UGPaletteEntry* _First, UGPalette.UGPaletteEntry* _Last)
-	{
-	}
-
-	internal unsafe static void ResetPaletteEntryIterator(TwentyFourByteBlock080* e, PaletteEntryBuffer* other)
+	internal unsafe static void ReservePaletteEntryRange(NativeBlock24* self, UGPalette.UGPaletteEntry* _First, UGPalette.UGPaletteEntry* _Last)
 	{
 	}
 
-	internal unsafe static PaletteEntryBuffer* ConvertPaletteEntryProxy(TwentyFourByteBlock080* e, PaletteEntryBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static PaletteEntryBuffer* AssignPaletteEntryBuffer(PaletteEntryBuffer* e, PaletteEntryBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreePaletteEntryArray(PaletteEntryBuffer* e, UGPalette.UGPaletteEntry* _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static CellSpruce* CopyRasterBlockHandle(RasterBlockSource* e, CellSpruce* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ReserveRasterBlockRange(RasterBlockSource* e, OgdcRasterBlock* * _First, OgdcRasterBlock* * _Last)
+	internal unsafe static void ResetPaletteEntryIterator(TwentyFourByteBlock080* self, PaletteEntryBuffer* other)
 	{
 	}
 
-	internal unsafe static void ResetRasterBlockIterator(TwentyFourByteBlock018* e, RasterBlockBuffer* other)
+	internal unsafe static PaletteEntryBuffer* ConvertPaletteEntryProxy(TwentyFourByteBlock080* self, PaletteEntryBuffer* result)
 	{
+		return result;
 	}
 
-	internal unsafe static RasterBlockBuffer* ConvertRasterBlockProxy(TwentyFourByteBlock018* e, RasterBlockBuffer* r)
+	internal unsafe static PaletteEntryBuffer* AssignPaletteEntryBuffer(PaletteEntryBuffer* self, PaletteEntryBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static RasterBlockBuffer* AssignRasterBlockBuffer(RasterBlockBuffer* e, RasterBlockBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeRasterBlockArray(RasterBlockBuffer* e, OgdcRasterBlock* * _Ptr, ulong _Count)
+	internal unsafe static void FreePaletteEntryArray(PaletteEntryBuffer* self, UGPalette.UGPaletteEntry* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void ReleaseOwnedG(Block16Record01* e)
+	internal unsafe static CellSpruce* CopyRasterBlockHandle(RasterBlockSource* self, CellSpruce* result)
 	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static OwnedGResult* ConvertOwnedGResult(Block16Record01* e, OwnedGResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static OwnedGResult* AssignOwnedGResult(OwnedGResult* e, OwnedGResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static SlotQuince* CopyImgBlocksHandle(NativeBlock04* e, SlotQuince* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ResetImgBlocksIterator(TwentyFourByteBlock060* e, ImgBlocksBuffer* other)
+	internal unsafe static void ReserveRasterBlockRange(RasterBlockSource* self, OgdcRasterBlock* * _First, OgdcRasterBlock* * _Last)
 	{
 	}
 
-	internal unsafe static ImgBlocksBuffer* ConvertImgBlocksProxy(TwentyFourByteBlock060* e, ImgBlocksBuffer* r)
+	internal unsafe static void ResetRasterBlockIterator(TwentyFourByteBlock018* self, RasterBlockBuffer* other)
 	{
-		return r;
 	}
 
-	internal unsafe static ImgBlocksBuffer* AssignImgBlocksBuffer(ImgBlocksBuffer* e, ImgBlocksBuffer* r)
+	internal unsafe static RasterBlockBuffer* ConvertRasterBlockProxy(TwentyFourByteBlock018* self, RasterBlockBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeImgBlocksArray(ImgBlocksBuffer* e, UGImgBlocksManager* _Ptr, ulong _Count)
+	internal unsafe static RasterBlockBuffer* AssignRasterBlockBuffer(RasterBlockBuffer* self, RasterBlockBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeRasterBlockArray(RasterBlockBuffer* self, OgdcRasterBlock* * _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void ReleaseOwnedH(OwnedH* e)
+	internal unsafe static void ReleaseOwnedG(Block16Record01* self)
 	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static OwnedHResult* ConvertOwnedHResult(OwnedH* e, OwnedHResult* r)
+	internal unsafe static OwnedGResult* ConvertOwnedGResult(Block16Record01* self, OwnedGResult* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static OwnedHResult* AssignOwnedHResult(OwnedHResult* e, OwnedHResult* r)
+	internal unsafe static OwnedGResult* AssignOwnedGResult(OwnedGResult* self, OwnedGResult* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static TagNutmeg* CopyOpenedImagePluginHandle(NativeBlock23* e, TagNutmeg* r)
+	internal unsafe static SlotQuince* CopyImgBlocksHandle(NativeBlock04* self, SlotQuince* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveOpenedImagePluginRange(NativeBlock23* e, UGOpenedImagePlugin* * _First, UGOpenedImagePlugin* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetOpenedImagePluginIterator(TwentyFourByteBlock079* e, OpenedImagePluginBuffer* other)
+	internal unsafe static void ResetImgBlocksIterator(TwentyFourByteBlock060* self, ImgBlocksBuffer* other)
 	{
 	}
 
-	internal unsafe static OpenedImagePluginBuffer* ConvertOpenedImagePluginProxy(TwentyFourByteBlock079* e, OpenedImagePluginBuffer* r)
+	internal unsafe static ImgBlocksBuffer* ConvertImgBlocksProxy(TwentyFourByteBlock060* self, ImgBlocksBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static OpenedImagePluginBuffer* AssignOpenedImagePluginBuffer(OpenedImagePluginBuffer* e, OpenedImagePluginBuffer* r)
+	internal unsafe static ImgBlocksBuffer* AssignImgBlocksBuffer(ImgBlocksBuffer* self, ImgBlocksBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeOpenedImagePluginArray(OpenedImagePluginBuffer* e, UGOpenedImagePlugin* * _Ptr, ulong _Count)
+	internal unsafe static void FreeImgBlocksArray(ImgBlocksBuffer* self, UGImgBlocksManager* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void ReleaseOwnedI(OwnedI* e)
+	internal unsafe static void ReleaseOwnedH(OwnedH* self)
 	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static OwnedIResult* ConvertOwnedIResult(OwnedI* e, OwnedIResult* r)
+	internal unsafe static OwnedHResult* ConvertOwnedHResult(OwnedH* self, OwnedHResult* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static OwnedIResult* AssignOwnedIResult(OwnedIResult* e, OwnedIResult* r)
+	internal unsafe static OwnedHResult* AssignOwnedHResult(OwnedHResult* self, OwnedHResult* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static NodeHazel* CopyRasterCollectionErrorHandle(RasterCollectionErrorSource* e, NodeHazel* r)
+	internal unsafe static TagNutmeg* CopyOpenedImagePluginHandle(NativeBlock23* self, TagNutmeg* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetRasterCollectionErrorIterator(TwentyFourByteBlock030* e, RasterCollectionErrorBuffer* other)
-	{
-	}
-
-	internal unsafe static RasterCollectionErrorBuffer* ConvertRasterCollectionErrorProxy(TwentyFourByteBlock030* e, RasterCollectionErrorBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static RasterCollectionErrorBuffer* AssignRasterCollectionErrorBuffer(RasterCollectionErrorBuffer* e, RasterCollectionErrorBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeRasterCollectionErrorArray(RasterCollectionErrorBuffer* e, RasterCollectionErrorInfo* _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static LaneSpruce* CopyTopoDTPricisionHandle(NativeBlock51* e, LaneSpruce* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ReserveTopoDTPricisionRange(NativeBlock51* e, UGTopoDTPricision* _First, UGTopoDTPricision* _Last)
+	internal unsafe static void ReserveOpenedImagePluginRange(NativeBlock23* self, UGOpenedImagePlugin* * _First, UGOpenedImagePlugin* * _Last)
 	{
 	}
 
-	internal unsafe static void ResetTopoDTPricisionIterator(TwentyFourByteBlock107* e, TopoDTPricisionBuffer* other)
+	internal unsafe static void ResetOpenedImagePluginIterator(TwentyFourByteBlock079* self, OpenedImagePluginBuffer* other)
 	{
 	}
 
-	internal unsafe static TopoDTPricisionBuffer* ConvertTopoDTPricisionProxy(TwentyFourByteBlock107* e, TopoDTPricisionBuffer* r)
+	internal unsafe static OpenedImagePluginBuffer* ConvertOpenedImagePluginProxy(TwentyFourByteBlock079* self, OpenedImagePluginBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static TopoDTPricisionBuffer* AssignTopoDTPricisionBuffer(TopoDTPricisionBuffer* e, TopoDTPricisionBuffer* r)
+	internal unsafe static OpenedImagePluginBuffer* AssignOpenedImagePluginBuffer(OpenedImagePluginBuffer* self, OpenedImagePluginBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeTopoDTPricisionArray(TopoDTPricisionBuffer* e, UGTopoDTPricision* _Ptr, ulong _Count)
+	internal unsafe static void FreeOpenedImagePluginArray(OpenedImagePluginBuffer* self, UGOpenedImagePlugin* * _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static LaneTeak* CopyTopoRuleHandle(NativeBlock52* e, LaneTeak* r)
+	internal unsafe static void ReleaseOwnedI(OwnedI* self)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
 	}
 
-	internal unsafe static void ReserveTopoRuleRange(NativeBlock52* e, UGTopoRule* _First, UGTopoRule* _Last)
+	internal unsafe static OwnedIResult* ConvertOwnedIResult(OwnedI* self, OwnedIResult* result)
 	{
+		return result;
 	}
 
-	internal unsafe static void ResetTopoRuleIterator(TwentyFourByteBlock108* e, TopoRuleBuffer* other)
+	internal unsafe static OwnedIResult* AssignOwnedIResult(OwnedIResult* self, OwnedIResult* result)
 	{
+		return result;
 	}
 
-	internal unsafe static TopoRuleBuffer* ConvertTopoRuleProxy(TwentyFourByteBlock108* e, TopoRuleBuffer* r)
+	internal unsafe static NodeHazel* CopyRasterCollectionErrorHandle(RasterCollectionErrorSource* self, NodeHazel* result)
 	{
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static TopoRuleBuffer* AssignTopoRuleBuffer(TopoRuleBuffer* e, TopoRuleBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeTopoRuleArray(TopoRuleBuffer* e, UGTopoRule* _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static CellGorse* CopyVectorDatasetHandle(VectorDatasetSource* e, CellGorse* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ReserveVectorDatasetRange(VectorDatasetSource* e, OgdcDatasetVector* * _First, OgdcDatasetVector* * _Last)
+	internal unsafe static void ResetRasterCollectionErrorIterator(TwentyFourByteBlock030* self, RasterCollectionErrorBuffer* other)
 	{
 	}
 
-	internal unsafe static void ResetVectorDatasetIterator(TwentyFourByteBlock007* e, VectorDatasetBuffer* other)
+	internal unsafe static RasterCollectionErrorBuffer* ConvertRasterCollectionErrorProxy(TwentyFourByteBlock030* self, RasterCollectionErrorBuffer* result)
 	{
+		return result;
 	}
 
-	internal unsafe static VectorDatasetBuffer* ConvertVectorDatasetProxy(TwentyFourByteBlock007* e, VectorDatasetBuffer* r)
+	internal unsafe static RasterCollectionErrorBuffer* AssignRasterCollectionErrorBuffer(RasterCollectionErrorBuffer* self, RasterCollectionErrorBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static VectorDatasetBuffer* AssignVectorDatasetBuffer(VectorDatasetBuffer* e, VectorDatasetBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeVectorDatasetArray(VectorDatasetBuffer* e, OgdcDatasetVector* * _Ptr, ulong _Count)
+	internal unsafe static void FreeRasterCollectionErrorArray(RasterCollectionErrorBuffer* self, RasterCollectionErrorInfo* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static TagWillow* CopyRelRuleHandle(NativeBlock31* e, TagWillow* r)
+	internal unsafe static LaneSpruce* CopyTopoDTPricisionHandle(NativeBlock51* self, LaneSpruce* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveRelRuleRange(NativeBlock31* e, UGRelRule* _First, UGRelRule* _Last)
-	{
-	}
-
-	internal unsafe static void ResetRelRuleIterator(TwentyFourByteBlock087* e, RelRuleBuffer* other)
+	internal unsafe static void ReserveTopoDTPricisionRange(NativeBlock51* self, UGTopoDTPricision* _First, UGTopoDTPricision* _Last)
 	{
 	}
 
-	internal unsafe static RelRuleBuffer* ConvertRelRuleProxy(TwentyFourByteBlock087* e, RelRuleBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static RelRuleBuffer* AssignRelRuleBuffer(RelRuleBuffer* e, RelRuleBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeRelRuleArray(RelRuleBuffer* e, UGRelRule* _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static NodeSpruce* CopyDDRMasterHandle(DDRMasterSource* e, NodeSpruce* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ReserveDDRMasterRange(DDRMasterSource* e, UGDDRMasterBase* * _First, UGDDRMasterBase* * _Last)
+	internal unsafe static void ResetTopoDTPricisionIterator(TwentyFourByteBlock107* self, TopoDTPricisionBuffer* other)
 	{
 	}
 
-	internal unsafe static void ResetDDRMasterIterator(TwentyFourByteBlock040* e, DDRMasterBuffer* other)
+	internal unsafe static TopoDTPricisionBuffer* ConvertTopoDTPricisionProxy(TwentyFourByteBlock107* self, TopoDTPricisionBuffer* result)
 	{
+		return result;
 	}
 
-	internal unsafe static DDRMasterBuffer* ConvertDDRMasterProxy(TwentyFourByteBlock040* e, DDRMasterBuffer* r)
+	internal unsafe static TopoDTPricisionBuffer* AssignTopoDTPricisionBuffer(TopoDTPricisionBuffer* self, TopoDTPricisionBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static DDRMasterBuffer* AssignDDRMasterBuffer(DDRMasterBuffer* e, DDRMasterBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeDDRMasterArray(DDRMasterBuffer* e, UGDDRMasterBase* * _Ptr, ulong _Count)
+	internal unsafe static void FreeTopoDTPricisionArray(TopoDTPricisionBuffer* self, UGTopoDTPricision* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static NodeAspen* CopyRasterDatasetHandle(RasterDatasetSource* e, NodeAspen* r)
+	internal unsafe static LaneTeak* CopyTopoRuleHandle(NativeBlock52* self, LaneTeak* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveRasterDatasetRange(RasterDatasetSource* e, UGDatasetRaster* * _First, UGDatasetRaster* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetRasterDatasetIterator(TwentyFourByteBlock044* e, RasterDatasetBuffer* other)
+	internal unsafe static void ReserveTopoRuleRange(NativeBlock52* self, UGTopoRule* _First, UGTopoRule* _Last)
 	{
 	}
 
-	internal unsafe static RasterDatasetBuffer* ConvertRasterDatasetProxy(TwentyFourByteBlock044* e, RasterDatasetBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static RasterDatasetBuffer* AssignRasterDatasetBuffer(RasterDatasetBuffer* e, RasterDatasetBuffer* r)
-	{
-		return r;
-	}
-
-	internal unsafe static void FreeRasterDatasetArray(RasterDatasetBuffer* e, UGDatasetRaster* * _Ptr, ulong _Count)
-	{
-		delete(_Ptr);
-	}
-
-	internal unsafe static void ReleaseOwnedJ(OwnedJ* e)
-	{
-		// Releases the pointer held in the first 8 bytes of e. e is not modified.
-		delete((void*)(*(long*)e));
-	}
-
-	internal unsafe static OwnedJResult* ConvertOwnedJResult(OwnedJ* e, OwnedJResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static OwnedJResult* AssignOwnedJResult(OwnedJResult* e, OwnedJResult* r)
-	{
-		return r;
-	}
-
-	internal unsafe static CellHazel* CopyDsConnectionHandle(DsConnectionSource* e, CellHazel* r)
-	{
-		*(long*)r = (*(long*)e);
-		return r;
-	}
-
-	internal unsafe static void ResetDsConnectionIterator(TwentyFourByteBlock008* e, DsConnectionBuffer* other)
+	internal unsafe static void ResetTopoRuleIterator(TwentyFourByteBlock108* self, TopoRuleBuffer* other)
 	{
 	}
 
-	internal unsafe static DsConnectionBuffer* ConvertDsConnectionProxy(TwentyFourByteBlock008* e, DsConnectionBuffer* r)
+	internal unsafe static TopoRuleBuffer* ConvertTopoRuleProxy(TwentyFourByteBlock108* self, TopoRuleBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static DsConnectionBuffer* AssignDsConnectionBuffer(DsConnectionBuffer* e, DsConnectionBuffer* r)
+	internal unsafe static TopoRuleBuffer* AssignTopoRuleBuffer(TopoRuleBuffer* self, TopoRuleBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeDsConnectionArray(DsConnectionBuffer* e, OgdcDsConnection* _Ptr, ulong _Count)
+	internal unsafe static void FreeTopoRuleArray(TopoRuleBuffer* self, UGTopoRule* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static BinBirch* CopySectionTypeHandle(NativeBlock57* e, BinBirch* r)
+	internal unsafe static CellGorse* CopyVectorDatasetHandle(VectorDatasetSource* self, CellGorse* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveSectionTypeRange(NativeBlock57* e, UGRemapTable.SectionType* _First, UGRemapTable.SectionType* _Last)
-	{
-	}
-
-	internal unsafe static void ResetSectionTypeIterator(TwentyFourByteBlock113* e, SectionTypeBuffer* other)
+	internal unsafe static void ReserveVectorDatasetRange(VectorDatasetSource* self, OgdcDatasetVector* * _First, OgdcDatasetVector* * _Last)
 	{
 	}
 
-	internal unsafe static SectionTypeBuffer* ConvertSectionTypeProxy(TwentyFourByteBlock113* e, SectionTypeBuffer* r)
+	internal unsafe static void ResetVectorDatasetIterator(TwentyFourByteBlock007* self, VectorDatasetBuffer* other)
 	{
-		return r;
 	}
 
-	internal unsafe static SectionTypeBuffer* AssignSectionTypeBuffer(SectionTypeBuffer* e, SectionTypeBuffer* r)
+	internal unsafe static VectorDatasetBuffer* ConvertVectorDatasetProxy(TwentyFourByteBlock007* self, VectorDatasetBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeSectionTypeArray(SectionTypeBuffer* e, UGRemapTable.SectionType* _Ptr, ulong _Count)
+	internal unsafe static VectorDatasetBuffer* AssignVectorDatasetBuffer(VectorDatasetBuffer* self, VectorDatasetBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeVectorDatasetArray(VectorDatasetBuffer* self, OgdcDatasetVector* * _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static TagWillow* CopyRelRuleHandle(NativeBlock31* self, TagWillow* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveRelRuleRange(NativeBlock31* self, UGRelRule* _First, UGRelRule* _Last)
+	{
+	}
+
+	internal unsafe static void ResetRelRuleIterator(TwentyFourByteBlock087* self, RelRuleBuffer* other)
+	{
+	}
+
+	internal unsafe static RelRuleBuffer* ConvertRelRuleProxy(TwentyFourByteBlock087* self, RelRuleBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static RelRuleBuffer* AssignRelRuleBuffer(RelRuleBuffer* self, RelRuleBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeRelRuleArray(RelRuleBuffer* self, UGRelRule* _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static NodeSpruce* CopyDDRMasterHandle(DDRMasterSource* self, NodeSpruce* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveDDRMasterRange(DDRMasterSource* self, UGDDRMasterBase* * _First, UGDDRMasterBase* * _Last)
+	{
+	}
+
+	internal unsafe static void ResetDDRMasterIterator(TwentyFourByteBlock040* self, DDRMasterBuffer* other)
+	{
+	}
+
+	internal unsafe static DDRMasterBuffer* ConvertDDRMasterProxy(TwentyFourByteBlock040* self, DDRMasterBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static DDRMasterBuffer* AssignDDRMasterBuffer(DDRMasterBuffer* self, DDRMasterBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeDDRMasterArray(DDRMasterBuffer* self, UGDDRMasterBase* * _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static NodeAspen* CopyRasterDatasetHandle(RasterDatasetSource* self, NodeAspen* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveRasterDatasetRange(RasterDatasetSource* self, UGDatasetRaster* * _First, UGDatasetRaster* * _Last)
+	{
+	}
+
+	internal unsafe static void ResetRasterDatasetIterator(TwentyFourByteBlock044* self, RasterDatasetBuffer* other)
+	{
+	}
+
+	internal unsafe static RasterDatasetBuffer* ConvertRasterDatasetProxy(TwentyFourByteBlock044* self, RasterDatasetBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static RasterDatasetBuffer* AssignRasterDatasetBuffer(RasterDatasetBuffer* self, RasterDatasetBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeRasterDatasetArray(RasterDatasetBuffer* self, UGDatasetRaster* * _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static void ReleaseOwnedJ(OwnedJ* self)
+	{
+		// Releases the pointer held in the first 8 bytes of self. self is not modified.
+		delete((void*)(*(long*)self));
+	}
+
+	internal unsafe static OwnedJResult* ConvertOwnedJResult(OwnedJ* self, OwnedJResult* result)
+	{
+		return result;
+	}
+
+	internal unsafe static OwnedJResult* AssignOwnedJResult(OwnedJResult* self, OwnedJResult* result)
+	{
+		return result;
+	}
+
+	internal unsafe static CellHazel* CopyDsConnectionHandle(DsConnectionSource* self, CellHazel* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ResetDsConnectionIterator(TwentyFourByteBlock008* self, DsConnectionBuffer* other)
+	{
+	}
+
+	internal unsafe static DsConnectionBuffer* ConvertDsConnectionProxy(TwentyFourByteBlock008* self, DsConnectionBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static DsConnectionBuffer* AssignDsConnectionBuffer(DsConnectionBuffer* self, DsConnectionBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeDsConnectionArray(DsConnectionBuffer* self, OgdcDsConnection* _Ptr, ulong _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static BinBirch* CopySectionTypeHandle(NativeBlock57* self, BinBirch* result)
+	{
+		*(long*)result = (*(long*)self);
+		return result;
+	}
+
+	internal unsafe static void ReserveSectionTypeRange(NativeBlock57* self, UGRemapTable.SectionType* _First, UGRemapTable.SectionType* _Last)
+	{
+	}
+
+	internal unsafe static void ResetSectionTypeIterator(TwentyFourByteBlock113* self, SectionTypeBuffer* other)
+	{
+	}
+
+	internal unsafe static SectionTypeBuffer* ConvertSectionTypeProxy(TwentyFourByteBlock113* self, SectionTypeBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static SectionTypeBuffer* AssignSectionTypeBuffer(SectionTypeBuffer* self, SectionTypeBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeSectionTypeArray(SectionTypeBuffer* self, UGRemapTable.SectionType* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
 	/// <summary>
-	/// Copies the leading 8-byte field of e into r. GetGeoRegionPointers later reads that same
+	/// Copies the leading 8-byte field of self into result. GetGeoRegionPointers later reads that same
 	/// field back as the array address.
 	/// </summary>
-	internal unsafe static Record8Bytes07* CopyGeoRegionHandle(GeoRegionSource* e, Record8Bytes07* r)
+	internal unsafe static Record8Bytes07* CopyGeoRegionHandle(GeoRegionSource* self, Record8Bytes07* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
 	/// <summary>
 	/// Copies the same leading 8-byte field as CopyGeoRegionHandle, only into a differently typed
 	/// record.
 	/// </summary>
-	internal unsafe static SlotMaple* CopyGeoRegionCollection(GeoRegionSource* e, SlotMaple* r)
+	internal unsafe static SlotMaple* CopyGeoRegionCollection(GeoRegionSource* self, SlotMaple* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveGeoRegionRange(GeoRegionSource* e, UGGeoRegion* * _First, UGGeoRegion* * _Last)
-	{
-	}
-
-	internal unsafe static void ResetGeoRegionIterator(TwentyFourByteBlock056* e, GeoRegionBuffer* other)
+	internal unsafe static void ReserveGeoRegionRange(GeoRegionSource* self, UGGeoRegion* * _First, UGGeoRegion* * _Last)
 	{
 	}
 
-	internal unsafe static GeoRegionBuffer* ConvertGeoRegionProxy(TwentyFourByteBlock056* e, GeoRegionBuffer* r)
+	internal unsafe static void ResetGeoRegionIterator(TwentyFourByteBlock056* self, GeoRegionBuffer* other)
 	{
-		return r;
 	}
 
-	internal unsafe static GeoRegionBuffer* AssignGeoRegionBuffer(GeoRegionBuffer* e, GeoRegionBuffer* r)
+	internal unsafe static GeoRegionBuffer* ConvertGeoRegionProxy(TwentyFourByteBlock056* self, GeoRegionBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeGeoRegionArray(GeoRegionBuffer* e, UGGeoRegion* * _Ptr, ulong _Count)
+	internal unsafe static GeoRegionBuffer* AssignGeoRegionBuffer(GeoRegionBuffer* self, GeoRegionBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeGeoRegionArray(GeoRegionBuffer* self, UGGeoRegion* * _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static NodeIris* CopyTObjErrorHandle(TObjErrorSource* e, NodeIris* r)
+	internal unsafe static NodeIris* CopyTObjErrorHandle(TObjErrorSource* self, NodeIris* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveTObjErrorRange(TObjErrorSource* e, TObjErrorEx* _First, TObjErrorEx* _Last)
-	{
-	}
-
-	internal unsafe static void ResetTObjErrorIterator(TwentyFourByteBlock031* e, TObjErrorBuffer* other)
+	internal unsafe static void ReserveTObjErrorRange(TObjErrorSource* self, TObjErrorEx* _First, TObjErrorEx* _Last)
 	{
 	}
 
-	internal unsafe static TObjErrorBuffer* ConvertTObjErrorProxy(TwentyFourByteBlock031* e, TObjErrorBuffer* r)
+	internal unsafe static void ResetTObjErrorIterator(TwentyFourByteBlock031* self, TObjErrorBuffer* other)
 	{
-		return r;
 	}
 
-	internal unsafe static TObjErrorBuffer* AssignTObjErrorBuffer(TObjErrorBuffer* e, TObjErrorBuffer* r)
+	internal unsafe static TObjErrorBuffer* ConvertTObjErrorProxy(TwentyFourByteBlock031* self, TObjErrorBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeTObjErrorArray(TObjErrorBuffer* e, TObjErrorEx* _Ptr, ulong _Count)
+	internal unsafe static TObjErrorBuffer* AssignTObjErrorBuffer(TObjErrorBuffer* self, TObjErrorBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeTObjErrorArray(TObjErrorBuffer* self, TObjErrorEx* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static NodeJuniper* CopyRegionAttriHandle(RegionAttriSource* e, NodeJuniper* r)
+	internal unsafe static NodeJuniper* CopyRegionAttriHandle(RegionAttriSource* self, NodeJuniper* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveRegionAttriRange(RegionAttriSource* e, TRegionAttri* _First, TRegionAttri* _Last)
-	{
-	}
-
-	internal unsafe static void ResetRegionAttriIterator(TwentyFourByteBlock032* e, RegionAttriBuffer* other)
+	internal unsafe static void ReserveRegionAttriRange(RegionAttriSource* self, TRegionAttri* _First, TRegionAttri* _Last)
 	{
 	}
 
-	internal unsafe static RegionAttriBuffer* ConvertRegionAttriProxy(TwentyFourByteBlock032* e, RegionAttriBuffer* r)
+	internal unsafe static void ResetRegionAttriIterator(TwentyFourByteBlock032* self, RegionAttriBuffer* other)
 	{
-		return r;
 	}
 
-	internal unsafe static RegionAttriBuffer* AssignRegionAttriBuffer(RegionAttriBuffer* e, RegionAttriBuffer* r)
+	internal unsafe static RegionAttriBuffer* ConvertRegionAttriProxy(TwentyFourByteBlock032* self, RegionAttriBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeRegionAttriArray(RegionAttriBuffer* e, TRegionAttri* _Ptr, ulong _Count)
+	internal unsafe static RegionAttriBuffer* AssignRegionAttriBuffer(RegionAttriBuffer* self, RegionAttriBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeRegionAttriArray(RegionAttriBuffer* self, TRegionAttri* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static NodeLinden* CopyRegionAttriExHandle(RegionAttriExSource* e, NodeLinden* r)
+	internal unsafe static NodeLinden* CopyRegionAttriExHandle(RegionAttriExSource* self, NodeLinden* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ReserveRegionAttriExRange(RegionAttriExSource* e, TRegionAttriEx* _First, TRegionAttriEx* _Last)
-	{
-	}
-
-	internal unsafe static void ResetRegionAttriExIterator(TwentyFourByteBlock033* e, RegionAttriExBuffer* other)
+	internal unsafe static void ReserveRegionAttriExRange(RegionAttriExSource* self, TRegionAttriEx* _First, TRegionAttriEx* _Last)
 	{
 	}
 
-	internal unsafe static RegionAttriExBuffer* ConvertRegionAttriExProxy(TwentyFourByteBlock033* e, RegionAttriExBuffer* r)
+	internal unsafe static void ResetRegionAttriExIterator(TwentyFourByteBlock033* self, RegionAttriExBuffer* other)
 	{
-		return r;
 	}
 
-	internal unsafe static RegionAttriExBuffer* AssignRegionAttriExBuffer(RegionAttriExBuffer* e, RegionAttriExBuffer* r)
+	internal unsafe static RegionAttriExBuffer* ConvertRegionAttriExProxy(TwentyFourByteBlock033* self, RegionAttriExBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeRegionAttriExArray(RegionAttriExBuffer* e, TRegionAttriEx* _Ptr, ulong _Count)
+	internal unsafe static RegionAttriExBuffer* AssignRegionAttriExBuffer(RegionAttriExBuffer* self, RegionAttriExBuffer* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void FreeRegionAttriExArray(RegionAttriExBuffer* self, TRegionAttriEx* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static TagDogwood* CopyMatrixHandle(NativeBlock14* e, TagDogwood* r)
+	internal unsafe static TagDogwood* CopyMatrixHandle(NativeBlock14* self, TagDogwood* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetMatrixIterator(TwentyFourByteBlock070* e, MatrixBuffer* other)
+	internal unsafe static void ResetMatrixIterator(TwentyFourByteBlock070* self, MatrixBuffer* other)
 	{
 	}
 
-	internal unsafe static MatrixBuffer* ConvertMatrixProxy(TwentyFourByteBlock070* e, MatrixBuffer* r)
+	internal unsafe static MatrixBuffer* ConvertMatrixProxy(TwentyFourByteBlock070* self, MatrixBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static MatrixBuffer* AssignMatrixBuffer(MatrixBuffer* e, MatrixBuffer* r)
+	internal unsafe static MatrixBuffer* AssignMatrixBuffer(MatrixBuffer* self, MatrixBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeMatrixArray(MatrixBuffer* e, UGMatrix* _Ptr, ulong _Count)
+	internal unsafe static void FreeMatrixArray(MatrixBuffer* self, UGMatrix* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static CellElm* CopyFoHandle(FoSource* e, CellElm* r)
+	internal unsafe static CellElm* CopyFoHandle(FoSource* self, CellElm* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetFoIterator(TwentyFourByteBlock005* e, FoBuffer* other)
+	internal unsafe static void ResetFoIterator(TwentyFourByteBlock005* self, FoBuffer* other)
 	{
 	}
 
-	internal unsafe static FoBuffer* ConvertFoProxy(TwentyFourByteBlock005* e, FoBuffer* r)
+	internal unsafe static FoBuffer* ConvertFoProxy(TwentyFourByteBlock005* self, FoBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static FoBuffer* AssignFoBuffer(FoBuffer* e, FoBuffer* r)
+	internal unsafe static FoBuffer* AssignFoBuffer(FoBuffer* self, FoBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeFoArray(FoBuffer* e, Block32Item106* _Ptr, ulong _Count)
+	internal unsafe static void FreeFoArray(FoBuffer* self, Block32Item106* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static CellDogwood* CopyFmHandle(FmSource* e, CellDogwood* r)
+	internal unsafe static CellDogwood* CopyFmHandle(FmSource* self, CellDogwood* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static void ResetFmIterator(TwentyFourByteBlock004* e, FmBuffer* other)
+	internal unsafe static void ResetFmIterator(TwentyFourByteBlock004* self, FmBuffer* other)
 	{
 	}
 
-	internal unsafe static FmBuffer* ConvertFmProxy(TwentyFourByteBlock004* e, FmBuffer* r)
+	internal unsafe static FmBuffer* ConvertFmProxy(TwentyFourByteBlock004* self, FmBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static FmBuffer* AssignFmBuffer(FmBuffer* e, FmBuffer* r)
+	internal unsafe static FmBuffer* AssignFmBuffer(FmBuffer* self, FmBuffer* result)
 	{
-		return r;
+		return result;
 	}
 
-	internal unsafe static void FreeFmArray(FmBuffer* e, DissolveHandle* _Ptr, ulong _Count)
+	internal unsafe static void FreeFmArray(FmBuffer* self, DissolveHandle* _Ptr, ulong _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static byte* GetByteCursor(BinIris* e)
+	internal unsafe static byte* GetByteCursor(BinIris* self)
 	{
-		// The first 8 bytes of e hold a pointer. This reads that value and returns it as a byte
+		// The first 8 bytes of self hold a pointer. This reads that value and returns it as a byte
 		// cursor, without checking it for null.
-		return (byte*)(*(long*)e);
+		return (byte*)(*(long*)self);
 	}
 
-	internal unsafe static void ReleaseNative(NativeReleaser* e)
+	internal unsafe static void ReleaseNative(NativeReleaser* self)
 	{
-		adtn(e);
+		adtn(self);
 	}
 
-	internal unsafe static UGGeoRegion* * GetGeoRegionPointers(Record8Bytes07* e)
+	internal unsafe static UGGeoRegion* * GetGeoRegionPointers(Record8Bytes07* self)
 	{
 		// The first 8 bytes of the record hold the address of the region pointer array. This
 		// returns that address as is.
-		return (UGGeoRegion**)(*(long*)e);
+		return (UGGeoRegion**)(*(long*)self);
 	}
 
 	/// <summary>
 	/// Returns its argument unchanged.
 	/// </summary>
-	internal unsafe static SByteBuffer* GetSelfSByteBuffer(SByteBuffer* e)
+	internal unsafe static SByteBuffer* GetSelfSByteBuffer(SByteBuffer* self)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static void FreeSByteArray(SByteBuffer* e, sbyte* _Ptr, ulong _Count)
+	internal unsafe static void FreeSByteArray(SByteBuffer* self, sbyte* _Ptr, ulong _Count)
 	{
 		// One delete call frees the whole array, regardless of _Count.
 		delete(_Ptr);
 	}
 
-	internal unsafe static ulong GetUIntMaxSize(NativeBlock67* e)
+	internal unsafe static ulong GetUIntMaxSize(NativeBlock67* self)
 	{
 		// Largest element count for 4-byte unsigned integers: 2^62 - 1, which is (2^64 - 1) / 4
 		// rounded down. AllocateUIntArray rejects any count above this same value, so the two must
@@ -1350,7 +1350,7 @@ internal partial class Module1
 		return 4611686018427387903;
 	}
 
-	internal unsafe static void FreeUIntArray(IntAllocator* e, uint* _Ptr, ulong count)
+	internal unsafe static void FreeUIntArray(IntAllocator* self, uint* _Ptr, ulong count)
 	{
 		// Frees the block returned by AllocateUIntArray. count is not consulted.
 		delete(_Ptr);
@@ -1359,17 +1359,17 @@ internal partial class Module1
 	/// <summary>
 	/// No initialization is done. The same pointer is returned.
 	/// </summary>
-	internal unsafe static UIntVector* CreateUIntVector(UIntVector* e)
+	internal unsafe static UIntVector* CreateUIntVector(UIntVector* self)
 	{
-		return e;
+		return self;
 	}
 
 	/// <summary>
-	/// _Right is ignored, and e is returned unmodified.
+	/// _Right is ignored, and self is returned unmodified.
 	/// </summary>
-	internal unsafe static UIntVector* AssignUIntVector(UIntVector* e, IntAllocator* _Right)
+	internal unsafe static UIntVector* AssignUIntVector(UIntVector* self, IntAllocator* _Right)
 	{
-		return e;
+		return self;
 	}
 
 	/// <summary>
@@ -1378,10 +1378,10 @@ internal partial class Module1
 	/// as a valid empty buffer. The size limit is checked before the multiplication so the byte
 	/// count can never overflow.
 	/// </summary>
-	internal unsafe static uint* AllocateUIntArray(UIntVector* e, ulong _Count)
+	internal unsafe static uint* AllocateUIntArray(UIntVector* self, ulong _Count)
 	{
-		void* r = null;
-		// Zero skips both the size check and the allocation. r stays null, and that null is the
+		void* result = null;
+		// Zero skips both the size check and the allocation. result stays null, and that null is the
 		// normal result for an empty array, not a failure.
 		if (_Count != 0)
 		{
@@ -1399,56 +1399,56 @@ internal partial class Module1
 			}
 			// The multiplication is safe here only because the check above caps _Count at 2^62 -
 			// 1. For example, a count of 10 requests 40 bytes.
-			r = @new(_Count * 4);
+			result = @new(_Count * 4);
 			// A null from the native allocator is reported through the same native error routine
 			// as an oversized request, so both failures look the same to callers: avsc is called,
 			// then null is returned.
-			if (r == null)
+			if (result == null)
 			{
 				avsc();
 				return null;
 			}
 		}
-		return (uint*)r;
+		return (uint*)result;
 	}
 
 	/// <summary>
-	/// _Al is ignored, and e is returned as is.
+	/// _Al is ignored, and self is returned as is.
 	/// </summary>
-	internal unsafe static IntAllocator* AssignUIntBuffer(IntAllocator* e, IntAllocator* _Al)
+	internal unsafe static IntAllocator* AssignUIntBuffer(IntAllocator* self, IntAllocator* _Al)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static ulong GetDoubleMaxSize(NativeBlock56* e)
+	internal unsafe static ulong GetDoubleMaxSize(NativeBlock56* self)
 	{
 		// Largest element count for 8-byte doubles: 2^61 - 1, which is (2^64 - 1) / 8 rounded
 		// down. AllocateDoubleArray uses the same limit.
 		return 2305843009213693951;
 	}
 
-	internal unsafe static DoubleAllocator* CreateDoubleBuffer(DoubleAllocator* e)
+	internal unsafe static DoubleAllocator* CreateDoubleBuffer(DoubleAllocator* self)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static void FreeDoubleArray(DoubleAllocator* e, double* _Ptr, ulong count)
+	internal unsafe static void FreeDoubleArray(DoubleAllocator* self, double* _Ptr, ulong count)
 	{
 		// Frees the block returned by AllocateDoubleArray. count is not consulted.
 		delete(_Ptr);
 	}
 
-	internal unsafe static DoubleAllocator2* CreateDoubleVector(DoubleAllocator2* e)
+	internal unsafe static DoubleAllocator2* CreateDoubleVector(DoubleAllocator2* self)
 	{
-		return e;
+		return self;
 	}
 
 	/// <summary>
-	/// _Right is ignored, and e is returned unmodified.
+	/// _Right is ignored, and self is returned unmodified.
 	/// </summary>
-	internal unsafe static DoubleAllocator2* AssignDoubleVector(DoubleAllocator2* e, DoubleAllocator* _Right)
+	internal unsafe static DoubleAllocator2* AssignDoubleVector(DoubleAllocator2* self, DoubleAllocator* _Right)
 	{
-		return e;
+		return self;
 	}
 
 	/// <summary>
@@ -1456,10 +1456,10 @@ internal partial class Module1
 	/// rules as AllocateUIntArray: zero gives null with no error, and an oversized count or a
 	/// failed allocation calls avsc and returns null.
 	/// </summary>
-	internal unsafe static double* AllocateDoubleArray(DoubleAllocator2* e, ulong _Count)
+	internal unsafe static double* AllocateDoubleArray(DoubleAllocator2* self, ulong _Count)
 	{
-		void* r = null;
-		// With a count of zero, r stays null and avsc is not called. Callers must accept a null
+		void* result = null;
+		// With a count of zero, result stays null and avsc is not called. Callers must accept a null
 		// pointer for an empty double array.
 		if (_Count != 0)
 		{
@@ -1473,56 +1473,56 @@ internal partial class Module1
 			}
 			// Eight bytes per element. A count of 3 requests 24 bytes. Overflow is ruled out by
 			// the check above.
-			r = @new(_Count * 8);
+			result = @new(_Count * 8);
 			// Allocation failure is reported once through avsc, and null is returned instead of an
 			// unusable pointer.
-			if (r == null)
+			if (result == null)
 			{
 				avsc();
 				return null;
 			}
 		}
-		return (double*)r;
+		return (double*)result;
 	}
 
-	internal unsafe static DoubleAllocator* AssignDoubleBuffer(DoubleAllocator* e, DoubleAllocator* _Al)
+	internal unsafe static DoubleAllocator* AssignDoubleBuffer(DoubleAllocator* self, DoubleAllocator* _Al)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static Record8Bytes23* CopyIntAllocatorHandle(NativeBlock61* e, Record8Bytes23* r)
+	internal unsafe static Record8Bytes23* CopyIntAllocatorHandle(NativeBlock61* self, Record8Bytes23* result)
 	{
-		*(long*)r = (*(long*)e);
-		return r;
+		*(long*)result = (*(long*)self);
+		return result;
 	}
 
-	internal unsafe static ulong GetIntMaxSize(NativeBlock61* e)
+	internal unsafe static ulong GetIntMaxSize(NativeBlock61* self)
 	{
 		// Same limit as GetUIntMaxSize, because int elements are also 4 bytes: 2^62 - 1.
 		return 4611686018427387903;
 	}
 
-	internal unsafe static IntAllocatorRebind* CreateIntBuffer(IntAllocatorRebind* e)
+	internal unsafe static IntAllocatorRebind* CreateIntBuffer(IntAllocatorRebind* self)
 	{
-		return e;
+		return self;
 	}
 
-	internal unsafe static void FreeIntArray(IntAllocatorRebind* e, int* _Ptr, ulong count)
+	internal unsafe static void FreeIntArray(IntAllocatorRebind* self, int* _Ptr, ulong count)
 	{
 		// One delete call frees the whole block, regardless of count.
 		delete(_Ptr);
 	}
 
-	internal unsafe static IntAllocator2* CreateIntVector(IntAllocator2* e)
+	internal unsafe static IntAllocator2* CreateIntVector(IntAllocator2* self)
 	{
-		return e;
+		return self;
 	}
 
 	/// <summary>
-	/// _Right is ignored, and e is returned unmodified.
+	/// _Right is ignored, and self is returned unmodified.
 	/// </summary>
-	internal unsafe static IntAllocator2* AssignIntVector(IntAllocator2* e, IntAllocatorRebind* _Right)
+	internal unsafe static IntAllocator2* AssignIntVector(IntAllocator2* self, IntAllocatorRebind* _Right)
 	{
-		return e;
+		return self;
 	}
 }
