@@ -1205,11 +1205,11 @@ namespace SuperMap.Desktop
                 // the midpoint between the altitude and the radius, and the size is 120 degrees
                 // per radius of h. For example, altitude = 3 × 6378137 gives h = 2 × 6378137,
                 // which makes a square 240 degrees wide and high.
-                if (altitude >= 6378137.0)
+                if (altitude >= EarthRadius)
                 {
-                    double h = (altitude + 6378137.0) / 2;
-                    double width = 120.0 * h / 6378137.0;
-                    double heigth = 120.0 * h / 6378137.0;
+                    double h = (altitude + EarthRadius) / 2;
+                    double width = 120.0 * h / EarthRadius;
+                    double heigth = 120.0 * h / EarthRadius;
                     size = new Size2D(width, heigth);
                 }
                 else
@@ -1221,7 +1221,7 @@ namespace SuperMap.Desktop
                     // is used.
                     double tanJ = Math.Tan(60 * 3.1415926 / 180 / 2);
                     double a = (Math.Pow(tanJ, 2) + 1) * Math.Pow(EarthRadius, 2);
-                    double b = -2 * (6378137.0 + altitude) * 6378137.0 * Math.Pow(tanJ, 2);
+                    double b = -2 * (EarthRadius + altitude) * EarthRadius * Math.Pow(tanJ, 2);
                     double c = (Math.Pow(tanJ, 2)) * (Math.Pow((EarthRadius + altitude), 2)) - (Math.Pow(EarthRadius, 2));
                     double tempCos = (-b + Math.Sqrt((Math.Pow(b, 2)) - 4 * a * c)) / 2 / a;
                     // Acos gives that half angle in radians. It is NaN when the discriminant is
