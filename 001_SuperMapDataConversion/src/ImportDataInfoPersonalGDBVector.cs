@@ -94,7 +94,7 @@ namespace SuperMap.Data.Conversion
 			int i;
 			OGDC.OgdcFieldInfo* pSourceField;
 			OGDC.OgdcFieldInfo* fieldInfo;
-			int Length;
+			int count;
 			// Rebuilding field definitions from FieldInfo handles means fieldinfos must be
 			// non-null; a null array throws NullReferenceException after the disposal check.
 			UGC.UGFeatureClassDefn* ptr = m_pUGFeatureClassDefn;
@@ -103,12 +103,12 @@ namespace SuperMap.Data.Conversion
 				throw new System.ObjectDisposedException("ImportDataInfoPersonalGDBVector", RS.GetString(RS.HasDisposed));
 			}
 			
-			Length = fieldinfos.Length;
+			count = fieldinfos.Length;
 			// The native field list is cleared first so the loop below replaces the target fields
 			// rather than appending to them; an empty array leaves no target fields at all.
 			Module1.doa(ptr);
 			i = 0;
-			if ((0 < Length))
+			if ((0 < count))
 			{
 				do
 				{
@@ -153,7 +153,7 @@ namespace SuperMap.Data.Conversion
 					}
 					i = ((i + 1));
 				}
-				while ((i < Length));
+				while ((i < count));
 			}
 			
 			// Init reloads the cached managed state from the updated native definition, so later
