@@ -1,7 +1,0 @@
-using System.Windows.Forms;
-
-using SuperMap.UI;
-
-namespace SuperMap.Desktop
-{
-}
