@@ -78,8 +78,8 @@ namespace SuperMap.Desktop.Properties
                 // InvalidCastException if the resource is ever stored as a different type. A
                 // missing key gives null, and casting null to byte[] returns null rather than
                 // throwing.
-                object obj2 = ResourceManager.GetObject("Cursor_Brush", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_Brush", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -87,8 +87,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Cursor_DeleteGeometry", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_DeleteGeometry", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -96,8 +96,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Cursor_Pan", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_Pan", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -105,8 +105,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Cursor_Pan2", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_Pan2", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -114,8 +114,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Cursor_ZoomFree", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_ZoomFree", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -123,8 +123,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Cursor_ZoomFreeSyn", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_ZoomFreeSyn", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -132,8 +132,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Cursor_ZoomIn", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_ZoomIn", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -141,8 +141,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Cursor_ZoomOut", resourceCulture);
-                return (byte[])obj2;
+                object obj = ResourceManager.GetObject("Cursor_ZoomOut", resourceCulture);
+                return (byte[])obj;
             }
         }
 
@@ -153,8 +153,8 @@ namespace SuperMap.Desktop.Properties
                 // The resource key must match the .resx entry name exactly. Renaming this property
                 // does not rename the key, and a key that is not found yields null rather than an
                 // exception.
-                object obj2 = ResourceManager.GetObject("Image_CollapsingIcon", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_CollapsingIcon", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -162,8 +162,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_CollapsingIcon_24", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_CollapsingIcon_24", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -171,8 +171,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ExpanIcon", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ExpanIcon", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -180,8 +180,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ExpanIcon_24", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ExpanIcon_24", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -189,8 +189,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_FILEXML48", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_FILEXML48", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -198,8 +198,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_Folder", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_Folder", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -207,8 +207,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_Folder48", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_Folder48", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -216,8 +216,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelAdvance", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelAdvance", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -225,8 +225,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelAdvance16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelAdvance16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -234,8 +234,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelMatrixCellImage", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelMatrixCellImage", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -243,8 +243,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelMatrixCellImage16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelMatrixCellImage16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -252,8 +252,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelMatrixCellMarkerSymbol", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelMatrixCellMarkerSymbol", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -261,8 +261,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelMatrixCellMarkerSymbol16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelMatrixCellMarkerSymbol16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -270,8 +270,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelMixed", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelMixed", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -279,8 +279,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelMixed16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelMixed16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -288,8 +288,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelRanges", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelRanges", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -297,8 +297,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelRanges16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelRanges16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -306,8 +306,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelUniform", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelUniform", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -315,8 +315,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LabelUniform16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LabelUniform16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -324,8 +324,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LayerManager", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LayerManager", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -333,8 +333,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LineWithFixedAngle", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LineWithFixedAngle", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -342,8 +342,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LineWithFixedLength", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LineWithFixedLength", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -351,8 +351,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LineWithHorizontalOrVertical", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LineWithHorizontalOrVertical", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -360,8 +360,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LineWithIntersection", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LineWithIntersection", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -369,8 +369,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LineWithParallel", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LineWithParallel", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -378,8 +378,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_LineWithPerpendicular", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_LineWithPerpendicular", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -387,8 +387,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_PointOnEndpoint", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_PointOnEndpoint", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -396,8 +396,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_PointOnExtension", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_PointOnExtension", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -405,8 +405,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_PointOnLine", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_PointOnLine", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -414,8 +414,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_PointOnMidpoint", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_PointOnMidpoint", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -423,8 +423,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_PointOnPoint", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_PointOnPoint", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -432,8 +432,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_PointWithHorizontalOrVertical", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_PointWithHorizontalOrVertical", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -441,8 +441,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeCustomize", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeCustomize", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -450,8 +450,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeDotDensity", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeDotDensity", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -459,8 +459,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeGraduatedSymbol", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeGraduatedSymbol", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -468,8 +468,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeGraph", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeGraph", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -477,8 +477,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeGridRange", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeGridRange", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -486,8 +486,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeGridUnique", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeGridUnique", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -495,8 +495,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeRange", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeRange", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -504,8 +504,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ThemeUnique", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ThemeUnique", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -513,8 +513,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ToolBar_AddLabel_16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ToolBar_AddLabel_16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -522,8 +522,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_ToolBar_MapLocation_16", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_ToolBar_MapLocation_16", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -531,8 +531,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_Unvisible", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_Unvisible", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
@@ -540,8 +540,8 @@ namespace SuperMap.Desktop.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Image_Visible", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("Image_Visible", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
