@@ -2519,7 +2519,7 @@ namespace SuperMap.Mapping
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // A true argument goes through Map_Dispose, which throws InvalidOperationException
             // when m_isDisposable is false. That is the case for maps made from a MapControl or
@@ -2527,7 +2527,7 @@ namespace SuperMap.Mapping
             // block, so the component is still disposed at the managed level. A false argument is
             // the finalizer path: it skips that check, calls DisposeSelf directly and then
             // base.Dispose(false).
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -569,12 +569,12 @@ namespace SuperMap.Mapping
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // A true argument goes through ___Dispose, which throws InvalidOperationException for
             // a theme not created as disposable; the finally block still releases the base. The
             // finalizer path skips that check.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

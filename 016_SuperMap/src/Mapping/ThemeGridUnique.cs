@@ -231,13 +231,13 @@ namespace SuperMap.Mapping
         /// 无。
         /// </returns>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Disposing (A_0 true) goes through DisposeCore, which throws when the theme is not
+            // Disposing (disposing true) goes through DisposeCore, which throws when the theme is not
             // disposable; the finalizer path calls bvuo directly and never throws.
             try
             {
-                if (A_0)
+                if (disposing)
                 {
                     DisposeCore();
                 }
@@ -250,7 +250,7 @@ namespace SuperMap.Mapping
             {
                 // Runs even if DisposeCore throws, so the base class always gets to release its
                 // state.
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 
