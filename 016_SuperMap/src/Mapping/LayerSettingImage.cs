@@ -471,7 +471,7 @@ namespace SuperMap.Mapping
                     // Number of bands the colour space needs: 3 for the three-channel spaces, 4
                     // for CMYK and RGBA. Any other value leaves it at 0, which empties the index
                     // list.
-                    int num = 0;
+                    int neededBandCount = 0;
                     switch (value)
                     {
                         case ColorSpaceType.RGB:
@@ -479,12 +479,12 @@ namespace SuperMap.Mapping
                         case ColorSpaceType.YIQ:
                         case ColorSpaceType.YUV:
                         case ColorSpaceType.YCC:
-                            num = 3;
+                            neededBandCount = 3;
                             break;
 
                         case ColorSpaceType.CMYK:
                         case ColorSpaceType.RGBA:
-                            num = 4;
+                            neededBandCount = 4;
                             break;
                     }
                     // The current indexes are read before the colour space is changed, so the
@@ -496,28 +496,28 @@ namespace SuperMap.Mapping
                     // are kept in order and any extra slots are filled with band 0. For example,
                     // RGB [2,1,0] changed to RGBA becomes [2,1,0,0], and going from RGBA back to
                     // RGB drops the fourth entry.
-                    if (length != num)
+                    if (length != neededBandCount)
                     {
-                        int num3;
-                        int[] numArray2 = new int[num];
-                        int num4 = length;
-                        if (num4 >= num)
+                        int i;
+                        int[] newIndexes = new int[neededBandCount];
+                        int keptCount = length;
+                        if (keptCount >= neededBandCount)
                         {
-                            num4 = num;
+                            keptCount = neededBandCount;
                         }
-                        for (num3 = 0; num3 < num4; num3++)
+                        for (i = 0; i < keptCount; i++)
                         {
-                            numArray2[num3] = displayBandIndexes[num3];
+                            newIndexes[i] = displayBandIndexes[i];
                         }
-                        // When the list shrinks, length is already at least num, so this fill loop
+                        // When the list shrinks, length is already at least neededBandCount, so this fill loop
                         // does not run.
-                        num3 = length;
-                        while (num3 < num)
+                        i = length;
+                        while (i < neededBandCount)
                         {
-                            numArray2[num3] = 0;
-                            num3++;
+                            newIndexes[i] = 0;
+                            i++;
                         }
-                        this.DisplayBandIndexes = numArray2;
+                        this.DisplayBandIndexes = newIndexes;
                     }
                 }
                 else

@@ -2306,12 +2306,12 @@ namespace SuperMap.Mapping
             // Walks the top-level layers in order and descends into groups depth-first, so the
             // selections come back in layer-tree order.
             List<Selection> collection = new List<Selection>();
-            int num = this.m_layers.Count;
-            int num2 = 0;
-            while (num2 < num)
+            int layerCount = this.m_layers.Count;
+            int i = 0;
+            while (i < layerCount)
             {
-                FindLayerSelection(m_layers[num2], collection, hasGeometrySelected);
-                num2++;
+                FindLayerSelection(m_layers[i], collection, hasGeometrySelected);
+                i++;
             }
             // Always a new array, and an empty one rather than null when nothing matches.
             return collection.ToArray();

@@ -181,23 +181,23 @@ namespace SuperMap.Mapping
                 throw new ObjectDisposedException("ThemeGridRange", RS.GetString(RS.HasDisposed));
             }
             UGC.UGThemeGridRange* themeGridRangePtr = (UGC.UGThemeGridRange*) pUGTheme;
-            int num = -1;
-            int num2 = this.Count;
+            int foundIndex = -1;
+            int count = this.Count;
             int index = 0;
-            if (0 < num2)
+            if (0 < count)
             {
                 do
                 {
                     if ((Module1.brou(themeGridRangePtr, index) <= value) && (value < Module1.brou(themeGridRangePtr, index + 1)))
                     {
-                        num = index;
+                        foundIndex = index;
                         break;
                     }
                     index++;
                 }
-                while (index < num2);
+                while (index < count);
             }
-            return num;
+            return foundIndex;
         }
 
         internal int IndexOf(ThemeGridRangeItem item)
@@ -508,23 +508,23 @@ namespace SuperMap.Mapping
             if (this.Count >= 2)
             {
                 UGC.UGThemeGridRange* themeHandle = (UGC.UGThemeGridRange*) this.m_pUGTheme;
-                int index = Module1.brok(themeHandle);
+                int count = Module1.brok(themeHandle);
                 // Swaps colours from both ends toward the middle. With 5 entries this swaps (0,4)
                 // and (1,3) and leaves entry 2 in place.
-                int num2 = index / 2;
-                int num3 = 0;
-                if (0 < num2)
+                int halfCount = count / 2;
+                int front = 0;
+                if (0 < halfCount)
                 {
-                    int num4 = index - 1;
+                    int back = count - 1;
                     do
                     {
-                        uint num5 = Module1.bros(themeHandle, num3);
-                        Module1.brot(themeHandle, num3, Module1.bros(themeHandle, num4));
-                        Module1.brot(themeHandle, num4, num5);
-                        num3++;
-                        num4--;
+                        uint frontColor = Module1.bros(themeHandle, front);
+                        Module1.brot(themeHandle, front, Module1.bros(themeHandle, back));
+                        Module1.brot(themeHandle, back, frontColor);
+                        front++;
+                        back--;
                     }
-                    while (num3 < num2);
+                    while (front < halfCount);
                 }
             }
         }

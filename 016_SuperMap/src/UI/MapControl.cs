@@ -718,7 +718,7 @@ namespace SuperMap.UI
         private bool ShortCutKey(KeyEventArgs e)
         {
             bool flag = true;
-            bool flag2 = false;
+            bool handled = false;
             // The switch runs when the modifiers are not exactly one of Shift, Alt or Control.
             // That covers no modifier and also combinations such as Ctrl+Shift, so Ctrl+Shift+A
             // still selects Pan.
@@ -728,42 +728,42 @@ namespace SuperMap.UI
                 {
                     case Keys.A:
                         this.Action = SuperMap.UI.Action.Pan;
-                        return flag2;
+                        return handled;
 
                     case Keys.C:
                         this.Action = SuperMap.UI.Action.ZoomFree;
-                        return flag2;
+                        return handled;
 
                     case Keys.S:
                         this.Action = SuperMap.UI.Action.Select2;
-                        return flag2;
+                        return handled;
 
                     case Keys.X:
                         this.Action = SuperMap.UI.Action.ZoomOut;
-                        return flag2;
+                        return handled;
 
                     case Keys.Z:
                         this.Action = SuperMap.UI.Action.ZoomIn;
-                        return flag2;
+                        return handled;
 
                     // F5 redraws the map; F6 zooms to its full extent.
                     case Keys.F5:
                         this.Map.Refresh();
-                        return flag2;
+                        return handled;
 
                     case Keys.F6:
                         this.Map.ViewEntire();
-                        return flag2;
+                        return handled;
                 }
-                return flag2;
+                return handled;
             }
             // This is reached only when exactly one modifier is held, so e.Control means Control
             // alone.
             if ((e.Control == flag) && ((e.KeyCode == Keys.Y) || (e.KeyCode == Keys.Z)))
             {
-                flag2 = true;
+                handled = true;
             }
-            return flag2;
+            return handled;
         }
 
         /// <summary>
