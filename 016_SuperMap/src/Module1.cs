@@ -19,25 +19,22 @@ internal unsafe partial class Module1
 	internal static void ConstructRasterBandInfo(NativeLayouts.RasterBandAllocator* _Al, UGC.UGRasterBandInfo* _Ptr, UGC.UGRasterBandInfo* _V0)
 	{
 		UGC.UGRasterBandInfo* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			// The success flag is set only after this copy returns, so an exception here is what
 			// triggers the cleanup in the finally block.
 			Module1.bqpg(_Ptr, _V0);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -110,9 +107,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void AssignUShort(NativeLayouts.UShortAllocator* _Al, ushort* _Ptr, ushort* _V0)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*_Ptr = *_V0;
 		}
@@ -133,9 +128,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void AssignIndexPackage(NativeLayouts.IndexPackageAllocator* _Al, UGC.UGIndexPackage** _Ptr, UGC.UGIndexPackage** _V0)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*(long*)_Ptr = *(long*)_V0;
 		}
@@ -162,9 +155,7 @@ internal unsafe partial class Module1
 
 	internal static void AssignNode(NativeLayouts.NodeAllocator* _Al, UGC.UGNode** _Ptr, UGC.UGNode** _V0)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*(long*)_Ptr = *(long*)_V0;
 		}
@@ -181,9 +172,7 @@ internal unsafe partial class Module1
 
 	internal static void AssignMesh(NativeLayouts.MeshAllocator* _Al, UGC.UGMesh** _Ptr, UGC.UGMesh** _V0)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*(long*)_Ptr = *(long*)_V0;
 		}
@@ -285,9 +274,7 @@ internal unsafe partial class Module1
 	internal unsafe static void* DeleteRasterBand(UGC.UGRasterBandInfo* self, uint flags)
 	{
 		Module1.bqpe(self);
-		bool flag = (flags & 1u) != 0u;
-		bool flag2 = flag;
-		if (flag2)
+		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self);
 		}
@@ -297,9 +284,7 @@ internal unsafe partial class Module1
 	internal unsafe static void* DeletePoint3D(OGDC.OgdcPoint3D* self, uint flags)
 	{
 		Module1.bpyv(self);
-		bool flag = (flags & 1u) != 0u;
-		bool flag2 = flag;
-		if (flag2)
+		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self);
 		}
@@ -309,23 +294,20 @@ internal unsafe partial class Module1
 	internal unsafe static void AssignRasterBand(NativeLayouts.RasterBandAllocator* self, UGC.UGRasterBandInfo* _Ptr, UGC.UGRasterBandInfo* _Val)
 	{
 		UGC.UGRasterBandInfo* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bqpg(_Ptr, _Val);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -334,9 +316,7 @@ internal unsafe partial class Module1
 
 	internal unsafe static void CopyUShortValue(NativeLayouts.UShortAllocator* self, ushort* _Ptr, ushort* _Val)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*_Ptr = *_Val;
 		}
@@ -344,9 +324,7 @@ internal unsafe partial class Module1
 
 	internal unsafe static void CopyIndexPackageValue(NativeLayouts.IndexPackageAllocator* self, UGC.UGIndexPackage** _Ptr, UGC.UGIndexPackage** _Val)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*(long*)_Ptr = *(long*)_Val;
 		}
@@ -354,9 +332,7 @@ internal unsafe partial class Module1
 
 	internal unsafe static void CopyNodeValue(NativeLayouts.NodeAllocator* self, UGC.UGNode** _Ptr, UGC.UGNode** _Val)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*(long*)_Ptr = *(long*)_Val;
 		}
@@ -364,9 +340,7 @@ internal unsafe partial class Module1
 
 	internal unsafe static void CopyMeshValue(NativeLayouts.MeshAllocator* self, UGC.UGMesh** _Ptr, UGC.UGMesh** _Val)
 	{
-		bool flag = _Ptr != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (_Ptr != null)
 		{
 			*(long*)_Ptr = *(long*)_Val;
 		}
@@ -375,23 +349,20 @@ internal unsafe partial class Module1
 	internal unsafe static void CopyRasterBandValue(NativeLayouts.RasterBandAllocator* self, UGC.UGRasterBandInfo* _Ptr, UGC.UGRasterBandInfo* _V0)
 	{
 		UGC.UGRasterBandInfo* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bqpg(_Ptr, _V0);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -499,23 +470,20 @@ internal unsafe partial class Module1
 	internal unsafe static void AssignUIntValue(NativeLayouts.UIntAllocator* self, uint* _Ptr, uint* _V0)
 	{
 		uint* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			*(int*)_Ptr = *(int*)_V0;
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -541,23 +509,20 @@ internal unsafe partial class Module1
 	internal unsafe static void ConstructUIntValue(NativeLayouts.UIntAllocator* self, uint* _Ptr, uint* _V0)
 	{
 		uint* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			*(int*)_Ptr = *(int*)_V0;
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -567,23 +532,20 @@ internal unsafe partial class Module1
 	internal unsafe static void AssignUIntWithAlloc(NativeLayouts.UIntStorageAllocator* _Al, uint* _Ptr, uint* _V0)
 	{
 		uint* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			*(int*)_Ptr = *(int*)_V0;
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -600,23 +562,20 @@ internal unsafe partial class Module1
 	internal unsafe static void ConstructUIntWithAlloc(NativeLayouts.UIntStorageAllocator* _Al, uint* _Ptr, uint* _V0)
 	{
 		uint* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			*(int*)_Ptr = *(int*)_V0;
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -626,23 +585,20 @@ internal unsafe partial class Module1
 	internal unsafe static void CopyUIntWithAlloc(NativeLayouts.UIntStorageAllocator* self, uint* _Ptr, uint* _V0)
 	{
 		uint* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			*(int*)_Ptr = *(int*)_V0;
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -657,23 +613,20 @@ internal unsafe partial class Module1
 	internal unsafe static void AssignUIntCopy(NativeLayouts.UIntStorageAllocator* self, uint* _Ptr, uint* _V0)
 	{
 		uint* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			*(int*)_Ptr = *(int*)_V0;
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -867,23 +820,20 @@ internal unsafe partial class Module1
 	internal unsafe static void DestroyHistogram2(NativeLayouts.HistogramAllocator* self, OGDC.OgdcHistogram* _Ptr)
 	{
 		OGDC.OgdcHistogram* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bpyj(_Ptr);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -898,23 +848,20 @@ internal unsafe partial class Module1
 	internal unsafe static void InitHistogram(NativeLayouts.HistogramBufferAllocator* _Al, OGDC.OgdcHistogram* _Ptr)
 	{
 		OGDC.OgdcHistogram* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bpyj(_Ptr);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -924,23 +871,20 @@ internal unsafe partial class Module1
 	internal unsafe static void ReleaseHistogram(NativeLayouts.HistogramBufferAllocator* self, OGDC.OgdcHistogram* _Ptr)
 	{
 		OGDC.OgdcHistogram* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bpyj(_Ptr);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -954,23 +898,20 @@ internal unsafe partial class Module1
 	internal unsafe static void AssignHistogram(NativeLayouts.HistogramAllocator* self, OGDC.OgdcHistogram* _Ptr, OGDC.OgdcHistogram* _V0)
 	{
 		OGDC.OgdcHistogram* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bpyj(_Ptr, _V0);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -985,23 +926,20 @@ internal unsafe partial class Module1
 	internal unsafe static void ConstructHistogramValue(NativeLayouts.HistogramBufferAllocator* _Al, OGDC.OgdcHistogram* _Ptr, OGDC.OgdcHistogram* _V0)
 	{
 		OGDC.OgdcHistogram* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bpyj(_Ptr, _V0);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -1011,23 +949,20 @@ internal unsafe partial class Module1
 	internal unsafe static void AssignHistogramValue(NativeLayouts.HistogramBufferAllocator* self, OGDC.OgdcHistogram* _Ptr, OGDC.OgdcHistogram* _V0)
 	{
 		OGDC.OgdcHistogram* _Ptr2 = _Ptr;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			if (_Ptr == null)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Module1.bpyj(_Ptr, _V0);
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!succeeded)
 			{
 				Module1.delete(_Ptr2, _Ptr);
 			}
@@ -1047,9 +982,7 @@ internal unsafe partial class Module1
 	internal unsafe static void* DeleteUGBlockHandle(UGC.UGBlockHandle* self, uint flags)
 	{
 		Module1.bndr(self);
-		bool flag = (flags & 1u) != 0u;
-		bool flag2 = flag;
-		if (flag2)
+		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self);
 		}
@@ -1059,9 +992,7 @@ internal unsafe partial class Module1
 	internal unsafe static void* DeleteUGBlockTable(UGC.UGBlockTable* self, uint flags)
 	{
 		Module1.bndt(self);
-		bool flag = (flags & 1u) != 0u;
-		bool flag2 = flag;
-		if (flag2)
+		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self);
 		}
@@ -1103,9 +1034,7 @@ internal unsafe partial class Module1
 	{
 		GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 		Map map = (Map)target.Target;
-		bool flag = map != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (map != null)
 		{
 			// The painter wraps the native graphics for this callback only. It is never released
 			// here, unlike the painters in the other drawing callbacks.
@@ -1134,9 +1063,7 @@ internal unsafe partial class Module1
 	{
 		GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 		Map map = (Map)target.Target;
-		bool flag = map != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (map != null)
 		{
 			MapPainter mapPainter = new MapPainter(Module1.bqic(map.ugcHandle), pGraphics);
 			MapDrawnEventArgs e = new MapDrawnEventArgs(map, mapPainter);
@@ -1153,9 +1080,7 @@ internal unsafe partial class Module1
 	{
 		GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 		Map map = (Map)target.Target;
-		bool flag = map != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (map != null)
 		{
 			byte b;
 			if (*bCancel != 0)
@@ -1170,9 +1095,7 @@ internal unsafe partial class Module1
 			byte b3 = b;
 			MapDrawContinuingEventArgs mapDrawContinuingEventArgs = new MapDrawContinuingEventArgs(map, nPercent, b3 != 0);
 			map.OnDrawContinuing(mapDrawContinuingEventArgs);
-			bool flag3 = map.m_mapControl != null;
-			bool flag4 = flag3;
-			if (flag4)
+			if (map.m_mapControl != null)
 			{
 				SuperMap.UI.Action action = map.m_mapControl.Action;
 				void* ptr = map.m_mapControl.m_controlHandle;
@@ -1180,17 +1103,14 @@ internal unsafe partial class Module1
 				// and turned back on below once the cancel flag is written.
 				map.m_mapControl.m_needPaint = false;
 				bool isActionPrior = map.m_mapControl.IsActionPrior;
-				bool flag5 = isActionPrior;
-				if (flag5)
+				if (isActionPrior)
 				{
 					// Only when the control gives actions priority is the native cancel flag
 					// overwritten by the Escape check, so a pending native request can be cleared
 					// here.
 					byte b4 = (byte)(Map.IsEscape(action, ptr) ? 1 : 0);
 					*bCancel = b4;
-					bool flag6 = b4 != 0;
-					bool flag7 = flag6;
-					if (flag7)
+					if (b4 != 0)
 					{
 						// An Escape press counts as a cancel only while the mouse is inside the
 						// control; otherwise the flag is reset to false.
@@ -1201,10 +1121,9 @@ internal unsafe partial class Module1
 			}
 			// A cancel from either source wins, so a handler setting Cancel stops the redraw even
 			// when no Escape was detected.
-			bool flag8 = *bCancel != 0 || mapDrawContinuingEventArgs.Cancel;
-			bool flag9 = flag8;
+			bool cancel = *bCancel != 0 || mapDrawContinuingEventArgs.Cancel;
 			byte b5;
-			if (flag9)
+			if (cancel)
 			{
 				byte b6 = 1;
 				b5 = b6;
@@ -1216,9 +1135,7 @@ internal unsafe partial class Module1
 			*bCancel = b5;
 			// The control is looked up again instead of reusing the earlier check, so painting is
 			// restored whenever a control is attached at this point.
-			bool flag10 = map.m_mapControl != null;
-			bool flag11 = flag10;
-			if (flag11)
+			if (map.m_mapControl != null)
 			{
 				map.m_mapControl.m_needPaint = true;
 			}
@@ -1236,14 +1153,10 @@ internal unsafe partial class Module1
 		{
 			GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 			Map map = (Map)target.Target;
-			bool flag = map != null;
-			bool flag2 = flag;
-			if (flag2)
+			if (map != null)
 			{
 				MapControl mapControl = map.m_mapControl;
-				bool flag3 = mapControl != null;
-				bool flag4 = flag3;
-				if (flag4)
+				if (mapControl != null)
 				{
 					// Passing false invalidates only this control and not its child controls,
 					// which queues a repaint instead of painting synchronously.
@@ -1264,9 +1177,7 @@ internal unsafe partial class Module1
 	{
 		GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 		Map map = (Map)target.Target;
-		bool flag = map != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (map != null)
 		{
 			MapPainter value = new MapPainter(Module1.bqic(map.ugcHandle), pGraphics);
 			byte b;
@@ -1287,9 +1198,7 @@ internal unsafe partial class Module1
 			map.OnTrackingLayerDrawing(trackingLayerDrawingEventArgs);
 			byte b4 = (byte)(trackingLayerDrawingEventArgs.Cancel ? 1 : 0);
 			*bCancel = b4;
-			bool flag3 = b4 == 0 && trackingLayerDrawingEventArgs.Geometries != null;
-			bool flag4 = flag3;
-			if (flag4)
+			if (b4 == 0 && trackingLayerDrawingEventArgs.Geometries != null)
 			{
 				UGC.UGDrawing* ptr = Module1.bqic(map.ugcHandle);
 				foreach (Geometry geometry in trackingLayerDrawingEventArgs.Geometries)
@@ -1307,9 +1216,7 @@ internal unsafe partial class Module1
 	{
 		GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 		Map map = (Map)target.Target;
-		bool flag = map != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (map != null)
 		{
 			MapPainter mapPainter = new MapPainter(Module1.bqic(map.ugcHandle), pGraphics);
 			TrackingLayerDrawnEventArgs e = new TrackingLayerDrawnEventArgs(map.TrackingLayer, mapPainter);
@@ -1322,9 +1229,7 @@ internal unsafe partial class Module1
 	{
 		GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 		Map map = (Map)target.Target;
-		bool flag = map != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (map != null)
 		{
 			MapPainter mapPainter = new MapPainter(Module1.bqic(map.ugcHandle), pGraphics);
 			DynamicLayersDrawingEventArgs e = new DynamicLayersDrawingEventArgs(map.DynamicLayers, mapPainter);
@@ -1337,9 +1242,7 @@ internal unsafe partial class Module1
 	{
 		GCHandle target = GCHandle.FromIntPtr(new IntPtr(pWnd));
 		Map map = (Map)target.Target;
-		bool flag = map != null;
-		bool flag2 = flag;
-		if (flag2)
+		if (map != null)
 		{
 			MapPainter mapPainter = new MapPainter(Module1.bqic(map.ugcHandle), pGraphics);
 			DynamicLayersDrawnEventArgs e = new DynamicLayersDrawnEventArgs(map.DynamicLayers, mapPainter);
@@ -1351,9 +1254,7 @@ internal unsafe partial class Module1
 	internal unsafe static void* DeleteUGMap(UGC.UGMap* self, uint flags)
 	{
 		Module1.bqwl(self);
-		bool flag = (flags & 1u) != 0u;
-		bool flag2 = flag;
-		if (flag2)
+		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self);
 		}
