@@ -275,8 +275,8 @@ namespace SuperMap.Desktop
                     this.m_comboBoxExpression.Items.Add(m_theme.DotExpression);
                 }
 
-                string str3 = MapViewResources.String_Theme_Expression;
-                this.m_comboBoxExpression.Items.Add(str3);
+                string expressionLabel = MapViewResources.String_Theme_Expression;
+                this.m_comboBoxExpression.Items.Add(expressionLabel);
                 this.m_comboBoxExpression.Text = m_theme.DotExpression;
 
                 // The dot value cannot exceed the expression's maximum, since a dot would then

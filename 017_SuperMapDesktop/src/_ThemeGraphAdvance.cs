@@ -1001,20 +1001,20 @@ namespace SuperMap.Desktop
 					// separator at index 1 and length 5, giving 3 places. A value without a
 					// separator gets 0 places.
 					string text = this.m_themeGraph.BarWidth.ToString();
-					int num2 = text.IndexOf(SuperMap.Desktop.Properties.CoreResources.String_FileSpliter);
-					if (num2 == -1)
+					int separatorIndex = text.IndexOf(SuperMap.Desktop.Properties.CoreResources.String_FileSpliter);
+					if (separatorIndex == -1)
 					{
 						this.m_numericUpDownBarWidth.DecimalPlaces = 0;
 					}
 					else
 					{
-						if (text.Length - num2 - 1 > GlobalParameters.DecimalPlaces)
+						if (text.Length - separatorIndex - 1 > GlobalParameters.DecimalPlaces)
 						{
 							this.m_numericUpDownBarWidth.DecimalPlaces = GlobalParameters.DecimalPlaces;
 						}
 						else
 						{
-							this.m_numericUpDownBarWidth.DecimalPlaces = text.Length - num2 - 1;
+							this.m_numericUpDownBarWidth.DecimalPlaces = text.Length - separatorIndex - 1;
 						}
 					}
 					// The step is chosen by magnitude so that one click changes a small width by
@@ -1076,14 +1076,14 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				string text = this.m_comboBoxOffsetX.Text;
-				string text2 = this.m_comboBoxOffsetY.Text;
+				string offsetXText = this.m_comboBoxOffsetX.Text;
+				string offsetYText = this.m_comboBoxOffsetY.Text;
 				FieldInfos fieldInfos = recordset.GetFieldInfos();
-				// num is the count of trailing non-field items. For example, with 5 items and 3
-				// fields, num is 2.
-				int num = this.m_comboBoxOffsetX.Items.Count - this.m_oldFieldCount;
-				// Removes items from the front until only the num trailing items remain.
-				while (num != this.m_comboBoxOffsetX.Items.Count)
+				// trailingCount is the count of trailing non-field items. For example, with 5 items and 3
+				// fields, trailingCount is 2.
+				int trailingCount = this.m_comboBoxOffsetX.Items.Count - this.m_oldFieldCount;
+				// Removes items from the front until only the trailingCount trailing items remain.
+				while (trailingCount != this.m_comboBoxOffsetX.Items.Count)
 				{
 					this.m_comboBoxOffsetX.Items.RemoveAt(0);
 					this.m_comboBoxOffsetY.Items.RemoveAt(0);
@@ -1097,11 +1097,11 @@ namespace SuperMap.Desktop
 				}
 				// Records how many field entries now lead the list. Continuing the example, 4 new
 				// fields give 6 items, so this is 6 minus 2, which is 4.
-				this.m_oldFieldCount = this.m_comboBoxOffsetX.Items.Count - num;
+				this.m_oldFieldCount = this.m_comboBoxOffsetX.Items.Count - trailingCount;
 				// Restores the typed text, because removing and inserting items can change the
 				// shown text.
-				this.m_comboBoxOffsetX.Text = text;
-				this.m_comboBoxOffsetY.Text = text2;
+				this.m_comboBoxOffsetX.Text = offsetXText;
+				this.m_comboBoxOffsetY.Text = offsetYText;
 			}
 			catch
 			{

@@ -726,9 +726,9 @@ namespace SuperMap.Desktop
 						list.Add(FieldType.Int32);
 						list.Add(FieldType.Single);
 						SuperMap.Data.JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
-						List<string> list2 = null;
-						recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as SuperMap.Data.DatasetVector, false, joinItems, out list2);
-						SQLExpressionForm sQLExpressionForm = new SQLExpressionForm(recordset, list, list2);
+						List<string> resultFields = null;
+						recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as SuperMap.Data.DatasetVector, false, joinItems, out resultFields);
+						SQLExpressionForm sQLExpressionForm = new SQLExpressionForm(recordset, list, resultFields);
 						sQLExpressionForm.SQLSentence = text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{
@@ -1003,30 +1003,30 @@ namespace SuperMap.Desktop
 			SuperMap.Data.Recordset recordset = null;
 			try
 			{
-				double num = System.Convert.ToDouble(this.m_numericUpDownRangeSize.Value);
+				double rangeSize = System.Convert.ToDouble(this.m_numericUpDownRangeSize.Value);
 				recordset = this.GetSelectedExpressionRecordset(this.m_comboBoxRangeExpression.Text);
 				if (recordset != null)
 				{
 					recordset.MoveFirst();
-					double num2 = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
+					double minValue = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
 					recordset.MoveLast();
-					double num3 = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
-					double num4 = (num3 - num2) / num;
+					double maxValue = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
+					double classCount = (maxValue - minValue) / rangeSize;
 					// The interval is limited so the range splits into between 1 and 1000 classes.
 					// For example, a range of 0..5000 with size 1 gives 5000 classes, so the size
 					// becomes 5; a size of 10000 becomes the full range, 5000, giving one class.
-					if (num4 > 1000.0)
+					if (classCount > 1000.0)
 					{
-						num = (num3 - num2) / 1000.0;
-						this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(num);
+						rangeSize = (maxValue - minValue) / 1000.0;
+						this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(rangeSize);
 					}
-					else if (num4 < 1.0)
+					else if (classCount < 1.0)
 					{
-						num = num3 - num2;
-						this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(num);
+						rangeSize = maxValue - minValue;
+						this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(rangeSize);
 					}
 				}
-				this.MakeDefaultTheme(RangeMode.CustomInterval, this.m_comboBoxRangeExpression.Text, num, captionFormat, this.m_rangePrecision);
+				this.MakeDefaultTheme(RangeMode.CustomInterval, this.m_comboBoxRangeExpression.Text, rangeSize, captionFormat, this.m_rangePrecision);
 			}
 			catch
 			{
@@ -1043,25 +1043,25 @@ namespace SuperMap.Desktop
 			SuperMap.Data.Recordset recordset = null;
 			try
 			{
-				double num = System.Convert.ToDouble(this.m_numericUpDownRangeSize.Value);
+				double rangeSize = System.Convert.ToDouble(this.m_numericUpDownRangeSize.Value);
 				recordset = this.GetSelectedExpressionRecordset(this.m_comboBoxRangeExpression.Text);
 				if (recordset != null)
 				{
 					recordset.MoveFirst();
-					double num2 = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
+					double minValue = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
 					recordset.MoveLast();
-					double num3 = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
+					double maxValue = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
 					// The new size is taken from the current class count, using 10 when that count
 					// is outside 1..1000. For example, 0..500 with 4 classes gives a size of 125.
-					int num4 = this.m_themeRange.Count;
-					if (num4 > 1000 || num4 < 1)
+					int classCount = this.m_themeRange.Count;
+					if (classCount > 1000 || classCount < 1)
 					{
-						num4 = 10;
+						classCount = 10;
 					}
-					num = (num3 - num2) / (double)num4;
-					this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(num);
+					rangeSize = (maxValue - minValue) / (double)classCount;
+					this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(rangeSize);
 				}
-				this.MakeDefaultTheme(RangeMode.CustomInterval, this.m_comboBoxRangeExpression.Text, num, captionFormat, this.m_rangePrecision);
+				this.MakeDefaultTheme(RangeMode.CustomInterval, this.m_comboBoxRangeExpression.Text, rangeSize, captionFormat, this.m_rangePrecision);
 			}
 			catch
 			{
@@ -1261,16 +1261,16 @@ namespace SuperMap.Desktop
 							if (recordset != null)
 							{
 								recordset.MoveFirst();
-								double num = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
+								double minValue = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
 								recordset.MoveLast();
-								double num2 = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
+								double maxValue = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
 								// Switching to CustomInterval proposes a size that splits the
 								// value range into 10 classes. For example, 0..250 gives 25. A
 								// zero range keeps the current size.
-								double num3 = (num2 - num) / 10.0;
-								if (num3 > 0.0)
+								double rangeSize = (maxValue - minValue) / 10.0;
+								if (rangeSize > 0.0)
 								{
-									this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(num3);
+									this.m_numericUpDownRangeSize.Value = System.Convert.ToDecimal(rangeSize);
 								}
 							}
 						}
@@ -1383,45 +1383,45 @@ namespace SuperMap.Desktop
 				if (control.Focused)
 				{
 					ComboBoxItem comboBoxItem = this.m_comboBoxCaptionFormat.SelectedItem as ComboBoxItem;
-					string text = comboBoxItem.Data as string;
-					this.m_themeRangeManager.LableFormat = text;
-					string text2 = string.Empty;
-					// text2 is the other format. Only captions that still match text2 exactly are
+					string newFormat = comboBoxItem.Data as string;
+					this.m_themeRangeManager.LableFormat = newFormat;
+					string otherFormat = string.Empty;
+					// otherFormat is the other format. Only captions that still match otherFormat exactly are
 					// rewritten, so captions the user edited by hand stay as they are.
-					if (text.Equals("{0} - {1}"))
+					if (newFormat.Equals("{0} - {1}"))
 					{
-						text2 = "{0}<= X <{1}";
+						otherFormat = "{0}<= X <{1}";
 					}
 					else
 					{
-						text2 = "{0} - {1}";
+						otherFormat = "{0} - {1}";
 					}
 					for (int i = 0; i < this.m_themeRange.Count; i++)
 					{
 						SuperMap.Mapping.ThemeRangeItem themeRangeItem = this.m_themeRange[i];
-						string text3 = string.Empty;
+						string oldCaption = string.Empty;
 						if (i == 0)
 						{
-							text3 = string.Format(text2, "min", themeRangeItem.End).Replace("=", string.Empty);
-							if (text3.Equals(themeRangeItem.Caption))
+							oldCaption = string.Format(otherFormat, "min", themeRangeItem.End).Replace("=", string.Empty);
+							if (oldCaption.Equals(themeRangeItem.Caption))
 							{
-								themeRangeItem.Caption = string.Format(text, "min", themeRangeItem.End).Replace("=", string.Empty);
+								themeRangeItem.Caption = string.Format(newFormat, "min", themeRangeItem.End).Replace("=", string.Empty);
 							}
 						}
 						else if (i == this.m_themeRange.Count - 1)
 						{
-							text3 = string.Format(text2, themeRangeItem.Start, "max");
-							if (text3.Equals(themeRangeItem.Caption))
+							oldCaption = string.Format(otherFormat, themeRangeItem.Start, "max");
+							if (oldCaption.Equals(themeRangeItem.Caption))
 							{
-								themeRangeItem.Caption = string.Format(text, themeRangeItem.Start, "max");
+								themeRangeItem.Caption = string.Format(newFormat, themeRangeItem.Start, "max");
 							}
 						}
 						else
 						{
-							text3 = this.FormatCaption(text2, themeRangeItem.Start, themeRangeItem.End);
-							if (text3.Equals(themeRangeItem.Caption))
+							oldCaption = this.FormatCaption(otherFormat, themeRangeItem.Start, themeRangeItem.End);
+							if (oldCaption.Equals(themeRangeItem.Caption))
 							{
-								themeRangeItem.Caption = this.FormatCaption(text, themeRangeItem.Start, themeRangeItem.End);
+								themeRangeItem.Caption = this.FormatCaption(newFormat, themeRangeItem.Start, themeRangeItem.End);
 							}
 						}
 					}

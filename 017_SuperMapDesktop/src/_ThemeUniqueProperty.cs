@@ -468,8 +468,8 @@ namespace SuperMap.Desktop
                 {
                     this.m_comboBoxExpression.Items.Add(this.m_themeUnique.UniqueExpression);
                 }
-                string str2 = MapViewResources.String_Theme_Expression;
-                this.m_comboBoxExpression.Items.Add(str2);
+                string expressionLabel = MapViewResources.String_Theme_Expression;
+                this.m_comboBoxExpression.Items.Add(expressionLabel);
                 this.m_comboBoxExpression.Text = this.m_themeUnique.UniqueExpression;
             }
             catch (Exception exception)
