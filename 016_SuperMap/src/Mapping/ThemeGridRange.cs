@@ -226,7 +226,7 @@ namespace SuperMap.Mapping
             base.ClearHandle();
         }
 
-        private void ___Dispose()
+        private void DisposeCore()
         {
             if (!this.m_isDisposable)
             {
@@ -571,14 +571,14 @@ namespace SuperMap.Mapping
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // A true argument goes through ___Dispose, which throws InvalidOperationException for
+            // A true argument goes through DisposeCore, which throws InvalidOperationException for
             // a theme not created as disposable; the finally block still releases the base. The
             // finalizer path skips that check.
             if (disposing)
             {
                 try
                 {
-                    this.___Dispose();
+                    this.DisposeCore();
                 }
                 finally
                 {
