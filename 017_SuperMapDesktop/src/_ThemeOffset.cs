@@ -67,7 +67,6 @@ namespace SuperMap.Desktop
         {
             try
             {
-                //UI Bug3035
                 //只有点、线、面数据并且专题图为分段或单值专题图时专题图偏移可用
                 this.m_groupBoxOffset.Enabled = (this.m_layer.Dataset.Type == sm.DatasetType.Point || this.m_layer.Dataset.Type == sm.DatasetType.Line || this.m_layer.Dataset.Type == sm.DatasetType.Region) &&
                     this.m_themeWithOffset != null && (this.m_themeWithOffset.Type == SuperMap.Mapping.ThemeType.Range || this.m_themeWithOffset.Type == SuperMap.Mapping.ThemeType.Unique);
