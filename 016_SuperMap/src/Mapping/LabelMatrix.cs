@@ -100,9 +100,7 @@ namespace SuperMap.Mapping
         /// <param name="parent">${core_internalUse}</param>
         internal static LabelMatrix CreateUGCManagedInstance(UGC.UGThemeLabelTable* themeLabelTable, ThemeLabel parent)
         {
-            LabelMatrix matrix = new LabelMatrix(themeLabelTable, parent);
-
-            return matrix;
+            return new LabelMatrix(themeLabelTable, parent);
         }
         /// <summary>
         /// <para>${core_internalUse}</para>

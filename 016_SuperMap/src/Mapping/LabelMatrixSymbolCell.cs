@@ -38,9 +38,7 @@ namespace SuperMap.Mapping
         }
         internal static LabelMatrixSymbolCell CreateUGCManagedInstance(UGC.UGThemeLabel* pThemeLabel)
         {
-            LabelMatrixSymbolCell cell = new LabelMatrixSymbolCell(pThemeLabel);
-
-            return cell;
+            return new LabelMatrixSymbolCell(pThemeLabel);
         }
 
         #region Construction and Destruction

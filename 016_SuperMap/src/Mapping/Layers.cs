@@ -1499,9 +1499,7 @@ namespace SuperMap.Mapping
             Color maxColor = Color.Red; 
             // The argument order is max color then min color, so red marks the high end and blue
             // the low end.
-            LayerHeatmap layerHeatmap = AddHeatmap(recordset, kernelRadius, maxColor, minColor);
-            
-            return layerHeatmap;
+            return AddHeatmap(recordset, kernelRadius, maxColor, minColor);
         }
 
         /// <summary>
@@ -1518,9 +1516,7 @@ namespace SuperMap.Mapping
             Color minColor = Color.Blue;
             Color maxColor = Color.Red;
             // The same defaults apply: red for the high end and blue for the low end.
-            LayerHeatmap layerHeatmap = AddHeatmap(dataset, kernelRadius, maxColor, minColor);
-
-            return layerHeatmap;
+            return AddHeatmap(dataset, kernelRadius, maxColor, minColor);
         }
 
 

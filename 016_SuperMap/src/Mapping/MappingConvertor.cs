@@ -22,8 +22,7 @@ namespace SuperMap.Mapping
         public unsafe static string ToString(OGDC.OgdcUnicodeString* ugstr)
         {
             IntPtr ptr = new IntPtr(Module1.brhs(ugstr));
-            string str = Marshal.PtrToStringUni(ptr);
-            return str;
+            return Marshal.PtrToStringUni(ptr);
         }
 
         /// <summary>

@@ -233,8 +233,7 @@ namespace SuperMap.Mapping
                 {
                     throw new ObjectDisposedException("ScreenLayer", RS.GetString(RS.HasDisposed));
                 }
-                bool isEditable = (NativeMethods.UGTrackingLayer_GetEditable((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
-                return isEditable;
+                return (NativeMethods.UGTrackingLayer_GetEditable((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
             }
             set
             {
@@ -254,8 +253,7 @@ namespace SuperMap.Mapping
                 {
                     throw new ObjectDisposedException("ScreenLayer", RS.GetString(RS.HasDisposed));
                 }
-                bool isSelectable = (NativeMethods.UGTrackingLayer_GetSelectable((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
-                return isSelectable;
+                return (NativeMethods.UGTrackingLayer_GetSelectable((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
             }
             set
             {
@@ -275,8 +273,7 @@ namespace SuperMap.Mapping
                 {
                     throw new ObjectDisposedException("ScreenLayer", RS.GetString(RS.HasDisposed));
                 }
-                bool isSnapable = (NativeMethods.UGTrackingLayer_GetSnapable((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
-                return isSnapable;
+                return (NativeMethods.UGTrackingLayer_GetSnapable((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
             }
             set
             {
@@ -399,8 +396,7 @@ namespace SuperMap.Mapping
                 {
                     throw new ObjectDisposedException("ScreenLayer", RS.GetString(RS.HasDisposed));
                 }
-                bool isVisible = (NativeMethods.UGTrackingLayer_GetVisible((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
-                return isVisible;
+                return (NativeMethods.UGTrackingLayer_GetVisible((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) == 0 ? false : true);
             }
             set
             {
@@ -439,8 +435,7 @@ namespace SuperMap.Mapping
                 {
                     throw new ObjectDisposedException("ScreenLayer", RS.GetString(RS.HasDisposed));
                 }
-                bool isAntialias = (NativeMethods.UGTrackingLayer_GetAntialias((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) != 0 && NativeMethods.UGTrackingLayer_GetAntialiasFont((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) != 0 ? true : false);
-                return isAntialias;
+                return (NativeMethods.UGTrackingLayer_GetAntialias((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) != 0 && NativeMethods.UGTrackingLayer_GetAntialiasFont((UGC.UGTrackingLayer*)m_pUGDeviceTrackingLayer) != 0 ? true : false);
             }
             set
             {

@@ -172,8 +172,7 @@ namespace SuperMap.Mapping
         {
             get
             {
-                IntPtr ip = new System.IntPtr(m_pUGTheme);
-                return ip;
+                return new System.IntPtr(m_pUGTheme);
             }
             set
             {

@@ -55,9 +55,7 @@ namespace SuperMap.Mapping
         {
             // Items wrapping a native item owned elsewhere are made non-disposable, so an explicit
             // Dispose throws instead of freeing shared memory.
-            ThemeGraphItem item = new ThemeGraphItem(pUGGraphItem, false);
-
-            return item;
+            return new ThemeGraphItem(pUGGraphItem, false);
         }
 
         /// <summary>
