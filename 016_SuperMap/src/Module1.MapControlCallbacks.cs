@@ -161,8 +161,7 @@ internal partial class Module1
 
 	unsafe internal static NativeLayouts._Nonscalar_ptr_iterator_tag DefaultIteratorTag(NativeLayouts.ForwardIterator* iterator, long** pointer)
 	{
-		var tag = new NativeLayouts._Nonscalar_ptr_iterator_tag();
-		return tag;
+		return new NativeLayouts._Nonscalar_ptr_iterator_tag();
 	}
 
 	unsafe internal static long* NullLongPointer(long* pointer)
@@ -216,8 +215,7 @@ internal partial class Module1
 
 	unsafe internal static NativeLayouts._Nonscalar_ptr_iterator_tag DefaultBuiIteratorTag(NativeLayouts.NativeRecord8Byte91* iterator, long** pointer)
 	{
-		var tag = new NativeLayouts._Nonscalar_ptr_iterator_tag();
-		return tag;
+		return new NativeLayouts._Nonscalar_ptr_iterator_tag();
 	}
 
 	unsafe internal static void AssignLongWithCleanup(NativeLayouts.LongAllocator* self, long* _Ptr, long* _V0)

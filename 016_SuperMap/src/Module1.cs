@@ -235,8 +235,7 @@ internal unsafe partial class Module1
 	internal static uint* CopyUIntRange(NativeLayouts.UIntIterator _First, NativeLayouts.UIntIterator _Last, uint* _Dest, NativeLayouts.UIntAllocator* _Al)
 	{
 		NativeLayouts._Nonscalar_ptr_iterator_tag iter = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		uint* result = Module1.bmts(_First, _Last, _Dest, _Al, iter);
-		return result;
+		return Module1.bmts(_First, _Last, _Dest, _Al, iter);
 	}
 
 	internal static uint* PassUIntPointer(uint* _Src)
@@ -388,8 +387,7 @@ internal unsafe partial class Module1
 	internal static uint* CopyUIntRangeBackward(NativeLayouts.NativeRecord8Byte95 _First, NativeLayouts.NativeRecord8Byte95 _Last, uint* _Dest, NativeLayouts.UIntAllocator* _Al)
 	{
 		NativeLayouts._Nonscalar_ptr_iterator_tag iter = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		uint* result = Module1.bmuh(_First, _Last, _Dest, _Al, iter);
-		return result;
+		return Module1.bmuh(_First, _Last, _Dest, _Al, iter);
 	}
 
 	internal static uint* NullUIntPointer(uint* pointer)
@@ -399,8 +397,7 @@ internal unsafe partial class Module1
 
 	internal static NativeLayouts._Nonscalar_ptr_iterator_tag CreateUIntIteratorTag(NativeLayouts.UIntIterator* iterator, uint** pointer)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag result = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static long* NullLongPointer(uint* pointer)
@@ -459,8 +456,7 @@ internal unsafe partial class Module1
 
 	internal static NativeLayouts._Nonscalar_ptr_iterator_tag CreateUIntCursorTag(NativeLayouts.NativeRecord8Byte95* cursor, uint** pointer)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag result = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -809,8 +805,7 @@ internal unsafe partial class Module1
 	internal unsafe static OGDC.OgdcHistogram* CopyHistogramRange(OGDC.OgdcHistogram* _First, OGDC.OgdcHistogram* _Last, OGDC.OgdcHistogram* _Dest, NativeLayouts.HistogramAllocator* _Al)
 	{
 		NativeLayouts._Nonscalar_ptr_iterator_tag iter = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		OGDC.OgdcHistogram* result = Module1.bncc(_First, _Last, _Dest, _Al, 0L, iter);
-		return result;
+		return Module1.bncc(_First, _Last, _Dest, _Al, 0L, iter);
 	}
 
 	/// <summary>
