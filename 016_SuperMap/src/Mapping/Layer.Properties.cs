@@ -311,7 +311,7 @@ namespace SuperMap.Mapping
                 // not just an equal one, and that dataset's native handle must still be alive. Its
                 // style and IDs are copied into the existing selection object, which keeps the
                 // same reference.
-                if (value.Dataset != null && ((Dataset)value.Dataset).ugcHandle != null && object.ReferenceEquals(value.Dataset, this.m_dataset))
+                if (value.Dataset != null && value.Dataset.ugcHandle != null && object.ReferenceEquals(value.Dataset, this.m_dataset))
                 {
                     this.m_selection.ResetStyleAndIDs(value);
                     return;

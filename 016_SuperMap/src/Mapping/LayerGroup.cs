@@ -118,7 +118,7 @@ namespace SuperMap.Mapping
             }
             else
             {
-                throw new System.ArgumentOutOfRangeException("index", (object)index, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
+                throw new System.ArgumentOutOfRangeException("index", index, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
             }
         }
 

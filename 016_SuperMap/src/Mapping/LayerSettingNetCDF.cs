@@ -281,7 +281,7 @@ namespace SuperMap.Mapping
                 // -100 and 100 pass.
                 if (value < -100 || value > 100)
                 {
-                    throw new System.ArgumentOutOfRangeException("value", (object)value, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
+                    throw new System.ArgumentOutOfRangeException("value", value, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
                 }
 
                 if (m_layer != null)
@@ -327,7 +327,7 @@ namespace SuperMap.Mapping
                 // Same [-100, 100] rule as Brightness, applied before the value goes anywhere.
                 if (value < -100 || value > 100)
                 {
-                    throw new System.ArgumentOutOfRangeException("value", (object)value, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
+                    throw new System.ArgumentOutOfRangeException("value", value, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
                 }
 
 
@@ -380,7 +380,7 @@ namespace SuperMap.Mapping
                 // Both 0 and 100 are allowed: 0 is fully transparent and 100 fully opaque.
                 if (value < 0 || value > 100)
                 {
-                    throw new ArgumentOutOfRangeException("value", (object)value, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
+                    throw new ArgumentOutOfRangeException("value", value, SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentOutOfRange));
                 }
 
                 // An unbound setting returns early after caching, so it never reaches the native

@@ -1124,7 +1124,7 @@ namespace SuperMap.Mapping
             }
 	
             UGLayers* ugcLayers = (UGLayers*)m_map.ugcHandle;
-            UGLayer* ugcLayer = (UGLayer*)layer.ugcHandle;
+            UGLayer* ugcLayer = layer.ugcHandle;
             bool isLayerGroup = (null != (layer as LayerGroup));
 
             // The name is read here, while the native handle is still valid, because the event

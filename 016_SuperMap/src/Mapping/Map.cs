@@ -596,7 +596,7 @@ namespace SuperMap.Mapping
             // constructor skips InitializeComponent.
             if (components != null)
             {
-                ((IDisposable)components).Dispose();
+                components.Dispose();
             }
         }
 

@@ -489,7 +489,7 @@ namespace SuperMap.Mapping
             }
             else
             {
-                throw new ArgumentOutOfRangeException("index", (object)index, RS.GetString(RS.ArgumentOutOfRange));
+                throw new ArgumentOutOfRangeException("index", index, RS.GetString(RS.ArgumentOutOfRange));
             }
         }
 
