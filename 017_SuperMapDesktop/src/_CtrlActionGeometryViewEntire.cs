@@ -35,7 +35,7 @@ namespace SuperMap.Desktop
             bool enable = false;
             try
             {
-                IFormMap frmMap = (IFormMap)Application.ActiveForm as IFormMap;
+                IFormMap frmMap = (IFormMap)Application.ActiveForm;
                 // Enabled when at least one layer in the map has a non-empty selection; with no
                 // active map the exception is swallowed and the command stays disabled.
                 List<Layer> layers = CommonToolkit.MapWrap.GetLayers(frmMap.MapControl.Map);

@@ -27,7 +27,7 @@ namespace SuperMap.Desktop
 			{
 				dropdownButton.DropDown -= weakHandler;
 			};
-			dropdownButton.DropDown += (EventHandler)weakEventHandler.Delegate;
+			dropdownButton.DropDown += weakEventHandler.Delegate;
 			EnableType = _StyleCtrlAction.EnableType.Line;
 		}
 
@@ -108,7 +108,7 @@ namespace SuperMap.Desktop
 				// change event is applied.
 				m_recentlySymbolPicker.GeoStyle = this.CurrentStyle.Clone();
 
-				IBaseItem caller = this.Caller as IBaseItem;
+				IBaseItem caller = this.Caller;
 				m_recentlySymbolPicker.Show(caller.DesktopBounds.Left, caller.DesktopBounds.Bottom);
 			}
 			catch

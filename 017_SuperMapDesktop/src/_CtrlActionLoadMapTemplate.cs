@@ -78,14 +78,14 @@ namespace SuperMap.Desktop
                         // not open maximised over a restored layout.
                         if (Application.ActiveApplication.MainForm.FormManager.ActiveForm != null && (Application.ActiveApplication.MainForm.FormManager.ActiveForm as Form).WindowState == FormWindowState.Normal)
                         {
-                            ((Form)newMap).WindowState = FormWindowState.Normal;
+                            newMap.WindowState = FormWindowState.Normal;
                         }
 
                         // The template is loaded before Show so the window first appears with its
                         // content.
                         this.LoadMapTemplate(newMap, fileXML, version);
 
-                        ((Form)newMap).Show();
+                        newMap.Show();
                     }
                     else
                     {

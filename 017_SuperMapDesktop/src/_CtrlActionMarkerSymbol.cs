@@ -98,7 +98,7 @@ namespace SuperMap.Desktop
                 m_recentlySymbolPicker.SymbolType = _SymbolType.MarkerLineFill;
                 // Starts from a clone so browsing in the picker does not change the current style.
                 m_recentlySymbolPicker.GeoStyle = CurrentStyle.Clone();
-                IBaseItem baseItem = this.Caller as IBaseItem;
+                IBaseItem baseItem = this.Caller;
                 this.m_recentlySymbolPicker.Show(baseItem.DesktopBounds.Left, baseItem.DesktopBounds.Bottom);
             }
             catch

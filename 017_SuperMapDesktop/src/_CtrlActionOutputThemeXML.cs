@@ -76,7 +76,7 @@ namespace SuperMap.Desktop
                         // holds only the encoded XML.
                         System.Text.Encoding enc = new System.Text.UTF8Encoding(true);
                         byte[] buf = enc.GetBytes(theme.ToXML());
-                        fs.Write(buf, 0, (int)buf.Length);
+                        fs.Write(buf, 0, buf.Length);
                         fs.Close();
                     }
                     Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.themeOutPutXML);

@@ -38,8 +38,8 @@ namespace SuperMap.Desktop
 			{
 				object activeForm = Application.ActiveForm;
 				LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
-				LayersTreeNodeLayer layerNode = ((MultiSelectableTree)layersTree).SelectedNodes[0] as LayersTreeNodeLayer;
-				layer = ((TreeNodeBase)layerNode).GetData() as Layer;
+				LayersTreeNodeLayer layerNode = layersTree.SelectedNodes[0] as LayersTreeNodeLayer;
+				layer = layerNode.GetData() as Layer;
 				// Network and LineM datasets are accepted here and saved as line templates by Run.
 				if (layer.Dataset.Type != DatasetType.Point && layer.Dataset.Type != DatasetType.Line && layer.Dataset.Type != DatasetType.Region && layer.Dataset.Type != DatasetType.Network && layer.Dataset.Type != DatasetType.LineM)
 				{
@@ -90,7 +90,7 @@ namespace SuperMap.Desktop
 				formThemeTemplateSave.RootPath = templateFilePathRoot;
 				formThemeTemplateSave.AddTemplateName = caption;
 				formThemeTemplateSave.RootFolderName = CommonToolkit.UndefinedWrap.GetStyleTemplateString(geometryType);
-				if (((Form)formThemeTemplateSave).ShowDialog() == DialogResult.OK)
+				if (formThemeTemplateSave.ShowDialog() == DialogResult.OK)
 				{
 					Application.ActiveApplication.UserInfoManage.FunctionStart((FunctionID)357127);
 					caption = formThemeTemplateSave.AddTemplateName;
@@ -131,7 +131,7 @@ namespace SuperMap.Desktop
 				LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
 				// The selection count is checked as well because GetSelectedLayer looks only at
 				// the first selected node.
-				result = GetSelectedLayer() != null && ((MultiSelectableTree)layersTree).SelectedNodes.Length == 1;
+				result = GetSelectedLayer() != null && layersTree.SelectedNodes.Length == 1;
 			}
 			catch
 			{

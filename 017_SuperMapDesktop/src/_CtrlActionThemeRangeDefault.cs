@@ -216,13 +216,13 @@ namespace SuperMap.Desktop
                 ThemeRange themeRange = MakeDefaultThemeRange(layer, FunctionID.ThemeCreateRangeDefault);
                 if (null != themeRange)
                 {
-                    Layer themeLayer = _ThemeToolkit.ArrayNewThemeLayer(((SuperMap.UI.MapControl)formMap.MapControl).Map,
+                    Layer themeLayer = _ThemeToolkit.ArrayNewThemeLayer(formMap.MapControl.Map,
                         layer, themeRange, FunctionID.ThemeCreateRangeDefault);
                     // The new theme layer copies the source layer's display filter so it shows the
                     // same subset of records.
                     themeLayer.DisplayFilter = new QueryParameter(layer.DisplayFilter);
 
-                    ((SuperMap.UI.MapControl)formMap.MapControl).Map.Refresh();
+                    formMap.MapControl.Map.Refresh();
 
                     _ThemeToolkit.ShowThemeProperty(formMap, themeLayer, FunctionID.ThemeCreateRangeDefault);
                 }

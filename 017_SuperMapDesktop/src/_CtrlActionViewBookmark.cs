@@ -172,7 +172,7 @@ namespace SuperMap.Desktop
 					ViewBookmark vb = new ViewBookmark();
 					vb.Bounds = formMap.MapControl.Map.ViewBounds;
 					vb.Rotation = formMap.MapControl.Map.Angle;
-					vb.Miniature = (Image)formMap.MapControl.Map.OutputMapToBitmap();
+					vb.Miniature = formMap.MapControl.Map.OutputMapToBitmap();
 					vb.BookmarkCreatedDataTime = DateTime.Now;
 					viewBookemarkManager.AddViewBookmark(vb);
 					// Selects the bookmark just added, since the manager makes it current.

@@ -149,7 +149,7 @@ namespace SuperMap.Desktop
                         treeControl = propertyControl.LeftControl as GeometryPropertyTreeControl;
                         // An existing tree is reused but pointed at this window's map, since the
                         // panel is shared by all map windows.
-                        treeControl.Map = ((MapControl)m_formMap.MapControl).Map;
+                        treeControl.Map = m_formMap.MapControl.Map;
                     }
                     else
                     {
@@ -211,7 +211,7 @@ namespace SuperMap.Desktop
             try
             {
                 treeControl = new GeometryPropertyTreeControl();
-                treeControl.Map = ((MapControl)m_formMap.MapControl).Map;
+                treeControl.Map = m_formMap.MapControl.Map;
                 treeControl.SeletedNodeChanged += new EventHandler(control_SeletedNodeChanged);
             }
             catch

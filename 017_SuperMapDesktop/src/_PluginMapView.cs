@@ -288,7 +288,7 @@ namespace SuperMap.Desktop
                     _ThemePropertyContainer.ThemePropertyContainer.FormMap = formMap;
                     if (formMap != null)
                     {
-                        (formMap.MapControl as SuperMap.UI.MapControl).Map.Opened += new MapOpenedEventHandler(Map_Opened);
+                        formMap.MapControl.Map.Opened += new MapOpenedEventHandler(Map_Opened);
                         LayersTree layersTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
                         if (layersTree != null)
                         {

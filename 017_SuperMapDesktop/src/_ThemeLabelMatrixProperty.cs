@@ -1434,7 +1434,7 @@ namespace SuperMap.Desktop
                         cell.Column = column;
                         cell.Row = row;
                         //出来的可能是LabelMatrixImageCell,LabelMatrixSymbolCell,ThemeLabel中的一个
-                        cell.LabelMatrixItem = (parentLabel.Labels as LabelMatrix)[column, row];
+                        cell.LabelMatrixItem = parentLabel.Labels[column, row];
                         cell.ParentLabels = parentLabel.Labels;
                         #region 添加删除和插入状态标志
                         // Removal shift: once the parent matrix is one column or row smaller,
@@ -1449,13 +1449,13 @@ namespace SuperMap.Desktop
                             // and column 0 stays as it is.
                             if (m_columnIndex > -1 && m_columnIndex <= column && column + 1 < m_parentLabel.Labels.ColumnCount)
                             {
-                                cell.LabelMatrixItem = (m_parentLabel.Labels as LabelMatrix)[column + 1, row];
-                                (parentLabel.Labels as LabelMatrix)[column, row] = (m_parentLabel.Labels as LabelMatrix)[column + 1, row];
+                                cell.LabelMatrixItem = m_parentLabel.Labels[column + 1, row];
+                                parentLabel.Labels[column, row] = m_parentLabel.Labels[column + 1, row];
                             }
                             else if (m_rowIndex > -1 && m_rowIndex <= row && row + 1 < m_parentLabel.Labels.RowCount)
                             {
-                                cell.LabelMatrixItem = (m_parentLabel.Labels as LabelMatrix)[column, row + 1];
-                                (parentLabel.Labels as LabelMatrix)[column, row] = (m_parentLabel.Labels as LabelMatrix)[column, row + 1];
+                                cell.LabelMatrixItem = m_parentLabel.Labels[column, row + 1];
+                                parentLabel.Labels[column, row] = m_parentLabel.Labels[column, row + 1];
                             }
                         }
                         // Insert shift: the new column or row lands at the selected index. Cells
@@ -1465,27 +1465,27 @@ namespace SuperMap.Desktop
                         {
                             if (m_columnIndex > -1 && m_columnIndex == column)
                             {
-                                cell.LabelMatrixItem = (m_parentLabel.Labels as LabelMatrix)[column, row];
-                                (parentLabel.Labels as LabelMatrix)[column, row] = (m_parentLabel.Labels as LabelMatrix)[column, row];
+                                cell.LabelMatrixItem = m_parentLabel.Labels[column, row];
+                                parentLabel.Labels[column, row] = m_parentLabel.Labels[column, row];
                             }
                             else if (m_columnIndex > -1 && m_columnIndex < column)
                             {
                                 // Example with 2 columns and an insert at column 0: the matrix
                                 // grows to 3 columns. Column 0 keeps old column 0, column 1 takes
                                 // old column 0, and column 2 takes old column 1.
-                                cell.LabelMatrixItem = (m_parentLabel.Labels as LabelMatrix)[column - 1, row];
-                                (parentLabel.Labels as LabelMatrix)[column, row] = (m_parentLabel.Labels as LabelMatrix)[column - 1, row];
+                                cell.LabelMatrixItem = m_parentLabel.Labels[column - 1, row];
+                                parentLabel.Labels[column, row] = m_parentLabel.Labels[column - 1, row];
                             }
 
                             if (m_rowIndex > -1 && m_rowIndex == row)
                             {
-                                cell.LabelMatrixItem = (m_parentLabel.Labels as LabelMatrix)[column, row];
-                                (parentLabel.Labels as LabelMatrix)[column, row] = (m_parentLabel.Labels as LabelMatrix)[column, row];
+                                cell.LabelMatrixItem = m_parentLabel.Labels[column, row];
+                                parentLabel.Labels[column, row] = m_parentLabel.Labels[column, row];
                             }
                             else if (m_rowIndex > -1 && m_rowIndex < row)
                             {
-                                cell.LabelMatrixItem = (m_parentLabel.Labels as LabelMatrix)[column, row - 1];
-                                (parentLabel.Labels as LabelMatrix)[column, row] = (m_parentLabel.Labels as LabelMatrix)[column, row - 1];
+                                cell.LabelMatrixItem = m_parentLabel.Labels[column, row - 1];
+                                parentLabel.Labels[column, row] = m_parentLabel.Labels[column, row - 1];
                             }
                         }
                         #endregion
