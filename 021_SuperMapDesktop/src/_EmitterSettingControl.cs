@@ -709,7 +709,7 @@ namespace SuperMap.Desktop
         {
             try {
                 if (this.m_uiTextBoxNumericArrayOffsetToCenter.Focused) {
-                    this.m_emitter.OffsetToCenter = new Point3D(Convert.ToDouble(((object[])this.m_uiTextBoxNumericArrayOffsetToCenter.Values)[0]), Convert.ToDouble(((object[])this.m_uiTextBoxNumericArrayOffsetToCenter.Values)[1]), Convert.ToDouble(((object[])this.m_uiTextBoxNumericArrayOffsetToCenter.Values)[2]));
+                    this.m_emitter.OffsetToCenter = new Point3D(Convert.ToDouble(this.m_uiTextBoxNumericArrayOffsetToCenter.Values[0]), Convert.ToDouble(this.m_uiTextBoxNumericArrayOffsetToCenter.Values[1]), Convert.ToDouble(this.m_uiTextBoxNumericArrayOffsetToCenter.Values[2]));
                     this.m_parent.IsModified = true;
                 }
             } catch (Exception ex) {

@@ -396,7 +396,7 @@ namespace SuperMap.Desktop
                 // The null test guards the cast to object[] below.
                 if (this.m_textBoxArrayPlanePoint.Focused && this.m_textBoxArrayPlanePoint.Values != null)
                 {
-                    m_particleSystem.ParticleInfluence.DeflectPlanePoint = new Point3D(Convert.ToDouble(((object[])m_textBoxArrayPlanePoint.Values)[0]),Convert.ToDouble(((object[])m_textBoxArrayPlanePoint.Values)[1]),Convert.ToDouble(((object[])m_textBoxArrayPlanePoint.Values)[2]));
+                    m_particleSystem.ParticleInfluence.DeflectPlanePoint = new Point3D(Convert.ToDouble(m_textBoxArrayPlanePoint.Values[0]),Convert.ToDouble(m_textBoxArrayPlanePoint.Values[1]),Convert.ToDouble(m_textBoxArrayPlanePoint.Values[2]));
                     this.SendModifiedMessage();
                 }
             }
