@@ -142,7 +142,7 @@ namespace SuperMap.Desktop
             // The cast assumes the group node always holds an XMLRibbonGroup.
             get
             {
-                return ((XMLRibbonGroup)m_groupNode.XMLRibbonGroup).GetPluginInfosName();
+                return m_groupNode.XMLRibbonGroup.GetPluginInfosName();
             }
             set
             {
@@ -150,7 +150,7 @@ namespace SuperMap.Desktop
                 // leaves the plugin info unchanged.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    ((XMLRibbonGroup)m_groupNode.XMLRibbonGroup).ChangePluginInfo(value);
+                    m_groupNode.XMLRibbonGroup.ChangePluginInfo(value);
                 }
             }
         }

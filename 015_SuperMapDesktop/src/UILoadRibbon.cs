@@ -245,7 +245,7 @@ namespace SuperMap.Desktop
 			{
 				// Separators and unrecognised item types return null and are left out of the
 				// backstage menu.
-				CommandBase commandBase = CreateStartMenuCommand(m_ribbon, xmlRibbonCommand as XMLRibbonCommand);
+				CommandBase commandBase = CreateStartMenuCommand(m_ribbon, xmlRibbonCommand);
 
 				if (commandBase != null)
 				{

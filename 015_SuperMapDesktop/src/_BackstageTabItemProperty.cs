@@ -28,7 +28,7 @@ namespace SuperMap.Desktop
             {
                 // Read-only here; the cast to XMLCommandBase assumes the node's XMLRibbonButton is
                 // always a command object.
-                return ((XMLCommandBase)this.m_buttonNode.XMLRibbonButton).CommandType;
+                return this.m_buttonNode.XMLRibbonButton.CommandType;
             }
         }
 
@@ -47,7 +47,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommandBase)this.m_buttonNode.XMLRibbonButton).Index;
+                return this.m_buttonNode.XMLRibbonButton.Index;
             }
         }
 
@@ -58,11 +58,11 @@ namespace SuperMap.Desktop
             {
                 // Label, Visible and the members below cast to XMLCommand, so they require the
                 // wrapped element to be an XMLCommand rather than only an XMLCommandBase.
-                return ((XMLCommand)this.m_buttonNode.XMLRibbonButton).Label;
+                return this.m_buttonNode.XMLRibbonButton.Label;
             }
             set
             {
-                ((XMLCommand)this.m_buttonNode.XMLRibbonButton).Label = value;
+                this.m_buttonNode.XMLRibbonButton.Label = value;
                 // The tree node's text is kept in step with the label so the customization tree
                 // shows the new caption at once.
                 this.m_buttonNode.Text = value;
@@ -74,11 +74,11 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommand)this.m_buttonNode.XMLRibbonButton).Visible;
+                return this.m_buttonNode.XMLRibbonButton.Visible;
             }
             set
             {
-                ((XMLCommand)this.m_buttonNode.XMLRibbonButton).Visible = value;
+                this.m_buttonNode.XMLRibbonButton.Visible = value;
             }
         }
 
@@ -109,7 +109,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommand)this.m_buttonNode.XMLRibbonButton).AssemblyFileName;
+                return this.m_buttonNode.XMLRibbonButton.AssemblyFileName;
             }
             set
             {
@@ -117,7 +117,7 @@ namespace SuperMap.Desktop
                 // allows action edits.
                 if (_PluginCustomize.ActionEditable)
                 {
-                    ((XMLCommand)this.m_buttonNode.XMLRibbonButton).AssemblyFileName = PathWrap.GetRelativePath(value);
+                    this.m_buttonNode.XMLRibbonButton.AssemblyFileName = PathWrap.GetRelativePath(value);
                 }
                 else
                 {
@@ -131,7 +131,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommand)this.m_buttonNode.XMLRibbonButton).CtrlActionClass;
+                return this.m_buttonNode.XMLRibbonButton.CtrlActionClass;
             }
             set
             {
@@ -139,7 +139,7 @@ namespace SuperMap.Desktop
                 // together they decide what runs when the command is clicked.
                 if (_PluginCustomize.ActionEditable)
                 {
-                    ((XMLCommand)this.m_buttonNode.XMLRibbonButton).CtrlActionClass = value;
+                    this.m_buttonNode.XMLRibbonButton.CtrlActionClass = value;
                 }
                 else
                 {
@@ -153,13 +153,13 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommand)this.m_buttonNode.XMLRibbonButton).ImageFile;
+                return this.m_buttonNode.XMLRibbonButton.ImageFile;
             }
             set
             {
                 // The image path is stored as GetRelativePath returns it.
                 value = PathWrap.GetRelativePath(value);
-                ((XMLCommand)this.m_buttonNode.XMLRibbonButton).ImageFile = value;
+                this.m_buttonNode.XMLRibbonButton.ImageFile = value;
             }
         }
 
@@ -168,7 +168,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommandBase)this.m_buttonNode.XMLRibbonButton).GetPluginInfosName();
+                return this.m_buttonNode.XMLRibbonButton.GetPluginInfosName();
             }
             set
             {
@@ -176,7 +176,7 @@ namespace SuperMap.Desktop
                 // plugin link cannot be cleared from the sheet.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    ((XMLCommandBase)this.m_buttonNode.XMLRibbonButton).ChangePluginInfo(value);
+                    this.m_buttonNode.XMLRibbonButton.ChangePluginInfo(value);
                 }
             }
         }
@@ -186,11 +186,11 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommand)this.m_buttonNode.XMLRibbonButton).Description;
+                return this.m_buttonNode.XMLRibbonButton.Description;
             }
             set
             {
-                ((XMLCommand)this.m_buttonNode.XMLRibbonButton).Description = value;
+                this.m_buttonNode.XMLRibbonButton.Description = value;
             }
         }
         [_CustomizeDescriptionAttribute("String_Description_CustomProperty"), _CustomizeDisplayNameAttribute("String_DisplayName_CustomProperty")]
@@ -198,11 +198,11 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommand)this.m_buttonNode.XMLRibbonButton).CustomProperty;
+                return this.m_buttonNode.XMLRibbonButton.CustomProperty;
             }
             set
             {
-                ((XMLCommand)this.m_buttonNode.XMLRibbonButton).CustomProperty = value;
+                this.m_buttonNode.XMLRibbonButton.CustomProperty = value;
             }
         }
         /// <summary>

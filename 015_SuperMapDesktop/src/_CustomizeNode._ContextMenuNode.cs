@@ -57,7 +57,7 @@ namespace SuperMap.Desktop
             for (int i = 0; i < m_xmlContextMenu.Groups.Count; i++)
             {
                 //创建快捷菜单下的分组节点
-                XMLContextMenuGroup xmlContextMenuGroup = m_xmlContextMenu.Groups[i] as XMLContextMenuGroup;
+                XMLContextMenuGroup xmlContextMenuGroup = m_xmlContextMenu.Groups[i];
                 _ContextMenuGroupNode contextMenuGroupCustomNode = new _ContextMenuGroupNode(xmlContextMenuGroup);
                 contextMenuGroupCustomNode.LoadXMLRibbonElement();
 

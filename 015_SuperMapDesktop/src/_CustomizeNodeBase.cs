@@ -290,7 +290,7 @@ namespace SuperMap.Desktop
                     {
                         // For unindexed nodes, the tree position mirrors the XML order: right
                         // after preNode, or first when preNode is null or not a child.
-                        int index = this.Nodes.IndexOf((TreeNode)preNode);
+                        int index = this.Nodes.IndexOf(preNode);
                         if (index > -1)
                         {
                             this.Nodes.Insert(index + 1, sourceNode);

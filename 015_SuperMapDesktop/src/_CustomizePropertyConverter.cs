@@ -1290,14 +1290,14 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return ((XMLCommandBase)m_buttonNode.GetXMLBase()).GetPluginInfosName();
+                return m_buttonNode.GetXMLBase().GetPluginInfosName();
             }
             // An empty name is ignored, so the plugin info cannot be cleared.
             set
             {
                 if (!String.IsNullOrEmpty(value))
                 {
-                    ((XMLCommandBase)m_buttonNode.GetXMLBase()).ChangePluginInfo(value);
+                    m_buttonNode.GetXMLBase().ChangePluginInfo(value);
                 }
             }
         }

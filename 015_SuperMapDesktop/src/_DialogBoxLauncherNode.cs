@@ -58,7 +58,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         internal override XMLCommandBase GetXMLBase()
         {
-            return m_xmlRibbonGroupDBLauncher as XMLCommandBase;
+            return m_xmlRibbonGroupDBLauncher;
 
         }
 

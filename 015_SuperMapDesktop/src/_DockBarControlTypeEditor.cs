@@ -23,7 +23,7 @@ namespace SuperMap.Desktop
                 IProperty nodeProperty = context.Instance as IProperty;
                 if (nodeProperty.Node != null)
                 {
-                    _CustomizeNodeBase nodeDockBar = nodeProperty.Node as _CustomizeNodeBase;
+                    _CustomizeNodeBase nodeDockBar = nodeProperty.Node;
                     _FormCtrlAction frmCtrlAction = new _FormCtrlAction();
                     // Only types derived from Control are offered, taken from the assembly
                     // configured on the node.

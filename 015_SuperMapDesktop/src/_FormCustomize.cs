@@ -1035,7 +1035,7 @@ namespace SuperMap.Desktop
                     {
                         XMLRibbonComboBoxItem xmlComboBoxItem = node.GetXMLBase() as XMLRibbonComboBoxItem;
                         XMLRibbonComboBox xmlCombo = xmlComboBoxItem.Parent as XMLRibbonComboBox;
-                        XMLRibbonTab tab = xmlCombo.FindRibbonTab() as XMLRibbonTab;
+                        XMLRibbonTab tab = xmlCombo.FindRibbonTab();
                         _RibbonTab ribbonTab = GetRibbonTab(tab);
                         _ComboBox comboBox = GetRibbonCommand(ribbonTab, xmlCombo) as _ComboBox;
                         // The item's position in the XML item list is used as its position in the
@@ -1049,7 +1049,7 @@ namespace SuperMap.Desktop
                         XMLRibbonGalleryItemGroup xmlRibbonGalleryItemGroup = node.GetXMLBase() as XMLRibbonGalleryItemGroup;
                         XMLRibbonGallery xmlRibbonGallery = xmlRibbonGalleryItemGroup.Parent as XMLRibbonGallery;
 
-                        XMLRibbonTab tab = xmlRibbonGallery.FindRibbonTab() as XMLRibbonTab;
+                        XMLRibbonTab tab = xmlRibbonGallery.FindRibbonTab();
                         _RibbonTab ribbonTab = GetRibbonTab(tab);
                         _Gallery gallery = GetRibbonCommand(ribbonTab, xmlRibbonGallery) as _Gallery;
                         gallery.RemoveItemGroup(xmlRibbonGalleryItemGroup);
@@ -1060,7 +1060,7 @@ namespace SuperMap.Desktop
                         XMLRibbonGalleryItem xmlRibbonGalleryItem = node.GetXMLBase() as XMLRibbonGalleryItem;
                         XMLRibbonGalleryItemGroup xmlRibbonGalleryItemGroup = xmlRibbonGalleryItem.Parent as XMLRibbonGalleryItemGroup;
 
-                        XMLRibbonTab tab = xmlRibbonGalleryItemGroup.FindRibbonTab() as XMLRibbonTab;
+                        XMLRibbonTab tab = xmlRibbonGalleryItemGroup.FindRibbonTab();
                         _RibbonTab ribbonTab = GetRibbonTab(tab);
                         _GalleryItemGroup gallery = GetRibbonCommand(ribbonTab, xmlRibbonGalleryItemGroup) as _GalleryItemGroup;
                         gallery.RemoveGalleryItem(xmlRibbonGalleryItem);
@@ -1069,7 +1069,7 @@ namespace SuperMap.Desktop
                     {
                         XMLCommandBase xmlRelatedBase = node.GetXMLBase();
                         XMLCommandBase xmlRelatedParent = xmlRelatedBase.Parent;
-                        XMLRibbonTab tab = xmlRelatedBase.FindRibbonTab() as XMLRibbonTab;
+                        XMLRibbonTab tab = xmlRelatedBase.FindRibbonTab();
                         _RibbonTab ribbonTab = GetRibbonTab(tab);
                         // Item and parent are each found by a full search from their own XML tab,
                         // so RemoveItem gets the live parent container.

@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception e)
             {
-                (Application.ActiveApplication.Output as IOutput).Output(e.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(e.StackTrace, InfoType.Exception);
             }
             
             return pluginCustomize;

@@ -83,7 +83,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         internal override XMLCommandBase GetXMLBase()
         {
-            return m_xmlRibbonColorButton as XMLCommandBase;
+            return m_xmlRibbonColorButton;
 
         }
     }

@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         internal override XMLCommandBase GetXMLBase()
         {
-            return m_xmlRibbonGallery as XMLCommandBase;
+            return m_xmlRibbonGallery;
 
         }
 
@@ -124,7 +124,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception e)
             {
-                (Application.ActiveApplication.Output as IOutput).Output(e.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(e.StackTrace, InfoType.Exception);
             }
             
             return elementNode;
@@ -147,7 +147,7 @@ namespace SuperMap.Desktop
             }
             catch (Exception e)
             {
-                (Application.ActiveApplication.Output as IOutput).Output(e.StackTrace, InfoType.Exception);
+                Application.ActiveApplication.Output.Output(e.StackTrace, InfoType.Exception);
             }
             return result;
         }

@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         internal override XMLCommandBase GetXMLBase()
         {
-            return m_xmlRibbonLabel as XMLCommandBase;
+            return m_xmlRibbonLabel;
 
         }
 

@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
             {
                 // For a contextual tab, the new element's FormClassName must already be a key in
                 // FormClassDictionary. Otherwise the exception is logged and null is returned.
-                XMLRibbonTab newInstance = (m_xmlRibbon as XMLCommandBase).CreateElement(commandType) as XMLRibbonTab;
+                XMLRibbonTab newInstance = m_xmlRibbon.CreateElement(commandType) as XMLRibbonTab;
                 if (commandType == XMLCommandType.RibbonTab)
                 {
                     node = new _RibbonTabNode(newInstance);

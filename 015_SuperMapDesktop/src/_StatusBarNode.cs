@@ -85,7 +85,7 @@ namespace SuperMap.Desktop
         private _CustomizeNodeBase GetUINode(XMLRibbonCommand xmlRibbonCommand)
         {
             _CustomizeNodeBase commandNode = null;
-            XMLCommandType commandType = ((XMLCommandBase)xmlRibbonCommand).CommandType;
+            XMLCommandType commandType = xmlRibbonCommand.CommandType;
             if (commandType == XMLCommandType.Button)
             {
                 commandNode = new _ButtonStatusbarNode(xmlRibbonCommand as XMLRibbonButton);
