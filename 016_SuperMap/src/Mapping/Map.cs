@@ -171,7 +171,7 @@ namespace SuperMap.Mapping
         /// <param name="workspace">指定工作空间对象。</param>
         public unsafe Map(SuperMap.Data.Workspace workspace)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 // A null workspace is allowed. Only a workspace that has already been disposed,
@@ -185,14 +185,14 @@ namespace SuperMap.Mapping
                 // Set only after initialization has succeeded, so a half-built map never counts as
                 // disposable.
                 m_isDisposable = true;
-                flag = true;
+                succeeded = true;
             }
             finally
             {
-                // If anything above threw, flag is still false and only the base Component is
+                // If anything above threw, succeeded is still false and only the base Component is
                 // disposed. this.Dispose(true) is not used because m_isDisposable is still false
                 // here, so Map_Dispose would throw CannotDispose and hide the original exception.
-                if (!flag)
+                if (!succeeded)
                 {
                     base.Dispose(true);
                 }
@@ -205,7 +205,7 @@ namespace SuperMap.Mapping
         /// <param name="container">指定与该地图对象相关联的容器对象。</param>
         public Map(IContainer container)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 // The map joins the container before initialization. If initialization fails,
@@ -216,11 +216,11 @@ namespace SuperMap.Mapping
                 this.InitializeComponent();
                 this.InitializeMap(null, null);
                  m_isDisposable = true;
-                flag = true;
+                succeeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!succeeded)
                 {
                     base.Dispose(true);
                 }
@@ -232,17 +232,17 @@ namespace SuperMap.Mapping
         /// </summary>
         public Map()
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 this.InitializeComponent();
                 this.InitializeMap(null, null);
                 m_isDisposable = true;
-                flag = true;
+                succeeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!succeeded)
                 {
                     base.Dispose(true);
                 }
@@ -251,7 +251,7 @@ namespace SuperMap.Mapping
 
         internal unsafe Map(SuperMap.UI.MapControl mapControl)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 // A null control is allowed. Only a control whose native handle is already gone is
@@ -265,11 +265,11 @@ namespace SuperMap.Mapping
                 // A map owned by a MapControl cannot be disposed by callers. Dispose(true) throws
                 // CannotDispose until the internal IsDisposable setter allows it.
                 m_isDisposable = false;
-                flag = true;
+                succeeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!succeeded)
                 {
                     base.Dispose(true);
                 }
@@ -278,7 +278,7 @@ namespace SuperMap.Mapping
 
         internal unsafe Map(UGC.UGMap* pUGMap, SuperMap.Data.Workspace workspace)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 Module1.bqvy(1);
@@ -288,11 +288,11 @@ namespace SuperMap.Mapping
                 m_pMap = pUGMap;
                 this.Reset(workspace);
                 m_isDisposable = false;
-                flag = true;
+                succeeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!succeeded)
                 {
                     base.Dispose(true);
                 }

@@ -202,13 +202,13 @@ namespace SuperMap.Mapping
 
         internal int IndexOf(ThemeGridRangeItem item)
         {
-            int num = -1;
+            int index = -1;
             List<ThemeGridRangeItem> temp = this.m_itemsList;
             if (temp != null)
             {
-                num = temp.IndexOf(item);
+                index = temp.IndexOf(item);
             }
-            return num;
+            return index;
         }
 
         /// <summary>
@@ -305,13 +305,13 @@ namespace SuperMap.Mapping
                 {
                     throw new ObjectDisposedException("ThemeGridRange", RS.GetString(RS.HasDisposed));
                 }
-                double num = this.m_specialValue;
+                double specialValue = this.m_specialValue;
                 Layer layer = this.m_layer;
                 if (layer != null)
                 {
-                    num = Module1.bqrz(layer.ugcHandle);
+                    specialValue = Module1.bqrz(layer.ugcHandle);
                 }
-                return num;
+                return specialValue;
             }
             set
             {
@@ -344,22 +344,22 @@ namespace SuperMap.Mapping
                 {
                     throw new ObjectDisposedException("ThemeGridRange", RS.GetString(RS.HasDisposed));
                 }
-                bool flag = this.m_isSpecialValueTransparent;
+                bool isTransparent = this.m_isSpecialValueTransparent;
                 Layer layer = this.m_layer;
                 if (layer != null)
                 {
-                    int num;
+                    int nativeValue;
                     if (Module1.bqsa(layer.ugcHandle) == 0)
                     {
-                        num = 0;
+                        nativeValue = 0;
                     }
                     else
                     {
-                        num = 1;
+                        nativeValue = 1;
                     }
-                    flag = num != 0;
+                    isTransparent = nativeValue != 0;
                 }
-                return flag;
+                return isTransparent;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set

@@ -107,12 +107,12 @@ namespace SuperMap.Mapping
 				{
 					// The index is looked up on each access because items may shift within the
 					// theme; -1 means this item was removed from it.
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
-					return m_themeRange.GetStart(num);
+					return m_themeRange.GetStart(index);
 				}
 				return m_start;
 			}
@@ -121,12 +121,12 @@ namespace SuperMap.Mapping
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
-					m_themeRange.SetStart(num, value);
+					m_themeRange.SetStart(index, value);
 				}
 				else
 				{
@@ -142,12 +142,12 @@ namespace SuperMap.Mapping
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
-					return m_themeRange.GetEnd(num);
+					return m_themeRange.GetEnd(index);
 				}
 				return m_end;
 			}
@@ -156,12 +156,12 @@ namespace SuperMap.Mapping
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
-					m_themeRange.SetEnd(num, value);
+					m_themeRange.SetEnd(index, value);
 				}
 				else
 				{
@@ -177,12 +177,12 @@ namespace SuperMap.Mapping
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
-					return m_themeRange.GetVisible(num);
+					return m_themeRange.GetVisible(index);
 				}
 				return m_visible;
 			}
@@ -191,12 +191,12 @@ namespace SuperMap.Mapping
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
-					m_themeRange.SetVisible(num, value);
+					m_themeRange.SetVisible(index, value);
 				}
 				else
 				{
@@ -212,12 +212,12 @@ namespace SuperMap.Mapping
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
-					return m_themeRange.GetCaption(num);
+					return m_themeRange.GetCaption(index);
 				}
 				return m_caption;
 			}
@@ -225,12 +225,12 @@ namespace SuperMap.Mapping
 			{
 				// The binding check runs before value validation, so a removed item reports
 				// disposal even when the value is also invalid.
-				int num = -1;
+				int index = -1;
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					num = themeRange.IndexOf(this);
-					if (-1 == num)
+					index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
@@ -247,7 +247,7 @@ namespace SuperMap.Mapping
 				themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					themeRange.SetCaption(num, value);
+					themeRange.SetCaption(index, value);
 				}
 				else
 				{
@@ -280,8 +280,8 @@ namespace SuperMap.Mapping
 				ThemeRange themeRange = m_themeRange;
 				if (themeRange != null)
 				{
-					int num = themeRange.IndexOf(this);
-					if (-1 == num)
+					int index = themeRange.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException("ThemeRangeItem", RS.GetString(RS.HasDisposed));
 					}
@@ -289,7 +289,7 @@ namespace SuperMap.Mapping
 					{
 						throw new ObjectDisposedException("value", RS.GetString(RS.HasDisposed));
 					}
-					m_themeRange.SetStyle(num, value);
+					m_themeRange.SetStyle(index, value);
 				}
 				else
 				{

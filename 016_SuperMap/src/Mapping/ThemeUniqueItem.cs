@@ -110,14 +110,14 @@ namespace SuperMap.Mapping
 				ThemeUnique themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					int num = themeUnique.IndexOf(this);
-					if (-1 == num)
+					int index = themeUnique.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeUniqueItem");
 					}
 					// The theme's value is also cached in the field, so the field holds the last
 					// value read while bound.
-					m_unique = m_themeUnique.GetUnique(num);
+					m_unique = m_themeUnique.GetUnique(index);
 				}
 				return m_unique;
 			}
@@ -126,8 +126,8 @@ namespace SuperMap.Mapping
 				ThemeUnique themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					int num = themeUnique.IndexOf(this);
-					if (-1 == num)
+					int index = themeUnique.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeUniqueItem");
 					}
@@ -137,7 +137,7 @@ namespace SuperMap.Mapping
 					{
 						throw new ArgumentNullException("value");
 					}
-					m_themeUnique.SetUnique(num, value);
+					m_themeUnique.SetUnique(index, value);
 				}
 				else
 				{
@@ -157,12 +157,12 @@ namespace SuperMap.Mapping
 				ThemeUnique themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					int num = themeUnique.IndexOf(this);
-					if (-1 == num)
+					int index = themeUnique.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeUniqueItem");
 					}
-					m_isVisible = m_themeUnique.GetVisible(num);
+					m_isVisible = m_themeUnique.GetVisible(index);
 				}
 				return m_isVisible;
 			}
@@ -171,12 +171,12 @@ namespace SuperMap.Mapping
 				ThemeUnique themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					int num = themeUnique.IndexOf(this);
-					if (-1 == num)
+					int index = themeUnique.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeUniqueItem");
 					}
-					m_themeUnique.SetVisible(num, value);
+					m_themeUnique.SetVisible(index, value);
 				}
 				else
 				{
@@ -192,23 +192,23 @@ namespace SuperMap.Mapping
 				ThemeUnique themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					int num = themeUnique.IndexOf(this);
-					if (-1 == num)
+					int index = themeUnique.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeUniqueItem");
 					}
-					m_caption = m_themeUnique.GetCaption(num);
+					m_caption = m_themeUnique.GetCaption(index);
 				}
 				return m_caption;
 			}
 			set
 			{
-				int num = -1;
+				int index = -1;
 				ThemeUnique themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					num = themeUnique.IndexOf(this);
-					if (-1 == num)
+					index = themeUnique.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeUniqueItem");
 					}
@@ -222,7 +222,7 @@ namespace SuperMap.Mapping
 				themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					themeUnique.SetCaption(num, value);
+					themeUnique.SetCaption(index, value);
 				}
 				else
 				{
@@ -255,8 +255,8 @@ namespace SuperMap.Mapping
 				ThemeUnique themeUnique = m_themeUnique;
 				if (themeUnique != null)
 				{
-					int num = themeUnique.IndexOf(this);
-					if (-1 == num)
+					int index = themeUnique.IndexOf(this);
+					if (-1 == index)
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "ThemeUniqueItem");
 					}
@@ -264,7 +264,7 @@ namespace SuperMap.Mapping
 					{
 						throw new ObjectDisposedException(RS.GetString(RS.HasDisposed), "value");
 					}
-					m_themeUnique.SetStyle(num, value);
+					m_themeUnique.SetStyle(index, value);
 				}
 				else
 				{
