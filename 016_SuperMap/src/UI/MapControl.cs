@@ -810,7 +810,7 @@ namespace SuperMap.UI
         /// </summary>
         public MapControl(Workspace worksapce)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 this.InitializeComponent();
@@ -822,13 +822,13 @@ namespace SuperMap.UI
                     throw new ObjectDisposedException("workspace", RS.GetString(RS.HasDisposed));
                 }
                 this.m_map.Workspace = worksapce;
-                flag = true;
+                succeeded = true;
             }
             finally
             {
                 // Calls base.Dispose directly, so this class's Dispose override (and
                 // FreeNativeResources) does not run on this path.
-                if (!flag)
+                if (!succeeded)
                 {
                     base.Dispose(true);
                 }
@@ -841,16 +841,16 @@ namespace SuperMap.UI
         /// </summary>
         public MapControl()
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 this.InitializeComponent();
                 this.InitializeMapControl();
-                flag = true;
+                succeeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!succeeded)
                 {
                     base.Dispose(true);
                 }
