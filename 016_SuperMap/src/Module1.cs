@@ -492,9 +492,9 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal unsafe static void SwapUIntValues(uint* _Left, uint* _Right)
 	{
-		int num = *(int*)_Left;
+		int leftValue = *(int*)_Left;
 		*(int*)_Left = *(int*)_Right;
-		*(int*)_Right = num;
+		*(int*)_Right = leftValue;
 	}
 
 	internal static uint* PassUIntRef(uint* _Arg)
@@ -550,9 +550,9 @@ internal unsafe partial class Module1
 
 	internal unsafe static void SwapUIntPair(uint* _Left, uint* _Right)
 	{
-		int num = *(int*)_Left;
+		int leftValue = *(int*)_Left;
 		*(int*)_Left = *(int*)_Right;
-		*(int*)_Right = num;
+		*(int*)_Right = leftValue;
 	}
 
 	internal unsafe static void ConstructUIntWithAlloc(NativeLayouts.UIntStorageAllocator* _Al, uint* _Ptr, uint* _V0)
@@ -635,122 +635,122 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal unsafe static void RaiseSignalSetA()
 	{
-		long num = Module1.aifw;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aifw;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetB()
 	{
-		long num = Module1.aigu;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aigu;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetC()
 	{
-		long num = Module1.aihn;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aihn;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetD()
 	{
-		long num = Module1.aiii;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aiii;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetE()
 	{
-		long num = Module1.aijc;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aijc;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetF()
 	{
-		long num = Module1.aijy;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aijy;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetG()
 	{
-		long num = Module1.ailc;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.ailc;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetH()
 	{
-		long num = Module1.ailu;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.ailu;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetI()
 	{
-		long num = Module1.aimm;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aimm;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void RaiseSignalSetJ()
 	{
-		long num = Module1.aion;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.aion;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static NativeLayouts.NativeRecord8Byte77* CopyAegToEgw(NativeLayouts.NativeBlock14* self, NativeLayouts.NativeRecord8Byte77* result)
@@ -996,14 +996,14 @@ internal unsafe partial class Module1
 
 	internal unsafe static void RaiseSignalSetK()
 	{
-		long num = Module1.ajhg;
-		Module1.signal(2, num);
-		Module1.signal(4, num);
-		Module1.signal(8, num);
-		Module1.signal(11, num);
-		Module1.signal(15, num);
-		Module1.signal(21, num);
-		Module1.signal(22, num);
+		long handler = Module1.ajhg;
+		Module1.signal(2, handler);
+		Module1.signal(4, handler);
+		Module1.signal(8, handler);
+		Module1.signal(11, handler);
+		Module1.signal(15, handler);
+		Module1.signal(21, handler);
+		Module1.signal(22, handler);
 	}
 
 	internal unsafe static void DestroyOgdcHandleM(OGDC.NativeBlock32Unit16* self)
