@@ -367,8 +367,8 @@ namespace SuperMap.Desktop
                     // Only the Value column is checked. For grids whose pixel format is neither
                     // Single nor Double, the value is rounded to a whole number, for example 3.6
                     // becomes 4 and -2.5 becomes -2 (banker's rounding).
-                    object num = cell.Value;
-                    string strNumber = num.ToString().Trim();
+                    object cellValue = cell.Value;
+                    string strNumber = cellValue.ToString().Trim();
                     if (strNumber.Length > 0)
                     {
                         bool bFloat = double.TryParse(cell.Value.ToString(), out valueNumber);

@@ -642,7 +642,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    int num = 0;
+                    int insertIndex = 0;
                     int i = 0;
                     // The loop stops at the first row whose denominator is less than or equal to
                     // the current one, and the new row goes in front of it. This keeps the order
@@ -656,9 +656,9 @@ namespace SuperMap.Desktop
                             break;
                         }
                         i++;
-                        num++;
+                        insertIndex++;
                     }
-                    this.AddCurrentScaleToGridView(_PluginMapView.CurrentFormMap.MapControl.Map.Scale, num);
+                    this.AddCurrentScaleToGridView(_PluginMapView.CurrentFormMap.MapControl.Map.Scale, insertIndex);
                 }
 
             }
@@ -882,7 +882,7 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    int num = 0;
+                    int insertIndex = 0;
                     double dScale = -1;
                     int i = 0;
                     while (i < m_DataGridView.RowCount)
@@ -901,11 +901,11 @@ namespace SuperMap.Desktop
                             break;
                         }
                         i++;
-                        num++;
+                        insertIndex++;
                     }
                     if (dScale != zoomScale)
                     {
-                        this.AddCurrentScaleToGridView(_PluginMapView.CurrentFormMap.MapControl.Map.Scale, num);
+                        this.AddCurrentScaleToGridView(_PluginMapView.CurrentFormMap.MapControl.Map.Scale, insertIndex);
                     }
                 }
 

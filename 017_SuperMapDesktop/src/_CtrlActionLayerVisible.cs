@@ -91,23 +91,23 @@ namespace SuperMap.Desktop
             try
             {
                 FormMap formMap = Application.ActiveForm as FormMap;
-                int num = 0;
+                int visibleCount = 0;
                 foreach (Layer layer in formMap.ActiveLayers)
                 {
                     if (layer.IsVisible)
                     {
-                        ++num;
+                        ++visibleCount;
                     }
                 }
                 // Checked when all active layers are visible, indeterminate when only some are,
                 // unchecked when none are.
-                if (num == formMap.ActiveLayers.Length)
+                if (visibleCount == formMap.ActiveLayers.Length)
                 {
                     checkState = CheckState.Checked;
                 }
                 else
                 {
-                    if (num > 0)
+                    if (visibleCount > 0)
                     {
                         checkState = CheckState.Indeterminate;
                     }

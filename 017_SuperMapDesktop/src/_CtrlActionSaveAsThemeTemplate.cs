@@ -137,37 +137,37 @@ namespace SuperMap.Desktop
 
         private string GetAvailableTitle(ThemeType type)
         {
-            string str = string.Empty;
+            string title = string.Empty;
             try
             {
                 switch (type)
                 {
                     case ThemeType.Unique:
-                        str = MapViewResources.String_ThemeUniqueTemplateRootName;
+                        title = MapViewResources.String_ThemeUniqueTemplateRootName;
                         break;
                     case ThemeType.Range:
-                        str = MapViewResources.String_ThemeRangeTemplateRootName;
+                        title = MapViewResources.String_ThemeRangeTemplateRootName;
                         break;
                     case ThemeType.Label:
-                        str = MapViewResources.String_ThemeLabelTemplateRootName;
+                        title = MapViewResources.String_ThemeLabelTemplateRootName;
                         break;
                     case ThemeType.Graph:
-                        str = MapViewResources.String_ThemeGraphTemplateRootName;
+                        title = MapViewResources.String_ThemeGraphTemplateRootName;
                         break;
                     case ThemeType.GraduatedSymbol:
-                        str = MapViewResources.String_ThemeGraduatedSymbolTemplateRootName;
+                        title = MapViewResources.String_ThemeGraduatedSymbolTemplateRootName;
                         break;
                     case ThemeType.DotDensity:
-                        str = MapViewResources.String_ThemeDotDensityTemplateRootName;
+                        title = MapViewResources.String_ThemeDotDensityTemplateRootName;
                         break;
                     case ThemeType.Custom:
-                        str = MapViewResources.String_ThemeCustomTemplateRootName;
+                        title = MapViewResources.String_ThemeCustomTemplateRootName;
                         break;
                     case ThemeType.GridUnique:
-                        str = MapViewResources.String_ThemeGridUniqueTemplateRootName;
+                        title = MapViewResources.String_ThemeGridUniqueTemplateRootName;
                         break;
                     case ThemeType.GridRange:
-                        str = MapViewResources.String_ThemeGridRangeTemplateRootName;
+                        title = MapViewResources.String_ThemeGridRangeTemplateRootName;
                         break;
                 }
             }
@@ -176,7 +176,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(e.StackTrace, InfoType.Exception);
             }
 
-            return str;
+            return title;
         }
 
         /// <summary> 根据图层树中选中的主题图图层，判断该动作是否可用 </summary>

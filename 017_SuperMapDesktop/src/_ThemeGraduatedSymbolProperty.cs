@@ -379,12 +379,12 @@ namespace SuperMap.Desktop
 				for (int k = 0; joinFieldInfo != null && k < joinFieldInfo.Count; k++)
 				{
 					FieldInfo fieldInfo = joinFieldInfo[k];
-					string str = joinFieldNames[k];
+					string fieldName = joinFieldNames[k];
 					if (fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int32 ||
 						fieldInfo.Type == FieldType.Single || fieldInfo.Type == FieldType.Double)
 					{
-						this.m_comboBoxExpression.Items.Add(str);
-						if (!isExpressionExist && str.Equals(this.m_theme.Expression))
+						this.m_comboBoxExpression.Items.Add(fieldName);
+						if (!isExpressionExist && fieldName.Equals(this.m_theme.Expression))
 						{
 							isExpressionExist = true;
 						}
@@ -441,12 +441,12 @@ namespace SuperMap.Desktop
 				for (int k = 0; joinFieldInfo != null && k < joinFieldInfo.Count; k++)
 				{
 					FieldInfo fieldInfo = joinFieldInfo[k];
-					string str = joinFieldNames[k];
+					string fieldName = joinFieldNames[k];
 					if (fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int32 ||
 						fieldInfo.Type == FieldType.Single || fieldInfo.Type == FieldType.Double)
 					{
-						this.m_comboBoxOffsetX.Items.Add(str);
-						this.m_comboBoxOffsetY.Items.Add(str);
+						this.m_comboBoxOffsetX.Items.Add(fieldName);
+						this.m_comboBoxOffsetY.Items.Add(fieldName);
 					}
 				}
 				// As for the expression list, this marks the leading field-name block of both

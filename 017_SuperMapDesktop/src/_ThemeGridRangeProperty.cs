@@ -769,17 +769,17 @@ namespace SuperMap.Desktop
                 try
                 {
                     Control cVsender = sender as Control;
-                    int num = 0;
+                    int rangeCount = 0;
                     try
                     {
-                        num = Convert.ToInt32(this.m_comboBoxRangeCount.Text);
+                        rangeCount = Convert.ToInt32(this.m_comboBoxRangeCount.Text);
                     }
                     catch
                     {
                     }
                     // A rebuild needs a count above 1 that differs from the current count and was
                     // entered by the user. Text that cannot be parsed counts as 0 and is ignored.
-                    if (num > 1 && num != this.m_theme.Count && cVsender.Focused)
+                    if (rangeCount > 1 && rangeCount != this.m_theme.Count && cVsender.Focused)
                     {
                         DoRebuildThemeRange();
                         m_themeGridRangeManager.CurrentTheme = m_theme;
@@ -804,15 +804,15 @@ namespace SuperMap.Desktop
         {
             try
             {
-                string num = this.m_numericUpDownRangeSize.Text;
-                if (num.Contains("."))
+                string rangeSizeText = this.m_numericUpDownRangeSize.Text;
+                if (rangeSizeText.Contains("."))
                 {
                     // Trailing zeros are trimmed so the box shows only the decimals it needs. For
                     // example, "12.500" becomes "12.5", which is 1 decimal place; "20" gets 0.
-                    num = num.TrimEnd(new char[] {
+                    rangeSizeText = rangeSizeText.TrimEnd(new char[] {
 					'0'
 				});
-                    this.m_numericUpDownRangeSize.DecimalPlaces = num.Length - num.IndexOf('.') - 1;
+                    this.m_numericUpDownRangeSize.DecimalPlaces = rangeSizeText.Length - rangeSizeText.IndexOf('.') - 1;
                 }
                 else
                 {

@@ -522,7 +522,7 @@ namespace SuperMap.Desktop
 				CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
 				List<FieldInfo> joinFieldInfos = CommonToolkit.RecordsetWrap.GetJoinFieldInfos(this.m_layer);
 				List<string> joinFieldNames = CommonToolkit.RecordsetWrap.GetJoinFieldNames(this.m_layer);
-				bool flag = false;
+				bool expressionFound = false;
 				for (int i = 0; i < joinFieldInfos.Count; i++)
 				{
 					FieldInfo fieldInfo = joinFieldInfos[i];
@@ -532,9 +532,9 @@ namespace SuperMap.Desktop
 					if (fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Double || fieldInfo.Type == FieldType.Single)
 					{
 						this.m_comboBoxRangeExpression.Items.Add(joinFieldNames[i]);
-						if (!flag && this.m_themeRange.RangeExpression.Equals(joinFieldNames[i]))
+						if (!expressionFound && this.m_themeRange.RangeExpression.Equals(joinFieldNames[i]))
 						{
-							flag = true;
+							expressionFound = true;
 						}
 					}
 				}
@@ -543,7 +543,7 @@ namespace SuperMap.Desktop
 				this.m_oldFieldCount = this.m_comboBoxRangeExpression.Items.Count;
 				// A theme expression that is not a plain numeric field name, such as a computed
 				// expression, is kept as an extra entry so it can still be shown and selected.
-				if (!flag)
+				if (!expressionFound)
 				{
 					this.m_comboBoxRangeExpression.Items.Add(this.m_themeRange.RangeExpression);
 				}
@@ -601,13 +601,13 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				string text = this.m_comboBoxRangeExpression.Text;
+				string expressionText = this.m_comboBoxRangeExpression.Text;
 				SuperMap.Data.FieldInfos fieldInfos = recordset.GetFieldInfos();
-				// num is the count of trailing non-field entries (the theme's own expression and
+				// trailingCount is the count of trailing non-field entries (the theme's own expression and
 				// the dialog entry). The loop removes entries from the front until only those
 				// remain, then the new numeric fields are put in front of them.
-				int num = this.m_comboBoxRangeExpression.Items.Count - this.m_oldFieldCount;
-				while (num != this.m_comboBoxRangeExpression.Items.Count)
+				int trailingCount = this.m_comboBoxRangeExpression.Items.Count - this.m_oldFieldCount;
+				while (trailingCount != this.m_comboBoxRangeExpression.Items.Count)
 				{
 					this.m_comboBoxRangeExpression.Items.RemoveAt(0);
 				}
@@ -620,10 +620,10 @@ namespace SuperMap.Desktop
 						this.m_comboBoxRangeExpression.Items.Insert(0, fieldInfos[i].Name);
 					}
 				}
-				this.m_oldFieldCount = this.m_comboBoxRangeExpression.Items.Count - num;
+				this.m_oldFieldCount = this.m_comboBoxRangeExpression.Items.Count - trailingCount;
 				// The typed or selected expression is put back, because removing and inserting
 				// items can change the displayed text.
-				this.m_comboBoxRangeExpression.Text = text;
+				this.m_comboBoxRangeExpression.Text = expressionText;
 			}
 			catch
 			{
@@ -668,16 +668,16 @@ namespace SuperMap.Desktop
 			{
 				ComboBoxItem comboBoxItem = this.m_comboBoxRangeMethod.SelectedItem as ComboBoxItem;
 				RangeMode rangeMode = (RangeMode)comboBoxItem.Data;
-				bool flag = false;
+				bool hasNegative = false;
 				// Logarithm and square-root classification cannot handle negative values, so the
 				// expression's data is scanned first and a negative value rejects it.
 				if (rangeMode == RangeMode.Logarithm || rangeMode == RangeMode.SquareRoot)
 				{
-					flag = this.IsContainedNegative(strTempExpression);
+					hasNegative = this.IsContainedNegative(strTempExpression);
 				}
 				if (strTempExpression.Length > 0)
 				{
-					if (flag)
+					if (hasNegative)
 					{
 						string text = string.Empty;
 						text = string.Format(MapViewResources.String_MakeTheme_Error1, strTempExpression, comboBoxItem.Name);
@@ -714,7 +714,7 @@ namespace SuperMap.Desktop
 			{
 				if (this.m_comboBoxRangeExpression.Focused)
 				{
-					string text = this.m_themeRange.RangeExpression;
+					string rangeExpression = this.m_themeRange.RangeExpression;
 					// Choosing the last entry opens the SQL expression dialog, limited to the same
 					// numeric field types as the list.
 					if (this.m_comboBoxRangeExpression.SelectedIndex == this.m_comboBoxRangeExpression.Items.Count - 1 && this.m_comboBoxRangeExpression.Text == MapViewResources.String_Theme_Expression && !this.m_expressionIsShown)
@@ -729,15 +729,15 @@ namespace SuperMap.Desktop
 						List<string> resultFields = null;
 						recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as SuperMap.Data.DatasetVector, false, joinItems, out resultFields);
 						SQLExpressionForm sQLExpressionForm = new SQLExpressionForm(recordset, list, resultFields);
-						sQLExpressionForm.SQLSentence = text;
+						sQLExpressionForm.SQLSentence = rangeExpression;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{
-							text = sQLExpressionForm.SQLSentence;
-							if (!this.m_comboBoxRangeExpression.Items.Contains(text) && text.Length > 0)
+							rangeExpression = sQLExpressionForm.SQLSentence;
+							if (!this.m_comboBoxRangeExpression.Items.Contains(rangeExpression) && rangeExpression.Length > 0)
 							{
 								// A new expression is inserted just before the dialog entry, so
 								// that entry stays last.
-								this.m_comboBoxRangeExpression.Items.Insert(this.m_comboBoxRangeExpression.Items.Count - 1, text);
+								this.m_comboBoxRangeExpression.Items.Insert(this.m_comboBoxRangeExpression.Items.Count - 1, rangeExpression);
 							}
 						}
 						// Disposed here rather than in a finally; the catch below also disposes it
@@ -747,7 +747,7 @@ namespace SuperMap.Desktop
 							recordset.Dispose();
 							recordset = null;
 						}
-						this.m_comboBoxRangeExpression.Text = text;
+						this.m_comboBoxRangeExpression.Text = rangeExpression;
 						this.m_expressionIsShown = false;
 					}
 					// An empty combo, for example after cancelling the dialog with no expression,
@@ -758,9 +758,9 @@ namespace SuperMap.Desktop
 					}
 					else if (!this.m_expressionIsShown && !this.m_themeRange.RangeExpression.Equals(this.m_comboBoxRangeExpression.Text))
 					{
-						text = this.m_comboBoxRangeExpression.Text;
+						rangeExpression = this.m_comboBoxRangeExpression.Text;
 						this.m_bNeedSave = true;
-						this.ApplySelectedExpression(text, GlobalParameters.ThemeInstantRefresh);
+						this.ApplySelectedExpression(rangeExpression, GlobalParameters.ThemeInstantRefresh);
 					}
 				}
 			}
@@ -813,8 +813,8 @@ namespace SuperMap.Desktop
 				{
 					minText = "min";
 					string value = string.Format(format, minText, item.End);
-					int num = value.IndexOf('=');
-					if (num > -1)
+					int equalsIndex = value.IndexOf('=');
+					if (equalsIndex > -1)
 					{
 						value = value.Replace("=", string.Empty);
 					}
@@ -1073,21 +1073,21 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				double num = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
+				double rangeCount = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
 				// This rounds the count to the nearest whole number, rounding halves up. For
 				// example, 3.4 becomes 3 and 3.5 becomes 4. The result is limited to 1000.
-				if (num + 0.5 < System.Math.Ceiling(num))
+				if (rangeCount + 0.5 < System.Math.Ceiling(rangeCount))
 				{
-					num -= 0.5;
+					rangeCount -= 0.5;
 				}
-				num = System.Math.Ceiling(num);
-				if (num > 0.0)
+				rangeCount = System.Math.Ceiling(rangeCount);
+				if (rangeCount > 0.0)
 				{
-					if (num > 1000.0)
+					if (rangeCount > 1000.0)
 					{
-						num = 1000.0;
+						rangeCount = 1000.0;
 					}
-					this.MakeDefaultTheme(RangeMode.EqualInterval, this.m_comboBoxRangeExpression.Text, num, captionFormat, this.m_rangePrecision);
+					this.MakeDefaultTheme(RangeMode.EqualInterval, this.m_comboBoxRangeExpression.Text, rangeCount, captionFormat, this.m_rangePrecision);
 				}
 			}
 			catch
@@ -1099,10 +1099,10 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				double num = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
-				if (num > 0.0)
+				double rangeCount = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
+				if (rangeCount > 0.0)
 				{
-					this.MakeDefaultTheme(RangeMode.Quantile, this.m_comboBoxRangeExpression.Text, num, captionFormat, this.m_rangePrecision);
+					this.MakeDefaultTheme(RangeMode.Quantile, this.m_comboBoxRangeExpression.Text, rangeCount, captionFormat, this.m_rangePrecision);
 				}
 				else
 				{
@@ -1118,8 +1118,8 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				double num = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
-				this.MakeDefaultTheme(RangeMode.Logarithm, this.m_comboBoxRangeExpression.Text, num, captionFormat, this.m_rangePrecision);
+				double rangeCount = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
+				this.MakeDefaultTheme(RangeMode.Logarithm, this.m_comboBoxRangeExpression.Text, rangeCount, captionFormat, this.m_rangePrecision);
 			}
 			catch
 			{
@@ -1130,8 +1130,8 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				double num = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
-				this.MakeDefaultTheme(RangeMode.SquareRoot, this.m_comboBoxRangeExpression.Text, num, captionFormat, this.m_rangePrecision);
+				double rangeCount = System.Convert.ToDouble(this.m_comboBoxRangeCount.Text);
+				this.MakeDefaultTheme(RangeMode.SquareRoot, this.m_comboBoxRangeExpression.Text, rangeCount, captionFormat, this.m_rangePrecision);
 			}
 			catch
 			{
@@ -1208,8 +1208,8 @@ namespace SuperMap.Desktop
 				// MoveFirst, and the catch then returns false.
 				while (recordset != null && !recordset.IsEOF)
 				{
-					double num = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
-					if (num < 0.0)
+					double fieldValue = System.Convert.ToDouble(recordset.GetFieldValue("abc"));
+					if (fieldValue < 0.0)
 					{
 						result = true;
 						break;
@@ -1233,16 +1233,16 @@ namespace SuperMap.Desktop
 				System.Windows.Forms.Control control = sender as System.Windows.Forms.Control;
 				ComboBoxItem comboBoxItem = this.m_comboBoxRangeMethod.SelectedItem as ComboBoxItem;
 				RangeMode rangeMode = (RangeMode)comboBoxItem.Data;
-				bool flag = false;
+				bool hasNegative = false;
 				if (rangeMode == RangeMode.Logarithm || rangeMode == RangeMode.SquareRoot)
 				{
 					// The check uses the expression already applied to the theme, not text the
 					// user may still be editing in the combo.
-					flag = this.IsContainedNegative(this.m_themeRange.RangeExpression);
+					hasNegative = this.IsContainedNegative(this.m_themeRange.RangeExpression);
 				}
 				if (control.Focused)
 				{
-					if (flag)
+					if (hasNegative)
 					{
 						string text = string.Empty;
 						text = string.Format(MapViewResources.String_MakeTheme_Error1, this.m_themeRange.RangeExpression, comboBoxItem.Name);
@@ -1342,17 +1342,17 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				int num = 0;
+				int rangeCount = 0;
 				try
 				{
-					num = System.Convert.ToInt32(this.m_comboBoxRangeCount.Text);
+					rangeCount = System.Convert.ToInt32(this.m_comboBoxRangeCount.Text);
 				}
 				catch
 				{
 				}
 				// A rebuild happens only for a valid count of at least 2 that differs from the
 				// current count; text that does not parse counts as 0 and is ignored.
-				if (num > 1 && num != this.m_themeRange.Count)
+				if (rangeCount > 1 && rangeCount != this.m_themeRange.Count)
 				{
 					this.m_bNeedSave = true;
 					this.DoRebuildThemeRange(false);

@@ -487,10 +487,10 @@ namespace SuperMap.Desktop
         {
             try
             {
-                string text = this.m_comboBoxExpression.Text;
+                string expressionText = this.m_comboBoxExpression.Text;
                 FieldInfos fieldInfos = recordset.GetFieldInfos();
-                int num = this.m_comboBoxExpression.Items.Count - this.m_oldFieldCount;
-                while (num != this.m_comboBoxExpression.Items.Count)
+                int trailingCount = this.m_comboBoxExpression.Items.Count - this.m_oldFieldCount;
+                while (trailingCount != this.m_comboBoxExpression.Items.Count)
                 {
                     this.m_comboBoxExpression.Items.RemoveAt(0);
                 }
@@ -499,8 +499,8 @@ namespace SuperMap.Desktop
                     this.m_comboBoxExpression.Items.Insert(i, fieldInfos[i].Name);
                 }
                 // This equals fieldInfos.Count, the new number of leading field items.
-                this.m_oldFieldCount = this.m_comboBoxExpression.Items.Count - num;
-                this.m_comboBoxExpression.Text = text;
+                this.m_oldFieldCount = this.m_comboBoxExpression.Items.Count - trailingCount;
+                this.m_comboBoxExpression.Text = expressionText;
             }
             catch
             {
