@@ -66,7 +66,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
                 // Any exception here, for example when no scene window is active, leaves the
@@ -75,13 +75,13 @@ namespace SuperMap.Desktop
                 Layer3D activeEditableLayer = activeForm.SceneControl.ActiveEditableLayer;
                 if (activeEditableLayer != null)
                 {
-                    flag = true;
+                    enabled = true;
                 }
             }
             catch
             {
             }
-            return flag;
+            return enabled;
         }
     }
 }

@@ -840,12 +840,12 @@ namespace SuperMap.Desktop.UI
             {
                 for (int i = 0; i < particle.ParticleSystems.Count; i++)
                 {
-                    int num = System.Convert.ToInt32(particle.ParticleSystems[i].Name.Substring(2));
-                    if (num > m)
+                    int nameNumber = System.Convert.ToInt32(particle.ParticleSystems[i].Name.Substring(2));
+                    if (nameNumber > m)
                     {
-                        m = num;
+                        m = nameNumber;
                     }
-                    numList.Add(num);
+                    numList.Add(nameNumber);
                 }
                 // Finds the first gap in 1..m. n stays 0 only when there is no gap, and then the
                 // next number after the maximum is used.
@@ -961,12 +961,12 @@ namespace SuperMap.Desktop.UI
                 //遍历粒子系统中的发射器并添加到list中
                 for (int i = 0; i < particleSystem.EmittersCount; i++)
                 {
-                    int num = System.Convert.ToInt32(particleSystem.GetEmitter(i).Name.Substring(3));
-                    if (num > m)
+                    int nameNumber = System.Convert.ToInt32(particleSystem.GetEmitter(i).Name.Substring(3));
+                    if (nameNumber > m)
                     {
-                        m = num;
+                        m = nameNumber;
                     }
-                    numList.Add(num);
+                    numList.Add(nameNumber);
                 }
                 //遍历numlist 如果小于m，有跳号，发射器i放到该号
                 for (int i = 1; i <= m; i++)
