@@ -633,8 +633,8 @@ namespace SuperMap.Desktop
             // selection.
             for (int i = 0; i < this.m_comboBoxStretchMode.Items.Count; i++)
             {
-                string text = this.m_comboBoxStretchMode.Items[i].ToString();
-                if (text == typeText)
+                string itemText = this.m_comboBoxStretchMode.Items[i].ToString();
+                if (itemText == typeText)
                 {
                     selectedIndex = i;
                     break;

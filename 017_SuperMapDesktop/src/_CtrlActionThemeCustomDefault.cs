@@ -74,17 +74,17 @@ namespace SuperMap.Desktop
         {
             // The menu item stays disabled if the lookup throws, for example with no active map
             // form.
-            bool flag = false;
+            bool enabled = false;
             try
             {
-                flag =
+                enabled =
                     _ThemeLabelToolkit.GetFirstDatasetVectorFromActiveLayers(
                         Application.ActiveForm as IFormMap) != null;
             }
             catch
             {
             }
-            return flag;
+            return enabled;
         }
     }
 }

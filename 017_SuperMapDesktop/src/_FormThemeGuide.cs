@@ -870,7 +870,7 @@ namespace SuperMap.Desktop
         {
             // Types not handled below, such as Graph, Custom and the grid types, return an empty
             // string. The caller adds nothing to its check list for an empty result.
-            string str = string.Empty;
+            string expression = string.Empty;
             try
             {
                 if (theme != null)
@@ -879,23 +879,23 @@ namespace SuperMap.Desktop
                     {
                         case ThemeType.Unique:
                             ThemeUnique unique = theme as ThemeUnique;
-                            str = unique.UniqueExpression;
+                            expression = unique.UniqueExpression;
                             break;
                         case ThemeType.Range:
                             ThemeRange rang = theme as ThemeRange;
-                            str = rang.RangeExpression;
+                            expression = rang.RangeExpression;
                             break;
                         case ThemeType.Label:
                             ThemeLabel label = theme as ThemeLabel;
-                            str = label.LabelExpression;
+                            expression = label.LabelExpression;
                             break;
                         case ThemeType.GraduatedSymbol:
                             ThemeGraduatedSymbol graduatedSymbol = theme as ThemeGraduatedSymbol;
-                            str = graduatedSymbol.Expression;
+                            expression = graduatedSymbol.Expression;
                             break;
                         case ThemeType.DotDensity:
                             ThemeDotDensity density = theme as ThemeDotDensity;
-                            str = density.DotExpression;
+                            expression = density.DotExpression;
                             break;
                         default:
                             break;
@@ -906,7 +906,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return str;
+            return expression;
         }
 
         /// <summary>
@@ -946,10 +946,10 @@ namespace SuperMap.Desktop
                     List<string> list = new List<string>();
                     if (theme.Type != ThemeType.Graph)
                     {
-                        string str = ThemeExpression(theme, theme.Type);
-                        if (str != string.Empty)
+                        string themeExpression = ThemeExpression(theme, theme.Type);
+                        if (themeExpression != string.Empty)
                         {
-                            list.Add(str);
+                            list.Add(themeExpression);
                         }
                     }
                     else
@@ -992,7 +992,7 @@ namespace SuperMap.Desktop
         {
             // The flag starts true, so a failed query counts as "field exists" and shows no
             // warning. A dataset with zero records counts as missing even when the field is there.
-            bool flag = true;
+            bool fieldExists = true;
             SuperMap.Data.Recordset recordset = null;
             try
             {
@@ -1005,7 +1005,7 @@ namespace SuperMap.Desktop
                 recordset = datasetVector.Query(queryParameter);
                 if (recordset == null || recordset.RecordCount == 0)
                 {
-                    flag = false;
+                    fieldExists = false;
                 }
             }
             catch (Exception ex)
@@ -1015,7 +1015,7 @@ namespace SuperMap.Desktop
             // The recordset is released after the catch, so it is freed on both success and
             // failure.
             CommonToolkit.ReleaseRecordset(ref recordset);
-            return flag;
+            return fieldExists;
         }
 
         /// <summary>

@@ -869,9 +869,9 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					string text = SuperMap.Desktop.CommonToolkit.UnitWrap.DistanceUnitNames[this.m_formMap.MapControl.Map.PrjCoordSys.CoordUnit];
-					this.m_labelUnitX.Text = text;
-					this.m_labelUnitY.Text = text;
+					string unitName = SuperMap.Desktop.CommonToolkit.UnitWrap.DistanceUnitNames[this.m_formMap.MapControl.Map.PrjCoordSys.CoordUnit];
+					this.m_labelUnitX.Text = unitName;
+					this.m_labelUnitY.Text = unitName;
 				}
 			}
 			catch
@@ -904,11 +904,11 @@ namespace SuperMap.Desktop
 					this.m_comboBoxOffsetY.Items.Clear();
 					System.Collections.Generic.List<FieldInfo> joinFieldInfos = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldInfos(this.m_layer);
 					System.Collections.Generic.List<string> joinFieldNames = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinFieldNames(this.m_layer);
-					int num = 0;
-					while (joinFieldInfos != null && num < joinFieldInfos.Count)
+					int fieldIndex = 0;
+					while (joinFieldInfos != null && fieldIndex < joinFieldInfos.Count)
 					{
-						FieldInfo fieldInfo = joinFieldInfos[num];
-						string item = joinFieldNames[num];
+						FieldInfo fieldInfo = joinFieldInfos[fieldIndex];
+						string item = joinFieldNames[fieldIndex];
 						// Only Double, Int16, Int32 and Single fields are offered, which matches
 						// the types allowed in the expression editor.
 						if (fieldInfo.Type == FieldType.Double || fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Single)
@@ -916,7 +916,7 @@ namespace SuperMap.Desktop
 							this.m_comboBoxOffsetX.Items.Add(item);
 							this.m_comboBoxOffsetY.Items.Add(item);
 						}
-						num++;
+						fieldIndex++;
 					}
 					// This count is taken before the extra items are appended, and
 					// ChangeJoinFields relies on it.
@@ -1000,21 +1000,21 @@ namespace SuperMap.Desktop
 					// form, capped at GlobalParameters.DecimalPlaces. For example, "0.125" has its
 					// separator at index 1 and length 5, giving 3 places. A value without a
 					// separator gets 0 places.
-					string text = this.m_themeGraph.BarWidth.ToString();
-					int separatorIndex = text.IndexOf(SuperMap.Desktop.Properties.CoreResources.String_FileSpliter);
+					string barWidthText = this.m_themeGraph.BarWidth.ToString();
+					int separatorIndex = barWidthText.IndexOf(SuperMap.Desktop.Properties.CoreResources.String_FileSpliter);
 					if (separatorIndex == -1)
 					{
 						this.m_numericUpDownBarWidth.DecimalPlaces = 0;
 					}
 					else
 					{
-						if (text.Length - separatorIndex - 1 > GlobalParameters.DecimalPlaces)
+						if (barWidthText.Length - separatorIndex - 1 > GlobalParameters.DecimalPlaces)
 						{
 							this.m_numericUpDownBarWidth.DecimalPlaces = GlobalParameters.DecimalPlaces;
 						}
 						else
 						{
-							this.m_numericUpDownBarWidth.DecimalPlaces = text.Length - separatorIndex - 1;
+							this.m_numericUpDownBarWidth.DecimalPlaces = barWidthText.Length - separatorIndex - 1;
 						}
 					}
 					// The step is chosen by magnitude so that one click changes a small width by
@@ -1869,7 +1869,7 @@ namespace SuperMap.Desktop
 			{
 				if (this.m_comboBoxOffsetX.Focused)
 				{
-					string text = string.Empty;
+					string offsetExpression = string.Empty;
 					// The last item is always the expression-entry item added in UpdateControl.
 					// Choosing it opens the expression editor instead of using the item text.
 					if (this.m_comboBoxOffsetX.SelectedIndex == this.m_comboBoxOffsetX.Items.Count - 1)
@@ -1886,14 +1886,14 @@ namespace SuperMap.Desktop
 						sQLExpressionForm.SQLSentence = this.m_comboBoxOffsetX.Text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{
-							text = sQLExpressionForm.SQLSentence;
-							if (!this.m_comboBoxOffsetX.Items.Contains(text) && text.Length > 0)
+							offsetExpression = sQLExpressionForm.SQLSentence;
+							if (!this.m_comboBoxOffsetX.Items.Contains(offsetExpression) && offsetExpression.Length > 0)
 							{
 								// New expressions are inserted before the last item, which keeps
 								// the expression-entry item at the end of the list.
-								this.m_comboBoxOffsetX.Items.Insert(this.m_comboBoxOffsetX.Items.Count - 1, text);
+								this.m_comboBoxOffsetX.Items.Insert(this.m_comboBoxOffsetX.Items.Count - 1, offsetExpression);
 							}
-							this.m_comboBoxOffsetX.Text = text;
+							this.m_comboBoxOffsetX.Text = offsetExpression;
 						}
 						else
 						{
@@ -1944,7 +1944,7 @@ namespace SuperMap.Desktop
 			{
 				if (this.m_comboBoxOffsetY.Focused)
 				{
-					string text = string.Empty;
+					string offsetExpression = string.Empty;
 					// Same flow as the X offset: the last item opens the expression editor, and
 					// new expressions are inserted just before it.
 					if (this.m_comboBoxOffsetY.SelectedIndex == this.m_comboBoxOffsetY.Items.Count - 1)
@@ -1961,12 +1961,12 @@ namespace SuperMap.Desktop
 						sQLExpressionForm.SQLSentence = this.m_comboBoxOffsetY.Text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{
-							text = sQLExpressionForm.SQLSentence;
-							if (!this.m_comboBoxOffsetY.Items.Contains(text) && text.Length > 0)
+							offsetExpression = sQLExpressionForm.SQLSentence;
+							if (!this.m_comboBoxOffsetY.Items.Contains(offsetExpression) && offsetExpression.Length > 0)
 							{
-								this.m_comboBoxOffsetY.Items.Insert(this.m_comboBoxOffsetY.Items.Count - 1, text);
+								this.m_comboBoxOffsetY.Items.Insert(this.m_comboBoxOffsetY.Items.Count - 1, offsetExpression);
 							}
-							this.m_comboBoxOffsetY.Text = text;
+							this.m_comboBoxOffsetY.Text = offsetExpression;
 						}
 						else
 						{

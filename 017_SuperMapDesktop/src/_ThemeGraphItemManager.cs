@@ -1858,8 +1858,8 @@ namespace SuperMap.Desktop
                 if (cell.Items.Count > 1)
                     RemoveCellFieldsList(rowIndex);
 
-                string text;
-                text = cell.Value.ToString();
+                string cellText;
+                cellText = cell.Value.ToString();
                 bool bIsTop = false;
                 int maxWidth = 0;
 
@@ -1872,7 +1872,7 @@ namespace SuperMap.Desktop
                         // Fields that come before the current value are inserted ahead of it, and
                         // fields after it are appended, so the current value keeps its place in
                         // field order.
-                        if (fieldInfoEx != null && fieldInfoEx.FullName.Equals(text, StringComparison.CurrentCultureIgnoreCase))
+                        if (fieldInfoEx != null && fieldInfoEx.FullName.Equals(cellText, StringComparison.CurrentCultureIgnoreCase))
                         {
                             bIsTop = true;
                         }
@@ -1898,7 +1898,7 @@ namespace SuperMap.Desktop
                 {
                     foreach (FieldInfoEx fieldInfoEx in m_fieldInfoExCollection)
                     {
-                        if (fieldInfoEx.FullName.Equals(text, StringComparison.CurrentCultureIgnoreCase))
+                        if (fieldInfoEx.FullName.Equals(cellText, StringComparison.CurrentCultureIgnoreCase))
                         {
                             bIsTop = true;
                         }
@@ -1945,13 +1945,13 @@ namespace SuperMap.Desktop
                 DataGridViewComboBoxCell cell = m_dataGridView[m_nExpressionColumn, rowIndex] as DataGridViewComboBoxCell;
                 // cell.Value is read before the null check, so a cell that is not a combo throws
                 // here and the catch logs it.
-                string text = cell.Value.ToString();
+                string cellText = cell.Value.ToString();
 
                 if (cell != null)
                 {
                     // The current value is put at index 0, then every later item is removed. Only
                     // that value is left.
-                    cell.Items.Insert(0, text);
+                    cell.Items.Insert(0, cellText);
 
                     for (int i = cell.Items.Count - 1; i > 0; i--)
                     {

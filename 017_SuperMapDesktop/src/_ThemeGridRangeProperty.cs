@@ -79,10 +79,10 @@ namespace SuperMap.Desktop
             {
                 // The handler is shared by the count combo box and the range size box.
                 Control cmbVsender = sender as Control;
-                string text = cmbVsender.Text;
+                string comboText = cmbVsender.Text;
                 if (cmbVsender.Text.Length == 0)
                 {
-                    cmbVsender.Text = text;
+                    cmbVsender.Text = comboText;
                 }
                 // Rebuild first, then hand the theme back to the item manager so its list shows
                 // the new ranges.

@@ -432,7 +432,7 @@ namespace SuperMap.Desktop
                     recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(m_layer, true);
 
                     SuperMap.Desktop.UI.SQLExpressionForm sqlExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, fieldTypes);
-                    string text = comboBox == this.m_comboBoxOffsetX ? GetOffsetX() : GetOffsetY();
+                    string offsetExpression = comboBox == this.m_comboBoxOffsetX ? GetOffsetX() : GetOffsetY();
 
                     if (comboBox == this.m_comboBoxOffsetX)
                     {
@@ -445,14 +445,14 @@ namespace SuperMap.Desktop
 
                     if (sqlExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        text = sqlExpressionForm.SQLSentence;
+                        offsetExpression = sqlExpressionForm.SQLSentence;
                         if (!comboBox.Items.Contains(sqlExpressionForm.SQLSentence))
                         {
                             // A new expression is inserted before the expression entry, so the
                             // last item is still the one that opens the dialog.
                             comboBox.Items.Insert(comboBox.Items.Count - 1, sqlExpressionForm.SQLSentence);
                         }
-                        comboBox.Text = text;
+                        comboBox.Text = offsetExpression;
                     }
                     else
                     {
@@ -460,7 +460,7 @@ namespace SuperMap.Desktop
                         // previous text is put back. This stops the label of the expression entry
                         // from being written as the offset.
                         comboBox.SelectedIndex = -1;
-                        comboBox.Text = text;
+                        comboBox.Text = offsetExpression;
                     }
 
                     // The recordset is disposed here and the reference is set to null, so the

@@ -234,7 +234,7 @@ namespace SuperMap.Desktop
             {
                 if (this.m_comboBoxExpression.Focused)
                 {
-                    string str = this.m_themeUnique.UniqueExpression;
+                    string uniqueExpression = this.m_themeUnique.UniqueExpression;
                     // m_expressionIsShown guards against re-entry. Setting Text below can raise
                     // this event again while the dialog flow is still running.
                     if (((this.m_comboBoxExpression.SelectedIndex == (this.m_comboBoxExpression.Items.Count - 1)) && (this.m_comboBoxExpression.Text == MapViewResources.String_Theme_Expression)) && !this.m_expressionIsShown)
@@ -256,15 +256,15 @@ namespace SuperMap.Desktop
                         List<string> joinFieldNames = null;
                         recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as DatasetVector, false, joinItems, out joinFieldNames);
                         SQLExpressionForm form = new SQLExpressionForm(recordset, allowedFieldTypes, joinFieldNames);
-                        form.SQLSentence = str;
+                        form.SQLSentence = uniqueExpression;
                         if (form.ShowDialog() == DialogResult.OK)
                         {
-                            str = form.SQLSentence;
-                            if (!this.m_comboBoxExpression.Items.Contains(str) && (str.Length > 0))
+                            uniqueExpression = form.SQLSentence;
+                            if (!this.m_comboBoxExpression.Items.Contains(uniqueExpression) && (uniqueExpression.Length > 0))
                             {
                                 // The new expression is inserted before the trailing
                                 // "expression..." entry so that entry stays last.
-                                this.m_comboBoxExpression.Items.Insert(this.m_comboBoxExpression.Items.Count - 1, str);
+                                this.m_comboBoxExpression.Items.Insert(this.m_comboBoxExpression.Items.Count - 1, uniqueExpression);
                             }
                         }
                         if (recordset != null)
@@ -272,12 +272,12 @@ namespace SuperMap.Desktop
                             recordset.Dispose();
                             recordset = null;
                         }
-                        this.m_comboBoxExpression.Text = str;
+                        this.m_comboBoxExpression.Text = uniqueExpression;
                         this.m_expressionIsShown = false;
                     }
                     else
                     {
-                        str = this.m_comboBoxExpression.Text;
+                        uniqueExpression = this.m_comboBoxExpression.Text;
                     }
                     // An empty combo text falls back to the current expression, so the box never
                     // ends up blank.
@@ -285,23 +285,23 @@ namespace SuperMap.Desktop
                     {
                         this.m_comboBoxExpression.Text = this.m_themeUnique.UniqueExpression;
                     }
-                    if ((str.Length > 0) && !str.Equals(this.m_themeUnique.UniqueExpression))
+                    if ((uniqueExpression.Length > 0) && !uniqueExpression.Equals(this.m_themeUnique.UniqueExpression))
                     {
-                        bool flag = true;
+                        bool notOverMax = true;
                         // Datasets of more than 0x0bb8 (3000) records are checked first. If the
                         // expression would produce too many unique values, the change is refused
                         // and the text is reverted.
                         if (this.m_datasetVector.RecordCount > 0x0bb8)
                         {
                             JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
-                            flag = _ThemeToolkit.ThemeUniqueItemsUnOverMax(this.m_datasetVector, str, joinItems, FunctionID.UnKnown);
+                            notOverMax = _ThemeToolkit.ThemeUniqueItemsUnOverMax(this.m_datasetVector, uniqueExpression, joinItems, FunctionID.UnKnown);
                         }
-                        if (flag)
+                        if (notOverMax)
                         {
                             this.m_bNeedSave = true;
                             if (this.ReMakeDefaultTheme())
                             {
-                                this.m_themeUnique.UniqueExpression = str;
+                                this.m_themeUnique.UniqueExpression = uniqueExpression;
                                 this.m_themeUniqueManager.ThemeUnique = this.m_themeUnique;
                                 this.m_themeUniqueManager.ThemeUniqueItemAddManager.SetThemeFromLayer(this.m_layer);
                             }
@@ -338,12 +338,12 @@ namespace SuperMap.Desktop
         {
             try
             {
-                bool flag = true;
+                bool remade = true;
                 if (!this.m_comboBoxExpression.Text.Equals(this.m_themeUnique.UniqueExpression))
                 {
                     this.m_themeUnique.UniqueExpression = this.m_comboBoxExpression.Text;
-                    flag = this.ReMakeDefaultTheme();
-                    if (flag)
+                    remade = this.ReMakeDefaultTheme();
+                    if (remade)
                     {
                         this.m_themeUniqueManager.ThemeUnique = new ThemeUnique(this.m_themeUnique);
                     }
@@ -356,7 +356,7 @@ namespace SuperMap.Desktop
                     this.m_themeUnique = this.m_themeUniqueManager.ThemeUnique;
                     this.m_bChangeColors = false;
                 }
-                if (flag)
+                if (remade)
                 {
                     this.UpdateTheme();
                 }
