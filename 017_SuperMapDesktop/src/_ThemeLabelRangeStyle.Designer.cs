@@ -264,16 +264,16 @@ namespace SuperMap.Desktop
         private SuperMap.Desktop.UI.ThemeItemsManager m_themeLabelRangeManager;
         public bool m_bNeedSave;
         private string m_preRangeMode;//记录分段模式
-        private RefreshLabelThemeEventHandler bp;
+        private RefreshLabelThemeEventHandler m_refreshLabelTheme;
         public event RefreshLabelThemeEventHandler RefreshLabelTheme
         {
             add
             {
-                bp = (RefreshLabelThemeEventHandler)Delegate.Combine(bp, value);
+                m_refreshLabelTheme = (RefreshLabelThemeEventHandler)Delegate.Combine(m_refreshLabelTheme, value);
             }
             remove
             {
-                bp = (RefreshLabelThemeEventHandler)Delegate.Remove(bp, value);
+                m_refreshLabelTheme = (RefreshLabelThemeEventHandler)Delegate.Remove(m_refreshLabelTheme, value);
             }
         }
         private int m_oldFieldCount = 0;
@@ -346,9 +346,9 @@ namespace SuperMap.Desktop
                 {
                     DoRebuildThemeRange();
                     m_bNeedSave = true;
-                    if (null != bp)
+                    if (null != m_refreshLabelTheme)
                     {
-                        bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                        m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                     }
 
                     if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -385,9 +385,9 @@ namespace SuperMap.Desktop
                 {
                     DoRebuildThemeRange();
                     m_bNeedSave = true;
-                    if (null != bp)
+                    if (null != m_refreshLabelTheme)
                     {
-                        bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                        m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                     }
 
                     if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -446,9 +446,9 @@ namespace SuperMap.Desktop
                             }
 
                             m_bNeedSave = true;
-                            if (null != bp)
+                            if (null != m_refreshLabelTheme)
                             {
-                                bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                                m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                             }
 
                             if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -735,9 +735,9 @@ namespace SuperMap.Desktop
                 }
 
                 m_bNeedSave = true;
-                if (null != bp)
+                if (null != m_refreshLabelTheme)
                 {
-                    bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                    m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                 }
 
                 if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -1094,9 +1094,9 @@ namespace SuperMap.Desktop
                                 }
 
                                 m_bNeedSave = true;
-                                if (null != bp)
+                                if (null != m_refreshLabelTheme)
                                 {
-                                    bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                                    m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                                 }
                                 if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
                                 {
@@ -1236,9 +1236,9 @@ namespace SuperMap.Desktop
                     m_themeLabelRangeManager.Map = m_formMap.MapControl.Map;
                 }
                 m_bNeedSave = true;
-                if (null != bp)
+                if (null != m_refreshLabelTheme)
                 {
-                    bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                    m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                 }
 
                 if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -1573,9 +1573,9 @@ namespace SuperMap.Desktop
 
                     m_bNeedSave = true;
                     m_preRangeMode = item.Name;
-                    if (null != bp)
+                    if (null != m_refreshLabelTheme)
                     {
-                        bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                        m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                     }
 
                     if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -1622,9 +1622,9 @@ namespace SuperMap.Desktop
                         }
 
                         m_bNeedSave = true;
-                        if (null != bp)
+                        if (null != m_refreshLabelTheme)
                         {
-                            bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                            m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                         }
 
                         if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -1699,9 +1699,9 @@ namespace SuperMap.Desktop
                     }
 
                     m_bNeedSave = true;
-                    if (null != bp)
+                    if (null != m_refreshLabelTheme)
                     {
-                        bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                        m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                     }
 
                     if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -1732,9 +1732,9 @@ namespace SuperMap.Desktop
                     }
 
                     m_bNeedSave = true;
-                    if (null != bp)
+                    if (null != m_refreshLabelTheme)
                     {
-                        bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                        m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                     }
 
                     if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
@@ -1772,9 +1772,9 @@ namespace SuperMap.Desktop
                     }
 
                     m_bNeedSave = true;
-                    if (null != bp)
+                    if (null != m_refreshLabelTheme)
                     {
-                        bp(this, new RefreshLabelThemeEventArgs(m_themeLabel));
+                        m_refreshLabelTheme(this, new RefreshLabelThemeEventArgs(m_themeLabel));
                     }
 
                     if (GlobalParameters.ThemeInstantRefresh && m_bMatrixlabel == false)
