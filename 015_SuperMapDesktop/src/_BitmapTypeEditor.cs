@@ -41,8 +41,7 @@ namespace SuperMap.Desktop
             // 如果该方法返回：UITypeEditorEditStyle.Modal意味着如果添加了这种方法，则按钮将 '...' 的按钮出现在属性表中，单击此按钮，将弹出编辑窗口。
             //もしそのメソッドがUITypeEditorEditStyle.Modalを返した場合、属性表の属性が表示される行に、’・・・’ボタンが表示される。
             //If the method returns UITypeEditorEditStyle.Modal, then if add this method, will show the ’...’ button in the property table, press the button will open the editing form.
-            UITypeEditorEditStyle style = UITypeEditorEditStyle.Modal;
-            return style;
+            return UITypeEditorEditStyle.Modal;
         }
 
         /// <summary>

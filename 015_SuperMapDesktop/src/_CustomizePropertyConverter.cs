@@ -1364,8 +1364,7 @@ namespace SuperMap.Desktop
         }
         public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
-            System.Drawing.Design.UITypeEditorEditStyle style = System.Drawing.Design.UITypeEditorEditStyle.Modal;
-            return style;
+            return System.Drawing.Design.UITypeEditorEditStyle.Modal;
         }
         /// <summary>
         /// Returns null when context or provider is missing. Cancelling hands back what the base
@@ -1417,8 +1416,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            object returnObj = value;
-            return returnObj;
+            return value;
         }
 #endregion
   

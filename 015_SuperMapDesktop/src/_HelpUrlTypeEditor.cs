@@ -34,8 +34,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
-            UITypeEditorEditStyle result = UITypeEditorEditStyle.Modal;
-            return result;
+            return UITypeEditorEditStyle.Modal;
         }
 
         /// <summary>

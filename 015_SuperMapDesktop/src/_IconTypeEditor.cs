@@ -39,8 +39,7 @@ namespace SuperMap.Desktop
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
             // Modal style makes the grid show an ellipsis button that calls EditValue.
-            UITypeEditorEditStyle editorstyle = UITypeEditorEditStyle.Modal;
-            return editorstyle;
+            return UITypeEditorEditStyle.Modal;
         }
 
         /// <summary>
