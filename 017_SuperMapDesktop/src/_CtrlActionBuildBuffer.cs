@@ -26,8 +26,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool bResult = true;
-            return bResult;
+            return true;
         }
 
         public override CheckState Check()

@@ -51,14 +51,12 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool enable = true;
-            return enable;
+            return true;
         }
 
         public override CheckState Check()
         {
-            CheckState checkState = CheckState.Unchecked;
-            return checkState;
+            return CheckState.Unchecked;
         }
     }
 }

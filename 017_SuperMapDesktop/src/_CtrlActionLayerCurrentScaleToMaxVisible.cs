@@ -48,9 +48,7 @@ namespace SuperMap.Desktop
 
 		public override bool Enable()
 		{
-			bool isEnabled = true;
-
-			return isEnabled;
+			return true;
 		}
 
         public override System.Windows.Forms.CheckState Check()

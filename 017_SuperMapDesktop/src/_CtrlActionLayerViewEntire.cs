@@ -101,9 +101,7 @@ namespace SuperMap.Desktop
 
 		public override CheckState Check()
 		{
-			CheckState state = CheckState.Unchecked;
-
-			return state;
+			return CheckState.Unchecked;
 		}
 	}
 }

@@ -83,8 +83,7 @@ namespace SuperMap.Desktop
 
         public override CheckState Check()
         {
-            CheckState checkstate = CheckState.Unchecked;
-            return checkstate;
+            return CheckState.Unchecked;
         }
     }
 }

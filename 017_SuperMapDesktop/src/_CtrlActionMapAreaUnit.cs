@@ -90,8 +90,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override System.Windows.Forms.CheckState Check()
         {
-            System.Windows.Forms.CheckState iResult = System.Windows.Forms.CheckState.Unchecked;
-            return iResult;
+            return System.Windows.Forms.CheckState.Unchecked;
         }
 
 	}

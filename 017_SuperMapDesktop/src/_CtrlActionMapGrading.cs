@@ -208,8 +208,7 @@ namespace SuperMap.Desktop
 
 		public override System.Windows.Forms.CheckState Check()
 		{
-			CheckState result = CheckState.Unchecked;
-			return result;
+			return CheckState.Unchecked;
 		}
 	}
 }

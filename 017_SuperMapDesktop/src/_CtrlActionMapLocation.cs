@@ -89,8 +89,7 @@ namespace SuperMap.Desktop
         {
             // Always enabled, even with no map window active; in that case the window is created
             // with a null map.
-            bool envabled = true;
-            return envabled;
+            return true;
         }
 
         /// <summary>
@@ -99,8 +98,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override CheckState Check()
         {
-            CheckState checkState = CheckState.Unchecked;
-            return checkState;
+            return CheckState.Unchecked;
         }
     }
 }

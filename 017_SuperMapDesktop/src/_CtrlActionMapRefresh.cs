@@ -54,8 +54,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override CheckState Check()
         {
-            CheckState pCheckState = CheckState.Unchecked;            
-            return pCheckState;
+            return CheckState.Unchecked;
         }
     }
 }

@@ -50,9 +50,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override CheckState Check()
         {
-            CheckState retCheck = CheckState.Unchecked;
-
-            return retCheck;
+            return CheckState.Unchecked;
         }
     }
 }

@@ -78,9 +78,7 @@ namespace SuperMap.Desktop
 
         public override CheckState Check()
         {
-            CheckState retCheck = CheckState.Unchecked;
-
-            return retCheck;
+            return CheckState.Unchecked;
         }
     }
 }

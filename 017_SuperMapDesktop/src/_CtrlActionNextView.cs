@@ -65,9 +65,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override CheckState Check()
         {
-            CheckState cs = CheckState.Unchecked;
-            
-            return cs;
+            return CheckState.Unchecked;
         }
     }
 }

@@ -85,9 +85,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override CheckState Check()
         {
-            CheckState checkState = System.Windows.Forms.CheckState.Unchecked;
-
-            return checkState;
+            return System.Windows.Forms.CheckState.Unchecked;
         }   
     }
 }

@@ -143,8 +143,7 @@ namespace SuperMap.Desktop
 
         public override System.Windows.Forms.CheckState Check()
         {
-            CheckState checkState = CheckState.Unchecked;
-            return checkState;
+            return CheckState.Unchecked;
         }
     }
 }

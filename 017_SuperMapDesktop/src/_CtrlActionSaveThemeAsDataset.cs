@@ -79,8 +79,6 @@ namespace SuperMap.Desktop
 
 		public override System.Windows.Forms.CheckState Check()
 		{
-			CheckState result = CheckState.Unchecked;
-
-			return result;
+			return CheckState.Unchecked;
 		}
 	}}

@@ -120,8 +120,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override CheckState Check()
         {
-            CheckState checkState = CheckState.Unchecked;
-            return checkState;
+            return CheckState.Unchecked;
         }
     }
 }

@@ -260,9 +260,7 @@ namespace SuperMap.UI
         protected override Point2Ds PictureSize()
         {
             // Preview line runs horizontally across a 72-unit box at mid height 36.
-            Point2Ds pointPreview = new Point2Ds(new Point2D[]{new Point2D(0, 36), new Point2D(IMAGWIDTH, 36) });
-
-            return pointPreview;
+            return new Point2Ds(new Point2D[]{new Point2D(0, 36), new Point2D(IMAGWIDTH, 36) });
         }
 
         protected override Point2Ds SamplePictureSize()
