@@ -28,8 +28,7 @@ namespace SuperMap.Desktop
 		/// </summary>
 		protected override DatasetType[] GetTargetDatasetType()
 		{
-			DatasetType[] types = new DatasetType[] { DatasetType.CAD };
-			return types;
+			return new DatasetType[] { DatasetType.CAD };
 		}
 
         protected override GeometryDrawing GetGeometryDrawing()

@@ -42,14 +42,12 @@ namespace SuperMap.Desktop
 
 		public override bool Enable()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		public override CheckState Check()
 		{
-			CheckState checkState = CheckState.Unchecked;
-			return checkState;
+			return CheckState.Unchecked;
 		}
 	}
 }
