@@ -1037,8 +1037,7 @@ internal unsafe partial class Module1
 			byte b;
 			if (*bCancel != 0)
 			{
-				byte b2 = 1;
-				b = b2;
+				b = 1;
 			}
 			else
 			{
@@ -1080,15 +1079,13 @@ internal unsafe partial class Module1
 			byte b;
 			if (*bCancel != 0)
 			{
-				byte b2 = 1;
-				b = b2;
+				b = 1;
 			}
 			else
 			{
 				b = 0;
 			}
-			byte b3 = b;
-			MapDrawContinuingEventArgs mapDrawContinuingEventArgs = new MapDrawContinuingEventArgs(map, nPercent, b3 != 0);
+			MapDrawContinuingEventArgs mapDrawContinuingEventArgs = new MapDrawContinuingEventArgs(map, nPercent, b != 0);
 			map.OnDrawContinuing(mapDrawContinuingEventArgs);
 			if (map.m_mapControl != null)
 			{
@@ -1120,8 +1117,7 @@ internal unsafe partial class Module1
 			byte b5;
 			if (cancel)
 			{
-				byte b6 = 1;
-				b5 = b6;
+				b5 = 1;
 			}
 			else
 			{
@@ -1178,18 +1174,16 @@ internal unsafe partial class Module1
 			byte b;
 			if (*bCancel != 0)
 			{
-				byte b3 = 1;
-				b = b3;
+				b = 1;
 			}
 			else
 			{
 				b = 0;
 			}
-			byte b2 = b;
 			// The event starts with an empty list, so handlers add geometries rather than
 			// replacing an existing set; a null list after the handler means nothing extra is
 			// drawn.
-			TrackingLayerDrawingEventArgs trackingLayerDrawingEventArgs = new TrackingLayerDrawingEventArgs(map.TrackingLayer, new List<Geometry>(), b2 != 0, value);
+			TrackingLayerDrawingEventArgs trackingLayerDrawingEventArgs = new TrackingLayerDrawingEventArgs(map.TrackingLayer, new List<Geometry>(), b != 0, value);
 			map.OnTrackingLayerDrawing(trackingLayerDrawingEventArgs);
 			byte b4 = (byte)(trackingLayerDrawingEventArgs.Cancel ? 1 : 0);
 			*bCancel = b4;
