@@ -931,9 +931,9 @@ namespace SuperMap.Desktop
 						this.m_comboBoxOffsetY.Items.Add(this.m_themeGraph.OffsetY);
 						this.m_comboBoxOffsetY.Text = this.m_themeGraph.OffsetY;
 					}
-					string item2 = SuperMap.Desktop.Properties.MapViewResources.String_Theme_Expression;
-					this.m_comboBoxOffsetX.Items.Add(item2);
-					this.m_comboBoxOffsetY.Items.Add(item2);
+					string expressionLabel = SuperMap.Desktop.Properties.MapViewResources.String_Theme_Expression;
+					this.m_comboBoxOffsetX.Items.Add(expressionLabel);
+					this.m_comboBoxOffsetY.Items.Add(expressionLabel);
 					// An empty offset is written back to the theme as "0", so the theme never
 					// keeps an empty offset expression.
 					if (this.m_themeGraph.OffsetX.Length == 0)
