@@ -232,7 +232,7 @@ namespace SuperMap.Mapping
             {
                 throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
-            this.___Finalize();
+            this.DisposeSelf();
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace SuperMap.Mapping
             {
                 try
                 {
-                    this.___Finalize();
+                    this.DisposeSelf();
                 }
                 finally
                 {

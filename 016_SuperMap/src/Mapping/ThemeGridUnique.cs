@@ -234,7 +234,7 @@ namespace SuperMap.Mapping
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Disposing (disposing true) goes through DisposeCore, which throws when the theme is not
-            // disposable; the finalizer path calls bvuo directly and never throws.
+            // disposable; the finalizer path calls DisposeSelf directly and never throws.
             try
             {
                 if (disposing)
@@ -243,7 +243,7 @@ namespace SuperMap.Mapping
                 }
                 else
                 {
-                    bvuo();
+                    DisposeSelf();
                 }
             }
             finally
@@ -714,7 +714,7 @@ namespace SuperMap.Mapping
             {
                 throw new InvalidOperationException(RS.GetString(RS.CannotDispose));
             }
-            bvuo();
+            DisposeSelf();
         }
     }
 }

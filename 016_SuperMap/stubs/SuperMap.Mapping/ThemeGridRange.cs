@@ -9,7 +9,7 @@ namespace SuperMap.Mapping
         internal string GetCaption(int p0) { return default; }
         internal void SetCaption(int p0, string p1) { }
         public int Count { get; set; }
-        internal void ___Finalize() { }
+        internal void DisposeSelf() { }
         public bool AddToHead(global::SuperMap.Mapping.ThemeGridRangeItem p0, bool p1) { return default; }
         public bool AddToTail(global::SuperMap.Mapping.ThemeGridRangeItem p0, bool p1) { return default; }
         internal void SetItemAt(int p0, bool p1, string p2, global::System.Drawing.Color p3) { }

@@ -8,7 +8,7 @@ namespace SuperMap.Mapping
     {
         internal string GetCaption(int p0) { return Module1.GridUniques((global::UGC.UGThemeGridUnique*)m_pUGTheme)[p0].Caption; }
         internal void SetCaption(int p0, string p1) { Module1.GridUniques((global::UGC.UGThemeGridUnique*)m_pUGTheme)[p0].Caption = p1; }
-        internal void bvuo() { }
+        internal void DisposeSelf() { }
         internal void SetItemAt(int p0, global::SuperMap.Mapping.ThemeGridUniqueItem p1) { Module1.GridUniques((global::UGC.UGThemeGridUnique*)m_pUGTheme)[p0] = new ThemeGridUniqueItem(p1); }
         // An item for each distinct value that the grid's cells hold, its no-value left out, in ascending order, coloured along the gradient and captioned with its value; none without a value.
         public static global::SuperMap.Mapping.ThemeGridUnique MakeDefault(global::SuperMap.Data.DatasetGrid p0, global::SuperMap.Data.ColorGradientType p1)
