@@ -1234,8 +1234,8 @@ namespace SuperMap.Mapping
                 {
                     throw new System.ArgumentException(SuperMap.Data.RS.GetString(SuperMap.Data.RS.MustGreaterThanZero), "value");
                 }
-                byte flag = Module1.bqzm(this.m_pMap, value);
-                if (flag == 0)
+                byte accepted = Module1.bqzm(this.m_pMap, value);
+                if (accepted == 0)
                 {
                     throw new System.ArgumentException(SuperMap.Data.RS.GetString(SuperMap.Data.RS.ArgumentBetweenEPAndNEP), "value");
                 }

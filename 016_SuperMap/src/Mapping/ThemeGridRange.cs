@@ -124,16 +124,16 @@ namespace SuperMap.Mapping
         [return: MarshalAs(UnmanagedType.U1)]
         internal unsafe bool GetVisible(int index)
         {
-            byte flag;
+            byte visible;
             if (Module1.brow((UGC.UGThemeGridRange*) this.m_pUGTheme, index + 1) == 0)
             {
-                flag = 0;
+                visible = 0;
             }
             else
             {
-                flag = 1;
+                visible = 1;
             }
-            return (flag != 0);
+            return (visible != 0);
         }
 
         internal unsafe void SetColor(int index, Color color)

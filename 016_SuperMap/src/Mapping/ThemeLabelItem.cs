@@ -395,8 +395,8 @@ namespace SuperMap.Mapping
             builder.Append("\",Start=" + start.ToString(CultureInfo.CurrentCulture));
             start = this.End;
             builder.Append(",End=" + start.ToString(CultureInfo.CurrentCulture));
-            bool flag = this.IsVisible;
-            builder.Append(",Visible=" + flag.ToString());
+            bool isVisible = this.IsVisible;
+            builder.Append(",Visible=" + isVisible.ToString());
             builder.Append(",Style={name=" + this.Style.FontName);
             double fontWidth = this.Style.FontWidth;
             builder.Append(",width=" + fontWidth.ToString(CultureInfo.CurrentCulture));

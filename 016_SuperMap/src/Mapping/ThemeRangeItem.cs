@@ -310,8 +310,8 @@ namespace SuperMap.Mapping
 			stringBuilder.Append("\",Start=" + num.ToString(CultureInfo.CurrentCulture));
 			num = End;
 			stringBuilder.Append(",End=" + num.ToString(CultureInfo.CurrentCulture));
-			bool flag = IsVisible;
-			stringBuilder.Append(",Visible=" + flag);
+			bool isVisible = IsVisible;
+			stringBuilder.Append(",Visible=" + isVisible);
 			stringBuilder.Append(",Style=");
 			// Style has no getter in this class, so this line relies on a readable Style being
 			// available elsewhere.

@@ -285,8 +285,8 @@ namespace SuperMap.Mapping
 			stringBuilder.Append("\",Unique=");
 			stringBuilder.Append(Unique);
 			stringBuilder.Append(",Visible=");
-			bool flag = IsVisible;
-			stringBuilder.Append(flag.ToString(CultureInfo.CurrentCulture));
+			bool isVisible = IsVisible;
+			stringBuilder.Append(isVisible.ToString(CultureInfo.CurrentCulture));
 			// Only the three symbol IDs of the style are written, inside a nested brace closed by
 			// the double brace at the end.
 			stringBuilder.Append(",Style={LineSymbolID=");

@@ -116,7 +116,7 @@ namespace SuperMap.UI
         /// </summary>
         private static uint GetUGFlags()
         {
-            uint num = 0;
+            uint flags = 0;
             // Control is tested first, so it hides Shift and Alt when pressed with them.
             if ((Control.ModifierKeys & Keys.Control) != Keys.None)
             {
@@ -129,9 +129,9 @@ namespace SuperMap.UI
             // Alt counts only when neither Control nor Shift is down.
             if ((Control.ModifierKeys & Keys.Alt) != Keys.None)
             {
-                num = 0x20;
+                flags = 0x20;
             }
-            return num;
+            return flags;
         }
 
         /// <summary>
