@@ -679,9 +679,9 @@ namespace SuperMap.Desktop
 				{
 					if (hasNegative)
 					{
-						string text = string.Empty;
-						text = string.Format(MapViewResources.String_MakeTheme_Error1, strTempExpression, comboBoxItem.Name);
-						System.Windows.Forms.MessageBox.Show(text);
+						string message = string.Empty;
+						message = string.Format(MapViewResources.String_MakeTheme_Error1, strTempExpression, comboBoxItem.Name);
+						System.Windows.Forms.MessageBox.Show(message);
 						// On rejection the combo goes back to the theme's current expression,
 						// which is left unchanged.
 						this.m_comboBoxRangeExpression.SelectedIndex = this.m_comboBoxRangeExpression.FindString(this.m_themeRange.RangeExpression);
@@ -888,7 +888,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				ColorScheme selectedColorScheme = this.m_comboBoxColorGradient.SelectedColorScheme;
-				int num = 0;
+				int oldCount = 0;
 				// The current item styles are saved before the rebuild, so a rebuild that keeps
 				// the same class count can keep user-edited styles.
 				List<SuperMap.Data.GeoStyle> list = new List<SuperMap.Data.GeoStyle>();
@@ -933,12 +933,12 @@ namespace SuperMap.Desktop
 							themeRange[k].Style = list[k];
 						}
 					}
-					num = this.m_themeRange.Count;
+					oldCount = this.m_themeRange.Count;
 					this.m_themeRange.Clear();
 					this.AddThemeRangeItemRange(themeRange, captionFormat);
 					// If the class count is unchanged the saved styles are put back; otherwise the
 					// classes are recoloured from the colour scheme.
-					if (this.m_themeRange.Count == num)
+					if (this.m_themeRange.Count == oldCount)
 					{
 						for (int l = 0; l < this.m_themeRange.Count; l++)
 						{
@@ -1244,9 +1244,9 @@ namespace SuperMap.Desktop
 				{
 					if (hasNegative)
 					{
-						string text = string.Empty;
-						text = string.Format(MapViewResources.String_MakeTheme_Error1, this.m_themeRange.RangeExpression, comboBoxItem.Name);
-						System.Windows.Forms.MessageBox.Show(text, MapViewResources.String_UnMakeGridTitle);
+						string message = string.Empty;
+						message = string.Format(MapViewResources.String_MakeTheme_Error1, this.m_themeRange.RangeExpression, comboBoxItem.Name);
+						System.Windows.Forms.MessageBox.Show(message, MapViewResources.String_UnMakeGridTitle);
 						// Restores the previous method by its display name; FindString matches by
 						// the beginning of each item's text.
 						this.m_comboBoxRangeMethod.SelectedIndex = this.m_comboBoxRangeMethod.FindString(this.m_preRangeMode);
@@ -1443,22 +1443,22 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				string text = "{0}<= X <{1}";
-				this.m_themeRangeManager.LableFormat = text;
+				string captionFormat = "{0}<= X <{1}";
+				this.m_themeRangeManager.LableFormat = captionFormat;
 				for (int i = 0; i < this.m_themeRange.Count; i++)
 				{
 					SuperMap.Mapping.ThemeRangeItem themeRangeItem = this.m_themeRange[i];
 					if (i == 0)
 					{
-						themeRangeItem.Caption = string.Format(text, "min", themeRangeItem.End).Replace("=", string.Empty);
+						themeRangeItem.Caption = string.Format(captionFormat, "min", themeRangeItem.End).Replace("=", string.Empty);
 					}
 					else if (i == this.m_themeRange.Count - 1)
 					{
-						themeRangeItem.Caption = string.Format(text, themeRangeItem.Start, "max");
+						themeRangeItem.Caption = string.Format(captionFormat, themeRangeItem.Start, "max");
 					}
 					else
 					{
-						themeRangeItem.Caption = this.FormatCaption(text, themeRangeItem.Start, themeRangeItem.End);
+						themeRangeItem.Caption = this.FormatCaption(captionFormat, themeRangeItem.Start, themeRangeItem.End);
 					}
 				}
 				this.m_themeRangeManager.CurrentTheme = this.m_themeRange;

@@ -373,7 +373,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private bool ReMakeDefaultTheme()
         {
-            bool flag = true;
+            bool remade = true;
             try
             {
                 ColorScheme selectedColorScheme = this.m_comboBoxColorGradient.SelectedColorScheme;
@@ -437,13 +437,13 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    flag = false;
+                    remade = false;
                 }
             }
             catch
             {
             }
-            return flag;
+            return remade;
         }
 
         /// <summary>
