@@ -12,8 +12,8 @@ internal partial class Module1
 		{
 			// A null target is not an error. The flag is set so nothing is released, and no copy
 			// is attempted.
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -27,8 +27,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				// Runs only when the copy above threw before setting the flag. The throw still
 				// propagates, so a caller never sees a half-built element left in place.
@@ -50,8 +50,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -63,8 +63,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -77,8 +77,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -90,8 +90,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -104,8 +104,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -117,8 +117,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -131,8 +131,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -144,8 +144,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -166,8 +166,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -179,8 +179,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -201,8 +201,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -214,8 +214,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -236,8 +236,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -249,8 +249,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -263,8 +263,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -276,8 +276,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -298,8 +298,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -311,8 +311,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -325,8 +325,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -338,8 +338,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -360,8 +360,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -373,8 +373,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -387,8 +387,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -400,8 +400,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -414,8 +414,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -427,8 +427,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -445,8 +445,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -458,8 +458,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -476,8 +476,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -489,8 +489,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -503,8 +503,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -516,8 +516,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -530,8 +530,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -543,8 +543,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -557,8 +557,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -570,8 +570,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -831,8 +831,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -844,8 +844,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1190,8 +1190,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1203,8 +1203,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				// An int assignment cannot normally throw, so this path is kept only to match the
 				// other construct helpers.
@@ -1231,8 +1231,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1244,8 +1244,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1263,8 +1263,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1276,8 +1276,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1302,8 +1302,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1315,8 +1315,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1343,8 +1343,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1356,8 +1356,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1398,8 +1398,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1411,8 +1411,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1425,8 +1425,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1438,8 +1438,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1457,8 +1457,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1470,8 +1470,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1492,8 +1492,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1505,8 +1505,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1528,8 +1528,8 @@ internal partial class Module1
 		bool flag = false;
 		try
 		{
-			bool flag2 = _Ptr == null;
-			if (flag2)
+			bool targetIsNull = _Ptr == null;
+			if (targetIsNull)
 			{
 				flag = true;
 			}
@@ -1541,8 +1541,8 @@ internal partial class Module1
 		}
 		finally
 		{
-			bool flag3 = !flag;
-			if (flag3)
+			bool copyFailed = !flag;
+			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
 			}
