@@ -176,9 +176,9 @@ namespace SuperMap.Plot
         /// 释放SymbolInfo的内存资源
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 // Explicit Dispose releases native data only if this instance owns it, but the
                 // finalizer path releases unconditionally.
