@@ -132,10 +132,10 @@ namespace SuperMap.Analyst.SpatialStatistics
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches release the native object, whichever way disposal is reached.
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseSampleParameter();
             }
