@@ -138,8 +138,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 				{
 					@byte = (byte)'\x0001';
 				}
-				byte num2 = @byte;
-				return (num2 != '\0');
+				return (@byte != '\0');
 			}
 		}
 
@@ -209,8 +208,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 				{
 					@byte = (byte)'\x0001';
 				}
-				byte num2 = @byte;
-				return (num2 != '\0');
+				return (@byte != '\0');
 			}
 		}
 
@@ -250,8 +248,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 				{
 					@byte = (byte)'\x0001';
 				}
-				byte num2 = @byte;
-				return (num2 != '\0');
+				return (@byte != '\0');
 			}
 		}
 
@@ -293,8 +290,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 				{
 					@byte = (byte)'\x0001';
 				}
-				byte num2 = @byte;
-				return (num2 != '\0');
+				return (@byte != '\0');
 			}
 		}
 
