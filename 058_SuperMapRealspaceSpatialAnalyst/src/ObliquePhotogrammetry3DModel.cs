@@ -142,8 +142,8 @@ namespace SuperMap.Realspace.SpatialAnalyst
 				m_stepped = temp;
 				if (temp == null)
 				{
-					IntPtr obj2 = GCHandle.ToIntPtr(m_selfHandle);
-					UGRenderEnvNative.RemoveObliquePhotoModel_OnStepped(0L, (void*)obj2);
+					IntPtr selfHandlePointer = GCHandle.ToIntPtr(m_selfHandle);
+					UGRenderEnvNative.RemoveObliquePhotoModel_OnStepped(0L, (void*)selfHandlePointer);
 				}
 			}
 		}
