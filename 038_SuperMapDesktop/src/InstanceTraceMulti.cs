@@ -166,10 +166,10 @@ namespace SuperMap.Desktop
                     }
                     case TraceAnalystParameter.FactorType.Edge:
                     {
-                        string str2 = string.Format("{0}{1}", base.Name, "_Edge");
-                        str2 = base.NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(str2);
-                        DatasetVectorInfo info2 = new DatasetVectorInfo(str2, DatasetType.CAD);
-                        vector = base.NetLayer.TempDatasource.Datasets.Create(info2);
+                        string datasetName = string.Format("{0}{1}", base.Name, "_Edge");
+                        datasetName = base.NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(datasetName);
+                        DatasetVectorInfo datasetVectorInfo = new DatasetVectorInfo(datasetName, DatasetType.CAD);
+                        vector = base.NetLayer.TempDatasource.Datasets.Create(datasetVectorInfo);
                         if (vector != null)
                         {
                             vector.FieldInfos.Add(new FieldInfo("EdgeID", FieldType.Int32));

@@ -41,28 +41,28 @@ namespace SuperMap.Desktop
                 {
                     strPath = strName + "_";
                 }
-                string strstring = string.Empty;
+                string strCaption = string.Empty;
 
                 if (netElement.Parent == null)
                 {
-                    strstring = netElement.Caption;
+                    strCaption = netElement.Caption;
                 }
                 else if (saveElements.Count > 1)
                 {
-                   strstring = netElement.Parent.Caption;
+                   strCaption = netElement.Parent.Caption;
                 }
                 //近似设施点
                 else if (m_owner.ActiveNetInstance.InstanceType == Instance3DType.FindClosestFacility)
                 {
                     // The arrow in closest-facility captions becomes "To" in the output name.
                     string str1 = netElement.Caption.Replace("→", "To");
-                    strstring = str1;
+                    strCaption = str1;
                 }
                 else
                 {
-                   strstring = netElement.Caption;
+                   strCaption = netElement.Caption;
                 }
-                strPath = strPath + strstring;              
+                strPath = strPath + strCaption;              
                 bool isRouteResult = false;
 
                 foreach (NetElement3D element in saveElements)

@@ -891,7 +891,7 @@ namespace SuperMap.Desktop
                 }
                 if (isTSP && tryCastTreeNode != null)
                 {
-                    int num3 = tryCastTreeNode.Nodes.Count;
+                    int nodeCount = tryCastTreeNode.Nodes.Count;
                 }
             }
             catch (Exception exception)
