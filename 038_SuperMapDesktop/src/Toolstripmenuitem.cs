@@ -55,8 +55,7 @@ namespace SuperMap.Desktop
                 else if (m_owner.ActiveNetInstance.InstanceType == Instance3DType.FindClosestFacility)
                 {
                     // The arrow in closest-facility captions becomes "To" in the output name.
-                    string str1 = netElement.Caption.Replace("→", "To");
-                    strCaption = str1;
+                    strCaption = netElement.Caption.Replace("→", "To");
                 }
                 else
                 {
