@@ -175,14 +175,14 @@ namespace SuperMap.Desktop
 			try
 			{
 				Element3DType element3DType = Element3DType.None;
-				string text;
+				string datasetName;
 				switch (factorType)
 				{
 				case TraceAnalystParameter.FactorType.Node:
 					// GetAvailableDatasetName may alter the name to avoid a clash, so the dataset
 					// is later found through m_tempDatasetNames by element type, not by this name.
-					text = this.NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(string.Format("{0}{1}", this.Name, "_BeginStop"));
-					datasetVector = this.NetLayer.TempDatasource.Datasets.Create(new DatasetVectorInfo(text, DatasetType.CAD));
+					datasetName = this.NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(string.Format("{0}{1}", this.Name, "_BeginStop"));
+					datasetVector = this.NetLayer.TempDatasource.Datasets.Create(new DatasetVectorInfo(datasetName, DatasetType.CAD));
 					if (datasetVector != null)
 					{
 						datasetVector.FieldInfos.Add(new FieldInfo("NodeID", FieldType.Int32));
@@ -190,8 +190,8 @@ namespace SuperMap.Desktop
 					}
 					break;
 				case TraceAnalystParameter.FactorType.Edge:
-					text = this.NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(string.Format("{0}{1}", this.Name, "_BeginEdge"));
-					datasetVector = this.NetLayer.TempDatasource.Datasets.Create(new DatasetVectorInfo(text, DatasetType.CAD));
+					datasetName = this.NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(string.Format("{0}{1}", this.Name, "_BeginEdge"));
+					datasetVector = this.NetLayer.TempDatasource.Datasets.Create(new DatasetVectorInfo(datasetName, DatasetType.CAD));
 					if (datasetVector != null)
 					{
 						datasetVector.FieldInfos.Add(new FieldInfo("EdgeID", FieldType.Int32));
@@ -304,13 +304,13 @@ namespace SuperMap.Desktop
 					// throws inside the inner try, and the result stays null.
 					traceParameter.FactorIDs = new List<int>();
 					traceParameter.EndID = -1;
-					foreach (NetElement3D current2 in base.NetElements)
+					foreach (NetElement3D beginElement in base.NetElements)
 					{
-						if (current2.ElementType == Element3DType.BeginStop || current2.ElementType == Element3DType.BeginEdge)
+						if (beginElement.ElementType == Element3DType.BeginStop || beginElement.ElementType == Element3DType.BeginEdge)
 						{
-							foreach (NetElement3D current3 in current2.NetElements)
+							foreach (NetElement3D factorElement in beginElement.NetElements)
 							{
-								traceParameter.FactorIDs.Add(current3.RelatedID);
+								traceParameter.FactorIDs.Add(factorElement.RelatedID);
 							}
 						}
 					}
@@ -320,21 +320,21 @@ namespace SuperMap.Desktop
 					// records. Otherwise String_ResultIsNull is reported.
 					if (!string.IsNullOrEmpty(this.NetLayer.NetEnvironment.NodeIDField) && this.NetLayer.NetEnvironment.NetDataset.ChildDataset.RecordCount > 0)
 					{
-						int[] array = new int[0];
+						int[] facilityNodeIDs = new int[0];
 						using (Recordset recordset = this.NetLayer.NetEnvironment.NetDataset.ChildDataset.GetRecordset(false, CursorType.Static))
 						{
 							// Sized from RecordCount; the loop assumes the recordset returns
-							// exactly that many rows. For example, 120 records fill array[0] to
-							// array[119] in recordset order.
-							array = new int[this.NetLayer.NetEnvironment.NetDataset.ChildDataset.RecordCount];
+							// exactly that many rows. For example, 120 records fill facilityNodeIDs[0] to
+							// facilityNodeIDs[119] in recordset order.
+							facilityNodeIDs = new int[this.NetLayer.NetEnvironment.NetDataset.ChildDataset.RecordCount];
 							int ordinal = this.NetLayer.NetEnvironment.NetDataset.ChildDataset.FieldInfos.IndexOf(this.NetLayer.NetEnvironment.NodeIDField);
 							recordset.MoveFirst();
-							int num = 0;
+							int rowIndex = 0;
 							while (!recordset.IsEOF)
 							{
-								array[num] = recordset.GetInt32(ordinal);
+								facilityNodeIDs[rowIndex] = recordset.GetInt32(ordinal);
 								recordset.MoveNext();
-								num++;
+								rowIndex++;
 							}
 						}
 						FacilityAnalyst3D facilityAnalyst = base.FacilityAnalyst;
@@ -342,13 +342,13 @@ namespace SuperMap.Desktop
 						{
 							if (traceParameter.TraceFactorType == TraceAnalystParameter.FactorType.Node)
 							{
-								facilityAnalystResult3D = facilityAnalyst.FindCriticalFacilitiesUpFromNode(array, traceParameter.FactorIDs[0], this.m_isUncertainDirectionValid);
+								facilityAnalystResult3D = facilityAnalyst.FindCriticalFacilitiesUpFromNode(facilityNodeIDs, traceParameter.FactorIDs[0], this.m_isUncertainDirectionValid);
 							}
 							else
 							{
 								if (traceParameter.TraceFactorType == TraceAnalystParameter.FactorType.Edge)
 								{
-									facilityAnalystResult3D = facilityAnalyst.FindCriticalFacilitiesUpFromEdge(array, traceParameter.FactorIDs[0], this.m_isUncertainDirectionValid);
+									facilityAnalystResult3D = facilityAnalyst.FindCriticalFacilitiesUpFromEdge(facilityNodeIDs, traceParameter.FactorIDs[0], this.m_isUncertainDirectionValid);
 								}
 							}
 						}
@@ -372,26 +372,26 @@ namespace SuperMap.Desktop
 					{
 						// Looked up by caption, so the result root must exist under
 						// String_ResultData.
-						NetElement3D netElement3D = base.NetElements[SuperMap.Desktop.Properties.NetworkAnalystResources.String_ResultData];
+						NetElement3D resultDataElement = base.NetElements[SuperMap.Desktop.Properties.NetworkAnalystResources.String_ResultData];
 						base.Result.CustomFacilityAnalystResult.Cost = facilityAnalystResult3D.Cost;
 						// An empty edge or node array adds no child element, and the matching
 						// result property is left unset.
 						if (facilityAnalystResult3D.Edges.Length > 0)
 						{
-							NetElement3D netElement3D2 = new NetElement3D(SuperMap.Desktop.Properties.NetworkAnalystResources.String_ResultEdge, this);
+							NetElement3D resultEdgeElement = new NetElement3D(SuperMap.Desktop.Properties.NetworkAnalystResources.String_ResultEdge, this);
 							base.Result.CustomFacilityAnalystResult.Edges = facilityAnalystResult3D.Edges;
-							netElement3D2.ElementType = Element3DType.ResultLine;
-							netElement3D2.Parent = netElement3D;
-							netElement3D.NetElements.Add(netElement3D2);
+							resultEdgeElement.ElementType = Element3DType.ResultLine;
+							resultEdgeElement.Parent = resultDataElement;
+							resultDataElement.NetElements.Add(resultEdgeElement);
 							base.AddRecordToTempDataset(base.Result.CustomFacilityAnalystResult.Edges, Element3DType.ResultLine, ((Instance3DStyleFindCriticalFacilities)this.Style).ResultLineStyle);
 						}
 						if (facilityAnalystResult3D.Nodes.Length > 0)
 						{
-							NetElement3D netElement3D3 = new NetElement3D(SuperMap.Desktop.Properties.NetworkAnalystResources.String_ResultNode, this);
+							NetElement3D resultNodeElement = new NetElement3D(SuperMap.Desktop.Properties.NetworkAnalystResources.String_ResultNode, this);
 							base.Result.CustomFacilityAnalystResult.Nodes = facilityAnalystResult3D.Nodes;
-							netElement3D3.ElementType = Element3DType.ResultPoint;
-							netElement3D3.Parent = netElement3D;
-							netElement3D.NetElements.Add(netElement3D3);
+							resultNodeElement.ElementType = Element3DType.ResultPoint;
+							resultNodeElement.Parent = resultDataElement;
+							resultDataElement.NetElements.Add(resultNodeElement);
 							base.AddRecordToTempDataset(base.Result.CustomFacilityAnalystResult.Nodes, Element3DType.ResultPoint, ((Instance3DStyleFindCriticalFacilities)this.Style).ResultPointStyle);
 						}
 						IFormScene formScene = this.NetLayer.NetForm.Form as IFormScene;
@@ -400,11 +400,11 @@ namespace SuperMap.Desktop
 						{
 							// Runs on the scene control's thread through Invoke. Only layers
 							// showing the ResultRoot temp dataset are updated.
-							foreach (Layer3D current4 in ((SceneControl)formScene.SceneControl).Scene.Layers)
+							foreach (Layer3D layer3D in ((SceneControl)formScene.SceneControl).Scene.Layers)
 							{
-								if (NetworkAnalystHelper.GetDataset(current4) == datasetVector)
+								if (NetworkAnalystHelper.GetDataset(layer3D) == datasetVector)
 								{
-									current4.UpdateData();
+									layer3D.UpdateData();
 								}
 							}
 						}), new object[]
@@ -424,10 +424,10 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					string arg = string.Empty;
+					string message = string.Empty;
 					if (!string.IsNullOrWhiteSpace(this.m_message))
 					{
-						arg = this.m_message;
+						message = this.m_message;
 					}
 					else
 					{
@@ -435,13 +435,13 @@ namespace SuperMap.Desktop
 					}
 				}
 			}
-			catch (ArgumentException ex2)
+			catch (ArgumentException ex)
 			{
-				Application.ActiveApplication.Output.Output(ex2.Message);
+				Application.ActiveApplication.Output.Output(ex.Message);
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				Application.ActiveApplication.Output.Output(ex3, InfoType.Exception, FunctionID.FindCriticalFacilities3D);
+				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.FindCriticalFacilities3D);
 			}
 			finally
 			{

@@ -37,9 +37,9 @@ namespace SuperMap.Desktop
                     result = networkGeometry.Clone();
                     // The child is only created when the parent is one of this instance's own
                     // top-level elements; any other parent yields null.
-                    foreach (NetElement element2 in base.m_netElements)
+                    foreach (NetElement topElement in base.m_netElements)
                     {
-                        if (element2.Equals(parentElement))
+                        if (topElement.Equals(parentElement))
                         {
                             string availableElementName = parentElement.NetElements.GetAvailableElementName(parentElement.Name);
                             element = new NetElement(availableElementName, this);
@@ -116,9 +116,9 @@ namespace SuperMap.Desktop
                     }
                     case TraceAnalystParameter.FactorType.Node:
                     {
-                        DatasetVector vector2 = base.GetTempDataset(ElementType.Edge);
-                        base.NetLayer.TempDatasource.Datasets.Delete(vector2.Name);
-                        this.m_inputDatasets.Remove(vector2);
+                        DatasetVector tempDataset = base.GetTempDataset(ElementType.Edge);
+                        base.NetLayer.TempDatasource.Datasets.Delete(tempDataset.Name);
+                        this.m_inputDatasets.Remove(tempDataset);
                         this.m_tempDatasetNames.Remove(ElementType.Edge);
                         break;
                     }
@@ -254,11 +254,11 @@ namespace SuperMap.Desktop
                     // Every child of every top-level element becomes a factor, in collection
                     // order. The factor type chosen decides whether these IDs are read as nodes or
                     // as edges.
-                    foreach (NetElement element2 in this.NetElements)
+                    foreach (NetElement topElement in this.NetElements)
                     {
-                        foreach (NetElement element3 in element2.NetElements)
+                        foreach (NetElement childElement in topElement.NetElements)
                         {
-                            traceAnalystParameter.FactorIDs.Add(element3.RelatedID);
+                            traceAnalystParameter.FactorIDs.Add(childElement.RelatedID);
                         }
                     }
                     // A fresh result object is made so that a failed or unmatched case leaves
@@ -355,11 +355,11 @@ namespace SuperMap.Desktop
                     {
                         // The result-data parent element must already exist under this name, or
                         // the indexer lookup fails and the outer handler logs it.
-                        NetElement element4 = this.NetElements[NetworkAnalystResources.String_ResultData];
-                        NetElement element5 = new NetElement(NetworkAnalystResources.String_ResultEdge, this);
-                        element5.ElementType = ElementType.ResultLine;
-                        element5.Parent = element4;
-                        element4.NetElements.Add(element5);
+                        NetElement resultDataElement = this.NetElements[NetworkAnalystResources.String_ResultData];
+                        NetElement resultEdgeElement = new NetElement(NetworkAnalystResources.String_ResultEdge, this);
+                        resultEdgeElement.ElementType = ElementType.ResultLine;
+                        resultEdgeElement.Parent = resultDataElement;
+                        resultDataElement.NetElements.Add(resultEdgeElement);
                         this.AddRecordToTempDataset(base.Result.CustomFacilityAnalystResult.Edges, ElementType.ResultLine, (base.Style as InstanceStyleTraceElement).ResultLineStyle);
                         // The elapsed time is measured after the records are written, so it
                         // includes writing the temporary dataset.
@@ -374,9 +374,9 @@ namespace SuperMap.Desktop
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                Application.ActiveApplication.Output.Output(exception2, InfoType.Exception, FunctionID.TraceMultiInstanceRun);
+                Application.ActiveApplication.Output.Output(exception, InfoType.Exception, FunctionID.TraceMultiInstanceRun);
             }
             finally
             {

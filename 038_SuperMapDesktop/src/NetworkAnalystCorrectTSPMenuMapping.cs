@@ -100,23 +100,23 @@ namespace SuperMap.Desktop
                     // An end stop needs a separate start. When the siblings have none, the first
                     // middle stop becomes the start. If there is no middle stop either, there is
                     // still no start.
-                    bool flag = false;
-                    foreach (NetElement element2 in parent.NetElements)
+                    bool hasBeginStop = false;
+                    foreach (NetElement sibling in parent.NetElements)
                     {
-                        if (element2.ElementType == ElementType.TSPBegin)
+                        if (sibling.ElementType == ElementType.TSPBegin)
                         {
-                            flag = true;
+                            hasBeginStop = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!hasBeginStop)
                     {
-                        foreach (NetElement element3 in parent.NetElements)
+                        foreach (NetElement sibling in parent.NetElements)
                         {
-                            if (element3.ElementType == ElementType.TSPMiddle)
+                            if (sibling.ElementType == ElementType.TSPMiddle)
                             {
-                                element3.ElementType = ElementType.TSPBegin;
-                                instanceFindTSPPath.SetGeometryStyle(element3);
+                                sibling.ElementType = ElementType.TSPBegin;
+                                instanceFindTSPPath.SetGeometryStyle(sibling);
                                 break;
                             }
                         }

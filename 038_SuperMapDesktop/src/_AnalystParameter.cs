@@ -411,9 +411,9 @@ namespace SuperMap.Desktop
 				// Focus clears the grey background set on LostFocus. Both levels are reset because
 				// selected nodes may be top nodes or their children.
 				treeNode.BackColor = Color.Empty;
-				foreach (TreeNode treeNode2 in treeNode.Nodes)
+				foreach (TreeNode childNode in treeNode.Nodes)
 				{
-					treeNode2.BackColor = Color.Empty;
+					childNode.BackColor = Color.Empty;
 				}
 			}
 		}
@@ -811,17 +811,17 @@ namespace SuperMap.Desktop
 					else
 					{
 						parent = treeNode.Parent;
-						NetElement netElement2 = treeNode.Tag as NetElement;
-						if (netElement2 != null && netElement2.Parent != null)
+						NetElement childElement = treeNode.Tag as NetElement;
+						if (childElement != null && childElement.Parent != null)
 						{
-							if (netElement2.ElementType == ElementType.TSPBegin || netElement2.ElementType == ElementType.TSPBeginandEnd)
+							if (childElement.ElementType == ElementType.TSPBegin || childElement.ElementType == ElementType.TSPBeginandEnd)
 							{
 								flag = true;
 							}
-							this.ActiveNetInstance.RemoveGeometry(netElement2);
+							this.ActiveNetInstance.RemoveGeometry(childElement);
 							// The child leaves its parent's element list first, so the tree and
 							// the model agree before the map is refreshed.
-							netElement2.Parent.NetElements.Remove(netElement2);
+							childElement.Parent.NetElements.Remove(childElement);
 						}
 						this.m_treeViewParameter.Nodes.Remove(treeNode);
 					}
@@ -831,10 +831,10 @@ namespace SuperMap.Desktop
 				this.m_netForm.Refresh();
 				if (this.m_treeViewParameter.SelectedNode != null)
 				{
-					NetElement netElement3 = this.m_treeViewParameter.SelectedNode.Tag as NetElement;
-					if (netElement3.Parent != null)
+					NetElement selectedElement = this.m_treeViewParameter.SelectedNode.Tag as NetElement;
+					if (selectedElement.Parent != null)
 					{
-						netElement3 = netElement3.Parent;
+						selectedElement = selectedElement.Parent;
 					}
 				}
 				// After a TSP begin stop is removed, the first remaining stop in that group
@@ -842,11 +842,11 @@ namespace SuperMap.Desktop
 				if (flag && parent != null && parent.Nodes.Count > 0)
 				{
 					InstanceFindTSPPath instanceFindTSPPath = this.ActiveNetInstance as InstanceFindTSPPath;
-					NetElement netElement4 = parent.Nodes[0].Tag as NetElement;
-					if (netElement4 != null && netElement4.Parent != null)
+					NetElement firstStop = parent.Nodes[0].Tag as NetElement;
+					if (firstStop != null && firstStop.Parent != null)
 					{
-						netElement4.ElementType = ElementType.TSPBegin;
-						instanceFindTSPPath.SetGeometryStyle(netElement4);
+						firstStop.ElementType = ElementType.TSPBegin;
+						instanceFindTSPPath.SetGeometryStyle(firstStop);
 						this.UpdateTree(false);
 					}
 				}
@@ -941,11 +941,11 @@ namespace SuperMap.Desktop
 						// from its element's name is not found, and the child node stays.
 						if (treeNode.Text.Equals(e.ChildElement.Parent.Name))
 						{
-							foreach (TreeNode treeNode2 in treeNode.Nodes)
+							foreach (TreeNode childNode in treeNode.Nodes)
 							{
-								if (treeNode2.Tag.Equals(e.ChildElement))
+								if (childNode.Tag.Equals(e.ChildElement))
 								{
-									treeNode.Nodes.Remove(treeNode2);
+									treeNode.Nodes.Remove(childNode);
 									break;
 								}
 							}
@@ -999,13 +999,13 @@ namespace SuperMap.Desktop
 				TreeNode treeNode = null;
 				if (e != null && e.NetElement != null)
 				{
-					foreach (TreeNode treeNode2 in this.m_treeViewParameter.Nodes)
+					foreach (TreeNode topNode in this.m_treeViewParameter.Nodes)
 					{
-						foreach (TreeNode treeNode3 in treeNode2.Nodes)
+						foreach (TreeNode childNode in topNode.Nodes)
 						{
-							if ((treeNode3.Tag as NetElement).Equals(e.NetElement))
+							if ((childNode.Tag as NetElement).Equals(e.NetElement))
 							{
-								treeNode = treeNode3;
+								treeNode = childNode;
 								break;
 							}
 						}
@@ -1048,29 +1048,29 @@ namespace SuperMap.Desktop
 					this.m_netForm.ClearSelectedElements();
 					if (this.m_treeViewParameter.SelectedNode != null && this.m_treeViewParameter.SelectedNode.Tag != null)
 					{
-						NetElement netElement2 = this.m_treeViewParameter.SelectedNode.Tag as NetElement;
+						NetElement selectedElement = this.m_treeViewParameter.SelectedNode.Tag as NetElement;
 						// Map selection is filled only for child nodes. The dataset is looked up
 						// by the parent's type, because all children of one group share that
 						// group's temporary dataset.
-						if (this.m_treeViewParameter.SelectedNode.Parent != null && netElement2.Parent != null)
+						if (this.m_treeViewParameter.SelectedNode.Parent != null && selectedElement.Parent != null)
 						{
-							DatasetVector tempDataset2 = this.ActiveNetInstance.GetTempDataset(netElement2.Parent.ElementType);
-							if (tempDataset2 != null)
+							DatasetVector selectedTempDataset = this.ActiveNetInstance.GetTempDataset(selectedElement.Parent.ElementType);
+							if (selectedTempDataset != null)
 							{
-								Layer layer2 = this.NetForm.GetLayer(tempDataset2) as Layer;
-								if (layer2 != null)
+								Layer selectedLayer = this.NetForm.GetLayer(selectedTempDataset) as Layer;
+								if (selectedLayer != null)
 								{
-									this.m_selection = layer2.Selection;
+									this.m_selection = selectedLayer.Selection;
 								}
 								else
 								{
 									this.m_selection = null;
 								}
-								foreach (TreeNode treeNode2 in this.m_treeViewParameter.SelectedNodes)
+								foreach (TreeNode selectedTreeNode in this.m_treeViewParameter.SelectedNodes)
 								{
-									if (this.m_selection != null && treeNode2.Tag != null && treeNode2.Tag is NetElement)
+									if (this.m_selection != null && selectedTreeNode.Tag != null && selectedTreeNode.Tag is NetElement)
 									{
-										this.ActiveNetInstance.FillSelectionByElement(this.m_selection, treeNode2.Tag as NetElement);
+										this.ActiveNetInstance.FillSelectionByElement(this.m_selection, selectedTreeNode.Tag as NetElement);
 									}
 								}
 							}
@@ -1097,10 +1097,10 @@ namespace SuperMap.Desktop
 					Geometry geometry = null;
 					// The element's own geometry is used when it has one. Otherwise the related
 					// geometry is fetched by the ID field and released after centering.
-					Geometry geometry2 = netElement.Geometry;
-					if (geometry2 != null)
+					Geometry elementGeometry = netElement.Geometry;
+					if (elementGeometry != null)
 					{
-						geometry = geometry2;
+						geometry = elementGeometry;
 					}
 					else
 					{
@@ -1213,9 +1213,9 @@ namespace SuperMap.Desktop
 					if (this.m_treeViewParameter.SelectedNodes.Count > 0)
 					{
 						TreeNode treeNode = this.m_treeViewParameter.SelectedNodes[0];
-						NetElement netElement2 = treeNode.Tag as NetElement;
-						ToolStripMenuItemCollection toolStripMenuItems = this.GetToolStripMenuItems(netElement2, this.m_treeViewParameter.SelectedNodes.Count);
-						if (netElement2 != null && toolStripMenuItems.Count > 0)
+						NetElement selectedElement = treeNode.Tag as NetElement;
+						ToolStripMenuItemCollection toolStripMenuItems = this.GetToolStripMenuItems(selectedElement, this.m_treeViewParameter.SelectedNodes.Count);
+						if (selectedElement != null && toolStripMenuItems.Count > 0)
 						{
 							foreach (ToolStripItem current in toolStripMenuItems)
 							{
@@ -1226,7 +1226,7 @@ namespace SuperMap.Desktop
 								}
 							}
 							this.ActiveNetInstance.ActiveElements.Clear();
-							this.ActiveNetInstance.ActiveElements.Add(netElement2);
+							this.ActiveNetInstance.ActiveElements.Add(selectedElement);
 							this.m_contextMenu.Items.AddRange(toolStripMenuItems.ToArray());
 						}
 					}
@@ -1703,13 +1703,13 @@ namespace SuperMap.Desktop
 					{
 						// Only top captions and child icons are refreshed. Child captions stay as
 						// they were.
-						foreach (TreeNode treeNode2 in this.m_treeViewParameter.Nodes)
+						foreach (TreeNode topNode in this.m_treeViewParameter.Nodes)
 						{
-							treeNode2.Text = (treeNode2.Tag as NetElement).Caption;
-							foreach (TreeNode treeNode3 in treeNode2.Nodes)
+							topNode.Text = (topNode.Tag as NetElement).Caption;
+							foreach (TreeNode childNode in topNode.Nodes)
 							{
-								NetElement netElement2 = treeNode3.Tag as NetElement;
-								this.UpdateNodeImage(netElement2, treeNode3);
+								NetElement childElement = childNode.Tag as NetElement;
+								this.UpdateNodeImage(childElement, childNode);
 							}
 						}
 					}
@@ -1802,15 +1802,15 @@ namespace SuperMap.Desktop
 						// nothing is added when no such node exists.
 						if (canAdd)
 						{
-							TreeNode treeNode3 = new TreeNode();
-							treeNode3.Name = childElement.Caption;
-							treeNode3.Text = childElement.Caption;
-							treeNode3.Tag = childElement;
-							this.UpdateNodeImage(childElement, treeNode3);
-							treeNode.Nodes.Add(treeNode3);
+							TreeNode childNode = new TreeNode();
+							childNode.Name = childElement.Caption;
+							childNode.Text = childElement.Caption;
+							childNode.Tag = childElement;
+							this.UpdateNodeImage(childElement, childNode);
+							treeNode.Nodes.Add(childNode);
 							if (this.ActiveNetInstance.ActiveElements[0].Equals(childElement))
 							{
-								this.m_treeViewParameter.SelectedNode = treeNode3;
+								this.m_treeViewParameter.SelectedNode = childNode;
 							}
 							// The parent is expanded again only if its element recorded that it
 							// was expanded when its state was last saved.
@@ -1820,13 +1820,13 @@ namespace SuperMap.Desktop
 							}
 							break;
 						}
-						foreach (TreeNode treeNode2 in treeNode.Nodes)
+						foreach (TreeNode childNode in treeNode.Nodes)
 						{
-							if ((treeNode2.Tag as NetElement).Equals(childElement))
+							if ((childNode.Tag as NetElement).Equals(childElement))
 							{
-								treeNode2.Tag = childElement;
-								treeNode2.Text = childElement.Caption;
-								this.UpdateNodeImage(childElement, treeNode2);
+								childNode.Tag = childElement;
+								childNode.Text = childElement.Caption;
+								this.UpdateNodeImage(childElement, childNode);
 								break;
 							}
 						}
@@ -2079,10 +2079,10 @@ namespace SuperMap.Desktop
 					}
 					else
 					{
-						ToolStripItem toolStripItem2 = this.m_toolStripMenuItems[ToolStripMenuItemType.SaveResult];
-						if (!toolStripItem2.Enabled)
+						ToolStripItem saveResultItem = this.m_toolStripMenuItems[ToolStripMenuItemType.SaveResult];
+						if (!saveResultItem.Enabled)
 						{
-							toolStripItem2.Enabled = true;
+							saveResultItem.Enabled = true;
 						}
 						result.Add(this.m_toolStripMenuItems[ToolStripMenuItemType.SaveResult]);
 						this.AddRemoveAndRenameToolStripItems(result, selectCount, element);
@@ -2419,18 +2419,18 @@ namespace SuperMap.Desktop
 				// one role is checked, matching the element's current type.
 				if (this.ActiveNetInstance.InstanceType == InstanceType.FindTSPPath && selectCount == 1)
 				{
-					ToolStripMenuItem toolStripMenuItem = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPStart] as ToolStripMenuItem;
-					toolStripMenuItem.Checked = (element.ElementType == ElementType.TSPBegin);
-					ToolStripMenuItem toolStripMenuItem2 = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPEnd] as ToolStripMenuItem;
-					toolStripMenuItem2.Checked = (element.ElementType == ElementType.TSPEnd);
-					ToolStripMenuItem toolStripMenuItem3 = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPMiddle] as ToolStripMenuItem;
-					toolStripMenuItem3.Checked = (element.ElementType == ElementType.TSPMiddle);
-					ToolStripMenuItem toolStripMenuItem4 = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPStartEnd] as ToolStripMenuItem;
-					toolStripMenuItem4.Checked = (element.ElementType == ElementType.TSPBeginandEnd);
-					toolStripMenuItems.Add(toolStripMenuItem);
-					toolStripMenuItems.Add(toolStripMenuItem2);
-					toolStripMenuItems.Add(toolStripMenuItem3);
-					toolStripMenuItems.Add(toolStripMenuItem4);
+					ToolStripMenuItem tspStartItem = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPStart] as ToolStripMenuItem;
+					tspStartItem.Checked = (element.ElementType == ElementType.TSPBegin);
+					ToolStripMenuItem tspEndItem = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPEnd] as ToolStripMenuItem;
+					tspEndItem.Checked = (element.ElementType == ElementType.TSPEnd);
+					ToolStripMenuItem tspMiddleItem = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPMiddle] as ToolStripMenuItem;
+					tspMiddleItem.Checked = (element.ElementType == ElementType.TSPMiddle);
+					ToolStripMenuItem tspStartEndItem = this.m_toolStripMenuItems[ToolStripMenuItemType.TSPStartEnd] as ToolStripMenuItem;
+					tspStartEndItem.Checked = (element.ElementType == ElementType.TSPBeginandEnd);
+					toolStripMenuItems.Add(tspStartItem);
+					toolStripMenuItems.Add(tspEndItem);
+					toolStripMenuItems.Add(tspMiddleItem);
+					toolStripMenuItems.Add(tspStartEndItem);
 					toolStripMenuItems.Add(this.m_toolStripMenuItems[ToolStripMenuItemType.Separator]);
 				}
 			}

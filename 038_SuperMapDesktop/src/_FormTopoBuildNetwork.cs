@@ -762,13 +762,13 @@ namespace SuperMap.Desktop
 				List<DatasetVector> datasetVector = new List<DatasetVector>();
 				foreach (DataGridViewRow dataGridViewRow in (IEnumerable)this.m_dataGridViewDataset.Rows)
 				{
-					DatasetVector datasetVector2 = dataGridViewRow.Tag as DatasetVector;
-					datasetVector.Add(datasetVector2);
+					DatasetVector rowDataset = dataGridViewRow.Tag as DatasetVector;
+					datasetVector.Add(rowDataset);
 					// This mirrors UpdateSourceDataset: a network row adds its child dataset too,
 					// so the field dialog lists the same datasets that the build will read.
-					if (datasetVector2.Type == DatasetType.Network)
+					if (rowDataset.Type == DatasetType.Network)
 					{
-						datasetVector.Add(datasetVector2.ChildDataset);
+						datasetVector.Add(rowDataset.ChildDataset);
 					}
 				}
 				// Fields are added for the current datasets, then those of datasets no longer

@@ -80,10 +80,10 @@ namespace SuperMap.Desktop
                             case TraceAnalystParameter.FactorType.Edge:
                                 this.m_controlTraceAnalystSetting.CurrentInstace.NetElements.Clear();
                                 //根节点相关设置,创建根元素
-                                NetElement element1 = m_controlTraceAnalystSetting.CurrentInstace.CreateNetElement(NetworkAnalystResources.String_Edge, ElementType.Edge);
+                                NetElement edgeElement = m_controlTraceAnalystSetting.CurrentInstace.CreateNetElement(NetworkAnalystResources.String_Edge, ElementType.Edge);
                                 //新节点的激活状态
                                 this.m_controlTraceAnalystSetting.CurrentInstace.ActiveElements.Clear();
-                                this.m_controlTraceAnalystSetting.CurrentInstace.ActiveElements.Add(element1);
+                                this.m_controlTraceAnalystSetting.CurrentInstace.ActiveElements.Add(edgeElement);
                                 break;
                             // Other factor types create no root, but the datasets are still
                             // deleted and recreated below.
