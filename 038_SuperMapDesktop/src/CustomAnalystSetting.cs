@@ -146,8 +146,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal virtual string[] GetAvailableItems(PropertyDescriptor property)
         {
-            string[] recordsetCount = new string[] { };
-            return recordsetCount;
+            return new string[] { };
         }
 
         /// <summary>

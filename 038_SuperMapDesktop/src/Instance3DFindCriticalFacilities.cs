@@ -279,7 +279,6 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public override NetAnalystResult3D Run(bool isTransprotation, bool isCustomInstance)
 		{
-			NetAnalystResult3D result;
 			try
 			{
 				DateTime now = DateTime.Now;
@@ -447,8 +446,7 @@ namespace SuperMap.Desktop
 			{
 				((Control)(this.NetLayer.NetForm.Form as IFormScene).SceneControl).Cursor = Cursors.Default;
 			}
-			result = base.Result;
-			return result;
+			return base.Result;
 		}
 		/// <summary>
 		/// Fails, setting m_message, when a top-level BeginStop or BeginEdge has no picked child.

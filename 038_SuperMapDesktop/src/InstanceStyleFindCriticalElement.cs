@@ -111,8 +111,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal override NetStyle Clone()
         {
-            NetStyle netStyle = new InstanceStyleFindCriticalElement(this);
-            return netStyle;
+            return new InstanceStyleFindCriticalElement(this);
         }
 
         /// <summary>

@@ -807,7 +807,6 @@ namespace SuperMap.Desktop
         /// <returns>管网分析点图层</returns>
         internal PipeNodeLayer ReloadPipeNodeLayer()
         {
-            PipeNodeLayer result = null;
             IFormScene formScene = this.NetForm.Form as IFormScene;
             DatasetVector netDataset = this.NetEnvironment.NetDataset.ChildDataset;
             GeoStyle3D userGeoStyle3D = new GeoStyle3D()
@@ -851,8 +850,7 @@ namespace SuperMap.Desktop
 
             layer3D.UpdateData();
 
-            result = new PipeNodeLayer(layer3D as Layer3DDataset);
-            return result;
+            return new PipeNodeLayer(layer3D as Layer3DDataset);
         }
 
         /// <summary>
@@ -861,7 +859,6 @@ namespace SuperMap.Desktop
         /// <returns>管网分析线图层</returns>
         internal PipeEdgeLayer ReloadPipeEdgeLayer()
         {
-            PipeEdgeLayer result = null;
             IFormScene formScene = this.NetForm.Form as IFormScene;
 
             DatasetVector netDataset = this.NetEnvironment.NetDataset;
@@ -904,8 +901,7 @@ namespace SuperMap.Desktop
 
             layer3D.UpdateData();
 
-            result = new PipeEdgeLayer(layer3D as Layer3DDataset);
-            return result;
+            return new PipeEdgeLayer(layer3D as Layer3DDataset);
         }
 
         //创建模型的图层风格

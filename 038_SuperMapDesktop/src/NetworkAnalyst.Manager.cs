@@ -302,8 +302,7 @@ namespace SuperMap.Desktop
         //内部方法
         internal static String GetElementTypeName(ElementType type)
         {
-            string elementTypeName = string.Empty;
-            return elementTypeName;
+            return string.Empty;
         }
     }
 

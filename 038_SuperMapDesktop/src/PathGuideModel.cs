@@ -68,8 +68,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public static string GetDefaultModelPath()
         {
-            string defaultModelPath = System.IO.Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + @"..\Templates\NetworkAnalyst\car\car.3ds");
-            return defaultModelPath;
+            return System.IO.Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + @"..\Templates\NetworkAnalyst\car\car.3ds");
         }
     }
 }

@@ -23,8 +23,7 @@ namespace SuperMap.Desktop
             {
                 availableStringValues = customSetting.GetAvailableItems(context.PropertyDescriptor);
             }
-            StandardValuesCollection values = new StandardValuesCollection(availableStringValues);
-            return values;
+            return new StandardValuesCollection(availableStringValues);
         }
 
         /// <summary>

@@ -28,13 +28,11 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public Vector3d Normalize()
 		{
-			Vector3d result;
 			double length = this.Length();
 			this.x /= length;
 			this.y /= length;
 			this.z /= length;
-			result = new Vector3d(this.x, this.y, this.z);
-			return result;
+			return new Vector3d(this.x, this.y, this.z);
 		}
 		/// <summary>
 		/// Treats this as a point with w = 1 in row-vector form, so row 3 of the matrix adds
@@ -80,8 +78,7 @@ namespace SuperMap.Desktop
 			Vector3d uuv = axisVector.CrossProduct(uv);
 			Vector3d scaledUv = new Vector3d(uv.x * 2.0 * cosHalf, uv.y * 2.0 * cosHalf, uv.z * 2.0 * cosHalf);
 			Vector3d scaledUuv = new Vector3d(uuv.x * 2.0, uuv.y * 2.0, uuv.z * 2.0);
-			Vector3d result = new Vector3d(v.x + scaledUv.x + scaledUuv.x, v.y + scaledUv.y + scaledUuv.y, v.z + scaledUv.z + scaledUuv.z);
-			return result;
+			return new Vector3d(v.x + scaledUv.x + scaledUuv.x, v.y + scaledUv.y + scaledUuv.y, v.z + scaledUv.z + scaledUuv.z);
 		}
 		/// <summary>
 		/// Despite the name, this returns the negated vector and leaves this unchanged.
@@ -155,8 +152,7 @@ namespace SuperMap.Desktop
 				angleZ = 0.0;
 				angleX = combinedAngle - angleZ;
 			}
-			Vector3d result = new Vector3d(angleX, angleY, angleZ);
-			return result;
+			return new Vector3d(angleX, angleY, angleZ);
 		}
 	}
 }

@@ -2263,8 +2263,7 @@ namespace SuperMap.Desktop
 
 		private ToolStripItem GetAddPointsToolStripItem(NetElement element)
 		{
-			ToolStripItem result = this.m_toolStripMenuItems[ToolStripMenuItemType.AddPoints];
-			return result;
+			return this.m_toolStripMenuItems[ToolStripMenuItemType.AddPoints];
 		}
 
 		private ToolStripItem GetMoveToStartToolStripItem(NetElement element)

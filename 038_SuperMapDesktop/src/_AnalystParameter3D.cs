@@ -2426,8 +2426,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         private ToolStripItem GetAddPointsToolStripItem(NetElement3D element)
         {
-            ToolStripItem item = this.m_toolStripMenuItems[ToolStripMenuItem3DType.AddPoints];
-            return item;
+            return this.m_toolStripMenuItems[ToolStripMenuItem3DType.AddPoints];
         }
 
         private ToolStripItem GetMoveToStartToolStripItem(NetElement3D element)

@@ -71,8 +71,7 @@ namespace SuperMap.Desktop
 
         public override CheckState Check()
         {
-            CheckState result = CheckState.Unchecked;
-            return result;
+            return CheckState.Unchecked;
         }
     }
 }

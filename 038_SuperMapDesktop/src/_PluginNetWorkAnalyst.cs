@@ -41,8 +41,7 @@ namespace SuperMap.Desktop
         /// <returns>一个布尔值，表明功能默认调用框是否随应用程序的启动而加载并显示界面。返回 true 则功能调用框显示以待操作；否则不显示。</returns>
         public override bool Initialize()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         /// <summary>
