@@ -104,8 +104,7 @@ namespace SuperMap.Desktop
         }
         public override System.Windows.Forms.CheckState Check()
         {
-            System.Windows.Forms.CheckState check = System.Windows.Forms.CheckState.Unchecked;
-            return check;
+            return System.Windows.Forms.CheckState.Unchecked;
         }
     }
 }
