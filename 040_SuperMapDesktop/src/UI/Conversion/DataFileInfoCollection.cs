@@ -59,8 +59,7 @@ namespace SuperMap.Desktop.UI.Conversion
         /// <returns></returns>
         public DataFileInfo Find(int fileType)
         {
-            DataFileInfo result = null;
-            return result;
+            return null;
         }
 
         /// <summary>
