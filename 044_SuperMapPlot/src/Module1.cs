@@ -661,14 +661,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetIntIteratorTag(NativeLayouts.IntIterator* iterator, int** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetUnicodeStringIteratorTag(NativeLayouts.UnicodeStringIterator* iterator, OGDC.OgdcUnicodeString** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -696,8 +694,7 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetNetCDFDimIteratorTag(NativeLayouts.NetCDFDimIterator* iterator, UGC.UGNetCDFDim** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe long* NullNetCDFDimAddress(UGC.UGNetCDFDim* value)
@@ -720,8 +717,7 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetGeometryPointerIteratorTag(NativeLayouts.GeometryPointerIterator* iterator, UGC.UGGeometry*** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe long* NullGeometryAddress(UGC.UGGeometry** value)
@@ -739,8 +735,7 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetModifyFieldInfoPointerIteratorTag(NativeLayouts.ModifyFieldInfoPointerIterator* iterator, UGC.UGModifyFieldInfo*** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe long* NullModifyFieldInfoAddress(UGC.UGModifyFieldInfo** value)
@@ -760,8 +755,7 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetTagWordItemIteratorTag(NativeLayouts.TagWordItemIterator* iterator, UGC.tagWordItem** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe long* NullTagWordItemAddress(UGC.tagWordItem* value)
@@ -784,8 +778,7 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetLayerIsNullRecordsetIteratorTag(NativeLayouts.LayerIsNullRecordsetIterator* iterator, UGC.UGLayerIsNullRecordset** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe long* NullLayerIsNullRecordsetAddress(UGC.UGLayerIsNullRecordset* value)
@@ -808,8 +801,7 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetRecordsetWithLayerIteratorTag(NativeLayouts.RecordsetWithLayerIterator* iterator, UGC.UGRecordsetWithLayer** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe long* NullRecordsetWithLayerAddress(UGC.UGRecordsetWithLayer* value)
@@ -1134,50 +1126,42 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetIntVectorIteratorTag(NativeLayouts.NativeRecord133* iterator, int** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetUnicodeStringVectorIteratorTag(NativeLayouts.NativeRecord119* iterator, OGDC.OgdcUnicodeString** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetNetCDFDimVectorIteratorTag(NativeLayouts.NativeRecord125* iterator, UGC.UGNetCDFDim** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetGeometryVectorIteratorTag(NativeLayouts.NativeRecord121* iterator, UGC.UGGeometry*** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetModifyFieldInfoVectorIteratorTag(NativeLayouts.NativeRecord124* iterator, UGC.UGModifyFieldInfo*** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetTagWordItemVectorIteratorTag(NativeLayouts.NativeRecord130* iterator, UGC.tagWordItem** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetLayerIsNullRecordsetVectorIteratorTag(NativeLayouts.NativeRecord123* iterator, UGC.UGLayerIsNullRecordset** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe NativeLayouts._Nonscalar_ptr_iterator_tag GetRecordsetWithLayerVectorIteratorTag(NativeLayouts.NativeRecord127* iterator, UGC.UGRecordsetWithLayer** target)
 	{
-		NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(NativeLayouts._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(NativeLayouts._Nonscalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
