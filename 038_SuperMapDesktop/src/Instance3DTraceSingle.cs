@@ -372,41 +372,41 @@ namespace SuperMap.Desktop
                             case TraceSingleType.TraceSingleUp:
                                 if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Node)
                                 {
-                                    traceResults = analyst.TraceUpFromNode((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.TraceUpFromNode(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 else if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Edge)
                                 {
-                                    traceResults = analyst.TraceUpFromEdge((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.TraceUpFromEdge(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 break;
                             case TraceSingleType.TraceSingleDown:
                                 if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Node)
                                 {
-                                    traceResults = analyst.TraceDownFromNode((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.TraceDownFromNode(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 else if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Edge)
                                 {
-                                    traceResults = analyst.TraceDownFromEdge((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.TraceDownFromEdge(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 break;
                             case TraceSingleType.TraceSingleFindSource:
                                 if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Node)
                                 {
-                                    traceResults = analyst.FindSourceFromNode((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.FindSourceFromNode(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 else if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Edge)
                                 {
-                                    traceResults = analyst.FindSourceFromEdge((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.FindSourceFromEdge(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 break;
                             case TraceSingleType.TraceSingleFindSink:
                                 if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Node)
                                 {
-                                    traceResults = analyst.FindSinkFromNode((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.FindSinkFromNode(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 else if (parameter.TraceFactorType == TraceAnalystParameter.FactorType.Edge)
                                 {
-                                    traceResults = analyst.FindSinkFromEdge((int)parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
+                                    traceResults = analyst.FindSinkFromEdge(parameter.FactorIDs[0], parameter.Weight, parameter.IsLoopsValid);
                                 }
                                 break;
                         }

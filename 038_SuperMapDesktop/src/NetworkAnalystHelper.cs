@@ -786,12 +786,12 @@ namespace SuperMap.Desktop
                 // ellipsoid. At longitude 0, latitude 0, height 0 the result is (0, 0, 6378137): Y
                 // points to the pole and Z to longitude 0.
                 double dTotalRadius = dRadius + 6378137;
-                double fLongitude = (double)(dLongitude * DTOR);
-                double fLatitude = (double)(dLatitude * DTOR);
-                double fTemp = dTotalRadius * (double)Math.Cos(fLatitude);
-                result.X = (double)(fTemp * Math.Sin(fLongitude));
-                result.Y = (double)(dTotalRadius * (double)Math.Sin(fLatitude));
-                result.Z = (double)(fTemp * Math.Cos(fLongitude));
+                double fLongitude = dLongitude * DTOR;
+                double fLatitude = dLatitude * DTOR;
+                double fTemp = dTotalRadius * Math.Cos(fLatitude);
+                result.X = fTemp * Math.Sin(fLongitude);
+                result.Y = dTotalRadius * Math.Sin(fLatitude);
+                result.Z = fTemp * Math.Cos(fLongitude);
             }
             catch (Exception ex)
             {

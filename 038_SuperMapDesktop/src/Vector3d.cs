@@ -106,20 +106,20 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public static Vector3d SphericalToCartesian(double dLongitude, double dLatitude, double dRadius)
 		{
-			double horizontalRadius = dRadius * (double)Math.Cos(dLatitude);
-			double x = (double)(horizontalRadius * Math.Sin(dLongitude));
-			double y = (double)(dRadius * Math.Sin(dLatitude));
-			double z = (double)(horizontalRadius * Math.Cos(dLongitude));
+			double horizontalRadius = dRadius * Math.Cos(dLatitude);
+			double x = horizontalRadius * Math.Sin(dLongitude);
+			double y = dRadius * Math.Sin(dLatitude);
+			double z = horizontalRadius * Math.Cos(dLongitude);
 			return new Vector3d(x, y, z);
 		}
 		public static Vector3d CaculatePipeSphericalToCartesian(double dLongitude, double dLatitude, double dDepth)
 		{
 			// The radius is the WGS84 equatorial radius plus dDepth, so a negative depth places
 			// the point below a sphere of that radius.
-			double horizontalRadius = (6378137.0 + dDepth) * (double)Math.Cos(dLatitude);
-			double x = (double)horizontalRadius * Math.Sin(dLongitude);
-			double y = (double)(6378137.0 + dDepth) * Math.Sin(dLatitude);
-			double z = (double)horizontalRadius * Math.Cos(dLongitude);
+			double horizontalRadius = (6378137.0 + dDepth) * Math.Cos(dLatitude);
+			double x = horizontalRadius * Math.Sin(dLongitude);
+			double y = (6378137.0 + dDepth) * Math.Sin(dLatitude);
+			double z = horizontalRadius * Math.Cos(dLongitude);
 			return new Vector3d(x, y, z);
 		}
 		/// <summary>
