@@ -128,17 +128,17 @@ namespace SuperMap.Realspace.SpatialAnalyst
 					throw new System.ObjectDisposedException("Projector", RS.GetString(RS.HasDisposed));
 				}
 
-				byte @byte;
+				byte showHintLine;
 				// Any nonzero native value reads as true.
 				if (UGProjectionImageNative.UGC__UGProjectionImage_GetShowHintLine(pUGProjectionImage) == 0)
 				{
-					@byte = (byte)'\0';
+					showHintLine = (byte)'\0';
 				}
 				else
 				{
-					@byte = (byte)'\x0001';
+					showHintLine = (byte)'\x0001';
 				}
-				return (@byte != '\0');
+				return (showHintLine != '\0');
 			}
 		}
 
@@ -199,16 +199,16 @@ namespace SuperMap.Realspace.SpatialAnalyst
 					throw new System.ObjectDisposedException("Projector", RS.GetString(RS.HasDisposed));
 				}
 
-				byte @byte;
+				byte isVideo;
 				if (UGProjectionImageNative.UGC__UGProjectionImage_GetIsVideo(pUGProjectionImage) == 0)
 				{
-					@byte = (byte)'\0';
+					isVideo = (byte)'\0';
 				}
 				else
 				{
-					@byte = (byte)'\x0001';
+					isVideo = (byte)'\x0001';
 				}
-				return (@byte != '\0');
+				return (isVideo != '\0');
 			}
 		}
 
@@ -239,16 +239,16 @@ namespace SuperMap.Realspace.SpatialAnalyst
 					throw new System.ObjectDisposedException("Projector", RS.GetString(RS.HasDisposed));
 				}
 
-				byte @byte;
+				byte hasHomonymyPoint;
 				if (UGProjectionImageNative.UGC__UGProjectionImage_GetHasHomonymyPoint(pUGProjectionImage) == 0)
 				{
-					@byte = (byte)'\0';
+					hasHomonymyPoint = (byte)'\0';
 				}
 				else
 				{
-					@byte = (byte)'\x0001';
+					hasHomonymyPoint = (byte)'\x0001';
 				}
-				return (@byte != '\0');
+				return (hasHomonymyPoint != '\0');
 			}
 		}
 
@@ -281,16 +281,16 @@ namespace SuperMap.Realspace.SpatialAnalyst
 					throw new System.ObjectDisposedException("Projector", RS.GetString(RS.HasDisposed));
 				}
 
-				byte @byte;
+				byte renderToGlobe;
 				if (UGProjectionImageNative.UGC__UGProjectionImage_GetRenderToGlobe(pUGProjectionImage) == 0)
 				{
-					@byte = (byte)'\0';
+					renderToGlobe = (byte)'\0';
 				}
 				else
 				{
-					@byte = (byte)'\x0001';
+					renderToGlobe = (byte)'\x0001';
 				}
-				return (@byte != '\0');
+				return (renderToGlobe != '\0');
 			}
 		}
 
