@@ -217,7 +217,7 @@ namespace SuperMap.Realspace.SpatialAnalyst
 			result.Append(",Nugget=");
 			result.Append(this.Nugget.ToString());
 			result.Append(",VariogramMode=");
-			result.Append(((VariogramMode)this.VariogramMode).ToString());			
+			result.Append(this.VariogramMode.ToString());			
 			result.Append("}");
 			return result.ToString();
 		}
