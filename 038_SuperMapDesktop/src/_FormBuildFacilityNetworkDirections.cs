@@ -2572,7 +2572,7 @@ namespace SuperMap.Desktop
                     if (datasetVector != null)
                     {
                         // 以游标方式打开
-                        Recordset tempRecordset = ((DatasetVector)datasetVector).GetRecordset(false, CursorType.Dynamic);
+                        Recordset tempRecordset = datasetVector.GetRecordset(false, CursorType.Dynamic);
 
                         // relateValues is already de-duplicated, so this total counts distinct
                         // relate values, not recordset rows.
