@@ -866,21 +866,21 @@ namespace SuperMap.Desktop
 
 			foreach (NodeOrEdgeWeight weight in this.m_netForm.ActiveNetLayer.NetEnvironment.NodeOrEdgeWeights)
 			{
-				string text = "";
+				string itemText = "";
 				if (this.m_isEdge)
 				{
-					text = string.Format(SuperMap.Desktop.Properties.NetworkAnalystResources.String_EdgeListItem, weight.ID);
+					itemText = string.Format(SuperMap.Desktop.Properties.NetworkAnalystResources.String_EdgeListItem, weight.ID);
 				}
 				else
 				{
-					text = string.Format(SuperMap.Desktop.Properties.NetworkAnalystResources.String_NodeListItem, weight.ID);
+					itemText = string.Format(SuperMap.Desktop.Properties.NetworkAnalystResources.String_NodeListItem, weight.ID);
 				}
 
 				// Entries of the other kind (edge versus node) are not listed, and one item is
 				// added per ID even though several turn entries share that ID.
-				if (!this.m_panelNodeIDs.IsExist(text) && this.m_isEdge == weight.IsEdge)
+				if (!this.m_panelNodeIDs.IsExist(itemText) && this.m_isEdge == weight.IsEdge)
 				{
-					this.m_panelNodeIDs.AddItem(text);
+					this.m_panelNodeIDs.AddItem(itemText);
 				}
 
 			}

@@ -168,13 +168,13 @@ namespace SuperMap.Desktop
                 if (countRelated > 1000)
                 { 
                     // Batch count is rounded up, e.g. 2500 IDs give 2 full batches plus 1 partial
-                    // batch, so num is 3.
-                    int num = countRelated / 1000;
+                    // batch, so batchCount is 3.
+                    int batchCount = countRelated / 1000;
                     if ((countRelated % 1000) != 0)
                     {
-                        num++;
+                        batchCount++;
                     }
-                    for (int times = 1; times <= num; times++)
+                    for (int times = 1; times <= batchCount; times++)
                     {
                         idStrBuilder = new StringBuilder();
                         int index = (times - 1) * 1000;
@@ -301,12 +301,12 @@ namespace SuperMap.Desktop
                 int maxRelatedID = relatedIDs[countRelated - 1];
                 if (countRelated > 1000)
                 {
-                    int num = countRelated / 1000;
+                    int batchCount = countRelated / 1000;
                     if ((countRelated % 1000) != 0)
                     {
-                        num++;
+                        batchCount++;
                     }
-                    for (int times = 1; times <= num; times++)
+                    for (int times = 1; times <= batchCount; times++)
                     {
                         idStrBuilder = new StringBuilder();
                         int idIndex = (times - 1) * 1000;

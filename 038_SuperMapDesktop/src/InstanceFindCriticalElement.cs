@@ -510,8 +510,8 @@ namespace SuperMap.Desktop
                 // arrHavede stops a node from being queued twice, which ends the loop on networks
                 // with cycles.
                 arrHavede.Add(nodeID);
-                bool flag = true;
-                while (flag)
+                bool isSearching = true;
+                while (isSearching)
                 {
                     // 序列的长度
                     int idCount, nodeCount, i, j = 0;
@@ -559,7 +559,7 @@ namespace SuperMap.Desktop
                     arrNodeIDs.RemoveAt(0);
                     if (arrNodeIDs.Count <= 0)
                     {
-                        flag = false;
+                        isSearching = false;
                     }
                 }
             }

@@ -1575,7 +1575,7 @@ namespace SuperMap.Desktop
             Recordset findRs = null;
             Recordset saveRs = null;
             DatasetVector datasetVectorSave = null;
-            bool flag = false;
+            bool isCanceled = false;
             try
             {
                 if (elements.Count > 0 && datasource != null)
@@ -1669,7 +1669,7 @@ namespace SuperMap.Desktop
                                 // filled dataset is then deleted in the finally block, not kept.
                                 if (steppedArgs.Cancel)
                                 {
-                                    flag = true;
+                                    isCanceled = true;
                                     break;
                                 }
                                 if (count == totalCount)
@@ -1678,14 +1678,14 @@ namespace SuperMap.Desktop
                                 }
                                 findRs.MoveNext();
                             }
-                            if (flag)
+                            if (isCanceled)
                             {
                                 break;
                             }
                         }
                         // Rows are committed and bounds computed only when the run was not
                         // canceled.
-                        if (saveRs != null && !flag)
+                        if (saveRs != null && !isCanceled)
                         {
                             saveRs.Batch.Update();
                             datasetVectorSave.ComputeBounds();
@@ -1707,7 +1707,7 @@ namespace SuperMap.Desktop
                 CommonToolkit.ReleaseRecordset(ref saveRs);
                 CommonToolkit.ReleaseRecordset(ref findRs);
                 // 释放新建的数据集
-                if (flag && datasetVectorSave != null)
+                if (isCanceled && datasetVectorSave != null)
                 {
                     InvokeDeleteDataset(datasetVectorSave.Datasource, datasetVectorSave.Name);
                 }
@@ -1726,7 +1726,7 @@ namespace SuperMap.Desktop
             DatasetVector datasetVectorSave = null;
             Recordset findRs = null;
             Recordset saveRs = null;
-            bool flag = false;
+            bool isCanceled = false;
             try
             {
                 if (elements.Count > 0 && datasource != null)
@@ -1808,7 +1808,7 @@ namespace SuperMap.Desktop
                                 OnStepped(this, steppedArgs);
                                 if (steppedArgs.Cancel)
                                 {
-                                    flag = true;
+                                    isCanceled = true;
                                     break;
                                 }
                                 if (count == totalCount)
@@ -1817,14 +1817,14 @@ namespace SuperMap.Desktop
                                 }
                                 findRs.MoveNext();
                             }
-                            if (flag)
+                            if (isCanceled)
                             {
                                 break;
                             }
                         }
                         if (saveRs != null)
                         {
-                            if (!flag)
+                            if (!isCanceled)
                             {
                                 saveRs.Batch.Update();
                                 datasetVectorSave.ComputeBounds();
@@ -1853,7 +1853,7 @@ namespace SuperMap.Desktop
                 CommonToolkit.ReleaseRecordset(ref saveRs);
                 CommonToolkit.ReleaseRecordset(ref findRs);
 
-                if (flag && datasetVectorSave != null)
+                if (isCanceled && datasetVectorSave != null)
                 {
                     InvokeDeleteDataset(datasetVectorSave.Datasource, datasetVectorSave.Name);
                 }

@@ -1562,17 +1562,17 @@ namespace SuperMap.Desktop
                         // 判断统计字段是否有效,以及当道数据集中字段重复
                         if (statisticsField != string.Empty)
                         {
-                            bool flag = false;
+                            bool fieldExists = false;
                             foreach (FieldInfo temp in dataset.FieldInfos)
                             {
                                 if (temp.Caption.Equals(sField))
                                 {
-                                    flag = true;
+                                    fieldExists = true;
                                     break;
                                 }
                             }
 
-                            if (flag == false)
+                            if (fieldExists == false)
                             {
                                 dataset.FieldInfos.Add(new FieldInfo(sField, FieldType.Double));
                             }
@@ -1726,17 +1726,17 @@ namespace SuperMap.Desktop
                         datasetVector.PrjCoordSys = (NetLayer.Layer as Layer3DDataset).Dataset.PrjCoordSys;
                         foreach (FieldInfo field in inputDataset.FieldInfos)
                         {
-                            bool flag = false;
+                            bool fieldExists = false;
                             foreach (FieldInfo temp in datasetVector.FieldInfos)
                             {
                                 if (temp.Caption.Equals(field.Caption))
                                 {
-                                    flag = true;
+                                    fieldExists = true;
                                     break;
                                 }
                             }
                             //  去掉原始节点数据集的系统字段而添加nodeid字段
-                            if (flag == false && !field.Caption.Substring(0, 2).ToLower().Equals("sm"))
+                            if (fieldExists == false && !field.Caption.Substring(0, 2).ToLower().Equals("sm"))
                             {
                                 FieldInfo tempFieldInfo = new FieldInfo(field.Caption, field.Type);
                                 datasetVector.FieldInfos.Add(tempFieldInfo);
@@ -1878,17 +1878,17 @@ namespace SuperMap.Desktop
                         datasetVector.PrjCoordSys = (NetLayer.Layer as Layer3DDataset).Dataset.PrjCoordSys;
                         foreach (FieldInfo field in inputDataset.FieldInfos)
                         {
-                            bool flag = false;
+                            bool fieldExists = false;
                             foreach (FieldInfo temp in datasetVector.FieldInfos)
                             {
                                 if (temp.Caption.Equals(field.Caption))
                                 {
-                                    flag = true;
+                                    fieldExists = true;
                                     break;
                                 }
                             }
                             //  去掉原始弧段数据集的系统字段而添加edgeid字段
-                            if (flag == false && !field.Caption.Substring(0, 2).ToLower().Equals("sm"))
+                            if (fieldExists == false && !field.Caption.Substring(0, 2).ToLower().Equals("sm"))
                             {
                                 FieldInfo tempFieldInfo = new FieldInfo(field.Caption, field.Type);
                                 datasetVector.FieldInfos.Add(tempFieldInfo);

@@ -539,14 +539,14 @@ namespace SuperMap.Desktop
 					{
 						inverse = true;
 					}
-					bool current = true;
+					bool isTransportation = true;
 					// Trace cases, loop checks and the two element searches run with the first
 					// flag false. Every other case type runs with it true.
 					if (this.ActiveNetInstance.InstanceType == InstanceType.CheckLoops || this.ActiveNetInstance.InstanceType == InstanceType.TraceFindPath || this.ActiveNetInstance.InstanceType == InstanceType.TraceSingle || this.ActiveNetInstance.InstanceType == InstanceType.TraceMulti || this.ActiveNetInstance.InstanceType == InstanceType.FindConnectedElement || this.ActiveNetInstance.InstanceType == InstanceType.FindClosestElement)
 					{
-						current = false;
+						isTransportation = false;
 					}
-					result = this.ActiveNetInstance.Run(current, inverse);
+					result = this.ActiveNetInstance.Run(isTransportation, inverse);
 				}
 				else
 				{
@@ -791,7 +791,7 @@ namespace SuperMap.Desktop
 			{
 				// The flag records that a TSP begin stop, or a begin-and-end stop, was removed, so
 				// another stop can take over the begin role after the loop.
-				bool flag = false;
+				bool beginStopRemoved = false;
 				TreeNode parent = null;
 				for (int i = 0; i < this.m_treeViewParameter.SelectedNodes.Count; i++)
 				{
@@ -816,7 +816,7 @@ namespace SuperMap.Desktop
 						{
 							if (childElement.ElementType == ElementType.TSPBegin || childElement.ElementType == ElementType.TSPBeginandEnd)
 							{
-								flag = true;
+								beginStopRemoved = true;
 							}
 							this.ActiveNetInstance.RemoveGeometry(childElement);
 							// The child leaves its parent's element list first, so the tree and
@@ -839,7 +839,7 @@ namespace SuperMap.Desktop
 				}
 				// After a TSP begin stop is removed, the first remaining stop in that group
 				// becomes the new begin stop, and its style and the node images are updated.
-				if (flag && parent != null && parent.Nodes.Count > 0)
+				if (beginStopRemoved && parent != null && parent.Nodes.Count > 0)
 				{
 					InstanceFindTSPPath instanceFindTSPPath = this.ActiveNetInstance as InstanceFindTSPPath;
 					NetElement firstStop = parent.Nodes[0].Tag as NetElement;
@@ -1308,8 +1308,8 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				string text = string.Format(NetworkAnalystResources.String_DeleteInstanceWarning, this.ActiveNetInstance.Name);
-				if (MessageBox.Show(text, NetworkAnalystResources.String_DeleteInstance, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+				string warning = string.Format(NetworkAnalystResources.String_DeleteInstanceWarning, this.ActiveNetInstance.Name);
+				if (MessageBox.Show(warning, NetworkAnalystResources.String_DeleteInstance, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 				{
 					this.RemoveNetInstance();
 					// The buttons turn off only when the last case is gone. Otherwise
@@ -1494,10 +1494,10 @@ namespace SuperMap.Desktop
 			{
 				if (this.ActiveNetInstance != null && this.ActiveNetInstance.NetLayer != null)
 				{
-					string text = "";
+					string datasourceAlias = "";
 					try
 					{
-						text = this.ActiveNetInstance.NetLayer.Layer.Dataset.Datasource.Alias;
+						datasourceAlias = this.ActiveNetInstance.NetLayer.Layer.Dataset.Datasource.Alias;
 					}
 					catch
 					{
@@ -1506,7 +1506,7 @@ namespace SuperMap.Desktop
 					// Cases are cleared when the closed data source is the network's own or the
 					// temporary-data source. For the temporary one, the layer's reference is
 					// dropped first so nothing tries to use a closed source.
-					if (this.m_comboBoxNetInstances.Items.Count > 0 && (args.Alias.Equals(text) || args.Alias.Equals(NetworkAnalystResources.String_TempData)))
+					if (this.m_comboBoxNetInstances.Items.Count > 0 && (args.Alias.Equals(datasourceAlias) || args.Alias.Equals(NetworkAnalystResources.String_TempData)))
 					{
 						if (args.Alias.Equals(NetworkAnalystResources.String_TempData))
 						{

@@ -910,7 +910,7 @@ namespace SuperMap.Desktop
                         for (int i = 1; i < pathGuide.Count; i++)
                         {
                             SuperMap.Analyst.NetworkAnalyst.PathGuideItem tempPathGuideItem = pathGuide[i];
-                            string str = string.Empty;
+                            string navigationText = string.Empty;
                             // Stops with a valid Index become numbered waypoints. The counter
                             // starts at 1 for the departure, so the first waypoint is numbered 2.
                             if (tempPathGuideItem.IsStop && tempPathGuideItem.Index != -1)
@@ -923,11 +923,11 @@ namespace SuperMap.Desktop
                                 {
                                     if (tempPathGuideItem.SideType == SideType.Right || tempPathGuideItem.SideType == SideType.Left)
                                     {
-                                        str = string.Format(format1, pointTempNumber.ToString(), GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 1)) + m_distanceUnit;
+                                        navigationText = string.Format(format1, pointTempNumber.ToString(), GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 1)) + m_distanceUnit;
                                     }
                                     else 
                                     {
-                                        str = string.Format(format, pointTempNumber.ToString());
+                                        navigationText = string.Format(format, pointTempNumber.ToString());
                                     }
                                 }
                                 else if (tempPathGuideItem.SideType == SideType.Right || tempPathGuideItem.SideType == SideType.Left)
@@ -936,18 +936,18 @@ namespace SuperMap.Desktop
                                     {
                                         // The text for the last stop names the edge three items
                                         // back in the guide.
-                                        str = string.Format(format6, !string.IsNullOrEmpty(pathGuide[i - 3].Name) ? pathGuide[i - 3].Name : NetworkAnalystResources.String_AnonymousEdge, GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 4), m_distanceUnit);
+                                        navigationText = string.Format(format6, !string.IsNullOrEmpty(pathGuide[i - 3].Name) ? pathGuide[i - 3].Name : NetworkAnalystResources.String_AnonymousEdge, GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 4), m_distanceUnit);
                                     }
                                 }
                                 else
                                 {
-                                    str = NetworkAnalystResources.String_ArrariveAtFinish;
+                                    navigationText = NetworkAnalystResources.String_ArrariveAtFinish;
                                 }
                                 format = string.Format(format, pointTempNumber);
                                 this.m_dataGridViewResultShow.Rows.Add();
                                 row = m_dataGridViewResultShow.Rows[this.m_dataGridViewResultShow.Rows.Count - 1];
                                 row.Cells[this.m_columnIndex.Index].Value = m_dataGridViewResultShow.RowCount;
-                                row.Cells[this.m_columnNavigation.Index].Value = str;
+                                row.Cells[this.m_columnNavigation.Index].Value = navigationText;
                                 SuperMap.Desktop.UI.DataGridViewNumbricTextBoxCell tempCellNumber = row.Cells[this.m_columnWeight.Index] as SuperMap.Desktop.UI.DataGridViewNumbricTextBoxCell;
                                 tempCellNumber.Value = tempPathGuideItem.Weight;
                                 tempCellNumber.DecimalDigits = GlobalParameters.DecimalPlaces;
@@ -968,30 +968,30 @@ namespace SuperMap.Desktop
                                 // pathGuide[i + 1] and in some branches pathGuide[i + 2].
                                 if (pathGuide[i + 1].IsStop && pathGuide[i + 1].ID == -1)
                                 {
-                                    str = string.Format(format3, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
+                                    navigationText = string.Format(format3, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
                                 }
                                 else if (pathGuide[i + 1].Index != -1)
                                 {
-                                    // When the next item's turn type is None, str stays empty and
+                                    // When the next item's turn type is None, navigationText stays empty and
                                     // the row has no navigation text.
                                     if (pathGuide[i + 1].TurnType != TurnType.None)
                                     {
                                         if (pathGuide[i + 1].TurnType != TurnType.End)
                                         {
-                                            str = string.Format(format4, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, GetTurnType(pathGuide[i + 1].TurnType), !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
+                                            navigationText = string.Format(format4, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, GetTurnType(pathGuide[i + 1].TurnType), !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
                                         }
                                         else
                                         {
-                                            str = string.Format(format3, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
+                                            navigationText = string.Format(format3, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    str = string.Format(format5, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
+                                    navigationText = string.Format(format5, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
                                 }
                                 row.Cells[this.m_columnIndex.Index].Value = m_dataGridViewResultShow.RowCount;
-                                row.Cells[this.m_columnNavigation.Index].Value = str;
+                                row.Cells[this.m_columnNavigation.Index].Value = navigationText;
 
                                 SuperMap.Desktop.UI.DataGridViewNumbricTextBoxCell tempCellWeight = row.Cells[this.m_columnWeight.Index] as SuperMap.Desktop.UI.DataGridViewNumbricTextBoxCell;
                                 tempCellWeight.Value = tempPathGuideItem.Weight;

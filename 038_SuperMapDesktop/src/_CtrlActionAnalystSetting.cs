@@ -70,15 +70,15 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool flag = false;
+            bool isEnabled = false;
             try
             {
-                flag = true;
+                isEnabled = true;
             }
             catch
             {
             }
-            return flag;
+            return isEnabled;
         }
     }
 }

@@ -50,7 +50,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool flag = false;
+            bool isEnabled = false;
             try
             {
                 if (m_analyst != null)
@@ -58,7 +58,7 @@ namespace SuperMap.Desktop
                     NetForm activeNetForm = m_analyst.NetForms[m_analyst.ActiveForm];
                     if (activeNetForm != null && activeNetForm.NetLayers.Count > 0)
                     {
-                        flag = true;
+                        isEnabled = true;
                     }
                 }
             }
@@ -66,7 +66,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return flag;
+            return isEnabled;
         }
 
         public override CheckState Check()

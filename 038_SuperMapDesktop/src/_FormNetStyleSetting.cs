@@ -164,7 +164,7 @@ namespace SuperMap.Desktop
 					Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.NetworkAnalystInstanceSetting);
 					// Taken before the loop so the map is refreshed only when at least one style
 					// was written.
-					bool flag = m_editedTypes.Count > 0;
+					bool hasEditedStyles = m_editedTypes.Count > 0;
 
 					// Every edited type is already in m_typeStyles, because its clone is added on
 					// selection before its control is shown.
@@ -184,7 +184,7 @@ namespace SuperMap.Desktop
 					}
 
 
-					if (flag)
+					if (hasEditedStyles)
 					{
 						IForm form = m_instanceStyleManager.NetLayer.NetForm.Form;
 						if (form is IFormMap)

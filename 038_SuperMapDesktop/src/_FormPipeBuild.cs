@@ -418,10 +418,10 @@ namespace SuperMap.Desktop
 
                 // A field is matched by a case-insensitive substring, so prefix "NodeID" also
                 // matches "FNodeID"; the first match in list order wins.
-                string text = selectedFieldPrefix.ToLower();
+                string lowerPrefix = selectedFieldPrefix.ToLower();
                 for (int i = 0; i < comboBox.Items.Count; i++)
                 {
-                    if (comboBox.Items[i].ToString().ToLower().Contains(text))
+                    if (comboBox.Items[i].ToString().ToLower().Contains(lowerPrefix))
                     {
                         comboBox.SelectedIndex = i;
                         break;
@@ -747,10 +747,10 @@ namespace SuperMap.Desktop
                 DatasetVector parentDataset = datasetVector.ChildDataset;
 
                 List<string> existFieldNames = GetExistFieldNames(textBox);
-                string text = textBox.Text.Trim();
+                string fieldName = textBox.Text.Trim();
                 // Duplicates are compared in lower case, so "RotX" in one box and "rotx" in
                 // another count as the same name.
-                isAvailable = !existFieldNames.Contains(text.ToLower());
+                isAvailable = !existFieldNames.Contains(fieldName.ToLower());
 
                 if (isAvailable)
                 {
@@ -759,17 +759,17 @@ namespace SuperMap.Desktop
                     DatasetVector targetDataset = textBox.Name.ToLower().Contains("line") ? datasetVector : parentDataset;
                     // A name that already exists in the target dataset is rejected, so every field
                     // typed here must be new.
-                    isAvailable = targetDataset.FieldInfos.IndexOf(text) < 0;
+                    isAvailable = targetDataset.FieldInfos.IndexOf(fieldName) < 0;
                     if (isAvailable)
                     {
-                        isAvailable = targetDataset.IsAvailableFieldName(text);
+                        isAvailable = targetDataset.IsAvailableFieldName(fieldName);
                         if (isAvailable)
                         {
                             msg = string.Empty;
                         }
                         else
                         {
-                            msg = string.Format("字段名“{0}”非法。", text);
+                            msg = string.Format("字段名“{0}”非法。", fieldName);
                         }
                     }
                     else

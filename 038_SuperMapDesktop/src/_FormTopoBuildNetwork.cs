@@ -293,7 +293,7 @@ namespace SuperMap.Desktop
 		{
 			string datasetName;
 			string datasourceName;
-			bool flag = false;
+			bool isRepeated = false;
 			try
 			{
 				for (int i = 0; i < this.m_dataGridViewDataset.Rows.Count; i++)
@@ -305,7 +305,7 @@ namespace SuperMap.Desktop
 					// row; the loop keeps going after a match but the result is the same.
 					if (dataset.Name.Equals(datasetName) && dataset.Datasource.Alias.Equals(datasourceName))
 					{
-						flag = true;
+						isRepeated = true;
 					}
 				}
 			}
@@ -313,7 +313,7 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 			}
-			return flag;
+			return isRepeated;
 		}
 
 		//打开数据集浏览器
@@ -569,7 +569,7 @@ namespace SuperMap.Desktop
 		/// </summary>
 		private bool DoBuild()
 		{
-			bool flag =false;
+			bool isBuilt =false;
 			try
 			{
 				Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.TopologyBuildNetWork);
@@ -623,7 +623,7 @@ namespace SuperMap.Desktop
 							datasetNetWork = NetworkBuilder.BuildNetwork(datasetLines.ToArray(), datasetPoints.ToArray(),
 								fieldLinesSelect, fieldPointsSelect, this.m_comboBoxDataSource.SelectedDatasource, this.m_textBoxDataSetName.Text as string,
 								splitMode, this.m_textBoxSplitTolerance.Value);
-							flag = datasetNetWork != null;
+							isBuilt = datasetNetWork != null;
 							splitTime = (DateTime.Now - dt).TotalSeconds;
 						}
 						else if (m_formField == null)
@@ -647,11 +647,11 @@ namespace SuperMap.Desktop
 							double tolerance = this.m_textBoxSplitTolerance.Value;
 							datasetNetWork = NetworkBuilder.BuildNetwork(datasetLines.ToArray(), datasetPoints.ToArray(),
 								fieldLinesSelect.ToArray(), fieldPointsSelect.ToArray(), targetDatasource, networkName, splitMode, tolerance);
-							flag = datasetNetWork != null;
+							isBuilt = datasetNetWork != null;
 							splitTime = (DateTime.Now - dt).TotalSeconds;
 						}
 
-						if (!flag)
+						if (!isBuilt)
 						{
 							Application.ActiveApplication.Output.Output(NetworkAnalystResources.String_BuilderNetworkFaild);
 							Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.TopologyBuildNetWork);
@@ -687,7 +687,7 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.Output.Output(ex, InfoType.Exception, FunctionID.TopologyBuildNetWork);
 			}
-			return flag;
+			return isBuilt;
 		}
 
 		private void NetworkBuilder_Stepped(object sender, SteppedEventArgs e)
