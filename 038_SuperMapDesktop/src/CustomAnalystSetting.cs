@@ -336,8 +336,7 @@ namespace SuperMap.Desktop
             string[] items = new string[] { };
             if (property != null)
             {
-                object obj = Enum.Parse(typeof(NetEnvironmentPropertyType), property.Name);
-                NetEnvironmentPropertyType envType = (NetEnvironmentPropertyType)obj;
+                NetEnvironmentPropertyType envType = (NetEnvironmentPropertyType)Enum.Parse(typeof(NetEnvironmentPropertyType), property.Name);
                 switch (envType)
                 {
                     case NetEnvironmentPropertyType.FTWeightField:

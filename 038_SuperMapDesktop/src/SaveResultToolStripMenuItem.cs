@@ -66,8 +66,7 @@ namespace SuperMap.Desktop
                     if (this.m_owner.ActiveNetInstance.InstanceType == InstanceType.FindClosestFacility)
                     {
                         // Keeps the arrow of a closest-facility caption out of the dataset name.
-                        string str = element.Caption.Replace("→", "To");
-                        name = name + str;
+                        name = name + element.Caption.Replace("→", "To");
                     }
                     else
                     {

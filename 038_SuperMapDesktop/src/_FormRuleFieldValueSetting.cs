@@ -429,8 +429,7 @@ namespace SuperMap.Desktop
                             // Object count as matching and are left as they are.
                             if (Type.GetTypeCode(targetType) != Type.GetTypeCode(this.m_values[i].GetType()))
                             {
-                                object obj = Convert.ChangeType(this.m_values[i], targetType);
-                                this.m_values[i] = obj;
+                                this.m_values[i] = Convert.ChangeType(this.m_values[i], targetType);
                             }
                         }
                     }
