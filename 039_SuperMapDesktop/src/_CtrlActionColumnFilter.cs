@@ -88,10 +88,10 @@ namespace SuperMap.Desktop
                     }
                 }
 
-                SuperTabular superTabular1 = superTabular.SuperTabular as SuperTabular;
-                if (superTabular1 != null && superTabular1.Tag != null)
+                SuperTabular tabular = superTabular.SuperTabular as SuperTabular;
+                if (tabular != null && tabular.Tag != null)
                 {
-                    string strTag = superTabular1.Tag.ToString();
+                    string strTag = tabular.Tag.ToString();
                     // A tabular tagged as a SQL query result never allows showing or hiding
                     // columns.
                     if (strTag == "SQLResult")

@@ -47,8 +47,8 @@ namespace SuperMap.Desktop
                 {
                     // Only string data is pasted; if no string format exists GetData returns null,
                     // ToString throws, and the catch disables the item.
-                    string text = iDataObject.GetData("System.String").ToString();
-                    if (text != null)
+                    string clipboardText = iDataObject.GetData("System.String").ToString();
+                    if (clipboardText != null)
                     {
                         IFormSuperTabular superTabular = Application.ActiveForm as IFormSuperTabular;
                         // A read-only recordset cannot take pasted values, so the item stays

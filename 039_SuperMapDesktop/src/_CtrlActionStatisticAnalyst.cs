@@ -192,13 +192,13 @@ namespace SuperMap.Desktop
                     // selected rows; otherwise it covers the whole recordset.
                     if (allFieldNames.Contains(fieldInfo.Name))
                     {
-                        using (Recordset recordset1 = recordset.Dataset.Query(formTabular.SuperTabular.SelectedIDs, CursorType.Static))
+                        using (Recordset selectedRecordset = recordset.Dataset.Query(formTabular.SuperTabular.SelectedIDs, CursorType.Static))
                         {
                             try
                             {
                                 // A failure here is swallowed, so the value computed on the
                                 // previous run is displayed again.
-                                m_statisticValue = recordset1.Statistic(fieldInfo.Name, statisticMode);
+                                m_statisticValue = selectedRecordset.Statistic(fieldInfo.Name, statisticMode);
 
                             }
                             catch (Exception)

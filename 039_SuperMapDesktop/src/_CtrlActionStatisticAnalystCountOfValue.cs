@@ -44,19 +44,19 @@ namespace SuperMap.Desktop
                         for (int i = 0; i < supertabular.SelectedFieldNames.Length; i++)
                         {
                             string field = supertabular.SelectedFieldNames[i];
-                            object obj = supertabular.Recordset.GetFieldValue(field);
-                            if (obj != null)
+                            object fieldValue = supertabular.Recordset.GetFieldValue(field);
+                            if (fieldValue != null)
                             {
                                 // Binary values are compared by their Base64 text, so two byte
                                 // arrays with the same content count as one value.
-                                if (obj is byte[])
+                                if (fieldValue is byte[])
                                 {
-                                    byte[] bytes = obj as byte[];
+                                    byte[] bytes = fieldValue as byte[];
                                     value = System.Convert.ToBase64String(bytes);
                                 }
                                 else
                                 {
-                                    value = obj.ToString();
+                                    value = fieldValue.ToString();
                                 }
 
                                 // List.Contains is a linear search, so the cost grows with records

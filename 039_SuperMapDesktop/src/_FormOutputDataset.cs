@@ -179,7 +179,7 @@ namespace SuperMap.Desktop
 					imageRectangle.Height = e.Bounds.Height - 2;
 					e.Graphics.DrawImage(image, imageRectangle);
 
-					string text = CommonToolkit.DatasetTypeWrap.FindName(datasetType);
+					string typeName = CommonToolkit.DatasetTypeWrap.FindName(datasetType);
 					StringFormat stringFormat = new StringFormat();
 					stringFormat.LineAlignment = StringAlignment.Center;
 					RectangleF textRectangle = new RectangleF();
@@ -188,7 +188,7 @@ namespace SuperMap.Desktop
 					textRectangle.Location = new PointF(imageRectangle.Right + 2, e.Bounds.Top + 1);
 					textRectangle.Height = e.Bounds.Height - 2;
 					imageRectangle.Width = e.Bounds.Width - imageRectangle.Right - 3;
-					e.Graphics.DrawString(text, e.Font, foreBrush, textRectangle, stringFormat);
+					e.Graphics.DrawString(typeName, e.Font, foreBrush, textRectangle, stringFormat);
 
 					if (null != foreBrush)
 					{

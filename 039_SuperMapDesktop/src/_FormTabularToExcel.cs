@@ -173,7 +173,7 @@ namespace SuperMap.Desktop
                 // This is the ceiling of recordCount / MaxSheetCount, so 250000 records would give
                 // 3. Counts above MaxRecordCount are rejected below, so here it comes to 1.
                 int sheetInt = recordCount % MaxSheetCount == 0 ? recordCount / MaxSheetCount : recordCount / MaxSheetCount + 1;
-                int flag = 1;
+                int currentSheet = 1;
                 int sheetIndex;
                 // The buffer holds at most MaxRecordCount rows. It is written out and replaced
                 // each time a block is flushed.
@@ -226,7 +226,7 @@ namespace SuperMap.Desktop
                     // A block is flushed when the buffer is full before the last sheet, or on the
                     // last sheet when it is full or holds the remainder recordCount %
                     // MaxSheetCount.
-                    if (rowCount == MaxRecordCount && flag < sheetInt || flag == sheetInt && (rowCount == MaxRecordCount || rowCount == recordCount % MaxSheetCount))
+                    if (rowCount == MaxRecordCount && currentSheet < sheetInt || currentSheet == sheetInt && (rowCount == MaxRecordCount || rowCount == recordCount % MaxSheetCount))
                     {
                         /*1.把当前的记录集创建一个excel
                          *  1）1--MaxRecordCount创建一个Excel 创建一个sheetName
@@ -236,7 +236,7 @@ namespace SuperMap.Desktop
                          */
                         sheetIndex = m_currentCount / MaxRecordCount + 1;
                         CreateSpreadsheetWorkBook(m_filePath, sourceData, sheetIndex, "Sheet" + sheetIndex.ToString(), rowCount,headtitle);
-                        flag++;
+                        currentSheet++;
                         rowCount = 0;
                         sourceData = new string[MaxRecordCount, recordset.FieldCount];
                     }
