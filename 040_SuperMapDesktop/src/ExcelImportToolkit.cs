@@ -34,13 +34,13 @@ namespace SuperMap.Desktop
 					}
 					if (endlwtterIndex >= 0)
 					{
-						int num = 0;
+						int columnValue = 0;
 						for (int i = endlwtterIndex; i >= 0; i--)
 						{
 							// Base 26 with a = 1, so "AB" gives 1*26 + 2 = 28 and "A" gives 1.
-							num += Convert.ToInt32((key[i] - 96) * Math.Pow(26, endlwtterIndex - i));
+							columnValue += Convert.ToInt32((key[i] - 96) * Math.Pow(26, endlwtterIndex - i));
 						}
-						colnum = num;
+						colnum = columnValue;
 					}
 				}
 			}

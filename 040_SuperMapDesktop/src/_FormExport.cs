@@ -1170,7 +1170,7 @@ namespace SuperMap.Desktop
                 WorksheetPart worksheetPart = null;
                 Row row = null;
                 Cell cell = null;
-                string text = string.Empty;
+                string cellText = string.Empty;
                 EnumValue<CellValues> datatype = new EnumValue<CellValues>(CellValues.String);
 
                 var checkSheet = from s in sheets.Elements<DocumentFormat.OpenXml.Spreadsheet.Sheet>()
@@ -1202,14 +1202,14 @@ namespace SuperMap.Desktop
                     sheetData.AppendChild(row);
                     for (int i = 0; i < headtitle.Length; i++)
                     {
-                        text = headtitle[i].ToString();
+                        cellText = headtitle[i].ToString();
                         cell = new Cell();
                         // lastRowIndex is 0 while the header is written, so header cells are A1,
                         // B1 and so on.
                         cell.CellReference = string.Format("{0}{1}", GetColumnLetterFromIndex(i + 1), lastRowIndex + 1);
                         row.AppendChild(cell);
                         cell.DataType = datatype;
-                        cell.CellValue = new CellValue(text);
+                        cell.CellValue = new CellValue(cellText);
                         cell = null;
                     }
                     //写完头标题后自增
@@ -1224,12 +1224,12 @@ namespace SuperMap.Desktop
                         {
                             // Only the first rowCount rows of sourceData are read, because the
                             // buffer may be only partly filled.
-                            text = sourceData[i, j].ToString();
+                            cellText = sourceData[i, j].ToString();
                             cell = new Cell();
                             cell.CellReference = string.Format("{0}{1}", GetColumnLetterFromIndex(j + 1), lastRowIndex + 1);
                             row.AppendChild(cell);
                             cell.DataType = datatype;
-                            cell.CellValue = new CellValue(text);
+                            cell.CellValue = new CellValue(cellText);
                             cell = null;
                         }
                         lastRowIndex++;
@@ -1253,12 +1253,12 @@ namespace SuperMap.Desktop
                         sheetData.AppendChild(row);
                         for (int j = 0; j < sourceData.GetLength(1); j++)
                         {
-                            text = sourceData[i, j].ToString();
+                            cellText = sourceData[i, j].ToString();
                             cell = new Cell();
                             cell.CellReference = string.Format("{0}{1}", GetColumnLetterFromIndex(j + 1), lastRowIndex + 1);
                             row.AppendChild(cell);
                             cell.DataType = datatype;
-                            cell.CellValue = new CellValue(text);
+                            cell.CellValue = new CellValue(cellText);
                             cell = null;
                         }
                         lastRowIndex++;
@@ -1329,8 +1329,8 @@ namespace SuperMap.Desktop
             for (index = nums.Count - 1; index >= 0; index--)
             {
                 //转为大写字母，由ASCII码表决定。
-                char text = (char)(nums[index] + 64);
-                wordIndex = wordIndex + text.ToString();
+                char letter = (char)(nums[index] + 64);
+                wordIndex = wordIndex + letter.ToString();
             }
 
             return wordIndex;

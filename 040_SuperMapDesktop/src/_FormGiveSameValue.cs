@@ -295,21 +295,21 @@ namespace SuperMap.Desktop
                 }
 
                 List<FileType> setList = new List<FileType>();
-                bool flag;
+                bool supportedByAll;
                 // Keeps only the types that every dataset supports. Example: lists {A,B,C} and
                 // {B,C,D} give {B,C}. The first list decides the order of the result.
                 foreach (FileType fileType in fileTypeLists[0])
                 {
-                    flag = true;
+                    supportedByAll = true;
                     foreach (List<FileType> fileTypeList in fileTypeLists)
                     {
                         if (!fileTypeList.Contains(fileType))
                         {
-                            flag = false;
+                            supportedByAll = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (supportedByAll)
                     {
                         setList.Add(fileType);
                     }

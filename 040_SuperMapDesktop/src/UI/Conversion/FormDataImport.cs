@@ -1123,12 +1123,12 @@ namespace SuperMap.Desktop.UI.Conversion
             int blankCount = 0;
             foreach (Cell item in row)
             {
-                string str = GetCellValue(item, workbookpart);
-                if (string.IsNullOrEmpty(str))
+                string cellValue = GetCellValue(item, workbookpart);
+                if (string.IsNullOrEmpty(cellValue))
                 {
                     blankCount++;
                 }
-                datarow[count] = str;
+                datarow[count] = cellValue;
                 count++;
             }
             // A row whose cells are all blank returns null, and callers skip it.
@@ -2012,9 +2012,9 @@ namespace SuperMap.Desktop.UI.Conversion
             List<DatasetVector> datasetVsectors = new List<DatasetVector>();
             try
             {
-                foreach (string str in datasetNames)
+                foreach (string datasetName in datasetNames)
                 {
-                    Dataset dataset = datasource.Datasets[str];
+                    Dataset dataset = datasource.Datasets[datasetName];
                     if (dataset != null && dataset is DatasetVector)
                     {
                         datasetVsectors.Add(dataset as DatasetVector);
@@ -2452,16 +2452,16 @@ namespace SuperMap.Desktop.UI.Conversion
                 SuperMap.Data.Toolkit.ClearErrors();
                 // Rows are copied to a list first, so the loop does not enumerate the grid's row
                 // collection while the grid can change.
-                List<DataGridViewRow> rows2 = new List<DataGridViewRow>();
+                List<DataGridViewRow> rows = new List<DataGridViewRow>();
                 foreach (DataGridViewRow dgvr in this.m_dataGridViewImport.Rows)
                 {
-                    rows2.Add(dgvr);
+                    rows.Add(dgvr);
                 }
                 // rowIndex is 1-based and is copied into m_currentFile. The progress formulas
                 // subtract one to count the files already finished.
                 int rowIndex = 0;
                 int failCunt = 0;
-                foreach (DataGridViewRow dgvr in rows2)
+                foreach (DataGridViewRow dgvr in rows)
                 {
                     rowIndex++;
 
@@ -2494,8 +2494,8 @@ namespace SuperMap.Desktop.UI.Conversion
                                     result = false;
                                     dgvr.Cells[this.m_clmState.Index].Value = ConversionResources.String_FormImport_NotSucceed;
                                     failCunt++;
-                                    string str = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
-                                    Application.ActiveApplication.Output.Output(str, InfoType.Warning);
+                                    string message = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
+                                    Application.ActiveApplication.Output.Output(message, InfoType.Warning);
                                     continue;
                                 }
                             }
@@ -2539,8 +2539,8 @@ namespace SuperMap.Desktop.UI.Conversion
                             result = false;
                             dgvr.Cells[this.m_clmState.Index].Value = ConversionResources.String_FormImport_NotSucceed;
                             failCunt++;
-                            string str = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
-                            Application.ActiveApplication.Output.Output(str, InfoType.Warning);
+                            string message = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
+                            Application.ActiveApplication.Output.Output(message, InfoType.Warning);
                             break;
                         }
                         // A null result comes from the Excel path. It is judged by IsOutPutFaild
@@ -2556,15 +2556,15 @@ namespace SuperMap.Desktop.UI.Conversion
                                     result = false;
                                     dgvr.Cells[this.m_clmState.Index].Value = ConversionResources.String_FormImport_NotSucceed;
                                     failCunt++;
-                                    string str = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
-                                    Application.ActiveApplication.Output.Output(str, InfoType.Warning);
+                                    string message = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
+                                    Application.ActiveApplication.Output.Output(message, InfoType.Warning);
                                 }
                                 else
                                 {
                                     dgvr.Cells[this.m_clmState.Index].Value = ConversionResources.String_FormImport_Succeed;
-                                    string str = string.Format(ConversionResources.String_FormImport_OutPutInfoOne, info.ImportSetting.SourceFilePath,
+                                    string message = string.Format(ConversionResources.String_FormImport_OutPutInfoOne, info.ImportSetting.SourceFilePath,
                                       info.ImportSetting.TargetDatasetName, info.ImportSetting.TargetDatasource.Alias, sec);
-                                    Application.ActiveApplication.Output.Output(str, InfoType.Warning);
+                                    Application.ActiveApplication.Output.Output(message, InfoType.Warning);
                                 }
                             }
                             Application.ActiveApplication.UserInfoManage.FunctionFailed(funid);
@@ -2581,10 +2581,10 @@ namespace SuperMap.Desktop.UI.Conversion
                                     string[] temp = info.ImportResult.GetSucceedDatasetNames(info.ImportResult.SucceedSettings[i]);
                                     datasetNames.AddRange(temp);
                                 }
-                                foreach (string str in datasetNames)
+                                foreach (string datasetName in datasetNames)
                                 {
-                                    Dataset dataset = info.ImportSetting.TargetDatasource.Datasets[str];
-                                    string flag = string.Empty;
+                                    Dataset dataset = info.ImportSetting.TargetDatasource.Datasets[datasetName];
+                                    string message = string.Empty;
                                     // Spatial index results are added to the log only when this
                                     // file filled the dictionary. The dictionary is cleared after
                                     // use, so results do not carry over to the next file.
@@ -2597,22 +2597,22 @@ namespace SuperMap.Desktop.UI.Conversion
                                             {
                                                 if (m_resultDatasetVectorInfo[datasetVector].Equals("failed", StringComparison.CurrentCultureIgnoreCase))
                                                 {
-                                                    flag = string.Format(ConversionResources.String_Messege_BuildSpatialIndexFailed, datasetVector.Name) + "\n";
+                                                    message = string.Format(ConversionResources.String_Messege_BuildSpatialIndexFailed, datasetVector.Name) + "\n";
                                                 }
                                                 else if (m_resultDatasetVectorInfo[datasetVector].Equals("<1000", StringComparison.CurrentCultureIgnoreCase))
                                                 {
-                                                    flag = string.Format(ConversionResources.String_Message_BuildSpatialIndexError, datasetVector.Name) + "\n";
+                                                    message = string.Format(ConversionResources.String_Message_BuildSpatialIndexError, datasetVector.Name) + "\n";
                                                 }
                                                 else if (!(m_resultDatasetVectorInfo[datasetVector].Equals("Null", StringComparison.CurrentCultureIgnoreCase)))
                                                 {
-                                                    flag = String.Format(ConversionResources.String_Message_BuildSpatialIndexSuccessed, datasetVector.Name, m_resultDatasetVectorInfo[datasetVector]) + "\n";
+                                                    message = String.Format(ConversionResources.String_Message_BuildSpatialIndexSuccessed, datasetVector.Name, m_resultDatasetVectorInfo[datasetVector]) + "\n";
                                                 }
                                             }
                                         }
                                     }
-                                    flag += string.Format(ConversionResources.String_FormImport_OutPutInfoOne, info.ImportSetting.SourceFilePath,
+                                    message += string.Format(ConversionResources.String_FormImport_OutPutInfoOne, info.ImportSetting.SourceFilePath,
                                         dataset.Name, info.ImportSetting.TargetDatasource.Alias, sec);
-                                    Application.ActiveApplication.Output.Output(flag, InfoType.Warning);
+                                    Application.ActiveApplication.Output.Output(message, InfoType.Warning);
 
                                     //相差编码类型的比较
                                     if (dataset.EncodeType != info.ImportSetting.TargetEncodeType)
@@ -2637,8 +2637,8 @@ namespace SuperMap.Desktop.UI.Conversion
                             result = false;
                             dgvr.Cells[this.m_clmState.Index].Value = ConversionResources.String_FormImport_NotSucceed;
                             failCunt++;
-                            string str = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
-                            Application.ActiveApplication.Output.Output(str, InfoType.Warning);
+                            string message = string.Format(ConversionResources.String_FormImport_OutPutInfoTwo, info.ImportSetting.SourceFilePath);
+                            Application.ActiveApplication.Output.Output(message, InfoType.Warning);
                         }
                     }
                 }
@@ -3325,8 +3325,8 @@ namespace SuperMap.Desktop.UI.Conversion
                 DataFileTypeInfo type = this.FindTypeInfo(sourcePath);
                 if (type == null)
                 {
-                    string str = string.Format(ConversionResources.String_DataImport_MSG_UnknownFileType, sourcePath);
-                    Application.ActiveApplication.Output.Output(str, InfoType.Warning);
+                    string message = string.Format(ConversionResources.String_DataImport_MSG_UnknownFileType, sourcePath);
+                    Application.ActiveApplication.Output.Output(message, InfoType.Warning);
                 }
                 else
                 {

@@ -212,8 +212,8 @@ namespace SuperMap.Desktop.UI.Conversion
                     // value on all files.
                     if (this.m_propertyAllSameFlags[m_propertyNameCurveSegment])
                     {
-                        object obj = m_propertiesFirst[m_propertyNameCurveSegment];
-                        if (obj == null)
+                        object curveSegment = m_propertiesFirst[m_propertyNameCurveSegment];
+                        if (curveSegment == null)
                         {
                             this.m_uiTextBoxCurveSegment.Enabled = false;
                             this.m_uiTextBoxCurveSegment.Text = String.Empty;
@@ -221,7 +221,7 @@ namespace SuperMap.Desktop.UI.Conversion
                         else
                         {
                             this.m_uiTextBoxCurveSegment.Enabled = true;
-                            this.m_uiTextBoxCurveSegment.Text = obj.ToString();
+                            this.m_uiTextBoxCurveSegment.Text = curveSegment.ToString();
                         }
                     }
                     else

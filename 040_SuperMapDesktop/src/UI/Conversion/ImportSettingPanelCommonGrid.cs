@@ -30,7 +30,7 @@ namespace SuperMap.Desktop.UI.Conversion
 
                 // The GRD caption is the fallback for an empty list and for any file type not
                 // listed below.
-                string text = ConversionResources.String_FormImportGRD_Text;
+                string headerText = ConversionResources.String_FormImportGRD_Text;
                 if (m_dataFileInfos != null && m_dataFileInfos.Count > 0)
                 {
                     // Only the first file's type decides the caption; a mixed selection shows the
@@ -39,23 +39,23 @@ namespace SuperMap.Desktop.UI.Conversion
                     switch (fileType)
                     {
                         case FileType.ArcInfoBinGrid:
-                            text = ConversionResources.String_FormImportGRD_Text;
+                            headerText = ConversionResources.String_FormImportGRD_Text;
                             break;
                         case FileType.RAW:
-                            text = ConversionResources.String_FormImportRAW_Text;
+                            headerText = ConversionResources.String_FormImportRAW_Text;
                             break;
                         case FileType.BIL:
-                            text = ConversionResources.String_FormImportBIL_Text;
+                            headerText = ConversionResources.String_FormImportBIL_Text;
                             break;
                         case FileType.BSQ:
-                            text = ConversionResources.String_FormImportBSQ_Text;
+                            headerText = ConversionResources.String_FormImportBSQ_Text;
                             break;
                         case FileType.BIP:
-                            text = ConversionResources.String_FormImportBIP_Text;
+                            headerText = ConversionResources.String_FormImportBIP_Text;
                             break;
                     }
                 }
-                this.m_importSettingPanelHeader.Text = text;
+                this.m_importSettingPanelHeader.Text = headerText;
             }
         }
 
@@ -72,33 +72,33 @@ namespace SuperMap.Desktop.UI.Conversion
 
             // m_dataFileInfos is normally still empty during construction, so this usually falls
             // back to the GRD caption until DataFileInfos is set.
-            string text = ConversionResources.String_FormImportGRD_Text;
+            string headerText = ConversionResources.String_FormImportGRD_Text;
             if (m_dataFileInfos != null && m_dataFileInfos.Count > 0)
             {
                 FileType fileType = m_dataFileInfos[0].TypeInfo.FileType;
                 switch (fileType)
                 {
                     case FileType.ArcInfoBinGrid:
-                        text = ConversionResources.String_FormImportGRD_Text;
+                        headerText = ConversionResources.String_FormImportGRD_Text;
                         break;
                     case FileType.RAW:
-                        text = ConversionResources.String_FormImportRAW_Text;
+                        headerText = ConversionResources.String_FormImportRAW_Text;
                         break;
                     case FileType.BIL:
-                        text = ConversionResources.String_FormImportBIL_Text;
+                        headerText = ConversionResources.String_FormImportBIL_Text;
                         break;
                     case FileType.BSQ:
-                        text = ConversionResources.String_FormImportBSQ_Text;
+                        headerText = ConversionResources.String_FormImportBSQ_Text;
                         break;
                     case FileType.BIP:
-                        text = ConversionResources.String_FormImportBIP_Text;
+                        headerText = ConversionResources.String_FormImportBIP_Text;
                         break;
                 }
             }
 
             // Must follow InitializeComponent, because it writes text onto controls that it
             // creates.
-            ProcessUIString(text);
+            ProcessUIString(headerText);
 
             InitializeDatasetType();
             InitializeGRIDEncodeType();

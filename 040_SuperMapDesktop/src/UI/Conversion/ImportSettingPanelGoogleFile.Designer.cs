@@ -31,21 +31,21 @@ namespace SuperMap.Desktop.UI.Conversion
                 base.DataFileInfos = value;
                 if (m_dataFileInfos != null && m_dataFileInfos.Count > 0)
                 {
-                    string text = string.Empty;
+                    string headerText = string.Empty;
                     SuperMap.Data.Conversion.FileType type = m_dataFileInfos[0].TypeInfo.FileType;
                     switch (type)
                     {
                         case Data.Conversion.FileType.KML:
-                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKML_Text;
+                            headerText = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKML_Text;
                             break;
                         case Data.Conversion.FileType.KMZ:
-                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKMZ_Text;
+                            headerText = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKMZ_Text;
                             break;
                         default:
-                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKML_Text;
+                            headerText = SuperMap.Desktop.Properties.ConversionResources.String_FormImportKML_Text;
                             break;
                     }
-                    this.m_importSettingPanelHeader.Text = text;
+                    this.m_importSettingPanelHeader.Text = headerText;
                 }
             }
         }

@@ -31,27 +31,27 @@ namespace SuperMap.Desktop.UI.Conversion
 			InitializeComponent();
 			// BMP is the default caption; during construction the file list is usually still empty
 			// and a real caption is set later when DataFileInfos is assigned.
-			string text = ConversionResources.String_FormImportBMP_Text;
+			string headerText = ConversionResources.String_FormImportBMP_Text;
 			if (this.m_dataFileInfos != null && this.m_dataFileInfos.Count > 0)
 			{
 				FileType type = this.m_dataFileInfos[0].TypeInfo.FileType;
 				 switch (type)
 				{
 					case FileType.BMP:
-						text = ConversionResources.String_FormImportBMP_Text;
+						headerText = ConversionResources.String_FormImportBMP_Text;
 						break;
 					case FileType.JPG:
-						text = ConversionResources.String_FormImportJPG_Text;
+						headerText = ConversionResources.String_FormImportJPG_Text;
 						break;
 					case FileType.PNG:
-						text = ConversionResources.String_FormImportPNG_Text;
+						headerText = ConversionResources.String_FormImportPNG_Text;
 						break;
 					case FileType.GIF:
-						text = ConversionResources.String_FormImportGIF_Text;
+						headerText = ConversionResources.String_FormImportGIF_Text;
 						break;
 				}
 			}
-			ProcessUIString(text);
+			ProcessUIString(headerText);
 			this.InitializeDatasetType();
 			this.InitializeImageEncodeType();
 			this.RegistEvent();
@@ -72,23 +72,23 @@ namespace SuperMap.Desktop.UI.Conversion
 				{
 					FileType type = this.m_dataFileInfos[0].TypeInfo.FileType;
 					// Types other than BMP, JPG, PNG and GIF leave the header text empty.
-					string text = string.Empty;
+					string headerText = string.Empty;
 					switch (type)
 					{
 						case FileType.BMP:
-							text = ConversionResources.String_FormImportBMP_Text;
+							headerText = ConversionResources.String_FormImportBMP_Text;
 							break;
 						case FileType.JPG:
-							text = ConversionResources.String_FormImportJPG_Text;
+							headerText = ConversionResources.String_FormImportJPG_Text;
 							break;
 						case FileType.PNG:
-							text = ConversionResources.String_FormImportPNG_Text;
+							headerText = ConversionResources.String_FormImportPNG_Text;
 							break;
 						case FileType.GIF:
-							text = ConversionResources.String_FormImportGIF_Text;
+							headerText = ConversionResources.String_FormImportGIF_Text;
 							break;
 					}
-					this.m_importSettingPanelHeader.Text = text;
+					this.m_importSettingPanelHeader.Text = headerText;
 				}
 			}
 		}

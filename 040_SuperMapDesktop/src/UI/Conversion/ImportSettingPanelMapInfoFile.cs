@@ -39,20 +39,20 @@ namespace SuperMap.Desktop.UI.Conversion
                 // Null or empty selection leaves the header unchanged.
                 if (this.m_dataFileInfos != null && this.m_dataFileInfos.Count > 0)
                 {
-                    string text = string.Empty;
+                    string headerText = string.Empty;
                     FileType type = m_dataFileInfos[0].TypeInfo.FileType;
                     switch (type)
                     {
                         case FileType.TAB:
-                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportTAB_Text;
+                            headerText = SuperMap.Desktop.Properties.ConversionResources.String_FormImportTAB_Text;
                             break;
                         // Any type other than TAB, including unknown ones, gets the MIF caption.
                         case FileType.MIF:
                         default:
-                            text = SuperMap.Desktop.Properties.ConversionResources.String_FormImportMIF_Text;
+                            headerText = SuperMap.Desktop.Properties.ConversionResources.String_FormImportMIF_Text;
                             break;
                     }
-                    this.m_importSettingPanelHeader.Text = text;
+                    this.m_importSettingPanelHeader.Text = headerText;
                 }
             }
         }

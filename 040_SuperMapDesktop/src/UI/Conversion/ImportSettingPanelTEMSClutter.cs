@@ -120,10 +120,10 @@ namespace SuperMap.Desktop.UI.Conversion
                 {
                     // Indeterminate also maps to false here, so a mixed selection is written as
                     // "not built" once the user toggles past it.
-                    bool flag = this.m_uiCheckBoxIsPyramidBuilt.CheckState == CheckState.Checked;
+                    bool isPyramidBuilt = this.m_uiCheckBoxIsPyramidBuilt.CheckState == CheckState.Checked;
                     foreach (DataFileInfo current in this.m_dataFileInfos)
                     {
-                        base.SetProperty(current.ImportSetting, ImportSettingPanelTEMSClutter.m_propertyNameIsPyramidBuilt, flag);
+                        base.SetProperty(current.ImportSetting, ImportSettingPanelTEMSClutter.m_propertyNameIsPyramidBuilt, isPyramidBuilt);
                     }
                 }
             }
@@ -143,10 +143,10 @@ namespace SuperMap.Desktop.UI.Conversion
             {
                 if (this.m_isFocus)
                 {
-                    bool flag = this.m_uiCheckBoxIsPyramidBuilt.CheckState == CheckState.Checked;
+                    bool isPyramidBuilt = this.m_uiCheckBoxIsPyramidBuilt.CheckState == CheckState.Checked;
                     foreach (DataFileInfo current in this.m_dataFileInfos)
                     {
-                        base.SetProperty(current.ImportSetting, ImportSettingPanelTEMSClutter.m_propertyNameIsPyramidBuilt, flag);
+                        base.SetProperty(current.ImportSetting, ImportSettingPanelTEMSClutter.m_propertyNameIsPyramidBuilt, isPyramidBuilt);
                     }
                 }
             }

@@ -19,17 +19,17 @@ namespace SuperMap.Desktop.UI.Conversion
 				// file gives the building caption; any other type gives the plain TEMS caption.
 				if (this.m_dataFileInfos != null && this.m_dataFileInfos.Count > 0)
 				{
-					string str = string.Empty;
+					string headerText = string.Empty;
 					FileType fileType = this.m_dataFileInfos[0].TypeInfo.FileType;
 					if (fileType == FileType.TEMSBuildingVector)
 					{
-						str = ConversionResources.String_FormImportTEMSBuildingVector_Text;
+						headerText = ConversionResources.String_FormImportTEMSBuildingVector_Text;
 					}
 					else
 					{
-						str = ConversionResources.String_FormImportTEMSVector_Text;
+						headerText = ConversionResources.String_FormImportTEMSVector_Text;
 					}
-					this.m_importSettingPanelHeader.Text = str;
+					this.m_importSettingPanelHeader.Text = headerText;
 				}
 			}
 		}
