@@ -849,19 +849,19 @@ namespace SuperMap.Plot
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool MovePrev(int iGroupIndex)
         {
-            byte num;
+            byte moved;
             // Non-zero native result means the group moved one place earlier; zero means it did
             // not move, e.g. when it is already first.
             if (m_pAnimationManager->MovePrev(iGroupIndex) == 0)
             {
-                num = 0;
+                moved = 0;
             }
             else
             {
-                num = 1;
+                moved = 1;
             }
 
-            return num != 0;
+            return moved != 0;
         }
 
         /// <summary>
@@ -872,19 +872,19 @@ namespace SuperMap.Plot
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool MoveNext(int iGroupIndex)
         {
-            byte num;
+            byte moved;
             // Non-zero native result means the group moved one place later; zero means it did not
             // move.
             if (m_pAnimationManager->MoveNext(iGroupIndex) == 0)
             {
-                num = 0;
+                moved = 0;
             }
             else
             {
-                num = 1;
+                moved = 1;
             }
 
-            return num != 0;
+            return moved != 0;
         }
 
 
@@ -899,19 +899,19 @@ namespace SuperMap.Plot
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool SetPlayRange(int iStartGroup, int iCount)
         {
-            byte num;
+            byte rangeSet;
             // Start is zero-based and start plus count may not exceed the group count; an invalid
             // range returns false.
             if (m_pAnimationManager->SetPlayRange(iStartGroup, iCount) == 0)
             {
-                num = 0;
+                rangeSet = 0;
             }
             else
             {
-                num = 1;
+                rangeSet = 1;
             }
 
-            return num != 0;
+            return rangeSet != 0;
         }
 
         /// <summary>
@@ -937,19 +937,19 @@ namespace SuperMap.Plot
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool MoveGroup(int nGroupIndex, int nTargetIndex)
         {
-            byte num;
+            byte moved;
             // Both indexes are zero-based group positions; the native call decides validity and
             // zero means the move failed.
             if (m_pAnimationManager->MoveGroup(nGroupIndex, nTargetIndex) == 0)
             {
-                num = 0;
+                moved = 0;
             }
             else
             {
-                num = 1;
+                moved = 1;
             }
 
-            return num != 0;
+            return moved != 0;
         }
 
         #endregion
