@@ -7,7 +7,7 @@ internal partial class Module1
 	internal static unsafe void UninitCopyHistogram(NativeLayouts.HistogramAllocator* allocator, OGDC.OgdcHistogram* _Ptr, OGDC.OgdcHistogram* _V0)
 	{
 		OGDC.OgdcHistogram* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			// A null target is not an error. The flag is set so nothing is released, and no copy
@@ -15,19 +15,19 @@ internal partial class Module1
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				// The flag is set only after this copy returns. If the copy throws, the finally
 				// block releases the target.
 				bjhc(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				// Runs only when the copy above threw before setting the flag. The throw still
@@ -47,23 +47,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyS57Object(NativeLayouts.ObjectAllocator* allocator, UGC.UGS57Object* _Ptr, UGC.UGS57Object* _V0)
 	{
 		UGC.UGS57Object* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdyb(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -74,23 +74,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyS57ExpectedValue(NativeLayouts.ExpectedValueAllocator* allocator, UGC.UGS57ExpectedValue* _Ptr, UGC.UGS57ExpectedValue* _V0)
 	{
 		UGC.UGS57ExpectedValue* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdyc(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -101,23 +101,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyS57Attribute(NativeLayouts.AttributeAllocator* allocator, UGC.UGS57Attribute* _Ptr, UGC.UGS57Attribute* _V0)
 	{
 		UGC.UGS57Attribute* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdyd(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -128,23 +128,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyS57SpecsObject(NativeLayouts.S57SpecsObjectAllocator* allocator, UGC.UGS57SpecsObject* _Ptr, UGC.UGS57SpecsObject* _V0)
 	{
 		UGC.UGS57SpecsObject* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdye(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -163,23 +163,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyDatasetGroupItem(NativeLayouts.DatasetGroupItemAllocator* allocator, UGC.UGDatasetGroupItem* _Ptr, UGC.UGDatasetGroupItem* _V0)
 	{
 		UGC.UGDatasetGroupItem* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bjgq(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -198,23 +198,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyMBString(NativeLayouts.MBStringAllocator* allocator, OGDC.OgdcMBString* _Ptr, OGDC.OgdcMBString* _V0)
 	{
 		OGDC.OgdcMBString* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bjhj(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -233,23 +233,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyS57AttiInfo(NativeLayouts.S57AttiInfoAllocator* allocator, UGC.UGS57AttiInfo* _Ptr, UGC.UGS57AttiInfo* _V0)
 	{
 		UGC.UGS57AttiInfo* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bjgr(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -260,23 +260,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyStyle(NativeLayouts.StyleAllocator* allocator, UGC.UGStyle* _Ptr, UGC.UGStyle* _V0)
 	{
 		UGC.UGStyle* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bjhr(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -295,23 +295,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopySubText(NativeLayouts.SubTextAllocator* allocator, UGC.UGSubText* _Ptr, UGC.UGSubText* _V0)
 	{
 		UGC.UGSubText* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bjie(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -322,23 +322,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyRecordsetWithLayer(NativeLayouts.RecordsetWithLayerAllocator* allocator, UGC.UGRecordsetWithLayer* _Ptr, UGC.UGRecordsetWithLayer* _V0)
 	{
 		UGC.UGRecordsetWithLayer* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdyo(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -357,23 +357,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyGeoEventPointer(NativeLayouts.GeoEventAllocator* allocator, UGC.UGGeoEvent** _Ptr, UGC.UGGeoEvent** _V0)
 	{
 		UGC.UGGeoEvent** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -384,23 +384,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyDynamicLayerPointer(NativeLayouts.DynamicLayerAllocator* allocator, UGC.UGDynamicLayer** _Ptr, UGC.UGDynamicLayer** _V0)
 	{
 		UGC.UGDynamicLayer** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -411,23 +411,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyLabelStyle(NativeLayouts.LabelStyleAllocator* allocator, UGC.UG_LablelStyle* _Ptr, UGC.UG_LablelStyle* _V0)
 	{
 		UGC.UG_LablelStyle* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdyq(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -442,23 +442,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyGeometryPointer(NativeLayouts.EditAssistantNodeBuffer* allocator, UGC.UGGeometry** _Ptr, UGC.UGGeometry** _V0)
 	{
 		UGC.UGGeometry** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -473,23 +473,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyEditSnapPointer(NativeLayouts.EditSnapElementAllocator* allocator, UGC.UGEditSnapElement** _Ptr, UGC.UGEditSnapElement** _V0)
 	{
 		UGC.UGEditSnapElement** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -500,23 +500,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyLayerPointer(NativeLayouts.EditHistoryNodeBuffer* allocator, UGC.UGLayer** _Ptr, UGC.UGLayer** _V0)
 	{
 		UGC.UGLayer** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -527,23 +527,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyEditGeometryPointer(NativeLayouts.EditGeometryAllocator* allocator, UGC.EditGeometry** _Ptr, UGC.EditGeometry** _V0)
 	{
 		UGC.EditGeometry** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -554,23 +554,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyChartSelectFeature(NativeLayouts.ChartSelectFeatureAllocator* allocator, UGC.UGMapEditorWnd.ChartSelectFeature* _Ptr, UGC.UGMapEditorWnd.ChartSelectFeature* _V0)
 	{
 		UGC.UGMapEditorWnd.ChartSelectFeature* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdys(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -820,23 +820,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyS57RS(NativeLayouts.S57RSAllocator* allocator, UGC.S57Rs* _Ptr, UGC.S57Rs* _V0)
 	{
 		UGC.S57Rs* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdyt(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1171,23 +1171,23 @@ internal partial class Module1
 	internal static unsafe void ConstructIntElement(NativeLayouts.IntAllocator* allocator, int* _Ptr, int* _V0)
 	{
 		int* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*_Ptr = *_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				// An int assignment cannot normally throw, so this path is kept only to match the
@@ -1212,23 +1212,23 @@ internal partial class Module1
 	internal static unsafe void UninitCopyNetCDFDim(NativeLayouts.NetCDFDimAllocator* allocator, UGC.UGNetCDFDim* _Ptr, UGC.UGNetCDFDim* _V0)
 	{
 		UGC.UGNetCDFDim* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				AssignNetCDFDim2(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1244,23 +1244,23 @@ internal partial class Module1
 	internal static unsafe void ConstructGeometryPointerElement(NativeLayouts.GeometryPointerAllocator* allocator, UGC.UGGeometry** _Ptr, UGC.UGGeometry** _V0)
 	{
 		UGC.UGGeometry** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1283,23 +1283,23 @@ internal partial class Module1
 	internal static unsafe void ConstructModifyFieldInfoPointer(NativeLayouts.ModifyFieldInfoPointerAllocator* allocator, UGC.UGModifyFieldInfo** _Ptr, UGC.UGModifyFieldInfo** _V0)
 	{
 		UGC.UGModifyFieldInfo** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1324,23 +1324,23 @@ internal partial class Module1
 	internal static unsafe void ConstructRecordsetWithLayer(NativeLayouts.RecordsetWithLayerAllocator2* allocator, UGC.UGRecordsetWithLayer* _Ptr, UGC.UGRecordsetWithLayer* _V0)
 	{
 		UGC.UGRecordsetWithLayer* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				bdyo(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1379,23 +1379,23 @@ internal partial class Module1
 	internal static unsafe void CopyGeometryPointerElement(NativeLayouts.GeometryPointerAllocator* allocator, UGC.UGGeometry** _Ptr, UGC.UGGeometry** _V0)
 	{
 		UGC.UGGeometry** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1406,23 +1406,23 @@ internal partial class Module1
 	internal static unsafe void CopyModifyFieldInfoPointerElement(NativeLayouts.ModifyFieldInfoPointerAllocator* allocator, UGC.UGModifyFieldInfo** _Ptr, UGC.UGModifyFieldInfo** _V0)
 	{
 		UGC.UGModifyFieldInfo** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1438,23 +1438,23 @@ internal partial class Module1
 	internal static unsafe void ConstructIntElementAllocated(NativeLayouts.IntElementAllocator* _Al, int* _Ptr, int* _V0)
 	{
 		int* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*_Ptr = *_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1473,23 +1473,23 @@ internal partial class Module1
 	internal static unsafe void ConstructNetCDFDimElement(NativeLayouts.BtkIterator* _Al, UGC.UGNetCDFDim* _Ptr, UGC.UGNetCDFDim* _V0)
 	{
 		UGC.UGNetCDFDim* ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				AssignNetCDFDim2(_Ptr, _V0);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
@@ -1509,23 +1509,23 @@ internal partial class Module1
 	internal static unsafe void ConstructGeometryPointerElementAllocated(NativeLayouts.GeometryPointerElementAllocator* _Al, UGC.UGGeometry** _Ptr, UGC.UGGeometry** _V0)
 	{
 		UGC.UGGeometry** ptr = _Ptr;
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			bool targetIsNull = _Ptr == null;
 			if (targetIsNull)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				*(long*)_Ptr = *(long*)_V0;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			bool copyFailed = !flag;
+			bool copyFailed = !constructed;
 			if (copyFailed)
 			{
 				delete(ptr, _Ptr);
