@@ -757,23 +757,23 @@ internal partial class Module1
 	internal unsafe static UGC.UGStatisticsType* AllocateStatistics(NativeLayouts.StatsAllocator* self, ulong _Count)
 	{
 		// Each statistics element is 4 bytes. For example, 10 elements request 40 bytes.
-		ulong num = _Count * 4;
+		ulong byteCount = _Count * 4;
 		// Above 2^62 - 1 elements, _Count * 4 would wrap to a small number. The size is forced to
 		// ulong.MaxValue so an oversized request cannot turn into a small allocation.
 		if (4611686018427387903uL < _Count)
 		{
-			num = ulong.MaxValue;
+			byteCount = ulong.MaxValue;
 		}
 		void* block;
 		// Requests of 4096 bytes or more, that is 1024 or more elements, take the large-block
 		// path. 1023 elements (4092 bytes) still use Allocate.
-		if (num >= 4096)
+		if (byteCount >= 4096)
 		{
-			block = AllocateLarge(num);
+			block = AllocateLarge(byteCount);
 		}
-		else if (num != 0)
+		else if (byteCount != 0)
 		{
-			block = Allocate(num);
+			block = Allocate(byteCount);
 		}
 		else
 		{
