@@ -371,15 +371,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Cause the animation manager of the animation events playback
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationPlayFinish(object value0, AnimationPlayFinishArgs value1)
+        protected void raise_AnimationPlayFinish(object sender, AnimationPlayFinishArgs e)
         {
             AnimationPlayFinishHandler AnimationPlayFinishEvent = this.m_animationPlayFinish;
             if (AnimationPlayFinishEvent != null)
             {
-                AnimationPlayFinishEvent(value0, value1);
+                AnimationPlayFinishEvent(sender, e);
             }
         }
 
@@ -404,15 +404,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Cause the animation manager of the animation events playing the initial event
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationPlayBegin(object value0, AnimationPlayBeginArgs value1)
+        protected void raise_AnimationPlayBegin(object sender, AnimationPlayBeginArgs e)
         {
             AnimationPlayBeginHandler AnimationPlayBeginEvent = this.m_animationPlayBegin;
             if (AnimationPlayBeginEvent != null)
             {
-                AnimationPlayBeginEvent(value0, value1);
+                AnimationPlayBeginEvent(sender, e);
             }
         }
 
@@ -436,15 +436,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Throw the Animation Manager animation increase in events 
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationAdded(object value0, AnimationAddedArgs value1)
+        protected void raise_AnimationAdded(object sender, AnimationAddedArgs e)
         {
             AnimationAddedHandler AnimationAddedEvent = this.m_animationAdded;
             if (AnimationAddedEvent != null)
             {
-                AnimationAddedEvent(value0, value1);
+                AnimationAddedEvent(sender, e);
             }
         }
 
@@ -468,15 +468,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Throw the animation manager animation deleted incident
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationRemoved(object value0, AnimationRemovedArgs value1)
+        protected void raise_AnimationRemoved(object sender, AnimationRemovedArgs e)
         {
             AnimationRemovedHandler AnimationRemovedEvent = this.m_animationRemoved;
             if (AnimationRemovedEvent != null)
             {
-                AnimationRemovedEvent(value0, value1);
+                AnimationRemovedEvent(sender, e);
             }
         }
 
@@ -500,15 +500,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Throw the animation manager from animation deleted incident
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationDeleted(object value0, AnimationDeletedArgs value1)
+        protected void raise_AnimationDeleted(object sender, AnimationDeletedArgs e)
         {
             AnimationDeletedHandler AnimationDeletedEvent = this.m_animationDeleted;
             if (AnimationDeletedEvent != null)
             {
-                AnimationDeletedEvent(value0, value1);
+                AnimationDeletedEvent(sender, e);
             }
         }
 
@@ -532,15 +532,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Cause the animation manager animation note change incident
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationCaptionChanged(object value0, AnimationCaptionChangedArgs value1)
+        protected void raise_AnimationCaptionChanged(object sender, AnimationCaptionChangedArgs e)
         {
             AnimationCaptionChangedHandler AnimationCaptionChangedEvent = this.m_animationCaptionChanged;
             if (AnimationCaptionChangedEvent != null)
             {
-                AnimationCaptionChangedEvent(value0, value1);
+                AnimationCaptionChangedEvent(sender, e);
             }
         }
 
@@ -564,15 +564,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Cause the animation manager of animation groups was added incident
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationGroupAdded(object value0, AnimationGroupAddedArgs value1)
+        protected void raise_AnimationGroupAdded(object sender, AnimationGroupAddedArgs e)
         {
             AnimationGroupAddedHandler AnimationGroupAddedEvent = this.m_animationGroupAdded;
             if (AnimationGroupAddedEvent != null)
             {
-                AnimationGroupAddedEvent(value0, value1);
+                AnimationGroupAddedEvent(sender, e);
             }
         }
 
@@ -596,15 +596,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Cause the animation manager of animation groups was cleared incident
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationGroupCleared(object value0, EventArgs value1)
+        protected void raise_AnimationGroupCleared(object sender, EventArgs e)
         {
             AnimationGroupClearedHandler AnimationGroupClearedEvent = this.m_animationGroupCleared;
             if (AnimationGroupClearedEvent != null)
             {
-                AnimationGroupClearedEvent(value0, value1);
+                AnimationGroupClearedEvent(sender, e);
             }
         }
 
@@ -628,15 +628,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Cause the animation manager of animation group to remove incident
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationGroupDeleted(object value0, AnimationGroupDeletedArgs value1)
+        protected void raise_AnimationGroupDeleted(object sender, AnimationGroupDeletedArgs e)
         {
             AnimationGroupDeletedHandler AnimationGroupDeletedEvent = this.m_animationGroupDeleted;
             if (AnimationGroupDeletedEvent != null)
             {
-                AnimationGroupDeletedEvent(value0, value1);
+                AnimationGroupDeletedEvent(sender, e);
             }
         }
 
@@ -660,15 +660,15 @@ namespace SuperMap.Plot
         /// <summary>
         /// Cause the animation manager of animation group name change incident
         /// </summary>
-        /// <param name="value0"></param>
-        /// <param name="value1"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_AnimationGroupCaptionChanged(object value0, AnimationGroupCaptionChangedArgs value1)
+        protected void raise_AnimationGroupCaptionChanged(object sender, AnimationGroupCaptionChangedArgs e)
         {
             AnimationGroupCaptionChangedHandler AnimationGroupCaptionChangedEvent = this.m_animationGroupCaptionChanged;
             if (AnimationGroupCaptionChangedEvent != null)
             {
-                AnimationGroupCaptionChangedEvent(value0, value1);
+                AnimationGroupCaptionChangedEvent(sender, e);
             }
         }
         #endregion
