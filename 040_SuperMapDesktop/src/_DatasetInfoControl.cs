@@ -142,37 +142,37 @@ namespace SuperMap.Desktop {
 					// string NewRows registered; a mismatch throws KeyNotFoundException here,
 					// outside any try block, and the setter stops with the field already replaced.
 					index = m_dicRowNameIndex[ConversionResources.String_DatasetInfoControl_Bottom];
-					DataGridViewNumbricTextBoxCell cell = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
+					DataGridViewNumbricTextBoxCell bottomCell = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
 					// The cell is switched to double with GlobalParameters.DecimalPlaces digits
 					// before the value is set, so that the numeric column shows the bound with
 					// that many decimals.
-					cell.ValueType = typeof(double);
-					cell.DecimalDigits = GlobalParameters.DecimalPlaces;
-					cell.Value = m_importDataInfo.Bounds.Bottom;
+					bottomCell.ValueType = typeof(double);
+					bottomCell.DecimalDigits = GlobalParameters.DecimalPlaces;
+					bottomCell.Value = m_importDataInfo.Bounds.Bottom;
 					// The value is rounded after it is stored; with 2 decimal places, a bottom of
 					// 12.34567 is shown as 12.35.
-					cell.Value = Math.Round(cell.Value, cell.DecimalDigits);
+					bottomCell.Value = Math.Round(bottomCell.Value, bottomCell.DecimalDigits);
 
 					index = m_dicRowNameIndex[ConversionResources.String_DatasetInfoControl_Left];
-					DataGridViewNumbricTextBoxCell cell1 = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
-					cell1.ValueType = typeof(double);
-					cell1.DecimalDigits = GlobalParameters.DecimalPlaces;
-					cell1.Value = m_importDataInfo.Bounds.Left;
-					cell1.Value = Math.Round(cell1.Value, cell1.DecimalDigits);
+					DataGridViewNumbricTextBoxCell leftCell = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
+					leftCell.ValueType = typeof(double);
+					leftCell.DecimalDigits = GlobalParameters.DecimalPlaces;
+					leftCell.Value = m_importDataInfo.Bounds.Left;
+					leftCell.Value = Math.Round(leftCell.Value, leftCell.DecimalDigits);
 
 					index = m_dicRowNameIndex[ConversionResources.String_DatasetInfoControl_Right];
-					DataGridViewNumbricTextBoxCell cell2 = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
-					cell2.ValueType = typeof(double);
-					cell2.DecimalDigits = GlobalParameters.DecimalPlaces;
-					cell2.Value = m_importDataInfo.Bounds.Right;
-					cell2.Value = Math.Round(cell2.Value, cell2.DecimalDigits);
+					DataGridViewNumbricTextBoxCell rightCell = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
+					rightCell.ValueType = typeof(double);
+					rightCell.DecimalDigits = GlobalParameters.DecimalPlaces;
+					rightCell.Value = m_importDataInfo.Bounds.Right;
+					rightCell.Value = Math.Round(rightCell.Value, rightCell.DecimalDigits);
 
 					index = m_dicRowNameIndex[ConversionResources.String_DatasetInfoControl_Top];
-					DataGridViewNumbricTextBoxCell cell3 = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
-					cell3.ValueType = typeof(double);
-					cell3.DecimalDigits = GlobalParameters.DecimalPlaces;
-					cell3.Value = m_importDataInfo.Bounds.Top;
-					cell3.Value = Math.Round(cell3.Value, cell3.DecimalDigits);
+					DataGridViewNumbricTextBoxCell topCell = m_dataGridViewDataInfo.Rows[index].Cells[this.m_clmValue.Index] as DataGridViewNumbricTextBoxCell;
+					topCell.ValueType = typeof(double);
+					topCell.DecimalDigits = GlobalParameters.DecimalPlaces;
+					topCell.Value = m_importDataInfo.Bounds.Top;
+					topCell.Value = Math.Round(topCell.Value, topCell.DecimalDigits);
 
 					index = m_dicRowNameIndex[ConversionResources.String_DatasetInfoControl_SourceFile];
 					// The source file path goes into the same numeric column as a plain value,
