@@ -916,18 +916,18 @@ namespace SuperMap.Desktop
                             if (tempPathGuideItem.IsStop && tempPathGuideItem.Index != -1)
                             {
                                 pointTempNumber += 1;
-                                string format = NetworkAnalystResources.String_PointFormatOne;
-                                string format1 = NetworkAnalystResources.String_PointFormatTwo;
-                                string format6 = NetworkAnalystResources.String_PointFormatThree;
+                                string pointFormatOne = NetworkAnalystResources.String_PointFormatOne;
+                                string pointFormatTwo = NetworkAnalystResources.String_PointFormatTwo;
+                                string pointFormatThree = NetworkAnalystResources.String_PointFormatThree;
                                 if (i != pathGuide.Count - 1)//当点刚好是最后一个点：1.终点  2.在弧段匹配方式为后沿（此时最后两个点时路由点）
                                 {
                                     if (tempPathGuideItem.SideType == SideType.Right || tempPathGuideItem.SideType == SideType.Left)
                                     {
-                                        navigationText = string.Format(format1, pointTempNumber.ToString(), GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 1)) + m_distanceUnit;
+                                        navigationText = string.Format(pointFormatTwo, pointTempNumber.ToString(), GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 1)) + m_distanceUnit;
                                     }
                                     else 
                                     {
-                                        navigationText = string.Format(format, pointTempNumber.ToString());
+                                        navigationText = string.Format(pointFormatOne, pointTempNumber.ToString());
                                     }
                                 }
                                 else if (tempPathGuideItem.SideType == SideType.Right || tempPathGuideItem.SideType == SideType.Left)
@@ -936,14 +936,14 @@ namespace SuperMap.Desktop
                                     {
                                         // The text for the last stop names the edge three items
                                         // back in the guide.
-                                        navigationText = string.Format(format6, !string.IsNullOrEmpty(pathGuide[i - 3].Name) ? pathGuide[i - 3].Name : NetworkAnalystResources.String_AnonymousEdge, GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 4), m_distanceUnit);
+                                        navigationText = string.Format(pointFormatThree, !string.IsNullOrEmpty(pathGuide[i - 3].Name) ? pathGuide[i - 3].Name : NetworkAnalystResources.String_AnonymousEdge, GetSideType(tempPathGuideItem.SideType), Math.Round(tempPathGuideItem.Distance, 4), m_distanceUnit);
                                     }
                                 }
                                 else
                                 {
                                     navigationText = NetworkAnalystResources.String_ArrariveAtFinish;
                                 }
-                                format = string.Format(format, pointTempNumber);
+                                pointFormatOne = string.Format(pointFormatOne, pointTempNumber);
                                 this.m_dataGridViewResultShow.Rows.Add();
                                 row = m_dataGridViewResultShow.Rows[this.m_dataGridViewResultShow.Rows.Count - 1];
                                 row.Cells[this.m_columnIndex.Index].Value = m_dataGridViewResultShow.RowCount;
@@ -961,14 +961,14 @@ namespace SuperMap.Desktop
                                 row = this.m_dataGridViewResultShow.Rows[this.m_dataGridViewResultShow.RowCount - 1];
 
                                 double tempPathGuideItemWeight = Math.Round(tempPathGuideItem.Weight, 4);
-                                string format3 = NetworkAnalystResources.String_LineFormatOne;
-                                string format4 = NetworkAnalystResources.String_LineFormatTwo;
-                                string format5 = NetworkAnalystResources.String_LineFormatThree;
+                                string lineFormatOne = NetworkAnalystResources.String_LineFormatOne;
+                                string lineFormatTwo = NetworkAnalystResources.String_LineFormatTwo;
+                                string lineFormatThree = NetworkAnalystResources.String_LineFormatThree;
                                 // An edge is never the last item here, because the code reads
                                 // pathGuide[i + 1] and in some branches pathGuide[i + 2].
                                 if (pathGuide[i + 1].IsStop && pathGuide[i + 1].ID == -1)
                                 {
-                                    navigationText = string.Format(format3, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
+                                    navigationText = string.Format(lineFormatOne, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
                                 }
                                 else if (pathGuide[i + 1].Index != -1)
                                 {
@@ -978,17 +978,17 @@ namespace SuperMap.Desktop
                                     {
                                         if (pathGuide[i + 1].TurnType != TurnType.End)
                                         {
-                                            navigationText = string.Format(format4, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, GetTurnType(pathGuide[i + 1].TurnType), !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
+                                            navigationText = string.Format(lineFormatTwo, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, GetTurnType(pathGuide[i + 1].TurnType), !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
                                         }
                                         else
                                         {
-                                            navigationText = string.Format(format3, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
+                                            navigationText = string.Format(lineFormatOne, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    navigationText = string.Format(format5, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
+                                    navigationText = string.Format(lineFormatThree, !string.IsNullOrEmpty(tempPathGuideItem.Name) ? tempPathGuideItem.Name : NetworkAnalystResources.String_AnonymousEdge, tempPathGuideItemWeight + m_weightUnit, !string.IsNullOrEmpty(pathGuide[i + 2].Name) ? pathGuide[i + 2].Name : NetworkAnalystResources.String_AnonymousEdge);
                                 }
                                 row.Cells[this.m_columnIndex.Index].Value = m_dataGridViewResultShow.RowCount;
                                 row.Cells[this.m_columnNavigation.Index].Value = navigationText;
