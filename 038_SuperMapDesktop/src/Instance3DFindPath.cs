@@ -194,15 +194,15 @@ namespace SuperMap.Desktop
                     if (dt != null)
                     {
                         SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(dt.Datasource);
-                        string fieldName1 = "FromNode";
-                        string fieldName2 = "ToNode";
-                        string fieldName3 = "Cost";
-                        string fieldName4 = "Route";
+                        string fromNodeField = "FromNode";
+                        string toNodeField = "ToNode";
+                        string costField = "Cost";
+                        string routeField = "Route";
 
-                        dt.FieldInfos.Add(new FieldInfo(fieldName1, FieldType.Text));
-                        dt.FieldInfos.Add(new FieldInfo(fieldName2, FieldType.Text));
-                        dt.FieldInfos.Add(new FieldInfo(fieldName3, FieldType.Double));
-                        dt.FieldInfos.Add(new FieldInfo(fieldName4, FieldType.Text));
+                        dt.FieldInfos.Add(new FieldInfo(fromNodeField, FieldType.Text));
+                        dt.FieldInfos.Add(new FieldInfo(toNodeField, FieldType.Text));
+                        dt.FieldInfos.Add(new FieldInfo(costField, FieldType.Double));
+                        dt.FieldInfos.Add(new FieldInfo(routeField, FieldType.Text));
 
                         Recordset reSet = dt.GetRecordset(false, CursorType.Dynamic);
                         if (reSet != null)
@@ -227,13 +227,13 @@ namespace SuperMap.Desktop
                                             // Stop indexes in the result are used as positions
                                             // within the stop group, so the order of that group
                                             // must not change between analysis and saving.
-                                            values.Add(fieldName1, stops.NetElements[stopIndexes[i][j]].Caption);
-                                            values.Add(fieldName2, stops.NetElements[stopIndexes[i][j + 1]].Caption);
-                                            values.Add(fieldName3, stopWeights[i][j]);
+                                            values.Add(fromNodeField, stops.NetElements[stopIndexes[i][j]].Caption);
+                                            values.Add(toNodeField, stops.NetElements[stopIndexes[i][j + 1]].Caption);
+                                            values.Add(costField, stopWeights[i][j]);
                                             // Result element i is assumed to match route i, which
                                             // holds because SaveResult adds routes in result
                                             // order.
-                                            values.Add(fieldName4, results.NetElements[i].Caption);
+                                            values.Add(routeField, results.NetElements[i].Caption);
                                             reSet.AddNew(null, values);
                                             // The dictionary is reused for each record, so it must
                                             // be cleared or the next Add throws a duplicate-key

@@ -202,8 +202,8 @@ namespace SuperMap.Desktop
 
                         string startEdgeDatasetName = String.Format("{0}{1}", Name, "_BeginEdge");
                         startEdgeDatasetName = NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(startEdgeDatasetName);
-                        DatasetVectorInfo datasetVectorInfo2 = new DatasetVectorInfo(startEdgeDatasetName, DatasetType.CAD);
-                        inputDataset = NetLayer.TempDatasource.Datasets.Create(datasetVectorInfo2);
+                        DatasetVectorInfo startEdgeDatasetInfo = new DatasetVectorInfo(startEdgeDatasetName, DatasetType.CAD);
+                        inputDataset = NetLayer.TempDatasource.Datasets.Create(startEdgeDatasetInfo);
                         inputDataset.PrjCoordSys = ((Layer3DDataset)NetLayer.Layer).Dataset.PrjCoordSys;
                         if (inputDataset != null)
                         {

@@ -1092,11 +1092,11 @@ namespace SuperMap.Desktop
                     // back.
                     if (type == tempElement.ElementType)
                     {
-                        foreach (NetElement tempElement2 in tempElement.NetElements)
+                        foreach (NetElement childElement in tempElement.NetElements)
                         {
-                            if (tempElement2.ID == id)
+                            if (childElement.ID == id)
                             {
-                                element = tempElement2;
+                                element = childElement;
                                 break;
                             }
                         }
