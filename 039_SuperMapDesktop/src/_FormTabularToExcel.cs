@@ -398,15 +398,15 @@ namespace SuperMap.Desktop
         /// <summary>
         /// 转换EXCEL的字段
         /// </summary>
-        private string GetColumnLetterFromIndex(int num)
+        private string GetColumnLetterFromIndex(int columnNumber)
         {
             string result = string.Empty;
             int index = 0;
             List<int> charNumbers = new List<int>();
-            while (num / 26 != 0 || num % 26 != 0)
+            while (columnNumber / 26 != 0 || columnNumber % 26 != 0)
             {
-                charNumbers.Add(num % 26);
-                num = num / 26;
+                charNumbers.Add(columnNumber % 26);
+                columnNumber = columnNumber / 26;
             }
             // A zero digit stands for 26 here: it borrows one from the next higher digit.
             for (index = 0; index < charNumbers.Count - 1; index++)
