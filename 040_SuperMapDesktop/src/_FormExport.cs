@@ -1292,18 +1292,18 @@ namespace SuperMap.Desktop
         }
 
         //根据索引号得到字母索引
-        private string GetColumnLetterFromIndex(int num)
+        private string GetColumnLetterFromIndex(int columnNumber)
         {
             string wordIndex = string.Empty;
             int index = 0;
             List<int> nums = new List<int>();
             //26进制，但规则和26有些区别，a应该表示1而不是0
-            while (!(num / 26 == 0 && num % 26 == 0))
+            while (!(columnNumber / 26 == 0 && columnNumber % 26 == 0))
             {
                 // Collects the base-26 remainders, least significant first. For 52 the loop yields
                 // [0, 2].
-                nums.Add(num % 26);
-                num = num / 26;
+                nums.Add(columnNumber % 26);
+                columnNumber = columnNumber / 26;
             }
 
             //处理规则
