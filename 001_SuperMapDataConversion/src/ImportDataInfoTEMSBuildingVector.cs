@@ -90,7 +90,7 @@ namespace SuperMap.Data.Conversion
         public unsafe void SetTargetFieldInfos(FieldInfo[] fieldinfos)
         {
             OGDC.OgdcFieldInfo* pOgdcFieldInfo;
-            OGDC.OgdcFieldInfo* temp;
+            OGDC.OgdcFieldInfo* memory;
             UGC.UGFeatureClassDefn* pUGFeatureClassDefn = this.m_pUGFeatureClassDefn;
 
             if (pUGFeatureClassDefn == null)
@@ -110,28 +110,28 @@ namespace SuperMap.Data.Conversion
                 OGDC.OgdcFieldInfo* pFieldInfo = (OGDC.OgdcFieldInfo*)fieldinfos[i].ugcHandle;
                 // Native buffer for one field info, sized to the native structure; it is freed
                 // within this iteration.
-                temp = (OGDC.OgdcFieldInfo*)Module1.@new(608ul);
+                memory = (OGDC.OgdcFieldInfo*)Module1.@new(608ul);
                 // Set only once construction has returned, so the finally block frees the raw
                 // buffer only when construction threw.
-                bool flag = false;
+                bool constructed = false;
                 try
                 {
-                    if (temp != null)
+                    if (memory != null)
                     {
-                        pOgdcFieldInfo = Module1.ConstructFieldInfo(temp);
-                        flag = true;
+                        pOgdcFieldInfo = Module1.ConstructFieldInfo(memory);
+                        constructed = true;
                     }
                     else
                     {
                         pOgdcFieldInfo = null;
-                        flag = true;
+                        constructed = true;
                     }
                 }
                 finally
                 {
-                    if (!flag)
+                    if (!constructed)
                     {
-                        Module1.delete(temp);
+                        Module1.delete(memory);
                     }
                 }
 
