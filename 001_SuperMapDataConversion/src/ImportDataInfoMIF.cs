@@ -85,11 +85,11 @@ namespace SuperMap.Data.Conversion
 
 			// A null array throws NullReferenceException here, after the disposal check but before
 			// the existing target fields are reset.
-			int num = fieldinfos.Length;
+			int length = fieldinfos.Length;
 			// The old target fields are cleared first, so the array replaces them rather than
 			// adding to them; an empty array leaves no target fields.
 			Module1.ResetFieldInfos(pUGFeatureClassDefn);
-			for (int index = 0; index < num; index++)
+			for (int index = 0; index < length; index++)
 			{
 				// Each element must wrap a live native field info; a null element throws before
 				// anything is allocated for it.
