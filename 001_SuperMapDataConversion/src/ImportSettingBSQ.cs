@@ -154,16 +154,16 @@ namespace SuperMap.Data.Conversion
 					UGC.UGRasterImportParams.IgnoreMode ignoreMode = Module1.bxc((UGC.UGRasterImportParams*)pUGImportParams);
 					if (ignoreMode != (UGC.UGRasterImportParams.IgnoreMode)1)
 					{
-						int num;
+						int ignoreModeValue;
 						if (ignoreMode == (UGC.UGRasterImportParams.IgnoreMode)2)
 						{
-							num = 2;
+							ignoreModeValue = 2;
 						}
 						else
 						{
-							num = 0;
+							ignoreModeValue = 0;
 						}
-						result = (IgnoreMode)num;
+						result = (IgnoreMode)ignoreModeValue;
 					}
 					else
 					{

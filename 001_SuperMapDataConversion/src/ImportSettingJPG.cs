@@ -158,8 +158,8 @@ namespace SuperMap.Data.Conversion
                 }
                 // Native values other than IgnoreSignal and IgnoreBorder read back as IgnoreNone
                 // rather than throwing.
-                var temp = UGCImportSettingJPGNative.UGC_GetUGCRasterImportParams_IgnoreMode(t);
-                switch (temp)
+                var nativeIgnoreMode = UGCImportSettingJPGNative.UGC_GetUGCRasterImportParams_IgnoreMode(t);
+                switch (nativeIgnoreMode)
                 {
                     case (int)UGCImportParams.IgnoreMode.IgnoreSignal:
                         ignoreMode = IgnoreMode.IgnoreSignal;

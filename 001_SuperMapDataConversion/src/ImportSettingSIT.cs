@@ -38,8 +38,8 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSetting", RS.GetString(RS.HasDisposed));
                 }
                 // Native values other than IgnoreSignal and IgnoreBorder read back as IgnoreNone.
-                var temp = UGCImportSettingSITNative.UGC_GetUGCRasterImportParams_IgnoreMode(t);
-                switch (temp)
+                var nativeIgnoreMode = UGCImportSettingSITNative.UGC_GetUGCRasterImportParams_IgnoreMode(t);
+                switch (nativeIgnoreMode)
                 {
                     case (int)UGCImportParams.IgnoreMode.IgnoreSignal:
                         ignoreMode = IgnoreMode.IgnoreSignal;
