@@ -78,18 +78,18 @@ namespace SuperMap.Data.Conversion
                 }
                 else
                 {
-                    byte num;
+                    byte pyramidBuiltValue;
                     // Any nonzero native value is reported as true.
                     if (ImportSettingFileGDBRaster.CppGetBuildPyramid((UGRasterImportParams*) importParmsPoint) == 0)
                     {
-                        num = 0;
+                        pyramidBuiltValue = 0;
                     }
                     else
                     {
-                        num = 1;
+                        pyramidBuiltValue = 1;
                     }
-                    byte flag = num;
-                    return flag != 0;
+                    byte pyramidBuilt = pyramidBuiltValue;
+                    return pyramidBuilt != 0;
                 }
             }
             [param: MarshalAs(UnmanagedType.U1)]

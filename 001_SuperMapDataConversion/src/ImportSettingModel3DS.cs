@@ -141,12 +141,12 @@ namespace SuperMap.Data.Conversion
 					throw new System.ObjectDisposedException("ImportSettingModel3DS", RS.GetString(RS.HasDisposed));
 				}
 				UGC.UGImportParams.ImportMode opt = 0;
-				UGC.UGImportParams.ImportMode num;
+				UGC.UGImportParams.ImportMode importMode;
 				if (value)
-					num = (UGC.UGImportParams.ImportMode)1;
+					importMode = (UGC.UGImportParams.ImportMode)1;
 				else
-					num = opt;
-				Module1.bxe(pUGImportParams, (int)num);
+					importMode = opt;
+				Module1.bxe(pUGImportParams, (int)importMode);
 			}
 		}
 	}

@@ -226,8 +226,8 @@ namespace SuperMap.Data.Conversion {
 
                 // Any nonzero native flag is folded to 1, so values such as 2 or 255 still read as
                 // true.
-                byte flag = UGImportParamsAPI.UGRasterImportParamsIsMultiMipMap((UGC.UGRasterImportParams*)pImportParams) == 0 ? (byte)0 : (byte)1;
-                return flag != 0;
+                byte pyramidBuilt = UGImportParamsAPI.UGRasterImportParamsIsMultiMipMap((UGC.UGRasterImportParams*)pImportParams) == 0 ? (byte)0 : (byte)1;
+                return pyramidBuilt != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {

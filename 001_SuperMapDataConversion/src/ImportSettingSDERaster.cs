@@ -166,18 +166,18 @@ namespace SuperMap.Data.Conversion
                 }
                 else
                 {
-                    byte num;
+                    byte pyramidBuiltValue;
                     // The native flag is normalised so any nonzero value reads as true.
                     if (ImportSettingSDERaster.CppGetBuildPyramid((UGRasterImportParams*) importParmsPoint) == 0)
                     {
-                        num = 0;
+                        pyramidBuiltValue = 0;
                     }
                     else
                     {
-                        num = 1;
+                        pyramidBuiltValue = 1;
                     }
-                    byte flag = num;
-                    return flag != 0;
+                    byte pyramidBuilt = pyramidBuiltValue;
+                    return pyramidBuilt != 0;
                 }
             }
             [param: MarshalAs(UnmanagedType.U1)]
