@@ -510,17 +510,17 @@ namespace SuperMap.Desktop
                             bool excuteAllOperation = false;
                             bool openReadOnly = true;
                             FormOpenReadOnlyDatasourceMessageBox box = null;
-                            foreach (string str in paths)
+                            foreach (string path in paths)
                             {
                                 bool readOnly = false;
-                                FileInfo info = new FileInfo(str);
+                                FileInfo info = new FileInfo(path);
                                 // A .udb data source counts as read-only if either it or its .udd
                                 // partner file is read-only. With no .udd file present it is
                                 // treated as writable.
                                 if (info.Extension.Equals(".udb"))
                                 {
-                                    int length = str.LastIndexOf(".udb");
-                                    string uddPath = str.Substring(0, length) + ".udd";
+                                    int length = path.LastIndexOf(".udb");
+                                    string uddPath = path.Substring(0, length) + ".udd";
                                     if (File.Exists(uddPath))
                                     {
                                         FileInfo uddInfo = new FileInfo(uddPath);
@@ -541,7 +541,7 @@ namespace SuperMap.Desktop
                                     // read-only file.
                                     if (!excuteAllOperation)
                                     {
-                                        string message = string.Format(CoreResources.String_OpenReadOnlyDatasourceWarning, str);
+                                        string message = string.Format(CoreResources.String_OpenReadOnlyDatasourceWarning, path);
                                         if (box == null)
                                         {
                                             // A single dialog is reused for all files; the "apply
@@ -570,17 +570,17 @@ namespace SuperMap.Desktop
                                     }
                                     if (openReadOnly)
                                     {
-                                        _Toolkit.OpenWorkEnvironment(str, string.Empty, readOnly);
+                                        _Toolkit.OpenWorkEnvironment(path, string.Empty, readOnly);
                                     }
                                     else
                                     {
-                                        string failedMessage = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_OpenDatasourceFailed, str);
+                                        string failedMessage = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_OpenDatasourceFailed, path);
                                         Application.ActiveApplication.Output.Output(failedMessage);
                                     }
                                 }
                                 else
                                 {
-                                    _Toolkit.OpenWorkEnvironment(str, string.Empty, false);
+                                    _Toolkit.OpenWorkEnvironment(path, string.Empty, false);
                                 }
                             }
                         }
@@ -613,9 +613,9 @@ namespace SuperMap.Desktop
             // Each command-line argument is opened as a workspace or data file after the
             // workspace-opened handler is attached, so those opens also close the open child
             // forms.
-            foreach (string str in Application.ActiveApplication.Args)
+            foreach (string arg in Application.ActiveApplication.Args)
             {
-                _Toolkit.OpenWorkEnvironment(str, string.Empty, false);
+                _Toolkit.OpenWorkEnvironment(arg, string.Empty, false);
             }
             this.TWeakEventDelegate = new EventHandler<CancelEventArgs>(this.DockBarManager_DockBarClosingEvent);
             TWeakEventHandler<CancelEventArgs> weakClosingHandler = new TWeakEventHandler<CancelEventArgs>(this.TWeakEventDelegate);

@@ -79,14 +79,14 @@ namespace SuperMap.Desktop
         {
             try
             {
-                UI.WindowListCtrl list = sender as UI.WindowListCtrl;
-                ToolStripDropDown dropDown = list.Tag as ToolStripDropDown;
+                UI.WindowListCtrl windowList = sender as UI.WindowListCtrl;
+                ToolStripDropDown dropDown = windowList.Tag as ToolStripDropDown;
                 // The popup closes before activation, so it is already gone when the chosen window
                 // comes forward.
                 dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
                 // A row whose Tag is not an IForm gives null here, and null is then assigned as
                 // the active form.
-                IForm form = list.Rows[e.RowIndex].Tag as IForm;
+                IForm form = windowList.Rows[e.RowIndex].Tag as IForm;
                 // Assigning only on change avoids re-activating a window that is already active.
                 if (Application.ActiveApplication.MainForm.FormManager.ActiveForm != form)
                 {
