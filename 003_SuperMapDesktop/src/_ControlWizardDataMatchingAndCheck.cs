@@ -472,8 +472,8 @@ namespace SuperMap.Desktop
                     MappingDatasource mappingDatasource = this.m_data.Datasources[i];
                     if (mappingDatasource.Datasource != null)
                     {
-                        string text = mappingDatasource.Datasource.Alias + "[" + MappingDataScalesWrap.GetDataScaleName(mappingDatasource.DataScale) + "]";
-                        TreeNode treeNode = this.m_treeViewData.Nodes.Add(mappingDatasource.Datasource.Alias, text);
+                        string nodeText = mappingDatasource.Datasource.Alias + "[" + MappingDataScalesWrap.GetDataScaleName(mappingDatasource.DataScale) + "]";
+                        TreeNode treeNode = this.m_treeViewData.Nodes.Add(mappingDatasource.Datasource.Alias, nodeText);
                         treeNode.Tag = mappingDatasource;
                         this.InitializeTreeNode(treeNode);
                         this.FillTreeNodeData(treeNode, mappingDatasource);
@@ -515,21 +515,21 @@ namespace SuperMap.Desktop
                     // The whole dataset is classified by the code in the first record of the
                     // recordset. A null value becomes "0", which maps to Undefined.
                     Recordset recordset = dataset.GetRecordset(false, CursorType.Static);
-                    string text = string.Empty;
+                    string gbCode = string.Empty;
                     try
                     {
                         object fieldValue = recordset.GetFieldValue(MappingWizardData.DefaultGB06FieldName);
                         if (fieldValue != null)
                         {
-                            text = fieldValue.ToString().Trim();
+                            gbCode = fieldValue.ToString().Trim();
                         }
                         else
                         {
-                            text = "0";
+                            gbCode = "0";
                         }
                         // The stored category is overwritten from the data each time the tree is
                         // rebuilt, so earlier drag-and-drop choices are replaced on reload.
-                        datasource.Datasets[i].FeatureType = this.GetFeatureTypeByDB(text);
+                        datasource.Datasets[i].FeatureType = this.GetFeatureTypeByDB(gbCode);
                         recordset.Close();
                         recordset.Dispose();
                         TreeNode treeNode = node.Nodes[datasource.Datasets[i].FeatureType.ToString()].Nodes.Add(dataset.Name);
@@ -580,50 +580,50 @@ namespace SuperMap.Desktop
             FeatureType featureType = FeatureType.Undefined;
             try
             {
-                string text = GBValue.Substring(0, 1);
-                if (text == "1")
+                string firstDigit = GBValue.Substring(0, 1);
+                if (firstDigit == "1")
                 {
                     featureType = FeatureType.BaseLocation;
                 }
                 else
                 {
-                    if (text == "2")
+                    if (firstDigit == "2")
                     {
                         featureType = FeatureType.River;
                     }
                     else
                     {
-                        if (text == "3")
+                        if (firstDigit == "3")
                         {
                             featureType = FeatureType.SettlementPlaceAndFacilities;
                         }
                         else
                         {
-                            if (text == "4")
+                            if (firstDigit == "4")
                             {
                                 featureType = FeatureType.Transportation;
                             }
                             else
                             {
-                                if (text == "5")
+                                if (firstDigit == "5")
                                 {
                                     featureType = FeatureType.PipleLine;
                                 }
                                 else
                                 {
-                                    if (text == "6")
+                                    if (firstDigit == "6")
                                     {
                                         featureType = FeatureType.BoundaryAndPolitical;
                                     }
                                     else
                                     {
-                                        if (text == "7")
+                                        if (firstDigit == "7")
                                         {
                                             featureType = FeatureType.Landform;
                                         }
                                         else
                                         {
-                                            if (text == "8")
+                                            if (firstDigit == "8")
                                             {
                                                 featureType = FeatureType.VegetationAndSoilProperty;
                                             }
@@ -732,11 +732,11 @@ namespace SuperMap.Desktop
                             {
                                 break;
                             }
-                            string text = recordset.GetFieldValue(MappingWizardData.DefaultGB06FieldName).ToString();
+                            string gbCode = recordset.GetFieldValue(MappingWizardData.DefaultGB06FieldName).ToString();
                             // A code that is not an integer throws here, and the empty catch below
                             // skips it.
-                            int key = Convert.ToInt32(text);
-                            FeatureType featureTypeByDB = this.GetFeatureTypeByDB(text);
+                            int key = Convert.ToInt32(gbCode);
+                            FeatureType featureTypeByDB = this.GetFeatureTypeByDB(gbCode);
                             FeatureType featureType = mappingDataset.FeatureType;
                             if (featureType != featureTypeByDB)
                             {
@@ -745,13 +745,13 @@ namespace SuperMap.Desktop
                                 // ClearUnmatchedGBList closes it.
                                 string featureName = this.m_GBDictionary[key];
                                 QueryParameter codeQueryParameter = new QueryParameter();
-                                codeQueryParameter.AttributeFilter = MappingWizardData.DefaultGB06FieldName + "=" + text;
+                                codeQueryParameter.AttributeFilter = MappingWizardData.DefaultGB06FieldName + "=" + gbCode;
                                 Recordset codeRecordset = dataset.Query(codeQueryParameter);
                                 GridEXRow gridEXRow = this.m_gridEX.AddItem();
                                 gridEXRow.CheckState = RowCheckState.Unchecked;
                                 gridEXRow.BeginEdit();
                                 gridEXRow.Cells["Index"].Value = gridEXRow.RowIndex + 1;
-                                gridEXRow.Cells[MappingWizardData.DefaultGB06FieldName].Value = text;
+                                gridEXRow.Cells[MappingWizardData.DefaultGB06FieldName].Value = gbCode;
                                 gridEXRow.Cells["Datasource"].Value = dataset.Datasource.Alias;
                                 gridEXRow.Cells["Dataset"].Value = dataset.Name;
                                 gridEXRow.Cells["FeatureName"].Value = featureName;

@@ -344,9 +344,9 @@ namespace SuperMap.Desktop
             List<int> displayScales = new List<int>();
             try
             {
-                int[] tmp = _PluginAutoMapMaking.GetDisplayScaleGrade(dataScale);
-                int min = tmp[0];
-                int max = tmp[tmp.Length - 1];
+                int[] displayScaleGrades = _PluginAutoMapMaking.GetDisplayScaleGrade(dataScale);
+                int min = displayScaleGrades[0];
+                int max = displayScaleGrades[displayScaleGrades.Length - 1];
 
                 // Clamps the requested range to the grade's first and last levels; if they do not
                 // overlap the result is empty.

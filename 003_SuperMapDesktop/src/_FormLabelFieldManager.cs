@@ -307,11 +307,11 @@ namespace SuperMap.Desktop
                     // handler selects exactly one row first.
                     foreach (DataGridViewRow item in this.m_dataGridViewLayers.SelectedRows)
                     {
-                        string s = (item.Cells[0].Tag as Layer).Name;
+                        string layerName = (item.Cells[0].Tag as Layer).Name;
                         // The layer is removed from the map by name, so layers sharing a name are
                         // all handled by CommonToolkit.MapWrap.ReomveLayer however it resolves
                         // that name.
-                        CommonToolkit.MapWrap.ReomveLayer(this.m_currentMap, s);
+                        CommonToolkit.MapWrap.ReomveLayer(this.m_currentMap, layerName);
                         this.m_dataGridViewLayers.Rows.Remove(item);
                     }
                     // Buttons are not rechecked after removal, so Apply stays enabled even when
@@ -619,10 +619,10 @@ namespace SuperMap.Desktop
                         {
                             for (int i = 0; i < combox.Items.Count; i++)
                             {
-                                object s = combox.Items[i];
-                                if (string.Compare(s.ToString(), preLabelExpression, true) == 0)
+                                object comboItem = combox.Items[i];
+                                if (string.Compare(comboItem.ToString(), preLabelExpression, true) == 0)
                                 {
-                                    combox.Value = s;
+                                    combox.Value = comboItem;
                                 }
                             }
                         }

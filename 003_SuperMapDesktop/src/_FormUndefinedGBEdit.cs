@@ -259,11 +259,11 @@ namespace SuperMap.Desktop
                 bool isValid = true;
                 for (int i = 0; i < m_dataGridView.RowCount; i++)
                 {
-                    List<MappingUndefinedFeatureItem> list = m_dataGridView.Rows[i].Tag as List<MappingUndefinedFeatureItem>;
+                    List<MappingUndefinedFeatureItem> featureItems = m_dataGridView.Rows[i].Tag as List<MappingUndefinedFeatureItem>;
                     // Each row is checked in order. At the first row with no name, the user either
                     // confirms skipping unnamed rows (OK) or aborts the whole apply (Cancel).
                     // Later unnamed rows are not asked about again.
-                    if (string.IsNullOrEmpty(list[0].Name))
+                    if (string.IsNullOrEmpty(featureItems[0].Name))
                     {
                         if (System.Windows.Forms.MessageBox.Show(Properties.AutoMapMakingResources.String_MSG_SkipNoNameRecords, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OKCancel) != DialogResult.Cancel)
                         {
@@ -657,11 +657,11 @@ namespace SuperMap.Desktop
                             // all of them.
                             if ((int)m_dataGridView[m_columnGB.Index, i].Value == (int)m_dataGridView[m_columnGB.Index, e.RowIndex].Value)
                             {
-                                List<MappingUndefinedFeatureItem> list = m_dataGridView.Rows[i].Tag as List<MappingUndefinedFeatureItem>;
+                                List<MappingUndefinedFeatureItem> featureItems = m_dataGridView.Rows[i].Tag as List<MappingUndefinedFeatureItem>;
                                 string name = (string)m_dataGridView[e.ColumnIndex, e.RowIndex].Value;
-                                for (int j = 0; j < list.Count; j++)
+                                for (int j = 0; j < featureItems.Count; j++)
                                 {
-                                    list[j].Name = name;
+                                    featureItems[j].Name = name;
                                 }
                                 m_dataGridView[e.ColumnIndex, i].Value = m_dataGridView[e.ColumnIndex, e.RowIndex].Value;
                             }
@@ -673,14 +673,14 @@ namespace SuperMap.Desktop
                         {
                             if ((int)m_dataGridView[m_columnGB.Index, i].Value == (int)m_dataGridView[m_columnGB.Index, e.RowIndex].Value)
                             {
-                                List<MappingUndefinedFeatureItem> list = m_dataGridView.Rows[i].Tag as List<MappingUndefinedFeatureItem>;
+                                List<MappingUndefinedFeatureItem> featureItems = m_dataGridView.Rows[i].Tag as List<MappingUndefinedFeatureItem>;
                                 // The combo text is turned back into a FeatureType. Every item in
                                 // each matching row gets that type, because OK reads it from item
                                 // [0].
                                 FeatureType featureType = FeatureTypeWrap.GetFeatureType(m_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString());
-                                for (int j = 0; j < list.Count; j++)
+                                for (int j = 0; j < featureItems.Count; j++)
                                 {
-                                    list[j].FeatureType = featureType;
+                                    featureItems[j].FeatureType = featureType;
                                 }
                                 m_dataGridView[e.ColumnIndex, i].Value = m_dataGridView[e.ColumnIndex, e.RowIndex].Value;
                             }
@@ -986,8 +986,8 @@ namespace SuperMap.Desktop
             {
                 if (m_dataGridView.SelectedRows.Count > 0)
                 {
-                    List<MappingUndefinedFeatureItem> list = m_dataGridView.SelectedRows[0].Tag as List<MappingUndefinedFeatureItem>;
-                    MappingUndefinedFeatureItem item = list[0];
+                    List<MappingUndefinedFeatureItem> featureItems = m_dataGridView.SelectedRows[0].Tag as List<MappingUndefinedFeatureItem>;
+                    MappingUndefinedFeatureItem item = featureItems[0];
                     // The symbol is copied before editing, so the edit dialog changes this row's
                     // own symbol and not the default one, which other rows share.
                     if (item.Symbol != null)
@@ -1002,9 +1002,9 @@ namespace SuperMap.Desktop
                             // The edited symbol is given the row's NewSymbolID again. OK and
                             // OnClosed find it by that ID.
                             SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.SetSymbolID(symbol, item.NewSymbolID);
-                            for (int l = 0; l < list.Count; l++)
+                            for (int l = 0; l < featureItems.Count; l++)
                             {
-                                list[l].Symbol = symbol;
+                                featureItems[l].Symbol = symbol;
                             }
                             DataGridViewCell cell = m_dataGridView.SelectedRows[0].Cells[m_columnSymbol.Index];
                             Image oldImage = cell.Value as Image;
@@ -1012,7 +1012,7 @@ namespace SuperMap.Desktop
                             {
                                 oldImage.Dispose();
                             }
-                            cell.Value = GetStyleImage(list[0].Symbol);
+                            cell.Value = GetStyleImage(featureItems[0].Symbol);
                         }
                     }
 
@@ -1030,19 +1030,19 @@ namespace SuperMap.Desktop
             {
                 if (m_dataGridView.SelectedRows.Count > 0)
                 {
-                    List<MappingUndefinedFeatureItem> list = m_dataGridView.SelectedRows[0].Tag as List<MappingUndefinedFeatureItem>;
-                    Symbol[] symbols = SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.GetImportSymbols(list[0].Symbol.Type);
+                    List<MappingUndefinedFeatureItem> featureItems = m_dataGridView.SelectedRows[0].Tag as List<MappingUndefinedFeatureItem>;
+                    Symbol[] symbols = SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.GetImportSymbols(featureItems[0].Symbol.Type);
                     // Only the first imported symbol is used. If none are picked, the row is left
                     // unchanged.
                     if (symbols.Length > 0)
                     {
-                        SymbolLibrary sl = GetSymbolLibrary(list[0].Symbol.Type);
+                        SymbolLibrary sl = GetSymbolLibrary(featureItems[0].Symbol.Type);
                         Symbol tempSymbol = SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.ImportSymbol(symbols[0]);
-                        SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.SetSymbolID(tempSymbol, list[0].NewSymbolID);
+                        SuperMap.Desktop.UI.CommonToolkit.SymbolLibraryWrap.SetSymbolID(tempSymbol, featureItems[0].NewSymbolID);
                         tempSymbol.Name = symbols[0].Name;
-                        for (int l = 0; l < list.Count; l++)
+                        for (int l = 0; l < featureItems.Count; l++)
                         {
-                            list[l].Symbol = tempSymbol;
+                            featureItems[l].Symbol = tempSymbol;
                         }
                         DataGridViewCell cell = m_dataGridView.SelectedRows[0].Cells[m_columnSymbol.Index];
                         Image oldImage = cell.Value as Image;
@@ -1050,7 +1050,7 @@ namespace SuperMap.Desktop
                         {
                             oldImage.Dispose();
                         }
-                        cell.Value = GetStyleImage(list[0].Symbol);
+                        cell.Value = GetStyleImage(featureItems[0].Symbol);
                     }
 
                 }

@@ -48,10 +48,10 @@ namespace SuperMap.Desktop
             {
                 m_featureType = FeatureType.BaseLocation;
 
-                string str = GB.ToString();
+                string gbText = GB.ToString();
                 // The first decimal digit of GB selects the feature type; a negative GB fails the
                 // parse and falls back to BaseLocation.
-                FeatureType featureType = (FeatureType)int.Parse(str[0].ToString());
+                FeatureType featureType = (FeatureType)int.Parse(gbText[0].ToString());
                 if (featureType != FeatureType.Undefined && FeatureTypeWrap.FeatureTypes.ContainsKey(featureType))
                 {
                     m_featureType = featureType;
