@@ -233,7 +233,7 @@ namespace SuperMap.Desktop
 
                 if (e.Index >= 0)
                 {
-                    string str = this.m_toolStripComboBoxType.Items[e.Index].ToString();
+                    string itemText = this.m_toolStripComboBoxType.Items[e.Index].ToString();
                     e.Graphics.FillRectangle(new SolidBrush(Color.White), rec);
                     // Both branches draw the same image, text and focus rectangle, so the item
                     // state does not change how an entry looks.
@@ -242,13 +242,13 @@ namespace SuperMap.Desktop
                         // The combo box image index matches the item index, so m_imageList must
                         // hold one image per combo entry in the same order.
                         m_imageList.Draw(e.Graphics, rec.Left, rec.Top, e.Index);
-                        e.Graphics.DrawString(str, this.Font, new SolidBrush(Color.Black), rec.Left + ImageSize.Width, rec.Top + 2);
+                        e.Graphics.DrawString(itemText, this.Font, new SolidBrush(Color.Black), rec.Left + ImageSize.Width, rec.Top + 2);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         m_imageList.Draw(e.Graphics, rec.Left, rec.Top, e.Index);
-                        e.Graphics.DrawString(str, this.Font, new SolidBrush(Color.Black), rec.Left + ImageSize.Width, rec.Top + 2);
+                        e.Graphics.DrawString(itemText, this.Font, new SolidBrush(Color.Black), rec.Left + ImageSize.Width, rec.Top + 2);
                         e.DrawFocusRectangle();
                     }
                 }

@@ -122,14 +122,14 @@ namespace SuperMap.Desktop
             {
                 string time = _Toolkit.FormatTimeSpan(timeSpan);
                 time = string.Format(ChartModuleResources.String_EndConversionMessage, time);
-                string str = string.Format(ChartModuleResources.String_OperateOver, time);
-                Application.ActiveApplication.Output.Output(str, InfoType.Information);
+                string message = string.Format(ChartModuleResources.String_OperateOver, time);
+                Application.ActiveApplication.Output.Output(message, InfoType.Information);
 
                 if (result != null)
                 {
                     // Reports the counts of succeeded and failed file settings from the result.
-                    str = string.Format(ChartModuleResources.String_ConversionMsg, result.SucceedSettings.Length, result.FailedSettings.Length);
-                    Application.ActiveApplication.Output.Output(str, InfoType.Information);
+                    message = string.Format(ChartModuleResources.String_ConversionMsg, result.SucceedSettings.Length, result.FailedSettings.Length);
+                    Application.ActiveApplication.Output.Output(message, InfoType.Information);
                 }
             }
             catch

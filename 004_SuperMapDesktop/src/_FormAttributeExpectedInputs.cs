@@ -70,10 +70,10 @@ namespace SuperMap.Desktop
             // right list holds no duplicates.
             for (int i = 0; i < m_listBoxAttributeExpected.SelectedItems.Count; i++)
             {
-                Object obj = m_listBoxAttributeExpected.SelectedItems[i];
-                if (!m_listBoxAttributeResulted.Items.Contains(obj))
+                Object selectedItem = m_listBoxAttributeExpected.SelectedItems[i];
+                if (!m_listBoxAttributeResulted.Items.Contains(selectedItem))
                 {
-                    this.m_listBoxAttributeResulted.Items.Add(obj);
+                    this.m_listBoxAttributeResulted.Items.Add(selectedItem);
                 }
             }
         }
@@ -86,8 +86,8 @@ namespace SuperMap.Desktop
             {
                 for (int i = 0; i < m_listBoxAttributeResulted.SelectedItems.Count; i++)
                 {
-                    Object obj = m_listBoxAttributeResulted.SelectedItems[i];
-                    m_listBoxAttributeResulted.Items.Remove(obj);
+                    Object selectedItem = m_listBoxAttributeResulted.SelectedItems[i];
+                    m_listBoxAttributeResulted.Items.Remove(selectedItem);
                 }
             }
         } 
@@ -100,8 +100,8 @@ namespace SuperMap.Desktop
             // Each entry reads "ID:Meaning", and the result list stores these strings as they are.
             for (int i = 0; i < attributeS57.AttributeExpectedInputs.Length; i++)
             {
-                string str = attributeS57.AttributeExpectedInputs[i].ID + ":" + attributeS57.AttributeExpectedInputs[i].Meaning;
-                this.m_listBoxAttributeExpected.Items.Add(str);
+                string itemText = attributeS57.AttributeExpectedInputs[i].ID + ":" + attributeS57.AttributeExpectedInputs[i].Meaning;
+                this.m_listBoxAttributeExpected.Items.Add(itemText);
             }
 
             int j = 0;
@@ -142,8 +142,8 @@ namespace SuperMap.Desktop
          
             for (int i = 0; i < m_listBoxAttributeResulted.Items.Count; i++)
             {
-                string str = m_listBoxAttributeResulted.Items[i].ToString();
-                m_AttributeResults += str + ";";
+                string itemText = m_listBoxAttributeResulted.Items[i].ToString();
+                m_AttributeResults += itemText + ";";
             }
             // TrimEnd returns a new string. The stored value keeps its trailing ';', which is the
             // form the load loop needs to read back every entry.
@@ -158,10 +158,10 @@ namespace SuperMap.Desktop
                 return;
             }
             // Only the first selected item is moved on a double-click.
-            Object obj = m_listBoxAttributeExpected.SelectedItems[0];
-            if (!m_listBoxAttributeResulted.Items.Contains(obj))
+            Object selectedItem = m_listBoxAttributeExpected.SelectedItems[0];
+            if (!m_listBoxAttributeResulted.Items.Contains(selectedItem))
             {
-                this.m_listBoxAttributeResulted.Items.Add(obj);
+                this.m_listBoxAttributeResulted.Items.Add(selectedItem);
             }
         }
 
@@ -172,8 +172,8 @@ namespace SuperMap.Desktop
             // i reaches 2 once the count drops to 1, so only two are removed.
             for (int i = 0; i < m_listBoxAttributeResulted.SelectedItems.Count; i++)
             {
-                Object obj = m_listBoxAttributeResulted.SelectedItems[0];
-                m_listBoxAttributeResulted.Items.Remove(obj);
+                Object selectedItem = m_listBoxAttributeResulted.SelectedItems[0];
+                m_listBoxAttributeResulted.Items.Remove(selectedItem);
             }
         }
 
@@ -187,8 +187,8 @@ namespace SuperMap.Desktop
                 {
                     for (int i = 0; i < m_listBoxAttributeResulted.SelectedItems.Count; i++)
                     {
-                        Object obj = m_listBoxAttributeResulted.SelectedItems[i];
-                        m_listBoxAttributeResulted.Items.Remove(obj);
+                        Object selectedItem = m_listBoxAttributeResulted.SelectedItems[i];
+                        m_listBoxAttributeResulted.Items.Remove(selectedItem);
                     } 
                 }
             }
