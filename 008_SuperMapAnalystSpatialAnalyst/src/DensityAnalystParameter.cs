@@ -188,8 +188,8 @@ namespace SuperMap.Analyst.SpatialAnalyst
                 double value = Resolution;
                 builder.Append(value.ToString());
                 builder.Append(",SearchRadius=");
-                double temp = SearchRadius;
-                builder.Append(temp.ToString());
+                double searchRadius = SearchRadius;
+                builder.Append(searchRadius.ToString());
                 return builder.ToString();
             }
             else
