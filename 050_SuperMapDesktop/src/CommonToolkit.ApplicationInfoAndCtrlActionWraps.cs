@@ -730,9 +730,9 @@ namespace SuperMap.Desktop
                         List<Keys> keys = new List<Keys>();
                         Array arr = Enum.GetValues(typeof(Keys));
                         // Keys is backed by int, so each boxed enum value unboxes to int.
-                        foreach (int str in arr)
+                        foreach (int keyValue in arr)
                         {
-                            keys.Add((Keys)str);
+                            keys.Add((Keys)keyValue);
                         }
                         m_keys = keys.ToArray();
                     }
@@ -1270,9 +1270,9 @@ namespace SuperMap.Desktop
                                 dataset.Type == DatasetType.Region3D ||
                                 dataset.Type == DatasetType.ParametricRegion)
                             {
-                                LayerSettingVector s = result.AdditionalSetting as LayerSettingVector;
-                                s.Style.FillForeColor = CommonToolkit.GeoStyleWrap.FillColor;
-                                s.Style.LineColor = CommonToolkit.GeoStyleWrap.LineColor;
+                                LayerSettingVector setting = result.AdditionalSetting as LayerSettingVector;
+                                setting.Style.FillForeColor = CommonToolkit.GeoStyleWrap.FillColor;
+                                setting.Style.LineColor = CommonToolkit.GeoStyleWrap.LineColor;
                             }
                             else if (dataset.Type == DatasetType.Line ||
                                 dataset.Type == DatasetType.LineM ||

@@ -262,74 +262,74 @@ namespace SuperMap.Desktop
             private static FunctionID GetFunID(DatasetType type)
             {
                 // Types without a case map to FunctionID.None; TOPO and Topology share one ID.
-                FunctionID temp = FunctionID.None;
+                FunctionID functionID = FunctionID.None;
                 switch (type)
                 {
                     case DatasetType.CAD:
-                        temp = FunctionID.DeleteCADDataset;
+                        functionID = FunctionID.DeleteCADDataset;
                         break;
                     case DatasetType.Grid:
-                        temp = FunctionID.DeleteGridDataset;
+                        functionID = FunctionID.DeleteGridDataset;
                         break;
                     case DatasetType.Image:
-                        temp = FunctionID.DeleteImageDataset;
+                        functionID = FunctionID.DeleteImageDataset;
                         break;
                     case DatasetType.Line:
-                        temp = FunctionID.DeleteLineDataset;
+                        functionID = FunctionID.DeleteLineDataset;
                         break;
                     case DatasetType.Line3D:
-                        temp = FunctionID.DeleteLine3DDataset;
+                        functionID = FunctionID.DeleteLine3DDataset;
                         break;
                     case DatasetType.LineM:
-                        temp = FunctionID.DeleteLineMDataset;
+                        functionID = FunctionID.DeleteLineMDataset;
                         break;
                     case DatasetType.Network:
-                        temp = FunctionID.DeleteNetworkDataset;
+                        functionID = FunctionID.DeleteNetworkDataset;
                         break;
                     case DatasetType.ParametricLine:
-                        temp = FunctionID.DeleteParametricLineDataset;
+                        functionID = FunctionID.DeleteParametricLineDataset;
                         break;
                     case DatasetType.ParametricRegion:
-                        temp = FunctionID.DeleteParametricRegionDataset;
+                        functionID = FunctionID.DeleteParametricRegionDataset;
                         break;
                     case DatasetType.Point:
-                        temp = FunctionID.DeletePointDataset;
+                        functionID = FunctionID.DeletePointDataset;
                         break;
                     case DatasetType.Point3D:
-                        temp = FunctionID.DeletePoint3DDataset;
+                        functionID = FunctionID.DeletePoint3DDataset;
                         break;
                     case DatasetType.Region:
-                        temp = FunctionID.DeleteRegionDataset;
+                        functionID = FunctionID.DeleteRegionDataset;
                         break;
                     case DatasetType.Region3D:
-                        temp = FunctionID.DeleteRegion3DDataset;
+                        functionID = FunctionID.DeleteRegion3DDataset;
                         break;
                     case DatasetType.Tabular:
-                        temp = FunctionID.DeleteTabularDataset;
+                        functionID = FunctionID.DeleteTabularDataset;
                         break;
                     case DatasetType.Text:
-                        temp = FunctionID.DeleteTextDataset;
+                        functionID = FunctionID.DeleteTextDataset;
                         break;
                     case DatasetType.Topology:
-                        temp = FunctionID.DeleteTopologyDataset;
+                        functionID = FunctionID.DeleteTopologyDataset;
                         break;
                     case DatasetType.WMS:
-                        temp = FunctionID.DeleteWMSDataset;
+                        functionID = FunctionID.DeleteWMSDataset;
                         break;
                     case DatasetType.LinkTable:
-                        temp = FunctionID.DeleteLinkTableDataset;
+                        functionID = FunctionID.DeleteLinkTableDataset;
                         break;
                     case DatasetType.TOPO:
-                        temp = FunctionID.DeleteTopologyDataset;
+                        functionID = FunctionID.DeleteTopologyDataset;
                         break;
                     case DatasetType.ImageCollection:
-                        temp = FunctionID.DeleteImageCollectionDataset;
+                        functionID = FunctionID.DeleteImageCollectionDataset;
                         break;
                     case DatasetType.GridCollection:
-                        temp = FunctionID.DeleteGridCollectionDataset;
+                        functionID = FunctionID.DeleteGridCollectionDataset;
                         break;
                 }
-                return temp;
+                return functionID;
             }
 
             /// <summary>

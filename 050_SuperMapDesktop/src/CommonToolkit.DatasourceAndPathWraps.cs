@@ -666,7 +666,7 @@ namespace SuperMap.Desktop
             /// <returns>List<string></returns>
             internal static string[] GetMemoryDatasources(Workspace workspace)
             {
-                List<string> list = new List<string>();
+                List<string> aliases = new List<string>();
 
                 try
                 {
@@ -674,7 +674,7 @@ namespace SuperMap.Desktop
                     {
                         if (item.ConnectionInfo.Server.Equals(":memory:", StringComparison.OrdinalIgnoreCase))
                         {
-                            list.Add(item.Alias);
+                            aliases.Add(item.Alias);
                         }
                     }
                 }
@@ -682,7 +682,7 @@ namespace SuperMap.Desktop
                 {
                     Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
                 }
-                return list.ToArray();
+                return aliases.ToArray();
             }
 
             /// <summary>
@@ -1035,8 +1035,8 @@ namespace SuperMap.Desktop
                         {
                             if (!rootArray[i].Equals(""))
                             {
-                                string temp = ".." + Path.DirectorySeparatorChar;
-                                upPath = upPath + temp;
+                                string parentSegment = ".." + Path.DirectorySeparatorChar;
+                                upPath = upPath + parentSegment;
                             }
                         }
                         string subPath1 = "";

@@ -77,16 +77,16 @@ namespace SuperMap.Desktop
 			{
 				// A mode missing from the dictionary makes the lookup throw, which is logged and
 				// leaves the Unknown text.
-				string str = SuperMap.Desktop.Properties.CoreResources.String_Unknown;
+				string fillModeName = SuperMap.Desktop.Properties.CoreResources.String_Unknown;
 				try
 				{
-					str = SceneFillMode3Ds[fillMode3D];
+					fillModeName = SceneFillMode3Ds[fillMode3D];
 				}
 				catch (System.Exception ex)
 				{
 					SuperMap.Desktop.Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
 				}
-				return str;
+				return fillModeName;
 			}
 		}
 	}

@@ -462,36 +462,36 @@ namespace SuperMap.Desktop
 			internal static string GetStretchTypeText(ImageStretchType? type)
 			{
 				// A null type, or a value with no case, returns an empty string.
-				string text = string.Empty;
+				string stretchTypeText = string.Empty;
 
 				if (type != null)
 				{
 					switch (type)
 					{
 						case ImageStretchType.None:
-							text = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_None;
+							stretchTypeText = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_None;
 							break;
 						case ImageStretchType.StandardDeviation:
-							text = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_StandardDeviation;
+							stretchTypeText = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_StandardDeviation;
 							break;
 						case ImageStretchType.MinimumMaximum:
-							text = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_MinimumMaximum;
+							stretchTypeText = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_MinimumMaximum;
 							break;
 						case ImageStretchType.HistogramEqualization:
-							text = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_HistogramEqualization;
+							stretchTypeText = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_HistogramEqualization;
 							break;
 						case ImageStretchType.HistogramSpecification:
-							text = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_HistogramSpecification;
+							stretchTypeText = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_HistogramSpecification;
 							break;
 						case ImageStretchType.Gaussian:
-							text = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_Gaussian;
+							stretchTypeText = SuperMap.Desktop.Properties.Resources.String_LayerProperty_ImageStretchType_Gaussian;
 							break;
 						default:
 							break;
 					}
 				}
 
-				return text;
+				return stretchTypeText;
 			}
 		}
 	}

@@ -430,19 +430,19 @@ namespace SuperMap.Desktop
 					    Properties.CoreResources.String_PrjParameter_SecondPointLongitude,
 					    Properties.CoreResources.String_GeoCoordSys_Name
 				    };
-                    List<string> list = new List<string>();
+                    List<string> infos = new List<string>();
                     // Longitude/latitude systems show only the four geodetic rows. Projected
                     // systems show the projection rows first, then the geodetic rows.
                     if (prjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                     {
-                        list.AddRange(geoString);
+                        infos.AddRange(geoString);
                     }
                     else
                     {
-                        list.AddRange(prjString);
-                        list.AddRange(geoString);
+                        infos.AddRange(prjString);
+                        infos.AddRange(geoString);
                     }
-                    info = SetInformation(list, prjCoordSys);
+                    info = SetInformation(infos, prjCoordSys);
                 }
                 catch (Exception ex)
                 {
@@ -468,7 +468,7 @@ namespace SuperMap.Desktop
 
             private static string SetInformation(List<string> infos, PrjCoordSys prj)
             {
-                string str = string.Empty;
+                string information = string.Empty;
                 try
                 {
                     if ((null != infos) && (null != prj))
@@ -478,86 +478,86 @@ namespace SuperMap.Desktop
                             // The label is left-aligned and padded to at least 10 characters, then
                             // followed by a tab. For example "Axis" becomes "Axis      \t" before
                             // the value.
-                            str += String.Format("{0,-10}\t", info);
+                            information += String.Format("{0,-10}\t", info);
                             // Each row is matched by comparing resource text. If two of these
                             // resource strings were localised to the same text, the first branch
                             // would win for both rows.
                             if (info.Equals(Properties.CoreResources.String_GeoCoordSys_GeodeticCoordinateSystem))
                             {
-                                str += prj.GeoCoordSys.GeoDatum.Name;
+                                information += prj.GeoCoordSys.GeoDatum.Name;
                             }
                             else if (info.Equals(Properties.CoreResources.String_GeoCoordSys_ReferenceSpheroid))
                             {
-                                str += prj.GeoCoordSys.GeoDatum.GeoSpheroid.Name;
+                                information += prj.GeoCoordSys.GeoDatum.GeoSpheroid.Name;
                             }
                             else if (info.Equals(Properties.CoreResources.String_GeoSpheroid_Axis))
                             {
-                                str += prj.GeoCoordSys.GeoDatum.GeoSpheroid.Axis.ToString();
+                                information += prj.GeoCoordSys.GeoDatum.GeoSpheroid.Axis.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_GeoSpheroid_Flatten))
                             {
-                                str += prj.GeoCoordSys.GeoDatum.GeoSpheroid.Flatten.ToString();
+                                information += prj.GeoCoordSys.GeoDatum.GeoSpheroid.Flatten.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_Projection_ProjectionType))
                             {
-                                str += prj.Projection.Type.ToString();
+                                information += prj.Projection.Type.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_CenterMeridian))
                             {
-                                str += prj.PrjParameter.CentralMeridian.ToString();
+                                information += prj.PrjParameter.CentralMeridian.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_CentralParallel))
                             {
-                                str += prj.PrjParameter.CentralParallel.ToString();
+                                information += prj.PrjParameter.CentralParallel.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_StandardParallel1))
                             {
-                                str += prj.PrjParameter.StandardParallel1.ToString();
+                                information += prj.PrjParameter.StandardParallel1.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_StandardParallel2))
                             {
-                                str += prj.PrjParameter.StandardParallel2.ToString();
+                                information += prj.PrjParameter.StandardParallel2.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_FalseEasting))
                             {
-                                str += prj.PrjParameter.FalseEasting.ToString();
+                                information += prj.PrjParameter.FalseEasting.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_FalseNorthing))
                             {
-                                str += prj.PrjParameter.FalseNorthing.ToString();
+                                information += prj.PrjParameter.FalseNorthing.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_ScaleFactor))
                             {
-                                str += prj.PrjParameter.ScaleFactor.ToString();
+                                information += prj.PrjParameter.ScaleFactor.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_Azimuth))
                             {
-                                str += prj.PrjParameter.Azimuth.ToString();
+                                information += prj.PrjParameter.Azimuth.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_FirstPointLongitude))
                             {
-                                str += prj.PrjParameter.FirstPointLongitude.ToString();
+                                information += prj.PrjParameter.FirstPointLongitude.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_PrjParameter_SecondPointLongitude))
                             {
-                                str += prj.PrjParameter.SecondPointLongitude.ToString();
+                                information += prj.PrjParameter.SecondPointLongitude.ToString();
                             }
                             else if (info.Equals(Properties.CoreResources.String_GeoCoordSys_Name))
                             {
-                                str += prj.GeoCoordSys.Name;
+                                information += prj.GeoCoordSys.Name;
                             }
-                            str += System.Environment.NewLine;
+                            information += System.Environment.NewLine;
                         }
                         // This cuts the trailing newline added after the last item. It assumes
                         // Environment.NewLine is two characters, as it is on Windows ("\r\n").
-                        str = str.Substring(0, str.Length - 2);
+                        information = information.Substring(0, information.Length - 2);
                     }
                 }
                 catch (Exception ex)
                 {
                     Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
                 }
-                return str;
+                return information;
             }
             #endregion
 

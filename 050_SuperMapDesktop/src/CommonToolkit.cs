@@ -904,14 +904,14 @@ namespace SuperMap.Desktop
 
             internal static string FormatDegree(DegreeFormat degreeFormat, double degree)
             {
-                string str = string.Empty;
+                string degreeText = string.Empty;
                 try
                 {
                     const double M_PI = Math.PI;
                     switch (degreeFormat)
                     {
                         case DegreeFormat.Degree:
-                            str = string.Format("{0:F6}{1}", degree, Desktop.Properties.Resources.String_AngleUnit_Degree);
+                            degreeText = string.Format("{0:F6}{1}", degree, Desktop.Properties.Resources.String_AngleUnit_Degree);
                             break;
                         case DegreeFormat.DDMMSS:
                             // The sign is removed before Floor and added back to degrees
@@ -931,14 +931,14 @@ namespace SuperMap.Desktop
                             // The sign is therefore written as a prefix to the degree text.
                             string sign = BMinus ? "-" : string.Empty;
 
-                            str = string.Format("{0}{1}{2}{3}{4:F2}{5}", sign + d.ToString("0"), Desktop.Properties.Resources.String_AngleSign_Degree, m.ToString("0"),
+                            degreeText = string.Format("{0}{1}{2}{3}{4:F2}{5}", sign + d.ToString("0"), Desktop.Properties.Resources.String_AngleSign_Degree, m.ToString("0"),
                                 Desktop.Properties.Resources.String_AngleSign_Minute, s, Desktop.Properties.Resources.String_AngleSign_Second);
 
                             break;
                         case DegreeFormat.Radian:
                             // Example: 180 degrees gives 180 * PI / 180 = 3.141593 with six
                             // decimals.
-                            str = string.Format("{0:F6}{1}", degree * M_PI / 180.0, Desktop.Properties.Resources.String_AngleUnit_Radian);
+                            degreeText = string.Format("{0:F6}{1}", degree * M_PI / 180.0, Desktop.Properties.Resources.String_AngleUnit_Radian);
                             break;
                     }
                 }
@@ -946,7 +946,7 @@ namespace SuperMap.Desktop
                 {
                     Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
                 }
-                return str;
+                return degreeText;
             }
 
             internal static double ConvertDistance(Unit srcUnit, Unit desUnit, double distance)
@@ -1075,25 +1075,25 @@ namespace SuperMap.Desktop
             /// </summary>
             internal static Unit[] GetUnitTypeList()
             {
-                List<Unit> list = new List<Unit>();
-                list.Clear();
+                List<Unit> units = new List<Unit>();
+                units.Clear();
                 try
                 {
-                    list.Add(Unit.Kilometer);
-                    list.Add(Unit.Meter);
-                    list.Add(Unit.Decimeter);
-                    list.Add(Unit.Centimeter);
-                    list.Add(Unit.Millimeter);
-                    list.Add(Unit.Mile);
-                    list.Add(Unit.Yard);
-                    list.Add(Unit.Foot);
-                    list.Add(Unit.Inch);
+                    units.Add(Unit.Kilometer);
+                    units.Add(Unit.Meter);
+                    units.Add(Unit.Decimeter);
+                    units.Add(Unit.Centimeter);
+                    units.Add(Unit.Millimeter);
+                    units.Add(Unit.Mile);
+                    units.Add(Unit.Yard);
+                    units.Add(Unit.Foot);
+                    units.Add(Unit.Inch);
                 }
                 catch (Exception ex)
                 {
                     Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
                 }
-                return list.ToArray();
+                return units.ToArray();
             }
         }
         #endregion
