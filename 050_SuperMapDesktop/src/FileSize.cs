@@ -43,11 +43,11 @@ namespace SuperMap.Desktop
         /// </summary>
         internal FileSize ConvertTo(FileSizeType targetType)
         {
-            FileSize temp = new FileSize(this.Size, this.SizeType);
+            FileSize convertedSize = new FileSize(this.Size, this.SizeType);
 
             if (targetType != this.SizeType)
             {
-                temp.SizeType = targetType;
+                convertedSize.SizeType = targetType;
 
                 //使用对数和幂的计算来解决这个问题具有很强的通用性
                 //例如，希望得到1GB=1024^(3-2)MB？什么公式呢？log1024(3)-log1024(2)=x，
@@ -55,10 +55,10 @@ namespace SuperMap.Desktop
                 int targetPow = System.Convert.ToInt32(System.Math.Log(((int)targetType), 2));
                 int thisPow = System.Convert.ToInt32(System.Math.Log(((int)this.SizeType), 2));
                 int offPow = thisPow - targetPow;
-                temp.Size = System.Math.Pow(1024, offPow) * this.Size;
+                convertedSize.Size = System.Math.Pow(1024, offPow) * this.Size;
             }
 
-            return temp;
+            return convertedSize;
         }
 
         /// <summary>

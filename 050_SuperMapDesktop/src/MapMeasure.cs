@@ -652,13 +652,13 @@ namespace SuperMap.Desktop
                 // pointer. It is 0 once tracking finishes, so the last segment is labelled too.
                 for (int index = 1; index < points.Count - param; index++)
                 {
-                    string text = m_textTagTitle + index.ToString();
+                    string tagName = m_textTagTitle + index.ToString();
                     // Tags are numbered by segment, so a segment that already has a label is
                     // skipped. Because of this, each tracking event adds only the new labels
                     // instead of drawing all of them again.
-                    if (!m_textTags.Contains(text))
+                    if (!m_textTags.Contains(tagName))
                     {
-                        m_textTags.Add(text);
+                        m_textTags.Add(tagName);
                         double distanceResult = 0;
                         Point2D point1 = points[index - 1];
                         Point2D point2 = points[index];
@@ -691,7 +691,7 @@ namespace SuperMap.Desktop
                         GeoText geoText = new GeoText(textPart);
                         double mapHeight = CommonToolkit.FontWrap.FontSizeToMapHeight(g_TextFontHeight * 0.283, m_mapControl.Map, geoText.TextStyle.IsSizeFixed);
                         geoText.TextStyle.FontHeight = mapHeight;
-                        m_mapControl.Map.TrackingLayer.Add(geoText, text);
+                        m_mapControl.Map.TrackingLayer.Add(geoText, tagName);
                     }
                 }
                 m_beforeUnit = unitString;
@@ -1148,8 +1148,8 @@ namespace SuperMap.Desktop
                     {
                         outterPixel.Y = outterPixel.Y + m_textBoxFirst.Size.Height;
                     }
-                    string text = string.Format(CoreResources.String_Map_MeasureAngle2, CommonToolkit.UnitWrap.FormatDegree(degreeFormat, e.CurrentAngle));
-                    MoveTextBox(m_textBoxSecond, text, outterPixel);
+                    string angleText = string.Format(CoreResources.String_Map_MeasureAngle2, CommonToolkit.UnitWrap.FormatDegree(degreeFormat, e.CurrentAngle));
+                    MoveTextBox(m_textBoxSecond, angleText, outterPixel);
                 }
             }
             catch (Exception ex)
@@ -1176,17 +1176,17 @@ namespace SuperMap.Desktop
                 // moves; only angles at settled vertices get a fixed label at points[index + 1].
                 for (int index = 0; index < m_angles.Count - 1; index++)
                 {
-                    string text = m_textTagTitle + index.ToString();
-                    if (!m_textTags.Contains(text))
+                    string tagName = m_textTagTitle + index.ToString();
+                    if (!m_textTags.Contains(tagName))
                     {
-                        m_textTags.Add(text);
+                        m_textTags.Add(tagName);
                         string tempUnit = CommonToolkit.UnitWrap.FormatDegree(degreeFormat, m_angles[index]);
                         Point2D point = points[index + 1];
                         TextPart textPart = new TextPart(tempUnit, point);
                         GeoText geoText = new GeoText(textPart);
                         double mapHeight = CommonToolkit.FontWrap.FontSizeToMapHeight(g_TextFontHeight * 0.283, m_mapControl.Map, geoText.TextStyle.IsSizeFixed);
                         geoText.TextStyle.FontHeight = mapHeight;
-                        m_mapControl.Map.TrackingLayer.Add(geoText, text);
+                        m_mapControl.Map.TrackingLayer.Add(geoText, tagName);
                     }
                 }
                 m_beforeUnit = unitString;

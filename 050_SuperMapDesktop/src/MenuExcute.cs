@@ -1442,18 +1442,18 @@ namespace SuperMap.Desktop
 
         internal static string ConvertToString(System.Drawing.Point point)
         {
-            string str = string.Empty;
+            string pointText = string.Empty;
             try
             {
                 // Produces "x,y" to match the floating-location parsing.
-                str = point.X.ToString() + "," + point.Y.ToString();
+                pointText = point.X.ToString() + "," + point.Y.ToString();
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
-            return str;
+            return pointText;
         }
 
         #region IComparable<DockBarBase> 成员

@@ -40,8 +40,8 @@ namespace SuperMap.Desktop
                 const int PRINTER_ACCESS_USE = (0x00000008);
                 const int PRINTER_ACCESS_ADMINISTER = (0x00000004);
                 pd.DesiredAccess = STANDARD_RIGHTS_REQUIRED | PRINTER_ACCESS_USE | PRINTER_ACCESS_ADMINISTER;
-                int temp = OpenPrinter(printerSettings.PrinterName, ref hPrinter, ref pd);
-                if (temp == 0 || hPrinter == IntPtr.Zero)
+                int openResult = OpenPrinter(printerSettings.PrinterName, ref hPrinter, ref pd);
+                if (openResult == 0 || hPrinter == IntPtr.Zero)
                 {
                     return;
                 }

@@ -87,10 +87,10 @@ namespace SuperMap.Desktop
 		{
 			XmlDocument document = new XmlDocument();
 			document.LoadXml(pluginInfo.UIDefinition);
-			XmlNodeList list = document.GetElementsByTagName("processes");
-			// Only the first processes element is read; when there is none, list[0] is null and
+			XmlNodeList processesNodes = document.GetElementsByTagName("processes");
+			// Only the first processes element is read; when there is none, processesNodes[0] is null and
 			// nothing loads.
-			XmlElement processesNode = list[0] as XmlElement;
+			XmlElement processesNode = processesNodes[0] as XmlElement;
 			if (processesNode != null)
 			{
 				foreach (XmlNode node in processesNode.ChildNodes)

@@ -70,7 +70,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                TValue v = default(TValue);
+                TValue result = default(TValue);
                 if (null != key)
                 {
                     // Lookup is a linear IndexOf using the key type's Equals, so each access costs
@@ -82,14 +82,14 @@ namespace SuperMap.Desktop
                     }
                     else
                     {
-                        v = m_values[loc];
+                        result = m_values[loc];
                     }
                 }
                 else
                 {
                     throw new ArgumentNullException();
                 }
-                return v;
+                return result;
             }
             set
             {
@@ -125,7 +125,7 @@ namespace SuperMap.Desktop
         {
             get
             {
-                TValue v = default(TValue);
+                TValue result = default(TValue);
                 // Valid positions are 0..Count-1; on an empty dictionary every index throws.
                 if (index < 0 || index > m_keys.Count - 1)
                 {
@@ -133,9 +133,9 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    v = m_values[index];
+                    result = m_values[index];
                 }
-                return v;
+                return result;
             }
         }
 

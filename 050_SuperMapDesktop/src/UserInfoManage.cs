@@ -358,7 +358,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private bool IsFileFreedom()
         {
-            bool flag = true;
+            bool isFree = true;
             if (!File.Exists(path))
             {
                 xmldoc = new XmlDocument();
@@ -377,12 +377,12 @@ namespace SuperMap.Desktop
                 IntPtr vHandle = _lopen(path, OF_READWRITE | OF_SHARE_DENY_NONE);
                 if (vHandle == HFILE_ERROR)
                 {
-                    flag = false;
+                    isFree = false;
                 }
                 // The probe handle is closed straight away; it serves only the availability test.
                 CloseHandle(vHandle);
             }
-            return flag;
+            return isFree;
         }
 
         /// <summary>
@@ -984,12 +984,12 @@ namespace SuperMap.Desktop
                 stream.Write(endbytes, 0, endbytes.Length);
                 stream.Close();
                 WebResponse response = webRequest.GetResponse();
-                Stream s = response.GetResponseStream();
-                StreamReader sr = new StreamReader(s);
+                Stream responseStream = response.GetResponseStream();
+                StreamReader sr = new StreamReader(responseStream);
                 String content = "";
                 //开始获取返回值
                 content = sr.ReadLine();
-                s.Close();
+                responseStream.Close();
                 sr.Close();
                 fs.Close();
                 // Any other response, including an empty one, leaves the result at 0.

@@ -50,13 +50,13 @@ namespace SuperMap.Desktop
                     string[] files = Directory.GetFiles(curDir.FullName, "*.config", SearchOption.AllDirectories);
                     List<string> assemblyNameList = new List<string>();
 
-                    foreach (string str in files)
+                    foreach (string configFile in files)
                     {
                         // An unreadable or invalid config file is skipped so one bad file does not
                         // drop the whole folder.
                         try
                         {
-                            XmlNode rootpluginNode = CommonToolkit.XmlWrap.GetRootNode(str);
+                            XmlNode rootpluginNode = CommonToolkit.XmlWrap.GetRootNode(configFile);
 
                             if (rootpluginNode != null)
                             {

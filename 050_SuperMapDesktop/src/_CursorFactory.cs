@@ -133,9 +133,9 @@ namespace SuperMap.Desktop
         {
             try
             {
-                foreach (IntPtr temp in m_dicCursors.Values)
+                foreach (IntPtr cursorHandle in m_dicCursors.Values)
                 {
-                    _CursorFactory.DestroyCursor(temp);
+                    _CursorFactory.DestroyCursor(cursorHandle);
                 }
 
                 // Handles are destroyed first and the map cleared afterwards, because removing

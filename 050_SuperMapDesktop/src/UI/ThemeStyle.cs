@@ -817,10 +817,10 @@ namespace SuperMap.Desktop.UI
                     PanelStyle.InnerAreaStyle.Opacity = value;
                 }
 
-                string str = string.Empty;
-                if (ReadString(xmlInnerArea["backgroundImage"], ref str))
+                string backgroundImage = string.Empty;
+                if (ReadString(xmlInnerArea["backgroundImage"], ref backgroundImage))
                 {
-                    PanelStyle.InnerAreaStyle.SetBackgroundImage(str);
+                    PanelStyle.InnerAreaStyle.SetBackgroundImage(backgroundImage);
                 }
 
                 Font font = null;
