@@ -106,8 +106,8 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSettingKML", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
-                byte tempBool = UGCImportSettingKMLNative.UGC_isEmptyDataset(p) == 0 ? (byte)0 : (byte)1;
-                return tempBool != 0;
+                byte importEmptyDataset = UGCImportSettingKMLNative.UGC_isEmptyDataset(p) == 0 ? (byte)0 : (byte)1;
+                return importEmptyDataset != 0;
             }
             set
             {

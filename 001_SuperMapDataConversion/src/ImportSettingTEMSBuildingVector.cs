@@ -140,8 +140,8 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSettingTEMSBuildingVector", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
-                byte tempBool = UGCImportSettingTEMSBuildingVectorNative.UGC_GetUGCTEMSBldngVctrImportParams_isEmptyDataset(t) == 0 ? (byte)0 : (byte)1;
-                return (tempBool != 0);
+                byte importEmptyDataset = UGCImportSettingTEMSBuildingVectorNative.UGC_GetUGCTEMSBldngVctrImportParams_isEmptyDataset(t) == 0 ? (byte)0 : (byte)1;
+                return (importEmptyDataset != 0);
             }
             set
             {

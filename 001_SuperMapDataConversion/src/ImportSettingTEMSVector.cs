@@ -140,8 +140,8 @@ namespace SuperMap.Data.Conversion
                     throw new ObjectDisposedException("ImportSettingTEMSVector", RS.GetString(RS.HasDisposed));
                 }
                 // Any nonzero native value counts as true.
-                byte tempBool = UGCImportSettingTEMSVectorNative.UGC_GetUGCTEMSVectorImportParams_isEmptyDataset(t) == 0 ? (byte)0 : (byte)1;
-                return (tempBool != 0);
+                byte importEmptyDataset = UGCImportSettingTEMSVectorNative.UGC_GetUGCTEMSVectorImportParams_isEmptyDataset(t) == 0 ? (byte)0 : (byte)1;
+                return (importEmptyDataset != 0);
             }
             set
             {
