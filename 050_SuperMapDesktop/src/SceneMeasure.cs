@@ -895,18 +895,18 @@ namespace SuperMap.Desktop
                         if (e.CurrentLength > 0)
                         {
                             m_curLength = e.CurrentLength;
-                            double tempCurTemp = CommonToolkit.UnitWrap.ConvertDistance(Unit.Meter, DistanceUnit, e.CurrentLength);
-                            double tempTotalTemp = CommonToolkit.UnitWrap.ConvertDistance(Unit.Meter, DistanceUnit, e.TotalLength);
-                            m_strResult = string.Format("    " + SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureDistance, tempCurTemp, " " + strDistanceUint, tempTotalTemp, " " + strDistanceUint);
-                            m_strOutputResult = string.Format(SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureDistanceTotal, tempTotalTemp, strDistanceUint);
+                            double currentLength = CommonToolkit.UnitWrap.ConvertDistance(Unit.Meter, DistanceUnit, e.CurrentLength);
+                            double totalLength = CommonToolkit.UnitWrap.ConvertDistance(Unit.Meter, DistanceUnit, e.TotalLength);
+                            m_strResult = string.Format("    " + SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureDistance, currentLength, " " + strDistanceUint, totalLength, " " + strDistanceUint);
+                            m_strOutputResult = string.Format(SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureDistanceTotal, totalLength, strDistanceUint);
                             OutputMeasureDistance(e);
                         }
                         break;
                     case SuperMap.Desktop.MeasureType.Area:
                     case SuperMap.Desktop.MeasureType.TerrainArea:
-                        double tempTotal = CommonToolkit.UnitWrap.ConvertArea(Unit.Meter, AreaUnit, e.TotalArea);
-                        m_strResult = string.Format(SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureArea, tempTotal, " " + strAreaUint);
-                        m_strOutputResult = string.Format(SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureArea, tempTotal, strAreaUint);
+                        double totalArea = CommonToolkit.UnitWrap.ConvertArea(Unit.Meter, AreaUnit, e.TotalArea);
+                        m_strResult = string.Format(SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureArea, totalArea, " " + strAreaUint);
+                        m_strOutputResult = string.Format(SuperMap.Desktop.Properties.CoreResources.String_Scene_MeasureArea, totalArea, strAreaUint);
                         // The text is formatted even for a zero area, but the label is drawn only
                         // once the area is non-zero.
                         if (!SuperMap.Data.Toolkit.IsZero(e.TotalArea))
