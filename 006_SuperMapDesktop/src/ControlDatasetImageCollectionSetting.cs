@@ -1260,16 +1260,16 @@ namespace SuperMap.Desktop
         /// </summary>
         private string GetNumberText(string text)
         {
-            string s = string.Empty;
+            string digits = string.Empty;
             for (int i = text.Length - 1; i >= 0; i--)
             {
                 if (!Char.IsDigit(text, i))
                 {
                     break;
                 }
-                s = text.Substring(i, 1) + s;
+                digits = text.Substring(i, 1) + digits;
             }
-            return s;
+            return digits;
         }
 
         /// <summary>
@@ -1283,18 +1283,18 @@ namespace SuperMap.Desktop
             {
                 alias = alias.Replace("-", "_");
                 alias = alias.Replace(" ", string.Empty);
-                string temp = string.Empty;
+                string candidateAlias = string.Empty;
                 if (string.IsNullOrEmpty(alias))
                 {
-                    temp = "New_Dataset";
+                    candidateAlias = "New_Dataset";
                 }
                 else
                 {
-                    temp = alias;
+                    candidateAlias = alias;
                 }
                 if (this.m_imageCollection != null)
                 {
-                    temp = m_imageCollection.GetAvailableAliasName(alias);
+                    candidateAlias = m_imageCollection.GetAvailableAliasName(alias);
                 }
                 bool isOK = true;
                 for (int i = 0; i < m_items.Count; i++)
@@ -1303,18 +1303,18 @@ namespace SuperMap.Desktop
                     // matches exactly, "_1" is appended and the check repeats. Example: an
                     // existing "a" gives "a_1", then "a_1_1" if that is taken too. A match that
                     // differs only in case is allowed through.
-                    if (string.Equals(m_items[i].Alias, temp, StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(m_items[i].Alias, candidateAlias, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        isOK = !string.Equals(m_items[i].Alias, temp, StringComparison.CurrentCulture);
+                        isOK = !string.Equals(m_items[i].Alias, candidateAlias, StringComparison.CurrentCulture);
                         break;
                     }
                 }
                 if (!isOK)
                 {
-                    string temp2 = string.Format("{0}_1", temp);
-                    temp = GetAvailableAlias(temp2);
+                    string suffixedAlias = string.Format("{0}_1", candidateAlias);
+                    candidateAlias = GetAvailableAlias(suffixedAlias);
                 }
-                result = temp;
+                result = candidateAlias;
             }
             catch (Exception ex)
             {
@@ -2069,12 +2069,12 @@ namespace SuperMap.Desktop
                     {
                         // Paths are compared in full form ignoring case, so relative and
                         // differently-cased paths to the same file match.
-                        string temp = System.IO.Path.GetFullPath(item.Path);
+                        string fullPath = System.IO.Path.GetFullPath(item.Path);
                         for (int i = 0; i < items.Length; i++)
                         {
                             // Returns the dataset's alias for the match, which RenameItems needs
                             // as the old name.
-                            if (items[i].IsFileType && string.Equals(temp, System.IO.Path.GetFullPath(items[i].Path), StringComparison.CurrentCultureIgnoreCase))
+                            if (items[i].IsFileType && string.Equals(fullPath, System.IO.Path.GetFullPath(items[i].Path), StringComparison.CurrentCultureIgnoreCase))
                             {
                                 result = items[i].Alias;
                                 break;
@@ -2083,10 +2083,10 @@ namespace SuperMap.Desktop
                     }
                     else if (item.Type == ImageCollectionItemType.Dataset)
                     {
-                        string temp = item.Name;
+                        string datasetName = item.Name;
                         for (int i = 0; i < items.Length; i++)
                         {
-                            if (!items[i].IsFileType && string.Equals(temp, items[i].Name, StringComparison.CurrentCultureIgnoreCase))
+                            if (!items[i].IsFileType && string.Equals(datasetName, items[i].Name, StringComparison.CurrentCultureIgnoreCase))
                             {
                                 result = items[i].Alias;
                                 break;
@@ -2118,10 +2118,10 @@ namespace SuperMap.Desktop
                 {
                     if (item.Type == ImageCollectionItemType.File)
                     {
-                        string temp = System.IO.Path.GetFullPath(item.Path);
+                        string fullPath = System.IO.Path.GetFullPath(item.Path);
                         for (int i = 0; i < items.Length; i++)
                         {
-                            if (items[i].Type == item.Type && string.Equals(temp, System.IO.Path.GetFullPath(items[i].Path), StringComparison.CurrentCultureIgnoreCase))
+                            if (items[i].Type == item.Type && string.Equals(fullPath, System.IO.Path.GetFullPath(items[i].Path), StringComparison.CurrentCultureIgnoreCase))
                             {
                                 result = true;
                                 break;
@@ -2130,10 +2130,10 @@ namespace SuperMap.Desktop
                     }
                     else if (item.Type == ImageCollectionItemType.Dataset)
                     {
-                        string temp = item.Name;
+                        string datasetName = item.Name;
                         for (int i = 0; i < items.Length; i++)
                         {
-                            if (items[i].Type == item.Type && string.Equals(temp, items[i].Name, StringComparison.CurrentCultureIgnoreCase))
+                            if (items[i].Type == item.Type && string.Equals(datasetName, items[i].Name, StringComparison.CurrentCultureIgnoreCase))
                             {
                                 result = true;
                                 break;
@@ -2165,10 +2165,10 @@ namespace SuperMap.Desktop
                 {
                     if (type == ImageCollectionItemType.File)
                     {
-                        string temp = System.IO.Path.GetFullPath(nameOrPath);
+                        string fullPath = System.IO.Path.GetFullPath(nameOrPath);
                         for (int i = 0; i < items.Count; i++)
                         {
-                            if (items[i].Type == type && string.Equals(temp, System.IO.Path.GetFullPath(items[i].Path), StringComparison.CurrentCultureIgnoreCase))
+                            if (items[i].Type == type && string.Equals(fullPath, System.IO.Path.GetFullPath(items[i].Path), StringComparison.CurrentCultureIgnoreCase))
                             {
                                 result = true;
                                 break;
@@ -2177,10 +2177,10 @@ namespace SuperMap.Desktop
                     }
                     else if (type == ImageCollectionItemType.Dataset)
                     {
-                        string temp = nameOrPath;
+                        string datasetName = nameOrPath;
                         for (int i = 0; i < items.Count; i++)
                         {
-                            if (items[i].Type == type && string.Equals(temp, items[i].Name, StringComparison.CurrentCultureIgnoreCase))
+                            if (items[i].Type == type && string.Equals(datasetName, items[i].Name, StringComparison.CurrentCultureIgnoreCase))
                             {
                                 result = true;
                                 break;
@@ -2423,10 +2423,10 @@ namespace SuperMap.Desktop
                         if (!m_imageCollection.ChangeOrder(items[i].Alias, i))
                         {
                             isRight = false;
-                            var temp = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_MSG_SortImageCollectionItemFailed,
+                            var message = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_MSG_SortImageCollectionItemFailed,
                                 string.Format("{0}@{1}", m_imageCollection.Name, m_imageCollection.Datasource.Alias),
                                 items[i].Alias);
-                            Application.ActiveApplication.Output.Output(temp);
+                            Application.ActiveApplication.Output.Output(message);
                         }
                     }
                     // The reload replaces m_items with the dataset's infos, so list entries pick
@@ -2453,15 +2453,15 @@ namespace SuperMap.Desktop
                         }
                     }
 
-                    foreach (var var in altered)
+                    foreach (var entry in altered)
                     {
-                        if (!m_imageCollection.ChangeOrder(var.Key, var.Value))
+                        if (!m_imageCollection.ChangeOrder(entry.Key, entry.Value))
                         {
                             isRight = false;
-                            string temp = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_MSG_SortImageCollectionItemFailed,
+                            string message = string.Format(SuperMap.Desktop.UI.Properties.ControlsResources.String_MSG_SortImageCollectionItemFailed,
                                     string.Format("{0}@{1}", m_imageCollection.Name, m_imageCollection.Datasource.Alias),
-                                    var.Key);
-                            Application.ActiveApplication.Output.Output(temp);
+                                    entry.Key);
+                            Application.ActiveApplication.Output.Output(message);
                         }
                     }
                 }
