@@ -464,8 +464,8 @@ namespace SuperMap.Desktop
 			try
 			{
 				this.m_comboBoxSumFunction.Items.Clear();
-				string str = DataViewResources.String_SQLQueryCommonFuncAggregation;
-				this.m_comboBoxSumFunction.Items.Add(str);
+				string caption = DataViewResources.String_SQLQueryCommonFuncAggregation;
+				this.m_comboBoxSumFunction.Items.Add(caption);
 				this.m_comboBoxSumFunction.Items.Add(" Avg");
 				this.m_comboBoxSumFunction.Items.Add(" Count");
 				this.m_comboBoxSumFunction.Items.Add(" Max");
@@ -509,8 +509,8 @@ namespace SuperMap.Desktop
 			try
 			{
 				this.m_comboBoxMathFunction.Items.Clear();
-				string str = DataViewResources.String_SQLQueryCommonFuncMath;
-				this.m_comboBoxMathFunction.Items.Add(str);
+				string caption = DataViewResources.String_SQLQueryCommonFuncMath;
+				this.m_comboBoxMathFunction.Items.Add(caption);
 				this.m_comboBoxMathFunction.Items.Add(" Abs");
 				this.m_comboBoxMathFunction.Items.Add(" Acos");
 				this.m_comboBoxMathFunction.Items.Add(" Asin");
@@ -566,9 +566,9 @@ namespace SuperMap.Desktop
 			{
 
 				this.m_comboBoxCharFunction.Items.Clear();
-				string str = DataViewResources.String_SQLQueryCommonFuncString;
+				string caption = DataViewResources.String_SQLQueryCommonFuncString;
 
-				this.m_comboBoxCharFunction.Items.Add(str);
+				this.m_comboBoxCharFunction.Items.Add(caption);
 				this.m_comboBoxCharFunction.Items.Add(" Ascii");
 				this.m_comboBoxCharFunction.Items.Add(" Char");
 				if (this.m_engineType == EngineType.OraclePlus || this.m_engineType == EngineType.OracleSpatial)
@@ -637,8 +637,8 @@ namespace SuperMap.Desktop
 			try
 			{
 				this.m_comboBoxDateTimeFunction.Items.Clear();
-				string str = DataViewResources.String_SQLQueryCommonFuncTime;
-				this.m_comboBoxDateTimeFunction.Items.Add(str);
+				string caption = DataViewResources.String_SQLQueryCommonFuncTime;
+				this.m_comboBoxDateTimeFunction.Items.Add(caption);
 				this.m_comboBoxDateTimeFunction.Items.Add(" DateAdd");
 				this.m_comboBoxDateTimeFunction.Items.Add(" Datediff");
 				this.m_comboBoxDateTimeFunction.Items.Add(" Datepart");
@@ -744,8 +744,8 @@ namespace SuperMap.Desktop
 				this.m_dataGridViewFields.Rows.Clear();
 				if (node != null)
 				{
-					DatasetVector temp = node.Dataset as DatasetVector;
-					if (temp != null)
+					DatasetVector datasetVector = node.Dataset as DatasetVector;
+					if (datasetVector != null)
 					{
 						if (m_joinItems != null)
 						{
@@ -753,8 +753,8 @@ namespace SuperMap.Desktop
 						}
 						// The field grid is filled before m_currentDataset changes;
 						// FillDataGridViewFields uses only its argument.
-						FillDataGridViewFields(temp);
-						m_currentDataset = temp;
+						FillDataGridViewFields(datasetVector);
+						m_currentDataset = datasetVector;
 						//在下面几个函数调用之前，先清空用于绑定字符函数的控件中Items
 						this.m_comboBoxCharFunction.Items.Clear();
 						GetDatasetEngineType();
@@ -802,8 +802,8 @@ namespace SuperMap.Desktop
 					if (node.NodeType == WorkspaceTreeNodeDataType.DatasetPointRegion
 						|| node.NodeType == WorkspaceTreeNodeDataType.DatasetVector)
 					{
-						DatasetVector temp = (node as WorkspaceTreeNodeDatasetVector).DatasetVector;
-						if (temp != null)
+						DatasetVector datasetVector = (node as WorkspaceTreeNodeDatasetVector).DatasetVector;
+						if (datasetVector != null)
 						{
 							// Joins belong to the previous dataset, so they are dropped when
 							// another dataset is picked.
@@ -812,8 +812,8 @@ namespace SuperMap.Desktop
 								m_joinItems.Clear();
 							}
 
-							m_currentDataset = temp;
-							FillDataGridViewFields(temp);
+							m_currentDataset = datasetVector;
+							FillDataGridViewFields(datasetVector);
 							//在下面几个函数调用之前，先清空用于绑定字符函数的控件中Items
 							this.m_comboBoxCharFunction.Items.Clear();
 							GetDatasetEngineType();
@@ -1178,7 +1178,7 @@ namespace SuperMap.Desktop
 					Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.Custom);
 					this.Cursor = Cursors.WaitCursor;
 					m_currDatasetName = m_currentDataset.Name;
-					DatasetVector temp = m_currentDataset as DatasetVector;
+					DatasetVector datasetVector = m_currentDataset as DatasetVector;
 					queryParameter = new QueryParameter();
 					queryParameter.CursorType = CursorType.Dynamic;
 					queryParameter.HasGeometry = true;
@@ -1232,8 +1232,8 @@ namespace SuperMap.Desktop
 					PreProcessSQLQuery(queryParameter);
 					// The dataset itself is passed as the spatial query object, so the query
 					// covers the whole dataset.
-					queryParameter.SpatialQueryObject = temp;
-					resultRecord = temp.Query(queryParameter);
+					queryParameter.SpatialQueryObject = datasetVector;
+					resultRecord = datasetVector.Query(queryParameter);
 					// An empty result counts as failure: no window opens and nothing is saved.
 					if (resultRecord != null && resultRecord.RecordCount > 0)
 					{
@@ -1245,11 +1245,11 @@ namespace SuperMap.Desktop
 
 						if (queryParameter.HasGeometry && this.m_checkBoxHighLightMapWnd.Checked)
 						{
-							ShowResultInMap(temp, resultRecord);
+							ShowResultInMap(datasetVector, resultRecord);
 						}
 						if (queryParameter.HasGeometry && this.m_checkBoxHighLightSceneWnd.Checked)
 						{
-							ShowResultInScene(temp, resultRecord);
+							ShowResultInScene(datasetVector, resultRecord);
 						}
 						if (this.m_checkBoxShowTabular.Checked)
 						{
@@ -1611,14 +1611,14 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				foreach (string str in queryParameter.ResultFields)
+				foreach (string resultField in queryParameter.ResultFields)
 				{
-					string temp = str.ToUpper();
+					string upperField = resultField.ToUpper();
 					// Aggregate functions need a static cursor, because grouped or aggregated rows
 					// cannot be edited through a dynamic cursor. The test is a case-insensitive
 					// substring match on the name followed by "(".
-					if (temp.IndexOf("SUM(") > -1 || temp.IndexOf("MAX(") > -1 || temp.IndexOf("MIN(") > -1 || temp.IndexOf("AVG(") > -1 || temp.IndexOf("COUNT(") > -1
-						|| temp.IndexOf("STDEV(") > -1 || temp.IndexOf("STDEVP(") > -1 || temp.IndexOf("VAR(") > -1 || temp.IndexOf("VARP(") > -1)
+					if (upperField.IndexOf("SUM(") > -1 || upperField.IndexOf("MAX(") > -1 || upperField.IndexOf("MIN(") > -1 || upperField.IndexOf("AVG(") > -1 || upperField.IndexOf("COUNT(") > -1
+						|| upperField.IndexOf("STDEV(") > -1 || upperField.IndexOf("STDEVP(") > -1 || upperField.IndexOf("VAR(") > -1 || upperField.IndexOf("VARP(") > -1)
 					{
 						queryParameter.CursorType = CursorType.Static;
 						break;
@@ -1759,10 +1759,10 @@ namespace SuperMap.Desktop
 							this.m_joinItems = formjoinitemsdialog.JoinItems;
 							foreach (JoinItem item in this.m_joinItems)
 							{
-								Dataset temp = m_currentDataset.Datasource.Datasets[item.ForeignTable];
-								if (temp != null && temp is DatasetVector)
+								Dataset foreignDataset = m_currentDataset.Datasource.Datasets[item.ForeignTable];
+								if (foreignDataset != null && foreignDataset is DatasetVector)
 								{
-									AddJoinItemsFields(temp as DatasetVector);
+									AddJoinItemsFields(foreignDataset as DatasetVector);
 								}
 							}
 						}
@@ -1817,12 +1817,12 @@ namespace SuperMap.Desktop
 							}
 							// Only numeric field types can be added as sort fields; the "*" row is
 							// always rejected.
-							string str = this.m_dataGridViewFields[e.ColumnIndex + 1, e.RowIndex].Value.ToString();
-							if (str.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Int16))
-								|| str.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Int32))
-								|| str.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Int64))
-								|| str.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Single))
-								|| str.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Double)))
+							string fieldTypeName = this.m_dataGridViewFields[e.ColumnIndex + 1, e.RowIndex].Value.ToString();
+							if (fieldTypeName.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Int16))
+								|| fieldTypeName.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Int32))
+								|| fieldTypeName.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Int64))
+								|| fieldTypeName.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Single))
+								|| fieldTypeName.Equals(CommonToolkit.FieldTypeWrap.GetFieldTypeName(FieldType.Double)))
 							{
 								bSortNumber = true;
 							}
@@ -2145,10 +2145,10 @@ namespace SuperMap.Desktop
 						while (resultRecord != null && !resultRecord.IsEOF)
 						{
 							string strValue = string.Empty;
-							object temp = resultRecord.GetFieldValue(strSelField);
-							if (temp != null)
+							object fieldValue = resultRecord.GetFieldValue(strSelField);
+							if (fieldValue != null)
 							{
-								strValue = temp.ToString();
+								strValue = fieldValue.ToString();
 							}
 							if (strValue.Length > 0 && !this.m_allValues.Contains(strValue))
 							{
@@ -3087,10 +3087,10 @@ namespace SuperMap.Desktop
 					}
 					// The declaration text is prepended by hand because the document is written
 					// through File.WriteAllText on InnerXml, not through XmlDocument.Save.
-					string str = string.Empty;
+					string xmlText = string.Empty;
 					//在创建的XML文件信息的开始部分首先声明XML文件的版本1.0
-					str = SuperMap.Desktop.Properties.DataViewResources.String_SQLxmversion + xmldoc.InnerXml;
-					System.IO.File.WriteAllText(filename, str);
+					xmlText = SuperMap.Desktop.Properties.DataViewResources.String_SQLxmversion + xmldoc.InnerXml;
+					System.IO.File.WriteAllText(filename, xmlText);
 					Application.ActiveApplication.Output.Output(SuperMap.Desktop.Properties.DataViewResources.String_xmlSaveAlready);
 				}
 			}
