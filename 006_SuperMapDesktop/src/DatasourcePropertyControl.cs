@@ -307,7 +307,7 @@ namespace SuperMap.Desktop
         //此函数返回在属性窗口中显示的数据源连接信息
         private string GetConnectInfo(Datasource ds)
         {
-            string str = string.Empty;
+            string connectInfo = string.Empty;
             try
             {
                 switch (ds.EngineType)
@@ -315,12 +315,12 @@ namespace SuperMap.Desktop
                     case EngineType.ImagePlugins:
                     case EngineType.VectorFile:
                     case EngineType.UDB:
-                        str = ds.ConnectionInfo.Server;
+                        connectInfo = ds.ConnectionInfo.Server;
                         break;
                     case EngineType.OracleSpatial:
                     case EngineType.OraclePlus:
                         // Oracle engines show Server\User\, with a trailing backslash.
-                        str = ds.ConnectionInfo.Server + "\\" + ds.ConnectionInfo.User + "\\";
+                        connectInfo = ds.ConnectionInfo.Server + "\\" + ds.ConnectionInfo.User + "\\";
                         break;
                     case EngineType.SQLPlus:
                     case EngineType.DM:
@@ -332,30 +332,30 @@ namespace SuperMap.Desktop
                     case EngineType.SuperMapCloud:
                     case EngineType.REST:
                     case EngineType.MapWorld:
-                        str = ds.ConnectionInfo.Server;
+                        connectInfo = ds.ConnectionInfo.Server;
                         // Database and User are appended with "/" only when they are not empty.
                         // For example, server "srv", database "db" and user "" give "srv/db".
                         // Equals throws if either value is null, and that is caught and logged
                         // below, leaving the partial string.
                         if (!ds.ConnectionInfo.Database.Equals(string.Empty))
                         {
-                            str += "/";
-                            str += ds.ConnectionInfo.Database;
+                            connectInfo += "/";
+                            connectInfo += ds.ConnectionInfo.Database;
                         }
                         if (!ds.ConnectionInfo.User.Equals(string.Empty))
                         {
-                            str += "/";
-                            str += ds.ConnectionInfo.User;
+                            connectInfo += "/";
+                            connectInfo += ds.ConnectionInfo.User;
                         }
                         break;
                     case EngineType.ArcGIS:
-                        str = ds.ConnectionInfo.Server;
+                        connectInfo = ds.ConnectionInfo.Server;
                         break;
                     case EngineType.WMS:
-                        str = ds.ConnectionInfo.Server;
+                        connectInfo = ds.ConnectionInfo.Server;
                         break;
                     default:
-                        str = ds.ConnectionInfo.Server;
+                        connectInfo = ds.ConnectionInfo.Server;
                         break;
                 }
             }
@@ -363,7 +363,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return str;
+            return connectInfo;
         }
 
         #region 设置信息数据

@@ -507,8 +507,8 @@ namespace SuperMap.Desktop
                                     IFormMap mapForm = Application.ActiveForm as IFormMap;
                                     if (mapForm != null && !isShow)
                                     {
-                                        var v = CommonToolkit.MapWrap.GetLayers(mapForm.MapControl.Map);
-                                        foreach (SuperMap.Mapping.Layer layer in v)
+                                        var layers = CommonToolkit.MapWrap.GetLayers(mapForm.MapControl.Map);
+                                        foreach (SuperMap.Mapping.Layer layer in layers)
                                         {
                                             if (dataset.Bounds.Width != 0)
                                             {
@@ -716,8 +716,8 @@ namespace SuperMap.Desktop
                                 IFormMap mapForm = Application.ActiveForm as IFormMap;
                                 if (mapForm != null && !isShow)
                                 {
-                                    var v = CommonToolkit.MapWrap.GetLayers(mapForm.MapControl.Map);
-                                    foreach (SuperMap.Mapping.Layer layer in v)
+                                    var layers = CommonToolkit.MapWrap.GetLayers(mapForm.MapControl.Map);
+                                    foreach (SuperMap.Mapping.Layer layer in layers)
                                     {
                                         if (dataset.Bounds.Width != 0)
                                         {

@@ -485,15 +485,15 @@ namespace SuperMap.Desktop
                 // Empty categories are collected first and removed afterwards, since removing
                 // while indexing would shift positions.
                 int count = this.TreeViewDataset.Nodes.Count;
-                List<TreeNode> list = new List<TreeNode>();
+                List<TreeNode> emptyNodes = new List<TreeNode>();
                 for (int index = 0; index < count; index++)
                 {
                     if (this.TreeViewDataset.Nodes[index].Nodes.Count == 0)
                     {
-                        list.Add(this.TreeViewDataset.Nodes[index]);
+                        emptyNodes.Add(this.TreeViewDataset.Nodes[index]);
                     }
                 }
-                foreach (TreeNode node in list)
+                foreach (TreeNode node in emptyNodes)
                 {
                     this.TreeViewDataset.Nodes.Remove(node);
                 }

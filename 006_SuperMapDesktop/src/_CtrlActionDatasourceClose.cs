@@ -36,7 +36,7 @@ namespace SuperMap.Desktop
             bool result = false;
             try
             {
-                bool b = false;
+                bool hasModelingDatasource = false;
                 // Disabled when any selected datasource is also a modeling datasource, so those
                 // are never closed from here.
                 if (Application.ActiveDatasources.Length > 0)
@@ -45,13 +45,13 @@ namespace SuperMap.Desktop
                     {
                         if (Application.ActiveModelingDatasources.Contains(item))
                         {
-                            b = true;
+                            hasModelingDatasource = true;
                             break;
                         }
                     }
                 }
-                // With nothing selected, b stays false and the command reports enabled.
-                result = !b;
+                // With nothing selected, hasModelingDatasource stays false and the command reports enabled.
+                result = !hasModelingDatasource;
             }
             catch
             {

@@ -55,9 +55,9 @@ namespace SuperMap.Desktop
             try
             {
                 IComboBox comboBoxResultFields = Caller as IComboBox;
-                string str = comboBoxResultFields.SelectedText;
+                string selectedText = comboBoxResultFields.SelectedText;
                 // Writes the selected text to the output window with the Fail type.
-                Application.ActiveApplication.Output.Output(str, InfoType.Fail);
+                Application.ActiveApplication.Output.Output(selectedText, InfoType.Fail);
             }
             catch (Exception e)
             {
