@@ -439,13 +439,13 @@ namespace SuperMap.Desktop
             if (!m_inChangeParamerterPanel)
             {
                 int size = 256;
-                string s = m_comboBox_SceneSampleSize.Text;
+                string sizeText = m_comboBox_SceneSampleSize.Text;
                 // The size is taken from the text after '*', so "512*512" gives 512. Text without
                 // '*' at a later position leaves the builder unchanged.
-                int i = s.IndexOf('*');
+                int i = sizeText.IndexOf('*');
                 if (i > 0)
                 {
-                    size = Convert.ToInt32(s.Substring(i + 1));
+                    size = Convert.ToInt32(sizeText.Substring(i + 1));
                     if (IsSceneCache)
                     {
                         CacheBuilderScene.SampleSize = size;

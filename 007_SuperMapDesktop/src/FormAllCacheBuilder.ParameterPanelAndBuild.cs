@@ -107,15 +107,15 @@ namespace SuperMap.Desktop
                         m_comboBox_SceneSampleSize.Enabled = true;
                         if (imageBuilder != null)
                         {
-                            string str = imageBuilder.SampleSize.ToString();
+                            string sampleSizeText = imageBuilder.SampleSize.ToString();
                             // The sample size is shown as a square, for example 256 becomes
                             // "256*256".
-                            m_comboBox_SceneSampleSize.Text = str + "*" + str;
+                            m_comboBox_SceneSampleSize.Text = sampleSizeText + "*" + sampleSizeText;
                         }
                         else if (terrainBuilder != null)
                         {
-                            string str = terrainBuilder.SampleSize.ToString();
-                            m_comboBox_SceneSampleSize.Text = str + "*" + str;
+                            string sampleSizeText = terrainBuilder.SampleSize.ToString();
+                            m_comboBox_SceneSampleSize.Text = sampleSizeText + "*" + sampleSizeText;
                         }
                     }
 
@@ -268,8 +268,8 @@ namespace SuperMap.Desktop
 
                         if (imageBuilder != null)
                         {
-                            string str = imageBuilder.SampleSize.ToString();
-                            m_comboBoxSampleSize.Text = str + "*" + str;
+                            string sampleSizeText = imageBuilder.SampleSize.ToString();
+                            m_comboBoxSampleSize.Text = sampleSizeText + "*" + sampleSizeText;
                         }
                         else if (m_containsDatasetImage)
                         {
@@ -279,8 +279,8 @@ namespace SuperMap.Desktop
                         }
                         else if (terrainBuilder != null)
                         {
-                            string str = terrainBuilder.SampleSize.ToString();
-                            m_comboBoxSampleSize.Text = str + "*" + str;
+                            string sampleSizeText = terrainBuilder.SampleSize.ToString();
+                            m_comboBoxSampleSize.Text = sampleSizeText + "*" + sampleSizeText;
                         }
                     }
 
@@ -447,7 +447,7 @@ namespace SuperMap.Desktop
                     rowBuilder.OutputFolder = rowBuilder.OutputFolder.Replace('\\', Path.AltDirectorySeparatorChar);
 
                     bool illegal = false;
-                    string str = string.Empty;
+                    string reason = string.Empty;
                     // Creation errors are swallowed on purpose. The Exists check that follows
                     // turns any failure into a readable message.
                     if (!Directory.Exists(rowBuilder.OutputFolder))
@@ -463,7 +463,7 @@ namespace SuperMap.Desktop
                     }
                     if (!Directory.Exists(rowBuilder.OutputFolder))
                     {
-                        str = ProcessingResources.String_FolderUnCreate;
+                        reason = ProcessingResources.String_FolderUnCreate;
                         illegal = true;
                     }
 
@@ -471,7 +471,7 @@ namespace SuperMap.Desktop
                     // failing reason is appended to the failure message.
                     if (!illegal && rowBuilder.CacheName == string.Empty)
                     {
-                        str = ProcessingResources.String_NameEmpty;
+                        reason = ProcessingResources.String_NameEmpty;
                         illegal = true;
                     }
 
@@ -479,7 +479,7 @@ namespace SuperMap.Desktop
                     // rows.
                     if (!illegal && rowBuilder.Password != rowBuilder.Confirm)
                     {
-                        str = ProcessingResources.String_PasseorfUnconfirm;
+                        reason = ProcessingResources.String_PasseorfUnconfirm;
                         illegal = true;
                     }
 
@@ -542,9 +542,9 @@ namespace SuperMap.Desktop
                         }
 
                         string hintString = string.Format(vectorCacheFailString, rowBuilder.CacheName);
-                        // str holds the validation reason, or is empty when the build itself
+                        // reason holds the validation reason, or is empty when the build itself
                         // failed.
-                        hintString += str;
+                        hintString += reason;
 
                         Application.ActiveApplication.Output.Output(hintString, InfoType.Tip);
                         Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Tool_CacheBuilder3D);
@@ -626,7 +626,7 @@ namespace SuperMap.Desktop
                 m_totalCount = 1;
                 m_currentNum = 1;
                 bool illegal = false;
-                string str = string.Empty;
+                string reason = string.Empty;
 
                 // The cache gets its own subfolder under the scene path. For example, path D:\out
                 // and name city give D:/out/city after the separators are replaced.
@@ -648,14 +648,14 @@ namespace SuperMap.Desktop
 
                 if (!Directory.Exists(CacheBuilderScene.OutputFolder))
                 {
-                    str = ProcessingResources.String_FolderUnCreate;
+                    reason = ProcessingResources.String_FolderUnCreate;
                     illegal = true;
                 }
 
                 // Unlike the per-layer build, no empty name check is made here.
                 if (!illegal && CacheBuilderScene.Password != CacheBuilderScene.Confirm)
                 {
-                    str = ProcessingResources.String_PasseorfUnconfirm;
+                    reason = ProcessingResources.String_PasseorfUnconfirm;
                     illegal = true;
                 }
 
@@ -714,8 +714,8 @@ namespace SuperMap.Desktop
                 {
                     string hintString = ProcessingResources.String_SceneCacheSuccess;
                     hintString = string.Format(hintString, CacheBuilderScene.CacheName);
-                    // On success str is always empty, so nothing extra is appended.
-                    hintString += str;
+                    // On success reason is always empty, so nothing extra is appended.
+                    hintString += reason;
                     Application.ActiveApplication.Output.Output(hintString, InfoType.Tip);
                     Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.Tool_CacheBuilder3D);
                 }
@@ -723,7 +723,7 @@ namespace SuperMap.Desktop
                 {
                     string hintString = ProcessingResources.String_SceneCacheFail;
                     hintString = string.Format(hintString, CacheBuilderScene.CacheName);
-                    hintString += str;
+                    hintString += reason;
                     Application.ActiveApplication.Output.Output(hintString, InfoType.Tip);
                     Application.ActiveApplication.UserInfoManage.FunctionFailed(FunctionID.Tool_CacheBuilder3D);
                 }
@@ -867,13 +867,13 @@ namespace SuperMap.Desktop
                             string[] directoryNames = Directory.GetDirectories(filePath);
                             foreach (string directory in directoryNames)
                             {
-                                string n_item = Path.GetFileName(directory);
+                                string folderName = Path.GetFileName(directory);
                                 // The comparison is exact and case-sensitive, so a folder
                                 // differing only in letter case does not count as existing.
-                                if (n_item.Equals(cacheName))
+                                if (folderName.Equals(cacheName))
                                 {
-                                    string str = string.Format(ProcessingResources.String_CacheBuilder3D_MessageFolderIsExist, n_item);
-                                    System.Windows.Forms.MessageBox.Show(str, UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
+                                    string message = string.Format(ProcessingResources.String_CacheBuilder3D_MessageFolderIsExist, folderName);
+                                    System.Windows.Forms.MessageBox.Show(message, UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
                                     name_is_law = false;
                                     break;
                                 }
@@ -888,12 +888,12 @@ namespace SuperMap.Desktop
                             string[] directoryNames = Directory.GetDirectories(filePath);
                             foreach (string directory in directoryNames)
                             {
-                                string n_item = Path.GetFileName(directory);
-                                if (n_item.Equals(cacheName))
+                                string folderName = Path.GetFileName(directory);
+                                if (folderName.Equals(cacheName))
                                 {
-                                    string str = string.Format(ProcessingResources.String_SceneCacheBuilder_MessageFolderIsExist, n_item);
+                                    string message = string.Format(ProcessingResources.String_SceneCacheBuilder_MessageFolderIsExist, folderName);
 
-                                    DialogResult result1 = System.Windows.Forms.MessageBox.Show(str, UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
+                                    DialogResult result1 = System.Windows.Forms.MessageBox.Show(message, UI.CommonToolkit.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK);
                                     // The box has only an OK button, so this branch always runs
                                     // once a match is found.
                                     if (result1 == System.Windows.Forms.DialogResult.OK)
