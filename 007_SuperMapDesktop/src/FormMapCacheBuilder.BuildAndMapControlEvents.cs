@@ -473,9 +473,9 @@ namespace SuperMap.Desktop
                             // GlobalCacheStatus is copied out, changed and written back. If it is
                             // a struct, setting Checked on the element in place would not change
                             // the list.
-                            GlobalCacheStatus temp = m_globalCacheStatus[i];
-                            temp.Checked = false;
-                            m_globalCacheStatus[i] = temp;
+                            GlobalCacheStatus status = m_globalCacheStatus[i];
+                            status.Checked = false;
+                            m_globalCacheStatus[i] = status;
                         }
                         foreach (KeyValuePair<double, string> item in m_params.OutputScaleCaptions)
                         {
@@ -485,9 +485,9 @@ namespace SuperMap.Desktop
                                 // m_globalCacheStatus. Values that are not numbers or are out of
                                 // range are skipped silently.
                                 int key = Convert.ToInt32(item.Value);
-                                GlobalCacheStatus temp = m_globalCacheStatus[key];
-                                temp.Checked = true;
-                                m_globalCacheStatus[key] = temp;
+                                GlobalCacheStatus status = m_globalCacheStatus[key];
+                                status.Checked = true;
+                                m_globalCacheStatus[key] = status;
                             }
                             catch
                             {

@@ -376,8 +376,8 @@ namespace SuperMap.Desktop
                         // added a second time when V50 is selected again.
                         foreach (object obj in m_comboBoxTileFormat.Items)
                         {
-                            TileFormat temp = (TileFormat)((obj as ComboBoxItem).Data);
-                            if (temp == ProcessingPublic.TileFormatBSON || temp == ProcessingPublic.TileFormatKBGM)
+                            TileFormat tileFormat = (TileFormat)((obj as ComboBoxItem).Data);
+                            if (tileFormat == ProcessingPublic.TileFormatBSON || tileFormat == ProcessingPublic.TileFormatKBGM)
                             {
                                 isIgnoreEmptyTile = true;
                                 break;
@@ -399,8 +399,8 @@ namespace SuperMap.Desktop
                         // assumes at least three formats remain.
                         for (int i = m_comboBoxTileFormat.Items.Count - 1; i >= 0; i--)
                         {
-                            TileFormat temp = (TileFormat)((m_comboBoxTileFormat.Items[i] as ComboBoxItem).Data);
-                            if (temp == ProcessingPublic.TileFormatBSON || temp == ProcessingPublic.TileFormatKBGM)
+                            TileFormat tileFormat = (TileFormat)((m_comboBoxTileFormat.Items[i] as ComboBoxItem).Data);
+                            if (tileFormat == ProcessingPublic.TileFormatBSON || tileFormat == ProcessingPublic.TileFormatKBGM)
                             {
                                 m_comboBoxTileFormat.Items.RemoveAt(i);
                                 m_comboBoxTileFormat.SelectedIndex = 2;

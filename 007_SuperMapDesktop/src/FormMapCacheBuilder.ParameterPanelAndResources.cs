@@ -359,15 +359,15 @@ namespace SuperMap.Desktop
 				{
 					m_globalCacheStatus = new List<GlobalCacheStatus>();
 				}
-				List<int> list = new List<int>();
+				List<int> levels = new List<int>();
 				// This covers global levels 0 through 21 inclusive, which is 22 levels.
 				for (int i = 0; i <= 21; i++)
 				{
-					list.Add(i);
+					levels.Add(i);
 				}
 				// Iteration follows the dictionary returned here, keyed by scale. Two levels with
 				// the same scale could not both appear as keys.
-				Dictionary<double, string> fullscale = m_params.GlobalLevelToScale(list.ToArray());
+				Dictionary<double, string> fullscale = m_params.GlobalLevelToScale(levels.ToArray());
 				int tempLevel = 0;
 				foreach (KeyValuePair<double, string> kvp in fullscale)
 				{

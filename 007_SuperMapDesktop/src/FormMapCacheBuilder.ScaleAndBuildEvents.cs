@@ -890,11 +890,11 @@ namespace SuperMap.Desktop
                 totalRow = this.m_dataGridViewScalesInfo.RowCount - 1;
                 for (int i = 0; i < totalRow; i++)
                 {
-                    string str = this.m_dataGridViewScalesInfo[this.m_ColumnScale.Index, i].Value.ToString();
-                    int index = str.IndexOf(':');
-                    str = str.Substring(index + 1);
+                    string scaleText = this.m_dataGridViewScalesInfo[this.m_ColumnScale.Index, i].Value.ToString();
+                    int index = scaleText.IndexOf(':');
+                    scaleText = scaleText.Substring(index + 1);
 
-                    double scale = (1 / Convert.ToDouble(str));
+                    double scale = (1 / Convert.ToDouble(scaleText));
                     if (scale != 0 && !scales.Contains(scale))
                     {
                         scales.Add(scale);
