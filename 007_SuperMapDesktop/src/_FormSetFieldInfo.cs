@@ -286,8 +286,8 @@ namespace SuperMap.Desktop
                                     // Same key shape that GetSelecedFields builds. Dataset Roads
                                     // in datasource World with field Name gives
                                     // "Roads@World@Name", so earlier picks come back ticked.
-                                    string temp = dataset.Name + "@" + dataset.Datasource.Alias + "@" + field.Name;
-                                    if (m_selFields.Contains(temp))
+                                    string fieldKey = dataset.Name + "@" + dataset.Datasource.Alias + "@" + field.Name;
+                                    if (m_selFields.Contains(fieldKey))
                                     {
                                         DataGridViewCheckBoxImageAndTextCell cell = (this.m_dataGridViewFieldsList.Rows[rowIndex].Cells[0]) as DataGridViewCheckBoxImageAndTextCell;
                                         if (cell != null)
@@ -312,8 +312,8 @@ namespace SuperMap.Desktop
                                 this.m_type[m_dataGridViewFieldsList.Rows[rowIndex]] = dataset.Type;
                                 if (m_selFields != null && m_selFields.Count > 0)
                                 {
-                                    string temp = dataset.Name + "@" + dataset.Datasource.Alias + "@" + field.Name;
-                                    if (m_selFields.Contains(temp))
+                                    string fieldKey = dataset.Name + "@" + dataset.Datasource.Alias + "@" + field.Name;
+                                    if (m_selFields.Contains(fieldKey))
                                     {
                                         DataGridViewCheckBoxImageAndTextCell cell = (this.m_dataGridViewFieldsList.Rows[rowIndex].Cells[0]) as DataGridViewCheckBoxImageAndTextCell;
                                         if (cell != null)
@@ -431,10 +431,10 @@ namespace SuperMap.Desktop
                         DataGridViewCheckBoxImageAndTextCell checkCell = (row.Cells[0]) as DataGridViewCheckBoxImageAndTextCell;
                         if (checkCell != null && checkCell.Checked)
                         {
-                            string temp = m_params[row];
-                            // Column 2 holds "dataset@alias", so item takes the same
+                            string fieldName = m_params[row];
+                            // Column 2 holds "dataset@alias", so fieldKey takes the same
                             // "dataset@alias@field" shape used for preselection.
-                            string item = row.Cells[2].Value.ToString() +"@"+ temp;
+                            string fieldKey = row.Cells[2].Value.ToString() +"@"+ fieldName;
                             if (!m_isCache)
                             {
 
@@ -442,19 +442,19 @@ namespace SuperMap.Desktop
                                 // type lands in the line list.
                                 if (m_type[row] == SuperMap.Data.DatasetType.Point)
                                 {
-                                    m_selPointFieldList.Add(item);
+                                    m_selPointFieldList.Add(fieldKey);
                                 }
                                 else
                                 {
-                                    m_selLineFieldList.Add(item);
+                                    m_selLineFieldList.Add(fieldKey);
                                 }
-                                m_selFields.Add(item);
+                                m_selFields.Add(fieldKey);
                             }
                             else
                             {
                                 // In cache mode the point and line lists stay empty after being
                                 // cleared.
-                                m_selFields.Add(item);
+                                m_selFields.Add(fieldKey);
                             }
                         }
                     }
