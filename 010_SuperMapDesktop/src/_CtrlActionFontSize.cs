@@ -32,8 +32,8 @@ namespace SuperMap.Desktop
                 if (e.EditGeometries.Length == 1 && e.EditGeometries[0] is GeoText)
                 {
                     FormLayout formLayout = Application.ActiveForm as FormLayout;
-                    GeoText text = e.EditGeometries[0] as GeoText;
-                    TextStyle style = text.TextStyle;
+                    GeoText geoText = e.EditGeometries[0] as GeoText;
+                    TextStyle style = geoText.TextStyle;
                     IComboBox combox = this.Caller as IComboBox;
                     // Converts the dragged text's map height to a font size so the combo box
                     // follows the edit handle live.
@@ -71,11 +71,11 @@ namespace SuperMap.Desktop
             try
             {
                 FormLayout form = Application.ActiveForm as FormLayout;
-                double v = CommonToolkit.FontWrap.MapHeightToFontSize(CurrentTextStyle.FontHeight,
+                double fontSize = CommonToolkit.FontWrap.MapHeightToFontSize(CurrentTextStyle.FontHeight,
                     form.MapLayoutControl.MapLayout, CurrentTextStyle.IsSizeFixed);
                 IComboBox comboBox = this.Caller as IComboBox;
                 // One decimal place here, while EditHandleMove shows two.
-                comboBox.SelectedText = v.ToString("F01");
+                comboBox.SelectedText = fontSize.ToString("F01");
                 m_isSelectedChange = false;
             }
             catch

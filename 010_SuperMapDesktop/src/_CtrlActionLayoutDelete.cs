@@ -20,15 +20,15 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.mapLayout_Delete);
                 WorkspaceControlManager workspaceControl = UI.CommonToolkit.GetWorkspaceManager();
-                TreeNode[] tree = workspaceControl.SelectedNodes;
-                List<string> list = new List<string>();
-                foreach (TreeNode item in tree)
+                TreeNode[] selectedNodes = workspaceControl.SelectedNodes;
+                List<string> layoutNames = new List<string>();
+                foreach (TreeNode node in selectedNodes)
                 {
-                    list.Add(item.Text);
+                    layoutNames.Add(node.Text);
                 }
                 // Every selected node's text is passed in, but Enable tests only the first node's
                 // type.
-                CommonToolkit.LayoutWrap.DeleteMapLayout(list.ToArray());
+                CommonToolkit.LayoutWrap.DeleteMapLayout(layoutNames.ToArray());
                 
             }
             catch (System.Exception ex)

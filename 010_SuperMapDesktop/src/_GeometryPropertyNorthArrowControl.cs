@@ -297,7 +297,7 @@ namespace SuperMap.Desktop
                 if (e.Index != -1)
                 {
                     NorthArrowStyleType northArrowType = GetNorthArrowTypebyIndex(e.Index);
-                    string text = GetNorthArrowTypeName(northArrowType);
+                    string typeName = GetNorthArrowTypeName(northArrowType);
                     Image image = m_northArrowTypeImage[northArrowType];
 
                     // For a 149×32 item at (x, y), the image fills (x, y, 32, 32) and the text
@@ -317,7 +317,7 @@ namespace SuperMap.Desktop
                         try
                         {
                             Rectangle textRect = new Rectangle(imageRect.Right, e.Bounds.Top, e.Bounds.Width - imageRect.Width, e.Bounds.Height);
-                            e.Graphics.DrawString(text, e.Font, brush, textRect, stringFormat);
+                            e.Graphics.DrawString(typeName, e.Font, brush, textRect, stringFormat);
                         }
                         catch
                         {

@@ -90,8 +90,8 @@ namespace SuperMap.Desktop
 				String[] paperSizes = Enum.GetNames(typeof(PaperSize));
 				for (int i = 0; i < paperSizes.Length; i++)
 				{
-					PaperSize temp = (PaperSize)Enum.Parse(typeof(PaperSize), paperSizes[i], true);
-					paperSizes[i] = GetPaperSizeEnumUserName(temp);
+					PaperSize paperSizeValue = (PaperSize)Enum.Parse(typeof(PaperSize), paperSizes[i], true);
+					paperSizes[i] = GetPaperSizeEnumUserName(paperSizeValue);
 				}
 				this.m_comboBoxPaperType.Items.AddRange(paperSizes);
 				// Only UserDefined has a localized display name; every other entry is the enum
