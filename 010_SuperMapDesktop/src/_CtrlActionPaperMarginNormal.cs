@@ -35,8 +35,8 @@ namespace SuperMap.Desktop
                 // 254 + 254 = 508. Smaller paper gets a message and keeps its margins.
                 if (636 <= fLayout.MapLayoutControl.MapLayout.Paper.Width && 508 <= fLayout.MapLayoutControl.MapLayout.Paper.Height)
                 {
-                    SuperMap.Layout.PaperMargin temp = new SuperMap.Layout.PaperMargin(318, 318, 254, 254);
-                    fLayout.MapLayoutControl.MapLayout.Paper.Margin = temp;
+                    SuperMap.Layout.PaperMargin margin = new SuperMap.Layout.PaperMargin(318, 318, 254, 254);
+                    fLayout.MapLayoutControl.MapLayout.Paper.Margin = margin;
                     // Refresh so that the new margins are drawn.
                     fLayout.MapLayoutControl.MapLayout.Refresh();
                 }
