@@ -400,31 +400,31 @@ namespace SuperMap.Desktop
                     // the selection so the list only holds paths that can appear ticked.
                     if ((directory.Attributes & FileAttributes.System) != FileAttributes.System)
                     {
-                        ListViewItem item = new ListViewItem(directory.Name, this.GroupDirectories);
-                        item.Tag = directory.FullName;
+                        ListViewItem directoryItem = new ListViewItem(directory.Name, this.GroupDirectories);
+                        directoryItem.Tag = directory.FullName;
                         // The size is computed for each folder while filling, so a large tree
                         // under the root slows down every refill.
                         long size = DirectoryWrap.GetDirectorySize(directory);
                         FileSize fileSize = new FileSize(size, FileSizeType.Byte);
-                        ListViewItem.ListViewSubItem sizeSubItem = new ListViewItem.ListViewSubItem(item, fileSize.ToStringClever());
-                        item.SubItems.Add(sizeSubItem);
+                        ListViewItem.ListViewSubItem sizeSubItem = new ListViewItem.ListViewSubItem(directoryItem, fileSize.ToStringClever());
+                        directoryItem.SubItems.Add(sizeSubItem);
                         DateTime lastWriteTime = directory.LastWriteTime;
-                        ListViewItem.ListViewSubItem modifiedTimeSubItem = new ListViewItem.ListViewSubItem(item, lastWriteTime.ToString());
-                        item.SubItems.Add(modifiedTimeSubItem);
+                        ListViewItem.ListViewSubItem modifiedTimeSubItem = new ListViewItem.ListViewSubItem(directoryItem, lastWriteTime.ToString());
+                        directoryItem.SubItems.Add(modifiedTimeSubItem);
                         // The hide column is only filled when the IsHide column exists, keeping
                         // the sub-item count equal to the column count.
                         if (this.m_isShowHide)
                         {
                             bool isHide = (directory.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden;
                             string hideText = isHide ? NetServicesResources.String_Yes : NetServicesResources.String_No;
-                            ListViewItem.ListViewSubItem isHideSubItem = new ListViewItem.ListViewSubItem(item, hideText);
-                            item.SubItems.Add(isHideSubItem);
+                            ListViewItem.ListViewSubItem isHideSubItem = new ListViewItem.ListViewSubItem(directoryItem, hideText);
+                            directoryItem.SubItems.Add(isHideSubItem);
                         }
                         if (this.m_selectedDirectories.Contains(directory.FullName))
                         {
-                            item.Checked = true;
+                            directoryItem.Checked = true;
                         }
-                        this.m_listView.Items.Add(item);
+                        this.m_listView.Items.Add(directoryItem);
                     }
                     else if (this.m_selectedDirectories.Contains(directory.FullName))
                     {
@@ -450,27 +450,27 @@ namespace SuperMap.Desktop
                     // selection.
                     if ((file.Attributes & FileAttributes.System) != FileAttributes.System && FileNeedDisplay(file))
                     {
-                        ListViewItem item = new ListViewItem(file.Name, this.GroupFiles);
-                        item.Tag = file.FullName;
+                        ListViewItem fileItem = new ListViewItem(file.Name, this.GroupFiles);
+                        fileItem.Tag = file.FullName;
                         long size = file.Length;
                         FileSize fileSize = new FileSize(size, FileSizeType.Byte);
-                        ListViewItem.ListViewSubItem sizeSubItem = new ListViewItem.ListViewSubItem(item, fileSize.ToStringClever());
-                        item.SubItems.Add(sizeSubItem);
+                        ListViewItem.ListViewSubItem sizeSubItem = new ListViewItem.ListViewSubItem(fileItem, fileSize.ToStringClever());
+                        fileItem.SubItems.Add(sizeSubItem);
                         DateTime lastWriteTime = file.LastWriteTime;
-                        ListViewItem.ListViewSubItem modifiedTimeSubItem = new ListViewItem.ListViewSubItem(item, lastWriteTime.ToString());
-                        item.SubItems.Add(modifiedTimeSubItem);
+                        ListViewItem.ListViewSubItem modifiedTimeSubItem = new ListViewItem.ListViewSubItem(fileItem, lastWriteTime.ToString());
+                        fileItem.SubItems.Add(modifiedTimeSubItem);
                         if (this.m_isShowHide)
                         {
                             bool isHide = (file.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden;
                             string hideText = isHide ? NetServicesResources.String_Yes : NetServicesResources.String_No;
-                            ListViewItem.ListViewSubItem isHideSubItem = new ListViewItem.ListViewSubItem(item, hideText);
-                            item.SubItems.Add(isHideSubItem);
+                            ListViewItem.ListViewSubItem isHideSubItem = new ListViewItem.ListViewSubItem(fileItem, hideText);
+                            fileItem.SubItems.Add(isHideSubItem);
                         }
                         if (this.m_selectedFiles.Contains(file.FullName))
                         {
-                            item.Checked = true;
+                            fileItem.Checked = true;
                         }
-                        this.m_listView.Items.Add(item);
+                        this.m_listView.Items.Add(fileItem);
                     }
                     else if (this.m_selectedFiles.Contains(file.FullName))
                     {

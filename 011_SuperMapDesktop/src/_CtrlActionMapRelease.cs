@@ -96,18 +96,18 @@ namespace SuperMap.Desktop
                 if (CommonToolkit.DatasourceWrap.IsContianMemoryDatasource(Application.ActiveApplication.Workspace))
                 {
                     string[] memoryDatasources = CommonToolkit.DatasourceWrap.GetMemoryDatasources(Application.ActiveApplication.Workspace);
-                    string temp = string.Empty;
+                    string datasourceNames = string.Empty;
 
                     // Joins all names but the last with "、" and appends the last, e.g. {"a","b"}
                     // gives "a、b". This relies on the list having at least one name, since it
                     // follows IsContianMemoryDatasource.
                     for (int i = 0;i < memoryDatasources.Length - 1; i++)
                     {
-                        temp = temp + memoryDatasources[i] + "、";
+                        datasourceNames = datasourceNames + memoryDatasources[i] + "、";
                     }
 
-                    temp += memoryDatasources[memoryDatasources.Length - 1];
-                    string message = string.Format(SuperMap.Desktop.Properties.NetServicesResources.String_Message_SaveMemoryDatasource, temp);
+                    datasourceNames += memoryDatasources[memoryDatasources.Length - 1];
+                    string message = string.Format(SuperMap.Desktop.Properties.NetServicesResources.String_Message_SaveMemoryDatasource, datasourceNames);
 
                     DialogResult dialogResult = MessageBox.Show(message, SuperMap.Desktop.Properties.CoreResources.String_SaveWorkspace, MessageBoxButtons.YesNo);
 

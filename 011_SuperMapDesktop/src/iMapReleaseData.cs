@@ -354,11 +354,11 @@ namespace SuperMap.Desktop
                                     // fails.
                                     if ((e.Attributes & FileAttributes.Archive) == FileAttributes.Archive)
                                     {
-                                        using (Stream s = e.OpenReader())
+                                        using (Stream entryStream = e.OpenReader())
                                         {
-                                            if (s.CanRead)
+                                            if (entryStream.CanRead)
                                             {
-                                                using (StreamReader sr = new StreamReader(s, Encoding.UTF8, true))
+                                                using (StreamReader sr = new StreamReader(entryStream, Encoding.UTF8, true))
                                                 {
                                                     result = sr.ReadToEnd();
                                                     sr.Dispose();
