@@ -582,14 +582,14 @@ namespace SuperMap.Desktop
 			{
                 // With deleteSpatialData the prompt warns that data will also be deleted.
                 // Otherwise only the link is removed and the spatial dataset is kept.
-                string str = LinearReferencingResources.String_warning_DeleteRelationShip;
+                string warning = LinearReferencingResources.String_warning_DeleteRelationShip;
 				if (deleteSpatialData)
 				{
-					str = LinearReferencingResources.String_warning_DeleteRelationShipAndData;
+					warning = LinearReferencingResources.String_warning_DeleteRelationShipAndData;
 				}
                 // Nothing is asked or deleted without a selection. If the user answers No, result
                 // stays false.
-                if (this.m_dataGridViewDynamicRelations.SelectedRows.Count > 0 && MessageBox.Show(str, CoreResources.String_Prompt, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (this.m_dataGridViewDynamicRelations.SelectedRows.Count > 0 && MessageBox.Show(warning, CoreResources.String_Prompt, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					List<string> dynamicSegmentSpatialName = new List<string>();
 					foreach (DataGridViewRow row in this.m_dataGridViewDynamicRelations.SelectedRows)
@@ -707,15 +707,15 @@ namespace SuperMap.Desktop
 			try
 			{
                 //动态分段管理支持所有类型的数据源
-                Array array = Enum.GetValues(typeof(EngineType));
-                if (array != null)
+                Array engineTypes = Enum.GetValues(typeof(EngineType));
+                if (engineTypes != null)
                 {
-                    List<EngineType> list = new List<EngineType>();
-                    foreach (var e in array)
+                    List<EngineType> types = new List<EngineType>();
+                    foreach (var e in engineTypes)
                     {
-                        list.Add((EngineType)e);
+                        types.Add((EngineType)e);
                     }
-                    m_comboBoxDatasource.EnginTypes = list.ToArray();
+                    m_comboBoxDatasource.EnginTypes = types.ToArray();
                     #region 将数据源添加入列表
 
                     // A default source is picked here already in the constructor, before the Load
