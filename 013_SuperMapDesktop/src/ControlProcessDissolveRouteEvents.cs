@@ -489,17 +489,17 @@ namespace SuperMap.Desktop
                         if (!fieldInfo.IsSystemField)
                         {
                             int index = m_dataGridViewDissolveFields.Rows.Add();
-                            DataGridViewRow item = m_dataGridViewDissolveFields.Rows[index];
-                            item.Tag = fieldInfo;
+                            DataGridViewRow row = m_dataGridViewDissolveFields.Rows[index];
+                            row.Tag = fieldInfo;
 
-                            DataGridViewCheckBoxImageAndTextCell cell = item.Cells["m_selected"] as DataGridViewCheckBoxImageAndTextCell;
+                            DataGridViewCheckBoxImageAndTextCell cell = row.Cells["m_selected"] as DataGridViewCheckBoxImageAndTextCell;
                             cell.Checked = false;
 
-                            DataGridViewTextBoxCell fieldNameCell = item.Cells["m_fieldName"] as DataGridViewTextBoxCell;
+                            DataGridViewTextBoxCell fieldNameCell = row.Cells["m_fieldName"] as DataGridViewTextBoxCell;
                             fieldNameCell.ReadOnly = true;
                             fieldNameCell.Value = fieldInfo.Name;
 
-                            DataGridViewTextBoxCell fieldTypeCell = item.Cells["m_fieldType"] as DataGridViewTextBoxCell;
+                            DataGridViewTextBoxCell fieldTypeCell = row.Cells["m_fieldType"] as DataGridViewTextBoxCell;
                             fieldTypeCell.ReadOnly = true;
                             fieldTypeCell.Value = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldInfo.Type);
                         }
