@@ -694,13 +694,13 @@ namespace SuperMap.Desktop
             try
             {
                 List<string> selFiles = new List<string>();
-                foreach (string Item in selFields)
+                foreach (string fieldKey in selFields)
                 {
                     // Each entry is split on '@' and the third piece is kept as the field name; an
                     // entry with fewer than two '@' throws, the error is written to output and
                     // null is returned instead of a partial array.
-                    string[] s = Item.Split('@');
-                    selFiles.Add(s[2]);
+                    string[] parts = fieldKey.Split('@');
+                    selFiles.Add(parts[2]);
                 }
                 fields = selFiles.ToArray();
 

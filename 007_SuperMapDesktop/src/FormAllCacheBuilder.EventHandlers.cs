@@ -32,11 +32,11 @@ namespace SuperMap.Desktop
                 // back into the builders.
                 if (m_selectedRow != null && !m_inChangeParamerterPanel)
                 {
-                    _CacheBuilderBase temp;
-                    foreach (var v in m_selectedRow)
+                    _CacheBuilderBase rowBuilder;
+                    foreach (var row in m_selectedRow)
                     {
-                        temp = m_params[v];
-                        temp.StorageType = GetStrokeTypeBySytring(m_comboBoxStorageType.Text);
+                        rowBuilder = m_params[row];
+                        rowBuilder.StorageType = GetStrokeTypeBySytring(m_comboBoxStorageType.Text);
                     }
                 }
 
@@ -152,15 +152,15 @@ namespace SuperMap.Desktop
                 DataGridViewCheckBoxImageAndTextCell cell = row.Cells[e.ColumnIndex] as DataGridViewCheckBoxImageAndTextCell;
                 // This assumes exactly one dataset row is selected; the first selected row decides
                 // which builder is edited.
-                _CacheBuilderBase b = m_params[m_dataGridViewDataset.SelectedRows[0] as DataGridViewRow];
+                _CacheBuilderBase rowBuilder = m_params[m_dataGridViewDataset.SelectedRows[0] as DataGridViewRow];
                 bool[] scalesTemp = null;
                 if (m_params[m_dataGridViewDataset.SelectedRows[0] as DataGridViewRow] is _CacheBuilderTerrain)
                 {
-                    scalesTemp = (b as _CacheBuilderTerrain).CheckedScales;
+                    scalesTemp = (rowBuilder as _CacheBuilderTerrain).CheckedScales;
                 }
                 else if (m_params[m_dataGridViewDataset.SelectedRows[0] as DataGridViewRow] is _CacheBuilderImage)
                 {
-                    scalesTemp = (b as _CacheBuilderImage).CheckedScales;
+                    scalesTemp = (rowBuilder as _CacheBuilderImage).CheckedScales;
                 }
                 // Each row of the scale grid maps by index to one entry of CheckedScales, so the
                 // grid must list scales in the same order as that array. For a builder that is
@@ -626,13 +626,13 @@ namespace SuperMap.Desktop
             {
                 if (m_selectedRow != null && (!m_inChangeParamerterPanel))
                 {
-                    _CacheBuilderBase temp;
-                    foreach (var v in m_selectedRow)
+                    _CacheBuilderBase rowBuilder;
+                    foreach (var row in m_selectedRow)
                     {
-                        temp = m_params[v];
+                        rowBuilder = m_params[row];
                         // The encoding is applied to every selected row, but only when the user
                         // changes it, not while the panel is being filled.
-                        temp.EncodeType = EncodeTypeWrap.FindType(m_comboBoxEncodeType.Text);
+                        rowBuilder.EncodeType = EncodeTypeWrap.FindType(m_comboBoxEncodeType.Text);
                     }
                 }
             }
@@ -654,9 +654,9 @@ namespace SuperMap.Desktop
                     if (m_checkBoxIsBuildPreCache.Focused)
                     {
                         _CacheBuilderVector vectorBuilder;
-                        foreach (var v in m_selectedRow)
+                        foreach (var row in m_selectedRow)
                         {
-                            vectorBuilder = m_params[v as DataGridViewRow] as _CacheBuilderVector;
+                            vectorBuilder = m_params[row as DataGridViewRow] as _CacheBuilderVector;
                             if (vectorBuilder != null)
                             {
                                 // Indeterminate means the selected rows disagree, so each builder
@@ -693,9 +693,9 @@ namespace SuperMap.Desktop
                 if (m_selectedRow != null && (!m_inChangeParamerterPanel))
                 {
                     _CacheBuilderVector vectorBuilder;
-                    foreach (var v in m_selectedRow)
+                    foreach (var row in m_selectedRow)
                     {
-                        vectorBuilder = m_params[v as DataGridViewRow] as _CacheBuilderVector;
+                        vectorBuilder = m_params[row as DataGridViewRow] as _CacheBuilderVector;
                         if (vectorBuilder != null)
                         {
                             vectorBuilder.IsBuildLOD = m_uiCheckBoxIsBuildLOD.Checked;
@@ -716,9 +716,9 @@ namespace SuperMap.Desktop
                 if (m_selectedRow != null && (!m_inChangeParamerterPanel))
                 {
                     _CacheBuilderVector vectorBuilder;
-                    foreach (var v in m_selectedRow)
+                    foreach (var row in m_selectedRow)
                     {
-                        vectorBuilder = m_params[v as DataGridViewRow] as _CacheBuilderVector;
+                        vectorBuilder = m_params[row as DataGridViewRow] as _CacheBuilderVector;
                         if (vectorBuilder != null)
                         {
                             // The track bar shows how much to keep, while SimplificationPercent

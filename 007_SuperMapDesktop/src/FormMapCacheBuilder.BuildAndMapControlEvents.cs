@@ -578,12 +578,12 @@ namespace SuperMap.Desktop
 					string[] strLines = File.ReadAllLines(infoPath, Encoding.Default);
 					string strFlag = "MapName:";
 
-					foreach (string str in strLines)
+					foreach (string line in strLines)
 					{
-						int index = str.IndexOf(strFlag);
+						int index = line.IndexOf(strFlag);
 						if(index != -1)
 						{							
-							mapName = str.Substring(index + strFlag.Length);
+							mapName = line.Substring(index + strFlag.Length);
                             // An empty char array makes TrimEnd remove trailing whitespace.
                             mapName = mapName.TrimEnd(new char[] { });
 							percent = 0.5;
