@@ -2107,22 +2107,22 @@ namespace SuperMap.Desktop
 					int nIndex = this.m_strFieldName.IndexOf(".");
 					string strSelField = m_strFieldName.Remove(0, nIndex + 1);
 					string strName = m_strFieldName.Remove(nIndex);
-					foreach (Dataset s in m_currentDataset.Datasource.Datasets)
+					foreach (Dataset dataset in m_currentDataset.Datasource.Datasets)
 					{
-						if (s is DatasetVector)
+						if (dataset is DatasetVector)
 						{
-							if (s.Name.Equals(strName))
+							if (dataset.Name.Equals(strName))
 							{
-								dv = s as DatasetVector;
+								dv = dataset as DatasetVector;
 								break;
 							}
 							else
 							{
 								// Child datasets are also searched, so a field shown for a child
 								// dataset can be resolved.
-								if ((s as DatasetVector).ChildDataset != null && (s as DatasetVector).ChildDataset.Name.Equals(strName))
+								if ((dataset as DatasetVector).ChildDataset != null && (dataset as DatasetVector).ChildDataset.Name.Equals(strName))
 								{
-									dv = (s as DatasetVector).ChildDataset;
+									dv = (dataset as DatasetVector).ChildDataset;
 									break;
 								}
 							}
