@@ -810,8 +810,8 @@ namespace SuperMap.Desktop
                        // by the catch below, and the remaining homes are not read.
                        for (short i = 0; i < software.SubKeyCount; i++)
                        {
-                           RegistryKey item = software.OpenSubKey(names[i]);
-                           oracleHome = item.GetValue("ORACLE_HOME") as string;
+                           RegistryKey homeKey = software.OpenSubKey(names[i]);
+                           oracleHome = homeKey.GetValue("ORACLE_HOME") as string;
                            this.ReadInstance(oracleHome);
                        }
                     }
