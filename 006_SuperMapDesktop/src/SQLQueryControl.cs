@@ -1308,11 +1308,11 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				ComboBoxItem item = this.m_comboBoxDatasource.SelectedItem as ComboBoxItem;
+				ComboBoxItem datasourceItem = this.m_comboBoxDatasource.SelectedItem as ComboBoxItem;
 				Datasource datasource = null;
-				if (item != null)
+				if (datasourceItem != null)
 				{
-					datasource = item.Data as Datasource;
+					datasource = datasourceItem.Data as Datasource;
 				}
 				string strDatasetName = this.m_textBoxDatasetName.Text;
 				// An empty name falls back to QueryResult, and GetAvailableDatasetName then makes
@@ -2674,13 +2674,13 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				ComboBoxItem item = null;
+				ComboBoxItem datasourceItem = null;
 				// The name is checked only while the user is typing, not when the code sets the
 				// text.
 				if (m_textBoxDatasetName.Focused && m_comboBoxDatasource.SelectedItem != null)
 				{
-					item = this.m_comboBoxDatasource.SelectedItem as ComboBoxItem;
-					if (item != null && !(item.Data as Datasource).Datasets.IsAvailableDatasetName(m_textBoxDatasetName.Text))
+					datasourceItem = this.m_comboBoxDatasource.SelectedItem as ComboBoxItem;
+					if (datasourceItem != null && !(datasourceItem.Data as Datasource).Datasets.IsAvailableDatasetName(m_textBoxDatasetName.Text))
 					{
 						this.m_errorProvider.SetError(m_textBoxDatasetName, DataViewResources.String_ResultDatasetName_Illegal);
 						this.m_errorProvider.SetIconAlignment(m_textBoxDatasetName, ErrorIconAlignment.MiddleLeft);
