@@ -45,11 +45,11 @@ namespace SuperMap.Mapping
 
                 this.IsGaussianStretchMiddleFactor = stretchOption.m_isGaussianMid;
 
-                List<List<int>> temp = stretchOption.m_arrStandardHistogram;
+                List<List<int>> standardHistograms = stretchOption.m_arrStandardHistogram;
 
                 // A null histogram list from the source becomes an empty list, so
                 // StandardHistograms is never given null.
-                if (temp == null)
+                if (standardHistograms == null)
                 {
                     m_arrStandardHistogram = new List<List<int>>();
                 }
@@ -57,7 +57,7 @@ namespace SuperMap.Mapping
                 {
                     // The source's list is shared, not copied; later changes to it show through
                     // both options.
-                    m_arrStandardHistogram = temp;
+                    m_arrStandardHistogram = standardHistograms;
                 }
 
                 StandardHistograms = m_arrStandardHistogram;

@@ -96,8 +96,8 @@ namespace SuperMap.Mapping
             {
                 do
                 {
-                    ThemeGridRangeItem temp = this[index];
-                    temp.Caption = temp.Start.ToString(CultureInfo.CurrentCulture) + Theme.String_ForThemeRangeMiddleItem + temp.End.ToString(CultureInfo.CurrentCulture);
+                    ThemeGridRangeItem item = this[index];
+                    item.Caption = item.Start.ToString(CultureInfo.CurrentCulture) + Theme.String_ForThemeRangeMiddleItem + item.End.ToString(CultureInfo.CurrentCulture);
                     index++;
                 }
                 while (index < i);
@@ -203,10 +203,10 @@ namespace SuperMap.Mapping
         internal int IndexOf(ThemeGridRangeItem item)
         {
             int index = -1;
-            List<ThemeGridRangeItem> temp = this.m_itemsList;
-            if (temp != null)
+            List<ThemeGridRangeItem> itemsList = this.m_itemsList;
+            if (itemsList != null)
             {
-                index = temp.IndexOf(item);
+                index = itemsList.IndexOf(item);
             }
             return index;
         }
@@ -217,10 +217,10 @@ namespace SuperMap.Mapping
         /// </summary>
         internal override void ClearHandle()
         {
-            List<ThemeGridRangeItem> temp = this.m_itemsList;
-            if (temp != null)
+            List<ThemeGridRangeItem> itemsList = this.m_itemsList;
+            if (itemsList != null)
             {
-                temp.Clear();
+                itemsList.Clear();
                 this.m_itemsList = null;
             }
             base.ClearHandle();
@@ -533,8 +533,8 @@ namespace SuperMap.Mapping
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("{Count=");
-            int temp = this.Count;
-            builder.Append(temp.ToString(CultureInfo.CurrentCulture));
+            int count = this.Count;
+            builder.Append(count.ToString(CultureInfo.CurrentCulture));
             builder.Append("}");
             return builder.ToString();
         }
@@ -547,8 +547,8 @@ namespace SuperMap.Mapping
                 xml = string.Empty;
             }
             // A null string is passed on as empty rather than rejected.
-            bool temp = base.FromXML(xml);
-            if (temp)
+            bool result = base.FromXML(xml);
+            if (result)
             {
                 // Loading XML can change the number of ranges, so the wrappers are rebuilt before
                 // listeners are told the theme was reset.
@@ -565,7 +565,7 @@ namespace SuperMap.Mapping
                 }
                 this.raise_ThemeReseted(this, new EventArgs());
             }
-            return temp;
+            return result;
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -157,16 +157,16 @@ namespace SuperMap.UI
 
             // For example, with two switches enabled, the result is "EnableHandles = {A,B}". With
             // none enabled, it is "EnableHandles = {}".
-            StringBuilder b = new StringBuilder("EnableHandles = {");
+            StringBuilder builder = new StringBuilder("EnableHandles = {");
             for (k = 0; k < handletype.Count; k++)
             {
-                b.Append(handletype[k]);
+                builder.Append(handletype[k]);
                 if (k != handletype.Count - 1)
-                    b.Append(",");
+                    builder.Append(",");
             }
-            b.Append("}");
+            builder.Append("}");
 
-            return b.ToString();
+            return builder.ToString();
         }
     }
 }
