@@ -69,8 +69,8 @@ namespace SuperMap.Desktop
                     }
                     // Looked up by name rather than using the new node, so the existing node is
                     // reused; a non-plugin child with that name would make this null.
-                    _PluginInfoNode temp = this[pluginInfoTemp.Name] as _PluginInfoNode;
-                    temp.LoadWorkEnvironment(pluginInfoTemp);
+                    _PluginInfoNode foundNode = this[pluginInfoTemp.Name] as _PluginInfoNode;
+                    foundNode.LoadWorkEnvironment(pluginInfoTemp);
                 }
             }
         }
