@@ -1973,10 +1973,10 @@ namespace SuperMap.Desktop
                     dataset.Closing += dataset_Closing;
                     if (dataset is DatasetVector)
                     {
-                        var temp = dataset as DatasetVector;
-                        if (temp != null && temp.ChildDataset != null)
+                        var datasetVector = dataset as DatasetVector;
+                        if (datasetVector != null && datasetVector.ChildDataset != null)
                         {
-                            temp.ChildDataset.Closing += dataset_Closing;
+                            datasetVector.ChildDataset.Closing += dataset_Closing;
                         }
                     }
                 }
@@ -2001,10 +2001,10 @@ namespace SuperMap.Desktop
                     dataset.Closing += dataset_Closing;
                     if (dataset is DatasetVector)
                     {
-                        var temp = dataset as DatasetVector;
-                        if (temp != null && temp.ChildDataset != null)
+                        var datasetVector = dataset as DatasetVector;
+                        if (datasetVector != null && datasetVector.ChildDataset != null)
                         {
-                            temp.ChildDataset.Closing += dataset_Closing;
+                            datasetVector.ChildDataset.Closing += dataset_Closing;
                         }
                     }
                 }
@@ -2336,10 +2336,10 @@ namespace SuperMap.Desktop
                     dataset.Closing -= dataset_Closing;
                     if (dataset is DatasetVector)
                     {
-                        var temp = dataset as DatasetVector;
-                        if (temp != null && temp.ChildDataset != null)
+                        var datasetVector = dataset as DatasetVector;
+                        if (datasetVector != null && datasetVector.ChildDataset != null)
                         {
-                            temp.ChildDataset.Closing -= dataset_Closing;
+                            datasetVector.ChildDataset.Closing -= dataset_Closing;
                         }
                     }
                 }
@@ -3736,10 +3736,10 @@ namespace SuperMap.Desktop
                         dataset.Closing += dataset_Closing;
                         if (dataset is DatasetVector)
                         {
-                            var temp = dataset as DatasetVector;
-                            if (temp != null && temp.ChildDataset != null)
+                            var datasetVector = dataset as DatasetVector;
+                            if (datasetVector != null && datasetVector.ChildDataset != null)
                             {
-                                temp.ChildDataset.Closing += dataset_Closing;
+                                datasetVector.ChildDataset.Closing += dataset_Closing;
                             }
                         }
                     }
@@ -4045,10 +4045,10 @@ namespace SuperMap.Desktop
                         dataset.Closing -= dataset_Closing;
                         if (dataset is DatasetVector)
                         {
-                            var temp = dataset as DatasetVector;
-                            if (temp != null && temp.ChildDataset != null)
+                            var datasetVector = dataset as DatasetVector;
+                            if (datasetVector != null && datasetVector.ChildDataset != null)
                             {
-                                temp.ChildDataset.Closing -= dataset_Closing;
+                                datasetVector.ChildDataset.Closing -= dataset_Closing;
                             }
                         }
                     }
@@ -4353,8 +4353,8 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            var temp = layersTree.FindNode(layer);
-                            if (temp != null)
+                            var layerNode = layersTree.FindNode(layer);
+                            if (layerNode != null)
                             {
                                 layersTree.Nodes.Remove(layersTree.FindNode(layer));
                             }
@@ -4806,9 +4806,9 @@ namespace SuperMap.Desktop
                             if (layer is LayerGroup)
                             {
                                 List<Layer> tempLayers = CommonToolkit.MapWrap.GetLayers(layer as LayerGroup);
-                                foreach (var temp in tempLayers)
+                                foreach (var subLayer in tempLayers)
                                 {
-                                    var tempDataset = temp.Dataset as DatasetVector;
+                                    var tempDataset = subLayer.Dataset as DatasetVector;
                                     //如果是空提示，
                                     if (tempDataset == null)
                                     {
