@@ -18,13 +18,13 @@ namespace SuperMap.Desktop
             {
                 for (int i = 0; i < layers.Length; i++)
                 {
-                    LayerPropertyType temp = GetLayerType(layers[i]);
-                    if (temp == LayerPropertyType.Unknown)
+                    LayerPropertyType layerType = GetLayerType(layers[i]);
+                    if (layerType == LayerPropertyType.Unknown)
                     {
                         result = LayerPropertyType.Unknown;
                         break;
                     }
-                    result |= temp;
+                    result |= layerType;
                 }
                 if (result != LayerPropertyType.Vector && (result & LayerPropertyType.Vector) == LayerPropertyType.Vector)
                 {

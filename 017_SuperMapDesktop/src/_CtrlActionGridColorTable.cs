@@ -50,15 +50,15 @@ namespace SuperMap.Desktop
                 
                 // The dialog's value range is the grid dataset's minimum and maximum value.
                 m_form.Initialize(dv.MinValue, dv.MaxValue);
-                ColorDictionary temp = (layer.AdditionalSetting as LayerSettingGrid).ColorDictionary;
-                m_form.ColorTable.Add(temp);
+                ColorDictionary colorDictionary = (layer.AdditionalSetting as LayerSettingGrid).ColorDictionary;
+                m_form.ColorTable.Add(colorDictionary);
 
                 m_form.ColorTableChanged += new EventHandler(m_form_ColorTableChanged);
 
-                ColorDictionary temp2 = new ColorDictionary();
+                ColorDictionary savedColorDictionary = new ColorDictionary();
                 // Copy of the table taken before the dialog opens, used to put the layer back when
                 // the dialog is cancelled.
-                temp2 = m_form.ColorTable.ToColorDictionary();
+                savedColorDictionary = m_form.ColorTable.ToColorDictionary();
 
                 // On OK the final table is written to the layer again, rather than relying on the
                 // last live update.
@@ -74,12 +74,12 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    if ((layer.AdditionalSetting as LayerSettingGrid).ColorDictionary != temp2)
+                    if ((layer.AdditionalSetting as LayerSettingGrid).ColorDictionary != savedColorDictionary)
                     {
-                        (layer.AdditionalSetting as LayerSettingGrid).ColorDictionary = temp2;
+                        (layer.AdditionalSetting as LayerSettingGrid).ColorDictionary = savedColorDictionary;
                         map.MapControl.Map.Refresh();
                         m_form.ColorTableChanged -= new EventHandler(m_form_ColorTableChanged);
-                        temp2.Dispose();
+                        savedColorDictionary.Dispose();
                     }
                 }
             }

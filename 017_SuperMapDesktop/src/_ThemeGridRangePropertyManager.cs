@@ -25,10 +25,10 @@ namespace SuperMap.Desktop
                 _ThemeGridRangeProperty ctrl = null;
                 // One property control per manager is cached by type and reused across layers
                 // instead of being created again.
-                Control temp = GetControlByType(ThemeUserControlType.GridRangeProperty);
-                if (temp != null)
+                Control cachedControl = GetControlByType(ThemeUserControlType.GridRangeProperty);
+                if (cachedControl != null)
                 {
-                    ctrl = temp as _ThemeGridRangeProperty;
+                    ctrl = cachedControl as _ThemeGridRangeProperty;
                 }
                 else
                 {
@@ -56,13 +56,13 @@ namespace SuperMap.Desktop
                     // A fresh copy each time the panel is shown, so edits left over from a
                     // previous session are not carried over.
                     ThemeGridRange themeGridRange = new ThemeGridRange(layer.Theme as ThemeGridRange);  
-                    Control temp = GetControlByType(ThemeUserControlType.GridRangeProperty);
-                    if (temp != null)
+                    Control cachedControl = GetControlByType(ThemeUserControlType.GridRangeProperty);
+                    if (cachedControl != null)
                     {
-                        ((_ThemeGridRangeProperty)temp).DatasetGrid = layer.Dataset as DatasetGrid;
-                        ((_ThemeGridRangeProperty)temp).FormMap = this.FormMap;
-                        ((_ThemeGridRangeProperty)temp).Layer = layer;
-                        ((_ThemeGridRangeProperty)temp).Theme = themeGridRange;
+                        ((_ThemeGridRangeProperty)cachedControl).DatasetGrid = layer.Dataset as DatasetGrid;
+                        ((_ThemeGridRangeProperty)cachedControl).FormMap = this.FormMap;
+                        ((_ThemeGridRangeProperty)cachedControl).Layer = layer;
+                        ((_ThemeGridRangeProperty)cachedControl).Theme = themeGridRange;
                     }
                 }
             }
