@@ -578,10 +578,10 @@ namespace SuperMap.Desktop
 					string[] customPropertyArray = dataPoint.CustomProperties.Split(',');
 					foreach (string customProperty in customPropertyArray)
 					{
-						string temp = customProperty.Trim();
-						if (temp.StartsWith("index", StringComparison.CurrentCultureIgnoreCase))
+						string trimmedProperty = customProperty.Trim();
+						if (trimmedProperty.StartsWith("index", StringComparison.CurrentCultureIgnoreCase))
 						{
-							string[] index = temp.Split('=');
+							string[] index = trimmedProperty.Split('=');
 							int indexOfItem = Convert.ToInt32(index[1]);
 							this.m_treeViewScale.SelectedNode = this.m_treeViewScale.Nodes[indexOfItem];
 							this.LinkMap(this.PerformanceResults[indexOfItem]);

@@ -947,8 +947,8 @@ namespace SuperMap.Desktop
                         {
                             if (m_cells[j].LabelMatrixItem != null && m_cells[j].LabelMatrixItem is ThemeLabel)
                             {
-                                ThemeLabel temp = m_cells[j].LabelMatrixItem as ThemeLabel;
-                                if (temp.Labels == m_selectedCell.ParentLabels)
+                                ThemeLabel cellThemeLabel = m_cells[j].LabelMatrixItem as ThemeLabel;
+                                if (cellThemeLabel.Labels == m_selectedCell.ParentLabels)
                                 {
                                     m_selectedIndex = i;
                                     m_parentIndex = j;
@@ -1711,8 +1711,8 @@ namespace SuperMap.Desktop
             try
             {
                 _CtrlActionThemeLabelUniformDefault defaultMaps = new _CtrlActionThemeLabelUniformDefault();
-                ThemeLabel temp = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
-                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = temp;
+                ThemeLabel defaultThemeLabel = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
+                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = defaultThemeLabel;
                 this.m_selectedCell.LabelMatrixItem = m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row];
                 m_selectedCell.Type = LabelType.Type_Uniform;
                 this.ShowLabelMatrixCellControl(this.m_selectedCell.LabelMatrixItem);
@@ -1733,8 +1733,8 @@ namespace SuperMap.Desktop
             try
             {
                 _CtrlActionThemeLabelRangeDefault defaultMaps = new _CtrlActionThemeLabelRangeDefault();
-                ThemeLabel temp = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
-                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = temp;
+                ThemeLabel defaultThemeLabel = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
+                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = defaultThemeLabel;
                 this.m_selectedCell.LabelMatrixItem = m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row];
                 m_selectedCell.Type = LabelType.Type_Range;
                 this.ShowLabelMatrixCellControl(this.m_selectedCell.LabelMatrixItem);
@@ -1755,8 +1755,8 @@ namespace SuperMap.Desktop
             try
             {
                 _CtrlActionThemeLabelMixedDefault defaultMaps = new _CtrlActionThemeLabelMixedDefault();
-                ThemeLabel temp = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
-                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = temp;
+                ThemeLabel defaultThemeLabel = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
+                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = defaultThemeLabel;
                 this.m_selectedCell.LabelMatrixItem = m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row];
                 m_selectedCell.Type = LabelType.Type_Mixed;
                 this.ShowLabelMatrixCellControl(this.m_selectedCell.LabelMatrixItem);
@@ -1777,9 +1777,9 @@ namespace SuperMap.Desktop
             try
             {
                 _CtrlActionThemeLabelMatrixDefault defaultMaps = new _CtrlActionThemeLabelMatrixDefault();
-                ThemeLabel temp = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
-                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = temp;
-                this.m_selectedCell.LabelMatrixItem = temp;
+                ThemeLabel defaultThemeLabel = defaultMaps.MakeDefaultThemeLabel(m_layer, default(FunctionID));
+                this.m_selectedCell.ParentLabels[this.m_selectedCell.Column, this.m_selectedCell.Row] = defaultThemeLabel;
+                this.m_selectedCell.LabelMatrixItem = defaultThemeLabel;
                 m_selectedCell.Type = LabelType.Type_Matrix;
                 this.ShowLabelMatrixCellControl(m_selectedCell.LabelMatrixItem);
                 // A new nested matrix adds child cells, so the whole cell list is rebuilt rather

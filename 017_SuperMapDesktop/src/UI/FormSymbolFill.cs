@@ -392,7 +392,7 @@ namespace SuperMap.Desktop.UI
                 // 25.4 ≈ 35.7, rounded to 36, minus 3 gives 33.
                 int height = Convert.ToInt32((this.m_picturePanelPreview.Height / graphic.DpiY) * 25.4) - 3;
                 int width = Convert.ToInt32((this.m_picturePanelPreview.Width / graphic.DpiX) * 25.4) - 3;
-                System.Drawing.Brush b = null;
+                System.Drawing.Brush brush = null;
                 // Maps the 0–100 opaque rate onto a 0–255 alpha with integer division, so 50 gives
                 // 127 and 100 gives 255.
                 int alpha = (255 * this.GeoStyle.FillOpaqueRate) / 100;
@@ -402,8 +402,8 @@ namespace SuperMap.Desktop.UI
                 // pattern.
                 if (id == 0)
                 {
-                    b = new SolidBrush(this.GeoStyle.FillForeColor);
-                    graphic.FillRectangle(b, 1, 1, width, height);
+                    brush = new SolidBrush(this.GeoStyle.FillForeColor);
+                    graphic.FillRectangle(brush, 1, 1, width, height);
                 }
                 else if(id !=1)
                 {
@@ -415,8 +415,8 @@ namespace SuperMap.Desktop.UI
                     }
                     Color backColor = Color.FromArgb(alpha, this.GeoStyle.FillBackColor);
                     // Hatch ids start at 2, so id 2 takes the first entry of m_systemRegionType.
-                    b = new HatchBrush(m_systemRegionType[id - 2], fillColor, backColor);
-                    graphic.FillRectangle(b, 1, 1, width, height);
+                    brush = new HatchBrush(m_systemRegionType[id - 2], fillColor, backColor);
+                    graphic.FillRectangle(brush, 1, 1, width, height);
                 }
                 DrawRegionBoundLine(graphic);
             }
