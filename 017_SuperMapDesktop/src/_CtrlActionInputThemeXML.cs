@@ -214,10 +214,10 @@ namespace SuperMap.Desktop
                     }
                     if (layer.Dataset is DatasetVector)
                     {
-                        foreach (string str in themeExpressions)
+                        foreach (string expression in themeExpressions)
                         {
                             DatasetVector dataset = layer.Dataset as DatasetVector;
-                            bool isExpressionExist = ExpressionIsExist(dataset, str);
+                            bool isExpressionExist = ExpressionIsExist(dataset, expression);
                             if (!isExpressionExist)
                             {
                                 MessageBox.Show(MapViewResources.String_ThemeExpressionIsExist, SuperMap.Desktop.UI.CommonToolkit.GetMessageBoxTitle());

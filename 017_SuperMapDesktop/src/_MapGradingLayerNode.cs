@@ -229,14 +229,14 @@ namespace SuperMap.Desktop
                 }
 
                 double scale;
-                foreach (object obj in m_comboBoxMinScale.Items)
+                foreach (object scaleItem in m_comboBoxMinScale.Items)
                 {
-                    scale = Convert.ToDouble((obj as ComboBoxItem).Data);
+                    scale = Convert.ToDouble((scaleItem as ComboBoxItem).Data);
                     if (_Toolkit.IsZero(scale - defaultScale))
                     {
                         // The first entry whose scale equals defaultScale is selected. A
                         // defaultScale of 0 matches the unbounded entry at index 0.
-                        m_comboBoxMinScale.SelectedItem = obj;
+                        m_comboBoxMinScale.SelectedItem = scaleItem;
                         break;
                     }
                 }
@@ -284,12 +284,12 @@ namespace SuperMap.Desktop
                 }
 
                 double scale;
-                foreach (object obj in m_comboBoxMaxScale.Items)
+                foreach (object scaleItem in m_comboBoxMaxScale.Items)
                 {
-                    scale = Convert.ToDouble((obj as ComboBoxItem).Data);
+                    scale = Convert.ToDouble((scaleItem as ComboBoxItem).Data);
                     if (_Toolkit.IsZero(scale - defaultScale))
                     {
-                        m_comboBoxMaxScale.SelectedItem = obj;
+                        m_comboBoxMaxScale.SelectedItem = scaleItem;
                         break;
                     }
                 }

@@ -250,16 +250,16 @@ namespace SuperMap.Desktop
                 Dictionary<string, FieldInfo> dictFieldInfo = CommonToolkit.RecordsetWrap.GetJoinFieldNamesAndFieldInfo(this.m_layer);
                 bool bFind = false;
                 //先加入关联表中的字段名称
-                foreach (string str in dictFieldInfo.Keys)
+                foreach (string fieldName in dictFieldInfo.Keys)
                 {
-                    FieldInfo reInfo = dictFieldInfo[str];
+                    FieldInfo reInfo = dictFieldInfo[fieldName];
                     if (reInfo.Type == FieldType.Single || reInfo.Type == FieldType.Double
                         || reInfo.Type == FieldType.Int16 || reInfo.Type == FieldType.Int32)
                     {
-                        this.m_comboBoxExpression.Items.Add(str);
+                        this.m_comboBoxExpression.Items.Add(fieldName);
                         if (!bFind)
                         {
-                            if(str.Equals(m_theme.DotExpression))
+                            if(fieldName.Equals(m_theme.DotExpression))
                             {
                                 bFind =true;
                             }

@@ -805,7 +805,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				string minText = string.Empty;
-				string text = string.Empty;
+				string maxText = string.Empty;
 				// Captions built for open-ended first and last classes contain "min" or "max". For
 				// the first class the "=" is removed, so "{0}<= X <{1}" gives "min< X <10" rather
 				// than "min<= X <10".
@@ -822,8 +822,8 @@ namespace SuperMap.Desktop
 				}
 				else if (item.Caption.IndexOf("max") != -1)
 				{
-					text = "max";
-					item.Caption = string.Format(format, item.Start, text);
+					maxText = "max";
+					item.Caption = string.Format(format, item.Start, maxText);
 				}
 				else
 				{

@@ -460,9 +460,9 @@ namespace SuperMap.Desktop
                 List<string> items = null;
                 items = CommonToolkit.RecordsetWrap.GetJoinFieldNames(this.m_layer.Dataset as DatasetVector, joinItems);
                 this.m_oldFieldCount = items.Count;
-                foreach (string str in items)
+                foreach (string fieldName in items)
                 {
-                    this.m_comboBoxExpression.Items.Add(str);
+                    this.m_comboBoxExpression.Items.Add(fieldName);
                 }
                 if (!items.Contains(this.m_themeUnique.UniqueExpression))
                 {
