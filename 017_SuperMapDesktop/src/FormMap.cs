@@ -312,10 +312,10 @@ namespace SuperMap.Desktop
         /// </summary>
         private List<TreeNode> FindNode(List<Layer> activeLayers, TreeNodeCollection nodes)
         {
-            List<TreeNode> count = null;
+            List<TreeNode> foundNodes = null;
             if (nodes != null && nodes.Count > 0)
             {
-                count = new List<TreeNode>();
+                foundNodes = new List<TreeNode>();
                 foreach (TreeNode node in nodes)
                 {
                     if (node is LayersTreeNodeLayer)
@@ -326,20 +326,20 @@ namespace SuperMap.Desktop
                         if (layerNode != null && layerNode.Layer != null && !layerNode.Layer.IsDisposed &&
                             activeLayers.Contains(layerNode.Layer))
                         {
-                            count.Add(node);
+                            foundNodes.Add(node);
                         }
                         else
                         {
-                            var list = FindNode(activeLayers, node.Nodes);
-                            if (list != null)
+                            var foundChildNodes = FindNode(activeLayers, node.Nodes);
+                            if (foundChildNodes != null)
                             {
-                                count.AddRange(list.ToArray());
+                                foundNodes.AddRange(foundChildNodes.ToArray());
                             }
                         }
                     }
                 }
             }
-            return count;
+            return foundNodes;
         }
 
         internal TextStyle CurrentTextStyle

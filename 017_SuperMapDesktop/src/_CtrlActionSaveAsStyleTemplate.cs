@@ -83,8 +83,8 @@ namespace SuperMap.Desktop
 				// dialog to show.
 				caption = CommonToolkit.PathWrap.GetAvailableFileName(templateFilePathRoot, caption, ".xml", 0);
 				FormThemeTemplateSave formThemeTemplateSave = new FormThemeTemplateSave();
-				string text = string.Format(ControlsResources.String_FormThemeTemplateSave_Title, _Toolkit.GetSuitableSymbolStyleName(geometryType));
-				formThemeTemplateSave.Text = text;
+				string title = string.Format(ControlsResources.String_FormThemeTemplateSave_Title, _Toolkit.GetSuitableSymbolStyleName(geometryType));
+				formThemeTemplateSave.Text = title;
 				string description = string.Format(ControlsResources.String_FormThemeTemplateSave_LabelDescription, _Toolkit.GetSuitableSymbolStyleName(geometryType));
 				formThemeTemplateSave.Description = description;
 				formThemeTemplateSave.RootPath = templateFilePathRoot;
@@ -107,11 +107,11 @@ namespace SuperMap.Desktop
 					if (caption != null && caption.Length > 0)
 					{
 						FileStream fileStream = File.Create(path);
-						byte[] array = null;
+						byte[] xmlBytes = null;
 						// UTF8Encoding(true) only affects GetPreamble; GetBytes adds no byte order
 						// mark.
-						array = new UTF8Encoding(true).GetBytes(settingVector.Style.ToXML());
-						fileStream.Write(array, 0, array.Length);
+						xmlBytes = new UTF8Encoding(true).GetBytes(settingVector.Style.ToXML());
+						fileStream.Write(xmlBytes, 0, xmlBytes.Length);
 						fileStream.Close();
 					}
 					Application.ActiveApplication.UserInfoManage.FunctionSuccess((FunctionID)357127);

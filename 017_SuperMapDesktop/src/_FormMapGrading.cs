@@ -102,18 +102,18 @@ namespace SuperMap.Desktop
                 List<Layer> layers = CommonToolkit.MapWrap.GetLayers(this.m_map);
                 foreach (Layer layer in layers)
                 {
-                    List<Layer> list = null;
+                    List<Layer> datasetLayers = null;
                     if (layer.Dataset != null)
                     {
                         // The list is created on the first layer of a dataset, and later layers of
                         // the same dataset are appended to it.
                         if (!layerList.ContainsKey(layer.Dataset))
                         {
-                            list = new List<Layer>();
-                            layerList.Add(layer.Dataset, list);
+                            datasetLayers = new List<Layer>();
+                            layerList.Add(layer.Dataset, datasetLayers);
                         }
-                        list = layerList[layer.Dataset];
-                        list.Add(layer);
+                        datasetLayers = layerList[layer.Dataset];
+                        datasetLayers.Add(layer);
                     }
                 }
                 this.m_gradingTree = new _MapGradingTree(layerList);
