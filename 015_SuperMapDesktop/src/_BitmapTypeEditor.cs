@@ -107,11 +107,11 @@ namespace SuperMap.Desktop
                 string filePath = PathWrap.GetFullPathName(e.Value.ToString());
                 if (File.Exists(filePath))
                 {
-                    using (Bitmap temp = new Bitmap(filePath))
+                    using (Bitmap bitmap = new Bitmap(filePath))
                     {
                         // Stretches the image to the preview bounds; the bitmap is disposed at
                         // once so the file is not held open.
-                        e.Graphics.DrawImage(temp, e.Bounds);
+                        e.Graphics.DrawImage(bitmap, e.Bounds);
                     }
                 }
                 else

@@ -72,12 +72,12 @@ namespace SuperMap.Desktop
         internal string GetRealText(string text, string key)
         {
             // Falls back to key only when text is null or empty; whitespace text is kept as is.
-            string tmpText = text;
+            string realText = text;
             if (string.IsNullOrEmpty(text))
             {
-                tmpText = key;
+                realText = key;
             }
-            return tmpText;
+            return realText;
         }
 
         /// <summary>
@@ -85,12 +85,12 @@ namespace SuperMap.Desktop
         /// </summary>
         internal string GetRealText(string text, string key, string defaultText)
         {
-            string tmpText = this.GetRealText(text, key);
-            if (string.IsNullOrEmpty(tmpText))
+            string realText = this.GetRealText(text, key);
+            if (string.IsNullOrEmpty(realText))
             {
-                tmpText = defaultText;
+                realText = defaultText;
             }
-            return tmpText;
+            return realText;
         }
 
         /// <summary>
