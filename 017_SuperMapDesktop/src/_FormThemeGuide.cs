@@ -916,20 +916,20 @@ namespace SuperMap.Desktop
         /// <returns>返回空字符串或则统计专题图的字符串表达式集合</returns>
         private List<string> ThemeGraphExpression(Theme theme)
         {
-            List<string> list = new List<string>();
+            List<string> expressions = new List<string>();
             try
             {
                 ThemeGraph graph = theme as ThemeGraph;
                 for (int i = 0; i < graph.Count; i++)
                 {
-                    list.Add(graph[i].GraphExpression);
+                    expressions.Add(graph[i].GraphExpression);
                 }
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return list;
+            return expressions;
         }
 
         /// <summary>
@@ -943,25 +943,25 @@ namespace SuperMap.Desktop
             {
                 if (theme.Type != ThemeType.GridRange || theme.Type != ThemeType.GridUnique)
                 {
-                    List<string> list = new List<string>();
+                    List<string> expressions = new List<string>();
                     if (theme.Type != ThemeType.Graph)
                     {
                         string themeExpression = ThemeExpression(theme, theme.Type);
                         if (themeExpression != string.Empty)
                         {
-                            list.Add(themeExpression);
+                            expressions.Add(themeExpression);
                         }
                     }
                     else
                     {
                         // A graph theme yields one expression per graph item, and each one is
                         // checked.
-                        list = ThemeGraphExpression(theme);
+                        expressions = ThemeGraphExpression(theme);
                     }
 
                     if (layer.Dataset is DatasetVector)
                     {
-                        foreach (string expression in list)
+                        foreach (string expression in expressions)
                         {
                             DatasetVector datasetVector = layer.Dataset as DatasetVector;
                             bool isExist = ExpressionIsExist(datasetVector, expression);

@@ -1874,15 +1874,15 @@ namespace SuperMap.Desktop
 					// Choosing it opens the expression editor instead of using the item text.
 					if (this.m_comboBoxOffsetX.SelectedIndex == this.m_comboBoxOffsetX.Items.Count - 1)
 					{
-						System.Collections.Generic.List<FieldType> list = new System.Collections.Generic.List<FieldType>();
-						list.Add(FieldType.Double);
-						list.Add(FieldType.Int16);
-						list.Add(FieldType.Int32);
-						list.Add(FieldType.Single);
+						System.Collections.Generic.List<FieldType> fieldTypes = new System.Collections.Generic.List<FieldType>();
+						fieldTypes.Add(FieldType.Double);
+						fieldTypes.Add(FieldType.Int16);
+						fieldTypes.Add(FieldType.Int32);
+						fieldTypes.Add(FieldType.Single);
 						// The recordset is disposed and set to null on the normal path, so the
 						// finally block only disposes it when an exception skipped that step.
 						recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer, true);
-						SuperMap.Desktop.UI.SQLExpressionForm sQLExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, list);
+						SuperMap.Desktop.UI.SQLExpressionForm sQLExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, fieldTypes);
 						sQLExpressionForm.SQLSentence = this.m_comboBoxOffsetX.Text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{
@@ -1949,15 +1949,15 @@ namespace SuperMap.Desktop
 					// new expressions are inserted just before it.
 					if (this.m_comboBoxOffsetY.SelectedIndex == this.m_comboBoxOffsetY.Items.Count - 1)
 					{
-						System.Collections.Generic.List<FieldType> list = new System.Collections.Generic.List<FieldType>();
-						list.Add(FieldType.Double);
-						list.Add(FieldType.Int16);
-						list.Add(FieldType.Int32);
-						list.Add(FieldType.Single);
+						System.Collections.Generic.List<FieldType> fieldTypes = new System.Collections.Generic.List<FieldType>();
+						fieldTypes.Add(FieldType.Double);
+						fieldTypes.Add(FieldType.Int16);
+						fieldTypes.Add(FieldType.Int32);
+						fieldTypes.Add(FieldType.Single);
 						// Disposed and set to null here on the normal path, so the finally block
 						// only handles the exception path.
 						recordset = SuperMap.Desktop.CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer, true);
-						SuperMap.Desktop.UI.SQLExpressionForm sQLExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, list);
+						SuperMap.Desktop.UI.SQLExpressionForm sQLExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(recordset, fieldTypes);
 						sQLExpressionForm.SQLSentence = this.m_comboBoxOffsetY.Text;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{

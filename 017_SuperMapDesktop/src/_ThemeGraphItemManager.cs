@@ -919,13 +919,13 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public List<DataGridViewRow> GetSelectedRows()
         {
-            List<DataGridViewRow> list = new List<DataGridViewRow>();
+            List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
             try
             {          
                 SortedList<int, DataGridViewRow> sortedList = GetSortedSelectedRows();
                 foreach (KeyValuePair<int, DataGridViewRow> pair in sortedList)
                 {
-                    list.Add(pair.Value);
+                    selectedRows.Add(pair.Value);
                 }
             }
             catch (System.Exception ex)
@@ -933,7 +933,7 @@ namespace SuperMap.Desktop
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Warning);
             }
 
-            return list;
+            return selectedRows;
         }
 
         /// <summary>
@@ -992,7 +992,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public List<ThemeGraphItem> GetSelectedThemeGraphItems()
         {
-            List<ThemeGraphItem> list = new List<ThemeGraphItem>();
+            List<ThemeGraphItem> selectedItems = new List<ThemeGraphItem>();
             try
             {
                 SortedList<int, DataGridViewRow> sortedList = GetSortedSelectedRows();
@@ -1000,11 +1000,11 @@ namespace SuperMap.Desktop
                 {
                     // Items are looked up by row index, which relies on the rows and theme items
                     // staying aligned.
-                    list.Add(m_themeGraph[pair.Key]);
+                    selectedItems.Add(m_themeGraph[pair.Key]);
                 }
             }
             catch { }
-            return list;
+            return selectedItems;
         }
 
         /// <summary>
@@ -1841,14 +1841,14 @@ namespace SuperMap.Desktop
                 FieldInfoExCollection fieldInfoCollection = CommonToolkit.RecordsetWrap.GetJoinFieldInfoExCollection(m_layer);
                 GetAvailableFieldInfos(fieldInfoCollection);
 
-                List<string> list = new List<string>();
+                List<string> otherExpressions = new List<string>();
                 if (m_dataGridView != null && m_dataGridView.Rows.Count >= 0)
                 {
                     foreach (DataGridViewRow row in m_dataGridView.Rows)
                     {
                         if (row.Index != rowIndex)
                         {
-                            list.Add(row.Cells[m_nExpressionColumn].Value.ToString());
+                            otherExpressions.Add(row.Cells[m_nExpressionColumn].Value.ToString());
                         }
                     }
                 }
@@ -1865,7 +1865,7 @@ namespace SuperMap.Desktop
 
                 // 计算合适的下拉框的宽度
                 int width;
-                if (list == null || list.Count == 0)
+                if (otherExpressions == null || otherExpressions.Count == 0)
                 {
                     foreach (FieldInfoEx fieldInfoEx in m_fieldInfoExCollection)
                     {
@@ -1902,7 +1902,7 @@ namespace SuperMap.Desktop
                         {
                             bIsTop = true;
                         }
-                        else if (!list.Contains(fieldInfoEx.FullName))
+                        else if (!otherExpressions.Contains(fieldInfoEx.FullName))
                         {
                             if (bIsTop == true)
                             {

@@ -720,15 +720,15 @@ namespace SuperMap.Desktop
 					if (this.m_comboBoxRangeExpression.SelectedIndex == this.m_comboBoxRangeExpression.Items.Count - 1 && this.m_comboBoxRangeExpression.Text == MapViewResources.String_Theme_Expression && !this.m_expressionIsShown)
 					{
 						this.m_expressionIsShown = true;
-						List<FieldType> list = new List<FieldType>();
-						list.Add(FieldType.Double);
-						list.Add(FieldType.Int16);
-						list.Add(FieldType.Int32);
-						list.Add(FieldType.Single);
+						List<FieldType> fieldTypes = new List<FieldType>();
+						fieldTypes.Add(FieldType.Double);
+						fieldTypes.Add(FieldType.Int16);
+						fieldTypes.Add(FieldType.Int32);
+						fieldTypes.Add(FieldType.Single);
 						SuperMap.Data.JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
 						List<string> resultFields = null;
 						recordset = CommonToolkit.RecordsetWrap.GetJoinRecordset(this.m_layer.Dataset as SuperMap.Data.DatasetVector, false, joinItems, out resultFields);
-						SQLExpressionForm sQLExpressionForm = new SQLExpressionForm(recordset, list, resultFields);
+						SQLExpressionForm sQLExpressionForm = new SQLExpressionForm(recordset, fieldTypes, resultFields);
 						sQLExpressionForm.SQLSentence = rangeExpression;
 						if (sQLExpressionForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{
@@ -891,10 +891,10 @@ namespace SuperMap.Desktop
 				int oldCount = 0;
 				// The current item styles are saved before the rebuild, so a rebuild that keeps
 				// the same class count can keep user-edited styles.
-				List<SuperMap.Data.GeoStyle> list = new List<SuperMap.Data.GeoStyle>();
+				List<SuperMap.Data.GeoStyle> savedStyles = new List<SuperMap.Data.GeoStyle>();
 				for (int i = 0; i < this.m_themeRange.Count; i++)
 				{
-					list.Add(new SuperMap.Data.GeoStyle(this.m_themeRange[i].Style));
+					savedStyles.Add(new SuperMap.Data.GeoStyle(this.m_themeRange[i].Style));
 				}
 				SuperMap.Data.JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
 				ThemeRange themeRange = null;
@@ -918,19 +918,19 @@ namespace SuperMap.Desktop
 					// When the new theme has more classes than were saved, the last saved style
 					// fills the extra classes. For example, 3 saved styles and 5 new classes give
 					// styles s0, s1, s2, s2, s2.
-					if (list.Count > 1)
+					if (savedStyles.Count > 1)
 					{
-						geoStyle = new SuperMap.Data.GeoStyle(list[list.Count - 1]);
-						if (themeRange.Count > list.Count && geoStyle != null)
+						geoStyle = new SuperMap.Data.GeoStyle(savedStyles[savedStyles.Count - 1]);
+						if (themeRange.Count > savedStyles.Count && geoStyle != null)
 						{
-							for (int j = themeRange.Count - list.Count; j > 0; j--)
+							for (int j = themeRange.Count - savedStyles.Count; j > 0; j--)
 							{
-								list.Add(geoStyle);
+								savedStyles.Add(geoStyle);
 							}
 						}
 						for (int k = 0; k < themeRange.Count; k++)
 						{
-							themeRange[k].Style = list[k];
+							themeRange[k].Style = savedStyles[k];
 						}
 					}
 					oldCount = this.m_themeRange.Count;
@@ -942,7 +942,7 @@ namespace SuperMap.Desktop
 					{
 						for (int l = 0; l < this.m_themeRange.Count; l++)
 						{
-							this.m_themeRange[l].Style = list[l];
+							this.m_themeRange[l].Style = savedStyles[l];
 						}
 					}
 					else

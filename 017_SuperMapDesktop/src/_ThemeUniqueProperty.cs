@@ -379,10 +379,10 @@ namespace SuperMap.Desktop
                 ColorScheme selectedColorScheme = this.m_comboBoxColorGradient.SelectedColorScheme;
                 // Styles are copied before the rebuild because m_themeUnique.Clear() further down
                 // would discard them.
-                List<GeoStyle> list = new List<GeoStyle>();
+                List<GeoStyle> oldStyles = new List<GeoStyle>();
                 for (int i = 0; i < this.m_themeUnique.Count; i++)
                 {
-                    list.Add(new GeoStyle(this.m_themeUnique[i].Style));
+                    oldStyles.Add(new GeoStyle(this.m_themeUnique[i].Style));
                 }
                 JoinItems joinItems = CommonToolkit.LayerWrap.GetJoinItems(this.m_layer);
                 ThemeUnique unique = _ThemeToolkit.MakeDefaultThemeUnique(this.m_datasetVector, this.m_comboBoxExpression.Text, selectedColorScheme, joinItems, FunctionID.UnKnown);
@@ -395,20 +395,20 @@ namespace SuperMap.Desktop
                     // reuse the last old style. With no old styles they get a default style with a
                     // 0.1 line width. For example, 3 old styles and 5 new categories make
                     // categories 4 and 5 copy style 3.
-                    if (unique.Count > list.Count)
+                    if (unique.Count > oldStyles.Count)
                     {
-                        num2 = unique.Count - list.Count;
+                        num2 = unique.Count - oldStyles.Count;
                         style = new GeoStyle();
                         style.LineWidth = 0.1;
-                        if (list.Count > 0)
+                        if (oldStyles.Count > 0)
                         {
-                            style = new GeoStyle(list[list.Count - 1]);
+                            style = new GeoStyle(oldStyles[oldStyles.Count - 1]);
                         }
                         // All padded entries share one GeoStyle instance. The recolouring loop
                         // below may therefore write through that single object.
                         for (num3 = 0; num3 < num2; num3++)
                         {
-                            list.Add(style);
+                            oldStyles.Add(style);
                         }
                     }
                     this.m_themeUnique.Clear();
@@ -416,7 +416,7 @@ namespace SuperMap.Desktop
                     // when the new expression yields fewer categories.
                     for (num2 = 0; num2 < unique.Count; num2++)
                     {
-                        unique[num2].Style = list[num2];
+                        unique[num2].Style = oldStyles[num2];
                         this.m_themeUnique.Add(unique[num2]);
                     }
                     // Colours are applied after the styles are restored, so the selected scheme
