@@ -626,14 +626,14 @@ namespace SuperMap.Mapping
             // place. Example: with 5 items, 0↔4 and 1↔3 are swapped and item 2 keeps its colour.
             // With 0 or 1 items nothing changes.
             int i = Module1.brqc(pTheme);
-            int tmpi = i / 2;
+            int halfCount = i / 2;
             int indexDesc = 0;
             // indexDesc always equals j, so the mirror index is i - j - 1.
-            for (int j = 0; j < tmpi; j++, indexDesc++)
+            for (int j = 0; j < halfCount; j++, indexDesc++)
             {
-                uint itemp = Module1.brpm(pTheme, j);
+                uint savedColor = Module1.brpm(pTheme, j);
                 Module1.brpn(pTheme, j, Module1.brpm(pTheme, i - indexDesc - 1));
-                Module1.brpn(pTheme, i - indexDesc - 1, itemp);
+                Module1.brpn(pTheme, i - indexDesc - 1, savedColor);
             }
         }
 
