@@ -4697,18 +4697,18 @@ namespace SuperMap.Desktop
 
                 if (form.ShowDialog() == DialogResult.OK)
                 {
-                    var tmpText = geoCompound[0] as GeoText;
+                    var geoText = geoCompound[0] as GeoText;
                     // Part 0 of the compound is the text itself. Its style is cloned so that later
                     // changes to the current style do not alter it.
-                    tmpText[0].Text = form.AlongText;
+                    geoText[0].Text = form.AlongText;
                     if (CurrentTextStyle != null)
                     {
-                        tmpText.TextStyle = CurrentTextStyle.Clone();
+                        geoText.TextStyle = CurrentTextStyle.Clone();
                     }
                     double length = _Toolkit.PixelLength(m_mapControl);
-                    tmpText.TextStyle.FontHeight = 24 * length;
-                    tmpText.TextStyle.IsSizeFixed = false;
-                    tmpText.TextStyle.Rotation = 0;
+                    geoText.TextStyle.FontHeight = 24 * length;
+                    geoText.TextStyle.IsSizeFixed = false;
+                    geoText.TextStyle.Rotation = 0;
                     Application.ActiveApplication.UserInfoManage.FunctionSuccess(FunctionID.FunctionIDLabelAlongLine);
                 }
 
