@@ -174,8 +174,8 @@ namespace SuperMap.Desktop
 				// redraw add nothing. Only the last entry is compared, not the whole list.
 				if (this.PerformanceResults.Length == 0 || !this.PerformanceResults[this.PerformanceResults.Length - 1].Equals(mapResult))
 				{
-					List<MapPerformanceResult> list = new List<MapPerformanceResult>();
-					list.AddRange(this.PerformanceResults);
+					List<MapPerformanceResult> updatedResults = new List<MapPerformanceResult>();
+					updatedResults.AddRange(this.PerformanceResults);
 					bool isExist = false;
 					// When records of one scale are merged, the slot that already holds that scale
 					// keeps its position. It takes the new record only if the new one took longer.
@@ -183,15 +183,15 @@ namespace SuperMap.Desktop
 					// arriving changes nothing.
 					if (this.m_mapPerformanceSetting.UnionSameScale)
 					{
-						for (int i = 0; i < list.Count; i++)
+						for (int i = 0; i < updatedResults.Count; i++)
 						{
 							// Scales are doubles, so they are matched by a zero test on their
 							// difference rather than by ==.
-							if (_Toolkit.IsZero(list[i].MapScale - mapResult.MapScale))
+							if (_Toolkit.IsZero(updatedResults[i].MapScale - mapResult.MapScale))
 							{
-								if (list[i].TotalTime < mapResult.TotalTime)
+								if (updatedResults[i].TotalTime < mapResult.TotalTime)
 								{
-									list[i] = mapResult;
+									updatedResults[i] = mapResult;
 								}
 								isExist = true;
 								break;
@@ -206,15 +206,15 @@ namespace SuperMap.Desktop
 						// list stays at 20.
 						if (this.PerformanceResults.Length >= this.m_mapPerformanceSetting.MaxCount)
 						{
-							list.RemoveAt(0);
+							updatedResults.RemoveAt(0);
 						}
 
-						list.Add(mapResult);
+						updatedResults.Add(mapResult);
 					}
 
 					// Assigning through the property rebuilds the tree and selects the newest
 					// node, so the new record is shown at once.
-					this.PerformanceResults = list.ToArray();
+					this.PerformanceResults = updatedResults.ToArray();
 					isAdded = true;
 				}
 			}
@@ -392,17 +392,17 @@ namespace SuperMap.Desktop
 					// TotalTime wins.
 					if (this.m_mapPerformanceSetting.UnionSameScale)
 					{
-						List<MapPerformanceResult> list = new List<MapPerformanceResult>();
+						List<MapPerformanceResult> mergedResults = new List<MapPerformanceResult>();
 						for (int i = 0; i < this.PerformanceResults.Length; i++)
 						{
 							bool isExist = false;
-							for (int j = 0; j < list.Count; j++)
+							for (int j = 0; j < mergedResults.Count; j++)
 							{
-								if (_Toolkit.IsZero(list[j].MapScale - this.PerformanceResults[i].MapScale))
+								if (_Toolkit.IsZero(mergedResults[j].MapScale - this.PerformanceResults[i].MapScale))
 								{
-									if (list[j].TotalTime < this.PerformanceResults[i].TotalTime)
+									if (mergedResults[j].TotalTime < this.PerformanceResults[i].TotalTime)
 									{
-										list[j] = this.PerformanceResults[i];
+										mergedResults[j] = this.PerformanceResults[i];
 									}
 
 									isExist = true;
@@ -412,11 +412,11 @@ namespace SuperMap.Desktop
 
 							if (!isExist)
 							{
-								list.Add(this.PerformanceResults[i]);
+								mergedResults.Add(this.PerformanceResults[i]);
 							}
 						}
 
-						this.PerformanceResults = list.ToArray();
+						this.PerformanceResults = mergedResults.ToArray();
 					}
 
 					this.UpdateStaticsInfo();

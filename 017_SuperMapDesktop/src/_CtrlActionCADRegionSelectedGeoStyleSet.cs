@@ -53,8 +53,8 @@ namespace SuperMap.Desktop
 							layer.Selection.IsDefaultStyleEnabled = false;
 							// The same option set from the dialog is applied to every selected
 							// layer, not only the one that seeded the dialog.
-							Dictionary<StyleOptions, bool> dic = form.GetOptionStyles();
-							foreach (KeyValuePair<StyleOptions, bool> pair in dic)
+							Dictionary<StyleOptions, bool> optionStyles = form.GetOptionStyles();
+							foreach (KeyValuePair<StyleOptions, bool> pair in optionStyles)
 							{
 								layer.Selection.SetStyleOptions(pair.Key, pair.Value);
 							}
