@@ -297,17 +297,17 @@ namespace SuperMap.Desktop
                 if (dbUserScale > 0)
                 {
                     // 在1:500般大的比例尺上.scale处理会有误差。
-                    decimal decimalTemp = (decimal)dbUserScale;
+                    decimal scaleDenominator = (decimal)dbUserScale;
                     // For example, 500 becomes 1/500 = 0.002 in decimal before it is converted to
                     // double. The cast to decimal throws OverflowException for values beyond
                     // decimal's range, and the catch below logs it.
-                    double doubleTemp = Convert.ToDouble(1.0M / decimalTemp);
+                    double mapScale = Convert.ToDouble(1.0M / scaleDenominator);
 
                     // Denominators above 1e10 produce a scale too close to zero, so they are
                     // ignored.
-                    if (Math.Abs(doubleTemp) > 0.0000000001)
+                    if (Math.Abs(mapScale) > 0.0000000001)
                     {
-                        mapForm.MapControl.Map.Scale = doubleTemp;
+                        mapForm.MapControl.Map.Scale = mapScale;
                         mapForm.MapControl.Map.Refresh();
                     }
                 }
