@@ -124,11 +124,11 @@ namespace SuperMap.Desktop
                 if (mapForm != null && mapForm.MapControl != null && mapForm.MapControl.Map != null)
                 {
                     INumericItem numeric = this.Caller as INumericItem;
-                    double tempY = numeric.Value;
-                    if (tempY != mapForm.MapControl.Map.Center.Y)
+                    double y = numeric.Value;
+                    if (y != mapForm.MapControl.Map.Center.Y)
                     {
-                        double tempX = mapForm.MapControl.Map.Center.X;
-                        Point2D center = new Point2D(tempX, tempY);
+                        double x = mapForm.MapControl.Map.Center.X;
+                        Point2D center = new Point2D(x, y);
                         mapForm.MapControl.Map.Center = center;
                         mapForm.MapControl.Map.Refresh();
                     }
