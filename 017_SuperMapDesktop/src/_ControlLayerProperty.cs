@@ -392,18 +392,18 @@ namespace SuperMap.Desktop
                 }
 
                 // A null minimum scale shows as empty text for the same mixed-value reason.
-                string tempVisibleScaleText = !this.Controller.MinVisibleScale.HasValue ?
+                string visibleScaleText = !this.Controller.MinVisibleScale.HasValue ?
                     string.Empty : ScaleWrap.ConvertStringToScale(this.Controller.MinVisibleScale.Value);
-                if (this.m_comboBoxWithTextBoxMinVisibleScale.Text != tempVisibleScaleText)
+                if (this.m_comboBoxWithTextBoxMinVisibleScale.Text != visibleScaleText)
                 {
-                    this.m_comboBoxWithTextBoxMinVisibleScale.Text = tempVisibleScaleText;
+                    this.m_comboBoxWithTextBoxMinVisibleScale.Text = visibleScaleText;
                 }
 
-                tempVisibleScaleText = !this.Controller.MaxVisibleScale.HasValue ?
+                visibleScaleText = !this.Controller.MaxVisibleScale.HasValue ?
                     string.Empty : ScaleWrap.ConvertStringToScale(this.Controller.MaxVisibleScale.Value);
-                if (this.m_comboBoxWithTextBoxMaxVisibleScale.Text != tempVisibleScaleText)
+                if (this.m_comboBoxWithTextBoxMaxVisibleScale.Text != visibleScaleText)
                 {
-                    this.m_comboBoxWithTextBoxMaxVisibleScale.Text = tempVisibleScaleText;
+                    this.m_comboBoxWithTextBoxMaxVisibleScale.Text = visibleScaleText;
                 }
 
                 this.InitializeComboBoxDataset(this.Controller.Dataset);

@@ -128,13 +128,13 @@ namespace SuperMap.Desktop
                                                                                        defautlName, ".xml", 0);
                     // ④弹出对话框设置窗口
                     FormThemeTemplateSave formThemeTemplateSave = new FormThemeTemplateSave();
-                    string tempTitle = string.Format(ControlsResources.String_FormThemeTemplateSave_Title,
+                    string title = string.Format(ControlsResources.String_FormThemeTemplateSave_Title,
                                                      _GeometryToolkit.GetSuitableSymbolStyleName(geoType));
-                    formThemeTemplateSave.Text = tempTitle;
+                    formThemeTemplateSave.Text = title;
 
-                    string tempDesction = string.Format(ControlsResources.String_FormThemeTemplateSave_LabelDescription,
+                    string description = string.Format(ControlsResources.String_FormThemeTemplateSave_LabelDescription,
                                                         _GeometryToolkit.GetSuitableSymbolStyleName(geoType));
-                    formThemeTemplateSave.Description = tempDesction;
+                    formThemeTemplateSave.Description = description;
                     formThemeTemplateSave.RootPath = newTemplatePath;
 
                     formThemeTemplateSave.AddTemplateName = defautlName;

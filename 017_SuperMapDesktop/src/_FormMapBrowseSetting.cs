@@ -131,8 +131,8 @@ namespace SuperMap.Desktop
 				// The navigation bar is reached only through the concrete FormMap; any other
 				// IFormMap gives null and ends the update in the catch, leaving the refresh boxes
 				// unset.
-				FormMap tempFormMap = m_formMap as FormMap;
-				this.m_checkBoxShowNavigationBar.Checked = tempFormMap.NavigationControl.Visible;
+				FormMap formMap = m_formMap as FormMap;
+				this.m_checkBoxShowNavigationBar.Checked = formMap.NavigationControl.Visible;
 
 				this.m_checkBoxRefreshInvalidArea.Checked = m_formMap.MapControl.RefreshInInvalidArea;
 				this.m_checkBoxIsRefreshAtTracked.Checked = m_formMap.MapControl.RefreshAtTracked;
@@ -229,10 +229,10 @@ namespace SuperMap.Desktop
 				// after this one.
 				this.m_formMap.MapControl.SelectionMode = (SelectionMode)((ComboBoxItem)m_comboBoxSelectionMode.SelectedItem).Data;
 				this.m_formMap.MapControl.SelectionTolerance = this.m_textBoxSelectionTolerance.Value;
-				FormMap tempFormMap = m_formMap as FormMap;
+				FormMap formMap = m_formMap as FormMap;
 				// Like the update, this works only when the map window is a FormMap; otherwise the
 				// two refresh settings below are not written.
-				tempFormMap.NavigationControl.Visible = this.m_checkBoxShowNavigationBar.Checked;
+				formMap.NavigationControl.Visible = this.m_checkBoxShowNavigationBar.Checked;
 
 				this.m_formMap.MapControl.RefreshInInvalidArea = this.m_checkBoxRefreshInvalidArea.Checked;
 				this.m_formMap.MapControl.RefreshAtTracked = this.m_checkBoxIsRefreshAtTracked.Checked;

@@ -200,14 +200,14 @@ namespace SuperMap.Desktop
         {
             try
             {
-                IFormMap tempFormMap = null;
+                IFormMap activeFormMap = null;
                 // Any active form that is not an IFormMap gives null, which clears the overview.
                 if (Application.ActiveForm != null && Application.ActiveForm != null)
                 {
-                    tempFormMap = Application.ActiveForm as IFormMap;
+                    activeFormMap = Application.ActiveForm as IFormMap;
                 }
 
-                SrcFormMap = tempFormMap;
+                SrcFormMap = activeFormMap;
             }
             catch (Exception exception)
             {

@@ -494,7 +494,7 @@ namespace SuperMap.Desktop
             try
             {
                 // 依据当前的模式创建新的专题图
-                ThemeGridRange labelThemeTemp = ThemeGridRange.MakeDefault(m_datasetGrid, rangeMode, param);
+                ThemeGridRange defaultThemeGridRange = ThemeGridRange.MakeDefault(m_datasetGrid, rangeMode, param);
 
                 //记录原先的颜色
                 List<System.Drawing.Color> colorList = new List<System.Drawing.Color>();
@@ -506,16 +506,16 @@ namespace SuperMap.Desktop
                 }
 
                 // If no theme is built, m_theme keeps its old items untouched.
-                if (labelThemeTemp != null)
+                if (defaultThemeGridRange != null)
                 {
                     // Clear the existing theme range
                     int tempCount = this.m_theme.Count;
              
                     this.m_theme.Clear();
                     // Add the new theme range
-                    AddThemeItemRange(labelThemeTemp, captionFormat);
+                    AddThemeItemRange(defaultThemeGridRange, captionFormat);
                     //分段数不一致则按照色带重新设置颜色，否则按照原来的颜色设置
-                    if (tempCount == labelThemeTemp.Count)
+                    if (tempCount == defaultThemeGridRange.Count)
                     {
                         for (int i = 0; i < this.m_theme.Count; i++)
                         {

@@ -479,13 +479,13 @@ namespace SuperMap.Desktop
         {
             try
             {
-                NumericUpDown numericUpDownTemp = sender as NumericUpDown;
-                string strValue = Convert.ToString(numericUpDownTemp.Value);
+                NumericUpDown numericUpDown = sender as NumericUpDown;
+                string strValue = Convert.ToString(numericUpDown.Value);
                 // An empty spin box is refilled from its last Value when it loses focus, so it
                 // never stays blank.
-                if (numericUpDownTemp.Text.Length == 0)
+                if (numericUpDown.Text.Length == 0)
                 {
-                    numericUpDownTemp.Text = Convert.ToString(numericUpDownTemp.Value);
+                    numericUpDown.Text = Convert.ToString(numericUpDown.Value);
                 }
             }
             catch (Exception ex)

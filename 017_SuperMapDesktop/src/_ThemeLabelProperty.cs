@@ -949,10 +949,10 @@ namespace SuperMap.Desktop
         {
             try
             {
-                Control controlTemp = sender as Control;
+                Control control = sender as Control;
 
                 // 只有焦点在自己身上时才变更
-                if (controlTemp.Focused && controlTemp != m_comboBoxExpression)
+                if (control.Focused && control != m_comboBoxExpression)
                 {
                     // The shape about to be applied is compared with the theme's current shape.
                     // Before the shape changes, the current back style is saved into the slot for

@@ -316,9 +316,9 @@ namespace SuperMap.Desktop.UI
                 this.m_listViewSymbol.Alignment = ListViewAlignment.Left;
                 // Image index 0 is reserved for the folder icon that child group entries use.
                 this.m_imageList.Images.Add(MapViewResources.Image_Folder);
-                ImageList tmpImageList = new ImageList();
-                tmpImageList.Images.Add(MapViewResources.Image_Folder);
-                this.m_comboBoxGroupTree.TreeView.ImageList = tmpImageList;
+                ImageList imageList = new ImageList();
+                imageList.Images.Add(MapViewResources.Image_Folder);
+                this.m_comboBoxGroupTree.TreeView.ImageList = imageList;
                 this.m_comboBoxGroupTree.TreeView.ImageIndex = 0;
                 this.m_comboBoxGroupTree.TreeView.AfterSelect += new TreeViewEventHandler(this.TreeView_AfterSelect);
                 this.m_picturePanelPreview.OnPainted += new EventHandler<PaintEventArgs>(this.PreviewPanel_OnPainted);
