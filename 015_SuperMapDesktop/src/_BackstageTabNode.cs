@@ -91,12 +91,12 @@ namespace SuperMap.Desktop
         {
             for (int i = 0; i < xmlCommands.Count; i++)
             {
-                XMLRibbonCommand xmlTmp = xmlCommands[i];
-                if (xmlTmp != null)
+                XMLRibbonCommand xmlCommand = xmlCommands[i];
+                if (xmlCommand != null)
                 {
                     // CreateNode may return null for unsupported types; AddNode ignores null, but
                     // LoadXMLRibbonElement on it would throw.
-                    _CustomizeNodeBase node = _CustomizeNodeBase.CreateNode(xmlTmp);
+                    _CustomizeNodeBase node = _CustomizeNodeBase.CreateNode(xmlCommand);
                     this.AddNode(node);
                     // Children load after being added, so their own subtrees are built while
                     // already attached to this node.

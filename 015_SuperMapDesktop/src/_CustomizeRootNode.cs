@@ -60,17 +60,17 @@ namespace SuperMap.Desktop
                 // present, so plugins sharing a name load into the same node.
                 for (int i = 0; i < workEnvironment.PluginInfos.Count; i++)
                 {
-                    PluginInfo pluginInfoTemp = workEnvironment.PluginInfos[i];
+                    PluginInfo pluginInfo = workEnvironment.PluginInfos[i];
                     _PluginInfoNode pluginInfoNode;
-                    if (!IsContain(pluginInfoTemp.Name))
+                    if (!IsContain(pluginInfo.Name))
                     {
-                        pluginInfoNode = new _PluginInfoNode(pluginInfoTemp, false);
+                        pluginInfoNode = new _PluginInfoNode(pluginInfo, false);
                         this.Nodes.Add(pluginInfoNode);
                     }
                     // Looked up by name rather than using the new node, so the existing node is
                     // reused; a non-plugin child with that name would make this null.
-                    _PluginInfoNode foundNode = this[pluginInfoTemp.Name] as _PluginInfoNode;
-                    foundNode.LoadWorkEnvironment(pluginInfoTemp);
+                    _PluginInfoNode foundNode = this[pluginInfo.Name] as _PluginInfoNode;
+                    foundNode.LoadWorkEnvironment(pluginInfo);
                 }
             }
         }

@@ -53,8 +53,8 @@ namespace SuperMap.Desktop
                 // before being added.
                 for (int i = 0; i < m_xmlStartMenu.RecentFileGroups.Count; i++)
                 {
-                    XMLRecentFileGroup tempRecentFileGroup = m_xmlStartMenu.RecentFileGroups[i];
-                    _RecentFileGroupNode recentFileGroupNode = new _RecentFileGroupNode(tempRecentFileGroup);
+                    XMLRecentFileGroup recentFileGroup = m_xmlStartMenu.RecentFileGroups[i];
+                    _RecentFileGroupNode recentFileGroupNode = new _RecentFileGroupNode(recentFileGroup);
                     recentFileGroupNode.LoadXMLRibbonElement();
 
                     this.AddNode(recentFileGroupNode);
