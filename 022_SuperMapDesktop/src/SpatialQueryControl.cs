@@ -799,9 +799,9 @@ namespace SuperMap.Desktop
                 SpatialQueryResultInfo resultInfo = null;
                 m_dataGridViewObjectSearched.ClearSelection();
                 DataGridViewCheckBoxImageAndTextCell cell;
-                foreach (DataGridViewRow item in m_dataGridViewObjectSearched.Rows)
+                foreach (DataGridViewRow row in m_dataGridViewObjectSearched.Rows)
                 {
-                    resultInfo = item.Cells[m_ColumnCheck.Index].Tag as SpatialQueryResultInfo;
+                    resultInfo = row.Cells[m_ColumnCheck.Index].Tag as SpatialQueryResultInfo;
                     if (resultInfo != null)
                     {
                         // Reset returns every row's settings to their defaults: no saving, results
@@ -812,12 +812,12 @@ namespace SuperMap.Desktop
                         resultInfo.IsMapHighLight = false;
                         resultInfo.IsSceneHighLight = false;
                     }
-                    cell = item.Cells[m_ColumnCheck.Index] as DataGridViewCheckBoxImageAndTextCell;
+                    cell = row.Cells[m_ColumnCheck.Index] as DataGridViewCheckBoxImageAndTextCell;
                     cell.Checked = false;
                     // Clearing the relation on every row leaves no row that can be queried until a
                     // relation is chosen again.
-                    item.Cells[m_ColumnSpatialQueryMode.Index].Value = null;
-                    item.Cells[m_ColumnTabularQueryCondition.Index].Value = null;
+                    row.Cells[m_ColumnSpatialQueryMode.Index].Value = null;
+                    row.Cells[m_ColumnTabularQueryCondition.Index].Value = null;
                     m_dataGridViewObjectSearched.RefreshEdit();
                 }
             }
@@ -1031,14 +1031,14 @@ namespace SuperMap.Desktop
                                 // On cancel the cell reverts to the last accepted expression. If
                                 // that expression is not in the list, the cell is cleared, so the
                                 // edit entry itself never remains as the cell's value.
-                                string temp = string.Empty;
+                                string lastExpression = string.Empty;
                                 if (cell.Tag != null)
                                 {
-                                    temp = cell.Tag as string;
+                                    lastExpression = cell.Tag as string;
                                 }
-                                if (cell.Items.Contains(temp))
+                                if (cell.Items.Contains(lastExpression))
                                 {
-                                    cell.Value = temp;
+                                    cell.Value = lastExpression;
                                 }
                                 else
                                 {
@@ -2393,48 +2393,48 @@ namespace SuperMap.Desktop
                         // the searched type. That string is the key into m_dicQueryModeName and
                         // m_dicQueryModeImage, so the same text must be built the same way
                         // everywhere it is used.
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Point;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Point;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_PP);
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_PP);
-                        modeName = AssistanceResources.String_SpatialQuery_IdentityCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IdentityCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Identity, modeName, AssistanceResources.Identity_PP);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_PP);
-                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Within, modeName, AssistanceResources.Within_PP);
                     }
                     else if (dataset.Type == DatasetType.Line || dataset.Type == DatasetType.Network)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Line;
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Line;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_PL);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_PL);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_PL);
-                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Within, modeName, AssistanceResources.Within_PL);
                     }
                     else if (dataset.Type == DatasetType.Region)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Region;
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Region;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_PR);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_PR);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_PR);
-                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Within, modeName, AssistanceResources.Within_PR);
                     }
                     else if (dataset.Type == DatasetType.Text)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Text;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Point + AssistanceResources.String_SpatialQuery_Text;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_PP);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_PP);
                     }
                     else if (dataset.Type == DatasetType.CAD)
@@ -2485,56 +2485,56 @@ namespace SuperMap.Desktop
                     cell.Items.Clear();
                     if (dataset.Type == DatasetType.Point)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Point;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Point;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_LP);
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_LP);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_LP);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_LP);
                     }
                     else if (dataset.Type == DatasetType.Line || dataset.Type == DatasetType.Network)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Line;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Line;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_LL);
-                        modeName = AssistanceResources.String_SpatialQuery_CrossCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_CrossCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Cross, modeName, AssistanceResources.Cross_LL);
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_LL);
-                        modeName = AssistanceResources.String_SpatialQuery_IdentityCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IdentityCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Identity, modeName, AssistanceResources.Identity_LL);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_LL);
-                        modeName = AssistanceResources.String_SpatialQuery_OverlapCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_OverlapCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Overlap, modeName, AssistanceResources.Overlap_LL);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_LL);
-                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Within, modeName, AssistanceResources.Within_LL);
                     }
                     else if (dataset.Type == DatasetType.Region)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Region;
-                        modeName = AssistanceResources.String_SpatialQuery_CrossCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Region;
+                        modeName = AssistanceResources.String_SpatialQuery_CrossCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Cross, modeName, AssistanceResources.Cross_LR);
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_LR);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_LR);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_LR);
-                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Within, modeName, AssistanceResources.Within_LR);
                     }
                     else if (dataset.Type == DatasetType.Text)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Text;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Line + AssistanceResources.String_SpatialQuery_Text;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_LP);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_LP);
                     }
                     else if (dataset.Type == DatasetType.CAD)
@@ -2585,52 +2585,52 @@ namespace SuperMap.Desktop
                     cell.Items.Clear();
                     if (dataset.Type == DatasetType.Point)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Point;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Point;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_RP);
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_RP);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_RP);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_RP);
                     }
                     else if (dataset.Type == DatasetType.Line || dataset.Type == DatasetType.Network)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Line;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Line;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_RL);
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_RL);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_RL);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_RL);
                     }
                     else if (dataset.Type == DatasetType.Region)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Region;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Region;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_RR);
-                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_DisjointCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Disjoint, modeName, AssistanceResources.Disjoint_RR);
-                        modeName = AssistanceResources.String_SpatialQuery_IdentityCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IdentityCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Identity, modeName, AssistanceResources.Identity_RR);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_RR);
-                        modeName = AssistanceResources.String_SpatialQuery_OverlapCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_OverlapCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Overlap, modeName, AssistanceResources.Overlap_RR);
-                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_TouchCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Touch, modeName, AssistanceResources.Touch_RR);
-                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_WithinCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Within, modeName, AssistanceResources.Within_RR);
                     }
                     else if (dataset.Type == DatasetType.Text)
                     {
-                        string item = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Text;
-                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + item;
+                        string typeSuffix = "_" + AssistanceResources.String_SpatialQuery_Region + AssistanceResources.String_SpatialQuery_Text;
+                        modeName = AssistanceResources.String_SpatialQuery_ContainCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Contain, modeName, AssistanceResources.Contain_RP);
-                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + item;
+                        modeName = AssistanceResources.String_SpatialQuery_IntersectCHS + typeSuffix;
                         AddDgvCmbItem(cell, SpatialQueryMode.Intersect, modeName, AssistanceResources.Intersect_RP);
                     }
                     else if (dataset.Type == DatasetType.CAD)
@@ -2727,8 +2727,8 @@ namespace SuperMap.Desktop
                         // expression-editor entry is always last. ExpressionColumnChanged inserts
                         // saved expressions just above it.
                         cell.Items.Add(string.Empty);
-                        string temp = AssistanceResources.String_SpatialQuery_strExp;
-                        cell.Items.Add(temp);
+                        string expressionEditorEntry = AssistanceResources.String_SpatialQuery_strExp;
+                        cell.Items.Add(expressionEditorEntry);
                     }
                 }
             }
@@ -2938,22 +2938,22 @@ namespace SuperMap.Desktop
             try
             {
                 m_comboBoxSaveInDatasource.Items.Clear();
-                foreach (Datasource item in Application.ActiveApplication.Workspace.Datasources)
+                foreach (Datasource workspaceDatasource in Application.ActiveApplication.Workspace.Datasources)
                 {
                     // Only writable, connected datasources are offered as save targets.
-                    if (!item.IsReadOnly && item.IsConnected)
+                    if (!workspaceDatasource.IsReadOnly && workspaceDatasource.IsConnected)
                     {
-                        m_comboBoxSaveInDatasource.Add(item);
+                        m_comboBoxSaveInDatasource.Add(workspaceDatasource);
                     }
                 }
                 Datasource datasource = null;
                 // The default is the first writable active datasource. If none exists, the first
                 // listed entry is used.
-                foreach (var item in Application.ActiveDatasources)
+                foreach (var activeDatasource in Application.ActiveDatasources)
                 {
-                    if (!item.IsReadOnly)
+                    if (!activeDatasource.IsReadOnly)
                     {
-                        datasource = item;
+                        datasource = activeDatasource;
                         break;
                     }
                 }
@@ -3145,11 +3145,11 @@ namespace SuperMap.Desktop
                 {
                     isLegal = false;
                     string result = string.Empty;
-                    foreach (var item in illegalNames)
+                    foreach (var illegalName in illegalNames)
                     {
                         // Each invalid name is quoted and followed by a comma, such as "a","b",
                         // before it is placed into the message text.
-                        result += "\"" + item + "\",";
+                        result += "\"" + illegalName + "\",";
                     }
                     result = string.Format(AssistanceResources.String_LawlessDatasetsNameList, result);
                     System.Windows.Forms.MessageBox.Show(Parent, result, UI.CommonToolkit.GetMessageBoxTitle());
@@ -3276,10 +3276,10 @@ namespace SuperMap.Desktop
                     // searched dataset's structure is used as a template.
                     if (resultInfo.IsOnlySaveSpatialObjects)
                     {
-                        DatasetVectorInfo temp = new DatasetVectorInfo();
-                        temp.Type = recordset.Dataset.Type;
-                        temp.Name = datasetName;
-                        DatasetVector resultDataset = datasource.Datasets.Create(temp);
+                        DatasetVectorInfo datasetVectorInfo = new DatasetVectorInfo();
+                        datasetVectorInfo.Type = recordset.Dataset.Type;
+                        datasetVectorInfo.Name = datasetName;
+                        DatasetVector resultDataset = datasource.Datasets.Create(datasetVectorInfo);
                         resultDataset.Charset = datasetVector.Charset;
                         resultDataset.PrjCoordSys = datasetVector.PrjCoordSys;
                         bool isSuccessAppend = false;

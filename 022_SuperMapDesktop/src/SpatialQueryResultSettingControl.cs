@@ -432,9 +432,9 @@ namespace SuperMap.Desktop
                         ResetControl();
                         if (m_queryResultInfos != null && m_queryResultInfos.Length > 0)
                         {
-                            foreach (SpatialQueryResultInfo item in m_queryResultInfos)
+                            foreach (SpatialQueryResultInfo resultInfo in m_queryResultInfos)
                             {
-                                item.Datasource = null;
+                                resultInfo.Datasource = null;
                             }
                         }
                     }
@@ -463,9 +463,9 @@ namespace SuperMap.Desktop
                 // Changes made by code, such as those from FillControl, leave the infos untouched.
                 if (m_checkBoxSaveResult.Focused)
                 {
-                    foreach (SpatialQueryResultInfo item in m_queryResultInfos)
+                    foreach (SpatialQueryResultInfo resultInfo in m_queryResultInfos)
                     {
-                        item.IsSaveResult = m_checkBoxSaveResult.CheckState == CheckState.Checked;
+                        resultInfo.IsSaveResult = m_checkBoxSaveResult.CheckState == CheckState.Checked;
                     }
                 }
             }
@@ -492,9 +492,9 @@ namespace SuperMap.Desktop
 
                 if (m_checkBoxSaveResult.Focused)
                 {
-                    foreach (SpatialQueryResultInfo item in m_queryResultInfos)
+                    foreach (SpatialQueryResultInfo resultInfo in m_queryResultInfos)
                     {
-                        item.IsSaveResult = m_checkBoxSaveResult.CheckState == CheckState.Checked;
+                        resultInfo.IsSaveResult = m_checkBoxSaveResult.CheckState == CheckState.Checked;
                     }
                 }
             }
@@ -512,9 +512,9 @@ namespace SuperMap.Desktop
                 // accepts it. Names the box reports as invalid never reach the infos.
                 if (m_textBoxSaveAsDataset.Focused && !m_textBoxSaveAsDataset.IsError)
                 {
-                    foreach (SpatialQueryResultInfo item in m_queryResultInfos)
+                    foreach (SpatialQueryResultInfo resultInfo in m_queryResultInfos)
                     {
-                        item.SaveAsDatasetName = m_textBoxSaveAsDataset.Text;
+                        resultInfo.SaveAsDatasetName = m_textBoxSaveAsDataset.Text;
                     }
                 }
                 CheckButtonOKEnabled();
@@ -533,9 +533,9 @@ namespace SuperMap.Desktop
                 // Focus limits write-back to user clicks, as in the other handlers.
                 if (m_checkBoxOnlySaveSpatialInfo.Focused)
                 {
-                    foreach (SpatialQueryResultInfo item in m_queryResultInfos)
+                    foreach (SpatialQueryResultInfo resultInfo in m_queryResultInfos)
                     {
-                        item.IsOnlySaveSpatialObjects = m_checkBoxOnlySaveSpatialInfo.Checked;
+                        resultInfo.IsOnlySaveSpatialObjects = m_checkBoxOnlySaveSpatialInfo.Checked;
                     }
                 }
             }
@@ -561,9 +561,9 @@ namespace SuperMap.Desktop
                         }
                         else if (m_comboBoxSaveInDatasource.SelectedIndex != -1)
                         {
-                            foreach (SpatialQueryResultInfo item in m_queryResultInfos)
+                            foreach (SpatialQueryResultInfo resultInfo in m_queryResultInfos)
                             {
-                                item.Datasource = m_comboBoxSaveInDatasource.SelectedDatasource;
+                                resultInfo.Datasource = m_comboBoxSaveInDatasource.SelectedDatasource;
                                 m_textBoxSaveAsDataset.Datasoruce = m_comboBoxSaveInDatasource.SelectedDatasource;
                             }
                         }

@@ -1345,7 +1345,7 @@ namespace SuperMap.Desktop
             string strDTPoint, string strDTLine, string strDTRegion, string strDTText, FunctionID funID)
         {
             ResetPercentCounting();
-            List<DatasetType> list = new List<DatasetType>();
+            List<DatasetType> createdDatasetTypes = new List<DatasetType>();
             Recordset srcRecordset = null;
             Recordset desRecordsetP = null;
             Recordset desRecordsetL = null;
@@ -1394,16 +1394,16 @@ namespace SuperMap.Desktop
                                     divide = new Geometry[1];
                                     divide[0] = geometry;
                                 }
-                                foreach (Geometry temp in divide)
+                                foreach (Geometry part in divide)
                                 {
-                                    if (temp.Type == GeometryType.GeoPoint)
+                                    if (part.Type == GeometryType.GeoPoint)
                                     {
                                         #region 点数据集
                                         // An empty name means the caller does not want this kind,
                                         // so such parts are dropped.
                                         if (strDTPoint != string.Empty)
                                         {
-                                            GeoPoint geoPoint = temp as GeoPoint;
+                                            GeoPoint geoPoint = part as GeoPoint;
                                             if (null != geoPoint)
                                             {
                                                 if (null == desRecordsetP)
@@ -1423,9 +1423,9 @@ namespace SuperMap.Desktop
                                                             // single-target conversions.
                                                             editorP.Begin();
                                                         }
-                                                        if (!list.Contains(DatasetType.Point))
+                                                        if (!createdDatasetTypes.Contains(DatasetType.Point))
                                                         {
-                                                            list.Add(DatasetType.Point);
+                                                            createdDatasetTypes.Add(DatasetType.Point);
                                                         }
                                                     }
                                                 }
@@ -1434,12 +1434,12 @@ namespace SuperMap.Desktop
                                         }
                                         #endregion
                                     }
-                                    else if (lineTypes.Contains(temp.Type))
+                                    else if (lineTypes.Contains(part.Type))
                                     {
                                         #region 线数据集
                                         if (strDTLine != string.Empty)
                                         {
-                                            GeoLine geoLine = GetGeoLine(temp);
+                                            GeoLine geoLine = GetGeoLine(part);
                                             if (null != geoLine)
                                             {
                                                 if (null == desRecordsetL)
@@ -1453,9 +1453,9 @@ namespace SuperMap.Desktop
                                                         {
                                                             editorL.Begin();
                                                         }
-                                                        if (!list.Contains(DatasetType.Line))
+                                                        if (!createdDatasetTypes.Contains(DatasetType.Line))
                                                         {
-                                                            list.Add(DatasetType.Line);
+                                                            createdDatasetTypes.Add(DatasetType.Line);
                                                         }
                                                     }
                                                 }
@@ -1464,12 +1464,12 @@ namespace SuperMap.Desktop
                                         }
                                         #endregion
                                     }
-                                    else if (regionTypes.Contains(temp.Type))
+                                    else if (regionTypes.Contains(part.Type))
                                     {
                                         #region 区数据集
                                         if (strDTRegion != string.Empty)
                                         {
-                                            GeoRegion geoRegion = GetGeoRegion(temp);
+                                            GeoRegion geoRegion = GetGeoRegion(part);
                                             if (null != geoRegion)
                                             {
                                                 if (null == desRecordsetR)
@@ -1483,9 +1483,9 @@ namespace SuperMap.Desktop
                                                         {
                                                             editorR.Begin();
                                                         }
-                                                        if (!list.Contains(DatasetType.Region))
+                                                        if (!createdDatasetTypes.Contains(DatasetType.Region))
                                                         {
-                                                            list.Add(DatasetType.Region);
+                                                            createdDatasetTypes.Add(DatasetType.Region);
                                                         }
                                                     }
                                                 }
@@ -1494,12 +1494,12 @@ namespace SuperMap.Desktop
                                         }
                                         #endregion
                                     }
-                                    else if (temp.Type == GeometryType.GeoText)
+                                    else if (part.Type == GeometryType.GeoText)
                                     {
                                         #region 文本数据集
                                         if (strDTText != string.Empty)
                                         {
-                                            GeoText geoText = temp as GeoText;
+                                            GeoText geoText = part as GeoText;
                                             if (null != geoText)
                                             {
                                                 if (null == desRecordsetT)
@@ -1513,9 +1513,9 @@ namespace SuperMap.Desktop
                                                         {
                                                             editorT.Begin();
                                                         }
-                                                        if (!list.Contains(DatasetType.Text))
+                                                        if (!createdDatasetTypes.Contains(DatasetType.Text))
                                                         {
-                                                            list.Add(DatasetType.Text);
+                                                            createdDatasetTypes.Add(DatasetType.Text);
                                                         }
                                                     }
                                                 }
@@ -1579,7 +1579,7 @@ namespace SuperMap.Desktop
             {
                 desDatasetT.ComputeBounds();
             }
-            return list;
+            return createdDatasetTypes;
         }
 
         /// <summary>
@@ -1723,22 +1723,22 @@ namespace SuperMap.Desktop
         /// <returns>可以转换为线的Geometry类型组成的列表</returns>
         private static List<GeometryType> CanToLineTypes()
         {
-            List<GeometryType> list = new List<GeometryType>();
+            List<GeometryType> lineTypes = new List<GeometryType>();
             try
             {
-                list.Add(GeometryType.GeoLineM);
-                list.Add(GeometryType.GeoLine);
-                list.Add(GeometryType.GeoArc);
-                list.Add(GeometryType.GeoBSpline);
-                list.Add(GeometryType.GeoCardinal);
-                list.Add(GeometryType.GeoCurve);
-                list.Add(GeometryType.GeoEllipticArc);
+                lineTypes.Add(GeometryType.GeoLineM);
+                lineTypes.Add(GeometryType.GeoLine);
+                lineTypes.Add(GeometryType.GeoArc);
+                lineTypes.Add(GeometryType.GeoBSpline);
+                lineTypes.Add(GeometryType.GeoCardinal);
+                lineTypes.Add(GeometryType.GeoCurve);
+                lineTypes.Add(GeometryType.GeoEllipticArc);
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return list;
+            return lineTypes;
         }
 
         /// <summary>
@@ -1747,22 +1747,22 @@ namespace SuperMap.Desktop
         /// <returns>可以转换为面的Geometry类型组成的列表</returns>
         private static List<GeometryType> CanToRegionTypes()
         {
-            List<GeometryType> list = new List<GeometryType>();
+            List<GeometryType> regionTypes = new List<GeometryType>();
             try
             {
-                list.Add(GeometryType.GeoCircle);
-                list.Add(GeometryType.GeoRectangle);
-                list.Add(GeometryType.GeoRoundRectangle);
-                list.Add(GeometryType.GeoEllipse);
-                list.Add(GeometryType.GeoPie);
-                list.Add(GeometryType.GeoChord);
-                list.Add(GeometryType.GeoRegion);
+                regionTypes.Add(GeometryType.GeoCircle);
+                regionTypes.Add(GeometryType.GeoRectangle);
+                regionTypes.Add(GeometryType.GeoRoundRectangle);
+                regionTypes.Add(GeometryType.GeoEllipse);
+                regionTypes.Add(GeometryType.GeoPie);
+                regionTypes.Add(GeometryType.GeoChord);
+                regionTypes.Add(GeometryType.GeoRegion);
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return list;
+            return regionTypes;
         }
 
         /// <summary>
@@ -2686,12 +2686,12 @@ namespace SuperMap.Desktop
                                             for (int i = 0, nMax = srcTmp.PartCount; i < nMax; i++)
                                             {
                                                 Point3Ds partTmp = srcTmp[i];
-                                                Point2Ds tmp = new Point2Ds();
+                                                Point2Ds part2D = new Point2Ds();
                                                 foreach (Point3D point in partTmp)
                                                 {
-                                                    tmp.Add(new Point2D(point.X, point.Y));
+                                                    part2D.Add(new Point2D(point.X, point.Y));
                                                 }
-                                                desLineTmp.AddPart(tmp);
+                                                desLineTmp.AddPart(part2D);
                                             }
                                             CopyFieldValue(srcRecordset, dict, funID);
                                             if (null != dict)
@@ -3046,12 +3046,12 @@ namespace SuperMap.Desktop
                                             for (int i = 0, nMax = srcTmp.PartCount; i < nMax; i++)
                                             {
                                                 Point3Ds partTmp = srcTmp[i];
-                                                Point2Ds tmp = new Point2Ds();
+                                                Point2Ds part2D = new Point2Ds();
                                                 foreach (Point3D point in partTmp)
                                                 {
-                                                    tmp.Add(new Point2D(point.X, point.Y));
+                                                    part2D.Add(new Point2D(point.X, point.Y));
                                                 }
-                                                desRegionTmp.AddPart(tmp);
+                                                desRegionTmp.AddPart(part2D);
                                             }
                                             CopyFieldValue(srcRecordset, dict, funID);
                                             if (null != dict)

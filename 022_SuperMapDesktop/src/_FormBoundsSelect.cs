@@ -203,9 +203,9 @@ namespace SuperMap.Desktop
                             Recordset vectorToRegion = dataVector.Query(queryParameter);
                             while (vectorToRegion != null && !vectorToRegion.IsEOF)
                             {
-                                int v;
-                                v = vectorToRegion.GetInt32("SmUserID");
-                                m_selectedValues.Add(v);
+                                int userID;
+                                userID = vectorToRegion.GetInt32("SmUserID");
+                                m_selectedValues.Add(userID);
                                 vectorToRegion.MoveNext();
                             }
                         }

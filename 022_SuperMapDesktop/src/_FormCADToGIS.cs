@@ -933,7 +933,7 @@ namespace SuperMap.Desktop
 
                     // The returned list holds the output types that were actually created. Success
                     // is judged by checking each requested type against this list.
-                    List<DatasetType> flag = _DataConversion.CADToGIS(srcCAD, desDatasource, pointName, lineName, regionName, textName, FunctionID.DesktopCADToGISID);
+                    List<DatasetType> createdDatasetTypes = _DataConversion.CADToGIS(srcCAD, desDatasource, pointName, lineName, regionName, textName, FunctionID.DesktopCADToGISID);
                     string message = string.Empty;
                     bool resultFlag = true;
 
@@ -949,7 +949,7 @@ namespace SuperMap.Desktop
                     {
                         if (srcDatasetTypes.Contains(DatasetType.Point))
                         {
-                            if (flag.Contains(DatasetType.Point))
+                            if (createdDatasetTypes.Contains(DatasetType.Point))
                             {
                                 message = string.Format(AssistanceResources.String_CADToPointSuccess, dataset.Name, pointName);
                             }
@@ -963,7 +963,7 @@ namespace SuperMap.Desktop
                         }
                         if (srcDatasetTypes.Contains(DatasetType.Line))
                         {
-                            if (flag.Contains(DatasetType.Line))
+                            if (createdDatasetTypes.Contains(DatasetType.Line))
                             {
                                 message = string.Format(AssistanceResources.String_CADToLineSuccess, dataset.Name, lineName);
                             }
@@ -977,7 +977,7 @@ namespace SuperMap.Desktop
                         }
                         if (srcDatasetTypes.Contains(DatasetType.Region))
                         {
-                            if (flag.Contains(DatasetType.Region))
+                            if (createdDatasetTypes.Contains(DatasetType.Region))
                             {
                                 message = string.Format(AssistanceResources.String_CADToRegionSuccess, dataset.Name, regionName);
                             }
@@ -991,7 +991,7 @@ namespace SuperMap.Desktop
                         }
                         if (srcDatasetTypes.Contains(DatasetType.Text))
                         {
-                            if (flag.Contains(DatasetType.Text))
+                            if (createdDatasetTypes.Contains(DatasetType.Text))
                             {
                                 message = string.Format(AssistanceResources.String_CADToTextSuccess, dataset.Name, textName);
                             }

@@ -440,8 +440,8 @@ namespace SuperMap.Desktop
 					m_dataGridViewColor.Rows[e.RowIndex].Cells[5].Value = hsl.S;
 					m_dataGridViewColor.Rows[e.RowIndex].Cells[6].Value = hsl.L;
 
-					Brush b = new SolidBrush(rgb);
-					g.FillRectangle(b, new Rectangle(0, 0, bmp.Width, bmp.Height));
+					Brush brush = new SolidBrush(rgb);
+					g.FillRectangle(brush, new Rectangle(0, 0, bmp.Width, bmp.Height));
 					g.Dispose();
 
 					(m_dataGridViewColor.Rows[e.RowIndex].Cells[1] as DataGridViewImageCell).Value = bmp;
@@ -465,8 +465,8 @@ namespace SuperMap.Desktop
 					m_dataGridViewColor.Rows[e.RowIndex].Cells[3].Value = GetColorString(rgb.R, rgb.G, rgb.B);
 
 					Color c = GetColorValue(strColor);
-					Brush b = new SolidBrush(c);
-					g.FillRectangle(b, new Rectangle(0, 0, bmp.Width, bmp.Height));
+					Brush brush = new SolidBrush(c);
+					g.FillRectangle(brush, new Rectangle(0, 0, bmp.Width, bmp.Height));
 					g.Dispose();
 
 					(m_dataGridViewColor.Rows[e.RowIndex].Cells[1] as DataGridViewImageCell).Value = bmp;
@@ -503,8 +503,8 @@ namespace SuperMap.Desktop
 				bmp = new Bitmap(this.m_dataGridViewColor.Rows[nRow].Cells[1].Size.Width, this.m_dataGridViewColor.Rows[nRow].Cells[1].Size.Height);
 				g = Graphics.FromImage(bmp);
 
-				Brush b = new SolidBrush(customDefinedcolor.color);
-				g.FillRectangle(b, new Rectangle(0, 0, bmp.Width, bmp.Height));
+				Brush brush = new SolidBrush(customDefinedcolor.color);
+				g.FillRectangle(brush, new Rectangle(0, 0, bmp.Width, bmp.Height));
 				g.Dispose();
 
 				// SetImageCellValue

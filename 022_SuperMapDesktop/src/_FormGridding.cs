@@ -1151,7 +1151,7 @@ namespace SuperMap.Desktop
                                     if (m_checkBoxGriddingLabel.Checked)
                                     {
                                         //保存每一行的标注点
-                                        string str;
+                                        string labelText;
                                         long pWeday = 0, lValueTemp = 0;
                                         double dAllValue = 0;
                                         // Only the whole degrees go into the row label. lValueTemp
@@ -1161,7 +1161,7 @@ namespace SuperMap.Desktop
                                         dAllValue = Math.Abs(dRowValue - pWeday * 3600);
                                         string strday;
                                         strday = "°";
-                                        str = string.Format("{0}{1}", pWeday, strday);
+                                        labelText = string.Format("{0}{1}", pWeday, strday);
 
                                         // The first and last vertices carry the labels. They are
                                         // read after projection, so the labels sit at the line's
@@ -1175,7 +1175,7 @@ namespace SuperMap.Desktop
                                         // IsSizeFixed keeps the 5-unit font height constant on
                                         // screen rather than scaling with the map.
                                         tstyle.IsSizeFixed = true;
-                                        TextPart ptp = new TextPart(str, point2DTemp);
+                                        TextPart ptp = new TextPart(labelText, point2DTemp);
                                         GeoText gt = new GeoText(ptp, tstyle);
 
                                         recordset.MoveLast();
@@ -1186,7 +1186,7 @@ namespace SuperMap.Desktop
                                         // exactly that many points were added above.
                                         point2DTemp = PointArray[nRowPointCount - 1];
                                         tstyle.Alignment = TextAlignment.TopLeft;
-                                        ptp = new TextPart(str, point2DTemp);
+                                        ptp = new TextPart(labelText, point2DTemp);
                                         gt = new GeoText(ptp, tstyle);
                                         recordset.MoveLast();
                                         recordset.AddNew(gt);
@@ -1282,7 +1282,7 @@ namespace SuperMap.Desktop
                                     if (m_checkBoxGriddingLabel.Checked)
                                     {
                                         //生成标注点                                
-                                        string str;
+                                        string labelText;
                                         long pWeday = 0, lValueTemp = 0;
                                         double dAllValue = 0;
                                         pWeday = (long)(dTemp) / 3600; 
@@ -1290,7 +1290,7 @@ namespace SuperMap.Desktop
                                         dAllValue = Math.Abs(dTemp - pWeday * 3600);
                                         string strday;
                                         strday = "°";
-                                        str = string.Format("{0}{1}", pWeday, strday);
+                                        labelText = string.Format("{0}{1}", pWeday, strday);
                                         point2DTemp = PointArray[0];
                                         TextStyle tstyle = new TextStyle();
                                         tstyle.FontHeight = 5;
@@ -1309,7 +1309,7 @@ namespace SuperMap.Desktop
                                         tstyle.IsSizeFixed = true;
                                         // The bottom label is moved down by the font height in map
                                         // units, which keeps it clear of the line end.
-                                        TextPart ptp = new TextPart(str, new Point2D(point2DTemp.X, point2DTemp.Y - tstyle.FontHeight));
+                                        TextPart ptp = new TextPart(labelText, new Point2D(point2DTemp.X, point2DTemp.Y - tstyle.FontHeight));
                                         GeoText gt = new GeoText(ptp, tstyle);
                                         recordset.MoveLast();
                                         recordset.AddNew(gt);
@@ -1318,7 +1318,7 @@ namespace SuperMap.Desktop
                                         point2DTemp = PointArray[nRowPointCount - 1];
                                         // The top label is centered over the top end of the line.
                                         tstyle.Alignment = TextAlignment.BottomCenter;
-                                        ptp = new TextPart(str, point2DTemp);
+                                        ptp = new TextPart(labelText, point2DTemp);
                                         gt = new GeoText(ptp, tstyle);
                                         recordset.MoveLast();
                                         recordset.AddNew(gt);
@@ -1486,7 +1486,7 @@ namespace SuperMap.Desktop
                                     if (m_checkBoxGriddingLabel.Checked)
                                     {
                                         //保存每一行的标注点
-                                        string str;
+                                        string labelText;
                                         long pWeday = 0, lValueTemp = 0;
                                         double dAllValue = 0;
                                         // Math.Abs in the label below drops the sign from the
@@ -1498,7 +1498,7 @@ namespace SuperMap.Desktop
                                         string strday = "°";
                                         // The label ends with a double quote for seconds. The
                                         // field values use two single quotes instead.
-                                        str = string.Format("{0}{1}{2}'{3}\"", Math.Abs(pWeday), strday , lValueTemp, dAllValue);
+                                        labelText = string.Format("{0}{1}{2}'{3}\"", Math.Abs(pWeday), strday , lValueTemp, dAllValue);
      
                                         point2DTemp = PointArray[0];
                                         TextStyle tstyle = new TextStyle();
@@ -1509,7 +1509,7 @@ namespace SuperMap.Desktop
                                         tstyle.IsSizeFixed = true;
                                         // The left label is lowered by one font height in map
                                         // units.
-                                        TextPart ptp = new TextPart(str, new Point2D(point2DTemp.X, point2DTemp.Y - tstyle.FontHeight));
+                                        TextPart ptp = new TextPart(labelText, new Point2D(point2DTemp.X, point2DTemp.Y - tstyle.FontHeight));
                                         GeoText gt = new GeoText(ptp, tstyle);
                                         recordset.MoveLast();
                                         recordset.AddNew(gt);
@@ -1517,7 +1517,7 @@ namespace SuperMap.Desktop
 
                                         point2DTemp = PointArray[nRowPointCount - 1];
                                         tstyle.Alignment = TextAlignment.TopLeft;
-                                        ptp = new TextPart(str, point2DTemp);
+                                        ptp = new TextPart(labelText, point2DTemp);
                                         gt = new GeoText(ptp, tstyle);
                                         recordset.MoveLast();
                                         recordset.AddNew(gt);
@@ -1608,14 +1608,14 @@ namespace SuperMap.Desktop
                                     if (m_checkBoxGriddingLabel.Checked)
                                     {
                                         //生成标注点                                
-                                        string str;
+                                        string labelText;
                                         long pWeday = 0, lValueTemp = 0;
                                         double dAllValue = 0;
                                         pWeday = (long)(dTemp) / 3600; //整度数
                                         lValueTemp = Math.Abs((long)(dTemp) % 3600 / 60);
                                         dAllValue = Math.Abs(dTemp - pWeday * 3600) - lValueTemp * 60;
                                         string strday = "°";
-                                        str = string.Format("{0}{1}{2}'{3}\"", Math.Abs(pWeday), strday , lValueTemp, dAllValue);
+                                        labelText = string.Format("{0}{1}{2}'{3}\"", Math.Abs(pWeday), strday , lValueTemp, dAllValue);
      
                                         point2DTemp = PointArray[0];
                                         TextStyle tstyle = new TextStyle();
@@ -1633,7 +1633,7 @@ namespace SuperMap.Desktop
                                             tstyle.Alignment = TextAlignment.TopLeft;
                                         }
                                         tstyle.IsSizeFixed = true;
-                                        TextPart ptp = new TextPart(str, new Point2D(point2DTemp.X, point2DTemp.Y - tstyle.FontHeight));
+                                        TextPart ptp = new TextPart(labelText, new Point2D(point2DTemp.X, point2DTemp.Y - tstyle.FontHeight));
                                         GeoText gt = new GeoText(ptp, tstyle);
                                         recordset.MoveLast();
                                         recordset.AddNew(gt);
@@ -1643,7 +1643,7 @@ namespace SuperMap.Desktop
                                         // The label at the top end is centered below its anchor
                                         // point.
                                         tstyle.Alignment = TextAlignment.TopCenter;
-                                        ptp = new TextPart(str, point2DTemp);
+                                        ptp = new TextPart(labelText, point2DTemp);
                                         gt = new GeoText(ptp, tstyle);
                                         recordset.MoveLast();
                                         recordset.AddNew(gt);

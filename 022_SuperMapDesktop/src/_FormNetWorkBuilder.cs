@@ -169,10 +169,10 @@ namespace SuperMap.Desktop
                         // The default tolerance is the lower limit: 0.0000001 times the widest
                         // bounds width. For a width of 100000 this gives 0.01, with an allowed
                         // range of 0.01 to 1.
-                        double  num = 0.0000001;
+                        double  toleranceFactor = 0.0000001;
                         // ComputeTolerance runs first so the box's MinValue and MaxValue are set
                         // before the new value is assigned.
-                        double  tolerance = num * ComputeTolerance();
+                        double  tolerance = toleranceFactor * ComputeTolerance();
                         m_textBoxSplitToleration.Value = tolerance;
                     }
                 }
@@ -311,38 +311,38 @@ namespace SuperMap.Desktop
 
                 if (!isAdd)
                 {
-                    int  num = 0;
+                    int  rowCount = 0;
                     // Rows.Add raises RowsAdded before the cells and the m_datasets entry are
                     // filled in, so that handler must not read m_datasets.
                     m_dataGridViewDatasetList.Rows.Add();
-                    num = m_dataGridViewDatasetList.Rows.Count;
+                    rowCount = m_dataGridViewDatasetList.Rows.Count;
                     // Column 0 holds the 1-based row number shown to the user.
-                    m_dataGridViewDatasetList[0, num - 1].Value = num.ToString();
+                    m_dataGridViewDatasetList[0, rowCount - 1].Value = rowCount.ToString();
                     if (datasetType == DatasetType.Point)
                     {
-                        m_dataGridViewDatasetList[1, num - 1].Value = SuperMap.Desktop.Properties.AssistanceResources.Image_DatasetPoint_Normal;
+                        m_dataGridViewDatasetList[1, rowCount - 1].Value = SuperMap.Desktop.Properties.AssistanceResources.Image_DatasetPoint_Normal;
                         // Column 4 is the hidden type code (0 point, 1 line, 2 network); clicks on
                         // the type icon column sort by it, since the image column itself cannot be
                         // compared.
-                        m_dataGridViewDatasetList[4, num - 1].Value = 0;
+                        m_dataGridViewDatasetList[4, rowCount - 1].Value = 0;
                     }
                     else if (datasetType == DatasetType.Line)
                     {
-                        m_dataGridViewDatasetList[1, num - 1].Value = SuperMap.Desktop.Properties.AssistanceResources.Image_DatasetLine_Normal;
-                        m_dataGridViewDatasetList[4, num - 1].Value = 1;
+                        m_dataGridViewDatasetList[1, rowCount - 1].Value = SuperMap.Desktop.Properties.AssistanceResources.Image_DatasetLine_Normal;
+                        m_dataGridViewDatasetList[4, rowCount - 1].Value = 1;
                     }
                     else if (datasetType == DatasetType.Network)
                     {
-                        m_dataGridViewDatasetList[1, num - 1].Value = SuperMap.Desktop.Properties.AssistanceResources.Image_DatasetNetwork_Normal;
-                        m_dataGridViewDatasetList[4, num - 1].Value = 2;
+                        m_dataGridViewDatasetList[1, rowCount - 1].Value = SuperMap.Desktop.Properties.AssistanceResources.Image_DatasetNetwork_Normal;
+                        m_dataGridViewDatasetList[4, rowCount - 1].Value = 2;
                     }
 
-                    m_dataGridViewDatasetList[2, num - 1].Value = dataset.Datasource.Alias;
-                    m_dataGridViewDatasetList[3, num - 1].Value = dataset.Name;
-                    m_datasets[m_dataGridViewDatasetList.Rows[num - 1]] = dataset;
+                    m_dataGridViewDatasetList[2, rowCount - 1].Value = dataset.Datasource.Alias;
+                    m_dataGridViewDatasetList[3, rowCount - 1].Value = dataset.Name;
+                    m_datasets[m_dataGridViewDatasetList.Rows[rowCount - 1]] = dataset;
                     // The new row is left unselected so that Remove stays disabled until the user
                     // selects something.
-                    m_dataGridViewDatasetList.Rows[num - 1].Selected = false;
+                    m_dataGridViewDatasetList.Rows[rowCount - 1].Selected = false;
                 }
             }
             catch (System.Exception ex)
@@ -398,9 +398,9 @@ namespace SuperMap.Desktop
                 // SelectedRows would change that collection during the loop.
                 List<DataGridViewRow> rowList = new List<DataGridViewRow>();
 
-                foreach (DataGridViewRow item in m_dataGridViewDatasetList.SelectedRows)
+                foreach (DataGridViewRow row in m_dataGridViewDatasetList.SelectedRows)
                 {
-                    rowList.Add(item);
+                    rowList.Add(row);
                 }
 
                 foreach (DataGridViewRow row in rowList)
@@ -477,9 +477,9 @@ namespace SuperMap.Desktop
                         }
                         // Removal is done after the loop because removing from m_selFields while
                         // iterating over it with foreach would throw.
-                        foreach (string item in removeList)
+                        foreach (string removedField in removeList)
                         {
-                            m_selFields.Remove(item);
+                            m_selFields.Remove(removedField);
                         }
                     }
 
@@ -570,16 +570,16 @@ namespace SuperMap.Desktop
                 List<DataGridViewRow> deleteRowList = new List<DataGridViewRow>();
                 if (m_dataGridViewDatasetList.Rows.Count > 0)
                 {
-                    foreach (DataGridViewRow item in m_datasets.Keys)
+                    foreach (DataGridViewRow row in m_datasets.Keys)
                     {
-                        if (!m_dataGridViewDatasetList.Rows.Contains(item))
+                        if (!m_dataGridViewDatasetList.Rows.Contains(row))
                         {
-                            deleteRowList.Add(item);
+                            deleteRowList.Add(row);
                         }
                     }
-                    foreach (DataGridViewRow item in deleteRowList)
+                    foreach (DataGridViewRow row in deleteRowList)
                     {
-                        m_datasets.Remove(item);
+                        m_datasets.Remove(row);
                     }
                 }
             }
@@ -934,15 +934,15 @@ namespace SuperMap.Desktop
             string[] pointFileds = null;
             try
             {
-                List<string> list = new List<string>();
-                foreach (string item in m_selPointFields)
+                List<string> fieldNames = new List<string>();
+                foreach (string selectedField in m_selPointFields)
                 {
-                    string[] infos = item.Split('@');
+                    string[] infos = selectedField.Split('@');
                     // Entries with fewer than three "@" parts throw here, and the whole result
                     // becomes null.
-                    list.Add(infos[2]);
+                    fieldNames.Add(infos[2]);
                 }
-                pointFileds = list.ToArray();
+                pointFileds = fieldNames.ToArray();
             }
             catch (System.Exception ex)
             {
@@ -961,13 +961,13 @@ namespace SuperMap.Desktop
             {
                 if (m_selLineFields != null)
                 {
-                    List<string> list = new List<string>();
-                    foreach (string item in m_selLineFields)
+                    List<string> fieldNames = new List<string>();
+                    foreach (string selectedField in m_selLineFields)
                     {
-                        string[] infos = item.Split('@');
-                        list.Add(infos[2]);
+                        string[] infos = selectedField.Split('@');
+                        fieldNames.Add(infos[2]);
                     }
-                    lineFileds = list.ToArray();
+                    lineFileds = fieldNames.ToArray();
                 }
             }
             catch (System.Exception ex)

@@ -129,9 +129,9 @@ namespace SuperMap.Desktop
                                 // GetSelecedFields builds its results. For example,
                                 // "Roads@DS1@Width". If the two formats differ, earlier choices
                                 // will no longer come back checked.
-                                string temp = dataset.Name + "@" + dataset.Datasource.Alias + "@" + fieldInfo.Name;
+                                string fieldKey = dataset.Name + "@" + dataset.Datasource.Alias + "@" + fieldInfo.Name;
 
-                                if (m_selFields.Contains(temp))
+                                if (m_selFields.Contains(fieldKey))
                                 {
                                     this.m_dataGridViewFieldsList[0, rowIndex].Value = true;
                                 }
@@ -148,8 +148,8 @@ namespace SuperMap.Desktop
 
                             if (m_selFields != null && m_selFields.Count > 0)
                             {
-                                string temp = dataset.Name + "@" + dataset.Datasource.Alias + "@" + fieldInfo.Name;
-                                if (m_selFields.Contains(temp))
+                                string fieldKey = dataset.Name + "@" + dataset.Datasource.Alias + "@" + fieldInfo.Name;
+                                if (m_selFields.Contains(fieldKey))
                                 {
                                     this.m_dataGridViewFieldsList[0, rowIndex].Value = true;
                                 }
@@ -260,26 +260,26 @@ namespace SuperMap.Desktop
                             string fieldName = m_params[row];
                             // Cell 2 already holds "dataset@alias", so this appends only the field
                             // name.
-                            string temp = row.Cells[2].Value.ToString() + "@" + fieldName;
+                            string fieldKey = row.Cells[2].Value.ToString() + "@" + fieldName;
                             // In cache mode only SelFields is filled, and the point and other-type
                             // lists stay empty.
                             if (!m_isCache)
                             {
                                 if (m_type[row] == DatasetType.Point)
                                 {
-                                    m_selPointFieldList.Add(temp);
+                                    m_selPointFieldList.Add(fieldKey);
                                 }
                                 else
                                 {
                                     // Every dataset type other than Point goes into this list, not
                                     // just lines.
-                                    m_selLineFieldList.Add(temp);
+                                    m_selLineFieldList.Add(fieldKey);
                                 }
-                                m_selFields.Add(temp);
+                                m_selFields.Add(fieldKey);
                             }
                             else
                             {
-                                m_selFields.Add(temp);
+                                m_selFields.Add(fieldKey);
                             }
                         }
 

@@ -535,7 +535,7 @@ namespace SuperMap.Desktop
 					// kept only when every other selected dataset has a field with the same name,
 					// compared case-sensitively.
 					DatasetVector dataset = this.m_datasets[this.m_dataGridViewDataset.SelectedRows[0]];
-					List<string> list = new List<string>();
+					List<string> commonFieldNames = new List<string>();
 
 					for (int i = 0; i < dataset.FieldCount; ++i)
 					{
@@ -568,12 +568,12 @@ namespace SuperMap.Desktop
 						// selected dataset has this field.
 						if (j >= this.m_dataGridViewDataset.SelectedRows.Count)
 						{
-							list.Add(name);
+							commonFieldNames.Add(name);
 						}
 					}
-					if (list != null)
+					if (commonFieldNames != null)
 					{
-						nameArray = list.ToArray();
+						nameArray = commonFieldNames.ToArray();
 					}
 				}
 			}

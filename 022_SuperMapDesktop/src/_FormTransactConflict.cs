@@ -636,9 +636,9 @@ namespace SuperMap.Desktop
                     }
                     else//如果是根节点设置所有节点的options
                     {
-                        foreach (TreeNode item in this.m_treeViewConflictObject.Nodes[0].Nodes)
+                        foreach (TreeNode conflictNode in this.m_treeViewConflictObject.Nodes[0].Nodes)
                         {
-                            item.Tag = option;
+                            conflictNode.Tag = option;
                         }
                     }
                 }

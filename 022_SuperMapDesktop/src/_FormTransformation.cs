@@ -624,11 +624,11 @@ namespace SuperMap.Desktop
                 IBaseItem actionResaveName = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionResaveDatasetName)];
                 if (actionResaveName != null)
                 {
-                    ITextBox item = actionResaveName as ITextBox;
-                    if (item != null)
+                    ITextBox resaveNameTextBox = actionResaveName as ITextBox;
+                    if (resaveNameTextBox != null)
                     {
-                        item.Text = TransData.ResaveDatasource.Datasets.GetAvailableDatasetName(item.Text);
-                        TransData.ResaveName = item.Text;
+                        resaveNameTextBox.Text = TransData.ResaveDatasource.Datasets.GetAvailableDatasetName(resaveNameTextBox.Text);
+                        TransData.ResaveName = resaveNameTextBox.Text;
                     }
                 }
             }
@@ -778,28 +778,28 @@ namespace SuperMap.Desktop
                     AddDataGridViewRow(TransData.OriginalPoints.Count - 1);
                     for (int i = 0; i < TransData.OriginalPoints.Count; i++)
                     {
-                        Point2D temp = TransData.OriginalPoints[i];
+                        Point2D originalPoint = TransData.OriginalPoints[i];
                         DataGridViewNumbricTextBoxCell cellX = m_dataGridViewInfo[m_columnOriginalX.Index, i] as DataGridViewNumbricTextBoxCell;
                         DataGridViewNumbricTextBoxCell cellY = m_dataGridViewInfo[m_columnOriginalY.Index, i] as DataGridViewNumbricTextBoxCell;
                         cellX.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.AllDouble;
                         cellY.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.AllDouble;
                         cellX.DecimalDigits = DECIMALDIGITS;
                         cellY.DecimalDigits = DECIMALDIGITS;
-                        cellX.Value = temp.X;
-                        cellY.Value = temp.Y;
+                        cellX.Value = originalPoint.X;
+                        cellY.Value = originalPoint.Y;
                     }
                     AddDataGridViewRow(TransData.ReferPoints.Count - 1);
                     for (int i = 0; i < TransData.ReferPoints.Count; i++)
                     {
-                        Point2D temp = TransData.ReferPoints[i];
+                        Point2D referPoint = TransData.ReferPoints[i];
                         DataGridViewNumbricTextBoxCell cellX = m_dataGridViewInfo[m_columnReferX.Index, i] as DataGridViewNumbricTextBoxCell;
                         DataGridViewNumbricTextBoxCell cellY = m_dataGridViewInfo[m_columnReferY.Index, i] as DataGridViewNumbricTextBoxCell;
                         cellX.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.AllDouble;
                         cellY.CellValueType = DataGridViewNumbricTextBoxCell.NumericType.AllDouble;
                         cellX.DecimalDigits = DECIMALDIGITS;
                         cellY.DecimalDigits = DECIMALDIGITS;
-                        cellX.Value = temp.X;
-                        cellY.Value = temp.Y;
+                        cellX.Value = referPoint.X;
+                        cellY.Value = referPoint.Y;
                     }
                     HasComputeErrors = false;
                     CurrentEditIndex = -1;
@@ -1081,9 +1081,9 @@ namespace SuperMap.Desktop
                         }
                         if (geoPoint == null)
                         {
-                            GeoPoint temp = new GeoPoint(point2D);
-                            temp.Style = CursorStyle;
-                            geoPoint = temp;
+                            GeoPoint cursorPoint = new GeoPoint(point2D);
+                            cursorPoint.Style = CursorStyle;
+                            geoPoint = cursorPoint;
                             m_geoPoints.Add(resultMapControl, geoPoint);
                         }
 
@@ -1355,13 +1355,13 @@ namespace SuperMap.Desktop
                 if (layers.Count > 0)
                 {
                     point.Style = GetStyle(MarketColor);
-                    GeoText text = MarketLabel(index, point.InnerPoint, MarketColor);
+                    GeoText label = MarketLabel(index, point.InnerPoint, MarketColor);
 
                     // The point and its label share the tag index.ToString(), which is how
                     // RemoveMarket finds both. Here index is already 1-based. Nothing is added
                     // while the map has no layers.
                     mapControl.Map.TrackingLayer.Add(point, index.ToString());
-                    mapControl.Map.TrackingLayer.Add(text, index.ToString());
+                    mapControl.Map.TrackingLayer.Add(label, index.ToString());
                 }
             }
             catch (Exception ex)
@@ -1401,13 +1401,13 @@ namespace SuperMap.Desktop
                 m_selectedPointTags.Clear();
                 for (int i = 0; i < TransData.OriginalPoints.Count; i++)
                 {
-                    GeoPoint temp = new GeoPoint(TransData.OriginalPoints[i]);
-                    AddPoint(i + 1, temp, m_mapControlTarget);
+                    GeoPoint originalPoint = new GeoPoint(TransData.OriginalPoints[i]);
+                    AddPoint(i + 1, originalPoint, m_mapControlTarget);
                 }
                 for (int i = 0; i < TransData.ReferPoints.Count; i++)
                 {
-                    GeoPoint temp = new GeoPoint(TransData.ReferPoints[i]);
-                    AddPoint(i + 1, temp, m_mapControlReference);
+                    GeoPoint referPoint = new GeoPoint(TransData.ReferPoints[i]);
+                    AddPoint(i + 1, referPoint, m_mapControlReference);
                 }
                 if (m_tempOriginalPoints.Count > 0)
                 {
@@ -1441,8 +1441,8 @@ namespace SuperMap.Desktop
             tempPoints.Keys.CopyTo(keys, 0);
             foreach (int key in keys)
             {
-                GeoPoint temp = new GeoPoint(tempPoints[key]);
-                AddPoint(key + 1, temp, mapControl);
+                GeoPoint geoPoint = new GeoPoint(tempPoints[key]);
+                AddPoint(key + 1, geoPoint, mapControl);
             }
         }
 
@@ -1569,15 +1569,15 @@ namespace SuperMap.Desktop
             List<SuperMap.Mapping.Layer> layers = CommonToolkit.MapWrap.GetLayers(mapControl.Map);
             if (layers.Count > 0)
             {
-                GeoText text = MarketLabel(index + 1, postion, MarketSelectedColor);
+                GeoText label = MarketLabel(index + 1, postion, MarketSelectedColor);
 
-                GeoPoint temp = new GeoPoint(postion);
-                temp.Style = GetStyle(MarketSelectedColor);
+                GeoPoint geoPoint = new GeoPoint(postion);
+                geoPoint.Style = GetStyle(MarketSelectedColor);
                 // Selected markers use a wider line and the selected colour, so they stand out
                 // over the normal marker with the same position.
-                temp.Style.LineWidth = 5;
-                mapControl.Map.TrackingLayer.Add(temp, tag);
-                mapControl.Map.TrackingLayer.Add(text, tag);
+                geoPoint.Style.LineWidth = 5;
+                mapControl.Map.TrackingLayer.Add(geoPoint, tag);
+                mapControl.Map.TrackingLayer.Add(label, tag);
             }
         }
         /// <summary>
@@ -1740,22 +1740,22 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         private GeoText MarketLabel(int number, Point2D innerPoint, Color color)
         {
-            GeoText text = new GeoText();
+            GeoText label = new GeoText();
             TextPart textPart = new TextPart();
             // The leading space keeps the number clear of the cross. With bottom-left alignment it
             // sits up and to the right of the point.
             textPart.Text = " " + number.ToString();
             textPart.AnchorPoint = innerPoint;
-            text.AddPart(textPart);
-            text.TextStyle = new TextStyle();
-            text.TextStyle.ForeColor = color;
-            text.TextStyle.IsSizeFixed = true;
-            text.TextStyle.Alignment = TextAlignment.BottomLeft;
+            label.AddPart(textPart);
+            label.TextStyle = new TextStyle();
+            label.TextStyle.ForeColor = color;
+            label.TextStyle.IsSizeFixed = true;
+            label.TextStyle.Alignment = TextAlignment.BottomLeft;
             //字体FontName=字体名字FontWidth/FontHeight字体大小 
-            text.TextStyle.FontName = this.Font.SystemFontName;
+            label.TextStyle.FontName = this.Font.SystemFontName;
             // A fixed size of 5 keeps labels the same on screen at any zoom.
-            text.TextStyle.FontWidth = text.TextStyle.FontHeight = 5;
-            return text;
+            label.TextStyle.FontWidth = label.TextStyle.FontHeight = 5;
+            return label;
         }
         /// <summary>
         /// 获取点对象风格
@@ -1789,21 +1789,21 @@ namespace SuperMap.Desktop
                 Point2Ds point2Ds = new Point2Ds();
                 point2Ds.Add(new Point2D(MinWidth, MARKETWIDTH / 2));
                 point2Ds.Add(new Point2D(MaxWidth, MARKETWIDTH / 2));
-                GeoLine temp = new GeoLine(point2Ds);
-                temp.Style = new GeoStyle();
-                temp.Style.LineColor = color;
-                temp.Style.LineWidth = 5;
-                result.AddPart(temp);
+                GeoLine partLine = new GeoLine(point2Ds);
+                partLine.Style = new GeoStyle();
+                partLine.Style.LineColor = color;
+                partLine.Style.LineWidth = 5;
+                result.AddPart(partLine);
 
                 point2Ds = new Point2Ds();
                 point2Ds.Add(new Point2D(MARKETWIDTH / 2, MinWidth));
                 point2Ds.Add(new Point2D(MARKETWIDTH / 2, MaxWidth));
-                temp = new GeoLine(point2Ds);
-                temp.Style = new GeoStyle();
-                temp.Style.LineColor = color;
-                temp.Style.LineWidth = 5;
-                result.AddPart(temp);
-                result.AddPart(temp);
+                partLine = new GeoLine(point2Ds);
+                partLine.Style = new GeoStyle();
+                partLine.Style.LineColor = color;
+                partLine.Style.LineWidth = 5;
+                result.AddPart(partLine);
+                result.AddPart(partLine);
             }
             catch (Exception ex)
             {

@@ -1520,17 +1520,17 @@ namespace SuperMap.Desktop
                 {
                     // 获得文件名后缀
                     string extension = Path.GetExtension(fileName);
-                    string temp = fileName.Substring(0, fileName.Length - extension.Length);
+                    string fileNameWithoutExtension = fileName.Substring(0, fileName.Length - extension.Length);
 
                     // 可用文件名的索引，默认值为1
                     // _1_1.udb
                     short fileIndex = 1;
 
                     // 可用文件名规则
-                    availableFileName = string.Format("{0}_{1}{2}", temp, fileIndex, extension);
+                    availableFileName = string.Format("{0}_{1}{2}", fileNameWithoutExtension, fileIndex, extension);
                     while (File.Exists(availableFileName) || Exists(availableFileName, rowIndex))
                     {
-                        availableFileName = string.Format("{0}_{1}{2}", temp, fileIndex, extension);
+                        availableFileName = string.Format("{0}_{1}{2}", fileNameWithoutExtension, fileIndex, extension);
                         fileIndex++;
                     }
                 }
@@ -1555,17 +1555,17 @@ namespace SuperMap.Desktop
                 {
                     // 获得文件名后缀
                     string extension = Path.GetExtension(fileName);
-                    string temp = fileName.Substring(0, fileName.Length - extension.Length);
+                    string fileNameWithoutExtension = fileName.Substring(0, fileName.Length - extension.Length);
 
                     // 可用文件名的索引，默认值为1
                     // _1_1.udb
                     short fileIndex = 1;
 
                     // 可用文件名规则
-                    availableFileName = string.Format("{0}_{1}{2}", temp, fileIndex, extension);
+                    availableFileName = string.Format("{0}_{1}{2}", fileNameWithoutExtension, fileIndex, extension);
                     while (File.Exists(availableFileName) || Exists(availableFileName))
                     {
-                        availableFileName = string.Format("{0}_{1}{2}", temp, fileIndex, extension);
+                        availableFileName = string.Format("{0}_{1}{2}", fileNameWithoutExtension, fileIndex, extension);
                         fileIndex++;
                     }
                 }

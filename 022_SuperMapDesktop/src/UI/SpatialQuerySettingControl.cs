@@ -1142,19 +1142,19 @@ namespace SuperMap.Desktop.UI
 				// A form is either a map or a scene. Datasource closing is watched in both cases.
 				if (m_currentForm != null && this.m_currentForm is IFormMap)
 				{
-					IFormMap temp = this.m_currentForm as IFormMap;
-					temp.MapControl.GeometrySelectChanged += new GeometrySelectChangedEventHandler(MapControl_GeometrySelectChanged);
-					temp.MapControl.Map.Layers.LayerAdded += new LayerAddedEventHandler(Layers_LayerAdded);
-					temp.MapControl.Map.Layers.LayerRemoved += new LayerRemovedEventHandler(Layers_LayerRemoved);
-					temp.MapControl.Map.Layers.LayerCaptionChanged += new LayerCaptionChangedEventHandler(Layers_LayerCaptionChanged);
+					IFormMap formMap = this.m_currentForm as IFormMap;
+					formMap.MapControl.GeometrySelectChanged += new GeometrySelectChangedEventHandler(MapControl_GeometrySelectChanged);
+					formMap.MapControl.Map.Layers.LayerAdded += new LayerAddedEventHandler(Layers_LayerAdded);
+					formMap.MapControl.Map.Layers.LayerRemoved += new LayerRemovedEventHandler(Layers_LayerRemoved);
+					formMap.MapControl.Map.Layers.LayerCaptionChanged += new LayerCaptionChangedEventHandler(Layers_LayerCaptionChanged);
 				}
 				else if (m_currentForm != null && this.m_currentForm is IFormScene)
 				{
-					IFormScene temp = this.m_currentForm as IFormScene;
-					temp.SceneControl.ObjectSelected += new ObjectSelectedEventHandler(SceneControl_ObjectSelected);
-					temp.SceneControl.Scene.Layers.Layer3DAdded += new Layer3DAddedEventHandler(Layers_Layer3DAdded);
-					temp.SceneControl.Scene.Layers.Layer3DRemoved += new Layer3DRemovedEventHandler(Layers_Layer3DRemoved);
-					temp.SceneControl.Scene.Layers.Layer3DCaptionChanged += Layers_Layer3DCaptionChanged;
+					IFormScene formScene = this.m_currentForm as IFormScene;
+					formScene.SceneControl.ObjectSelected += new ObjectSelectedEventHandler(SceneControl_ObjectSelected);
+					formScene.SceneControl.Scene.Layers.Layer3DAdded += new Layer3DAddedEventHandler(Layers_Layer3DAdded);
+					formScene.SceneControl.Scene.Layers.Layer3DRemoved += new Layer3DRemovedEventHandler(Layers_Layer3DRemoved);
+					formScene.SceneControl.Scene.Layers.Layer3DCaptionChanged += Layers_Layer3DCaptionChanged;
 				}
 				// Closing is only subscribed when the workspace already has datasources at the
 				// time the form is set.
@@ -1178,26 +1178,26 @@ namespace SuperMap.Desktop.UI
 			{
 				if (m_currentForm != null && this.m_currentForm is IFormMap)
 				{
-					IFormMap temp = this.m_currentForm as IFormMap;
+					IFormMap formMap = this.m_currentForm as IFormMap;
 					// A disposed map control is skipped, so detaching after its window closed does
 					// not throw.
-					if (temp.MapControl != null && !temp.MapControl.IsDisposed)
+					if (formMap.MapControl != null && !formMap.MapControl.IsDisposed)
 					{
-						temp.MapControl.GeometrySelectChanged -= new GeometrySelectChangedEventHandler(MapControl_GeometrySelectChanged);
-						temp.MapControl.Map.Layers.LayerAdded -= new LayerAddedEventHandler(Layers_LayerAdded);
-						temp.MapControl.Map.Layers.LayerRemoved -= new LayerRemovedEventHandler(Layers_LayerRemoved);
-						temp.MapControl.Map.Layers.LayerCaptionChanged -= new LayerCaptionChangedEventHandler(Layers_LayerCaptionChanged);
+						formMap.MapControl.GeometrySelectChanged -= new GeometrySelectChangedEventHandler(MapControl_GeometrySelectChanged);
+						formMap.MapControl.Map.Layers.LayerAdded -= new LayerAddedEventHandler(Layers_LayerAdded);
+						formMap.MapControl.Map.Layers.LayerRemoved -= new LayerRemovedEventHandler(Layers_LayerRemoved);
+						formMap.MapControl.Map.Layers.LayerCaptionChanged -= new LayerCaptionChangedEventHandler(Layers_LayerCaptionChanged);
 					}
 				}
 				else if (m_currentForm != null && this.m_currentForm is IFormScene)
 				{
-					IFormScene temp = this.m_currentForm as IFormScene;
-					if (temp.SceneControl != null && !temp.SceneControl.IsDisposed)
+					IFormScene formScene = this.m_currentForm as IFormScene;
+					if (formScene.SceneControl != null && !formScene.SceneControl.IsDisposed)
 					{
-						temp.SceneControl.ObjectSelected -= new ObjectSelectedEventHandler(SceneControl_ObjectSelected);
-						temp.SceneControl.Scene.Layers.Layer3DAdded -= new Layer3DAddedEventHandler(Layers_Layer3DAdded);
-						temp.SceneControl.Scene.Layers.Layer3DRemoved -= new Layer3DRemovedEventHandler(Layers_Layer3DRemoved);
-						temp.SceneControl.Scene.Layers.Layer3DCaptionChanged -= Layers_Layer3DCaptionChanged;
+						formScene.SceneControl.ObjectSelected -= new ObjectSelectedEventHandler(SceneControl_ObjectSelected);
+						formScene.SceneControl.Scene.Layers.Layer3DAdded -= new Layer3DAddedEventHandler(Layers_Layer3DAdded);
+						formScene.SceneControl.Scene.Layers.Layer3DRemoved -= new Layer3DRemovedEventHandler(Layers_Layer3DRemoved);
+						formScene.SceneControl.Scene.Layers.Layer3DCaptionChanged -= Layers_Layer3DCaptionChanged;
 					}
 				}
 				// The same Count check as in RegistrEvent decides whether Closing is detached.
@@ -1276,15 +1276,15 @@ namespace SuperMap.Desktop.UI
 				if (m_selectedGeoLayers != null && m_selectedGeoLayers.Count > 0)
 				{
 					ComboBoxItem item = null;
-					foreach (object obj in m_selectedGeoLayers)
+					foreach (object selectedLayer in m_selectedGeoLayers)
 					{
-						if (obj is Layer)
+						if (selectedLayer is Layer)
 						{
-							item = new ComboBoxItem(obj, (obj as Layer).Caption);
+							item = new ComboBoxItem(selectedLayer, (selectedLayer as Layer).Caption);
 						}
 						else
 						{
-							item = new ComboBoxItem(obj, (obj as Layer3D).Caption);
+							item = new ComboBoxItem(selectedLayer, (selectedLayer as Layer3D).Caption);
 						}
 						m_toolStripComboBoxSearchingLayer.Items.Add(item);
 					}
@@ -1426,15 +1426,15 @@ namespace SuperMap.Desktop.UI
 				{
 					int rowIndex = 0;
 					int imageIndex;
-					foreach (SpatialQuerySetting item in this.m_spatialQuerySettings)
+					foreach (SpatialQuerySetting spatialQuerySetting in this.m_spatialQuerySettings)
 					{
 						rowIndex = this.m_dataGridViewObjectSearched.Rows.Add();
-                        imageIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(item.SourceDataset.Type);
+                        imageIndex = CommonToolkit.ImageWrap.GetDatasetImageIndexByType(spatialQuerySetting.SourceDataset.Type);
 						Image image = CommonToolkit.ImageWrap.DatasetTypeImageList.Images[imageIndex];
 						this.m_dataGridViewObjectSearched[this.m_ColumnType.Index, rowIndex].Value = image;
-						this.m_dataGridViewObjectSearched[this.m_ColumnSearchedLayers.Index, rowIndex].Value = item.LayerName;
-						FillSpatialQueryModeColumn(item.SourceDataset, rowIndex);
-						FillExpressionColumn(item.SourceDataset, rowIndex);
+						this.m_dataGridViewObjectSearched[this.m_ColumnSearchedLayers.Index, rowIndex].Value = spatialQuerySetting.LayerName;
+						FillSpatialQueryModeColumn(spatialQuerySetting.SourceDataset, rowIndex);
+						FillExpressionColumn(spatialQuerySetting.SourceDataset, rowIndex);
 					}
 				}
 			}
@@ -2319,23 +2319,23 @@ namespace SuperMap.Desktop.UI
 			{
 				// The panel's own map window is preferred. Otherwise the first open map window is
 				// used, and a new one is created only if none exists.
-				IFormMap temp = this.m_currentForm as IFormMap;
+				IFormMap formMap = this.m_currentForm as IFormMap;
 				int i = 0;
-				if (temp == null)
+				if (formMap == null)
 				{
 					for (i = 0; i < Application.ActiveApplication.MainForm.FormManager.Count; i++)
 					{
 						if (Application.ActiveApplication.MainForm.FormManager[i] is IFormMap)
 						{
-							temp = Application.ActiveApplication.MainForm.FormManager[i] as IFormMap;
+							formMap = Application.ActiveApplication.MainForm.FormManager[i] as IFormMap;
 							break;
 						}
 					}
 				}
 				bool isNeedNew = false;
-				if (temp != null)
+				if (formMap != null)
 				{
-					List<Layer> layers = Desktop.CommonToolkit.MapWrap.GetLayers(temp.MapControl.Map);
+					List<Layer> layers = Desktop.CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
 					foreach (Layer layer in layers)
 					{
 						// Existing selections on every layer are cleared first, so only this
@@ -2348,11 +2348,11 @@ namespace SuperMap.Desktop.UI
 				}
 				else
 				{
-					temp = Application.ActiveApplication.CreateMapWindow();
+					formMap = Application.ActiveApplication.CreateMapWindow();
 					isNeedNew = true;
 				}
 
-				if (temp != null)
+				if (formMap != null)
 				{
 					String newCaption = string.Empty;
 					SpatialQueryResultInfo queryResultInfo;
@@ -2374,7 +2374,7 @@ namespace SuperMap.Desktop.UI
 									if (isNeedNew)
 									{
 										newCaption = Desktop.CommonToolkit.MapWrap.GetAvailableMapName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
-										(temp as Form).Text = newCaption;
+										(formMap as Form).Text = newCaption;
 									}
 								}
 								// The index here is the target's position, the same key Query used
@@ -2384,23 +2384,23 @@ namespace SuperMap.Desktop.UI
 								// do not take part in binding.
 								if (smIDs.Count > 0)
 								{
-									AddLayerToCurrentMap(temp, dataset, spatialQuerySettings[i].LayerName, smIDs);
+									AddLayerToCurrentMap(formMap, dataset, spatialQuerySettings[i].LayerName, smIDs);
 									if (m_dicForms.ContainsKey(i))
 									{
-										m_dicForms[i].Add(temp);
+										m_dicForms[i].Add(formMap);
 									}
 									else
 									{
 										m_dicForms.Add(i, new List<IForm>());
-										m_dicForms[i].Add(temp);
+										m_dicForms[i].Add(formMap);
 									}
 								}
 							}
 						}
 					}
-					temp.MapControl.Map.RefreshTrackingLayer();
+					formMap.MapControl.Map.RefreshTrackingLayer();
 					// The window is recorded even when nothing was highlighted in it.
-					this.m_showForms.Add(temp as Form);
+					this.m_showForms.Add(formMap as Form);
 				}
 			}
 			catch (System.Exception ex)
@@ -2419,23 +2419,23 @@ namespace SuperMap.Desktop.UI
 			{
 				// The scene is found from the application's active form, unlike the map path,
 				// which starts from the panel's current form.
-				IFormScene temp = Application.ActiveForm as IFormScene;
+				IFormScene formScene = Application.ActiveForm as IFormScene;
 				int i;
-				if (temp == null)
+				if (formScene == null)
 				{
 					for (i = 0; i < Application.ActiveApplication.MainForm.FormManager.Count; i++)
 					{
 						if (Application.ActiveApplication.MainForm.FormManager[i] is IFormScene)
 						{
-							temp = Application.ActiveApplication.MainForm.FormManager[i] as IFormScene;
+							formScene = Application.ActiveApplication.MainForm.FormManager[i] as IFormScene;
 							break;
 						}
 					}
 				}
 				bool isNeedNew = false;
-				if (temp != null)
+				if (formScene != null)
 				{
-					foreach (Layer3D layer in temp.SceneControl.Scene.Layers)
+					foreach (Layer3D layer in formScene.SceneControl.Scene.Layers)
 					{
 						if (layer.Selection != null)
 						{
@@ -2445,11 +2445,11 @@ namespace SuperMap.Desktop.UI
 				}
 				else
 				{
-					temp = Application.ActiveApplication.CreateSceneWindow();
+					formScene = Application.ActiveApplication.CreateSceneWindow();
 					isNeedNew = true;
 				}
 
-				if (temp != null)
+				if (formScene != null)
 				{
 					String newCaption = string.Empty;
 					SpatialQueryResultInfo queryResultInfo;
@@ -2471,26 +2471,26 @@ namespace SuperMap.Desktop.UI
 									if (isNeedNew)
 									{
 										newCaption = Desktop.CommonToolkit.MapWrap.GetAvailableMapName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
-										(temp as Form).Text = newCaption;
+										(formScene as Form).Text = newCaption;
 									}
 								}
 								// Unlike the map path, the scene path adds a layer even when a
 								// target found no IDs, and then highlights an empty set.
 								smIDs = m_dicShowSmID[i];
-								AddLayer3DToCurrentScene(temp, dataset, spatialQuerySettings[i].LayerName, smIDs);
+								AddLayer3DToCurrentScene(formScene, dataset, spatialQuerySettings[i].LayerName, smIDs);
 								if (m_dicForms.ContainsKey(i))
 								{
-									m_dicForms[i].Add(temp);
+									m_dicForms[i].Add(formScene);
 								}
 								else
 								{
 									m_dicForms.Add(i, new List<IForm>());
-									m_dicForms[i].Add(temp);
+									m_dicForms[i].Add(formScene);
 								}
 							}
 						}
 					}
-					this.m_showForms.Add(temp as Form);
+					this.m_showForms.Add(formScene as Form);
 				}
 			}
 			catch (System.Exception ex)

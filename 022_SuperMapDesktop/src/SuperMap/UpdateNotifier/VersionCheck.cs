@@ -196,9 +196,9 @@ namespace SuperMap.UpdateNotifier
             // An empty or missing file falls back to the built-in product list.
             if (m_products.Count <= 0)
             {
-                foreach (ProductUpdate item in ProductUpdate.ProductList.Values)
+                foreach (ProductUpdate product in ProductUpdate.ProductList.Values)
                 {
-                    m_products.Add(item);
+                    m_products.Add(product);
                 }
             }
 
