@@ -319,11 +319,11 @@ namespace SuperMap.Desktop
                 if (this.m_ComboBoxPourPointsDatasource.SelectedDatasource != null)
                 {
                     this.m_ComboBoxPourPointsDataset.Items.Clear();
-                    foreach (Dataset item in this.m_ComboBoxPourPointsDatasource.SelectedDatasource.Datasets)
+                    foreach (Dataset dataset in this.m_ComboBoxPourPointsDatasource.SelectedDatasource.Datasets)
                     {
-                        if (item.Type == DatasetType.Grid || item.Type == DatasetType.Point)
+                        if (dataset.Type == DatasetType.Grid || dataset.Type == DatasetType.Point)
                         {
-                            this.m_ComboBoxPourPointsDataset.Add(item);
+                            this.m_ComboBoxPourPointsDataset.Add(dataset);
                         }
                     }
                     if (this.m_ComboBoxPourPointsDataset.Items != null && this.m_ComboBoxPourPointsDataset.Items.Count > 0)
@@ -348,11 +348,11 @@ namespace SuperMap.Desktop
                 comboBox.Items.Clear();
                 if (datasource != null)
                 {
-                    foreach (Dataset item in datasource.Datasets)
+                    foreach (Dataset dataset in datasource.Datasets)
                     {
-                        if (item.Type == DatasetType.Grid)
+                        if (dataset.Type == DatasetType.Grid)
                         {
-                            comboBox.Add(item);
+                            comboBox.Add(dataset);
                         }
                     }
                 }
@@ -732,10 +732,10 @@ namespace SuperMap.Desktop
                     Datasource datasource = this.m_ComboBoxSourceDatasouce.SelectedDatasource;
                     if (datasource != null && datasource.Datasets.Contains(datasetName))
                     {
-                        Dataset item = datasource.Datasets[datasetName];
-                        if (item.Type == DatasetType.Grid)
+                        Dataset dataset = datasource.Datasets[datasetName];
+                        if (dataset.Type == DatasetType.Grid)
                         {
-                            this.m_ComboBoxSourceDataset.Add(item);
+                            this.m_ComboBoxSourceDataset.Add(dataset);
                         }
                     }
                 }
@@ -765,12 +765,12 @@ namespace SuperMap.Desktop
                     Datasource datasource = this.m_ComboBoxPourPointsDatasource.SelectedDatasource;
                     if (datasource != null && datasource.Datasets.Contains(datasetName))
                     {
-                        Dataset item = datasource.Datasets[datasetName];
+                        Dataset dataset = datasource.Datasets[datasetName];
                         // Pour points accept grid and point datasets, while the direction list
                         // takes grids only.
-                        if (item.Type == DatasetType.Grid || item.Type == DatasetType.Point)
+                        if (dataset.Type == DatasetType.Grid || dataset.Type == DatasetType.Point)
                         {
-                            this.m_ComboBoxPourPointsDataset.Add(item);
+                            this.m_ComboBoxPourPointsDataset.Add(dataset);
                         }
                     }
                 }
