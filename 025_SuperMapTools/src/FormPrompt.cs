@@ -104,12 +104,12 @@ namespace SuperMap.Tools
 				register.StepInfoManager.StepStatusChanged += new StepInfoManager.StepStatusChangedEventHandler(StepInfoManager_StepStatusChanged);
 				foreach (StepInfo step in register.StepInfoManager)
 				{
-					ListViewItem item = new ListViewItem(step.Name);
-					item.SubItems.Add(string.Empty);
-					item.Tag = step;
-					item.ForeColor = Color.LightGray;
-					item.ImageKey = "Image_None.png";
-					this.m_listView.Items.Add(item);
+					ListViewItem stepItem = new ListViewItem(step.Name);
+					stepItem.SubItems.Add(string.Empty);
+					stepItem.Tag = step;
+					stepItem.ForeColor = Color.LightGray;
+					stepItem.ImageKey = "Image_None.png";
+					this.m_listView.Items.Add(stepItem);
 				}
 			}
 
@@ -162,35 +162,35 @@ namespace SuperMap.Tools
 
 		private void UpdateItemImage(StepStatusChangedEventArgs e)
 		{
-			foreach (ListViewItem item in m_listView.Items)
+			foreach (ListViewItem stepItem in m_listView.Items)
 			{
-                if (item.Tag as StepInfo == e.StepInfo)
+                if (stepItem.Tag as StepInfo == e.StepInfo)
 				{
 
 					if (e.StepInfo.Status == StepStatus.Running)
 					{ 
 						m_pictureBox.Visible = true;
-						item.ForeColor = SystemColors.HotTrack;
+						stepItem.ForeColor = SystemColors.HotTrack;
                         m_pictureBox.BringToFront();
 					}
 					else if (e.StepInfo.Status == StepStatus.Interrupted)
 					{
 						m_pictureBox.Visible = false;
-						item.ForeColor = Color.Red;
+						stepItem.ForeColor = Color.Red;
 					}
 					else
 					{
 						m_pictureBox.Visible = false;
-						item.ForeColor = SystemColors.WindowText;
+						stepItem.ForeColor = SystemColors.WindowText;
 					}
 
 					// The picture box is a child of the form, not the list, so the icon position
 					// is converted through screen coordinates.
-					Rectangle rect = m_listView.GetItemRect(item.Index, ItemBoundsPortion.Icon);
+					Rectangle rect = m_listView.GetItemRect(stepItem.Index, ItemBoundsPortion.Icon);
 					Point point = m_listView.PointToScreen(rect.Location);
 					point = this.PointToClient(point);
 					m_pictureBox.Location = point;
-					item.ImageKey = GetImageKey(e.StepInfo.Status);
+					stepItem.ImageKey = GetImageKey(e.StepInfo.Status);
                     break;
 				}
 			}
@@ -208,12 +208,12 @@ namespace SuperMap.Tools
 
 		private void UpdateItemText(StepPromptChangedEventArgs e)
 		{
-			foreach (ListViewItem item in m_listView.Items)
+			foreach (ListViewItem stepItem in m_listView.Items)
 			{
-				if (item.Tag as StepInfo == e.StepInfo)
+				if (stepItem.Tag as StepInfo == e.StepInfo)
 				{
-					item.SubItems[1].Text = e.Message;
-					item.ForeColor = Color.Black;
+					stepItem.SubItems[1].Text = e.Message;
+					stepItem.ForeColor = Color.Black;
 					break;
 				}
 			}

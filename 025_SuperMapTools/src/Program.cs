@@ -28,9 +28,9 @@ namespace SuperMap.Tools
 
             bool HasVSInstalled = false;
             VSVersion[] vsVersions = { VSVersion.VS2008, VSVersion.VS2010,VSVersion.VS2012};
-            foreach (VSVersion item in vsVersions)
+            foreach (VSVersion vsVersion in vsVersions)
             {
-                if (RegisterBase.IsVSInstalled(item))
+                if (RegisterBase.IsVSInstalled(vsVersion))
                 {
                     HasVSInstalled = true;
                     break;
