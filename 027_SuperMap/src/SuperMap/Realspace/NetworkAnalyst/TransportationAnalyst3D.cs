@@ -152,11 +152,11 @@ namespace SuperMap.Realspace.NetworkAnalyst
                 CheckField(turnDataset, m_analystSetting.TurnFEdgeIDField, "AnalystSetting.TurnFEdgeIDField");
                 CheckField(turnDataset, m_analystSetting.TurnNodeIDField, "AnalystSetting.TurnNodeIDField");
                 CheckField(turnDataset, m_analystSetting.TurnTEdgeIDField, "AnalystSetting.TurnTEdgeIDField");
-                foreach (var item in m_analystSetting.TurnWeightFields)
+                foreach (var turnWeightField in m_analystSetting.TurnWeightFields)
                 {
                     // Each turn weight field name is also used in the exception's parameter name,
                     // so the error points at the missing field.
-                    CheckField(turnDataset, item, "AnalystSetting." + item);
+                    CheckField(turnDataset, turnWeightField, "AnalystSetting." + turnWeightField);
                 }
             }
 
