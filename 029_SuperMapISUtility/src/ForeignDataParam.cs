@@ -187,21 +187,21 @@ namespace SuperMap.IS.Utility
             int hashCode = this.UseForeignValue.GetHashCode();
             if (this.ForeignKeys != null)
             {
-                foreach (string item in this.ForeignKeys)
+                foreach (string foreignKey in this.ForeignKeys)
                 {
-                    if (item != null)
+                    if (foreignKey != null)
                     {
-                        hashCode ^= item.GetHashCode();
+                        hashCode ^= foreignKey.GetHashCode();
                     }
                 }
             }
             if (this.ForeignValues != null)
             {
-                foreach (string item in this.ForeignValues)
+                foreach (string foreignValue in this.ForeignValues)
                 {
-                    if (item != null)
+                    if (foreignValue != null)
                     {
-                        hashCode ^= item.GetHashCode();
+                        hashCode ^= foreignValue.GetHashCode();
                     }
                 }
             }

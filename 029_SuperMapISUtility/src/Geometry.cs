@@ -180,14 +180,14 @@ namespace SuperMap.IS.Utility
         private static void CalcLineCenter(ref MapCoord[] points, ref int[] parts, out MapCoord center)
         {
             center = new MapCoord();
-            long tmp = parts[0];
+            long maxPartCount = parts[0];
             long index = 0;
             long i;
             for (i = 0; i < parts.Length; i++)
             {
-                if (tmp <= parts[i])
+                if (maxPartCount <= parts[i])
                 {
-                    tmp = parts[i];
+                    maxPartCount = parts[i];
                     index = i;
                 }
             }
@@ -238,14 +238,14 @@ namespace SuperMap.IS.Utility
             double fByDelta;
             long iMaxSplit;
             double fCurlX, maxSpan;
-            long tmp = parts[0];
+            long maxPartCount = parts[0];
             long index = 0;
             l = 0;
             for (; l < parts.Length; l++)
             {
-                if (tmp <= parts[l])
+                if (maxPartCount <= parts[l])
                 {
-                    tmp = parts[l];
+                    maxPartCount = parts[l];
                     index = l;
                 }
             }
@@ -354,9 +354,9 @@ namespace SuperMap.IS.Utility
                     if (countsAsCrossing && IntersectLineSect(scanStartX, pointY, scanEndX, followY, firstY2X, firstY2Y, follow2X, follow2Y, out mapCoord))
                     {
                         // Grows the array by one for every hit.
-                        double[] item = new double[i + 1L];
-                        X_S.CopyTo(item, 0);
-                        X_S = item;
+                        double[] grownX_S = new double[i + 1L];
+                        X_S.CopyTo(grownX_S, 0);
+                        X_S = grownX_S;
                         X_S[i] = mapCoord.X;
                         hitCount += 1L;
                         i += 1L;

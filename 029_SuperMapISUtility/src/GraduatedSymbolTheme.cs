@@ -449,10 +449,10 @@ namespace SuperMap.IS.Utility
 				// rewound so the reader starts at the XML declaration.
 				ms.Position = 0;
 				sr = new StreamReader(ms, encoding);
-				string s = sr.ReadToEnd();
+				string xml = sr.ReadToEnd();
 				writer.Close();
 
-				return s;
+				return xml;
 			}
 			finally
 			{

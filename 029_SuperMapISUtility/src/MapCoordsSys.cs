@@ -61,17 +61,17 @@ namespace SuperMap.IS.Utility
             {
                 return true;
             }
-            MapCoordsSys tmp = obj as MapCoordsSys;
-            if (tmp == null)
+            MapCoordsSys other = obj as MapCoordsSys;
+            if (other == null)
             {
                 return false;
             }
 
-            if (tmp.CoordUnits != this.CoordUnits)
+            if (other.CoordUnits != this.CoordUnits)
             {
                 return false;
             }
-            if (tmp.ProjectionName != this.ProjectionName)
+            if (other.ProjectionName != this.ProjectionName)
             {
                 return false;
             }

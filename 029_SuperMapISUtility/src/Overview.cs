@@ -57,26 +57,26 @@ namespace SuperMap.IS.Utility
         /// </summary>
         public override int GetHashCode()
         {
-            string s = this.MapName ?? string.Empty;
+            string hashText = this.MapName ?? string.Empty;
             if (this.Viewer != null)
             {
-                s += ",";
-                s = s + this.Viewer.Width + "," + this.Viewer.Height;
+                hashText += ",";
+                hashText = hashText + this.Viewer.Width + "," + this.Viewer.Height;
             }
             if (this.ViewBounds != null)
             {
-                s += ",";
+                hashText += ",";
                 if (this.ViewBounds.LeftBottom != null)
                 {
-                    s = s + this.ViewBounds.LeftBottom.X + "," + this.ViewBounds.LeftBottom.Y;
+                    hashText = hashText + this.ViewBounds.LeftBottom.X + "," + this.ViewBounds.LeftBottom.Y;
                 }
                 if (this.ViewBounds.RightTop != null)
                 {
-                    s = s + this.ViewBounds.RightTop.X + "," + this.ViewBounds.RightTop.Y;
+                    hashText = hashText + this.ViewBounds.RightTop.X + "," + this.ViewBounds.RightTop.Y;
                 }
             }
-            int hashCode = s.GetHashCode();
-            s = null;
+            int hashCode = hashText.GetHashCode();
+            hashText = null;
             return hashCode;
         }
 

@@ -119,8 +119,8 @@ namespace SuperMap.IS.Utility
         {
             // For (3,4) the hashed string is "3,4". Equal X and Y give equal strings, so the hash
             // stays consistent with Equals.
-            string temp = X + "," + Y;
-            return temp.GetHashCode();
+            string hashText = X + "," + Y;
+            return hashText.GetHashCode();
         }
     }
 
@@ -248,8 +248,8 @@ namespace SuperMap.IS.Utility
         {
             // The default double formatting may map distinct doubles to the same string. That only
             // causes collisions, since equal coordinates always give equal strings.
-            string temp = X + "," + Y;
-            return temp.GetHashCode();
+            string hashText = X + "," + Y;
+            return hashText.GetHashCode();
         }
 
         /// <summary>
@@ -440,8 +440,8 @@ namespace SuperMap.IS.Utility
         {
             // For (1,2)-(3,4) the hashed string is "1,2,3,4". It covers the same four values
             // Equals compares.
-            string temp = LeftTop.X + "," + LeftTop.Y + "," + RightBottom.X + "," + RightBottom.Y;
-            return temp.GetHashCode();
+            string hashText = LeftTop.X + "," + LeftTop.Y + "," + RightBottom.X + "," + RightBottom.Y;
+            return hashText.GetHashCode();
         }
 
         /// <summary>

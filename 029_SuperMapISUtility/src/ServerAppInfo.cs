@@ -71,26 +71,26 @@ namespace SuperMap.IS.Utility
         {
             // Emits "Key=Value;" pairs. Values are not escaped, so a value that contains ';' or
             // '=' will not decode back to the same fields.
-            System.Text.StringBuilder str = new System.Text.StringBuilder();
-            str.AppendFormat("AppCategory={0};", appInfo.AppCategory);
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            builder.AppendFormat("AppCategory={0};", appInfo.AppCategory);
             // The Assembly getter is used here, so a null path is written as the full path it
             // substitutes.
-            str.AppendFormat("AssemblyPath={0};", appInfo.Assembly);
-            str.AppendFormat("AutoRestartEnabled={0};", appInfo.AutoRestartEnabled);
-            str.AppendFormat("AutoRestartInterval={0};", appInfo.AutoRestartInterval);
+            builder.AppendFormat("AssemblyPath={0};", appInfo.Assembly);
+            builder.AppendFormat("AutoRestartEnabled={0};", appInfo.AutoRestartEnabled);
+            builder.AppendFormat("AutoRestartInterval={0};", appInfo.AutoRestartInterval);
             // Base times use the invariant culture because Decode parses them with invariant info.
             // Booleans and TimeSpans print the same in every culture.
-            str.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "AutoRestartBaseTime={0};", appInfo.AutoRestartBaseTime);
-            str.AppendFormat("AutoRepairEnabled={0};", appInfo.AutoRepairEnabled);
-            str.AppendFormat("AutoRepairInterval={0};", appInfo.AutoRepairInterval);
-            str.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "AutoRepairBaseTime={0};", appInfo.AutoRepairBaseTime);
-            str.AppendFormat("AutoStart={0};", appInfo.AutoStart);
-            str.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "ID={0};", appInfo.ID);
-            str.AppendFormat("IpAddress={0};", appInfo.IpAddress);
-            str.AppendFormat("MachineName={0};", appInfo.MachineName);
+            builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "AutoRestartBaseTime={0};", appInfo.AutoRestartBaseTime);
+            builder.AppendFormat("AutoRepairEnabled={0};", appInfo.AutoRepairEnabled);
+            builder.AppendFormat("AutoRepairInterval={0};", appInfo.AutoRepairInterval);
+            builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "AutoRepairBaseTime={0};", appInfo.AutoRepairBaseTime);
+            builder.AppendFormat("AutoStart={0};", appInfo.AutoStart);
+            builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "ID={0};", appInfo.ID);
+            builder.AppendFormat("IpAddress={0};", appInfo.IpAddress);
+            builder.AppendFormat("MachineName={0};", appInfo.MachineName);
             // The key is spelled "ManagerServiceOject"; Decode matches this exact spelling, so
             // both places must change together.
-            str.AppendFormat("ManagerServiceOject={0};", appInfo.RemoteManagerService);
+            builder.AppendFormat("ManagerServiceOject={0};", appInfo.RemoteManagerService);
             // Each map name is followed by a comma, for example {"a","b"} gives "a,b,". Decode
             // drops the empty trailing entry.
             System.Text.StringBuilder mapList = new System.Text.StringBuilder();
@@ -101,17 +101,17 @@ namespace SuperMap.IS.Utility
                     mapList.AppendFormat("{0},", appInfo.Maps[i]);
                 }
             }
-            str.AppendFormat("MapList={0};", mapList.ToString());
+            builder.AppendFormat("MapList={0};", mapList.ToString());
             // Reading Name here can assign a random name when none is set, so encoding can change
             // the object it encodes.
-            str.AppendFormat("Name={0};", appInfo.Name);
-            str.AppendFormat("PrimaryChannel={0};", appInfo.PrimaryChannel);
-            str.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "Port={0};", appInfo.Port);
+            builder.AppendFormat("Name={0};", appInfo.Name);
+            builder.AppendFormat("PrimaryChannel={0};", appInfo.PrimaryChannel);
+            builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "Port={0};", appInfo.Port);
             // AutoRestartDebug and AutoRepairDebug are not encoded, so a decoded object always has
             // them false.
-            str.AppendFormat("ServerStatus={0};", appInfo.Status);
+            builder.AppendFormat("ServerStatus={0};", appInfo.Status);
 
-            return str.ToString();
+            return builder.ToString();
         }
 
         /// <summary>
@@ -358,10 +358,10 @@ namespace SuperMap.IS.Utility
                     System.Runtime.Serialization.Formatters.Soap.SoapFormatter bf = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
                     bf.Serialize(ms, appInfo);
                 }
-                byte[] b = ms.ToArray();
+                byte[] bytes = ms.ToArray();
                 // The SOAP bytes are UTF-8 XML and are returned as that text. Deserialize turns
                 // text starting with '<' back into UTF-8 bytes; other text is read as UTF-16.
-                return System.Text.Encoding.UTF8.GetString(b);
+                return System.Text.Encoding.UTF8.GetString(bytes);
             }
         }
         /// <summary>
@@ -377,13 +377,13 @@ namespace SuperMap.IS.Utility
         {
             if (strAppInfo == null)
                 return null;
-            byte[] b = strAppInfo.StartsWith("<", StringComparison.Ordinal)
+            byte[] bytes = strAppInfo.StartsWith("<", StringComparison.Ordinal)
                 ? System.Text.Encoding.UTF8.GetBytes(strAppInfo)
                 : System.Text.Encoding.Unicode.GetBytes(strAppInfo);
             // Every CLR type named in the XML is checked before SoapFormatter builds any object,
             // so only the two types listed in CheckSoapType can be created.
-            CheckSoapTypes(b);
-            using (MemoryStream ms = new MemoryStream(b))
+            CheckSoapTypes(bytes);
+            using (MemoryStream ms = new MemoryStream(bytes))
             {
                 ms.Position = 0;
                 System.Runtime.Serialization.Formatters.Soap.SoapFormatter bf = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();

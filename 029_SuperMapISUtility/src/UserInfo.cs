@@ -63,13 +63,13 @@ namespace SuperMap.IS.Utility
 			{
 				return true;
 			}
-			UserInfo temp = obj as UserInfo;
-			if (temp == null)
+			UserInfo other = obj as UserInfo;
+			if (other == null)
 			{
 				return false;
 			}
 			// Ordinal string comparison; two null IDs count as equal.
-			if (temp.UserID != this.UserID)
+			if (other.UserID != this.UserID)
 			{
 				return false;
 			}
