@@ -563,16 +563,16 @@ namespace SuperMap.Tools
                 // 其他引用
                 string[] AsmList = Directory.GetFiles(objPath, "SuperMap.*.dll", SearchOption.TopDirectoryOnly);
 
-                List<string> list = new List<string>();
-                list.AddRange(AsmList);
+                List<string> otherAsmFiles = new List<string>();
+                otherAsmFiles.AddRange(AsmList);
 
                 // Desktop的引用 先添加
                 foreach(string file in desktopAsmList)
                 {
-                    int index = list.IndexOf(file);
+                    int index = otherAsmFiles.IndexOf(file);
                     if (index != -1)
                     {
-                        list.RemoveAt(index);
+                        otherAsmFiles.RemoveAt(index);
                     }
 
                     if (File.Exists(file))
@@ -582,7 +582,7 @@ namespace SuperMap.Tools
                 }
 
                 //其他引用
-                foreach (string file in list)
+                foreach (string file in otherAsmFiles)
                 {                   
                     if (File.Exists(file))
                     {
