@@ -16,13 +16,13 @@ namespace OSGB索引文件生成器
             // below are relative to it.
             string indexPath = input + "\\" + directory.Name + ".scp";
             List<string> tileEntries = new List<string>();
-            foreach (var item in directory.GetFileSystemInfos())
+            foreach (var entry in directory.GetFileSystemInfos())
             {
-                if (item is DirectoryInfo)
+                if (entry is DirectoryInfo)
                 {
-                    if (File.Exists(item.FullName + "\\" + item.Name + ".osgb"))
+                    if (File.Exists(entry.FullName + "\\" + entry.Name + ".osgb"))
                     {
-                        name = item.Name;
+                        name = entry.Name;
                         // A subfolder counts only if it holds a tile with its own name, e.g.
                         // Tile_01 needs Tile_01\Tile_01.osgb.
                         tileEntries.Add(string.Format("<sml:FileName>.\\{0}\\{0}.osgb</sml:FileName>", name));
