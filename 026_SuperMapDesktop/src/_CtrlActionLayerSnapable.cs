@@ -116,19 +116,19 @@ namespace SuperMap.Desktop
                 // counts layers that cannot snap.
                 int checkStateCount = 0;
                 int uncheckCount = 0;
-                foreach (Layer item in formMap.ActiveLayers)
+                foreach (Layer layer in formMap.ActiveLayers)
                 {
-                    if (item.IsSnapable)
+                    if (layer.IsSnapable)
                     {
                         checkStateCount++;
                     }
                     
-                    if ((item.Dataset != null && (item.Dataset.Type == DatasetType.Image || item.Dataset.Type == DatasetType.Grid)) || item is LayerGroup)
+                    if ((layer.Dataset != null && (layer.Dataset.Type == DatasetType.Image || layer.Dataset.Type == DatasetType.Grid)) || layer is LayerGroup)
                     {
                         uncheckCount++;
                     }
 
-                    if (item.Dataset != null && (item.Theme != null && item.Theme.Type != ThemeType.Unique && item.Theme.Type != ThemeType.Range && item.Theme.Type != ThemeType.Custom))
+                    if (layer.Dataset != null && (layer.Theme != null && layer.Theme.Type != ThemeType.Unique && layer.Theme.Type != ThemeType.Range && layer.Theme.Type != ThemeType.Custom))
                     {
                         uncheckCount++;
                     }

@@ -319,19 +319,19 @@ namespace SuperMap.Desktop
 			{
 
 				List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
-				foreach (Layer item in layers)
+				foreach (Layer layer in layers)
 				{
-					if (item.Selection.Count > 0 && item.Dataset != null)
+					if (layer.Selection.Count > 0 && layer.Dataset != null)
 					{
-						if (item.Dataset.Type == DatasetType.Line || item.Dataset.Type == DatasetType.LineM)
+						if (layer.Dataset.Type == DatasetType.Line || layer.Dataset.Type == DatasetType.LineM)
 						{
-							recordset = item.Selection.ToRecordset();
+							recordset = layer.Selection.ToRecordset();
 							if (recordset != null)
 							{
 								while (!recordset.IsEOF && geoLine == null)
 								{
 									geoLine = recordset.GetGeometry() as GeoLine;
-									item.Selection.Clear();
+									layer.Selection.Clear();
 									recordset.MoveNext();
 								}
 								recordset.Dispose();

@@ -48,12 +48,12 @@ namespace SuperMap.Desktop
         internal override bool DatasetType(SuperMap.Data.DatasetType datasetType)
         {
             // Line, measured line, CAD and 3D line datasets can receive a free line.
-            bool b = (SuperMap.Data.DatasetType.Line == datasetType
+            bool result = (SuperMap.Data.DatasetType.Line == datasetType
             || SuperMap.Data.DatasetType.LineM == datasetType
             || SuperMap.Data.DatasetType.CAD == datasetType
             || SuperMap.Data.DatasetType.Line3D == datasetType);
 
-            return b;
+            return result;
         }
     }
 }

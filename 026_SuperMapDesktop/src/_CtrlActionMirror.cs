@@ -154,9 +154,9 @@ namespace SuperMap.Desktop
 
                 Point2D p2 = (geoLine as GeoLine)[0][1];
 
-                List<Layer> list = CommonToolkit.MapWrap.GetLayers(iFormMap.MapControl.Map);
+                List<Layer> layers = CommonToolkit.MapWrap.GetLayers(iFormMap.MapControl.Map);
 
-                foreach (Layer layer in list)
+                foreach (Layer layer in layers)
                 {
                     if (layer.IsEditable && layer.Dataset is DatasetVector && layer.Selection.Count > 0)
                     {
@@ -243,8 +243,8 @@ namespace SuperMap.Desktop
                     // removes the whole mirror.
                     iFormMap.MapControl.EditHistory.BatchBegin();
 
-                    List<Layer> list = CommonToolkit.MapWrap.GetLayers(iFormMap.MapControl.Map);
-                    foreach (Layer layer in list)
+                    List<Layer> layers = CommonToolkit.MapWrap.GetLayers(iFormMap.MapControl.Map);
+                    foreach (Layer layer in layers)
                     {
 
                         if (layer.IsEditable && layer.Dataset is DatasetVector && layer.Selection.Count > 0)

@@ -34,12 +34,12 @@ namespace SuperMap.Desktop
                 // record. System fields are skipped so each new part gets its own system values.
                 Dictionary<string, object> save = new Dictionary<string, object>();
                 FieldInfos ff = recordset.GetFieldInfos();
-                object[] o = recordset.GetValues();
-                for (int i = 0; i < o.Length; i++)
+                object[] values = recordset.GetValues();
+                for (int i = 0; i < values.Length; i++)
                 {
                     if (!ff[i].IsSystemField)
                     {
-                        save.Add(ff[i].Name, o[i]);
+                        save.Add(ff[i].Name, values[i]);
                     }
                 }
                 // The delete and every added part go into one batch, so a single undo restores the

@@ -73,10 +73,10 @@ namespace SuperMap.Desktop
                 IFormMap iFormMap = Application.ActiveForm as IFormMap;
                 if (iFormMap != null)
                 {
-                    List<Layer> list = CommonToolkit.MapWrap.GetLayers(iFormMap.MapControl.Map);
+                    List<Layer> layers = CommonToolkit.MapWrap.GetLayers(iFormMap.MapControl.Map);
                     // A map with no layers has its edit history cleared here, so a later redo
                     // cannot target layers that are gone.
-                    if (list.Count == 0)
+                    if (layers.Count == 0)
                     {
                         iFormMap.MapControl.EditHistory.Clear();
                     }

@@ -102,13 +102,13 @@ namespace SuperMap.Desktop
                 Point2D point = new Point2D(2, 10);
                 TextPart textPart = new TextPart("AaBb", point);
                 GeoText geoText = new GeoText(textPart, ts);
-                Bitmap b = new Bitmap(52, 32);
-                Graphics g = Graphics.FromImage(b);
+                Bitmap bitmap = new Bitmap(52, 32);
+                Graphics g = Graphics.FromImage(bitmap);
                 SuperMap.Data.Toolkit.Draw(geoText, new SuperMap.Data.Resources(), g);
                 geoText.Dispose();
                 g.Dispose();
                 // The bitmap goes to the button and is not disposed here.
-                buttonTextStyle.Image = b;
+                buttonTextStyle.Image = bitmap;
             }
             catch
             {

@@ -356,10 +356,10 @@ namespace SuperMap.Desktop
                         {
                             if (line[0][i] != line[0][i + 1])
                             {
-                                GeoLine item = new GeoLine(new Point2Ds(new Point2D[] { line[0][i], line[0][i + 1] }));
-                                if (!item.IsEmpty)
+                                GeoLine segment = new GeoLine(new Point2Ds(new Point2D[] { line[0][i], line[0][i + 1] }));
+                                if (!segment.IsEmpty)
                                 {
-                                    resultList.Add(item);
+                                    resultList.Add(segment);
                                 }
                             }
                         }

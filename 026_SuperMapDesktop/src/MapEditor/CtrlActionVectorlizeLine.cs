@@ -106,11 +106,11 @@ namespace SuperMap.Desktop.MapEditor
 					{
 						bool isHasEditableLayer = false;
 						List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
-						foreach (Layer item in layers)
+						foreach (Layer layer in layers)
 						{
 							// The flag is overwritten on each pass and the loop stops at the first
 							// match, so it ends true only if some layer qualifies.
-							isHasEditableLayer = IsLayerEditable(item);
+							isHasEditableLayer = IsLayerEditable(layer);
 
 							if (isHasEditableLayer)
 							{
@@ -192,10 +192,10 @@ namespace SuperMap.Desktop.MapEditor
 				List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
 				// Two passes: the map must hold an image or grid layer, and also at least one
 				// editable line or CAD layer.
-				foreach (Layer item in layers)
+				foreach (Layer layer in layers)
 				{
 					//因为目前只支持栅格转矢量，所以只要地图中存在栅格就让矢量化可用
-					if (item.Dataset is DatasetImage || item.Dataset is DatasetGrid)
+					if (layer.Dataset is DatasetImage || layer.Dataset is DatasetGrid)
 					{
 						isEnabled = true;
 						break;
@@ -206,9 +206,9 @@ namespace SuperMap.Desktop.MapEditor
 				if (isEnabled)
 				{
 					isEnabled = false;
-					foreach (Layer item in layers)
+					foreach (Layer layer in layers)
 					{
-						if (IsLayerEditable(item))
+						if (IsLayerEditable(layer))
 						{
 							isEnabled = true;
 							break;

@@ -97,9 +97,9 @@ namespace SuperMap.Desktop.MapEditor
             {
                 IFormMap activeMapForm = Application.ActiveForm as IFormMap;
                 List<Layer> arrNameReturn = CommonToolkit.MapWrap.GetLayers(activeMapForm.MapControl.Map);
-                foreach (Layer item in arrNameReturn)
+                foreach (Layer layer in arrNameReturn)
                 {
-                    if (item.Dataset is DatasetImage || item.Dataset is DatasetGrid)
+                    if (layer.Dataset is DatasetImage || layer.Dataset is DatasetGrid)
                     {
                         enable = true;
                         break;
