@@ -981,7 +981,7 @@ namespace SuperMap.Desktop
                     if (strValue.Equals(AssistanceResources.String_SpatialQuery_strExp))
                     {
                         Dataset dataset = m_dataGridViewObjectSearched.Rows[rowIndex].Tag as Dataset;
-                        string strTemp = string.Empty;
+                        string expressionWithoutSpaces = string.Empty;
                         if (dataset != null)
                         {
                             SuperMap.Desktop.UI.SQLExpressionForm sQLExpressionForm = new SuperMap.Desktop.UI.SQLExpressionForm(new Dataset[] { dataset });
@@ -993,10 +993,10 @@ namespace SuperMap.Desktop
                                 // Spaces are removed only to test whether the entered expression
                                 // is blank or already listed. The unmodified SQL text is the one
                                 // that gets stored.
-                                strTemp = sQLExpressionForm.SQLSentence.Replace(" ", "");
-                                if (strTemp.Length > 0)
+                                expressionWithoutSpaces = sQLExpressionForm.SQLSentence.Replace(" ", "");
+                                if (expressionWithoutSpaces.Length > 0)
                                 {
-                                    if (!cell.Items.Contains(strTemp))
+                                    if (!cell.Items.Contains(expressionWithoutSpaces))
                                     {
                                         // New expressions are inserted before the last item, so
                                         // the "edit expression" entry always stays at the bottom
@@ -1016,7 +1016,7 @@ namespace SuperMap.Desktop
                                     }
                                     else
                                     {
-                                        int index = cell.Items.IndexOf(strTemp);
+                                        int index = cell.Items.IndexOf(expressionWithoutSpaces);
                                         cell.Value = cell.Items[index];
                                     }
                                 }
@@ -3391,7 +3391,7 @@ namespace SuperMap.Desktop
                 {
                     // The form this control is attached to is preferred. Failing that, the first
                     // open map is used, and only if none exists is a new map window created.
-                    IFormMap tempFormMap = m_currentForm as IFormMap;
+                    IFormMap formMap = m_currentForm as IFormMap;
                     bool isMapHighLightChecked = false;
 
                     DataGridViewRow[] needShowRows=new DataGridViewRow[m_dicShowSmID.Count];
@@ -3407,21 +3407,21 @@ namespace SuperMap.Desktop
                     }
                     if (isMapHighLightChecked)
                     {
-                        if (tempFormMap == null)
+                        if (formMap == null)
                         {
                             for (int i = 0; i < Application.ActiveApplication.MainForm.FormManager.Count; i++)
                             {
                                 if (Application.ActiveApplication.MainForm.FormManager[i] is IFormMap)
                                 {
-                                    tempFormMap = Application.ActiveApplication.MainForm.FormManager[i] as IFormMap;
+                                    formMap = Application.ActiveApplication.MainForm.FormManager[i] as IFormMap;
                                     break;
                                 }
                             }
                         }
                         bool isCreateNewWindow = false;
-                        if (tempFormMap != null)
+                        if (formMap != null)
                         {
-                            List<Layer> layers = CommonToolkit.MapWrap.GetLayers(tempFormMap.MapControl.Map);
+                            List<Layer> layers = CommonToolkit.MapWrap.GetLayers(formMap.MapControl.Map);
                             foreach (Layer layer in layers)
                             {
                                 // Existing selections in the target map are cleared, so only this
@@ -3434,10 +3434,10 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            tempFormMap = Application.ActiveApplication.CreateMapWindow() as IFormMap;
+                            formMap = Application.ActiveApplication.CreateMapWindow() as IFormMap;
                             isCreateNewWindow = true;
                         }
-                        if (tempFormMap != null)
+                        if (formMap != null)
                         {
                              
                             string windowName = string.Empty;
@@ -3458,7 +3458,7 @@ namespace SuperMap.Desktop
                                             if (isCreateNewWindow)
                                             {
                                                 windowName = CommonToolkit.MapWrap.GetAvailableMapName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
-                                                ((tempFormMap as System.Windows.Forms.Form)).Text = windowName;
+                                                ((formMap as System.Windows.Forms.Form)).Text = windowName;
                                             }
                                             
                                         }
@@ -3466,25 +3466,25 @@ namespace SuperMap.Desktop
                                         // The layer is found by the row's caption. If the target
                                         // map has no layer with that caption, nothing is
                                         // highlighted for that row.
-                                        selectedLayer = tempFormMap.MapControl.Map.Layers[row.Cells[m_ColumnSearchedLayers.Index].Value.ToString()];
+                                        selectedLayer = formMap.MapControl.Map.Layers[row.Cells[m_ColumnSearchedLayers.Index].Value.ToString()];
                                         if (selectedLayer != null)
                                         {
                                             HightLightResultsOnMapWnd(selectedLayer, SmIds);
                                         }
                                         if (m_dicForms.ContainsKey(row.Index))
                                         {
-                                            m_dicForms[row.Index].Add(tempFormMap);
+                                            m_dicForms[row.Index].Add(formMap);
                                         }
                                         else
                                         {
                                             m_dicForms.Add(row.Index, new List<IForm>());
-                                            m_dicForms[row.Index].Add(tempFormMap);
+                                            m_dicForms[row.Index].Add(formMap);
                                         }
                                     }
                                 }
                             }
-                            tempFormMap.MapControl.Map.RefreshTrackingLayer();
-                            m_showForms.Add(tempFormMap as System.Windows.Forms.Form);
+                            formMap.MapControl.Map.RefreshTrackingLayer();
+                            m_showForms.Add(formMap as System.Windows.Forms.Form);
                         }
                     }
                 }
@@ -3521,22 +3521,22 @@ namespace SuperMap.Desktop
                     {
                         // The active form is preferred, then the first open scene. A new scene
                         // window is created only if none is open.
-                        IFormScene tempFormScene = Application.ActiveForm as IFormScene;
-                        if (tempFormScene == null)
+                        IFormScene formScene = Application.ActiveForm as IFormScene;
+                        if (formScene == null)
                         {
                             for (int i = 0; i < Application.ActiveApplication.MainForm.FormManager.Count; i++)
                             {
                                 if (Application.ActiveApplication.MainForm.FormManager[i] is IFormScene)
                                 {
-                                    tempFormScene = Application.ActiveApplication.MainForm.FormManager[i] as IFormScene;
+                                    formScene = Application.ActiveApplication.MainForm.FormManager[i] as IFormScene;
                                     break;
                                 }
                             }
                         }
                         bool isCreateNewWindow = false;
-                        if (tempFormScene != null)
+                        if (formScene != null)
                         {
-                            foreach (Layer3D layer3D in tempFormScene.SceneControl.Scene.Layers)
+                            foreach (Layer3D layer3D in formScene.SceneControl.Scene.Layers)
                             {
                                 if (layer3D.Selection != null)
                                 {
@@ -3546,10 +3546,10 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            tempFormScene = Application.ActiveApplication.CreateSceneWindow() as IFormScene;
+                            formScene = Application.ActiveApplication.CreateSceneWindow() as IFormScene;
                             isCreateNewWindow = true;
                         }
-                        if (tempFormScene != null)
+                        if (formScene != null)
                         {
                             string windowName = string.Empty;
                             foreach (DataGridViewRow row in needShowRows)
@@ -3566,26 +3566,26 @@ namespace SuperMap.Desktop
                                             if (isCreateNewWindow)
                                         {
                                             windowName = CommonToolkit.SceneWrap.GetAvailableSceneName(string.Format("{0}@{1}", dataset.Name, dataset.Datasource.Alias), true);
-                                            (tempFormScene as System.Windows.Forms.Form).Text = windowName;
+                                            (formScene as System.Windows.Forms.Form).Text = windowName;
                                         }
                                         }
                                         smIDs = m_dicShowSmID[row];
                                         // The scene reuses an existing layer for the dataset, or
                                         // adds one, then selects the result IDs on it.
-                                        AddLayer3DToCurrentScene(tempFormScene, dataset, smIDs);
+                                        AddLayer3DToCurrentScene(formScene, dataset, smIDs);
                                         if (m_dicForms.ContainsKey(row.Index))
                                         {
-                                            m_dicForms[row.Index].Add(tempFormScene);
+                                            m_dicForms[row.Index].Add(formScene);
                                         }
                                         else
                                         {
                                             m_dicForms.Add(row.Index, new List<IForm>());
-                                            m_dicForms[row.Index].Add(tempFormScene);
+                                            m_dicForms[row.Index].Add(formScene);
                                         }
                                     }
                                 }
                             }
-                            m_showForms.Add(tempFormScene as System.Windows.Forms.Form);
+                            m_showForms.Add(formScene as System.Windows.Forms.Form);
                         }                       
                     }
                 }

@@ -29,9 +29,9 @@ namespace SuperMap.Desktop
         {
             try
             {
-                _FormTransformation mapTemp = Application.ActiveForm as _FormTransformation;
+                _FormTransformation transformationForm = Application.ActiveForm as _FormTransformation;
 
-                mapTemp.ViewEntire();
+                transformationForm.ViewEntire();
             }
             catch (Exception ex)
             {
