@@ -596,9 +596,9 @@ namespace SuperMap.Desktop
         private double CompouteTwoPointDistance(Point2D pntStart, Point2D pntEnd)
         {
             double nDistance = -1;
-            double tempX = pntStart.X - pntEnd.X;
-            double tempY = pntStart.Y - pntEnd.Y;
-            nDistance = Math.Sqrt(tempX * tempX + tempY * tempY);
+            double deltaX = pntStart.X - pntEnd.X;
+            double deltaY = pntStart.Y - pntEnd.Y;
+            nDistance = Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
             return nDistance;
         }
 

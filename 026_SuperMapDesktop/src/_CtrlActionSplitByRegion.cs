@@ -783,9 +783,9 @@ namespace SuperMap.Desktop
         private double CompouteTwoPointDistance(Point2D pntStart, Point2D pntEnd)
         {
             double dis = -1d;
-            double temp01 = pntStart.X - pntEnd.X;
-            double temp02 = pntStart.Y - pntEnd.Y;
-            dis = Math.Sqrt(temp01 * temp01 + temp02 * temp02);
+            double deltaX = pntStart.X - pntEnd.X;
+            double deltaY = pntStart.Y - pntEnd.Y;
+            dis = Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
             return dis;
         }
 
