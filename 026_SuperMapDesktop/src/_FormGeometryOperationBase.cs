@@ -488,17 +488,17 @@ namespace SuperMap.Desktop
                 recordset = this.EditLayer.Selection.ToRecordset();
                 foreach (ListViewItem item in this.m_listView.SelectedItems)
                 {
-                    FieldData tempData = item.Tag as FieldData;
-                    if (tempData != null)
+                    FieldData fieldData = item.Tag as FieldData;
+                    if (fieldData != null)
                     {
-                        tempData.PropertyOperationType = type;
+                        fieldData.PropertyOperationType = type;
                         switch (type)
                         {
                             case _PropertyOperationType.Null:
                                 item.SubItems[m_clnHeaderOperation.Index].Text = SuperMap.Desktop.Properties.MapEditorResources.String_GeometryOperation_BeNull;
                                 break;
                             case _PropertyOperationType.AVG:
-                                if (tempData.WeightField == null)
+                                if (fieldData.WeightField == null)
                                 {
                                     // For AVG the label text depends on the weight combo box's
                                     // current item, so the combo box must already hold a selection
@@ -517,9 +517,9 @@ namespace SuperMap.Desktop
                                 // MoveTo uses the row's GeometryIndex as a record position. This
                                 // only works while the combo box entries follow the recordset
                                 // order, which SetGeometryComboBox builds them in.
-                                recordset.MoveTo(tempData.GeometryIndex);
-                                object value = recordset.GetObject(tempData.FieldInfo.Name);
-                                item.SubItems[m_clnHeaderOperation.Index].Text = string.Format(SuperMap.Desktop.Properties.MapEditorResources.String_GeometryOperation_TheGeometry, tempData.GeometryIndex + 1, tempData.FieldInfo.Name, value);
+                                recordset.MoveTo(fieldData.GeometryIndex);
+                                object value = recordset.GetObject(fieldData.FieldInfo.Name);
+                                item.SubItems[m_clnHeaderOperation.Index].Text = string.Format(SuperMap.Desktop.Properties.MapEditorResources.String_GeometryOperation_TheGeometry, fieldData.GeometryIndex + 1, fieldData.FieldInfo.Name, value);
                                 break;
                             default:
                                 break;
@@ -556,72 +556,72 @@ namespace SuperMap.Desktop
                     //设置输出数据集的属性值类型，分为4类
                     foreach (ListViewItem item in this.m_listView.Items)
                     {
-                        FieldData tempData = item.Tag as FieldData;
-                        if (tempData != null)
+                        FieldData fieldData = item.Tag as FieldData;
+                        if (fieldData != null)
                         {
-                            if (tempData.PropertyOperationType == _PropertyOperationType.Null)
+                            if (fieldData.PropertyOperationType == _PropertyOperationType.Null)
                             {
-                                tempData.ResultValue = null;
+                                fieldData.ResultValue = null;
                             }
-                            else if (tempData.PropertyOperationType == _PropertyOperationType.Sum)
+                            else if (fieldData.PropertyOperationType == _PropertyOperationType.Sum)
                             {
                                 //不为数值类型-->字符串类型
-                                if (IsStringType(tempData.FieldInfo.Type))
+                                if (IsStringType(fieldData.FieldInfo.Type))
                                 {
                                     recordset.MoveFirst();
                                     while (!recordset.IsEOF)
                                     {
-                                        object value = recordset.GetObject(tempData.FieldInfo.Name);
-                                        ProcessSum(tempData, value);
+                                        object value = recordset.GetObject(fieldData.FieldInfo.Name);
+                                        ProcessSum(fieldData, value);
                                         recordset.MoveNext();
                                     }
                                 }
                                 else
                                 {
                                     //数值类型的字段
-                                    tempData.ResultValue = recordset.Statistic(tempData.FieldInfo.Name,StatisticMode.SUM);
+                                    fieldData.ResultValue = recordset.Statistic(fieldData.FieldInfo.Name,StatisticMode.SUM);
                                 }
                             }
-                            else if (tempData.PropertyOperationType == _PropertyOperationType.AVG && IsNumbericType(tempData.FieldInfo.Type))
+                            else if (fieldData.PropertyOperationType == _PropertyOperationType.AVG && IsNumbericType(fieldData.FieldInfo.Type))
                             {
                                 //权重不为空，接着判断权重和是否为0
-                                if (tempData.WeightField != null)
+                                if (fieldData.WeightField != null)
                                 {
                                     // Weighted average: the sum of value times weight over all
                                     // selected records, divided by the total of the weight field.
                                     // For values 10 and 20 with weights 1 and 3 the result is
                                     // (10*1 + 20*3) / 4 = 17.5.
-                                    double totalWeight = recordset.Statistic(tempData.WeightField.Name,SuperMap.Data.StatisticMode.SUM);
+                                    double totalWeight = recordset.Statistic(fieldData.WeightField.Name,SuperMap.Data.StatisticMode.SUM);
                                     // A zero weight total would make the division meaningless, so
                                     // the result is set to 0 instead of dividing.
                                     if (totalWeight != 0)
                                     {
-                                        object tempValue = null;
-                                        object tempWeightValue = null;
+                                        object weightValue = null;
+                                        object fieldValue = null;
                                         double newValue = 0;
                                         recordset.MoveFirst();
                                         while (!recordset.IsEOF)
                                         {
-                                            // Note the names: tempWeightValue holds the field's
-                                            // own value and tempValue holds the weight; the
+                                            // Note the names: fieldValue holds the field's
+                                            // own value and weightValue holds the weight; the
                                             // product is the same either way.
-                                            tempWeightValue = recordset.GetObject(tempData.FieldInfo.Name);
-                                            tempValue = recordset.GetObject(tempData.WeightField.Name);
+                                            fieldValue = recordset.GetObject(fieldData.FieldInfo.Name);
+                                            weightValue = recordset.GetObject(fieldData.WeightField.Name);
                                             // Records where either the value or the weight is null
                                             // are left out of the numerator but still count in
                                             // totalWeight, because the statistic ran over all
                                             // records.
-                                            if (tempWeightValue != null && tempValue != null)
+                                            if (fieldValue != null && weightValue != null)
                                             {
-                                                newValue += Convert.ToDouble(tempWeightValue) * Convert.ToDouble(tempValue);
+                                                newValue += Convert.ToDouble(fieldValue) * Convert.ToDouble(weightValue);
                                             }
                                             recordset.MoveNext();
                                         }
-                                        tempData.ResultValue = newValue / totalWeight;
+                                        fieldData.ResultValue = newValue / totalWeight;
                                     }
                                     else
                                     {
-                                        tempData.ResultValue = 0;
+                                        fieldData.ResultValue = 0;
                                     }
                                 }
                                 else
@@ -629,18 +629,18 @@ namespace SuperMap.Desktop
                                     // Plain average: the SUM statistic divided by the number of
                                     // selected records, so every selected shape counts equally,
                                     // e.g. values 10, 20 and 30 give 60 / 3 = 20.
-                                    tempData.ResultValue=recordset.Statistic(tempData.FieldInfo.Name,StatisticMode.SUM)/recordset.RecordCount;
+                                    fieldData.ResultValue=recordset.Statistic(fieldData.FieldInfo.Name,StatisticMode.SUM)/recordset.RecordCount;
                                 }
                             }
-                            else if (tempData.PropertyOperationType == _PropertyOperationType.Geometry && this.m_comboBoxGeometry.Items.Count > 0)
+                            else if (fieldData.PropertyOperationType == _PropertyOperationType.Geometry && this.m_comboBoxGeometry.Items.Count > 0)
                             {
-                                SuperMap.Desktop.UI.ComboBoxItem cbItem = this.m_comboBoxGeometry.Items[tempData.GeometryIndex] as SuperMap.Desktop.UI.ComboBoxItem;
+                                SuperMap.Desktop.UI.ComboBoxItem cbItem = this.m_comboBoxGeometry.Items[fieldData.GeometryIndex] as SuperMap.Desktop.UI.ComboBoxItem;
                                 int id = (int)cbItem.Data;
                                 // When the ID is not found in the selection, ResultValue is left
                                 // unchanged.
                                 if (recordset.SeekID(id))
                                 {
-                                    tempData.ResultValue = recordset.GetObject(tempData.FieldInfo.Name);
+                                    fieldData.ResultValue = recordset.GetObject(fieldData.FieldInfo.Name);
                                 }
                             }
                         }
@@ -648,21 +648,21 @@ namespace SuperMap.Desktop
                     //把得到的值存放到临时的数据结构中
                     foreach (ListViewItem item in this.m_listView.Items)
                     {
-                        FieldData tempData = item.Tag as FieldData;
-                        if (tempData != null)
+                        FieldData fieldData = item.Tag as FieldData;
+                        if (fieldData != null)
                         {
                             // A null result falls back to the field's default value when the field
                             // is required, so the write is not rejected for a missing value.
-                            if (tempData.ResultValue == null)
+                            if (fieldData.ResultValue == null)
                             {
                                 //要求必须输入值的情况下，采用字段设置的值来为属性设置值
-                                if (tempData.FieldInfo.IsRequired)
+                                if (fieldData.FieldInfo.IsRequired)
                                 {
-                                    AttributeValues.Add(tempData.FieldInfo.Name, tempData.FieldInfo.DefaultValue);
+                                    AttributeValues.Add(fieldData.FieldInfo.Name, fieldData.FieldInfo.DefaultValue);
                                 }
                                 else
                                 {
-                                    AttributeValues.Add(tempData.FieldInfo.Name, null);
+                                    AttributeValues.Add(fieldData.FieldInfo.Name, null);
                                 }
                             }
                             else
@@ -671,38 +671,38 @@ namespace SuperMap.Desktop
                                 // or plain average written to an integer field is rounded by
                                 // Convert, so 17.5 becomes 18 under banker's rounding. Field types
                                 // not listed here are left out of the dictionary altogether.
-                                switch (tempData.FieldInfo.Type)
+                                switch (fieldData.FieldInfo.Type)
                                 {
                                     case FieldType.Text:
                                     case FieldType.WText:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToString(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToString(fieldData.ResultValue));
                                         break;
                                     case FieldType.Double:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToDouble(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToDouble(fieldData.ResultValue));
                                         break;
                                     case FieldType.Single:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToSingle(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToSingle(fieldData.ResultValue));
                                         break;
                                     case FieldType.Int16:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToInt16(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToInt16(fieldData.ResultValue));
                                         break;
                                     case FieldType.Int32:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToInt32(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToInt32(fieldData.ResultValue));
                                         break;
                                     case FieldType.Int64:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToInt64(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToInt64(fieldData.ResultValue));
                                         break;
                                     case FieldType.Boolean:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToBoolean(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToBoolean(fieldData.ResultValue));
                                         break;
                                     case FieldType.Byte:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToByte(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToByte(fieldData.ResultValue));
                                         break;
                                     case FieldType.Char:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToChar(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToChar(fieldData.ResultValue));
                                         break;
                                     case FieldType.DateTime:
-                                        AttributeValues.Add(tempData.FieldInfo.Name, Convert.ToDateTime(tempData.ResultValue));
+                                        AttributeValues.Add(fieldData.FieldInfo.Name, Convert.ToDateTime(fieldData.ResultValue));
                                         break;
                                     default:
                                         break;
@@ -992,10 +992,10 @@ namespace SuperMap.Desktop
                     }
                     for (int i = 1; i < this.m_listView.SelectedItems.Count; i++)
                     {
-                        FieldData tempData = this.m_listView.SelectedItems[i].Tag as FieldData;
-                        if (tempData != null)
+                        FieldData fieldData = this.m_listView.SelectedItems[i].Tag as FieldData;
+                        if (fieldData != null)
                         {
-                            if (tempData.PropertyOperationType != firstData.PropertyOperationType)
+                            if (fieldData.PropertyOperationType != firstData.PropertyOperationType)
                             {
                                 this.m_radioButtonNull.Checked = false;
                                 this.m_radioButtonAVG.Checked = false;
@@ -1005,13 +1005,13 @@ namespace SuperMap.Desktop
                             }
                             else
                             {
-                                if (this.m_radioButtonGeometry.Checked && tempData.GeometryIndex != firstData.GeometryIndex)
+                                if (this.m_radioButtonGeometry.Checked && fieldData.GeometryIndex != firstData.GeometryIndex)
                                 {
                                     this.m_comboBoxGeometry.SelectedIndex = -1;
                                 }
                                 // WeightField is compared by reference, so two FieldInfo objects
                                 // for the same field still count as different.
-                                if (this.m_radioButtonAVG.Checked && tempData.WeightField != firstData.WeightField)
+                                if (this.m_radioButtonAVG.Checked && fieldData.WeightField != firstData.WeightField)
                                 {
                                     this.m_comboBoxWeigth.SelectedIndex = -1;
                                 }
@@ -1103,13 +1103,13 @@ namespace SuperMap.Desktop
                 // must not write -1 into GeometryIndex.
                 if (this.m_comboBoxGeometry.Focused)
                 {
-                    FieldData tempData = null;
+                    FieldData fieldData = null;
                     foreach (ListViewItem item in this.m_listView.SelectedItems)
                     {
-                        tempData = item.Tag as FieldData;
-                        if (tempData != null)
+                        fieldData = item.Tag as FieldData;
+                        if (fieldData != null)
                         {
-                            tempData.GeometryIndex = this.m_comboBoxGeometry.SelectedIndex;
+                            fieldData.GeometryIndex = this.m_comboBoxGeometry.SelectedIndex;
                         }
                     }
                     this.SetValue(_PropertyOperationType.Geometry);
