@@ -481,7 +481,7 @@ namespace SuperMap.IS.WebControls
 			}
 			set
 			{
-				bool flag = false;
+				bool mapNameValid = false;
                 if (_map != null)
                 {
                     if (this.Site == null || this.Site.DesignMode == false)
@@ -490,7 +490,7 @@ namespace SuperMap.IS.WebControls
 						int length = mapnames.Length;
 						if (length == 0)
 						{
-							flag = true;
+							mapNameValid = true;
 						}
 						else
 						{
@@ -498,12 +498,12 @@ namespace SuperMap.IS.WebControls
 							{
 								if (value == mapnames[i])
 								{
-									flag = true;
+									mapNameValid = true;
 									break;
 								}
 							}
 						}
-						if (!flag)
+						if (!mapNameValid)
 						{
 							throw new ArgumentOutOfRangeException("MapName", value, WebControlUtility.TextResources.GetString("MapControl_Des_MapNameError"));
 						}
@@ -511,7 +511,7 @@ namespace SuperMap.IS.WebControls
 				}
 				if (CurrentMapParam != null)
 				{
-					if (flag == true && CurrentMapParam.MapName != value)
+					if (mapNameValid == true && CurrentMapParam.MapName != value)
 					{
 						MapParam mapParam = _map.GetLastMapParam(value);
 						if (mapParam == null)

@@ -269,7 +269,7 @@ namespace SuperMap.IS.WebControls.Design
             IServiceProvider provider1 = control.Site;
             IComponentChangeService service = null;
             DesignerTransaction transaction = null;
-            bool flag = false;
+            bool valuesSet = false;
 
             PropertyDescriptor[] pdcs = new PropertyDescriptor[props.Length];
 
@@ -325,13 +325,13 @@ namespace SuperMap.IS.WebControls.Design
                             pdcs[j].SetValue(control, values[j]);
                         }
                     }
-                    flag = true;
+                    valuesSet = true;
                 }
                 finally
                 {
                     // OnComponentChanged is raised only after all values were set. A throwing
                     // SetValue skips it and cancels the transaction.
-                    if (flag && (service != null))
+                    if (valuesSet && (service != null))
                     {
                         service.OnComponentChanged(control, null, null, null);
                     }
@@ -343,7 +343,7 @@ namespace SuperMap.IS.WebControls.Design
                 {
                     // The transaction is committed only on full success; otherwise it is
                     // cancelled, which rolls the designer state back.
-                    if (flag)
+                    if (valuesSet)
                     {
                         transaction.Commit();
                     }
