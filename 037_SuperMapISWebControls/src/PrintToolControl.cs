@@ -74,10 +74,10 @@ namespace SuperMap.IS.WebControls {
 			get {
 				// An explicit value in ViewState overrides the default page; setting it to an
 				// empty string makes OnLoad throw.
-				string obj = (string)this.ViewState["PrintToPage"];
-				if (obj != null)
+				string page = (string)this.ViewState["PrintToPage"];
+				if (page != null)
 				{
-					return obj;
+					return page;
 				}
 				return "Print.aspx";
 			}
