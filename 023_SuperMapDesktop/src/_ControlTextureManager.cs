@@ -317,12 +317,12 @@ namespace SuperMap.Desktop
                         if (setting.Style.SideTextureFiles != null && setting.Style.SideTextureFiles.Length > 0 &&
                             GetFileNamesText(setting.Style.SideTextureFiles) != string.Empty)
                         {
-                            string text = GetFileNamesText(setting.Style.SideTextureFiles);
+                            string fileNamesText = GetFileNamesText(setting.Style.SideTextureFiles);
                             // The joined file list becomes the last item, after the "select files"
                             // entry. The text handler treats the last index as a user-defined file
                             // list.
-                            this.m_comboBoxSideTextureFile.Items.Insert(this.m_comboBoxSideTextureFile.Items.Count, text);
-                            this.m_comboBoxSideTextureFile.SelectedItem = text;
+                            this.m_comboBoxSideTextureFile.Items.Insert(this.m_comboBoxSideTextureFile.Items.Count, fileNamesText);
+                            this.m_comboBoxSideTextureFile.SelectedItem = fileNamesText;
                         }
                         else if (setting.SideTextureField != string.Empty && this.m_comboBoxSideTextureFile.Items.Contains(setting.SideTextureField))
                             this.m_comboBoxSideTextureFile.SelectedItem = setting.SideTextureField;
@@ -455,11 +455,11 @@ namespace SuperMap.Desktop
                     if (fileDialog.ShowDialog() == DialogResult.OK)
                     {
                         fileNames = fileDialog.FileNames;
-                        string text = GetFileNamesText(fileNames);
+                        string fileNamesText = GetFileNamesText(fileNames);
                         bool isSameText = false;
                         foreach (object item in this.m_comboBoxSideTextureFile.Items)
                         {
-                            if (item.ToString().Equals(text))
+                            if (item.ToString().Equals(fileNamesText))
                             {
                                 // The handler is detached so that selecting an existing identical
                                 // entry does not reopen the dialog.
@@ -476,9 +476,9 @@ namespace SuperMap.Desktop
                             // Only one user file entry is kept. It is appended the first time and
                             // overwritten in place afterwards.
                             if (this.m_comboBoxSideTextureFile.Items[count - 1].ToString() == SuperMap.Desktop.Properties.RealspaceViewResources.String_ControlTextureManager_SelectFiles)
-                                this.m_comboBoxSideTextureFile.Items.Insert(this.m_comboBoxSideTextureFile.Items.Count, text);
+                                this.m_comboBoxSideTextureFile.Items.Insert(this.m_comboBoxSideTextureFile.Items.Count, fileNamesText);
                             else
-                                this.m_comboBoxSideTextureFile.Items[count - 1] = text;
+                                this.m_comboBoxSideTextureFile.Items[count - 1] = fileNamesText;
                             // This selection fires the handler again. The last index is then taken
                             // as a ';' list and applied, and this outer call applies the same
                             // files once more.
@@ -629,16 +629,16 @@ namespace SuperMap.Desktop
         {
             // Each non-empty name is followed by ';', including the last. For example,
             // {"a","","b"} gives "a;b;".
-            string text = string.Empty;
+            string fileNamesText = string.Empty;
             if (fileNames != null && fileNames.Length > 0)
             {
                 foreach (string fileName in fileNames)
                 {
                     if (!string.IsNullOrEmpty(fileName))
-                        text += fileName + ";";
+                        fileNamesText += fileName + ";";
                 }
             }
-            return text;
+            return fileNamesText;
         }
 
         private void m_comboBoxTopTextureFile_SelectedIndexChanged(object sender, EventArgs e)
@@ -884,7 +884,7 @@ namespace SuperMap.Desktop
             if (this.m_isInitialControls)
                 return;
 
-            string text = string.Empty;
+            string tilingUText = string.Empty;
             TextureParameterType type = TextureParameterType.UseField;
             // Text that matches a numeric field item binds U to that field. Otherwise the text
             // must parse to a value of zero or more. Empty text is accepted but writes nothing.
@@ -892,8 +892,8 @@ namespace SuperMap.Desktop
             if (this.m_comboBoxSideTilingU.Items.Contains(this.m_comboBoxSideTilingU.Text))
             {
                 type = TextureParameterType.UseField;
-                text = this.m_comboBoxSideTilingU.Text;
-                this.m_preSideTilingU = text;
+                tilingUText = this.m_comboBoxSideTilingU.Text;
+                this.m_preSideTilingU = tilingUText;
                 this.m_preSideTilingUType = type;
             }
             else
@@ -905,8 +905,8 @@ namespace SuperMap.Desktop
                     if (result >= 0)
                     {
                         type = TextureParameterType.UserDefine;
-                        text = this.m_comboBoxSideTilingU.Text;
-                        this.m_preSideTilingU = text;
+                        tilingUText = this.m_comboBoxSideTilingU.Text;
+                        this.m_preSideTilingU = tilingUText;
                         this.m_preSideTilingUType = type;
 
                         // With the ratio kept, V is set to U divided by the ratio. For example, U
@@ -931,7 +931,7 @@ namespace SuperMap.Desktop
                     // A rejected entry reapplies the last accepted value and type, so the layers
                     // and the combo stay in agreement.
                     type = this.m_preSideTilingUType;
-                    text = this.m_preSideTilingU;
+                    tilingUText = this.m_preSideTilingU;
                     // The handler is detached while the old text is restored. Otherwise the
                     // restore would re-enter this handler and apply the value a second time.
                     this.m_comboBoxSideTilingU.TextChanged -= this.m_comboBoxSideTilingU_TextChanged;
@@ -939,7 +939,7 @@ namespace SuperMap.Desktop
                     this.m_comboBoxSideTilingU.TextChanged += this.m_comboBoxSideTilingU_TextChanged;
                 }
             }
-            this.SetSideTextureTilingU(text, type);
+            this.SetSideTextureTilingU(tilingUText, type);
             // This runs after every edit. Typing a field name, or clearing either combo, disables
             // and unchecks "keep scale" and remembers its prior state.
             this.SetCheckBoxEnabled();
@@ -979,13 +979,13 @@ namespace SuperMap.Desktop
             if (this.m_isInitialControls)
                 return;
 
-            string text = string.Empty;
+            string tilingUText = string.Empty;
             TextureParameterType type = TextureParameterType.UseField;
             if (this.m_comboBoxTopTilingU.Items.Contains(this.m_comboBoxTopTilingU.Text))
             {
                 type = TextureParameterType.UseField;
-                text = this.m_comboBoxTopTilingU.Text;
-                this.m_preTopTilingU = text;
+                tilingUText = this.m_comboBoxTopTilingU.Text;
+                this.m_preTopTilingU = tilingUText;
                 this.m_preTopTilingUType = type;
             }
             else
@@ -997,8 +997,8 @@ namespace SuperMap.Desktop
                     if (result >= 0)
                     {
                         type = TextureParameterType.UserDefine;
-                        text = this.m_comboBoxTopTilingU.Text;
-                        this.m_preTopTilingU = text;
+                        tilingUText = this.m_comboBoxTopTilingU.Text;
+                        this.m_preTopTilingU = tilingUText;
                         this.m_preTopTilingUType = type;
 
                         if (this.m_checkBoxKeepTopUVScale.Enabled && this.m_checkBoxKeepTopUVScale.Checked)
@@ -1017,13 +1017,13 @@ namespace SuperMap.Desktop
                 if (isWrong)
                 {
                     type = this.m_preTopTilingUType;
-                    text = this.m_preTopTilingU;
+                    tilingUText = this.m_preTopTilingU;
                     this.m_comboBoxTopTilingU.TextChanged -= this.m_comboBoxTopTilingU_TextChanged;
                     this.m_comboBoxTopTilingU.Text = this.m_preTopTilingU;
                     this.m_comboBoxTopTilingU.TextChanged += this.m_comboBoxTopTilingU_TextChanged;
                 }
             }
-            this.SetTopTextureTilingU(text, type);
+            this.SetTopTextureTilingU(tilingUText, type);
             this.SetCheckBoxEnabled();
         }
 
@@ -1058,13 +1058,13 @@ namespace SuperMap.Desktop
             if (this.m_isInitialControls)
                 return;
 
-            string text = string.Empty;
+            string tilingVText = string.Empty;
             TextureParameterType type = TextureParameterType.UseField;
             if (this.m_comboBoxSideTilingV.Items.Contains(this.m_comboBoxSideTilingV.Text))
             {
                 type = TextureParameterType.UseField;
-                text = this.m_comboBoxSideTilingV.Text;
-                this.m_preSideTilingV = text;
+                tilingVText = this.m_comboBoxSideTilingV.Text;
+                this.m_preSideTilingV = tilingVText;
                 this.m_preSideTilingVType = type;
             }
             else
@@ -1076,8 +1076,8 @@ namespace SuperMap.Desktop
                     if (result >= 0)
                     {
                         type = TextureParameterType.UserDefine;
-                        text = this.m_comboBoxSideTilingV.Text;
-                        this.m_preSideTilingV = text;
+                        tilingVText = this.m_comboBoxSideTilingV.Text;
+                        this.m_preSideTilingV = tilingVText;
                         this.m_preSideTilingVType = type;
 
                         if (this.m_checkBoxKeepSideUVScale.Enabled && this.m_checkBoxKeepSideUVScale.Checked)
@@ -1096,13 +1096,13 @@ namespace SuperMap.Desktop
                 if (isWrong)
                 {
                     type = this.m_preSideTilingVType;
-                    text = this.m_preSideTilingV;
+                    tilingVText = this.m_preSideTilingV;
                     this.m_comboBoxSideTilingV.TextChanged -= this.m_comboBoxSideTilingV_TextChanged;
                     this.m_comboBoxSideTilingV.Text = this.m_preSideTilingV;
                     this.m_comboBoxSideTilingV.TextChanged += this.m_comboBoxSideTilingV_TextChanged;
                 }
             }
-            this.SetSideTextureTilingV(text, type);
+            this.SetSideTextureTilingV(tilingVText, type);
             this.SetCheckBoxEnabled();
         }
 
@@ -1137,13 +1137,13 @@ namespace SuperMap.Desktop
             if (this.m_isInitialControls)
                 return;
 
-            string text = string.Empty;
+            string tilingVText = string.Empty;
             TextureParameterType type = TextureParameterType.UseField;
             if (this.m_comboBoxTopTilingV.Items.Contains(this.m_comboBoxTopTilingV.Text))
             {
                 type = TextureParameterType.UseField;
-                text = this.m_comboBoxTopTilingV.Text;
-                this.m_preTopTilingV = text;
+                tilingVText = this.m_comboBoxTopTilingV.Text;
+                this.m_preTopTilingV = tilingVText;
                 this.m_preTopTilingVType = type;
             }
             else
@@ -1155,8 +1155,8 @@ namespace SuperMap.Desktop
                     if (result >= 0)
                     {
                         type = TextureParameterType.UserDefine;
-                        text = this.m_comboBoxTopTilingV.Text;
-                        this.m_preTopTilingV = text;
+                        tilingVText = this.m_comboBoxTopTilingV.Text;
+                        this.m_preTopTilingV = tilingVText;
                         this.m_preTopTilingVType = type;
 
                         if (this.m_checkBoxKeepTopUVScale.Enabled && this.m_checkBoxKeepTopUVScale.Checked)
@@ -1174,13 +1174,13 @@ namespace SuperMap.Desktop
                 if (isWrong)
                 {
                     type = this.m_preTopTilingVType;
-                    text = this.m_preTopTilingV;
+                    tilingVText = this.m_preTopTilingV;
                     this.m_comboBoxTopTilingV.TextChanged -= this.m_comboBoxTopTilingV_TextChanged;
                     this.m_comboBoxTopTilingV.Text = this.m_preTopTilingV;
                     this.m_comboBoxTopTilingV.TextChanged += this.m_comboBoxTopTilingV_TextChanged;
                 }
             }
-            this.SetTopTextureTilingV(text, type);
+            this.SetTopTextureTilingV(tilingVText, type);
             this.SetCheckBoxEnabled();
         }
 
