@@ -185,24 +185,24 @@ namespace SuperMap.Desktop
                     this.m_expressionBuilder.NeedRefreshFormat = true;
                     string datasourceAlias = e.Node.Parent.Text;
                     string name = this.m_expressionBuilder.DisplayText.Trim();
-                    string text = string.Empty;
+                    string operandText = string.Empty;
                     // When the expression currently ends with '-', the operand is wrapped in
                     // parentheses, so "[A.x] -" becomes "[A.x] - ([A.y])" rather than placing a
                     // bare operand after the minus. Otherwise the operand is padded with spaces on
                     // both sides.
                     if (name.Length != 0 && name.LastIndexOf('-') == name.Length - 1)
                     {
-                        text = " ([" + datasourceAlias + "." + (e.Node.Text).ToString() + "])";
+                        operandText = " ([" + datasourceAlias + "." + (e.Node.Text).ToString() + "])";
                     }
                     else
                     {
-                        text = " [" + datasourceAlias + "." + (e.Node.Text).ToString() + "] ";
+                        operandText = " [" + datasourceAlias + "." + (e.Node.Text).ToString() + "] ";
                     }
 
                     // Clearing this before AppendText keeps the inserted dataset reference from
                     // moving the caret.
                     this.m_expressionBuilder.NeedChangeCursorPostation = false;
-                    this.m_expressionBuilder.AppendText(text);
+                    this.m_expressionBuilder.AppendText(operandText);
                 }
             }
             catch (Exception ex)
