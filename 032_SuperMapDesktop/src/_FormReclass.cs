@@ -838,9 +838,9 @@ namespace SuperMap.Desktop
             try
             {
                 List<int> selectetionIndex = new List<int>();
-                foreach (DataGridViewRow temp in m_dataGridViewReclassSegments.SelectedRows)
+                foreach (DataGridViewRow row in m_dataGridViewReclassSegments.SelectedRows)
                 {
-                    selectetionIndex.Add(temp.Index);
+                    selectetionIndex.Add(row.Index);
                 }
                 {
                     if (selectetionIndex.Count > 0)
@@ -1378,8 +1378,8 @@ namespace SuperMap.Desktop
                     // its own end value.
                     if (i == 0)
                     {
-                        double temp = (m_dataGridViewReclassSegments[this.m_columnEndedValues.Index, i] as DataGridViewNumbricTextBoxCell).Value;
-                        (m_dataGridViewReclassSegments[this.m_columnStartedValues.Index, i] as DataGridViewNumbricTextBoxCell).MaxValue = temp;
+                        double endValue = (m_dataGridViewReclassSegments[this.m_columnEndedValues.Index, i] as DataGridViewNumbricTextBoxCell).Value;
+                        (m_dataGridViewReclassSegments[this.m_columnStartedValues.Index, i] as DataGridViewNumbricTextBoxCell).MaxValue = endValue;
                         (m_dataGridViewReclassSegments[this.m_columnStartedValues.Index, i] as DataGridViewNumbricTextBoxCell).MinValue = double.MinValue;
                     }
                     if (i >= 1)
