@@ -125,15 +125,15 @@ namespace SuperMap.Desktop
                 // Needs a start point, the spacing and at least one more vertex to form a line.
                 if (base.Parameters.Count > 2)
                 {
-                    GeoLine temp = null;
+                    GeoLine baseLine = null;
                     // Parameters[1] holds the spacing, not a vertex; GetLinePoint2Ds skips it.
                     double distance = Parameters[1].Length;
                     Point2Ds point2Ds = GetLinePoint2Ds();
-                    temp = new GeoLine(point2Ds);
+                    baseLine = new GeoLine(point2Ds);
 
-                    if (temp != null)
+                    if (baseLine != null)
                     {
-                        geometry = Geometrist.ComputeParallel(temp, distance);
+                        geometry = Geometrist.ComputeParallel(baseLine, distance);
                         if (geometry != null)
                         {
                             // The result holds two parts: the offset line, then the base line
@@ -186,8 +186,8 @@ namespace SuperMap.Desktop
                         double distance = previewParameter.Length;
                         Point2Ds point2Ds = new Point2Ds(new Point2D[] { base.Parameters[0].Point2D, previewParameter.Point2D });
 
-                        GeoLine temp = new GeoLine(point2Ds);
-                        trackGeomerty = Geometrist.ComputeParallel(temp, distance);
+                        GeoLine baseLine = new GeoLine(point2Ds);
+                        trackGeomerty = Geometrist.ComputeParallel(baseLine, distance);
                         trackGeomerty.AddPart(point2Ds);
                         trackGeomerty.Style = trackLineStyle;
 
@@ -205,10 +205,10 @@ namespace SuperMap.Desktop
                         double distance = base.Parameters[1].Length;
                         point2Ds.Add(previewParameter.Point2D);
 
-                        GeoLine temp = new GeoLine(point2Ds);
-                        if (temp != null)
+                        GeoLine baseLine = new GeoLine(point2Ds);
+                        if (baseLine != null)
                         {
-                            geometry = Geometrist.ComputeParallel(temp, distance);
+                            geometry = Geometrist.ComputeParallel(baseLine, distance);
                             geometry.AddPart(point2Ds);
                         }
                     }

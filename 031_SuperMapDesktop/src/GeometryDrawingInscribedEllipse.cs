@@ -83,10 +83,10 @@ namespace SuperMap.Desktop
             Rectangle2D rect2d = Rectangle2D.Empty;
             if (newParam.Width > 0 && newParam.Height > 0)
             {
-                Point2D temp;
+                Point2D center;
                 Point2D basePoint = this.Parameters[0].Point2D;
-                temp = new Point2D((basePoint.X + newParam.Point2D.X) / 2, (this.Parameters[0].Point2D.Y + newParam.Point2D.Y) / 2);
-                rect2d = new Rectangle2D(temp, new Size2D(newParam.Width, newParam.Height));
+                center = new Point2D((basePoint.X + newParam.Point2D.X) / 2, (this.Parameters[0].Point2D.Y + newParam.Point2D.Y) / 2);
+                rect2d = new Rectangle2D(center, new Size2D(newParam.Width, newParam.Height));
             }
             return rect2d;
         }

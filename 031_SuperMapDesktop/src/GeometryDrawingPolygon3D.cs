@@ -67,9 +67,9 @@ namespace SuperMap.Desktop
                     {
                         // New points are added to the list returned by GetPoint3Ds. The preview
                         // appends the cursor point to that list.
-                        Point3Ds temp = this.GetPoint3Ds();
-                        temp.Add(previewParameter.Point3D);
-                        result.ResultGeoemtry = new GeoRegion3D(temp);
+                        Point3Ds point3Ds = this.GetPoint3Ds();
+                        point3Ds.Add(previewParameter.Point3D);
+                        result.ResultGeoemtry = new GeoRegion3D(point3Ds);
                         ((result.ResultGeoemtry as GeoRegion3D) as Geometry3D).Style3D = this.GetDefaultStyle();
                     }
                     else if (this.Parameters.Count == 1)
