@@ -30,14 +30,14 @@ namespace SuperMap.Desktop
                 // null form is ignored.
                 if (m_OSGBInstancesDic.ContainsKey(formscene))
                 {
-                    List<OSGBInstance> list= m_OSGBInstancesDic[formscene];
-                    list.Add(osgbInstance);
+                    List<OSGBInstance> instances= m_OSGBInstancesDic[formscene];
+                    instances.Add(osgbInstance);
                 }
                 else
                 {
-                    List<OSGBInstance> list= new List<OSGBInstance>();
-                    list.Add(osgbInstance);
-                    m_OSGBInstancesDic.Add(formscene,list);
+                    List<OSGBInstance> instances= new List<OSGBInstance>();
+                    instances.Add(osgbInstance);
+                    m_OSGBInstancesDic.Add(formscene,instances);
                 }
             }
         }
@@ -51,15 +51,15 @@ namespace SuperMap.Desktop
         {
             if (formscene!=null&&m_OSGBInstancesDic.ContainsKey(formscene))
             {
-                List<OSGBInstance> list = m_OSGBInstancesDic[formscene];
+                List<OSGBInstance> instances = m_OSGBInstancesDic[formscene];
                 // Only the first instance whose layer is disposed or has the given name is removed
                 // and disposed; returning right after the removal also avoids changing the list
                 // while it is still being walked.
-                foreach (OSGBInstance item in list)
+                foreach (OSGBInstance item in instances)
                 {
                     if (item.OSGBLayer.IsDisposed|| item.OSGBLayer.Name.Equals(layerName))
                     {
-                        list.Remove(item);
+                        instances.Remove(item);
                         item.Dispose();
                         return;
                     }
