@@ -305,11 +305,11 @@ namespace SuperMap.Desktop
 					// Falls back to the first feature when no feature ID matches the selected
 					// node; with several matches the last one wins.
 					Feature3D feature3D = feature3Ds[0];
-					foreach (Feature3D temp in feature3Ds)
+					foreach (Feature3D feature in feature3Ds)
 					{
-						if (temp.ID.Equals(treeControl.SelectedNode.NodeData))
+						if (feature.ID.Equals(treeControl.SelectedNode.NodeData))
 						{
-							feature3D = temp;
+							feature3D = feature;
 						}
 					}
 					pi.SetValue(requiredControl, feature3D, null);
