@@ -603,20 +603,20 @@ namespace SuperMap.Desktop
                     }
                     else
                     {
-                        List<string> list = new List<string>();
+                        List<string> fieldNames = new List<string>();
                         for (int fieldInfosIndex = 0; fieldInfosIndex < fieldInfos.Count; fieldInfosIndex++)
                         {
                             for (int typesIndex = 0; typesIndex < filterTypes.Length; typesIndex++)
                             {
                                 if (filterTypes[typesIndex] == fieldInfos[fieldInfosIndex].Type)
                                 {
-                                    list.Add(fieldInfos[fieldInfosIndex].Name);
+                                    fieldNames.Add(fieldInfos[fieldInfosIndex].Name);
                                     break;
                                 }
                             }
                         }
-                        arrName = list.ToArray();
-                        list.Clear();
+                        arrName = fieldNames.ToArray();
+                        fieldNames.Clear();
                     }
                 }
             }

@@ -765,14 +765,14 @@ namespace SuperMap.Desktop
                     }
                     else
                     {
-                        List<string> array = new List<string>();
+                        List<string> fieldNames = new List<string>();
                         for (int j = 0; j < fieldInfos.Count; j++)
                         {
                             for (int i = 0; i < filterTypes.Length; i++)
                             {
                                 if (filterTypes[i] == fieldInfos[j].Type)
                                 {
-                                    array.Add(fieldInfos[j].Name);
+                                    fieldNames.Add(fieldInfos[j].Name);
                                     // The break stops a field from being added twice if a type
                                     // appears twice in the filter. For example, an Int32 field
                                     // checked against {Int16, Int32, Int32} is listed once.
@@ -780,8 +780,8 @@ namespace SuperMap.Desktop
                                 }
                             }
                         }
-                        result = array.ToArray();
-                        array.Clear();
+                        result = fieldNames.ToArray();
+                        fieldNames.Clear();
                     }
                 }
             }
