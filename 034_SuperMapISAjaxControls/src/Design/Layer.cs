@@ -181,7 +181,7 @@ namespace SuperMap.IS.AjaxControls.Design
 					}
 					strHtml.Append(layerItemHtml.ToString());
 
-					string temp = GetFontStyle(layerControl.ItemFont);
+					string itemFontStyle = GetFontStyle(layerControl.ItemFont);
 
 					string itemStyle = string.Format(CultureInfo.InvariantCulture,
 													 "background-color:{0};color:{1};{2};",
