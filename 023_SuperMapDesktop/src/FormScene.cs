@@ -397,13 +397,13 @@ namespace SuperMap.Desktop
                         {
                             XmlElement dataSourceAliasElement = (item as XmlElement).GetElementsByTagName("sml:DataSourceAlias")[0] as XmlElement;
                             bool needCheck = true;
-                            XmlNodeList list = (item as XmlElement).GetElementsByTagName("sml:LayerType");
-                            if (list != null && list.Count > 0)
+                            XmlNodeList layerTypeNodes = (item as XmlElement).GetElementsByTagName("sml:LayerType");
+                            if (layerTypeNodes != null && layerTypeNodes.Count > 0)
                             {
                                 // Map layers name a map in the workspace rather than a file, so
                                 // their alias is left as is; every other layer type has its
                                 // relative path resolved.
-                                needCheck = list[0].InnerText.ToLower() != "maplayer";
+                                needCheck = layerTypeNodes[0].InnerText.ToLower() != "maplayer";
                             }
                             // An alias containing "@" already names a dataset inside an open
                             // datasource, so only bare relative paths are made absolute against
