@@ -406,12 +406,12 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateIsVisible != PropertyControlState.NotEnable)
                 {
-                    bool? temp = layer3D.IsVisible;
+                    bool? isVisible = layer3D.IsVisible;
                     if (m_propertyStateIsVisible == PropertyControlState.Normal)
                     {
                         // The second test catches one side null and the other not; with nullable
                         // bool the first test already covers that.
-                        if (temp != m_isVisible || temp == null != (m_isVisible == null))
+                        if (isVisible != m_isVisible || isVisible == null != (m_isVisible == null))
                         {
                             m_propertyStateIsVisible = PropertyControlState.MultiValue;
                         }
@@ -431,10 +431,10 @@ namespace SuperMap.Desktop
                     isLayerSurpportSelect = IsLayer3DSurpportSelect(layer3D);
                     m_propertyStateIsSelectable = isLayerSurpportSelect ? m_propertyStateIsSelectable : PropertyControlState.NotEnable;
 
-                    bool? temp = layer3D.IsSelectable;
+                    bool? isSelectable = layer3D.IsSelectable;
                     if (m_propertyStateIsSelectable == PropertyControlState.Normal)
                     {
-                        if (temp != m_isSelectable || temp == null != (m_isSelectable == null))
+                        if (isSelectable != m_isSelectable || isSelectable == null != (m_isSelectable == null))
                         {
                             m_propertyStateIsSelectable = PropertyControlState.MultiValue;
                         }
@@ -446,10 +446,10 @@ namespace SuperMap.Desktop
                     issupportShadow = _RealspaceToolkit.IsLayer3DSurpportShadow(layer3D);
                     m_propertyStateIsShadowEnable = issupportShadow ? m_propertyStateIsShadowEnable : PropertyControlState.NotEnable;
 
-                    bool? temp = layer3D.IsShadowEnabled;
+                    bool? isShadowEnabled = layer3D.IsShadowEnabled;
                     if (m_propertyStateIsShadowEnable == PropertyControlState.Normal)
                     {
-                        if (temp != m_isShadowEnable || temp == null != (m_isShadowEnable == null))
+                        if (isShadowEnabled != m_isShadowEnable || isShadowEnabled == null != (m_isShadowEnable == null))
                         {
                             m_propertyStateIsShadowEnable = PropertyControlState.MultiValue;
                         }
@@ -469,8 +469,8 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateMinVisibleHeight != PropertyControlState.NotEnable)
                 {
-                    double? temp = layer3D.MinVisibleAltitude;
-                    if (m_propertyStateMinVisibleHeight == PropertyControlState.Normal && (temp != m_minVisibleHeight || temp == null != (m_minVisibleHeight == null)))
+                    double? minVisibleAltitude = layer3D.MinVisibleAltitude;
+                    if (m_propertyStateMinVisibleHeight == PropertyControlState.Normal && (minVisibleAltitude != m_minVisibleHeight || minVisibleAltitude == null != (m_minVisibleHeight == null)))
                     {
                         m_propertyStateMinVisibleHeight = PropertyControlState.MultiValue;
                     }
@@ -478,8 +478,8 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateMaxVisibleHeight != PropertyControlState.NotEnable)
                 {
-                    double? temp = layer3D.MaxVisibleAltitude;
-                    if (m_propertyStateMaxVisibleHeight == PropertyControlState.Normal && (temp != m_maxVisibleHeight || temp == null != (m_maxVisibleHeight == null)))
+                    double? maxVisibleAltitude = layer3D.MaxVisibleAltitude;
+                    if (m_propertyStateMaxVisibleHeight == PropertyControlState.Normal && (maxVisibleAltitude != m_maxVisibleHeight || maxVisibleAltitude == null != (m_maxVisibleHeight == null)))
                     {
                         m_propertyStateMaxVisibleHeight = PropertyControlState.MultiValue;
                     }
@@ -525,10 +525,10 @@ namespace SuperMap.Desktop
             {
                 if (m_propertyStateIsVisible == PropertyControlState.Normal)
                 {
-                    bool? temp = m_isVisible;
+                    bool? isVisible = m_isVisible;
                     // A null value also enters the branch and then throws on .Value; that
                     // exception ends the pass and is logged.
-                    if (temp != layer3D.IsVisible || temp == null)
+                    if (isVisible != layer3D.IsVisible || isVisible == null)
                     {
                         layer3D.IsVisible = m_isVisible.Value;
                         NeedRefreshScene = true;
@@ -537,8 +537,8 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateIsEditable == PropertyControlState.Normal)
                 {
-                    bool? temp = m_isEditable;
-                    if (temp != layer3D.IsEditable || temp == null)
+                    bool? isEditable = m_isEditable;
+                    if (isEditable != layer3D.IsEditable || isEditable == null)
                     {
                         layer3D.IsEditable = m_isEditable.Value;
                         NeedRefreshScene = true;
@@ -547,8 +547,8 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateIsSelectable == PropertyControlState.Normal)
                 {
-                    bool? temp = m_isSelectable;
-                    if (temp != layer3D.IsSelectable || temp == null)
+                    bool? isSelectable = m_isSelectable;
+                    if (isSelectable != layer3D.IsSelectable || isSelectable == null)
                     {
                         layer3D.IsSelectable = m_isSelectable.Value;
                         NeedRefreshScene = true;
@@ -557,8 +557,8 @@ namespace SuperMap.Desktop
 
                 if (m_propertyStateIsShadowEnable == PropertyControlState.Normal)
                 {
-                    bool? temp = m_isShadowEnable;
-                    if (temp != layer3D.IsShadowEnabled || temp == null)
+                    bool? isShadowEnable = m_isShadowEnable;
+                    if (isShadowEnable != layer3D.IsShadowEnabled || isShadowEnable == null)
                     {
                         layer3D.IsShadowEnabled = m_isShadowEnable.Value;
                         NeedRefreshScene = true;
