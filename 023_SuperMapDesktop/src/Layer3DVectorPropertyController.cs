@@ -424,16 +424,16 @@ namespace SuperMap.Desktop
                 Layer3DVectorFile layer3dvf = layer3d0 as Layer3DVectorFile;
                 // UpdateSize comes from the additional setting, which is cast to
                 // Layer3DSettingVector.
-                uint temp = (layer3dvf.AdditionalSetting as Layer3DSettingVector).UpdateSize;
-                m_upDateSize = temp;
+                uint updateSize = (layer3dvf.AdditionalSetting as Layer3DSettingVector).UpdateSize;
+                m_upDateSize = updateSize;
 
                 this.m_TileWidth = layer3dvf.TileWidth;
             }
             if (isDaset)
             {
                 Layer3DDataset layer3dds = layer3d0 as Layer3DDataset;
-                uint temp = (layer3dds.AdditionalSetting as Layer3DSettingVector).UpdateSize;
-                m_upDateSize = temp;
+                uint updateSize = (layer3dds.AdditionalSetting as Layer3DSettingVector).UpdateSize;
+                m_upDateSize = updateSize;
 
                 this.m_TileWidth = layer3dds.TileWidth;
             }
