@@ -514,18 +514,18 @@ namespace SuperMap.Desktop
         /// </summary>
         private string[] ConvertStringToPath(string fileNamesText)
         {
-            string[] temp = null;
+            string[] filePaths = null;
             try
             {
                 // The joined text ends with ';', so Split yields a trailing empty entry. For
                 // example, "a.png;" gives {"a.png", ""}.
-                temp = fileNamesText.Split(new char[] { ';' });
+                filePaths = fileNamesText.Split(new char[] { ';' });
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return temp;
+            return filePaths;
         }
 
         /// <summary>
