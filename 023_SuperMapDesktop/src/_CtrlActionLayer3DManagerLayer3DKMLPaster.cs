@@ -59,7 +59,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool ret = false;
+            bool enable = false;
 
             try
             {
@@ -75,7 +75,7 @@ namespace SuperMap.Desktop
                     Layer3D layer = GetLayer3D(selectedNode);
                     if (layer != null && layer.IsEditable)
                     {                        
-                        ret = true;
+                        enable = true;
                     }
                 }
 
@@ -84,7 +84,7 @@ namespace SuperMap.Desktop
             {
             }
 
-            return ret;
+            return enable;
         }
 
         /// <summary>
