@@ -23,8 +23,8 @@ namespace SuperMap.Desktop
                 IFormManager frmMgr = Application.ActiveApplication.MainForm.FormManager;
                 if (frmMgr != null)
                 {
-                    int v = frmMgr.Count;
-                    for (int i = 0; i < v; i++)
+                    int formCount = frmMgr.Count;
+                    for (int i = 0; i < formCount; i++)
                     {
                         scene = frmMgr[i] as IFormScene;
                         if (scene != null)
