@@ -137,17 +137,17 @@ namespace SuperMap.Desktop
         {
             // The flag is read and cleared at once, so each tracked rectangle is handled by
             // exactly one MouseUp. A MouseUp that comes without a finished rectangle does nothing.
-            bool b = m_hasDrawBounds;
+            bool hasDrawBounds = m_hasDrawBounds;
             m_hasDrawBounds = false;
             // A right-click after drawing discards the outline. Drawing mode and the handlers stay
             // active, so the user can draw again.
-            if (b && e.Button == MouseButtons.Right)
+            if (hasDrawBounds && e.Button == MouseButtons.Right)
             {
                 //放弃绘制
                 int index = m_sceneControl.Scene.TrackingLayer.IndexOf(TagOf25DMapTrackingLayer);
                 m_sceneControl.Scene.TrackingLayer.Remove(index);
             }
-            else if (b && e.Button != MouseButtons.Right)
+            else if (hasDrawBounds && e.Button != MouseButtons.Right)
             {
                 //恢复交互
                 m_sceneControl.Action = Action3D.Pan;
