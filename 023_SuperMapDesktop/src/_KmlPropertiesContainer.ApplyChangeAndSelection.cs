@@ -382,8 +382,8 @@ namespace SuperMap.Desktop
 
                     if (m_currentFeature3Ds != null && m_currentFeature3Ds.Count > 0)
                     {
-                        string s = m_currentFeature3Ds[0].Name;
-                        s += "";
+                        string featureName = m_currentFeature3Ds[0].Name;
+                        featureName += "";
                     }
 
                     if (!m_isModelControlFocus && (e.SelectedNodes != null) && (e.SelectedNodes.Length == 1) &&
