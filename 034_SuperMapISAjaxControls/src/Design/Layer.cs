@@ -40,16 +40,16 @@ namespace SuperMap.IS.AjaxControls.Design
         {
             base.Initialize(component);
             layerControl = (LayerControl)component;
-            bool b;
+            bool scriptCreated;
             try
             {
-                b = true;
+                scriptCreated = true;
                 if (!DesignerUtility.CreateScriptFile(RootDesigner, layerControl, "SuperMap.IS.LayerControl"))
                 {
-                    b = false;
+                    scriptCreated = false;
                 }
 
-                if (!b)
+                if (!scriptCreated)
                 {
                     MessageBox.Show("Error when creating script file! " + layerControl.ID + " may not run correctly!");
                 }
@@ -151,8 +151,8 @@ namespace SuperMap.IS.AjaxControls.Design
             if (!haveGotFromResX)
             {
             	haveGotFromResX=true;
-				object o=DesignerUtility.GetPropsFromRes(resxFileFullName,layerControl.ID, "Layers");
-				_layers = o as Layer[];
+				object layersFromRes=DesignerUtility.GetPropsFromRes(resxFileFullName,layerControl.ID, "Layers");
+				_layers = layersFromRes as Layer[];
             }
 			if (Layers != null)
 			{
