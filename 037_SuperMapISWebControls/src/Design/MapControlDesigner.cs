@@ -124,15 +124,15 @@ namespace SuperMap.IS.WebControls.Design
                 m_mapControl = (MapControl)component;
                 //此处要先把相应的脚本文件复制到ScriptFiles文件夹下
 
-                bool b = true;
+                bool scriptsCreated = true;
                 // Uses &= rather than && so every file copy is still attempted after an earlier
                 // one fails.
-                b &= DesignerUtility.CreateScriptFile(m_mapControl, "SMISMapControlIE");
-                b &= DesignerUtility.CreateScriptFile(m_mapControl, "SMISCustomEvents");
-                b &= DesignerUtility.CreateScriptFile(m_mapControl, "SMISMapControlNS");
-                b &= DesignerUtility.CreateScriptFile(m_mapControl, "wz_jsgraphics");
+                scriptsCreated &= DesignerUtility.CreateScriptFile(m_mapControl, "SMISMapControlIE");
+                scriptsCreated &= DesignerUtility.CreateScriptFile(m_mapControl, "SMISCustomEvents");
+                scriptsCreated &= DesignerUtility.CreateScriptFile(m_mapControl, "SMISMapControlNS");
+                scriptsCreated &= DesignerUtility.CreateScriptFile(m_mapControl, "wz_jsgraphics");
 
-                if (!b)
+                if (!scriptsCreated)
                 {
                     MessageBox.Show("Error occurs when creating script file. " + m_mapControl.ID + "  may not run correctly.");
                 }
