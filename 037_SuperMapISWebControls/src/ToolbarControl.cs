@@ -68,8 +68,8 @@ namespace SuperMap.IS.WebControls
             }
             if (mapControl == null)
             {
-                string s = "{0}" + SuperMap.IS.WebControls.Utility.WebControlUtility.TextResources.GetString("BaseControl_Des_MapIDError") + "{1}";
-                throw (new ArgumentException(string.Format(s, this.ID, (MapControlID == null) ? "null" : this.MapControlID),
+                string messageFormat = "{0}" + SuperMap.IS.WebControls.Utility.WebControlUtility.TextResources.GetString("BaseControl_Des_MapIDError") + "{1}";
+                throw (new ArgumentException(string.Format(messageFormat, this.ID, (MapControlID == null) ? "null" : this.MapControlID),
                     "MapControlID"));
             }
             base.OnLoad(e);
