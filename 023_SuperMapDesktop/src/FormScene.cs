@@ -1985,11 +1985,11 @@ namespace SuperMap.Desktop
                 else if (treeDragData == null)
                 {
                     object filedata = e.Data.GetData(DataFormats.FileDrop);
-                    string[] tmpStr = filedata as string[];
+                    string[] fileNames = filedata as string[];
                     bool isSuportFile = false;
-                    if (tmpStr != null)
+                    if (fileNames != null)
                     {
-                        foreach (string item in tmpStr)
+                        foreach (string item in fileNames)
                         {
                             // A folder or any file with a supported extension makes the whole drop
                             // acceptable; one match is enough.
@@ -2058,14 +2058,14 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    string[] tmpStr = filedata as string[];
+                    string[] fileNames = filedata as string[];
                     DialogResult retValue = DialogResult.No;
                     Workspace workspace = Application.ActiveApplication.Workspace;
                     if (filedata != null)
                     {
                         // Only the first dropped file is checked for a workspace extension; a
                         // workspace drop opens just that file.
-                        if (tmpStr[0].ToLower().EndsWith(".sxw") || tmpStr[0].ToLower().EndsWith(".smw") || tmpStr[0].ToLower().EndsWith(".sxwu") || tmpStr[0].ToLower().EndsWith(".smwu"))
+                        if (fileNames[0].ToLower().EndsWith(".sxw") || fileNames[0].ToLower().EndsWith(".smw") || fileNames[0].ToLower().EndsWith(".sxwu") || fileNames[0].ToLower().EndsWith(".smwu"))
                         {
                             if (workspace.IsModified)
                             {
@@ -2075,7 +2075,7 @@ namespace SuperMap.Desktop
                                     case DialogResult.Cancel:
                                         break;
                                     case DialogResult.Yes:
-                                        CommonToolkit.WorkspaceWrap.SendSaveWorkspaceEvent(true, true, true, new WorkspaceConnectionInfo(tmpStr[0]));
+                                        CommonToolkit.WorkspaceWrap.SendSaveWorkspaceEvent(true, true, true, new WorkspaceConnectionInfo(fileNames[0]));
                                         Application.ActiveApplication.Workspace.Save();
                                         break;
                                     default:
@@ -2087,13 +2087,13 @@ namespace SuperMap.Desktop
                             // nothing.
                             if (retValue == DialogResult.No)
                             {
-                                _Toolkit.OpenWorkEnvironment(tmpStr[0], string.Empty, false);
+                                _Toolkit.OpenWorkEnvironment(fileNames[0], string.Empty, false);
                             }
                         }
                         else
                         {
                             // Non-workspace drops open every dropped path.
-                            foreach (string item in tmpStr)
+                            foreach (string item in fileNames)
                             {
                                 _Toolkit.OpenWorkEnvironment(item, string.Empty, false);
                             }
