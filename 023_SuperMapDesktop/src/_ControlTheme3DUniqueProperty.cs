@@ -357,8 +357,8 @@ namespace SuperMap.Desktop
                 {
                     this.m_comboBoxExpression.Items.Insert(0, this.m_themeUnique3D.UniqueExpression);
                 }
-                string tempStr = SuperMap.Desktop.Properties.RealspaceViewResources.String_Theme_Expression;
-                this.m_comboBoxExpression.Items.Add(tempStr);
+                string expressionLabel = SuperMap.Desktop.Properties.RealspaceViewResources.String_Theme_Expression;
+                this.m_comboBoxExpression.Items.Add(expressionLabel);
 
                 // Setting Text rather than SelectedIndex shows the expression even when it does
                 // not exactly match an item.
