@@ -388,35 +388,35 @@ namespace SuperMap.Desktop
                 {
                     // The sign is forced so the loop walks toward the end value.
                     m_step = Math.Abs(m_step);
-                    List<double> list = new List<double>();
+                    List<double> items = new List<double>();
                     double value = this.m_startValue;
                     int index = 0;
                     while (value < m_endValue && !Toolkit.IsZero(m_endValue - value))
                     {
-                        list.Add(value);
+                        items.Add(value);
                         index++;
                         value = this.m_startValue + m_step * index;
                     }
                     // The end value is always the last item, so the last interval can be shorter.
                     // From 0 to 10 with step 3 this gives 0, 3, 6, 9, 10. From 0 to 9 it gives 0,
                     // 3, 6, 9.
-                    list.Add(m_endValue);
-                    m_items = list.ToArray();
+                    items.Add(m_endValue);
+                    m_items = items.ToArray();
                 }
                 else
                 {
                     // This mirrors the ascending case. From 10 to 0 with step 3 this gives 10, 7,
                     // 4, 1, 0.
                     m_step = -Math.Abs(m_step);
-                    List<double> list = new List<double>();
+                    List<double> items = new List<double>();
                     double value = this.m_startValue;
                     while (value > m_endValue)
                     {
-                        list.Add(value);
+                        items.Add(value);
                         value += m_step;
                     }
-                    list.Add(m_endValue);
-                    m_items = list.ToArray();
+                    items.Add(m_endValue);
+                    m_items = items.ToArray();
                 }
             }
             else
