@@ -87,7 +87,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                System.Collections.Generic.List<Dataset> list = new List<Dataset>();
+                System.Collections.Generic.List<Dataset> filteredDatasets = new List<Dataset>();
                 // NonEarth drops datasets in EarthLongitudeLatitude, and Globe drops datasets
                 // whose type is None. For example, with A in longitude/latitude and B with none,
                 // Globe keeps A and NonEarth keeps B. With no radio button checked the result is
@@ -95,13 +95,13 @@ namespace SuperMap.Desktop
                 foreach (Dataset d in Datasets)
                 {
                     if (m_radioButtonNoEarth.Checked && d.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude)
-                        list.Add(d);
+                        filteredDatasets.Add(d);
                     else if (m_radioButtonGlobe.Checked && d.PrjCoordSys.Type != PrjCoordSysType.None)
-                        list.Add(d);
+                        filteredDatasets.Add(d);
                 }
                 // Replaces Datasets, so the caller reads the filtered set. If the loop throws, the
                 // button's own DialogResult still closes the form as OK with Datasets unchanged.
-                m_datasets = list.ToArray();
+                m_datasets = filteredDatasets.ToArray();
                 this.DialogResult = DialogResult.OK;
             }
             catch (System.Exception exception)
