@@ -559,13 +559,13 @@ namespace SuperMap.Desktop
 
                         if (nodeAnimationInstances != null && nodeAnimationInstances.AnimationInstances.Count > 0)
                         {
-                            List<NodeAnimationInstance> list = nodeAnimationInstances.AnimationInstances;
-                            for (int i = 0; i < list.Count; i++)
+                            List<NodeAnimationInstance> animationInstances = nodeAnimationInstances.AnimationInstances;
+                            for (int i = 0; i < animationInstances.Count; i++)
                             {
-                                if (list[i].ShowTrack)
+                                if (animationInstances[i].ShowTrack)
                                 {
-                                    list[i].ShowTrack = false;
-                                    RemoveTrackToTrackingLayer(list[i].Key);
+                                    animationInstances[i].ShowTrack = false;
+                                    RemoveTrackToTrackingLayer(animationInstances[i].Key);
                                 }
                             }
                         }
