@@ -272,27 +272,27 @@ namespace SuperMap.Desktop
 					}
 				}
 
-				Dataset[] tempArray = datasetLineList.ToArray();
-				Dataset[] tempArray1 = datasetRegionList.ToArray();
+				Dataset[] lineDatasets = datasetLineList.ToArray();
+				Dataset[] regionDatasets = datasetRegionList.ToArray();
 
-				_Toolkit.DatasetSort(ref tempArray, DatasetSortField.Name, mode);
-				_Toolkit.DatasetSort(ref tempArray1, DatasetSortField.Name, mode);
+				_Toolkit.DatasetSort(ref lineDatasets, DatasetSortField.Name, mode);
+				_Toolkit.DatasetSort(ref regionDatasets, DatasetSortField.Name, mode);
 
-				List<Dataset> list = new List<Dataset>();
+				List<Dataset> sortedDatasets = new List<Dataset>();
 				switch (mode)
 				{
                     case SortOrder.Ascending:				//升序
-                        list.AddRange(tempArray);
-						list.AddRange(tempArray1);
+                        sortedDatasets.AddRange(lineDatasets);
+						sortedDatasets.AddRange(regionDatasets);
 						break;
 					case SortOrder.Descending:				//降序
-						list.AddRange(tempArray1);
-						list.AddRange(tempArray);
+						sortedDatasets.AddRange(regionDatasets);
+						sortedDatasets.AddRange(lineDatasets);
 						break;
 					default:
 						break;
 				}
-				datasetArray = list.ToArray();
+				datasetArray = sortedDatasets.ToArray();
 			}
 			catch (Exception ex)
 			{
