@@ -48,7 +48,7 @@ namespace SuperMap.IS.AjaxControls
                 return base.GetStandardValues(context);
             }
                            
-            ArrayList list = new ArrayList();
+            ArrayList controlIds = new ArrayList();
 
             // Only components in the same design container are listed, so controls on other pages
             // are never offered.
@@ -60,16 +60,16 @@ namespace SuperMap.IS.AjaxControls
                     // Controls with no UniqueID cannot be referenced by ID, so they are skipped.
                     if (control != null && control.UniqueID != null && control.UniqueID.Length > 0)
                     {
-                        list.Add(control.UniqueID);                        
+                        controlIds.Add(control.UniqueID);                        
                     }                    
                 }
             }
 
             // Sorting gives the property grid a stable alphabetical drop-down, not one in
             // container order.
-            list.Sort();
+            controlIds.Sort();
 
-            return new StandardValuesCollection(list.ToArray());
+            return new StandardValuesCollection(controlIds.ToArray());
         }
     
         /// <summary>
