@@ -29,23 +29,23 @@ namespace SuperMap.IS.WebControls {
             if (context == null) {
                 return base.GetStandardValues(context);
             }
-            ArrayList list = new ArrayList();
-            Control c;
+            ArrayList controlIds = new ArrayList();
+            Control control;
             // Only components sited in the designer's container are enumerated, so each listed ID
             // belongs to a map control on the page being edited.
             foreach (IComponent component in context.Container.Components) {
                 if (ControlType.IsInstanceOfType(component)) {
-                    c = component as Control;
+                    control = component as Control;
                     // Controls without an ID are skipped, because an empty entry could not be
                     // resolved to a map later.
-                    if (c != null && c.UniqueID != null && c.UniqueID.Length > 0)
-                        list.Add(c.UniqueID);
+                    if (control != null && control.UniqueID != null && control.UniqueID.Length > 0)
+                        controlIds.Add(control.UniqueID);
                 }
             }
             // The sort gives the dropdown a stable alphabetical order, for example "Map1",
             // "Map10", "Map2", whatever order the page declares them in.
-            list.Sort();
-            return new StandardValuesCollection(list.ToArray());
+            controlIds.Sort();
+            return new StandardValuesCollection(controlIds.ToArray());
         }
         /// <summary>
         /// 获取当前是否支持一个标准值,该项使用指定的上下文
