@@ -61,23 +61,23 @@ namespace SuperMap.Desktop
                     // or there are no errors. For example, errors [other, password] give true, but
                     // [other] gives false and no prompt.
                     ErrorInfo[] errors = Toolkit.GetLastErrors(5);
-                    bool flage = true;
+                    bool needPassword = true;
                     for (int i = 0; i < errors.Length; i++)
                     {
                         if (errors[i].Marker.Equals(Properties.CoreResources.String_UGS_PASSWORD))
                         {
-                            flage = true;
+                            needPassword = true;
                             Application.ActiveApplication.Output.Output(errors[i].Message, InfoType.InvalidValue);
                             break;
                         }
                         else 
                         {
-                            flage = false;
+                            needPassword = false;
                             Application.ActiveApplication.Output.Output(errors[i].Message, InfoType.InvalidValue);
                         }
                     }
 
-                    if (flage && !bAutoSkip && input.ShowDialog() == DialogResult.OK)
+                    if (needPassword && !bAutoSkip && input.ShowDialog() == DialogResult.OK)
                     {
                         m_bAutoSkip = input.AutoSkip;
                         // Retries with the entered password and repeats until the layer opens, the
