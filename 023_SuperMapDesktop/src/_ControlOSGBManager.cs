@@ -1466,7 +1466,7 @@ namespace SuperMap.Desktop
                         }
                     }
                     result = state == 0 ? CheckState.Checked : CheckState.Unchecked;
-                    bool breakFlag = true;
+                    bool sameState = true;
                     foreach (TreeNode item in m_treeViewParameter.SelectedNodes)
                     {
                         foreach (TreeNode fltNode in item.Nodes)
@@ -1474,11 +1474,11 @@ namespace SuperMap.Desktop
                             if (fltNode.ImageIndex != state)
                             {
                                 result = CheckState.Indeterminate;
-                                breakFlag = false;
+                                sameState = false;
                                 break;
                             }
                         }
-                        if (!breakFlag)
+                        if (!sameState)
                         {
                             break;
                         }
