@@ -95,8 +95,8 @@ namespace SuperMap.Desktop
             {
                 // The preview depends on how many parameters are set: with 1 it follows the cursor
                 // radius, with 2 the circle is fixed, and with 3 it shows the pie.
-                int index = base.Parameters.Count;
-                switch (index)
+                int parameterCount = base.Parameters.Count;
+                switch (parameterCount)
                 {
                     case 1:
                         if (previewParameter.Length > 0)
