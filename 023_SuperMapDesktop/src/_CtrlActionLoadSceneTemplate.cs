@@ -37,11 +37,11 @@ namespace SuperMap.Desktop
                         // The file contents are wrapped in a root element that declares the sml
                         // prefix, so the file can hold bare sml elements without its own root or
                         // namespace.
-                        string tempStr = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + Environment.NewLine +
+                        string contents = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + Environment.NewLine +
                             "<SceneTemplate xmlns:sml=\"http://desktop.example/scene\">" + Environment.NewLine +
                             File.ReadAllText(openFileDialog.FileName) + "</SceneTemplate>";
                         XmlDocument xmlDocument = new XmlDocument();
-                        xmlDocument.LoadXml(tempStr);
+                        xmlDocument.LoadXml(contents);
                         // ChildNodes[0] is the XML declaration, so index 1 is the wrapping root.
                         XmlElement root = xmlDocument.ChildNodes[1] as XmlElement;
                         string sceneType = root.GetElementsByTagName("sml:SceneType")[0].InnerText;
