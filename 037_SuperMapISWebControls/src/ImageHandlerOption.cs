@@ -303,22 +303,22 @@ namespace SuperMap.IS.WebControls
         {
             // Split never returns an empty array, so the null and length checks below never return
             // early.
-            string[] strs = imageHandlerUrl.Split(new char[] { '?' });
+            string[] urlParts = imageHandlerUrl.Split(new char[] { '?' });
 
-            if (strs == null || strs.Length == 0)
+            if (urlParts == null || urlParts.Length == 0)
             {
                 return null;
             }
             ImageHandlerOption ihOption = new ImageHandlerOption();
-            ihOption.Path = strs[0];
+            ihOption.Path = urlParts[0];
             // A URL without '?' yields just the path, with every other option at its default.
-            if (strs.Length < 2)
+            if (urlParts.Length < 2)
             {
                 return ihOption;
             }
             // Takes everything after the first '?', so any later '?' stays inside the parameter
             // values.
-            string sParam = imageHandlerUrl.Substring(strs[0].Length + 1);
+            string sParam = imageHandlerUrl.Substring(urlParts[0].Length + 1);
             string[] strParams = sParam.Split(new char[] { '&' });
 
             if (strParams == null || strParams.Length == 0)
