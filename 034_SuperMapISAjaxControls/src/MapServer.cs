@@ -202,15 +202,15 @@ namespace SuperMap.IS.AjaxControls
 				// "host,8800" parses under a culture whose separator is ","; ConvertTo joins with
 				// the same separator, so a value written under one culture may fail to parse under
 				// another.
-				string[] strs = s.Split(culture.TextInfo.ListSeparator[0]);
+				string[] parts = s.Split(culture.TextInfo.ListSeparator[0]);
 				// Exactly two parts are required: a separator inside the address, or a missing
 				// port, both give a count other than two and are rejected here.
-				if (strs.Length != 2)
+				if (parts.Length != 2)
 					throw new ArgumentException(Resources.MapServerConverter_Des_invalidMapServer, "value");
 				// int.Parse throws FormatException or OverflowException on a non-numeric or too
 				// large port; an in-range but invalid port such as 80 does not throw, because the
 				// Port setter ignores it and the default is kept.
-				return new MapServer(strs[0], int.Parse(strs[1], NumberFormatInfo.CurrentInfo));
+				return new MapServer(parts[0], int.Parse(parts[1], NumberFormatInfo.CurrentInfo));
 			}
 			
 			return base.ConvertFrom(context, culture, value);
