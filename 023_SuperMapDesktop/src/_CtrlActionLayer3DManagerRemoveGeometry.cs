@@ -45,18 +45,18 @@ namespace SuperMap.Desktop
 
                 if (layer3DsTree != null)
                 {
-                    SuperMap.UI.Layer3DsTreeNodeBase item = null;
+                    SuperMap.UI.Layer3DsTreeNodeBase node = null;
                     string message = string.Empty;
                     List<SuperMap.UI.Layer3DsTreeNodeBase> layer3Ds = new List<SuperMap.UI.Layer3DsTreeNodeBase>();
                     // Joins node names with "；" and trims the trailing separator at the last
                     // index. Example: nodes A and B give "A；B".
                     for (int i = 0; i < layer3DsTree.SelectedNodes.Length; i++)
                     {
-                        item = layer3DsTree.SelectedNodes[i] as SuperMap.UI.Layer3DsTreeNodeBase;
-                        if (item != null)
+                        node = layer3DsTree.SelectedNodes[i] as SuperMap.UI.Layer3DsTreeNodeBase;
+                        if (node != null)
                         {
-                            message += item.Text + "；";
-                            layer3Ds.Add(item);
+                            message += node.Text + "；";
+                            layer3Ds.Add(node);
                         }
                         if (i == layer3DsTree.SelectedNodes.Length - 1)
                         {
@@ -75,10 +75,10 @@ namespace SuperMap.Desktop
                             // collected before the dialog rather than the live selection.
                             for (int i = layer3Ds.Count - 1; i >= 0; i--)
                             {
-                                item = layer3Ds[i];
-                                if (item != null)
+                                node = layer3Ds[i];
+                                if (node != null)
                                 {
-                                    item.Delete(false);
+                                    node.Delete(false);
                                 }
                             }
                             // The scene is refreshed once, after all deletes.

@@ -36,8 +36,8 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.UserInfoManage.FunctionRun(FunctionID.CtrlActionLayer3DShadowTypeAll);
                 SuperMap.UI.Layer3DsTree layer3DsTree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayer3DsTree();
-                SuperMap.UI.Layer3DsTreeNodeBase item = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;
-                bool hasShadow = item != null && item.GetData() is SuperMap.Realspace.Layer3D && (item.GetData() as SuperMap.Realspace.Layer3D).IsShadowEnabled;
+                SuperMap.UI.Layer3DsTreeNodeBase selectedNode = layer3DsTree.SelectedNode as Layer3DsTreeNodeBase;
+                bool hasShadow = selectedNode != null && selectedNode.GetData() is SuperMap.Realspace.Layer3D && (selectedNode.GetData() as SuperMap.Realspace.Layer3D).IsShadowEnabled;
                 TreeNode[] itmes = layer3DsTree.SelectedNodes;
                 foreach (TreeNode treeNode in itmes)
                 {

@@ -365,8 +365,8 @@ namespace SuperMap.Desktop
 				selectedLayer.UpdateData();
 				formcene.SceneControl.Scene.Refresh();
 				var layerTree = formcene.Layer3DsTree;
-				var item = layerTree.FindNode(selectedLayer);
-				layerTree.RefreshNode(item);
+				var layerNode = layerTree.FindNode(selectedLayer);
+				layerTree.RefreshNode(layerNode);
 				// Re-selecting the layer makes the scene's selected layer list hold only the
 				// styled layer.
 				formcene.ActiveLayer3Ds = new Layer3D[] { selectedLayer };

@@ -939,17 +939,17 @@ namespace SuperMap.Desktop.UI
 				if (e.RowIndex >= 0 && e.ColumnIndex == 1)
 				{
 					DataGridViewRow row = this.m_dataGridViewRange.Rows[e.RowIndex];
-					GeoStyle3D item = null;
+					GeoStyle3D style = null;
 					//0.3使用gri的这个做法来判断是否是默认的，后面起作用
 					if (e.RowIndex == this.m_dataGridViewRange.Rows.Count - 1)
 					{
-						item = this.m_themeUnique3D.DefaultStyle;
+						style = this.m_themeUnique3D.DefaultStyle;
 						m_oldGeoStyle = new GeoStyle3D(this.m_themeUnique3D.DefaultStyle);
 					}
 					else
 					{
 						//0.3.1都去掉了boolean 信息，所以要直接赋值它啊，上面这是默认的，这个才是原先的
-						item = this.m_themeUnique3D[row.Index].Style;
+						style = this.m_themeUnique3D[row.Index].Style;
 						// For a normal item, the live style object is kept rather than a copy,
 						// unlike the default-row branch above.
 						m_oldGeoStyle = this.m_themeUnique3D[row.Index].Style;
@@ -984,7 +984,7 @@ namespace SuperMap.Desktop.UI
 						// Points (dimension 0) use the click-count picker in CellClick instead.
 						if (datasetDimension == 1 || datasetDimension == 2)
 						{
-							this.ShowSymbolDialog(symboltype, item);
+							this.ShowSymbolDialog(symboltype, style);
 						}
 					}
 				}
