@@ -168,11 +168,11 @@ namespace SuperMap.IS.AjaxControls
             // Numbers are formatted with the invariant culture so a culture that uses a comma
             // decimal separator cannot break the script; "R" keeps a width such as 154.5 exact.
             script = "var " + ClientID + "; function Create" + ClientID + "(){ var param=new Object();param.navigationRate=" + NavigationRate.ToString(CultureInfo.InvariantCulture.NumberFormat) + ";param.navigationInterval=" + NavigationInterval.ToString(CultureInfo.InvariantCulture.NumberFormat) + ";param.backgroundUrl='" + EncodeScriptString(BackgroundImageUrl) + "';param.width=" + Width.Value.ToString("R", CultureInfo.InvariantCulture.NumberFormat) + ";param.height=" + Height.Value.ToString("R", CultureInfo.InvariantCulture.NumberFormat) + ";var container = document.getElementById('" + ClientID + "');" + ClientID + " = new SuperMap.IS.NavigationControl(container," + MapControl.ClientID + ",param); };Create" + ClientID + "();";
-            string[] array = MapControl._startScripts;
+            string[] startScripts = MapControl._startScripts;
             // The script is appended to slot 5 of the map control's start scripts, so it runs in
             // that slot's order relative to the other slots and must not assume objects created in
             // later slots.
-            array[5] += script;
+            startScripts[5] += script;
         }
 
         private static string EncodeScriptString(string value)
