@@ -146,19 +146,19 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool bRet = true;
+            bool enable = true;
             try
             {
                 E3DUI.Layer3DsTree tree3D = LayersTreeWarp.GetLayer3DsTree();
                 if (tree3D != null)
                 {
-                    bRet = tree3D.SelectedNodes.Length == 1;
+                    enable = tree3D.SelectedNodes.Length == 1;
                 }
             }
             catch
             {
             }
-            return bRet;
+            return enable;
         }
     }
 }

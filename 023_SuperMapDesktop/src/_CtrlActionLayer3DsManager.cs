@@ -65,17 +65,17 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool bReturn = false;
+            bool enable = false;
             try
             {
-                bReturn = (Application.ActiveForm as IFormScene != null);
+                enable = (Application.ActiveForm as IFormScene != null);
             }
             catch
             {
                 // ignored
             }
 
-            return bReturn;
+            return enable;
         }
     }
 }

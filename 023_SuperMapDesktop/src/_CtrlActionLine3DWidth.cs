@@ -93,22 +93,22 @@ namespace SuperMap.Desktop
 
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			if (!this.IsThemeLayer)
 			{
 				// Width applies to line and fill styles, and to point styles only when they are
 				// not clamped to the ground.
 				if (this.CurrentLayerStyleType == LayerStyleType.LineStyle || this.CurrentLayerStyleType == LayerStyleType.FillStyle)
 				{
-					bRet = true;
+					enable = true;
 				}
 				else if (this.CurrentLayerStyleType == LayerStyleType.PointStyle && this.CurrentGeoStyle3D.AltitudeMode != AltitudeMode.ClampToGround)
 				{
-					bRet = true;
+					enable = true;
 				}
 			}
 
-			return bRet && base.Enable();
+			return enable && base.Enable();
 		}
 	}
 }

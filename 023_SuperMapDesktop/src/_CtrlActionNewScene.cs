@@ -129,15 +129,15 @@ namespace SuperMap.Desktop
         }
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			try
 			{
-				bRet = true;
+				enable = true;
 			}
 			catch
 			{
 			}
-			return bRet;
+			return enable;
 		}
 	}
 }

@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
 
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			try
 			{
 				IForm form = Application.ActiveForm;
@@ -64,7 +64,7 @@ namespace SuperMap.Desktop
 						{
 							if ((parent.GetData() as SuperMap.Realspace.ScreenLayer3D).IsVisible)
 							{
-								bRet = true;
+								enable = true;
 							}
 						}
 					}
@@ -73,7 +73,7 @@ namespace SuperMap.Desktop
 			catch
 			{
 			}
-			return bRet;
+			return enable;
 		}
 
 		public override CheckState Check()

@@ -32,13 +32,13 @@ namespace SuperMap.Desktop
 		}
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			try
 			{
 				IFormScene formScene = Application.ActiveForm as IFormScene;
 				if (formScene != null)
 				{
-					bRet = true;
+					enable = true;
 				}
 			}
 			catch
@@ -46,7 +46,7 @@ namespace SuperMap.Desktop
 
 			}
 
-			return bRet;
+			return enable;
 		}
 	}
 }

@@ -120,24 +120,24 @@ namespace SuperMap.Desktop
 		}
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			try
 			{
 				// A route can only be replaced while the flight is stopped; with no current route
 				// the action is always enabled.
 				if (this.CurrentSceneRoute != null)
 				{
-					bRet = this.CurrentFlyManager.Status == FlyStatus.Stop;
+					enable = this.CurrentFlyManager.Status == FlyStatus.Stop;
 				}
 				else
 				{
-					bRet = true;
+					enable = true;
 				}
 			}
 			catch
 			{
 			}
-			return bRet;
+			return enable;
 		}
 	}
 }

@@ -28,20 +28,20 @@ namespace SuperMap.Desktop
 		}
 		public override bool Enable()
 		{
-			bool bReturn = false;
+			bool enable = false;
 			try
 			{
 				IFormScene formScene = Application.ActiveForm as IFormScene;
 				if (formScene != null)
 				{
 					//打开了三维窗口
-					bReturn = true;
+					enable = true;
 				}
 			}
 			catch
 			{
 			}
-			return bReturn;
+			return enable;
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace SuperMap.Desktop
 
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			try
 			{
 				// Enabled for any active scene window; the picture itself is checked only when it
@@ -64,13 +64,13 @@ namespace SuperMap.Desktop
 				IFormScene formScene = Application.ActiveForm as IFormScene;
 				if (formScene != null)
 				{
-					bRet = true;
+					enable = true;
 				}
 			}
 			catch
 			{ }
 
-			return bRet;
+			return enable;
 		}
 	}
 }

@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
 		}
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			try
 			{
 				IFormScene formScene = Application.ActiveForm as IFormScene;
@@ -107,14 +107,14 @@ namespace SuperMap.Desktop
 					// check.
 					if (formScene.SceneControl.Scene.Sun != null)
 					{
-						bRet = true;
+						enable = true;
 					}
 				}
 			}
 			catch
 			{
 			}
-			return bRet;
+			return enable;
 		}
 
 		public override CheckState Check()

@@ -137,14 +137,14 @@
  
  		public override bool Enable()
  		{
- 			bool bRet = false;
+ 			bool enable = false;
  			// Depth can be edited only while underground display is visible.
  			if (this.Underground != null && this.Underground.IsVisible)
  			{
- 				bRet = true;
+ 				enable = true;
  			}
  
- 			return bRet;
+ 			return enable;
  		}
  	}
 }

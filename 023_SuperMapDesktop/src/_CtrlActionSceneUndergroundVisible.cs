@@ -89,7 +89,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool bRet = false;
+            bool enable = false;
             try
             {
                 IFormScene activeForm = Application.ActiveForm as IFormScene;
@@ -97,7 +97,7 @@ namespace SuperMap.Desktop
                 {
                     if (activeForm.SceneControl.Scene.Underground != null)
                     {
-                        bRet = true;
+                        enable = true;
                     }
                 }
             }
@@ -105,7 +105,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
-            return bRet;
+            return enable;
         }
     }
 }

@@ -84,7 +84,7 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public override bool Enable()
 		{
-			bool bRet = false;
+			bool enable = false;
 			try
 			{
 				// 获取当前定义的第一个DatasetVector
@@ -100,7 +100,7 @@ namespace SuperMap.Desktop
 						case DatasetType.Region:
 						case DatasetType.Region3D:
 						case DatasetType.Network:
-							bRet = true;
+							enable = true;
 							break;
 					}
 				}
@@ -109,7 +109,7 @@ namespace SuperMap.Desktop
 			{
 				Application.ActiveApplication.Output.Output(ex.StackTrace);
 			}
-			return bRet;
+			return enable;
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool bRet = false;
+            bool enable = false;
             try
             {
                 Datasources datasours = Application.ActiveApplication.Workspace.Datasources;
@@ -60,14 +60,14 @@ namespace SuperMap.Desktop
                 {
                     if (!datasour.IsReadOnly)
                     {
-                        bRet = true;
+                        enable = true;
                     }
                 }
             }
             catch
             {
             }
-            return bRet;
+            return enable;
         }
     }
 }

@@ -30,7 +30,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override bool Enable()
         {
-            bool bRet = false;
+            bool enable = false;
 
             try
             {
@@ -39,7 +39,7 @@ namespace SuperMap.Desktop
                 {
                     if (!item.IsReadOnly)
                     {
-                        bRet = true;
+                        enable = true;
                         break;
                     }
                 }
@@ -48,7 +48,7 @@ namespace SuperMap.Desktop
             {
             }
 
-            return bRet;
+            return enable;
         }
     }
 }

@@ -43,16 +43,16 @@ namespace SuperMap.Desktop
 
         public override bool Enable()
         {
-            bool bRet = false;
+            bool enable = false;
             try
             {
                 // Any open data source enables the command, including read-only ones.
-                bRet = Application.ActiveApplication.Workspace.Datasources.Count > 0;
+                enable = Application.ActiveApplication.Workspace.Datasources.Count > 0;
             }
             catch
             {
             }
-            return bRet;
+            return enable;
         }
     }
 }
