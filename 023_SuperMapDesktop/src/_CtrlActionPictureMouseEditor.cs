@@ -78,7 +78,7 @@ namespace SuperMap.Desktop
 
 		public override CheckState Check()
 		{
-			CheckState bRet = CheckState.Unchecked;
+			CheckState checkState = CheckState.Unchecked;
 			try
 			{
 				IFormScene formScene = Application.ActiveForm as IFormScene;
@@ -90,14 +90,14 @@ namespace SuperMap.Desktop
 					int index = node.Index;
 					if (formScene.SceneControl.Scene.ScreenLayer.IsSelected(index))
 					{
-						bRet = CheckState.Checked;
+						checkState = CheckState.Checked;
 					}
 				}
 			}
 			catch
 			{
 			}
-			return bRet;
+			return checkState;
 		}
 	}
 }

@@ -119,20 +119,20 @@ namespace SuperMap.Desktop
 
 		public override CheckState Check()
 		{
-			CheckState bRet = CheckState.Unchecked;
+			CheckState checkState = CheckState.Unchecked;
 			try
 			{
 				IFormScene formScene = Application.ActiveForm as IFormScene;
 				// With no scene or sun this throws, and the catch leaves the button unchecked.
 				if (formScene.SceneControl.Scene.Sun.IsVisible)
 				{
-					bRet = CheckState.Checked;
+					checkState = CheckState.Checked;
 				}
 			}
 			catch
 			{
 			}
-			return bRet;
+			return checkState;
 		}
 	}
 }
