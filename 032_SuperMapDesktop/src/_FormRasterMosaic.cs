@@ -1709,7 +1709,7 @@ namespace SuperMap.Desktop
         /// </summary>
         private bool ExecuteRasterMosaic(_RasterMosaicSettingData mosaicSetting)
         {
-            bool bRet = false;
+            bool succeeded = false;
             try
             {
                 this.m_rasterMosaicSetting.SourceDatasets.Clear();
@@ -1780,7 +1780,7 @@ namespace SuperMap.Desktop
 							}
 						}
 
-						bRet = true;
+						succeeded = true;
 					}
                 }              
             }
@@ -1792,7 +1792,7 @@ namespace SuperMap.Desktop
             {
                 RasterMosaic.Stepped -= RasterMosaic_Stepped;
             }
-            return bRet;
+            return succeeded;
         }
 
          /// <summary>
