@@ -861,7 +861,7 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public static bool ThemeUniqueItemsUnOverMax(DatasetVector datasetVector, string expression)
         {
-            bool bRet = true;
+            bool withinMax = true;
 
             Recordset recordset = null;
 
@@ -886,7 +886,7 @@ namespace SuperMap.Desktop
                 // If the query throws, the catch below leaves the result true.
                 if (recordset == null || recordset.RecordCount > 3000)
                 {
-                    bRet = false;
+                    withinMax = false;
                 }
             }
             catch
@@ -898,7 +898,7 @@ namespace SuperMap.Desktop
                 // successful count and after an exception.
                 CommonToolkit.ReleaseRecordset(ref recordset);
             }
-            return bRet;
+            return withinMax;
         }
 
         /// <summary>
