@@ -317,13 +317,13 @@ namespace SuperMap.Desktop
                     this.m_message = Properties.NetworkAnalystResources.String_Error_GetResultParentFailed;
                     return false;
                 }
-                DatasetVector temp = this.GetTempDataset(ElementType.ResultRoot);
-                if (temp != null)
+                DatasetVector resultRootDataset = this.GetTempDataset(ElementType.ResultRoot);
+                if (resultRootDataset != null)
                 {
                     // A batch is opened so that every added record is written by the single
                     // Batch.Update call below. Returning early between Begin and Update would
                     // leave the batch unsubmitted.
-                    Recordset recordset = temp.GetRecordset(false, CursorType.Dynamic);
+                    Recordset recordset = resultRootDataset.GetRecordset(false, CursorType.Dynamic);
                     recordset.Batch.Begin();
 
                     #region 填写点结果
@@ -961,7 +961,7 @@ namespace SuperMap.Desktop
         /// </summary>
         public override void CreateTempDatasets()
         {
-            DatasetVector temp = null;
+            DatasetVector eventDataset = null;
             try
             {
                 this.CreateResultDataset();
@@ -972,17 +972,17 @@ namespace SuperMap.Desktop
                 // in the temporary datasource.
                 datasetName = this.NetLayer.TempDatasource.Datasets.GetAvailableDatasetName(datasetName);
                 DatasetVectorInfo vectorInfoTemp = new DatasetVectorInfo(datasetName, DatasetType.CAD);
-                temp = this.NetLayer.TempDatasource.Datasets.Create(vectorInfoTemp);
-                if (temp != null)
+                eventDataset = this.NetLayer.TempDatasource.Datasets.Create(vectorInfoTemp);
+                if (eventDataset != null)
                 {
-                    temp.FieldInfos.Add(new FieldInfo("EventID", FieldType.Int32));
-                    temp.FieldInfos.Add(new FieldInfo("EventIndex", FieldType.Int32));
-                    temp.FieldInfos.Add(new FieldInfo("EventType", FieldType.Int32));
-                    temp.FieldInfos.Add(new FieldInfo("EventName", FieldType.Text));
-                    temp.FieldInfos.Add(new FieldInfo("EventAlias", FieldType.Text));
-                    this.NetLayer.NetForm.AddLayer(temp);
-                    this.m_tempDatasetNames.Add(ElementType.Event, temp.Name);
-                    this.m_inputDatasets.Add(temp);
+                    eventDataset.FieldInfos.Add(new FieldInfo("EventID", FieldType.Int32));
+                    eventDataset.FieldInfos.Add(new FieldInfo("EventIndex", FieldType.Int32));
+                    eventDataset.FieldInfos.Add(new FieldInfo("EventType", FieldType.Int32));
+                    eventDataset.FieldInfos.Add(new FieldInfo("EventName", FieldType.Text));
+                    eventDataset.FieldInfos.Add(new FieldInfo("EventAlias", FieldType.Text));
+                    this.NetLayer.NetForm.AddLayer(eventDataset);
+                    this.m_tempDatasetNames.Add(ElementType.Event, eventDataset.Name);
+                    this.m_inputDatasets.Add(eventDataset);
                 }
                 #endregion
             }

@@ -61,14 +61,14 @@ namespace SuperMap.Desktop
         public override NetElement CreateNetElement(NetElement parentElement, Geometry geometry,Geometry networkGeometry, int relatedID)
         {
             NetElement netElement = null;
-            Geometry temp = null;
+            Geometry stopGeometry = null;
             try
             {
                 // Only point geometries attached to a parent element are handled. Any other input
                 // returns null and creates no element.
                 if (parentElement != null && networkGeometry != null && networkGeometry.Type == GeometryType.GeoPoint)
                 {
-                    temp =networkGeometry.Clone();
+                    stopGeometry =networkGeometry.Clone();
                     if (parentElement.ElementType == ElementType.Event)
                     {
                         // Only one event stop is kept per event element. A second placement
@@ -77,14 +77,14 @@ namespace SuperMap.Desktop
                         if (parentElement.NetElements.Count > 0)
                         {
                             // 加载样式并更新几何
-                            temp.Style = new GeoStyle((Style as InstanceStyleFindConnectedElement).EventStopStyle);
+                            stopGeometry.Style = new GeoStyle((Style as InstanceStyleFindConnectedElement).EventStopStyle);
                             // 确定显示几何、保存几何
-                            temp = GetShownGeometry(parentElement.NetElements[0].Caption, temp);
+                            stopGeometry = GetShownGeometry(parentElement.NetElements[0].Caption, stopGeometry);
 
-                            // The child takes over temp here, so the ReleaseGeometry in finally
+                            // The child takes over stopGeometry here, so the ReleaseGeometry in finally
                             // must only act on the reference that is still local. GetShownGeometry
                             // returns the geometry that is actually stored.
-                            parentElement.NetElements[0].Geometry = temp;
+                            parentElement.NetElements[0].Geometry = stopGeometry;
                             parentElement.NetElements[0].RelatedID = relatedID;
                             parentElement.NetElements.UpdateElement(parentElement.NetElements[0]);
                             netElement = parentElement.NetElements[0];
@@ -103,12 +103,12 @@ namespace SuperMap.Desktop
                                     netElement.Parent = parentElement;
 
                                     // 加载样式并更新几何
-                                    temp.Style = new GeoStyle((Style as InstanceStyleFindConnectedElement).EventStopStyle);
-                                    if (temp.Type == GeometryType.GeoText)
+                                    stopGeometry.Style = new GeoStyle((Style as InstanceStyleFindConnectedElement).EventStopStyle);
+                                    if (stopGeometry.Type == GeometryType.GeoText)
                                     {
-                                        temp = GetShownGeometry(netElement.Caption, temp);
+                                        stopGeometry = GetShownGeometry(netElement.Caption, stopGeometry);
                                     }
-                                    netElement.Geometry = temp;
+                                    netElement.Geometry = stopGeometry;
                                     netElement.RelatedID = relatedID;
                                     netElement.RelatedType = NeededGeometryType.Node;
                                     // The element type comes from ActiveElements[0], so at least
@@ -132,7 +132,7 @@ namespace SuperMap.Desktop
             }
             finally
             {
-                CommonToolkit.ReleaseGeometry(ref temp);
+                CommonToolkit.ReleaseGeometry(ref stopGeometry);
             }
             return netElement;
         }
@@ -477,7 +477,7 @@ namespace SuperMap.Desktop
             // lastNodes is the current frontier, the nodes reached in the last hop. Only they are
             // expanded in the next hop.
             List<int> lastNodes = new List<int>();
-            EdgeNodeList list = new EdgeNodeList();
+            EdgeNodeList reachedList = new EdgeNodeList();
             CustomFacilityAnalystResult result = new CustomFacilityAnalystResult();
             // The walk needs at least one event node and valid from/to fields. Otherwise an empty
             // result with zero-length arrays is returned.
@@ -520,14 +520,14 @@ namespace SuperMap.Desktop
                                 // Duplicates are detected by network node ID, and the start node
                                 // is excluded. Each node is therefore reported once, at the first
                                 // hop that reached it.
-                                if (!list.Nodes.ContainsValue(value) && value != eventNodeID)
+                                if (!reachedList.Nodes.ContainsValue(value) && value != eventNodeID)
                                 {
                                     // The next frontier holds network node IDs, because
                                     // FindConnectedNodesFromNodes compares the frontier against
                                     // the from-node and to-node fields, which hold network node
                                     // IDs.
-                                    list.Nodes.Add(key, value);
-                                    list.Names.Add(tempList.Names[i]);
+                                    reachedList.Nodes.Add(key, value);
+                                    reachedList.Names.Add(tempList.Names[i]);
                                     lastNodes.Add(value);
                                 }
                                 i++;
@@ -555,12 +555,12 @@ namespace SuperMap.Desktop
             }
             // Keys are SMIDs and values are network node IDs. They are copied into separate arrays
             // of the same order.
-            result.Nodes = new int[list.Nodes.Count];
-            result.NodeSMIDs = new int[list.Nodes.Count];
-            list.Nodes.Keys.CopyTo(result.NodeSMIDs, 0);
-            list.Nodes.Values.CopyTo(result.Nodes, 0);
-            result.NodeNames = list.Names.ToArray();
-            list.Dispose();
+            result.Nodes = new int[reachedList.Nodes.Count];
+            result.NodeSMIDs = new int[reachedList.Nodes.Count];
+            reachedList.Nodes.Keys.CopyTo(result.NodeSMIDs, 0);
+            reachedList.Nodes.Values.CopyTo(result.Nodes, 0);
+            result.NodeNames = reachedList.Names.ToArray();
+            reachedList.Dispose();
             return result;
         }
 
@@ -615,10 +615,10 @@ namespace SuperMap.Desktop
                                         rec = recordset.Dataset.ChildDataset.Query(string.Format("{0} = {1}", environment.NodeIDField, tNode), CursorType.Static);
                                         if (rec != null && rec.RecordCount > 0)
                                         {
-                                            object o = rec.GetFieldValue(nodeName);
-                                            if (o != null)
+                                            object nameValue = rec.GetFieldValue(nodeName);
+                                            if (nameValue != null)
                                             {
-                                                name = o.ToString();
+                                                name = nameValue.ToString();
                                             }
                                             result.Nodes.Add(rec.GetID(), tNode);
                                             result.Names.Add(name);
@@ -662,10 +662,10 @@ namespace SuperMap.Desktop
                                         rec = recordset.Dataset.ChildDataset.Query(string.Format("{0} = {1}", environment.NodeIDField, fNode), CursorType.Static);
                                         if (rec != null && rec.RecordCount > 0)
                                         {
-                                            object o = rec.GetFieldValue(nodeName);
-                                            if (o != null)
+                                            object nameValue = rec.GetFieldValue(nodeName);
+                                            if (nameValue != null)
                                             {
-                                                name = o.ToString();
+                                                name = nameValue.ToString();
                                             }
                                             result.Nodes.Add(rec.GetID(), fNode);
                                             result.Names.Add(name);
@@ -709,10 +709,10 @@ namespace SuperMap.Desktop
                                         rec = recordset.Dataset.ChildDataset.Query(string.Format("{0} = {1}", environment.NodeIDField, tNode), CursorType.Static);
                                         if (rec != null && rec.RecordCount > 0)
                                         {
-                                            object o = rec.GetFieldValue(nodeName);
-                                            if (o != null)
+                                            object nameValue = rec.GetFieldValue(nodeName);
+                                            if (nameValue != null)
                                             {
-                                                name = o.ToString();
+                                                name = nameValue.ToString();
                                             }
                                             result.Nodes.Add(rec.GetID(), tNode);
                                             result.Names.Add(name);
@@ -740,10 +740,10 @@ namespace SuperMap.Desktop
                                         rec = recordset.Dataset.ChildDataset.Query(string.Format("{0} = {1}", environment.NodeIDField, fNode), CursorType.Static);
                                         if (rec != null && rec.RecordCount > 0)
                                         {
-                                            object o = rec.GetFieldValue(nodeName);
-                                            if (o != null)
+                                            object nameValue = rec.GetFieldValue(nodeName);
+                                            if (nameValue != null)
                                             {
-                                                name = o.ToString();
+                                                name = nameValue.ToString();
                                             }
                                             result.Nodes.Add(rec.GetID(), fNode);
                                             result.Names.Add(name);
@@ -787,7 +787,7 @@ namespace SuperMap.Desktop
             // therefore excludes just the start node, and the depth limit is what ends the walk.
             List<int> lastNodes = new List<int>();
             List<int> analystNodes = new List<int>();// 分析过的节点列表
-            EdgeNodeList list = new EdgeNodeList();
+            EdgeNodeList reachedList = new EdgeNodeList();
             CustomFacilityAnalystResult result = new CustomFacilityAnalystResult();
             if (analyst != null && parameter != null && parameter.EventNodeIDs.Length > 0 && CheckEnvironment(this.NetLayer.NetEnvironment))
             {
@@ -823,11 +823,11 @@ namespace SuperMap.Desktop
                                 int value = item.Value;
                                 // An edge reached again in a later hop keeps the name and cost
                                 // from the hop that first found it.
-                                if (!list.Edges.ContainsKey(key))
+                                if (!reachedList.Edges.ContainsKey(key))
                                 {
-                                    list.Edges.Add(key, value);
-                                    list.Names.Add(tempList.Names[i]);
-                                    list.Costs.Add(tempList.Costs[i]);
+                                    reachedList.Edges.Add(key, value);
+                                    reachedList.Names.Add(tempList.Names[i]);
+                                    reachedList.Costs.Add(tempList.Costs[i]);
                                 }
                                 i++;
                             }
@@ -865,13 +865,13 @@ namespace SuperMap.Desktop
             }
             // Costs, EdgeSMIDs, Edges and EdgeNames all come from one insertion-ordered list and
             // line up by index.
-            result.Costs = list.Costs.ToArray();
-            result.Edges = new int[list.Edges.Count];
-            result.EdgeSMIDs = new int[list.Edges.Count];
-            list.Edges.Keys.CopyTo(result.EdgeSMIDs, 0);
-            list.Edges.Values.CopyTo(result.Edges, 0);
-            result.EdgeNames = list.Names.ToArray();
-            list.Dispose();
+            result.Costs = reachedList.Costs.ToArray();
+            result.Edges = new int[reachedList.Edges.Count];
+            result.EdgeSMIDs = new int[reachedList.Edges.Count];
+            reachedList.Edges.Keys.CopyTo(result.EdgeSMIDs, 0);
+            reachedList.Edges.Values.CopyTo(result.Edges, 0);
+            result.EdgeNames = reachedList.Names.ToArray();
+            reachedList.Dispose();
             return result;
         }
 
@@ -929,10 +929,10 @@ namespace SuperMap.Desktop
                                     if (!result.Edges.ContainsKey(id))
                                     {
                                         string name = string.Empty;
-                                        object o = recordset.GetFieldValue(edgeName);
-                                        if (o != null)
+                                        object nameValue = recordset.GetFieldValue(edgeName);
+                                        if (nameValue != null)
                                         {
-                                            name = o.ToString();
+                                            name = nameValue.ToString();
                                         }
                                         double cost = 0;
                                         if (!string.IsNullOrEmpty(weightField))
@@ -969,10 +969,10 @@ namespace SuperMap.Desktop
                                     if (!result.Edges.ContainsKey(id))
                                     {
                                         string name = string.Empty;
-                                        object o = recordset.GetFieldValue(edgeName);
-                                        if (o != null)
+                                        object nameValue = recordset.GetFieldValue(edgeName);
+                                        if (nameValue != null)
                                         {
-                                            name = o.ToString();
+                                            name = nameValue.ToString();
                                         }
                                         double cost = 0;
                                         if (!string.IsNullOrEmpty(weightRField))
@@ -1008,10 +1008,10 @@ namespace SuperMap.Desktop
                                     if (!result.Edges.ContainsKey(id))
                                     {
                                         string name = string.Empty;
-                                        object o = recordset.GetFieldValue(edgeName);
-                                        if (o != null)
+                                        object nameValue = recordset.GetFieldValue(edgeName);
+                                        if (nameValue != null)
                                         {
-                                            name = o.ToString();
+                                            name = nameValue.ToString();
                                         }
                                         double cost = 0;
                                         if (!string.IsNullOrEmpty(weightField))
@@ -1033,10 +1033,10 @@ namespace SuperMap.Desktop
                                     if (!result.Edges.ContainsKey(id))
                                     {
                                         string name = string.Empty;
-                                        object o = recordset.GetFieldValue(edgeName);
-                                        if (o != null)
+                                        object nameValue = recordset.GetFieldValue(edgeName);
+                                        if (nameValue != null)
                                         {
-                                            name = o.ToString();
+                                            name = nameValue.ToString();
                                         }
                                         double cost = 0;
                                         // In TwoWay mode the cost follows the direction of travel:

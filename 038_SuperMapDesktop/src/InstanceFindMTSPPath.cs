@@ -108,15 +108,15 @@ namespace SuperMap.Desktop
 				Parameter.CenterStops.Clear();
 				foreach (NetElement element in NetElements)
 				{
-					DatasetVector temp = null;
+					DatasetVector elementDataset = null;
 					Recordset recordset = null;
 					int sum = 0;
 					if (element.ElementType == ElementType.MTSPGoal)
 					{
-						temp = GetTempDataset(element.ElementType);
-						if (temp != null)
+						elementDataset = GetTempDataset(element.ElementType);
+						if (elementDataset != null)
 						{
-							recordset = temp.GetRecordset(false, CursorType.Static);
+							recordset = elementDataset.GetRecordset(false, CursorType.Static);
 							if (recordset != null)
 							{
 								try
@@ -161,10 +161,10 @@ namespace SuperMap.Desktop
 					}
 					else if(element.ElementType == ElementType.MTSPCenter)
 					{
-						temp = GetTempDataset(element.ElementType);
-						if (temp != null)
+						elementDataset = GetTempDataset(element.ElementType);
+						if (elementDataset != null)
 						{
-							recordset = temp.GetRecordset(false, CursorType.Static);
+							recordset = elementDataset.GetRecordset(false, CursorType.Static);
 							if (recordset != null)
 							{
 								try
@@ -580,13 +580,13 @@ namespace SuperMap.Desktop
 				//1、删除当前站点几何对象
 				if (element.Parent != null)
 				{
-					DatasetVector temp = null;
-                    temp = GetTempDataset(element.Parent.ElementType);
+					DatasetVector parentDataset = null;
+                    parentDataset = GetTempDataset(element.Parent.ElementType);
 
 					Recordset recordset = null;
-					if (temp != null)
+					if (parentDataset != null)
 					{
-						recordset = temp.GetRecordset(false, CursorType.Dynamic);
+						recordset = parentDataset.GetRecordset(false, CursorType.Dynamic);
 					}
 
 					if (recordset != null && recordset.RecordCount > 0)
@@ -601,12 +601,12 @@ namespace SuperMap.Desktop
 				}
 				else
 				{
-					DatasetVector temp = null;
-					temp = GetTempDataset(element.ElementType);
+					DatasetVector elementDataset = null;
+					elementDataset = GetTempDataset(element.ElementType);
 					Recordset recordset = null;
-					if (temp != null)
+					if (elementDataset != null)
 					{
-						recordset = temp.GetRecordset(false, CursorType.Dynamic);
+						recordset = elementDataset.GetRecordset(false, CursorType.Dynamic);
 					}
 					if (recordset != null && recordset.RecordCount > 0)
 					{
@@ -638,14 +638,14 @@ namespace SuperMap.Desktop
 				InstanceStyleFindMTSPPath instanceStyle = m_style as InstanceStyleFindMTSPPath;
 				if (instanceStyle != null)
 				{
-					DatasetVector temp = GetTempDataset(ElementType.ResultRoute);
+					DatasetVector routeDataset = GetTempDataset(ElementType.ResultRoute);
 					if (form is IFormMap)
 					{
                         IFormMap targetMap = form as IFormMap;
 						List<Layer> layers = CommonToolkit.MapWrap.GetLayers(targetMap.MapControl.Map);
 						foreach (Layer layer in layers)
 						{
-							if (layer.Dataset == temp && layer.AdditionalSetting is LayerSettingVector)
+							if (layer.Dataset == routeDataset && layer.AdditionalSetting is LayerSettingVector)
 							{
 								LayerSettingVector setting = layer.AdditionalSetting as LayerSettingVector;
 								setting.Style = instanceStyle.RouteStyle;

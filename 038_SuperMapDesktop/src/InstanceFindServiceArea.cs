@@ -390,7 +390,7 @@ namespace SuperMap.Desktop
 				}
 				#endregion
 
-				int temp = 0;
+				int routeEdgeOffset = 0;
 				foreach (NetElement item in elements)
 				{
 					compound = null;
@@ -400,7 +400,7 @@ namespace SuperMap.Desktop
 						compound = geometry as GeoCompound;
 					}
 					// A compound is written only when the route-edge list holds at least as many
-					// IDs as it has parts; temp carries the running offset into m_edgeIDsOfRoute,
+					// IDs as it has parts; routeEdgeOffset carries the running offset into m_edgeIDsOfRoute,
 					// so compounds must be visited in the same order SaveResult appended their
 					// lines, or each segment gets another edge's ID and cost.
 					if (compound != null && m_edgeIDsOfRoute.Count >= compound.PartCount)
@@ -416,20 +416,20 @@ namespace SuperMap.Desktop
 								// Both lookups must hit: the length map is filled in Excute and
 								// the field map above, so a segment whose edge ID is in neither
 								// keeps a cost of 0, and so does an unparsable field value.
-								if (m_edgeIdAndLength.ContainsKey(m_edgeIDsOfRoute[temp + i]) && m_edgeIdAndFieldValue.ContainsKey(m_edgeIDsOfRoute[temp + i]))
+								if (m_edgeIdAndLength.ContainsKey(m_edgeIDsOfRoute[routeEdgeOffset + i]) && m_edgeIdAndFieldValue.ContainsKey(m_edgeIDsOfRoute[routeEdgeOffset + i]))
 								{
 									double fieldValue = 0; //字段值
-									if (double.TryParse(m_edgeIdAndFieldValue[m_edgeIDsOfRoute[temp + i]], out fieldValue))
+									if (double.TryParse(m_edgeIdAndFieldValue[m_edgeIDsOfRoute[routeEdgeOffset + i]], out fieldValue))
 									{
 										// Field value is prorated by the share of the edge this
 										// segment covers: a 50-unit segment of a 200-unit edge
 										// whose field holds 8 gets a cost of 50 * 8 / 200 = 2.
-										ipCost = line.Length * fieldValue / m_edgeIdAndLength[m_edgeIDsOfRoute[temp + i]];
+										ipCost = line.Length * fieldValue / m_edgeIdAndLength[m_edgeIDsOfRoute[routeEdgeOffset + i]];
 									}
 								}
 
 								Dictionary<string, object> objValues = new Dictionary<string, object>();
-								objValues.Add("Route_ID", m_edgeIDsOfRoute[temp + i]);
+								objValues.Add("Route_ID", m_edgeIDsOfRoute[routeEdgeOffset + i]);
 								objValues.Add("Route_Name", item.Caption);
 								objValues.Add("Cost", line.MaxM - line.MinM);
 								if (statisticsField != string.Empty)
@@ -461,7 +461,7 @@ namespace SuperMap.Desktop
 							}
 						}
 
-						temp += compound.PartCount;
+						routeEdgeOffset += compound.PartCount;
 					}
 					CommonToolkit.ReleaseGeometry(ref geometry);
 				}

@@ -1150,8 +1150,8 @@ namespace SuperMap.Desktop
                                 // Other geometries are written back unchanged.
                                 if (compound.PartCount > 1 && compound[1].Type == GeometryType.GeoText)
                                 {
-                                    GeoText text = compound[1] as GeoText;
-                                    text.TextStyle = style;
+                                    GeoText geoText = compound[1] as GeoText;
+                                    geoText.TextStyle = style;
                                 }
                             }
                             recordset.Edit();
@@ -1979,7 +1979,7 @@ namespace SuperMap.Desktop
                     if (isExist)
                     {
                         // 遍历路径上逐个累加属性值
-                        List<PathLength> list = new List<PathLength>();
+                        List<PathLength> pathLengths = new List<PathLength>();
                         // Every path guide of the transportation result is walked, not only the
                         // one matching the index argument.
                         foreach (PathGuide guide in this.Result.TransportationAnalystResult.PathGuides)
@@ -1992,7 +1992,7 @@ namespace SuperMap.Desktop
                                 if (guideItem.IsEdge && guideItem.ID != -1)
                                 {
                                     PathLength pathL = new PathLength(guideItem.ID, guideItem.Length);
-                                    list.Add(pathL);
+                                    pathLengths.Add(pathL);
                                 }
                             }
                         }
@@ -2004,7 +2004,7 @@ namespace SuperMap.Desktop
                             while (!lineRecordset.IsEOF)
                             {
                                 int edgeID = lineRecordset.GetInt32("SMEDGEID");
-                                foreach (PathLength pl in list)
+                                foreach (PathLength pl in pathLengths)
                                 {
                                     if (pl.edgeID == edgeID)
                                     {

@@ -915,9 +915,9 @@ namespace SuperMap.Desktop
         {
             Element3DType elementType = Element3DType.None;
 
-            Array array = Enum.GetValues(typeof(Element3DType));
+            Array elementTypes = Enum.GetValues(typeof(Element3DType));
 
-            foreach (Element3DType type in array)
+            foreach (Element3DType type in elementTypes)
             {
                 // Every enum value is tested and the last match wins. Each type looks up its own
                 // temp dataset, and None is returned when nothing matches.
@@ -1563,9 +1563,9 @@ namespace SuperMap.Desktop
                         if (statisticsField != string.Empty)
                         {
                             bool fieldExists = false;
-                            foreach (FieldInfo temp in dataset.FieldInfos)
+                            foreach (FieldInfo existingField in dataset.FieldInfos)
                             {
-                                if (temp.Caption.Equals(sField))
+                                if (existingField.Caption.Equals(sField))
                                 {
                                     fieldExists = true;
                                     break;
@@ -1727,9 +1727,9 @@ namespace SuperMap.Desktop
                         foreach (FieldInfo field in inputDataset.FieldInfos)
                         {
                             bool fieldExists = false;
-                            foreach (FieldInfo temp in datasetVector.FieldInfos)
+                            foreach (FieldInfo existingField in datasetVector.FieldInfos)
                             {
-                                if (temp.Caption.Equals(field.Caption))
+                                if (existingField.Caption.Equals(field.Caption))
                                 {
                                     fieldExists = true;
                                     break;
@@ -1879,9 +1879,9 @@ namespace SuperMap.Desktop
                         foreach (FieldInfo field in inputDataset.FieldInfos)
                         {
                             bool fieldExists = false;
-                            foreach (FieldInfo temp in datasetVector.FieldInfos)
+                            foreach (FieldInfo existingField in datasetVector.FieldInfos)
                             {
-                                if (temp.Caption.Equals(field.Caption))
+                                if (existingField.Caption.Equals(field.Caption))
                                 {
                                     fieldExists = true;
                                     break;

@@ -363,8 +363,8 @@ namespace SuperMap.Desktop
                                 if (Math.Abs(dj)<10)
                                 {//二通(夹角小于10度)
                                     vecY.z =0;
-                                    Vector3d temp1 = new Vector3d(0, 0, 1);
-                                    vecX = vecY.CrossProduct(temp1);
+                                    Vector3d zAxis = new Vector3d(0, 0, 1);
+                                    vecX = vecY.CrossProduct(zAxis);
                                     styleValue.MarkerSymbolID = this.m_setting.PipeSymbolSetting.ValveSymbolID;
 
                                     // A straight joint gets the valve symbol only when the valve
@@ -602,23 +602,23 @@ namespace SuperMap.Desktop
 			{
 				nCount = recordsetQuery.RecordCount;
 				recordsetQuery.MoveFirst();
-				Network3DLineInfo temp = null;
+				Network3DLineInfo lineInfo = null;
 				while (!recordsetQuery.IsEOF)
 				{
-					temp = new Network3DLineInfo();
-					temp.geometry = recordsetQuery.GetGeometry();
-					temp.nID = temp.geometry.ID;
-					temp.nFNode = recordsetQuery.GetInt32(this.m_setting.FNodeField);
-					temp.nTNode = recordsetQuery.GetInt32(this.m_setting.TNodeField);
+					lineInfo = new Network3DLineInfo();
+					lineInfo.geometry = recordsetQuery.GetGeometry();
+					lineInfo.nID = lineInfo.geometry.ID;
+					lineInfo.nFNode = recordsetQuery.GetInt32(this.m_setting.FNodeField);
+					lineInfo.nTNode = recordsetQuery.GetInt32(this.m_setting.TNodeField);
 
 
 					// bIsIn is cleared only when the line does not end at this node. Every other
 					// line is kept as incoming.
-					if (temp.nTNode != nNodeID)
+					if (lineInfo.nTNode != nNodeID)
 					{
-						temp.bIsIn = false;
+						lineInfo.bIsIn = false;
 					}
-					this.m_selectedNetwork3DLines.Add(temp);
+					this.m_selectedNetwork3DLines.Add(lineInfo);
 					recordsetQuery.MoveNext();
 				}
 			}
