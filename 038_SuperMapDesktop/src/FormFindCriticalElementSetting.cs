@@ -94,9 +94,9 @@ namespace SuperMap.Desktop
         {
             for (int i = 0; i < m_comboBoxDirection.Items.Count; i++)
             {
-                Object obj = m_comboBoxDirection.Items[i];
+                Object directionItem = m_comboBoxDirection.Items[i];
                 // Every item is a ComboBoxItem whose Data is a TraceDirection, as added in Load.
-                if ((TraceDirection)(obj as ComboBoxItem).Data == direction)
+                if ((TraceDirection)(directionItem as ComboBoxItem).Data == direction)
                 {
                     // If no item matches, nothing is selected, which keeps OK disabled.
                     this.m_comboBoxDirection.SelectedIndex = i;

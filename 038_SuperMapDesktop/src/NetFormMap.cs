@@ -490,9 +490,9 @@ namespace SuperMap.Desktop
                                     if ((netElements[i].ElementType == ElementType.EndStop && netElements[i].Parent == null)
                                         || (netElements[i].ElementType == ElementType.EndEdge && netElements[i].Parent == null))
                                     {
-                                        List<NetElement> list = new List<NetElement>();
-                                        list.Add(netElements[i]);
-                                        ActiveNetLayer.ActiveNetInstance.ActiveElements = list;
+                                        List<NetElement> activeElements = new List<NetElement>();
+                                        activeElements.Add(netElements[i]);
+                                        ActiveNetLayer.ActiveNetInstance.ActiveElements = activeElements;
                                         break;
                                     }
                                 }
@@ -509,9 +509,9 @@ namespace SuperMap.Desktop
                                 {
                                     if (netElements[i].ElementType == ElementType.Service && netElements[i].Parent == null)
                                     {
-                                        List<NetElement> list = new List<NetElement>();
-                                        list.Add(netElements[i]);
-                                        ActiveNetLayer.ActiveNetInstance.ActiveElements = list;
+                                        List<NetElement> activeElements = new List<NetElement>();
+                                        activeElements.Add(netElements[i]);
+                                        ActiveNetLayer.ActiveNetInstance.ActiveElements = activeElements;
                                         break;
                                     }
                                 }
@@ -527,9 +527,9 @@ namespace SuperMap.Desktop
                                 {
                                     if ((netElements[i].ElementType == ElementType.CRTEnd && netElements[i].Parent == null))
                                     {
-                                        List<NetElement> list = new List<NetElement>();
-                                        list.Add(netElements[i]);
-                                        ActiveNetLayer.ActiveNetInstance.ActiveElements = list;
+                                        List<NetElement> activeElements = new List<NetElement>();
+                                        activeElements.Add(netElements[i]);
+                                        ActiveNetLayer.ActiveNetInstance.ActiveElements = activeElements;
                                         break;
                                     }
                                 }

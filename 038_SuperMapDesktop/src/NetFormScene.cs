@@ -794,8 +794,8 @@ namespace SuperMap.Desktop
             {
                 Point2Ds point2Ds = new Point2Ds(new Point2D[] { new Point2D(hitPoint.X, hitPoint.Y) });
                 CoordSysTranslator.Forward(point2Ds, prj);
-                Point2D temp = point2Ds[0];
-                pointResult = new Point3D(temp.X, point2Ds[0].Y, hitPoint.Z);
+                Point2D projectedPoint = point2Ds[0];
+                pointResult = new Point3D(projectedPoint.X, point2Ds[0].Y, hitPoint.Z);
             }
             return pointResult.IsEmpty ? hitPoint : pointResult;
         }

@@ -966,22 +966,22 @@ namespace SuperMap.Desktop
 			{
 				// For each newly active element, the first top node whose tag equals it is
 				// collected. Only top nodes are searched here.
-				List<TreeNode> list = new List<TreeNode>();
+				List<TreeNode> selectedNodes = new List<TreeNode>();
 				foreach (NetElement netElement in e.NewActiveElements)
 				{
 					foreach (TreeNode treeNode in this.m_treeViewParameter.Nodes)
 					{
 						if ((treeNode.Tag as NetElement).Equals(netElement))
 						{
-							list.Add(treeNode);
+							selectedNodes.Add(treeNode);
 							break;
 						}
 					}
 				}
 				// An empty list leaves the current tree selection as it was.
-				if (list.Count > 0)
+				if (selectedNodes.Count > 0)
 				{
-					this.m_treeViewParameter.SelectedNodes = list;
+					this.m_treeViewParameter.SelectedNodes = selectedNodes;
 					this.m_treeViewParameter.Refresh();
 				}
 				(this.m_netForm as NetFormMap).SetTipsText();

@@ -275,9 +275,9 @@ namespace SuperMap.Desktop
                     foreach (object item in this.m_optionValues)
                     {
                         find = false;
-                        foreach (object v in this.m_values)
+                        foreach (object chosenValue in this.m_values)
                         {
-                            if ((v as ComboBoxItem).Name == (item as ComboBoxItem).Name)
+                            if ((chosenValue as ComboBoxItem).Name == (item as ComboBoxItem).Name)
                             {
                                 find = true;
                             }
@@ -332,15 +332,15 @@ namespace SuperMap.Desktop
                 // [item1, item3].
                 intList.Sort();
                 //从后往前去数据，防止顺序发生变化
-                ArrayList array = new ArrayList();
+                ArrayList movedItems = new ArrayList();
                 for (int i = source.SelectedItems.Count - 1; i >= 0; i--)
                 {
                     object item = source.Items[intList[i]];
-                    array.Insert(0, item);
+                    movedItems.Insert(0, item);
                     source.Items.Remove(item);
                 }
                 // Moved items keep their source order and go to the end of the target.
-                target.Items.AddRange(array.ToArray());
+                target.Items.AddRange(movedItems.ToArray());
             }
         }
 

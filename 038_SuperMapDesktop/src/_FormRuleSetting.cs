@@ -158,11 +158,11 @@ namespace SuperMap.Desktop
                     DialogResult result = dlgSetting.ShowDialog();
 
                     StringBuilder descript = new StringBuilder();
-                    foreach (object temp in temps)
+                    foreach (object value in temps)
                     {
                         // Each value is followed by one space, and TrimEnd then drops the last
                         // one. Values 1, 2, 3 become "1 2 3".
-                        descript.Append(temp.ToString() + " ");
+                        descript.Append(value.ToString() + " ");
                     }
 
                     itemsText = descript.ToString().TrimEnd();
@@ -528,17 +528,17 @@ namespace SuperMap.Desktop
                 if (item != null)
                 {
                     List<object> temps = item.Data as List<object>;
-                    foreach (object temp in temps)
+                    foreach (object value in temps)
                     {
                         // Entries that show the "empty" text are saved as string.Empty, so a null
                         // entry and an empty one both come back as "".
-                        if(temp.ToString() == NetworkAnalystResources.String_Empty)
+                        if(value.ToString() == NetworkAnalystResources.String_Empty)
                         {
                             result.Add(string.Empty);
                         }
                         else
                         {
-                            result.Add(temp.ToString());
+                            result.Add(value.ToString());
                         }
                     }
                 }

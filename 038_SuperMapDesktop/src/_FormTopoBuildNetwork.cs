@@ -322,11 +322,11 @@ namespace SuperMap.Desktop
 			try
 			{
 				FormDatasetBrowse formDatasetBrowse = new FormDatasetBrowse();
-				List<DatasetType> list = new List<DatasetType>();
-				list.Add(DatasetType.Point);
-				list.Add(DatasetType.Line);
-				list.Add(DatasetType.Network);
-				formDatasetBrowse.DatasetTypes = list.ToArray();
+				List<DatasetType> datasetTypes = new List<DatasetType>();
+				datasetTypes.Add(DatasetType.Point);
+				datasetTypes.Add(DatasetType.Line);
+				datasetTypes.Add(DatasetType.Network);
+				formDatasetBrowse.DatasetTypes = datasetTypes.ToArray();
 				if (formDatasetBrowse.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
                     //清除上一次选择的所有项
@@ -334,28 +334,28 @@ namespace SuperMap.Desktop
 					{
 						dataGridViewRow.Selected = false;
 					}
-					Dataset[] array = formDatasetBrowse.ListDatasets.ToArray();
+					Dataset[] selectedDatasets = formDatasetBrowse.ListDatasets.ToArray();
 					bool isAddedDataset = false;
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < selectedDatasets.Length; i++)
 					{
 						isAddedDataset = false;
-						isAddedDataset = CheckRepeatDataset(array[i]);
+						isAddedDataset = CheckRepeatDataset(selectedDatasets[i]);
 						if (!isAddedDataset)
 						{
 							int rowIndex = this.m_dataGridViewDataset.Rows.Add();
 							this.m_dataGridViewDataset[this.ColumnID.Index, rowIndex].Value = this.m_dataGridViewDataset[this.ColumnID.Index, rowIndex].RowIndex + 1;
 							this.m_dataGridViewDataset.Rows[rowIndex].Selected = true;
 							this.m_dataGridViewDataset[this.ColumnID.Index, rowIndex].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-							int datasetImageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(array[i].Type);
-							int datasourceImageIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(array[i].Datasource.EngineType);
+							int datasetImageIndex = UI.CommonToolkit.ImageWrap.GetDatasetImageIndexByType(selectedDatasets[i].Type);
+							int datasourceImageIndex = UI.CommonToolkit.ImageWrap.GetDatasourceImageIndexByType(selectedDatasets[i].Datasource.EngineType);
 							this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
 							(this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasetTypeImageList.Images[datasetImageIndex];
-							(this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = array[i].Name;
-							this.m_dataGridViewDataset.Rows[rowIndex].Tag = array[i] as DatasetVector;
+							(this.m_dataGridViewDataset[this.ColumnDataSet.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = selectedDatasets[i].Name;
+							this.m_dataGridViewDataset.Rows[rowIndex].Tag = selectedDatasets[i] as DatasetVector;
 							this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex].Value = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
 							(this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex] as DataGridViewImageAndTextCell).ImageValue = UI.CommonToolkit.ImageWrap.DatasourceTypeImageList.Images[datasourceImageIndex];
-							(this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = array[i].Datasource.Alias;
-							this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex].Tag = array[i].Datasource;
+							(this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex] as DataGridViewImageAndTextCell).StringValue = selectedDatasets[i].Datasource.Alias;
+							this.m_dataGridViewDataset[this.ColumnDataSource.Index, rowIndex].Tag = selectedDatasets[i].Datasource;
 						}
 					}
 
