@@ -176,18 +176,18 @@ namespace SuperMap.Desktop
             try
             {
                 Dataset[] datasets = Application.ActiveDatasets;
-                DatasetVector temp = null;
+                DatasetVector vectorDataset = null;
                 foreach (Dataset dt in datasets)
                 {
                     if (dt is DatasetVector)
                     {
-                        temp = dt as DatasetVector;
+                        vectorDataset = dt as DatasetVector;
                         break;
                     }
                 }
 
                 // Enabled when at least one active dataset is a vector dataset.
-                enable = temp != null;
+                enable = vectorDataset != null;
             }
             catch { }
             return enable;

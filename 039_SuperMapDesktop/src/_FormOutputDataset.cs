@@ -665,18 +665,18 @@ namespace SuperMap.Desktop
 					{
 						// Null values are left out of the result, so those fields stay at their
 						// defaults in the new record.
-						object o = srcRecordset.GetFieldValue(i);
-						if (o != null)
+						object fieldValue = srcRecordset.GetFieldValue(i);
+						if (fieldValue != null)
 						{
-							string s = fi.Name;
+							string fieldName = fi.Name;
 							// Fields found in srcFields are mapped to the renamed target name at
 							// the same index; any other non-system field keeps its source name.
 							if (srcFields.Contains(fi.Name))
 							{
-                                int index = srcFields.IndexOf(s);
-                                s = targetFields[index];
+                                int index = srcFields.IndexOf(fieldName);
+                                fieldName = targetFields[index];
 							}
-                            properties.Add(s, o);
+                            properties.Add(fieldName, fieldValue);
 						}
 					}
 				}

@@ -305,11 +305,11 @@ namespace SuperMap.Desktop
                 EnumValue<CellValues> dataType = new EnumValue<CellValues>(CellValues.String);
                 // Sheets are matched by SheetId as a string, so a sheet created earlier for the
                 // same sheetIndex is reused.
-                var count = from s in sheets.Elements<Sheet>() where s.SheetId == sheetId select s;
+                var matchingSheets = from s in sheets.Elements<Sheet>() where s.SheetId == sheetId select s;
                 //=====获取excel页，没有创建一个
-                if (count.Count() != 0)
+                if (matchingSheets.Count() != 0)
                 {
-                    wsp = ((WorksheetPart)(wbpart.GetPartById(count.First().Id)));
+                    wsp = ((WorksheetPart)(wbpart.GetPartById(matchingSheets.First().Id)));
                 }
                 int createRows = 0;
                 if (wsp == null)
