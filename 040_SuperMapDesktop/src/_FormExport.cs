@@ -588,8 +588,8 @@ namespace SuperMap.Desktop
                         {
                             targetFilePath = targetFilePath + ConversionResources.String_PathSeparator;
                         }
-                        string temp = targetFilePath + m_dataGridViewExport[m_clmTargetName.Index, e.RowIndex].Value.ToString();
-                        exportSetting.TargetFilePath = temp;
+                        string fullFilePath = targetFilePath + m_dataGridViewExport[m_clmTargetName.Index, e.RowIndex].Value.ToString();
+                        exportSetting.TargetFilePath = fullFilePath;
                     }
                     else if (e.ColumnIndex == m_clmOverwrite.Index)
                     {
@@ -2868,8 +2868,8 @@ namespace SuperMap.Desktop
                     {
                         if (item != null)
                         {
-                            double temp = a - (int)a;
-                            if (temp >= 0.5)
+                            double fraction = a - (int)a;
+                            if (fraction >= 0.5)
                             {
                                 item.Compression = (int)a + 1;
                             }

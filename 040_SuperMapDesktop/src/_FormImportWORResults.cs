@@ -462,8 +462,8 @@ namespace SuperMap.Desktop
                         // stay distinct. For example, base "Road" on rows with serials 2 and 5
                         // gives "Road_2" and "Road_5". These values also pass through the
                         // CellValueChanged check.
-                        string temp = tempDataName + "_" + tempSerialCell.Value.ToString();
-                        tempNameCell.Value = temp;
+                        string newName = tempDataName + "_" + tempSerialCell.Value.ToString();
+                        tempNameCell.Value = newName;
                     }
                 }
             }

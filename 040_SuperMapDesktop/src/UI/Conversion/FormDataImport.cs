@@ -400,8 +400,8 @@ namespace SuperMap.Desktop.UI.Conversion
                     List<string> datasetNames = new List<string>();
                     for (int i = 0; i < result.SucceedSettings.Length; ++i)
                     {
-                        string[] temp = result.GetSucceedDatasetNames(result.SucceedSettings[i]);
-                        datasetNames.AddRange(temp);
+                        string[] succeedDatasetNames = result.GetSucceedDatasetNames(result.SucceedSettings[i]);
+                        datasetNames.AddRange(succeedDatasetNames);
                     }
 
                     Datasource datasource = dataFileInfo.ImportSetting.TargetDatasource;
@@ -2578,8 +2578,8 @@ namespace SuperMap.Desktop.UI.Conversion
                                 List<string> datasetNames = new List<string>();
                                 for (int i = 0; i < info.ImportResult.SucceedSettings.Length; ++i)
                                 {
-                                    string[] temp = info.ImportResult.GetSucceedDatasetNames(info.ImportResult.SucceedSettings[i]);
-                                    datasetNames.AddRange(temp);
+                                    string[] succeedDatasetNames = info.ImportResult.GetSucceedDatasetNames(info.ImportResult.SucceedSettings[i]);
+                                    datasetNames.AddRange(succeedDatasetNames);
                                 }
                                 foreach (string datasetName in datasetNames)
                                 {
@@ -3153,11 +3153,11 @@ namespace SuperMap.Desktop.UI.Conversion
                     // A new setting of the chosen type is created. Path, datasource, dataset name,
                     // encoding, charset and import mode are carried over, and other type-specific
                     // options return to defaults.
-                    foreach (DataFileTypeInfo temp in dfi.SupportTypeInfos)
+                    foreach (DataFileTypeInfo typeInfo in dfi.SupportTypeInfos)
                     {
-                        if (temp.FileTypeDescription == cell.Value.ToString())
+                        if (typeInfo.FileTypeDescription == cell.Value.ToString())
                         {
-                            Type type = temp.ImportSettingType;
+                            Type type = typeInfo.ImportSettingType;
                             ConstructorInfo constructor = type.GetConstructor(new Type[] { });
                             ImportSetting settngTemp = constructor.Invoke(null) as ImportSetting;
 
@@ -3168,7 +3168,7 @@ namespace SuperMap.Desktop.UI.Conversion
                             settngTemp.TargetDatasetName = targetDatasetName;
                             settngTemp.ImportMode = importmode;
                             dfi.ImportSetting = settngTemp;
-                            dfi.TypeInfo = temp;
+                            dfi.TypeInfo = typeInfo;
                             break;
                         }
                     }

@@ -68,22 +68,22 @@ namespace SuperMap.Desktop.UI.Conversion
                 if (this.m_dataFileInfos != null && this.m_dataFileInfos.Count > 0)
                 {
                     // 根据设置对象 的类型判断面板的标题
-                    String text = String.Empty;
+                    String title = String.Empty;
                     // Only the first file's type picks the title. DWG, and any type other than
                     // DXF, share the DWG title.
                     FileType fileType = this.m_dataFileInfos[0].TypeInfo.FileType;
                     switch (fileType)
                     {
                         case FileType.DXF:
-                            text = ConversionResources.String_FormImportDXF_Text;
+                            title = ConversionResources.String_FormImportDXF_Text;
                             break;
 
                         case FileType.DWG:
                         default:
-                            text = ConversionResources.String_FormImportDWG_Text;
+                            title = ConversionResources.String_FormImportDWG_Text;
                             break;
                     }
-                    this.m_importSettingPanelHeader.Text = text;
+                    this.m_importSettingPanelHeader.Text = title;
                 }
             }
         }
