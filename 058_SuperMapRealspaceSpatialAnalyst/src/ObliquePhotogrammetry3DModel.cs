@@ -138,9 +138,9 @@ namespace SuperMap.Realspace.SpatialAnalyst
 			{
 				// When the last handler is removed, the native step callback for this instance is
 				// unregistered through its handle pointer.
-				SteppedEventHandler temp = (SteppedEventHandler)Delegate.Remove(m_stepped, value);
-				m_stepped = temp;
-				if (temp == null)
+				SteppedEventHandler remainingHandlers = (SteppedEventHandler)Delegate.Remove(m_stepped, value);
+				m_stepped = remainingHandlers;
+				if (remainingHandlers == null)
 				{
 					IntPtr selfHandlePointer = GCHandle.ToIntPtr(m_selfHandle);
 					UGRenderEnvNative.RemoveObliquePhotoModel_OnStepped(0L, (void*)selfHandlePointer);
