@@ -30,14 +30,14 @@ namespace SuperMap.Desktop
                 SuperMap.Desktop.NetElement currentListItem = instance.ActiveElements[0].Parent;
                 if (currentListItem != null)
                 {
-                    foreach (SuperMap.Desktop.NetElement item in currentListItem.NetElements)
+                    foreach (SuperMap.Desktop.NetElement element in currentListItem.NetElements)
                     {
-                        if (item.ElementType == SuperMap.Desktop.ElementType.TSPBegin || item.ElementType == SuperMap.Desktop.ElementType.TSPBeginandEnd)
+                        if (element.ElementType == SuperMap.Desktop.ElementType.TSPBegin || element.ElementType == SuperMap.Desktop.ElementType.TSPBeginandEnd)
                         {
-                            if (item.ID != instance.ActiveElements[0].ID)
+                            if (element.ID != instance.ActiveElements[0].ID)
                             {
-                                item.ElementType = SuperMap.Desktop.ElementType.TSPMiddle;
-                                instance.SetGeometryStyle(item);
+                                element.ElementType = SuperMap.Desktop.ElementType.TSPMiddle;
+                                instance.SetGeometryStyle(element);
                                 // The loop stops after one demotion, which relies on there being
                                 // at most one earlier start.
                                 break;

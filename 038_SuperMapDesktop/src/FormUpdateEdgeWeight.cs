@@ -198,11 +198,11 @@ namespace SuperMap.Desktop
             // Returns 0 when no current edge has an entry for this direction, so a missing entry
             // looks the same as a zero weight.
             double weight = 0;
-            foreach (NodeOrEdgeWeight item in this.m_netForm.ActiveNetLayer.NetEnvironment.NodeOrEdgeWeights)
+            foreach (NodeOrEdgeWeight nodeOrEdgeWeight in this.m_netForm.ActiveNetLayer.NetEnvironment.NodeOrEdgeWeights)
             {
-                if (m_currentIDs.Contains(item.ID) && item.FromID == fNodeID && item.ToID == tNodeID)
+                if (m_currentIDs.Contains(nodeOrEdgeWeight.ID) && nodeOrEdgeWeight.FromID == fNodeID && nodeOrEdgeWeight.ToID == tNodeID)
                 {
-                    weight = item.Weight;
+                    weight = nodeOrEdgeWeight.Weight;
                     break;
                 }
             }

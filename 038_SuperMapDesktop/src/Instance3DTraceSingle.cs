@@ -99,9 +99,9 @@ namespace SuperMap.Desktop
                     }
                     // A new child is added only when the parent belongs to this instance's own
                     // elements; otherwise netElement stays null and null is returned.
-                    foreach (NetElement3D item in m_netElements)
+                    foreach (NetElement3D element in m_netElements)
                     {
-                        if (item.Equals(parentElement))
+                        if (element.Equals(parentElement))
                         {
                             string caption = parentElement.Name;
                             netElement = new NetElement3D(caption, this);
@@ -534,11 +534,11 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override bool Check()
         {
-            foreach(var item in this.NetElements)
+            foreach(var element in this.NetElements)
             {
-                if (item.Parent == null && item.ElementType == Element3DType.BeginStop)
+                if (element.Parent == null && element.ElementType == Element3DType.BeginStop)
                 {
-                    if (item.NetElements.Count > 0)
+                    if (element.NetElements.Count > 0)
                     {
                         continue;
                     }
@@ -548,9 +548,9 @@ namespace SuperMap.Desktop
                         return false;
                     }                    
                 }
-                if (item.Parent == null && item.ElementType == Element3DType.BeginEdge)
+                if (element.Parent == null && element.ElementType == Element3DType.BeginEdge)
                 {
-                    if (item.NetElements.Count > 0)
+                    if (element.NetElements.Count > 0)
                     {
                         continue;
                     }

@@ -94,11 +94,11 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public override bool Check()
         {
-            foreach (NetElement item in NetElements)
+            foreach (NetElement element in NetElements)
             {
                 // Check fails on the first top-level center group that has no child centers, since
                 // the analysis needs at least one candidate or fixed center to choose from.
-                if (item.Parent == null && item.ElementType == ElementType.Center && item.NetElements.Count <= 0)
+                if (element.Parent == null && element.ElementType == ElementType.Center && element.NetElements.Count <= 0)
                 {
                     m_message = NetworkAnalystResources.String_NoCenter;
                     return false;
@@ -216,12 +216,12 @@ namespace SuperMap.Desktop
                 if (parentElement != null && geometry != null)
                 {
                     // 遍历，找到父元素则建立新元素
-                    foreach (NetElement item in m_netElements)
+                    foreach (NetElement topElement in m_netElements)
                     {
                         // A center is only created when the parent is one of this instance's
                         // top-level elements. Otherwise, or when the parent or geometry is null,
                         // the method returns null.
-                        if (item.ID == parentElement.ID)
+                        if (topElement.ID == parentElement.ID)
                         {
                             element = new NetElementCenter(centerName, this); 
                             element.ElementType = SuperMap.Desktop.ElementType.Center;
@@ -322,12 +322,12 @@ namespace SuperMap.Desktop
 
                     // Only the first Center group is scanned, because the loop breaks after it.
                     // Any centers held in a later group are never selected.
-                    foreach (NetElement item in this.NetElements)
+                    foreach (NetElement groupElement in this.NetElements)
                     {
                         // 列出NetElement中的要素为sitecenter的elements.
-                        if (item.ElementType == SuperMap.Desktop.ElementType.Center)
+                        if (groupElement.ElementType == SuperMap.Desktop.ElementType.Center)
                         {
-                            foreach (var item_1 in item.NetElements)
+                            foreach (var item_1 in groupElement.NetElements)
                             {
                                 // 只选中关联SiteCenter的需求点，即相关联需求点.
                                 if (item_1.RelatedID == element.RelatedID)
@@ -354,14 +354,14 @@ namespace SuperMap.Desktop
         {
             try
             {
-                foreach (var item in NetElements)
+                foreach (var element in NetElements)
                 {
-                    if (item.ElementType == ElementType.ResultRoot)
+                    if (element.ElementType == ElementType.ResultRoot)
                     {
                         // The result records are deleted from the temp dataset before the child
                         // elements are cleared, so the map and the tree stay in step.
-                        RemoveGeometry(item);
-                        item.NetElements.Clear();
+                        RemoveGeometry(element);
+                        element.NetElements.Clear();
                         break;
                     }
                 }
@@ -391,16 +391,16 @@ namespace SuperMap.Desktop
                 {
                     if (center.ElementType == ElementType.Center)
                     {
-                        foreach (var item in center.NetElements)
+                        foreach (var childElement in center.NetElements)
                         {
                             // centerCount is not reset per group, so this progress figure assumes
                             // that one Center group holds all the centers.
                             centerCount++;
                             SupplyCenter supplyCenter = new SupplyCenter();
 
-                            supplyCenter.ID = item.RelatedID;
-                            supplyCenter.MaxWeight = (item as NetElementCenter).MaxWeight;
-                            supplyCenter.Type = (item as NetElementCenter).SupplyCenterType;
+                            supplyCenter.ID = childElement.RelatedID;
+                            supplyCenter.MaxWeight = (childElement as NetElementCenter).MaxWeight;
+                            supplyCenter.Type = (childElement as NetElementCenter).SupplyCenterType;
                             analystParameter.SupplyCenters.Add(supplyCenter);
 
                             // This step covers the first 20 percent of progress. For example, with
@@ -408,7 +408,7 @@ namespace SuperMap.Desktop
                             precent = 20 * centerCount / center.NetElements.Count;
                             SteppedEventArgs args;
                             args = new SteppedEventArgs(precent, new System.TimeSpan(0, 0, 0, 0, 0), NetworkAnalystResources.String_DataReady,
-                                NetworkAnalystResources.String_DataAdding + item.Caption + "...", "");
+                                NetworkAnalystResources.String_DataAdding + childElement.Caption + "...", "");
                             base.OnStepped(this, args);
                             if (args.Cancel)
                             {
@@ -521,13 +521,13 @@ namespace SuperMap.Desktop
                     }
 
                     // 通过遍历所有的需求点，获取结果中服务区所提供的需求点列表
-                    foreach (SuperMap.Analyst.NetworkAnalyst.DemandResult item in Result.LocationAnalystResult.DemandResults)
+                    foreach (SuperMap.Analyst.NetworkAnalyst.DemandResult demandResult in Result.LocationAnalystResult.DemandResults)
                     {
-                        if (item.SupplyCenterID != -1)
+                        if (demandResult.SupplyCenterID != -1)
                         {
                             // Every assigned SupplyCenterID must appear in SupplyResults, or the
                             // dictionary indexer throws KeyNotFoundException.
-                            centerDemandDic[item.SupplyCenterID].Add(item.ID);
+                            centerDemandDic[demandResult.SupplyCenterID].Add(demandResult.ID);
                             validDemandCount++;
                         }
                     }
@@ -856,7 +856,7 @@ namespace SuperMap.Desktop
         {
             if (netForm != null && Result.TransportationAnalystResult != null)
             {
-                foreach (var item in NetElements)
+                foreach (var element in NetElements)
                 {
                 }
                 netForm.Refresh();

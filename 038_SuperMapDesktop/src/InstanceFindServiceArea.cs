@@ -62,11 +62,11 @@ namespace SuperMap.Desktop
 		/// <returns></returns>
 		public override bool Check()
 		{
-			foreach (NetElement item in this.NetElements)
+			foreach (NetElement element in this.NetElements)
 			{
 				// A top-level service centre with no child service areas has no distance to
 				// analyse, so the check fails on the first one found.
-				if (item.Parent == null && item.ElementType == ElementType.ServiceCenter && item.NetElements.Count <= 0)
+				if (element.Parent == null && element.ElementType == ElementType.ServiceCenter && element.NetElements.Count <= 0)
 				{
 					this.m_message = NetworkAnalystResources.String_NoServiceCenter;
 					return false;
@@ -85,9 +85,9 @@ namespace SuperMap.Desktop
 				geometryOnNetwork = geometry.Clone();
 				if (parentElement != null && geometryOnNetwork != null)
 				{
-					foreach (NetElement item in m_netElements)
+					foreach (NetElement element in m_netElements)
 					{
-						if (item.Equals(parentElement))
+						if (element.Equals(parentElement))
 						{
 							//为新生成的服务区命名
 							string elementName = parentElement.NetElements.GetAvailableElementName(parentElement.Name);
@@ -153,15 +153,15 @@ namespace SuperMap.Desktop
 				NetElementCollection routeCollection = new NetElementCollection();
 				NetElementCollection regionCollection = new NetElementCollection();
 
-				foreach (NetElement item in elements)
+				foreach (NetElement element in elements)
 				{
-					if (item.ElementType == ElementType.ResultRoute)
+					if (element.ElementType == ElementType.ResultRoute)
 					{
-						routeCollection.Add(item);
+						routeCollection.Add(element);
 					}
-					else if (item.ElementType == ElementType.ResultRegion)
+					else if (element.ElementType == ElementType.ResultRegion)
 					{
-						regionCollection.Add(item);
+						regionCollection.Add(element);
 					}
 				}
 
@@ -196,15 +196,15 @@ namespace SuperMap.Desktop
 				NetElementCollection routeCollection = new NetElementCollection();
 				NetElementCollection regionCollection = new NetElementCollection();
 
-				foreach (NetElement item in elements)
+				foreach (NetElement element in elements)
 				{
-					if (item.ElementType == ElementType.ResultRoute)
+					if (element.ElementType == ElementType.ResultRoute)
 					{
-						routeCollection.Add(item);
+						routeCollection.Add(element);
 					}
-					else if (item.ElementType == ElementType.ResultRegion)
+					else if (element.ElementType == ElementType.ResultRegion)
 					{
-						regionCollection.Add(item);
+						regionCollection.Add(element);
 					}
 				}
 
@@ -306,9 +306,9 @@ namespace SuperMap.Desktop
 				if (statisticsField != string.Empty)
 				{
 					bool exist = false;
-					foreach (FieldInfo item in dataset.FieldInfos)
+					foreach (FieldInfo fieldInfo in dataset.FieldInfos)
 					{
-						if (item.Caption.Equals(strStatisticsField))
+						if (fieldInfo.Caption.Equals(strStatisticsField))
 						{
 							exist = true;
 							break;
@@ -337,10 +337,10 @@ namespace SuperMap.Desktop
 				// First pass only counts compound parts so progress can be shown as
 				// index/totalCount; a collection with no compound geometries leaves totalCount at
 				// 0, which the percentage below divides by.
-				foreach (NetElement item in elements)
+				foreach (NetElement element in elements)
 				{
 					compound = null;
-					Geometry geometry = item.Geometry;
+					Geometry geometry = element.Geometry;
 					//如果是复合线,需要解线
 					if (geometry is GeoCompound)
 					{
@@ -357,9 +357,9 @@ namespace SuperMap.Desktop
 				DatasetVector eventDataset = this.NetLayer.Layer.Dataset as DatasetVector;
 				if (eventDataset != null)
 				{
-					foreach (FieldInfo item in eventDataset.FieldInfos)
+					foreach (FieldInfo fieldInfo in eventDataset.FieldInfos)
 					{
-						if (item.Name.Equals(statisticsField))
+						if (fieldInfo.Name.Equals(statisticsField))
 						{
 							isExist = true;
 							break;
@@ -391,10 +391,10 @@ namespace SuperMap.Desktop
 				#endregion
 
 				int routeEdgeOffset = 0;
-				foreach (NetElement item in elements)
+				foreach (NetElement element in elements)
 				{
 					compound = null;
-					Geometry geometry = item.Geometry;
+					Geometry geometry = element.Geometry;
 					if (geometry is GeoCompound)
 					{
 						compound = geometry as GeoCompound;
@@ -430,7 +430,7 @@ namespace SuperMap.Desktop
 
 								Dictionary<string, object> objValues = new Dictionary<string, object>();
 								objValues.Add("Route_ID", m_edgeIDsOfRoute[routeEdgeOffset + i]);
-								objValues.Add("Route_Name", item.Caption);
+								objValues.Add("Route_Name", element.Caption);
 								objValues.Add("Cost", line.MaxM - line.MinM);
 								if (statisticsField != string.Empty)
 								{
@@ -445,7 +445,7 @@ namespace SuperMap.Desktop
 								percent = m_percent + percent;
 								string strInfo = "(" + (index).ToString() + "/" + (totalCount).ToString() + ")";
 								SteppedEventArgs args = new SteppedEventArgs(percent, new TimeSpan(0, 0, 0, 0, 0), NetworkAnalystResources.String_SaveResultToDataset,
-									NetworkAnalystResources.String_ResultSaving + item.Caption + "..." + strInfo, "");
+									NetworkAnalystResources.String_ResultSaving + element.Caption + "..." + strInfo, "");
 								OnStepped(this, args);
 								if (args.Cancel)
 								{
@@ -657,14 +657,14 @@ namespace SuperMap.Desktop
 			try
 			{
 				//移除linesResult的所有节点,清空原有数据,准备保存新结果,取消选择
-				foreach (NetElement item in this.NetElements)
+				foreach (NetElement element in this.NetElements)
 				{
 					// Only result-root nodes lose their geometry and children; centres and
 					// barriers stay for the next run.
-					if (item.ElementType == ElementType.ResultRoot)
+					if (element.ElementType == ElementType.ResultRoot)
 					{
-						this.RemoveGeometry(item);
-						item.NetElements.Clear();
+						this.RemoveGeometry(element);
+						element.NetElements.Clear();
 					}
 				}
 			}
@@ -687,15 +687,15 @@ namespace SuperMap.Desktop
 				TransportationAnalystParameter analystParameter = this.Parameter.TransportationAnalystParameter;
 				//清空原有数据
 				analystParameter.Points.Clear();
-				foreach (NetElement item in this.NetElements)
+				foreach (NetElement element in this.NetElements)
 				{					
 					DatasetVector dataT = null;
 					Recordset recordset = null;
-					if (item.ElementType == ElementType.ServiceCenter)
+					if (element.ElementType == ElementType.ServiceCenter)
 					{
 						//所处理服务中心数
 						int handle = 0;
-						dataT = this.GetTempDataset(item.ElementType);
+						dataT = this.GetTempDataset(element.ElementType);
 						if (dataT != null)
 						{
 							recordset = dataT.GetRecordset(false, CursorType.Dynamic);
@@ -703,7 +703,7 @@ namespace SuperMap.Desktop
 							{
 								try
 								{
-									foreach (NetElement childItem in item.NetElements)
+									foreach (NetElement childItem in element.NetElements)
 									{
 										//根据ID去搜索
 										bool success = recordset.SeekID(childItem.ID);
@@ -715,7 +715,7 @@ namespace SuperMap.Desktop
 											CommonToolkit.ReleaseGeometry(ref geometry);
 											// This step covers 0 to 20 percent: with 4 child
 											// areas, the second found gives 20 * 2 / 4 = 10.
-											int percent = 20 * handle / item.NetElements.Count; //该步骤进度
+											int percent = 20 * handle / element.NetElements.Count; //该步骤进度
 											//记录进度
 											SteppedEventArgs args = new SteppedEventArgs(percent, new TimeSpan(0, 0, 0, 0, 0), SuperMap.Desktop.Properties.NetworkAnalystResources.String_DataReady,
 												SuperMap.Desktop.Properties.NetworkAnalystResources.String_DataAdding + childItem.Caption + "...", "");
@@ -752,13 +752,13 @@ namespace SuperMap.Desktop
 
 				List<double> weight = new List<double>(); //权限序列
 				//如果中心点的子节点是服务区,加入权重序列中
-				foreach (NetElement item in this.NetElements)
+				foreach (NetElement element in this.NetElements)
 				{
 					// Weights come only from the first top-level service centre; the loop stops
 					// after it, so its child areas define the distance list.
-					if (item.ElementType == ElementType.ServiceCenter && item.Parent == null)
+					if (element.ElementType == ElementType.ServiceCenter && element.Parent == null)
 					{
-						foreach (NetElement child in item.NetElements)
+						foreach (NetElement child in element.NetElements)
 						{
 							if (child is NetElementServiceArea)
 							{
@@ -1149,11 +1149,11 @@ namespace SuperMap.Desktop
 			NetElement resultRoot = this.NetElements[NetworkAnalystResources.String_AnalstResult];
 			if (regions == 1 && resultRoot != null)
 			{
-				foreach (NetElement item in resultRoot.NetElements)
+				foreach (NetElement element in resultRoot.NetElements)
 				{
-					if (item.ElementType == ElementType.ResultRegion)
+					if (element.ElementType == ElementType.ResultRegion)
 					{
-						strCaption = item.Caption;
+						strCaption = element.Caption;
 						break;
 					}
 				}

@@ -353,14 +353,14 @@ namespace SuperMap.Desktop
                 (this.NetLayer.NetForm.Form as IFormMap).MapControl.Cursor = Cursors.WaitCursor;
                 if (this.LoadModel(false, false, FunctionID.TraceFindPath))
                 {
-                    foreach (NetElement item in this.NetElements)
+                    foreach (NetElement element in this.NetElements)
                     {
                         // Only the first ResultRoot group is cleared, removing the previous run's
                         // geometry before new results are added.
-                        if (item.ElementType == ElementType.ResultRoot)
+                        if (element.ElementType == ElementType.ResultRoot)
                         {
-                            this.RemoveGeometry(item);
-                            item.NetElements.Clear();
+                            this.RemoveGeometry(element);
+                            element.NetElements.Clear();
                             break;
                         }
                     }
@@ -374,20 +374,20 @@ namespace SuperMap.Desktop
                     parameter.FactorIDs = new List<int>();
                     parameter.EndID = -1;
 
-                    foreach (NetElement item in this.NetElements)
+                    foreach (NetElement element in this.NetElements)
                     {
-                        if (item.ElementType == ElementType.BeginStop || item.ElementType == ElementType.BeginEdge)
+                        if (element.ElementType == ElementType.BeginStop || element.ElementType == ElementType.BeginEdge)
                         {
-                            foreach (NetElement elem in item.NetElements)
+                            foreach (NetElement elem in element.NetElements)
                             {
                                 // Every start pick is collected, but only FactorIDs[0] is passed
                                 // to the analyst below.
                                 parameter.FactorIDs.Add(elem.RelatedID);
                             }
                         }
-                        else if (item.ElementType == ElementType.EndStop || item.ElementType == ElementType.EndEdge)
+                        else if (element.ElementType == ElementType.EndStop || element.ElementType == ElementType.EndEdge)
                         {
-                            foreach (NetElement elem in item.NetElements)
+                            foreach (NetElement elem in element.NetElements)
                             {
                                 // Only the last end pick is kept.
                                 parameter.EndID = elem.RelatedID;
@@ -515,11 +515,11 @@ namespace SuperMap.Desktop
                 m_message = NetworkAnalystResources.String_NoDirectionField;
                 return false;
             }
-            foreach (NetElement item in this.NetElements)
+            foreach (NetElement element in this.NetElements)
             {
-                if (item.Parent == null && item.ElementType == ElementType.BeginStop)
+                if (element.Parent == null && element.ElementType == ElementType.BeginStop)
                 {
-                    if (item.NetElements.Count>0)
+                    if (element.NetElements.Count>0)
                     {
                         continue;
                     }
@@ -529,9 +529,9 @@ namespace SuperMap.Desktop
                         return false;
                     }
                 }
-                else if (item.Parent == null && item.ElementType == ElementType.EndStop)
+                else if (element.Parent == null && element.ElementType == ElementType.EndStop)
                 {
-                    if (item.NetElements.Count > 0)
+                    if (element.NetElements.Count > 0)
                     {
                         continue;
                     }
@@ -541,9 +541,9 @@ namespace SuperMap.Desktop
                         return false;
                     }
                 }
-                else if (item.Parent == null && item.ElementType == ElementType.BeginEdge)
+                else if (element.Parent == null && element.ElementType == ElementType.BeginEdge)
                 {
-                    if (item.NetElements.Count>0)
+                    if (element.NetElements.Count>0)
                     {
                         continue;
                     }
@@ -553,9 +553,9 @@ namespace SuperMap.Desktop
                         return false;
                     }
                 }
-                else if (item.Parent == null && item.ElementType == ElementType.EndEdge)
+                else if (element.Parent == null && element.ElementType == ElementType.EndEdge)
                 {
-                    if (item.NetElements.Count > 0)
+                    if (element.NetElements.Count > 0)
                     {
                         continue;
                     }

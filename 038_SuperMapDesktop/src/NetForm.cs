@@ -236,20 +236,20 @@ namespace SuperMap.Desktop
                 // skipped.
                 List<int> listSetId = new List<int>();
                 Geometry geo;
-                foreach (NodeOrEdgeWeight item in this.ActiveNetLayer.NetEnvironment.NodeOrEdgeWeights)
+                foreach (NodeOrEdgeWeight nodeOrEdgeWeight in this.ActiveNetLayer.NetEnvironment.NodeOrEdgeWeights)
                 {
                     // Entries that are not saved are never drawn, even when their ID has not been
                     // seen yet.
-                    if (!listSetId.Contains(item.ID) && item.IsSaved)
+                    if (!listSetId.Contains(nodeOrEdgeWeight.ID) && nodeOrEdgeWeight.IsSaved)
                     {
-                        foreach (String key in item.ListGeometry.Keys)
+                        foreach (String key in nodeOrEdgeWeight.ListGeometry.Keys)
                         {
                             // Only keys containing "_UpadteEdge" are treated as edge shapes. The
                             // match is a substring match, so the spelling must agree exactly with
                             // the keys stored in ListGeometry.
                             if (key.Contains("_UpadteEdge"))
                             {
-                                geo = item.ListGeometry[key];
+                                geo = nodeOrEdgeWeight.ListGeometry[key];
                                 // The shared edge style is assigned to the stored geometry itself,
                                 // not only to the clone, so the entry in ListGeometry keeps this
                                 // style afterwards.
@@ -260,28 +260,28 @@ namespace SuperMap.Desktop
                             }
 
                         }
-                        listSetId.Add(item.ID);
+                        listSetId.Add(nodeOrEdgeWeight.ID);
                     }
                 }
                 // The ID list is cleared so that the node pass can draw IDs that were already
                 // handled in the edge pass.
                 listSetId.Clear();
                 //再绘制节点的权值
-                foreach (NodeOrEdgeWeight item in this.ActiveNetLayer.NetEnvironment.NodeOrEdgeWeights)
+                foreach (NodeOrEdgeWeight nodeOrEdgeWeight in this.ActiveNetLayer.NetEnvironment.NodeOrEdgeWeights)
                 {
-                    if (!listSetId.Contains(item.ID) && item.IsSaved)
+                    if (!listSetId.Contains(nodeOrEdgeWeight.ID) && nodeOrEdgeWeight.IsSaved)
                     {
-                        foreach (String key in item.ListGeometry.Keys)
+                        foreach (String key in nodeOrEdgeWeight.ListGeometry.Keys)
                         {
                             // Node shapes keep whatever style they already carry; no style is
                             // applied here.
                             if (key.Contains("_node"))
                             {
-                                trackLayer.Add(item.ListGeometry[key].Clone(), key);
+                                trackLayer.Add(nodeOrEdgeWeight.ListGeometry[key].Clone(), key);
                             }
 
                         }
-                        listSetId.Add(item.ID);
+                        listSetId.Add(nodeOrEdgeWeight.ID);
                     }
                 }
             }

@@ -1428,9 +1428,9 @@ namespace SuperMap.Desktop
                         if (statisticsField != string.Empty)
                         {
                             bool isExist = false;
-                            foreach (FieldInfo item in datasetVector.FieldInfos)
+                            foreach (FieldInfo fieldInfo in datasetVector.FieldInfos)
                             {
-                                if (item.Caption.Equals(statisticaField))
+                                if (fieldInfo.Caption.Equals(statisticaField))
                                 {
                                     isExist = true;
                                     break;
@@ -1966,9 +1966,9 @@ namespace SuperMap.Desktop
                 if (lineDataset != null)
                 {
                     bool isExist = false;
-                    foreach (FieldInfo item in lineDataset.FieldInfos)
+                    foreach (FieldInfo fieldInfo in lineDataset.FieldInfos)
                     {
-                        if (item.Caption.Equals(statisticsField))
+                        if (fieldInfo.Caption.Equals(statisticsField))
                         {
                             isExist = true;
                             break;
@@ -2113,14 +2113,14 @@ namespace SuperMap.Desktop
                 if (Parameter.TransportationAnalystParameter.TurnWeightField != "")
                 {
                     double weight;
-                    foreach (NodeOrEdgeWeight item in this.m_netLayer.NetEnvironment.NodeOrEdgeWeights)
+                    foreach (NodeOrEdgeWeight nodeOrEdgeWeight in this.m_netLayer.NetEnvironment.NodeOrEdgeWeights)
                     {
-                        weight = item.Weight;
-                        if (item.IsBarrier)
+                        weight = nodeOrEdgeWeight.Weight;
+                        if (nodeOrEdgeWeight.IsBarrier)
                         {
                             weight = -1;
                         }
-                        TransportationAnalyst.UpdateTurnNodeWeight(item.ID, item.FromID, item.ToID, Parameter.TransportationAnalystParameter.TurnWeightField, weight);
+                        TransportationAnalyst.UpdateTurnNodeWeight(nodeOrEdgeWeight.ID, nodeOrEdgeWeight.FromID, nodeOrEdgeWeight.ToID, Parameter.TransportationAnalystParameter.TurnWeightField, weight);
                     }
                 }
             }
@@ -2147,16 +2147,16 @@ namespace SuperMap.Desktop
                 if (Parameter.TransportationAnalystParameter.WeightName != "")
                 {
                     double weight;
-                    foreach (NodeOrEdgeWeight item in this.m_netLayer.NetEnvironment.NodeOrEdgeWeights)
+                    foreach (NodeOrEdgeWeight nodeOrEdgeWeight in this.m_netLayer.NetEnvironment.NodeOrEdgeWeights)
                     {
-                        weight = item.Weight;
-                        if (item.IsBarrier)
+                        weight = nodeOrEdgeWeight.Weight;
+                        if (nodeOrEdgeWeight.IsBarrier)
                         {
                             // -1 marks a barrier weight, so the edge or turn is handed to the
                             // analyst as impassable.
                             weight = -1;
                         }
-                        TransportationAnalyst.UpdateEdgeWeight(item.ID, item.FromID, item.ToID, Parameter.TransportationAnalystParameter.WeightName, weight);
+                        TransportationAnalyst.UpdateEdgeWeight(nodeOrEdgeWeight.ID, nodeOrEdgeWeight.FromID, nodeOrEdgeWeight.ToID, Parameter.TransportationAnalystParameter.WeightName, weight);
                     }
                 }
             }
@@ -2228,11 +2228,11 @@ namespace SuperMap.Desktop
 
                         try
                         {
-                            foreach (NetElement item in netElement.NetElements)
+                            foreach (NetElement childElement in netElement.NetElements)
                             {
                                 // Barrier children are matched to rows by SmID. Children with no
                                 // row are skipped.
-                                if (recordset.SeekID(item.ID))
+                                if (recordset.SeekID(childElement.ID))
                                 {
                                     Geometry geometry = recordset.GetGeometry();
                                     parameter.BarrierPoints.Add(geometry.InnerPoint);

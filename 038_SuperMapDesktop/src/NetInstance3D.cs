@@ -1771,11 +1771,11 @@ namespace SuperMap.Desktop
                                 Dictionary<string, object> value = new Dictionary<string, object>();
                                 int id = recordset.GetInt32("SMNODEID");
                                 value.Add(nodeIDField, id);
-                                foreach (FieldInfo item in inputDataset.FieldInfos)
+                                foreach (FieldInfo fieldInfo in inputDataset.FieldInfos)
                                 {
-                                    if (!item.Caption.Substring(0, 2).ToLower().Equals("sm"))
+                                    if (!fieldInfo.Caption.Substring(0, 2).ToLower().Equals("sm"))
                                     {
-                                        value.Add(item.Caption, recordset.GetFieldValue(item.Caption));
+                                        value.Add(fieldInfo.Caption, recordset.GetFieldValue(fieldInfo.Caption));
                                     }
                                 }
                                 // 将符合要素对象的几何实例添加到数据集                              
@@ -1921,11 +1921,11 @@ namespace SuperMap.Desktop
                                 // every "sm"-prefixed system field, just as for nodes.
                                 int id = recordset.GetInt32("SMEDGEID");
                                 value.Add(edgeIDField, id);
-                                foreach (FieldInfo item in inputDataset.FieldInfos)
+                                foreach (FieldInfo fieldInfo in inputDataset.FieldInfos)
                                 {
-                                    if (!item.Caption.Substring(0, 2).ToLower().Equals("sm"))
+                                    if (!fieldInfo.Caption.Substring(0, 2).ToLower().Equals("sm"))
                                     {
-                                        value.Add(item.Caption, recordset.GetFieldValue(item.Caption));
+                                        value.Add(fieldInfo.Caption, recordset.GetFieldValue(fieldInfo.Caption));
                                     }
                                 }
                                 // 将满足相应条件的几何实例添加到数据集

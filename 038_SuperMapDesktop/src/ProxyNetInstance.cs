@@ -475,13 +475,13 @@ namespace SuperMap.Desktop
                     if (recordset == null) break;
                     try
                     {
-                        foreach (NetElement item in element.NetElements)
+                        foreach (NetElement childElement in element.NetElements)
                         {
                             // IDs not found in the temporary dataset are skipped silently.
-                            if (recordset.SeekID(item.ID) == true)
+                            if (recordset.SeekID(childElement.ID) == true)
                             {
                                 Geometry geo = recordset.GetGeometry();
-                                nameAndGeo.Add(item.Caption, geo.InnerPoint);
+                                nameAndGeo.Add(childElement.Caption, geo.InnerPoint);
                                 CommonToolkit.ReleaseGeometry(ref geo);
                             }
                         }
@@ -539,20 +539,20 @@ namespace SuperMap.Desktop
                     if (recordset == null) break;
                     try
                     {
-                        foreach (NetElement item in element.NetElements)
+                        foreach (NetElement childElement in element.NetElements)
                         {
-                            if (recordset.SeekID(item.ID) == true)
+                            if (recordset.SeekID(childElement.ID) == true)
                             {
                                 Geometry geo = recordset.GetGeometry();
                                 parameter.Points.Add(geo.InnerPoint);
                                 // A duplicate caption throws here after the point was already
                                 // added to Points, leaving the two out of step.
-                                nameAndGeo.Add(item.Caption, geo.InnerPoint);
+                                nameAndGeo.Add(childElement.Caption, geo.InnerPoint);
                                 CommonToolkit.ReleaseGeometry(ref geo);
                                 // The end flag comes from each item's own type, not the group's
                                 // type.
-                                if (item.ElementType == ElementType.TSPEnd ||
-                                    item.ElementType == ElementType.TSPBeginandEnd)
+                                if (childElement.ElementType == ElementType.TSPEnd ||
+                                    childElement.ElementType == ElementType.TSPBeginandEnd)
                                 {
                                     this.m_isEndNodeAssigned = true;
                                 }
@@ -613,13 +613,13 @@ namespace SuperMap.Desktop
                     if (recordset == null) break;
                     try
                     {
-                        foreach (NetElement item in element.NetElements)
+                        foreach (NetElement childElement in element.NetElements)
                         {
-                            if (recordset.SeekID(item.ID) == true)
+                            if (recordset.SeekID(childElement.ID) == true)
                             {
                                 Geometry geo = recordset.GetGeometry();
                                 parameter.BarrierPoints.Add(geo.InnerPoint);
-                                nameAndGeo.Add(item.Caption, geo.InnerPoint);
+                                nameAndGeo.Add(childElement.Caption, geo.InnerPoint);
                                 CommonToolkit.ReleaseGeometry(ref geo);
                             }
                         }

@@ -77,9 +77,9 @@ namespace SuperMap.Desktop
                 }
                 // Any route in the selection sends the whole selection down the route path.
                 bool isRoute = false;
-                foreach (NetElement item in selectedElements)
+                foreach (NetElement selectedElement in selectedElements)
                 {
-                    if (item.ElementType == ElementType.ResultRoute)
+                    if (selectedElement.ElementType == ElementType.ResultRoute)
                     {
                         isRoute = true;
                         break;

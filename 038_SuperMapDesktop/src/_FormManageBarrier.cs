@@ -139,21 +139,21 @@ namespace SuperMap.Desktop
                 // ImportElements skips them because the collection already contains them.
                 List<int> currentIds = m_importIDs[BarrierSettingType.EnvironmentBarrierNode];
 
-                foreach (NetElement item in m_netLayer.NetEnvironment.BarrierNodes)
+                foreach (NetElement barrier in m_netLayer.NetEnvironment.BarrierNodes)
                 {
-                    if (!currentIds.Contains(item.ID))
+                    if (!currentIds.Contains(barrier.ID))
                     {
-                        m_netLayer.NetEnvironment.BarrierNodes.Remove(item);
+                        m_netLayer.NetEnvironment.BarrierNodes.Remove(barrier);
                     }
                 }
                 ImportElements(m_netLayer.NetEnvironment.BarrierNodes, currentIds, ElementType.BarrierStop, "系统障碍结点", null, null);
 
                 currentIds = m_importIDs[BarrierSettingType.EnvironmentBarrierEdge];
-                foreach (NetElement item in m_netLayer.NetEnvironment.BarrierEdges)
+                foreach (NetElement barrier in m_netLayer.NetEnvironment.BarrierEdges)
                 {
-                    if (!currentIds.Contains(item.ID))
+                    if (!currentIds.Contains(barrier.ID))
                     {
-                        m_netLayer.NetEnvironment.BarrierEdges.Remove(item);
+                        m_netLayer.NetEnvironment.BarrierEdges.Remove(barrier);
                     }
                 }
 
@@ -165,21 +165,21 @@ namespace SuperMap.Desktop
                     // Parent. System barriers and current barrier edges get a null parent.
                     NetElement parent = m_netLayer.ActiveNetInstance.NetElements[NetworkAnalystResources.String_SetBarrierNode];
 
-                    foreach (NetElement item in m_netLayer.ActiveNetInstance.Parameter.BarrierNodes)
+                    foreach (NetElement barrier in m_netLayer.ActiveNetInstance.Parameter.BarrierNodes)
                     {
-                        if (!currentIds.Contains(item.ID))
+                        if (!currentIds.Contains(barrier.ID))
                         {
-                            m_netLayer.ActiveNetInstance.Parameter.BarrierNodes.Remove(item);
+                            m_netLayer.ActiveNetInstance.Parameter.BarrierNodes.Remove(barrier);
                         }
                     }
                     ImportElements(m_netLayer.ActiveNetInstance.Parameter.BarrierNodes, currentIds, ElementType.BarrierStop, NetworkAnalystResources.String_SetBarrierNode, parent, m_netLayer.ActiveNetInstance);
 
                     currentIds = m_importIDs[BarrierSettingType.CurrentBarrierEdge];
-                    foreach (NetElement item in m_netLayer.ActiveNetInstance.Parameter.BarrierEdges)
+                    foreach (NetElement barrier in m_netLayer.ActiveNetInstance.Parameter.BarrierEdges)
                     {
-                        if (!currentIds.Contains(item.ID))
+                        if (!currentIds.Contains(barrier.ID))
                         {
-                            m_netLayer.ActiveNetInstance.Parameter.BarrierEdges.Remove(item);
+                            m_netLayer.ActiveNetInstance.Parameter.BarrierEdges.Remove(barrier);
                         }
                     }
                     ImportElements(m_netLayer.ActiveNetInstance.Parameter.BarrierEdges, currentIds, ElementType.BarrierEdge, "障碍弧", null, m_netLayer.ActiveNetInstance);
@@ -545,28 +545,28 @@ namespace SuperMap.Desktop
                     int count = 0;
                     string barrierDisPlay = GetBarrierSettingName(BarrierSetting.CurrentAnalyst);
 
-                    foreach (NetElement item in m_netLayer.ActiveNetInstance.Parameter.BarrierNodes)
+                    foreach (NetElement barrier in m_netLayer.ActiveNetInstance.Parameter.BarrierNodes)
                     {
                         DataGridViewRow row = new DataGridViewRow();
                         m_dataGridView.Rows.Add(row);
                         row.Cells[m_columnIndexIndex].Value = count++;
-                        row.Cells[m_columnGeoIDIndex].Value = item.ID;
+                        row.Cells[m_columnGeoIDIndex].Value = barrier.ID;
                         row.Cells[m_columnBarrierTypeIndex].Value = "结点";
                         row.Cells[m_columnBarrierSettingIndex].Value = barrierDisPlay;
 
-                        m_importIDs[BarrierSettingType.CurrentBarrierNode].Add(item.ID);
+                        m_importIDs[BarrierSettingType.CurrentBarrierNode].Add(barrier.ID);
                     }
 
-                    foreach (NetElement item in m_netLayer.ActiveNetInstance.Parameter.BarrierEdges)
+                    foreach (NetElement barrier in m_netLayer.ActiveNetInstance.Parameter.BarrierEdges)
                     {
                         DataGridViewRow row = new DataGridViewRow();
                         m_dataGridView.Rows.Add(row);
                         row.Cells[m_columnIndexIndex].Value = count++;
-                        row.Cells[m_columnGeoIDIndex].Value = item.ID;
+                        row.Cells[m_columnGeoIDIndex].Value = barrier.ID;
                         row.Cells[m_columnBarrierTypeIndex].Value = NetworkAnalystResources.String_Edge;
                         row.Cells[m_columnBarrierSettingIndex].Value = barrierDisPlay;
 
-                        m_importIDs[BarrierSettingType.CurrentBarrierEdge].Add(item.ID);
+                        m_importIDs[BarrierSettingType.CurrentBarrierEdge].Add(barrier.ID);
                     }
                 }
             }
@@ -585,30 +585,30 @@ namespace SuperMap.Desktop
             int count = 0;
             string barrierDisPlay = GetBarrierSettingName(BarrierSetting.Environment);
 
-            foreach (NetElement item in m_netLayer.NetEnvironment.BarrierNodes)
+            foreach (NetElement barrier in m_netLayer.NetEnvironment.BarrierNodes)
             {
                 DataGridViewRow row = new DataGridViewRow();
                 m_dataGridView.Rows.Add(row);
-                row.Tag = item;
+                row.Tag = barrier;
                 row.Cells[m_columnIndexIndex].Value = count++;
-                row.Cells[m_columnGeoIDIndex].Value = item.ID;
+                row.Cells[m_columnGeoIDIndex].Value = barrier.ID;
                 row.Cells[m_columnBarrierTypeIndex].Value = "结点";
                 row.Cells[m_columnBarrierSettingIndex].Value = barrierDisPlay;
 
-                m_importIDs[BarrierSettingType.EnvironmentBarrierNode].Add(item.ID);
+                m_importIDs[BarrierSettingType.EnvironmentBarrierNode].Add(barrier.ID);
             }
 
-            foreach (NetElement item in m_netLayer.NetEnvironment.BarrierEdges)
+            foreach (NetElement barrier in m_netLayer.NetEnvironment.BarrierEdges)
             {
                 DataGridViewRow row = new DataGridViewRow();
                 m_dataGridView.Rows.Add(row);
-                row.Tag = item;
+                row.Tag = barrier;
                 row.Cells[m_columnIndexIndex].Value = count++;
-                row.Cells[m_columnGeoIDIndex].Value = item.ID;
+                row.Cells[m_columnGeoIDIndex].Value = barrier.ID;
                 row.Cells[m_columnBarrierTypeIndex].Value = NetworkAnalystResources.String_Edge;
                 row.Cells[m_columnBarrierSettingIndex].Value = barrierDisPlay;
 
-                m_importIDs[BarrierSettingType.EnvironmentBarrierEdge].Add(item.ID);
+                m_importIDs[BarrierSettingType.EnvironmentBarrierEdge].Add(barrier.ID);
             }
         }
 
