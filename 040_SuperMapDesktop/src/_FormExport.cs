@@ -2523,14 +2523,14 @@ namespace SuperMap.Desktop
                             var datasetVector = dataset as DatasetVector;
                             var tempFieldInfos = datasetVector.FieldInfos;
                             var ignoreNames = new List<string>();
-                            foreach (FieldInfo item in tempFieldInfos)
+                            foreach (FieldInfo fieldInfo in tempFieldInfos)
                             {
                                 // LongBinary fields are excluded from export through
                                 // IgnoreFieldNames. The list is set only when at least one such
                                 // field exists.
-                                if(item.Type == FieldType.LongBinary)
+                                if(fieldInfo.Type == FieldType.LongBinary)
                                 {
-                                    ignoreNames.Add(item.Name);
+                                    ignoreNames.Add(fieldInfo.Name);
                                 }
                             }
                             if(ignoreNames.Count > 0)
@@ -2545,11 +2545,11 @@ namespace SuperMap.Desktop
                         //构造FormExport时，需要多种目标格式的描述显示在导出列表中,并且初始显示为需要导出的目标格式
                         if (supportedTargetFileTypeArray.Count() != 0 && supportedTargetFileTypeArray[0] != FileType.CSV)
                         {
-                            foreach (FileType item in supportedTargetFileTypeArray)
+                            foreach (FileType fileType in supportedTargetFileTypeArray)
                             {
-                                if (!DataFileTypeInfo.GetFileTypeDescription(item).Equals(string.Empty))
+                                if (!DataFileTypeInfo.GetFileTypeDescription(fileType).Equals(string.Empty))
                                 {
-                                    supportedFileTypeList.Add(item);
+                                    supportedFileTypeList.Add(fileType);
                                 }
                             }
                         }
@@ -2600,11 +2600,11 @@ namespace SuperMap.Desktop
 
                         //目标格式列
                         DataGridViewComboBoxCell cell = r.Cells[m_clmFileType.Index] as DataGridViewComboBoxCell;
-                        foreach (FileType item in supportedFileTypeList)
+                        foreach (FileType fileType in supportedFileTypeList)
                         {
-                            cell.Items.Add(DataFileTypeInfo.GetFileTypeDescription(item));
+                            cell.Items.Add(DataFileTypeInfo.GetFileTypeDescription(fileType));
                             //允许显示完整的下拉信息类型
-                            int newWidth = TextRenderer.MeasureText(DataFileTypeInfo.GetFileTypeDescription(item), this.Font).Width + 25;
+                            int newWidth = TextRenderer.MeasureText(DataFileTypeInfo.GetFileTypeDescription(fileType), this.Font).Width + 25;
                             cell.DropDownWidth = Math.Max(cell.DropDownWidth, newWidth);
                         }
                         cell.Value = DataFileTypeInfo.GetFileTypeDescription(settingInfo.TargetFileType);
@@ -2711,13 +2711,13 @@ namespace SuperMap.Desktop
         {
             try
             {
-                foreach (var item in m_selectedExportSettings)
+                foreach (var settingTag in m_selectedExportSettings)
                 {
-                    if (item != null)
+                    if (settingTag != null)
                     {
                         // One check box drives both external data and XRecord export.
-                        item.ExportingExternalData = this.m_checkBoxExportingExternalData.Checked;
-                        item.ExportingXRecord = this.m_checkBoxExportingExternalData.Checked;
+                        settingTag.ExportingExternalData = this.m_checkBoxExportingExternalData.Checked;
+                        settingTag.ExportingXRecord = this.m_checkBoxExportingExternalData.Checked;
                     }
                 }
             }
@@ -2731,11 +2731,11 @@ namespace SuperMap.Desktop
         {
             try
             {
-                foreach (var item in m_selectedExportSettings)
+                foreach (var settingTag in m_selectedExportSettings)
                 {
-                    if (item != null)
+                    if (settingTag != null)
                     {
-                        item.ExportingGeoTransformFile = this.m_checkBoxExportingGeoTransformFile.Checked;
+                        settingTag.ExportingGeoTransformFile = this.m_checkBoxExportingGeoTransformFile.Checked;
                     }
                 }
             }
@@ -2762,11 +2762,11 @@ namespace SuperMap.Desktop
                 {
                     m_errorProvider.Clear();
                     this.m_buttonExport.Enabled = true;
-                    foreach (var item in m_selectedExportSettings)
+                    foreach (var settingTag in m_selectedExportSettings)
                     {
-                        if (item != null)
+                        if (settingTag != null)
                         {
-                            item.Password = this.m_textBoxPassword.Text;
+                            settingTag.Password = this.m_textBoxPassword.Text;
                         }
                     }
                 }
@@ -2777,11 +2777,11 @@ namespace SuperMap.Desktop
                     m_errorProvider.SetError(m_textBoxConfirmPassword, "密码不一致,请重新输入！");
 
                     this.m_buttonExport.Enabled = false;
-                    foreach (var item in m_selectedExportSettings)
+                    foreach (var settingTag in m_selectedExportSettings)
                     {
-                        if (item != null)
+                        if (settingTag != null)
                         {
-                            item.Password = string.Empty;
+                            settingTag.Password = string.Empty;
                         }
                     }
                 }
@@ -2802,11 +2802,11 @@ namespace SuperMap.Desktop
                 {
                     m_errorProvider.Clear();
                     this.m_buttonExport.Enabled = true;
-                    foreach (var item in m_selectedExportSettings)
+                    foreach (var settingTag in m_selectedExportSettings)
                     {
-                        if (item != null)
+                        if (settingTag != null)
                         {
-                            item.Password = this.m_textBoxPassword.Text;
+                            settingTag.Password = this.m_textBoxPassword.Text;
                         }
                     }
                 }
@@ -2817,11 +2817,11 @@ namespace SuperMap.Desktop
                     m_errorProvider.SetError(m_textBoxConfirmPassword, "密码不一致,请重新输入！");
 
                     this.m_buttonExport.Enabled = false;
-                    foreach (var item in m_selectedExportSettings)
+                    foreach (var settingTag in m_selectedExportSettings)
                     {
-                        if (item != null)
+                        if (settingTag != null)
                         {
-                            item.Password = string.Empty;
+                            settingTag.Password = string.Empty;
                         }
                     }
                 }
@@ -2839,11 +2839,11 @@ namespace SuperMap.Desktop
                 // -1 means nothing is selected, so the stored versions are kept.
                 if (this.m_comboBoxCADVersion.SelectedIndex != -1)
                 {
-                    foreach (var item in m_selectedExportSettings)
+                    foreach (var settingTag in m_selectedExportSettings)
                     {
-                        if (item != null)
+                        if (settingTag != null)
                         {
-                            item.CADVersion = (CADVersion)this.m_comboBoxCADVersion.SelectedItem;
+                            settingTag.CADVersion = (CADVersion)this.m_comboBoxCADVersion.SelectedItem;
                         }
                     }
                 }
@@ -2864,18 +2864,18 @@ namespace SuperMap.Desktop
                 double a = double.Parse(this.m_textBoxCompression.Text);
                 if (a <= 100 && a >= 10)
                 {
-                    foreach (var item in m_selectedExportSettings)
+                    foreach (var settingTag in m_selectedExportSettings)
                     {
-                        if (item != null)
+                        if (settingTag != null)
                         {
                             double fraction = a - (int)a;
                             if (fraction >= 0.5)
                             {
-                                item.Compression = (int)a + 1;
+                                settingTag.Compression = (int)a + 1;
                             }
                             else
                             {
-                                item.Compression = (int)a;
+                                settingTag.Compression = (int)a;
                             }
                         }
                     }
@@ -2898,13 +2898,13 @@ namespace SuperMap.Desktop
         {
             try
             {
-                foreach (var item in m_selectedExportSettings)
+                foreach (var settingTag in m_selectedExportSettings)
                 {
-                    if (item != null)
+                    if (settingTag != null)
                     {
                         // Empty text is stored as is, so it also clears the world file for all
                         // selected rows.
-                        item.WorldFilePath = this.m_textBoxWithButtonWorldFile.Text;
+                        settingTag.WorldFilePath = this.m_textBoxWithButtonWorldFile.Text;
                     }
                 }
             }

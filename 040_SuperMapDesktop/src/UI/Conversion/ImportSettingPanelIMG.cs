@@ -232,11 +232,11 @@ namespace SuperMap.Desktop.UI.Conversion
 					this.m_comboBoxMultiBandImportMode.SelectedItem = null;
 				}
 				//JPG、PNG、BMP 类型不支持多波段导入模式
-				foreach (DataFileInfo item in this.m_dataFileInfos)
+				foreach (DataFileInfo dataFileInfo in this.m_dataFileInfos)
 				{
 					// One JPG, PNG or BMP file in the list disables the combo for the whole list,
 					// overriding the choices above.
-					if (item.ImportSetting is ImportSettingJPG || item.ImportSetting is ImportSettingPNG || item.ImportSetting is ImportSettingBMP)
+					if (dataFileInfo.ImportSetting is ImportSettingJPG || dataFileInfo.ImportSetting is ImportSettingPNG || dataFileInfo.ImportSetting is ImportSettingBMP)
 					{
 						this.m_comboBoxMultiBandImportMode.Enabled = false;
 						this.m_comboBoxMultiBandImportMode.SelectedItem = null;

@@ -296,9 +296,9 @@ namespace SuperMap.Desktop.UI.Conversion
             if (this.m_uiTextBoxWorldFilePath.ContainsFocus)
             {
                 var propertyValue = this.m_uiTextBoxWorldFilePath.Text;
-                foreach (var item in this.m_dataFileInfos)
+                foreach (var dataFileInfo in this.m_dataFileInfos)
                 {
-                    this.SetProperty(item.ImportSetting, m_propertyNameWorldFilePath, propertyValue);
+                    this.SetProperty(dataFileInfo.ImportSetting, m_propertyNameWorldFilePath, propertyValue);
                 }
             }
         }
@@ -310,9 +310,9 @@ namespace SuperMap.Desktop.UI.Conversion
             if (this.m_uiTextBoxPassword.Focused)
             {
                 var propertyValue = this.m_uiTextBoxPassword.Text;
-                foreach (var item in this.m_dataFileInfos)
+                foreach (var dataFileInfo in this.m_dataFileInfos)
                 {
-                    this.SetProperty(item.ImportSetting, m_propertyNamePassword, propertyValue);
+                    this.SetProperty(dataFileInfo.ImportSetting, m_propertyNamePassword, propertyValue);
                 }
             }
         }

@@ -463,11 +463,11 @@ namespace SuperMap.Desktop.UI.Conversion
                 // Any selection other than Grid, including no selection, is stored as false, which
                 // means import as image.
                 bool importAsGrid = m_uiComboBoxDatasetType.SelectedDatasetType == DatasetType.Grid;
-                foreach (var item in m_dataFileInfos)
+                foreach (var dataFileInfo in m_dataFileInfos)
                 {
                     // The value is set by property name through SetProperty rather than through a
                     // typed member, so setting types without this property are also reached.
-                    SetProperty(item.ImportSetting, m_propertyNameImportingAsGrid, importAsGrid);
+                    SetProperty(dataFileInfo.ImportSetting, m_propertyNameImportingAsGrid, importAsGrid);
                 }
             }
         }

@@ -138,9 +138,9 @@ namespace SuperMap.Desktop.UI.Conversion
                     // The checkbox means "keep attributes", so the stored flag is its inverse. The
                     // mixed state also reads as Checked, so it maps to false.
                     bool isIgnored = !this.m_uiCheckBoxImportAttributeInfo.Checked;
-                    foreach (DataFileInfo item in this.m_dataFileInfos)
+                    foreach (DataFileInfo dataFileInfo in this.m_dataFileInfos)
                     {
-                        this.SetProperty(item.ImportSetting, m_propertyNameIsAttributeIgnored, isIgnored);
+                        this.SetProperty(dataFileInfo.ImportSetting, m_propertyNameIsAttributeIgnored, isIgnored);
                     }
                 }
             }
@@ -163,9 +163,9 @@ namespace SuperMap.Desktop.UI.Conversion
                     // CheckStateChanged handler for any state. Both fire on a user click, and each
                     // applies it to every selected file.
                     bool isIgnored = this.m_uiCheckBoxImportAttributeInfo.CheckState == CheckState.Unchecked;
-                    foreach (DataFileInfo item in this.m_dataFileInfos)
+                    foreach (DataFileInfo dataFileInfo in this.m_dataFileInfos)
                     {
-                        this.SetProperty(item.ImportSetting, m_propertyNameIsAttributeIgnored, isIgnored);
+                        this.SetProperty(dataFileInfo.ImportSetting, m_propertyNameIsAttributeIgnored, isIgnored);
                     }
                 }
             }

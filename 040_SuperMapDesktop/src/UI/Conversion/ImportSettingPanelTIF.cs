@@ -67,17 +67,17 @@ namespace SuperMap.Desktop.UI.Conversion
             {
                 MultiBandImportMode importMode = m_comboBoxMultiBandImportMode.SelectedImportMode;
                 string outPut;
-                foreach (DataFileInfo item in m_dataFileInfos)
+                foreach (DataFileInfo dataFileInfo in m_dataFileInfos)
                 {
-                    if (!item.IsSupportMultiBandImportMode(importMode))
+                    if (!dataFileInfo.IsSupportMultiBandImportMode(importMode))
                     {
                         outPut = string.Format(ConversionResources.String_DataImport_MultiBandImportMode_NotSupport,
-                            item.ImportSetting.SourceFilePath, ComboBoxMultiBandImportMode.GetImportModeName(importMode));
+                            dataFileInfo.ImportSetting.SourceFilePath, ComboBoxMultiBandImportMode.GetImportModeName(importMode));
                         Application.ActiveApplication.Output.Output(outPut);
                         continue;
                     }
 
-                    SetProperty(item.ImportSetting, m_propertyNameMultiBandImportMode, importMode);
+                    SetProperty(dataFileInfo.ImportSetting, m_propertyNameMultiBandImportMode, importMode);
                 }
             }
         }
@@ -90,9 +90,9 @@ namespace SuperMap.Desktop.UI.Conversion
             {
                 string path = this.m_uiTextBoxWorldFilePath.Text;
 
-                foreach (DataFileInfo item in m_dataFileInfos)
+                foreach (DataFileInfo dataFileInfo in m_dataFileInfos)
                 {
-                    SetProperty(item.ImportSetting, m_propertyNameWorldFilePath, path);
+                    SetProperty(dataFileInfo.ImportSetting, m_propertyNameWorldFilePath, path);
                 }
             }
         }
@@ -121,9 +121,9 @@ namespace SuperMap.Desktop.UI.Conversion
                 if (m_isFocus)
                 {
                     bool importingAsGrid = m_uiComboBoxDatasetType.SelectedDatasetType == DatasetType.Grid;
-                    foreach (DataFileInfo item in m_dataFileInfos)
+                    foreach (DataFileInfo dataFileInfo in m_dataFileInfos)
                     {
-                        SetProperty(item.ImportSetting, m_propertyNameImportingAsGrid, importingAsGrid);
+                        SetProperty(dataFileInfo.ImportSetting, m_propertyNameImportingAsGrid, importingAsGrid);
                     }
                     {
                         // Keeps the first file's current mode when it is still offered; otherwise
@@ -256,10 +256,10 @@ namespace SuperMap.Desktop.UI.Conversion
                     }
                     // Any JPG, PNG or BMP file in the selection disables the mode control and
                     // clears it, overriding the state set above.
-                    foreach (DataFileInfo item in m_dataFileInfos)
+                    foreach (DataFileInfo dataFileInfo in m_dataFileInfos)
                     {
-                        if ((item.ImportSetting is ImportSettingJPG) || (item.ImportSetting is ImportSettingPNG)
-                            || (item.ImportSetting is ImportSettingBMP))
+                        if ((dataFileInfo.ImportSetting is ImportSettingJPG) || (dataFileInfo.ImportSetting is ImportSettingPNG)
+                            || (dataFileInfo.ImportSetting is ImportSettingBMP))
                         {
                             this.m_comboBoxMultiBandImportMode.Enabled = false;
                             this.m_comboBoxMultiBandImportMode.SelectedItem = null;

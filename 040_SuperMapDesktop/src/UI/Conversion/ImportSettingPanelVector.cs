@@ -179,9 +179,9 @@ namespace SuperMap.Desktop.UI.Conversion
         {
             // One MID file in the selection is enough to remove the append import mode for all
             // files, so the loop stops at the first match.
-            foreach (DataFileInfo item in this.m_dataFileInfos)
+            foreach (DataFileInfo dataFileInfo in this.m_dataFileInfos)
             {
-                if (item.TypeInfo.FileType == FileType.MIF)
+                if (dataFileInfo.TypeInfo.FileType == FileType.MIF)
                 {
                     this.RemoveImportModeAppend();
                     break;
