@@ -680,9 +680,9 @@ namespace SuperMap.Desktop
             bool isContains = false;
             try
             {
-                foreach (NetElement3D item in this.m_elements)
+                foreach (NetElement3D storedElement in this.m_elements)
                 {
-                    if (item.ID == id)
+                    if (storedElement.ID == id)
                     {
                         isContains = true;
                         break;
@@ -706,11 +706,11 @@ namespace SuperMap.Desktop
             // Only the first element with a matching ID is reported. The owner receives the stored
             // item, not the argument, with false as the second flag. When no ID matches, nothing
             // happens.
-            foreach (NetElement3D item in this.m_elements)
+            foreach (NetElement3D storedElement in this.m_elements)
             {
-                if (item.ID == element.ID)
+                if (storedElement.ID == element.ID)
                 {
-                    this.m_instanceOwner.OnNetElementAdded(item, false);
+                    this.m_instanceOwner.OnNetElementAdded(storedElement, false);
                     break;
                 }
             }
@@ -804,11 +804,11 @@ namespace SuperMap.Desktop
         {
             // Each element is reported as removed before the backing list is emptied. The loop
             // only reads the list, so enumeration is not disturbed.
-            foreach (var item in this)
+            foreach (var storedElement in this)
             {
                 if (this.m_instanceOwner != null)
                 {
-                    this.m_instanceOwner.OnNetElementRemoved(item);
+                    this.m_instanceOwner.OnNetElementRemoved(storedElement);
                 }
             }
 

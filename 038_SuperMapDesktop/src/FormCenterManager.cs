@@ -509,9 +509,9 @@ namespace SuperMap.Desktop
         {
             try
             {
-                foreach (DataGridViewRow item in this.m_dataGridViewCenters.Rows)
+                foreach (DataGridViewRow row in this.m_dataGridViewCenters.Rows)
                 {
-                    item.Selected = true;
+                    row.Selected = true;
                 }
 
                 UpdateToolBarButton();

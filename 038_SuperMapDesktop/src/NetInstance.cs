@@ -813,13 +813,13 @@ namespace SuperMap.Desktop
         {
             ElementType type = ElementType.None;
             Array values = Enum.GetValues(typeof(ElementType));
-            foreach (ElementType item in values)
+            foreach (ElementType elementType in values)
             {
                 // Each type is compared with its temporary dataset. If several match, the last
                 // type in enum order wins.
-                if (dataset.Equals(GetTempDataset(item)))
+                if (dataset.Equals(GetTempDataset(elementType)))
                 {
-                    type = item;
+                    type = elementType;
                 }
             }
 

@@ -2173,9 +2173,9 @@ namespace SuperMap.Desktop
                                 int edgeId = record.GetInt32("SMEDGEID");
                                 // Uses a linear scan over the collected edges for each record. An
                                 // edge ID listed twice is added twice, once for each entry.
-                                foreach (PathLength item in edgeSmids)
+                                foreach (PathLength pathEdge in edgeSmids)
                                 {
-                                    if (item.edgeID == edgeId)
+                                    if (pathEdge.edgeID == edgeId)
                                     {
                                         string vlue = record.GetFieldValue(statisticsField).ToString();
                                         string length = record.GetFieldValue("SMLENGTH").ToString();
@@ -2190,7 +2190,7 @@ namespace SuperMap.Desktop
                                             // which 50 is on the route, adds 30 × 50 / 200 = 7.5.
                                             // Records whose value or length does not parse as a
                                             // double add nothing.
-                                            dis += doubleValue * item.pathLength / doubleLength;
+                                            dis += doubleValue * pathEdge.pathLength / doubleLength;
                                         }
                                     }
                                 }

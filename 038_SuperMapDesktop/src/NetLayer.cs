@@ -593,9 +593,9 @@ namespace SuperMap.Desktop
             bool isHaving = false;
 
             // 判断名称是否存在，如果存在，则进行处理
-            foreach (var item in this.m_instances)
+            foreach (var instance in this.m_instances)
             {
-                if (item.Name.Equals(name))
+                if (instance.Name.Equals(name))
                 {
                     isHaving = true;
                     break;
@@ -612,9 +612,9 @@ namespace SuperMap.Desktop
                     // The suffix is added to the name as it is at this point. After a clash it is
                     // reset to the original name, so suffixes do not pile up.
                     name = name + "_" + index.ToString();
-                    foreach (var item in this.m_instances)
+                    foreach (var instance in this.m_instances)
                     {
-                        if (item.Name.Equals(name))
+                        if (instance.Name.Equals(name))
                         {
                             isHaving = true;
                             name = instanceName;

@@ -673,9 +673,9 @@ namespace SuperMap.Desktop
         {
             string result = instanceName;
             bool hasSameName = false;
-            foreach (NetInstance3D item in m_instances)
+            foreach (NetInstance3D instance in m_instances)
             {
-                if (item.Name.Equals(result))
+                if (instance.Name.Equals(result))
                 {
                     hasSameName = true;
                     break;

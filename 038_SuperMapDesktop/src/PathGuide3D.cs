@@ -260,11 +260,11 @@ namespace SuperMap.Desktop
                 if (scene != null)
                 {
                     // 将场景中可写的Kml图层找出
-                    foreach (Layer3D item in scene.Layers)
+                    foreach (Layer3D layer in scene.Layers)
                     {
-                        if (item is SuperMap.Realspace.Layer3DKML && item.Name == "Pathguide")
+                        if (layer is SuperMap.Realspace.Layer3DKML && layer.Name == "Pathguide")
                         {
-                            layerKML = item as Layer3DKML;
+                            layerKML = layer as Layer3DKML;
                             break;
                         }
                     }

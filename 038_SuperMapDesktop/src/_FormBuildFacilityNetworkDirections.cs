@@ -2429,9 +2429,9 @@ namespace SuperMap.Desktop
             bool result = false;
             try
             {
-                foreach (FacilityNodeInfo item in this.m_nodeInfos)
+                foreach (FacilityNodeInfo nodeInfo in this.m_nodeInfos)
                 {
-                    if (item.NodeID == nodeID)
+                    if (nodeInfo.NodeID == nodeID)
                     {
                         result = true;
                         break;
