@@ -54,9 +54,9 @@ namespace SuperMap.Desktop.UI
             this.Items.Clear();
             try
             {
-                foreach (EncodeType item in m_supportedEncodeTypes)
+                foreach (EncodeType encodeType in m_supportedEncodeTypes)
                 {
-                    ComboBoxItem comboboxItem = new ComboBoxItem(item, EncodeTypeWrap.FindName(item));
+                    ComboBoxItem comboboxItem = new ComboBoxItem(encodeType, EncodeTypeWrap.FindName(encodeType));
                     this.Items.Add(comboboxItem);
                 }
             }

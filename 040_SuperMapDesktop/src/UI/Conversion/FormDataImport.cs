@@ -849,14 +849,14 @@ namespace SuperMap.Desktop.UI.Conversion
                                                 read_index++;
                                                 currectCountValue = -1;
                                                 ownColNumber = 0;
-                                                foreach (Cell item in element.Elements<Cell>())
+                                                foreach (Cell cell in element.Elements<Cell>())
                                                 {//row中的每一列
-                                                    if (item.CellReference != null)
+                                                    if (cell.CellReference != null)
                                                     {
                                                         // Column offset is measured from the first used
                                                         // column. A cell without a reference falls back to
                                                         // its position within the row.
-                                                        columnNumber = ExcelImportToolkit.GetColumnNumByLetters(item.CellReference.Value) - startRowNumber;
+                                                        columnNumber = ExcelImportToolkit.GetColumnNumByLetters(cell.CellReference.Value) - startRowNumber;
                                                     }
                                                     else
                                                     {
@@ -868,14 +868,14 @@ namespace SuperMap.Desktop.UI.Conversion
                                                     // dropped.
                                                     if (currectCountValue < FieldNamesCount)
                                                     {
-                                                        if (item.DataType != null)
+                                                        if (cell.DataType != null)
                                                         {
-                                                            if (item.DataType == CellValues.SharedString)//字符串
+                                                            if (cell.DataType == CellValues.SharedString)//字符串
                                                             {
-                                                                if (item.CellValue != null
-                                                                    && !string.IsNullOrWhiteSpace(item.CellValue.Text))
+                                                                if (cell.CellValue != null
+                                                                    && !string.IsNullOrWhiteSpace(cell.CellValue.Text))
                                                                 {
-                                                                    numValue = int.Parse(item.CellValue.Text);
+                                                                    numValue = int.Parse(cell.CellValue.Text);
                                                                     if (items[numValue].InnerText != null)
                                                                     {
                                                                         values.Add(fieldNames[columnNumber],
@@ -888,42 +888,42 @@ namespace SuperMap.Desktop.UI.Conversion
                                                                     }
                                                                 }
                                                             }
-                                                            else if (item.DataType == CellValues.InlineString)//内部字符串
+                                                            else if (cell.DataType == CellValues.InlineString)//内部字符串
                                                             {
-                                                                values.Add(fieldNames[columnNumber], ((RstType)item.InlineString).Text.Text);
+                                                                values.Add(fieldNames[columnNumber], ((RstType)cell.InlineString).Text.Text);
                                                             }
-                                                            else if (item.DataType == CellValues.Boolean
-                                                                || item.DataType == CellValues.Number)//boolean,数字
+                                                            else if (cell.DataType == CellValues.Boolean
+                                                                || cell.DataType == CellValues.Number)//boolean,数字
                                                             {
-                                                                if (item.CellValue != null)
+                                                                if (cell.CellValue != null)
                                                                 {
                                                                     values.Add(fieldNames[columnNumber],
-                                                                        item.CellValue.Text);
+                                                                        cell.CellValue.Text);
                                                                 }
                                                             }
-                                                            else if (item.DataType == CellValues.Date)
+                                                            else if (cell.DataType == CellValues.Date)
                                                             {
-                                                                if (item.CellValue != null
-                                                                    && !string.IsNullOrWhiteSpace(item.CellValue.Text))
+                                                                if (cell.CellValue != null
+                                                                    && !string.IsNullOrWhiteSpace(cell.CellValue.Text))
                                                                 {
                                                                     values.Add(fieldNames[columnNumber],
-                                                                           item.CellValue.Text);
+                                                                           cell.CellValue.Text);
                                                                 }
 
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            if (item.CellValue != null)
+                                                            if (cell.CellValue != null)
                                                             {
                                                                 // Untyped cells carry their meaning in the style.
                                                                 // Style index 0 is the default and is stored as raw
                                                                 // text.
                                                                 if (styleSheet != null
-                                                            && item.StyleIndex != null
-                                                                && item.StyleIndex > 0)
+                                                            && cell.StyleIndex != null
+                                                                && cell.StyleIndex > 0)
                                                                 {
-                                                                    styleIndex = int.Parse(item.StyleIndex.InnerText);
+                                                                    styleIndex = int.Parse(cell.StyleIndex.InnerText);
                                                                     CellFormat cellformat = (CellFormat)(styleSheet.CellFormats.ElementAt(styleIndex));
                                                                     UInt32 numberFormId = cellformat.NumberFormatId;
                                                                     formatCode = string.Empty;
@@ -943,27 +943,27 @@ namespace SuperMap.Desktop.UI.Conversion
                                                                     if (findSuccess && IsNumber(formatCode))
                                                                     {
                                                                         values.Add(fieldNames[columnNumber],
-                                                                            item.CellValue.Text);
+                                                                            cell.CellValue.Text);
                                                                     }
                                                                     else if ((findSuccess && IsDateFormat(formatCode))
                                                                         || (numberFormId >= 14 && numberFormId <= 22)
                                                                         || (numberFormId >= 45 && numberFormId <= 47)
                                                                         || (numberFormId >= 55 && numberFormId <= 58))
                                                                     {
-                                                                        oADate = double.Parse(item.CellValue.Text);
+                                                                        oADate = double.Parse(cell.CellValue.Text);
                                                                         values.Add(fieldNames[columnNumber],
                                                                             DateTime.FromOADate(oADate).ToString());
                                                                     }
                                                                     else
                                                                     {
                                                                         values.Add(fieldNames[columnNumber],
-                                                                            item.CellValue.Text);
+                                                                            cell.CellValue.Text);
                                                                     }
                                                                 }
                                                                 else
                                                                 {
                                                                     values.Add(fieldNames[columnNumber],
-                                                                            item.CellValue.Text);
+                                                                            cell.CellValue.Text);
                                                                 }
                                                             }
                                                         }
@@ -1121,9 +1121,9 @@ namespace SuperMap.Desktop.UI.Conversion
             IEnumerable<Cell> cells = row.Elements<Cell>();
             int count = 0;
             int blankCount = 0;
-            foreach (Cell item in row)
+            foreach (Cell cell in row)
             {
-                string cellValue = GetCellValue(item, workbookpart);
+                string cellValue = GetCellValue(cell, workbookpart);
                 if (string.IsNullOrEmpty(cellValue))
                 {
                     blankCount++;
