@@ -230,11 +230,11 @@ namespace SuperMap.Desktop.UI
 
                     // Changes made to the retrieved text take effect only when MapControlPreView
                     // rebuilds the tracking layer from its style.
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.FontName = selectedItem;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.FontName = selectedItem;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
 
                 }
             }
@@ -254,7 +254,7 @@ namespace SuperMap.Desktop.UI
                     int getIndex = this.m_mapControlPreView.Map.TrackingLayer.Count;
                     if (getIndex > 0)
                     {
-                        GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                        GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
                         double fontHeight = Convert.ToDouble(this.m_numericUpDownFontHeight.Value);
 
                         //固定大小的文本 最大值为255
@@ -268,7 +268,7 @@ namespace SuperMap.Desktop.UI
                             // Map height depends on the target control and on whether the size is
                             // fixed. The same font size gives different FontHeight values for a
                             // map, a layout, or a fixed-size style.
-                            nHeight = FontConvert.FontSizeToMapHeight(fontSsize, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
+                            nHeight = FontConvert.FontSizeToMapHeight(fontSsize, this.GetAvaliableControl(), geoText.TextStyle.IsSizeFixed);
 
                             // The height box and the preview change only when the size box reports
                             // no range error. The sample keeps its last valid height otherwise.
@@ -278,16 +278,16 @@ namespace SuperMap.Desktop.UI
                                 // This keeps the height box in step with the ratio: size 12 gives
                                 // height 12 / 0.283 ≈ 42.40.
                                 this.m_numericUpDownFontHeight.Value = Convert.ToDecimal(fontSsize / this.m_heightToSizeRatio);
-                                text.TextStyle.FontHeight = nHeight;
-                                this.MapControlPreView(text.TextStyle);
+                                geoText.TextStyle.FontHeight = nHeight;
+                                this.MapControlPreView(geoText.TextStyle);
                             }
                         }
                         else
                         {
-                            double heihgt = FontConvert.MapHeightToFontSize(text.TextStyle.FontHeight, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
+                            double heihgt = FontConvert.MapHeightToFontSize(geoText.TextStyle.FontHeight, this.GetAvaliableControl(), geoText.TextStyle.IsSizeFixed);
                             this.m_comboBoxFontSize.Value = Math.Round(heihgt, 2);                            
                         }
-                        SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                        SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                     }
                     // This runs after every size edit, including rejected ones, so OK reflects the
                     // current error state.
@@ -308,13 +308,13 @@ namespace SuperMap.Desktop.UI
                 int getIndex = this.m_mapControlPreView.Map.TrackingLayer.Count;
                 if (getIndex > 0 && this.m_comboBoxAlignment.Focused)
                 {
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
                     // Each alignment item carries its TextAlignment value in Data, as set in
                     // FillAlignmentInitialize.
-                    text.TextStyle.Alignment = (TextAlignment)(this.m_comboBoxAlignment.SelectedItem as ComboBoxItem).Data;
-                    MapControlPreView(text.TextStyle);
+                    geoText.TextStyle.Alignment = (TextAlignment)(this.m_comboBoxAlignment.SelectedItem as ComboBoxItem).Data;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
 
                 }
             }
@@ -334,11 +334,11 @@ namespace SuperMap.Desktop.UI
                 {
                     double setValue = Convert.ToDouble(this.m_numericUpDownRotation.Value);
 
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.Rotation = setValue;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.Rotation = setValue;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -361,7 +361,7 @@ namespace SuperMap.Desktop.UI
                     int getIndex = this.m_mapControlPreView.Map.TrackingLayer.Count;
                     if (getIndex > 0)
                     {
-                        GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                        GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
                         double setValue = Convert.ToDouble(this.m_numericUpDownFontHeight.Text);                        
                         string delimiter = "\r\n";
@@ -377,7 +377,7 @@ namespace SuperMap.Desktop.UI
                         {
                             // Fixed-size text allows at most 255. A larger value sets the error
                             // icon, and the preview keeps the old height.
-                            if (text.TextStyle.IsSizeFixed && setValue > 255)
+                            if (geoText.TextStyle.IsSizeFixed && setValue > 255)
                             {
                                 strMessage = ControlsResources.String_ToolTip + ControlsResources.String_MoreThanMax + "\r\n\r\n" + strMessage;
                                 this.m_errorProvider.SetIconAlignment(this.m_numericUpDownFontHeight, ErrorIconAlignment.MiddleLeft);
@@ -391,19 +391,19 @@ namespace SuperMap.Desktop.UI
                                 double fontSsize = setValue * this.m_heightToSizeRatio;
                                 this.m_comboBoxFontSize.Value = Math.Round(fontSsize, 2);
 
-                                double nHeight = FontConvert.FontSizeToMapHeight(fontSsize, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
+                                double nHeight = FontConvert.FontSizeToMapHeight(fontSsize, this.GetAvaliableControl(), geoText.TextStyle.IsSizeFixed);
 
-                                text.TextStyle.FontHeight = nHeight;
+                                geoText.TextStyle.FontHeight = nHeight;
                             }
                             // The preview is redrawn even when the value is over the limit. The
                             // style is unchanged in that case, so the sample does not move.
-                            MapControlPreView(text.TextStyle);
+                            MapControlPreView(geoText.TextStyle);
                         }
                         else
                         {
                             // Zero or a negative height is always an error. Only the range shown
                             // in the message depends on the fixed-size flag.
-                            if (text.TextStyle.IsSizeFixed)
+                            if (geoText.TextStyle.IsSizeFixed)
                             {
                                 strMessage = ControlsResources.String_ToolTip + ControlsResources.String_LessThanMin + "\r\n\r\n" + strMessage;
                             }
@@ -418,7 +418,7 @@ namespace SuperMap.Desktop.UI
                             this.m_errorProvider.SetError(this.m_numericUpDownFontHeight, strMessage);
 
                         }
-                        SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                        SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                     }
                     // The error set or cleared above decides whether OK is enabled.
                     CheckButtonOKEnabled();
@@ -440,16 +440,16 @@ namespace SuperMap.Desktop.UI
                 {
                     double setValue = Convert.ToDouble(this.m_numericUpDownFontWidth.Value);
 
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
                     // The box value is turned into map width for the target control. It is stored
                     // divided by 10. textStyleInitialize multiplies FontWidth by 10 before turning
                     // it back, so the two scalings must change together.
-                    double nWidth = FontConvert.FontWidthToMapWidth(setValue, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
+                    double nWidth = FontConvert.FontWidthToMapWidth(setValue, this.GetAvaliableControl(), geoText.TextStyle.IsSizeFixed);
 
-                    text.TextStyle.FontWidth = nWidth / 10;
-                    MapControlPreView(text.TextStyle);
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    geoText.TextStyle.FontWidth = nWidth / 10;
+                    MapControlPreView(geoText.TextStyle);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -470,11 +470,11 @@ namespace SuperMap.Desktop.UI
 
                 if (getIndex > 0)
                 {
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.ForeColor = m_colorButtonForeColor.Color;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.ForeColor = m_colorButtonForeColor.Color;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -491,10 +491,10 @@ namespace SuperMap.Desktop.UI
 
                 if (getIndex > 0)
                 {
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.BackColor = m_colorButtonBackColor.Color;
-                    MapControlPreView(text.TextStyle);
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.BackColor = m_colorButtonBackColor.Color;
+                    MapControlPreView(geoText.TextStyle);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -547,11 +547,11 @@ namespace SuperMap.Desktop.UI
                 if (getIndex > 0 && this.m_checkBoxBold.Focused)
                 {
                     bool isChecked = m_checkBoxBold.Checked;
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.Bold = isChecked;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.Bold = isChecked;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -569,11 +569,11 @@ namespace SuperMap.Desktop.UI
                 if (getIndex > 0 && this.m_checkBoxStrikeout.Focused)
                 {
                     bool isChecked = this.m_checkBoxStrikeout.Checked;
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.Strikeout = isChecked;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.Strikeout = isChecked;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -591,11 +591,11 @@ namespace SuperMap.Desktop.UI
                 if (getIndex > 0 && this.m_checkBoxItalic.Focused)
                 {
                     bool isChecked = m_checkBoxItalic.Checked;
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.Italic = isChecked;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.Italic = isChecked;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -613,11 +613,11 @@ namespace SuperMap.Desktop.UI
                 if (getIndex > 0 && this.m_checkBoxUnderline.Focused)
                 {
                     bool isChecked = m_checkBoxUnderline.Checked;
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.Underline = isChecked;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.Underline = isChecked;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -635,11 +635,11 @@ namespace SuperMap.Desktop.UI
                 if (getIndex > 0 && this.m_checkBoxShadow.Focused)
                 {
                     bool isChecked = m_checkBoxShadow.Checked;
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.Shadow = isChecked;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.Shadow = isChecked;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -663,13 +663,13 @@ namespace SuperMap.Desktop.UI
                     double getValue = 0;
                     bool isChecked = this.m_checkBoxFixedSize.Checked;
 
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
                     double fontHeight = Convert.ToDouble(this.m_numericUpDownFontHeight.Value);
 
                     //从之前文本的大小计算出最初文本的大小
-                    double findHeight = FontConvert.MapHeightToFontSize(text.TextStyle.FontHeight, this.GetAvaliableControl(),
-                        text.TextStyle.IsSizeFixed);
+                    double findHeight = FontConvert.MapHeightToFontSize(geoText.TextStyle.FontHeight, this.GetAvaliableControl(),
+                        geoText.TextStyle.IsSizeFixed);
 
                     getValue = findHeight / this.m_heightToSizeRatio;
 
@@ -694,7 +694,7 @@ namespace SuperMap.Desktop.UI
                         // For fixed-size text the height is stored as the height-box value divided
                         // by 10, not through FontSizeToMapHeight. For example, 255 is stored as
                         // 25.5.
-                        text.TextStyle.FontHeight = getValue / 10;
+                        geoText.TextStyle.FontHeight = getValue / 10;
                     }
                     else
                     {
@@ -706,17 +706,17 @@ namespace SuperMap.Desktop.UI
 
                         // For non-fixed text the recovered size is converted again, this time as
                         // non-fixed, for the target control.
-                        text.TextStyle.FontHeight = FontConvert.FontSizeToMapHeight(findHeight, this.GetAvaliableControl(), isChecked);
+                        geoText.TextStyle.FontHeight = FontConvert.FontSizeToMapHeight(findHeight, this.GetAvaliableControl(), isChecked);
                     }
 
 
-                    text.TextStyle.IsSizeFixed = isChecked;
+                    geoText.TextStyle.IsSizeFixed = isChecked;
                     // Width can be edited only for non-fixed text.
                     this.m_numericUpDownFontWidth.Enabled = !this.m_checkBoxFixedSize.Checked;
 
-                    MapControlPreView(text.TextStyle);
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -734,11 +734,11 @@ namespace SuperMap.Desktop.UI
                 if (getIndex > 0 && this.m_checkBoxOutline.Focused)
                 {
                     bool isChecked = m_checkBoxOutline.Checked;
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    text.TextStyle.Outline = isChecked;
-                    MapControlPreView(text.TextStyle);
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    geoText.TextStyle.Outline = isChecked;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -756,13 +756,13 @@ namespace SuperMap.Desktop.UI
                 if (getIndex > 0 && this.m_checkBoxTransparent.Focused)
                 {
                     bool isChecked = m_checkBoxTransparent.Checked;
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
                     // The checkbox means a transparent background, so it is the opposite of
                     // BackOpaque.
-                    text.TextStyle.BackOpaque = !isChecked;
-                    MapControlPreView(text.TextStyle);
+                    geoText.TextStyle.BackOpaque = !isChecked;
+                    MapControlPreView(geoText.TextStyle);
 
-                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref text);
+                    SuperMap.Desktop.CommonToolkit.ReleaseGeometry(ref geoText);
                 }
             }
             catch
@@ -788,12 +788,12 @@ namespace SuperMap.Desktop.UI
 
                 if (getIndex > 0)
                 {
-                    GeoText text = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-                    if (text != null && text.TextStyle != null)
+                    GeoText geoText = this.m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+                    if (geoText != null && geoText.TextStyle != null)
                     {
                         // A clone is kept because the tracking-layer text is disposed next.
-                        m_textStyle = text.TextStyle.Clone();
-                        text.Dispose();
+                        m_textStyle = geoText.TextStyle.Clone();
+                        geoText.Dispose();
                     }
                 }
                 // OK is still confirmed when the tracking layer is empty. In that case TextStyle
@@ -861,12 +861,12 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                GeoText text = new GeoText();
+                GeoText geoText = new GeoText();
                 TextPart textPart = new TextPart("AaBb", m_mapControlPreView.Map.Center);
-                text.AddPart(textPart);
+                geoText.AddPart(textPart);
                 // The text takes the style passed in, so a style taken from the old sample
                 // survives the Clear below.
-                text.TextStyle = textStyle;
+                geoText.TextStyle = textStyle;
 
                 //文本风格中参考点的中心 
                 GeoPoint centerPoint = new GeoPoint(m_mapControlPreView.Map.Center);
@@ -879,14 +879,14 @@ namespace SuperMap.Desktop.UI
 
                 // Clearing first means the layer only ever holds one sample and one marker.
                 m_mapControlPreView.Map.TrackingLayer.Clear();
-                m_mapControlPreView.Map.TrackingLayer.Add(text, "AaBb");
+                m_mapControlPreView.Map.TrackingLayer.Add(geoText, "AaBb");
                 m_mapControlPreView.Map.TrackingLayer.Add(centerPoint, "innerPoint");
 
                 m_mapControlPreView.Map.Center = centerPoint.InnerPoint;
                 m_mapControlPreView.Map.Refresh();
                 // The tracking layer has already been given the geometries, so these local objects
                 // are disposed here.
-                text.Dispose();
+                geoText.Dispose();
                 centerPoint.Dispose();
             }
             catch

@@ -758,10 +758,10 @@ namespace SuperMap.Desktop.UI
 					{
 						string strTemp = m_comboBoxFontName.SelectedItem.ToString();
 
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						text.TextStyle.FontName = strTemp;
-						MapControlPreView(text.TextStyle);
+						geoText.TextStyle.FontName = strTemp;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
@@ -784,7 +784,7 @@ namespace SuperMap.Desktop.UI
 					int count = m_mapControlPreView.Map.TrackingLayer.Count;
 					if ( count > 0 )
 					{
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
 						double dFontHeight = Convert.ToDouble(m_numericUpDownFontHeight.Value);
 
@@ -793,7 +793,7 @@ namespace SuperMap.Desktop.UI
 						{
 							double size = m_comboBoxFontSize.Value;
 
-							dFontHeightOrg = FontWrap.FontSizeToMapHeight(size, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
+							dFontHeightOrg = FontWrap.FontSizeToMapHeight(size, this.GetAvaliableControl(), geoText.TextStyle.IsSizeFixed);
 							if ( m_comboBoxFontSize.CurrentErrorType == ComboBoxNumeric.ErrorType.ET_NONE )
 							{
 								m_errorProvider.Clear();
@@ -801,13 +801,13 @@ namespace SuperMap.Desktop.UI
 								// 12 with a ratio of 2 gives 6, and the height handler multiplies
 								// it back.
 								m_numericUpDownFontHeight.Value = Convert.ToDecimal(size/m_heightToSizeRatio);
-								text.TextStyle.FontHeight = dFontHeightOrg;
-								MapControlPreView(text.TextStyle);
+								geoText.TextStyle.FontHeight = dFontHeightOrg;
+								MapControlPreView(geoText.TextStyle);
 							}
 						}
 						else
 						{
-							double size = FontWrap.MapHeightToFontSize(text.TextStyle.FontHeight, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
+							double size = FontWrap.MapHeightToFontSize(geoText.TextStyle.FontHeight, this.GetAvaliableControl(), geoText.TextStyle.IsSizeFixed);
 							m_comboBoxFontSize.Value = Math.Round(size, 2);
 						}
 					}
@@ -829,10 +829,10 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_comboBoxAlignment.Focused )
 					{
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						text.TextStyle.Alignment = (TextAlignment)( (ComboBoxItem)( m_comboBoxAlignment.SelectedItem ) ).Data;
-						MapControlPreView(text.TextStyle);
+						geoText.TextStyle.Alignment = (TextAlignment)( (ComboBoxItem)( m_comboBoxAlignment.SelectedItem ) ).Data;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
@@ -851,10 +851,10 @@ namespace SuperMap.Desktop.UI
 					if ( m_numericUpDownRotation.Focused )
 					{
 						double dTemp = Convert.ToDouble(m_numericUpDownRotation.Value);
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						text.TextStyle.Rotation = dTemp;
-						MapControlPreView(text.TextStyle);
+						geoText.TextStyle.Rotation = dTemp;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
@@ -877,7 +877,7 @@ namespace SuperMap.Desktop.UI
 					int count = m_mapControlPreView.Map.TrackingLayer.Count;
 					if ( count > 0 )
 					{
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
 						double dFontHeight = Convert.ToDouble(m_numericUpDownFontHeight.Text);
 
@@ -891,7 +891,7 @@ namespace SuperMap.Desktop.UI
 						{
 							// An over-limit height still redraws the preview below, but FontHeight
 							// keeps its previous value.
-							if(text.TextStyle.IsSizeFixed && dFontHeight>255)
+							if(geoText.TextStyle.IsSizeFixed && dFontHeight>255)
 							{
 								strToolTip = ControlsResources.String_ToolTip + ControlsResources.String_MoreThanMax + "\r\n\r\n" + strToolTip;
 								m_errorProvider.SetIconAlignment(m_numericUpDownFontHeight,ErrorIconAlignment.MiddleLeft);
@@ -902,14 +902,14 @@ namespace SuperMap.Desktop.UI
 								m_errorProvider.Clear();
 								double size = dFontHeight* m_heightToSizeRatio;
 								m_comboBoxFontSize.Value = Math.Round(size, 2);
-								double dHeight = FontWrap.FontSizeToMapHeight(size, this.GetAvaliableControl(), text.TextStyle.IsSizeFixed);
-								text.TextStyle.FontHeight = dHeight;
+								double dHeight = FontWrap.FontSizeToMapHeight(size, this.GetAvaliableControl(), geoText.TextStyle.IsSizeFixed);
+								geoText.TextStyle.FontHeight = dHeight;
 							}
-							MapControlPreView(text.TextStyle);
+							MapControlPreView(geoText.TextStyle);
 						}
 						else
 						{
-							if(text.TextStyle.IsSizeFixed)
+							if(geoText.TextStyle.IsSizeFixed)
 							{
 								strToolTip = ControlsResources.String_ToolTip + ControlsResources.String_LessThanMin + "\r\n\r\n" + strToolTip;
 							}
@@ -942,9 +942,9 @@ namespace SuperMap.Desktop.UI
 					if ( m_numericUpDownFontWidth.Focused )
 					{
 						double dTemp = Convert.ToDouble(m_numericUpDownFontWidth.Value);
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-						text.TextStyle.FontWidth = dTemp;
-						MapControlPreView(text.TextStyle);
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						geoText.TextStyle.FontWidth = dTemp;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
@@ -960,10 +960,10 @@ namespace SuperMap.Desktop.UI
 				int count = m_mapControlPreView.Map.TrackingLayer.Count;
 				if ( count > 0 )
 				{
-					GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+					GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-					text.TextStyle.ForeColor = m_colorButtonForeColor.Color;
-					MapControlPreView(text.TextStyle);
+					geoText.TextStyle.ForeColor = m_colorButtonForeColor.Color;
+					MapControlPreView(geoText.TextStyle);
 				}
 			}
 			catch
@@ -978,10 +978,10 @@ namespace SuperMap.Desktop.UI
 				int count = m_mapControlPreView.Map.TrackingLayer.Count;
 				if ( count > 0 )
 				{
-					GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+					GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-					text.TextStyle.BackColor = m_colorButtonBackColor.Color;
-					MapControlPreView(text.TextStyle);
+					geoText.TextStyle.BackColor = m_colorButtonBackColor.Color;
+					MapControlPreView(geoText.TextStyle);
 				}
 			}
 			catch
@@ -1033,10 +1033,10 @@ namespace SuperMap.Desktop.UI
 					if ( m_checkBoxBold.Focused )
 					{
 						bool bTemp = m_checkBoxBold.Checked;
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						text.TextStyle.Bold = bTemp;
-						MapControlPreView(text.TextStyle);
+						geoText.TextStyle.Bold = bTemp;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
@@ -1055,10 +1055,10 @@ namespace SuperMap.Desktop.UI
 					if ( m_checkBoxStrikeout.Focused )
 					{
 						bool bTemp = m_checkBoxStrikeout.Checked;
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						text.TextStyle.Strikeout = bTemp;
-						MapControlPreView(text.TextStyle);
+						geoText.TextStyle.Strikeout = bTemp;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
@@ -1077,10 +1077,10 @@ namespace SuperMap.Desktop.UI
 				if ( m_checkBoxItalic.Focused && m_checkBoxItalic.Focused )
 				{
 					bool bTemp = m_checkBoxItalic.Checked;
-					GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+					GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-					text.TextStyle.Italic = bTemp;
-					MapControlPreView(text.TextStyle);
+					geoText.TextStyle.Italic = bTemp;
+					MapControlPreView(geoText.TextStyle);
 				}
 			}
 			catch
@@ -1098,10 +1098,10 @@ namespace SuperMap.Desktop.UI
 					if ( m_checkBoxUnderline.Focused )
 					{
 						bool bTemp = m_checkBoxUnderline.Checked;
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						text.TextStyle.Underline = bTemp;
-						MapControlPreView(text.TextStyle);
+						geoText.TextStyle.Underline = bTemp;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
@@ -1120,10 +1120,10 @@ namespace SuperMap.Desktop.UI
 					if ( m_checkBoxShadow.Focused )
 					{
 						bool bTemp = m_checkBoxShadow.Checked;
-						GeoText text = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
+						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						text.TextStyle.Shadow = bTemp;
-						MapControlPreView(text.TextStyle);
+						geoText.TextStyle.Shadow = bTemp;
+						MapControlPreView(geoText.TextStyle);
 					}
 				}
 			}
