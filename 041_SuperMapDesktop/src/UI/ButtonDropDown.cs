@@ -181,12 +181,12 @@ namespace SuperMap.Desktop.UI
                     m_currentItem = value;
                     foreach (ToolStripItem item in m_menu.Items)
                     {
-                        ToolStripMenuItem temp = item as ToolStripMenuItem;
-                        if (temp != null)
+                        ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+                        if (menuItem != null)
                         {
                             // Every other item is unchecked first, keeping at most one menu item
                             // checked.
-                            temp.CheckState = CheckState.Unchecked;
+                            menuItem.CheckState = CheckState.Unchecked;
                         }
                     }
                     // Takes the button's CheckState, not the item's own state.

@@ -403,10 +403,10 @@ namespace SuperMap.Desktop.UI
             {
                 foreach (ComboBoxItem item in this.Items)
                 {
-                    Dataset temp = ItemObjectToDataset(item);
+                    Dataset itemDataset = ItemObjectToDataset(item);
                     // Matches by reference, so a different Dataset object for the same dataset
                     // does not match. Passing null matches the first item with no dataset.
-                    if (temp == dataset)
+                    if (itemDataset == dataset)
                     {
                         result = item;
                         break;

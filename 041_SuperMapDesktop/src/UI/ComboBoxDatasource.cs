@@ -662,9 +662,9 @@ namespace SuperMap.Desktop.UI
                 for (int i = 0; i < this.Items.Count; i++)
                 {
                     ComboBoxItem item = this.Items[i] as ComboBoxItem;
-                    Datasource temp = ItemObjectToDatasource(item);
+                    Datasource itemDatasource = ItemObjectToDatasource(item);
                     // Matching is by reference, not by alias.
-                    if (temp == datasource)
+                    if (itemDatasource == datasource)
                     {
                         itemObject = item;
                         break;

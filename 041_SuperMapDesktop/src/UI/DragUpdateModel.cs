@@ -125,18 +125,18 @@ namespace SuperMap.Desktop.UI
                     {
                         // Filling upward lines the pattern up from the bottom, so the source rows
                         // keep their values. Source A, B over 5 rows gives B, A, B, A, B.
-                        object[] temp = new object[targetValues.Capacity];
+                        object[] filledValues = new object[targetValues.Capacity];
                         int j = sourceValues.Count - 1;
-                        for (int i = temp.Length - 1; i >= 0; i--)
+                        for (int i = filledValues.Length - 1; i >= 0; i--)
                         {
                             if (j < 0)
                             {
                                 j = sourceValues.Count - 1;
                             }
-                            temp[i] = sourceValues[j];
+                            filledValues[i] = sourceValues[j];
                             j--;
                         }
-                        targetValues.AddRange(temp);
+                        targetValues.AddRange(filledValues);
                     }
                 }
                 this.Update(targetValues);
@@ -227,8 +227,8 @@ namespace SuperMap.Desktop.UI
                                 }
                                 else
                                 {
-                                    double temp = Convert.ToDouble(targetValues[targetValues.Count - 1]);
-                                    targetValues.Add(temp * ratio);
+                                    double lastValue = Convert.ToDouble(targetValues[targetValues.Count - 1]);
+                                    targetValues.Add(lastValue * ratio);
                                 }
                             }
                         }
@@ -250,26 +250,26 @@ namespace SuperMap.Desktop.UI
                             // Upward the series runs in reverse. With 2 above 6, the ratio is 1/3
                             // and the rows above become 0.667, 0.222, and so on.
                             double ratio = value1 / value2;
-                            object[] temp = new object[targetValues.Capacity];
+                            object[] filledValues = new object[targetValues.Capacity];
                             // The array is filled from the bottom up, so each cell is computed
                             // from the cell below it, which is already set.
-                            for (int i = temp.Length - 1; i >= 0; i--)
+                            for (int i = filledValues.Length - 1; i >= 0; i--)
                             {
-                                if (i == temp.Length - 1)
+                                if (i == filledValues.Length - 1)
                                 {
-                                    temp[i] = sourceValues[1];
+                                    filledValues[i] = sourceValues[1];
                                 }
-                                else if (i == temp.Length - 2)
+                                else if (i == filledValues.Length - 2)
                                 {
-                                    temp[i] = sourceValues[0];
+                                    filledValues[i] = sourceValues[0];
                                 }
                                 else
                                 {
-                                    double firstTemp = Convert.ToDouble(temp[i + 1]);
-                                    temp[i] = firstTemp * ratio;
+                                    double firstTemp = Convert.ToDouble(filledValues[i + 1]);
+                                    filledValues[i] = firstTemp * ratio;
                                 }
                             }
-                            targetValues.AddRange(temp);
+                            targetValues.AddRange(filledValues);
                         }
                     }
                 }
@@ -312,30 +312,30 @@ namespace SuperMap.Desktop.UI
                             // give a ratio of 1.5, so the next cell is "Item 4.5" and the one
                             // after it "Item 6.75".
                             decimal ratio = value2 / value1;
-                            decimal temp = value1;
+                            decimal previousValue = value1;
                             while (targetValues.Count < targetValues.Capacity)
                             {
                                 if (targetValues.Count == 0)
                                 {
-                                    // The two source strings are kept as they are. temp carries
+                                    // The two source strings are kept as they are. previousValue carries
                                     // the numeric value from which the next row is computed.
                                     targetValues.Add(stringValue1);
-                                    temp = value1;
+                                    previousValue = value1;
                                 }
                                 else if (targetValues.Count == 1)
                                 {
                                     targetValues.Add(stringValue2);
-                                    temp = value2;
+                                    previousValue = value2;
                                 }
                                 else
                                 {
-                                    decimal currentValue = temp * ratio;
+                                    decimal currentValue = previousValue * ratio;
                                     // The number is placed back between the unchanged prefix and
                                     // suffix. It is formatted with the current culture, so the
                                     // decimal separator follows the user's locale.
                                     string currentStringValue = string.Format(CultureInfo.CurrentCulture.NumberFormat, "{0}{1}{2}", firstPart, currentValue, secondPart);
                                     targetValues.Add(currentStringValue);
-                                    temp = currentValue;
+                                    previousValue = currentValue;
                                 }
                             }
                         }
@@ -355,26 +355,26 @@ namespace SuperMap.Desktop.UI
                             // Upward fill: the ratio is the upper number over the lower number,
                             // applied step by step from the bottom row toward the top.
                             decimal ratio = value1 / value2;
-                            decimal temp = value2;
+                            decimal previousValue = value2;
                             object[] temps = new object[targetValues.Capacity];
                             for (int i = temps.Length - 1; i >= 0; i--)
                             {
                                 if (i == temps.Length - 1)
                                 {
                                     temps[i] = stringValue2;
-                                    temp = value2;
+                                    previousValue = value2;
                                 }
                                 else if (i == temps.Length - 2)
                                 {
                                     temps[i] = stringValue1;
-                                    temp = value1;
+                                    previousValue = value1;
                                 }
                                 else
                                 {
-                                    decimal currentValue = temp * ratio;
+                                    decimal currentValue = previousValue * ratio;
                                     string currentStringValue = string.Format(CultureInfo.CurrentCulture.NumberFormat, "{0}{1}{2}", firstPart, currentValue, secondPart);
                                     temps[i] = currentStringValue;
-                                    temp = currentValue;
+                                    previousValue = currentValue;
                                 }
                             }
                             targetValues.AddRange(temps);
@@ -455,8 +455,8 @@ namespace SuperMap.Desktop.UI
                             }
                             else
                             {
-                                DateTime temp = Convert.ToDateTime(targetValues[targetValues.Count - 1]);
-                                targetValues.Add(temp + ratio);
+                                DateTime lastValue = Convert.ToDateTime(targetValues[targetValues.Count - 1]);
+                                targetValues.Add(lastValue + ratio);
                             }
                         }
                     }
@@ -468,24 +468,24 @@ namespace SuperMap.Desktop.UI
                         // Upward the step is reversed. With 1 Jan above 3 Jan, the rows above
                         // become 30 Dec, 28 Dec, and so on.
                         TimeSpan ratio = value1 - value2;
-                        object[] temp = new object[targetValues.Capacity];
-                        for (int i = temp.Length - 1; i >= 0; i--)
+                        object[] filledValues = new object[targetValues.Capacity];
+                        for (int i = filledValues.Length - 1; i >= 0; i--)
                         {
-                            if (i == temp.Length - 1)
+                            if (i == filledValues.Length - 1)
                             {
-                                temp[i] = sourceValues[1];
+                                filledValues[i] = sourceValues[1];
                             }
-                            else if (i == temp.Length - 2)
+                            else if (i == filledValues.Length - 2)
                             {
-                                temp[i] = sourceValues[0];
+                                filledValues[i] = sourceValues[0];
                             }
                             else
                             {
-                                DateTime firstTemp = Convert.ToDateTime(temp[i + 1]);
-                                temp[i] = firstTemp + ratio;
+                                DateTime firstTemp = Convert.ToDateTime(filledValues[i + 1]);
+                                filledValues[i] = firstTemp + ratio;
                             }
                         }
-                        targetValues.AddRange(temp);
+                        targetValues.AddRange(filledValues);
                     }
                 }
                 this.Update(targetValues);
@@ -526,8 +526,8 @@ namespace SuperMap.Desktop.UI
                             }
                             else
                             {
-                                double temp = Convert.ToDouble(targetValues[targetValues.Count - 1]);
-                                targetValues.Add(temp + ratio);
+                                double lastValue = Convert.ToDouble(targetValues[targetValues.Count - 1]);
+                                targetValues.Add(lastValue + ratio);
                             }
                         }
                     }
@@ -539,24 +539,24 @@ namespace SuperMap.Desktop.UI
                         // Upward example: 5 above 8 gives a step of -3, so the rows above become
                         // 2, -1, and so on.
                         double ratio = value1 - value2;
-                        object[] temp = new object[targetValues.Capacity];
-                        for (int i = temp.Length - 1; i >= 0; i--)
+                        object[] filledValues = new object[targetValues.Capacity];
+                        for (int i = filledValues.Length - 1; i >= 0; i--)
                         {
-                            if (i == temp.Length - 1)
+                            if (i == filledValues.Length - 1)
                             {
-                                temp[i] = sourceValues[1];
+                                filledValues[i] = sourceValues[1];
                             }
-                            else if (i == temp.Length - 2)
+                            else if (i == filledValues.Length - 2)
                             {
-                                temp[i] = sourceValues[0];
+                                filledValues[i] = sourceValues[0];
                             }
                             else
                             {
-                                double firstTemp = Convert.ToDouble(temp[i + 1]);
-                                temp[i] = firstTemp + ratio;
+                                double firstTemp = Convert.ToDouble(filledValues[i + 1]);
+                                filledValues[i] = firstTemp + ratio;
                             }
                         }
-                        targetValues.AddRange(temp);
+                        targetValues.AddRange(filledValues);
                     }
                 }
                 this.Update(targetValues);
@@ -588,25 +588,25 @@ namespace SuperMap.Desktop.UI
                         // "Room 5" and "Room 8" give a step of 3, so the next rows become "Room
                         // 11" and "Room 14".
                         decimal ratio = value2 - value1;
-                        decimal temp = value1;
+                        decimal previousValue = value1;
                         while (targetValues.Count < targetValues.Capacity)
                         {
                             if (targetValues.Count == 0)
                             {
                                 targetValues.Add(stringValue1);
-                                temp = value1;
+                                previousValue = value1;
                             }
                             else if (targetValues.Count == 1)
                             {
                                 targetValues.Add(stringValue2);
-                                temp = value2;
+                                previousValue = value2;
                             }
                             else
                             {
-                                decimal currentValue = temp + ratio;
+                                decimal currentValue = previousValue + ratio;
                                 string currentStringValue = string.Format(CultureInfo.CurrentCulture.NumberFormat, "{0}{1}{2}", firstPart, currentValue, secondPart);
                                 targetValues.Add(currentStringValue);
-                                temp = currentValue;
+                                previousValue = currentValue;
                             }
                         }
                     }
@@ -618,26 +618,26 @@ namespace SuperMap.Desktop.UI
                         // Upward the step is reversed and applied from the lower source row toward
                         // the top.
                         decimal ratio = value1 - value2;
-                        decimal temp = value2;
+                        decimal previousValue = value2;
                         object[] temps = new object[targetValues.Capacity];
                         for (int i = temps.Length - 1; i >= 0; i--)
                         {
                             if (i == temps.Length - 1)
                             {
                                 temps[i] = stringValue2;
-                                temp = value2;
+                                previousValue = value2;
                             }
                             else if (i == temps.Length - 2)
                             {
                                 temps[i] = stringValue1;
-                                temp = value1;
+                                previousValue = value1;
                             }
                             else
                             {
-                                decimal currentValue = temp + ratio;
+                                decimal currentValue = previousValue + ratio;
                                 string currentStringValue = string.Format(CultureInfo.CurrentCulture.NumberFormat, "{0}{1}{2}", firstPart, currentValue, secondPart);
                                 temps[i] = currentStringValue;
-                                temp = currentValue;
+                                previousValue = currentValue;
                             }
                         }
                         targetValues.AddRange(temps);

@@ -119,10 +119,10 @@ namespace SuperMap.Desktop.UI
                     return;
                 }
 
-                TabularValuesFilter temp = sender as TabularValuesFilter;
+                TabularValuesFilter valuesFilter = sender as TabularValuesFilter;
                 // The drop-down was stored in Tag when the list was shown, and disposing it closes
                 // the list.
-                ToolStripDropDown owner = temp.Tag as ToolStripDropDown;
+                ToolStripDropDown owner = valuesFilter.Tag as ToolStripDropDown;
                 owner.Dispose();
             }
             catch
@@ -144,16 +144,16 @@ namespace SuperMap.Desktop.UI
                     return;
                 }
 
-                TabularValuesFilter temp = sender as TabularValuesFilter;
-                ToolStripDropDown owner = temp.Tag as ToolStripDropDown;
+                TabularValuesFilter valuesFilter = sender as TabularValuesFilter;
+                ToolStripDropDown owner = valuesFilter.Tag as ToolStripDropDown;
                 owner.Dispose();
 
                 List<string> displayValues = new List<string>();
-                displayValues.AddRange(temp.DisplayValues);
+                displayValues.AddRange(valuesFilter.DisplayValues);
                 // Copies the current query parameter so that only the attribute filter changes.
                 // The resulting recordset replaces the displayed one.
                 var queryParameter = new QueryParameter(superTabular.QueryParameter);
-                queryParameter.AttributeFilter = GetAttributeFilter(displayValues, temp);
+                queryParameter.AttributeFilter = GetAttributeFilter(displayValues, valuesFilter);
                 var recordset = superTabular.Recordset.Dataset.Query(queryParameter);
                 superTabular.ReplaceRecordset(recordset);
             }

@@ -199,12 +199,12 @@ namespace SuperMap.Desktop.UI
                 {
                     layout.Elements.SeekID(layout.Selection[i]);
                     geoMetryTemp = layout.Elements.GetGeometry();
-                    int temp = GetSupportGeometryType(geoMetryTemp);
+                    int elementSupportProperty = GetSupportGeometryType(geoMetryTemp);
                     // An element of an unsupported type (-1) never lowers the result; the first
                     // supported element seen sets it.
                     if (supportProperty == -1)
                     {
-                        supportProperty = temp;
+                        supportProperty = elementSupportProperty;
                     }
                     else if (supportProperty == spacial)
                     {
@@ -212,12 +212,12 @@ namespace SuperMap.Desktop.UI
                         // early.
                         isBreak = true;
                     }
-                    else if (temp == spacial)
+                    else if (elementSupportProperty == spacial)
                     {
                         supportProperty = spacial;
                         isBreak = true;
                     }
-                    else if (supportProperty == text && temp == vertex)
+                    else if (supportProperty == text && elementSupportProperty == vertex)
                     {
                         // A mixed text and vertex selection gets only the pages both share, so the
                         // text page is dropped.
