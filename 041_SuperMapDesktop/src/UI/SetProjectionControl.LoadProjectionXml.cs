@@ -439,18 +439,18 @@ namespace SuperMap.Desktop.UI
                     }
                     if (ellipsoidList[j].Name.Equals("sml:InverseFlattening"))
                     {
-                        double temp = Convert.ToDouble(ellipsoidList[j].InnerText);
+                        double flatteningValue = Convert.ToDouble(ellipsoidList[j].InnerText);
                         // Values above 1 are taken as inverse flattening and inverted. For
                         // example, 298.257223563 becomes about 0.0033528. Values of 1 or less are
                         // taken as the flattening itself. Either way, NverseFlattening ends up
                         // holding the flattening.
-                        if (temp > 1)
+                        if (flatteningValue > 1)
                         {
-                            paramsArry.NverseFlattening = 1 / temp;
+                            paramsArry.NverseFlattening = 1 / flatteningValue;
                         }
                         else
                         {
-                            paramsArry.NverseFlattening = temp;
+                            paramsArry.NverseFlattening = flatteningValue;
                         }
                     }
                 }

@@ -1358,12 +1358,12 @@ namespace SuperMap.Desktop.UI
                 // cell-selection case and sorts to find the top-left cell.
                 if (m_container.SelectedFullColumnsCount == 0 && m_container.SelectedFullColumnsCount == 0)
                 {
-                    List<ICellInfo> tmp = new List<ICellInfo>();
-                    tmp.AddRange(m_container.SelectedCells);
-                    tmp.Sort(new _SuperCellsComparer());
-                    rowIndex = tmp[0].RowIndex;
-                    columnIndex = tmp[0].ColumnIndex;
-                    tmp.Clear();
+                    List<ICellInfo> sortedCells = new List<ICellInfo>();
+                    sortedCells.AddRange(m_container.SelectedCells);
+                    sortedCells.Sort(new _SuperCellsComparer());
+                    rowIndex = sortedCells[0].RowIndex;
+                    columnIndex = sortedCells[0].ColumnIndex;
+                    sortedCells.Clear();
                 }
                 else if (m_container.SelectedFullColumnsCount > 0 || m_container.SelectedFullColumnsCount > 0)
                 {
@@ -1519,8 +1519,8 @@ namespace SuperMap.Desktop.UI
                 m_recordset.SetFieldValue(fieldName, newValue);
                 m_recordset.Update();
                 setFieldValueArray[0] = new TabularEditHistory.SetFieldValueStruct(id, columnIndex, rowIndex, oldValue, newValue);
-                TabularEditHistory.SetFieldValueStructList tmp = new TabularEditHistory.SetFieldValueStructList(setFieldValueArray);
-                m_container.TabularEditHistory.AddHistory(tmp);
+                TabularEditHistory.SetFieldValueStructList setFieldValueStructList = new TabularEditHistory.SetFieldValueStructList(setFieldValueArray);
+                m_container.TabularEditHistory.AddHistory(setFieldValueStructList);
                 m_container.InvalidateGrid();
             }
             catch (Exception ex)
@@ -1553,16 +1553,16 @@ namespace SuperMap.Desktop.UI
                 {
                     if (index == rows[i] - 1)
                     {
-                        Dictionary<string, object> tmp = context[i];
+                        Dictionary<string, object> copiedRow = context[i];
                         // Old and new values are captured for each field before SetValues, so that
                         // undo can restore them.
-                        TabularEditHistory.SetFieldValueStruct[] setFieldValueList = new TabularEditHistory.SetFieldValueStruct[tmp.Count];
+                        TabularEditHistory.SetFieldValueStruct[] setFieldValueList = new TabularEditHistory.SetFieldValueStruct[copiedRow.Count];
                         int id = m_recordset.GetID();
                         int c = 0;
-                        foreach (string fieldName in tmp.Keys)
+                        foreach (string fieldName in copiedRow.Keys)
                         {
                             object oldValue = m_recordset.GetFieldValue(fieldName);
-                            object newValue = tmp[fieldName];
+                            object newValue = copiedRow[fieldName];
                             int columnIndex = fieldInfos.IndexOf(fieldName);
                             setFieldValueList[c] = new TabularEditHistory.SetFieldValueStruct(id, columnIndex, index, oldValue, newValue);
                             c++;
@@ -1626,23 +1626,23 @@ namespace SuperMap.Desktop.UI
                         for (int i = 0; i < selectedFieldNames.Length - 1; i++)
                         {
                             string fieldName = selectedFieldNames[i];
-                            object tmp = recordset.GetFieldValue(fieldName);
+                            object fieldValue = recordset.GetFieldValue(fieldName);
                             switch (FieldInfos[fieldName].Type)
                             {
                                 case SuperMap.Data.FieldType.Double:
                                     // Double and float values use the "R" format so that text
                                     // pasted back parses to the same value. Long-binary fields are
                                     // copied as empty cells.
-                                    result.Append((tmp == null ? tmp : ((double)tmp).ToString("R")) + "\t");
+                                    result.Append((fieldValue == null ? fieldValue : ((double)fieldValue).ToString("R")) + "\t");
                                     break;
                                 case SuperMap.Data.FieldType.Single:
-                                    result.Append((tmp == null ? tmp : ((float)tmp).ToString("R")) + "\t");
+                                    result.Append((fieldValue == null ? fieldValue : ((float)fieldValue).ToString("R")) + "\t");
                                     break;
                                 case SuperMap.Data.FieldType.LongBinary:
                                     result.Append(string.Empty + "\t");
                                     break;
                                 default:
-                                    result.Append(tmp + "\t");
+                                    result.Append(fieldValue + "\t");
                                     break;
                             }
                         }
@@ -1719,20 +1719,20 @@ namespace SuperMap.Desktop.UI
                         // Grid columns are shifted by the one row-header column to give field
                         // indices.
                         int columnIndex = selectedFieldColumns[i] - 1;
-                        object tmp = recordset.GetFieldValue(columnIndex);
+                        object fieldValue = recordset.GetFieldValue(columnIndex);
                         switch (FieldInfos[columnIndex].Type)
                         {
                             case SuperMap.Data.FieldType.Double:
-                                result.Append((tmp == null ? tmp : ((double)tmp).ToString("R")) + "\t");
+                                result.Append((fieldValue == null ? fieldValue : ((double)fieldValue).ToString("R")) + "\t");
                                 break;
                             case SuperMap.Data.FieldType.Single:
-                                result.Append((tmp == null ? tmp : ((float)tmp).ToString("R")) + "\t");
+                                result.Append((fieldValue == null ? fieldValue : ((float)fieldValue).ToString("R")) + "\t");
                                 break;
                             case SuperMap.Data.FieldType.LongBinary:
                                 result.Append(string.Empty + "\t");
                                 break;
                             default:
-                                result.Append(tmp + "\t");
+                                result.Append(fieldValue + "\t");
                                 break;
                         }
                     }

@@ -331,12 +331,12 @@ internal class TextBoxDegreeMinuteSecond : UIUserControl
                 // their text. This uses the fixed ±180, not MaxValue and MinValue.
                 if (value <= 180 && value >= -180)
                 {
-                    // Example: 30.26 gives degree 30, temp about 15.6, minute 15 and about 36
+                    // Example: 30.26 gives degree 30, minutes about 15.6, minute 15 and about 36
                     // seconds. Floating error can leave extra digits in the seconds.
                     int degree = (int)value;
-                    double temp = Math.Abs(value - degree) * 60;
-                    int minute = (int)temp;
-                    double tempSecond = (temp - minute) * 60;
+                    double minutes = Math.Abs(value - degree) * 60;
+                    int minute = (int)minutes;
+                    double tempSecond = (minutes - minute) * 60;
                     double second = tempSecond;
 
                     m_textBoxMinute.Text = "0";
@@ -352,9 +352,9 @@ internal class TextBoxDegreeMinuteSecond : UIUserControl
             else
             {
                 int degree = (int)value;
-                double temp = Math.Abs(value - degree) * 60;
-                int minute = (int)temp;
-                double tempSecond = (temp - minute) * 60;
+                double minutes = Math.Abs(value - degree) * 60;
+                int minute = (int)minutes;
+                double tempSecond = (minutes - minute) * 60;
                 double second = tempSecond;
 
                 m_textBoxDegree.Text = degree.ToString();

@@ -569,12 +569,12 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                NumericUpDown text = sender as NumericUpDown;
+                NumericUpDown editor = sender as NumericUpDown;
                 // An emptied editor gets its last Value written back, so the box never stays
                 // blank.
-                if (text.Text.Length == 0)
+                if (editor.Text.Length == 0)
                 {
-                    text.Text = text.Value.ToString();
+                    editor.Text = editor.Value.ToString();
                 }
             }
             catch
@@ -586,9 +586,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                NumericUpDown text = sender as NumericUpDown;
-                int value = (int)text.Value;
-                DataGridViewRow row = text.Tag as DataGridViewRow;
+                NumericUpDown editor = sender as NumericUpDown;
+                int value = (int)editor.Value;
+                DataGridViewRow row = editor.Tag as DataGridViewRow;
                 int[] indexes = this.m_themeLabel.UniformMixedStyle.SplitIndexes;
 
                 if (indexes[row.Index] != value)
@@ -596,9 +596,9 @@ namespace SuperMap.Desktop.UI
                     try
                     {
                         // The index array is edited before it is checked, so the old value is kept
-                        // to put back into the editor. Resetting text.Value raises this handler
+                        // to put back into the editor. Resetting editor.Value raises this handler
                         // again.
-                        int temp = indexes[row.Index];
+                        int oldIndex = indexes[row.Index];
                         indexes[row.Index] = value;
                         if (this.IsValid(indexes))
                         {
@@ -612,12 +612,12 @@ namespace SuperMap.Desktop.UI
                         }
                         else
                         {
-                            text.Value = temp;
+                            editor.Value = oldIndex;
                         }
                     }
                     catch
                     {
-                        text.Value = indexes[row.Index];
+                        editor.Value = indexes[row.Index];
                     }
                 }
             }
