@@ -687,8 +687,8 @@ namespace SuperMap.Desktop
                 {
                     if (tempCount == index)
                     {
-                        int temp = this.GalleryItems.IndexOf(item);
-                        this.GalleryItems.Insert(temp, galleryGroup);
+                        int itemIndex = this.GalleryItems.IndexOf(item);
+                        this.GalleryItems.Insert(itemIndex, galleryGroup);
                         appended = true;
                         break;
                     }

@@ -345,8 +345,8 @@ namespace SuperMap.Desktop
             bool hitValue = true;
             // The cursor is moved back two places from where it was after the rejected edit; left
             // alone when the result would be negative.
-            int temp = this.TextBox.SelectionStart - 1;
-            temp--;
+            int caretPosition = this.TextBox.SelectionStart - 1;
+            caretPosition--;
             // Only Double and Int types are checked; any other type accepts all text.
             if (this.TextType == TextType.Double)
             {
@@ -362,9 +362,9 @@ namespace SuperMap.Desktop
                     // Setting Text raises this handler again with the old value, which passes and
                     // is reported through TextChanged.
                     Text = m_beforeText;
-                    if (temp > -1)
+                    if (caretPosition > -1)
                     {
-                        this.TextBox.SelectionStart = temp;
+                        this.TextBox.SelectionStart = caretPosition;
                     }
                 }
             }
@@ -378,9 +378,9 @@ namespace SuperMap.Desktop
                 {
                     hitValue = false;
                     Text = m_beforeText;
-                    if (temp > -1)
+                    if (caretPosition > -1)
                     {
-                        this.TextBox.SelectionStart = temp;
+                        this.TextBox.SelectionStart = caretPosition;
                     }
                 }
             }

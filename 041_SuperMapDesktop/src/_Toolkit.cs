@@ -1426,7 +1426,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal static HelpInfo GetControlURL(Point point)
         {
-            HelpInfo tmp = new HelpInfo();
+            HelpInfo helpInfo = new HelpInfo();
 
             try
             {
@@ -1443,34 +1443,34 @@ namespace SuperMap.Desktop
                     {
                         if (commandBase is IBaseItem && (commandBase as IBaseItem).CtrlAction != null)
                         {
-                            tmp.IndexPath = ((commandBase as IBaseItem).CtrlAction as IHelp).HelpURL;
+                            helpInfo.IndexPath = ((commandBase as IBaseItem).CtrlAction as IHelp).HelpURL;
                             CtrlAction action = (commandBase as IBaseItem).CtrlAction as CtrlAction;
                             PluginInfo info = action.PluginInfo;
                             if (info != null)
                             {
                                 if (info.HelpLocalRoot != null && info.HelpLocalRoot.Length != 0)
                                 {
-                                    tmp.LocalRoot = info.HelpLocalRoot;
+                                    helpInfo.LocalRoot = info.HelpLocalRoot;
                                 }
                                 else
                                 {
                                     // Relative to the working directory, so local help resolves
                                     // against wherever the process was started.
-                                    tmp.LocalRoot = "..\\Help\\WebHelp\\";
+                                    helpInfo.LocalRoot = "..\\Help\\WebHelp\\";
                                 }
                                 if (info.HelpOnlineRoot != null && info.HelpOnlineRoot.Length != 0)
                                 {
-                                    tmp.OnlineRoot = info.HelpOnlineRoot;
+                                    helpInfo.OnlineRoot = info.HelpOnlineRoot;
                                 }
                                 else
                                 {
-                                    tmp.OnlineRoot = _XMLTag.OnlineHelpAddress;
+                                    helpInfo.OnlineRoot = _XMLTag.OnlineHelpAddress;
                                 }
                             }
                             else
                             {
-                                tmp.LocalRoot = "..\\Help\\WebHelp\\";
-                                tmp.OnlineRoot = _XMLTag.OnlineHelpAddress;
+                                helpInfo.LocalRoot = "..\\Help\\WebHelp\\";
+                                helpInfo.OnlineRoot = _XMLTag.OnlineHelpAddress;
                             }
                         }
 
@@ -1506,23 +1506,23 @@ namespace SuperMap.Desktop
 
                         if (dockbar != null)
                         {
-                            tmp.IndexPath = (dockbar as IHelp).HelpURL;
+                            helpInfo.IndexPath = (dockbar as IHelp).HelpURL;
                             PluginInfo info = dockbar.PluginInfo;
                             if (info != null)
                             {
-                                tmp.LocalRoot = info.HelpLocalRoot;
-                                tmp.OnlineRoot = info.HelpOnlineRoot;
+                                helpInfo.LocalRoot = info.HelpLocalRoot;
+                                helpInfo.OnlineRoot = info.HelpOnlineRoot;
                             }
                             else
                             {
-                                tmp.LocalRoot = "..\\Help\\WebHelp\\";
-                                tmp.OnlineRoot = @"onlineAddress";
+                                helpInfo.LocalRoot = "..\\Help\\WebHelp\\";
+                                helpInfo.OnlineRoot = @"onlineAddress";
                             }
                         }
                     }
                     else if (child is IHelp)
                     {
-                        tmp.IndexPath = (child as IHelp).HelpURL;
+                        helpInfo.IndexPath = (child as IHelp).HelpURL;
                     }
 
                 }
@@ -1531,7 +1531,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return tmp;
+            return helpInfo;
         }
         /// <summary>
         /// Only Double, Single, Int16, Int32, Int64 and Byte count as numeric. Any other field
@@ -2445,8 +2445,8 @@ namespace SuperMap.Desktop
                     // the stream, not the caller's position.
                     long location = stream.Seek(0, SeekOrigin.Begin);
                     stream.Seek(0, SeekOrigin.Begin);
-                    int tmp = stream.ReadByte();
-                    one = Convert.ToByte(tmp);
+                    int firstByte = stream.ReadByte();
+                    one = Convert.ToByte(firstByte);
                     two = Convert.ToByte(stream.ReadByte());
                     if (stream.Length >= 3)
                         three = Convert.ToByte(stream.ReadByte());
@@ -2604,8 +2604,8 @@ namespace SuperMap.Desktop
                     for (i = increment; i < datasets.Length; i++)
                     {
                         //比较所有间隔increment的datasets[]
-                        Dataset temp = datasets[i];
-                        string tempKey = (field == DatasetSortField.Name) ? temp.Name : temp.Type.ToString();
+                        Dataset currentDataset = datasets[i];
+                        string tempKey = (field == DatasetSortField.Name) ? currentDataset.Name : currentDataset.Type.ToString();
                         if (mode == SortOrder.Ascending)
                         {
                             j = i;
@@ -2614,7 +2614,7 @@ namespace SuperMap.Desktop
                                 datasets[j] = datasets[j - increment];
                                 j = j - increment;
                             }
-                            datasets[j] = temp;
+                            datasets[j] = currentDataset;
                         }
                         else if (mode == SortOrder.Descending)
                         {
@@ -2624,7 +2624,7 @@ namespace SuperMap.Desktop
                                 datasets[j] = datasets[j - increment];
                                 j = j - increment;
                             }
-                            datasets[j] = temp;
+                            datasets[j] = currentDataset;
                         }
                     }
                     increment = increment / 2;

@@ -1076,7 +1076,7 @@ namespace SuperMap.Desktop.UI
             try
             {
                 ThemeRangeItem item = m_themeRange[e.RowIndex];
-                string tmp = item.Caption;
+                string oldCaption = item.Caption;
                 try
                 {
                     (item.Caption) = e.Value.ToString();
@@ -1086,7 +1086,7 @@ namespace SuperMap.Desktop.UI
                     (m_dataGridViewRange.Rows[e.RowIndex].Cells[e.ColumnIndex].Value) = item.Caption;
                 }
                 // The event is raised only when the caption actually changed.
-                if (this.ThemeRangeItemChanged != null && !item.Caption.Equals(tmp))
+                if (this.ThemeRangeItemChanged != null && !item.Caption.Equals(oldCaption))
                 {
                     this.ThemeRangeItemChanged(sender, e);
                 }

@@ -2987,10 +2987,10 @@ namespace SuperMap.Desktop.UI
                 {
                     // The search starts at the single root node. Pressing Enter on an unknown path
                     // leaves the selection unchanged.
-                    TreeNode tmp = GetTreeNodeByPathName(this.m_treeViewSymbolGroup.Nodes[0], this.m_textBoxSymbolPath.Text);
-                    if (tmp != null)
+                    TreeNode pathNode = GetTreeNodeByPathName(this.m_treeViewSymbolGroup.Nodes[0], this.m_textBoxSymbolPath.Text);
+                    if (pathNode != null)
                     {
-                        this.m_treeViewSymbolGroup.SelectedNode = tmp;
+                        this.m_treeViewSymbolGroup.SelectedNode = pathNode;
                     }
                 }
             }

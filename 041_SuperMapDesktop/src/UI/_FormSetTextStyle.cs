@@ -684,30 +684,30 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                ComboBoxItem temp = new ComboBoxItem(TextAlignment.TopLeft, ControlsResources.String_TextAlignment_LeftTop);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.TopCenter, ControlsResources.String_TextAlignment_MidTop);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.TopRight, ControlsResources.String_TextAlignment_RightTop);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.BaselineLeft, ControlsResources.String_TextAlignment_LeftBaseline);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.BaselineCenter, ControlsResources.String_TextAlignment_MidBaseline);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.BaselineRight, ControlsResources.String_TextAlignment_RightBaseline);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.BottomLeft, ControlsResources.String_TextAlignment_LeftBottom);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.BottomCenter, ControlsResources.String_TextAlignment_MidBottom);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.BottomRight, ControlsResources.String_TextAlignment_RightBottom);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.MiddleLeft, ControlsResources.String_TextAlignment_LeftMid);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.MiddleCenter, ControlsResources.String_TextAlignment_MidMid);
-                comboBox.Items.Add(temp);
-                temp = new ComboBoxItem(TextAlignment.MiddleRight, ControlsResources.String_TextAlignment_RightMid);
-                comboBox.Items.Add(temp);                
+                ComboBoxItem alignmentItem = new ComboBoxItem(TextAlignment.TopLeft, ControlsResources.String_TextAlignment_LeftTop);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.TopCenter, ControlsResources.String_TextAlignment_MidTop);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.TopRight, ControlsResources.String_TextAlignment_RightTop);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.BaselineLeft, ControlsResources.String_TextAlignment_LeftBaseline);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.BaselineCenter, ControlsResources.String_TextAlignment_MidBaseline);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.BaselineRight, ControlsResources.String_TextAlignment_RightBaseline);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.BottomLeft, ControlsResources.String_TextAlignment_LeftBottom);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.BottomCenter, ControlsResources.String_TextAlignment_MidBottom);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.BottomRight, ControlsResources.String_TextAlignment_RightBottom);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.MiddleLeft, ControlsResources.String_TextAlignment_LeftMid);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.MiddleCenter, ControlsResources.String_TextAlignment_MidMid);
+                comboBox.Items.Add(alignmentItem);
+                alignmentItem = new ComboBoxItem(TextAlignment.MiddleRight, ControlsResources.String_TextAlignment_RightMid);
+                comboBox.Items.Add(alignmentItem);                
             }
             catch (Exception exception)
             {

@@ -55,32 +55,32 @@ namespace SuperMap.Desktop.UI
 			{
 				#region v5
 
-				UserControl temp = new _WorkspaceInfoFileSave();
-				this.m_splitContainer.Panel2.Controls.Add(temp);
+				UserControl infoControl = new _WorkspaceInfoFileSave();
+				this.m_splitContainer.Panel2.Controls.Add(infoControl);
 				// The selection handler and Save find the panel through this Tag.
-				this.m_listViewWorkspaceType.Items[0].Tag = temp;
-				temp.BackColor = Color.Transparent;
-				temp.Dock = DockStyle.Fill;
-				temp.Tag = WorkspaceType.SMW;
-				temp.Visible = false;
+				this.m_listViewWorkspaceType.Items[0].Tag = infoControl;
+				infoControl.BackColor = Color.Transparent;
+				infoControl.Dock = DockStyle.Fill;
+				infoControl.Tag = WorkspaceType.SMW;
+				infoControl.Visible = false;
 
-				temp = new _WorkspaceInfoSQLSave();
-				this.m_splitContainer.Panel2.Controls.Add(temp);
-				this.m_listViewWorkspaceType.Items[1].Tag = temp;
-				temp.BackColor = Color.Transparent;
-				temp.Dock = DockStyle.Fill;
-				temp.Tag = WorkspaceType.SQL;
-				temp.Visible = false;
+				infoControl = new _WorkspaceInfoSQLSave();
+				this.m_splitContainer.Panel2.Controls.Add(infoControl);
+				this.m_listViewWorkspaceType.Items[1].Tag = infoControl;
+				infoControl.BackColor = Color.Transparent;
+				infoControl.Dock = DockStyle.Fill;
+				infoControl.Tag = WorkspaceType.SQL;
+				infoControl.Visible = false;
 
 				if (this.OraclePlusLoaded())
 				{
-					temp = new _WorkspaceInfoOracleSave();
-					this.m_splitContainer.Panel2.Controls.Add(temp);
-					this.m_listViewWorkspaceType.Items[2].Tag = temp;
-					temp.BackColor = Color.Transparent;
-					temp.Dock = DockStyle.Fill;
-					temp.Tag = WorkspaceType.Oracle;
-					temp.Visible = false;
+					infoControl = new _WorkspaceInfoOracleSave();
+					this.m_splitContainer.Panel2.Controls.Add(infoControl);
+					this.m_listViewWorkspaceType.Items[2].Tag = infoControl;
+					infoControl.BackColor = Color.Transparent;
+					infoControl.Dock = DockStyle.Fill;
+					infoControl.Tag = WorkspaceType.Oracle;
+					infoControl.Visible = false;
 					// Oracle starts with the disabled image and gets the normal image only once
 					// its panel is attached.
 					this.m_listViewWorkspaceType.Items[2].ImageIndex = 1;
