@@ -465,8 +465,8 @@ namespace SuperMap.Desktop
                         e.CancelEdit = isexit;
                         if (isexit)
                         {
-                            string str = CoreResources.String_RenameMap_Failed;// @"当前工作空间中地图集合中以存在{0}";
-                            string info = string.Format(str, e.Label);
+                            string messageFormat = CoreResources.String_RenameMap_Failed;// @"当前工作空间中地图集合中以存在{0}";
+                            string info = string.Format(messageFormat, e.Label);
                             Application.ActiveApplication.Output.Output(info, InfoType.Failed);
                         }
                     }
@@ -487,8 +487,8 @@ namespace SuperMap.Desktop
                         e.CancelEdit = isexit;
                         if (isexit)
                         {
-                            string str = CoreResources.String_RenameScen_Failed;// @"当前工作空间中场景集合中以存在{0}";
-                            string info = string.Format(str, e.Label);
+                            string messageFormat = CoreResources.String_RenameScen_Failed;// @"当前工作空间中场景集合中以存在{0}";
+                            string info = string.Format(messageFormat, e.Label);
                             Application.ActiveApplication.Output.Output(info, InfoType.Failed);
                         }
                     }
@@ -509,8 +509,8 @@ namespace SuperMap.Desktop
                         e.CancelEdit = isexit;
                         if (isexit)
                         {
-                            string str = CoreResources.String_RenameLayout_Failed;// @"当前工作空间中布局集合中以存在{0}";
-                            string info = string.Format(str, e.Label);
+                            string messageFormat = CoreResources.String_RenameLayout_Failed;// @"当前工作空间中布局集合中以存在{0}";
+                            string info = string.Format(messageFormat, e.Label);
                             Application.ActiveApplication.Output.Output(info, InfoType.Failed);
                         }
                     }

@@ -737,8 +737,8 @@ namespace SuperMap.Desktop
                                     bool cancel = false;
                                     while ((datasource == null) && passwordWorry && (!cancel))
                                     {
-                                        string str = string.Format(UI.Properties.ControlsResources.String_InputDatasourcePassword, Path.GetFileName(filePath));
-                                        passWord = UI.FormInput.ShowInputBox(CoreResources.String_Prompt, str, true);
+                                        string inputMessage = string.Format(UI.Properties.ControlsResources.String_InputDatasourcePassword, Path.GetFileName(filePath));
+                                        passWord = UI.FormInput.ShowInputBox(CoreResources.String_Prompt, inputMessage, true);
                                         if (passWord != null)
                                         {
                                             // This retry passes isReadOnly, as the first attempt
@@ -1835,22 +1835,22 @@ namespace SuperMap.Desktop
         /// </summary>
         internal static string GetSuitableSymbolStyleName(GeometryType geometryType)
         {
-            string str = string.Empty;
+            string styleName = string.Empty;
             try
             {
                 switch (geometryType)
                 {
                     case GeometryType.GeoLine:
-                        str = CoreResources.String_LineStyle;
+                        styleName = CoreResources.String_LineStyle;
                         break;
                     case GeometryType.GeoPoint:
-                        str = CoreResources.String_SymbolStyle;
+                        styleName = CoreResources.String_SymbolStyle;
                         break;
                     case GeometryType.GeoRegion:
-                        str = CoreResources.String_FillStyle;
+                        styleName = CoreResources.String_FillStyle;
                         break;
                     case GeometryType.GeoText:
-                        str = CoreResources.String_TextStyle;
+                        styleName = CoreResources.String_TextStyle;
                         break;
                     default:
                         break;
@@ -1860,7 +1860,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return str;
+            return styleName;
         }
         /// <summary>
         /// Map-unit length of one screen pixel along the horizontal. Both coordinate deltas are
@@ -2089,11 +2089,11 @@ namespace SuperMap.Desktop
             TextStyle textStyle = null;
             try
             {
-                string str = CommonToolkit.PathWrap.GetFullPathName(ButtonGallery.CustomProperty);
-                if (File.Exists(str))
+                string fullPathName = CommonToolkit.PathWrap.GetFullPathName(ButtonGallery.CustomProperty);
+                if (File.Exists(fullPathName))
                 {
                     textStyle = new TextStyle();
-                    textStyle.FromXML(File.ReadAllText(str, Encoding.UTF8));
+                    textStyle.FromXML(File.ReadAllText(fullPathName, Encoding.UTF8));
                 }
             }
             catch
@@ -2916,52 +2916,52 @@ namespace SuperMap.Desktop
         /// </summary>
         internal static string GetGeoSpheroidTypeName(GeoSpheroidType type)
         {
-            string str = type.ToString();
-            str = str.Replace("Wgs", "WGS");
+            string typeName = type.ToString();
+            typeName = typeName.Replace("Wgs", "WGS");
 
-            return str;
+            return typeName;
         }
 
         internal static string GetGeoDatumTypeName(GeoDatumType type)
         {
-            string str = type.ToString();
-            str = str.Replace("Wgs", "WGS");
+            string typeName = type.ToString();
+            typeName = typeName.Replace("Wgs", "WGS");
 
-            return str;
+            return typeName;
         }
 
         internal static string GetPrjCoordSysName(PrjCoordSysType type)
         {
-            string str = type.ToString();
-            str = str.Replace("Wgs", "WGS");
+            string typeName = type.ToString();
+            typeName = typeName.Replace("Wgs", "WGS");
 
-            return str;
+            return typeName;
         }
 
         internal static string GetGeoCoordSysName(GeoCoordSysType type)
         {
-            string str = type.ToString();
+            string typeName = type.ToString();
             switch (type)
             {
                 // These members already start with "WGS", so explicit names are given here instead
                 // of the text replacement used by the other helpers.
                 case GeoCoordSysType.WGS1966:
-                    str = "WGS1966";
+                    typeName = "WGS1966";
                     break;
                 case GeoCoordSysType.WGS1972:
-                    str = "WGS1972";
+                    typeName = "WGS1972";
                     break;
                 case GeoCoordSysType.WGS1972BE:
-                    str = "WGS1972Be";
+                    typeName = "WGS1972Be";
                     break;
                 case GeoCoordSysType.WGS1984:
-                    str = "WGS1984";
+                    typeName = "WGS1984";
                     break;
                 default:
                     break;
             }
 
-            return str;
+            return typeName;
         }
 
         /// <summary>

@@ -667,7 +667,7 @@ namespace SuperMap.Desktop.UI
 					}
 					if (this.m_bShowError && type != ComboBoxNumeric.ErrorType.ET_NONE)
 					{
-						string str;
+						string errorMessage;
 						switch (type)
 						{
 							case ComboBoxNumeric.ErrorType.ET_DECIMAL_DIGITS_OVERFLOW:
@@ -688,8 +688,8 @@ namespace SuperMap.Desktop.UI
 						}
 						if (errorStr != string.Empty)
 						{
-							str = ControlsResources.String_ToolTip + errorStr + "\r\n\r\n" + this.GetTextBoxNumericInfo();
-							this.m_errorProvider.SetError(this, str);
+							errorMessage = ControlsResources.String_ToolTip + errorStr + "\r\n\r\n" + this.GetTextBoxNumericInfo();
+							this.m_errorProvider.SetError(this, errorMessage);
 						}
 					}
 				}

@@ -253,30 +253,30 @@ namespace SuperMap.Desktop.UI
                         // The run is at least one character long, because its first character is
                         // neither an operator nor a space. Commas inside a run stay part of it.
                         int count = 0;
-                        string str = string.Empty;
+                        string token = string.Empty;
                         foreach (char t in content.ToCharArray())
                         {
                             if (Operators.Contains(t.ToString()) || t.Equals(' ')) break;
                             count++;
                         }
-                        str = content.Substring(0, count);
+                        token = content.Substring(0, count);
                         content = content.Substring(count);
 
-                        if (FunctionName.Contains(str))
+                        if (FunctionName.Contains(token))
                         {
-                            GetRtfString(str, Color.Blue, new Font(CoreResources.String_Font_TimesNewRoman, 10, FontStyle.Italic), ref localRichTextBox);
+                            GetRtfString(token, Color.Blue, new Font(CoreResources.String_Font_TimesNewRoman, 10, FontStyle.Italic), ref localRichTextBox);
                         }
-                        else if (Operators.Contains(str))
+                        else if (Operators.Contains(token))
                         {
-                            GetRtfString(str, Color.FromArgb(192, 0, 0), new Font(CoreResources.String_Font_TimesNewRoman, 10), ref localRichTextBox);
+                            GetRtfString(token, Color.FromArgb(192, 0, 0), new Font(CoreResources.String_Font_TimesNewRoman, 10), ref localRichTextBox);
                         }
-                        else if (str.IndexOf('[') == 0 && str.IndexOf(']') == (str.Length - 1))
+                        else if (token.IndexOf('[') == 0 && token.IndexOf(']') == (token.Length - 1))
                         {
-                            GetRtfString(str, Color.Black, new Font(this.Font.Name, 10, FontStyle.Bold), ref localRichTextBox);
+                            GetRtfString(token, Color.Black, new Font(this.Font.Name, 10, FontStyle.Bold), ref localRichTextBox);
                         }
                         else
                         {
-                            GetRtfString(str, Color.Black, new Font(this.Font.Name, 10), ref localRichTextBox);
+                            GetRtfString(token, Color.Black, new Font(this.Font.Name, 10), ref localRichTextBox);
                         }
                     }
                 }

@@ -396,10 +396,10 @@ namespace SuperMap.Desktop.UI
 			try
 			{
 				// A unit with no distance name yields null, so callers must skip null items.
-				string str = SuperMap.Desktop.CommonToolkit.UnitWrap.GetDistanceUnitName(unitType);
-				if (str.Length != 0)
+				string unitName = SuperMap.Desktop.CommonToolkit.UnitWrap.GetDistanceUnitName(unitType);
+				if (unitName.Length != 0)
 				{
-					item = new ComboBoxItem(unitType, str);
+					item = new ComboBoxItem(unitType, unitName);
 				}
 			}
 			catch { }

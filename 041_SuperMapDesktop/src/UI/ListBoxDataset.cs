@@ -304,13 +304,13 @@ namespace SuperMap.Desktop.UI
         /// </summary>
         private ListBoxItemObject BuildItemObject( Dataset dataset )
         {
-            string str = string.Empty;
+            string datasetName = string.Empty;
             if ( dataset != null )
             {
-                str = dataset.Name;
+                datasetName = dataset.Name;
             }
             // A null dataset gets an empty name; this is the placeholder form.
-            ListBoxItemObject itemObject = new ListBoxItemObject( dataset, str );
+            ListBoxItemObject itemObject = new ListBoxItemObject( dataset, datasetName );
 
             return itemObject;
         }

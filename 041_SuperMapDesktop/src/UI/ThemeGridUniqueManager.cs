@@ -799,7 +799,7 @@ namespace SuperMap.Desktop.UI
                 if (e.RowIndex != 0)
                 {
                     ThemeGridUniqueItem item = this.m_themeGridUnique[e.RowIndex - 1];
-                    string str = item.Caption;
+                    string oldCaption = item.Caption;
                     try
                     {
                         item.Caption = e.Value.ToString();
@@ -810,7 +810,7 @@ namespace SuperMap.Desktop.UI
                         // item still holds.
                         this.m_dataGridViewRange.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = item.Caption;
                     }
-                    if (this.hv != null && !str.Equals(item.Caption))
+                    if (this.hv != null && !oldCaption.Equals(item.Caption))
                     {
                         this.hv(sender, e);
                     }

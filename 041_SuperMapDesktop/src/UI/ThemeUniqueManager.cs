@@ -290,8 +290,8 @@ namespace SuperMap.Desktop.UI
                             // be offered in the value combo box.
                             value = "<NULL>";
                         }
-                        string str = value.ToString();
-                        this.m_listFieldValue.Add(str);
+                        string valueText = value.ToString();
+                        this.m_listFieldValue.Add(valueText);
                         recordset.MoveNext();
                     }
 

@@ -40,14 +40,14 @@ namespace SuperMap.Desktop.UI
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			string str = string.Empty;
+			string displayText = string.Empty;
 			if (m_showPercentage)
 			{
 				// Value is drawn as is, not scaled to Maximum. For example, Value 45 with Text
 				// "Loading" gives "45% Loading".
-				str = this.Value.ToString() + "% ";
+				displayText = this.Value.ToString() + "% ";
 			}
-			str += this.Text;
+			displayText += this.Text;
 			Graphics g = e.Graphics;
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center; //水平居中
@@ -55,7 +55,7 @@ namespace SuperMap.Desktop.UI
 			sf.Trimming = StringTrimming.EllipsisCharacter; //截断显示
 			Font fontText = new Font(Desktop.Properties.CoreResources.String_Font_MicrosoftYaHei, this.Font.Size);
 			RectangleF rect = new RectangleF(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width, e.ClipRectangle.Height);
-			g.DrawString(str, fontText, Brushes.Black, rect, sf);
+			g.DrawString(displayText, fontText, Brushes.Black, rect, sf);
 		}
 	}
 }

@@ -1824,7 +1824,7 @@ namespace SuperMap.Desktop.UI
         /// <returns>老图片的存储路径</returns>
         private string GetOldImageRootPath()
         {
-            string str = string.Empty;
+            string rootPath = string.Empty;
 
             try
             {
@@ -1835,11 +1835,11 @@ namespace SuperMap.Desktop.UI
                     {
                         // The path ends with a separator so callers can append "name+extension"
                         // directly.
-                        str = this.m_templateFolderPath + Path.DirectorySeparatorChar + this.m_dragNode.Parent.Text + Path.DirectorySeparatorChar;
+                        rootPath = this.m_templateFolderPath + Path.DirectorySeparatorChar + this.m_dragNode.Parent.Text + Path.DirectorySeparatorChar;
                     }
                     else
                     {
-                        str = this.m_templateFolderPath + Path.DirectorySeparatorChar;
+                        rootPath = this.m_templateFolderPath + Path.DirectorySeparatorChar;
                     }
                 }
             }
@@ -1848,7 +1848,7 @@ namespace SuperMap.Desktop.UI
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
 
-            return str;
+            return rootPath;
         }
 
         private void m_treeViewTemplate_KeyDown(object sender, KeyEventArgs e)

@@ -77,7 +77,7 @@ namespace SuperMap.Desktop.UI
             try
             {
                 string lin = string.Empty;
-                string str = string.Empty;
+                string entry = string.Empty;
                 string path = oracleHome + "\\network\\ADMIN\\tnsnames.ora";
                 StreamReader reader = File.OpenText(path);
                 while (!reader.EndOfStream)
@@ -89,11 +89,11 @@ namespace SuperMap.Desktop.UI
                     {
                         continue;
                     }
-                    str = string.Empty;
+                    entry = string.Empty;
                     if (lin.Contains("="))
                     {
                         lin = lin.Trim();
-                        str = str + lin;
+                        entry = entry + lin;
                         // An entry's lines are joined until the next blank line, so entries are
                         // expected to be separated by one.
                         while (!reader.EndOfStream)
@@ -104,23 +104,23 @@ namespace SuperMap.Desktop.UI
                             {
                                 break;
                             }
-                            str = str + lin;
+                            entry = entry + lin;
                         }
                     }
-                    int index = str.IndexOf("=");
-                    int startIndex = str.IndexOf("HOST");
+                    int index = entry.IndexOf("=");
+                    int startIndex = entry.IndexOf("HOST");
                     // Only entries that contain HOST yield an alias. For "ORCL = (DESCRIPTION =
                     // ... (HOST = h) ...)" the alias is "ORCL", the text before the first "=".
                     if ((startIndex >= 0) && (index >= 0))
                     {
-						lin = str.Substring(0, index);
+						lin = entry.Substring(0, index);
 						lin = lin.Trim();
 						// Several Oracle homes can list the same alias, so duplicates are skipped.
 						if (!m_comboBoxServer.Items.Contains(lin))
 						{
 							this.m_comboBoxServer.Items.Add(lin);
                         }
-                        lin = str.Substring(startIndex);
+                        lin = entry.Substring(startIndex);
                         startIndex = lin.IndexOf(")");
                         lin = lin.Substring(0, startIndex);
                         startIndex = lin.IndexOf("=");
@@ -138,8 +138,8 @@ namespace SuperMap.Desktop.UI
         {
             this.m_comboBoxServer.Items.Clear();
             // The top-level ORACLE_HOME is read first, then every home found under the subkeys.
-            string str = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Oracle", "ORACLE_HOME", null) as string;
-            this.ReadInstance(str);
+            string oracleHome = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Oracle", "ORACLE_HOME", null) as string;
+            this.ReadInstance(oracleHome);
             RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Oracle");
             if (key != null)
             {
@@ -147,8 +147,8 @@ namespace SuperMap.Desktop.UI
                 for (short i = 0; i < key.SubKeyCount; i++)
                 {
                     RegistryKey homeKey = key.OpenSubKey(subKeyNames[i]);
-                    str = homeKey.GetValue("ORACLE_HOME") as string;
-                    this.ReadInstance(str);
+                    oracleHome = homeKey.GetValue("ORACLE_HOME") as string;
+                    this.ReadInstance(oracleHome);
                 }
             }
             if (this.m_comboBoxServer.Items.Count > 0)

@@ -177,7 +177,7 @@ namespace SuperMap.Desktop.UI
                 // Parses tnsnames.ora: a non-comment line containing "=" starts an entry, and
                 // following lines are joined until a blank line ends it.
                 string sign = string.Empty;
-                string str = string.Empty;
+                string entry = string.Empty;
                 string path = oracleHome + "\\network\\ADMIN\\tnsnames.ora";
                 // If the home path is null or the file is missing, the exception is swallowed and
                 // no instances are added.
@@ -188,14 +188,14 @@ namespace SuperMap.Desktop.UI
                     sign = reader.ReadLine();
                     sign = sign.Trim();
                     // Blank lines and lines starting with "#" are skipped; a line without "="
-                    // leaves str empty, so it adds nothing.
+                    // leaves entry empty, so it adds nothing.
                     if ((sign.Length != 0) && !sign.Substring(0, 1).Equals("#"))
                     {
-                        str = string.Empty;
+                        entry = string.Empty;
                         if (sign.Contains("="))
                         {
                             sign = sign.Trim();
-                            str = str + sign;
+                            entry = entry + sign;
                             while (!reader.EndOfStream)
                             {
                                 sign = reader.ReadLine();
@@ -204,16 +204,16 @@ namespace SuperMap.Desktop.UI
                                 {
                                     break;
                                 }
-                                str = str + sign;
+                                entry = entry + sign;
                             }
                         }
                         // The alias is the text before the first "=", kept only when the joined
                         // entry also mentions HOST.
-                        int index = str.IndexOf("=");
-                        int startIndex = str.IndexOf("HOST");
+                        int index = entry.IndexOf("=");
+                        int startIndex = entry.IndexOf("HOST");
                         if ((startIndex >= 0) && (index >= 0))
                         {
-                            sign = str.Substring(0, index);
+                            sign = entry.Substring(0, index);
                             sign = sign.Trim();
                             // Several Oracle homes may list the same alias, so duplicates are
                             // skipped.
@@ -223,7 +223,7 @@ namespace SuperMap.Desktop.UI
                             }
                             // The host value is cut out, e.g. "HOST = db1)(PORT" gives "db1", but
                             // the result is not stored.
-                            sign = str.Substring(startIndex);
+                            sign = entry.Substring(startIndex);
                             startIndex = sign.IndexOf(")");
                             sign = sign.Substring(0, startIndex);
                             startIndex = sign.IndexOf("=");
