@@ -63,13 +63,13 @@ namespace SuperMap.Desktop
                 this.m_toolTip.Hide(this.m_containControl);
                 return;
             }
-            string text = string.Format("X: {0}\r\nY: {1}", parameter.Point2D.X, parameter.Point2D.Y);
+            string tipText = string.Format("X: {0}\r\nY: {1}", parameter.Point2D.X, parameter.Point2D.Y);
             if (this.m_inputMethod != null && !string.IsNullOrEmpty(this.m_inputMethod.Tips))
             {
-                text = this.m_inputMethod.Tips + "\r\n" + text;
+                tipText = this.m_inputMethod.Tips + "\r\n" + tipText;
             }
             Point location = this.m_containControl.PointToClient(Control.MousePosition);
-            this.m_toolTip.Show(text, this.m_containControl, location.X + 16, location.Y + 16);
+            this.m_toolTip.Show(tipText, this.m_containControl, location.X + 16, location.Y + 16);
         }
     }
 }

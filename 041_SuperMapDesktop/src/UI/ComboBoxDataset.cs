@@ -289,7 +289,7 @@ namespace SuperMap.Desktop.UI
                     // over the icon looked up by dataset type.
                     Image icon = item.Image;
 
-                    string text = item.Name;
+                    string displayName = item.Name;
 
                     //数据集类型图片
                     if (dataset != null)
@@ -301,9 +301,9 @@ namespace SuperMap.Desktop.UI
                         }
                         // An item with an empty name falls back to the dataset's current name when
                         // it is drawn.
-                        if (text == null || text.Equals(String.Empty))
+                        if (displayName == null || displayName.Equals(String.Empty))
                         {
-                            text = dataset.Name;
+                            displayName = dataset.Name;
                         }
                     }
 
@@ -331,7 +331,7 @@ namespace SuperMap.Desktop.UI
                         titleRect.Location = new Point(rec.Right + 2, e.Bounds.Top + 1);
                         titleRect.Height = e.Bounds.Height - 2;
                     }
-                    e.Graphics.DrawString(text, e.Font, foreBrush, titleRect, sf);
+                    e.Graphics.DrawString(displayName, e.Font, foreBrush, titleRect, sf);
                     if (foreBrush != null)
                     {
                         foreBrush.Dispose();

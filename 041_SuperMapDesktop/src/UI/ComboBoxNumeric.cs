@@ -86,22 +86,22 @@ namespace SuperMap.Desktop.UI
 		internal string GetLimitDigitString(double value, int decimaldigits)
 		{
 			string format = "F" + decimaldigits.ToString();
-			string text = value.ToString(format);
+			string valueText = value.ToString(format);
 
-			if (text.Contains("."))
+			if (valueText.Contains("."))
 			{
-				while (text.EndsWith("0"))
+				while (valueText.EndsWith("0"))
 				{
-					text = text.Remove(text.Length - 1, 1);
+					valueText = valueText.Remove(valueText.Length - 1, 1);
 				}
 
-				text = text.TrimEnd(new char[]
+				valueText = valueText.TrimEnd(new char[]
 				{
 					'.'
 				});
 			}
 
-			return text;
+			return valueText;
 		}
 
 		[DefaultValue(true), Category("Appearance"), Browsable(true)]
@@ -297,7 +297,7 @@ namespace SuperMap.Desktop.UI
 			}
 			set
 			{
-				string text = this.m_defaultText;
+				string oldDefaultText = this.m_defaultText;
 				if (this.m_defaultText != value)
 				{
 					if (!string.IsNullOrEmpty(value))
@@ -305,7 +305,7 @@ namespace SuperMap.Desktop.UI
 						this.m_defaultText = value;
 						// Text is replaced only if it still shows the old default, so text the
 						// user has entered is kept.
-						if (this.Text == text)
+						if (this.Text == oldDefaultText)
 						{
 							this.Text = this.m_defaultText;
 							return;
@@ -833,12 +833,12 @@ namespace SuperMap.Desktop.UI
 						System.Windows.Forms.IDataObject iData = Clipboard.GetDataObject();
 						if (iData.GetDataPresent(DataFormats.Text))
 						{
-							string text = (string)iData.GetData(DataFormats.Text);
+							string pastedText = (string)iData.GetData(DataFormats.Text);
 
 							// Check the content which will be paste into the control.
 							// Only paste the content which can convert to double.
 							double value = 0;
-							if (double.TryParse(text, out value))
+							if (double.TryParse(pastedText, out value))
 							{
 								break;
 							}

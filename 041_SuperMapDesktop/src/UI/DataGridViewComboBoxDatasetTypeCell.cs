@@ -116,10 +116,10 @@ namespace SuperMap.Desktop.UI
                     // value's icon is MyDatasetType at the value's position in Items. A value not
                     // in Items gives -1, the lookup throws inside GetTypeImageByName and the cell
                     // is drawn without an icon.
-                    string text = value == null ? string.Empty : value.ToString();
+                    string typeName = value == null ? string.Empty : value.ToString();
                     if (this.m_datasetType.Count == 0)
                     {
-                        imgItem = GetTypeImageByName(text);
+                        imgItem = GetTypeImageByName(typeName);
                     }
                     else
                     {
@@ -147,7 +147,7 @@ namespace SuperMap.Desktop.UI
                     textLayout.Height = cellBounds.Height - 2;
 
                     //文本
-                    graphics.DrawString(text, cellStyle.Font, foreBrush, textLayout, drawFormat);
+                    graphics.DrawString(typeName, cellStyle.Font, foreBrush, textLayout, drawFormat);
 
                     //釋放掉代替Using
                     if (foreBrush != null)

@@ -1168,13 +1168,13 @@ namespace SuperMap.Desktop.UI
                 {
                     if (bSortType)
                     {
-                        string text = this.m_listView.Columns[e.Column].Text.TrimEnd(new char[] { '▽', '△', ' ' });
-                        this.m_listView.Columns[e.Column].Text = text + reloadText;
+                        string headerText = this.m_listView.Columns[e.Column].Text.TrimEnd(new char[] { '▽', '△', ' ' });
+                        this.m_listView.Columns[e.Column].Text = headerText + reloadText;
                     }
                     else
                     {
-                        string text = this.m_listView.Columns[e.Column].Text.TrimEnd(new char[] { '▽', '△', ' ' });
-                        this.m_listView.Columns[e.Column].Text = text + bloadText;
+                        string headerText = this.m_listView.Columns[e.Column].Text.TrimEnd(new char[] { '▽', '△', ' ' });
+                        this.m_listView.Columns[e.Column].Text = headerText + bloadText;
                     }
                     this.m_listView.ListViewItemSorter = new ListViewItemCompare(e.Column, bSortType);
                     this.m_listView.Sort();

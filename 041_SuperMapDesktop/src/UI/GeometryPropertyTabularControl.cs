@@ -517,10 +517,10 @@ namespace SuperMap.Desktop.UI
                             default:            // 字符型属性，直接装成字符串，考虑字符内容长度限制。
                                 try
                                 {
-                                    string text = objValue.ToString();
+                                    string valueText = objValue.ToString();
                                     // Text is cut to the field's MaxLength before it is written,
                                     // so an over-long input is shortened rather than rejected.
-                                    string subString = StringWrap.SubString(text, fi.MaxLength);
+                                    string subString = StringWrap.SubString(valueText, fi.MaxLength);
                                     Recordset.SetFieldValue(i, subString);
                                 }
                                 catch { }
@@ -628,8 +628,8 @@ namespace SuperMap.Desktop.UI
                                 default:            // 字符型属性，直接装成字符串，考虑字符内容长度限制。
                                     try
                                     {
-                                        string text = objValue.ToString();
-                                        string subString = StringWrap.SubString(text, fi.MaxLength);
+                                        string valueText = objValue.ToString();
+                                        string subString = StringWrap.SubString(valueText, fi.MaxLength);
                                         Recordset.SetFieldValue(i, subString);
                                     }
                                     catch { }

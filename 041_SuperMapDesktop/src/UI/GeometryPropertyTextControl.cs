@@ -2350,11 +2350,11 @@ namespace SuperMap.Desktop.UI
             try
             {
                 double fontSize = 0d;
-                string text = this.m_comboBoxSize.Text;
+                string sizeText = this.m_comboBoxSize.Text;
                 // Choosing a list entry only changes Text. Parsing it into Value is what raises
                 // ValueChanged, which updates the style. Text that does not parse leaves Value
                 // unchanged.
-                if (double.TryParse(text, out fontSize))
+                if (double.TryParse(sizeText, out fontSize))
                 {
                     this.m_comboBoxSize.Value = fontSize;
                 }

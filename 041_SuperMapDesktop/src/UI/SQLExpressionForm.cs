@@ -246,19 +246,19 @@ namespace SuperMap.Desktop.UI
 
                 if (this.m_listViewFieldInfo.SelectedItems.Count > 0)
                 {
-                    string text;
+                    string insertText;
 
                     // Only a double-click that lands on the first column, the field name, inserts
                     // text. A double-click on the type column does nothing.
                     if (this.m_listViewFieldInfo.SelectedItems[0].SubItems[0].Bounds.Contains(mousePoint))
                     {
-                        text = this.m_listViewFieldInfo.SelectedItems[0].SubItems[0].Text;
+                        insertText = this.m_listViewFieldInfo.SelectedItems[0].SubItems[0].Text;
 
                         // A leading space is added unless the caret is at the very start, so a
                         // field name is not run together with the previous token.
                         if (this.m_textBoxSQLSentence.SelectionStart != 0)
                         {
-                            text = " " + text;
+                            insertText = " " + insertText;
                         }
 
                         this.m_startPosition = this.m_textBoxSQLSentence.SelectionStart;
@@ -266,11 +266,11 @@ namespace SuperMap.Desktop.UI
                         // old start, so selected text is replaced. m_startPosition must be read
                         // before Text is reassigned, since setting Text moves the caret.
                         this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Remove(m_textBoxSQLSentence.SelectionStart, m_textBoxSQLSentence.SelectionLength);
-                        this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Insert(m_startPosition, text);
+                        this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Insert(m_startPosition, insertText);
                         this.m_textBoxSQLSentence.Focus();
                         // Leave the caret just past the inserted text with nothing selected, so
                         // the next insert lands after it rather than replacing it.
-                        this.m_textBoxSQLSentence.SelectionStart = m_startPosition + text.Length;
+                        this.m_textBoxSQLSentence.SelectionStart = m_startPosition + insertText.Length;
                         this.m_textBoxSQLSentence.SelectionLength = 0;
                     }
                 }
@@ -286,7 +286,7 @@ namespace SuperMap.Desktop.UI
             try
             {
                 this.m_textBoxSQLSentence.Focus();
-                string text = (sender as ComboBox).SelectedItem.ToString();
+                string insertText = (sender as ComboBox).SelectedItem.ToString();
 
                 // Index 0 is the resting item that InitializeForm selects; choosing it inserts
                 // nothing, so a combo box can be reset to 0 without changing the expression.
@@ -294,11 +294,11 @@ namespace SuperMap.Desktop.UI
                 {
                     this.m_startPosition = this.m_textBoxSQLSentence.SelectionStart;
                     this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Remove(m_textBoxSQLSentence.SelectionStart, m_textBoxSQLSentence.SelectionLength);
-                    this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Insert(m_startPosition, text);
+                    this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Insert(m_startPosition, insertText);
                     // The caret goes one character before the end of the inserted text, so it
                     // lands inside the closing character of the function text. For example, an
                     // item of 12 characters inserted at 5 leaves the caret at 16.
-                    this.m_textBoxSQLSentence.SelectionStart = m_startPosition + text.Length - 1;
+                    this.m_textBoxSQLSentence.SelectionStart = m_startPosition + insertText.Length - 1;
                     this.m_textBoxSQLSentence.SelectionLength = 0;
                 }
             }
@@ -313,14 +313,14 @@ namespace SuperMap.Desktop.UI
             try
             {
                 this.m_textBoxSQLSentence.Focus();
-                string text = (sender as Button).Text.ToString();
+                string insertText = (sender as Button).Text.ToString();
                 // Operators always get a leading space, even at position 0, so every operator is
                 // separated from the token before it.
-                text = " " + text;
+                insertText = " " + insertText;
                 this.m_startPosition = this.m_textBoxSQLSentence.SelectionStart;
                 this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Remove(m_textBoxSQLSentence.SelectionStart, m_textBoxSQLSentence.SelectionLength);
-                this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Insert(m_startPosition, text);
-                this.m_textBoxSQLSentence.SelectionStart = m_startPosition + text.Length;
+                this.m_textBoxSQLSentence.Text = this.m_textBoxSQLSentence.Text.Insert(m_startPosition, insertText);
+                this.m_textBoxSQLSentence.SelectionStart = m_startPosition + insertText.Length;
                 this.m_textBoxSQLSentence.SelectionLength = 0;
             }
             catch (System.Exception ex)

@@ -954,14 +954,14 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				string text = strFolderName;
-				text += Environment.NewLine;
+				string description = strFolderName;
+				description += Environment.NewLine;
 				// A zero count adds no object-count line.
 				if (nCount >= 1)
 				{
-					text = text + nCount + ControlsResources.String_ObjectNumber;
+					description = description + nCount + ControlsResources.String_ObjectNumber;
 				}
-				m_textBoxDescription.Text = text;
+				m_textBoxDescription.Text = description;
 			}
 			catch
 			{

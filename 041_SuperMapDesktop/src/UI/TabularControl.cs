@@ -2179,8 +2179,8 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                string text = CoreResources.String_TabularUpdataColumn_Message;
-                if (MessageBox.Show(text, CoreResources.String_Prompt, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
+                string message = CoreResources.String_TabularUpdataColumn_Message;
+                if (MessageBox.Show(message, CoreResources.String_Prompt, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                 {
                     foreach (DataGridViewColumn col in this.m_dataGridView.SelectedColumns)
                     {

@@ -89,8 +89,8 @@ namespace SuperMap.Desktop.UI
                 {
                     // When the box becomes enabled again it is re-checked, so the error icon comes
                     // back for invalid text.
-                    string text = Text.Trim();
-                    TextBoxDataValidate(this, IsFieldNameAvailable(text),
+                    string fieldName = Text.Trim();
+                    TextBoxDataValidate(this, IsFieldNameAvailable(fieldName),
                            Properties.ControlsResources.String_FieldName_Illegal);// "字段名非法"
                 }
                 else

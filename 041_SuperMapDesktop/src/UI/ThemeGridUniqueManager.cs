@@ -710,14 +710,14 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                string text = this.m_toolStripComboBoxValue.Text;
+                string valueText = this.m_toolStripComboBoxValue.Text;
                 ThemeGridUniqueItem item = new ThemeGridUniqueItem();
                 // An empty or non-numeric text throws here, and the empty catch swallows it, so
                 // nothing is added. The fallback caption "item" is reached only through that path.
-                item.Unique = Double.Parse(text);
+                item.Unique = Double.Parse(valueText);
                 item.Color = Color.LightBlue;
                 item.IsVisible = true;
-                item.Caption = text.Trim().Length == 0 ? "item" : text;
+                item.Caption = valueText.Trim().Length == 0 ? "item" : valueText;
                 this.m_themeGridUnique.Add(item);
 
                 // The row is appended to match the item Add just placed at the end of the theme.

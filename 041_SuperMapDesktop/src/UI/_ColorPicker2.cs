@@ -206,10 +206,10 @@ namespace SuperMap.Desktop.UI
 			}
 			if (found)
 			{
-				string text = hotGrid.HotCell.Name;
-				if(text.Equals(string.Empty))
+				string colorName = hotGrid.HotCell.Name;
+				if(colorName.Equals(string.Empty))
 				{
-					text = hotGrid.HotCell.Color.Name;
+					colorName = hotGrid.HotCell.Color.Name;
 				}
 				Point p = new Point(e.X, e.Y + 20);
 			}

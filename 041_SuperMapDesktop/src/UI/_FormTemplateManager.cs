@@ -377,24 +377,24 @@ namespace SuperMap.Desktop.UI
                             if ((directoryInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
                             {
                                 Image image = CoreResources.Image_TemplateFolderS;
-                                string text = Path.GetFileName(directorys[i]);
+                                string folderName = Path.GetFileName(directorys[i]);
                                 string key = "Folder";
                                 string treeViewKey = string.Empty;
                                 // The "Folder" image is added for each folder; key lookups return
                                 // the first entry with that key.
                                 this.m_imageListTemplate.Images.Add(key, image.Clone() as Image);
-                                TreeNode node = this.m_treeViewTemplate.Nodes.Add(text, text, key, key);
+                                TreeNode node = this.m_treeViewTemplate.Nodes.Add(folderName, folderName, key, key);
                                 image.Dispose();
 
-                                string newpath = path + Path.DirectorySeparatorChar + text;
+                                string newpath = path + Path.DirectorySeparatorChar + folderName;
 
                                 if (parentKey != null && parentKey != string.Empty)
                                 {
-                                    treeViewKey = parentKey + Path.DirectorySeparatorChar + text;
+                                    treeViewKey = parentKey + Path.DirectorySeparatorChar + folderName;
                                 }
                                 else
                                 {
-                                    treeViewKey = text;
+                                    treeViewKey = folderName;
                                 }
 
                                 // Only files directly inside each subfolder are listed; deeper

@@ -319,13 +319,13 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                string text = m_textBoxFile.Text;
+                string filePath = m_textBoxFile.Text;
 
-                if (text.Length != 0)
+                if (filePath.Length != 0)
                 {
                     // Old icons are cleared first, so only errors from the current text are shown.
                     this.m_errorProvider.Clear();
-                    string fileExt = Path.GetExtension(text);
+                    string fileExt = Path.GetExtension(filePath);
 
                     // A name with no extension yet matches any version, so typing a bare name
                     // shows no error.
