@@ -638,14 +638,14 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                List<ComboBoxItem> list = new List<ComboBoxItem>();
+                List<ComboBoxItem> newItems = new List<ComboBoxItem>();
                 foreach (Dataset item in datasets)
                 {
-                    list.Add(BuildItemObject(item));
+                    newItems.Add(BuildItemObject(item));
                 }
                 // All items are added in a single call. If any dataset fails to convert, none of
                 // them are added.
-                this.Items.AddRange(list.ToArray());
+                this.Items.AddRange(newItems.ToArray());
             }
             catch
             {

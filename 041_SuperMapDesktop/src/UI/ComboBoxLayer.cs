@@ -120,13 +120,13 @@ namespace SuperMap.Desktop.UI {
 
 		public void AddRange(Layer[] layers) {
 			try {
-				System.Collections.Generic.List<ComboBoxItem> list = new System.Collections.Generic.List<ComboBoxItem>();
+				System.Collections.Generic.List<ComboBoxItem> newItems = new System.Collections.Generic.List<ComboBoxItem>();
 				foreach (Layer current in layers) {
-					list.Add(this.BuildItemObject(current));
+					newItems.Add(this.BuildItemObject(current));
 				}
 				// The items are built into a list before any is added, so a layer that throws
 				// while being built leaves the box unchanged.
-				base.Items.AddRange(list.ToArray());
+				base.Items.AddRange(newItems.ToArray());
 			} catch {
 			}
 		}

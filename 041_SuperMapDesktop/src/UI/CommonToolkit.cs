@@ -412,9 +412,9 @@ namespace SuperMap.Desktop.UI
             }
             geoStyle.LineSymbolID = geoStyle3D.LineSymbolID;
             geoStyle.LineWidth = geoStyle3D.LineWidth;
-            double s = geoStyle3D.MarkerSize;
+            double markerSize = geoStyle3D.MarkerSize;
             // The single 3D size becomes a square 2D size. For example, 6 becomes 6×6.
-            geoStyle.MarkerSize = new Size2D(s, s);
+            geoStyle.MarkerSize = new Size2D(markerSize, markerSize);
             geoStyle.MarkerSymbolID = geoStyle3D.MarkerSymbolID;
         }
 
@@ -446,8 +446,8 @@ namespace SuperMap.Desktop.UI
             }
             geoStyle.LineSymbolID = geoStyle3D.LineSymbolID;
             geoStyle.LineWidth = geoStyle3D.LineWidth;
-            double s = geoStyle3D.MarkerSize;
-            geoStyle.MarkerSize = new Size2D(s, s);
+            double markerSize = geoStyle3D.MarkerSize;
+            geoStyle.MarkerSize = new Size2D(markerSize, markerSize);
             geoStyle.MarkerSymbolID = geoStyle3D.MarkerSymbolID;
             return geoStyle;
         }
@@ -1375,10 +1375,10 @@ namespace SuperMap.Desktop.UI
             internal static void CheckLineUsedInlineMarkers(SymbolLine symbolLine, Dictionary<int, int> idAntitheses, SymbolMarkerLibrary inlineNarkerLibDes, SymbolMarkerLibrary inlineNarkerLibSrc)
             {
                 // Sides
-                Array array = Enum.GetValues(typeof(DecorationPositionType));
+                Array positionTypes = Enum.GetValues(typeof(DecorationPositionType));
                 // Every DecorationPositionType value is visited, so each end decoration of the
                 // line gets its marker ID remapped before the body items are checked.
-                foreach (DecorationPositionType item in array)
+                foreach (DecorationPositionType item in positionTypes)
                 {
                     CheckDecorationUsedInlineMarker(idAntitheses, inlineNarkerLibDes, inlineNarkerLibSrc, symbolLine, item);
                 }

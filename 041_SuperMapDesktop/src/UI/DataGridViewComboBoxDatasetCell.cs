@@ -223,12 +223,12 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                SizeF s = e.Graphics.MeasureString(Items[e.Index].ToString(), DataGridView.Font);
+                SizeF textSize = e.Graphics.MeasureString(Items[e.Index].ToString(), DataGridView.Font);
                 // The drop-down only ever widens: text width plus one item height for the icon
                 // plus margin, e.g. 100 + 16 + 14 = 130.
-                if ((s.Width + e.ItemHeight + 10) > DropDownWidth)
+                if ((textSize.Width + e.ItemHeight + 10) > DropDownWidth)
                 {
-                    DropDownWidth = (int)(s.Width + e.ItemHeight + 14);
+                    DropDownWidth = (int)(textSize.Width + e.ItemHeight + 14);
                     e.ItemWidth = DropDownWidth;
                 }
             }

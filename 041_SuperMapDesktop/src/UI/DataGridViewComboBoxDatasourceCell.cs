@@ -148,11 +148,11 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                SizeF s = e.Graphics.MeasureString(Items[e.Index].ToString(), DataGridView.Font);
+                SizeF textSize = e.Graphics.MeasureString(Items[e.Index].ToString(), DataGridView.Font);
                 // Same rule as the dataset cell: the width only grows, to text + item height + 14.
-                if ((s.Width + e.ItemHeight + 10) > DropDownWidth)
+                if ((textSize.Width + e.ItemHeight + 10) > DropDownWidth)
                 {
-                    DropDownWidth = (int)(s.Width + e.ItemHeight + 14);
+                    DropDownWidth = (int)(textSize.Width + e.ItemHeight + 14);
                     e.ItemWidth = DropDownWidth;
                 }
             }

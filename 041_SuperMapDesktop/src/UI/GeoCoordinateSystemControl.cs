@@ -416,24 +416,24 @@ namespace SuperMap.Desktop.UI
 		/// <returns>单位类型列表。</returns>
 		private Unit[] GetUnitTypeList()
 		{
-			List<Unit> list = new List<Unit>();
-			list.Clear();
+			List<Unit> units = new List<Unit>();
+			units.Clear();
 			try
 			{
-				list.Add(Unit.Kilometer);
-				list.Add(Unit.Meter);
-				list.Add(Unit.Decimeter);
-				list.Add(Unit.Centimeter);
-				list.Add(Unit.Millimeter);
-				list.Add(Unit.Mile);
-				list.Add(Unit.Yard);
-				list.Add(Unit.Foot);
-				list.Add(Unit.Inch);
+				units.Add(Unit.Kilometer);
+				units.Add(Unit.Meter);
+				units.Add(Unit.Decimeter);
+				units.Add(Unit.Centimeter);
+				units.Add(Unit.Millimeter);
+				units.Add(Unit.Mile);
+				units.Add(Unit.Yard);
+				units.Add(Unit.Foot);
+				units.Add(Unit.Inch);
 			}
 			catch
 			{
 			}
-			return list.ToArray();
+			return units.ToArray();
 		}
 
 		/// <summary>

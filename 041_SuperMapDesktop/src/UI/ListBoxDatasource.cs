@@ -264,12 +264,12 @@ namespace SuperMap.Desktop.UI
             {
                 // Items are built first and added in one AddRange. If any item fails to build,
                 // none of them are added.
-                List<ListBoxItemObject> list = new List<ListBoxItemObject>();
+                List<ListBoxItemObject> newItems = new List<ListBoxItemObject>();
                 foreach (Datasource item in datasources)
                 {
-                    list.Add(BuildItemObject(item));
+                    newItems.Add(BuildItemObject(item));
                 }
-                this.Items.AddRange(list.ToArray());
+                this.Items.AddRange(newItems.ToArray());
             }
             catch
             { }
@@ -327,11 +327,11 @@ namespace SuperMap.Desktop.UI
             {
                 for (int i = 0; i < this.Items.Count; i++)
                 {
-                    ListBoxItemObject obj = this.Items[i] as ListBoxItemObject;
-                    Datasource dt = ItemObjectToDatasource(obj);
+                    ListBoxItemObject currentItem = this.Items[i] as ListBoxItemObject;
+                    Datasource dt = ItemObjectToDatasource(currentItem);
                     if (dt == datasource)
                     {
-                        itemObj = obj;
+                        itemObj = currentItem;
                         break;
                     }
                 }

@@ -105,8 +105,8 @@ namespace SuperMap.Desktop.UI
 			// was shown with ShowDialog. Without DoWork the form stays open.
 			if (this.DoWork != null)
             {
-				bool b = this.DoWork();
-				if (b)
+				bool succeeded = this.DoWork();
+				if (succeeded)
 				{
 					this.DialogResult = DialogResult.OK;
 				}

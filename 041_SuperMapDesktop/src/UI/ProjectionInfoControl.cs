@@ -511,7 +511,7 @@ namespace SuperMap.Desktop.UI
                         Application.ActiveApplication.Output.Output(message, InfoType.Information);
                         try
                         {
-                            Datasets list = m_datasource.Datasets;
+                            Datasets datasets = m_datasource.Datasets;
                             for (int i = 0; i < m_totalCount; i++)
                             {
                                 if (m_formProgressBar != null && m_formProgressBar.IsCancel == true)
@@ -521,13 +521,13 @@ namespace SuperMap.Desktop.UI
                                 // The counter is one-based for the progress text, e.g. index 0
                                 // shows as dataset 1 of the total.
                                 m_currentNum = i + 1;
-                                Dataset dataset = list[i];
+                                Dataset dataset = datasets[i];
                                 dataset.Stepped += dataset_Stepped;
                                 if (CanTranslator(dataset.PrjCoordSys, m_prjCoordSys))
                                 {
                                     if (dataset is DatasetVector)
                                     {
-                                        message = string.Format(ControlsResources.String_BeginTrans_Dataset, list[i].Name);
+                                        message = string.Format(ControlsResources.String_BeginTrans_Dataset, datasets[i].Name);
                                         m_title = message;
                                         try
                                         {

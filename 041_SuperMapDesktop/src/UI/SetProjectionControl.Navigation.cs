@@ -714,10 +714,10 @@ namespace SuperMap.Desktop.UI
                 // A sort marker in the first column header is one arrow glyph padded to four
                 // characters, such as "▽   ". Both forms are removed because the rows rebuilt here
                 // are not sorted.
-                String a = '▽'.ToString().PadRight(4, ' ');
-                String b = '△'.ToString().PadRight(4, ' ');
-                m_listView.Columns[0].Text = m_listView.Columns[0].Text.Replace(a, string.Empty);
-                m_listView.Columns[0].Text = m_listView.Columns[0].Text.Replace(b, string.Empty);
+                String downMark = '▽'.ToString().PadRight(4, ' ');
+                String upMark = '△'.ToString().PadRight(4, ' ');
+                m_listView.Columns[0].Text = m_listView.Columns[0].Text.Replace(downMark, string.Empty);
+                m_listView.Columns[0].Text = m_listView.Columns[0].Text.Replace(upMark, string.Empty);
                 if (!bFromHistory)
                 {
                     this.SetTreeNodeHistory(treeNode);

@@ -279,7 +279,7 @@ namespace SuperMap.Desktop.UI
             // is selected at all.
             try
             {
-                List<int> list = new List<int>();
+                List<int> ids = new List<int>();
                 recordset.MoveFirst();
                 int id = recordset.GetID();
 
@@ -294,7 +294,7 @@ namespace SuperMap.Desktop.UI
                     {
                         // The first ID is added here and then added again by the second loop, so
                         // the list can hold it twice.
-                        list.Add(id);
+                        ids.Add(id);
                         isHas = true;
                         break;
                     }
@@ -310,12 +310,12 @@ namespace SuperMap.Desktop.UI
                         // SeekID moves the current record of currentRecordset as a side effect.
                         if (currentRecordset.SeekID(findid))
                         {
-                            list.Add(findid);
+                            ids.Add(findid);
                         }
                         recordset.MoveNext();
                     }
                     this.MoveTo(self);
-                    this.SelectedIDs = list.ToArray();
+                    this.SelectedIDs = ids.ToArray();
                 }
             }
             catch

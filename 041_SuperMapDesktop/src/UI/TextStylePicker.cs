@@ -1256,28 +1256,28 @@ namespace SuperMap.Desktop.UI
             {
                 this.m_errorProvider.Clear();
 
-                NumericUpDown v = sender as NumericUpDown;
+                NumericUpDown numericUpDown = sender as NumericUpDown;
 
-                if (v == this.m_numericUpDownHeight)
+                if (numericUpDown == this.m_numericUpDownHeight)
                 {
                     this.ChangeFontHeight(sender);
                 }
-                else if (v == this.m_numericUpDownWidth)
+                else if (numericUpDown == this.m_numericUpDownWidth)
                 {
                     this.ChangeFontWidth(sender);
                 }
 
                 // An empty height or width box falls back to the current size; with m_initial
                 // false the size is reapplied. An empty rotation box is refilled from the style.
-                if (v.Text.Length == 0)
+                if (numericUpDown.Text.Length == 0)
                 {
-                    if (v != this.m_numericUpDownRotation)
+                    if (numericUpDown != this.m_numericUpDownRotation)
                     {
                         this.OnFontSizeChanged(null, null);
                     }
                     else
                     {
-                        v.Text = m_textStyle.Rotation.ToString();
+                        numericUpDown.Text = m_textStyle.Rotation.ToString();
                     }
                 }
 
@@ -1719,42 +1719,42 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                Control v = sender as Control;
+                Control control = sender as Control;
 
                 if (this.m_initial == false && m_textStyle != null)
                 {
                     // Each branch compares sender with one specific box, so a control wired to
                     // this handler without a branch only raises TextStyleChanged.
-                    if (v as ComboBoxFont == m_comboBoxName)
+                    if (control as ComboBoxFont == m_comboBoxName)
                     {
                         this.m_textStyle.FontName = m_comboBoxName.Text;
                     }
-                    else if (v as ComboBox == m_comboBoxAlignment)
+                    else if (control as ComboBox == m_comboBoxAlignment)
                     {
                         if (m_comboBoxAlignment.SelectedItem != null)
                         {
                             this.m_textStyle.Alignment = (TextAlignment)((m_comboBoxAlignment.SelectedItem as ComboBoxItem).Data);
                         }
                     }
-                    else if (v as UITrackBarTextBox == this.m_textBoxHorizontal || v as UITrackBarTextBox == this.m_textBoxVertical)
+                    else if (control as UITrackBarTextBox == this.m_textBoxHorizontal || control as UITrackBarTextBox == this.m_textBoxVertical)
                     {
                         // The anchor is stored as a fraction of the label: the track boxes run
                         // from -100 to 100 percent, so 50 becomes 0.5.
                         this.m_anchorPoint = new Point2D(this.m_textBoxHorizontal.Value * 1.0 / 100, this.m_textBoxVertical.Value * 1.0 / 100);
                     }
-                    else if (v as System.Windows.Forms.NumericUpDown == this.m_numericUpDownItalicAngle)
+                    else if (control as System.Windows.Forms.NumericUpDown == this.m_numericUpDownItalicAngle)
                     {
                         this.m_textStyle.ItalicAngle = Convert.ToDouble(this.m_numericUpDownItalicAngle.Value);
                     }
-                    else if (v as System.Windows.Forms.NumericUpDown == this.m_numericUpDownRotation)
+                    else if (control as System.Windows.Forms.NumericUpDown == this.m_numericUpDownRotation)
                     {
                         this.m_textStyle.Rotation = Convert.ToDouble(this.m_numericUpDownRotation.Value);
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxBold)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxBold)
                     {
                         this.m_textStyle.Bold = this.m_checkBoxBold.Checked;
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxFixedSize)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxFixedSize)
                     {
                         m_textStyle.IsSizeFixed = this.m_checkBoxFixedSize.Checked;
 
@@ -1786,29 +1786,29 @@ namespace SuperMap.Desktop.UI
                         m_textStyle.FontHeight = height;
                         m_textStyle.FontWidth = width;
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxItalic)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxItalic)
                     {
                         m_textStyle.Italic = this.m_checkBoxItalic.Checked;
 
                         this.m_numericUpDownItalicAngle.Enabled = m_textStyle.Italic && m_belongTheme;
                         this.m_labelItalicAngle.Enabled = m_textStyle.Italic && m_belongTheme;
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxOutline)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxOutline)
                     {
                         m_textStyle.Outline = this.m_checkBoxOutline.Checked;
 
                         this.m_colorButtonBackColor.Enabled = m_textStyle.BackOpaque || m_textStyle.Outline;
                         this.m_labelBackColor.Enabled = m_textStyle.BackOpaque || m_textStyle.Outline;
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxShadow)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxShadow)
                     {
                         this.m_textStyle.Shadow = this.m_checkBoxShadow.Checked;
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxStrikeout)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxStrikeout)
                     {
                         this.m_textStyle.Strikeout = this.m_checkBoxStrikeout.Checked;
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxTransparent)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxTransparent)
                     {
                         this.m_textStyle.BackOpaque = !this.m_checkBoxTransparent.Checked;
 
@@ -1817,11 +1817,11 @@ namespace SuperMap.Desktop.UI
                         this.m_colorButtonBackColor.Enabled = m_textStyle.BackOpaque || m_textStyle.Outline;
                         this.m_labelBackColor.Enabled = m_textStyle.BackOpaque || m_textStyle.Outline;
                     }
-                    else if (v as System.Windows.Forms.CheckBox == this.m_checkBoxUnderline)
+                    else if (control as System.Windows.Forms.CheckBox == this.m_checkBoxUnderline)
                     {
                         this.m_textStyle.Underline = this.m_checkBoxUnderline.Checked;
                     }
-                    else if (v == this.m_checkBoxGround)
+                    else if (control == this.m_checkBoxGround)
                     {
                         // In 3D scenes, rotation can only be edited while the label is clamped to
                         // the ground.

@@ -522,15 +522,15 @@ namespace SuperMap.Desktop.UI
             {
                 for (int i = 0; i < this.m_listBoxUnShownItems.SelectedItems.Count; i++)
                 {
-                    Object obj = this.m_listBoxUnShownItems.SelectedItems[i];
+                    Object selectedItem = this.m_listBoxUnShownItems.SelectedItems[i];
                     if (this.m_themeUniqueType == ThemeUniqueType.VectorUnique && this.m_CurrentFullThemeVectorUnique != null)
                     {
-                        AddThemeVectorUniqueItem(obj.ToString(), false);
+                        AddThemeVectorUniqueItem(selectedItem.ToString(), false);
 
                     }
                     else if (this.m_themeUniqueType == ThemeUniqueType.GridUnique && this.m_CurrentFullThemeGridUnique != null)
                     {
-                        AddThemeGridUniqueItem(obj.ToString());
+                        AddThemeGridUniqueItem(selectedItem.ToString());
                     }
                 }
             }
@@ -546,18 +546,18 @@ namespace SuperMap.Desktop.UI
             {
                 for (int i = 0; i < this.m_listBoxShownItems.SelectedItems.Count; i++)
                 {
-                    Object obj = this.m_listBoxShownItems.SelectedItems[i];
-                    this.m_listBoxUnShownItems.Items.Add(obj);
-                    this.m_listBoxShownItems.Items.Remove(obj);
+                    Object selectedItem = this.m_listBoxShownItems.SelectedItems[i];
+                    this.m_listBoxUnShownItems.Items.Add(selectedItem);
+                    this.m_listBoxShownItems.Items.Remove(selectedItem);
                     if (this.m_themeUniqueType == ThemeUniqueType.VectorUnique && this.m_CurrentFullThemeVectorUnique != null)
                     {
                         for (int j = 0; j < this.m_themeVectorUnique.Count; j++)
                         {
-                            if (this.m_themeVectorUnique[j].Unique.Equals(obj.ToString()))
+                            if (this.m_themeVectorUnique[j].Unique.Equals(selectedItem.ToString()))
                             {
                                 for (int k = 0; k < this.m_CurrentFullThemeVectorUnique.Count; k++)
                                 {
-                                    if (this.m_CurrentFullThemeVectorUnique[k].Unique.Equals(obj.ToString()))
+                                    if (this.m_CurrentFullThemeVectorUnique[k].Unique.Equals(selectedItem.ToString()))
                                     {
                                         // Before the shown item is dropped, its style is written
                                         // back into the matching full theme item. That way, if the
@@ -577,7 +577,7 @@ namespace SuperMap.Desktop.UI
                         for (int j = 0; j < this.m_themeGridUnique.Count; j++)
                         {
                             double uniqueValue = 0;
-                            if (double.TryParse(obj.ToString(), out uniqueValue))
+                            if (double.TryParse(selectedItem.ToString(), out uniqueValue))
                             {
                                 // Grid values are compared within the IsZero tolerance, because
                                 // the list text is parsed back into a double.

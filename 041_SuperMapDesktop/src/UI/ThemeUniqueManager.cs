@@ -738,9 +738,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                List<string> list = m_listFieldValue;
+                List<string> fieldValues = m_listFieldValue;
                 List<string> tempList = new List<string>();
-                tempList.AddRange(list.ToArray());
+                tempList.AddRange(fieldValues.ToArray());
                 foreach (DataGridViewRow row in this.m_dataGridViewRange.Rows)
                 {
                     if (row.Index != 0)

@@ -139,10 +139,10 @@ namespace SuperMap.Desktop.UI {
 						// this form back.
 						string separator = culture.TextInfo.ListSeparator + " ";
 						TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
-						string[] array = new string[2];
-						array[0] = converter.ConvertToString(context, culture, point2D.X);
-						array[1] = converter.ConvertToString(context, culture, point2D.Y);
-						result = string.Join(separator, array);
+						string[] parts = new string[2];
+						parts[0] = converter.ConvertToString(context, culture, point2D.X);
+						parts[1] = converter.ConvertToString(context, culture, point2D.Y);
+						result = string.Join(separator, parts);
 					} else {
 						if (destinationType == typeof(InstanceDescriptor)) {
 							Point2D point2D = (Point2D)value;

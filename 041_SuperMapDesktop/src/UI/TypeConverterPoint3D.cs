@@ -31,7 +31,7 @@ namespace SuperMap.Desktop.UI
 
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
 		{
-			object obj = null;
+			object result = null;
 			// With a null context, nothing is parsed and null is returned, even for string input.
 			if (context != null)
 			{
@@ -39,7 +39,7 @@ namespace SuperMap.Desktop.UI
 				if (text == null)
 				{
 
-					obj = base.ConvertFrom(context, culture, value);
+					result = base.ConvertFrom(context, culture, value);
 				}
 				else
 				{
@@ -69,11 +69,11 @@ namespace SuperMap.Desktop.UI
 						{
 							throw new ArgumentException();
 						}
-						obj = new SuperMap.Data.Point3D(values[0],values[1],values[2]);
+						result = new SuperMap.Data.Point3D(values[0],values[1],values[2]);
 					}
 				}
 			}
-			return obj;
+			return result;
 		}
 
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)

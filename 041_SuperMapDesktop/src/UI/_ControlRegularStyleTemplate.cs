@@ -421,11 +421,11 @@ namespace SuperMap.Desktop.UI
                 if (File.Exists(path) && Path.GetExtension(path).ToLower().Equals(".xml"))
                 {
                     sr = new StreamReader(path);
-                    string s = sr.ReadToEnd();
+                    string xml = sr.ReadToEnd();
                     if (!isGeo3D)
                     {
                         GeoStyle geoStyleFromFile = new GeoStyle();
-                        if (geoStyleFromFile.FromXML(s))
+                        if (geoStyleFromFile.FromXML(xml))
                         {
                             geoStyle = geoStyleFromFile;
                         }
@@ -433,7 +433,7 @@ namespace SuperMap.Desktop.UI
                     else
                     {
                         outStyle3D = new GeoStyle3D();
-                        if (outStyle3D.FromXML(s))
+                        if (outStyle3D.FromXML(xml))
                         {
                             geoStyle = CommonToolkit.GeoStyle3DToGeoStyle(outStyle3D, symbolType == _SymbolType.Marker);
                         }

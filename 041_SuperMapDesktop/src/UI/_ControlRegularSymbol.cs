@@ -273,14 +273,14 @@ namespace SuperMap.Desktop.UI
 
         private void m_toolTip_Draw(object sender, DrawToolTipEventArgs e)
         {
-            Bitmap b;
+            Bitmap bitmap;
             Graphics g;
             Rectangle r = e.Bounds;
 
             // The tooltip is drawn into an off-screen bitmap of the same size, then copied onto
             // the tooltip's surface.
-            b = new Bitmap(r.Width, e.Bounds.Height);
-            g = Graphics.FromImage(b);
+            bitmap = new Bitmap(r.Width, e.Bounds.Height);
+            g = Graphics.FromImage(bitmap);
 
             // Uses the system info colours so the owner-drawn tooltip looks like a standard one.
             g.FillRectangle(SystemBrushes.Info, e.Bounds);
@@ -289,9 +289,9 @@ namespace SuperMap.Desktop.UI
 
             g.Dispose();
 
-            e.Graphics.DrawImage(b, new Point(e.Bounds.Left, e.Bounds.Top));
+            e.Graphics.DrawImage(bitmap, new Point(e.Bounds.Left, e.Bounds.Top));
 
-            b.Dispose();
+            bitmap.Dispose();
             e.Graphics.Dispose();
         }
 

@@ -585,17 +585,17 @@ namespace SuperMap.Desktop.UI
             Image image = null;
             try
             {
-                List<string> list = new List<string>();
-                list.Add(".png");
-                list.Add(".tif");
-                list.Add(".tiff");
-                list.Add(".gif");
-                list.Add(".jpg");
-                list.Add(".jpeg");
-                list.Add(".bmp");
+                List<string> imageExtensions = new List<string>();
+                imageExtensions.Add(".png");
+                imageExtensions.Add(".tif");
+                imageExtensions.Add(".tiff");
+                imageExtensions.Add(".gif");
+                imageExtensions.Add(".jpg");
+                imageExtensions.Add(".jpeg");
+                imageExtensions.Add(".bmp");
 
                 string route = path + Path.DirectorySeparatorChar + name;
-                foreach (string extension in list)
+                foreach (string extension in imageExtensions)
                 {
                     string file = route + extension;
                     if (File.Exists(file))

@@ -125,21 +125,21 @@ namespace SuperMap.Desktop.UI
             {
                 // Matches caption elements by tag. Their parent is the define element that holds
                 // one whole entry.
-                XmlNodeList list = m_xmlDoc.GetElementsByTagName(strCoorSysTag);
+                XmlNodeList captionNodes = m_xmlDoc.GetElementsByTagName(strCoorSysTag);
 
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < captionNodes.Count; i++)
                 {
-                    if (list[i].InnerText.Equals(strCoorSysName))
+                    if (captionNodes[i].InnerText.Equals(strCoorSysName))
                     {
                         // The previous sibling is the group caption, because AddProjectionToXml
                         // appends the group caption just before the coordinate system caption.
                         // With no previous sibling the group check is skipped and the name alone
                         // decides.
-                        if (list[i].PreviousSibling == null || list[i].PreviousSibling.InnerText.Equals(strGroupName))
+                        if (captionNodes[i].PreviousSibling == null || captionNodes[i].PreviousSibling.InnerText.Equals(strGroupName))
                         {
                             // Removes the whole entry, meaning the caption's parent, from its
                             // container.
-                            list[i].ParentNode.ParentNode.RemoveChild(list[i].ParentNode);
+                            captionNodes[i].ParentNode.ParentNode.RemoveChild(captionNodes[i].ParentNode);
                             // Only the first matching entry is removed, even if the name occurs
                             // again in the same group.
                             break;

@@ -280,17 +280,17 @@ namespace SuperMap.Desktop.UI
             Bitmap bitmap = null;
             try
             {
-                ImageList list = this.GetImageList(imageType);
+                ImageList imageList = this.GetImageList(imageType);
 
                 // 获取符号ID，得到索引值
                 int nIndex = SymbolLibrary.RootGroup.IndexOf(this.SymbolID);
 
                 // 如果 ImageList 中没有图片，则建立图片
-                if (list.Images.Count == 0)
+                if (imageList.Images.Count == 0)
                 {
                     this.BuildImageList(imageType);
                 }
-                bitmap = new Bitmap(list.Images[nIndex]);
+                bitmap = new Bitmap(imageList.Images[nIndex]);
             }
             catch
             {

@@ -142,20 +142,20 @@ namespace SuperMap.Desktop.UI
                 // Items come back in list order. Field items carry a FieldInfoEx and builder items
                 // carry a string, so callers must check each element's type. The result is an
                 // empty array when nothing is checked.
-                List<object> list = new List<object>();
+                List<object> checkedTags = new List<object>();
                 try
                 {
                     foreach (ListViewItem item in this.m_listViewExpression.Items)
                     {
                         if (item.Checked)
                         {
-                            list.Add(item.Tag);
+                            checkedTags.Add(item.Tag);
                         }
                     }
                 }
                 catch
                 {}
-                return list.ToArray();
+                return checkedTags.ToArray();
             }
         }
 

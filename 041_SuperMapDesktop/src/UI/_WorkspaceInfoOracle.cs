@@ -182,12 +182,12 @@ namespace SuperMap.Desktop.UI
 						}
 					}
 
-					List<string> list = new List<string>();
-					list.AddRange(instances);
+					List<string> instanceNames = new List<string>();
+					instanceNames.AddRange(instances);
 					// Walks backwards so that RemoveAt does not shift items not yet checked.
 					for (int index = this.m_comboBoxWorkspaceName.Items.Count - 1; index >= 0; index--)
 					{
-						if (!list.Contains(this.m_comboBoxWorkspaceName.Items[index].ToString()))
+						if (!instanceNames.Contains(this.m_comboBoxWorkspaceName.Items[index].ToString()))
 						{
 							this.m_comboBoxWorkspaceName.Items.RemoveAt(index);
 						}

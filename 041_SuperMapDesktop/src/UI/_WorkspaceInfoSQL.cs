@@ -131,14 +131,14 @@ namespace SuperMap.Desktop.UI
 							this.m_comboBoxWorkspaceName.Items.Add(item);
 						}
 					}
-					List<string> list = new List<string>();
-					list.AddRange(workspaceName);
+					List<string> workspaceNames = new List<string>();
+					workspaceNames.AddRange(workspaceName);
 					int count = this.m_comboBoxWorkspaceName.Items.Count;
 					// Walks backwards so that RemoveAt does not shift items that have not yet been
 					// checked. After this step the list matches the database's names exactly.
 					for (int j = count - 1; j >= 0; j--)
 					{
-						if (!list.Contains(this.m_comboBoxWorkspaceName.Items[j].ToString()))
+						if (!workspaceNames.Contains(this.m_comboBoxWorkspaceName.Items[j].ToString()))
 						{
 							this.m_comboBoxWorkspaceName.Items.RemoveAt(j);
 						}
