@@ -216,20 +216,20 @@ namespace SuperMap.Desktop.UI
 
                     // Grid row numbers start at 1 because row 0 is the header. The scan stops
                     // early once as many rows as requested IDs have been found.
-                    int count = 1;                    
+                    int rowNumber = 1;                    
                     this.Recordset.MoveFirst();
                     while (!this.Recordset.IsEOF)
                     {
                         int id = this.Recordset.GetID();
                         if (allSelectedIDs.Contains(id))
                         {
-                            containedRow.Add(count);
+                            containedRow.Add(rowNumber);
                         }
                         if (containedRow.Count >= allSelectedIDs.Count)
                         {
                             break;
                         }
-                        count++;
+                        rowNumber++;
                         this.Recordset.MoveNext();
                     }
 

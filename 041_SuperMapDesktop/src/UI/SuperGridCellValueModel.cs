@@ -63,8 +63,8 @@ namespace SuperMap.Desktop.UI
                         //VCT文件中会出现类似如116.31666666666666的数据，如果出现这种类似的数据
                         //数值格式化时应该支持多美式，但而需要留有足够的长度数据肯定会被压截
                         //所以进行此处理
-                        int count = GlobalParameters.DecimalPlaces;
-                        value = System.Math.Round(dValue, count);
+                        int decimalPlaces = GlobalParameters.DecimalPlaces;
+                        value = System.Math.Round(dValue, decimalPlaces);
 					}
 				}
 				else
@@ -90,13 +90,13 @@ namespace SuperMap.Desktop.UI
                         //VCT文件中会出现类似如116.31666666666666的数据，如果出现这种类似的数据
                         //数值格式化时应该支持多美式，但而需要留有足够的长度数据肯定会被压截
                         //所以进行此处理
-                        int count = GlobalParameters.DecimalPlaces;
+                        int decimalPlaces = GlobalParameters.DecimalPlaces;
                         // A float is rounded only when its round-trip text has more decimals than
                         // allowed; the decimal separator is taken from the first character of a
                         // resource string.
-                        if (strSplitResult != null && strSplitResult.Length > 1 && strSplitResult[1].Length > count)
+                        if (strSplitResult != null && strSplitResult.Length > 1 && strSplitResult[1].Length > decimalPlaces)
                         {
-                          value = System.Math.Round(fValue, count);
+                          value = System.Math.Round(fValue, decimalPlaces);
                         }
 					}
 				}

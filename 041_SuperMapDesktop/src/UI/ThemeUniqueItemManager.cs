@@ -1042,11 +1042,11 @@ namespace SuperMap.Desktop.UI
 				}
 				// The default-style row is always appended last, so its index equals
 				// m_themeUnique.Count and equals Rows.Count - 1.
-				int count = this.m_dataGridViewThemeItems.Rows.Add();
-				this.m_dataGridViewThemeItems[this.m_nVisibleColumn, count].Value = CoreResources.Image_Layer_Visible16;
-				this.m_dataGridViewThemeItems[this.m_nStyleColumn, count].Value = image;
-				this.m_dataGridViewThemeItems[this.m_nStyleColumn, count].Tag = 0;
-				this.m_dataGridViewThemeItems[this.m_nCaptionColumn, count].Value = CoreResources.String_DefaultStyle;
+				int rowIndex = this.m_dataGridViewThemeItems.Rows.Add();
+				this.m_dataGridViewThemeItems[this.m_nVisibleColumn, rowIndex].Value = CoreResources.Image_Layer_Visible16;
+				this.m_dataGridViewThemeItems[this.m_nStyleColumn, rowIndex].Value = image;
+				this.m_dataGridViewThemeItems[this.m_nStyleColumn, rowIndex].Tag = 0;
+				this.m_dataGridViewThemeItems[this.m_nCaptionColumn, rowIndex].Value = CoreResources.String_DefaultStyle;
 
 				if (this.m_dataGridViewThemeItems.SelectedRows.Count == 1)
 				{
