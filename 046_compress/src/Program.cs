@@ -127,9 +127,9 @@ namespace compress
                         // "C:\a\" and "C:\a" give the same result.
                         if (!rootParts[x].Equals(""))
                         {
-                            string s = "..";
-                            s += Path.DirectorySeparatorChar;
-                            relativePath += s; 
+                            string upLevel = "..";
+                            upLevel += Path.DirectorySeparatorChar;
+                            relativePath += upLevel; 
                         }
                     }
 
