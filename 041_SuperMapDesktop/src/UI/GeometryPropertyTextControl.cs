@@ -1324,9 +1324,9 @@ namespace SuperMap.Desktop.UI
                 {
                     // Items are ComboBoxItem objects carrying TextAlignment values, as filled in
                     // InitializeControl.
-                    SuperMap.Data.TextAlignment item = (SuperMap.Data.TextAlignment)(m_comboBoxAlignment.SelectedItem as ComboBoxItem).Data;
+                    SuperMap.Data.TextAlignment alignment = (SuperMap.Data.TextAlignment)(m_comboBoxAlignment.SelectedItem as ComboBoxItem).Data;
 
-                    m_currentGeoText.TextStyle.Alignment = item;
+                    m_currentGeoText.TextStyle.Alignment = alignment;
                     SetTrackingLayerGeoText(true);
                 }
             }
@@ -1571,10 +1571,10 @@ namespace SuperMap.Desktop.UI
             {
                 // The selected item is read before the guard is checked, so a missing selection is
                 // reported even when the handler would otherwise be skipped.
-                SuperMap.Data.StringAlignment item = (SuperMap.Data.StringAlignment)(m_comboBoxStrAlignment.SelectedItem as ComboBoxItem).Data;
+                SuperMap.Data.StringAlignment stringAlignment = (SuperMap.Data.StringAlignment)(m_comboBoxStrAlignment.SelectedItem as ComboBoxItem).Data;
                 if (m_currentGeoText != null && !m_initial)
                 {
-                    m_currentGeoText.TextStyle.AlignmentString = item;
+                    m_currentGeoText.TextStyle.AlignmentString = stringAlignment;
                     SetTrackingLayerGeoText(true);
                 }
             }
