@@ -1631,10 +1631,10 @@ namespace SuperMap.Desktop
 					}
 
 					//定位停止
-					foreach (var s in m_formSceneList)
+					foreach (var formScene in m_formSceneList)
 					{
-						s.SceneControl.Scene.StopFly();
-						ClearSceneSelection(s);
+						formScene.SceneControl.Scene.StopFly();
+						ClearSceneSelection(formScene);
 					}
 
 					foreach (var tabular in m_formTabularList)

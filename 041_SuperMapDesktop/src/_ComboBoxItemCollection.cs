@@ -71,11 +71,11 @@ namespace SuperMap.Desktop
                 IComboBoxItem item = null;
                 try
                 {
-                    foreach (_ComboBoxItem tmp in this.m_comboBoxItems)
+                    foreach (_ComboBoxItem comboBoxItem in this.m_comboBoxItems)
                     {
-                        if (tmp.Name != null && tmp.Name.ToLower().Equals(name.ToLower()))
+                        if (comboBoxItem.Name != null && comboBoxItem.Name.ToLower().Equals(name.ToLower()))
                         {
-                            item = tmp;
+                            item = comboBoxItem;
                             break;
                         }
                     }
@@ -98,11 +98,11 @@ namespace SuperMap.Desktop
             System.Collections.Generic.List<IComboBoxItem> items = new System.Collections.Generic.List<IComboBoxItem>();
             try
             {
-                foreach (_ComboBoxItem tmp in this.m_comboBoxItems)
+                foreach (_ComboBoxItem comboBoxItem in this.m_comboBoxItems)
                 {
-                    if (tmp.Text.ToLower().Equals(text.ToLower()))
+                    if (comboBoxItem.Text.ToLower().Equals(text.ToLower()))
                     {
-                        items.Add(tmp);
+                        items.Add(comboBoxItem);
                     }
                 }
 

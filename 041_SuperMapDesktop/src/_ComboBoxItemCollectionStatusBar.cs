@@ -128,9 +128,9 @@ namespace SuperMap.Desktop
         {
             try
             {
-                foreach (_ComboBoxItem temp in items)
+                foreach (_ComboBoxItem comboBoxItem in items)
                 {
-                    this.Add(temp);
+                    this.Add(comboBoxItem);
                 }
             }
             catch (Exception ex)

@@ -87,11 +87,11 @@ namespace SuperMap.Desktop.UI {
 
 		public void Remove(string layerName) {
 			try {
-				foreach (ComboBoxItem obj in base.Items) {
+				foreach (ComboBoxItem layerItem in base.Items) {
 					// Only the first item with this name is removed; the break also stops the
 					// enumeration before the changed collection is enumerated again.
-					if (obj.Name.Equals(layerName)) {
-						base.Items.Remove(obj);
+					if (layerItem.Name.Equals(layerName)) {
+						base.Items.Remove(layerItem);
 						break;
 					}
 				}

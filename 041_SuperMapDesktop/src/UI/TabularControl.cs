@@ -292,7 +292,7 @@ namespace SuperMap.Desktop.UI
                             recordset.SeekID(id);
 
                             int columnIndex = beginColumnIndex;
-                            foreach (string text in columnText)
+                            foreach (string cellText in columnText)
                             {
                                 if (columnIndex >= this.m_dataGridView.ColumnCount)
                                 {
@@ -301,12 +301,12 @@ namespace SuperMap.Desktop.UI
                                 FieldInfo fieldInfo = recordset.GetFieldInfos()[columnIndex];
                                 FieldType fieldType = fieldInfo.Type;
                                 object oldValue = recordset.GetFieldValue(columnIndex);
-                                object value = FormatValue(fieldType, text);
+                                object value = FormatValue(fieldType, cellText);
                                 // Text-like fields take the raw clipboard text, truncated to
                                 // MaxLength, in place of the converted value.
                                 if (fieldType == FieldType.Char || fieldType == FieldType.Text || fieldType == FieldType.WText)
                                 {
-                                    value = StringWrap.SubString(text, fieldInfo.MaxLength);
+                                    value = StringWrap.SubString(cellText, fieldInfo.MaxLength);
                                 }
 
                                 bool result = false;

@@ -545,9 +545,9 @@ namespace SuperMap.Desktop.UI
                         // selected folder and never into its subfolders.
                         string[] xmlfiles_targetFolder = Directory.GetFiles(strDirsOfSelectedFolder, "*.xml", SearchOption.TopDirectoryOnly);
                         //遍历判断选中的文件是否已存在与待存储文件夹内部;
-                        foreach (string str in xmlfiles_targetFolder)
+                        foreach (string xmlFilePath in xmlfiles_targetFolder)
                         {
-                            string strTargetFile = Path.GetFileNameWithoutExtension(str);
+                            string strTargetFile = Path.GetFileNameWithoutExtension(xmlFilePath);
                             if (strFileName == strTargetFile)
                             {
                                 string strMsg = string.Format(ControlsResources.String_Tip_ChildFileAlreadyExist, strFileName);

@@ -75,21 +75,21 @@ namespace SuperMap.Desktop.UI
                 //文件夹
                 string[] directoriesParh = Directory.GetDirectories(strFolderName, "*.*",
                     System.IO.SearchOption.TopDirectoryOnly);
-                foreach (string str in directoriesParh)
+                foreach (string directoryPath in directoriesParh)
                 {
-                    DirectoryInfo dir = new DirectoryInfo(str);
+                    DirectoryInfo dir = new DirectoryInfo(directoryPath);
                     // Hidden folders are skipped, but files are not filtered by attribute or
                     // extension.
                     if ((dir.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
                     {
                         TreeNode tFolderNode = new TreeNode();
-                        tFolderNode.Tag = str;
-                        tFolderNode.Text = Path.GetFileNameWithoutExtension(str);
+                        tFolderNode.Tag = directoryPath;
+                        tFolderNode.Text = Path.GetFileNameWithoutExtension(directoryPath);
                         tFolderNode.ImageIndex = 4;
                         tFolderNode.SelectedImageIndex = 4;
                         tFolderNode.Name = ControlsResources.String_Favorite;
                         parentNode.Nodes.Add(tFolderNode);
-                        ScanMyFavoriteFolder(str, tFolderNode);
+                        ScanMyFavoriteFolder(directoryPath, tFolderNode);
                     }
                 }
 
@@ -99,17 +99,17 @@ namespace SuperMap.Desktop.UI
                 // with any that cannot be read.
                 string[] prjPaths = Directory.GetFiles(strFolderName, "*.*",
                     System.IO.SearchOption.TopDirectoryOnly);
-                foreach (string str in prjPaths)
+                foreach (string prjPath in prjPaths)
                 {
                     tFileNode = new TreeNode();
-                    tFileNode.Tag = str;
-                    tFileNode.Text = Path.GetFileNameWithoutExtension(str);
-                    tFileNode.ToolTipText = str;
+                    tFileNode.Tag = prjPath;
+                    tFileNode.Text = Path.GetFileNameWithoutExtension(prjPath);
+                    tFileNode.ToolTipText = prjPath;
                     tFileNode.ImageIndex = 7;
                     tFileNode.SelectedImageIndex = 7;
                     tFileNode.Name = ControlsResources.String_Favorite;
                     parentNode.Nodes.Add(tFileNode);
-                    m_FilesPathList.Add(str);
+                    m_FilesPathList.Add(prjPath);
                 }
             }
             catch
@@ -149,70 +149,70 @@ namespace SuperMap.Desktop.UI
             string strInfo = strTile;
             try
             {
-                foreach (string str in infos)
+                foreach (string infoName in infos)
                 {
-                    strInfo += string.Format("{0,-10}\t", str);
-                    if (str.Equals(ControlsResources.String_GeoCoordSys_GeodeticCoordinateSystem))
+                    strInfo += string.Format("{0,-10}\t", infoName);
+                    if (infoName.Equals(ControlsResources.String_GeoCoordSys_GeodeticCoordinateSystem))
                     {
                         strInfo += prjCoorSys.GeoCoordSys.GeoDatum.Name;
                     }
-                    else if (str.Equals(ControlsResources.String_GeoCoordSys_ReferenceSpheroid))
+                    else if (infoName.Equals(ControlsResources.String_GeoCoordSys_ReferenceSpheroid))
                     {
                         strInfo += prjCoorSys.GeoCoordSys.GeoDatum.GeoSpheroid.Name;
                     }
-                    else if (str.Equals(ControlsResources.String_GeoSpheroid_Axis))//地球长轴
+                    else if (infoName.Equals(ControlsResources.String_GeoSpheroid_Axis))//地球长轴
                     {
                         strInfo += prjCoorSys.GeoCoordSys.GeoDatum.GeoSpheroid.Axis.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_GeoSpheroid_Flatten))//扁率
+                    else if (infoName.Equals(ControlsResources.String_GeoSpheroid_Flatten))//扁率
                     {
                         strInfo += prjCoorSys.GeoCoordSys.GeoDatum.GeoSpheroid.Flatten.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_Projection_ProjectionType))//投影名字
+                    else if (infoName.Equals(ControlsResources.String_Projection_ProjectionType))//投影名字
                     {
                         strInfo += prjCoorSys.Projection.Type.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_CentralMeridian))//中央子午线
+                    else if (infoName.Equals(ControlsResources.String_CentralMeridian))//中央子午线
                     {
                         strInfo += prjCoorSys.PrjParameter.CentralMeridian.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_CentralParallel))
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_CentralParallel))
                     {
                         strInfo += prjCoorSys.PrjParameter.CentralParallel.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_StandardParallel1))//基准纬度1
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_StandardParallel1))//基准纬度1
                     {
                         strInfo += prjCoorSys.PrjParameter.StandardParallel1.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_StandardParallel2))//基准纬度2
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_StandardParallel2))//基准纬度2
                     {
                         strInfo += prjCoorSys.PrjParameter.StandardParallel2.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_FalseEasting))//东偏
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_FalseEasting))//东偏
                     {
                         strInfo += prjCoorSys.PrjParameter.FalseEasting.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_FalseNorthing))//北偏
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_FalseNorthing))//北偏
                     {
                         strInfo += prjCoorSys.PrjParameter.FalseNorthing.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_ScaleFactor))//比例因子
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_ScaleFactor))//比例因子
                     {
                         strInfo += prjCoorSys.PrjParameter.ScaleFactor.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_Azimuth))//方位角
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_Azimuth))//方位角
                     {
                         strInfo += prjCoorSys.PrjParameter.Azimuth.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_FirstPointLongitude))//第一定位点经度
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_FirstPointLongitude))//第一定位点经度
                     {
                         strInfo += prjCoorSys.PrjParameter.FirstPointLongitude.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_PrjParameter_SecondPointLongitude))
+                    else if (infoName.Equals(ControlsResources.String_PrjParameter_SecondPointLongitude))
                     {
                         strInfo += prjCoorSys.PrjParameter.SecondPointLongitude.ToString();
                     }
-                    else if (str.Equals(ControlsResources.String_GeoCoordSys))
+                    else if (infoName.Equals(ControlsResources.String_GeoCoordSys))
                     {
                         strInfo += prjCoorSys.GeoCoordSys.Name;
                     }

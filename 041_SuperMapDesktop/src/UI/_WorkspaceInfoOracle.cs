@@ -174,11 +174,11 @@ namespace SuperMap.Desktop.UI
 				if (WorkspaceWrap.IsConenctionInfoValid(this.WorkspaceConnectionInfo))
 				{
 					string[] instances = Workspace.GetWorkspaceName(this.WorkspaceConnectionInfo);
-					foreach (string temp in instances)
+					foreach (string instance in instances)
 					{
-						if (!this.m_comboBoxWorkspaceName.Items.Contains(temp))
+						if (!this.m_comboBoxWorkspaceName.Items.Contains(instance))
 						{
-							this.m_comboBoxWorkspaceName.Items.Add(temp);
+							this.m_comboBoxWorkspaceName.Items.Add(instance);
 						}
 					}
 
