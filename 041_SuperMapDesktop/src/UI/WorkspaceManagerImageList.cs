@@ -222,16 +222,16 @@ namespace SuperMap.Desktop.UI
 
                 string imageKey = null;
 
-                foreach (System.Collections.Generic.KeyValuePair<WorkspaceTreeNodeStatus, string> item in m_statusType)
+                foreach (System.Collections.Generic.KeyValuePair<WorkspaceTreeNodeStatus, string> statusType in m_statusType)
                 {
                     // 节点类型
-                    foreach (System.Collections.Generic.KeyValuePair<string, string> temp in m_basicType)
+                    foreach (System.Collections.Generic.KeyValuePair<string, string> basicType in m_basicType)
                     {
                         // Example: status value "Modified" with type value "DatasetPoint" gives
                         // "Image_DatasetPoint_Modified". The getters build the status part from
                         // the enum's ToString(), so the m_statusType values must stay equal to the
                         // WorkspaceTreeNodeStatus member names or the keys stop matching.
-                        imageKey = String.Format(g_imageKeyFormat, temp.Value, item.Value);
+                        imageKey = String.Format(g_imageKeyFormat, basicType.Value, statusType.Value);
                         // The inner try keeps one failing resource lookup from aborting the
                         // remaining pairs; the outer try only guards creation of the list itself.
                         try

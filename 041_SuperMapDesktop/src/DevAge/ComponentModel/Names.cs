@@ -312,10 +312,10 @@ namespace SourceGrid.Cells.Editors
 
             // The UITypeEditor is looked up for ValueType. A type without one yields null, and the
             // control then has no editor attached.
-            object tmp = System.ComponentModel.TypeDescriptor.GetEditor(this.ValueType, typeof(System.Drawing.Design.UITypeEditor));
+            object editor = System.ComponentModel.TypeDescriptor.GetEditor(this.ValueType, typeof(System.Drawing.Design.UITypeEditor));
             System.Drawing.Design.UITypeEditor typeEdit = null;
             if (txt != null)
-                typeEdit = (System.Drawing.Design.UITypeEditor)tmp;
+                typeEdit = (System.Drawing.Design.UITypeEditor)editor;
 
             txt.UITypeEditor = typeEdit;
 
