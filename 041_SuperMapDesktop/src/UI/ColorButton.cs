@@ -295,10 +295,10 @@ namespace SuperMap.Desktop.UI
 				Pen pArrow = new Pen(c);
 				// The arrow is a 5-3-1 pixel triangle 9 to 13 px right of the swatch, centred
 				// vertically.
-				Point b = new Point(swatchRect.Right, this.Bounds.Height / 2);
-				e.Graphics.DrawLine(pArrow, b.X + 9, b.Y - 1, b.X + 13, b.Y - 1);
-				e.Graphics.DrawLine(pArrow, b.X + 10, b.Y, b.X + 12, b.Y);
-				e.Graphics.DrawLine(pArrow, b.X + 11, b.Y, b.X + 11, b.Y + 1);
+				Point arrowOrigin = new Point(swatchRect.Right, this.Bounds.Height / 2);
+				e.Graphics.DrawLine(pArrow, arrowOrigin.X + 9, arrowOrigin.Y - 1, arrowOrigin.X + 13, arrowOrigin.Y - 1);
+				e.Graphics.DrawLine(pArrow, arrowOrigin.X + 10, arrowOrigin.Y, arrowOrigin.X + 12, arrowOrigin.Y);
+				e.Graphics.DrawLine(pArrow, arrowOrigin.X + 11, arrowOrigin.Y, arrowOrigin.X + 11, arrowOrigin.Y + 1);
 
 				Rectangle re3 = new Rectangle(2, 2, rect.Width - 5, rect.Height - 5);
 				// Uses the Focused override, so the dashed ring stays while the palette holds real

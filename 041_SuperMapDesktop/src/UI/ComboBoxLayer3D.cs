@@ -224,10 +224,10 @@ namespace SuperMap.Desktop.UI
             {
                 foreach (ComboBoxItem item in this.Items)
                 {
-                    Layer3DDataset l = this.ItemObjectToLayer(item);
+                    Layer3DDataset itemLayer = this.ItemObjectToLayer(item);
                     // The object casts force a reference comparison. Another wrapper instance for
                     // the same layer therefore does not match.
-                    if ((object)l == (object)layer)
+                    if ((object)itemLayer == (object)layer)
                     {
                         itemObject = item;
                         break;

@@ -537,9 +537,9 @@ namespace DevAge.Windows.Forms
         {
             get
             {
-                object o;
-                if(this.IsValidValue(out o))
-                    return o;
+                object validValue;
+                if(this.IsValidValue(out validValue))
+                    return validValue;
 
                 // Reading Value while the text does not validate throws instead of returning a
                 // partial value.
