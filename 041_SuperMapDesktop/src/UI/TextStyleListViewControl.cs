@@ -67,11 +67,11 @@ namespace SuperMap.Desktop.UI
             {
                 Point2D pos = new Point2D(2.0, 10.0);
                 TextPart part = new TextPart("AB", pos);
-                GeoText text = new GeoText(part, textStyle);
+                GeoText geoText = new GeoText(part, textStyle);
                 Bitmap image = new Bitmap(0x20, 0x20);
                 using (Graphics graphics = Graphics.FromImage(image))
                 {
-                    Toolkit.Draw(text, new Resources(), graphics);
+                    Toolkit.Draw(geoText, new Resources(), graphics);
                 }
                 this.m_imageList.Images.Add(image);
                 // The new image is always last, so its index is Count - 1. For example, the third

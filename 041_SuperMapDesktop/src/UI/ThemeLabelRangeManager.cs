@@ -682,25 +682,25 @@ namespace SuperMap.Desktop.UI
                         int exCount = this.m_rangeValues.Count;
                         for (int i = 0; i < currentRecordCount - exCount; i++)
                         {
-                            NumericUpDownAutoPlaces text = new NumericUpDownAutoPlaces();
-                            text.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
-                            text.DecimalPlaces = 4;
+                            NumericUpDownAutoPlaces editor = new NumericUpDownAutoPlaces();
+                            editor.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
+                            editor.DecimalPlaces = 4;
                             // These limits are the full decimal range, so any value assigned below
                             // stays inside the Minimum and Maximum.
-                            text.Minimum = -79228162514264337593543950335M;
-                            text.Maximum = 79228162514264337593543950335M;
+                            editor.Minimum = -79228162514264337593543950335M;
+                            editor.Maximum = 79228162514264337593543950335M;
                             if (this.m_rangeValues.Count == 0)
                             {
-                                text.Size = new System.Drawing.Size(100, 20);
+                                editor.Size = new System.Drawing.Size(100, 20);
                             }
                             else
                             {
-                                text.Size = this.m_rangeValues[0].Size;
+                                editor.Size = this.m_rangeValues[0].Size;
                             }
-                            text.ValueChanged += new EventHandler(text_ValueChanged);
-                            text.LostFocus += new EventHandler(text_LostFocus);
-                            this.m_rangeValues.Add(text);
-                            this.m_panelRangeEdit.Controls.Add(text);
+                            editor.ValueChanged += new EventHandler(text_ValueChanged);
+                            editor.LostFocus += new EventHandler(text_LostFocus);
+                            this.m_rangeValues.Add(editor);
+                            this.m_panelRangeEdit.Controls.Add(editor);
                         }
                         for (int i = currentRecordCount; i < exCount; i++)
                         {
@@ -750,10 +750,10 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                NumericUpDownAutoPlaces text = sender as NumericUpDownAutoPlaces;
-                if (text.Text.Length == 0)
+                NumericUpDownAutoPlaces editor = sender as NumericUpDownAutoPlaces;
+                if (editor.Text.Length == 0)
                 {
-                    text.Text = text.Value.ToString();
+                    editor.Text = editor.Value.ToString();
                 }
             }
             catch
@@ -770,9 +770,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                NumericUpDownAutoPlaces text = sender as NumericUpDownAutoPlaces;
-                double newValue = (double)(decimal)text.Value;
-                DataGridViewRow row = text.Tag as DataGridViewRow;
+                NumericUpDownAutoPlaces editor = sender as NumericUpDownAutoPlaces;
+                double newValue = (double)(decimal)editor.Value;
+                DataGridViewRow row = editor.Tag as DataGridViewRow;
                 ThemeLabelItem item = this.m_themeLabel[this.m_dataGridViewRange.Rows.IndexOf(row)];
                 if (!Toolkit.IsZero((item.End - newValue)))
                 {
@@ -810,7 +810,7 @@ namespace SuperMap.Desktop.UI
                     catch
                     {
                         // If any step fails, the box is reset to the item's current End.
-                        text.Value = (decimal)item.End;
+                        editor.Value = (decimal)item.End;
                     }
                 }
             }
