@@ -358,24 +358,24 @@ namespace SuperMap.Desktop
 
 		internal static void SetScreenTip(ButtonCommand command, XmlElement itemNode)
 		{
-			string d = itemNode.GetAttribute("screenTip");
-			string b = _RibbonLoad.GetkeysString(itemNode.GetAttribute("shortcutKey"));
+			string screenTipText = itemNode.GetAttribute("screenTip");
+			string keyString = _RibbonLoad.GetkeysString(itemNode.GetAttribute("shortcutKey"));
 			// Same precedence as the XMLCommand overload, but it writes straight to
 			// SuperTipSettings and removes header punctuation in both branches.
-			if (!b.Equals(""))
+			if (!keyString.Equals(""))
 			{
 				string label = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
-				command.SuperTipSettings.HeaderText = label + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_Start + b + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_End;
+				command.SuperTipSettings.HeaderText = label + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_Start + keyString + SuperMap.Desktop.Properties.CoreResources.String_ShortCutString_End;
 			}
-			else if (!d.Equals(""))
+			else if (!screenTipText.Equals(""))
 			{
 				command.SuperTipSettings.HeaderText = global::SuperMap.Desktop.UI.CommonToolkit.UndefinedWrap.RemoveTipHeaderPuncta(itemNode.GetAttribute("label"));
 			}
-			if (!d.Equals(""))
+			if (!screenTipText.Equals(""))
 			{
-				d = d.Replace(@"\r", "\r");
-				d = d.Replace(@"\n", "\n");
-				command.SuperTipSettings.Text = d;
+				screenTipText = screenTipText.Replace(@"\r", "\r");
+				screenTipText = screenTipText.Replace(@"\n", "\n");
+				command.SuperTipSettings.Text = screenTipText;
 				command.SuperTipSettings.Image = global::SuperMap.Desktop.UI.CommonToolkit.ImageWrap.GetBitmapFromPath(itemNode.GetAttribute("screenTipImage"));
 			}
 		}

@@ -221,14 +221,14 @@ namespace SuperMap.Desktop
         /// <returns></returns>
         public bool Contains(IBaseItem item)
         {
-            bool b = false;
+            bool contains = false;
             try
             {
                 for (int i = 0; i < m_buttonDropdown.Commands.Count; i++)
                 {
                     if (((m_buttonDropdown.Commands[i] as IBaseItem) == item))
                     {
-                        b = true;
+                        contains = true;
                         break;
                     }
                 }
@@ -237,7 +237,7 @@ namespace SuperMap.Desktop
             {
                 Application.ActiveApplication.Output.Output(exception.StackTrace, InfoType.Exception);
             }
-            return b;
+            return contains;
         }
         /// <summary>
         /// 向项集合的指定索引位置插入指定的项

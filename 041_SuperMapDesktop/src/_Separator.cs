@@ -228,29 +228,29 @@ namespace SuperMap.Desktop
         {
             // If parsing fails part way, the partly filled separator is still returned after the
             // error is logged.
-            _Separator s = null;
+            _Separator separator = null;
             try
             {
-                s = new _Separator();
-                s.ID = itemNode.GetAttribute("id");
-                s.Index = UI.CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
+                separator = new _Separator();
+                separator.ID = itemNode.GetAttribute("id");
+                separator.Index = UI.CommonToolkit.ConvertStringToInt(itemNode.GetAttribute("index"));
                 string label = itemNode.GetAttribute("label");
                 // A non-empty label turns the separator into a bold titled separator; an absent
                 // attribute reads as empty.
                 if (label != "")
                 {
-                    s.Text = label;
-                    s.ForegroundStyle.FontBold = true;
+                    separator.Text = label;
+                    separator.ForegroundStyle.FontBold = true;
                 }
                 // FromXml creates the separator without an XML item, so this setter stores the
                 // value locally.
-                s.CustomProperty = itemNode.GetAttribute("customProperty");
+                separator.CustomProperty = itemNode.GetAttribute("customProperty");
             }
             catch (Exception ex)
             {
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
             }
-            return s;
+            return separator;
         }
 
         #endregion

@@ -71,10 +71,10 @@ namespace SuperMap.Desktop
             int last = stamps.Count;
             TimeStamp timeStamp = stamps[last - 1];
             timeStamp.end = (DateTime.Now - startTime).TotalMilliseconds;
-            string s = timeStamp.prefix + CoreResources.String_CostTime + (timeStamp.end - timeStamp.start).ToString();
+            string line = timeStamp.prefix + CoreResources.String_CostTime + (timeStamp.end - timeStamp.start).ToString();
             // Indents the line by the current depth: at depth 2, two spaces are prepended.
-            s = s.PadLeft(s.Length + grade, ' ');
-            writer.WriteLine(s);
+            line = line.PadLeft(line.Length + grade, ' ');
+            writer.WriteLine(line);
             stamps.Remove(timeStamp);
             grade--;
         }
