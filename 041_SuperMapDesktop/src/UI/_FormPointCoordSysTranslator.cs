@@ -373,11 +373,11 @@ namespace SuperMap.Desktop.UI
 		{
 			try
 			{
-				Array array = Enum.GetValues(typeof(CoordSysTransMethod));
+				Array methods = Enum.GetValues(typeof(CoordSysTransMethod));
 				ComboBoxItem item = null;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < methods.Length; i++)
 				{
-					CoordSysTransMethod method = (CoordSysTransMethod)array.GetValue(i);
+					CoordSysTransMethod method = (CoordSysTransMethod)methods.GetValue(i);
 					item = new ComboBoxItem(method, GetCoordSysTransMethodName(method));
 					if (item != null)
 					{
