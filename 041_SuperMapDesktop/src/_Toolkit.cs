@@ -457,15 +457,15 @@ namespace SuperMap.Desktop
                         Rectangle mainClientRect = mainForm.ClientRectangle;
                         if (main.MdiFormType == MdiFormType.MdiWindow)
                         {
-                            foreach (System.Windows.Forms.Control item in mainForm.Controls)
+                            foreach (System.Windows.Forms.Control control in mainForm.Controls)
                             {
-                                if (item is System.Windows.Forms.MdiClient)
+                                if (control is System.Windows.Forms.MdiClient)
                                 {
-                                    (item as System.Windows.Forms.MdiClient).LayoutMdi(System.Windows.Forms.MdiLayout.TileHorizontal);
+                                    (control as System.Windows.Forms.MdiClient).LayoutMdi(System.Windows.Forms.MdiLayout.TileHorizontal);
 
-                                    mainClientRect = item.ClientRectangle;
-                                    mainClientRect.Height = item.Bounds.Height;
-                                    mainClientRect.Width = item.Bounds.Width;
+                                    mainClientRect = control.ClientRectangle;
+                                    mainClientRect.Height = control.Bounds.Height;
+                                    mainClientRect.Width = control.Bounds.Width;
                                     break;
                                 }
                             }

@@ -639,9 +639,9 @@ namespace SuperMap.Desktop.UI
             try
             {
                 List<ComboBoxItem> newItems = new List<ComboBoxItem>();
-                foreach (Dataset item in datasets)
+                foreach (Dataset dataset in datasets)
                 {
-                    newItems.Add(BuildItemObject(item));
+                    newItems.Add(BuildItemObject(dataset));
                 }
                 // All items are added in a single call. If any dataset fails to convert, none of
                 // them are added.

@@ -1378,9 +1378,9 @@ namespace SuperMap.Desktop.UI
                 Array positionTypes = Enum.GetValues(typeof(DecorationPositionType));
                 // Every DecorationPositionType value is visited, so each end decoration of the
                 // line gets its marker ID remapped before the body items are checked.
-                foreach (DecorationPositionType item in positionTypes)
+                foreach (DecorationPositionType positionType in positionTypes)
                 {
-                    CheckDecorationUsedInlineMarker(idAntitheses, inlineNarkerLibDes, inlineNarkerLibSrc, symbolLine, item);
+                    CheckDecorationUsedInlineMarker(idAntitheses, inlineNarkerLibDes, inlineNarkerLibSrc, symbolLine, positionType);
                 }
 
                 // MarkerGroup & FillGroup

@@ -109,9 +109,9 @@ namespace SuperMap.Desktop.UI
                     // selected together.
                     if ((this.DataGridView.CurrentCell != null) && (m_selectedRowIndex.Contains(this.DataGridView.CurrentCell.RowIndex)) && (m_isSelectedCellCheckBoxClicked))
                     {
-                        foreach (int item in m_selectedRowIndex)
+                        foreach (int rowIndex in m_selectedRowIndex)
                         {
-                            this.DataGridView.Rows[item].Selected = true;
+                            this.DataGridView.Rows[rowIndex].Selected = true;
                         }
                     }
                     else

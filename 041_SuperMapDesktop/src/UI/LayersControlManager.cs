@@ -1422,13 +1422,13 @@ namespace SuperMap.Desktop.UI
                         if (m_searchedList.Count > 0)
                         {
                             m_toolStripTextBoxQuery.BackColor = SystemColors.Window;
-                            foreach (TreeNode item in m_searchedList)
+                            foreach (TreeNode node in m_searchedList)
                             {
                                 // The node's own colour is recorded before it is painted yellow.
                                 // ResumeNodeColor reads it back later, so swapping these two lines
                                 // would store yellow as the default.
-                                m_dicNodeDefaultColor.Add(item, item.BackColor);
-                                MarkNodeColor(item);
+                                m_dicNodeDefaultColor.Add(node, node.BackColor);
+                                MarkNodeColor(node);
                             }
                             switch (selectMode)
                             {

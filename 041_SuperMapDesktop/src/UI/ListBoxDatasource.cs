@@ -265,9 +265,9 @@ namespace SuperMap.Desktop.UI
                 // Items are built first and added in one AddRange. If any item fails to build,
                 // none of them are added.
                 List<ListBoxItemObject> newItems = new List<ListBoxItemObject>();
-                foreach (Datasource item in datasources)
+                foreach (Datasource datasource in datasources)
                 {
-                    newItems.Add(BuildItemObject(item));
+                    newItems.Add(BuildItemObject(datasource));
                 }
                 this.Items.AddRange(newItems.ToArray());
             }

@@ -952,9 +952,9 @@ namespace SuperMap.Desktop.UI
                             }
                         }
 
-                        foreach (Dataset item in m_datasource.Datasets)
+                        foreach (Dataset dataset in m_datasource.Datasets)
                         {
-                            if (item.IsOpen)
+                            if (dataset.IsOpen)
                             {
                                 isOpen = true;
                                 break;
@@ -968,7 +968,7 @@ namespace SuperMap.Desktop.UI
                             if (MessageBox.Show(this, message, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.OKCancel) == DialogResult.OK)
                             {
                                 bool buoyuandui = false;
-                                foreach (Dataset item in m_datasource.Datasets)
+                                foreach (Dataset dataset in m_datasource.Datasets)
                                 {
                                     // Only the active map window is checked for a layer that needs
                                     // redrawing after its dataset is closed.
@@ -980,9 +980,9 @@ namespace SuperMap.Desktop.UI
                                         {
                                             // Datasets with zero width or height are skipped when
                                             // deciding whether to redraw.
-                                            if (item.Bounds.Width != 0 && item.Bounds.Height != 0)
+                                            if (dataset.Bounds.Width != 0 && dataset.Bounds.Height != 0)
                                             {
-                                                if (layer.Dataset == item)
+                                                if (layer.Dataset == dataset)
                                                 {
                                                     buoyuandui = true;
                                                     break;
@@ -990,7 +990,7 @@ namespace SuperMap.Desktop.UI
                                             }
                                         }
                                     }
-                                    item.Close();
+                                    dataset.Close();
                                 }
 
                                 // The map is refreshed after the datasets are closed so it no

@@ -256,16 +256,16 @@ namespace SuperMap.Desktop.UI
                     {
                         beginRowIndex = this.SelectedCells[0].RowIndex;
                         beginColumnIndex = this.SelectedCells[0].ColumnIndex;
-                        foreach (DataGridViewCell item in this.SelectedCells)
+                        foreach (DataGridViewCell cell in this.SelectedCells)
                         {
-                            if (beginRowIndex > item.RowIndex)
+                            if (beginRowIndex > cell.RowIndex)
                             {
-                                beginRowIndex = item.RowIndex;
+                                beginRowIndex = cell.RowIndex;
                             }
 
-                            if (beginColumnIndex > item.ColumnIndex)
+                            if (beginColumnIndex > cell.ColumnIndex)
                             {
-                                beginColumnIndex = item.ColumnIndex;
+                                beginColumnIndex = cell.ColumnIndex;
                             }
                         }
                     }
@@ -2942,9 +2942,9 @@ namespace SuperMap.Desktop.UI
                     }
                     else
                     {
-                        foreach (string item in displayValues)
+                        foreach (string displayValue in displayValues)
                         {
-                            singleFieldAttributeFilter += item;
+                            singleFieldAttributeFilter += displayValue;
                             singleFieldAttributeFilter += ",";
                         }
                         singleFieldAttributeFilter = singleFieldAttributeFilter.TrimEnd(',');
@@ -3337,18 +3337,18 @@ namespace SuperMap.Desktop.UI
                 {
                     Rectangle rectangle = GetSelctionCellBounds();
                     bool sameColumn = true;
-                    foreach (DataGridViewCell item in this.m_dataGridView.SelectedCells)
+                    foreach (DataGridViewCell cell in this.m_dataGridView.SelectedCells)
                     {
-                        if (item.ColumnIndex != hitTestInfo.ColumnIndex)
+                        if (cell.ColumnIndex != hitTestInfo.ColumnIndex)
                         {
                             sameColumn = false;
                             this.m_dataGridViewCellBeforeCross.Clear();
                             break;
                         }
-                        this.m_recordset.SeekID(Convert.ToInt32(this.m_dataGridView.Rows[item.RowIndex].Cells[indexID].Value));
-                        object attribute = this.m_recordset.GetFieldValue(item.ColumnIndex);
-                        item.Tag = attribute;
-                        this.m_dataGridViewCellBeforeCross.Add(item);
+                        this.m_recordset.SeekID(Convert.ToInt32(this.m_dataGridView.Rows[cell.RowIndex].Cells[indexID].Value));
+                        object attribute = this.m_recordset.GetFieldValue(cell.ColumnIndex);
+                        cell.Tag = attribute;
+                        this.m_dataGridViewCellBeforeCross.Add(cell);
                     }
                     this.m_dataGridViewCellBeforeCross.Sort(new _Compare());
                     int selectRowCount = this.m_dataGridViewCellBeforeCross.Count;
@@ -3540,9 +3540,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                foreach (DataGridViewCell item in m_dataGridViewCellBeforeCross)
+                foreach (DataGridViewCell cell in m_dataGridViewCellBeforeCross)
                 {
-                    item.Selected = true;
+                    cell.Selected = true;
                 }
             }
             catch

@@ -404,9 +404,9 @@ namespace SuperMap.Desktop.UI
 				ThemeGridRangeItem currentItem = current.Tag as ThemeGridRangeItem;
 				currentItem.Color = current.Color;
 
-				foreach (DataGridViewCell item in this.m_dataGridViewRange.SelectedCells)
+				foreach (DataGridViewCell cell in this.m_dataGridViewRange.SelectedCells)
 				{
-					this.m_dataGridViewRange.InvalidateCell(item);
+					this.m_dataGridViewRange.InvalidateCell(cell);
 				}
 
 				if (ap != null)
@@ -505,9 +505,9 @@ namespace SuperMap.Desktop.UI
 				// 这种方式，如果DataGridView的行数过大，如果要保存索引，而不是对象的话，
 				// 可能会报System.OutOfMemoryException异常，但是用户的DataGridView的行数基本上不到100行。
 				SortedList<int, int> lstSel = new SortedList<int, int>();
-				foreach (DataGridViewRow item in this.m_dataGridViewRange.SelectedRows)
+				foreach (DataGridViewRow row in this.m_dataGridViewRange.SelectedRows)
 				{
-					lstSel.Add(item.Index, item.Index);
+					lstSel.Add(row.Index, row.Index);
 				}
 				this.m_toolStripButtonMerge.Enabled = true;
 				// Merge needs consecutive indices. For example, the selection 2,3,5 disables it
@@ -805,9 +805,9 @@ namespace SuperMap.Desktop.UI
 				if (isCanMerge)
 				{
 					SortedList<int, int> lstSel = new SortedList<int, int>();
-					foreach (DataGridViewRow item in this.m_dataGridViewRange.SelectedRows)
+					foreach (DataGridViewRow row in this.m_dataGridViewRange.SelectedRows)
 					{
-						lstSel.Add(item.Index, item.Index);
+						lstSel.Add(row.Index, row.Index);
 					}
 					// The merge starts at the lowest selected index and spans the selection count.
 					// SortedList orders the indices because SelectedRows is not in index order.
@@ -948,9 +948,9 @@ namespace SuperMap.Desktop.UI
 		private void m_toolStripButtonVisible_Click(object sender, EventArgs e)
 		{
 			ThemeGridRangeItem curThemeGridRangeItem = null;
-			foreach (DataGridViewRow item in this.m_dataGridViewRange.SelectedRows)
+			foreach (DataGridViewRow row in this.m_dataGridViewRange.SelectedRows)
 			{
-				curThemeGridRangeItem = m_themeGridRange[item.Index];
+				curThemeGridRangeItem = m_themeGridRange[row.Index];
 				// Every selected range takes the toggle state that CheckOnClick has just set.
 				curThemeGridRangeItem.IsVisible = this.m_toolStripButtonVisible.Checked;
 			}
@@ -985,9 +985,9 @@ namespace SuperMap.Desktop.UI
 			try
 			{
 				SuperMap.Desktop.UI.ColorDropDown current = sender as SuperMap.Desktop.UI.ColorDropDown;
-				foreach (DataGridViewRow item in this.m_dataGridViewRange.SelectedRows)
+				foreach (DataGridViewRow row in this.m_dataGridViewRange.SelectedRows)
 				{
-					m_themeGridRange[item.Index].Color = current.Color;
+					m_themeGridRange[row.Index].Color = current.Color;
 				}
 				// 这里使用Refresh，也许与更新方式有关系，其中Invalidate不能及时更新数字和渐变方式设置。
 				this.m_dataGridViewRange.Refresh();

@@ -433,9 +433,9 @@ namespace SuperMap.Desktop.UI
                 // SelectedRows is not ordered by index, so the indices are sorted before they are
                 // checked for gaps. Each row appears once, so Add never meets a duplicate key.
                 SortedList<int, int> rows = new SortedList<int, int>();
-                foreach (DataGridViewRow item in m_dataGridViewRange.SelectedRows)
+                foreach (DataGridViewRow row in m_dataGridViewRange.SelectedRows)
                 {
-                    rows.Add(item.Index, item.Index);
+                    rows.Add(row.Index, row.Index);
                 }
                 this.m_toolStripButtonMerge.Enabled = true;
 
@@ -809,9 +809,9 @@ namespace SuperMap.Desktop.UI
                 if (this.CanMergeSelectedRows())
                 {
                     SortedList<int, int> rows = new SortedList<int, int>();
-                    foreach (DataGridViewRow item in m_dataGridViewRange.SelectedRows)
+                    foreach (DataGridViewRow row in m_dataGridViewRange.SelectedRows)
                     {
-                        rows.Add(item.Index, item.Index);
+                        rows.Add(row.Index, row.Index);
                     }
                     try
                     {
@@ -985,9 +985,9 @@ namespace SuperMap.Desktop.UI
         {
             ThemeRangeItem Themerangeitem = null;
             // Every selected row takes the toggle's state, which CheckOnClick has already flipped.
-            foreach (DataGridViewRow item in m_dataGridViewRange.SelectedRows)
+            foreach (DataGridViewRow row in m_dataGridViewRange.SelectedRows)
             {
-                Themerangeitem = m_themeRange[item.Index];
+                Themerangeitem = m_themeRange[row.Index];
                 Themerangeitem.IsVisible = this.m_toolStripButtonVisible.Checked;
             }
             this.m_dataGridViewRange.Refresh();

@@ -82,9 +82,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                foreach (DataGridViewRow item in this.m_dataGridViewColors.Rows)
+                foreach (DataGridViewRow row in this.m_dataGridViewColors.Rows)
                 {
-                    item.Selected = true;
+                    row.Selected = true;
                 }
             }
             catch
@@ -100,9 +100,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                foreach (DataGridViewRow item in this.m_dataGridViewColors.Rows)
+                foreach (DataGridViewRow row in this.m_dataGridViewColors.Rows)
                 {
-                    item.Selected = !item.Selected;
+                    row.Selected = !row.Selected;
                 }
             }
             catch

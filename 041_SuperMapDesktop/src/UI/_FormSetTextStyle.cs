@@ -481,9 +481,9 @@ namespace SuperMap.Desktop.UI
             this.InitializeResources();            
             // Every installed font family is listed by name. The font list is DropDownList, so
             // only these names can be chosen.
-            foreach (System.Drawing.FontFamily item in System.Drawing.FontFamily.Families)
+            foreach (System.Drawing.FontFamily fontFamily in System.Drawing.FontFamily.Families)
             {
-                this.m_comboBoxFontName.Items.Add(item.Name);//填充所有字体名
+                this.m_comboBoxFontName.Items.Add(fontFamily.Name);//填充所有字体名
             }
             this.FillAlignmentInitialize(this.m_comboBoxAlignment);
             this.FillFontSizeInitialize(this.m_comboBoxFontSize);            
@@ -721,9 +721,9 @@ namespace SuperMap.Desktop.UI
                 // Standard point sizes offered as shortcuts. The size combo is editable, so any
                 // typed number also reaches the TextChanged handler.
                 string[] strFontSize = new string[] { "1", "2", "3", "4", "5", "5.5", "6.5", "7.5", "8", "9", "10", "11", "12", "14", "16", "18", "20", "22", "24", "26", "28", "36", "48", "72" };
-                foreach (string item in strFontSize)
+                foreach (string fontSize in strFontSize)
                 {
-                    comboBox.Items.Add(item);
+                    comboBox.Items.Add(fontSize);
                 }
             }
             catch (Exception exception)

@@ -705,11 +705,11 @@ namespace SuperMap.Desktop.UI
             try
             {
                 RootNodesRecursive(m_treeViewTemplate);
-                foreach (TreeNode item in m_allTreeviewTemplateNodes)
+                foreach (TreeNode node in m_allTreeviewTemplateNodes)
                 {
-                    if (item.Name == e.ClickedItem.Name)
+                    if (node.Name == e.ClickedItem.Name)
                     {
-                        m_treeViewTemplate.SelectedNode = item;
+                        m_treeViewTemplate.SelectedNode = node;
                         break;
                     }
                 }
@@ -728,11 +728,11 @@ namespace SuperMap.Desktop.UI
             try
             {
                 RootNodesRecursive(m_treeViewTemplate);
-                foreach (TreeNode item in m_allTreeviewTemplateNodes)
+                foreach (TreeNode node in m_allTreeviewTemplateNodes)
                 {
-                    if (item.Name == e.ClickedItem.Name)
+                    if (node.Name == e.ClickedItem.Name)
                     {
-                        m_treeViewTemplate.SelectedNode = item;
+                        m_treeViewTemplate.SelectedNode = node;
                         break;
                     }
                 }

@@ -223,9 +223,9 @@ namespace SuperMap.Desktop.UI
                     bool containField = false;
                     FieldInfoEx fieldInfoEx = fieldInfoExs[i];
 
-                    foreach (FieldType item in this.SupportFieldTypes)
+                    foreach (FieldType fieldType in this.SupportFieldTypes)
                     {
-                        if (item == fieldInfoEx.Type)
+                        if (fieldType == fieldInfoEx.Type)
                         {
                             containField = true;
                             break;
