@@ -265,8 +265,8 @@ namespace SuperMap.Desktop.UI
                                 }
                                 else
                                 {
-                                    double firstTemp = Convert.ToDouble(filledValues[i + 1]);
-                                    filledValues[i] = firstTemp * ratio;
+                                    double lowerValue = Convert.ToDouble(filledValues[i + 1]);
+                                    filledValues[i] = lowerValue * ratio;
                                 }
                             }
                             targetValues.AddRange(filledValues);
@@ -356,28 +356,28 @@ namespace SuperMap.Desktop.UI
                             // applied step by step from the bottom row toward the top.
                             decimal ratio = value1 / value2;
                             decimal previousValue = value2;
-                            object[] temps = new object[targetValues.Capacity];
-                            for (int i = temps.Length - 1; i >= 0; i--)
+                            object[] filledValues = new object[targetValues.Capacity];
+                            for (int i = filledValues.Length - 1; i >= 0; i--)
                             {
-                                if (i == temps.Length - 1)
+                                if (i == filledValues.Length - 1)
                                 {
-                                    temps[i] = stringValue2;
+                                    filledValues[i] = stringValue2;
                                     previousValue = value2;
                                 }
-                                else if (i == temps.Length - 2)
+                                else if (i == filledValues.Length - 2)
                                 {
-                                    temps[i] = stringValue1;
+                                    filledValues[i] = stringValue1;
                                     previousValue = value1;
                                 }
                                 else
                                 {
                                     decimal currentValue = previousValue * ratio;
                                     string currentStringValue = string.Format(CultureInfo.CurrentCulture.NumberFormat, "{0}{1}{2}", firstPart, currentValue, secondPart);
-                                    temps[i] = currentStringValue;
+                                    filledValues[i] = currentStringValue;
                                     previousValue = currentValue;
                                 }
                             }
-                            targetValues.AddRange(temps);
+                            targetValues.AddRange(filledValues);
                         }
                     }
                 }
@@ -481,8 +481,8 @@ namespace SuperMap.Desktop.UI
                             }
                             else
                             {
-                                DateTime firstTemp = Convert.ToDateTime(filledValues[i + 1]);
-                                filledValues[i] = firstTemp + ratio;
+                                DateTime lowerValue = Convert.ToDateTime(filledValues[i + 1]);
+                                filledValues[i] = lowerValue + ratio;
                             }
                         }
                         targetValues.AddRange(filledValues);
@@ -552,8 +552,8 @@ namespace SuperMap.Desktop.UI
                             }
                             else
                             {
-                                double firstTemp = Convert.ToDouble(filledValues[i + 1]);
-                                filledValues[i] = firstTemp + ratio;
+                                double lowerValue = Convert.ToDouble(filledValues[i + 1]);
+                                filledValues[i] = lowerValue + ratio;
                             }
                         }
                         targetValues.AddRange(filledValues);
@@ -619,28 +619,28 @@ namespace SuperMap.Desktop.UI
                         // the top.
                         decimal ratio = value1 - value2;
                         decimal previousValue = value2;
-                        object[] temps = new object[targetValues.Capacity];
-                        for (int i = temps.Length - 1; i >= 0; i--)
+                        object[] filledValues = new object[targetValues.Capacity];
+                        for (int i = filledValues.Length - 1; i >= 0; i--)
                         {
-                            if (i == temps.Length - 1)
+                            if (i == filledValues.Length - 1)
                             {
-                                temps[i] = stringValue2;
+                                filledValues[i] = stringValue2;
                                 previousValue = value2;
                             }
-                            else if (i == temps.Length - 2)
+                            else if (i == filledValues.Length - 2)
                             {
-                                temps[i] = stringValue1;
+                                filledValues[i] = stringValue1;
                                 previousValue = value1;
                             }
                             else
                             {
                                 decimal currentValue = previousValue + ratio;
                                 string currentStringValue = string.Format(CultureInfo.CurrentCulture.NumberFormat, "{0}{1}{2}", firstPart, currentValue, secondPart);
-                                temps[i] = currentStringValue;
+                                filledValues[i] = currentStringValue;
                                 previousValue = currentValue;
                             }
                         }
-                        targetValues.AddRange(temps);
+                        targetValues.AddRange(filledValues);
                     }
                 }
                 this.Update(targetValues);
