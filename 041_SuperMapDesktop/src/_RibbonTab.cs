@@ -381,12 +381,12 @@ namespace SuperMap.Desktop
         {
             get
             {
-                List<IRibbonGroup> list = new List<IRibbonGroup>();
+                List<IRibbonGroup> groups = new List<IRibbonGroup>();
                 foreach (RibbonGroup t in base.Groups)
                 {
-                    list.Add(t as IRibbonGroup);
+                    groups.Add(t as IRibbonGroup);
                 }
-                return list.ToArray();
+                return groups.ToArray();
             }
         }
 
