@@ -58,12 +58,12 @@ namespace SuperMap.Desktop.UI
 						{
 							// The new path is built from the parent's Name (its folder path) plus
 							// the new label, matching how child node Names are formed.
-							string strTemp = nodeRename.Parent.Name + "\\" + e.Label;
+							string newPath = nodeRename.Parent.Name + "\\" + e.Label;
 							// The folder is moved before the tooltip changes, so if the move
 							// throws, the edit is cancelled and the tooltip keeps the old path.
 							try
 							{
-								Directory.Move(nodeRename.Name, strTemp);
+								Directory.Move(nodeRename.Name, newPath);
 							}
 							catch ( Exception ex )
 							{
@@ -71,7 +71,7 @@ namespace SuperMap.Desktop.UI
 								e.CancelEdit = true;
 								return;
 							}
-							nodeRename.Name = strTemp;
+							nodeRename.Name = newPath;
 
 							// Path.GetFullPath resolves relative paths against the current
 							// directory, so it is pointed at the application base for this call
@@ -79,7 +79,7 @@ namespace SuperMap.Desktop.UI
 							// whatever the process directory was.
 							string tempDirectory = Environment.CurrentDirectory;
 							Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-							m_treeViewTemplate.SelectedNode.ToolTipText = Path.GetFullPath(strTemp);
+							m_treeViewTemplate.SelectedNode.ToolTipText = Path.GetFullPath(newPath);
 							Environment.CurrentDirectory = tempDirectory;
 						}
 					}
@@ -756,11 +756,11 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_comboBoxFontName.Focused )
 					{
-						string strTemp = m_comboBoxFontName.SelectedItem.ToString();
+						string fontName = m_comboBoxFontName.SelectedItem.ToString();
 
 						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						geoText.TextStyle.FontName = strTemp;
+						geoText.TextStyle.FontName = fontName;
 						MapControlPreView(geoText.TextStyle);
 					}
 				}
@@ -850,10 +850,10 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_numericUpDownRotation.Focused )
 					{
-						double dTemp = Convert.ToDouble(m_numericUpDownRotation.Value);
+						double rotation = Convert.ToDouble(m_numericUpDownRotation.Value);
 						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						geoText.TextStyle.Rotation = dTemp;
+						geoText.TextStyle.Rotation = rotation;
 						MapControlPreView(geoText.TextStyle);
 					}
 				}
@@ -941,9 +941,9 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_numericUpDownFontWidth.Focused )
 					{
-						double dTemp = Convert.ToDouble(m_numericUpDownFontWidth.Value);
+						double fontWidth = Convert.ToDouble(m_numericUpDownFontWidth.Value);
 						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
-						geoText.TextStyle.FontWidth = dTemp;
+						geoText.TextStyle.FontWidth = fontWidth;
 						MapControlPreView(geoText.TextStyle);
 					}
 				}
@@ -1032,10 +1032,10 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_checkBoxBold.Focused )
 					{
-						bool bTemp = m_checkBoxBold.Checked;
+						bool isChecked = m_checkBoxBold.Checked;
 						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						geoText.TextStyle.Bold = bTemp;
+						geoText.TextStyle.Bold = isChecked;
 						MapControlPreView(geoText.TextStyle);
 					}
 				}
@@ -1054,10 +1054,10 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_checkBoxStrikeout.Focused )
 					{
-						bool bTemp = m_checkBoxStrikeout.Checked;
+						bool isChecked = m_checkBoxStrikeout.Checked;
 						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						geoText.TextStyle.Strikeout = bTemp;
+						geoText.TextStyle.Strikeout = isChecked;
 						MapControlPreView(geoText.TextStyle);
 					}
 				}
@@ -1076,10 +1076,10 @@ namespace SuperMap.Desktop.UI
 				// layer Get(0) throws and the catch swallows it.
 				if ( m_checkBoxItalic.Focused && m_checkBoxItalic.Focused )
 				{
-					bool bTemp = m_checkBoxItalic.Checked;
+					bool isChecked = m_checkBoxItalic.Checked;
 					GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-					geoText.TextStyle.Italic = bTemp;
+					geoText.TextStyle.Italic = isChecked;
 					MapControlPreView(geoText.TextStyle);
 				}
 			}
@@ -1097,10 +1097,10 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_checkBoxUnderline.Focused )
 					{
-						bool bTemp = m_checkBoxUnderline.Checked;
+						bool isChecked = m_checkBoxUnderline.Checked;
 						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						geoText.TextStyle.Underline = bTemp;
+						geoText.TextStyle.Underline = isChecked;
 						MapControlPreView(geoText.TextStyle);
 					}
 				}
@@ -1119,10 +1119,10 @@ namespace SuperMap.Desktop.UI
 				{
 					if ( m_checkBoxShadow.Focused )
 					{
-						bool bTemp = m_checkBoxShadow.Checked;
+						bool isChecked = m_checkBoxShadow.Checked;
 						GeoText geoText = m_mapControlPreView.Map.TrackingLayer.Get(0) as GeoText;
 
-						geoText.TextStyle.Shadow = bTemp;
+						geoText.TextStyle.Shadow = isChecked;
 						MapControlPreView(geoText.TextStyle);
 					}
 				}
