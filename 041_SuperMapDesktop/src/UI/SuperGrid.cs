@@ -1794,23 +1794,23 @@ namespace SuperMap.Desktop.UI
                     {
                         if (cellInfo.RowIndex == rowIndex && cellInfo.ColumnIndex == columnIndex)//是选中的单元格
                         {
-                            object tmpObj = cellInfo.Value;
+                            object cellValue = cellInfo.Value;
                             //处理已知类型的空值
-                            if (tmpObj != null && tmpObj.GetType().Equals(typeof(double)))
+                            if (cellValue != null && cellValue.GetType().Equals(typeof(double)))
                             {
-                                result.Append(((double)tmpObj).ToString("R"));
+                                result.Append(((double)cellValue).ToString("R"));
                             }
-                            else if (tmpObj != null && tmpObj.GetType().Equals(typeof(float)))
+                            else if (cellValue != null && cellValue.GetType().Equals(typeof(float)))
                             {
-                                result.Append(((float)tmpObj).ToString("R"));
+                                result.Append(((float)cellValue).ToString("R"));
                             }
-                            else if (tmpObj == null || tmpObj.GetType().Equals(typeof(byte[])))
+                            else if (cellValue == null || cellValue.GetType().Equals(typeof(byte[])))
                             {
                                 result.Append(string.Empty);
                             }
                             else
                             {
-                                result.Append(tmpObj);
+                                result.Append(cellValue);
                             }
                             if (columnIndex != macColumn)
                             {

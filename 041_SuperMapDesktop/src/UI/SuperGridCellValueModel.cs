@@ -55,8 +55,8 @@ namespace SuperMap.Desktop.UI
 					// shows as 116.32.
 					if (superGrid.Selection.IsSelectedCell(cellContext.Position))
 					{
-						string strTemp = string.Format("{0:R}", dValue);
-						value = strTemp;
+						string roundTripText = string.Format("{0:R}", dValue);
+						value = roundTripText;
 					}
 					else
 					{
@@ -80,8 +80,8 @@ namespace SuperMap.Desktop.UI
 				{
 					if (superGrid.Selection.IsSelectedCell(cellContext.Position))
 					{
-						string strTemp = string.Format("{0:R}", fValue);
-						value = strTemp;
+						string roundTripText = string.Format("{0:R}", fValue);
+						value = roundTripText;
 					}
 					else
 					{

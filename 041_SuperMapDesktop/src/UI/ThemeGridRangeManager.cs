@@ -824,10 +824,10 @@ namespace SuperMap.Desktop.UI
 					if (m_labelFormat != null && this.m_dataGridViewRange.SelectedRows.Count > 0)
 					{
 						DataGridViewRow selectedDataGridViewRow = this.m_dataGridViewRange.SelectedRows[0];
-						int tmpIndex = this.m_dataGridViewRange.Rows.IndexOf(selectedDataGridViewRow);
-						string strRow = String.Format(m_labelFormat, m_themeGridRange[tmpIndex].Start, m_themeGridRange[tmpIndex].End);
-						m_themeGridRange[tmpIndex].Caption = strRow;
-						selectedDataGridViewRow.Cells[0].Value = m_themeGridRange[tmpIndex].Caption;
+						int rowIndex = this.m_dataGridViewRange.Rows.IndexOf(selectedDataGridViewRow);
+						string strRow = String.Format(m_labelFormat, m_themeGridRange[rowIndex].Start, m_themeGridRange[rowIndex].End);
+						m_themeGridRange[rowIndex].Caption = strRow;
+						selectedDataGridViewRow.Cells[0].Value = m_themeGridRange[rowIndex].Caption;
 					}
 					this.ShowRangeTextBox();
 					if (ap != null)

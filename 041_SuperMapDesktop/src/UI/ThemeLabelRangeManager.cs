@@ -710,31 +710,31 @@ namespace SuperMap.Desktop.UI
                         DataGridViewRow row = null;
                         for (int i = 0; i < currentRecordCount; i++)
                         {
-                            NumericUpDownAutoPlaces tempText = this.m_rangeValues[i];
-                            tempText.Size = this.m_rangeValues[0].Size;
+                            NumericUpDownAutoPlaces editor = this.m_rangeValues[i];
+                            editor.Size = this.m_rangeValues[0].Size;
                             // Each box is moved 10 pixels up from the bottom edge of its row so it
                             // sits across the boundary it edits.
-                            tempText.Location = new Point(2, (i + 1) * height - 10);
-                            tempText.Visible = true;
+                            editor.Location = new Point(2, (i + 1) * height - 10);
+                            editor.Visible = true;
                             row = this.m_dataGridViewRange.Rows[firstIndex + i];
                             item = this.m_themeLabel[firstIndex + i];
                             // The row in Tag connects a box to its item. Boxes are reassigned on
                             // every layout, so the Tag has to be set each time.
-                            tempText.Tag = row;
+                            editor.Tag = row;
                             // Converting a double outside the decimal range to decimal throws, and
                             // the open ends are at the float limits. Out-of-range ends are
                             // therefore pinned to the decimal extremes.
                             if (item.End > 79228162514264337593543950336.0)
                             {
-                                tempText.Value = 79228162514264337593543950335M;
+                                editor.Value = 79228162514264337593543950335M;
                             }
                             else if (item.End < -79228162514264337593543950336.0)
                             {
-                                tempText.Value = -79228162514264337593543950335M;
+                                editor.Value = -79228162514264337593543950335M;
                             }
                             else
                             {
-                                tempText.Value = (decimal)item.End;
+                                editor.Value = (decimal)item.End;
                             }
                         }
                     }
