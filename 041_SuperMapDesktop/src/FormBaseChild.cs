@@ -325,18 +325,18 @@ namespace SuperMap.Desktop
 
 				if (isTabOfThisForm == true)
 				{
-					_RibbonTab rtTemp = ((FormBase)Application.ActiveApplication.MainForm).GetRibbonTab(xmlRibbonTab);
+					_RibbonTab ribbonTab = ((FormBase)Application.ActiveApplication.MainForm).GetRibbonTab(xmlRibbonTab);
 
 					// The main form returns null when the tab has not been built yet. In that case
 					// it is built and registered here, so other windows of the same class share
 					// it.
-					if (rtTemp == null)
+					if (ribbonTab == null)
 					{
-						rtTemp = new _RibbonTab(xmlRibbonTab);
-						((FormBase)Application.ActiveApplication.MainForm).AddRibbonTab(rtTemp);
+						ribbonTab = new _RibbonTab(xmlRibbonTab);
+						((FormBase)Application.ActiveApplication.MainForm).AddRibbonTab(ribbonTab);
 					}
 
-					rtCollection.Add(rtTemp);
+					rtCollection.Add(ribbonTab);
 				}
 			}
 

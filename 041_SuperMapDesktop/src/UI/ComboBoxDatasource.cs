@@ -274,22 +274,22 @@ namespace SuperMap.Desktop.UI
                 //获取要绘制的图片和对象
                 ComboBoxItem comboBoxItem = this.Items[e.Index] as ComboBoxItem;
                 Datasource datasource = this.ItemObjectToDatasource(this.Items[e.Index] as ComboBoxItem);
-                Image imageTemp = comboBoxItem.Image;
-                string textTemp = comboBoxItem.Name;
+                Image icon = comboBoxItem.Image;
+                string displayName = comboBoxItem.Name;
                 if (datasource != null)
                 {
                     // An image already stored on the item wins. Otherwise the icon comes from the
                     // engine type's normal-state resource key.
-                    if (imageTemp == null)
+                    if (icon == null)
                     {
                         string imageKey = WorkspaceManagerImageList.GetImageKeyDatasource(datasource.EngineType, WorkspaceTreeNodeStatus.Normal);
-                        imageTemp = Properties.ControlsResources.ResourceManager.GetObject(imageKey) as Image;
+                        icon = Properties.ControlsResources.ResourceManager.GetObject(imageKey) as Image;
                     }
 
                     // An empty item name falls back to the data source alias.
-                    if (textTemp == null || textTemp.Equals(string.Empty))
+                    if (displayName == null || displayName.Equals(string.Empty))
                     {
-                        textTemp = datasource.Alias;
+                        displayName = datasource.Alias;
                     }
                 }
 
@@ -301,7 +301,7 @@ namespace SuperMap.Desktop.UI
                 // X+2 and the text at X+20.
                 rectangleImg.Width = e.Bounds.Height;
                 rectangleImg.Height = e.Bounds.Height;
-                e.Graphics.DrawImage(imageTemp, rectangleImg);
+                e.Graphics.DrawImage(icon, rectangleImg);
 
                 //绘制文本
                 StringFormat sf = new StringFormat();
@@ -309,7 +309,7 @@ namespace SuperMap.Desktop.UI
                 RectangleF textRectangle = new RectangleF();
                 textRectangle.Location = new Point(rectangleImg.Right + 2, e.Bounds.Top + 1);
                 textRectangle.Height = e.Bounds.Height - 2;
-                e.Graphics.DrawString(textTemp, e.Font, foreBrush, textRectangle, sf);
+                e.Graphics.DrawString(displayName, e.Font, foreBrush, textRectangle, sf);
                 e.Graphics.TextRenderingHint = oldRenderText;
 
                 if (foreBrush != null)
@@ -590,17 +590,17 @@ namespace SuperMap.Desktop.UI
                 // Starts at 0, so the first item is selected when the active data source is not in
                 // the list.
                 int selIndex = 0;
-                int tempIndex;
+                int itemIndex;
                 // No null check on the workspace here, unlike Initialize. A missing workspace ends
                 // up in the catch block and is written to the output window.
                 foreach (Datasource datasource in Application.ActiveApplication.Workspace.Datasources)
                 {
                     if (EnginTypes == null || EnginTypes.Length <= 0 || IsSupportDatasource(datasource))
                     {
-                        tempIndex = this.Add(datasource);
+                        itemIndex = this.Add(datasource);
                         if (datasource == activeDatasource)
                         {
-                            selIndex = tempIndex;
+                            selIndex = itemIndex;
                         }
                     }
                 }

@@ -2244,41 +2244,41 @@ namespace SuperMap.Desktop.UI
             /// <returns>转换后的数据</returns>
             internal static object ConvertTo(object sourceData, FieldType targetFieldType)
             {
-                object tempReturn = null;
+                object result = null;
                 try
                 {
                     switch (targetFieldType)
                     {
                         case FieldType.Boolean:
-                            tempReturn = Convert.ToBoolean(sourceData);
+                            result = Convert.ToBoolean(sourceData);
                             break;
                         case FieldType.Byte:
-                            tempReturn = Convert.ToByte(sourceData);
+                            result = Convert.ToByte(sourceData);
                             break;
                         // Char targets receive the value as a string.
                         case FieldType.Char:
-                            tempReturn = Convert.ToString(sourceData);
+                            result = Convert.ToString(sourceData);
                             break;
                         case FieldType.DateTime:
-                            tempReturn = Convert.ToDateTime(sourceData);
+                            result = Convert.ToDateTime(sourceData);
                             break;
                         case FieldType.Double:
-                            tempReturn = Convert.ToDouble(sourceData);
+                            result = Convert.ToDouble(sourceData);
                             break;
                         case FieldType.Int16:
-                            tempReturn = Convert.ToInt16(sourceData);
+                            result = Convert.ToInt16(sourceData);
                             break;
                         case FieldType.Int32:
-                            tempReturn = Convert.ToInt32(sourceData);
+                            result = Convert.ToInt32(sourceData);
                             break;
                         case FieldType.Int64:
-                            tempReturn = Convert.ToInt64(sourceData);
+                            result = Convert.ToInt64(sourceData);
                             break;
                         case FieldType.Single:
-                            tempReturn = Convert.ToSingle(sourceData);
+                            result = Convert.ToSingle(sourceData);
                             break;
                         case FieldType.LongBinary:
-                            tempReturn = sourceData;
+                            result = sourceData;
                             break;
                         case FieldType.Text:
                         case FieldType.WText:
@@ -2287,15 +2287,15 @@ namespace SuperMap.Desktop.UI
                             // significant digits.
                             if (sourceData.GetType().Equals(typeof(double)))
                             {
-                                tempReturn = ((double)sourceData).ToString("R");
+                                result = ((double)sourceData).ToString("R");
                             }
                             else if (sourceData.GetType().Equals(typeof(Single)))
                             {
-                                tempReturn = ((Single)sourceData).ToString("R");
+                                result = ((Single)sourceData).ToString("R");
                             }
                             else
                             {
-                                tempReturn = Convert.ToString(sourceData);
+                                result = Convert.ToString(sourceData);
                             }
                             break;
                         // Unsupported types return null.
@@ -2305,9 +2305,9 @@ namespace SuperMap.Desktop.UI
                 }
                 catch
                 {
-                    tempReturn = null;
+                    result = null;
                 }
-                return tempReturn;
+                return result;
             }
 
             /// <summary>
@@ -2318,7 +2318,7 @@ namespace SuperMap.Desktop.UI
             /// <returns>转换后的数据</returns>
             internal static object ConvertTo(object sourceData, FieldInfo targetFieldInfo)
             {
-                object tempReturn = null;
+                object result = null;
                 try
                 {
                     // A null value is converted only for required fields. Convert turns null into
@@ -2326,14 +2326,14 @@ namespace SuperMap.Desktop.UI
                     // null.
                     if (sourceData != null || targetFieldInfo.IsRequired)
                     {
-                        tempReturn = CommonToolkit.ConversionWarp.ConvertTo(sourceData, targetFieldInfo.Type);
+                        result = CommonToolkit.ConversionWarp.ConvertTo(sourceData, targetFieldInfo.Type);
                     }
                 }
                 catch (Exception e)
                 {
                     Application.ActiveApplication.Output.Output(e.StackTrace, InfoType.Exception);
                 }
-                return tempReturn;
+                return result;
             }
         }
          

@@ -281,16 +281,16 @@ namespace SuperMap.Desktop.UI
                     // 字符型的需要加单引号
                     else if (fieldInfo.Type == FieldType.Char || fieldInfo.Type == FieldType.Text || fieldInfo.Type == FieldType.WText)
                     {
-                        StringBuilder tempValue = new StringBuilder();
+                        StringBuilder valueList = new StringBuilder();
                         foreach (var value in displayValues)
                         {
-                            tempValue.Append("\'");
+                            valueList.Append("\'");
                             // Embedded quotes are doubled, so it's becomes 'it''s'.
-                            tempValue.Append(value.Replace("'", "''"));
-                            tempValue.Append("\'");
-                            tempValue.Append(",");
+                            valueList.Append(value.Replace("'", "''"));
+                            valueList.Append("\'");
+                            valueList.Append(",");
                         }
-                        attributeFilterTemp = tempValue.ToString().TrimEnd(',');
+                        attributeFilterTemp = valueList.ToString().TrimEnd(',');
                         attributeFilterTemp = string.Format("{0} IN ({1})", m_currentFilterFiledName, attributeFilterTemp);
                     }
                     else if (fieldInfo.Type == FieldType.DateTime)
@@ -298,61 +298,61 @@ namespace SuperMap.Desktop.UI
                         // Date literal syntax depends on the engine. For an engine not listed
                         // below no values are added, and the clause is "F IN ()".
                         SuperTabular superTabular = m_grid.Container;
-                        StringBuilder tempValue = new StringBuilder();
+                        StringBuilder valueList = new StringBuilder();
 
                         // UDB
                         if (superTabular.Recordset.Dataset.Datasource.EngineType == EngineType.UDB)
                         {
                             foreach (var value in displayValues)
                             {
-                                tempValue.Append(string.Format("to_date({0})", value));
-                                tempValue.Append(",");
+                                valueList.Append(string.Format("to_date({0})", value));
+                                valueList.Append(",");
                             }
 
-                            attributeFilterTemp = tempValue.ToString().TrimEnd(',');
+                            attributeFilterTemp = valueList.ToString().TrimEnd(',');
                         }
                         // SQL SERVER
                         else if (superTabular.Recordset.Dataset.Datasource.EngineType == EngineType.SQLPlus)
                         {
                             foreach (var value in displayValues)
                             {
-                                tempValue.Append(string.Format("'{0}' ", value));
-                                tempValue.Append(",");
+                                valueList.Append(string.Format("'{0}' ", value));
+                                valueList.Append(",");
                             }
-                            attributeFilterTemp = tempValue.ToString().TrimEnd(',');
+                            attributeFilterTemp = valueList.ToString().TrimEnd(',');
                         }
                         // ORACLEPLUS
                         else if (superTabular.Recordset.Dataset.Datasource.EngineType == EngineType.OraclePlus)
                         {
                             foreach (var value in displayValues)
                             {
-                                tempValue.Append(string.Format("TO_DATE('{0}','yyyy/mm/dd hh24:mi:ss')", value));
-                                tempValue.Append(",");
+                                valueList.Append(string.Format("TO_DATE('{0}','yyyy/mm/dd hh24:mi:ss')", value));
+                                valueList.Append(",");
                             }
-                            attributeFilterTemp = tempValue.ToString().TrimEnd(',');
+                            attributeFilterTemp = valueList.ToString().TrimEnd(',');
                         }
                         attributeFilterTemp = string.Format("{0} IN ({1})", m_currentFilterFiledName, attributeFilterTemp);
                     }
                     else if (fieldInfo.Type == FieldType.Boolean)
                     {
-                        StringBuilder tempValue = new StringBuilder();
+                        StringBuilder valueList = new StringBuilder();
                         foreach (var value in displayValues)
                         {
                             // Only the exact text of bool.TrueString maps to 1, and any other text
                             // maps to 0. Ticking True and False gives "F IN (1,0)".
                             if (value == bool.TrueString)
                             {
-                                tempValue.Append(string.Format("{0}", 1));
-                                tempValue.Append(",");
+                                valueList.Append(string.Format("{0}", 1));
+                                valueList.Append(",");
                             }
                             else
                             {
-                                tempValue.Append(string.Format("{0}", 0));
-                                tempValue.Append(",");
+                                valueList.Append(string.Format("{0}", 0));
+                                valueList.Append(",");
                             }
 
                         }
-                        attributeFilterTemp = tempValue.ToString().TrimEnd(',');
+                        attributeFilterTemp = valueList.ToString().TrimEnd(',');
                         attributeFilterTemp = string.Format("{0} IN ({1})", m_currentFilterFiledName, attributeFilterTemp);
                     }
                     else
@@ -510,14 +510,14 @@ namespace SuperMap.Desktop.UI
                     object value = recordset.GetFieldValue(fieldName);
                     if (value != null)
                     {
-                        var tempValue = value.ToString();
+                        var valueText = value.ToString();
                         if(value is double || value is float)
                         {
                             // Doubles and singles use the round-trip format so the text parses
                             // back to the same value when placed in the ABS comparison.
-                            tempValue = ((IFormattable) value).ToString("R", CultureInfo.InvariantCulture);
+                            valueText = ((IFormattable) value).ToString("R", CultureInfo.InvariantCulture);
                         }
-                        result.Add(tempValue);
+                        result.Add(valueText);
                     }
                     else
                     {
