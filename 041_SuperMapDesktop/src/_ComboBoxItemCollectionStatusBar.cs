@@ -161,11 +161,11 @@ namespace SuperMap.Desktop
             {
                 // A copy is stored, not the item passed in, so IndexOf and Remove with the
                 // original item will not find it after this call.
-                _ComboBoxItem tempItem = new _ComboBoxItem();
-                tempItem.Image = item.Image;
-                tempItem.Name = item.Name;
-                tempItem.Text = item.Text;
-                this.m_comboBoxItems.Insert(index, tempItem);
+                _ComboBoxItem itemCopy = new _ComboBoxItem();
+                itemCopy.Image = item.Image;
+                itemCopy.Name = item.Name;
+                itemCopy.Text = item.Text;
+                this.m_comboBoxItems.Insert(index, itemCopy);
 
                 Janus.Windows.EditControls.UIComboBoxItem uiComboItem = new Janus.Windows.EditControls.UIComboBoxItem();
                 uiComboItem.Text = item.Text;

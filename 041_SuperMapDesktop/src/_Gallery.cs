@@ -677,7 +677,7 @@ namespace SuperMap.Desktop
         //将某一类GalleryItem插入到指定的地方.
         private void AddNewGalleryGroup(_ButtonGalleryGroup galleryGroup, int index)
         {
-            int tempCount = 0;
+            int itemPosition = 0;
             bool appended = false;
             // index counts only Item entries, ignoring group headers. Example: with items a, b and
             // index 1, the group goes just before b; an index past the last item appends it.
@@ -685,14 +685,14 @@ namespace SuperMap.Desktop
             {
                 if (item.ItemType == Janus.Windows.Ribbon.GalleryItemType.Item)
                 {
-                    if (tempCount == index)
+                    if (itemPosition == index)
                     {
                         int itemIndex = this.GalleryItems.IndexOf(item);
                         this.GalleryItems.Insert(itemIndex, galleryGroup);
                         appended = true;
                         break;
                     }
-                    tempCount++;
+                    itemPosition++;
                 }
             }
             if (!appended)

@@ -122,8 +122,8 @@ namespace SuperMap.Desktop
             // order, so new ones go after existing equals.
             for (i = 0; i < m_items.Count; i++)
             {
-                _GalleryItem tempitem = m_items[i]; //获取_GalleryItemGroup下的子节点
-                if (tempitem.Index > galleryItem.Index)
+                _GalleryItem currentItem = m_items[i]; //获取_GalleryItemGroup下的子节点
+                if (currentItem.Index > galleryItem.Index)
                 {
                     insertIndex = i;
                     break;
@@ -162,11 +162,11 @@ namespace SuperMap.Desktop
             {
                 for (int i = 0; i < m_items.Count; i++)
                 {
-                    _GalleryItem tempitem = m_items[i];
+                    _GalleryItem currentItem = m_items[i];
                     // Matches by reference to the XML element; only the first match is removed.
-                    if (tempitem != null && tempitem.XMLElements == xmlGalleryItem)
+                    if (currentItem != null && currentItem.XMLElements == xmlGalleryItem)
                     {
-                        result = this.RemoveGalleryItem(tempitem); //移除当前项，停止搜索
+                        result = this.RemoveGalleryItem(currentItem); //移除当前项，停止搜索
                         break;
                     }
                 }

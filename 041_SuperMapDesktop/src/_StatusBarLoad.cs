@@ -316,11 +316,11 @@ namespace SuperMap.Desktop
                         string label = childItemNode.GetAttribute("label");
                         Bitmap image = GetBitmap(childItemNode.GetAttribute("image"));
 
-                        _ComboBoxItem tempItem = new _ComboBoxItem(statusComboBox.Items as _ComboBoxItemCollection);
-                        tempItem.Text = label;
-                        tempItem.Image = image;                        
-                        tempItem.Name = childItemNode.GetAttribute("name");
-                        statusComboBox.Items.Add(tempItem);
+                        _ComboBoxItem comboBoxItem = new _ComboBoxItem(statusComboBox.Items as _ComboBoxItemCollection);
+                        comboBoxItem.Text = label;
+                        comboBoxItem.Image = image;                        
+                        comboBoxItem.Name = childItemNode.GetAttribute("name");
+                        statusComboBox.Items.Add(comboBoxItem);
                     }
                 }
             

@@ -2556,12 +2556,12 @@ namespace SuperMap.Desktop
                 if (dataset != null)
                 {
                     tolerance = new Tolerance();
-                    double tempDitmin = Math.Max(dataset.Bounds.Height, dataset.Bounds.Width);
-                    tolerance.NodeSnap = tempDitmin / 1000000;
-                    tolerance.Dangle = tempDitmin / 10000;
-                    tolerance.Extend = tempDitmin / 10000;
+                    double largerSide = Math.Max(dataset.Bounds.Height, dataset.Bounds.Width);
+                    tolerance.NodeSnap = largerSide / 1000000;
+                    tolerance.Dangle = largerSide / 10000;
+                    tolerance.Extend = largerSide / 10000;
                     tolerance.SmallPolygon = 0;
-                    tolerance.Grain = tempDitmin / 1000;
+                    tolerance.Grain = largerSide / 1000;
                     if (dataset.Type == DatasetType.Region)
                     {
                         // Statistic may open the dataset, so it is closed again if it was closed
@@ -2605,11 +2605,11 @@ namespace SuperMap.Desktop
                     {
                         //比较所有间隔increment的datasets[]
                         Dataset currentDataset = datasets[i];
-                        string tempKey = (field == DatasetSortField.Name) ? currentDataset.Name : currentDataset.Type.ToString();
+                        string sortKey = (field == DatasetSortField.Name) ? currentDataset.Name : currentDataset.Type.ToString();
                         if (mode == SortOrder.Ascending)
                         {
                             j = i;
-                            while ((j >= increment) && (tempKey.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) < 0)
+                            while ((j >= increment) && (sortKey.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) < 0)
                             {
                                 datasets[j] = datasets[j - increment];
                                 j = j - increment;
@@ -2619,7 +2619,7 @@ namespace SuperMap.Desktop
                         else if (mode == SortOrder.Descending)
                         {
                             j = i;
-                            while ((j >= increment) && (tempKey.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) > 0)
+                            while ((j >= increment) && (sortKey.CompareTo((field == DatasetSortField.Name) ? datasets[j - increment].Name : datasets[j - increment].Type.ToString())) > 0)
                             {
                                 datasets[j] = datasets[j - increment];
                                 j = j - increment;

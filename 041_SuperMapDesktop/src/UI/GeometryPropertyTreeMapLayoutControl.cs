@@ -304,10 +304,10 @@ namespace SuperMap.Desktop.UI
                     treeNodeSpatialInfo = m_treeViewManager.Nodes.Add(ControlsResources.String_TreeNode_SpatialInfo);
                     treeNodeSpatialInfo.ImageKey = PropertyTreeNodeType.GeoSpacialInfo.ToString();
                     treeNodeSpatialInfo.SelectedImageKey = PropertyTreeNodeType.GeoSpacialInfo.ToString();
-                    GeometryPropertyTreeNode tagTemp = new GeometryPropertyTreeNode();
-                    tagTemp.NodeType = PropertyTreeNodeType.GeoSpacialInfo;
-                    tagTemp.NodeData = null;
-                    treeNodeSpatialInfo.Tag = tagTemp;
+                    GeometryPropertyTreeNode nodeTag = new GeometryPropertyTreeNode();
+                    nodeTag.NodeType = PropertyTreeNodeType.GeoSpacialInfo;
+                    nodeTag.NodeData = null;
+                    treeNodeSpatialInfo.Tag = nodeTag;
                 }
 
                 //节点根节点
@@ -316,10 +316,10 @@ namespace SuperMap.Desktop.UI
                     treeNodeVertex = m_treeViewManager.Nodes.Add(CoreResources.String_NodeInfo);
                     treeNodeVertex.ImageKey = PropertyTreeNodeType.GeoVertexInfo.ToString();
                     treeNodeVertex.SelectedImageKey = PropertyTreeNodeType.GeoVertexInfo.ToString();
-                    GeometryPropertyTreeNode tagTemp = new GeometryPropertyTreeNode();
-                    tagTemp.NodeType = PropertyTreeNodeType.GeoVertexInfo;
-                    tagTemp.NodeData = null;
-                    treeNodeVertex.Tag = tagTemp;
+                    GeometryPropertyTreeNode nodeTag = new GeometryPropertyTreeNode();
+                    nodeTag.NodeType = PropertyTreeNodeType.GeoVertexInfo;
+                    nodeTag.NodeData = null;
+                    treeNodeVertex.Tag = nodeTag;
                 }
 
                 //文字根节点
@@ -328,10 +328,10 @@ namespace SuperMap.Desktop.UI
                     treeNodeText = m_treeViewManager.Nodes.Add(ControlsResources.String_TreeNode_TextInfo);
                     treeNodeText.ImageKey = PropertyTreeNodeType.GeoTextInfo.ToString();
                     treeNodeText.SelectedImageKey = PropertyTreeNodeType.GeoTextInfo.ToString();
-                    GeometryPropertyTreeNode tagTemp = new GeometryPropertyTreeNode();
-                    tagTemp.NodeType = PropertyTreeNodeType.GeoTextInfo;
-                    tagTemp.NodeData = null;
-                    treeNodeText.Tag = tagTemp;
+                    GeometryPropertyTreeNode nodeTag = new GeometryPropertyTreeNode();
+                    nodeTag.NodeType = PropertyTreeNodeType.GeoTextInfo;
+                    nodeTag.NodeData = null;
+                    treeNodeText.Tag = nodeTag;
                 }
 
                 SuperMap.Layout.MapLayout layout = m_data as SuperMap.Layout.MapLayout;

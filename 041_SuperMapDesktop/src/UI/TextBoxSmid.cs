@@ -284,9 +284,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                String tempString = SuperMap.Desktop.CommonToolkit.StringWrap.FilterText(this.Text, this.m_illegalChars, this.m_startIllegalChars, this.m_endIllegalChars);
+                String filteredText = SuperMap.Desktop.CommonToolkit.StringWrap.FilterText(this.Text, this.m_illegalChars, this.m_startIllegalChars, this.m_endIllegalChars);
 
-                if (tempString != this.Text)
+                if (filteredText != this.Text)
                 {
                     // The caret is moved back one place, on the assumption that one character was
                     // removed before it; for "ab|c" with "b" removed, the caret goes from 2 to 1.
@@ -294,7 +294,7 @@ namespace SuperMap.Desktop.UI
 
                     // Setting Text re-enters this method; the filtered text then equals Text, so
                     // the saved caret is applied in that inner call and cleared.
-                    this.Text = tempString;
+                    this.Text = filteredText;
                 }
 
                 if (this.m_selectionStart > -1)

@@ -188,15 +188,15 @@ namespace SuperMap.Desktop.UI
             }
             String strAvailableBookmarkName = String.Empty;
             List<String> listBookmarkName = new List<string>();
-            String strTemp = String.Empty;
+            String lowerName = String.Empty;
             for (int i = 0; i < this.Count; i++)
             {
                 String strName = this[i].Name;
                 // Comparison is case-insensitive: "View" and "view" count as duplicates.
                 listBookmarkName.Add(strName == null ? null : strName.ToLower());
             }
-            strTemp = strBookmarkName.ToLower();
-            if (!listBookmarkName.Contains(strTemp))
+            lowerName = strBookmarkName.ToLower();
+            if (!listBookmarkName.Contains(lowerName))
             {
                 strAvailableBookmarkName = strBookmarkName;
             }
@@ -207,8 +207,8 @@ namespace SuperMap.Desktop.UI
                 for (int i = 1; ; i++)
                 {
                     strAvailableBookmarkName = String.Format("{0}{1}", strBookmarkName, i);
-                    strTemp = strAvailableBookmarkName.ToLower();
-                    if (!listBookmarkName.Contains(strTemp))
+                    lowerName = strAvailableBookmarkName.ToLower();
+                    if (!listBookmarkName.Contains(lowerName))
                     {
                         break;
                     }

@@ -453,19 +453,19 @@ namespace SuperMap.Desktop.UI
                 }
                 // Reselects exactly the first N rows, which are the moved ones, and clears every
                 // other selection.
-                int tempCount = 0;
+                int rowIndex = 0;
                 int selectRowCount = 0;
-                while (tempCount < m_dataGridView.Rows.Count)
+                while (rowIndex < m_dataGridView.Rows.Count)
                 {
                     if (selectRowCount < dataGridViewRows.Count)
                     {
-                        m_dataGridView.Rows[tempCount].Selected = true;
+                        m_dataGridView.Rows[rowIndex].Selected = true;
                     }
                     else
                     {
-                        m_dataGridView.Rows[tempCount].Selected = false;
+                        m_dataGridView.Rows[rowIndex].Selected = false;
                     }
-                    tempCount++;
+                    rowIndex++;
                     selectRowCount++;
                 }
             }
@@ -489,19 +489,19 @@ namespace SuperMap.Desktop.UI
                     m_dataGridView.Rows.Add(tempRow);
                 }
                 // Walks up from the bottom and selects the last N rows, which are the moved ones.
-                int tempCount = m_dataGridView.Rows.Count - 1;
+                int rowIndex = m_dataGridView.Rows.Count - 1;
                 int selectRowCount = 0;
-                while (tempCount > -1)
+                while (rowIndex > -1)
                 {
                     if (selectRowCount < dataGridViewRows.Count)
                     {
-                        m_dataGridView.Rows[tempCount].Selected = true;
+                        m_dataGridView.Rows[rowIndex].Selected = true;
                     }
                     else
                     {
-                        m_dataGridView.Rows[tempCount].Selected = false;
+                        m_dataGridView.Rows[rowIndex].Selected = false;
                     }
-                    tempCount--;
+                    rowIndex--;
                     selectRowCount++;
                 }
             }
