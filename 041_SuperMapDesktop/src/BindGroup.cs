@@ -262,56 +262,56 @@ namespace SuperMap.Desktop
 					m_formMaplist.Add(form as IFormMap);
 					formBase.FormClosed += new FormClosedEventHandler(this.form_FormClosed);
 
-					IFormMap tempFormMap = form as IFormMap;
-					tempFormMap.MapControl.MouseUp += new MouseEventHandler(this.MapControl_MouseUp);
-					tempFormMap.MapControl.Map.Drawn += new SuperMap.UI.MapDrawnEventHandler(this.Map_Drawn);
-					tempFormMap.MapControl.GeometrySelected += new SuperMap.UI.GeometrySelectedEventHandler(this.MapControl_GeometrySelected);
-					tempFormMap.MapControl.GeometryModified += new SuperMap.UI.GeometryEventHandler(this.MapControl_GeometryModified);
-					tempFormMap.MapControl.GeometryAdded += new SuperMap.UI.GeometryEventHandler(this.MapControl_GeometryAdded);
-					tempFormMap.MapControl.GeometryDeleted += new SuperMap.UI.GeometryEventHandler(this.MapControl_GeometryDeleted);
+					IFormMap formMap = form as IFormMap;
+					formMap.MapControl.MouseUp += new MouseEventHandler(this.MapControl_MouseUp);
+					formMap.MapControl.Map.Drawn += new SuperMap.UI.MapDrawnEventHandler(this.Map_Drawn);
+					formMap.MapControl.GeometrySelected += new SuperMap.UI.GeometrySelectedEventHandler(this.MapControl_GeometrySelected);
+					formMap.MapControl.GeometryModified += new SuperMap.UI.GeometryEventHandler(this.MapControl_GeometryModified);
+					formMap.MapControl.GeometryAdded += new SuperMap.UI.GeometryEventHandler(this.MapControl_GeometryAdded);
+					formMap.MapControl.GeometryDeleted += new SuperMap.UI.GeometryEventHandler(this.MapControl_GeometryDeleted);
 					//当重做与撤销的时候，如果是选择集高亮对象，则要重新刷新三维
-					tempFormMap.MapControl.Undone += new SuperMap.UI.UndoneEventHandler(MapControl_EditHistoryChanged);
-					tempFormMap.MapControl.Redone += new SuperMap.UI.RedoneEventHandler(this.MapControl_EditHistoryChanged);
-					tempFormMap.MapControl.MouseMove += new MouseEventHandler(this.MapControl_MouseMove);
-					tempFormMap.MapControl.MouseLeave += new EventHandler(this.MapControl_MouseLeave);
-					(tempFormMap as Form).Deactivate += new EventHandler(BindGroup_Deactivate);
+					formMap.MapControl.Undone += new SuperMap.UI.UndoneEventHandler(MapControl_EditHistoryChanged);
+					formMap.MapControl.Redone += new SuperMap.UI.RedoneEventHandler(this.MapControl_EditHistoryChanged);
+					formMap.MapControl.MouseMove += new MouseEventHandler(this.MapControl_MouseMove);
+					formMap.MapControl.MouseLeave += new EventHandler(this.MapControl_MouseLeave);
+					(formMap as Form).Deactivate += new EventHandler(BindGroup_Deactivate);
 				}
 				else if (form is IFormScene && !this.m_formSceneList.Contains(form as IFormScene))
 				{
 					m_formSceneList.Add(form as IFormScene);
 					formBase.FormClosed += new FormClosedEventHandler(this.form_FormClosed);
 
-					IFormScene tempFormScene = form as IFormScene;
-					tempFormScene.SceneControl.MouseUp += new MouseEventHandler(this.SceneControl_MouseUp);
-					tempFormScene.SceneControl.MouseMove += new MouseEventHandler(this.SceneControl_MouseMove);
-					tempFormScene.SceneControl.MouseLeave += new EventHandler(this.SceneControl_MouseLeave);
-					tempFormScene.SceneControl.MouseWheel += new MouseEventHandler(this.SceneControl_MouseWheel);
-					tempFormScene.SceneControl.Scene.Flown += new SuperMap.UI.FlownEventHandler(this.Scene_Flown);
-					tempFormScene.SceneControl.ObjectSelected += new SuperMap.UI.ObjectSelectedEventHandler(this.SceneControl_ObjectSelected);
+					IFormScene formScene = form as IFormScene;
+					formScene.SceneControl.MouseUp += new MouseEventHandler(this.SceneControl_MouseUp);
+					formScene.SceneControl.MouseMove += new MouseEventHandler(this.SceneControl_MouseMove);
+					formScene.SceneControl.MouseLeave += new EventHandler(this.SceneControl_MouseLeave);
+					formScene.SceneControl.MouseWheel += new MouseEventHandler(this.SceneControl_MouseWheel);
+					formScene.SceneControl.Scene.Flown += new SuperMap.UI.FlownEventHandler(this.Scene_Flown);
+					formScene.SceneControl.ObjectSelected += new SuperMap.UI.ObjectSelectedEventHandler(this.SceneControl_ObjectSelected);
 					// The timer carries its SceneControl in Tag so that Timer_Tick can find the
 					// scene.
-					tempFormScene.SceneControl.Scene.Timer.Tag = tempFormScene.SceneControl;
-					tempFormScene.SceneControl.Scene.Timer.Tick += new EventHandler(this.Timer_Tick);
+					formScene.SceneControl.Scene.Timer.Tag = formScene.SceneControl;
+					formScene.SceneControl.Scene.Timer.Tick += new EventHandler(this.Timer_Tick);
 				}
 				else if (form is IFormTabular && !m_formTabularList.Contains(form as IFormTabular))
 				{
 					m_formTabularList.Add(form as IFormTabular);
 					formBase.FormClosed += new FormClosedEventHandler(this.form_FormClosed);
 
-					IFormTabular tempFormTabular = form as IFormTabular;
-					tempFormTabular.TabularControl.SelectionChanged += new EventHandler(this.TabularControl_SelectionChanged);
-					tempFormTabular.TabularControl.RecordsetFieldValueChanged += new RecordsetFieldValueChangedEventHandler(this.TabularControl_FieldValueChanged);
-					(tempFormTabular.TabularControl as TabularControl).RowDeleted += new EventHandler<EventArgs>(this.TabularControl_RowDeleted);
+					IFormTabular formTabular = form as IFormTabular;
+					formTabular.TabularControl.SelectionChanged += new EventHandler(this.TabularControl_SelectionChanged);
+					formTabular.TabularControl.RecordsetFieldValueChanged += new RecordsetFieldValueChangedEventHandler(this.TabularControl_FieldValueChanged);
+					(formTabular.TabularControl as TabularControl).RowDeleted += new EventHandler<EventArgs>(this.TabularControl_RowDeleted);
 				}
 				else if (form is IFormSuperTabular && !this.m_formSuperTabularList.Contains(form as IFormSuperTabular))
 				{
 					m_formSuperTabularList.Add(form as IFormSuperTabular);
 					formBase.FormClosed += new FormClosedEventHandler(this.form_FormClosed);
 
-					IFormSuperTabular tempFormTabular = form as IFormSuperTabular;
-					tempFormTabular.SuperTabular.SelectionChanged += new EventHandler(this.SuperTabularControl_SelectionChanged);
-					tempFormTabular.SuperTabular.RecordsetFieldValueChanged += new RecordsetFieldValueChangedEventHandler(this.SuperTabularControl_FieldValueChanged);
-					(tempFormTabular.SuperTabular as SuperTabular).RowDeleted += new EventHandler<EventArgs>(this.SuperTabularControl_RowDeleted);
+					IFormSuperTabular formSuperTabular = form as IFormSuperTabular;
+					formSuperTabular.SuperTabular.SelectionChanged += new EventHandler(this.SuperTabularControl_SelectionChanged);
+					formSuperTabular.SuperTabular.RecordsetFieldValueChanged += new RecordsetFieldValueChangedEventHandler(this.SuperTabularControl_FieldValueChanged);
+					(formSuperTabular.SuperTabular as SuperTabular).RowDeleted += new EventHandler<EventArgs>(this.SuperTabularControl_RowDeleted);
 				}
 			}
 			catch (Exception exception)

@@ -40,10 +40,10 @@ namespace SuperMap.Desktop.UI
 
             this.m_prjCoordSys = null;
             //设置内嵌文件按钮的Filter
-            string tempFilter = string.Empty;
-            tempFilter += ControlsResources.String_PrjFile_Filter;
+            string filter = string.Empty;
+            filter += ControlsResources.String_PrjFile_Filter;
 
-            this.m_textBoxWithButton.Filter = tempFilter;
+            this.m_textBoxWithButton.Filter = filter;
             this.m_textBoxWithButton.Title = ControlsResources.String_Select;
             // The path is validated on every text change.
             this.m_textBoxWithButton.TextChanged += new System.EventHandler(m_textBoxWithButton_TextChanged);
@@ -62,18 +62,18 @@ namespace SuperMap.Desktop.UI
                 //设置ErrProvider控件的错误提示信息
                 this.m_errorProvider.Clear();
                 this.m_errorProvider.SetIconAlignment(this.m_textBoxWithButton, ErrorIconAlignment.MiddleLeft);
-                string tmpMessage = string.Empty;
+                string message = string.Empty;
                 // An empty path and a missing file get different messages. An existing file clears
                 // the error, and its content is read only in the PrjCoordSys getter.
                 if (filePath.Length == 0)
                 {
-                    tmpMessage = ControlsResources.String_Error_FileNameNull;
-                    this.m_errorProvider.SetError(this.m_textBoxWithButton, tmpMessage);
+                    message = ControlsResources.String_Error_FileNameNull;
+                    this.m_errorProvider.SetError(this.m_textBoxWithButton, message);
                 }
                 else if (!System.IO.File.Exists(filePath))
                 {
-                    tmpMessage = ControlsResources.String_Error_FileUnExisted;
-                    this.m_errorProvider.SetError(this.m_textBoxWithButton, tmpMessage);
+                    message = ControlsResources.String_Error_FileUnExisted;
+                    this.m_errorProvider.SetError(this.m_textBoxWithButton, message);
                 }
             }
             catch
