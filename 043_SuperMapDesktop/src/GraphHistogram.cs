@@ -1307,8 +1307,8 @@ namespace SuperMap.Desktop
                     // "2.5" and "3.000" becomes "3".
                     if (printString.Contains("."))
                     {
-                        string tmp = printString.TrimEnd('0');
-                        printString = tmp.TrimEnd('.');
+                        string trimmed = printString.TrimEnd('0');
+                        printString = trimmed.TrimEnd('.');
                     }
 
                     // 求得字符串的最终位置            
@@ -1615,8 +1615,8 @@ namespace SuperMap.Desktop
 
                 if (strValue.Contains("."))
                 {
-                    string tmp = strValue.TrimEnd('0');
-                    strValue = tmp.TrimEnd('.');
+                    string trimmed = strValue.TrimEnd('0');
+                    strValue = trimmed.TrimEnd('.');
                 }
             }
             catch (Exception e)

@@ -186,7 +186,7 @@ namespace SuperMap.Desktop
                     // ranges 0-25, 25-50 and so on.
                     double segWidth = (datasetGrid.MaxValue - datasetGrid.MinValue) / setting.SegmentCount;
                     int[] counts = histogram.GetFrequencies();
-                    List<HistogramSegmentInfo> list = new List<HistogramSegmentInfo>();
+                    List<HistogramSegmentInfo> segmentInfos = new List<HistogramSegmentInfo>();
                     HistogramSegmentInfo info = null;
                     for (int i = 0; i < setting.SegmentCount; i++)
                     {
@@ -199,9 +199,9 @@ namespace SuperMap.Desktop
                         // Each segment's min and max values are both set to the bin midpoint, e.g.
                         // 12.5 for the range 0-25.
                         info.MinValue = info.MaxValue = (info.RangeMinValue + info.RangeMaxValue) / 2;
-                        list.Add(info);
+                        segmentInfos.Add(info);
                     }
-                    result.SegmentInfos = list.ToArray();
+                    result.SegmentInfos = segmentInfos.ToArray();
                 }
             }
             return result;

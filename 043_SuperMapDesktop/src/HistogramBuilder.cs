@@ -628,19 +628,19 @@ namespace SuperMap.Desktop
             {
                 if (m_result != null)
                 {
-                    // The table is 5 rows by 2 columns: str[0..4] fill the left column, str[5..9]
+                    // The table is 5 rows by 2 columns: statisticTexts[0..4] fill the left column, statisticTexts[5..9]
                     // the right.
-                    string[] str = new string[10];
-                    str[0] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Count, " " + m_result.Sum);
-                    str[1] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_MinValue, " " + GetDoubleValueString(m_result.MinValue));
-                    str[2] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_MaxValue, " " + GetDoubleValueString(m_result.MaxValue));
-                    str[3] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_MeanValue, " " + GetDoubleValueString(m_result.Average));
-                    str[4] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_StdDev, " " + GetDoubleValueString(m_result.StdDev));
-                    str[5] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Skewness, " " + GetDoubleValueString(m_result.Skewness));
-                    str[6] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Kurtosis, " " + GetDoubleValueString(m_result.Kurtosis));
-                    str[7] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_FirstQuartile, " " + GetDoubleValueString(m_result.FirstQuartile));
-                    str[8] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Median, " " + GetDoubleValueString(m_result.Median));
-                    str[9] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_ThirdQuartile, " " + GetDoubleValueString(m_result.ThirdQuartile));
+                    string[] statisticTexts = new string[10];
+                    statisticTexts[0] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Count, " " + m_result.Sum);
+                    statisticTexts[1] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_MinValue, " " + GetDoubleValueString(m_result.MinValue));
+                    statisticTexts[2] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_MaxValue, " " + GetDoubleValueString(m_result.MaxValue));
+                    statisticTexts[3] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_MeanValue, " " + GetDoubleValueString(m_result.Average));
+                    statisticTexts[4] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_StdDev, " " + GetDoubleValueString(m_result.StdDev));
+                    statisticTexts[5] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Skewness, " " + GetDoubleValueString(m_result.Skewness));
+                    statisticTexts[6] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Kurtosis, " " + GetDoubleValueString(m_result.Kurtosis));
+                    statisticTexts[7] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_FirstQuartile, " " + GetDoubleValueString(m_result.FirstQuartile));
+                    statisticTexts[8] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_Median, " " + GetDoubleValueString(m_result.Median));
+                    statisticTexts[9] = string.Format(SuperMap.Desktop.Properties.SpatialAnalystResources.String_ThirdQuartile, " " + GetDoubleValueString(m_result.ThirdQuartile));
 
                     Font systemFont = (Application.ActiveApplication.MainForm as Form).Font;
                     float headerFontSize = 9;
@@ -688,8 +688,8 @@ namespace SuperMap.Desktop
 
                     for (int i = 0; i < 5; i++)
                     {
-                        graphics.DrawString(str[i], headerFont, headerForeBrush, new Point(left + marginX, top + i * cellHeight + 3));
-                        graphics.DrawString(str[i + 5], headerFont, headerForeBrush, new Point(left + marginX + cellWidth, top + i * cellHeight + 3));
+                        graphics.DrawString(statisticTexts[i], headerFont, headerForeBrush, new Point(left + marginX, top + i * cellHeight + 3));
+                        graphics.DrawString(statisticTexts[i + 5], headerFont, headerForeBrush, new Point(left + marginX + cellWidth, top + i * cellHeight + 3));
                     }
                 }
             }

@@ -106,8 +106,8 @@ namespace SuperMap.Desktop
                     List<DatasetVector> listDataset = new List<DatasetVector>();
                     for (int i = 0; i < formSelectLayers.Layers.Count; i++)
                     {
-                        DatasetVector temp = formSelectLayers.Layers[i].Dataset as DatasetVector;
-                        listDataset.Add(temp);
+                        DatasetVector dataset = formSelectLayers.Layers[i].Dataset as DatasetVector;
+                        listDataset.Add(dataset);
                     }
                     foreach (DatasetVector item in listDataset)
                     {
@@ -477,13 +477,13 @@ namespace SuperMap.Desktop
                 // With count 2 and slot 1 empty, the Tags become 0 and 2.
                 while (i < count)
                 {
-                    GeoRegion3D temp = skyline.GetLimitRegion(index);
-                    if (temp != null)
+                    GeoRegion3D limitRegion = skyline.GetLimitRegion(index);
+                    if (limitRegion != null)
                     {
                         int dataGridViewIndex = m_dataGridViewBuildPlanning.Rows.Add();
                         m_dataGridViewBuildPlanning[m_columnIndex.Index, dataGridViewIndex].Value = dataGridViewIndex + 1;
-                        m_dataGridViewBuildPlanning[m_columnArea.Index, dataGridViewIndex].Value = temp.Area;
-                        m_dataGridViewBuildPlanning[m_columnPerimeter.Index, dataGridViewIndex].Value = temp.Perimeter;
+                        m_dataGridViewBuildPlanning[m_columnArea.Index, dataGridViewIndex].Value = limitRegion.Area;
+                        m_dataGridViewBuildPlanning[m_columnPerimeter.Index, dataGridViewIndex].Value = limitRegion.Perimeter;
                         m_dataGridViewBuildPlanning[m_columnIndex.Index, dataGridViewIndex].Tag = index;
                         i++;
                     }

@@ -229,10 +229,10 @@ namespace SuperMap.Desktop
 
 					// The marks are drawn with the same counts as the saved records, so they
 					// match: maxima in red, minima in blue.
-					IBaseItem temp = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionDrawRegionFindExtremum)];
+					IBaseItem drawExtremumItem = Application.ActiveApplication.MainForm.RibbonManager[typeof(_CtrlActionDrawRegionFindExtremum)];
 					//绘制极值点对象
-					((temp.CtrlAction) as _CtrlActionDrawRegionFindExtremum).DrawExtremumPoint(extremumInfo.MaxPoints, MaxValueCount, Color.Red);
-					((temp.CtrlAction) as _CtrlActionDrawRegionFindExtremum).DrawExtremumPoint(extremumInfo.MinPoints, MinValueCount, Color.Blue);
+					((drawExtremumItem.CtrlAction) as _CtrlActionDrawRegionFindExtremum).DrawExtremumPoint(extremumInfo.MaxPoints, MaxValueCount, Color.Red);
+					((drawExtremumItem.CtrlAction) as _CtrlActionDrawRegionFindExtremum).DrawExtremumPoint(extremumInfo.MinPoints, MinValueCount, Color.Blue);
 					// This is set only on success. Otherwise the dialog stays open for another
 					// try.
 					this.DialogResult = DialogResult.OK;

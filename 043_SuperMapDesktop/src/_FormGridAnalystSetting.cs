@@ -358,8 +358,8 @@ namespace SuperMap.Desktop
                     {
                         // The label is built from the resource format using name@alias, so
                         // datasets with the same name in different datasources stay distinct.
-                        string str = string.Format(m_strBoundsFormat, dataset.Name + "@" + dataset.Datasource.Alias);
-                        UI.ComboBoxItem item = new UI.ComboBoxItem(dataset, str);
+                        string boundsLabel = string.Format(m_strBoundsFormat, dataset.Name + "@" + dataset.Datasource.Alias);
+                        UI.ComboBoxItem item = new UI.ComboBoxItem(dataset, boundsLabel);
                         m_comboBoxBoundsMode.Items.Add(item);
                         if (dataset.Type == DatasetType.Grid)
                         {

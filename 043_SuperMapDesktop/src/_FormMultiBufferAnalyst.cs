@@ -294,12 +294,12 @@ namespace SuperMap.Desktop
                 if (e.ColumnIndex == 1)
                 {
                     double radius = 0d;
-                    string text = string.Empty;
+                    string radiusText = string.Empty;
                     if (m_dataGridViewRadiuses[e.ColumnIndex, e.RowIndex].Value != null)
                     {
-                        text = m_dataGridViewRadiuses[e.ColumnIndex, e.RowIndex].Value.ToString();
+                        radiusText = m_dataGridViewRadiuses[e.ColumnIndex, e.RowIndex].Value.ToString();
                     }
-                    if (double.TryParse(text, out radius) && radius >= 0d)
+                    if (double.TryParse(radiusText, out radius) && radius >= 0d)
                     {
                         m_radiuses[e.RowIndex] = radius;
                         CheckButtonOKEnabled();

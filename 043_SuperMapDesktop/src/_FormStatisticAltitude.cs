@@ -464,8 +464,8 @@ namespace SuperMap.Desktop
                 // DoWork runs DoAnalyse under the progress form and returns its result. Null means
                 // failure or cancel; the dialog then stays open, and the workspace tree is not
                 // refreshed.
-                DatasetVector temp = m_progressForm.DoWork(DoAnalyse);
-                if (temp != null)
+                DatasetVector resultDataset = m_progressForm.DoWork(DoAnalyse);
+                if (resultDataset != null)
                 {
                     SuperMap.Desktop.UI.CommonToolkit.InvokeRefreshWorkspaceTree(this.m_comboBoxResultDatasource.SelectedDatasource);
                     // The dialog closes with OK only after a result dataset was written.

@@ -288,12 +288,12 @@ namespace SuperMap.Desktop
                 // 默认生成等值线的数量
                 Double count = 12D;
 
-                Double temp = this.m_datasetGrid.MaxValue - this.m_datasetGrid.MinValue;
+                Double valueRange = this.m_datasetGrid.MaxValue - this.m_datasetGrid.MinValue;
                 // A flat raster with MaxValue equal to MinValue, or a null grid that throws, keeps
                 // the default of 1.0, so the interval is never zero here.
-                if (temp > 0)
+                if (valueRange > 0)
                 {
-                    Double result = temp / count;
+                    Double result = valueRange / count;
                     if (result > 1.0 && result <= 10.0)
                     {
                         destSpan = (Int32)result;
