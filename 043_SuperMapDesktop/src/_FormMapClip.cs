@@ -1852,9 +1852,9 @@ namespace SuperMap.Desktop
                     {
                         // Union returns a new geometry. The previous intermediate result is
                         // released here so that only the latest union is kept.
-                        Geometry temp = clipRegion;
-                        clipRegion = Geometrist.Union(temp, m_clipRegions[i]) as GeoRegion;
-                        CommonToolkit.ReleaseGeometry(ref temp);
+                        Geometry previousUnion = clipRegion;
+                        clipRegion = Geometrist.Union(previousUnion, m_clipRegions[i]) as GeoRegion;
+                        CommonToolkit.ReleaseGeometry(ref previousUnion);
                     }
                 }
                 else if (m_clipCircle != null)
@@ -1946,7 +1946,7 @@ namespace SuperMap.Desktop
                                         SuperMap.Mapping.Layer findLayer = null;
                                         int count = m_saveMap.Layers.Count;
                                         SuperMap.Mapping.Layers layers = m_saveMap.Layers;
-                                        List<string> list = new List<string>();
+                                        List<string> unclippedLayerNames = new List<string>();
                                         // The count is read once before the loop. Removing and
                                         // re-inserting a layer at the same index keeps the count
                                         // the same.
@@ -1971,7 +1971,7 @@ namespace SuperMap.Desktop
                                                     || findLayer.Dataset.Type == DatasetType.LineZ
                                                     || findLayer.Dataset.Type == DatasetType.RegionZ)
                                                 {
-                                                    list.Add(findLayer.Name);
+                                                    unclippedLayerNames.Add(findLayer.Name);
                                                     continue;
                                                 }
                                             }
@@ -1991,7 +1991,7 @@ namespace SuperMap.Desktop
                                             }
                                         }
 
-                                        foreach (string recordsetName in list)
+                                        foreach (string recordsetName in unclippedLayerNames)
                                         {
                                             this.m_saveMap.Layers.Remove(recordsetName);
                                         }
