@@ -231,17 +231,17 @@ namespace SuperMap.Desktop
 						// picked above. It reads row e.RowIndex, which for row 1 is not the row
 						// being filled.
 						DataGridViewCell Cell = gridViewRowTemp.Cells[iTempIndex];
-						string str = "New_Templet";
+						string datasetName = "New_Templet";
 						SuperMap.Data.Workspace m_work = Application.ActiveApplication.Workspace;
 						iTempIndex = m_dataGridView.Columns.IndexOf(m_columnDatasource);
 						string strDatasource = m_dataGridView[iTempIndex, e.RowIndex].Value as string;
 						if (strDatasource != null && strDatasource.Length != 0)
 						{
 							Datasource temDatasource = m_work.Datasources[strDatasource];
-							str = temDatasource.Datasets.GetAvailableDatasetName(str);
+							datasetName = temDatasource.Datasets.GetAvailableDatasetName(datasetName);
 						}
 
-						Cell.Value = str;
+						Cell.Value = datasetName;
 					}
 					//模板数据集所在的
                         iTempIndex = m_dataGridView.Columns.IndexOf(m_columnTemplateDatasource);
@@ -359,11 +359,11 @@ namespace SuperMap.Desktop
 					if (strDatasource != null && strDatasource.Length != 0)
 					{
 						Datasource temDatasource = m_work.Datasources[strDatasource];
-						string str = cell.Value as string;
+						string datasetName = cell.Value as string;
 						// A null cell value throws here and the catch leaves the name as typed.
-						str = str.Replace(' ', '_');
-						str = temDatasource.Datasets.GetAvailableDatasetName(str);
-						cell.Value = str;
+						datasetName = datasetName.Replace(' ', '_');
+						datasetName = temDatasource.Datasets.GetAvailableDatasetName(datasetName);
+						cell.Value = datasetName;
 					}
 				}
 			}

@@ -458,14 +458,14 @@ namespace SuperMap.Desktop
             {
                 if (this.m_TextBoxAlias.Enabled)
                 {
-                    string str = string.Empty;
+                    string alias = string.Empty;
                     if (this.m_ComboBoxServer.Visible)
                     {
-                        str = this.m_ComboBoxServer.Text;
+                        alias = this.m_ComboBoxServer.Text;
                     }
                     else if (this.m_TextBoxServer.Visible)
                     {
-                        str = this.m_TextBoxServer.Text;
+                        alias = this.m_TextBoxServer.Text;
                     }
                     // An empty database or user part leaves just the server name, with no trailing
                     // '_'.
@@ -473,14 +473,14 @@ namespace SuperMap.Desktop
                     {
                         if ((this.m_TextBoxDatabase.Text != null) && (this.m_TextBoxDatabase.Text.Length > 0))
                         {
-                            str = str + "_" + this.m_TextBoxDatabase.Text;
+                            alias = alias + "_" + this.m_TextBoxDatabase.Text;
                         }
                     }
                     else if ((this.m_textBoxUser.Text != null) && (this.m_textBoxUser.Text.Length > 0))
                     {
-                        str = str + "_" + this.m_textBoxUser.Text;
+                        alias = alias + "_" + this.m_textBoxUser.Text;
                     }
-                    this.m_TextBoxAlias.Text = str;
+                    this.m_TextBoxAlias.Text = alias;
                 }
             }
             catch (Exception exception)

@@ -139,13 +139,13 @@ namespace SuperMap.Desktop
 			try
 			{
 				FormDatasetBrowse formDatasetBrowse = new FormDatasetBrowse();
-				List<DatasetType> list = new List<DatasetType>();
-				list.Add(DatasetType.Grid);
-				list.Add(DatasetType.Image);
-				list.Add(DatasetType.ImageCollection);
-				list.Add(DatasetType.GridCollection);
+				List<DatasetType> datasetTypes = new List<DatasetType>();
+				datasetTypes.Add(DatasetType.Grid);
+				datasetTypes.Add(DatasetType.Image);
+				datasetTypes.Add(DatasetType.ImageCollection);
+				datasetTypes.Add(DatasetType.GridCollection);
 				// The browser is limited to the four raster types that support pyramids.
-				formDatasetBrowse.DatasetTypes = list.ToArray();
+				formDatasetBrowse.DatasetTypes = datasetTypes.ToArray();
 				if (formDatasetBrowse.ShowDialog() == DialogResult.OK)
 				{
 					Dataset[] datasets = formDatasetBrowse.ListDatasets.ToArray();
@@ -181,8 +181,8 @@ namespace SuperMap.Desktop
 						}
 						else
 						{
-							string text = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset.Name);
-							DialogResult dialogResult = MessageBox.Show(text, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+							string message = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset.Name);
+							DialogResult dialogResult = MessageBox.Show(message, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 							if (dialogResult == DialogResult.Yes)
 							{
 								dataset.Close();
@@ -576,8 +576,8 @@ namespace SuperMap.Desktop
 					Dataset dataset = row.Tag as Dataset;
 					if (dataset.Datasource.ConnectionInfo.EngineType != EngineType.ImagePlugins && dataset.IsOpen)
 					{
-						string text = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset.Name);
-						DialogResult dialogResult = MessageBox.Show(text, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+						string message = string.Format(Properties.DataViewResources.String_InfoDatasetOpened, dataset.Name);
+						DialogResult dialogResult = MessageBox.Show(message, UI.CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 						if (dialogResult == DialogResult.Yes)
 						{
 							dataset.Close();

@@ -350,8 +350,8 @@ namespace SuperMap.Desktop
                             // result.
                             if (Application.ActiveApplication.Workspace.Datasources.Contains(item.Alias))
                             {
-                                string str = string.Format(DataEditorResources.String_ErrorProvider_DatasourceExisting, item.Alias);
-                                Application.ActiveApplication.Output.Output(str, InfoType.Normal);
+                                string message = string.Format(DataEditorResources.String_ErrorProvider_DatasourceExisting, item.Alias);
+                                Application.ActiveApplication.Output.Output(message, InfoType.Normal);
                             }
                             else
                             {
@@ -361,8 +361,8 @@ namespace SuperMap.Desktop
                                 Datasource ds = CreateDatasource(item, funID);
                                 if (ds == null)
                                 {
-                                    string str = string.Format(DataEditorResources.String_DataSource_Createfail, item.Alias);
-                                    Application.ActiveApplication.Output.Output(str, InfoType.Normal);
+                                    string message = string.Format(DataEditorResources.String_DataSource_Createfail, item.Alias);
+                                    Application.ActiveApplication.Output.Output(message, InfoType.Normal);
                                     result = DialogResult.None;
                                     Application.ActiveApplication.UserInfoManage.FunctionFailed(funID);
                                 }

@@ -969,7 +969,7 @@ namespace SuperMap.Desktop
                         {
                             if (row.Cells[m_desDatasourceColumn].Value != null)
                             {
-                                string str = row.Cells[m_desDatasourceColumn].Value.ToString();
+                                string datasourceName = row.Cells[m_desDatasourceColumn].Value.ToString();
                                 // With no store given, every other row's name is counted. This
                                 // throws if a row has a store but no name, and the empty catch
                                 // then returns only the names gathered so far.

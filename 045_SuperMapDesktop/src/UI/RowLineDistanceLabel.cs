@@ -99,13 +99,13 @@ namespace SuperMap.Desktop.UI
                 }
 
                 int top = 0;
-                foreach (string str in distanceInformation)
+                foreach (string line in distanceInformation)
                 {
                     // Every line uses the height of a single line of the font, not the height of
                     // the whole unwrapped text.
                     float lineHeight = font.GetHeight(grap);
                     grap.FillRectangle(backgroundBrush, 0, top, this.Width, lineHeight);
-                    grap.DrawString(str, this.Font, foreColorBrush, 0, top);
+                    grap.DrawString(line, this.Font, foreColorBrush, 0, top);
                     // Each line moves down by the text height plus LineDistance, e.g. height 13
                     // and distance 4 give tops 0, 17, 34.
                     top += Convert.ToInt32(lineHeight) + m_Distance;
