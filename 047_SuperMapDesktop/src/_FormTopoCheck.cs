@@ -657,7 +657,7 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				List<Dataset> list = new List<Dataset>();
+				List<Dataset> datasets = new List<Dataset>();
 				if (Application.ActiveDatasets != null)
 				{
 					foreach (Dataset dataset in Application.ActiveDatasets)
@@ -666,14 +666,14 @@ namespace SuperMap.Desktop
 						// cover these types.
 						if (dataset.Type == DatasetType.Point || dataset.Type == DatasetType.Line || dataset.Type == DatasetType.Region)
 						{
-							list.Add(dataset);
+							datasets.Add(dataset);
 						}
 					}
 				}
 
-				if (list.Count > 0)
+				if (datasets.Count > 0)
 				{
-					AddDatasets(list.ToArray());
+					AddDatasets(datasets.ToArray());
 				}
 			}
 			catch (Exception ex)
@@ -1051,13 +1051,13 @@ namespace SuperMap.Desktop
 				// ends up with a distinct name.
 				if (this.m_textBoxResultName.Focused || this.m_comboBoxResultDatasource.Focused)
 				{
-					List<string> list = new List<string>();
+					List<string> reservedNames = new List<string>();
 					foreach (DataGridViewRow row in this.m_dataGridViewTopoRule.Rows)
 					{
 						TopoCheckEntity entity = row.Tag as TopoCheckEntity;
 						if (!row.Selected && entity.ResultDatasource.Equals(this.m_comboBoxResultDatasource.SelectedDatasource))
 						{
-							list.Add(entity.ResultDatasetName);
+							reservedNames.Add(entity.ResultDatasetName);
 						}
 					}
 
@@ -1070,7 +1070,7 @@ namespace SuperMap.Desktop
 						TopoCheckEntity entity = null;
 						for (int i = 0; i < this.m_dataGridViewTopoRule.SelectedRows.Count; i++)
 						{
-							List<string> tempList = new List<string>(list);
+							List<string> tempList = new List<string>(reservedNames);
 							tempList.AddRange(newAddList);
 							availableName = CommonToolkit.DatasetWrap.GetAvailableDatasetName(this.m_comboBoxResultDatasource.SelectedDatasource, this.m_textBoxResultName.Text, tempList.ToArray());
 							DataGridViewRow row = this.m_dataGridViewTopoRule.SelectedRows[this.m_dataGridViewTopoRule.SelectedRows.Count - 1 - i];
@@ -1148,7 +1148,7 @@ namespace SuperMap.Desktop
 				// Otherwise each selection change would push half-built state into the controls.
 				// The flag is set back to true just before the handler is called once by hand.
 				this.m_needUpdateProperties = false;
-				List<DataGridViewRow> list = new List<DataGridViewRow>();
+				List<DataGridViewRow> addedRows = new List<DataGridViewRow>();
 				foreach (TopoCheckEntity entity in topoCheckEntitys) //entity为TopoCheckEntity实体类
 				{
 					DataGridViewRow row = new DataGridViewRow();
@@ -1165,15 +1165,15 @@ namespace SuperMap.Desktop
 							Value = GetTopoRuleName(entity.TopologyRule)
 						});
 					row.Tag = entity;
-					list.Add(this.m_dataGridViewTopoRule.Rows[this.m_dataGridViewTopoRule.Rows.Add(row)]);
+					addedRows.Add(this.m_dataGridViewTopoRule.Rows[this.m_dataGridViewTopoRule.Rows.Add(row)]);
 				}
 				InitializeResultDataset();
 
-				if (list.Count > 0)
+				if (addedRows.Count > 0)
 				{
 					foreach (DataGridViewRow row in this.m_dataGridViewTopoRule.Rows)
 					{
-						if (list.Contains(row))
+						if (addedRows.Contains(row))
 						{
 							row.Selected = true;
 						}
@@ -1185,7 +1185,7 @@ namespace SuperMap.Desktop
 					this.m_needUpdateProperties = true;
 					// Moving the current cell to the first new row keeps the grid focus on the
 					// rows just added.
-					this.m_dataGridViewTopoRule.CurrentCell = list[0].Cells[2];
+					this.m_dataGridViewTopoRule.CurrentCell = addedRows[0].Cells[2];
 					this.m_dataGridViewTopoRule_SelectionChanged(null, null);
 				}
 			}
@@ -1205,7 +1205,7 @@ namespace SuperMap.Desktop
 			{
 				// Same suppression as in AddTopoCheckEntities, for the same reason.
 				this.m_needUpdateProperties = false;
-				List<DataGridViewRow> list = new List<DataGridViewRow>();
+				List<DataGridViewRow> addedRows = new List<DataGridViewRow>();
 
 				foreach (Dataset dataset in datasets)//dataset点线面数据集
 				{
@@ -1296,7 +1296,7 @@ namespace SuperMap.Desktop
 							entity.Tolerance = _Toolkit.GetDefaultTolerance(dataset as DatasetVector).NodeSnap;
 						}
 						row.Tag = entity;
-						list.Add(this.m_dataGridViewTopoRule.Rows[this.m_dataGridViewTopoRule.Rows.Add(row)]);
+						addedRows.Add(this.m_dataGridViewTopoRule.Rows[this.m_dataGridViewTopoRule.Rows.Add(row)]);
 					}
                     FunctionID id = new FunctionID();
 					id = GetFunID(defaultTopoRule);
@@ -1306,11 +1306,11 @@ namespace SuperMap.Desktop
 				// clash.
 				InitializeResultDataset();
 
-				if (list.Count > 0)
+				if (addedRows.Count > 0)
 				{
 					foreach (DataGridViewRow row in this.m_dataGridViewTopoRule.Rows)
 					{
-						if (list.Contains(row))
+						if (addedRows.Contains(row))
 						{
 							row.Selected = true;
 						}
@@ -1320,7 +1320,7 @@ namespace SuperMap.Desktop
 						}
 					}
 					this.m_needUpdateProperties = true;
-					this.m_dataGridViewTopoRule.CurrentCell = list[0].Cells[2];
+					this.m_dataGridViewTopoRule.CurrentCell = addedRows[0].Cells[2];
 					this.m_dataGridViewTopoRule_SelectionChanged(null, null);
 				}
 			}
@@ -1340,17 +1340,17 @@ namespace SuperMap.Desktop
 				
 				if (formBrowse.ShowDialog() == DialogResult.OK)
 				{
-					List<Dataset> list = new List<Dataset>();
+					List<Dataset> datasets = new List<Dataset>();
 					foreach (Dataset dataset in formBrowse.ListDatasets)
 					{
                         if (dataset.Type == DatasetType.Point || dataset.Type == DatasetType.Line || dataset.Type == DatasetType.Region)
 						{
 							// The browser filters by type, and the same filter is applied again
 							// here.
-							list.Add(dataset as DatasetVector);
+							datasets.Add(dataset as DatasetVector);
 						}
 					}
-					this.AddDatasets(list.ToArray());
+					this.AddDatasets(datasets.ToArray());
 				}
 			}
 			catch (Exception ex)
@@ -1974,16 +1974,16 @@ namespace SuperMap.Desktop
                             // The checked dataset goes first, then the reference dataset when
                             // there is one. Each gets order 1, so the two lists must stay the same
                             // length.
-                            List<DatasetVector> list = new List<DatasetVector>();
-                            list.Add(entity.DesDataset);
+                            List<DatasetVector> datasets = new List<DatasetVector>();
+                            datasets.Add(entity.DesDataset);
                             List<int> orderList = new List<int>();
                             orderList.Add(1);
                             if (entity.ReferDataset != null)
                             {
-                                list.Add(entity.ReferDataset);
+                                datasets.Add(entity.ReferDataset);
                                 orderList.Add(1);
                             }
-                            TopologyValidator.Preprocess(list.ToArray(), orderList.ToArray(), entity.Tolerance);
+                            TopologyValidator.Preprocess(datasets.ToArray(), orderList.ToArray(), entity.Tolerance);
                         }
 
                         // The fourth Validate argument carries the tolerance for every rule except
