@@ -569,11 +569,11 @@ namespace SuperMap.Desktop
 				{
 					// Prefers the first writable datasource among the active ones, then the first
 					// in the list.
-					foreach (Datasource item in Application.ActiveDatasources)
+					foreach (Datasource datasource in Application.ActiveDatasources)
 					{
-						if (!item.IsReadOnly)
+						if (!datasource.IsReadOnly)
 						{
-							this.m_comboBoxResultDatasource.SelectedDatasource = item;
+							this.m_comboBoxResultDatasource.SelectedDatasource = datasource;
 							break;
 						}
 					}
