@@ -436,13 +436,13 @@ namespace PluginsManager
                             // A config without an "enabled" attribute counts as enabled. A value
                             // that cannot be parsed makes TryParse write false, so the plugin is
                             // disabled.
-                            bool temp = true;
+                            bool enabled = true;
                             XmlAttribute AttrEnable = nodeRuntime.Attributes["enabled"];
                             if (AttrEnable != null)
                             {
-                                bool.TryParse(AttrEnable.Value, out temp);
+                                bool.TryParse(AttrEnable.Value, out enabled);
                             }
-                            plugin.Enabled = temp;
+                            plugin.Enabled = enabled;
                         }
                     }
                     catch (Exception ex)
@@ -555,15 +555,15 @@ namespace PluginsManager
                 if (File.Exists(filePath))
                 {
                     BinaryReader br = new BinaryReader(File.OpenRead(filePath));
-                    string str = br.ReadString();
+                    string savedXml = br.ReadString();
                     br.Close();
-                    if (str.Length > 0)
+                    if (savedXml.Length > 0)
                     {
                         XmlDocument xmlDoc = new XmlDocument();
                         // A null resolver means external entities and DTDs in the saved file are
                         // not fetched.
                         xmlDoc.XmlResolver = null;
-                        xmlDoc.InnerXml = str;
+                        xmlDoc.InnerXml = savedXml;
                         XmlNode nodeRoot = xmlDoc.ChildNodes[0];
 
                         XmlNodeList downloadNodeList = (nodeRoot as XmlElement).GetElementsByTagName("download");

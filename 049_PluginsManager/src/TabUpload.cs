@@ -364,9 +364,9 @@ namespace PluginsManager
                     _WebAPIs.InitCagalogList(true);
                 }
                 this.m_comboBoxCatalog.Items.Clear();
-                foreach (string str in _WebAPIs.CatalogList.Keys)
+                foreach (string catalogKey in _WebAPIs.CatalogList.Keys)
                 {
-                    this.m_comboBoxCatalog.Items.Add(_WebAPIs.CatalogList[str]);
+                    this.m_comboBoxCatalog.Items.Add(_WebAPIs.CatalogList[catalogKey]);
                 }
                 if (this.m_comboBoxCatalog.Items.Count > 0)
                 {

@@ -443,21 +443,21 @@ namespace PluginsManager
                         WebResponse ws = request.GetResponse();
                         Stream resultStream = ws.GetResponseStream();
                         StreamReader reader = new StreamReader(resultStream);
-                        string temp = reader.ReadLine();
+                        string reply = reader.ReadLine();
 
                         resultStream.Close();
                         reader.Close();
                         // The server answers "complete" or "position:<n>". The next chunk starts
                         // from the position the server returns, not from the bytes sent, and the
                         // file stream is moved to match it.
-                        if (temp == "complete")
+                        if (reply == "complete")
                         {
                             accepted = true;
                             CurrentSize = TotalSize;
                         }
-                        else if (temp.Contains("position"))
+                        else if (reply.Contains("position"))
                         {
-                            uint position = uint.Parse(temp.Split(':')[1]);
+                            uint position = uint.Parse(reply.Split(':')[1]);
                             CurrentSize = position;
                             fs.Seek(CurrentSize, SeekOrigin.Begin);
                             accepted = true;

@@ -435,11 +435,11 @@ namespace PluginsManager
                 // The page is 1-based, so page 1 maps to StartIndex 0. Page 3 with 20 per page
                 // starts at index 40.
                 int startIndex = (m_pageControl.CurrentPage - 1) * _Config.Setting.ListCount;
-                ListBase list = ManagerApp.ListManager.CurrentList;
-                if (list != null && ManagerApp.ListManager.CurrentList is Plugins)
+                ListBase currentList = ManagerApp.ListManager.CurrentList;
+                if (currentList != null && ManagerApp.ListManager.CurrentList is Plugins)
                 {
-                    (list as Plugins).StartIndex = startIndex;
-                    this.FillToListBox(list as Plugins);
+                    (currentList as Plugins).StartIndex = startIndex;
+                    this.FillToListBox(currentList as Plugins);
                 }
             }
             catch (Exception ex)

@@ -589,7 +589,7 @@ namespace PluginsManager
         /// <returns></returns>
         public static bool SetPluginConfigEnable(string configPath, bool enable)
         {
-            bool b = false;
+            bool succeeded = false;
             try
             {
                 if (configPath != null && configPath.Length > 0)
@@ -620,7 +620,7 @@ namespace PluginsManager
                                 xmlNodeList[0].Attributes.Append(attAdd);
                             }
                             xmlDoc.Save(configPath);
-                            b = true;
+                            succeeded = true;
                         }
                     }
                 }
@@ -629,7 +629,7 @@ namespace PluginsManager
             {
                 OutputLog(ex);
             }
-            return b;
+            return succeeded;
         }
 
         #region 安装和更新
