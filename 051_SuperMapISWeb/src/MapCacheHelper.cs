@@ -50,7 +50,7 @@ namespace SuperMap.IS.Web
             {
                 result = scale;
                 double innerResult = scale;
-                double temp = 0;
+                double leveledScale = 0;
                 double mostSuitedDelta = double.MaxValue;
                 double innerMostSuitedDelta = double.MaxValue;
                 double scaleDelta = double.MaxValue;
@@ -64,26 +64,26 @@ namespace SuperMap.IS.Web
                     {
                         continue;
                     }
-                    temp = 1 / reciprocal;
+                    leveledScale = 1 / reciprocal;
                     // Distance as a ratio ≥ 1, so 1/500 vs 1/1000 and 1/2000 vs 1/1000 both give
                     // 2.
-                    scaleDelta = scale > temp ? scale / temp : temp / scale;
+                    scaleDelta = scale > leveledScale ? scale / leveledScale : leveledScale / scale;
                     if (scaleDelta < mostSuitedDelta)
                     {
-                        result = temp;
+                        result = leveledScale;
                         mostSuitedDelta = scaleDelta;
                     }
                     // Tracks separately the nearest level on the preferred side of OriginalScale;
                     // it wins when one exists, otherwise the overall nearest is kept.
                     if ((((scaleOption != null) && (scaleOption.PreferedScale == PreferedScale.BiggerThanOriginal))
-                         && (temp > scaleOption.OriginalScale))
+                         && (leveledScale > scaleOption.OriginalScale))
                         || (((scaleOption != null) && (scaleOption.PreferedScale == PreferedScale.SmallerThanOriginal))
-                            && (temp < scaleOption.OriginalScale)))
+                            && (leveledScale < scaleOption.OriginalScale)))
                     {
                         if (scaleDelta < innerMostSuitedDelta)
                         {
                             innerFound = true;
-                            innerResult = temp;
+                            innerResult = leveledScale;
                             innerMostSuitedDelta = scaleDelta;
                         }
                     }

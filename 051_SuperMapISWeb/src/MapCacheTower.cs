@@ -182,10 +182,10 @@ namespace SuperMap.IS.Web
                 m_referBounds = referBounds;
                 foreach (KeyValuePair<string, MapCachePlane> planeKeyValue in m_Planes)
                 {
-                    string temp=planeKeyValue.Key;
+                    string planeKey=planeKeyValue.Key;
                     // Clears only planes made by GetPlane2 for this tile size. Other tile sizes
                     // keep their tiles.
-                    if (!temp.StartsWith(tileWidth + "_" + tileHeight + "_", StringComparison.Ordinal))
+                    if (!planeKey.StartsWith(tileWidth + "_" + tileHeight + "_", StringComparison.Ordinal))
                     {
                         continue;
                     }

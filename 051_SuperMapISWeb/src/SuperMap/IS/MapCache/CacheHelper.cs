@@ -462,34 +462,34 @@ namespace SuperMap.IS.MapCache
 
             for (int i = 8; i <= bytes.Length; i += 8)
             {
-                ulong temp = 0;
+                ulong blockValue = 0;
                 for (int j = 0; j < 8; j++)
                 {
                     // Math.Pow works in double. Once values exceed 2^53 the product can lose low
                     // bits, so the value may not be the exact ulong. It is still the same for the
                     // same input.
-                    temp += (ulong)((ulong)(bytes[i - j - 1]) * Math.Pow(256, j));
+                    blockValue += (ulong)((ulong)(bytes[i - j - 1]) * Math.Pow(256, j));
                 }
-                ts.Add(temp);
+                ts.Add(blockValue);
             }
 
             // A final partial block is read big-endian on its own. This does not occur for 16-byte
             // MD5 input.
             if ((bytes.Length % 8) != 0)
             {
-                ulong temp = 0;
+                ulong blockValue = 0;
                 for (int j = bytes.Length - bytes.Length % 8; j < bytes.Length; j++)
                 {
-                    temp += (ulong)((ulong)(bytes[j]) * Math.Pow(256, bytes.Length - j - 1));
+                    blockValue += (ulong)((ulong)(bytes[j]) * Math.Pow(256, bytes.Length - j - 1));
                 }
-                ts.Add(temp);
+                ts.Add(blockValue);
             }
 
             StringBuilder key = new StringBuilder();
             foreach(ulong t in ts)
             {
-                string temp = ConvertNumberToCustomHex(t, 36);
-                key.Append(temp);
+                string encodedValue = ConvertNumberToCustomHex(t, 36);
+                key.Append(encodedValue);
             }
             return key.ToString();
         }
