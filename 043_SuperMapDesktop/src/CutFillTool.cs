@@ -78,19 +78,19 @@ namespace SuperMap.Desktop
                 comboBox.Items.Clear();
                 if (datasource != null)
                 {
-                    List<SuperMap.Data.Dataset> list = new List<SuperMap.Data.Dataset>();
+                    List<SuperMap.Data.Dataset> gridDatasets = new List<SuperMap.Data.Dataset>();
                     for (int i = 0; i < datasource.Datasets.Count; i++)
                     {
                         SuperMap.Data.Dataset dataset = datasource.Datasets[i];
                         if (dataset.Type == DatasetType.Grid)
                         {
-                            list.Add(dataset);
+                            gridDatasets.Add(dataset);
                         }
                     }
-                    comboBox.AddRange(list.ToArray());
-                    if (list.Count > 0)
+                    comboBox.AddRange(gridDatasets.ToArray());
+                    if (gridDatasets.Count > 0)
                     {
-                        comboBox.SelectedDataset = list[0];
+                        comboBox.SelectedDataset = gridDatasets[0];
                         // Datasources are compared by Alias, and only the first active dataset's
                         // datasource is checked. The first grid among all active datasets wins.
                         if ((Application.ActiveDatasets.Length > 0) && (Application.ActiveDatasets[0].Datasource.Alias == datasource.Alias))
