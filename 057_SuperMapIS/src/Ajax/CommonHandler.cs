@@ -1187,9 +1187,9 @@ namespace SuperMap.IS.Ajax
         /// <returns></returns>
         public JavaScript.Overview GetOverview(string mapName, JavaScript.Overview overview)
         {
-            Map.Overview o = JavaScript.Overview.ConvertTo(overview);
+            Map.Overview mapOverview = JavaScript.Overview.ConvertTo(overview);
             TcpMap tcp = Helper.CreateTcpMap(mapName);
-            Map.Overview res = tcp.GetOverview(o);
+            Map.Overview res = tcp.GetOverview(mapOverview);
             JavaScript.Overview newOver = JavaScript.Overview.ConvertFrom(res);
             return newOver;
         }

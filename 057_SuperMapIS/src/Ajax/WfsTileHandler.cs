@@ -85,13 +85,13 @@ namespace SuperMap.IS.Ajax
                     for (int i = 0; i < posArray.Length; i++)
                     {
                         string[] pos = posArray[i].Split(',');
-                        MapCoord temp = new MapCoord();
+                        MapCoord mapCoord = new MapCoord();
                         bool booResult = false;
-                        booResult = double.TryParse(pos[0], NumberStyles.Float, CultureInfo.InvariantCulture, out temp.X);
-                        booResult= double.TryParse(pos[1], NumberStyles.Float, CultureInfo.InvariantCulture, out temp.Y);
+                        booResult = double.TryParse(pos[0], NumberStyles.Float, CultureInfo.InvariantCulture, out mapCoord.X);
+                        booResult= double.TryParse(pos[1], NumberStyles.Float, CultureInfo.InvariantCulture, out mapCoord.Y);
                         if (booResult)
                         {
-                            mapCoords[i] = temp;
+                            mapCoords[i] = mapCoord;
                         }
                         
                     }

@@ -567,8 +567,8 @@ namespace SuperMap.IS.Ajax
                         { aSpatialQueryMode = SpatialQueryMode.ContainedBy; }
                         else { aSpatialQueryMode = SpatialQueryMode.Disjoint; }
                         string[] paramNames = operation.ParamNames;
-                        System.Collections.IList list = operation.Params;
-                        if (paramNames == null || paramNames.Length < 2 || list == null || list.Count < 2)
+                        System.Collections.IList paramValues = operation.Params;
+                        if (paramNames == null || paramNames.Length < 2 || paramValues == null || paramValues.Count < 2)
                         {
                             return null;
                         }

@@ -87,7 +87,7 @@ namespace SuperMap.IS.GSQLTypes
 			if (lines != null)
 			{
 				// Points of every ring are flattened, in order, into one coordinate array.
-				System.Collections.ArrayList temp = new System.Collections.ArrayList();
+				System.Collections.ArrayList coordList = new System.Collections.ArrayList();
 				for (int i = 0; i < lines.Count; i++)
 				{
 					LineString line = (LineString) lines[i];
@@ -96,10 +96,10 @@ namespace SuperMap.IS.GSQLTypes
 					{
 						Point point = (Point) points[j];
 						MapCoord coord = point.toMapCoord();
-						temp.Add(coord);
+						coordList.Add(coord);
 					}
 				}
-				MapCoord[] coords = (MapCoord[])ICollectionSupport.ToArray(temp, new MapCoord[temp.Count]);
+				MapCoord[] coords = (MapCoord[])ICollectionSupport.ToArray(coordList, new MapCoord[coordList.Count]);
 				geometry.Points = coords;
 				// Parts holds a single value, the last coordinate index. 5 coordinates give {4},
 				// and none give {-1}.

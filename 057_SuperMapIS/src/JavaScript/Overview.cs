@@ -27,12 +27,12 @@ namespace SuperMap.IS.JavaScript
 				return null;
 			}
 
-			Overview o = new Overview();
-			o.mapName = objectR.MapName;
-			o.url = objectR.Url;
-			o.viewer = PixelRect.ConvertFrom( objectR.Viewer );
-			o.viewBounds = MapRect.ConvertFrom( objectR.ViewBounds );
-			return o;
+			Overview overview = new Overview();
+			overview.mapName = objectR.MapName;
+			overview.url = objectR.Url;
+			overview.viewer = PixelRect.ConvertFrom( objectR.Viewer );
+			overview.viewBounds = MapRect.ConvertFrom( objectR.ViewBounds );
+			return overview;
 		}
 
 		public static SuperMap.IS.Utility.Overview ConvertTo( Overview objectJ )

@@ -34,9 +34,9 @@ namespace Internal.AjaxPro
             {
                 // Every read creates a new instance, so the type needs a public parameterless
                 // constructor.
-                object o = Activator.CreateInstance(type);
+                object converter = Activator.CreateInstance(type);
 
-                return (IJavaScriptConverter)o;
+                return (IJavaScriptConverter)converter;
             }
         }
     }
