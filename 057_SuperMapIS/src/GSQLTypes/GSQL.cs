@@ -47,7 +47,7 @@ namespace SuperMap.IS.GSQLTypes
 			Geometry geometry = polygon.toGeometry();
 			MapRect rect = geometry.Bounds;
 			ResultSet resultSetR = new ResultSet();
-			ArrayList list = new ArrayList();
+			ArrayList recordsets = new ArrayList();
 			Recordset[] rds = resultSet.Recordsets;
 			string Operator = operation.Operator;
 			string expectedValue = operation.Expectedvalue;
@@ -101,12 +101,12 @@ namespace SuperMap.IS.GSQLTypes
 							recordset.LayerName = rds[i].LayerName;
 							recordset.ReturnFields = rds[i].ReturnFields;
 							recordset.Records = (Record[]) ICollectionSupport.ToArray((System.Collections.ICollection) recordList, new Record [recordList.Count]);
-							list.Add(recordset);
+							recordsets.Add(recordset);
 						}
 					}
 				}
 			}
-			resultSetR.Recordsets = (Recordset[]) ICollectionSupport.ToArray((System.Collections.ICollection) list, new Recordset [list.Count]);
+			resultSetR.Recordsets = (Recordset[]) ICollectionSupport.ToArray((System.Collections.ICollection) recordsets, new Recordset [recordsets.Count]);
 			resultSetR.TotalCount = (int) totalCount;
 			return resultSetR;
 		}
@@ -319,7 +319,7 @@ namespace SuperMap.IS.GSQLTypes
 		protected internal virtual ResultSet filtDoubleRecord(ResultSet resultSet, string fieldName, string[] layernames, string operator_Renamed, double expectedValue)
 		{
 			ResultSet resultSetR = new ResultSet();
-			ArrayList list = new ArrayList();
+			ArrayList recordsets = new ArrayList();
 			long totalCount = 0;
 			Recordset[] rds = resultSet.Recordsets;
 			for (int i = 0; i < rds.Length; i++)
@@ -387,11 +387,11 @@ namespace SuperMap.IS.GSQLTypes
 							tempRecordset.LayerName = rds[i].LayerName;
 							tempRecordset.Records = (Record[]) ICollectionSupport.ToArray((System.Collections.ICollection) tempList, new Record [tempList.Count]);
 							tempRecordset.ReturnFields = rds[i].ReturnFields;
-							list.Add(tempRecordset);
+							recordsets.Add(tempRecordset);
 						}
 					}
 				}
-				resultSetR.Recordsets = (Recordset[]) ICollectionSupport.ToArray((System.Collections.ICollection) list, new Recordset [list.Count]);
+				resultSetR.Recordsets = (Recordset[]) ICollectionSupport.ToArray((System.Collections.ICollection) recordsets, new Recordset [recordsets.Count]);
 			}
 			resultSetR.TotalCount = (int) totalCount;
 			return resultSetR;
@@ -558,7 +558,7 @@ namespace SuperMap.IS.GSQLTypes
 				method = method.Substring(0, method.IndexOf("."));
 				layerName = method;
 			}
-			ArrayList list = new ArrayList();
+			ArrayList recordsets = new ArrayList();
 			Recordset[] rds = resultSet.Recordsets;
 			int totalCount = 0;
 			for (int i = 0; i < rds.Length; i++)
@@ -615,12 +615,12 @@ namespace SuperMap.IS.GSQLTypes
 							recordset.LayerName = rds[i].LayerName;
 							recordset.ReturnFields = rds[i].ReturnFields;
 							recordset.Records = (Record[]) ICollectionSupport.ToArray((System.Collections.ICollection) recordList, new Record [recordList.Count]);
-							list.Add(recordset);
+							recordsets.Add(recordset);
 						}
 					}
 				}
 			}
-			resultSetR.Recordsets = (Recordset[]) ICollectionSupport.ToArray((System.Collections.ICollection) list, new Recordset [list.Count]);
+			resultSetR.Recordsets = (Recordset[]) ICollectionSupport.ToArray((System.Collections.ICollection) recordsets, new Recordset [recordsets.Count]);
 			resultSetR.TotalCount = totalCount;
 			return resultSetR;
 		}
@@ -867,7 +867,7 @@ namespace SuperMap.IS.GSQLTypes
 		public virtual void checkLayernames()
 		{
 			string string_Renamed = selectClause;
-			System.Collections.ArrayList list = new System.Collections.ArrayList();
+			System.Collections.ArrayList selectParams = new System.Collections.ArrayList();
 			char[] tempCharArray;
 			tempCharArray = new char[1];
 			tempCharArray[0] = ',';
@@ -893,7 +893,7 @@ namespace SuperMap.IS.GSQLTypes
 								string fieldName = selectCols[i].Substring(index);
 								param.Name = mapName;
 								param.Field = fieldName;
-								list.Add(param);
+								selectParams.Add(param);
 							}
 						}
 					}
@@ -1369,14 +1369,14 @@ namespace SuperMap.IS.GSQLTypes
 			geometry.Feature = FeatureType.LINE;
 			if (this.points != null)
 			{
-				System.Collections.ArrayList list = new System.Collections.ArrayList();
+				System.Collections.ArrayList coordList = new System.Collections.ArrayList();
 				for (int i = 0; i < points.Count; i++)
 				{
 					Point point = (Point) points[i];
 					MapCoord coord = point.toMapCoord();
-					list.Add(coord);
+					coordList.Add(coord);
 				}
-				MapCoord[] coords = (MapCoord[]) ICollectionSupport.ToArray((System.Collections.ICollection) list, new MapCoord [list.Count]);
+				MapCoord[] coords = (MapCoord[]) ICollectionSupport.ToArray((System.Collections.ICollection) coordList, new MapCoord [coordList.Count]);
 				geometry.Points = coords;
 				geometry.Parts = new int[]{coords.Length - 1};
 			}
