@@ -272,11 +272,11 @@ namespace SuperMap.Desktop
                 this.m_comboBoxSourceDataset.Items.Clear();
                 if (m_comboBoxSourceDatasource.SelectedDatasource != null)
                 {
-                    foreach (Dataset item in m_comboBoxSourceDatasource.SelectedDatasource.Datasets)
+                    foreach (Dataset dataset in m_comboBoxSourceDatasource.SelectedDatasource.Datasets)
                     {
-                        if (item.Type == DatasetType.Grid)
+                        if (dataset.Type == DatasetType.Grid)
                         {
-                            m_comboBoxSourceDataset.Add(item);
+                            m_comboBoxSourceDataset.Add(dataset);
                         }
                     }
 
@@ -305,13 +305,13 @@ namespace SuperMap.Desktop
                 this.m_comboBoxLineDataset.Items.Clear();
                 if (m_comboBoxLineDatasource.SelectedDatasource != null)
                 {
-                    foreach (Dataset item in m_comboBoxLineDatasource.SelectedDatasource.Datasets)
+                    foreach (Dataset dataset in m_comboBoxLineDatasource.SelectedDatasource.Datasets)
                     {
                         // Only line datasets are listed, since profiles are built along each line
                         // geometry.
-                        if (item.Type == DatasetType.Line)
+                        if (dataset.Type == DatasetType.Line)
                         {
-                            m_comboBoxLineDataset.Add(item);
+                            m_comboBoxLineDataset.Add(dataset);
                         }
                     }
 

@@ -367,11 +367,11 @@ namespace SuperMap.Desktop
 
                     if (Application.ActiveDatasets.Length > 0)
                     {
-                        foreach (Dataset item in Application.ActiveDatasets)
+                        foreach (Dataset dataset in Application.ActiveDatasets)
                         {
-                            if ((item.Type == DatasetType.Point || item.Type == DatasetType.Line))
+                            if ((dataset.Type == DatasetType.Point || dataset.Type == DatasetType.Line))
                             {
-                                m_comboBoxSourceDataset.SelectedDataset = item;
+                                m_comboBoxSourceDataset.SelectedDataset = dataset;
                                 selected = true;
                                 break;
                             }
@@ -442,11 +442,11 @@ namespace SuperMap.Desktop
                     bool selected = false;
                     if (Application.ActiveDatasources.Length > 0)
                     {
-                        foreach (Datasource item in Application.ActiveDatasources)
+                        foreach (Datasource datasource in Application.ActiveDatasources)
                         {
-                            if (!item.IsReadOnly)
+                            if (!datasource.IsReadOnly)
                             {
-                                m_comboBoxResultDatasource.SelectedDatasource = item;
+                                m_comboBoxResultDatasource.SelectedDatasource = datasource;
                                 selected = true;
                                 break;
                             }

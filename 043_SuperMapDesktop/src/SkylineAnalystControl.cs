@@ -109,9 +109,9 @@ namespace SuperMap.Desktop
                         DatasetVector dataset = formSelectLayers.Layers[i].Dataset as DatasetVector;
                         listDataset.Add(dataset);
                     }
-                    foreach (DatasetVector item in listDataset)
+                    foreach (DatasetVector dataset in listDataset)
                     {
-                        ImportGeoRegion3D(item);
+                        ImportGeoRegion3D(dataset);
                     }
                 }
 
@@ -253,18 +253,18 @@ namespace SuperMap.Desktop
                 formDatasetBrowse.DatasetTypes = new DatasetType[] { DatasetType.Region3D };
                 if (formDatasetBrowse.ShowDialog() == DialogResult.OK)
                 {
-                    foreach (Dataset item in formDatasetBrowse.ListDatasets)
+                    foreach (Dataset dataset in formDatasetBrowse.ListDatasets)
                     {
                         SceneType sceneType = m_instance.SceneControl.Scene.Type;
                         // Geographic data in a non-globe scene, or non-earth data in a globe
                         // scene, cannot be placed. The dataset is reported and skipped, and the
                         // remaining datasets are still imported.
-                        if ((item.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude && sceneType != SceneType.Globe) || (item.PrjCoordSys.Type == PrjCoordSysType.NonEarth && sceneType == SceneType.Globe))
+                        if ((dataset.PrjCoordSys.Type == PrjCoordSysType.EarthLongitudeLatitude && sceneType != SceneType.Globe) || (dataset.PrjCoordSys.Type == PrjCoordSysType.NonEarth && sceneType == SceneType.Globe))
                         {
-                            Application.ActiveApplication.Output.Output(String.Format(SpatialAnalystResources.String_RealspaceSpatialAnalyst_Message_ImportLimitBodyFailed, item.Name));
+                            Application.ActiveApplication.Output.Output(String.Format(SpatialAnalystResources.String_RealspaceSpatialAnalyst_Message_ImportLimitBodyFailed, dataset.Name));
                             continue;
                         }
-                        ImportGeoRegion3D(item as DatasetVector);
+                        ImportGeoRegion3D(dataset as DatasetVector);
                     }
                 }
             }

@@ -37,9 +37,9 @@ namespace SuperMap.Desktop
                 // Enable is polled to grey the button, so any exception while walking the
                 // datasources is swallowed and leaves the command disabled rather than failing the
                 // toolbar.
-                foreach (Datasource item in Application.ActiveApplication.Workspace.Datasources)
+                foreach (Datasource datasource in Application.ActiveApplication.Workspace.Datasources)
                 {
-                    if (!item.IsReadOnly)
+                    if (!datasource.IsReadOnly)
                     {
                         success = true;
                         break;

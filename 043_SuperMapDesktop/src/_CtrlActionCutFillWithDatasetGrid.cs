@@ -35,9 +35,9 @@ namespace SuperMap.Desktop
             try
             {   
 
-                foreach (Datasource item in Application.ActiveApplication.Workspace.Datasources)
+                foreach (Datasource datasource in Application.ActiveApplication.Workspace.Datasources)
                 {
-                    if (!item.IsReadOnly)
+                    if (!datasource.IsReadOnly)
                     {
                         result = true;
                         break;

@@ -688,9 +688,9 @@ namespace SuperMap.Desktop
                         // A handler for dataset deletion is added to each datasource already open.
                         // Datasources opened or created later get it through Datasources_Opened
                         // and Datasources_Created.
-                        foreach (SuperMap.Data.Datasource item in this.m_workspace.Datasources)
+                        foreach (SuperMap.Data.Datasource datasource in this.m_workspace.Datasources)
                         {
-                            item.Datasets.Deleted += new DatasetDeletedEventHandler(Datasets_Deleted);
+                            datasource.Datasets.Deleted += new DatasetDeletedEventHandler(Datasets_Deleted);
                         }
 
                         // 注册新工作空间的事件

@@ -728,13 +728,13 @@ namespace SuperMap.Desktop
 
                 this.m_clmTargetDatasource.Items.Clear();
                 this.m_comboBoxTargetDatasource.Items.Clear();
-                foreach (Datasource item in m_datasources)
+                foreach (Datasource datasource in m_datasources)
                 {
                     //过滤掉只读和未连接的数据源
-                    if (!item.IsReadOnly && item.IsConnected)
+                    if (!datasource.IsReadOnly && datasource.IsConnected)
                     {
-                        this.m_comboBoxTargetDatasource.Add(item);
-                        this.m_clmTargetDatasource.Items.Add(item.Alias);
+                        this.m_comboBoxTargetDatasource.Add(datasource);
+                        this.m_clmTargetDatasource.Items.Add(datasource.Alias);
                     }
                 }
 

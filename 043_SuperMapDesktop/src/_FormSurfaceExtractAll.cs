@@ -486,11 +486,11 @@ namespace SuperMap.Desktop
             {
                 this.m_comboBoxSrcDataset.Items.Clear();
                 // This throws if no source datasource is selected. The catch only logs it.
-                foreach (SuperMap.Data.Dataset item in this.m_comboBoxSrcDatasource.SelectedDatasource.Datasets)
+                foreach (SuperMap.Data.Dataset dataset in this.m_comboBoxSrcDatasource.SelectedDatasource.Datasets)
                 {
-                    if (item.Type == DatasetType.Grid)
+                    if (dataset.Type == DatasetType.Grid)
                     {
-                        this.m_comboBoxSrcDataset.Add(item);
+                        this.m_comboBoxSrcDataset.Add(dataset);
                     }
                 }
 

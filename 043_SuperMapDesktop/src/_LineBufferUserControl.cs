@@ -572,11 +572,11 @@ namespace SuperMap.Desktop
                         {
                             Dataset defaultDataset = null;
 
-                            foreach (Dataset item in Application.ActiveDatasets)
+                            foreach (Dataset dataset in Application.ActiveDatasets)
                             {
-                                if (lineTypeList.Contains(item.Type) && m_comboBoxSourceDatasource.SelectedDatasource == item.Datasource)
+                                if (lineTypeList.Contains(dataset.Type) && m_comboBoxSourceDatasource.SelectedDatasource == dataset.Datasource)
                                 {
-                                    defaultDataset = item;
+                                    defaultDataset = dataset;
                                     break;
                                 }
                             }
@@ -610,13 +610,13 @@ namespace SuperMap.Desktop
             {
                 // 添加结果数据数据源
                 this.m_comboBoxResultDatasource.Items.Clear();
-                foreach (Datasource item in Application.ActiveApplication.Workspace.Datasources)
+                foreach (Datasource datasource in Application.ActiveApplication.Workspace.Datasources)
                 {
                     // Only writable datasources are offered, since a new dataset must be created
                     // in the chosen one.
-                    if (!item.IsReadOnly)
+                    if (!datasource.IsReadOnly)
                     {
-                        m_comboBoxResultDatasource.Add(item);
+                        m_comboBoxResultDatasource.Add(datasource);
                     }
                 }
                 Datasource defaultDatasource = m_comboBoxSourceDatasource.SelectedDatasource;

@@ -510,13 +510,13 @@ namespace SuperMap.Desktop
             {
                 this.m_comboBoxResultDatasource.Items.Clear();
 
-                foreach (Datasource item in Application.ActiveApplication.Workspace.Datasources)
+                foreach (Datasource datasource in Application.ActiveApplication.Workspace.Datasources)
                 {
                     // Read-only datasources can't receive the result dataset, so they are left out
                     // of the list.
-                    if (!item.IsReadOnly)
+                    if (!datasource.IsReadOnly)
                     {
-                        m_comboBoxResultDatasource.Add(item);
+                        m_comboBoxResultDatasource.Add(datasource);
                     }
                 }
 
