@@ -163,9 +163,9 @@ namespace SuperMap.Desktop
             {
                 if (Application.ActiveDatasets.Length > 0)
                 {
-                    foreach (SuperMap.Data.Dataset item in Application.ActiveDatasets)
+                    foreach (SuperMap.Data.Dataset dataset in Application.ActiveDatasets)
                     {
-                        if (item != null && !item.IsReadOnly)
+                        if (dataset != null && !dataset.IsReadOnly)
                         {
                             enable = true;
                             break;
@@ -174,9 +174,9 @@ namespace SuperMap.Desktop
                 }
                 if (!enable && Application.ActiveDatasources.Length > 0)
                 {
-                    foreach (SuperMap.Data.Datasource item in Application.ActiveDatasources)
+                    foreach (SuperMap.Data.Datasource datasource in Application.ActiveDatasources)
                     {
-                        if (item != null && !item.IsReadOnly)
+                        if (datasource != null && !datasource.IsReadOnly)
                         {
                             enable = true;
                             break;
