@@ -435,22 +435,22 @@ namespace SuperMap.Desktop
             // it is searched second. The result is null when no queryable grid layer exists.
             if (null != formscene)
             {
-                foreach (Layer3D item in formscene.SceneControl.Scene.Layers)
+                foreach (Layer3D layer3D in formscene.SceneControl.Scene.Layers)
                 {
-                    if (IsLayer3DAvailable(item))
+                    if (IsLayer3DAvailable(layer3D))
                     {
-                        dataGrid = (item as Layer3DDataset).Dataset as DatasetGrid;
+                        dataGrid = (layer3D as Layer3DDataset).Dataset as DatasetGrid;
                         break;
                     }
                 }
             }
             if (null != formMap)
             {
-                foreach (Layer item in formMap.MapControl.Map.Layers)
+                foreach (Layer layer in formMap.MapControl.Map.Layers)
                 {
-                    if (IsLayerAvailable(item))
+                    if (IsLayerAvailable(layer))
                     {
-                        dataGrid = item.Dataset as DatasetGrid;
+                        dataGrid = layer.Dataset as DatasetGrid;
                         break;
                     }
                 }

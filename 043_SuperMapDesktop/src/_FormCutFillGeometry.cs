@@ -225,9 +225,9 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            foreach (SuperMap.Mapping.Selection item in selectionList)
+                            foreach (SuperMap.Mapping.Selection selection in selectionList)
                             {
-                                item.Clear();
+                                selection.Clear();
                             }
                         }
                     }
@@ -241,9 +241,9 @@ namespace SuperMap.Desktop
                         }
                         else
                         {
-                            foreach (Selection3D item in selectionList3D)
+                            foreach (Selection3D selection3D in selectionList3D)
                             {
-                                item.Clear();
+                                selection3D.Clear();
                             }
                         }
                     }

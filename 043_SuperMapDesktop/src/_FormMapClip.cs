@@ -2430,9 +2430,9 @@ namespace SuperMap.Desktop
                         this.m_dataGridViewSetting.EndEdit();
                         this.m_comboBoxTargetDatasource.Focus();
                     }
-                    foreach (DataGridViewRow item in m_dataGridViewSetting.SelectedRows)
+                    foreach (DataGridViewRow row in m_dataGridViewSetting.SelectedRows)
                     {
-                        item.Cells[this.m_clmTargetDatasource.Index].Value = m_comboBoxTargetDatasource.SelectedDatasource.Alias;
+                        row.Cells[this.m_clmTargetDatasource.Index].Value = m_comboBoxTargetDatasource.SelectedDatasource.Alias;
                     }
                     if (this.m_dataGridViewSetting.SelectedRows.Count != 1)
                     {
@@ -2498,12 +2498,12 @@ namespace SuperMap.Desktop
                             this.m_errorProvider.Clear();
                             List<MapClipSettingData> isSetDatasetNameDatas = new List<MapClipSettingData>();
 
-                            foreach (DataGridViewRow item in this.m_dataGridViewSetting.Rows)
+                            foreach (DataGridViewRow row in this.m_dataGridViewSetting.Rows)
                             {
-                                MapClipLayerData tempData = item.Tag as MapClipLayerData;
+                                MapClipLayerData tempData = row.Tag as MapClipLayerData;
                                 // Rows that share a setting are named once. The shared rows are
                                 // filled in by SetSameDatasetRows.
-                                if (item.Selected && !isSetDatasetNameDatas.Contains(tempData.SettingData))
+                                if (row.Selected && !isSetDatasetNameDatas.Contains(tempData.SettingData))
                                 {
                                     string appendStr = string.Empty;
                                     if (this.m_textBoxTargetDataset.Text.Length > 0)
@@ -2512,7 +2512,7 @@ namespace SuperMap.Desktop
                                     }
                                     string targetDatasetName = GetAvailableDatasetName(tempData.SettingData.TargetDatasource, tempData.SettingData.ClipDataset.Name + appendStr);
                                     tempData.SettingData.TargetDatasetName = targetDatasetName;
-                                    item.Cells[this.m_clmTargetDataset.Index].Value = targetDatasetName;
+                                    row.Cells[this.m_clmTargetDataset.Index].Value = targetDatasetName;
                                     this.SetSameDatasetRows(tempData.SettingData, m_clmTargetDataset.Index, targetDatasetName);
                                     isSetDatasetNameDatas.Add(tempData.SettingData);
                                 }

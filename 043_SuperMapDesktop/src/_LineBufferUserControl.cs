@@ -724,14 +724,14 @@ namespace SuperMap.Desktop
                     // Only non-system numeric fields, whether integer or floating point, can serve
                     // as a distance.
                     FieldInfos fileds = (this.m_comboBoxSourceDataset.SelectedDataset as DatasetVector).FieldInfos;
-                    foreach (FieldInfo item in fileds)
+                    foreach (FieldInfo fieldInfo in fileds)
                     {
-                        if (!item.IsSystemField)
+                        if (!fieldInfo.IsSystemField)
                         {
-                            if (item.Type == FieldType.Int16 || item.Type == FieldType.Int32 || item.Type == FieldType.Single || item.Type == FieldType.Double)
+                            if (fieldInfo.Type == FieldType.Int16 || fieldInfo.Type == FieldType.Int32 || fieldInfo.Type == FieldType.Single || fieldInfo.Type == FieldType.Double)
                             {
-                                this.m_comboBoxFieldLeftRadius.Items.Add(item.Name);
-                                this.m_comboBoxFieldRightRadius.Items.Add(item.Name);
+                                this.m_comboBoxFieldLeftRadius.Items.Add(fieldInfo.Name);
+                                this.m_comboBoxFieldRightRadius.Items.Add(fieldInfo.Name);
                             }
                         }
 
