@@ -763,31 +763,31 @@ namespace SuperMap.Desktop
 					FieldInfos desFieldInfos = desDataset.FieldInfos;
 
 					int rowIndex;
-					foreach (FieldInfo item in srcFieldInfos)
+					foreach (FieldInfo fieldInfo in srcFieldInfos)
 					{
 						// 系统字段不进行追加
-						if (item.IsSystemField)
+						if (fieldInfo.IsSystemField)
 						{
 							continue;
 						}
 						rowIndex = this.m_dataGridViewAddFields.Rows.Add();
 						this.m_dataGridViewAddFields[0, rowIndex].Value = false;
-						this.m_dataGridViewAddFields[1, rowIndex].Value = item.Name;
+						this.m_dataGridViewAddFields[1, rowIndex].Value = fieldInfo.Name;
 						// The target name starts out equal to the source name, suffixed when the
 						// target already has that name. Users can edit only this column, because
 						// the others are read-only.
-						string newName = item.Name;
+						string newName = fieldInfo.Name;
 						int suffix = 1;
 						while (desFieldInfos.IndexOf(newName) != -1)
 						{
-							newName = item.Name + "_" + suffix;
+							newName = fieldInfo.Name + "_" + suffix;
 							suffix++;
 						}
 						this.m_dataGridViewAddFields[2, rowIndex].Value = newName;
-						this.m_dataGridViewAddFields[3, rowIndex].Value = CommonToolkit.FieldTypeWrap.GetFieldTypeName(item.Type);
+						this.m_dataGridViewAddFields[3, rowIndex].Value = CommonToolkit.FieldTypeWrap.GetFieldTypeName(fieldInfo.Type);
 						// The row gets a clone, so renaming the row's FieldInfo in the cell
 						// handler does not alter the source dataset's field definition.
-						FieldInfo rowFieldInfo = item.Clone();
+						FieldInfo rowFieldInfo = fieldInfo.Clone();
 						rowFieldInfo.Name = newName;
 						this.m_dataGridViewAddFields.Rows[rowIndex].Tag = rowFieldInfo;
 					}

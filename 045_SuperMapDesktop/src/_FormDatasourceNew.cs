@@ -343,14 +343,14 @@ namespace SuperMap.Desktop
                 {
                     if (this.m_datasourceInfo.DatasourceConnectionInfo.Length > 0)
                     {
-                        foreach (DatasourceConnectionInfo item in this.m_datasourceInfo.DatasourceConnectionInfo)
+                        foreach (DatasourceConnectionInfo connectionInfo in this.m_datasourceInfo.DatasourceConnectionInfo)
                         {
-                            funID = this.GetFunID(item.EngineType);
+                            funID = this.GetFunID(connectionInfo.EngineType);
                             // An existing alias is reported and skipped. It does not change
                             // result.
-                            if (Application.ActiveApplication.Workspace.Datasources.Contains(item.Alias))
+                            if (Application.ActiveApplication.Workspace.Datasources.Contains(connectionInfo.Alias))
                             {
-                                string message = string.Format(DataEditorResources.String_ErrorProvider_DatasourceExisting, item.Alias);
+                                string message = string.Format(DataEditorResources.String_ErrorProvider_DatasourceExisting, connectionInfo.Alias);
                                 Application.ActiveApplication.Output.Output(message, InfoType.Normal);
                             }
                             else
@@ -358,10 +358,10 @@ namespace SuperMap.Desktop
                                 // Every FunctionStart is followed by exactly one FunctionFailed or
                                 // FunctionSuccess below.
                                 Application.ActiveApplication.UserInfoManage.FunctionStart(funID);                            
-                                Datasource ds = CreateDatasource(item, funID);
+                                Datasource ds = CreateDatasource(connectionInfo, funID);
                                 if (ds == null)
                                 {
-                                    string message = string.Format(DataEditorResources.String_DataSource_Createfail, item.Alias);
+                                    string message = string.Format(DataEditorResources.String_DataSource_Createfail, connectionInfo.Alias);
                                     Application.ActiveApplication.Output.Output(message, InfoType.Normal);
                                     result = DialogResult.None;
                                     Application.ActiveApplication.UserInfoManage.FunctionFailed(funID);
