@@ -382,9 +382,9 @@ namespace PluginsManager
                 // Every path is followed by a semicolon, including the last. For example,
                 // ["a.png", "b.png"] gives "a.png;b.png;". The list is empty by default, which
                 // gives an empty element.
-                foreach (string item in PreviewPicturePaths)
+                foreach (string picturePath in PreviewPicturePaths)
                 {
-                    xml_sb_Picture.Append(item);
+                    xml_sb_Picture.Append(picturePath);
                     xml_sb_Picture.Append(";");
                 }
                 m_previewPictures.InnerText = xml_sb_Picture.ToString();
