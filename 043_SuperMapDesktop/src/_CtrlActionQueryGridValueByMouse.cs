@@ -847,17 +847,17 @@ namespace SuperMap.Desktop
                             {
                                 for (int i = 0; i < this.m_datasetImage.BandCount; i++)
                                 {
-                                    int nTmp = Convert.ToInt32(this.m_datasetImage.GetValue(pnt.X, pnt.Y, 0));
+                                    int colorValue = Convert.ToInt32(this.m_datasetImage.GetValue(pnt.X, pnt.Y, 0));
                                     // Color.ToString yields text such as "Color [A=255, R=…]". The
                                     // "Color" prefix and the following space are cut so that only
                                     // the bracketed part is shown.
-                                    string strTmp = Color.FromArgb(nTmp).ToString();
-                                    if (strTmp.StartsWith("color", StringComparison.CurrentCultureIgnoreCase))
+                                    string colorText = Color.FromArgb(colorValue).ToString();
+                                    if (colorText.StartsWith("color", StringComparison.CurrentCultureIgnoreCase))
                                     {
-                                        strTmp = strTmp.Substring(5);
-                                        strTmp = strTmp.TrimStart();
+                                        colorText = colorText.Substring(5);
+                                        colorText = colorText.TrimStart();
                                     }
-                                    strOutPut.Append(string.Format(Properties.SpatialAnalystResources.String_QueryImageBandColor, strTmp));
+                                    strOutPut.Append(string.Format(Properties.SpatialAnalystResources.String_QueryImageBandColor, colorText));
                                     strOutPut.Append(Environment.NewLine);
                                 }
                             }
@@ -1311,14 +1311,14 @@ namespace SuperMap.Desktop
                             {
                                 for (int i = 0; i < this.m_datasetImage.BandCount; i++)
                                 {
-                                    int nTmp = Convert.ToInt32(this.m_datasetImage.GetValue(pnt.X, pnt.Y, 0));
-                                    string strTmp = Color.FromArgb(nTmp).ToString();
-                                    if (strTmp.StartsWith("color", StringComparison.CurrentCultureIgnoreCase))
+                                    int colorValue = Convert.ToInt32(this.m_datasetImage.GetValue(pnt.X, pnt.Y, 0));
+                                    string colorText = Color.FromArgb(colorValue).ToString();
+                                    if (colorText.StartsWith("color", StringComparison.CurrentCultureIgnoreCase))
                                     {
-                                        strTmp = strTmp.Substring(5);
-                                        strTmp = strTmp.TrimStart();
+                                        colorText = colorText.Substring(5);
+                                        colorText = colorText.TrimStart();
                                     }
-                                    strOutPut.Append(string.Format(Properties.SpatialAnalystResources.String_QueryImageBandColor, strTmp));
+                                    strOutPut.Append(string.Format(Properties.SpatialAnalystResources.String_QueryImageBandColor, colorText));
                                     strOutPut.Append(Environment.NewLine);
                                 }
                             }

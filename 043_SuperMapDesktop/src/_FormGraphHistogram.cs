@@ -593,36 +593,36 @@ namespace SuperMap.Desktop
 		private System.Drawing.Imaging.ImageFormat GetImageFileFormat(string fileName)
 		{
 			// Extensions are compared in lower case; an unknown or missing extension saves as BMP.
-			System.Drawing.Imaging.ImageFormat ret = ImageFormat.Bmp;
+			System.Drawing.Imaging.ImageFormat imageFormat = ImageFormat.Bmp;
 			string ext = (Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant();
 			switch (ext)
 			{
 				case ".bmp":
-					ret = ImageFormat.Bmp;
+					imageFormat = ImageFormat.Bmp;
 					break;
 				case ".emf":
-					ret = ImageFormat.Emf;
+					imageFormat = ImageFormat.Emf;
 					break;
 				case ".jpg":
-					ret = ImageFormat.Jpeg;
+					imageFormat = ImageFormat.Jpeg;
 					break;
 				case ".png":
-					ret = ImageFormat.Png;
+					imageFormat = ImageFormat.Png;
 					break;
 				case ".gif":
-					ret = ImageFormat.Gif;
+					imageFormat = ImageFormat.Gif;
 					break;
 				case ".tif":
-					ret = ImageFormat.Tiff;
+					imageFormat = ImageFormat.Tiff;
 					break;
 				case ".eps":
-					ret = ImageFormat.Exif;
+					imageFormat = ImageFormat.Exif;
 					break;
 				default:
-					ret = ImageFormat.Bmp;
+					imageFormat = ImageFormat.Bmp;
 					break;
 			}
-			return ret;
+			return imageFormat;
 		}
 
         /// <summary>

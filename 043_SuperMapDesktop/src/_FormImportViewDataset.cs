@@ -238,10 +238,10 @@ namespace SuperMap.Desktop
             // value is put back, for example "abc" reverts to the earlier "45".
             if (m_comboBoxDirection.SelectedIndex == -1 && !string.IsNullOrEmpty(m_comboBoxDirection.Text))
             {
-                string strTemp = m_comboBoxDirection.Text;
-                if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
+                string directionText = m_comboBoxDirection.Text;
+                if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(directionText, FieldType.Double))
                 {
-                    m_direction = strTemp;
+                    m_direction = directionText;
                 }
                 else
                 {
@@ -260,10 +260,10 @@ namespace SuperMap.Desktop
             {
                 if (m_comboBoxPicth.SelectedIndex == -1 && !string.IsNullOrEmpty(m_comboBoxPicth.Text))
                 {
-                    string strTemp = m_comboBoxPicth.Text;
-                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
+                    string pitchText = m_comboBoxPicth.Text;
+                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(pitchText, FieldType.Double))
                     {
-                        m_pitch = strTemp;
+                        m_pitch = pitchText;
                     }
                     else
                     {
@@ -302,10 +302,10 @@ namespace SuperMap.Desktop
             {
                 if (m_comboBoxDistance.SelectedIndex == -1 && !string.IsNullOrEmpty(m_comboBoxDistance.Text))
                 {
-                    string strTemp = m_comboBoxDistance.Text;
-                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(strTemp, FieldType.Double))
+                    string distanceText = m_comboBoxDistance.Text;
+                    if (SuperMap.Desktop.UI.CommonToolkit.ConversionWarp.IsCanConvert(distanceText, FieldType.Double))
                     {
-                        m_distance = strTemp;
+                        m_distance = distanceText;
                     }
                     else
                     {

@@ -2835,8 +2835,8 @@ namespace SuperMap.Desktop
                     int i = 0;
                     if (index > -1)
                     {
-                        string tempStr = name.Substring(index + 1);
-                        isNumber = int.TryParse(tempStr, out suffixNumber);
+                        string suffixText = name.Substring(index + 1);
+                        isNumber = int.TryParse(suffixText, out suffixNumber);
                         if (suffixNumber == 0)
                         {
                             suffixNumber = 1;
