@@ -166,18 +166,18 @@ namespace SuperMap.Desktop
 						// workspace. Items[0] is used when the active ones are all read-only.
 						if (Application.ActiveDatasources.Length > 0)
 						{
-							string strTemp = string.Empty;
+							string writableAlias = string.Empty;
 							for (int i = 0; i < Application.ActiveDatasources.Length; i++)
 							{
 								if (!Application.ActiveDatasources[i].IsReadOnly)
 								{
-									strTemp = Application.ActiveDatasources[i].Alias;
+									writableAlias = Application.ActiveDatasources[i].Alias;
 									break;
 								}
 							}
-							if (strTemp.Length != 0)
+							if (writableAlias.Length != 0)
 							{
-								gridViewRowTemp.Cells[iTempIndex].Value = strTemp;
+								gridViewRowTemp.Cells[iTempIndex].Value = writableAlias;
 							}
 							else
 							{
@@ -187,18 +187,18 @@ namespace SuperMap.Desktop
 						else if (Application.ActiveDatasets.Length > 0)
 						{
 
-							string strTemp = string.Empty;
+							string writableAlias = string.Empty;
 							for (int i = 0; i < Application.ActiveDatasets.Length; i++)
 							{
 								if (!Application.ActiveDatasets[i].Datasource.IsReadOnly)
 								{
-									strTemp = Application.ActiveDatasets[i].Datasource.Alias;
+									writableAlias = Application.ActiveDatasets[i].Datasource.Alias;
 									break;
 								}
 							}
-							if (strTemp.Length != 0)
+							if (writableAlias.Length != 0)
 							{
-								gridViewRowTemp.Cells[iTempIndex].Value = strTemp;
+								gridViewRowTemp.Cells[iTempIndex].Value = writableAlias;
 							}
 							else
 							{
@@ -207,18 +207,18 @@ namespace SuperMap.Desktop
 						}
 						else
 						{
-							string strTemp = string.Empty;
+							string writableAlias = string.Empty;
 							for (int i = 0; i < Application.ActiveApplication.Workspace.Datasources.Count; i++)
 							{
 								if (!Application.ActiveApplication.Workspace.Datasources[i].IsReadOnly)
 								{
-									strTemp = Application.ActiveApplication.Workspace.Datasources[i].Alias;
+									writableAlias = Application.ActiveApplication.Workspace.Datasources[i].Alias;
 									break;
 								}
 							}
 							// An empty string is written when the workspace has no writable
 							// source.
-							gridViewRowTemp.Cells[iTempIndex].Value = strTemp;
+							gridViewRowTemp.Cells[iTempIndex].Value = writableAlias;
 						}
 					}
 
