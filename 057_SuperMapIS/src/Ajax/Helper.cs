@@ -601,13 +601,13 @@ namespace SuperMap.IS.Ajax
             {
                 agentStr = agentStr + tempArry[i] + "/";
             }
-            string tempStr = tempArry[tempArry.Length - 1];
-            if (tempStr.Contains("?"))
+            string lastSegment = tempArry[tempArry.Length - 1];
+            if (lastSegment.Contains("?"))
             {
-                tempStr = tempStr.Substring(0, tempStr.IndexOf('?'));
+                lastSegment = lastSegment.Substring(0, lastSegment.IndexOf('?'));
             }
-            fileAddress = tempStr.Split('.')[0];
-            fileType = tempStr.Split('.')[1];
+            fileAddress = lastSegment.Split('.')[0];
+            fileType = lastSegment.Split('.')[1];
 
             agentStr = agentStr + fileAddress + "/" + fileType + "/GetImage/agent.ashx";
             string tempEncrypt = EncryptData("KEY_PLACEHOLDER", hostAdd);
