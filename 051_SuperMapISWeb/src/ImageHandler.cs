@@ -157,7 +157,7 @@ namespace SuperMap.IS.Web
                 var filePath = GetLocalFilePath(request, GetFileExtension(format));
                 var directoryPath = Path.GetDirectoryName(filePath);
                 var fileName = Path.ChangeExtension(imageUrl.Substring(imageUrl.LastIndexOf("/", StringComparison.Ordinal) + 1), GetFileExtension(format));
-                var fileFullPath = Path.Combine(directoryPath, fileName);
+                var fileFullPath = KeepInApplicationFolder(request, Path.Combine(directoryPath, fileName));
 
                 if (!File.Exists(fileFullPath))
                 {
@@ -262,6 +262,7 @@ namespace SuperMap.IS.Web
             {
                 filePath = Path.Combine(request.PhysicalApplicationPath, filePath);
             }
+            KeepInApplicationFolder(request, filePath);
 
             var directoryPath = Path.GetDirectoryName(filePath);
             if (!Directory.Exists(directoryPath))
@@ -275,6 +276,16 @@ namespace SuperMap.IS.Web
             }
 
             filePath = Path.ChangeExtension(filePath, extensionName);
+            return filePath;
+        }
+
+        private static string KeepInApplicationFolder(HttpRequest request, string filePath)
+        {
+            var rootPath = Path.GetFullPath(request.PhysicalApplicationPath);
+            if (!Path.GetFullPath(filePath.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(rootPath, StringComparison.Ordinal))
+            {
+                throw new UnauthorizedAccessException(filePath);
+            }
             return filePath;
         }
 
