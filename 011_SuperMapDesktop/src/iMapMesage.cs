@@ -69,7 +69,7 @@ namespace SuperMap.Desktop
         /// </summary>
         internal static string ZipCompletedMessage
         {
-            get { return NetServicesResources.Message_MapRelease_ZipFailed; }
+            get { return NetServicesResources.String_MSG_ZipCompletedMessage; }
         }
         #endregion
     }
