@@ -265,36 +265,64 @@ namespace Tests.P011_SuperMapDesktop
         {
             return Released((folder, port, output) =>
             {
-                // The setting the wizard reads: its upload addresses, pointed at the stand-in's port.
-                string urls = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Configuration/SuperMap.Desktop.URL.xml");
-                Directory.CreateDirectory(Path.GetDirectoryName(urls));
-                Func<string, string> url = name => string.Format("<{0} url=\"{1}\" />", name, ((string)typeof(CommonURL).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Replace(":8049/", ":" + port + "/"));
-                File.WriteAllText(urls, "<URL>" + url("MapUploadInfoURL") + url("MapUploadURL") + url("MapUploadPositionURL") + "</URL>");
-                CommonURL.Load();
-                File.Delete(urls);
-                NewWorkspace(folder);
-                WorkspaceTree tree = ((DockBars)DesktopApplication.ActiveApplication.MainForm.DockBarManager).Manager.WorkspaceTree;
-                tree.Workspace = DesktopApplication.ActiveApplication.Workspace;
-                tree.SelectedNodes = new[] { tree.MapsNode.Nodes[0] };
-                UserConfig.User = new User { ID = "7", Cookie = "session=7" };
-                RunAnswering<_FormMapReleaseWizard>(RibbonCommand(), wizard =>
-                {
-                    Button next = (Button)Find(wizard, "m_buttonNext");
-                    for (int step = 0; step < 4; step++)
-                    {
-                        next.PerformClick();
-                    }
-                    foreach (string box in new[] { "m_textBoxCaption", "m_textBoxDescription", "m_textBoxDetail" })
-                    {
-                        Find(wizard, box).Text = "World map";
-                    }
-                    next.PerformClick();
-                });
+                RunWizard(folder, port, false);
                 Directory.Delete(iMapReleaseData.CacheRootPathFull, true);
                 string package = Path.Combine(folder, "server", "webapps", "bin", "imap", "1");
                 string files = string.Join(", ", Directory.GetFiles(package, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(f => f));
                 string service = new System.Net.WebClient().DownloadString("http://127.0.0.1:" + port + "/imap/1/maps/World");
                 return output.Lines.Last() + "; imap/1: " + files + "; " + service.Substring(0, service.IndexOf(',') + 1) + " PORT";
+            });
+        }
+
+        [Fact]
+        public void MapReleaseWizardWithOnlyZipReportsTheZipCompletedWithThePackage()
+        {
+            Assert.Equal("Msg zip completed message: PACKAGE", Support.DesktopDomain.Run(ZipThroughTheWizard));
+        }
+
+        private static string ZipThroughTheWizard()
+        {
+            return Released((folder, port, output) =>
+            {
+                RunWizard(folder, port, true);
+                string package = Directory.GetFiles(iMapReleaseData.CacheRootPathFull, "*.zip", SearchOption.AllDirectories).Single();
+                Directory.Delete(iMapReleaseData.CacheRootPathFull, true);
+                return output.Lines.Last().Replace('\\', '/').Replace(package, "PACKAGE");
+            });
+        }
+
+        // Goes through the release wizard on the map World of a new workspace, its upload addresses at the stand-in's port.
+        private static void RunWizard(string folder, int port, bool onlyZip)
+        {
+            // The setting the wizard reads: its upload addresses, pointed at the stand-in's port.
+            string urls = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Configuration/SuperMap.Desktop.URL.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(urls));
+            Func<string, string> url = name => string.Format("<{0} url=\"{1}\" />", name, ((string)typeof(CommonURL).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Replace(":8049/", ":" + port + "/"));
+            File.WriteAllText(urls, "<URL>" + url("MapUploadInfoURL") + url("MapUploadURL") + url("MapUploadPositionURL") + "</URL>");
+            CommonURL.Load();
+            File.Delete(urls);
+            NewWorkspace(folder);
+            WorkspaceTree tree = ((DockBars)DesktopApplication.ActiveApplication.MainForm.DockBarManager).Manager.WorkspaceTree;
+            tree.Workspace = DesktopApplication.ActiveApplication.Workspace;
+            tree.SelectedNodes = new[] { tree.MapsNode.Nodes[0] };
+            UserConfig.User = new User { ID = "7", Cookie = "session=7" };
+            RunAnswering<_FormMapReleaseWizard>(RibbonCommand(), wizard =>
+            {
+                Button next = (Button)Find(wizard, "m_buttonNext");
+                for (int step = 0; step < 4; step++)
+                {
+                    next.PerformClick();
+                    if (step == 0)
+                    {
+                        // The data step: Only Zip packs the data and uploads nothing.
+                        ((CheckBox)Find(wizard, "m_checkBoxOnlyZip")).Checked = onlyZip;
+                    }
+                }
+                foreach (string box in new[] { "m_textBoxCaption", "m_textBoxDescription", "m_textBoxDetail" })
+                {
+                    Find(wizard, box).Text = "World map";
+                }
+                next.PerformClick();
             });
         }
 
