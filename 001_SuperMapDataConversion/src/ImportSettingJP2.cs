@@ -165,8 +165,8 @@ namespace SuperMap.Data.Conversion {
 		}
 
         /// <summary>
-        /// The getter tests whether the file type equals sitGRD, while the setter writes the import
-        /// mode field.
+        /// The getter tests whether the import mode field, which the setter writes, holds
+        /// iptSaveAsGrid.
         /// </summary>
         public unsafe bool ImportingAsGrid {
 			[return :MarshalAs(UnmanagedType.U1)]
@@ -175,7 +175,7 @@ namespace SuperMap.Data.Conversion {
 				if (pUGImportParams == null) {
 					throw new ObjectDisposedException("ImportSettingJP2", RS.GetString(RS.HasDisposed));
 				}
-				return (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
+				return (CUtility.getUGImportMode(pUGImportParams) == UGC.UGImportParams.ImportMode.iptSaveAsGrid);
 			}
 
             [param: MarshalAs(UnmanagedType.U1)]

@@ -9,6 +9,7 @@ namespace SuperMap.Data.Conversion
         internal static unsafe global::UGC.UGRasterImportParams.IgnoreMode getUGIgnoreMode(global::UGC.UGRasterImportParams* p0) { return NativeBlock.Get<global::UGC.UGRasterImportParams.IgnoreMode>(p0, "|ugignoremode"); }
         internal static unsafe void setUGIgnoreMode(global::UGC.UGRasterImportParams* p0, global::UGC.UGRasterImportParams.IgnoreMode p1) { NativeBlock.Set(p0, "|ugignoremode", p1); }
         internal static unsafe global::UGC.UGImportParams.ImportType getUGFileType(global::UGC.UGImportParams* p0) { return NativeBlock.Get<global::UGC.UGImportParams.ImportType>(p0, "|ugfiletype"); }
+        internal static unsafe global::UGC.UGImportParams.ImportMode getUGImportMode(global::UGC.UGImportParams* p0) { return NativeBlock.Get<global::UGC.UGImportParams.ImportMode>(p0, "|ugimportmode"); }
         internal static unsafe void setUGImportMode(global::UGC.UGImportParams* p0, global::UGC.UGImportParams.ImportMode p1) { NativeBlock.Set(p0, "|ugimportmode", p1); }
         internal static unsafe int getUGCompositeRGB(global::UGC.UGRasterImportParams* p0) { return NativeBlock.Get<int>(p0, "|ugcompositergb"); }
         internal static unsafe int getUGMakeBandToFile(global::UGC.UGRasterImportParams* p0) { return NativeBlock.Get<int>(p0, "|ugmakebandtofile"); }
