@@ -221,8 +221,8 @@ namespace SuperMap.Data.Conversion {
 		}
 
 		/// <summary>
-		/// The getter compares the file type with sitGRD, while the setter writes the import mode.
-		/// A set followed by a get therefore reads different native fields.
+		/// The getter compares the import mode, which the setter writes, with iptSaveAsGrid, so a
+		/// set followed by a get reads back the value set.
 		/// </summary>
 		public unsafe bool ImportingAsGrid{
 			[return :MarshalAs(UnmanagedType.U1)]
@@ -232,7 +232,7 @@ namespace SuperMap.Data.Conversion {
 					throw new ObjectDisposedException("ImportSettingECW", RS.GetString(RS.HasDisposed));
 				}
 
-				return (CUtility.getUGFileType(pUGImportParams) == UGC.UGImportParams.ImportType.sitGRD);
+				return (CUtility.getUGImportMode(pUGImportParams) == UGC.UGImportParams.ImportMode.iptSaveAsGrid);
 			}
 
             [param: MarshalAs(UnmanagedType.U1)]
