@@ -76,6 +76,21 @@ namespace Tests.P001_SuperMapDataConversion
         }
 
         [Fact]
+        public void RasterSettingsReadBackWhetherTheyImportAsGrid()
+        {
+            var ecw = new ImportSettingECW();
+            var jp2 = new ImportSettingJP2();
+
+            ecw.ImportingAsGrid = true;
+            jp2.ImportingAsGrid = true;
+            Assert.Equal(new[] { true, true }, new[] { ecw.ImportingAsGrid, jp2.ImportingAsGrid });
+
+            ecw.ImportingAsGrid = false;
+            jp2.ImportingAsGrid = false;
+            Assert.Equal(new[] { false, false }, new[] { ecw.ImportingAsGrid, jp2.ImportingAsGrid });
+        }
+
+        [Fact]
         public void EachSettingNamesTheFormatItImports()
         {
             Assert.Equal(FileType.SHP, new ImportSettingSHP().SourceFileType);
