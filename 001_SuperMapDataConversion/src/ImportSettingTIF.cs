@@ -239,16 +239,16 @@ namespace SuperMap.Data.Conversion
                 bool convertAsComposite = UGC.PInvoke.UGRasterImportParams_GetConvertAsComposite(
                     (UGC.UGRasterImportParams*)this.m_pUGImportParams) == 0 ? false : true;
 
-                // With the multi-dataset flag set, the result is Composite whatever the composite
-                // flag holds, e.g. (1,1) reads as Composite.
+                // With the multi-dataset flag set, the result is MultiBand whatever the composite
+                // flag holds, e.g. (1,1) reads as MultiBand.
                 if (convertToMultiDataset)
                 {
-                    return MultiBandImportMode.Composite;
+                    return MultiBandImportMode.MultiBand;
                 }
                 else
                 {
-                    // The native "composite" flag maps to MultiBand here, not to Composite.
-                    return convertAsComposite ? MultiBandImportMode.MultiBand : MultiBandImportMode.SingleBand;
+                    // The native composite flag maps to Composite.
+                    return convertAsComposite ? MultiBandImportMode.Composite : MultiBandImportMode.SingleBand;
                 }
             }
             set
@@ -269,15 +269,15 @@ namespace SuperMap.Data.Conversion
                         UGC.PInvoke.UGRasterImportParams_SetConvertAsComposite(rasterImportParams, 0);
                         break;
                     case MultiBandImportMode.MultiBand:
-                        UGC.PInvoke.UGRasterImportParams_SetConvertToMultiDataset(rasterImportParams, 0);
-                        UGC.PInvoke.UGRasterImportParams_SetConvertAsComposite(rasterImportParams, 1);
-                        break;
-                    case MultiBandImportMode.Composite:
-                        // Composite clears the composite flag and sets the multi-dataset flag; the
-                        // getter checks the multi-dataset flag first, so this reads back as
-                        // Composite.
                         UGC.PInvoke.UGRasterImportParams_SetConvertAsComposite(rasterImportParams, 0);
                         UGC.PInvoke.UGRasterImportParams_SetConvertToMultiDataset(rasterImportParams, 1);
+                        break;
+                    case MultiBandImportMode.Composite:
+                        // Composite clears the multi-dataset flag and sets the composite flag; the
+                        // getter checks the multi-dataset flag first, so this reads back as
+                        // Composite.
+                        UGC.PInvoke.UGRasterImportParams_SetConvertToMultiDataset(rasterImportParams, 0);
+                        UGC.PInvoke.UGRasterImportParams_SetConvertAsComposite(rasterImportParams, 1);
                         break;
                     default:
                         // Undefined enum values are rejected before any native change.
