@@ -218,8 +218,8 @@ namespace SuperMap.Data.Conversion {
         }
 
         /// <summary>
-        /// True only while the native import mode is Grid; setting false stores CSV, so any other
-        /// mode held before also reads back as false.
+        /// True only while the native import mode is Grid; setting false stores Raster (image), so
+        /// any other mode held before also reads back as false.
         /// </summary>
         public unsafe bool ImportingAsGrid {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -236,9 +236,9 @@ namespace SuperMap.Data.Conversion {
                 if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingMrSID", RS.GetString(RS.HasDisposed));
                 }
-                UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;
-                ipCSV = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.CSV;
-                Module1.bxe(pImportParams, (int) ipCSV);
+                UGC.UGImportParams.ImportMode importMode = UGC.UGImportParams.ImportMode.Raster;
+                importMode = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.Raster;
+                Module1.bxe(pImportParams, (int) importMode);
             }
         }
     }
