@@ -190,8 +190,8 @@ namespace SuperMap.Data.Conversion {
         }
 
         /// <summary>
-        /// True only while the native import mode is Grid. Setting false stores CSV, so any other
-        /// mode held before also reads back as false.
+        /// True only while the native import mode is Grid. Setting false stores Raster (image), so
+        /// any other mode held before also reads back as false.
         /// </summary>
         public unsafe bool ImportingAsGrid {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -208,10 +208,10 @@ namespace SuperMap.Data.Conversion {
                 if (pImportParams == null) {
                     throw new ObjectDisposedException("ImportSettingAiBinGrid", RS.GetString(RS.HasDisposed));
                 }
-                // This initial CSV value is always replaced on the next line.
-                UGC.UGImportParams.ImportMode ipCSV = UGC.UGImportParams.ImportMode.CSV;
-                ipCSV = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.CSV;
-                Module1.bxe(pImportParams, (int) ipCSV);
+                // This initial Raster value is always replaced on the next line.
+                UGC.UGImportParams.ImportMode importMode = UGC.UGImportParams.ImportMode.Raster;
+                importMode = value ? UGC.UGImportParams.ImportMode.Grid : UGC.UGImportParams.ImportMode.Raster;
+                Module1.bxe(pImportParams, (int) importMode);
             }
         }
     }
