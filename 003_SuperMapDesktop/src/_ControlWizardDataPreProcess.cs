@@ -912,7 +912,7 @@ namespace SuperMap.Desktop
 
         /// <summary>
         /// Same as CreateGB06WithGB1992, but the source field is already in the new standard, so
-        /// each value is only widened by one digit. Unlike that method, this loop does not check
+        /// each value is copied as it is. Unlike that method, this loop does not check
         /// for cancellation and does not flush the batch when it throws.
         /// </summary>
         private void CreateGB06(MappingDataset mappingDataset)
@@ -965,11 +965,10 @@ namespace SuperMap.Desktop
 
                                 if (gbValueObject != null)
                                 {
-                                    // The new-standard code is the old value with a digit
-                                    // appended: 21010 becomes 210100. It is written only if that
-                                    // six-digit code is listed in the dictionary, so codes with no
-                                    // entry stay undefined for the editor.
-                                    int gbValue = (int)gbValueObject * 10;
+                                    // The value is already a six-digit new-standard code, such
+                                    // as 210100. It is written only if the dictionary lists it,
+                                    // so codes with no entry stay undefined for the editor.
+                                    int gbValue = (int)gbValueObject;
 
                                     if (this.m_list06.Contains(gbValue))
                                     {
