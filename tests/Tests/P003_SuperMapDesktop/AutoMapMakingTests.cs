@@ -176,6 +176,48 @@ namespace Tests.P003_SuperMapDesktop
             }
         }
 
+        // A datasource whose codes are six digits long is taken as the 2006 standard; adding the new field copies each listed code.
+        [Fact]
+        public void PreProcessingCopiesSixDigitCodesIntoTheNewField()
+        {
+            Assert.Equal("2006, FeatureID 210100", Support.DesktopDomain.Run(PreProcessSixDigitCodes));
+        }
+
+        private static string PreProcessSixDigitCodes()
+        {
+            Command(null, "AutoMapMakingWizard", "AutoMapMakingMapMakingWizard");
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources() };
+            SuperMap.Data.Datasource datasource = workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "Topo", EngineType = SuperMap.Data.EngineType.Memory });
+            SuperMap.Data.DatasetVector rivers = datasource.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Rivers", SuperMap.Data.DatasetType.Line));
+            rivers.FieldInfos.Add(new SuperMap.Data.FieldInfo("GB") { Type = SuperMap.Data.FieldType.Int32 });
+            rivers.Records.Add(((SuperMap.Data.Geometry)new SuperMap.Data.GeoLine(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(0, 0), new SuperMap.Data.Point2D(1, 1) })), new Dictionary<string, object> { { "GB", 210100 } }));
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            string directory = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            try
+            {
+                using (_FormMapMakingWizard wizard = new _FormMapMakingWizard())
+                {
+                    wizard.Show();
+                    ((DataGridView)Field(Field(wizard, "m_setScaleAndSelectData"), "m_dataGridViewSelectData"))[1, 0].Value = "Topo";
+                    typeof(_FormMapMakingWizard).GetMethod("m_buttonNext_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, new object[] { null, EventArgs.Empty });
+                    object preProcess = Field(wizard, "m_dataPreProcess");
+                    DataGridView datasources = (DataGridView)Field(preProcess, "m_dataGridViewDatasource");
+                    string type = datasources[((DataGridViewColumn)Field(preProcess, "m_columnGBType")).Index, 0].Value.Equals(SuperMap.Desktop.Properties.AutoMapMakingResources.String_Mapping_Standard2006) ? "2006" : "1992";
+                    preProcess.GetType().GetMethod("DoCreate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(preProcess, null);
+                    using (SuperMap.Data.Recordset record = rivers.GetRecordset(false, SuperMap.Data.CursorType.Static))
+                    {
+                        record.MoveFirst();
+                        return type + ", FeatureID " + record.GetFieldValue("FeatureID");
+                    }
+                }
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = directory;
+            }
+        }
+
         // In the real main window: a map window's Map Making Wizard on datasets whose codes the dictionary holds, No to the symbol
         // libraries, the datasource picked, Next twice, Finish; the map it made opens under the render page's name, a layer a dataset a display scale,
         // each with its unique theme and its grade's visible scales.
