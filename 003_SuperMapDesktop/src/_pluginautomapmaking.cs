@@ -341,8 +341,8 @@ namespace SuperMap.Desktop
                         // numbers. At 20, 564.25 rounds to 564, giving 1/563.
                         dividend = Convert.ToInt32(295829355.454557);
                         // Grade 1 has no lower bound, so its minimum is 0.
-                        result.Add(0);
                         result.Add(3.38032714325748E-09);
+                        result.Add(0);
                         break;
                     case 2:
                         dividend = Convert.ToInt32(147914677.727278);
