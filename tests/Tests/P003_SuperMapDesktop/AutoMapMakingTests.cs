@@ -176,6 +176,14 @@ namespace Tests.P003_SuperMapDesktop
             }
         }
 
+        // Each display grade's visible scales, maximum first: grade 1 reaches down to no lower bound.
+        [Fact]
+        public void TheFixedScalesOfADisplayGradeComeMaximumFirst()
+        {
+            Assert.Equal("1: 3.38E-09 0, 2: 6.76E-09 3.38E-09", Support.DesktopDomain.Run(() => string.Join(", ", new[] { 1, 2 }.Select(grade => grade + ": "
+                + string.Join(" ", _PluginAutoMapMaking.GetMaxAndMinFixedScale(grade).Select(scale => scale.ToString("G3", System.Globalization.CultureInfo.InvariantCulture)))))));
+        }
+
         // A datasource whose codes are six digits long is taken as the 2006 standard; adding the new field copies each listed code.
         [Fact]
         public void PreProcessingCopiesSixDigitCodesIntoTheNewField()
