@@ -588,6 +588,7 @@ namespace SuperMap.Desktop
         private ExportResultChart DoExportChart()
         {
             ExportResultChart resultCharts = null;
+            bool isSHPFailed = false;
             try
             {
                 Application.ActiveApplication.UserInfoManage.FunctionStart(FunctionID.ExportChartData);
@@ -678,6 +679,7 @@ namespace SuperMap.Desktop
                                         {
                                             dataExportSHPFile.Stepped += new ExportSteppedEventHandler(this.dataExport_Stepped);
                                             ExportResult exportResultSHPFile = dataExportSHPFile.Run();
+                                            isSHPFailed |= exportResultSHPFile.FailedSettings.Length > 0;
                                             this.OutputSHPResultMessage(exportResultSHPFile, datasetGroup.Name);
                                         }
                                         finally
@@ -687,17 +689,20 @@ namespace SuperMap.Desktop
                                     }
                                 }
                             }
+                            // Auto close waits for the last row and needs every SHP row and the
+                            // last 000 run to have failed nothing; a row that throws skips it.
+                            if (this.m_checkBoxAutoClose.Checked && !isSHPFailed && i == this.m_dataGridViewFiles.Rows.Count - 1
+                                && (resultCharts == null || resultCharts.FailedSettings.Length == 0))
+                            {
+                                this.DialogResult = DialogResult.OK;
+                                this.Close();
+                            }
                         }
                         finally
                         {
                             // The exporter is disposed whether or not the run threw.
                             dataExportSHPFile.Dispose();
                             dataExportSHPFile = null;
-                            if (this.m_checkBoxAutoClose.Checked)
-                            {
-                                this.DialogResult = DialogResult.OK;
-                                this.Close();
-                            }
                         }
                     }
                 }
