@@ -143,6 +143,41 @@ namespace Tests.P004_SuperMapDesktop
             }));
         }
 
+        // Export with auto close ticked on a SHP row whose export fails (the native stand-in knows no chart group): the dialog,
+        // shown as the command shows it, stays open until the user closes it (Cancel).
+        [Fact]
+        public void ExportKeepsTheDialogOpenWhenASHPRowFails()
+        {
+            Assert.Equal("auto close True; failure logged True; after export None; ends Cancel", Support.DesktopDomain.Run(ExportFailingSHPRow));
+        }
+
+        private static string ExportFailingSHPRow()
+        {
+            Support.RecordingOutput output = Start();
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, new Workspace { Datasources = new Datasources() });
+            using (Chart._FormExportChartData form = new Chart._FormExportChartData())
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                DataGridView files = Field<DataGridView>(form, "m_dataGridViewFiles");
+                int row = files.Rows.Add("1", "US5MA22M", false, Path.GetTempPath(), "...", Chart.Properties.ChartModuleResources.String_Item_SHPFile);
+                files[1, row].Tag = new DatasetGroup { Name = "US5MA22M" };
+                string result = "auto close " + Field<CheckBox>(form, "m_checkBoxAutoClose").Checked;
+                timer.Tick += delegate
+                {
+                    timer.Stop();
+                    Call(form, "m_buttonExport_Click", form, EventArgs.Empty);
+                    result += "; failure logged " + output.Lines.Any(l => l.StartsWith("Exception")) + "; after export " + form.DialogResult;
+                    if (form.DialogResult == DialogResult.None)
+                    {
+                        Field<Button>(form, "m_buttonClose").PerformClick();
+                    }
+                };
+                timer.Start();
+                DialogResult ended = form.ShowDialog();
+                return result + "; ends " + ended;
+            }
+        }
+
         [Fact]
         public void TheObjectPanelShowsTheS57AttributesAndAppliesOnlyChangedValues()
         {
