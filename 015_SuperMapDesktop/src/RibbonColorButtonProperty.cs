@@ -244,7 +244,7 @@ namespace SuperMap.Desktop
             }
             set
             {
-                if (value == ControlSize.Normal)
+                if (value == ControlSize.Large)
                 {
                     this.m_buttonNode.XMLRibbonColorButton.SizeMode = CommandSizeMode.Large;
                 }
