@@ -74,5 +74,18 @@ namespace Tests.P015_SuperMapDesktop
             string names = string.Join(",", Enumerable.Range(0, manager.Items.Count).Select(i => manager.Items[i].Name));
             return new[] { listed, names, box.SelectedText, manager.ActiveWorkEnvironment == null ? "" : manager.ActiveWorkEnvironment.Name };
         }
+
+        [Fact]
+        public void AColourButtonSizeSetInThePropertyGridReadsBack()
+        {
+            var node = new _RibbonColorButtonNode(new XMLRibbonColorButton((XMLCommandBase)null));
+            var property = (RibbonColorButtonProperty)node.PropertiesObject;
+
+            property.Size = ControlSize.Normal;
+            Assert.Equal(ControlSize.Normal, property.Size);
+            Assert.Equal(CommandSizeMode.Small, node.XMLRibbonColorButton.SizeMode);
+            property.Size = ControlSize.Large;
+            Assert.Equal(ControlSize.Large, property.Size);
+        }
     }
 }
