@@ -31,9 +31,7 @@ namespace SuperMap.Desktop
 			Items.Add(m_newBackstageButton);
 
 			m_newBackstageTab = new ToolStripMenuItem();
-			// The tab item shows the drop-down label text while its icon and created type are
-			// those of a backstage tab, so label and action differ here.
-			m_newBackstageTab.Text = CustomizeResources.String_Menu_NewBackstageButtonDropdown;
+			m_newBackstageTab.Text = CustomizeResources.String_Menu_NewTab;
 			m_newBackstageTab.ImageKey = CustomizeNodeType.BackstageTab.ToString();
 			m_newBackstageTab.Click += new EventHandler(m_newBackstageTab_Click);
 			Items.Add(m_newBackstageTab);
