@@ -87,5 +87,13 @@ namespace Tests.P015_SuperMapDesktop
             property.Size = ControlSize.Large;
             Assert.Equal(ControlSize.Large, property.Size);
         }
+
+        [Fact]
+        public void TheStartMenusNewBackstageTabItemIsCaptionedAsATab()
+        {
+            var menu = new _StartMenuNode().ContextMenuStrip;
+            var tab = menu.Items.Cast<System.Windows.Forms.ToolStripItem>().Single(item => item.ImageKey == CustomizeNodeType.BackstageTab.ToString());
+            Assert.Equal(SuperMap.Desktop.Properties.CustomizeResources.String_Menu_NewTab, tab.Text);
+        }
     }
 }
