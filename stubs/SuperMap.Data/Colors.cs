@@ -8,7 +8,7 @@ namespace SuperMap.Data
         internal static global::SuperMap.Data.Colors CreateObjectsManagedInstance() { return new global::SuperMap.Data.Colors(); }
         internal void ClearHandle() { }
         internal IntPtr ugcHandle { get; set; }
-        public void Reset(global::SuperMap.Data.Colors p0) { }
+        public void Reset(global::SuperMap.Data.Colors p0) { global::System.Drawing.Color[] colors = p0.m_colors.ToArray(); m_colors.Clear(); m_colors.AddRange(colors); }
         private readonly System.Collections.Generic.List<global::System.Drawing.Color> m_colors = new System.Collections.Generic.List<global::System.Drawing.Color>();
         public Colors() { }
         public Colors(global::System.Drawing.Color[] colors) { AddRange(colors); }
