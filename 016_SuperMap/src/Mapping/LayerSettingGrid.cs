@@ -79,10 +79,9 @@ namespace SuperMap.Mapping
         internal override void Reset(LayerSetting layserSetting)
         {
             LayerSettingGrid grid = (LayerSettingGrid)layserSetting;
-            // The color table and color dictionary are shared by reference with the source, not
-            // copied; a later change through either object shows in both, and ClearHandle on one
-            // releases the other's.
-            this.m_colors = grid.ColorTable;
+            // The color table and color dictionary are copied into this object's own, so a later
+            // change through either object, or ClearHandle on one, leaves the other's as it was.
+            this.m_colors.Reset(grid.ColorTable);
             Color specialValueColor = grid.SpecialValueColor;
             this.SpecialValueColor = specialValueColor;
             this.SpecialValue = grid.SpecialValue;
@@ -93,7 +92,11 @@ namespace SuperMap.Mapping
             // The altitude list is copied, so later edits to the source list do not reach this
             // object.
             this.m_listAltitudes = new List<double>(grid.AltitudeTable);
-            this.m_clrDict = grid.ColorDictionary;
+            this.m_clrDict.Clear();
+            foreach (double key in grid.ColorDictionary.Keys())
+            {
+                this.m_clrDict[key] = grid.ColorDictionary[key];
+            }
             this.IsColorDictionaryAutoInterpolation = grid.IsColorDictionaryAutoInterpolation;
             this.ImageInterpolationMode = grid.ImageInterpolationMode;
             this.BackgroundValue = grid.BackgroundValue;
@@ -331,7 +334,7 @@ namespace SuperMap.Mapping
         }
 
         /// <summary>
-        /// Returns the live color table object, which Reset may share with another setting.
+        /// Returns the live color table object; Reset copies another setting's into it.
         /// </summary>
         public unsafe Colors ColorTable
         {
