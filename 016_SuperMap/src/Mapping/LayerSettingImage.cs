@@ -129,7 +129,11 @@ namespace SuperMap.Mapping
             // images.
             this.DisplayBandIndexes = image.DisplayBandIndexes;
             this.DisplayMode = image.DisplayMode;
-            this.m_clrDict = image.ColorDictionary;
+            this.m_clrDict.Clear();
+            foreach (double key in image.ColorDictionary.Keys())
+            {
+                this.m_clrDict[key] = image.ColorDictionary[key];
+            }
             Layer layer = base.m_layer;
             if (layer != null)
             {
