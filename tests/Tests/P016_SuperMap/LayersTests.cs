@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Runtime.InteropServices;
 using SuperMap.Mapping;
 using Xunit;
@@ -151,6 +152,27 @@ namespace Tests.P016_SuperMap
             Assert.Equal(0, layers.Count);
             Assert.Equal(1, cleared);
             Assert.True(a.IsDisposed);
+        }
+
+        [Fact]
+        public void ACopiedRasterSettingKeepsColoursOfItsOwn()
+        {
+            var grid = new LayerSettingGrid();
+            grid.ColorTable.Add(Color.Red);
+            grid.ColorDictionary[1.0] = Color.Red;
+            var image = new LayerSettingImage();
+            image.ColorDictionary[1.0] = Color.Red;
+            var gridCopy = new LayerSettingGrid(grid);
+            var imageCopy = new LayerSettingImage(image);
+
+            grid.ColorTable.Add(Color.Blue);
+            grid.ColorDictionary[2.0] = Color.Blue;
+            image.ColorDictionary[2.0] = Color.Blue;
+
+            Assert.Equal(1, gridCopy.ColorTable.Count);
+            Assert.Equal(new[] { 1.0 }, gridCopy.ColorDictionary.Keys());
+            Assert.Equal(Color.Red, gridCopy.ColorDictionary[1.0]);
+            Assert.Equal(new[] { 1.0 }, imageCopy.ColorDictionary.Keys());
         }
 
         [Fact]
