@@ -70,15 +70,14 @@ namespace SuperMap.Desktop
             {
                 IFormMap formMap = Application.ActiveForm as IFormMap;
                 Layer layer = formMap.ActiveLayers[0];
-                // The check is inverted: the item shows checked when the default selection style
-                // is off.
+                // The item shows checked while the selection uses the default style.
                 if (layer.Selection.IsDefaultStyleEnabled)
                 {
-                    checkState = System.Windows.Forms.CheckState.Unchecked;
+                    checkState = System.Windows.Forms.CheckState.Checked;
                 }
                 else
                 {
-                    checkState = System.Windows.Forms.CheckState.Checked;
+                    checkState = System.Windows.Forms.CheckState.Unchecked;
                 }
             }
             catch
