@@ -87,7 +87,11 @@ namespace SuperMap.Desktop
 				String[] informationLables = this.GetInforLabels(value);
 				string titleString = String.Empty;
 				string strBuilder = _LoadMyFavoritePrjCoordSys.SetInformation(titleString, informationLables, value);
-				m_textBoxDescription.Text = strBuilder;
+				// A non-earth system keeps the no-parameter note that GetInforLabels wrote.
+				if (value.Type != PrjCoordSysType.NonEarth)
+				{
+					m_textBoxDescription.Text = strBuilder;
+				}
 			}
 		}
 		
