@@ -412,6 +412,21 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void SelectionUseDefaultStyleIsCheckedWhileTheSelectionUsesIt()
+        {
+            Assert.Equal("default style True: Checked; False: Unchecked", Support.DesktopDomain.Run(() =>
+            {
+                Start();
+                Layer roads = OpenMap("Roads", 1, Vector("Roads", DatasetType.Line)).ActiveLayers[0];
+                ICtrlAction command = Command("MapViewSelectionUseDefaultStyle");
+                command.Run();
+                string result = "default style " + roads.Selection.IsDefaultStyleEnabled + ": " + command.Check();
+                command.Run();
+                return result + "; " + roads.Selection.IsDefaultStyleEnabled + ": " + command.Check();
+            }));
+        }
+
+        [Fact]
         public void StyleCommandsFollowTheKindOfTheActiveLayerAndSetItsStyle()
         {
             Assert.Equal("points: marker True, line False, fill False; regions: marker False, line True, fill True; fill colour Red", Support.DesktopDomain.Run(Styles));
