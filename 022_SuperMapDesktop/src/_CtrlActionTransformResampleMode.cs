@@ -42,19 +42,8 @@ namespace SuperMap.Desktop
             {
                 _FormTransformation mapCoordinatesFrame = Application.ActiveForm as _FormTransformation;
                 IComboBox comboBox = this.Caller as IComboBox;
-                // Looks up a datasource by the selected text, so a resample mode name matches only
-                // if a datasource has that alias; no match leaves settings unchanged.
-                SuperMap.Data.Datasource datasource = Application.ActiveApplication.Workspace.Datasources[comboBox.SelectedText];
-                if (datasource != null)
-                {
-                    mapCoordinatesFrame.TransData.ResaveDatasource = datasource;
-                    // Renames the result when the current name is reported available, replacing it
-                    // with the name GetAvailableDatasetName returns.
-                    if (datasource.Datasets.IsAvailableDatasetName(mapCoordinatesFrame.TransData.ResaveName))
-                    {
-                        mapCoordinatesFrame.TransData.ResaveName = datasource.Datasets.GetAvailableDatasetName(mapCoordinatesFrame.TransData.ResaveName);
-                    }
-                }
+                // Applies the resample mode parsed from the selected combo box text.
+                mapCoordinatesFrame.TransData.ResampleMode = TransformationData.GetResampleModeByString(comboBox.SelectedText);
             }
             catch (System.Exception e)
             {
