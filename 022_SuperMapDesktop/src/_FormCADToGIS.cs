@@ -240,7 +240,6 @@ namespace SuperMap.Desktop
                 // The name box's Enabled state must follow the checkbox, because
                 // SetButtonOKEnabled uses Enabled to decide whether any output is selected.
                 this.m_textBoxPointDataset.Enabled = this.m_checkBoxPointDataset.Checked;
-                this.SetButtonOKEnabled();
                 if (this.m_checkBoxPointDataset.Checked)
                 {
                     this.SetPointError();
@@ -250,6 +249,7 @@ namespace SuperMap.Desktop
                     // An unchecked type is not converted, so any error on its name is dropped.
                     this.m_errorPointText.Clear();
                 }
+                this.SetButtonOKEnabled();
             }
             catch (Exception ex)
             {
@@ -262,7 +262,6 @@ namespace SuperMap.Desktop
             try
             {
                 this.m_textBoxLineDataset.Enabled = this.m_checkBoxLineDataset.Checked;
-                this.SetButtonOKEnabled();
                 if (this.m_checkBoxLineDataset.Checked)
                 {
                     this.SetLineError();
@@ -271,6 +270,7 @@ namespace SuperMap.Desktop
                 {
                     this.m_errorLineText.Clear();
                 }
+                this.SetButtonOKEnabled();
             }
             catch (Exception ex)
             {
@@ -283,7 +283,6 @@ namespace SuperMap.Desktop
             try
             {
                 this.m_textBoxRegionDataset.Enabled = this.m_checkBoxRegionDataset.Checked;
-                this.SetButtonOKEnabled();
                 if (this.m_checkBoxRegionDataset.Checked)
                 {
                     this.SetRegionError();
@@ -292,6 +291,7 @@ namespace SuperMap.Desktop
                 {
                     this.m_errorRegionText.Clear();
                 }
+                this.SetButtonOKEnabled();
             }
             catch (Exception ex)
             {
@@ -304,7 +304,6 @@ namespace SuperMap.Desktop
             try
             {
                 this.m_textBoxTextDataset.Enabled = this.m_checkBoxTextDataset.Checked;
-                this.SetButtonOKEnabled();
                 if (this.m_checkBoxTextDataset.Checked)
                 {
                     this.SetTextError();
@@ -313,6 +312,7 @@ namespace SuperMap.Desktop
                 {
                     this.m_errorText.Clear();
                 }
+                this.SetButtonOKEnabled();
             } 
             catch (Exception ex)
             {
