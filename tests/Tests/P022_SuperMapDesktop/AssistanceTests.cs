@@ -221,6 +221,39 @@ namespace Tests.P022_SuperMapDesktop
             return result;
         }
 
+        // CAD to Simple on a CAD dataset holding a point and a line: Roads, a name taken, typed as the point dataset's, then Point unticked.
+        [Fact]
+        public void UntickingATypeWhoseNameIsTakenTurnsOkOnAgain()
+        {
+            Assert.Equal("typed False, unticked True", Support.DesktopDomain.Run(UntickTakenName));
+        }
+
+        private static string UntickTakenName()
+        {
+            Start();
+            Workspace workspace = new Workspace { Datasources = new Datasources() };
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Datasource datasource = workspace.Datasources.Create(new DatasourceConnectionInfo { Alias = "Survey", EngineType = EngineType.Memory });
+            datasource.Datasets.Create(new DatasetVectorInfo { Name = "Roads", Type = DatasetType.Line });
+            Recordset records = ((DatasetVector)datasource.Datasets.Create(new DatasetVectorInfo { Name = "Plan", Type = DatasetType.CAD })).GetRecordset(false, CursorType.Dynamic);
+            foreach (Geometry shape in new Geometry[] { new GeoPoint(1, 2), new GeoLine(new Point2Ds(new[] { new Point2D(0, 0), new Point2D(1, 1) })) })
+            {
+                records.AddNew(shape);
+                records.Update();
+            }
+            string result = null;
+            RunAnswering(Command("AssistanceConversion", "CADToGIS"), dialog =>
+            {
+                Button ok = (Button)Find(dialog, c => c.Name == "m_buttonOK");
+                Find(dialog, c => c.Name == "m_textBoxPointDataset").Text = "Roads";
+                result = "typed " + ok.Enabled;
+                ((CheckBox)Find(dialog, c => c.Name == "m_checkBoxPointDataset")).Checked = false;
+                result += ", unticked " + ok.Enabled;
+                dialog.Close();
+            });
+            return result;
+        }
+
         [Fact]
         public void AConversionResultTakesTheSourcesUserFieldsItLacks()
         {
@@ -487,6 +520,36 @@ namespace Tests.P022_SuperMapDesktop
             grid.Rows[0].Selected = true;
             window.DeleteSelectRows();
             return result + ", " + grid.RowCount + " left";
+        }
+
+        // The grid Dem selected in the workspace tree; Assistance > Registration and OK (Dem saved as a new grid); on the Registration tab
+        // Resample, then the last entry picked in the Resample Mode box.
+        [Fact]
+        public void TheResampleModePickedOnTheRegistrationTabIsTheOneTheWindowKeeps()
+        {
+            Assert.Equal("Cubic", Support.DesktopDomain.Run(() => Support.MainWindow.Run(PickResampleMode)));
+        }
+
+        private static string PickResampleMode(_FormMain form)
+        {
+            Support.MainWindow.Select(Support.CityData.Create().Datasets.Create(new DatasetGridInfo { Name = "Dem", Width = 10, Height = 5, Bounds = new Rectangle2D(0, 0, 100, 50), PixelFormat = PixelFormat.Single }));
+            P023_SuperMapDesktop.RoundFiveTests.Answer(() => P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Assistance", "Registration"), dialog =>
+            {
+                ((Button)Find(dialog, c => c.Name == "m_buttonOK")).PerformClick();
+                return null;
+            });
+            _FormTransformation window = System.Windows.Forms.Application.OpenForms.OfType<_FormTransformation>().Single();
+            P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Registration", "Resample");
+            ComboBox box = form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().Single(group => group.Controls.OfType<Label>().Single().Text == "Compute")
+                .Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripControlHost>().Select(host => host.Control).OfType<ComboBox>().ElementAt(1);
+            for (DateTime end = DateTime.Now.AddSeconds(3); !box.Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
+            box.DroppedDown = true;
+            box.SelectedIndex = box.Items.Count - 1;
+            box.DroppedDown = false;
+            return window.TransData.ResampleMode.ToString();
         }
 
         [Fact]
