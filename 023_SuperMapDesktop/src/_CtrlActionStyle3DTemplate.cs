@@ -206,9 +206,11 @@ namespace SuperMap.Desktop
 			try
 			{
 				FormScene formcene = Application.ActiveForm as FormScene;
-				// As cast, a vector file layer gives null here, so the code below throws and the
-				// outer catch ends the handler silently.
-				Layer3DDataset selectedLayer = this.GetFirstProperLayer() as Layer3DDataset;
+				// A vector file layer has no dataset: it takes the template through its own vector
+				// setting, as a dataset layer other than CAD or Text does.
+				Layer3D layer = this.GetFirstProperLayer();
+				Layer3DDataset selectedLayer = layer as Layer3DDataset;
+				Layer3DSetting setting = selectedLayer != null ? selectedLayer.AdditionalSetting : (layer as Layer3DVectorFile).AdditionalSetting;
 
 				//取得符号文件的内容
 
@@ -222,7 +224,7 @@ namespace SuperMap.Desktop
 						xmlContent = File.ReadAllText(e.StylePath);
 						Recordset recordset;
 						//修改表中的符号
-						if (selectedLayer.Dataset.Type == DatasetType.CAD)
+						if (selectedLayer != null && selectedLayer.Dataset.Type == DatasetType.CAD)
 						{
 							recordset = selectedLayer.Selection.ToRecordset();
 							try
@@ -282,7 +284,7 @@ namespace SuperMap.Desktop
 								CommonToolkit.ReleaseRecordset(ref recordset);
 							}
 						}
-						else if (selectedLayer.Dataset.Type == DatasetType.Text)
+						else if (selectedLayer != null && selectedLayer.Dataset.Type == DatasetType.Text)
 						{
 							recordset = selectedLayer.Selection.ToRecordset();
 							try
@@ -318,7 +320,7 @@ namespace SuperMap.Desktop
 							// existing layer style, so the other parts stay as they were.
 							if (e.SymbolType == _SymbolType.PointSymbol || e.SymbolType == _SymbolType.PointIconType)
 							{
-								Layer3DSettingVector layerSetting = selectedLayer.AdditionalSetting as Layer3DSettingVector;
+								Layer3DSettingVector layerSetting = setting as Layer3DSettingVector;
 								if (layerSetting != null)
 								{
 									GeoStyle3D style = layerSetting.Style;
@@ -330,7 +332,7 @@ namespace SuperMap.Desktop
 							}
 							else if (e.SymbolType == _SymbolType.LineSymbol || e.SymbolType == _SymbolType.LinePatternSymbol)
 							{
-								Layer3DSettingVector layerSetting = selectedLayer.AdditionalSetting as Layer3DSettingVector;
+								Layer3DSettingVector layerSetting = setting as Layer3DSettingVector;
 								if (layerSetting != null)
 								{
 									GeoStyle3D style = layerSetting.Style;
@@ -341,7 +343,7 @@ namespace SuperMap.Desktop
 							}
 							else if (e.SymbolType == _SymbolType.FillSymbol || e.SymbolType == _SymbolType.FillPatternSymbol)
 							{
-								Layer3DSettingVector layerSetting = selectedLayer.AdditionalSetting as Layer3DSettingVector;
+								Layer3DSettingVector layerSetting = setting as Layer3DSettingVector;
 								if (layerSetting != null)
 								{
 									GeoStyle3D style = layerSetting.Style;
@@ -354,7 +356,7 @@ namespace SuperMap.Desktop
 								// Any other symbol type replaces the whole layer style with the
 								// template; unlike the branches above, there is no null check on
 								// the setting.
-								Layer3DSettingVector layerSetting = selectedLayer.AdditionalSetting as Layer3DSettingVector;
+								Layer3DSettingVector layerSetting = setting as Layer3DSettingVector;
 								GeoStyle3D style = new GeoStyle3D();
 								style.FromXML(xmlContent);
 								layerSetting.Style = style;
@@ -362,14 +364,14 @@ namespace SuperMap.Desktop
 						}
 					}
 				}
-				selectedLayer.UpdateData();
+				layer.UpdateData();
 				formcene.SceneControl.Scene.Refresh();
 				var layerTree = formcene.Layer3DsTree;
-				var layerNode = layerTree.FindNode(selectedLayer);
+				var layerNode = layerTree.FindNode(layer);
 				layerTree.RefreshNode(layerNode);
 				// Re-selecting the layer makes the scene's selected layer list hold only the
 				// styled layer.
-				formcene.ActiveLayer3Ds = new Layer3D[] { selectedLayer };
+				formcene.ActiveLayer3Ds = new Layer3D[] { layer };
 			}
 			catch
 			{
