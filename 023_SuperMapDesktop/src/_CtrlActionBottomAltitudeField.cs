@@ -289,15 +289,14 @@ namespace SuperMap.Desktop
                                 comboBox.SelectedText = number.ToString();
                             }
 
-                            // On the first numeric entry after a field was bound, only the field
-                            // is cleared and the number is not applied. The style is updated on a
-                            // later run once the field is already empty.
+                            // A number replaces a bound field: the field is cleared and the
+                            // number applied in the same run.
                             if (this.CurrentLayer3DSettingVector != null && this.CurrentLayer3DSettingVector.BottomAltitudeField != string.Empty)
                             {
                                 this.CurrentLayer3DSettingVector.BottomAltitudeField = string.Empty;
                                 changed = true;
                             }
-                            else if (style != null)
+                            if (style != null)
                             {
                                 if (style.BottomAltitude != number)
                                 {
