@@ -154,18 +154,6 @@ namespace SuperMap.Desktop.UI
 					if (!Toolkit.IsZero(m_GeoStyle3D.MarkerScale - size))
 					{
 						m_GeoStyle3D.MarkerScale = size;
-						// Committing with Enter also clears the icon file for 3D markers, or
-						// resets the symbol id to 0 for others; the LostFocus path leaves both as
-						// they are.
-						if (m_GeoStyle3D.IsMarker3D)
-						{
-							m_GeoStyle3D.MarkerFile = string.Empty;
-						}
-						else
-						{
-							m_GeoStyle3D.MarkerSymbolID = 0;
-						}
-
 						if (this.GeoStyle3DChanged != null)
 						{
 							this.GeoStyle3DChanged(this, new GeoStyle3DChangedEventArgs(m_GeoStyle3D));
