@@ -373,9 +373,9 @@ namespace SuperMap.Desktop
                 {
                     double tempValueOne = (double)this.m_dataGridView[this.m_columnValueIndex, 0].Value;
                     double tempValueTow = (double)this.m_dataGridView[this.m_columnValueIndex, this.m_dataGridView.Rows.Count - 1].Value;
-                    // When the first value is smaller than the last, the layer's own color table
-                    // is reversed and written back right away, before OK or Cancel. For example,
-                    // layer colors A, B, C become C, B, A on both the layer and the grid.
+                    // When the first value is smaller than the last, the grid shows the layer's
+                    // color table reversed; the layer keeps its own until OK writes the grid. For
+                    // example, layer colors A, B, C show as C, B, A.
                     if (tempValueOne < tempValueTow)
                     {
                         Colors tempColors = new Colors();
@@ -383,7 +383,6 @@ namespace SuperMap.Desktop
                         {
                             tempColors.Add(colors[this.m_dataGridView.RowCount - 1 - i]);
                         }
-                        (tempLayer.AdditionalSetting as Layer3DSettingGrid).ColorTable = tempColors;
 
                         for (int i = 0; i < this.m_dataGridView.RowCount; i++)
                         {
@@ -486,8 +485,7 @@ namespace SuperMap.Desktop
             try
             {
                 this.CloseColorPanel();
-                // Cancel undoes nothing already written to the layer, such as a color table
-                // reversed by sorting.
+                // Cancel writes nothing to the layer: only OK writes the grid's tables to it.
                 this.DialogResult = DialogResult.Cancel;
             }
             catch (Exception ex)
