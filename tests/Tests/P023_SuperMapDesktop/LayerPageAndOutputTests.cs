@@ -159,6 +159,22 @@ namespace Tests.P023_SuperMapDesktop
             return result + "; one " + Values(form);
         }
 
+        [Fact]
+        public void MarkerScaleTypedWithEnterKeepsTheMarkerSymbol()
+        {
+            Assert.Equal("scale 2, symbol 7", Support.DesktopDomain.Run(MarkerScale));
+        }
+
+        private static string MarkerScale()
+        {
+            Start(new SceneWindow());
+            SuperMap.Desktop.UI._ControlStyle3DPicker picker = new SuperMap.Desktop.UI._ControlStyle3DPicker { GeoStyle3D = new GeoStyle3D { MarkerSymbolID = 7 } };
+            Control box = Field<Control>(picker, "m_textBoxMarkerIconScale");
+            box.Text = "2";
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+            return "scale " + picker.GeoStyle3D.MarkerScale + ", symbol " + picker.GeoStyle3D.MarkerSymbolID;
+        }
+
         // A globe scene window whose one layer covers 10..30 by 20..40.
         private static SceneWindow Globe(out Support.RecordingOutput output, SceneType type, bool withLayer)
         {

@@ -117,9 +117,9 @@ namespace Tests.P023_SuperMapDesktop
         }
 
         [Fact]
-        public void BottomAltitudeTakesANumberOrANumericFieldAndANumberAfterAFieldFirstClearsTheField()
+        public void BottomAltitudeTakesANumberOrANumericFieldAndANumberAfterAFieldReplacesTheField()
         {
-            Assert.Equal("fields |Height; 12.5 ''; 0 'Height'; 0 ''", Support.DesktopDomain.Run(SetBottomAltitude));
+            Assert.Equal("fields |Height; 12.5 ''; 0 'Height'; 3 ''", Support.DesktopDomain.Run(SetBottomAltitude));
         }
 
         private static string SetBottomAltitude()
@@ -227,6 +227,27 @@ namespace Tests.P023_SuperMapDesktop
             return "clamped " + enabled(DatasetType.Region, AltitudeMode.ClampToGround) + ", absolute " + enabled(DatasetType.Region, AltitudeMode.Absolute)
                 + ", point " + enabled(DatasetType.Point, AltitudeMode.Absolute) + ", none " + enabled(DatasetType.Region, AltitudeMode.None)
                 + ", relative " + enabled(DatasetType.Region, AltitudeMode.RelativeToGround);
+        }
+
+        [Fact]
+        public void FillTemplateIsOfferedForAVectorFileRegionLayerAndStylesIt()
+        {
+            Assert.Equal("enabled True, fill Red", Support.DesktopDomain.Run(FillTemplateOnVectorFile));
+        }
+
+        private static string FillTemplateOnVectorFile()
+        {
+            Start();
+            Layer3DVectorFile layer = new Layer3DVectorFile { Type = Layer3DType.VectorFile, DataType = Layer3DVectorFileDataType.Region };
+            Select(layer);
+            ICtrlAction action = RealspaceViewTests.Command("_CtrlActionStyle3DTemplateFill", new RealspaceViewTests.Item(), DesktopApplication.ActiveForm);
+            string template = Path.GetTempFileName();
+            File.WriteAllText(template, new GeoStyle3D { FillForeColor = System.Drawing.Color.Red }.ToXML());
+            // The fill template picked in the button's drop-down.
+            typeof(_CtrlActionStyle3DTemplate).GetMethod("m_styleTemplatePickerDropDown_StylePathChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(action, new object[] { null, new StylePathChangedEventArgs(template, _SymbolType.FillSymbol) });
+            File.Delete(template);
+            return "enabled " + action.Enable() + ", fill " + ((Layer3DSettingVector)layer.AdditionalSetting).Style.FillForeColor.Name;
         }
 
         // The desktop with the work environment's dock bars, a scene window and the ribbon boxes of the commands that update one another.
