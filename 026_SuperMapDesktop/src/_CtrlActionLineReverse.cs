@@ -65,6 +65,12 @@ namespace SuperMap.Desktop
                             while (!recordset.IsEOF)
                             {
                                 Geometry geometry = recordset.GetGeometry();
+                                if (geometry == null)
+                                {
+                                    // A record without a shape has nothing to reverse.
+                                    recordset.MoveNext();
+                                    continue;
+                                }
 
                                 // A compound is rebuilt part by part, because each part may be of
                                 // a different geometry type.
@@ -88,12 +94,12 @@ namespace SuperMap.Desktop
                                     geometry = ReverseGeomentry(geometry, geometry.Type);
                                 }
 
-                                // The record must be put into edit mode before SetGeometry, and
-                                // Update commits it before the edit history records the change.
+                                // History is recorded before Edit and SetGeometry so undo restores
+                                // the original geometry; the record must be in edit mode before SetGeometry.
+                                formMap.MapControl.EditHistory.Add(EditType.Modify, recordset, true);
                                 recordset.Edit();
                                 recordset.SetGeometry(geometry);
                                 recordset.Update();
-                                formMap.MapControl.EditHistory.Add(EditType.Modify, recordset, true);
                                 // Notifies listeners per feature so views tied to this layer see
                                 // the new vertex order.
                                 formMap.MapControl.OnGeometryModified(new GeometryEventArgs(geometry.ID, false, layer));
