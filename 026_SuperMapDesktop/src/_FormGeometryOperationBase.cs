@@ -309,9 +309,9 @@ namespace SuperMap.Desktop
                         resultLine = (geoObject as GeoChord).ConvertToLine(120);
                         break;
                     case GeometryType.GEOPATH:
-                        // The cast returns the input object itself, not a copy. The finally block
-                        // then releases that same object.
-                        resultLine = geoObject as GeoLine;
+                        // A path that is a line is copied, as a GeoLine is, since the finally
+                        // block releases the input; any other path gives null.
+                        resultLine = geoObject is GeoLine ? geoObject.Clone() as GeoLine : null;
                         break;
                     default:
                         break;
