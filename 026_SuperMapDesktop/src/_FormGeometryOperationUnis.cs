@@ -49,6 +49,7 @@ namespace SuperMap.Desktop
 				Geometry unionGeo = null;
 				GeoStyle resourceInfo = null;
 				Geometry checkGeo = null;
+				bool bEdit = true;
 				Dictionary<string,object> fieldsValues = GetPropertyData( );
 
 				// Groups the deletions and the added result into one edit-history batch.
@@ -64,7 +65,6 @@ namespace SuperMap.Desktop
 						// The selection is cleared before its records are deleted, so no deleted
 						// ID stays selected.
 						layer.Selection.Clear( );
-						bool bEdit = true;
 						if( recordset != null )
 						{
 							recordset.Batch.Begin( );
