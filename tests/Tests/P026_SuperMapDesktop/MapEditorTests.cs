@@ -309,6 +309,73 @@ namespace Tests.P026_SuperMapDesktop
         }
 
         [Fact]
+        public void LineReverseTurnsASelectedLineBesideASelectedRecordWithoutShape()
+        {
+            Assert.Equal("roads: none, from 1,1", Support.DesktopDomain.Run(() => Support.MainWindow.Run(ReverseLine)));
+        }
+
+        // The Roads holding a record without shape and a line from 0,0 to 1,1, made editable by Layer editable; both selected, Line reverse.
+        private static string ReverseLine(_FormMain main)
+        {
+            SuperMap.Data.DatasetVector roads = (SuperMap.Data.DatasetVector)Support.CityData.Create().Datasets["Roads"];
+            SuperMap.Data.Recordset adding = roads.GetRecordset(true, SuperMap.Data.CursorType.Dynamic);
+            foreach (SuperMap.Data.Geometry shape in new SuperMap.Data.Geometry[] { null, new SuperMap.Data.GeoLine(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(0, 0), new SuperMap.Data.Point2D(1, 1) })) })
+            {
+                adding.AddNew(shape);
+                adding.Update();
+            }
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Roads");
+            SuperMap.Mapping.Layer layer = map.MapControl.Map.Layers.Add(roads, true);
+            Support.MainWindow.ShowTab(main, "Map Editing");
+            map.ActiveLayers = new[] { layer };
+            Support.MainWindow.Click(main, "Layer editable");
+            layer.Selection.AddRange(roads.Records.Select(record => Convert.ToInt32(record.Values["SmID"])).ToArray());
+            Support.MainWindow.Click(main, "Line reverse");
+            SuperMap.Data.Point2D first = ((SuperMap.Data.GeoLine)roads.Records[1].Geometry)[0][0];
+            return "roads: " + (roads.Records[0].Geometry == null ? "none" : "a shape") + ", from " + first.X + "," + first.Y;
+        }
+
+        [Fact]
+        public void IntersectOfTwoLakesApartAndAPondWritesNoResult()
+        {
+            Assert.Equal("Intersect; lakes 0, ponds 1", Support.DesktopDomain.Run(IntersectApart));
+        }
+
+        // The Lakes (on top) holding two squares apart and the Ponds one square, made editable by Layer editable and all three
+        // selected; once the map window has taken in the selection, Intersect and OK. The Lakes' squares have no common area, so no
+        // intersection is written in their place.
+        private static string IntersectApart()
+        {
+            SuperMap.Data.DatasetVector lakes = null, ponds = null;
+            return Support.MainWindow.Run(main => LakesAndPond(main, out lakes, out ponds),
+                main => Support.MainWindow.ClickModal(main, "Intersect", dialog => P002_SuperMapDesktop.WorkspaceManagerTests.Press(dialog, "m_buttonOK"))
+                    + "; lakes " + lakes.Records.Count + ", ponds " + ponds.Records.Count);
+        }
+
+        private static string LakesAndPond(_FormMain main, out SuperMap.Data.DatasetVector lakes, out SuperMap.Data.DatasetVector ponds)
+        {
+            SuperMap.Data.Datasource data = Support.CityData.Create();
+            lakes = (SuperMap.Data.DatasetVector)data.Datasets["Lakes"];
+            ponds = (SuperMap.Data.DatasetVector)data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Ponds", SuperMap.Data.DatasetType.Region));
+            FormMap map = (FormMap)_PluginMapView.ShowMap("Lakes");
+            Support.MainWindow.ShowTab(main, "Map Editing");
+            foreach (Tuple<SuperMap.Data.DatasetVector, double[]> squares in new[] { Tuple.Create(ponds, new[] { 0.5 }), Tuple.Create(lakes, new[] { 0.0, 10.0 }) })
+            {
+                SuperMap.Data.Recordset adding = squares.Item1.GetRecordset(true, SuperMap.Data.CursorType.Dynamic);
+                foreach (double x in squares.Item2)
+                {
+                    adding.AddNew(new SuperMap.Data.GeoRegion(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(x, 0), new SuperMap.Data.Point2D(x + 1, 0), new SuperMap.Data.Point2D(x + 1, 1), new SuperMap.Data.Point2D(x, 1) })));
+                    adding.Update();
+                }
+                SuperMap.Mapping.Layer layer = map.MapControl.Map.Layers.Add(squares.Item1, true);
+                map.ActiveLayers = new[] { layer };
+                Support.MainWindow.Click(main, "Layer editable");
+                layer.Selection.AddRange(squares.Item1.Records.Select(record => Convert.ToInt32(record.Values["SmID"])).ToArray());
+            }
+            return null;
+        }
+
+        [Fact]
         public void StyleBrushOverMoreThanFivePointsGivesTheMapWindowItsCursorBack()
         {
             Assert.Equal("7 selected, cursor Default", Support.DesktopDomain.Run(() => Support.MainWindow.Run(BrushStyles)));
