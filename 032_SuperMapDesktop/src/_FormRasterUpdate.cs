@@ -612,10 +612,10 @@ namespace SuperMap.Desktop
                             importSettingIMG.SourceFilePath = tempSourceFileName;
                             importSettingIMG.TargetDatasetName = tempDestDataset.Name;
                             importSettingIMG.TargetDatasource = tempDatasource;
-                            // Overwrite with the target dataset's own name is how a file lands in
-                            // the chosen target. The target's encode type is copied so the written
-                            // data keeps the target's encoding.
-                            importSettingIMG.ImportMode = ImportMode.Overwrite;
+                            // Appending under the target dataset's own name is how a file lands in
+                            // the chosen target, keeping its data. The target's encode type is copied
+                            // so the written data keeps the target's encoding.
+                            importSettingIMG.ImportMode = ImportMode.Append;
 
                             importSettingIMG.MultiBandImportMode = MultiBandImportMode.Composite;
                             importSettingIMG.TargetEncodeType = tempDestDataset.EncodeType;
@@ -628,7 +628,7 @@ namespace SuperMap.Desktop
                             importSettingPNG.SourceFilePath = tempSourceFileName;
                             importSettingPNG.TargetDatasetName = tempDestDataset.Name;
                             importSettingPNG.TargetDatasource = tempDatasource;
-                            importSettingPNG.ImportMode = ImportMode.Overwrite;
+                            importSettingPNG.ImportMode = ImportMode.Append;
                             importSettingPNG.TargetEncodeType = tempDestDataset.EncodeType;
                             // The world file is taken to sit beside the image with the same base
                             // name. For example, "D:\map\a.png" gives "D:\map\a.tfw". Replace
@@ -644,7 +644,7 @@ namespace SuperMap.Desktop
                             importSettingTIF.SourceFilePath = tempSourceFileName;
                             importSettingTIF.TargetDatasetName = tempDestDataset.Name;
                             importSettingTIF.TargetDatasource = tempDatasource;
-                            importSettingTIF.ImportMode = ImportMode.Overwrite;
+                            importSettingTIF.ImportMode = ImportMode.Append;
                             importSettingTIF.TargetEncodeType = tempDestDataset.EncodeType;
                             importSettingTIF.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingTIF);
@@ -656,7 +656,7 @@ namespace SuperMap.Desktop
                             importSettingJPG.SourceFilePath = tempSourceFileName;
                             importSettingJPG.TargetDatasetName = tempDestDataset.Name;
                             importSettingJPG.TargetDatasource = tempDatasource;
-                            importSettingJPG.ImportMode = ImportMode.Overwrite;
+                            importSettingJPG.ImportMode = ImportMode.Append;
                             importSettingJPG.TargetEncodeType = tempDestDataset.EncodeType;
                             importSettingJPG.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingJPG);
@@ -668,7 +668,7 @@ namespace SuperMap.Desktop
                             importSettingGIF.SourceFilePath = tempSourceFileName;
                             importSettingGIF.TargetDatasetName = tempDestDataset.Name;
                             importSettingGIF.TargetDatasource = tempDatasource;
-                            importSettingGIF.ImportMode = ImportMode.Overwrite;
+                            importSettingGIF.ImportMode = ImportMode.Append;
                             importSettingGIF.TargetEncodeType = tempDestDataset.EncodeType;
                             importSettingGIF.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingGIF);
@@ -680,7 +680,7 @@ namespace SuperMap.Desktop
                             importSettingBMP.SourceFilePath = tempSourceFileName;
                             importSettingBMP.TargetDatasetName = tempDestDataset.Name;
                             importSettingBMP.TargetDatasource = tempDatasource;
-                            importSettingBMP.ImportMode = ImportMode.Overwrite;
+                            importSettingBMP.ImportMode = ImportMode.Append;
                             importSettingBMP.TargetEncodeType = tempDestDataset.EncodeType;
                             importSettingBMP.WorldFilePath = tempSourceFileName.Replace(extName, ".tfw");
                             importSettings.Add(importSettingBMP);
