@@ -262,7 +262,7 @@ namespace SuperMap.Desktop
                 this.Cursor = Cursors.Default;
             }
 
-			if (DoBuild())
+			if (this.DialogResult == System.Windows.Forms.DialogResult.OK)
 			{
                 Application.ActiveApplication.Output.Output(string.Format(DataProcessResources.String_BuildLake_Success, m_datasetDEM.Name, m_datasetLake.Name));
 				this.DialogResult = System.Windows.Forms.DialogResult.OK;
