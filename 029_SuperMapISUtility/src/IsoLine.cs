@@ -36,10 +36,6 @@ namespace SuperMap.IS.Utility
             this.UseIntervals = true;
         }
 
-        /// <summary>
-        /// Bounds is never written or read here, so it always comes back null after a serialization
-        /// round trip.
-        /// </summary>
         private IsoLineParam(SerializationInfo info, StreamingContext context)
         {
             this.BaseValue = info.GetDouble("B");
@@ -54,6 +50,7 @@ namespace SuperMap.IS.Utility
             this.UseIntervals = info.GetBoolean("UI");
             this.Intervals = (double[]) info.GetValue("IS", typeof(double[]));
             this.ClipRegion = (Geometry) info.GetValue("C", typeof(Geometry));
+            this.Bounds = (MapRect) info.GetValue("BD", typeof(MapRect));
         }
 
         [SecurityPermission(SecurityAction.LinkDemand, Flags=SecurityPermissionFlag.SerializationFormatter)]
@@ -71,6 +68,7 @@ namespace SuperMap.IS.Utility
             info.AddValue("UI", this.UseIntervals);
             info.AddValue("IS", this.Intervals);
             info.AddValue("C", this.ClipRegion);
+            info.AddValue("BD", this.Bounds);
         }
 
         public MapRect Bounds;
