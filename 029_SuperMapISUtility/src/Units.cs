@@ -43,7 +43,7 @@ namespace SuperMap.IS.Utility
 		/// <summary> 
 		///  码
 		/// </summary>
-		Yard = 9114,
+		Yard = 9144,
 		/// <summary> 
 		/// 毫米
 		/// </summary>
