@@ -36,11 +36,11 @@ namespace SuperMap.Desktop
             result.ParameterDimension = DrawingParameterDimension.Screen;
             try
             {
-                // Only the first vertex is a point; each later one is entered as a length measured
-                // from the last vertex.
+                // Only the first vertex is a point; each later one is entered as a length and angle
+                // measured from the last vertex.
                 if (Parameters.Count > 0)
                 {
-                    result.ParameterType = DrawingParameterType.Length;
+                    result.ParameterType = DrawingParameterType.LengthAngle;
                     result.BasePoint2D = Parameters.LastItem.Point2D;
                 }
             }
