@@ -65,9 +65,9 @@ namespace SuperMap.Desktop
         {
             this.InitializeComponent();
             this.InitializeResources();
-            // The designer sets every button to LineStyle; these two are overridden after
+            // The designer sets these two buttons to LineStyle; they are overridden after
             // InitializeComponent, so this must stay after that call or the designer value wins.
-            this.m_buttonCriticalEdgeStyle.Type = StyleType.EdgeStyle;
+            this.m_buttonCriticalEdgeStyle.Type = StyleType.Line;
             this.m_buttonTextStyle.Type = StyleType.TextStyle;
             // Handlers are attached last so that setting button styles during construction does
             // not fire them before a style exists.
@@ -309,7 +309,7 @@ namespace SuperMap.Desktop
             this.m_buttonEndStopStyle.Name = "m_buttonEndStopStyle";
             this.m_buttonEndStopStyle.Size = new System.Drawing.Size(65, 23);
             this.m_buttonEndStopStyle.TabIndex = 3;
-            this.m_buttonEndStopStyle.Type = SuperMap.Desktop.UI.StyleType.LineStyle;
+            this.m_buttonEndStopStyle.Type = SuperMap.Desktop.UI.StyleType.Marker;
             this.m_buttonEndStopStyle.UseVisualStyleBackColor = true;
             // 
             // m_labelEndStop
@@ -328,7 +328,7 @@ namespace SuperMap.Desktop
             this.m_buttonCriticalPointStyle.Name = "m_buttonCriticalPointStyle";
             this.m_buttonCriticalPointStyle.Size = new System.Drawing.Size(65, 23);
             this.m_buttonCriticalPointStyle.TabIndex = 1;
-            this.m_buttonCriticalPointStyle.Type = SuperMap.Desktop.UI.StyleType.LineStyle;
+            this.m_buttonCriticalPointStyle.Type = SuperMap.Desktop.UI.StyleType.Marker;
             this.m_buttonCriticalPointStyle.UseVisualStyleBackColor = true;
             // 
             // m_buttonStartStopStyle
@@ -337,7 +337,7 @@ namespace SuperMap.Desktop
             this.m_buttonStartStopStyle.Name = "m_buttonStartStopStyle";
             this.m_buttonStartStopStyle.Size = new System.Drawing.Size(65, 23);
             this.m_buttonStartStopStyle.TabIndex = 1;
-            this.m_buttonStartStopStyle.Type = SuperMap.Desktop.UI.StyleType.LineStyle;
+            this.m_buttonStartStopStyle.Type = SuperMap.Desktop.UI.StyleType.Marker;
             this.m_buttonStartStopStyle.UseVisualStyleBackColor = true;
             // 
             // m_labelStartStop
