@@ -39,6 +39,16 @@ namespace Tests.P029_SuperMapISUtility
         }
 
         [Fact]
+        public void AnIsoLineParamKeepsItsBoundsThroughItsSerialisedForm()
+        {
+            var param = new IsoLineParam(10) { Bounds = new MapRect(0, 0, 100, 50) };
+
+            IsoLineParam copy = RoundTrip(param);
+
+            Assert.Equal(100, copy.Bounds.RightTop.X);
+        }
+
+        [Fact]
         public void StandardizeFillsAnEmptyParamFromTheReferenceWithoutItsToken()
         {
             var reference = new MapParam("World", 256, 128) { MapScale = 0.001 };
