@@ -136,6 +136,26 @@ namespace Tests.P031_SuperMapDesktop
         }
 
         [Fact]
+        public void PolygonByLengthAndAngleIn3DAsksForALengthAndAngleFromTheLastVertex()
+        {
+            Assert.Equal("length and angle from (5,0)", Support.DesktopDomain.Run(DrawPolygonByLengthAngle));
+        }
+
+        private static string DrawPolygonByLengthAngle()
+        {
+            Application.ActiveApplication = new Application();
+            GeometryDrawing drawing = new GeometryDrawingPolygon3DByLengthAngle(FunctionID.drawingPolygonByLengthAngle);
+            foreach (GeometryDrawingParameter vertex in new[] { Point(0, 0), Point(5, 0) })
+            {
+                vertex.Point3D = new Point3D(vertex.Point2D.X, vertex.Point2D.Y, 0);
+                drawing.Step(vertex);
+            }
+            ParameterInputMethod next = drawing.GetNextParameterInputMethod();
+            string type = next.ParameterType == DrawingParameterType.LengthAngle ? "length and angle" : next.ParameterType.ToString();
+            return string.Format(CultureInfo.InvariantCulture, "{0} from ({1},{2})", type, next.BasePoint2D.X, next.BasePoint2D.Y);
+        }
+
+        [Fact]
         public void EveryResourceTheDrawingsReadHasAValue()
         {
             foreach (PropertyInfo property in typeof(CommonResources).GetProperties(BindingFlags.Static | BindingFlags.NonPublic))
