@@ -121,6 +121,33 @@ namespace Tests.P038_SuperMapDesktop
         }
 
         [Fact]
+        public void TheCriticalElementStylePanelOpensTheMarkerSymbolsForItsPointsAndTheLineSymbolsForItsEdge()
+        {
+            Assert.Equal("start stop Marker, end stop Marker, critical node Marker, critical edge Line", Support.DesktopDomain.Run(CriticalElementStyles));
+        }
+
+        // The user clicks each point and line style button of the critical element analysis' style panel.
+        private static string CriticalElementStyles()
+        {
+            Start();
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, new SuperMap.Data.Workspace());
+            FieldInfo symbols = typeof(CommonToolkit.FormWrap).GetField("m_symbolDialog", BindingFlags.Static | BindingFlags.NonPublic);
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+            {
+                ControlNetStyleSettingFindCriticalElement panel = new ControlNetStyleSettingFindCriticalElement();
+                form.Controls.Add(panel);
+                form.Show();
+                Func<string, string> click = name =>
+                {
+                    ((System.Windows.Forms.Button)panel.Controls.Find(name, true).Single()).PerformClick();
+                    return ((SuperMap.UI.SymbolDialog)symbols.GetValue(null)).Type.ToString();
+                };
+                return "start stop " + click("m_buttonStartStopStyle") + ", end stop " + click("m_buttonEndStopStyle")
+                    + ", critical node " + click("m_buttonCriticalPointStyle") + ", critical edge " + click("m_buttonCriticalEdgeStyle");
+            }
+        }
+
+        [Fact]
         public void ClosingTheEdgeWeightsWindowReleasesItsIDList()
         {
             Assert.Equal("ID list released True", Support.DesktopDomain.Run(() => Support.MainWindow.Run(NetworkMap, CloseEdgeWeights)));
