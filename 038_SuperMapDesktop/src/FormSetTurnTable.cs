@@ -53,12 +53,11 @@ namespace SuperMap.Desktop
                 // The datasource is set first so the dataset combo lists that source's tables
                 // before the saved turn dataset is selected in it.
                 m_comboBoxDatasource.SelectedDatasource = this.m_netForm.ActiveNetLayer.NetEnvironment.DefaultTurnDataset.Datasource;
-                // Fields are filled here before the dataset is selected below. Selecting the
-                // dataset then raises SelectedIndexChanged, which remaps them with the fixed
-                // default names. Only TurnWeightFields[0] is read, which requires at least one
-                // weight field to be set.
-                InitializeFields(netEnvironment.DefaultTurnDataset, netEnvironment.TurnFEdgeIDField, netEnvironment.TurnTEdgeIDField, netEnvironment.TurnNodeIDField, netEnvironment.TurnWeightFields[0]);
+                // The dataset is selected first: its SelectedIndexChanged maps the fields with the
+                // fixed default names, which the saved names then replace. Only
+                // TurnWeightFields[0] is read, which requires at least one weight field to be set.
                 m_comboBoxDataset.SelectedDataset = netEnvironment.DefaultTurnDataset;
+                InitializeFields(netEnvironment.DefaultTurnDataset, netEnvironment.TurnFEdgeIDField, netEnvironment.TurnTEdgeIDField, netEnvironment.TurnNodeIDField, netEnvironment.TurnWeightFields[0]);
             }
             // Setting Checked raises CheckedChanged, but SetControlEnabled is still called next
             // because the handler does not run when the value is unchanged.
