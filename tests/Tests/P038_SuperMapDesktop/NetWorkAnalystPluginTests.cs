@@ -121,6 +121,42 @@ namespace Tests.P038_SuperMapDesktop
         }
 
         [Fact]
+        public void TheTurnTableDialogShowsAgainTheFieldsSavedWithItsTable()
+        {
+            Assert.Equal("saved FromEdge ToEdge AtNode Cost; shown again FromEdge ToEdge AtNode Cost",
+                Support.DesktopDomain.Run(() => Support.MainWindow.Run(NetworkMap, SaveTurnTable)));
+        }
+
+        // Two tables beside the network; the user takes the second as the turn table with fields of its own names, presses OK
+        // and opens Turn Table again.
+        private static string SaveTurnTable(_FormMain main)
+        {
+            SuperMap.Data.Datasource data = DesktopApplication.ActiveApplication.Workspace.Datasources["data"];
+            data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Costs", SuperMap.Data.DatasetType.Tabular));
+            SuperMap.Data.DatasetVector turns = (SuperMap.Data.DatasetVector)data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Turns", SuperMap.Data.DatasetType.Tabular));
+            string[] names = { "FromEdge", "ToEdge", "AtNode", "Cost" };
+            foreach (string name in names)
+            {
+                turns.FieldInfos.Add(new SuperMap.Data.FieldInfo(name, SuperMap.Data.FieldType.Int32));
+            }
+            string[] boxes = { "m_comboBoxStartEdgeField", "m_comboBoxEndEdgeField", "m_comboBoxNodeIDDield", "m_comboBoxNodeCostField" };
+            Func<System.Windows.Forms.Form, string> fields = dialog => string.Join(" ", boxes.Select(box => dialog.Controls.Find(box, true).Single().Text));
+            string saved = Support.MainWindow.ClickModal(main, "Turn Table", dialog =>
+            {
+                ((System.Windows.Forms.CheckBox)dialog.Controls.Find("m_checkBoxUsingTurnDataset", true).Single()).Checked = true;
+                ((SuperMap.Desktop.UI.ComboBoxDataset)dialog.Controls.Find("m_comboBoxDataset", true).Single()).SelectedDataset = turns;
+                for (int i = 0; i < boxes.Length; i++)
+                {
+                    ((System.Windows.Forms.ComboBox)dialog.Controls.Find(boxes[i], true).Single()).SelectedItem = names[i];
+                }
+                string chosen = fields(dialog);
+                ((System.Windows.Forms.Button)dialog.Controls.Find("m_buttonOK", true).Single()).PerformClick();
+                return chosen;
+            });
+            return "saved " + saved + "; shown again " + Support.MainWindow.ClickModal(main, "Turn Table", fields);
+        }
+
+        [Fact]
         public void TheCriticalElementStylePanelOpensTheMarkerSymbolsForItsPointsAndTheLineSymbolsForItsEdge()
         {
             Assert.Equal("start stop Marker, end stop Marker, critical node Marker, critical edge Line", Support.DesktopDomain.Run(CriticalElementStyles));
