@@ -39,6 +39,7 @@ namespace SuperMap.Desktop
 			try
 			{
 				FormDataImport formDataImport = new FormDataImport();
+				formDataImport.DefaultFileType = this.m_fileType;
 				// Modal: the menu action waits here until the import dialog closes.
 				formDataImport.ShowDialog();
 			}
