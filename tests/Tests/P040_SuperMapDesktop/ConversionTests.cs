@@ -123,6 +123,19 @@ namespace Tests.P040_SuperMapDesktop
         }
 
         [Fact]
+        public void ImportCommandsOpenTheImportDialogOnTheirFormat()
+        {
+            Assert.Equal("FormDataImport: SHP; FormDataImport: KML", DesktopDomain.Run(RunImportFormats));
+        }
+
+        private static string RunImportFormats()
+        {
+            Start();
+            return string.Join("; ", new[] { "ConversionImportSHP", "ConversionImportKML" }.Select(id =>
+                RunAndClose(Command("ConversionImport", id), form => ((FormDataImport)form).DefaultFileType.ToString())));
+        }
+
+        [Fact]
         public void ImportOfTwoShapefilesRunsToItsReportAndTheDesktopGoesOn()
         {
             Assert.Equal("FormDataImport: 2 files; goes on; Information: Importing Roads.shp failed.|Information: Importing Towns.shp failed.", DesktopDomain.Run(ImportShapefiles));
