@@ -125,21 +125,21 @@ namespace SuperMap.Desktop
                 m_currentStep++;
                 // Scale fields default to 1 so that unset points keep their symbol at its normal
                 // size; rotations and symbol ids default to 0.
-                pipeFieldsSetting.Marker3DScaleXField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleXField, FieldType.Int32, "1");
+                pipeFieldsSetting.Marker3DScaleXField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleXField, FieldType.Double, "1");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DScaleXField))
                 {
                     return result;
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.Marker3DScaleYField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleYField, FieldType.Int32, "1");
+                pipeFieldsSetting.Marker3DScaleYField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleYField, FieldType.Double, "1");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DScaleYField))
                 {
                     return result;
                 }
 
                 m_currentStep++;
-                pipeFieldsSetting.Marker3DScaleZField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleZField, FieldType.Int32, "1");
+                pipeFieldsSetting.Marker3DScaleZField = CreateField(datasetPoint, pipeFieldsSetting.Marker3DScaleZField, FieldType.Double, "1");
                 if (string.IsNullOrEmpty(pipeFieldsSetting.Marker3DScaleZField))
                 {
                     return result;
