@@ -101,7 +101,7 @@ namespace SuperMap.Desktop
 			// Start point of the first part of the first route.
 			Point3D startPos = m_instance.Result.TransportationAnalystResult.Routes[0][0][0];
 			model.Position = new Point3D(startPos.X, startPos.Y, 20);
-			model.FromFile("C:\\Users\\Administrator\\Desktop\\J10.3ds");
+			model.FromFile(new PathGuideModel(PathGuideModelType.Plane).ModelPath);
 			Layer3DKML layer = null;
 			if ((m_instance.NetLayer.NetForm.Form as IFormScene).SceneControl.Scene != null)
 			{
