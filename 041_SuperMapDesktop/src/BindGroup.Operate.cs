@@ -246,7 +246,7 @@ namespace SuperMap.Desktop
 			double altitude = EarthRadius;
 
 			//当宽度大于120度的时候,认为是全球视角
-			if (bounds.Width >= 120 && bounds.Width < bounds.Height)
+			if (bounds.Width >= 120 && bounds.Width < 220)
 			{
 				double boundsWidth = bounds.Width;
 				altitude = ((EarthRadius * boundsWidth) / 60) - EarthRadius;
