@@ -1404,14 +1404,13 @@ namespace SuperMap.Desktop.UI
                                         // Int16.MaxValue (32767), the symbol is given a new ID
                                         // from GetAvailableIDGreaterThanNine. For example, an Add
                                         // that returns 40000 is moved to a free ID above nine.
-                                        // Only this branch records the pair in idAntitheses.
                                         if (value > Int16.MaxValue)
                                         {
                                             int newValue = inlineNarkerLibDes.GetAvailableIDGreaterThanNine();
                                             inlineNarkerLibDes.FindSymbol(value).SetID(newValue, false);
                                             value = newValue;
-                                            idAntitheses.Add(tempID, value);
                                         }
+                                        idAntitheses.Add(tempID, value);
                                     }
                                 }
                                 // Code is rewritten only when a mapping was recorded and it
