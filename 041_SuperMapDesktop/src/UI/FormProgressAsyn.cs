@@ -356,9 +356,13 @@ namespace SuperMap.Desktop.UI
                 // from OnShown, so that context is the form's thread. Completed is set before
                 // DialogResult: under Mono setting DialogResult closes the modal form at once, and
                 // OnClosing must already see Completed (else the close is refused and the dialog stays).
+                // A job that threw, or was cancelled before it began, leaves the default result.
                 task.ContinueWith(delegate(Task<TResult> resultTask)
                 {
-                    this.m_result = resultTask.Result;
+                    if (resultTask.Status == TaskStatus.RanToCompletion)
+                    {
+                        this.m_result = resultTask.Result;
+                    }
                     this.m_workStatus = WorkStatus.Completed;
                     this.DialogResult = DialogResult.OK;
                 }, TaskScheduler.FromCurrentSynchronizationContext());
