@@ -204,7 +204,6 @@ namespace SuperMap.Desktop
             bool result = true;
             try
             {
-                // Enumerating this collection moves the shared current index.
                 foreach (RealspaceAnalystInstance item in this)
                 {
                     // The instance being renamed is skipped, so keeping its own name counts as
@@ -355,8 +354,7 @@ namespace SuperMap.Desktop
         {
             bool result = true;
             m_currentIndex++;
-            // Running past the end resets the index to -1 so the next foreach starts again from
-            // the first element.
+            // Running past the end resets the index to -1.
             if (m_currentIndex >= this.Count)
             {
                 result = false;
@@ -401,13 +399,12 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// The collection is its own enumerator. Every foreach resets and shares m_currentIndex,
-        /// which also drives Current.
+        /// Every foreach gets its own enumerator of the list, so it leaves m_currentIndex, which
+        /// drives Current, as it was.
         /// </summary>
         public IEnumerator<RealspaceAnalystInstance> GetEnumerator()
         {
-            this.Reset();
-            return this;
+            return this.m_instances.GetEnumerator();
         }
 
         public RealspaceAnalystInstance[] ToArray()
@@ -423,12 +420,11 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// The non-generic enumeration shares the same index as the generic one.
+        /// The non-generic enumeration, like the generic one, leaves the current index alone.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
-            this.Reset();
-            return this;
+            return this.m_instances.GetEnumerator();
         }
         #endregion
     }
