@@ -99,6 +99,30 @@ namespace Tests.P043_SuperMapDesktop
         }
 
         [Fact]
+        public void TheCurrentAnalysisStaysWhenThePanelListsTheWindowAgain()
+        {
+            Assert.Equal("before: Contour 2; first again: Contour 2", Support.DesktopDomain.Run(CurrentAfterSwitch));
+        }
+
+        private static string CurrentAfterSwitch()
+        {
+            SceneWindow first = new SceneWindow { Actived = true };
+            RealspaceSpatialAnalystControlsContainer container = Start(first);
+            container.CurrentFormScene = first;
+            container.CreateAnalystInstance(RealspaceSpatialAnalystType.ContourMap, "Contour 1");
+            container.CreateAnalystInstance(RealspaceSpatialAnalystType.ContourMap, "Contour 2");
+            Func<string> current = () =>
+            {
+                try { return container.CurrentAnalystInstance.Name; }
+                catch (Exception e) { return e.GetType().Name; }
+            };
+            string result = "before: " + current();
+            container.CurrentFormScene = new SceneWindow();
+            container.CurrentFormScene = first;
+            return result + "; first again: " + current();
+        }
+
+        [Fact]
         public void ThePanelShowsOnlyThePageOfTheAnalysisItIsSwitchedTo()
         {
             Assert.Equal("contour True; sight line: contour False, sight line True", Support.DesktopDomain.Run(SwitchPages));
