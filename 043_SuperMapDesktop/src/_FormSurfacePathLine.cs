@@ -155,9 +155,11 @@ namespace SuperMap.Desktop
                 // finally block below, whether the analysis succeeds or throws.
                 DistanceAnalyst.Stepped += new SteppedEventHandler(this.DistanceAnalyst_Stepped);
                 // In a 3D scene with a projected, non-geographic grid, the picked points are run
-                // through CoordSysTranslator.Forward into the grid's planar coordinates. The
-                // stored points are replaced only when the conversion reports success; otherwise
-                // they are passed on unchanged.
+                // through CoordSysTranslator.Forward into the grid's planar coordinates. Only the
+                // points passed on are replaced, and only when the conversion reports success, so
+                // a second run converts the picked points again, not the converted ones.
+                Point2D startPoint = this.m_startPoint;
+                Point2D endPoint = this.m_endPoint;
                 if (Application.ActiveForm is IFormScene && surfaceGrid.HasPrjCoordSys && surfaceGrid.PrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     Point2Ds points = new Point2Ds();
@@ -166,8 +168,8 @@ namespace SuperMap.Desktop
                     bool convertResult = CoordSysTranslator.Forward(points, surfaceGrid.PrjCoordSys);
                     if (convertResult)
                     {
-                        this.m_startPoint = points[0];
-                        this.m_endPoint = points[1];
+                        startPoint = points[0];
+                        endPoint = points[1];
                     }
                 }
                 // The analysed grid is the one selected in the combo box. The coordinate
@@ -183,7 +185,7 @@ namespace SuperMap.Desktop
                     TargetDatasource = m_comboBoxResultDatasource.SelectedDatasource
                 };
 
-                result = DistanceAnalyst.SurfacePathLine(this.m_startPoint, this.m_endPoint, m_param);
+                result = DistanceAnalyst.SurfacePathLine(startPoint, endPoint, m_param);
 
                 // A missing result, a missing line or a line with no parts is all treated as
                 // failure. The caller then reports failure instead of creating an empty line
