@@ -309,6 +309,8 @@ namespace SuperMap.Desktop
                 // Data, which makes this cast valid.
                 SmoothMethod od = (SmoothMethod)((this.m_comboBoxSmoothMethod.SelectedItem as UI.ComboBoxItem).Data);
 
+                Point2D startPoint = m_startPoint;
+                Point2D endPoint = m_endPoint;
                 //如果是三维窗口，且操作数据集有坐标系设置，那么需要将坐标点的坐标系转化为数据集坐标系
                 if (Application.ActiveForm is IFormScene && grid.HasPrjCoordSys && grid.PrjCoordSys.Type != PrjCoordSysType.NonEarth)
                 {
@@ -316,16 +318,16 @@ namespace SuperMap.Desktop
                     points.Add(m_startPoint);
                     points.Add(m_endPoint);
 
-                    // Forward converts the points in the collection in place. The fields are
-                    // replaced only when it reports success; otherwise the original points are
+                    // Forward converts the points in the collection in place. The points passed on
+                    // are replaced only when it reports success; otherwise the original points are
                     // passed on as they were.
                     bool isSuccessed = CoordSysTranslator.Forward(points, m_datasetGrid.PrjCoordSys);
                     if (isSuccessed)
                     {
-                        // The converted points overwrite the StartPoint and EndPoint fields, so
-                        // the properties now return grid coordinates.
-                        m_startPoint = points[0];
-                        m_endPoint = points[1];
+                        // The StartPoint and EndPoint fields keep the picked points, so a second
+                        // run converts those again, not the converted ones.
+                        startPoint = points[0];
+                        endPoint = points[1];
                     }
                 }
                 
@@ -339,7 +341,7 @@ namespace SuperMap.Desktop
                 // degree parameter is an integer.
                 m_param.PathLineSmoothDegree = (int)m_textboxSmoothDegree.Value;
                 m_param.TargetDatasource = m_comboBoxResultDatasource.SelectedDatasource;
-                result = DistanceAnalyst.CostPathLine(m_startPoint, m_endPoint, m_param);
+                result = DistanceAnalyst.CostPathLine(startPoint, endPoint, m_param);
 
             }
             catch (Exception ex)
