@@ -79,7 +79,8 @@ namespace SuperMap.Desktop
                             analystTypeNode.Nodes.Clear();
                             foreach (RealspaceAnalystInstance analystInstance in analystType.Value)
                             {
-                                TreeNode instanceNode = analystTypeNode.Nodes.Add(analystInstance.Name);
+                                TreeNode instanceNode = new AnalystInstanceTreeNode(analystInstance.Name, analystInstance);
+                                analystTypeNode.Nodes.Add(instanceNode);
                                 // The instance is stored in Tag so that later handlers can map a
                                 // tree node back to its analysis instance without looking it up by
                                 // name.
