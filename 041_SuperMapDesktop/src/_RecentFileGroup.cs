@@ -343,19 +343,19 @@ namespace SuperMap.Desktop
                     // front instead of duplicating it. That removal raises its own
                     // RecentGroupChanged.
                     this.Remove(fullPath);
+                    int startCount = this.m_recentFiles.Count;
                     // The path always goes to position 0, so the list runs from newest to oldest.
                     this.m_recentFiles.Insert(0, fullPath);
+                    if (this.m_recentFiles.Count == startCount + 1)
+                    {
+                        result = true;
+                    }
                     // One entry is added per call, so dropping the single last (oldest) entry
                     // restores the limit. Example: 7 files plus the new one makes 8, and the
                     // eighth is removed without an event.
                     if (this.m_recentFiles.Count > this.m_maxFileCount)
                     {
                         this.RemoveFile(this.m_recentFiles[this.m_recentFiles.Count - 1]);
-                    }
-                    int startCount = this.m_recentFiles.Count;
-                    if (this.m_recentFiles.Count == startCount + 1)
-                    {
-                        result = true;
                     }
 
                     if (RecentGroupChanged != null)
