@@ -205,9 +205,7 @@ namespace SuperMap.Desktop
                         {
                             XmlElement childItemNode = itemsNode.ChildNodes[i] as XmlElement;
 
-                            // The return value is discarded, so sub-items are built and linked to
-                            // actions but never added to this dropdown.
-                            LoadRibbonItems(childItemNode, formClass);
+                            (statusBtnDropdown.Items as _ButtonDropdownItemCollection).Add(LoadRibbonItems(childItemNode, formClass));
                         }
                     }
                 }
