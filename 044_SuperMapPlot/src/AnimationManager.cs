@@ -87,13 +87,13 @@ namespace SuperMap.Plot
         private unsafe void DisposeRes()
         {
             //Unmanaged resources
-            RemoveAllMapControl();
-            // Playback is reset and map controls unbound before the native manager is closed,
-            // since both calls go through m_pAnimationManager and need it still valid.
-            Reset();
-
             if (m_pAnimationManager != null)
             {
+                RemoveAllMapControl();
+                // Playback is reset and map controls unbound before the native manager is closed,
+                // since both calls go through m_pAnimationManager and need it still valid.
+                Reset();
+
                 UGC.UGAnimationManager* pAnimationManager = m_pAnimationManager;
                 {
                     // Close precedes Delete; after Delete the static pointer is nulled so a later
