@@ -226,16 +226,7 @@ namespace SuperMap.Desktop
         NewRegion3DDataset = 80129,
         NewTabularDataset = 79361,
         NewTextDataset = 78849,
-        /// <summary>
-        /// This has the same value as OpenVectorProperty (81681). C# lets two enum members share
-        /// one value, but a switch can't use both as case labels, and ToString on 81681 may return
-        /// either name.
-        /// </summary>
         NewImageDataset = 81681,
-        /// <summary>
-        /// This has the same value as OpenIamgeProperty (81682). Code that compares against one of
-        /// the two names also matches the other.
-        /// </summary>
         NewGridDataset = 81682,
 
         CopyCADDataset = 79106,
@@ -257,15 +248,8 @@ namespace SuperMap.Desktop
         CloseDataset = 78085,
         RenameDataset = 78086,
 
-        /// <summary>
-        /// This equals NewImageDataset (81681), so a lookup by number can't tell the two apart.
-        /// </summary>
-        OpenVectorProperty = 81681,
-        /// <summary>
-        /// This equals NewGridDataset (81682). Parsing the name gives 81682, and ToString on that
-        /// value may give back the other name.
-        /// </summary>
-        OpenIamgeProperty = 81682,
+        OpenVectorProperty = 81666,
+        OpenIamgeProperty = 81667,
         OpenGridProperty = 81668,
         OpenImageCollectionProperty = 81669,
         OpenOtherDatasetProperty = 81670,
