@@ -32,45 +32,41 @@ namespace SuperMap.Desktop.UI
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
 		{
 			object result = null;
-			// With a null context, nothing is parsed and null is returned, even for string input.
-			if (context != null)
+			string text = value as string;
+			if (text == null)
 			{
-				string text = value as string;
-				if (text == null)
-				{
 
-					result = base.ConvertFrom(context, culture, value);
-				}
-				else
+				result = base.ConvertFrom(context, culture, value);
+			}
+			else
+			{
+				string trimmedText = text.Trim();
+				// Empty or whitespace-only text yields null rather than an error.
+				if (trimmedText.Length != 0)
 				{
-					string trimmedText = text.Trim();
-					// Empty or whitespace-only text yields null rather than an error.
-					if (trimmedText.Length != 0)
+					if (culture == null)
 					{
-						if (culture == null)
-						{
-							culture = CultureInfo.CurrentCulture;
-						}
-						// Only the first character of the list separator is used. Spaces left
-						// around each part are accepted when the double converter parses it.
-						char c = culture.TextInfo.ListSeparator[0];
-						string[] parts = trimmedText.Split(new char[]{c});
-						double[] values = new double[parts.Length];
-						TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
-						for (int i = 0; i < values.Length; i++)
-						{
-							// Every part is parsed before the count is checked, so a bad number
-							// throws from the double converter first.
-							values[i] = (double)converter.ConvertFromString(context, culture, parts[i]);
-						}
-						// Exactly three numbers are required. For example, "1, 2" or "1, 2, 3, 4"
-						// throws ArgumentException.
-						if (values.Length != 3)
-						{
-							throw new ArgumentException();
-						}
-						result = new SuperMap.Data.Point3D(values[0],values[1],values[2]);
+						culture = CultureInfo.CurrentCulture;
 					}
+					// Only the first character of the list separator is used. Spaces left
+					// around each part are accepted when the double converter parses it.
+					char c = culture.TextInfo.ListSeparator[0];
+					string[] parts = trimmedText.Split(new char[]{c});
+					double[] values = new double[parts.Length];
+					TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
+					for (int i = 0; i < values.Length; i++)
+					{
+						// Every part is parsed before the count is checked, so a bad number
+						// throws from the double converter first.
+						values[i] = (double)converter.ConvertFromString(context, culture, parts[i]);
+					}
+					// Exactly three numbers are required. For example, "1, 2" or "1, 2, 3, 4"
+					// throws ArgumentException.
+					if (values.Length != 3)
+					{
+						throw new ArgumentException();
+					}
+					result = new SuperMap.Data.Point3D(values[0],values[1],values[2]);
 				}
 			}
 			return result;
