@@ -62,61 +62,57 @@ namespace SuperMap.Desktop.UI
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
             object result = null;
-            // With a null context nothing is parsed and null is returned, even for a valid string.
-            if (context != null)
+            string str = value as string;
+            if (str == null)
             {
-                string str = value as string;
-                if (str == null)
+                result = base.ConvertFrom(context, culture, value);
+            }
+            else
+            {
+                string trimmedText = str.Trim();
+                // Blank or whitespace-only text gives null rather than an error.
+                if (trimmedText.Length != 0)
                 {
-                    result = base.ConvertFrom(context, culture, value);
-                }
-                else
-                {
-                    string trimmedText = str.Trim();
-                    // Blank or whitespace-only text gives null rather than an error.
-                    if (trimmedText.Length != 0)
+                    if (culture == null)
                     {
-                        if (culture == null)
-                        {
-                            culture = CultureInfo.CurrentCulture;
-                        }
-                        // Fields are split on the first character of the culture's list separator,
-                        // matching the text written by ConvertTo. Example in en-US: "120, 30, 500,
-                        // Absolute, 90, 45".
-                        char separator = culture.TextInfo.ListSeparator[0];
-                        string[] fields = trimmedText.Split(new char[] { separator });
-                        double[] values = new double[5];
-                        TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
-                        values[0] = (double)converter.ConvertFromString(context, culture, fields[0]);
-                        values[1] = (double)converter.ConvertFromString(context, culture, fields[1]);
-                        values[2] = (double)converter.ConvertFromString(context, culture, fields[2]);
-                        // Field 3 is the altitude mode, so heading and tilt are read from fields 4
-                        // and 5. Fewer than six fields throws IndexOutOfRangeException.
-                        values[3] = (double)converter.ConvertFromString(context, culture, fields[4]);
-                        values[4] = (double)converter.ConvertFromString(context, culture, fields[5]);
-                        string altitudeModeText = fields[3].Trim();
-                        // Any mode text other than the exact Absolute or ClampToGround names, case
-                        // included, becomes RelativeToGround.
-                        SuperMap.Data.AltitudeMode altitudeMode = SuperMap.Data.AltitudeMode.RelativeToGround;
-                        if (altitudeModeText == SuperMap.Data.AltitudeMode.Absolute.ToString())
-                        {
-                            altitudeMode = SuperMap.Data.AltitudeMode.Absolute;
-                        }
-                        else if (altitudeModeText == SuperMap.Data.AltitudeMode.ClampToGround.ToString())
-                        {
-                            altitudeMode = SuperMap.Data.AltitudeMode.ClampToGround;
-                        }
-                        if (values.Length != 5)
-                        {
-                            throw new ArgumentException();
-                        }
-                        SuperMap.Realspace.Camera camera = new SuperMap.Realspace.Camera(values[0], values[1], values[2], altitudeMode);
-                        result = camera;
-                        // Heading and tilt are set after construction because the constructor used
-                        // here takes only position and mode.
-                        camera.Heading = values[3];
-                        camera.Tilt = values[4];
+                        culture = CultureInfo.CurrentCulture;
                     }
+                    // Fields are split on the first character of the culture's list separator,
+                    // matching the text written by ConvertTo. Example in en-US: "120, 30, 500,
+                    // Absolute, 90, 45".
+                    char separator = culture.TextInfo.ListSeparator[0];
+                    string[] fields = trimmedText.Split(new char[] { separator });
+                    double[] values = new double[5];
+                    TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
+                    values[0] = (double)converter.ConvertFromString(context, culture, fields[0]);
+                    values[1] = (double)converter.ConvertFromString(context, culture, fields[1]);
+                    values[2] = (double)converter.ConvertFromString(context, culture, fields[2]);
+                    // Field 3 is the altitude mode, so heading and tilt are read from fields 4
+                    // and 5. Fewer than six fields throws IndexOutOfRangeException.
+                    values[3] = (double)converter.ConvertFromString(context, culture, fields[4]);
+                    values[4] = (double)converter.ConvertFromString(context, culture, fields[5]);
+                    string altitudeModeText = fields[3].Trim();
+                    // Any mode text other than the exact Absolute or ClampToGround names, case
+                    // included, becomes RelativeToGround.
+                    SuperMap.Data.AltitudeMode altitudeMode = SuperMap.Data.AltitudeMode.RelativeToGround;
+                    if (altitudeModeText == SuperMap.Data.AltitudeMode.Absolute.ToString())
+                    {
+                        altitudeMode = SuperMap.Data.AltitudeMode.Absolute;
+                    }
+                    else if (altitudeModeText == SuperMap.Data.AltitudeMode.ClampToGround.ToString())
+                    {
+                        altitudeMode = SuperMap.Data.AltitudeMode.ClampToGround;
+                    }
+                    if (values.Length != 5)
+                    {
+                        throw new ArgumentException();
+                    }
+                    SuperMap.Realspace.Camera camera = new SuperMap.Realspace.Camera(values[0], values[1], values[2], altitudeMode);
+                    result = camera;
+                    // Heading and tilt are set after construction because the constructor used
+                    // here takes only position and mode.
+                    camera.Heading = values[3];
+                    camera.Tilt = values[4];
                 }
             }
             return result;
