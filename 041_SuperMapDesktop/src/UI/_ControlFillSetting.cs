@@ -127,8 +127,9 @@ namespace SuperMap.Desktop.UI
 				}
 				else
 				{
-					m_gradientgroupBox.Enabled = m_checkBoxFillGradient.Checked = true;
+					// The mode is selected first: checking the box writes the selected mode into the style.
 					m_comboBoxGradientMode.SelectedIndex = Convert.ToInt32(m_geoStyle.FillGradientMode);
+					m_gradientgroupBox.Enabled = m_checkBoxFillGradient.Checked = true;
 				}
 				m_OffsetAngleControl.Value = Convert.ToInt32(m_geoStyle.FillGradientAngle);
 				m_XOffsetControl.Value = m_geoStyle.FillGradientOffsetRatioX;
