@@ -331,8 +331,9 @@ namespace SuperMap.Desktop.UI
             try
             {
                 // A confirmed cancel happens only when the cancel message is non-empty and the
-                // button is visible. That path raises Pause before Cancel so the worker stops
-                // first, then disables the button so it can't be pressed twice.
+                // button is visible. That path raises Pause so the worker stops while the message
+                // asks; Yes raises Cancel and disables the button so it can't be pressed twice,
+                // No raises Continue.
                 if (this.m_cancelMessage != null && this.m_cancelMessage != string.Empty && this.CancelButtonVisiable)
                 {
                     //先让按钮为暂停状态,不然操作类可能还没有响应退出。
@@ -341,12 +342,23 @@ namespace SuperMap.Desktop.UI
                     {
                         this.ProgressActionChanged(this, new ProgressEventArgs(ProgressFormAction.Pause));
                     }
-                    this.m_progressFormAction = ProgressFormAction.Cancel;
-                    this.m_buttonCancel.Enabled = false;
-                    this.m_labelProgressMessage.Text = ControlsResources.String_Canceling;
-                    if (this.ProgressActionChanged != null)
+                    if (MessageBox.Show(this, this.m_cancelMessage, CommonToolkit.GetMessageBoxTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        this.ProgressActionChanged(this, new ProgressEventArgs(ProgressFormAction.Cancel));
+                        this.m_progressFormAction = ProgressFormAction.Cancel;
+                        this.m_buttonCancel.Enabled = false;
+                        this.m_labelProgressMessage.Text = ControlsResources.String_Canceling;
+                        if (this.ProgressActionChanged != null)
+                        {
+                            this.ProgressActionChanged(this, new ProgressEventArgs(ProgressFormAction.Cancel));
+                        }
+                    }
+                    else
+                    {
+                        this.m_progressFormAction = ProgressFormAction.Continue;
+                        if (this.ProgressActionChanged != null)
+                        {
+                            this.ProgressActionChanged(this, new ProgressEventArgs(ProgressFormAction.Continue));
+                        }
                     }
                 }
                 else
@@ -360,8 +372,8 @@ namespace SuperMap.Desktop.UI
                     }
                 }
 
-                // Both branches above leave the action at Cancel, so m_reset is set here and a
-                // worker waiting on ResetEvent is released.
+                // Every branch above leaves the action at Cancel or Continue, so m_reset is set
+                // here and a worker waiting on ResetEvent is released.
                 if (this.ProgressFormAction != ProgressFormAction.Pause)
                 {
                     this.m_reset.Set();
@@ -413,8 +425,9 @@ namespace SuperMap.Desktop.UI
         {
             try
             {
-                // A close that does not come through CloseForm is cancelled. The first such
-                // request raises a cancel, and later ones are only refused.
+                // A close that does not come through CloseForm is cancelled. Until the work is
+                // cancelled, such a request asks as the cancel button does; later ones are only
+                // refused.
                 if (!this.m_isCloseForm)
                 {
                     if (this.ProgressFormAction != ProgressFormAction.Cancel)
