@@ -542,14 +542,13 @@ namespace SuperMap.Desktop.UI
                         }
 
 
-                        // The event fires even on a miss or on a command row. The hover index plus
-                        // the scroll offset is passed, so command rows yield negative values
-                        // shifted by Value - 1 (Add with Value 1 gives -3), and a miss gives -4
-                        // shifted the same way.
+                        // The event fires even on a miss or on a command row. A command row or a
+                        // miss passes its negative code as it is; a bookmark row passes its row plus
+                        // the scroll offset, Value - 1.
                         if (BookmarkButtonClicked != null)
                         {
                             var eBookmarkButtonClicked =
-                                new BookmarkButtonClickedEventArgs(m_nCurrentViewBookmarkIndex +
+                                new BookmarkButtonClickedEventArgs(m_nCurrentViewBookmarkIndex < 0 ? m_nCurrentViewBookmarkIndex : m_nCurrentViewBookmarkIndex +
                                                                    m_vScrollBarViewBookmark.Value - 1);
                             BookmarkButtonClicked(sender, eBookmarkButtonClicked);
                         }
