@@ -133,6 +133,8 @@ namespace SuperMap.Desktop
         private double m_doubleValue;//表示该控件中的值
         private int m_index;                //combobox放在菜单中的位置
         private IBaseItem m_container;          //逻辑控件的放置容器
+        private string m_customProperty;
+        private ICtrlAction m_ctrlAction;
         #endregion
 
         #region 属性
@@ -221,11 +223,18 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return m_xmlRibbonCommand.CustomProperty;
+                return m_xmlRibbonCommand != null ? m_xmlRibbonCommand.CustomProperty : m_customProperty;
             }
             set
             {
-                m_xmlRibbonCommand.CustomProperty = value;
+                if (m_xmlRibbonCommand != null)
+                {
+                    m_xmlRibbonCommand.CustomProperty = value;
+                }
+                else
+                {
+                    m_customProperty = value;
+                }
             }
         }
 
@@ -258,11 +267,18 @@ namespace SuperMap.Desktop
         {
             get
             {
-                return m_xmlRibbonCommand.CtrlAction;
+                return m_xmlRibbonCommand != null ? m_xmlRibbonCommand.CtrlAction : m_ctrlAction;
             }
             set
             {
-                m_xmlRibbonCommand.CtrlAction = value;
+                if (m_xmlRibbonCommand != null)
+                {
+                    m_xmlRibbonCommand.CtrlAction = value;
+                }
+                else
+                {
+                    m_ctrlAction = value;
+                }
             }
         }
 
