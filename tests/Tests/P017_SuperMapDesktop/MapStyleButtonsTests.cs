@@ -135,6 +135,47 @@ namespace Tests.P017_SuperMapDesktop
         }
 
         [Fact]
+        public void AddBookmarkClickedAfterTheListIsScrolledAddsABookmark()
+        {
+            Assert.Equal("bookmarks 7, list scrolled to 2; Add bookmark: bookmarks 8", Support.DesktopDomain.Run(() => Support.MainWindow.Run(AddAfterScrolling)));
+        }
+
+        // A map window on a point dataset opened by New Map; eight times the map's centre X typed in the status bar (0, 10 to 70)
+        // and Add bookmark clicked in View Bookmark's drop-down, the last time after the drop-down's list was scrolled down a row.
+        private static string AddAfterScrolling(_FormMain form)
+        {
+            FormMap window = MapStatusBarTests.NewMap(form);
+            Control x = window.Controls.OfType<StatusStrip>().Single().Items.OfType<ToolStripControlHost>().Select(host => host.Control).ElementAt(2);
+            Support.MainWindow.ShowTab(form, "Map");
+            // As a user sees it once the ribbon has checked its commands (once a second).
+            for (DateTime end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
+            ToolStripDropDownItem bookmarks = (ToolStripDropDownItem)form.Ribbon.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().SelectMany(box => box.Controls.OfType<ToolStrip>())
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(shown => shown.Text == "View Bookmark");
+            string result = null;
+            for (int i = 0; i < 8; i++)
+            {
+                x.Focus();
+                x.Text = (i * 10).ToString();
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(x, new object[] { new KeyEventArgs(Keys.Enter) });
+                System.Windows.Forms.Application.DoEvents();
+                bookmarks.ShowDropDown();
+                if (i == 7)
+                {
+                    VScrollBar list = window.ViewBookmark.Controls.OfType<VScrollBar>().Single();
+                    list.Value = 2;
+                    result = "bookmarks " + window.ViewBookmarkManager.Count + ", list scrolled to " + list.Value;
+                }
+                // The first row of the bookmark drop-down is Add bookmark.
+                Cursor.Position = window.ViewBookmark.PointToScreen(new System.Drawing.Point(20, 10));
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.ViewBookmark, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 10, 0) });
+            }
+            return result + "; Add bookmark: bookmarks " + window.ViewBookmarkManager.Count;
+        }
+
+        [Fact]
         public void BookmarksRemovedInTwoSavesOfTheManagerLeaveTheOthers()
         {
             Assert.Equal("C, D", Support.DesktopDomain.Run(RemoveBookmarksTwice));
