@@ -417,5 +417,75 @@ namespace Tests.P043_SuperMapDesktop
             savedMap.Open(saved);
             return "saved map " + saved + ": " + string.Join(", ", savedMap.Layers.Cast<SuperMap.Mapping.Layer>().Select(layer => layer.Dataset.Name));
         }
+
+        [Fact]
+        public void MapClipCancelledWhileItRunsAsksAndGoesOnWhenTheUserSaysNo()
+        {
+            Assert.Equal("asked: Map clip cancel message; clip finished", Support.DesktopDomain.Run(DeclineCancel));
+        }
+
+        // The map clip of two region layers run by OK; as it starts (its start line written), Cancel clicked on its progress window and
+        // No answered to the question that comes.
+        private static string DeclineCancel()
+        {
+            DesktopApplication.ActiveApplication = new DesktopApplication();
+            StartOutput output = new StartOutput();
+            DesktopApplication.ActiveApplication.Output = output;
+            SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources() };
+            SuperMap.Data.Datasource data = workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "data", EngineType = SuperMap.Data.EngineType.Memory });
+            data.IsConnected = true;
+            typeof(DesktopApplication).GetField("m_workspace", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DesktopApplication.ActiveApplication, workspace);
+            Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow map = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MapWindow { MapControl = new DesktopMapControl(), Actived = true };
+            DesktopApplication.ActiveApplication.MainForm = new Tests.P009_SuperMapDesktop.RealspaceEditorTests.MainWindow(map);
+            foreach (string name in new[] { "parcels", "roads" })
+            {
+                map.MapControl.Map.Layers.Add(data.Datasets.Create(new SuperMap.Data.DatasetVectorInfo(name, SuperMap.Data.DatasetType.Region)), true);
+            }
+            string asked = "nothing";
+            using (_FormMapClip form = new _FormMapClip())
+            {
+                output.Started = () =>
+                {
+                    SuperMap.Desktop.UI._FormProgressBar progress = (SuperMap.Desktop.UI._FormProgressBar)typeof(_FormMapClip).GetField("m_progressForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    progress.WaitForLoaded();
+                    Button cancel = (Button)progress.Controls.Find("m_buttonCancel", true).Single();
+                    progress.BeginInvoke((Action)cancel.PerformClick);
+                    // A question comes on the progress window's own thread; it is looked for there for five seconds.
+                    for (DateTime end = DateTime.Now.AddSeconds(5); DateTime.Now < end; System.Threading.Thread.Sleep(50))
+                    {
+                        Form box = (Form)progress.Invoke((Func<Form>)(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")));
+                        if (box != null)
+                        {
+                            // Mono's message box keeps its text in a field of its form.
+                            asked = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                            Button no = box.Controls.OfType<Button>().Single(button => button.Text.Replace("&", "") == "No");
+                            box.Invoke((Action)no.PerformClick);
+                            break;
+                        }
+                    }
+                };
+                form.ClipLayers = map.MapControl.Map.Layers.Cast<SuperMap.Mapping.Layer>().ToList();
+                form.ClipRegions = new[] { new SuperMap.Data.GeoRegion(new SuperMap.Data.Point2Ds(new[] { new SuperMap.Data.Point2D(0, 0), new SuperMap.Data.Point2D(10, 0), new SuperMap.Data.Point2D(10, 10) })) };
+                Action<string> call = name => typeof(_FormMapClip).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                call("_FormMapClip_Load");
+                call("m_buttonOK_Click");
+                return "asked: " + asked + "; clip " + (form.DialogResult == DialogResult.OK ? "finished" : "stopped");
+            }
+        }
+
+        // The output window, which calls Started when the map clip writes its start line.
+        private sealed class StartOutput : Support.RecordingOutput, IOutput
+        {
+            public Action Started;
+
+            void IOutput.Output(string message)
+            {
+                Output(message);
+                if (message.StartsWith("Map clip start") && Started != null)
+                {
+                    Started();
+                }
+            }
+        }
     }
 }
