@@ -380,13 +380,13 @@ namespace SuperMap.Desktop
                                 UserConfig.User.Cookie = xmlCookier["cookie"].InnerText;
                             }
                         }
+                        if (this.LoggedIn != null)
+                        {
+                            this.LoggedIn(this, new EventArgs());
+                        }
+                        Application.ActiveApplication.Output.Output(string.Format(
+                            CoreResources.String_UserLogin_Success, Name));
                     }
-                    if (this.LoggedIn != null)
-                    {
-                        this.LoggedIn(this, new EventArgs());
-                    }
-                    Application.ActiveApplication.Output.Output(string.Format(
-                        CoreResources.String_UserLogin_Success, Name));
                 }
             }
             catch (WebException exNet)
