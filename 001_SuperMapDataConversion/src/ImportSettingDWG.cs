@@ -29,8 +29,8 @@ namespace SuperMap.Data.Conversion
             // The cast goes through UGAcadImportParams and back to UGImportParams, so both views
             // must address the same native object.
             UGC.PInvoke.UGImportParams_SetConvertTopoType((UGC.UGImportParams*)importParams, 1);
-            // ImportingInvisibleLayer's setter passes 1 for false, so this default reads back as
-            // ImportingInvisibleLayer being false.
+            // ImportingInvisibleLayer's setter passes 1 for true, so this default reads back as
+            // ImportingInvisibleLayer being true.
             UGC.PInvoke.UGAcadImportParams_InvisibleLayerTransed(importParams, 1);
         }
 
@@ -437,7 +437,6 @@ namespace SuperMap.Data.Conversion
         /// 
         public unsafe bool ImportingInvisibleLayer
         {
-            // The native flag is treated as inverted, the same way as ImportingExternalData.
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
@@ -446,9 +445,9 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingDWG", RS.GetString(RS.HasDisposed));
                 }
-                // A native 0 reads as true, so the default of 1 from SetDefaultValue reads as
-                // false.
-                return (UGC.PInvoke.UGAcadImportParams_IsHiddenLayerTransed((UGC.UGAcadImportParams*)importParams) == 0) ? true : false;
+                // A native 1 reads as true, so the default of 1 from SetDefaultValue reads as
+                // true.
+                return (UGC.PInvoke.UGAcadImportParams_IsHiddenLayerTransed((UGC.UGAcadImportParams*)importParams) != 0) ? true : false;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -458,9 +457,9 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingDWG", RS.GetString(RS.HasDisposed));
                 }
-                // true stores 0 and false stores 1.
-                byte ignored = (byte)(value ? 0 : 1);
-                UGC.PInvoke.UGAcadImportParams_InvisibleLayerTransed((UGC.UGAcadImportParams*)importParams, ignored);
+                // true stores 1 and false stores 0.
+                byte transed = (byte)(value ? 1 : 0);
+                UGC.PInvoke.UGAcadImportParams_InvisibleLayerTransed((UGC.UGAcadImportParams*)importParams, transed);
             }
         }
         /// <summary>

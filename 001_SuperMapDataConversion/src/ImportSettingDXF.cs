@@ -403,8 +403,8 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingDXF", RS.GetString(RS.HasDisposed));
                 }
-                // Inverted mapping: a native 0 reads as true.
-                return (UGC.PInvoke.UGAcadImportParams_IsHiddenLayerTransed((UGC.UGAcadImportParams*)importParams) == 0) ? true : false;
+                // A native 1 reads as true.
+                return (UGC.PInvoke.UGAcadImportParams_IsHiddenLayerTransed((UGC.UGAcadImportParams*)importParams) != 0) ? true : false;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -414,9 +414,9 @@ namespace SuperMap.Data.Conversion
                 {
                     throw new ObjectDisposedException("ImportSettingDXF", RS.GetString(RS.HasDisposed));
                 }
-                // true stores 0 and false stores 1.
-                byte ignored = (byte)(value ? 0 : 1);
-                UGC.PInvoke.UGAcadImportParams_InvisibleLayerTransed((UGC.UGAcadImportParams*)importParams, ignored);
+                // true stores 1 and false stores 0.
+                byte transed = (byte)(value ? 1 : 0);
+                UGC.PInvoke.UGAcadImportParams_InvisibleLayerTransed((UGC.UGAcadImportParams*)importParams, transed);
             }
         }
         /// <summary>
