@@ -414,6 +414,10 @@ namespace SuperMap.IS.GSQLTypes
 			{
 				for (int i = 0; i < split_Renamed.Length; i++)
 				{
+					if (i > 0)
+					{
+						sBuilder.Append(' ');
+					}
 					int index = - 1;
 					index = split_Renamed[i].IndexOf(".");
 					if (index != - 1)
@@ -832,6 +836,10 @@ namespace SuperMap.IS.GSQLTypes
 								{
 									for (int i = 0; i < split_Renamed.Length; i++)
 									{
+										if (i > 0)
+										{
+											sBuilder.Append(' ');
+										}
 										int index = - 1;
 										index = split_Renamed[i].IndexOf(".");
 										if (index == - 1)
