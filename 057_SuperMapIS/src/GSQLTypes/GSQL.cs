@@ -435,6 +435,10 @@ namespace SuperMap.IS.GSQLTypes
 			QueryParam param = new QueryParam();
 			QueryLayer[] layers = new QueryLayer[layerNames.Length];
 			string sqlClauseString = sBuilder.ToString();
+			if (this.parser.SqlClause != null && this.parser.SqlClause.Length > 0)
+			{
+				sqlClauseString = sqlClauseString + GSQLConstant_Fields.SQL_AND + this.parser.SqlClause;
+			}
 			for (int j = 0; j < layerNames.Length; j++)
 			{
 				layers[j] = new QueryLayer();
