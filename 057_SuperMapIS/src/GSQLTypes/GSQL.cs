@@ -420,7 +420,7 @@ namespace SuperMap.IS.GSQLTypes
 					}
 					int index = - 1;
 					index = split_Renamed[i].IndexOf(".");
-					if (index != - 1)
+					if (index != - 1 && char.IsLetter(split_Renamed[i][0]))
 					{
 						sBuilder.Append(split_Renamed[i].Substring(index + 1));
 					}
@@ -846,7 +846,7 @@ namespace SuperMap.IS.GSQLTypes
 										}
 										int index = - 1;
 										index = split_Renamed[i].IndexOf(".");
-										if (index == - 1)
+										if (index == - 1 || !char.IsLetter(split_Renamed[i][0]))
 										{
 										    sBuilder.Append(split_Renamed[i]);
 										}
