@@ -326,8 +326,8 @@ namespace SuperMap.UI
                 {
                     value = DBNull.Value;
                 }
-                // Writes to the row last located by RetrieveElement, not to rowIndex. That row
-                // must have been read just before it is updated.
+                // Locates rowIndex in the cache first, loading its page if it is not cached.
+                this.RetrieveElement(rowIndex, columnIndex);
                 m_cachePages[this.CurrentPageIndex].table.Rows[this.CurrentRowIndexOfAPage][columnIndex] = value;//缓存
             }
             catch (Exception ex)
