@@ -33,6 +33,14 @@ namespace Tests.P057_SuperMapIS
         }
 
         [Fact]
+        public void APlainQueryKeepsItsWhereClauseWholeWithItsWordsAndNumbers()
+        {
+            GSQL gsql = new GSQL("World", "select * from Cities where Cities.AREA > 0.5 AND POP < 1.5", null);
+
+            Assert.Equal("AREA > 0.5 AND POP < 1.5", gsql.prepareSQLParam(gsql.Parser.WhereClause).Layers[0].WhereClause);
+        }
+
+        [Fact]
         public void TextWithoutBracketsGivesNoPolygon()
         {
             Assert.Null(ParseUtil.parsePolygon("POLYGON 0 0,1 1"));
