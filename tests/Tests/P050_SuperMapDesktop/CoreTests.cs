@@ -207,6 +207,37 @@ namespace Tests.P050_SuperMapDesktop
             return new WorkEnvironment(new WorkEnvironment("Empty")).PluginInfos.IsLoaded;
         }
 
+        /// <summary>Pages of rows "r0", "r1", ...; an update is stored as given.</summary>
+        private class Rows : SuperMap.UI.IRecordsetProxy
+        {
+            public System.Data.DataTable SupplyPageOfData(int lowerPageBoundary, int rowsPerPage)
+            {
+                System.Data.DataTable table = new System.Data.DataTable();
+                table.Columns.Add("Name", typeof(object));
+                for (int row = lowerPageBoundary; row < lowerPageBoundary + rowsPerPage; row++)
+                {
+                    table.Rows.Add("r" + row);
+                }
+                return table;
+            }
+
+            public bool UpdateDataProxy(int rowIndex, int columnIndex, object newValue, out object resultValue)
+            {
+                resultValue = newValue;
+                return true;
+            }
+        }
+
+        [Fact]
+        public void AnEditedCellIsCachedInItsOwnRowNotInTheRowLastRead()
+        {
+            SuperMap.UI.RecordsetCache cache = new SuperMap.UI.RecordsetCache(new Rows(), 2);
+            cache.RetrieveElement(0, 0);
+            cache.UpdateElement(3, 0, "edited");
+
+            Assert.Equal("r0 edited", cache.RetrieveElement(0, 0) + " " + cache.RetrieveElement(3, 0));
+        }
+
         [Fact]
         public void ScaleTypedAsAFractionIsShownAsOneToItsDenominator()
         {
