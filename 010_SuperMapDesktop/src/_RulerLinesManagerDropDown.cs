@@ -153,10 +153,16 @@ namespace SuperMap.Desktop
                         {
                             type = RulerLineType.Vertical;
                         }
-                        // A blank position converts to 0; text that cannot be parsed throws and
-                        // the catch ends the loop, leaving the earlier lines in place.
-                        rulerLine = new SuperMap.Layout.RulerLine(Convert.ToDouble(m_dataGridView[1, i].Value), type);
-                        ((SuperMap.UI.MapLayoutControl)formLayout.MapLayoutControl).MapLayout.RulerLines.Add(rulerLine);
+                        // A blank position converts to 0; a row whose text cannot be parsed is
+                        // skipped, so the lines of the rows after it are still written.
+                        try
+                        {
+                            rulerLine = new SuperMap.Layout.RulerLine(Convert.ToDouble(m_dataGridView[1, i].Value), type);
+                            ((SuperMap.UI.MapLayoutControl)formLayout.MapLayoutControl).MapLayout.RulerLines.Add(rulerLine);
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
                 else
