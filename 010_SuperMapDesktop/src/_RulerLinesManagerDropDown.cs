@@ -19,7 +19,8 @@ namespace SuperMap.Desktop
         /// </summary>
         private bool m_bCellEditing;
         /// <summary>
-        /// Row and column under the last right click; the Delete menu item acts on this row.
+        /// Row and column under the last right click; the Delete menu item acts on this row while
+        /// it stays selected.
         /// </summary>
         private int m_nCurHitRow;
         private int m_nCurHitColumn;
@@ -257,8 +258,13 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // The clicked row is removed first, then every row still selected.
-                this.m_dataGridView.Rows.RemoveAt(this.m_nCurHitRow);
+                // The clicked row is removed first while it is still selected (a menu opened
+                // below the rows or from the keyboard leaves an older index), then every row
+                // still selected.
+                if (this.m_nCurHitRow >= 0 && this.m_nCurHitRow < this.m_dataGridView.RowCount && this.m_dataGridView.Rows[this.m_nCurHitRow].Selected)
+                {
+                    this.m_dataGridView.Rows.RemoveAt(this.m_nCurHitRow);
+                }
                 for (int i = this.m_dataGridView.SelectedRows.Count; i > 0; i--)
                 {
                     this.m_dataGridView.Rows.RemoveAt(this.m_dataGridView.SelectedRows[i - 1].Index);
