@@ -205,6 +205,7 @@ namespace SuperMap.Desktop
                 // 根据全部图层可见决定GridView控件中显示的内容
                 FillDataGridView(m_autoMap);
             }
+            CheckButtonEnabled();
         }
 
 

@@ -345,7 +345,7 @@ namespace SuperMap.Desktop
         {
             this.m_isAllLabelLayerVisible = this.m_checkBoxIsAllLabelLayerVisible.Checked;
             // Refills with whichever source is current. When both are null the AutoMap overload
-            // runs and just clears the grid. Button state is not recomputed here.
+            // runs and just clears the grid. Apply and OK then follow the rows shown.
             if (this.m_autoMap == null && this.m_currentMap != null)
             {
                 this.FillDataGridView(this.m_currentMap);
@@ -354,6 +354,7 @@ namespace SuperMap.Desktop
             {
                 this.FillDataGridView(this.m_autoMap);
             }
+            this.CheckButtonEnabled();
         }
 
         private void m_buttonApply_Click(object sender, EventArgs e)
