@@ -111,6 +111,39 @@ namespace Tests.P003_SuperMapDesktop
             }
         }
 
+        // On a map the wizard made, its label layer's field in its dataset: show-all unticked empties the list, ticked fills it; Apply follows.
+        [Fact]
+        public void LabelFieldManagerOfAMadeMapEnablesApplyAsShowAllListsItsLabelLayers()
+        {
+            Assert.Equal("unticked 0 apply False, ticked 1 apply True", Support.DesktopDomain.Run(ToggleShowAll));
+        }
+
+        private static string ToggleShowAll()
+        {
+            MapWindow window = new MapWindow { Actived = true, MapControl = new DesktopMapControl() };
+            LabelFieldManager(window).Run();
+            _FormLabelFieldManager form = System.Windows.Forms.Application.OpenForms.OfType<_FormLabelFieldManager>().Single();
+            try
+            {
+                SuperMap.Data.Workspace workspace = new SuperMap.Data.Workspace { Datasources = new SuperMap.Data.Datasources() };
+                SuperMap.Data.DatasetVector towns = workspace.Datasources.Create(new SuperMap.Data.DatasourceConnectionInfo { Alias = "Topo", EngineType = SuperMap.Data.EngineType.Memory })
+                    .Datasets.Create(new SuperMap.Data.DatasetVectorInfo("Towns", SuperMap.Data.DatasetType.Point));
+                towns.FieldInfos.Add(new SuperMap.Data.FieldInfo("NAME") { Type = SuperMap.Data.FieldType.Text });
+                SuperMap.Mapping.Layer layer = window.MapControl.Map.Layers.Add(towns, new SuperMap.Mapping.ThemeLabel { LabelExpression = "NAME" }, true);
+                form.AutoMap = new AutoMap(window.MapControl.Map) { ThemeLabelLayers = { new ThemeLabelLayer { MapLayer = layer } } };
+                CheckBox all = (CheckBox)Field(form, "m_checkBoxIsAllLabelLayerVisible");
+                DataGridView layers = (DataGridView)Field(form, "m_dataGridViewLayers");
+                all.Checked = false;
+                string result = "unticked " + layers.RowCount + " apply " + ((Control)Field(form, "m_buttonApply")).Enabled;
+                all.Checked = true;
+                return result + ", ticked " + layers.RowCount + " apply " + ((Control)Field(form, "m_buttonApply")).Enabled;
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
         [Fact]
         public void MapMakingWizardStepsFromTheScalePageToPreProcessingWhichHoldsNextWithoutData()
         {
