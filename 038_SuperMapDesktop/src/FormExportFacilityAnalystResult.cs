@@ -523,15 +523,13 @@ namespace SuperMap.Desktop
                     // edges are written skips only the node save, and the result becomes false.
                     if (!this.m_progressForm.IsCancel)
                     {
-                        result = true;
-                        this.m_netInstance.SaveLineDataset(this.m_edgeElements, this.m_edgeDatasource, this.m_edgeResultName, 60);
+                        result = this.m_netInstance.SaveLineDataset(this.m_edgeElements, this.m_edgeDatasource, this.m_edgeResultName, 60);
                     }
                     if (!this.m_progressForm.IsCancel)
                     {
-                        // The flag is set before the save runs and is checked again after both
-                        // saves, so a cancelled save leaves the result false.
-                        result = true;
-                        this.m_netInstance.SavePointDataset(this.m_nodeElements, this.m_nodeDatasource, this.m_nodeResultName, 40);
+                        // The result holds what both saves report and is checked again after
+                        // them, so a failed or cancelled save leaves it false.
+                        result = this.m_netInstance.SavePointDataset(this.m_nodeElements, this.m_nodeDatasource, this.m_nodeResultName, 40) && result;
                     }
                     result = result && !this.m_progressForm.IsCancel;
                     if (result)

@@ -1570,12 +1570,14 @@ namespace SuperMap.Desktop
         /// <param name="datasource">要保存的数据源</param>
         /// <param name="datasetName">要保存的数据集</param>
         /// <param name="totalPercent">这一步所占的百分比</param>
-        internal void SavePointDataset(NetElementCollection elements, Datasource datasource, string datasetName, int totalPercent)
+        /// <returns>False when the dataset could not be made or filled, or the save was cancelled.</returns>
+        internal bool SavePointDataset(NetElementCollection elements, Datasource datasource, string datasetName, int totalPercent)
         {
             Recordset findRs = null;
             Recordset saveRs = null;
             DatasetVector datasetVectorSave = null;
             bool isCanceled = false;
+            bool isFailed = false;
             try
             {
                 if (elements.Count > 0 && datasource != null)
@@ -1694,11 +1696,13 @@ namespace SuperMap.Desktop
                     else
                     {
                         Application.ActiveApplication.Output.Output(NetworkAnalystResources.String_Message_SaveResultFailed);
+                        isFailed = true;
                     }
                 }
             }
             catch (System.Exception ex)
             {
+                isFailed = true;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
                 this.OnStepped(this, new SteppedEventArgs(100, new TimeSpan(0, 0, 0, 0, 0), "", "", ""));
             }
@@ -1712,6 +1716,7 @@ namespace SuperMap.Desktop
                     InvokeDeleteDataset(datasetVectorSave.Datasource, datasetVectorSave.Name);
                 }
             }
+            return !isFailed && !isCanceled;
         }
 
         /// <summary>
@@ -1721,12 +1726,14 @@ namespace SuperMap.Desktop
         /// <param name="datasource">要保存的数据源</param>
         /// <param name="datasetName">要保存的数据集</param>
         /// <param name="totalPercent">这一步所占的百分比</param>
-        internal void SaveLineDataset(NetElementCollection elements, Datasource datasource, string datasetName, int totalPercent)
+        /// <returns>False when the dataset could not be made or filled, or the save was cancelled.</returns>
+        internal bool SaveLineDataset(NetElementCollection elements, Datasource datasource, string datasetName, int totalPercent)
         {
             DatasetVector datasetVectorSave = null;
             Recordset findRs = null;
             Recordset saveRs = null;
             bool isCanceled = false;
+            bool isFailed = false;
             try
             {
                 if (elements.Count > 0 && datasource != null)
@@ -1840,11 +1847,13 @@ namespace SuperMap.Desktop
                     else
                     {
                         Application.ActiveApplication.Output.Output(NetworkAnalystResources.String_Message_SaveResultFailed);
+                        isFailed = true;
                     }
                 }
             }
             catch (System.Exception ex)
             {
+                isFailed = true;
                 Application.ActiveApplication.Output.Output(ex.StackTrace, InfoType.Exception);
                 this.OnStepped(this, new SteppedEventArgs(100, new TimeSpan(0, 0, 0, 0, 0), "", "", ""));
             }
@@ -1858,6 +1867,7 @@ namespace SuperMap.Desktop
                     InvokeDeleteDataset(datasetVectorSave.Datasource, datasetVectorSave.Name);
                 }
             }
+            return !isFailed && !isCanceled;
         }
 
         /// <summary>
