@@ -230,5 +230,24 @@ namespace Tests.P038_SuperMapDesktop
             timer.Dispose();
             return "model dialog after OK: " + answer;
         }
+
+        [Fact]
+        public void AResultExportWhoseNodeSaveFailsLeavesItsDialogOpen()
+        {
+            Assert.Equal("export dialog after OK: None", Support.DesktopDomain.Run(() => Support.MainWindow.Run(NetworkMap, ExportResult)));
+        }
+
+        // The map shows the network without its node layer; the user saves a result edge and a result node: the node save fails.
+        private static string ExportResult(_FormMain main)
+        {
+            NetInstance instance = new NetInstance(NetworkAnalyst.NetworkAnalystManager.CreateNetForm(DesktopApplication.ActiveForm).ActiveNetLayer);
+            NetElementCollection edges = new NetElementCollection { new NetElement("edge", instance) }, nodes = new NetElementCollection { new NetElement("node", instance) };
+            using (FormExportFacilityAnalystResult form = new FormExportFacilityAnalystResult(edges, "Edges", nodes, "Nodes", instance))
+            {
+                form.Show();
+                ((System.Windows.Forms.Button)form.Controls.Find("m_buttonOK", true).Single()).PerformClick();
+                return "export dialog after OK: " + form.DialogResult;
+            }
+        }
     }
 }
