@@ -422,8 +422,8 @@ namespace SuperMap.Desktop
 		{
 			try
 			{
-				// map.ViewBounds gives a struct copy; viewBounds is changed for each target, so
-				// converted values carry over to the next map in the list.
+				// map.ViewBounds gives a struct copy; each target converts it afresh from the
+				// source map's bounds, so converted values do not carry over to the next target.
 				Map map = sender as Map;
 				Rectangle2D viewBounds = map.ViewBounds;
 
@@ -439,6 +439,7 @@ namespace SuperMap.Desktop
 					}
 
 					//左下角转换
+					viewBounds = map.ViewBounds;
 					m_translatePoints.Clear();
 					m_translatePoints.Add(new Point2D(viewBounds.Left, viewBounds.Bottom));
 					m_translatePoints.Add(new Point2D(viewBounds.Right, viewBounds.Top));
@@ -475,6 +476,7 @@ namespace SuperMap.Desktop
 							m_beforeCamera = initCamera;
 
 							PrjCoordSys mapPrjCoordSys = map.PrjCoordSys;
+							viewBounds = map.ViewBounds;
 
 							Point2D mapCenter = map.Center;
 							if (mapPrjCoordSys.Type != PrjCoordSysType.NonEarth && mapPrjCoordSys.Type != PrjCoordSysType.EarthLongitudeLatitude)
