@@ -105,9 +105,16 @@ namespace SuperMap.Desktop
 			Layer3DKML layer = null;
 			if ((m_instance.NetLayer.NetForm.Form as IFormScene).SceneControl.Scene != null)
 			{
-				layer = (m_instance.NetLayer.NetForm.Form as IFormScene).SceneControl.Scene.Layers[0] as Layer3DKML;
+				layer = (m_instance.NetLayer.NetForm.Form as IFormScene).SceneControl.Scene.Layers["Pathguide"] as Layer3DKML;
 			}
-			// Clearing the first scene layer leaves only this route's model in it.
+			// Without the scene's path-guide KML layer there is no model to play, so the tool strip
+			// is turned off again and no other layer is touched.
+			if (layer == null)
+			{
+				this.m_uiToolStrip.Enabled = false;
+				return;
+			}
+			// Clearing the path-guide layer leaves only this route's model in it.
 			layer.Features.Clear();
 			Feature3D f = layer.Features.Add(model);
 			GeoModel geoModel = f.Geometry as GeoModel;
