@@ -225,10 +225,12 @@ namespace SuperMap.Desktop
                     this.m_step = -Math.Abs(this.m_step);
                     List<double> items = new List<double>();
                     double value = this.m_startValue;
-                    while (value > this.m_endValue)
+                    int index = 0;
+                    while (value > this.m_endValue && !Toolkit.IsZero(value - this.m_endValue))
                     {
                         items.Add(value);
-                        value += this.m_step;
+                        index++;
+                        value = this.m_startValue + this.m_step * index;
                     }
                     items.Add(this.m_endValue);
                     this.m_items = items.ToArray();

@@ -410,10 +410,12 @@ namespace SuperMap.Desktop
                     m_step = -Math.Abs(m_step);
                     List<double> items = new List<double>();
                     double value = this.m_startValue;
-                    while (value > m_endValue)
+                    int index = 0;
+                    while (value > m_endValue && !Toolkit.IsZero(value - m_endValue))
                     {
                         items.Add(value);
-                        value += m_step;
+                        index++;
+                        value = this.m_startValue + m_step * index;
                     }
                     items.Add(m_endValue);
                     m_items = items.ToArray();
