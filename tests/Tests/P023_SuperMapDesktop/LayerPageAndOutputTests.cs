@@ -144,6 +144,26 @@ namespace Tests.P023_SuperMapDesktop
             return result + "; " + form.DialogResult + ": " + setting.ColorTable.Count + " colours, values " + string.Join(" ", setting.GridValueTable);
         }
 
+        // Add Range of the 3D grid colour table, then of the map's, on a grid from 1 down to 0, in steps of 0.1.
+        [Fact]
+        public void AddRangeByStepsDownEndsOnTheEndValueOnce()
+        {
+            Assert.Equal("1 0.9 0.8 0.7 0.6 0.5 0.4 0.3 0.2 0.1 0 | 1 0.9 0.8 0.7 0.6 0.5 0.4 0.3 0.2 0.1 0", Support.DesktopDomain.Run(StepsDown));
+        }
+
+        private static string StepsDown()
+        {
+            Start(new SceneWindow());
+            return string.Join(" | ", new[] { typeof(_FormLayer3DGridColorTable), typeof(FormMap) }.Select(owner =>
+            {
+                Form form = (Form)Activator.CreateInstance(owner.Assembly.GetType("SuperMap.Desktop._FormMoreColorItems"), true);
+                form.GetType().GetProperty("Dataset").SetValue(form, new DatasetGrid { MinValue = 1, MaxValue = 0, PixelFormat = PixelFormat.DOUBLE });
+                Field<Control>(form, "m_TextBoxStep").Text = "0.1";
+                form.GetType().GetMethod("m_ButtonOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                return string.Join(" ", ((double[])form.GetType().GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Select(value => value.ToString("0.##########")));
+            }));
+        }
+
         [Fact]
         public void GridColourTableShowsAStoredValueTableAndOneColourAtTheMinimum()
         {
