@@ -16,12 +16,12 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// Region and CAD layers only; the control's multi polyline split action does the
-        /// splitting.
+        /// Region and CAD layers only; the control's polygon to free polyline action draws the
+        /// polygon.
         /// </summary>
         internal override SuperMap.UI.Action MapControlAction
         {
-            get { return SuperMap.UI.Action.MutilPolylineSplit; }
+            get { return SuperMap.UI.Action.CreatePolygon2FreePolyline; }
         }
 
         internal override bool DatasetType(Data.DatasetType datasetType)
