@@ -279,6 +279,23 @@ namespace Tests.P026_SuperMapDesktop
             return string.Join(", ", result);
         }
 
+        // The Lakes made editable by Layer editable, and the region polygon to free polyline tool clicked.
+        [Fact]
+        public void RegionPolygonToFreePolylineStartsTheMapsPolygonDrawing()
+        {
+            Assert.Equal("CreatePolygon2FreePolyline", Support.DesktopDomain.Run(() => Support.MainWindow.Run(main =>
+            {
+                SuperMap.Data.Dataset lakes = Support.CityData.Create().Datasets["Lakes"];
+                FormMap map = (FormMap)_PluginMapView.ShowMap("Lakes");
+                map.ActiveLayers = new[] { map.MapControl.Map.Layers.Add(lakes, true) };
+                Support.MainWindow.ShowTab(main, "Map Editing");
+                Support.MainWindow.Click(main, "Layer editable");
+                map.ActiveLayers = new[] { map.MapControl.Map.Layers[0] };
+                Support.MainWindow.Click(main, "Region polygon 2 free polyline");
+                return map.MapControl.Action.ToString();
+            })));
+        }
+
         [Fact]
         public void DecomposeSplitsASelectedTwoPartLineBesideASelectedRecordWithoutShape()
         {
