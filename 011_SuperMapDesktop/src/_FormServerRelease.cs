@@ -41,8 +41,8 @@ namespace SuperMap.Desktop
         private HostType m_hostType;                  // 远程服务器类型
 
         /// <summary>
-        /// workspaceInfo may be null here. In that case no REST service is preselected, but
-        /// FillServerRelease will still read from it later.
+        /// workspaceInfo may be null here. In that case no REST service is preselected, and
+        /// Release stays disabled, as there is no workspace to release.
         /// </summary>
         public _FormServerRelease(WorkspaceInfo workspaceInfo)
         {
@@ -972,11 +972,11 @@ namespace SuperMap.Desktop
             try
             {
 
-                // Release is allowed only when the datasource check passed, at least one service
-                // is selected, the admin name, password and port are all non-empty, and, for a
-                // remote host, a host name is given. The port is checked only for being non-empty,
-                // not for being numeric.
-                if (!m_canRelease ||
+                // Release is allowed only when a workspace is given, the datasource check passed,
+                // at least one service is selected, the admin name, password and port are all
+                // non-empty, and, for a remote host, a host name is given. The port is checked only
+                // for being non-empty, not for being numeric.
+                if (m_workspaceInfo == null || !m_canRelease ||
                     m_servicesType == ServicesType.NONE ||
                     string.IsNullOrEmpty(m_adminName) ||
                     string.IsNullOrEmpty(m_adminPassword) ||
