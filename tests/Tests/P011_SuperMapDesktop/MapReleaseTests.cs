@@ -391,9 +391,9 @@ namespace Tests.P011_SuperMapDesktop
         }
 
         [Fact]
-        public void ReleaseNeedsAServiceTheAdministratorAndForARemoteHostItsNameAndDataBesideTheWorkspace()
+        public void ReleaseNeedsAWorkspaceAServiceTheAdministratorAndForARemoteHostItsNameAndDataBesideTheWorkspace()
         {
-            Assert.Equal("empty False, filled True, no service False, remote without host False, remote True, data elsewhere False", Support.DesktopDomain.Run(ReleaseButtonRule));
+            Assert.Equal("empty False, filled True, no service False, remote without host False, remote True, no workspace WMS False, data elsewhere False", Support.DesktopDomain.Run(ReleaseButtonRule));
         }
 
         private static string ReleaseButtonRule()
@@ -417,7 +417,8 @@ namespace Tests.P011_SuperMapDesktop
                 string result = "empty " + enabled(info, form => { }) + ", filled " + enabled(info, admin)
                     + ", no service " + enabled(info, form => { admin(form); ((CheckBox)Find(form, "m_checkBoxMap")).Checked = false; })
                     + ", remote without host " + enabled(info, remote)
-                    + ", remote " + enabled(info, form => { remote(form); Find(form, "m_textBoxHost").Text = "127.0.0.1"; });
+                    + ", remote " + enabled(info, form => { remote(form); Find(form, "m_textBoxHost").Text = "127.0.0.1"; })
+                    + ", no workspace WMS " + enabled(null, form => { admin(form); typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find(form, "m_checkBoxWMS111"), new object[] { EventArgs.Empty }); });
                 Datasource datasource = new Datasource { EngineType = EngineType.UDB, ConnectionInfo = new DatasourceConnectionInfo { Server = Path.Combine(folder, "World", "Data", "World.udb") } };
                 // The stand-in's datasources open none: the UDB datasource joins its list as an opened one would.
                 ((List<Datasource>)typeof(Datasources).GetField("m_datasources", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DesktopApplication.ActiveApplication.Workspace.Datasources)).Add(datasource);
