@@ -135,6 +135,7 @@ namespace SuperMap.Desktop
             this.MinVisibleGeometrySizeTextBox.Name = "MinVisibleGeometrySizeTextBox";
             this.MinVisibleGeometrySizeTextBox.Size = new System.Drawing.Size(141, 21);
             this.MinVisibleGeometrySizeTextBox.TabIndex = 14;
+            this.MinVisibleGeometrySizeTextBox.TextChanged += new System.EventHandler(this.MinVisibleGeometrySizeTextBox_TextChanged);
             // 
             // VectorLayerPropertyTabPageControl
             // 

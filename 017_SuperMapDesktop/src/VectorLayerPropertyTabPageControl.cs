@@ -269,6 +269,11 @@ namespace SuperMap.Desktop
             this.ApplyButton.Enabled = true;
         }
 
+        private void MinVisibleGeometrySizeTextBox_TextChanged(object sender, EventArgs e)
+        {
+            this.ApplyButton.Enabled = true;
+        }
+
         private void LayerStyleButton_Click(object sender, EventArgs e)
         {
             try
