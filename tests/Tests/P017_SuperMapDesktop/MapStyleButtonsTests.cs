@@ -134,6 +134,27 @@ namespace Tests.P017_SuperMapDesktop
             return result + "; written: " + (written.Length > 0 ? written : "none");
         }
 
+        // A new map of a point dataset, its layer chosen in the layer manager; Layers > Layer Properties Page, its vector tab,
+        // 5 typed as the minimum visible geometry size.
+        [Fact]
+        public void MinimumVisibleGeometrySizeTypedOnTheLayerPageTurnsApplyOn()
+        {
+            Assert.Equal("apply False, typed True", Support.DesktopDomain.Run(() => Support.MainWindow.Run(form =>
+            {
+                FormMap window = MapStatusBarTests.NewMap(form);
+                SuperMap.UI.LayersTree tree = SuperMap.Desktop.UI.CommonToolkit.LayersTreeWarp.GetLayersTree();
+                tree.SelectedNode = tree.Nodes[0];
+                window.ActiveLayers = new[] { window.MapControl.Map.Layers[0] };
+                P023_SuperMapDesktop.MainWindowSceneTests.Click(form, "Layers", "Layer Properties Page");
+                Control bar = (Control)Enumerable.Range(0, form.DockBarManager.Count).Select(i => form.DockBarManager[i]).Single(shown => shown.ControlName == "SuperMap.Desktop.LegendPropertyManagerControl").Control;
+                Control page = bar.Controls.Find("MinVisibleGeometrySizeTextBox", true).Single().Parent;
+                ((TabControl)bar).SelectedTab = (TabPage)page.Parent;
+                string result = "apply " + page.Controls["ApplyButton"].Enabled;
+                page.Controls["MinVisibleGeometrySizeTextBox"].Text = "5";
+                return result + ", typed " + page.Controls["ApplyButton"].Enabled;
+            })));
+        }
+
         [Fact]
         public void AddBookmarkClickedAfterTheListIsScrolledAddsABookmark()
         {
