@@ -56,8 +56,14 @@ namespace SuperMap.Desktop.UI
                     // of 32766 the minimum step is 1, giving at most 32767 values.
                     double minLength = (value2 - value1) / (Int16.MaxValue - 1);
 
+                    // The step runs from the begin value toward the end value, also when the end
+                    // value is the smaller one.
                     double stepLength = m_textBoxNumericStepLength.Value;
-                    if (stepLength < minLength)
+                    if (stepLength * minLength < 0)
+                    {
+                        stepLength = -stepLength;
+                    }
+                    if (Math.Abs(stepLength) < Math.Abs(minLength))
                     {
                         stepLength = minLength;
                     }
@@ -199,7 +205,11 @@ namespace SuperMap.Desktop.UI
                     double minLength = (endValue - beginValue) / (Int16.MaxValue - 1);
 
                     double length = m_textBoxNumericStepLength.Value;
-                    if (length < minLength)
+                    if (length * minLength < 0)
+                    {
+                        length = -length;
+                    }
+                    if (Math.Abs(length) < Math.Abs(minLength))
                     {
                         length = minLength;
                     }
