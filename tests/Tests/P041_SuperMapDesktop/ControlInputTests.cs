@@ -215,6 +215,20 @@ namespace Tests.P041_SuperMapDesktop
             }
         }
 
+        // The colour table's Add Range dialog by step length, from a begin value above the end value.
+        [Fact]
+        public void AddRangeByStepLengthStepsDownToAnEndBelowTheBegin()
+        {
+            using (FormColorAddRange form = new FormColorAddRange())
+            {
+                form.Method = FormColorAddRange.ClaculateMethod.StepLength;
+                form.BeginValue = 10;
+                form.EndValue = 0;
+                form.StepLength = 3;
+                Assert.Equal(new double[] { 10, 7, 4, 0 }, form.GetValues());
+            }
+        }
+
         [Fact]
         public void CustomProjectionsStartFromTheDefaultDocumentWithItsTwoLists()
         {
