@@ -376,9 +376,8 @@ namespace SuperMap.Desktop.UI
                     {
                         GeoText geotext = m_currentGeometry as GeoText;
                         int partindex = m_comboBoxCurrentPart.SelectedIndex;
-                        // Text rows are looked up by row index here, not by the combo index used
-                        // on push. FillVertexInfoData shows a single row for text.
-                        TextPart geopoint = geotext[e.RowIndex];
+                        // Text shows a single row, the part chosen in the combo box, as on push.
+                        TextPart geopoint = geotext[partindex];
 
                         if (e.ColumnIndex == 1)
                         {
