@@ -229,6 +229,21 @@ namespace Tests.P041_SuperMapDesktop
             }
         }
 
+        // The geometry property panel's vertex page on a text of two parts, the second chosen in its part box.
+        [Fact]
+        public void VertexPageShowsTheTextPartChosenInItsPartBox()
+        {
+            using (GeometryPropertyVertexInfoControl page = new GeometryPropertyVertexInfoControl())
+            {
+                GeoText text = new GeoText(new TextPart("a", new Point2D(1, 2)));
+                text.AddPart(new TextPart("b", new Point2D(3, 4)));
+                page.Geometry = text;
+                page.Controls.Find("m_comboBoxCurrentPart", true).OfType<ComboBox>().Single().SelectedIndex = 1;
+                DataGridView grid = page.Controls.Find("m_dataGridView", true).OfType<DataGridView>().Single();
+                Assert.Equal("3, 4", System.Convert.ToDouble(grid[1, 0].Value) + ", " + System.Convert.ToDouble(grid[2, 0].Value));
+            }
+        }
+
         [Fact]
         public void CustomProjectionsStartFromTheDefaultDocumentWithItsTwoLists()
         {
