@@ -1207,7 +1207,8 @@ namespace SuperMap.Desktop.UI
                 this.m_dataGridView.Columns.Clear();
                 this.FillCurrentPartComboBox();
                 // All editing works on this clone, so Geometry stays untouched until
-                // SaveVertexInfoData hands on a further copy.
+                // SaveVertexInfoData hands on a further copy. The caller's clone is released first.
+                this.m_currentGeometry.Dispose();
                 this.m_currentGeometry = this.Geometry.Clone();
 
                 // 通用属性相关设置 部件数 和 结点总数
