@@ -187,12 +187,14 @@ namespace SuperMap.Desktop.UI
             if (m_labelMatrixImageCell != null)
             {
                 m_comboBoxImagePath.Text = m_labelMatrixImageCell.PathField;
-                // The assignment throws if the value lies outside the control's Minimum..Maximum.
-                // Rotation must fit the designer range of 0 to 360.
+                // The assignment throws if the value lies outside the control's Minimum..Maximum,
+                // so each range is first widened to take the cell's value.
                 m_numericUpDownImageWidth.Maximum = Math.Max(m_numericUpDownImageWidth.Maximum, (decimal)m_labelMatrixImageCell.Width);
                 m_numericUpDownImageWidth.Value = (decimal)m_labelMatrixImageCell.Width;
                 m_numericUpDownImageHeight.Maximum = Math.Max(m_numericUpDownImageHeight.Maximum, (decimal)m_labelMatrixImageCell.Height);
                 m_numericUpDownImageHeight.Value = (decimal)m_labelMatrixImageCell.Height;
+                m_numericUpDownImageAngle.Minimum = Math.Min(m_numericUpDownImageAngle.Minimum, (decimal)m_labelMatrixImageCell.Rotation);
+                m_numericUpDownImageAngle.Maximum = Math.Max(m_numericUpDownImageAngle.Maximum, (decimal)m_labelMatrixImageCell.Rotation);
                 m_numericUpDownImageAngle.Value = (decimal)m_labelMatrixImageCell.Rotation;
                 // Index 0 (millimetres) maps to IsSizeFixed true and index 1 (geographic) to
                 // false. This relies on the order the constructor adds the two items.
