@@ -46,7 +46,7 @@ namespace SuperMap.Desktop.UI
                 }
                 // Geographic systems get only the four datum labels; projected systems get those
                 // plus the projection parameter labels, in the same order.
-                if (prjCoorSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
+                else if (prjCoorSys.Type == PrjCoordSysType.EarthLongitudeLatitude)
                 {
                     labels.AddRange(projectionGeoInforLabels);
                 }
